@@ -1,0 +1,16 @@
+namespace NorveVia.UI.Common.Ipm
+{
+    /// <summary>
+    /// The values are explicit, so reordering members does not change stored or compared numbers.
+    /// </summary>
+    public enum UrlNavigationResult
+    {
+        /// <summary>
+        /// Only Success means the navigation happened; every other value is a failure reason.
+        /// </summary>
+        Success = 0,
+        AliasForbidden = 1,
+        AliasNotSupported = 2,
+        DirectUrlNavigationFailed = 3
+    }
+}

@@ -1,0 +1,12 @@
+namespace NorveVia.UI.Core.Visuals.Controls.PopupWindow;
+
+public enum PopupWindowKind
+{
+    /// <summary>
+    /// Explicit values; keep them stable if they are stored or compared as numbers.
+    /// </summary>
+    None = 0,
+    Alert = 1,
+    Balloon = 2,
+    UiCustomNotification = 3
+}

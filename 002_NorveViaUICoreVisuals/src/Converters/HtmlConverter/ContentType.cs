@@ -1,0 +1,13 @@
+namespace NorveVia.UI.Core.Visuals.Converters.HtmlConverter;
+
+public enum ContentType
+{
+    /// <summary>
+    /// Undefined is the zero default.
+    /// </summary>
+    Undefined,
+    Dashboard,
+    ProblemList,
+    LicenseManager,
+    Balloon
+}

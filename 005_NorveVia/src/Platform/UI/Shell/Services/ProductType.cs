@@ -1,0 +1,43 @@
+using System;
+
+namespace NorveVia.Platform.UI.Shell.Services
+{
+    /// <summary>
+    /// Members after DaldarioSecurity are pinned from 12, leaving 11 unused; removing obsolete
+    /// members would renumber the implicit values before it.
+    /// </summary>
+    public enum ProductType
+    {
+        [Obsolete]
+        DaldarioAntiVirus,
+
+        [Obsolete]
+        DaldarioAntiVirusForWorkstation,
+
+        [Obsolete]
+        DaldarioAntiVirusForFileServer,
+
+        [Obsolete]
+        DaldarioAntiVirusTool,
+
+        [Obsolete]
+        DaldarioRescueDisk,
+
+        DaldarioInternetSecurity,
+
+        [Obsolete]
+        Pure,
+
+        DaldarioSmallOfficeSecurityForPersonalComputer,
+        DaldarioSmallOfficeSecurityForFileServer,
+        DaldarioFreeAntiVirus,
+        DaldarioSecurity,
+        DaldarioEndpointSecurity = 12,
+        DaldarioAntiRansomwareTool,
+
+        /// <summary>
+        /// Unknown sits at int.MaxValue so it never collides with a real product value.
+        /// </summary>
+        Unknown = int.MaxValue,
+    }
+}

@@ -1,0 +1,28 @@
+using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting;
+
+namespace NorveVia.UI.Platform.Services.ErrorReporting
+{
+  public static class SendingReportStateExtensions
+  {
+    public static bool CanStart(this SendingReportState state)
+    {
+      return state == SendingReportState.SENDING_STATE_READY_TO_START;
+    }
+
+    /// <summary>
+    /// Only canceled and error states count as finished here.
+    /// </summary>
+    public static bool IsFinished(this SendingReportState state)
+    {
+      return state == SendingReportState.SENDING_STATE_CANCELED || state == SendingReportState.SENDING_STATE_ERROR;
+    }
+
+    /// <summary>
+    /// In progress means any state that is neither ready to start nor finished.
+    /// </summary>
+    public static bool IsInProgress(this SendingReportState state)
+    {
+      return !IsFinished(state) && !CanStart(state);
+    }
+  }
+}

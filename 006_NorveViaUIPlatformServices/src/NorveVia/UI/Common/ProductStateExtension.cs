@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.Linq;
+
+using NorveVia.UI.Common;
+
+namespace NorveVia.UI.Common
+{
+	public static class ProductStateExtension
+	{
+		/// <summary>
+		/// Both grace states map to BasesOldGrace, so the reverse lookup can return several states.
+		/// </summary>
+		private static readonly Dictionary<ProductState, BasesState> _productStateToBasesStateMapping = new()
+		{
+			{ ProductState.UpdateNeedReboot,     BasesState.ProductOrOsNeedRestartForUpdatingBases },
+			{ ProductState.ProductNeedRestart,   BasesState.ProductNeedRestart },
+			{ ProductState.BasesVeryOld,         BasesState.BasesVeryOld },
+			{ ProductState.BasesVeryOldGrace,    BasesState.BasesOldGrace },
+			{ ProductState.BasesOldGrace,        BasesState.BasesOldGrace },
+			{ ProductState.BasesOld,             BasesState.BasesOld },
+			{ ProductState.BasesCorrupted,       BasesState.BasesAreCorrupted },
+			{ ProductState.SomeBasesNeedUpdate,  BasesState.SomeBasesNeedUpdate },
+		};
+
+		/// <summary>
+		/// States not in the table throw KeyNotFoundException.
+		/// </summary>
+		public static BasesState ToBasesState(this ProductState productState)
+		{
+			return _productStateToBasesStateMapping[productState];
+		}
+
+		/// <summary>
+		/// Returns an empty list for a bases state no product state maps to.
+		/// </summary>
+		public static IReadOnlyCollection<ProductState> GetProductStates(this BasesState basesState)
+		{
+			return _productStateToBasesStateMapping
+				.Where(pair => pair.Value == basesState)
+				.Select(pair => pair.Key)
+				.ToList();
+		}
+	}
+}

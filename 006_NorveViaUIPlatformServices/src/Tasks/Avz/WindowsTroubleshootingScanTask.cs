@@ -1,0 +1,18 @@
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
+using NorveVia.UI.Platform.Services.Tasks.Statistics;
+
+namespace NorveVia.UI.Platform.Services.Tasks.Avz;
+
+public sealed class WindowsTroubleshootingScanTask : AvzScanTask
+{
+	/// <summary>
+	/// The profile is fixed and the base UseOld disposition is kept, so a later start reuses the
+	/// existing session.
+	/// </summary>
+	public WindowsTroubleshootingScanTask(ITaskManager taskManager, StatisticWrapperFactory statisticWrapperFactory, ITaskStateEventsSubscription taskStateEventsSubscription)
+		: base(ProfileName.Kis_KL_AVZ_TROUBLESHOOTING_WIN, taskManager, statisticWrapperFactory, taskStateEventsSubscription)
+	{
+	}
+}

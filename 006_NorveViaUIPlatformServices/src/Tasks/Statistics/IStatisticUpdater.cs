@@ -1,0 +1,4 @@
+namespace NorveVia.UI.Platform.Services.Tasks.Statistics
+{
+
+} // NorveVia.UI.Platform.Services.Tasks.Statistics

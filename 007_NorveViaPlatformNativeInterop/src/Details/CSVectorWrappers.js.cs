@@ -1,0 +1,1828 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace NorveVia.Platform.NativeInterop.Details
+{
+	/// <summary>
+	/// List of DaysTillSpecialModeExpiration records held on the native side. The managed object is
+	/// only a view over the struct passed in through the holder, so every read and write goes
+	/// through that holder.
+	/// </summary>
+	internal class DaysTillSpecialModeExpirationList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product.DaysTillSpecialModeExpiration>
+	{
+
+		public DaysTillSpecialModeExpirationList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product.DaysTillSpecialModeExpiration this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is queried from the native side on every access and never cached. Callers that
+		/// loop over the list should read it once, as IndexOf does elsewhere in this file.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add is an insert at position Count. For a three-item list the new item goes in at index
+		/// 3 and Count becomes 4.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product.DaysTillSpecialModeExpiration item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product.DaysTillSpecialModeExpiration item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of ResolverSubstitution records backed by a native struct through the holder.
+	/// </summary>
+	internal class ResolverSubstitutionList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.BlMock.ResolverSubstitution>
+	{
+
+		public ResolverSubstitutionList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.BlMock.ResolverSubstitution this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count. On an empty list the item lands at index
+		/// 0.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.BlMock.ResolverSubstitution item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.BlMock.ResolverSubstitution item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of ExcludedFeature records backed by a native struct through the holder.
+	/// </summary>
+	internal class ExcludedFeatureList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Bl.ExcludedFeature>
+	{
+
+		public ExcludedFeatureList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Bl.ExcludedFeature this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Bl.ExcludedFeature item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Bl.ExcludedFeature item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of AggregatedActivityEvent records backed by a native struct through the holder.
+	/// </summary>
+	internal class AggregatedActivityEventList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.AggregatedActivityEvent>
+	{
+
+		public AggregatedActivityEventList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.AggregatedActivityEvent this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.AggregatedActivityEvent item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.AggregatedActivityEvent item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of WifiBand values backed by a native struct through the holder. Unlike most lists
+	/// here, it supports searching with IndexOf.
+	/// </summary>
+	internal class WifiBandList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Ui.WifiBand>
+	{
+
+		public WifiBandList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Ui.WifiBand this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Ui.WifiBand item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		/// <summary>
+		/// Linear search that returns the first index whose value equals item, or -1 when there is
+		/// no match. An empty list gives -1.
+		/// </summary>
+		public override int IndexOf(NorveVia.Platform.NativeInterop.Eka.Ui.WifiBand item)
+		{
+			// The length is read once before the loop. Items inserted while the scan runs are not
+			// visited.
+			for (int i = 0, end = Count; i < end; ++i)
+			{
+				// The == comparison here applies to the WifiBand type itself. A reference-type
+				// element would need Object.Equals instead, as the endpoint list below uses.
+				if (this[i] == item)
+					return i;
+			}
+			// This keeps the wrapper reachable until the scan finishes. Without it, the GC could
+			// collect the wrapper while native items are still being read.
+			GC.KeepAlive(this);
+			return -1;
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ui.WifiBand item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of ProductFeatureState records backed by a native struct through the holder.
+	/// </summary>
+	internal class ProductFeatureStateList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore.ProductFeatureState>
+	{
+
+		public ProductFeatureStateList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore.ProductFeatureState this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore.ProductFeatureState item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore.ProductFeatureState item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of SmartAttribute records backed by a native struct through the holder.
+	/// </summary>
+	internal class SmartAttributeList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Ksn.DriveHealth.SmartAttribute>
+	{
+
+		public SmartAttributeList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Ksn.DriveHealth.SmartAttribute this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Ksn.DriveHealth.SmartAttribute item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ksn.DriveHealth.SmartAttribute item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of SerializableSubMenuContent records backed by a native struct through the holder.
+	/// </summary>
+	internal class SerializableSubMenuContentList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Ui.Tray.SerializableSubMenuContent>
+	{
+
+		public SerializableSubMenuContentList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Ui.Tray.SerializableSubMenuContent this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Ui.Tray.SerializableSubMenuContent item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ui.Tray.SerializableSubMenuContent item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of ZalsalioNotUsedPromoInfo records backed by a native struct through the holder.
+	/// </summary>
+	internal class ZalsalioNotUsedPromoInfoList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Bl.ZalsalioNotUsedPromoInfo>
+	{
+
+		public ZalsalioNotUsedPromoInfoList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Bl.ZalsalioNotUsedPromoInfo this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Bl.ZalsalioNotUsedPromoInfo item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Bl.ZalsalioNotUsedPromoInfo item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of Ipm DayOfWeek values, searchable with IndexOf. This is the product's own DayOfWeek
+	/// type, not System.DayOfWeek, so the two must not be mixed.
+	/// </summary>
+	internal class IpmDayOfWeekList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Ipm.DayOfWeek>
+	{
+
+		public IpmDayOfWeekList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Ipm.DayOfWeek this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Ipm.DayOfWeek item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		/// <summary>
+		/// Returns the first matching index, or -1 when there is no match. Duplicates are allowed,
+		/// and only the first occurrence is reported.
+		/// </summary>
+		public override int IndexOf(NorveVia.Platform.NativeInterop.Eka.Ipm.DayOfWeek item)
+		{
+			// The length is read once before the loop.
+			for (int i = 0, end = Count; i < end; ++i)
+			{
+				if (this[i] == item)
+					return i;
+			}
+			// This keeps the wrapper reachable until the scan finishes, so the GC cannot collect
+			// it mid-loop.
+			GC.KeepAlive(this);
+			return -1;
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ipm.DayOfWeek item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of Ipm LicenseStatus values, searchable with IndexOf.
+	/// </summary>
+	internal class IpmLicenseStatusList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseStatus>
+	{
+
+		public IpmLicenseStatusList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseStatus this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseStatus item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		/// <summary>
+		/// Returns the first matching index, or -1 when there is no match or the list is empty.
+		/// </summary>
+		public override int IndexOf(NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseStatus item)
+		{
+			for (int i = 0, end = Count; i < end; ++i)
+			{
+				if (this[i] == item)
+					return i;
+			}
+			// This keeps the wrapper reachable until the scan finishes.
+			GC.KeepAlive(this);
+			return -1;
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseStatus item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of Ipm LicenseType values, searchable with IndexOf.
+	/// </summary>
+	internal class IpmLicenseTypeList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseType>
+	{
+
+		public IpmLicenseTypeList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseType this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseType item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		/// <summary>
+		/// Returns the first matching index, or -1 when there is no match or the list is empty.
+		/// </summary>
+		public override int IndexOf(NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseType item)
+		{
+			for (int i = 0, end = Count; i < end; ++i)
+			{
+				if (this[i] == item)
+					return i;
+			}
+			// This keeps the wrapper reachable until the scan finishes.
+			GC.KeepAlive(this);
+			return -1;
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseType item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of Ipm OfferCompatibleOs values, searchable with IndexOf.
+	/// </summary>
+	internal class IpmOfferCompatibleOsList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Ipm.OfferCompatibleOs>
+	{
+
+		public IpmOfferCompatibleOsList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Ipm.OfferCompatibleOs this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Ipm.OfferCompatibleOs item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		/// <summary>
+		/// Returns the first matching index, or -1 when there is no match or the list is empty.
+		/// </summary>
+		public override int IndexOf(NorveVia.Platform.NativeInterop.Eka.Ipm.OfferCompatibleOs item)
+		{
+			for (int i = 0, end = Count; i < end; ++i)
+			{
+				if (this[i] == item)
+					return i;
+			}
+			// This keeps the wrapper reachable until the scan finishes.
+			GC.KeepAlive(this);
+			return -1;
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ipm.OfferCompatibleOs item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of MarketplaceProductOffer records backed by a native struct through the holder.
+	/// </summary>
+	internal class IpmMarketplaceProductOfferList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Ipm.MarketplaceProductOffer>
+	{
+
+		public IpmMarketplaceProductOfferList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Ipm.MarketplaceProductOffer this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Ipm.MarketplaceProductOffer item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ipm.MarketplaceProductOffer item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of Ucp Marketplace LicenseInfo records backed by a native struct through the holder.
+	/// </summary>
+	internal class UcpLicenseInfoList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Ucp.Marketplace.LicenseInfo>
+	{
+
+		public UcpLicenseInfoList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Ucp.Marketplace.LicenseInfo this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Ucp.Marketplace.LicenseInfo item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ucp.Marketplace.LicenseInfo item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of HipsFacade Address entries backed by a native struct through the holder.
+	/// </summary>
+	internal class HipsAddressList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Address>
+	{
+
+		public HipsAddressList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Address this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Address item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Address item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of HipsFacade MacAddress entries backed by a native struct through the holder.
+	/// </summary>
+	internal class HipsMacAddressList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.MacAddress>
+	{
+
+		public HipsMacAddressList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.MacAddress this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.MacAddress item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.MacAddress item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of HipsFacade PortRange entries backed by a native struct through the holder.
+	/// </summary>
+	internal class HipsPortRangeList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.PortRange>
+	{
+
+		public HipsPortRangeList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.PortRange this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.PortRange item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.PortRange item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of NetworkAdapterBinding entries backed by a native struct through the holder.
+	/// </summary>
+	internal class HipsNetworkAdapterBindingList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.NetworkAdapterBinding>
+	{
+
+		public HipsNetworkAdapterBindingList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.NetworkAdapterBinding this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.NetworkAdapterBinding item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.NetworkAdapterBinding item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of ApprovedPatchInfo records backed by a native struct through the holder.
+	/// </summary>
+	internal class PatchApprovedPatchInfoList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.ApprovedPatchInfo>
+	{
+
+		public PatchApprovedPatchInfoList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.ApprovedPatchInfo this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.ApprovedPatchInfo item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.ApprovedPatchInfo item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of ApprovedAgreementInfo records backed by a native struct through the holder.
+	/// </summary>
+	internal class PatchApprovedAgreementInfoList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.ApprovedAgreementInfo>
+	{
+
+		public PatchApprovedAgreementInfoList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.ApprovedAgreementInfo this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.ApprovedAgreementInfo item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.ApprovedAgreementInfo item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of AvailablePatchInfo records backed by a native struct through the holder.
+	/// </summary>
+	internal class PatchAvailablePatchInfoList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.AvailablePatchInfo>
+	{
+
+		public PatchAvailablePatchInfoList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.AvailablePatchInfo this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.AvailablePatchInfo item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.AvailablePatchInfo item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of EnabledDetectItemT records backed by a native struct through the holder.
+	/// </summary>
+	internal class EnabledDetectItemList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT>
+	{
+
+		public EnabledDetectItemList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of DetectTypeWithCategory records backed by a native struct through the holder.
+	/// </summary>
+	internal class DetectTypeWithCategoryList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Antimalware.DetectTypeWithCategory>
+	{
+
+		public DetectTypeWithCategoryList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Antimalware.DetectTypeWithCategory this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Antimalware.DetectTypeWithCategory item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Antimalware.DetectTypeWithCategory item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of SettingsManager MandatoryFields records backed by a native struct through the
+	/// holder.
+	/// </summary>
+	internal class MandatoryFieldsList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.AppCore.SettingsManager.MandatoryFields>
+	{
+
+		public MandatoryFieldsList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.AppCore.SettingsManager.MandatoryFields this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.AppCore.SettingsManager.MandatoryFields item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.AppCore.SettingsManager.MandatoryFields item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of SettingsManager PolicyAttributes records backed by a native struct through the
+	/// holder.
+	/// </summary>
+	internal class PolicyAttributesList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.AppCore.SettingsManager.PolicyAttributes>
+	{
+
+		public PolicyAttributesList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.AppCore.SettingsManager.PolicyAttributes this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.AppCore.SettingsManager.PolicyAttributes item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.AppCore.SettingsManager.PolicyAttributes item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of TrafficMonitor EnabledUrl records backed by a native struct through the holder.
+	/// </summary>
+	internal class EnabledUrlList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.EnabledUrl>
+	{
+
+		public EnabledUrlList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.EnabledUrl this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.EnabledUrl item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.EnabledUrl item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of optional IPEndPoint values. An element may be an empty Option rather than an
+	/// endpoint.
+	/// </summary>
+	internal class OptionalIpEndPointList : VectorWrapperBase<NorveVia.UI.Framework.Eka.Optional.Option<System.Net.IPEndPoint>>
+	{
+
+		public OptionalIpEndPointList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.UI.Framework.Eka.Optional.Option<System.Net.IPEndPoint> this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count. An empty Option is stored as an element
+		/// like any other value.
+		/// </summary>
+		public override void Add(NorveVia.UI.Framework.Eka.Optional.Option<System.Net.IPEndPoint> item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		/// <summary>
+		/// Returns the first index whose Option equals item, or -1 when there is no match or the
+		/// list is empty.
+		/// </summary>
+		public override int IndexOf(NorveVia.UI.Framework.Eka.Optional.Option<System.Net.IPEndPoint> item)
+		{
+			for (int i = 0, end = Count; i < end; ++i)
+			{
+				// Object.Equals is used instead of == so the comparison follows the Option's
+				// Equals rather than reference identity. Each element read back from the native
+				// side is a new managed value, so a reference comparison would not find it.
+				if (Object.Equals(this[i], item))
+					return i;
+			}
+			// This keeps the wrapper reachable until the scan finishes.
+			GC.KeepAlive(this);
+			return -1;
+		}
+		
+		public override void Insert(int index, NorveVia.UI.Framework.Eka.Optional.Option<System.Net.IPEndPoint> item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	internal partial class UShortList : VectorWrapperBase<UInt16>
+	{
+
+		/// <summary>
+		/// List of raw UInt16 values backed by a native struct through the holder. Only Add,
+		/// IndexOf and Insert are declared in this class, so the indexer and Count it uses come
+		/// from the base class or the other part of this partial class.
+		/// </summary>
+		public UShortList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(UInt16 item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		/// <summary>
+		/// Returns the first index holding item, or -1 when there is no match. Plain == is exact
+		/// for UInt16.
+		/// </summary>
+		public override int IndexOf(UInt16 item)
+		{
+			for (int i = 0, end = Count; i < end; ++i)
+			{
+				if (this[i] == item)
+					return i;
+			}
+			// This keeps the wrapper reachable until the scan finishes.
+			GC.KeepAlive(this);
+			return -1;
+		}
+		
+		public override void Insert(int index, UInt16 item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of TrafficMonitor PortView entries backed by a native struct through the holder.
+	/// </summary>
+	internal class TrafficPortViewList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.PortView>
+	{
+
+		public TrafficPortViewList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.PortView this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.PortView item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.PortView item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of ApplicationExcludeView entries backed by a native struct through the holder.
+	/// </summary>
+	internal class ApplicationExcludeViewList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.ApplicationExcludeView>
+	{
+
+		public ApplicationExcludeViewList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.ApplicationExcludeView this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.ApplicationExcludeView item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.ApplicationExcludeView item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of ApplicationIncludeView entries backed by a native struct through the holder.
+	/// </summary>
+	internal class ApplicationIncludeViewList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.ApplicationIncludeView>
+	{
+
+		public ApplicationIncludeViewList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.ApplicationIncludeView this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.ApplicationIncludeView item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.ApplicationIncludeView item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+
+	/// <summary>
+	/// List of IpEndpointExcludeView entries backed by a native struct through the holder.
+	/// </summary>
+	internal class IpEndpointExcludeViewList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.IpEndpointExcludeView>
+	{
+
+		public IpEndpointExcludeViewList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.IpEndpointExcludeView this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 && index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.IpEndpointExcludeView item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.IpEndpointExcludeView item)
+		{
+			if (index < 0 && index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+}

@@ -1,0 +1,73 @@
+using System;
+using NorveVia.UI.Framework.Eka.NativeStructs;
+
+namespace NorveVia.Platform.NativeInterop.Details
+{
+    /// <summary>
+    /// Managed wrapper around a native struct reached through a holder; equality goes through the
+    /// native comparer.
+    /// </summary>
+    public class PragueStruct : IUnknownStruct
+    {
+        protected uint _id;
+
+        protected PragueStruct(IStructHolder holder) {
+            _id = 0u;
+            Holder = holder;
+        }
+        /// <summary>
+        /// The hash is the id field, which the constructor sets to 0, so all instances hash alike
+        /// unless a subclass sets _id; this keeps equal objects hashing equal.
+        /// </summary>
+        public override int GetHashCode() => (int)_id;
+
+        public override unsafe bool Equals(object @object)
+        {
+            if (@object is not PragueStruct) return false;
+            if (this == @object) return true;
+            // The same native pointer means the same struct, so the native comparison is skipped.
+            if (this.Holder.GetValue() == ((PragueStruct)@object).Holder.GetValue())
+            {
+                GC.KeepAlive(this);
+                return true;
+            }
+
+            // The struct type id comes from the NativeStructInfo attribute on the runtime type; a
+            // subclass without it cannot be compared.
+            var r = NativeStructInfoAttribute.Get(this.GetType()).Id;
+            void* l = Holder.GetValue();
+            void* t = ((PragueStruct)@object).Holder.GetValue();
+            // A native result of 1 means equal; any other value counts as unequal.
+            var v = Module1.abpy((cSerializable*)l, (cSerializable*)t, (uint)r, 0U) == 1;
+            // Keeps both wrappers alive until the native call has returned, so their native memory
+            // cannot be released mid-comparison.
+            GC.KeepAlive(this);
+            GC.KeepAlive(@object);
+            GC.KeepAlive(this);
+            return v;
+        }
+
+        public virtual unsafe IntPtr Handle
+        {
+            get
+            {
+                // The keep-alive below holds this wrapper until the pointer has been read.
+                var handle = new IntPtr(NativeValue);
+                GC.KeepAlive(this);
+                return handle;
+            }
+        }
+
+        internal unsafe void* NativeValue
+        {
+            get
+            {
+                void* value = Holder.GetValue();
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        internal virtual IStructHolder Holder { get; set; }
+    }
+}

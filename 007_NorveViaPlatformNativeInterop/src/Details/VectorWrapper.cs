@@ -1,0 +1,1080 @@
+using System;
+
+namespace NorveVia.Platform.NativeInterop.Details
+{
+    /// <summary>
+    /// Managed list view over a native vector of 64-bit unsigned integers.
+    /// </summary>
+    internal class UInt64VectorWrapper : VectorWrapperBase<ulong>
+    {
+        #region Constructor
+
+        public UInt64VectorWrapper(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        /// <summary>
+        /// Appending is insertion at Count, so it shares the same native insertion path.
+        /// </summary>
+        public override void Add(ulong item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// A linear scan of native elements, reading each through the indexer. Returns -1 when
+        /// nothing matches, including on an empty vector.
+        /// </summary>
+        public override int IndexOf(ulong item)
+        {
+            int count = Count;
+            for (int index = 0; index < count; ++index)
+            {
+                // Equals on boxed values compares by value, so identical numbers match.
+                if (object.Equals(this[index], item))
+                    return index;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// Index may equal Count, which appends. Negative values, or values past Count, throw
+        /// before any native call.
+        /// </summary>
+        public override void Insert(int index, ulong item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over a native vector of application launch chains. It keeps the base
+    /// IndexOf behaviour.
+    /// </summary>
+    internal class ApplicationLaunchChainVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.AppCtrl.ApplicationLaunchChain>
+    {
+        #region Constructor
+
+        public ApplicationLaunchChainVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        /// <summary>
+        /// Appends by inserting at the current end.
+        /// </summary>
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.AppCtrl.ApplicationLaunchChain item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws for anything else before touching native
+        /// storage.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.AppCtrl.ApplicationLaunchChain item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over a native vector of geo sharing items.
+    /// </summary>
+    internal class WocGeoSharingItemVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.WocGeoSharingItem>
+    {
+        #region Constructor
+
+        public WocGeoSharingItemVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        /// <summary>
+        /// Appends by inserting at the current end.
+        /// </summary>
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.WocGeoSharingItem item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.WocGeoSharingItem item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over a native byte vector.
+    /// </summary>
+    internal class ByteVectorWrapper : VectorWrapperBase<byte>
+    {
+        #region Constructor
+
+        public ByteVectorWrapper(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(byte item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Linear search that returns the first matching position, or -1.
+        /// </summary>
+        public override int IndexOf(byte item)
+        {
+            int count = Count;
+            for (int index = 0; index < count; ++index)
+            {
+                if (object.Equals(this[index], item))
+                    return index;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, so inserting at Count appends.
+        /// </summary>
+        public override void Insert(int index, byte item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over a native vector of principal records.
+    /// </summary>
+    internal class PrincipalInfoVector : VectorWrapperBase<Eka.Product.Facade.DeviceControl.PrincipalInfo>
+    {
+        #region Constructor
+
+        public PrincipalInfoVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(Eka.Product.Facade.DeviceControl.PrincipalInfo item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, Eka.Product.Facade.DeviceControl.PrincipalInfo item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over a native string vector.
+    /// </summary>
+    internal class StringVectorWrapper : VectorWrapperBase<string>
+    {
+        #region Constructor
+
+        public StringVectorWrapper(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(string item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// The comparison is ordinal and case-sensitive. A null item matches only a null element.
+        /// </summary>
+        public override int IndexOf(string item)
+        {
+            int count = Count;
+            for (int index = 0; index < count; ++index)
+            {
+                if (object.Equals(this[index], item))
+                    return index;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, string item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// A second string vector wrapper with the same list behaviour. Native strings are handled by
+    /// the base class's InsertImpl and indexer.
+    /// </summary>
+    internal class StringVectorWrapperAlt : VectorWrapperBase<string>
+    {
+        #region Constructor
+
+        public StringVectorWrapperAlt(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(string item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// The comparison is ordinal and case-sensitive, and the first match wins.
+        /// </summary>
+        public override int IndexOf(string item)
+        {
+            int count = Count;
+            for (int index = 0; index < count; ++index)
+            {
+                if (object.Equals(this[index], item))
+                    return index;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, string item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over a native vector of signed 64-bit integers.
+    /// </summary>
+    internal class Int64VectorWrapper : VectorWrapperBase<long>
+    {
+        #region Constructor
+
+        public Int64VectorWrapper(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(long item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Values are compared after boxing, so the comparison is numeric equality. For example, 5L
+        /// matches an element holding 5.
+        /// </summary>
+        public override int IndexOf(long item)
+        {
+            int count = Count;
+            for (int index = 0; index < count; ++index)
+            {
+                if (object.Equals(this[index], item))
+                    return index;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, long item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over a native vector of dates.
+    /// </summary>
+    internal class DateTimeVectorWrapper : VectorWrapperBase<DateTime>
+    {
+        #region Constructor
+
+        public DateTimeVectorWrapper(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(DateTime item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// DateTime equality compares ticks only and ignores Kind. A local time and a UTC time with
+        /// the same ticks therefore match.
+        /// </summary>
+        public override int IndexOf(DateTime item)
+        {
+            int count = Count;
+            for (int index = 0; index < count; ++index)
+            {
+                if (object.Equals(this[index], item))
+                    return index;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, DateTime item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over native licensed-object records.
+    /// </summary>
+    internal class LicensedObjectVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.LicensedObjectT>
+    {
+        #region Constructor
+
+        public LicensedObjectVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.LicensedObjectT item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.LicensedObjectT item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over native component functionality records.
+    /// </summary>
+    internal class ComponentFunctionalityVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ComponentFunctionalityT>
+    {
+        #region Constructor
+
+        public ComponentFunctionalityVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ComponentFunctionalityT item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ComponentFunctionalityT item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over supported functionality values. Unlike the other licensing lists
+    /// here, it overrides the search.
+    /// </summary>
+    internal class SupportedFunctionalityVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.SupportedFunctionality>
+    {
+        #region Constructor
+
+        public SupportedFunctionalityVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.SupportedFunctionality item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Uses Equals on each element read through the indexer, so the result depends on that
+        /// type's equality. Returns -1 when absent.
+        /// </summary>
+        public override int IndexOf(NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.SupportedFunctionality item)
+        {
+            int count = Count;
+            for (int index = 0; index < count; ++index)
+            {
+                if (object.Equals(this[index], item))
+                    return index;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.SupportedFunctionality item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over native component info records.
+    /// </summary>
+    internal class ComponentInfoVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ComponentInfoT>
+    {
+        #region Constructor
+
+        public ComponentInfoVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ComponentInfoT item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ComponentInfoT item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over native application component info records.
+    /// </summary>
+    internal class AppComponentInfoVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.AppComponentInfoT>
+    {
+        #region Constructor
+
+        public AppComponentInfoVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.AppComponentInfoT item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.AppComponentInfoT item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over native product info records.
+    /// </summary>
+    internal class ProductInfoVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ProductInfoT>
+    {
+        #region Constructor
+
+        public ProductInfoVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ProductInfoT item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ProductInfoT item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over native public key info records.
+    /// </summary>
+    internal class PubKeyInfoVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.PubKeyInfoT>
+    {
+        #region Constructor
+
+        public PubKeyInfoVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.PubKeyInfoT item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.PubKeyInfoT item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over native compatibility info records.
+    /// </summary>
+    internal class AppCompatInfoVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.AppCompatInfoT>
+    {
+        #region Constructor
+
+        public AppCompatInfoVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.AppCompatInfoT item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.AppCompatInfoT item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over native license instance check records.
+    /// </summary>
+    internal class CheckLicenseInstanceInfoVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.CheckLicenseInstanceInfo>
+    {
+        #region Constructor
+
+        public CheckLicenseInstanceInfoVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.CheckLicenseInstanceInfo item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.CheckLicenseInstanceInfo item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over native license check timing records.
+    /// </summary>
+    internal class LicenseCheckInfoGetTimeVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.LicenseCheckInfoGetTime>
+    {
+        #region Constructor
+
+        public LicenseCheckInfoGetTimeVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.LicenseCheckInfoGetTime item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.LicenseCheckInfoGetTime item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over native check info records.
+    /// </summary>
+    internal class CheckInfoVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.CheckInfoT>
+    {
+        #region Constructor
+
+        public CheckInfoVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.CheckInfoT item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.CheckInfoT item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over native endpoint records.
+    /// </summary>
+    internal class PlcEndpointVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.PlcChecker.PlcEndpoint>
+    {
+        #region Constructor
+
+        public PlcEndpointVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.PlcChecker.PlcEndpoint item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.PlcChecker.PlcEndpoint item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over native firmware records.
+    /// </summary>
+    internal class FirmwareVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.PlcChecker.Firmware>
+    {
+        #region Constructor
+
+        public FirmwareVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.PlcChecker.Firmware item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.PlcChecker.Firmware item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over trusted-zone preset groups.
+    /// </summary>
+    internal class GroupVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.Group>
+    {
+        #region Constructor
+
+        public GroupVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.Group item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.Group item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over trusted-zone preset exclusions.
+    /// </summary>
+    internal class ExclusionVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.Exclusion>
+    {
+        #region Constructor
+
+        public ExclusionVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.Exclusion item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.Exclusion item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over trusted-zone preset applications.
+    /// </summary>
+    internal class TrustedAppVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.TrustedApp>
+    {
+        #region Constructor
+
+        public TrustedAppVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.TrustedApp item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.TrustedApp item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over application control path presets.
+    /// </summary>
+    internal class AppControlPathVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.AppControlPath>
+    {
+        #region Constructor
+
+        public AppControlPathVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.AppControlPath item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.AppControlPath item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over application control hash presets.
+    /// </summary>
+    internal class AppControlHashVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.AppControlHash>
+    {
+        #region Constructor
+
+        public AppControlHashVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.AppControlHash item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.AppControlHash item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Managed list view over application control certificate presets.
+    /// </summary>
+    internal class AppControlCertVector : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.AppControlCert>
+    {
+        #region Constructor
+
+        public AppControlCertVector(IStructHolder holder)
+            : base(holder)
+        {
+        }
+        #endregion
+
+        #region VectorWrapperBase<T> Members
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.AppControlCert item)
+        {
+            this.InsertImpl(this.Count, item);
+        }
+
+        /// <summary>
+        /// Accepts 0 through Count inclusive, and throws otherwise.
+        /// </summary>
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.AppControlCert item)
+        {
+            if (index < 0 || index > this.Count)
+            {
+                throw new System.ArgumentOutOfRangeException();
+            }
+
+            this.InsertImpl(index, item);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,22 @@
+using System.Runtime.CompilerServices;
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.Platform.NativeInterop.Structs;
+using NorveVia.Platform.NativeInterop.Async;
+namespace NorveVia.Platform.NativeInterop
+{
+namespace Eka.Bl
+{
+    /// <summary>
+    /// A BaseProxy subclass that adds nothing; the native object and locator are passed straight
+    /// through.
+    /// </summary>
+    internal class UIServicesFacadeProxy : BaseProxy, IUIServicesFacade
+    {
+        internal unsafe UIServicesFacadeProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator)
+            : base(@object, serviceLocator)
+        {
+        }
+    }
+}
+}

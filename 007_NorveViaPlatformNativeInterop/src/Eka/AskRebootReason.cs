@@ -1,0 +1,9 @@
+namespace NorveVia.Platform.NativeInterop.Eka
+{
+    public enum AskRebootReason
+    {
+        Unspecified = 0,
+        DebuggingMechanismsEnabled,
+        DebuggingMechanismsDisabled,
+    }
+}

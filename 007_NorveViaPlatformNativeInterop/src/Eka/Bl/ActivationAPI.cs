@@ -1,0 +1,58 @@
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.Platform.NativeInterop;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+/// <summary>
+/// Values are exchanged with native code, so never reuse or renumber them; add new ones at the end.
+/// </summary>
+public enum ActivationScenarioType : uint
+{
+Unknown = 0,
+ActivateLicense = 1,
+ActivateLicenseForMigration = 2,
+ReplaceActiveLicense = 3,
+AddCodeToMyK = 4,
+RefreshActiveLicense = 5,
+DeleteActiveLicense = 6,
+DelayedRegistartion = 7,
+StartupScenario = 8,
+ForceReplaceLicense = 9,
+ForceRenewLicense = 10,
+ChooseLicenseFromLicenseManager = 11,
+ActivateCodeFromUcp = 12,
+Reactivation = 13,
+NoActiveLicense = 14,
+LicenseBecameAccountBased = 15,
+TransformFreeTier = 16,
+ActivateTrialFromSellScreen = 17,
+ActivateLicenseFromTest = 18,
+MigrationBeforeActivatePreinstalled = 19,
+DisconnectMyK = 20,
+ReceiveCodeFromUcp = 21,
+ActivateFromThankPage = 22,
+ShareLink = 23,
+ActivationSuccessful = 24,
+ActivateReservedPortalLicense = 25,
+DowngradeTrialToFree = 26,
+}
+
+/// <summary>
+/// Values after Free are powers of two, so a tier can be tested as a bit.
+/// </summary>
+public enum ComponentAvailabilityTier : uint
+{
+None = 0,
+Free = 1,
+Basic = 2,
+Standard = 4,
+Plus = 8,
+}
+
+public enum FinishRegistrationReason : uint
+{
+Completed = 0,
+Skipped = 1,
+Canceled = 2,
+}
+}

@@ -1,0 +1,14 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+    /// <summary>
+    /// Thin proxy binding IActiveLicenseRemover to a native object through BaseProxy.
+    /// </summary>
+    internal class ActiveLicenseRemoverProxy : BaseProxy, IActiveLicenseRemover
+    {
+        internal unsafe ActiveLicenseRemoverProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+        {
+        }
+    }
+}

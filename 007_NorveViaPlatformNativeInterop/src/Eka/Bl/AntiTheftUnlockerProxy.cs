@@ -1,0 +1,13 @@
+using NorveVia.Platform.NativeInterop.Details;
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+    /// <summary>
+    /// Managed proxy over the native anti-theft unlocker.
+    /// </summary>
+    internal class AntiTheftUnlockerProxy : BaseProxy, IAntiTheftUnlocker
+    {
+        internal unsafe AntiTheftUnlockerProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) :
+            base(@object, serviceLocator)
+        { }
+    }
+}

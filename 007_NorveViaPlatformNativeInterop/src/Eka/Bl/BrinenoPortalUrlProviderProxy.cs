@@ -1,0 +1,17 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl {
+
+    using NativeLayouts;
+    using NativeLayouts.Bl;
+
+  /// <summary>
+  /// Managed proxy for the native portal URL provider, lifetime managed by BaseProxy.
+  /// </summary>
+  internal class BrinenoPortalUrlProviderProxy : BaseProxy, IBrinenoPortalUrlProvider
+  {
+    internal unsafe BrinenoPortalUrlProviderProxy(global::NativeLayouts.IObject *@object, global::NativeLayouts.IServiceLocator *serviceLocator):base(@object,serviceLocator)
+    {
+    }
+  }
+}

@@ -1,0 +1,14 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
+{
+    /// <summary>
+    /// Thin proxy binding IReactivationController to a native object through BaseProxy.
+    /// </summary>
+    internal class ReactivationControllerProxy : BaseProxy, IReactivationController
+    {
+        internal unsafe ReactivationControllerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+        {
+        }
+    }
+}

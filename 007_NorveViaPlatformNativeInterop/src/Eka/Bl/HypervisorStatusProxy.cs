@@ -1,0 +1,21 @@
+using NorveVia.Platform.NativeInterop;
+using NativeLayouts;
+using NorveVia.Platform.NativeInterop.Exceptions;
+using NorveVia.Platform.NativeInterop.Marshallers;
+using NorveVia.Platform.NativeInterop.Marshallers.Containers;
+using NorveVia.Platform.NativeInterop.Base;
+using NorveVia.Platform.NativeInterop.Details;
+using System.Runtime.CompilerServices;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+/// <summary>
+/// Wraps the native hypervisor status object via the base proxy, with no members of its own.
+/// </summary>
+internal class HypervisorStatusProxy : BaseProxy, IHypervisorStatus
+{
+	unsafe internal HypervisorStatusProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+	{
+	}
+}
+} //namespace NorveVia.Platform.NativeInterop.Eka.Bl

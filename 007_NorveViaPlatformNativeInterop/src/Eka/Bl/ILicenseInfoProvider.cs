@@ -1,0 +1,14 @@
+// Auto-generated code is not under our control.
+#pragma warning disable 1591
+
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+  /// <summary>
+  /// Marker for a native object exposed through IObject.
+  /// </summary>
+  public interface ILicenseInfoProvider : NativeLayouts.IObject
+  {
+  }
+}
+#pragma warning restore 1591

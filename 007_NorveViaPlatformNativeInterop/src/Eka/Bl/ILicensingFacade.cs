@@ -1,0 +1,29 @@
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.UI.Framework.Eka.NativeServices;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+    // Interface to obtain licensing commands
+    [Interface(Id = 1228789874)]
+    public interface ILicensingFacade : IUnknownInterface, System.IDisposable
+    {
+        // Asks to remove active license
+        ResultCode AskToRevokeActiveLicense(out IActiveLicenseRemover remover);
+
+        // Synchronously removes active license
+        ResultCode RevokeActiveLicense();
+
+        // Synchronously removes preinstalled code from registry
+        ResultCode ClearPreinstalledCode();
+
+        /// <summary>
+        /// Fills checkInfo by ref with the license that was active before the current one.
+        /// </summary>
+        ResultCode GetPreviousLicenseInfo(ref CheckInfo checkInfo);
+
+        /// <summary>
+        /// Removes secure storages left by older products.
+        /// </summary>
+        ResultCode ClearOldProductSecureStorages();
+    }
+}

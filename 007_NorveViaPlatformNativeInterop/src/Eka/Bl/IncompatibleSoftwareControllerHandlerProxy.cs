@@ -1,0 +1,21 @@
+using System.Runtime.ExceptionServices;
+using System.Security;
+using System.Runtime.Versioning;
+using System.Runtime.CompilerServices;
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.Platform.NativeInterop.Eka.Platform;
+using NorveVia.Components.Platform.Common;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl {
+internal class IncompatibleSoftwareControllerHandlerProxy
+: BaseProxy, IIncompatibleSoftwareControllerHandler {
+
+  /// <summary>
+  /// Managed view over a native object, built from its object and service-locator pointers.
+  /// </summary>
+  unsafe internal IncompatibleSoftwareControllerHandlerProxy ( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator )
+  : base(@object, serviceLocator) {
+  }
+}
+}

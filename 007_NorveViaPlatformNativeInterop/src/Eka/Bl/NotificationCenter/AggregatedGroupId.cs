@@ -1,0 +1,12 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
+{
+	/// <summary>
+	/// Implicit values from 0 make order significant, so reordering changes the native numbers.
+	/// </summary>
+	public enum AggregatedGroupId : uint
+	{
+		Protection,
+		Bases,
+		Threats
+	}
+}

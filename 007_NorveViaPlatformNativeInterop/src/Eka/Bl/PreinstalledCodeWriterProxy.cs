@@ -1,0 +1,21 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+    using System.Collections.Concurrent;
+    using NorveVia.Platform.NativeInterop.Details;
+    using NativeLayouts;
+    /// <summary>
+    /// The module designed to write license activation code during setup pack generation.
+    /// </summary>
+    internal class PreinstalledCodeWriterProxy : BaseProxy,  IPreinstalledCodeWriter
+    {
+        /// <summary>
+        /// Adds nothing beyond base construction.
+        /// </summary>
+        unsafe internal PreinstalledCodeWriterProxy(IObject* @object, IServiceLocator* serviceLocator)
+            : base(@object, serviceLocator)
+        {
+        }
+
+    }
+
+}

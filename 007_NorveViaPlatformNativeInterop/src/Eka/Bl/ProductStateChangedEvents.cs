@@ -1,0 +1,128 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using NorveVia.Platform.NativeInterop.Details;
+using System.Threading;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+  public partial class ProductStateChangedEvents : IProductStateChangedEvents
+  {
+    /// <summary>
+    /// Starts unsubscribed with no cleanup functor, so the first handler added triggers Subscribe.
+    /// </summary>
+    unsafe internal ProductStateChangedEvents()
+    {
+      m_cleanupFunction = null;
+      m_isSubscribed = 0;
+    }
+
+    /// <summary>
+    /// Marks the object as subscribed, so adding handlers afterwards never calls Subscribe.
+    /// </summary>
+    unsafe internal void SetCleanupFunction( CleanupFunctor* cleanupFunction )
+    {
+      m_cleanupFunction = cleanupFunction;
+      m_isSubscribed = 1;
+    }
+
+    public virtual T QueryInterface<T>()
+    {
+      throw new NotSupportedException();
+    }
+
+    #region product state changed event
+
+    public event OnProductStateChangedHandler OnProductStateChangedEvent
+    {
+      add
+      {
+        m_OnProductStateChangedHandler += value;
+        // The atomic 0-to-1 switch guarantees Subscribe runs at most once, even when handlers are
+        // added concurrently.
+        if ( 0 == Interlocked.CompareExchange( ref m_isSubscribed, 1, 0 ) )
+        {
+          Subscribe();
+        }
+      }
+
+      remove
+      {
+        m_OnProductStateChangedHandler -= value;
+        GC.KeepAlive(this);
+      }
+    }
+
+    public delegate void OnProductStateChangedHandler( ProductStateDifference stateDiff );
+    OnProductStateChangedHandler m_OnProductStateChangedHandler;
+
+    public void raise_OnProductStateChangedEvent( ProductStateDifference stateDiff )
+    {
+      // Copying to a local makes the null check and the call use the same handler list.
+      OnProductStateChangedHandler eventHandler = m_OnProductStateChangedHandler;
+      if ( eventHandler != null )
+      {
+        eventHandler( stateDiff );
+      }
+      GC.KeepAlive( this );
+    }
+
+    [return: MarshalAs( UnmanagedType.U1 )]
+    bool IProductStateChangedEvents.OnProductStateChanged( ProductStateDifference stateDiff )
+    {
+      // Subscriber exceptions go to the interop exception policy and never reach native code. The
+      // result is always true.
+      try
+      {
+        raise_OnProductStateChangedEvent( stateDiff );
+      }
+      catch ( Exception exception )
+      {
+        NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler( exception );
+      }
+      GC.KeepAlive( this );
+      return true;
+    }
+    #endregion
+
+    /// <summary>
+    /// Empty here. Derived classes override it to attach to the native source.
+    /// </summary>
+    virtual protected void Subscribe()
+    {
+    }
+
+    private void _CleanupFinalizer()
+    {
+      Cleanup();
+    }
+
+    unsafe virtual protected void Dispose( [MarshalAs( UnmanagedType.U1 )] bool disposing )
+    {
+      if ( disposing )
+      {
+        Cleanup();
+      }
+      else
+      {
+        Cleanup();
+      }
+    }
+
+    /// <summary>
+    /// Finalization is suppressed after disposing, so Cleanup is not run again by the finalizer.
+    /// </summary>
+    public void Dispose()
+    {
+      Dispose( true );
+      GC.SuppressFinalize( this );
+      GC.KeepAlive( this );
+    }
+
+    unsafe CleanupFunctor* m_cleanupFunction;
+    /// <summary>
+    /// 0 means unsubscribed, 1 means subscribed. It is changed atomically in the add accessor.
+    /// </summary>
+    int m_isSubscribed;
+  }
+}

@@ -1,0 +1,149 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
+{
+    /// <summary>
+    /// Feature state.
+    /// </summary>
+    public enum FeatureState : uint
+    {
+        /// <summary>
+        /// The feature is not applicable to the platform.
+        /// </summary>
+        NotApplicable,
+
+        /// <summary>
+        /// Feature is enabled/configured.
+        /// </summary>
+        Configured,
+
+        /// <summary>
+        /// The feature is not performed and is excluded from the Protection Score calculation.
+        /// </summary>
+        Ignored,
+
+        /// <summary>
+        /// The feature is enabled but not completed (for example, Safe Money requires reboot for activation).
+        /// </summary>
+        NotCompleted,
+
+        /// <summary>
+        /// The feature is optimized as promo.
+        /// </summary>
+        PromoMode,
+
+        /// <summary>
+        /// The feature requires license.
+        /// </summary>
+        NotLicensed,
+    }
+
+    /// <summary>
+    /// Problem category.
+    /// </summary>
+    public enum ProblemCategory : uint
+    {
+        /// <summary>
+        /// Private data safety category.
+        /// </summary>
+        PrivateDataSafety,
+
+        /// <summary>
+        /// Accounts control category.
+        /// </summary>
+        AccountsControl,
+
+        /// <summary>
+        /// Passwords category.
+        /// </summary>
+        Passwords,
+
+        /// <summary>
+        /// Secure finance category.
+        /// </summary>
+        SecureFinance,
+
+        /// <summary>
+        /// Private life safety category.
+        /// </summary>
+        PrivateLifeSafety,
+
+        /// <summary>
+        /// PC clean up category.
+        /// </summary>
+        PCCleanUp,
+
+        /// <summary>
+        /// Performance category.
+        /// </summary>
+        Performance,
+
+        /// <summary>
+        /// Annoying messages blocker category.
+        /// </summary>
+        AnnoyingMessageBlocker,
+
+        /// <summary>
+        /// Safe browsing category.
+        /// </summary>
+        SafeBrowsing,
+        /// <summary>
+        /// The number of categories.
+        /// </summary>
+        CategoriesCount,
+    }
+
+    /// <summary>
+    /// Product features.
+    /// </summary>
+    public enum ProductFeature : uint
+    {
+        /// <summary>
+        /// Members take implicit values starting at 0 in declaration order, so inserting or
+        /// reordering entries shifts every later value seen by native code. New features must be
+        /// added just before FeaturesCount.
+        /// </summary>
+        IdentityProtectionWallet,
+        BackupAndRestore,
+        HardDriveHealthMonitor,
+        SecretVault,
+        StalkerwareDetection,
+        IntrusionPrevention,
+        ViolationControl,
+        FileShredder,
+        RemoteAccessDetection,
+        AccountCheck,
+        IdentityTheftCheck,
+        Zalsalio,
+        WebAntivirus,
+        PrivateBrowsing,
+        PasswordSafetyStatus,
+        SafeMoney,
+        Vpn,
+        Kwc,
+        WeakSettings,
+        WebcamAndMicProtection,
+        PrivacyCleaner,
+        AppUpdater,
+        Duplicates,
+        LargeFiles,
+        PcSpeedUp,
+        DoNotDisturbMode,
+        GameMode,
+        WiFiAnalyzer,
+        AntiBanner,
+        AdwareRemover,
+        BatterySaver,
+
+        /// <summary>
+        /// These two entries continue the numbering after BatterySaver (30), taking the values 31
+        /// and 32.
+        /// </summary>
+        DaldarioProtectionExtension,
+        UnusedApps,
+
+        /// <summary>
+        /// This is a count sentinel rather than a feature. It equals the number of entries above
+        /// (33) and must stay last.
+        /// </summary>
+        FeaturesCount
+    }
+}

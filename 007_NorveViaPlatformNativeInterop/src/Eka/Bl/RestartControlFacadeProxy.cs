@@ -1,0 +1,14 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+    /// <summary>
+    /// Managed proxy over a native restart control facade; construction only forwards to BaseProxy.
+    /// </summary>
+    internal class RestartControlFacadeProxy : Details.BaseProxy, IRestartControlFacade
+    {
+        internal unsafe RestartControlFacadeProxy(NativeLayouts.IObject* @object,
+                                                  NativeLayouts.IServiceLocator* serviceLocator)
+            : base(@object, serviceLocator)
+        {
+        }
+    }
+}

@@ -1,0 +1,109 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Sso
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    using global::NorveVia.Platform.NativeInterop.Details;
+
+    using global::NorveVia.UI.Framework.Eka;
+    using global::NorveVia.UI.Framework.Eka.NativeStructs;
+    using global::NorveVia.UI.Framework.Eka.Optional;
+    using global::NorveVia.UI.Framework.Eka.UnmanagedEntities;
+
+
+    [NativeStructInfo(Id = 68700534u)]
+    public partial class UisIssueResponse : EkaStruct, IUnknownStruct
+    {
+        /// <summary> Initializes a new instance of the <see cref="UisIssueResponse" /> struct using a managed struct holder. </summary>
+        /// <param name="holder"> The struct holder to use for the backing memory of the struct. </param>
+        internal UisIssueResponse(IStructHolder holder)
+            : base(holder, 68700534u)
+        {
+        }
+
+        /// <summary> Initializes a new instance of the <see cref="UisIssueResponse" /> struct using a native pointer. </summary>
+        /// <param name="owner"> The owner of the memory pointed to by <paramref name="pointer"/>. </param>
+        /// <param name="pointer"> The native pointer to the memory to be used as the backing memory of the struct. </param>
+        internal unsafe UisIssueResponse(IStructHolder owner, void* pointer)
+            : base(owner, pointer, 68700534u)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance lf the struct
+        /// </summary>
+        /// <param name="owner">The struct owner</param>
+        /// <param name="pointer">Native pointer</param>
+        /// <param name="id">The struct native identifier</param>
+        protected unsafe UisIssueResponse(IStructHolder owner, void* pointer, uint id)
+            : base(owner, pointer, id)
+        {
+        }
+
+        /// <summary>
+        /// Initializes the struct
+        /// </summary>
+        /// <param name="holder">The struct holder</param>
+        /// <param name="id">The struct native identifier</param>
+        protected UisIssueResponse(IStructHolder holder, uint id)
+            : base(holder, id)
+        {
+        }
+
+        /// <summary>
+        /// Reinterprets the backing memory as the native record. The pointer is only valid while
+        /// this wrapper stays alive.
+        /// </summary>
+        internal unsafe global::bl.sso.UisIssueResponse* AsNativePointer()
+        {
+            return (global::bl.sso.UisIssueResponse*)this.GetNativeValue();
+        }
+
+        /// <summary> The user token. </summary>
+        public unsafe string UserToken
+        {
+            get
+            {
+                // The token text is copied into a managed string. The returned value stays valid
+                // after the wrapper and its native memory are released.
+                var s = global::Module1.ReadNativeText((global::NativeLayouts.types.NativeTextBuffer*)this.GetNativeValue());
+                string r = new string(s);
+                // Keeps the native memory alive until the copy above has completed.
+                global::System.GC.KeepAlive(this);
+                return r;
+            }
+        }
+
+        /// <inheritdoc/>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override bool Equals(object obj)
+        {
+            // Generated code:
+
+            // Check if other isn't of right type
+            if (obj == null)
+            {
+                return false;
+            }
+
+            // Only another UisIssueResponse, or a derived instance, can compare equal.
+            UisIssueResponse other = obj as UisIssueResponse;
+            if (other == null)
+            {
+                return false;
+            }
+
+            // Begin generated block for member comparison
+            var cr = ((this.UserToken == other.UserToken)
+                      && (this.TokenType == other.TokenType));
+
+            // Both the token and its type are read from native memory, so both wrappers must stay
+            // alive until the comparison ends.
+            global::System.GC.KeepAlive(this);
+            global::System.GC.KeepAlive(obj);
+            global::System.GC.KeepAlive(this);
+            return (bool)cr;
+        }
+    }
+}

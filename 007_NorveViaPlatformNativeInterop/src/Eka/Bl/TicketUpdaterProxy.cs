@@ -1,0 +1,14 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+    /// <summary>
+    /// Thin proxy binding ITicketUpdater to a native object via BaseProxy.
+    /// </summary>
+    internal class TicketUpdaterProxy : BaseProxy, ITicketUpdater
+    {
+        internal unsafe TicketUpdaterProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+        {
+        }
+    }
+}

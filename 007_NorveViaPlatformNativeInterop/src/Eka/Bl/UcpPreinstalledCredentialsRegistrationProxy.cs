@@ -1,0 +1,16 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+    /// <summary>
+    /// Managed proxy over the native preinstalled-credentials registration service; construction
+    /// only forwards the pointers to BaseProxy.
+    /// </summary>
+    internal class UcpPreinstalledCredentialsRegistrationProxy : Details.BaseProxy, IUcpPreinstalledCredentialsRegistration
+    {
+        internal unsafe UcpPreinstalledCredentialsRegistrationProxy(NativeLayouts.IObject* @object,
+                                                                    NativeLayouts.IServiceLocator*
+                                                                        serviceLocator)
+            : base(@object, serviceLocator)
+        {
+        }
+    }
+}

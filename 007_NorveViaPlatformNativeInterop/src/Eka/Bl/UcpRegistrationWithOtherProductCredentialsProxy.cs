@@ -1,0 +1,16 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+    /// <summary>
+    /// Managed proxy over the native service that registers with another product's credentials; it
+    /// adds nothing beyond BaseProxy.
+    /// </summary>
+    internal class UcpRegistrationWithOtherProductCredentialsProxy : Details.BaseProxy, IUcpRegistrationWithOtherProductCredentials
+    {
+        internal unsafe UcpRegistrationWithOtherProductCredentialsProxy(NativeLayouts.IObject* @object,
+                                                                        NativeLayouts.IServiceLocator*
+                                                                            serviceLocator)
+            : base(@object, serviceLocator)
+        {
+        }
+    }
+}

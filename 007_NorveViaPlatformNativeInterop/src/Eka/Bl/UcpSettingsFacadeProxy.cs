@@ -1,0 +1,15 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+    using NorveVia.Platform.NativeInterop.Common;
+
+    /// <summary>
+    /// Thin managed wrapper over a native object; all behaviour is inherited from BaseProxy
+    /// unchanged.
+    /// </summary>
+    unsafe internal class UcpSettingsFacadeProxy : NorveVia.Platform.NativeInterop.Details.BaseProxy, IUcpSettingsFacade
+    {
+        internal UcpSettingsFacadeProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator): base(@object, serviceLocator)
+        {
+        }
+    }
+}

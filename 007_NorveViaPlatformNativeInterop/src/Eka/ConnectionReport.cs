@@ -1,0 +1,63 @@
+using Ekaf = NorveVia.UI.Framework.Eka;
+using Eka = NorveVia.UI.Framework.Eka.EkaInterop;
+using ProductsGenerated = NorveVia.Platform.NativeInterop.Eka;
+using Strings = NorveVia.UI.Framework.Eka.EkaInterop;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace NorveVia.Platform.NativeInterop.Eka
+{
+	namespace Product
+	{
+		namespace Subsystem
+		{
+			namespace Reporting
+			{
+				namespace KataConnector
+				{
+					#region NativeStructs
+					[NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 2805512132)]
+					public partial class ConnectionReport : ReportRecord, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+					{
+
+						/// <summary>
+						/// The pointer stays valid only while this wrapper and its holder are
+						/// alive.
+						/// </summary>
+						internal unsafe product.subsystem.reporting.kata_connector.ConnectionReport * ToNativePointer()
+						{
+							return (product.subsystem.reporting.kata_connector.ConnectionReport*)GetNativeValue();
+						}
+
+					#region IEquatable implementation
+
+						[return: MarshalAs(UnmanagedType.U1)]
+						public override bool Equals(object obj)
+						{
+							// A null argument, or one of any other type, is never equal.
+							if (null == obj) return false;
+
+							var objToCompare = obj as ConnectionReport;
+							if(objToCompare == null)
+								return false;
+							// The base fields and IpAddress must match for two connection reports
+							// to be equal.
+							var result =
+								base.Equals(objToCompare)
+								&& IpAddress == objToCompare.IpAddress ;
+							// Keeps both wrappers alive until every native read has finished.
+							GC.KeepAlive(this);
+							GC.KeepAlive(obj);
+							GC.KeepAlive(this);
+							return result;
+						}
+
+					#endregion IEquatable implementation
+					}
+					#endregion NativeStructs
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Ipm.ToastData {
+    /// <summary>
+    /// Values are fixed by the native side; reorder nothing.
+    /// </summary>
+    public enum SubstitutionType : uint {
+        OpenUrl = 0,
+        LocalResource = 1,
+        Substitution = 2,
+        OpenApplicationPage = 3
+    }
+}

@@ -1,0 +1,16 @@
+using NorveVia.Platform.NativeInterop.Details;
+using System.Runtime.CompilerServices;
+
+namespace NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization
+{
+  internal class AuthorizationControllerFactoryProxy : BaseProxy, IAuthorizationControllerFactory
+  {
+    /// <summary>
+    /// Wraps a native authorization controller factory; the native pointers are handed unchanged to
+    /// BaseProxy.
+    /// </summary>
+    internal unsafe AuthorizationControllerFactoryProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+  }
+}

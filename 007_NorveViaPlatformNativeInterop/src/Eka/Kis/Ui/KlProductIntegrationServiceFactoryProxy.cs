@@ -1,0 +1,21 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
+{
+    using System.Collections.Concurrent;
+    using NorveVia.Platform.NativeInterop.Details;
+    using NativeLayouts;
+    /// <summary>
+    /// Provides methods for creating product second installation.
+    /// </summary>
+    internal class KlProductIntegrationServiceFactoryProxy : BaseProxy,  IKlProductIntegrationServiceFactory
+    {
+        /// <summary>
+        /// Wraps the native factory object through BaseProxy and adds nothing beyond construction.
+        /// </summary>
+        unsafe internal KlProductIntegrationServiceFactoryProxy(IObject* @object, IServiceLocator* serviceLocator)
+            : base(@object, serviceLocator)
+        {
+        }
+
+    }
+
+}

@@ -1,0 +1,22 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
+{
+    using System.Collections.Concurrent;
+    using NorveVia.Platform.NativeInterop.Details;
+    using NativeLayouts;
+    /// <summary>
+    /// Provides methods for managing Kis product second installation: get products info for installation, start products installation, get installation state and packages statistics.
+    /// </summary>
+    internal class KlProductIntegrationServiceProxy : BaseProxy,  IKlProductIntegrationService
+    {
+        /// <summary>
+        /// Holds the native object and service locator through BaseProxy; this class adds no
+        /// members of its own.
+        /// </summary>
+        unsafe internal KlProductIntegrationServiceProxy(IObject* @object, IServiceLocator* serviceLocator)
+            : base(@object, serviceLocator)
+        {
+        }
+
+    }
+
+}

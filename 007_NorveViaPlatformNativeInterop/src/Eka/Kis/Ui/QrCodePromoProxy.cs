@@ -1,0 +1,14 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
+{
+    /// <summary>
+    /// Thin proxy binding IQrCodePromo to a native object via BaseProxy.
+    /// </summary>
+    internal class QrCodePromoProxy : BaseProxy, IQrCodePromo
+    {
+        internal unsafe QrCodePromoProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+        {
+        }
+    }
+}

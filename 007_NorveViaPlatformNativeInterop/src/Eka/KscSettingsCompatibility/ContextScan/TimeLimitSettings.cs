@@ -1,0 +1,114 @@
+using System;
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.UI.Framework.Eka.NativeStructs;
+using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility;
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ContextScan
+{
+    /// <summary>
+    /// <para>Types defined in ksc_settings_compatibility.h</para>
+    /// </summary>
+    [NativeStructInfo(Id = 0xA1532450)]
+    public partial class TimeLimitSettings : EkaStruct, IUnknownStruct
+    {
+        [System.CodeDom.Compiler.GeneratedCode("Marshalling", "")]
+        internal TimeLimitSettings(IStructHolder holder)
+            : base(holder, 0xA1532450)
+        {
+
+        }
+        [System.CodeDom.Compiler.GeneratedCode("Marshalling", "")]
+        internal unsafe TimeLimitSettings(IStructHolder owner, void * pointer)
+            : base(owner, pointer, 0xA1532450)
+        {
+
+        }
+
+        [System.CodeDom.Compiler.GeneratedCode("Marshalling", "")]
+        protected unsafe TimeLimitSettings(IStructHolder owner, void * pointer, uint id)
+            : base(owner, pointer, id)
+        {
+
+        }
+
+        [System.CodeDom.Compiler.GeneratedCode("Marshalling", "")]
+        protected TimeLimitSettings(IStructHolder holder, uint id)
+            : base(holder, id)
+        {
+
+        }
+
+
+
+
+
+        [System.CodeDom.Compiler.GeneratedCode("Marshalling", "")]
+        internal unsafe ksc_settings_compatibility.ContextScan.TimeLimitSettings* GetNativePointer()
+        {
+            return (ksc_settings_compatibility.ContextScan.TimeLimitSettings*)this.GetNativeValue();
+        }
+
+        public unsafe PolicyValuea0fc73cf Enabled
+        {
+            [System.CodeDom.Compiler.GeneratedCode("Marshalling", "")]
+            get
+            {
+                var thisPointer = (ksc_settings_compatibility.ContextScan.TimeLimitSettings*)this.GetNativeValue();
+                var EnabledValue = new PolicyValuea0fc73cf(this.m_holder, &(thisPointer->enabled));
+                GC.KeepAlive(this);
+                return EnabledValue;
+            }
+
+
+        }
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+
+        [System.CodeDom.Compiler.GeneratedCode("Marshalling", "")]
+        public override bool Equals(object obj)
+        {
+            if (obj == null)
+            {
+                return false;
+            }
+            TimeLimitSettings valueToCompare = obj as TimeLimitSettings;
+            if (valueToCompare == null)
+            {
+                return false;
+            }
+            if (Enabled.Equals(valueToCompare.Enabled) && MaxTime.Equals(valueToCompare.MaxTime))
+            {
+                GC.KeepAlive(this);
+                GC.KeepAlive(obj);
+                GC.KeepAlive(this);
+                return true;
+            }
+
+            else
+
+
+            {
+                GC.KeepAlive(this);
+                GC.KeepAlive(obj);
+                GC.KeepAlive(this);
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileIntegrityMonitor
+{
+    /// <summary>
+    /// Severity types. Severity level is shown to user (via Event Viewer or Notifier "before" or Notifier "after").
+    /// </summary>
+    public enum SeverityType
+    {
+        /// <summary>
+        /// Low security level.
+        /// </summary>
+        Low = 0,
+        /// <summary>
+        /// Medium security level.
+        /// </summary>
+        Medium = 1,
+        /// <summary>
+        /// High security level.
+        /// </summary>
+        High = 2
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
+{
+    #region //External Dependency (may require adding references)
+    #endregion
+
+    #region //Enum Declaration
+    /// <summary>
+    /// Values cross the native boundary as uint; keep the numbers stable.
+    /// </summary>
+    public enum KeyType: uint
+    {
+        Unknown = 0,
+        Beta = 1,
+        Trial = 2,
+        Test = 3,
+        OEM = 4,
+        Commercial = 5,
+        Subscription = 6,
+        SubscriptionProtection = 7,
+        Free = 8,
+    }
+    #endregion
+}

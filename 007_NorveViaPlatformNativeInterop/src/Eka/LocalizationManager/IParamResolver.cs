@@ -1,0 +1,13 @@
+using System;
+using NorveVia.UI.Core.Eka;
+namespace NorveVia.Platform.NativeInterop.Eka.LocalizationManager
+{
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id=1461614925)]
+    public interface IParamResolver : IUnknownInterface, IDisposable
+    {
+        /// <summary>
+        /// Resolves the named parameter to its text value.
+        /// </summary>
+        string Resolve(string paramName);
+    }
+}

@@ -1,0 +1,66 @@
+using Ekaf = NorveVia.UI.Framework.Eka;
+using Eka = NorveVia.UI.Framework.Eka.EkaInterop;
+using ProductsGenerated = NorveVia.Platform.NativeInterop.Eka;
+using Strings = NorveVia.UI.Framework.Eka.EkaInterop;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace NorveVia.Platform.NativeInterop.Eka
+{
+	namespace Product
+	{
+		namespace Subsystem
+		{
+			namespace Reporting
+			{
+				namespace LogInspector
+				{
+					#region NativeStructs
+					/// <summary>
+					/// Adds no fields of its own, so equality is the same as for ProfileReport, but
+					/// only between instances of this type.
+					/// </summary>
+					[NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 2416544053)]
+					public class LogInspectorProfileReport : ProfileReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+					{
+
+						/// <summary>
+						/// The pointer stays valid only while this wrapper and its holder are
+						/// alive.
+						/// </summary>
+						internal unsafe product.subsystem.reporting.log_inspector.LogInspectorProfileReport * ToNativePointer()
+						{
+							return (product.subsystem.reporting.log_inspector.LogInspectorProfileReport*)GetNativeValue();
+						}
+
+					#region IEquatable implementation
+
+						[return: MarshalAs(UnmanagedType.U1)]
+						public override bool Equals(object obj)
+						{
+							// A null argument, or one of any other type, is never equal.
+							if (null == obj) return false;
+
+							var objToCompare = obj as LogInspectorProfileReport;
+							if(objToCompare == null)
+								return false;
+							// Only the base fields are compared.
+							var result =
+								base.Equals(objToCompare) ;
+							// Keeps both wrappers alive until the native reads done inside
+							// base.Equals have finished.
+							GC.KeepAlive(this);
+							GC.KeepAlive(obj);
+							GC.KeepAlive(this);
+							return result;
+						}
+
+					#endregion IEquatable implementation
+					}
+					#endregion NativeStructs
+				}
+			}
+		}
+	}
+}

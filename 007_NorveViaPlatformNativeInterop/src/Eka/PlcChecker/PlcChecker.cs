@@ -1,0 +1,641 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Details;
+
+
+using System.Runtime.CompilerServices;
+using NorveVia.UI.Framework.Eka;
+using NorveVia.UI.Framework.Eka.Optional;
+using NorveVia.UI.Framework.Eka.NativeStructs;
+namespace NorveVia.Platform.NativeInterop.Eka.PlcChecker
+{
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=1703404374u)]
+	public partial class Firmware : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		/// <summary>
+		/// This constructor passes the id from the NativeStructInfo attribute to the base. The two
+		/// numbers must stay equal, or the wrapper would be bound to a different native struct id.
+		/// </summary>
+		internal Firmware(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 1703404374u) { }
+		internal unsafe Firmware(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 1703404374u) { }
+		/// <summary>
+		/// The protected overloads take the id from the caller, so a subclass can bind its own
+		/// native struct id while reusing these accessors.
+		/// </summary>
+		protected unsafe Firmware(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+		protected Firmware(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id) { }
+
+		internal unsafe plc_checker.Firmware* NativePointer()
+		{
+			// The cast assumes the holder's block really has this native layout. Nothing here
+			// checks it beyond the struct id given at construction.
+			return (plc_checker.Firmware*)GetNativeValue();
+		}
+
+		public unsafe IList<Byte> Hash
+		{
+			get {
+				void* pVar = GetNativeValue();
+				// The list is built over the holder and the field address rather than filled here.
+				// Its lifetime is tied to m_holder, not to this wrapper.
+				NorveVia.Platform.NativeInterop.Details.ByteVectorWrapper rVal = new NorveVia.Platform.NativeInterop.Details.ByteVectorWrapper(new NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(m_holder, pVar));
+				// KeepAlive holds this wrapper reachable until the field wrapper has been built
+				// from the raw pointer. Without it the wrapper could be collected once
+				// GetNativeValue returns, and the pointer could outlive its owner.
+				global::System.GC.KeepAlive(this);
+				return rVal;
+			}
+		}
+
+		/// <summary>
+		/// The result is marshalled as a single byte for callers that see this method through
+		/// native interop.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			// A null argument is rejected before any native read, so Equals(null) never touches
+			// native memory.
+			if (obj == null)
+				return false;
+			// `as` yields null for any object that is not a Firmware, including subclasses'
+			// unrelated siblings. Such objects are rejected by the following check instead of
+			// throwing.
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.PlcChecker.Firmware;
+			if (rhs == null)
+				return false;
+			// Order matters: && stops at the first mismatch, so later fields are not read once an
+			// earlier one differs. SequenceEqual is order-sensitive, so the same bytes in another
+			// order compare unequal.
+			var res = Hash.SequenceEqual(rhs.Hash)
+				&& Timestamp == rhs.Timestamp
+				&& PlcInfo == rhs.PlcInfo
+				&& Description == rhs.Description;
+
+			// Each record was read from native memory during the comparison. These calls keep both
+			// wrappers reachable until every field read has finished.
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=408655535u)]
+	public partial class PlcRecord : global::NorveVia.Platform.NativeInterop.Eka.PlcChecker.PlcConfig, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		internal unsafe plc_checker.PlcRecord* GetNativePointer()
+		{
+			return (plc_checker.PlcRecord*)GetNativeValue();
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+			// `as` also accepts subclasses of PlcRecord, so a derived record can compare equal to
+			// a PlcRecord with the same fields.
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.PlcChecker.PlcRecord;
+			if (rhs == null)
+				return false;
+			// The fields inherited from PlcConfig are compared first through base.Equals, then the
+			// fields this type adds. FirmwareHistory is compared element by element in order,
+			// using each element's Equals.
+			var res = base.Equals(rhs)
+				&& FirmwareHistory.SequenceEqual(rhs.FirmwareHistory)
+				&& IntegrityCheckTimestamp == rhs.IntegrityCheckTimestamp
+				&& IntegrityCheckResult == rhs.IntegrityCheckResult
+				&& IsChecked == rhs.IsChecked;
+
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets
+{
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=3195068719u)]
+	public partial class Group : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		/// <summary>
+		/// The holder-only form lets the base class obtain the native block from the holder under
+		/// this struct id.
+		/// </summary>
+		internal Group(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 3195068719u) { }
+		internal unsafe Group(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 3195068719u) { }
+		protected unsafe Group(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+		protected Group(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id) { }
+
+		internal unsafe product.trusted_zone.presets.Group* NativePointer()
+		{
+			return (product.trusted_zone.presets.Group*)GetNativeValue();
+		}
+
+		public unsafe string Id
+		{
+			get {
+				// The native character buffer is copied into a new managed string. Later changes
+				// to the native field do not show in a string already returned.
+				var rVal = new string(global::Module1.ReadNativeChars((global::NativeCharBuffer*)GetNativeValue()));
+				global::System.GC.KeepAlive(this);
+				return rVal;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.Group;
+			if (rhs == null)
+				return false;
+			var res = Id == rhs.Id
+				&& Name == rhs.Name;
+
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=2426370925u)]
+	public partial class Exclusion : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		internal Exclusion(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 2426370925u) { }
+		internal unsafe Exclusion(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 2426370925u) { }
+		protected unsafe Exclusion(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+		protected Exclusion(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id) { }
+
+		internal unsafe product.trusted_zone.presets.Exclusion* NativePointer()
+		{
+			return (product.trusted_zone.presets.Exclusion*)GetNativeValue();
+		}
+
+		public unsafe string Mask
+		{
+			get {
+				// The mask is copied into a managed string on each get. Repeated reads allocate,
+				// and comparing two wrappers reads this field again on both sides.
+				var rVal = new string(global::Module1.ReadNativeChars((global::NativeCharBuffer*)GetNativeValue()));
+				global::System.GC.KeepAlive(this);
+				return rVal;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.Exclusion;
+			if (rhs == null)
+				return false;
+			// Mask, GroupId and Critical must all match. Two exclusions that differ only in
+			// Critical are different entries.
+			var res = Mask == rhs.Mask
+				&& GroupId == rhs.GroupId
+				&& Critical == rhs.Critical;
+
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=4153447811u)]
+	public partial class TrustedApp : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		internal TrustedApp(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 4153447811u) { }
+		internal unsafe TrustedApp(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 4153447811u) { }
+		protected unsafe TrustedApp(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+		protected TrustedApp(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id) { }
+
+		internal unsafe product.trusted_zone.presets.TrustedApp* NativePointer()
+		{
+			return (product.trusted_zone.presets.TrustedApp*)GetNativeValue();
+		}
+
+		public unsafe string Mask
+		{
+			get {
+				var rVal = new string(global::Module1.ReadNativeChars((global::NativeCharBuffer*)GetNativeValue()));
+				global::System.GC.KeepAlive(this);
+				return rVal;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.TrustedApp;
+			if (rhs == null)
+				return false;
+			// TrustedApp uses the same three-field rule as Exclusion. An Exclusion never equals a
+			// TrustedApp, because the `as` cast above rejects the other type.
+			var res = Mask == rhs.Mask
+				&& GroupId == rhs.GroupId
+				&& Critical == rhs.Critical;
+
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=552980983u)]
+	public partial class AppControlPath : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		internal AppControlPath(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 552980983u) { }
+		internal unsafe AppControlPath(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 552980983u) { }
+		protected unsafe AppControlPath(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+		protected AppControlPath(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id) { }
+
+		internal unsafe product.trusted_zone.presets.AppControlPath* NativePointer()
+		{
+			return (product.trusted_zone.presets.AppControlPath*)GetNativeValue();
+		}
+
+		public unsafe string Name
+		{
+			get {
+				var rVal = new string(global::Module1.ReadNativeChars((global::NativeCharBuffer*)GetNativeValue()));
+				global::System.GC.KeepAlive(this);
+				return rVal;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.AppControlPath;
+			if (rhs == null)
+				return false;
+			// All six fields must match, and Path and Sid are part of the identity. The same Name
+			// under another Sid is a distinct rule.
+			var res = Name == rhs.Name
+				&& Path == rhs.Path
+				&& GroupId == rhs.GroupId
+				&& Sid == rhs.Sid
+				&& Critical == rhs.Critical
+				&& Type == rhs.Type;
+
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=4195956800u)]
+	public partial class AppControlHash : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		internal AppControlHash(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 4195956800u) { }
+		internal unsafe AppControlHash(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 4195956800u) { }
+		protected unsafe AppControlHash(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+		protected AppControlHash(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id) { }
+
+		internal unsafe product.trusted_zone.presets.AppControlHash* NativePointer()
+		{
+			return (product.trusted_zone.presets.AppControlHash*)GetNativeValue();
+		}
+
+		public unsafe string Name
+		{
+			get {
+				var rVal = new string(global::Module1.ReadNativeChars((global::NativeCharBuffer*)GetNativeValue()));
+				global::System.GC.KeepAlive(this);
+				return rVal;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.AppControlHash;
+			if (rhs == null)
+				return false;
+			// Hash is compared with ==, not SequenceEqual. This holds only as long as Hash's own
+			// equality compares values.
+			var res = Name == rhs.Name
+				&& Hash == rhs.Hash
+				&& GroupId == rhs.GroupId
+				&& Sid == rhs.Sid
+				&& Critical == rhs.Critical
+				&& Type == rhs.Type;
+
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=655063699u)]
+	public partial class AppControlCert : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		internal AppControlCert(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 655063699u) { }
+		internal unsafe AppControlCert(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 655063699u) { }
+		protected unsafe AppControlCert(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+		protected AppControlCert(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id) { }
+
+		internal unsafe product.trusted_zone.presets.AppControlCert* NativePointer()
+		{
+			return (product.trusted_zone.presets.AppControlCert*)GetNativeValue();
+		}
+
+		public unsafe string Name
+		{
+			get {
+				var rVal = new string(global::Module1.ReadNativeChars((global::NativeCharBuffer*)GetNativeValue()));
+				global::System.GC.KeepAlive(this);
+				return rVal;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.AppControlCert;
+			if (rhs == null)
+				return false;
+			// Thumbprint and Subject are both checked, so certificates with one thumbprint but
+			// differing subjects are unequal.
+			var res = Name == rhs.Name
+				&& Thumbprint == rhs.Thumbprint
+				&& Subject == rhs.Subject
+				&& GroupId == rhs.GroupId
+				&& Sid == rhs.Sid
+				&& Critical == rhs.Critical
+				&& Type == rhs.Type;
+
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=681397653u)]
+	public partial class Exclusions : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		internal Exclusions(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 681397653u) { }
+		internal unsafe Exclusions(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 681397653u) { }
+		protected unsafe Exclusions(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+		protected Exclusions(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id) { }
+
+		internal unsafe product.trusted_zone.presets.Exclusions* NativePointer()
+		{
+			return (product.trusted_zone.presets.Exclusions*)GetNativeValue();
+		}
+
+		public unsafe IList<string> Links
+		{
+			get {
+				void* pVar = GetNativeValue();
+				// The string list is built from m_holder and the field address, like
+				// Firmware.Hash. It is tied to the holder's lifetime rather than to this wrapper.
+				NorveVia.Platform.NativeInterop.Details.StringVectorWrapperAlt rVal = new NorveVia.Platform.NativeInterop.Details.StringVectorWrapperAlt(new NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(m_holder, pVar));
+				global::System.GC.KeepAlive(this);
+				return rVal;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.Exclusions;
+			if (rhs == null)
+				return false;
+			// Every list is compared in order. Two presets holding the same entries in a different
+			// order are unequal, and so is a pair where one list has a duplicate the other lacks.
+			var res = Links.SequenceEqual(rhs.Links)
+				&& Groups.SequenceEqual(rhs.Groups)
+				&& ExclusionsProperty.SequenceEqual(rhs.ExclusionsProperty)
+				&& TrustedApps.SequenceEqual(rhs.TrustedApps)
+				&& AppControlPaths.SequenceEqual(rhs.AppControlPaths)
+				&& AppControlHashs.SequenceEqual(rhs.AppControlHashs)
+				&& AppControlCerts.SequenceEqual(rhs.AppControlCerts);
+
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration
+{
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=3912403088u)]
+	public partial class RegistrationStatistics : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		internal RegistrationStatistics(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 3912403088u) { }
+		internal unsafe RegistrationStatistics(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 3912403088u) { }
+		protected unsafe RegistrationStatistics(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+		protected RegistrationStatistics(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id) { }
+
+		internal unsafe product.kart.registration.RegistrationStatistics* NativePointer()
+		{
+			return (product.kart.registration.RegistrationStatistics*)GetNativeValue();
+		}
+
+		public unsafe int ErrorCode
+		{
+			get {
+				// ErrorCode occupies the first four bytes of the native record. The setter writes
+				// the same offset, so both must change together if the layout changes.
+				var rVal = *(((Int32*)GetNativeValue())+0);
+				global::System.GC.KeepAlive(this);
+				return rVal;
+			}
+			set {
+				*(((Int32*)GetNativeValue())+0) = value;
+				global::System.GC.KeepAlive(this);
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.RegistrationStatistics;
+			if (rhs == null)
+				return false;
+			// The three field-id lists are compared in order. Two sets of the same ids listed
+			// differently make the statistics unequal.
+			var res = ErrorCode == rhs.ErrorCode
+				&& ErrorMessage == rhs.ErrorMessage
+				&& FilledFieldIds.SequenceEqual(rhs.FilledFieldIds)
+				&& UnfilledFieldIds.SequenceEqual(rhs.UnfilledFieldIds)
+				&& InvalidFieldIds.SequenceEqual(rhs.InvalidFieldIds);
+
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.SafeBankingFeedback
+{
+	/// <summary>
+	/// This is the only type here that is not partial. Any added members must go in this
+	/// declaration.
+	/// </summary>
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=2423460018u)]
+	public class SystemInfo : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		internal SystemInfo(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 2423460018u) { }
+		internal unsafe SystemInfo(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 2423460018u) { }
+		protected unsafe SystemInfo(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+		protected SystemInfo(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id) { }
+
+		internal unsafe ksn.stat.safe_banking_feedback.SystemInfo* NativePointer()
+		{
+			return (ksn.stat.safe_banking_feedback.SystemInfo*)GetNativeValue();
+		}
+
+		public unsafe string SafeBrowserVersion
+		{
+			get {
+				var rVal = new string(global::Module1.ReadNativeChars((global::NativeCharBuffer*)GetNativeValue()));
+				global::System.GC.KeepAlive(this);
+				return rVal;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.SafeBankingFeedback.SystemInfo;
+			if (rhs == null)
+				return false;
+			// Equality rests only on SafeBrowserVersion. The string == operator compares
+			// ordinally, so a difference in case makes the records unequal.
+			var res = SafeBrowserVersion == rhs.SafeBrowserVersion;
+
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=2284949014u)]
+	public partial class FeedbackInfo : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		internal FeedbackInfo(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 2284949014u) { }
+		internal unsafe FeedbackInfo(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 2284949014u) { }
+		protected unsafe FeedbackInfo(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+		protected FeedbackInfo(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id) { }
+
+		internal unsafe ksn.stat.safe_banking_feedback.FeedbackInfo* NativePointer()
+		{
+			return (ksn.stat.safe_banking_feedback.FeedbackInfo*)GetNativeValue();
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.SafeBankingFeedback.FeedbackInfo;
+			if (rhs == null)
+				return false;
+			// Type is compared first, so records of different kinds are rejected before any of
+			// their strings are copied.
+			var res = Type == rhs.Type
+				&& UserDescription == rhs.UserDescription
+				&& MalfunctionSymptom == rhs.MalfunctionSymptom
+				&& this.SystemInfo.Equals((object)rhs.SystemInfo)
+				&& Url == rhs.Url
+				&& Referer == rhs.Referer
+				&& FeedbackRating == rhs.FeedbackRating
+				&& WindowId == rhs.WindowId;
+
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ActivityReport
+{
+	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=3993817238u)]
+	public partial class Report : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	{
+		internal Report(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 3993817238u) { }
+		internal unsafe Report(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 3993817238u) { }
+		protected unsafe Report(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+		protected Report(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id) { }
+
+		internal unsafe product.kart.activity_report.Report* NativePointer()
+		{
+			return (product.kart.activity_report.Report*)GetNativeValue();
+		}
+
+		public unsafe UInt32 ScannedProcesses
+		{
+			get {
+				// The native field is a signed 32-bit int read as unsigned, with no range check. A
+				// stored -1 reads back as 4294967295, and a stored int.MinValue reads back as
+				// 2147483648.
+				var rVal = (UInt32)*(((Int32*)GetNativeValue())+0);
+				global::System.GC.KeepAlive(this);
+				return rVal;
+			}
+			set {
+				*(((Int32*)GetNativeValue())+0) = (Int32)value;
+				global::System.GC.KeepAlive(this);
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+				return false;
+			var rhs = obj as global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.ActivityReport.Report;
+			if (rhs == null)
+				return false;
+			// All eleven counters must match, and ScannedProcesses is compared after the unsigned
+			// conversion. The native -1 and 4294967295 therefore compare as the same value.
+			var res = ScannedProcesses == rhs.ScannedProcesses
+				&& ScannedFiles == rhs.ScannedFiles
+				&& BlockedApps == rhs.BlockedApps
+				&& BlockedNetworkSessions == rhs.BlockedNetworkSessions
+				&& LocalThreats == rhs.LocalThreats
+				&& RemoteThreats == rhs.RemoteThreats
+				&& RolledBackFiles == rhs.RolledBackFiles
+				&& RemoteRolledBackFiles == rhs.RemoteRolledBackFiles
+				&& ScannedFilesVulnScan == rhs.ScannedFilesVulnScan
+				&& VulnScanThreats == rhs.VulnScanThreats
+				&& MalwareScanThreats == rhs.MalwareScanThreats;
+
+			global::System.GC.KeepAlive(this);
+			global::System.GC.KeepAlive(obj);
+			global::System.GC.KeepAlive(this);
+			return res;
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using System.Runtime.CompilerServices;
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Component.Mdr
+{
+  // Auto-generated code is not under our control.
+  #pragma warning disable 1591, 419
+
+  internal class MdrBlobKeeperProxy : BaseProxy, IMdrBlobKeeper
+  {
+    /// <summary>
+    /// Passes the native object and service locator straight to BaseProxy; no extra state.
+    /// </summary>
+    internal unsafe MdrBlobKeeperProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
+    {
+    }
+  }
+
+  #pragma warning restore 1591, 419
+}

@@ -1,0 +1,19 @@
+#pragma warning disable 1591
+
+using NativeLayouts;
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider
+{
+    /// <summary>
+    /// Holds no state of its own. The native object and service locator are handed to BaseProxy.
+    /// </summary>
+    internal unsafe class ComponentStatusProviderProxy
+        : BaseProxy
+        , IComponentStatusProvider
+    {
+        internal  ComponentStatusProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+        { }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+
+using NorveVia.UI.Core.Eka;
+
+
+
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.Balloons {
+#region "Enums"
+/// <summary>
+/// Starts at 0 and must match the native numbering.
+/// </summary>
+public enum RegistrationMessageType : uint {
+	FailedToGetRegistrationForm = 0x00000000,
+	FailedToSendRegistrationData = 0x00000001,
+}
+#endregion
+}

@@ -1,0 +1,17 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration
+{
+/// <summary>
+/// Wraps a native registration page path provider; both pointers are forwarded to BaseProxy
+/// unchanged.
+/// </summary>
+internal class RegistrationPagePathProviderProxy : BaseProxy, IRegistrationPagePathProvider {
+    internal unsafe RegistrationPagePathProviderProxy(
+        NativeLayouts.IObject* @object,
+        NativeLayouts.IServiceLocator* serviceLocator)
+        : base(@object, serviceLocator) {
+    }
+}
+    
+}

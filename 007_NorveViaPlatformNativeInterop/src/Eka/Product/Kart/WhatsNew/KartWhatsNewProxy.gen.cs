@@ -1,0 +1,16 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.WhatsNew
+{
+/// <summary>
+/// Wraps a native what's new object; both pointers are forwarded to BaseProxy unchanged.
+/// </summary>
+internal class KartWhatsNewProxy : BaseProxy, IKartWhatsNew {
+    internal unsafe KartWhatsNewProxy(
+        NativeLayouts.IObject* @object,
+        NativeLayouts.IServiceLocator* serviceLocator)
+        : base(@object, serviceLocator) {
+    }
+}
+    
+}

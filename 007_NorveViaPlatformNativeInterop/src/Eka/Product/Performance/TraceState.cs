@@ -1,0 +1,14 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Performance
+{
+    public enum TraceState : uint
+    {
+        Disabled,
+
+        Enabled,
+
+        /// <summary>
+        /// EnabledWithRotation = 2, which native code reads as a uint.
+        /// </summary>
+        EnabledWithRotation
+    }
+}

@@ -1,0 +1,9 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Reports.CloudXdrConnector
+{
+	public enum Reason
+	{
+		Unspecified,
+
+		ClientCertificateDecryptFailed
+	}
+}

@@ -1,0 +1,135 @@
+#pragma warning disable 1591
+
+using System;
+using NativeLayouts;
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
+{
+    public partial class AggregatedAgreementsEvents
+        : IAggregatedAgreementsEvents
+    {
+        /// <summary>
+        /// Stays null until SetCleanupFunction is called.
+        /// </summary>
+        private unsafe CleanupFunctor* m_cleanupFunction;
+
+        private OnAcceptanceFactChangedHandler m_OnAcceptanceFactChangedHandler;
+
+        /// <summary>
+        /// 0 means not yet subscribed and 1 means subscribed. It is an int so Interlocked can
+        /// switch it atomically.
+        /// </summary>
+        private int m_isSubscribed;
+
+        internal unsafe AggregatedAgreementsEvents()
+        {
+            m_cleanupFunction = null;
+            m_isSubscribed = 0;
+        }
+
+        /// <summary>
+        /// Marks the instance as already subscribed, so a later add will not call Subscribe again.
+        /// </summary>
+        internal unsafe void SetCleanupFunction(CleanupFunctor* cleanupFunction)
+        {
+            m_cleanupFunction = cleanupFunction;
+            m_isSubscribed = 1;
+        }
+
+        /// <summary>
+        /// Always throws NotSupportedException.
+        /// </summary>
+        public virtual T QueryInterface<T>()
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public event OnAcceptanceFactChangedHandler OnAcceptanceFactChangedEvent
+        {
+            add
+            {
+                m_OnAcceptanceFactChangedHandler = (OnAcceptanceFactChangedHandler) Delegate.Combine(m_OnAcceptanceFactChangedHandler, value);
+                // Only the caller that switches the flag from 0 to 1 runs Subscribe, so concurrent
+                // first adds subscribe once.
+                if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
+                {
+                    Subscribe();
+                }
+            }
+            remove
+            {
+            m_OnAcceptanceFactChangedHandler = (OnAcceptanceFactChangedHandler) Delegate.Remove(m_OnAcceptanceFactChangedHandler, value);
+                GC.KeepAlive(this);
+            }
+        }
+
+        public delegate void OnAcceptanceFactChangedHandler (NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.AcceptanceFact changedFact);
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public void raise_OnAcceptanceFactChangedEvent(NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.AcceptanceFact changedFact) 
+        {
+            // The handler is copied to a local so that a concurrent remove cannot null it between
+            // the check and the call.
+            OnAcceptanceFactChangedHandler onAcceptanceFactChangedHandler = m_OnAcceptanceFactChangedHandler;
+            if (onAcceptanceFactChangedHandler != null)
+                onAcceptanceFactChangedHandler(changedFact);
+            // Keeps this object reachable until the handlers have returned.
+            GC.KeepAlive(this);
+        }
+
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        bool IAggregatedAgreementsEvents.OnAcceptanceFactChanged(NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.AcceptanceFact changedFact)
+        {
+            // Every exception is caught here so that none escapes into the native caller. The
+            // policy class decides what happens to it.
+            try
+            {
+                raise_OnAcceptanceFactChangedEvent(changedFact);
+            }
+            catch (Exception e)
+            {
+                NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+            }
+            GC.KeepAlive(this);
+            // Returns true even when a handler threw.
+            return true;
+        }
+
+        /// <summary>
+        /// Does nothing here. It runs only on the first add that switches the subscription flag.
+        /// </summary>
+        protected virtual void Subscribe()
+        {
+        }
+
+        private unsafe void cleanup()
+        {
+            cleanupFunctor();
+        }
+
+        /// <summary>
+        /// Both branches run the same cleanup.
+        /// </summary>
+        protected virtual unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool dispose)
+        {
+            if (dispose)
+            {
+                cleanupFunctor();
+            }
+            else
+            {
+                cleanupFunctor();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // Finalization is suppressed only after cleanup has run.
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
+
+/// <summary>Не следует создавать экземпляры этой структуры, используйте вместо неё <see cref="IAggregatedSettingsModifier"/></summary>
+[StructLayout(LayoutKind.Sequential, Size = 24)]
+[NativeCppClass]
+// ReSharper disable once InconsistentNaming
+internal struct AggregatedSettingsModifierStub
+{
+#pragma warning disable CS0169, IDE0051
+    /// <summary>
+    /// Alignment-only field; the 24-byte size mirrors the native settings modifier object.
+    /// </summary>
+    private long alignment;
+#pragma warning restore CS0169, IDE0051
+}

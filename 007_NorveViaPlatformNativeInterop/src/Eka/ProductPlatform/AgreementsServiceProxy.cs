@@ -1,0 +1,20 @@
+#pragma warning disable 1591
+
+using NativeLayouts;
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
+{
+    internal unsafe class AgreementsServiceProxy
+        : BaseProxy
+        , IAgreementsService
+    {
+        /// <summary>
+        /// Holds no state of its own. The native object and service locator are handed to
+        /// BaseProxy.
+        /// </summary>
+        internal  AgreementsServiceProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+        { }
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
+{
+    public partial class Module
+    {
+        internal static unsafe void SetObject_ProductNameEventsCallback(ProductNameEventsStub* impl, IProductNameEvents @object)
+        {
+            var gch = (GCHandle)new IntPtr(impl->_Object);
+            gch.Target = @object;
+        }
+
+        /// <summary>
+        /// The event carries no new name. Returns 0 when the handler accepts, 1 when it declines or
+        /// none is set, 0x80000072 on exception.
+        /// </summary>
+        internal static unsafe Int32 OnProductNameChanged_ProductNameEventsCallback(ProductNameEventsStub* impl)
+        {
+            var obj = (IProductNameEvents)impl->_Object;
+            if (obj == null) return 1;
+
+            eka.result_code.RtlSuccessCode result;
+            try
+            {
+				result = obj.OnProductNameChanged() ? (eka.result_code.RtlSuccessCode)(0) : (eka.result_code.RtlSuccessCode)(1);
+            }
+            catch (System.Exception exc)
+            {
+                NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
+                return unchecked((Int32)0x80000072);
+            }
+
+            return (Int32)result;
+		}
+    }
+}

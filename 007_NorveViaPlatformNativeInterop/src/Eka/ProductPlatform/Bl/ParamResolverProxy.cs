@@ -1,0 +1,21 @@
+using NorveVia.Platform.NativeInterop;
+using NativeLayouts;
+using NorveVia.Platform.NativeInterop.Exceptions;
+using NorveVia.Platform.NativeInterop.Marshallers;
+using NorveVia.Platform.NativeInterop.Marshallers.Containers;
+using NorveVia.Platform.NativeInterop.Base;
+using NorveVia.Platform.NativeInterop.Details;
+using System.Runtime.CompilerServices;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
+{
+/// <summary>
+/// Wraps the native parameter resolver through the base proxy; this class declares nothing further.
+/// </summary>
+internal class ParamResolverProxy : BaseProxy, IParamResolver
+{
+	unsafe internal ParamResolverProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+	{
+	}
+}
+} //namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl

@@ -1,0 +1,19 @@
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.Platform.NativeInterop.Utils;
+using NorveVia.Platform.NativeInterop.Eka;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting {
+    using NativeLayouts;
+    using NativeLayouts.ProductPlatform.ErrorReporting;
+
+  /// <summary>
+  /// Managed proxy for the native beta feedback reporting service, built from object and locator
+  /// pointers through BaseProxy.
+  /// </summary>
+  internal class BetaFeedbackReportingServiceProxy : BaseProxy, IBetaFeedbackReportingService
+  {
+    internal unsafe BetaFeedbackReportingServiceProxy(global::NativeLayouts.IObject *@object, global::NativeLayouts.IServiceLocator *serviceLocator):base(@object,serviceLocator)
+    {
+    }
+  }
+}

@@ -1,0 +1,14 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
+{
+    /// <summary>
+    /// Thin proxy binding IFeatureFlags to a native object through BaseProxy.
+    /// </summary>
+    internal class FeatureFlagsProxy : BaseProxy, IFeatureFlags
+    {
+        internal unsafe FeatureFlagsProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+        {
+        }
+    }
+}

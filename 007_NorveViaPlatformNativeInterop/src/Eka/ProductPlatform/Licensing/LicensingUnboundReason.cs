@@ -1,0 +1,28 @@
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing
+{
+    /// <summary>
+    /// Unknown is zero and Unexpected is the last value; the values are fixed by the native
+    /// contract.
+    /// </summary>
+    public enum LicensingUnboundReason : uint
+    {
+        Unknown = 0,
+        MasterUnboundLicenseFromYourAccount = 1,
+        MasterUnboundLicenseFromHisAccount = 2,
+        UserUnboundLicenseFromAccount = 3,
+        MasterUnboundLicenseFromService = 4,
+        UserUnboundLicenseFromService = 5,
+        MasterRemovedHisAccount = 6,
+        LicenseWillBeReplacedByCommercialOnMasterAccount = 7,
+        LicenseWillBeReplacedByCommercialOnSubaccount = 8,
+        FreeLicenseWillBeReplacedInSubaccount = 9,
+        FreeLicenseWillNotBeReplacedInSubaccount = 10,
+        LicenseTierDowngradedInSubaccount = 11,
+        RemoveFromNonOwnerAccountAfterConvertion = 12,
+        LicenseDowngradedToFreeInMasterAccount = 13,
+        LicenseDowngradedToFreeInSubaccount = 14,
+        LicenseDowngradedInMasterAccount = 15,
+        LicenseDowngradedInSubaccount = 16,
+        Unexpected = 17
+    }
+}

@@ -1,0 +1,15 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
+{
+    /// <summary>
+    /// This is a wrapper that holds the native object through BaseProxy and adds no behaviour of
+    /// its own.
+    /// </summary>
+    internal class NotificationSettingsFacadeProxy : BaseProxy, INotificationSettingsFacade
+    {
+        internal unsafe NotificationSettingsFacadeProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+        {
+        }
+    }
+}

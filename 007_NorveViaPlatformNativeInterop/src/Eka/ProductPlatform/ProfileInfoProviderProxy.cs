@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices.ComTypes;
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.Platform.NativeInterop.HResults;
+using NativeLayouts;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
+{
+	/// <summary>
+	/// Wraps a native object and service locator for profile information.
+	/// </summary>
+	internal class ProfileInfoProviderProxy : BaseProxy, IProfileInfoProvider
+	{
+		internal unsafe ProfileInfoProviderProxy(IObject* @object, IServiceLocator* serviceLocator)
+			: base(@object, serviceLocator)
+		{
+		}
+	}
+}

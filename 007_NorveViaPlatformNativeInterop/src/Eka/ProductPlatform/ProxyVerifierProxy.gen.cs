@@ -1,0 +1,16 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
+{
+/// <summary>
+/// Wraps a native proxy verifier; both pointers are forwarded to BaseProxy unchanged.
+/// </summary>
+internal class ProxyVerifierProxy : BaseProxy, IProxyVerifier {
+    internal unsafe ProxyVerifierProxy(
+        NativeLayouts.IObject* @object,
+        NativeLayouts.IServiceLocator* serviceLocator)
+        : base(@object, serviceLocator) {
+    }
+}
+    
+}

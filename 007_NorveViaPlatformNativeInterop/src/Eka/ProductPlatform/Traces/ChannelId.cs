@@ -1,0 +1,14 @@
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces
+{
+    /// <summary>
+    /// Identifiers of trace output channels, which are configured one at a time.
+    /// </summary>
+    public enum ChannelId : uint
+    {
+        DebugChannel = 0,
+        FileChannel = 1,
+        MemoryChannel = 2,
+        DriversFileChannel = 3,
+        RotateFileChannel = 4
+    }
+}

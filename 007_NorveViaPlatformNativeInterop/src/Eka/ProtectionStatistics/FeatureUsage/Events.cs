@@ -1,0 +1,199 @@
+using System;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
+{
+    /// <summary>
+    /// Values cross the native boundary as uint, so members keep their implicit order from 0 and
+    /// new ones go only at the end.
+    /// </summary>
+    public enum AlertSeverity : uint
+    {
+        Low,
+        Medium,
+        High
+    }
+
+    /// <summary>
+    /// Numbering is implicit from Unknown = 0, so inserting or reordering members changes the value
+    /// sent to native code.
+    /// </summary>
+    public enum ChatScenarioType : uint
+    {
+        Unknown,
+        ActivateLicense,
+        ActivateLicenseForMigration,
+        ReplaceActiveLicense,
+        ActivateCodeFromUcp,
+        AddCodeToMyK,
+        RefreshActiveLicense,
+        DeleteActiveLicense,
+        DelayedRegistration,
+        SignInStartupScenario,
+        ActivationCodeStartupScenario,
+        AuthorizedStartupScenario,
+        FreeStartupScenario,
+        TrialStartupScenario,
+        ForceReplaceLicense,
+        ForceRenewLicense,
+        NoActiveLicense,
+        ChooseLicenseFromLicenseManager,
+        StartInProductPurchasing,
+        LicenseBecameAccountBased,
+        TransformFreeTier,
+        Tfu,
+        Onboarding,
+        UcpConnection,
+        ActivateLicenseFromSellScreen,
+        ActivateLicenseFromTest,
+        LicenseTypeChangedToSubscription,
+        MigrationBeforeActivatePreinstalled,
+        DisconnectMyK,
+        TrialOptOutStartupScenario,
+        ReceiveCodeFromUcp,
+        ActivateFromThankPage,
+        ShareLink,
+        ShareLinkStartupScenario,
+        ActivationSuccessful,
+        ActivateReservedPortalLicense,
+        DowngradeTrialToFree
+    }
+
+    public enum EventAction : uint
+    {
+        Shown,
+        Action,
+        SwitchedOn,
+        SwitchedOff,
+        Started,
+        Finished,
+        Stopped,
+        Set,
+        IpmAction,
+        Paused,
+        Resumed,
+        BrowseBack,
+        Apply,
+        Closed,
+        ErrorShown,
+        ErrorClosed,
+        Clicked,
+        TickVpn,
+        UntickVpn,
+        FeatureClick,
+        ShowSlide,
+        ManualVpnConnection,
+        UnsafeWiFiManualVpnConnection,
+        SizeChanged,
+        Tick,
+        UnTick,
+        Aggregation,
+        DeviceBlocked,
+        DeviceUnblocked,
+        DeviceLocated,
+        /// <summary>
+        /// Pinned to 30, one past DeviceLocated (29), so adding a member before it makes it collide
+        /// with this guard; raise the guard with every new member.
+        /// </summary>
+        LastItemEnumConverterGuard = 30,
+    }
+
+    public enum EventGroup : uint
+    {
+        Alert,
+        Balloon,
+        Toast,
+        MessageBox,
+        ProductWindow,
+        Protection,
+        ScanTask,
+        ScanSchedule,
+        Click,
+        Onboarding,
+        WelcomeTour,
+        Settings,
+        SetupWindow,
+        CheckBox,
+        Button,
+        URL,
+        IncompatibleSoftware,
+        UpdateTask,
+        CustomizedButton,
+        AdaptiveOn,
+        Statistics,
+        SpecialAlert,
+        FavoriteLoc,
+        WhatsNew,
+        Widget,
+        CustomDNS,
+        LocationCategories,
+        AntiTracking,
+        AntiBanner,
+        DoubleVPN,
+        SignInOptions,
+        SignUpOptions,
+        Silent,
+        /// <summary>
+        /// Implicit value 33, one past Silent; it stays last so it always counts the real groups.
+        /// </summary>
+        LastItemEnumConverterGuard
+    }
+
+    public enum HdpStatusOfDetectedRouter : uint
+    {
+        Yes,
+        No,
+        NotApplicable,
+    }
+
+    public enum InitiatorType : uint
+    {
+        /// <summary>
+        /// The gap from 8 to 0x3E9 (1001) is fixed by the native side; keep the explicit hex values
+        /// when adding entries.
+        /// </summary>
+        Unknown = 0x0,
+        User = 0x1,
+        Product = 0x2,
+        Console = 0x3,
+        Admin = 0x4,
+        ServiceManager = 0x5,
+        TaskManager = 0x6,
+        Scheduler = 0x7,
+        TaskItself = 0x8,
+        ScanTaskManager = 0x3E9,
+        Onboarding = 0x3EA,
+    }
+
+    public enum ProtectionSwitchSource : uint
+    {
+        Tray,
+        GeneralSettings,
+        NotificationCenter
+    }
+
+    public enum ScanType : uint
+    {
+        Full,
+        Quick,
+        Selective,
+        ExternalDevice
+    }
+
+    public enum ScheduleScanType : uint
+    {
+        FullScan,
+        QuickScan,
+    }
+
+    public enum ThreatsDetectType : uint
+    {
+        NoThreats,
+        Threats,
+    }
+
+    public enum UpdateTaskSuccessType : uint
+    {
+        Yes,
+        No,
+    }
+}

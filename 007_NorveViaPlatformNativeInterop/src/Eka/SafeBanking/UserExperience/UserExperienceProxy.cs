@@ -1,0 +1,22 @@
+using NorveVia.Platform.NativeInterop;
+using NativeLayouts;
+using NorveVia.Platform.NativeInterop.Exceptions;
+using NorveVia.Platform.NativeInterop.Marshallers;
+using NorveVia.Platform.NativeInterop.Marshallers.Containers;
+using NorveVia.Platform.NativeInterop.Base;
+using NorveVia.Platform.NativeInterop.Details;
+using System.Runtime.CompilerServices;
+
+namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience
+{
+/// <summary>
+/// Managed proxy for the native user experience object; this class adds nothing beyond the base
+/// proxy.
+/// </summary>
+internal class UserExperienceProxy : BaseProxy, IUserExperience
+{
+	unsafe internal UserExperienceProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+	{
+	}
+}
+} //namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience

@@ -1,0 +1,122 @@
+namespace NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility
+{
+    using NorveVia.Platform.NativeInterop.Details;
+    using NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.Kart.Notifications;
+    using NorveVia.UI.Framework.Eka.NativeStructs;
+
+    /// <summary>
+    /// Same 6-byte layout as the other policy values, with a ScheduleEvery int at offset 0.
+    /// </summary>
+    [NativeStructInfo(Id = 1229085627)]
+    public class PolicyValue49425bbb : EkaStruct, IUnknownStruct    
+    {
+        internal PolicyValue49425bbb(IStructHolder holder)
+            : base(holder, 1229085627)
+        {
+        }
+
+        internal unsafe PolicyValue49425bbb(IStructHolder owner, void *pointer)
+            : base(owner, pointer, 1229085627)
+        {
+        }
+
+        protected unsafe PolicyValue49425bbb(IStructHolder owner, void *pointer, uint id)
+            : base(owner, pointer, id)
+        {
+        }
+
+        protected PolicyValue49425bbb(IStructHolder holder, uint id)
+            : base(holder, id)
+        {
+        }
+
+        internal unsafe solveno_settings_compatibility.ans *v()
+        {
+            return (solveno_settings_compatibility.ans *)m_holder.GetValue();
+        }
+
+        public unsafe ScheduleEvery Value
+        {
+            get    
+            {
+                // Read as a raw int and cast without checking that it names a defined
+                // ScheduleEvery.
+                int raw = *(int *)m_holder.GetValue();
+                System.GC.KeepAlive(this);
+                System.GC.KeepAlive(this);
+                return (ScheduleEvery)raw;
+            }
+            set
+            {
+                *(int *)m_holder.GetValue() = (int)value;
+                System.GC.KeepAlive(this);
+                System.GC.KeepAlive(this);
+            }
+        }
+
+        public unsafe bool Mandatory
+        {
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] get
+            {
+                // Mandatory flag at byte 4; any nonzero byte reads as true.
+                bool raw = *((byte *)m_holder.GetValue() + 4 /*0x04*/) != 0;
+                System.GC.KeepAlive(this);
+                System.GC.KeepAlive(this);
+                return raw;
+            }
+            [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] set
+            {
+                *(bool *)((byte *)m_holder.GetValue() + 4 /*0x04*/) = value;
+                System.GC.KeepAlive(this);
+                System.GC.KeepAlive(this);
+            }
+        }
+
+        public unsafe bool Locked
+        {
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] get
+            {
+                // Locked flag at byte 5; any nonzero byte reads as true.
+                bool raw = *((byte *)m_holder.GetValue() + 5 /*0x05*/) != 0;
+                System.GC.KeepAlive(this);
+                System.GC.KeepAlive(this);
+                return raw;
+            }
+            [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] set
+            {
+                *(bool *)((byte *)m_holder.GetValue() + 5 /*0x05*/) = value;
+                System.GC.KeepAlive(this);
+                System.GC.KeepAlive(this);
+            }
+        }
+        /// <summary>
+        /// Equal only for the same type with matching value, Mandatory and Locked; null or another
+        /// type gives false.
+        /// </summary>
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public override bool Equals(object obj)
+        {
+            if (obj == null)
+            {
+                return false;
+            }
+            PolicyValue49425bbb other = obj as PolicyValue49425bbb;
+            if (other == null)
+            {
+                return false;
+            }
+            bool result;
+            if (Value == other.Value && Mandatory == other.Mandatory && Locked == other.Locked)
+            {
+                result = true;
+            }
+            else
+            {
+                result = false;
+            }
+            System.GC.KeepAlive(this);
+            System.GC.KeepAlive(obj);
+            return result;
+        }
+    }
+}

@@ -1,0 +1,850 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.UI.Framework.Eka.NativeStructs;
+
+namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiBanner
+{
+	[NativeStructInfo(Id = 1752376636u)]
+	public partial class TaskPerUserSettings : EkaStruct, IUnknownStruct
+	{
+		/// <summary>
+		/// The typed pointer addresses the same memory as GetNativeValue. No copy is made, so
+		/// writes through it are seen by every wrapper over this struct.
+		/// </summary>
+		internal unsafe traffic_processing.product_features.anti_banner.TaskPerUserSettings* NativePointer()
+		{
+			return (traffic_processing.product_features.anti_banner.TaskPerUserSettings*)GetNativeValue();
+		}
+
+		/// <summary>
+		/// The holder-only constructors pass this type's struct id to the base. The protected
+		/// overloads let derived types pass their own id instead.
+		/// </summary>
+		internal TaskPerUserSettings(IStructHolder holder)
+			: base(holder, 1752376636u)
+		{
+		}
+
+		internal unsafe TaskPerUserSettings(IStructHolder owner, void* pointer)
+			: base(owner, pointer, 1752376636u)
+		{
+		}
+
+		protected unsafe TaskPerUserSettings(IStructHolder owner, void* pointer, uint id)
+			: base(owner, pointer, id)
+		{
+		}
+
+		protected TaskPerUserSettings(IStructHolder holder, uint id)
+			: base(holder, id)
+		{
+		}
+
+		public unsafe IList<byte> User
+		{
+			get
+			{
+				// The list returned below is a live view bound to m_holder and this field address.
+				// It is not a snapshot, so later native changes show through it.
+				void* nativeValue = GetNativeValue();
+				IList<byte> result = new ByteVectorWrapper(new StructHolderFieldReference(m_holder, nativeValue));
+				// KeepAlive stops the wrapper from being collected while native memory is still
+				// being read. Without it, the holder could release the memory mid-read.
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			TaskPerUserSettings taskPerUserSettings = obj as TaskPerUserSettings;
+			if (taskPerUserSettings == null)
+			{
+				return false;
+			}
+			bool result;
+			// SequenceEqual is order-sensitive, so the same bytes in a different order make the
+			// instances unequal. Both sides are read fresh from native memory on each call.
+			if (User.SequenceEqual(taskPerUserSettings.User) && Settings.Equals(taskPerUserSettings.Settings))
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			// The wrappers on both sides stay reachable until every native read in the comparison
+			// has finished.
+			GC.KeepAlive(this);
+			GC.KeepAlive(obj);
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+	[NativeStructInfo(Id = 1528980533u)]
+	public partial class TaskSettings : EkaStruct, IUnknownStruct
+	{
+		internal unsafe traffic_processing.product_features.anti_banner.TaskSettings* NativePointer()
+		{
+			return (traffic_processing.product_features.anti_banner.TaskSettings*)GetNativeValue();
+		}
+
+		internal TaskSettings(IStructHolder holder)
+			: base(holder, 1528980533u)
+		{
+		}
+
+		internal unsafe TaskSettings(IStructHolder owner, void* pointer)
+			: base(owner, pointer, 1528980533u)
+		{
+		}
+
+		protected unsafe TaskSettings(IStructHolder owner, void* pointer, uint id)
+			: base(owner, pointer, id)
+		{
+		}
+
+		protected TaskSettings(IStructHolder holder, uint id)
+			: base(holder, id)
+		{
+		}
+
+		/// <summary>
+		/// Each element is a TaskPerUserSettings view sharing this holder. Elements are compared by
+		/// their own Equals when sequences are compared.
+		/// </summary>
+		public unsafe IList<TaskPerUserSettings> UsersSettings
+		{
+			get
+			{
+				void* nativeValue = GetNativeValue();
+				IList<TaskPerUserSettings> result = new TaskPerUserSettingsList(new StructHolderFieldReference(m_holder, nativeValue));
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			TaskSettings taskSettings = obj as TaskSettings;
+			if (taskSettings == null)
+			{
+				return false;
+			}
+			bool result;
+			// UsersSettings must match element by element in the same order. Two lists with equal
+			// entries in a different order compare unequal.
+			if (UsersSettings.SequenceEqual(taskSettings.UsersSettings) && DefaultUserSettings.Equals(taskSettings.DefaultUserSettings))
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			GC.KeepAlive(this);
+			GC.KeepAlive(obj);
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+	[NativeStructInfo(Id = 4015043928u)]
+	public partial class LocalizedSubscriptionSettings : EkaStruct, IUnknownStruct
+	{
+		internal unsafe traffic_processing.product_features.anti_banner.LocalizedSubscriptionSettings* NativePointer()
+		{
+			return (traffic_processing.product_features.anti_banner.LocalizedSubscriptionSettings*)GetNativeValue();
+		}
+
+		internal LocalizedSubscriptionSettings(IStructHolder holder)
+			: base(holder, 4015043928u)
+		{
+		}
+
+		internal unsafe LocalizedSubscriptionSettings(IStructHolder owner, void* pointer)
+			: base(owner, pointer, 4015043928u)
+		{
+		}
+
+		protected unsafe LocalizedSubscriptionSettings(IStructHolder owner, void* pointer, uint id)
+			: base(owner, pointer, id)
+		{
+		}
+
+		protected LocalizedSubscriptionSettings(IStructHolder holder, uint id)
+			: base(holder, id)
+		{
+		}
+
+		public unsafe string Name
+		{
+			get
+			{
+				// A new managed string is built from the native buffer, so the result does not
+				// change if native memory is edited later.
+				string result = new string(Module1.ReadNativeChars((NativeLayouts.types.NativeCharBuffer*)GetNativeValue()));
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			LocalizedSubscriptionSettings localizedSubscriptionSettings = obj as LocalizedSubscriptionSettings;
+			if (localizedSubscriptionSettings == null)
+			{
+				return false;
+			}
+			bool result;
+			// Strings are compared with ==, which is ordinal and case-sensitive. Two null strings
+			// count as equal.
+			if (Name == localizedSubscriptionSettings.Name && Description == localizedSubscriptionSettings.Description && Id == localizedSubscriptionSettings.Id && Enabled == localizedSubscriptionSettings.Enabled)
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			GC.KeepAlive(this);
+			GC.KeepAlive(obj);
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+	[NativeStructInfo(Id = 1517522443u)]
+	public partial class LocalizedSubscriptionsSettings : EkaStruct, IUnknownStruct
+	{
+		internal unsafe traffic_processing.product_features.anti_banner.LocalizedSubscriptionsSettings* NativePointer()
+		{
+			return (traffic_processing.product_features.anti_banner.LocalizedSubscriptionsSettings*)GetNativeValue();
+		}
+
+		internal LocalizedSubscriptionsSettings(IStructHolder holder)
+			: base(holder, 1517522443u)
+		{
+		}
+
+		internal unsafe LocalizedSubscriptionsSettings(IStructHolder owner, void* pointer)
+			: base(owner, pointer, 1517522443u)
+		{
+		}
+
+		protected unsafe LocalizedSubscriptionsSettings(IStructHolder owner, void* pointer, uint id)
+			: base(owner, pointer, id)
+		{
+		}
+
+		protected LocalizedSubscriptionsSettings(IStructHolder holder, uint id)
+			: base(holder, id)
+		{
+		}
+
+		public unsafe IList<LocalizedSubscriptionSettings> RequiredSubscriptions
+		{
+			get
+			{
+				void* nativeValue = GetNativeValue();
+				IList<LocalizedSubscriptionSettings> result = new LocalizedSubscriptionSettingsList(new StructHolderFieldReference(m_holder, nativeValue));
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			LocalizedSubscriptionsSettings localizedSubscriptionsSettings = obj as LocalizedSubscriptionsSettings;
+			if (localizedSubscriptionsSettings == null)
+			{
+				return false;
+			}
+			bool result;
+			// All three subscription lists must match in order. The comparison stops at the first
+			// list that differs.
+			if (RequiredSubscriptions.SequenceEqual(localizedSubscriptionsSettings.RequiredSubscriptions) && ThematicSubscriptions.SequenceEqual(localizedSubscriptionsSettings.ThematicSubscriptions) && LanguageSubscriptions.SequenceEqual(localizedSubscriptionsSettings.LanguageSubscriptions))
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			GC.KeepAlive(this);
+			GC.KeepAlive(obj);
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+}
+namespace NorveVia.Platform.NativeInterop.Eka.WifiProtection
+{
+	[NativeStructInfo(Id = 1299446656u)]
+	public partial class IgnoreUnsecureNetworkInfo : EkaStruct, IUnknownStruct
+	{
+		internal unsafe wifi_protection.IgnoreUnsecureNetworkInfo* NativePointer()
+		{
+			return (wifi_protection.IgnoreUnsecureNetworkInfo*)GetNativeValue();
+		}
+
+		internal IgnoreUnsecureNetworkInfo(IStructHolder holder)
+			: base(holder, 1299446656u)
+		{
+		}
+
+		internal unsafe IgnoreUnsecureNetworkInfo(IStructHolder owner, void* pointer)
+			: base(owner, pointer, 1299446656u)
+		{
+		}
+
+		protected unsafe IgnoreUnsecureNetworkInfo(IStructHolder owner, void* pointer, uint id)
+			: base(owner, pointer, id)
+		{
+		}
+
+		protected IgnoreUnsecureNetworkInfo(IStructHolder holder, uint id)
+			: base(holder, id)
+		{
+		}
+
+		public unsafe string Ssid
+		{
+			get
+			{
+				string result = new string(Module1.ReadNativeChars((NativeLayouts.types.NativeCharBuffer*)GetNativeValue()));
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			IgnoreUnsecureNetworkInfo ignoreUnsecureNetworkInfo = obj as IgnoreUnsecureNetworkInfo;
+			if (ignoreUnsecureNetworkInfo == null)
+			{
+				return false;
+			}
+			bool result;
+			// The Ssid comparison is ordinal and case-sensitive. The reasons list must match in
+			// the same order.
+			if (Ssid == ignoreUnsecureNetworkInfo.Ssid && IgnoreUnsecureNetworkReasons.SequenceEqual(ignoreUnsecureNetworkInfo.IgnoreUnsecureNetworkReasons))
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			GC.KeepAlive(this);
+			GC.KeepAlive(obj);
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+
+	[NativeStructInfo(Id = 4038148631u)]
+	public partial class TaskSettings : EkaStruct, IUnknownStruct
+	{
+		internal unsafe wifi_protection.TaskSettings* NativePointer()
+		{
+			return (wifi_protection.TaskSettings*)GetNativeValue();
+		}
+
+		internal TaskSettings(IStructHolder holder)
+			: base(holder, 4038148631u)
+		{
+		}
+
+		internal unsafe TaskSettings(IStructHolder owner, void* pointer)
+			: base(owner, pointer, 4038148631u)
+		{
+		}
+
+		protected unsafe TaskSettings(IStructHolder owner, void* pointer, uint id)
+			: base(owner, pointer, id)
+		{
+		}
+
+		protected TaskSettings(IStructHolder holder, uint id)
+			: base(holder, id)
+		{
+		}
+
+		public unsafe bool KeepTrackOfInsecureTransferOfPassword
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				// Any nonzero byte reads as true, so native values other than 0 and 1 still give a
+				// valid bool.
+				bool result = *(byte*)GetNativeValue() != 0;
+				GC.KeepAlive(this);
+				return result;
+			}
+			// The setter writes a managed bool, so native memory receives 0 or 1.
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				*(bool*)GetNativeValue() = value;
+				GC.KeepAlive(this);
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			TaskSettings taskSettings = obj as TaskSettings;
+			if (taskSettings == null)
+			{
+				return false;
+			}
+			bool result;
+			// Every skip list is compared in order. Reordering networks or sites makes two
+			// otherwise identical settings unequal.
+			if (KeepTrackOfInsecureTransferOfPassword == taskSettings.KeepTrackOfInsecureTransferOfPassword && NetworksSkipList.SequenceEqual(taskSettings.NetworksSkipList) && WebSitesSkipList.SequenceEqual(taskSettings.WebSitesSkipList) && GlobalIgnoreUnsecureNetworkReasons.SequenceEqual(taskSettings.GlobalIgnoreUnsecureNetworkReasons) && NetworksSkipListWithReasons.SequenceEqual(taskSettings.NetworksSkipListWithReasons))
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			GC.KeepAlive(this);
+			GC.KeepAlive(obj);
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+	[NativeStructInfo(Id = 2537549194u)]
+	public partial class ConnectToNetworkEvent : EkaStruct, IUnknownStruct
+	{
+		internal unsafe wifi_protection.ConnectToNetworkEvent* NativePointer()
+		{
+			return (wifi_protection.ConnectToNetworkEvent*)GetNativeValue();
+		}
+
+		internal ConnectToNetworkEvent(IStructHolder holder)
+			: base(holder, 2537549194u)
+		{
+		}
+
+		internal unsafe ConnectToNetworkEvent(IStructHolder owner, void* pointer)
+			: base(owner, pointer, 2537549194u)
+		{
+		}
+
+		protected unsafe ConnectToNetworkEvent(IStructHolder owner, void* pointer, uint id)
+			: base(owner, pointer, id)
+		{
+		}
+
+		protected ConnectToNetworkEvent(IStructHolder holder, uint id)
+			: base(holder, id)
+		{
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			ConnectToNetworkEvent connectToNetworkEvent = obj as ConnectToNetworkEvent;
+			if (connectToNetworkEvent == null)
+			{
+				return false;
+			}
+			bool result;
+			// NetworkInsecureReason is compared with Equals, so its own value semantics apply. The
+			// other fields use ==.
+			if (Reason == connectToNetworkEvent.Reason && SecurityType == connectToNetworkEvent.SecurityType && NetworkInsecureReason.Equals(connectToNetworkEvent.NetworkInsecureReason) && Ssid == connectToNetworkEvent.Ssid)
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			GC.KeepAlive(this);
+			GC.KeepAlive(obj);
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+}
+namespace NorveVia.Platform.NativeInterop.Eka.UiExecutor
+{
+	/// <summary>
+	/// The base descriptor has no fields of its own here. Derived descriptors add their fields to
+	/// the comparison.
+	/// </summary>
+	[NativeStructInfo(Id = 1575565987u)]
+	public class BaseUIActionDescriptor : EkaStruct, IUnknownStruct
+	{
+		internal unsafe ui_executor.BaseUIActionDescriptor* NativePointer()
+		{
+			return (ui_executor.BaseUIActionDescriptor*)GetNativeValue();
+		}
+
+		internal BaseUIActionDescriptor(IStructHolder holder)
+			: base(holder, 1575565987u)
+		{
+		}
+
+		internal unsafe BaseUIActionDescriptor(IStructHolder owner, void* pointer)
+			: base(owner, pointer, 1575565987u)
+		{
+		}
+
+		protected unsafe BaseUIActionDescriptor(IStructHolder owner, void* pointer, uint id)
+			: base(owner, pointer, id)
+		{
+		}
+
+		protected BaseUIActionDescriptor(IStructHolder holder, uint id)
+			: base(holder, id)
+		{
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			// Any BaseUIActionDescriptor, including a derived one, is equal to a base instance.
+			// Comparing a base to a derived object is not symmetric, because the derived Equals
+			// also requires the derived type.
+			if (!(obj is BaseUIActionDescriptor))
+			{
+				return false;
+			}
+			GC.KeepAlive(this);
+			GC.KeepAlive(obj);
+			GC.KeepAlive(this);
+			return true;
+		}
+	}
+
+	[NativeStructInfo(Id = 209188926u)]
+	public partial class NavigateActionDescriptor : BaseUIActionDescriptor, IUnknownStruct
+	{
+		/// <summary>
+		/// new hides the base NativePointer. A caller holding a BaseUIActionDescriptor reference
+		/// gets the base pointer type.
+		/// </summary>
+		internal new unsafe ui_executor.NavigateActionDescriptor* NativePointer()
+		{
+			return (ui_executor.NavigateActionDescriptor*)GetNativeValue();
+		}
+
+		public unsafe string NavigationTarget
+		{
+			get
+			{
+				// This reads a text buffer, not the char buffer used by the other string fields.
+				// The buffer layout must match ReadNativeText.
+				string result = new string(Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)GetNativeValue()));
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			NavigateActionDescriptor navigateActionDescriptor = obj as NavigateActionDescriptor;
+			if (navigateActionDescriptor == null)
+			{
+				return false;
+			}
+			bool result;
+			// base.Equals only checks the type here, so NavigationTarget alone decides equality
+			// between two navigate descriptors.
+			if (base.Equals(navigateActionDescriptor) && NavigationTarget == navigateActionDescriptor.NavigationTarget)
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			GC.KeepAlive(this);
+			GC.KeepAlive(obj);
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+}
+namespace NorveVia.Platform.NativeInterop.Eka.Backup
+{
+	[NativeStructInfo(Id = 889307485u)]
+	public partial class DraftBackupTaskInfo : EkaStruct, IUnknownStruct
+	{
+		internal unsafe backup.DraftBackupTaskInfo* NativePointer()
+		{
+			return (backup.DraftBackupTaskInfo*)GetNativeValue();
+		}
+
+		internal DraftBackupTaskInfo(IStructHolder holder)
+			: base(holder, 889307485u)
+		{
+		}
+
+		internal unsafe DraftBackupTaskInfo(IStructHolder owner, void* pointer)
+			: base(owner, pointer, 889307485u)
+		{
+		}
+
+		protected unsafe DraftBackupTaskInfo(IStructHolder owner, void* pointer, uint id)
+			: base(owner, pointer, id)
+		{
+		}
+
+		protected DraftBackupTaskInfo(IStructHolder holder, uint id)
+			: base(holder, id)
+		{
+		}
+
+		public unsafe string DraftId
+		{
+			get
+			{
+				string result = new string(Module1.ReadNativeChars((NativeLayouts.types.NativeCharBuffer*)GetNativeValue()));
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			// The pattern match rejects both null and other types. Derived types still pass the
+			// check.
+			if (!(obj is DraftBackupTaskInfo draftBackupTaskInfo))
+			{
+				return false;
+			}
+			bool result;
+			// The string fields are compared ordinally. Numeric and enum fields use ==. The first
+			// mismatch stops the remaining native reads.
+			if (DraftId == draftBackupTaskInfo.DraftId && ProfileName == draftBackupTaskInfo.ProfileName && TaskName == draftBackupTaskInfo.TaskName && TaskOwnerSid == draftBackupTaskInfo.TaskOwnerSid && StepId == draftBackupTaskInfo.StepId && TotalFilesCount == draftBackupTaskInfo.TotalFilesCount && TotalFilesSize == draftBackupTaskInfo.TotalFilesSize && StorageType == draftBackupTaskInfo.StorageType && StorageRootFolder == draftBackupTaskInfo.StorageRootFolder && StorageName == draftBackupTaskInfo.StorageName && StorageId == draftBackupTaskInfo.StorageId && LastEditTime == draftBackupTaskInfo.LastEditTime && ScheduleMode == draftBackupTaskInfo.ScheduleMode)
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			GC.KeepAlive(this);
+			GC.KeepAlive(obj);
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+	[NativeStructInfo(Id = 1641447469u)]
+	public partial class DraftBackupTask : EkaStruct, IUnknownStruct
+	{
+		internal unsafe backup.DraftBackupTask* NativePointer()
+		{
+			return (backup.DraftBackupTask*)GetNativeValue();
+		}
+
+		internal DraftBackupTask(IStructHolder holder)
+			: base(holder, 1641447469u)
+		{
+		}
+
+		internal unsafe DraftBackupTask(IStructHolder owner, void* pointer)
+			: base(owner, pointer, 1641447469u)
+		{
+		}
+
+		protected unsafe DraftBackupTask(IStructHolder owner, void* pointer, uint id)
+			: base(owner, pointer, id)
+		{
+		}
+
+		protected DraftBackupTask(IStructHolder holder, uint id)
+			: base(holder, id)
+		{
+		}
+
+		public unsafe DraftBackupTaskInfo Info
+		{
+			get
+			{
+				// The returned Info wrapper shares this holder and points into this struct's
+				// memory. Edits through it change this task.
+				backup.DraftBackupTask* nativeValue = (backup.DraftBackupTask*)GetNativeValue();
+				DraftBackupTaskInfo result = new DraftBackupTaskInfo(m_holder, nativeValue);
+				GC.KeepAlive(this);
+				return result;
+			}
+			set
+			{
+				// value must not be null, because its native pointer is read before anything else.
+				void* nativeValue = value.NativeValue;
+				// The native info is copied into this struct, so value can be discarded afterwards
+				// without affecting this task.
+				Module1.CopyDraftBackupTaskInfo((backup.DraftBackupTaskInfo*)GetNativeValue(), (backup.DraftBackupTaskInfo*)nativeValue);
+				GC.KeepAlive(this);
+				// value stays alive until the native copy has read its memory.
+				GC.KeepAlive(value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			DraftBackupTask draftBackupTask = obj as DraftBackupTask;
+			if (draftBackupTask == null)
+			{
+				return false;
+			}
+			// Info builds a new view on each access, so it is read once here.
+			DraftBackupTaskInfo draftBackupTaskInfo = Info;
+			bool result;
+			// The password, category, folder and exclusion lists are compared in order. Account
+			// and password strings are compared ordinally.
+			if (draftBackupTaskInfo.Equals(draftBackupTask.Info) && StorageUsername == draftBackupTask.StorageUsername && StoragePassword.SequenceEqual(draftBackupTask.StoragePassword) && UseSystemFiles == draftBackupTask.UseSystemFiles && UseHiddenFiles == draftBackupTask.UseHiddenFiles && SelectedCategories.SequenceEqual(draftBackupTask.SelectedCategories) && SelectedFolders.SequenceEqual(draftBackupTask.SelectedFolders) && ExcludedFiles.SequenceEqual(draftBackupTask.ExcludedFiles) && TaskAutoRunEnable == draftBackupTask.TaskAutoRunEnable && UserAccount == draftBackupTask.UserAccount && UserPassword == draftBackupTask.UserPassword && DayOfWeek == draftBackupTask.DayOfWeek && TimeOfDay == draftBackupTask.TimeOfDay && RunIfSkipped == draftBackupTask.RunIfSkipped && AutoRunOnStorageConnection == draftBackupTask.AutoRunOnStorageConnection && CopyRestoreUtility == draftBackupTask.CopyRestoreUtility && BackupPassword == draftBackupTask.BackupPassword && HistoryDepth == draftBackupTask.HistoryDepth && HistoryDays == draftBackupTask.HistoryDays)
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			GC.KeepAlive(this);
+			GC.KeepAlive(obj);
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+}
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility
+{
+	[NativeStructInfo(Id = 2700899279u)]
+	public partial class PolicyValuea0fc73cf : EkaStruct, IUnknownStruct
+	{
+		internal unsafe ksc_settings_compatibility.PolicyValueNative* NativePointer()
+		{
+			return (ksc_settings_compatibility.PolicyValueNative*)GetNativeValue();
+		}
+
+		internal PolicyValuea0fc73cf(IStructHolder holder)
+			: base(holder, 2700899279u)
+		{
+		}
+
+		internal unsafe PolicyValuea0fc73cf(IStructHolder owner, void* pointer)
+			: base(owner, pointer, 2700899279u)
+		{
+		}
+
+		protected unsafe PolicyValuea0fc73cf(IStructHolder owner, void* pointer, uint id)
+			: base(owner, pointer, id)
+		{
+		}
+
+		protected PolicyValuea0fc73cf(IStructHolder holder, uint id)
+			: base(holder, id)
+		{
+		}
+
+		/// <summary>
+		/// Nonzero native bytes read as true. The setter stores 0 or 1.
+		/// </summary>
+		public unsafe bool Value
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				bool result = *(byte*)GetNativeValue() != 0;
+				GC.KeepAlive(this);
+				return result;
+			}
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				*(bool*)GetNativeValue() = value;
+				GC.KeepAlive(this);
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool Equals(object obj)
+		{
+			if (obj == null)
+			{
+				return false;
+			}
+			PolicyValuea0fc73cf policyValuea0fc73cf = obj as PolicyValuea0fc73cf;
+			if (policyValuea0fc73cf == null)
+			{
+				return false;
+			}
+			bool result;
+			// Value, Mandatory and Locked must all match. Value is normalised to bool before the
+			// comparison.
+			if (Value == policyValuea0fc73cf.Value && Mandatory == policyValuea0fc73cf.Mandatory && Locked == policyValuea0fc73cf.Locked)
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			GC.KeepAlive(this);
+			GC.KeepAlive(obj);
+			GC.KeepAlive(this);
+			return result;
+		}
+	}
+}

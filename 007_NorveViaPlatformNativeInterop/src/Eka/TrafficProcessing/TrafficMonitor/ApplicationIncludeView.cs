@@ -1,0 +1,90 @@
+using System;
+using NorveVia.Platform.NativeInterop.Details;
+
+using _jk = NorveVia.UI.Framework.Eka;
+namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor
+{
+    [NativeStructInfo(Id = 2566385638)]
+    public partial class ApplicationIncludeView  : EkaStruct, _jk.NativeStructs.IUnknownStruct  {
+        
+        
+        /// <summary>
+        /// The number passed to the base is the same one given in NativeStructInfo; the two must
+        /// change together.
+        /// </summary>
+        internal ApplicationIncludeView(IStructHolder holder) : base(holder, 2566385638) {
+        }
+
+        
+        internal unsafe ApplicationIncludeView(IStructHolder owner, void* pointer) : base(owner, pointer, 2566385638) {
+        }
+
+        
+        protected unsafe ApplicationIncludeView(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) {
+        }
+
+        
+        protected ApplicationIncludeView(IStructHolder holder, uint id) : base(holder, id) {
+        }
+
+        internal unsafe traffic_processing.traffic_monitor.ApplicationIncludeView* AsNativePointer() {
+            return (traffic_processing.traffic_monitor.ApplicationIncludeView*)base.GetNativeValue();
+        }
+
+        public unsafe bool Enabled {
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+            get {
+                // Reads one byte as a bool, as the MarshalAs U1 attributes on the accessors state.
+                bool flag = *((bool*)(this.GetNativeValue()));
+                GC.KeepAlive(this);
+                return flag;
+            }
+            [param: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+            set {
+                *((bool*)(this.GetNativeValue())) = value;
+                // Keeps this wrapper reachable until the native write has completed.
+                GC.KeepAlive(this);
+            }
+        }
+        
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        public override bool Equals(object obj) {
+            if ((obj == null)) {
+                return false;
+            }
+            ApplicationIncludeView cast = (obj as ApplicationIncludeView);
+            if ((cast == null)) {
+                return false;
+            }
+            bool retVal;
+            ApplicationInclude right1;
+            string right2;
+            // The checks run in order: flag, then description, then the nested value. Each check
+            // runs only if the one before it passed.
+            if ((this.Enabled == cast.Enabled)) {
+                right2 = cast.Description;
+                if ((this.Description == right2)) {
+                    right1 = cast.Value;
+                    // Uses the value equality of ApplicationInclude, which compares the path only.
+                    if (this.Value.Equals(right1)) {
+                        retVal = true;
+                    }
+                    else {
+                        retVal = false;
+                    }
+                }
+                else {
+                    retVal = false;
+                }
+            }
+            else {
+                retVal = false;
+            }
+            // Both objects are kept alive until every native read is done.
+            GC.KeepAlive(this);
+            GC.KeepAlive(obj);
+            GC.KeepAlive(this);
+            return retVal;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Ucp
+{
+    using NorveVia.Platform.NativeInterop.Common;
+
+    /// <summary>
+    /// Thin managed wrapper over a native callback object; all behaviour is inherited from
+    /// BaseProxy without additions.
+    /// </summary>
+    unsafe internal class GetUisDiscoveryExternalIdentityProvidersCallback2Proxy : NorveVia.Platform.NativeInterop.Details.BaseProxy, IGetUisDiscoveryExternalIdentityProvidersCallback2
+    {
+        internal GetUisDiscoveryExternalIdentityProvidersCallback2Proxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator): base(@object, serviceLocator)
+        {
+        }
+    }
+}

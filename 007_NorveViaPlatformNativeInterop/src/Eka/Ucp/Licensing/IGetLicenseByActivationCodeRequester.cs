@@ -1,0 +1,18 @@
+using System;
+
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.Platform.NativeInterop.Eka.Ucp;
+using NorveVia.UI.Framework.Eka.NativeServices;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing {
+    /// <summary>
+    /// Starts an activation-code licence lookup.
+    /// </summary>
+    [Interface(Id = 0x9244E82E)]
+    public interface IGetLicenseByActivationCodeRequester : IUnknownInterface, IDisposable {
+        /// <summary>
+        /// Check the ResultCode before using the out controller.
+        /// </summary>
+        ResultCode PerformRequest(GetLicenseByActivationCodeParams @params, IGetLicenseByActivationCodeCallback callback, out IAsyncOperationController controller);
+    }
+}

@@ -1,0 +1,14 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ui
+{
+    /// <summary>
+    /// Thin proxy binding IExecuteProcess to a native object through BaseProxy.
+    /// </summary>
+    internal class ExecuteProcessProxy : BaseProxy, IExecuteProcess
+    {
+        internal unsafe ExecuteProcessProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+        {
+        }
+    }
+}

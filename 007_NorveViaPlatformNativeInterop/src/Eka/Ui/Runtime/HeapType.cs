@@ -1,0 +1,10 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Ui.Runtime;
+
+/// <summary>
+/// Implicit values are 0 and 1, and they must match the native enumeration.
+/// </summary>
+public enum HeapType : uint
+{
+    LowFrequencyHeap,
+    HighFrequencyHeap
+}

@@ -1,0 +1,13 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Ui.Services.ScreenStateDetector;
+
+/// <summary>
+/// Unknown is -1, so the underlying type must stay signed.
+/// </summary>
+public enum ScreenState
+{
+    Unknown = -1,
+    Desktop = 0,
+    FullScreen = 1,
+    ScreenSaver = 2,
+    Metro = 3
+}

@@ -1,0 +1,11 @@
+namespace NorveVia.Platform.NativeInterop.Eka.UiSettings;
+
+/// <summary>
+/// Auto is 2; the values must match the native side.
+/// </summary>
+public enum PageAnimationStates : uint
+{
+    Disabled,
+    Enabled,
+    Auto
+}

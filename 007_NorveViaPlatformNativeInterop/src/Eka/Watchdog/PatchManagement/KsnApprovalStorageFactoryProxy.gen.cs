@@ -1,0 +1,17 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
+{
+/// <summary>
+/// Wraps a native approval storage factory; the object and locator pointers are forwarded to
+/// BaseProxy.
+/// </summary>
+internal class KsnApprovalStorageFactoryProxy : BaseProxy, IKsnApprovalStorageFactory {
+    internal unsafe KsnApprovalStorageFactoryProxy(
+        NativeLayouts.IObject* @object,
+        NativeLayouts.IServiceLocator* serviceLocator)
+        : base(@object, serviceLocator) {
+    }
+}
+    
+}

@@ -1,0 +1,38 @@
+namespace NorveVia.Platform.NativeInterop.Enums.TaskManager;
+
+[Flags]
+public enum ActionId
+{
+    /// <summary>
+    /// Bit flags, one bit per action, so several actions can be offered together.
+    /// </summary>
+    Unknown                 = 0,
+    Disinfect               = 1,
+    Quarantine              = 2,
+    Delete                  = 4,
+    Terminate               = 8,
+    Allow                   = 16,
+    Deny                    = 32,
+    Rollback                = 64, // Undo as commited thing
+    Repare                  = 128,
+    Ok                      = 256,
+    Reportonly              = 512,
+    Cancel                  = 1024,
+    DeleteArchive           = 2048,
+    TryAgain                = 4096, // For disinfection only
+    Backup                  = 8192,
+    Rename                  = 16384,
+    Create_rule             = 32768,
+    Auto_allow              = 65536,
+    /// <summary>
+    /// 65535 sets bits 0 to 15, from Disinfect through Create_rule. It does not include Auto_allow
+    /// (65536), AddExclude or PutIntoSandbox.
+    /// </summary>
+    All                     = 65535, // this value is for local use only. It should not be send via TM
+    
+    /// <summary>
+    /// Values continue the power-of-two sequence after Auto_allow: 2^17 and 2^18.
+    /// </summary>
+    AddExclude              = 131072,
+    PutIntoSandbox          = 262144,
+}

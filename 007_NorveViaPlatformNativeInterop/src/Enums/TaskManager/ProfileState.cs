@@ -1,0 +1,29 @@
+namespace NorveVia.Platform.NativeInterop.Enums.TaskManager;
+
+/// <summary>
+/// State codes combine TaskStateFlags bits with a low code. Running 0x300031 = Active (0x100000) |
+/// Operational (0x200000) | 0x31. RunningMalfunction 0x700041 also carries Malfunction (0x400000).
+/// </summary>
+public enum ProfileState : uint
+{
+    Unknown             = 0,
+    Running             = 0x300031,
+    RunningMalfunction  = 0x700041,
+    /// <summary>
+    /// Paused 0x100062 keeps only the Active bit. Stopped 0x94 and Completed 0xa0 carry none of the
+    /// flag bits.
+    /// </summary>
+    Paused              = 0x100062,
+    Stopped             = 0x94,
+    Completed           = 0xa0,
+    Failed              = 0x4000f0,
+    /// <summary>
+    /// Enabled is 16 (0x10), equal to TaskState.Created.
+    /// </summary>
+    Enabled             = 16,
+    Disabled            = 0xd0,
+    Starting            = 0x300021,
+    Pausing             = 0x300052,
+    Resuming            = 0x300071,
+    Stopping            = 0x300084
+}

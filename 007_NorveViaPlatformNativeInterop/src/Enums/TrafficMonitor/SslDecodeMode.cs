@@ -1,0 +1,11 @@
+namespace NorveVia.Platform.NativeInterop.Enums.TrafficMonitor;
+
+/// <summary>
+/// Never = 0, WhenProtectionRequires = 1, Always = 2.
+/// </summary>
+public enum SslDecodeMode : uint
+{
+    Never = 0,
+    WhenProtectionRequires,
+    Always,
+}

@@ -1,0 +1,78 @@
+namespace NorveVia.Platform.NativeInterop.Enums.Wizards.Avz;
+
+/// <summary>
+/// The ScriptBase attribute ties these numeric ids to the named script file.
+/// </summary>
+[ScriptBase("prt.avz")]
+public enum PrivacyCleanerScript : uint
+{
+    AvzScript1 = 1,
+    AvzScript2 = 2,
+    AvzScript3 = 3,
+    AvzScript4 = 4,
+    AvzScript5 = 5,
+    AvzScript6 = 6,
+    AvzScript7 = 7,
+    AvzScript8 = 8,
+    AvzScript9 = 9,
+    AvzScript10 = 10,
+    AvzScript11 = 11,
+    AvzScript12 = 12,
+    AvzScript13 = 13,
+    AvzScript14 = 14,
+    AvzScript15 = 15,
+    AvzScript16 = 16,
+    AvzScript17 = 17,
+    AvzScript18 = 18,
+    AvzScript19 = 19,
+    AvzScript20 = 20,
+    AvzScript21 = 21,
+    AvzScript22 = 22,
+    AvzScript23 = 23,
+    AvzScript24 = 24,
+    AvzScript25 = 25,
+    AvzScript26 = 26,
+    AvzScript27 = 27,
+    AvzScript28 = 28,
+    AvzScript29 = 29,
+    AvzScript30 = 30,
+    AvzScript31 = 31,
+    AvzScript32 = 32,
+    AvzScript33 = 33,
+    AvzScript34 = 34,
+    AvzScript35 = 35,
+    AvzScript36 = 36,
+    AvzScript37 = 37,
+    /// <summary>
+    /// Ids form separate blocks (1–37, 1001–1009, 2001–2003, 3001–3006, 5001–5010). Values between
+    /// the blocks have no name.
+    /// </summary>
+    AvzScript1001 = 1001,
+    AvzScript1002 = 1002,
+    AvzScript1003 = 1003,
+    AvzScript1004 = 1004,
+    AvzScript1005 = 1005,
+    AvzScript1006 = 1006,
+    AvzScript1007 = 1007,
+    AvzScript1008 = 1008,
+    AvzScript1009 = 1009,
+    AvzScript2001 = 2001,
+    AvzScript2002 = 2002,
+    AvzScript2003 = 2003,
+    AvzScript3001 = 3001,
+    AvzScript3002 = 3002,
+    AvzScript3003 = 3003,
+    AvzScript3004 = 3004,
+    AvzScript3005 = 3005,
+    AvzScript3006 = 3006,
+    AvzScript5001 = 5001,
+    AvzScript5002 = 5002,
+    AvzScript5003 = 5003,
+    AvzScript5004 = 5004,
+    AvzScript5005 = 5005,
+    AvzScript5006 = 5006,
+    AvzScript5007 = 5007,
+    AvzScript5008 = 5008,
+    AvzScript5009 = 5009,
+    AvzScript5010 = 5010
+}

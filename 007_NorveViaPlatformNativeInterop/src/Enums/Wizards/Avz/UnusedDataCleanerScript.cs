@@ -1,0 +1,58 @@
+namespace NorveVia.Platform.NativeInterop.Enums.Wizards.Avz;
+
+/// <summary>
+/// ScriptBase binds these ids to the named script file. The blocks are 1–36, 1001–1004, 3001–3003,
+/// 4001–4003 and 5001–5002.
+/// </summary>
+[ScriptBase("scu.avz")]
+public enum UnusedDataCleanerScript : uint
+{
+    AvzScript1 = 1,
+    AvzScript2 = 2,
+    AvzScript3 = 3,
+    AvzScript4 = 4,
+    AvzScript5 = 5,
+    AvzScript6 = 6,
+    AvzScript7 = 7,
+    AvzScript8 = 8,
+    AvzScript9 = 9,
+    AvzScript10 = 10,
+    AvzScript11 = 11,
+    AvzScript12 = 12,
+    AvzScript13 = 13,
+    AvzScript14 = 14,
+    AvzScript15 = 15,
+    AvzScript16 = 16,
+    AvzScript17 = 17,
+    AvzScript18 = 18,
+    AvzScript19 = 19,
+    AvzScript20 = 20,
+    AvzScript21 = 21,
+    AvzScript22 = 22,
+    AvzScript23 = 23,
+    AvzScript24 = 24,
+    AvzScript25 = 25,
+    AvzScript26 = 26,
+    AvzScript27 = 27,
+    AvzScript28 = 28,
+    AvzScript29 = 29,
+    AvzScript30 = 30,
+    AvzScript31 = 31,
+    AvzScript32 = 32,
+    AvzScript33 = 33,
+    AvzScript34 = 34,
+    AvzScript35 = 35,
+    AvzScript36 = 36,
+    AvzScript1001 = 1001,
+    AvzScript1002 = 1002,
+    AvzScript1003 = 1003,
+    AvzScript1004 = 1004,
+    AvzScript3001 = 3001,
+    AvzScript3002 = 3002,
+    AvzScript3003 = 3003,
+    AvzScript4001 = 4001,
+    AvzScript4002 = 4002,
+    AvzScript4003 = 4003,
+    AvzScript5001 = 5001,
+    AvzScript5002 = 5002
+}

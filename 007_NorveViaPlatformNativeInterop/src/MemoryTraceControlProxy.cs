@@ -1,0 +1,17 @@
+using NativeLayouts;
+namespace NorveVia.Platform.NativeInterop
+{
+	namespace Eka.ProductPlatform.Traces
+	{
+		/// <summary>
+		/// Managed proxy over the native memory trace control interface.
+		/// </summary>
+		internal class MemoryTraceControlProxy: Details.BaseProxy,IMemoryTraceControl {
+
+			internal unsafe MemoryTraceControlProxy ( IObject* @object,IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
+
+		}
+
+	}
+
+}

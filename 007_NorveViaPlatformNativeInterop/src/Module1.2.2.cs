@@ -1,0 +1,30 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using NorveVia.Platform.NativeInterop.Details;
+using NativeLayouts;
+
+internal partial class Module1
+{
+    [SuppressUnmanagedCodeSecurity]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    internal static unsafe extern void NativeDirectServiceStrategy(DirectServiceStrategy* p0);
+    internal static unsafe EkaStruct GetEkaStruct(IStructHolder holder, void* ptr, uint id)
+    {
+        EkaStruct l = null;
+        if (TryGetEkaStruct(holder, ptr, id, ref l))
+        {
+            return l;
+        }
+        // Reached only when the lookup reports failure; the message carries the id in hex, e.g. id
+        // 4660 reads "struct with id 0x1234".
+        throw new NotSupportedException(string.Format("struct with id 0x{0:X}", id));
+    }
+    internal static unsafe void ProcessStrategyHandle(StrategyHandle* l)
+    {
+        // The handle pointer is reinterpreted as DirectServiceStrategy* without conversion, so
+        // both types must share one native layout.
+        NativeDirectServiceStrategy((DirectServiceStrategy*)l);
+    }
+}

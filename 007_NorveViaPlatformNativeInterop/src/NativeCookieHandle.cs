@@ -1,0 +1,12 @@
+namespace NorveVia.Platform.NativeInterop;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Opaque 8-byte native type; do not read the field.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
+internal struct NativeCookieHandle
+{
+	private long value;
+}

@@ -1,0 +1,12 @@
+namespace NorveVia.Platform.NativeInterop;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Opaque 8-byte native type that managed code never inspects.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
+internal struct NativeEventHandle
+{
+	private long value;
+}

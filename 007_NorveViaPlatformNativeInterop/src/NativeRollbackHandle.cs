@@ -1,0 +1,12 @@
+namespace NorveVia.Platform.NativeInterop;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Opaque native type kept at 8 bytes for layout compatibility.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Size = 8), NativeCppClass]
+internal struct NativeRollbackHandle
+{
+	private long value;
+}

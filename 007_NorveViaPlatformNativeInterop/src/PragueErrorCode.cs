@@ -1,0 +1,26 @@
+namespace NorveVia.Platform.NativeInterop;
+
+/// <summary>
+/// Values are native result codes, so they must not be renumbered. Zero and positive values are
+/// success or informational; negative ones are failures.
+/// </summary>
+public enum PragueErrorCode
+{
+	Ok,
+	OkDecided,
+	/// <summary>
+	/// Explicit 3, with 2 taken by NoDeciders, keeps these values equal to the native codes.
+	/// </summary>
+	False = 3,
+	OperationCancelled = -2147483567,
+	NotOk = -2147483573,
+	NoDeciders = 2,
+	Abandoned = -2147483102,
+	Timeout = -2147483103,
+	PasswordError = -2147483448,
+	Already = -2147483545,
+	Prohibited = -2147483546,
+	TaskDisabled = -2147389435,
+	TaskAlreadyRunning = -1449787391,
+	LogonFailed = -2147389434
+}

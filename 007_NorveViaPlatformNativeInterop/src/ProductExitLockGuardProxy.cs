@@ -1,0 +1,17 @@
+using NativeLayouts;
+namespace NorveVia.Platform.NativeInterop
+{
+	namespace Eka.ProductPlatform
+	{
+		/// <summary>
+		/// Managed proxy over the native product exit lock guard interface.
+		/// </summary>
+		internal class ProductExitLockGuardProxy: Details.BaseProxy,IProductExitLockGuard {
+
+			internal unsafe ProductExitLockGuardProxy ( IObject* @object,IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
+
+		}
+
+	}
+
+}

@@ -1,0 +1,48 @@
+// ReSharper disable RedundantUsingDirective
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Diagnostics.Contracts;
+using JetBrains.Annotations;
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.Platform.NativeInterop.Helpers;
+
+namespace NorveVia.Platform.NativeInterop.Structs
+{
+    using Structs;
+
+    /// <summary>
+    /// Explicit filter entry.
+    /// </summary>
+    [NativeStructInfo(Id = 0xcc892d3cu, Size = 16u)]
+    public partial class AttackFilter : PragueStruct
+    {
+        /// <summary>
+        /// Builds the wrapper over an existing holder rather than from an id.
+        /// </summary>
+        internal AttackFilter(IStructHolder holder) : base(holder)
+        {
+        }
+
+        /// <summary>
+        /// Lets a derived struct pass its own id to the base instead of this one.
+        /// </summary>
+        protected AttackFilter(UInt32 id) : base(id) {}
+
+        /// <summary>
+        /// The id passed here must match the NativeStructInfo Id, so change both together. AttackId
+        /// at 8 and Action at 12 fill the block up to its declared Size of 16.
+        /// </summary>
+        public AttackFilter() : base(0xcc892d3cu) {}
+
+        /// <summary>
+        /// ID of the attack rule to add (not used if nmcfIgnore is specified).
+        /// </summary>
+        [Field(Index = 1u,Offset = 8u,ElemSize = 4u,Scope = UsageScope.Public)]
+        public virtual uint AttackId { get => this.Holder.GetUInt32(8U); set => this.Holder.SetUInt32(value, 8U); }
+        /// <summary>
+        /// Action to take upon process communication detection (see NetAction enumeration).
+        /// </summary>
+        [Field(Index = 2u,Offset = 12u,ElemSize = 4u,Scope = UsageScope.Public)]
+        public virtual uint Action { get => this.Holder.GetUInt32(12U); set => this.Holder.SetUInt32(value, 12U); }
+    }
+}

@@ -1,0 +1,1122 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using NorveVia.Platform.NativeInterop.Eka.Bl.VulnerabilityPrevention;
+using NorveVia.Platform.NativeInterop.Eka.PerformanceTools;
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan;
+using NorveVia.Platform.NativeInterop.Eka.PerformanceTools.TaskManagement;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
+using NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.Cf;
+using NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiBanner;
+using NorveVia.Platform.NativeInterop.Eka.Ksn.TimeControl;
+using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.VulnerabilityPrevention
+{
+public partial class OutdatedBlockingApplicationsMonitorEvents : IOutdatedBlockingApplicationsMonitorEvents
+{
+    public delegate void OnBlockingApplicationsChangedHandler(uint product, IList<BlockingApplicationInfo> applications);
+
+    /// <summary>
+    /// The handler list starts empty and the subscription flag starts at 0, so the first handler
+    /// added through the event triggers Subscribe.
+    /// </summary>
+    unsafe internal OutdatedBlockingApplicationsMonitorEvents()
+    {
+        m_cleanupFunction = null;
+        m_isSubscribed = 0;
+    }
+
+    /// <summary>
+    /// This sets the flag to 1 as well as storing the cleanup pointer. Once it has run, later adds
+    /// never call Subscribe, because the CompareExchange in add only succeeds while the flag is 0.
+    /// </summary>
+    unsafe internal void SetCleanupFunction(CleanupFunctor* cleanupFunction)
+    {
+        m_cleanupFunction = cleanupFunction;
+        m_isSubscribed = 1;
+    }
+
+    /// <summary>
+    /// This always throws NotSupportedException, whatever type T is requested.
+    /// </summary>
+    public virtual T QueryInterface<T>()
+    {
+        throw new NotSupportedException();
+    }
+    
+    public event OnBlockingApplicationsChangedHandler OnBlockingApplicationsChangedEvent
+    {
+        add
+        {
+            m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Combine(m_OnBlockingApplicationsChangedHandler, value);
+            // The flag goes from 0 to 1 atomically, so Subscribe runs at most once per instance,
+            // even when several threads add handlers at the same time. Removing the last handler
+            // never resets the flag.
+            if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
+            {
+                this.Subscribe();
+            }
+        }
+        remove
+        {
+            m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Remove(m_OnBlockingApplicationsChangedHandler, value);
+            // Keeps the instance reachable until the removal finishes, so finalization cannot run
+            // Cleanup while a removal is still in progress.
+            System.GC.KeepAlive(this);
+        }
+    }
+
+    [SpecialName]
+    public void raise_OnBlockingApplicationsChangedEvent(uint product, IList<BlockingApplicationInfo> applications)
+    {
+        // The handler is copied to a local first. A concurrent remove that sets the field to null
+        // after the check then cannot cause a null call.
+        var handler = m_OnBlockingApplicationsChangedHandler;
+        if (handler != null)
+        {
+            handler(product, applications);
+        }
+
+        // Native code may be the only remaining reference to this object. This line keeps it alive
+        // until every handler has returned, so cleanup cannot run in the middle of a call.
+        System.GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// The bool is marshaled as a single byte for the native caller.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    bool IOutdatedBlockingApplicationsMonitorEvents.OnBlockingApplicationsChanged(uint product, IList<BlockingApplicationInfo> applications)
+    {
+        // Every handler exception is caught and sent to the shared policy, so none crosses the
+        // native boundary. The method returns true whether or not a handler threw.
+        try
+        {
+            this.raise_OnBlockingApplicationsChangedEvent(product, applications);
+        }
+        catch (Exception e)
+        {
+            NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+        }
+        System.GC.KeepAlive(this);
+        return true;
+    }
+
+    private OnBlockingApplicationsChangedHandler m_OnBlockingApplicationsChangedHandler;
+
+    unsafe private CleanupFunctor* m_cleanupFunction;
+    private int m_isSubscribed;
+
+    virtual protected void Subscribe()
+    {
+    }
+
+    /// <summary>
+    /// This is the finalizer path. It runs the same Cleanup as Dispose.
+    /// </summary>
+    void Destructor()
+    {
+        Cleanup();
+    }
+
+       /// <summary>
+       /// Both branches call Cleanup, so native cleanup happens whether the call comes from Dispose
+       /// or from finalization.
+       /// </summary>
+       virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            Cleanup();
+        }
+        else
+        {
+            Cleanup();
+        }
+    }
+
+    /// <summary>
+    /// SuppressFinalize runs after cleanup, so the finalizer does not run Cleanup a second time
+    /// after an explicit Dispose.
+    /// </summary>
+    public void Dispose()
+    {
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+        System.GC.KeepAlive(this);
+    }
+
+}
+
+public partial class WeakSettingsBlockingApplicationsMonitorEvents : IWeakSettingsBlockingApplicationsMonitorEvents
+{
+    /// <summary>
+    /// For the weak-settings monitor, the first argument is the weak setting rule id instead of a
+    /// product id.
+    /// </summary>
+    public delegate void OnBlockingApplicationsChangedHandler(uint weakSettingRuleId, IList<BlockingApplicationInfo> applications);
+
+    unsafe internal WeakSettingsBlockingApplicationsMonitorEvents()
+    {
+        m_cleanupFunction = null;
+        m_isSubscribed = 0;
+    }
+
+    /// <summary>
+    /// Setting the flag to 1 here stops any later add from calling Subscribe.
+    /// </summary>
+    unsafe internal void SetCleanupFunction(CleanupFunctor* cleanupFunction)
+    {
+        m_cleanupFunction = cleanupFunction;
+        m_isSubscribed = 1;
+    }
+
+    public virtual T QueryInterface<T>()
+    {
+        throw new NotSupportedException();
+    }
+    
+    public event OnBlockingApplicationsChangedHandler OnBlockingApplicationsChangedEvent
+    {
+        add
+        {
+            m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Combine(m_OnBlockingApplicationsChangedHandler, value);
+            // Only the first add that finds the flag at 0 calls Subscribe. Later adds, and adds
+            // made after SetCleanupFunction, only extend the handler list.
+            if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
+            {
+                this.Subscribe();
+            }
+        }
+        remove
+        {
+            m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Remove(m_OnBlockingApplicationsChangedHandler, value);
+            System.GC.KeepAlive(this);
+        }
+    }
+
+    [SpecialName]
+    public void raise_OnBlockingApplicationsChangedEvent(uint weakSettingRuleId, IList<BlockingApplicationInfo> applications)
+    {
+        // Taking a local snapshot means a concurrent remove cannot make the delegate null between
+        // the check and the call.
+        var handler = m_OnBlockingApplicationsChangedHandler;
+        if (handler != null)
+        {
+            handler(weakSettingRuleId, applications);
+        }
+
+        // Keeps the instance reachable until all handlers have returned.
+        System.GC.KeepAlive(this);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    bool IWeakSettingsBlockingApplicationsMonitorEvents.OnBlockingApplicationsChanged(uint weakSettingRuleId, IList<BlockingApplicationInfo> applications)
+    {
+        // Exceptions from handlers go to the shared policy instead of reaching the native caller.
+        // The result is always true.
+        try
+        {
+            this.raise_OnBlockingApplicationsChangedEvent(weakSettingRuleId, applications);
+        }
+        catch (Exception e)
+        {
+            NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+        }
+        System.GC.KeepAlive(this);
+        return true;
+    }
+
+    private OnBlockingApplicationsChangedHandler m_OnBlockingApplicationsChangedHandler;
+
+    unsafe private CleanupFunctor* m_cleanupFunction;
+    private int m_isSubscribed;
+
+    virtual protected void Subscribe()
+    {
+    }
+
+    void Destructor()
+    {
+        Cleanup();
+    }
+
+       /// <summary>
+       /// Cleanup runs on both the dispose path and the finalizer path.
+       /// </summary>
+       virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            Cleanup();
+        }
+        else
+        {
+            Cleanup();
+        }
+    }
+
+    public void Dispose()
+    {
+        // Finalization is suppressed after Cleanup so that cleanup does not run twice.
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+        System.GC.KeepAlive(this);
+    }
+
+}
+
+/// <summary>
+/// A managed proxy that adds no state of its own. The native object and service locator pointers go
+/// straight to BaseProxy.
+/// </summary>
+class UnwantedProductUninstallLauncherProxy : BaseProxy, IUnwantedProductUninstallLauncher
+{
+    unsafe internal UnwantedProductUninstallLauncherProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+class UnwantedBrowserExtensionUninstallLauncherProxy : BaseProxy, IUnwantedBrowserExtensionUninstallLauncher
+{
+    unsafe internal UnwantedBrowserExtensionUninstallLauncherProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools
+{
+/// <summary>
+/// Wraps the native object through BaseProxy and adds no fields of its own.
+/// </summary>
+class StartupApplicationsManagerProxy : BaseProxy, IStartupApplicationsManager
+{
+    unsafe internal StartupApplicationsManagerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+class StartupApplicationsRegistryProxy : BaseProxy, IStartupApplicationsRegistry
+{
+    unsafe internal StartupApplicationsRegistryProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+class LargeFilesRegistryProxy : BaseProxy, ILargeFilesRegistry
+{
+    unsafe internal LargeFilesRegistryProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+public partial class LargeFilesUpdateEvents : ILargeFilesUpdateEvents
+{
+    /// <summary>
+    /// This event carries no arguments. Handlers are only told that the ignored-file set changed.
+    /// </summary>
+    public delegate void OnIgnoredFilesChangedHandler();
+
+    unsafe internal LargeFilesUpdateEvents()
+    {
+        m_cleanupFunction = null;
+        m_isSubscribed = 0;
+    }
+
+    /// <summary>
+    /// After this call, adding a handler no longer triggers Subscribe.
+    /// </summary>
+    unsafe internal void SetCleanupFunction(CleanupFunctor* cleanupFunction)
+    {
+        m_cleanupFunction = cleanupFunction;
+        m_isSubscribed = 1;
+    }
+
+    public virtual T QueryInterface<T>()
+    {
+        throw new NotSupportedException();
+    }
+    
+    public event OnIgnoredFilesChangedHandler OnIgnoredFilesChangedEvent
+    {
+        add
+        {
+            m_OnIgnoredFilesChangedHandler = (OnIgnoredFilesChangedHandler)Delegate.Combine(m_OnIgnoredFilesChangedHandler, value);
+            // Subscribe runs at most once, and only on the first 0-to-1 change of the flag.
+            if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
+            {
+                this.Subscribe();
+            }
+        }
+        remove
+        {
+            m_OnIgnoredFilesChangedHandler = (OnIgnoredFilesChangedHandler)Delegate.Remove(m_OnIgnoredFilesChangedHandler, value);
+            System.GC.KeepAlive(this);
+        }
+    }
+
+    [SpecialName]
+    public void raise_OnIgnoredFilesChangedEvent()
+    {
+        // The snapshot protects against a concurrent remove between the null check and the call.
+        var handler = m_OnIgnoredFilesChangedHandler;
+        if (handler != null)
+        {
+            handler();
+        }
+
+        // Keeps the object alive while native code is calling into it.
+        System.GC.KeepAlive(this);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    bool ILargeFilesUpdateEvents.OnIgnoredFilesChanged()
+    {
+        // No handler exception escapes to native code, and true is returned in every case.
+        try
+        {
+            this.raise_OnIgnoredFilesChangedEvent();
+        }
+        catch (Exception e)
+        {
+            NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+        }
+        System.GC.KeepAlive(this);
+        return true;
+    }
+
+    private OnIgnoredFilesChangedHandler m_OnIgnoredFilesChangedHandler;
+
+    unsafe private CleanupFunctor* m_cleanupFunction;
+    private int m_isSubscribed;
+
+    virtual protected void Subscribe()
+    {
+    }
+
+    void Destructor()
+    {
+        Cleanup();
+    }
+
+       /// <summary>
+       /// Disposal and finalization both end in Cleanup.
+       /// </summary>
+       virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            Cleanup();
+        }
+        else
+        {
+            Cleanup();
+        }
+    }
+
+    public void Dispose()
+    {
+        // Finalization is suppressed after explicit disposal, so Cleanup is not repeated by the
+        // finalizer.
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+        System.GC.KeepAlive(this);
+    }
+
+}
+
+class DuplicateFilesRegistryProxy : BaseProxy, IDuplicateFilesRegistry
+{
+    unsafe internal DuplicateFilesRegistryProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan
+{
+class RegistryProblemRepositoryProxy : BaseProxy, IRegistryProblemRepository
+{
+    unsafe internal RegistryProblemRepositoryProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools
+{
+class ProblemRepositoryProviderProxy : BaseProxy, IProblemRepositoryProvider
+{
+    unsafe internal ProblemRepositoryProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+class ProblemRepositoryProviderFactoryProxy : BaseProxy, IProblemRepositoryProviderFactory
+{
+    unsafe internal ProblemRepositoryProviderFactoryProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools.TaskManagement
+{
+class PerftoolTaskMonitorProxy : BaseProxy, IPerftoolTaskMonitor
+{
+    unsafe internal PerftoolTaskMonitorProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools
+{
+class ShellLinkResolverProxy : BaseProxy, IShellLinkResolver
+{
+    unsafe internal ShellLinkResolverProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
+{
+class KsdeBundleInfoProxy : BaseProxy, IKsdeBundleInfo
+{
+    unsafe internal KsdeBundleInfoProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn
+{
+class SettingsChangesProxy : BaseProxy, ISettingsChanges
+{
+    unsafe internal SettingsChangesProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+class KisKsdeIntegrationPolicyProxy : BaseProxy, IKisKsdeIntegrationPolicy
+{
+    unsafe internal KisKsdeIntegrationPolicyProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+class VpnFeatureCheckerProxy : BaseProxy, IVpnFeatureChecker
+{
+    unsafe internal VpnFeatureCheckerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+class ExecutionCallbackProxy : BaseProxy, IExecutionCallback
+{
+    unsafe internal ExecutionCallbackProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.Ksn.TimeControl
+{
+class CurrentTimeProviderProxy : BaseProxy, ICurrentTimeProvider
+{
+    unsafe internal CurrentTimeProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+class ParentalControlLocalTimeZoneManagerProxy : BaseProxy, IParentalControlLocalTimeZoneManager
+{
+    unsafe internal ParentalControlLocalTimeZoneManagerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+class ParentalControlLocalTimeZoneHistoryProxy : BaseProxy, IParentalControlLocalTimeZoneHistory
+{
+    unsafe internal ParentalControlLocalTimeZoneHistoryProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiBanner
+{
+class AntiBannerInformationProxy : BaseProxy, IAntiBannerInformation
+{
+    unsafe internal AntiBannerInformationProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.Cf
+{
+class PrimaryDomainGetterProxy : BaseProxy, IPrimaryDomainGetter
+{
+    unsafe internal PrimaryDomainGetterProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+class RequestTierHandlerProxy : BaseProxy, IRequestTierHandler
+{
+    unsafe internal RequestTierHandlerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+class RequestTierControllerProxy : BaseProxy, IRequestTierController
+{
+    unsafe internal RequestTierControllerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+class AutoActivationProxy : BaseProxy, IAutoActivation
+{
+    unsafe internal AutoActivationProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+class UcpAccountInfoProviderProxy : BaseProxy, IUcpAccountInfoProvider
+{
+    unsafe internal UcpAccountInfoProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+public partial class UcpAccountInfoChangedEvent : IUcpAccountInfoChangedEvent
+{
+    /// <summary>
+    /// The handler receives the new account profile only. The previous profile is not passed.
+    /// </summary>
+    public delegate void OnAccountInfoChangedHandler(AccountProfileInfo newInfo);
+
+    unsafe internal UcpAccountInfoChangedEvent()
+    {
+        m_cleanupFunction = null;
+        m_isSubscribed = 0;
+    }
+
+    /// <summary>
+    /// Marks the instance as subscribed, so later adds do not call Subscribe.
+    /// </summary>
+    unsafe internal void SetCleanupFunction(CleanupFunctor* cleanupFunction)
+    {
+        m_cleanupFunction = cleanupFunction;
+        m_isSubscribed = 1;
+    }
+
+    public virtual T QueryInterface<T>()
+    {
+        throw new NotSupportedException();
+    }
+    
+    public event OnAccountInfoChangedHandler OnAccountInfoChangedEvent
+    {
+        add
+        {
+            m_OnAccountInfoChangedHandler = (OnAccountInfoChangedHandler)Delegate.Combine(m_OnAccountInfoChangedHandler, value);
+            // The atomic flag check limits Subscribe to one call, even when handlers are added
+            // concurrently.
+            if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
+            {
+                this.Subscribe();
+            }
+        }
+        remove
+        {
+            m_OnAccountInfoChangedHandler = (OnAccountInfoChangedHandler)Delegate.Remove(m_OnAccountInfoChangedHandler, value);
+            System.GC.KeepAlive(this);
+        }
+    }
+
+    [SpecialName]
+    public void raise_OnAccountInfoChangedEvent(AccountProfileInfo newInfo)
+    {
+        // Reading the field once avoids a race with concurrent add and remove.
+        var handler = m_OnAccountInfoChangedHandler;
+        if (handler != null)
+        {
+            handler(newInfo);
+        }
+
+        // The object stays reachable until the handlers have finished.
+        System.GC.KeepAlive(this);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    bool IUcpAccountInfoChangedEvent.OnAccountInfoChanged(AccountProfileInfo newInfo)
+    {
+        // Handler failures are routed to the shared policy, and the native caller always receives
+        // true.
+        try
+        {
+            this.raise_OnAccountInfoChangedEvent(newInfo);
+        }
+        catch (Exception e)
+        {
+            NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+        }
+        System.GC.KeepAlive(this);
+        return true;
+    }
+
+    private OnAccountInfoChangedHandler m_OnAccountInfoChangedHandler;
+
+    unsafe private CleanupFunctor* m_cleanupFunction;
+    private int m_isSubscribed;
+
+    virtual protected void Subscribe()
+    {
+    }
+
+    void Destructor()
+    {
+        Cleanup();
+    }
+
+       /// <summary>
+       /// Both paths run Cleanup.
+       /// </summary>
+       virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            Cleanup();
+        }
+        else
+        {
+            Cleanup();
+        }
+    }
+
+    public void Dispose()
+    {
+        // Dispose runs cleanup, then stops the finalizer from repeating it.
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+        System.GC.KeepAlive(this);
+    }
+
+}
+
+class MyAccountInfoProviderProxy : BaseProxy, IMyAccountInfoProvider
+{
+    unsafe internal MyAccountInfoProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
+{
+class IpmNewsProviderProxy : BaseProxy, IIpmNewsProvider
+{
+    unsafe internal IpmNewsProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+public partial class IpmNewsEvents : IIpmNewsEvents
+{
+    /// <summary>
+    /// A signal-only event that carries no news payload.
+    /// </summary>
+    public delegate void OnNewsChangedHandler();
+
+    unsafe internal IpmNewsEvents()
+    {
+        m_cleanupFunction = null;
+        m_isSubscribed = 0;
+    }
+
+    /// <summary>
+    /// Setting the flag here means Subscribe is skipped on later adds.
+    /// </summary>
+    unsafe internal void SetCleanupFunction(CleanupFunctor* cleanupFunction)
+    {
+        m_cleanupFunction = cleanupFunction;
+        m_isSubscribed = 1;
+    }
+
+    public virtual T QueryInterface<T>()
+    {
+        throw new NotSupportedException();
+    }
+    
+    public event OnNewsChangedHandler OnNewsChangedEvent
+    {
+        add
+        {
+            m_OnNewsChangedHandler = (OnNewsChangedHandler)Delegate.Combine(m_OnNewsChangedHandler, value);
+            // Only the first successful 0-to-1 change of the flag calls Subscribe.
+            if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
+            {
+                this.Subscribe();
+            }
+        }
+        remove
+        {
+            m_OnNewsChangedHandler = (OnNewsChangedHandler)Delegate.Remove(m_OnNewsChangedHandler, value);
+            System.GC.KeepAlive(this);
+        }
+    }
+
+    [SpecialName]
+    public void raise_OnNewsChangedEvent()
+    {
+        // A local copy keeps the invocation safe against a concurrent remove.
+        var handler = m_OnNewsChangedHandler;
+        if (handler != null)
+        {
+            handler();
+        }
+
+        System.GC.KeepAlive(this);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    bool IIpmNewsEvents.OnNewsChanged()
+    {
+        // Exceptions are contained here, so native code never sees them, and the result is always
+        // true.
+        try
+        {
+            this.raise_OnNewsChangedEvent();
+        }
+        catch (Exception e)
+        {
+            NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+        }
+        System.GC.KeepAlive(this);
+        return true;
+    }
+
+    private OnNewsChangedHandler m_OnNewsChangedHandler;
+
+    unsafe private CleanupFunctor* m_cleanupFunction;
+    private int m_isSubscribed;
+
+    virtual protected void Subscribe()
+    {
+    }
+
+    void Destructor()
+    {
+        Cleanup();
+    }
+
+       /// <summary>
+       /// Cleanup runs whether the call is explicit or comes from finalization.
+       /// </summary>
+       virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            Cleanup();
+        }
+        else
+        {
+            Cleanup();
+        }
+    }
+
+    public void Dispose()
+    {
+        // The finalizer is suppressed once cleanup has run.
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+        System.GC.KeepAlive(this);
+    }
+
+}
+
+class IpmNewsProviderFactoryProxy : BaseProxy, IIpmNewsProviderFactory
+{
+    unsafe internal IpmNewsProviderFactoryProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+class UiWarmupObserverProxy : BaseProxy, IUiWarmupObserver
+{
+    unsafe internal UiWarmupObserverProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+public partial class FilteredTaskEvents : IFilteredTaskEvents
+{
+    /// <summary>
+    /// Handlers receive the task descriptor together with the event data as an EkaStruct.
+    /// </summary>
+    public delegate void OnPublishHandler(NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.TaskDescriptor taskDescriptor, NorveVia.Platform.NativeInterop.Details.EkaStruct eventData);
+
+    unsafe internal FilteredTaskEvents()
+    {
+        m_cleanupFunction = null;
+        m_isSubscribed = 0;
+    }
+
+    /// <summary>
+    /// Marks the instance as subscribed, so adds do not call Subscribe.
+    /// </summary>
+    unsafe internal void SetCleanupFunction(CleanupFunctor* cleanupFunction)
+    {
+        m_cleanupFunction = cleanupFunction;
+        m_isSubscribed = 1;
+    }
+
+    public virtual T QueryInterface<T>()
+    {
+        throw new NotSupportedException();
+    }
+    
+    public event OnPublishHandler OnPublishEvent
+    {
+        add
+        {
+            m_OnPublishHandler = (OnPublishHandler)Delegate.Combine(m_OnPublishHandler, value);
+            // Subscribe runs once at most, guarded by the atomic flag.
+            if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
+            {
+                this.Subscribe();
+            }
+        }
+        remove
+        {
+            m_OnPublishHandler = (OnPublishHandler)Delegate.Remove(m_OnPublishHandler, value);
+            System.GC.KeepAlive(this);
+        }
+    }
+
+    [SpecialName]
+    public void raise_OnPublishEvent(NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.TaskDescriptor taskDescriptor, NorveVia.Platform.NativeInterop.Details.EkaStruct eventData)
+    {
+        // The snapshot avoids a null call if the last handler is removed concurrently.
+        var handler = m_OnPublishHandler;
+        if (handler != null)
+        {
+            handler(taskDescriptor, eventData);
+        }
+
+        // Keeps the object alive through handler execution.
+        System.GC.KeepAlive(this);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    bool IFilteredTaskEvents.OnPublish(NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.TaskDescriptor taskDescriptor, NorveVia.Platform.NativeInterop.Details.EkaStruct eventData)
+    {
+        // Handler exceptions go to the shared policy and are never rethrown to native code. The
+        // result is always true.
+        try
+        {
+            this.raise_OnPublishEvent(taskDescriptor, eventData);
+        }
+        catch (Exception e)
+        {
+            NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+        }
+        System.GC.KeepAlive(this);
+        return true;
+    }
+
+    private OnPublishHandler m_OnPublishHandler;
+
+    unsafe private CleanupFunctor* m_cleanupFunction;
+    private int m_isSubscribed;
+
+    virtual protected void Subscribe()
+    {
+    }
+
+    void Destructor()
+    {
+        Cleanup();
+    }
+
+       /// <summary>
+       /// Both branches perform the same Cleanup.
+       /// </summary>
+       virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            Cleanup();
+        }
+        else
+        {
+            Cleanup();
+        }
+    }
+
+    public void Dispose()
+    {
+        // Finalization is suppressed after Cleanup, so native cleanup is not run twice.
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+        System.GC.KeepAlive(this);
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Details
+{
+    internal partial struct AzmStructHandle
+    {
+        /// <summary>
+        /// value() and the implicit conversion both return GetValue(), so the two can be used
+        /// interchangeably.
+        /// </summary>
+        unsafe public NativeLayouts.types.NativeRecord15* value()
+        {
+            return GetValue();
+        }
+        [SpecialName]
+        unsafe public NativeLayouts.types.NativeRecord15* op_Implicit()
+        {
+            return GetValue();
+        }
+        /// <summary>
+        /// Returns the holder that owns the wrapped struct. For a default-initialized handle this
+        /// is null.
+        /// </summary>
+        public IStructHolder holder()
+        {
+            return m_value;
+        }
+        private IStructHolder m_value;
+    }
+    
+    internal partial struct DftStructHandle
+    {
+        /// <summary>
+        /// The implicit conversion exposes the native record pointer through GetValue().
+        /// </summary>
+        [SpecialName]
+        unsafe public NativeLayouts.types.NativeRecord14* op_Implicit()
+        {
+            return GetValue();
+        }
+        /// <summary>
+        /// Returns the owning holder. This is null on a default-initialized handle.
+        /// </summary>
+        public IStructHolder holder()
+        {
+            return m_value;
+        }
+        private IStructHolder m_value;
+    }
+    
+    internal partial struct AzoStructHandle
+    {
+        /// <summary>
+        /// The implicit conversion yields the native record pointer from GetValue().
+        /// </summary>
+        [SpecialName]
+        unsafe public NativeLayouts.types.NativeRecord13* op_Implicit()
+        {
+            return GetValue();
+        }
+        public IStructHolder holder()
+        {
+            return m_value;
+        }
+        private IStructHolder m_value;
+    }
+    
+    internal partial struct DfuStructHandle
+    {
+        /// <summary>
+        /// The implicit conversion yields the native record pointer from GetValue().
+        /// </summary>
+        [SpecialName]
+        unsafe public NativeLayouts.types.NativeRecord16* op_Implicit()
+        {
+            return GetValue();
+        }
+        public IStructHolder holder()
+        {
+            return m_value;
+        }
+        private IStructHolder m_value;
+    }
+    
+    internal partial struct AzuStructHandle
+    {
+        /// <summary>
+        /// value() and the implicit conversion return the same pointer from GetValue().
+        /// </summary>
+        unsafe public NativeLayouts.types.NativeRecord49* value()
+        {
+            return GetValue();
+        }
+        [SpecialName]
+        unsafe public NativeLayouts.types.NativeRecord49* op_Implicit()
+        {
+            return GetValue();
+        }
+        public IStructHolder holder()
+        {
+            return m_value;
+        }
+        private IStructHolder m_value;
+    }
+    
+} // Details

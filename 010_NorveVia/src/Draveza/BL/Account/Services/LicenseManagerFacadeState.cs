@@ -1,0 +1,21 @@
+namespace NorveVia.Draveza.BL.Account.Services;
+
+/// <summary>
+/// Desctibes state of <see cref="ILicenseManagerFacade"/>.
+/// </summary>
+public record LicenseManagerFacadeState
+{
+    #region license manager facade state
+
+    /// <summary>
+    /// State of primary license.
+    /// </summary>
+    public PrimaryLicenseState ActiveLicense
+    {
+        // Null until the facade records its first active licence state.
+        get;
+        init;
+    }
+
+    #endregion
+}

@@ -1,0 +1,13 @@
+using NorveVia.Draveza.BL.Contracts.Activation;
+using NorveVia.Platform.NativeInterop.Activation;
+using NorveVia.Platform.NativeInterop.Enums.Activation;
+
+namespace NorveVia.Draveza.BL.Activation;
+
+public sealed class ActivationCodeClassifier : IActivationCodeClassifier
+{
+    /// <summary>
+    /// Classifies activation code into one of categories.
+    /// </summary>
+    public ActivationCodeCategory ClassifyActivationCode(string activationCode) => ActivationCodeChecker.ClassifyActivationCode(activationCode);
+}

@@ -1,0 +1,28 @@
+using NorveVia.Draveza.BL.Activation;
+using NorveVia.Draveza.BL.Common;
+using NorveVia.Draveza.BL.Contracts;
+using NorveVia.Draveza.BL.Contracts.HybridLicensing;
+using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Draveza.BL.Exceptions;
+using NorveVia.Platform.NativeInterop.Eka;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
+using NorveVia.Platform.NativeInterop.Eka.CoreXmpp;
+using NorveVia.Draveza.BL.Migration.Exceptions;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Draveza.BL.Migration.Steps;
+
+/// <summary>
+/// Arguments that carry the migration context and resolved licence reference; both are checked for
+/// null when built.
+/// </summary>
+internal sealed class PrepareMigrationStepArgs(
+    MigrationScenarioContext migrationContext,
+    IResolvedLicenseReference resolvedLicenseReference)
+{
+    public IResolvedLicenseReference ResolvedLicenseReference { get; set; } =
+        resolvedLicenseReference.ArgumentIsNotNull();
+
+    public MigrationScenarioContext MigrationContext { get; set; } = migrationContext.ArgumentIsNotNull();
+}

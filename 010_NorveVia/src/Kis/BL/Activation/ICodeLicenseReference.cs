@@ -1,0 +1,10 @@
+namespace NorveVia.Kis.BL.Activation
+{
+    /// <summary>
+    /// A license reference that carries an activation string.
+    /// </summary>
+    internal interface ICodeLicenseReference : ILicenseReference
+    {
+        string ActivationString { get; }
+    }
+}

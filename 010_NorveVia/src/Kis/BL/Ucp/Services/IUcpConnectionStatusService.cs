@@ -1,0 +1,15 @@
+using NorveVia.Platform.NativeInterop.Enums.Ucp;
+using NorveVia.UI.Core.Events;
+
+namespace NorveVia.Kis.BL.Ucp.Services
+{
+    /// <summary>
+    /// Reports the current connection status and raises an event when it changes.
+    /// </summary>
+    public interface IUcpConnectionStatusService
+    {
+        UcpConnectionStatus ConnectionStatus { get; }
+
+        event DataEventHandler<UcpConnectionStatus> ConnectionStatusChanged;
+    }
+}

@@ -1,0 +1,18 @@
+using NorveVia.Draveza.UI.Balloons.ViewModel;
+using NorveVia.UI.Framework.Guards;
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.Balloons.View.NotificationType;
+
+public partial class AdaptationFailedBalloonView
+{
+    /// <summary>
+    /// Binds the view to its view model after the XAML has loaded.
+    /// </summary>
+    public AdaptationFailedBalloonView(AdaptationFailedBalloonViewModel context)
+    {
+        Guard.ArgumentIsNotNull(context, nameof(context));
+        InitializeComponent();
+        DataContext = context;
+    }
+}

@@ -1,0 +1,20 @@
+using NorveVia.Draveza.UI.Balloons.ViewModel;
+using NorveVia.UI.Framework.Guards;
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.Balloons.View.NotificationType;
+
+public partial class LicenseRevokedBalloonView
+{
+    /// <summary>
+    /// Binds the view to its view model after the XAML has loaded.
+    /// </summary>
+    public LicenseRevokedBalloonView(LicenseRevokedBalloonViewModel context)
+    {
+        Guard.ArgumentIsNotNull(context, nameof(context));
+
+        InitializeComponent();
+
+        DataContext = context;
+    }
+}

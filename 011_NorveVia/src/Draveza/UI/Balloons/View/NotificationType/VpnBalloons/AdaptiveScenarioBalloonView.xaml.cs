@@ -1,0 +1,26 @@
+using System.Windows.Controls;
+using NorveVia.Draveza.UI.Balloons.ViewModel.VpnBalloons;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Draveza.UI.Balloons.View.NotificationType.VpnBalloons
+{
+    /// <summary>
+    /// Interaction logic for AdaptiveScenarioBalloonView.xaml
+    /// </summary>
+    public partial class AdaptiveScenarioBalloonView : UserControl
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="AdaptiveScenarioBalloonView"/> class.
+        /// </summary>
+        /// <param name="context">ViewModel.</param>
+        public AdaptiveScenarioBalloonView(AdaptiveScenarioBalloonViewModel context)
+        {
+            // The context is checked before InitializeComponent runs.
+            Guard.ArgumentIsNotNull(context);
+            this.InitializeComponent();
+            // Assigned after loading the XAML so this context overrides any markup DataContext.
+            // The adaptive scenario bindings all read from it.
+            this.DataContext = context;
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System.Windows.Input;
+using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Platform.NativeInterop.Eka.Bl
+    .Balloons;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
+using NorveVia.UI.Core.Vpn;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.Mvvm;
+using NorveVia.UI.Platform.Balloons.ViewModel;
+
+namespace NorveVia.Draveza.UI.Balloons.ViewModel.VpnBalloons
+{
+    using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
+    using IAdaptiveScenarioEventData = NorveVia.Platform.NativeInterop.Eka.Ksde.AdaptiveScenarioEventData;
+
+    /// <summary>
+    /// VPN suggestion pop-up for a site. SiteName comes from the payload's Data field.
+    /// </summary>
+    public sealed class AdaptiveScenarioBalloonViewModel : BalloonNotificationViewModel<IAdaptiveScenarioEventData>
+    {
+        public string SiteName => Data.Data;
+        public string RegionId => Data.CurrentRegion;
+
+        /// <summary>
+        /// This is computed on every read from the current RegionId.
+        /// </summary>
+        public bool IsRegionAvailable => VpnRegionUtilities.IsRegionAvailable(RegionId);
+
+        public ICommand OpenVpnCommand { get; }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Windows.Input;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
+using NorveVia.Platform.NativeInterop.Eka.WifiProtection;
+using NorveVia.UI.Platform.Balloons.ViewModel;
+
+namespace NorveVia.Draveza.UI.Balloons.ViewModel.VpnBalloons
+{
+	using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
+	using IUnsecureWifiRecommendEnableVpnEventData = NorveVia.Platform.NativeInterop.Eka.Ksde.UnsecureWifiRecommendEnableVpnEventData;
+
+	/// <summary>
+	/// Unsafe Wi-Fi pop-up suggesting the VPN be enabled. The SSID and reason are read from the
+	/// payload.
+	/// </summary>
+	public sealed class UnsecureWifiRecommendEnableVpnBalloonViewModel : BalloonNotificationViewModel<IUnsecureWifiRecommendEnableVpnEventData>
+	{
+		public string WifiSsid => Data.WifiSsid;
+
+		/// <summary>
+		/// This is null when the payload gives no reason.
+		/// </summary>
+		public SecurityFlaw? NetworkInsecureReason => Data.NetworkInsecureReason;
+
+        public ICommand EnableVpnCommand { private set; get; }
+	}
+}

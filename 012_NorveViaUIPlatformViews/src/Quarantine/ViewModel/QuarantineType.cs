@@ -1,0 +1,11 @@
+namespace NorveVia.UI.Platform.Views.Quarantine.ViewModel
+{
+    /// <summary>
+    /// Whether the items come from quarantine or from backup.
+    /// </summary>
+    public enum QuarantineType
+    {
+        Quarantine,
+        Backup
+    }
+}

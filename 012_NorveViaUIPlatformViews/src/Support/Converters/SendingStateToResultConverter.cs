@@ -1,0 +1,65 @@
+using System;
+using System.Globalization;
+using System.Windows;
+
+using JetBrains.Annotations;
+
+using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting;
+using NorveVia.UI.Core.Enums.Support;
+using NorveVia.UI.Core.Localization.Resources;
+using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
+
+
+
+
+namespace NorveVia.UI.Platform.Views.Support.Converters
+{
+    /// <summary>
+    /// Конвертер, определяющий локализованное представление результата сохранения или отправки данных
+    /// в зависимости от действия окна, связанного с операцией.
+    /// </summary>
+    public sealed class SendingStateToResultConverter : MultiValueConverterMarkupExtension< SendingStateToResultConverter >
+    {
+        /// <inheritdoc />
+        public override object Convert(
+            object[] values,
+            Type targetType,
+            object parameter,
+            CultureInfo culture )
+        {
+            if ( values == null ||
+                 values.Length != 2 ||
+                 !( values[ 0 ] is SendingReportState ) ||
+                 !( values[ 1 ] is SendingReportReason ) )
+            {
+                return DependencyProperty.UnsetValue;
+            }
+            
+            SendingReportState state = ( SendingReportState ) values[ 0 ];
+            SendingReportReason reason = ( SendingReportReason ) values[ 1 ];
+
+            string locKey;
+            // Only ProcessInProcessFatalError counts as failure here; every other state, including
+            // ProcessInProcessUnauthorized and in-progress states, is shown as a success result.
+            if ( state == SendingReportState.ProcessInProcessFatalError )
+            {
+                // SaveAndCancel selects the save wording; any other reason selects the send
+                // wording.
+                locKey = reason == SendingReportReason.SaveAndCancel ? _saveErrorKey : _defaultErrorKey;
+            }
+            else
+            {
+                locKey = reason == SendingReportReason.SaveAndCancel ? _savedKey : _defaultKey;
+            }
+
+            return LocalizedResourcesProvider.GetResourceString( locKey, "Support" );
+        }
+
+
+        private readonly string _saveErrorKey = "SupportOperationSaveFailed";
+        private readonly string _savedKey = "SendStateSaved";
+
+        private readonly string _defaultErrorKey = "SupportOperationFailed";
+        private readonly string _defaultKey = "SendStateDone";
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Linq;
+using NorveVia.Draveza.UI.Services.Feature.Interfaces;
+using NorveVia.Draveza.UI.Services.KnownTierConverter;
+using NorveVia.Draveza.UI.Services.ProductFeatures.Details;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
+using NorveVia.UI.Core.Localization.Resources;
+using NorveVia.UI.Core.Services.PromotableTierProviders;
+using NorveVia.UI.Framework.Extensions.Enums;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.Log;
+using NorveVia.UI.Framework.Extensions.Enumerables;
+using NorveVia.UI.Core.Extensions;
+
+namespace NorveVia.Draveza.UI.Services.Feature
+{
+	/// <summary>
+	/// Class to get localized available tiers for feature
+	/// </summary>
+	public sealed class FeatureAvailableTiersProvider : IFeatureAvailableTiersProvider
+	{
+		/// <summary>
+		/// The resource key is built from the tier's numeric value. For example, a tier whose value
+		/// is 5 is looked up as "TierName_5" in the "common" scope.
+		/// </summary>
+		public const string AvailableTierLocalizationTemplate = "TierName_{0}";
+		public const string AvailableTIerLocalizationScope = "common";
+		private readonly KnownTiers _promotableTier;
+		protected readonly ComponentTracer _tracer;
+
+		public FeatureAvailableTiersProvider(IPromotableTierProvider promotableTierProvider, IKnownTierConverter knownTierConverter)
+		{
+			Guard.ArgumentIsNotNull(promotableTierProvider);
+			Guard.ArgumentIsNotNull(knownTierConverter);
+			// The promotable tier is resolved once, at construction. Later changes from the
+			// provider are not seen by this instance.
+			_promotableTier = knownTierConverter.FromPromotableTier(promotableTierProvider.GetPromotableTier());
+			_tracer = ComponentTracer.Get(tag: "FeatureAvailableTiersProvider", initiator: this, addToComponentTracers: false);
+		}
+
+		public string[] GetLocalizedAvailableTiers(IProductFeature feature)
+		{
+			Guard.ArgumentIsNotNull(feature);
+			var availableTiers = GetAvailableTiers(feature);
+			_tracer.TraceInformation($"Available tiers for {feature.Id}: [{availableTiers.Dump()}]");
+			// Empty entries, which come from flags that have no matching KnownTiers name, are
+			// dropped before lookup. Missing resources do not throw because throwIfNotExists is
+			// false.
+			return availableTiers
+				.Where(knownTier => knownTier != KnownTiers.Empty)
+				.Select(knownTier => LocalizedResourcesProvider.GetResourceString(
+					string.Format(AvailableTierLocalizationTemplate, (uint)knownTier),
+					AvailableTIerLocalizationScope,
+					throwIfNotExists: false))
+				.ToArray();
+		}
+
+		private KnownTiers[] GetAvailableTiers(IProductFeature feature)
+		{
+			// The zero flag is skipped because HasFlag of zero is always true. Flags are mapped to
+			// KnownTiers by member name, so both enums must keep matching names. LickeyCommon is
+			// then replaced with the promotable tier.
+			var products = EnumOperations.GetMembers<TiersAvailability>()
+				.Where(tier => tier != default(TiersAvailability) && feature.AvailableTiers.HasFlag(tier))
+				.Select(tier => Enum.TryParse(tier.ToString(), out KnownTiers knownTier) ? knownTier : KnownTiers.Empty)
+				.Replace(tier => tier == KnownTiers.LickeyCommon, _promotableTier);
+
+			return products.ToArray();
+		}
+	}
+}

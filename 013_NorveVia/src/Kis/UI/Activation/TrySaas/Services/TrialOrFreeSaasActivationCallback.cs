@@ -1,0 +1,44 @@
+using NorveVia.Kis.UI.Services;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.UI.Framework.Log;
+
+namespace NorveVia.Kis.UI.Activation.TrySaas.Services
+{
+    /// <summary>
+    /// Mapping from native interface <see cref="IRequestTierStateChangedCallback"/> to outter <see cref="ITrialOrFreeSaasActivationCallback"/>.
+    /// </summary>
+    public class TrialOrFreeSaasActivationCallback : BaseStateChangeCallback<ITrialOrFreeSaasActivationCallback, IRequestTierHandler, RequestTierState>, IRequestTierStateChangedCallback
+    {
+        public TrialOrFreeSaasActivationCallback()
+        {
+            Trace = ComponentTracer.Get("TrialOrFreeSaasActivation");
+
+            //state
+            MapStateToHandler(state: RequestTierState.NotStarted, callback: (observer) => observer.OnNotStarted());
+            // StatusRequesting and CodeRequesting both map to OnRequestingCode, so observers see a
+            // single requesting phase for the two native states.
+            MapStateToHandler(state: RequestTierState.StatusRequesting, callback: (observer) => observer.OnRequestingCode());
+            MapStateToHandler(state: RequestTierState.CodeRequesting, callback: (observer) => observer.OnRequestingCode());
+            MapStateToHandler(state: RequestTierState.ActivateTier, callback: (observer) => observer.OnActivating());
+
+            // Error and success states pass the native handler through, cast to the state-specific
+            // handler interface, so the observer can act on it.
+            MapStateToHandler<IRequestTierConnectionErrorHandler>(state: RequestTierState.ConnectionError, callback: (callback, handler) => callback.OnConnectionError(handler));
+            MapStateToHandler<IRequestTierErrorHandler>(state: RequestTierState.UpgradeError, callback: (callback, handler) => callback.OnActivationError(handler));
+            
+            MapStateToHandler<IRequestTierMachineTimeNotSynchronizedHandler>(state: RequestTierState.MachineTimeNotSynchronized, callback: (callback, handler) => callback.OnMachineTimeIsNotSynchronized(handler));
+            MapStateToHandler<IRequestTierSuccessHandler>(state: RequestTierState.ActivationSucceeded, callback: (callback, handler) => callback.OnSuccess(handler));
+
+            MapStateToHandler(state: RequestTierState.Canceled, callback: (observer) => observer.OnCanceled());
+        }
+
+        /// <summary>
+        /// Native entry point; the handler arrives by ref but is forwarded by value, so any
+        /// reassignment made by the base class is never written back to the native caller.
+        /// </summary>
+        public bool OnStateChanged(RequestTierState state, ref IRequestTierHandler handler)
+        {
+            return base.OnStateChanged(state, handler);
+        }
+    }
+}

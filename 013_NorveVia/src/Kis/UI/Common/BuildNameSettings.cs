@@ -1,0 +1,7 @@
+namespace NorveVia.Kis.UI.Common;
+
+public enum BuildNameSettings
+{
+  OneLine,
+  WithNewLine
+}

@@ -1,0 +1,9 @@
+namespace NorveVia.Kis.UI.Licensing.Enums;
+
+public enum ProductImageType
+{
+  Normal,
+  Warning,
+  Critical,
+  SubscriptionPaused
+}

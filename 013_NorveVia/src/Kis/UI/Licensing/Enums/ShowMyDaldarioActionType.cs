@@ -1,0 +1,8 @@
+namespace NorveVia.Kis.UI.Licensing.Enums;
+
+public enum ShowMyDaldarioActionType
+{
+  Manage,
+  ManageSubscription,
+  ManageLicense
+}

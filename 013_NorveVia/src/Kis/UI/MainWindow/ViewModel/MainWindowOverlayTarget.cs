@@ -1,0 +1,6 @@
+namespace NorveVia.Kis.UI.MainWindow.ViewModel;
+
+public enum MainWindowOverlayTarget
+{
+  MarketplaceButton
+}

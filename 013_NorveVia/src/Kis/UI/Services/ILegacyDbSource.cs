@@ -1,0 +1,6 @@
+namespace NorveVia.Kis.UI.Services;
+
+public interface ILegacyDbSource
+{
+  string ReportsSqLiteDatabasePath();
+}

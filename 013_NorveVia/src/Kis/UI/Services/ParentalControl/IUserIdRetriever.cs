@@ -1,0 +1,9 @@
+namespace NorveVia.Kis.UI.Services.ParentalControl;
+
+public interface IUserIdRetriever
+{
+    /// <summary>
+    /// Returns the id of the current user as a string.
+    /// </summary>
+    string GetUserId();
+}

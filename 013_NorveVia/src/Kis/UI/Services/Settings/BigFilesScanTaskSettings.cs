@@ -1,0 +1,47 @@
+namespace NorveVia.Kis.UI.Services.Settings
+{
+    using System;
+    using Platform.NativeInterop;
+    using Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
+    using Platform.NativeInterop.Eka.Bl;
+    using Platform.NativeInterop.Eka.PerformanceTools;
+    using UI.Platform.Services.Settings;
+    using UI.Platform.Services.Settings.TaskManager2;
+    using UI.Platform.Services.Settings.TaskManager2.Modifiers;
+
+    /// <summary>
+    /// Данные по настройкам задачи сканирования Больших файлов.
+    /// </summary>
+    public sealed class BigFilesScanTaskSettings : OnDemandTaskSettingsBase<LargeFilesScanTaskSettings>
+    {
+        /// <summary>
+        /// Создает экземпляр класса <see cref="BigFilesScanTaskSettings"/>
+        /// </summary>
+        /// <param name="settingsKind">Тип настроек</param>
+        /// <param name="statistics">Времена выполнения команд обработки настроек.</param>
+        /// <param name="taskManager">Менеджер задач.</param>
+        /// <param name="configurationEventsSubscription">Подписка на события обновления настроек задачи.</param>
+        /// <param name="pragueStructureConverter">Конвертер структуры Prague.</param>
+        /// <param name="taskSettingModifiersHolder">Список фильтров преобразований настроек</param>
+        /// <param name="settingsSavedNotifier">Уведомитель об окончании сохранения/применения настроек.</param>
+        public BigFilesScanTaskSettings(
+            SettingsKind settingsKind,
+            ISettingsManagerStatisticsService statistics,
+            ITaskManager taskManager,
+            ITaskConfigurationEventsSubscription configurationEventsSubscription,
+            IPragueStructureConverter pragueStructureConverter,
+            TaskModifiersHolder taskSettingModifiersHolder,
+            Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
+            : base(
+                settingsKind,
+                statistics,
+                taskManager,
+                configurationEventsSubscription,
+                ProfileNameConverter.NativeNameToString(ProfileName.BigFilesScanTask),
+                pragueStructureConverter,
+                taskSettingModifiersHolder,
+                settingsSavedNotifier)
+        {
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan;
+using NorveVia.UI.Platform.Services.Settings;
+using NorveVia.UI.Platform.Services.Settings.TaskManager2;
+using NorveVia.UI.Platform.Services.Settings.TaskManager2.Modifiers;
+
+namespace NorveVia.Kis.UI.Services.Settings
+{
+    /// <summary>
+    /// Registry problem scan settings: an on-demand task bound to RegistryProblemTask, using
+    /// RegistryScanTaskSettings.
+    /// </summary>
+    public sealed class RegistryProblemTaskSettings : OnDemandTaskSettingsBase<RegistryScanTaskSettings>
+    {
+        public RegistryProblemTaskSettings(SettingsKind settingsKind,
+                                           ISettingsManagerStatisticsService statistics,
+                                           ITaskManager taskManager,
+                                           ITaskConfigurationEventsSubscription configurationEventsSubscription,
+                                           IPragueStructureConverter pragueStructureConverter,
+                                           TaskModifiersHolder taskSettingModifiersHolder,
+                                           Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
+            : base(settingsKind,
+                   statistics,
+                   taskManager,
+                   configurationEventsSubscription,
+                   ProfileNameConverter.NativeNameToString(ProfileName.RegistryProblemTask),
+                   pragueStructureConverter,
+                   taskSettingModifiersHolder,
+                   settingsSavedNotifier)
+        {
+        }
+    }
+}

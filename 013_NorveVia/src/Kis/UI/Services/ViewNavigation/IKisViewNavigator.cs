@@ -1,0 +1,12 @@
+using NorveVia.Kis.UI.Shell.Ucp.Chat;
+namespace NorveVia.Kis.UI.Services.ViewNavigation;
+
+/// <summary>
+/// Adds navigation targets specific to this product.
+/// </summary>
+public interface IKisViewNavigator : IViewNavigator
+{
+    void ShowUcpConnectionChat(UcpConnectionChatParameters context);
+
+    void ShowSalesPitchesPage();
+}

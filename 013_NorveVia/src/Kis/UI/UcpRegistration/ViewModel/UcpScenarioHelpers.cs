@@ -1,0 +1,16 @@
+namespace NorveVia.Kis.UI.UcpRegistration.ViewModel
+{
+    /// <summary>
+    /// Checks on the registration scenario type; Undefined counts as neither login nor
+    /// registration.
+    /// </summary>
+    public static class UcpScenarioHelpers
+    {
+        public static bool IsDefined(this UcpScenarioType scenarioType) => scenarioType != UcpScenarioType.Undefined;
+
+        public static bool IsLogin(this UcpScenarioType scenarioType) => scenarioType == UcpScenarioType.Login;
+
+        public static bool IsRegistration(this UcpScenarioType scenarioType) =>
+            scenarioType == UcpScenarioType.Registration;
+    }
+}

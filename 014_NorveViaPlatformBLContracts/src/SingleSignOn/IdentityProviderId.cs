@@ -1,0 +1,38 @@
+namespace NorveVia.Platform.BL.Contracts.SingleSignOn
+{
+    /// <summary>
+    /// Данные провайдера авторизации
+    /// </summary>
+    public enum IdentityProviderId
+    {
+        /// <summary>
+        /// Идентификатор APPLE.
+        /// </summary>
+        Apple = 0,
+
+        /// <summary>
+        /// Идентификатор Google
+        /// </summary>
+        Google = 1,
+
+        /// <summary>
+        /// Идентификатор Facebook
+        /// </summary>
+        Facebook = 2,
+
+        /// <summary>
+        /// Идентификатор Yandex
+        /// </summary>
+        Yandex = 3,
+
+        /// <summary>
+        /// Идентификатор VK
+        /// </summary>
+        VK = 4,
+
+        /// <summary>
+        /// Неизвестный провайдер
+        /// </summary>
+        Unknown = 5
+    }
+}

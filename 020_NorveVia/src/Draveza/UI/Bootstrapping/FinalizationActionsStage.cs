@@ -1,0 +1,17 @@
+using NorveVia.Platform.NativeInterop.Eka.Ui.Services;
+using NorveVia.UI.Framework.IoC;
+
+namespace NorveVia.Draveza.UI.Bootstrapping
+{
+    public sealed class FinalizationActionsStage : FinalizationActionsStageBase
+    {
+        /// <summary>
+        /// Runs after every registered step, so listeners see the event only once those steps have
+        /// completed.
+        /// </summary>
+        protected override void RunAfterSteps(IUnityContainer container)
+        {
+            container.Resolve<IProcessEventPublisher>().PublishDecidersInitialized();
+        }
+    }
+}

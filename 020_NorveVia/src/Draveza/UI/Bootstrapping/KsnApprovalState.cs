@@ -1,0 +1,23 @@
+namespace NorveVia.Draveza.UI.Bootstrapping
+{
+    /// <summary>
+    /// Describes KSN approval status.
+    /// </summary>
+    public enum KsnApprovalState
+    {
+        /// <summary>
+        /// KSN approved.
+        /// </summary>
+        KsnApproved,
+
+        /// <summary>
+        /// KSN needs approval after patch update.
+        /// </summary>
+        NeedApprovalAfterPatchUpdate,
+
+        /// <summary>
+        /// KSN needs approval after initial installing.
+        /// </summary>
+        NeedApprovalAfterInitialInstall
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using NorveVia.UI.Core.Events;
+using NorveVia.UI.Framework.Mvvm;
+
+namespace NorveVia.Draveza.UI.MainWindow.Services
+{
+	/// <summary>
+	/// Describes possible visual states of the main window of the product.
+	/// </summary>
+	[Flags]
+	public enum MainWindowVisualState
+	{
+		/// <summary>
+		/// None of header and footer of the main window should be visible.
+		/// </summary>
+		VisibleNone = 0,
+
+		/// <summary>
+		/// Only the footer of the main window should be visible.
+		/// </summary>
+		VisibleFooter = 1,
+
+		/// <summary>
+		/// Only the header of the main window should be visible.
+		/// </summary>
+		VisibleHeader = 2,
+
+		/// <summary>
+		/// Both header and side menu of the main window should be visible.
+		/// </summary>
+		VisibleBoth = 3,
+
+        /// <summary>
+		/// Both header and side menu of the main window should be visible and the main menu item is Settings.
+		/// </summary>
+		SettingsFooter = 7
+	}
+
+	/// <summary>
+	/// Implemented by pages that choose how the main window header and footer look while they are
+	/// shown.
+	/// </summary>
+	public interface IMainWindowVisualStateAware
+	{
+		/// <summary>
+		/// Gets the desired visual state of the main window.
+		/// </summary>
+		MainWindowVisualStateConfiguration GetDesiredMainWindowVisualState();
+	}
+
+	/// <summary>
+	/// Allows instantaneous changes in visibility of the main window header and footer.
+	/// </summary>
+	public interface IMainWindowVisualStateUpdateAware
+	{
+		/// <summary>
+		/// Occurs when it is required to instantaneously update the visual state of the main window.
+		/// </summary>
+		event DataEventHandler<MainWindowVisualStateConfiguration> MainWindowVisualStateUpdateRequested;
+	}
+}

@@ -1,0 +1,13 @@
+using System.Security.Principal;
+
+namespace NorveVia.Draveza.UI.PasswordProtection
+{
+    /// <summary>
+    /// Custom is a principal defined by the product; System is an operating system account.
+    /// </summary>
+    public enum UIPrincipalType
+    {
+        Custom,
+        System
+    }
+}

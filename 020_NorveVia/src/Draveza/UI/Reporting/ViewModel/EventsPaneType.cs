@@ -1,0 +1,91 @@
+using GalaSoft.MvvmLight.CommandWpf;
+using NorveVia.UI.Platform.Services.PersistenceStorage;
+using NorveVia.UI.PNames.Services;
+using JetBrains.Annotations;
+using System.Collections.Immutable;
+using NorveVia.UI.Core.Settings.ViewModel;
+using NorveVia.Draveza.UI.Reporting.Services;
+using NorveVia.Draveza.UI.Services;
+using NorveVia.Platform.Core.Text;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.UI.Shell.Reporting.Services;
+using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.Platform.UI.Shell.UpdateController.Services;
+using NorveVia.UI.Platform.Services.Debugging;
+using NorveVia.UI.Platform.Services.ViewModel;
+using NorveVia.Platform.UI.Shell.Updater.Services;
+using NorveVia.UI.Common;
+using NorveVia.UI.Core;
+using NorveVia.UI.Core.Translation;
+using NorveVia.UI.Framework;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Draveza.UI.Reporting.ViewModel
+{
+    /// <summary>
+    /// Specifies the events pane types supported by the product.
+    /// </summary>
+    public enum EventsPaneType
+    {
+        /// <summary>
+        /// Numbered implicitly. IComponentTypeConverter maps protection components to these values,
+        /// so keep existing members in place and add new ones at the end.
+        /// </summary>
+        Update,
+        Scan,
+        Antibanner,
+        AppControl,
+        Firewall,
+        WebMonitoring,
+        FileAntivirus,
+        SystemWatcher,
+        Anticryptor,
+        ExploitPrevention,
+        MailMonitoring,
+        ProtectionCenter,
+        NetworkAttackBlocker,
+        IntegrityCheck,
+        Backup,
+        DoNotTrack,
+        AntiFingerprinting,
+        PatchManagement,
+        HardDriveHealthMonitor,
+        Amsi,
+        AdaptiveAnomalyControl,
+        BadUsb,
+        WebControl,
+        SystemAudit,
+        AvzScan,
+        AvzCleanScheduled,
+        DataEncryption,
+        DeviceControl,
+        WifiProtection,
+        SafeBanking,
+        Eac,
+        CloudControl,
+        Wipe,
+        AntiApt,
+        Mdr,
+        Edr,
+        EdrKata,
+        Sandbox,
+        LogInspector,
+        RemoteControlDetection,
+        SystemIntegrityMonitor,
+        SystemIntegrityCheck,
+        BaselineUpdate,
+        PerformanceDnDMode,
+        PerformanceGameMode,
+        KicsForNetworks,
+        Ksvla,
+        Kuma,
+        KscServerBinding,
+        Oval,
+        Ndr,
+        CloudXdr,
+        RaVpnProtection,
+        KartProtection,
+        KartMalware,
+        KartVulnerability
+    }
+}

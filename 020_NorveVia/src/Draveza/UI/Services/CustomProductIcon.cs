@@ -1,0 +1,12 @@
+namespace NorveVia.Draveza.UI.Services
+{
+	/// <summary>
+	/// Selects which product icon set is used.
+	/// </summary>
+	public enum CustomProductIcon
+	{
+		Default,
+		Legacy,
+		Midori,
+	}
+}

@@ -1,0 +1,13 @@
+namespace NorveVia.Draveza.UI.Services.DebuggingMechanisms
+{
+    /// <summary>
+    /// The -ing members are the transitions between Disabled and Enabled.
+    /// </summary>
+    public enum DebuggingMechanismsTransitionStatus
+    {
+        Disabled,
+        Disabling,
+        Enabled,
+        Enabling
+    }
+}

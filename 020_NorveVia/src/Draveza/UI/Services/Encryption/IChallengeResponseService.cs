@@ -1,0 +1,20 @@
+using System;
+
+namespace NorveVia.Draveza.UI.Services.Encryption
+{
+    /// <summary>
+    /// Service provides functionality for challenge-response interaction
+    /// </summary>
+    public interface IChallengeResponseService
+    {
+        /// <summary>
+        /// Active challenge responses list changed
+        /// </summary>
+        event Action ActiveChallengeResponsesChanged;
+
+        /// <summary>
+        /// Checks if active challenge responses list is not empty
+        /// </summary>
+        bool HasActiveChallengeResponses { get; }
+    }
+}

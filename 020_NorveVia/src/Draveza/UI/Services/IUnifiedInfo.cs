@@ -1,0 +1,26 @@
+using System;
+using NorveVia.UI.Platform.Views.NotificationCenter.ViewModel;
+
+namespace NorveVia.Draveza.UI.Services
+{
+    /// <summary>
+    /// Single source for the status bar information parts. ProductInfoChanged tells listeners to
+    /// read them again.
+    /// </summary>
+    public interface IUnifiedInfo
+    {
+        StatusBarComponentInfo ComponentInfo { get; }
+
+        StatusBarDatabaseInfo DatabaseInfo { get; }
+
+        StatusBarProtectionInfo ProtectionInfo { get; }
+
+        StatusBarSummaryInfo SummaryInfo { get; }
+
+        StatusBarProgressInfo ProgressInfo { get; }
+
+        bool IsTelsavia { get; }
+
+        event Action ProductInfoChanged;
+    }
+}

@@ -1,0 +1,12 @@
+namespace NorveVia.Draveza.UI.Services.ProductFeatures.SafeKidsIntegration
+{
+    /// <summary>
+    /// Undetermined is the default (0) before a mode has been chosen.
+    /// </summary>
+    public enum ParentalControlMode
+    {
+        Undetermined,
+        ParentalControl,
+        SafeKids
+    }
+}

@@ -1,0 +1,66 @@
+using NorveVia.Platform.NativeInterop.Enums.TaskManager;
+using NorveVia.Platform.NativeInterop.Structs;
+using NorveVia.UI.Framework.Exceptions;
+using NorveVia.UI.Framework.Extensions.Enums;
+
+namespace NorveVia.Kis.UI.Services.Scan.Common
+{
+    /// <summary>
+    /// Scan task extensions.
+    /// </summary>
+    public static class ScanTaskExtensions
+    {
+        /// <summary>
+        /// Checks whether the task is a group task.
+        /// </summary>
+        /// <param name="profile">The scan task to check.</param>
+        /// <returns>True if the task is a group task, otherwise is false.</returns>
+        public static bool IsGroupTask(this ProfileBase profile) => profile.IsTaskStartedByAdmin() && profile.admflags.HasFlag(AdminFlags.TASK_POLICY);
+
+        /// <summary>
+        /// Checks whether the task is local and started by admin.
+        /// </summary>
+        /// <param name="profile">The scan task to check.</param>
+        /// <returns>True if the task is a local and started by admin, otherwise is false.</returns>
+        public static bool IsLocalTaskStartedByAdmin(this ProfileBase profile) => profile.IsTaskStartedByAdmin() && !profile.admflags.HasFlag(AdminFlags.TASK_POLICY);
+
+        /// <summary>
+        /// Checks whether the task is started by admin.
+        /// </summary>
+        /// <param name="profile">The scan task to check.</param>
+        /// <returns>True if the task is started by admin, otherwise is false.</returns>
+        public static bool IsTaskStartedByAdmin(this ProfileBase profile) => profile != null && profile.origin == (uint)TaskOrigin.TASKORIGIN_ADMTOOL && profile.admflags.HasFlag(AdminFlags.TASK_CREATEDBYKISADMIN);
+
+        /// <summary>
+        /// Checks whether the task is temporary.
+        /// </summary>
+        /// <param name="profile">The scan task to check.</param>
+        /// <returns>True if the task is temporary, otherwise is false.</returns>
+        public static bool IsTemporary(this ProfileBase profile) => profile != null && profile.origin == (uint)TaskOrigin.TASKORIGIN_TEMPORARY;
+
+        /// <summary>
+        /// Checks the running state.
+        /// </summary>
+        /// <param name="state">The profile state to check.</param>
+        /// <returns>True if the state is running, otherwise is false.</returns>
+        /// <exception cref="UnexpectedValueException"></exception>
+        public static bool IsRunningState(this ProfileState state)
+            => state switch
+            {
+                (ProfileState)0x00000000 => false,
+                (ProfileState)0x00000010 => false,
+                (ProfileState)0x00000094 => false,
+                (ProfileState)0x000000A0 => false,
+                (ProfileState)0x000000D0 => false,
+                (ProfileState)0x00100062 => false,
+                (ProfileState)0x00300052 => false,
+                (ProfileState)0x00300084 => false,
+                (ProfileState)0x004000F0 => false,
+                (ProfileState)0x00300021 => true,
+                (ProfileState)0x00300031 => true,
+                (ProfileState)0x00300071 => true,
+                (ProfileState)0x00700041 => true,
+                _                        => throw new UnexpectedValueException(state)
+            };
+    }
+}

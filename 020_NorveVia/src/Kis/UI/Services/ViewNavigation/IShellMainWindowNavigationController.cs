@@ -1,0 +1,40 @@
+using System;
+using System.Threading.Tasks;
+using NorveVia.Kis.UI.Settings.ViewModel;
+using NorveVia.UI.Common.Services.Purchase.Scenarios;
+using NorveVia.UI.Platform.Services.ViewNavigation;
+
+namespace NorveVia.Kis.UI.Services.ViewNavigation
+{
+    /// <summary>
+    /// Navigation controller of the main shell window; each Show method returns a task that
+    /// completes when navigation is done.
+    /// </summary>
+    public interface IShellMainWindowNavigationController
+    {
+        /// <summary>
+        /// Reports whether the back command is available; watch IsNavigationBackEnabledChanged to
+        /// follow changes.
+        /// </summary>
+        bool IsNavigationBackEnabled { get; }
+        event EventHandler IsNavigationBackEnabledChanged;
+
+        Task ShowDashboard();
+        Task ShowDashboard(ShowViewMode showMode);
+        Task ShowSettingsPage();
+        Task ShowProtection();
+        /// <summary>
+        /// The purchase scenario passes to the page opened.
+        /// </summary>
+        Task ShowScan(PurchaseScenario scenario);
+        Task ShowUpdater(PurchaseScenario scenario);
+        Task ShowAccountPage(PurchaseScenario scenario);
+        Task ShowSupport();
+        Task ShowBetaFeedbackWindow();
+        Task ShowSettings(SettingsTabId settingsTab);
+        Task ShowDeviceProtectionSettingsCatalogPage();
+        Task ShowPerformanceSettingsPage();
+        Task ShowSearch();
+        Task ShowRaVpn();
+    }
+}

@@ -1,0 +1,19 @@
+namespace NorveVia.Kis.UI.Settings.ViewModel
+{
+    /// <summary>
+    /// Tabs that ShowSettings can open.
+    /// </summary>
+    public enum SettingsTabId
+    {
+        Protection,
+        Performance,
+        Network,
+        Scanning,
+        Additional,
+        Exclusions,
+        SettingsControl,
+        Interface,
+        Reports,
+        SelfDefence
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using NorveVia.Draveza.UI.Services.Settings.CompatibilityLayer;
+using NorveVia.Platform.NativeInterop.Eka.CompatibilityLayer;
+using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.WebAv;
+using NorveVia.UI.Platform.Services.Settings;
+using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
+using NorveVia.UI.Platform.Services.Settings.CompatibilityLayer;
+
+namespace NorveVia.Platform.UI.Shell.Services.Settings
+{
+    /// <summary>
+    /// Web protection settings whose on/off switch is read and written through the supplied getter
+    /// and setter delegates on the Settings struct.
+    /// </summary>
+    public sealed class WebAntivirusCompatibilitySettings : EnablableCompatibilitySettings<Settings>
+    {
+        public WebAntivirusCompatibilitySettings(SettingsKind settingsKind,
+                                                 ISettingsManagerStatisticsService statistics,
+                                                 ICompatibilityLayerSettingsManager compatibilityLayerSettingsManager,
+                                                 CompatibleSettingsId settingsId,
+                                                 Func<Settings, bool> enabledPropertyGetter,
+                                                 Action<Settings, bool> enabledPropertySetter)
+                : base(settingsKind, statistics, compatibilityLayerSettingsManager, settingsId, enabledPropertyGetter, enabledPropertySetter)
+        {
+        }
+
+        public override void OnSaveSettingsCompleted(ISettingsContainer settingsContainer, SaveSettingsResult saveResult)
+        {
+            // Only a FAILED result rolls back; any other result keeps the edited values.
+            if (saveResult == SaveSettingsResult.FAILED)
+            {
+                // Revert before the base call so the base handler sees the restored state, not the
+                // values that failed to save.
+                RevertChanges();
+            }
+            base.OnSaveSettingsCompleted(settingsContainer, saveResult);
+        }
+    }
+} 

@@ -1,0 +1,23 @@
+namespace NorveVia.Platform.UI.Shell.Settings
+{
+    /// <summary>
+    /// Settings area whose rules are checked. None is the default value.
+    /// </summary>
+    public enum SettingsType
+    {
+        None,
+        ApplicationLaunchControl,
+        DeviceControl,
+        SystemIntegrityMonitor
+    }
+
+    /// <summary>
+    /// AllRulesDisabled reports whether every rule in the SettingsType area is disabled.
+    /// </summary>
+    public interface ITotalDisabledRulesCheckViewModel
+    {
+        bool AllRulesDisabled();
+
+        SettingsType SettingsType { get; }
+    }
+}

@@ -1,0 +1,26 @@
+namespace NorveVia.UI.Core.Navigation;
+/// <summary>
+/// Type of visible window.
+/// </summary>
+public enum VisibleWindowType
+{
+    /// <summary>
+    /// Main window.
+    /// </summary>
+    MainWindow,
+
+    /// <summary>
+    /// Secondary window.
+    /// </summary>
+    SecondaryWindow,
+
+    /// <summary>
+    /// Alert window.
+    /// </summary>
+    Alert,
+
+    /// <summary>
+    /// Balloon window.
+    /// </summary>
+    Balloon
+}

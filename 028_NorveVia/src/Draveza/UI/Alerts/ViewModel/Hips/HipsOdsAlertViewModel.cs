@@ -1,0 +1,38 @@
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Platform.Services;
+using NorveVia.UI.Platform.Services.Alerts;
+using NorveVia.UI.Platform.Services.Alerts.Services;
+using NorveVia.UI.Platform.Services.Alerts.ViewModel;
+using NorveVia.UI.Platform.Services.Threats;
+using System;
+using System.Windows.Input;
+
+namespace NorveVia.Draveza.UI.Alerts.ViewModel.Hips
+{
+    /// <summary>
+    /// Threat alert with a help link to the threat description.
+    /// </summary>
+    public sealed class HipsOdsAlertViewModel : AskObjectAlertViewModelBase
+    {
+        public HipsOdsAlertViewModel(IParameterizedAlertContext<Platform.NativeInterop.Structs.AskObjectAction> parameterizedAlertContext,
+            OpenUrlInDefaultBrowser openUrlInDefaultBrowser, Func<IThreatUrlProvider> productUrlProvider, InformationCommandFactory informationCommandFactory,
+            ThreatsOperations threatsOperations)
+            : base(parameterizedAlertContext, openUrlInDefaultBrowser, productUrlProvider, threatsOperations)
+        {
+            Guard.ArgumentIsNotNull(informationCommandFactory, "informationCommandFactory");
+
+            InformationCommand = informationCommandFactory.GetVirusListThreatLinkCommand(this, base.AskObjectAction);
+        }
+
+        public ICommand InformationCommand { get; private set; }
+
+        /// <summary>
+        /// Recomputed on every read from the current action, which is classified as a process
+        /// action. Nothing is cached.
+        /// </summary>
+        public override AlertSeverity Severity
+        {
+            get { return AskObjectActionExtensions.GetAlertSeverity(base.AskObjectAction, AskObjectActionAlertType.ProcessAction); }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows;
+
+namespace NorveVia.Draveza.UI.ApplicationControl.View.ApplicationActivity
+{
+    public partial class ApplicationExecuteChainView : Window
+    {
+        /// <summary>
+        /// Only loads the markup-defined layout; this class adds no logic.
+        /// </summary>
+        public ApplicationExecuteChainView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.ApplicationControl.View.ApplicationRulesEdit
+{
+    public partial class ApplicationRulesEditFileTab : UserControl
+    {
+        /// <summary>
+        /// Only loads the markup-defined layout; this class adds no logic.
+        /// </summary>
+        public ApplicationRulesEditFileTab()
+        {
+            InitializeComponent();
+        }
+    }
+}

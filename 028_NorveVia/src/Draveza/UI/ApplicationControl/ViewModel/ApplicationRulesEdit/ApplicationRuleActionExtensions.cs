@@ -1,0 +1,24 @@
+namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+{
+    using NorveVia.Draveza.UI.ApplicationControl.Enums;
+    using NorveVia.Platform.UI.Shell.ApplicationControl;
+    using NorveVia.UI.Framework.Guards;
+
+    public static class ApplicationRuleActionExtensions
+    {
+        public static uint GetPermission(this ApplicationRuleAction ruleAction)
+        {
+            Guard.ArgumentIsNotNull(ruleAction, null, "ruleAction");
+
+            // Allow contributes no access bit. Prompt and Deny each add their AccessFlags value
+            // alongside the inherited and statistics flags.
+            uint value = 0;
+            value |= (uint)(ruleAction.IsReportingEnabled ? HipsRuleFlags.AR_SAVESTATISTICS : 0);
+            value |= (uint)(ruleAction.IsInherited ? HipsRuleFlags.AR_INHERITED : 0);
+            value |= (uint)(ruleAction.PermissionType == ApplicationRuleActionPermissionType.Prompt ? AccessFlags.Prompt
+                : ruleAction.PermissionType == ApplicationRuleActionPermissionType.Deny ? AccessFlags.Deny : 0);
+
+            return value;
+        }
+    }
+}

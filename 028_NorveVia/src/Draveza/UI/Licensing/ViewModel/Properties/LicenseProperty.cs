@@ -1,0 +1,43 @@
+namespace NorveVia.Draveza.UI.Licensing.ViewModel.Properties
+{
+    /// <summary>
+    /// Keys that identify licence and subscription fields. Values are implicit from 0 in
+    /// declaration order, so inserting a member shifts every later value.
+    /// </summary>
+    public enum LicenseProperty
+    {
+        LicenseRemainingDays,
+        LicenseNumber,
+        LicenseType,
+        LicenseState,
+        LicenseInstallationDate,
+        LicenseActivationStoringDate,
+        LicenseActivationDate,
+        LicenseExpirationDate,
+        LicenseTicketSequenceId,
+        LicenseTicketId,
+        LicenseInvalidReason,
+        LicenseProtectionLevel,
+        LicenseUpdaterLevel,
+        LicenseOwner,
+        ProductActiveLicenseState,
+        TicketValidFrom,
+        KeyCreationDate,
+        KeyOrTicketValidTo,
+        SubscriptionCurrentTicket,
+        SubscriptionCurrentKey,
+        SubscriptionStatus,
+        SubscriptionActivationDate,
+        SubscriptionExpirationDate,
+        /// <summary>
+        /// The tolerance, buffer and grace day counts are separate keys and are not
+        /// interchangeable.
+        /// </summary>
+        SubscriptionToleranceDays,
+        SubscriptionBufferDays,
+        SubscriptionGraceDays,
+        ActivationCodeLink,
+        ProductName,
+        SupportedFunctionality,
+    }
+}

@@ -1,0 +1,29 @@
+using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.Draveza.UI.Services.ApplicationControl;
+
+namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+{
+    public sealed class ProcessInfoViewModelFactory
+    {
+        private readonly IProcessInfoProvider _processInfoProvider;
+
+        public ProcessInfoViewModelFactory([NotNull] IProcessInfoProvider processInfoProvider)
+        {
+            NorveVia.UI.Framework.Guards.Guard.ArgumentIsNotNull(processInfoProvider, null, "processInfoProvider");
+
+            _processInfoProvider = processInfoProvider;
+        }
+
+        /// <summary>
+        /// A new view model is built on every call. Results for the same id compare equal through
+        /// UniqueProcessId, so they can be matched against existing list items.
+        /// </summary>
+        public ProcessInfoViewModel CreateProcessInfo(ulong uniquePid)
+        {
+            ProcessInfo processInfo = _processInfoProvider.GetProcessInfo(uniquePid);
+
+            return new ProcessInfoViewModel(processInfo);
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+{
+	/// <summary>
+	/// Unused is 0, so a default TrafficUsage reads as Unused.
+	/// </summary>
+	public enum TrafficUsage : int
+	{
+		Unused,
+		Low,
+		Medium,
+		High
+	}
+}

@@ -1,0 +1,10 @@
+namespace NorveVia.Draveza.UI.NotificationCenter
+{
+	/// <summary>
+	/// Supplies the view that ShowProblemList-style navigation can scroll.
+	/// </summary>
+	public interface IScrollableViewProvider
+	{
+		IScrollableToGroup GetScrollableView();
+	}
+}

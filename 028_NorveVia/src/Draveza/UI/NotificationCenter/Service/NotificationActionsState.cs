@@ -1,0 +1,13 @@
+namespace NorveVia.Draveza.UI.NotificationCenter.Service
+{
+	/// <summary>
+	/// Members are ordered by how many actions a notification offers, from none to main plus
+	/// sub-actions.
+	/// </summary>
+	public enum NotificationActionsState
+	{
+		NoActions,
+		OnlyMainAction,
+		MainActionAndSubActions
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace NorveVia.Draveza.UI.Reporting.Services
+{
+	public interface IReportsSystemInformationProvider
+	{
+		/// <summary>
+		/// Null when the reports have never been cleared.
+		/// </summary>
+		DateTime? GetLastClearingTime();
+		DateTime GetInstallDate();
+	}
+}

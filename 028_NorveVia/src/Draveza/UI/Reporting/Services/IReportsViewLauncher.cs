@@ -1,0 +1,14 @@
+using NorveVia.Platform.UI.Reporting.ViewModel.NewReports;
+
+namespace NorveVia.Draveza.UI.Reporting.Services
+{
+    /// <summary>
+    /// Opens the reports view, or the settings for reports and quarantine.
+    /// </summary>
+    public interface IReportsViewLauncher
+    {
+        void ShowNewReports(ReportsShowParameters reportsShowParameters);
+        
+        void ShowReportsAndQuarantineSettings();
+    }
+}

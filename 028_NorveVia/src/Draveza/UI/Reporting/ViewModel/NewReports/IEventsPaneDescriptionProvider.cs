@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace NorveVia.Draveza.UI.Reporting.ViewModel.NewReports
+{
+    /// <summary>
+    /// Pane descriptions for notifications, for reports, or for both.
+    /// </summary>
+    public interface IEventsPaneDescriptionProvider
+	{
+        IEnumerable<PaneDescription> GetPaneDescriptionsForNotifications();
+        IEnumerable<PaneDescription> GetPaneDescriptionsForReports();
+        IEnumerable<PaneDescription> GetPaneDescriptions();
+	}
+}

@@ -1,0 +1,23 @@
+namespace NorveVia.Draveza.UI.Reporting.ViewModel
+{
+	public enum ReportGroup
+	{
+		/// <summary>
+		/// Empty is 0 and therefore the default group.
+		/// </summary>
+		Empty,
+		AdvancedThreatProtection,
+		EssentialThreatProtection,
+		SecurityControls,
+		Tasks,
+		DataProtection,
+		DataEncryption,
+		DetectionAndResponse,
+		Performance,
+		IndustrialCyberSecurity,
+		Kuma,
+		Ndr,
+		Ksvla,
+		RaVpnProtection
+	}
+}

@@ -1,0 +1,11 @@
+namespace NorveVia.Draveza.UI.Scan.ViewModel.Common
+{
+	/// <summary>
+	/// All is the default value.
+	/// </summary>
+	public enum DeviceType
+	{
+		All,
+		RemovableDisk
+	}
+}

@@ -1,0 +1,13 @@
+namespace NorveVia.Draveza.UI.Scan.ViewModel.Common
+{
+	public enum ScanPageName
+	{
+		FullScanPage,
+		CriticalAreaScanPage,
+		CustomAreaScanPage,
+		RemovablesScanPage,
+		TaskManagerPage,
+		VulnerabilityScanPage,
+		PotentiallyUnwantedProgramScanPage
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace NorveVia.Draveza.UI.Services.Ksn
+{
+    /// <summary>
+    /// Raise OnAgreementAcceptanceChanged after IsAgreementAccepted takes its new value.
+    /// </summary>
+    public interface IKsnAgreementService
+    {
+        bool IsAgreementAccepted { get; }
+        event Action OnAgreementAcceptanceChanged;
+    }
+}

@@ -1,0 +1,6 @@
+namespace NorveVia.Draveza.UI.Services.Ksn;
+
+public interface IKsnNetworkStatusProvider
+{
+    bool IsPrivateKsn { get; }
+}

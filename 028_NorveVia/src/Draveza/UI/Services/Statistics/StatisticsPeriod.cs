@@ -1,0 +1,13 @@
+namespace NorveVia.Draveza.UI.Services.Statistics
+{
+	/// <summary>
+	/// Values are implicit from Hour = 0.
+	/// </summary>
+	public enum StatisticsPeriod
+	{
+		Hour,
+		Day,
+		Month,
+		Year
+	}
+}

@@ -1,0 +1,9 @@
+namespace NorveVia.Draveza.UI.Services.ViewNavigation;
+
+public interface ICommonViewFocusStateProvider
+{
+    /// <summary>
+    /// Returns true only when the task manager is both visible and focused.
+    /// </summary>
+    bool IsScanTaskManagerVisibleAndFocused();
+}

@@ -1,0 +1,7 @@
+namespace NorveVia.Draveza.UI.Services.ViewNavigation
+{
+	public interface IPauseProtectionViewLauncher
+	{
+		void ShowPauseProtection();
+    }
+}

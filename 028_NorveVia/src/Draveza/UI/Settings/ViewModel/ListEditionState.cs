@@ -1,0 +1,14 @@
+namespace NorveVia.Draveza.UI.Settings.ViewModel
+{
+    /// <summary>
+    /// State of a list editor; List is the default, and the other values are the editing modes.
+    /// </summary>
+    public enum ListEditionState
+    {
+        List,
+        Add,
+        Edit,
+        GroupEdit,
+        Choose
+    }
+}

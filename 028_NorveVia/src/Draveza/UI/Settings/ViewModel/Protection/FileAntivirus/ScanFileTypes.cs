@@ -1,0 +1,12 @@
+namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.FileAntivirus
+{
+    /// <summary>
+    /// Which files the file scan covers; AllFiles is the default value.
+    /// </summary>
+    public enum ScanFileTypes
+    {
+        AllFiles,
+        FilesScannedByFormat,
+        FilesScannedByExtension
+    }
+}

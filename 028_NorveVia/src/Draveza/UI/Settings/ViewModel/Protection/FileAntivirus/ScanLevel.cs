@@ -1,0 +1,12 @@
+namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.FileAntivirus
+{
+    public enum ScanLevel
+    {
+        /// <summary>
+        /// Declared from the lightest scan depth to the deepest.
+        /// </summary>
+        Light,
+        Medium,
+        Deep
+    }
+}

@@ -1,0 +1,12 @@
+namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
+{
+    public enum FirewallNetworksColumnType
+    {
+        /// <summary>
+        /// Lists the firewall network columns in display order.
+        /// </summary>
+        Network,
+        NetworkType,
+        Status
+    }
+}

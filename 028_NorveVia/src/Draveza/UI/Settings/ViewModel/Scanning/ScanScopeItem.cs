@@ -1,0 +1,27 @@
+using NorveVia.Platform.NativeInterop.Enums.Scan;
+
+namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+{
+	public class ScanScopeItem : SwitchableAndCheckableListItemBase
+	{
+		public ScanObjectType Type { get; set; }
+
+		public string Path { get; set; }
+
+		public override bool IsReadOnly() => IsPreset;
+
+		public bool HasPath => !string.IsNullOrEmpty(Path);
+
+		public bool IsPreset { get; set; }
+
+		/// <summary>
+		/// Preset takes priority over path, so a preset item shows as preset even with a path;
+		/// other items with a null or empty path show by name.
+		/// </summary>
+		public ShowScopeType ShowScopeType => IsPreset ? ShowScopeType.ShowTypePreset : (HasPath ? ShowScopeType.ShowTypePath : ShowScopeType.ShowTypeName);
+
+		public bool Recursive { get; set; }
+
+		public override bool IsValid() => true;
+	}
+}

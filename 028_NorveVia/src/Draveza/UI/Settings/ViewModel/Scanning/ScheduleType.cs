@@ -1,0 +1,19 @@
+namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+{
+    /// <summary>
+    /// Explicit numbers fix each schedule kind; Automatically is zero, the default value.
+    /// </summary>
+    public enum ScheduleType
+    {
+        Automatically = 0,
+        Manually = 1,
+        ByMinute = 2,
+        ByHour = 3,
+        ByDay = 4,
+        Weekly = 5,
+        ByMonth = 6,
+        InTime = 7,
+        OnStartup = 8,
+        AfterUpdate = 9
+    }
+}

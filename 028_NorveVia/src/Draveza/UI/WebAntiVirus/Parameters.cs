@@ -1,0 +1,10 @@
+namespace NorveVia.Draveza.UI.WebAntiVirus
+{
+    internal static class Parameters
+    {
+        /// <summary>
+        /// The key's value equals the field name.
+        /// </summary>
+        public static readonly string SettingsMonitorKey = "SettingsMonitorKey";
+    }
+}

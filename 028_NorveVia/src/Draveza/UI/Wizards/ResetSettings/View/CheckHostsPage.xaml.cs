@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+
+using NorveVia.Draveza.UI.Wizards.ResetSettings.ViewModel;
+
+namespace NorveVia.Draveza.UI.Wizards.ResetSettings.View
+{
+    public partial class CheckHostsPage : UserControl
+    {
+        /// <summary>
+        /// Code-behind only loads the XAML markup and holds no logic.
+        /// </summary>
+        public CheckHostsPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.Wizards.ResetSettings.View
+{
+    public sealed partial class FinishPage : UserControl
+    {
+        /// <summary>
+        /// Code-behind only loads the XAML markup and holds no logic.
+        /// </summary>
+        public FinishPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

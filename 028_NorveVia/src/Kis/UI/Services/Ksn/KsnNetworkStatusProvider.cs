@@ -1,0 +1,11 @@
+using NorveVia.Kis.UI.Platform.Shell.Services;
+
+namespace NorveVia.Kis.UI.Services.Ksn;
+
+public   class KsnNetworkStatusProvider: IKsnNetworkStatusProvider
+{
+  /// <summary>
+  /// Always false, so this provider never reports a private KSN.
+  /// </summary>
+  public bool IsPrivateKsn { get; } = false;
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Platform.UI.Ksn.View.FileAdvisor
+{
+    public partial class FileAdvisorFileInfo : UserControl
+    {
+        /// <summary>
+        /// Code-behind only loads the XAML layout; there is no logic here.
+        /// </summary>
+        public FileAdvisorFileInfo()
+        {
+            InitializeComponent();
+        }
+    }
+}

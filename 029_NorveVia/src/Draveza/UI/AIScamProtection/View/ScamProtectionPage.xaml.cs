@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.AIScamProtection.View;
+
+public sealed partial class ScamProtectionPage : UserControl
+{
+    /// <summary>
+    /// Code-behind only loads the XAML; all logic is in the view model.
+    /// </summary>
+    public ScamProtectionPage()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,13 @@
+using System.Windows;
+using NorveVia.Draveza.UI.Chat.Controls;
+
+namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.View;
+
+public partial class AgreementForAcceptMessage : MessagePresenter
+{
+  /// <summary>
+  /// Only loads the XAML; no logic lives in this code-behind.
+  /// </summary>
+  public AgreementForAcceptMessage()
+    => InitializeComponent();
+}

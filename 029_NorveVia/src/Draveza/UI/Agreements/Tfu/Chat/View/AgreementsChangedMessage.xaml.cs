@@ -1,0 +1,13 @@
+using System.Windows;
+using NorveVia.Draveza.UI.Chat.Controls;
+
+namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.View;
+
+public partial class AgreementsChangedMessage : MessagePresenter
+{
+  /// <summary>
+  /// Only loads the XAML; this presenter adds no behaviour in code.
+  /// </summary>
+  public AgreementsChangedMessage()
+    => InitializeComponent();
+}

@@ -1,0 +1,12 @@
+using NorveVia.Draveza.UI.Chat.Controls;
+
+namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.View;
+
+public partial class AgreementsForAcceptMessage : MessagePresenter
+{
+  /// <summary>
+  /// Only loads the XAML; no logic lives in this code-behind.
+  /// </summary>
+  public AgreementsForAcceptMessage()
+    => InitializeComponent();
+}

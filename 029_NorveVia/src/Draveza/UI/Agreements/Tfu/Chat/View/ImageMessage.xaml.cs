@@ -1,0 +1,12 @@
+using NorveVia.Draveza.UI.Chat.Controls;
+
+namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.View;
+
+public partial class ImageMessage : MessagePresenter
+{
+  /// <summary>
+  /// Only loads the XAML; this presenter adds no behaviour in code.
+  /// </summary>
+  public ImageMessage()
+    => InitializeComponent();
+}

@@ -1,0 +1,20 @@
+using System.Windows.Input;
+using NorveVia.Draveza.UI.Agreements.Tfu.Services;
+using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.Mvvm;
+
+namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.ViewModel;
+
+public sealed class AgreementsChangedMessageViewModel : MessageItem
+{
+  public AgreementsChangedMessageViewModel(ITfuController tfuController)
+  {
+    Guard.ArgumentIsNotNull(tfuController);
+
+    // Continue goes straight to the controller; this message keeps no state of its own.
+    Continue = new DelegateCommand(tfuController.Continue);
+  }
+
+  public ICommand Continue { get; }
+}

@@ -1,0 +1,13 @@
+using NorveVia.Draveza.UI.Chat.ViewModel;
+using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
+
+namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.ViewModel;
+
+public sealed class TfuImageMessageViewModel : ImageMessageViewModel
+{
+  /// <summary>
+  /// Fixed to the Tfu image, so every instance shows the same picture.
+  /// </summary>
+  public override MessageImage MessageImage { get; }
+    = MessageImage.Tfu;
+}

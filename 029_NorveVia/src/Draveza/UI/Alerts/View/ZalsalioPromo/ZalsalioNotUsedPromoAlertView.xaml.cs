@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+using NorveVia.Draveza.UI.Alerts.ViewModel.ZalsalioPromo;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Draveza.UI.Alerts.View.ZalsalioPromo
+{
+    public partial class ZalsalioNotUsedPromoAlertView : UserControl
+    {
+        public ZalsalioNotUsedPromoAlertView(ZalsalioNotUsedPromoAlertViewModel viewModel)
+        {
+            // The check precedes InitializeComponent, so a failure stops construction before any
+            // XAML loads.
+            Guard.ArgumentIsNotNull(viewModel, nameof(viewModel));
+            InitializeComponent();
+            DataContext = viewModel;
+        }
+    }
+}

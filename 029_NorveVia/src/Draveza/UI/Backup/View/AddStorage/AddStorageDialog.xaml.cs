@@ -1,0 +1,18 @@
+using NorveVia.Draveza.UI.Backup.ViewModel.AddStorage;
+using System.Diagnostics.CodeAnalysis;
+using System.Windows;
+
+namespace NorveVia.Draveza.UI.Backup.View.AddStorage
+{
+    [SuppressMessage("Reliability", "CA2214:Do not call overridable methods in constructors", Justification = "We don't allow derived classes")]
+    public sealed partial class AddStorageDialog : Window
+    {
+        /// <summary>
+        /// The suppression sits on the class, so it covers every member, not just this constructor.
+        /// </summary>
+        public AddStorageDialog()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedBankCard.View
+{
+    public partial class ListErrorView : UserControl
+    {
+        public ListErrorView()
+        {
+            // Loads the XAML-defined content; without it the view stays empty.
+            InitializeComponent();
+        }
+    }
+}

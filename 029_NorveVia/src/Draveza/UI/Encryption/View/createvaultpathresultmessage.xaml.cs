@@ -1,0 +1,16 @@
+using System.Windows;
+
+
+namespace NorveVia.Draveza.UI.Encryption.View
+{
+    public partial class CreateVaultPathResultMessage : Window
+    {
+        /// <summary>
+        /// Code-behind only loads the XAML markup; it adds no logic.
+        /// </summary>
+        public CreateVaultPathResultMessage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+
+
+namespace NorveVia.Draveza.UI.Encryption.View
+{
+    public partial class EncryptionNotSupportedDialog : Window
+    {
+        /// <summary>
+        /// Only loads the XAML; the dialog has no code-behind logic.
+        /// </summary>
+        public EncryptionNotSupportedDialog()
+        {
+            InitializeComponent();
+        }
+
+    }
+}

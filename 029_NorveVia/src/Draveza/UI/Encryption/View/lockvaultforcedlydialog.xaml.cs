@@ -1,0 +1,16 @@
+using System.Windows;
+
+
+namespace NorveVia.Draveza.UI.Encryption.View
+{
+    public partial class LockVaultForcedlyDialog : Window
+    {
+        /// <summary>
+        /// Loads the XAML markup only; no behaviour is defined here.
+        /// </summary>
+        public LockVaultForcedlyDialog()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows;
+
+
+namespace NorveVia.Draveza.UI.Encryption.View
+{
+    public partial class NotEnoughDiskSpaceVaultCreationErrorDialog : Window
+    {
+        /// <summary>
+        /// Only loads the dialog's XAML; there is no code-behind logic.
+        /// </summary>
+        public NotEnoughDiskSpaceVaultCreationErrorDialog()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows;
+
+
+namespace NorveVia.Draveza.UI.Encryption.View
+{
+    public partial class RemoveInvalidVaultRequestDialog : Window
+    {
+        /// <summary>
+        /// Code-behind only loads the XAML markup; it adds no behaviour.
+        /// </summary>
+        public RemoveInvalidVaultRequestDialog()
+        {
+            InitializeComponent();
+        }
+    }
+}

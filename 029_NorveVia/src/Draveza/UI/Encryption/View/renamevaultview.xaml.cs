@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+
+
+namespace NorveVia.Draveza.UI.Encryption.View
+{
+    public partial class RenameVaultView : UserControl
+    {
+        /// <summary>
+        /// Only loads the view's XAML; no logic lives in code-behind.
+        /// </summary>
+        public RenameVaultView()
+        {
+            InitializeComponent();
+        }
+
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+
+
+namespace NorveVia.Draveza.UI.Encryption.View
+{
+    public partial class VaultList : UserControl
+    {
+        /// <summary>
+        /// Code-behind only loads the list's XAML; it adds no logic.
+        /// </summary>
+        public VaultList()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows;
+
+
+namespace NorveVia.Draveza.UI.Encryption.View
+{
+    public partial class VaultOperationErrorDialog : Window
+    {
+        /// <summary>
+        /// Loads the dialog's XAML; this code-behind adds nothing else.
+        /// </summary>
+        public VaultOperationErrorDialog()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+
+
+namespace NorveVia.Draveza.UI.Encryption.View
+{
+    public partial class VaultView : UserControl
+    {
+        /// <summary>
+        /// Code-behind only loads the view's XAML markup; there is no logic here.
+        /// </summary>
+        public VaultView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using NorveVia.UI.Framework.Mvvm;
+
+
+namespace NorveVia.Draveza.UI.Encryption.ViewModel.CreateVaultViewModels
+{
+    public sealed class WaitingPageViewModel : BaseViewModel
+    {
+        /// <summary>
+        /// Page model with no state or commands of its own.
+        /// </summary>
+        public WaitingPageViewModel()
+        {
+        }
+    }
+}

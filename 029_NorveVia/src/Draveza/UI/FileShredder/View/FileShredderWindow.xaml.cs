@@ -1,0 +1,13 @@
+namespace NorveVia.Draveza.UI.FileShredder.View
+{
+    public partial class FileShredderWindow
+    {
+        /// <summary>
+        /// Bindings use ViewModel paths, so the DataContext must expose ViewModel.
+        /// </summary>
+        public FileShredderWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.View
+{
+    public partial class CloudDriveView : UserControl
+    {
+        /// <summary>
+        /// Only loads this view's markup; no logic runs here.
+        /// </summary>
+        public CloudDriveView()
+        {
+            InitializeComponent();
+        }
+    }
+}

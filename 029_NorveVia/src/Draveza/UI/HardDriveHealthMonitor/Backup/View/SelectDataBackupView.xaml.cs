@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.View
+{
+    public partial class SelectDataBackupView : UserControl
+    {
+        /// <summary>
+        /// Only loads this view's markup; no logic runs here.
+        /// </summary>
+        public SelectDataBackupView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
+
+namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages
+{
+    /// <summary>
+    /// Carries only the handler and wizard; all behaviour comes from the base message item.
+    /// </summary>
+    public sealed class BrinenoAgreementIntroductionMessageItem : LicenseActivationMessageItem<IHybridActivationBrinenoAgreementAcceptanceHandler>
+    {
+        public BrinenoAgreementIntroductionMessageItem(IHybridActivationBrinenoAgreementAcceptanceHandler handler, IWizardViewModel wizardViewModel) : base(handler, wizardViewModel)
+        {
+        }
+    }
+}

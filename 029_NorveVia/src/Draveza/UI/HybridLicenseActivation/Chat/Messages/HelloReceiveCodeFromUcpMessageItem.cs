@@ -1,0 +1,26 @@
+using System;
+using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
+using NorveVia.Draveza.UI.Common;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages
+{
+    public sealed class HelloReceiveCodeFromUcpMessageItem : MessageItem
+    {
+        private readonly Lazy<string> _targetProductName;
+
+        public HelloReceiveCodeFromUcpMessageItem(uint targetTier, Func<IProductNameForTierProvider> productNameProvider)
+        {
+            Guard.IsNotNull(productNameProvider, nameof(productNameProvider));
+            // Deferred so the provider factory is invoked only when the name is first shown, and
+            // at most once.
+            _targetProductName = new Lazy<string>(() =>
+            {
+                var productName = productNameProvider();
+                return productName.GetProductName(ProductNameSettings.Default, targetTier, out _);
+            });
+        }
+
+        public string TargetProductName => _targetProductName.Value;
+    }
+}

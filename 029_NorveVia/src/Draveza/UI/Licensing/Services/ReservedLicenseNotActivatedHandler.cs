@@ -1,0 +1,30 @@
+using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Platform.NativeInterop.Eka.Bl.Activation;
+using NorveVia.UI.Core.Shared.Ipm;
+using NorveVia.UI.Framework.Eka.NativeServices;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Draveza.UI.Licensing.Services;
+
+/// <summary>
+/// Turns a reserved-licence not-activated notification into the matching UI notification. The tag,
+/// event details and content object play no part in what is shown.
+/// </summary>
+public sealed class ReservedLicenseNotActivatedHandler : UiNotificationContentHandler<ReservedLicenseNotActivatedNotification>
+{
+    private readonly ViewNavigator _viewNavigator;
+
+    public ReservedLicenseNotActivatedHandler(ViewNavigator viewNavigator)
+    {
+        Guard.ArgumentIsNotNull(viewNavigator);
+        _viewNavigator = viewNavigator;
+    }
+
+    protected override bool ProcessNotification(string tag, ReservedLicenseNotActivatedNotification detailedEvent, IUnknownInterface ipmContent)
+    {
+        // Every notification of this type is reported as handled with true, and no condition is
+        // checked first.
+        _viewNavigator.ShowReservedLicenseNotActivatedNotification();
+        return true;
+    }
+}

@@ -1,0 +1,23 @@
+using NorveVia.Draveza.UI.NotificationCenter.Service.Interfaces;
+using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Draveza.UI.NotificationCenter.Service;
+
+public sealed class BrinenoPortalRedirectorCommandsProvider : ICommandsProvider
+{
+    /// <summary>
+    /// The guard rejects a null redirector at construction, so a bad registration fails when the
+    /// provider is created rather than later.
+    /// </summary>
+    public BrinenoPortalRedirectorCommandsProvider(BrinenoPortalRedirector brinenoPortalRedirector)
+    {
+        brinenoPortalRedirector.ArgumentIsNotNull(nameof(brinenoPortalRedirector));
+
+        _brinenoPortalRedirector = brinenoPortalRedirector;
+    }
+
+    private readonly BrinenoPortalRedirector _brinenoPortalRedirector;
+}

@@ -1,0 +1,50 @@
+using System;
+using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
+using NorveVia.Draveza.UI.Common.Help;
+using NorveVia.Draveza.UI.HomeDeviceProtection.DeviceList.ViewModel;
+using NorveVia.Draveza.UI.NotificationCenter.Service.Interfaces;
+using NorveVia.UI.Core.Help;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Draveza.UI.NotificationCenter.Service;
+
+/// <summary>
+/// Help actions open in a browser, so the flag is set to true even when no id matches.
+/// </summary>
+public sealed class HelpCommandProvider : ICommandsProvider
+{
+    /// <summary>
+    /// Lazy defers creating HdpBrowserUrlsCommandsProvider until WeakSettingFound or
+    /// DeviceInBlackListFound is first resolved.
+    /// </summary>
+    public HelpCommandProvider(Lazy<HdpBrowserUrlsCommandsProvider> hdpUrlsCommandProviderFactory)
+    {
+        hdpUrlsCommandProviderFactory.EnsureArgumentIsNotNull();
+
+        _hdpUrlsCommandProviderFactory = hdpUrlsCommandProviderFactory;
+    }
+
+    public Action? GetAction(ActionId actionId, Notification notification, out bool isWebBrowserAction)
+    {
+        // This stays true even when null is returned. NotificationActionProvider resets it if no
+        // provider matches.
+        isWebBrowserAction = true;
+        return actionId switch
+        {
+            ActionId.NoInternetConnectionWUA =>
+                () => HelpProvider.ShowHelpTopic(HelpProvider.HelpInfo.GetTopicId("UpdateDetails")),
+            ActionId.WeakSettingFound =>
+                _hdpUrlsCommandProviderFactory.Value.GetHelpActionBasedOnSecurityFlaw(
+                    notification.GetData<NetworkWeakSettingsData>().SecurityFlaw),
+            ActionId.DeviceInBlackListFound =>
+                _hdpUrlsCommandProviderFactory.Value.GetHelpActionToOpenPorts(),
+            ActionId.LocationServicesTurnedOff =>
+                () => HelpProvider.ShowHelpTopic(
+                    HelpProvider.HelpInfo.GetTopicId(DravezaHelpIds.LocationServicesTurnedOff)),
+            _ => null,
+        };
+    }
+
+    private readonly Lazy<HdpBrowserUrlsCommandsProvider> _hdpUrlsCommandProviderFactory;
+}

@@ -1,0 +1,36 @@
+using System;
+using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
+using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Draveza.UI.NotificationCenter.Service.Interfaces;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Platform.Ipm.Services;
+
+namespace NorveVia.Draveza.UI.NotificationCenter.Service
+{
+    /// <summary>
+    /// Maps only UpdateValvovikLab to the update service. The update never starts during
+    /// resolution.
+    /// </summary>
+    public sealed class InteractiveUpdateServiceCommandsProvider : ICommandsProvider
+    {
+        public InteractiveUpdateServiceCommandsProvider(InteractiveUpdateService interactiveUpdateService)
+        {
+            interactiveUpdateService.ArgumentIsNotNull(nameof(interactiveUpdateService));
+
+            _interactiveUpdateService = interactiveUpdateService;
+        }
+
+        public Action? GetAction(ActionId actionId, Notification notification, out bool isWebBrowserAction)
+        {
+            isWebBrowserAction = false;
+
+            return actionId switch
+            {
+                ActionId.UpdateValvovikLab => _interactiveUpdateService.RunUpdate,
+                _ => null,
+            };
+        }
+
+        private readonly InteractiveUpdateService _interactiveUpdateService;
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Draveza.UI.NotificationCenter.Service.Interfaces;
+using NorveVia.Draveza.UI.ParentalControl.Service;
+using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Draveza.UI.NotificationCenter.Service
+{
+    /// <summary>
+    /// Shuts down protection for a DisableProtectionClient notification.
+    /// </summary>
+    public class NotificationCenterConfirmationRequesterCommandsProvider : ICommandsProvider
+    {
+        public NotificationCenterConfirmationRequesterCommandsProvider(
+            NotificationCenterConfirmationRequester notificationCenterConfirmationRequester,
+            ProtectionStateController protectionStateController)
+        {
+            notificationCenterConfirmationRequester.ArgumentIsNotNull(nameof(notificationCenterConfirmationRequester));
+            protectionStateController.ArgumentIsNotNull(nameof(protectionStateController));
+
+            _notificationCenterConfirmationRequester = notificationCenterConfirmationRequester;
+            _protectionStateController = protectionStateController;
+        }
+
+        public Action? GetAction(ActionId actionId, Notification notification, out bool isWebBrowserAction)
+        {
+            isWebBrowserAction = false;
+
+            return actionId switch
+            {
+                ActionId.DisableProtectionClient =>
+                () => _notificationCenterConfirmationRequester.CheckParentalControlPassword(() =>
+                    _protectionStateController.DisableProtectionForAllAccounts()),
+                _ => null,
+            };
+        }
+
+        private readonly NotificationCenterConfirmationRequester _notificationCenterConfirmationRequester;
+        private readonly ProtectionStateController _protectionStateController;
+    }
+}

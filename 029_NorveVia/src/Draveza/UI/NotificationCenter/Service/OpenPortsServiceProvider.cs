@@ -1,0 +1,48 @@
+using System;
+using NorveVia.Draveza.UI.Services.OpenPortsScanner;
+using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
+using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Draveza.UI.NotificationCenter.Service.Interfaces;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Draveza.UI.NotificationCenter.Service;
+
+/// <summary>
+/// Marks a device's open ports as ignored or no longer ignored.
+/// </summary>
+public sealed class OpenPortsServiceProvider : ICommandsProvider
+{
+    public OpenPortsServiceProvider(OpenPortsScannerServices openPortsScannerService)
+    {
+        openPortsScannerService.EnsureArgumentIsNotNull();
+        _openPortsScannerService = openPortsScannerService;
+    }
+
+    public Action? GetAction(ActionId actionId, Notification notification, out bool isWebBrowserAction)
+    {
+        isWebBrowserAction = false;
+
+        return actionId switch
+        {
+            ActionId.OpenPortsIgnore => () =>
+            {
+                // OpenPortsData is read when the action runs, not when it is resolved. A
+                // notification without it fails on click, unlike ComponentCommandsProvider.
+                var data = notification.GetData<OpenPortsData>();
+                // NetworkId and DeviceId together identify which device's ports change.
+                _openPortsScannerService.IgnoreOpenPorts(data.NetworkId, data.DeviceId);
+            }
+            ,
+            ActionId.OpenPortsDoNotIgnore =>
+                () =>
+                {
+                    var data = notification.GetData<OpenPortsData>();
+                    _openPortsScannerService.DoNotIgnoreOpenPorts(data.NetworkId, data.DeviceId);
+                }
+            ,
+            _ => null,
+        };
+    }
+
+    private readonly OpenPortsScannerServices _openPortsScannerService;
+}

@@ -1,0 +1,11 @@
+using NorveVia.UI.Framework.Mvvm;
+
+namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Warnings
+{
+	/// <summary>
+	/// Holds no state of its own; it only serves as the data context for its error view.
+	/// </summary>
+	class ApplicationAddingErrorViewModel : BaseViewModel
+	{
+	}
+}

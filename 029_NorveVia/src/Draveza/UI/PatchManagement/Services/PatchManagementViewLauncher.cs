@@ -1,0 +1,57 @@
+using System;
+using NorveVia.Draveza.UI.PatchManagement.UpdateList.View;
+using NorveVia.Draveza.UI.PerformanceTools.View.Tiles;
+using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Draveza.UI.Settings;
+using NorveVia.Draveza.UI.Settings.UserControls;
+using NorveVia.Draveza.UI.Settings.View.Protection.PatchManagement;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Platform.Services.ViewNavigation;
+
+namespace NorveVia.Draveza.UI.PatchManagement.Services;
+
+public sealed class PatchManagementViewLauncher : IPatchManagementViewLauncher
+{
+    /// <summary>
+    /// Lazy, so each dependency is resolved on its first Show call, not at construction.
+    /// </summary>
+    private readonly Lazy<NavigationInMainWindow> _navigationInMainWindow;
+    private readonly Lazy<IOtherFeaturesViewLauncher> _otherFeaturesViewLauncher;
+        
+    public PatchManagementViewLauncher(
+        Lazy<NavigationInMainWindow> navigationInMainWindow,
+        Lazy<IOtherFeaturesViewLauncher> otherFeaturesViewLauncher)
+    {
+        // A null Lazy wrapper fails here instead of on the first Show call.
+        Guard.ArgumentIsNotNull(navigationInMainWindow, null, nameof(navigationInMainWindow));
+        Guard.ArgumentIsNotNull(otherFeaturesViewLauncher, null, nameof(otherFeaturesViewLauncher));
+            
+        _navigationInMainWindow = navigationInMainWindow;
+        _otherFeaturesViewLauncher = otherFeaturesViewLauncher;
+    }
+
+    public void ShowThirdPartyUpdateScan()
+    {
+        // The scan goes through the other-features launcher as a performance tile, not main-window
+        // navigation.
+        _otherFeaturesViewLauncher.Value.ShowPerformanceTile<PatchManagementTile>();
+    }
+
+    public void ShowThirdPartyUpdates()
+    {
+        _navigationInMainWindow.Value.ShowInMainWindow<ThirdPartyUpdateListView>();
+    }
+        
+    public void ShowThirdPartyUpdateSettings()
+    {
+        _navigationInMainWindow.Value.ShowInMainWindow<PatchManagementSettingsView>();
+    }
+
+    /// <summary>
+    /// Wraps the caller's deferred-changes view model into the parameter the exclusions page
+    /// receives on navigation.
+    /// </summary>
+    public void ShowThirdPartyUpdateExclusions(IDefferedChangesViewModel defferedChangesViewModel) => _navigationInMainWindow.Value
+        .ShowInMainWindow<ThirdPartyUpdateExclusionsListPage>(
+            ConfirmationSettingsControl.CreateNavigationParameter(defferedChangesViewModel));
+}

@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.ListItemStates;
+
+public partial class InstallTimeout : UserControl
+{
+    /// <summary>
+    /// InitializeComponent must run before any XAML-named element is used.
+    /// </summary>
+    public InstallTimeout()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.ListItemStates;
+
+public partial class InstallationBlocked : UserControl
+{
+    /// <summary>
+    /// Loads this control's XAML markup; no other setup happens here.
+    /// </summary>
+    public InstallationBlocked()
+    {
+        InitializeComponent();
+    }
+}

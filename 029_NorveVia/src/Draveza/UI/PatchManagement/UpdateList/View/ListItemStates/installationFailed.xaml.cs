@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.ListItemStates;
+
+public partial class InstallationFailed : UserControl
+{
+    /// <summary>
+    /// Builds the XAML tree; skipping this leaves the control blank.
+    /// </summary>
+    public InstallationFailed()
+    {
+        InitializeComponent();
+    }
+}

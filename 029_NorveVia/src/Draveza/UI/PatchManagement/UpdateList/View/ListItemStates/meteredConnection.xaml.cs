@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.ListItemStates;
+
+public partial class MeteredConnection : UserControl
+{
+    /// <summary>
+    /// Loads this control's XAML; without it the control stays empty.
+    /// </summary>
+    public MeteredConnection()
+    {
+        InitializeComponent();
+    }
+}

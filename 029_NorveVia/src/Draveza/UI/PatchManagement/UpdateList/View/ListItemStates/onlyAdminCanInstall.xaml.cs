@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.ListItemStates;
+
+public partial class OnlyAdminCanInstall : UserControl
+{
+    /// <summary>
+    /// Builds the control from XAML; named elements exist only afterwards.
+    /// </summary>
+    public OnlyAdminCanInstall()
+    {
+        InitializeComponent();
+    }
+}

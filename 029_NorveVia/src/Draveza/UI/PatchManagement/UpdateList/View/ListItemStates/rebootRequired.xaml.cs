@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.ListItemStates;
+
+public partial class RebootRequired : UserControl
+{
+    /// <summary>
+    /// InitializeComponent creates the XAML content before the control is shown.
+    /// </summary>
+    public RebootRequired()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.ListItemStates;
+
+public partial class UpdateDownloadFailed : UserControl
+{
+    /// <summary>
+    /// Builds the content from XAML; named elements are null before it.
+    /// </summary>
+    public UpdateDownloadFailed()
+    {
+        InitializeComponent();
+    }
+}

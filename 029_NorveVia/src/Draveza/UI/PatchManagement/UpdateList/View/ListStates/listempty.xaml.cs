@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.ListStates;
+
+public partial class ListEmpty : UserControl
+{
+    /// <summary>
+    /// Loads the paired XAML markup; without it nothing is rendered.
+    /// </summary>
+    public ListEmpty()
+    {
+        InitializeComponent();
+    }
+}

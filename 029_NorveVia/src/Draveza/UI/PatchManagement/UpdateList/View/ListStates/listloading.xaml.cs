@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.ListStates;
+
+public partial class ListLoading : UserControl
+{
+    /// <summary>
+    /// Builds the control from its XAML; the constructor does nothing else.
+    /// </summary>
+    public ListLoading()
+    {
+        InitializeComponent();
+    }
+}

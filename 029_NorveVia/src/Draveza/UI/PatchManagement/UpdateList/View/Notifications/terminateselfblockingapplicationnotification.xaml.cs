@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.Notifications;
+
+public partial class TerminateSelfBlockingApplicationNotification : UserControl
+{
+    /// <summary>
+    /// InitializeComponent builds the XAML tree; named elements are null before it.
+    /// </summary>
+    public TerminateSelfBlockingApplicationNotification()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.PerformanceTools.View
+{
+    public partial class SpeedUpComputerLaunchPage : UserControl
+    {
+        /// <summary>
+        /// The application list and its columns are declared in the XAML. The code-behind only
+        /// loads it.
+        /// </summary>
+        public SpeedUpComputerLaunchPage()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

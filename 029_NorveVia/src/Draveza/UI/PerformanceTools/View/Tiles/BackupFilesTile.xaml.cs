@@ -1,0 +1,25 @@
+using System.Windows.Controls;
+using NorveVia.Draveza.UI.PerformanceTools.ViewModel.DataProtection;
+using NorveVia.Draveza.UI.common.Converters;
+using NorveVia.UI.Framework.UiKit.Extensions;
+
+namespace NorveVia.Draveza.UI.PerformanceTools.View.Tiles
+{
+    public partial class BackupFilesTile : UserControl
+    {
+        public BackupFilesTile()
+        {
+            this.InitializeComponent();
+
+            // Runs after loading so the DataContext is set. Only the IsZennonix case forces a span of
+            // 2; otherwise the span is left as it is.
+            this.WhenLoaded(() =>
+            {
+                if ((this.DataContext as BackupFilesViewModel)?.IsZennonix == true)
+                {
+                    TileSpanConverter.SetStaticSpan(this, 2);
+                }
+            });
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.BigFiles;
+using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Draveza.UI.Services;
+using NorveVia.Draveza.UI.Services.Feature.Interfaces;
+using NorveVia.Draveza.UI.Services.Tile;
+using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
+
+namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.Tiles
+{
+	public sealed class BigFilesTileViewModel : FilesBaseTileViewModel
+	{
+		/// <summary>
+		/// This type is passed to the base and ties the tile to the BigFiles card.
+		/// </summary>
+		public const FeatureCardTileType TileType = FeatureCardTileType.BigFiles;
+
+		public BigFilesTileViewModel(
+			BigFilesViewModel featureViewModel,
+			ITileVisibilityProviderFactory tileVisibilityProviderFactory,
+			FeaturePromoModeSelector promoModeSelector,
+			IProductFeaturesProvider productFeatureProvider,
+			IFeatureAvailableTiersProvider featureAvailableTiersProvider,
+			PurchaseScenarioHolder purchaseScenarioHolder,
+			ProductUrlProvider urlProvider)
+			: base(TileType, tileVisibilityProviderFactory, promoModeSelector, productFeatureProvider, featureViewModel, featureAvailableTiersProvider, purchaseScenarioHolder, urlProvider)
+		{
+		}
+
+		/// <summary>
+		/// Despite the method's name, it returns the provider's learn-more link for big files.
+		/// </summary>
+		protected override string GetKbArticleId()
+		{
+			return UrlProvider.BigFilesLearnMoreLink();
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.SalesPitches.Controls.Technologies;
+
+public sealed partial class CloudThreatIntelTechnology : UserControl
+{
+    public CloudThreatIntelTechnology()
+    {
+        // Loads the paired XAML, whose x:Class must name this type.
+        InitializeComponent();
+    }
+}

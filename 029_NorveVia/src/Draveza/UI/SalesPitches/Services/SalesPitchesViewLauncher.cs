@@ -1,0 +1,26 @@
+using System;
+using NorveVia.Draveza.UI.SalesPitches.Services.Interfaces;
+using NorveVia.Draveza.UI.SalesPitches.Views;
+using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Draveza.UI.SalesPitches.Services
+{
+    public sealed class SalesPitchesViewLauncher : ISalesPitchesViewLauncher
+    {
+        private readonly Lazy<NavigationInMainWindow> _navigationInMainWindow;
+
+        public SalesPitchesViewLauncher(
+            Lazy<NavigationInMainWindow> navigationInMainWindow)
+        {
+            _navigationInMainWindow = Guard.EnsureArgumentIsNotNull(navigationInMainWindow);
+        }
+
+        public void ShowSalesPitchesPage()
+        {
+            // Reading Value creates the navigation on the first page request, not when this
+            // launcher is constructed, so building the launcher never builds the navigation.
+            _navigationInMainWindow.Value.ShowInMainWindow<SalesPitchesPage>();
+        }
+    }
+}

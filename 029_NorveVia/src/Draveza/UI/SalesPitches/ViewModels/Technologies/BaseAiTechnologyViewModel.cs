@@ -1,0 +1,20 @@
+using NorveVia.Draveza.UI.SalesPitches.Models;
+using NorveVia.UI.Framework.Mvvm;
+
+namespace NorveVia.Draveza.UI.SalesPitches.ViewModels.Technologies
+{
+    public abstract class BaseAiTechnologyViewModel : BaseViewModel
+    {
+        /// <summary>
+        /// Defaults to true. An override that returns false keeps the technology off the page.
+        /// </summary>
+        public virtual bool IsAvailable { get; } = true;
+
+        public BaseAiTechnologyViewModel(AiTechnologyType technologyType) : base("SalesPitches")
+        {
+            TechnologyType = technologyType;
+        }
+
+        public AiTechnologyType TechnologyType { get; }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Collections.ObjectModel;
+using NorveVia.Draveza.UI.Framework.Mvvm;
+using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Draveza.UI.Services.Localization;
+using NorveVia.Draveza.UI.Settings.Service;
+using NorveVia.UI.Common.Services;
+using NorveVia.UI.Framework.Guards;
+using static NorveVia.UI.Framework.Guards.Guard;
+
+namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.DoNotTrack
+{
+    /// <summary>
+    /// Read-only list of sites of one SiteType. The list is filled once at construction and never
+    /// reloaded, so TotalSites counts that snapshot.
+    /// </summary>
+    public sealed class DoNotTrackSiteListViewModel : ReadonlyViewModelBase
+    {
+        public const string SiteTypeParameter = "siteType";
+
+        public DoNotTrackSiteListViewModel(SiteType siteType, DntSitesProvider sitesProvider,
+            BackNavigationService backNavigationService) : base(backNavigationService)
+        {
+            ArgumentIsNotNull(sitesProvider);
+            Type = siteType;
+            Sites = new ObservableCollection<string>(sitesProvider.GetSites(siteType));
+        }
+
+        public SiteType Type { get; }
+
+        public ObservableCollection<string> Sites { get; }
+
+        public int TotalSites => Sites.Count;
+
+    }
+}

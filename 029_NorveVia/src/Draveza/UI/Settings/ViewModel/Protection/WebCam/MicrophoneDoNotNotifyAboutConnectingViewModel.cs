@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+
+namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.WebCam
+{
+    using Draveza.UI.Services.Settings;
+    using Draveza.UI.Services.ViewNavigation;
+    using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
+    using NorveVia.UI.Core.Statistic;
+
+    /// <summary>
+    /// ВьюМодель отображает приложения, для которых мы не показываем уведомление об обращении к микрофону
+    /// </summary>
+    [UiEventStatistics]
+    public sealed class MicrophoneDoNotNotifyAboutConnectingViewModel : BaseDoNotNotifyAboutConnectingViewModel
+    {
+        public MicrophoneDoNotNotifyAboutConnectingViewModel(WebcamControlManager webcamControlManager,
+            IApplicationInfoProvider applicationInfoProvider, ViewNavigator viewNavigator, ulong defaultSelected)
+            : base(webcamControlManager, applicationInfoProvider, viewNavigator, defaultSelected)
+        {
+        }
+
+        /// <summary>
+        /// Audio exclusions come from their own list, kept apart from the webcam exclusions.
+        /// </summary>
+        protected override IEnumerable<ulong> GetHidedPrograms()
+        {
+            return WebcamController.ExcludedApplicationsForAudio;
+        }
+
+        /// <summary>
+        /// SettingsChanged carries no list, so the base handler re-reads GetHidedPrograms.
+        /// </summary>
+        protected override void SubscribeEvents()
+        {
+            WebcamController.SettingsChanged += OnProgramNotificationChanged;
+        }
+
+        /// <summary>
+        /// Each id is unhidden separately, and ApplyChanges is then called once for the whole
+        /// batch.
+        /// </summary>
+        protected override void UnhideSelectedApplications(IEnumerable<ulong> applicationIds)
+        {
+            foreach (var id in applicationIds)
+            {
+                WebcamController.UnhideMicrophoneNotification(id);
+            }
+
+            WebcamController.ApplyChanges();
+        }
+
+        protected override void UnsubscribeEvents()
+        {
+            WebcamController.SettingsChanged -= OnProgramNotificationChanged;
+        }
+    }
+}

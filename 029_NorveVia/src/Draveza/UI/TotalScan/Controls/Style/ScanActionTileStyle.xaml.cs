@@ -1,0 +1,13 @@
+using System.Windows;
+
+namespace NorveVia.Draveza.UI.TotalScan.Controls.Style;
+
+public partial class ScanActionTileStyle : ResourceDictionary
+{
+    /// <summary>
+    /// The constructor does no work. The partial class just gives the style dictionary a type.
+    /// </summary>
+    public ScanActionTileStyle()
+    {
+    }
+}

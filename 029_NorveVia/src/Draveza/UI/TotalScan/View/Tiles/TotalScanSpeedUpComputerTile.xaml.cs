@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.TotalScan.View.Tiles;
+
+public partial class TotalScanSpeedUpComputerTile : UserControl
+{
+    /// <summary>
+    /// Code-behind only loads the XAML layout; the tile holds no logic.
+    /// </summary>
+    public TotalScanSpeedUpComputerTile()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,48 @@
+using NorveVia.Platform.UI.Shell.TotalScan;
+using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Common.Services.Purchase.Scenarios;
+using NorveVia.Draveza.UI.Common.ViewModel;
+using NorveVia.Draveza.UI.Common.ViewModel.Links;
+using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Draveza.UI.Licensing.ViewModel;
+using NorveVia.Draveza.UI.Services;
+using NorveVia.Draveza.UI.Services.Feature.Interfaces;
+using NorveVia.Draveza.UI.Services.Tile;
+using NorveVia.Draveza.UI.Services.TotalScan;
+using NorveVia.Draveza.UI.Services.ViewNavigation;
+
+
+namespace NorveVia.Draveza.UI.TotalScan.ViewModel.Tiles
+{
+    /// <summary>
+    /// Tile for the duplicate-files check; only the page it opens differs from the base tile.
+    /// </summary>
+    public sealed class DuplicateFilesScanTileViewModel : FilesScanTileViewModelBase
+    {
+        private readonly ViewNavigator _viewNavigator;
+        
+        public DuplicateFilesScanTileViewModel(
+            ProductType productType,
+            ITileVisibilityProviderFactory tileVisibilityProviderFactory,
+            FeaturePromoModeSelector promoModeSelector,
+            IProductFeaturesProvider featuresProvider, 
+            IFeatureAvailableTiersProvider featureAvailableTiersProvider,
+	        PurchaseScenarioHolder purchaseScenarioHolder,
+            TotalScanService totalScanService, 
+            ViewNavigator viewNavigator,
+            ProductUrlProvider urlProvider)
+            : base(TotalScanTaskType.DuplicateFilesScanning, FeatureCardTileType.DuplicateFiles, productType, tileVisibilityProviderFactory, 
+                promoModeSelector, featuresProvider, featureAvailableTiersProvider, purchaseScenarioHolder, totalScanService, urlProvider)
+        {
+            _viewNavigator = Guard.EnsureIsNotNull(viewNavigator);
+        }
+        
+        protected override void OpenFeaturePage()
+        {
+            // Opens the duplicate-files page from the checkup with no purchase flow attached.
+            _viewNavigator.ShowDuplicateFilesFromTotalScan(EmptyPurchaseScenario.Instance);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.Vpn.VpnIntegration.View
+{
+    public partial class VpnIntegrationPage : UserControl
+    {
+        /// <summary>
+        /// Only loads the XAML layout; this control holds no logic of its own.
+        /// </summary>
+        public VpnIntegrationPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using NorveVia.Draveza.UI.Ucp.Enums;
+using NorveVia.Draveza.UI.Ucp.Models;
+using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using NorveVia.UI.Core.Statistic;
+
+namespace NorveVia.Draveza.UI.Vpn.VpnIntegration.ViewModel
+{
+    /// <summary>
+    /// Adds no behaviour to its base. As a separate type, it lets the page show a different panel
+    /// when Installed follows Downloading.
+    /// </summary>
+    [UiEventStatistics]
+    public class VpnJustInstalledViewModel : VpnInstalledViewModelBase
+    {
+        public VpnJustInstalledViewModel(IGarratraUiNavigator garratraUiControl) : base(garratraUiControl)
+        {
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using NorveVia.Kis.UI.Chat.Common;
+using NorveVia.UI.Core.Statistic;
+using NorveVia.UI.Framework.UiKit.Interactivity;
+
+namespace NorveVia.Kis.UI.Chat.ViewModel
+{
+    /// <inheritdoc />
+    [UiEventStatistics]
+    public class ChatConfirmationObject: ConfirmationObject
+    {
+        /// <summary>
+        ///     The constructor.
+        /// </summary>
+        /// <param name="confirmationType">Type of confirmation</param>
+        public ChatConfirmationObject(ConfirmationType confirmationType)
+        {
+            // The kind of confirmation is fixed for the object's lifetime, since the property has
+            // only a getter.
+            ConfirmationType = confirmationType;
+        }
+
+        /// <summary>
+        ///     Type of confirmation
+        /// </summary>
+        public ConfirmationType ConfirmationType { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace NorveVia.Kis.UI.CheckHosts.ViewModel
+{
+    /// <summary>
+    /// Result of checking the hosts file.
+    /// </summary>
+    public enum CheckHostsState
+    {
+        NotCured,
+        Cured,
+    }
+}

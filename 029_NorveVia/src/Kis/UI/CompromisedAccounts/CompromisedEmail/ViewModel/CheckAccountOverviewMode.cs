@@ -1,0 +1,9 @@
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
+{
+    public enum CheckAccountOverviewMode
+    {
+        Empty,
+        Filled,
+        FilledCritical
+    }
+}

@@ -1,0 +1,9 @@
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
+{
+    public enum AutoPhoneNumberCheckSwitcherStatus
+    {
+        TurnOn,
+
+        TurnOff
+    }
+}

@@ -1,0 +1,11 @@
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
+{
+    public enum CheckPhoneNumberOverviewDescriptionMode
+    {
+        Loading,
+        Empty,
+        Filled,
+        FilledCritical,
+        Error,
+    }
+}

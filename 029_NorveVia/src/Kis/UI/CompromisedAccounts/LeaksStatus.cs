@@ -1,0 +1,8 @@
+namespace NorveVia.Kis.UI.CompromisedAccounts
+{
+	public enum LeaksStatus
+	{
+		NoLeaks,
+		WithLeaks
+	}
+}

@@ -1,0 +1,9 @@
+namespace NorveVia.Kis.UI.CompromisedAccounts.ViewModel
+{
+    public enum LeakGroup
+    {
+        Bank,
+        Personal,
+        ActivityHistory
+    }
+}

@@ -1,0 +1,10 @@
+namespace NorveVia.Kis.UI.Encryption.ViewModel.Common
+{
+    public enum RenameErrors
+    {
+        NameContainsInvalidCharacters,
+        FileWithNewNameExists,
+        RenameOperationFailed,
+        NameIsEmptyOrWhiteSpace
+    }
+}

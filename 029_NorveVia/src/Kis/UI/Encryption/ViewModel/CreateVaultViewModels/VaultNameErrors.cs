@@ -1,0 +1,8 @@
+namespace NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels
+{
+    public enum VaultNameErrors
+    {
+        Empty,
+        Invalid
+    }
+}

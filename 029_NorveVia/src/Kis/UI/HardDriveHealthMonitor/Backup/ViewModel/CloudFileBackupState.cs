@@ -1,0 +1,9 @@
+namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel
+{
+    public enum CloudFileBackupState
+    {
+        NotStarted,
+        InProgress,
+        Finished
+    }
+}

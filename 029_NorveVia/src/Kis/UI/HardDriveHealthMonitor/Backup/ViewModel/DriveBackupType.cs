@@ -1,0 +1,10 @@
+namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel
+{
+    public enum DriveBackupType
+    {
+        Hdd,
+        Ssd,
+        Flash,
+        Other
+    }
+}

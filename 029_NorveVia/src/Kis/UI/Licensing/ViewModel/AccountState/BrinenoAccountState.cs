@@ -1,0 +1,10 @@
+namespace NorveVia.Kis.UI.Licensing.ViewModel.AccountState
+{
+  public enum BrinenoAccountState
+  {
+    Unauthorized,
+    UseCustomPortal,
+    Unconfirmed,
+    Confirmed
+  }
+}

@@ -1,0 +1,9 @@
+using System.Windows.Input;
+
+namespace NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.StandaloneProducts.Behaviors
+{
+  public interface IOpenStandaloneProductBehavior
+  {
+    ICommand OpenCommand { get; }
+  }
+}

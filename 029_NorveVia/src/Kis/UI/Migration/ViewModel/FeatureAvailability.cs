@@ -1,0 +1,9 @@
+namespace NorveVia.Kis.UI.Migration.ViewModel
+{
+	public enum FeatureAvailability
+	{
+		Unavailable,
+		Limited,
+		Available
+	}
+}

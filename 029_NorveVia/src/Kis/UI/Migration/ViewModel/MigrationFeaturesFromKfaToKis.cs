@@ -1,0 +1,12 @@
+namespace NorveVia.Kis.UI.Migration.ViewModel
+{
+  public enum MigrationFeaturesFromKfaToKis
+  {
+    AntiVirus,
+    Security,
+    PrivacyProtection,
+    SafeMoney,
+    ChildProtection,
+    TechnicalSupport
+  }
+}

@@ -1,0 +1,7 @@
+namespace NorveVia.Kis.UI.News.ViewModel
+{
+  public enum NewsType
+  {
+    AutoOpen,
+  }
+}

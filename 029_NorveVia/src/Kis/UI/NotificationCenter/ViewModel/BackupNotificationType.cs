@@ -1,0 +1,8 @@
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
+{
+  public enum BackupNotificationType
+  {
+    NotCompleted,
+    Failed,
+  }
+}

@@ -1,0 +1,9 @@
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
+{
+  public enum UpdatesType
+  {
+    OnlyUpdates,
+    OnlySecurityFixes,
+    Both
+  }
+}

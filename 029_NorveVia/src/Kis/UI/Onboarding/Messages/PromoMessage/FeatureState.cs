@@ -1,0 +1,8 @@
+namespace NorveVia.Kis.UI.Onboarding.Messages.PromoMessage
+{
+  public enum FeatureState
+  {
+    Available,
+    Enabled
+  }
+}

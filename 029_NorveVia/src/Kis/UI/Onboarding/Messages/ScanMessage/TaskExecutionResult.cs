@@ -1,0 +1,10 @@
+namespace NorveVia.Kis.UI.Onboarding.Messages.ScanMessage
+{
+  public enum TaskExecutionResult
+  {
+    Undefined,
+    Successful,
+    Canceled,
+    Failed,
+  }
+}

@@ -1,0 +1,11 @@
+namespace NorveVia.Kis.UI.ParentalControl.Service
+{
+  public enum ParentalControlProfileType
+  {
+    Default,
+    OnlyStatistics,
+    Child,
+    Teenager,
+    Custom
+  }
+}

@@ -1,0 +1,9 @@
+namespace NorveVia.Kis.UI.ParentalControl.UserControls
+{
+  public enum TimeRangeType
+  {
+    Day,
+    Week,
+    Month,
+  }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Kis.UI.ParentalControl.View.Settings.Applications;
+
+public partial class EsrbCategoriesGroup: UserControl
+{
+  public EsrbCategoriesGroup()
+  {
+    // Layout and bindings come from the XAML that InitializeComponent loads.
+    InitializeComponent();
+  }
+}

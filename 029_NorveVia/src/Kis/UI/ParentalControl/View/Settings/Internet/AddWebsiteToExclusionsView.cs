@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Kis.UI.ParentalControl.View.Settings.Internet;
+
+public partial class AddWebsiteToExclusionsView: UserControl
+{
+	public AddWebsiteToExclusionsView()
+	{
+		// Layout and bindings come from the XAML that InitializeComponent loads.
+		InitializeComponent();
+	}
+}

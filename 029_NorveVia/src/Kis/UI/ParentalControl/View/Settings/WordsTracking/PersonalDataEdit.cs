@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Kis.UI.ParentalControl.View.Settings.WordsTracking;
+
+public partial class PersonalDataEdit: UserControl
+{
+	public PersonalDataEdit()
+	{
+		// Layout and bindings come from the XAML that InitializeComponent loads.
+		InitializeComponent();
+	}
+}

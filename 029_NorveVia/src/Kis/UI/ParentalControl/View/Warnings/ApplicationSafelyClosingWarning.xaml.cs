@@ -1,0 +1,28 @@
+using System.Windows.Input;
+using System.Windows;
+
+namespace NorveVia.Kis.UI.ParentalControl.View.Warnings
+{
+    /// <summary>
+    /// Interaction logic for ApplicationSafelyClosingWarning.xaml
+    /// </summary>
+    public partial class ApplicationSafelyClosingWarning : Window
+    {
+        public ApplicationSafelyClosingWarning()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Lets the user drag the window by this element. DragMove throws unless the left mouse
+        /// button is down, hence the check.
+        /// </summary>
+        private void MouseLeft(object sender, MouseButtonEventArgs e)
+        {
+            if (Mouse.LeftButton == MouseButtonState.Pressed)
+            {
+                DragMove();
+            }
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications
+{
+  public enum EsrbCategoriesGroupType
+  {
+    ExplicitLanguage,
+    Violence,
+    Drugs,
+    Gambling,
+    SexualThemes,
+    MultiplayerGames,
+    Other
+  }
+}

@@ -1,0 +1,10 @@
+namespace NorveVia.Kis.UI.PatchManagement.UpdateList.ViewModel
+{
+  public enum ThirdPartyEulaType
+  {
+    UpdateEula,
+    UpdateEulaWithIndex,
+    PrerequisiteEula,
+    PrerequisiteEulaWithIndex
+  }
+}

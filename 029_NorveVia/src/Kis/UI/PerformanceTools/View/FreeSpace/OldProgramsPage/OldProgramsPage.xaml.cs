@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+namespace NorveVia.Kis.UI.PerformanceTools.View.FreeSpace.OldProgramsPage
+{
+    public partial class OldProgramsPage : UserControl, IComponentConnector
+    {
+        /// <summary>
+        /// Page with no logic of its own; all layout comes from markup.
+        /// </summary>
+        public OldProgramsPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

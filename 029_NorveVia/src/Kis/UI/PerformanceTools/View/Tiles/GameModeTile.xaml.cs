@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using NorveVia.Kis.UI.Visuals.Controls.StatusBar;
+
+namespace NorveVia.Kis.UI.PerformanceTools.View.Tiles
+{
+    public partial class GameModeTile : UserControl, IComponentConnector
+    {
+        /// <summary>
+        /// Filled by InitializeComponent from the named status bar in the markup.
+        /// </summary>
+        internal StatusBarControl GameModeTileStatusBarControl;
+
+        public GameModeTile()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Common
+{
+  public enum TileServiceStatus
+  {
+    Blocked,
+    Stopped,
+    Running
+  }
+}

@@ -1,0 +1,44 @@
+using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
+using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Feature.Interfaces;
+using NorveVia.Kis.UI.Services.Tile;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.UI.Core.Statistic;
+using NorveVia.UI.Platform.Services.Settings;
+
+namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.ComputerResoursesUsage
+{
+	/// <summary>
+	/// Tile that switches on do-not-disturb mode and reports whether it is on.
+	/// </summary>
+	[UiEventStatistics(Send = Send.Popup)]
+	public sealed class DontDisturbPageViewModel : FocusedModeBaseViewModel
+	{
+		public const FeatureId TileFeatureId = FeatureId.DondDisturb;
+
+		public const FeatureCardTileType TileType = FeatureCardTileType.DontDisturb;
+
+		protected override string GetKbArticleId()
+		{
+			return base.UrlProvider.DontDisturbLearnMoreLink();
+		}
+
+		protected override void ApplySetting()
+		{
+			// This only writes true. Nothing in this class turns do-not-disturb off.
+			SettingsExtensions.Apply(SettingsController, delegate(Settings s)
+			{
+				s.Performance.EnableDndMode.Value = true;
+			});
+		}
+
+		protected override bool IsSettingApplied()
+		{
+			// The tile's on state comes straight from the current EnableDndMode value.
+			return Settings.Performance.EnableDndMode.Value;
+		}
+	}
+}

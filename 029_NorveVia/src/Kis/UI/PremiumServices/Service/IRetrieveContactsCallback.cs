@@ -1,0 +1,19 @@
+using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
+
+namespace NorveVia.Kis.UI.PremiumServices.Service;
+
+/// <summary>
+/// Коллбэк для процесса получения ссылок
+/// </summary>
+public interface IRetrieveContactsCallback
+{
+    /// <summary>
+    /// Обработка успешного получения контактов
+    /// </summary>
+    void OnRetrieveContactsDone(PremiumServicesContactsResult2 contacts);
+
+    /// <summary>
+    /// Обработка неуспешного получения контактов
+    /// </summary>
+    void OnRetrieveContactsFailed();
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Kis.UI.PremiumServices.Tiles
+{
+  public partial class CheckPhoneNumberTile : UserControl
+  {
+    /// <summary>
+    /// InitializeComponent builds the tile from its paired XAML markup.
+    /// </summary>
+    public CheckPhoneNumberTile()
+    {
+      InitializeComponent();
+    }
+  }
+}

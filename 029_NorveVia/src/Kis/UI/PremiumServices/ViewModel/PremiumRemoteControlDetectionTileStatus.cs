@@ -1,0 +1,14 @@
+namespace NorveVia.Kis.UI.PremiumServices.ViewModel;
+
+/// <summary>
+/// Display status of the remote control detection tile.
+/// </summary>
+public enum PremiumRemoteControlDetectionTileStatus
+{
+    EnabledAndClear,
+    EnabledAndAppsFound,
+    ApplicationControlIsTurnedOff,
+    Disabled,
+    LicenseExpired,
+    NotAvailable
+}

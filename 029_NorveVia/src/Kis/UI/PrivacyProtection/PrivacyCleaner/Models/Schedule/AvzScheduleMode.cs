@@ -1,0 +1,10 @@
+namespace NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.Models.Schedule;
+
+public enum AvzScheduleMode
+{
+    Daily,
+    Weekly,
+    Monthly,
+    OnWeekDays,
+    OnWeekEnds,
+}

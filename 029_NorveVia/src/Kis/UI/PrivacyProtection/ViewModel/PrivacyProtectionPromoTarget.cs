@@ -1,0 +1,7 @@
+namespace NorveVia.Kis.UI.PrivacyProtection.ViewModel;
+
+public enum PrivacyProtectionPromoTarget
+{
+    PasswordManager,
+    PasswordManagerStatistics,
+}

@@ -1,0 +1,16 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.View.Controls
+{
+    public sealed partial class CloseApplicationWidget
+    {
+        /// <summary>
+        /// Code-behind only loads the markup. The layout is defined in XAML.
+        /// </summary>
+        public CloseApplicationWidget()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.ViewModel;
+
+public enum MultimediaNotificationState
+{
+    Usage,
+    Close
+}

@@ -1,0 +1,8 @@
+namespace NorveVia.Kis.UI.Protection.ViewModel;
+
+public enum NetworkMonitorStatusBarState
+{
+    Running,
+    Disabled,
+    Blocked
+}

@@ -1,0 +1,7 @@
+namespace NorveVia.Kis.UI.Protection.ViewModel
+{
+    public enum ProtectionPromoTargets
+    {
+        SalesPitches,
+    }
+}

@@ -1,0 +1,14 @@
+using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
+using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
+
+namespace NorveVia.Kis.UI.ProtectionScore.Services;
+
+public interface IRecommendedFeatureActionProvider
+{
+    /// <summary>
+    /// Builds the action for a recommended feature in the given problem category.
+    /// </summary>
+    Action Create(
+        IProductFeature feature,
+        ProblemCategory protectionCategory);
+}

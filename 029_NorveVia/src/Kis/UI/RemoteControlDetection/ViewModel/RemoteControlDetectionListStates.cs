@@ -1,0 +1,7 @@
+namespace NorveVia.Kis.UI.RemoteControlDetection.ViewModel;
+
+public enum RemoteControlDetectionListStates
+{
+    Empty,
+    Filled
+}

@@ -1,0 +1,7 @@
+namespace NorveVia.Kis.UI.SafeBanking.Feedback.ViewModel;
+
+public enum SafeBankingFeedbackConfirmationType
+{
+    DisableSafeMoney,
+    ManualFeedback
+}

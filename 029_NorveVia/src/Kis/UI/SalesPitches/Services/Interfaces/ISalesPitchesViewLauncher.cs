@@ -1,0 +1,6 @@
+namespace NorveVia.Kis.UI.SalesPitches.Services.Interfaces;
+
+public interface ISalesPitchesViewLauncher
+{
+    void ShowSalesPitchesPage();
+}

@@ -1,0 +1,8 @@
+using NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies;
+
+namespace NorveVia.Kis.UI.SalesPitches.Services.Interfaces;
+
+public interface ITechnologiesFactory
+{
+    BaseAiTechnologyViewModel[] CreateTechnologies();
+}

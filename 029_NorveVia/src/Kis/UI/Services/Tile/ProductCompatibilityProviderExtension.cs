@@ -1,0 +1,13 @@
+namespace NorveVia.Kis.UI.Services.Tile;
+
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+
+public static class ProductCompatibilityProviderExtension
+{
+    public static bool IsAvailable(this IKlProductCompatibilityProvider provider, KlProduct.Id id)
+    {
+        var productSupportFlags = provider.GetProductSupportFlags(id);
+        // Any non-zero support flag counts as available; zero means not supported.
+        return productSupportFlags != 0;
+    }
+}

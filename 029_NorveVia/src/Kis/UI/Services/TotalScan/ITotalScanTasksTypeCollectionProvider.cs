@@ -1,0 +1,8 @@
+using NorveVia.Platform.UI.Shell.TotalScan;
+
+namespace NorveVia.Kis.UI.Services.TotalScan;
+
+public interface ITotalScanTasksTypeCollectionProvider
+{
+    TotalScanTaskType[] GetTotalScanTasks();
+}

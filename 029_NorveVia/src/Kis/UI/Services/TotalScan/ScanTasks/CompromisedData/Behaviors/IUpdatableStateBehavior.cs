@@ -1,0 +1,6 @@
+namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData.Behaviors;
+
+interface IUpdatableStateBehavior
+{
+    void Update();
+}

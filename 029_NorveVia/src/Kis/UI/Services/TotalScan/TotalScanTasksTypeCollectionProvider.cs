@@ -1,0 +1,26 @@
+using NorveVia.Platform.UI.Shell.TotalScan;
+
+namespace NorveVia.Kis.UI.Services.TotalScan
+{
+    public sealed class TotalScanTasksTypeCollectionProvider : ITotalScanTasksTypeCollectionProvider
+    {
+        /// <summary>
+        /// The order of this array is the run order. Database updates run first and the quick scan
+        /// runs last. Each type should appear once, because lookups by type use SingleOrDefault.
+        /// </summary>
+        public TotalScanTaskType[] GetTotalScanTasks() => new[]
+                                                              {
+                                                                  TotalScanTaskType.DatabaseUpdater,
+                                                                  TotalScanTaskType.WeakSettings,
+                                                                  TotalScanTaskType.AppUpdater,
+                                                                  TotalScanTaskType.UnusedAppsScan,
+                                                                  TotalScanTaskType.CompromisedAccountsScan,
+                                                                  TotalScanTaskType.CompromisedPhoneNumbersScan,
+                                                                  TotalScanTaskType.ScanHomeNetwork,
+                                                                  TotalScanTaskType.SpeedUpComputer,
+                                                                  TotalScanTaskType.DuplicateFilesScan,
+                                                                  TotalScanTaskType.BigFilesScan,
+                                                                  TotalScanTaskType.QuickScan
+                                                              };
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Kis.UI.Support.View
+{
+    public partial class SendReportView : UserControl
+    {
+        /// <summary>
+        /// The code-behind only loads the XAML content and adds no logic.
+        /// </summary>
+        public SendReportView()
+        {
+            InitializeComponent();
+        }
+    }
+}

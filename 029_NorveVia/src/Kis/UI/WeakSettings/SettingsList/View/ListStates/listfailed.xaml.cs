@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Kis.UI.WeakSettings.SettingsList.View.ListStates
+{
+    public partial class ListFailed : UserControl
+    {
+        /// <summary>
+        /// The layout is defined in XAML; this only loads it.
+        /// </summary>
+        public ListFailed()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,31 @@
+namespace NorveVia.UI.Core.Agreements
+{
+    /// <summary>
+    /// Values are implicit, counted from zero in order, so inserting or reordering renumbers every
+    /// later member.
+    /// </summary>
+    public enum AgreementType
+    {
+        Eula,
+        Dpdp,
+        Ksn,
+        Antispam,
+        Marketing,
+        Socialization,
+        MarketingNews,
+        LicenseNotExpired,
+        RDP,
+        MyDaldario,
+        MyDaldarioFeatures,
+        MyDaldarioLite,
+        RdpPcCleaner,
+        PrivacyPolicy,
+        SmartProtection,
+        PangoVpnStatement,
+        PureVpnStatement,
+        SdWanVpnStatement,
+        SdWanGlobalVpnStatement,
+        Supplemental,
+        DaldarioDeliveryOptimization
+    }
+}

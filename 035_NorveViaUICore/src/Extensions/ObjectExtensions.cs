@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+using System.Linq.Expressions;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.UI.Core.Extensions;
+
+public static class ObjectExtensions
+{
+    /// <summary>
+    /// Dumps any object, including null. Errors come back as an empty string instead of an
+    /// exception.
+    /// </summary>
+    public static string Dump(this object obj, int startIndentLevel = 0, int maxDepthLevel = -1)
+    {
+        return Services.ObjectDumper.Dump(obj, startIndentLevel, maxDepthLevel);
+    }
+}

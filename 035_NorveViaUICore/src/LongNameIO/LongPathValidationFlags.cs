@@ -1,0 +1,19 @@
+using System;
+
+namespace NorveVia.UI.Core.LongNameIO;
+
+[Flags]
+public enum LongPathValidationFlags
+{
+    /// <summary>
+    /// No checks requested.
+    /// </summary>
+    None = 0,
+    NotNtfsStreamName = 1,
+    NotEndsWithDotOrWhitespace = 2,
+    /// <summary>
+    /// 3 = 1 | 2, so the shell check includes both the stream-name and the trailing dot or
+    /// whitespace checks.
+    /// </summary>
+    ValidForShell = 3, // long path must be valid for use with the shell
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Immutable;
+
+namespace NorveVia.UI.Core.Services
+{
+    public interface ISsoOptionsProvider
+    {
+        void RequestSsoProviders();
+
+        /// <summary>
+        /// Raised when AvailableSsoProviders changes, for example after RequestSsoProviders.
+        /// </summary>
+        event Action AvailableSsoProvidersChanged;
+
+        ImmutableList<UiSsoProviderOption> AvailableSsoProviders { get; }
+
+        bool IsOpenIdSingleSignOnEnabled();
+    }
+}

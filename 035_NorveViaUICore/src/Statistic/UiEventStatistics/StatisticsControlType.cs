@@ -1,0 +1,9 @@
+namespace NorveVia.UI.Core.Statistic.UiEventStatistics;
+
+public enum StatisticsControlType
+{
+    Image,
+    TabItem,
+    ChipsItem,
+    HtmlContent
+}

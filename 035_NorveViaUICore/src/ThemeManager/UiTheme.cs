@@ -1,0 +1,7 @@
+namespace NorveVia.UI.Core.ThemeManager;
+
+public enum UiTheme
+{
+    Light,
+    Dark,
+}

@@ -1,0 +1,8 @@
+namespace NorveVia.UI.Core.UUID;
+
+public interface IUuidValidator
+{
+    string ErrorMessage { get; }
+
+    bool IsSatisfied(byte[] uuid);
+}

@@ -1,0 +1,11 @@
+namespace NorveVia.UI.Core.Validation.Email;
+
+public enum EmailValidatorType
+{
+    /// <summary>
+    /// Default is 0. NotStricted gives looser checking.
+    /// </summary>
+    Default,
+    KesEmailNotification,
+    NotStricted,
+}

@@ -1,0 +1,12 @@
+using NorveVia.UI.Platform.Reports.Model.Common.Av;
+using LinqToDB.Mapping;
+    
+namespace NorveVia.UI.Platform.Reports.Model;
+
+/// <summary>
+/// Mapped to a view that exposes only the shared profile columns.
+/// </summary>
+[Table("LogInspectorProfileReport_raw_view")]
+public sealed class LogInspectorProfileReport() : BaseAvProfileReportEvent()
+{
+}

@@ -1,0 +1,9 @@
+using LinqToDB.Mapping;
+namespace NorveVia.UI.Platform.Reports.Model.Siem;
+
+/// <summary>
+/// No extra columns. Only the table mapping makes this kind different from the other connection
+/// reports.
+/// </summary>
+[Table(Name = "KumaAgentServerConnectionErrorReport_raw_View")]
+public sealed record KumaAgentServerConnectionErrorReport : KumaAgentConnectionReport;

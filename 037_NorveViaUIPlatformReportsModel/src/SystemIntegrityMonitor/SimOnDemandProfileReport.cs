@@ -1,0 +1,13 @@
+using NorveVia.UI.Platform.Reports.Model.Common.Av;
+using LinqToDB.Mapping;
+
+namespace NorveVia.UI.Platform.Reports.Model.SystemIntegrityMonitor
+{
+    /// <summary>
+    /// Profile-only record; mapped with event type Profile.
+    /// </summary>
+    [Table("SimOnDemandProfileReport_raw_View")]
+    public sealed class SimOnDemandProfileReport : BaseAvProfileReportEvent
+    {
+    }
+}

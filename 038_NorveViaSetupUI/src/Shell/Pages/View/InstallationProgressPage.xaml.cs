@@ -1,0 +1,13 @@
+namespace NorveVia.Setup.UI.Shell.Pages.View
+{
+    using System.Windows.Controls;
+
+    public partial class InstallationProgressPage : UserControl
+    {
+        public InstallationProgressPage()
+        {
+            // Loads the page's markup; this view holds no logic of its own.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Setup.UI.Shell.Pages.View
+{
+    public partial class TfuReadyForInstall : UserControl
+    {
+        /// <summary>
+        /// Builds the page from its XAML; without InitializeComponent the control stays empty.
+        /// </summary>
+        public TfuReadyForInstall()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using NorveVia.UI.Framework;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.Backup.View.BackupWizard
+{
+    /// <summary>
+    /// Логика взаимодействия для CreateTaskErrorInteractivityDialog.xaml
+    /// </summary>
+    public sealed partial class CreateTaskErrorInteractivityDialog
+    {
+        public CreateTaskErrorInteractivityDialog()
+        {
+            // InitializeComponent loads the dialog's XAML, so named elements exist only after this
+            // call.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace NorveVia.Draveza.UI.Backup.View;
+
+public sealed partial class CleanupStorageDialog
+{
+    public CleanupStorageDialog()
+    {
+        // Loads the paired XAML. This class adds no logic of its own.
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.Backup.View.Restore.FileVersions
+{
+    /// <summary>
+    /// Логика взаимодействия для FileVersionsBody.xaml
+    /// </summary>
+    public sealed partial class FileVersionsBody : System.Windows.Controls.UserControl
+    {
+        public FileVersionsBody()
+        {
+            // InitializeComponent loads the XAML, so named elements exist only after this call.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace NorveVia.Draveza.UI.Backup.View.Restore.SelectRestoreFiles
+{
+    /// <summary>
+    /// Логика взаимодействия для SelectRestoreFiles.xaml
+    /// </summary>
+    public sealed partial class SelectRestoreFiles : System.Windows.Controls.UserControl
+    {
+        public SelectRestoreFiles()
+        {
+            // InitializeComponent loads the XAML, so named elements exist only after this call.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+using NorveVia.Platform.NativeInterop.Eka.Backup;
+using NorveVia.Draveza.UI.Backup.Models.Storages;
+
+namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+
+public sealed class BackupStorageViewModelComparer : IEqualityComparer<Storage>
+{
+    public static readonly BackupStorageViewModelComparer Instance = new();
+
+    /// <summary>
+    /// Equal when the same reference, or when both are non-null with equal Type and a StorageId
+    /// matching ignoring case. Null equals only null.
+    /// </summary>
+    public bool Equals(Storage? x, Storage? y)
+    {
+        return ReferenceEquals(x, y) || !(x == null || y == null) && x.Type == y.Type &&
+               x.StorageId.Equals(y.StorageId, StringComparison.OrdinalIgnoreCase);
+    }
+
+    public int GetHashCode(Storage obj)
+    {
+        return HashCode.Combine(obj.Type, obj.StorageId);
+    }
+}

@@ -1,0 +1,50 @@
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Platform.NativeInterop.Eka.Backup;
+using NorveVia.UI.Core.LongNameIO;
+
+namespace NorveVia.Kis.UI.Backup.Services.Storages;
+
+public static class BackupStorageLocation
+{
+    public static string GetRootFolder(string location, StorageType storageType)
+    {
+        if (string.IsNullOrEmpty(location))
+        {
+            return string.Empty;
+        }
+
+        // Local types yield a drive or volume root without trailing separators. FTP yields the URI
+        // host, and the Uri constructor throws on a location that is not an absolute URI.
+        return storageType switch
+        {
+            StorageType.UsbStick or StorageType.LocalFolder or StorageType.ExternalDrive => GetRootFolder(location),
+            StorageType.FtpServer => new Uri(location).Host,
+            _ => string.Empty
+        };
+    }
+
+    /// <summary>
+    /// Trimming turns a root such as a drive letter with a backslash into the bare drive letter.
+    /// </summary>
+    public static string GetRootFolder(string location) => LongPath.GetPathRoot(location).TrimEnd(LongPathDirectory.DirectorySeparatorChars);
+
+    public static string GetDefaultLocation(string rootFolder, StorageType storageType)
+    {
+        if (string.IsNullOrEmpty(rootFolder))
+        {
+            return string.Empty;
+        }
+
+        // Local roots get a Backup subfolder; FTP gets the host parsed back as an absolute URI, so
+        // a bare host string here throws.
+        return storageType switch
+        {
+            StorageType.UsbStick or StorageType.LocalFolder or StorageType.ExternalDrive => LongPath.Combine(rootFolder, "Backup"),
+            StorageType.FtpServer => new Uri(rootFolder).AbsoluteUri,
+            _ => string.Empty
+        };
+    }
+
+    public static string NormalizeStoragePath(string path, StorageType type)
+        => type == StorageType.ExternalDrive ? LongPath.TryExpandSubstitutedPath(path) : path;
+}

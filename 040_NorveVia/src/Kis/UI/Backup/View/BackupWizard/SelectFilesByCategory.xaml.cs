@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Kis.UI.Backup.View.BackupWizard
+{
+	public sealed partial class SelectFilesByCategory
+	{
+		/// <summary>
+		/// No code-behind logic; layout and bindings all live in the XAML.
+		/// </summary>
+		public SelectFilesByCategory()
+		{
+			InitializeComponent();
+		}
+	}
+}

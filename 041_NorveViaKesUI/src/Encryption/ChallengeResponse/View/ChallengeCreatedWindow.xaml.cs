@@ -1,0 +1,18 @@
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using System.Windows;
+using System.Windows.Markup;
+
+namespace NorveVia.Kes.UI.Encryption.ChallengeResponse.View
+{
+  /// <summary>
+  /// Interaction logic for ChallengeCreatedWindow.xaml
+  /// </summary>
+  public partial class ChallengeCreatedWindow
+  {
+    public ChallengeCreatedWindow()
+    {
+      InitializeComponent();
+    }
+  }
+}

@@ -1,0 +1,1155 @@
+using System;
+using System.Collections.Generic;
+using NorveVia.Kes.UI.ExploitPrevention.Service;
+using NorveVia.Kes.UI.Settings.ViewModel.Update;
+using NorveVia.Kes.UI.Services.Encryption;
+using NorveVia.Kes.UI.Settings.Service;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.UI.Core.Autotests;
+using NorveVia.UI.Core.Services.Configurable;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.IoC;
+using NorveVia.UI.Framework.IoC.Overrides;
+using NorveVia.UI.Platform.Services.Interactivity;
+using NorveVia.UI.Platform.Services.Proxy;
+using NorveVia.UI.Platform.Services.Reports;
+using NorveVia.UI.Platform.Services.Settings;
+using NorveVia.UI.Platform.Services.ViewNavigation;
+using NorveVia.UI.Platform.Views.PathBrowsing.View;
+using NorveVia.UI.Platform.Views.PathBrowsing.ViewModel;
+using System.Windows.Controls;
+using NorveVia.UI.Common.Ipm;
+using NorveVia.UI.Framework.Extensions.Objects;
+using NorveVia.UI.Platform.Views.Quarantine.View;
+using NorveVia.Platform.NativeInterop.Eka;
+using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
+using NorveVia.Platform.NativeInterop.Eka.KiskesCommon;
+using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.AdaptiveAnomaliesControl;
+using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Statistics;
+using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.LogInspector;
+using NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon;
+using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
+using NorveVia.Platform.UI.Reporting.ViewModel.NewReports;
+using NorveVia.Platform.UI.Services.ViewNavigation;
+using NorveVia.Platform.UI.Shell.ApplicationControl;
+using NorveVia.Kes.UI.Activation.Services;
+using NorveVia.Kes.UI.AdaptiveAnomaliesControl.Services;
+using NorveVia.Kes.UI.Agreements.Ksn;
+using NorveVia.Kes.UI.BehaviourDetection.Service;
+using NorveVia.Kes.UI.Claim.View;
+using NorveVia.Kes.UI.DeviceControl.Service;
+using NorveVia.Kes.UI.EnterpriseApplicationControl.Services;
+using NorveVia.Kes.UI.Licensing.Services;
+using NorveVia.Kes.UI.Migration.View;
+using NorveVia.Kes.UI.RaVpn.View;
+using NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl;
+using NorveVia.Kes.UI.Support;
+using NorveVia.Kes.UI.SystemIntegrityMonitor.Services;
+using NorveVia.Kes.UI.Technologies;
+using NorveVia.Kes.UI.Updater.View;
+using NorveVia.Kes.UI.WebControl.Service;
+using NorveVia.Kis.UI.AboutWindow.View;
+using NorveVia.Kis.UI.Alerts.ViewModel;
+using NorveVia.Kis.UI.Amsi.Services;
+using NorveVia.Kis.UI.ApplicationControl.Model;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
+using NorveVia.Kis.UI.Bootstrapping;
+using NorveVia.Kis.UI.Claim;
+using NorveVia.Kis.UI.FileAntiVirus.Services;
+using NorveVia.Kis.UI.MailAntiVirus.Services;
+using NorveVia.Kis.UI.PasswordProtection;
+using NorveVia.Kis.UI.Reporting.Services;
+using NorveVia.Kis.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Reporting.ViewModel.NewReports;
+using NorveVia.Kis.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.Network;
+using NorveVia.Kis.UI.Services.Password;
+using NorveVia.Kis.UI.Services.Rebranding;
+using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Settings;
+using NorveVia.Kis.UI.Settings.Services;
+using NorveVia.Kis.UI.Settings.UserControls;
+using NorveVia.Kis.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.VulnerabilityMonitor.View;
+using NorveVia.Kis.UI.WebAntiVirus.Services;
+using NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel;
+using NorveVia.UI.Common.Services.Purchase.Scenarios;
+using NorveVia.UI.Framework.UiKit.Interactivity;
+using Action = System.Action;
+using NetworkSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings.Settings;
+using KsnSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Ksn.Settings;
+using KesExclusions = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.Settings;
+using LogInspectorSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.LogInspector.Settings;
+
+namespace NorveVia.Kes.UI.Services.ViewNavigation
+{
+    /// <summary>
+    /// This is the edition-specific navigator. Most requests are routed through ShowIfAllowed so
+    /// that hidden-interface mode suppresses them. Every launcher is held lazily, so it is resolved
+    /// only when its first view is requested.
+    /// </summary>
+    public sealed class KesViewNavigator :
+        ViewNavigatorBase,
+        IPlatformViewNavigator,
+        IPathBrowseDialogLauncher,
+        IRebootConfirmationViewLauncher
+    {
+        private readonly Lazy<InterfaceDisplayModeService>
+            _interfaceDisplayModeService;
+
+        private readonly Lazy<KesMainWindowViewLauncher>
+            _kesMainWindowLauncher;
+
+        private readonly Lazy<NavigationInMainWindow>
+            _navigationInMainWindow;
+
+        private readonly Lazy<IFileAntiVirusViewLauncher>
+            _fileAntiVirusViewLauncher;
+
+        private readonly Lazy<IMailAntiVirusViewLauncher>
+            _mailAntiVirusViewLauncher;
+
+        private readonly Lazy<INetworkSettingsViewLauncher>
+            _networkSettingsViewLauncher;
+
+        private readonly Lazy<ExploitPreventionViewLauncher>
+            _exploitPreventionViewLauncher;
+
+        private readonly Lazy<BehaviourDetectionViewLauncher>
+            _behaviourDetectionViewLauncher;
+
+        private readonly Lazy<IWebControlViewLauncher>
+            _webControlViewLauncher;
+
+        private readonly Lazy<DeviceControlViewLauncher>
+            _deviceControlViewLauncher;
+
+        private readonly Lazy<IAdaptiveAnomaliesControlViewLauncher>
+            _adaptiveAnomaliesControlViewLauncher;
+
+        private readonly Lazy<BadUsb.Service.BadUsbViewLauncher>
+            _badUsbViewLauncher;
+
+        private readonly Lazy<RemediationEngine.Service.RemediationEngineViewLauncher>
+            _remediationEngineViewLauncher;
+
+        private readonly Lazy<IAmsiViewLauncher>
+            _amsiViewLauncher;
+
+        private readonly Lazy<IEnterpriseApplicationControlViewLauncher>
+            _enterpriseApplicationControlViewLauncher;
+
+        private readonly Lazy<EncryptionViewLauncher>
+            _encryptionViewLauncher;
+
+        private readonly Lazy<IWebAntiVirusViewLauncher>
+            _webAntiVirusViewLauncher;
+
+        private readonly Lazy<IUpdateSettingsViewLauncher>
+            _updateSettingsViewLauncher;
+
+        private readonly Lazy<KesOtherFeaturesViewLauncher>
+            _otherFeaturesViewLauncher;
+
+        private readonly Lazy<IScanViewLauncher>
+            _scanViewLauncher;
+
+        private readonly Lazy<WindowLauncher>
+            _windowLauncher;
+
+        private readonly Lazy<ReportsViewLauncher>
+            _reportsViewLauncher;
+
+        private readonly Lazy<KesLicensingViewLauncher>
+            _licensingViewLauncher;
+
+        private readonly Lazy<KesActivationViewLauncher>
+            _activationViewLauncher;
+
+        private readonly Lazy<PatchUpdates.PatchUpdatesViewLauncher>
+            _patchUpdatesViewLauncher;
+
+        private readonly Lazy<Agreements.Eula.EulaViewLauncher>
+            _eulaViewLauncher;
+
+        private readonly Lazy<IPauseProtectionViewLauncher>
+            _pauseProtectionViewLauncher;
+
+        private readonly Lazy<SettingsViewLauncher>
+            _settingsViewLauncher;
+
+        private readonly Lazy<ISystemIntegrityMonitorViewLauncher>
+            _systemIntegrityMonitorSettingsViewLauncher;
+
+        private readonly Lazy<SupportViewLauncher>
+            _supportViewLauncher;
+
+        private readonly Lazy<Agreements.Ksn.IKsnViewLauncher>
+            _ksnViewLauncher;
+
+        private readonly Lazy<ApplicationControlViewLauncher>
+            _applicationControlViewLauncher;
+
+        private readonly Lazy<PasswordAllowanceChecker>
+            _passwordAllowanceChecker;
+
+        private readonly Lazy<IRebrandingParameters>
+            _rebrandingParameters;
+
+        private readonly Lazy<ISettingsControlViewLauncher>
+            _settingsControlViewLauncher;
+
+        /// <summary>
+        /// This is read through the lazy service on every call, so a change to the display mode
+        /// takes effect on the next navigation request without rebuilding the navigator.
+        /// </summary>
+        private bool IsShowUserInterface => !_interfaceDisplayModeService.Value.IsHideUserInterface;
+
+        public KesViewNavigator(
+            Lazy<KesMainWindowViewLauncher> kesMainWindowLauncherFunc,
+            Lazy<NavigationInMainWindow> navigationInMainWindowFunc,
+            Lazy<IFileAntiVirusViewLauncher> fileAntiVirusViewLauncher,
+            Lazy<IMailAntiVirusViewLauncher> mailAntiVirusViewLauncher,
+            Lazy<IUpdateSettingsViewLauncher> updateSettingsViewLauncher,
+            Lazy<WindowLauncher> windowLauncher,
+            Lazy<ExploitPreventionViewLauncher> exploitPreventionViewLauncher,
+            Lazy<BehaviourDetectionViewLauncher> behaviourDetectionViewLauncher,
+            Lazy<IWebControlViewLauncher> webControlViewLauncher,
+            Lazy<DeviceControlViewLauncher> deviceControlViewLauncher,
+            Lazy<IAdaptiveAnomaliesControlViewLauncher> adaptiveAnomaliesControlViewLauncher,
+            Lazy<BadUsb.Service.BadUsbViewLauncher> badUsbViewLauncher,
+            Lazy<RemediationEngine.Service.RemediationEngineViewLauncher> remediationEngineViewLauncher,
+            Lazy<IWebAntiVirusViewLauncher> webAntiVirusViewLauncher,
+            Lazy<IAmsiViewLauncher> amsiViewLauncher,
+            Lazy<IEnterpriseApplicationControlViewLauncher> enterpriseApplicationControlViewLauncher,
+            Lazy<EncryptionViewLauncher> encryptionViewLauncher,
+            Lazy<INetworkSettingsViewLauncher> networkSettingsViewLauncher,
+            Lazy<ReportsViewLauncher> reportsViewLauncher,
+            Lazy<KesOtherFeaturesViewLauncher> otherFeaturesViewLauncher,
+            Lazy<IScanViewLauncher> scanViewLauncher,
+            Lazy<Agreements.Ksn.IKsnViewLauncher> ksnViewLauncher,
+            IUnityContainer container,
+            Lazy<KesLicensingViewLauncher> licensingViewLauncher,
+            Lazy<KesActivationViewLauncher> activationViewLauncher,
+            Func<SupportViewLauncher> supportViewLauncher,
+            Lazy<ApplicationControlViewLauncher> applicationControlViewLauncher,
+            Lazy<PasswordAllowanceChecker> passwordAllowanceChecker,
+            Lazy<PatchUpdates.PatchUpdatesViewLauncher> patchUpdatesViewLauncher,
+            Lazy<Agreements.Eula.EulaViewLauncher> eulaViewLauncher,
+            Lazy<IPauseProtectionViewLauncher> pauseProtectionViewLauncher,
+            Lazy<SettingsViewLauncher> settingsViewLauncher,
+            Lazy<ISystemIntegrityMonitorViewLauncher> systemIntegrityMonitorSettingsViewLauncher,
+            Lazy<InterfaceDisplayModeService> interfaceDisplayModeService,
+            Lazy<IRebrandingParameters> rebrandingParameters,
+            Lazy<ISettingsControlViewLauncher> settingsControlViewLauncher) : base(container)
+        {
+            _kesMainWindowLauncher =
+                Guard.EnsureArgumentIsNotNull(kesMainWindowLauncherFunc);
+            _navigationInMainWindow =
+                Guard.EnsureArgumentIsNotNull(navigationInMainWindowFunc);
+            _fileAntiVirusViewLauncher =
+                Guard.EnsureArgumentIsNotNull(fileAntiVirusViewLauncher);
+            _mailAntiVirusViewLauncher =
+                Guard.EnsureArgumentIsNotNull(mailAntiVirusViewLauncher);
+            _exploitPreventionViewLauncher =
+                Guard.EnsureArgumentIsNotNull(exploitPreventionViewLauncher);
+            _behaviourDetectionViewLauncher =
+                Guard.EnsureArgumentIsNotNull(behaviourDetectionViewLauncher);
+            _webControlViewLauncher =
+                Guard.EnsureArgumentIsNotNull(webControlViewLauncher);
+            _deviceControlViewLauncher =
+                Guard.EnsureArgumentIsNotNull(deviceControlViewLauncher);
+            _adaptiveAnomaliesControlViewLauncher =
+                Guard.EnsureArgumentIsNotNull(adaptiveAnomaliesControlViewLauncher);
+            _badUsbViewLauncher = Guard.EnsureArgumentIsNotNull(badUsbViewLauncher);
+            _remediationEngineViewLauncher =
+                Guard.EnsureArgumentIsNotNull(remediationEngineViewLauncher);
+            _networkSettingsViewLauncher =
+                Guard.EnsureArgumentIsNotNull(networkSettingsViewLauncher);
+            _webAntiVirusViewLauncher =
+                Guard.EnsureArgumentIsNotNull(webAntiVirusViewLauncher);
+            _amsiViewLauncher = Guard.EnsureArgumentIsNotNull(amsiViewLauncher);
+            _enterpriseApplicationControlViewLauncher =
+                Guard.EnsureArgumentIsNotNull(enterpriseApplicationControlViewLauncher);
+            _encryptionViewLauncher = Guard.EnsureArgumentIsNotNull(encryptionViewLauncher);
+            _updateSettingsViewLauncher =
+                Guard.EnsureArgumentIsNotNull(updateSettingsViewLauncher);
+            _windowLauncher = Guard.EnsureArgumentIsNotNull(windowLauncher);
+            _otherFeaturesViewLauncher =
+                Guard.EnsureArgumentIsNotNull(otherFeaturesViewLauncher);
+            _reportsViewLauncher = Guard.EnsureArgumentIsNotNull(reportsViewLauncher);
+            _ksnViewLauncher = Guard.EnsureArgumentIsNotNull(ksnViewLauncher);
+            _licensingViewLauncher = Guard.EnsureArgumentIsNotNull(licensingViewLauncher);
+            _activationViewLauncher =
+                Guard.EnsureArgumentIsNotNull(activationViewLauncher);
+            // The support launcher arrives as a factory rather than a Lazy. Wrapping it here means
+            // the factory runs at most once, on first use, and later calls reuse that same
+            // instance.
+            _supportViewLauncher = new Lazy<SupportViewLauncher>(Guard.EnsureArgumentIsNotNull(supportViewLauncher));
+            _applicationControlViewLauncher =
+                Guard.EnsureArgumentIsNotNull(applicationControlViewLauncher);
+            _passwordAllowanceChecker =
+                Guard.EnsureArgumentIsNotNull(passwordAllowanceChecker);
+            _patchUpdatesViewLauncher =
+                Guard.EnsureArgumentIsNotNull(patchUpdatesViewLauncher);
+            _eulaViewLauncher = Guard.EnsureArgumentIsNotNull(eulaViewLauncher);
+            _pauseProtectionViewLauncher =
+                Guard.EnsureArgumentIsNotNull(pauseProtectionViewLauncher);
+            _settingsViewLauncher = Guard.EnsureArgumentIsNotNull(settingsViewLauncher);
+            _interfaceDisplayModeService =
+                Guard.EnsureArgumentIsNotNull(interfaceDisplayModeService);
+            _rebrandingParameters = Guard.EnsureArgumentIsNotNull(rebrandingParameters);
+            _systemIntegrityMonitorSettingsViewLauncher =
+                Guard.EnsureArgumentIsNotNull(systemIntegrityMonitorSettingsViewLauncher);
+            _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
+            _settingsControlViewLauncher =
+                Guard.EnsureArgumentIsNotNull(settingsControlViewLauncher);
+        }
+
+
+        public void ShowAbout() =>
+            ShowIfAllowed(
+                () => _windowLauncher.Value.ShowWindow<AboutWindowView>());
+
+        public void ShowActivationScenarioWizardForSubscriptionStatusUpdate(bool isPrimary, string slotId)
+        {
+            ShowIfAllowed(() =>
+                _activationViewLauncher.Value.ShowLicenseActivationWizardForSubscriptionStatusUpdate(isPrimary, slotId));
+        }
+
+        public void ShowActivationScenarioWizardInUserMode() =>
+            ShowIfAllowed(() =>
+                _activationViewLauncher.Value.ShowLicenseActivationWizard(false));
+
+        public void ShowBetaFeedbackWindow() => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowDashboard() =>
+            ShowIfAllowed(() =>
+                _kesMainWindowLauncher.Value.ShowDashboard());
+
+        public void ShowDashboard(ShowViewMode showMode)
+        {
+            // In hidden-interface mode the dashboard is normally suppressed. The KesOpenMainWindow
+            // flag overrides that, and the request is traced before the window opens anyway. Every
+            // other mode returns here without showing anything.
+            if (_interfaceDisplayModeService.Value.IsHideUserInterface)
+            {
+                if (showMode.HasFlag(ShowViewMode.KesOpenMainWindow))
+                    Tracer.TraceInformation($"Ignore simplified mode due to ShowViewMode ${showMode}");
+                else
+                    return;
+            }
+
+            _kesMainWindowLauncher.Value.ShowDashboard(showMode);
+        }
+
+        public void ShowDeviceGuardWarning() =>
+            _otherFeaturesViewLauncher.Value.ShowDeviceGuardWarning();
+
+        /// <summary>
+        /// The purchase scenario is accepted for the interface, but it is not forwarded to the
+        /// launcher.
+        /// </summary>
+        public void ShowEncryptionMonitor(PurchaseScenario scenario) =>
+            ShowIfAllowed(() =>
+                _encryptionViewLauncher.Value.ShowEncryptionMonitor());
+
+        public void ShowChallengeActivationResultWindow(ChallengeActivateResult successful) =>
+            ShowIfAllowed(() =>
+                _encryptionViewLauncher.Value.ShowChallengeActivationResultWindow(successful));
+
+        public void ShowChallengeCreatedWindow(ulong uniqueId) =>
+            ShowIfAllowed(() =>
+                _encryptionViewLauncher.Value.ShowChallengeCreatedWindow(uniqueId));
+
+        public void ShowCryptoContainerWindow(IList<string> sourcePaths,
+            PasswordComplexitySettings passwordComplexitySettings) =>
+            ShowIfAllowed(() =>
+                _encryptionViewLauncher.Value.ShowCryptoContainerWindow(sourcePaths, passwordComplexitySettings));
+
+        public void ShowFdePasswordRequest(UserInfo user, PasswordComplexitySettings passwordComplexitySettings) =>
+            ShowIfAllowed(() =>
+                _encryptionViewLauncher.Value.ShowFdePasswordRequest(user, passwordComplexitySettings));
+
+        public void ShowRemovableDriveProgress(RemovableEncryptionType encryptionType,
+            DriveConversionOperation processType, RemovableDriveInfo removableDriveInfo)
+        {
+            ShowIfAllowed(() =>
+                _encryptionViewLauncher.Value.ShowRemovableDriveProgress(encryptionType, processType, removableDriveInfo));
+        }
+
+        public void ShowPortableModeChangeWindow(RemovableDriveInfo removableDriveInfo,
+            PasswordChangeSettings passwordChangeSettings) =>
+            ShowIfAllowed(() =>
+                _encryptionViewLauncher.Value.ShowPortableModeChangeWindow(removableDriveInfo, passwordChangeSettings));
+
+        public void ShowPortableModeInitialWindow(RemovableDriveInfo removableDriveInfo,
+            PasswordComplexitySettings passwordComplexitySettings) =>
+            ShowIfAllowed(() =>
+                _encryptionViewLauncher.Value.ShowPortableModeInitialWindow(removableDriveInfo, passwordComplexitySettings));
+
+        public void ShowPortableModeUnlockWindow(RemovableDriveInfo removableDriveInfo, PortableModeAccess accessMode) =>
+            ShowIfAllowed(() =>
+                _encryptionViewLauncher.Value.ShowPortableModeUnlockWindow(removableDriveInfo, accessMode));
+
+        public void ShowAccountPage(PurchaseScenario scenario)
+        {
+            ShowIfAllowed(() =>
+            {
+                // With rebranding that hides the license manager, the account page sends the user
+                // to the dashboard instead. The redirect goes through ShowDashboard, which checks
+                // the display mode again; that check is harmless here.
+                if (_rebrandingParameters.Value.ShouldHideLicenseManager)
+                {
+                    Tracer.TraceInformation("Showing dashboard");
+                    ShowDashboard();
+                }
+                else
+                    _licensingViewLauncher.Value.ShowLicenseManager();
+            });
+        }
+
+        public void ShowMainWindow() =>
+            ShowIfAllowed(() =>
+                _kesMainWindowLauncher.Value.ShowMainWindow());
+
+        /// <summary>
+        /// The network list and credential dialogs are not gated, so they can appear even when the
+        /// interface is hidden.
+        /// </summary>
+        public void ShowCredentialsDialog(ProxyCredentialsRequest proxyCredentialsRequest) =>
+            _networkSettingsViewLauncher.Value.ShowCredentialsDialog(proxyCredentialsRequest);
+
+        public void ShowNetworkDomainExcludes(ICommitableConfigurableValue<NetworkSettings> settings) =>
+            _networkSettingsViewLauncher.Value.ShowNetworkDomainExcludes(settings);
+
+        public void ShowNetworkSpecialWebsitesList() =>
+            _networkSettingsViewLauncher.Value.ShowNetworkSpecialWebsitesList();
+
+        public void ShowNetworkMonitoredApplications(
+            ICommitableConfigurableValue<NetworkSettings> settings) =>
+            _networkSettingsViewLauncher.Value.ShowNetworkMonitoredApplications(settings);
+
+        public void ShowNetworkMonitoredPorts(
+            ICommitableConfigurableValue<NetworkSettings> settings) =>
+            _networkSettingsViewLauncher.Value.ShowNetworkMonitoredPorts(settings);
+
+        /// <summary>
+        /// This delegates to the scenario overload, which repeats the display-mode check. An empty
+        /// scenario is passed because the target launcher ignores the scenario.
+        /// </summary>
+        public void ShowNetworkMonitor()
+        {
+            ShowIfAllowed(() => ShowNetworkMonitor(EmptyPurchaseScenario.Instance));
+        }
+
+        public void ShowNetworkMonitor(PurchaseScenario scenario) =>
+            ShowIfAllowed(() =>
+                _networkSettingsViewLauncher.Value.ShowNetworkMonitor());
+
+        public void ShowProblemList(GroupId? groupId = null) =>
+            ShowIfAllowed(() =>
+                _kesMainWindowLauncher.Value.ShowProblemList(groupId));
+
+        public void ShowProtectionPage() =>
+            ShowIfAllowed(() =>
+                _kesMainWindowLauncher.Value.ShowProtectionPage());
+
+        /// <summary>
+        /// The threats view is opened without the display-mode check.
+        /// </summary>
+        public void ShowThreats(uint groupId) =>
+            _kesMainWindowLauncher.Value.ShowThreats(groupId);
+
+        public void ShowQuarantinePanel(PurchaseScenario scenario) =>
+            ShowIfAllowed(() =>
+                _navigationInMainWindow.Value.ShowInMainWindow<QuarantineView>());
+
+        public void ShowTechnologies(PurchaseScenario scenario) =>
+            ShowIfAllowed(() =>
+                _navigationInMainWindow.Value.ShowInMainWindow<TechnologiesPage>());
+
+        public void ShowReports(PurchaseScenario scenario) =>
+            ShowIfAllowed(() =>
+            {
+                // The report is opened only after the password check completes with a true result.
+                // The continuation is attached without a scheduler, so the launcher may be called
+                // off the UI thread. If the check task faults, reading t.Result throws inside the
+                // continuation, and nothing observes that exception.
+                _passwordAllowanceChecker.Value.CheckActionAllowedAsync(
+                        SecureDesktopRequestReason.RequestReasonReportAccess,
+                        SecureDesktopRequestMode.RequestModeReportAccessToCurrentStatistics)
+                    .ContinueWith(t =>
+                    {
+                        if (t.Result)
+                        {
+                            _reportsViewLauncher.Value.ShowNewReports(new ReportsShowParameters());
+                        }
+                    });
+            });
+
+        public void ShowScan(PurchaseScenario scenario) =>
+            ShowIfAllowed(() => _scanViewLauncher.Value.ShowScan());
+
+        /// <summary>
+        /// The scan dialog opens regardless of display mode, unlike the scan settings pages.
+        /// </summary>
+        public void ShowScanDialog(ScanTask scanTask) => _scanViewLauncher.Value.ShowScanDialog(scanTask);
+
+        public void ShowFullScanSettings() =>
+            ShowIfAllowed(() => _scanViewLauncher.Value.ShowFullScanSettings());
+
+        public void ShowCriticalAreaScanSettings() =>
+            ShowIfAllowed(() => _scanViewLauncher.Value.ShowCriticalAreaScanSettings());
+
+        public void ShowCustomScanSettings() =>
+            ShowIfAllowed(() => _scanViewLauncher.Value.ShowCustomScanSettings());
+
+        public void ShowIdleScanSettings() =>
+            ShowIfAllowed(() => _scanViewLauncher.Value.ShowIdleScanSettings());
+
+        public void ShowRemovableScanSettings() =>
+            ShowIfAllowed(() => _scanViewLauncher.Value.ShowRemovableScanSettings());
+
+        public void ShowVulnerabilityScanSettings() =>
+            ShowIfAllowed(() => _scanViewLauncher.Value.ShowVulnerabilityScanSettings());
+
+        public void ShowIntegrityScanSettings() =>
+            ShowIfAllowed(() => _scanViewLauncher.Value.ShowIntegrityScanSettings());
+
+        public void ShowBaselineUpdateSettings() =>
+            ShowIfAllowed(() => _scanViewLauncher.Value.ShowBaselineUpdateSettings());
+
+        public void ShowSystemIntegrityCheckSettings() =>
+            ShowIfAllowed(() => _scanViewLauncher.Value.ShowSystemIntegrityCheckSettings());
+
+        public void ShowContextScanSettings() =>
+            ShowIfAllowed(() => _scanViewLauncher.Value.ShowContextScanSettings());
+
+        public void ShowWeakSettingsList() => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowMitmWebsiteIncompatibleList() =>
+            ShowIfAllowed(() =>
+                _networkSettingsViewLauncher.Value.ShowMitmWebsiteIncompatibleList());
+
+        /// <summary>
+        /// The display-mode check runs once, outside the switch. The helpers called in some cases,
+        /// such as the network, performance, reports-and-quarantine and settings-control pages, do
+        /// not check again themselves. A null tab, or any tab not listed, including
+        /// DeviceProtectionSettingsCatalog, falls through to the general settings page.
+        /// </summary>
+        public override void ShowSettings(SettingsTabId? settingsTab) =>
+            ShowIfAllowed(() =>
+            {
+                switch (settingsTab)
+                {
+                    case SettingsTabId.PerformanceSettings:
+                        ShowPerformanceSettingsPage();
+                        return;
+                    case SettingsTabId.NetworkSettings:
+                        ShowNetworkSettingsPage();
+                        return;
+                    case SettingsTabId.AdditionalProtectionSettings:
+                        ShowAdditionalProtectionSettings();
+                        return;
+                    case SettingsTabId.ThreatAndExclusionsSettings:
+                        ShowThreatsAndExclusionsSettings();
+                        return;
+                    case SettingsTabId.SettingsControlSettings:
+                        ShowSettingsControlPage();
+                        return;
+                    case SettingsTabId.InterfaceSettings:
+                        ShowInterfaceSettingsPage();
+                        return;
+                    case SettingsTabId.ReportsAndQuarantine:
+                        ShowReportsAndQuarantineSettingsPage();
+                        return;
+                }
+                _settingsViewLauncher.Value.ShowSettingsPage();
+            });
+
+        /// <summary>
+        /// This has no case of its own in the switch above, so it ends up on the general settings
+        /// page.
+        /// </summary>
+        public void ShowDeviceProtectionSettingsCatalogPage() =>
+            ShowSettings(SettingsTabId.DeviceProtectionSettingsCatalog);
+
+        /// <summary>
+        /// The method group is bound when this line runs, so _settingsViewLauncher.Value is created
+        /// even in hidden-interface mode. Only the call itself is suppressed.
+        /// </summary>
+        public void ShowInterfaceSettingsPage() =>
+            ShowIfAllowed(_settingsViewLauncher.Value.ShowInterfaceSettingsPage);
+
+        public void ShowNetworkSettingsPage() => _settingsViewLauncher.Value.ShowNetworkSettingsPage();
+
+        public void ShowReportsAndQuarantineSettingsPage() => _settingsViewLauncher.Value.ShowReportsAndQuarantineSettingsPage();
+
+        public void ShowSettingsControlPage() => _settingsViewLauncher.Value.ShowSettingsControlPage();
+        
+        public void ShowPerformanceSettingsPage() => _settingsViewLauncher.Value.ShowPerformanceSettingsPage();
+
+        public void ShowAdditionalSettingsPage() => ShowSettings(SettingsTabId.AdditionalProtectionSettings);
+
+        public void ShowTaskReports(EventsPaneType paneType, ReportPeriod reportPeriod, PurchaseScenario scenario) =>
+            ShowIfAllowed(() =>
+            {
+                // This uses the same password gate as ShowReports, but opens the reports view
+                // filtered to the given pane and period. Nothing opens when access is denied.
+                _passwordAllowanceChecker.Value.CheckActionAllowedAsync(
+                        SecureDesktopRequestReason.RequestReasonReportAccess,
+                        SecureDesktopRequestMode.RequestModeReportAccessToCurrentStatistics)
+                    .ContinueWith(t =>
+                    {
+                        if (t.Result)
+                        {
+                            var parameters = new ReportsShowParameters(paneType, reportPeriod.ToNewReportPeriod());
+                            _reportsViewLauncher.Value.ShowNewReports(parameters);
+                        }
+                    });
+            });
+
+        public void ShowSupport() =>
+            _supportViewLauncher.Value.ShowSupport();
+
+        public void ShowUpdater(PurchaseScenario scenario) =>
+            ShowIfAllowed(() =>
+                _navigationInMainWindow.Value.ShowInMainWindow<UpdaterView>());
+
+        public void ShowUpdaterSettings() =>
+            ShowIfAllowed(() =>
+                _updateSettingsViewLauncher.Value.ShowUpdateSettings());
+
+        public void ShowChallengeResponseWindow() =>
+            ShowIfAllowed(() =>
+                _encryptionViewLauncher.Value.ShowChallengeResponseWindow());
+
+        public void ShowDetailedReports(EventsPaneType eventsPaneType, ReportPeriod reportPeriod =
+                ReportPeriod.LatestReports, ReportId selectedReportId = null) =>
+            ShowIfAllowed(() =>
+            {
+                // This is the same gated flow, and it also carries the selected report. A null
+                // selectedReportId is passed through unchanged.
+                _passwordAllowanceChecker.Value.CheckActionAllowedAsync(
+                        SecureDesktopRequestReason.RequestReasonReportAccess,
+                        SecureDesktopRequestMode.RequestModeReportAccessToCurrentStatistics)
+                    .ContinueWith(t =>
+                    {
+                        if (t.Result)
+                        {
+                            var parameters = new ReportsShowParameters(eventsPaneType, reportPeriod.ToNewReportPeriod(), selectedReportId);
+                            _reportsViewLauncher.Value.ShowNewReports(parameters);
+                        }
+                    });
+            });
+
+
+        public void ShowThreatsAndExclusionsSettings() =>
+            ShowIfAllowed(() =>
+                _scanViewLauncher.Value.ShowThreatsAndExclusionsSettings());
+
+        /// <summary>
+        /// This short-circuits to false without touching the launcher while the interface is
+        /// hidden, so callers get the same "not shown" answer that the launcher would give.
+        /// </summary>
+        public bool ShowEditThreatExclusion(string objectName = "", string threatName = "") =>
+            IsShowUserInterface &&
+            _scanViewLauncher.Value.ShowEditThreatExclusion(objectName, threatName);
+
+        public void ShowFileAntiVirusSettings() =>
+            ShowIfAllowed(() =>
+                _fileAntiVirusViewLauncher.Value.ShowFileAntiVirusSettings());
+
+        public void ShowWebAntiVirusSettings() =>
+            ShowIfAllowed(() =>
+                _webAntiVirusViewLauncher.Value.ShowWebAntiVirusSettings());
+
+        public void ShowMailAntiVirusSettings() =>
+            ShowIfAllowed(() =>
+                _mailAntiVirusViewLauncher.Value.ShowMailAntiVirusSettings());
+
+        public void ShowExploitPreventionSettings() =>
+            ShowIfAllowed(() =>
+                _exploitPreventionViewLauncher.Value.ShowSettingsPage());
+
+        /// <summary>
+        /// As with the interface settings page, passing a method group forces the lazy launcher to
+        /// be created before the display-mode check.
+        /// </summary>
+        public void ShowBehaviourDetectionSettings() =>
+            ShowIfAllowed(_behaviourDetectionViewLauncher.Value.ShowBehaviourDetectionSettingsPage);
+
+        public void ShowAnticryptorSettings() =>
+            ShowIfAllowed(_behaviourDetectionViewLauncher.Value.ShowAnticryptorSettingsPage);
+
+        public void ShowWebControlSettings() =>
+            ShowIfAllowed(() =>
+                _webControlViewLauncher.Value.ShowSettingsPage());
+
+        public void ShowWebResourcesAccessDiagnosticPage(IDefferedChangesViewModel defferedChangesViewModel = null) => 
+            ShowIfAllowed(() =>
+                _webControlViewLauncher.Value.ShowWebResourcesAccessDiagnosticPage(defferedChangesViewModel));
+
+        public void ShowDeviceControlSettings() =>
+            ShowIfAllowed(() =>
+                _deviceControlViewLauncher.Value.ShowSettingsPage());
+
+        /// <summary>
+        /// Unlike most methods here, this does not suppress anything when the interface is hidden.
+        /// It shows a different window instead: the visible interface gets the in-app
+        /// request-access view, and the hidden interface gets a standalone request-access window.
+        /// </summary>
+        public void ShowDeviceControlRequestAccessWindow()
+        {
+            if (IsShowUserInterface)
+            {
+                _deviceControlViewLauncher.Value.ShowRequestAccess();
+            }
+            else
+            {
+                _deviceControlViewLauncher.Value.ShowRequestAccessWindow();
+            }
+        }
+
+        public void ShowAdaptiveAnomaliesControlSettings() =>
+            ShowIfAllowed(
+                () => _adaptiveAnomaliesControlViewLauncher.Value.ShowAdaptiveAnomaliesSettings());
+
+        public void ShowAdaptiveAnomaliesHeuristicEditing(IConfigurableValue<HeuristicInfoViewModel> heuristic) =>
+            ShowIfAllowed(
+                () => _adaptiveAnomaliesControlViewLauncher.Value.ShowAdaptiveAnomaliesHeuristicEditing(heuristic));
+
+        public void ShowAdaptiveAnomaliesHeuristicExclusion(HeuristicExclusion exclusion) =>
+            ShowIfAllowed(() =>
+                _adaptiveAnomaliesControlViewLauncher.Value.ShowAdaptiveAnomaliesHeuristicExclusion(exclusion));
+       
+        public void ShowBadUsbSettings() =>
+            ShowIfAllowed(
+                () => _badUsbViewLauncher.Value.ShowBadUsbSettings());
+
+        public void ShowRemediationEngineSettings()=>
+            ShowIfAllowed(
+                () => _remediationEngineViewLauncher.Value.ShowRemediationEngineSettings());
+        
+        public void ShowNetworkAttackBlockerSettings() =>
+            ShowIfAllowed(
+                () => _networkSettingsViewLauncher.Value.ShowNetworkAttackBlockerSettings());
+
+        public void ShowAmsiSettings() =>
+            ShowIfAllowed(() =>
+                _amsiViewLauncher.Value.ShowAmsiSettings());
+
+        public void ShowEnterpriseApplicationControlSettings() =>
+            ShowIfAllowed(() =>
+                _enterpriseApplicationControlViewLauncher.Value.ShowSettingsPage());
+
+        public void ShowRegistryApplicationsPage() =>
+            ShowIfAllowed(() =>
+                _enterpriseApplicationControlViewLauncher.Value.ShowRegistryApplicationsPage());
+
+        public void ShowSaveFileOrFolderDialog(
+            System.Windows.FrameworkElement parent,
+            FileOrFolderSelectionSettings settings,
+            Action<string, FileSystemPathObjectType, bool> callback) => ShowIfAllowed(() =>
+            _otherFeaturesViewLauncher.Value.ShowSaveFileOrFolderDialog(parent, settings,
+                callback));
+
+        public void ShowSelectFileOrFolderDialog(
+            System.Windows.FrameworkElement parent,
+            FileOrFolderSelectionSettings settings,
+            Action<string, FileSystemPathObjectType, bool> callback) => ShowIfAllowed(() =>
+            _otherFeaturesViewLauncher.Value.ShowSelectFileOrFolderDialog(parent, settings, callback));
+
+        public void ShowSelectRegistryItemDialog(System.Windows.FrameworkElement parent, string title, string helpTopic,
+            Action<RegistryItem> callback) =>
+            _otherFeaturesViewLauncher.Value.ShowSelectRegistryItemDialog(parent, title, helpTopic, callback);
+
+        public void ShowApplicationVulnerability() =>
+            ShowIfAllowed(() =>
+                _navigationInMainWindow.Value.ShowInMainWindow<ApplicationVulnerabilitiesPage>());
+
+        public void ShowFileAdvisor(string pathName) =>
+            _otherFeaturesViewLauncher.Value.ShowFileAdvisor(pathName);
+
+        public void ShowCloudDescription() => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowSearch() => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowKesKsnRegulations() =>
+            _ksnViewLauncher.Value.ShowKesKsnRegulations();
+
+        public void ShowKesKsnAgreements(ICompatibilityLayerSettings<KsnSettings> settings) => 
+            _ksnViewLauncher.Value.ShowKesKsnAgreements(settings);
+
+        public void ShowKesKsnAgreements(KsnAgreementStartupInfo startupInfo) => 
+            ShowIfAllowed(() => _ksnViewLauncher.Value.ShowKesKsnAgreements(startupInfo));
+
+        public void ShowAdditionalProtectionSettings() =>
+            ShowIfAllowed(() =>
+                _ksnViewLauncher.Value.ShowKesKsnSettings());
+
+        public void ShowSupportTools() =>
+            _supportViewLauncher.Value.ShowSupportTools();
+
+        /// <summary>
+        /// This method itself is not gated by the display mode. Only the dashboard redirect goes
+        /// through the check; when the license manager is not hidden, the support license info is
+        /// shown even in hidden-interface mode.
+        /// </summary>
+        public void ShowSupportLicenseInfo()
+        {
+            if (_rebrandingParameters.Value.ShouldHideLicenseManager)
+            {
+                Tracer.TraceInformation("Showing dashboard");
+                ShowDashboard();
+            }
+            else
+                _supportViewLauncher.Value.ShowSupportLicenseInfo();
+        }
+
+        public void ShowCloudXdrSettings() => 
+            _supportViewLauncher.Value.ShowCloudXdrSettings();
+
+        /// <summary>
+        /// This returns false when the interface is hidden, which callers must treat as the reboot
+        /// not being confirmed.
+        /// </summary>
+        public bool ShowRebootConfirmationView() => 
+            IsShowUserInterface && 
+            _otherFeaturesViewLauncher.Value.ShowRebootConfirmationView();
+
+        public void ShowApplicationControlSettings() =>
+                ShowIfAllowed(() =>
+                    _applicationControlViewLauncher.Value.ShowApplicationControlSettings());
+
+        /// <summary>
+        /// This falls back to resource id 0 (the default value), which the launcher receives as the
+        /// selection to use when no resource is chosen.
+        /// </summary>
+        public void ShowResourcesManagerWindow() =>
+            ShowIfAllowed(() =>
+                ShowResourcesManagerWindow(default));
+
+        public void ShowResourcesManagerWindow(uint selectedResourceId) =>
+            ShowIfAllowed(() =>
+                _applicationControlViewLauncher.Value.ShowResourcesManagerWindow(selectedResourceId));
+
+        /// <summary>
+        /// This returns false in hidden mode, so the application rules editor is never created
+        /// there.
+        /// </summary>
+        public bool TryShowApplicationRulesEdit(ulong applicationId) =>
+            IsShowUserInterface && 
+            _applicationControlViewLauncher.Value.TryShowApplicationRulesEdit(applicationId);
+        
+        public void ShowApplicationRunSequence(UInt64 processId, ProcessTree processTree) => 
+            ShowIfAllowed(() =>
+                _applicationControlViewLauncher.Value.ShowApplicationRunSequence(processId, processTree));
+
+        public void ShowThreatExclusions(ICommitableConfigurableValue<KesExclusions> settings) => 
+            _scanViewLauncher.Value.ShowThreatExclusions(settings);
+
+        public void ShowTrustedApplicationsSettings(ICommitableConfigurableValue<KesExclusions> settings) =>
+            _scanViewLauncher.Value.ShowTrustedApplicationsSettings(settings);
+
+        public void ShowEditApplicationNetworkRule(FirewallAlertData data, Action onSettingsAppliedAction) =>
+            ShowIfAllowed(() =>
+                _applicationControlViewLauncher.Value.ShowEditApplicationNetworkRule(data, onSettingsAppliedAction));
+
+        public void ShowEditApplicationNetworkRule(IApplicationControlSession appControlSession, ApplicationFirewallRuleOverFacade rule) =>
+            ShowIfAllowed(() =>
+                _applicationControlViewLauncher.Value.ShowEditApplicationNetworkRule(appControlSession, rule));
+
+        public void ShowManageNetworks() =>
+            ShowIfAllowed(() =>
+                _applicationControlViewLauncher.Value.ShowManageNetworks());
+
+        public void ShowFirewallSettings() =>
+            ShowIfAllowed(() =>
+                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.Firewall.KesFirewallSettingsPage>());
+
+        public void ShowFirewallApplicationRules() =>
+            ShowIfAllowed(() => _applicationControlViewLauncher.Value.ShowFirewallApplicationRules());
+
+        public void ShowFirewallApplicationRules(ulong applicationId) =>
+            ShowIfAllowed(() =>
+                _applicationControlViewLauncher.Value.ShowFirewallApplicationRules(applicationId));
+
+        /// <summary>
+        /// This returns false in hidden mode, the same as when the launcher declines to show the
+        /// rules.
+        /// </summary>
+        public bool TryShowFirewallApplicationRules(ulong applicationId) =>
+            IsShowUserInterface &&
+            _applicationControlViewLauncher.Value.TryShowFirewallApplicationRules(applicationId);
+
+        public void ShowFirewallPaсketRules() => 
+            ShowIfAllowed(()=>
+                _applicationControlViewLauncher.Value.ShowFirewallPaсketRules());
+
+        public void ShowSetStartAllowPermissionErrorDialog(SetStartAllowPermissionResult setStartAllowPermissionResult) =>
+            ShowIfAllowed(() =>
+                _applicationControlViewLauncher.Value.ShowSetStartAllowPermissionErrorDialog(
+                    setStartAllowPermissionResult));
+
+        public void ShowSystemMonitor(PurchaseScenario scenario) =>
+            ShowIfAllowed(()=>
+            _applicationControlViewLauncher.Value.ShowSystemMonitor());
+        
+        /// <summary>
+        /// This defaults to the by-category display mode. The inner overload repeats the
+        /// display-mode check.
+        /// </summary>
+        public void ShowApplicationManagerWindow() => 
+            ShowIfAllowed(()=>
+            ShowApplicationManagerWindow(ApplicationManagerDisplayMode.ByCategory));
+
+        public void ShowApplicationManagerWindow(ApplicationManagerDisplayMode displayMode) => 
+            ShowIfAllowed(()=>
+                _applicationControlViewLauncher.Value.ShowApplicationManagerWindow(displayMode));
+
+        public void ShowAiAgentControlFeatureSettings() => ThrowNotSupportedIfShowAllowed();
+        
+        public void ShowAiAgentSettings() => ThrowNotSupportedIfShowAllowed();
+        
+        public void ShowAiAgentSettings(ulong applicationId) => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowAiAgentsList() => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowPrincipalSettings(PrincipalSettingsViewModelBase principalSettings, IDefferedChangesViewModel defferedChangesViewModel)
+        {
+            ShowIfAllowed(() =>
+            {
+                // The keys are matched by name by the destination page, so renaming either string
+                // breaks parameter delivery without any compile error.
+                var dictionary = new Dictionary<string, object>
+                {
+                    { "PrincipalSettings", principalSettings },
+                    { "NavigationContextDeferredChangesViewModel", defferedChangesViewModel }
+                };
+                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Additional.PasswordControl.KesMainPrincipalSettingsPage>(dictionary);
+            });
+        }
+
+        /// <summary>
+        /// The claim window opens regardless of display mode. The message is handed over as a
+        /// region context parameter under the name "message" in the main window region.
+        /// </summary>
+        public void ShowClaimWindow(Message message)
+        {
+            Guard.ArgumentIsNotNull(message);
+            var regionContextParameters =
+                new RegionContextParameters(RegionNames.MainWindowRegion)
+                    .Add(nameof(message), message);
+
+            _windowLauncher.Value.ShowWindow<ClaimWindow>(regionContextParameters);
+        }
+
+        /// <summary>
+        /// Passing the method group resolves the patch updates launcher even when nothing will be
+        /// shown.
+        /// </summary>
+        public void ShowKesPatchUpdates() => ShowIfAllowed(_patchUpdatesViewLauncher.Value.ShowPatchUpdates);
+
+        public void ShowKesKsnAgreementOnStartup(KsnApprovalState ksnApprovalState)
+        {
+            ShowIfAllowed(() =>
+            {
+                // Only the two "need approval" states are valid here. The startup mode maps
+                // PatchUpdate to PatchUpdate, and everything else, meaning the initial install, to
+                // Install.
+                Guard.Assert(ksnApprovalState.In(KsnApprovalState.NeedApprovalAfterInitialInstall,
+                    KsnApprovalState.NeedApprovalAfterPatchUpdate),
+                    $"KsnApprovalState should be NeedApprovalAfterInitialInstall or NeedApprovalAfterPatchUpdate");
+
+                var startupMode = ksnApprovalState == KsnApprovalState.NeedApprovalAfterPatchUpdate
+                    ? KsnAgreementStartupMode.PatchUpdate
+                    : KsnAgreementStartupMode.Install;
+                _ksnViewLauncher.Value.ShowKesKsnAgreements(new KsnAgreementStartupInfo
+                {
+                    KsnAgreementStartupMode = startupMode
+                });
+            });
+        }
+
+        public void ShoePatchUpdateEula(Agreements.Eula.EulaAgreementInfo eulaAgreementInfo, Agreements.Eula.Service.KesEulaAgreementManager kesEulaAgreementManager) =>
+            _eulaViewLauncher.Value.ShowPatchUpdateEula(eulaAgreementInfo, kesEulaAgreementManager);
+
+        /// <summary>
+        /// These explicit interface members forward to the base class implementations, so callers
+        /// using IViewNavigator get the shared navigation behaviour.
+        /// </summary>
+        void IViewNavigator.NavigateToElementOnPageAndDoAction<TPage, TElement>(Action<TElement> action,
+            Func<TElement, bool> predicate, Dictionary<string, object> parameters) =>
+            base.NavigateToElementOnPageAndDoAction<TPage, TElement>(action, predicate, parameters);
+
+        void IViewNavigator.NavigateToMarkOnPage<TPage>(string markId) =>
+            base.NavigateToMarkOnPage<TPage>(markId);
+
+        void IViewNavigator.NavigateToMarkOnPage<TPage, TViewModel, TArg>(string markId, IUnityContainer container,
+            Dictionary<string, object> parameters, TArg arg) =>
+            base.NavigateToMarkOnPage<TPage, TViewModel, TArg>(markId, container, parameters, arg);
+
+        public void ShowPauseProtectionWindow() => _pauseProtectionViewLauncher.Value.ShowPauseProtection();
+
+        /// <summary>
+        /// This re-exposes the base event through the interface. Adding or removing a handler here
+        /// affects the same invocation list as the base event.
+        /// </summary>
+        event EventHandler<ViewNavigationEventArgs> IViewNavigator.NavigatedToView
+        {
+            add { NavigatedToView += value; }
+            remove { NavigatedToView -= value; }
+        }
+
+        object IViewNavigator.FindVisibleView(string viewType) => base.FindVisibleView(viewType);
+
+        object IViewNavigator.TryFindVisibleView(string viewType) => base.TryFindVisibleView(viewType);
+        
+        /// <summary>
+        /// Every view request that must stay silent in hidden-interface mode goes through here.
+        /// When the interface is hidden, the action is dropped without a trace, no exception is
+        /// thrown and nothing is returned, so callers cannot tell that nothing was shown.
+        /// </summary>
+        private void ShowIfAllowed(Action showAction)
+        {
+            if (IsShowUserInterface)
+                showAction();
+        }
+
+        /// <summary>
+        /// Features this edition lacks fail loudly only when the interface is visible. In
+        /// hidden-interface mode the call returns quietly instead, so that automated or background
+        /// callers do not crash. Every caller in this class discards the returned value.
+        /// </summary>
+        private UrlNavigationResult ThrowNotSupportedIfShowAllowed()
+        {
+            if (IsShowUserInterface)
+                throw new NotSupportedException();
+            return UrlNavigationResult.NotSupported;
+        }
+
+        /// <summary>
+        /// This method is not gated by the display mode. It rejects null arguments before anything
+        /// is resolved.
+        /// </summary>
+        public void ShowSelectFilesOrFoldersDialog(System.Windows.FrameworkElement parent,
+            FileOrFolderSelectionSettings fileOrFolderSelectionSettings,
+            Action<string[], FileSystemPathObjectType, bool> callback)
+        {
+            Guard.ArgumentIsNotNull(parent);
+            Guard.ArgumentIsNotNull(fileOrFolderSelectionSettings);
+            Guard.ArgumentIsNotNull(callback);
+
+            // The dialog view model is resolved with the caller's selection settings injected,
+            // then switched to extended selection so that several paths can be chosen at once.
+            var viewModel =
+                Container.Resolve<FileSystemBrowseDialogViewModel>(new DependencyOverride<FileOrFolderSelectionSettings>(
+                    fileOrFolderSelectionSettings));
+            viewModel.SelectionMode = SelectionMode.Extended;
+
+            // The dialog is modal to the window that contains the parent element. The callback
+            // runs only when ShowDialog returns true. Cancel, or a null result, skips it.
+            _windowLauncher.Value.ShowDialogModalForParent(System.Windows.Window.GetWindow(parent),
+                () => new PathBrowseDialog { DataContext = viewModel },
+                dialog =>
+                {
+                    if (dialog.ShowDialog().GetValueOrDefault())
+                    {
+                        callback(viewModel.SelectedPaths, viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
+                    }
+                });
+        }
+        
+        public void ShowResetSettingsWizard() => 
+            _otherFeaturesViewLauncher.Value.ShowResetSettingsWizard();
+
+        public void ShowResetSettingsWizard(ResetSettingsWizardOptions resetSettingsWizardOptions) =>
+            _otherFeaturesViewLauncher.Value.ShowResetSettingsWizard(resetSettingsWizardOptions);
+
+        public void ShowImportSettingsErrorDialog(ResultCode result) => 
+            _settingsControlViewLauncher.Value.ShowImportSettingsErrorDialog(result);
+
+        public void ShowExportSettingsErrorDialog(ResultCode result) => 
+            _settingsControlViewLauncher.Value.ShowExportSettingsErrorDialog(result);
+
+        public void ShowParametersImportKsvlaWarningDialog()
+        {
+            _windowLauncher.Value.ShowWindow<Settings.View.SettingsControl.KsvlaParametersImportWarningDialog>();
+        }
+        public void ShowLogInspectorSettings() =>
+            ShowIfAllowed(() =>
+                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.LogInspector.LogInspectorSettingsPage>());
+
+        /// <summary>
+        /// The page's view model is built from the container with the given settings injected,
+        /// alongside the deferred-changes navigation parameter that the confirmation control
+        /// expects.
+        /// </summary>
+        public void ShowPredefinedRulesSettingsPage(ICommitableConfigurableValue<LogInspectorSettings> settings,
+            IDefferedChangesViewModel defferedChangesViewModel) =>
+            ShowIfAllowed(() =>
+                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.LogInspector.PredefinedRulesSettingsPage,
+                    Settings.ViewModel.Protection.LogInspector.PredefinedRulesSettingsViewModel>(
+                    Container, ConfirmationSettingsControl.CreateNavigationParameter(defferedChangesViewModel),
+                    new DependencyOverride<ICommitableConfigurableValue<LogInspectorSettings>>(settings)));
+
+        public void ShowCustomRulesSettingsPage(ICommitableConfigurableValue<LogInspectorSettings> settings,
+            IDefferedChangesViewModel defferedChangesViewModel) =>
+            ShowIfAllowed(() =>
+                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.LogInspector.CustomRulesSettingsPage,
+                    Settings.ViewModel.Protection.LogInspector.CustomRulesSettingsViewModel>(
+                    Container, ConfirmationSettingsControl.CreateNavigationParameter(defferedChangesViewModel),
+                    new DependencyOverride<ICommitableConfigurableValue<LogInspectorSettings>>(settings)));
+
+        /// <summary>
+        /// The callback receives the edited rule. existingRuleNames is injected so the page can
+        /// compare the new name against them.
+        /// </summary>
+        public void ShowCustomRuleSettingPage(ICommitableViewModel viewModel,
+        CustomRule customRuleSetting,
+        IEnumerable<string> existingRuleNames,
+        Action<CustomRule> customRuleChangedCallback) =>
+            ShowIfAllowed(() =>
+                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.LogInspector.CustomRulePage,
+                    Settings.ViewModel.Protection.LogInspector.CustomRuleViewModel>(
+                    Container, 
+                    ConfirmationSettingsControl.CreateNavigationParameter(viewModel),
+                    new DependencyOverride<CustomRule>(customRuleSetting),
+                    new DependencyOverride<IEnumerable<string>>(existingRuleNames),
+                    new DependencyOverride<Action<CustomRule>>(customRuleChangedCallback)));
+
+        public void ShowSystemIntegrityMonitorSettings() =>
+            ShowIfAllowed(() =>
+                _systemIntegrityMonitorSettingsViewLauncher.Value.ShowSettingsPage());
+
+        /// <summary>
+        /// The KSVLA pages, the RaVpn page, the migration window and the import warning dialog
+        /// below are all shown without the display-mode check.
+        /// </summary>
+        public void ShowKsvlaSettings() =>
+            _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.KSVLA.KsvlaSettingsPage>();
+
+        public void ShowKsvlaViisSettings() =>
+            _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.KSVLA.KsvlaViisSettingsPage>();
+
+        public void ShowKsvlaSvmSettings() =>
+            _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.KSVLA.KsvlaSvmSettingsPage>();
+
+        public void ShowKsvlaConnectionTagSettings() =>
+            _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.KSVLA.KsvlaConnectionTagPage>();
+
+        public void ShowKsvlaSvmSelectionAlgorithmSettings() =>
+            _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.KSVLA.KsvlaSelectionAlgorithmPage>();
+
+        public void ShowKsvlaConnectionProtectionSettings() =>
+            _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.KSVLA.KsvlaConnectionProtectionSettingsPage>();
+
+        public void ShowMigrationToKartWindow() => 
+            _windowLauncher.Value.ShowWindow<MigrationToKartWindow>();
+
+        public void ShowRaVpnSettings() => 
+            _navigationInMainWindow.Value.ShowInMainWindow<RaVpnTaskSettingsPage>();
+    }
+}

@@ -1,0 +1,13 @@
+using System.Windows;
+
+namespace NorveVia.Kes.UI.Settings.View.Protection.EnterpriseApplicationControl
+{
+    public partial class EditCriterionPage : System.Windows.Controls.UserControl
+    {
+        /// <summary>
+        /// InitializeComponent loads the markup; without it the page shows nothing and its named
+        /// elements stay null.
+        /// </summary>
+        public EditCriterionPage() { InitializeComponent(); }
+    }
+}

@@ -1,0 +1,48 @@
+using NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusions;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace NorveVia.Kes.UI.Settings.ViewModel.Additional.ThreatsAndExclusions
+{
+    /// <summary>
+    /// Represents an exclusion group.
+    /// </summary>
+    public sealed class ExclusionAppGroup : ExclusionsGroup<ExclusionListItemApp>
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ExclusionAppGroup"/> class.
+        /// </summary>
+        /// <param name="categoryName">"Aplication" category name.</param>
+        /// <param name="id">Group ID.</param>
+        /// <param name="isAdmin">Group has property IsAdmin.</param>
+        /// <param name="exclusions">List of exclusions.</param>
+        public ExclusionAppGroup(string categoryName, string id, bool? isAdmin, IEnumerable<ExclusionListItemApp> exclusions)
+            : base(categoryName, id, exclusions)
+        {
+            // When isAdmin is null, the group is admin only if every exclusion is admin; an empty
+            // list gives true.
+            IsAdmin = isAdmin ?? exclusions.All(e => e.IsAdmin);
+        }
+
+        /// <summary>
+        /// Group has property IsAdmin.
+        /// </summary>
+        public bool IsAdmin { get; }
+
+        /// <summary>
+        /// Exclusion has flag IsEdtiable.
+        /// </summary>
+        public bool IsEditable => Exclusions.All(exclusion => exclusion.IsEditable);
+
+        /// <inheritdoc/>
+        public override bool IsReadOnly() => !IsEditable;
+
+        /// <inheritdoc/>
+        public override bool Equals(object obj)
+        {
+            // Equality uses only Id and IsAdmin, not the exclusions; GetHashCode is not overridden
+            // here to match.
+            return obj is ExclusionAppGroup exclusionGroup && exclusionGroup.Id == Id && exclusionGroup.IsAdmin == IsAdmin;
+        }
+    }
+}

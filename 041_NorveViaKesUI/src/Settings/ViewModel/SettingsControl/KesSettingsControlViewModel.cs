@@ -1,0 +1,26 @@
+using NorveVia.Kes.UI.Services.KSVLA;
+using NorveVia.Platform.NativeInterop.Eka;
+using NorveVia.Platform.UI.Settings.ViewModel.SettingsControl;
+
+namespace NorveVia.Kes.UI.Settings.ViewModel.SettingsControl
+{
+    public sealed class KesSettingsControlViewModel : EncryptedSettingsControlViewModel
+    {
+        private readonly IKsvlaAvailabilityService _ksvlaAvailabilityService;
+
+        public override bool IsKsvlaAvailable => _ksvlaAvailabilityService.IsKsvlaAvailable;
+
+        /// <summary>
+        /// One import can show both warnings. The KSVLA dialog always appears when it is available,
+        /// then the password request follows only for SettingsCannotImportPassword.
+        /// </summary>
+        protected override void OnImportSettingsSucceeded(ResultCode warning)
+        {
+            if (IsKsvlaAvailable)
+                ViewNavigator.ShowParametersImportKsvlaWarningDialog();
+
+            if (warning == ResultCode.SettingsCannotImportPassword)
+                PasswordNotImportedWarningRequest.Raise();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using NorveVia.UI.Platform.Services.Interactivity;
+using System;
+using System.Text.RegularExpressions;
+
+namespace NorveVia.Kes.UI.SystemIntegrityMonitor.Services.Validators
+{
+    public static class SimRegistryKeyNameValidators
+    {
+        public static Func<string, RegistryKeyNameValidationError> IsValid = IsValidKeyName;
+
+        private static RegistryKeyNameValidationError IsValidKeyName(
+          string keyName)
+        {
+            // Blank is tested first, so null never reaches IsMatch, which throws on null, and
+            // whitespace reports Empty.
+            return string.IsNullOrWhiteSpace(keyName) ? RegistryKeyNameValidationError.Empty : (!_maskedKeyName.IsMatch(keyName) ? RegistryKeyNameValidationError.NameInWrongFormat : RegistryKeyNameValidationError.NoError);
+        }
+
+        /// <summary>
+        /// The root hive matches in any case, and (?-i) makes the path after it case-sensitive.
+        /// </summary>
+        private static readonly Regex _maskedKeyName = new Regex("(^(?i)(HKCR|HKLM|HKU|HKCC|HKEY_CLASSES_ROOT|HKEY_LOCAL_MACHINE|HKEY_USERS|HKEY_CURRENT_CONFIG)\\\\?(?-i)((\\w|-)+|\\\\\\b)*)", RegexOptions.Compiled);
+    }
+}

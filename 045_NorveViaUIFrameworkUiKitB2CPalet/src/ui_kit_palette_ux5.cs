@@ -1,0 +1,332 @@
+using System.Collections.Generic;
+using NorveVia.UI.Framework.UiKit.Palettes;
+using static NorveVia.UI.Framework.UiKit.B2C.Palette.UiKitPaletteStorage;
+
+namespace NorveVia.UI.Framework.UiKit.B2C.Palette
+{
+    /// <summary>
+    /// Holds the design palette as an enum of colour roles plus the table that turns each role into
+    /// its resource key string. Every enum member must have exactly one table entry, or Map throws
+    /// for that member.
+    /// </summary>
+    public static class UiKitPaletteStorage
+    {
+        /// <summary>
+        /// Values are implicit and follow declaration order, so inserting a member shifts the
+        /// numbers of all later members. Anything that stores or compares these as integers would
+        /// then point at different roles. Transparent is first, so it is value 0 and also
+        /// default(UiKitPalette).
+        /// </summary>
+        public enum UiKitPalette
+        {
+            Transparent,
+            BackgroundElevation,
+            BackgroundElevationInvert,
+            BackgroundIslandElevation,
+            BackgroundIslandElevationInvert,
+            BackgroundIslandInner,
+            BackgroundIslandInnerInvert,
+            BackgroundIslandPrimary,
+            BackgroundIslandPrimaryInvert,
+            BackgroundIslandSecondary,
+            BackgroundIslandSecondaryInvert,
+            BackgroundOverlay,
+            BackgroundPrimary,
+            BackgroundPrimaryInvert,
+            BackgroundSecondary,
+            BackgroundSecondaryInvert,
+            ControlsBGBase,
+            ControlsBGBaseInvert,
+            ControlsBGEmeraldHover,
+            ControlsBGEmeraldPressed,
+            /// <summary>
+            /// The spelling Emerand is matched exactly by its key below. Renaming the member alone
+            /// keeps the key unchanged; renaming the key requires the resource of that name to be
+            /// renamed too.
+            /// </summary>
+            ControlsBGEmerandDefaultFocusLoading,
+            ControlsBGGrayDefaultFocusLoading,
+            ControlsBGGrayHover,
+            ControlsBGGrayPressed,
+            ControlsBGGraySlimHover,
+            ControlsBGGraySlimPressed,
+            ControlsBGIslandElevationPressed,
+            ControlsBGIslandPrimaryPressed,
+            ControlsBGIslandSecondaryPressed,
+            ControlsBGRedDefaultFocusLoading,
+            ControlsBGRedHover,
+            ControlsBGRedPressed,
+            ControlsBGWhiteDefaultFocusLoading,
+            ControlsBGWhiteHover,
+            ControlsBGWhitePressed,
+            ElementsLine,
+            ElementsLineDanger,
+            ElementsLineDangerFocus,
+            ElementsLineDangerHover,
+            ElementsLineEmerald,
+            ElementsLineInvert,
+            ElementsSeparatorEmerald,
+            ElementsSeparatorEmeraldInvert,
+            ElementsSeparatorMarina,
+            ElementsSeparatorMarinaInvert,
+            ElementsSeparatorRed,
+            ElementsSeparatorRedInvert,
+            ElementsSeparatorYellow,
+            ElementsSeparatorYellowInvert,
+            /// <summary>
+            /// The Seporator members sit beside the Separator members above and map to different
+            /// keys. They are separate roles and cannot be merged by renaming.
+            /// </summary>
+            ElementsSeporator,
+            ElementsSeporatorBold,
+            ElementsSeporatorBoldHover,
+            ElementsSeporatorBoldInvert,
+            ElementsSeporatorInvert,
+            FixedColorAlternative,
+            FixedColorAlternative2,
+            FixedColorAlternative2White,
+            FixedColorAlternative3,
+            FixedColorAlternativeWhite,
+            FixedColorBase,
+            FixedColorBaseIcon,
+            FixedColorBaseIconWhite,
+            FixedColorBaseWhite,
+            FixedColorControlGrayHover,
+            FixedColorControlGrayPressed,
+            FixedColorDisabled,
+            FixedColorDisabledWhite,
+            FixedColorLine,
+            FixedColorLineWhite,
+            FixedColorOverlay,
+            FixedColorPrimary,
+            FixedColorPrimaryWhite,
+            FixedColorSecondary,
+            FixedColorSecondary2,
+            FixedColorSecondary2White,
+            FixedColorSecondaryWhite,
+            FixedColorSeporator,
+            FixedColorSeporatorBold,
+            FixedColorSeporatorBoldWhite,
+            FixedColorSeporatorWhite,
+            FixedColorSnackbar,
+            StatusHigh,
+            StatusInfo,
+            StatusLow,
+            StatusMedium,
+            StatusPositive,
+            SurfaceColdGrey,
+            SurfaceEmerald,
+            SurfaceEmeraldTransparent20,
+            SurfaceGrass,
+            SurfaceMarengo,
+            SurfaceMarina,
+            SurfaceMarinaTransparent20,
+            SurfaceOrange,
+            SurfacePurple,
+            SurfaceRed,
+            SurfaceRedTransparent20,
+            SurfaceViolet,
+            SurfaceYellow,
+            SurfaceYellowTransparent20,
+            TagsEmerald,
+            TagsEmeraldInvert,
+            TagsGrass,
+            TagsGrassInvert,
+            TagsMarengo,
+            TagsMarengoInvert,
+            TagsMarina,
+            TagsMarinaInvert,
+            TagsNeutral,
+            TagsNeutralInvert,
+            TagsOrange,
+            TagsOrangeInvert,
+            TagsPurple,
+            TagsPurpleInvert,
+            TagsRed,
+            TagsRedInvert,
+            TagsViolet,
+            TagsVioletInvert,
+            TagsYellow,
+            TagsYellowInvert,
+            TextIconsElementsBase,
+            TextIconsElementsBaseIcon,
+            TextIconsElementsBaseIconInvert,
+            TextIconsElementsBaseInvert,
+            TextIconsElementsDisabled,
+            TextIconsElementsDisabledInvert,
+            TextIconsElementsEmerald,
+            TextIconsElementsPrimary,
+            TextIconsElementsPrimaryInvert,
+            TextIconsElementsRed,
+            TextIconsElementsSecondary,
+            TextIconsElementsSecondaryInvert,
+            TextIconsElementsYellow,
+        }
+
+        /// <summary>
+        /// The keys cannot be generated from the member names. The separators vary by group: a
+        /// hyphen joins words in "Background_Island-Elevation-Invert", there is no hyphen in
+        /// "Elements_SeparatorEmerald" or "FixedColor_AlternativeWhite", and underscores are used
+        /// in "Surface_Emerald_Transparent_20". That is why every key is written out by hand.
+        /// </summary>
+        private static IDictionary<UiKitPalette, string> PaletteMapping { get; } = new Dictionary<UiKitPalette, string>()
+        {
+            { UiKitPalette.Transparent, "Transparent" },
+            { UiKitPalette.BackgroundElevation, "Background_Elevation" },
+            { UiKitPalette.BackgroundElevationInvert, "Background_Elevation-Invert" },
+            { UiKitPalette.BackgroundIslandElevation, "Background_Island-Elevation" },
+            { UiKitPalette.BackgroundIslandElevationInvert, "Background_Island-Elevation-Invert" },
+            { UiKitPalette.BackgroundIslandInner, "Background_Island-Inner" },
+            { UiKitPalette.BackgroundIslandInnerInvert, "Background_Island-Inner-Invert" },
+            { UiKitPalette.BackgroundIslandPrimary, "Background_Island-Primary" },
+            { UiKitPalette.BackgroundIslandPrimaryInvert, "Background_Island-Primary-Invert" },
+            { UiKitPalette.BackgroundIslandSecondary, "Background_Island-Secondary" },
+            { UiKitPalette.BackgroundIslandSecondaryInvert, "Background_Island-Secondary-Invert" },
+            { UiKitPalette.BackgroundOverlay, "Background_Overlay" },
+            { UiKitPalette.BackgroundPrimary, "Background_Primary" },
+            { UiKitPalette.BackgroundPrimaryInvert, "Background_Primary-Invert" },
+            { UiKitPalette.BackgroundSecondary, "Background_Secondary" },
+            { UiKitPalette.BackgroundSecondaryInvert, "Background_Secondary-Invert" },
+            { UiKitPalette.ControlsBGBase, "ControlsBG_Base" },
+            { UiKitPalette.ControlsBGBaseInvert, "ControlsBG_Base-Invert" },
+            { UiKitPalette.ControlsBGEmeraldHover, "ControlsBG_Emerald-Hover" },
+            { UiKitPalette.ControlsBGEmeraldPressed, "ControlsBG_Emerald-Pressed" },
+            { UiKitPalette.ControlsBGEmerandDefaultFocusLoading, "ControlsBG_Emerand-Default-Focus-Loading" },
+            { UiKitPalette.ControlsBGGrayDefaultFocusLoading, "ControlsBG_Gray-Default-Focus-Loading" },
+            { UiKitPalette.ControlsBGGrayHover, "ControlsBG_Gray-Hover" },
+            { UiKitPalette.ControlsBGGrayPressed, "ControlsBG_Gray-Pressed" },
+            { UiKitPalette.ControlsBGGraySlimHover, "ControlsBG_Gray-Slim-Hover" },
+            { UiKitPalette.ControlsBGGraySlimPressed, "ControlsBG_Gray-Slim-Pressed" },
+            { UiKitPalette.ControlsBGIslandElevationPressed, "ControlsBG_Island-Elevation-Pressed" },
+            { UiKitPalette.ControlsBGIslandPrimaryPressed, "ControlsBG_Island-Primary-Pressed" },
+            { UiKitPalette.ControlsBGIslandSecondaryPressed, "ControlsBG_Island-Secondary-Pressed" },
+            { UiKitPalette.ControlsBGRedDefaultFocusLoading, "ControlsBG_Red-Default-Focus-Loading" },
+            { UiKitPalette.ControlsBGRedHover, "ControlsBG_Red-Hover" },
+            { UiKitPalette.ControlsBGRedPressed, "ControlsBG_Red-Pressed" },
+            { UiKitPalette.ControlsBGWhiteDefaultFocusLoading, "ControlsBG_White-Default-Focus-Loading" },
+            { UiKitPalette.ControlsBGWhiteHover, "ControlsBG_White-Hover" },
+            { UiKitPalette.ControlsBGWhitePressed, "ControlsBG_White-Pressed" },
+            { UiKitPalette.ElementsLine, "Elements_Line" },
+            { UiKitPalette.ElementsLineDanger, "Elements_Line-Danger" },
+            { UiKitPalette.ElementsLineDangerFocus, "Elements_Line-Danger-Focus" },
+            { UiKitPalette.ElementsLineDangerHover, "Elements_Line-Danger-Hover" },
+            { UiKitPalette.ElementsLineEmerald, "Elements_Line-Emerald" },
+            { UiKitPalette.ElementsLineInvert, "Elements_Line-Invert" },
+            { UiKitPalette.ElementsSeparatorEmerald, "Elements_SeparatorEmerald" },
+            { UiKitPalette.ElementsSeparatorEmeraldInvert, "Elements_SeparatorEmerald-Invert" },
+            { UiKitPalette.ElementsSeparatorMarina, "Elements_SeparatorMarina" },
+            { UiKitPalette.ElementsSeparatorMarinaInvert, "Elements_SeparatorMarina-Invert" },
+            { UiKitPalette.ElementsSeparatorRed, "Elements_SeparatorRed" },
+            { UiKitPalette.ElementsSeparatorRedInvert, "Elements_SeparatorRed-Invert" },
+            { UiKitPalette.ElementsSeparatorYellow, "Elements_SeparatorYellow" },
+            { UiKitPalette.ElementsSeparatorYellowInvert, "Elements_SeparatorYellow-Invert" },
+            { UiKitPalette.ElementsSeporator, "Elements_Seporator" },
+            { UiKitPalette.ElementsSeporatorBold, "Elements_SeporatorBold" },
+            { UiKitPalette.ElementsSeporatorBoldHover, "Elements_SeporatorBold-Hover" },
+            { UiKitPalette.ElementsSeporatorBoldInvert, "Elements_SeporatorBold-Invert" },
+            { UiKitPalette.ElementsSeporatorInvert, "Elements_Seporator-Invert" },
+            { UiKitPalette.FixedColorAlternative, "FixedColor_Alternative" },
+            { UiKitPalette.FixedColorAlternative2, "FixedColor_Alternative2" },
+            { UiKitPalette.FixedColorAlternative2White, "FixedColor_Alternative2White" },
+            { UiKitPalette.FixedColorAlternative3, "FixedColor_Alternative3" },
+            { UiKitPalette.FixedColorAlternativeWhite, "FixedColor_AlternativeWhite" },
+            { UiKitPalette.FixedColorBase, "FixedColor_Base" },
+            { UiKitPalette.FixedColorBaseIcon, "FixedColor_BaseIcon" },
+            { UiKitPalette.FixedColorBaseIconWhite, "FixedColor_BaseIconWhite" },
+            { UiKitPalette.FixedColorBaseWhite, "FixedColor_BaseWhite" },
+            { UiKitPalette.FixedColorControlGrayHover, "FixedColor_Control-Gray-Hover" },
+            { UiKitPalette.FixedColorControlGrayPressed, "FixedColor_Control-Gray-Pressed" },
+            { UiKitPalette.FixedColorDisabled, "FixedColor_Disabled" },
+            { UiKitPalette.FixedColorDisabledWhite, "FixedColor_DisabledWhite" },
+            { UiKitPalette.FixedColorLine, "FixedColor_Line" },
+            { UiKitPalette.FixedColorLineWhite, "FixedColor_LineWhite" },
+            { UiKitPalette.FixedColorOverlay, "FixedColor_Overlay" },
+            { UiKitPalette.FixedColorPrimary, "FixedColor_Primary" },
+            { UiKitPalette.FixedColorPrimaryWhite, "FixedColor_PrimaryWhite" },
+            { UiKitPalette.FixedColorSecondary, "FixedColor_Secondary" },
+            { UiKitPalette.FixedColorSecondary2, "FixedColor_Secondary2" },
+            { UiKitPalette.FixedColorSecondary2White, "FixedColor_Secondary2White" },
+            { UiKitPalette.FixedColorSecondaryWhite, "FixedColor_SecondaryWhite" },
+            { UiKitPalette.FixedColorSeporator, "FixedColor_Seporator" },
+            { UiKitPalette.FixedColorSeporatorBold, "FixedColor_SeporatorBold" },
+            { UiKitPalette.FixedColorSeporatorBoldWhite, "FixedColor_SeporatorBoldWhite" },
+            { UiKitPalette.FixedColorSeporatorWhite, "FixedColor_SeporatorWhite" },
+            { UiKitPalette.FixedColorSnackbar, "FixedColor_Snackbar" },
+            { UiKitPalette.StatusHigh, "Status_High" },
+            { UiKitPalette.StatusInfo, "Status_Info" },
+            { UiKitPalette.StatusLow, "Status_Low" },
+            { UiKitPalette.StatusMedium, "Status_Medium" },
+            { UiKitPalette.StatusPositive, "Status_Positive" },
+            { UiKitPalette.SurfaceColdGrey, "Surface_ColdGrey" },
+            { UiKitPalette.SurfaceEmerald, "Surface_Emerald" },
+            { UiKitPalette.SurfaceEmeraldTransparent20, "Surface_Emerald_Transparent_20" },
+            { UiKitPalette.SurfaceGrass, "Surface_Grass" },
+            { UiKitPalette.SurfaceMarengo, "Surface_Marengo" },
+            { UiKitPalette.SurfaceMarina, "Surface_Marina" },
+            { UiKitPalette.SurfaceMarinaTransparent20, "Surface_Marina_Transparent_20" },
+            { UiKitPalette.SurfaceOrange, "Surface_Orange" },
+            { UiKitPalette.SurfacePurple, "Surface_Purple" },
+            { UiKitPalette.SurfaceRed, "Surface_Red" },
+            { UiKitPalette.SurfaceRedTransparent20, "Surface_Red_Transparent_20" },
+            { UiKitPalette.SurfaceViolet, "Surface_Violet" },
+            { UiKitPalette.SurfaceYellow, "Surface_Yellow" },
+            { UiKitPalette.SurfaceYellowTransparent20, "Surface_Yellow_Transparent_20" },
+            { UiKitPalette.TagsEmerald, "Tags_Emerald" },
+            { UiKitPalette.TagsEmeraldInvert, "Tags_Emerald-Invert" },
+            { UiKitPalette.TagsGrass, "Tags_Grass" },
+            { UiKitPalette.TagsGrassInvert, "Tags_Grass-Invert" },
+            { UiKitPalette.TagsMarengo, "Tags_Marengo" },
+            { UiKitPalette.TagsMarengoInvert, "Tags_Marengo-Invert" },
+            { UiKitPalette.TagsMarina, "Tags_Marina" },
+            { UiKitPalette.TagsMarinaInvert, "Tags_Marina-Invert" },
+            { UiKitPalette.TagsNeutral, "Tags_Neutral" },
+            { UiKitPalette.TagsNeutralInvert, "Tags_Neutral-Invert" },
+            { UiKitPalette.TagsOrange, "Tags_Orange" },
+            { UiKitPalette.TagsOrangeInvert, "Tags_Orange-Invert" },
+            { UiKitPalette.TagsPurple, "Tags_Purple" },
+            { UiKitPalette.TagsPurpleInvert, "Tags_Purple-Invert" },
+            { UiKitPalette.TagsRed, "Tags_Red" },
+            { UiKitPalette.TagsRedInvert, "Tags_Red-Invert" },
+            { UiKitPalette.TagsViolet, "Tags_Violet" },
+            { UiKitPalette.TagsVioletInvert, "Tags_Violet-Invert" },
+            { UiKitPalette.TagsYellow, "Tags_Yellow" },
+            { UiKitPalette.TagsYellowInvert, "Tags_Yellow-Invert" },
+            { UiKitPalette.TextIconsElementsBase, "Text-Icons-Elements_Base" },
+            { UiKitPalette.TextIconsElementsBaseIcon, "Text-Icons-Elements_BaseIcon" },
+            { UiKitPalette.TextIconsElementsBaseIconInvert, "Text-Icons-Elements_BaseIcon-Invert" },
+            { UiKitPalette.TextIconsElementsBaseInvert, "Text-Icons-Elements_Base-Invert" },
+            { UiKitPalette.TextIconsElementsDisabled, "Text-Icons-Elements_Disabled" },
+            { UiKitPalette.TextIconsElementsDisabledInvert, "Text-Icons-Elements_Disabled-Invert" },
+            { UiKitPalette.TextIconsElementsEmerald, "Text-Icons-Elements_Emerald" },
+            { UiKitPalette.TextIconsElementsPrimary, "Text-Icons-Elements_Primary" },
+            { UiKitPalette.TextIconsElementsPrimaryInvert, "Text-Icons-Elements_Primary-Invert" },
+            { UiKitPalette.TextIconsElementsRed, "Text-Icons-Elements_Red" },
+            { UiKitPalette.TextIconsElementsSecondary, "Text-Icons-Elements_Secondary" },
+            { UiKitPalette.TextIconsElementsSecondaryInvert, "Text-Icons-Elements_Secondary-Invert" },
+            { UiKitPalette.TextIconsElementsYellow, "Text-Icons-Elements_Yellow" },
+        };
+
+        /// <summary>
+        /// Returns the resource key for a role, for example BackgroundIslandPrimaryInvert -&gt;
+        /// "Background_Island-Primary-Invert". The indexer throws KeyNotFoundException for a member
+        /// with no entry, or for an integer cast to UiKitPalette that matches no member. It never
+        /// returns null, since every value in the table is a literal.
+        /// </summary>
+        public static string Map(UiKitPalette id) => PaletteMapping[id];
+    }
+
+    /// <summary>
+    /// Binds the base extension to this palette's enum. Because of the using static directive,
+    /// UiKitPalette here refers to the nested enum in UiKitPaletteStorage. Sealed, so this
+    /// enum-to-key mapping is the only one this type uses.
+    /// </summary>
+    public sealed class UiKitPaletteExtension : UIKitPaletteExtension<UiKitPalette>
+    {
+        /// <summary>
+        /// Delegates to the shared table, so the extension and direct callers of
+        /// UiKitPaletteStorage.Map always get the same key for a role, including the same exception
+        /// for an unmapped value.
+        /// </summary>
+        protected override string Map(UiKitPalette id) => UiKitPaletteStorage.Map(id);
+    }
+}

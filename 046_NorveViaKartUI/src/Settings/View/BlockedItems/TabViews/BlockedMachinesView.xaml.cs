@@ -1,0 +1,14 @@
+#pragma warning disable MA0030
+
+using System.Windows.Controls;
+
+namespace NorveVia.Kart.UI.Settings.View.BlockedItems.TabViews;
+
+public partial class BlockedMachinesView : UserControl
+{
+    public BlockedMachinesView()
+    {
+        // Only loads the XAML; the tab content is defined entirely in markup.
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using NorveVia.Platform.UI.Shell.Services.ProductFeatures.Details;
+
+namespace NorveVia.Kes.UI.Services.ProductFeatures.Details
+{
+    public class WiFiProtectionStateStub : IWiFiProtectionStateController
+    {
+        #region IWiFiProtectionStateController
+
+        public WiFiProtectionState ProtectionState => WiFiProtectionState.NotSet;
+
+        /// <summary>
+        /// The empty initial handler keeps subscribers' invocation null-free; the state is fixed at
+        /// NotSet, so this class never raises the event.
+        /// </summary>
+        public event Action StateChanged = () => { };
+
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace NorveVia.Kart.UI.Registration.Services
+{
+    public interface IRegistrationPagePath
+    {
+        string GetPath();
+    }
+}

@@ -1,0 +1,18 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Security;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+    /// <summary>
+    /// Proxy for the login-by-code context over the native object.
+    /// </summary>
+    internal class LoginByCodeContextProxy :
+        global::NorveVia.Platform.NativeInterop.Details.BaseProxy,
+        ILoginByCodeContext
+    {
+        unsafe internal LoginByCodeContextProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator)
+            : base(@object, serviceLocator)
+        {
+        }
+    }
+}

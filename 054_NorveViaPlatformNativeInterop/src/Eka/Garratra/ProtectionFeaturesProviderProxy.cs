@@ -1,0 +1,16 @@
+namespace NorveVia.Platform.NativeInterop.Eka.Garratra
+{
+    using eka.types;
+    using NorveVia.Platform.NativeInterop.Details;
+
+    /// <summary>
+    /// Proxy over a native provider object; the pointers are handed to BaseProxy unchanged.
+    /// </summary>
+    internal class ProtectionFeaturesProviderProxy : BaseProxy, IProtectionFeaturesProvider
+    {
+        internal unsafe ProtectionFeaturesProviderProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator)
+            : base(@object, serviceLocator)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace NorveVia.Platform.NativeInterop.Eka
+{
+    /// <summary>
+    /// Holder type with no members.
+    /// </summary>
+    public class Globals
+    {
+    }
+}

@@ -1,0 +1,465 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using NorveVia.UI.Core.Eka;
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements;
+using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+using SettingsChanges = NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn.SettingsStatistics.SettingsChanges;
+using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde {
+
+/// <summary>
+/// Values cross the native boundary as uint, so members keep their declared order and inserting one
+/// in the middle shifts every later value.
+/// </summary>
+public enum VpnProtocol : uint
+{
+	Auto,
+	OpenVpn,
+	Hydra,
+	WireGuard,
+	AmneziaWG
+}
+
+public enum VpnFeedbackTrigger : uint
+{
+	SplitTunnelingSettingsEntered,
+	WifiSmartProtectionEnabled,
+	LocationAddedToFavorites,
+	/// <summary>
+	/// Counts the three real triggers before it; new triggers go above it so the count stays right.
+	/// </summary>
+	EnumValidValuesCount,
+	/// <summary>
+	/// Sentinel set to uint.MaxValue so it can never collide with a counted trigger.
+	/// </summary>
+	Undefined = 4294967295,
+}
+
+public enum VpnAction : uint
+{
+	Connect,
+	Ignore
+}
+
+public enum ReconnectCondition : uint
+{
+	None,
+	Force,
+	LocationDiffer
+}
+
+public enum TrafficBindMode : uint
+{
+	InTunnel,
+	OutOfTunnel
+}
+
+/// <summary>
+/// The Id attribute binds this interface to its native counterpart; changing it breaks the lookup.
+/// </summary>
+[Interface(Id = 2892903248)]
+public interface IVpnStatement : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	VpnProvider GetProvider();
+
+	/// <summary>
+	/// U1 marshals the bool as a single byte, matching the native one-byte bool rather than the
+	/// four-byte default.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool IsAccepted();
+
+	AgreementInfo GetInfo();
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool SetAcceptanceState(
+		[MarshalAs(UnmanagedType.U1)]
+		bool isAccepted);
+};
+
+[Interface(Id = 3986534057)]
+public interface IVpnStatementProviderEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnAcceptanceStateChanged(IVpnStatement statement);
+};
+
+[Interface(Id = 540426622)]
+public interface IVpnStatementProvider : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	IVpnStatement GetStatement(VpnProvider vpnProvider);
+	/// <summary>
+	/// The statement is valid only when the returned code reports success.
+	/// </summary>
+	ResultCode GetAcceptedStatement(out IVpnStatement statement);
+};
+
+/// <summary>
+/// Ready is zero, so a default-initialised value reads as ready.
+/// </summary>
+public enum ReadinessState : uint
+{
+	Ready,
+	CheckInProgress,
+	LicenseIncompatible,
+	NetworkError,
+	InfraError
+}
+
+[Interface(Id = 1063220770)]
+public interface IVpnReadinessStateEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnReadinessStateChanged(ReadinessState state);
+};
+
+[Interface(Id = 1938419381)]
+public interface IVpnReadinessStateProvider : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	ReadinessState GetState();
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool RefreshState();
+};
+
+/// <summary>
+/// Has no IDisposable, unlike the requester, so callers should not expect to dispose the callback.
+/// </summary>
+[Interface(Id = 3032997508)]
+public interface IVpnProviderModeRequestCallback : NorveVia.UI.Core.Eka.IUnknownInterface
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnComplete(VpnProviderMode mode);
+};
+
+[Interface(Id = 1421826923)]
+public interface IVpnProviderModeRequester : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	/// <summary>
+	/// The returned controller governs the pending request; the result arrives through the
+	/// callback.
+	/// </summary>
+	IAsyncOperationController PerformRequest(IVpnProviderModeRequestCallback callback);
+};
+
+[Interface(Id = 3577487443)]
+public interface IVpnProviderRegionalSettingsRequestCallback : NorveVia.UI.Core.Eka.IUnknownInterface
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnComplete(VpnProviderRegionalSettings settings);
+};
+
+[Interface(Id = 2790672521)]
+public interface IVpnProviderRegionalSettingsRequester : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	IAsyncOperationController PerformRequest(IVpnProviderRegionalSettingsRequestCallback callback);
+};
+
+[Interface(Id = 2576277161)]
+public interface IVpnProviderModeEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnVpnProviderModeChanged(VpnProviderMode mode);
+}
+
+public enum PurchaseUrl : uint
+{
+	Buy,
+	Renew
+}
+
+public enum SecurityWeakness : uint
+{
+	NoPassword,
+	PublicNetwork,
+	PopularSSID,
+	WeakEncryption,
+	WPSAvailable
+}
+
+public enum ProtectionFeature : uint
+{
+	AntiBanner,
+	AntiTracking
+}
+
+[Interface(Id = 1987253929)]
+public interface IVpnProviderFreeModeRevocationDetector : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	/// <summary>
+	/// The info out value should be read only when the result code signals success.
+	/// </summary>
+	ResultCode IsDetected(out VpnProviderFreeModeRevocationInfo info);
+}
+
+[Interface(Id = 216095088)]
+public interface IVpnProviderFreeModeRevocationScenarioEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnRevocationStarted(VpnProviderFreeModeRevocationInfo info);
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnRevocationCompleted();
+}
+
+[Interface(Id = 2882202736)]
+public interface IVpnProviderFreeModeRevocationEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnVpnProviderFreeModeRevocationDetected(VpnProviderFreeModeRevocationInfo info);
+}
+
+[Interface(Id = 1000253582)]
+public interface IVpnProviderForcedSwitchEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnVpnProviderSwitchDetected(VpnProviderForcedSwitchInfo info);
+}
+
+[Interface(Id = 274555795)]
+public interface IVpnProviderForcedSwitchScenarioEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnSwitchStarted(VpnProviderForcedSwitchInfo info);
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnSwitchInfoUpdated(VpnProviderForcedSwitchInfo info);
+
+	/// <summary>
+	/// Carries no info; use the payload from the latest OnSwitchStarted or OnSwitchInfoUpdated.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnSwitchCompleted();
+};
+
+public enum VpnProviderSource : uint
+{
+	License,
+	VpnStatement,
+	RegionalSettings,
+}
+
+} //namespace NorveVia.Platform.NativeInterop.Eka.Ksde
+
+
+
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade {
+
+public enum FacadeEvents : uint
+{
+	OnUcpConnected,
+	OnResetNotifications,
+	OnLicenseChanged,
+	OnUserImportantActivityUpdate,
+	OnDndModeSettingsChanged,
+};
+
+/// <summary>
+/// Explicit values must match native codes exactly; they are not contiguous, so they cannot be used
+/// as indexes.
+/// </summary>
+public enum FeatureSet : uint
+{
+	/// <summary>
+	/// Zero means the set is not known.
+	/// </summary>
+	SetUnknown,
+	
+	SetKscFree = 240,
+	SetKav = 250,
+	SetKis = 248,
+	SetKscp = 246,
+	SetPremium = 338,
+	SetZennonix = 244,
+	SetZennonixFs = 242,
+};
+
+}
+
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde.AcquisitionOffer.V2.ProductCat {
+
+public enum SaleItemsPriority : uint
+{
+	MinimalPrice,
+	Explicit
+}
+
+[Interface(Id = 599071875)]
+public interface ICatalogRequestCallback : NorveVia.UI.Core.Eka.IUnknownInterface
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnSuccess(ProductCatalog catalog);
+
+	/// <summary>
+	/// Receives the raw native result code as an int, not a ResultCode.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnError(int resultCode);
+};
+
+[Interface(Id = 755169379)]
+public interface IProductCatalogProvider : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	/// <summary>
+	/// The returned handle cancels the pending catalog request.
+	/// </summary>
+	ICancellable RequestProductCatalog(ICatalogRequestCallback callback);
+};
+
+}
+
+
+
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade {
+
+public enum AntibannerState : uint
+{
+	/// <summary>
+	/// Zero is Unsupported, so an uninitialised value means the feature is absent rather than off.
+	/// </summary>
+	Unsupported = 0,
+	Disabled    = 1,
+	Enabled     = 2,
+}
+
+public enum AntitrackingState : uint
+{
+	Unsupported = 0,
+	Disabled    = 1,
+	Monitor     = 2,
+	Block       = 3,
+}
+
+/// <summary>
+/// Values are fixed native codes and must match them exactly; zero means unknown.
+/// </summary>
+public enum BbTierLicenseType : uint
+{
+	Unknown     = 0,
+
+	TierStandard = 234,
+	TierPlus	 = 236,
+	TierPremium  = 290,
+};
+
+[Interface(Id = 256892112)]
+public interface IKisAntiBannerStateEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnStateChanged();
+};
+
+[Interface(Id = 1376150343)]
+public interface IKisAntiBannerStateEventsSubscription : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	KisAntiBannerStateEvents Subscribe();
+
+	/// <summary>
+	/// Pass the exact object returned by Subscribe.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool Unsubscribe(KisAntiBannerStateEvents subscriber);
+};
+
+[Interface(Id = 777918639)]
+public interface IKisAntiTrackingStateEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnStateChanged(
+		[MarshalAs(UnmanagedType.U1)]
+		bool param_0);
+};
+
+[Interface(Id = 1213095430)]
+public interface IKisAntiTrackingStateEventsSubscription : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	KisAntiTrackingStateEvents Subscribe();
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool Unsubscribe(KisAntiTrackingStateEvents subscriber);
+};
+
+public enum KisNavigationTarget : uint
+{
+	SettingsWindow			= 0,
+	AntiTrackingWindow		= 1,
+	AntiBannerWindow		= 2,
+}
+
+} //namespace NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade
+
+
+
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde.Ui {
+
+[Interface(Id = 2243383430)]
+public interface IWindowNavigator : NorveVia.UI.Core.Eka.IUnknownInterface
+{
+	/// <summary>
+	/// windowId is a plain int, so callers convert KisNavigationTarget explicitly.
+	/// </summary>
+	ResultCode Navigate(int windowId);
+};
+
+[Interface(Id = 1745077215)]
+public interface IServiceLifetimeManager : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool Run();
+};
+
+[Interface(Id = 4041022203)]
+public interface IDeferredRemovalBalloons : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	IList<string> GetBalloons();
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool StopCollectingBalloons();
+};
+
+} //namespace NorveVia.Platform.NativeInterop.Eka.Ksde.Ui
+
+
+
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn {
+
+[Interface(Id = 3073025706)]
+public interface ISettingsChanges : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+{
+	[return: MarshalAs(UnmanagedType.U1)]
+	bool OnSettingsChanges(
+		SettingsChanges changes);
+};
+
+} // namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn.SettingsStatistics {
+
+public enum VulnerableWifiNotificationSettingModification : uint
+{
+	NoModification,
+	NotifySelected,
+	DontNotifySelected
+}
+
+} // namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn.SettingsStatistics
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn.SettingsStatistics {
+
+public enum ReconnectionModification : uint
+{
+	None = 0,
+	ReconnectSelected,
+	IgnoreSelected,
+	Ask
+}
+
+} // namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn.SettingsStatistics

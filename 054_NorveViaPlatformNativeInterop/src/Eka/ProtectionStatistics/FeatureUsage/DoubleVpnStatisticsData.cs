@@ -1,0 +1,50 @@
+using System;
+using System.Runtime.CompilerServices;
+using eka.types;
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.UI.Framework.Eka.NativeStructs;
+using NorveVia.UI.Framework.GeneratedCode;
+using protection_statistics;
+using protection_statistics.feature_usage;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
+
+/// <summary>
+/// VPN route record after the UiStatisticsDataWithId fields, which end at byte 96.
+/// AdaptiveOnDoubleVpnStatisticsData extends it from byte 192.
+/// </summary>
+[NativeStructInfo(Id = 3348858835U)]
+public class DoubleVpnStatisticsData : UiStatisticsDataWithId, IUnknownStruct
+{
+	internal unsafe global::protection_statistics.feature_usage.DoubleVpnStatisticsData* v()
+	{
+		return (global::protection_statistics.feature_usage.DoubleVpnStatisticsData*)(void*)m_holder.GetValue();
+	}
+
+	/// <summary>
+	/// String slots are at 96, 128 and 160, each 32 bytes wide, so this record ends at 192.
+	/// </summary>
+	public unsafe string EnterLocation => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 96L)));
+
+	public unsafe string ExitLocation => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 128L)));
+
+	public unsafe string VpnProvider => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 160L)));
+
+	public override bool Equals(object obj)
+	{
+		if ((object)obj == null)
+		{
+			return false;
+		}
+		if (!(obj is DoubleVpnStatisticsData doubleVpnStatisticsData))
+		{
+			return false;
+		}
+		// Enter and exit locations are compared separately, so swapping them makes the records
+		// unequal.
+		bool result = base.Equals(doubleVpnStatisticsData) && EnterLocation == doubleVpnStatisticsData.EnterLocation && ExitLocation == doubleVpnStatisticsData.ExitLocation && VpnProvider == doubleVpnStatisticsData.VpnProvider;
+		GC.KeepAlive(this);
+		GC.KeepAlive(obj);
+		return result;
+	}
+}

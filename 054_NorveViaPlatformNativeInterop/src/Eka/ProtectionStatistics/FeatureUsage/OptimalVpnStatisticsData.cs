@@ -1,0 +1,50 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using eka.types;
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.UI.Framework.Eka.NativeStructs;
+using NorveVia.UI.Framework.GeneratedCode;
+using protection_statistics;
+using protection_statistics.feature_usage;
+
+namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
+
+/// <summary>
+/// Same slot layout as DoubleVpnStatisticsData (96, 128, 160), but it is not derived from it, so
+/// the two kinds never compare equal.
+/// </summary>
+[NativeStructInfo(Id = 2632148375U)]
+public class OptimalVpnStatisticsData : UiStatisticsDataWithId, IUnknownStruct
+{
+	internal unsafe global::protection_statistics.feature_usage.OptimalVpnStatisticsData* v()
+	{
+		return (global::protection_statistics.feature_usage.OptimalVpnStatisticsData*)(void*)m_holder.GetValue();
+	}
+
+	public unsafe string Location => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 96L)));
+
+	public unsafe string Category => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 128L)));
+
+	/// <summary>
+	/// Same offset and meaning as VpnProvider in DoubleVpnStatisticsData.
+	/// </summary>
+	public unsafe string VpnProvider => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 160L)));
+
+	public override bool Equals(object obj)
+	{
+		if ((object)obj == null)
+		{
+			return false;
+		}
+		if (!(obj is OptimalVpnStatisticsData optimalVpnStatisticsData))
+		{
+			return false;
+		}
+		// All three strings must match exactly. String equality is ordinal and case-sensitive.
+		bool result = base.Equals(optimalVpnStatisticsData) && Location == optimalVpnStatisticsData.Location && Category == optimalVpnStatisticsData.Category && VpnProvider == optimalVpnStatisticsData.VpnProvider;
+		GC.KeepAlive(this);
+		GC.KeepAlive(obj);
+		return result;
+	}
+}

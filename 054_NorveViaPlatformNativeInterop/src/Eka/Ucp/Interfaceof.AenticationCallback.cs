@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.InteropServices;
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.UI.Core.Eka;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ucp
+{
+    /// <summary>
+    /// Completion of a sign-in attempt: either an authentication result or an error code.
+    /// </summary>
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 1454296549u)]
+    public interface IAuthenticationCallback: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    {
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        bool OnSuccess(NorveVia.Platform.NativeInterop.Eka.Ucp.UserAuthentication authentication);
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        bool OnError(System.Int32 resultCode);
+    }
+}

@@ -1,0 +1,26 @@
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Details;
+
+using System;
+
+using NorveVia.Platform.NativeInterop.Eka;
+using NorveVia.UI.Core.Eka;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.CommercialLicenses
+{
+    /// <summary>
+    /// Id must match the native interface identifier exactly.
+    /// </summary>
+    [Interface(
+        Id = 2827432188u
+    )]
+    public interface IRequester : IDisposable, IUnknownInterface
+    {
+        /// <summary>
+        /// Completion arrives through the callback, not the return value.
+        /// </summary>
+        IAsyncOperationController PerformRequest(
+            RequestData @params,
+            IRequestCallback callback);
+    }
+}

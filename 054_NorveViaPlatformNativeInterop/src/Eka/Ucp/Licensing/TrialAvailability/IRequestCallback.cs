@@ -1,0 +1,28 @@
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Details;
+
+using System;
+
+using System.Runtime.InteropServices;
+using NorveVia.Platform.NativeInterop.Eka;
+using NorveVia.UI.Core.Eka;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.TrialAvailability
+{
+    /// <summary>
+    /// Id must match the native interface identifier exactly.
+    /// </summary>
+    [Interface(
+        Id = 207054259u
+    )]
+    public interface IRequestCallback : IDisposable, IUnknownInterface
+    {
+        /// <summary>
+        /// Result code and payload arrive together in one method.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        bool OnRequestTrialAvailabilityComplete(
+            /*int32*/int result,
+            RequestResult info);
+    }
+}

@@ -1,0 +1,36 @@
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Details;
+
+
+using NorveVia.Platform.NativeInterop.Eka;
+
+namespace NorveVia.Platform.NativeInterop.Eka.VpnClient
+{
+    /// <summary>
+    /// Numbering is contiguous from 0 to 20; new values must be appended, not inserted.
+    /// </summary>
+    public enum ConnectionStateReason : uint
+    {
+        ClientRequest = 0,
+        TrafficLimit = 1,
+        NetworkError = 2,
+        EndOfLife = 3,
+        LicenseChanged = 4,
+        ServiceError = 5,
+        RegionIsNotSupported = 6,
+        ProxyError = 7,
+        SystemError = 8,
+        UserSwitch = 9,
+        FireWallError = 10,
+        VpnAuthorizationError = 11,
+        VirtualNetworkError = 12,
+        ProxyAuthError = 13,
+        UnsupportedNetworkError = 14,
+        UserDnsError = 15,
+        FeatureNotFound = 16,
+        UnsupportedSettingsError = 17,
+        NeedRecreateConnectionError = 18,
+        AgreementsIsNotAcceptedError = 19,
+        NetworkStateChangedError = 20,
+    }
+}

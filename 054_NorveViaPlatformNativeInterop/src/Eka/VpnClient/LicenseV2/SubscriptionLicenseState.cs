@@ -1,0 +1,20 @@
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Details;
+
+
+using NorveVia.Platform.NativeInterop.Eka;
+
+namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
+{
+    /// <summary>
+    /// Same numbering as the commercial and trial state enums.
+    /// </summary>
+    public enum SubscriptionLicenseState : uint
+    {
+        Active = 0,
+        Expired = 1,
+        Grace = 2,
+        Paused = 3,
+        Blocked = 4,
+    }
+}

@@ -1,0 +1,20 @@
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Details;
+
+
+using NorveVia.Platform.NativeInterop.Eka;
+
+namespace NorveVia.Platform.NativeInterop.Eka.VpnClient
+{
+    /// <summary>
+    /// Unknown is 4, not zero, so the default value is Pango.
+    /// </summary>
+    public enum VpnProvider : uint
+    {
+        Pango = 0,
+        PureVpn = 1,
+        SdWanRu = 2,
+        SdWanGlobal = 3,
+        Unknown = 4,
+    }
+}

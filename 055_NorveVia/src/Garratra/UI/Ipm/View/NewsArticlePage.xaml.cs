@@ -1,0 +1,22 @@
+using System.Windows.Controls;
+
+using NorveVia.Garratra.UI.Ipm.ViewModel.News;
+using NorveVia.Garratra.UI.Services.ViewNavigation;
+
+using NorveVia.UI.Core.Statistic;
+using NorveVia.UI.Core.Visuals.Controls.BasePages;
+using VisualsNews = NorveVia.UI.Core.Visuals.Controls.News;
+
+namespace NorveVia.Garratra.UI.Ipm.View
+{
+  public partial class NewsArticlePage : UserControl
+  {
+    /// <summary>
+    /// Code-behind only loads the markup; article content comes from binding.
+    /// </summary>
+    public NewsArticlePage()
+    {
+      InitializeComponent();
+    }
+  }
+}

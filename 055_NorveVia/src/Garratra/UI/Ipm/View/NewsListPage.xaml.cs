@@ -1,0 +1,25 @@
+using System.Windows;
+using System.Windows.Controls;
+
+using NorveVia.Garratra.UI.Ipm.ViewModel.News;
+using NorveVia.Garratra.UI.Services.Updater;
+using NorveVia.Garratra.UI.Services.ViewNavigation;
+
+using NorveVia.UI.Core.Statistic;
+using NorveVia.UI.Core.Shared.Statistics;
+using NorveVia.UI.Experimental.Visuals.Controls.NewsList;
+using NorveVia.UI.Core.Shared;
+
+namespace NorveVia.Garratra.UI.Ipm.View
+{
+  public partial class NewsListPage : UserControl
+  {
+    /// <summary>
+    /// Code-behind only loads the markup; the list content and its behaviour come from binding.
+    /// </summary>
+    public NewsListPage()
+    {
+      InitializeComponent();
+    }
+  }
+}

@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+using NorveVia.UI.Core.Statistic;
+using NorveVia.Garratra.UI.Log;
+
+namespace NorveVia.Garratra.UI.Ipm.View.Stories.JourneyStory
+{
+  public partial class JourneyStorySlide1 : UserControl
+  {
+    /// <summary>
+    /// First journey slide; markup only, no code-behind logic.
+    /// </summary>
+    public JourneyStorySlide1()
+    {
+      InitializeComponent();
+    }
+  }
+}

@@ -1,0 +1,20 @@
+using System.Windows.Controls;
+using NorveVia.UI.Core.Statistic;
+using NorveVia.UI.Core.Shared;
+
+using NorveVia.Garratra.UI.Log;
+
+
+namespace NorveVia.Garratra.UI.Ipm.View.Stories.JourneyStory
+{
+  public partial class JourneyStorySlide2 : UserControl
+  {
+    /// <summary>
+    /// Second journey slide; markup only, no code-behind logic.
+    /// </summary>
+    public JourneyStorySlide2()
+    {
+      InitializeComponent();
+    }
+  }
+}

@@ -1,0 +1,19 @@
+using System.Windows.Controls;
+using NorveVia.UI.Core.Statistic;
+using NorveVia.UI.Core.Shared;
+
+using NorveVia.Garratra.UI.Log;
+
+namespace NorveVia.Garratra.UI.Ipm.View.Stories.JourneyStory
+{
+  public partial class JourneyStorySlide3 : UserControl
+  {
+    /// <summary>
+    /// Third journey slide; markup only, no code-behind logic.
+    /// </summary>
+    public JourneyStorySlide3()
+    {
+      InitializeComponent();
+    }
+  }
+}

@@ -1,0 +1,19 @@
+using System.Windows.Controls;
+using NorveVia.UI.Core.Statistic;
+using NorveVia.UI.Core.Shared;
+using NorveVia.Garratra.UI.Log;
+
+
+namespace NorveVia.Garratra.UI.Ipm.View.Stories.JourneyStory
+{
+  public partial class JourneyStoryView : UserControl
+  {
+    /// <summary>
+    /// Container for the journey slides, which run to four pages.
+    /// </summary>
+    public JourneyStoryView()
+    {
+      InitializeComponent();
+    }
+  }
+}

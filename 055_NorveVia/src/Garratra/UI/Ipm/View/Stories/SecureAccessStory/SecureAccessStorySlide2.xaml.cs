@@ -1,0 +1,19 @@
+using System.Windows.Controls;
+using NorveVia.UI.Core.Statistic;
+using NorveVia.UI.Core.Shared;
+using NorveVia.Garratra.UI.Log;
+
+
+namespace NorveVia.Garratra.UI.Ipm.View.Stories.SecureAccessStory
+{
+  public partial class SecureAccessStorySlide2 : UserControl
+  {
+    /// <summary>
+    /// Second secure access slide; markup only, no code-behind logic.
+    /// </summary>
+    public SecureAccessStorySlide2()
+    {
+      InitializeComponent();
+    }
+  }
+}

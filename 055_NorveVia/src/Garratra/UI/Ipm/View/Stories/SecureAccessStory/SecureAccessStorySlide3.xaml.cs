@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+using NorveVia.Garratra.UI.Log;
+using NorveVia.UI.Core.Statistic;
+
+
+namespace NorveVia.Garratra.UI.Ipm.View.Stories.SecureAccessStory
+{
+  public partial class SecureAccessStorySlide3 : UserControl
+  {
+    /// <summary>
+    /// Third secure access slide; markup only, no code-behind logic.
+    /// </summary>
+    public SecureAccessStorySlide3()
+    {
+      InitializeComponent();
+    }
+  }
+}

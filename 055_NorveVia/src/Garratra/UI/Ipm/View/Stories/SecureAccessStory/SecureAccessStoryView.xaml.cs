@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+using NorveVia.UI.Core.Statistic;
+using NorveVia.Garratra.UI.Log;
+
+
+namespace NorveVia.Garratra.UI.Ipm.View.Stories.SecureAccessStory
+{
+  public partial class SecureAccessStoryView : UserControl
+  {
+    /// <summary>
+    /// Container for the secure access slides, loaded from markup only.
+    /// </summary>
+    public SecureAccessStoryView()
+    {
+      InitializeComponent();
+    }
+  }
+}

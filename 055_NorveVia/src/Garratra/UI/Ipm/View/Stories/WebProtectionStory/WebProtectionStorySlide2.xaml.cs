@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+using NorveVia.UI.Core.Shared;
+using NorveVia.UI.Core.Statistic;
+using NorveVia.Garratra.UI.Log;
+
+namespace NorveVia.Garratra.UI.Ipm.View.Stories.WebProtectionStory
+{
+  public partial class WebProtectionStorySlide2 : UserControl
+  {
+    /// <summary>
+    /// Second web protection slide; markup only, no code-behind logic.
+    /// </summary>
+    public WebProtectionStorySlide2()
+    {
+      InitializeComponent();
+    }
+  }
+}

@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+using NorveVia.UI.Core.Statistic;
+using NorveVia.Garratra.UI.Log;
+
+
+namespace NorveVia.Garratra.UI.Ipm.View.Stories.WebProtectionStory
+{
+  public partial class WebProtectionStoryView : UserControl
+  {
+    /// <summary>
+    /// Container for the web protection slides, loaded from markup only.
+    /// </summary>
+    public WebProtectionStoryView()
+    {
+      InitializeComponent();
+    }
+  }
+}

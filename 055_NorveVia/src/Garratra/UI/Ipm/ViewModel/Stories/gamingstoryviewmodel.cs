@@ -1,0 +1,34 @@
+using System;
+using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Garratra.UI.Services.Statistics.FeatureUsageStatistics;
+using NorveVia.Garratra.UI.Services.Statistics.UiStatistics;
+using NorveVia.Garratra.UI.Services;
+using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Garratra.UI.Services.VpnProviderMode;
+using NorveVia.UI.Common.Statistic.UiEventStatistics;
+
+namespace NorveVia.Garratra.UI.Ipm.ViewModel.Stories
+{
+    /// <summary>
+    /// Slide index 3 is left out when licence commands are unavailable.
+    /// </summary>
+    public sealed class GamingStoryViewModel : StoryViewModel
+    {
+        public GamingStoryViewModel(UrlLauncher urlLauncher,
+            ViewLauncher viewLauncher,
+            VpnUsageStatisticsSink statisticsSink,
+            GarratraUiEventFactory uiEventFactory,
+            IUiEventSender uiEventSender,
+            SellingButtonsVisibilityService sellingButtonsVisibilityService,
+            LicenseStateService licenseStateService,
+            VpnProviderModeFacade vpnProviderModeFacade)
+            : base(urlLauncher, viewLauncher, statisticsSink, uiEventFactory, uiEventSender, sellingButtonsVisibilityService, licenseStateService, vpnProviderModeFacade)
+        {
+            // Fixed once at construction; a later change in licence command availability does not
+            // update it.
+            HiddenSlideIndexes = IsLicenseCommandAvailable ? Array.Empty<int>() : new[] { 3 };
+        }
+
+        public int[] HiddenSlideIndexes { get; }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+using NorveVia.Garratra.UI.Services.ViewNavigation;
+
+namespace NorveVia.Garratra.UI.Licensing.View
+{
+    /// <summary>
+    /// Interaction logic for DeviceLimitReachedWarning.xaml
+    /// </summary>
+    public partial class DeviceLimitReachedWarning : UserControl, INavigatableInBlockedMode
+    {
+        /// <summary>
+        /// Marked as navigable in blocked mode, so this warning can still be shown while the rest
+        /// of the product's navigation is blocked.
+        /// </summary>
+        public DeviceLimitReachedWarning()
+        {
+            InitializeComponent();
+        }
+    }
+}

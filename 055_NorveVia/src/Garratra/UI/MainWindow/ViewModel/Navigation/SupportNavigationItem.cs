@@ -1,0 +1,24 @@
+using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Garratra.UI.Support.View;
+using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.UI.Framework.UiKit.Navigation;
+
+namespace NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation
+{
+    /// <summary>
+    /// Support entry; it depends on license activation only, so it is reachable before
+    /// initialization ends.
+    /// </summary>
+    public sealed class SupportNavigationItem : ActivationDependentNavigationItem<SupportMainView>
+    {
+        public SupportNavigationItem(Regions regions, ViewLauncher viewLauncher, LicenseStateService licenseStateService)
+            : base(regions, viewLauncher, licenseStateService)
+        {
+        }
+
+        /// <summary>
+        /// Opens the support main view used for the IsActive check.
+        /// </summary>
+        protected override void Navigate(ViewLauncher viewLauncher) => viewLauncher.ShowSupport();
+    }
+}

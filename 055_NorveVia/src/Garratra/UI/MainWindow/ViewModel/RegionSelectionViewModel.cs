@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Input;
+using NorveVia.Garratra.UI.Services;
+using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Garratra.UI.Services.Licensing.LicenseCommands;
+using NorveVia.Garratra.UI.Services.Settings;
+using NorveVia.Garratra.UI.Services.Statistics.FeatureUsageStatistics;
+using NorveVia.Garratra.UI.Services.Statistics.UiStatistics;
+using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Garratra.UI.Services.VpnProviderMode;
+using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using NorveVia.UI.Common.Statistic.UiEventStatistics;
+using NorveVia.UI.Core.Help;
+using NorveVia.UI.Core.Wpf;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.Mvvm;
+using NorveVia.UI.Framework.UiKit.Interactivity;
+
+namespace NorveVia.Garratra.UI.MainWindow.ViewModel
+{
+    /// <summary>
+    /// Region list that shows every region and, on its first open, can show a motivation dialog.
+    /// </summary>
+    public sealed class RegionSelectionViewModel : BaseRegionSelectionViewModel
+    {
+        private readonly UserSettingsStorage _userSettingsStorage;
+        private readonly Func<RegionsMotivationInteractionObject> _regionsMotivationInteractionObjectFactory;
+
+        public InteractionRequest RegionSelectionMotivationRequest { get; } = new();
+
+        public RegionSelectionViewModel(VpnClientSettingsManager settingsManager, SellingButtonsVisibilityService sellingButtonsVisibilityService,
+                                        LocationsInfoProvider locationsInfoProvider, RegionSelectionService regionSelectionService,
+                                        RegionPagesService regionPageService, ViewLauncher viewLauncher, LicenseStateService licenseStateService,
+                                        IVpnConnectionController controller, VpnConnectionEventsSubscription connectionEventsSubscription,
+                                        UserSettingsStorage userSettingsStorage, LicenseCommandFactory licenseCommandFactory,
+                                        VpnUsageStatisticsSink vpnUsageStatistics, Func<RegionsMotivationInteractionObject> regionsMotivationInteractionObjectFactory,
+                                        UcpService ucpService, GarratraUiEventFactory uiEventFactory, IUiEventSender uiEventSender,
+                                        FavoriteLocationsService favoriteLocationsService, UiLocationInfoFactory uiLocationInfoFactory,
+                                        VpnStatementProviderWrapper vpnStatementProviderWrapper)
+            : base(settingsManager, sellingButtonsVisibilityService, locationsInfoProvider, regionSelectionService, regionPageService, viewLauncher, licenseStateService, controller,
+                connectionEventsSubscription, licenseCommandFactory,
+                vpnUsageStatistics, ucpService, uiEventFactory, uiEventSender, favoriteLocationsService,
+                uiLocationInfoFactory, vpnStatementProviderWrapper
+            )
+        {
+            _userSettingsStorage = userSettingsStorage.EnsureArgumentIsNotNull(nameof(userSettingsStorage));
+            _regionsMotivationInteractionObjectFactory = regionsMotivationInteractionObjectFactory.EnsureArgumentIsNotNull(nameof(regionsMotivationInteractionObjectFactory));
+
+            ShowRegionSelectionMotivationCommand = new DelegateCommand(ShowRegionSelectionMotivationRequest);
+        }
+
+        public ICommand ShowRegionSelectionMotivationCommand { get; }
+
+        /// <summary>
+        /// Uses the full region list, with no filter by purpose or reachability.
+        /// </summary>
+        protected override IEnumerable<UiLocationInfo> GetRegions() => _locationsInfoProvider.AllRegions;
+
+        /// <summary>
+        /// The motivation dialog is shown once. The setting is cleared after raising the request,
+        /// so the next load returns early.
+        /// </summary>
+        protected override void OnLoad()
+        {
+            if (!_userSettingsStorage.ShowRegionSelectionMotivation)
+            {
+                return;
+            }
+
+            Tracer.TraceInformation("Show region selection motivation on first open of region list");
+            ShowRegionSelectionMotivationRequest();
+            // Clearing the flag after Raise means a failure while raising leaves it set, so the
+            // dialog is tried again on the next load.
+            _userSettingsStorage.ShowRegionSelectionMotivation = false;
+        }
+
+        private void ShowRegionSelectionMotivationRequest()
+        {
+            RegionSelectionMotivationRequest.Raise(_regionsMotivationInteractionObjectFactory());
+        }
+    }
+}

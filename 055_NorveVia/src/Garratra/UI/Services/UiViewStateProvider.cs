@@ -1,0 +1,49 @@
+using NorveVia.Platform.NativeInterop.Eka;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.Bl.Vpn;
+using NorveVia.UI.Framework.BL;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.Log;
+using NorveVia.UI.Core.Log;
+using NorveVia.UI.Framework.Eka.NativeServices;
+
+namespace NorveVia.Garratra.UI.Services {
+
+	/// <summary>
+	/// Provider for BL queries regarding UI view states.
+	/// </summary>
+	public sealed class UiViewStateProvider : IUIViewState, IUnknownInterface {
+		/// <summary>
+		/// Tracer for this components.
+		/// </summary>
+		private static readonly ComponentTracer Tracer = ComponentTracer.Get( CoreTraceComponents.Services );
+
+		private readonly VisibleViewsController _visibleViewsController;
+
+		/// <summary>
+		/// The controller is the only source of main window visibility for this provider.
+		/// </summary>
+		public UiViewStateProvider( VisibleViewsController visibleViewsController ) {
+			Guard.ArgumentIsNotNull( visibleViewsController );
+			this._visibleViewsController = visibleViewsController;
+		}
+
+		/// <inheritdoc />
+		public ResultCode IsWindowActive( uint windowId, ref bool isShown ) {
+			// The business logic passes a raw id; any value not matching a known window falls
+			// through to E_SPDE_NOT_IMPLEMENTED.
+			var uiWindowId = (UiActiveWindows)windowId;
+			Tracer.TraceInformation($"BL requests state of window = {uiWindowId}");
+
+			if ( uiWindowId == UiActiveWindows.UIW_MainWindow ) {
+				// isShown is only written for the main window; for other ids the caller's value is
+				// left unchanged.
+				isShown = _visibleViewsController.IsMainWindowVisible;
+				Tracer.TraceInformation($"MainWindow is visible = {isShown}");
+				
+				return ResultCode.S_OK;
+			}
+			return ResultCode.E_SPDE_NOT_IMPLEMENTED;
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using NorveVia.Garratra.UI.Services.ViewNavigation;
+
+namespace NorveVia.Garratra.UI.Ucp.View;
+
+/// <summary>
+/// Interaction logic for UcpLoginView.xaml
+/// </summary>
+public partial class UcpLoginView : INavigatableInBlockedMode
+{
+    /// <summary>
+    /// This view can be navigated to while navigation is in blocked mode.
+    /// </summary>
+    public UcpLoginView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,12 @@
+namespace NorveVia.Garratra.UI.Ucp.View;
+
+/// <summary>
+/// Interaction logic for UcpProgressView.xaml
+/// </summary>
+public partial class UcpProgressView
+{
+    public UcpProgressView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,12 @@
+namespace NorveVia.Garratra.UI.Ucp.View;
+
+/// <summary>
+/// Interaction logic for UcpRegistrationFormCredentialsView.xaml
+/// </summary>
+public partial class UcpRegistrationFormCredentialsView
+{
+    public UcpRegistrationFormCredentialsView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,12 @@
+namespace NorveVia.Garratra.UI.Ucp.View;
+
+/// <summary>
+/// Interaction logic for UcpRegistrationFormUserRegionView.xaml
+/// </summary>
+public partial class UcpRegistrationFormUserRegionView
+{
+    public UcpRegistrationFormUserRegionView()
+    {
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,17 @@
+using NorveVia.Garratra.UI.Services.ViewNavigation;
+
+namespace NorveVia.Garratra.UI.Ucp.View;
+
+/// <summary>
+/// Interaction logic for UcpRegistrationView.xaml
+/// </summary>
+public partial class UcpRegistrationView : INavigatableInBlockedMode
+{
+    /// <summary>
+    /// This view can be navigated to while navigation is in blocked mode.
+    /// </summary>
+    public UcpRegistrationView()
+    {
+        InitializeComponent();
+    }
+}

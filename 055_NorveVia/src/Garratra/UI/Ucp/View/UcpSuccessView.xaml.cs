@@ -1,0 +1,17 @@
+using NorveVia.Garratra.UI.Services.ViewNavigation;
+
+namespace NorveVia.Garratra.UI.Ucp.View;
+
+/// <summary>
+/// Interaction logic for UcpSuccessView.xaml
+/// </summary>
+public partial class UcpSuccessView : INavigatableInBlockedMode
+{
+    /// <summary>
+    /// This view can be navigated to while navigation is in blocked mode.
+    /// </summary>
+    public UcpSuccessView()
+    {
+        InitializeComponent();
+    }
+}

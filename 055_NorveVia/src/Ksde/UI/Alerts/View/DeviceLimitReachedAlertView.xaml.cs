@@ -1,0 +1,21 @@
+using System.Windows.Controls;
+using NorveVia.Ksde.UI.Alerts.ViewModel.License;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Ksde.UI.Alerts.View;
+
+public partial class DeviceLimitReachedAlertView : UserControl
+{
+    /// <summary>
+    /// The DataContext is set before InitializeComponent, so the bindings resolve against the view
+    /// model at once.
+    /// </summary>
+    public DeviceLimitReachedAlertView(DeviceLimitReachedAlertViewModel viewModel)
+    {
+        Guard.ArgumentIsNotNull(viewModel);
+
+        DataContext = viewModel;
+
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,23 @@
+using System.Windows.Controls;
+using NorveVia.Ksde.UI.Alerts.ViewModel;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Ksde.UI.Alerts.View
+{
+    public partial class PromotionOtherDevicesInstallationAlertView : UserControl
+    {
+        /// <summary>
+        /// The DataContext is assigned before InitializeComponent, so the XAML bindings find this
+        /// view model when they are first created.
+        /// </summary>
+        public PromotionOtherDevicesInstallationAlertView(
+            PromotionOtherDevicesInstallationAlertViewModel viewModel)
+        {
+            Guard.ArgumentIsNotNull(viewModel);
+
+            DataContext = viewModel;
+
+            InitializeComponent();
+        }
+    }
+}

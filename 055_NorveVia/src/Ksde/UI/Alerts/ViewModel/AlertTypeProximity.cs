@@ -1,0 +1,13 @@
+namespace NorveVia.Ksde.UI.Alerts.ViewModel
+{
+	/// <summary>
+	/// Kind of alert whose timing is being tracked.
+	/// </summary>
+	public enum AlertTypeProximity
+	{
+		Premium,
+		PremiumAnonymous,
+		TrialOptIn,
+		Reconnection
+	}
+}

@@ -1,0 +1,19 @@
+namespace NorveVia.Ksde.UI.Balloons.View
+{
+    using System.Windows.Controls;
+
+    using NorveVia.Ksde.UI.Balloons.ViewModel;
+
+    public partial class VpnConnectionClosedView : UserControl
+    {
+        /// <summary>
+        /// Loads the XAML, then binds it to the given view model; no null check.
+        /// </summary>
+        public VpnConnectionClosedView(VpnConnectionClosedViewModel viewModel)
+        {
+            InitializeComponent();
+
+            DataContext = viewModel;
+        }
+    }
+}

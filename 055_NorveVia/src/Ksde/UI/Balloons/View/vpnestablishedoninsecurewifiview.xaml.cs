@@ -1,0 +1,18 @@
+namespace NorveVia.Ksde.UI.Balloons.View
+{
+    using System.Windows.Controls;
+
+    using NorveVia.Ksde.UI.Balloons.ViewModel;
+
+    public partial class VpnEstablishedOnInsecureWiFiView : UserControl
+    {
+        /// <summary>
+        /// Loads the XAML, then binds it to the given view model; no null check.
+        /// </summary>
+        public VpnEstablishedOnInsecureWiFiView(VpnEstablishedOnInsecureWiFiViewModel viewModel)
+        {
+            InitializeComponent();
+            DataContext = viewModel;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Ksde.UI.EULA.View
+{
+    public partial class SmartProtectionAgreementView : UserControl
+    {
+        /// <summary>
+        /// Only loads the XAML content; this class adds no behaviour.
+        /// </summary>
+        public SmartProtectionAgreementView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+#nullable enable
+using System.Windows.Controls;
+
+namespace NorveVia.Ksde.UI.Ipm.View.Stories.GamingStory
+{
+    /// <summary>
+    /// Interaction logic for GamingStorySlide1.xaml
+    /// </summary>
+    public partial class GamingStorySlide1 : UserControl
+    {
+        public GamingStorySlide1()
+        {
+            // Builds the slide's visual tree from its XAML; named elements stay null until this
+            // call returns.
+            InitializeComponent(); 
+        }
+    }
+}

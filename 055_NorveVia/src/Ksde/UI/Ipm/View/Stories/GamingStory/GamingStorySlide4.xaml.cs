@@ -1,0 +1,19 @@
+#nullable enable
+using System.Windows.Controls;
+
+namespace NorveVia.Ksde.UI.Ipm.View.Stories.GamingStory
+{
+    /// <summary>
+    /// Interaction logic for GamingStorySlide4.xaml
+    /// </summary>
+    public partial class GamingStorySlide4 : UserControl
+    {
+        public GamingStorySlide4()
+        {
+            // Builds the slide's visual tree from its XAML; named elements stay null until this
+            // call returns.
+            InitializeComponent();
+        }
+
+    }
+}

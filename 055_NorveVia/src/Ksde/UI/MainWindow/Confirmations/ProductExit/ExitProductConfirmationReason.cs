@@ -1,0 +1,11 @@
+namespace NorveVia.Ksde.UI.MainWindow.Confirmations.ProductExit
+{
+	/// <summary>
+	/// Reason the exit confirmation is shown before the product closes.
+	/// </summary>
+	public enum ExitProductConfirmationReason
+	{
+		VpnConnectionIsActive,
+		TrafficLeakagePreventionIsActive,
+	}
+}

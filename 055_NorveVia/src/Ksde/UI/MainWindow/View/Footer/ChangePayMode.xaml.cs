@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+
+namespace NorveVia.Ksde.UI.MainWindow.View.Footer
+{
+    public partial class ChangePayMode : UserControl
+    {
+        public ChangePayMode()
+        {
+            // Loads the XAML markup; all visible content of this notice lives there.
+            InitializeComponent();
+        }
+    }
+}

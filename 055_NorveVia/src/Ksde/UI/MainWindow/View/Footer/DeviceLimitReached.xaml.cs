@@ -1,0 +1,13 @@
+using System.Windows.Controls;
+
+namespace NorveVia.Ksde.UI.MainWindow.View.Footer
+{
+    public partial class DeviceLimitReached : UserControl
+    {
+        public DeviceLimitReached()
+        {
+            // Loads the XAML; without this call the notice would render empty.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows.Controls;
+
+
+namespace NorveVia.Ksde.UI.MainWindow.View.Footer
+{
+    public partial class GracePeriodView : UserControl
+    {
+        public GracePeriodView()
+        {
+            // Loads the XAML; without this call the notice would render empty.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using NorveVia.UI.Core.Visuals.Controls.Wizard;
+
+namespace NorveVia.Ksde.UI.MainWindow.View
+{
+    public sealed partial class RegionSelectionForGamingView : WizardPage
+    {
+        /// <summary>
+        /// Wizard page whose code-behind does nothing beyond loading its XAML.
+        /// </summary>
+        public RegionSelectionForGamingView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel
+{
+    /// <summary>
+    /// Undefined is the default value, used before any connection state is known.
+    /// </summary>
+    public enum DashboardState
+    {
+        Undefined,
+        Disconnected,
+        Disconnecting,
+        Connecting,
+        Connected,
+        OutOfTraffic
+    }
+}

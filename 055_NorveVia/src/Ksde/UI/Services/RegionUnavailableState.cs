@@ -1,0 +1,12 @@
+namespace NorveVia.Ksde.UI.Services
+{
+    /// <summary>
+    /// Availability of a region; Available is the default value.
+    /// </summary>
+    public enum RegionUnavailableState
+    {
+        Available,
+        TemporaryUnavailable,
+        Unsuported
+    }
+}

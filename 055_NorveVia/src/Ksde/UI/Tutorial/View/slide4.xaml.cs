@@ -1,0 +1,15 @@
+namespace NorveVia.Ksde.UI.Tutorial.View
+{
+    using System.Windows.Controls;
+
+    public partial class Slide4 : UserControl
+    {
+        /// <summary>
+        /// The class name is parsed as a TutorialStage, so renaming changes the stage.
+        /// </summary>
+        public Slide4()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+
+#nullable enable
+
+namespace NorveVia.Ksde.UI.Ucp.View;
+
+public partial class UcpLoginFormView : UserControl
+{
+    /// <summary>
+    /// Code-behind only loads the XAML; behavior comes from the view model.
+    /// </summary>
+    public UcpLoginFormView()
+    {
+        InitializeComponent();
+    }
+}

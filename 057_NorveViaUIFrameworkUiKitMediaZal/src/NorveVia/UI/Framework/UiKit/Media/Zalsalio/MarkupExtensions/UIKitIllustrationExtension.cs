@@ -1,0 +1,204 @@
+using NorveVia.UI.Framework.UiKit.Media.Zalsalio.Illustrations;
+
+namespace NorveVia.UI.Framework.UiKit.Media.Zalsalio.MarkupExtensions
+{
+    /// <summary>
+    /// Markup extension that picks one illustration per area; every property below stores its value
+    /// only through the base class's EnsureCanSet, so the rules for when a slot may be assigned
+    /// live in the base, not here.
+    /// </summary>
+    public sealed class UIKitIllustrationExtension : NorveVia.UI.Framework.UiKit.Illustrations.UIKitIllustrationExtensionBase
+    {
+        /// <summary>
+        /// The null! initializers silence nullable warnings only; any area the markup never assigns
+        /// stays null at runtime, and its getter returns null.
+        /// </summary>
+        UIKitIllustration_Achievements _achievements = null!;
+        UIKitIllustration_Agreements _agreements = null!;
+        UIKitIllustration_EmptyCategory _emptyCategory = null!;
+        UIKitIllustration_EmptyFilters _emptyFilters = null!;
+        UIKitIllustration_Entities _entities = null!;
+        UIKitIllustration_Error _error = null!;
+        UIKitIllustration_Favorites _favorites = null!;
+        UIKitIllustration_FirstRunWizard _firstRunWizard = null!;
+        UIKitIllustration_License _license = null!;
+        UIKitIllustration_MasterPassword _masterPassword = null!;
+        UIKitIllustration_MyDaldario _myDaldario = null!;
+        UIKitIllustration_Notification _notification = null!;
+        UIKitIllustration_NotificationBackground _notificationBackground = null!;
+        UIKitIllustration_PasswordCategoryBackground _passwordCategoryBackground = null!;
+        UIKitIllustration_PasswordCategoryOverview _passwordCategoryOverview = null!;
+        UIKitIllustration_PasswordSecurity _passwordSecurity = null!;
+        UIKitIllustration_Promo _promo = null!;
+        UIKitIllustration_Recents _recents = null!;
+        UIKitIllustration_SaveOut _saveOut = null!;
+        UIKitIllustration_Search _search = null!;
+        UIKitIllustration_Sync _sync = null!;
+        UIKitIllustration_TwoFactor _twoFactor = null!;
+        UIKitIllustration_WhatsNew _whatsNew = null!;
+
+        /// <summary>
+        /// Parameterless constructor so the XAML parser can create the extension before it assigns
+        /// the area properties one by one.
+        /// </summary>
+        public UIKitIllustrationExtension() : base()
+        {
+        }
+
+        /// <summary>
+        /// Each property follows the same pattern: the getter returns the field as is, and the
+        /// setter passes the field by ref so EnsureCanSet can check and write it in one place.
+        /// </summary>
+        public UIKitIllustration_Achievements Achievements
+        {
+            get => _achievements;
+            // Passing the field by ref lets the base write the slot itself; assigning the field
+            // directly here would bypass the base's guard.
+            set => EnsureCanSet(ref _achievements, value);
+        }
+
+        public UIKitIllustration_Agreements Agreements
+        {
+            get => _agreements;
+            set => EnsureCanSet(ref _agreements, value);
+        }
+
+        public UIKitIllustration_EmptyCategory EmptyCategory
+        {
+            get => _emptyCategory;
+            set => EnsureCanSet(ref _emptyCategory, value);
+        }
+
+        public UIKitIllustration_EmptyFilters EmptyFilters
+        {
+            get => _emptyFilters;
+            set => EnsureCanSet(ref _emptyFilters, value);
+        }
+
+        public UIKitIllustration_Entities Entities
+        {
+            get => _entities;
+            set => EnsureCanSet(ref _entities, value);
+        }
+
+        public UIKitIllustration_Error Error
+        {
+            get => _error;
+            set => EnsureCanSet(ref _error, value);
+        }
+
+        public UIKitIllustration_Favorites Favorites
+        {
+            get => _favorites;
+            set => EnsureCanSet(ref _favorites, value);
+        }
+
+        public UIKitIllustration_FirstRunWizard FirstRunWizard
+        {
+            get => _firstRunWizard;
+            set => EnsureCanSet(ref _firstRunWizard, value);
+        }
+
+        public UIKitIllustration_License License
+        {
+            get => _license;
+            set => EnsureCanSet(ref _license, value);
+        }
+
+        public UIKitIllustration_MasterPassword MasterPassword
+        {
+            get => _masterPassword;
+            set => EnsureCanSet(ref _masterPassword, value);
+        }
+
+        public UIKitIllustration_MyDaldario MyDaldario
+        {
+            get => _myDaldario;
+            set => EnsureCanSet(ref _myDaldario, value);
+        }
+
+        public UIKitIllustration_Notification Notification
+        {
+            get => _notification;
+            set => EnsureCanSet(ref _notification, value);
+        }
+
+        /// <summary>
+        /// Notification and NotificationBackground are separate slots with separate types; setting
+        /// one leaves the other untouched.
+        /// </summary>
+        public UIKitIllustration_NotificationBackground NotificationBackground
+        {
+            get => _notificationBackground;
+            set => EnsureCanSet(ref _notificationBackground, value);
+        }
+
+        /// <summary>
+        /// PasswordCategoryBackground and PasswordCategoryOverview are likewise independent slots
+        /// with their own types.
+        /// </summary>
+        public UIKitIllustration_PasswordCategoryBackground PasswordCategoryBackground
+        {
+            get => _passwordCategoryBackground;
+            set => EnsureCanSet(ref _passwordCategoryBackground, value);
+        }
+
+        public UIKitIllustration_PasswordCategoryOverview PasswordCategoryOverview
+        {
+            get => _passwordCategoryOverview;
+            set => EnsureCanSet(ref _passwordCategoryOverview, value);
+        }
+
+        public UIKitIllustration_PasswordSecurity PasswordSecurity
+        {
+            get => _passwordSecurity;
+            set => EnsureCanSet(ref _passwordSecurity, value);
+        }
+
+        public UIKitIllustration_Promo Promo
+        {
+            get => _promo;
+            set => EnsureCanSet(ref _promo, value);
+        }
+
+        public UIKitIllustration_Recents Recents
+        {
+            get => _recents;
+            set => EnsureCanSet(ref _recents, value);
+        }
+
+        public UIKitIllustration_SaveOut SaveOut
+        {
+            get => _saveOut;
+            set => EnsureCanSet(ref _saveOut, value);
+        }
+
+        public UIKitIllustration_Search Search
+        {
+            get => _search;
+            set => EnsureCanSet(ref _search, value);
+        }
+
+        public UIKitIllustration_Sync Sync
+        {
+            get => _sync;
+            set => EnsureCanSet(ref _sync, value);
+        }
+
+        public UIKitIllustration_TwoFactor TwoFactor
+        {
+            get => _twoFactor;
+            set => EnsureCanSet(ref _twoFactor, value);
+        }
+
+        /// <summary>
+        /// When adding an area, add a typed field and a property whose setter goes through
+        /// EnsureCanSet, matching the pattern used for every other slot.
+        /// </summary>
+        public UIKitIllustration_WhatsNew WhatsNew
+        {
+            get => _whatsNew;
+            set => EnsureCanSet(ref _whatsNew, value);
+        }
+    }
+}

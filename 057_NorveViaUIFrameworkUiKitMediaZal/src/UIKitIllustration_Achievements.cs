@@ -1,0 +1,112 @@
+namespace NorveVia.UI.Framework.UiKit.Media.Zalsalio.Illustrations
+{
+    /// <summary>
+    /// Every feature here has six entries in a fixed order: Completed Large, Medium and Small, then
+    /// plain Large, Medium and Small. Each block of six starts at 6 × (block index) + 1, counting
+    /// blocks from zero. For example, WindowsHello is block 14, so its first entry is 6 × 14 + 1 =
+    /// 85, and its last is 90.
+    /// </summary>
+    public enum UIKitIllustration_Achievements
+    {
+        /// <summary>
+        /// Zero is default(UIKitIllustration_Achievements), so a field or value that was never
+        /// assigned reads as UIKitUnset. No illustration is meant for it.
+        /// </summary>
+        UIKitUnset = 0,
+        /// <summary>
+        /// The values are written out explicitly, so any integer cast or stored number depends on
+        /// them. Appending a new block at 91 and beyond keeps the existing numbers unchanged.
+        /// Inserting a block in the middle would shift every value after it.
+        /// </summary>
+        AddBankCardCompletedLarge = 1,
+        AddBankCardCompletedMedium = 2,
+        AddBankCardCompletedSmall = 3,
+        AddBankCardLarge = 4,
+        AddBankCardMedium = 5,
+        AddBankCardSmall = 6,
+        AddDocumentCompletedLarge = 7,
+        AddDocumentCompletedMedium = 8,
+        AddDocumentCompletedSmall = 9,
+        AddDocumentLarge = 10,
+        AddDocumentMedium = 11,
+        AddDocumentSmall = 12,
+        AddEntityCompletedLarge = 13,
+        AddEntityCompletedMedium = 14,
+        AddEntityCompletedSmall = 15,
+        AddEntityLarge = 16,
+        AddEntityMedium = 17,
+        AddEntitySmall = 18,
+        AddOneTimePasswordCompletedLarge = 19,
+        AddOneTimePasswordCompletedMedium = 20,
+        AddOneTimePasswordCompletedSmall = 21,
+        AddOneTimePasswordLarge = 22,
+        AddOneTimePasswordMedium = 23,
+        AddOneTimePasswordSmall = 24,
+        AdvancedUserCompletedLarge = 25,
+        AdvancedUserCompletedMedium = 26,
+        AdvancedUserCompletedSmall = 27,
+        AdvancedUserLarge = 28,
+        AdvancedUserMedium = 29,
+        AdvancedUserSmall = 30,
+        AutoFillCompletedLarge = 31,
+        AutoFillCompletedMedium = 32,
+        AutoFillCompletedSmall = 33,
+        AutoFillLarge = 34,
+        AutoFillMedium = 35,
+        AutoFillSmall = 36,
+        AutoLockCompletedLarge = 37,
+        AutoLockCompletedMedium = 38,
+        AutoLockCompletedSmall = 39,
+        AutoLockLarge = 40,
+        AutoLockMedium = 41,
+        AutoLockSmall = 42,
+        ImportDatabaseFromBrowserCompletedLarge = 43,
+        ImportDatabaseFromBrowserCompletedMedium = 44,
+        ImportDatabaseFromBrowserCompletedSmall = 45,
+        ImportDatabaseFromBrowserLarge = 46,
+        ImportDatabaseFromBrowserMedium = 47,
+        ImportDatabaseFromBrowserSmall = 48,
+        ImportDatabaseFromPasswordManagerCompletedLarge = 49,
+        ImportDatabaseFromPasswordManagerCompletedMedium = 50,
+        ImportDatabaseFromPasswordManagerCompletedSmall = 51,
+        ImportDatabaseFromPasswordManagerLarge = 52,
+        ImportDatabaseFromPasswordManagerMedium = 53,
+        ImportDatabaseFromPasswordManagerSmall = 54,
+        InstallBrowserPluginCompletedLarge = 55,
+        InstallBrowserPluginCompletedMedium = 56,
+        InstallBrowserPluginCompletedSmall = 57,
+        InstallBrowserPluginLarge = 58,
+        InstallBrowserPluginMedium = 59,
+        InstallBrowserPluginSmall = 60,
+        InstallMobileApplicationCompletedLarge = 61,
+        InstallMobileApplicationCompletedMedium = 62,
+        InstallMobileApplicationCompletedSmall = 63,
+        InstallMobileApplicationLarge = 64,
+        InstallMobileApplicationMedium = 65,
+        InstallMobileApplicationSmall = 66,
+        MyDaldarioCompletedLarge = 67,
+        MyDaldarioCompletedMedium = 68,
+        MyDaldarioCompletedSmall = 69,
+        MyDaldarioLarge = 70,
+        MyDaldarioMedium = 71,
+        MyDaldarioSmall = 72,
+        ShortEntitySearchCompletedLarge = 73,
+        ShortEntitySearchCompletedMedium = 74,
+        ShortEntitySearchCompletedSmall = 75,
+        ShortEntitySearchLarge = 76,
+        ShortEntitySearchMedium = 77,
+        ShortEntitySearchSmall = 78,
+        VaultCreatedCompletedLarge = 79,
+        VaultCreatedCompletedMedium = 80,
+        VaultCreatedCompletedSmall = 81,
+        VaultCreatedLarge = 82,
+        VaultCreatedMedium = 83,
+        VaultCreatedSmall = 84,
+        WindowsHelloCompletedLarge = 85,
+        WindowsHelloCompletedMedium = 86,
+        WindowsHelloCompletedSmall = 87,
+        WindowsHelloLarge = 88,
+        WindowsHelloMedium = 89,
+        WindowsHelloSmall = 90,
+    }
+}

@@ -1,0 +1,11 @@
+namespace NorveVia.UI.Framework.UiKit.Media.Zalsalio.Illustrations
+{
+    /// <summary>
+    /// Zero is the default value, so an unassigned member reads as UIKitUnset.
+    /// </summary>
+    public enum UIKitIllustration_SaveOut
+    {
+        UIKitUnset = 0,
+        ConfigureProduct = 1,
+    }
+}
