@@ -1,0 +1,57 @@
+// Stand-in for Microsoft.DwayneNeed's AirspaceDecorator: written from this project's callers; the real library is not served here.
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Microsoft.DwayneNeed.Interop
+{
+    /// <summary>
+    /// Hosts a child that holds a native window (a WindowsFormsHost). This stand-in shows the
+    /// child in place, without a redirected window of its own, and keeps the callers' contract:
+    /// the host-loaded callback runs once the child is loaded, SetDpi keeps the scale, and
+    /// Dispose lets go of the child.
+    /// </summary>
+    public class AirspaceDecorator : Decorator, IDisposable
+    {
+        private bool _disposed;
+
+        public AirspaceDecorator()
+        {
+            Loaded += OnLoaded;
+        }
+
+        /// <summary>
+        /// Called each time the hosted content has loaded.
+        /// </summary>
+        public Action HwndSourceHostLoadedCallback { get; set; }
+
+        public double DpiScaleX { get; private set; } = 1.0;
+
+        public double DpiScaleY { get; private set; } = 1.0;
+
+        public void SetDpi(double scaleX, double scaleY)
+        {
+            if (scaleX <= 0 || scaleY <= 0)
+                throw new ArgumentOutOfRangeException(scaleX <= 0 ? nameof(scaleX) : nameof(scaleY));
+
+            DpiScaleX = scaleX;
+            DpiScaleY = scaleY;
+        }
+
+        public void Dispose()
+        {
+            if (_disposed)
+                return;
+
+            _disposed = true;
+            Loaded -= OnLoaded;
+            HwndSourceHostLoadedCallback = null;
+            Child = null;
+        }
+
+        private void OnLoaded(object sender, RoutedEventArgs e)
+        {
+            HwndSourceHostLoadedCallback?.Invoke();
+        }
+    }
+}
