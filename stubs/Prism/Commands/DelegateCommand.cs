@@ -5,46 +5,26 @@ using System.Windows.Input;
 namespace Prism.Commands
 {
     /// <summary>
-    /// Command that runs a delegate and asks another whether it may run.
+    /// Command that runs a delegate. The callers give no condition, so it can always run and
+    /// never raises CanExecuteChanged.
     /// </summary>
     public class DelegateCommand : ICommand
     {
         private readonly Action _executeMethod;
-        private readonly Func<bool> _canExecuteMethod;
 
         public DelegateCommand(Action executeMethod)
-            : this(executeMethod, () => true)
-        {
-        }
-
-        public DelegateCommand(Action executeMethod, Func<bool> canExecuteMethod)
         {
             _executeMethod = executeMethod ?? throw new ArgumentNullException(nameof(executeMethod));
-            _canExecuteMethod = canExecuteMethod ?? throw new ArgumentNullException(nameof(canExecuteMethod));
         }
 
-        public event EventHandler CanExecuteChanged;
-
-        public void Execute()
+        public event EventHandler CanExecuteChanged
         {
-            _executeMethod();
+            add { }
+            remove { }
         }
 
-        public bool CanExecute()
-        {
-            return _canExecuteMethod();
-        }
+        void ICommand.Execute(object parameter) => _executeMethod();
 
-        /// <summary>
-        /// Tells bound controls to ask CanExecute again.
-        /// </summary>
-        public void RaiseCanExecuteChanged()
-        {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        void ICommand.Execute(object parameter) => Execute();
-
-        bool ICommand.CanExecute(object parameter) => CanExecute();
+        bool ICommand.CanExecute(object parameter) => true;
     }
 }

@@ -44,31 +44,19 @@ namespace Prism.Regions
     public interface INavigateAsync
     {
         void RequestNavigate(Uri target, Action<NavigationResult> navigationCallback);
-
-        void RequestNavigate(Uri target, Action<NavigationResult> navigationCallback, NavigationParameters navigationParameters);
     }
 
     /// <summary>
-    /// One navigation request: its target URI, its parameters (the URI's query plus any given)
-    /// and the service that carries it out.
+    /// One navigation request: its target URI, its parameters (the URI's query) and the service
+    /// that carries it out.
     /// </summary>
     public class NavigationContext
     {
         public NavigationContext(IRegionNavigationService navigationService, Uri uri)
-            : this(navigationService, uri, null)
-        {
-        }
-
-        public NavigationContext(IRegionNavigationService navigationService, Uri uri, NavigationParameters navigationParameters)
         {
             NavigationService = navigationService;
             Uri = uri;
             Parameters = uri != null ? new NavigationParameters(GetQuery(uri)) : new NavigationParameters();
-            if (navigationParameters != null)
-            {
-                foreach (var parameter in navigationParameters)
-                    Parameters.Add(parameter.Key, parameter.Value);
-            }
         }
 
         public IRegionNavigationService NavigationService { get; private set; }

@@ -62,15 +62,11 @@ namespace Prism.Regions
 
         IRegionManager Add(object view);
 
-        IRegionManager Add(object view, string viewName);
-
         void Remove(object view);
 
         void Activate(object view);
 
         void Deactivate(object view);
-
-        object GetView(string viewName);
     }
 
     /// <summary>
@@ -81,7 +77,6 @@ namespace Prism.Regions
     {
         private readonly ViewsCollection _views = new ViewsCollection();
         private readonly ViewsCollection _activeViews = new ViewsCollection();
-        private readonly Dictionary<object, string> _viewNames = new Dictionary<object, string>();
         private string _name;
         private object _context;
         private IRegionManager _regionManager;
@@ -159,23 +154,15 @@ namespace Prism.Regions
             }
         }
 
-        public IRegionManager Add(object view) => Add(view, null);
-
         /// <summary>
-        /// Adds a view once; a name, when given, must be unique in the region.
+        /// Adds a view once.
         /// </summary>
-        public virtual IRegionManager Add(object view, string viewName)
+        public virtual IRegionManager Add(object view)
         {
             if (view == null)
                 throw new ArgumentNullException(nameof(view));
             if (_views.Contains(view))
                 throw new InvalidOperationException("The view is already in the region.");
-            if (viewName != null)
-            {
-                if (_viewNames.ContainsValue(viewName))
-                    throw new InvalidOperationException($"A view named '{viewName}' is already in the region.");
-                _viewNames.Add(view, viewName);
-            }
 
             _views.Add(view);
             return RegionManager;
@@ -193,7 +180,6 @@ namespace Prism.Regions
 
             if (_activeViews.Contains(view))
                 _activeViews.Remove(view);
-            _viewNames.Remove(view);
             _views.Remove(view);
         }
 
@@ -217,25 +203,12 @@ namespace Prism.Regions
                 _activeViews.Remove(view);
         }
 
-        public object GetView(string viewName)
-        {
-            if (string.IsNullOrEmpty(viewName))
-                throw new ArgumentException("A view name is required.", nameof(viewName));
-
-            return _viewNames.FirstOrDefault(pair => pair.Value == viewName).Key;
-        }
-
         public void RequestNavigate(Uri target, Action<NavigationResult> navigationCallback)
-        {
-            RequestNavigate(target, navigationCallback, null);
-        }
-
-        public void RequestNavigate(Uri target, Action<NavigationResult> navigationCallback, NavigationParameters navigationParameters)
         {
             if (NavigationService == null)
                 throw new InvalidOperationException($"Region '{Name}' has no navigation service.");
 
-            NavigationService.RequestNavigate(target, navigationCallback, navigationParameters);
+            NavigationService.RequestNavigate(target, navigationCallback);
         }
 
         protected void OnPropertyChanged(string propertyName)
@@ -264,9 +237,9 @@ namespace Prism.Regions
     /// </summary>
     public class AllActiveRegion : Region
     {
-        public override IRegionManager Add(object view, string viewName)
+        public override IRegionManager Add(object view)
         {
-            var regionManager = base.Add(view, viewName);
+            var regionManager = base.Add(view);
             base.Activate(view);
             return regionManager;
         }

@@ -52,7 +52,7 @@ namespace Prism.Regions
     /// <summary>
     /// The behaviors of one region, by key; adding one attaches it to the region.
     /// </summary>
-    public interface IRegionBehaviorCollection : IEnumerable<KeyValuePair<string, IRegionBehavior>>
+    public interface IRegionBehaviorCollection
     {
         IRegionBehavior this[string key] { get; }
 
@@ -89,10 +89,6 @@ namespace Prism.Regions
             regionBehavior.Region = _region;
             regionBehavior.Attach();
         }
-
-        public IEnumerator<KeyValuePair<string, IRegionBehavior>> GetEnumerator() => _behaviors.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     /// <summary>
@@ -104,8 +100,6 @@ namespace Prism.Regions
         /// Keeps a behavior already registered under the key.
         /// </summary>
         void AddIfMissing(string behaviorKey, Type behaviorType);
-
-        bool ContainsKey(string behaviorKey);
 
         IRegionBehavior CreateFromKey(string key);
     }
@@ -133,7 +127,7 @@ namespace Prism.Regions
                 _registeredBehaviors.Add(new KeyValuePair<string, Type>(behaviorKey, behaviorType));
         }
 
-        public bool ContainsKey(string behaviorKey) => _registeredBehaviors.Any(b => b.Key == behaviorKey);
+        private bool ContainsKey(string behaviorKey) => _registeredBehaviors.Any(b => b.Key == behaviorKey);
 
         /// <summary>
         /// A new instance on every call, built by the service locator.

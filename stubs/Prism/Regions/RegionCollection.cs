@@ -20,8 +20,6 @@ namespace Prism.Regions
         bool ContainsRegionWithName(string regionName);
 
         void Add(IRegion region);
-
-        bool Remove(string regionName);
     }
 
     internal sealed class RegionCollection : IRegionCollection
@@ -61,19 +59,6 @@ namespace Prism.Regions
             _regions.Add(region);
             region.RegionManager = _regionManager;
             CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, region, _regions.Count - 1));
-        }
-
-        public bool Remove(string regionName)
-        {
-            var region = Find(regionName);
-            if (region == null)
-                return false;
-
-            var index = _regions.IndexOf(region);
-            _regions.RemoveAt(index);
-            region.RegionManager = null;
-            CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Remove, region, index));
-            return true;
         }
 
         public IEnumerator<IRegion> GetEnumerator() => _regions.GetEnumerator();

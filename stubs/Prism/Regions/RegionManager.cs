@@ -16,8 +16,6 @@ namespace Prism.Regions
         IRegionManager CreateRegionManager();
 
         void RequestNavigate(string regionName, Uri source, Action<NavigationResult> navigationCallback);
-
-        void RequestNavigate(string regionName, Uri source, Action<NavigationResult> navigationCallback, NavigationParameters navigationParameters);
     }
 
     public partial class RegionManager : IRegionManager
@@ -45,27 +43,22 @@ namespace Prism.Regions
         /// </summary>
         public IRegionManager CreateRegionManager() => new RegionManager(RegionAdapterMappings);
 
-        public void RequestNavigate(string regionName, Uri source, Action<NavigationResult> navigationCallback)
-        {
-            RequestNavigate(regionName, source, navigationCallback, null);
-        }
-
         /// <summary>
         /// A region that does not exist yet is reported to the callback as an error.
         /// </summary>
-        public void RequestNavigate(string regionName, Uri source, Action<NavigationResult> navigationCallback, NavigationParameters navigationParameters)
+        public void RequestNavigate(string regionName, Uri source, Action<NavigationResult> navigationCallback)
         {
             if (navigationCallback == null)
                 throw new ArgumentNullException(nameof(navigationCallback));
 
             if (!Regions.ContainsRegionWithName(regionName))
             {
-                navigationCallback(new NavigationResult(new NavigationContext(null, source, navigationParameters),
+                navigationCallback(new NavigationResult(new NavigationContext(null, source),
                     new InvalidOperationException($"The region manager has no region named '{regionName}'.")));
                 return;
             }
 
-            Regions[regionName].RequestNavigate(source, navigationCallback, navigationParameters);
+            Regions[regionName].RequestNavigate(source, navigationCallback);
         }
     }
 }

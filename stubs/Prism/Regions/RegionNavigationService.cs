@@ -40,21 +40,16 @@ namespace Prism.Regions
 
         public event EventHandler<RegionNavigationEventArgs> Navigated;
 
-        public void RequestNavigate(Uri target, Action<NavigationResult> navigationCallback)
-        {
-            RequestNavigate(target, navigationCallback, null);
-        }
-
         /// <summary>
         /// Runs synchronously unless an active view confirms later. The callback always gets one
         /// result: true, false when a view refused, or the exception when it failed.
         /// </summary>
-        public void RequestNavigate(Uri target, Action<NavigationResult> navigationCallback, NavigationParameters navigationParameters)
+        public void RequestNavigate(Uri target, Action<NavigationResult> navigationCallback)
         {
             if (navigationCallback == null)
                 throw new ArgumentNullException(nameof(navigationCallback));
 
-            var navigationContext = new NavigationContext(this, target, navigationParameters);
+            var navigationContext = new NavigationContext(this, target);
             try
             {
                 if (target == null)

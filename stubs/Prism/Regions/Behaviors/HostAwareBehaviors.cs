@@ -100,7 +100,8 @@ namespace Prism.Regions.Behaviors
     }
 
     /// <summary>
-    /// When the region leaves its region manager, takes that manager off the region's views.
+    /// Kept for the default behavior set: in this application a region never leaves its region
+    /// manager, so there are no views to clear.
     /// </summary>
     public class ClearChildViewsRegionBehavior : RegionBehavior
     {
@@ -108,16 +109,6 @@ namespace Prism.Regions.Behaviors
 
         protected override void OnAttach()
         {
-            Region.PropertyChanged += OnRegionPropertyChanged;
-        }
-
-        private void OnRegionPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName != nameof(IRegion.RegionManager) || Region.RegionManager != null)
-                return;
-
-            foreach (var view in Region.Views.OfType<DependencyObject>())
-                view.ClearValue(RegionManager.RegionManagerProperty);
         }
     }
 }
