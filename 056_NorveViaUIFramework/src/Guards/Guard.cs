@@ -27,7 +27,7 @@ namespace NorveVia.UI.Framework.Guards
 
         #region Arguments: null
 
-        public static T ArgumentIsNotNull<T>(this T obj, string message = null, string paramName = null,
+        public static T ArgumentIsNotNull<T>(T obj, string message = null, string paramName = null,
             string parameterName = null, string argumentName = null, string optionalArgumentName = null)
         {
             if (obj == null)
@@ -52,26 +52,13 @@ namespace NorveVia.UI.Framework.Guards
         public static object ArgumentIsNotNull(object value, string name)
             => ArgumentIsNotNull<object>(value, null, name);
 
-        public static T EnsureArgumentIsNotNull<T>(this T obj, string message = null, string paramName = null,
+        public static T EnsureArgumentIsNotNull<T>(T obj, string message = null, string paramName = null,
             string parameterName = null, string argumentName = null, string optionalArgumentName = null)
             => ArgumentIsNotNull(obj, message, paramName, parameterName, argumentName, optionalArgumentName);
 
         /// <inheritdoc cref="ArgumentIsNotNull{T}(T, object, string)"/>
         public static T EnsureArgumentIsNotNull<T>(T value, object expression, string name)
             => ArgumentIsNotNull(value, expression as string, name);
-
-        /// <summary>
-        /// Returns the value of a nullable argument that must have one.
-        /// </summary>
-        public static T EnsureArgumentIsNotNull<T>(this T? obj, string message = null, string paramName = null) where T : struct
-        {
-            if (!obj.HasValue)
-            {
-                throw Failed(new ArgumentNullException(paramName, message ?? "Argument is null."));
-            }
-
-            return obj.Value;
-        }
 
         public static void ArgumentIsNull(object obj, string message = null, string paramName = null)
         {
@@ -85,7 +72,7 @@ namespace NorveVia.UI.Framework.Guards
 
         #region Arguments: strings, collections and values
 
-        public static void ArgumentIsNotNullOrEmpty(this string value, string message = null, string paramName = null, string instanceNameMessage = null)
+        public static void ArgumentIsNotNullOrEmpty(string value, string message = null, string paramName = null, string instanceNameMessage = null)
         {
             if (string.IsNullOrEmpty(value))
             {
@@ -95,13 +82,13 @@ namespace NorveVia.UI.Framework.Guards
             }
         }
 
-        public static string EnsureArgumentIsNotNullOrEmpty(this string value, string message = null, string paramName = null)
+        public static string EnsureArgumentIsNotNullOrEmpty(string value, string message = null, string paramName = null)
         {
             ArgumentIsNotNullOrEmpty(value, message, paramName);
             return value;
         }
 
-        public static void ArgumentIsNotNullOrWhiteSpace(this string value, string message = null, string paramName = null)
+        public static void ArgumentIsNotNullOrWhiteSpace(string value, string message = null, string paramName = null)
         {
             if (string.IsNullOrWhiteSpace(value))
             {
@@ -111,7 +98,7 @@ namespace NorveVia.UI.Framework.Guards
             }
         }
 
-        public static string EnsureArgumentIsNotNullOrWhiteSpace(this string value, string message = null, string paramName = null)
+        public static string EnsureArgumentIsNotNullOrWhiteSpace(string value, string message = null, string paramName = null)
         {
             ArgumentIsNotNullOrWhiteSpace(value, message, paramName);
             return value;
@@ -187,7 +174,7 @@ namespace NorveVia.UI.Framework.Guards
             EnsureArgumentIsInstanceOfType<T>(obj, message, paramName);
         }
 
-        public static T EnsureArgumentIsInstanceOfType<T>(this object obj, string message = null, string paramName = null)
+        public static T EnsureArgumentIsInstanceOfType<T>(object obj, string message = null, string paramName = null)
         {
             if (obj is T result)
             {
@@ -203,7 +190,7 @@ namespace NorveVia.UI.Framework.Guards
 
         #region Ensure
 
-        public static T EnsureIsNotNull<T>(this T obj, string message = null, string propertyName = null)
+        public static T EnsureIsNotNull<T>(T obj, string message = null, string propertyName = null)
         {
             if (obj == null)
             {
@@ -216,7 +203,7 @@ namespace NorveVia.UI.Framework.Guards
         /// <summary>
         /// Returns the value of a nullable that must have one.
         /// </summary>
-        public static T EnsureIsNotNull<T>(this T? obj, string message = null, string propertyName = null) where T : struct
+        public static T EnsureIsNotNull<T>(T? obj, string message = null, string propertyName = null) where T : struct
         {
             if (!obj.HasValue)
             {
@@ -226,7 +213,7 @@ namespace NorveVia.UI.Framework.Guards
             return obj.Value;
         }
 
-        public static T EnsureIsInstanceOfType<T>(this object obj, string message = null, string paramName = null)
+        public static T EnsureIsInstanceOfType<T>(object obj, string message = null, string paramName = null)
         {
             if (obj is T result)
             {
@@ -287,7 +274,7 @@ namespace NorveVia.UI.Framework.Guards
             Report(string.Format(System.Globalization.CultureInfo.InvariantCulture, format, args));
         }
 
-        public static bool IsNotNull(object obj, string message = null, string paramName = null)
+        public static bool IsNotNull<T>(T obj, string message = null, string paramName = null)
         {
             if (obj == null)
             {

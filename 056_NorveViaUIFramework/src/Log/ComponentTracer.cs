@@ -65,24 +65,27 @@ namespace NorveVia.UI.Framework.Log
 
         /// <summary>
         /// Tracer whose lines start with the source's type name, and its hash when
-        /// <paramref name="includeInstanceAddress"/> is set.
+        /// <paramref name="includeInstanceAddress"/> is set. The other flags are the same switch under
+        /// the names that callers give it; a flag that is set wins over includeInstanceAddress.
         /// </summary>
-        public static ComponentTracer Get(string component, object source, bool includeInstanceAddress = true)
+        public static ComponentTracer Get(string component, object source, bool includeInstanceAddress = true,
+            bool? trackClassObject = null, bool? watch = null, bool? enableAutoTraceEntrance = null, bool? useSourceType = null)
         {
+            bool includeHash = trackClassObject ?? watch ?? enableAutoTraceEntrance ?? useSourceType ?? includeInstanceAddress;
             return new ComponentTracer(new ComponentTracerParameters(component)
             {
                 PrefixSource = source,
-                HashSource = includeInstanceAddress ? source : null
+                HashSource = includeHash ? source : null
             });
         }
 
-        /// <inheritdoc cref="Get(string, object, bool)"/>
+        /// <inheritdoc cref="Get(string, object, bool, bool?, bool?, bool?, bool?)"/>
         public static ComponentTracer Get(string tag, object initiator, bool? addToComponentTracers)
             => Get(tag, initiator, addToComponentTracers ?? true);
 
-        /// <inheritdoc cref="Get(string, object, bool)"/>
-        public static ComponentTracer Get<TSource>(string component, TSource source, bool useSourceType) where TSource : class
-            => Get(component, (object)source, useSourceType);
+        /// <inheritdoc cref="Get(string, object, bool, bool?, bool?, bool?, bool?)"/>
+        public static ComponentTracer Get(string components, object instance)
+            => Get(components, instance, true);
 
         /// <summary>
         /// Tracer whose lines start with the given prefix.
@@ -99,14 +102,10 @@ namespace NorveVia.UI.Framework.Log
         /// <summary>
         /// Tracer named after the source's type.
         /// </summary>
-        public static ComponentTracer Get(object source, bool includeInstanceAddress = true)
+        public static ComponentTracer Get(object source, bool includeInstanceAddress = true, bool? useSourceType = null)
         {
-            return Get(source?.GetType().Name, source, includeInstanceAddress);
+            return Get(source?.GetType().Name, source, useSourceType ?? includeInstanceAddress);
         }
-
-        /// <inheritdoc cref="Get(object, bool)"/>
-        public static ComponentTracer Get<TSource>(TSource source, bool useSourceType) where TSource : class
-            => Get((object)source, useSourceType);
 
         public static ComponentTracer Get(ComponentTracerParameters parameters)
         {
@@ -200,7 +199,34 @@ namespace NorveVia.UI.Framework.Log
 
         #endregion
 
+        /// <summary>
+        /// Traces the start of the calling method now and its finish on dispose.
+        /// </summary>
+        public IDisposable MethodOperation([CallerMemberName] string memberName = null)
+        {
+            TraceMethodStart(null, memberName);
+            return new MethodOperationScope(this, memberName);
+        }
+
         public void Flush() => TracerInstaller.Backend.Flush();
+
+        private sealed class MethodOperationScope : IDisposable
+        {
+            private ComponentTracer _tracer;
+            private readonly string _memberName;
+
+            public MethodOperationScope(ComponentTracer tracer, string memberName)
+            {
+                _tracer = tracer;
+                _memberName = memberName;
+            }
+
+            public void Dispose()
+            {
+                // Only the first dispose traces the finish.
+                System.Threading.Interlocked.Exchange(ref _tracer, null)?.TraceMethodFinish(null, _memberName);
+            }
+        }
 
         private void WriteMethod(TraceEventType level, string action, string message, string memberName)
         {
