@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.UI.Framework.Extensions.Enumerables
+{
+    public static class EnumerableExtensions
+    {
+        /// <summary>
+        /// Runs the action for each item, in order.
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            Guard.ArgumentIsNotNull(source);
+            Guard.ArgumentIsNotNull(action);
+
+            foreach (var item in source)
+            {
+                action(item);
+            }
+        }
+
+        /// <summary>
+        /// Runs the action for each item with its index.
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T, int> action)
+        {
+            Guard.ArgumentIsNotNull(source);
+            Guard.ArgumentIsNotNull(action);
+
+            int index = 0;
+            foreach (var item in source)
+            {
+                action(item, index++);
+            }
+        }
+
+        public static IEnumerable<T> WhereNotNull<T>(this IEnumerable<T> source) where T : class
+        {
+            return source.Where(item => item != null);
+        }
+
+        public static IEnumerable<T> WhereNotNull<T>(this IEnumerable<T?> source) where T : struct
+        {
+            return source.Where(item => item.HasValue).Select(item => item.Value);
+        }
+
+        public static bool None<T>(this IEnumerable<T> source)
+        {
+            return !source.Any();
+        }
+
+        public static bool None<T>(this IEnumerable<T> source, Func<T, bool> predicate)
+        {
+            return !source.Any(predicate);
+        }
+
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> source)
+        {
+            return source == null || !source.Any();
+        }
+
+        public static bool IsEmpty<T>(this IEnumerable<T> source)
+        {
+            return !source.Any();
+        }
+
+        /// <summary>
+        /// Returns the items unchanged after checking that none repeats.
+        /// </summary>
+        /// <exception cref="ArgumentException">An item occurs more than once.</exception>
+        public static IEnumerable<T> GuardedNoDuplicates<T>(this IEnumerable<T> source)
+        {
+            Guard.ArgumentIsNotNull(source);
+
+            var items = source.ToList();
+            var seen = new HashSet<T>();
+            foreach (var item in items)
+            {
+                if (!seen.Add(item))
+                {
+                    throw new ArgumentException($"The sequence holds '{item}' more than once.", nameof(source));
+                }
+            }
+
+            return items;
+        }
+
+        public static bool In<T>(this T value, params T[] values)
+        {
+            return values.Contains(value);
+        }
+
+        public static bool In<T>(this T value, IEnumerable<T> values)
+        {
+            return values.Contains(value);
+        }
+
+        public static bool NotIn<T>(this T value, params T[] values)
+        {
+            return !values.Contains(value);
+        }
+
+        /// <summary>
+        /// Index of the first item that satisfies the predicate, or -1.
+        /// </summary>
+        public static int IndexOf<T>(this IEnumerable<T> source, Func<T, bool> predicate)
+        {
+            int index = 0;
+            foreach (var item in source)
+            {
+                if (predicate(item))
+                {
+                    return index;
+                }
+
+                index++;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// Index of the first item equal to <paramref name="value"/>, or -1.
+        /// </summary>
+        public static int IndexOf<T>(this IEnumerable<T> source, T value)
+        {
+            var comparer = EqualityComparer<T>.Default;
+            return source.IndexOf(item => comparer.Equals(item, value));
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+
+namespace NorveVia.UI.Framework.IoC.Overrides
+{
+    /// <summary>
+    /// Gives <see cref="Value"/> to every constructor parameter of type <see cref="DependencyType"/>.
+    /// </summary>
+    public class DependencyOverride : ResolverOverride
+    {
+        public DependencyOverride(Type dependencyType, object value)
+        {
+            DependencyType = dependencyType ?? throw new ArgumentNullException(nameof(dependencyType));
+            Value = value;
+        }
+
+        public Type DependencyType { get; }
+
+        public object Value { get; }
+
+        public override bool TryGetOverride(Type ownerType, Type dependencyType, string dependencyName, out object value)
+        {
+            if (AppliesTo(ownerType) && dependencyType == DependencyType)
+            {
+                value = Value;
+                return true;
+            }
+
+            value = null;
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Gives <paramref name="value"/> to every constructor parameter of type <typeparamref name="T"/>.
+    /// </summary>
+    public class DependencyOverride<T> : DependencyOverride
+    {
+        public DependencyOverride(T value) : base(typeof(T), value)
+        {
+        }
+    }
+}

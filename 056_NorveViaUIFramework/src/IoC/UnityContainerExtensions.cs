@@ -1,0 +1,71 @@
+using System;
+using NorveVia.UI.Framework.IoC.Injection;
+using NorveVia.UI.Framework.IoC.Lifetime;
+using NorveVia.UI.Framework.IoC.Overrides;
+
+namespace NorveVia.UI.Framework.IoC
+{
+    /// <summary>
+    /// Generic and shorter forms of the <see cref="IUnityContainer"/> members. Registrations without
+    /// a lifetime are transient.
+    /// </summary>
+    public static class UnityContainerExtensions
+    {
+        public static IUnityContainer RegisterType<T>(this IUnityContainer container, params InjectionMember[] injectionMembers)
+            => container.RegisterType(typeof(T), typeof(T), LifetimeType.Transient, null, injectionMembers);
+
+        public static IUnityContainer RegisterType<T>(this IUnityContainer container, LifetimeType lifetimeType, params InjectionMember[] injectionMembers)
+            => container.RegisterType(typeof(T), typeof(T), lifetimeType, null, injectionMembers);
+
+        public static IUnityContainer RegisterType<T>(this IUnityContainer container, string name, LifetimeType lifetimeType, params InjectionMember[] injectionMembers)
+            => container.RegisterType(typeof(T), typeof(T), lifetimeType, name, injectionMembers);
+
+        /// <summary>
+        /// Registers a factory that builds the instances of <typeparamref name="T"/>.
+        /// </summary>
+        public static IUnityContainer RegisterType<T>(this IUnityContainer container, Func<IUnityContainer, T> factory, LifetimeType lifetimeType = LifetimeType.Transient)
+            => container.RegisterType(typeof(T), typeof(T), lifetimeType, null, new InjectionFactory(c => factory(c)));
+
+        public static IUnityContainer RegisterType<TFrom, TTo>(this IUnityContainer container, params InjectionMember[] injectionMembers) where TTo : TFrom
+            => container.RegisterType(typeof(TFrom), typeof(TTo), LifetimeType.Transient, null, injectionMembers);
+
+        public static IUnityContainer RegisterType<TFrom, TTo>(this IUnityContainer container, LifetimeType lifetimeType, params InjectionMember[] injectionMembers) where TTo : TFrom
+            => container.RegisterType(typeof(TFrom), typeof(TTo), lifetimeType, null, injectionMembers);
+
+        public static IUnityContainer RegisterType<TFrom, TTo>(this IUnityContainer container, string name, LifetimeType lifetimeType, params InjectionMember[] injectionMembers) where TTo : TFrom
+            => container.RegisterType(typeof(TFrom), typeof(TTo), lifetimeType, name, injectionMembers);
+
+        public static IUnityContainer RegisterType(this IUnityContainer container, Type from, Type to, LifetimeType lifetimeType, params InjectionMember[] injectionMembers)
+            => container.RegisterType(from, to, lifetimeType, null, injectionMembers);
+
+        public static IUnityContainer RegisterType(this IUnityContainer container, Type type, LifetimeType lifetimeType = LifetimeType.Transient)
+            => container.RegisterType(type, type, lifetimeType, null);
+
+        public static IUnityContainer RegisterInstance<T>(this IUnityContainer container, T instance)
+            => container.RegisterInstance(typeof(T), instance);
+
+        public static IUnityContainer RegisterInstance<T>(this IUnityContainer container, string name, T instance)
+            => container.RegisterInstance(typeof(T), instance, name);
+
+        public static IUnityContainer MapInterface<TFrom, TTo>(this IUnityContainer container) where TTo : TFrom
+            => container.MapInterface(typeof(TFrom), typeof(TTo));
+
+        public static IUnityContainer OverrideType<TFrom, TTo>(this IUnityContainer container) where TTo : TFrom
+            => container.OverrideType(typeof(TFrom), typeof(TTo));
+
+        public static IUnityContainer OverrideType<TFrom, TTo>(this IUnityContainer container, LifetimeType lifetimeType) where TTo : TFrom
+            => container.OverrideType(typeof(TFrom), typeof(TTo), lifetimeType);
+
+        public static bool IsTypeRegistered<T>(this IUnityContainer container, string name = null)
+            => container.IsTypeRegistered(typeof(T), name);
+
+        public static T Resolve<T>(this IUnityContainer container, params ResolverOverride[] overrides)
+            => (T)container.Resolve(typeof(T), null, overrides);
+
+        public static T Resolve<T>(this IUnityContainer container, string name, params ResolverOverride[] overrides)
+            => (T)container.Resolve(typeof(T), name, overrides);
+
+        public static object Resolve(this IUnityContainer container, Type type, params ResolverOverride[] overrides)
+            => container.Resolve(type, null, overrides);
+    }
+}
