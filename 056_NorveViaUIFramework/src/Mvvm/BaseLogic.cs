@@ -7,6 +7,7 @@ using NorveVia.UI.Framework.Threading.Timers.Internals;
 using System;
 using System.Threading;
 using Thread = System.Threading.Thread;
+using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
 
 namespace NorveVia.UI.Framework.Mvvm
 {
