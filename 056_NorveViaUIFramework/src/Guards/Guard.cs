@@ -28,11 +28,11 @@ namespace NorveVia.UI.Framework.Guards
         #region Arguments: null
 
         public static T ArgumentIsNotNull<T>(T obj, string message = null, string paramName = null,
-            string parameterName = null, string argumentName = null, string optionalArgumentName = null)
+            string parameterName = null, string argumentName = null, string optionalArgumentName = null, string label = null)
         {
             if (obj == null)
             {
-                throw Failed(new ArgumentNullException(paramName ?? parameterName ?? argumentName ?? optionalArgumentName, message ?? "Argument is null."));
+                throw Failed(new ArgumentNullException(paramName ?? parameterName ?? argumentName ?? optionalArgumentName ?? label, message ?? "Argument is null."));
             }
 
             return obj;
@@ -174,8 +174,9 @@ namespace NorveVia.UI.Framework.Guards
             EnsureArgumentIsInstanceOfType<T>(obj, message, paramName);
         }
 
-        public static T EnsureArgumentIsInstanceOfType<T>(object obj, string message = null, string paramName = null)
+        public static T EnsureArgumentIsInstanceOfType<T>(object obj, string message = null, string paramName = null, string parameterName = null)
         {
+            paramName ??= parameterName;
             if (obj is T result)
             {
                 return result;
@@ -213,8 +214,9 @@ namespace NorveVia.UI.Framework.Guards
             return obj.Value;
         }
 
-        public static T EnsureIsInstanceOfType<T>(object obj, string message = null, string paramName = null)
+        public static T EnsureIsInstanceOfType<T>(object obj, string message = null, string paramName = null, string propertyName = null)
         {
+            paramName ??= propertyName;
             if (obj is T result)
             {
                 return result;

@@ -33,8 +33,8 @@ namespace NorveVia.UI.Framework.Guards
         public static T EnsureIsInstanceOfType<T>(this object obj, string message = null, string paramName = null)
             => Guard.EnsureIsInstanceOfType<T>(obj, message, paramName);
 
-        public static T EnsureArgumentIsInstanceOfType<T>(this object obj, string message = null, string paramName = null)
-            => Guard.EnsureArgumentIsInstanceOfType<T>(obj, message, paramName);
+        public static T EnsureArgumentIsInstanceOfType<T>(this object obj, string message = null, string paramName = null, string parameterName = null)
+            => Guard.EnsureArgumentIsInstanceOfType<T>(obj, message, paramName, parameterName);
 
         public static T EnsureAssertion<T>(this T value, Func<T, bool> predicate, string message = null)
             => Guard.EnsureAssertion(value, predicate, message);

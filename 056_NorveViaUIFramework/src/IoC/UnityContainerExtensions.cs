@@ -38,10 +38,29 @@ namespace NorveVia.UI.Framework.IoC
         public static IUnityContainer RegisterType(this IUnityContainer container, Type from, Type to, LifetimeType lifetimeType, params InjectionMember[] injectionMembers)
             => container.RegisterType(from, to, lifetimeType, null, injectionMembers);
 
-        public static IUnityContainer RegisterType(this IUnityContainer container, Type type, LifetimeType lifetimeType = LifetimeType.Transient)
-            => container.RegisterType(type, type, lifetimeType, null);
+        public static IUnityContainer RegisterType(this IUnityContainer container, Type type, params InjectionMember[] injectionMembers)
+            => container.RegisterType(type, type, LifetimeType.Transient, null, injectionMembers);
+
+        public static IUnityContainer RegisterType(this IUnityContainer container, Type type, LifetimeType lifetimeType, params InjectionMember[] injectionMembers)
+            => container.RegisterType(type, type, lifetimeType, null, injectionMembers);
+
+        public static IUnityContainer RegisterType<T>(this IUnityContainer container, LifetimeType lifetimeType, string name, params InjectionMember[] injectionMembers)
+            => container.RegisterType(typeof(T), typeof(T), lifetimeType, name, injectionMembers);
+
+        /// <summary>
+        /// Registers a factory that builds the instances of <typeparamref name="T"/>.
+        /// </summary>
+        public static IUnityContainer RegisterType<T>(this IUnityContainer container, LifetimeType lifetimeType, Func<T> factory)
+            => container.RegisterType(typeof(T), typeof(T), lifetimeType, null, new InjectionFactory(c => factory()));
 
         public static IUnityContainer RegisterInstance<T>(this IUnityContainer container, T instance)
+            => container.RegisterInstance(typeof(T), instance);
+
+        /// <summary>
+        /// An instance is returned as it is whatever the lifetime, which is accepted for the callers'
+        /// sake only.
+        /// </summary>
+        public static IUnityContainer RegisterInstance<T>(this IUnityContainer container, T instance, LifetimeType lifetimeType)
             => container.RegisterInstance(typeof(T), instance);
 
         public static IUnityContainer RegisterInstance<T>(this IUnityContainer container, string name, T instance)

@@ -13,11 +13,18 @@ namespace NorveVia.UI.Framework.IoC.Overrides
             Value = value;
         }
 
+        /// <summary>
+        /// Overrides the parameters of the value's own type.
+        /// </summary>
+        public DependencyOverride(object value) : this(value?.GetType(), value)
+        {
+        }
+
         public Type DependencyType { get; }
 
         public object Value { get; }
 
-        public override bool TryGetOverride(Type ownerType, Type dependencyType, string dependencyName, out object value)
+        public override bool TryGetOverride(Type ownerType, Type dependencyType, string name, out object value)
         {
             if (AppliesTo(ownerType) && dependencyType == DependencyType)
             {

@@ -19,13 +19,13 @@ namespace NorveVia.UI.Framework.IoC.Overrides
 
         protected abstract TOverride MakeOverride(TKey key, object value);
 
-        public override bool TryGetOverride(Type ownerType, Type dependencyType, string dependencyName, out object value)
+        public override bool TryGetOverride(Type ownerType, Type dependencyType, string name, out object value)
         {
             if (AppliesTo(ownerType))
             {
                 foreach (var resolverOverride in _overrides)
                 {
-                    if (resolverOverride.TryGetOverride(ownerType, dependencyType, dependencyName, out value))
+                    if (resolverOverride.TryGetOverride(ownerType, dependencyType, name, out value))
                     {
                         return true;
                     }

@@ -17,9 +17,9 @@ namespace NorveVia.UI.Framework.IoC.Overrides
 
         public object Value { get; }
 
-        public override bool TryGetOverride(Type ownerType, Type dependencyType, string dependencyName, out object value)
+        public override bool TryGetOverride(Type ownerType, Type dependencyType, string name, out object value)
         {
-            if (AppliesTo(ownerType) && dependencyName == ParameterName)
+            if (AppliesTo(ownerType) && name == ParameterName)
             {
                 value = Value;
                 return true;

@@ -11,10 +11,10 @@ namespace NorveVia.UI.Framework.IoC.Overrides
         private Type _targetType;
 
         /// <summary>
-        /// Gives the value for the parameter <paramref name="dependencyName"/> of type
+        /// Gives the value for the parameter <paramref name="name"/> of type
         /// <paramref name="dependencyType"/> of a constructor of <paramref name="ownerType"/>.
         /// </summary>
-        public abstract bool TryGetOverride(Type ownerType, Type dependencyType, string dependencyName, out object value);
+        public abstract bool TryGetOverride(Type ownerType, Type dependencyType, string name, out object value);
 
         /// <summary>
         /// Limits the override to constructors of <typeparamref name="T"/>.

@@ -14,7 +14,7 @@ namespace NorveVia.UI.Framework.IoC.Modularity.Descriptors
         private readonly Type _implementationType;
         private readonly LifetimeType _lifetimeType;
 
-        public TypeRegistrationDescriptor(Type interfaceType, Type implementationType, LifetimeType lifetimeType) 
+        public TypeRegistrationDescriptor(Type interfaceType, Type implementationType, LifetimeType lifetimeType = LifetimeType.Singleton) 
             : base(new RegistrationKey(interfaceType))
         {
             _interfaceType = interfaceType;
