@@ -66,6 +66,10 @@ namespace NorveVia.UI.Framework.IoC
         public static IUnityContainer RegisterInstance<T>(this IUnityContainer container, string name, T instance)
             => container.RegisterInstance(typeof(T), instance, name);
 
+        /// <inheritdoc cref="RegisterInstance{T}(IUnityContainer, T, LifetimeType)"/>
+        public static IUnityContainer RegisterInstance(this IUnityContainer container, Type type, object instance, string name, LifetimeType lifetimeType)
+            => container.RegisterInstance(type, instance, name);
+
         public static IUnityContainer MapInterface<TFrom, TTo>(this IUnityContainer container) where TTo : TFrom
             => container.MapInterface(typeof(TFrom), typeof(TTo));
 

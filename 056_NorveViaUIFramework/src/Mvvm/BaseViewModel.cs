@@ -39,6 +39,28 @@ namespace NorveVia.UI.Framework.Mvvm
         }
 
         /// <summary>
+        /// Raises PropertyChanged for each of the properties, in order.
+        /// </summary>
+        protected void RaisePropertyChanged(params string[] propertyNames)
+        {
+            foreach (var propertyName in propertyNames)
+            {
+                RaisePropertyChanged(propertyName);
+            }
+        }
+
+        /// <summary>
+        /// Raises PropertyChanged for each property that the expressions read, in order.
+        /// </summary>
+        protected void RaisePropertyChanged(params Expression<Func<object>>[] propertyExpressions)
+        {
+            foreach (var propertyExpression in propertyExpressions)
+            {
+                RaisePropertyChanged(GetPropertyName(propertyExpression));
+            }
+        }
+
+        /// <summary>
         /// Raises PropertyChanged for the property that the expression reads, e.g. <c>() => Name</c>.
         /// </summary>
         protected void RaisePropertyChanged<T>(Expression<Func<T>> propertyExpression)

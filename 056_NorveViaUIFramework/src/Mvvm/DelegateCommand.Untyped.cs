@@ -34,6 +34,16 @@ public class DelegateCommand : BaseCommand
     public override bool CanExecute(object parameter) => _canExecuteMethod(parameter);
 
     /// <summary>
+    /// <see cref="CanExecute(object)"/> without parameter.
+    /// </summary>
+    public bool CanExecute() => CanExecute(null);
+
+    /// <summary>
+    /// <see cref="Execute(object)"/> without parameter.
+    /// </summary>
+    public void Execute() => Execute(null);
+
+    /// <summary>
     /// Runs the execute delegate only when the command can execute.
     /// </summary>
     public override void Execute(object parameter)

@@ -29,6 +29,20 @@ namespace NorveVia.UI.Framework.Extensions.Collections
             return toRemove.Count;
         }
 
+        /// <summary>
+        /// Removes each of the items once.
+        /// </summary>
+        public static void RemoveRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            Guard.ArgumentIsNotNull(collection);
+            Guard.ArgumentIsNotNull(items);
+
+            foreach (var item in items.ToList())
+            {
+                collection.Remove(item);
+            }
+        }
+
         public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
         {
             Guard.ArgumentIsNotNull(collection);

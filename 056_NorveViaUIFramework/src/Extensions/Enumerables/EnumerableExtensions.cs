@@ -87,6 +87,20 @@ namespace NorveVia.UI.Framework.Extensions.Enumerables
             return items;
         }
 
+        /// <summary>
+        /// Runs the action for each item of a non-generic sequence.
+        /// </summary>
+        public static void ForEachNonGeneric(this System.Collections.IEnumerable source, Action<object> action)
+        {
+            Guard.ArgumentIsNotNull(source);
+            Guard.ArgumentIsNotNull(action);
+
+            foreach (object item in source)
+            {
+                action(item);
+            }
+        }
+
         public static bool In<T>(this T value, params T[] values)
         {
             return values.Contains(value);

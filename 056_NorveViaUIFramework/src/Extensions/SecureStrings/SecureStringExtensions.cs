@@ -1,0 +1,58 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Text;
+
+namespace NorveVia.UI.Framework.Extensions.SecureStrings
+{
+    public static class SecureStringExtensions
+    {
+        /// <summary>
+        /// A read-only secure copy of the text; null gives an empty secure string.
+        /// </summary>
+        public static SecureString ToSecureString(this string value)
+        {
+            var secure = new SecureString();
+            foreach (var character in value ?? string.Empty)
+            {
+                secure.AppendChar(character);
+            }
+
+            secure.MakeReadOnly();
+            return secure;
+        }
+
+        /// <summary>
+        /// The plain text of a secure string; null gives null.
+        /// </summary>
+        public static string ToSimpleString(this SecureString value)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+
+            IntPtr pointer = IntPtr.Zero;
+            try
+            {
+                pointer = Marshal.SecureStringToGlobalAllocUnicode(value);
+                return Marshal.PtrToStringUni(pointer, value.Length);
+            }
+            finally
+            {
+                if (pointer != IntPtr.Zero)
+                {
+                    Marshal.ZeroFreeGlobalAllocUnicode(pointer);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The UTF-16 bytes of a secure string's text.
+        /// </summary>
+        public static byte[] ToByteArray(this SecureString value)
+        {
+            return Encoding.Unicode.GetBytes(value.ToSimpleString() ?? string.Empty);
+        }
+    }
+}
