@@ -5,6 +5,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Lifetime;
 using NorveVia.UI.Framework.IoC.Modularity;
 using NorveVia.UI.Framework.IoC.Modularity.Descriptors;
+using NorveVia.UI.Framework.Storage.KeyValue;
 using Xunit;
 
 namespace NorveVia.Tests.Framework
@@ -93,6 +94,26 @@ namespace NorveVia.Tests.Framework
             ModuleLoader.Load(ModuleOf<ServiceB>("other"), ModuleLoadPriority.ByAssemblyName);
             ModuleLoader.Load(ModuleOf<ServiceA>("LOW"), ModuleLoadPriority.ByAssemblyName);
             Assert.IsType<ServiceB>(_container.Resolve<IService>());
+        }
+
+        [Fact]
+        public void DefaultOptionsLetProductModulesOverrideTheFramework()
+        {
+            ModuleLoader.Initialize(_container, new ModuleLoaderOptions { SubscribeToAssemblyLoad = false, ScanLoadedAssemblies = false });
+
+            ModuleLoader.Load(ModuleOf<ServiceA>("evvivo.ui.framework"), ModuleLoadPriority.ByAssemblyName);
+            ModuleLoader.Load(ModuleOf<ServiceB>("evvivo.kes.ui.shell"), ModuleLoadPriority.ByAssemblyName);
+            Assert.IsType<ServiceB>(_container.Resolve<IService>());
+        }
+
+        [Fact]
+        public void ScanLoadsTheFrameworkModuleFromItsAssemblyAttribute()
+        {
+            ModuleLoader.Initialize(_container, new ModuleLoaderOptions { SubscribeToAssemblyLoad = false, ScanLoadedAssemblies = true });
+
+            var storage = _container.Resolve<IKeyValueStorage>();
+            Assert.IsType<InMemoryKeyValueStorage>(storage);
+            Assert.Same(storage, _container.Resolve<IKeyValueStorage>());
         }
 
         [Fact]

@@ -265,7 +265,7 @@ namespace NorveVia.UI.Framework.IoC.Modularity
             try
             {
                 // Matching ignores case, for example "EVVIVO.UI.Framework" matches
-                // ^kl.ui.framework$.
+                // ^evvivo.ui.framework$.
                 return new System.Text.RegularExpressions.Regex(pattern,
                     RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.CultureInvariant);
             }
@@ -365,7 +365,7 @@ namespace NorveVia.UI.Framework.IoC.Modularity
                 if (assemblyPriorityPattern.IsMatch(assemblyName))
                 {
                     // Priorities start at 1, so they stay above DefaultPriority (0). With the
-                    // default options, kl.ui.framework gets 1 and kl.ui.framework.uikit gets 2.
+                    // default options, evvivo.ui.framework gets 1 and evvivo.ui.framework.uikit gets 2.
                     priority = Array.IndexOf(_assemblyPriorityPatterns, assemblyPriorityPattern) + 1;
                     _tracer.TraceInformation($"Assembly '{assemblyName}' matched priority pattern '{priority}' and got priority {priority}");
                     break;

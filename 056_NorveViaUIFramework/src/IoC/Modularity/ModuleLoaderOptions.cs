@@ -15,8 +15,8 @@ namespace NorveVia.UI.Framework.IoC.Modularity
         /// </summary>
         public string[] AssemblyPriorities { get; set; } =
         {
-            @"^kl.ui.framework$",
-            @"^kl.ui.framework.uikit$"
+            @"^evvivo.ui.framework$",
+            @"^evvivo.ui.framework.uikit$"
         };
 
         /// <summary>
