@@ -11,5 +11,10 @@ namespace NorveVia.UI.Framework.Eka.NativeServices
 
         bool IsAvailable<T>() where T : IUnknownInterface;
         bool IsAvailable<T>(uint serviceKey) where T : IUnknownInterface;
+
+        object GetInterface(System.Type serviceInterface);
+        object GetInterface(System.Type serviceInterface, uint serviceKey);
+        bool IsAvailable(System.Type serviceInterface);
+        bool IsAvailable(System.Type serviceInterface, uint serviceKey);
     }
 }

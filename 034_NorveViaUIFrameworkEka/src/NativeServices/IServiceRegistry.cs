@@ -7,5 +7,6 @@ namespace NorveVia.UI.Framework.Eka.NativeServices
         /// </summary>
         void RegisterService<T>(IUnknownInterface service) where T : IUnknownInterface;
         void UnregisterService<T>(IUnknownInterface service) where T : IUnknownInterface;
+        void RegisterService(IUnknownInterface service, System.Type serviceInterface);
     }
 }
