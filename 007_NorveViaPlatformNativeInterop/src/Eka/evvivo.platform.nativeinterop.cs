@@ -1,6 +1,7 @@
-global using eka = NorveVia.Platform.NativeInterop.Eka;
 namespace NorveVia.Platform.NativeInterop.Eka
 {
+    using eka = NorveVia.Platform.NativeInterop.Eka;
+
     partial class  Module1
     {
         /// <summary>
@@ -10,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
         /// with the same id and pointers return two distinct wrappers. Only the id and the locator
         /// test decide the outcome; the value of from is never looked at.
         /// </summary>
-        internal static unsafe NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface qrr( eka.IObject* from, uint id, eka.IServiceLocator* serviceLocator )
+        internal static unsafe NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface qrr( global::NativeLayouts.IObject* from, uint id, global::NativeLayouts.IServiceLocator* serviceLocator )
         {
             // The locator is tested before the id, so a null locator always ends in the
             // ArgumentException below, even when the id is unknown. An unknown id therefore

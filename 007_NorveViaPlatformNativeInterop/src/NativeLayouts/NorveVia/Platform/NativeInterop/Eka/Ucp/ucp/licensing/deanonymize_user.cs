@@ -1,0 +1,23 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ucp.ucp.licensing.deanonymize_user
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct RequestData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct RequestData2
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct RequestError
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct RequestResult
+    {
+    }
+}

@@ -1,0 +1,15 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace app_core.settings_manager
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct MandatoryFields
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct PolicyAttributes
+    {
+    }
+}

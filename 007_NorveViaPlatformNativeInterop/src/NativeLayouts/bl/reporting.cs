@@ -1,0 +1,23 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace bl.reporting
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AggregatedActivityEvent
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct DailyActivityReport
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IDailyActivityCallback
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ILastActivityCallback
+    {
+    }
+}

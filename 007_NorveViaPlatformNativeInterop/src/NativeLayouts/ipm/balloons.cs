@@ -1,0 +1,13 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace ipm.balloons
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct TextBalloon
+    {
+        internal long content_id;
+        internal long message;
+    }
+}

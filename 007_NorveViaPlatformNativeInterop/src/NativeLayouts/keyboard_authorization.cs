@@ -1,0 +1,19 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace keyboard_authorization
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IAuthorizationController
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IInputHandler
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IInputProcessor
+    {
+    }
+}

@@ -1,0 +1,27 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace ksc_settings_compatibility.AdaptiveAnomaliesControl
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Heuristic
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct HeuristicExclusion
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct HeuristicGroup
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct MessageTemplates
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Settings
+    {
+    }
+}

@@ -1,0 +1,19 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace ksc_settings_compatibility.BehaviourDetection
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct FolderRule
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Settings
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct SharedFoldersAntiCryptor
+    {
+    }
+}

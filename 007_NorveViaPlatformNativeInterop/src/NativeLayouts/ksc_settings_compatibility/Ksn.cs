@@ -1,0 +1,15 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace ksc_settings_compatibility.Ksn
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Settings
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct UserAgreement
+    {
+    }
+}

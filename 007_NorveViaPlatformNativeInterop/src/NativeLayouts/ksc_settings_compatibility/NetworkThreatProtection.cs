@@ -1,0 +1,24 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace ksc_settings_compatibility.NetworkThreatProtection
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AttackFilter
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ExcludesWithPorts
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct PortRange
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Settings
+    {
+        internal long enabled;
+    }
+}

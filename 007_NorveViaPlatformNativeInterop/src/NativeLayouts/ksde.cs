@@ -1,0 +1,231 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace ksde
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AdaptiveAction
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AdaptiveScenarioEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AdaptiveScenarioProhibitedLocationEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AdaptiveScenarioRedirectionEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct CannotEstablishVpnConnectionEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct CannotStartKsdeEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ConnectionInfo
+    {
+        internal long m_Features;
+        internal byte m_StateWasConnected;
+        internal byte m_ConnectionCreated;
+        internal byte m_SplitTunnelingMode;
+        internal byte m_TrafficLeakPreventionMode;
+        internal byte m_IsOptimalProxyLocation;
+        internal byte m_IsOptimalLocation;
+        internal long m_DnsServer;
+        internal long m_Profile;
+        internal long m_ProxyLocation;
+        internal long m_Location;
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ConnectionSettings
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct DailyLimitResetEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct DisconnectionSettings
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct FreeTrafficLimitReachedRequest
+    {
+        internal sbyte IsBuyRenewLicenseAllowed;
+        internal sbyte IsUcpConnected;
+        internal global::datetime_t TrafficLimitRemainTime;
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IKisFacadeAdapter
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IKisLicenseEventsSubscription
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IKsdeFacadeAdapter
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IKsdeLicenseEvents
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IKsdeLicenseEventsSubscription
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IKsdeVpnConnectionEvents
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IKsdeVpnConnectionEventsSubscription
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IVpnStatement
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct InternetTrafficSuspendedEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct LocationInfo
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NotificationSettings
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NotificationSettingsResetEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ProductRunParams
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct PromotionIpProtectionRequest
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct PromotionOtherDevicesInstallationRequest
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ProposalFreeVpnConnectionRequest
+    {
+        internal long TrafficLimitBytes;
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ProposalInsecureWifiVpnConnectionRequest
+    {
+        internal sbyte RememberAction;
+        internal global::ksde.ProposalInsecureWifiVpnConnectionRequest.Network_t Network;
+        [StructLayout(LayoutKind.Sequential)]
+        public unsafe partial struct Network_t
+        {
+            internal int m_size;
+            internal char* m_buf;
+        }
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ProposalPaidVpnConnectionRequest
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct RenewalExpirationLicenseRequest
+    {
+        internal sbyte IsCommercialLicense;
+        internal sbyte IsTrialOptOut;
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct SettingsLocation
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct SiteSettings
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct UnlinkFromBrinenoAccountEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct UnsecureWifiDetectedButDailyLimitReachedEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct UnsecureWifiRecommendEnableVpnEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct UnsecureWifiRecommendUseVpnEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct UserSurveyData
+    {
+        internal global::product_platform.ipm.MessageBoxSettings Data;
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnConnectionClosedEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnConnectionDnsErrorEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnConnectionEstablishedEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnConnectionUnavailableEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnEstablishedOnInsecureWiFiEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnEstablishedOnUserDefinedWiFiEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnProtectionDisabledEventData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnProviderForcedSwitchInfo
+    {
+        internal long NewProviderLicense;
+        internal long OldProviderLicense;
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnProviderMode
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnProviderRegionalSettings
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnProviderSettings
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnReconnectingStartedEventData
+    {
+    }
+}

@@ -1,0 +1,19 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace ksn.stat
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct GuiEvent
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct PurchaseStatistics
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct SurveyAnswer
+    {
+    }
+}

@@ -1,0 +1,23 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace ksvla.viis
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Certificate
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct CertificateField
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ClientSettings
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct UserAgentInfo
+    {
+    }
+}

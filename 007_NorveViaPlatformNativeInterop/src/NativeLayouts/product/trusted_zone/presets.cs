@@ -1,0 +1,35 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace product.trusted_zone.presets
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AppControlCert
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AppControlHash
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AppControlPath
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Exclusion
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Exclusions
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Group
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct TrustedApp
+    {
+    }
+}

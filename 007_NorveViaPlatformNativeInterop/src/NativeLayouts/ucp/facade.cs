@@ -1,0 +1,43 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace ucp.facade
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ChildAccountProfile
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct FacadeParameters
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct GetAllChildAccountsRequestError
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct GetMaskedDaldarioIdRequest
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct GetMaskedDaldarioIdResponse
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IUcpClient
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct LocalizedProductNameInfo
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ParentRegistrationData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ProfileKeyValue
+    {
+    }
+}

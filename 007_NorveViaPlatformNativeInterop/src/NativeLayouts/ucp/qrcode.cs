@@ -1,0 +1,19 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace ucp.qrcode
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IRegistrationQrCodeRequestCallback
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct RegistrationQrCodeRequestError
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct RegistrationQrCodeRequestResult
+    {
+    }
+}
