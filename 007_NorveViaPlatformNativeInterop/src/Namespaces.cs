@@ -14,7 +14,6 @@ namespace NorveVia.Platform.NativeInterop.Details.ClassicWrappers { }
 namespace NorveVia.Platform.NativeInterop.Details.Exceptions { }
 namespace NorveVia.Platform.NativeInterop.Details.PropertiesInfo { }
 namespace NorveVia.Platform.NativeInterop.Details.StructHolderExtensions { }
-namespace NorveVia.Platform.NativeInterop.Details.Structs { }
 namespace NorveVia.Platform.NativeInterop.Details.VTable { }
 namespace NorveVia.Platform.NativeInterop.Diag { }
 namespace NorveVia.Platform.NativeInterop.Eka.Al { }
@@ -22,7 +21,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Antimalware { }
 namespace NorveVia.Platform.NativeInterop.Eka.Antimalware.Facade { }
 namespace NorveVia.Platform.NativeInterop.Eka.Antimalware.PatchManagement { }
 namespace NorveVia.Platform.NativeInterop.Eka.Antimalware.UnwantedProducts { }
-namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Ukma.Backup { }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.AntiTheft { }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Common.ListMultiselectionInfo { }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Common.ListSelectionInfo { }
@@ -58,7 +56,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Connectors.Av.StreamScanner { }
 namespace NorveVia.Platform.NativeInterop.Eka.Connectors.Scom { }
 namespace NorveVia.Platform.NativeInterop.Eka.ContentBlocker { }
 namespace NorveVia.Platform.NativeInterop.Eka.ControlFeatures.Engines { }
-namespace NorveVia.Platform.NativeInterop.Eka.Details { }
 namespace NorveVia.Platform.NativeInterop.Eka.Drivers.TransactionLog { }
 namespace NorveVia.Platform.NativeInterop.Eka.Hips.Sdk { }
 namespace NorveVia.Platform.NativeInterop.Eka.IO { }
@@ -89,7 +86,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Nwi { }
 namespace NorveVia.Platform.NativeInterop.Eka.Operation { }
 namespace NorveVia.Platform.NativeInterop.Eka.PSeBolt { }
 namespace NorveVia.Platform.NativeInterop.Eka.PasswordManager { }
-namespace NorveVia.Platform.NativeInterop.Eka.Platform { }
 namespace NorveVia.Platform.NativeInterop.Eka.Product.CryptoArchive { }
 namespace NorveVia.Platform.NativeInterop.Eka.ProductComponentPlatform.Heartbeat { }
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Database { }
@@ -108,7 +104,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.SubsystemMDR.Public { }
 namespace NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.DeviceManager.Internal { }
 namespace NorveVia.Platform.NativeInterop.Eka.Types { }
 namespace NorveVia.Platform.NativeInterop.Eka.Types.List { }
-namespace NorveVia.Platform.NativeInterop.Eka.UI { }
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.License { }
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.LicenseInfoForVpn { }
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.LicensePremiumServicesContacts { }
@@ -118,7 +113,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Wfm { }
 namespace NorveVia.Platform.NativeInterop.Enums.ApplicationSettings { }
 namespace NorveVia.Platform.NativeInterop.Enums.ApplicationSettings.Entities.ConfigEntities { }
 namespace NorveVia.Platform.NativeInterop.Enums.Common { }
-namespace NorveVia.Platform.NativeInterop.Enums.Eka { }
 namespace NorveVia.Platform.NativeInterop.Exceptions { }
 namespace NorveVia.Platform.NativeInterop.HResults { }
 namespace NorveVia.Platform.NativeInterop.Helpers { }
