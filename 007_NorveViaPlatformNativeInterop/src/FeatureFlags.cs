@@ -52,5 +52,16 @@ namespace NorveVia.Platform.NativeInterop
         public static string KartVulnScan = "kart_vuln_scan";
         public static string KartMalwareScan = "kart_malw_scan";
         public static string KartRegistration = "kart_registration";
+
+        public static System.String SingleSignOnFeature;
+        public static System.String YandexSingleSignOn;
+        public static System.String VkSingleSignOn;
+        public static System.String IsVpnProtocolSettingsAllowed;
+        public static System.String IsRegionSelectionWithConstraintAllowed;
+        public static System.String IsWireGuardCompatibilitySplitTunneling;
+        public static System.String IsDoubleVpnAllowed;
+        public static System.String IsWhatsNewAllowed;
+        public static System.String HideRoutersInPure;
+        public static System.String HideRoutersInSdWan;
     }
 }

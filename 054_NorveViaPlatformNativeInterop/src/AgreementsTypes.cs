@@ -36,5 +36,12 @@ namespace NorveVia.Platform.NativeInterop
         public static string PureVpnStatement = "PureVpnStatement";
         public static string SdWanRuVpnStatement = "SdWanRuVpnStatement";
         public static string SdWanGlobalVpnStatement = "SdWanGlobalVpnStatement";
+
+        public static string MarketingNews;
+        public static string MyDaldarioFeatures;
+        public static string MyDaldarioLite;
+        public static string PrivacyPolicy;
+        public static string RdpPcCleaner;
+        public static string DaldarioDeliveryOptimization;
     }
 }

@@ -318,7 +318,7 @@ internal partial class Module1
 	/// Unlike the typed wrappers, this passes 0u instead of an interface constant and returns the
 	/// plain IUnknownInterface without a cast. A null pointer yields null.
 	/// </summary>
-	internal static unsafe NorveVia.UI.Core.Eka.IUnknownInterface WrapObject(eka.ObjectPtr* value, eka.IServiceLocator* serviceLocatorForCreateLocalObjects)
+	internal static unsafe NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface WrapObject(eka.ObjectPtr* value, eka.IServiceLocator* serviceLocatorForCreateLocalObjects)
 	{
 		eka.IObject* pointer = GetObjectPointer(value);
 		// The null check comes before GetManagedObject, so that method is never called with a null
@@ -406,9 +406,9 @@ internal partial class Module1
 	/// GetManagedObject with a fixed per-interface constant. The explicit cast throws
 	/// InvalidCastException if the returned object does not implement the target interface.
 	/// </summary>
-	internal static unsafe NorveVia.UI.Core.Eka.IServiceLocator WrapServiceLocator(eka.IServiceLocator* value, eka.IServiceLocator* serviceLocatorForCreateLocalObjects)
+	internal static unsafe NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator WrapServiceLocator(eka.IServiceLocator* value, eka.IServiceLocator* serviceLocatorForCreateLocalObjects)
 	{
-		return value != null ? (NorveVia.UI.Core.Eka.IServiceLocator)GetManagedObject((eka.IObject*)value, 2226502663u, serviceLocatorForCreateLocalObjects) : null;
+		return value != null ? (NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator)GetManagedObject((eka.IObject*)value, 2226502663u, serviceLocatorForCreateLocalObjects) : null;
 	}
 	/// <summary>
 	/// Same pattern as WrapServiceLocator, with its own constant. Each typed wrapper pairs one

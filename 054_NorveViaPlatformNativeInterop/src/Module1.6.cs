@@ -8,7 +8,7 @@ internal partial class Module1
     /// raises NotSupportedException. No path returns null, so callers can use the result without a
     /// null check.
     /// </summary>
-    internal static unsafe NorveVia.UI.Core.Eka.IUnknownInterface gww(eka.IObject* from, uint id, eka.IServiceLocator* serviceLocator)
+    internal static unsafe NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface gww(eka.IObject* from, uint id, eka.IServiceLocator* serviceLocator)
     {
         // The locator check wraps the whole switch, so no proxy is ever built without a locator.
         // Any call with a null locator falls through to the ArgumentException at the end of the

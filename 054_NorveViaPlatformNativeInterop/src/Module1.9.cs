@@ -675,7 +675,7 @@ internal partial class Module1
     /// managed object. The service locator is passed through to create any local objects that
     /// object needs.
     /// </summary>
-    internal static unsafe NorveVia.UI.Core.Eka.IServiceLocator ToManaged(eka.cl* value, eka.IServiceLocator* serviceLocatorForCreateLocalObjects)
+    internal static unsafe NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator ToManaged(eka.cl* value, eka.IServiceLocator* serviceLocatorForCreateLocalObjects)
     {
         return ToManaged(GetPointer(value), serviceLocatorForCreateLocalObjects);
     }

@@ -2,7 +2,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 {
     using System;
     using System.Runtime.InteropServices;
-    using NorveVia.UI.Core.Eka;
+    using NorveVia.UI.Framework.Eka.NativeServices;
 
     internal sealed unsafe class SByteVectorWrapper : PragueVectorWrapper<sbyte>
     {

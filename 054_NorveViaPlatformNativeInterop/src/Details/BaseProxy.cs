@@ -6,7 +6,7 @@ namespace NorveVia.Platform.NativeInterop.Details
   /// Base for interface proxies; holds the native object and the locator used to create local
   /// objects, released on Dispose.
   /// </summary>
-  public class BaseProxy : UI.Core.Eka.IUnknownInterface, IDisposable
+  public class BaseProxy : UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
   {
     private Details.IStructHolder m_interface;
     private Details.IStructHolder m_serviceLocator;

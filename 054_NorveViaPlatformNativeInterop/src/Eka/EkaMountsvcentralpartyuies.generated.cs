@@ -5,7 +5,7 @@ using eka.types;
 
 namespace NorveVia.Platform.NativeInterop.Eka
 {
-  public partial class RemoteServiceLocator : ServiceLocator, NorveVia.UI.Core.Eka.IRemoteServiceLocator
+  public partial class RemoteServiceLocator : ServiceLocator, NorveVia.UI.Framework.Eka.NativeServices.IRemoteServiceLocator
   {
     /// <summary>
     /// Wraps native struct memory at ptr as the managed type registered for id, owned through

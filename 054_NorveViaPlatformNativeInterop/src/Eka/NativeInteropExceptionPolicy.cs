@@ -1,6 +1,6 @@
 using System;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka
 {

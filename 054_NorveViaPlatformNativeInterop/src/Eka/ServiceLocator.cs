@@ -3,7 +3,7 @@ using eka.types;
 
 namespace NorveVia.Platform.NativeInterop.Eka
 {
-  public partial class ServiceLocator : Details.BaseProxy, UI.Core.Eka.IServiceLocator
+  public partial class ServiceLocator : Details.BaseProxy, UI.Framework.Eka.NativeServices.IServiceLocator
   {
     /// <summary>
     /// Two pointers: one for resolving interfaces, one for creating local objects.
@@ -24,13 +24,13 @@ namespace NorveVia.Platform.NativeInterop.Eka
     /// Id 0 asks for the default instance of T.
     /// </summary>
     public virtual T GetInterface<T>()
-      where T : UI.Core.Eka.IUnknownInterface
+      where T : UI.Framework.Eka.NativeServices.IUnknownInterface
     {
       return GetInterface<T>(0u);
     }
 
     public virtual bool IsAvailable<T>()
-      where T : UI.Core.Eka.IUnknownInterface
+      where T : UI.Framework.Eka.NativeServices.IUnknownInterface
     {
       return IsAvailable<T>(0u);
     }
@@ -43,10 +43,10 @@ namespace NorveVia.Platform.NativeInterop.Eka
     /// <summary>
     /// A null native pointer gives null instead of a proxy.
     /// </summary>
-    protected virtual unsafe UI.Core.Eka.IUnknownInterface ConvertToIUnknownInterface(
+    protected virtual unsafe UI.Framework.Eka.NativeServices.IUnknownInterface ConvertToIUnknownInterface(
       void* from, uint id, void* serviceLocator)
     {
-      UI.Core.Eka.IUnknownInterface result =
+      UI.Framework.Eka.NativeServices.IUnknownInterface result =
         from != null ? Details.InterfaceProxyFactory.Create((eka.IObject*)from, id, (eka.IServiceLocator*)serviceLocator) : null;
 
       GC.KeepAlive(this);

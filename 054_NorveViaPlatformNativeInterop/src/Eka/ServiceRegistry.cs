@@ -2,7 +2,7 @@ using System;
 
 namespace NorveVia.Platform.NativeInterop.Eka
 {
-  public partial class ServiceRegistry : UI.Core.Eka.IServiceRegistry
+  public partial class ServiceRegistry : UI.Framework.Eka.NativeServices.IServiceRegistry
   {
     private Details.SmartServiceRegistry m_serviceRegistry;
     private Details.SmartServiceLocator m_serviceLocator;
@@ -49,7 +49,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
     /// the key.
     /// </summary>
     private static uint GetServiceKey<T>(System.Type type)
-      where T : UI.Core.Eka.IUnknownInterface
+      where T : UI.Framework.Eka.NativeServices.IUnknownInterface
     {
       Details.ServiceAttribute attribute = null;
       return Details.ServiceAttribute.TryGet(type, ref attribute)

@@ -2,7 +2,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
     using System.Runtime.InteropServices;
     using NorveVia.Platform.NativeInterop.Details;
-    using NorveVia.UI.Core.Eka;
+    using NorveVia.UI.Framework.Eka.NativeServices;
 
     /// <summary>
     /// Provides access to the UI services API. 

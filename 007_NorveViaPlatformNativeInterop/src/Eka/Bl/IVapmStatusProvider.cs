@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
     [NorveVia.Platform.NativeInterop.Details.Interface(Id=74958962)]

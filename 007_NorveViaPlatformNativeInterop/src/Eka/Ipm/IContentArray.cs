@@ -1,5 +1,5 @@
 using System;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 {
     /// <summary>

@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Ksn;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;

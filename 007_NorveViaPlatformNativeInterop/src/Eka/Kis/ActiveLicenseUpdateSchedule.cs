@@ -3,7 +3,7 @@ using System;
 using System.Runtime.InteropServices;
 using eka;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 namespace NorveVia.Platform.NativeInterop.Eka.Kis
 {
     internal unsafe class ActiveLicenseUpdateScheduleProxy : BaseProxy, IActiveLicenseUpdateSchedule

@@ -2,7 +2,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
     using System.Runtime.InteropServices;
     using NorveVia.Platform.NativeInterop.Details;
-    using NorveVia.UI.Core.Eka;
+    using NorveVia.UI.Framework.Eka.NativeServices;
 
     /// <summary>
     /// Interface provides KSDE facade adapter.

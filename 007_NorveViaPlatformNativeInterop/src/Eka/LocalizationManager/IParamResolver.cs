@@ -1,5 +1,5 @@
 using System;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 namespace NorveVia.Platform.NativeInterop.Eka.LocalizationManager
 {
     [NorveVia.Platform.NativeInterop.Details.Interface(Id=1461614925)]

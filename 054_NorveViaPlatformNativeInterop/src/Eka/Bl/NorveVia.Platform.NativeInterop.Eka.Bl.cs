@@ -26,7 +26,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// The interface Id binds this contract to native code, so keep it unchanged.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 4242822670u)]
-    public interface IAgreementsPathEx : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IAgreementsPathEx : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         /// <summary>
         /// Looks up the agreement file path for one agreement type under a given feature set.
@@ -50,7 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Supplies the list of running applications to the caller.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3198273652u)]
-    public interface IApplicationProvider : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IApplicationProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         /// <summary>
         /// The list is passed by ref, so the native side fills or replaces the caller's list. Check
@@ -64,7 +64,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Queries and controls a compatible base product.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 848866657u)]
-    public interface ICompatibleBaseProductController : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface ICompatibleBaseProductController : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         /// <summary>
         /// The bool result is the call status. Whether installation has finished comes back
@@ -93,7 +93,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// success method carries no account name.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 21609582u)]
-    public interface IDeanonymizationByAnonymousIdCallback : global::NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface IDeanonymizationByAnonymousIdCallback : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         /// <summary>
         /// result holds the native failure code as a signed 32-bit value.
@@ -109,7 +109,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Event sink that brackets a de-anonymization run with a start event and a finish event.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 857937695u)]
-    public interface IDeanonymizationEvents : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IDeanonymizationEvents : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean DeanonymizationStarted();
@@ -125,7 +125,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Callback for token-based de-anonymization. On success it receives the account name.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3566000519u)]
-    public interface IDeanonymizationResultCallback : global::NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface IDeanonymizationResultCallback : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean DeanonymizationFail(global::System.Int32 result);
@@ -138,7 +138,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Exposes and waits on the product's initial-mode state.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3181036289u)]
-    public interface IInitModeResetter : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IInitModeResetter : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean IsInitMode();
@@ -154,7 +154,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     }
 
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 768444461u)]
-    public interface IInstallReasonProvider : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IInstallReasonProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.InstallReason GetReason();
     }
@@ -163,7 +163,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Records that a piece of notification content should not be shown again.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 127919507u)]
-    public interface IIpmNotificationsSuppressor : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IIpmNotificationsSuppressor : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         /// <summary>
         /// contentId identifies the content to suppress.
@@ -176,7 +176,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Each method answers a single permission question as a one-byte bool.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 200270358u)]
-    public interface IKisKsdeIntegrationPolicy : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IKisKsdeIntegrationPolicy : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean CheckUcpCredentialsSharingPermission();
@@ -192,7 +192,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Callback invoked by ILoginByCodeContext.Login and IUcpFacade.LoginInUcpByActivationCode.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2206897228u)]
-    public interface ILoginByActivationCodeCallback : global::NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface ILoginByActivationCodeCallback : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean LoginByActivationCodeSuccessfully(global::System.String accountName);
@@ -209,7 +209,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// user can go on to log in with that code.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2249782274u)]
-    public interface ILoginByCodeContext : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface ILoginByCodeContext : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode Login(global::NorveVia.Platform.NativeInterop.Eka.Bl.ILoginByActivationCodeCallback callback);
     }
@@ -219,7 +219,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Each pair sets a state and then undoes it.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 1474453012u)]
-    public interface IMyDaldarioUnacceptorControl : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IMyDaldarioUnacceptorControl : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean SkipOnceUnregistered();
@@ -238,7 +238,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Check IsPreinstalledCodeAvailable before reading the code.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2994897436u)]
-    public interface IPreinstalledCodeInfoProvider : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IPreinstalledCodeInfoProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean IsPreinstalledCodeAvailable();
@@ -259,7 +259,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Writing and clearing report their outcome as one-byte bools.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 813356375u)]
-    public interface IPreinstalledCodeWriter : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IPreinstalledCodeWriter : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean WritePreinstalledCode(global::System.String code);
@@ -272,7 +272,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Changes the product locale. The locale is passed as a plain string.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 1698122251u)]
-    public interface IProductLocaleManager : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IProductLocaleManager : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean UpdateLocale(global::System.String locale);
@@ -282,7 +282,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Reads the current locale and the list of supported locales.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3073684051u)]
-    public interface IProductLocaleProvider : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IProductLocaleProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         global::System.String GetLocale();
 
@@ -299,7 +299,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Starts fetching a registration QR code.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 218258506u)]
-    public interface IQrCodeGenerationContext : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IQrCodeGenerationContext : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         /// <summary>
         /// The controller comes back through an out parameter and is used to manage the running
@@ -312,7 +312,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Reads and sets the acceptance state of the smart protection agreement.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 890629776u)]
-    public interface ISmartProtectionAgreementStateProvider : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface ISmartProtectionAgreementStateProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean IsAccepted();
@@ -333,7 +333,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// provider name from that result.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 661525991u)]
-    public interface ISsoOptionsAvailabilityProvider : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface ISsoOptionsAvailabilityProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode RequestSsoProviders(global::NorveVia.Platform.NativeInterop.Eka.Bl.ISsoRequestResult callback);
 
@@ -343,7 +343,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     }
 
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2380647970u)]
-    public interface ISsoRequestResult : global::NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface ISsoRequestResult : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         /// <summary>
         /// Receives the list of available SSO providers.
@@ -356,7 +356,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Implemented by the UI so the native core can ask whether a window is active.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2976033036u)]
-    public interface IUIViewState : global::NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface IUIViewState : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         /// <summary>
         /// windowId is a raw uint. isShown is filled through ref. UiActiveWindows.MainWindow = 0 is
@@ -370,7 +370,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// later through the matching callback.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 1368622829u)]
-    public interface IUcpFacade : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IUcpFacade : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode RegisterInUcpByActivationCode(global::System.String activationCode, global::NorveVia.Platform.NativeInterop.Eka.Bl.IUcpFacadeCallback callback);
 
@@ -385,7 +385,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Exactly one of these methods reports how a registration attempt ended.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3978132382u)]
-    public interface IUcpFacadeCallback : global::NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface IUcpFacadeCallback : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean RegistrationByActivationCodeSuccessfully();
@@ -408,7 +408,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Handles a registration that uses credentials preinstalled with the product.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2288536865u)]
-    public interface IUcpPreinstalledCredentialsRegistration : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IUcpPreinstalledCredentialsRegistration : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode StartRegistration();
 
@@ -431,7 +431,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Handles registration using credentials taken from another product.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2176346097u)]
-    public interface IUcpRegistrationWithOtherProductCredentials : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IUcpRegistrationWithOtherProductCredentials : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode StartRegistration(global::System.String accountId);
 
@@ -447,7 +447,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Signals that registration with another product's credentials has become available.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2579899487u)]
-    public interface IUcpRegistrationWithOtherProductCredentialsEvents : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IUcpRegistrationWithOtherProductCredentialsEvents : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean OnUcpRegistrationWithOtherProductCredentialsAvailable(global::System.String accountId);
@@ -457,7 +457,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// settings is filled through ref with the current UCP facade settings.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3701532049u)]
-    public interface IUcpSettingsFacade : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IUcpSettingsFacade : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode GetActualSettings(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.UcpFacadeSettings settings);
     }
@@ -467,13 +467,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// announces changes.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2884071628u)]
-    public interface IUiStatUpdatableConfig : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IUiStatUpdatableConfig : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         global::NorveVia.Platform.NativeInterop.Eka.Bl.UiStatisticsInfo GetConfig();
     }
 
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 1431742332u)]
-    public interface IUiStatUpdatableConfigEvents : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IUiStatUpdatableConfigEvents : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean OnConfigUpdated();
@@ -483,7 +483,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// ReserveUrl returns a guard object for the reserved URL.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2416115300u)]
-    public interface IUserUrlReservationManager : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IUserUrlReservationManager : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         global::NorveVia.Platform.NativeInterop.Eka.Bl.IUserUrlReservationGuard ReserveUrl(global::System.String url);
     }
@@ -492,7 +492,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Reports which VPN bundle is installed.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 1554139912u)]
-    public interface IVpnBundleInfoProvider : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IVpnBundleInfoProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         /// <summary>
         /// bundle comes back through an out parameter and is valid only when the ResultCode reports
@@ -509,7 +509,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// involved.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3317969435u)]
-    public interface IWiFiProtectionStateController : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IWiFiProtectionStateController : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         /// <summary>
         /// This method takes WifiProtectionState, with a lower-case f, which is the uint enum
@@ -526,7 +526,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     }
 
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3948207464u)]
-    public interface IWiFiProtectionStateEvents : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IWiFiProtectionStateEvents : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean OnStateChanged(global::NorveVia.Platform.NativeInterop.Eka.Bl.WiFiProtectionState state);
@@ -537,13 +537,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// success.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 4060182208u)]
-    public interface IWlanAccessLimitationStatus : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IWlanAccessLimitationStatus : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode GetFunctionalityLimitationReason(out global::NorveVia.Platform.NativeInterop.Eka.Bl.WlanAccessLimitationReason reason);
     }
 
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3081956791u)]
-    public interface IWlanAccessLimitationStatusEvents : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IWlanAccessLimitationStatusEvents : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean OnFunctionalityLimitationReasonChanged(global::NorveVia.Platform.NativeInterop.Eka.Bl.WlanAccessLimitationReason reason);

@@ -1,5 +1,5 @@
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
 using System;
 using System.Runtime.InteropServices;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
@@ -61,7 +61,7 @@ public enum TrafficBindMode : uint
 /// The Id attribute binds this interface to its native counterpart; changing it breaks the lookup.
 /// </summary>
 [Interface(Id = 2892903248)]
-public interface IVpnStatement : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnStatement : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	VpnProvider GetProvider();
 
@@ -81,14 +81,14 @@ public interface IVpnStatement : NorveVia.UI.Core.Eka.IUnknownInterface, IDispos
 };
 
 [Interface(Id = 3986534057)]
-public interface IVpnStatementProviderEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnStatementProviderEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnAcceptanceStateChanged(IVpnStatement statement);
 };
 
 [Interface(Id = 540426622)]
-public interface IVpnStatementProvider : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnStatementProvider : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	IVpnStatement GetStatement(VpnProvider vpnProvider);
 	/// <summary>
@@ -110,14 +110,14 @@ public enum ReadinessState : uint
 }
 
 [Interface(Id = 1063220770)]
-public interface IVpnReadinessStateEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnReadinessStateEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnReadinessStateChanged(ReadinessState state);
 };
 
 [Interface(Id = 1938419381)]
-public interface IVpnReadinessStateProvider : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnReadinessStateProvider : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	ReadinessState GetState();
 
@@ -129,14 +129,14 @@ public interface IVpnReadinessStateProvider : NorveVia.UI.Core.Eka.IUnknownInter
 /// Has no IDisposable, unlike the requester, so callers should not expect to dispose the callback.
 /// </summary>
 [Interface(Id = 3032997508)]
-public interface IVpnProviderModeRequestCallback : NorveVia.UI.Core.Eka.IUnknownInterface
+public interface IVpnProviderModeRequestCallback : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnComplete(VpnProviderMode mode);
 };
 
 [Interface(Id = 1421826923)]
-public interface IVpnProviderModeRequester : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnProviderModeRequester : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	/// <summary>
 	/// The returned controller governs the pending request; the result arrives through the
@@ -146,20 +146,20 @@ public interface IVpnProviderModeRequester : NorveVia.UI.Core.Eka.IUnknownInterf
 };
 
 [Interface(Id = 3577487443)]
-public interface IVpnProviderRegionalSettingsRequestCallback : NorveVia.UI.Core.Eka.IUnknownInterface
+public interface IVpnProviderRegionalSettingsRequestCallback : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnComplete(VpnProviderRegionalSettings settings);
 };
 
 [Interface(Id = 2790672521)]
-public interface IVpnProviderRegionalSettingsRequester : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnProviderRegionalSettingsRequester : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	IAsyncOperationController PerformRequest(IVpnProviderRegionalSettingsRequestCallback callback);
 };
 
 [Interface(Id = 2576277161)]
-public interface IVpnProviderModeEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnProviderModeEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnVpnProviderModeChanged(VpnProviderMode mode);
@@ -187,7 +187,7 @@ public enum ProtectionFeature : uint
 }
 
 [Interface(Id = 1987253929)]
-public interface IVpnProviderFreeModeRevocationDetector : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnProviderFreeModeRevocationDetector : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	/// <summary>
 	/// The info out value should be read only when the result code signals success.
@@ -196,7 +196,7 @@ public interface IVpnProviderFreeModeRevocationDetector : NorveVia.UI.Core.Eka.I
 }
 
 [Interface(Id = 216095088)]
-public interface IVpnProviderFreeModeRevocationScenarioEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnProviderFreeModeRevocationScenarioEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnRevocationStarted(VpnProviderFreeModeRevocationInfo info);
@@ -206,21 +206,21 @@ public interface IVpnProviderFreeModeRevocationScenarioEvents : NorveVia.UI.Core
 }
 
 [Interface(Id = 2882202736)]
-public interface IVpnProviderFreeModeRevocationEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnProviderFreeModeRevocationEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnVpnProviderFreeModeRevocationDetected(VpnProviderFreeModeRevocationInfo info);
 }
 
 [Interface(Id = 1000253582)]
-public interface IVpnProviderForcedSwitchEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnProviderForcedSwitchEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnVpnProviderSwitchDetected(VpnProviderForcedSwitchInfo info);
 }
 
 [Interface(Id = 274555795)]
-public interface IVpnProviderForcedSwitchScenarioEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IVpnProviderForcedSwitchScenarioEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnSwitchStarted(VpnProviderForcedSwitchInfo info);
@@ -290,7 +290,7 @@ public enum SaleItemsPriority : uint
 }
 
 [Interface(Id = 599071875)]
-public interface ICatalogRequestCallback : NorveVia.UI.Core.Eka.IUnknownInterface
+public interface ICatalogRequestCallback : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnSuccess(ProductCatalog catalog);
@@ -303,7 +303,7 @@ public interface ICatalogRequestCallback : NorveVia.UI.Core.Eka.IUnknownInterfac
 };
 
 [Interface(Id = 755169379)]
-public interface IProductCatalogProvider : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IProductCatalogProvider : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	/// <summary>
 	/// The returned handle cancels the pending catalog request.
@@ -349,14 +349,14 @@ public enum BbTierLicenseType : uint
 };
 
 [Interface(Id = 256892112)]
-public interface IKisAntiBannerStateEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IKisAntiBannerStateEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnStateChanged();
 };
 
 [Interface(Id = 1376150343)]
-public interface IKisAntiBannerStateEventsSubscription : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IKisAntiBannerStateEventsSubscription : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	KisAntiBannerStateEvents Subscribe();
 
@@ -368,7 +368,7 @@ public interface IKisAntiBannerStateEventsSubscription : NorveVia.UI.Core.Eka.IU
 };
 
 [Interface(Id = 777918639)]
-public interface IKisAntiTrackingStateEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IKisAntiTrackingStateEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnStateChanged(
@@ -377,7 +377,7 @@ public interface IKisAntiTrackingStateEvents : NorveVia.UI.Core.Eka.IUnknownInte
 };
 
 [Interface(Id = 1213095430)]
-public interface IKisAntiTrackingStateEventsSubscription : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IKisAntiTrackingStateEventsSubscription : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	KisAntiTrackingStateEvents Subscribe();
 
@@ -400,7 +400,7 @@ public enum KisNavigationTarget : uint
 namespace NorveVia.Platform.NativeInterop.Eka.Ksde.Ui {
 
 [Interface(Id = 2243383430)]
-public interface IWindowNavigator : NorveVia.UI.Core.Eka.IUnknownInterface
+public interface IWindowNavigator : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
 {
 	/// <summary>
 	/// windowId is a plain int, so callers convert KisNavigationTarget explicitly.
@@ -409,14 +409,14 @@ public interface IWindowNavigator : NorveVia.UI.Core.Eka.IUnknownInterface
 };
 
 [Interface(Id = 1745077215)]
-public interface IServiceLifetimeManager : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IServiceLifetimeManager : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool Run();
 };
 
 [Interface(Id = 4041022203)]
-public interface IDeferredRemovalBalloons : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IDeferredRemovalBalloons : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	IList<string> GetBalloons();
 
@@ -432,7 +432,7 @@ public interface IDeferredRemovalBalloons : NorveVia.UI.Core.Eka.IUnknownInterfa
 namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn {
 
 [Interface(Id = 3073025706)]
-public interface ISettingsChanges : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface ISettingsChanges : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnSettingsChanges(

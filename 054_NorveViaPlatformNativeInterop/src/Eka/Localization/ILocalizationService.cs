@@ -1,13 +1,13 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Localization
 {
 
 [Interface(Id = 2586006087u)]
-public interface ILocalizationService : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface ILocalizationService : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	/// <summary>
 	/// Reports the new culture name to the native side; the return value says whether it was

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime;
 using System.Security;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.Platform.NativeInterop.Details;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp

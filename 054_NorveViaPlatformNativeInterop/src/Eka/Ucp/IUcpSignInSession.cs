@@ -1,5 +1,5 @@
 using System.Security;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using System.Runtime;
 using NorveVia.Platform.NativeInterop.Details;
 

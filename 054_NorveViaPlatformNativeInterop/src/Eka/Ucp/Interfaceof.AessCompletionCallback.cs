@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp
 {
@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     /// be retried with an answer.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2291349177u)]
-    public interface IAccountCheckCompletionCallback: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IAccountCheckCompletionCallback: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         bool OnSuccess(NorveVia.Platform.NativeInterop.Eka.Ucp.AccountCheckResult result);

@@ -1,6 +1,6 @@
 using System;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp
 {
@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     /// Also inherits from ISessionBase, so the captcha can be renewed between attempts.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 1060831138u)]
-    public interface IAccountExistenceChecker: NorveVia.UI.Core.Eka.IUnknownInterface, NorveVia.Platform.NativeInterop.Eka.Ucp.ISessionBase, System.IDisposable
+    public interface IAccountExistenceChecker: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, NorveVia.Platform.NativeInterop.Eka.Ucp.ISessionBase, System.IDisposable
     {
         NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController CheckAccountAsync(NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountCheckCompletionCallback completionCallback);
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp
 {
@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     /// payloads.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 4078864123u)]
-    public interface IChangeAuthFactorCallback: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IChangeAuthFactorCallback: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         bool OnAuthFactorChanged(NorveVia.Platform.NativeInterop.Eka.Ucp.AuthFactorParams @params);

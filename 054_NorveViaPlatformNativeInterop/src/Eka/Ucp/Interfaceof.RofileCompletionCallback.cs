@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp
 {
@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     /// Completion of a profile check or profile creation.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 581488004u)]
-    public interface IProfileCompletionCallback: NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface IProfileCompletionCallback: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         /// <summary>
         /// Success carries no data.

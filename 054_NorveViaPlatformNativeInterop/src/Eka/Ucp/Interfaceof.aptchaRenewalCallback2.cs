@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp
 {
@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     /// Gives a new captcha, or reports an error code.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2263083089u)]
-    public interface ICaptchaRenewalCallback2: NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface ICaptchaRenewalCallback2: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         bool OnCaptchaRenewed(NorveVia.Platform.NativeInterop.Eka.Ucp.Captcha newCaptcha);

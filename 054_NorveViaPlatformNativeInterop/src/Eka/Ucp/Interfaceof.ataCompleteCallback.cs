@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp
 {
@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     /// Delivers the sign-in session along with the result code and session parameters.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3128188067u)]
-    public interface ICreateSignInSessionCompletionCallback: NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface ICreateSignInSessionCompletionCallback: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         /// <summary>
         /// Check resultCode before using signInSession.
@@ -21,7 +21,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     /// The sign-up counterpart of the sign-in session callback.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2271666508u)]
-    public interface ICreateSignUpSessionCompletionCallback: NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface ICreateSignUpSessionCompletionCallback: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         /// <summary>
         /// Check resultCode before using signUpSession.

@@ -1,6 +1,6 @@
 using System;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp
 {
@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     /// Entry point for account sign-in, sign-up and profile operations.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 41030363u)]
-    public interface IAccountAccessor: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IAccountAccessor: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountExistenceChecker CreateAccountExistenceChecker(System.String accountName);
         /// <summary>

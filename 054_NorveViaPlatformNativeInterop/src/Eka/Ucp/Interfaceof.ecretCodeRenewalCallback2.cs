@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp
 {
@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     /// Result of renewing a secret code, in one of two success forms.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2505577252u)]
-    public interface ISecretCodeRenewalCallback2: NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface ISecretCodeRenewalCallback2: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         bool OnSecretCodeRenewed(NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams @params);

@@ -4,7 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting;
 using NorveVia.Platform.NativeInterop.Eka.ErrorReporting;
 using NorveVia.Platform.NativeInterop.Eka.Ksn;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using System.Runtime.InteropServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 using fu_ns = NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 

@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck
 {
    // Interface eka.bl.usercheck.UserAccountsCompromiseChecker Id:FB72405E
    [Interface(Id = 0xFB72405E)]
-   public interface IUserAccountsCompromiseChecker: UI.Core.Eka.IUnknownInterface, IDisposable
+   public interface IUserAccountsCompromiseChecker: UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
    {
       /// <summary>
       /// Starts a check for accountName. Results go to listener, and cancellable is handed back so

@@ -1,7 +1,7 @@
 #nullable enable
 using eka;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
 {
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 0x861A097F)]

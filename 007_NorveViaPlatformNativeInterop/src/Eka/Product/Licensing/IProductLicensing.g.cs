@@ -10,7 +10,7 @@ using NorveVia.Platform.NativeInterop.Eka.UI;
 using NorveVia.Platform.NativeInterop.Enums.ApplicationSettings;
 using NorveVia.Platform.NativeInterop.Enums.ApplicationSettings.Entities.ConfigEntities;
 using NorveVia.Platform.NativeInterop.Enums.Hips;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 // ReSharper disable All
 #pragma warning disable CS1591
 #nullable enable
@@ -18,7 +18,7 @@ using NorveVia.UI.Core.Eka;
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Licensing
 {
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3746058857u)]
-    public unsafe interface IProductLicensing : NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public unsafe interface IProductLicensing : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         bool CheckLicenses(ref CheckLicensesResult checkLicensesResult);

@@ -1,5 +1,5 @@
 using System.Runtime.InteropServices;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Marketplace
 {
     [NorveVia.Platform.NativeInterop.Details.Interface(Id=219096504)]

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Marketplace
 {
     [NorveVia.Platform.NativeInterop.Details.Interface(Id=3366935731)]

@@ -1,6 +1,6 @@
 using System;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Marketplace
 {
     [NorveVia.Platform.NativeInterop.Details.Interface(Id=534017146)]

@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
     /// counterpart, so it must stay fixed when the interface is renamed or moved.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2020209661u)]
-    public interface IServiceSettingsEventsSubscription : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IServiceSettingsEventsSubscription : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         /// <summary>
         /// Returns a subscription object scoped to the named service, as opposed to Subscribe,
@@ -38,7 +38,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
     /// struct is agreed with the native side, not checked here.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 1134505494u)]
-    public interface ISettingsModifier : global::NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface ISettingsModifier : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         /// <summary>
         /// Same single-byte bool rule as the other interop results in these files.

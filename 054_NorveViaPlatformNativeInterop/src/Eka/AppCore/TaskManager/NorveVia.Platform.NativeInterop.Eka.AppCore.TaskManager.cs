@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager
     /// The interface Id must stay in step with the native declaration.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3698687659u)]
-    public interface ITaskType : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface ITaskType : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         /// <summary>
         /// Returns the task's factory settings, as distinct from whatever settings are currently

@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure
     /// managed string on the way in.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 301793918u)]
-    public interface IPasswordCrypt : global::NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface IPasswordCrypt : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         /// <summary>
         /// Returns the encrypted password as raw bytes, for callers that store binary data.

@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Alerts
     /// out parameter and is used to abort the pending request.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3138352960u)]
-    public interface IAlertAskAction : global::NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface IAlertAskAction : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode AskAction(global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.TaskDescriptor taskDescriptor, global::NorveVia.Platform.NativeInterop.Details.EkaStruct request, global::NorveVia.Platform.NativeInterop.Eka.Bl.Alerts.IRequestCompleteCallback callback, out global::NorveVia.Platform.NativeInterop.Eka.Bl.ICancellable cancellable);
     }
@@ -20,7 +20,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Alerts
     /// callback ask to postpone resolution.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 1485625136u)]
-    public interface IRequestCompleteCallback : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IRequestCompleteCallback : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean RequestResolved(global::System.Int32 result, global::NorveVia.Platform.NativeInterop.Details.EkaStruct response);

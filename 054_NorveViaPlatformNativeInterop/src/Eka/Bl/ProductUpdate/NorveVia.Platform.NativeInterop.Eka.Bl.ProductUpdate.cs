@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
     /// Callback for an error report dialog. Send and Cancel each return a one-byte bool.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 961341160u)]
-    public interface IErrorReportDlgCallback : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IErrorReportDlgCallback : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean Send();
@@ -20,7 +20,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
     }
 
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 304531216u)]
-    public interface IErrorReportNotifications : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IErrorReportNotifications : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         /// <summary>
         /// Gives the report type and the folder holding the report files.
@@ -30,7 +30,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
     }
 
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3661893718u)]
-    public interface IProductUpdateFacade : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IProductUpdateFacade : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         /// <summary>
         /// Reports a user action to the update logic. The action is taken from

@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Sso
     /// request.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3634005803u)]
-    public interface IUisTokenProvider : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IUisTokenProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         global::NorveVia.Platform.NativeInterop.Eka.Bl.ICancellable GetUserTokenAsync(global::System.String path, global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.IdentityProviderData data, global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.IUisTokenProviderCallback callback);
     }
@@ -19,7 +19,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Sso
     /// Exactly one of these methods reports the outcome of a token request.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 1817886129u)]
-    public interface IUisTokenProviderCallback : global::NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface IUisTokenProviderCallback : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean OnUisTokenProviderSuccess(global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.UisIssueResponse response);

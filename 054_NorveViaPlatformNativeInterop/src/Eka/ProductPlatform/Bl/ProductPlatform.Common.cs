@@ -1,21 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
 {
 [Interface(Id = 1496123201)]
-public interface INewsNotifications : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface INewsNotifications : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool ShouldShowNewsNotifications();
 };
 
 [Interface(Id = 1957344391)]
-public interface IShowNewsNotificationsEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IShowNewsNotificationsEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool ShouldShowNewsNotificationsChanged(
@@ -24,7 +24,7 @@ public interface IShowNewsNotificationsEvents : NorveVia.UI.Core.Eka.IUnknownInt
 };
 
 [Interface(Id = 2113504498)]
-public interface ISiteAvailabilityProvider : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface ISiteAvailabilityProvider : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	/// <summary>
 	/// timeout is an unsigned integer whose unit is set by the native side.
@@ -33,7 +33,7 @@ public interface ISiteAvailabilityProvider : NorveVia.UI.Core.Eka.IUnknownInterf
 };
 
 [Interface(Id = 711092313)]
-public interface IParamResolver : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IParamResolver : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	/// <summary>
 	/// value is passed by ref, so the call can both read it and replace it.
@@ -60,7 +60,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
 {
 
 [Interface(Id = 2369099032)]
-public interface IAgreementsService : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IAgreementsService : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool PostInstall();
@@ -102,7 +102,7 @@ public interface IAgreementsService : NorveVia.UI.Core.Eka.IUnknownInterface, ID
 };
 
 [Interface(Id = 2276327399)]
-public interface IBalloonQueueEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IBalloonQueueEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnBalloonQueueNotEmpty();
@@ -119,15 +119,15 @@ public enum BalloonDisplayType : uint
 }
 
 [Interface(Id = 1798113343)]
-public interface IBalloonQueue : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IBalloonQueue : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	/// <summary>
 	/// Both out values are meaningful only when the result code signals success.
 	/// </summary>
-	ResultCode Pop(BalloonUIState uiState, out BalloonData blNotification, out NorveVia.UI.Core.Eka.IUnknownInterface ipmContent);
+	ResultCode Pop(BalloonUIState uiState, out BalloonData blNotification, out NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface ipmContent);
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	bool Push(BalloonData notification, NorveVia.UI.Core.Eka.IUnknownInterface ipmContent);
+	bool Push(BalloonData notification, NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface ipmContent);
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool RemoveByTag(string toastTag);
@@ -138,7 +138,7 @@ public interface IBalloonQueue : NorveVia.UI.Core.Eka.IUnknownInterface, IDispos
 };
 
 [Interface(Id = 710635311)]
-public interface IAggregatedAgreementsEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IAggregatedAgreementsEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnAcceptanceFactChanged(
@@ -146,7 +146,7 @@ public interface IAggregatedAgreementsEvents : NorveVia.UI.Core.Eka.IUnknownInte
 };
 
 [Interface(Id = 1117660202)]
-public interface IAgreementsPath : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IAgreementsPath : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	ResultCode GetAgreementPath(string type, out string path);
 	string GetAgreementPathForInstallation(string docFolder, string localization, string type, string agreementSubpath);
@@ -157,7 +157,7 @@ public interface IAgreementsPath : NorveVia.UI.Core.Eka.IUnknownInterface, IDisp
 /// The u suffix keeps the Id unsigned; ids above int.MaxValue need it.
 /// </summary>
 [Interface(Id = 3478730220u)]
-public interface IFeatureFlags : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IFeatureFlags : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool IsFeatureEnabled(string featureId);
@@ -165,7 +165,7 @@ public interface IFeatureFlags : NorveVia.UI.Core.Eka.IUnknownInterface, IDispos
 };
 
 [Interface(Id = 1889152806u)]
-public interface IFeatureFlagsEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IFeatureFlagsEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnFeatureFlagsChanged();
@@ -185,7 +185,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
 {
 
 [Interface(Id = 1581142551u)]
-public interface INotificationSettingsFacade : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface INotificationSettingsFacade : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool SetNotificationSinkEnabled(uint notificationId, uint sinkMask, [MarshalAs(UnmanagedType.U1)] bool isEnabled);
@@ -197,7 +197,7 @@ public interface INotificationSettingsFacade : NorveVia.UI.Core.Eka.IUnknownInte
 };
 
 [Interface(Id = 3799470767u)]
-public interface INotificationSettingsFacadeFactory : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface INotificationSettingsFacadeFactory : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	INotificationSettingsFacade GetNotificationSettingsFacade(uint componentId);
 };
@@ -216,7 +216,7 @@ public enum NotificationSeverity : uint
 };
 
 [Interface(Id = 754428912u)]
-public interface INotificationSettingsProvider : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface INotificationSettingsProvider : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool SetNotificationsEnabled([MarshalAs(UnmanagedType.U1)] bool visibility);
@@ -228,14 +228,14 @@ public interface INotificationSettingsProvider : NorveVia.UI.Core.Eka.IUnknownIn
 };
 
 [Interface(Id = 2489618120u)]
-public interface IGuiRestartControlEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IGuiRestartControlEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnRestartGuiSafelyRequest([MarshalAs(UnmanagedType.U1)] bool forceReboot);
 };
 
 [Interface(Id = 3807179772u)]
-public interface IMultiProductNotificationLock : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IMultiProductNotificationLock : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	/// <summary>
 	/// Lock and TryLock both yield a guard; release it through Unlock.
@@ -245,14 +245,14 @@ public interface IMultiProductNotificationLock : NorveVia.UI.Core.Eka.IUnknownIn
 };
 
 [Interface(Id = 3144974455u)]
-public interface IMultiProductNotificationLockGuard : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IMultiProductNotificationLockGuard : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool Unlock();
 };
 
 [Interface(Id = 3324973097u)]
-public interface IRestartControl : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IRestartControl : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool RestartService();
@@ -274,7 +274,7 @@ public interface IRestartControl : NorveVia.UI.Core.Eka.IUnknownInterface, IDisp
 };
 
 [Interface(Id = 2770211583)]
-public interface IUINotificationQueueEvents : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IUINotificationQueueEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnNotificationReady();
@@ -284,9 +284,9 @@ public interface IUINotificationQueueEvents : NorveVia.UI.Core.Eka.IUnknownInter
 };
 
 [Interface(Id = 676206751)]
-public interface IUINotificationQueue : NorveVia.UI.Core.Eka.IUnknownInterface, IDisposable
+public interface IUINotificationQueue : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
-	ResultCode Pop(NotificationUIState uiState, out UINotificationData notification, out NorveVia.UI.Core.Eka.IUnknownInterface ipmContent);
+	ResultCode Pop(NotificationUIState uiState, out UINotificationData notification, out NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface ipmContent);
 	/// <summary>
 	/// Takes a GUI id, unlike Pop, which takes a UI state.
 	/// </summary>

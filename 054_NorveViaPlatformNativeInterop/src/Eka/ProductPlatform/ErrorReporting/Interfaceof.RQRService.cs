@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using System.Collections.Generic;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting
@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting
     /// Collects, sends and archives crash dumps and support data.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 767492057u)]
-    public interface IErrorReportingService: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IErrorReportingService: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// The observer receives the collected file list through OnReportingFilesCollected.
@@ -50,7 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting
     /// The native side calls this back with the collected report files.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 1953067653u)]
-    public interface IReportingFilesCollectionObserver: NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface IReportingFilesCollectionObserver: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         bool OnReportingFilesCollected(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ErrorReportType reportType, System.Collections.Generic.IList<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ReportFile> fileList);
@@ -59,7 +59,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting
     /// Progress and completion callbacks for a send or save operation.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3029982160u)]
-    public interface ISendFilesCallback: NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface ISendFilesCallback: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         bool OnSendCompleted(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.SendingReportError sendError);

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
 {
@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
     /// One in-product message item, with its ids, attribute flags and payload.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2681251100u)]
-    public interface IContent: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IContent: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// The Guid is written through ref only on success.
@@ -29,7 +29,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
         bool IsDefault();
     }
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3292066274u)]
-    public interface IContentArray: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IContentArray: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// Valid indexes run from 0 to Count() minus one.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
 {
@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
     /// again.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 641627498u)]
-    public interface IIpmNewsEvents: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IIpmNewsEvents: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         bool OnNewsChanged();
@@ -20,7 +20,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
     /// Gives access to news items for one user and lets items be marked as read.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3525337955u)]
-    public interface IIpmNewsProvider: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IIpmNewsProvider: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// The list is passed by ref and replaced with the native result.
@@ -38,7 +38,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
         ResultCode GetNewsWithContent(out NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentArray result);
     }
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 1294553855u)]
-    public interface IIpmNewsProviderFactory: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IIpmNewsProviderFactory: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// A provider is bound to a single user SID.

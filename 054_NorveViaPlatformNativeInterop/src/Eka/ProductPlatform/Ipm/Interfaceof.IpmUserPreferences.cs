@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
 {
@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
     /// keyed by a content id string.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 733154021u)]
-    public interface IIpmUserPreferences: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IIpmUserPreferences: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// The settings struct is filled through ref only when the call succeeds.
@@ -59,7 +59,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
     /// Gives per-user preference objects and the machine-wide settings.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 970344219u)]
-    public interface IIpmUserPreferencesPersistentStorage: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IIpmUserPreferencesPersistentStorage: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// The preferences object is bound to the given user SID.

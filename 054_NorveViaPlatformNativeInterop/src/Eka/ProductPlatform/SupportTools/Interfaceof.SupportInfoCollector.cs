@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools
 {
@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools
     /// Controls troubleshooting sessions and the troubleshooter process.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3265386772u)]
-    public interface ISupportInfoCollector: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface ISupportInfoCollector: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// A session is started with a SessionConfig; check the ResultCode.
@@ -35,7 +35,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools
     /// The native side sends troubleshooter state changes here.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 796210071u)]
-    public interface ISupportInfoCollectorEvents: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface ISupportInfoCollectorEvents: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         bool OnStateChanged(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.TroubleshooterState newState);

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces
 {
@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces
     /// Turns trace channels on and off and reads their settings.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2226779906u)]
-    public interface ITraceControl: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface ITraceControl: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// traceLevel is a raw UInt32 that only the native side interprets.
@@ -33,7 +33,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces
     /// The native side notifies here about channel changes and tracer configuration updates.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 1706151286u)]
-    public interface ITraceControlEvents: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface ITraceControlEvents: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         bool OnChannelEnabled(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ChannelId channelId, System.UInt32 traceLevel);

@@ -1,6 +1,6 @@
 using System;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ui
 {
@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ui
     /// Gives the folder used as the web view profile.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2697702180u)]
-    public interface IWebViewInformationProvider: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IWebViewInformationProvider: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         string GetProfileFolder();
     }

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.Platform.NativeInterop.Details;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade

@@ -1,4 +1,4 @@
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using System.Runtime;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;

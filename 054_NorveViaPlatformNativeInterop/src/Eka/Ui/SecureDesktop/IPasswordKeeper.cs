@@ -4,7 +4,7 @@ using NorveVia.Platform.NativeInterop.Details;
 
 using System.Runtime.InteropServices;
 using System.Security;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ui.SecureDesktop
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 
 

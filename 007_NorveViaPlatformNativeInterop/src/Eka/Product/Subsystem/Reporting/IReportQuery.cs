@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
 {
    // Interface product.subsystem.reporting.ReportQuery Id:41367567
    [Interface(Id = 0x41367567)]
-   public interface IReportQuery: UI.Core.Eka.IUnknownInterface, IDisposable
+   public interface IReportQuery: UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
    {
       /// <summary>
       /// fields, filter and order are passed as plain strings, and reportId picks the stored

@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
 {
    // Interface product.subsystem.reporting.ReportQueryResultSet Id:EE4BA8D4
    [Interface(Id = 0xEE4BA8D4)]
-   public interface IReportQueryResultSet: UI.Core.Eka.IUnknownInterface, IDisposable
+   public interface IReportQueryResultSet: UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
    {
       /// <summary>
       /// Each bool here crosses the native boundary as one byte.

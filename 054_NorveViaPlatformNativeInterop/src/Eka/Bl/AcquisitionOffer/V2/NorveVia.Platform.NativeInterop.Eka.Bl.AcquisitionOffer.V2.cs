@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2
     /// Call AreOfferRequestsAllowed for the request kind before issuing a request.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 32222339u)]
-    public interface IAcquisitionOfferProvider : global::NorveVia.UI.Core.Eka.IUnknownInterface, global::System.IDisposable
+    public interface IAcquisitionOfferProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean AreOfferRequestsAllowed(global::NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.RequestKind requestKind);
@@ -30,7 +30,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2
     /// Each request ends in either OnSuccess or OnError.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3031273032u)]
-    public interface IOfferRequestCallback : global::NorveVia.UI.Core.Eka.IUnknownInterface
+    public interface IOfferRequestCallback : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean OnSuccess(global::NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.OfferBatch offerBatch);

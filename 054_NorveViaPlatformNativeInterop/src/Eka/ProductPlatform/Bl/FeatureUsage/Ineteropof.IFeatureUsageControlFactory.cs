@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage
 {
@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage
     /// per-feature statistics controls.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2816364478u)]
-    public interface IFeatureUsageControlFactory: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IFeatureUsageControlFactory: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// The ResultCode tells whether creation succeeded; read control only after checking it.
@@ -30,7 +30,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage
     /// payload.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 1900061268u)]
-    public interface IStructuredFeatureUsageControl: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IStructuredFeatureUsageControl: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// The U1 marshalling maps the native one-byte bool; removing it would read the return with
@@ -48,7 +48,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage
     /// Records UI statistics keyed by event group, action and UI session id.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 1787267019u)]
-    public interface IUiStatisticsControl: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IUiStatisticsControl: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         bool AddUiStatistic(NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage.EventGroup eventGroup, NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage.EventAction eventAction, System.String uiSessionId, NorveVia.Platform.NativeInterop.Details.EkaStruct statisticData);
@@ -57,7 +57,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage
     /// Read-only queries over UI technical statistics for a given id.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 232823713u)]
-    public interface IUiTechnicalStatisticsControl: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IUiTechnicalStatisticsControl: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// The period is written through ref only when the call reports success.

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Cytazo.UiStatistics
 {
@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Cytazo.UiStatistic
     /// Sends UI interaction statistics to the native side.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 1424510811u)]
-    public interface IUiStatistics: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IUiStatistics: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         ResultCode PageNavigationEvent(System.String fullName);
         ResultCode ClickEvent(System.String fullName);

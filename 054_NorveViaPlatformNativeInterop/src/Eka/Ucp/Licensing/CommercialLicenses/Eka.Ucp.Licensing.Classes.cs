@@ -1,4 +1,4 @@
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.DeanonymizeUser;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.License;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.LicenseActivationCode;

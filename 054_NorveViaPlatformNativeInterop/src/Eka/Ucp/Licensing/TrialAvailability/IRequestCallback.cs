@@ -5,7 +5,7 @@ using System;
 
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Eka;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.TrialAvailability
 {

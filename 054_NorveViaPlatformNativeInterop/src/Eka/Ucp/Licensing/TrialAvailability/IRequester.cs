@@ -4,7 +4,7 @@ using NorveVia.Platform.NativeInterop.Details;
 using System;
 
 using NorveVia.Platform.NativeInterop.Eka;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.TrialAvailability
 {

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 
 

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.Statistics.Ipm
 {
@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.Statistics.Ipm
     /// Reports events for in-product messages: shows, interactions, custom buttons and reads.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3767534215u)]
-    public interface IIpmStatistics: NorveVia.UI.Core.Eka.IUnknownInterface, System.IDisposable
+    public interface IIpmStatistics: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         /// <summary>
         /// The content type tells which surface showed the content.
