@@ -49,6 +49,10 @@ namespace NativeLayouts
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Int32Block077
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct Int64Block003
     {
     }
@@ -210,6 +214,14 @@ namespace NativeLayouts
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct NativeEnabledString
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NativeEnabledValue
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NativeExecutionResult
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -429,6 +441,22 @@ namespace NativeLayouts
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NativeIntSlot003
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NativeIntSlot079
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NativeIntSlot080
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NativeIntSlot081
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct NativeIpmNewsProvider
     {
     }
@@ -442,6 +470,10 @@ namespace NativeLayouts
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct NativeOptionalLong
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NativeOptionalUInt
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -945,6 +977,10 @@ namespace NativeLayouts
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalByte
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct OptionalCredentialsLayout
     {
     }
@@ -1002,6 +1038,10 @@ namespace NativeLayouts
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct Record10
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Record102
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -1289,11 +1329,19 @@ namespace NativeLayouts
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct guid_t
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct hb
     {
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct hg
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ip_endpoint_t
     {
     }
     [StructLayout(LayoutKind.Sequential)]

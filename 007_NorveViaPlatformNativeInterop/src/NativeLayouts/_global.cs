@@ -7,6 +7,14 @@ public unsafe partial struct ABTestEventsStub
 {
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct AddLicenseByActivationCodeCallbackWrapper
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct AddLicenseByActivationCodeRequestCallbackWrapper
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct AggregatedAgreementsEventsRef
 {
     internal nint pv;
@@ -22,11 +30,19 @@ public unsafe partial struct BalloonQueueEventsRef
     internal nint pv;
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct BalloonQueueEventsRoot
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct CaptchaRenewalCallback2Root
 {
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct CaptchaRenewalCallback2Stub
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct CaptchaRenewalCallback2Wrapper
 {
 }
 [StructLayout(LayoutKind.Sequential)]
@@ -189,6 +205,10 @@ public unsafe partial struct DeanonymizationEventsRef
     internal nint pv;
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct DeanonymizationEventsRoot
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct DeanonymizationEventsStub
 {
 }
@@ -207,6 +227,14 @@ public unsafe partial struct FeatureFlagsEventsRef
     internal nint pv;
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct FeatureFlagsEventsRoot
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct GetLicenseByActivationCodeCallbackWrapper
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct GetRegionListCallbackRoot
 {
 }
@@ -215,9 +243,17 @@ public unsafe partial struct GetRegionListCallbackStub
 {
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct GetRegionListCallbackWrapper
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct GuiRestartControlEventsRef
 {
     internal nint pv;
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct GuiRestartControlEventsRoot
+{
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct HINSTANCE__
@@ -228,9 +264,32 @@ public unsafe partial struct HandleRoot
 {
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct HomeDeviceRegistryEventsStub
+{
+    internal long __service;
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct HomeDeviceSearcherEventsStub
+{
+    internal long __service;
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct HomeNetworkManagerEventsStub
+{
+    internal long __service;
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct IgnoredUpdateRegistryEventsStub
 {
     internal long __service;
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct InputHandlerRoot
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct IpmNewsEventsRoot
+{
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct KisAntiBannerStateEventsRef
@@ -292,6 +351,10 @@ public unsafe partial struct LocalizedProductNameProviderEventRoot
 public unsafe partial struct LocalizedProductNameProviderEventStub
 {
     internal long thisGcptr;
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct LocalizedProductNameProviderEventWrapper
+{
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct LocationsEventsRoot
@@ -424,6 +487,12 @@ public unsafe partial struct NativeIp
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct NativeIsolationHandle
 {
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct NativeItemPointer
+{
+    internal delegate* unmanaged[Stdcall]<void*> get;
+    internal delegate* unmanaged[Stdcall]<global::cSerializable*, bool, void> assign;
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct NativeLicenseHandle
@@ -601,11 +670,19 @@ public unsafe partial struct ProfileCompletionCallbackStub
 {
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct ProfileCompletionCallbackWrapper
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct ProtectionFeaturesEventsRoot
 {
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct PurchaseUrlProviderEventsStub
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct Record35
 {
 }
 [StructLayout(LayoutKind.Sequential)]
@@ -625,11 +702,19 @@ public unsafe partial struct SecretCodeRenewalCallback2Stub
 {
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct SecretCodeRenewalCallback2Wrapper
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct SendSecretCodeCallbackRoot
 {
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct SendSecretCodeCallbackStub
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct SendSecretCodeCallbackWrapper
 {
 }
 [StructLayout(LayoutKind.Sequential)]
@@ -654,6 +739,10 @@ public unsafe partial struct SettingsRecord33
 {
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct ShowNewsNotificationsEventsRoot
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct SimplifiedModeEventsStub
 {
 }
@@ -669,6 +758,10 @@ public unsafe partial struct SsoRequestResultStub
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct StartupScenarioManagerEventsStub
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct SupportInfoCollectorEventsRoot
 {
 }
 [StructLayout(LayoutKind.Sequential)]
@@ -704,6 +797,10 @@ public unsafe partial struct TwoFactorAccountCreationCompletionCallbackStub
 {
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct TwoFactorAccountCreationCompletionCallbackWrapper
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct TwoFactorAccountLoginCompletionCallbackRoot
 {
 }
@@ -712,9 +809,17 @@ public unsafe partial struct TwoFactorAccountLoginCompletionCallbackStub
 {
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct TwoFactorAccountLoginCompletionCallbackWrapper
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct UINotificationQueueEventsRef
 {
     internal nint pv;
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct UINotificationQueueEventsRoot
+{
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct UIViewStateRef
@@ -749,6 +854,10 @@ public unsafe partial struct UcpOwnerIdChangedEventRoot
 public unsafe partial struct UcpOwnerIdChangedEventStub
 {
     internal long thisGcptr;
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct UcpOwnerIdChangedEventWrapper
+{
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct UcpRegistrationWithOtherProductCredentialsEventsRoot
@@ -852,6 +961,10 @@ public unsafe partial struct WirelessNetworkInfoEventsRef
     internal nint pv;
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct WirelessNetworkInfoEventsRoot
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct WirelessNetworkInfoEventsStub
 {
 }
@@ -859,6 +972,10 @@ public unsafe partial struct WirelessNetworkInfoEventsStub
 public unsafe partial struct WlanAccessLimitationStatusEventsRef
 {
     internal nint pv;
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct WlanAccessLimitationStatusEventsRoot
+{
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct WlanAccessLimitationStatusEventsStub
@@ -878,7 +995,51 @@ public unsafe partial struct ZalsalioInstallationDetectionEventsStub
 {
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct _RTL_CRITICAL_SECTION
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct _WIN32_FIND_DATAW
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct aag
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct aji
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct apl
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct axu
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct ayj
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct ayk
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct ayl
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct ayp
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct ayt
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct ayu
 {
 }
 [StructLayout(LayoutKind.Sequential)]
@@ -1086,6 +1247,10 @@ public unsafe partial struct cSerializable
 {
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct cStringObj
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct cTaskManager
 {
 }
@@ -1094,7 +1259,51 @@ public unsafe partial struct datetime_t
 {
 }
 [StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct eka_types_ce_vc_std_list_ksde_ProtectionFeature
+{
+}
+[StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct gi
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct kp
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct kq
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct ks
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct lb
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct sq
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct sz
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct ta
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct tb
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct tc
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct td
 {
 }
 [StructLayout(LayoutKind.Sequential)]
@@ -1111,6 +1320,26 @@ public unsafe partial struct uy
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct va
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct vb
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct vc
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct vd
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct ve
+{
+}
+[StructLayout(LayoutKind.Sequential)]
+public unsafe partial struct vf
 {
 }
 [StructLayout(LayoutKind.Sequential)]

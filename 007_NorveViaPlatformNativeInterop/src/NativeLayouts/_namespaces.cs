@@ -36,4 +36,3 @@ namespace platform { }
 namespace product_platform.types { }
 namespace product_platform.types.actions { }
 namespace product_platform.types.contents { }
-namespace product_platform.windows.detail { }

@@ -266,6 +266,10 @@ namespace bl
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct RequestedLicenseExpiration
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct SafeKidsIntegrationDisposition
     {
     }

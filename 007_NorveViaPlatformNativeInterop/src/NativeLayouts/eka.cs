@@ -9,6 +9,10 @@ namespace eka
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ActionValue
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct AddLicenseByActivationCodeRequestCallbackPtr
     {
     }
@@ -18,6 +22,10 @@ namespace eka
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct AlertsRequestCompleteCallbackPtr
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AnyStructPtr
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -53,6 +61,10 @@ namespace eka
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct CredentialsStore
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct CriticalSection
     {
     }
@@ -74,6 +86,10 @@ namespace eka
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct DirectServiceStrategy
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Exception
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -126,6 +142,10 @@ namespace eka
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct IServiceLocator
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IServiceRegistry
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -186,6 +206,10 @@ namespace eka
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct LicenseActivationCodeRequesterPtr
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct LicenseObjectInfoOption
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -285,6 +309,10 @@ namespace eka
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NativeOptionalSessionState
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct NativeProductUpdateStatus
     {
     }
@@ -301,6 +329,46 @@ namespace eka
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalBool
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalFirstRunWizard
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalNextRetryParams
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalPromoPage
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalRecommendation
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalRepeatInfo
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalSecretCodeParams
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalTime
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalUInt32
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalUserProfile
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ProfileCompletionCallbackPtr
     {
     }
@@ -310,6 +378,10 @@ namespace eka
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ReportingFilesCollectionObserverPtr
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ResultCodeException
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -357,6 +429,10 @@ namespace eka
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct SsoRequestResultPtr
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct StructBase
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -476,6 +552,10 @@ namespace eka
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct abm
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct abo
     {
     }
@@ -516,7 +596,19 @@ namespace eka
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ack
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct acl
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct acm
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct acn
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -948,6 +1040,14 @@ namespace eka
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct atz
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct aul
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct aum
     {
     }
@@ -1360,6 +1460,10 @@ namespace eka
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct bdu
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct bdv
     {
     }
@@ -1640,6 +1744,18 @@ namespace eka
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct bow
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct byk
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct byr
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct cCfgEx
     {
     }
@@ -1672,6 +1788,18 @@ namespace eka
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ct
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct datetime_t
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct dn
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct dp
     {
     }
@@ -1692,11 +1820,19 @@ namespace eka
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct fg
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct fh
     {
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct guid_t
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct gv
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -1785,6 +1921,42 @@ namespace eka
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct oo
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct optional_bool
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct optional_connection_state_reason
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct optional_datetime
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct optional_guid
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct optional_license_object_info
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct optional_security_flaw
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct optional_string
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct optional_u16string
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct optional_uint32
     {
     }
     [StructLayout(LayoutKind.Sequential)]

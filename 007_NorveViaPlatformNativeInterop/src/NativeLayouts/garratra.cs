@@ -41,6 +41,10 @@ namespace garratra
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct InsecureNetworksRules
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct RenewalExpiredGraceLicenseRequest
     {
     }

@@ -89,10 +89,47 @@ namespace ipm
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MarketplaceProductOffer
     {
+        internal byte e;
+        internal byte d;
+        internal byte c;
+        internal long b;
+        internal long a;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MarketplaceProductOfferBase
     {
+        internal long af;
+        internal long ae;
+        internal long ad;
+        internal byte ac;
+        internal long ab;
+        internal long aa;
+        internal long z;
+        internal long y;
+        internal long x;
+        internal long w;
+        internal long v;
+        internal long u;
+        internal long t;
+        internal long s;
+        internal long r;
+        internal long q;
+        internal long p;
+        internal long o;
+        internal long n;
+        internal long m;
+        internal int l;
+        internal int k;
+        internal long j;
+        internal long i;
+        internal long h;
+        internal long g;
+        internal long f;
+        internal long e;
+        internal long d;
+        internal long c;
+        internal long b;
+        internal long a;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MarketplaceProductOfferNotificationSchedule
@@ -130,6 +167,12 @@ namespace ipm
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct NotificationScheduleV2
     {
+        internal long f;
+        internal long e;
+        internal long d;
+        internal long c;
+        internal long b;
+        internal long a;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct Page

@@ -109,6 +109,13 @@ namespace ksc_settings_compatibility
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NativePolicyValue36e148c6
+    {
+        internal long locked;
+        internal long mandatory;
+        internal long value;
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct NativePolicyValue4597c50b
     {
         internal bool locked;
@@ -474,11 +481,27 @@ namespace ksc_settings_compatibility
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct aes
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct afb
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ang
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct anv
     {
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct bfs
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ctp
     {
     }
 }

@@ -228,4 +228,8 @@ namespace ksde
     public unsafe partial struct VpnReconnectingStartedEventData
     {
     }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct WiFiNetworkGeneralSettings
+    {
+    }
 }

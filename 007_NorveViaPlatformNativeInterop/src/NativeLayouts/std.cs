@@ -17,6 +17,10 @@ namespace std
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NativeCvf
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct NativeCvh
     {
     }
@@ -41,11 +45,19 @@ namespace std
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct bad_cast
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct bqb
     {
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct bqc
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct bqd
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -58,6 +70,10 @@ namespace std
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct es
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct runtime_error
     {
     }
 }

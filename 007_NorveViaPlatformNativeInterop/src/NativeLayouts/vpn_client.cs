@@ -24,4 +24,8 @@ namespace vpn_client
     public unsafe partial struct VpnKnownProblemsRequestParams
     {
     }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct VpnProvider
+    {
+    }
 }

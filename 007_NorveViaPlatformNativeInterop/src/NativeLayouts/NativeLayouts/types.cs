@@ -177,6 +177,10 @@ namespace NativeLayouts.types
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NativeTextBuffer
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct NativeValue
     {
     }
@@ -238,6 +242,10 @@ namespace NativeLayouts.types
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct Record78
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct variant_t
     {
     }
 }

@@ -24,4 +24,8 @@ namespace bl.drive_health_monitor
     public unsafe partial struct DriveSmartInformation
     {
     }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct DriveTemperature
+    {
+    }
 }

@@ -69,6 +69,10 @@ namespace bl.notification_center
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ReservedCodeData
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ReservedPortalLicenseData
     {
     }

@@ -13,7 +13,15 @@ namespace eka.detail
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct atv
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct atx
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct cw
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -26,6 +34,10 @@ namespace eka.detail
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ij
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct jc
     {
     }
     [StructLayout(LayoutKind.Sequential)]

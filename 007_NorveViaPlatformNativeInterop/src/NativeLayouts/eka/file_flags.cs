@@ -33,4 +33,8 @@ namespace eka.file_flags
         Archive,
         ReadOnly,
     }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct SeekMethod
+    {
+    }
 }

@@ -5,6 +5,30 @@ using System.Runtime.InteropServices;
 namespace eka.optional_detail
 {
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct abi
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct abj
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct abk
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct abp
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct aby
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct acb
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct bld
     {
     }
@@ -21,6 +45,14 @@ namespace eka.optional_detail
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct bnr
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct bns
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct bnv
     {
     }
@@ -30,6 +62,14 @@ namespace eka.optional_detail
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct iv
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ix
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct iy
     {
     }
 }

@@ -13,6 +13,10 @@ namespace eka.types
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct CleanupFunctor
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct Collection
     {
     }
@@ -25,11 +29,19 @@ namespace eka.types
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct EventNotificationsVector
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct FirewallRuleChanges
     {
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct HeldValue
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NarrowString
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -42,6 +54,10 @@ namespace eka.types
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct NativeStructB
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct NativeText
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -61,6 +77,10 @@ namespace eka.types
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct StringValue
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct StructValue
     {
     }
@@ -73,9 +93,25 @@ namespace eka.types
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct TrustedAppVector
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct U16String
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct WString
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct WideString
     {
         internal delegate* unmanaged[Stdcall]<char*> c_str;
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct abt
+    {
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct aoz
@@ -154,11 +190,47 @@ namespace eka.types
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct basic_string_char
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct basic_string_char16
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct basic_string_wchar
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct bkm
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct bkn
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct bko
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct bkp
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct blt
     {
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct bmd
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct bn
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct boa
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -186,6 +258,10 @@ namespace eka.types
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct captcha_id_t
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct cb
     {
     }
@@ -195,6 +271,10 @@ namespace eka.types
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct cg
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct cs
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -226,6 +306,10 @@ namespace eka.types
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct djd
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct dl
     {
     }
@@ -246,6 +330,26 @@ namespace eka.types
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct dv
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct dz
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct eb
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ed
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct eh
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ei
     {
     }
@@ -254,7 +358,19 @@ namespace eka.types
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ev
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ey
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct fb
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct fk
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -262,7 +378,15 @@ namespace eka.types
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct gd
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct gf
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct gq
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -286,11 +410,19 @@ namespace eka.types
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct lq
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct native_string
     {
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct px
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct qd
     {
     }
     [StructLayout(LayoutKind.Sequential)]
@@ -311,6 +443,34 @@ namespace eka.types
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct so
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct string16_t
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct string_t
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct text_field
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct tp
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct uri_t
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct variant_t
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct vector_t
     {
     }
 }

@@ -5,6 +5,10 @@ using System.Runtime.InteropServices;
 namespace eka.windows
 {
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct File
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct system_result_t
     {
     }

@@ -81,10 +81,50 @@ namespace kes_platform.licensing
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct key_additional_info_t
     {
+        internal long m_dates;
+        internal long m_integers;
+        internal long m_strings;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct key_info_t
     {
+        internal long m_image;
+        internal long m_ticketHeaderPkcs7;
+        internal long m_ticketHeaderJson;
+        internal long m_additionalInfo;
+        internal long m_purchaseOrder;
+        internal long m_positionCode;
+        internal int m_category;
+        internal long m_parentSerNum;
+        internal long m_partnerName;
+        internal int m_partnerId;
+        internal int m_salesChannel;
+        internal long m_parentGuid;
+        internal long m_requestGuid;
+        internal long m_companyName;
+        internal bool m_isUpgrade;
+        internal int m_plPos;
+        internal long m_plPosName;
+        internal bool m_hasSupport;
+        internal long m_description;
+        internal long m_customerInfoDetailed;
+        internal long m_subscriptionInfo;
+        internal long m_customerInfo;
+        internal long m_componentFunctionalityList;
+        internal int m_marketSector;
+        internal long m_supportInfo;
+        internal long m_licenseInfo;
+        internal long m_license_object_list;
+        internal long m_productVersion;
+        internal int m_productId;
+        internal int m_appId;
+        internal long m_productName;
+        internal int m_licenseCount;
+        internal global::eka.datetime_t m_expirationDate;
+        internal int m_lifeSpan;
+        internal long m_activationCode;
+        internal long m_id;
+        internal global::eka.datetime_t m_createDate;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct key_serial_number_t
@@ -118,6 +158,9 @@ namespace kes_platform.licensing
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct subscription_check_info_t
     {
+        internal int m_daysTillGraceExpiration;
+        internal int m_daysTillExpiration;
+        internal global::eka.datetime_t m_subscriptionExpirationDate;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct subscription_info_t

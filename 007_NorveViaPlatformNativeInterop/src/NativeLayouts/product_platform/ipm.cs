@@ -51,6 +51,17 @@ namespace product_platform.ipm
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MessageBoxSettings
     {
+        internal long WindowDisplaySettings;
+        internal sbyte Product;
+        internal ushort Height;
+        internal ushort Width;
+        internal global::product_platform.ipm.MessageBoxSettings.ContentUri_t ContentUri;
+        [StructLayout(LayoutKind.Sequential)]
+        public unsafe partial struct ContentUri_t
+        {
+            internal int m_size;
+            internal char* m_buf;
+        }
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MidTermUpgrade

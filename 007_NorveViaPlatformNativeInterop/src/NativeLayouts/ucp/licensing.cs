@@ -129,6 +129,10 @@ namespace ucp.licensing
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct LicenseLimitations
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct LicenseObjectInfo
     {
     }
@@ -150,6 +154,10 @@ namespace ucp.licensing
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct PremiumServicesContactsResult2
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct SaasInfo
     {
     }
     [StructLayout(LayoutKind.Sequential)]

@@ -12,4 +12,8 @@ namespace NativeLayouts.text.detail
     public unsafe partial struct Record51
     {
     }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct Record53
+    {
+    }
 }

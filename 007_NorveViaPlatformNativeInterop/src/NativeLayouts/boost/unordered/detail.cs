@@ -9,6 +9,10 @@ namespace boost.unordered.detail
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct atw
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct aud
     {
     }

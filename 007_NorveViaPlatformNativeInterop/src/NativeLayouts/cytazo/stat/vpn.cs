@@ -5,6 +5,11 @@ using System.Runtime.InteropServices;
 namespace cytazo.stat.vpn
 {
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IpTruncConnectModeTraits
+    {
+        internal uint m_value;
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct WiFiAction
     {
         internal uint m_modificationType;

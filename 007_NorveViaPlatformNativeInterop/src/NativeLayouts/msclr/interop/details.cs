@@ -12,4 +12,8 @@ namespace msclr.interop.details
     public unsafe partial struct InteropHandle
     {
     }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct bkj
+    {
+    }
 }

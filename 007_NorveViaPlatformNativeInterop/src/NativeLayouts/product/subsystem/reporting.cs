@@ -247,6 +247,8 @@ namespace product.subsystem.reporting
             [StructLayout(LayoutKind.Sequential)]
             public unsafe partial struct id_t
             {
+                internal long rand;
+                internal long link;
             }
         }
     }
@@ -321,6 +323,7 @@ namespace product.subsystem.reporting
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct InstallationLogWarningReport
     {
+        internal long Description;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct IntegrityCheckProfileReport
@@ -409,14 +412,21 @@ namespace product.subsystem.reporting
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct Malware
     {
+        internal ulong DetectionDate;
+        internal long FilePath;
+        internal long FileName;
+        internal long ObjectName;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MalwareScanCompletedReport
     {
+        internal long Detects;
+        internal long SkippedObjects;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MalwareScanDetectReport
     {
+        internal long Detect;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MarketplaceAvailable
@@ -593,6 +603,10 @@ namespace product.subsystem.reporting
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct RaVpnConnectionReport
     {
+        internal byte User;
+        internal long ServerAddress;
+        internal long ServerTitle;
+        internal long Reason;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct RemoteDetectInfo
@@ -649,10 +663,16 @@ namespace product.subsystem.reporting
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct SandboxManualScanTaskSubmitFailedReport
     {
+        internal long Description;
+        internal byte User;
+        internal long MultitaskId;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct SandboxManualScanTaskSubmitSucceededReport
     {
+        internal global::product.subsystem.reporting.ObjectInfo ObjectInfo;
+        internal byte User;
+        internal long MultitaskId;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct SandboxNodeUnavailableReport
@@ -915,6 +935,10 @@ namespace product.subsystem.reporting
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct Vulnerability
     {
+        internal long VulnCount;
+        internal ulong DetectionDate;
+        internal long FilePath;
+        internal long FileName;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct WebAvProfileReport

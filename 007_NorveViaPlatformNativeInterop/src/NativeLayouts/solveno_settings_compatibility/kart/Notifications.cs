@@ -12,4 +12,8 @@ namespace solveno_settings_compatibility.kart.Notifications
     public unsafe partial struct MailSchedule
     {
     }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct SeverityNotifications
+    {
+    }
 }

@@ -21,6 +21,10 @@ namespace app_ctrl.facade.product.ui
     {
     }
     [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct IApplicationInfoProvider
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct IApplicationSecurityRatingCallback
     {
     }

@@ -132,6 +132,9 @@ namespace product.subsystem.reporting.sim
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct SimScopeChangedEvent
     {
+        internal long m_AffectedIncludes;
+        internal long m_RuleName;
+        internal long m_RuleId;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct SimSnapshotCreatedReport

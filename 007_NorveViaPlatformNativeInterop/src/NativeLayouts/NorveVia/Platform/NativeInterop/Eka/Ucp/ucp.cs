@@ -60,4 +60,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.ucp
     {
         internal long Captcha;
     }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ucp
+    {
+    }
 }

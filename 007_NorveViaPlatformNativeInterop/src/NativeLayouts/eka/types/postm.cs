@@ -1,0 +1,15 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace eka.types.postm
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct byte_run_t
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct datetime_t
+    {
+    }
+}

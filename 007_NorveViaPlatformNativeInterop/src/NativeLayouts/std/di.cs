@@ -1,0 +1,11 @@
+// Layout structs of the interop's own native side, written from how this assembly reads and
+// writes them: only the fields, nested types and members that its code touches.
+using System.Runtime.InteropServices;
+
+namespace std.di
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct _Bxty
+    {
+    }
+}
