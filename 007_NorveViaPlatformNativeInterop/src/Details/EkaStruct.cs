@@ -81,16 +81,32 @@ namespace NorveVia.Platform.NativeInterop.Details
         public unsafe IEkaStruct DeepCopyEkaStruct()
         {
             IStructHolder copy = NativeEkaStructCopy.Copy(m_id, GetNativeValue());
-            var result = (EkaStruct)Activator.CreateInstance(
-                GetType(),
-                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
-                null,
-                new object[] { copy },
-                null);
+            EkaStruct result = WrapAsThisType(copy);
             GC.KeepAlive(this);
             return result;
         }
 
         public IUnknownStruct DeepCopyStruct() => (IUnknownStruct)DeepCopyEkaStruct();
+
+        /// <summary>
+        /// A new wrapper of the same runtime type over the same record: changes made through
+        /// either one are seen by both. The wrappers that declare the Structs.IUnknownStruct
+        /// interface take it from here.
+        /// </summary>
+        public NorveVia.Platform.NativeInterop.Structs.IUnknownStruct ShallowCopy()
+        {
+            return (NorveVia.Platform.NativeInterop.Structs.IUnknownStruct)WrapAsThisType(m_holder);
+        }
+
+        // Every generated wrapper has a constructor that takes the holder alone.
+        private EkaStruct WrapAsThisType(IStructHolder holder)
+        {
+            return (EkaStruct)Activator.CreateInstance(
+                GetType(),
+                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
+                null,
+                new object[] { holder },
+                null);
+        }
     }
 }

@@ -37,7 +37,7 @@ namespace NorveVia.Tests.Interop
 
         // Shaped like the generated wrappers: an int field at offset 0, equality by that field.
         [NativeStructInfo(Id = 0x51u)]
-        private sealed class Counter : EkaStruct
+        private sealed class Counter : EkaStruct, NorveVia.Platform.NativeInterop.Structs.IUnknownStruct
         {
             internal Counter(IStructHolder holder) : base(holder, 0x51u) { }
 
@@ -85,6 +85,19 @@ namespace NorveVia.Tests.Interop
             Assert.Equal(new Opaque(first, 0x52u), new Opaque(first, 0x52u));
             Assert.NotEqual(new Opaque(first, 0x52u), new Opaque(second, 0x52u));
             Assert.NotEqual(new Opaque(first, 0x52u), new Opaque(first, 0x53u));
+        }
+
+        [Fact]
+        public void ShallowCopy_IsAWrapperOfTheSameTypeOverTheSameRecord()
+        {
+            using var holder = new AllocatedHolder(4);
+            var original = new Counter(holder) { Value = 3 };
+
+            var copy = Assert.IsType<Counter>(original.ShallowCopy());
+            copy.Value = 9;
+
+            Assert.NotSame(original, copy);
+            Assert.Equal(9, original.Value);
         }
     }
 }
