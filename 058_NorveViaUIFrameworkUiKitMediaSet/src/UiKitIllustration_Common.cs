@@ -4,7 +4,7 @@ namespace NorveVia.UI.Framework.UiKit.Media.Setup.Illustrations
     /// Values are implicit and positional, so inserting or reordering members shifts every later
     /// number; UIKitUnset stays 0 as the default.
     /// </summary>
-    public enum UiKitIllustration_Common
+    public enum UIKitIllustration_Common
     {
         /*0*/ UIKitUnset,
         /*1*/ ErrorContinueInstallation,

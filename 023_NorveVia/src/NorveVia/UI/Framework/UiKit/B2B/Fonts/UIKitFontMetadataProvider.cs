@@ -1,6 +1,8 @@
 using System;
 using NorveVia.UI.Framework.UiKit.B2B.Palette;
 using NorveVia.UI.Framework.UiKit.Palettes;
+using UIKitPalette = NorveVia.UI.Framework.UiKit.B2B.Palette.UIKitPalette;
+using UIKitPaletteScope = NorveVia.UI.Framework.UiKit.B2B.Palette.UIKitPaletteScope;
 
 namespace NorveVia.UI.Framework.UiKit.B2B.Fonts
 {

@@ -1,6 +1,7 @@
 using NorveVia.UI.Framework.UiKit.B2B.Palette;
 using NorveVia.UI.Framework.UiKit.Fonts;
 using NorveVia.UI.Framework.UiKit.Palettes;
+using UIKitPalette = NorveVia.UI.Framework.UiKit.B2B.Palette.UIKitPalette;
 
 namespace NorveVia.UI.Framework.UiKit.B2B.Fonts;
 

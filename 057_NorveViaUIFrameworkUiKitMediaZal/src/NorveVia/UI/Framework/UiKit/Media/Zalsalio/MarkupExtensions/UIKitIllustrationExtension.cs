@@ -10,32 +10,31 @@ namespace NorveVia.UI.Framework.UiKit.Media.Zalsalio.MarkupExtensions
     public sealed class UIKitIllustrationExtension : NorveVia.UI.Framework.UiKit.Illustrations.UIKitIllustrationExtensionBase
     {
         /// <summary>
-        /// The null! initializers silence nullable warnings only; any area the markup never assigns
-        /// stays null at runtime, and its getter returns null.
+        /// Any area the markup never assigns keeps its UIKitUnset default, and its getter returns it.
         /// </summary>
-        UIKitIllustration_Achievements _achievements = null!;
-        UIKitIllustration_Agreements _agreements = null!;
-        UIKitIllustration_EmptyCategory _emptyCategory = null!;
-        UIKitIllustration_EmptyFilters _emptyFilters = null!;
-        UIKitIllustration_Entities _entities = null!;
-        UIKitIllustration_Error _error = null!;
-        UIKitIllustration_Favorites _favorites = null!;
-        UIKitIllustration_FirstRunWizard _firstRunWizard = null!;
-        UIKitIllustration_License _license = null!;
-        UIKitIllustration_MasterPassword _masterPassword = null!;
-        UIKitIllustration_MyDaldario _myDaldario = null!;
-        UIKitIllustration_Notification _notification = null!;
-        UIKitIllustration_NotificationBackground _notificationBackground = null!;
-        UIKitIllustration_PasswordCategoryBackground _passwordCategoryBackground = null!;
-        UIKitIllustration_PasswordCategoryOverview _passwordCategoryOverview = null!;
-        UIKitIllustration_PasswordSecurity _passwordSecurity = null!;
-        UIKitIllustration_Promo _promo = null!;
-        UIKitIllustration_Recents _recents = null!;
-        UIKitIllustration_SaveOut _saveOut = null!;
-        UIKitIllustration_Search _search = null!;
-        UIKitIllustration_Sync _sync = null!;
-        UIKitIllustration_TwoFactor _twoFactor = null!;
-        UIKitIllustration_WhatsNew _whatsNew = null!;
+        UIKitIllustration_Achievements _achievements;
+        UIKitIllustration_Agreements _agreements;
+        UIKitIllustration_EmptyCategory _emptyCategory;
+        UIKitIllustration_EmptyFilters _emptyFilters;
+        UIKitIllustration_Entities _entities;
+        UIKitIllustration_Error _error;
+        UIKitIllustration_Favorites _favorites;
+        UIKitIllustration_FirstRunWizard _firstRunWizard;
+        UIKitIllustration_License _license;
+        UIKitIllustration_MasterPassword _masterPassword;
+        UIKitIllustration_MyDaldario _myDaldario;
+        UIKitIllustration_Notification _notification;
+        UIKitIllustration_NotificationBackground _notificationBackground;
+        UIKitIllustration_PasswordCategoryBackground _passwordCategoryBackground;
+        UIKitIllustration_PasswordCategoryOverview _passwordCategoryOverview;
+        UIKitIllustration_PasswordSecurity _passwordSecurity;
+        UIKitIllustration_Promo _promo;
+        UIKitIllustration_Recents _recents;
+        UIKitIllustration_SaveOut _saveOut;
+        UIKitIllustration_Search _search;
+        UIKitIllustration_Sync _sync;
+        UIKitIllustration_TwoFactor _twoFactor;
+        UIKitIllustration_WhatsNew _whatsNew;
 
         /// <summary>
         /// Parameterless constructor so the XAML parser can create the extension before it assigns
