@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using NorveVia.UI.Framework.IoC.Modularity;
 using NorveVia.UI.Framework.IoC.Modularity.Descriptors;
-using NorveVia.UI.Framework.IoC.Conventions;
 using System.Collections.Concurrent;
 
 namespace evvivo.ui.framework.uikit.media.lanrotor.IoC
