@@ -1,0 +1,48 @@
+using System;
+using System.Runtime.CompilerServices;
+using NorveVia.UI.Framework.UiKit.Illustrations;
+using Xunit;
+using Lanrotor = NorveVia.UI.Framework.UiKit.Media.Daldario4Win.Illustrations;
+using Zalsalio = NorveVia.UI.Framework.UiKit.Media.Zalsalio.Illustrations;
+
+namespace NorveVia.Tests.UiKit
+{
+    public class IllustrationMetadataTests
+    {
+        private enum Unregistered
+        {
+            UIKitUnset,
+            Picture
+        }
+
+        private static void LoadMediaAssemblyOf(Type illustration) =>
+            RuntimeHelpers.RunModuleConstructor(illustration.Module.ModuleHandle);
+
+        [Fact]
+        public void MediaAssembliesFileTheirIllustrationSizesWhenLoaded()
+        {
+            LoadMediaAssemblyOf(typeof(Zalsalio.UIKitIllustration_License));
+            var license = UIKitIllustrationMetadataStorage.Get(Zalsalio.UIKitIllustration_License.ActiveSubscription);
+            Assert.Equal(190d, license.Width);
+            Assert.Equal(180d, license.Height);
+            Assert.False(license.IsCompatible);
+
+            // This registrar names height before width.
+            LoadMediaAssemblyOf(typeof(Lanrotor.UIKitIllustration_Backup));
+            var backupError = UIKitIllustrationMetadataStorage.Get(Lanrotor.UIKitIllustration_Backup.Error);
+            Assert.Equal(300d, backupError.Width);
+            Assert.Equal(150d, backupError.Height);
+        }
+
+        [Fact]
+        public void StorageRefusesUnknownAndTwiceRegisteredIllustrations()
+        {
+            Assert.Throws<InvalidOperationException>(() => UIKitIllustrationMetadataStorage.Get(Unregistered.Picture));
+            Assert.Throws<ArgumentNullException>(() => UIKitIllustrationMetadataStorage.Get(null));
+
+            UIKitIllustrationMetadataStorage.Register(Unregistered.UIKitUnset, isCompatible: true, width: 1d, height: 2d);
+            Assert.Throws<InvalidOperationException>(() => UIKitIllustrationMetadataStorage.Register(Unregistered.UIKitUnset, isSvg: true, height: 2d, width: 1d));
+            Assert.True(UIKitIllustrationMetadataStorage.Get(Unregistered.UIKitUnset).IsCompatible);
+        }
+    }
+}
