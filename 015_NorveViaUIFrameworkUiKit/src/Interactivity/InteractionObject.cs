@@ -1,0 +1,102 @@
+using System;
+using System.Windows.Input;
+using NorveVia.UI.Framework.Mvvm;
+
+namespace NorveVia.UI.Framework.UiKit.Interactivity
+{
+    /// <summary>
+    /// The object of a user interaction that a view model raises through an <see cref="InteractionRequest{T}"/>:
+    /// the view shows it, and the interaction ends when it is handled.
+    /// </summary>
+    public class InteractionObject : BaseViewModel
+    {
+        private Action _completed;
+
+        public InteractionObject()
+        {
+            HandleCommand = new DelegateCommand(Handle);
+        }
+
+        /// <summary>
+        /// Handles the interaction: the view binds its close or acknowledge button here.
+        /// </summary>
+        public ICommand HandleCommand { get; }
+
+        /// <summary>
+        /// Whether the interaction has been handled.
+        /// </summary>
+        public bool IsDecided { get; private set; }
+
+        /// <summary>
+        /// Raised once, when the interaction is handled.
+        /// </summary>
+        public event Action Decided;
+
+        /// <summary>
+        /// Ends the interaction; only the first call counts.
+        /// </summary>
+        public void Handle()
+        {
+            if (IsDecided)
+            {
+                return;
+            }
+
+            IsDecided = true;
+            RaisePropertyChanged(nameof(IsDecided));
+            try
+            {
+                OnHandled();
+                OnDecision();
+                OnDecided();
+                Decided?.Invoke();
+            }
+            finally
+            {
+                var completed = _completed;
+                _completed = null;
+                completed?.Invoke();
+                OnInteractionCompleted();
+            }
+        }
+
+        /// <summary>
+        /// Called by the request that raises this object: the interaction starts, and <paramref name="completed"/>
+        /// runs when it is handled.
+        /// </summary>
+        internal void Start(Action completed)
+        {
+            if (_completed != null && !IsDecided)
+            {
+                throw new InvalidOperationException($"{GetType().Name} is already in an interaction.");
+            }
+
+            IsDecided = false;
+            _completed = completed;
+            OnInteractionStarted();
+        }
+
+        /// <summary>
+        /// Lets a kind of interaction object act on the decision before the others are told of it.
+        /// </summary>
+        internal virtual void OnDecision()
+        {
+        }
+
+        protected virtual void OnHandled()
+        {
+        }
+
+        protected virtual void OnDecided()
+        {
+        }
+
+        protected virtual void OnInteractionStarted()
+        {
+        }
+
+        protected virtual void OnInteractionCompleted()
+        {
+        }
+    }
+}
