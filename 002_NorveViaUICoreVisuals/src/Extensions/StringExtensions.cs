@@ -23,7 +23,7 @@ namespace NorveVia.UI.Core.Visuals.Extensions
                 return ValidationResult.Empty;
             }
 
-            return Core.StringExtensions.IsValidDnsUrl(address) ? ValidationResult.Correct : ValidationResult.Incorrect;
+            return Core.StringExtensions.IsValidDnsUrl(address) ? ValidationResult.Valid : ValidationResult.Malformed;
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace NorveVia.UI.Core.Visuals.Localization
 
             if (localizerType == typeof(DravezaStringLocalizer) ||
                 localizerType == typeof(IStringLocalizer) ||
-                localizerType == typeof(IDravezaStringLocalizer))
+                localizerType == typeof(IKisStringLocalizer))
             {
                 return new DravezaStringLocalizer(localizerParameters.Scope);
             }

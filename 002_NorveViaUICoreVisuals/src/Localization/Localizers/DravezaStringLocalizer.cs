@@ -10,7 +10,7 @@ namespace NorveVia.UI.Core.Visuals.Localization.Localizers
 {
     public sealed class DravezaStringLocalizer
         : DravezaLocalizerBase
-        , IDravezaStringLocalizer
+        , IKisStringLocalizer
     {
         public DravezaStringLocalizer(ScopeMetainfo scopeMetaInfo)
             : base(scopeMetaInfo)
