@@ -143,7 +143,7 @@ public abstract class DbItemsProvider<T> : IItemsProvider<T>
     protected DataConnection Factory()
     {
         // ReSharper disable once NotDisposedResourceIsReturnedByFunction
-        return new DataConnection(new SQLiteDataProvider(ProviderName.SQLiteMS), _configString) { InlineParameters = true };
+        return new DataConnection(new DataOptions().UseSQLite(_configString, SQLiteProvider.Microsoft)) { InlineParameters = true };
     }
 
     protected IQueryable<TEvent> CommonFilter<TEvent>(IQueryable<TEvent> source) where TEvent : BaseEvent

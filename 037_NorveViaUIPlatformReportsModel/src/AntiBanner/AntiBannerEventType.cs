@@ -1,0 +1,12 @@
+namespace NorveVia.UI.Platform.Reports.Model.AntiBanner
+{
+    /// <summary>
+    /// Which anti-banner record an AntiBannerEvent was built from.
+    /// </summary>
+    public enum AntiBannerEventType
+    {
+        AntiBanner,
+        AntiBannerUrlBasedBlock,
+        AntiBannerAppBasedBlock,
+    }
+}

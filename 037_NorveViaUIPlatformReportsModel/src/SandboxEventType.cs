@@ -1,0 +1,53 @@
+namespace NorveVia.UI.Platform.Reports.Model
+{
+    /// <summary>
+    /// Which sandbox record a SandboxMergedEvent was built from.
+    /// </summary>
+    public enum SandboxEventType
+    {
+        Profile,
+        IocScan,
+        Quarantine,
+        SandboxRequestReport,
+        InternalError,
+        LicenseVioaltion,
+        ResultByCache,
+        LocalCachePurge,
+        TaskSubmitSucceeded,
+        TaskSubmitFailed,
+        QueueSizeExceeded,
+        WrongCertificate,
+        NodeUnavailable,
+        ThreatsDetected,
+        ThreatsNotDetected,
+        ProcessingError,
+        SaturationError,
+        ObjectPreprocessCanceled,
+        ManualScanTaskSubmitSucceeded,
+        ManualScanTaskSubmitFailed,
+        ClientCertificateRejected,
+        ClientCertificateConversionFailed,
+        EventLaunchProfile,
+        EventRevertPatchesFailed,
+        EventPatchCriticalError,
+        EventStrongEncryption,
+        EventCriticalError,
+        EventIncompleteActions,
+        EventLostTerminatedProcess,
+        EventDetectSnapshotError,
+        EventShutdownSandboxError,
+        EventSendToAntithreat,
+        EventStorageQuotaReached,
+        EventUntrustedCertDetected,
+        EventInstallationFailed,
+        EventSecretApiCritical,
+        EventSandboxCrashDetected,
+        EventDetectedExploitationAttempt,
+        EventLaunchProcess,
+        EventObjectSkipResponseGeneralError,
+        EventObjectSkipResponse,
+        EventBlockExecutionFromRemoteHost,
+        EventMicrovisorStopped,
+        EventTampering,
+    }
+}
