@@ -219,6 +219,12 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
         CloudXdrEventFile,
 
         [LocFile("Reports_RaVpn")]
-        RaVpnEventFile
+        RaVpnEventFile,
+
+        [LocFile("Report_headers")]
+        ReportHeadersLocalizationFile,
+
+        [LocFile("DetailedReportsPupware")]
+        DetailedReportsPupwareFile
     }
 }
