@@ -1,6 +1,5 @@
 using LinqToDB.Mapping;
 
-using NorveVia.UI.Platform.Reports.Model.Common.ObjectQuarantine;
 using NorveVia.UI.Platform.Reports.Model.Kes.EDR;
 
 namespace NorveVia.UI.Platform.Reports.Model;

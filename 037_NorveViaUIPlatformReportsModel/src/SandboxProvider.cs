@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using NorveVia.UI.Platform.Reports.Model.Common.Av;
-using NorveVia.UI.Platform.Reports.Model.Ids;
 using NorveVia.UI.Platform.Reports.Model.IOC;
 using NorveVia.UI.Platform.Reports.Model.Kes.EDR;
 using NorveVia.UI.Platform.Reports.Model.Kes.Sandbox;

@@ -8,8 +8,6 @@ using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using NorveVia.UI.Platform.Reports.Model.Common.Av;
-using NorveVia.UI.Platform.Reports.Model.Hips;
-using NorveVia.UI.Platform.Reports.Model.Sql;
 
 using LinqToDB;
 using LinqToDB.Data;
