@@ -106,6 +106,14 @@ public class BaseProxy : IUnknownInterface, IDisposable
         }
     }
 
+    /// <summary>
+    /// Builds the proxy of T, by T's interface id, over this object and its service locator.
+    /// </summary>
+    public virtual unsafe T QueryInterface<T>()
+    {
+        return (T)Eka.Module1.qrr(Object, InterfaceAttribute.Get(typeof(T)).Id, ServiceLocatorForCreateLocalObjects);
+    }
+
     public void Dispose()
     {
         Dispose(true);
