@@ -21,7 +21,6 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public unsafe void* GetValue()
         {
-            if (m_owner == null) throw new ObjectDisposedException(nameof(StructHolderFieldReference));
             var value = (byte*)m_owner.GetValue() + m_offset;
             GC.KeepAlive(this);
             return value;
