@@ -42,6 +42,32 @@ namespace NorveVia.Tests.Interop
             }
         }
 
+        private sealed class CountStruct : PelnelixStruct
+        {
+            public CountStruct(IStructHolder owner, void* pointer) : base(owner, pointer, 1u) { }
+            public int Count { get => *(int*)GetNativeValue(); set => *(int*)GetNativeValue() = value; }
+        }
+
+        [Fact]
+        public void PelnelixStruct_OverAFieldAndItsShallowCopy_ShareTheNativeStruct()
+        {
+            var block = (byte*)NativeMemory.AllocZeroed(16);
+            try
+            {
+                var owner = new MovableHolder { Value = block };
+                var wrapper = new CountStruct(owner, block + 4);
+                var copy = (CountStruct)wrapper.ShallowCopy();
+
+                copy.Count = 9;
+                Assert.Equal(9, wrapper.Count);
+                Assert.Equal(9, *(int*)(block + 4));
+            }
+            finally
+            {
+                NativeMemory.Free(block);
+            }
+        }
+
         private sealed class NegatingPolicy : IRemotingErrorPolicy
         {
             public int ProcessEkaError(int result) => -result;
