@@ -8,34 +8,34 @@ internal partial class Module1
 {
     internal static unsafe NorveVia.Platform.NativeInterop.Details.IStructHolder qfi(NativeLayouts.IObject* @object)
     {
-        return new NorveVia.Platform.NativeInterop.Details.ObjectHolder(@object);
+        return new NorveVia.Platform.NativeInterop.Details.ReferenceHolder(@object);
     }
 }
 
 namespace NorveVia.Platform.NativeInterop.Details
 {
     /// <summary>
-    /// Holds a native object pointer for a proxy. The native object's own lifetime is kept by the
-    /// native side; Dispose drops the pointer, so a later GetObjectPointer fails instead of using a
-    /// released object.
+    /// Holds a pointer to native memory or a native object that something else owns; it frees
+    /// nothing. Dispose drops the pointer, so a later read (such as GetObjectPointer) fails instead
+    /// of using memory that may have been released.
     /// </summary>
-    internal sealed class ObjectHolder : IStructHolder
+    internal sealed class ReferenceHolder : IStructHolder
     {
-        private unsafe void* m_object;
+        private unsafe void* m_value;
 
-        public unsafe ObjectHolder(void* @object)
+        public unsafe ReferenceHolder(void* value)
         {
-            m_object = @object;
+            m_value = value;
         }
 
         public unsafe void* GetValue()
         {
-            return m_object;
+            return m_value;
         }
 
         public unsafe void Dispose()
         {
-            m_object = null;
+            m_value = null;
         }
     }
 }
