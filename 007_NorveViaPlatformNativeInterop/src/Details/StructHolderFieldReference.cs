@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Details
     /// wrapper. The field is kept as its offset in the owner and resolved through the owner on each
     /// read, so it follows an owner whose address changes (such as a vector item).
     /// </summary>
-    internal sealed class StructHolderFieldReference : IStructHolder
+    public sealed class StructHolderFieldReference : IStructHolder
     {
         private IStructHolder m_owner;
         private readonly long m_offset;
