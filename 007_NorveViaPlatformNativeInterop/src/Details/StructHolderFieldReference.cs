@@ -3,33 +3,35 @@ using System;
 namespace NorveVia.Platform.NativeInterop.Details
 {
     /// <summary>
-    /// Holder for a field (a nested struct, vector or string) that lies inside the memory of
-    /// another holder. It keeps the owner reachable, so the owner's memory outlives every view
-    /// made through this reference, and it owns no memory of its own: disposing it frees nothing.
+    /// Holder for a field that lies inside a struct owned by another holder. It frees nothing: it
+    /// keeps the owning holder reachable, so the owner's native memory lives as long as the field's
+    /// wrapper. The field is kept as its offset in the owner and resolved through the owner on each
+    /// read, so it follows an owner whose address changes (such as a vector item).
     /// </summary>
-    public class StructHolderFieldReference : IStructHolder
+    public sealed class StructHolderFieldReference : IStructHolder
     {
         private IStructHolder m_owner;
+        private readonly long m_offset;
 
-        private unsafe void* m_pointer;
-
-        public unsafe StructHolderFieldReference(IStructHolder owner, void* pointer)
+        public unsafe StructHolderFieldReference(IStructHolder owner, void* field)
         {
             m_owner = owner;
-            m_pointer = pointer;
+            m_offset = (byte*)field - (byte*)owner.GetValue();
         }
 
         public unsafe void* GetValue()
         {
-            void* value = m_pointer;
-            GC.KeepAlive(m_owner);
+            var value = (byte*)m_owner.GetValue() + m_offset;
+            GC.KeepAlive(this);
             return value;
         }
 
+        /// <summary>
+        /// Drops the reference to the owner; the owner's native memory is released by the owner.
+        /// </summary>
         public void Dispose()
         {
             m_owner = null;
-            GC.SuppressFinalize(this);
         }
     }
 }
