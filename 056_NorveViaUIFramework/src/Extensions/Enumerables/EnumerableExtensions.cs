@@ -101,21 +101,6 @@ namespace NorveVia.UI.Framework.Extensions.Enumerables
             }
         }
 
-        public static bool In<T>(this T value, params T[] values)
-        {
-            return values.Contains(value);
-        }
-
-        public static bool In<T>(this T value, IEnumerable<T> values)
-        {
-            return values.Contains(value);
-        }
-
-        public static bool NotIn<T>(this T value, params T[] values)
-        {
-            return !values.Contains(value);
-        }
-
         /// <summary>
         /// Index of the first item that satisfies the predicate, or -1.
         /// </summary>
