@@ -1,5 +1,3 @@
-using System;
-
 namespace NorveVia.UI.Framework.Extensions.Strings
 {
     public static class StringExtensions
@@ -12,20 +10,8 @@ namespace NorveVia.UI.Framework.Extensions.Strings
 
         public static bool IsNotNullOrWhiteSpace(this string value) => !string.IsNullOrWhiteSpace(value);
 
-        /// <summary>
-        /// Prefixes every line with <paramref name="indentLevel"/> tabs; with
-        /// <paramref name="exceptFirstLine"/> the first line gets none, so the text can go on a line
-        /// that is already indented.
-        /// </summary>
+        /// <inheritdoc cref="Shared.SharedStringExtensions.ShiftRight"/>
         public static string ShiftRight(this string value, int indentLevel, bool exceptFirstLine = false)
-        {
-            if (indentLevel == 0 || string.IsNullOrEmpty(value))
-            {
-                return value;
-            }
-
-            var tabs = new string('\t', indentLevel);
-            return (exceptFirstLine ? string.Empty : tabs) + value.Replace(Environment.NewLine, Environment.NewLine + tabs);
-        }
+            => Shared.SharedStringExtensions.ShiftRight(value, indentLevel, exceptFirstLine);
     }
 }
