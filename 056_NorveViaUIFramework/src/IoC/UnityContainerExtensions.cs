@@ -82,6 +82,12 @@ namespace NorveVia.UI.Framework.IoC
         public static bool IsTypeRegistered<T>(this IUnityContainer container, string name = null)
             => container.IsTypeRegistered(typeof(T), name);
 
+        /// <summary>
+        /// The form without overrides, which also converts to <c>Func&lt;T&gt;</c> as a method group.
+        /// </summary>
+        public static T Resolve<T>(this IUnityContainer container)
+            => (T)container.Resolve(typeof(T), null);
+
         public static T Resolve<T>(this IUnityContainer container, params ResolverOverride[] overrides)
             => (T)container.Resolve(typeof(T), null, overrides);
 

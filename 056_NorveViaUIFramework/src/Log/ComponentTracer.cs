@@ -168,6 +168,21 @@ namespace NorveVia.UI.Framework.Log
             }
         }
 
+        /// <summary>
+        /// The writer gets a delegate that writes one line, and is called only when information
+        /// tracing is on, so building its message costs nothing otherwise.
+        /// </summary>
+        public void TraceInformation(Action<Action<string>> writer) => WriteLazy(TraceEventType.Information, writer);
+
+        /// <inheritdoc cref="TraceInformation(Action{Action{string}})"/>
+        public void TraceWarning(Action<Action<string>> writer) => WriteLazy(TraceEventType.Warning, writer);
+
+        /// <inheritdoc cref="TraceInformation(Action{Action{string}})"/>
+        public void TraceError(Action<Action<string>> writer) => WriteLazy(TraceEventType.Error, writer);
+
+        /// <inheritdoc cref="TraceInformation(Action{Action{string}})"/>
+        public void TraceDebug(Action<Action<string>> writer) => WriteLazy(TraceEventType.Verbose, writer);
+
         public void InfoInterpolated(ref InfoInterpolatedStringHandler handler) => TraceInformation(ref handler);
 
         public void DebugInterpolated(ref DebugInterpolatedStringHandler handler) => TraceDebug(ref handler);
@@ -237,6 +252,14 @@ namespace NorveVia.UI.Framework.Log
 
             string method = action == null ? memberName : $"{action} method {memberName}";
             Write(level, string.IsNullOrEmpty(message) ? method : $"{method}: {message}");
+        }
+
+        private void WriteLazy(TraceEventType level, Action<Action<string>> writer)
+        {
+            if (CanTrace(level))
+            {
+                writer(message => Write(level, message));
+            }
         }
 
         private void WriteFormat(TraceEventType level, string format, object[] args)

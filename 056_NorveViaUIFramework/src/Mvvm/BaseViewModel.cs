@@ -107,6 +107,14 @@ namespace NorveVia.UI.Framework.Mvvm
             return true;
         }
 
+        /// <summary>
+        /// As <see cref="SetProperty{T}(ref T, T, string)"/>, for the property that the expression reads.
+        /// </summary>
+        protected bool SetProperty<T>(ref T field, T value, Expression<Func<T>> propertyExpression)
+        {
+            return SetProperty(ref field, value, GetPropertyName(propertyExpression));
+        }
+
         protected Task InUiAsync(Action action, DispatcherPriority? priority = null) => Executers.InUiAsync(action, priority);
 
         protected Task<TResult> InUiAsync<TResult>(Func<TResult> action, DispatcherPriority? priority = null) => Executers.InUiAsync(action, priority);

@@ -66,6 +66,14 @@ namespace NorveVia.UI.Framework.Extensions.Enums
             return false;
         }
 
+        /// <summary>
+        /// The enum value with the same number, declared or not.
+        /// </summary>
+        public static TEnum Cast<TEnum>(IConvertible value) where TEnum : struct, Enum
+        {
+            return (TEnum)Enum.ToObject(typeof(TEnum), ToBits(value));
+        }
+
         private static ulong ToBits(IConvertible value)
         {
             // Signed values keep their two's complement bits, so -1 sets every bit.

@@ -9,16 +9,16 @@ namespace NorveVia.UI.Framework.Threading.Executing
     /// </summary>
     public interface IExecutor
     {
-        void ExecuteSync(Action action, CancellationToken cancellationToken);
+        void ExecuteSync(Action action, CancellationToken cancellationToken = default);
 
-        TResult ExecuteSync<TResult>(Func<TResult> action, CancellationToken cancellationToken);
+        TResult ExecuteSync<TResult>(Func<TResult> action, CancellationToken cancellationToken = default);
 
-        Task ExecuteAsync(Action action, CancellationToken cancellationToken);
+        Task ExecuteAsync(Action action, CancellationToken cancellationToken = default);
 
-        Task<TResult> ExecuteAsync<TResult>(Func<TResult> action, CancellationToken cancellationToken);
+        Task<TResult> ExecuteAsync<TResult>(Func<TResult> action, CancellationToken cancellationToken = default);
 
-        Task ExecuteAsyncWithDelay(Action action, TimeSpan delay, CancellationToken cancellationToken);
+        Task ExecuteAsyncWithDelay(Action action, TimeSpan delay, CancellationToken cancellationToken = default);
 
-        Task<TResult> ExecuteAsyncWithDelay<TResult>(Func<TResult> action, TimeSpan delay, CancellationToken cancellationToken);
+        Task<TResult> ExecuteAsyncWithDelay<TResult>(Func<TResult> action, TimeSpan delay, CancellationToken cancellationToken = default);
     }
 }

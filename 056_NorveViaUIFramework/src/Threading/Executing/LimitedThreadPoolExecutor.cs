@@ -23,31 +23,31 @@ namespace NorveVia.UI.Framework.Threading.Executing
             _factory = new TaskFactory(CancellationToken.None, TaskCreationOptions.DenyChildAttach, TaskContinuationOptions.None, scheduler);
         }
 
-        public void ExecuteSync(Action action, CancellationToken cancellationToken) => ExecuteAsync(action, cancellationToken).GetAwaiter().GetResult();
+        public void ExecuteSync(Action action, CancellationToken cancellationToken = default) => ExecuteAsync(action, cancellationToken).GetAwaiter().GetResult();
 
-        public TResult ExecuteSync<TResult>(Func<TResult> action, CancellationToken cancellationToken) => ExecuteAsync(action, cancellationToken).GetAwaiter().GetResult();
+        public TResult ExecuteSync<TResult>(Func<TResult> action, CancellationToken cancellationToken = default) => ExecuteAsync(action, cancellationToken).GetAwaiter().GetResult();
 
-        public Task ExecuteAsync(Action action, CancellationToken cancellationToken)
+        public Task ExecuteAsync(Action action, CancellationToken cancellationToken = default)
         {
             var task = _factory.StartNew(action, cancellationToken);
             ThreadPoolTaskMonitor.Register(task);
             return task;
         }
 
-        public Task<TResult> ExecuteAsync<TResult>(Func<TResult> action, CancellationToken cancellationToken)
+        public Task<TResult> ExecuteAsync<TResult>(Func<TResult> action, CancellationToken cancellationToken = default)
         {
             var task = _factory.StartNew(action, cancellationToken);
             ThreadPoolTaskMonitor.Register(task);
             return task;
         }
 
-        public async Task ExecuteAsyncWithDelay(Action action, TimeSpan delay, CancellationToken cancellationToken)
+        public async Task ExecuteAsyncWithDelay(Action action, TimeSpan delay, CancellationToken cancellationToken = default)
         {
             await Task.Delay(delay, cancellationToken).ConfigureAwait(false);
             await ExecuteAsync(action, cancellationToken).ConfigureAwait(false);
         }
 
-        public async Task<TResult> ExecuteAsyncWithDelay<TResult>(Func<TResult> action, TimeSpan delay, CancellationToken cancellationToken)
+        public async Task<TResult> ExecuteAsyncWithDelay<TResult>(Func<TResult> action, TimeSpan delay, CancellationToken cancellationToken = default)
         {
             await Task.Delay(delay, cancellationToken).ConfigureAwait(false);
             return await ExecuteAsync(action, cancellationToken).ConfigureAwait(false);
