@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Input;
 using NorveVia.UI.Framework.Mvvm;
 
@@ -10,6 +11,8 @@ namespace NorveVia.UI.Framework.UiKit.Interactivity
     /// </summary>
     public class InteractionObject : BaseViewModel
     {
+        private static readonly HashSet<InteractionObject> _active = new HashSet<InteractionObject>(ReferenceEqualityComparer.Instance);
+
         private Action _completed;
 
         public InteractionObject()
@@ -43,6 +46,11 @@ namespace NorveVia.UI.Framework.UiKit.Interactivity
             }
 
             IsDecided = true;
+            lock (_active)
+            {
+                _active.Remove(this);
+            }
+
             RaisePropertyChanged(nameof(IsDecided));
             try
             {
@@ -73,7 +81,23 @@ namespace NorveVia.UI.Framework.UiKit.Interactivity
 
             IsDecided = false;
             _completed = completed;
+            lock (_active)
+            {
+                _active.Add(this);
+            }
+
             OnInteractionStarted();
+        }
+
+        /// <summary>
+        /// The interactions raised and not yet handled.
+        /// </summary>
+        internal static InteractionObject[] GetActive()
+        {
+            lock (_active)
+            {
+                return new List<InteractionObject>(_active).ToArray();
+            }
         }
 
         /// <summary>

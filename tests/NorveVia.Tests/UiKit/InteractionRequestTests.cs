@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NorveVia.UI.Framework.UiKit.Interactivity;
+using NorveVia.UI.Framework.UiKit.Interactivity.Internals;
 using Xunit;
 
 namespace NorveVia.Tests.UiKit
@@ -115,6 +116,29 @@ namespace NorveVia.Tests.UiKit
             answered.IsConfirmed = false;
             new InteractionContext(answered).Handle();
             Assert.Equal("cancelled", outcome);
+        }
+
+        [Fact]
+        public void HandleAllEndsEveryRaisedInteraction()
+        {
+            var outcomes = new List<string>();
+            var first = new ConfirmationRequest();
+            var second = new InteractionRequest<CountingObject>();
+            var notRaised = new CountingObject();
+            var raised = new CountingObject();
+
+            first.Raise(() => outcomes.Add("confirmed"), () => outcomes.Add("cancelled"));
+            second.Raise(raised, () => outcomes.Add("handled"));
+
+            new InteractionObjects().HandleAll();
+
+            Assert.False(first.IsRaised);
+            Assert.False(second.IsRaised);
+            Assert.True(raised.IsDecided);
+            Assert.False(notRaised.IsDecided);
+            Assert.Contains("cancelled", outcomes);
+            Assert.Contains("handled", outcomes);
+            Assert.DoesNotContain("confirmed", outcomes);
         }
     }
 }
