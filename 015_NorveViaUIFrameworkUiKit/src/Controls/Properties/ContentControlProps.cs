@@ -3,6 +3,7 @@ namespace NorveVia.UI.Framework.UiKit.Controls.Properties;
 using System.Windows;
 using System.Windows.Controls;
 using NorveVia.UI.Framework.UiKit.Controls.Behaviors;
+using NorveVia.UI.Framework.UiKit.Util.WPF;
 
 /// <summary>
 /// These attached properties are meant for ContentControl.
