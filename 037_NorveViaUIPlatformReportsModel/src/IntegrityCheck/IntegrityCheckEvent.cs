@@ -64,7 +64,7 @@ namespace NorveVia.UI.Platform.Reports.Model.IntegrityCheck
             {
                 EventId = row.EventId,
                 UserName = row.UserName,
-                UserType = row.UserType,
+                UserType = (UserOrigin)row.UserType,
                 SessionId = row.SessionId,
                 Error = row.Error,
                 Verdict = row.Verdict,
