@@ -22,7 +22,7 @@ internal sealed class RegistryKeyCheckerFactory
 
         var regex = new Regex(format, RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
-        return regex.IsMatch(key) && ValidateRegistryKeyComponents(key) ? RegistryKeyValidationError.Ok : RegistryKeyValidationError.InvalidStructure;
+        return regex.IsMatch(key) && ValidateRegistryKeyComponents(key) ? RegistryKeyValidationError.Ok : RegistryKeyValidationError.InvalidFormat;
     }
 
     internal static bool ValidateRegistryKeyComponents(string component)

@@ -28,10 +28,10 @@ public sealed class Sha256HashValidatorBuilder : BaseValidatorBuilder<Sha256Hash
                 : _allowAsterisk && c.Equals("*", StringComparison.Ordinal)
                     ? Sha256HashValidationError.Ok
                     : c.Length != HashLength
-                        ? Sha256HashValidationError.BadLength
+                        ? Sha256HashValidationError.InvalidLength
                         : IsValidSymbols(c)
                             ? Sha256HashValidationError.Ok
-                            : Sha256HashValidationError.BadSymbols
+                            : Sha256HashValidationError.InvalidSimbols
         );
         var result = checker.Validate(hash);
         isSuccessResult = result == Sha256HashValidationError.Ok;
