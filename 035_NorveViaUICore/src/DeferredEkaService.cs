@@ -1,4 +1,5 @@
 using NorveVia.UI.Core.Eka;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Log;
 
