@@ -109,7 +109,14 @@ namespace NorveVia.Tests.Framework
         [Fact]
         public void ScanLoadsTheFrameworkModuleFromItsAssemblyAttribute()
         {
-            ModuleLoader.Initialize(_container, new ModuleLoaderOptions { SubscribeToAssemblyLoad = false, ScanLoadedAssemblies = true });
+            // Other loaded assemblies carry WPF (System.Xaml) attributes that can't be read without
+            // the WPF runtime, so only the framework is left to the automatic scan.
+            ModuleLoader.Initialize(_container, new ModuleLoaderOptions
+            {
+                SubscribeToAssemblyLoad = false,
+                ScanLoadedAssemblies = true,
+                ExplicitlyLoadedAssemblies = new[] { @"^(?!evvivo\.ui\.framework$)" },
+            });
 
             var storage = _container.Resolve<IKeyValueStorage>();
             Assert.IsType<InMemoryKeyValueStorage>(storage);
