@@ -30,7 +30,7 @@ public sealed class Option<T>
     /// <summary>
     /// HasValue is false only for the shared None instance.
     /// </summary>
-    public bool HasValue => this != None;
+    public bool HasValue => !ReferenceEquals(this, None);
 
     public override bool Equals(object? obj)
     {
