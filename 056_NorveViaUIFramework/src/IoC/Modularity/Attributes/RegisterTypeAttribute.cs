@@ -10,6 +10,14 @@ namespace NorveVia.UI.Framework.IoC.Modularity.Attributes
     public sealed class RegisterTypeAttribute : BaseRegistrationAttribute
     {
         /// <summary>
+        /// Singleton lifetime, the default of type registrations.
+        /// </summary>
+        public RegisterTypeAttribute(params Type[] interfaceTypes)
+            : this(LifetimeType.Singleton, interfaceTypes)
+        {
+        }
+
+        /// <summary>
         /// The params array may be empty. No interface types are checked or copied here.
         /// </summary>
         public RegisterTypeAttribute(LifetimeType lifetimeType, params Type[] interfaceTypes)
