@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using NorveVia.UI.Framework.IoC.Attributes;
 using NorveVia.UI.Framework.IoC.Injection;
 using NorveVia.UI.Framework.IoC.Lifetime;
 using NorveVia.UI.Framework.IoC.Overrides;
@@ -339,7 +340,8 @@ namespace NorveVia.UI.Framework.IoC
         private (ConstructorInfo, object[]) SelectLongestConstructor(Type type, ResolveContext context)
         {
             var constructor = type.GetConstructors(BindingFlags.Public | BindingFlags.Instance)
-                .OrderByDescending(candidate => candidate.GetParameters().Length)
+                .OrderByDescending(candidate => candidate.IsDefined(typeof(RegisterDependencyConstructorAttribute), false))
+                .ThenByDescending(candidate => candidate.GetParameters().Length)
                 .FirstOrDefault();
             if (constructor == null)
             {
