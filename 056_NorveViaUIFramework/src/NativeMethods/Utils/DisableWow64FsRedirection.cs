@@ -3,7 +3,7 @@ using System;
 using NorveVia.UI.Framework.NativeMethods.Api.Kernel32;
 using static NorveVia.UI.Framework.NativeMethods.Api.Kernel32.Kernel32Dll;
 
-namespace NorveVia.UI.Framework.NativeMethods.Utils;
+namespace NorveVia.UI.Framework.FileSystem;
 
 /// <summary>
 /// Disables redirection on construction by default and re-enables it on Dispose, on 64-bit systems
