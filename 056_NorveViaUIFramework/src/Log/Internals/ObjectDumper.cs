@@ -5,7 +5,7 @@ namespace NorveVia.UI.Framework.Log.Internals
     using System.Collections.Generic;
     using System.Linq;
     using System.Text;
-    using Extensions.Exceptions;
+    using NorveVia.UI.Framework.Extensions.Exceptions;
     using UI.Framework.Guards;
     using NorveVia.UI.Framework.Extensions.Strings;
     using System.Globalization;
