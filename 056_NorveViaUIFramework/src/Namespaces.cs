@@ -21,9 +21,11 @@ namespace NorveVia.UI.Framework.Diagnostics { internal static class NamespaceDoc
 namespace NorveVia.UI.Framework.Dispose { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Enumerables { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Extensions.Optional { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Extensions.Security { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Feedback { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Guards.Contracts { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Images { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.InterpolatedStringHandlers { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.IO { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.IoC.Extensions { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.IoC.Modularity.Descriptors.Builders { internal static class NamespaceDoc { } }
@@ -43,6 +45,7 @@ namespace NorveVia.UI.Framework.Navigation { internal static class NamespaceDoc 
 namespace NorveVia.UI.Framework.Platform { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Prism { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.ServiceLocation { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Services.Exceptions { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Services.Localization { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Services.Notifications { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Settings { internal static class NamespaceDoc { } }
