@@ -15,6 +15,29 @@ namespace NorveVia.Platform.NativeInterop.Details
             _id = 0u;
             Holder = holder;
         }
+
+        /// <summary>
+        /// Makes a new native struct of the given id, owned by this wrapper's holder.
+        /// </summary>
+        protected PragueStruct(uint id)
+            : this(NativePragueStruct.Create(id))
+        {
+        }
+
+        /// <summary>
+        /// Copies the native struct into memory owned by a new holder and wraps the copy as the
+        /// same runtime type, through its constructor that takes the holder.
+        /// </summary>
+        public unsafe IUnknownStruct DeepCopyStruct()
+        {
+            var id = NativeStructInfoAttribute.Get(GetType()).Id;
+            IStructHolder copy = NativePragueStruct.Copy(id, NativeValue);
+            var result = (IUnknownStruct)Activator.CreateInstance(GetType(),
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
+                null, new object[] { copy }, null);
+            GC.KeepAlive(this);
+            return result;
+        }
         /// <summary>
         /// The hash is the id field, which the constructor sets to 0, so all instances hash alike
         /// unless a subclass sets _id; this keeps equal objects hashing equal.
