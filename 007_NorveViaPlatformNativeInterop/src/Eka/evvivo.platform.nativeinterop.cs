@@ -1,6 +1,5 @@
-namespace NorveVia.Platform.NativeInterop.Eka
-{
-    using eka = NorveVia.Platform.NativeInterop.Eka;
+// The module class is one class in the global namespace, as the other Module1 parts are.
+using eka = NorveVia.Platform.NativeInterop.Eka;
 
     partial class  Module1
     {
@@ -680,4 +679,3 @@ namespace NorveVia.Platform.NativeInterop.Eka
             throw new global::System.ArgumentException( "failed: serviceLocator" );
         }
     }
-}

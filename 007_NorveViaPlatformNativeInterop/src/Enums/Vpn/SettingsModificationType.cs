@@ -1,3 +1,4 @@
+using System;
 namespace NorveVia.Platform.NativeInterop.Enums.Vpn;
 
 /// <summary>

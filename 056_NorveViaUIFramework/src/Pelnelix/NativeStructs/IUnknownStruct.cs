@@ -1,0 +1,9 @@
+namespace NorveVia.UI.Framework.Pelnelix.NativeStructs
+{
+    /// <summary>
+    /// Marks the generated wrappers over native pelnelix structs.
+    /// </summary>
+    public interface IUnknownStruct
+    {
+    }
+}
