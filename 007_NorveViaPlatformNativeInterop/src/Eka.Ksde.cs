@@ -17,6 +17,7 @@ namespace Eka.Ksde
             : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ksde.IKsdeFacadeAdapterProvider.GetFacade(out global::NorveVia.Platform.NativeInterop.Eka.Ksde.IKsdeFacadeAdapter @ksdeFacade) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 }

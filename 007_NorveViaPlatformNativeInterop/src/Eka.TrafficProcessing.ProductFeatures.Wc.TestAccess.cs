@@ -18,6 +18,9 @@ namespace Eka.TrafficProcessing.ProductFeatures.Wc.TestAccess
             : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Wc.TestAccess.ITestAccess.TestRules(global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Wc.Settings @taskSettings, global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Wc.TestAccess.Input @input, ref global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Wc.TestAccess.Output @result) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Wc.TestAccess.ITestAccess.GetOutput(global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Wc.TestAccess.Input @input, ref global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Wc.TestAccess.Output @output) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

@@ -13,6 +13,7 @@ namespace NorveVia.Platform.NativeInterop
 
 			internal unsafe PasswordGeneratorProxy ( IObject* @object,IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
 
+        string global::NorveVia.Platform.NativeInterop.Eka.Bl.IPasswordGenerator.GeneratePassword(global::NorveVia.Platform.NativeInterop.Eka.Bl.PasswordGeneratorConfig @config) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 		}
 
 	}

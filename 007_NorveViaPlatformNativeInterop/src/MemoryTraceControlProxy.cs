@@ -10,6 +10,9 @@ namespace NorveVia.Platform.NativeInterop
 
 			internal unsafe MemoryTraceControlProxy ( IObject* @object,IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.IMemoryTraceControl.EnableMemoryTrace() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.IMemoryTraceControl.DisableMemoryTrace() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 		}
 
 	}

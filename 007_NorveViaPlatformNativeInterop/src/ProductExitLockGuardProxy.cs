@@ -10,6 +10,7 @@ namespace NorveVia.Platform.NativeInterop
 
 			internal unsafe ProductExitLockGuardProxy ( IObject* @object,IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProductExitLockGuard.Unlock() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 		}
 
 	}

@@ -10,6 +10,9 @@ namespace NorveVia.Platform.NativeInterop
 
 			internal unsafe ProductExitLockerProxy ( IObject* @object,IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
 
+        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProductExitLockGuard global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProductExitLocker.LockProductExit() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProductExitLocker.IsProductExitLocked(ref bool @isLocked) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 		}
 
 	}

@@ -10,6 +10,13 @@ namespace NorveVia.Platform.NativeInterop
 
 			internal unsafe TraceControlProxy ( IObject* @object,IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ITraceControl.EnableChannel(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ChannelId @channelId, uint @traceLevel) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ITraceControl.DisableChannel(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ChannelId @channelId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ITraceControl.GetChannelConfig(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ChannelId @channelId, ref uint @traceLevel, ref bool @isEnabled) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ITraceControl.Flush() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 		}
 
 	}

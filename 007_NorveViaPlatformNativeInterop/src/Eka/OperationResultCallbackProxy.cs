@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         internal unsafe OperationResultCallbackProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.IOperationResultCallback.OnCompleted(int @result) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -12,4 +12,11 @@ public class RemoteServiceLocator : ServiceLocator, IRemoteServiceLocator
     {
         return Module1.qmy(holder, ptr, id);
     }
+        T global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator.GetInterface<T>(uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator.IsAvailable<T>(uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        object global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator.GetInterface(global::System.Type @serviceInterface, uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator.IsAvailable(global::System.Type @serviceInterface, uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }

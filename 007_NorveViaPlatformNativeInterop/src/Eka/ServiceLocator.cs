@@ -59,4 +59,11 @@ public partial class ServiceLocator : BaseProxy, IServiceLocator
         GC.KeepAlive(this);
         return result;
     }
+        T global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator.GetInterface<T>(uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator.IsAvailable<T>(uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        object global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator.GetInterface(global::System.Type @serviceInterface, uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator.IsAvailable(global::System.Type @serviceInterface, uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }

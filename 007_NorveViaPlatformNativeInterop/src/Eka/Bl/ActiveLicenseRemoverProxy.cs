@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         internal unsafe ActiveLicenseRemoverProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IActiveLicenseRemover.Remove() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

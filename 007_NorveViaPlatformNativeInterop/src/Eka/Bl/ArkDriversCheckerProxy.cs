@@ -10,5 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 		internal ArkDriversCheckerProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 		{
 		}
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IArkDriversChecker.IsDeviceGuardSupported() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IArkDriversChecker.IsArkmonSupported() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

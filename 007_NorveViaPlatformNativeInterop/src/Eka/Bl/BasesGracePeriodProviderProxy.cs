@@ -16,6 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
         }
 
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IBasesGracePeriodProvider.AreBasesInGracePeriod(out bool @areBasesInGracePeriod) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

@@ -13,5 +13,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// </summary>
         unsafe internal BrowserPluginsInfoProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IBrowserPluginsInfoProvider.GetInfo(out global::System.Collections.Generic.IList<BrowserPluginInfo> @infos) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IBrowserPluginsInfoProvider.OpenAddPluginUrl(global::NorveVia.Platform.NativeInterop.Eka.Bl.SupportedBrowsers @browserId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IDebuggingMechanismsFacade.SetDebuggingMechanismsEnabled(bool @enabled, out bool @needRebootToApply) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IDebuggingMechanismsFacade.AreDebuggingMechanismsEnabled(out bool @enabled, out bool @isRebootToApplyPending) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -13,5 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// </summary>
         unsafe internal DefaultCodeInfoProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        string global::NorveVia.Platform.NativeInterop.Eka.Bl.IDefaultCodeInfoProvider.GetEncryptedDefaultCode(string @productType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 		internal FeatureFlagsProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 		{
 		}
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IFeatureFlags.IsFeatureEnabled(string @featureId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        string global::NorveVia.Platform.NativeInterop.Eka.Bl.IFeatureFlags.GetString(string @featureId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

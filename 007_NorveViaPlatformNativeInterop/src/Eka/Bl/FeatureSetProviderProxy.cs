@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         internal unsafe FeatureSetProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.Bl.FeatureSet global::NorveVia.Platform.NativeInterop.Eka.Bl.IFeatureSetProvider.GetFeatureSet() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

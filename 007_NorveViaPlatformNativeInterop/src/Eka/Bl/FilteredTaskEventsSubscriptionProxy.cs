@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         internal unsafe FilteredTaskEventsSubscriptionProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.Bl.FilteredTaskEvents global::NorveVia.Platform.NativeInterop.Eka.Bl.IFilteredTaskEventsSubscription.SubcribeToStructEvents(uint @serid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

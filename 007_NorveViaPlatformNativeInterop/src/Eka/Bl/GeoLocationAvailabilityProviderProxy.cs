@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         internal GeoLocationAvailabilityProviderProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator): base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IGeoLocationAvailabilityProvider.IsGeoLocationAvailable() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -17,5 +17,12 @@ internal class HypervisorStatusProxy : BaseProxy, IHypervisorStatus
 	unsafe internal HypervisorStatusProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IHypervisorStatus.GetHypervisorSupportState(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.HypervisorSupportState @supportState) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IHypervisorStatus.GetBootHypervisorState(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.BootHypervisorState @supportState) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IHypervisorStatus.GetCumulativeHypervisorSupportState(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.CumulativeHypervisorSupportState @supportState) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IHypervisorStatus.EnableNotification() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.Bl

@@ -17,5 +17,10 @@ internal class IncompatibleSoftwareRemoveScenarioProxy
   unsafe internal IncompatibleSoftwareRemoveScenarioProxy ( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator )
   : base(@object, serviceLocator) {
   }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IIncompatibleSoftwareRemoveScenario.SwitchToInteractiveMode() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IIncompatibleSoftwareRemoveScenario.DoNotIgnoreNotification() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IIncompatibleSoftwareRemoveScenario.IgnoreNotification() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 }

@@ -22,6 +22,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
         }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IInitModeFirstWindowInfo.IsFirstWindowShown() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IInitModeFirstWindowInfo.SetFirstWindowShown() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

@@ -17,5 +17,6 @@ internal class InteractiveIncompatibleSoftwareScannerScenarioProxy
   unsafe internal InteractiveIncompatibleSoftwareScannerScenarioProxy ( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator )
   : base(@object, serviceLocator) {
   }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IInteractiveIncompatibleSoftwareScannerScenario.Cancel() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 }

@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
       {
       }
 
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IIpmBriefStateProvider.GetActualBriefState(out global::NorveVia.Platform.NativeInterop.Eka.Bl.IpmBriefState @state) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -13,5 +13,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// </summary>
         unsafe internal LicenseAccountBasedChangeInfoProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseAccountBasedChangeInfoProvider.IsNeedReactivateLicense(out global::NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo @checkInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseAccountBasedChangeInfoProvider.ClearAccountBasedChangeInfo() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -14,6 +14,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     internal unsafe LicenseInfoProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseInfoProvider.GetLicenseInfo() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseInfoProvider.IsSameLicense(string @activationCode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

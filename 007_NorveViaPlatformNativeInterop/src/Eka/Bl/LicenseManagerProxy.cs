@@ -17,5 +17,8 @@ internal class LicenseManagerProxy : BaseProxy, ILicenseManager
 	unsafe internal LicenseManagerProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseManager.GetActiveLicenseState(out global::NorveVia.Platform.NativeInterop.Eka.Bl.LicenseState @state, out global::NorveVia.Platform.NativeInterop.Eka.Bl.LicenseCheckData @data) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseManager.GetReservedLicenseState(out global::NorveVia.Platform.NativeInterop.Eka.Bl.LicenseState @state, out string @code) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.Bl

@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 	internal class MicControlProcessTerminatorProxy : BaseProxy, IMicControlProcessTerminator
 	{
 		unsafe internal MicControlProcessTerminatorProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IMicControlProcessTerminator.TerminateProcess(ulong @uniqueProcessId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

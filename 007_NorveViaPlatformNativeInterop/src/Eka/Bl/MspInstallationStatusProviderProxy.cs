@@ -13,5 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 			: base(@object, serviceLocator)
 		{
 		}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IMspInstallationStatusProvider.GetInstallationStatus(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.MspInstallStatus @status) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

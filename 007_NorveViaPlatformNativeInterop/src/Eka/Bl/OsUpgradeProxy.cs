@@ -16,6 +16,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
         }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IOsUpgrade.ShouldRunAdaptation() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IOsUpgrade.GetReinstallProductCommand(ref string @execPath, ref string @parameters, ref bool @isAdminRequired) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IOsUpgrade.ShouldShowLimitedSupportNotification() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IOsUpgrade.LimitedSupportNotificationWasShown() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IOsUpgrade.ShouldRebootSystem() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

@@ -15,6 +15,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     internal unsafe ProductInformationProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IProductInformationProvider.GetProductType(ref string @productType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IProductInformationProvider.GetProductName(ref string @productName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IProductInformationProvider.GetProductVersion(ref string @version) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IProductInformationProvider.IsUnifiedApplication() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

@@ -12,5 +12,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
       {
       }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IProductModeForceActivation.ActivateMode(global::NorveVia.Platform.NativeInterop.Eka.Bl.ForcedProductMode @mode, uint @forDuration) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IProductModeForceActivation.StopForcingMode(global::NorveVia.Platform.NativeInterop.Eka.Bl.ForcedProductMode @mode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IProductModeForceActivation.IsModeForceActivated(global::NorveVia.Platform.NativeInterop.Eka.Bl.ForcedProductMode @mode, out global::System.DateTime @deactivationTime) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -16,5 +16,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// </summary>
         internal  ProtectionComponentListProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         { }
+        global::System.Collections.Generic.IList<string> global::NorveVia.Platform.NativeInterop.Eka.Bl.IProtectionComponentListProvider.GetProtectionComponentList() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

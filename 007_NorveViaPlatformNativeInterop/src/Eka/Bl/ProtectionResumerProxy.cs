@@ -21,6 +21,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
         }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IProtectionResumer.ResumeProtection() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IProtectionResumer.TryResumeProtection() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

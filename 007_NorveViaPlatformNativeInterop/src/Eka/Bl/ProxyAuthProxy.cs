@@ -14,6 +14,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     internal unsafe ProxyAuthProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IProxyAuth.ResetLastProxyRequestCanceledByUser() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

@@ -13,5 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// </summary>
         unsafe internal RebrandingConfigurationProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        global::NorveVia.Platform.NativeInterop.Eka.Bl.RebrandingConfiguration global::NorveVia.Platform.NativeInterop.Eka.Bl.IRebrandingConfigurationProvider.GetRebrandingConfiguration() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

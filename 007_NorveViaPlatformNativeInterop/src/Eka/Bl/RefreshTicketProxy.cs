@@ -10,5 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         internal unsafe RefreshTicketProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IRefreshTicket.RefreshActiveLicenseTicket(global::NorveVia.Platform.NativeInterop.Eka.IOperationResultCallback @callback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IRefreshTicket.IsTicketRefreshInProgress() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IRestartControlFacade.RestartApplication() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IRestartControlFacade.RestartOs() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -13,5 +13,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// </summary>
         unsafe internal StartupScenarioStateManagerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IStartupScenarioStateManager.CreateScenarioHolder(global::NorveVia.Platform.NativeInterop.Eka.Bl.ActivationScenarioType @scenarioType, out global::NorveVia.Platform.NativeInterop.Eka.Bl.IStartupScenarioStateHolder @holder) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IStartupScenarioStateManager.IsScenarioCompleted(ref bool @isCompleted) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IStartupScenarioStateManager.IsScenarioActive(ref bool @isActive) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IStartupScenarioStateManager.GetLastKnownScenario(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.ActivationScenarioType @scenarioType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IStartupScenarioStateManager.WasActivationFromTestStarted() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         internal unsafe TicketUpdaterProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ITicketUpdater.UpdateTicket() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

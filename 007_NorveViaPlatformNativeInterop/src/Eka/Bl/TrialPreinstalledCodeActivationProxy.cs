@@ -13,6 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
         }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ITrialPreinstalledCodeActivation.IsInteractiveTrialAutoActivationRequired(ref string @decryptedCode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

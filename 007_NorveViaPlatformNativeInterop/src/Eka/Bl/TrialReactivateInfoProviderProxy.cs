@@ -13,5 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// </summary>
         unsafe internal TrialReactivateInfoProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ITrialReactivateInfoProvider.IsNeedReactivateTrial(global::NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo @info) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -13,5 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// </summary>
         unsafe internal UcpRegistrationAlertProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IUcpRegistrationAlert.EnableAlertSchedule(global::NorveVia.Platform.NativeInterop.Eka.Bl.UcpRegistrationAlertScheduleType @scheduleType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -14,5 +14,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl {
     internal unsafe UninstallSurveyNotifierProxy(global::NativeLayouts.IObject *@object, global::NativeLayouts.IServiceLocator *serviceLocator):base(@object,serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IUninstallSurveyNotifier.SurveyStarted() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IUninstallSurveyNotifier.SurveyCompleted() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

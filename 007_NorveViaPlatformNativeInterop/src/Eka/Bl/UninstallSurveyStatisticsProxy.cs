@@ -13,5 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl {
     internal unsafe UninstallSurveyStatisticsProxy(global::NativeLayouts.IObject *@object, global::NativeLayouts.IServiceLocator *serviceLocator):base(@object,serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IUninstallSurveyStatistics.SendStatistics(ulong @surveyId, global::NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.SurveyAnswer @statistics) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -12,5 +12,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
       {
       }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IUserAccountsCheckFeatureShownStorage.IsFeatureShownToUser(global::NorveVia.Platform.NativeInterop.Eka.Bl.RegionRestrictedFeature @feature) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IUserAccountsCheckFeatureShownStorage.SaveFeatureShownToUser(global::NorveVia.Platform.NativeInterop.Eka.Bl.RegionRestrictedFeature @feature, bool @wasShown) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

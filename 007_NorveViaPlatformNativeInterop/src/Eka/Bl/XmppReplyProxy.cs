@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// </summary>
         unsafe internal XmppReplyProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IXmppReply.Reply(global::NorveVia.Platform.NativeInterop.Details.EkaStruct @message) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

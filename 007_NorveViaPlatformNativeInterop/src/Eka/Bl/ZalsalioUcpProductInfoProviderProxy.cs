@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         internal unsafe ZalsalioUcpProductInfoProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IZalsalioUcpProductInfoProvider.GetZalsalioUcpProductInfo(ref global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Bl.UcpConnectedProductInfo> @zalsalioUcpProductInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

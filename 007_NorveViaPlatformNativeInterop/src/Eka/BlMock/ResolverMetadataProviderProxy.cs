@@ -15,6 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.BlMock
     internal unsafe ResolverMetadataProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        ResolverMetadata global::NorveVia.Platform.NativeInterop.Eka.BlMock.IResolverMetadataProvider.GetResolverMetadata() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

@@ -10,5 +10,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.BlTestFacade
 	internal class LicensingTestFacadeProxy : BaseProxy, ILicensingTestFacade
 	{
 		unsafe internal LicensingTestFacadeProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.BlTestFacade.ILicensingTestFacade.ClearLicensingStorage() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.BlTestFacade.ILicensingTestFacade.ClearTrialLicenseData() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.BlTestFacade.ILicensingTestFacade.RemoveActiveLicense() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

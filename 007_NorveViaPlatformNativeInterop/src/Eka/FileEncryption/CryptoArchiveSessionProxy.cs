@@ -11,5 +11,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.FileEncryption
             : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.FileEncryption.CryptoArchiveStatistics global::NorveVia.Platform.NativeInterop.Eka.FileEncryption.ICryptoArchiveSession.GetStatistics() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.FileEncryption.CryptoArchiveInfo global::NorveVia.Platform.NativeInterop.Eka.FileEncryption.ICryptoArchiveSession.GetInfo() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.FileEncryption.ICryptoArchiveSession.Cancel() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

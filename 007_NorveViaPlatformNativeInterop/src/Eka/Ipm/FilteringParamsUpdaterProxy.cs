@@ -13,5 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
         /// </summary>
         unsafe internal FilteringParamsUpdaterProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ipm.IFilteringParamsUpdater.UpdateAsync(global::NorveVia.Platform.NativeInterop.Eka.Ipm.IFilteringParamsUpdateCallback @callback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -16,5 +16,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm {
     internal unsafe IpmExtendLicenseContentProviderProxy(global::NativeLayouts.IObject *@object, global::NativeLayouts.IServiceLocator *serviceLocator):base(@object,serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ipm.IIpmExtendLicenseContentProvider.GetExtendLicenseContentAsync(global::System.Collections.Generic.IList<global::System.Guid> @licenseIds, global::NorveVia.Platform.NativeInterop.Eka.Ipm.IExtendLicenseContentAsyncCallback @callback, out global::NorveVia.Platform.NativeInterop.Eka.ICancellable @operationController) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -11,6 +11,11 @@ internal class KesTestFacadeProxy : BaseProxy, IKesTestFacade {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.KesBlTestFacade.IKesTestFacade.GetTrayIconState(ref global::NorveVia.Platform.NativeInterop.Eka.Product.Icon @icon) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.KesBlTestFacade.IKesTestFacade.GetBasesRelease(ref global::System.DateTime @basesRelease) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.KesBlTestFacade.IKesTestFacade.GetKsnStatus(ref bool @isOn) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

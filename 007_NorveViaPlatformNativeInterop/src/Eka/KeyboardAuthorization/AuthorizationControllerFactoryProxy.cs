@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization
     internal unsafe AuthorizationControllerFactoryProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization.IAuthorizationControllerFactory.CreateAuthorizationController(uint @authorizationId, out global::NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization.IAuthorizationController @controller) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

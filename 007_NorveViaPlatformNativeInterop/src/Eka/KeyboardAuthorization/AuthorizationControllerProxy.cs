@@ -12,5 +12,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization
     internal unsafe AuthorizationControllerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization.IAuthorizationController.GetAuthorizationCode(out string @code) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization.IAuthorizationController.GetAuthorizationBarCode(out global::System.Collections.Generic.IList<byte> @barCode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization.IAuthorizationController.GetAuthorizationAttemptsCount(out uint @attemptsCount) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization.IAuthorizationController.SetKeyboardAuthorized(string @authorizationCode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization.IAuthorizationController.SetKeyboardNotAuthorized() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization.IAuthorizationController.SetAuthorizationCancelled() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization
     internal unsafe InputProcessorFactoryProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization.IInputProcessorFactory.CreateInputProcessor(uint @authorizationId, global::NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization.IInputHandler @handler, out IInputProcessor @processor) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -12,6 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis
             : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.IActiveLicenseUpdateSchedule.OnProviderSiteVisited() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 namespace NorveVia.Platform.NativeInterop.Eka.Kis

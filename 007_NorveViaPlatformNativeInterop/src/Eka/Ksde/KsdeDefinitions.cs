@@ -22,6 +22,7 @@ internal class KsdeUiNavigatorProxy
   unsafe internal KsdeUiNavigatorProxy ( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator )
   : base(@object, serviceLocator) {
   }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ksde.IKsdeUiNavigator.Navigate(global::NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.KsdeNavigationTarget @controlId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 public partial class KsdeLicenseEvents
@@ -321,5 +322,10 @@ internal class WiFiProtectionStateProviderProxy
   unsafe internal WiFiProtectionStateProviderProxy ( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator )
   : base(@object, serviceLocator) {
   }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.IWiFiProtectionStateProvider.SetAllowableProtectionState(global::NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.WifiProtectionState @state) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.WiFiProtectionState global::NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.IWiFiProtectionStateProvider.GetProtectionState() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.IWiFiProtectionStateEventsSubscription global::NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.IWiFiProtectionStateProvider.GetSubscriptionIface() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 }

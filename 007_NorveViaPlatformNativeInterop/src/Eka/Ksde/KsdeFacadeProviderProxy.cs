@@ -18,5 +18,6 @@ internal class KsdeFacadeProviderProxy
   unsafe internal KsdeFacadeProviderProxy ( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator )
   : base(@object, serviceLocator) {
   }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ksde.IKsdeFacadeProvider.GetFacade(out global::NorveVia.Platform.NativeInterop.Eka.Ksde.IKsdeFacadeAdapter @ksdeFacade) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 }

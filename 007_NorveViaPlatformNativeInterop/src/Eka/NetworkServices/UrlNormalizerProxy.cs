@@ -11,5 +11,8 @@ internal class UrlNormalizerProxy : BaseProxy, IUrlNormalizer
 		: base(obj, serviceLocator)
 	{
 	}
+        bool global::NorveVia.Platform.NativeInterop.Eka.NetworkServices.IUrlNormalizer.NormalizeUrl(string @url, global::NorveVia.Platform.NativeInterop.Eka.NetworkServices.NormalizeMode @mode, ref string @normalizedUrl) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.NetworkServices.IUrlNormalizer.NormalizeUrlMask(string @mask, string @charsToPreserve, global::NorveVia.Platform.NativeInterop.Eka.NetworkServices.NormalizeMode @mode, ref string @normalizedMask) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 }

@@ -11,6 +11,11 @@ internal class PlcStorageFacadeProxy : BaseProxy, IPlcStorageFacade {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        global::System.Collections.Generic.IList<string> global::NorveVia.Platform.NativeInterop.Eka.PlcChecker.IPlcStorageFacade.GetPlcIds(ulong @index, ulong @count) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.PlcChecker.PlcRecord global::NorveVia.Platform.NativeInterop.Eka.PlcChecker.IPlcStorageFacade.GetPlc(string @id) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PlcChecker.IPlcStorageFacade.DeletePlc(global::System.Collections.Generic.IList<string> @items) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

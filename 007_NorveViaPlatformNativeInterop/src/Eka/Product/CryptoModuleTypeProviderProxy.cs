@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
       {
       }
 
+        global::NorveVia.Platform.NativeInterop.Eka.Product.CryptoModuleType global::NorveVia.Platform.NativeInterop.Eka.Product.ICryptoModuleTypeProvider.GetCryptoModuleType() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -11,6 +11,13 @@ internal class KsnAgreementCheckerProxy : BaseProxy, IKsnAgreementChecker {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.IKsnAgreementChecker.IsNeedKsnApproval(ref bool @agreementChanged) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.IKsnAgreementChecker.IsKsnAgreementSupportedByPolicy() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.IKsnAgreementChecker.ConfirmKsnServices(global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Product.ConfirmServiceData> @confirmServices) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.IKsnAgreementChecker.ConfirmLicenseAgreement(KsnLicenseType @type, global::System.DateTime @installData) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

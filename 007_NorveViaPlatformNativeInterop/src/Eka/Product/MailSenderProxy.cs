@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
     internal unsafe MailSenderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.IMailSender.Send(string @text, global::NorveVia.Platform.NativeInterop.Eka.Product.MailSenderSettings @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
     internal unsafe PersonalCloudStatusProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.IPersonalCloudStatusProvider.GetPersonalCloudState(ref bool @enabled) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -16,5 +16,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
         /// </summary>
         internal  RequestControllerProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         { }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.IRequestController.Cancel() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -15,6 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
     internal unsafe ActionRequestResolverQueueFactoryProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IActionRequestResolverQueue global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IActionRequestResolverQueueFactory.GetQueue(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IActionRequestResolverQueueCallback @callback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

@@ -15,6 +15,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
     internal unsafe ActionRequestResolverQueueProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IActionRequestResolverQueue.ResolveNextAction(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IActionRequestResolver @resolver) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IActionRequestResolverQueue.IsEmpty() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

@@ -15,6 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
     internal unsafe AggregatedSettingsApplierProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IAggregatedSettingsApplier.ApplySettings(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AggregatedSettings @settings, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IAggregatedSettingsModifier @modifier, out global::NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController @operationController) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
 			: base(@object, serviceLocator)
 		{
 		}
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IDeviceGuardCompatibilityState.GetDeviceGuardCompatibilityState(ref global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.DeviceGuardCompatibilityState @state) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

@@ -14,5 +14,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform {
     internal unsafe HostFileControllerProxy(global::NativeLayouts.IObject *@object, global::NativeLayouts.IServiceLocator *serviceLocator):base(@object,serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IHostFileController.CheckHostsFile(ref IList<string> @badRecords) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IHostFileController.CureHostsFile() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -15,6 +15,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
     internal unsafe PerformanceMonitorServiceSettingsFacadeProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IPerformanceMonitorServiceSettingsFacade.SetSettingsAsync(global::NorveVia.Platform.NativeInterop.Eka.Product.Performance.PerformanceMonitorServiceSettings @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IPerformanceMonitorServiceSettingsFacade.GetSettings(ref global::NorveVia.Platform.NativeInterop.Eka.Product.Performance.PerformanceMonitorServiceSettings @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

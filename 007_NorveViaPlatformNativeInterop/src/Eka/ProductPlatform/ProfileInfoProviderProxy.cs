@@ -14,5 +14,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
 			: base(@object, serviceLocator)
 		{
 		}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProfileInfoProvider.GetProfileVisibilityProperty(string @profileName, out bool @isVisible) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

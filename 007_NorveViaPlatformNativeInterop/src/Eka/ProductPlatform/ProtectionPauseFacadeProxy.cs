@@ -17,6 +17,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         {
         }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProtectionPauseFacade.Pause(bool @disableProtection, uint? @resumeTime) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProtectionPauseFacade.IsRunning() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProtectionPauseFacade.CanBeUsed() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProtectionPauseFacade.ResumeProtection() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProtectionPauseFacade.TryResumeProtection() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

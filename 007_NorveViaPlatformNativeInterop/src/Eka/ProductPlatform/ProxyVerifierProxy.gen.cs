@@ -11,6 +11,7 @@ internal class ProxyVerifierProxy : BaseProxy, IProxyVerifier {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ProxyVerificationResult global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProxyVerifier.CheckProxyCredentials(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ProxyEndpoint @proxyEndpoint, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ProxyCredentials @proxyCredentials) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

@@ -15,6 +15,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
     internal unsafe SideBySideProtectionCallbackProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ISideBySideProtectionCallback.OnChangingSbsModeCompleted(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SideBySideMode @requestedMode, bool @hasIgnoredErrors) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ISideBySideProtectionCallback.OnChangingSbsModeCancelled(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SideBySideMode @requestedMode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ISideBySideProtectionCallback.OnChangingSbsModeFailed(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SideBySideMode @requestedMode, int @code) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

@@ -11,6 +11,7 @@ internal class StandaloneModeProviderProxy : BaseProxy, IStandaloneModeProvider 
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        uint global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IStandaloneModeProvider.GetMode() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

@@ -14,6 +14,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
     internal unsafe TraceSettingsProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ITraceSettings.Set(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.TraceSettings @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ITraceSettings.Get(ref global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.TraceSettings @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ITraceSettings.SetCompression(bool @enableCompression) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

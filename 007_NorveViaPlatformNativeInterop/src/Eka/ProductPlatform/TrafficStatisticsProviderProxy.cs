@@ -16,6 +16,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         {
         }
 
+        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.TrafficStatistics global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ITrafficStatisticsProvider.GetTrafficStatistics(global::System.DateTime @periodStart, global::System.DateTime @periodEnd, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.TrafficStatPeriod @subperiodType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.TrafficAmount global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ITrafficStatisticsProvider.GetTotalTrafficStatistics(global::System.DateTime @periodStart, global::System.DateTime @periodEnd, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.TrafficStatPeriod @subperiodType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

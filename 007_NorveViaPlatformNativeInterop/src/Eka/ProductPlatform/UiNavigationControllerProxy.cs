@@ -13,5 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         /// </summary>
         unsafe internal UiNavigationControllerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IUiNavigationController.StartNavigation() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -13,5 +13,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         /// </summary>
         unsafe internal UiSessionsUsageControllerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IUiSessionsUsageController.AcquireUsage(long @pid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IUiSessionsUsageController.ReleaseUsage(long @pid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -18,5 +18,6 @@ internal class TaskSettingsConfiguratorProxy : BaseProxy, ITaskSettingsConfigura
 	unsafe internal TaskSettingsConfiguratorProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserUrlSettings global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.ITaskSettingsConfigurator.ConfigureUserUrlSettings(string @url) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking

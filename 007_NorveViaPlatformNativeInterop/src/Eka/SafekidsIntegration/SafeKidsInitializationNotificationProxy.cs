@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafekidsIntegration
         internal unsafe SafeKidsInitializationNotificationProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.SafekidsIntegration.ISafeKidsInitializationNotification.SafeKidsInitialized() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

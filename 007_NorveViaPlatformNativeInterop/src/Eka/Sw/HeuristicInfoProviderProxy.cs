@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Sw
       {
       }
 
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Sw.IHeuristicInfoProvider.GetHeuristicInfo(string @localization, out global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Sw.HeuristicGroupInfo> @info) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

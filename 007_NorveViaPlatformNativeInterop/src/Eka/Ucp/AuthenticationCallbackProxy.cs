@@ -10,5 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
         internal AuthenticationCallbackProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator): base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAuthenticationCallback.OnSuccess(global::NorveVia.Platform.NativeInterop.Eka.Ucp.UserAuthentication @authentication) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAuthenticationCallback.OnError(int @resultCode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -13,5 +13,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
         { }
         
         
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ucp.IChangeAuthFactorCallback.OnAuthFactorChanged(global::NorveVia.Platform.NativeInterop.Eka.Ucp.AuthFactorParams @params) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ucp.IChangeAuthFactorCallback.OnAuthFactorChanged2(global::NorveVia.Platform.NativeInterop.Eka.Ucp.AuthFactorChangedResult @result) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ucp.IChangeAuthFactorCallback.OnError(int @resultCode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
         internal GetUisDiscoveryExternalIdentityProvidersCallbackProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator): base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ucp.IGetUisDiscoveryExternalIdentityProvidersCallback.OnGetDiscoveryExternalIdentityProvidersComplete(int @resultCode, global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Ucp.ExternalIdentityProvider> @providers) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

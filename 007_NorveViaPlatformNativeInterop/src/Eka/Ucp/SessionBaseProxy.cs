@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
         internal SessionBaseProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator): base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController global::NorveVia.Platform.NativeInterop.Eka.Ucp.ISessionBase.RenewCaptchaAsync(global::NorveVia.Platform.NativeInterop.Eka.Ucp.ICaptchaRenewalCallback2 @completionCallback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui
         internal unsafe ExecuteProcessProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        uint global::NorveVia.Platform.NativeInterop.Eka.Ui.IExecuteProcess.ExecuteAsAdministrator(string @filePath, string @args, uint @timeoutMilliseconds) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui
         internal unsafe ShellexManagerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.IShellexManager.RegisterViaPackageRegistrator() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui
             : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.ISkinStorageApplier.ApplyStoredSkin(bool @useSkin, bool @requestReboot) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui
         internal unsafe SystemShutdownBlockerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.ISystemShutdownBlocker.Block(global::NorveVia.Platform.NativeInterop.Eka.Bl.ShutdownBlockReason @reason) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.ISystemShutdownBlocker.Unblock() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui
             : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.IUIStarter.Start(string @commandLine) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

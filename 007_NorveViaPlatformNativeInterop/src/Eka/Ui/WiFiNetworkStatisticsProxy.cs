@@ -13,5 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui
         /// </summary>
         unsafe internal WiFiNetworkStatisticsProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ui.IWiFiNetworkStatistics.SendStatistics() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -12,5 +12,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui
         /// </summary>
         unsafe internal WifiAnalyzerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        global::System.Collections.Generic.IList<WlanAdapterInfo> global::NorveVia.Platform.NativeInterop.Eka.Ui.IWifiAnalyzer.GetAdapters() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<WifiAccessPointInfo> global::NorveVia.Platform.NativeInterop.Eka.Ui.IWifiAnalyzer.GetWifiAccessPointsAvailableForAdapter(global::System.Guid @adapterId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<WifiRange> global::NorveVia.Platform.NativeInterop.Eka.Ui.IWifiAnalyzer.GetAllRanges() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<WifiChannel> global::NorveVia.Platform.NativeInterop.Eka.Ui.IWifiAnalyzer.GetAllChannels() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

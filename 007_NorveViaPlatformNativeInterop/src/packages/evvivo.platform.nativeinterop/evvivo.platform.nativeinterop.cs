@@ -303,6 +303,9 @@ class StartupApplicationsManagerProxy : BaseProxy, IStartupApplicationsManager
     {
     }
 
+        global::System.Collections.Generic.IList<StartupItemDescriptor> global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IStartupApplicationsManager.GetStartupItems(bool @sendAbTestStat) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IStartupApplicationsManager.SetStartupItemEnabled(StartupItemDescriptor @descriptor, bool @isEnabled) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 class StartupApplicationsRegistryProxy : BaseProxy, IStartupApplicationsRegistry
@@ -311,6 +314,9 @@ class StartupApplicationsRegistryProxy : BaseProxy, IStartupApplicationsRegistry
     {
     }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IStartupApplicationsRegistry.GetScanResult(string @userSid, ref global::System.Collections.Generic.IList<StartupItemDescriptor> @startupItems) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IStartupApplicationsRegistry.SaveScanData(string @userSid, ref global::System.Collections.Generic.IList<StartupItemDescriptor> @startupItems) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 class LargeFilesRegistryProxy : BaseProxy, ILargeFilesRegistry
@@ -319,6 +325,25 @@ class LargeFilesRegistryProxy : BaseProxy, ILargeFilesRegistry
     {
     }
 
+        TotalLargeFilesScanResult global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.ILargeFilesRegistry.GetTotalScanResult() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<LargeFileInfo> global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.ILargeFilesRegistry.GetRecords(global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.FileType @fileType, uint @pageNumber, uint @pageSize, bool @sortAscending, global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.SortType @sortBy) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.ILargeFilesRegistry.RemoveRegistryRecord(uint @id) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.ILargeFilesRegistry.RemoveFile(uint @id) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.ILargeFilesRegistry.ClearScanData() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.ILargeFilesRegistry.GetScanDataStatus(out bool @hasData, out bool @isDataReadByUser) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.ILargeFilesRegistry.MarkResultAsReadByUser() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.ILargeFilesRegistry.AddFilesToIgnored(global::System.Collections.Generic.IList<uint> @ids) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.ILargeFilesRegistry.RemoveFilesFromIgnored(global::System.Collections.Generic.IList<uint> @ids) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<LargeFileInfo> global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.ILargeFilesRegistry.GetIgnoredRecords(bool @sortAscending, global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.SortType @sortBy) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 public partial class LargeFilesUpdateEvents : ILargeFilesUpdateEvents
@@ -442,6 +467,23 @@ class DuplicateFilesRegistryProxy : BaseProxy, IDuplicateFilesRegistry
     {
     }
 
+        global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.TotalDuplicateFilesScanResult global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IDuplicateFilesRegistry.GetTotalScanResult() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.DuplicateFilesGroup> global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IDuplicateFilesRegistry.GetRecords(global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.FileType @fileType, uint @pageNumber, uint @pageSize, bool @sortAscending, global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.SortType @sortBy) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IDuplicateFilesRegistry.RemoveFile(uint @id) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IDuplicateFilesRegistry.RemoveRegistryRecord(uint @id) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IDuplicateFilesRegistry.IsFileRemovalAllowed(string @filePath) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IDuplicateFilesRegistry.RemoveFilesGroupsWithRemovedDuplicates() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IDuplicateFilesRegistry.ClearScanData() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IDuplicateFilesRegistry.GetScanDataStatus(out bool @hasData, out bool @isDataReadByUser) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IDuplicateFilesRegistry.MarkResultAsReadByUser() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -453,6 +495,15 @@ class RegistryProblemRepositoryProxy : BaseProxy, IRegistryProblemRepository
     {
     }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository.HasScanResults() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.RegistryProblem> global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository.GetRegistryProblems() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository.ClearRegistryProblems() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository.MarkAllRegistryProblemsToFix(bool @mark) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository.HasMoreRegistryProblems() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -464,6 +515,9 @@ class ProblemRepositoryProviderProxy : BaseProxy, IProblemRepositoryProvider
     {
     }
 
+        global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IProblemRepositoryProvider.GetRegistryProblemRepository() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.JunkFiles.IJunkFileRepository global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IProblemRepositoryProvider.GetJunkFileRepository() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 class ProblemRepositoryProviderFactoryProxy : BaseProxy, IProblemRepositoryProviderFactory
@@ -472,6 +526,9 @@ class ProblemRepositoryProviderFactoryProxy : BaseProxy, IProblemRepositoryProvi
     {
     }
 
+        global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IProblemRepositoryProvider global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IProblemRepositoryProviderFactory.CreateProblemRepositoryProviderForCurrentUser() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IProblemRepositoryProvider global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IProblemRepositoryProviderFactory.CreateFullAccessProblemRepositoryProvider() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -483,6 +540,11 @@ class PerftoolTaskMonitorProxy : BaseProxy, IPerftoolTaskMonitor
     {
     }
 
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.TaskManagement.IPerftoolTaskMonitor.SuppressBackgroundTaskStart(global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.TaskManagement.TaskType @taskType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.TaskManagement.IPerftoolTaskMonitor.AllowBackgroundTaskStart(global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.TaskManagement.TaskType @taskType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.TaskManagement.IPerftoolTaskMonitor.GetTaskState(global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.TaskManagement.TaskType @taskType, ref global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.TaskManagement.TaskState @state) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -494,6 +556,7 @@ class ShellLinkResolverProxy : BaseProxy, IShellLinkResolver
     {
     }
 
+        global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.ShellLinkInfo global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.IShellLinkResolver.Resolve(string @filePath) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -505,6 +568,13 @@ class KsdeBundleInfoProxy : BaseProxy, IKsdeBundleInfo
     {
     }
 
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ksde.IKsdeBundleInfo.IsKsdeInstalledInBundle() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ksde.IKsdeBundleInfo.GetKsdeAgreementPath(out string @path) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ksde.IKsdeBundleInfo.GetKsdeKSNAgreementPath(out string @path) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ksde.IKsdeBundleInfo.AcceptKsdeEula(bool @useKsn) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -535,6 +605,7 @@ class VpnFeatureCheckerProxy : BaseProxy, IVpnFeatureChecker
     {
     }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IVpnFeatureChecker.IsVpnFeatureAllowed() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 class ExecutionCallbackProxy : BaseProxy, IExecutionCallback
@@ -543,6 +614,7 @@ class ExecutionCallbackProxy : BaseProxy, IExecutionCallback
     {
     }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IExecutionCallback.Finished(uint @exitCode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -554,6 +626,7 @@ class CurrentTimeProviderProxy : BaseProxy, ICurrentTimeProvider
     {
     }
 
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ksn.TimeControl.ICurrentTimeProvider.GetCurrentTimeGmt(out global::System.DateTime @currentTime) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -565,6 +638,9 @@ class ParentalControlLocalTimeZoneManagerProxy : BaseProxy, IParentalControlLoca
     {
     }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IParentalControlLocalTimeZoneManager.IsTimeZoneEqualToSystem(ref bool @isEqual) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IParentalControlLocalTimeZoneManager.SynchronizeWithSystemTimeZone() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 class ParentalControlLocalTimeZoneHistoryProxy : BaseProxy, IParentalControlLocalTimeZoneHistory
@@ -573,6 +649,9 @@ class ParentalControlLocalTimeZoneHistoryProxy : BaseProxy, IParentalControlLoca
     {
     }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IParentalControlLocalTimeZoneHistory.ShouldNotifyAboutStatisticsReset(ref bool @shouldNotify) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IParentalControlLocalTimeZoneHistory.SetNotifiedAboutStatisticsReset() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -584,6 +663,7 @@ class AntiBannerInformationProxy : BaseProxy, IAntiBannerInformation
     {
     }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiBanner.IAntiBannerInformation.GetPartnerSites(ref global::System.Collections.Generic.IList<string> @partnerSites) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -595,6 +675,7 @@ class PrimaryDomainGetterProxy : BaseProxy, IPrimaryDomainGetter
     {
     }
 
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Cf.IPrimaryDomainGetter.GetPrimaryDomain(string @url, out string @primaryDomain) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -614,6 +695,9 @@ class RequestTierControllerProxy : BaseProxy, IRequestTierController
     {
     }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IRequestTierController.StartActivation(global::NorveVia.Platform.NativeInterop.Eka.Bl.RequestTier @tier, global::NorveVia.Platform.NativeInterop.Eka.Bl.IRequestTierStateChangedCallback @callback, out global::NorveVia.Platform.NativeInterop.Eka.Bl.RequestTierState @state, out IRequestTierHandler @handler, out global::NorveVia.Platform.NativeInterop.Eka.ICancellable @cancellable) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IRequestTierController.IsRequestAvailable(global::NorveVia.Platform.NativeInterop.Eka.Bl.RequestTier @tier, ref bool @isAvailable) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 class AutoActivationProxy : BaseProxy, IAutoActivation
@@ -622,6 +706,9 @@ class AutoActivationProxy : BaseProxy, IAutoActivation
     {
     }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IAutoActivation.IsAutoActivationInProcess() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IAutoActivation.IsAutoActivationExpected() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 class UcpAccountInfoProviderProxy : BaseProxy, IUcpAccountInfoProvider
@@ -630,6 +717,7 @@ class UcpAccountInfoProviderProxy : BaseProxy, IUcpAccountInfoProvider
     {
     }
 
+        global::NorveVia.Platform.NativeInterop.Eka.Bl.AccountProfileInfo global::NorveVia.Platform.NativeInterop.Eka.Bl.IUcpAccountInfoProvider.GetAccountInfo() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 public partial class UcpAccountInfoChangedEvent : IUcpAccountInfoChangedEvent
@@ -754,6 +842,11 @@ class MyAccountInfoProviderProxy : BaseProxy, IMyAccountInfoProvider
     {
     }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IMyAccountInfoProvider.GetMyAccountLogin(ref string @login) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IMyAccountInfoProvider.SetMyAccountLogin(string @login) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IMyAccountInfoProvider.SetMyAccountLoginIfINotExist(string @login) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -765,6 +858,13 @@ class IpmNewsProviderProxy : BaseProxy, IIpmNewsProvider
     {
     }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmNewsProvider.GetNews(ref global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.GenericNewsItem> @news) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmNewsProvider.GetNewsItemTag(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.GenericNewsItem @item, ref string @tag) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmNewsProvider.MarkNewsItemAsRead(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.GenericNewsItem @item) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmNewsProvider.GetNewsWithContent(out global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentArray @result) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 public partial class IpmNewsEvents : IIpmNewsEvents
@@ -887,6 +987,7 @@ class IpmNewsProviderFactoryProxy : BaseProxy, IIpmNewsProviderFactory
     {
     }
 
+        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmNewsProvider global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmNewsProviderFactory.GetIpmNewsProvider(string @userSid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 }
@@ -898,6 +999,7 @@ class UiWarmupObserverProxy : BaseProxy, IUiWarmupObserver
     {
     }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IUiWarmupObserver.UiWarmupFinished(long @guiPid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 public partial class FilteredTaskEvents : IFilteredTaskEvents

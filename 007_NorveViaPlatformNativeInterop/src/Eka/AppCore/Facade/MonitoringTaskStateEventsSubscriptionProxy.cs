@@ -18,5 +18,8 @@ internal class MonitoringTaskStateEventsSubscriptionProxy : BaseProxy, IMonitori
 	unsafe internal MonitoringTaskStateEventsSubscriptionProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.MonitoringTaskStateEvents global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskStateEventsSubscription.SubscribeOnTaskEvents(string @taskName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskStateEventsSubscription.Subscribe(IMonitoringTaskStateEvents @events) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade

@@ -11,5 +11,10 @@ internal class ServiceSettingsEventsSubscriptionProxy : BaseProxy, IServiceSetti
 		: base(obj, serviceLocator)
 	{
 	}
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ServiceSettingsEvents global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceSettingsEventsSubscription.SubscribeOnServiceEvents(string @serviceName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ServiceSettingsEvents global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceSettingsEventsSubscription.Subscribe() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceSettingsEventsSubscription.Unsubscribe(global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceSettingsEvents @serviceSettingsEvents) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 }

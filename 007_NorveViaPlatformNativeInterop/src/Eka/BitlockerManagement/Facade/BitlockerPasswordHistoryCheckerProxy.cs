@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.BitlockerManagement.Facade
             : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.BitlockerManagement.Facade.IBitlockerPasswordHistoryChecker.IsPasswordUsed(string @encryptedPassword) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

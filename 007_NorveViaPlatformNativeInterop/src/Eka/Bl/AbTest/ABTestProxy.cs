@@ -10,5 +10,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AbTest
         internal unsafe ABTestProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.AbTest.IABTest.IsParticipant(uint @serId, out global::NorveVia.Platform.NativeInterop.Eka.Bl.AbTest.IABTestControl @control) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.AbTest.IABTest.IsReady() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.AbTest.IABTest.RequestIpmAbTests(global::NorveVia.Platform.NativeInterop.Eka.Bl.AbTest.IRequestIpmAbTestsCallback @callback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AbTest
         internal unsafe RequestIpmAbTestsCallbackProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.AbTest.IRequestIpmAbTestsCallback.OnRequestIpmAbTestState(global::NorveVia.Platform.NativeInterop.Eka.Bl.AbTest.RequestIpmAbTestsState @state) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

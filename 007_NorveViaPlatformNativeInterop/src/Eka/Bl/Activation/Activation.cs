@@ -14,6 +14,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
     internal class ReservedPortalLicenseActivationProxy : BaseProxy, IReservedPortalLicenseActivation
     {
         internal unsafe ReservedPortalLicenseActivationProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator) { }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IReservedPortalLicenseActivation.GetReservedLicenseInfo(out global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.ReservedPortalLicenseInfo @licenseInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.ReservedLicenseStatus global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IReservedPortalLicenseActivation.GetLicenseStatus() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IReservedPortalLicenseActivation.SetManualActivationRequired() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IReservedPortalLicenseActivation.SetSuccessScenarioCompleted() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IReservedPortalLicenseActivation.IsSuccessScenarioNeeded() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
     public partial class ReservedPortalActivationEvents : IReservedPortalActivationEvents
     {

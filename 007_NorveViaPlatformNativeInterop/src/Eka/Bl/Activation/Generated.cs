@@ -287,6 +287,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui.Services
             : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.ISplashScreen.Show() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.ISplashScreen.SetProgress(uint @percent) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.ISplashScreen.Close() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
     /// <summary>
@@ -299,6 +304,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui.Services
             : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProcessEventPublisher.PublishRuntimeInitialized() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProcessEventPublisher.PublishDecidersInitialized() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProcessEventPublisher.PublishMainWindowShown() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProcessEventPublisher.PublishSafeBrowserLaunchFailed() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
     /// <summary>
@@ -311,6 +323,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui.Services
             : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProductController.ExitApplication() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProductController.RestartGui(global::System.Collections.Generic.IList<string> @arguments) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProductController.SilentlyRestartGui() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProductController.ExitClient() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProductController.ConnectRemoteHost(bool @useLastConnectionCreds, bool @isServiceStopped) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProductController.RestartGuiAsAdmin() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProductController.ProcessRemotingFailure() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }
@@ -331,6 +356,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui.Runtime
             : base(@object, serviceLocator)
         {
         }
+        global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl.VirtualMemoryArea> global::NorveVia.Platform.NativeInterop.Eka.Ui.Runtime.IRuntimeFacade.GetDomainHeapRegions(global::NorveVia.Platform.NativeInterop.Eka.Ui.Runtime.HeapType @heapType, int @domainId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl.VirtualMemoryArea> global::NorveVia.Platform.NativeInterop.Eka.Ui.Runtime.IRuntimeFacade.GetDomainHeapRegions(global::NorveVia.Platform.NativeInterop.Eka.Ui.Runtime.HeapType @heapType, global::NorveVia.Platform.NativeInterop.Eka.Ui.Runtime.DomainType @domainType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl.VirtualMemoryArea> global::NorveVia.Platform.NativeInterop.Eka.Ui.Runtime.IRuntimeFacade.GetHeapRegions() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Runtime.IRuntimeFacade.Reset() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }
@@ -373,6 +405,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl
             : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl.IIdleModeManager.StartIdleMode(global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl.VirtualMemoryArea> @areas) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl.IIdleModeManager.StopIdleMode() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
     /// <summary>
@@ -385,6 +420,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl
             : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl.IMemoryPrefetcher.PrefetchMemoryAreas() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl.IMemoryPrefetcher.WarmupLibraries(global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl.WarmupLibrariesTarget @target) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }
@@ -405,6 +443,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             : base(@object, serviceLocator)
         {
         }
+        global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Bl.DriverBlocking.DriverBlocking> global::NorveVia.Platform.NativeInterop.Eka.Bl.IDriverBlockingsLog.GetLastBlockings() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }
@@ -439,6 +478,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductInstaller.StartInstaller() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        uint global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductInstaller.GetInstallerCapabilities() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
     /// <summary>
@@ -451,6 +493,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             : base(@object, serviceLocator)
         {
         }
+        ZalsalioInstallationState global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioIntegrationService.GetInstallationState() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioIntegrationService.StartDownload() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioIntegrationService.CancelDownload() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        string global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioIntegrationService.GetZalsalioInstallerPath() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductInstaller global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioIntegrationService.GetInstaller(ZalsalioPromoScenario @promoScenario) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
     public partial class KlProductDownloadEvents : global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloadEvents
@@ -1064,6 +1115,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IZalsalioDataShare.GetPasswordsStatistics(ref global::NorveVia.Platform.NativeInterop.Eka.ZalsalioIntegration.StorageStatistics.PasswordStatistics @data) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IZalsalioDataShare.GetPasswordsStatisticsForUser(string @sid, ref global::NorveVia.Platform.NativeInterop.Eka.ZalsalioIntegration.StorageStatistics.PasswordStatistics @data) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IZalsalioDataShare.GetDocumentsStatistics(ref global::NorveVia.Platform.NativeInterop.Eka.ZalsalioIntegration.StorageStatistics.DocumentStatistics @data) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IZalsalioDataShare.GetDocumentsStatisticsForUser(string @sid, ref global::NorveVia.Platform.NativeInterop.Eka.ZalsalioIntegration.StorageStatistics.DocumentStatistics @data) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IZalsalioDataShare.GetZalsalioBrowserExtensionInstallStatus(string @sid, ref global::NorveVia.Platform.NativeInterop.Eka.ZalsalioIntegration.ExtensionsStorage.ZalsalioBrowserExtensionInstallStatus @status) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IZalsalioDataShare.IsZalsalioNeedPromo(string @sid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

@@ -15,6 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
     internal unsafe TrialAvailabilityProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.ITrialAvailabilityProvider.GetTrialAvailabilityAsync(global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.ITrialAvailabilityCallback @callback, ref global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.TrialLicenseInfo> @trialAvailability, out global::NorveVia.Platform.NativeInterop.Eka.ICancellable @cancellable) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

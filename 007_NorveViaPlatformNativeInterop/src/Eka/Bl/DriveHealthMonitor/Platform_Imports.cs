@@ -324,6 +324,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask
                 base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskController.Pause() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskController.Resume() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskController.Stop() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Backup.OneshotBackupTask.BackupTaskState global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskController.GetTaskState() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        BackupTaskStatistics global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskController.GetStatistics() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        BackupDescription global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskController.GetBackupDescription() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<FailedBackupItemData> global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskController.GetFailedItemsData(global::System.Collections.Generic.IList<ulong> @failedItems) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -375,6 +388,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask
                 base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskController global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskFactory.RunBackupTask(string @name, string @storageId, global::System.Collections.Generic.IList<BackupItem> @items, global::System.Collections.Generic.IList<string> @excludedPaths, global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskCallback @callback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -412,6 +426,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler
                 base(@object, serviceLocator)
         {
         }
+        ulong global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawler.AddPath(string @path) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawler.RemovePath(ulong @pathId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawler.Cancel() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<PathData> global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawler.GetPathData(global::System.Collections.Generic.IList<ulong> @pathId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        ulong global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawler.GetTotalCount() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        ulong global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawler.GetTotalSize() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<string> global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawler.GetSkippedPaths() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -451,6 +478,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler
                 base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawler global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawlerFactory.CreateCrawler(global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawlerCallback @callback, bool @checkFileFormat) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -615,6 +643,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl
                 base(@object, serviceLocator)
         {
         }
+        Application global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IApplicationEnumerator.GetCurrent() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IApplicationEnumerator.MoveNext() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IApplicationEnumerator.Reset() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
     
     /// <summary>
@@ -627,6 +660,25 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl
                 base(@object, serviceLocator)
         {
         }
+        global::System.Collections.Generic.IList<Category> global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IUserApplicationSettings.GetCategories() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IApplicationEnumerator global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IUserApplicationSettings.GetApplicationEnumerator() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IUserApplicationSettings.SetApplicationRestriction(ulong @applicationId, global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.Restriction @restriction) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IUserApplicationSettings.SetApplicationCategoryRestriction(global::System.Guid @categoryId, bool @isBlocked) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IUserApplicationSettings.TryAddApplication(string @path, out Application @application, out global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.AddApplicationResult @addApplicationResult) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IUserApplicationSettings.RemoveApplication(ulong @applicationId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        GameSettings global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IUserApplicationSettings.GetGameSettings() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IUserApplicationSettings.SetGameSettings(GameSettings @gameSettings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IUserApplicationSettings.SetControlEnabled(bool @enabled) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IUserApplicationSettings.GetControlEnabled() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -666,6 +718,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl
                 base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IUserApplicationSettings global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IApplicationSettings.GetUserApplicationSettings(string @userId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.RatingSystem global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IApplicationSettings.GetGameRatingSystem() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IApplicationSettings.SetGameRatingSystem(global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.RatingSystem @ratingSystem) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.IApplicationSettings.SetDefaultGameRatingSystem() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -683,6 +742,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.
                 base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Dnt.IDntInformation.GetSupportedSocialNetworks(ref global::System.Collections.Generic.IList<SocialNetwork> @socialNetworks) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Dnt.IDntInformation.GetSupportedWebAnalyticsNames(ref global::System.Collections.Generic.IList<string> @webAnalyticsNames) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Dnt.IDntInformation.GetSupportedAdAgenciesNames(ref global::System.Collections.Generic.IList<string> @adAgenciesNames) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Dnt.IDntInformation.GetSupportedWebBugsNames(ref global::System.Collections.Generic.IList<string> @webBugsNames) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Dnt.IDntInformation.GetPartnerSites(ref global::System.Collections.Generic.IList<string> @partnerSites) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Dnt.IDntInformation.GetIncompatibleSites(ref global::System.Collections.Generic.IList<string> @incompatibleSites) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -727,6 +797,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.
                 base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiBanner.ISubscriptionsSettings.GetSubscriptionsSettings(string @localization, global::System.Collections.Generic.IList<byte> @user, out global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiBanner.LocalizedSubscriptionsSettings @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiBanner.ISubscriptionsSettings.SetSubscriptionsSettings(global::System.Collections.Generic.IList<byte> @user, global::System.Collections.Generic.IList<SubscriptionSettings> @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -760,6 +833,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Localization
                 base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Localization.ILocalizationService.CultureChanged(string @culture) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -777,6 +851,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.WifiProtection
                 base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.WifiProtection.ITaskSettingsConfiguration.AddToWebSitesSkipList(string @url, ref global::NorveVia.Platform.NativeInterop.Eka.WifiProtection.TaskSettings @taskSettings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.WifiProtection.ITaskSettingsConfiguration.AddToNetworksSkipList(string @ssid, ref global::NorveVia.Platform.NativeInterop.Eka.WifiProtection.TaskSettings @taskSettings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.WifiProtection.ITaskSettingsConfiguration.AddToNetworksSkipListWithReason(string @ssid, global::NorveVia.Platform.NativeInterop.Eka.WifiProtection.SecurityFlaw @reason, ref global::NorveVia.Platform.NativeInterop.Eka.WifiProtection.TaskSettings @taskSettings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.WifiProtection.ITaskSettingsConfiguration.SetGlobalUnsecureReasonsSkipList(global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.WifiProtection.SecurityFlaw> @unsecureReasons, ref global::NorveVia.Platform.NativeInterop.Eka.WifiProtection.TaskSettings @taskSettings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -794,6 +875,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
                 base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.ISleepPostponementController.Cancel() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
     
     /// <summary>
@@ -806,6 +888,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
                 base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.ISleepPostponementController global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.ISystemSleepModePostponer.RequestSleepPostponement(string @reason) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 

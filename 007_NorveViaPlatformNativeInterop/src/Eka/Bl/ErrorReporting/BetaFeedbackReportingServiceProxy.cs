@@ -11,5 +11,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting
 		internal BetaFeedbackReportingServiceProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 		{
 		}
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting.IBetaFeedbackReportingService.CollectProductArtefacts(global::NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting.IReportingFilesCollectionObserver @reportingFilesCollectionObserver) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ICancellable global::NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting.IBetaFeedbackReportingService.SendBetaFeedback(global::NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting.ISendFilesCallback @sendFilesCallback, global::NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting.ErrorReportingBetaFeedbackSettings @feedback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ICancellable global::NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting.IBetaFeedbackReportingService.SaveReportToFile(global::NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting.ISendFilesCallback @sendFilesCallback, global::NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting.ErrorReportingBetaFeedbackSettings @feedback, string @archiveFileName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

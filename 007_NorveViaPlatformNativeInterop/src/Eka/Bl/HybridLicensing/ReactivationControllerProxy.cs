@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
         internal unsafe ReactivationControllerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.IReactivationController.TryStartReactivation() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

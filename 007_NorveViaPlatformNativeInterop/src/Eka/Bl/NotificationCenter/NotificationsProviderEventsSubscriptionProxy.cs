@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         internal unsafe NotificationsProviderEventsSubscriptionProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter.NotificationsProviderEvents global::NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEventsSubscription.Subscribe() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -17,6 +17,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
         {
         }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IErrorReportDlgCallback.Send() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IErrorReportDlgCallback.Cancel() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

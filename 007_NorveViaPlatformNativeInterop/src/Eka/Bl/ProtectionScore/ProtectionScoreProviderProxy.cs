@@ -12,5 +12,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
 			: base(@object, serviceLocator)
 		{
 		}
+        global::System.Collections.Generic.IList<ProblemCategoryScoreInfo> global::NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore.IProtectionScoreProvider.GetSelectedCategoriesInfo() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore.ProductFeature> global::NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore.IProtectionScoreProvider.GetFeatures(global::NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore.ProblemCategory @category) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore.IProtectionScoreProvider.SetSelectedCategories(global::System.Collections.Generic.IList<ProblemCategoryScoreInfo> @selectedCategories) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

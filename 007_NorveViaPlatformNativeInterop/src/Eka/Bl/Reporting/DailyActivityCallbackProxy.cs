@@ -13,5 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Reporting
         /// </summary>
         unsafe internal DailyActivityCallbackProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IDailyActivityCallback.OnCollected(global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.DailyActivityReport> @report) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -13,5 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Reporting
         /// </summary>
         unsafe internal LastActivityCallbackProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.ILastActivityCallback.OnCollected(global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.AggregatedActivityEvent> @events) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -18,5 +18,8 @@ internal class ReportsWriterServiceProxy : BaseProxy, IReportsWriterService
 	unsafe internal ReportsWriterServiceProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        ulong global::NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IReportsWriterService.GetReportsSize() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IReportsWriterService.ClearReports() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.Bl.Reporting

@@ -15,5 +15,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck
       internal unsafe UserAccountsCompromiseCheckerProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
       {
       }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCompromiseChecker.CheckAccount(string @accountName, global::NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener @listener, out global::NorveVia.Platform.NativeInterop.Eka.ICancellable @cancellable) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCompromiseChecker.IsReliablyIdentifyingAccountName(string @accountName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
    }
 }

@@ -10,5 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
         internal unsafe DetectPasskeyPromoProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IDetectPasskeyPromo.DisableDetectPasskeyPromo() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IDetectPasskeyPromo.IsZalsalioSupportedPasskey() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -55,6 +55,9 @@ internal partial class KlProductDownloadEventsSubscriptionProxy : NorveVia.Platf
     internal unsafe KlProductDownloadEventsSubscriptionProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloadEventsSubscription.Subscribe(global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloadEvents @subscriber) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloadEventsSubscription.Unsubscribe(global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloadEvents @subscriber) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 /// <summary>
 /// IKlProductsDownloaderFactory wrapper class.
@@ -68,6 +71,7 @@ internal partial class KlProductsDownloaderFactoryProxy : NorveVia.Platform.Nati
     internal unsafe KlProductsDownloaderFactoryProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductsDownloaderFactory.GetKlProductDownloader(KlProduct.Id @productType, out global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloadEventsSubscription @events, out global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloader @downloader) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 #endregion
 }

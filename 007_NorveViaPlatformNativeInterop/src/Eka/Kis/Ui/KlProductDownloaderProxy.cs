@@ -15,5 +15,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui {
     internal unsafe KlProductDownloaderProxy(global::NativeLayouts.IObject *@object, global::NativeLayouts.IServiceLocator *serviceLocator):base(@object,serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloader.StartDownload(KlProductDownloaderMode @mode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloader.CancelDownload() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        string global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloader.GetInstallerPath() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloader.DeleteDownloadedInstaller() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -16,6 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
         {
         }
 
+        global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductIntegrationService global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductIntegrationServiceFactory.CreateIntegrationService(global::NorveVia.Platform.NativeInterop.Eka.Bl.KlProduct.Id @productType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

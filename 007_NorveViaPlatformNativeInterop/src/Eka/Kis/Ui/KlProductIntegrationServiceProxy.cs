@@ -17,6 +17,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
         {
         }
 
+        global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.KlProductInstallationState global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductIntegrationService.GetInstallationState() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloader global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductIntegrationService.GetDownloader() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductInstaller global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductIntegrationService.GetInstaller() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.KlProductInstallationStateEvents global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductIntegrationService.Subscribe() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductIntegrationService.EnqueueSilentInstall(ProductPromoScenario @promoScenario) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

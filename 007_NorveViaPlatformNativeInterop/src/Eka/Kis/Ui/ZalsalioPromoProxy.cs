@@ -10,5 +10,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioPromo.DisableZalsalioPromoAlert() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioPromo.DisableZalsalioPromo() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        ZalsalioPromoStatus global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioPromo.GetZalsalioPromoStatus() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioPromo.DisableZalsalioNotUsedPromos() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioPromo.DisableZalsalioPremiumPromo() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -17,5 +17,6 @@ internal class PermissionsCheckerProxy : BaseProxy, IPermissionsChecker
 	unsafe internal PermissionsCheckerProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.IPermissionsChecker.IsFeatureAllowed(uint @featureId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements

@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools.Stat
 			: base(@object, serviceLocator)
 		{
 		}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.Stat.IPerfToolStat.SendFeatureUsageAlert(global::NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage.EventGroup @eventGroup, global::NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage.EventAction @eventAction, global::NorveVia.Platform.NativeInterop.Details.EkaStruct @payload) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

@@ -11,6 +11,11 @@ internal class KsnNetworkInfoProviderProxy : BaseProxy, IKsnNetworkInfoProvider 
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Ksn.IKsnNetworkInfoProvider.GetNetworkStatus(ref bool @isPrivateOn) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Ksn.IKsnNetworkInfoProvider.GetNksnEula(ref string @eula) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Ksn.IKsnNetworkInfoProvider.GetKsnType(ref global::NorveVia.Platform.NativeInterop.Eka.Product.Ksn.KsnNetworkType @type) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

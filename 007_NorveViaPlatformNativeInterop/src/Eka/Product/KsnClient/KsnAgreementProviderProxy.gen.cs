@@ -11,6 +11,7 @@ internal class KsnAgreementProviderProxy : BaseProxy, IKsnAgreementProvider {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.KsnClient.IKsnAgreementProvider.GetCurrentKsnAgreement(ref global::NorveVia.Platform.NativeInterop.Eka.Product.Ksn.Ksn @agrement) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

@@ -15,6 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
     internal unsafe CitrixCompatibilityModeProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.ICitrixCompatibilityModeProvider.IsCitrixCompatibilityModeEnabled() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

@@ -16,5 +16,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
         /// </summary>
         internal  SvmConnectionStatusProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         { }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.ISvmConnectionStatusProvider.GetSvmConnectionStatus(out global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.SvmConnectionStatus @status, out global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.SvmConnectionInfo @connectionInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.SvmConnectionStatus global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.ISvmConnectionStatusProvider.GetSvmConnectionStatusOnly() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

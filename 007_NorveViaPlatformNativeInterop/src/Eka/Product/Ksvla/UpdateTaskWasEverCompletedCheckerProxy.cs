@@ -15,6 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
     internal unsafe UpdateTaskWasEverCompletedCheckerProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.IUpdateTaskWasEverCompletedChecker.WasUpdateEverCompleted() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

@@ -16,5 +16,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
         /// </summary>
         internal  ViisConnectionStatusProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         { }
+        global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.ViisConnectionInfo global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.IViisConnectionStatusProvider.GetViisConnectionStatus() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.DateTime global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.IViisConnectionStatusProvider.GetDateAndTimeOfLastConnection() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -15,6 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
     internal unsafe VirtualMachineInfoProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.IVirtualMachineInfoProvider.GetVirtualMachineType(out global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.VirtualMachineTypes @type) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

@@ -12,6 +12,9 @@ internal class AllowedTasksManagerProxy : BaseProxy, IAllowedTasksManager {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Licensing.IAllowedTasksManager.IsTaskTypeAllowed(string @taskType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Licensing.IAllowedTasksManager.IsProfileAllowed(string @taskType, string @profileName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

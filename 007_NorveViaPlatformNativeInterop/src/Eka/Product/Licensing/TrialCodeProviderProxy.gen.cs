@@ -12,6 +12,7 @@ internal class TrialCodeProviderProxy : BaseProxy, ITrialCodeProvider {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Licensing.ITrialCodeProvider.GetTrialCode(ref string @trialCode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

@@ -11,6 +11,11 @@ internal class NsbFacadeProxy : BaseProxy, INsbFacade {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Nsb.INsbFacade.GetBlockedSessions(ref global::NorveVia.Platform.NativeInterop.Eka.Product.Nsb.BlockingInformationList @biList) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Nsb.INsbFacade.UnblockSessions(global::NorveVia.Platform.NativeInterop.Eka.Product.Nsb.BlockingInformationList @biList) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Nsb.INsbFacade.UnblockAllSessions() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

@@ -16,5 +16,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Preset
             : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Preset.IPresetExclusionsProvider.GetPresetExclusions(ref global::NorveVia.Platform.NativeInterop.Eka.Product.Preset.Exclusions @exclusions) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Preset.IPresetExclusionsProvider.GetPresetExclusionsByMode(string @mode, ref global::NorveVia.Platform.NativeInterop.Eka.Product.Preset.Exclusions @exclusions) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -11,6 +11,9 @@ internal class PresetExclusionsProviderProxy : BaseProxy, IPresetExclusionsProvi
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.IPresetExclusionsProvider.GetPresetExclusions(ref global::NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.Exclusions @exclusions) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.IPresetExclusionsProvider.GetPresetExclusionsByMode(string @mode, ref global::NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets.Exclusions @exclusions) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

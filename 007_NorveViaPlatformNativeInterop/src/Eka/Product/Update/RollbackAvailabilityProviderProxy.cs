@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Update
     internal unsafe RollbackAvailabilityProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Update.IRollbackAvailabilityProvider.IsRollbackAllowed(ref bool @allowed) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

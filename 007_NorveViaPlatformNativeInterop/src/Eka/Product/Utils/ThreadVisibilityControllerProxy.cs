@@ -15,6 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Utils
     internal unsafe ThreadVisibilityControllerProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Utils.IThreadVisibilityController.SetThreadVisibilityForced(long @pid, bool @visible) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ztna
     internal unsafe RaVpnConnectionInfoStatisticsProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Ztna.IRaVpnConnectionInfoStatistics.GetStatistics(global::NorveVia.Platform.NativeInterop.Eka.Product.Ztna.RaVpnConnectionInfo @statistics) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -11,6 +11,9 @@ internal class MachineIdServiceProxy : BaseProxy, IMachineIdService {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        string global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IMachineIdService.GetMachineIdString(bool @doSyncCheck) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Guid global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IMachineIdService.GetMachineId() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

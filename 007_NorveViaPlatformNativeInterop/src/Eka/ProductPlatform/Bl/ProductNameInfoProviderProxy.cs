@@ -13,5 +13,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
         /// </summary>
         unsafe internal ProductNameInfoProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IProductNameInfoProvider.GetProductBrandName(out string @brandName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IProductNameInfoProvider.GetProductBrandlessName(out string @brandlessName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IProductNameInfoProvider.GetProductBrandlessNameWithDescription(out string @brandlessName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IProductNameInfoProvider.GetProductNameFull(out string @fullProductName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

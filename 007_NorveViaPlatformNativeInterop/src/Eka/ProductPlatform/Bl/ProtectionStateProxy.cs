@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
 			: base(@object, serviceLocator)
 		{
 		}
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IProtectionState.IsSafeMode() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
 			: base(@object, serviceLocator)
 		{
 		}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.ISystemProxyCredentialsManager.TrySetGlobalCredentials(string @url) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

@@ -14,5 +14,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm {
     internal unsafe ContentArrayProxy(global::NativeLayouts.IObject *@object, global::NativeLayouts.IServiceLocator *serviceLocator):base(@object,serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContent global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentArray.Get(ulong @index) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        ulong global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentArray.Count() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentArray.IsEmpty() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -15,5 +15,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing {
     internal unsafe PrimaryTrialLicensingProxy(global::NativeLayouts.IObject *@object, global::NativeLayouts.IServiceLocator *serviceLocator):base(@object,serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing.IPrimaryTrialLicensing.IsTrialPeriodOver(ref bool @isTrialPeriodOver) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing.IPrimaryTrialLicensing.GetTrialLimitDate(ref global::System.DateTime @expirationDate) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing.IPrimaryTrialLicensing.ForceTrialExpired() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing.IPrimaryTrialLicensing.ClearTrialLimitDate() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -12,5 +12,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ProductStates
       {
       }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ProductStates.IProductStateReader.GetStatesSet(ref global::System.Collections.Generic.IList<string> @states) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ProductStates.IProductStateReader.IsStateSet(string @state) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -15,5 +15,18 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools {
     internal unsafe SupportInfoCollectorProxy(global::NativeLayouts.IObject *@object, global::NativeLayouts.IServiceLocator *serviceLocator):base(@object,serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollector.StartSession(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.SessionConfig @sessionConfig) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollector.StopSession() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollector.StopSessionAndClearTraces() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollector.ClearNetworkTraces() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.TroubleshooterState global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollector.GetTroubleshooterState() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.StartupInfo global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollector.GetTroubleshooterStartupInfo(uint @initiatorPid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollector.LaunchTroubleshooter() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -12,5 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ui
 			: base(@object, serviceLocator)
 		{
 		}
+        string global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ui.IWebViewInformationProvider.GetProfileFolder() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

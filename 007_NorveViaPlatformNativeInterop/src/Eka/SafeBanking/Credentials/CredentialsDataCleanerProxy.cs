@@ -18,5 +18,8 @@ internal class CredentialsDataCleanerProxy : BaseProxy, ICredentialsDataCleaner
 	unsafe internal CredentialsDataCleanerProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        bool global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.Credentials.ICredentialsDataCleaner.ClearCredentialsData(long @userPid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.Credentials.ICredentialsDataCleaner.ClearCredentialsDataByUrlMasks(global::System.Collections.Generic.IList<string> @urlMasks) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.Credentials

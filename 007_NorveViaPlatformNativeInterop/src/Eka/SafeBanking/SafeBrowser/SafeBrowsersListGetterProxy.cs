@@ -18,5 +18,6 @@ internal class SafeBrowsersListGetterProxy : BaseProxy, ISafeBrowsersListGetter
 	unsafe internal SafeBrowsersListGetterProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        bool global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser.ISafeBrowsersListGetter.GetBrowsersList(long @pid, ref global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.BrowserType> @browsersList) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser

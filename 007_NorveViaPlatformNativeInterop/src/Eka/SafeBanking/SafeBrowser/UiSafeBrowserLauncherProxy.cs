@@ -18,5 +18,10 @@ internal class UiSafeBrowserLauncherProxy : BaseProxy, IUiSafeBrowserLauncher
 	unsafe internal UiSafeBrowserLauncherProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser.IUiSafeBrowserLauncher.Launch(global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser.LaunchInfo @launchInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser.IUiSafeBrowserLauncher.OpenInformationalWindow(global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser.LaunchInfo @launchInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser.IUiSafeBrowserLauncher.IsFirstSafeBrowserLaunch() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser

@@ -17,5 +17,10 @@ internal class FeedbackSenderProxy : BaseProxy, IFeedbackSender
 	unsafe internal FeedbackSenderProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        bool global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IFeedbackSender.SendFeedback(global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.FeedbackInfo @info) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IFeedbackSender.CanSendFeedback() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.AdditionalSentInfo global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IFeedbackSender.GetAdditionalSentData(long @userPid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience

@@ -18,5 +18,10 @@ internal class UserExperienceProxy : BaseProxy, IUserExperience
 	unsafe internal UserExperienceProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IFeedbackSender global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUserExperience.GetFeedbackSenderForFeatureDisabling() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IFeedbackSender global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUserExperience.GetFeedbackSenderForGeneralFeedback() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IFeedbackSender global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUserExperience.GetFeedbackSenderForUrlFeedback(global::NorveVia.Platform.NativeInterop.Eka.SafeBanking.BrowserType @safeBrowserType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience

@@ -18,5 +18,12 @@ internal class BannedHostsProxy : BaseProxy, IBannedHosts
 	unsafe internal BannedHostsProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.IntrusionDetectionSystem.IBannedHosts.GetBannedHosts(out global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.IntrusionDetectionSystem.BannedHost> @bannedHosts) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.IntrusionDetectionSystem.IBannedHosts.BanHost(global::NorveVia.UI.Framework.Eka.Optional.Option<global::System.Net.IPAddress> @ip, uint @timeout) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.IntrusionDetectionSystem.IBannedHosts.UnbanHost(global::NorveVia.UI.Framework.Eka.Optional.Option<global::System.Net.IPAddress> @ip) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.IntrusionDetectionSystem.IBannedHosts.UnbanAll() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.IntrusionDetectionSystem

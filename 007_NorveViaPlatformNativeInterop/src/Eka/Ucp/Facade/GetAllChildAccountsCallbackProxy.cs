@@ -11,5 +11,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
         internal GetAllChildAccountsCallbackProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator): base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.IGetAllChildAccountsCallback.OnGetAllChildAccountsResult(global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ChildAccountProfile> @profiles) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.IGetAllChildAccountsCallback.OnGetAllChildAccountsError(int @error, global::NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.GetAllChildAccountsRequestError @info) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

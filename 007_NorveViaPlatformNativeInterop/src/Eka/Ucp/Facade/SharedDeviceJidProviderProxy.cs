@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
         internal SharedDeviceJidProviderProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator): base(@object, serviceLocator)
         {
         }
+        string global::NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ISharedDeviceJidProvider.GetSharedDeviceJid() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Management
         internal RemoveServiceForHardwareIdCallbackProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator): base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ucp.Management.IRemoveServiceForHardwareIdCallback.OnRemoveServiceComplete(int @result) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

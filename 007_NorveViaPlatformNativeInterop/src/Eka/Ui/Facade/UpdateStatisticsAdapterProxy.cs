@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui.Facade
             : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ui.Facade.IUpdateStatisticsAdapter.GetStatistics(string @taskName, out global::NorveVia.Platform.NativeInterop.Eka.Product.Update.ProgressInfo @statistics) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

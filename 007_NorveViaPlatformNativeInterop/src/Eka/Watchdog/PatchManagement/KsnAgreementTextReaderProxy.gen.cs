@@ -11,6 +11,7 @@ internal class KsnAgreementTextReaderProxy : BaseProxy, IKsnAgreementTextReader 
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.IKsnAgreementTextReader.GetKsnAgreementData(global::System.Guid @patchId, ref string @ksnAgreementData, ref global::System.Collections.Generic.IList<string> @ksnAgreementIds, global::NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.KsnAgreementTextFormat @mode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

@@ -11,6 +11,7 @@ internal class KsnApprovalStorageReaderProxy : BaseProxy, IKsnApprovalStorageRea
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.IKsnApprovalStorageReader.GetApprovalStatus(ref global::System.Collections.Generic.IList<string> @approvedIds, ref bool @allowKSN) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

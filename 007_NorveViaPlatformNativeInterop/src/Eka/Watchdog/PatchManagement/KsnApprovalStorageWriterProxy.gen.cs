@@ -11,6 +11,9 @@ internal class KsnApprovalStorageWriterProxy : BaseProxy, IKsnApprovalStorageWri
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.IKsnApprovalStorageWriter.WriteApprovalStatus(global::System.Collections.Generic.IList<string> @ksnAgreementIds, bool @allowKSN) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.IKsnApprovalStorageWriter.ClearStorage() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

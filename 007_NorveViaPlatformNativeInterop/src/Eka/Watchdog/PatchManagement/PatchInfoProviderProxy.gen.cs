@@ -11,6 +11,7 @@ internal class PatchInfoProviderProxy : BaseProxy, IPatchInfoProvider {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.IPatchInfoProvider.GetPatchInfo(global::System.Guid @patchId, global::System.Guid @productGuid, ref global::NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.PatchInfo @patchInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
         internal unsafe StateChangeRequestCompletionCallbackProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.IStateChangeRequestCompletionCallback.StateChangeRequestCompleted(int @resultCode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -12,5 +12,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing
       {
       }
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing.IKfaLicenseTransform.IsFreeTransformNeeded() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing.IKfaLicenseTransform.ClearFreeTransformNeeded() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -11,6 +11,7 @@ internal class KsnTransportProxy : BaseProxy, IKsnTransport {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.Ksn.IKsnTransport.SendFeedback(global::NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.SafeBankingFeedback.FeedbackInfo @feedbackInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

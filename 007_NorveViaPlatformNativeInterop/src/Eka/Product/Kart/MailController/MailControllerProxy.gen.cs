@@ -11,6 +11,15 @@ internal class MailControllerProxy : BaseProxy, IMailController {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.MailController.IMailController.SendTestReport() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.MailController.IMailController.SendReports(global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.ThreatReport.ThreatReport @report) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.MailController.IMailController.SendMalwareScanCompletedReport(global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.ThreatReport.ThreatReport @report) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.MailController.IMailController.SendReportsByPeriod(global::System.DateTime @timestamp) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.MailController.IMailController.SendReportsManually() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

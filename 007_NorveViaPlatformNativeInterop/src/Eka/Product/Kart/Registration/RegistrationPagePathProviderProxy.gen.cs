@@ -12,6 +12,7 @@ internal class RegistrationPagePathProviderProxy : BaseProxy, IRegistrationPageP
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.IRegistrationPagePathProvider.GetRegistrationPagePath(out string @path) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

@@ -12,6 +12,11 @@ internal class RegistrationStatisticsCollectorProxy : BaseProxy, IRegistrationSt
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.IRegistrationStatisticsCollector.OnNewInstall() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.IRegistrationStatisticsCollector.OnUpgrade() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.IRegistrationStatisticsCollector.OnFormClosed(uint @formId, uint @trigger, global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.RegistrationStatistics @statistics) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

@@ -15,6 +15,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.Viis
     internal unsafe ClientSessionFacadeProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.Viis.IClientSessionFacade.IsInDomain() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.Viis.IClientSessionFacade.GetAccountCredentials(out string @login, out global::System.Collections.Generic.IList<byte> @password) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.Viis.IClientSessionFacade.GetAccountCredentialsWithAdminCredentials(string @adminLogin, string @adminPassword, out string @login, out global::System.Collections.Generic.IList<byte> @password) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

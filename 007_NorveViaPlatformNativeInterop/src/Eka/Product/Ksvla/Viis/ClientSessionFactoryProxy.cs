@@ -15,6 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.Viis
     internal unsafe ClientSessionFactoryProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.Viis.IClientSessionFacade global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.Viis.IClientSessionFactory.CreateClientSessionFacade(global::NorveVia.Platform.NativeInterop.Eka.Ksvla.Viis.ClientSettings @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

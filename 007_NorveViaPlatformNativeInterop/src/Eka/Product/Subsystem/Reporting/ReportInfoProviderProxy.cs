@@ -15,5 +15,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     {
         internal  ReportInfoProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         { }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.IReportInfoProvider.GetReportVisibilityProperty(int @eventId, int @taskId, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.NotificationSeverity @severity, out bool @isVisible) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.IReportInfoProvider.GetReportVisibilityPropertyByTask(int @taskId, out bool @isVisible) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

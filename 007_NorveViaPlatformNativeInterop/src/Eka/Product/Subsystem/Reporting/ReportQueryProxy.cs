@@ -15,5 +15,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
       internal unsafe ReportQueryProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
       {
       }
+        global::NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.IReportQueryResultSet global::NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.IReportQuery.Query(uint @reportId, string @fields, string @filter, string @order) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
    }
 }

@@ -15,5 +15,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
       internal unsafe ReportQueryResultSetProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
       {
       }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.IReportQueryResultSet.Reset() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.IReportQueryResultSet.Next(ref global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportQueryResultSetRecord> @records) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.IReportQueryResultSet.Skip(ulong @count) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        ulong global::NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.IReportQueryResultSet.Count() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
    }
 }

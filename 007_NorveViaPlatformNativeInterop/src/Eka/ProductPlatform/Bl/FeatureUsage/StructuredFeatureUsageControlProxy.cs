@@ -10,5 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage
         internal unsafe StructuredFeatureUsageControlProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage.IStructuredFeatureUsageControl.AddData(string @source, string @action, global::NorveVia.Platform.NativeInterop.Details.EkaStruct @statisticData) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage.IStructuredFeatureUsageControl.Flush() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage
         internal unsafe UiStatisticsControlProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage.IUiStatisticsControl.AddUiStatistic(global::NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage.EventGroup @eventGroup, global::NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage.EventAction @eventAction, string @uiSessionId, global::NorveVia.Platform.NativeInterop.Details.EkaStruct @statisticData) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage
         internal unsafe UiTechnicalStatisticsControlProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage.IUiTechnicalStatisticsControl.GetLastAppeared(string @id, ref global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage.LastStatisticsPeriodAppeared @lastAppearedType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage.IUiTechnicalStatisticsControl.GetCount(string @id, ref uint @count) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

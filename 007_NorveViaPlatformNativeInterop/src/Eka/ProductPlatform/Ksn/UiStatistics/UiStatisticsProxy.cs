@@ -14,5 +14,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics {
     internal unsafe UiStatisticsProxy(global::NativeLayouts.IObject *@object, global::NativeLayouts.IServiceLocator *serviceLocator):base(@object,serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics.IUiStatistics.PageNavigationEvent(string @fullName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics.IUiStatistics.ClickEvent(string @fullName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics.IUiStatistics.AlertEvent(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics.AlertInfo @info, global::System.Collections.Generic.IList<byte> @data) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics.IUiStatistics.SettingChangedEvent(string @name, object @from, object @to) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics.IUiStatistics.NotificationEvent(uint @notificationId, global::System.Collections.Generic.IList<byte> @data) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -47,6 +47,11 @@ internal partial class BannedHostsProxy : NorveVia.Platform.NativeInterop.Detail
     internal unsafe BannedHostsProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Ids.IBannedHosts.GetBannedHosts(out global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.IntrusionDetectionSystem.BannedHost> @bannedHosts) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Ids.IBannedHosts.UnbanHosts(global::System.Collections.Generic.IList<global::NorveVia.UI.Framework.Eka.Optional.Option<global::System.Net.IPAddress>> @hosts) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Ids.IBannedHosts.UnbanAll() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 #endregion
 }

@@ -18,5 +18,6 @@ internal class SslExcludesViewProxy : BaseProxy, ISslExcludesView
 	unsafe internal SslExcludesViewProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.Config.ISslExcludesView.GetSslExcludes(out global::System.Collections.Generic.IList<string> @excludes) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.Config

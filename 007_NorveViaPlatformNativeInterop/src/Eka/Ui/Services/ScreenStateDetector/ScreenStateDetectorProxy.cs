@@ -11,4 +11,7 @@ internal class ScreenStateDetectorProxy : BaseProxy, IScreenStateDetector
         : base(@object, serviceLocator)
     {
     }
+        nint global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.ScreenStateDetector.IScreenStateDetector.GetFullScreenWindowHwnd() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.ScreenStateDetector.ScreenState global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.ScreenStateDetector.IScreenStateDetector.GetScreenState() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }

@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.ProductCat
         internal ProductCatalogProviderProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator): base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ICancellable global::NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.ProductCat.IProductCatalogProvider.RequestProductCatalog(global::NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.ProductCat.ICatalogRequestCallback @callback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -17,5 +17,8 @@ internal class AutoExcludesViewProxy : BaseProxy, IAutoExcludesView
 	unsafe internal AutoExcludesViewProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+        global::System.Collections.Generic.IList<string> global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.Protocollers.Ssl.AutoExcludes.IAutoExcludesView.Get() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.Protocollers.Ssl.AutoExcludes.IAutoExcludesView.Clear() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.Protocollers.Ssl.AutoExcludes
