@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.Windows;
 
 namespace NorveVia.UI.Framework.UiKit.Controls.Internals
@@ -31,6 +33,36 @@ namespace NorveVia.UI.Framework.UiKit.Controls.Internals
         public static bool GetDisableRoundingBottomRight(DependencyObject element) => (bool)element.GetValue(DisableRoundingBottomRightProperty);
 
         public static void SetDisableRoundingBottomRight(DependencyObject element, bool value) => element.SetValue(DisableRoundingBottomRightProperty, value);
+
+        private readonly FrameworkElement _owner;
+
+        /// <summary>
+        /// Follows the flags and the size of owner: each change calls invalidate, which reads the
+        /// new radius from <see cref="GetCornerRadius"/>.
+        /// </summary>
+        public CornerRoundingHelper(FrameworkElement owner, Action invalidate)
+        {
+            _owner = owner;
+            foreach (var property in new[] { DisableRoundingTopLeftProperty, DisableRoundingTopRightProperty, DisableRoundingBottomLeftProperty, DisableRoundingBottomRightProperty })
+            {
+                DependencyPropertyDescriptor.FromProperty(property, owner.GetType()).AddValueChanged(owner, (_, _) => invalidate());
+            }
+
+            owner.SizeChanged += (_, _) => invalidate();
+        }
+
+        /// <summary>
+        /// Corners rounded to half the owner's height, each disabled corner square.
+        /// </summary>
+        public CornerRadius GetCornerRadius()
+        {
+            var radius = _owner.ActualHeight / 2;
+            return new CornerRadius(
+                GetDisableRoundingTopLeft(_owner) ? 0 : radius,
+                GetDisableRoundingTopRight(_owner) ? 0 : radius,
+                GetDisableRoundingBottomRight(_owner) ? 0 : radius,
+                GetDisableRoundingBottomLeft(_owner) ? 0 : radius);
+        }
 
         private static DependencyProperty RegisterFlag(string name) =>
             DependencyProperty.RegisterAttached(name, typeof(bool), typeof(CornerRoundingHelper), new PropertyMetadata(false));
