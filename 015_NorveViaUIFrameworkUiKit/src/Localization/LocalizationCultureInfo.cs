@@ -76,20 +76,20 @@ namespace NorveVia.UI.Framework.UiKit.Localization
 
         public override string ToString() => FullLocalization;
 
+        private static readonly Lazy<HashSet<string>> KnownCultures = new Lazy<HashSet<string>>(() =>
+            new HashSet<string>(CultureInfo.GetCultures(CultureTypes.AllCultures).Select(c => c.Name), StringComparer.OrdinalIgnoreCase));
+
+        /// <summary>
+        /// Only the cultures the system lists count: a name with a tail may still be accepted by
+        /// the culture data as a made-up culture.
+        /// </summary>
         private static CultureInfo FindCulture(string name)
         {
             for (var candidate = name; !string.IsNullOrEmpty(candidate);)
             {
-                try
+                if (KnownCultures.Value.Contains(candidate))
                 {
-                    var culture = CultureInfo.GetCultureInfo(candidate);
-                    if (!culture.EnglishName.StartsWith("Unknown", StringComparison.Ordinal))
-                    {
-                        return culture;
-                    }
-                }
-                catch (CultureNotFoundException)
-                {
+                    return CultureInfo.GetCultureInfo(candidate);
                 }
 
                 var dash = candidate.LastIndexOf('-');
