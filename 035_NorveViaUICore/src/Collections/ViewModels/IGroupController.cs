@@ -13,7 +13,7 @@ public interface IGroupController : ISelectionController
     /// <summary>
     /// Записать состояние группы
     /// </summary>
-    void SetExpandedState(int index, bool isExpanded, IVirtualSource items);
+    void SetExpandedState(int index, bool isExpanded, IVirtualSource items = null);
 
     /// <summary>
     /// Raised with the same arguments that SetExpandedState receives.
