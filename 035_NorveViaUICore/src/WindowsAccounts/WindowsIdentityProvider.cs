@@ -24,12 +24,15 @@ public sealed class WindowsIdentityProvider : IIdentityProvider
 
         _currentUserSidInBinaryForm = currentUserSid;
         CurrentUserSid = windowsIdentity.User.Value;
+        CurrentUserName = windowsIdentity.Name;
         IsCurrentUserLocalAdministrator = IsLocalAdmin(windowsIdentity, out bool isElevated);
         IsElevated = isElevated;
         Tracer.TraceInformation($"WindowsIdentityProvider: CurrentUserSid={CurrentUserSid}, IsAdmin={IsCurrentUserLocalAdministrator}, Name={windowsIdentity.Name} IsElevated={IsElevated}");
     }
 
     public string CurrentUserSid { get; }
+
+    public string CurrentUserName { get; }
 
     public byte[] CurrentUserSidInBinaryForm => (byte[])_currentUserSidInBinaryForm.Clone();
 

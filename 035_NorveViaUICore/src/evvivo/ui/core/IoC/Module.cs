@@ -1,6 +1,7 @@
 namespace evvivo.ui.core.IoC
 {
     using System.Collections.Generic;
+    using NorveVia.UI.Core.Browser.Services.Scripting;
     using NorveVia.UI.Core.Statistic;
     using NorveVia.UI.Core.Times;
     using NorveVia.UI.Framework.IoC.Lifetime;
@@ -24,6 +25,8 @@ namespace evvivo.ui.core.IoC
             registrations.Add(new TypeRegistrationDescriptor(typeof(TimesProvider), typeof(TimesProvider), LifetimeType.PerApplication));
             registrations.Add(new MapRegistrationDescriptor(typeof(IMutableParameterStorage<TimeId>), typeof(TimesParameterStorage)));
             registrations.Add(new MapRegistrationDescriptor(typeof(IStatisticsSender), typeof(UiKitStatisticsSender)));
+            registrations.Add(new TypeRegistrationDescriptor(typeof(BrowserScriptErrorsSuppressService), typeof(BrowserScriptErrorsSuppressService), LifetimeType.PerApplication));
+            registrations.Add(new MapRegistrationDescriptor(typeof(IBrowserScriptErrorsSuppressService), typeof(BrowserScriptErrorsSuppressService)));
         }
 
         public override string AssemblyName => "evvivo.ui.core";
