@@ -1,6 +1,7 @@
 using System.Globalization;
+using NorveVia.UI.Core.Localization.Engine;
 
-namespace NorveVia.UI.Core.Localization.Engine
+namespace NorveVia.UI.Core
 {
     /// <summary>
     /// A culture string such as "en-us-custom" read as its culture ("en-us") and its customization
