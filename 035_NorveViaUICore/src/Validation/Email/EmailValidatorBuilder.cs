@@ -27,7 +27,7 @@ namespace NorveVia.UI.Core.Validation.Email
 		}
 
 		public EmailValidatorBuilder MustBeUnique(string[] emails) => AddCheck(email =>
-			emails.ContainsIgnoreCase(email) ? EmailValidationError.AlreadyExists : EmailValidationError.Ok);
+			emails.ContainsIgnoreCase(email) ? EmailValidationError.NotUnique : EmailValidationError.Ok);
 
 		public static implicit operator GeneralValidator<EmailValidationError>(EmailValidatorBuilder builder) =>
 			new(builder._checkers, EmailValidationError.Ok);

@@ -27,7 +27,7 @@ public sealed class UrlValidatorBuilder : BaseValidatorBuilder<UrlValidationErro
         return new GeneralValidator<UrlValidationError>(builder._checkers, UrlValidationError.Ok);
     }
 
-    public UrlValidatorBuilder MustSupportProtocols(NetworkProtocol[] protocols)
+    public UrlValidatorBuilder MustSupportProtocols(params NetworkProtocol[] protocols)
     {
         return AddCheck(
             address => _urlCheckerFactory.DomainSupportProtocolsChecker(
