@@ -117,6 +117,25 @@ public static class OptionExtensions
         return o;
     }
 
+    /// <summary>
+    /// An empty option takes the factory's value; a present value stays and the factory is not run.
+    /// </summary>
+    public static Option<TInput> Otherwise<TInput>(this Option<TInput> o, Func<TInput> factory)
+        where TInput : class
+    {
+        Guard.ArgumentIsNotNull(factory);
+        return o.HasValue ? o : Option.Some(factory());
+    }
+
+    /// <summary>
+    /// The value, or null for an empty option.
+    /// </summary>
+    public static T? Unwrap<T>(this Option<T> option)
+        where T : class
+    {
+        return option.HasValue ? option.Value : null;
+    }
+
     public static Option<T> Optional<T>(this T? t)
         where T : class
     {
