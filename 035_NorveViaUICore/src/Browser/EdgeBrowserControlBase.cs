@@ -2,7 +2,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using NorveVia.UI.Core.Browser.ControlOptions;
-using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Log;
 
 namespace NorveVia.UI.Core.Browser
@@ -118,7 +117,7 @@ namespace NorveVia.UI.Core.Browser
 
         public abstract bool InvokeScript(string script, Action<string>? callback = null);
 
-        public abstract Task<Option<string>> GetCurrentHtmlAsync();
+        public abstract Task<NorveVia.UI.Framework.Eka.Optional.Option<string>> GetCurrentHtmlAsync();
 
         public abstract void RaiseCustomClickEvent();
 
