@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Immutable;
+using NorveVia.UI.Core.Services.SingleSignOn;
 
 namespace NorveVia.UI.Core.Services
 {

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using InterpolatedStringHandlers = NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 
 namespace NorveVia.UI.Core.Tracing;
 
