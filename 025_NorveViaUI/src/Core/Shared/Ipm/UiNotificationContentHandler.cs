@@ -17,6 +17,17 @@ where TData : EkaStruct
 
     protected abstract bool ProcessNotification(string tag, TData notification, IUnknownInterface ipmContent);
 
+    public bool TryProcess(string tag, EkaStruct data, IUnknownInterface ipmContent)
+    {
+        if (data is not TData notification || !ProcessNotification(tag, notification, ipmContent))
+        {
+            return false;
+        }
+
+        _currentNotificationTag = tag;
+        return true;
+    }
+
     public bool TryRevoke(string tag)
     {
         // A null tag or one that differs from the held tag is refused; the held tag is cleared
