@@ -1,5 +1,5 @@
 using System;
-using static NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
+using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 
 namespace NorveVia.UI.Platform.Services.Settings;
 
