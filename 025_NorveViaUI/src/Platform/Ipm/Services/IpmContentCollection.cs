@@ -10,7 +10,6 @@ using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 using NorveVia.UI.Common;
-using NorveVia.UI.Core;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Core.Shared.Ipm;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
