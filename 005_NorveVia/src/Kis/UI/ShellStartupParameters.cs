@@ -111,7 +111,7 @@ namespace NorveVia.Kis.UI
             if (!isFirstRun)
                 return;
 
-            Tracer.Trace(EkaTraceLevel.SOLID,
+            Tracer.Trace(EkaTraceLevel.Important,
                 $"First run. Rewrite default parameters: GuiStartMode {GuiStartMode} -> {GuiStartMode.Default}");
             GuiStartMode = GuiStartMode.Default;
         }

@@ -1,4 +1,5 @@
 using System.Windows;
+using NorveVia.Kis.UI.Settings.SettingsApplier;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Framework.UiKit.Interactivity.Core;
 

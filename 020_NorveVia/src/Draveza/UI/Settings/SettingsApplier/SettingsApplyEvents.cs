@@ -1,4 +1,5 @@
 using System.Windows;
+using NorveVia.Kis.UI.Settings.SettingsApplier;
 
 namespace NorveVia.Draveza.UI.Settings.SettingsApplier
 {

@@ -1,3 +1,5 @@
+using NorveVia.Draveza.UI.Settings.SettingsApplier;
+
 namespace NorveVia.Kis.UI.Settings.SettingsApplier
 {
     /// <summary>

@@ -1,6 +1,7 @@
 namespace NorveVia.Platform.UI.Shell.Bootstrapping.MainWindowServiceInitializationStage;
 
 using NorveVia.Kis.UI.Bootstrapping;
+using NorveVia.Draveza.UI.Bootstrapping;
 using NorveVia.Kis.UI.Services;
 using NorveVia.UI.Framework.IoC;
 

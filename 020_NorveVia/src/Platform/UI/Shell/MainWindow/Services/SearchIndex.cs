@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using NorveVia.UI.Core;
+using NorveVia.UI.Framework.Extensions.Strings;
 
 namespace NorveVia.Platform.UI.Shell.MainWindow.Services
 {

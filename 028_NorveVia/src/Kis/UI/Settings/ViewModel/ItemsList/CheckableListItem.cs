@@ -1,5 +1,6 @@
 using Prism.Mvvm;
 using NorveVia.Kis.UI.Settings.ViewModel;
+using NorveVia.Platform.UI.Settings.ViewModel;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
 {

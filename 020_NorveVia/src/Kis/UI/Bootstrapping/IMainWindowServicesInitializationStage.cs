@@ -1,0 +1,11 @@
+using NorveVia.Draveza.UI.Bootstrapping;
+
+namespace NorveVia.Kis.UI.Bootstrapping
+{
+    /// <summary>
+    /// The startup stage that builds the services of the main window.
+    /// </summary>
+    public interface IMainWindowServicesInitializationStage : IInitializationStage
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using NorveVia.Draveza.UI.Bootstrapping;
+
+namespace NorveVia.Kis.UI.Bootstrapping
+{
+    /// <summary>
+    /// The first startup stage: the infrastructure that every later stage needs.
+    /// </summary>
+    public interface ISetupCriticalInfrastructureStage : IInitializationStage
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using NorveVia.Kis.UI.Settings.ViewModel.ItemsList;
+
+namespace NorveVia.Platform.UI.Settings.ViewModel
+{
+    /// <summary>
+    /// The ticked list item of the settings lists, under the name their items derive from; the tick
+    /// itself is <see cref="CheckableListItem"/>'s.
+    /// </summary>
+    public abstract class CheckableListItemBase : CheckableListItem
+    {
+    }
+}
