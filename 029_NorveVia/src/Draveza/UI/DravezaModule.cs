@@ -51,6 +51,7 @@ using NorveVia.Platform.UI.Shell.ProgressTaskBar;
 using NorveVia.UI.Common.PasswordProtection;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.IoC;
+using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Injection;
 using NorveVia.UI.Framework.IoC.Lifetime;
 using NorveVia.UI.Platform.Services;
