@@ -1,4 +1,4 @@
-using NorveVia.Draveza.BL.Contracts.Activation;
+using NorveVia.Kis.BL.Contracts.Activation;
 using NorveVia.Platform.NativeInterop.Activation;
 using NorveVia.Platform.NativeInterop.Enums.Activation;
 

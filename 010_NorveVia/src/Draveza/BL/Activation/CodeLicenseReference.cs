@@ -8,7 +8,7 @@ using NorveVia.UI.Core.Times;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Draveza.BL.Common;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
 
 namespace NorveVia.Draveza.BL.Activation {
     /// <summary>

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Activation;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;

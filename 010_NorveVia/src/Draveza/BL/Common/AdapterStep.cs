@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using NorveVia.Draveza.BL.Contracts;
+using NorveVia.Kis.BL.Contracts;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Draveza.BL.Common

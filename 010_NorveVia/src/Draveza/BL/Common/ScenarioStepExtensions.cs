@@ -1,6 +1,6 @@
 using System;
 
-using NorveVia.Draveza.BL.Contracts;
+using NorveVia.Kis.BL.Contracts;
 
 namespace NorveVia.Draveza.BL.Common;
 

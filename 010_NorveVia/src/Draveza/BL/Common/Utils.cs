@@ -6,7 +6,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Enums.Activation;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.Draveza.BL.Activation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Licensing;

@@ -1,6 +1,6 @@
 using System;
 
-using NorveVia.Draveza.BL.Contracts.Marketplace;
+using NorveVia.Kis.BL.Contracts.Marketplace;
 using NorveVia.UI.Framework.Log;
 
 namespace NorveVia.Draveza.BL.Marketplace

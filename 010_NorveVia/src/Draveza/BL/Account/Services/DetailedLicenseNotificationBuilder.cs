@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.BL.Contracts.Account.Attributes;
-using NorveVia.Draveza.BL.Contracts.Account.Enums;
-using NorveVia.Draveza.BL.Contracts.Account.Models;
-using NorveVia.Draveza.BL.Contracts.Account.Models.AdditionalInfo;
+using NorveVia.Kis.BL.Contracts.Account.Attributes;
+using NorveVia.Kis.BL.Contracts.Account.Enums;
+using NorveVia.Kis.BL.Contracts.Account.Models;
+using NorveVia.Kis.BL.Contracts.Account.Models.AdditionalInfo;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Activation;

@@ -1,5 +1,5 @@
 using NorveVia.Draveza.BL.Account.Services.Restrictors;
-using NorveVia.Draveza.BL.Contracts.Account;
+using NorveVia.Kis.BL.Contracts.Account;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;

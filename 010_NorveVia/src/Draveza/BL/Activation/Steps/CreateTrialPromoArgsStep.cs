@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NorveVia.Draveza.BL.Common;
-using NorveVia.Draveza.BL.Contracts;
+using NorveVia.Kis.BL.Contracts;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.UI.Framework.Eka.Optional;

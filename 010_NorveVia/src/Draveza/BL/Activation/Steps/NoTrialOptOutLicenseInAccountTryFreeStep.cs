@@ -1,5 +1,5 @@
-using NorveVia.Draveza.BL.Contracts;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 

@@ -1,5 +1,5 @@
-using NorveVia.Draveza.BL.Contracts;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Draveza.BL.Activation.Steps;

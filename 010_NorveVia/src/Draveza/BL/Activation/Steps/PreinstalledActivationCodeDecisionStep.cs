@@ -1,16 +1,16 @@
 using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
-using NorveVia.Draveza.BL.Contracts;
+using NorveVia.Kis.BL.Contracts;
 using NorveVia.Draveza.BL.Common;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.BL.Contracts.Activation;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Providers;
+using NorveVia.Kis.BL.Contracts.Activation;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Providers;
 
 namespace NorveVia.Draveza.BL.Activation.Steps;
 

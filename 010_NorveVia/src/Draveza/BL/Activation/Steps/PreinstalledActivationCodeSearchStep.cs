@@ -1,5 +1,5 @@
-using NorveVia.Draveza.BL.Contracts;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Draveza.BL.Common;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;

@@ -1,9 +1,9 @@
 using System.Diagnostics;
 using System.Linq;
 using NorveVia.Draveza.BL.Common;
-using NorveVia.Draveza.BL.Contracts;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
-using NorveVia.Draveza.BL.Contracts.UcpServices;
+using NorveVia.Kis.BL.Contracts;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.UcpServices;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Guards;
 

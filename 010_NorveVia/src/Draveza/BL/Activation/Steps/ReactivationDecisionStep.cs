@@ -1,7 +1,7 @@
 using System;
-using NorveVia.Draveza.BL.Contracts;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Draveza.BL.Common;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;

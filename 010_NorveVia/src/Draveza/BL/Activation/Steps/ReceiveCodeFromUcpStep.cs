@@ -1,12 +1,12 @@
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
-using NorveVia.Draveza.BL.Contracts.Activation;
+using NorveVia.Kis.BL.Contracts.Activation;
 using NorveVia.Draveza.BL.Common;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.BL.Contracts;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
-using NorveVia.Draveza.BL.Contracts.UcpServices;
+using NorveVia.Kis.BL.Contracts;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.UcpServices;
 
 namespace NorveVia.Draveza.BL.Activation.Steps;
 

@@ -3,8 +3,8 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Activation;
 using NorveVia.Draveza.BL.Common;
 using NorveVia.UI.Framework.Eka.Optional;
-using NorveVia.Draveza.BL.Contracts;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
 
 namespace NorveVia.Draveza.BL.Activation.Steps;
 

@@ -1,6 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka;
-using NorveVia.Draveza.BL.Contracts;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
 
 namespace NorveVia.Draveza.BL.Activation.Steps;
 

@@ -1,9 +1,9 @@
 using System;
 using System.Threading.Tasks;
 using NorveVia.Draveza.BL.Common;
-using NorveVia.Draveza.BL.Contracts.Common;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts.Common;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.BL.Contracts;
+using NorveVia.Kis.BL.Contracts;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 
 #nullable enable

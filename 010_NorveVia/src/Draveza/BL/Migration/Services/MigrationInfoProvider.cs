@@ -1,8 +1,8 @@
 using JetBrains.Annotations;
 
 using NorveVia.Draveza.BL.Common;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Services;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Services;
 using NorveVia.Draveza.BL.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Enums.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Bl;

@@ -2,7 +2,7 @@ using System.Diagnostics;
 
 using JetBrains.Annotations;
 
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Services;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Services;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Migration;
 

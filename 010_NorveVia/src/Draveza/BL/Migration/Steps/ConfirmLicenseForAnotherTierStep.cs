@@ -1,9 +1,9 @@
 using System.ComponentModel;
 using NorveVia.Draveza.BL.Activation;
 using NorveVia.Draveza.BL.Common;
-using NorveVia.Draveza.BL.Contracts;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Platform.NativeInterop.Eka.CoreXmpp;
 using NorveVia.UI.Framework.Guards;
 

@@ -1,7 +1,7 @@
 using NorveVia.Draveza.BL.Common;
-using NorveVia.Draveza.BL.Contracts;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 
 namespace NorveVia.Draveza.BL.Migration.Steps;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Draveza.UI.StartActions;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using NorveVia.Draveza.BL.Contracts.Core.Urls;
+using NorveVia.Kis.BL.Contracts.Core.Urls;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.UI.Core.Localization.Resources;

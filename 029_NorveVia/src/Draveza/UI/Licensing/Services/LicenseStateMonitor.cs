@@ -1,4 +1,4 @@
-using NorveVia.Draveza.BL.Contracts.Account.Models;
+using NorveVia.Kis.BL.Contracts.Account.Models;
 using NorveVia.Draveza.UI.Licensing.View;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Draveza.UI.Services.ViewNavigation;

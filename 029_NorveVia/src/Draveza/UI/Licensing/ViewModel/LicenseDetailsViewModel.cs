@@ -1,7 +1,7 @@
 using JetBrains.Annotations;
-using NorveVia.Draveza.BL.Contracts.Account;
-using NorveVia.Draveza.BL.Contracts.Account.Models;
-using NorveVia.Draveza.BL.Contracts.Agreements.Interfaces;
+using NorveVia.Kis.BL.Contracts.Account;
+using NorveVia.Kis.BL.Contracts.Account.Models;
+using NorveVia.Kis.BL.Contracts.Agreements.Interfaces;
 using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Draveza.UI.Licensing.Services;
 using NorveVia.Draveza.UI.Licensing.ViewModel.Actions;

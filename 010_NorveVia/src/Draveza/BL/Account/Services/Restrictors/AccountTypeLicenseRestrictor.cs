@@ -1,5 +1,5 @@
 using NorveVia.Draveza.BL.Account.Services;
-using NorveVia.Draveza.BL.Contracts.Account.Attributes;
+using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Enums;
 using NorveVia.UI.Core.Log;

@@ -1,6 +1,6 @@
 using NorveVia.Draveza.BL.Account.Services;
 using NorveVia.Draveza.BL.Common;
-using NorveVia.Draveza.BL.Contracts.Account.Attributes;
+using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Framework.Guards;
 

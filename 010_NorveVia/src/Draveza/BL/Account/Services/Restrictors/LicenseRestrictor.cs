@@ -1,5 +1,5 @@
 using NorveVia.Draveza.BL.Account.Services;
-using NorveVia.Draveza.BL.Contracts.Account.Attributes;
+using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Log;
 

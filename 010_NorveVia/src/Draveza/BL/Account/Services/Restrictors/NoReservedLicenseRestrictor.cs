@@ -1,4 +1,4 @@
-using NorveVia.Draveza.BL.Contracts.Account.Attributes;
+using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Activation;
 using NorveVia.UI.Framework.Guards;
 

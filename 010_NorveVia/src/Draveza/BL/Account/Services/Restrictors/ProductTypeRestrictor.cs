@@ -1,5 +1,5 @@
 using NorveVia.Draveza.BL.Account.Services;
-using NorveVia.Draveza.BL.Contracts.Account.Attributes;
+using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core.Enums;
 using NorveVia.UI.Framework.Guards;

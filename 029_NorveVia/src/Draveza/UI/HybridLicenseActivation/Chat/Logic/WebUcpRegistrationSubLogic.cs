@@ -1,6 +1,6 @@
 namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Logic
 {
-    using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+    using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
     using NorveVia.Draveza.UI.Chat.Common;
     using NorveVia.Draveza.UI.Chat.Common.Services;
     using NorveVia.Draveza.UI.Chat.Services;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
 
 namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages

@@ -1,6 +1,6 @@
 using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Mvvm;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
 using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Resources;
 using NorveVia.UI.Core.Statistic;

@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;

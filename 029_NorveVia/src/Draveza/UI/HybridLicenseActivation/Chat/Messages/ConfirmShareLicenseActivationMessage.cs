@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.Draveza.UI.Ucp.Services;

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Draveza.UI.Chat.Common;
 using NorveVia.Draveza.UI.Common;
 using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Draveza.UI.Chat.Common;
 using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
 using NorveVia.Draveza.UI.Services.ViewNavigation;

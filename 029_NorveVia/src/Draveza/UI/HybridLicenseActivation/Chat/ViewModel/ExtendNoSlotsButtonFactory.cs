@@ -1,4 +1,4 @@
-using NorveVia.Draveza.BL.Contracts.HybridLicensing;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.UI.Common.HtmlConverter;

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Draveza.UI.Chat.Common;
 using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages.Common;
 using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages.Common.SignIn;

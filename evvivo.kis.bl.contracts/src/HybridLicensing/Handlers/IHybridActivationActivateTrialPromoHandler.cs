@@ -1,0 +1,44 @@
+#nullable enable
+using System;
+using System.Collections.Generic;
+using System.Diagnostics.CodeAnalysis;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
+using NorveVia.Platform.NativeInterop.Eka.Bl.Migration;
+using NorveVia.Platform.NativeInterop.Eka.Ipm;
+using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
+using NorveVia.Platform.NativeInterop.Eka.Ucp;
+using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense;
+using NorveVia.UI.Core.Agreements;
+using NorveVia.UI.Framework.Eka.Optional;
+
+namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
+{
+    /// <summary>
+    /// Handler the scenario hands to the UI in the "hybrid activation activate trial promo" state.
+    /// </summary>
+    public interface IHybridActivationActivateTrialPromoHandler : IHybridActivationHandler
+    {
+        IList<uint> GetTrialTiers();
+
+        IList<uint> GetDefaultPromoTiers();
+
+        bool ActivateTrialTier(uint trial_tier);
+
+        bool ExecuteWaitTrialOptOut(uint trial_tier);
+
+        Option<TryTierButton> GetTrialOptOutContent(uint trialTier);
+
+        Option<FrwTrialOfferSettings> GetFrwTrialOfferSettings();
+
+        bool ActivateFree();
+
+        bool SignIn();
+
+        bool EnterActivationCode();
+
+        bool CanSkip();
+    }
+}
+
