@@ -5,11 +5,11 @@ namespace NorveVia.Draveza.UI.StartActions
     using System.Linq;
     using System.Threading;
     using System.Threading.Tasks;
-    using NorveVia.Draveza.UI.Activation.MasterLicenseDowngradedToFree.Services;
+    using NorveVia.Kis.UI.Activation.MasterLicenseDowngradedToFree.Services;
     using NorveVia.Draveza.UI.Agreements.Tfu.Chat.Services;
-    using NorveVia.Draveza.UI.Agreements.Tfu.Window.Services;
+    using NorveVia.Kis.UI.Agreements.Tfu.Window.Services;
     using NorveVia.Draveza.UI.Services.HybridActivation;
-    using NorveVia.Draveza.UI.Services.OnBoarding;
+    using NorveVia.Kis.UI.Services.OnBoarding;
     using NorveVia.Draveza.UI.Services.Purchase;
     using NorveVia.Draveza.UI.Services.ViewNavigation;
     using NorveVia.Platform.UI.Shell.MainWindow.ViewModel;

@@ -3,9 +3,9 @@ namespace NorveVia.Draveza.UI.StartActions
     using System;
     using System.Diagnostics.CodeAnalysis;
     using NorveVia.Draveza.UI.AppWatcher;
-    using NorveVia.Draveza.UI.Agreements.Tfu.Common.Services;
+    using NorveVia.Kis.UI.Agreements.Tfu.Common.Services;
     using NorveVia.Draveza.UI.Services;
-    using NorveVia.Draveza.UI.Services.Trace;
+    using NorveVia.Kis.UI.Services.Trace;
     using NorveVia.Draveza.UI.Services.ViewNavigation;
     using NorveVia.Platform.NativeInterop;
     using NorveVia.Platform.NativeInterop.Eka.Bl;

@@ -3,7 +3,7 @@ using JetBrains.Annotations;
 using NorveVia.Draveza.BL.Common;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Services;
-using NorveVia.Draveza.BL.Ucp.Services;
+using NorveVia.Kis.BL.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Enums.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;

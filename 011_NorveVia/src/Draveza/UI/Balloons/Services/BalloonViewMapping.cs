@@ -3,8 +3,8 @@ namespace NorveVia.Draveza.UI.Balloons.Services
     using System;
     using System.Collections.Generic;
     using NorveVia.Draveza.UI.Balloons.View.NotificationType;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.Ipm;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.BrinenoLoginBalloons;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.Ipm;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.BrinenoLoginBalloons;
     using NorveVia.Draveza.UI.Balloons.View.NotificationType.ProductIntegration;
     using NorveVia.Draveza.UI.Balloons.View.NotificationType.ProductStateBalloons;
     using NorveVia.Draveza.UI.Balloons.View.NotificationType.TaskBalloons;

@@ -3,7 +3,7 @@ using System;
 using System.Windows.Input;
 using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Draveza.UI.MainWindow.Services;
-using NorveVia.Draveza.UI.OfferPrices.Models;
+using NorveVia.Kis.UI.OfferPrices.Models;
 using NorveVia.Draveza.UI.OfferPrices.Services;
 using NorveVia.Draveza.UI.OfferPrices.ViewModels;
 using NorveVia.Draveza.UI.Services;

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.OfferPrices.Models;
+using NorveVia.Kis.UI.OfferPrices.Models;
 using NorveVia.Draveza.UI.OfferPrices.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2;
 using NorveVia.UI.Framework.Mvvm;

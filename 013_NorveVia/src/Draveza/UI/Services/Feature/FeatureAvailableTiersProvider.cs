@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
-using NorveVia.Draveza.UI.Services.Feature.Interfaces;
-using NorveVia.Draveza.UI.Services.KnownTierConverter;
+using NorveVia.Kis.UI.Services.Feature.Interfaces;
+using NorveVia.Kis.UI.Services.KnownTierConverter;
 using NorveVia.Draveza.UI.Services.ProductFeatures.Details;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;

@@ -1,4 +1,4 @@
-using NorveVia.Kis.UI.Performance;
+using NorveVia.Draveza.UI.Performance;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell.Bootstrapping;
 using NorveVia.Platform.UI.Shell.Performance;

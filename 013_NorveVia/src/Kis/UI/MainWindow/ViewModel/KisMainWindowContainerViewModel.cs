@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Threading;
 using JetBrains.Annotations;
-using NorveVia.Kis.UI.Agreements.Tfu.Services;
+using NorveVia.Draveza.UI.Agreements.Tfu.Services;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.MainWindow.Services;
-using NorveVia.Kis.UI.Services.DebuggingMechanisms;
+using NorveVia.Draveza.UI.Services.DebuggingMechanisms;
 using NorveVia.Kis.UI.Services.Rebranding;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Services.ViewNavigation.Notifications;

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using NorveVia.Draveza.UI.AIScamProtection.ViewModel;
 using NorveVia.Draveza.UI.ScamProtection.Contracts;
-using NorveVia.Draveza.UI.SalesPitches.Services.Interfaces;
+using NorveVia.Kis.UI.SalesPitches.Services.Interfaces;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using NorveVia.Draveza.UI.HomeDeviceProtection.Common;
-using NorveVia.Draveza.UI.HomeDeviceProtection.Services.Interfaces;
+using NorveVia.Kis.UI.HomeDeviceProtection.Services.Interfaces;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;

@@ -5,7 +5,7 @@ using NorveVia.Draveza.UI.HomeDeviceProtection.DeviceList.View.Panels;
 using NorveVia.Draveza.UI.HomeDeviceProtection.Tile.View;
 using NorveVia.Draveza.UI.Protection.View;
 using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Tile;
+using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.Draveza.UI.SmartHome.Services;
 using NorveVia.Draveza.UI.SmartHome.View;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using NorveVia.Draveza.UI.Activation.MasterLicenseDowngradedToFree.View;
 using NorveVia.Draveza.UI.Activation.TrySaas.View;
-using NorveVia.Draveza.UI.Chat.Services;
+using NorveVia.Kis.UI.Chat.Services;
 using NorveVia.Draveza.UI.Licensing.View;
 using NorveVia.Draveza.UI.Licensing.ViewModel;
 using NorveVia.Draveza.UI.Services.ViewNavigation;

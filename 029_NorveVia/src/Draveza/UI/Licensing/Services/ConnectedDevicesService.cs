@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.Extensions.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Services;
-using NorveVia.Draveza.UI.Licensing.ViewModel.ConnectedDevices;
+using NorveVia.Kis.UI.Licensing.ViewModel.ConnectedDevices;
 
 namespace  NorveVia.Draveza.UI.Licensing.Services
 {

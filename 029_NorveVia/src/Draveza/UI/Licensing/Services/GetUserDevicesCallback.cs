@@ -8,7 +8,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Management;
 using NorveVia.UI.Core.Shared.Ucp;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Licensing.ViewModel.ConnectedDevices;
+using NorveVia.Kis.UI.Licensing.ViewModel.ConnectedDevices;
 
 namespace  NorveVia.Draveza.UI.Licensing.Services
 {

@@ -6,7 +6,7 @@ using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Draveza.UI.Licensing.Services;
 using NorveVia.Draveza.UI.Licensing.ViewModel.Actions;
 using NorveVia.Draveza.UI.Licensing.ViewModel.MainLicenseNotificationPanel;
-using NorveVia.Draveza.UI.Licensing.ViewModel.ShareLicense.Factories;
+using NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.Factories;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Draveza.UI.Services.Rebranding;
 using NorveVia.Draveza.UI.Services.ViewNavigation;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.NotificationCenter.Service.Interfaces;
+using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
 using NorveVia.Draveza.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;

@@ -1,6 +1,6 @@
 using NorveVia.Draveza.UI.Ipm.PromoPageNotification.View;
 using NorveVia.Draveza.UI.Ipm.PromoPageNotification.ViewModel;
-using NorveVia.Draveza.UI.NotificationCenter.Service.Interfaces;
+using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;

@@ -1,6 +1,6 @@
 using System;
 using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.NotificationCenter.Service.Interfaces;
+using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;

@@ -3,7 +3,7 @@ using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Draveza.UI.Common.Help;
 using NorveVia.Draveza.UI.HomeDeviceProtection.DeviceList.ViewModel;
-using NorveVia.Draveza.UI.NotificationCenter.Service.Interfaces;
+using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.UI.Core.Help;
 using NorveVia.UI.Framework.Guards;
 

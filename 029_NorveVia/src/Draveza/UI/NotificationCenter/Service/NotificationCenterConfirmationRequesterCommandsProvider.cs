@@ -1,6 +1,6 @@
 using System;
 using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
-using NorveVia.Draveza.UI.NotificationCenter.Service.Interfaces;
+using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.Draveza.UI.ParentalControl.Service;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Guards;

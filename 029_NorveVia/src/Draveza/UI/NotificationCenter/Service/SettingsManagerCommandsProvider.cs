@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.NotificationCenter.Service.Interfaces;
+using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Guards;

@@ -4,7 +4,7 @@ using NorveVia.Draveza.UI.PerformanceTools.View.Tiles;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.Draveza.UI.Settings;
 using NorveVia.Draveza.UI.Settings.UserControls;
-using NorveVia.Draveza.UI.Settings.View.Protection.PatchManagement;
+using NorveVia.Kis.UI.Settings.View.Protection.PatchManagement;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 

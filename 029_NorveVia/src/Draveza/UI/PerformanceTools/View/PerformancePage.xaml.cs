@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.HardDriveHealthMonitor.ViewModel;
+using NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel;
 using NorveVia.Draveza.UI.PerformanceTools.View.Tiles;
 using NorveVia.Draveza.UI.PerformanceTools.ViewModel;
 using NorveVia.UI.Common;

@@ -1,11 +1,11 @@
 using System.Collections.ObjectModel;
 using NorveVia.Draveza.UI.Migration.ViewModel;
-using NorveVia.Draveza.UI.Migration.ViewModel.Factories;
+using NorveVia.Kis.UI.Migration.ViewModel.Factories;
 using NorveVia.Draveza.UI.PerformanceTools.Services;
 using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common;
 using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Factories;
-using NorveVia.Draveza.UI.Services.Tile;
+using NorveVia.Kis.UI.Services.Factories;
+using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Draveza.UI.Shell.ViewModel;
 using NorveVia.Platform.UI.Settings.ViewModel;
 using Prism.Regions;

@@ -1,9 +1,9 @@
-using NorveVia.Draveza.UI.PremiumServices.IdentityShield.Services.Interfaces;
-using NorveVia.Draveza.UI.PremiumServices.ViewModel.IdentityShield;
+using NorveVia.Kis.UI.PremiumServices.IdentityShield.Services.Interfaces;
+using NorveVia.Kis.UI.PremiumServices.ViewModel.IdentityShield;
 using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Draveza.UI.Services.Feature.Interfaces;
-using NorveVia.Draveza.UI.Services.Tile;
+using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Mvvm;

@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.PremiumServices.Models.Zalsalio;
+using NorveVia.Kis.UI.PremiumServices.Models.Zalsalio;
 using NorveVia.Draveza.UI.PremiumServices.Services;
-using NorveVia.Draveza.UI.PremiumServices.ViewModel.Zalsalio;
+using NorveVia.Kis.UI.PremiumServices.ViewModel.Zalsalio;
 using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Draveza.UI.Services.Feature.Interfaces;
-using NorveVia.Draveza.UI.Services.Tile;
+using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Guards;

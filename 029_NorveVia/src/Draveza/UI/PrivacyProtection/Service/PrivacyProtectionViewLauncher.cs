@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using NorveVia.Draveza.UI.PrivacyProtection.View;
-using NorveVia.Draveza.UI.PrivacyProtection.ViewModel;
+using NorveVia.Kis.UI.PrivacyProtection.ViewModel;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Guards;

@@ -3,7 +3,7 @@ namespace NorveVia.Draveza.UI.Protection.ViewModel
 	using System.Windows.Input;
 	using NorveVia.Draveza.UI.Services;
 	using NorveVia.Draveza.UI.Services.Feature.Interfaces;
-	using NorveVia.Draveza.UI.Services.Tile;
+	using NorveVia.Kis.UI.Services.Tile;
 	using NorveVia.Draveza.UI.Services.ViewNavigation;
 	using NorveVia.UI.Common.Services.Purchase.Scenarios;
 	using NorveVia.UI.Core.Statistic;

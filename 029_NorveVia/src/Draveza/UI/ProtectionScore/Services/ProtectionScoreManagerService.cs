@@ -6,7 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.ProtectionScore.Services.Extensions;
+using NorveVia.Kis.UI.ProtectionScore.Services.Extensions;
 using NorveVia.Draveza.UI.Services.ProtectionScore;
 using NorveVia.UI.Common.Collections;
 using NorveVia.UI.Core.Times;

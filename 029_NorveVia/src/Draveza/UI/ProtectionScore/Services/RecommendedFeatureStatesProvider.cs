@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading;
-using NorveVia.Draveza.UI.PremiumServices.Service.Zalsalio;
+using NorveVia.Kis.UI.PremiumServices.Service.Zalsalio;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Draveza.UI.Services.Search.Mappers;
 using NorveVia.Draveza.UI.Services.ViewNavigation;

@@ -4,7 +4,7 @@ using System.Linq;
 using Prism.Regions;
 using System.Windows.Input;
 using NorveVia.Draveza.UI.ProtectionScore.Services;
-using NorveVia.Draveza.UI.ProtectionScore.View;
+using NorveVia.Kis.UI.ProtectionScore.View;
 using NorveVia.Draveza.UI.ProtectionScore.ViewModel.Parts;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;

@@ -11,7 +11,7 @@ using NorveVia.Platform.UI.Common;
 using System.Collections.Immutable;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.Draveza.UI.ProtectionScore.ViewModel.Base;
-using NorveVia.Draveza.UI.Migration.ViewModel.Factories;
+using NorveVia.Kis.UI.Migration.ViewModel.Factories;
 
 namespace NorveVia.Draveza.UI.ProtectionScore.ViewModel
 {

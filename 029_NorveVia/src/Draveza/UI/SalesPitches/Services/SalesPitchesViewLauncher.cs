@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.SalesPitches.Services.Interfaces;
+using NorveVia.Kis.UI.SalesPitches.Services.Interfaces;
 using NorveVia.Draveza.UI.SalesPitches.Views;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using NorveVia.Draveza.UI.MainWindow.Services;
-using NorveVia.Draveza.UI.SalesPitches.Services.Interfaces;
+using NorveVia.Kis.UI.SalesPitches.Services.Interfaces;
 using NorveVia.Draveza.UI.SalesPitches.ViewModels.Technologies;
 using NorveVia.Draveza.UI.Services.PersistenceStorage;
 using NorveVia.Platform.UI.Shell.MainWindow.Services;

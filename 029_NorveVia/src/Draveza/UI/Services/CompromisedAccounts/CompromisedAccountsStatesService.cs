@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using NorveVia.Draveza.BL.CompromisedAccounts;
 using NorveVia.Draveza.UI.CompromisedAccounts.Service;
-using NorveVia.Draveza.UI.Services.CompromisedAccounts.StatesCalculator;
+using NorveVia.Kis.UI.Services.CompromisedAccounts.StatesCalculator;
 using NorveVia.Draveza.UI.Services.Extensions;
 using NorveVia.Draveza.UI.Services.Settings;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;

@@ -1,7 +1,7 @@
 namespace NorveVia.Draveza.UI.Services.Updater
 {
     using System;
-    using NorveVia.Draveza.UI.Updater.Services;
+    using NorveVia.Kis.UI.Updater.Services;
     using NorveVia.Platform.NativeInterop.Enums.TaskManager;
     using NorveVia.Platform.NativeInterop.Eka.Bl;
     using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;

@@ -7,12 +7,12 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.Draveza.UI.AboutWindow.View;
 using NorveVia.Draveza.UI.Chat.View;
 using NorveVia.Draveza.UI.Dashboard.View;
-using NorveVia.Draveza.UI.Ipm.IpmEndOfLicense.View;
-using NorveVia.Draveza.UI.Ipm.IpmMessageBox.View;
+using NorveVia.Kis.UI.Ipm.IpmEndOfLicense.View;
+using NorveVia.Kis.UI.Ipm.IpmMessageBox.View;
 using NorveVia.Draveza.UI.Ipm.IpmNews.View;
 using NorveVia.Draveza.UI.Ipm.SilentUpdate.View;
 using NorveVia.Draveza.UI.Licensing.View;
-using NorveVia.Draveza.UI.Support.View;
+using NorveVia.Kis.UI.Support.View;
 
 namespace NorveVia.Draveza.UI.Services.ViewNavigation
 {

@@ -5,7 +5,7 @@ using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
-using NorveVia.Draveza.UI.Services.HotKey;
+using NorveVia.Kis.UI.Services.HotKey;
 using NorveVia.UI.Platform.Services.Settings;
 using NativeApi = NorveVia.UI.Framework.NativeMethods.Api;
 

@@ -1,12 +1,12 @@
 using NorveVia.UI.Platform.Services;
-using NorveVia.Draveza.UI.VirtualKeyboard.ViewModel;
+using NorveVia.Kis.UI.VirtualKeyboard.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Draveza.Ui;
 using NativeApi = NorveVia.UI.Framework.NativeMethods.Api;
 using System.Security;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Platform.UI.Shell.Services;
-using NorveVia.Draveza.UI.Services.SafeModeProvider;
+using NorveVia.Kis.UI.Services.SafeModeProvider;
 
 namespace NorveVia.Draveza.UI.Services.VirtualKeyboard
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.TotalScan;
+using NorveVia.Kis.UI.Services.TotalScan;
 using NorveVia.Draveza.UI.Visuals.Controls.StatusBar;
 using NorveVia.Platform.UI.Shell.TotalScan;
 using NorveVia.Platform.UI.Shell.TotalScan.ViewModel.Extensions;

@@ -1,9 +1,9 @@
 using System.Threading;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Chat.Common;
-using NorveVia.Draveza.UI.Chat.Common.Services;
-using NorveVia.Draveza.UI.Chat.Services;
-using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
+using NorveVia.Kis.UI.Chat.Common;
+using NorveVia.Kis.UI.Chat.Common.Services;
+using NorveVia.Kis.UI.Chat.Services;
+using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.Draveza.UI.Shell.Ucp.Chat;
 using NorveVia.Draveza.UI.Ucp.Chat.Messages;
 using NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration;

@@ -16,10 +16,10 @@ namespace NorveVia.Draveza.UI.WiFiAnalyzer.Controls
     using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi;
     using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers;
     using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.AccessPoint;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Components;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.XAxis;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.YAxis;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Services;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Components;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.XAxis;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.YAxis;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Services;
     using NorveVia.Draveza.UI.WiFiAnalyzer.ViewModel;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.IoC;

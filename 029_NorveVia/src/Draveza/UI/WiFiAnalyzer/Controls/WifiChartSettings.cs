@@ -6,8 +6,8 @@ namespace NorveVia.Draveza.UI.WiFiAnalyzer.Controls
     using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.AccessPoint;
     using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.HowToUseSignalStreight;
     using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.MouseCursor;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.XAxis;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.YAxis;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.XAxis;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.YAxis;
 
     /// <summary>
     /// Drawing settings declared in XAML and handed to WifiDrawer as one object. No property has a

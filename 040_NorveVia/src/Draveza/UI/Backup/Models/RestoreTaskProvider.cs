@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.ViewModel.Restore;
+using NorveVia.Kis.UI.Backup.ViewModel.Restore;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Structs;

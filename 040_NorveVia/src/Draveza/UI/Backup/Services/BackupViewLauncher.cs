@@ -13,7 +13,7 @@ using NorveVia.Draveza.UI.Backup.View.Restore.FileVersions;
 using NorveVia.Draveza.UI.Backup.View.Restore.SelectDestinationPath;
 using NorveVia.Draveza.UI.Backup.View.Restore.SelectRestoreFiles;
 using NorveVia.Draveza.UI.Backup.View.Restore.TasksInStorage;
-using NorveVia.Draveza.UI.Backup.ViewModel.Restore;
+using NorveVia.Kis.UI.Backup.ViewModel.Restore;
 using NorveVia.Draveza.UI.Backup.ViewModel.Storages;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;

@@ -1,6 +1,6 @@
 using System.Windows.Input;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Vpn.Services;
+using NorveVia.Kis.UI.Vpn.Services;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Vpn;
 using NorveVia.UI.Framework.Guards;

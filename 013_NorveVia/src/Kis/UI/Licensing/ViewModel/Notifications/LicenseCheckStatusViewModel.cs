@@ -5,7 +5,7 @@ using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.Kis.BL.Contracts.Account.Models;
 using NorveVia.Kis.BL.Contracts.Account.Models.AdditionalInfo;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Licensing.Converters;
 using NorveVia.Kis.UI.Licensing.Enums;
 using NorveVia.Kis.UI.Licensing.Services;

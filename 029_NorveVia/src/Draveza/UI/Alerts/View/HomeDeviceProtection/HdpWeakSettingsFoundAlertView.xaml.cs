@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Alerts.ViewModel.HomeDeviceProtection;
+using NorveVia.Kis.UI.Alerts.ViewModel.HomeDeviceProtection;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Draveza.UI.Alerts.View.HomeDeviceProtection

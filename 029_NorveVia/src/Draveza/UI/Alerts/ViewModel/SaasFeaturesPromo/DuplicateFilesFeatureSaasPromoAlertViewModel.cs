@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Alerts.ViewModel.SaasFeaturesPromo.Enums;
+using NorveVia.Kis.UI.Alerts.ViewModel.SaasFeaturesPromo.Enums;
 using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Draveza.UI.OfferPrices.ViewModels;
 using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo;

@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.Actors;
-using NorveVia.Draveza.UI.Alerts.ViewModel.SaasFeaturesPromo.Enums;
+using NorveVia.Kis.UI.Actors;
+using NorveVia.Kis.UI.Alerts.ViewModel.SaasFeaturesPromo.Enums;
 using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Draveza.UI.OfferPrices.ViewModels;
 using NorveVia.Draveza.UI.PerformanceTools;
 using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common.Messages;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common.Messages;
 using NorveVia.Draveza.UI.PerformanceTools.ViewModel.SpeedUpComputer;
 using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo;
 using NorveVia.Draveza.UI.Services.Purchase;

@@ -4,7 +4,7 @@ namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedBankCard.ViewModel
     using System.Linq;
     using System.Windows.Threading;
     using NorveVia.Draveza.UI.CompromisedAccounts.Service;
-    using NorveVia.Draveza.UI.CompromisedAccounts.ViewModel;
+    using NorveVia.Kis.UI.CompromisedAccounts.ViewModel;
     using NorveVia.Draveza.UI.Services.ViewNavigation;
     using NorveVia.Platform.NativeInterop.Eka;
     using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.CompromisedAccounts.ViewModel;
+using NorveVia.Kis.UI.CompromisedAccounts.ViewModel;
 using NorveVia.Draveza.UI.CompromisedAccounts.Service;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;

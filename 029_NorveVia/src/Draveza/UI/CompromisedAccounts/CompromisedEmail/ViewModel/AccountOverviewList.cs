@@ -5,8 +5,8 @@ using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free;
 using NorveVia.Draveza.UI.CompromisedAccounts.Service;
-using NorveVia.Draveza.UI.CompromisedAccounts.ViewModel;
-using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.Services;
+using NorveVia.Kis.UI.CompromisedAccounts.ViewModel;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
 using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.CompromisedAccounts;
 using NorveVia.Draveza.UI.Services.Statistics.UiEventStatistics;
@@ -19,7 +19,7 @@ using NorveVia.UI.Framework.Misc.Relation;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
-using NorveVia.Draveza.UI.Services.CompromisedData.Storage;
+using NorveVia.Kis.UI.Services.CompromisedData.Storage;
 
 namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel
 {

@@ -21,7 +21,7 @@ using NorveVia.UI.Framework.IoC;
 using Prism.Regions;
 using NorveVia.UI.Framework.Mvvm;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.Services;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
 using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free;
 using NorveVia.Draveza.UI.CompromisedAccounts.Service;
 using NorveVia.UI.Core;

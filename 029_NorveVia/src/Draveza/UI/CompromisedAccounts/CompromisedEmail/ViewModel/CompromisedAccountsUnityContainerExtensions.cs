@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.Services;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
 using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free;
 using NorveVia.Draveza.UI.CompromisedAccounts.Service;
 using NorveVia.UI.Framework.IoC;

@@ -3,7 +3,7 @@ namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewMod
   using System;
   using System.Collections.Generic;
 
-  using NorveVia.Draveza.UI.CompromisedAccounts.ViewModel;
+  using NorveVia.Kis.UI.CompromisedAccounts.ViewModel;
   using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
   using NorveVia.UI.Common.Drawing.Favicon;
   using NorveVia.UI.Core.Statistic;

@@ -1,6 +1,6 @@
 namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Controls
 {
-    using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages.Common.Agreements.ViewModel;
+    using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreements.ViewModel;
     using System.Windows;
     using System.Windows.Controls;
 

@@ -1,14 +1,14 @@
 namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Logic
 {
     using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
-    using NorveVia.Draveza.UI.Chat.Common;
-    using NorveVia.Draveza.UI.Chat.Common.Services;
-    using NorveVia.Draveza.UI.Chat.Services;
-    using NorveVia.Draveza.UI.Chat.ViewModel;
+    using NorveVia.Kis.UI.Chat.Common;
+    using NorveVia.Kis.UI.Chat.Common.Services;
+    using NorveVia.Kis.UI.Chat.Services;
+    using NorveVia.Kis.UI.Chat.ViewModel;
     using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
     using NorveVia.Draveza.UI.HybridLicenseActivation.Extensions;
     using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.Ucp;
-    using NorveVia.Draveza.UI.Ucp.Chat.Customization;
+    using NorveVia.Kis.UI.Ucp.Chat.Customization;
     using NorveVia.Draveza.UI.Ucp.Chat.Logic;
     using NorveVia.Draveza.UI.Ucp.Chat.Messages;
     using NorveVia.Draveza.UI.Ucp.Chat.Services;

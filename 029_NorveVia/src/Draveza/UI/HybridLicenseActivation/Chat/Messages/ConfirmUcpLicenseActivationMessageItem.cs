@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
-using NorveVia.Draveza.UI.Chat.Common;
+using NorveVia.Kis.UI.Chat.Common;
 using NorveVia.Draveza.UI.Common;
 using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
 using NorveVia.UI.Core.Statistic;

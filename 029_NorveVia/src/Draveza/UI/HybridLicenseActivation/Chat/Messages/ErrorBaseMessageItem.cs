@@ -1,5 +1,5 @@
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
-using NorveVia.Draveza.UI.Chat.Common;
+using NorveVia.Kis.UI.Chat.Common;
 using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.Draveza.UI.Ucp.Services;

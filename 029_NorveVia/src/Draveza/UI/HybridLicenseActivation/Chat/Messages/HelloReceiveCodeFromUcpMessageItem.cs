@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
+using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.Draveza.UI.Common;
 using NorveVia.UI.Framework.Guards;
 

@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Onboarding.Services;
+using NorveVia.Kis.UI.Onboarding.Services;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Mvvm;
 

@@ -8,8 +8,8 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Mvvm;
 
-using NorveVia.Draveza.UI.Chat.ViewModel.Notifications;
-using NorveVia.Draveza.UI.Onboarding.Services;
+using NorveVia.Kis.UI.Chat.ViewModel.Notifications;
+using NorveVia.Kis.UI.Onboarding.Services;
 
 using DelegateCommand = NorveVia.UI.Framework.Mvvm.DelegateCommand;
 using System.Windows.Input;

@@ -1,6 +1,6 @@
 using System;
 using NorveVia.Draveza.UI.ParentalControl.Service;
-using NorveVia.Draveza.UI.ParentalControl.View.Warnings;
+using NorveVia.Kis.UI.ParentalControl.View.Warnings;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;

@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.DataProtection;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.DataProtection;
 using NorveVia.Draveza.UI.common.Converters;
 using NorveVia.UI.Framework.UiKit.Extensions;
 

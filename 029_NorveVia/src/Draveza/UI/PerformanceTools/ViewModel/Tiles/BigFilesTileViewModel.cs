@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.BigFiles;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace.BigFiles;
 using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Draveza.UI.Services.Feature.Interfaces;
-using NorveVia.Draveza.UI.Services.Tile;
+using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 
 namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.Tiles

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.PrivacyProtection.DoNotTrack.Pane.ViewModel;
-using NorveVia.Draveza.UI.PrivacyProtection.DoNotTrack.Service;
-using NorveVia.Draveza.UI.PrivacyProtection.FeatureList.Service;
+using NorveVia.Kis.UI.PrivacyProtection.DoNotTrack.Pane.ViewModel;
+using NorveVia.Kis.UI.PrivacyProtection.DoNotTrack.Service;
+using NorveVia.Kis.UI.PrivacyProtection.FeatureList.Service;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Common;

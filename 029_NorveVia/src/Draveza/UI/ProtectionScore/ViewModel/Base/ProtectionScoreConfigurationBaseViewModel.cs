@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using NorveVia.Draveza.UI.ProtectionScore.Services;
-using NorveVia.Draveza.UI.ProtectionScore.ViewModel.Enums;
+using NorveVia.Kis.UI.ProtectionScore.ViewModel.Enums;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Extensions.Enumerables;
@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services;
 using NorveVia.Platform.UI.Common;
 using NorveVia.Draveza.UI.Migration.ViewModel;
-using NorveVia.Draveza.UI.Migration.ViewModel.Factories;
+using NorveVia.Kis.UI.Migration.ViewModel.Factories;
 using NorveVia.Platform.UI.Shell.Services.Purchase;
 
 namespace NorveVia.Draveza.UI.ProtectionScore.ViewModel.Base

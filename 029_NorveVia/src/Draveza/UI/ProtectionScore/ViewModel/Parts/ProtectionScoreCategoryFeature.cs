@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using NorveVia.Draveza.UI.Localization;
 using NorveVia.Draveza.UI.ProtectionScore.Services;
-using NorveVia.Draveza.UI.ProtectionScore.ViewModel.Enums;
+using NorveVia.Kis.UI.ProtectionScore.ViewModel.Enums;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
 using NorveVia.UI.Framework.Behaviors.ViewLaunchers;
 using NorveVia.UI.Framework.Extensions.Objects;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using NorveVia.Draveza.UI.ProtectionScore.Services;
-using NorveVia.Draveza.UI.ProtectionScore.ViewModel.Enums;
+using NorveVia.Kis.UI.ProtectionScore.ViewModel.Enums;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
 using NorveVia.UI.Framework.Guards;

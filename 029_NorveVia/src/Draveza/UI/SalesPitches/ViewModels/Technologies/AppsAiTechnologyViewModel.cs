@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.SalesPitches.Models;
+using NorveVia.Kis.UI.SalesPitches.Models;
 
 namespace NorveVia.Draveza.UI.SalesPitches.ViewModels.Technologies
 {

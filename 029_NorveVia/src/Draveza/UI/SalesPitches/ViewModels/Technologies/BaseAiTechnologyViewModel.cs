@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.SalesPitches.Models;
+using NorveVia.Kis.UI.SalesPitches.Models;
 using NorveVia.UI.Framework.Mvvm;
 
 namespace NorveVia.Draveza.UI.SalesPitches.ViewModels.Technologies

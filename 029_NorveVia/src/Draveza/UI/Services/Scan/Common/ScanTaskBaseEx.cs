@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using NorveVia.Draveza.UI.Actors;
+using NorveVia.Kis.UI.Actors;
 using NorveVia.Draveza.UI.Methods;
 using NorveVia.Draveza.UI.Services.Scan.Common.Messages;
 using NorveVia.Platform.NativeInterop;

@@ -9,8 +9,8 @@ using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Draveza.UI.Licensing.ViewModel;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Draveza.UI.Services.Feature.Interfaces;
-using NorveVia.Draveza.UI.Services.Tile;
-using NorveVia.Draveza.UI.Services.TotalScan;
+using NorveVia.Kis.UI.Services.Tile;
+using NorveVia.Kis.UI.Services.TotalScan;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 
 

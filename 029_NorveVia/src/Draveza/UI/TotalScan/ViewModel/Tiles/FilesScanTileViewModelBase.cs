@@ -11,9 +11,9 @@ using NorveVia.Draveza.UI.Common.Services.Purchase;
 using NorveVia.Draveza.UI.Licensing.ViewModel;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Draveza.UI.Services.Feature.Interfaces;
-using NorveVia.Draveza.UI.Services.Tile;
-using NorveVia.Draveza.UI.Services.TotalScan;
-using NorveVia.Draveza.UI.Services.TotalScan.ScanTasks;
+using NorveVia.Kis.UI.Services.Tile;
+using NorveVia.Kis.UI.Services.TotalScan;
+using NorveVia.Kis.UI.Services.TotalScan.ScanTasks;
 using NorveVia.Draveza.UI.TotalScan.ViewModel.Tiles.Banner;
 using NorveVia.Draveza.UI.TotalScan.ViewModel.Tiles.Common;
 

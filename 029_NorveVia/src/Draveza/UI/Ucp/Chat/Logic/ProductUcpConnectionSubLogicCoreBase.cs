@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using NorveVia.Draveza.UI.Chat.Common.Services;
-using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
+using NorveVia.Kis.UI.Chat.Common.Services;
+using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.StatisticsSink;
 using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.Ucp;
-using NorveVia.Draveza.UI.Ucp.Chat.Customization;
+using NorveVia.Kis.UI.Ucp.Chat.Customization;
 using NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration;
 using NorveVia.Draveza.UI.Ucp.Chat.Services;
 using NorveVia.Draveza.UI.Ucp.Services;

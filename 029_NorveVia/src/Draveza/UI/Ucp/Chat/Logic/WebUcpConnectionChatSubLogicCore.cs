@@ -1,8 +1,8 @@
 using System;
-using NorveVia.Draveza.UI.Chat.Common.Services;
-using NorveVia.Draveza.UI.Chat.Services;
-using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
-using NorveVia.Draveza.UI.Ucp.Chat.Customization;
+using NorveVia.Kis.UI.Chat.Common.Services;
+using NorveVia.Kis.UI.Chat.Services;
+using NorveVia.Kis.UI.Chat.ViewModel.Messages;
+using NorveVia.Kis.UI.Ucp.Chat.Customization;
 using NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration;
 using NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration.Web;
 using NorveVia.Draveza.UI.Ucp.Chat.Services;

@@ -7,7 +7,7 @@ using NorveVia.Draveza.UI.Services;
 using NorveVia.Draveza.UI.Services.Settings;
 using NorveVia.Draveza.UI.Settings.ViewModel;
 using NorveVia.Draveza.UI.Vpn.AdvancedSettings.Enum;
-using NorveVia.Draveza.UI.Vpn.Factory;
+using NorveVia.Kis.UI.Vpn.Factory;
 using NorveVia.Platform.NativeInterop.Eka.Garratra;
 using NorveVia.Platform.NativeInterop.Eka.Garratra.V2;
 using NorveVia.UI.Common;

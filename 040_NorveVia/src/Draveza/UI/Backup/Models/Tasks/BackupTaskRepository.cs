@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.Backup.Models.Tasks.Drafts;
+using NorveVia.Kis.UI.Backup.Models.Tasks.Drafts;
 using NorveVia.Draveza.UI.Backup.Services.Tasks;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;

@@ -15,7 +15,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
 using NorveVia.Draveza.UI.Backup.Models.Tasks.Strategies;
 using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Services.Storages.Providers;
+using NorveVia.Kis.UI.Backup.Services.Storages.Providers;
 
 namespace NorveVia.Draveza.UI.Backup.Models.Tasks
 {

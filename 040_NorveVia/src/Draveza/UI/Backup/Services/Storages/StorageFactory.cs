@@ -1,8 +1,8 @@
 using System;
-using NorveVia.Draveza.UI.Backup.Common;
+using NorveVia.Kis.UI.Backup.Common;
 using NorveVia.Draveza.UI.Backup.Models;
 using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Services.Storages.Providers;
+using NorveVia.Kis.UI.Backup.Services.Storages.Providers;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Core.Services;

@@ -1,10 +1,10 @@
 using System;
-using NorveVia.Draveza.UI.Backup.Models.Schedule;
+using NorveVia.Kis.UI.Backup.Models.Schedule;
 using NorveVia.Draveza.UI.Backup.Models.Storages;
 using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.Models.Tasks.Drafts;
+using NorveVia.Kis.UI.Backup.Models.Tasks.Drafts;
 using NorveVia.Draveza.UI.Backup.Models.Tasks.Strategies;
-using NorveVia.Draveza.UI.Backup.Services.Storages.Providers;
+using NorveVia.Kis.UI.Backup.Services.Storages.Providers;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Backup;

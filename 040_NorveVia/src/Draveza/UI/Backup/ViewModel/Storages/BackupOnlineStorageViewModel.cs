@@ -7,7 +7,7 @@ using NorveVia.Draveza.UI.Backup.Models;
 using NorveVia.Draveza.UI.Backup.Models.Storages;
 using NorveVia.Draveza.UI.Backup.Services;
 using NorveVia.Draveza.UI.Backup.Services.Storages;
-using NorveVia.Draveza.UI.Backup.Services.Tasks.Backup;
+using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Core.RelayCommand;

@@ -5,7 +5,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.Draveza.UI.Backup.Models.Storages;
 using NorveVia.Draveza.UI.Backup.Services;
 using NorveVia.Draveza.UI.Backup.Services.Storages;
-using NorveVia.Draveza.UI.Backup.Services.Tasks.Backup;
+using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Backup.Common;
+using NorveVia.Kis.UI.Backup.Common;
 using NorveVia.Draveza.UI.Backup.Models;
 using NorveVia.Draveza.UI.Backup.Models.Storages;
 using NorveVia.Draveza.UI.Backup.Services;

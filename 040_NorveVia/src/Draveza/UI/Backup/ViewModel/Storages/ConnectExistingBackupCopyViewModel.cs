@@ -3,7 +3,7 @@ using System.Linq;
 using NorveVia.Draveza.UI.Backup.Models;
 using NorveVia.Draveza.UI.Backup.Models.Storages;
 using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Storages.Providers;
+using NorveVia.Kis.UI.Backup.Services.Storages.Providers;
 using NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;

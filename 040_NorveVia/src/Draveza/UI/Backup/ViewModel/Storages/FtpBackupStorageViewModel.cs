@@ -3,7 +3,7 @@ using System.Windows.Input;
 using NorveVia.Draveza.UI.Backup.Models.Storages;
 using NorveVia.Draveza.UI.Backup.Services;
 using NorveVia.Draveza.UI.Backup.Services.Storages;
-using NorveVia.Draveza.UI.Backup.Services.Tasks.Backup;
+using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Help;

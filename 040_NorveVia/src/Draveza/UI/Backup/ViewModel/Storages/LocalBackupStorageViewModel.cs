@@ -2,7 +2,7 @@ using System;
 using NorveVia.Draveza.UI.Backup.Models.Storages;
 using NorveVia.Draveza.UI.Backup.Services;
 using NorveVia.Draveza.UI.Backup.Services.Storages;
-using NorveVia.Draveza.UI.Backup.Services.Tasks.Backup;
+using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 
 namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages;
 

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Backup.Models.Tasks.Drafts;
+using NorveVia.Kis.UI.Backup.Models.Tasks.Drafts;
 using NorveVia.Draveza.UI.Backup.Properties;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;

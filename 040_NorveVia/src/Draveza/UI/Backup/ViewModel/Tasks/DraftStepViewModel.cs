@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Backup.Models.Tasks.Drafts;
+using NorveVia.Kis.UI.Backup.Models.Tasks.Drafts;
 using NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.WizardNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;

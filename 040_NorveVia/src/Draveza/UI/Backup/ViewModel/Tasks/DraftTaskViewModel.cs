@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Backup.Models.Schedule;
-using NorveVia.Draveza.UI.Backup.Models.Tasks.Drafts;
+using NorveVia.Kis.UI.Backup.Models.Schedule;
+using NorveVia.Kis.UI.Backup.Models.Tasks.Drafts;
 using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Tasks.Backup;
+using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Services;

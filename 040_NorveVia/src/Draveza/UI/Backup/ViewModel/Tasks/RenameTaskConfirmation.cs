@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.Services.Tasks.Backup;
+using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Input;
 using NorveVia.Draveza.UI.Agreements.Tfu.Services;
-using NorveVia.Draveza.UI.Agreements.Tfu.Window.Services;
+using NorveVia.Kis.UI.Agreements.Tfu.Window.Services;
 using NorveVia.Draveza.UI.Common;
-using NorveVia.Draveza.UI.Visuals.Interfaces;
+using NorveVia.Kis.UI.Visuals.Interfaces;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;

@@ -1,6 +1,6 @@
 using System.Windows.Input;
 using NorveVia.Draveza.UI.Agreements.Tfu.Services;
-using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
+using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 

@@ -1,5 +1,5 @@
 using NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel;
-using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
+using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.ViewModel;

@@ -1,5 +1,5 @@
-using NorveVia.Draveza.UI.Chat.ViewModel;
-using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
+using NorveVia.Kis.UI.Chat.ViewModel;
+using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 
 namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.ViewModel;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
-using NorveVia.Draveza.UI.Browser.Service;
+using NorveVia.Kis.UI.Browser.Service;
 using NorveVia.Draveza.UI.Services.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Common.HtmlConverter;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Actors;
+using NorveVia.Kis.UI.Actors;
 using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common;
 using NorveVia.Draveza.UI.Services;
 using NorveVia.Draveza.UI.Services.Scan;

@@ -1,7 +1,7 @@
 using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel;
 using NorveVia.Draveza.UI.PremiumServices.ViewModel;
 using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Tile;
+using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;

@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Threading;
 using NorveVia.Draveza.UI.PremiumServices.ViewModel;
 using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.CompromisedAccounts.StatesCalculator;
+using NorveVia.Kis.UI.Services.CompromisedAccounts.StatesCalculator;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;

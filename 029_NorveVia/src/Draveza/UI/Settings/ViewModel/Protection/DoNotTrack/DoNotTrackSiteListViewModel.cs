@@ -2,7 +2,7 @@ using System.Collections.ObjectModel;
 using NorveVia.Draveza.UI.Framework.Mvvm;
 using NorveVia.Draveza.UI.MainWindow.Services;
 using NorveVia.Draveza.UI.Services.Localization;
-using NorveVia.Draveza.UI.Settings.Service;
+using NorveVia.Kis.UI.Settings.Service;
 using NorveVia.UI.Common.Services;
 using NorveVia.UI.Framework.Guards;
 using static NorveVia.UI.Framework.Guards.Guard;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
+using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.Ucp;
 using NorveVia.Draveza.UI.Ucp.Chat.Services;
 using NorveVia.Draveza.UI.UcpRegistration.ViewModel;

@@ -1,6 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
+using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.Draveza.UI.Ucp.Chat.Services;
 using NorveVia.Draveza.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;

@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
 using NorveVia.Draveza.UI.Core.ViewModel;
 using NorveVia.Draveza.UI.PersonalData;
-using NorveVia.Draveza.UI.Chat.ViewModel.Messages;
+using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 
 namespace NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration
 {

@@ -2,7 +2,7 @@ using System;
 using NorveVia.Kis.UI.Agreements.Tfu.Chat.Services;
 using NorveVia.Kis.UI.Agreements.Tfu.Chat.ViewModel;
 using NorveVia.Kis.UI.Agreements.Tfu.Common.Services;
-using NorveVia.Kis.UI.Agreements.Tfu.Services;
+using NorveVia.Draveza.UI.Agreements.Tfu.Services;
 using NorveVia.Kis.UI.Chat.Common;
 using NorveVia.Kis.UI.Chat.Common.Services;
 using NorveVia.Kis.UI.Chat.Services;

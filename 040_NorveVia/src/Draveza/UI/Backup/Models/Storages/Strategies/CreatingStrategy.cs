@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Backup.Common;
+using NorveVia.Kis.UI.Backup.Common;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 
 namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using NorveVia.Draveza.UI.Backup.Models;
 using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.ViewModel.Restore;
+using NorveVia.Kis.UI.Backup.ViewModel.Restore;
 using NorveVia.Platform.NativeInterop.Enums.Backup;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;

@@ -1,11 +1,11 @@
 using NorveVia.UI.Framework.Extensions.Dictionaries;
 using NorveVia.Draveza.UI.WiFiAnalyzer.Controls;
 using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.AccessPoint;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Base;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Base;
 using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.HowToUseSignalStreight;
 using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.MouseCursor;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.XAxis;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.YAxis;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.XAxis;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.YAxis;
 using NorveVia.Draveza.UI.WiFiAnalyzer.ViewModel;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
@@ -14,7 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Components;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Components;
 
 namespace NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers
 {

@@ -1,16 +1,16 @@
 using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.AccessPoint;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Base;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Base;
 using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.HowToUseSignalStreight;
 using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.MouseCursor;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.TextAlignmentChecker;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.XAxis;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.YAxis;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.TextAlignmentChecker;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.XAxis;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.YAxis;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Components;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Components;
 
 namespace NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers
 {

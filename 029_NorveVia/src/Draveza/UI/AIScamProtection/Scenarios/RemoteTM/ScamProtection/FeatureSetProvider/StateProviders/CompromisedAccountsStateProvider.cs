@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using NorveVia.Draveza.UI.Services.CompromisedAccounts;
-using NorveVia.Draveza.UI.Services.CompromisedAccounts.StatesCalculator;
+using NorveVia.Kis.UI.Services.CompromisedAccounts.StatesCalculator;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
 
