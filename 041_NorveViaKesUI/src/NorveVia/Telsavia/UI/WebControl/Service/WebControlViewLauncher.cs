@@ -1,9 +1,9 @@
-using NorveVia.Telsavia.UI.Settings.View.Protection.WebControl;
-using NorveVia.Telsavia.UI.Settings.View.Protection.WebControl.CategoryFilter;
-using NorveVia.Telsavia.UI.Settings.View.Protection.WebControl.Diagnostic;
-using NorveVia.Telsavia.UI.Settings.ViewModel.Protection.WebControl;
-using NorveVia.Telsavia.UI.Settings.ViewModel.Protection.WebControl.CategoryFilter;
-using NorveVia.Telsavia.UI.Settings.ViewModel.Protection.WebControl.Diagnostic;
+using NorveVia.Kes.UI.Settings.View.Protection.WebControl;
+using NorveVia.Kes.UI.Settings.View.Protection.WebControl.CategoryFilter;
+using NorveVia.Kes.UI.Settings.View.Protection.WebControl.Diagnostic;
+using NorveVia.Kes.UI.Settings.ViewModel.Protection.WebControl;
+using NorveVia.Kes.UI.Settings.ViewModel.Protection.WebControl.CategoryFilter;
+using NorveVia.Kes.UI.Settings.ViewModel.Protection.WebControl.Diagnostic;
 using NorveVia.Draveza.UI.Services.ViewNavigation;
 using NorveVia.Draveza.UI.Settings;
 using NorveVia.Draveza.UI.Settings.UserControls;
