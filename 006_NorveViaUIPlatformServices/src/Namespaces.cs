@@ -10,3 +10,5 @@ namespace NorveVia.UI.Platform.Services.PersistenceStorage { }
 namespace NorveVia.UI.Platform.Services.ProductFeatures { }
 namespace NorveVia.UI.Platform.Services.TasksAndSettings { }
 namespace NorveVia.UI.Platform.Services.ViewModel { }
+namespace NorveVia.UI.Platform.Services.Saas { }
+namespace NorveVia.UI.Platform.Services.Saas.Entities { }
