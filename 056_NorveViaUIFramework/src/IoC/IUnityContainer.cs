@@ -58,6 +58,13 @@ namespace NorveVia.UI.Framework.IoC
         object Resolve(Type type, string name, params ResolverOverride[] overrides);
 
         /// <summary>
+        /// The generic form of <see cref="Resolve(Type, string, ResolverOverride[])"/> for the default
+        /// name; a member, so that callers that do not import this namespace (entry points, bootstrap
+        /// steps) reach it too.
+        /// </summary>
+        T Resolve<T>(params ResolverOverride[] overrides) => (T)Resolve(typeof(T), null, overrides);
+
+        /// <summary>
         /// A container that sees this one's registrations and adds its own.
         /// </summary>
         IUnityContainer CreateChildContainer();
