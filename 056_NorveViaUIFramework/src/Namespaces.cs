@@ -4,6 +4,8 @@
 
 namespace NorveVia.UI.Framework.Analytics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.BL { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.BL.Stores { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.BL.Stores.Attributes { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Collections { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Commands { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Common { internal static class NamespaceDoc { } }
@@ -12,10 +14,13 @@ namespace NorveVia.UI.Framework.ComponentModel { internal static class Namespace
 namespace NorveVia.UI.Framework.Contexts { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Contract { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Controls { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Controls.Behaviors { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Controls.VisualState { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Converters { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Core { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.DateTimes { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Definitions { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Definitions.Enums.BiCAuto.Client { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Diagnostic { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Diagnostics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Dispose { internal static class NamespaceDoc { } }
@@ -40,10 +45,12 @@ namespace NorveVia.UI.Framework.Logging { internal static class NamespaceDoc { }
 namespace NorveVia.UI.Framework.MicrosoftDiCompatibility { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Models { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.MVVM { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.MVVM.Binding { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Mvvm.Commands { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Navigation { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Platform { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Prism { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Prism.StateMachine { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.ServiceLocation { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Services.Exceptions { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Services.Localization { internal static class NamespaceDoc { } }
@@ -56,7 +63,9 @@ namespace NorveVia.UI.Framework.Threading.Operations { internal static class Nam
 namespace NorveVia.UI.Framework.Trace { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Tracing { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Validation { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Validation.Attributes { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.ViewModel { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.ViewModel.Model { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Windowing.Dialogs { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Windowing.Threading { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Windowing.Visuals { internal static class NamespaceDoc { } }
