@@ -3,6 +3,7 @@
 // internal marker type, invisible outside this assembly.
 
 namespace NorveVia.UI.Framework.Analytics { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Analytics.BizLogic { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.BL { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.BL.Stores { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.BL.Stores.Attributes { internal static class NamespaceDoc { } }

@@ -5,6 +5,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Attributes;
 using NorveVia.UI.Framework.IoC.Lifetime;
 using NorveVia.UI.Framework.NativeMethods.Utils;
+using NorveVia.UI.Framework.SystemInfo;
 using Xunit;
 
 namespace NorveVia.Tests.Framework
@@ -89,6 +90,16 @@ namespace NorveVia.Tests.Framework
             {
                 Guard.GuardFailed -= handler;
             }
+        }
+
+        [Fact]
+        public void OperatingSystemChecks_CompareTheWindowsVersionAndRejectOtherPlatforms()
+        {
+            var windows7 = new OperatingSystem(PlatformID.Win32NT, new Version(6, 1, 7601));
+
+            Assert.True(windows7.IsWin7OrHigher());
+            Assert.False(windows7.IsWin10OrHigher());
+            Assert.False(new OperatingSystem(PlatformID.Unix, new Version(10, 0)).IsVistaOrHigher());
         }
     }
 }
