@@ -43,7 +43,7 @@ namespace NorveVia.UI.Framework.Log.Extensions { internal static class Namespace
 namespace NorveVia.UI.Framework.Log.NoLoggers { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Log.TraceTags { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Logging { internal static class NamespaceDoc { } }
-namespace NorveVia.UI.Framework.MicrosoftDiCompatibility { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.MicrosoftDiCompatibility.Abstractions { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Models { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.MVVM { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.MVVM.Binding { internal static class NamespaceDoc { } }
