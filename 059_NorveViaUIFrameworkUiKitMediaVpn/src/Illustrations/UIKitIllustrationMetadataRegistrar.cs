@@ -435,7 +435,7 @@ namespace NorveVia.UI.Framework.UiKit.Media.Vpn.Illustrations {
             UIKitIllustrationMetadataStorage.Register(MR, false, 20, 28);
         
             // MS
-            UIKitIllustrationMetadataStorage.Register(MS, false, 20, 28);
+            UIKitIllustrationMetadataStorage.Register(UIKitIllustration_Flags.MS, false, 20, 28);
         
             // MT
             UIKitIllustrationMetadataStorage.Register(MT, false, 20, 28);
