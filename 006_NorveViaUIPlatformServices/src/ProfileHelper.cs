@@ -9,6 +9,7 @@ namespace NorveVia.UI.Platform.Services
     using Framework.InterpolatedStringHandlers;
     using Framework.Log;
     using Framework.Threading;
+    using Framework.Threading.Executing;
     using Framework.Weak;
     using JetBrains.Annotations;
     using Platform.NativeInterop;

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Input;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 
 namespace NorveVia.UI.Core.Visuals.AttachedBehaviors
 {

@@ -8,6 +8,7 @@ using NorveVia.UI.Core.Visuals.Log;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 
 namespace NorveVia.UI.Core.Visuals.ExternalResources
 {

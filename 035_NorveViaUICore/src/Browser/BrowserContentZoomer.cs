@@ -9,6 +9,7 @@ namespace NorveVia.UI.Core.Browser
     using Framework.Log;
     using Framework.Log.InterpolatedStringHandlers;
     using Framework.Threading;
+    using Framework.Threading.Executing;
     using Services;
     using Eka;
     using Log;

@@ -6,6 +6,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 
 namespace NorveVia.UI.Core.Ucp {
 	public abstract class UcpServiceBase<TUserCallback> : IUcpSessionCallback, ICreateSessionCallback<Captcha, ISignInSession>, ICreateSessionCallback<Captcha, ISignUpSession>, ICaptchaRenewalCallback, ISecretCodeRenewalCallback where TUserCallback : class {

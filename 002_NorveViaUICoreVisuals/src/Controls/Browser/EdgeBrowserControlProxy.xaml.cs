@@ -11,6 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.SystemInfo;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.Windows;
 using EdgeBrowserControlWin7 = NorveVia.UI.Core.Browser.Win7.EdgeBrowserControl;
 

@@ -9,6 +9,7 @@ using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using static NorveVia.UI.Core.Wrappers.WrapperExtensions;
 
 /// <summary>

@@ -10,6 +10,7 @@ using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 
 namespace NorveVia.Kes.UI.Scan.ViewModel
 {

@@ -4,6 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.BrowserFilter;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using System.Windows.Threading;
 
 namespace NorveVia.Kis.UI.Bootstrapping

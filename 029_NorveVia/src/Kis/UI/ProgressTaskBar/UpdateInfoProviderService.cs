@@ -8,6 +8,7 @@ using NorveVia.UI.Common;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services.Tasks.Updater;
 
 namespace NorveVia.Kis.UI.ProgressTaskBar

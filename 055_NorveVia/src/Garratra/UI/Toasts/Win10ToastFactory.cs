@@ -1,6 +1,7 @@
 using NorveVia.UI.Core.Toasts;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Toasts;
 using NorveVia.UI.Platform.Toasts.WindowsRuntimeInterop;
 using System;

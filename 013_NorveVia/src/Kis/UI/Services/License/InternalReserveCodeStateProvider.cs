@@ -12,6 +12,7 @@ using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.Weak;
 using NorveVia.UI.Platform.Services;
 using NorveVia.Platform.UI.Shell.Services;

@@ -21,6 +21,7 @@ using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using Prism.Mvvm;
 using Prism.Regions;
 using System;

@@ -1,6 +1,7 @@
 using NorveVia.Draveza.UI.Backup.Services.Wizard;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Controls;
 using System;
 using System.Windows.Controls;

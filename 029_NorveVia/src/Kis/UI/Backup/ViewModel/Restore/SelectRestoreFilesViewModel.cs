@@ -11,6 +11,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using Prism.Regions;
 using System;
 using System.Collections.Concurrent;

@@ -15,6 +15,7 @@ using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using RelayCommand = NorveVia.UI.Core.RelayCommand.RelayCommand;
 using StorageNameGenerator = NorveVia.Kis.UI.Backup.Common.StorageNameGenerator;

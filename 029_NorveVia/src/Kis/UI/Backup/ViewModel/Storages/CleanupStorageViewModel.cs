@@ -10,6 +10,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 
 namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
 {

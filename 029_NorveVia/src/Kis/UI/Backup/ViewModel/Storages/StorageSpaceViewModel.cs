@@ -9,6 +9,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.Mvvm;
     using NorveVia.UI.Framework.Threading;
+    using NorveVia.UI.Framework.Threading.Executing;
     using NorveVia.UI.Common;
     using Log;
 

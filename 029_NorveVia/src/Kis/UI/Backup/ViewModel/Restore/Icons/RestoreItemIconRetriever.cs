@@ -8,6 +8,7 @@ using System.Windows.Media;
 using FileSystem = NorveVia.Platform.NativeInterop.Eka.FileSystem.FileSystem;
 
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 
 using static System.Environment;
 

@@ -13,6 +13,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.Weak;
 using System;
 using System.Windows.Input;

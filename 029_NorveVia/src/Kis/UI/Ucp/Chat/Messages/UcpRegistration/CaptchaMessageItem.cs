@@ -1,5 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using System.Windows.Threading;
 using NorveVia.UI.Core.Ucp.Services;
 
