@@ -6,7 +6,7 @@ namespace NorveVia.UI.Core.LongNameIO
     /// Path operations for Windows paths longer than MAX_PATH: "C:\dir", "\\server\share\dir" and
     /// their long forms "\\?\C:\dir", "\\?\UNC\server\share\dir". Both slashes separate names.
     /// </summary>
-    public static class LongPath
+    public static partial class LongPath
     {
         public const string LongPathPrefix = @"\\?\";
         public const string LongUncPathPrefix = @"\\?\UNC\";

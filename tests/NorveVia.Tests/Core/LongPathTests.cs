@@ -51,5 +51,13 @@ namespace NorveVia.Tests.Core
             Assert.Equal(@"C:\a\b\c", LongPath.Combine(@"C:\a\", "b", @"c"));
             Assert.Equal(@"D:\x", LongPath.Combine(@"C:\a", @"D:\x"));
         }
+
+        [Fact]
+        public void TryResolveDevicePath_PassesValidPlainPathsAndRefusesInvalidOnes()
+        {
+            Assert.Equal(@"C:\a", LongPath.TryResolveDevicePath(@"C:\a").Value);
+            Assert.False(LongPath.TryResolveDevicePath(@"C:\a|b").HasValue);
+            Assert.False(LongPath.TryResolveDevicePath(" ").HasValue);
+        }
     }
 }
