@@ -1,3 +1,4 @@
+using System.Text.Json;
 using NorveVia.UI.Core.Log;
 
 namespace NorveVia.UI.Core.Browser
@@ -34,5 +35,14 @@ namespace NorveVia.UI.Core.Browser
         }
 
         protected abstract void DisposeWebView2Control();
+
+        /// <summary>
+        /// A page script's result comes back as a JSON value; the page's HTML is a JSON string,
+        /// read here into plain text. A result that is no JSON string throws.
+        /// </summary>
+        protected string DecodeRawHtml(string rawHtml)
+        {
+            return JsonSerializer.Deserialize<string>(rawHtml);
+        }
     }
 }
