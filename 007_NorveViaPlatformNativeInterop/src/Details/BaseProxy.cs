@@ -43,6 +43,15 @@ public class BaseProxy : IUnknownInterface, IDisposable
         m_serviceLocator = Module1.qfi((NativeLayouts.IObject*)serviceLocator);
     }
 
+    /// <summary>
+    /// The same native object and service locator, under the layout names that part of the
+    /// generated proxies use.
+    /// </summary>
+    protected internal unsafe BaseProxy(global::eka.IObject* @object, global::eka.IServiceLocator* serviceLocator)
+        : this((NativeLayouts.IObject*)@object, (NativeLayouts.IServiceLocator*)serviceLocator)
+    {
+    }
+
     protected internal unsafe NativeLayouts.IObject* Object
     {
         get

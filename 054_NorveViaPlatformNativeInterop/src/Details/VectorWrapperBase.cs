@@ -7,7 +7,7 @@ namespace NorveVia.Platform.NativeInterop.Details
   /// <summary>
   /// IList base over native vector memory; derived classes supply indexing, count and changes.
   /// </summary>
-  internal abstract class VectorWrapperBase<ManagedType> : IList<ManagedType>
+  internal abstract partial class VectorWrapperBase<ManagedType> : IList<ManagedType>
   {
     protected IStructHolder m_holder;
 
@@ -116,11 +116,7 @@ namespace NorveVia.Platform.NativeInterop.Details
       }
     }
 
-    public abstract ManagedType this[int index] { get; set; }
-    public abstract int Count { get; }
-    public abstract void Clear();
     public abstract void Add(ManagedType item);
     public abstract void Insert(int index, ManagedType item);
-    public abstract void RemoveAt(int index);
   }
 }

@@ -10,5 +10,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
     internal unsafe ContentArrayProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
     {
     }
+        uint global::NorveVia.Platform.NativeInterop.Eka.Ipm.IContentArray.Count() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Ipm.IContent global::NorveVia.Platform.NativeInterop.Eka.Ipm.IContentArray.Get(uint @index) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ipm.IContentArray.IsEmpty() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

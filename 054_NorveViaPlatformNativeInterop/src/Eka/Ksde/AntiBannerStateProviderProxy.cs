@@ -14,5 +14,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
       : base(@object, serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ksde.IAntiBannerStateProvider.GetState(ref global::NorveVia.Platform.NativeInterop.Eka.Ksde.AntibannerState @state) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

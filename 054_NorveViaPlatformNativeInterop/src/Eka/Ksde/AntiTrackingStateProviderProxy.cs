@@ -14,5 +14,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
       : base(@object, serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ksde.IAntiTrackingStateProvider.GetState(ref global::NorveVia.Platform.NativeInterop.Eka.Ksde.AntitrackingState @state) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

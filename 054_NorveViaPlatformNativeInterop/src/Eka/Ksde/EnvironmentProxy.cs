@@ -14,5 +14,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
       : base(@object, serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ksde.IEnvironment.ExpandEnvironmentVars(string @name, ref string @value) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -14,5 +14,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
       : base(@object, serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ksde.IKnownInfraProblemsProvider.HasProblem(ref global::NorveVia.Platform.NativeInterop.Eka.VpnClient.VpnKnownProblems @problem) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -14,5 +14,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
       : base(@object, serviceLocator)
     {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ksde.IVpnProviderForcedSwitchDetector.IsDetected(out global::NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProviderForcedSwitchInfo @info) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -14,5 +14,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.MemoryMonitor
       : base(@object, serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.MemoryMonitor.IMemoryMonitor.RegulateWorkingSet(bool @regulate) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.MemoryMonitor.IMemoryMonitor.IsWorkingSetRegulated(ref bool @regulated) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.MemoryMonitor.IMemoryMonitor.GetWorkingSetSize(ref ulong @size) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.MemoryMonitor.IMemoryMonitor.TrimWorkingSet() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.MemoryMonitor.IMemoryMonitor.FlushModifiedPages() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

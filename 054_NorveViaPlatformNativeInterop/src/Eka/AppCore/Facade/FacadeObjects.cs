@@ -33,6 +33,41 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
         {
         }
         #endregion
+        global::NorveVia.Platform.NativeInterop.Details.EkaStruct global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.GetServiceSettings(string @serviceName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.SetServiceSettings(string @serviceName, global::NorveVia.Platform.NativeInterop.Details.EkaStruct @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ServiceConfig global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.GetDefaultServiceConfig(string @serviceName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        uint global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.GetServiceSettings2(uint @serviceKey, global::NorveVia.Platform.NativeInterop.Details.EkaStruct @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        uint global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.GetPoliciedServiceSettings(uint @serviceKey, global::NorveVia.Platform.NativeInterop.Details.EkaStruct @settings, global::NorveVia.Platform.NativeInterop.Eka.AppCore.SettingsManager.MandatoryFields @mandatoryFields, global::NorveVia.Platform.NativeInterop.Eka.AppCore.Common.RequestInformation @requestInformation) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.TryUpdateServiceSettings(uint @serviceKey, uint @initiator, global::NorveVia.Platform.NativeInterop.Details.EkaStruct @settings, uint @settingsRevision) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        uint global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.UpdateServiceSettings(uint @serviceKey, uint @initiator, global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier @settingsModifier) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.GetDefaultServiceSettings(uint @serviceKey, global::NorveVia.Platform.NativeInterop.Details.EkaStruct @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.AppCore.ServiceManager.ServiceDescriptor> global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.GetServiceList(uint @iid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.AppCore.ServiceManager.ComponentDescriptor> global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.GetComponentsList(uint @iid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ServicePolicy global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.GetServicePolicy(uint @serviceKey, global::NorveVia.Platform.NativeInterop.Eka.AppCore.Common.RequestInformation @requestInformation) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.SetServicePolicy(global::NorveVia.Platform.NativeInterop.Eka.AppCore.Common.RequestInitiator @initiator, uint @serviceKey, global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ServicePolicy @policy) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.RemoveServicePolicy(global::NorveVia.Platform.NativeInterop.Eka.AppCore.Common.RequestInitiator @initiator, uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.EnableServicePolicy(global::NorveVia.Platform.NativeInterop.Eka.AppCore.Common.RequestInitiator @initiator) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.DisableServicePolicy(global::NorveVia.Platform.NativeInterop.Eka.AppCore.Common.RequestInitiator @initiator) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.FlushSettings() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.GetServiceLocator() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.Temporary.IUpdatableSettingsUpdateTransaction global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager.CreateUpdatableSettingsUpdateTransaction() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
     /// <summary>
@@ -58,6 +93,25 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
         {
         }
         #endregion
+        uint global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask.Start(uint @initiator) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        uint global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask.StartWithConfig(uint @initiator, global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.TaskStartupConfig @startupInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask.Stop(uint @initiator) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask.Pause(uint @initiator) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask.Resume(uint @initiator) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.DateTime global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask.GetPlannedStartTime() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask.GetTimestamps(out global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.TaskTimestamps @times) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask.GetStatistics(ref global::NorveVia.Platform.NativeInterop.Details.EkaStruct @statistics) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        uint global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask.GetState() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask.GetExecutionResult(out global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ExecutionResult @result) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
     /// <summary>
@@ -83,6 +137,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
         {
         }
         #endregion
+        uint global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskSession.GetStartInitiator() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskSession.GetSettings(ref global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.TaskSettings @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.TaskTimestamps global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskSession.GetTimestamps() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskSession.GetStatistics(ref global::NorveVia.Platform.NativeInterop.Details.EkaStruct @statistics) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        uint global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskSession.GetState() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ExecutionResult global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskSession.GetExecutionResult() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
     /// <summary>
@@ -102,6 +167,35 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
         internal OnDemandTaskManagerProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.CreateTask(string @taskName, string @taskType, uint @creationFlags) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.DeleteTask(string @taskName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<string> global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.GetTaskNames() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Collections.Generic.IList<string> global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.GetTaskNamesByType(string @taskType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.GetTask(string @taskName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.GetTaskConfig(string @taskName, ref global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.OnDemandTaskConfigOptional @taskConfig) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.SetTaskConfig(string @taskName, global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.OnDemandTaskConfigOptional @taskConfig) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.GetDefaultTaskConfig(string @taskName, ref global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.OnDemandTaskConfigOptional @taskConfig) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.GetSettingsForLevel(string @taskName, ref global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.TaskSettings @settings) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskSession global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.GetSession(uint @sessionId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskSessionController global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.GetSessionController(uint @sessionId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        uint global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.GetActualSessionId(string @taskName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        string global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.GetTaskType(string @taskName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTask global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.CreateTaskWithConfig(string @taskName, string @taskType, uint @creationFlags, global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.OnDemandTaskConfigOptional @taskConfig) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.ITaskType global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskManager.GetType(string @typeId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
     /// <summary>
@@ -262,6 +356,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
         internal OnDemandTaskStateEventsSubscriptionProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.OnDemandTaskStateEvents global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEventsSubscription.SubscribeOnSessionEvents(uint @sessionId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.OnDemandTaskStateEvents global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEventsSubscription.SubscribeOnTaskEvents(string @taskName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.OnDemandTaskStateEvents global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEventsSubscription.SubscribeOnTaskTypeEvents(string @taskType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.OnDemandTaskStateEvents global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEventsSubscription.Subscribe() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
     /// <summary>
@@ -400,6 +501,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
         internal OnDemandTaskConfigEventsSubscriptionProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.OnDemandTaskConfigEvents global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEventsSubscription.SubscribeOnTaskEvents(string @taskName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.OnDemandTaskConfigEvents global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEventsSubscription.SubscribeOnTaskTypeEvents(string @taskType) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.OnDemandTaskConfigEvents global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEventsSubscription.Subscribe() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
     /// <summary>

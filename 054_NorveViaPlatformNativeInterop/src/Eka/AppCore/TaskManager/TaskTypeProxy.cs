@@ -28,5 +28,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager
         {
         }
         #endregion
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.TaskSettings global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.ITaskType.GetFactorySettings() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -68,5 +68,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure
         base.Dispose(false);
       }
     }
+        byte[] global::NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure.IPasswordCrypt.EncryptBinary(global::System.Security.SecureString @password) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -14,5 +14,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Alerts
       : base(@object, serviceLocator)
     {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.Alerts.IRequestCompleteCallback.RequestResolved(int @result, global::NorveVia.Platform.NativeInterop.Details.EkaStruct @response) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.Alerts.IRequestCompleteCallback.Pend(uint @duration) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -14,5 +14,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless
             : base(@object, serviceLocator)
         {
         }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.Wireless.IWirelessNetworkInfoProvider.GetConnectedNetworks(out global::System.Collections.Generic.IList<WirelessNetworkInfo> @infoList) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -16,5 +16,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui.Services
             : base(@object, serviceLocator)
         {
         }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ui.Services.ISplitTunnelingSupportState.IsSupported() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -1,0 +1,50 @@
+// The module class is also named NativeModule by part of the generated code.
+global using NativeModule = global::Module1;
+using System.Runtime.CompilerServices;
+using System.Security;
+
+/// <summary>
+/// Native entry points that give the characters of the product's native text fields, declared as
+/// ReadNativeChars is (Module1.19.cs).
+/// </summary>
+internal partial class Module1
+{
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* ReadNativeText(NativeLayouts.types.NativeTextBuffer* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* ReadNativeTextChars(NativeLayouts.types.NativeTextBuffer* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* afxy(eka.types.ev* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* arzf(eka.types.bn* p0);
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* GetStringChars(eka.types.WString* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* GetStringChars(eka.types.string_t* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* GetChars(eka.types.WideString* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* GetStringData(eka.types.NativeString* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* GetU16StringData(eka.types.basic_string_char16* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* GetWideStringData(eka.types.basic_string_wchar* p0);
+}
