@@ -1,0 +1,58 @@
+using System.Runtime.InteropServices;
+using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.Platform.NativeInterop.Structs;
+using Xunit;
+
+namespace NorveVia.Tests.Interop
+{
+    /// <summary>
+    /// The generated Prague structs over memory the test allocates.
+    /// </summary>
+    public unsafe class PragueStructTests
+    {
+        private sealed class MemoryHolder : IStructHolder
+        {
+            public void* Value;
+            public void* GetValue() => Value;
+            public void Dispose() { }
+        }
+
+        [Fact]
+        public void Field_IsReadAndWrittenAtItsOffset()
+        {
+            var memory = (byte*)NativeMemory.AllocZeroed(0x28);
+            try
+            {
+                var info = new AdditionalObjInfo(new MemoryHolder { Value = memory });
+
+                info.ObjectType = 0xA1B2C3D4u;
+                Assert.Equal(0xA1B2C3D4u, *(uint*)(memory + 0x10));
+
+                *(uint*)(memory + 0x10) = 9u;
+                Assert.Equal(9u, info.ObjectType);
+            }
+            finally
+            {
+                NativeMemory.Free(memory);
+            }
+        }
+
+        [Fact]
+        public void Equals_WrappersOfOneRecordAreEqual_OtherTypesAreNot()
+        {
+            var memory = (byte*)NativeMemory.AllocZeroed(0x28);
+            try
+            {
+                var one = new AdditionalObjInfo(new MemoryHolder { Value = memory });
+                var two = new AdditionalObjInfo(new MemoryHolder { Value = memory });
+
+                Assert.True(one.Equals(two));
+                Assert.False(one.Equals("not a struct"));
+            }
+            finally
+            {
+                NativeMemory.Free(memory);
+            }
+        }
+    }
+}
