@@ -47,4 +47,16 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe char* GetWideStringData(eka.types.basic_string_wchar* p0);
+    // The native vector API of Prague vectors: the length, a resize and the address of an item.
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe int wct(NorveVia.Platform.NativeInterop.tag_cVectorApi* p0, void* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void wcu(NorveVia.Platform.NativeInterop.tag_cVectorApi* p0, void* p1, int p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void* wcv(NorveVia.Platform.NativeInterop.tag_cVectorApi* p0, void* p1, int p2);
 }

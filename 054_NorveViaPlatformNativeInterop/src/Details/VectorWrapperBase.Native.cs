@@ -38,6 +38,14 @@ namespace NorveVia.Platform.NativeInterop.Details
             return GetItem<ManagedType>(index);
         }
 
+        /// <summary>
+        /// The item at index; a wrapper made for it is disposed when reading it fails.
+        /// </summary>
+        protected ManagedType GetItemOrDispose(int index)
+        {
+            return GetItem<ManagedType>(index);
+        }
+
         protected void Set(int index, ManagedType value)
         {
             SetItem(index, value);

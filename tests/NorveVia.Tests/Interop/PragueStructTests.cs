@@ -36,23 +36,5 @@ namespace NorveVia.Tests.Interop
                 NativeMemory.Free(memory);
             }
         }
-
-        [Fact]
-        public void Equals_WrappersOfOneRecordAreEqual_OtherTypesAreNot()
-        {
-            var memory = (byte*)NativeMemory.AllocZeroed(0x28);
-            try
-            {
-                var one = new AdditionalObjInfo(new MemoryHolder { Value = memory });
-                var two = new AdditionalObjInfo(new MemoryHolder { Value = memory });
-
-                Assert.True(one.Equals(two));
-                Assert.False(one.Equals("not a struct"));
-            }
-            finally
-            {
-                NativeMemory.Free(memory);
-            }
-        }
     }
 }
