@@ -46,6 +46,11 @@ namespace NorveVia.Platform.NativeInterop.Details
             return GetItem<ManagedType>(index);
         }
 
+        protected void UpdateItem(int index, ManagedType value)
+        {
+            SetItem(index, value);
+        }
+
         protected void Set(int index, ManagedType value)
         {
             SetItem(index, value);
