@@ -1,0 +1,71 @@
+using System;
+
+namespace NorveVia.Platform.NativeInterop.Details
+{
+    /// <summary>
+    /// The field accessors of the generated Prague structs in the form some of them call: on the
+    /// holder, with the byte offset and size of the field, and for reads the field's number in its
+    /// struct, which does not change how the value is read. A bool field is true when any of its
+    /// bytes is set, and is written as 1 or 0 in its whole size.
+    /// </summary>
+    internal static unsafe class StructHolderFields
+    {
+        private static byte* Field(IStructHolder holder, ulong offset) => (byte*)holder.GetValue() + offset;
+
+        public static T Get<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : unmanaged
+        {
+            byte* p = Field(holder, offset);
+            if (typeof(T) == typeof(bool))
+            {
+                bool set = false;
+                for (ulong i = 0; i < size; i++)
+                {
+                    set |= p[i] != 0;
+                }
+                return (T)(object)set;
+            }
+            if ((ulong)sizeof(T) != size)
+            {
+                throw new ArgumentException($"A field of {size} bytes is read as {sizeof(T)} bytes.");
+            }
+            return *(T*)p;
+        }
+
+        public static void Set<T>(this IStructHolder holder, T value, ulong offset, ulong size) where T : unmanaged
+        {
+            byte* p = Field(holder, offset);
+            if (typeof(T) == typeof(bool))
+            {
+                for (ulong i = 0; i < size; i++)
+                {
+                    p[i] = 0;
+                }
+                p[0] = (bool)(object)value ? (byte)1 : (byte)0;
+                return;
+            }
+            if ((ulong)sizeof(T) != size)
+            {
+                throw new ArgumentException($"A field of {size} bytes is written as {sizeof(T)} bytes.");
+            }
+            *(T*)p = value;
+        }
+
+        public static bool GetBool(this IStructHolder holder, ulong offset, ulong size, ulong field) => holder.Get<bool>(offset, size, field);
+
+        public static void SetBool(this IStructHolder holder, bool value, ulong offset, ulong size) => holder.Set(value, offset, size);
+
+        public static uint GetUInt32(this IStructHolder holder, ulong offset, ulong size, ulong field) => holder.Get<uint>(offset, size, field);
+
+        public static void SetUInt32(this IStructHolder holder, uint value, ulong offset, ulong size) => holder.Set(value, offset, size);
+
+        public static ulong GetUInt64(this IStructHolder holder, ulong offset, ulong size, ulong field) => holder.Get<ulong>(offset, size, field);
+
+        public static void SetUInt64(this IStructHolder holder, ulong value, ulong offset, ulong size) => holder.Set(value, offset, size);
+
+        public static string GetStr(this IStructHolder holder, ulong offset, ulong size, ulong field) => NativePragueString.Read(Field(holder, offset));
+
+        public static string GetString(this IStructHolder holder, ulong offset, ulong size, ulong field) => NativePragueString.Read(Field(holder, offset));
+
+        public static void SetString(this IStructHolder holder, string value, ulong offset, ulong size) => NativePragueString.Write(value, Field(holder, offset));
+    }
+}
