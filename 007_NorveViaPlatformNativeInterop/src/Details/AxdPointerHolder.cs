@@ -10,6 +10,14 @@ namespace NorveVia.Platform.NativeInterop.Details
 internal partial struct AxdPointerHolder
 {
 	/// <summary>
+	/// The held native value, as the pointer type of this handle.
+	/// </summary>
+	unsafe public NativeRecord08* GetValue()
+	{
+		return (NativeRecord08*)m_value.GetValue();
+	}
+
+	/// <summary>
 	/// Gives the same pointer as the implicit conversion, for call sites that prefer an explicit
 	/// call.
 	/// </summary>

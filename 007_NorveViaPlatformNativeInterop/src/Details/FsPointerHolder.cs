@@ -10,6 +10,14 @@ namespace NorveVia.Platform.NativeInterop.Details
 internal partial struct FsPointerHolder
 {
 	/// <summary>
+	/// The held native value, as the pointer type of this handle.
+	/// </summary>
+	unsafe public Record78* GetValue()
+	{
+		return (Record78*)m_value.GetValue();
+	}
+
+	/// <summary>
 	/// Returns the raw record pointer from GetValue, the same value the implicit conversion gives.
 	/// </summary>
 	unsafe public Record78* value()

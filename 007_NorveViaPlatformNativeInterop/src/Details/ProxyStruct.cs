@@ -5,6 +5,14 @@ namespace NorveVia.Platform.NativeInterop.Details
 { 
     internal unsafe partial struct NativeStructHandle1
     {
+	/// <summary>
+	/// The held native value, as the pointer type of this handle.
+	/// </summary>
+	unsafe public NativeBlock084* GetValue()
+	{
+		return (NativeBlock084*)m_value.GetValue();
+	}
+
         /// <summary>
         /// Both the accessor and the implicit conversion below go through GetValue, so they always
         /// yield the same pointer.
@@ -31,6 +39,14 @@ namespace NorveVia.Platform.NativeInterop.Details
 { 
     internal unsafe partial struct NativeStructHandle2
     {
+	/// <summary>
+	/// The held native value, as the pointer type of this handle.
+	/// </summary>
+	unsafe public NativeBlock095* GetValue()
+	{
+		return (NativeBlock095*)m_value.GetValue();
+	}
+
         /// <summary>
         /// Same pattern as NativeStructHandle1, typed for NativeBlock095.
         /// </summary>
@@ -48,6 +64,14 @@ namespace NorveVia.Platform.NativeInterop.Details
 { 
     internal unsafe partial struct NativeStructHandle3
     {
+	/// <summary>
+	/// The held native value, as the pointer type of this handle.
+	/// </summary>
+	unsafe public NativeBlock074* GetValue()
+	{
+		return (NativeBlock074*)m_value.GetValue();
+	}
+
         /// <summary>
         /// Same pattern, typed for NativeBlock074.
         /// </summary>
@@ -65,6 +89,14 @@ namespace NorveVia.Platform.NativeInterop.Details
 { 
     internal unsafe partial struct NativeStructHandle4
     {
+	/// <summary>
+	/// The held native value, as the pointer type of this handle.
+	/// </summary>
+	unsafe public NativeBlock060* GetValue()
+	{
+		return (NativeBlock060*)m_value.GetValue();
+	}
+
         /// <summary>
         /// Same pattern, typed for NativeBlock060.
         /// </summary>
@@ -82,6 +114,14 @@ namespace NorveVia.Platform.NativeInterop.Details
 { 
     internal unsafe partial struct NativeStructHandle5
     {
+	/// <summary>
+	/// The held native value, as the pointer type of this handle.
+	/// </summary>
+	unsafe public NativeBlock115* GetValue()
+	{
+		return (NativeBlock115*)m_value.GetValue();
+	}
+
         /// <summary>
         /// Same pattern, typed for NativeBlock115.
         /// </summary>
@@ -99,6 +139,14 @@ namespace NorveVia.Platform.NativeInterop.Details
 { 
     internal unsafe partial struct NativeStructHandle6
     {
+	/// <summary>
+	/// The held native value, as the pointer type of this handle.
+	/// </summary>
+	unsafe public NativeRecord20* GetValue()
+	{
+		return (NativeRecord20*)m_value.GetValue();
+	}
+
         /// <summary>
         /// Same pattern, typed for NativeRecord20.
         /// </summary>
@@ -116,6 +164,14 @@ namespace NorveVia.Platform.NativeInterop.Details
 { 
     internal unsafe partial struct NativeStructHandle7
     {
+	/// <summary>
+	/// The held native value, as the pointer type of this handle.
+	/// </summary>
+	unsafe public NativeRecord17* GetValue()
+	{
+		return (NativeRecord17*)m_value.GetValue();
+	}
+
         /// <summary>
         /// Same pattern, typed for NativeRecord17.
         /// </summary>
@@ -133,6 +189,14 @@ namespace NorveVia.Platform.NativeInterop.Details
 { 
     internal unsafe partial struct NativeStructHandle8
     {
+	/// <summary>
+	/// The held native value, as the pointer type of this handle.
+	/// </summary>
+	unsafe public NativeRecord28* GetValue()
+	{
+		return (NativeRecord28*)m_value.GetValue();
+	}
+
         /// <summary>
         /// Same pattern, typed for NativeRecord28.
         /// </summary>
@@ -150,6 +214,14 @@ namespace NorveVia.Platform.NativeInterop.Details
 { 
     internal unsafe partial struct NativeStructHandle9
     {
+	/// <summary>
+	/// The held native value, as the pointer type of this handle.
+	/// </summary>
+	unsafe public NativeRecord27* GetValue()
+	{
+		return (NativeRecord27*)m_value.GetValue();
+	}
+
         /// <summary>
         /// Unlike the other handles, this one declares no implicit conversion and no holder
         /// accessor, so callers must use value() to get the pointer.

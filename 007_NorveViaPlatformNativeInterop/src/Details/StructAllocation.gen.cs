@@ -4,6 +4,14 @@ using System.Runtime.InteropServices.ComTypes;
 namespace NorveVia.Platform.NativeInterop.Details
 {
 internal partial struct NativeStructPointer {
+	/// <summary>
+	/// The held native value, as the pointer type of this handle.
+	/// </summary>
+	unsafe public NativeBlock039* GetValue()
+	{
+		return (NativeBlock039*)m_value.GetValue();
+	}
+
     IStructHolder m_value;
     unsafe public NativeBlock039* value() => GetValue();
     /// <summary>
