@@ -72,3 +72,12 @@ namespace NorveVia.UI.Platform.Views.NotificationCenter { }
 namespace NorveVia.UI.Platform.Views.NotificationCenter.ViewModel.ActionViewModels { }
 namespace NorveVia.UI.Platform.Views.NotificationCenter.ViewModel.Tiles { }
 namespace NorveVia.Kis.UI.Services.ProductFeatures.Details { }
+namespace NorveVia.Draveza.UI.Settings.ViewModel { }
+namespace NorveVia.Kis.UI.Common { }
+namespace NorveVia.Draveza.UI.Services.ViewNavigation { }
+namespace NorveVia.Kis.UI.MainWindow.Services { }
+namespace NorveVia.Kis.UI.Reporting.ViewModel { }
+namespace NorveVia.Kis.UI.Alerts.Services { }
+namespace NorveVia.Kis.UI.Services.ProtectionComponents { }
+namespace NorveVia.Kis.UI.Claim { }
+namespace NorveVia.Draveza.UI.Reporting.Services { }

@@ -218,3 +218,10 @@ namespace NorveVia.UI.Tracing { }
 namespace NorveVia.UI.UiKit.Screens { }
 namespace NorveVia.UI.Viewmodels.BF.UiKit.Tabs.MenuTabViewModels { }
 namespace NorveVia.Utils { }
+namespace NorveVia.Kis.UI.MainWindow.Services { }
+namespace NorveVia.Draveza.UI.Services.Extensions { }
+namespace NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure { }
+namespace NorveVia.Kis.UI.Reporting.Model { }
+namespace NorveVia.Kis.UI { }
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel { }
+namespace NorveVia.Kis.UI.Balloons.ViewModel { }

@@ -77,3 +77,8 @@ namespace NorveVia.UI.Platform.Reports.Model.Wmi.Ports { }
 namespace NorveVia.UI.Platform.Reports.Model.Wmi.WebAv { }
 namespace NorveVia.UI.Platform.Reports.Resources { }
 namespace NorveVia.UI.Platform.Services.SystemWatcher { }
+namespace NorveVia.UI.Platform.Services.Threats { }
+namespace NorveVia.Platform.UI.Shell.Services { }
+namespace NorveVia.UI.Platform.Services.Reports { }
+namespace NorveVia.Kis.UI.Common { }
+namespace NorveVia.Platform.UI.Shell.Services.Extensions { }

@@ -1,3 +1,4 @@
+using NorveVia.Kis.UI;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.IoC;

@@ -1,5 +1,6 @@
 using NorveVia.Draveza.UI.Alerts.Services;
 using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.UI.Platform.Services.ViewModel;
 using NorveVia.Platform.NativeInterop.Enums.Protection;
 using NorveVia.UI.Framework.Eka.NativeServices;

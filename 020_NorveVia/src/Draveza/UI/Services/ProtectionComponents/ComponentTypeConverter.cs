@@ -4,6 +4,7 @@ using System.Linq;
 using JetBrains.Annotations;
 using NorveVia.Draveza.UI.Reporting.ViewModel;
 using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.Draveza.UI.Reporting.ViewModel;
