@@ -1,0 +1,37 @@
+using NorveVia.Draveza.UI.Services.Scan;
+using NorveVia.Platform.NativeInterop.Enums.TaskManager;
+
+namespace NorveVia.Platform.UI.Services.Scan;
+
+/// <summary>
+/// One change of a scan task's profile: its state, session and active disinfection, before and
+/// after.
+/// </summary>
+public sealed class ProfileStatusChanges
+{
+    public ProfileStatusChanges(ScanTask task, ProfileState oldState, ProfileState newState, uint oldSessionId, uint newSessionId,
+        bool oldIsActiveDisinfectionRunning, bool newIsActiveDisinfectionRunning)
+    {
+        Task = task;
+        OldState = oldState;
+        NewState = newState;
+        OldSessionId = oldSessionId;
+        NewSessionId = newSessionId;
+        OldIsActiveDisinfectionRunning = oldIsActiveDisinfectionRunning;
+        NewIsActiveDisinfectionRunning = newIsActiveDisinfectionRunning;
+    }
+
+    public ScanTask Task { get; }
+
+    public ProfileState OldState { get; }
+
+    public ProfileState NewState { get; }
+
+    public uint OldSessionId { get; }
+
+    public uint NewSessionId { get; }
+
+    public bool OldIsActiveDisinfectionRunning { get; }
+
+    public bool NewIsActiveDisinfectionRunning { get; }
+}
