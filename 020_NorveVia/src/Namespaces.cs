@@ -81,3 +81,4 @@ namespace NorveVia.Kis.UI.Alerts.Services { }
 namespace NorveVia.Kis.UI.Services.ProtectionComponents { }
 namespace NorveVia.Kis.UI.Claim { }
 namespace NorveVia.Draveza.UI.Reporting.Services { }
+namespace NorveVia.Draveza.UI.DependencyInjection { }
