@@ -1,0 +1,13 @@
+// Namespaces of this assembly that its files import with using and that hold no type those files use.
+
+namespace NorveVia.Kart.UI.Common.Controls { }
+namespace NorveVia.Kart.UI.Services.Report { }
+namespace NorveVia.Kart.UI.Settings.View.ExploitPrevention { }
+namespace NorveVia.Kart.UI.Settings.View.Notifications { }
+namespace NorveVia.Kart.UI.Settings.View.PasswordProtection { }
+namespace NorveVia.Kart.UI.Settings.View.Proxy { }
+namespace NorveVia.Kart.UI.Settings.View.RemediationEngine { }
+namespace NorveVia.Kart.UI.Settings.View.SettingsControl { }
+namespace NorveVia.Kart.UI.Settings.View.SharedFolders { }
+namespace NorveVia.Kart.UI.Settings.View.TypeObjects { }
+namespace NorveVia.Kart.UI.Settings.ViewModel.ExploitPrevention { }
