@@ -24,6 +24,7 @@ namespace NorveVia.Ksde.UI.Log
         public static readonly string Settings = "Settings";
         public static readonly string SplitTunneling = "SplitTunneling";
         public static readonly string StartupActions = "StartupActions";
+        public static readonly string Stories = "Stories";
         public static readonly string Support = "Support";
         public static readonly string Tfu = "Tfu";
         public static readonly string ThemeManager = "ThemeManager";

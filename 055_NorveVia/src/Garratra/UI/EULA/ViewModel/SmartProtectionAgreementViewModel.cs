@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using NorveVia.Garratra.UI.Extensions;
+using NorveVia.Ksde.UI.Extensions;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Agreements;

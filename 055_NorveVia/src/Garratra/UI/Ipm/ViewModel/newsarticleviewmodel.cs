@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Garratra.UI.Ipm.Services;
-using NorveVia.Garratra.UI.Services.Statistics.FeatureUsageStatistics;
+using NorveVia.Ksde.UI.Ipm.Services;
+using NorveVia.Ksde.UI.Services.Statistics.FeatureUsageStatistics;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 using NorveVia.UI.Common;

@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Threading;
 using NorveVia.Garratra.UI.Ipm.ViewModel.Stories;
-using NorveVia.Garratra.UI.Services.VpnProviderMode;
+using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 using NorveVia.UI.Common;

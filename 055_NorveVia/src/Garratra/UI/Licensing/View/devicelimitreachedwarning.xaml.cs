@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 
 namespace NorveVia.Garratra.UI.Licensing.View
 {

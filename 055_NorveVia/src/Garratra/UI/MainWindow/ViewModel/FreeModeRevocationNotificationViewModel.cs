@@ -1,8 +1,8 @@
 using System.Windows.Input;
-using NorveVia.Garratra.UI.Log;
+using NorveVia.Ksde.UI.Log;
 using NorveVia.Garratra.UI.Services.Statistics.Legacy.UiStatistics;
-using NorveVia.Garratra.UI.Services.VpnProviderMode;
-using NorveVia.Garratra.UI.Services.VpnProviderMode.FreeModeRevocation;
+using NorveVia.Ksde.UI.Services.VpnProviderMode;
+using NorveVia.Ksde.UI.Services.VpnProviderMode.FreeModeRevocation;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
 using NorveVia.UI.Common.Mvvm.Legacy;
 using NorveVia.UI.Common.Statistic.Legacy.UiEventStatistics.EventModifier;

@@ -1,4 +1,4 @@
-using NorveVia.Garratra.UI.MainWindow.Services;
+using NorveVia.Ksde.UI.MainWindow.Services;
 using NorveVia.Garratra.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Garratra;
 using NorveVia.UI.Framework.Guards;

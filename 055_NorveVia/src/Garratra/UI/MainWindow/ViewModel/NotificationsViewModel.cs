@@ -1,11 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Garratra.UI.Activation.ViewModel;
-using NorveVia.Garratra.UI.MainWindow.Confirmations;
-using NorveVia.Garratra.UI.Log;
+using NorveVia.Ksde.UI.Activation.ViewModel;
+using NorveVia.Ksde.UI.MainWindow.Confirmations;
+using NorveVia.Ksde.UI.Log;
 using NorveVia.Garratra.UI.Services.Confirmations;
-using NorveVia.Garratra.UI.WhatsNew.Service;
-using NorveVia.Garratra.UI.WhatsNew.ViewModel;
+using NorveVia.Ksde.UI.WhatsNew.Service;
+using NorveVia.Ksde.UI.WhatsNew.ViewModel;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using NorveVia.Garratra.UI.Services;
 using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Services.Licensing.LicenseCommands;
-using NorveVia.Garratra.UI.Services.Settings;
-using NorveVia.Garratra.UI.Services.Statistics.FeatureUsageStatistics;
-using NorveVia.Garratra.UI.Services.Statistics.UiStatistics;
+using NorveVia.Ksde.UI.Services.Licensing.LicenseCommands;
+using NorveVia.Ksde.UI.Services.Settings;
+using NorveVia.Ksde.UI.Services.Statistics.FeatureUsageStatistics;
+using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
-using NorveVia.Garratra.UI.Services.VpnProviderMode;
+using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.Garratra.UI.Ucp.Service;
 using NorveVia.Platform.NativeInterop.Eka.Garratra;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;

@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using NorveVia.Garratra.UI.OfferPrices.Services;
+using NorveVia.Ksde.UI.OfferPrices.Services;
 using NorveVia.Garratra.UI.Services;
 using NorveVia.Garratra.UI.Services.Licensing;
 using NorveVia.Garratra.UI.Services.Licensing.LicenseTypes;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Mvvm.Commands;
 using NorveVia.UI.Framework.UiKit.Navigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2;
 using NorveVia.Platform.NativeInterop.Eka.Garratra;
-using NorveVia.Garratra.UI.OfferPrices.Models;
+using NorveVia.Ksde.UI.OfferPrices.Models;
 
 namespace NorveVia.Garratra.UI.OfferPrices.ViewModel;
 

@@ -1,11 +1,11 @@
 using System;
 using System.Threading.Tasks;
 
-using NorveVia.Garratra.UI.Activation.ViewModel;
-using NorveVia.Garratra.UI.Log;
+using NorveVia.Ksde.UI.Activation.ViewModel;
+using NorveVia.Ksde.UI.Log;
 using NorveVia.Garratra.UI.Services.Licensing;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
-using NorveVia.Garratra.UI.Ucp.Enum;
+using NorveVia.Ksde.UI.Ucp.Enum;
 using NorveVia.Garratra.UI.Ucp.Service;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Garratra.UI.Activation.ViewModel;
-using NorveVia.Garratra.UI.MainWindow.Confirmations;
+using NorveVia.Ksde.UI.Activation.ViewModel;
+using NorveVia.Ksde.UI.MainWindow.Confirmations;
 using NorveVia.Garratra.UI.Services.Activation;
-using NorveVia.Garratra.UI.WhatsNew.Service;
+using NorveVia.Ksde.UI.WhatsNew.Service;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Extensions.Text;
 using NorveVia.UI.Framework.Guards;

@@ -1,4 +1,4 @@
-using NorveVia.Garratra.UI.Log;
+using NorveVia.Ksde.UI.Log;
 using NorveVia.Garratra.UI.Ucp.Service;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;

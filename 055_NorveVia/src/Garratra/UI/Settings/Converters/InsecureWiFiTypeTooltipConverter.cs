@@ -2,7 +2,7 @@ using System.Windows;
 
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Converting;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Extensions.Strings;
-using NorveVia.Garratra.UI.Settings.ViewModel;
+using NorveVia.Ksde.UI.Settings.ViewModel;
 
 namespace NorveVia.Garratra.UI.Settings.Converters;
 

@@ -2,7 +2,7 @@ using System.Diagnostics.Contracts;
 
 using NorveVia.Platform.NativeInterop.Eka.Garratra;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Garratra.UI.Settings.ViewModel.AvailableVpnProtocols;
+using NorveVia.Ksde.UI.Settings.ViewModel.AvailableVpnProtocols;
 
 namespace NorveVia.Garratra.UI.Settings.Factories;
 

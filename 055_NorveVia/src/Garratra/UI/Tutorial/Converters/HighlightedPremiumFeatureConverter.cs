@@ -1,4 +1,4 @@
-using NorveVia.Garratra.UI.Tutorial.ViewModel;
+using NorveVia.Ksde.UI.Tutorial.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 using System;

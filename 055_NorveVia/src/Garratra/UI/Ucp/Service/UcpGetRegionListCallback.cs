@@ -4,7 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.RegionList;
 using NorveVia.Garratra.UI.Ucp.ViewModel;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Garratra.UI.Log;
+using NorveVia.Ksde.UI.Log;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Executing;
 

@@ -2,10 +2,10 @@ namespace NorveVia.Garratra.UI.Ucp.Service;
 
 using System;
 using System.Diagnostics;
-using NorveVia.Garratra.UI.Extensions;
-using NorveVia.Garratra.UI.Log;
-using NorveVia.Garratra.UI.Rebranding;
-using NorveVia.Garratra.UI.Ucp.Enum;
+using NorveVia.Ksde.UI.Extensions;
+using NorveVia.Ksde.UI.Log;
+using NorveVia.Ksde.UI.Rebranding;
+using NorveVia.Ksde.UI.Ucp.Enum;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Core.Events;

@@ -2,8 +2,8 @@ namespace NorveVia.Garratra.UI.Ucp.Service;
 
 using System;
 using System.Threading;
-using NorveVia.Garratra.UI.Log;
-using NorveVia.Garratra.UI.Ucp.Enum;
+using NorveVia.Ksde.UI.Log;
+using NorveVia.Ksde.UI.Ucp.Enum;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Framework.Guards;

@@ -1,4 +1,4 @@
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 
 namespace NorveVia.Garratra.UI.Ucp.View;
 

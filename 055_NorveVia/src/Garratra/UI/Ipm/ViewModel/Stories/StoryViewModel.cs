@@ -2,13 +2,13 @@ using System;
 using System.Linq;
 using System.Windows.Input;
 
-using NorveVia.Garratra.UI.Log;
+using NorveVia.Ksde.UI.Log;
 using NorveVia.Garratra.UI.Services;
 using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Services.VpnProviderMode;
+using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.Garratra.UI.Services.IpmServices.Announcements;
-using NorveVia.Garratra.UI.Services.Statistics.FeatureUsageStatistics;
-using NorveVia.Garratra.UI.Services.Statistics.UiStatistics;
+using NorveVia.Ksde.UI.Services.Statistics.FeatureUsageStatistics;
+using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;

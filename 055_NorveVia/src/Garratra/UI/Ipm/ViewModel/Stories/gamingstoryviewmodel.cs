@@ -1,10 +1,10 @@
 using System;
 using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Services.Statistics.FeatureUsageStatistics;
-using NorveVia.Garratra.UI.Services.Statistics.UiStatistics;
+using NorveVia.Ksde.UI.Services.Statistics.FeatureUsageStatistics;
+using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
 using NorveVia.Garratra.UI.Services;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
-using NorveVia.Garratra.UI.Services.VpnProviderMode;
+using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 
 namespace NorveVia.Garratra.UI.Ipm.ViewModel.Stories

@@ -1,4 +1,4 @@
-using NorveVia.Garratra.UI.Ipm.Services;
+using NorveVia.Ksde.UI.Ipm.Services;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Guards;

@@ -1,6 +1,6 @@
 using System.Windows;
 
-using NorveVia.Garratra.UI.MainWindow.View;
+using NorveVia.Ksde.UI.MainWindow.View;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.UiKit.Navigation;
 

@@ -1,4 +1,4 @@
-using NorveVia.Garratra.UI.Log;
+using NorveVia.Ksde.UI.Log;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;

@@ -1,7 +1,7 @@
-using NorveVia.Garratra.UI.Services.VpnProviderMode;
+using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.Garratra.UI.Services;
 using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Tutorial.View;
+using NorveVia.Ksde.UI.Tutorial.View;
 using NorveVia.UI.Framework.Guards;
 
 using NorveVia.UI.Framework.UiKit.Navigation;

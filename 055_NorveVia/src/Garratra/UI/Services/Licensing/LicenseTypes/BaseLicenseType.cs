@@ -1,8 +1,8 @@
 #nullable enable
 using System;
 using System.Diagnostics.CodeAnalysis;
-using NorveVia.Garratra.UI.Log;
-using NorveVia.Garratra.UI.Services.Bundle;
+using NorveVia.Ksde.UI.Log;
+using NorveVia.Ksde.UI.Services.Bundle;
 using NorveVia.Garratra.UI.Tables;
 using NorveVia.Garratra.UI.Ucp.Service;
 using NorveVia.Platform.NativeInterop.Eka.Garratra;

@@ -2,7 +2,7 @@ using System;
 using NorveVia.Platform.NativeInterop.Eka.Garratra;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
 using NorveVia.Garratra.UI.Ucp.Service;
-using NorveVia.Garratra.UI.Services.Bundle;
+using NorveVia.Ksde.UI.Services.Bundle;
 
 namespace NorveVia.Garratra.UI.Services.Licensing.LicenseTypes
 {

@@ -1,7 +1,7 @@
 namespace NorveVia.Garratra.UI.Ucp.Service.TwoFactor;
 
 using System;
-using NorveVia.Garratra.UI.Ucp.Service.Deanonymization;
+using NorveVia.Ksde.UI.Ucp.Service.Deanonymization;
 using NorveVia.Garratra.UI.Ucp.Service.TwoFactor.Callback;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;

@@ -20,18 +20,18 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Framework.UiKit.Navigation;
-using NorveVia.Garratra.UI.Activation.ViewModel;
+using NorveVia.Ksde.UI.Activation.ViewModel;
 using NorveVia.Garratra.UI.Services.Activation;
 using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Services.VpnProviderMode;
+using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
-using NorveVia.Garratra.UI.Ucp.Enum;
+using NorveVia.Ksde.UI.Ucp.Enum;
 using NorveVia.Garratra.UI.Ucp.Service;
-using NorveVia.Garratra.UI.Ucp.Service.Deanonymization;
+using NorveVia.Ksde.UI.Ucp.Service.Deanonymization;
 using NorveVia.Garratra.UI.Ucp.Service.TwoFactor;
-using NorveVia.Garratra.UI.Ucp.ViewModel.Deanonymization;
-using NorveVia.Garratra.UI.Ucp.ViewModel.Login;
-using NorveVia.Garratra.UI.MainWindow.Services;
+using NorveVia.Ksde.UI.Ucp.ViewModel.Deanonymization;
+using NorveVia.Ksde.UI.Ucp.ViewModel.Login;
+using NorveVia.Ksde.UI.MainWindow.Services;
 using NorveVia.Garratra.UI.Services;
 
 namespace NorveVia.Garratra.UI.Ucp.ViewModel.TwoFactor

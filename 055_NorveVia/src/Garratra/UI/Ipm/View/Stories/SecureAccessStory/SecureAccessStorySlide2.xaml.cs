@@ -1,7 +1,7 @@
 using System.Windows.Controls;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Shared;
-using NorveVia.Garratra.UI.Log;
+using NorveVia.Ksde.UI.Log;
 
 
 namespace NorveVia.Garratra.UI.Ipm.View.Stories.SecureAccessStory

@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using NorveVia.Garratra.UI.Log;
+using NorveVia.Ksde.UI.Log;
 using NorveVia.UI.Core.Statistic;
 
 

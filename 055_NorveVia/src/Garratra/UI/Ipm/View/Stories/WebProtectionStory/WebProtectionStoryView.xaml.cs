@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 using NorveVia.UI.Core.Statistic;
-using NorveVia.Garratra.UI.Log;
+using NorveVia.Ksde.UI.Log;
 
 
 namespace NorveVia.Garratra.UI.Ipm.View.Stories.WebProtectionStory

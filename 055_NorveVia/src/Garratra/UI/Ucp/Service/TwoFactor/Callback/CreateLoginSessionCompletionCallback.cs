@@ -1,4 +1,4 @@
-using NorveVia.Garratra.UI.Ucp.Service.Deanonymization;
+using NorveVia.Ksde.UI.Ucp.Service.Deanonymization;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Core.Ucp;

@@ -1,0 +1,26 @@
+// Namespaces of this assembly that its files import with using and that hold no type those files use.
+
+namespace NorveVia.Garratra.UI.Ipm.ViewModel.News { }
+namespace NorveVia.Garratra.UI.MainWindow.Converters { }
+namespace NorveVia.Garratra.UI.Services.IpmServices.Announcements { }
+namespace NorveVia.Garratra.UI.Services.Statistics.Legacy.UiStatistics { }
+namespace NorveVia.Garratra.UI.Tables { }
+namespace NorveVia.Garratra.UI.Utils.Extensions { }
+namespace NorveVia.Ksde.UI.Enums { }
+namespace NorveVia.Ksde.UI.Extensions.Ucp { }
+namespace NorveVia.Ksde.UI.Localization.Localizer.Balloons { }
+namespace NorveVia.Ksde.UI.MainWindow.Services.ActivationButton { }
+namespace NorveVia.Ksde.UI.MainWindow.Services.NavigationPanel { }
+namespace NorveVia.Ksde.UI.Resources { }
+namespace NorveVia.Ksde.UI.Services.CheckForProductServicesUpdatesService { }
+namespace NorveVia.Ksde.UI.Services.Eula { }
+namespace NorveVia.Ksde.UI.Services.Ipm { }
+namespace NorveVia.Ksde.UI.Services.Licensing.Helpers { }
+namespace NorveVia.Ksde.UI.Services.Notifications { }
+namespace NorveVia.Ksde.UI.Services.Serializers { }
+namespace NorveVia.Ksde.UI.Ucp.Service.Ready { }
+namespace NorveVia.Ksde.UI.Ucp.ViewModel.Ready { }
+namespace NorveVia.Ksde.UI.Ucp.ViewModel.Registration { }
+namespace NorveVia.Ksde.UI.ViewModels.ViewNavigation { }
+namespace NorveVia.Ksde.UI.Views.Shared { }
+namespace NorveVia.Ksde.UI.Visuals.Controls.DoubleFlagPicker { }
