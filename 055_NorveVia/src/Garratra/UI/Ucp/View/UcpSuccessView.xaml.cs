@@ -1,6 +1,6 @@
 using NorveVia.Ksde.UI.Services.ViewNavigation;
 
-namespace NorveVia.Garratra.UI.Ucp.View;
+namespace NorveVia.Ksde.UI.Ucp.View;
 
 /// <summary>
 /// Interaction logic for UcpSuccessView.xaml
