@@ -13,5 +13,9 @@ namespace NorveVia.Kis.UI.Services
         AssemblyWarmup = 2,
         StressTest = 4,
         Migration = 8,
+        // The two flags the entry points test on a failed start (an experimental start; a start
+        // that is already a restart); the next free bits, since the native side's values are not here.
+        Experimental = 16,
+        Restarted = 32,
     }
 }
