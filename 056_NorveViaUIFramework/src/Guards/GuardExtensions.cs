@@ -24,6 +24,10 @@ namespace NorveVia.UI.Framework.Guards
         public static string EnsureArgumentIsNotNullOrWhiteSpace(this string value, string message = null, string paramName = null)
             => Guard.EnsureArgumentIsNotNullOrWhiteSpace(value, message, paramName);
 
+        public static TCollection EnsureArgumentCollectionIsNotNullOrEmpty<TCollection>(this TCollection collection, string message = null, string paramName = null)
+            where TCollection : System.Collections.IEnumerable
+            => Guard.EnsureArgumentCollectionIsNotNullOrEmpty(collection, message, paramName);
+
         public static T EnsureIsNotNull<T>(this T obj, string message = null, string propertyName = null)
             => Guard.EnsureIsNotNull(obj, message, propertyName);
 

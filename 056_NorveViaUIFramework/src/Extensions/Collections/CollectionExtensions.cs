@@ -30,6 +30,12 @@ namespace NorveVia.UI.Framework.Extensions.Collections
         }
 
         /// <summary>
+        /// True when the collection holds no item.
+        /// </summary>
+        public static bool IsEmpty<T>(this IReadOnlyCollection<T> collection)
+            => Guard.EnsureArgumentIsNotNull(collection).Count == 0;
+
+        /// <summary>
         /// Removes each of the items once.
         /// </summary>
         public static void RemoveRange<T>(this ICollection<T> collection, IEnumerable<T> items)

@@ -32,5 +32,12 @@ namespace NorveVia.UI.Framework.Extensions.Dictionaries
 
             return existing;
         }
+
+        /// <summary>
+        /// The value under the key, or the factory's value when the key is missing (nothing is added).
+        /// </summary>
+        public static TValue GetValueOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, Func<TValue> defaultValueFactory)
+            => dictionary.TryGetValue(key, out var value) ? value : defaultValueFactory();
+
     }
 }

@@ -9,7 +9,7 @@ namespace NorveVia.UI.Framework.Extensions.Shared
         /// <paramref name="exceptFirstLine"/> the first line gets none, so the text can go on a line
         /// that is already indented.
         /// </summary>
-        public static string ShiftRight(this string value, int indentLevel, bool exceptFirstLine = false)
+        public static string ShiftRight(string value, int indentLevel, bool exceptFirstLine = false)
         {
             if (indentLevel == 0 || string.IsNullOrEmpty(value))
             {

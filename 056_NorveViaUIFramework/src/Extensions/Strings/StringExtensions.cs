@@ -10,6 +10,14 @@ namespace NorveVia.UI.Framework.Extensions.Strings
 
         public static bool IsNotNullOrWhiteSpace(this string value) => !string.IsNullOrWhiteSpace(value);
 
+        /// <summary>
+        /// True for one address of the form local@domain.tld, without spaces; <paramref name="pattern"/>,
+        /// when given, is the regular expression to use instead.
+        /// </summary>
+        public static bool IsValidEmail(this string value, string pattern)
+            => !string.IsNullOrWhiteSpace(value)
+               && System.Text.RegularExpressions.Regex.IsMatch(value, pattern ?? @"^[^@\s]+@[^@\s.]+(\.[^@\s.]+)+$");
+
         /// <inheritdoc cref="Shared.SharedStringExtensions.ShiftRight"/>
         public static string ShiftRight(this string value, int indentLevel, bool exceptFirstLine = false)
             => Shared.SharedStringExtensions.ShiftRight(value, indentLevel, exceptFirstLine);
