@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.UiKit.Localization;
-using NorveVia.UI.Framework.UiKit.Localization.LocResources;
+using NorveVia.UI.Framework.UiKit.Localization.Resources;
 
 namespace NorveVia.UI.Core.Visuals.ExternalResources
 {

@@ -16,6 +16,12 @@ namespace NorveVia.UI.Core.Statistic
 			CommandSourceObject = commandSourceObject;
 		}
 		
+		public CommandInfo(object statisticObject, string commandName, object commandContainerViewModel, object commandSourceObject, bool isImplementerOfIStatisticObject)
+			: this(statisticObject as ICommand, commandName, commandContainerViewModel, commandSourceObject)
+		{
+			IsImplementerOfIStatisticObject = isImplementerOfIStatisticObject;
+		}
+
 		public CommandInfo(string controlKey, string parentViewName, object viewModel, bool isIgnored = false) : base(isIgnored, viewModel)
 		{
 			// This form leaves Command, CommandName and CommandSourceObject null.
@@ -35,5 +41,7 @@ namespace NorveVia.UI.Core.Statistic
 		public Enum CommandType { get; set; }
 		
 		public string ControlKey { get; }
+
+		public bool IsImplementerOfIStatisticObject { get; }
 	}
 }

@@ -15,7 +15,7 @@ interface ICoreStringLocalizer : IStringLocalizer, ILocalizer
     bool ContainsKey(string key, bool shouldSupportSubscriptionTerm);
 
     /// <summary>
-    /// The option parameter can be left out and then defaults to null.
+    /// outParams, when given, receives the output parameters of the resolved string.
     /// </summary>
-    string GetString(string key, bool shouldSupportSubscriptionTerm, IStringParamResolver paramResolver, IStringLocalizerOption? option = null);
+    string GetString(string resourceKey, bool supportSubscriptionTerm, IStringParamResolver paramResolver, System.Collections.Generic.IDictionary<string, object>? outParams);
 }

@@ -56,6 +56,12 @@ namespace NorveVia.UI.Framework.Extensions.Enumerables
             return !source.Any(predicate);
         }
 
+        /// <summary>
+        /// True when any item satisfies the predicate.
+        /// </summary>
+        public static bool Contains<T>(this IEnumerable<T> source, Func<T, bool> predicate)
+            => Guard.EnsureArgumentIsNotNull(source).Any(predicate);
+
         public static bool IsNullOrEmpty<T>(this IEnumerable<T> source)
         {
             return source == null || !source.Any();
