@@ -32,7 +32,7 @@ namespace NorveVia.UI.Core
 			return RightmostAfterAny(str, new[] { ch });
 		}
 
-		public static string RightmostAfterAny(this string str, char[] anyOf)
+		public static string RightmostAfterAny(this string str, params char[] anyOf)
 		{
 			if (string.IsNullOrEmpty(str))
 				return str;

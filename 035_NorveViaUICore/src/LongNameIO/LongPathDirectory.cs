@@ -61,6 +61,24 @@ namespace NorveVia.UI.Core.LongNameIO
         }
 
         /// <summary>
+        /// Creates the directory (and its missing parents) and gives it the case sensitivity asked
+        /// for; false when either fails.
+        /// </summary>
+        public static bool TryCreate(string path, bool caseSensitive)
+        {
+            try
+            {
+                Directory.CreateDirectory(LongPath.Normalize(path));
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is SecurityException)
+            {
+                return false;
+            }
+
+            return !caseSensitive || NorveVia.UI.Framework.FileSystem.CaseSensitivity.SetFlag(LongPath.Normalize(path), true);
+        }
+
+        /// <summary>
         /// Deletes an empty directory.
         /// </summary>
         public static void Delete(string path)

@@ -6,6 +6,11 @@ namespace NorveVia.UI.Core.NativeMethods;
 public enum Win32Errors
 {
     /// <summary>
+    /// No error.
+    /// </summary>
+    ERROR_SUCCESS = 0x0,
+
+    /// <summary>
     /// File not found error.
     /// </summary>
     ErrorFileNotFound = 0x2,
