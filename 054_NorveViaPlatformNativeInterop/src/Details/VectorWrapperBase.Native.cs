@@ -22,6 +22,19 @@ namespace NorveVia.Platform.NativeInterop.Details
             get { return GetCount(); }
         }
 
+        /// <summary>
+        /// The wrapper itself, as the generated lists reach their native vector through it.
+        /// </summary>
+        internal VectorWrapperBase<ManagedType> StructHolder
+        {
+            get { return this; }
+        }
+
+        internal int IStructValue_Vector_Size_GetImpl()
+        {
+            return GetCount();
+        }
+
         public virtual void Clear()
         {
             throw NativeVector.Absent();

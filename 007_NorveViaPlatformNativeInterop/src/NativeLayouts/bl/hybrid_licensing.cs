@@ -7,6 +7,9 @@ namespace bl.hybrid_licensing
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ActivationContext
     {
+        internal uint startup_scenario_type;
+        internal uint activation_scenario_flags;
+        internal uint scenario;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MigrationAgreement

@@ -7,6 +7,8 @@ namespace product_platform.ipm
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct CustomizableItem
     {
+        internal long content_id;
+        internal byte disable_show_content;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct GenericNewsItem
