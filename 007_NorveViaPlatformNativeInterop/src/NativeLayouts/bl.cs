@@ -308,6 +308,9 @@ namespace bl
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct UcpRegistrationParameters
     {
+        internal uint type;
+        internal uint flags;
+        internal uint brineno_agreement_type;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct UiProductIconSettings
