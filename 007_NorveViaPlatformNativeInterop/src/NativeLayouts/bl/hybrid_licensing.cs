@@ -14,6 +14,10 @@ namespace bl.hybrid_licensing
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MigrationAgreement
     {
+        internal long id;
+        internal long path;
+        internal uint type;
+        internal byte accepted;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MigrationScenarioContext
