@@ -2,6 +2,8 @@ using System;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Eka.NativeStructs;
 using NorveVia.UI.Base.TypeConversion;
+using NorveVia.Platform.NativeInterop.Enums.Schedule;
+using NorveVia.Platform.NativeInterop.Enums.TaskManager;
 
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Task
 {
