@@ -29,6 +29,9 @@ namespace ipm
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct Button
     {
+        internal global::product_platform.ipm.CustomizableItem item;
+        internal long name;
+        internal long target;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct CustomToast
@@ -45,6 +48,8 @@ namespace ipm
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ExtendApplicationButtonSettings
     {
+        internal Button button;
+        internal int button_id;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ExtendLicenseContent
