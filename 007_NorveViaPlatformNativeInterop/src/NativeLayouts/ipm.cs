@@ -164,6 +164,8 @@ namespace ipm
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MoreButton
     {
+        internal Button button;
+        internal long color;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct NotificationSchedule

@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 	/// Adds no fields. Equality is the Button comparison plus the inherited Color.
 	/// </summary>
 	[NativeStructInfo(Id = 4056142284u)]
-	public class MoreButton : Button, IUnknownStruct
+	public partial class MoreButton : Button, IUnknownStruct
 	{
 		internal unsafe ipm.MoreButton* v()
 		{
@@ -46,7 +46,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 	/// A button carrying a signed tier id at offset 100.
 	/// </summary>
 	[NativeStructInfo(Id = 3666058122u)]
-	public class TryTierButton : Button, IUnknownStruct
+	public partial class TryTierButton : Button, IUnknownStruct
 	{
 		internal unsafe ipm.TryTierButton* v()
 		{
