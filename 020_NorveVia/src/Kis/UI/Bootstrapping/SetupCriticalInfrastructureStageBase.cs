@@ -1,0 +1,54 @@
+using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.UI.Core.CustomSkins;
+using NorveVia.UI.Core.Localization.Engine;
+using NorveVia.UI.Core.LongNameIO;
+using NorveVia.UI.Framework.IoC;
+
+namespace NorveVia.Kis.UI.Bootstrapping
+{
+    /// <summary>
+    /// The first startup stage of the products: hands the container to <see cref="ServiceLocator"/>,
+    /// registers the UI kit services, sets up localization from the startup parameters, then lets the
+    /// product register the services every later stage needs.
+    /// </summary>
+    public abstract class SetupCriticalInfrastructureStageBase : BaseInitializationStage, ISetupCriticalInfrastructureStage
+    {
+        protected override void Run(IUnityContainer container)
+        {
+            // Code that the container does not build looks services up through the locator.
+            ServiceLocator.SetContainer(container);
+
+            var loaderParameters = container.Resolve<ShellStartupParameters>();
+            RegisterUiKitServices(container);
+            InitializeLocalizationProperties(loaderParameters, container);
+            InitializeLocalizationManager(loaderParameters, container);
+            RegisterInternal(container);
+        }
+
+        /// <summary>
+        /// Hook for the services of the UI kit; products register what the kit resolves (such as
+        /// the theme provider) before calling the base.
+        /// </summary>
+        protected virtual void RegisterUiKitServices(IUnityContainer container)
+        {
+        }
+
+        /// <summary>
+        /// Every property is set before the localization manager is initialized; the custom skin
+        /// path comes from the product's skin storage controller.
+        /// </summary>
+        protected virtual void InitializeLocalizationProperties(ShellStartupParameters loaderParameters, IUnityContainer container)
+        {
+            LocalizationPropertiesManager.RootUri = LongPath.Combine(loaderParameters.SkinPath, "resources");
+            LocalizationPropertiesManager.Culture = loaderParameters.Culture;
+            LocalizationPropertiesManager.CustomRootUri = container.Resolve<ISkinStorageController>().GetCustomSkinPath();
+        }
+
+        protected virtual void InitializeLocalizationManager(ShellStartupParameters loaderParameters, IUnityContainer container)
+        {
+            container.Resolve<CoreLocalizationManagerInitializer>().Initialize();
+        }
+
+        protected abstract void RegisterInternal(IUnityContainer container);
+    }
+}
