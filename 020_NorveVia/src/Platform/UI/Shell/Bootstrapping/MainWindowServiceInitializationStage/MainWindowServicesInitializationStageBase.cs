@@ -3,6 +3,7 @@ namespace NorveVia.Platform.UI.Shell.Bootstrapping.MainWindowServiceInitializati
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Draveza.UI.Bootstrapping;
 using NorveVia.Kis.UI.Services;
+using NorveVia.Draveza.UI.Services;
 using NorveVia.UI.Framework.IoC;
 
 /// <summary>
