@@ -1,14 +1,13 @@
 // Namespaces of this assembly that its callers import with using and that hold no type those files use.
 
-namespace NorveVia.UI.Platform.Services.Alerts.Logging { }
-namespace NorveVia.UI.Platform.Services.Alerts.Model { }
-namespace NorveVia.UI.Platform.Services.Dispatching { }
-namespace NorveVia.UI.Platform.Services.Eka { }
-namespace NorveVia.UI.Platform.Services.Helpers { }
-namespace NorveVia.UI.Platform.Services.IoC { }
-namespace NorveVia.UI.Platform.Services.PersistenceStorage { }
-namespace NorveVia.UI.Platform.Services.ProductFeatures { }
-namespace NorveVia.UI.Platform.Services.TasksAndSettings { }
-namespace NorveVia.UI.Platform.Services.ViewModel { }
-namespace NorveVia.UI.Platform.Services.Saas { }
-namespace NorveVia.UI.Platform.Services.Saas.Entities { }
+namespace NorveVia.UI.Platform.Services.Alerts.Logging { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Alerts.Model { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Dispatching { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Eka { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Helpers { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.IoC { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.ProductFeatures { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.TasksAndSettings { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.ViewModel { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Saas { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Saas.Entities { internal static class NamespaceDoc { } }
