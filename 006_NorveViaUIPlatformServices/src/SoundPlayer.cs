@@ -1,5 +1,6 @@
 namespace NorveVia.UI.Platform.Services
 {
+	using System;
 	using System.Diagnostics;
 	using System.Runtime.Versioning;
 	using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;

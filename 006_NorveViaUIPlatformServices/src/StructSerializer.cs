@@ -1,5 +1,6 @@
 namespace NorveVia.UI.Platform.Services
 {
+	using System;
 	using System.Collections.Generic;
 	using System.Reflection;
 	using System.Text;

@@ -1,5 +1,6 @@
 namespace NorveVia.UI.Platform.Services
 {
+	using System;
 	using System.Threading;
 	using System.Threading.Tasks;
 	using NorveVia.UI.Core.Log;

@@ -1,3 +1,5 @@
+using System;
+
 namespace NorveVia.UI.Platform.Services.ViewNavigation;
 
 /// <summary>

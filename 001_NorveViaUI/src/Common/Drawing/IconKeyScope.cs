@@ -1,3 +1,4 @@
+using System;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.UI.Common.Drawing;
