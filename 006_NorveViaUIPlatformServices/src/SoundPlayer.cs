@@ -2,6 +2,7 @@ namespace NorveVia.UI.Platform.Services
 {
 	using System;
 	using System.Diagnostics;
+	using System.Threading;
 	using System.Runtime.Versioning;
 	using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 	using NorveVia.UI.Core;
