@@ -6,6 +6,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Threading;
 using NorveVia.UI.Framework.Threading.Executing;
 using System.Windows.Threading;
+using NorveVia.Draveza.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {
