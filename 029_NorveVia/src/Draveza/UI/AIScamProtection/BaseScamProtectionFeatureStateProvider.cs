@@ -2,6 +2,7 @@ using System;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
+using NorveVia.Kis.UI.AIScamProtection;
 
 namespace NorveVia.Draveza.UI.AIScamProtection;
 

@@ -7,6 +7,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
+using NorveVia.Kis.UI.AIScamProtection;
 
 namespace NorveVia.Draveza.UI.AIScamProtection;
 

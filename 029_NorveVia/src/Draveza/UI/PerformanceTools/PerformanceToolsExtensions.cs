@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common;
 using NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace;
 using NorveVia.UI.Framework.Guards;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
 
 namespace NorveVia.Draveza.UI.PerformanceTools
 {

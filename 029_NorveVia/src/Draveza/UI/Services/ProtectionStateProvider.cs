@@ -6,6 +6,7 @@ using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ProductStates;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Draveza.UI.Services
 {

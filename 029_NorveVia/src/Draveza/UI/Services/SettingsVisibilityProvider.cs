@@ -7,6 +7,7 @@ using NorveVia.Platform.NativeInterop.Eka.Product.Facade;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Draveza.UI.Services.ProtectionComponents;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
+using NorveVia.Kis.UI.Settings.ViewModel;
 
 namespace NorveVia.Draveza.UI.Services
 {

@@ -4,6 +4,7 @@ using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using Prism.Regions;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.HomeDeviceProtection
 {

@@ -5,6 +5,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Wpf;
 using NorveVia.UI.Framework.Mvvm;
 using System.Windows.Input;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 [UiEventStatistics]
 public abstract class BrowserPluginViewModelBase : BaseViewModel {

@@ -2,6 +2,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager;
 using NorveVia.UI.Core.Events;
 using System.Security;
 using System.Threading.Tasks;
+using NorveVia.Kis.UI.Encryption.Services;
 
 namespace NorveVia.Draveza.UI.Encryption.Services;
 

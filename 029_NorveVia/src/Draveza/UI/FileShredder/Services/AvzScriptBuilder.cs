@@ -4,6 +4,7 @@ using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using NorveVia.Kis.UI.FileShredder.Services;
 
 namespace NorveVia.Draveza.UI.FileShredder.Services
 {

@@ -2,6 +2,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Framework.Exceptions;
+using NorveVia.Kis.UI.HybridLicenseActivation.Services;
 
 namespace NorveVia.Draveza.UI.HybridLicenseActivation.Services;
 

@@ -5,6 +5,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.SystemInfo;
 using System;
+using NorveVia.Kis.UI.HypervisorSupport.Services;
 
 namespace NorveVia.Draveza.UI.HypervisorSupport.Services
 {

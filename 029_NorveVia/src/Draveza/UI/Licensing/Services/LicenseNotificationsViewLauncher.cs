@@ -8,6 +8,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
 using System;
+using NorveVia.Kis.UI.Licensing.Services;
 
 namespace NorveVia.Draveza.UI.Licensing.Services
 {

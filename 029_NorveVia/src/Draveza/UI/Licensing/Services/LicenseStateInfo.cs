@@ -4,6 +4,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
 using ProductType = NorveVia.Platform.UI.Shell.Services.ProductType;
+using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Draveza.UI.Licensing.Services
 {

@@ -7,6 +7,7 @@ using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel
 {

@@ -7,6 +7,7 @@ using NorveVia.Draveza.UI.Settings.UserControls;
 using NorveVia.Kis.UI.Settings.View.Protection.PatchManagement;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.ViewNavigation;
+using NorveVia.Kis.UI.PatchManagement.Services;
 
 namespace NorveVia.Draveza.UI.PatchManagement.Services;
 

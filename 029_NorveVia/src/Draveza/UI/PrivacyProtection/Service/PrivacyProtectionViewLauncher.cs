@@ -8,6 +8,7 @@ using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services.ViewNavigation;
+using NorveVia.Kis.UI.PrivacyProtection.Service;
 
 namespace NorveVia.Draveza.UI.PrivacyProtection.Service
 {

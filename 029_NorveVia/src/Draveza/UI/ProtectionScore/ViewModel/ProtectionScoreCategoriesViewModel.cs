@@ -16,6 +16,7 @@ using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Core.Extensions;
+using NorveVia.Kis.UI.ProtectionScore.Services;
 
 namespace NorveVia.Draveza.UI.ProtectionScore.ViewModel
 {

@@ -1,5 +1,6 @@
 using NorveVia.Draveza.UI.Licensing.Services;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing;
+using NorveVia.Kis.UI.Licensing.Services;
 
 namespace NorveVia.Draveza.UI.Services.Extensions;
 

@@ -1,4 +1,5 @@
 using NorveVia.UI.Framework.Mvvm;
+using NorveVia.Kis.UI.WiFiAnalyzer.ViewModel;
 
 namespace NorveVia.Draveza.UI.WiFiAnalyzer.ViewModel
 {

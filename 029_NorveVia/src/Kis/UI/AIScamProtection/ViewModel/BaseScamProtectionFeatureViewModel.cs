@@ -5,6 +5,7 @@ using NorveVia.UI.Framework.Mvvm;
 using System;
 using System.Windows.Input;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.AIScamProtection.ViewModel {
     [UiEventStatistics(StatisticsFeature = UiStatisticsFeature.AIScamProtection)]

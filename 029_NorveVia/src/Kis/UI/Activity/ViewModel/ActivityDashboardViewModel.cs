@@ -10,6 +10,7 @@ using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Common;
 using System.Windows.Threading;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.Activity.ViewModel
 {

@@ -9,6 +9,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Threading.Executing;
 using System.Windows.Threading;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.Activity.ViewModel
 {

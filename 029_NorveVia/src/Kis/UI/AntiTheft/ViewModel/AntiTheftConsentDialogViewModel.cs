@@ -1,6 +1,7 @@
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.AntiTheft.ViewModel
 {

@@ -24,6 +24,7 @@ using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.SystemInfo;
 using NorveVia.UI.Framework.WinRT;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.AntiTheft.ViewModel
 {

@@ -5,6 +5,7 @@ using NorveVia.UI.Core.Wpf;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.Kis.UI.AntiTheft.Services;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.AntiTheft.ViewModel
 {

@@ -1,4 +1,5 @@
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
+using NorveVia.Platform.NativeInterop.Eka.Ucp.ucp.licensing;
 
 namespace NorveVia.Kis.UI.PremiumServices.Service;
 

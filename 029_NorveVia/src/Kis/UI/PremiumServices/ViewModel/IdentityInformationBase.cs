@@ -6,6 +6,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
+using NorveVia.Platform.NativeInterop.Eka.Ucp.ucp.licensing;
 
 namespace NorveVia.Kis.UI.PremiumServices.ViewModel
 {

@@ -15,6 +15,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.Threading.Throttlers;
+using NorveVia.Platform.NativeInterop.Eka.Ucp.ucp.licensing;
 
 namespace NorveVia.Kis.UI.PremiumServices.ViewModel
 {

@@ -21,6 +21,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Kis.UI.AntiFingerprinting.Services;
 using NorveVia.UI.Framework.Extensions.Objects;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.PremiumServices.ViewModel
 {

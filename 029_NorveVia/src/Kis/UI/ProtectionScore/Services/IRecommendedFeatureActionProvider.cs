@@ -1,5 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
+using System;
 
 namespace NorveVia.Kis.UI.ProtectionScore.Services;
 

@@ -12,6 +12,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.SystemInfo;
 using NorveVia.UI.Framework.WinRT;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.RemoteControlDetection.ViewModel
 {

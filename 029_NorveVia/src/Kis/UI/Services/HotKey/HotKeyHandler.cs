@@ -1,6 +1,7 @@
 using System;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.NativeMethods.Api.User32.Enums;
+using NorveVia.UI.Common.Log;
 
 namespace NorveVia.Kis.UI.Services.HotKey
 {

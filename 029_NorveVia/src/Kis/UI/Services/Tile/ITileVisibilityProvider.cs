@@ -1,5 +1,6 @@
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
+using System;
 
 namespace NorveVia.Kis.UI.Services.Tile;
 

@@ -1,5 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Framework.Eka.Optional;
+using System.Threading.Tasks;
 
 namespace NorveVia.Kis.UI.Ucp.Services;
 

@@ -1,3 +1,4 @@
+using System;
 namespace NorveVia.Kis.UI.Ucp.Services;
 
 /// <summary>

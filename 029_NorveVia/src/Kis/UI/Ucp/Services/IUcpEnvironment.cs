@@ -1,5 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.UI.Framework.Eka.Optional;
+using System;
 
 namespace NorveVia.Kis.UI.Ucp.Services;
 

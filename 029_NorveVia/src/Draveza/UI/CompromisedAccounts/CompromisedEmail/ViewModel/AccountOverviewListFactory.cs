@@ -1,6 +1,7 @@
 using NorveVia.Draveza.UI.CompromisedAccounts.Service;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
+using NorveVia.Kis.UI.CompromisedAccounts.Service;
 
 namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel
 {

@@ -3,6 +3,7 @@ using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free;
 using NorveVia.Draveza.UI.CompromisedAccounts.Service;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
+using NorveVia.Kis.UI.CompromisedAccounts.Service;
 
 namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel
 {

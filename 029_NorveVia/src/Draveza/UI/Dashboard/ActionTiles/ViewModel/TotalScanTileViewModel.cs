@@ -10,6 +10,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services;
+using NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel;
 
 namespace NorveVia.Draveza.UI.Dashboard.ActionTiles.ViewModel;
 

@@ -3,6 +3,7 @@ using NorveVia.Draveza.UI.Services;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
+using NorveVia.Kis.UI.Encryption.Services.RequestHandlers;
 
 namespace NorveVia.Draveza.UI.Encryption.Services.RequestHandlers
 {

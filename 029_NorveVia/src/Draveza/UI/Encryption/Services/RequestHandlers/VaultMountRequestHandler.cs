@@ -3,6 +3,7 @@ using JetBrains.Annotations;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Framework.Guards;
+using NorveVia.Kis.UI.Encryption.Services.RequestHandlers;
 
 namespace NorveVia.Draveza.UI.Encryption.Services.RequestHandlers
 {

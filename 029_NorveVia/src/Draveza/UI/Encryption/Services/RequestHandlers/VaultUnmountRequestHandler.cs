@@ -1,5 +1,6 @@
 using JetBrains.Annotations;
 using NorveVia.UI.Framework.Guards;
+using NorveVia.Kis.UI.Encryption.Services.RequestHandlers;
 
 namespace NorveVia.Draveza.UI.Encryption.Services.RequestHandlers
 {

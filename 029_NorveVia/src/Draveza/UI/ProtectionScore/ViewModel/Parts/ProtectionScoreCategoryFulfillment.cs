@@ -9,6 +9,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using Environment = System.Environment;
+using NorveVia.Kis.UI.ProtectionScore.Services;
 
 namespace NorveVia.Draveza.UI.ProtectionScore.ViewModel.Parts
 {

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using NorveVia.Kis.UI.Services.PromotabilityProviders;
 using NorveVia.UI.Framework.UiKit.Controls;
+using NorveVia.UI.Core.Visuals.Controls.HtmlBlock;
 
 /// <summary>
 ///     Control for tiers

@@ -5,6 +5,7 @@ using NorveVia.Kis.UI.Licensing.Services;
 using NorveVia.Kis.UI.Ucp.Services;
 
 using NorveVia.UI.Framework.Threading.Executing;
+using NorveVia.UI.Framework.Mvvm;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel.ConnectedDevices;
 

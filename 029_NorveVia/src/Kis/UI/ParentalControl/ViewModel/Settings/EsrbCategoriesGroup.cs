@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications;
 
 namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings
 {

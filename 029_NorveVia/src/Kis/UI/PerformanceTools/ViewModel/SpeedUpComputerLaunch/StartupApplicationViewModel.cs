@@ -10,6 +10,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Platform.NativeInterop.Eka.PerformanceTools;
 using System.Windows.Media;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputerLaunch
 {

@@ -14,6 +14,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 {

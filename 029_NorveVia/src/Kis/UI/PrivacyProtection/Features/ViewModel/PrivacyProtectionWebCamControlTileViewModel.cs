@@ -15,6 +15,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 {

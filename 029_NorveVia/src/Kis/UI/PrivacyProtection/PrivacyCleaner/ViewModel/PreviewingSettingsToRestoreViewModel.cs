@@ -4,6 +4,7 @@ using NorveVia.Kis.UI.Wizards.AvzScriptBased.PrivacyCleaner.Service;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 
 namespace NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.ViewModel;

@@ -3,6 +3,7 @@ using NorveVia.UI.Common.Services;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.ViewModel;
 

@@ -13,6 +13,7 @@ using NorveVia.Kis.UI.Services.WeakSettings;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl.WeakSettings;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection.SettingsTiles;
 
 namespace NorveVia.Kis.UI.WeakSettings.SettingsScan.ViewModel
 {

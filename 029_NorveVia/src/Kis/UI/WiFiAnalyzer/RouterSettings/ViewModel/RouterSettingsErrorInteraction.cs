@@ -6,6 +6,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Wpf;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Interactivity;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.WiFiAnalyzer.RouterSettings.ViewModel
 {

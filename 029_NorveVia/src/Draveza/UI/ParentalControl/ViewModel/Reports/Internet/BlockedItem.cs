@@ -9,6 +9,7 @@ using NorveVia.UI.Framework.Extensions.DateTimes;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using FileContentCategory = NorveVia.Platform.NativeInterop.Eka.ParentalControl.FileContentCategory;
+using NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.Internet;
 
 namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Reports.Internet
 {

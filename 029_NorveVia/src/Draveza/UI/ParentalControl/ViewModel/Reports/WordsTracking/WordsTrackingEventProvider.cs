@@ -8,6 +8,7 @@ using NorveVia.UI.Framework.Extensions.DateTimes;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
+using NorveVia.Kis.UI.ParentalControl.Service;
 
 namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Reports.WordsTracking
 {

@@ -9,6 +9,7 @@ using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
 
 namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common.Categories
 {

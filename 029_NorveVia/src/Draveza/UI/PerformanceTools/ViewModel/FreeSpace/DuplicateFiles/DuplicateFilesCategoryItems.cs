@@ -4,6 +4,7 @@ using System.Linq;
 using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common.Categories;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Threading.Executing;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles;
 
 
 namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles

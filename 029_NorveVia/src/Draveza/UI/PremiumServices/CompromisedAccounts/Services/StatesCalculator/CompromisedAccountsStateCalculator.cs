@@ -10,6 +10,7 @@ using NorveVia.UI.Framework.Log;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using NorveVia.Kis.UI.PremiumServices.ViewModel;
 
 namespace NorveVia.Draveza.UI.PremiumServices.CompromisedAccounts.Services.StatesCalculator;
 

@@ -12,6 +12,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
 using NorveVia.UI.Framework.Mvvm;
+using NorveVia.Kis.UI.PremiumServices.ViewModel;
 
 namespace NorveVia.Draveza.UI.PremiumServices.CompromisedAccounts.Services.StatesCalculator;
 

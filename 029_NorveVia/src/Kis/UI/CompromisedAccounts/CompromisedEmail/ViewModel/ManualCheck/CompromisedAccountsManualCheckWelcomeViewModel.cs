@@ -1,5 +1,6 @@
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel.ManualCheck
 {

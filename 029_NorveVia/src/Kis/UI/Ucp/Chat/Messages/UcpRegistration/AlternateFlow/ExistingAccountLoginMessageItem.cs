@@ -2,6 +2,7 @@ using NorveVia.Kis.UI.Ucp.Chat.Customization.ViewModel;
 using NorveVia.Kis.UI.Ucp.Chat.Services;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration.AlternateFlow
 {

@@ -4,6 +4,7 @@ using NorveVia.Draveza.UI.Services.CompromisedAccounts;
 using NorveVia.Kis.UI.Services.CompromisedAccounts.StatesCalculator;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
+using NorveVia.Kis.UI.AIScamProtection;
 
 namespace NorveVia.Draveza.UI.AIScamProtection.Scenarios.RemoteTM.ScamProtection.FeatureSetProvider.StateProviders;
 

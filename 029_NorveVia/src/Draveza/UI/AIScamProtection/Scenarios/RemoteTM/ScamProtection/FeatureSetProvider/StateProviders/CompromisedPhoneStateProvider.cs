@@ -4,6 +4,7 @@ using NorveVia.Draveza.UI.PremiumServices.CompromisedAccounts.Services.StatesCal
 using NorveVia.Draveza.UI.PremiumServices.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
+using NorveVia.Kis.UI.PremiumServices.ViewModel;
 
 namespace NorveVia.Draveza.UI.AIScamProtection.Scenarios.RemoteTM.ScamProtection.FeatureSetProvider.StateProviders;
 

@@ -6,6 +6,7 @@ using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Wpf;
 using NorveVia.UI.Platform.Services;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreements.ViewModel
 {

@@ -2,6 +2,7 @@ using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreements.Co
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Core.Statistic;
 using JetBrains.Annotations;
+using NorveVia.UI.Framework.Localization.Services.Statistics;
 
 namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreements.ViewModel
 {
