@@ -18,6 +18,7 @@ using NorveVia.UI.Platform.Services.ViewNavigation;
 using Prism.Regions;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using NorveVia.Draveza.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {
