@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 namespace NorveVia.UI.Framework.UiKit
@@ -12,5 +13,16 @@ namespace NorveVia.UI.Framework.UiKit
         /// color under each palette entry's resource key.
         /// </summary>
         public const string PaletteScope = "UIKitPalette";
+
+        /// <summary>
+        /// The width of a scroll area's edge fade, in device-independent pixels: also the scroll
+        /// distance over which the fade ramps in.
+        /// </summary>
+        public const double ScrollAreaBorderFadeLength = 20d;
+
+        /// <summary>
+        /// The time a scroll area's smooth scroll takes to settle.
+        /// </summary>
+        public static readonly TimeSpan ScrollAreaAnimationDuration = TimeSpan.FromSeconds(0.2);
     }
 }

@@ -21,6 +21,9 @@ namespace NorveVia.UI.Framework.Guards
         public static string EnsureArgumentIsNotNullOrEmpty(this string value, string message = null, string paramName = null)
             => Guard.EnsureArgumentIsNotNullOrEmpty(value, message, paramName);
 
+        public static void ArgumentIsNotNullOrWhiteSpace(this string value, string message = null, string paramName = null)
+            => Guard.ArgumentIsNotNullOrWhiteSpace(value, message, paramName);
+
         public static string EnsureArgumentIsNotNullOrWhiteSpace(this string value, string message = null, string paramName = null)
             => Guard.EnsureArgumentIsNotNullOrWhiteSpace(value, message, paramName);
 
