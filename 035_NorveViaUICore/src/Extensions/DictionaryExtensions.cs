@@ -57,7 +57,7 @@ namespace NorveVia.UI.Core.Extensions
                 var existsInNew = dict2.TryGetValue(key, out var newValue);
                 // Keys present in both whose values are structurally equal, ignoring the excluded
                 // members, yield nothing.
-                if (existsInOld != existsInNew || !ObjectExtensions.StructuralEquals(oldValue, newValue, excludedAutoPropertiesOrFields))
+                if (existsInOld != existsInNew || !NorveVia.UI.Framework.Eka.Extensions.Objects.ObjectExtensions.StructuralEquals(oldValue, newValue, excludedAutoPropertiesOrFields))
                 {
                     yield return new(key, existsInOld, oldValue, existsInNew, newValue);
                 }
