@@ -3,11 +3,9 @@
 // internal marker type, invisible outside this assembly.
 
 namespace NorveVia.UI.Framework.Eka.Async { internal static class NamespaceDoc { } }
-namespace NorveVia.UI.Framework.Eka.Attributes { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Eka.Comparers { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Eka.Enums { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Eka.Logging { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Eka.NativeMethods.Helper { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Eka.Services { internal static class NamespaceDoc { } }
-namespace NorveVia.UI.Framework.Eka.Utility { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Eka.UtilityServices { internal static class NamespaceDoc { } }
