@@ -76,6 +76,7 @@ namespace NorveVia.UI.Framework.Tracing { internal static class NamespaceDoc { }
 namespace NorveVia.UI.Framework.UxDataFlow { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Validation { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Validation.Attributes { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.View.Behaviors { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.ViewModel { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.ViewModel.Model { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Windowing.Dialogs { internal static class NamespaceDoc { } }
