@@ -83,3 +83,4 @@ namespace NorveVia.UI.Framework.Windowing.Dialogs { internal static class Namesp
 namespace NorveVia.UI.Framework.Windowing.Threading { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Windowing.Visuals { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Windows { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Windows.Tools { internal static class NamespaceDoc { } }
