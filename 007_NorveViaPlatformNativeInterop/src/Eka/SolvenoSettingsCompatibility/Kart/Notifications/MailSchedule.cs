@@ -2,6 +2,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.Kart.
 {
     using NorveVia.Platform.NativeInterop.Details;
     using NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility;
+    using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility;
     using NorveVia.UI.Framework.Eka.NativeStructs;
 
     /// <summary>
