@@ -1,6 +1,7 @@
 namespace NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility
 {
     using NorveVia.Platform.NativeInterop.Details;
+    using NorveVia.Platform.NativeInterop.Enums.Schedule;
     using NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.Kart.Notifications;
     using NorveVia.UI.Framework.Eka.NativeStructs;
 

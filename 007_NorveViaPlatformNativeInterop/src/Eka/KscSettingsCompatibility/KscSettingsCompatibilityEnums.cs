@@ -1,0 +1,113 @@
+// Enums of the settings-compatibility policies that their policy values and callers name. Each is
+// stored as a 32-bit int in the native record and cast without a range check, so only the members
+// that callers name are listed here, in the order the callers give them; the native numbering is
+// not in the code.
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings
+{
+    public enum ConnectionSecurity { }
+    public enum HsdpStatus { }
+    public enum SyslogFormat { }
+    public enum SyslogProtocol { }
+    public enum ScheduleType { Once, Hourly, EveryHour, EveryMinutes, Daily, Weekly, OnAppStart, OnLoginToWindows }
+    public enum ScheduleMode { OnDemand, Continuously }
+    public enum ScheduleEvery { }
+    public enum ProxyAuthenticationMode { Invalid, Ntlm, Digest, Basic, NegotiateNtlm }
+    public enum ProxyAuthenticationModeEx { Invalid, Ntlm, Digest, Basic, NegotiateNtlm }
+    public enum PresetType { CustomPreset }
+    public enum HowLongStoreExpiredPassword { }
+    public enum DriveScanMode { Skip, Scan }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv
+{
+    public enum CompoundFilesScanMode { Disabled, ExtractAndScan }
+    public enum ScanMode { }
+    public enum ScanFilter { }
+    public enum ScanAction { }
+    public enum HeuristicLevel { Disabled }
+    public enum DetectBehavior { }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.MailAv
+{
+    public enum ScanDirection { }
+    public enum ScanAction { Deny, DisinfectOrDelete, TryToDisinfectOrBlock }
+    public enum HeuristicLevel { None }
+    public enum DetectBehavior { UsePerTypeAction, AutomaticDisinfect, BlockObject }
+    public enum AttachmentsFilterAction { }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ContextScan
+{
+    public enum HeuristicLevel { }
+    public enum ScanAction { }
+    public enum CompoundFilesScanMode { }
+    public enum ScanFilter { }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemIntegrityMonitor
+{
+    public enum SnapshotCreationMode { }
+    public enum EventSeverity { }
+    public enum VerificationMode { }
+    public enum MonitoringMode { }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.AMSI
+{
+    public enum WorkMode { }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.KSVLA
+{
+    public enum SelectionPath { }
+    public enum SelectionMethod { }
+    public enum DiscoveryMethod { Manual, SvmListOnly, SvmListAndIntegrationService }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl
+{
+    public enum BusType { }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.BehaviourDetection
+{
+    public enum Action { }
+    public enum ProtectionScopeMode { WholeSystem, AllHardDrives, SpecificFolders }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.BehaviourDetection
+{
+    public enum Action { }
+    public enum ProtectionScopeMode { }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExploitPrevention
+{
+    public enum Action { }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.NetworkThreatProtection
+{
+    public enum ProtectionMode { NoProtection, EnabledWithExclusions }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.EnterpriseApplicationControl
+{
+    public enum TestMode { Disabled, Enabled }
+    public enum ModuleControlMode { Disabled, Enabled, UpdateSettings }
+    public enum InclusionType { }
+    public enum RuleState { Disabled }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Hips
+{
+    public enum PermissionType { }
+    public enum MacAddressType { }
+    public enum SubnetTypeGlobal { }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings
+{
+    public enum DecodingErrorAction { Whitelist, BlockAll }
+}
