@@ -68,6 +68,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.KSVLA
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl
 {
     public enum BusType { }
+    public enum DeviceType { HDD, FDD, COM, LPT, PRINT, INFRARED, IMAGE, MODEM, USB, BT, NET, FTP, HTTP, PNP, PCI, SCSI, PHONE, IRDA, WINCE, NOT_SUPPORTED, eDtTerminal, eDtVideo, eDtPrinter, eDtPrinterVirtual }
 }
 
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.BehaviourDetection
