@@ -50,7 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemInt
     public enum SnapshotCreationMode { }
     public enum EventSeverity { }
     public enum VerificationMode { }
-    public enum MonitoringMode { }
+    public enum MonitoringMode { ReadOnly }
 }
 
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.AMSI
@@ -68,7 +68,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.KSVLA
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl
 {
     public enum BusType { }
-    public enum DeviceType { HDD, FDD, COM, LPT, PRINT, INFRARED, IMAGE, MODEM, USB, BT, NET, FTP, HTTP, PNP, PCI, SCSI, PHONE, IRDA, WINCE, NOT_SUPPORTED, eDtTerminal, eDtVideo, eDtPrinter, eDtPrinterVirtual }
+    public enum DeviceType { HDD, FDD, COM, LPT, PRINT, INFRARED, IMAGE, MODEM, USB, BT, NET, FTP, HTTP, PNP, PCI, SCSI, PHONE, IRDA, WINCE, NOT_SUPPORTED, eDtTerminal, eDtVideo, eDtPrinter, eDtPrinterVirtual,
+        NetworkPrinter, NetworkCamera, TrustedPrinter, BluetoothRadioDevice, CustomDevice, PortableDevice, Printer, SeDevice, MtpDevice, HidDevice, DEVC_BLUETOOTH, WiFi, DEVC_REMOVABLE_DISK, DeviceControl_DeviceType_Printer_Local, eDtBluetooth, eDtNetwork, DEVC_COMPACT_FLASH_DISK, DEVC_MEMORY_STICK_DISK, DEVC_CD_DVD_DISK, DEVC_WIFI, DEVC_INTELLECT_WIFI, LocalPrinter, BluetoothDevice }
 }
 
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.BehaviourDetection
