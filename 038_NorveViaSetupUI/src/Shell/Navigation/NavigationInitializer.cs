@@ -13,10 +13,10 @@ namespace NorveVia.Setup.UI.Shell.Navigation
     public class NavigationInitializer
     {
         private Region _region;
-        private readonly Regions _regions;
+        private readonly NorveVia.UI.Framework.UiKit.Navigation.Regions _regions;
         private bool _isSubscribedOnClosedEvent = false;
 
-        public NavigationInitializer(Regions regions)
+        public NavigationInitializer(NorveVia.UI.Framework.UiKit.Navigation.Regions regions)
         {
             _regions = regions;
         }

@@ -18,13 +18,13 @@ namespace NorveVia.Setup.UI.Shell.Navigation
     /// </summary>
     internal class ViewNavigator : IViewNavigator
     {
-        private readonly Regions _regions;
+        private readonly NorveVia.UI.Framework.UiKit.Navigation.Regions _regions;
 		private readonly ComponentTracer _tracer = ComponentTracer.Get(CoreTraceComponents.Navigation);
 
 		/// <summary>
 		/// Both arguments must be non-null; the guards throw otherwise.
 		/// </summary>
-		public ViewNavigator(IUnityContainer container, Regions regions)
+		public ViewNavigator(IUnityContainer container, NorveVia.UI.Framework.UiKit.Navigation.Regions regions)
         {
             Guard.ArgumentIsNotNull(container, nameof(container));
             Guard.ArgumentIsNotNull(regions, nameof(regions));
