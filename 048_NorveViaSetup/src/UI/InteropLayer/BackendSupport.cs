@@ -99,9 +99,9 @@ namespace NorveVia.Setup.UI.InteropLayer
             // The backend fills an out array of key-value pairs; keys are cast to WpfModelDataId.
             var model = GetProp<MapPair[]>("GetPageModel", new MapPair[0], null).ToDictionary(pair => (WpfModelDataId)pair.Key, pair => pair.Value);
 
-            if (model.Keys.Contains(WpfModelDataId.IncompatibleSoftwareData))
+            if (model.Keys.Contains(WpfModelDataId.IncompatibleSoft))
             {
-                object incompatibleSoftware = model[WpfModelDataId.IncompatibleSoftwareData];
+                object incompatibleSoftware = model[WpfModelDataId.IncompatibleSoft];
                 // GetInfos fills its single by-reference argument, read back from the array after
                 // the call.
                 var getInfosArgs = new object[] { new ProgramIncompatibleInfo[0] };
@@ -111,7 +111,7 @@ namespace NorveVia.Setup.UI.InteropLayer
                 ProgramIncompatibleInfo[] infos = (ProgramIncompatibleInfo[])getInfosArgs[0];
 
                 // Replaces the raw backend object with plain info objects for the view.
-                model[WpfModelDataId.IncompatibleSoftwareData] = infos.Select(soft => new IncompatibleSoftwareInfo()
+                model[WpfModelDataId.IncompatibleSoft] = infos.Select(soft => new IncompatibleSoftwareInfo()
                 {
                     ApplicationId = soft.AlienId,
                     ApplicationName = soft.ProductTitle,
