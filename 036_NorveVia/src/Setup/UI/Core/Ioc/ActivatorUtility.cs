@@ -69,7 +69,7 @@ namespace NorveVia.Setup.UI.Core.Ioc {
         private class NoCacheTypeConstructorProvider : ITypeConstructorProvider {
             public IEnumerable<TypeConstructorInfo> GetConstructors(Type type) {
                 return type.GetConstructors(bindingAttr: BindingFlags.Public | BindingFlags.Instance)
-                           .Select(selector: ctor => new TypeConstructorInfo(ctor: ctor));
+                           .Select(selector: ctor => new TypeConstructorInfo(constructorInfo: ctor));
             }
         }
     }
