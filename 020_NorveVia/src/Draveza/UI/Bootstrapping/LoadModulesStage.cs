@@ -15,7 +15,7 @@ namespace NorveVia.Draveza.UI.Bootstrapping
         protected override void Run(IUnityContainer container)
         {
             container.Resolve<ShellStartupParameters>().Modules
-                .Select(container.Resolve)
+                .Select(type => container.Resolve(type))
                 .OfType<BaseModule>()
                 .ForEach(m => m.Register());
         }
