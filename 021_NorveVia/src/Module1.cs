@@ -120,22 +120,6 @@ internal unsafe partial class Module1
         return NorveVia.Kis.UI.RemoteServicesHolder.m_taskCompletionSource.Task.Result.get();
     }
 
-    /// <summary>
-    /// Finds the shell entry point type in the named assembly and invokes its static Preload method
-    /// with the startup parameters. A missing method or a failed lookup ends in a null reference
-    /// exception.
-    /// </summary>
-    internal static void EntryPointPreload(string uiAssemblyName, NorveVia.Kis.UI.ShellStartupParameters shellStartupParameters)
-    {
-        System.Type type = NorveVia.UI.Core.TypeFinder
-            .FindTypeByAssemblyName<NorveVia.Platform.UI.Shell.PlatformEntryPoint>(uiAssemblyName);
-			
-		type.GetMethod("Preload").Invoke(null, new object[]
-        {
-            shellStartupParameters
-        });
-    }
-
     internal static sbyte* ExchangeStringPointer(sbyte** value, sbyte** newValue)
     {
         sbyte* oldValue = *value;

@@ -1,3 +1,4 @@
+using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 using System;
 using System.Collections.Generic;
 

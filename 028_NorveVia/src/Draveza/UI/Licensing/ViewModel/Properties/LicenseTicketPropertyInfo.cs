@@ -1,3 +1,4 @@
+using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 
