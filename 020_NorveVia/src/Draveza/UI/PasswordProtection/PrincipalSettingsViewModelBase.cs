@@ -1,4 +1,5 @@
 using NorveVia.Draveza.UI.DirectoryObjectPicker.Interactivity;
+using NorveVia.Kis.UI.UserCommand;
 using NorveVia.Draveza.UI.UserCommand;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.ApplicationSettings;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using NorveVia.Kis.UI.Common;
 using System.Collections.ObjectModel;
 using System.Linq;
 using NorveVia.Draveza.UI.Common;

@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Kis.UI.Amsi.Services;
 using JetBrains.Annotations;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;

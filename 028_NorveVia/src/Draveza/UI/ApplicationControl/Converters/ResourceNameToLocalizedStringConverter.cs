@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Kis.UI.ApplicationControl.Enums;
 using System.Globalization;
 using NorveVia.Draveza.UI.ApplicationControl.Enums;
 using NorveVia.UI.Core.Localization.Resources;

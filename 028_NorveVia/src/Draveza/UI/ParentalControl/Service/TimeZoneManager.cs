@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;

@@ -1,4 +1,5 @@
 using NorveVia.Draveza.UI.ApplicationControl.Enums;
+using NorveVia.Kis.UI.ApplicationControl.Enums;
 using NorveVia.Platform.UI.Settings.ViewModel.Protection.ApplicationControl;
 
 namespace NorveVia.Draveza.UI.Services.ApplicationControl

@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Draveza.UI.Common;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;

@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Kis.UI.Common;
 using System.Threading.Tasks;
 using NorveVia.Draveza.UI.Common;
 using NorveVia.Draveza.UI.Services.Common;

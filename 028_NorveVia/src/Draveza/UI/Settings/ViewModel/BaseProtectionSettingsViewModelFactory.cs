@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Draveza.UI.Services.ProtectionComponents;

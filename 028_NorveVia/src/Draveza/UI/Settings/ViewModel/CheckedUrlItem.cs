@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Kis.UI.Settings.ViewModel;
 
 using NorveVia.UI.Core.Validation;
 using NorveVia.UI.Core.Validation.Url;

@@ -1,4 +1,5 @@
 using System.Windows.Media;
+using NorveVia.Draveza.UI.NetworkMonitor.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 

@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Draveza.UI.Reporting.ViewModel;
 using System.IO;
 using System.Linq;
 using NorveVia.UI.Core.Collections;

@@ -1,6 +1,7 @@
 #region Using directives
 
 using System.Collections.Generic;
+using NorveVia.Draveza.UI.Services.Threats;
 
 #endregion
 

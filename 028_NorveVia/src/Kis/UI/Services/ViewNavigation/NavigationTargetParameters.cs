@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Draveza.UI.Reporting.ViewModel;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using NorveVia.Kis.UI.Reporting.ViewModel;

@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Draveza.UI.Settings.ViewModel.Scanning;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections;

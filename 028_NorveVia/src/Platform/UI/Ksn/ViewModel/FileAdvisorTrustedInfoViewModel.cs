@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Draveza.UI.Services.Ksn;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;

@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Extensions;
 

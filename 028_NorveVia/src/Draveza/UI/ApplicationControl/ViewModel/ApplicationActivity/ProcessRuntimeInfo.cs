@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity;
 
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.UI.Framework.Mvvm;

@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Kis.UI.Scan.ViewModel.Common;
 
 namespace NorveVia.Draveza.UI.Scan.ViewModel.Common
 {

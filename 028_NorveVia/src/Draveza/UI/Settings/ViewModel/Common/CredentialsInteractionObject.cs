@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Kis.UI.Settings.Common;
 using System.Security;
 using JetBrains.Annotations;
 using NorveVia.Draveza.UI.Settings.Common;

@@ -1,4 +1,5 @@
 using NorveVia.Platform.NativeInterop.Enums.Scan;
+using NorveVia.Kis.UI.Settings.ViewModel;
 
 namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
 {

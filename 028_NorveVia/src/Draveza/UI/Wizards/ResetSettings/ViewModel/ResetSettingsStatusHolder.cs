@@ -1,4 +1,5 @@
 using NorveVia.UI.Framework.Mvvm;
+using NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel;
 
 namespace NorveVia.Draveza.UI.Wizards.ResetSettings.ViewModel
 {
