@@ -1,6 +1,7 @@
 namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     using System;
+    using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
     using NorveVia.Kis.UI.ApplicationControl.Enums;
     using System.Collections.ObjectModel;
     using System.Windows.Input;

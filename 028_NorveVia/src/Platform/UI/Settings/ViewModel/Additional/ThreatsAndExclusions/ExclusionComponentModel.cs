@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using NorveVia.Draveza.UI.Services.Threats;
 using NorveVia.Draveza.UI.Services;
 using System.Diagnostics.CodeAnalysis;
 using NorveVia.Kis.UI.Services;
