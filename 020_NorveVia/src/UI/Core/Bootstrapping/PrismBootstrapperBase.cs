@@ -1,3 +1,4 @@
+using JetBrains.Annotations;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Core.Bootstrapping;
 using NorveVia.UI.Core.IoC;
