@@ -43,7 +43,7 @@ namespace NorveVia.Kart.UI
                     // Native services are registered before resolving the service locator, since
                     // this path skips the bootstrapper that would otherwise register them.
                     parameters.RegisterNativeServicesAction(CoreEntryPoint.Container);
-                    CoreEntryPoint.Container.Resolve<IServiceLocator>().GetInterface<Platform.NativeInterop.Eka.Ui.Services.IProductController>().RestartGui();
+                    CoreEntryPoint.Container.Resolve<global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator>().GetInterface<Platform.NativeInterop.Eka.Ui.Services.IProductController>().RestartGui(new System.Collections.Generic.List<string>());
                 }
                 else
                 {
