@@ -10,6 +10,7 @@ namespace NorveVia.Kes.UI.Encryption.AdditionalEncryptionTools.ViewModel.Challen
 namespace NorveVia.Kes.UI.Encryption.AdditionalEncryptionTools.ViewModel.FirstStart { }
 namespace NorveVia.Kes.UI.EnterpriseApplicationControl.Extensions { }
 namespace NorveVia.Kes.UI.Extensions { }
+namespace NorveVia.Kes.UI.Licensing.ViewModel.Trace { }
 namespace NorveVia.Kes.UI.Reporting.Converters { }
 namespace NorveVia.Kes.UI.Scan.UserControls.Plc { }
 namespace NorveVia.Kes.UI.Scan.View.Plc { }
