@@ -205,20 +205,20 @@ public static class ExpressionExtensions
 
         var expressions = new List<Expression<Func<T, bool>>>();
 
-        // Each set flag adds one alternative; they are ORed, so Critical|Functional matches either
+        // Each set flag adds one alternative; they are ORed, so Critical|Warning matches either
         // severity value.
         if (severity.HasFlag(SeverityFlags.Critical))
         {
             expressions.Add(p => p.Severity == Constants.CriticalSeverity);
         }
 
-        if (severity.HasFlag(SeverityFlags.Functional))
+        if (severity.HasFlag(SeverityFlags.Warning))
         {
             expressions.Add(p => p.Severity == Constants.FunctionalSeverity);
         }
 
-        // The Informational flag covers two stored values, informational and debugging.
-        if (severity.HasFlag(SeverityFlags.Informational))
+        // The Info flag covers two stored values, informational and debugging.
+        if (severity.HasFlag(SeverityFlags.Info))
         {
             expressions.Add(p => p.Severity == Constants.InformationalSeverity);
             expressions.Add(p => p.Severity == Constants.DebuggingSeverity);

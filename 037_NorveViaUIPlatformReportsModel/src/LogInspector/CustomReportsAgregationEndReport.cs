@@ -6,7 +6,7 @@ namespace NorveVia.UI.Platform.Reports.Model.LogInspector;
 /// Closes an aggregation window that was opened by the matching start report for the same RuleName.
 /// </summary>
 [Table(Name = "CustomReportsAgregationEndReport_raw_View")]
-public sealed record CustomReportsAgregationEndReport : BaseEvent
+public sealed class CustomReportsAgregationEndReport : BaseEvent
 {
     [Column(Name = "ruleName"), NotNull]
     public string RuleName { get; set; } = null!;

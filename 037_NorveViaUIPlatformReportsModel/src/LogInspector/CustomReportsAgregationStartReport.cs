@@ -6,7 +6,7 @@ namespace NorveVia.UI.Platform.Reports.Model.LogInspector;
 /// Opens an aggregation window for RuleName. It carries no count or times.
 /// </summary>
 [Table(Name = "CustomReportsAgregationStartReport_raw_View")]
-public sealed record CustomReportsAgregationStartReport : BaseEvent
+public sealed class CustomReportsAgregationStartReport : BaseEvent
 {
     [Column(Name = "ruleName"), NotNull]
     public string RuleName { get; set; } = null!;

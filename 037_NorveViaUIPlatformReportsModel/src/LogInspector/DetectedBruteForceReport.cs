@@ -7,4 +7,4 @@ namespace NorveVia.UI.Platform.Reports.Model.LogInspector;
 /// predefined-rule reports.
 /// </summary>
 [Table(Name = "DetectedBruteForceReport_raw_View")]
-public sealed record DetectedBruteForceReport : PredefinedRuleReport;
+public sealed class DetectedBruteForceReport : PredefinedRuleReport;

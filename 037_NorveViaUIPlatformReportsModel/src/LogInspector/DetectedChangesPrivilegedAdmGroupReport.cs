@@ -7,4 +7,4 @@ namespace NorveVia.UI.Platform.Reports.Model.LogInspector;
 /// predefined-rule reports.
 /// </summary>
 [Table(Name = "DetectedChangesPrivilegedAdmGroupReport_raw_View")]
-public sealed record DetectedChangesPrivilegedAdmGroupReport : PredefinedRuleReport;
+public sealed class DetectedChangesPrivilegedAdmGroupReport : PredefinedRuleReport;

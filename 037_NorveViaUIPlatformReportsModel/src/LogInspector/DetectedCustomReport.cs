@@ -7,7 +7,7 @@ namespace NorveVia.UI.Platform.Reports.Model.LogInspector;
 /// required.
 /// </summary>
 [Table(Name = "DetectedCustomReport_raw_View")]
-public sealed record DetectedCustomReport : BaseEvent
+public sealed class DetectedCustomReport : BaseEvent
 {
     [Column(Name = "ruleName"), NotNull]
     public string RuleName  { get; set; } = null!;

@@ -7,4 +7,4 @@ namespace NorveVia.UI.Platform.Reports.Model.LogInspector;
 /// predefined-rule reports.
 /// </summary>
 [Table(Name = "DetectedExplicitCredentialsReport_raw_View")]
-public sealed record DetectedExplicitCredentialsReport : PredefinedRuleReport;
+public sealed class DetectedExplicitCredentialsReport : PredefinedRuleReport;

@@ -7,4 +7,4 @@ namespace NorveVia.UI.Platform.Reports.Model.LogInspector;
 /// predefined-rule reports.
 /// </summary>
 [Table(Name = "DetectedNetworkLogonSessionReport_raw_View")]
-public sealed record DetectedNetworkLogonSessionReport : PredefinedRuleReport;
+public sealed class DetectedNetworkLogonSessionReport : PredefinedRuleReport;

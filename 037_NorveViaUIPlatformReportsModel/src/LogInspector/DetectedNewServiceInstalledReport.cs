@@ -7,4 +7,4 @@ namespace NorveVia.UI.Platform.Reports.Model.LogInspector;
 /// predefined-rule reports.
 /// </summary>
 [Table(Name = "DetectedNewServiceInstalledReport_raw_View")]
-public sealed record DetectedNewServiceInstalledReport : PredefinedRuleReport;
+public sealed class DetectedNewServiceInstalledReport : PredefinedRuleReport;

@@ -7,4 +7,4 @@ namespace NorveVia.UI.Platform.Reports.Model.LogInspector;
 /// predefined-rule reports.
 /// </summary>
 [Table(Name = "DetectedPossibleKerberosForgedReport_raw_View")]
-public sealed record DetectedPossibleKerberosForgedReport : PredefinedRuleReport;
+public sealed class DetectedPossibleKerberosForgedReport : PredefinedRuleReport;

@@ -7,4 +7,4 @@ namespace NorveVia.UI.Platform.Reports.Model.LogInspector;
 /// predefined-rule reports.
 /// </summary>
 [Table(Name = "DetectedWindowsEventLogAbuseReport_raw_View")]
-public sealed record DetectedWindowsEventLogAbuseReport : PredefinedRuleReport;
+public sealed class DetectedWindowsEventLogAbuseReport : PredefinedRuleReport;

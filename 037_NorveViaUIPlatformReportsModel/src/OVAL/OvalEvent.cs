@@ -4,7 +4,7 @@ namespace NorveVia.UI.Platform.Reports.Model.OVAL;
 /// <summary>
 /// Event list entry for OVAL scans. At present the only kind produced is Profile.
 /// </summary>
-public sealed record OvalEvent : BaseAvProfileReportEvent
+public sealed class OvalEvent : BaseAvProfileReportEvent
 {
     public OvalEventType EventType { get; set; }
 }

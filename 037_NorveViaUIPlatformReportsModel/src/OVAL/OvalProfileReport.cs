@@ -7,4 +7,4 @@ namespace NorveVia.UI.Platform.Reports.Model.OVAL;
 /// The single source view for OvalProvider.
 /// </summary>
 [Table(Name = "OvalScanProfileReport_raw_View")]
-public sealed record OvalProfileReport : BaseAvProfileReportEvent;
+public sealed class OvalProfileReport : BaseAvProfileReportEvent;

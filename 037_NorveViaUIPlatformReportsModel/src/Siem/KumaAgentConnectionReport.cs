@@ -7,7 +7,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// Shared base for the agent-to-server connection reports. Its columns must exist in every derived
 /// view.
 /// </summary>
-public abstract record KumaAgentConnectionReport : BaseEvent
+public abstract class KumaAgentConnectionReport : BaseEvent
 {
     [Column(Name = "destinationName")]
     public string DestinationName { get; set; } = null!;

@@ -7,7 +7,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// Shared base for the agent-to-event-provider reports, which are keyed by connector name and url
 /// instead of an address.
 /// </summary>
-public abstract record KumaAgentConnectorReport : BaseEvent
+public abstract class KumaAgentConnectorReport : BaseEvent
 {
     [Column(Name = "connectorName")]
     public string ConnectorName { get; set; } = null!;

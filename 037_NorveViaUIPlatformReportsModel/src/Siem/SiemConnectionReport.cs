@@ -6,7 +6,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// <summary>
 /// Shared base for the plain SIEM connection reports. It adds only the peer address.
 /// </summary>
-public abstract record SiemConnectionReport : BaseEvent
+public abstract class SiemConnectionReport : BaseEvent
 {
     [Column(Name = "ipAddress")]
     public string IpAddress { get; set; } = null!;

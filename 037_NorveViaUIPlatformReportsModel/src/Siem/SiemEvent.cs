@@ -6,7 +6,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// Single shape for every SIEM row. Fields a given source does not supply stay null, and EventType
 /// tells which source filled it in.
 /// </summary>
-public sealed record SiemEvent: BaseAvProfileReportEvent
+public sealed class SiemEvent: BaseAvProfileReportEvent
 {
     /// <summary>
     /// Always the SiemTelemetry enum. Agent reasons are converted into it when the event is built.

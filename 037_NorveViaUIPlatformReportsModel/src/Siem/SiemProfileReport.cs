@@ -7,4 +7,4 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// application and user data.
 /// </summary>
 [Table(Name = "SiemProfileReport_raw_View")]
-public sealed record SiemProfileReport : BaseAvProfileReportEvent;
+public sealed class SiemProfileReport : BaseAvProfileReportEvent;

@@ -6,7 +6,7 @@ namespace NorveVia.UI.Platform.Reports.Model.SystemAudit.Kes;
 /// cannot be read into this type.
 /// </summary>
 [Table(Name = "SystemAuditRestoringFromBackupReport_raw")]
-public record SystemAuditRestoringFromBackupReport: SystemAuditBaseReport
+public class SystemAuditRestoringFromBackupReport: SystemAuditBaseReport
 {
     [Column(Name = "filePath"), NotNull]
     public string FilePath { get; set; } = null!;

@@ -10,7 +10,7 @@ namespace NorveVia.UI.Platform.Reports.Model.SystemAudit.Kes;
 /// in any of them will not materialize.
 /// </summary>
 [Table(Name = "SystemAuditSelfDefenceReport_raw_View")]
-public sealed record SystemAuditSelfDefenceReport : SystemAuditBaseReport
+public sealed class SystemAuditSelfDefenceReport : SystemAuditBaseReport
 {
     [Column(Name = "callingModulePath"), NotNull]
     public string CallingModulePath { get; set; } = null!;

@@ -8,7 +8,7 @@ namespace NorveVia.UI.Platform.Reports.Model.SystemAudit.Kes;
 /// columns are both required.
 /// </summary>
 [Table(Name = "SslInvalidCertificateReport_raw")]
-public sealed record SystemAuditSslInvalidCertificateReport: SystemAuditBaseReport
+public sealed class SystemAuditSslInvalidCertificateReport: SystemAuditBaseReport
 {
     [Column(Name = "domainName"), NotNull]
     public string DomainName { get; set; } = null!;

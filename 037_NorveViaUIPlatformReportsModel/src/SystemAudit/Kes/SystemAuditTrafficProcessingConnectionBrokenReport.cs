@@ -10,7 +10,7 @@ namespace NorveVia.UI.Platform.Reports.Model.SystemAudit.Kes;
 /// say which of them is in use. Only the protocol, tls and proxy columns are marked NotNull.
 /// </summary>
 [Table(Name = "HttpConnectionBreakingReport_raw")]
-public sealed record SystemAuditTrafficProcessingConnectionBrokenReport: SystemAuditBaseReport
+public sealed class SystemAuditTrafficProcessingConnectionBrokenReport: SystemAuditBaseReport
 {
     [Column(Name = "protocol"), NotNull]
     public ProtocolType Protocol { get; set; }
