@@ -10,9 +10,9 @@ namespace NorveVia.UI.Platform.Toasts
     /// </summary>
     public interface IWin10ToastFactory
     {
-        IToastController ShowWin10Toast(Win10ToastDataBase toastData);
+        IToastController ShowWin10Toast(DefaultWinAppToastDataBase toastData);
 
-        IToastController UpdateWin10Toast(Win10ToastDataBase toastData);
+        IToastController UpdateWin10Toast(DefaultWinAppToastDataBase toastData);
 
         void RemoveWin10Toast(string tag);
 

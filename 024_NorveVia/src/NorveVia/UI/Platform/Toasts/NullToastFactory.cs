@@ -22,12 +22,12 @@ namespace NorveVia.UI.Platform.Toasts
             return new NullToastController();
         }
 
-        public IToastController ShowWin10Toast(Win10ToastDataBase toastData)
+        public IToastController ShowWin10Toast(DefaultWinAppToastDataBase toastData)
         {
             return new NullToastController();
         }
 
-        public IToastController UpdateWin10Toast(Win10ToastDataBase toastData)
+        public IToastController UpdateWin10Toast(DefaultWinAppToastDataBase toastData)
         {
             return new NullToastController();
         }

@@ -104,7 +104,7 @@ namespace NorveVia.UI.Platform.Toasts
             GetToastNotifier();
         }
 
-        public ToastController ShowToast(Win10ToastDataBase toastData)
+        public ToastController ShowToast(DefaultWinAppToastDataBase toastData)
         {
             string finalXml = CreateSpecialToast(
                 toastData.Caption?.ProvideConstantStringValue(),
@@ -169,7 +169,7 @@ namespace NorveVia.UI.Platform.Toasts
         /// The old toast is removed before the new one is shown, so a toast with the same tag is
         /// replaced rather than added.
         /// </summary>
-        public ToastController UpdateToast(Win10ToastDataBase toastData)
+        public ToastController UpdateToast(DefaultWinAppToastDataBase toastData)
         {
             RemoveToast(toastData.Tag);
             return ShowToast(toastData);
