@@ -6,4 +6,4 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// reports.
 /// </summary>
 [Table(Name = "KumaAgentEventProviderConnectionErrorReport_raw_View")]
-public sealed record KumaAgentEventProviderConnectionErrorReport : KumaAgentConnectorReport;
+public sealed class KumaAgentEventProviderConnectionErrorReport : KumaAgentConnectorReport;

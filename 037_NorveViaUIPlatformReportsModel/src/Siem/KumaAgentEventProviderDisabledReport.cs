@@ -6,4 +6,4 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// reports.
 /// </summary>
 [Table(Name = "KumaAgentEventProviderDisabledReport_raw_View")]
-public sealed record KumaAgentEventProviderDisabledReport : KumaAgentConnectorReport;
+public sealed class KumaAgentEventProviderDisabledReport : KumaAgentConnectorReport;

@@ -6,7 +6,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// required.
 /// </summary>
 [Table(Name = "KumaAgentEventProviderTelemetryGapReport_raw_View")]
-public sealed record KumaAgentEventProviderTelemetryGapReport : KumaAgentConnectorReport
+public sealed class KumaAgentEventProviderTelemetryGapReport : KumaAgentConnectorReport
 {
     /// <summary>
     /// Stored as a raw long. This record does not convert it to a date.

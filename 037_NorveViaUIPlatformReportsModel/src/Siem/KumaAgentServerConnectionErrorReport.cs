@@ -6,4 +6,4 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// reports.
 /// </summary>
 [Table(Name = "KumaAgentServerConnectionErrorReport_raw_View")]
-public sealed record KumaAgentServerConnectionErrorReport : KumaAgentConnectionReport;
+public sealed class KumaAgentServerConnectionErrorReport : KumaAgentConnectionReport;

@@ -6,4 +6,4 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// reports.
 /// </summary>
 [Table(Name = "KumaAgentSuccessfullyConnectedToEventProviderReport_raw_View")]
-public sealed record KumaAgentSuccessfullyConnectedToEventProviderReport : KumaAgentConnectorReport;
+public sealed class KumaAgentSuccessfullyConnectedToEventProviderReport : KumaAgentConnectorReport;

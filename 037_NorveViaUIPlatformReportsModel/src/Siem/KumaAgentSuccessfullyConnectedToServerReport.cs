@@ -6,4 +6,4 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// reports.
 /// </summary>
 [Table(Name = "KumaAgentSuccessfullyConnectedToServerReport_raw_View")]
-public sealed record KumaAgentSuccessfullyConnectedToServerReport : KumaAgentConnectionReport;
+public sealed class KumaAgentSuccessfullyConnectedToServerReport : KumaAgentConnectionReport;

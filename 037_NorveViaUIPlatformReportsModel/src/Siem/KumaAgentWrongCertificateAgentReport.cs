@@ -8,7 +8,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// storing it on SiemEvent.
 /// </summary>
 [Table(Name = "KumaAgentWrongCertificateAgentReport_raw_View")]
-public sealed record KumaAgentWrongCertificateAgentReport : KumaAgentConnectionReport
+public sealed class KumaAgentWrongCertificateAgentReport : KumaAgentConnectionReport
 {
     [Column(Name = "reason"), NotNull]
     public Reason Reason { get; set; }

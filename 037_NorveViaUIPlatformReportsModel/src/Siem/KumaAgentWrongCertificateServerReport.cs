@@ -6,4 +6,4 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// reports.
 /// </summary>
 [Table(Name = "KumaAgentWrongCertificateServerReport_raw_View")]
-public sealed record KumaAgentWrongCertificateServerReport : KumaAgentConnectionReport;
+public sealed class KumaAgentWrongCertificateServerReport : KumaAgentConnectionReport;

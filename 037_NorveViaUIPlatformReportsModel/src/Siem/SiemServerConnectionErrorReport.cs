@@ -6,4 +6,4 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// reports.
 /// </summary>
 [Table(Name = "SiemServerConnectionErrorReport_raw_View")]
-public sealed record SiemServerConnectionErrorReport : SiemConnectionReport;
+public sealed class SiemServerConnectionErrorReport : SiemConnectionReport;

@@ -6,4 +6,4 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// reports.
 /// </summary>
 [Table(Name = "SiemSuccessfullyConnectedReport_raw_View")]
-public sealed record SiemSuccessfullyConnectedReport : SiemConnectionReport;
+public sealed class SiemSuccessfullyConnectedReport : SiemConnectionReport;

@@ -7,7 +7,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// Reason here is already the SiemTelemetry enum, so SiemProvider copies it without converting.
 /// </summary>
 [Table(Name = "SiemWrongCertificateAgentReport_raw_View")]
-public sealed record SiemWrongCertificateAgentReport : SiemConnectionReport
+public sealed class SiemWrongCertificateAgentReport : SiemConnectionReport
 {
     [Column(Name = "reason"), NotNull]
     public Reason Reason { get; set; }

@@ -6,4 +6,4 @@ namespace NorveVia.UI.Platform.Reports.Model.Siem;
 /// reports.
 /// </summary>
 [Table(Name = "SiemWrongCertificateServerReport_raw_View")]
-public sealed record SiemWrongCertificateServerReport : SiemConnectionReport;
+public sealed class SiemWrongCertificateServerReport : SiemConnectionReport;
