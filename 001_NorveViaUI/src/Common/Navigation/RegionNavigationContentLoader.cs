@@ -47,7 +47,7 @@ namespace NorveVia.UI.Common.Navigation
 
         // В прочем сервис локаторе для Prism регионов после первого разрешения вью уже забывается имя из навигационной
         // цепочки, что не позволяет разрешить другую вьюху по навигационной цепочке.
-        private sealed class InnerRegionNavigationContentLoader : Prism.Regions.RegionNavigationContentLoader
+        private sealed class InnerRegionNavigationContentLoader : global::Prism.Regions.RegionNavigationContentLoader
         {
             public InnerRegionNavigationContentLoader(IServiceLocator serviceLocator) : base(serviceLocator)
             {

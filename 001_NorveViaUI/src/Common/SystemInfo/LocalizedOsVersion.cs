@@ -3,7 +3,7 @@ namespace NorveVia.UI.Common.SystemInfo;
 using System;
 using Framework.Eka.Optional;
 using Framework.Eka.Extensions.Optional;
-using Platform.NativeInterop.Eka;
+using NorveVia.Platform.NativeInterop.Eka;
 
 public static class LocalizedOsVersion
 {
