@@ -12,9 +12,9 @@ namespace NorveVia.UI.Platform.Services
     using Framework.Threading.Executing;
     using Framework.Weak;
     using JetBrains.Annotations;
-    using Platform.NativeInterop;
-    using Platform.NativeInterop.Enums.TaskManager;
-    using Platform.NativeInterop.Structs;
+    using NorveVia.Platform.NativeInterop;
+    using NorveVia.Platform.NativeInterop.Enums.TaskManager;
+    using NorveVia.Platform.NativeInterop.Structs;
     using Settings;
 
     /// <summary>

@@ -2,7 +2,7 @@ namespace NorveVia.UI.Platform.Services.Settings.Extensions
 {
     using System.Linq;
 
-    using Platform.NativeInterop.Eka.ProductPlatform.Ipm;
+    using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 
 	using UI.Common.Eka;
 	using UI.Framework.Guards;

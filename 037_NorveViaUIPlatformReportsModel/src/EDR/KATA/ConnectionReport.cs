@@ -9,7 +9,7 @@ namespace NorveVia.UI.Platform.Reports.Model.EDR.KATA
     /// Adds the connection address and an optional Reason to the merged detection event; Reason is
     /// null when the source row has none.
     /// </summary>
-    public sealed class EdrKataEvent : NorveVia.UI.Platform.Reports.Model.EDR.KATA.EdrCommonMergedEvent
+    public sealed class EdrKataEvent : NorveVia.UI.Platform.Reports.Model.Common.EdrCommonMergedEvent
     {
         public string IpAddress { get; set; }
         public NorveVia.Platform.NativeInterop.Eka.Product.Reports.KataConnector.Reason? Reason { get; set; }
