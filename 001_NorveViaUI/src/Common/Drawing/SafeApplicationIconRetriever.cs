@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Media;
 using System.Threading.Tasks;
 
