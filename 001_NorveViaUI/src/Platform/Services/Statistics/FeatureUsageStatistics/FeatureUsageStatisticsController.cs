@@ -192,7 +192,7 @@ namespace NorveVia.UI.Platform.Services.Statistics.FeatureUsageStatistics
 			{
 				// One shared variable receives each created control; it is only stored on success,
 				// when the result code equals the default.
-				var resultCode = featureUsage.CreateControl(statisticProneFeature.ToString(), ref createdControl);
+				var resultCode = featureUsage.CreateControl(statisticProneFeature.ToString(), out createdControl);
 
 				if (resultCode == default(ResultCode))
 				{
