@@ -1,4 +1,4 @@
-using NorveVia.UI.Core.LongNameIO.FileSystemEntry;
+using static NorveVia.UI.Core.LongNameIO.FileSystemEntry;
 using NorveVia.UI.Framework.Eka.Optional;
 
 namespace NorveVia.UI.Common.FileSystem
