@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices ;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ipm

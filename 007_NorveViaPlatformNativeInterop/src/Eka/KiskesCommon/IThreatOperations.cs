@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KiskesCommon
   /// <summary>
   /// Marker for a native object; all calls go through the base IObject.
   /// </summary>
-  public interface IThreatOperations : NativeLayouts.IObject
+  public interface IThreatOperations : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
   {
   }
 }

@@ -1,3 +1,4 @@
+using System;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Eka.Optional;

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Eka.NativeServices;

@@ -7,7 +7,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
   /// <summary>
   /// Marker for a native object exposed through IObject.
   /// </summary>
-  public interface IActivationHandler : NativeLayouts.IObject
+  public interface IActivationHandler : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
   {
   }
 }

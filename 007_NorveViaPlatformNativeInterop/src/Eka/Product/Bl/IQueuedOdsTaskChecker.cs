@@ -7,7 +7,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Bl
   /// <summary>
   /// Marker for a native object exposed through IObject.
   /// </summary>
-  public interface IQueuedOdsTaskChecker : NativeLayouts.IObject
+  public interface IQueuedOdsTaskChecker : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
   {
   }
 }

@@ -7,7 +7,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Certificates
   /// <summary>
   /// Marker for a native object exposed through IObject.
   /// </summary>
-  public interface ISystemStoreTraitsProvider : NativeLayouts.IObject
+  public interface ISystemStoreTraitsProvider : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
   {
   }
 }

@@ -7,7 +7,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
   /// <summary>
   /// Marker for a native object exposed through IObject.
   /// </summary>
-  public interface IComplainEventPublisher : NativeLayouts.IObject
+  public interface IComplainEventPublisher : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
   {
   }
 }

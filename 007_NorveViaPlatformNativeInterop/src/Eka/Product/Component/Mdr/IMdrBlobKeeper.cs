@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Component.Mdr
   /// <summary>
   /// Marker for a native object exposed through IObject.
   /// </summary>
-  public interface IMdrBlobKeeper : NativeLayouts.IObject
+  public interface IMdrBlobKeeper : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
   {
   }
 }
