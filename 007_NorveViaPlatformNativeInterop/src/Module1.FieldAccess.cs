@@ -1,3 +1,5 @@
+// The field accessors are also reached as HolderExt by part of the generated Prague structs.
+global using HolderExt = global::Module1;
 using NorveVia.Platform.NativeInterop.Details;
 
 /// <summary>
@@ -36,4 +38,16 @@ internal partial class Module1
 
     internal static void vmn(string value, IStructHolder holder, ulong offset, ulong size)
         => NativeFieldAccessor.WriteString(value, holder, offset, size);
+
+    internal static byte vmk(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccessor.ReadByte(holder, offset, size, field);
+
+    internal static void vmj(byte value, IStructHolder holder, ulong offset, ulong size)
+        => NativeFieldAccessor.WriteByte(value, holder, offset, size);
+
+    internal static ushort vlr(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccessor.ReadUInt16(holder, offset, size, field);
+
+    internal static void vlq(ushort value, IStructHolder holder, ulong offset, ulong size)
+        => NativeFieldAccessor.WriteUInt16(value, holder, offset, size);
 }
