@@ -1,5 +1,7 @@
 // The field accessors are also reached as HolderExt by part of the generated Prague structs.
 global using HolderExt = global::Module1;
+// and, by the .2 Prague wrappers, by their short names alone.
+global using static Module1;
 using NorveVia.Platform.NativeInterop.Details;
 
 /// <summary>
