@@ -52,4 +52,7 @@ internal partial class Module1
 
     internal static void vlq(ushort value, IStructHolder holder, ulong offset, ulong size)
         => NativeFieldAccessor.WriteUInt16(value, holder, offset, size);
+
+    internal static void SetBoolean(bool value, IStructHolder holder, ulong offset, ulong size)
+        => vmp(value, holder, offset, size);
 }

@@ -17,4 +17,19 @@ internal partial class Module1
     {
         return ToManagedGuid(from);
     }
+
+    internal static unsafe Guid ReadNativeGuid(NativeLayouts.guid_t* from)
+    {
+        return ToManagedGuid(from);
+    }
+
+    internal static unsafe Guid ToGuid(eka.guid_t* from)
+    {
+        return ToManagedGuid((NativeLayouts.guid_t*)from);
+    }
+
+    internal static unsafe Guid gib(eka.guid_t* from)
+    {
+        return ToManagedGuid((NativeLayouts.guid_t*)from);
+    }
 }

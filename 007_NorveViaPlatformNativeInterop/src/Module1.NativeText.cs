@@ -112,4 +112,15 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe char* yxs(eka.types.ed* p0);
+
+    // The same text fields read by the other names that part of the generated code uses.
+    internal static unsafe char* ReadTextChars(NativeLayouts.types.NativeTextBuffer* p0) => ReadNativeText(p0);
+
+    internal static unsafe string ReadNativeTextString(NativeLayouts.types.NativeTextBuffer* p0) => new string(ReadNativeText(p0));
+
+    internal static unsafe string ybf(eka.types.ev* p0) => new string(afxy(p0));
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* Getstr(eka.types.ei* p0);
 }
