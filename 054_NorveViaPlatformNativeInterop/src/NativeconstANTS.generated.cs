@@ -9,6 +9,10 @@ namespace NorveVia.Platform.NativeInterop
     public static System.String ProductRegistryPath;
     public static System.String CurrentUserProductSettingsSubkey;
     public static System.String VerProductRegistryPath;
+    public static System.String ProductSettingsRegistryPath;
+    public static System.String ProductEnvironmentRegistryPath;
+    public static System.String ProductRegistryKey;
+    public static System.Version CurrentProductVersion;
 
     public static System.Boolean IsReleaseMode;
 
