@@ -12,7 +12,10 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe bool aaui(eka.ck* p0);
 
-    /// <summary>Whether two any-struct fields hold equal structs.</summary>
+    /// <summary>
+    /// Whether two any-struct fields hold equal structs. Module1.14.cs, still left out, holds the
+    /// managed form of this comparison; this declaration goes when that file is built.
+    /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe bool rtk(eka.ck* p0, eka.ck* p1);
