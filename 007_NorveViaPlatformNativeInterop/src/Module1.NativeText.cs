@@ -59,4 +59,68 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void* wcv(NorveVia.Platform.NativeInterop.tag_cVectorApi* p0, void* p1, int p2);
+
+    // The characters of the other native text fields that the generated wrappers read.
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* abth(NativeLayouts.types.NativeTextBuffer* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* abza(global::cStringObj* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* acgo(eka.types.fk* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* aqae(eka.types.dz* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* asmu(eka.types.dv* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* inl(eka.types.cb* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* inn(eka.types.bz* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* jao(eka.types.cg* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* jar(eka.types.ce* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* vau(eka.types.ei* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* vmw(eka.types.eh* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* yhn(eka.types.eb* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* yxs(eka.types.ed* p0);
+
+    // The same text fields read by the other names that part of the generated code uses.
+    internal static unsafe char* ReadTextChars(NativeLayouts.types.NativeTextBuffer* p0) => ReadNativeText(p0);
+
+    internal static unsafe string ReadNativeTextString(NativeLayouts.types.NativeTextBuffer* p0) => new string(ReadNativeText(p0));
+
+    internal static unsafe string ybf(eka.types.ev* p0) => new string(afxy(p0));
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* Getstr(eka.types.ei* p0);
 }
