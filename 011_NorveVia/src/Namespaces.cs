@@ -5,3 +5,8 @@ namespace NorveVia.Draveza.UI.Common.HtmlConverter { }
 namespace NorveVia.Draveza.UI.Common.Services.Purchase.Scenarios { }
 namespace NorveVia.Kis.UI.Balloons.Properties { }
 namespace NorveVia.Kis.UI.Balloons.Toasts.Helpers { }
+namespace NorveVia.Draveza.UI.Balloons.View.NotificationType.ProductIntegration { }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.NetworkWatcher { }
+namespace NorveVia.Platform.NativeInterop.Eka.Vpn { }
+namespace NorveVia.Platform.UI.Toasts { }
+namespace NorveVia.UI.Framework.Eka.Comparers { }

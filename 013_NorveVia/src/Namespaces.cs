@@ -22,3 +22,14 @@ namespace NorveVia.Kis.UI.Support { }
 namespace NorveVia.Kis.UI.UcpRegistration.Services.AuthenticationFactor { }
 namespace NorveVia.Kis.UI.Visuals.Controls.PriceButton { }
 namespace NorveVia.Kis.UI.Visuals.Extensions { }
+namespace NorveVia.Draveza.UI.AppWatcher { }
+namespace NorveVia.Platform.BL.SingleSignOn { }
+namespace NorveVia.Platform.NativeInterop.Enums.Activation { }
+namespace NorveVia.Platform.UI.Shell.FeatureFlags { }
+namespace NorveVia.Platform.UI.Shell.Services.OnBoarding { }
+namespace NorveVia.UI.Common.Purchase { }
+namespace NorveVia.UI.Core.Log.Debuggers { }
+namespace NorveVia.UI.Core.Shared.Ucp.SensitiveData { }
+namespace NorveVia.UI.Core.Ucp.Callbacks { }
+namespace NorveVia.UI.Core.UiTasksLogic { }
+namespace NorveVia.UI.Core.Utils { }

@@ -20,3 +20,11 @@ namespace NorveVia.Kis.UI.Backup.Services.Tasks { }
 namespace NorveVia.Kis.UI.Backup.Services.Tasks.Events { }
 namespace NorveVia.Kis.UI.Backup.Services.UI { }
 namespace NorveVia.Kis.UI.Backup.ViewModel.Storages.Types { }
+namespace NorveVia.Platform.NativeInterop.Enums.Backup { }
+namespace NorveVia.Tracing { }
+namespace NorveVia.UI.Core.Visuals.Controls.DropDownPanel { }
+namespace NorveVia.UI.Framework.Common.Application { }
+namespace NorveVia.UI.Platform.Services.Alerts.Model { }
+namespace NorveVia.UI.Platform.Services.Dispatching { }
+namespace NorveVia.UI.Platform.Services.Settings.TaskManager2.Extensions { }
+namespace NorveVia.UI.Platform.Views.Credentials { }
