@@ -73,6 +73,7 @@ namespace NorveVia.UI.Framework.Threading.Executing.Executors { internal static 
 namespace NorveVia.UI.Framework.Threading.Operations { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Trace { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Tracing { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.UiKit.Views { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.UxDataFlow { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Validation { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Validation.Attributes { internal static class NamespaceDoc { } }

@@ -60,25 +60,5 @@ namespace NorveVia.UI.Framework.UiKit.Extensions
             };
             element.Initialized += handler;
         }
-
-        /// <summary>
-        /// Once the window has its native handle.
-        /// </summary>
-        public static void WhenSourceInitialized(this Window window, Action action)
-        {
-            if (new WindowInteropHelper(window).Handle != IntPtr.Zero)
-            {
-                action();
-                return;
-            }
-
-            EventHandler handler = null;
-            handler = (_, _) =>
-            {
-                window.SourceInitialized -= handler;
-                action();
-            };
-            window.SourceInitialized += handler;
-        }
     }
 }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Media;
 using System.Windows.Media.Media3D;
+using NorveVia.UI.Framework.UiKit.Services;
 
 namespace NorveVia.UI.Framework.UiKit.Extensions
 {
@@ -68,6 +69,30 @@ namespace NorveVia.UI.Framework.UiKit.Extensions
             var found = element.FindVisualChildren<T>();
             return includeSelf && element is T self ? new[] { self }.Concat(found) : found;
         }
+
+        /// <summary>
+        /// The descendants that match <paramref name="predicate"/> (all of them without one), nearest first.
+        /// </summary>
+        public static IEnumerable<DependencyObject> TraverseVisualChildren(this DependencyObject element, Func<DependencyObject, bool> predicate = null) =>
+            Descendants(element).Where(child => predicate == null || predicate(child));
+
+        /// <summary>
+        /// The visual parents, nearest first; <paramref name="getParent"/>, when it gives a parent, is taken first.
+        /// </summary>
+        public static IEnumerable<DependencyObject> TraverseVisualParents(this DependencyObject element, Func<DependencyObject, DependencyObject> getParent = null) =>
+            element.TraverseParents(getParent, TraverseParentOptions.VisualTraverse);
+
+        /// <summary>
+        /// Whether <paramref name="parent"/> is one of the element's visual parents.
+        /// </summary>
+        public static bool HasVisualParent(this DependencyObject element, DependencyObject parent) =>
+            element.TraverseVisualParents().Contains(parent);
+
+        /// <summary>
+        /// The logical parents, nearest first; <paramref name="getParent"/>, when it gives a parent, is taken first.
+        /// </summary>
+        public static IEnumerable<DependencyObject> TraverseLogicalParents(this DependencyObject element, Func<DependencyObject, DependencyObject> getParent = null) =>
+            element.TraverseParents(getParent, TraverseParentOptions.LogicalTraverse);
 
         private static IEnumerable<DependencyObject> Descendants(DependencyObject element)
         {

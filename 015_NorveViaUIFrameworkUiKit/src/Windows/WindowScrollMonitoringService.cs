@@ -19,14 +19,14 @@ public sealed partial class WindowScrollMonitoringService
 {
     public static readonly DependencyProperty IsEnabledProperty =
         DependencyProperty.RegisterAttached(
-            nameof(IsEnabled),
+            "IsEnabled",
             typeof(bool),
             typeof(WindowScrollMonitoringService),
             new PropertyMetadata(false, OnIsEnabledChanged));
 
     public static readonly DependencyProperty InstanceProperty =
         DependencyProperty.RegisterAttached(
-            nameof(Instance),
+            "Instance",
             typeof(WindowScrollMonitoringService),
             typeof(WindowScrollMonitoringService),
             new PropertyMetadata(null));

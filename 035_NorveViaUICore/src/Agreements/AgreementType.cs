@@ -26,6 +26,8 @@ namespace NorveVia.UI.Core.Agreements
         SdWanVpnStatement,
         SdWanGlobalVpnStatement,
         Supplemental,
-        DaldarioDeliveryOptimization
+        DaldarioDeliveryOptimization,
+        AppEula,
+        AppCasEula
     }
 }

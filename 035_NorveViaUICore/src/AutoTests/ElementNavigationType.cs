@@ -7,6 +7,15 @@ namespace NorveVia.UI.Core.Autotests
     {
         Page,
         WizardPage,
-        Element
+        Element,
+        Unknown,
+        Default,
+        Step,
+        Show,
+        Activate,
+        Container,
+        Forward,
+        Direct,
+        MainNavigation
     }
 }

@@ -9,6 +9,8 @@ namespace NorveVia.UI.Core.Log
 
         public static readonly string Controls = "Controls";
 
+        public static readonly string CustomControls = "CustomControls";
+
         public static readonly string Core = "Core";
 
         public static readonly string UI = "UI";

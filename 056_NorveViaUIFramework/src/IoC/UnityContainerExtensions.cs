@@ -96,5 +96,11 @@ namespace NorveVia.UI.Framework.IoC
 
         public static object Resolve(this IUnityContainer container, Type type, params ResolverOverride[] overrides)
             => container.Resolve(type, null, overrides);
+
+        /// <summary>
+        /// The form without overrides, which converts to <c>Func&lt;Type, object&gt;</c> as a method group.
+        /// </summary>
+        public static object Resolve(this IUnityContainer container, Type type)
+            => container.Resolve(type, null);
     }
 }

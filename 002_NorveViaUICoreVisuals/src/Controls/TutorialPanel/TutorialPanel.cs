@@ -73,15 +73,15 @@ namespace NorveVia.UI.Core.Visuals.Controls.TutorialPanel
 
         public static readonly DependencyProperty SkipButtonIconProperty = DependencyProperty.Register(
             "SkipButtonIcon", typeof(UIKitIcon_16), typeof(TutorialPanel),
-            new PropertyMetadata(UIKitIcon_16.None));
+            new PropertyMetadata(UIKitIcon_16.UIKitUnset));
 
         public static readonly DependencyProperty NextButtonIconProperty = DependencyProperty.Register(
             "NextButtonIcon", typeof(UIKitIcon_16), typeof(TutorialPanel),
-            new PropertyMetadata(UIKitIcon_16.None));
+            new PropertyMetadata(UIKitIcon_16.UIKitUnset));
 
         public static readonly DependencyProperty BackButtonIconProperty = DependencyProperty.Register(
             "BackButtonIcon", typeof(UIKitIcon_16), typeof(TutorialPanel),
-            new PropertyMetadata(UIKitIcon_16.None));
+            new PropertyMetadata(UIKitIcon_16.UIKitUnset));
 
         public static readonly DependencyProperty AnimationEnabledProperty = DependencyProperty.Register(
             "AnimationEnabled", typeof(bool), typeof(TutorialPanel), new PropertyMetadata(false));

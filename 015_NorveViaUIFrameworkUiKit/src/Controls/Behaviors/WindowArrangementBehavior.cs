@@ -17,7 +17,7 @@ public sealed class WindowArrangementBehavior : Interactivity.Core.Behavior<Wind
     /// Normal until the first native check.
     /// </summary>
     private static readonly DependencyPropertyKey _arrangementPropertyKey = DependencyProperty.RegisterAttachedReadOnly(
-        nameof(Arrangement),
+        "Arrangement",
         typeof(WindowArrangement),
         typeof(WindowArrangementBehavior),
         new PropertyMetadata(WindowArrangement.Normal));

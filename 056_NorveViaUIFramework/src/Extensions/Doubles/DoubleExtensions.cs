@@ -21,5 +21,7 @@ namespace NorveVia.UI.Framework.Extensions.Doubles
         public static bool LargerOrNearlyEqual(this double value, double other, double tolerance = DefaultTolerance) => value > other || value.NearlyEqual(other, tolerance);
 
         public static bool LesserOrNearlyEqual(this double value, double other, double tolerance = DefaultTolerance) => value < other || value.NearlyEqual(other, tolerance);
+
+        public static double Clamp(this double value, double min, double max) => Math.Max(min, Math.Min(max, value));
     }
 }

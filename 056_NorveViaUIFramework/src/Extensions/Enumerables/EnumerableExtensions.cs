@@ -8,6 +8,13 @@ namespace NorveVia.UI.Framework.Extensions.Enumerables
     public static class EnumerableExtensions
     {
         /// <summary>
+        /// The elements on one line, joined with ", "; strings as they are, other elements dumped. A
+        /// null source gives an empty string.
+        /// </summary>
+        public static string Dump<T>(this IEnumerable<T> source)
+            => source == null ? string.Empty : string.Join(", ", source.Select(x => x is string s ? s : Log.Internals.ObjectDumper.Dump(x)));
+
+        /// <summary>
         /// Runs the action for each item, in order.
         /// </summary>
         public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)

@@ -20,5 +20,10 @@ namespace NorveVia.UI.Framework.Extensions.Objects
 
         /// <inheritdoc cref="NotIn{T}(T, T[])"/>
         public static bool NotIn<T>(this T value, IEnumerable<T> values) => !values.Contains(value);
+
+        /// <summary>
+        /// The object graph as indented lines, as the log writes it.
+        /// </summary>
+        public static string Dump(this object obj) => Log.Internals.ObjectDumper.Dump(obj);
     }
 }
