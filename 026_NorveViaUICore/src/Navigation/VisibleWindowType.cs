@@ -22,5 +22,13 @@ public enum VisibleWindowType
     /// <summary>
     /// Balloon window.
     /// </summary>
-    Balloon
+    Balloon,
+
+    Main,
+    Window,
+    Core,
+    Modal,
+    Multiple,
+    Child,
+    Dialog
 }

@@ -129,7 +129,7 @@ public sealed class WindowArrangementBehavior : Interactivity.Core.Behavior<Wind
         if (!_isWindowArrangedAvailable.Value)
             return WindowArrangement.Normal;
 
-        return NativeMethods.Api.User32.User32Dll.IsWindowArranged(hwnd) ? WindowArrangement.Arranged : WindowArrangement.Normal;
+        return NativeMethods.Api.User32.User32Dll.IsWindowArranged(hwnd) ? WindowArrangement.Snapped : WindowArrangement.Normal;
     }
 
     private static readonly Lazy<bool> _isWindowArrangedAvailable = new(() =>

@@ -78,3 +78,11 @@ public enum InputMessageOriginId
     Injected = 0x02,
     System = 0x04
 }
+
+/// <summary>Window style bits (WS_*), as GetWindowLong(GWL_STYLE) gives them.</summary>
+[Flags]
+public enum WindowStyleFlags : uint
+{
+    WS_MAXIMIZE = 0x01000000,
+    WS_MINIMIZE = 0x20000000
+}
