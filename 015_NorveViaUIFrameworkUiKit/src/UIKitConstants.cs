@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Media;
 namespace NorveVia.UI.Framework.UiKit
 {
     /// <summary>
@@ -24,5 +25,16 @@ namespace NorveVia.UI.Framework.UiKit
         /// The time a scroll area's smooth scroll takes to settle.
         /// </summary>
         public static readonly TimeSpan ScrollAreaAnimationDuration = TimeSpan.FromSeconds(0.2);
+
+        /// <summary>
+        /// The stops of a scroll area's edge fade, from the inner side (opaque) to the edge
+        /// (transparent). Each read gives a new collection, since every edge brush changes its own
+        /// stops' alpha.
+        /// </summary>
+        public static GradientStopCollection ScrollAreaBorderFadeGradient => new()
+        {
+            new GradientStop(Colors.Black, 0d),
+            new GradientStop(Color.FromArgb(0, 0, 0, 0), 1d)
+        };
     }
 }
