@@ -101,6 +101,24 @@ namespace NorveVia.UI.Framework.Extensions.Enumerables
         }
 
         /// <summary>
+        /// Whether a non-generic sequence holds at least one item.
+        /// </summary>
+        public static bool AnyNonGeneric(this System.Collections.IEnumerable source)
+        {
+            Guard.ArgumentIsNotNull(source);
+
+            var enumerator = source.GetEnumerator();
+            try
+            {
+                return enumerator.MoveNext();
+            }
+            finally
+            {
+                (enumerator as IDisposable)?.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Runs the action for each item of a non-generic sequence.
         /// </summary>
         public static void ForEachNonGeneric(this System.Collections.IEnumerable source, Action<object> action)
