@@ -18,6 +18,9 @@ namespace NorveVia.UI.Framework.Guards
         public static void ArgumentIsNotNullOrEmpty(this string value, string message = null, string paramName = null)
             => Guard.ArgumentIsNotNullOrEmpty(value, message, paramName);
 
+        public static void ArgumentIsInstanceOfType<T>(this object obj, string message = null, string paramName = null)
+            => Guard.ArgumentIsInstanceOfType<T>(obj, message, paramName);
+
         public static string EnsureArgumentIsNotNullOrEmpty(this string value, string message = null, string paramName = null)
             => Guard.EnsureArgumentIsNotNullOrEmpty(value, message, paramName);
 
