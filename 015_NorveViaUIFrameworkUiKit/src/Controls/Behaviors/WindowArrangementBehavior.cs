@@ -17,7 +17,7 @@ public sealed class WindowArrangementBehavior : Interactivity.Core.Behavior<Wind
     /// Normal until the first native check.
     /// </summary>
     private static readonly DependencyPropertyKey _arrangementPropertyKey = DependencyProperty.RegisterAttachedReadOnly(
-        nameof(Arrangement),
+        "Arrangement",
         typeof(WindowArrangement),
         typeof(WindowArrangementBehavior),
         new PropertyMetadata(WindowArrangement.Normal));
@@ -129,7 +129,7 @@ public sealed class WindowArrangementBehavior : Interactivity.Core.Behavior<Wind
         if (!_isWindowArrangedAvailable.Value)
             return WindowArrangement.Normal;
 
-        return NativeMethods.Api.User32.User32Dll.IsWindowArranged(hwnd) ? WindowArrangement.Arranged : WindowArrangement.Normal;
+        return NativeMethods.Api.User32.User32Dll.IsWindowArranged(hwnd) ? WindowArrangement.Snapped : WindowArrangement.Normal;
     }
 
     private static readonly Lazy<bool> _isWindowArrangedAvailable = new(() =>
