@@ -4,6 +4,7 @@ using Xunit;
 
 namespace NorveVia.Tests.Framework
 {
+    [Collection(nameof(Guard.GuardFailed))]
     public class GuardTests
     {
         [Flags]

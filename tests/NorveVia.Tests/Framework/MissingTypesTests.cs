@@ -10,6 +10,8 @@ using Xunit;
 
 namespace NorveVia.Tests.Framework
 {
+    // Listens to the static Guard.GuardFailed event, so it must not run beside tests that trip a guard.
+    [Collection(nameof(Guard.GuardFailed))]
     public class MissingTypesTests
     {
         public sealed class Dependency
@@ -101,5 +103,10 @@ namespace NorveVia.Tests.Framework
             Assert.False(windows7.IsWin10OrHigher());
             Assert.False(new OperatingSystem(PlatformID.Unix, new Version(10, 0)).IsVistaOrHigher());
         }
+    }
+
+    [CollectionDefinition(nameof(Guard.GuardFailed), DisableParallelization = true)]
+    public sealed class GuardFailedListeners
+    {
     }
 }

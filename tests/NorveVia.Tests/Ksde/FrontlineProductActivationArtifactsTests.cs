@@ -1,6 +1,8 @@
-using NorveVia.Ksde.UI.Activation.ViewModel;
-using NorveVia.Ksde.UI.Services.Activation;
-using NorveVia.Ksde.UI.Ucp.Service.AutoRegistration;
+extern alias ksde;
+
+using ksde::NorveVia.Ksde.UI.Activation.ViewModel;
+using ksde::NorveVia.Ksde.UI.Services.Activation;
+using ksde::NorveVia.Ksde.UI.Ucp.Service.AutoRegistration;
 using NorveVia.UI.Framework.Eka.Optional;
 using Xunit;
 

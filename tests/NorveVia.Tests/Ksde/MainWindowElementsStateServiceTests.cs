@@ -1,4 +1,6 @@
-using NorveVia.Ksde.UI.MainWindow.Services;
+extern alias ksde;
+
+using ksde::NorveVia.Ksde.UI.MainWindow.Services;
 using Xunit;
 
 namespace NorveVia.Tests.Ksde
