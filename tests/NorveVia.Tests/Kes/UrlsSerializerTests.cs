@@ -29,5 +29,14 @@ namespace NorveVia.Tests.Kes
             Assert.Equal(new[] { "a", "b" }, urls);
             Assert.Empty(groups);
         }
+
+        [Fact]
+        public void PlainUrlsSurviveWhenEveryGroupIsEmpty()
+        {
+            var urls = new UrlsSerializer().Deserialize(new StringReader("a\n[g]\n"), out var groups);
+
+            Assert.Equal(new[] { "a" }, urls);
+            Assert.Empty(groups);
+        }
     }
 }

@@ -126,9 +126,9 @@ namespace NorveVia.Kes.UI.WebControl.Service
 				}
 			}
 
-			// With no groups, the plain URL list is returned; e.g. "a", "[g]", "b" gives "a",
+			// The plain URLs with the group references; e.g. "a", "[g]", "b" gives "a",
 			// "[g]" and groups g = {"b"}.
-			return groups.Count == 0 ? persistentSettings : (ICollection<string>)temprorarySettings ?? Array.Empty<string>();
+			return (ICollection<string>)temprorarySettings ?? persistentSettings;
 		}
 
 		void WriteUrls(TextWriter writer, IEnumerable<string> urlsAndGroups, out ICollection<string> groupNames)
