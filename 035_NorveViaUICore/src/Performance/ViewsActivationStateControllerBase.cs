@@ -5,8 +5,9 @@ using NorveVia.UI.Core.Wpf;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.UiKit.Navigation;
+using IActivationAware = NorveVia.UI.Common.IActivationAware;
 
-namespace NorveVia.UI.Core.Performance;
+namespace NorveVia.UI.Core.Navigation;
 
 /// <summary>
 /// Activates and deactivates a view, its context and its children, using a registry so each

@@ -8,6 +8,7 @@ using NorveVia.UI.Framework.IoC.Modularity.Attributes;
 using NorveVia.UI.Framework.UiKit.Controls;
 using NorveVia.UI.Framework.UiKit.Notifications;
 using NorveVia.UI.Framework.UiKit.Statistics;
+using MenuItem = NorveVia.UI.Framework.UiKit.Controls.MenuItem;
 
 namespace NorveVia.UI.Core.Statistic
 {

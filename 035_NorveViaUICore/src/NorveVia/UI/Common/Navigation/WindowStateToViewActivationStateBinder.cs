@@ -65,7 +65,7 @@ namespace NorveVia.UI.Common.Navigation
 		/// The action is applied to the window first and then to its content, so a context on
 		/// either one receives the call.
 		/// </summary>
-		private static void DoActionWithContentAndContext<T>(Window window, Action<T> action) where T : class
+		private static void DoActionWithContentAndContext(Window window, Action<object> action)
 		{
 			FrameworkElementActionExecutor.DoActionWithElementAndContext(window, action);
 			FrameworkElementActionExecutor.DoActionWithElementAndContext(window.Content, action);
