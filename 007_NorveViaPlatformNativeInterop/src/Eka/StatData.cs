@@ -11,7 +11,14 @@ namespace NorveVia.Platform.NativeInterop.Eka
 			Buy = 1,
 			Renew = 2,
 			Upgrade = 3,
-			Custom = 4
+			Custom = 4,
+			// The purchase controls that the UI reports. Each one takes the value of the action it leads to;
+			// reactivation has none of its own among the values above, so it takes the next one.
+			UnknownControl = Unknown,
+			AllProductsButton = Buy,
+			RenewButton = Renew,
+			TryPremiumButton = Upgrade,
+			ReactivateButton = 5
 		}
 
 		/// <summary>
@@ -22,7 +29,12 @@ namespace NorveVia.Platform.NativeInterop.Eka
 			Unknown = 0,
 			Light = 1,
 			Dark = 2,
-			Custom = 3
+			Custom = 3,
+			// The names the UI reports the theme under; with no theme provider it reports None, a value
+			// of its own.
+			LightTheme = Light,
+			DarkTheme = Dark,
+			None = 4
 		}
 	}
 }

@@ -53,6 +53,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat
                 GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)(GetNativeValue()), value);
+                GC.KeepAlive(this);
+            }
         }
 
         /// <summary>
@@ -126,6 +131,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat
                 global::System.Guid result = Module1.ToManagedGuid((NativeLayouts.guid_t*)(GetNativeValue()));
                 GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                Module1.WriteManagedGuid(value, (NativeLayouts.guid_t*)(GetNativeValue()));
+                GC.KeepAlive(this);
             }
         }
 
