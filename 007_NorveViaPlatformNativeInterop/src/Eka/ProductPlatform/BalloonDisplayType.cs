@@ -11,5 +11,8 @@ public enum BalloonDisplayType : uint
     /// </summary>
     Important = 0, // BL_IMPORTANT
     Later = 1, // BL_LATER
-    OnlyNow = 2 // BL_ONLY_NOW
+    OnlyNow = 2, // BL_ONLY_NOW
+    // The UI's default: a balloon shown now, with its toast. No native constant of its own is known;
+    // it takes the value of the balloon that is shown at once.
+    BalloonAndToast = Important
 }
