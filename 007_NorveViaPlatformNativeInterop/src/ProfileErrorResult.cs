@@ -1,4 +1,5 @@
 using NorveVia.UI.Framework.Eka.NativeServices;
+using NorveVia.UI.Core.Eka;
 
 namespace NorveVia.Platform.NativeInterop
 {
