@@ -18,6 +18,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
         { }
 
         /// <summary>
+        /// A new native settings block, for a user that has none stored.
+        /// </summary>
+        public IpmUserPersistentSettings()
+          : this(NativePragueStruct.Create(0x3E4A0BA3))
+        { }
+
+        /// <summary>
         /// Wraps a settings block that sits inside another struct's memory. The Settings,
         /// DefaultUserSettings and SystemGlobalSettings getters build wrappers this way.
         /// </summary>
