@@ -91,7 +91,7 @@ namespace NorveVia.UI.Core.Visuals.AttachedBehaviors
 			var dpiChangeAware = Guard.EnsureIsInstanceOfType<IDpiChangeAware>(sender, null, nameof(sender));
 
 			// Deferred until the service is ready so OriginDpi holds a real value.
-			windowDpiMonitoringService.WhenInitilized(() =>
+			windowDpiMonitoringService.WhenInitialized(() =>
 			{
 				dpiChangeAware.OnDpiChanged(windowDpiMonitoringService.OriginDpi.ToSharedDpi());
 			});

@@ -101,6 +101,11 @@ namespace NorveVia.UI.Framework.UiKit.Interactivity
         }
 
         /// <summary>
+        /// What the view that shows this interaction binds to; by default the object itself.
+        /// </summary>
+        public virtual object GetDataContext() => this;
+
+        /// <summary>
         /// Lets a kind of interaction object act on the decision before the others are told of it.
         /// </summary>
         internal virtual void OnDecision()

@@ -8,6 +8,11 @@ namespace NorveVia.UI.Framework.UiKit.Navigation
         void OnNavigatedTo(NavigationContext context);
 
         void OnNavigatedFrom(NavigationContext context);
+
+        /// <summary>
+        /// Gives the options the region applies when it navigates away from this view.
+        /// </summary>
+        void BuildOptions(NavigationOptionsBuilder builder) { }
     }
 
     /// <summary>

@@ -12,6 +12,12 @@ namespace NorveVia.UI.Framework.UiKit.Navigation
         Ask,
 
         /// <summary>Navigation is refused.</summary>
-        Deny
+        Deny,
+
+        /// <summary>The name some callers give <see cref="Allow"/>.</summary>
+        Always = Allow,
+
+        /// <summary>The name some callers give <see cref="Deny"/>.</summary>
+        Never = Deny
     }
 }

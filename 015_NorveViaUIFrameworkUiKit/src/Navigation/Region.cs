@@ -64,7 +64,10 @@ namespace NorveVia.UI.Framework.UiKit.Navigation
                 return null;
             }
 
-            return RequestNavigate(History.Previous, null, NavigationDirection.Back).View;
+            // Views that asked to be passed over on the way back are skipped.
+            var target = History.Skip(1).FirstOrDefault(name => Views.TryFind(name) is not { } view || !GetOptions(view).SkipOnBackNavigation)
+                         ?? History.Previous;
+            return RequestNavigate(target, null, NavigationDirection.Back).View;
         }
 
         /// <summary>
@@ -141,6 +144,13 @@ namespace NorveVia.UI.Framework.UiKit.Navigation
                 return new NavigationResult(NavigationOutcome.Failed, source, e);
             }
 
+            var sourceOptions = source != null && source != target ? GetOptions(source) : null;
+            if (sourceOptions?.CanNavigateFrom == NavigateFromPermission.Deny)
+            {
+                Tracer.TraceInformation($"Navigation of {Name} from {source.Name} to {viewName} denied by the source");
+                return new NavigationResult(NavigationOutcome.Cancelled, source);
+            }
+
             var context = new NavigationContext(this, source, target, direction, parameters);
             if (parameters != null)
             {
@@ -169,6 +179,11 @@ namespace NorveVia.UI.Framework.UiKit.Navigation
             }
             else
             {
+                if (sourceOptions is { KeepInHistory: false })
+                {
+                    History.Remove(source.Name);
+                }
+
                 History.Remove(viewName);
                 History.Push(viewName);
             }
@@ -202,6 +217,17 @@ namespace NorveVia.UI.Framework.UiKit.Navigation
             {
                 type.GetMethod(nameof(INavigationAware<object>.SetParameters))!.Invoke(target, new[] { parameters });
             }
+        }
+
+        /// <summary>
+        /// The options of the view, then of its view model, which has the last word.
+        /// </summary>
+        private static NavigationOptions GetOptions(RegionView view)
+        {
+            var builder = new NavigationOptionsBuilder();
+            (view.View as INavigationAware)?.BuildOptions(builder);
+            (view.ViewModel as INavigationAware)?.BuildOptions(builder);
+            return builder.Options;
         }
 
         private static readonly ComponentTracer Tracer = ComponentTracer.Get(UIKitComponentTracers.Navigation);

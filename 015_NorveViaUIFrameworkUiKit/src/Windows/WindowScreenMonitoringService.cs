@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using System.Windows.Interop;
 using System.Windows.Media;
 using Microsoft.Win32;
 
@@ -69,6 +70,55 @@ namespace NorveVia.UI.Framework.UiKit.Windows
         /// The window's DPI when it first had a screen.
         /// </summary>
         public Dpi OriginDpi { get; private set; }
+
+        /// <summary>
+        /// True once the window has a screen and its origin DPI is known.
+        /// </summary>
+        public bool IsInitialized => OriginDpi != null;
+
+        /// <summary>
+        /// The work area of the window's screen, in device pixels.
+        /// </summary>
+        public Rect WorkArea
+        {
+            get
+            {
+                var area = System.Windows.Forms.Screen.FromHandle(new WindowInteropHelper(_window).Handle).WorkingArea;
+                return new Rect(area.X, area.Y, area.Width, area.Height);
+            }
+        }
+
+        /// <summary>
+        /// Runs the action once the service is initialized: now, or when the window gets its screen.
+        /// </summary>
+        public void WhenInitialized(Action action)
+        {
+            if (action == null) throw new ArgumentNullException(nameof(action));
+            if (IsInitialized)
+            {
+                action();
+                return;
+            }
+
+            EventHandler handler = null;
+            handler = (_, _) =>
+            {
+                _window.SourceInitialized -= handler;
+                OriginDpi ??= WindowDpi;
+                action();
+            };
+            _window.SourceInitialized += handler;
+        }
+
+        /// <summary>
+        /// The work area of the window's screen, in device-independent units at the window's DPI.
+        /// </summary>
+        public Rect GetScaledWorkArea()
+        {
+            var dpi = WindowDpi ?? OriginDpi ?? Dpi.Default;
+            var area = WorkArea;
+            return new Rect(area.X / dpi.ScaleX, area.Y / dpi.ScaleY, area.Width / dpi.ScaleX, area.Height / dpi.ScaleY);
+        }
 
         public static WindowScreenMonitoringService GetInstance(Window window) =>
             Instances.GetValue(window ?? throw new ArgumentNullException(nameof(window)), w => new WindowScreenMonitoringService(w));
