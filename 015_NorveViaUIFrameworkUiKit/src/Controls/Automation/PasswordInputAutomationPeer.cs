@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Automation.Peers;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.UiKit.Controls.Automation.Core;
