@@ -16,6 +16,40 @@ namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata
             Scope = scope;
         }
 
-        public string Scope { get; }
+        /// <summary>
+        /// For a scope named by its <see cref="ScopeId"/>.
+        /// </summary>
+        public LocalizationDefaultScopeAttribute()
+        {
+        }
+
+        public string Scope { get; private set; }
+
+        /// <summary>
+        /// The scope by its id; setting it sets <see cref="Scope"/> to the scope's name.
+        /// </summary>
+        public ScopeId ScopeId
+        {
+            get => _scopeId;
+            set
+            {
+                _scopeId = value;
+                Scope = value switch
+                {
+                    ScopeId.ReportHeaders => "Report_headers",
+                    _ => throw new ArgumentOutOfRangeException(nameof(value), value, null)
+                };
+            }
+        }
+
+        private ScopeId _scopeId;
+    }
+
+    /// <summary>
+    /// The localization scopes that report rows take their headers from.
+    /// </summary>
+    public enum ScopeId
+    {
+        ReportHeaders
     }
 }
