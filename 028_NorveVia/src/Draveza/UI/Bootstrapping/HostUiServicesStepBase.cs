@@ -3,6 +3,7 @@ using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.UI.Core.Eka;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.IoC;
+using IServiceRegistry = NorveVia.UI.Framework.Eka.NativeServices.IServiceRegistry;
 
 namespace NorveVia.Draveza.UI.Bootstrapping
 {

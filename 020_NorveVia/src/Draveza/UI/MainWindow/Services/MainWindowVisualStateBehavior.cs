@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Specialized;
 using NorveVia.Platform.UI.Shell.MainWindow.Services;

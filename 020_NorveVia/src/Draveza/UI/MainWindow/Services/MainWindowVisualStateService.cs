@@ -1,3 +1,4 @@
+using System;
 using NorveVia.Platform.UI.Shell.MainWindow.Services;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Services;

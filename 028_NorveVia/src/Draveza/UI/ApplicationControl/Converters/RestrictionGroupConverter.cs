@@ -5,6 +5,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Converting;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Extensions.Strings;
 using System.Diagnostics.CodeAnalysis;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 
 namespace NorveVia.Draveza.UI.ApplicationControl.Converters
 {

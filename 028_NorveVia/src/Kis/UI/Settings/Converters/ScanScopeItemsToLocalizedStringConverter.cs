@@ -10,7 +10,6 @@ using System.Globalization;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Extensions.Strings;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Converting;
 
-using Windows = System.Windows;
 
 namespace NorveVia.Kis.UI.Settings.Converters
 {
@@ -32,7 +31,7 @@ namespace NorveVia.Kis.UI.Settings.Converters
             // string.
             var scanScope = value as IEnumerable<ScanScopeItem>;
             if (scanScope == null)
-                return Windows.Data.Binding.DoNothing;
+                return System.Windows.Data.Binding.DoNothing;
 
             var result = new List<string>();
             foreach (ScanScopeItem item in scanScope)

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.Guards;
 
