@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.Guards;
 
