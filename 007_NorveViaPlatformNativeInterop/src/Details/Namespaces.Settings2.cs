@@ -1,0 +1,3 @@
+// Names that the generated settings wrappers alias (using X = ...) and that hold no type they use.
+
+namespace NorveVia.Platform.NativeInterop.Details.HashKey { }
