@@ -19,6 +19,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Lifetime;
 using NorveVia.UI.Framework.Log;
+using NorveVia.UI.Framework.UiKit.Localization;
 using NorveVia.UI.Framework.UiKit.Navigation;
 
 namespace NorveVia.Setup.UI
@@ -45,6 +46,8 @@ namespace NorveVia.Setup.UI
         {
             Guard.ArgumentIsNotNull(host, null, nameof(host));
             TracerInstaller.InstallTracer(isReleaseMode, new SetupTracerBackend(host));
+            var localization = new LocalizationParametersFactory(host, new SetupOverriddenResourcesPathProvider());
+            LocalizationManager.Initialize(localization.MakeParameters(host.GetLangName(), isReleaseMode));
 
             var facade = new BackendFacade(host);
             _notifier = new BackendActionNotifier(facade);

@@ -6,6 +6,7 @@ using NorveVia.UI.Framework.UiKit.Localization;
 using NorveVia.UI.Framework.UiKit.Localization.Exceptions;
 using NorveVia.UI.Framework.UiKit.Localization.Localizer;
 using NorveVia.UI.Framework.UiKit.Localization.Resources;
+using NorveVia.UI.Framework.UiKit.Localization.Resources.ResourceBrowsers;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Services;
 
@@ -28,6 +29,22 @@ namespace NorveVia.Setup.UI.Services.Localization
 
             _support = support;
             _overriddenResourcesPathProvider = overriddenResourcesPathProvider;
+        }
+
+        public LocalizationParameters MakeParameters(string culture, bool isReleaseMode)
+        {
+            LocExceptionPolicySettings.IsReleaseMode = isReleaseMode;
+            return new LocalizationParameters(culture, MakeLocalizerFactory)
+            {
+                Theme = GetUiTheme(),
+                ResourceBrowsers = new IResourceBrowser[] { new AssemblyResourceBrowser(VisualResourcesInternalRoot, true, GetAssembliesPriority()) },
+                ExceptionPolicySettings = new LocExceptionPolicySettings
+                {
+                    LocalizerExceptionHandler = OnLocalizerException,
+                    MarkupExceptionHandler = OnMarkupException,
+                    ResourceExceptionHandler = OnResourceException,
+                },
+            };
         }
 
         private LocalizerFactory MakeLocalizerFactory(LocalizerParameterFactory localizerParameterFactory)

@@ -32,7 +32,7 @@ namespace NorveVia.Setup.UI.Services.Localization
             ScopeInfo = parameters.Scope;
         }
 
-        public ScopeMetaInfo ScopeInfo { get; }
+        public ScopeMetainfo ScopeInfo { get; }
 
         public void ResetCache() => _defaultLocalizer.ResetCache();
 

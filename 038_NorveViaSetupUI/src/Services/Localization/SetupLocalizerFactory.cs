@@ -123,7 +123,7 @@ namespace NorveVia.Setup.UI.Services.Localization
 
         #region ILocalizer
 
-        public ScopeMetaInfo ScopeInfo { get; }
+        public ScopeMetainfo ScopeInfo { get; }
 
         public bool ContainsKey(string key)
         {
@@ -163,6 +163,8 @@ namespace NorveVia.Setup.UI.Services.Localization
         }
 
         #endregion
+
+        private readonly IBackendSupport _support;
     }
 
     /// <summary>
@@ -206,7 +208,7 @@ namespace NorveVia.Setup.UI.Services.Localization
 
         #region IXamlLocalizer
 
-        public ScopeMetaInfo ScopeInfo { get; }
+        public ScopeMetainfo ScopeInfo { get; }
 
         /// <summary>
         /// Only the default localizer cache is reset; loaded override dictionaries stay as they are
