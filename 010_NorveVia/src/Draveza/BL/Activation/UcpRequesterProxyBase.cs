@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using NorveVia.Kis.BL;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Timers;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 
+using NorveVia.Kis.BL;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.UI.Framework.Guards;
 
