@@ -1,3 +1,4 @@
+using NorveVia.Kis.UI.Bootstrapping;
 namespace NorveVia.Draveza.UI.StartActions
 {
     using System.Threading.Tasks;

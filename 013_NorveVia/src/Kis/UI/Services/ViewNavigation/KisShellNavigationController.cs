@@ -1,3 +1,4 @@
+using NorveVia.Kis.UI.Bootstrapping;
 namespace NorveVia.Kis.UI.Services.ViewNavigation
 {
     using System;
