@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using NorveVia.UI.Core.Navigation;
+using NorveVia.UI.Core.Performance;
 using NorveVia.UI.Framework.UiKit.Extensions;
 using NorveVia.UI.Framework.UiKit.Navigation;
 using Prism.Regions;
