@@ -15,7 +15,7 @@ namespace NorveVia.UI.Platform.Reports.Model.SystemAudit.Kes;
 /// Flat record that holds every field any audit report kind can carry. Fields that a given kind
 /// does not use stay null or default, and Type tells which kind filled it in.
 /// </summary>
-public sealed record SystemAuditReportKes : SystemAuditBaseReport, Scan.IScanTaskProfileSettingsReport
+public sealed class SystemAuditReportKes : SystemAuditBaseReport, Scan.IScanTaskProfileSettingsReport
 {
     public ReportType Type { get; set; }
 
