@@ -11,8 +11,8 @@ namespace NorveVia.UI.Common.Input;
 /// </summary>
 public class CommandRedirection : Behavior<FrameworkElement, CommandRedirection>
 {
-    public static readonly DependencyProperty SourceProperty = DependencyProperty.RegisterAttached(nameof(Source), typeof(ICommand), typeof(CommandRedirection), new PropertyMetadata(OnSetSourceCommand));
-    public static readonly DependencyProperty TargetProperty = DependencyProperty.RegisterAttached(nameof(Target), typeof(ICommand), typeof(CommandRedirection), new PropertyMetadata(OnTargetCommandSetted));
+    public static readonly DependencyProperty SourceProperty = DependencyProperty.RegisterAttached("Source", typeof(ICommand), typeof(CommandRedirection), new PropertyMetadata(OnSetSourceCommand));
+    public static readonly DependencyProperty TargetProperty = DependencyProperty.RegisterAttached("Target", typeof(ICommand), typeof(CommandRedirection), new PropertyMetadata(OnTargetCommandSetted));
 
     public static void SetSource(DependencyObject obj, ICommand value)
     {

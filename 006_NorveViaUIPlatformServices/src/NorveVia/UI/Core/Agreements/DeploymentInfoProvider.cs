@@ -22,12 +22,12 @@ namespace NorveVia.UI.Core.Agreements
 		/// The remote assistance text is always looked up by type, while the KSN text prefers the
 		/// accepted version and falls back to the latest.
 		/// </summary>
-		public string RdpFilePath => _pathProvider.GetAgreementInfo(AgreementType.Rdp).TextPath;
+		public string RdpFilePath => _pathProvider.GetAgreementInfo(AgreementType.RDP).TextPath;
 		
 		/// <summary>
 		/// A missing agreement entry surfaces here as whatever the manager's lookup throws, not as
 		/// an empty path.
 		/// </summary>
-		public string KsnAgreementFilePath => _pathProvider.GetAcceptedOrLatestAgreementInfo(AgreementType.KsnAgreement).TextPath;
+		public string KsnAgreementFilePath => _pathProvider.GetAcceptedOrLatestAgreementInfo(AgreementType.Ksn).TextPath;
 	}
 }
