@@ -438,7 +438,7 @@ namespace NorveVia.UI.Platform.Services
     }
     public interface INotificationDispatcher : System.IDisposable
     {
-        void ProcessNotification(NorveVia.Platform.NativeInterop.Details.EkaStruct notification, NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface ipmContent, BalloonOptions options);
+        void ProcessNotification(NorveVia.Platform.NativeInterop.Details.EkaStruct notification, NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface ipmContent, NorveVia.UI.Framework.Eka.Notifications.BalloonOptions options);
     }
     public interface IPlatformFeatureFlagsProvider : NorveVia.UI.Core.ICoreFeatureFlagsProvider
     {
