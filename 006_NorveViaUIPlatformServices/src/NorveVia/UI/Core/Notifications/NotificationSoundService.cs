@@ -6,6 +6,7 @@ using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.SystemInfo;
+using NorveVia.UI.Platform.Services;
 
 namespace NorveVia.UI.Core.Notifications
 {
