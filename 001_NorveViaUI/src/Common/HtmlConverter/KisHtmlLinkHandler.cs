@@ -33,7 +33,7 @@ public sealed class KisHtmlLinkHandler : HtmlLinkHandlerBase
     /// A link that matches a known resource command returns that command without reporting
     /// statistics; any other link becomes an external navigation.
     /// </summary>
-    public override ICommand HandleLink(DependencyObject dependencyObject, Func<DependencyObject, Dictionary<string, ResourceCommand>> getCommands, string link, string? contentType, string contentId)
+    public override ICommand HandleLink(DependencyObject dependencyObject, Func<DependencyObject, Dictionary<string, NorveVia.UI.Core.Visuals.Converters.HtmlConverter.ResourceCommand>> getCommands, string link, string? contentType, string contentId)
     {
         if (TryGetCommands(link, dependencyObject, getCommands, out var command))
         {
