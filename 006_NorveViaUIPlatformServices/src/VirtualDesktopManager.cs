@@ -19,7 +19,7 @@ namespace NorveVia.UI.Platform.Services
     /// Both managers are created lazily on first use, so COM creation errors appear in the calling
     /// method and not in the constructor.
     /// </summary>
-    private readonly Lazy<Option<IVirtualDesktopManager>> _publicManager;
+    private readonly Lazy<NorveVia.UI.Framework.Eka.Optional.Option<IVirtualDesktopManager>> _publicManager;
     private readonly Lazy<VirtualDesktopManagerInternal> _internalManager;
 
     public VirtualDesktopManager()
@@ -115,7 +115,7 @@ namespace NorveVia.UI.Platform.Services
       exception.ProcessExceptionInService( $"Cannot get COM interface {typeof( TService )}: IID = {interfaceId}, CLSID = {classId}" );
       }
 
-    private static Lazy<Option<IVirtualDesktopManager>> CreateVirtualDesktopManagerPublic() => new Lazy<Option<IVirtualDesktopManager>>( () => VirtualDesktopManagersCreator.CreateVirtualDesktopManagerPublic() );
+    private static Lazy<NorveVia.UI.Framework.Eka.Optional.Option<IVirtualDesktopManager>> CreateVirtualDesktopManagerPublic() => new Lazy<NorveVia.UI.Framework.Eka.Optional.Option<IVirtualDesktopManager>>( () => VirtualDesktopManagersCreator.CreateVirtualDesktopManagerPublic() );
     private static Lazy<VirtualDesktopManagerInternal> CreateVirtualDesktopManagerInternal() => new Lazy<VirtualDesktopManagerInternal>( () => VirtualDesktopManagersCreator.CreateVirtualDesktopManagerInternal() );
 
     private static ComponentTracer Tracer = ComponentTracer.Get( "VirtualDesktops" );
