@@ -53,7 +53,7 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
             // be resolved.
             var noneString = none.ToString("g");
 
-            if (uiEvent.Data is not Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage.UiStatisticsDataWithId uiStatisticsDataWithId)
+            if (uiEvent.Data is not NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage.UiStatisticsDataWithId uiStatisticsDataWithId)
             {
                 return noneString;
             }
