@@ -19,6 +19,7 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services.Password;
 using System;
 using System.Collections.Generic;
+using UcpResultCode = NorveVia.Platform.NativeInterop.Enums.Ucp.UcpResultCode;
 
 namespace NorveVia.Kis.UI.Ucp.Services
 {
