@@ -3,6 +3,7 @@ using System.Linq;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models;
 using NorveVia.Platform.NativeInterop.Eka.Ui;
 using NorveVia.UI.Framework.Guards;
+using WifiBand = NorveVia.Kis.UI.WiFiAnalyzer.Models.WifiBand;
 
 
 namespace NorveVia.Kis.UI.WiFiAnalyzer.Services
