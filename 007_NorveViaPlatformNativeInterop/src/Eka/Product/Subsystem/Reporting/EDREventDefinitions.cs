@@ -14,7 +14,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// returns.
     /// </summary>
     [NativeStructInfo(Id = 1921946823u)]
-    public class IocScannerProfileReport : ProfileReport, IUnknownStruct
+    public partial class IocScannerProfileReport : ProfileReport, IUnknownStruct
     {
         /// <summary>
         /// Typed pointer to the same address m_holder returns. The properties below use raw offsets
@@ -73,7 +73,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// TaskDescription is at 128.
     /// </summary>
     [NativeStructInfo(Id = 1982233177u)]
-    public class IocScannerReport : ReportRecord, IUnknownStruct
+    public partial class IocScannerReport : ReportRecord, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.IocScannerReport* v() {
            return (global::product.subsystem.reporting.IocScannerReport*)m_holder.GetValue();
@@ -244,7 +244,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// User).
     /// </summary>
     [NativeStructInfo(Id = 812151018u)]
-    public class ModifyInstallationReport : ReportRecord, IUnknownStruct
+    public partial class ModifyInstallationReport : ReportRecord, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.ModifyInstallationReport* v() {
            return (global::product.subsystem.reporting.ModifyInstallationReport*)m_holder.GetValue();
@@ -325,7 +325,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// Adds no fields. Equality is the ReportRecord comparison plus the type check.
     /// </summary>
     [NativeStructInfo(Id = 2037999897u)]
-    public class QuarantineStorageFullReport : ReportRecord, IUnknownStruct
+    public partial class QuarantineStorageFullReport : ReportRecord, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.QuarantineStorageFullReport* v() {
            return (global::product.subsystem.reporting.QuarantineStorageFullReport*)m_holder.GetValue();
@@ -356,7 +356,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// Adds no fields. Equality is the ReportRecord comparison plus the type check.
     /// </summary>
     [NativeStructInfo(Id = 254000579u)]
-    public class QuarantineStorageThresholdReport : ReportRecord, IUnknownStruct
+    public partial class QuarantineStorageThresholdReport : ReportRecord, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.QuarantineStorageThresholdReport* v() {
            return (global::product.subsystem.reporting.QuarantineStorageThresholdReport*)m_holder.GetValue();
@@ -387,7 +387,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// Single field: ClientId at 88, right after the ReportRecord part.
     /// </summary>
     [NativeStructInfo(Id = 2869967333u)]
-    public class NetworkIsolationReport : ReportRecord, IUnknownStruct
+    public partial class NetworkIsolationReport : ReportRecord, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.NetworkIsolationReport* v() {
            return (global::product.subsystem.reporting.NetworkIsolationReport*)m_holder.GetValue();
@@ -516,7 +516,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// Profile report whose Settings field starts at 208, after the ProfileReport part.
     /// </summary>
     [NativeStructInfo(Id = 3061690952u)]
-    public class NetworkIsolationProfileSettingsReport : ProfileReport, IUnknownStruct
+    public partial class NetworkIsolationProfileSettingsReport : ProfileReport, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.NetworkIsolationProfileSettingsReport* v() {
            return (global::product.subsystem.reporting.NetworkIsolationProfileSettingsReport*)m_holder.GetValue();
@@ -564,7 +564,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// 36). Subclasses put their own field at 256.
     /// </summary>
     [NativeStructInfo(Id = 3408830485u)]
-    public class ObjectQuarantineReport : ReportRecord, IUnknownStruct
+    public partial class ObjectQuarantineReport : ReportRecord, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.ObjectQuarantineReport* v() {
            return (global::product.subsystem.reporting.ObjectQuarantineReport*)m_holder.GetValue();
@@ -671,7 +671,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// reports all derive from this class without adding fields.
     /// </summary>
     [NativeStructInfo(Id = 4280863904u)]
-    public class ObjectQuarantineSuccessReport : ObjectQuarantineReport, IUnknownStruct
+    public partial class ObjectQuarantineSuccessReport : ObjectQuarantineReport, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.ObjectQuarantineSuccessReport* v() {
            return (global::product.subsystem.reporting.ObjectQuarantineSuccessReport*)m_holder.GetValue();
@@ -720,7 +720,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// ObjectQuarantineReport.
     /// </summary>
     [NativeStructInfo(Id = 184721798u)]
-    public class EDRObjectQuarantineSuccessReport : ObjectQuarantineSuccessReport, IUnknownStruct
+    public partial class EDRObjectQuarantineSuccessReport : ObjectQuarantineSuccessReport, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.EDRObjectQuarantineSuccessReport* v() {
            return (global::product.subsystem.reporting.EDRObjectQuarantineSuccessReport*)m_holder.GetValue();
@@ -752,7 +752,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// SkipResponseReason. The two are sibling types with separate layouts.
     /// </summary>
     [NativeStructInfo(Id = 1534979801u)]
-    public class EDRObjectQuarantineFailReport : ObjectQuarantineReport, IUnknownStruct
+    public partial class EDRObjectQuarantineFailReport : ObjectQuarantineReport, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.EDRObjectQuarantineFailReport* v() {
            return (global::product.subsystem.reporting.EDRObjectQuarantineFailReport*)m_holder.GetValue();
@@ -805,7 +805,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// fields match.
     /// </summary>
     [NativeStructInfo(Id = 2402260399u)]
-    public class EDRObjectQuarantineDeleteReport : ObjectQuarantineSuccessReport, IUnknownStruct
+    public partial class EDRObjectQuarantineDeleteReport : ObjectQuarantineSuccessReport, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.EDRObjectQuarantineDeleteReport* v() {
            return (global::product.subsystem.reporting.EDRObjectQuarantineDeleteReport*)m_holder.GetValue();
@@ -836,7 +836,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// Adds no fields. Equality goes entirely through ObjectQuarantineSuccessReport.
     /// </summary>
     [NativeStructInfo(Id = 608290175u)]
-    public class EDRObjectQuarantineDeleteOnRebootReport : ObjectQuarantineSuccessReport, IUnknownStruct
+    public partial class EDRObjectQuarantineDeleteOnRebootReport : ObjectQuarantineSuccessReport, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.EDRObjectQuarantineDeleteOnRebootReport* v() {
            return (global::product.subsystem.reporting.EDRObjectQuarantineDeleteOnRebootReport*)m_holder.GetValue();
@@ -867,7 +867,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// Adds no fields. Equality goes entirely through ObjectQuarantineSuccessReport.
     /// </summary>
     [NativeStructInfo(Id = 473471978u)]
-    public class SandboxObjectQuarantineSuccessReport : ObjectQuarantineSuccessReport, IUnknownStruct
+    public partial class SandboxObjectQuarantineSuccessReport : ObjectQuarantineSuccessReport, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.SandboxObjectQuarantineSuccessReport* v() {
            return (global::product.subsystem.reporting.SandboxObjectQuarantineSuccessReport*)m_holder.GetValue();
@@ -898,7 +898,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// Same layout as EDRObjectQuarantineFailReport: a signed Result at 256.
     /// </summary>
     [NativeStructInfo(Id = 2859074183u)]
-    public class SandboxObjectQuarantineFailReport : ObjectQuarantineReport, IUnknownStruct
+    public partial class SandboxObjectQuarantineFailReport : ObjectQuarantineReport, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.SandboxObjectQuarantineFailReport* v() {
            return (global::product.subsystem.reporting.SandboxObjectQuarantineFailReport*)m_holder.GetValue();
@@ -944,7 +944,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// Adds no fields. Equality goes entirely through ObjectQuarantineSuccessReport.
     /// </summary>
     [NativeStructInfo(Id = 44808753u)]
-    public class SandboxObjectQuarantineDeleteReport : ObjectQuarantineSuccessReport, IUnknownStruct
+    public partial class SandboxObjectQuarantineDeleteReport : ObjectQuarantineSuccessReport, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.SandboxObjectQuarantineDeleteReport* v() {
            return (global::product.subsystem.reporting.SandboxObjectQuarantineDeleteReport*)m_holder.GetValue();
@@ -975,7 +975,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// Adds no fields. Equality goes entirely through ObjectQuarantineSuccessReport.
     /// </summary>
     [NativeStructInfo(Id = 3957917732u)]
-    public class SandboxObjectQuarantineDeleteOnRebootReport : ObjectQuarantineSuccessReport, IUnknownStruct
+    public partial class SandboxObjectQuarantineDeleteOnRebootReport : ObjectQuarantineSuccessReport, IUnknownStruct
     {
         unsafe internal global::product.subsystem.reporting.SandboxObjectQuarantineDeleteOnRebootReport* v() {
            return (global::product.subsystem.reporting.SandboxObjectQuarantineDeleteOnRebootReport*)m_holder.GetValue();

@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// The Id must match the native struct type this wrapper maps.
     /// </summary>
     [NativeStructInfo(Id = 1529183092u)]
-    public class OsMayLimitProductFunctionalityReport : ReportRecord, IUnknownStruct
+    public partial class OsMayLimitProductFunctionalityReport : ReportRecord, IUnknownStruct
     {
         internal unsafe product.subsystem.reporting.OsMayLimitProductFunctionalityReport * ToNativePointer()
         {

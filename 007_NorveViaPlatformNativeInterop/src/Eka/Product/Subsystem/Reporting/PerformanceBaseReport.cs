@@ -13,7 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
 	/// check.
 	/// </summary>
 	[NativeStructInfo(Id = 1459540158u)]
-	public class PerformanceBaseReport : ReportRecord, IUnknownStruct
+	public partial class PerformanceBaseReport : ReportRecord, IUnknownStruct
 	{
 		internal unsafe product.subsystem.reporting.PerformanceBaseReport* v()
 		{

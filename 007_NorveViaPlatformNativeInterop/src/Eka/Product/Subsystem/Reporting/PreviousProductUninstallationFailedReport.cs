@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// This class is not partial and adds no fields, so equality rests only on the base record.
     /// </summary>
     [NativeStructInfo(Id = 2258616339u)]
-    public class PreviousProductUninstallationFailedReport : ReportRecord, IUnknownStruct
+    public partial class PreviousProductUninstallationFailedReport : ReportRecord, IUnknownStruct
     {
         /// <summary>
         /// Typed view of the native value; it must not outlive this wrapper.

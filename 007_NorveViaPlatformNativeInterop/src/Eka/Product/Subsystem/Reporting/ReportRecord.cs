@@ -229,7 +229,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
                 // Reinterprets the first native field as the DetectType enum; the managed enum
                 // must keep the same size as the native field or neighbouring bytes are read or
                 // overwritten.
-                var ret = (DetectType) *(DetectType*) GetNativeValue();
+                var ret = *(DetectType*) GetNativeValue();
                 System.GC.KeepAlive(this);
                 return ret;
             }
@@ -520,7 +520,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
             {
                 // The native value is taken as ApplicationType as it stands; a value outside the
                 // declared enum members is still returned unchanged.
-                var ret = (ApplicationType) *(ApplicationType*) GetNativeValue();
+                var ret = *(ApplicationType*) GetNativeValue();
                 System.GC.KeepAlive(this);
                 return ret;
             }
@@ -825,7 +825,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
             {
                 // Reinterprets the first native field as SettingsLevel. The enum's underlying type
                 // must match the native field width for reads and writes to stay in bounds.
-                var ret = (SettingsLevel) *(SettingsLevel*) GetNativeValue();
+                var ret = *(SettingsLevel*) GetNativeValue();
                 System.GC.KeepAlive(this);
                 return ret;
             }

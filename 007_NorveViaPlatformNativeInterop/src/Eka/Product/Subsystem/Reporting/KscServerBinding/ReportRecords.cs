@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.KscSer
 /// match.
 /// </summary>
 [NativeStructInfo(Id = 2400895733)]
-public class ProductBindedToKscServerReport : ReportRecord, IUnknownStruct
+public partial class ProductBindedToKscServerReport : ReportRecord, IUnknownStruct
 {
     unsafe internal global::product.subsystem.reporting.ksc_server_binding.ProductBindedToKscServerReport* ToNativePointer()
     {
@@ -50,7 +50,7 @@ public class ProductBindedToKscServerReport : ReportRecord, IUnknownStruct
 /// Adds no fields. Equality is the type check plus the base record comparison.
 /// </summary>
 [NativeStructInfo(Id = 656458479)]
-public class ProductHasBeenBlockedReport : ReportRecord, IUnknownStruct
+public partial class ProductHasBeenBlockedReport : ReportRecord, IUnknownStruct
 {
     unsafe internal global::product.subsystem.reporting.ksc_server_binding.ProductHasBeenBlockedReport* ToNativePointer()
     {
@@ -86,7 +86,7 @@ public class ProductHasBeenBlockedReport : ReportRecord, IUnknownStruct
 /// Adds no fields. Equality is the type check plus the base record comparison.
 /// </summary>
 [NativeStructInfo(Id = 1190078999)]
-public class ProductRebindedToKscServerReport : ReportRecord, IUnknownStruct
+public partial class ProductRebindedToKscServerReport : ReportRecord, IUnknownStruct
 {
     unsafe internal global::product.subsystem.reporting.ksc_server_binding.ProductRebindedToKscServerReport* ToNativePointer()
     {
