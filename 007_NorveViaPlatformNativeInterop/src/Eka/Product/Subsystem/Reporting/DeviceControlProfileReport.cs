@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// is exactly the ProfileReport comparison.
     /// </summary>
     [NativeStructInfo(Id = 2362750157u)]
-    public class DeviceControlProfileReport : ProfileReport, IUnknownStruct
+    public partial class DeviceControlProfileReport : ProfileReport, IUnknownStruct
     {
         internal unsafe new product.subsystem.reporting.DeviceControlProfileReport* ToNativePointer() {
             return (product.subsystem.reporting.DeviceControlProfileReport*)GetNativeValue();

@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// The Id must match the native firewall detect struct.
     /// </summary>
     [NativeStructInfo(Id = 1354848580u)]
-    public class FirewallDetectReport : ApplicationDetectObjectInfoReport, IUnknownStruct
+    public partial class FirewallDetectReport : ApplicationDetectObjectInfoReport, IUnknownStruct
     {
         internal unsafe product.subsystem.reporting.FirewallDetectReport * ToNativePointer()
         {

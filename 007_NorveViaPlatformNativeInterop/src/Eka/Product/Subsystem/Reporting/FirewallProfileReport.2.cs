@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// The Id must match the native struct type that this wrapper maps.
     /// </summary>
     [NativeStructInfo(Id = 843115164u)]
-    public class FirewallProfileReport : ProfileReport, IUnknownStruct
+    public partial class FirewallProfileReport : ProfileReport, IUnknownStruct
     {
         internal unsafe product.subsystem.reporting.FirewallProfileReport * ToNativePointer()
         {

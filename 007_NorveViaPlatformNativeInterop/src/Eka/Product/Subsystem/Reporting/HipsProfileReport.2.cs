@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// The Id tags this wrapper with its native struct type and must match the native definition.
     /// </summary>
     [NativeStructInfo(Id = 3521851208u)]
-    public class HipsProfileReport : ProfileReport, IUnknownStruct
+    public partial class HipsProfileReport : ProfileReport, IUnknownStruct
     {
         internal unsafe product.subsystem.reporting.HipsProfileReport * ToNativePointer()
         {

@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// The Id must match the native IDS profile struct.
     /// </summary>
     [NativeStructInfo(Id = 2095157958u)]
-    public class IdsProfileReport : ProfileReport, IUnknownStruct
+    public partial class IdsProfileReport : ProfileReport, IUnknownStruct
     {
         internal unsafe product.subsystem.reporting.IdsProfileReport * ToNativePointer()
         {

@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// Adds no fields of its own; equality defers to ProfileReport.
     /// </summary>
     [NativeStructInfo(Id = 3408283949u)]
-    public class IntegrityCheckProfileReport : ProfileReport, IUnknownStruct
+    public partial class IntegrityCheckProfileReport : ProfileReport, IUnknownStruct
     {
         internal unsafe new product.subsystem.reporting.IntegrityCheckProfileReport* ToNativePointer() {
             return (product.subsystem.reporting.IntegrityCheckProfileReport*)GetNativeValue();

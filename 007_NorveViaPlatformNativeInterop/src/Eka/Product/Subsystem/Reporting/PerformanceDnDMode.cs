@@ -13,7 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
 	/// fields.
 	/// </summary>
 	[NativeStructInfo(Id = 2699783029u)]
-	public class PerformanceDnDMode : PerformanceBaseReport, IUnknownStruct
+	public partial class PerformanceDnDMode : PerformanceBaseReport, IUnknownStruct
 	{
 		internal unsafe product.subsystem.reporting.PerformanceDnDMode* v()
 		{

@@ -13,7 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
 	/// fields.
 	/// </summary>
 	[NativeStructInfo(Id = 1666675576u)]
-	public class PerformanceGamingMode : PerformanceBaseReport, IUnknownStruct
+	public partial class PerformanceGamingMode : PerformanceBaseReport, IUnknownStruct
 	{
 		internal unsafe product.subsystem.reporting.PerformanceGamingMode* v()
 		{
