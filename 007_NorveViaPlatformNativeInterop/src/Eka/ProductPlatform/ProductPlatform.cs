@@ -386,7 +386,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
     /// <para><b>Class</b> : NotificationUIState</para>
     /// </summary>
     [NativeStructInfo(Id = 0x32305961)]
-    public class NotificationUIState : EkaStruct, IUnknownStruct
+    public partial class NotificationUIState : EkaStruct, IUnknownStruct
     {
         //------------------------------------------------------------------------
         #region Methods

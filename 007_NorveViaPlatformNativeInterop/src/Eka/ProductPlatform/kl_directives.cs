@@ -372,7 +372,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform {
     /// Record with no Equals override, so it keeps the base class's equality.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3666385610u)]
-    public class BalloonData : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct {
+    public partial class BalloonData : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct {
         internal BalloonData(NorveVia.Platform.NativeInterop.Details.IStructHolder holder)
             : base(holder, 3666385610u)
         {

@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Certificates
 	/// attribute's id, and derived types supply their own through the protected ones.
 	/// </summary>
 	[NativeStructInfo(Id = 1526914711)]
-	public class SystemStoreTraits : EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class SystemStoreTraits : EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal SystemStoreTraits(IStructHolder holder)
 			: base(holder, 1526914711u)

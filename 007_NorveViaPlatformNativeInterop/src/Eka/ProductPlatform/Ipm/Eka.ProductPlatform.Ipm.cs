@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
 	/// and the text fields.
 	/// </summary>
 	[NativeStructInfo(Id = 2721242181u)]
-	public class NewsItem : RepeatableItem, IUnknownStruct
+	public partial class NewsItem : RepeatableItem, IUnknownStruct
 	{
 		internal unsafe product_platform.ipm.NewsItem* v()
 		{

@@ -7,7 +7,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
 {
     // Id = 0xC810ADC4
     [NativeStructInfo(Id = 0xC810ADC4)]
-    public class InternalIpmUserPersistentSettings : EkaStruct, IUnknownStruct
+    public partial class InternalIpmUserPersistentSettings : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// The native struct pairs a user SID with that user's flag block.

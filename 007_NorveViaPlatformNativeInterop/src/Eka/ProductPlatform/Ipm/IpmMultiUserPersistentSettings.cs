@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
 {
     // Id = 0xD6EA9B48
     [NativeStructInfo(Id = 0xD6EA9B48)]
-    public class IpmMultiUserPersistentSettings : EkaStruct, IUnknownStruct
+    public partial class IpmMultiUserPersistentSettings : EkaStruct, IUnknownStruct
     {
         internal IpmMultiUserPersistentSettings(IStructHolder holder)
           : base(holder, 0xD6EA9B48)

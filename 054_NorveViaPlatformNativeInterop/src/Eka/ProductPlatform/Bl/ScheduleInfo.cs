@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
     /// offset 40.
     /// </summary>
     [NativeStructInfo (Id = 0x0A2671DAu)]
-    public class ScheduleInfo : EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+    public partial class ScheduleInfo : EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         internal ScheduleInfo (IStructHolder holder) : base (holder, 0x0A2671DAu)
         {

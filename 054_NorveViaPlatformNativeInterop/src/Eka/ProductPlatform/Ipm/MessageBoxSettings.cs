@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
     /// attribute's id.
     /// </summary>
     [NativeStructInfo(Id = 638662465u)]
-    public class MessageBoxSettings : EkaStruct, IUnknownStruct
+    public partial class MessageBoxSettings : EkaStruct, IUnknownStruct
     {
         internal MessageBoxSettings(IStructHolder holder) : base(holder, 638662465u)
         {

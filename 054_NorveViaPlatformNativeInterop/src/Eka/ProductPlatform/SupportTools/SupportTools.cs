@@ -116,7 +116,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools {
 		}
 	}
 	[NativeStructInfo(Id = 0x4aa60eebu)]
-	public class HelpUrlParam : EkaStruct, IUnknownStruct {
+	public partial class HelpUrlParam : EkaStruct, IUnknownStruct {
 		internal HelpUrlParam(IStructHolder holder) : base(holder, 0x4aa60eebu) {
 		}
 		internal unsafe HelpUrlParam(IStructHolder owner, void* pointer) : base(owner, pointer, 0x4aa60eebu) {

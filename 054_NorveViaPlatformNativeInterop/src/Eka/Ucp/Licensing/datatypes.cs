@@ -503,7 +503,7 @@ using eka.types;
 /// <summary>
 /// Availability of one trial tier: tier name at 0, tier id at 32, availability flag at 36.
 /// </summary>
-[NativeStructInfo(Id = 3708509310)] public class TrialLicenseInfo : EkaStruct, IUnknownStruct
+[NativeStructInfo(Id = 3708509310)] public partial class TrialLicenseInfo : EkaStruct, IUnknownStruct
 {
     internal TrialLicenseInfo(IStructHolder holder) : base(holder, 3708509310) {}
     internal unsafe TrialLicenseInfo(IStructHolder owner, void* pointer) : base(owner, pointer, 3708509310) {}

@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
     /// Wrapper over a native licensed-object record: an id at offset 0 and a count at offset 4.
     /// </summary>
     [NativeStructInfo(Id = 0x0E8A6D18)]
-    public class LicensedObject : EkaStruct, IUnknownStruct
+    public partial class LicensedObject : EkaStruct, IUnknownStruct
     {
         internal LicensedObject(IStructHolder holder) : this(holder, 0x0E8A6D18)
         { }

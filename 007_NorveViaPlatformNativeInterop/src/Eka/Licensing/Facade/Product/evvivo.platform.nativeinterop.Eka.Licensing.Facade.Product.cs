@@ -76,7 +76,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         }
     }
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 1273867636u)]
-    public class CustomerScenarioDetails : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+    public partial class CustomerScenarioDetails : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         internal CustomerScenarioDetails(NorveVia.Platform.NativeInterop.Details.IStructHolder holder)        : base(holder, 1273867636u)    { }
         internal unsafe CustomerScenarioDetails(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer)        : base(owner, pointer, 1273867636u)    { }

@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Component.Mdr
     /// at 8 and the IgnoreKpsn flag at 56.
     /// </summary>
     [NativeStructInfo(Id = 0x2ECA5951)]
-    public class BlobInfo : EkaStruct, IUnknownStruct
+    public partial class BlobInfo : EkaStruct, IUnknownStruct
     {
         internal BlobInfo(IStructHolder holder) : this(holder, 0x2ECA5951)
         { }

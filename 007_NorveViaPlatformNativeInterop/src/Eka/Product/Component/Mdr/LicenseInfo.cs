@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Component.Mdr
     /// does through the pointer constructor.
     /// </summary>
     [NativeStructInfo(Id = 0x011180E0)]
-    public class LicenseInfo : EkaStruct, IUnknownStruct
+    public partial class LicenseInfo : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// The id passed down is the same as the NativeStructInfo id. Derived types supply their

@@ -11,7 +11,7 @@ using NorveVia.Platform.NativeInterop.Details;
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ThreatReport
 {
     [NativeStructInfo(Id = 1796565745u)]
-    public unsafe class ThreatReport : EkaStruct, IUnknownStruct
+    public unsafe partial class ThreatReport : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// The id passed to the base matches NativeStructInfo; the protected overloads let derived

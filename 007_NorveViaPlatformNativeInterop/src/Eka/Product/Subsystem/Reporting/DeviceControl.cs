@@ -423,7 +423,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// uint at 64. Reports place two entries 68 bytes apart, at 196 and 264.
     /// </summary>
     [NativeStructInfo(Id = 49020307)]
-    public class AntiBridgingConnection : EkaStruct, IUnknownStruct
+    public partial class AntiBridgingConnection : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// Every constructor passes the same id as the attribute. Derived types supply their own id

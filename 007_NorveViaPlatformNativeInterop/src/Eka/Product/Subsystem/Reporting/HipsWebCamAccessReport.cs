@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
   /// The attribute Id and the id given to HipsReport must stay the same value.
   /// </summary>
   [NativeStructInfo(Id = 2537933435U)]
-  public class HipsWebCamAccessReport(IStructHolder holder) : HipsReport(holder, 2537933435U), IUnknownStruct
+  public partial class HipsWebCamAccessReport(IStructHolder holder) : HipsReport(holder, 2537933435U), IUnknownStruct
   {
     internal unsafe product.subsystem.reporting.HipsWebCamAccessReport* v() => (product.subsystem.reporting.HipsWebCamAccessReport*) this.m_holder.GetValue();
 

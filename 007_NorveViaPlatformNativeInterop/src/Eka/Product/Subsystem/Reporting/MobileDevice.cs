@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     /// 64. Its 96 bytes end at 88 + 96 = 184 inside BadUsbReport.
     /// </summary>
     [NativeStructInfo(Id = 3608059933)]
-    public class Keyboard : EkaStruct, IUnknownStruct
+    public partial class Keyboard : EkaStruct, IUnknownStruct
     {
         internal Keyboard(IStructHolder holder) : base(holder, 3608059933U)
         {

@@ -4,7 +4,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
 /// Wrapper over a struct with a one-byte flag at 0 and a 32-bit Options value at 4.
 /// </summary>
 [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3650022777u)]
-public class PreventionSettings
+public partial class PreventionSettings
 	: NorveVia.Platform.NativeInterop.Details.EkaStruct
 	, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 {

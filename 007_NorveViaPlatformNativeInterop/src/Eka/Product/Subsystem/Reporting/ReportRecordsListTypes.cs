@@ -103,7 +103,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
 	/// SizeBytes at 152 + 32 = 184.
 	/// </summary>
 	[NativeStructInfo(Id = 1894857092)]
-	public class DownloadScanReport : ReportRecord, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class DownloadScanReport : ReportRecord, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe product.subsystem.reporting.DownloadScanReport* v()
 		{

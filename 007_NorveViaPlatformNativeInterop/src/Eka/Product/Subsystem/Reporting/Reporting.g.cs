@@ -164,7 +164,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     }
 
     [global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 4245758679)]
-    public class InstallationLogWarningReport : ReportRecord, global::NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+    public partial class InstallationLogWarningReport : ReportRecord, global::NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         internal unsafe global::product.subsystem.reporting.InstallationLogWarningReport* v()
         {

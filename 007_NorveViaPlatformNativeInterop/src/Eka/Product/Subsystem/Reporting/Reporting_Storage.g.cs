@@ -75,7 +75,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     }
 
     [global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3230539402)]
-    public class MalwareScanCompletedReport : ReportRecord, global::NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+    public partial class MalwareScanCompletedReport : ReportRecord, global::NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         internal unsafe global::product.subsystem.reporting.MalwareScanCompletedReport* v()
         {

@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.Balloons
 	/// Summary of unread news. Equals compares the four fields only and does not call base.Equals.
 	/// </summary>
 	[NativeStructInfo(Id = 3182160328u)]
-	public class NewsBalloon : EkaStruct, IUnknownStruct
+	public partial class NewsBalloon : EkaStruct, IUnknownStruct
 	{
 		internal NewsBalloon(IStructHolder holder)
 			: base(holder, 3182160328u)

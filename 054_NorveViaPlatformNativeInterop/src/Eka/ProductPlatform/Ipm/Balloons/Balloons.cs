@@ -6,7 +6,7 @@ using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.Balloons {
 	[NativeStructInfo(Id = 0x6e255149u)]
-	public class UnreadNewsBalloon : EkaStruct, IUnknownStruct {
+	public partial class UnreadNewsBalloon : EkaStruct, IUnknownStruct {
 		internal UnreadNewsBalloon(IStructHolder holder) : base(holder, 0x6e255149u) {
 		}
 		internal unsafe UnreadNewsBalloon(IStructHolder owner, void* pointer) : base(owner, pointer, 0x6e255149u) {

@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics
     /// values at offsets 64 and 68.
     /// </summary>
     [NativeStructInfo(Id = 2909492679U)]
-    public class AlertInfo : EkaStruct, IUnknownStruct
+    public partial class AlertInfo : EkaStruct, IUnknownStruct
     {
         internal AlertInfo(IStructHolder holder) : base(holder, 2909492679U)
         {

@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.KicsCo
     /// Всегда сообщает об IP-адресе Kics-сервера.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3346563997)]
-    public class KicsConnectionReport:
+    public partial class KicsConnectionReport:
         NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.KicsConnector.ReportRecord,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {

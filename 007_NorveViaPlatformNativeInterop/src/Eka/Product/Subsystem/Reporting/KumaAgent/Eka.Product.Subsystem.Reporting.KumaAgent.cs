@@ -15,7 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.KumaAg
     /// read from byte offset 152 of the memory that m_holder points to.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id=3963849955U)]
-    public class KumaAgentWrongCertificateAgentReport : NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.KumaAgent.KumaAgentConnectionReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct {
+    public partial class KumaAgentWrongCertificateAgentReport : NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.KumaAgent.KumaAgentConnectionReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct {
         /// <summary>
         /// This is a typed view of the holder's memory. Nothing here keeps the wrapper reachable
         /// while the pointer is in use, which is why the getters call GC.KeepAlive(this) after

@@ -187,7 +187,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.PlcChe
     }
 
     [global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3801927299)]
-    public class PlcFirmwareReport : PlcReport, global::NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+    public partial class PlcFirmwareReport : PlcReport, global::NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         internal unsafe new global::product.subsystem.reporting.plc_checker.PlcFirmwareReport* v()
         {

@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.SiemTe
     /// Это всегда отчет о IP-адресе Siem-сервера
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3798737764)]
-    public class SiemConnectionReport:
+    public partial class SiemConnectionReport:
         NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.SiemTelemetry.ReportRecord,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {

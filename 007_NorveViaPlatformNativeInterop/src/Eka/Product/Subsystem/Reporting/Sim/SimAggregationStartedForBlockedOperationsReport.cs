@@ -85,7 +85,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Sim
     /// separate native type with its own Id.
     /// </summary>
     [NativeStructInfo(Id = 0xC9B915DB)]
-    public unsafe class SimAggregationStartReport : ReportRecord, IUnknownStruct
+    public unsafe partial class SimAggregationStartReport : ReportRecord, IUnknownStruct
     {
         internal product.subsystem.reporting.sim.SimAggregationStartReport* v()
         {

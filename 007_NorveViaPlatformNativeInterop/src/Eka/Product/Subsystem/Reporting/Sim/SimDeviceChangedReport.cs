@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Sim
     /// Wraps a native device-change record holding a device type and a device name.
     /// </summary>
     [NativeStructInfo(Id = 0x396791FA)]
-    public unsafe class SimDeviceChangedReport : ReportRecord, IUnknownStruct
+    public unsafe partial class SimDeviceChangedReport : ReportRecord, IUnknownStruct
     {
         internal product.subsystem.reporting.sim.SimDeviceChangedReport* v()
         {

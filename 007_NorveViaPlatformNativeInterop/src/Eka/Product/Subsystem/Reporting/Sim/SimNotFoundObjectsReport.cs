@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Sim
     /// this wrapper.
     /// </summary>
     [NativeStructInfo(Id = 0x6492C669)]
-    public unsafe class SimNotFoundObjectsReport : ReportRecord, IUnknownStruct
+    public unsafe partial class SimNotFoundObjectsReport : ReportRecord, IUnknownStruct
     {
         internal product.subsystem.reporting.sim.SimNotFoundObjectsReport* v()
         {

@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Sim
     /// Wraps a native processing-error record holding the path being handled and an error code.
     /// </summary>
     [NativeStructInfo(Id = 0xDE4C53F2)]
-    public unsafe class SimProcessingErrorReport : ReportRecord, IUnknownStruct
+    public unsafe partial class SimProcessingErrorReport : ReportRecord, IUnknownStruct
     {
         internal product.subsystem.reporting.sim.SimProcessingErrorReport* v()
         {

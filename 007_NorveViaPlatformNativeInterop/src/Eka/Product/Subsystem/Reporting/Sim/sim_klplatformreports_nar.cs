@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Sim
     /// this file puts its first own field at byte 88 of the native struct.
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3598997780)]
-    public class SimSnapshotCreatedReport:
+    public partial class SimSnapshotCreatedReport:
         NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Sim.ReportRecord,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
