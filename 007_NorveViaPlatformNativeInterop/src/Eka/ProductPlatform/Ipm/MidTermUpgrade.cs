@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
     /// m_holder points to, at fixed byte offsets that must match the native layout.
     /// </summary>
     [NativeStructInfo(Id = 0x68CACCE9)]
-    public class MidTermUpgrade : RepeatableItem, IUnknownStruct
+    public partial class MidTermUpgrade : RepeatableItem, IUnknownStruct
     {
         internal unsafe product_platform.ipm.MidTermUpgrade* v()
         {

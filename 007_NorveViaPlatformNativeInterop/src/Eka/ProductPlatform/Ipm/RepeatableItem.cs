@@ -62,8 +62,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
     /// <summary>
     /// C# proxy for eka::product_platform::ipm::MidTermUpgrade structure
     /// </summary>
-    [NativeStructInfo(Id = 1758121193u)]
-    public class MidTermUpgrade : RepeatableItem, IUnknownStruct
+    public partial class MidTermUpgrade : RepeatableItem, IUnknownStruct
     {
         /// <summary>
         /// MidTermUpgrade adds no fields, so it uses RepeatableItem equality without change.

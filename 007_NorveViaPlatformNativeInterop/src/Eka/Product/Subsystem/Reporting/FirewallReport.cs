@@ -13,7 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
   /// RuleType 352.
   /// </summary>
   [NativeStructInfo(Id = 2142993576U)]
-  public partial class FirewallReport(IStructHolder holder) : ReportRecord(holder, 2142993576U), IUnknownStruct
+  public class FirewallReport(IStructHolder holder) : ReportRecord(holder, 2142993576U), IUnknownStruct
   {
     internal unsafe product.subsystem.reporting.FirewallReport* v() => (product.subsystem.reporting.FirewallReport*) this.m_holder.GetValue();
 

@@ -13,7 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
   /// BaseRecord 216, and one-byte flags at 232, 233 and 234.
   /// </summary>
   [NativeStructInfo(Id = 491949966U)]
-  public partial class IdsReportBase(IStructHolder holder) : ReportRecord(holder, 491949966U), IUnknownStruct
+  public class IdsReportBase(IStructHolder holder) : ReportRecord(holder, 491949966U), IUnknownStruct
   {
     internal unsafe product.subsystem.reporting.IdsReportBase* v() => (product.subsystem.reporting.IdsReportBase*) this.m_holder.GetValue();
 
