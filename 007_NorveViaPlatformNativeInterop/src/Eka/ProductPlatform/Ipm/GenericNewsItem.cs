@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Eka.NativeStructs;
 using System;
-using ipm = product_platform.ipm;
+using nativeIpm = product_platform.ipm;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
 {
@@ -12,9 +12,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
         /// <summary>
         /// Returns the raw native record, which stays valid only while this wrapper is alive.
         /// </summary>
-        internal unsafe ipm.GenericNewsItem* NativePointer()
+        internal unsafe nativeIpm.GenericNewsItem* NativePointer()
         {
-            return (ipm.GenericNewsItem*)GetNativeValue();
+            return (nativeIpm.GenericNewsItem*)GetNativeValue();
         }
 
         // [-V1001]
