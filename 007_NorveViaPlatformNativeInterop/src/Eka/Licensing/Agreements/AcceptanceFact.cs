@@ -3,6 +3,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements
     using NorveVia.Platform.NativeInterop.Details;
     using NorveVia.UI.Framework.Eka.NativeStructs;
     using System;
+    using NativeLayouts.types;
 
     /// <summary>
     /// Входные данные для фиксации факта принятия лицензионного соглашения
