@@ -182,7 +182,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             {
                 // Builds a list wrapper over the field at offset 68 that refers back to m_holder,
                 // rather than a detached copy.
-                NorveVia.Platform.NativeInterop.Details.lp nativeValue = new NorveVia.Platform.NativeInterop.Details.lp(new NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(m_holder, (((byte *) m_holder.GetValue()) + 68)));GC.KeepAlive(this);GC.KeepAlive(this);return nativeValue;
+                NorveVia.Platform.NativeInterop.Details.SecurityFlawList nativeValue = new NorveVia.Platform.NativeInterop.Details.SecurityFlawList(new NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(m_holder, (((byte *) m_holder.GetValue()) + 68)));GC.KeepAlive(this);GC.KeepAlive(this);return nativeValue;
             }
         }
 
@@ -342,66 +342,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 }
 
 
-namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
-{
-    [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 1807414343u)]
-    public class UiStatisticsData
-      : NorveVia.Platform.NativeInterop.Details.EkaStruct,
-        NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
-    {
-        internal UiStatisticsData(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 1807414343u)
-    {
-    }
-    
-        internal unsafe UiStatisticsData(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 1807414343u)
-    {
-    }
-    
-        protected unsafe UiStatisticsData(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id)
-    {
-    }
-    
-        protected UiStatisticsData(NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id) : base(holder, id)
-    {
-    }
-    
-        internal unsafe protection_statistics.feature_usage.UiStatisticsData *v()
-        {
-            return (protection_statistics.feature_usage.UiStatisticsData *) m_holder.GetValue();
-        }
-
-        /// <summary>
-        /// This type exposes no fields, so any two UiStatisticsData instances compare equal here.
-        /// Derived types call this method through base.Equals and then compare their own fields.
-        /// </summary>
-        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-        public override bool Equals(object obj)
-        {
-            if (obj == null)
-            {
-                return false;
-            }
-            UiStatisticsData other = obj as UiStatisticsData;
-            if (other == null)
-            {
-                return false;
-            }
-            {
-                bool result;
-                result = true;
-                GC.KeepAlive(this);
-                GC.KeepAlive(obj);
-                return result;
-            }
-        }
-    }
-}
 
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 277782627u)]
-    public class UiStatisticsDataWithScenario
+    public partial class UiStatisticsDataWithScenario
       : UiStatisticsData,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -449,7 +395,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 4156782118u)]
-    public class UiStatisticsDataWithId
+    public partial class UiStatisticsDataWithId
       : UiStatisticsDataWithScenario,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -507,7 +453,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 1594633536u)]
-    public class AlertShownData
+    public partial class AlertShownData
       : UiStatisticsDataWithId,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -553,7 +499,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3549678235u)]
-    public class AlertActionData
+    public partial class AlertActionData
       : UiStatisticsDataWithId,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -600,7 +546,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3486927197u)]
-    public class UiStatisticsIpmData
+    public partial class UiStatisticsIpmData
       : UiStatisticsDataWithId,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -647,7 +593,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3397327522u)]
-    public class RedefinedByPromoIpmData
+    public partial class RedefinedByPromoIpmData
       : UiStatisticsIpmData,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -693,7 +639,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 4176425254u)]
-    public class OfferIpmData
+    public partial class OfferIpmData
       : RedefinedByPromoIpmData,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -739,7 +685,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3296186580u)]
-    public class SelectedOfferItemData
+    public partial class SelectedOfferItemData
       : OfferIpmData,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -789,7 +735,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3648045443u)]
-    public class BalloonShownData
+    public partial class BalloonShownData
       : UiStatisticsIpmData,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -835,7 +781,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3514312061u)]
-    public class BalloonActionData
+    public partial class BalloonActionData
       : UiStatisticsIpmData,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -880,7 +826,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 1071165668u)]
-    public class UiStatisticsIpmDataWithTrackingId
+    public partial class UiStatisticsIpmDataWithTrackingId
       : UiStatisticsIpmData,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -937,7 +883,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3261069104u)]
-    public class ToastShownData
+    public partial class ToastShownData
       : UiStatisticsIpmDataWithTrackingId,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -983,7 +929,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 2198595709u)]
-    public class ToastActionData
+    public partial class ToastActionData
       : UiStatisticsIpmDataWithTrackingId,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
@@ -1021,7 +967,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 2850030664u)]
-    public class MessageBoxShownData
+    public partial class MessageBoxShownData
       : UiStatisticsIpmData,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {

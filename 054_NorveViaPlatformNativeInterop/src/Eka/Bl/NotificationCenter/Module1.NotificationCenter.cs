@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+using System.Security;
+
+/// <summary>
+/// The entry points that the notification-center and UCP facade settings wrappers call: gfs turns a
+/// native timestamp into a DateTime, gjr assigns one native FacadeParameters record to another
+/// (a native copy, declared as the other native entry points are, Module1.NativeText.cs).
+/// </summary>
+internal partial class Module1
+{
+    internal static System.DateTime gfs(eka.datetime_t time)
+    {
+        return FromUnixSeconds(time);
+    }
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe ucp.facade.FacadeParameters* gjr(ucp.facade.FacadeParameters* self, ucp.facade.FacadeParameters* source);
+}
