@@ -5,7 +5,7 @@ using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Pure.RestoreTool.Events;
 using NorveVia.Pure.RestoreTool.Navigation;
 using NorveVia.Pure.RestoreTool.Services;
-using NorveVia.Pure.RestoreTool.InteropLayer.Settings;
+using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Framework.IoC;
 
 namespace NorveVia.Pure.RestoreTool.Bootstrapping

@@ -1,7 +1,7 @@
 using Prism;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Pure.RestoreTool.Events;
-using NorveVia.Pure.RestoreTool.InteropLayer.Settings;
+using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.Pure.RestoreTool.Services;
 using NorveVia.UI.Framework.IoC;
 

@@ -1,7 +1,7 @@
 using System.Windows;
 using NorveVia.Pure.RestoreTool.Environment;
 using NorveVia.Pure.RestoreTool.Events;
-using NorveVia.Pure.RestoreTool.InteropLayer.Settings;
+using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.Pure.RestoreTool.ShutdownServices;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;

@@ -1,7 +1,7 @@
 using System;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Structs;
-using NorveVia.Pure.RestoreTool.InteropLayer.Settings;
+using NorveVia.UI.Platform.Services.Settings;
 
 namespace NorveVia.Pure.RestoreTool.Events
 {

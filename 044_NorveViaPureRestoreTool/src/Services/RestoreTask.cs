@@ -4,8 +4,8 @@ using System.Linq;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Enums.Backup;
 using NorveVia.Platform.NativeInterop.Structs;
-using NorveVia.Pure.RestoreTool.InteropLayer;
-using NorveVia.Pure.RestoreTool.InteropLayer.Settings;
+using NorveVia.UI.Platform.Services;
+using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Core.Navigation;
 using NorveVia.UI.Framework.Guards;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Structs;
-using NorveVia.Pure.RestoreTool.InteropLayer.Settings;
+using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Core.Navigation;
 using NorveVia.UI.Framework.Guards;
 

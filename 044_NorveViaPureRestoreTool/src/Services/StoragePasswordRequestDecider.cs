@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 using NorveVia.Kis.UI.Backup.ViewModel.Storages;
 using NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure;
 using NorveVia.Platform.NativeInterop.Structs;
-using NorveVia.Pure.RestoreTool.InteropLayer;
+using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC.Modularity.Attributes;

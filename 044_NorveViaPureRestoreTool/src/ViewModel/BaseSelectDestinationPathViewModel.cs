@@ -5,7 +5,7 @@ using System.Windows.Input;
 
 using NorveVia.Kis.UI.Backup.ViewModel.Restore;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;
-using NorveVia.Pure.RestoreTool.InteropLayer;
+using NorveVia.UI.Platform.Services;
 using NorveVia.Pure.RestoreTool.Services;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Core.RelayCommand;

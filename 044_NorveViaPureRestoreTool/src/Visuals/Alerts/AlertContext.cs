@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 
-using NorveVia.Pure.RestoreTool.InteropLayer;
+using NorveVia.UI.Platform.Services;
 
 namespace NorveVia.Pure.RestoreTool.Visuals.Alerts
 {

@@ -1,4 +1,4 @@
-using NorveVia.Pure.RestoreTool.InteropLayer;
+using NorveVia.UI.Platform.Services;
 
 using NorveVia.UI.Framework.Guards;
 

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Pure.RestoreTool.InteropLayer;
+using NorveVia.UI.Platform.Services;
 
 namespace NorveVia.Pure.RestoreTool.Visuals.Alerts
 {
