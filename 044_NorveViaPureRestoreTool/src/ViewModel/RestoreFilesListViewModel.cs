@@ -2,7 +2,7 @@ using NorveVia.Platform.NativeInterop.Enums.Backup;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.Pure.RestoreTool.Services;
 using NorveVia.Pure.RestoreTool.ViewModel.FilesTree;
-using NorveVia.Pure.RestoreTool.Visuals.Controls.TreeListBox;
+using NorveVia.UI.Core.Visuals.Controls.TreeListBox;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

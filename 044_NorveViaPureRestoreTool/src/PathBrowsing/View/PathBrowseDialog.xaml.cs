@@ -1,8 +1,8 @@
 using System.Windows.Interop;
 using NorveVia.Pure.RestoreTool.Configuration.CleanUp;
 using NorveVia.Pure.RestoreTool.PathBrowsing.ViewModel;
-using NorveVia.Pure.RestoreTool.Visuals.Controls.AutoCompleteTextBox;
-using NorveVia.Pure.RestoreTool.Visuals.Controls.TreeListBox;
+using NorveVia.UI.Core.Visuals.Controls.AutoCompleteTextBox;
+using NorveVia.UI.Core.Visuals.Controls.TreeListBox;
 using NorveVia.UI.Framework.FileSystem;
 using NorveVia.UI.Framework.Hosting;
 

@@ -8,7 +8,7 @@ using System.Windows.Threading;
 using NorveVia.Pure.RestoreTool.Common.FileSystem;
 using NorveVia.Pure.RestoreTool.PathBrowsing.Native;
 using NorveVia.Pure.RestoreTool.PathBrowsing.Services;
-using NorveVia.Pure.RestoreTool.Visuals.Controls.AutoCompleteTextBox;
+using NorveVia.UI.Core.Visuals.Controls.AutoCompleteTextBox;
 using NorveVia.Pure.RestoreTool.Visuals.Interactivity;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Collections;

@@ -10,7 +10,7 @@ using NorveVia.Pure.RestoreTool.Localization;
 using NorveVia.Pure.RestoreTool.NativeInterop.FileSystem;
 using NorveVia.Pure.RestoreTool.Native;
 using NorveVia.Pure.RestoreTool.NativeInterop.Security;
-using NorveVia.Pure.RestoreTool.Visuals.Controls.AutoCompleteTextBox;
+using NorveVia.UI.Core.Visuals.Controls.AutoCompleteTextBox;
 using NorveVia.Pure.RestoreTool.Visuals.Interactivity;
 using NorveVia.Pure.RestoreTool.WindowsShellInterop.Extensions;
 using NorveVia.UI.Core.Tracing;

@@ -1,4 +1,4 @@
-using NorveVia.Pure.RestoreTool.Visuals.Controls.TreeListBox.ViewModel;
+using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
 using NorveVia.UI.Framework.Mvvm;
 
 namespace NorveVia.Pure.RestoreTool.PathBrowsing.ViewModel

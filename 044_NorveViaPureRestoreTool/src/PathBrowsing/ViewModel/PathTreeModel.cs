@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using NorveVia.Pure.RestoreTool.Visuals.Controls.TreeListBox.ViewModel;
+using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 

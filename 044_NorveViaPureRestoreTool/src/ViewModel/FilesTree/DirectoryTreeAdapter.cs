@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using NorveVia.Pure.RestoreTool.Visuals.Controls.TreeListBox.ViewModel;
+using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
