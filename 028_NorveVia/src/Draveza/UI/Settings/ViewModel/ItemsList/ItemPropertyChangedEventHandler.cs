@@ -1,3 +1,5 @@
+using NorveVia.Kis.UI.Settings.ViewModel.ItemsList;
+
 namespace NorveVia.Draveza.UI.Settings.ViewModel.ItemsList
 {
     /// <summary>
