@@ -3,6 +3,7 @@ using System.IO;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Platform.Services.Interactivity;
 
+using NorveVia.Pure.RestoreTool.Visuals.Interactivity;
 namespace NorveVia.Pure.RestoreTool.Encryption.Services
 {
     /// <summary>

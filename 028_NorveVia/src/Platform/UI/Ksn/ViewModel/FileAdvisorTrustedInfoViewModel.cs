@@ -15,6 +15,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
+using NorveVia.Draveza.UI.Services.ApplicationControl;
 namespace NorveVia.Platform.UI.Ksn.ViewModel
 {
   /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.UI.Framework.Log;
 
+using NorveVia.Kis.UI.Backup.Models;
 namespace NorveVia.Draveza.UI.Backup.Models
 {
     public static class BackupErrorExtensions

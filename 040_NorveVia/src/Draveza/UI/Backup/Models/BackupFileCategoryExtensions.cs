@@ -1,6 +1,7 @@
 using NorveVia.Platform.NativeInterop.Enums.Backup;
 using NorveVia.UI.Framework.Exceptions;
 
+using NorveVia.Kis.UI.Backup.Models;
 namespace NorveVia.Draveza.UI.Backup.Models
 {
     public static class BackupFileCategoryExtensions

@@ -7,6 +7,7 @@ using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Guards;
 
+using NorveVia.Kis.UI.Backup.Models.Tasks;
 namespace NorveVia.Draveza.UI.Backup.Models.Tasks
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 
+using NorveVia.Kis.UI.Backup.Services.Wizard;
 namespace NorveVia.Draveza.UI.Backup.Services.Wizard
 {
     /// <summary>

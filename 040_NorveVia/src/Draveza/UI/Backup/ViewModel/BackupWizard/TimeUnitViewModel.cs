@@ -4,6 +4,7 @@ using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Guards;
 
+using NorveVia.Kis.UI.Backup.ViewModel.BackupWizard;
 namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard
 {
     /// <summary>

@@ -6,6 +6,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
+using NorveVia.Kis.UI.Backup.ViewModel.Tasks;
 namespace NorveVia.Draveza.UI.Backup.ViewModel.Tasks;
 
 public sealed class RenameTaskConfirmation : ConfirmationObject

@@ -1,6 +1,7 @@
 using NorveVia.Kis.UI.Backup.Common;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 
+using NorveVia.Kis.UI.Backup.Models.Storages;
 namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies
 {
     /// <summary>

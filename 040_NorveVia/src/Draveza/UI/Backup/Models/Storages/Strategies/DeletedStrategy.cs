@@ -1,5 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 
+using NorveVia.Kis.UI.Backup.Models.Storages;
 namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies
 {
     /// <summary>

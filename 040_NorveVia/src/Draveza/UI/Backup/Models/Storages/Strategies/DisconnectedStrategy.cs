@@ -2,6 +2,7 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using System;
 
+using NorveVia.Kis.UI.Backup.Models.Storages;
 namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies
 {
     /// <summary>

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+using NorveVia.Kis.UI.Backup.Models.Storages;
 namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies
 {
     /// <summary>

@@ -2,6 +2,7 @@ using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using System;
 
+using NorveVia.Kis.UI.Backup.Models.Storages;
 namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies
 {
     /// <summary>

@@ -14,6 +14,7 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.Settings;
 
+using NorveVia.Kis.UI.Backup.Services.Tasks.Restore;
 namespace NorveVia.Draveza.UI.Backup.Services.Tasks.Restore;
 
 /// <summary>

@@ -8,6 +8,7 @@ using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 
+using NorveVia.Kis.UI.Backup.Services.Storages;
 namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages;
 
 public abstract class BaseLocalStorageSettingsViewModel : BaseBrowsableStorageSettingsViewModel, IActivationAware, IEntityStateObserver

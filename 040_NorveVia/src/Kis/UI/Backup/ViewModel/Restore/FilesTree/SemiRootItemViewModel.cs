@@ -1,5 +1,6 @@
 using NorveVia.UI.Core.LongNameIO;
 
+using NorveVia.Kis.UI.Backup.ViewModel.Restore.Icons;
 namespace NorveVia.Kis.UI.Backup.ViewModel.Restore.FilesTree
 {
     /// <summary>
