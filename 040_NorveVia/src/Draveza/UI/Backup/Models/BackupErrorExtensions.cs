@@ -4,6 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.UI.Framework.Log;
 
 using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Services.Storages;
 namespace NorveVia.Draveza.UI.Backup.Models
 {
     public static class BackupErrorExtensions
