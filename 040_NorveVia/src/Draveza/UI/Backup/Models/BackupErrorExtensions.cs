@@ -3,6 +3,8 @@ using System.Collections.Concurrent;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.UI.Framework.Log;
 
+using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Services.Storages;
 namespace NorveVia.Draveza.UI.Backup.Models
 {
     public static class BackupErrorExtensions
