@@ -3,3 +3,4 @@
 // internal marker type, invisible outside this assembly.
 
 namespace NorveVia.UI.Core.TraceLog { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Diagnostics { internal static class NamespaceDoc { } }

@@ -77,6 +77,11 @@ namespace NorveVia.UI.Core.Times
         /// <summary>
         /// This is the last member; adding new ones after it leaves the existing numbers unchanged.
         /// </summary>
-        SpeedUpComputerResetTimeout
+        SpeedUpComputerResetTimeout,
+
+        /// <summary>
+        /// The name under which the session id cache reads <see cref="SessionIdCacheLifeTime"/>.
+        /// </summary>
+        SessionIdCacheTimeout = SessionIdCacheLifeTime
     }
 }

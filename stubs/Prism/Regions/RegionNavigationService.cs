@@ -117,16 +117,12 @@ namespace Prism.Regions
                 foreach (var activeView in Region.ActiveViews.ToArray())
                 {
                     if (!ReferenceEquals(activeView, view))
-                    {
-                        foreach (var aware in NavigationParticipants.Of(activeView).OfType<INavigationAware>())
-                            aware.OnNavigatedFrom(navigationContext);
-                    }
+                        NavigationAwareDispatcher.Current.NotifyNavigatedFrom(activeView, navigationContext);
                 }
 
                 Region.Activate(view);
 
-                foreach (var aware in NavigationParticipants.Of(view).OfType<INavigationAware>())
-                    aware.OnNavigatedTo(navigationContext);
+                NavigationAwareDispatcher.Current.NotifyNavigatedTo(view, navigationContext);
 
                 navigationCallback(new NavigationResult(navigationContext, true));
                 Navigated?.Invoke(this, new RegionNavigationEventArgs(navigationContext));

@@ -69,6 +69,11 @@ namespace NorveVia.UI.Framework.UiKit.Localization.Markup.Extensions.Strings
             return binding.ProvideValue(serviceProvider);
         }
 
+        /// <summary>
+        /// The string with the parameters' current values, outside of any binding target.
+        /// </summary>
+        public string ProvideConstantStringValue() => ProvideValueSafe() as string;
+
         protected override object ProvideValue() =>
             GetString(Params?.ToDictionary(p => p.ParamName, p => BindingEvaluator.Evaluate(p.ParamSource), StringComparer.OrdinalIgnoreCase));
 
