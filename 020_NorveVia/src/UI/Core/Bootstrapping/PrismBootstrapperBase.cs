@@ -1,4 +1,5 @@
 using JetBrains.Annotations;
+using NorveVia.UI.Common.IoC;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Core.Bootstrapping;
 using NorveVia.UI.Core.IoC;
