@@ -15,7 +15,7 @@ namespace NorveVia.Kis.UI.Bootstrapping.PreloadOptimizationStage
         /// </summary>
         protected override void Run(IUnityContainer container)
         {
-            container.RegisterType<BasePreloadedModulesProvider, KisPreloadedModulesProvider>();
+            container.RegisterType<BasePreloadedModulesProvider, NorveVia.Draveza.UI.Services.DravezaPreloadedModulesProvider>();
             container.RegisterType<IPreJit, PreJit>(LifetimeType.Transient);
             
             base.Run(container);
