@@ -75,7 +75,7 @@ namespace NorveVia.Kis.UI.Services.ProductFeatures.Details { }
 namespace NorveVia.Draveza.UI.Settings.ViewModel { }
 namespace NorveVia.Kis.UI.Common { }
 namespace NorveVia.Draveza.UI.Services.ViewNavigation { }
-namespace NorveVia.Kis.UI.MainWindow.Services { }
+namespace NorveVia.Kis.UI.MainWindow.Services { internal static class NamespaceDoc { } }
 namespace NorveVia.Kis.UI.Reporting.ViewModel { }
 namespace NorveVia.Kis.UI.Alerts.Services { }
 namespace NorveVia.Kis.UI.Services.ProtectionComponents { }

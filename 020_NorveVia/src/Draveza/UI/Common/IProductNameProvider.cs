@@ -1,5 +1,6 @@
 using System;
 using NorveVia.Draveza.UI.Visuals.Interfaces;
+using NorveVia.Kis.UI.Visuals.Interfaces;
 
 namespace NorveVia.Draveza.UI.Common
 {

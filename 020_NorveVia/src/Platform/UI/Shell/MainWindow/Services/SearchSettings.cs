@@ -1,5 +1,6 @@
 using System.Linq;
 using NorveVia.UI.Framework.Localization.LocEngine;
+using NorveVia.UI.Framework.UiKit.Localization;
 
 namespace NorveVia.Platform.UI.Shell.MainWindow.Services
 {

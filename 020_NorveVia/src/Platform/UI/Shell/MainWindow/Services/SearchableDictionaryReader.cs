@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using NorveVia.UI.Core.Localization.Engine;
+using NorveVia.UI.Core.Localization.Resources;
 
 namespace NorveVia.Platform.UI.Shell.MainWindow.Services
 {
