@@ -1,3 +1,5 @@
+using NorveVia.Draveza.UI.Common;
+
 namespace NorveVia.Kis.UI.Common;
 
 public interface IProductNameForTierProvider

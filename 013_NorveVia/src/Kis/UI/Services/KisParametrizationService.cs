@@ -1,5 +1,6 @@
 namespace NorveVia.Kis.UI.Services
 {
+    using NorveVia.Draveza.UI.Common;
     using System;
     using System.Linq;
     using NorveVia.Kis.UI.Common;

@@ -1,3 +1,4 @@
+using NorveVia.Draveza.UI.Common;
 using System.Linq;
 using System.Net;
 using NorveVia.Kis.UI.Common;

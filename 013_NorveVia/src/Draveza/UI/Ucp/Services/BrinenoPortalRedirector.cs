@@ -5,6 +5,7 @@ namespace NorveVia.Draveza.UI.Ucp.Services
     using System.Linq;
     using System.Web;
     using NorveVia.Draveza.UI.Ucp;
+    using NorveVia.Kis.UI.Ucp.Services;
     using NorveVia.Platform.NativeInterop.Enums.Ucp;
     using NorveVia.UI.Core.Urls;
     using NorveVia.UI.Framework.Guards;

@@ -1,5 +1,6 @@
 namespace NorveVia.Kis.UI.Bootstrapping.MainWindowRegistrationStage;
 
+using NorveVia.Draveza.UI.Common;
 using System;
 using System.Threading.Tasks;
 using NorveVia.Kis.BL.Ucp.Services;

@@ -1,3 +1,4 @@
+using NorveVia.Draveza.UI.Bootstrapping;
 using System;
 using System.Collections.Generic;
 using NorveVia.Kis.UI.Bootstrapping;

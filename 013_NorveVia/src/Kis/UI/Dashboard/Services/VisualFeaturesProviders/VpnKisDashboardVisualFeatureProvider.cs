@@ -1,3 +1,4 @@
+using NorveVia.Draveza.UI.Services;
 using JetBrains.Annotations;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;

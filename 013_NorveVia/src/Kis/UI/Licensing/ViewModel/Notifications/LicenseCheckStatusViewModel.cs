@@ -1,3 +1,4 @@
+using NorveVia.Draveza.UI.Common;
 using System;
 using System.Windows.Input;
 using NorveVia.Kis.BL.Contracts.Account;
