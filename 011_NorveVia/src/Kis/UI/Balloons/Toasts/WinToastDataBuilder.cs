@@ -1,3 +1,4 @@
+using NorveVia.Draveza.UI.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
