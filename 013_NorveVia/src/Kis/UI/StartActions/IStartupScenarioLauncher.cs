@@ -1,3 +1,5 @@
+using System.Threading.Tasks;
+
 namespace NorveVia.Kis.UI.StartActions;
 
 /// <summary>
