@@ -17,9 +17,19 @@ namespace NorveVia.Platform.NativeInterop.Details
             get { return GetCount(); }
         }
 
-        protected int CountImpl
+        protected int CountImpl()
         {
-            get { return GetCount(); }
+            return GetCount();
+        }
+
+        protected T GetImpl<T>(int index)
+        {
+            return GetItem<T>(index);
+        }
+
+        protected void SetImpl(int index, ManagedType value)
+        {
+            SetItem(index, value);
         }
 
         /// <summary>

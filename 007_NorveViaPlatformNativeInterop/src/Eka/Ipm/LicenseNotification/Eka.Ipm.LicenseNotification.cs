@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseNotification
 	/// comparison plus Enable.
 	/// </summary>
 	[NativeStructInfo(Id = 2274388624u)]
-	public class DefaultNotificationSettings : CustomizableItem, IUnknownStruct
+	public partial class DefaultNotificationSettings : CustomizableItem, IUnknownStruct
 	{
 		internal unsafe ipm.license_notification.DefaultNotificationSettings* v()
 		{

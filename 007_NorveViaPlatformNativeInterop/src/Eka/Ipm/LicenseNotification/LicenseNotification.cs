@@ -20,7 +20,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseNotification
     /// layout exactly.
     /// </summary>
     [NativeStructInfo(Id = 2521109998u)]
-    public class LicenseNotification : CustomizableItem, IUnknownStruct
+    public partial class LicenseNotification : CustomizableItem, IUnknownStruct
     {
         /// <summary>
         /// Typed pointer to the native record, used where a field is reached by name instead of by
