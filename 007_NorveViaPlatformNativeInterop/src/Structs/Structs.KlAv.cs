@@ -177,14 +177,14 @@ namespace NorveVia.Platform.NativeInterop.Structs
             }
         }
 
-        public virtual NorveVia.Core.ProtectionSettings DetectSettings
+        public virtual NorveVia.Platform.NativeInterop.Structs.ProtectionSettings DetectSettings
         {
             get
             {
                 // The embedded settings block spans 0x278 to 0x440 (0x278 + 0x1c8).
                 // ScanningBasesTime64 starts exactly at its end, so any change to the block size
                 // would overlap that field.
-                var _ret_val = NativeInteropWrapper.ReadStruct<NorveVia.Core.ProtectionSettings>(this.Holder, 0x00000278, 0x000001c8, 0x00000009);
+                var _ret_val = NativeInteropWrapper.ReadStruct<NorveVia.Platform.NativeInterop.Structs.ProtectionSettings>(this.Holder, 0x00000278, 0x000001c8, 0x00000009);
                 GC.KeepAlive(this);
                 return _ret_val;
             }
@@ -770,14 +770,14 @@ namespace NorveVia.Platform.NativeInterop.Structs
         /// <summary>
         /// Last scan/disinfect error
         /// </summary>
-        public virtual NorveVia.Core.PragueErrorCode LastError
+        public virtual NorveVia.Platform.NativeInterop.PragueErrorCode LastError
         {
             get
             {
                 // The first 0x10 bytes belong to the base struct, so this class's fields occupy
                 // 0x10 to 0x20, matching the size of 0x20. The raw 32-bit value is returned as the
                 // enum type even if it matches no named member.
-                var _ret_val = NativeInteropWrapper.ReadEnum<NorveVia.Core.PragueErrorCode>(this.Holder, 0x00000010, 0x00000004, 0x00000000);
+                var _ret_val = NativeInteropWrapper.ReadEnum<NorveVia.Platform.NativeInterop.PragueErrorCode>(this.Holder, 0x00000010, 0x00000004, 0x00000000);
                 GC.KeepAlive(this);
                 return _ret_val;
             }
