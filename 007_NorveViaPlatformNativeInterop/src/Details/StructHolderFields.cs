@@ -62,6 +62,11 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public static void SetUInt64(this IStructHolder holder, ulong value, ulong offset, ulong size) => holder.Set(value, offset, size);
 
+        // The same reads and writes in the form without the field's number.
+        public static T Read<T>(this IStructHolder holder, ulong offset, ulong size) where T : unmanaged => holder.Get<T>(offset, size, 0);
+
+        public static void Write<T>(this IStructHolder holder, T value, ulong offset, ulong size) where T : unmanaged => holder.Set(value, offset, size);
+
         public static string GetStr(this IStructHolder holder, ulong offset, ulong size, ulong field) => NativePragueString.Read(Field(holder, offset));
 
         public static string GetString(this IStructHolder holder, ulong offset, ulong size, ulong field) => NativePragueString.Read(Field(holder, offset));

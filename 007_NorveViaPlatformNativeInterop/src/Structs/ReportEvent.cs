@@ -306,7 +306,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         /// The raw 4-byte value at 141 is cast to and from the enum. The cast does not validate, so
         /// codes with no named member pass through unchanged.
         /// </summary>
-        public virtual NorveVia.Platform.NativeInterop.Structs.PragueErrorCode Error
+        public virtual NorveVia.Platform.NativeInterop.PragueErrorCode Error
         {
             get 
             {
