@@ -37,6 +37,16 @@ namespace NorveVia.Platform.NativeInterop.Details
         {
         }
 
+        /// <summary>
+        /// A new native record of the runtime type's struct, the one its NativeStructInfo attribute
+        /// names: the wrappers that declare no constructor of their own are made this way.
+        /// </summary>
+        protected EkaStruct()
+        {
+            m_id = NativeStructInfoAttribute.Get(GetType()).Id;
+            m_holder = NativePragueStruct.Create(m_id);
+        }
+
         protected unsafe void* GetNativeValue()
         {
             void* value = m_holder.GetValue();

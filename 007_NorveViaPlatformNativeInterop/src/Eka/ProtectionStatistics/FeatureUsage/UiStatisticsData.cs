@@ -4,7 +4,7 @@ using NorveVia.Platform.NativeInterop.Details;
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
 	[NativeStructInfoAttribute(Id=1807414343)]
-	public class UiStatisticsData : EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class UiStatisticsData : EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		/// <summary>
 		/// Returns the native base statistics record that this wrapper reads from.
