@@ -43,6 +43,26 @@ namespace NorveVia.Platform.NativeInterop.Details
             return *left == *right || Module1.abpy((cSerializable*)*left, (cSerializable*)*right, 0, 0) == 1;
         }
 
+        /// <summary>
+        /// The characters of the native text field at pointer.
+        /// </summary>
+        public static unsafe char* c_str(long* text) => Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)text);
+
+        /// <summary>
+        /// The number that a native id field (a typed 32-bit value) holds.
+        /// </summary>
+        public static unsafe uint get_value(long* id) => *(uint*)id;
+
+        /// <summary>
+        /// Copy-assigns the native balloon settings at source over those at destination: the
+        /// native struct's own assignment (its strings and vectors included), which is the native
+        /// product's.
+        /// </summary>
+        public static unsafe void make_copy(ipm.BalloonSettings* destination, ipm.BalloonSettings* source)
+        {
+            throw new NotSupportedException("Copying native balloon settings needs the native product.");
+        }
+
         private sealed class EkaStructCopy : EkaStruct
         {
             public EkaStructCopy(IStructHolder holder) : base(holder, 0) { }
