@@ -48,6 +48,14 @@ namespace NorveVia.Platform.NativeInterop.Details
         /// </summary>
         public static unsafe char* c_str(long* text) => Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)text);
 
+        // The characters of the native text fields that the generated statistics records name
+        // by the text types of their layouts.
+        public static unsafe char* GetTextChars(eka.types.text_field* text) => Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)text);
+
+        public static unsafe char* BrinenoSysStringFromPlainStringPointer(eka.types.ce* text) => Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)text);
+
+        public static unsafe char* BrinenoStringFromPlainStringPointer(eka.types.cg* text) => Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)text);
+
         /// <summary>
         /// The number that a native id field (a typed 32-bit value) holds.
         /// </summary>
