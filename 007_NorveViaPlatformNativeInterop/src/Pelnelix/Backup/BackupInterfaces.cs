@@ -4,12 +4,11 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Framework.Pelnelix.NativeServices;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
-using CppVector = NorveVia.Platform.NativeInterop.Details.StlContainers.DefaultCppVector<byte>;
-using NorveVia.Platform.NativeInterop.Pelnelix.Backup.Facade.HdhmTask;
+using NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.Backup
+namespace NorveVia.Platform.NativeInterop.Eka.Backup
 {
     [Interface(Id = 0xA136EC45)]
     public interface IDecryptImageService : IUnknownInterface, IDisposable
@@ -207,13 +206,6 @@ namespace NorveVia.Platform.NativeInterop.Pelnelix.Backup
         ResultCode GetStorageFilesystemSize(StorageInfo storageInfo, out StorageSize storageSize);
 
         StorageType GetDefaultOnlineStorageType();
-    }
-
-    [StructLayout(LayoutKind.Sequential, Pack = 0, Size = 24)]
-    [NativeCppClass]
-    internal struct StorageManagerEventsStub
-    {
-        private Int64 reserved;
     }
 
     [Interface(Id = 0x0F8630F5)]

@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Pelnelix.Avpmain.ConfigurationService;
 using NorveVia.Properties;
-using NorveVia.UI.Framework.Pelnelix.NativeServices;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 using ClientHandleId_t = System.UInt32;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.AppCtrl.AvstreamMonitor
+namespace NorveVia.Platform.NativeInterop.Eka.AppCtrl.AvstreamMonitor
 {
     /// <summary>
     /// Contract id the interop layer uses to match this managed interface to its native

@@ -3,7 +3,6 @@ using System.Security;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Pelnelix.NativeServices;
 
-using CppVector = NorveVia.Platform.NativeInterop.Details.StlContainers.DefaultCppVector<byte>;
 
 namespace NorveVia.Platform.NativeInterop.Pelnelix.Avpmain.Secure
 {

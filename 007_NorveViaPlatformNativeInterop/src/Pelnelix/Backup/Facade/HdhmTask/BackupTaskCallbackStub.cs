@@ -3,13 +3,12 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Framework.Pelnelix.NativeServices;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
-using CppVector = NorveVia.Platform.NativeInterop.Details.StlContainers.DefaultCppVector<byte>;
-using NorveVia.Platform.NativeInterop.Pelnelix.Backup;
+using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.Platform.NativeInterop.Pelnelix.Backup.Facade.Window;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.Backup.Facade.HdhmTask
+namespace NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask
 {
     /// <summary>
     /// Opaque 24-byte native callback placeholder; Size sets the layout.

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Framework.Pelnelix.NativeServices;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 using ClientHandleId_t = System.UInt32;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.AppCtrl.Facade.Product.Ui
+namespace NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui
 {
     [Interface(Id = 0xE543E1C4)]
     public interface IApplicationInfoProvider : IUnknownInterface, IDisposable
