@@ -8,7 +8,6 @@ using NorveVia.Platform.NativeInterop.Details;
 using eka = NorveVia.Platform.NativeInterop.Details.IUnknownInterop;
 
 // Kart namespace aliases
-using ksc_settings_compatibility = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility;
 
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.ApplicationSettings
 {
