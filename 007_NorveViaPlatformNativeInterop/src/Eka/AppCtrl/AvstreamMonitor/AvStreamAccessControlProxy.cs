@@ -10,5 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCtrl.AvstreamMonitor
 	internal class AvStreamAccessControlProxy : BaseProxy, IAvStreamAccessControl
 	{
 		unsafe internal AvStreamAccessControlProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
+		bool global::NorveVia.Platform.NativeInterop.Eka.AppCtrl.AvstreamMonitor.IAvStreamAccessControl.Disconnect() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }
