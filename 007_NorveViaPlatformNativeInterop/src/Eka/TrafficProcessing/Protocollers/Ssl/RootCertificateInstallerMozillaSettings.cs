@@ -6,7 +6,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.Protocollers.Ssl
     /// Adds no fields of its own; it differs from the base only by its struct id.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3888524983u)]
-    public class RootCertificateInstallerMozillaSettings : global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.Protocollers.Ssl.RootCertificateInstallerApplicationSettings, global::NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+    public partial class RootCertificateInstallerMozillaSettings : global::NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.Protocollers.Ssl.RootCertificateInstallerApplicationSettings, global::NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         internal unsafe traffic_processing.protocollers.ssl.RootCertificateInstallerMozillaSettings* AsNativePointer()
         {
