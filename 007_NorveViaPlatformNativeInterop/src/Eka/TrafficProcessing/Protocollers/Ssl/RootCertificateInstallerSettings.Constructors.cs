@@ -1,4 +1,4 @@
-// The wrapper constructors of the root certificate installer settings, on the pattern of their base
+// The wrapper constructors of the root certificate installer settings (and of SystemStoreConnectorSettings), on the pattern of their base
 // RootCertificateInstallerApplicationSettings, each with its own struct Id (its NativeStructInfo's);
 // the base's second flag, DisableDecoding, that its Equals reads; and the Java and NodeJs sub-records
 // of RootCertificateInstallerSettings next to Mozilla (each two one-byte flags, in the order Equals reads them).
@@ -73,5 +73,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.Protocollers.Ssl
                 return result;
             }
         }
+    }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.Protocollers.Ssl
+{
+    public partial class SystemStoreConnectorSettings
+    {
+        internal SystemStoreConnectorSettings(IStructHolder holder) : base(holder, 2582346544u) { }
+        internal unsafe SystemStoreConnectorSettings(IStructHolder owner, void* pointer) : base(owner, pointer, 2582346544u) { }
+        protected unsafe SystemStoreConnectorSettings(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
+        protected SystemStoreConnectorSettings(IStructHolder holder, uint id) : base(holder, id) { }
     }
 }
