@@ -14,6 +14,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Navigation;
+using IActivationAware = NorveVia.UI.Common.IActivationAware;
 using NorveVia.UI.Core.Visuals.Services;
 
 namespace NorveVia.Garratra.UI.Ipm.ViewModel

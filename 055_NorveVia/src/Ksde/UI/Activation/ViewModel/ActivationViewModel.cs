@@ -35,6 +35,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Framework.UiKit.Navigation;
+using IActivationAware = NorveVia.UI.Common.IActivationAware;
 
 namespace NorveVia.Ksde.UI.Activation.ViewModel
 {

@@ -24,6 +24,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Extensions.Strings;
 using NorveVia.UI.Framework.UiKit.Navigation;
+using IActivationAware = NorveVia.UI.Common.IActivationAware;
 using NorveVia.Ksde.UI.Common.Behaviors;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;

@@ -6,6 +6,7 @@ using NorveVia.UI.Core.Navigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Extensions;
 using NorveVia.UI.Framework.UiKit.Navigation;
+using IActivationAware = NorveVia.UI.Common.IActivationAware;
 
 namespace NorveVia.Ksde.UI.Services.ViewNavigation
 {

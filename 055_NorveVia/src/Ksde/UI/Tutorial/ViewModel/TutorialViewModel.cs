@@ -31,6 +31,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Framework.UiKit.Navigation;
+using IActivationAware = NorveVia.UI.Common.IActivationAware;
 using DelegateCommand = NorveVia.UI.Framework.Mvvm.DelegateCommand;
 
 namespace NorveVia.Ksde.UI.Tutorial.ViewModel

@@ -10,6 +10,7 @@ using NorveVia.UI.Core.Threading;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Framework.UiKit.Navigation;
+using IActivationAware = NorveVia.UI.Common.IActivationAware;
 using MainWindow.Services;
 
 /// <summary>

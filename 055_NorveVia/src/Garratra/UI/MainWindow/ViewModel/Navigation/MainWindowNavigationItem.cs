@@ -4,6 +4,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Navigation;
+using IActivationAware = NorveVia.UI.Common.IActivationAware;
 using NorveVia.UI.Core.Navigation;
 
 using System.Windows.Input;
