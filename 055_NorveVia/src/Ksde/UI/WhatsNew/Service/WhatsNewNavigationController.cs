@@ -1,3 +1,4 @@
+using System;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.Services.Confirmations;
 using NorveVia.Ksde.UI.Services.ViewNavigation;
