@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 
 namespace NorveVia.Ksde.UI;
