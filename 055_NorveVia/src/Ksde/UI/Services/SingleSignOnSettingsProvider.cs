@@ -7,6 +7,7 @@ using NorveVia.UI.Core.Services.SingleSignOn;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.Ksde.UI.Log;
+using IdentityProviderId = NorveVia.Platform.BL.Contracts.SingleSignOn.IdentityProviderId;
 
 namespace NorveVia.Ksde.UI.Services
 {

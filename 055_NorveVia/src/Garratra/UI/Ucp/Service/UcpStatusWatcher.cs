@@ -9,6 +9,7 @@ using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Timers;
+using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
 using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 /// <summary>
