@@ -1,3 +1,4 @@
+using System;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.Services;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
