@@ -21,6 +21,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
         
         protected unsafe CustomizableItem(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) {}
         protected CustomizableItem(IStructHolder holder, uint id) : base(holder, id) {}
+        protected CustomizableItem() {}
 
         internal unsafe global::product_platform.ipm.CustomizableItem* NativePointer()
         { return ((global::product_platform.ipm.CustomizableItem*) GetNativeValue()); }
