@@ -24,7 +24,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.Balloons {
 				// balloon's holder, so it reflects later native changes.
 				void* value = m_holder.GetValue();
 				var structHolderFieldReference = new StructHolderFieldReference(m_holder, value);
-				var result = new GenericNewsItemList(structHolderFieldReference);
+				var result = new GenericNewsItemVector(structHolderFieldReference);
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return result;
