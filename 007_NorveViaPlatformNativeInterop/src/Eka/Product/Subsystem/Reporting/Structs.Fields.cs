@@ -102,6 +102,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
 
     public partial class HipsReport
     {
+        protected HipsReport() { }
+        internal HipsReport(IStructHolder holder) : base(holder, 450885067U) { }
+        internal unsafe HipsReport(IStructHolder owner, void* pointer) : base(owner, pointer, 450885067U) { }
+        protected unsafe HipsReport(IStructHolder owner, void* pointer, UInt32 id) : base(owner, pointer, id) { }
+        protected HipsReport(IStructHolder holder, UInt32 id) : base(holder, id) { }
         public UInt32 HipsResultType => ReportFields.U32(this, 536);
         public UInt32 Action => ReportFields.U32(this, 540);
     }
