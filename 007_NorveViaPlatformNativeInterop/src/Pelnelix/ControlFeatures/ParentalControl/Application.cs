@@ -1,4 +1,4 @@
-namespace NorveVia.Platform.NativeInterop.Pelnelix.ControlFeatures.ParentalControl {
+namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl {
 	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3173517286U)]
 	public partial class Application : global::NorveVia.Platform.NativeInterop.Details.PelnelixStruct, global::NorveVia.UI.Framework.Pelnelix.NativeStructs.IUnknownStruct {
 		/// <summary>

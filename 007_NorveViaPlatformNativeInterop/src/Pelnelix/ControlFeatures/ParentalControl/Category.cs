@@ -1,4 +1,4 @@
-namespace NorveVia.Platform.NativeInterop.Pelnelix.ControlFeatures.ParentalControl {
+namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl {
 	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3506322539U)]
 	public partial class Category : global::NorveVia.Platform.NativeInterop.Details.PelnelixStruct, global::NorveVia.UI.Framework.Pelnelix.NativeStructs.IUnknownStruct {
 		/// <summary>
@@ -25,7 +25,7 @@ namespace NorveVia.Platform.NativeInterop.Pelnelix.ControlFeatures.ParentalContr
 			get {
 				// The category id is the first field of the native record and is read as a copy,
 				// so changing the returned Guid never writes back.
-				var result = global::NativeHelpers.ReadGuid((global::NativeLayouts.guid_t*)(GetNativeValue()));
+				var result = global::Module1.ReadGuid((global::NativeLayouts.guid_t*)(GetNativeValue()));
 				global::System.GC.KeepAlive(this);
 				return result;
 			}

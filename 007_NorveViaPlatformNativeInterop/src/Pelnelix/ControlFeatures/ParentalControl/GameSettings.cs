@@ -1,4 +1,4 @@
-namespace NorveVia.Platform.NativeInterop.Pelnelix.ControlFeatures.ParentalControl {
+namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl {
 	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 1487575664U)]
 	public partial class GameSettings : global::NorveVia.Platform.NativeInterop.Details.PelnelixStruct, global::NorveVia.UI.Framework.Pelnelix.NativeStructs.IUnknownStruct {
 		internal GameSettings(global::NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 1487575664U) {
@@ -21,10 +21,10 @@ namespace NorveVia.Platform.NativeInterop.Pelnelix.ControlFeatures.ParentalContr
 			get {
 				// The age-rating switch sits at the start of the native record; the returned
 				// wrapper points into it instead of copying it.
-				var field = (global::NativeLayouts.NativeEnabledValue*)GetNativeValue();
+				var @field = (global::NativeLayouts.NativeEnabledValue*)GetNativeValue();
 				// Shares this object's holder, so the returned value stays valid only while that
 				// holder keeps the record alive.
-				var result = new EnabledValue(this.m_holder, field);
+				var result = new EnabledValue(this.m_holder, @field);
 				global::System.GC.KeepAlive(this);
 				return result;
 			}
