@@ -78,7 +78,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Enterpris
         FullName,
         Hash,
         KlCategory,
-        StorageType
+        StorageType,
+        // The other spellings that the settings pages use for the same two kinds: the page that
+        // builds a criterion and the factory that reads it back must meet on one value.
+        FileInfo = PeFileAttributesConjunction,
+        KLCategory = KlCategory
     }
 
     public enum StorageType : uint
