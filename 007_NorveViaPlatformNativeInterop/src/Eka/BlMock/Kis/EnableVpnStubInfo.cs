@@ -98,7 +98,7 @@ public partial class EnableVpnStubInfo : global::NorveVia.Platform.NativeInterop
 		get
 		{
 			// Second string slot, at 1 × 32 = 32.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 32 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 32 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -116,7 +116,7 @@ public partial class EnableVpnStubInfo : global::NorveVia.Platform.NativeInterop
 		get
 		{
 			// Third string slot, at 2 × 32 = 64.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 64 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 64 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -134,7 +134,7 @@ public partial class EnableVpnStubInfo : global::NorveVia.Platform.NativeInterop
 		get
 		{
 			// Fourth string slot, at 3 × 32 = 96.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 96 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 96 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -152,7 +152,7 @@ public partial class EnableVpnStubInfo : global::NorveVia.Platform.NativeInterop
 		get
 		{
 			// Fifth string slot, at 4 × 32 = 128.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 128 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 128 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -170,7 +170,7 @@ public partial class EnableVpnStubInfo : global::NorveVia.Platform.NativeInterop
 		get
 		{
 			// Sixth string slot, at 5 × 32 = 160.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 160 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 160 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -188,7 +188,7 @@ public partial class EnableVpnStubInfo : global::NorveVia.Platform.NativeInterop
 		get
 		{
 			// Seventh string slot, at 6 × 32 = 192. It ends at byte 224.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 192 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 192 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -209,7 +209,7 @@ public partial class EnableVpnStubInfo : global::NorveVia.Platform.NativeInterop
 			// The flag byte sits at 228, four bytes past the end of the last string slot at 224.
 			// It does not follow directly after the strings, so this offset cannot be derived by
 			// counting string slots alone.
-			var tmp = *( bool* )( m_holder.GetValue() + 228 );
+			var tmp = *( bool* )( (byte*)m_holder.GetValue() + 228 );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -218,7 +218,7 @@ public partial class EnableVpnStubInfo : global::NorveVia.Platform.NativeInterop
 		[ param : global::System.Runtime.InteropServices.MarshalAs( global::System.Runtime.InteropServices.UnmanagedType.U1 ) ]
 		set
 		{
-			*( bool* )( m_holder.GetValue() + 228 ) = value;
+			*( bool* )( (byte*)m_holder.GetValue() + 228 ) = value;
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 		}

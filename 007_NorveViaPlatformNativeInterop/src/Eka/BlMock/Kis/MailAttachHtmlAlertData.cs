@@ -105,7 +105,7 @@ public class MailAttachHtmlAlertData : global::NorveVia.Platform.NativeInterop.D
 		get
 		{
 			// Second slot: 32.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 32 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 32 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -123,7 +123,7 @@ public class MailAttachHtmlAlertData : global::NorveVia.Platform.NativeInterop.D
 		get
 		{
 			// Third slot: 2 × 32 = 64.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 64 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 64 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -141,7 +141,7 @@ public class MailAttachHtmlAlertData : global::NorveVia.Platform.NativeInterop.D
 		get
 		{
 			// Fourth slot: 3 × 32 = 96. The record has no fields past this one.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 96 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 96 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;

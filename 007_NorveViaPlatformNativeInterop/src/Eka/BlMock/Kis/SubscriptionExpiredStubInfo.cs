@@ -105,7 +105,7 @@ public class SubscriptionExpiredStubInfo : global::NorveVia.Platform.NativeInter
 		get
 		{
 			// Second slot: 1 × 32 bytes.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 32 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 32 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -123,7 +123,7 @@ public class SubscriptionExpiredStubInfo : global::NorveVia.Platform.NativeInter
 		get
 		{
 			// Third slot: 2 × 32 = 64.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 64 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 64 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -141,7 +141,7 @@ public class SubscriptionExpiredStubInfo : global::NorveVia.Platform.NativeInter
 		get
 		{
 			// Fourth slot: 3 × 32 = 96.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 96 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 96 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -159,7 +159,7 @@ public class SubscriptionExpiredStubInfo : global::NorveVia.Platform.NativeInter
 		get
 		{
 			// Fifth slot: 4 × 32 = 128.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 128 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 128 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -179,7 +179,7 @@ public class SubscriptionExpiredStubInfo : global::NorveVia.Platform.NativeInter
 		{
 			// The flag byte comes right after the five string slots (5 × 32 = 160). If a string
 			// field is added or removed before it, this offset shifts.
-			var tmp = *( bool* )( m_holder.GetValue() + 160 );
+			var tmp = *( bool* )( (byte*)m_holder.GetValue() + 160 );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -189,7 +189,7 @@ public class SubscriptionExpiredStubInfo : global::NorveVia.Platform.NativeInter
 		[ param : global::System.Runtime.InteropServices.MarshalAs( global::System.Runtime.InteropServices.UnmanagedType.U1 ) ]
 		set
 		{
-			*( bool* )( m_holder.GetValue() + 160 ) = value;
+			*( bool* )( (byte*)m_holder.GetValue() + 160 ) = value;
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 		}

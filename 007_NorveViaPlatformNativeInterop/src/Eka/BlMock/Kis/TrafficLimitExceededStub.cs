@@ -108,7 +108,7 @@ public class TrafficLimitExceededStub : global::NorveVia.Platform.NativeInterop.
 		get
 		{
 			// Offset 32 is the second 32-byte string slot, directly after url at 0.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 32 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 32 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -126,7 +126,7 @@ public class TrafficLimitExceededStub : global::NorveVia.Platform.NativeInterop.
 		get
 		{
 			// Offset 64 is the third string slot: 2 × 32 bytes past the start.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 64 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 64 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -146,7 +146,7 @@ public class TrafficLimitExceededStub : global::NorveVia.Platform.NativeInterop.
 		{
 			// The flag is read as a single byte at 96, right after the three string slots (3 × 32
 			// = 96).
-			var tmp = *( bool* )( m_holder.GetValue() + 96 );
+			var tmp = *( bool* )( (byte*)m_holder.GetValue() + 96 );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -156,7 +156,7 @@ public class TrafficLimitExceededStub : global::NorveVia.Platform.NativeInterop.
 		[ param : global::System.Runtime.InteropServices.MarshalAs( global::System.Runtime.InteropServices.UnmanagedType.U1 ) ]
 		set
 		{
-			*( bool* )( m_holder.GetValue() + 96 ) = value;
+			*( bool* )( (byte*)m_holder.GetValue() + 96 ) = value;
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 		}

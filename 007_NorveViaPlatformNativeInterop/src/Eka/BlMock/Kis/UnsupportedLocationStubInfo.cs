@@ -105,7 +105,7 @@ public class UnsupportedLocationStubInfo : global::NorveVia.Platform.NativeInter
 		{
 			// In this record ignore_action_url is the second slot (offset 32), not the third as in
 			// the other notices.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 32 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 32 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -123,7 +123,7 @@ public class UnsupportedLocationStubInfo : global::NorveVia.Platform.NativeInter
 		get
 		{
 			// settings_action_url is the third slot: 2 × 32 = 64.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 64 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 64 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -141,7 +141,7 @@ public class UnsupportedLocationStubInfo : global::NorveVia.Platform.NativeInter
 		get
 		{
 			// country is the last slot: 3 × 32 = 96.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( m_holder.GetValue() + 96 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.BlMock.Kis.PInvoke.Helper.StructHelper.GetWString( ( global::eka.types.WideString* )( (byte*)m_holder.GetValue() + 96 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
