@@ -51,3 +51,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         public uint DaysTillSpecialModeExpirationProperty => F.U32(this, 4);
     }
 }
+
+namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
+{
+    public partial class LicenseImage
+    {
+        public LicenseFormat Format => (LicenseFormat)F.U32(this, 0);
+        public string ActivationCode => F.Text(this, 8);
+        public bool IsBlocked => F.Flag(this, 40);
+        public unsafe System.Collections.Generic.IList<byte> Image => new ByteCollection(new NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(m_holder, F.At(this, 48)));
+    }
+}
