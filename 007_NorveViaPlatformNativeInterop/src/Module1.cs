@@ -177,7 +177,7 @@ internal partial class Module1
 	/// <summary>
 	/// The pointer cast keeps the address and only changes the type passed to uxd.
 	/// </summary>
-	internal static unsafe void pkd(CheckResultFailedException* l)
+	internal static unsafe void pkd(NativeLayouts.CheckResultFailedException* l)
 	{
 		uxd((ResultCodeException*)l);
 	}
@@ -185,7 +185,7 @@ internal partial class Module1
 	/// <summary>
 	/// The pointer cast keeps the address and only changes the type passed to uxb.
 	/// </summary>
-	internal static unsafe void pke(CheckFailedException* l)
+	internal static unsafe void pke(NativeLayouts.CheckFailedException* l)
 	{
 		uxb((eka.Exception*)l);
 	}

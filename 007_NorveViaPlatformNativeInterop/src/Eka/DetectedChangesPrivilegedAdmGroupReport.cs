@@ -22,7 +22,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
 					/// PredefinedRuleReport is never equal to this type.
 					/// </summary>
 					[NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 2033580481)]
-					public class DetectedChangesPrivilegedAdmGroupReport : PredefinedRuleReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+					public partial class DetectedChangesPrivilegedAdmGroupReport : PredefinedRuleReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 					{
 
 						/// <summary>

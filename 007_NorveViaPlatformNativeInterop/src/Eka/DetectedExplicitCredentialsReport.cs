@@ -22,7 +22,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
 					/// PredefinedRuleReport is never equal to this type.
 					/// </summary>
 					[NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3645125047)]
-					public class DetectedExplicitCredentialsReport : PredefinedRuleReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+					public partial class DetectedExplicitCredentialsReport : PredefinedRuleReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 					{
 
 						/// <summary>

@@ -22,7 +22,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
 					/// PredefinedRuleReport is never equal to this type.
 					/// </summary>
 					[NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 2716975439)]
-					public class DetectedNetworkLogonSessionReport : PredefinedRuleReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+					public partial class DetectedNetworkLogonSessionReport : PredefinedRuleReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 					{
 
 						/// <summary>

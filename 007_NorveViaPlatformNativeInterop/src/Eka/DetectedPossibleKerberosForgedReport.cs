@@ -22,7 +22,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
 					/// PredefinedRuleReport is never equal to this type.
 					/// </summary>
 					[NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 1605775683)]
-					public class DetectedPossibleKerberosForgedReport : PredefinedRuleReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+					public partial class DetectedPossibleKerberosForgedReport : PredefinedRuleReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 					{
 
 						/// <summary>

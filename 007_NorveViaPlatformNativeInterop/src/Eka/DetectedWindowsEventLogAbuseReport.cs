@@ -22,7 +22,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
 					/// PredefinedRuleReport is never equal to this type.
 					/// </summary>
 					[NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3420632904)]
-					public class DetectedWindowsEventLogAbuseReport : PredefinedRuleReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+					public partial class DetectedWindowsEventLogAbuseReport : PredefinedRuleReport, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 					{
 
 						/// <summary>

@@ -50,7 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             }
             catch (System.Exception ex)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
             }
             return true;
         }

@@ -93,7 +93,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 			}
 			catch (Exception e)
 			{
-				Details.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+				NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
 			}
 		
 			// Ensures that the current object will not be gc'ed until return from native code is in progress

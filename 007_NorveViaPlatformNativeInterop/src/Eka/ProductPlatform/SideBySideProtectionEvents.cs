@@ -81,7 +81,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
       }
       catch ( Exception exception )
       {
-        NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler( exception );
+        NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler( exception );
       }
       GC.KeepAlive( this );
       return true;

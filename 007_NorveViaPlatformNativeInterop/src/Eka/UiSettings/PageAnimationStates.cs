@@ -7,5 +7,7 @@ public enum PageAnimationStates : uint
 {
     Disabled,
     Enabled,
-    Auto
+    Auto,
+    // Ltr is the name the UI's page animation code uses; its value continues after Auto.
+    Ltr
 }

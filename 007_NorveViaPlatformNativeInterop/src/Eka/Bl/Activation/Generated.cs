@@ -99,7 +99,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
                 }
                 catch (System.Exception __exception__)
                 {
-                    NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
+                    NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
                 }
                 System.GC.KeepAlive(this);
                 // Always reports true, whether or not a handler threw.
@@ -225,7 +225,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
                 }
                 catch (System.Exception __exception__)
                 {
-                    NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
+                    NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
                 }
                 System.GC.KeepAlive(this);
                 // Always reports true to the native caller.
@@ -581,7 +581,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             catch (System.Exception __exception__)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
             }
             System.GC.KeepAlive(this);
             // Always reports true to the native caller, even when a handler threw.
@@ -624,7 +624,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             catch (System.Exception __exception__)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
             }
             System.GC.KeepAlive(this);
             // Always reports true to the native caller, even when a handler threw.
@@ -665,7 +665,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             catch (System.Exception __exception__)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
             }
             System.GC.KeepAlive(this);
             return true;
@@ -705,7 +705,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             catch (System.Exception __exception__)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
             }
             System.GC.KeepAlive(this);
             return true;
@@ -822,7 +822,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             catch (System.Exception __exception__)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
             }
             System.GC.KeepAlive(this);
             // Always reports true, whether or not a handler threw.
@@ -863,7 +863,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             catch (System.Exception __exception__)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
             }
             System.GC.KeepAlive(this);
             return true;
@@ -903,7 +903,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             catch (System.Exception __exception__)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
             }
             System.GC.KeepAlive(this);
             return true;
@@ -943,7 +943,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             catch (System.Exception __exception__)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
             }
             System.GC.KeepAlive(this);
             return true;
@@ -1053,7 +1053,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             {
                 // Handler exceptions are passed to the interop exception policy and not propagated
                 // to the native caller.
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(__exception__);
             }
             System.GC.KeepAlive(this);
             // Always reports true to the native caller.

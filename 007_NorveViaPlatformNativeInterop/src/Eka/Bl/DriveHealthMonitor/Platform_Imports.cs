@@ -74,7 +74,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
             }
             catch (System.Exception exc)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
             }
             // Keeps this sink reachable until the callback returns, so it cannot be finalized
             // while the native side is still calling into it.
@@ -123,7 +123,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
             }
             catch (System.Exception exc)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
             }
             System.GC.KeepAlive(this);
             return true;
@@ -168,7 +168,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
             }
             catch (System.Exception exc)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
             }
             System.GC.KeepAlive(this);
             return true;
@@ -213,7 +213,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
             }
             catch (System.Exception exc)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
             }
             System.GC.KeepAlive(this);
             return true;
@@ -981,7 +981,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
             }
             catch (System.Exception exc)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
             }
             System.GC.KeepAlive(this);
             return true;
@@ -1026,7 +1026,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
             }
             catch (System.Exception exc)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
             }
             System.GC.KeepAlive(this);
             return true;
@@ -1074,7 +1074,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
             }
             catch (System.Exception exc)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
             }
             System.GC.KeepAlive(this);
             return true;

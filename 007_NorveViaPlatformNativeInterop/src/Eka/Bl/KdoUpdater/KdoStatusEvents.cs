@@ -53,7 +53,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.KdoUpdater
             }
             catch (System.Exception ex)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
             }
             return true;
         }
@@ -78,7 +78,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.KdoUpdater
             }
             catch (System.Exception ex)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
             }
             return true;
         }

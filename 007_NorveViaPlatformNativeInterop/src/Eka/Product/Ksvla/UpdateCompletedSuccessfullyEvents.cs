@@ -78,7 +78,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
       }
       catch ( Exception exception )
       {
-        NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler( exception );
+        NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler( exception );
       }
       GC.KeepAlive( this );
       return true;

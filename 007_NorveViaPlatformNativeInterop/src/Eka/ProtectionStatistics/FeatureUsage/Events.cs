@@ -95,6 +95,28 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         /// with this guard; raise the guard with every new member.
         /// </summary>
         LastItemEnumConverterGuard = 30,
+        // The actions below are the names the UI's statistics code uses; their values continue after
+        // the guard (31 on).
+        None,
+        Show,
+        Hide,
+        Click,
+        HandlerCallComplete,
+        Toasts_Shown,
+        Toasts_Click,
+        Settings_Apply,
+        Settings_SwitchedOn,
+        Settings_SwitchedOff,
+        View_WindowShown,
+        View_SellScreenAction,
+        View_ChatClosed,
+        View_NotificationAdvanceEnableChanged,
+        FocusedModeActivate,
+        DriveStatusChanged,
+        ProtectionSwitchOn,
+        ProtectionSwitchOff,
+        SetSchedule,
+        UcpConnectionSuccess,
     }
 
     public enum EventGroup : uint
@@ -135,7 +157,22 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         /// <summary>
         /// Implicit value 33, one past Silent; it stays last so it always counts the real groups.
         /// </summary>
-        LastItemEnumConverterGuard
+        LastItemEnumConverterGuard,
+        // The groups below are the names the UI's statistics code uses; their values continue after
+        // the guard (34 on).
+        Feature,
+        StandardOperations,
+        Notifications,
+        System,
+        Urgent,
+        Toasts,
+        Tasks,
+        SystemEvents,
+        FocusedMode,
+        Clicks,
+        ProtectionSwitch,
+        Action,
+        Unknown
     }
 
     public enum HdpStatusOfDetectedRouter : uint

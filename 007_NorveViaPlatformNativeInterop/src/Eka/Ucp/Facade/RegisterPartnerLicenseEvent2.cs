@@ -56,7 +56,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
             }
             catch (System.Exception ex)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
             }
             // Returns true even when a handler threw.
             return true;
@@ -81,7 +81,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
             }
             catch (System.Exception ex)
             {
-                NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
             }
             return true;
         }

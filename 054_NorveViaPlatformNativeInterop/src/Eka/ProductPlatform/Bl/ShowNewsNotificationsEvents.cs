@@ -90,7 +90,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
             }
             catch (Exception e)
             {
-                NorveVia.Platform.NativeInterop.Details.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
             return true;
         }

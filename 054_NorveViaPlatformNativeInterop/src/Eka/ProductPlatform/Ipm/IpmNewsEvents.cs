@@ -74,7 +74,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
             }
             catch (Exception e)
             {
-                NorveVia.Platform.NativeInterop.Details.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
             return true;
         }

@@ -78,7 +78,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools
             }
             catch (Exception e)
             {
-                NorveVia.Platform.NativeInterop.Details.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+                NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
             return true;
         }

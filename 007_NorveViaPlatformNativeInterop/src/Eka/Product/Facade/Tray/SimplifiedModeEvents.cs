@@ -96,7 +96,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
       }
       catch ( Exception exception )
       {
-        NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler( exception );
+        NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler( exception );
       }
       // Keeps the wrapper alive until the callback has fully returned to the native side.
       GC.KeepAlive( this );
@@ -150,7 +150,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
       }
       catch ( Exception exception )
       {
-        NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler( exception );
+        NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler( exception );
       }
       GC.KeepAlive( this );
       return true;
@@ -208,7 +208,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
       }
       catch ( Exception exception )
       {
-        NorveVia.Platform.NativeInterop.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler( exception );
+        NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler( exception );
       }
       GC.KeepAlive( this );
       return true;
