@@ -1,4 +1,4 @@
-// Native entry points of the product's host that Module1.cs calls: the copies, destructors and
+// Native entry points of the product's host that Module1.cs and Module1.2.cs call: the copies, destructors and
 // reads of native records, declared as the other host entry points are (Module1.NativeText.cs).
 using eka;
 using product;
@@ -11,14 +11,6 @@ internal partial class Module1
 {
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void abxi(types.ei* p0, types.ei* p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void abyg(types.fb* p0, types.fb* p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void vsf(types.bkp* p0, types.bkp* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -27,15 +19,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void wef(types.gf* p0, types.gf* p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void aavm(types.ej* p0, types.ej* p1);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal extern static unsafe void wel(types.gz* p0, types.gz* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -108,4 +92,17 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe abi_v1_allocator* pjm(abi_v1_allocator* p0);
+
+    // The copies of nested records that Module1.2.cs calls.
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe cf.parental_control.DayRestriction* pot(cf.parental_control.DayRestriction* p0, cf.parental_control.DayRestriction* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe antimalware.ScanObject* ppb(antimalware.ScanObject* p0, antimalware.ScanObject* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe antimalware.ProtectionSettings* poi(antimalware.ProtectionSettings* p0, antimalware.ProtectionSettings* p1);
 }
