@@ -105,4 +105,14 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe antimalware.ProtectionSettings* poi(antimalware.ProtectionSettings* p0, antimalware.ProtectionSettings* p1);
+
+    // The ones other wrappers call: the characters of a UTF-16 native text, and whether an
+    // optional record is empty.
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe char* GetU16StringChars(types.U16String* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe bool wes(eka.hl* p0);
 }
