@@ -8,7 +8,7 @@ using NorveVia.Kis.UI.Scan.View;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Settings;
 using NorveVia.Kis.UI.Settings.UserControls;
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PlcChecker;
+using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services.Settings;

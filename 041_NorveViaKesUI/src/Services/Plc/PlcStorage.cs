@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility;
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PlcChecker;
+using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Framework.Guards;

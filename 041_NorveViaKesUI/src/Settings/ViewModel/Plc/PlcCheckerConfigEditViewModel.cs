@@ -6,7 +6,7 @@ using System.Linq.Expressions;
 
 using NorveVia.Kes.UI.Services.Plc;
 using NorveVia.Kis.UI.Settings.ViewModel.ItemsList;
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PlcChecker;
+using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.UI.Common.Eka;
 using NorveVia.UI.Common.Log;

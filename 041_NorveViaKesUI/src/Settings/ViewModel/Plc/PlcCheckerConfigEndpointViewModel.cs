@@ -1,4 +1,4 @@
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PlcChecker;
+using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.UI.Core;
 
 namespace NorveVia.Kes.UI.Settings.ViewModel.Plc

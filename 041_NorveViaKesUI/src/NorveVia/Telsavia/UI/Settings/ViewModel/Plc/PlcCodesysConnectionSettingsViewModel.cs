@@ -1,6 +1,6 @@
 using System;
 using System.Security;
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PlcChecker;
+using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.UI.Framework.Security;
 
 namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;

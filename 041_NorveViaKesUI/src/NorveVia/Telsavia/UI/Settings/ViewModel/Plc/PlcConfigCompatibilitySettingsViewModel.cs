@@ -1,5 +1,5 @@
 using System.Linq;
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PlcChecker;
+using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 
 namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;
 

@@ -1,6 +1,6 @@
 using System;
 using NorveVia.Draveza.UI.Settings.ViewModel.ItemsList;
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PlcChecker;
+using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.UI.Common.Eka;
 using NorveVia.UI.Common.Log;
 using NorveVia.UI.Framework.Guards;

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PlcChecker;
+using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using PlcRecord = NorveVia.Platform.NativeInterop.Eka.PlcChecker.PlcRecord;
 
 namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;

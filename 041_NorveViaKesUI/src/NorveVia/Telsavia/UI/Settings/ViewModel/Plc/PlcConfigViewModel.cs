@@ -1,4 +1,4 @@
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PlcChecker;
+using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.UI.Common.Eka;
 
 namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PlcChecker;
+using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.Platform.UI.Settings.ViewModel;
 
 namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;

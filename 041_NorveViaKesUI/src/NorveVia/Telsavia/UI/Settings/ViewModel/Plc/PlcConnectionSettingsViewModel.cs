@@ -2,7 +2,7 @@ using System;
 using System.Linq.Expressions;
 using System.Net;
 using NorveVia.Draveza.UI.Settings.ViewModel.Common;
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PlcChecker;
+using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.Platform.UI.Services.Network;
 using NorveVia.UI.Common.Log;
 using NorveVia.UI.Core;

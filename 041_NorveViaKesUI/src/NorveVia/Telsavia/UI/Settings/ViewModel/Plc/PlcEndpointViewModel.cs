@@ -1,6 +1,6 @@
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PlcChecker;
+using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 
 namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;
 
