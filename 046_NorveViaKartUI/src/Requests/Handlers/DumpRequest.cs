@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using NorveVia.UI.Core.Log;
 using NorveVia.Kis.UI.Visuals.Interfaces;
 using NorveVia.Platform.NativeInterop.Details;

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using NorveVia.Kart.UI.Tracing;
 using NorveVia.Platform.NativeInterop;

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Input;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;

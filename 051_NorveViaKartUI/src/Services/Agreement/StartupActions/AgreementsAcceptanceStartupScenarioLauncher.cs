@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using NorveVia.Kart.UI.StartActions;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
