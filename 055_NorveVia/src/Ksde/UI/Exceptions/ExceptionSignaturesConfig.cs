@@ -1,3 +1,4 @@
+using System.Linq;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Exceptions;
 using NorveVia.UI.Core.Extensions;
