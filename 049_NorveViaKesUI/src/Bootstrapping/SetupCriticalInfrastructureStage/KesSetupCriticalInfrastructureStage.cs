@@ -24,6 +24,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.AbTesting;
 using NorveVia.UI.Platform.Services.Statistics;
+using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 
 namespace NorveVia.Kes.UI.Bootstrapping.SetupCriticalInfrastructureStage
 {
