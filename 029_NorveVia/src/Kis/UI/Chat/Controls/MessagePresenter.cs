@@ -78,7 +78,7 @@ namespace NorveVia.Kis.UI.Chat.Controls
 
         protected override void OnInitialized(EventArgs e)
         {
-            this.SetElementType(ElementNavigationType.Container);
+            ElementNavigationBehavior.SetElementType(this, ElementNavigationType.Container);
 
             base.OnInitialized(e);
         }

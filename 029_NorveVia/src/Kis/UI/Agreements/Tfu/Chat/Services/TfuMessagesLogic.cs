@@ -9,6 +9,7 @@ using NorveVia.Kis.UI.Chat.Services;
 using NorveVia.Kis.UI.Chat.ViewModel;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.Kis.UI.Common;
+using NorveVia.Draveza.UI.Common;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Guards;
