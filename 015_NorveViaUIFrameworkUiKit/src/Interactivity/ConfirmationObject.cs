@@ -42,7 +42,7 @@ namespace NorveVia.UI.Framework.UiKit.Interactivity
         /// <summary>
         /// Confirms and ends the interaction.
         /// </summary>
-        protected void Confirm()
+        public void Confirm()
         {
             IsConfirmed = true;
             Handle();

@@ -8,7 +8,7 @@ using System.Linq;
 namespace NorveVia.UI.Framework.UiKit.Navigation;
 
 [RegisterType]
-public sealed class ViewActivationStateRegistry
+public sealed class ViewActivationStateRegistry : IViewActivationStateRegistry
 {
     /// <summary>
     /// Weak references let collected views leave the set without being unregistered; entries are

@@ -61,6 +61,14 @@ namespace NorveVia.UI.Core.LongNameIO
         }
 
         /// <summary>
+        /// A directory that can't be read is handed to the error handler and gives no files.
+        /// </summary>
+        public static IEnumerable<string> EnumerateFiles(string path, AccessToPathErrorHandler accessToPathErrorHandler)
+        {
+            return Enumerate(path, "*", (p, m) => Directory.EnumerateFiles(p, m), accessToPathErrorHandler);
+        }
+
+        /// <summary>
         /// Creates the directory (and its missing parents) and gives it the case sensitivity asked
         /// for; false when either fails.
         /// </summary>

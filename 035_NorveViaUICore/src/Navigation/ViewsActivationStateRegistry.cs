@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Log;
 
 namespace NorveVia.UI.Core.Navigation {
 
-    public sealed class ViewsActivationStateRegistry {
+    public sealed class ViewsActivationStateRegistry : NorveVia.UI.Framework.UiKit.Navigation.IViewActivationStateRegistry {
         private ComponentTracer Tracer { get; }
 
         public ViewsActivationStateRegistry() {

@@ -15,14 +15,14 @@ namespace NorveVia.UI.Core.Navigation;
 /// </summary>
 public abstract class ViewsActivationStateControllerBase
 {
-	readonly ViewActivationStateRegistry _viewsActivationStateRegistry;
+	readonly IViewActivationStateRegistry _viewsActivationStateRegistry;
 
 	private ComponentTracer Tracer { get; }
  
 	protected abstract void DoActionWithActivationAwareChildren(object item, Action<IActivationAware> invocation);
 	
 	
-	protected ViewsActivationStateControllerBase(ViewActivationStateRegistry viewsActivationStateRegistry)
+	protected ViewsActivationStateControllerBase(IViewActivationStateRegistry viewsActivationStateRegistry)
 	{
 		Guard.ArgumentIsNotNull(viewsActivationStateRegistry);
 		

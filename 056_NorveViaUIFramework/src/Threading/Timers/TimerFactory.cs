@@ -15,9 +15,9 @@ namespace NorveVia.UI.Framework.Threading.Timers
             return new ServiceTimer(action, interval, options, name, tick => Executers.DispatcherExecutor.ExecuteAsync(tick, priority, CancellationToken.None));
         }
 
-        public static ITimer CreateOnTp(Action action = null, TimeSpan? interval = null, TimerOptions options = TimerOptions.None, string name = null)
+        public static ITimer CreateOnTp(Action action = null, TimeSpan? intervalToStartRightAway = null, TimerOptions options = TimerOptions.None, string name = null)
         {
-            return new ServiceTimer(action, interval, options, name, null);
+            return new ServiceTimer(action, intervalToStartRightAway, options, name, null);
         }
     }
 
