@@ -136,7 +136,7 @@ namespace NorveVia.UI.Common.Navigation
         /// </summary>
         /// <param name="view"></param>
         /// <returns></returns>
-        public static Type GetWrapperInterfaceOrViewType(object view)
+        public static Type GetWrapperInterfaceOrViewType(this object view)
         {
             // Uses the concrete runtime type, so a view that implements IViewReplacer<> reports
             // that interface instead.

@@ -6,7 +6,7 @@ namespace NorveVia.UI.Common.Navigation
 {
     public static class ViewLifeTimeInfoProvider
     {
-        public static bool ShouldKeepAlive(object view)
+        public static bool ShouldKeepAlive(this object view)
         {
             // Looks at the view or its data context; a view without IRegionMemberLifetime is not
             // kept alive.
