@@ -62,6 +62,8 @@ namespace NorveVia.UI.Platform.Toasts
 
             public List<string> GetAttributeValues(string tagName, string attributeName) => new List<string>();
 
+            public System.Xml.XmlDocument GetToastXmlPayload() => new System.Xml.XmlDocument();
+
             public void Hide() { }
         }
     }

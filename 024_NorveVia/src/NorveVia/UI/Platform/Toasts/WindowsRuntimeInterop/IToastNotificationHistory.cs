@@ -9,5 +9,6 @@ namespace NorveVia.UI.Platform.Toasts.WindowsRuntimeInterop
     {
         void Remove(string tag, string group, string applicationId);
         IEnumerable<IToastNotification> GetHistory(string applicationId);
+        IEnumerable<string> GetHistoryTags(string applicationId);
     }
 }
