@@ -55,6 +55,17 @@ namespace NorveVia.UI.Core.Wpf
             return TryGetElementOrContext(element, out T target) ? getValue(target) : default;
         }
 
+        /// <summary>
+        /// The value that <paramref name="getValue"/> takes from the element or else its DataContext; null when neither is a <typeparamref name="T"/>.
+        /// </summary>
+        public static TResult? GetNullableValueFromElementOrContext<T, TResult>(this object element, Func<T, TResult> getValue)
+            where TResult : struct
+        {
+            Guard.ArgumentIsNotNull(getValue);
+
+            return TryGetElementOrContext(element, out T target) ? getValue(target) : null;
+        }
+
         private static bool TryGetElementOrContext<T>(object element, out T target)
         {
             if (element is T elementAsT)

@@ -14,7 +14,7 @@ namespace NorveVia.UI.Common.Navigation
                 viewOrViewModel => viewOrViewModel.KeepAlive).GetValueOrDefault();
         }
 
-        public static bool ShouldKeepInHistory(object view)
+        public static bool ShouldKeepInHistory(this object view)
         {
             // Unlike KeepAlive, a view that does not say otherwise stays in history.
             return FrameworkElementActionExecutor.GetNullableValueFromElementOrContext<IRegionMemberHistoryLifetime, bool>(view,
