@@ -27,6 +27,16 @@ namespace NorveVia.UI.Framework.IoC
         }
 
         public static T GetService<T>() => (T)GetService(typeof(T));
+
+        /// <summary>
+        /// The registration of <typeparamref name="T"/> under <paramref name="name"/>, e.g. a view
+        /// registered for navigation under its type name.
+        /// </summary>
+        public static T GetService<T>(string name)
+        {
+            var container = _container ?? throw new InvalidOperationException($"{nameof(ServiceLocator)} has no container: call {nameof(SetContainer)} first.");
+            return (T)container.Resolve(typeof(T), name);
+        }
     }
 
     /// <summary>
