@@ -6,7 +6,7 @@ namespace NorveVia.UI.Common.Navigation
 {
     public static class ViewLifeTimeInfoProvider
     {
-        public static bool ShouldKeepAlive(object view)
+        public static bool ShouldKeepAlive(this object view)
         {
             // Looks at the view or its data context; a view without IRegionMemberLifetime is not
             // kept alive.
@@ -14,7 +14,7 @@ namespace NorveVia.UI.Common.Navigation
                 viewOrViewModel => viewOrViewModel.KeepAlive).GetValueOrDefault();
         }
 
-        public static bool ShouldKeepInHistory(object view)
+        public static bool ShouldKeepInHistory(this object view)
         {
             // Unlike KeepAlive, a view that does not say otherwise stays in history.
             return FrameworkElementActionExecutor.GetNullableValueFromElementOrContext<IRegionMemberHistoryLifetime, bool>(view,
