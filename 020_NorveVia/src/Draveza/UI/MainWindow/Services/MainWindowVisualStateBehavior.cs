@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
+using System.Linq;
 using NorveVia.Platform.UI.Shell.MainWindow.Services;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Core.Navigation;
