@@ -9,6 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
     using System.Threading;
     using NorveVia.Platform.NativeInterop.Details;
     using NativeLayouts;
+    using Exception = System.Exception;
 
     /// <summary>
     /// Kis product details page needs to subscribe on several notifications from the module which performs actual installation.
