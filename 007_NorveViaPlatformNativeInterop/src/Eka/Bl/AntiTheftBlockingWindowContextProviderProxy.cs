@@ -9,6 +9,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         internal unsafe AntiTheftBlockingWindowContextProviderProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) :
             base(@object, serviceLocator)
         { }
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IAntiTheftBlockingWindowContextProvider.GetContext(ref string @message) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IAntiTheftBlockingWindowContextProvider.GetContext(ref string @message) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

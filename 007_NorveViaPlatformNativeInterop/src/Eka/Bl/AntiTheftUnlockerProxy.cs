@@ -9,6 +9,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         internal unsafe AntiTheftUnlockerProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator) :
             base(@object, serviceLocator)
         { }
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IAntiTheftUnlocker.Unlock(string @unlockCode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IAntiTheftUnlocker.Unlock(string @unlockCode) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

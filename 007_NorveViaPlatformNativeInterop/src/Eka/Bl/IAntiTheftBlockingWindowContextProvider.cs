@@ -11,6 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// <summary>
         /// The message is passed by ref and holds the current context on return.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode GetContext(ref string message);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode GetContext(ref string message);
     }
 }

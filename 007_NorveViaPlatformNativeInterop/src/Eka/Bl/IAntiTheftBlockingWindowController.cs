@@ -10,8 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// <summary>
         /// Both window calls return a ResultCode; the caller should check it.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode ShowWindow();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode ShowWindow();
 
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode HideWindow();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode HideWindow();
     }
 }

@@ -11,6 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// <summary>
         /// Asks the native side to unlock with this code and returns the outcome as a ResultCode.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode Unlock(string unlockCode);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode Unlock(string unlockCode);
     }
 }
