@@ -14,7 +14,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
 
         internal static char* ConvertOptionalString(byte* field)
         {
-            return Module1.ReadNativeTextChars((NativeLayouts.types.NativeTextBuffer*)field);
+            return ConvertString(field);
         }
     }
 }

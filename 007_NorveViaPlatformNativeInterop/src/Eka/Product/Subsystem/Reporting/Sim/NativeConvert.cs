@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Sim
         /// <summary>
         /// The characters of the native text field at text.
         /// </summary>
-        internal static char* GetChars(long* text) => Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)text);
+        internal static char* GetChars(long* text) => Details.NativeHelpers.c_str(text);
 
         /// <summary>
         /// The native timestamp (seconds since 1 Jan 1970) as a DateTime.
@@ -24,7 +24,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Sim
         /// </summary>
         internal static void AssignString(void* target, void* source)
         {
-            Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)target, new string(Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)source)));
+            Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)target, new string(GetChars((long*)source)));
         }
     }
 }
