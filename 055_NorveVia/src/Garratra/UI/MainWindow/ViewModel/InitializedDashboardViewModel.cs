@@ -13,7 +13,7 @@ using NorveVia.Garratra.UI.Services.Statistics.Legacy.UiStatistics;
 using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
 using NorveVia.Garratra.UI.Ucp.Service;
 using NorveVia.Garratra.UI.Utils.Extensions;
-using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Events;

@@ -14,7 +14,7 @@ using NorveVia.Ksde.UI.Services.PromotableVpnProvider;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Services.VpnProviderMode.EmergencyChange;
 using NorveVia.Ksde.UI.Services.VpnProviderMode.FreeModeRevocation;
-using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Shared.Ipm;
 using NorveVia.UI.Core.Statistic;

@@ -1,6 +1,6 @@
 using NorveVia.Ksde.UI.MainWindow.Services;
 using NorveVia.Garratra.UI.Services;
-using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Garratra.UI.MainWindow.ViewModel;

@@ -11,7 +11,7 @@ using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.Garratra.UI.Ucp.Service;
-using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Common.Statistic.UiEventStatistics.EventModifier;

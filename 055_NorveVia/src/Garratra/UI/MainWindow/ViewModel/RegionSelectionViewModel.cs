@@ -10,7 +10,7 @@ using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
 using NorveVia.Garratra.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.Garratra.UI.Ucp.Service;
-using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Help;
 using NorveVia.UI.Core.Wpf;

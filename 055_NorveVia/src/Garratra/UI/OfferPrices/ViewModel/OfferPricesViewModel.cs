@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Mvvm.Commands;
 using NorveVia.UI.Framework.UiKit.Navigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2;
-using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Ksde.UI.OfferPrices.Models;
 
 namespace NorveVia.Garratra.UI.OfferPrices.ViewModel;

@@ -1,6 +1,6 @@
 using System.Diagnostics.Contracts;
 
-using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Ksde.UI.Settings.ViewModel.AvailableVpnProtocols;
 

@@ -1,5 +1,5 @@
 using NorveVia.Garratra.UI.Services;
-using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Garratra.UI.Services.Licensing;
 using NorveVia.UI.Framework.UiKit.Navigation;
 

@@ -5,7 +5,7 @@ using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.Services.Bundle;
 using NorveVia.Garratra.UI.Tables;
 using NorveVia.Garratra.UI.Ucp.Service;
-using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
 using NorveVia.UI.Core;

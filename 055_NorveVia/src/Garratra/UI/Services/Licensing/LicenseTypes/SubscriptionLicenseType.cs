@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
 using NorveVia.Garratra.UI.Ucp.Service;
 using NorveVia.Ksde.UI.Services.Bundle;
