@@ -1,11 +1,11 @@
 // Namespaces of this assembly that its files import with using and that hold no type those files use.
 
-namespace NorveVia.Garratra.UI.Ipm.ViewModel.News { }
-namespace NorveVia.Garratra.UI.MainWindow.Converters { }
-namespace NorveVia.Garratra.UI.Services.IpmServices.Announcements { }
-namespace NorveVia.Garratra.UI.Services.Statistics.Legacy.UiStatistics { }
-namespace NorveVia.Garratra.UI.Tables { }
-namespace NorveVia.Garratra.UI.Utils.Extensions { }
+namespace NorveVia.Ksde.UI.Ipm.ViewModel.News { }
+namespace NorveVia.Ksde.UI.MainWindow.Converters { }
+namespace NorveVia.Ksde.UI.Services.IpmServices.Announcements { }
+namespace NorveVia.Ksde.UI.Services.Statistics.Legacy.UiStatistics { }
+namespace NorveVia.Ksde.UI.Tables { }
+namespace NorveVia.Ksde.UI.Utils.Extensions { }
 namespace NorveVia.Ksde.UI.Enums { }
 namespace NorveVia.Ksde.UI.Extensions.Ucp { }
 namespace NorveVia.Ksde.UI.Localization.Localizer.Balloons { }

@@ -16,7 +16,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Guards.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Garratra.UI.Services
+namespace NorveVia.Ksde.UI.Services
 {
     /// <summary>
     /// Класс AgreementsManagerProxy следит за состоянием соглашений, позволяет получить их путь, принять соглашения, получить информацию о них.

@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Eka.NativeServices;
 
-namespace NorveVia.Garratra.UI.Services {
+namespace NorveVia.Ksde.UI.Services {
 
 	/// <summary>
 	/// Provider for BL queries regarding UI view states.

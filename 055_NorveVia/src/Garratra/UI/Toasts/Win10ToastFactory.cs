@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 
-namespace NorveVia.Garratra.UI.Toasts
+namespace NorveVia.Ksde.UI.Toasts
 {
     /// <summary>
     /// Every public call runs synchronously on the UI thread, so the platform factory is only

@@ -1,4 +1,4 @@
-namespace NorveVia.Garratra.UI.Common.Controls
+namespace NorveVia.Ksde.UI.Common.Controls
 {
     /// <summary>
     /// Interaction logic for TutorialIslandButton.xaml

@@ -1,13 +1,13 @@
 using System.Windows.Input;
 using NorveVia.Ksde.UI.Extensions;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Navigation;
 
-namespace NorveVia.Garratra.UI.EULA.ViewModel
+namespace NorveVia.Ksde.UI.EULA.ViewModel
 {
     /// <summary>
     /// Shows the cloud protection agreement and records the user's choice, then leaves the screen

@@ -1,7 +1,7 @@
 using System;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Garratra.UI.EULA.ViewModel
+namespace NorveVia.Ksde.UI.EULA.ViewModel
 {
     /// <summary>
     /// Carries the follow-up action and the entry point for the agreement screen.

@@ -1,13 +1,13 @@
 using System.Windows.Controls;
 
-using NorveVia.Garratra.UI.Ipm.ViewModel.News;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Ipm.ViewModel.News;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Visuals.Controls.BasePages;
 using VisualsNews = NorveVia.UI.Core.Visuals.Controls.News;
 
-namespace NorveVia.Garratra.UI.Ipm.View
+namespace NorveVia.Ksde.UI.Ipm.View
 {
   public partial class NewsArticlePage : UserControl
   {

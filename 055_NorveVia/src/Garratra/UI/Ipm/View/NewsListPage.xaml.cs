@@ -1,16 +1,16 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using NorveVia.Garratra.UI.Ipm.ViewModel.News;
-using NorveVia.Garratra.UI.Services.Updater;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Ipm.ViewModel.News;
+using NorveVia.Ksde.UI.Services.Updater;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Experimental.Visuals.Controls.NewsList;
 using NorveVia.UI.Core.Shared;
 
-namespace NorveVia.Garratra.UI.Ipm.View
+namespace NorveVia.Ksde.UI.Ipm.View
 {
   public partial class NewsListPage : UserControl
   {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Input;
 using NorveVia.Ksde.UI.Ipm.Services;
 using NorveVia.Ksde.UI.Services.Statistics.FeatureUsageStatistics;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Browser;
@@ -18,7 +18,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Navigation;
 using IActivationAware = NorveVia.UI.Common.IActivationAware;
 
-namespace NorveVia.Garratra.UI.Ipm.ViewModel
+namespace NorveVia.Ksde.UI.Ipm.ViewModel
 {
     /// <summary>
     /// Shows one news item in an embedded browser and steps through the feed with previous and next

@@ -2,9 +2,9 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Threading;
-using NorveVia.Garratra.UI.Ipm.ViewModel.Stories;
+using NorveVia.Ksde.UI.Ipm.ViewModel.Stories;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Shared.Ipm;
@@ -17,7 +17,7 @@ using NorveVia.UI.Framework.UiKit.Navigation;
 using IActivationAware = NorveVia.UI.Common.IActivationAware;
 using NorveVia.UI.Core.Visuals.Services;
 
-namespace NorveVia.Garratra.UI.Ipm.ViewModel
+namespace NorveVia.Ksde.UI.Ipm.ViewModel
 {
     /// <summary>
     /// List of news items with the stories strip above it; it reloads whenever the news provider

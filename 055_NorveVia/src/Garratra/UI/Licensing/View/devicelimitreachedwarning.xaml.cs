@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using NorveVia.Ksde.UI.Services.ViewNavigation;
 
-namespace NorveVia.Garratra.UI.Licensing.View
+namespace NorveVia.Ksde.UI.Licensing.View
 {
     /// <summary>
     /// Interaction logic for DeviceLimitReachedWarning.xaml

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Garratra.UI.Licensing.View
+namespace NorveVia.Ksde.UI.Licensing.View
 {
     /// <summary>
     /// Interaction logic for LicenseView.xaml

@@ -1,6 +1,6 @@
 using System.Windows.Input;
 using NorveVia.Ksde.UI.Log;
-using NorveVia.Garratra.UI.Services.Statistics.Legacy.UiStatistics;
+using NorveVia.Ksde.UI.Services.Statistics.Legacy.UiStatistics;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.Ksde.UI.Services.VpnProviderMode.FreeModeRevocation;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
@@ -16,7 +16,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Framework.Mvvm;
 using ProtectionStatisticsNativeInterop = NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel
 {
     /// <summary>
     /// Reports the notice to UI statistics; both the shown event and the click event carry the same

@@ -2,17 +2,17 @@ using System;
 using System.Windows;
 using System.Windows.Threading;
 using NorveVia.Ksde.UI.Activation.ViewModel;
-using NorveVia.Garratra.UI.MainWindow.Converters;
+using NorveVia.Ksde.UI.MainWindow.Converters;
 using NorveVia.Ksde.UI.MainWindow.Services;
-using NorveVia.Garratra.UI.Servers.Common;
-using NorveVia.Garratra.UI.Services;
-using NorveVia.Garratra.UI.Services.Activation;
-using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Services.Licensing.LicenseTypes;
-using NorveVia.Garratra.UI.Services.Statistics.Legacy.UiStatistics;
+using NorveVia.Ksde.UI.Servers.Common;
+using NorveVia.Ksde.UI.Services;
+using NorveVia.Ksde.UI.Services.Activation;
+using NorveVia.Ksde.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services.Licensing.LicenseTypes;
+using NorveVia.Ksde.UI.Services.Statistics.Legacy.UiStatistics;
 using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
-using NorveVia.Garratra.UI.Ucp.Service;
-using NorveVia.Garratra.UI.Utils.Extensions;
+using NorveVia.Ksde.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Utils.Extensions;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
@@ -24,7 +24,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Interactivity;
 using VpnClient = NorveVia.Platform.NativeInterop.Eka.VpnClient;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel
 {
     /// <summary>
     /// Statistics for this dashboard are sent manually rather than automatically.

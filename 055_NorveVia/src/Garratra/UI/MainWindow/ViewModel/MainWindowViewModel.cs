@@ -4,14 +4,14 @@ using NorveVia.Ksde.UI.Ipm.Services;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.MainWindow.Confirmations.ProductExit;
 using NorveVia.Ksde.UI.MainWindow.Services;
-using NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation;
-using NorveVia.Garratra.UI.Services;
-using NorveVia.Garratra.UI.Services.Activation;
-using NorveVia.Garratra.UI.Services.Confirmations;
-using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Services.Licensing.LicenseTypes;
+using NorveVia.Ksde.UI.MainWindow.ViewModel.Navigation;
+using NorveVia.Ksde.UI.Services;
+using NorveVia.Ksde.UI.Services.Activation;
+using NorveVia.Ksde.UI.Services.Confirmations;
+using NorveVia.Ksde.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services.Licensing.LicenseTypes;
 using NorveVia.Ksde.UI.Services.PromotableVpnProvider;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Services.VpnProviderMode.EmergencyChange;
 using NorveVia.Ksde.UI.Services.VpnProviderMode.FreeModeRevocation;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
@@ -26,7 +26,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 using System;
 using System.Windows.Input;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel
 {
     /// <summary>
     /// ViewModel представляющий главное окно

@@ -1,9 +1,9 @@
 using NorveVia.Ksde.UI.MainWindow.Services;
-using NorveVia.Garratra.UI.Services;
+using NorveVia.Ksde.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel;
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel;
 
 /// <summary>
 /// Dashboard shown while the service is not yet initialized; State maps readiness to NotReady or

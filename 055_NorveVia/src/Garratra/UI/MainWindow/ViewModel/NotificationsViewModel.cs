@@ -3,7 +3,7 @@ using System.Linq;
 using NorveVia.Ksde.UI.Activation.ViewModel;
 using NorveVia.Ksde.UI.MainWindow.Confirmations;
 using NorveVia.Ksde.UI.Log;
-using NorveVia.Garratra.UI.Services.Confirmations;
+using NorveVia.Ksde.UI.Services.Confirmations;
 using NorveVia.Ksde.UI.WhatsNew.Service;
 using NorveVia.Ksde.UI.WhatsNew.ViewModel;
 using NorveVia.UI.Common;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel;
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel;
 
 /// <summary>
 /// Shows queued notifications one at a time; the next is taken only after the current confirmation

@@ -1,8 +1,8 @@
-using NorveVia.Garratra.UI.Services;
+using NorveVia.Ksde.UI.Services;
 using NorveVia.UI.Framework.Mvvm;
 using System;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel;
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel;
 
 /// <summary>
 /// Region panel presentation and state

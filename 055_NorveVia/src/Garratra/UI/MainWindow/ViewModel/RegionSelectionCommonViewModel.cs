@@ -5,13 +5,13 @@ using System.Linq;
 using System.Windows.Input;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.MainWindow.Services;
-using NorveVia.Garratra.UI.Services;
+using NorveVia.Ksde.UI.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Framework.UiKit.Navigation;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel;
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel;
 
 /// <summary>
 /// Hosts the region list pages as tabs; page view models are created lazily on first selection and

@@ -1,6 +1,6 @@
-using NorveVia.Garratra.UI.Services;
+using NorveVia.Ksde.UI.Services;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel;
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel;
 
 /// <summary>
 /// Carries the region panel category to preselect when navigating to the region picker.

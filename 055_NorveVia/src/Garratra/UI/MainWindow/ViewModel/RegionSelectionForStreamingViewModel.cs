@@ -2,15 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Garratra.UI.Services;
-using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services;
+using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.Ksde.UI.Services.Licensing.LicenseCommands;
 using NorveVia.Ksde.UI.Services.Settings;
 using NorveVia.Ksde.UI.Services.Statistics.FeatureUsageStatistics;
 using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
-using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
@@ -25,7 +25,7 @@ using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel
 {
     /// <summary>
     /// Region list for streaming: the user first picks a streaming service, then one of that

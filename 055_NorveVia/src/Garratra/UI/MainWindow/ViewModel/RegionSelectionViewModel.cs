@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
-using NorveVia.Garratra.UI.Services;
-using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services;
+using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.Ksde.UI.Services.Licensing.LicenseCommands;
 using NorveVia.Ksde.UI.Services.Settings;
 using NorveVia.Ksde.UI.Services.Statistics.FeatureUsageStatistics;
 using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
-using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Help;
@@ -18,7 +18,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel
 {
     /// <summary>
     /// Region list that shows every region and, on its first open, can show a motivation dialog.

@@ -1,19 +1,19 @@
 using System.Collections.Generic;
-using NorveVia.Garratra.UI.Services;
-using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services;
+using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.Ksde.UI.Services.Licensing.LicenseCommands;
 using NorveVia.Ksde.UI.Services.Settings;
 using NorveVia.Ksde.UI.Services.Statistics.FeatureUsageStatistics;
 using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
-using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Framework.Guards;
 
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel
 {
     /// <summary>
     /// Region list limited to highly accessible locations, with its own dismissible promo hint.

@@ -1,9 +1,9 @@
 using System;
 using System.Threading.Tasks;
 using NorveVia.Ksde.UI.OfferPrices.Services;
-using NorveVia.Garratra.UI.Services;
-using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Services.Licensing.LicenseTypes;
+using NorveVia.Ksde.UI.Services;
+using NorveVia.Ksde.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services.Licensing.LicenseTypes;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
@@ -13,7 +13,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Ksde.UI.OfferPrices.Models;
 
-namespace NorveVia.Garratra.UI.OfferPrices.ViewModel;
+namespace NorveVia.Ksde.UI.OfferPrices.ViewModel;
 
 /// <summary>
 /// Shows a subscription offer's price, discount, device count and term, loaded each time the view

@@ -3,10 +3,10 @@ using System.Threading.Tasks;
 
 using NorveVia.Ksde.UI.Activation.ViewModel;
 using NorveVia.Ksde.UI.Log;
-using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Ucp.Enum;
-using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
@@ -20,7 +20,7 @@ using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Garratra.UI.Services.Activation
+namespace NorveVia.Ksde.UI.Services.Activation
 {
 	/// <summary>
 	/// Drives code activation and turns every asynchronous callback into one ActivationComplete,

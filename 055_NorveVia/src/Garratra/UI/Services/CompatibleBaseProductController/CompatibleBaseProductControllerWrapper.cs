@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Services;
 
-namespace NorveVia.Garratra.UI.Services.CompatibleBaseProductController
+namespace NorveVia.Ksde.UI.Services.CompatibleBaseProductController
 {
     /// <summary>
     /// Keeps a cached snapshot of the installed base product, refreshes it whenever its

@@ -3,9 +3,9 @@ using NorveVia.Ksde.UI.Activation.ViewModel;
 using NorveVia.Ksde.UI.Feedback.ViewModel;
 using NorveVia.Ksde.UI.MainWindow.Confirmations;
 using NorveVia.Ksde.UI.MainWindow.Confirmations.ProductExit;
-using NorveVia.Garratra.UI.MainWindow.Service;
-using NorveVia.Garratra.UI.MainWindow.ViewModel;
-using NorveVia.Garratra.UI.Services.Activation;
+using NorveVia.Ksde.UI.MainWindow.Service;
+using NorveVia.Ksde.UI.MainWindow.ViewModel;
+using NorveVia.Ksde.UI.Services.Activation;
 using NorveVia.Ksde.UI.Tutorial.ViewModel;
 using NorveVia.Ksde.UI.WhatsNew.Service;
 using NorveVia.Ksde.UI.WhatsNew.ViewModel;
@@ -15,7 +15,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
 
-namespace NorveVia.Garratra.UI.Services.Confirmations
+namespace NorveVia.Ksde.UI.Services.Confirmations
 {
 /// <summary>
 /// Builds every confirmation and notification object shown by the dashboard queue. Most kinds come

@@ -3,16 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Ksde.UI.Activation.ViewModel;
 using NorveVia.Ksde.UI.MainWindow.Confirmations;
-using NorveVia.Garratra.UI.Services.Activation;
+using NorveVia.Ksde.UI.Services.Activation;
 using NorveVia.Ksde.UI.WhatsNew.Service;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Extensions.Text;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using Tracer = NorveVia.UI.Framework.Log.ComponentTracer;
-using TraceComponents = NorveVia.Garratra.UI.Log.TraceComponents;
+using TraceComponents = NorveVia.Ksde.UI.Log.TraceComponents;
 
-namespace NorveVia.Garratra.UI.Services.Confirmations
+namespace NorveVia.Ksde.UI.Services.Confirmations
 {
 /// <summary>
 /// Queues dashboard notifications in the order they are to be shown. At most one notification of

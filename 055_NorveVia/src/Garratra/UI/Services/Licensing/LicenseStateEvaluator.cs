@@ -1,9 +1,9 @@
 using NorveVia.Ksde.UI.Log;
-using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Garratra.UI.Services.Licensing
+namespace NorveVia.Ksde.UI.Services.Licensing
 {
     /// <summary>
     /// Each query maps a LicenseState to one yes or no decision for the user interface and logs the

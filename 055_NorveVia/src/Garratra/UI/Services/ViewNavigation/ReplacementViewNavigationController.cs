@@ -8,21 +8,21 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.Ksde.UI.EULA.View;
 using NorveVia.Ksde.UI.FRW.View;
 using NorveVia.Ksde.UI.MainWindow.View;
-using NorveVia.Garratra.UI.Services.Activation;
-using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services.Activation;
+using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.Ksde.UI.Services.VpnProviderMode.EmergencyChange;
 using NorveVia.Ksde.UI.Ucp.Service.AutoRegistration;
-using NorveVia.Garratra.UI.Ucp.View;
+using NorveVia.Ksde.UI.Ucp.View;
 using NorveVia.Ksde.UI.Tutorial.Service;
 using NorveVia.Ksde.UI.Tutorial.View;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
-using NorveVia.Garratra.UI.Licensing.View;
+using NorveVia.Ksde.UI.Licensing.View;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.Ksde.UI.Activation.View;
 using System.Windows;
-namespace NorveVia.Garratra.UI.Services.ViewNavigation {
+namespace NorveVia.Ksde.UI.Services.ViewNavigation {
 
   /// <summary>
   /// Controller that provides methods to show replacement view if necessary

@@ -4,7 +4,7 @@ using NorveVia.UI.Framework.UiKit.Localization.Markup.Converting;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Extensions.Strings;
 using NorveVia.Ksde.UI.Settings.ViewModel;
 
-namespace NorveVia.Garratra.UI.Settings.Converters;
+namespace NorveVia.Ksde.UI.Settings.Converters;
 
 /// <summary>
 /// Превращает <see cref="InsecureWiFiTypeModel"/> в всплывающую подсказку

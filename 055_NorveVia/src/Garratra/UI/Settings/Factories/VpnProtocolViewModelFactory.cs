@@ -4,7 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Ksde.UI.Settings.ViewModel.AvailableVpnProtocols;
 
-namespace NorveVia.Garratra.UI.Settings.Factories;
+namespace NorveVia.Ksde.UI.Settings.Factories;
 
 /// <summary>
 /// Фабрика, создающая объекты типа <see cref="VpnProtocolViewModel"/>

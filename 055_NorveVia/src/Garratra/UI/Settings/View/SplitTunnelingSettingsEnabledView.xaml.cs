@@ -2,7 +2,7 @@ using System.Windows.Controls;
 
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Garratra.UI.Settings.View;
+namespace NorveVia.Ksde.UI.Settings.View;
 
 /// <summary>
 /// Представление правил split tunneling

@@ -1,6 +1,6 @@
 using NorveVia.UI.Core.Visuals.Controls.Wizard;
 
-namespace NorveVia.Garratra.UI.Settings.View;
+namespace NorveVia.Ksde.UI.Settings.View;
 
 /// <summary>
 /// Логика взаимодействия для SplitTunnelingSettingsView.xaml

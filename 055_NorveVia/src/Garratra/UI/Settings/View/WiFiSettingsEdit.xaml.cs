@@ -2,7 +2,7 @@ using System.Windows.Controls;
 
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Garratra.UI.Settings.View;
+namespace NorveVia.Ksde.UI.Settings.View;
 
 /// <summary>
 /// Представление редактирования списка надежных Wi-Fi сетей

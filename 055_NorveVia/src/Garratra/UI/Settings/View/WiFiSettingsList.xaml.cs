@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Garratra.UI.Settings.View;
+namespace NorveVia.Ksde.UI.Settings.View;
 
 /// <summary>
 /// Представление списка надежных Wi-Fi сетей

@@ -4,7 +4,7 @@ using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 using System;
 using System.Globalization;
 
-namespace NorveVia.Garratra.UI.Tutorial.Converters
+namespace NorveVia.Ksde.UI.Tutorial.Converters
 {
     /// <summary>
     /// Yields True when the bound feature equals the one given as the parameter, otherwise False.

@@ -2,13 +2,13 @@ using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.RegionList;
-using NorveVia.Garratra.UI.Ucp.ViewModel;
+using NorveVia.Ksde.UI.Ucp.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Executing;
 
-namespace NorveVia.Garratra.UI.Ucp.Service;
+namespace NorveVia.Ksde.UI.Ucp.Service;
 
 /// <summary>
 /// Receives the region list from the native service and forwards it to the region definition

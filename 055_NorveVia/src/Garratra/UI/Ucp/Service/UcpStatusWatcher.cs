@@ -1,4 +1,4 @@
-namespace NorveVia.Garratra.UI.Ucp.Service;
+namespace NorveVia.Ksde.UI.Ucp.Service;
 
 using System;
 using System.Threading;

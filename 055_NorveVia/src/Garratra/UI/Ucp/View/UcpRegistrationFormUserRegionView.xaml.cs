@@ -1,4 +1,4 @@
-namespace NorveVia.Garratra.UI.Ucp.View;
+namespace NorveVia.Ksde.UI.Ucp.View;
 
 /// <summary>
 /// Interaction logic for UcpRegistrationFormUserRegionView.xaml

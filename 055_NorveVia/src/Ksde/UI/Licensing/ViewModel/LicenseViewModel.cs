@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.MainWindow.Services;
-using NorveVia.Garratra.UI.OfferPrices.ViewModel;
+using NorveVia.Ksde.UI.OfferPrices.ViewModel;
 using NorveVia.Ksde.UI.Services;
 using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.Ksde.UI.Services.Licensing.Helpers;

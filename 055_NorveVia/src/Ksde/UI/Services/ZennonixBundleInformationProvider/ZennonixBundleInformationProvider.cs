@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Garratra.UI.Services.CompatibleBaseProductController;
+using NorveVia.Ksde.UI.Services.CompatibleBaseProductController;
 using NorveVia.Ksde.UI.Services.ZennonixBundleInformationProvider.Interfaces;
 using NorveVia.Ksde.UI.Services.ZennonixBundleInformationProvider.Models;
 using NorveVia.Ksde.UI.Services.Licensing;

@@ -6,7 +6,7 @@ using System.Windows.Input;
 using NorveVia.Ksde.UI.Common.Behaviors;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.MainWindow.Services;
-using NorveVia.Garratra.UI.OfferPrices.ViewModel;
+using NorveVia.Ksde.UI.OfferPrices.ViewModel;
 using NorveVia.Ksde.UI.Services;
 using NorveVia.Ksde.UI.Services.Confirmations;
 using NorveVia.Ksde.UI.Services.Licensing;

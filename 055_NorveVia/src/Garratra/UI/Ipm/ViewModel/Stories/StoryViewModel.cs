@@ -3,13 +3,13 @@ using System.Linq;
 using System.Windows.Input;
 
 using NorveVia.Ksde.UI.Log;
-using NorveVia.Garratra.UI.Services;
-using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services;
+using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
-using NorveVia.Garratra.UI.Services.IpmServices.Announcements;
+using NorveVia.Ksde.UI.Services.IpmServices.Announcements;
 using NorveVia.Ksde.UI.Services.Statistics.FeatureUsageStatistics;
 using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
@@ -19,7 +19,7 @@ using NorveVia.UI.Core.Statistic;
 using System.Runtime.CompilerServices;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 
-namespace NorveVia.Garratra.UI.Ipm.ViewModel.Stories
+namespace NorveVia.Ksde.UI.Ipm.ViewModel.Stories
 {
   /// <summary>
   /// Only interaction events are sent for this view model; page changes and stage changes are

@@ -1,13 +1,13 @@
 using System;
-using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.Ksde.UI.Services.Statistics.FeatureUsageStatistics;
 using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
-using NorveVia.Garratra.UI.Services;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 
-namespace NorveVia.Garratra.UI.Ipm.ViewModel.Stories
+namespace NorveVia.Ksde.UI.Ipm.ViewModel.Stories
 {
     /// <summary>
     /// Slide index 3 is left out when licence commands are unavailable.

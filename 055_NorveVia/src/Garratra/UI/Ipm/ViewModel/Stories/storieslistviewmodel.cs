@@ -1,12 +1,12 @@
 using NorveVia.Ksde.UI.Ipm.Services;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using System;
 using System.Windows.Input;
 
-namespace NorveVia.Garratra.UI.Ipm.ViewModel.Stories
+namespace NorveVia.Ksde.UI.Ipm.ViewModel.Stories
 {
     /// <summary>
     /// Exposes the story commands and whether stories are available; it re-raises availability when

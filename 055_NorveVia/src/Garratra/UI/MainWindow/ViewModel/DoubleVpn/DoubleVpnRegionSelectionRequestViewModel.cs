@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Framework.Utils;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel.DoubleVpn
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel.DoubleVpn
 {
     /// <summary>
     /// Backs the double-VPN region picker, filtering regions by a debounced case-insensitive

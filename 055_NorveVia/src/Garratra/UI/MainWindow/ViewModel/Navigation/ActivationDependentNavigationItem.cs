@@ -1,14 +1,14 @@
-using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Navigation;
 
 using System.Windows;
 
-using NorveVia.Garratra.UI.Services.ViewNavigation;
-using NorveVia.Garratra.UI.Services.Licensing.LicenseTypes;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.Licensing.LicenseTypes;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel.Navigation
 {
     /// <summary>
     /// Navigation entry that hides itself while the current license is an activation-in-progress

@@ -1,10 +1,10 @@
 using System.Windows;
 
 using NorveVia.Ksde.UI.MainWindow.View;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.UiKit.Navigation;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel.Navigation
 {
     /// <summary>
     /// Dashboard entry; it has no license or start-up conditions, so it is always visible and

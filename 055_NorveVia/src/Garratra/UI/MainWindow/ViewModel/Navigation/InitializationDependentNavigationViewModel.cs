@@ -1,15 +1,15 @@
-using NorveVia.Garratra.UI.Services;
+using NorveVia.Ksde.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
-using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.UI.Framework.UiKit.Navigation;
 
 using System.Windows;
 
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel.Navigation
 {
     /// <summary>
     /// Entry that is hidden and disabled until start-up completes, on top of the

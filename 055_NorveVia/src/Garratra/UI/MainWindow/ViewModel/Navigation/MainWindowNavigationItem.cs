@@ -1,5 +1,5 @@
 using NorveVia.Ksde.UI.Log;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Mvvm;
@@ -11,7 +11,7 @@ using System.Windows.Input;
 
 using NorveVia.UI.Common;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel.Navigation
 {
     /// <summary>
     /// Base for a side-menu entry: it opens its page and reports IsActive while the "MainWindow"

@@ -1,9 +1,9 @@
-using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.UserProfile.View;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.Licensing;
+using NorveVia.Ksde.UI.UserProfile.View;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.UiKit.Navigation;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel.Navigation
 {
     /// <summary>
     /// Multi-device entry; it is hidden while license activation is in progress.

@@ -1,8 +1,8 @@
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
-using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Ucp.Service;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel.Navigation
 {
     /// <summary>
     /// Holds the side-menu entries for binding and forwards window activation to each of them.

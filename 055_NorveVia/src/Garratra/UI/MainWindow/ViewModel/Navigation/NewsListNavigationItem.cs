@@ -1,11 +1,11 @@
-using NorveVia.Garratra.UI.Services.ViewNavigation;
-using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Services;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services;
 
 using NorveVia.UI.Framework.UiKit.Navigation;
-using NorveVia.Garratra.UI.Ipm.View;
+using NorveVia.Ksde.UI.Ipm.View;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel.Navigation
 {
     /// <summary>
     /// News entry; it is shown only after start-up completes and outside license activation.

@@ -1,14 +1,14 @@
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
-using NorveVia.Garratra.UI.Services;
-using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services;
+using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.Ksde.UI.Tutorial.View;
 using NorveVia.UI.Framework.Guards;
 
 using NorveVia.UI.Framework.UiKit.Navigation;
 
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel.Navigation
 {
     /// <summary>
     /// Paywall entry, tracked as active while the tutorial view is shown. It is visible only in

@@ -1,11 +1,11 @@
 using System.Windows;
-using NorveVia.Garratra.UI.Services;
-using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
-using NorveVia.Garratra.UI.UserProfile.View;
+using NorveVia.Ksde.UI.Services;
+using NorveVia.Ksde.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.UserProfile.View;
 using NorveVia.UI.Framework.UiKit.Navigation;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel.Navigation
 {
     /// <summary>
     /// Profile entry; it is gated on start-up and license activation.

@@ -1,11 +1,11 @@
-using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Settings.View;
+using NorveVia.Ksde.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Settings.View;
 
 using NorveVia.UI.Framework.UiKit.Navigation;
 
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel.Navigation
 {
     /// <summary>
     /// Settings entry; it is hidden only during license activation and is usable before start-up

@@ -1,9 +1,9 @@
-using NorveVia.Garratra.UI.Services.Licensing;
-using NorveVia.Garratra.UI.Support.View;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Support.View;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.UiKit.Navigation;
 
-namespace NorveVia.Garratra.UI.MainWindow.ViewModel.Navigation
+namespace NorveVia.Ksde.UI.MainWindow.ViewModel.Navigation
 {
     /// <summary>
     /// Support entry; it depends on license activation only, so it is reachable before

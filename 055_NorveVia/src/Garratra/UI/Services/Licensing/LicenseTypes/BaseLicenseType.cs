@@ -3,8 +3,8 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.Services.Bundle;
-using NorveVia.Garratra.UI.Tables;
-using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Tables;
+using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
@@ -16,7 +16,7 @@ using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Garratra.UI.Services.Licensing.LicenseTypes;
+namespace NorveVia.Ksde.UI.Services.Licensing.LicenseTypes;
 
 public abstract class BaseLicenseType
 {

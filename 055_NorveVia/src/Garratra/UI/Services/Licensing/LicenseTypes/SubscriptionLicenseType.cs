@@ -1,13 +1,13 @@
 using System;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
-using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Ksde.UI.Services.Bundle;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Garratra.UI.Services.Licensing.LicenseTypes
+namespace NorveVia.Ksde.UI.Services.Licensing.LicenseTypes
 {
     /// <summary>
     /// Subscription license: maps the native subscription mode info to a UI license state and picks
@@ -78,7 +78,7 @@ namespace NorveVia.Garratra.UI.Services.Licensing.LicenseTypes
         {
             // A double-licensed xSP user is sent to the normal purchase page instead of back to
             // the provider.
-            if (IsXspSubscription && LicenseState != NorveVia.Garratra.UI.Services.Licensing.LicenseState.XspDoubleLicense)
+            if (IsXspSubscription && LicenseState != NorveVia.Ksde.UI.Services.Licensing.LicenseState.XspDoubleLicense)
             {
                 return ProviderUrl;
             }
@@ -88,7 +88,7 @@ namespace NorveVia.Garratra.UI.Services.Licensing.LicenseTypes
 
         public override string GetPurchaseUrlForAcquisitionOffer(string item, string offerId, string siteId)
         {
-            if (IsXspSubscription && LicenseState != NorveVia.Garratra.UI.Services.Licensing.LicenseState.XspDoubleLicense)
+            if (IsXspSubscription && LicenseState != NorveVia.Ksde.UI.Services.Licensing.LicenseState.XspDoubleLicense)
             {
                 return ProviderUrl;
             }
@@ -128,7 +128,7 @@ namespace NorveVia.Garratra.UI.Services.Licensing.LicenseTypes
             {
                 // In the double-license state, renewing means buying a separate license, so the
                 // buy URL is used instead of the provider URL.
-                return this.LicenseState == NorveVia.Garratra.UI.Services.Licensing.LicenseState.XspDoubleLicense
+                return this.LicenseState == NorveVia.Ksde.UI.Services.Licensing.LicenseState.XspDoubleLicense
                     ? base.GetBuyLicenseUrl(item)
                     : ProviderUrl;
             }

@@ -1,10 +1,10 @@
 using System;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
-using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Ksde.UI.Services.Bundle;
 
-namespace NorveVia.Garratra.UI.Services.Licensing.LicenseTypes
+namespace NorveVia.Ksde.UI.Services.Licensing.LicenseTypes
 {
     /// <summary>
     /// A transient license always has the Transient state and carries no mode details to read.

@@ -1,12 +1,12 @@
 using System;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
-using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Ksde.UI.Services.Bundle;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Garratra.UI.Services.Licensing.LicenseTypes
+namespace NorveVia.Ksde.UI.Services.Licensing.LicenseTypes
 {
     /// <summary>
     /// Trial license: maps the trial mode info to opt-in trial states with two expiry warning

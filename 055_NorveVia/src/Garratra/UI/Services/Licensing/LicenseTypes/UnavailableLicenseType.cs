@@ -3,12 +3,12 @@ using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
-using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Ksde.UI.Services.Bundle;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Garratra.UI.Services.Licensing.LicenseTypes
+namespace NorveVia.Ksde.UI.Services.Licensing.LicenseTypes
 {
     /// <summary>
     /// Unavailable license: wraps a license type built from the original license mode and adds

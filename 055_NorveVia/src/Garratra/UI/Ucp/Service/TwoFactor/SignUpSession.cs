@@ -1,8 +1,8 @@
-namespace NorveVia.Garratra.UI.Ucp.Service.TwoFactor;
+namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor;
 
 using System;
 using NorveVia.Ksde.UI.Ucp.Service.Deanonymization;
-using NorveVia.Garratra.UI.Ucp.Service.TwoFactor.Callback;
+using NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Core.Shared.Ucp;

@@ -4,9 +4,9 @@ using NorveVia.UI.Core.Visuals.Log;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Converting;
 using NorveVia.UI.Core.Localization.Resources;
-using NorveVia.Garratra.UI.Ucp.ViewModel;
+using NorveVia.Ksde.UI.Ucp.ViewModel;
 
-namespace NorveVia.Garratra.UI.Ucp.View.Converters;
+namespace NorveVia.Ksde.UI.Ucp.View.Converters;
 
 public sealed class UcpRegionSortConverter: ResourceConverterExtension
 {

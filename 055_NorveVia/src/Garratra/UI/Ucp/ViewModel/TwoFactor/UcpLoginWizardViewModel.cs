@@ -21,20 +21,20 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Framework.UiKit.Navigation;
 using NorveVia.Ksde.UI.Activation.ViewModel;
-using NorveVia.Garratra.UI.Services.Activation;
-using NorveVia.Garratra.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services.Activation;
+using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
-using NorveVia.Garratra.UI.Services.ViewNavigation;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Ucp.Enum;
-using NorveVia.Garratra.UI.Ucp.Service;
+using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Ksde.UI.Ucp.Service.Deanonymization;
-using NorveVia.Garratra.UI.Ucp.Service.TwoFactor;
+using NorveVia.Ksde.UI.Ucp.Service.TwoFactor;
 using NorveVia.Ksde.UI.Ucp.ViewModel.Deanonymization;
 using NorveVia.Ksde.UI.Ucp.ViewModel.Login;
 using NorveVia.Ksde.UI.MainWindow.Services;
-using NorveVia.Garratra.UI.Services;
+using NorveVia.Ksde.UI.Services;
 
-namespace NorveVia.Garratra.UI.Ucp.ViewModel.TwoFactor
+namespace NorveVia.Ksde.UI.Ucp.ViewModel.TwoFactor
 {
     public sealed class UcpLoginWizardViewModel : UcpLoginWizardViewModelBase,
         INavigationAware<UcpLoginWizardViewModelParameters>,

@@ -2,7 +2,7 @@ using System;
 using NorveVia.Ksde.UI.Alerts;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.Services.Activation;
-using NorveVia.Garratra.UI.Services.CompatibleBaseProductController;
+using NorveVia.Ksde.UI.Services.CompatibleBaseProductController;
 using NorveVia.Ksde.UI.Services.Licensing.LicenseTypes;
 using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Tutorial.ViewModel;

@@ -12,7 +12,7 @@ using NorveVia.Platform.NativeInterop.Eka.VpnClient;
 using NorveVia.Ksde.UI.Services.Settings;
 using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
 using NorveVia.Ksde.UI.Services.VpnProtocolAvailability;
-using NorveVia.Garratra.UI.Settings.Factories;
+using NorveVia.Ksde.UI.Settings.Factories;
 
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Core.Statistic;

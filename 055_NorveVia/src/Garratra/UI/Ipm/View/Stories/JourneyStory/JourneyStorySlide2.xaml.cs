@@ -5,7 +5,7 @@ using NorveVia.UI.Core.Shared;
 using NorveVia.Ksde.UI.Log;
 
 
-namespace NorveVia.Garratra.UI.Ipm.View.Stories.JourneyStory
+namespace NorveVia.Ksde.UI.Ipm.View.Stories.JourneyStory
 {
   public partial class JourneyStorySlide2 : UserControl
   {

@@ -4,7 +4,7 @@ using NorveVia.UI.Core.Shared;
 
 using NorveVia.Ksde.UI.Log;
 
-namespace NorveVia.Garratra.UI.Ipm.View.Stories.JourneyStory
+namespace NorveVia.Ksde.UI.Ipm.View.Stories.JourneyStory
 {
   public partial class JourneyStorySlide3 : UserControl
   {

@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.Ksde.UI.Log;
 
-namespace NorveVia.Garratra.UI.Ipm.View.Stories.JourneyStory
+namespace NorveVia.Ksde.UI.Ipm.View.Stories.JourneyStory
 {
   public partial class JourneyStorySlide4 : UserControl
   {

@@ -3,7 +3,7 @@ using NorveVia.Ksde.UI.Log;
 using NorveVia.UI.Core.Statistic;
 
 
-namespace NorveVia.Garratra.UI.Ipm.View.Stories.SecureAccessStory
+namespace NorveVia.Ksde.UI.Ipm.View.Stories.SecureAccessStory
 {
   public partial class SecureAccessStorySlide3 : UserControl
   {

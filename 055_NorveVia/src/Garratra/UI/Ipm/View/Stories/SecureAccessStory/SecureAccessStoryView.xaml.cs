@@ -3,7 +3,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.Ksde.UI.Log;
 
 
-namespace NorveVia.Garratra.UI.Ipm.View.Stories.SecureAccessStory
+namespace NorveVia.Ksde.UI.Ipm.View.Stories.SecureAccessStory
 {
   public partial class SecureAccessStoryView : UserControl
   {

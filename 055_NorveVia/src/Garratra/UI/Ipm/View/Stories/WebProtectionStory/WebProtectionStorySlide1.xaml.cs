@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.Ksde.UI.Log;
 
-namespace NorveVia.Garratra.UI.Ipm.View.Stories.WebProtectionStory
+namespace NorveVia.Ksde.UI.Ipm.View.Stories.WebProtectionStory
 {
   public partial class WebProtectionStorySlide1 : UserControl
   {

@@ -3,7 +3,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.Ksde.UI.Log;
 
 
-namespace NorveVia.Garratra.UI.Ipm.View.Stories.WebProtectionStory
+namespace NorveVia.Ksde.UI.Ipm.View.Stories.WebProtectionStory
 {
   public partial class WebProtectionStorySlide3 : UserControl
   {

@@ -9,7 +9,7 @@ using System;
 using EkaInterface = NorveVia.Platform.NativeInterop.Eka.Ucp;
 using UiCoreUcp = NorveVia.UI.Core.Ucp;
 
-namespace NorveVia.Garratra.UI.Ucp.Service.TwoFactor.Callback
+namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
 {
     /// <summary>
     /// Turns the native sign-in result into a UI-side ISignInSession and passes it, with the

@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using IUcpProfileCompletionCallback = NorveVia.UI.Core.Ucp.IUcpProfileCompletionCallback;
 
-namespace NorveVia.Garratra.UI.Ucp.Service.TwoFactor.Callback
+namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
 {
     /// <summary>
     /// All behaviour comes from BaseProfileCompletionCallback; this type only fixes the

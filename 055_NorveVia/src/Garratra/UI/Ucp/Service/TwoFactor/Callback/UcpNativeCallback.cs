@@ -5,7 +5,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using EkaInterface = NorveVia.Platform.NativeInterop.Eka.Ucp;
 
-namespace NorveVia.Garratra.UI.Ucp.Service.TwoFactor.Callback
+namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
 {
     /// <summary>
     /// One object receives both captcha and secret-code renewals and forwards each result or error
