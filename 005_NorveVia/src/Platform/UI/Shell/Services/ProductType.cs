@@ -34,6 +34,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         DaldarioSecurity,
         DaldarioEndpointSecurity = 12,
         DaldarioAntiRansomwareTool,
+        DaldarioSecurityForPartners,
+        ConsumerBusiness,
+        ConsumerBusinessAdvanced,
 
         /// <summary>
         /// Unknown sits at int.MaxValue so it never collides with a real product value.
