@@ -8,6 +8,10 @@ public enum ProductUiTheme
     Light,
     Dark,
     Custom,
+    Default,
+    Kart,
+    IndigoBlue,
+    EmeraldBlack,
 }
 
 /// <summary>
