@@ -36,7 +36,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
 		protected override DependencyObject FindActiveViewInRegion(string regionName, string viewId)
 		{
-			return _regionManager.FindActiveViewInRegion(regionName, viewId);
+			return _regionManager.FindActiveViewInRegion(regionName, viewId) as DependencyObject;
 		}
 
 		void ITraceEnabledListener.TraceState()
