@@ -7,6 +7,7 @@ using NorveVia.UI.Core.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Localization;
 using NorveVia.UI.Framework.UiKit.Localization.Localizer.Strings;
+using ICredentials = NorveVia.UI.Core.Services.ICredentials;
 
 namespace NorveVia.UI.Core.Security
 {

@@ -14,6 +14,9 @@ using Prism.Regions;
 using System;
 using System.Windows;
 using System.Windows.Automation.Peers;
+using IActivationAware = NorveVia.UI.Common.IActivationAware;
+using INavigationAware = Prism.Regions.INavigationAware;
+using NavigationContext = Prism.Regions.NavigationContext;
 
 namespace NorveVia.Draveza.UI.Dashboard.View;
 
