@@ -6,6 +6,7 @@ using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Eka.Base;
 using NorveVia.UI.Framework.Eka.Callback;
 using NorveVia.UI.Framework.Eka.NativeStructs;
+using NorveVia.UI.Framework.Eka.Optional;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows;
