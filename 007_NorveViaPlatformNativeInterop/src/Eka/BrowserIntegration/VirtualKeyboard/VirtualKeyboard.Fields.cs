@@ -59,3 +59,28 @@ namespace NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard
         }
     }
 }
+
+namespace NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard
+{
+    public partial class UrlMasksListItemEnabledValue
+    {
+        // The URL mask record that UrlMasksListItemEnabledValue.cs reads at offset 0 takes 48 bytes
+        // (the mask text, the whole-domain flag and the creation date above), so the flag follows it.
+        public unsafe bool Enabled
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                bool result = *(byte*)((nint)GetNativeValue() + 48L) != 0;
+                GC.KeepAlive(this);
+                return result;
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                *(byte*)((nint)GetNativeValue() + 48L) = value ? (byte)1 : (byte)0;
+                GC.KeepAlive(this);
+            }
+        }
+    }
+}
