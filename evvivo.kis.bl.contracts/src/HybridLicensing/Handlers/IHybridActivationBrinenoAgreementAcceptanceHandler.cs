@@ -11,6 +11,7 @@ using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense;
 using NorveVia.UI.Core.Agreements;
+using FeatureSet = NorveVia.UI.Core.Agreements.FeatureSet;
 using NorveVia.UI.Framework.Eka.Optional;
 
 namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers

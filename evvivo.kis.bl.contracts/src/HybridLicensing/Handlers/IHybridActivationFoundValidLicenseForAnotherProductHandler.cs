@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
+using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Migration;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
