@@ -1,6 +1,6 @@
 using NorveVia.Draveza.UI.Ucp.Enums;
 using NorveVia.Draveza.UI.Ucp.Models;
-using NorveVia.Platform.NativeInterop.Eka.Garratra;
+using IGarratraUiNavigator = NorveVia.Platform.NativeInterop.Eka.Ksde.IKsdeUiNavigator;
 using NorveVia.UI.Core.Statistic;
 
 namespace NorveVia.Draveza.UI.Vpn.VpnIntegration.ViewModel

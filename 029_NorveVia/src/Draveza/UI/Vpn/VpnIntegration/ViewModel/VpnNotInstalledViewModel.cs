@@ -1,5 +1,5 @@
 using NorveVia.Draveza.UI.Vpn.VpnIntegration.Resources;
-using NorveVia.Platform.NativeInterop.Eka.Draveza.Ui;
+using IGarratraInstallationService = NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKsdeInstallationService;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
