@@ -7,9 +7,9 @@ namespace NorveVia.Kis.BL.Activation.Steps
     using Contracts;
     using Contracts.HybridLicensing;
     using Contracts.HybridLicensing.Handlers;
-    using UI.Framework.Eka.NativeServices;
-    using UI.Framework.Eka.Optional;
-    using UI.Framework.Guards;
+    using NorveVia.UI.Framework.Eka.NativeServices;
+    using NorveVia.UI.Framework.Eka.Optional;
+    using NorveVia.UI.Framework.Guards;
 
     /// <summary>
     /// Карта и ТД пришедшего по ссылке/диплинку семейного лицензированного токена, в зависимости от доступа,

@@ -5,9 +5,9 @@ namespace NorveVia.Kis.BL.Activation.Steps
     using Contracts;
     using Contracts.HybridLicensing;
     using Contracts.HybridLicensing.Handlers;
-    using UI.Framework.Guards;
-    using UI.Framework.Eka.NativeServices;
-    using UI.Framework.Eka.Optional;
+    using NorveVia.UI.Framework.Guards;
+    using NorveVia.UI.Framework.Eka.NativeServices;
+    using NorveVia.UI.Framework.Eka.Optional;
 
 
     /// <summary>

@@ -7,8 +7,8 @@ namespace NorveVia.Kis.BL.Activation.Steps
     using Contracts;
     using Contracts.HybridLicensing;
     using Contracts.HybridLicensing.Handlers;
-    using UI.Framework.Eka.Optional;
-    using UI.Framework.Guards;
+    using NorveVia.UI.Framework.Eka.Optional;
+    using NorveVia.UI.Framework.Guards;
 
 
     /// <summary>

@@ -8,7 +8,7 @@ using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using Platform.NativeInterop.Eka.Bl;
 using Platform.NativeInterop.Eka.Bl.HybridLicensing;
-using UI.Framework.Guards;
+using NorveVia.UI.Framework.Guards;
 
 /// <summary>
 /// Base for migration steps that always report their state on entry.

@@ -1,6 +1,6 @@
 namespace NorveVia.Kis.BL.Account.Services.Restrictors
 {
-    using UI.Framework.Guards;
+    using NorveVia.UI.Framework.Guards;
     using Contracts.Account.Attributes;
 
     public sealed class NotXspRestrictor : LicenseRestrictor

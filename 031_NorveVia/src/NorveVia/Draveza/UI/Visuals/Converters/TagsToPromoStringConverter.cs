@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Windows;
 
 using NorveVia.Draveza.UI.Visuals.Controls.StatusBar;
+using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Extensions.Enumerables;
