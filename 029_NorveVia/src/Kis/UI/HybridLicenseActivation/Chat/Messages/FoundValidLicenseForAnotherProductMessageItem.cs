@@ -4,6 +4,7 @@ using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Kis.UI.HybridLicenseActivation.Services;
 using NorveVia.Kis.UI.HybridLicenseActivation.TrackingAspects;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
+using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;

@@ -1,5 +1,5 @@
 using System.Windows;
-using NorveVia.Draveza.UI.Chat.Controls;
+using NorveVia.Kis.UI.Chat.Controls;
 
 namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.View;
 

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Chat.Controls;
+using NorveVia.Kis.UI.Chat.Controls;
 
 namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.View;
 

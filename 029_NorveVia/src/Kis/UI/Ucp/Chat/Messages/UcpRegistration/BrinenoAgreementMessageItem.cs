@@ -11,6 +11,7 @@ using NorveVia.Kis.UI.Visuals.Interfaces;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Agreements;
+using FeatureSet = NorveVia.UI.Core.Agreements.FeatureSet;
 using NorveVia.UI.Core.Common;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework;
