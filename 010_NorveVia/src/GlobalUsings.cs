@@ -4,6 +4,5 @@ global using System;
 global using System.Collections.Generic;
 global using System.Linq;
 global using NorveVia.Kis.BL.Contracts;
-// Kis and Draveza are two spellings of one product: the Kis-spelled steps derive from the scenario
-// step bases that stand under the Draveza spelling.
-global using NorveVia.Draveza.BL.Activation.Steps;
+// The steps of the other namespaces derive from the scenario step bases of Activation.Steps.
+global using NorveVia.Kis.BL.Activation.Steps;

@@ -1,8 +1,8 @@
 // Namespaces that this assembly's files import with using and that hold no type those files use.
 
-namespace NorveVia.Draveza.BL.Account.Providers { }
-namespace NorveVia.Draveza.BL.Activation.Steps.ProductCodes { }
-namespace NorveVia.Draveza.BL.Exceptions { }
+namespace NorveVia.Kis.BL.Account.Providers { }
+namespace NorveVia.Kis.BL.Activation.Steps.ProductCodes { }
+namespace NorveVia.Kis.BL.Exceptions { }
 namespace NorveVia.Kis.BL.Account.Services.Entries { }
 namespace NorveVia.Kis.BL.Account.Services.NetStateMonitoring { }
 namespace NorveVia.Kis.BL.Activation.Services { }

@@ -1,11 +1,11 @@
 // Namespaces that this assembly's files import with using and that hold no type those files use.
 
-namespace NorveVia.Draveza.UI.Balloons.Interfaces.Toasts { }
-namespace NorveVia.Draveza.UI.Common.HtmlConverter { }
-namespace NorveVia.Draveza.UI.Common.Services.Purchase.Scenarios { }
+namespace NorveVia.Kis.UI.Balloons.Interfaces.Toasts { }
+namespace NorveVia.Kis.UI.Common.HtmlConverter { }
+namespace NorveVia.Kis.UI.Common.Services.Purchase.Scenarios { }
 namespace NorveVia.Kis.UI.Balloons.Properties { }
 namespace NorveVia.Kis.UI.Balloons.Toasts.Helpers { }
-namespace NorveVia.Draveza.UI.Balloons.View.NotificationType.ProductIntegration { }
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType.ProductIntegration { }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.NetworkWatcher { }
 namespace NorveVia.Platform.NativeInterop.Eka.Vpn { }
 namespace NorveVia.Platform.UI.Toasts { }

@@ -1,8 +1,8 @@
 // Namespaces that this assembly's files import with using and that hold no type those files use.
 
-namespace NorveVia.Draveza.UI.Common.Services.HostApplication { }
-namespace NorveVia.Draveza.UI.Services.ActiveLicenseState { }
-namespace NorveVia.Draveza.UI.Visuals.Controls.PriceButton { }
+namespace NorveVia.Kis.UI.Common.Services.HostApplication { }
+namespace NorveVia.Kis.UI.Services.ActiveLicenseState { }
+namespace NorveVia.Kis.UI.Visuals.Controls.PriceButton { }
 namespace NorveVia.Kis.BL.Contracts.Account { }
 namespace NorveVia.Kis.BL.Contracts.Account.Models { }
 namespace NorveVia.Kis.BL.Contracts.Account.Models.ActivationScenarios { }
@@ -22,7 +22,7 @@ namespace NorveVia.Kis.UI.Support { }
 namespace NorveVia.Kis.UI.UcpRegistration.Services.AuthenticationFactor { }
 namespace NorveVia.Kis.UI.Visuals.Controls.PriceButton { }
 namespace NorveVia.Kis.UI.Visuals.Extensions { }
-namespace NorveVia.Draveza.UI.AppWatcher { }
+namespace NorveVia.Kis.UI.AppWatcher { }
 namespace NorveVia.Platform.BL.SingleSignOn { }
 namespace NorveVia.Platform.NativeInterop.Enums.Activation { }
 namespace NorveVia.Platform.UI.Shell.FeatureFlags { }

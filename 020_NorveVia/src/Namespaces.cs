@@ -1,14 +1,14 @@
 // Namespaces that this assembly's files import with using and that hold no type those files use.
 
-namespace NorveVia.Draveza.UI.Contracts.Settings { }
-namespace NorveVia.Draveza.UI.DirectoryObjectPicker.Interactivity { }
-namespace NorveVia.Draveza.UI.MainWindow.Controls.MainMenu { }
-namespace NorveVia.Draveza.UI.MainWindow.Footer { }
-namespace NorveVia.Draveza.UI.Properties { }
-namespace NorveVia.Draveza.UI.Services.Interfaces { }
-namespace NorveVia.Draveza.UI.Shell.Services { }
-namespace NorveVia.Draveza.UI.UserCommand { }
-namespace NorveVia.Draveza.UI.Visuals.Interfaces { }
+namespace NorveVia.Kis.UI.Contracts.Settings { }
+namespace NorveVia.Kis.UI.DirectoryObjectPicker.Interactivity { }
+namespace NorveVia.Kis.UI.MainWindow.Controls.MainMenu { }
+namespace NorveVia.Kis.UI.MainWindow.Footer { }
+namespace NorveVia.Kis.UI.Properties { }
+namespace NorveVia.Kis.UI.Services.Interfaces { }
+namespace NorveVia.Kis.UI.Shell.Services { }
+namespace NorveVia.Kis.UI.UserCommand { }
+namespace NorveVia.Kis.UI.Visuals.Interfaces { }
 namespace NorveVia.Kis.UI.Activation.Service { }
 namespace NorveVia.Kis.UI.Common.Modules { }
 namespace NorveVia.Kis.UI.Common.Services.Purchase { }
@@ -72,13 +72,13 @@ namespace NorveVia.UI.Platform.Views.NotificationCenter { }
 namespace NorveVia.UI.Platform.Views.NotificationCenter.ViewModel.ActionViewModels { }
 namespace NorveVia.UI.Platform.Views.NotificationCenter.ViewModel.Tiles { }
 namespace NorveVia.Kis.UI.Services.ProductFeatures.Details { }
-namespace NorveVia.Draveza.UI.Settings.ViewModel { }
+namespace NorveVia.Kis.UI.Settings.ViewModel { }
 namespace NorveVia.Kis.UI.Common { }
-namespace NorveVia.Draveza.UI.Services.ViewNavigation { }
+namespace NorveVia.Kis.UI.Services.ViewNavigation { }
 namespace NorveVia.Kis.UI.MainWindow.Services { internal static class NamespaceDoc { } }
 namespace NorveVia.Kis.UI.Reporting.ViewModel { }
 namespace NorveVia.Kis.UI.Alerts.Services { }
 namespace NorveVia.Kis.UI.Services.ProtectionComponents { }
 namespace NorveVia.Kis.UI.Claim { }
-namespace NorveVia.Draveza.UI.Reporting.Services { }
-namespace NorveVia.Draveza.UI.DependencyInjection { }
+namespace NorveVia.Kis.UI.Reporting.Services { }
+namespace NorveVia.Kis.UI.DependencyInjection { }

@@ -5,7 +5,7 @@ using NorveVia.Kis.UI.AboutWindow.ViewModel;
 using NorveVia.Kis.UI.Alerts.Services;
 using NorveVia.Kis.UI.AsyncRequests.Common;
 using NorveVia.Kis.UI.Bootstrapping;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Reporting.Services;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Encryption;

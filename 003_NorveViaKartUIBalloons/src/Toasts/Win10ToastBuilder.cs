@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using NorveVia.Kis.UI.Claim;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.Visuals.Interfaces;
 using NorveVia.Platform.UI.Toasts.Builders;
 using NorveVia.UI.Core;

@@ -4,7 +4,7 @@ namespace NorveVia.Kart.UI.Balloons.Toasts
     using System.Collections.Generic;
     using NorveVia.Kis.UI.Claim;
     using NorveVia.Kis.UI.Common;
-    using NorveVia.Draveza.UI.Common;
+    using NorveVia.Kis.UI.Common;
     using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
     using NorveVia.Platform.NativeInterop.Notifications;
     using NorveVia.Platform.UI.Toasts.Builders;

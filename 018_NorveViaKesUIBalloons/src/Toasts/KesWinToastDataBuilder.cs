@@ -2,7 +2,7 @@ using NorveVia.Kes.UI.Balloons.ViewModel;
 using NorveVia.Kes.UI.Services;
 using NorveVia.Kis.UI.Claim;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.Visuals.Interfaces;
 using NorveVia.Platform.NativeInterop.Bl.Common;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl;

@@ -1,6 +1,6 @@
 using NorveVia.Kart.UI.Services.Onboarding;
 using NorveVia.Kis.UI.Bootstrapping;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.UI.Framework.IoC;
 
 namespace NorveVia.Kart.UI.Bootstrapping;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Reporting.ViewModel;
 
 namespace NorveVia.Kart.UI.Reports;
 

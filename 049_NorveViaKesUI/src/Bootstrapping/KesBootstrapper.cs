@@ -7,7 +7,7 @@ namespace NorveVia.Kes.UI.Bootstrapping
 
     using NorveVia.Kis.UI;
     using NorveVia.Kis.UI.Bootstrapping;
-    using NorveVia.Draveza.UI.Bootstrapping;
+    using NorveVia.Kis.UI.Bootstrapping;
     using NorveVia.Kis.UI.Bootstrapping.MainWindowRegistrationStage;
     using NorveVia.UI.Platform.Services.Statistics;
 

@@ -1,5 +1,5 @@
-using NorveVia.Draveza.UI.MainWindow.View;
-using NorveVia.Draveza.UI.MainWindow.ViewModel;
+using NorveVia.Kis.UI.MainWindow.View;
+using NorveVia.Kis.UI.MainWindow.ViewModel;
 using NorveVia.Kes.UI.MainWindow.ViewModel;
 using NorveVia.Kes.UI.Shell.ProgressTaskBar;
 using NorveVia.Kis.UI.Bootstrapping;

@@ -10,7 +10,7 @@ namespace NorveVia.Kes.UI.Common
     /// <summary>
     /// Класс определяет название продукта за которое предназначен продукт.
     /// </summary>
-    public sealed class KesProductNameProvider : NorveVia.Draveza.UI.Common.IProductNameProvider, ILocalizedProductNameProvider
+    public sealed class KesProductNameProvider : NorveVia.Kis.UI.Common.IProductNameProvider, ILocalizedProductNameProvider
     {
         /// <summary>
         /// Scope and key used to look up the localized product name in the resources.
@@ -19,10 +19,10 @@ namespace NorveVia.Kes.UI.Common
         private const string ProductLocalizationKey = "ProductName_KES";
 
         /// <inheritdoc/>
-        public string GetProductName() => GetProductName(NorveVia.Draveza.UI.Common.ProductNameSettings.Default);
+        public string GetProductName() => GetProductName(NorveVia.Kis.UI.Common.ProductNameSettings.Default);
 
         /// <inheritdoc/>
-        public string GetProductName(NorveVia.Draveza.UI.Common.ProductNameSettings settings) =>
+        public string GetProductName(NorveVia.Kis.UI.Common.ProductNameSettings settings) =>
             LocalizedResourcesProvider.GetResourceString(ProductLocalizationKey, ProductNameScope);
 
         #pragma warning disable CS67

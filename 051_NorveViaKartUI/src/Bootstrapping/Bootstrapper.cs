@@ -1,5 +1,5 @@
 using NorveVia.Kis.UI.Bootstrapping;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Platform.UI.Shell.Bootstrapping;
 using NorveVia.Platform.UI.Shell.Performance;
 using NorveVia.UI.Framework.Guards;

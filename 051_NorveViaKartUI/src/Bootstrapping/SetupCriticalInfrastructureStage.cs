@@ -26,7 +26,7 @@ using NorveVia.UI.Core.UiTheme;
 using NorveVia.Kart.UI.Services.UiThemeManager;
 using NorveVia.Kis.UI;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 
 namespace NorveVia.Kart.UI.Bootstrapping
 {

@@ -1,5 +1,5 @@
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.Visuals.Interfaces;
 using NorveVia.UI.Core.Localization.Resources;
 

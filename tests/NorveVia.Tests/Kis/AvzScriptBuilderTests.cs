@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.FileShredder.Services;
+using NorveVia.Kis.UI.FileShredder.Services;
 using NorveVia.Kis.UI.FileShredder.Services;
 using NorveVia.UI.Common.FileSystem;
 using NorveVia.UI.Core.LongNameIO;

@@ -1,5 +1,5 @@
 using System.Text.Json;
-using NorveVia.Draveza.UI.OfferPrices.Services;
+using NorveVia.Kis.UI.OfferPrices.Services;
 using NorveVia.Kis.UI.Backup.Services.DiskScanner;
 using NorveVia.UI.Framework.NativeMethods.Api.Kernel32.Enums;
 using Xunit;

@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Bootstrapping.StartupWindow;

@@ -1,7 +1,7 @@
 using System;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
-using NorveVia.Draveza.UI.NetworkMonitor.ViewModel;
-using NorveVia.Draveza.UI.Services.Statistics;
+using NorveVia.Kis.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.NetworkMonitor.ViewModel;
+using NorveVia.Kis.UI.Services.Statistics;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Enums.ParentalControl;
 using NorveVia.Platform.UI.Claim;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Common.Ipm;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Core.Log;

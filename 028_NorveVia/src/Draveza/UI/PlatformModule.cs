@@ -1,9 +1,9 @@
 using System;
 using System.Windows;
-using NorveVia.Draveza.UI.AsyncRequests.Queues;
-using NorveVia.Draveza.UI.Services.Settings.Notifications;
-using NorveVia.Draveza.UI.Services.SafeModeProvider;
-using NorveVia.Draveza.UI.SafeMode.View;
+using NorveVia.Kis.UI.AsyncRequests.Queues;
+using NorveVia.Kis.UI.Services.Settings.Notifications;
+using NorveVia.Kis.UI.Services.SafeModeProvider;
+using NorveVia.Kis.UI.SafeMode.View;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.UI.Common.IoC;
 using NorveVia.UI.Core;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Injection;
 using NorveVia.UI.Framework.IoC.Lifetime;
 
-namespace NorveVia.Draveza.UI
+namespace NorveVia.Kis.UI
 {
     public abstract class PlatformModule : BaseModule
     {

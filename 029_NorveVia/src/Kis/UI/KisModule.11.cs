@@ -1,7 +1,7 @@
 using System;
-using NorveVia.Draveza.UI.Dashboard.View;
+using NorveVia.Kis.UI.Dashboard.View;
 using NorveVia.Kis.UI.Dashboard.ViewModel;
-using NorveVia.Draveza.UI.Encryption.View;
+using NorveVia.Kis.UI.Encryption.View;
 using NorveVia.Kis.UI.Encryption.ViewModel;
 using NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels;
 using NorveVia.Kis.UI.Encryption.ViewModel.Services;

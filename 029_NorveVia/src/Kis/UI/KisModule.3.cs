@@ -37,7 +37,7 @@ using NorveVia.Kis.UI.ProtectionScore.ViewModel;
 using NorveVia.Kis.UI.Restore;
 using NorveVia.Kis.UI.SalesPitches.Services;
 using NorveVia.Kis.UI.SalesPitches.Services.Interfaces;
-using NorveVia.Draveza.UI.SalesPitches.Views;
+using NorveVia.Kis.UI.SalesPitches.Views;
 using NorveVia.Kis.UI.SalesPitches.ViewModels;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ProtectionScore;

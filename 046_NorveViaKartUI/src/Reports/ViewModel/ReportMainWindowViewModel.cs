@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
 using NorveVia.Kart.UI.Reports.ViewModel.MainMenu;
-using NorveVia.Draveza.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Reporting.ViewModel;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;

@@ -205,7 +205,7 @@ namespace NorveVia.Kes.UI.Bootstrapping.MainWindowRegistrationStage
             // IStartupAction registrations.
             container.RegisterUnavailableInterface<IStartupAction>();
             container.RegisterType<Kis.UI.Bootstrapping.StartupWindow.StartupActionsWindowProviderBase>();
-            container.RegisterType<Draveza.UI.StartActions.StartupActionsBase, KesStartupActions>();
+            container.RegisterType<Kis.UI.StartActions.StartupActionsBase, KesStartupActions>();
             container.RegisterType<PostInstallActionsBase>();
         }
 

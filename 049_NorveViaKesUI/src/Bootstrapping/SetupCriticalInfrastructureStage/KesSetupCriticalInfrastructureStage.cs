@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kes.UI.Common;
 using NorveVia.Kes.UI.Services;
 using NorveVia.Kis.UI;

@@ -8,7 +8,7 @@ namespace NorveVia.Kes.UI.Dashboard.ViewModel
     using NorveVia.Kes.UI.Services.StandaloneMode;
     using NorveVia.Kes.UI.Services.Updater;
     using NorveVia.Kis.UI.Common;
-    using NorveVia.Draveza.UI.Common;
+    using NorveVia.Kis.UI.Common;
     using NorveVia.Kis.UI.DashboardVisuals;
     using NorveVia.Kis.UI.DashboardVisuals.StatusBible;
     using NorveVia.Kis.UI.MainWindow.Services;

@@ -1,7 +1,7 @@
 using System;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.MainWindow.ViewModel;
 using NorveVia.Kis.UI.Services.DebuggingMechanisms;

@@ -6,7 +6,7 @@ using NorveVia.Kart.UI.Services.Notifications;
 using NorveVia.Kis.UI.Dashboard.ViewModel;
 using NorveVia.Kis.UI.Dashboard.ViewModel.Controls;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ViewNavigation;

@@ -5,7 +5,7 @@ using NorveVia.Kart.UI.Services.Notifications;
 using NorveVia.Kart.UI.Services.Onboarding;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.MainWindow.ViewModel;
 using NorveVia.Kis.UI.Services.DebuggingMechanisms;

@@ -2,7 +2,7 @@ using NorveVia.Kis.BL.Contracts.Activation;
 using NorveVia.Platform.NativeInterop.Activation;
 using NorveVia.Platform.NativeInterop.Enums.Activation;
 
-namespace NorveVia.Draveza.BL.Activation;
+namespace NorveVia.Kis.BL.Activation;
 
 public sealed class ActivationCodeClassifier : IActivationCodeClassifier
 {

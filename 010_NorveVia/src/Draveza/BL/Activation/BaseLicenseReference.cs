@@ -6,7 +6,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 
-namespace NorveVia.Draveza.BL.Activation {
+namespace NorveVia.Kis.BL.Activation {
     /// <summary>
     /// Базовый класс для ссылки на лицензию.
     /// </summary>

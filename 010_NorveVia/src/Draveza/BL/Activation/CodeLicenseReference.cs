@@ -7,10 +7,10 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
 using NorveVia.UI.Core.Times;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 
-namespace NorveVia.Draveza.BL.Activation {
+namespace NorveVia.Kis.BL.Activation {
     /// <summary>
     /// Храние информации об указанном пользователем коде активации.
     /// </summary>

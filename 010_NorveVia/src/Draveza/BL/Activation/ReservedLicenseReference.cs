@@ -5,7 +5,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Activation;
+namespace NorveVia.Kis.BL.Activation;
 
 /// <summary>
 /// License reference for a code already reserved on the device: it carries no activation string,

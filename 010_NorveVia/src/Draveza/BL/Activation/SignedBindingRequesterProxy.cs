@@ -4,7 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Activation;
+namespace NorveVia.Kis.BL.Activation;
 
 /// <summary>
 /// Wraps a licensing-service request so that "user or licence unknown" replies are retried by the

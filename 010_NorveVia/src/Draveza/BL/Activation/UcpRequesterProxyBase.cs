@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Timers;
 using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
 
-namespace NorveVia.Draveza.BL.Activation;
+namespace NorveVia.Kis.BL.Activation;
 
 /// <summary>
 /// Retries a request while the service reports the user as not found, bounded by elapsed time and

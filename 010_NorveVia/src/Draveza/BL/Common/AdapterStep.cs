@@ -6,7 +6,7 @@ using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Common
+namespace NorveVia.Kis.BL.Common
 {
     /// <summary>
     /// Wraps a scenario step so it can be used where a different parameter signature is expected;

@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.UI.Shell.Services;
 
-namespace NorveVia.Draveza.BL.Common;
+namespace NorveVia.Kis.BL.Common;
 
 public static class MyDaldarioAgreementChecker
 {

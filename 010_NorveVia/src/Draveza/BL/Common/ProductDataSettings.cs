@@ -1,8 +1,8 @@
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Storage;
-using NorveVia.Draveza.UI.Services.PersistenceStorage;
+using NorveVia.Kis.UI.Services.PersistenceStorage;
 
-namespace NorveVia.Draveza.BL.Common;
+namespace NorveVia.Kis.BL.Common;
 
 public sealed class ProductDataSettings(IRegistry registry) : ProductRootRegistrySettings(registry, DataHive, false)
 {

@@ -2,7 +2,7 @@ using System;
 
 using NorveVia.Kis.BL.Contracts;
 
-namespace NorveVia.Draveza.BL.Common;
+namespace NorveVia.Kis.BL.Common;
 
 public static class ScenarioStepExtensions
 {

@@ -8,12 +8,12 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.UI.Framework.Eka.Optional;
-using NorveVia.Draveza.BL.Activation;
+using NorveVia.Kis.BL.Activation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Licensing;
 
 using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 
-namespace NorveVia.Draveza.BL.Common;
+namespace NorveVia.Kis.BL.Common;
 
 internal static class Utils
 {

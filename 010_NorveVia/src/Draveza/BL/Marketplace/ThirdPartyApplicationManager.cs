@@ -3,7 +3,7 @@ using System;
 using NorveVia.Kis.BL.Contracts.Marketplace;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.BL.Marketplace
+namespace NorveVia.Kis.BL.Marketplace
 {
     /// <summary>
     /// Events start with empty handlers so raising them needs no null check.

@@ -2,7 +2,7 @@ using System.Collections.Concurrent;
 using System.Reflection;
 using NorveVia.Platform.UI.Shell.Performance;
 
-namespace NorveVia.Draveza.UI.Performance;
+namespace NorveVia.Kis.UI.Performance;
 
 /// <summary>
 /// The override adds no methods to the collection, so nothing from this assembly is queued for

@@ -1,6 +1,6 @@
 using NorveVia.Platform.UI.Shell.Performance;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     /// <summary>
     /// Lists the modules this application preloads and prefetches at start-up, on top of the base

@@ -1,13 +1,13 @@
 using System;
 using NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseNotification;
 using NorveVia.Platform.UI.Shell.Services;
-using NorveVia.Draveza.UI.Services.License;
+using NorveVia.Kis.UI.Services.License;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Shared.Ipm;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
 	/// <summary>
 	/// Collapses the detailed license state into three severity levels, letting an IPM license

@@ -4,7 +4,7 @@ using NorveVia.UI.Framework.UiKit.Extensions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Platform.UI.Shell.Services;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
 	/// <summary>
 	/// Reports the expiry date of the active license for display.

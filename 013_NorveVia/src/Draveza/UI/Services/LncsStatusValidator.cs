@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.Platform.UI.Shell.Services;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
 	/// <summary>
 	/// Treats every state except Lncs as valid; Lncs is accepted only when the license belongs to

@@ -5,9 +5,9 @@ using System.Threading.Tasks;
 using NorveVia.Platform.BL.Contracts;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ksn.Stat;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Services.Ipm;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Services.Ipm;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Common.HtmlConverter;
 using NorveVia.UI.Common.Ipm;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
@@ -19,7 +19,7 @@ using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     /// <summary>
     /// Routes links either to template URLs, to registered aliases, or directly to the default

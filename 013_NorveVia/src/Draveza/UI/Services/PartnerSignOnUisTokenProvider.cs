@@ -13,7 +13,7 @@ using NorveVia.UI.Framework.Guards;
 using IPartnerSignOnUisTokenProviderCallback =
     NorveVia.Platform.BL.Contracts.SingleSignOn.IPartnerSignOnUisTokenProviderCallback;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     /// <summary>
     /// Exchanges a partner sign-on authorization code for a user token through the native token

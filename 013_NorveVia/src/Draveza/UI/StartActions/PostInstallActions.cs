@@ -1,8 +1,8 @@
-namespace NorveVia.Draveza.UI.StartActions
+namespace NorveVia.Kis.UI.StartActions
 {
     using System;
     using System.Collections.Generic;
-    using NorveVia.Draveza.UI.Services.ViewNavigation;
+    using NorveVia.Kis.UI.Services.ViewNavigation;
     using NorveVia.Platform.NativeInterop;
     using NorveVia.Platform.NativeInterop.Eka;
     using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.StartActions
+namespace NorveVia.Kis.UI.StartActions
 {
     using NorveVia.Platform.NativeInterop.Eka.Bl;
     using NorveVia.UI.Framework.Guards;

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.StartActions
+namespace NorveVia.Kis.UI.StartActions
 {
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
@@ -6,12 +6,12 @@ namespace NorveVia.Draveza.UI.StartActions
     using System.Threading;
     using System.Threading.Tasks;
     using NorveVia.Kis.UI.Activation.MasterLicenseDowngradedToFree.Services;
-    using NorveVia.Draveza.UI.Agreements.Tfu.Chat.Services;
+    using NorveVia.Kis.UI.Agreements.Tfu.Chat.Services;
     using NorveVia.Kis.UI.Agreements.Tfu.Window.Services;
-    using NorveVia.Draveza.UI.Services.HybridActivation;
+    using NorveVia.Kis.UI.Services.HybridActivation;
     using NorveVia.Kis.UI.Services.OnBoarding;
-    using NorveVia.Draveza.UI.Services.Purchase;
-    using NorveVia.Draveza.UI.Services.ViewNavigation;
+    using NorveVia.Kis.UI.Services.Purchase;
+    using NorveVia.Kis.UI.Services.ViewNavigation;
     using NorveVia.Platform.UI.Shell.MainWindow.ViewModel;
     using NorveVia.Platform.UI.Shell.Services.OnBoarding;
     using NorveVia.Platform.UI.Shell.Services.ProductFeatures;

@@ -1,12 +1,12 @@
-namespace NorveVia.Draveza.UI.StartActions
+namespace NorveVia.Kis.UI.StartActions
 {
     using System;
     using System.Diagnostics.CodeAnalysis;
-    using NorveVia.Draveza.UI.AppWatcher;
+    using NorveVia.Kis.UI.AppWatcher;
     using NorveVia.Kis.UI.Agreements.Tfu.Common.Services;
-    using NorveVia.Draveza.UI.Services;
+    using NorveVia.Kis.UI.Services;
     using NorveVia.Kis.UI.Services.Trace;
-    using NorveVia.Draveza.UI.Services.ViewNavigation;
+    using NorveVia.Kis.UI.Services.ViewNavigation;
     using NorveVia.Platform.NativeInterop;
     using NorveVia.Platform.NativeInterop.Eka.Bl;
     using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;

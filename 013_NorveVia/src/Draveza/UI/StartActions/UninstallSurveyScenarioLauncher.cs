@@ -1,10 +1,10 @@
 using NorveVia.Kis.UI.Bootstrapping;
-namespace NorveVia.Draveza.UI.StartActions
+namespace NorveVia.Kis.UI.StartActions
 {
     using System.Threading.Tasks;
-    using NorveVia.Draveza.UI.Activation.ActivationStatus;
-    using NorveVia.Draveza.UI.Bootstrapping;
-    using NorveVia.Draveza.UI.Services.ViewNavigation;
+    using NorveVia.Kis.UI.Activation.ActivationStatus;
+    using NorveVia.Kis.UI.Bootstrapping;
+    using NorveVia.Kis.UI.Services.ViewNavigation;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.Log;
 

@@ -6,7 +6,7 @@ using NorveVia.Platform.UI.Shell.Performance;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Lifetime;
 using NorveVia.UI.Platform.Services.Statistics;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {

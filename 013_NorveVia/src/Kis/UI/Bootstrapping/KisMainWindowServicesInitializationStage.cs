@@ -8,7 +8,7 @@ using NorveVia.UI.Core.Locale;
 using NorveVia.UI.Core.Localization.Engine;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Ipm.Services;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Agreements.Tfu.Services;
+using NorveVia.Kis.UI.Agreements.Tfu.Services;
 using NorveVia.Kis.UI.Agreements.Tfu.Window.ViewModel;
 using NorveVia.Kis.UI.MainWindow.View;
 using NorveVia.Kis.UI.MainWindow.ViewModel;

@@ -18,7 +18,7 @@ using NorveVia.UI.Framework.IoC.Lifetime;
 using NorveVia.UI.Platform.Services.Statistics;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 using Prism.Regions;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {

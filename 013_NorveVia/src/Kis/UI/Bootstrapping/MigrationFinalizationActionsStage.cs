@@ -13,7 +13,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Threading.Executing;
 using Prism.Regions;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {

@@ -18,7 +18,7 @@ using NorveVia.UI.Platform.Services.ViewNavigation;
 using Prism.Regions;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {

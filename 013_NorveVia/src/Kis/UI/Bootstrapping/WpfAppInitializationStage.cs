@@ -6,7 +6,7 @@ using NorveVia.Platform.UI.Shell.Bootstrapping;
 using NorveVia.Platform.UI.Shell.Services.ViewNavigation;
 using NorveVia.UI.Framework.IoC.Lifetime;
 using NorveVia.UI.Framework.IoC;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using System;
 using JetBrains.Annotations;
 using NorveVia.UI.Core.Events;

@@ -1,6 +1,6 @@
 namespace NorveVia.Kis.UI.Services
 {
-    using NorveVia.Draveza.UI.Common;
+    using NorveVia.Kis.UI.Common;
     using System;
     using System.Linq;
     using NorveVia.Kis.UI.Common;

@@ -1,7 +1,7 @@
 using NorveVia.UI.Framework.IoC;
 using System.Collections.Concurrent;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     public abstract class BaseExtendableInitializationStage : BaseInitializationStage
     {

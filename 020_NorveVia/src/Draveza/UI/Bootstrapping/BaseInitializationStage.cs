@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using NorveVia.UI.Framework.IoC;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
     /// Base of the startup stages: runs the stage's work once, then marks it completed and runs the

@@ -1,6 +1,6 @@
 using NorveVia.UI.Framework.IoC;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
     /// One step of an extendable stage (see <see cref="BaseExtendableInitializationStage.RegisterStep{T}"/>).

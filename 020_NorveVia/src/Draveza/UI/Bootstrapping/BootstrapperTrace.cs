@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
     /// Traces how long each startup stage or step takes.

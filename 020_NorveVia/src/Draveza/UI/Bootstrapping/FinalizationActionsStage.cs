@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka.Ui.Services;
 using NorveVia.UI.Framework.IoC;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     public sealed class FinalizationActionsStage : FinalizationActionsStageBase
     {

@@ -1,6 +1,6 @@
 using NorveVia.UI.Framework.IoC;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     public class FinalizationActionsStageBase : BaseExtendableInitializationStage
     {

@@ -3,7 +3,7 @@ using System;
 using NorveVia.UI.Framework.IoC;
 
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
     /// Contains methods for starting Initialization and control of completion.

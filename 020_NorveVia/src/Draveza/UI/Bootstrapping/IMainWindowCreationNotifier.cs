@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
 	/// <summary>
 	/// Provides methods to notify about stages of main window creation.

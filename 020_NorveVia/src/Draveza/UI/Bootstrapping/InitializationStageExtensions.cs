@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     public static class InitializationStageExtensions
     {

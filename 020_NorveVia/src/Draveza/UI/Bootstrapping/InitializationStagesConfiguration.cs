@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using NorveVia.UI.Framework.IoC;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
     /// Builds the startup graph from the registered stages and starts its first stages on

@@ -4,7 +4,7 @@ using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.IoC;
 using System.Linq;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     public sealed class LoadModulesStage : BaseInitializationStage
     {

@@ -2,7 +2,7 @@ using System.Threading;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
     /// The stage that ends when the main window is on screen: the WPF app stage creates the main

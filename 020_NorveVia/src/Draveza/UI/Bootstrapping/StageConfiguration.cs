@@ -4,7 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using NorveVia.UI.Framework.IoC;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
     /// One node of the startup graph: a stage (or, for a wait stage, none) that starts once all the

@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Claim
+namespace NorveVia.Kis.UI.Claim
 {
     public sealed class Message
     {

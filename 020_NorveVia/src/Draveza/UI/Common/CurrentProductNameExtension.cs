@@ -3,10 +3,10 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Markup;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.UI.Framework.IoC;
 
-namespace NorveVia.Draveza.UI.Common
+namespace NorveVia.Kis.UI.Common
 {
     public sealed class CurrentProductNameExtension : MarkupExtension
     {

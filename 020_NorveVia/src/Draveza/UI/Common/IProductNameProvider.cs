@@ -1,8 +1,8 @@
 using System;
-using NorveVia.Draveza.UI.Visuals.Interfaces;
+using NorveVia.Kis.UI.Visuals.Interfaces;
 using NorveVia.Kis.UI.Visuals.Interfaces;
 
-namespace NorveVia.Draveza.UI.Common
+namespace NorveVia.Kis.UI.Common
 {
     /// <summary>
     /// Represents product name settings

@@ -1,6 +1,6 @@
 using GalaSoft.MvvmLight;
 
-namespace NorveVia.Draveza.UI.PasswordProtection
+namespace NorveVia.Kis.UI.PasswordProtection
 {
     /// <summary>
     /// Actions that can require the password before they run.

@@ -1,6 +1,6 @@
-using NorveVia.Draveza.UI.DirectoryObjectPicker.Interactivity;
+using NorveVia.Kis.UI.DirectoryObjectPicker.Interactivity;
 using NorveVia.Kis.UI.UserCommand;
-using NorveVia.Draveza.UI.UserCommand;
+using NorveVia.Kis.UI.UserCommand;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.ApplicationSettings;
 using NorveVia.UI.Common.Services;
@@ -19,7 +19,7 @@ using System.Linq;
 using System.Security.Principal;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.PasswordProtection
+namespace NorveVia.Kis.UI.PasswordProtection
 {
     /// <summary>
     /// Base view model for one password-protection entry: an ACL principal identified by a binary

@@ -1,6 +1,6 @@
 using System.Security.Principal;
 
-namespace NorveVia.Draveza.UI.PasswordProtection
+namespace NorveVia.Kis.UI.PasswordProtection
 {
     /// <summary>
     /// Custom is a principal defined by the product; System is an operating system account.

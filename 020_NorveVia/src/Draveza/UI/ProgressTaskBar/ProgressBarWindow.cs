@@ -17,7 +17,7 @@ using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.SystemInfo;
 using NorveVia.UI.Framework.Threading.Executing;
 
-namespace NorveVia.Draveza.UI.ProgressTaskBar
+namespace NorveVia.Kis.UI.ProgressTaskBar
 {
 	public class ProgressBarWindow : Window
 	{

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.Services.ProductFeatures.Details;
+using NorveVia.Kis.UI.Services.ProductFeatures.Details;
 using NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
@@ -13,7 +13,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Services;
 using NorveVia.UI.Framework.Threading.Executing;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     /// <summary>
     /// Holds one feature object per FeatureId and raises a throttled AnyFeatureStateChanged when

@@ -1,6 +1,6 @@
 using System;
-using NorveVia.Draveza.UI.Services.PersistenceStorage;
-using NorveVia.Draveza.UI.Shell.Services;
+using NorveVia.Kis.UI.Services.PersistenceStorage;
+using NorveVia.Kis.UI.Shell.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Localization.Engine;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 
-namespace NorveVia.Draveza.UI.Services;
+namespace NorveVia.Kis.UI.Services;
 
 /// <summary>
 /// Tracks the product icon choice, holding both the registry path suffix and the enum derived from

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
 	/// <summary>
 	/// Selects which product icon set is used.

@@ -5,7 +5,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Trace;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Services;
+namespace NorveVia.Kis.UI.Services;
 
 /// <summary>
 /// Stub provider. Apart from the values set explicitly, every member returns its type's default

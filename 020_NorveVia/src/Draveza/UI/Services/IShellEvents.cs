@@ -1,7 +1,7 @@
 using System;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
 	/// <summary>
 	/// Product events raised to the shell.

@@ -1,7 +1,7 @@
 using System;
 using NorveVia.UI.Platform.Views.NotificationCenter.ViewModel;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     /// <summary>
     /// Single source for the status bar information parts. ProductInfoChanged tells listeners to

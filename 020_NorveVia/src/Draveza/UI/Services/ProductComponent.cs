@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     public enum ProductComponent
     {

@@ -1,7 +1,7 @@
 using System.Linq;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     public static class ProductFeaturesProviderExtensions
     {

@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.ProductFeatures;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     public static class ProductStateExtension
     {

@@ -8,7 +8,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Services;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Services;
+namespace NorveVia.Kis.UI.Services;
 
 /// <summary>
 /// Holds the last set of known product states read from the native reader and re-raises

@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     /// <summary>
     /// Exposes service messages as events. Each subscription registers a message filter.

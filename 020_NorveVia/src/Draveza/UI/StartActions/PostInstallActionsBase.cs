@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using NorveVia.UI.Core.Threading;
 
-namespace NorveVia.Draveza.UI.StartActions
+namespace NorveVia.Kis.UI.StartActions
 {
     /// <summary>
     /// Default does nothing and returns an already-completed task; derived classes override it.

@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 using NorveVia.UI.Core.Threading;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.StartActions
+namespace NorveVia.Kis.UI.StartActions
 {
     /// <summary>
     /// Base for startup hooks. Run delegates to RunImp, which completes at once unless overridden.

@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Properties;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Encryption;
-using NorveVia.Draveza.UI.Services.Rebranding;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Properties;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Encryption;
+using NorveVia.Kis.UI.Services.Rebranding;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common;
@@ -17,7 +17,7 @@ using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Platform;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Support
+namespace NorveVia.Kis.UI.Support
 {
     /// <summary>
     /// Shows product, policy and update details and refreshes them once a minute while active.

@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.UI.Core.Autotests;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Core.Wpf;
@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Services;
 using NorveVia.UI.Common.ViewReplacement;
 using NorveVia.Platform.UI.Shell.MainWindow.Services;
 
-namespace NorveVia.Draveza.UI.ViewReplacement
+namespace NorveVia.Kis.UI.ViewReplacement
 {
     /// <summary>
     /// Forwards main-window visual state requests from whichever view is hosted, or its data

@@ -1,5 +1,5 @@
 using System.Windows;
-using NorveVia.Draveza.UI.MainWindow.View;
+using NorveVia.Kis.UI.MainWindow.View;
 using NorveVia.UI.Common.IoC;
 using NorveVia.UI.Common.Prism;
 using NorveVia.UI.Core.Bootstrapping;

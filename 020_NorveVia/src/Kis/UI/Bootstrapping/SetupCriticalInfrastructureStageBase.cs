@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.UI.Core.CustomSkins;
 using NorveVia.UI.Core.Localization.Engine;
 using NorveVia.UI.Core.LongNameIO;

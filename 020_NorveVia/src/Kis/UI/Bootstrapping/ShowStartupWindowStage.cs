@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Bootstrapping.StartupWindow;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Log;

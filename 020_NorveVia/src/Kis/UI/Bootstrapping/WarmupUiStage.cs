@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.UI.Framework.IoC;
 
 namespace NorveVia.Kis.UI.Bootstrapping

@@ -1,5 +1,5 @@
 using NorveVia.Kis.UI.Activation.Service;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.BL.Contracts.Helpers;
 using NorveVia.Platform.NativeInterop.Enums.Activation;
 using NorveVia.Platform.UI.Controller.DependencyInjection;

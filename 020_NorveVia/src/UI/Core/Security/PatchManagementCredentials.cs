@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using System.Linq;
 using System.Net;
 using NorveVia.Kis.UI.Common;

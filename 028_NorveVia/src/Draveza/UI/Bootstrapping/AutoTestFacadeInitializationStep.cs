@@ -8,7 +8,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Balloons.AutoTests;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
     /// Loads the test-automation facade named in the product environment. If either name is empty,

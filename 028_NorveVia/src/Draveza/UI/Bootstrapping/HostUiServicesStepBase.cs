@@ -1,11 +1,11 @@
-using NorveVia.Draveza.UI.Certificates.Services;
+using NorveVia.Kis.UI.Certificates.Services;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.UI.Core.Eka;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.IoC;
 using IServiceRegistry = NorveVia.UI.Framework.Eka.NativeServices.IServiceRegistry;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
     /// Registers the certificate launcher in the service registry, then hands off to the derived

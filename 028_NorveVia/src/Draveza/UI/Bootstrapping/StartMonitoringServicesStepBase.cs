@@ -1,14 +1,14 @@
 using System;
 using System.Globalization;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.UI.Core.Shared;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.SystemInfo;
 using Microsoft.Win32;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
     ///     Base class for initialization steps related to

@@ -1,7 +1,7 @@
-using NorveVia.Draveza.UI.AsyncRequests.Common;
+using NorveVia.Kis.UI.AsyncRequests.Common;
 using NorveVia.UI.Framework.IoC;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     public class StartRequestsProcessingStep : BaseInitializationStep
     {

@@ -1,12 +1,12 @@
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Bootstrapping
+namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
     /// Routes product requests to open settings into view navigation. Products add their own

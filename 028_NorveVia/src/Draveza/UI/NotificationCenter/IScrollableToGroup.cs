@@ -1,6 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 
-namespace NorveVia.Draveza.UI.NotificationCenter
+namespace NorveVia.Kis.UI.NotificationCenter
 {
 	/// <summary>
 	/// Returns whether the view could scroll to the given group.

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.NotificationCenter
+namespace NorveVia.Kis.UI.NotificationCenter
 {
 	/// <summary>
 	/// Supplies the view that ShowProblemList-style navigation can scroll.

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
 	/// <summary>
 	/// Each member is a single bit and can be combined. None is 0, so a check against it always

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     /// <summary>
     /// The values are the IANA IP protocol numbers (TCP 6, UDP 17, ICMP 1, ICMPv6 58, IGMP 2, GRE

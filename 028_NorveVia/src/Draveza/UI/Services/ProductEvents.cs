@@ -1,13 +1,13 @@
 using System;
-using NorveVia.Draveza.UI.Alerts.Services;
-using NorveVia.Draveza.UI.AsyncRequests.Alerts.Handlers;
+using NorveVia.Kis.UI.Alerts.Services;
+using NorveVia.Kis.UI.AsyncRequests.Alerts.Handlers;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services.SecureDesktop;
 using NorveVia.UI.Platform.Services.Settings;
 using BasePragueStructs = NorveVia.Platform.NativeInterop.Structs;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
    /// <summary>
    /// Processes shell events and pass them to the view model.

@@ -4,7 +4,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
 using System;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     /// <summary>
     /// Reports the licence protection level and keeps IsInLimitedState in step with licence

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
 	/// <summary>
 	/// The negative values and IdleScan (0) sit below the positive task numbers. Values 6 and 8 are

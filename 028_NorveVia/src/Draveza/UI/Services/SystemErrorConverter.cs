@@ -2,12 +2,12 @@ using System.Collections.Generic;
 using NorveVia.Kis.UI.Common;
 using System.Collections.ObjectModel;
 using System.Linq;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     public static class SystemErrorConverter
     {

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
 	/// <summary>
 	/// Values are implicit from StartCustomScan = 0, so inserting a member shifts every later

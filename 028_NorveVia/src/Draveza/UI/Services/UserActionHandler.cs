@@ -2,7 +2,7 @@ using System;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     public sealed class UserActionHandler
     {

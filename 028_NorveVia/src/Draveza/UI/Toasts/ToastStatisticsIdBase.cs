@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Toasts
+namespace NorveVia.Kis.UI.Toasts
 {
     public enum ToastStatisticsIdBase
     {

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.WebAntiVirus
+namespace NorveVia.Kis.UI.WebAntiVirus
 {
     internal static class Parameters
     {

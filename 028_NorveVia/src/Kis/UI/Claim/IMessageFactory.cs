@@ -1,6 +1,6 @@
 namespace NorveVia.Kis.UI.Claim;
 
-using NorveVia.Draveza.UI.Claim;
+using NorveVia.Kis.UI.Claim;
 using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
 
 /// <summary>

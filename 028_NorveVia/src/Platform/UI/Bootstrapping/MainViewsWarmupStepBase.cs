@@ -5,7 +5,7 @@ namespace NorveVia.Platform.UI.Bootstrapping
     using System.Windows.Input;
     using NorveVia.Kis.UI;
     using NorveVia.Kis.UI.Bootstrapping;
-    using NorveVia.Draveza.UI.Bootstrapping;
+    using NorveVia.Kis.UI.Bootstrapping;
     using NorveVia.Kis.UI.Shell.Bootstrapping;
     using NorveVia.Platform.UI.Shell.Services;
     using NorveVia.UI.Core.Log;

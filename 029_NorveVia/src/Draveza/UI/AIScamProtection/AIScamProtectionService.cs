@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.AIScamProtection.Scenarios.RemoteTM.ScamProtection.FeatureSetProvider.StateProviders;
+using NorveVia.Kis.UI.AIScamProtection.Scenarios.RemoteTM.ScamProtection.FeatureSetProvider.StateProviders;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;
 using NorveVia.UI.Core.IoC;
@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.AIScamProtection;
+namespace NorveVia.Kis.UI.AIScamProtection;
 
 public sealed class AIScamProtectionService
 {

@@ -4,7 +4,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
 using NorveVia.Kis.UI.AIScamProtection;
 
-namespace NorveVia.Draveza.UI.AIScamProtection;
+namespace NorveVia.Kis.UI.AIScamProtection;
 
 /// <summary>
 /// Base for one anti-scam feature: it computes a lazily cached state, drops the cache and notifies

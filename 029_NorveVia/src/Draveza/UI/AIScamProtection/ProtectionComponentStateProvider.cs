@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
-using NorveVia.Draveza.UI.Services.ProtectionComponents;
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Services.ProtectionComponents;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
 using NorveVia.Kis.UI.AIScamProtection;
 
-namespace NorveVia.Draveza.UI.AIScamProtection;
+namespace NorveVia.Kis.UI.AIScamProtection;
 
 /// <summary>
 /// Base for features backed by a protection component: it tracks that component's status and maps

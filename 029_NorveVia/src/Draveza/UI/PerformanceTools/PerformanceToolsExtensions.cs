@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
 
-namespace NorveVia.Draveza.UI.PerformanceTools
+namespace NorveVia.Kis.UI.PerformanceTools
 {
 	public static class PerformanceToolsExtensions
 	{

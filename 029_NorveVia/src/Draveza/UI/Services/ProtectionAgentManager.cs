@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Services;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     /// <summary>
     /// Reads and switches on real-time protection, individual agents, self-protection and autorun

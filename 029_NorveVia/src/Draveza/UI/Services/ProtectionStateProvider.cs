@@ -8,7 +8,7 @@ using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Kis.UI.Services;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     /// <summary>
     /// Collapses the product's set of state names into one ProtectionState. Changed fires only when

@@ -1,15 +1,15 @@
 using System;
-using NorveVia.Draveza.UI.Services.ProductFeatures.Details;
+using NorveVia.Kis.UI.Services.ProductFeatures.Details;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Product.Facade;
 using NorveVia.Platform.UI.Shell.Services;
-using NorveVia.Draveza.UI.Services.ProtectionComponents;
+using NorveVia.Kis.UI.Services.ProtectionComponents;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.Kis.UI.Settings.ViewModel;
 
-namespace NorveVia.Draveza.UI.Services
+namespace NorveVia.Kis.UI.Services
 {
     /// <summary>
     /// Builds per-tile predicates that decide whether a settings tile is shown. Each predicate

@@ -1,6 +1,6 @@
 using NorveVia.UI.Platform.Toasts;
 
-namespace NorveVia.Draveza.UI.Toasts
+namespace NorveVia.Kis.UI.Toasts
 {
     public sealed class AppUserModelIdProvider : IAppUserModelIdProvider
     {

@@ -15,7 +15,7 @@ using NorveVia.UI.Platform.Reports.Model;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Views.Proxy.ViewModel;
 using NorveVia.UI.Platform.Services.ErrorReporting;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {

@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Threading;
 using NorveVia.UI.Framework.Threading.Executing;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {

@@ -12,7 +12,7 @@ using NorveVia.UI.Core.Eka;
 using NorveVia.UI.Framework.Logging;
 using NorveVia.UI.Framework.ServiceRegistry;
 using NorveVia.UI.Platform.Services.Processes;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping;
 

@@ -2,7 +2,7 @@ using NorveVia.Kis.UI.Services.TrayAndTaskbar;
 using NorveVia.UI.Core.Threading;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Logging;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping;
 

@@ -1,7 +1,7 @@
 using NorveVia.Kis.UI.Services.Scan;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Logging;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping;
 

@@ -3,7 +3,7 @@ using NorveVia.Kis.UI.Services.Password;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Logging;
 using NorveVia.UI.Framework.Threading.Executing;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping;
 

@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 using NorveVia.Platform.UI.Shell.SearchInProduct.Services;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Logging;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping;
 

@@ -20,7 +20,7 @@ using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Shared.Ipm;
 using NorveVia.UI.Framework.SystemInfo;
 using NorveVia.UI.Platform.Services;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping;
 

@@ -5,7 +5,7 @@ using NorveVia.UI.Core.Visuals.Statistic;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Extensions;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 
 namespace NorveVia.Kis.UI.Bootstrapping;
 

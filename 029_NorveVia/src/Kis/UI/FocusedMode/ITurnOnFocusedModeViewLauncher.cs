@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Common.Services;
+using NorveVia.Kis.UI.Common.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Framework.Presentation;
 

@@ -14,7 +14,7 @@ namespace NorveVia.Kes.UI.Protection.ViewModel.ProtectionComponents
 		/// The component type given to the base decides which component's info and status this
 		/// entry shows.
 		/// </summary>
-		public IntrusionPreventionComponentViewModel(KesViewNavigator kesViewNavigator, global::NorveVia.Draveza.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Draveza.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
+		public IntrusionPreventionComponentViewModel(KesViewNavigator kesViewNavigator, global::NorveVia.Kis.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Kis.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
 			: base(kesViewNavigator, global::NorveVia.Kis.UI.Settings.ViewModel.ProtectionComponentType.IntrusionPrevention, componentTypeConverter, protectionComponentInfoProvider)
 		{
 		}

@@ -1,7 +1,7 @@
 using System;
-using NorveVia.Draveza.UI.Services.ProtectionComponents;
+using NorveVia.Kis.UI.Services.ProtectionComponents;
 using NorveVia.Kes.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Reporting.ViewModel;
 using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider;
 using NorveVia.Platform.UI.Shell.Services;

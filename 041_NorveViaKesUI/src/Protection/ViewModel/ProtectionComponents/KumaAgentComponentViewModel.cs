@@ -15,7 +15,7 @@ namespace NorveVia.Kes.UI.Protection.ViewModel.ProtectionComponents
 		/// </summary>
 		public override bool HasSettings => false;
 
-		public KumaAgentComponentViewModel(KesViewNavigator kesViewNavigator, global::NorveVia.Draveza.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Draveza.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
+		public KumaAgentComponentViewModel(KesViewNavigator kesViewNavigator, global::NorveVia.Kis.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Kis.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
 			: base(kesViewNavigator, global::NorveVia.Kis.UI.Settings.ViewModel.ProtectionComponentType.KumaAgent, componentTypeConverter, protectionComponentInfoProvider)
 		{
 		}

@@ -21,7 +21,7 @@ namespace NorveVia.Kes.UI.Protection.ViewModel.ProtectionComponents
 		/// </summary>
 		private readonly KumaAgentComponentViewModel _kumaAgentComponentViewModel;
 
-		public KumaComponentViewModel(KesViewNavigator kesViewNavigator, global::NorveVia.Draveza.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Draveza.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider, KumaAgentComponentViewModel kumaAgentComponentViewModel)
+		public KumaComponentViewModel(KesViewNavigator kesViewNavigator, global::NorveVia.Kis.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Kis.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider, KumaAgentComponentViewModel kumaAgentComponentViewModel)
 			: base(kesViewNavigator, global::NorveVia.Kis.UI.Settings.ViewModel.ProtectionComponentType.Kuma, componentTypeConverter, protectionComponentInfoProvider)
 		{
 			// The field is assigned before UpdateStatus so that the merge in OnStatusUpdate can

@@ -17,7 +17,7 @@ namespace NorveVia.Kes.UI.Protection.ViewModel.ProtectionComponents
 		/// <summary>
 		/// The base uses the Mdr component type to look up this entry's info and status.
 		/// </summary>
-		public MdrComponentViewModel(KesViewNavigator kesViewNavigator, global::NorveVia.Draveza.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Draveza.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
+		public MdrComponentViewModel(KesViewNavigator kesViewNavigator, global::NorveVia.Kis.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Kis.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
 			: base(kesViewNavigator, global::NorveVia.Kis.UI.Settings.ViewModel.ProtectionComponentType.Mdr, componentTypeConverter, protectionComponentInfoProvider)
 		{
 		}

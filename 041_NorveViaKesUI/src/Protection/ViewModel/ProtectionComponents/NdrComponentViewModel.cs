@@ -14,7 +14,7 @@ namespace NorveVia.Kes.UI.Protection.ViewModel.ProtectionComponents
 		/// <summary>
 		/// The base uses the Ndr component type to look up this entry's info and status.
 		/// </summary>
-		public NdrComponentViewModel(KesViewNavigator viewNavigator, global::NorveVia.Draveza.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Draveza.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
+		public NdrComponentViewModel(KesViewNavigator viewNavigator, global::NorveVia.Kis.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Kis.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
 			: base(viewNavigator, global::NorveVia.Kis.UI.Settings.ViewModel.ProtectionComponentType.Ndr, componentTypeConverter, protectionComponentInfoProvider)
 		{
 		}

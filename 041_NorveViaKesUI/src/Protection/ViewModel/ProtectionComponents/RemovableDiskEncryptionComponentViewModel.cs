@@ -15,7 +15,7 @@ namespace NorveVia.Kes.UI.Protection.ViewModel.ProtectionComponents
 		/// </summary>
 		public override bool HasSettings => false;
 
-		public RemovableDiskEncryptionComponentViewModel(KesViewNavigator kesViewNavigator, global::NorveVia.Draveza.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Draveza.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
+		public RemovableDiskEncryptionComponentViewModel(KesViewNavigator kesViewNavigator, global::NorveVia.Kis.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Kis.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
 			: base(kesViewNavigator, global::NorveVia.Kis.UI.Settings.ViewModel.ProtectionComponentType.RemovableDiskEncryption, componentTypeConverter, protectionComponentInfoProvider)
 		{
 		}

@@ -14,7 +14,7 @@ namespace NorveVia.Kes.UI.Protection.ViewModel.ProtectionComponents
 		/// The base uses the SystemIntegrityMonitor component type to find this entry's info and
 		/// status.
 		/// </summary>
-		public SystemIntegrityMonitorComponentViewModel(KesViewNavigator kesViewNavigator, global::NorveVia.Draveza.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Draveza.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
+		public SystemIntegrityMonitorComponentViewModel(KesViewNavigator kesViewNavigator, global::NorveVia.Kis.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Kis.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
 			: base(kesViewNavigator, global::NorveVia.Kis.UI.Settings.ViewModel.ProtectionComponentType.SystemIntegrityMonitor, componentTypeConverter, protectionComponentInfoProvider)
 		{
 		}

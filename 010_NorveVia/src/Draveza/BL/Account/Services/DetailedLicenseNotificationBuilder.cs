@@ -11,7 +11,7 @@ using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.BL.Account.Services;
+namespace NorveVia.Kis.BL.Account.Services;
 
 /// <summary>
 ///     Provides access to detailed license status and license actions

@@ -1,5 +1,5 @@
-using NorveVia.Draveza.BL.Account.Providers;
-using NorveVia.Draveza.BL.Account.Services.Restrictors;
+using NorveVia.Kis.BL.Account.Providers;
+using NorveVia.Kis.BL.Account.Services.Restrictors;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Events;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Services;
 using System;
 using System.Diagnostics;
 
-namespace NorveVia.Draveza.BL.Account.Services;
+namespace NorveVia.Kis.BL.Account.Services;
 
 /// <summary>
 /// Facade for <see cref="ILicenseManager"/>. It simplifies state retrieving and provides a single event for detecting license status changes.

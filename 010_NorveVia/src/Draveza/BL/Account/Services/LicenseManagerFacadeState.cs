@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.BL.Account.Services;
+namespace NorveVia.Kis.BL.Account.Services;
 
 /// <summary>
 /// Desctibes state of <see cref="ILicenseManagerFacade"/>.

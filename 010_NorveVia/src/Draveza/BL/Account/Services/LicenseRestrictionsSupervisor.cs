@@ -1,10 +1,10 @@
-using NorveVia.Draveza.BL.Account.Services.Restrictors;
+using NorveVia.Kis.BL.Account.Services.Restrictors;
 using NorveVia.Kis.BL.Contracts.Account;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.BL.Account.Services;
+namespace NorveVia.Kis.BL.Account.Services;
 
 /// <see cref="LicenseRestrictionsSupervisorBase"/>
 /// <param name="licenseManagerFacade"><see cref="ILicenseManagerFacade"/></param>

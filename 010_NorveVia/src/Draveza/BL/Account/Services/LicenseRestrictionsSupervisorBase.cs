@@ -1,11 +1,11 @@
-using NorveVia.Draveza.BL.Account.Services.Restrictors;
+using NorveVia.Kis.BL.Account.Services.Restrictors;
 using NorveVia.Kis.BL.Contracts.Account;
 using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.BL.Account.Services;
+namespace NorveVia.Kis.BL.Account.Services;
 
 /// <summary>
 /// Provides common behavior for restrictor supervisors.

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
@@ -7,7 +7,7 @@ using JetBrains.Annotations;
 using NorveVia.UI.Core.Eka;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Pauses the flow in WaitingConfirmReserveCodeActivation until the UI calls Confirm on this

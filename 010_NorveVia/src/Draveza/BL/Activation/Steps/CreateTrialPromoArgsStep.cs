@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
@@ -8,7 +8,7 @@ using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using FrwBlockBehavior = NorveVia.Platform.NativeInterop.Eka.Ipm.FrwTrialOfferBlockBehavior;
 
-namespace NorveVia.Draveza.BL.Activation.Steps
+namespace NorveVia.Kis.BL.Activation.Steps
 {
     /// <summary>
     /// Builds the trial promo arguments from the trial-offer settings and then hands them on to

@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
@@ -9,7 +9,7 @@ using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.UI.Framework.Eka.Optional;
 using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 
-namespace NorveVia.Draveza.BL.Activation.Steps
+namespace NorveVia.Kis.BL.Activation.Steps
 {
     /// <summary>
     /// Проверка наличия действующей лицензии.

@@ -1,10 +1,10 @@
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Activation.Steps
+namespace NorveVia.Kis.BL.Activation.Steps
 {
     internal sealed class HandleSuccessfulActivationStep : ScenarioStepBase, IScenarioStep
     {

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
@@ -12,7 +12,7 @@ using NorveVia.UI.Core;
 using NorveVia.UI.Core.Eka;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Installs the reserved license locally, then links the code to the online account when the key is

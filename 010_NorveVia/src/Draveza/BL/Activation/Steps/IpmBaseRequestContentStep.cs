@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Platform.NativeInterop.Details;
@@ -10,7 +10,7 @@ using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 using NorveVia.UI.Framework.Threading;
 using NorveVia.UI.Framework.Threading.Timers;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Base for IPM content requests guarded by a timeout. Whichever of the timeout, cancellation or

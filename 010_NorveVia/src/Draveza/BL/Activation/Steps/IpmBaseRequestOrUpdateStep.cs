@@ -1,6 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 internal abstract class IpmBaseRequestOrUpdateStep : IpmBaseRequestContentStep
 {

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
@@ -7,7 +7,7 @@ using NorveVia.Platform.NativeInterop.Eka.CoreXmpp;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 internal abstract class MigrationDecisionStepBase : ScenarioStepBase, IScenarioStep<IResolvedLicenseReference>
 {

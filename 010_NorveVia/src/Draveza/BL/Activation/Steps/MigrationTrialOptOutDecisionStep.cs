@@ -6,7 +6,7 @@ using NorveVia.Platform.NativeInterop.Eka.CoreXmpp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.MarketOffer;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Asks the user to confirm a tier migration only when the license needs it; otherwise it passes

@@ -1,11 +1,11 @@
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Offers try-for-free, switch user or enter activation code when the account has no licenses.

@@ -4,7 +4,7 @@ using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Input for the no-slots step: optional device details, plus the reference to simulate again on

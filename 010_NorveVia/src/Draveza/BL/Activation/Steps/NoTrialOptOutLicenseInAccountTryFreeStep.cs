@@ -1,9 +1,9 @@
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 internal sealed class NoTrialOptOutLicenseInAccountTryFreeStep
     : NoTrialOptOutLicenseInAccountStep, IScenarioStep<bool>

@@ -1,10 +1,10 @@
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Looks for a stored preinstalled code and passes it on as an optional license reference.

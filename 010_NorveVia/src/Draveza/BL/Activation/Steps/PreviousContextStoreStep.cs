@@ -1,13 +1,13 @@
 using System.Diagnostics;
 using System.Linq;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.UcpServices;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Keeps the connection state and agreements captured at the start of the flow so that a cancel can

@@ -2,12 +2,12 @@ using System;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Chooses how to reach the account for a resolved license and, in the reactivate trial scenario,

@@ -1,12 +1,12 @@
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Activation;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Takes the code reserved for this device on the portal, together with its signed binding, and

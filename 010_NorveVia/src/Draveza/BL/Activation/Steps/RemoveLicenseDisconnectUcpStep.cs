@@ -2,7 +2,7 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 internal sealed class RemoveLicenseDisconnectUcpStep : ScenarioStepBase, IScenarioStep
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.BL.Activation.Steps.ProductCodes;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Activation.Steps.ProductCodes;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.Common;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
@@ -18,7 +18,7 @@ using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Eka.Bl.HybridLicensing;
 
 #nullable enable
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Step that asks the online account which trials it may get, then passes the result on with

@@ -1,5 +1,5 @@
-using NorveVia.Draveza.BL.Activation.Steps.ProductCodes;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Activation.Steps.ProductCodes;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.Common;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Guards;
 
 #nullable enable
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Step that registers a partner single-sign-on licence and hands its activation code on to

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.BL.Activation.Steps.ProductCodes;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Activation.Steps.ProductCodes;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.Common;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
@@ -13,7 +13,7 @@ using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 
 #nullable enable
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 internal sealed class RequestUcpLicensesStep : RequestUcpLicensesStepBase;
 

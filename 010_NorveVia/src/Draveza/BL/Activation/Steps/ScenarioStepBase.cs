@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts.Common;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
@@ -15,7 +15,7 @@ using NorveVia.UI.Framework.Eka.Bl.HybridLicensing;
 using NorveVia.UI.Framework.Eka.NativeServices;
 
 #nullable enable
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Base for activation steps, with scenario checks, flag helpers, cancellation and user switching

@@ -3,7 +3,7 @@ using NorveVia.Kis.BL.Contracts;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 
 #nullable enable
-namespace NorveVia.Draveza.BL.Activation.Steps;
+namespace NorveVia.Kis.BL.Activation.Steps;
 
 /// <summary>
 /// Input for picking a licence from the account; the optional steps and ExtendButtons may be left

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.BL.Migration.Exceptions
+namespace NorveVia.Kis.BL.Migration.Exceptions
 {
     using JetBrains.Annotations;
 

@@ -2,7 +2,7 @@ using JetBrains.Annotations;
 
 using System;
 
-namespace NorveVia.Draveza.BL.Migration.Exceptions
+namespace NorveVia.Kis.BL.Migration.Exceptions
 {
     /// <summary>
     /// Thrown when an operation needs a running migration scenario but none is active.

@@ -1,6 +1,6 @@
 using JetBrains.Annotations;
 
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Services;
 using NorveVia.Kis.BL.Ucp.Services;
@@ -15,7 +15,7 @@ using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.BL.Migration.Services
+namespace NorveVia.Kis.BL.Migration.Services
 {
     /// <summary>
     /// Builds the list of agreements a user must accept before the licence with the target feature

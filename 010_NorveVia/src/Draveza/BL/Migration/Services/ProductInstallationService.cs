@@ -6,7 +6,7 @@ using NorveVia.Kis.BL.Contracts.HybridLicensing.Services;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Migration;
 
-namespace NorveVia.Draveza.BL.Migration.Services
+namespace NorveVia.Kis.BL.Migration.Services
 {
     /// <summary>
     /// Tracks which optional companion products are offered and which the user has chosen to

@@ -1,13 +1,13 @@
 using System.ComponentModel;
-using NorveVia.Draveza.BL.Activation;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Activation;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Platform.NativeInterop.Eka.CoreXmpp;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Migration.Steps;
+namespace NorveVia.Kis.BL.Migration.Steps;
 
 /// <summary>
 /// Step that waits for the user to accept or reject moving to a licence of another tier; its

@@ -1,6 +1,6 @@
 using System.ComponentModel;
-using NorveVia.Draveza.BL.Activation;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Activation;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
@@ -9,7 +9,7 @@ using NorveVia.Platform.NativeInterop.Eka.CoreXmpp;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Migration.Steps;
+namespace NorveVia.Kis.BL.Migration.Steps;
 
 /// <summary>
 /// Mandatory variant: the licence has already become another tier, so rejecting is allowed only in

@@ -4,9 +4,9 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Activation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
-using NorveVia.Draveza.BL.Migration.Exceptions;
+using NorveVia.Kis.BL.Migration.Exceptions;
 
-namespace NorveVia.Draveza.BL.Migration.Steps;
+namespace NorveVia.Kis.BL.Migration.Steps;
 
 /// <summary>
 /// First step after the restart: restores the migration context and sends the flow to the

@@ -1,9 +1,9 @@
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 
-namespace NorveVia.Draveza.BL.Migration.Steps;
+namespace NorveVia.Kis.BL.Migration.Steps;
 
 /// <summary>
 /// Final step for a failed migration; holds the raw result code to show.

@@ -5,7 +5,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Migration.Steps;
+namespace NorveVia.Kis.BL.Migration.Steps;
 
 /// <summary>
 /// Final step for a successful migration; it uses the activation-success handler, but no success

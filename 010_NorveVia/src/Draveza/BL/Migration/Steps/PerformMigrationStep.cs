@@ -1,5 +1,5 @@
 using System.Diagnostics;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
@@ -7,7 +7,7 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
 
-namespace NorveVia.Draveza.BL.Migration.Steps;
+namespace NorveVia.Kis.BL.Migration.Steps;
 
 internal sealed class PerformMigrationStep : BaseMigrationStep,
                                              IMigrationPerformHandler

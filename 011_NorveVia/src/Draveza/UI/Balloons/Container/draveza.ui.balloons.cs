@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.Balloons.Services;
-using NorveVia.Draveza.UI.Balloons.Toasts;
-using NorveVia.Draveza.UI.Balloons.Toasts.Builders;
-using NorveVia.Draveza.UI.Balloons.ViewModel;
-using NorveVia.Draveza.UI.Balloons.ViewModel.ProductStateBalloons;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Toasts;
+using NorveVia.Kis.UI.Balloons.Services;
+using NorveVia.Kis.UI.Balloons.Toasts;
+using NorveVia.Kis.UI.Balloons.Toasts.Builders;
+using NorveVia.Kis.UI.Balloons.ViewModel;
+using NorveVia.Kis.UI.Balloons.ViewModel.ProductStateBalloons;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Toasts;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Balloons;
@@ -33,7 +33,7 @@ using NorveVia.UI.Platform.Toasts;
 #pragma warning disable
 
 
-namespace NorveVia.Draveza.UI.Balloons.Container
+namespace NorveVia.Kis.UI.Balloons.Container
 {
         /// <summary>
         /// Registers the notification, balloon and toast services in the given container. The
@@ -142,7 +142,7 @@ namespace NorveVia.Draveza.UI.Balloons.Container
         }
     }
 }
-namespace NorveVia.Draveza.UI.Balloons
+namespace NorveVia.Kis.UI.Balloons
 {
     public enum NotificationType
     {
@@ -164,7 +164,7 @@ namespace NorveVia.Draveza.UI.Balloons
         WifiProtection,
     }
 }
-namespace NorveVia.Draveza.UI.Balloons.ViewModel
+namespace NorveVia.Kis.UI.Balloons.ViewModel
 {
     public enum BlockReason
     {
@@ -180,7 +180,7 @@ namespace NorveVia.Draveza.UI.Balloons.ViewModel
         ToBeActivated
     }
 }
-namespace NorveVia.Draveza.UI.Balloons.ViewModel
+namespace NorveVia.Kis.UI.Balloons.ViewModel
 {
     public interface INotificationsLocalization
     {
@@ -192,7 +192,7 @@ namespace NorveVia.Draveza.UI.Balloons.ViewModel
         string GetLocalizedString(string key, Dictionary<string, string> parameters = null, bool supportSubscriptionTerm = false);
     }
 }
-namespace NorveVia.Draveza.UI.Balloons.ViewModel
+namespace NorveVia.Kis.UI.Balloons.ViewModel
 {
     /// <summary>
     /// Licence kinds for notification texts; this is a separate type from the LicenseType enum in
@@ -215,7 +215,7 @@ namespace NorveVia.Draveza.UI.Balloons.ViewModel
         SubscriptionFamily,
     }
 }
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.BrinenoLoginBalloon
+namespace NorveVia.Kis.UI.Balloons.ViewModel.BrinenoLoginBalloon
 {
     public enum DeviceTypeAndOs
     {
@@ -247,7 +247,7 @@ namespace NorveVia.Draveza.UI.Balloons.ViewModel.BrinenoLoginBalloon
         None
     }
 }
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.PatchManagement
+namespace NorveVia.Kis.UI.Balloons.ViewModel.PatchManagement
 {
     public enum UpdateResultType
     {
@@ -256,7 +256,7 @@ namespace NorveVia.Draveza.UI.Balloons.ViewModel.PatchManagement
         SucceededAndFailed
     }
 }
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.ProductStateBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.ProductStateBalloons
 {
     /// <summary>
     /// Licence kinds for product state balloons; this is a separate type from the LicenseType enum
@@ -302,7 +302,7 @@ namespace NorveVia.Draveza.UI.Balloons.ViewModel.ProductStateBalloons
         UpdateNeedReboot
     }
 }
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.TaskBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskBalloons
 {
     public enum MailAvDetectGroup
     {
@@ -321,7 +321,7 @@ namespace NorveVia.Draveza.UI.Balloons.ViewModel.TaskBalloons
         UnknownSoftware
     }
 }
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.TaskBalloons.ApplicationControl
+namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskBalloons.ApplicationControl
 {
     public enum HipsBalloonType
     {
@@ -344,7 +344,7 @@ namespace NorveVia.Draveza.UI.Balloons.ViewModel.TaskBalloons.ApplicationControl
         Allowed_WithApplicationName
     }
 }
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.TaskStateBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskStateBalloons
 {
     public enum TaskFailedErrorType
     {
@@ -362,7 +362,7 @@ namespace NorveVia.Draveza.UI.Balloons.ViewModel.TaskStateBalloons
         Unknown
     }
 }
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.TaskStateBalloons.OdsTaskCompleted
+namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskStateBalloons.OdsTaskCompleted
 {
     public enum CustomScanType
     {
@@ -399,7 +399,7 @@ namespace NorveVia.Draveza.UI.Balloons.ViewModel.TaskStateBalloons.OdsTaskComple
         Other
     }
 }
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.WeakSettings
+namespace NorveVia.Kis.UI.Balloons.ViewModel.WeakSettings
 {
     /// <summary>
     /// Result categories after an attempt to fix weak settings. "AllSucceededButMoreWsExist" means

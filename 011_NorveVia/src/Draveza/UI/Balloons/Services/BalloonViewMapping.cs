@@ -1,26 +1,26 @@
-namespace NorveVia.Draveza.UI.Balloons.Services
+namespace NorveVia.Kis.UI.Balloons.Services
 {
     using System;
     using System.Collections.Generic;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType;
     using NorveVia.Kis.UI.Balloons.View.NotificationType.Ipm;
     using NorveVia.Kis.UI.Balloons.View.NotificationType.BrinenoLoginBalloons;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.ProductIntegration;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.ProductStateBalloons;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.TaskBalloons;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.TaskBalloons.ApplicationControl;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.TaskBalloons.ParentalControl;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.TaskBalloons.SystemWatcher;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.TaskBalloons.Updater;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.TaskStateBalloons;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.TaskStateBalloons.TaskFailedBalloons;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.WeakSettings;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.WebAntivirus;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.WifiBalloons;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.LimitedOsSupport;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.LimitedProtection;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.PatchManagement;
-    using NorveVia.Draveza.UI.Balloons.View.NotificationType.VpnBalloons;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.ProductIntegration;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.ProductStateBalloons;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.TaskBalloons;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.TaskBalloons.ApplicationControl;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.TaskBalloons.ParentalControl;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.TaskBalloons.SystemWatcher;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.TaskBalloons.Updater;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.TaskStateBalloons;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.TaskStateBalloons.TaskFailedBalloons;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.WeakSettings;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.WebAntivirus;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.WifiBalloons;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.LimitedOsSupport;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.LimitedProtection;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.PatchManagement;
+    using NorveVia.Kis.UI.Balloons.View.NotificationType.VpnBalloons;
     using NorveVia.Platform.NativeInterop.Eka.Bl;
     using NorveVia.Platform.NativeInterop.Eka.Bl.Balloons;
     using NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.ApplicationControl;

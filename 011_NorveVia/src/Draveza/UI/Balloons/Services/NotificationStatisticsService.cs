@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Balloons.Services
+namespace NorveVia.Kis.UI.Balloons.Services
 {
     using NorveVia.UI.Common.Ipm;
     using NorveVia.UI.Framework.Guards;

@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.Toasts;
+using NorveVia.Kis.UI.Toasts;
 using NorveVia.UI.Core.Toasts;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Balloons.Toasts;
 using NorveVia.UI.Platform.Toasts;
 
-namespace NorveVia.Draveza.UI.Balloons.Toasts
+namespace NorveVia.Kis.UI.Balloons.Toasts
 {
     /// <inheritdoc cref="IWinToastDispatcher" />
     public sealed class WinToastDispatcher : IWinToastDispatcher

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.Platform.UI.Shell.Services;
@@ -13,7 +13,7 @@ using NorveVia.UI.Platform.Services;
 using System;
 using System.Collections.Immutable;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel
+namespace NorveVia.Kis.UI.Balloons.ViewModel
 {
     using ProductStateBalloon = NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.ProductState.ProductStateBalloon;
     using PlatformProductState = NorveVia.UI.Platform.Balloons.BalloonNotification;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel
+namespace NorveVia.Kis.UI.Balloons.ViewModel
 {
     using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
     using SafeKidsInstalledBalloon = NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.SafeKidsInstalledBalloon;

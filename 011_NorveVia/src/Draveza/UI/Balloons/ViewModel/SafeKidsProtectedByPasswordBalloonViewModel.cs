@@ -1,6 +1,6 @@
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel
+namespace NorveVia.Kis.UI.Balloons.ViewModel
 {
     using ISafeKidsPasswordProtectionBalloon = NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.SafeKidsProtectedByPassword;
     using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;

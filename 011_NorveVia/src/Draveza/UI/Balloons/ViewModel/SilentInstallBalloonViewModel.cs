@@ -1,6 +1,6 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Common;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.ProductState;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Wpf;
@@ -10,7 +10,7 @@ using NorveVia.UI.Platform.Balloons.ViewModel;
 using NorveVia.UI.Platform.Ipm.Services;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel
+namespace NorveVia.Kis.UI.Balloons.ViewModel
 {
     using ISilentInstallResultBalloon = NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.ProductState.SilentInstallResultBalloon;
     using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;

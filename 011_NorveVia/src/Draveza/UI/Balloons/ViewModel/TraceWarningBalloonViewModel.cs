@@ -1,10 +1,10 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel
+namespace NorveVia.Kis.UI.Balloons.ViewModel
 {
     using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
     using ITracesWarningBalloon = NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.TracesWarningBalloon;

@@ -1,11 +1,11 @@
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel
+namespace NorveVia.Kis.UI.Balloons.ViewModel
 {
     using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
     using IIncompatibleWebsiteExcludedBalloon = NorveVia.Platform.NativeInterop.Eka.Bl.IncompatibleWebsiteExcludedBalloonData;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.Balloons.Toasts.Builders;
 using NorveVia.Kis.UI.Common;
 using NorveVia.Platform.NativeInterop.Details;

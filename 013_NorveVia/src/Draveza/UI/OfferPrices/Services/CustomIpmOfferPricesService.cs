@@ -9,7 +9,7 @@ using NorveVia.UI.Core.Log;
 using NorveVia.UI.Core.OfferPrices.Services;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.OfferPrices.Services;
+namespace NorveVia.Kis.UI.OfferPrices.Services;
 
 public sealed class CustomIpmOfferPricesService : BaseLogic
 {

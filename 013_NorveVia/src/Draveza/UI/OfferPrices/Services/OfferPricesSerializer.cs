@@ -1,6 +1,6 @@
 using System.Text.Json;
 
-namespace NorveVia.Draveza.UI.OfferPrices.Services;
+namespace NorveVia.Kis.UI.OfferPrices.Services;
 
 public static class OfferPricesSerializer
 {

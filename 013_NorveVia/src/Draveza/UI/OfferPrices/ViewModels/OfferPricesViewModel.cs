@@ -2,13 +2,13 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using NorveVia.Kis.UI.OfferPrices.Models;
-using NorveVia.Draveza.UI.OfferPrices.Services;
+using NorveVia.Kis.UI.OfferPrices.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2;
 using NorveVia.UI.Framework.Mvvm;
 using static NorveVia.UI.Framework.Guards.Guard;
 using static NorveVia.UI.Framework.Log.ComponentTracer;
 
-namespace NorveVia.Draveza.UI.OfferPrices.ViewModels;
+namespace NorveVia.Kis.UI.OfferPrices.ViewModels;
 
 public sealed class OfferPricesViewModel : BaseViewModel
 {

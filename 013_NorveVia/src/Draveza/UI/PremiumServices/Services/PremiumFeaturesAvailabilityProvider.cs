@@ -1,11 +1,11 @@
 using System;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.PremiumServices.Services;
+namespace NorveVia.Kis.UI.PremiumServices.Services;
 
 public sealed class PremiumFeatures
 {

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using NorveVia.Kis.UI.Services.Feature.Interfaces;
 using NorveVia.Kis.UI.Services.KnownTierConverter;
-using NorveVia.Draveza.UI.Services.ProductFeatures.Details;
+using NorveVia.Kis.UI.Services.ProductFeatures.Details;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Core.Localization.Resources;
@@ -13,7 +13,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Core.Extensions;
 
-namespace NorveVia.Draveza.UI.Services.Feature
+namespace NorveVia.Kis.UI.Services.Feature
 {
 	/// <summary>
 	/// Class to get localized available tiers for feature

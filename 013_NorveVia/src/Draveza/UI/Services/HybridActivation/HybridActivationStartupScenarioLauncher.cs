@@ -1,14 +1,14 @@
 using System;
 using System.Threading.Tasks;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
-using NorveVia.Draveza.UI.StartActions;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.StartActions;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Services.HybridActivation
+namespace NorveVia.Kis.UI.Services.HybridActivation
 {
     /// <summary>
     /// Starts the activation wizard at startup when the hybrid activation scenario requires it,

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using NorveVia.UI.Core.Threading;
 using NorveVia.UI.Framework.Services;
 
-namespace NorveVia.Draveza.UI.Services.HybridActivation
+namespace NorveVia.Kis.UI.Services.HybridActivation
 {
     /// <summary>
     /// Tracks a single in-progress activation with an atomic flag shared by all callers.

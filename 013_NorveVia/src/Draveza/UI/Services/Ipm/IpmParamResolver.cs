@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.UiKit.Localization;
 using NorveVia.UI.Framework.UiKit.Localization.Localizer.Strings;
 using NorveVia.UI.Platform.Ipm.Services;
 
-namespace NorveVia.Draveza.UI.Services.Ipm
+namespace NorveVia.Kis.UI.Services.Ipm
 {
     /// <summary>
     /// Maps raw parametrization values to display text: known names use their convertor, all others

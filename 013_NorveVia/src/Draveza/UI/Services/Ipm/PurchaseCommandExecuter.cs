@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.Common.Services.HostApplication;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Services.ActiveLicenseState;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Common.Services.HostApplication;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Services.ActiveLicenseState;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common.Ipm;
@@ -17,7 +17,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Ipm.Services;
 
-namespace NorveVia.Draveza.UI.Services.Ipm
+namespace NorveVia.Kis.UI.Services.Ipm
 {
     /// <summary>
     /// Turns IPM and UI purchase requests into purchase actions, opens them in the browser and

@@ -17,7 +17,7 @@ using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 using CommonSubscriptionStatus = NorveVia.Platform.NativeInterop.Eka.Bl.SubscriptionStatus;
 using Executers = NorveVia.UI.Framework.Threading.Executing.Executers;
 
-namespace NorveVia.Draveza.UI.Services.License;
+namespace NorveVia.Kis.UI.Services.License;
 
 public class InternalLicenseStateProvider : IInternalLicenseStateProvider
 {

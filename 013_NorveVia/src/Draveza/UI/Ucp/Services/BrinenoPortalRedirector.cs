@@ -1,10 +1,10 @@
-namespace NorveVia.Draveza.UI.Ucp.Services
+namespace NorveVia.Kis.UI.Ucp.Services
 {
     using System;
     using System.Diagnostics;
     using System.Linq;
     using System.Web;
-    using NorveVia.Draveza.UI.Ucp;
+    using NorveVia.Kis.UI.Ucp;
     using NorveVia.Kis.UI.Ucp.Services;
     using NorveVia.Platform.NativeInterop.Enums.Ucp;
     using NorveVia.UI.Core.Urls;

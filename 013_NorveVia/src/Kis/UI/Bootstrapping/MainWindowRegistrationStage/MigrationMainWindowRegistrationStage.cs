@@ -1,12 +1,12 @@
 namespace NorveVia.Kis.UI.Bootstrapping.MainWindowRegistrationStage;
 
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using System;
 using System.Threading.Tasks;
 using NorveVia.Kis.BL.Ucp.Services;
 using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Services.DebuggingMechanisms;
+using NorveVia.Kis.UI.Services.DebuggingMechanisms;
 using NorveVia.Kis.UI.Services.ViewNavigation.Notifications;
 using NorveVia.Kis.UI.Shell.Migration;
 using NorveVia.Kis.UI.Ucp.Services;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Performance;
+using NorveVia.Kis.UI.Performance;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell.Bootstrapping;
 using NorveVia.Platform.UI.Shell.Performance;
@@ -15,7 +15,7 @@ namespace NorveVia.Kis.UI.Bootstrapping.PreloadOptimizationStage
         /// </summary>
         protected override void Run(IUnityContainer container)
         {
-            container.RegisterType<BasePreloadedModulesProvider, NorveVia.Draveza.UI.Services.DravezaPreloadedModulesProvider>();
+            container.RegisterType<BasePreloadedModulesProvider, NorveVia.Kis.UI.Services.DravezaPreloadedModulesProvider>();
             container.RegisterType<IPreJit, PreJit>(LifetimeType.Transient);
             
             base.Run(container);

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.MainWindow.ViewModel.Notifications.ShareLicense;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.UI.Framework.Guards;

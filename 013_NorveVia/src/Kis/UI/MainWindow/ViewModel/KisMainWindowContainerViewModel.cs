@@ -1,12 +1,12 @@
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using System;
 using System.Windows.Threading;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Agreements.Tfu.Services;
+using NorveVia.Kis.UI.Agreements.Tfu.Services;
 using NorveVia.Kis.UI.Bootstrapping;
-using NorveVia.Draveza.UI.MainWindow.Services;
 using NorveVia.Kis.UI.MainWindow.Services;
-using NorveVia.Draveza.UI.Services.DebuggingMechanisms;
+using NorveVia.Kis.UI.MainWindow.Services;
+using NorveVia.Kis.UI.Services.DebuggingMechanisms;
 using NorveVia.Kis.UI.Services.Rebranding;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Services.ViewNavigation.Notifications;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Kis.UI.MainWindow.Services;
 using System.Windows.Controls;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Kis.UI.MainWindow.Services;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using System;
 using System.Collections.Generic;
 using NorveVia.Kis.UI.Bootstrapping;

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Feature.Interfaces;
-using NorveVia.Draveza.UI.Services.Purchase;
+using NorveVia.Kis.UI.Services.Purchase;
 using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Enums.Activation;
 
-namespace NorveVia.Draveza.UI.Activation.Service;
+namespace NorveVia.Kis.UI.Activation.Service;
 
 /// <summary>
 /// Turns an activation failure into the string parameters the user interface reads to show a legacy

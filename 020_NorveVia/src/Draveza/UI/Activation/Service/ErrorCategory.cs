@@ -1,7 +1,7 @@
 using Prague.Framework.Protocol.Serialization;
 using Prague.Framework.Protocol.Serialization.Aspects;
 
-namespace NorveVia.Draveza.UI.Activation.Service
+namespace NorveVia.Kis.UI.Activation.Service
 {
 	/// <summary>
 	/// Values are explicit and 1 is not used. Keep the numbers stable if they are stored or sent

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Agreement.ViewModel
+namespace NorveVia.Kis.UI.Agreement.ViewModel
 {
     using System;
     using System.IO;
@@ -6,7 +6,7 @@ namespace NorveVia.Draveza.UI.Agreement.ViewModel
     using System.Windows.Input;
     using System.Windows.Threading;
     using DependencyInjection;
-    using NorveVia.Draveza.UI.Services.Settings;
+    using NorveVia.Kis.UI.Services.Settings;
     using NorveVia.Platform.UI.Shell.Services;
     using NorveVia.UI.Core;
     using NorveVia.UI.Core.Agreements;

@@ -1,5 +1,5 @@
 #nullable enable
-namespace NorveVia.Draveza.UI.Alerts.Services
+namespace NorveVia.Kis.UI.Alerts.Services
 {
     using System.Collections.Generic;
     using DependencyInjection;

@@ -1,7 +1,7 @@
 #nullable enable
-namespace NorveVia.Draveza.UI.Alerts.Services
+namespace NorveVia.Kis.UI.Alerts.Services
 {
-    using NorveVia.Draveza.UI.Services;
+    using NorveVia.Kis.UI.Services;
     using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
     using NorveVia.Platform.NativeInterop.Enums.Hips;
     using NorveVia.Platform.UI.Shell.Services;

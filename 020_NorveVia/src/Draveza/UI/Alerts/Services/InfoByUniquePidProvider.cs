@@ -1,8 +1,8 @@
 #nullable enable
-namespace NorveVia.Draveza.UI.Alerts.Services
+namespace NorveVia.Kis.UI.Alerts.Services
 {
     using System.IO;
-    using NorveVia.Draveza.UI.Services.Interfaces;
+    using NorveVia.Kis.UI.Services.Interfaces;
     using NorveVia.Platform.NativeInterop.Eka;
     using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
     using NorveVia.UI.Framework.Eka.Extensions.Optional;

@@ -1,5 +1,5 @@
-using NorveVia.Draveza.UI.Alerts.Services;
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Alerts.Services;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.UI.Platform.Services.ViewModel;
 using NorveVia.Platform.NativeInterop.Enums.Protection;
@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Core.Log;
 using System.Runtime.CompilerServices;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel
+namespace NorveVia.Kis.UI.Alerts.ViewModel
 {
 	/// <summary>
 	/// Describes the header texts supported by the presentation formation logic.

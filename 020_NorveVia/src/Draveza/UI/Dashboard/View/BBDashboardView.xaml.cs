@@ -1,6 +1,6 @@
-using NorveVia.Draveza.UI.Bootstrapping;
-using NorveVia.Draveza.UI.Dashboard.ViewModel;
-using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Kis.UI.Bootstrapping;
+using NorveVia.Kis.UI.Dashboard.ViewModel;
+using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Platform.UI.Shell.Dashboard.Services;
 using NorveVia.Platform.UI.Shell.MainWindow.Services;
 using NorveVia.UI.Common;
@@ -18,7 +18,7 @@ using IActivationAware = NorveVia.UI.Common.IActivationAware;
 using INavigationAware = Prism.Regions.INavigationAware;
 using NavigationContext = Prism.Regions.NavigationContext;
 
-namespace NorveVia.Draveza.UI.Dashboard.View;
+namespace NorveVia.Kis.UI.Dashboard.View;
 
 public partial class BBDashboardView : IActivationAware, INavigationAware, IMainWindowVisualStateAware, IRegionMemberLifetime
 {

@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.UI.Framework.Guards;
 using System;
 using System.Threading.Tasks;
 
-namespace NorveVia.Draveza.UI.Dashboard.ViewModel;
+namespace NorveVia.Kis.UI.Dashboard.ViewModel;
 
 /// <summary>
 /// Delivers the real dashboard view model once the main window services stage has completed.

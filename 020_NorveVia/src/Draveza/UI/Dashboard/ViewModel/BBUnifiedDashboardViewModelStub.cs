@@ -4,7 +4,7 @@ using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Mvvm;
 using Prism.Regions;
 
-namespace NorveVia.Draveza.UI.Dashboard.ViewModel;
+namespace NorveVia.Kis.UI.Dashboard.ViewModel;
 
 /// <summary>
 /// Placeholder data context shown while the real dashboard view model is still being created; its

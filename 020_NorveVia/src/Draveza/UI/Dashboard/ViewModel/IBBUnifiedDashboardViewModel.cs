@@ -4,7 +4,7 @@ using NorveVia.UI.Common;
 using System.ComponentModel;
 using NorveVia.UI.Platform.Services.ViewModel;
 
-namespace NorveVia.Draveza.UI.Dashboard.ViewModel
+namespace NorveVia.Kis.UI.Dashboard.ViewModel
 {
     /// <summary>
     /// This the main model of the BB-based dashboard.

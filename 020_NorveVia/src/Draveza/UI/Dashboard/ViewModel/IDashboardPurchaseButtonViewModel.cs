@@ -2,7 +2,7 @@ using System.Windows.Input;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Common;
 
-namespace NorveVia.Draveza.UI.Dashboard.ViewModel
+namespace NorveVia.Kis.UI.Dashboard.ViewModel
 {
     /// <summary>
     /// Represents a special view model for the dashboard purchase button.

@@ -3,7 +3,7 @@ using NorveVia.UI.Common;
 using NorveVia.UI.Platform.Views.NotificationCenter.ViewModel;
 using NorveVia.UI.Platform.Services.ViewModel;
 
-namespace NorveVia.Draveza.UI.Dashboard.ViewModel
+namespace NorveVia.Kis.UI.Dashboard.ViewModel
 {
     /// <summary>
     /// The main application status enumeration.

@@ -1,6 +1,6 @@
-using NorveVia.Draveza.UI.Common;
-using NorveVia.Draveza.UI.MainWindow.Services;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Common;
+using NorveVia.Kis.UI.MainWindow.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common;
@@ -19,7 +19,7 @@ using NorveVia.UI.Platform.Views.NotificationCenter.ViewModel.Tiles;
 using System;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.Dashboard.ViewModel;
+namespace NorveVia.Kis.UI.Dashboard.ViewModel;
 
 [UiEventStatistics(StatisticsFeature = (UiStatisticsFeature)36)]
 public class StatusBarActionViewModel : BaseViewModel

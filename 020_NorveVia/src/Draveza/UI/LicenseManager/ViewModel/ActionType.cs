@@ -1,6 +1,6 @@
 using GalaSoft.MvvmLight;
 
-namespace NorveVia.Draveza.UI.LicenseManager.ViewModel
+namespace NorveVia.Kis.UI.LicenseManager.ViewModel
 {
 	/// <summary>
 	/// Determines the type of action for each license item button.

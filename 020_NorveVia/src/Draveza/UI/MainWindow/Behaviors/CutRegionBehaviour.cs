@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.MainWindow.Behaviors
+namespace NorveVia.Kis.UI.MainWindow.Behaviors
 {
     public class CutRegionBehaviour
     {

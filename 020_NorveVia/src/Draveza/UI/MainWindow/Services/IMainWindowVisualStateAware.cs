@@ -2,7 +2,7 @@ using System;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.MainWindow.Services
+namespace NorveVia.Kis.UI.MainWindow.Services
 {
 	/// <summary>
 	/// Describes possible visual states of the main window of the product.

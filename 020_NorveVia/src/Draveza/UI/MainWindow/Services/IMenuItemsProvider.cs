@@ -2,7 +2,7 @@ using NorveVia.UI.Platform.Services.Navigation;
 using NorveVia.UI.Framework.UiKit.Controls;
 using System.Collections.ObjectModel;
 
-namespace NorveVia.Draveza.UI.MainWindow.Services
+namespace NorveVia.Kis.UI.MainWindow.Services
 {
 	/// <summary>
 	/// Responds for navigation items, that displayed in the navigation bar

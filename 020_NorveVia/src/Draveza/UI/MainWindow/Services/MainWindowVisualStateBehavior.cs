@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using Prism.Regions;
 
-namespace NorveVia.Draveza.UI.MainWindow.Services;
+namespace NorveVia.Kis.UI.MainWindow.Services;
 
 /// <summary>
 /// Prism region behavior that pushes the visual state wanted by the view shown in the inner main

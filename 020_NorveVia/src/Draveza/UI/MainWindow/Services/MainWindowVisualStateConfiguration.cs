@@ -1,7 +1,7 @@
 using NorveVia.Platform.UI.Shell.MainWindow.Services;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.MainWindow.Services;
+namespace NorveVia.Kis.UI.MainWindow.Services;
 
 /// <summary>
 /// Immutable description of the look one page asks for, together with the object that asked.

@@ -3,7 +3,7 @@ using NorveVia.Platform.UI.Shell.MainWindow.Services;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Services;
 
-namespace NorveVia.Draveza.UI.MainWindow.Services;
+namespace NorveVia.Kis.UI.MainWindow.Services;
 
 /// <summary>
 /// Holds the current main window look; each setter raises its change event only when the value

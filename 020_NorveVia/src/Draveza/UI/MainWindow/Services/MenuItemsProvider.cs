@@ -3,7 +3,7 @@ using NorveVia.UI.Framework.UiKit.Controls;
 using NorveVia.UI.Platform.Services;
 using Prism.Regions;
 
-namespace NorveVia.Draveza.UI.MainWindow.Services;
+namespace NorveVia.Kis.UI.MainWindow.Services;
 
 /// <summary>
 /// Keeps writable main and footer menu collections for derived classes and exposes them to

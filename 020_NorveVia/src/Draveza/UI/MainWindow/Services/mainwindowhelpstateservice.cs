@@ -4,7 +4,7 @@ using NorveVia.UI.Core.Help;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Services;
 
-namespace NorveVia.Draveza.UI.MainWindow.Services
+namespace NorveVia.Kis.UI.MainWindow.Services
 {
   /// <summary>
   /// Holds whether help is shown in the main window and raises StateChanged only when that changes.

@@ -1,14 +1,14 @@
 using System.Windows;
 using System.Windows.Interop;
-using NorveVia.Draveza.UI.Common;
-using NorveVia.Draveza.UI.MainWindow.ViewModel;
-using NorveVia.Draveza.UI.ProgressTaskBar;
+using NorveVia.Kis.UI.Common;
+using NorveVia.Kis.UI.MainWindow.ViewModel;
+using NorveVia.Kis.UI.ProgressTaskBar;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Navigation;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.UiKit.Controls;
 
-namespace NorveVia.Draveza.UI.MainWindow.View
+namespace NorveVia.Kis.UI.MainWindow.View
 {
     /// <summary>
     /// Main window for DRAVEZA and DRALAZO.

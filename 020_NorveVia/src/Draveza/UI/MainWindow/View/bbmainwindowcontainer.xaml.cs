@@ -11,14 +11,14 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Threading;
 using Prism.Regions;
-using NorveVia.Draveza.UI.Bootstrapping;
-using NorveVia.Draveza.UI.MainWindow.Controls.MainMenu;
-using NorveVia.Draveza.UI.MainWindow.Footer;
-using NorveVia.Draveza.UI.MainWindow.Services;
-using NorveVia.Draveza.UI.MainWindow.UserControls.PanelControls;
-using NorveVia.Draveza.UI.MainWindow.View;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Bootstrapping;
+using NorveVia.Kis.UI.MainWindow.Controls.MainMenu;
+using NorveVia.Kis.UI.MainWindow.Footer;
+using NorveVia.Kis.UI.MainWindow.Services;
+using NorveVia.Kis.UI.MainWindow.UserControls.PanelControls;
+using NorveVia.Kis.UI.MainWindow.View;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Ui.Services;
 using NorveVia.Platform.NativeInterop.Eka.Ui.Services.ScreenStateDetector;
 using NorveVia.Platform.UI.Shell.MainWindow.Services;
@@ -51,7 +51,7 @@ using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 using NorveVia.UI.Platform.Services.ViewNavigation.Autotests;
 
-namespace NorveVia.Draveza.UI.MainWindow.View
+namespace NorveVia.Kis.UI.MainWindow.View
 {
   public sealed partial class BbMainWindowContainer : AppMainWindowContainer, INotifyPropertyChanged, IComponentConnector
   {

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.MainWindow.ViewModel
+namespace NorveVia.Kis.UI.MainWindow.ViewModel
 {
     /// <summary>
     /// License manager button type enumeration.

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Bootstrapping;
-using NorveVia.Draveza.UI.Common;
-using NorveVia.Draveza.UI.MainWindow.Services;
-using NorveVia.Draveza.UI.ProgressTaskBar;
-using NorveVia.Draveza.UI.Services.DebuggingMechanisms;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Support;
+using NorveVia.Kis.UI.Bootstrapping;
+using NorveVia.Kis.UI.Common;
+using NorveVia.Kis.UI.MainWindow.Services;
+using NorveVia.Kis.UI.ProgressTaskBar;
+using NorveVia.Kis.UI.Services.DebuggingMechanisms;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Support;
 using NorveVia.Platform.UI.Shell.FileShredderPlugin.ViewModel;
 using NorveVia.Platform.UI.Shell.MainWindow.Controls.MainMenu.MenuItemSelection;
 using NorveVia.Platform.UI.Shell.MainWindow.Services;
@@ -34,7 +34,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 
-namespace NorveVia.Draveza.UI.MainWindow.ViewModel
+namespace NorveVia.Kis.UI.MainWindow.ViewModel
 {
     /// <summary>
     /// Main window presentation model for DRAVEZA and DRALAZO.

@@ -4,8 +4,8 @@ using NorveVia.UI.PNames.Services;
 using JetBrains.Annotations;
 using System.Collections.Immutable;
 using NorveVia.UI.Core.Settings.ViewModel;
-using NorveVia.Draveza.UI.Reporting.Services;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Reporting.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.Core.Text;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.UI.Shell.Reporting.Services;
@@ -20,7 +20,7 @@ using NorveVia.UI.Core.Translation;
 using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Reporting.ViewModel
+namespace NorveVia.Kis.UI.Reporting.ViewModel
 {
     /// <summary>
     /// Specifies the events pane types supported by the product.

@@ -4,7 +4,7 @@ using NorveVia.UI.Core.Visuals.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Services.Browser
+namespace NorveVia.Kis.UI.Services.Browser
 {
     /// <inheritdoc />
     public sealed class BrowserInitializer : IBrowserInitializer

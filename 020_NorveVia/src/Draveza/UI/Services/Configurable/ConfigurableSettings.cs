@@ -9,7 +9,7 @@ using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka;
 
-namespace NorveVia.Draveza.UI.Services.Configurable
+namespace NorveVia.Kis.UI.Services.Configurable
 {
     /// <summary>
     /// Commitable edit over one value taken from a settings object; changes are staged locally and

@@ -3,7 +3,7 @@ using System;
 using NorveVia.UI.Core.Services.Configurable;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Services.Configurable
+namespace NorveVia.Kis.UI.Services.Configurable
 {
     /// <summary>
     /// Helpers that always return a transaction that can be committed.

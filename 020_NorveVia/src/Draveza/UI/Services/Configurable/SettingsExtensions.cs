@@ -6,7 +6,7 @@ using NorveVia.UI.Core.Services.Configurable;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Services.Configurable
+namespace NorveVia.Kis.UI.Services.Configurable
 {
     public static partial class SettingsExtensions
     {

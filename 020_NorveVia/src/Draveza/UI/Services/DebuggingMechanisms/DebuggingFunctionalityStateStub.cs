@@ -2,7 +2,7 @@ using System;
 
 using NorveVia.UI.Platform.Services.Debugging;
 
-namespace NorveVia.Draveza.UI.Services.DebuggingMechanisms
+namespace NorveVia.Kis.UI.Services.DebuggingMechanisms
 {
     public sealed class DebuggingFunctionalityStateStub : IDebuggingMechanismsService
     {

@@ -7,7 +7,7 @@ using NorveVia.UI.Platform.Services.Debugging;
 
 using ProductEnvironment = NorveVia.Platform.UI.Shell.Services.ProductEnvironment;
 
-namespace NorveVia.Draveza.UI.Services.DebuggingMechanisms
+namespace NorveVia.Kis.UI.Services.DebuggingMechanisms
 {
     /// <summary>
     /// Reads and switches the system's debugging mechanisms, but only when the product environment

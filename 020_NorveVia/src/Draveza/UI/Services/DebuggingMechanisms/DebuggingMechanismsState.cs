@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.DebuggingMechanisms
+namespace NorveVia.Kis.UI.Services.DebuggingMechanisms
 {
     /// <summary>
     /// Status is derived from the two flags, e.g. enabled with a reboot pending gives Enabling,

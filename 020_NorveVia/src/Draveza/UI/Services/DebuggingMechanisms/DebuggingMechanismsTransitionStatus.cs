@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.DebuggingMechanisms
+namespace NorveVia.Kis.UI.Services.DebuggingMechanisms
 {
     /// <summary>
     /// The -ing members are the transitions between Disabled and Enabled.

@@ -3,7 +3,7 @@ using System;
 using NorveVia.UI.Platform.Services.Debugging;
 
 
-namespace NorveVia.Draveza.UI.Services.DebuggingMechanisms
+namespace NorveVia.Kis.UI.Services.DebuggingMechanisms
 {
     /// <summary>
     /// Reads and sets the debugging mechanisms state. Listeners are told of changes through

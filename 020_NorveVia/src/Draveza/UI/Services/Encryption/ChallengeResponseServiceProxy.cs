@@ -1,9 +1,9 @@
 using System;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Services.Encryption
+namespace NorveVia.Kis.UI.Services.Encryption
 {
 	public class ChallengeResponseServiceProxy
 	{

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Services.Encryption
+namespace NorveVia.Kis.UI.Services.Encryption
 {
     /// <summary>
     /// Service provides functionality for challenge-response interaction

@@ -2,7 +2,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Core.Settings.ViewModel;
 
-namespace NorveVia.Draveza.UI.Services.Encryption
+namespace NorveVia.Kis.UI.Services.Encryption
 {
     /// <summary>
     /// IsAnyEncryptionAvailable should agree with IsFleAvailable || IsFdeAvailable.

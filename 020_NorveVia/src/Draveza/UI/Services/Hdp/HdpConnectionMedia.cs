@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Hdp
+namespace NorveVia.Kis.UI.Services.Hdp
 {
     /// <summary>
     /// Describes the media used for the network connection.

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Hdp
+namespace NorveVia.Kis.UI.Services.Hdp
 {
     /// <summary>
     /// Blocked is 0, so a state that was never set reads as Blocked, not Unknown.

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Hdp
+namespace NorveVia.Kis.UI.Services.Hdp
 {
     /// <summary>
     /// The Home view shows one of these states; for example NewDevice comes with HasNewDevices.

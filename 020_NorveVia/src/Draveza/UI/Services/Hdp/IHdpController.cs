@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.Services.Hdp
+namespace NorveVia.Kis.UI.Services.Hdp
 {
     /// <summary>
     /// Each event tells listeners to read the matching property again.

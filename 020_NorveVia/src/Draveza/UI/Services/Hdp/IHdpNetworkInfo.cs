@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Hdp
+namespace NorveVia.Kis.UI.Services.Hdp
 {
     /// <summary>
     /// Describes one connected network. IsCurrentNetwork checks it against a mesh id.

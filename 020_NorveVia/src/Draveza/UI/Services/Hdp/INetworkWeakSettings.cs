@@ -1,7 +1,7 @@
 using NorveVia.Platform.UI.Shell.Services.Hdp;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;
 
-namespace NorveVia.Draveza.UI.Services.Hdp;
+namespace NorveVia.Kis.UI.Services.Hdp;
 
 public interface INetworkWeakSettings : IHdpIssue
 {

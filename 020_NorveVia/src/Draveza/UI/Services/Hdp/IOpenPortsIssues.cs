@@ -1,6 +1,6 @@
 using NorveVia.Platform.UI.Shell.Services.Hdp;
 
-namespace NorveVia.Draveza.UI.Services.Hdp
+namespace NorveVia.Kis.UI.Services.Hdp
 {
     /// <summary>
     /// Open port issue for one device. The count shows how many ports are open.

@@ -1,6 +1,6 @@
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Services.Hdp;
+namespace NorveVia.Kis.UI.Services.Hdp;
 
 public static class NetworkWeakSettingsExtensions
 {

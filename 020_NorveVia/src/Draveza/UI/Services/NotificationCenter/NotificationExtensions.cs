@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 
-namespace NorveVia.Draveza.UI.Services.NotificationCenter;
+namespace NorveVia.Kis.UI.Services.NotificationCenter;
 
 public static class NotificationExtensions
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 
-namespace NorveVia.Draveza.UI.Services.NotificationCenter;
+namespace NorveVia.Kis.UI.Services.NotificationCenter;
 
 /// <summary>
 /// Built by NotificationsProvider, which always sets Notifications.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace NorveVia.Draveza.UI.Services.NotificationCenter;
+namespace NorveVia.Kis.UI.Services.NotificationCenter;
 
 public static class NotificationGroupExtensions
 {

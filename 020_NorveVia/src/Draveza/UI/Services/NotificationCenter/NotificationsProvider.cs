@@ -1,8 +1,8 @@
 #nullable enable
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.Services.ProtectionScore;
-using NorveVia.Draveza.UI.Services.Rebranding;
+using NorveVia.Kis.UI.Services.ProtectionScore;
+using NorveVia.Kis.UI.Services.Rebranding;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;
@@ -13,7 +13,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Throttlers;
 
-namespace NorveVia.Draveza.UI.Services.NotificationCenter
+namespace NorveVia.Kis.UI.Services.NotificationCenter
 {
 	public sealed partial class NotificationsProvider
 	{

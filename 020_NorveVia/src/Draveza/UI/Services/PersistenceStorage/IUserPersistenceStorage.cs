@@ -2,7 +2,7 @@ using NorveVia.UI.Platform.Services.PersistenceStorage.Storages;
 using NorveVia.Platform.NativeInterop.Enums.Protection;
 
 
-namespace NorveVia.Draveza.UI.Services.PersistenceStorage
+namespace NorveVia.Kis.UI.Services.PersistenceStorage
 {
     /// <summary>
     /// Per-user settings that persist across sessions. The setters store the value.

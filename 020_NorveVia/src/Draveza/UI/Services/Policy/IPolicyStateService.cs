@@ -3,7 +3,7 @@ using System;
 using NorveVia.UI.Core.Settings.ViewModel;
 
 
-namespace NorveVia.Draveza.UI.Services.Policy
+namespace NorveVia.Kis.UI.Services.Policy
 {
     /// <summary>
     /// Service for getting information about polices current state

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Reporting.ViewModel;
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.UI.Shell.Services;
@@ -11,7 +11,7 @@ using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Extensions.Dictionaries;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Services.ProtectionComponents
+namespace NorveVia.Kis.UI.Services.ProtectionComponents
 {
     /// <summary>
     /// Provides the ability to convert between ComponentType and ProfileName

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop;
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
-using NorveVia.Draveza.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Reporting.ViewModel;
 
-namespace NorveVia.Draveza.UI.Services.ProtectionComponents
+namespace NorveVia.Kis.UI.Services.ProtectionComponents
 {
     /// <summary>
     /// Mappings between protection components, event panes, features and profiles. The nullable

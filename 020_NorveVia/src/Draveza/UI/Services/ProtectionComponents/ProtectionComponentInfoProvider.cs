@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider;
@@ -11,7 +11,7 @@ using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Services.ProtectionComponents
+namespace NorveVia.Kis.UI.Services.ProtectionComponents
 {
   /// <summary>
   /// Answers which protection components are installed and what state they are in, and forwards

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Services.ProtectionScore
+namespace NorveVia.Kis.UI.Services.ProtectionScore
 {
     /// <summary>
     /// Provides information whether Protection Score is supported.

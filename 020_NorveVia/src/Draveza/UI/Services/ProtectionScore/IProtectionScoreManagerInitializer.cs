@@ -2,7 +2,7 @@ using System;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
 using System.Threading.Tasks;
 
-namespace NorveVia.Draveza.UI.Services.ProtectionScore
+namespace NorveVia.Kis.UI.Services.ProtectionScore
 {
     /// <summary>
     /// Provides information about Protection Score Manager and initializes it.

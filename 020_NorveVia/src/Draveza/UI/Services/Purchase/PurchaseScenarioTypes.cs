@@ -1,14 +1,14 @@
 using System.Collections.Frozen;
 using System.Collections.Generic;
 using static System.ValueTuple;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Purchase;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Exceptions;
 
-namespace NorveVia.Draveza.UI.Services.Purchase
+namespace NorveVia.Kis.UI.Services.Purchase
 {
     /// <summary>
     /// Central table of purchase scenario identifiers and the lookups that pick one for a promo

@@ -8,7 +8,7 @@ using NorveVia.UI.Core.Log;
 using System.Collections.Generic;
 using NorveVia.UI.Core.Rebranding;
 
-namespace NorveVia.Draveza.UI.Services.Rebranding
+namespace NorveVia.Kis.UI.Services.Rebranding
 {
     /// <summary>
     /// Common XML parser for ClienUI (gathering information from custom rebranding package)

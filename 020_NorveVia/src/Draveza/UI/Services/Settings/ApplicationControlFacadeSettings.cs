@@ -11,7 +11,7 @@ using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 using System;
 using System.Diagnostics.CodeAnalysis;
 
-namespace NorveVia.Draveza.UI.Services.Settings {
+namespace NorveVia.Kis.UI.Services.Settings {
 
     /// <summary>
     /// Holds an edited copy of the facade settings beside a deep copy of the last saved state; the

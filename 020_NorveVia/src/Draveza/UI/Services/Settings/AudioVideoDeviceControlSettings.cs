@@ -16,7 +16,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using HipsFacadeSettings = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Settings;
 using CompatibilitySettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
 
-namespace NorveVia.Draveza.UI.Services.Settings
+namespace NorveVia.Kis.UI.Services.Settings
 {
     /// <summary>
     /// Combines task-level state from the base class with webcam and microphone settings edited

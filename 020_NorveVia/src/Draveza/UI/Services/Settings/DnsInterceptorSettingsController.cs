@@ -5,7 +5,7 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.Facade;
 using NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.Protocollers.Dns;
 
-namespace NorveVia.Draveza.UI.Services.Settings
+namespace NorveVia.Kis.UI.Services.Settings
 {
     /// <summary>
     /// Binds the DNS protocoller service settings to the generic service-manager settings flow;

@@ -9,7 +9,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor;
 using NorveVia.Platform.NativeInterop.Structs;
 
-namespace NorveVia.Draveza.UI.Services.Settings
+namespace NorveVia.Kis.UI.Services.Settings
 {
     /// <summary>
     /// Settings for the drive health monitor's on-demand task, where background scanning is

@@ -2,7 +2,7 @@ using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.NetworkThreat
 using NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.IntrusionDetectionSystem;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.Services.Settings
+namespace NorveVia.Kis.UI.Services.Settings
 {
     /// <summary>
     /// Blocking is stored in inverted form: an empty filter list means block, and the four

@@ -7,7 +7,7 @@ using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2.Modifiers;
 
-namespace NorveVia.Draveza.UI.Services.Settings;
+namespace NorveVia.Kis.UI.Services.Settings;
 
 /// <summary>
 /// Settings for network attack blocking, bound to the network control profile, so changes go

@@ -1,9 +1,9 @@
-using NorveVia.Draveza.UI.Contracts.Settings;
+using NorveVia.Kis.UI.Contracts.Settings;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Services.Settings
+namespace NorveVia.Kis.UI.Services.Settings
 {
     /// <summary>
     /// Reads the notification sound option from the application settings, adjusted for product

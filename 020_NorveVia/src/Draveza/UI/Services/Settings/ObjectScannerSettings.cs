@@ -3,7 +3,7 @@ using NorveVia.Platform.NativeInterop.Eka.AppCore.Facade;
 using NorveVia.Platform.NativeInterop.Eka.Antimalware;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Services.Settings;
+namespace NorveVia.Kis.UI.Services.Settings;
 
 /// <summary>
 /// Object scanner settings, read and saved through the service manager under the object scanner

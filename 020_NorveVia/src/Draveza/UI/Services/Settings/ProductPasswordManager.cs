@@ -1,6 +1,6 @@
 using NorveVia.UI.Platform.Views.PasswordProtection.ViewModel;
 
-namespace NorveVia.Draveza.UI.Services.Settings
+namespace NorveVia.Kis.UI.Services.Settings
 {
     /// <summary>
     /// Password-protection scope options; ApplyChanges does nothing, so the flags are only held in

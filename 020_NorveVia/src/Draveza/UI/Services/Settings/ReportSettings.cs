@@ -3,7 +3,7 @@ using NorveVia.Platform.NativeInterop.Eka.AppCore.Facade;
 using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Services.Settings;
+namespace NorveVia.Kis.UI.Services.Settings;
 
 /// <summary>
 /// Reporting settings, held by the report service and reached through the service manager.

@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Services.Settings;
+namespace NorveVia.Kis.UI.Services.Settings;
 
 /// <summary>
 /// Moves parental control accounts and CSV lists in and out of files, and merges imported lists

@@ -1,7 +1,7 @@
 using System.Windows;
 using NorveVia.Platform.NativeInterop.Eka;
 
-namespace NorveVia.Draveza.UI.Settings.SettingsApplier
+namespace NorveVia.Kis.UI.Settings.SettingsApplier
 {
     /// <summary>
     /// Carries the native result code of the failed apply down the tunnel route.

@@ -3,7 +3,7 @@ using NorveVia.Kis.UI.Settings.SettingsApplier;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Framework.UiKit.Interactivity.Core;
 
-namespace NorveVia.Draveza.UI.Settings.SettingsApplier
+namespace NorveVia.Kis.UI.Settings.SettingsApplier
 {
     /// <summary>
     /// Turns the settings-apply-failed routed event into trigger actions, but only while the

@@ -1,7 +1,7 @@
 using System.Windows;
 using NorveVia.Kis.UI.Settings.SettingsApplier;
 
-namespace NorveVia.Draveza.UI.Settings.SettingsApplier
+namespace NorveVia.Kis.UI.Settings.SettingsApplier
 {
     public class SettingsApplyEvents
     {

@@ -4,7 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 
-namespace NorveVia.Draveza.UI.Settings.SettingsApplier
+namespace NorveVia.Kis.UI.Settings.SettingsApplier
 {
     public class SettingsApplyFailedEventRaiser : ISettingsApplyHandler
     {

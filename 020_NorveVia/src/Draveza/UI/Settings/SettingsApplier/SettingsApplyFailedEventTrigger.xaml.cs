@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Settings.SettingsApplier
+namespace NorveVia.Kis.UI.Settings.SettingsApplier
 {
     /// <summary>
     /// Provides logic to subsribe on 'Failed settings apply' global event

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.UcpRegistration.ViewModel
+namespace NorveVia.Kis.UI.UcpRegistration.ViewModel
 {
 	/// <summary>
 	/// Split into activation and non-activation groups by IsActivationScenario, which must be

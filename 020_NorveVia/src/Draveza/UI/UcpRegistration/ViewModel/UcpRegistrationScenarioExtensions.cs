@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.UcpRegistration.ViewModel
+namespace NorveVia.Kis.UI.UcpRegistration.ViewModel
 {
     public static class UcpRegistrationScenarioExtensions
     {

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using JetBrains.Annotations;
 using NorveVia.Kis.UI.Dashboard.Services.NotificationTiles;
 using NorveVia.Kis.UI.MainWindow.Services;

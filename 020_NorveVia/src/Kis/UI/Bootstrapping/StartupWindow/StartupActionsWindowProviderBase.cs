@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.StartActions;
+using NorveVia.Kis.UI.StartActions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 

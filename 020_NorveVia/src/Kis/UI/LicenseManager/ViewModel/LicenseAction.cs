@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.LicenseManager.ViewModel;
+using NorveVia.Kis.UI.LicenseManager.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Services.PersistenceStorage;
+using NorveVia.Kis.UI.Services.PersistenceStorage;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Enums.Protection;

@@ -1,6 +1,6 @@
 using System;
-using NorveVia.Draveza.UI.Bootstrapping;
-using NorveVia.Draveza.UI.Services.ProtectionScore;
+using NorveVia.Kis.UI.Bootstrapping;
+using NorveVia.Kis.UI.Services.ProtectionScore;
 using System.Linq;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Platform.UI.Shell.Services;

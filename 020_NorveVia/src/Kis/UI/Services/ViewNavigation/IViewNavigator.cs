@@ -11,7 +11,7 @@ using NorveVia.UI.Core.Autotests;
 using NorveVia.Kis.UI.Alerts.ViewModel;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Claim;
-using NorveVia.Draveza.UI.Claim;
+using NorveVia.Kis.UI.Claim;
 using NorveVia.Kis.UI.PasswordProtection;
 using NorveVia.Kis.UI.Reporting.ViewModel;
 using NorveVia.Kis.UI.Settings;

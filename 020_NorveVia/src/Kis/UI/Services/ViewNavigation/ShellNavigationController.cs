@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Platform.NativeInterop.Eka.Ui.Services;
 using NorveVia.Platform.UI.Shell.Services.ViewNavigation;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Settings.SettingsApplier;
+using NorveVia.Kis.UI.Settings.SettingsApplier;
 
 namespace NorveVia.Kis.UI.Settings.SettingsApplier
 {

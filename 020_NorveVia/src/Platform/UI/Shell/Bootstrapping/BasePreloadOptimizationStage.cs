@@ -1,6 +1,6 @@
 using System.Threading;
 using NorveVia.Kis.UI.Bootstrapping;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Platform.UI.Shell.Performance;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services.Performance;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using NorveVia.Kis.UI.Bootstrapping;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Threading.Executing;

@@ -2,8 +2,8 @@ namespace NorveVia.Platform.UI.Shell.Bootstrapping;
 
 using NorveVia.Kis.UI;
 using NorveVia.Kis.UI.Bootstrapping;
-using NorveVia.Draveza.UI.Bootstrapping;
-using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Kis.UI.Bootstrapping;
+using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common;

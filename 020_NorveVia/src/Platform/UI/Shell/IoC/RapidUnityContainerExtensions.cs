@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.IoC;

@@ -1,5 +1,5 @@
 using NorveVia.Kis.UI.Bootstrapping;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.UI.Framework.Guards;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using System;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Rebranding;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Core.Events;

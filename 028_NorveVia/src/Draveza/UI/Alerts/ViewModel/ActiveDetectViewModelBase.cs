@@ -20,7 +20,7 @@ using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Statistic;
 using ApplyToAllFlags = NorveVia.Platform.NativeInterop.Enums.TaskManager.ApplyToAll;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel
+namespace NorveVia.Kis.UI.Alerts.ViewModel
 {
 	/// <summary>
 	/// Base for active-detection alerts: object name, detect details, disinfect commands and the

@@ -1,7 +1,7 @@
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel
+namespace NorveVia.Kis.UI.Alerts.ViewModel
 {
     /// <summary>
     /// Minimal alert view model holding only the product type it was created for.

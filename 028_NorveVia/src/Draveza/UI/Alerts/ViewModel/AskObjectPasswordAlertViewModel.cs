@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Alerts;
 using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel
+namespace NorveVia.Kis.UI.Alerts.ViewModel
 {
     /// <summary>
     /// Password prompt for an archive. Each command writes the user's answer into the request

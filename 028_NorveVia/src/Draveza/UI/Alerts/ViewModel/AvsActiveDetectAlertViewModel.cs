@@ -11,7 +11,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using InfoByPidProvider = NorveVia.UI.Platform.Services.Alerts.Services.InfoByPidProvider;
 
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel
+namespace NorveVia.Kis.UI.Alerts.ViewModel
 {
     /// <summary>
     /// Active detection alert. It shows the detect and object names and offers a fixed help topic.

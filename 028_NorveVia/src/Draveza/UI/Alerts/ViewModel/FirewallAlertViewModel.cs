@@ -10,15 +10,15 @@ using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Enums;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
-using NorveVia.Draveza.UI.Alerts.Services;
+using NorveVia.Kis.UI.Alerts.Services;
 using NorveVia.UI.Platform.Services.Alerts;
 using NorveVia.UI.Platform.Services.Alerts.Services;
 using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 using NorveVia.UI.Common.Statistic;
 using NorveVia.UI.Platform.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel
+namespace NorveVia.Kis.UI.Alerts.ViewModel
 {
     /// <summary>
     /// Alert asking whether an application may use the network. Allow and Deny pick an action, then

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Alerts.ViewModel
+namespace NorveVia.Kis.UI.Alerts.ViewModel
 {
     /// <summary>
     /// Only resource access alerts have their own value; every other alert kind maps to Other.

@@ -6,14 +6,14 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Settings;
 using NorveVia.UI.Platform.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Native.Facade.RealTimeScan;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Services.Settings.Protection.Amsi;
+using NorveVia.Kis.UI.Native.Facade.RealTimeScan;
+using NorveVia.Kis.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.Settings.Protection.Amsi;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.Platform.UI.Settings.View.Protection.Amsi;
 
-namespace NorveVia.Draveza.UI.Amsi.Services
+namespace NorveVia.Kis.UI.Amsi.Services
 {
 	/// <summary>
 	/// Opens the script-scanning settings page inside the main window.

@@ -1,11 +1,11 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 using JetBrains.Annotations;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Converters
+namespace NorveVia.Kis.UI.ApplicationControl.Converters
 {
 	public sealed class ApplicationInfoViewModelToNameConverter : ValueConverterMarkupExtension<ApplicationInfoViewModelToNameConverter>
 	{

@@ -1,10 +1,10 @@
 using System;
 using System.Globalization;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 using JetBrains.Annotations;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Converters
+namespace NorveVia.Kis.UI.ApplicationControl.Converters
 {
 	public sealed class ApplicationTreeItemToLocalizedSignatureConverter : ValueConverterMarkupExtension<ApplicationTreeItemToLocalizedSignatureConverter>
 	{

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.ApplicationControl;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 using JetBrains.Annotations;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Converters
+namespace NorveVia.Kis.UI.ApplicationControl.Converters
 {
 	public sealed class ModuleSignatureFlagsToLocalizedStringConverter : ValueConverterMarkupExtension<ModuleSignatureFlagsToLocalizedStringConverter>
 	{

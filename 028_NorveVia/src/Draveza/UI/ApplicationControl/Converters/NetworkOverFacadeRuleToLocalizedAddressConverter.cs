@@ -1,11 +1,11 @@
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
-using NorveVia.Draveza.UI.Common.Converters.Firewall;
-using NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
+using NorveVia.Kis.UI.Common.Converters.Firewall;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Converting;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Extensions.Strings;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Converters
+namespace NorveVia.Kis.UI.ApplicationControl.Converters
 {
 	public sealed class NetworkOverFacadeRuleToLocalizedAddressConverter : ResourceConverterExtension
 	{ 

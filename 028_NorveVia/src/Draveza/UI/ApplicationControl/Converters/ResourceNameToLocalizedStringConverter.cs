@@ -1,13 +1,13 @@
 using System;
 using NorveVia.Kis.UI.ApplicationControl.Enums;
 using System.Globalization;
-using NorveVia.Draveza.UI.ApplicationControl.Enums;
+using NorveVia.Kis.UI.ApplicationControl.Enums;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.Extensions.Enums;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 using JetBrains.Annotations;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Converters
+namespace NorveVia.Kis.UI.ApplicationControl.Converters
 {
 	public sealed class ResourceNameToLocalizedStringConverter : ValueConverterMarkupExtension<ResourceNameToLocalizedStringConverter>
 	{

@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.UiKit.Localization.Markup.Extensions.Strings;
 using System.Diagnostics.CodeAnalysis;
 using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Converters
+namespace NorveVia.Kis.UI.ApplicationControl.Converters
 {
 	[ExcludeFromCodeCoverage]
 	public sealed class RestrictionGroupConverter : ResourceConverterExtension

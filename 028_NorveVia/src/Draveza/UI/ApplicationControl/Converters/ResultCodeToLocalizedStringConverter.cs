@@ -5,7 +5,7 @@ using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 using JetBrains.Annotations;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Converters
+namespace NorveVia.Kis.UI.ApplicationControl.Converters
 {
 	public sealed class ResultCodeToLocalizedStringConverter : ValueConverterMarkupExtension<ResultCodeToLocalizedStringConverter>
     {

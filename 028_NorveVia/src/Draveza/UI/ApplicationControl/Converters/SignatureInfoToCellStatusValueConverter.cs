@@ -1,11 +1,11 @@
 using System;
 using System.Globalization;
-using NorveVia.Draveza.UI.ApplicationControl.UserControls;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.ApplicationControl.UserControls;
+using NorveVia.Kis.UI.Services.ApplicationControl;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 using JetBrains.Annotations;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Converters
+namespace NorveVia.Kis.UI.ApplicationControl.Converters
 {
 	public sealed class SignatureInfoToCellStatusValueConverter : ValueConverterMarkupExtension<SignatureInfoToCellStatusValueConverter>
 	{

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.ApplicationControl.Enums
+namespace NorveVia.Kis.UI.ApplicationControl.Enums
 {
     /// <summary>
     /// Поле access_mode в структуре DRALAZO_HIPS_RULE_ITEM

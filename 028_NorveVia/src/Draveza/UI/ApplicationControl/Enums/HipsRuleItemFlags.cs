@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Enums
+namespace NorveVia.Kis.UI.ApplicationControl.Enums
 {
     /// <summary>
     /// Сами флаги в структуре Rule_Item

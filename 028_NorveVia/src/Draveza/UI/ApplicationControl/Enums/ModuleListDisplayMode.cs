@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.ApplicationControl.Enums
+namespace NorveVia.Kis.UI.ApplicationControl.Enums
 {
     /// <summary>
     /// Варианты отображения доступных для правила компонент программ

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.ApplicationControl.Enums
+namespace NorveVia.Kis.UI.ApplicationControl.Enums
 {
     /// <summary>
     /// Состояние (разрешен, заблокирован или по умолчанию) модуля

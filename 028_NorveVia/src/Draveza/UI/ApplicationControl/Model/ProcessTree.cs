@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity;
-using NorveVia.Draveza.UI.Services.Factory;
+using NorveVia.Kis.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity;
+using NorveVia.Kis.UI.Services.Factory;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.Helpers;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
@@ -17,7 +17,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services.ApplicationControl;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Model
+namespace NorveVia.Kis.UI.ApplicationControl.Model
 {
     /// <summary>
     /// Tree model for the process list. Items are added and removed only in Update and its helpers,

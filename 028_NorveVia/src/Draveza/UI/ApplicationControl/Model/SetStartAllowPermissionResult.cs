@@ -1,6 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Model
+namespace NorveVia.Kis.UI.ApplicationControl.Model
 {
 	/// <summary>
 	/// Outcome of a batch start-permission change: total operations attempted, how many failed, and

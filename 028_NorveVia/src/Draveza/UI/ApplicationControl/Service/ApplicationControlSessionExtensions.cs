@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Service;
+namespace NorveVia.Kis.UI.ApplicationControl.Service;
 
 public static class ApplicationControlSessionExtensions
 {

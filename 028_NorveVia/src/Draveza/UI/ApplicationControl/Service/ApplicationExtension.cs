@@ -1,6 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Service;
+namespace NorveVia.Kis.UI.ApplicationControl.Service;
 
 public static class ApplicationExtension
 {

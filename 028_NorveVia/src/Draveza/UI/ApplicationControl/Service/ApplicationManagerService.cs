@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager;
-using NorveVia.Draveza.UI.Services.Settings.TrustedApplications;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager;
+using NorveVia.Kis.UI.Services.Settings.TrustedApplications;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.NativeInterop.Enums.Hips;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.Platform.UI.Shell.Services;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Service;
+namespace NorveVia.Kis.UI.ApplicationControl.Service;
 
 /// <summary>
 /// Each operation opens its own isolated session and disposes it at the end of its using block.

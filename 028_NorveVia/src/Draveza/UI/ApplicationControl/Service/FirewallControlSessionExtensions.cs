@@ -3,7 +3,7 @@ using NorveVia.UI.Framework;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Service
+namespace NorveVia.Kis.UI.ApplicationControl.Service
 {
     public static class FirewallControlSessionExtensions
     {

@@ -1,9 +1,9 @@
-using NorveVia.Draveza.UI.Services.ProtectionComponents;
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Services.ProtectionComponents;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Service;
+namespace NorveVia.Kis.UI.ApplicationControl.Service;
 
 public sealed class HipsAvailabilityChecker
 {

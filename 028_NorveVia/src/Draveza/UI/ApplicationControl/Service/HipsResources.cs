@@ -2,7 +2,7 @@ using NorveVia.UI.Framework.Guards;
 using System.Linq;
 using NorveVia.Platform.NativeInterop.Structs;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Service;
+namespace NorveVia.Kis.UI.ApplicationControl.Service;
 
 public sealed class HipsResources
 {

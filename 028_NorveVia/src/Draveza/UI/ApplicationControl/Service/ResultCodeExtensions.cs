@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Service;
+namespace NorveVia.Kis.UI.ApplicationControl.Service;
 
 public static class ResultCodeExtensions
 {

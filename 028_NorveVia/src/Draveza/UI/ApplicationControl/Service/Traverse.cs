@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Service;
+namespace NorveVia.Kis.UI.ApplicationControl.Service;
 
 public static class Traverse
 {

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.UserControls;
+namespace NorveVia.Kis.UI.ApplicationControl.UserControls;
 
 public class AppKsnPopularityEnabledConverter : ValueConverterMarkupExtension<AppKsnPopularityEnabledConverter>
 {

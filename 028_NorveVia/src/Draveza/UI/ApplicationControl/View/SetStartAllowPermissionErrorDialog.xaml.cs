@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.View
+namespace NorveVia.Kis.UI.ApplicationControl.View
 {
     public partial class SetStartAllowPermissionErrorDialog : Window
     {

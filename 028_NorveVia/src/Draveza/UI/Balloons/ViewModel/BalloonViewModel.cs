@@ -4,7 +4,7 @@ using NorveVia.UI.Platform.Balloons.Services;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel
+namespace NorveVia.Kis.UI.Balloons.ViewModel
 {
     /// <summary>
     /// Extended ViewModel of a single Balloon instance

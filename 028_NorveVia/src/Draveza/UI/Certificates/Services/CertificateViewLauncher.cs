@@ -20,7 +20,7 @@ using NorveVia.UI.Framework.NativeMethods.Api.Cryptui.Structs;
 using NorveVia.UI.Framework.NativeMethods.Api.User32;
 using NorveVia.UI.Framework.NativeMethods.Api.User32.Enums;
 
-namespace NorveVia.Draveza.UI.Certificates.Services
+namespace NorveVia.Kis.UI.Certificates.Services
 {
     /// <summary>
     /// Отвечает за отображение сертификатов.

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Windows;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Settings;
-using NorveVia.Draveza.UI.Settings.UserControls;
-using NorveVia.Draveza.UI.Settings.ViewModel.Protection.FileAntivirus;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Settings;
+using NorveVia.Kis.UI.Settings.UserControls;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection.FileAntivirus;
 using NorveVia.Platform.UI.Settings.View.Protection.FileAntivirus;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
@@ -12,7 +12,7 @@ using NorveVia.Platform.UI.Settings.ViewModel.Performance;
 using NorveVia.UI.Core.Services.Configurable;
 using NorveVia.Platform.UI.Settings.View.Protection.Performance;
 
-namespace NorveVia.Draveza.UI.FileAntiVirus.Services
+namespace NorveVia.Kis.UI.FileAntiVirus.Services
 {
     using Settings = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.FileAv.Settings;
 

@@ -1,9 +1,9 @@
 using JetBrains.Annotations;
 using NorveVia.UI.Core.Services.Configurable;
-using NorveVia.Draveza.UI.Settings;
+using NorveVia.Kis.UI.Settings;
 using FileAvSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv.Settings;
 
-namespace NorveVia.Draveza.UI.FileAntiVirus.Services;
+namespace NorveVia.Kis.UI.FileAntiVirus.Services;
 
 /// <summary>
 /// Представляет сервис для отображения окон антивируса файлов

@@ -1,9 +1,9 @@
 using JetBrains.Annotations;
 using NorveVia.UI.Core.Services.Configurable;
-using NorveVia.Draveza.UI.Settings;
+using NorveVia.Kis.UI.Settings;
 using MailAvSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.MailAv.Settings;
 
-namespace NorveVia.Draveza.UI.MailAntiVirus.Services;
+namespace NorveVia.Kis.UI.MailAntiVirus.Services;
 
 /// <summary>
 /// Представляет сервис для отображения окон почтового антивируса

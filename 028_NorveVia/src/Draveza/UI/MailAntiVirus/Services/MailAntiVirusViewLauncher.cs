@@ -1,6 +1,6 @@
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Settings;
-using NorveVia.Draveza.UI.Settings.UserControls;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Settings;
+using NorveVia.Kis.UI.Settings.UserControls;
 using NorveVia.Platform.UI.Settings.View.Protection.MailAntivirus;
 using NorveVia.Platform.UI.Settings.ViewModel.Protection.MailAntivirus;
 using NorveVia.UI.Framework.Guards;
@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.IoC.Overrides;
 using NorveVia.UI.Core.Services.Configurable;
 
 
-namespace NorveVia.Draveza.UI.MailAntiVirus.Services
+namespace NorveVia.Kis.UI.MailAntiVirus.Services
 {
     using Settings = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.MailAv.Settings;
 

@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Net;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.Converters
+namespace NorveVia.Kis.UI.NetworkMonitor.Converters
 {
     public class IpAddressToStringConverter : ValueConverterMarkupExtension<IpAddressToStringConverter>
     {

@@ -1,12 +1,12 @@
 using System.Globalization;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Enums.Firewall;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Services.Network;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.Model
+namespace NorveVia.Kis.UI.NetworkMonitor.Model
 {
     /// <summary>
     /// Identity of one live connection, as reported by the firewall, plus how long it has been

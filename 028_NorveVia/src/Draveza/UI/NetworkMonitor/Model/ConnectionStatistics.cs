@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.Model
+namespace NorveVia.Kis.UI.NetworkMonitor.Model
 {
     /// <summary>
     /// Average transfer speeds over a connection's whole active time, as whole bytes per second.

@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.Service;
+namespace NorveVia.Kis.UI.NetworkMonitor.Service;
 
 /// <summary>
 ///     Provides throttled banned hosts service.

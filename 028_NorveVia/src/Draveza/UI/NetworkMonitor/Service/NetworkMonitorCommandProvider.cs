@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 
-using NorveVia.Draveza.UI.Services.ProtectionComponents;
-using NorveVia.Draveza.UI.Services.Settings;
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Services.ProtectionComponents;
+using NorveVia.Kis.UI.Services.Settings;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.NativeInterop.Enums.AppCtrl.facade.product.ui;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;
@@ -15,7 +15,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.Service;
+namespace NorveVia.Kis.UI.NetworkMonitor.Service;
 
 /// <summary>
 /// Builds rule-editing commands whose CanExecute also requires CanChangeRules, and re-queries them

@@ -1,15 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using NorveVia.Draveza.UI.NetworkMonitor.ViewModel;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Extensions;
-using NorveVia.Draveza.UI.Services.Statistics;
+using NorveVia.Kis.UI.NetworkMonitor.ViewModel;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Extensions;
+using NorveVia.Kis.UI.Services.Statistics;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.Service;
+namespace NorveVia.Kis.UI.NetworkMonitor.Service;
 
 /// <summary>
 /// Holds the latest traffic totals, transfer rates and per-application statistics. The constructor

@@ -2,9 +2,9 @@ using System.Windows;
 using System.Windows.Controls;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox;
 using NorveVia.UI.Core.Visuals.Controls.DialogHeader;
-using NorveVia.Draveza.UI.NetworkMonitor.View.Management;
+using NorveVia.Kis.UI.NetworkMonitor.View.Management;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.View
+namespace NorveVia.Kis.UI.NetworkMonitor.View
 {
   /// <summary>
   /// Interaction logic for NetworkActivityList.xaml

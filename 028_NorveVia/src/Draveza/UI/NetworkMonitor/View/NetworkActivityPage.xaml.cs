@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.View
+namespace NorveVia.Kis.UI.NetworkMonitor.View
 {
     /// <summary>
     /// Interaction logic for NetworkActivityPage.xaml

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using NorveVia.UI.Core.Visuals.Controls.TabPage;
 
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.View
+namespace NorveVia.Kis.UI.NetworkMonitor.View
 {
    /// <summary>
   /// Interaction logic for NetworkMonitorView.xaml

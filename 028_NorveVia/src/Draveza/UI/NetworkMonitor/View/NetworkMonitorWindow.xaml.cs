@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.View
+namespace NorveVia.Kis.UI.NetworkMonitor.View
 {
   /// <summary>
   /// Interaction logic for NetworkMonitorWindow.xaml

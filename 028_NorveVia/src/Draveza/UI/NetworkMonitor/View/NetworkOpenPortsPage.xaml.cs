@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox;
 using NorveVia.UI.Core.Visuals.Controls.DialogHeader;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.View
+namespace NorveVia.Kis.UI.NetworkMonitor.View
 {
     /// <summary>
   /// Interaction logic for NetworkOpenPortsPage.xaml

@@ -1,9 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.NetworkMonitor.ViewModel;
+using NorveVia.Kis.UI.NetworkMonitor.ViewModel;
 
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.View
+namespace NorveVia.Kis.UI.NetworkMonitor.View
 {
     /// <summary>
     /// Interaction logic for NetworkTrafficPage.xaml

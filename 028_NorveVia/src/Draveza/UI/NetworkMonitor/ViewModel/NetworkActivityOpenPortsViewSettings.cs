@@ -1,8 +1,8 @@
 using NorveVia.Platform.UI.Services.Network;
-using NorveVia.Draveza.UI.NetworkMonitor.Model;
+using NorveVia.Kis.UI.NetworkMonitor.Model;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
 	/// <summary>
 	/// Settings for the open-ports page. Loopback is hidden by default because the flag starts

@@ -5,7 +5,7 @@ using System.Linq;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
 	public sealed class NetworkActivityTreeModel : EnumerableToTreeModelAdapter
 	{

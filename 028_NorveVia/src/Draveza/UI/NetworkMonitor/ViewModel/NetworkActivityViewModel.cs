@@ -7,14 +7,14 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager;
-using NorveVia.Draveza.UI.NetworkMonitor.Model;
-using NorveVia.Draveza.UI.NetworkMonitor.Service;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
-using NorveVia.Draveza.UI.Services.Factory;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager;
+using NorveVia.Kis.UI.NetworkMonitor.Model;
+using NorveVia.Kis.UI.NetworkMonitor.Service;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.Factory;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;
@@ -28,9 +28,9 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Core.Extensions;
-using DummyCallback = NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager.DummyCallback;
+using DummyCallback = NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager.DummyCallback;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
 	/// <summary>
 	/// Network activity page, rebuilt from traffic statistics on each Update. Service and firewall

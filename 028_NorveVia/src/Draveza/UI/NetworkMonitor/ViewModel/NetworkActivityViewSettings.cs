@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.NetworkMonitor.Model;
+using NorveVia.Kis.UI.NetworkMonitor.Model;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
 	/// <summary>
 	/// Both flags start false, so local and product connections are hidden by default.

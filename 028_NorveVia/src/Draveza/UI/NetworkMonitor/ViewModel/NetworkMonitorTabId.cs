@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
     /// <summary>
     /// Values are explicit, so each tab keeps its index if members are reordered.

@@ -2,11 +2,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.NetworkMonitor.Service;
+using NorveVia.Kis.UI.NetworkMonitor.Service;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
 	/// <summary>
 	/// Holds the monitor's four tab pages. Each page is created on first access to its property,

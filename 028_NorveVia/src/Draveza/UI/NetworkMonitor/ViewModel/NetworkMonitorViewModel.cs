@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
     using System;
     using System.Collections.Generic;
@@ -9,13 +9,13 @@ namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
     using NorveVia.Platform.NativeInterop.Structs;
     using NorveVia.Platform.NativeInterop.Structs.KscSettings;
     using NorveVia.Platform.UI.Shell.Services;
-    using NorveVia.Draveza.UI.NetworkMonitor.Controller;
-    using NorveVia.Draveza.UI.NetworkMonitor.Model;
-    using NorveVia.Draveza.UI.NetworkMonitor.Properties;
-    using NorveVia.Draveza.UI.NetworkMonitor.Service;
-    using NorveVia.Draveza.UI.Services.ProtectionComponents;
-    using NorveVia.Draveza.UI.Settings.Analytics;
-    using NorveVia.Draveza.UI.Settings.ViewModel;
+    using NorveVia.Kis.UI.NetworkMonitor.Controller;
+    using NorveVia.Kis.UI.NetworkMonitor.Model;
+    using NorveVia.Kis.UI.NetworkMonitor.Properties;
+    using NorveVia.Kis.UI.NetworkMonitor.Service;
+    using NorveVia.Kis.UI.Services.ProtectionComponents;
+    using NorveVia.Kis.UI.Settings.Analytics;
+    using NorveVia.Kis.UI.Settings.ViewModel;
     using NorveVia.UI.Platform.Services.Settings;
     using NorveVia.UI.Common;
     using NorveVia.UI.Framework.Exceptions;

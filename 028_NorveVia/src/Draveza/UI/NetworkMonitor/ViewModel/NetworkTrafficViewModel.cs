@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
     using System;
     using System.Collections.Generic;
@@ -12,10 +12,10 @@ namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
     using NorveVia.Platform.NativeInterop.Enums;
     using NorveVia.Platform.NativeInterop.Structs;
     using NorveVia.Platform.NativeInterop.Structs.Hips;
-    using NorveVia.Draveza.UI.NetworkMonitor.Properties;
-    using NorveVia.Draveza.UI.NetworkMonitor.Service;
-    using NorveVia.Draveza.UI.Services.Statistics;
-    using NorveVia.Draveza.UI.Services.ViewNavigation;
+    using NorveVia.Kis.UI.NetworkMonitor.Properties;
+    using NorveVia.Kis.UI.NetworkMonitor.Service;
+    using NorveVia.Kis.UI.Services.Statistics;
+    using NorveVia.Kis.UI.Services.ViewNavigation;
     using NorveVia.UI.Common.Collections;
     using NorveVia.UI.Core.Extensions;
     using NorveVia.UI.Core.Drawing;

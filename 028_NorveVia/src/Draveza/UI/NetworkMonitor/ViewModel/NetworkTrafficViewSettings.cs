@@ -1,6 +1,6 @@
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
     /// <summary>
     /// Network activity list settings view model

@@ -1,8 +1,8 @@
 using System;
-using NorveVia.Draveza.UI.Services.Statistics;
+using NorveVia.Kis.UI.Services.Statistics;
 using NorveVia.Platform.NativeInterop.Enums.ParentalControl;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
   /// <summary>
   /// Period convertion methods.

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
     /// <summary>
     /// Values are implicit from 0; Today is the default value.

@@ -1,8 +1,8 @@
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.ApplicationControl;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
     public sealed class ProcessInfoViewModelFactory
     {

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Utils;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
     /// <summary>
     /// A process row holding its connections. Identity comes from Process, so a rebuilt row

@@ -1,7 +1,7 @@
 using System;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
     /// <summary>
     /// Traffic totals for one chart bucket, covering DateFrom to DateTo. Every setter notifies,

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.NetworkMonitor.ViewModel
+namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {
 	/// <summary>
 	/// Unused is 0, so a default TrafficUsage reads as Unused.

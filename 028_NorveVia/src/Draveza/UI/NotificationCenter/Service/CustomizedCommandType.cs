@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.NotificationCenter.Service
+namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
 	/// <summary>
 	/// Values are implicit from 0 in declaration order; Action is the default.

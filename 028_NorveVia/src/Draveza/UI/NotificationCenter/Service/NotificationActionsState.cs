@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.NotificationCenter.Service
+namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
 	/// <summary>
 	/// Members are ordered by how many actions a notification offers, from none to main plus

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.NotificationCenter.Service
+namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
 	/// <summary>
 	/// Identifies where a notification command was triggered. Values are implicit from 0.

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.View
+namespace NorveVia.Kis.UI.NotificationCenter.View
 {
 	/// <summary>
 	/// Interaction logic for NotificationCenterActiveThreats.xaml

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.NotificationCenter.Service;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.MVVM.Binding;
@@ -8,7 +8,7 @@ using System.Windows.Media;
 
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 #nullable enable
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel;
 
 [SuppressMessage(category: "Simplification", "CSLOL006 : Add instance modifiers", Justification = "Nullable context")]
 public class CustomizableNotificationViewModel : ProblemNotificationViewModel

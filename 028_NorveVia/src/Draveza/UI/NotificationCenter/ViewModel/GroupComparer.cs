@@ -1,15 +1,15 @@
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using NorveVia.Draveza.UI.Services.NotificationCenter;
+using NorveVia.Kis.UI.Services.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ErrorSeverity;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Guards;
 #nullable enable
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel;
 
 [SuppressMessage(category: "Simplification", "CSLOL006 : Add instance modifiers", Justification = "Nullable context")]
-class GroupComparer : IEqualityComparer<NorveVia.Draveza.UI.Services.NotificationCenter.NotificationGroup>
+class GroupComparer : IEqualityComparer<NorveVia.Kis.UI.Services.NotificationCenter.NotificationGroup>
 {
     #region  public	methods
     /// <summary>

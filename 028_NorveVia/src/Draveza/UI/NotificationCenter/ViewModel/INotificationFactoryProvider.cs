@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel.Factory;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 {
 	/// <summary>
 	/// Exposes the notification view model factories. The custom factories are optional, so this

@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Eka.Optional;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 {
 	public interface INotificationProvider
 	{

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 {
 	/// <summary>
 	/// Raise NotificationsUpdated after Notifications has been changed, so handlers see the new

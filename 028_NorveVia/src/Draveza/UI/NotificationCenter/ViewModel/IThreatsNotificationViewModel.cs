@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
-using NorveVia.Draveza.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.NotificationCenter.Service;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 {
     /// <summary>
     /// Notifies property changes so bindings follow IsProcessing, the only settable member.

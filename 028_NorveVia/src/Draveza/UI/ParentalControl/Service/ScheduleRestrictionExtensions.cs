@@ -5,7 +5,7 @@ using NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.ParentalControl.Service
+namespace NorveVia.Kis.UI.ParentalControl.Service
 {
     /// <summary>
     /// Provides extension methods to manage <see cref="ScheduleRestriction"/> content.

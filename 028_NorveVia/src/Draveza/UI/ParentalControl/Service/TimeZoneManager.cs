@@ -5,7 +5,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using Tracer = ParCtrlTrace.Tracer;
 
-namespace NorveVia.Draveza.UI.ParentalControl.Service
+namespace NorveVia.Kis.UI.ParentalControl.Service
 {
     /// <summary>
     /// Keeps the parental control time zone matched to the system one, and makes sure the

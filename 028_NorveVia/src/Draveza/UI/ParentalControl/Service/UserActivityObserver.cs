@@ -1,6 +1,6 @@
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.UI.Core.Navigation;
-using NorveVia.Draveza.UI.MainWindow.View;
+using NorveVia.Kis.UI.MainWindow.View;
 using NorveVia.UI.Framework.Threading.Executing;
 using Prism.Regions;
 using System;
@@ -10,15 +10,15 @@ using System.Collections.Generic;
 using NorveVia.UI.Framework.Guards;
 using System.Windows.Threading;
 
-namespace NorveVia.Draveza.UI.ParentalControl.Service
+namespace NorveVia.Kis.UI.ParentalControl.Service
 {
     /// <summary>
     /// Highly dependent on application behavior (Prism, WPF)
     /// </summary>
     public sealed class UserActivityObserver
     {
-        private const string ParentalControlNamespace = "NorveVia.Draveza.UI.ParentalControl";
-        private const string ProductSettingsNamespace = "NorveVia.Draveza.UI.Settings";
+        private const string ParentalControlNamespace = "NorveVia.Kis.UI.ParentalControl";
+        private const string ProductSettingsNamespace = "NorveVia.Kis.UI.Settings";
         
         /// <summary>
         /// These stay null until the main window initialization stage completes, and until then
@@ -189,7 +189,7 @@ namespace NorveVia.Draveza.UI.ParentalControl.Service
         /// </summary>
         private IEnumerable<VisibleWindow> SecondaryWindows =>
             _visibleWindows.FindWindowsOfType(
-                "NorveVia.Draveza.UI.ParentalControl.View.Settings.Internet.AddWebsiteToExclusionsDialog");
+                "NorveVia.Kis.UI.ParentalControl.View.Settings.Internet.AddWebsiteToExclusionsDialog");
 
         private bool IsReportsOpenedInRegion() =>
             _mainWindowRegionJournal?.CurrentEntry?.Uri.ToString().Contains(_reportsMainMindowName) ?? false;

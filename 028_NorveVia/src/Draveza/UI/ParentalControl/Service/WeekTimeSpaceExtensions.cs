@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Exceptions;
 
-namespace NorveVia.Draveza.UI.ParentalControl.Service
+namespace NorveVia.Kis.UI.ParentalControl.Service
 {
     public static class WeekTimeSpaceExtensions
     {

@@ -4,7 +4,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using NorveVia.UI.Core.Collections.ViewModels;
 
-namespace NorveVia.Draveza.UI.Reporting.Model
+namespace NorveVia.Kis.UI.Reporting.Model
 {
 	/// <summary>
 	/// Covariant in TReportEvent, so a collection of a derived event type can be used as

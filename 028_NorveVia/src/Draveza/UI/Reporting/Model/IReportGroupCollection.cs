@@ -1,6 +1,6 @@
 using NorveVia.UI.Core.Collections;
 
-namespace NorveVia.Draveza.UI.Reporting.Model
+namespace NorveVia.Kis.UI.Reporting.Model
 {
 	interface IReportGroupCollection
 	{

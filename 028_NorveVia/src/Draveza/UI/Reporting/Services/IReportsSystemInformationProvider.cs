@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Reporting.Services
+namespace NorveVia.Kis.UI.Reporting.Services
 {
 	public interface IReportsSystemInformationProvider
 	{

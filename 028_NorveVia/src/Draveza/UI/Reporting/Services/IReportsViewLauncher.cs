@@ -1,6 +1,6 @@
 using NorveVia.Platform.UI.Reporting.ViewModel.NewReports;
 
-namespace NorveVia.Draveza.UI.Reporting.Services
+namespace NorveVia.Kis.UI.Reporting.Services
 {
     /// <summary>
     /// Opens the reports view, or the settings for reports and quarantine.

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Reporting.ViewModel
+namespace NorveVia.Kis.UI.Reporting.ViewModel
 {
     /// <summary>
     /// EventsCleared is kept apart from NoEvents so the view can tell "cleared by the user" from

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Reporting.ViewModel
+namespace NorveVia.Kis.UI.Reporting.ViewModel
 {
     public sealed class ReportHeaderItem
     {

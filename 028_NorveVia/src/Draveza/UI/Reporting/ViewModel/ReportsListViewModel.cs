@@ -9,10 +9,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.Reporting.Model;
-using NorveVia.Draveza.UI.Reporting.Services;
-using NorveVia.Draveza.UI.Reporting.ViewModel.NewReports;
-using NorveVia.Draveza.UI.Services.Statistics;
+using NorveVia.Kis.UI.Reporting.Model;
+using NorveVia.Kis.UI.Reporting.Services;
+using NorveVia.Kis.UI.Reporting.ViewModel.NewReports;
+using NorveVia.Kis.UI.Services.Statistics;
 using NorveVia.Platform.UI.Reporting.ViewModel.NewReports;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Collections;
@@ -40,7 +40,7 @@ using NorveVia.UI.Platform.Reports.Model.Updater;
 using NorveVia.UI.Platform.Services.Interactivity;
 using NorveVia.UI.Platform.Services.Reports;
 
-namespace NorveVia.Draveza.UI.Reporting.ViewModel
+namespace NorveVia.Kis.UI.Reporting.ViewModel
 {
     /// <summary>
     /// ViewModel of the reports

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Reporting.ViewModel
+namespace NorveVia.Kis.UI.Reporting.ViewModel
 {
     /// <summary>
     /// Custom comes after All, so All is not the last value.

@@ -5,7 +5,7 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.UI.Framework.Eka.NativeServices;
 
-namespace NorveVia.Draveza.UI.SafeMode.ServicesStub
+namespace NorveVia.Kis.UI.SafeMode.ServicesStub
 {
     public sealed class ProcessInfoProviderStub : IProcessInfoProvider, IUnknownInterface, IDisposable
     {

@@ -2,7 +2,7 @@ using System.Linq;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Services.ApplicationControl
+namespace NorveVia.Kis.UI.Services.ApplicationControl
 {
     /// <summary>
     /// Extension methods for application.

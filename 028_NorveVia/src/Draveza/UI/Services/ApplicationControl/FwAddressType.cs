@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.ApplicationControl;
+namespace NorveVia.Kis.UI.Services.ApplicationControl;
 
 /// <summary>
 /// Тип адреса в сетевом правиле

@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.ApplicationControl.Enums;
+using NorveVia.Kis.UI.ApplicationControl.Enums;
 using NorveVia.Kis.UI.ApplicationControl.Enums;
 using NorveVia.Platform.UI.Settings.ViewModel.Protection.ApplicationControl;
 
-namespace NorveVia.Draveza.UI.Services.ApplicationControl
+namespace NorveVia.Kis.UI.Services.ApplicationControl
 {
     /// <summary>
     /// Extension methods for HipsResource.

@@ -2,13 +2,13 @@ using JetBrains.Annotations;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.UI.Shell.ApplicationControl;
 using NorveVia.UI.Core.Services.Configurable;
-using NorveVia.Draveza.UI.Alerts.ViewModel;
-using NorveVia.Draveza.UI.ApplicationControl.Model;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
-using NorveVia.Draveza.UI.NetworkMonitor.ViewModel;
+using NorveVia.Kis.UI.Alerts.ViewModel;
+using NorveVia.Kis.UI.ApplicationControl.Model;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
+using NorveVia.Kis.UI.NetworkMonitor.ViewModel;
 using HipsSettings = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Settings;
 
-namespace NorveVia.Draveza.UI.Services.ApplicationControl;
+namespace NorveVia.Kis.UI.Services.ApplicationControl;
 
 /// <summary>
 /// Интерфейс сервиса отображения компонентов управления приложениями

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Services.ApplicationControl
+namespace NorveVia.Kis.UI.Services.ApplicationControl
 {
 	/// <summary>
 	/// Bit flags held in a 32-bit unsigned value.

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Services.ApplicationControl
+namespace NorveVia.Kis.UI.Services.ApplicationControl
 {
 	/// <summary>
 	/// File, Registry, WebService and IpRange are numeric kinds in the low nibble, not single bits.

@@ -1,6 +1,6 @@
-namespace NorveVia.Draveza.UI.Services.Ksn
+namespace NorveVia.Kis.UI.Services.Ksn
 {
-    using NorveVia.Draveza.UI.Services.ApplicationControl;
+    using NorveVia.Kis.UI.Services.ApplicationControl;
     using NorveVia.Platform.NativeInterop;
     using NorveVia.Platform.NativeInterop.Eka;
     using NorveVia.Platform.NativeInterop.Eka.AppCtrl;

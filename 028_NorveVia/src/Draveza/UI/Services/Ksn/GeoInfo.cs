@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Ksn
+namespace NorveVia.Kis.UI.Services.Ksn
 {
     /// <summary>
     /// Geo statistics information.

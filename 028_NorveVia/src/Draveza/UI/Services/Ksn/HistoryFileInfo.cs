@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Ksn
+namespace NorveVia.Kis.UI.Services.Ksn
 {
     /// <summary>
     /// Holds one text value per operation kind for a checked file's history entry; none of the

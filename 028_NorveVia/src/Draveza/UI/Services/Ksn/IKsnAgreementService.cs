@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Services.Ksn
+namespace NorveVia.Kis.UI.Services.Ksn
 {
     /// <summary>
     /// Raise OnAgreementAcceptanceChanged after IsAgreementAccepted takes its new value.

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Ksn
+namespace NorveVia.Kis.UI.Services.Ksn
 {
     using NorveVia.UI.Core.Agreements;
     using NorveVia.UI.Core.Events;

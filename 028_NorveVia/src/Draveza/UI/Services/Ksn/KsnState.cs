@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Ksn
+namespace NorveVia.Kis.UI.Services.Ksn
 {
     /// <summary>
     /// Online is 0; each offline member names a separate cause.

@@ -1,10 +1,10 @@
 using NorveVia.UI.Common.Navigation;
 
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.ApplicationSettings;
 using NorveVia.UI.Core.Services.Configurable;
 
-namespace NorveVia.Draveza.UI.Services.Navigation
+namespace NorveVia.Kis.UI.Services.Navigation
 {
     /// <summary>
     /// Reads navigation parameters that are specific to this application.

@@ -1,12 +1,12 @@
 using JetBrains.Annotations;
 using NorveVia.UI.Core.Services.Configurable;
 using NorveVia.UI.Platform.Services.Proxy;
-using NorveVia.Draveza.UI.Settings;
+using NorveVia.Kis.UI.Settings;
 using DnsSettings = NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.Protocollers.Dns.Settings;
 using NetworkThreatProtectionSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.NetworkThreatProtection.Settings;
 using TrafficMonitoringSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings.Settings;
 
-namespace NorveVia.Draveza.UI.Services.Network;
+namespace NorveVia.Kis.UI.Services.Network;
 
 /// <summary>
 /// Интерфейс сервиса отображения страниц интерфейса раздела "Сеть"

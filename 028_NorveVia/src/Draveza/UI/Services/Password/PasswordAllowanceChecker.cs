@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services.Password;
 
-namespace NorveVia.Draveza.UI.Services.Password
+namespace NorveVia.Kis.UI.Services.Password
 {
     /// <summary>
     /// Decides whether a password-protected action may go ahead. It asks for confirmation on the

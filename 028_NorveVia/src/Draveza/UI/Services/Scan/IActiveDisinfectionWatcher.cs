@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Services.Scan;
+namespace NorveVia.Kis.UI.Services.Scan;
 
 /// <summary>
 /// Check IsActiveDisinfectionStarted when subscribing, since the event may already have fired.

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using JetBrains.Annotations;
 using NorveVia.UI.Framework.Eka.Optional;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 
-namespace NorveVia.Draveza.UI.Services.Scan;
+namespace NorveVia.Kis.UI.Services.Scan;
 
 /// <summary>
 /// Менеджер задач проверки

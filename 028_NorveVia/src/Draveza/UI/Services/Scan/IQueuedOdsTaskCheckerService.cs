@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Scan
+namespace NorveVia.Kis.UI.Services.Scan
 {
     public interface IQueuedOdsTaskCheckerService
     {

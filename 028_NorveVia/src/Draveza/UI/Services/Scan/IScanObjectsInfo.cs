@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.Services.Scan
+namespace NorveVia.Kis.UI.Services.Scan
 {
 	/// <summary>
 	/// Lists the scan targets by kind. UniqueObjectsCount is reported separately and is not stated

@@ -1,10 +1,10 @@
 using System;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;
 
-namespace NorveVia.Draveza.UI.Services.Scan
+namespace NorveVia.Kis.UI.Services.Scan
 {
 	/// <summary>
 	/// Start and Stop return a PragueErrorCode rather than throwing. StateChanged,

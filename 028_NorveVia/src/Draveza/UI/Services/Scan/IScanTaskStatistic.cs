@@ -1,7 +1,7 @@
 using System;
 using NorveVia.Platform.NativeInterop.Structs;
 
-namespace NorveVia.Draveza.UI.Services.Scan
+namespace NorveVia.Kis.UI.Services.Scan
 {
 	/// <summary>
 	/// Check HasStartDateTime and HasLastStopDateTime before reading the matching DateTime values.

@@ -3,7 +3,7 @@ using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Core.Services.Configurable;
 using ExclusionSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.Settings;
 
-namespace NorveVia.Draveza.UI.Services.Scan;
+namespace NorveVia.Kis.UI.Services.Scan;
 
 /// <summary>
 /// Представляет интерфейс сервиса отображения компонентов, связанных с проверкой

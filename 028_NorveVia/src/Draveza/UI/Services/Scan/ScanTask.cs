@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading;
-using NorveVia.Draveza.UI.Common;
-using NorveVia.Draveza.UI.Services.Scan.Common;
+using NorveVia.Kis.UI.Common;
+using NorveVia.Kis.UI.Services.Scan.Common;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Antimalware;
@@ -31,7 +31,7 @@ using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.Scan;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Services.Scan
+namespace NorveVia.Kis.UI.Services.Scan
 {
     public abstract class ScanTask
     {

@@ -1,9 +1,9 @@
 using System;
 using NorveVia.Kis.UI.Common;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Common;
-using NorveVia.Draveza.UI.Services.Common;
-using NorveVia.Draveza.UI.Services.Scan.Common;
+using NorveVia.Kis.UI.Common;
+using NorveVia.Kis.UI.Services.Common;
+using NorveVia.Kis.UI.Services.Scan.Common;
 using NorveVia.Platform.Log;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;
@@ -19,7 +19,7 @@ using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.SettingsConverter;
 
-namespace NorveVia.Draveza.UI.Services.Scan
+namespace NorveVia.Kis.UI.Services.Scan
 {
     /// <summary>
     /// Класс-обёртка над ProfileState для задачи сканирования.

@@ -1,10 +1,10 @@
 using System;
-using NorveVia.Draveza.UI.Services.Scan.Common;
+using NorveVia.Kis.UI.Services.Scan.Common;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;
 using NorveVia.UI.Core.Events;
 
-namespace NorveVia.Draveza.UI.Services.Scan
+namespace NorveVia.Kis.UI.Services.Scan
 {
     public static class ScanTaskExtensions
     {

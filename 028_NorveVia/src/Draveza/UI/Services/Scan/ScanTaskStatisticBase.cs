@@ -1,11 +1,11 @@
 using System;
-using NorveVia.Draveza.UI.Services.Scan.Common;
+using NorveVia.Kis.UI.Services.Scan.Common;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Extensions.DateTimes;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Services.Scan
+namespace NorveVia.Kis.UI.Services.Scan
 {
     /// <inheritdoc/>
     public abstract class ScanTaskStatisticBase<TNativeStatistic> : IScanTaskStatistic

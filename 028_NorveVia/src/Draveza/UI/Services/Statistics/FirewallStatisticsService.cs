@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.Services.Extensions;
+using NorveVia.Kis.UI.Services.Extensions;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.UI.Common.Collections;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Services.Statistics
+namespace NorveVia.Kis.UI.Services.Statistics
 {
     public sealed class FirewallStatisticsService
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Services.Statistics
+namespace NorveVia.Kis.UI.Services.Statistics
 {
 	/// <summary>
 	/// Abstracts the clock so both local and UTC time can be replaced in tests.

@@ -1,7 +1,7 @@
 using System;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Services.Statistics
+namespace NorveVia.Kis.UI.Services.Statistics
 {
     /// <summary>
     /// Settings for statistic aggregate getter

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Statistics
+namespace NorveVia.Kis.UI.Services.Statistics
 {
 	/// <summary>
 	/// Values are implicit from Hour = 0.

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Threats
+namespace NorveVia.Kis.UI.Services.Threats
 {
 	/// <summary>
 	/// Список компонентов, которые генерируют события обнаружения вредоносных и подозрительных объектов.

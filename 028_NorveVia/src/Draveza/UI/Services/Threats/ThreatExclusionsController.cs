@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using NorveVia.Draveza.UI.Common.Properties;
+using NorveVia.Kis.UI.Common.Properties;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.Antimalware;
 using NorveVia.Platform.NativeInterop.Eka.Exclude;
@@ -16,7 +16,7 @@ using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Services.Threats
+namespace NorveVia.Kis.UI.Services.Threats
 {
     /// <summary>
     /// Exclusion settings controller
@@ -28,7 +28,7 @@ namespace NorveVia.Draveza.UI.Services.Threats
 
         protected static readonly ComponentTracer Tracer = ComponentTracer.Get("Threats");
 
-        private readonly NorveVia.Draveza.UI.Services.Settings.ObjectScannerSettings _settingsController;
+        private readonly NorveVia.Kis.UI.Services.Settings.ObjectScannerSettings _settingsController;
 
         #endregion
 

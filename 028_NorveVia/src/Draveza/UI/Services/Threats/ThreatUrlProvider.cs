@@ -3,7 +3,7 @@ using NorveVia.UI.Core.Urls;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Threats;
 
-namespace NorveVia.Draveza.UI.Services.Threats
+namespace NorveVia.Kis.UI.Services.Threats
 {
     /// <summary>
     /// Providers threats links.

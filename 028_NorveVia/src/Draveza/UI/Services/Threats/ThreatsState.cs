@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Threats
+namespace NorveVia.Kis.UI.Services.Threats
 {
     /// <summary>
     /// NoThreats is the last value, not 0; RebootNeeded is the default.

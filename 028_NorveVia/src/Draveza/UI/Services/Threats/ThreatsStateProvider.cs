@@ -2,7 +2,7 @@ using System;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ProductStates;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Services.Threats
+namespace NorveVia.Kis.UI.Services.Threats
 {
     /// <summary>
     /// Reduces several product state flags to one ThreatsState value and raises Changed only when

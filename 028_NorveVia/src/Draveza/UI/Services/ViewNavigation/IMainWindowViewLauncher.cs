@@ -7,7 +7,7 @@ using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 using NorveVia.UI.Platform.Toasts.Desktop;
 
-namespace NorveVia.Draveza.UI.Services.ViewNavigation;
+namespace NorveVia.Kis.UI.Services.ViewNavigation;
 
 /// <summary>
 /// Opens main window pages. The overloads differ in mode or in a callback run after navigation.

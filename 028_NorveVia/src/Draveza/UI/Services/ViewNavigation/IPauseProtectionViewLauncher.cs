@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.ViewNavigation
+namespace NorveVia.Kis.UI.Services.ViewNavigation
 {
 	public interface IPauseProtectionViewLauncher
 	{

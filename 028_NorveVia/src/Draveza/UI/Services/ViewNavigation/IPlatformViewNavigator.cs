@@ -6,15 +6,15 @@ using NorveVia.UI.Common.Services.Purchase;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Core.Services.Configurable;
 using NorveVia.UI.Platform.Services.Reports;
-using NorveVia.Draveza.UI.Alerts.ViewModel;
-using NorveVia.Draveza.UI.ApplicationControl.Model;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
-using NorveVia.Draveza.UI.Reporting.ViewModel;
-using NorveVia.Draveza.UI.Services.Scan;
-using NorveVia.Draveza.UI.Wizards.ResetSettings.ViewModel;
+using NorveVia.Kis.UI.Alerts.ViewModel;
+using NorveVia.Kis.UI.ApplicationControl.Model;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
+using NorveVia.Kis.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel;
 using ExclusionSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.Settings;
 
-namespace NorveVia.Draveza.UI.Services.ViewNavigation;
+namespace NorveVia.Kis.UI.Services.ViewNavigation;
 
 /// <summary>
 /// Представляет интерфейс сервиса навигации между страницами интерфейса

@@ -1,6 +1,6 @@
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Settings.ViewModel;
 
-namespace NorveVia.Draveza.UI.Settings.Common
+namespace NorveVia.Kis.UI.Settings.Common
 {
     /// <summary>
     /// Contravariant in TProtectionSettings. Get and Set take the same isInteractiveMode flag, so

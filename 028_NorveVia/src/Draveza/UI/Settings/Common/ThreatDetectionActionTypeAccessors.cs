@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Mailav;
 using NorveVia.Platform.NativeInterop.Enums.Scan;
 using NorveVia.Platform.NativeInterop.Enums;
@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Settings;
 using DetectBehaivor = NorveVia.Platform.NativeInterop.Eka.Antimalware.DetectBehaivor;
 
-namespace NorveVia.Draveza.UI.Settings.Common
+namespace NorveVia.Kis.UI.Settings.Common
 {
     /// <summary>
     /// Maps the settings-screen choice to and from two stored shapes: file-scan ProtectionSettings

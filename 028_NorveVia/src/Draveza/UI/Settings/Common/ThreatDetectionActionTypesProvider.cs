@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Settings.Common
+namespace NorveVia.Kis.UI.Settings.Common
 {
     /// <summary>
     /// Supplies the choices offered on the screen. The mode-specific choices come first, then the

@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
-using NorveVia.Draveza.UI.Settings.ViewModel;
-using NorveVia.Draveza.UI.Settings.Resources;
+using NorveVia.Kis.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Settings.Resources;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Extensions.Linq;
@@ -12,7 +12,7 @@ using System.Windows.Input;
 using System.Linq;
 using NorveVia.Platform.UI.Shell.Services;
 
-namespace NorveVia.Draveza.UI.Settings.Common
+namespace NorveVia.Kis.UI.Settings.Common
 {
     public class ThreatDetectionActionViewModel<T>
         :

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Settings.Services
+namespace NorveVia.Kis.UI.Settings.Services
 {
 	public interface IMovableItemList
 	{

@@ -1,6 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka;
 
-namespace NorveVia.Draveza.UI.Settings.Services
+namespace NorveVia.Kis.UI.Settings.Services
 {
 	/// <summary>
 	/// Opens the reset wizard or the export and import error dialogs, which show the given

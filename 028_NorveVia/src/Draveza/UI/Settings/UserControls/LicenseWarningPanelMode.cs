@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.UserControls
+namespace NorveVia.Kis.UI.Settings.UserControls
 {
     /// <summary>
     /// Selects which page hosts the license warning panel, the settings page or a protection

@@ -2,13 +2,13 @@ using System;
 using NorveVia.Kis.UI.Settings.ViewModel;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.Services.ProtectionComponents;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ProtectionComponents;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Extensions.Dictionaries;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel
+namespace NorveVia.Kis.UI.Settings.ViewModel
 {
     /// <summary>
     /// Builds the list of protection component view models from factories registered by derived

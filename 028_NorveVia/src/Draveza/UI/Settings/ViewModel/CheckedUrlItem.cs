@@ -6,7 +6,7 @@ using NorveVia.UI.Core.Validation.Url;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Controls;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel
+namespace NorveVia.Kis.UI.Settings.ViewModel
 {
     /// <summary>
     /// Editable URL entry with an on/off switch, checked both as a plain URL and as a mask.

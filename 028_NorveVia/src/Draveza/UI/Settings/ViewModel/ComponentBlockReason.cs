@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel
+namespace NorveVia.Kis.UI.Settings.ViewModel
 {
     /// <summary>
     /// Why a component is blocked; Unknown is first, so a default value means no reason is known.

@@ -2,7 +2,7 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel
+namespace NorveVia.Kis.UI.Settings.ViewModel
 {
     public sealed class ExportOrImportErrorDialogViewModel : BaseViewModel
     {

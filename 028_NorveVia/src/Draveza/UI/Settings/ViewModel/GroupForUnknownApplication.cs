@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel
+namespace NorveVia.Kis.UI.Settings.ViewModel
 {
     /// <summary>
     /// Group given to an application with no group yet; AutoDetermined is the default value.

@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.Settings;
+using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.KiskesCommon;
 using NorveVia.Platform.UI.Settings.ViewModel;
@@ -25,7 +25,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Interactivity;
 using NorveVia.UI.Platform.Services.Password;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel
+namespace NorveVia.Kis.UI.Settings.ViewModel
 {
     /// <summary>
     /// Base for settings list screens. Items holds the shown rows, and every write to the stored

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel
+namespace NorveVia.Kis.UI.Settings.ViewModel
 {
     /// <summary>
     /// State of a list editor; List is the default, and the other values are the editing modes.

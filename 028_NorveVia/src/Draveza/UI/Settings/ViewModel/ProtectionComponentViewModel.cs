@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ProtectionComponents;
+using NorveVia.Kis.UI.Services.ProtectionComponents;
 using NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel
+namespace NorveVia.Kis.UI.Settings.ViewModel
 {
 	/// <summary>
 	/// Settings-screen state for one protection component, kept in step with the provider's status

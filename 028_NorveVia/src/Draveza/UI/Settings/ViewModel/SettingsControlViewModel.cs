@@ -2,9 +2,9 @@ using System;
 using System.Security;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ProductFramework.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Settings.ViewModel.Scanning;
+using NorveVia.Kis.UI.ProductFramework.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Settings.ViewModel.Scanning;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.UI.Settings.ViewModel;
 using NorveVia.Platform.UI.Settings.ViewModel.SettingsControl;
@@ -21,7 +21,7 @@ using NorveVia.UI.Platform.Services.Configurable;
 using NorveVia.UI.Platform.Services.Interactivity;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel
+namespace NorveVia.Kis.UI.Settings.ViewModel
 {
 	/// <summary>
 	/// Settings-management page holding the reset, export and import commands. All three are

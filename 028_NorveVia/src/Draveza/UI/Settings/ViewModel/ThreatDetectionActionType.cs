@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel
+namespace NorveVia.Kis.UI.Settings.ViewModel
 {
     /// <summary>
     /// Action on a detected threat; the first value is the default, so reordering changes what an

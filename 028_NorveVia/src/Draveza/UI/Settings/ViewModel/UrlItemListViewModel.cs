@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using NorveVia.Draveza.UI.Services.Settings;
+using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Interactivity;
 using NorveVia.UI.Platform.Services.Password;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel
+namespace NorveVia.Kis.UI.Settings.ViewModel
 {
 	public abstract class UrlItemListViewModel<TUrlItem, TSettingsItem, TSettings> : CheckableItemsListViewModel<TUrlItem, TSettingsItem, TSettings>
 		where TUrlItem : CheckedUrlItem

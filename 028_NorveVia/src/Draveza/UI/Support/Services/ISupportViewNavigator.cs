@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Support.Services
+namespace NorveVia.Kis.UI.Support.Services
 {
     /// <summary>
     /// Opens the support screens and dialogs.

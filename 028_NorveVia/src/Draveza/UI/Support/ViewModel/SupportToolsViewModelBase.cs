@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using NorveVia.Draveza.UI.Support.Services;
-using NorveVia.Draveza.UI.MainWindow.Services;
-using NorveVia.Draveza.UI.Settings;
+using NorveVia.Kis.UI.Support.Services;
+using NorveVia.Kis.UI.MainWindow.Services;
+using NorveVia.Kis.UI.Settings;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Product.Performance;
@@ -20,7 +20,7 @@ using TraceLevel = NorveVia.Platform.NativeInterop.Eka.TraceLevel;
 using PerfTraceLevel = NorveVia.Platform.NativeInterop.Eka.Product.Performance.TraceLevel;
 using PerfTraceState = NorveVia.Platform.NativeInterop.Eka.Product.Performance.TraceState;
 
-namespace NorveVia.Draveza.UI.Support.ViewModel
+namespace NorveVia.Kis.UI.Support.ViewModel
 {
     /// <summary>
     /// Класс модели представления для настроек технической поддержки.

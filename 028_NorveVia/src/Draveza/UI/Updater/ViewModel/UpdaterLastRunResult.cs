@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Updater.ViewModel
+namespace NorveVia.Kis.UI.Updater.ViewModel
 {
     /// <summary>
     /// Result of last start of updater.

@@ -1,8 +1,8 @@
 using System;
 
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Settings;
-using NorveVia.Draveza.UI.Settings.UserControls;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Settings;
+using NorveVia.Kis.UI.Settings.UserControls;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.WebAv;
 using NorveVia.Platform.UI.Settings.View.Protection.WebAntivirus;
 using NorveVia.Platform.UI.Settings.ViewModel.Protection.WebAntivirus;
@@ -15,7 +15,7 @@ using NorveVia.UI.Platform.Services.ViewNavigation;
 using ShowViewMode = NorveVia.UI.Platform.Services.ViewNavigation.ShowViewMode;
 using WebAvSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.WebAv.Settings;
 
-namespace NorveVia.Draveza.UI.WebAntiVirus.Services
+namespace NorveVia.Kis.UI.WebAntiVirus.Services
 {
     /// <summary>
     /// Opens web protection pages in the main window. Each view model is resolved from the

@@ -1,5 +1,5 @@
 using System.Windows.Media;
-using NorveVia.Draveza.UI.NetworkMonitor.ViewModel;
+using NorveVia.Kis.UI.NetworkMonitor.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 

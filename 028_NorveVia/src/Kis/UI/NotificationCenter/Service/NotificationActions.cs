@@ -1,7 +1,7 @@
 namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
 	using System.Collections.Generic;
-	using NorveVia.Draveza.UI.NotificationCenter.Service;
+	using NorveVia.Kis.UI.NotificationCenter.Service;
 	using System.Collections.ObjectModel;
 	using System.Linq;
 	using NorveVia.Platform.UI.NotificationCenter.Service;

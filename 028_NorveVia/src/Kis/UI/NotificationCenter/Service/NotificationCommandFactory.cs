@@ -1,7 +1,7 @@
 namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
 	using System;
-	using NorveVia.Draveza.UI.NotificationCenter.Service;
+	using NorveVia.Kis.UI.NotificationCenter.Service;
 	using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 	using NorveVia.Platform.UI.NotificationCenter.Service;
 	using NorveVia.UI.Framework.Eka.Extensions.Optional;

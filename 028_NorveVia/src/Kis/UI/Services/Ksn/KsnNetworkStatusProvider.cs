@@ -1,5 +1,5 @@
 using NorveVia.Kis.UI.Platform.Shell.Services;
-using NorveVia.Draveza.UI.Services.Ksn;
+using NorveVia.Kis.UI.Services.Ksn;
 
 namespace NorveVia.Kis.UI.Services.Ksn;
 

@@ -1,7 +1,7 @@
 #region Using directives
 
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.Services.Threats;
+using NorveVia.Kis.UI.Services.Threats;
 
 #endregion
 

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Reporting.ViewModel;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using NorveVia.Kis.UI.Reporting.ViewModel;

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Protection.View;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;

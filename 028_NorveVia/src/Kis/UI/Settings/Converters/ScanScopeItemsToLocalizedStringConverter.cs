@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Settings.ViewModel.Scanning;
+using NorveVia.Kis.UI.Settings.ViewModel.Scanning;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections;

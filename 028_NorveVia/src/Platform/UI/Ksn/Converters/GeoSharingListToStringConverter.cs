@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Services.Ksn;
+using NorveVia.Kis.UI.Services.Ksn;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Services.Ksn;
+using NorveVia.Kis.UI.Services.Ksn;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
@@ -15,7 +15,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-using NorveVia.Draveza.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.ApplicationControl;
 namespace NorveVia.Platform.UI.Ksn.ViewModel
 {
   /// <summary>

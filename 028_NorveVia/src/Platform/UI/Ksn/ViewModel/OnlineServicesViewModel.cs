@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Services.Ksn;
+using NorveVia.Kis.UI.Services.Ksn;
 using System.Windows.Input;
 using NorveVia.Kis.UI.Services.Ksn;
 using NorveVia.Platform.UI.Ksn.Enums;

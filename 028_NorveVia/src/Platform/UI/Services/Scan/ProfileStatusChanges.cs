@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services.Scan;
+using NorveVia.Kis.UI.Services.Scan;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;
 
 namespace NorveVia.Platform.UI.Services.Scan;

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.AIScamProtection.View;
+namespace NorveVia.Kis.UI.AIScamProtection.View;
 
 public sealed partial class ScamProtectionPage : UserControl
 {

@@ -1,6 +1,6 @@
-using NorveVia.Draveza.UI.AIScamProtection.ViewModel;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.AIScamProtection.ViewModel;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.UI.Common.Processes;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Core.Services;
@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services.Purchase.Scenarios;
 
-namespace NorveVia.Draveza.UI.AIScamProtection.ViewModel;
+namespace NorveVia.Kis.UI.AIScamProtection.ViewModel;
 
 /// <summary>
 /// View model for the password safety tile; each status maps to one action, from opening the

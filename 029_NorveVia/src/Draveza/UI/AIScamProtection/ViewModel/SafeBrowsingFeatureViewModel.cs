@@ -1,8 +1,8 @@
 using System;
-using NorveVia.Draveza.UI.AIScamProtection.ViewModel;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Search.Mappers;
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.AIScamProtection.ViewModel;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Search.Mappers;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.WebAv;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common;
@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.AIScamProtection.ViewModel;
+namespace NorveVia.Kis.UI.AIScamProtection.ViewModel;
 
 /// <summary>
 /// View model for the safe browsing tile; it can turn the component on or open its settings tile.

@@ -4,8 +4,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.AIScamProtection.ViewModel;
-using NorveVia.Draveza.UI.ScamProtection.Contracts;
+using NorveVia.Kis.UI.AIScamProtection.ViewModel;
+using NorveVia.Kis.UI.ScamProtection.Contracts;
 using NorveVia.Kis.UI.SalesPitches.Services.Interfaces;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.Platform.UI.Shell.Services;
@@ -23,7 +23,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.AIScamProtection.ViewModel;
+namespace NorveVia.Kis.UI.AIScamProtection.ViewModel;
 
 /// <summary>
 /// Page view model; the feature view models exist only while the page is active, and it adds its

@@ -1,9 +1,9 @@
 using System;
-using NorveVia.Draveza.UI.AIScamProtection.ViewModel;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Search.Mappers;
-using NorveVia.Draveza.UI.Services.Settings;
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.AIScamProtection.ViewModel;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Search.Mappers;
+using NorveVia.Kis.UI.Services.Settings;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Services;
@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 
-namespace NorveVia.Draveza.UI.AIScamProtection.ViewModel;
+namespace NorveVia.Kis.UI.AIScamProtection.ViewModel;
 
 /// <summary>
 /// View model for the behaviour monitoring tile; it mirrors the safe browsing tile but uses its own

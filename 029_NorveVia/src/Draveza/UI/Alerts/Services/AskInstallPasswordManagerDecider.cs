@@ -1,12 +1,12 @@
-using NorveVia.Draveza.UI.Alerts;
+using NorveVia.Kis.UI.Alerts;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Alerts.Services;
+namespace NorveVia.Kis.UI.Alerts.Services;
 
 /// <summary>
 /// Decides whether the install-password-manager ask goes to the alert dispatcher or is skipped

@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Alerts.Services;
-using NorveVia.Draveza.UI.Reporting.ViewModel;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Alerts.Services;
+using NorveVia.Kis.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.Platform.NativeInterop.Enums.TrafficMonitor;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
@@ -24,7 +24,7 @@ using NorveVia.UI.Platform.Services.Alerts.Services;
 using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 using NorveVia.UI.Platform.Services.Reports;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel;
+namespace NorveVia.Kis.UI.Alerts.ViewModel;
 
 /// <summary>
 /// Alert asking whether to keep or drop a connection whose certificate check failed. The user's

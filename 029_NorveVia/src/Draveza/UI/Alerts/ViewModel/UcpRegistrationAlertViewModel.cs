@@ -1,7 +1,7 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Shell.Ucp.Chat;
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Shell.Ucp.Chat;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;
@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Alerts;
 using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel
+namespace NorveVia.Kis.UI.Alerts.ViewModel
 {
     /// <summary>
     /// Asks whether to register with the management service now, later or not at all. Each choice

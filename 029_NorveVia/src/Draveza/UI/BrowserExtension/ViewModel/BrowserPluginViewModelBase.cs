@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.BrowserExtension.ViewModel;
+namespace NorveVia.Kis.UI.BrowserExtension.ViewModel;
 
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Statistic;

@@ -1,6 +1,6 @@
-namespace NorveVia.Draveza.UI.Chat.Behaviors;
+namespace NorveVia.Kis.UI.Chat.Behaviors;
 
-using NorveVia.Draveza.UI.Chat.Controls;
+using NorveVia.Kis.UI.Chat.Controls;
 using NorveVia.UI.Framework.Log;
 using System;
 using System.Windows;

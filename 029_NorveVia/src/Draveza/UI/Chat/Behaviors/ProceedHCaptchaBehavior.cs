@@ -1,6 +1,6 @@
-namespace NorveVia.Draveza.UI.Chat.Behaviors;
+namespace NorveVia.Kis.UI.Chat.Behaviors;
 
-using NorveVia.Draveza.UI.Chat.Controls;
+using NorveVia.Kis.UI.Chat.Controls;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge;
 using NorveVia.UI.Framework.Log;

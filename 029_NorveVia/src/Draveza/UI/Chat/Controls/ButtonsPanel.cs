@@ -5,14 +5,14 @@ using System.Linq;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Chat.Behaviors;
-using NorveVia.Draveza.UI.Chat.Localization;
+using NorveVia.Kis.UI.Chat.Behaviors;
+using NorveVia.Kis.UI.Chat.Localization;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.UiKit.Extensions;
 
-namespace NorveVia.Draveza.UI.Chat.Controls
+namespace NorveVia.Kis.UI.Chat.Controls
 {
     /// <summary>
     /// Класс отвечает за отображение кнопок для <see cref="ChatControl"/>. Используется для управления виджетом.

@@ -4,9 +4,9 @@ using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 using NorveVia.UI.Framework.Exceptions;
-using NorveVia.Draveza.UI.Visuals.Controls.StatusBar;
+using NorveVia.Kis.UI.Visuals.Controls.StatusBar;
 
-namespace NorveVia.Draveza.UI.Common.Converters
+namespace NorveVia.Kis.UI.Common.Converters
 {
     /// <summary>
     /// Maps FeaturePromoMode to StatusBarFeatureMode. Only one direction is shown.

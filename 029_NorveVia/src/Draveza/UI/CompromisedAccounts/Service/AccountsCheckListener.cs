@@ -8,7 +8,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Executing;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.Service
+namespace NorveVia.Kis.UI.CompromisedAccounts.Service
 {
     /// <summary>
     /// Delivers one native check result to the callbacks on the UI thread. Until it has delivered a

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.Service
+namespace NorveVia.Kis.UI.CompromisedAccounts.Service
 {
     /// <summary>
     /// Holds at most one listener per login and login type. Entries are replaced, never removed, so

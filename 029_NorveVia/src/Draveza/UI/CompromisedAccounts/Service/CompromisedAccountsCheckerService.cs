@@ -5,7 +5,7 @@ using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.Service
+namespace NorveVia.Kis.UI.CompromisedAccounts.Service
 {
     /// <summary>
     /// Service to check user's accounts in remote account leaks database

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.Service
+namespace NorveVia.Kis.UI.CompromisedAccounts.Service
 {
     /// <summary>
     /// Defines a comparer for sorting <see cref="DetectedCompromisedAccountData" /> entries.

@@ -5,7 +5,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Extensions;
 using NorveVia.UI.Framework.Extensions.Objects;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.Service
+namespace NorveVia.Kis.UI.CompromisedAccounts.Service
 {
     public static class CompromisedAccountsExtensions
     {

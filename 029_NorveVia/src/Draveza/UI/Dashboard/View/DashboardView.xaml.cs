@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.Platform.UI.Shell.Dashboard.Services;
 using Prism.Regions;
 
-namespace NorveVia.Draveza.UI.Dashboard.View
+namespace NorveVia.Kis.UI.Dashboard.View
 {
     /// <summary>
     /// Interaction logic for DashboardView

@@ -1,18 +1,18 @@
 using System.Collections.ObjectModel;
 using NorveVia.Kis.UI.Activity.ViewModel;
 using NorveVia.Kis.UI.CookieNoticeSelector.ViewModel;
-using NorveVia.Draveza.UI.Dashboard.ActionTiles.ViewModel;
+using NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel;
 using NorveVia.Kis.UI.Dashboard.Service;
-using NorveVia.Draveza.UI.Dashboard.ViewModel.NotificationPanelTiles;
+using NorveVia.Kis.UI.Dashboard.ViewModel.NotificationPanelTiles;
 using NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
-using NorveVia.Draveza.UI.PrivacyProtection.Features.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel;
 using NorveVia.UI.Common;
 using NorveVia.UI.Common.Prism;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.Kis.UI.Ipm.MidTerm.ViewModel;
 using NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.Factories;
-using NorveVia.Draveza.UI.AIScamProtection;
+using NorveVia.Kis.UI.AIScamProtection;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common.Statistic.UiEventStatistics.EventModifier;
 using JetBrains.Annotations;
@@ -20,7 +20,7 @@ using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Dashboard.ViewModel
+namespace NorveVia.Kis.UI.Dashboard.ViewModel
 {
     /// <summary>
     /// Owns the action tiles and the compromised-accounts tile, which are rebuilt on each

@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.DefaultSecurityApplicationNotification.View
+namespace NorveVia.Kis.UI.DefaultSecurityApplicationNotification.View
 {
     /// <summary>
     /// Окно, уведомляющее пользователя, что продукт не назначен основным защитным решением

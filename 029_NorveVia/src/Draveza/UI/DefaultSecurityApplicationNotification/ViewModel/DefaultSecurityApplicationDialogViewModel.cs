@@ -1,7 +1,7 @@
 using System.Windows.Input;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.DefaultSecurityApplicationNotification.ViewModel
+namespace NorveVia.Kis.UI.DefaultSecurityApplicationNotification.ViewModel
 {
     public sealed class DefaultSecurityApplicationDialogViewModel : BaseViewModel
     {

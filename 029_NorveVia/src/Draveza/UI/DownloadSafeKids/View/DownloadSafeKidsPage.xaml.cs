@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.DownloadSafeKids.View
+namespace NorveVia.Kis.UI.DownloadSafeKids.View
 {
     /// <summary>
     /// Interaction logic for DownloadSafeKidsPage

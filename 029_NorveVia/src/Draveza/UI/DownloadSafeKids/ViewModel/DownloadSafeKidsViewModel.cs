@@ -1,11 +1,11 @@
 using System.Windows.Input;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Core.Wpf;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.DownloadSafeKids.ViewModel
+namespace NorveVia.Kis.UI.DownloadSafeKids.ViewModel
 {
     /// <summary>
     /// ViewModel для окна комонента загрузки Safe Kids

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Encryption.Common
+namespace NorveVia.Kis.UI.Encryption.Common
 {
     public class Constants
     {

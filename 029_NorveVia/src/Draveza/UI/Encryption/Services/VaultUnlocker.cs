@@ -4,7 +4,7 @@ using JetBrains.Annotations;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Encryption.Services
+namespace NorveVia.Kis.UI.Encryption.Services
 {
     /// <summary>
     /// Обработчик запросов из шелла на открытие зашифрованного контейнера.

@@ -6,7 +6,7 @@ using System;
 using System.Security;
 using System.Threading.Tasks;
 
-namespace NorveVia.Draveza.UI.Encryption.Services;
+namespace NorveVia.Kis.UI.Encryption.Services;
 
 #nullable enable
 

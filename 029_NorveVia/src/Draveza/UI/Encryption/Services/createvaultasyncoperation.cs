@@ -4,7 +4,7 @@ using System.Security;
 using System.Threading.Tasks;
 using NorveVia.Kis.UI.Encryption.Services;
 
-namespace NorveVia.Draveza.UI.Encryption.Services;
+namespace NorveVia.Kis.UI.Encryption.Services;
 
 /// <summary>
 /// Completes when OnCryptoDiskCreatedEvent fires or a Create failure arrives for the same vault

@@ -3,7 +3,7 @@ using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Services;
 
-namespace NorveVia.Draveza.UI.Encryption.Services;
+namespace NorveVia.Kis.UI.Encryption.Services;
 
 /// <summary>
 /// Re-raises engine callbacks as events, with this instance as sender and each argument wrapped in

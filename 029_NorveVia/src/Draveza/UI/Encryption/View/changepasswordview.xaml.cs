@@ -1,7 +1,7 @@
 using System.Windows.Controls;
 
 
-namespace NorveVia.Draveza.UI.Encryption.View
+namespace NorveVia.Kis.UI.Encryption.View
 {
     public partial class ChangePasswordView : UserControl
     {

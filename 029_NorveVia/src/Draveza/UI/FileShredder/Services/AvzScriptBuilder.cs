@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.Kis.UI.FileShredder.Services;
 
-namespace NorveVia.Draveza.UI.FileShredder.Services
+namespace NorveVia.Kis.UI.FileShredder.Services
 {
     public sealed class AvzScriptBuilder
     {

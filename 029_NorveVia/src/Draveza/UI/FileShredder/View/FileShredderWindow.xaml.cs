@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.FileShredder.View
+namespace NorveVia.Kis.UI.FileShredder.View
 {
     public partial class FileShredderWindow
     {

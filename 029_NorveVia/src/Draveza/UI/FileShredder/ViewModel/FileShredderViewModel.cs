@@ -10,8 +10,8 @@ using NorveVia.UI.Core.RelayCommand;
 using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Common.FileSystem;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
-using NorveVia.Draveza.UI.FileShredder.Services;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.FileShredder.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.UI.Framework.Extensions.Enums;
 using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Guards;
@@ -26,7 +26,7 @@ using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using System.Collections.ObjectModel;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 
-namespace NorveVia.Draveza.UI.FileShredder.ViewModel
+namespace NorveVia.Kis.UI.FileShredder.ViewModel
 {
     [UiEventStatistics(Send = Send.Rarely)]
     public sealed class FileShredderViewModel : BaseViewModel

@@ -1,7 +1,7 @@
 using System.Windows;
 
 // ReSharper disable once CheckNamespace
-namespace NorveVia.Draveza.UI.FocusedMode.View;
+namespace NorveVia.Kis.UI.FocusedMode.View;
 
 /// <summary>Represent turn on focused mode manually Window.</summary>
 public sealed partial class TurnOnFocusedModeWindow

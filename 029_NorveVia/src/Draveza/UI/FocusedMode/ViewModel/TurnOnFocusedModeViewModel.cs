@@ -1,12 +1,12 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.FocusedModeManualActivation.Services;
+using NorveVia.Kis.UI.FocusedModeManualActivation.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 
-namespace NorveVia.Draveza.UI.FocusedMode.ViewModel;
+namespace NorveVia.Kis.UI.FocusedMode.ViewModel;
 
 /// <summary>The view model of <see cref="TurnOnFocusedModeWindow"/>.</summary>
 [UiEventStatisticsAttribute]

@@ -1,6 +1,6 @@
 using System;
-using NorveVia.Draveza.UI.FocusedMode;
-using NorveVia.Draveza.UI.Services.PersistenceStorage;
+using NorveVia.Kis.UI.FocusedMode;
+using NorveVia.Kis.UI.Services.PersistenceStorage;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 
-namespace NorveVia.Draveza.UI.FocusedModeManualActivation.Services;
+namespace NorveVia.Kis.UI.FocusedModeManualActivation.Services;
 
 /// <summary>Helps work with manual activation of focused modes (gaming mode or do not disturb mode).</summary>
 public sealed class TurnOnFocusedModeService : ITurnOnFocusedModeService

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Shared.Ipm;
 using NorveVia.UI.Framework.Eka.NativeServices;
@@ -8,7 +8,7 @@ using NorveVia.UI.Framework.SystemInfo;
 using NorveVia.UI.Platform.Balloons;
 using NorveVia.UI.Platform.Balloons.Toasts;
 
-namespace NorveVia.Draveza.UI.GamingMode.Service;
+namespace NorveVia.Kis.UI.GamingMode.Service;
 
 /// <summary>
 /// Notification handler to show the gaming mode notification.

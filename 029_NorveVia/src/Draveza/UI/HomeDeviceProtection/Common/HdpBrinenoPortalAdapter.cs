@@ -1,6 +1,6 @@
-namespace NorveVia.Draveza.UI.HomeDeviceProtection.Common
+namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
 {
-    using NorveVia.Draveza.UI.Ucp.Services;
+    using NorveVia.Kis.UI.Ucp.Services;
     using NorveVia.Platform.NativeInterop.Eka.NetworkServices;
     using NorveVia.UI.Framework.Extensions.Objects;
 

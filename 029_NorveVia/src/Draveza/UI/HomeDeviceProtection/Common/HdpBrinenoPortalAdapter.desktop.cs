@@ -1,6 +1,6 @@
-namespace NorveVia.Draveza.UI.HomeDeviceProtection.Common
+namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
 {
-    using NorveVia.Draveza.UI.Ucp.Services;
+    using NorveVia.Kis.UI.Ucp.Services;
 
     /// <summary>
     /// Works as an adapter between HDP conttracts and BRINENO Portal representation.

@@ -1,8 +1,8 @@
-namespace NorveVia.Draveza.UI.HomeDeviceProtection.Common
+namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
 {
     using System;
     using System.Linq;
-    using NorveVia.Draveza.UI.Services.Hdp;
+    using NorveVia.Kis.UI.Services.Hdp;
     using NorveVia.Platform.NativeInterop;
     using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;
     using NorveVia.UI.Framework.Exceptions;

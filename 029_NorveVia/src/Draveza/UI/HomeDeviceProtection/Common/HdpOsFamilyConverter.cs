@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.HomeDeviceProtection.Common
+namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
 {
     using NorveVia.Platform.NativeInterop.Eka.NetworkServices;
 

@@ -1,8 +1,8 @@
-namespace NorveVia.Draveza.UI.HomeDeviceProtection.Common
+namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
 {
     using System;
     using System.Linq;
-    using NorveVia.Draveza.UI.HomeDeviceProtection.DeviceList.ViewModel;
+    using NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel;
     using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
     using NorveVia.UI.Framework.Extensions.Objects;
 

@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.HomeDeviceProtection.Common;
+using NorveVia.Kis.UI.HomeDeviceProtection.Common;
 using NorveVia.Kis.UI.HomeDeviceProtection.Services.Interfaces;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.HomeDeviceProtection.Services
+namespace NorveVia.Kis.UI.HomeDeviceProtection.Services
 {
     /// <summary>
     /// Wraps IHomeNetworkManager. Despite their names, the "Async" methods return void. Only the

@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.HomeDeviceProtection.DeviceList.View;
-using NorveVia.Draveza.UI.HomeDeviceProtection.DeviceList.View.Panels;
-using NorveVia.Draveza.UI.HomeDeviceProtection.Tile.View;
-using NorveVia.Draveza.UI.Protection.View;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.View;
+using NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.View.Panels;
+using NorveVia.Kis.UI.HomeDeviceProtection.Tile.View;
+using NorveVia.Kis.UI.Protection.View;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Tile;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.SmartHome.Services;
-using NorveVia.Draveza.UI.SmartHome.View;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.SmartHome.Services;
+using NorveVia.Kis.UI.SmartHome.View;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Common.Ipm;
@@ -16,7 +16,7 @@ using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Framework.Guards;
 using Prism.Regions;
 
-namespace NorveVia.Draveza.UI.HomeDeviceProtection.Services
+namespace NorveVia.Kis.UI.HomeDeviceProtection.Services
 {
     /// <summary>
     /// Opens the home device protection views. Every dependency is Lazy, so none is resolved until

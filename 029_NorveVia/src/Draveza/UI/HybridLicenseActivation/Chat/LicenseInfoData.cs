@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using System;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat
 {
 	public sealed class LicenseInfoData
 	{

@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Framework.Exceptions;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Extensions;
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Extensions;
 
 public static class UcpRegistrationExtensions
 {

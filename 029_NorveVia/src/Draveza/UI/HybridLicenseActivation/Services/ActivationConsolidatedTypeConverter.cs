@@ -4,7 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.Kis.UI.HybridLicenseActivation.Services;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Services;
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Services;
 
 /// <summary>
 /// Stateless conversions with no shared data. Both methods throw rather than fall back to Unknown

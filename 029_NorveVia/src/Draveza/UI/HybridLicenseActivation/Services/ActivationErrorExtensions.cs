@@ -1,6 +1,6 @@
 using NorveVia.Platform.NativeInterop.Enums.Activation;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Services;
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Services;
 
 public static class ActivationErrorExtensions
 {

@@ -1,17 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Activation.MasterLicenseDowngradedToFree.View;
-using NorveVia.Draveza.UI.Activation.TrySaas.View;
+using NorveVia.Kis.UI.Activation.MasterLicenseDowngradedToFree.View;
+using NorveVia.Kis.UI.Activation.TrySaas.View;
 using NorveVia.Kis.UI.Chat.Services;
-using NorveVia.Draveza.UI.Licensing.View;
-using NorveVia.Draveza.UI.Licensing.ViewModel;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Licensing.View;
+using NorveVia.Kis.UI.Licensing.ViewModel;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Services;
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Services;
 
 /// <summary>
 /// Opens licensing pages in the main window, the additional license information as its own window,

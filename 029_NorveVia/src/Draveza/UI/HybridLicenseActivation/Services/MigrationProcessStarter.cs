@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services.PersistenceStorage;
+using NorveVia.Kis.UI.Services.PersistenceStorage;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core.Services;
@@ -9,7 +9,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Services
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Services
 {
 	/// <summary>
 	/// Starts the UI executable in migration mode at most once per instance. It exposes a task that

@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.SystemInfo;
 using System;
 using NorveVia.Kis.UI.HypervisorSupport.Services;
 
-namespace NorveVia.Draveza.UI.HypervisorSupport.Services
+namespace NorveVia.Kis.UI.HypervisorSupport.Services
 {
     public sealed class HypervisorStatusController
     {

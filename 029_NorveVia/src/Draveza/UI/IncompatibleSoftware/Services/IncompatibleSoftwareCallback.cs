@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.IncompatibleSoftware.Services
+namespace NorveVia.Kis.UI.IncompatibleSoftware.Services
 {
     /// <summary>
     /// Routes controller state changes to observer methods. Every state is either mapped to a

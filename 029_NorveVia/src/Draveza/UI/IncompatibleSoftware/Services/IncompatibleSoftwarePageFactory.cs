@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.IncompatibleSoftware.ViewModel;
+using NorveVia.Kis.UI.IncompatibleSoftware.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
 
-namespace NorveVia.Draveza.UI.IncompatibleSoftware.Services
+namespace NorveVia.Kis.UI.IncompatibleSoftware.Services
 {
     /// <summary>
     /// Builds wizard page view models through the container, swapping in per-call constructor

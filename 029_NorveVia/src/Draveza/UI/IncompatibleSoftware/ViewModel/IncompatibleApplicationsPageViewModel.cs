@@ -1,11 +1,11 @@
-namespace NorveVia.Draveza.UI.IncompatibleSoftware.ViewModel;
+namespace NorveVia.Kis.UI.IncompatibleSoftware.ViewModel;
 
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.IncompatibleSoftware.ViewModel.Applications;
+using NorveVia.Kis.UI.IncompatibleSoftware.ViewModel.Applications;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Enumerables;

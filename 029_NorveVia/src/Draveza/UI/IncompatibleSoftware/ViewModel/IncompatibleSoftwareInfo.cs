@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.IncompatibleSoftware.ViewModel;
+namespace NorveVia.Kis.UI.IncompatibleSoftware.ViewModel;
 
 using System;
 using NorveVia.Platform.NativeInterop.Eka.Bl;

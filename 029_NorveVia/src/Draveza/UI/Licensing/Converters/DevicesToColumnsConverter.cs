@@ -3,7 +3,7 @@ using System.Globalization;
 using NorveVia.UI.Framework.UiKit.Controls;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
-namespace NorveVia.Draveza.UI.Licensing.Converters;
+namespace NorveVia.Kis.UI.Licensing.Converters;
 
 public sealed class DevicesToColumnsConverter : MultiValueConverterMarkupExtension<DevicesToColumnsConverter>
 {

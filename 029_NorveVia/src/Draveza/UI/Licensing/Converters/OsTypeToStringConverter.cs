@@ -4,7 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
-namespace NorveVia.Draveza.UI.Licensing.Converters;
+namespace NorveVia.Kis.UI.Licensing.Converters;
 
 public sealed class OsTypeToStringConverter : ValueConverterMarkupExtension<OsTypeToStringConverter>
 {

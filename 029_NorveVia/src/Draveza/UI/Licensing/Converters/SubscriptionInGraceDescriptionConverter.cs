@@ -1,11 +1,11 @@
 using System;
 using System.Windows;
 using System.Windows.Markup;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Converting;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Extensions.Strings;
 
-namespace NorveVia.Draveza.UI.Licensing.Converters;
+namespace NorveVia.Kis.UI.Licensing.Converters;
 
 public sealed class SubscriptionInGraceDescriptionConverter : ResourceConverterExtension
 {

@@ -16,7 +16,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Services;
 using NorveVia.Kis.UI.Licensing.ViewModel.ConnectedDevices;
 
-namespace  NorveVia.Draveza.UI.Licensing.Services
+namespace  NorveVia.Kis.UI.Licensing.Services
 {
     /// <summary>
     /// Fetches the devices linked to the subscription and publishes them; concurrent refreshes

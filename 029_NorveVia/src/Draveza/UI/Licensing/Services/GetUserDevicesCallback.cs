@@ -10,7 +10,7 @@ using NorveVia.UI.Core.Shared.Ucp;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Kis.UI.Licensing.ViewModel.ConnectedDevices;
 
-namespace  NorveVia.Draveza.UI.Licensing.Services
+namespace  NorveVia.Kis.UI.Licensing.Services
 {
     /// <summary>
     /// Receives the native device list, merges entries that share a GroupId, and completes the task

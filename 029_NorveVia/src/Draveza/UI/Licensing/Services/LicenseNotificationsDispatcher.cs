@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Core.Navigation;
@@ -8,7 +8,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Services;
 using System;
 
-namespace NorveVia.Draveza.UI.Licensing.Services
+namespace NorveVia.Kis.UI.Licensing.Services
 {
     /// <summary>
     /// Handles the downgrade-to-free-tier notification. It opens the account page, raises

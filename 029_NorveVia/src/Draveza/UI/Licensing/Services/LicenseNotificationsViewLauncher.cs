@@ -1,5 +1,5 @@
-using NorveVia.Draveza.UI.Licensing.View;
-using NorveVia.Draveza.UI.Licensing.ViewModel;
+using NorveVia.Kis.UI.Licensing.View;
+using NorveVia.Kis.UI.Licensing.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Navigation;
 using NorveVia.UI.Core.Shared.Ipm;
@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.IoC.Overrides;
 using System;
 using NorveVia.Kis.UI.Licensing.Services;
 
-namespace NorveVia.Draveza.UI.Licensing.Services
+namespace NorveVia.Kis.UI.Licensing.Services
 {
     /// <summary>
     /// Opens license notification windows, each pairing a view type with its view model type.

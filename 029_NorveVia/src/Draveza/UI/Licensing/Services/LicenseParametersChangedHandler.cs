@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Shared.Ipm;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Licensing.Services
+namespace NorveVia.Kis.UI.Licensing.Services
 {
     /// <summary>
     /// Turns each license-parameters-changed notification into a notification window. Only the

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
@@ -6,7 +6,7 @@ using NorveVia.UI.Platform.Services;
 using ProductType = NorveVia.Platform.UI.Shell.Services.ProductType;
 using NorveVia.Kis.UI.Services;
 
-namespace NorveVia.Draveza.UI.Licensing.Services
+namespace NorveVia.Kis.UI.Licensing.Services
 {
     /// <summary>
     /// Values are taken from the provider once, in the constructor. Activation, Subscription and

@@ -1,11 +1,11 @@
 using NorveVia.Kis.BL.Contracts.Account.Models;
-using NorveVia.Draveza.UI.Licensing.View;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Licensing.View;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Licensing.Services
+namespace NorveVia.Kis.UI.Licensing.Services
 {
     /// <summary>
     /// Keeps the main window blocked behind the beta end-of-life page while the status reports an

@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.License;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.License;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Framework.Guards;
 using System;
 
-namespace NorveVia.Draveza.UI.Licensing.Services
+namespace NorveVia.Kis.UI.Licensing.Services
 {
     /// <summary>
     /// Read-only view over the subscription fields of one license state.

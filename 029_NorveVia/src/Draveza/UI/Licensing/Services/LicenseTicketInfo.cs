@@ -1,9 +1,9 @@
-using NorveVia.Draveza.UI.Services.License;
+using NorveVia.Kis.UI.Services.License;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.UI.Framework.Guards;
 using System;
 
-namespace NorveVia.Draveza.UI.Licensing.Services
+namespace NorveVia.Kis.UI.Licensing.Services
 {
     public sealed class LicenseTicketInfo
     {

@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.Licensing.ViewModel.Properties;
+using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 using NorveVia.UI.Framework.Log;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace NorveVia.Draveza.UI.Licensing.Services
+namespace NorveVia.Kis.UI.Licensing.Services
 {
     public static class LicensingTracer
     {

@@ -2,7 +2,7 @@ using System;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Licensing.Services;
+namespace NorveVia.Kis.UI.Licensing.Services;
 
 /// <summary>
 /// Carries the result code of a failed account-portal operation. The Success code must never be

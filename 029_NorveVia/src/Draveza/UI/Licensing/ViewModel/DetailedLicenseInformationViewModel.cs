@@ -1,13 +1,13 @@
 using System.Linq;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Licensing.Services;
-using NorveVia.Draveza.UI.Licensing.ViewModel.Properties;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Rebranding;
+using NorveVia.Kis.UI.Licensing.Services;
+using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Rebranding;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Licensing.ViewModel
+namespace NorveVia.Kis.UI.Licensing.ViewModel
 {
     /// <summary>
     /// View model for the detailed licence screen. Licence properties come from the basic provider

@@ -2,15 +2,15 @@ using JetBrains.Annotations;
 using NorveVia.Kis.BL.Contracts.Account;
 using NorveVia.Kis.BL.Contracts.Account.Models;
 using NorveVia.Kis.BL.Contracts.Agreements.Interfaces;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Licensing.Services;
-using NorveVia.Draveza.UI.Licensing.ViewModel.Actions;
-using NorveVia.Draveza.UI.Licensing.ViewModel.MainLicenseNotificationPanel;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Licensing.Services;
+using NorveVia.Kis.UI.Licensing.ViewModel.Actions;
+using NorveVia.Kis.UI.Licensing.ViewModel.MainLicenseNotificationPanel;
 using NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.Factories;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Rebranding;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Rebranding;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Core.Events;
@@ -23,7 +23,7 @@ using System;
 using System.Linq;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.Licensing.ViewModel
+namespace NorveVia.Kis.UI.Licensing.ViewModel
 {
     /// <summary>
     /// Licence details screen: licence counts and dates, licence number copy, agreement links and

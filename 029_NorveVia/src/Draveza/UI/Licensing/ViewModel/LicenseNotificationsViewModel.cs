@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Threading;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Icons;
-using NorveVia.Draveza.UI.Icons.Enums;
-using NorveVia.Draveza.UI.Licensing.Services;
-using NorveVia.Draveza.UI.Licensing.ViewModel.Notifications;
+using NorveVia.Kis.UI.Icons;
+using NorveVia.Kis.UI.Icons.Enums;
+using NorveVia.Kis.UI.Licensing.Services;
+using NorveVia.Kis.UI.Licensing.ViewModel.Notifications;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Draveza.UI.Licensing.ViewModel
+namespace NorveVia.Kis.UI.Licensing.ViewModel
 {
     /// <summary>
     /// Shows the trial-expired confirmation at most once per instance, either on activation or when

@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
@@ -8,7 +8,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Licensing.ViewModel
+namespace NorveVia.Kis.UI.Licensing.ViewModel
 {
     /// <summary>
     /// Notification shown when a reserved subscription licence failed to activate. Usage events

@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Activation;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Utils;
 
-namespace NorveVia.Draveza.UI.Licensing.ViewModel
+namespace NorveVia.Kis.UI.Licensing.ViewModel
 {
     /// <summary>
     /// Notification shown after a reserved subscription licence was activated. Each command below

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Migration.ViewModel
+namespace NorveVia.Kis.UI.Migration.ViewModel
 {
 	/// <summary>
 	/// Promo kinds are plain enum values, so reordering or inserting members changes their stored

@@ -1,10 +1,10 @@
 using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service;
+namespace NorveVia.Kis.UI.NotificationCenter.Service;
 
 public sealed class BrinenoPortalRedirectorCommandsProvider : ICommandsProvider
 {

@@ -1,10 +1,10 @@
 using System;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
 using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service;
+namespace NorveVia.Kis.UI.NotificationCenter.Service;
 
 /// <summary>
 /// Handles enabling and ignoring a protection component. Every other id returns null so the next

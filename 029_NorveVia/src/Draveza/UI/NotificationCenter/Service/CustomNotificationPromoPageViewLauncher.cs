@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Ipm.PromoPageNotification.View;
-using NorveVia.Draveza.UI.Ipm.PromoPageNotification.ViewModel;
+using NorveVia.Kis.UI.Ipm.PromoPageNotification.View;
+using NorveVia.Kis.UI.Ipm.PromoPageNotification.ViewModel;
 using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
 using System;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service
+namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
     public sealed class CustomNotificationPromoPageViewLauncher : ICustomNotificationPromoPageViewLauncher
     {

@@ -1,7 +1,7 @@
 using System;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.UI.Common.HtmlConverter;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service;
+namespace NorveVia.Kis.UI.NotificationCenter.Service;
 
 /// <summary>
 /// Builds the action for the custom promo task button only.

@@ -1,13 +1,13 @@
 using System;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
-using NorveVia.Draveza.UI.Common.Help;
-using NorveVia.Draveza.UI.HomeDeviceProtection.DeviceList.ViewModel;
+using NorveVia.Kis.UI.Common.Help;
+using NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel;
 using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.UI.Core.Help;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service;
+namespace NorveVia.Kis.UI.NotificationCenter.Service;
 
 /// <summary>
 /// Help actions open in a browser, so the flag is set to true even when no id matches.

@@ -1,11 +1,11 @@
 using System;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
 using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Ipm.Services;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service
+namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
     /// <summary>
     /// Maps only UpdateValvovikLab to the update service. The update never starts during

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
 using NorveVia.Platform.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.UI.Common.Collections;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using System;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service
+namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
     public sealed class IpmAdviceShownStatisticsSenderController : IIpmAdviceShownStatisticsSenderController
     {

@@ -1,10 +1,10 @@
 using System;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
 using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service;
+namespace NorveVia.Kis.UI.NotificationCenter.Service;
 
 /// <summary>
 /// Asks each provider in array order. The first non-null action wins, so the array order sets

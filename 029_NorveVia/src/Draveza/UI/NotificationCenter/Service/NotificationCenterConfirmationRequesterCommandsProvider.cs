@@ -1,11 +1,11 @@
 using System;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
 using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
-using NorveVia.Draveza.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service
+namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
     /// <summary>
     /// Shuts down protection for a DisableProtectionClient notification.

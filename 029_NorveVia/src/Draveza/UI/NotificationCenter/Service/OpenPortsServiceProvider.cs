@@ -1,11 +1,11 @@
 using System;
-using NorveVia.Draveza.UI.Services.OpenPortsScanner;
+using NorveVia.Kis.UI.Services.OpenPortsScanner;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
 using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service;
+namespace NorveVia.Kis.UI.NotificationCenter.Service;
 
 /// <summary>
 /// Marks a device's open ports as ignored or no longer ignored.

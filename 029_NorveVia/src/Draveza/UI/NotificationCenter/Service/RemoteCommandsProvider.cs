@@ -1,5 +1,5 @@
 using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
@@ -9,7 +9,7 @@ using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using System;
 using ActionsExecutor = NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter.IActionsExecuter;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service
+namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
     public sealed partial class RemoteCommandsProvider : ICommandsProvider
     {

@@ -1,10 +1,10 @@
 using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
-using NorveVia.Draveza.UI.Services.SafeKidsPasswordProtection;
+using NorveVia.Kis.UI.Services.SafeKidsPasswordProtection;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Guards;
 using System;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service
+namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
     public sealed class SafeKidsPasswordProtectionServiceCommandsProvider : ICommandsProvider
     {

@@ -4,7 +4,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
 using System;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.Service
+namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
     public sealed class SystemLifecycleOperationsCommandsProvider : ICommandsProvider
     {

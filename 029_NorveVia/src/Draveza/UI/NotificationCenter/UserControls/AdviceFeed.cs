@@ -2,7 +2,7 @@ using System.Collections.Specialized;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
 using NorveVia.UI.Framework.UiKit.Controls;
 using NorveVia.UI.Framework.UiKit.Extensions;
 using NorveVia.UI.Framework.Guards;
@@ -18,7 +18,7 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.UserControls
+namespace NorveVia.Kis.UI.NotificationCenter.UserControls
 {
     [TemplatePart(Name = PART_ScrollViewer, Type = typeof(ScrollArea))]
     [TemplatePart(Name = PART_LineRightButton, Type = typeof(Button))]

@@ -1,15 +1,15 @@
 using System.Windows;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel.Category;
-using NorveVia.Draveza.UI.Services.NotificationCenter;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel.Category;
+using NorveVia.Kis.UI.Services.NotificationCenter;
 using NorveVia.UI.Framework.Threading.Executing;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using System.Linq;
 using NorveVia.UI.Framework.UiKit.Extensions;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.View
+namespace NorveVia.Kis.UI.NotificationCenter.View
 {
 	public partial class NotificationCenter : System.Windows.Controls.UserControl, IScrollableToGroup
 	{

@@ -1,13 +1,13 @@
 using System.Linq;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Tasks.Backup;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 {
 	/// <summary>
 	/// Warning notification for backup tasks that did not finish or failed. Its one action restarts

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.NotificationCenter.Service;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.UI.Shell.Services;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 {
 	/// <summary>
 	/// Problem notification tied to one product. ProductType is fixed when the object is built.

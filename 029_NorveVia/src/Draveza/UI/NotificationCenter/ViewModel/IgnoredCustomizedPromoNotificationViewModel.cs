@@ -1,9 +1,9 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.NotificationCenter.Service;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 {
 	public sealed class IgnoredCustomizedPromoNotificationViewModel : ProblemNotificationViewModel
 	{

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.NotificationCenter.Service;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 {
 	public class LicenseNotificationViewModel : CustomNotificationViewModel
 	{

@@ -1,11 +1,11 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.NotificationCenter.Service;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 {
 	public sealed class ZalsalioNotConnectedNotificationViewModel : CustomizableNotificationViewModel
 	{

@@ -1,10 +1,10 @@
-namespace NorveVia.Draveza.UI.ParentalControl.Service
+namespace NorveVia.Kis.UI.ParentalControl.Service
 {
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using NorveVia.Draveza.UI.ParentalControl.ViewModel.Settings.Applications;
-    using NorveVia.Draveza.UI.ParentalControl.ViewModel.Settings.Applications.ViewModel;
+    using NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications;
+    using NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications.ViewModel;
     using NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl;
     using NorveVia.Platform.NativeInterop.Structs;
     using NorveVia.UI.Core.Urls;

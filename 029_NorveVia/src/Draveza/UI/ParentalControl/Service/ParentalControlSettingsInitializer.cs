@@ -1,11 +1,11 @@
-namespace NorveVia.Draveza.UI.ParentalControl.Service
+namespace NorveVia.Kis.UI.ParentalControl.Service
 {
     using System;
     using System.Threading.Tasks;
     using System.Windows.Threading;
-    using NorveVia.Draveza.UI.Services;
-    using NorveVia.Draveza.UI.Services.Settings;
-    using NorveVia.Draveza.UI.Services.ViewNavigation;
+    using NorveVia.Kis.UI.Services;
+    using NorveVia.Kis.UI.Services.Settings;
+    using NorveVia.Kis.UI.Services.ViewNavigation;
     using NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl;
     using NorveVia.Platform.NativeInterop.Structs;
     using NorveVia.Platform.UI.Shell.Services;

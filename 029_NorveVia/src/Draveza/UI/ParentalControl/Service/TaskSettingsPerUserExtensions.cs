@@ -1,7 +1,7 @@
 using System.Linq;
 using NorveVia.Platform.NativeInterop.Structs;
 
-namespace NorveVia.Draveza.UI.ParentalControl.Service
+namespace NorveVia.Kis.UI.ParentalControl.Service
 {
     public static class TaskSettingsPerUserExtensions
     {

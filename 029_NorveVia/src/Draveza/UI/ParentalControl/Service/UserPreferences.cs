@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.ParentalControl.Service
+namespace NorveVia.Kis.UI.ParentalControl.Service
 {
     public class UserPreferences
     {

@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.UiKit.Converters.TimeConverters;
 using NorveVia.UI.Framework.UiKit.Localization;
 
-namespace NorveVia.Draveza.UI.ParentalControl.UserControls
+namespace NorveVia.Kis.UI.ParentalControl.UserControls
 {
     public enum TimeRangeType
     {
@@ -16,7 +16,7 @@ namespace NorveVia.Draveza.UI.ParentalControl.UserControls
     }
 }
 
-namespace NorveVia.Draveza.UI.ParentalControl.UserControls.RangeSelectorControl
+namespace NorveVia.Kis.UI.ParentalControl.UserControls.RangeSelectorControl
 {
     /// <summary>
     /// Immutable period of one day, week or month, counted in whole periods from the one that

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using NorveVia.Draveza.UI.ParentalControl.Service;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ParentalControl;
+using NorveVia.Kis.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ParentalControl;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Extensions.Collections;
@@ -13,7 +13,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel
 {
 	/// <summary>
 	/// Class that appends the possibility to interact with internal editable cache representing state of <typeparamref name="T"/> searched by mechanism connected with passed

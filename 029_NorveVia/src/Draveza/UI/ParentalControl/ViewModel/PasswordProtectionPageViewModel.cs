@@ -1,7 +1,7 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ParentalControl.Service;
-using NorveVia.Draveza.UI.ParentalControl.View.PasswordProtection;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.ParentalControl.View.PasswordProtection;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
@@ -9,7 +9,7 @@ using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 using Prism.Regions;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel
 {
 	/// <summary>
 	/// Page that offers to set up password protection for parental control or to skip it.

@@ -1,15 +1,15 @@
 using System;
-using NorveVia.Draveza.UI.PatchManagement.UpdateList.View;
-using NorveVia.Draveza.UI.PerformanceTools.View.Tiles;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Settings;
-using NorveVia.Draveza.UI.Settings.UserControls;
+using NorveVia.Kis.UI.PatchManagement.UpdateList.View;
+using NorveVia.Kis.UI.PerformanceTools.View.Tiles;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Settings;
+using NorveVia.Kis.UI.Settings.UserControls;
 using NorveVia.Kis.UI.Settings.View.Protection.PatchManagement;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 using NorveVia.Kis.UI.PatchManagement.Services;
 
-namespace NorveVia.Draveza.UI.PatchManagement.Services;
+namespace NorveVia.Kis.UI.PatchManagement.Services;
 
 public sealed class PatchManagementViewLauncher : IPatchManagementViewLauncher
 {

@@ -2,8 +2,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel;
-using NorveVia.Draveza.UI.PerformanceTools.View.Tiles;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel;
+using NorveVia.Kis.UI.PerformanceTools.View.Tiles;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Services;
 using NorveVia.UI.Core.Visuals.Extensions;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using Prism.Regions;
 
-namespace NorveVia.Draveza.UI.PerformanceTools.View
+namespace NorveVia.Kis.UI.PerformanceTools.View
 {
     public sealed partial class PerformancePage : UserControl, IRegionMemberLifetime, IActivationAware
     {

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.PerformanceTools.View
+namespace NorveVia.Kis.UI.PerformanceTools.View
 {
     public partial class SpeedUpComputerLaunchPage : UserControl
     {

@@ -1,12 +1,12 @@
 using System.Collections.ObjectModel;
-using NorveVia.Draveza.UI.Migration.ViewModel;
+using NorveVia.Kis.UI.Migration.ViewModel;
 using NorveVia.Kis.UI.Migration.ViewModel.Factories;
-using NorveVia.Draveza.UI.PerformanceTools.Services;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.PerformanceTools.Services;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Factories;
 using NorveVia.Kis.UI.Services.Tile;
-using NorveVia.Draveza.UI.Shell.ViewModel;
+using NorveVia.Kis.UI.Shell.ViewModel;
 using NorveVia.Platform.UI.Settings.ViewModel;
 using Prism.Regions;
 using NorveVia.UI.Common;
@@ -17,7 +17,7 @@ using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.Platform.UI.Shell.Services.Purchase;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel
+namespace NorveVia.Kis.UI.PerformanceTools.ViewModel
 {
 	[UiEventStatistics]
 	public sealed class PerformanceViewModel : NavigationAwareObject, IActivationAware

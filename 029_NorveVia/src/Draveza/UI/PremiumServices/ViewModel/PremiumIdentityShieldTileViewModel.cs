@@ -1,15 +1,15 @@
 using NorveVia.Kis.UI.PremiumServices.IdentityShield.Services.Interfaces;
 using NorveVia.Kis.UI.PremiumServices.ViewModel.IdentityShield;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Feature.Interfaces;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Feature.Interfaces;
 using NorveVia.Kis.UI.Services.Tile;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Mvvm;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.PremiumServices.ViewModel
+namespace NorveVia.Kis.UI.PremiumServices.ViewModel
 {
     /// <summary>
     /// Модель представления для плитки Identity Shield.

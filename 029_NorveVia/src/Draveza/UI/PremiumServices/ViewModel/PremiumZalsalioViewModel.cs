@@ -1,9 +1,9 @@
 using NorveVia.Kis.UI.PremiumServices.Models.Zalsalio;
-using NorveVia.Draveza.UI.PremiumServices.Services;
+using NorveVia.Kis.UI.PremiumServices.Services;
 using NorveVia.Kis.UI.PremiumServices.ViewModel.Zalsalio;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Feature.Interfaces;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Feature.Interfaces;
 using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using System;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.PremiumServices.ViewModel
+namespace NorveVia.Kis.UI.PremiumServices.ViewModel
 {
     /// <summary>
     /// Модель представления для плитки ZALSALIO.

@@ -1,16 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using NorveVia.Draveza.UI.PrivacyProtection.View;
+using NorveVia.Kis.UI.PrivacyProtection.View;
 using NorveVia.Kis.UI.PrivacyProtection.ViewModel;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 using NorveVia.Kis.UI.PrivacyProtection.Service;
 
-namespace NorveVia.Draveza.UI.PrivacyProtection.Service
+namespace NorveVia.Kis.UI.PrivacyProtection.Service
 {
     /// <summary>
     /// Opens the privacy protection page in the main window, with or without the promo flag.

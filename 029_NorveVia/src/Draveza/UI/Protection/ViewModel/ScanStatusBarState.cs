@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Protection.ViewModel
+namespace NorveVia.Kis.UI.Protection.ViewModel
 {
 	/// <summary>
 	/// States the scan progress bar can display; Idle is the default value.

@@ -1,10 +1,10 @@
-namespace NorveVia.Draveza.UI.Protection.ViewModel
+namespace NorveVia.Kis.UI.Protection.ViewModel
 {
 	using System.Windows.Input;
-	using NorveVia.Draveza.UI.Services;
-	using NorveVia.Draveza.UI.Services.Feature.Interfaces;
+	using NorveVia.Kis.UI.Services;
+	using NorveVia.Kis.UI.Services.Feature.Interfaces;
 	using NorveVia.Kis.UI.Services.Tile;
-	using NorveVia.Draveza.UI.Services.ViewNavigation;
+	using NorveVia.Kis.UI.Services.ViewNavigation;
 	using NorveVia.UI.Common.Services.Purchase.Scenarios;
 	using NorveVia.UI.Core.Statistic;
 	using NorveVia.UI.Framework.Mvvm;
@@ -26,7 +26,7 @@ namespace NorveVia.Draveza.UI.Protection.ViewModel
 			ProductUrlProvider productUrlProvider,
 			ITileVisibilityProviderFactory tileVisibilityProviderFactory,
 			FeaturePromoModeSelector promoModeSelector,
-			NorveVia.Draveza.UI.Services.IProductFeaturesProvider featuresProvider,
+			NorveVia.Kis.UI.Services.IProductFeaturesProvider featuresProvider,
 			IFeatureAvailableTiersProvider featureAvailableTiersProvider)
 			: base(
 				TileFeatureId,

@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.Common.Services.Feature;
-using NorveVia.Draveza.UI.Common.Services.Feature.Model;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Feature.Interfaces;
+using NorveVia.Kis.UI.Common.Services.Feature;
+using NorveVia.Kis.UI.Common.Services.Feature.Model;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Feature.Interfaces;
 using NorveVia.Kis.UI.Services.Tile;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
@@ -12,7 +12,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Protection.ViewModel
+namespace NorveVia.Kis.UI.Protection.ViewModel
 {
     [UiEventStatistics]
     public sealed class WindowsTroubleshottingStatusBarViewModel : FeatureBoundStatusBarViewModel

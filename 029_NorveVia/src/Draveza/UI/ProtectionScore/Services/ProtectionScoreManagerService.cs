@@ -7,7 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using NorveVia.Kis.UI.ProtectionScore.Services.Extensions;
-using NorveVia.Draveza.UI.Services.ProtectionScore;
+using NorveVia.Kis.UI.Services.ProtectionScore;
 using NorveVia.UI.Common.Collections;
 using NorveVia.UI.Core.Times;
 using NorveVia.UI.Framework.Extensions.Enumerables;
@@ -17,7 +17,7 @@ using NorveVia.UI.Framework.Threading.Throttlers;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
 using LegacyProductFeatureState = NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore.ProductFeatureState;
 
-namespace NorveVia.Draveza.UI.ProtectionScore.Services
+namespace NorveVia.Kis.UI.ProtectionScore.Services
 {
 
     /// <summary>

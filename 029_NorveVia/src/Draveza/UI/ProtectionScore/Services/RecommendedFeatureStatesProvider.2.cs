@@ -1,11 +1,11 @@
 using System;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
-using NorveVia.Draveza.UI.PremiumServices.Services;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Configurable;
-using NorveVia.Draveza.UI.Services.Search.Mappers;
-using NorveVia.Draveza.UI.Services.Settings;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.PremiumServices.Services;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Configurable;
+using NorveVia.Kis.UI.Services.Search.Mappers;
+using NorveVia.Kis.UI.Services.Settings;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Antimalware.PatchManagement;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
 using NorveVia.Platform.NativeInterop.Eka.SafeBanking;
@@ -25,7 +25,7 @@ using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 using FeatureCardTileType = NorveVia.Platform.UI.Shell.Services.ProductFeatures.FeatureCardTileType;
 
-namespace NorveVia.Draveza.UI.ProtectionScore.Services;
+namespace NorveVia.Kis.UI.ProtectionScore.Services;
 
 public sealed partial class RecommendedFeatureStatesProvider : IRecommendedFeatureStatesProvider, IRecommendedFeatureStatesFactory
 {

@@ -1,11 +1,11 @@
-using NorveVia.Draveza.UI.ProtectionScore.Models;
-using NorveVia.Draveza.UI.Services.Settings;
-using NorveVia.Draveza.UI.Encryption.Services;
+using NorveVia.Kis.UI.ProtectionScore.Models;
+using NorveVia.Kis.UI.Services.Settings;
+using NorveVia.Kis.UI.Encryption.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager;
 using NorveVia.Platform.NativeInterop.Eka.Bl.RemoteControlDetection;
 using NorveVia.Platform.NativeInterop.Eka.SafeBanking;
-using NorveVia.Platform.NativeInterop.Eka.Draveza.Initialization;
-using NorveVia.Platform.NativeInterop.Eka.Draveza.Ui;
+using NorveVia.Platform.NativeInterop.Eka.Kis.Initialization;
+using NorveVia.Platform.NativeInterop.Eka.Kis.Ui;
 using NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Dnt;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
@@ -16,10 +16,10 @@ using NorveVia.UI.Framework.Monads;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 using NorveVia.UI.Platform.SafeMoney.Settings;
-using NorveVia.Draveza.UI.Services.Settings.ServiceManager;
+using NorveVia.Kis.UI.Services.Settings.ServiceManager;
 using System.Diagnostics.CodeAnalysis;
 
-namespace NorveVia.Draveza.UI.ProtectionScore.Services;
+namespace NorveVia.Kis.UI.ProtectionScore.Services;
 
 [SuppressMessage("StyleCop.CSharp.OrderingRules", "SA1201", Justification = "Code style")]
 [SuppressMessage("StyleCop.CSharp.NamingRules", "SA1310", Justification = "False positive on underscore")]

@@ -2,9 +2,9 @@ using System;
 using System.Linq;
 using System.Threading;
 using NorveVia.Kis.UI.PremiumServices.Service.Zalsalio;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Search.Mappers;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Search.Mappers;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
@@ -23,7 +23,7 @@ using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 using ApplicationSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
 
-namespace NorveVia.Draveza.UI.ProtectionScore.Services
+namespace NorveVia.Kis.UI.ProtectionScore.Services
 {
     public sealed partial class RecommendedFeatureStatesProvider
         : IRecommendedFeatureStatesProvider

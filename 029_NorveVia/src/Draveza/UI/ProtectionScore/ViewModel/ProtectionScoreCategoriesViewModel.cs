@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Prism.Regions;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ProtectionScore.Services;
+using NorveVia.Kis.UI.ProtectionScore.Services;
 using NorveVia.Kis.UI.ProtectionScore.View;
-using NorveVia.Draveza.UI.ProtectionScore.ViewModel.Parts;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ProtectionScore.ViewModel.Parts;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Framework.Extensions.Enumerables;
@@ -18,7 +18,7 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Core.Extensions;
 using NorveVia.Kis.UI.ProtectionScore.Services;
 
-namespace NorveVia.Draveza.UI.ProtectionScore.ViewModel
+namespace NorveVia.Kis.UI.ProtectionScore.ViewModel
 {
     /// <summary>
     /// View model for picking protection-score categories; lives between OnNavigatedTo and

@@ -2,18 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.ProtectionScore.Services;
-using NorveVia.Draveza.UI.ProtectionScore.ViewModel.Parts;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ProtectionScore.Services;
+using NorveVia.Kis.UI.ProtectionScore.ViewModel.Parts;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.Platform.UI.Common;
 using System.Collections.Immutable;
 using NorveVia.UI.Framework.Threading.Executing;
-using NorveVia.Draveza.UI.ProtectionScore.ViewModel.Base;
+using NorveVia.Kis.UI.ProtectionScore.ViewModel.Base;
 using NorveVia.Kis.UI.Migration.ViewModel.Factories;
 
-namespace NorveVia.Draveza.UI.ProtectionScore.ViewModel
+namespace NorveVia.Kis.UI.ProtectionScore.ViewModel
 {
     /// <summary>
     /// Fulfilment screen. Selected categories are split into unfinished ones and ones completed or

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.SalesPitches.Controls
+namespace NorveVia.Kis.UI.SalesPitches.Controls
 {
     public sealed partial class LicenseExpireNotificationPanel : UserControl
     {

@@ -1,10 +1,10 @@
 using System;
 using NorveVia.Kis.UI.SalesPitches.Services.Interfaces;
-using NorveVia.Draveza.UI.SalesPitches.Views;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.SalesPitches.Views;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.SalesPitches.Services
+namespace NorveVia.Kis.UI.SalesPitches.Services
 {
     public sealed class SalesPitchesViewLauncher : ISalesPitchesViewLauncher
     {

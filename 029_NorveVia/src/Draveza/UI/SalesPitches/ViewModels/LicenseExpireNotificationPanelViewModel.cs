@@ -1,11 +1,11 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.SalesPitches.ViewModels
+namespace NorveVia.Kis.UI.SalesPitches.ViewModels
 {
     public sealed class LicenseExpireNotificationPanelViewModel : BaseViewModel
     {

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
-using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.SalesPitches.Services.Interfaces;
-using NorveVia.Draveza.UI.SalesPitches.ViewModels.Technologies;
-using NorveVia.Draveza.UI.Services.PersistenceStorage;
+using NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies;
+using NorveVia.Kis.UI.Services.PersistenceStorage;
 using NorveVia.Platform.UI.Shell.MainWindow.Services;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.SalesPitches.ViewModels
+namespace NorveVia.Kis.UI.SalesPitches.ViewModels
 {
     /// <summary>
     /// Backs the sales pitch page. It lists the available AI technologies and exposes a notice

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.SalesPitches.Views
+namespace NorveVia.Kis.UI.SalesPitches.Views
 {
     /// <summary>
     /// Interaction logic for SalesPitchesPromo.xaml

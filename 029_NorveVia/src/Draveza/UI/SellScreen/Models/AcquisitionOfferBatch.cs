@@ -3,7 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-namespace NorveVia.Draveza.UI.SellScreen.Models;
+namespace NorveVia.Kis.UI.SellScreen.Models;
 
 /// <summary>
 /// Record equality and 'with' copies compare and share this dictionary by reference, not by its

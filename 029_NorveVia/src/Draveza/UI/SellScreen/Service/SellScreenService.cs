@@ -19,14 +19,14 @@ using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Ipm.Services;
-using NorveVia.Draveza.UI.Common;
-using NorveVia.Draveza.UI.Migration.ViewModel;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Shell.Ucp.Chat;
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.Common;
+using NorveVia.Kis.UI.Migration.ViewModel;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Shell.Ucp.Chat;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.Ucp.Services;
 
-namespace NorveVia.Draveza.UI.SellScreen.Service
+namespace NorveVia.Kis.UI.SellScreen.Service
 {
     public sealed class SellScreenService
     {

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using NorveVia.Draveza.BL.CompromisedAccounts;
-using NorveVia.Draveza.UI.CompromisedAccounts.Service;
+using NorveVia.Kis.BL.CompromisedAccounts;
+using NorveVia.Kis.UI.CompromisedAccounts.Service;
 using NorveVia.Kis.UI.Services.CompromisedAccounts.StatesCalculator;
-using NorveVia.Draveza.UI.Services.Extensions;
-using NorveVia.Draveza.UI.Services.Settings;
+using NorveVia.Kis.UI.Services.Extensions;
+using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;
@@ -15,7 +15,7 @@ using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Services.CompromisedAccounts;
+namespace NorveVia.Kis.UI.Services.CompromisedAccounts;
 
 /// <summary>
 /// Holds the current compromised-accounts state and tells subscribers when it changes. Change

@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Licensing.Services;
+using NorveVia.Kis.UI.Licensing.Services;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing;
 using NorveVia.Kis.UI.Licensing.Services;
 
-namespace NorveVia.Draveza.UI.Services.Extensions;
+namespace NorveVia.Kis.UI.Services.Extensions;
 
 /// <summary>
 /// Maps the native licensing unbind reason onto the block reason the interface shows for a blocked

@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.IncompatibleSoftware.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.IncompatibleSoftware.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Common.Navigation;
 using System.Diagnostics.CodeAnalysis;
 
-namespace NorveVia.Draveza.UI.Services.Navigation
+namespace NorveVia.Kis.UI.Services.Navigation
 {
 	/// <summary>
 	/// Typed accessors for navigation parameters. Each key is the name of a NavigationContextKeys

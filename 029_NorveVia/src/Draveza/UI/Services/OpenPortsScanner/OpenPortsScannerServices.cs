@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Log;
 
 #endregion
 
-namespace NorveVia.Draveza.UI.Services.OpenPortsScanner
+namespace NorveVia.Kis.UI.Services.OpenPortsScanner
 {
     public sealed class OpenPortsScannerServices
     {

@@ -1,12 +1,12 @@
-using NorveVia.Draveza.UI.Scan.View;
-using NorveVia.Draveza.UI.Services.Scan;
-using NorveVia.Draveza.UI.TotalScan.View;
+using NorveVia.Kis.UI.Scan.View;
+using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.TotalScan.View;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.Services.Scan;
+namespace NorveVia.Kis.UI.Services.Scan;
 public class ScanViewLauncher : ScanViewLauncherBase
 {
     public ScanViewLauncher(IUnityContainer container, ProductType productType)

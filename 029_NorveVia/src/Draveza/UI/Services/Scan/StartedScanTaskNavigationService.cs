@@ -1,10 +1,10 @@
 using System.Windows;
-using NorveVia.Draveza.UI.Scan.View;
-using NorveVia.Draveza.UI.Scan.ViewModel;
-using NorveVia.Draveza.UI.Services.Scan;
-using NorveVia.Draveza.UI.Services.Scan.Common;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.UpdateCenter.Services;
+using NorveVia.Kis.UI.Scan.View;
+using NorveVia.Kis.UI.Scan.ViewModel;
+using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Services.Scan.Common;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.UpdateCenter.Services;
 using NorveVia.Platform.UI.Scan.ViewModel;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core.Navigation;
@@ -15,7 +15,7 @@ using NorveVia.UI.Framework.Validation;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 
-namespace NorveVia.Draveza.UI.Services.Scan;
+namespace NorveVia.Kis.UI.Services.Scan;
 public sealed class StartedScanTaskNavigationService : BaseStartedScanTaskNavigationService
 {
     public StartedScanTaskNavigationService(IPlatformScanTaskManager scanTaskManager, IScanViewLauncher scanViewLauncher, ICommonViewFocusStateProvider viewFocusStateProvider, 

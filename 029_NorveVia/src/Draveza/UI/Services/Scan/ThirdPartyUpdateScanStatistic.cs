@@ -1,9 +1,9 @@
 using System.Linq;
-using NorveVia.Draveza.UI.Services.Scan;
-using NorveVia.Draveza.UI.Services.Scan.Common;
+using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Services.Scan.Common;
 using NorveVia.Platform.NativeInterop.Structs;
 
-namespace NorveVia.Draveza.UI.Services.Scan;
+namespace NorveVia.Kis.UI.Services.Scan;
 
 public sealed class ThirdPartyUpdateScanStatistic : ScanTaskStatisticBase<PrProductDiscoveryTaskStatistics>
 {

@@ -1,9 +1,9 @@
-using NorveVia.Draveza.UI.Services.Scan.Common;
-using NorveVia.Draveza.UI.Services.Scan;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services.Scan.Common;
+using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop;
 
-namespace NorveVia.Draveza.UI.Services.Scan;
+namespace NorveVia.Kis.UI.Services.Scan;
 
 public sealed class ThirdPartyUpdateScanTask : ScanTaskBase<ThirdPartyUpdateScanStatistic>
 {

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Updater
+namespace NorveVia.Kis.UI.Services.Updater
 {
     using System;
     using NorveVia.UI.Core.Events;

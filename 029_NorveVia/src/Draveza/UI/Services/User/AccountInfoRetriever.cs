@@ -9,7 +9,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace NorveVia.Draveza.UI.Services.User
+namespace NorveVia.Kis.UI.Services.User
 {
     /// <summary>
     /// Finds an account now, or waits for provider updates and gives up once a minute has passed.

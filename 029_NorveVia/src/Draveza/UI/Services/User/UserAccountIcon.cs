@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Media;
 
-namespace NorveVia.Draveza.UI.Services.User
+namespace NorveVia.Kis.UI.Services.User
 {
     public sealed class UserAccountIcon
     {

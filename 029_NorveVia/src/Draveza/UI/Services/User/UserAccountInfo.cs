@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.User
+namespace NorveVia.Kis.UI.Services.User
 {
     public class UserAccountInfo
     {

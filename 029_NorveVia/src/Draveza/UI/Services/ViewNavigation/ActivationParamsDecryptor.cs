@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 using NorveVia.UI.Framework.Extensions.Exceptions;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Services.ViewNavigation
+namespace NorveVia.Kis.UI.Services.ViewNavigation
 {
     public sealed class ActivationParamsDecryptor : IActivationParamsDecryptor
     {

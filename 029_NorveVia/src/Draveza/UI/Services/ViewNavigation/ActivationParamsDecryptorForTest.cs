@@ -1,6 +1,6 @@
 using System.Net;
 
-namespace NorveVia.Draveza.UI.Services.ViewNavigation
+namespace NorveVia.Kis.UI.Services.ViewNavigation
 {
     public sealed class ActivationParamsDecryptorForTest : IActivationParamsDecryptor
     {

@@ -4,17 +4,17 @@ using NorveVia.UI.Core.Navigation;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Threading.Executing;
-using NorveVia.Draveza.UI.AboutWindow.View;
-using NorveVia.Draveza.UI.Chat.View;
-using NorveVia.Draveza.UI.Dashboard.View;
+using NorveVia.Kis.UI.AboutWindow.View;
+using NorveVia.Kis.UI.Chat.View;
+using NorveVia.Kis.UI.Dashboard.View;
 using NorveVia.Kis.UI.Ipm.IpmEndOfLicense.View;
 using NorveVia.Kis.UI.Ipm.IpmMessageBox.View;
-using NorveVia.Draveza.UI.Ipm.IpmNews.View;
-using NorveVia.Draveza.UI.Ipm.SilentUpdate.View;
-using NorveVia.Draveza.UI.Licensing.View;
+using NorveVia.Kis.UI.Ipm.IpmNews.View;
+using NorveVia.Kis.UI.Ipm.SilentUpdate.View;
+using NorveVia.Kis.UI.Licensing.View;
 using NorveVia.Kis.UI.Support.View;
 
-namespace NorveVia.Draveza.UI.Services.ViewNavigation
+namespace NorveVia.Kis.UI.Services.ViewNavigation
 {
 	/// <summary>
 	/// Closes all sub windows and navigates to dashboard on switch protection in the limited state.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Services.Interfaces;
+using NorveVia.Kis.UI.Services.Interfaces;
 using NorveVia.Platform.NativeInterop.Eka.KiskesCommon;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services.Password;
 
-namespace NorveVia.Draveza.UI.Services.ViewNavigation
+namespace NorveVia.Kis.UI.Services.ViewNavigation
 {
 	/// <summary>
 	/// Checks feature password allowance.

@@ -1,6 +1,6 @@
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 
-namespace NorveVia.Draveza.UI.Services.ViewNavigation
+namespace NorveVia.Kis.UI.Services.ViewNavigation
 {
     /// <summary>
     /// Navigation requests of the product's own pages; the product's ViewNavigator serves them.

@@ -9,7 +9,7 @@ using NorveVia.Kis.UI.Services.HotKey;
 using NorveVia.UI.Platform.Services.Settings;
 using NativeApi = NorveVia.UI.Framework.NativeMethods.Api;
 
-namespace NorveVia.Draveza.UI.Services.VirtualKeyboard
+namespace NorveVia.Kis.UI.Services.VirtualKeyboard
 {
 	/// <summary>
 	/// Hot key handler for Ctrl+Alt+Shift+P that opens the virtual keyboard. It is active only

@@ -1,14 +1,14 @@
 using NorveVia.UI.Platform.Services;
 using NorveVia.Kis.UI.VirtualKeyboard.ViewModel;
-using NorveVia.Platform.NativeInterop.Eka.Draveza.Ui;
+using NorveVia.Platform.NativeInterop.Eka.Kis.Ui;
 using NativeApi = NorveVia.UI.Framework.NativeMethods.Api;
 using System.Security;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Kis.UI.Services.SafeModeProvider;
 
-namespace NorveVia.Draveza.UI.Services.VirtualKeyboard
+namespace NorveVia.Kis.UI.Services.VirtualKeyboard
 {
 	/// <summary>
 	/// Holds values read once at construction, so later changes to reboot, safe mode or settings

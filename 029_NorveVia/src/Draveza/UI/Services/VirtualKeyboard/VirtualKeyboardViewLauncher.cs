@@ -9,16 +9,16 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Tracing;
 using NorveVia.UI.Framework.UiKit.Accessibility.TextScale;
 using NorveVia.UI.Framework.Log;
-using NorveVia.Draveza.UI.ViewLauncher;
-using NorveVia.Draveza.UI.Settings.ViewModel.Protection.SecureDataInput;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Settings;
-using NorveVia.Draveza.UI.Settings.View.Additional.SecureDataInput;
-using NorveVia.Draveza.UI.Settings.UserControls;
-using NorveVia.Draveza.UI.SiteAdvisor.ViewLauncher;
+using NorveVia.Kis.UI.ViewLauncher;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection.SecureDataInput;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Settings;
+using NorveVia.Kis.UI.Settings.View.Additional.SecureDataInput;
+using NorveVia.Kis.UI.Settings.UserControls;
+using NorveVia.Kis.UI.SiteAdvisor.ViewLauncher;
 using NorveVia.Kis.UI.VirtualKeyboard;
-using NorveVia.Draveza.UI.VirtualKeyboard.View;
-using NorveVia.Draveza.UI.VirtualKeyboard.View.Dialogs;
+using NorveVia.Kis.UI.VirtualKeyboard.View;
+using NorveVia.Kis.UI.VirtualKeyboard.View.Dialogs;
 using NorveVia.Kis.UI.VirtualKeyboard.ViewModel;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
@@ -27,9 +27,9 @@ using NorveVia.UI.Platform.Services.Statistics;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 using NorveVia.UI.Common.Services.Purchase;
 using NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard;
-using NorveVia.Draveza.UI.IncompatibleSoftwareScan.Services;
+using NorveVia.Kis.UI.IncompatibleSoftwareScan.Services;
 
-namespace NorveVia.Draveza.UI.Services.VirtualKeyboard
+namespace NorveVia.Kis.UI.Services.VirtualKeyboard
 {
 	/// <summary>
 	/// Opens the virtual keyboard window, its error dialog and its exclusions page.
@@ -65,16 +65,16 @@ namespace NorveVia.Draveza.UI.Services.VirtualKeyboard
 				{
 					// Reuses the registered keyboard window so repeated calls never open a second
 					// one. A window is created only when none is registered.
-					var storedWindow = _visibleWindows.Value.FindWindow<Draveza.UI.VirtualKeyboard.View.VirtualKeyboard>();
+					var storedWindow = _visibleWindows.Value.FindWindow<Kis.UI.VirtualKeyboard.View.VirtualKeyboard>();
 
-					var window = (Draveza.UI.VirtualKeyboard.View.VirtualKeyboard)storedWindow?.Window;
+					var window = (Kis.UI.VirtualKeyboard.View.VirtualKeyboard)storedWindow?.Window;
 					if (window == null)
 					{
 						var viewModel = _container.Resolve<VirtualKeyboardViewModel>();
 
 						var textScaleService = _container.Resolve<ITextScaleService>();
 
-						window = new Draveza.UI.VirtualKeyboard.View.VirtualKeyboard(viewModel, textScaleService, _virtualDesktops.Value)
+						window = new Kis.UI.VirtualKeyboard.View.VirtualKeyboard(viewModel, textScaleService, _virtualDesktops.Value)
 						{
 							DataContext = viewModel
 						};
@@ -83,10 +83,10 @@ namespace NorveVia.Draveza.UI.Services.VirtualKeyboard
 
 						// The window is registered before it is shown, so the next call finds it.
 						// Main is neither Child nor Dialog.
-						_visibleWindows.Value.RegisterWindow<Draveza.UI.VirtualKeyboard.View.VirtualKeyboard>(window, VisibleWindowType.Main);
+						_visibleWindows.Value.RegisterWindow<Kis.UI.VirtualKeyboard.View.VirtualKeyboard>(window, VisibleWindowType.Main);
 						// The statistics event is sent only when the window is created, not each
 						// time an existing one is brought back.
-						_uiStatisticsSender.Value.SendPageNavigationEvent(null, typeof(Draveza.UI.VirtualKeyboard.View.VirtualKeyboard).FullName);
+						_uiStatisticsSender.Value.SendPageNavigationEvent(null, typeof(Kis.UI.VirtualKeyboard.View.VirtualKeyboard).FullName);
 					}
 
 					// A window that is already visible is not shown again. It is moved to the

@@ -5,12 +5,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using NorveVia.Kis.UI.Services.TotalScan;
-using NorveVia.Draveza.UI.Visuals.Controls.StatusBar;
+using NorveVia.Kis.UI.Visuals.Controls.StatusBar;
 using NorveVia.Platform.UI.Shell.TotalScan;
 using NorveVia.Platform.UI.Shell.TotalScan.ViewModel.Extensions;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.TotalScan.Controls;
+namespace NorveVia.Kis.UI.TotalScan.Controls;
 
 /// <summary>
 /// Tile for one scan task. The footer appears only once the task has finished and both tags and a

@@ -6,8 +6,8 @@ using System.Windows.Input;
 using NorveVia.Platform.UI.Shell.TotalScan;
 using NorveVia.Kis.UI.Services.Factories;
 using NorveVia.Kis.UI.Services.TotalScan;
-using NorveVia.Draveza.UI.TotalScan.ViewModel.Tiles;
-using NorveVia.Draveza.UI.TotalScan.ViewModel.Tiles.CompromisedData;
+using NorveVia.Kis.UI.TotalScan.ViewModel.Tiles;
+using NorveVia.Kis.UI.TotalScan.ViewModel.Tiles.CompromisedData;
 using NorveVia.UI.Common;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Core.ErrorHandle;
@@ -18,7 +18,7 @@ using NorveVia.UI.Framework.Mvvm;
 using Prism.Regions;
 
 
-namespace NorveVia.Draveza.UI.TotalScan.ViewModel
+namespace NorveVia.Kis.UI.TotalScan.ViewModel
 {
     [UiEventStatistics(Send = Send.Clicked)]
     public sealed class TotalScanPageViewModel : BaseViewModel, IActivationAware, INavigationAware

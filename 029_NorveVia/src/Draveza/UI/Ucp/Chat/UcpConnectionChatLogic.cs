@@ -4,16 +4,16 @@ using NorveVia.Kis.UI.Chat.Common;
 using NorveVia.Kis.UI.Chat.Common.Services;
 using NorveVia.Kis.UI.Chat.Services;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
-using NorveVia.Draveza.UI.Shell.Ucp.Chat;
-using NorveVia.Draveza.UI.Ucp.Chat.Messages;
-using NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration;
-using NorveVia.Draveza.UI.Ucp.Chat.Services;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.Shell.Ucp.Chat;
+using NorveVia.Kis.UI.Ucp.Chat.Messages;
+using NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration;
+using NorveVia.Kis.UI.Ucp.Chat.Services;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Ucp.Chat;
+namespace NorveVia.Kis.UI.Ucp.Chat;
 
 /// <summary>
 /// Top-level logic of the account connection chat. It shows an optional feature welcome, then hands

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.WhoCalls.View
+namespace NorveVia.Kis.UI.WhoCalls.View
 {
     #region Using Directives
 

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.WiFiAnalyzer.Controls
+namespace NorveVia.Kis.UI.WiFiAnalyzer.Controls
 {
     using System;
     using System.Collections.ObjectModel;
@@ -11,16 +11,16 @@ namespace NorveVia.Draveza.UI.WiFiAnalyzer.Controls
     using NorveVia.UI.Framework.Log;
     using NorveVia.UI.Framework.Threading.Executing;
     using NorveVia.UI.Framework.Threading.Throttlers;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.AccessPoint;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.AccessPoint;
     using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Components;
     using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.XAxis;
     using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.YAxis;
     using NorveVia.Kis.UI.WiFiAnalyzer.Services;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.ViewModel;
+    using NorveVia.Kis.UI.WiFiAnalyzer.ViewModel;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.IoC;
 

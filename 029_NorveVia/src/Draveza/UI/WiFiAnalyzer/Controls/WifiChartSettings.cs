@@ -1,11 +1,11 @@
-namespace NorveVia.Draveza.UI.WiFiAnalyzer.Controls
+namespace NorveVia.Kis.UI.WiFiAnalyzer.Controls
 {
     using System.Windows;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.AccessPoint;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.HowToUseSignalStreight;
-    using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.MouseCursor;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.AccessPoint;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.HowToUseSignalStreight;
+    using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.MouseCursor;
     using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.XAxis;
     using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.YAxis;
 

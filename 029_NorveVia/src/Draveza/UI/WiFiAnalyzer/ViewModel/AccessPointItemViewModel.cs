@@ -1,7 +1,7 @@
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Kis.UI.WiFiAnalyzer.ViewModel;
 
-namespace NorveVia.Draveza.UI.WiFiAnalyzer.ViewModel
+namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
 {
     public sealed class AccessPointItemViewModel : BaseViewModel
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.WiFiAnalyzer.ViewModel
+namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
 {
     public sealed class AccessPointItemViewModelComparer : IEqualityComparer<AccessPointItemViewModel>
     {

@@ -1,13 +1,13 @@
 using System.Linq;
 using NorveVia.Platform.NativeInterop.Eka.Ui;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models;
 using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.WiFiAnalyzer.ViewModel
+namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
 {
     public sealed class AccessPointViewModel : BaseViewModel
     {

@@ -7,13 +7,13 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.HomeDeviceProtection.DeviceList.ViewModel;
+using NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel;
 using NorveVia.Kis.UI.HomeDeviceProtection.Services.Interfaces;
-using NorveVia.Draveza.UI.ProtectionScore.Services;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ProtectionScore.Services;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.WiFiAnalyzer.HowToUse.ViewModel;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models;
 using NorveVia.Kis.UI.WiFiAnalyzer.RouterSettings.Services;
 using NorveVia.Kis.UI.WiFiAnalyzer.RouterSettings.ViewModel;
 using NorveVia.Kis.UI.WiFiAnalyzer.Services;
@@ -43,7 +43,7 @@ using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 
-namespace NorveVia.Draveza.UI.WiFiAnalyzer.ViewModel
+namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
 {
     [UiEventStatistics]
     public sealed class WiFiAnalyzerViewModel : BaseViewModel, IActivationAware

@@ -4,7 +4,7 @@ using NorveVia.Kis.UI.Settings;
 using NorveVia.Kis.UI.Settings.UserControls;
 using NorveVia.Kis.UI.Settings.View.Protection.AntiBanner;
 using NorveVia.Kis.UI.Settings.ViewModel.Protection.AntiBanner;
-using NorveVia.Draveza.UI.Common.Services;
+using NorveVia.Kis.UI.Common.Services;
 using NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiBanner;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using NorveVia.Kis.UI.AntiTheft.View;
 using NorveVia.Kis.UI.AntiTheft.ViewModel;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.Service;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ui.Services;

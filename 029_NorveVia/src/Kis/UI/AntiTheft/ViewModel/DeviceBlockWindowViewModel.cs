@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 using NorveVia.Kis.UI.AntiTheft.Services;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.Service;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core;

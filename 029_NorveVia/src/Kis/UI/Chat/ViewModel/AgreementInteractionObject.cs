@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Agreements.Tfu.Services;
+using NorveVia.Kis.UI.Agreements.Tfu.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.UI.Shell.Agreements.Services;
 using NorveVia.UI.Core.Agreements;

@@ -3,7 +3,7 @@ using NorveVia.Kis.UI.Agreements.Tfu.Chat.Services;
 using NorveVia.Kis.UI.Agreements.Tfu.Common.Services;
 using NorveVia.Kis.UI.Chat.Common;
 using NorveVia.Kis.UI.Chat.Services;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.HybridLicenseActivation.Services;
 using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.Onboarding;

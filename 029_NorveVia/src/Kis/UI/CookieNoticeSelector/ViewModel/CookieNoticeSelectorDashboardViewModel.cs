@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 using System;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Kis.UI.CookieNoticeSelector.ViewModel
 {

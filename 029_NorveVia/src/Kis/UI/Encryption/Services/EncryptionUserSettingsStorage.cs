@@ -1,6 +1,6 @@
 namespace NorveVia.Kis.UI.Encryption.Services
 {
-    using NorveVia.Draveza.UI.Encryption.Common;
+    using NorveVia.Kis.UI.Encryption.Common;
 
     using System;
     using System.Globalization;

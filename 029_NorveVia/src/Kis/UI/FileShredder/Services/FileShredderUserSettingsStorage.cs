@@ -9,7 +9,7 @@ namespace NorveVia.Kis.UI.FileShredder.Services
     using NorveVia.UI.Framework.Eka.UtilityServices;
     using NorveVia.UI.Framework.Storage;
     using NorveVia.UI.Framework.Storage.KeyValue;
-    using NorveVia.Draveza.UI.Encryption.Common;
+    using NorveVia.Kis.UI.Encryption.Common;
 
     /// <summary>
 	/// Класс хранения пользовательских настроек шредера файлов в реестре

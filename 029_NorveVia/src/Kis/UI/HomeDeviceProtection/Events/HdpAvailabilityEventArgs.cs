@@ -1,6 +1,6 @@
 using System;
 
-using NorveVia.Draveza.UI.Services.Hdp;
+using NorveVia.Kis.UI.Services.Hdp;
 
 namespace NorveVia.Kis.UI.HomeDeviceProtection.Events
 {

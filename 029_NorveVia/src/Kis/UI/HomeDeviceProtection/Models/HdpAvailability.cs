@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services.Hdp;
+using NorveVia.Kis.UI.Services.Hdp;
 
 namespace NorveVia.Kis.UI.HomeDeviceProtection.Models
 {

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.Hdp;
+using NorveVia.Kis.UI.Services.Hdp;
 
 namespace NorveVia.Kis.UI.HomeDeviceProtection.NotificationPanelControl
 {

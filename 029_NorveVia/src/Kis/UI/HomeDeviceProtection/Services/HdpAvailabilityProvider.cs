@@ -1,7 +1,7 @@
 using NorveVia.Kis.UI.HomeDeviceProtection.Models;
 using NorveVia.Kis.UI.HomeDeviceProtection.Services.Interfaces;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Services.Hdp;
+using NorveVia.Kis.UI.Services.Hdp;
 using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;

@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Common.Services.Purchase.Scenarioi;
 using NorveVia.Kis.UI.Extensions;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;

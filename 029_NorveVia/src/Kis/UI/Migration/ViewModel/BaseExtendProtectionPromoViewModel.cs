@@ -1,7 +1,7 @@
 namespace NorveVia.Kis.UI.Migration.ViewModel
 {
-    using NorveVia.Draveza.UI.Common.Services.Purchase;
-    using NorveVia.Draveza.UI.Services.Purchase;
+    using NorveVia.Kis.UI.Common.Services.Purchase;
+    using NorveVia.Kis.UI.Services.Purchase;
     using NorveVia.Kis.UI.Services.Rebranding;
     using NorveVia.Kis.UI.Services.ViewNavigation;
     using NorveVia.Kis.UI.SellScreen.ViewModel;

@@ -1,6 +1,6 @@
 using System;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.Visuals.Interfaces;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Guards;

@@ -1,8 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.SellScreen.Models;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.SellScreen.Models;
 using NorveVia.Kis.UI.SellScreen.Service;
 using NorveVia.Kis.UI.SellScreen.ViewModel;
 using NorveVia.Kis.UI.Services.Rebranding;

@@ -1,7 +1,7 @@
 using System;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Ipm.Common.Services.Factories.Interfaces;
-using NorveVia.Draveza.UI.Ipm.Common.Services.Providers;
+using NorveVia.Kis.UI.Ipm.Common.Services.Providers;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;

@@ -3,7 +3,7 @@ using NorveVia.Kis.UI.Onboarding.Messages.PromoMessage;
 using NorveVia.Kis.UI.Onboarding.Messages.ScanMessage;
 using NorveVia.Kis.UI.Onboarding.Messages.AllSetUpMessage;
 using NorveVia.Kis.UI.Onboarding.Messages.RegistrationMessage;
-using NorveVia.Draveza.UI.Onboarding.Messages.HiddenFeatureIntroductionMessage;
+using NorveVia.Kis.UI.Onboarding.Messages.HiddenFeatureIntroductionMessage;
 
 namespace NorveVia.Kis.UI.Onboarding.Services;
 

@@ -2,7 +2,7 @@ using NorveVia.Kis.UI.ParentalControl.ViewModel.Reports;
 using NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.Computer;
 using NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.Applications;
 using NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.Internet;
-using NorveVia.Draveza.UI.ParentalControl.ViewModel.Reports.WordsTracking;
+using NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.WordsTracking;
 
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -15,7 +15,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using NorveVia.Kis.UI.Common.Utilities.Services;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Services.ProductFeatures.SafeKidsIntegration;
+using NorveVia.Kis.UI.Services.ProductFeatures.SafeKidsIntegration;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures.SafeKidsIntegration;
 

@@ -1,7 +1,7 @@
 namespace NorveVia.Kis.UI.PatchManagement.Common
 {
   using System;
-  using NorveVia.Draveza.UI.PatchManagement.UpdateList.View;
+  using NorveVia.Kis.UI.PatchManagement.UpdateList.View;
   using NorveVia.Kis.UI.PerformanceTools.View;
 
   /// <summary>

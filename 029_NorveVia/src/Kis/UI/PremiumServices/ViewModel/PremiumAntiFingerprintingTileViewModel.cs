@@ -8,7 +8,7 @@ using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Kis.UI.Shell.View.Test.VM;
 using NorveVia.Kis.UI.Common;
 using TileViewModelBase = NorveVia.Kis.UI.Shell.View.Test.VM.TileViewModelBase;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services.Tile.EnumExtensions;
 using NorveVia.Kis.UI.Shell.View.Test.Tile.ViewModels;
 using NorveVia.Kis.UI.Shell.Visuals.ViewModel;

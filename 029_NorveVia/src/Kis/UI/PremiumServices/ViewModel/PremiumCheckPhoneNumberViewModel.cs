@@ -7,7 +7,7 @@ using NorveVia.Kis.UI.Services.ViewNavigation.Views;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.Services;
 using NorveVia.Kis.UI.PremiumServices.CompromisedAccounts.Services.StatesCalculator;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Enums;
 using NorveVia.Platform.UI.Shell.Services;

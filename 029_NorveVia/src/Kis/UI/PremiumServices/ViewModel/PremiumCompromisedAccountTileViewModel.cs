@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.PremiumServices.CompromisedAccounts.Services.StatesCalculator;
 using NorveVia.Kis.UI.PremiumServices.Services;
 using NorveVia.Kis.UI.Services;

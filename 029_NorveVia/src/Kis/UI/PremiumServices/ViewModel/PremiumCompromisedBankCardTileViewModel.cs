@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.Services;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.PremiumServices.CompromisedAccounts.Services.StatesCalculator;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Feature.Interfaces;

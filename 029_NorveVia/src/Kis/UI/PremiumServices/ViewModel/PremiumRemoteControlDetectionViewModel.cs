@@ -4,7 +4,7 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
     using System.Linq;
     using System.Windows.Input;
 
-    using NorveVia.Draveza.UI.Common.Services.Purchase;
+    using NorveVia.Kis.UI.Common.Services.Purchase;
     using NorveVia.Kis.UI.PremiumServices.Services;
     using NorveVia.Kis.UI.RemoteControlDetection.Services;
     using NorveVia.Kis.UI.Services;

@@ -3,7 +3,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.ViewModel
     using System;
     using System.Windows.Input;
     using System.Windows.Threading;
-    using NorveVia.Draveza.UI.Common.Services.Purchase;
+    using NorveVia.Kis.UI.Common.Services.Purchase;
     using NorveVia.Kis.UI.Services;
     using NorveVia.Kis.UI.Services.Feature.Interfaces;
     using NorveVia.Kis.UI.Services.Tile;

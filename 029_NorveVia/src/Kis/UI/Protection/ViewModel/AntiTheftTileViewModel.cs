@@ -3,7 +3,7 @@ using System.Windows.Input;
 using NorveVia.Kis.UI.AntiTheft.Services;
 using NorveVia.Kis.UI.AntiTheft.ViewModel;
 using NorveVia.Kis.UI.Common.ResourceProvider;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Feature.Interfaces;
 using NorveVia.Kis.UI.Services.Settings;

@@ -5,7 +5,7 @@ using NorveVia.Kis.UI.Common.Converters;
 using NorveVia.Kis.UI.ProtectionScore.Services.Extensions;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Feature.Interfaces;
-using NorveVia.Draveza.UI.Visuals.Converters;
+using NorveVia.Kis.UI.Visuals.Converters;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;

@@ -11,7 +11,7 @@ using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Kis.UI.Services.Search.Mappers;
 using NorveVia.Kis.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.Service;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka;

@@ -1,6 +1,6 @@
 using System;
 using System.Threading;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.Service;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ProtectionComponents;
 using NorveVia.Kis.UI.Services.Search.Mappers;

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Common.Services;
+using NorveVia.Kis.UI.Common.Services;
 using NorveVia.Kis.UI.RemoteControlDetection.NewApplicationDetected.View;
 using NorveVia.Kis.UI.RemoteControlDetection.NewApplicationDetected.ViewModel;
 using NorveVia.Kis.UI.RemoteControlDetection.NewApplicationDetected.ViewModel.Factory;

@@ -1,6 +1,6 @@
 using NorveVia.Kis.UI.Reporting.ViewModel;
 using NorveVia.Platform.NativeInterop.Bl.Common;
-using NorveVia.Draveza.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Reporting.ViewModel;
 
 namespace NorveVia.Kis.UI.Reporting.Converters
 {

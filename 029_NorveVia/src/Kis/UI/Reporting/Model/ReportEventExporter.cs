@@ -10,7 +10,7 @@ using NorveVia.Platform.NativeInterop;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Collections;
 using NorveVia.UI.Framework.Log;
-using NorveVia.Draveza.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Reporting.ViewModel;
 
 public class ReportEventExporter
 {

@@ -4,7 +4,7 @@ using JetBrains.Annotations;
 using NorveVia.Kis.UI.SalesPitches.Services.Interfaces;
 using NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.SalesPitches.ViewModels.Technologies;
+using NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies;
 
 namespace NorveVia.Kis.UI.SalesPitches.Services
 {

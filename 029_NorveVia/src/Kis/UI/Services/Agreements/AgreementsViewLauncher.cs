@@ -1,7 +1,7 @@
 namespace NorveVia.Kis.UI.Services.Agreements
 {
     using NorveVia.Kis.UI.Agreement.View;
-    using NorveVia.Draveza.UI.Agreement.ViewModel;
+    using NorveVia.Kis.UI.Agreement.ViewModel;
     using NorveVia.Kis.UI.Agreements.ForRead.View;
     using NorveVia.Kis.UI.Services.Settings;
     using NorveVia.Kis.UI.Services.ViewNavigation;

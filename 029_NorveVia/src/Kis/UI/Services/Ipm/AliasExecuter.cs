@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using NorveVia.Kis.BL.Contracts.Account;
 using NorveVia.Kis.BL.Contracts.Account.Models;
 using NorveVia.Kis.Core.Shared.Settings.Enums;
-using NorveVia.Draveza.UI.Settings.View.Interface;
+using NorveVia.Kis.UI.Settings.View.Interface;
 using NorveVia.Kis.UI.Services.Search.Mappers;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;

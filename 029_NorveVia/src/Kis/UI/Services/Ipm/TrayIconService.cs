@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services.NotificationCenter;
+using NorveVia.Kis.UI.Services.NotificationCenter;
 using NorveVia.Kis.UI.Shell.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using NorveVia.Kis.UI.ApplicationControl.Enums;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.Service;
 using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
 using NorveVia.Kis.UI.Services.ApplicationControl;
 using NorveVia.Platform.NativeInterop.Eka;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.PasswordProtection;
+using NorveVia.Kis.UI.PasswordProtection;
 using NorveVia.Kis.UI.Settings;
 using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.NotificationCenter.View;
+using NorveVia.Kis.UI.NotificationCenter.View;
 using NorveVia.Kis.UI.ViewModels;
 using NorveVia.Kis.UI.ViewModels.ProductRegistration;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;

@@ -7,7 +7,7 @@ using NorveVia.Kis.Ui.Legacy.Common.Settings.ViewModel;
 using NorveVia.Kis.UI.AntiTheft.Services;
 using NorveVia.Kis.UI.BAFactory;
 using NorveVia.Kis.UI.BAFactory.Impl.SecurityComponentSettingsActions;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Encryption.Services.RequestHandlers;
 using NorveVia.Kis.UI.SafeBanking.Service;
 using NorveVia.Kis.UI.Services;

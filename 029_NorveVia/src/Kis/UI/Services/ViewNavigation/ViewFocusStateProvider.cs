@@ -1,14 +1,14 @@
 using NorveVia.Kis.UI.Backup.View;
 using NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.View;
 using NorveVia.Kis.UI.Zalsalio.View;
-using NorveVia.Draveza.UI.PatchManagement.UpdateList.View;
+using NorveVia.Kis.UI.PatchManagement.UpdateList.View;
 using NorveVia.Kis.UI.PerformanceTools.View;
 using NorveVia.Kis.UI.PerformanceTools.View.Common;
 using NorveVia.Kis.UI.PerformanceTools.View.FreeSpace.OldProgramsPage;
 using NorveVia.Kis.UI.Protection.View;
 using NorveVia.Kis.UI.SafeKids.Integration.View;
 using NorveVia.Kis.UI.Scan.View;
-using NorveVia.Draveza.UI.TotalScan.View;
+using NorveVia.Kis.UI.TotalScan.View;
 using NorveVia.Kis.UI.WeakSettings.SettingsList.View;
 using NorveVia.Kis.UI.WeakSettings.SettingsScan.View;
 using NorveVia.UI.Core.Services;

@@ -1,6 +1,6 @@
 using Prism.Regions;
 
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 using NorveVia.UI.Common.Navigation;

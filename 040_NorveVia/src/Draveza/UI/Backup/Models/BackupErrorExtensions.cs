@@ -1,11 +1,11 @@
-using NorveVia.Draveza.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Services.Storages;
 using System.Collections.Concurrent;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.UI.Framework.Log;
 
 using NorveVia.Kis.UI.Backup.Models;
 using NorveVia.Kis.UI.Backup.Services.Storages;
-namespace NorveVia.Draveza.UI.Backup.Models
+namespace NorveVia.Kis.UI.Backup.Models
 {
     public static class BackupErrorExtensions
     {

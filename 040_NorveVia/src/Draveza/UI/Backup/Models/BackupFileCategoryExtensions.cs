@@ -2,7 +2,7 @@ using NorveVia.Platform.NativeInterop.Enums.Backup;
 using NorveVia.UI.Framework.Exceptions;
 
 using NorveVia.Kis.UI.Backup.Models;
-namespace NorveVia.Draveza.UI.Backup.Models
+namespace NorveVia.Kis.UI.Backup.Models
 {
     public static class BackupFileCategoryExtensions
     {

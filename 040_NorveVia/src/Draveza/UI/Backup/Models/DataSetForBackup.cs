@@ -2,9 +2,9 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.DiskScanner;
-using NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard;
+using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services.DiskScanner;
+using NorveVia.Kis.UI.Backup.ViewModel.BackupWizard;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.FileSystem;
 using NorveVia.Platform.NativeInterop.Enums.Backup;
@@ -19,7 +19,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Leak;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Backup.Models
+namespace NorveVia.Kis.UI.Backup.Models
 {
     /// <summary>
     /// Holds the user's backup choices (categories, folders, hidden and system flags) and turns the

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
 using NorveVia.Kis.UI.Backup.ViewModel.Restore;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Extensions.Enumerables;
@@ -15,7 +15,7 @@ using NorveVia.UI.Platform.Services.Settings;
 using ProfileState = NorveVia.Platform.NativeInterop.Enums.TaskManager.ProfileState;
 // ReSharper disable InconsistentlySynchronizedField
 
-namespace NorveVia.Draveza.UI.Backup.Models;
+namespace NorveVia.Kis.UI.Backup.Models;
 
 /// <summary>
 /// Keeps the list of restore tasks in step with profile create, delete and settings-modified events

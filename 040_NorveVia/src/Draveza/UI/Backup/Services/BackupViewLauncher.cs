@@ -1,28 +1,28 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using NorveVia.Draveza.UI.Backup.Models;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.View;
-using NorveVia.Draveza.UI.Backup.View.AddStorage;
-using NorveVia.Draveza.UI.Backup.View.BackupWizard;
-using NorveVia.Draveza.UI.Backup.View.Restore;
-using NorveVia.Draveza.UI.Backup.View.Restore.Alerts;
-using NorveVia.Draveza.UI.Backup.View.Restore.FileVersions;
-using NorveVia.Draveza.UI.Backup.View.Restore.SelectDestinationPath;
-using NorveVia.Draveza.UI.Backup.View.Restore.SelectRestoreFiles;
-using NorveVia.Draveza.UI.Backup.View.Restore.TasksInStorage;
+using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.View;
+using NorveVia.Kis.UI.Backup.View.AddStorage;
+using NorveVia.Kis.UI.Backup.View.BackupWizard;
+using NorveVia.Kis.UI.Backup.View.Restore;
+using NorveVia.Kis.UI.Backup.View.Restore.Alerts;
+using NorveVia.Kis.UI.Backup.View.Restore.FileVersions;
+using NorveVia.Kis.UI.Backup.View.Restore.SelectDestinationPath;
+using NorveVia.Kis.UI.Backup.View.Restore.SelectRestoreFiles;
+using NorveVia.Kis.UI.Backup.View.Restore.TasksInStorage;
 using NorveVia.Kis.UI.Backup.ViewModel.Restore;
-using NorveVia.Draveza.UI.Backup.ViewModel.Storages;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Backup.ViewModel.Storages;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
 using NorveVia.UI.Platform.Services.Alerts;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 
-namespace NorveVia.Draveza.UI.Backup.Services
+namespace NorveVia.Kis.UI.Backup.Services
 {
     /// <summary>
     /// Opens the backup and restore pages in the main window, and its dialogs in separate windows.

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Backup.View;
+namespace NorveVia.Kis.UI.Backup.View;
 
 public sealed partial class CleanupStorageDialog
 {

@@ -12,7 +12,7 @@ namespace NorveVia.Kes.UI.Protection.ViewModel.ProtectionComponents.Ksvla
 		/// <summary>
 		/// The base uses the KsvlaViisSettings component type to find this entry's info and status.
 		/// </summary>
-		public KsvlaViisSettingsProtectionComponentViewModel(KesViewNavigator viewNavigator, global::NorveVia.Draveza.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Draveza.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
+		public KsvlaViisSettingsProtectionComponentViewModel(KesViewNavigator viewNavigator, global::NorveVia.Kis.UI.Services.ProtectionComponents.IComponentTypeConverter componentTypeConverter, global::NorveVia.Kis.UI.Services.ProtectionComponents.ProtectionComponentInfoProvider protectionComponentInfoProvider)
 			: base(viewNavigator, global::NorveVia.Kis.UI.Settings.ViewModel.ProtectionComponentType.KsvlaViisSettings, componentTypeConverter, protectionComponentInfoProvider)
 		{
 		}

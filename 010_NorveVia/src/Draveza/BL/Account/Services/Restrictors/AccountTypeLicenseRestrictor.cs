@@ -1,4 +1,4 @@
-using NorveVia.Draveza.BL.Account.Services;
+using NorveVia.Kis.BL.Account.Services;
 using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Enums;
@@ -6,7 +6,7 @@ using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.BL.Account.Services.Restrictors;
+namespace NorveVia.Kis.BL.Account.Services.Restrictors;
 
 /// <see cref="LicenseRestrictor"/>.
 public sealed class AccountTypeLicenseRestrictor : LicenseRestrictor

@@ -1,10 +1,10 @@
-using NorveVia.Draveza.BL.Account.Services;
-using NorveVia.Draveza.BL.Common;
+using NorveVia.Kis.BL.Account.Services;
+using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Account.Services.Restrictors;
+namespace NorveVia.Kis.BL.Account.Services.Restrictors;
 
 /// <see cref="LicenseRestrictor"/>.
 public sealed class BrinenoStatusLicenseRestrictor : LicenseRestrictor

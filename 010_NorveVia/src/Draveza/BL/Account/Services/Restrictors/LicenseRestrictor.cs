@@ -1,9 +1,9 @@
-using NorveVia.Draveza.BL.Account.Services;
+using NorveVia.Kis.BL.Account.Services;
 using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.BL.Account.Services.Restrictors;
+namespace NorveVia.Kis.BL.Account.Services.Restrictors;
 
 /// <see cref="LicenseRestrictor"/>.
 public abstract class LicenseRestrictor : ILicenseRestrictor

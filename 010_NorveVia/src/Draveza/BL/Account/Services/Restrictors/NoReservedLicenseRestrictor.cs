@@ -2,7 +2,7 @@ using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Activation;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.BL.Account.Services.Restrictors;
+namespace NorveVia.Kis.BL.Account.Services.Restrictors;
 
 /// <see cref="LicenseRestrictor"/>.
 public sealed class NoReservedLicenseRestrictor : LicenseRestrictor

@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Toasts;
 using NorveVia.UI.Platform.Toasts;
 
-namespace NorveVia.Draveza.UI.Balloons.Toasts.Builders
+namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
 {
     /// <summary>
     /// Represents the builder of Firewall Toasts

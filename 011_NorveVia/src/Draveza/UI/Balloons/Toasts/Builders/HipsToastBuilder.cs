@@ -8,7 +8,7 @@ using NorveVia.UI.Platform.Services.Toasts;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using NorveVia.UI.Platform.Toasts;
 
-namespace NorveVia.Draveza.UI.Balloons.Toasts.Builders
+namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
 {
     /// <summary>
     /// Represents the builder of Application Control Toasts

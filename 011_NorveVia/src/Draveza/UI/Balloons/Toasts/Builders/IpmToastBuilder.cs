@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security;
 using System.Text;
-using NorveVia.Draveza.UI.Balloons.Interfaces.Toasts;
-using NorveVia.Draveza.UI.Common.HtmlConverter;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Common.Services.Purchase.Scenarios;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Toasts;
+using NorveVia.Kis.UI.Balloons.Interfaces.Toasts;
+using NorveVia.Kis.UI.Common.HtmlConverter;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase.Scenarios;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Toasts;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.Ipm.Balloons;
 using NorveVia.Platform.NativeInterop.Eka.Ipm.ToastData;
@@ -27,7 +27,7 @@ using NorveVia.Platform.UI.Toasts;
 using NorveVia.Platform.UI.Toasts.Builders;
 using NorveVia.UI.Common.HtmlConverter.Tracer;
 
-namespace NorveVia.Draveza.UI.Balloons.Toasts.Builders
+namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
 {
     /// <summary>
     /// Represents builder for making Toasts about <see cref="IIpmBalloon"/>

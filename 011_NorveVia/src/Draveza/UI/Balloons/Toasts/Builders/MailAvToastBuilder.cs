@@ -4,7 +4,7 @@ using NorveVia.UI.Core.Toasts;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Toasts;
 
-namespace NorveVia.Draveza.UI.Balloons.Toasts.Builders
+namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
 {
     /// <summary>
     /// Represents the builder of MailAv Toasts.

@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Balloons.ViewModel;
+using NorveVia.Kis.UI.Balloons.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Balloons.View.NotificationType;
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType;
 
 public partial class LicenseRevokedBalloonView
 {

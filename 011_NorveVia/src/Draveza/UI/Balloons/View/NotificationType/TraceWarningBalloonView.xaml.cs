@@ -1,8 +1,8 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Balloons.ViewModel;
+using NorveVia.Kis.UI.Balloons.ViewModel;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Balloons.View.NotificationType
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType
 {
     /// <summary>
     /// Interaction logic for TraceWarningBalloonView.xaml

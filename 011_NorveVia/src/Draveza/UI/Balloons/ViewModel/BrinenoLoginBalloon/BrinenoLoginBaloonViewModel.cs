@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Reporting.ViewModel;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.UcpClient;
 using NorveVia.UI.Core;
@@ -14,7 +14,7 @@ using NorveVia.UI.Platform.Balloons;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 using NorveVia.UI.Platform.Services.Reports;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.BrinenoLoginBalloon;
+namespace NorveVia.Kis.UI.Balloons.ViewModel.BrinenoLoginBalloon;
 
 /// <summary>
 /// Pop-up reporting a sign-in to the online account portal, with where and from what it happened.

@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Wpf;
@@ -8,7 +8,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.BrinenoLoginBalloon;
+namespace NorveVia.Kis.UI.Balloons.ViewModel.BrinenoLoginBalloon;
 
 /// <summary>
 /// Pop-up for a failed connection to the account portal, linking to the help page for that error.

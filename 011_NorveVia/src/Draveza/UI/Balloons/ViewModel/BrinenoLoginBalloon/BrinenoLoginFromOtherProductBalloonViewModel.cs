@@ -2,7 +2,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Platform.Balloons;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.BrinenoLoginBalloon;
+namespace NorveVia.Kis.UI.Balloons.ViewModel.BrinenoLoginBalloon;
 
 /// <summary>
 /// Pop-up for an account sign-in from another product; it only shows the login name.

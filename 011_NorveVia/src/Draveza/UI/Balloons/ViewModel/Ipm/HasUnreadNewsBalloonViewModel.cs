@@ -1,13 +1,13 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.Balloons;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.Ipm;
+namespace NorveVia.Kis.UI.Balloons.ViewModel.Ipm;
 
 /// <summary>
 /// Pop-up saying there are unread news items, linking to the news list.

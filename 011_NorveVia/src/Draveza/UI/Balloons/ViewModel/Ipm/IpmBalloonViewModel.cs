@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Ipm.Balloons;
 using NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseNotification;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.Ipm;
+namespace NorveVia.Kis.UI.Balloons.ViewModel.Ipm;
 
 /// <summary>
 /// Pop-up for a licence message; it also adds its content id and severity to the statistics events

@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Balloons;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.LimitedOsSupport;
+namespace NorveVia.Kis.UI.Balloons.ViewModel.LimitedOsSupport;
 
 /// <summary>
 /// Pop-up about limited operating-system support; it reads no fields from its payload.

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.PatchManagement;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
@@ -6,7 +6,7 @@ using NorveVia.UI.Platform.Balloons;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.PatchManagement;
+namespace NorveVia.Kis.UI.Balloons.ViewModel.PatchManagement;
 
 /// <summary>
 /// Pop-up for one third-party product update; the text and the link both come from the notification

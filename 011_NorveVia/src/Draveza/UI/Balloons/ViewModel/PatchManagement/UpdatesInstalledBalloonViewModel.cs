@@ -1,12 +1,12 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.PatchManagement;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.PatchManagement;
+namespace NorveVia.Kis.UI.Balloons.ViewModel.PatchManagement;
 
 /// <summary>
 /// Pop-up summarising a batch of third-party update installs.

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.TaskBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskBalloons
 {
     /// <summary>
     /// Members number implicitly from 0, so an unset HttpVerdict reads as UrlAllowed.

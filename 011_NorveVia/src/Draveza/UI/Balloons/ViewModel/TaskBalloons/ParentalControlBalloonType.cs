@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.TaskBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskBalloons
 {
     /// <summary>
     /// Values follow declaration order, so inserting or reordering members renumbers later ones.

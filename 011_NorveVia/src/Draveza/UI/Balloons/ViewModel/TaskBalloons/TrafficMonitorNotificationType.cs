@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.TaskBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskBalloons
 {
     /// <summary>
     /// Zero is CannotConnect, so a default-initialized field reports that type.

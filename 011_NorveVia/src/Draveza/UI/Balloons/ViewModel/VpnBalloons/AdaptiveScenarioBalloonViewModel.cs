@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl
     .Balloons;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
@@ -8,7 +8,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.VpnBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons
 {
     using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
     using IAdaptiveScenarioEventData = NorveVia.Platform.NativeInterop.Eka.Ksde.AdaptiveScenarioEventData;

@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Vpn.Services;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Vpn;
@@ -10,7 +10,7 @@ using NorveVia.UI.Platform.Balloons.ViewModel;
 using static NorveVia.UI.Core.SharedStringExtensions;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.VpnBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons
 {
     using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
     using IAdaptiveScenarioProhibitedLocationEventData = NorveVia.Platform.NativeInterop.Eka.Ksde.AdaptiveScenarioProhibitedLocationEventData;

@@ -1,12 +1,12 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Balloons;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Core.Vpn;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.VpnBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons
 {
 	using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
 	using IAdaptiveScenarioRedirectionEventData = NorveVia.Platform.NativeInterop.Eka.Ksde.AdaptiveScenarioRedirectionEventData;

@@ -3,7 +3,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.VpnBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons
 {
     using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
     using ICannotStartKsdeEventData = NorveVia.Platform.NativeInterop.Eka.Ksde.CannotStartKsdeEventData;

@@ -3,7 +3,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.WifiProtection;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.VpnBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons
 {
 	using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
 	using IUnsecureWifiRecommendEnableVpnEventData = NorveVia.Platform.NativeInterop.Eka.Ksde.UnsecureWifiRecommendEnableVpnEventData;

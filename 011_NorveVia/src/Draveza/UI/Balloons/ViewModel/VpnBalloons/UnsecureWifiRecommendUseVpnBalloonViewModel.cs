@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.WifiProtection;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.VpnBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons
 {
     using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
     using IUnsecureWifiRecommendUseVpnEventData = NorveVia.Platform.NativeInterop.Eka.Ksde.UnsecureWifiRecommendUseVpnEventData;

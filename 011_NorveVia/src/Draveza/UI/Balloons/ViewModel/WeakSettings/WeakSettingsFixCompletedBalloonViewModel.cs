@@ -1,12 +1,12 @@
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.WeakSettings
+namespace NorveVia.Kis.UI.Balloons.ViewModel.WeakSettings
 {
     using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
     using IWeakSettingsFixCompletedBalloonData = NorveVia.Platform.NativeInterop.Eka.Bl.WeakSettingsFixCompletedBalloonData;

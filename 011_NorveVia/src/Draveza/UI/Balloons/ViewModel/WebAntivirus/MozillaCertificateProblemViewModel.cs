@@ -1,5 +1,5 @@
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Guards;
@@ -10,7 +10,7 @@ using System.Windows.Input;
 using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;
 
 // ReSharper disable once CheckNamespace
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.WebAntivirus;
+namespace NorveVia.Kis.UI.Balloons.ViewModel.WebAntivirus;
 
 using IBrowserSslProblemBalloon = NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.BrowserSslProblemBalloon;
 

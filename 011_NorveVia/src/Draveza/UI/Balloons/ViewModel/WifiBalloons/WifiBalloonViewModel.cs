@@ -1,6 +1,6 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.WifiProtection;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common;
@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
-namespace NorveVia.Draveza.UI.Balloons.ViewModel.WifiBalloons
+namespace NorveVia.Kis.UI.Balloons.ViewModel.WifiBalloons
 {
     using IConnectToNetworkEvent = NorveVia.Platform.NativeInterop.Eka.WifiProtection.ConnectToNetworkEvent;
     using IBalloonNotification = NorveVia.UI.Platform.Balloons.BalloonNotification;

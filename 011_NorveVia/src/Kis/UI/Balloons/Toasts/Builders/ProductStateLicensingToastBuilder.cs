@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using System;
 using System.Collections.Generic;
 using NorveVia.Kis.UI.Common;

@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.StatisticsSink;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.StatisticsSink;
 using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Platform.Services.Statistics.FeatureUsageStatistics;
 
-namespace NorveVia.Draveza.UI.Services.FeatureUsageStatistics.CompromisedAccounts
+namespace NorveVia.Kis.UI.Services.FeatureUsageStatistics.CompromisedAccounts
 {
 	/// <summary>
 	/// The base is constructed with StatisticProneFeature.BrowserPlugins, not CompromisedAccounts,

@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.StatisticsSink;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.StatisticsSink;
 using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Platform.Services.Statistics.FeatureUsageStatistics;
 
-namespace NorveVia.Draveza.UI.Services.FeatureUsageStatistics.EndOfLicense
+namespace NorveVia.Kis.UI.Services.FeatureUsageStatistics.EndOfLicense
 {
 	/// <summary>
 	/// End-of-license window statistics. Events go through AddEvent, not AddSingleEvent, so they

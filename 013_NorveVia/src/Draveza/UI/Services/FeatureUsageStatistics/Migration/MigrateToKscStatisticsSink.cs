@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.StatisticsSink;
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.StatisticsSink;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Enums.Activation;
 using NorveVia.UI.Core.Shared.Statistics;
@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services.Statistics.FeatureUsageStatistics;
 
-namespace NorveVia.Draveza.UI.Services.FeatureUsageStatistics.Migration
+namespace NorveVia.Kis.UI.Services.FeatureUsageStatistics.Migration
 {
 	/// <summary>
 	/// Records each step of moving the installation to the free managed tier. The string values of

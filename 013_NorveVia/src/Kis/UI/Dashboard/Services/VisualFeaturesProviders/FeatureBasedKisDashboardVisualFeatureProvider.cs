@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell.Services;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using JetBrains.Annotations;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;

@@ -1,9 +1,9 @@
 using System;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Dashboard.ViewModel.BaseTileViewModel;
-using NorveVia.Draveza.UI.Dashboard.Services.NotificationTiles;
+using NorveVia.Kis.UI.Dashboard.ViewModel.BaseTileViewModel;
+using NorveVia.Kis.UI.Dashboard.Services.NotificationTiles;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Services.Hdp;
+using NorveVia.Kis.UI.Services.Hdp;
 using NorveVia.Platform.UI.Shell.Services;
 
 namespace NorveVia.Kis.UI.Dashboard.ViewModel.NotificationPanelTiles

@@ -1,10 +1,10 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.OfferPrices.Models;
 using NorveVia.Kis.UI.OfferPrices.Services;
-using NorveVia.Draveza.UI.OfferPrices.ViewModels;
+using NorveVia.Kis.UI.OfferPrices.ViewModels;
 using NorveVia.Kis.UI.OfferPrices.Visuals.Controls;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Ipm;

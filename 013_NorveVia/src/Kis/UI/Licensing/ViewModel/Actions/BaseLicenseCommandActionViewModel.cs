@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Core.Statistic;

@@ -1,5 +1,5 @@
 using NorveVia.Kis.BL.Contracts.Account.Models;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel.Actions

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using System;
 using System.Windows.Input;
 using NorveVia.Kis.BL.Contracts.Account;
@@ -6,7 +6,7 @@ using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.Kis.BL.Contracts.Account.Models;
 using NorveVia.Kis.BL.Contracts.Account.Models.AdditionalInfo;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Licensing.Converters;
 using NorveVia.Kis.UI.Licensing.Enums;
 using NorveVia.Kis.UI.Licensing.Services;

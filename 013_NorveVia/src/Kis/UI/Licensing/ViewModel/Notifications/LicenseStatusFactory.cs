@@ -1,7 +1,7 @@
 using System.Linq;
 using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.Kis.BL.Contracts.Account.Models;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Licensing.ViewModel.Actions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;

@@ -9,7 +9,7 @@ using NorveVia.Kis.BL.Contracts.Account.Attributes;
 using NorveVia.Kis.BL.Contracts.Account.Models;
 using NorveVia.Kis.UI.MainWindow.Controls.MainMenu;
 using NorveVia.Kis.UI.Bootstrapping;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Licensing.Services;
 using NorveVia.Kis.UI.Licensing.ViewModel.Notifications;
 using NorveVia.Kis.UI.Services.ViewNavigation;

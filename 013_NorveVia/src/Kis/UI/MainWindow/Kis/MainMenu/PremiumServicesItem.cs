@@ -1,7 +1,7 @@
 using System;
 using NorveVia.Kis.UI.MainWindow.Controls.MainMenu;
 using NorveVia.Kis.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.PremiumServices.Services;
+using NorveVia.Kis.UI.PremiumServices.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Executing;

@@ -8,7 +8,7 @@ using System.Windows.Threading;
 
 using Prism.Regions;
 
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.MainWindow.Controls.MainMenu;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.ViewModel.Behaviors.ExpandableContent;

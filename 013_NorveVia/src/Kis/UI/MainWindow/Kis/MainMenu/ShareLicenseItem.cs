@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.MainWindow.Kis.MainMenu
     using NorveVia.UI.Framework.UiKit.Controls;
     using NorveVia.UI.Framework.UiKit.Interactivity;
     using NorveVia.UI.Platform.Ipm.Services;
-    using NorveVia.Draveza.UI.Common.Services.Purchase;
+    using NorveVia.Kis.UI.Common.Services.Purchase;
     using NorveVia.Kis.UI.MainWindow.Services;
     using NorveVia.Kis.UI.MainWindow.ViewModel.Notifications.ShareLicense;
     using NorveVia.Kis.UI.Services;

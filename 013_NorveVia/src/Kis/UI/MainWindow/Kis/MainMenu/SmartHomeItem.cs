@@ -3,7 +3,7 @@ namespace NorveVia.Kis.UI.MainWindow.Kis.MainMenu
     using System;
     using NorveVia.Kis.UI.MainWindow.Controls.MainMenu;
     using NorveVia.Kis.UI.Services.ViewNavigation;
-    using NorveVia.Draveza.UI.SmartHome.Services;
+    using NorveVia.Kis.UI.SmartHome.Services;
     using NorveVia.UI.Common.Services.Purchase.Scenarios;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.Log;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using NorveVia.Kis.UI.MainWindow.Kis.MainMenu;
 using NorveVia.Kis.UI.MainWindow.Kis.MainMenu.Footers;
-using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Shell.Services;

@@ -1,5 +1,5 @@
 using NorveVia.Kis.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo.Misc;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.StatisticsSink;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.StatisticsSink;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Framework.Exceptions;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.StatisticsSink;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.StatisticsSink;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Framework.Exceptions;

@@ -1,6 +1,6 @@
 using System.Diagnostics;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.Migration;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.StatisticsSink;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.Migration;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.StatisticsSink;
 using NorveVia.Kis.UI.UcpRegistration.Services;
 using NorveVia.Kis.UI.UcpRegistration.Services.AccountExistence;
 using NorveVia.Kis.UI.UcpRegistration.ViewModel;

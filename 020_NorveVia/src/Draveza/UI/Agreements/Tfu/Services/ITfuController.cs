@@ -1,6 +1,6 @@
 using NorveVia.UI.Core.Agreements;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Services
+namespace NorveVia.Kis.UI.Agreements.Tfu.Services
 {
 	/// <summary>
 	/// Drives the agreements step: reading, accepting and moving between agreement pages.

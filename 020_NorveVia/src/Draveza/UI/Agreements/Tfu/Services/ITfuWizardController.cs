@@ -1,7 +1,7 @@
 using System;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Services
+namespace NorveVia.Kis.UI.Agreements.Tfu.Services
 {
 	/// <summary>
 	/// Wizard form of the controller. CurrentPage is the page model to show, and Finished is raised

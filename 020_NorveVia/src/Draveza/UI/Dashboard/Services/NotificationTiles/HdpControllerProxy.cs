@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Services.Hdp;
+using NorveVia.Kis.UI.Services.Hdp;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Guards;
@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Threading.Executing;
 using System;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.Dashboard.Services.NotificationTiles;
+namespace NorveVia.Kis.UI.Dashboard.Services.NotificationTiles;
 
 /// <summary>
 /// Stands in for the home network protection controller, which exists only after the finalization

@@ -6,12 +6,12 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Services;
 using NorveVia.UI.Platform.Views.NotificationCenter.ViewModel;
 using System;
-using NorveVia.Draveza.UI.MainWindow.Services;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.MainWindow.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.Platform.UI.Shell.Services;
 
-namespace NorveVia.Draveza.UI.Dashboard.ViewModel.BaseTileViewModel;
+namespace NorveVia.Kis.UI.Dashboard.ViewModel.BaseTileViewModel;
 
 /// <summary>
 /// Base class for dashboard tiles that reflect one product feature and rebuild their whole state

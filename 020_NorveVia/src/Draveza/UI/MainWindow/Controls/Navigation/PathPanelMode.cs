@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.MainWindow.ViewModel;
+using NorveVia.Kis.UI.MainWindow.ViewModel;
 using NorveVia.UI.Framework.Mvvm;
 using System;
 using System.Windows;
@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using NorveVia.UI.Platform.Services.ViewModel;
 
-namespace NorveVia.Draveza.UI.MainWindow.Controls.Navigation
+namespace NorveVia.Kis.UI.MainWindow.Controls.Navigation
 {
     /// <summary>
     /// Modes of the Navigation Bar paths

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.MainWindow.UserControls.PanelControls
+namespace NorveVia.Kis.UI.MainWindow.UserControls.PanelControls
 {
   /// <summary>
   /// Content control with two bindable flags; its look comes from a theme style keyed to

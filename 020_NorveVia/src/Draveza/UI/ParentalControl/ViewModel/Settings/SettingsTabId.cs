@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Settings
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings
 {
     /// <summary>
     /// Tabs of the parental control settings, numbered from 0 in this order.

@@ -5,7 +5,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Services.ProductFeatures.Details
+namespace NorveVia.Kis.UI.Services.ProductFeatures.Details
 {
   /// <summary>
   /// Common base for product features: it holds the id, exposes state-change notification and

@@ -5,7 +5,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Services.ProductFeatures.Details
+namespace NorveVia.Kis.UI.Services.ProductFeatures.Details
 {
   /// <summary>
   /// A feature whose visibility and installed state come from delegates supplied by the caller

@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider;
 using NorveVia.Platform.UI.Shell.Services;
 
-namespace NorveVia.Draveza.UI.Services.ProductFeatures.Details
+namespace NorveVia.Kis.UI.Services.ProductFeatures.Details
 {
   internal sealed class BlControlledFeature : BaseBlControlledFeature
   {

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Services.ProductFeatures.Details
+namespace NorveVia.Kis.UI.Services.ProductFeatures.Details
 {
     /// <summary>
     /// Describes the reasons why a feature is blocked.

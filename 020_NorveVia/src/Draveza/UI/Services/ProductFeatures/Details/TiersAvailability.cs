@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Services.ProductFeatures.Details
+namespace NorveVia.Kis.UI.Services.ProductFeatures.Details
 {
     /// <summary>
     /// Describes the tiers in which a feature is available.

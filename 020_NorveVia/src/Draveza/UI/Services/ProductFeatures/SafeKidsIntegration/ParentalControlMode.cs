@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.ProductFeatures.SafeKidsIntegration
+namespace NorveVia.Kis.UI.Services.ProductFeatures.SafeKidsIntegration
 {
     /// <summary>
     /// Undetermined is the default (0) before a mode has been chosen.

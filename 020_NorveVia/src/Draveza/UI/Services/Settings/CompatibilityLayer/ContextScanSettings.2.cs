@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Services.Settings.CompatibilityLayer;
+namespace NorveVia.Kis.UI.Services.Settings.CompatibilityLayer;
 
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ContextScan;

@@ -2,7 +2,7 @@ using System;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ContextScan;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Services.Settings.CompatibilityLayer
+namespace NorveVia.Kis.UI.Services.Settings.CompatibilityLayer
 {
     /// <summary>
     /// Context scan settings have no on/off switch; Enabled always throws and IsEnableSupported

@@ -6,7 +6,7 @@ using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSet
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Services.Settings.TrustedApplications;
+namespace NorveVia.Kis.UI.Services.Settings.TrustedApplications;
 
 /// <summary>
 /// Edits a list of trusted application exclusions keyed by file path, with ordinal, case-sensitive

@@ -1,9 +1,9 @@
 namespace NorveVia.Platform.UI.Shell.Bootstrapping.MainWindowServiceInitializationStage;
 
 using NorveVia.Kis.UI.Bootstrapping;
-using NorveVia.Draveza.UI.Bootstrapping;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.UI.Framework.IoC;
 
 /// <summary>

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Services.ProductFeatures.Details;
+using NorveVia.Kis.UI.Services.ProductFeatures.Details;
 using NorveVia.Kis.UI.Services.ProductFeatures.Details;
 
 namespace NorveVia.Platform.UI.Shell.Services.ProductFeatures

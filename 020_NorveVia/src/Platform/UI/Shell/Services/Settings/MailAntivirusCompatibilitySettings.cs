@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Services.Settings.CompatibilityLayer;
+using NorveVia.Kis.UI.Services.Settings.CompatibilityLayer;
 using NorveVia.Platform.NativeInterop.Eka.CompatibilityLayer;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.MailAv;
 using NorveVia.UI.Platform.Services.Settings;

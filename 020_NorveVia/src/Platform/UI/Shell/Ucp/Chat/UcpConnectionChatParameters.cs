@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Common.Log;

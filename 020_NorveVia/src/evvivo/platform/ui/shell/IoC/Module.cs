@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using NorveVia.UI.Framework.IoC.Lifetime;
 using NorveVia.UI.Framework.IoC.Modularity.Descriptors;
-using NorveVia.Draveza.UI.Alerts.Services;
+using NorveVia.Kis.UI.Alerts.Services;
 using Services = NorveVia.Platform.UI.Shell.Services;
 using Ac = NorveVia.Platform.UI.Shell.AiAgentsControl;
 

@@ -3,9 +3,9 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ApplicationControl.Model;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ApplicationControl.Model;
+using NorveVia.Kis.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Enums.Hips;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
@@ -20,15 +20,15 @@ using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 using NorveVia.UI.Platform.Services.Reports;
 using NorveVia.UI.Platform.Services.Threats;
 using static NorveVia.UI.Platform.Services.Alerts.Services.EventTypeMapping;
-using NorveVia.Draveza.UI.Alerts.Services;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity;
-using NorveVia.Draveza.UI.Alerts.Services.Help;
-using NorveVia.Draveza.UI.InformationCenter.Services;
+using NorveVia.Kis.UI.Alerts.Services;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity;
+using NorveVia.Kis.UI.Alerts.Services.Help;
+using NorveVia.Kis.UI.InformationCenter.Services;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Eka.Optional;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel.Hips
+namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
 {
     public class HipsAlertViewModelBase : AskObjectAlertViewModelBase
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Alerts.Services;
-using NorveVia.Draveza.UI.Services.Ksn;
+using NorveVia.Kis.UI.Alerts.Services;
+using NorveVia.Kis.UI.Services.Ksn;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;
@@ -15,7 +15,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Alerts;
 using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel.Hips
+namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
 {
     /// <summary>
     /// Alert asking whether to trust, restrict or block a program. Crowd statistics arrive later

@@ -7,7 +7,7 @@ using NorveVia.UI.Platform.Services.Threats;
 using System;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel.Hips
+namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
 {
     /// <summary>
     /// Threat alert with a help link to the threat description.

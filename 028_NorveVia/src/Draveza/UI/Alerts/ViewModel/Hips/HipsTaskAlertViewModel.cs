@@ -13,7 +13,7 @@ using NorveVia.UI.Platform.Services.Alerts.Services;
 using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel.Hips
+namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
 {
     /// <summary>
     /// Alert offering disinfect, delete or ignore for a threat found in a process. Each option is

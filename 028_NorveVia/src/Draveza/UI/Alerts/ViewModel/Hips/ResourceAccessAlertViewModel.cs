@@ -1,9 +1,9 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Alerts.Services;
-using NorveVia.Draveza.UI.ApplicationControl.Model;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Alerts.Services;
+using NorveVia.Kis.UI.ApplicationControl.Model;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
@@ -16,9 +16,9 @@ using NorveVia.UI.Platform.Services.Threats;
 using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.ApplicationControl;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel.Hips
+namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
 {
     /// <summary>
     /// Alert about a process accessing a protected resource. It shows the resource's group path,

@@ -1,7 +1,7 @@
-using NorveVia.Draveza.UI.Alerts.Services;
-using NorveVia.Draveza.UI.ApplicationControl.Model;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Alerts.Services;
+using NorveVia.Kis.UI.ApplicationControl.Model;
+using NorveVia.Kis.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.Alerts;
@@ -10,7 +10,7 @@ using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 using NorveVia.UI.Platform.Services.Threats;
 using System;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel.Hips
+namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
 {
     /// <summary>
     /// Adds nothing beyond HipsAlertViewModelBase except tracing its classification. All content

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.ApplicationControl.Service.ApplicationCategorizer
+namespace NorveVia.Kis.UI.ApplicationControl.Service.ApplicationCategorizer
 {
     public enum SecurityRatingAction
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.Service.ApplicationCategorizer
+namespace NorveVia.Kis.UI.ApplicationControl.Service.ApplicationCategorizer
 {
     /// <summary>
     /// Pairs a process with its analysis progress. The progress value is a percentage, so it is

@@ -1,12 +1,12 @@
-using NorveVia.Draveza.UI.ApplicationControl.Services;
-using NorveVia.Draveza.UI.Services.Password;
+using NorveVia.Kis.UI.ApplicationControl.Services;
+using NorveVia.Kis.UI.Services.Password;
 using NorveVia.UI.Framework.Guards;
 
 using Prism.Regions;
 
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.View.ApplicationActivity
+namespace NorveVia.Kis.UI.ApplicationControl.View.ApplicationActivity
 {
     public partial class ApplicationActivityView : Window
     {

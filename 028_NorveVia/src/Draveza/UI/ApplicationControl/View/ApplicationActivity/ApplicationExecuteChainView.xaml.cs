@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.View.ApplicationActivity
+namespace NorveVia.Kis.UI.ApplicationControl.View.ApplicationActivity
 {
     public partial class ApplicationExecuteChainView : Window
     {

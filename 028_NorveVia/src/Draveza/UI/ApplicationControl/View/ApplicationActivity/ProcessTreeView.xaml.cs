@@ -1,11 +1,11 @@
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity;
 
 using Prism.Regions;
 
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.View.ApplicationActivity
+namespace NorveVia.Kis.UI.ApplicationControl.View.ApplicationActivity
 {
     public partial class ProcessTreeView : UserControl
     {

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.View.ApplicationManager
+namespace NorveVia.Kis.UI.ApplicationControl.View.ApplicationManager
 {
     public partial class ApplicationFirewallRulesPage : UserControl
     {

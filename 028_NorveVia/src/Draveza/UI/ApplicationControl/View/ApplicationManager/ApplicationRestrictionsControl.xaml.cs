@@ -2,7 +2,7 @@ using Prism.Regions;
 
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.View.ApplicationManager
+namespace NorveVia.Kis.UI.ApplicationControl.View.ApplicationManager
 {
     public partial class ApplicationRestrictionsControl : UserControl, IRegionMemberLifetime
     {

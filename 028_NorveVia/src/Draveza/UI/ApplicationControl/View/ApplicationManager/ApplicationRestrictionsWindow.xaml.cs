@@ -1,9 +1,9 @@
-using NorveVia.Draveza.UI.Services.Password;
+using NorveVia.Kis.UI.Services.Password;
 using NorveVia.UI.Framework.Guards;
 
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.View.ApplicationManager
+namespace NorveVia.Kis.UI.ApplicationControl.View.ApplicationManager
 {
     public partial class ApplicationRestrictionsWindow : Window
     {

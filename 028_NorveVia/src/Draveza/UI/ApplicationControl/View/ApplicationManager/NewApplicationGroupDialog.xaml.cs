@@ -3,7 +3,7 @@ using NorveVia.UI.Framework.Guards;
 
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.View.ApplicationManager
+namespace NorveVia.Kis.UI.ApplicationControl.View.ApplicationManager
 {
     public partial class NewApplicationGroupDialog : Window
     {

@@ -2,7 +2,7 @@ using Prism.Regions;
 
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.View.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.View.ApplicationRulesEdit
 {
     public partial class ApplicationRulesEditControl : UserControl, IRegionMemberLifetime
     {

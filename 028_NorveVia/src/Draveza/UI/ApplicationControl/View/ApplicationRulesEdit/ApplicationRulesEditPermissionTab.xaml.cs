@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.View.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.View.ApplicationRulesEdit
 {
     public partial class ApplicationRulesEditPermissionTab : UserControl
     {

@@ -1,11 +1,11 @@
 using System.Windows;
 
-using NorveVia.Draveza.UI.Services.Password;
+using NorveVia.Kis.UI.Services.Password;
 
 using NorveVia.UI.Framework.Guards;
 
 
-namespace NorveVia.Draveza.UI.ApplicationControl.View.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.View.ApplicationRulesEdit
 {
     public partial class ApplicationRulesEditView : Window
     {

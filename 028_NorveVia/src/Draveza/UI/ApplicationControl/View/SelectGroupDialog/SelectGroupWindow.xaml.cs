@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.View.SelectGroupDialog
+namespace NorveVia.Kis.UI.ApplicationControl.View.SelectGroupDialog
 {
     public partial class SelectGroupWindow : Window
     {

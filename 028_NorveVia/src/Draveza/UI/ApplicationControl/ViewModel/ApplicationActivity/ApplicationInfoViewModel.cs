@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
 {
     using System;
     using System.Collections.Generic;
@@ -7,9 +7,9 @@ namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity
     using System.Windows.Input;
     using System.Windows.Threading;
 
-    using NorveVia.Draveza.UI.ApplicationControl.Service;
-    using NorveVia.Draveza.UI.Services.Ksn;
-    using NorveVia.Draveza.UI.Services.ApplicationControl;
+    using NorveVia.Kis.UI.ApplicationControl.Service;
+    using NorveVia.Kis.UI.Services.Ksn;
+    using NorveVia.Kis.UI.Services.ApplicationControl;
     using NorveVia.Platform.NativeInterop.Enums.Hips;
     using NorveVia.Platform.NativeInterop.Eka.AppCtrl;
     using NorveVia.Platform.NativeInterop.Eka.AppCtrl.ApplicationGroup;

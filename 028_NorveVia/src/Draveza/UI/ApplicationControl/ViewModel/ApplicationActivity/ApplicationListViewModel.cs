@@ -1,9 +1,9 @@
-using NorveVia.Draveza.UI.Services.ApplicationControl;
-using NorveVia.Draveza.UI.Services.Settings.TrustedApplications;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
-using NorveVia.Draveza.UI.ApplicationControl.Service.ApplicationActivity;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.Settings.TrustedApplications;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.Service.ApplicationActivity;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Platform.NativeInterop.Enums.AppCtrl.facade.product.ui;
 using NorveVia.Platform.NativeInterop.Enums.Hips;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
@@ -36,7 +36,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
 {
     /// <summary>
     /// Lists applications seen by application control for the current pane, polls their running

@@ -1,6 +1,6 @@
 using System;
 
-using NorveVia.Draveza.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.Service;
 using NorveVia.Platform.NativeInterop.Enums.ApplicationControl;
 using NorveVia.Platform.NativeInterop.Enums.Hips;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Extensions.DateTimes;
 using NorveVia.UI.Framework.Extensions.Enums;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
 {
     /// <summary>
     /// View model for one process. Identity fields are set once in the constructor; afterwards only

@@ -3,7 +3,7 @@ using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Extensions;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
 {
     /// <summary>
     /// Takes cumulative download and upload byte counters and derives per-second speeds from the

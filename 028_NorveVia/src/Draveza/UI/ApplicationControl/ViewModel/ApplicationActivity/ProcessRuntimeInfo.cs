@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
 {
     /// <summary>
     /// CPU, memory and disk figures for one process. CPU usage is computed from deltas between

@@ -1,11 +1,11 @@
-using NorveVia.Draveza.UI.ApplicationControl.Model;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRules;
-using NorveVia.Draveza.UI.Common;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ApplicationControl.Model;
+using NorveVia.Kis.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRules;
+using NorveVia.Kis.UI.Common;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.Helpers;
@@ -42,7 +42,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using ResultCode = NorveVia.Platform.NativeInterop.Eka.ResultCode;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationActivity
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
 {
     [UiEventStatistics(Send = Send.OnlyOnce, StatisticsFeature = UiStatisticsFeature.HipsTree)]
     public sealed class ProcessTreeViewModel : BaseViewModel, IActivationAware

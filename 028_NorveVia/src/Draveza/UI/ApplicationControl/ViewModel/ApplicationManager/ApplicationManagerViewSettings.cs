@@ -1,7 +1,7 @@
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager
 {
     /// <summary>
     /// View options for the application list. Each setter logs and raises notifications only when

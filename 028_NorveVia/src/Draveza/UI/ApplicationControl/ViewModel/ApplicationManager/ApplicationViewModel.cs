@@ -4,12 +4,12 @@ using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Media;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager.Notifications;
-using NorveVia.Draveza.UI.NetworkMonitor.ViewModel;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
-using NorveVia.Draveza.UI.Services.Statistics;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager.Notifications;
+using NorveVia.Kis.UI.NetworkMonitor.ViewModel;
+using NorveVia.Kis.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.Statistics;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl;
@@ -30,7 +30,7 @@ using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager
 {
     /// <summary>
     /// Tree item for one application: file details, icon, signature, popularity, traffic and launch

@@ -1,7 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Security.Cryptography;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager
 {
     /// <summary>
     /// Pairs a copy of the full program tree with the subset that has network access. Rebuilding

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ApplicationControl.Enums;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.ApplicationControl.Enums;
+using NorveVia.Kis.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.NativeInterop.Enums.Hips;
@@ -17,7 +17,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager
 {
     /// <summary>
     /// Screen model for one application's network access. It sums up the per-resource rules below

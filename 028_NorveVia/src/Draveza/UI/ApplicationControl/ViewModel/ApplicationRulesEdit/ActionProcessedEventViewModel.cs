@@ -1,6 +1,6 @@
 using NorveVia.UI.Platform.Reports.Model.ApplicationControl;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
 	public sealed class ActionProcessedEventViewModel : AppControlEventViewModel
 	{

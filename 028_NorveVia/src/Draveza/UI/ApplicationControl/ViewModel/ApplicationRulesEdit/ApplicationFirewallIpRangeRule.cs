@@ -1,7 +1,7 @@
-using NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
 using NorveVia.Platform.NativeInterop.Structs;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
 	public sealed class ApplicationFirewallIpRangeRule : ApplicationFirewallWebServiceRule
 	{

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
-using NorveVia.Draveza.UI.NetworkMonitor.ViewModel;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
-using NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall;
+using NorveVia.Kis.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.NetworkMonitor.ViewModel;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Enums.Firewall;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
@@ -23,12 +23,12 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
 using Direction = NorveVia.Platform.NativeInterop.Enums.Firewall.Direction;
-using NetworkProtocol = NorveVia.Draveza.UI.Services.NetworkProtocol;
-using IcmpDisplayCode = NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall.IcmpDisplayCode;
-using IcmpDisplayType = NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall.IcmpDisplayType;
-using IcmpV6Type = NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall.IcmpV6Type;
+using NetworkProtocol = NorveVia.Kis.UI.Services.NetworkProtocol;
+using IcmpDisplayCode = NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall.IcmpDisplayCode;
+using IcmpDisplayType = NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall.IcmpDisplayType;
+using IcmpV6Type = NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall.IcmpV6Type;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     public sealed class ApplicationFirewallRuleOverFacade : BaseViewModel, IPermissionChangedEventListener, IFirewallRuleParametersProvider
     {

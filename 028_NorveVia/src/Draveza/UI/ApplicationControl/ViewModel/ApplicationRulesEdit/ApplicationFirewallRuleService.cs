@@ -1,14 +1,14 @@
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     using System;
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
-    using NorveVia.Draveza.UI.ApplicationControl.Enums;
-    using NorveVia.Draveza.UI.ApplicationControl.Service;
-    using NorveVia.Draveza.UI.Services;
-    using NorveVia.Draveza.UI.Services.ApplicationControl;
-    using NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall;
+    using NorveVia.Kis.UI.ApplicationControl.Enums;
+    using NorveVia.Kis.UI.ApplicationControl.Service;
+    using NorveVia.Kis.UI.Services;
+    using NorveVia.Kis.UI.Services.ApplicationControl;
+    using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
     using NorveVia.Platform.NativeInterop.Structs;
     using NorveVia.UI.Framework.Guards;
 

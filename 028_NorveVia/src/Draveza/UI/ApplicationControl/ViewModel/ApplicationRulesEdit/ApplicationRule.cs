@@ -1,12 +1,12 @@
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     using System;
     using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
     using NorveVia.Kis.UI.ApplicationControl.Enums;
     using System.Collections.ObjectModel;
     using System.Windows.Input;
-    using NorveVia.Draveza.UI.ApplicationControl.Enums;
-    using NorveVia.Draveza.UI.Services.ApplicationControl;
+    using NorveVia.Kis.UI.ApplicationControl.Enums;
+    using NorveVia.Kis.UI.Services.ApplicationControl;
     using NorveVia.Platform.NativeInterop.Structs;
     using NorveVia.UI.Core.Events;
     using NorveVia.UI.Framework.Eka.Optional;

@@ -1,12 +1,12 @@
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     using System;
     using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
     using NorveVia.Kis.UI.ApplicationControl.Enums;
     using System.Windows.Input;
-    using NorveVia.Draveza.UI.ApplicationControl.Enums;
-    using NorveVia.Draveza.UI.Services;
-    using NorveVia.Draveza.UI.Services.ApplicationControl;
+    using NorveVia.Kis.UI.ApplicationControl.Enums;
+    using NorveVia.Kis.UI.Services;
+    using NorveVia.Kis.UI.Services.ApplicationControl;
     using NorveVia.Platform.UI.Shell.ApplicationControl;
     using NorveVia.UI.Framework.Exceptions;
     using NorveVia.UI.Framework.Extensions.Enums;

@@ -1,6 +1,6 @@
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
-    using NorveVia.Draveza.UI.ApplicationControl.Enums;
+    using NorveVia.Kis.UI.ApplicationControl.Enums;
     using NorveVia.Platform.UI.Shell.ApplicationControl;
     using NorveVia.UI.Framework.Guards;
 

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     using NorveVia.Platform.NativeInterop.Structs;
     using NorveVia.UI.Framework.Guards;

@@ -1,8 +1,8 @@
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.ApplicationControl.Enums;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager;
-using NorveVia.Draveza.UI.Services.Ksn;
+using NorveVia.Kis.UI.ApplicationControl.Enums;
+using NorveVia.Kis.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager;
+using NorveVia.Kis.UI.Services.Ksn;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.NativeInterop.Structs.Hips;
@@ -18,7 +18,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.ApplicationControl;
 using System;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     /// <summary>
     /// Receives security rating results through the callback interface. QueryInterface always
@@ -29,7 +29,7 @@ namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
     {
         public ApplicationRulesEditFileTabViewModel(
             [NotNull] global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Application application,
-            [NotNull] global::NorveVia.Draveza.UI.Services.Ksn.FileAdvisorService fileAdvisorService,
+            [NotNull] global::NorveVia.Kis.UI.Services.Ksn.FileAdvisorService fileAdvisorService,
             [NotNull] global::NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IApplicationSecurityRatingProvider securityRatingProvider,
             [NotNull] global::NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IApplicationInfoProvider applicationInfoProvider,
             [NotNull] global::NorveVia.Platform.UI.Ksn.ViewModel.FileAdvisorViewModelFactory fileAdvisorViewModelFactory)

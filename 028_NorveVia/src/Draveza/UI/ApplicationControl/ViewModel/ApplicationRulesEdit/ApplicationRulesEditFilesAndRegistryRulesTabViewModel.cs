@@ -1,6 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     /// <summary>
     /// Tab for file and registry rules. All behaviour comes from ResourceTreeViewModel with the

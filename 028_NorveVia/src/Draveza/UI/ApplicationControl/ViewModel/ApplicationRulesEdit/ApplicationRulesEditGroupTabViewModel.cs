@@ -1,8 +1,8 @@
 using System.Windows.Threading;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.ApplicationControl.Enums;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager;
-using NorveVia.Draveza.UI.Services.Ksn;
+using NorveVia.Kis.UI.ApplicationControl.Enums;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager;
+using NorveVia.Kis.UI.Services.Ksn;
 using NorveVia.Platform.NativeInterop.Enums.Hips;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.Platform.NativeInterop.Eka.KiskesCommon.Ui.Facade;
@@ -19,7 +19,7 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Reports.Model.ApplicationControl;
 using NorveVia.UI.Platform.Services.ApplicationControl;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     /// <summary>
     /// Group tab view model. It only shows the application's name as the group name. That name is

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Threading;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.Platform.NativeInterop.Eka.KiskesCommon.Ui.Facade;
 using NorveVia.UI.Framework.Extensions.DateTimes;
@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Reports.Model.ApplicationControl;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     /// <summary>
     /// Launch history tab. The execute count and last start come from the given info at

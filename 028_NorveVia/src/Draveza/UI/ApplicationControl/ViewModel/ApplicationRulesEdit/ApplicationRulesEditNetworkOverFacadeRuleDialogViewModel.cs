@@ -1,11 +1,11 @@
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Alerts.ViewModel;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Settings.ViewModel;
-using NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall;
-using NorveVia.Draveza.UI.Shell.Privileges.Service;
-using NorveVia.Draveza.Utility.Alerts.Notifications;
+using NorveVia.Kis.UI.Alerts.ViewModel;
+using NorveVia.Kis.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
+using NorveVia.Kis.UI.Shell.Privileges.Service;
+using NorveVia.Kis.Utility.Alerts.Notifications;
 using NorveVia.Platform.NativeInterop.Enums.Firewall;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.UI.Shell.ApplicationControl;
@@ -18,7 +18,7 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     /// <summary>
     /// Dialog for adding or editing one network rule of an application. Edits go straight into

@@ -6,11 +6,11 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Windows.Input;
 using System.Windows.Media;
-using NorveVia.Draveza.UI.ApplicationControl.Enums;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Settings.ViewModel;
-using NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.ApplicationControl.Enums;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
+using NorveVia.Kis.UI.Services.ApplicationControl;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Enums.Firewall;
 using NorveVia.Platform.NativeInterop.Structs;
@@ -29,9 +29,9 @@ using NorveVia.UI.Platform.Services.Settings;
 using ApplicationInfo = NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.ApplicationInfo;
 using IApplicationInfo = NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IApplicationInfoProvider;
 using IPlatformSettings = NorveVia.Platform.UI.Shell.Services.IPlatformSettingsManager;
-using NorveVia.Draveza.UI.Alerts.ViewModel;
+using NorveVia.Kis.UI.Alerts.ViewModel;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     public sealed class ApplicationRulesEditNetworkRuleDialogViewModel : BaseViewModel
     {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.Service;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.UI.Core.RelayCommand;
 using NorveVia.UI.Core.Extensions;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     /// <summary>
     /// Shows one application's network rules. Commands only send requests to the session; the list

@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     /// <summary>
     /// Adds nothing of its own. It passes the session and root resource to ResourceTreeViewModel.

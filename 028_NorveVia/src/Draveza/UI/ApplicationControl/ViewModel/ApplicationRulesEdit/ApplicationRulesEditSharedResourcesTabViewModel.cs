@@ -1,6 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     /// <summary>
     /// Shared resources tab with the same tree behaviour; it differs only by type.

@@ -5,12 +5,12 @@ using System.Linq;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.ApplicationControl.Enums;
-using NorveVia.Draveza.UI.ApplicationControl.Plugin.Addin;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
-using NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationManager.Notifications;
-using NorveVia.Draveza.UI.Services.MessageBox;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ApplicationControl.Enums;
+using NorveVia.Kis.UI.ApplicationControl.Plugin.Addin;
+using NorveVia.Kis.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager.Notifications;
+using NorveVia.Kis.UI.Services.MessageBox;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.NativeInterop.Enums.Hips;
@@ -35,7 +35,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.ApplicationControl;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     /// <summary>
     /// Edits the rules of one application or one group in an isolated session. Changes are written

@@ -1,7 +1,7 @@
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Reports.Model.ApplicationControl;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     public sealed class GroupChangedEventViewModel : AppControlEventViewModel
     {

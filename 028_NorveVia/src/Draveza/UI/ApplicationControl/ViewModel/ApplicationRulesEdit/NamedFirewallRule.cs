@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
 	/// <summary>
 	/// Plain fields with no validation, so Name may be null.

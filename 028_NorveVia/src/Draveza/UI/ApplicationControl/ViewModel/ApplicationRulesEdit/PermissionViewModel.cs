@@ -2,7 +2,7 @@ using NorveVia.Platform.UI.Shell.ApplicationControl;
 using NorveVia.UI.Framework.Extensions.Enums;
 using System;
 
-namespace NorveVia.Draveza.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
+namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
     public sealed class PermissionViewModel : AppPermissionContextMenuViewModel
     {

@@ -2,7 +2,7 @@ using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 using System;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.Licensing.ViewModel.Properties
+namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
 {
 	/// <summary>
 	/// Source of licence property entries; raise Changed so consumers know to call

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Licensing.ViewModel.Properties
+namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
 {
     /// <summary>
     /// Keys that identify licence and subscription fields. Values are implicit from 0 in

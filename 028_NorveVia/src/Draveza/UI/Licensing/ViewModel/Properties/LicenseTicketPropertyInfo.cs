@@ -2,7 +2,7 @@ using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Licensing.ViewModel.Properties
+namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
 {
     public sealed class LicenseTicketPropertyInfo :
         BaseLicensePropertyInfo

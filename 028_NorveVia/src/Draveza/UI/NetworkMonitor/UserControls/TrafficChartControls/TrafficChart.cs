@@ -7,9 +7,9 @@ using System.Windows.Controls;
 using NorveVia.UI.Core.Visuals.Converters.NumberConverters;
 using System.Windows.Shapes;
 using NorveVia.UI.Framework.Extensions.Enumerables;
-using NorveVia.Draveza.UI.NetworkMonitor.ViewModel;
+using NorveVia.Kis.UI.NetworkMonitor.ViewModel;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.UserControls.TrafficChartControls
+namespace NorveVia.Kis.UI.NetworkMonitor.UserControls.TrafficChartControls
 {
     /// <summary>
     /// Use this element to show network traffic statistical diagram

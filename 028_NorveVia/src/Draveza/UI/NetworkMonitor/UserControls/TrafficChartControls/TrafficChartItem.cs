@@ -2,10 +2,10 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 
-using NorveVia.Draveza.UI.NetworkMonitor.ViewModel;
+using NorveVia.Kis.UI.NetworkMonitor.ViewModel;
 using NorveVia.UI.Framework.UiKit.Extensions;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.UserControls.TrafficChartControls;
+namespace NorveVia.Kis.UI.NetworkMonitor.UserControls.TrafficChartControls;
 
 /// <summary>
 /// Draws one chart slot as two columns, input and output, each scaled against MaxValue and the

@@ -1,7 +1,7 @@
-using NorveVia.Draveza.UI.NetworkMonitor.ViewModel;
+using NorveVia.Kis.UI.NetworkMonitor.ViewModel;
 using System.Collections.ObjectModel;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.UserControls.TrafficChartControls
+namespace NorveVia.Kis.UI.NetworkMonitor.UserControls.TrafficChartControls
 {
     /// <summary>
     /// A non-generic type that XAML markup can create, since plain WPF markup cannot instantiate

@@ -2,7 +2,7 @@ using System.Windows;
 using NorveVia.Platform.UI.Measures;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.UserControls.NotifyItemControl
+namespace NorveVia.Kis.UI.NotificationCenter.UserControls.NotifyItemControl
 {
 	/// <summary>
 	/// Header, Description and IsHiddenDescription pass through coercion callbacks that substitute

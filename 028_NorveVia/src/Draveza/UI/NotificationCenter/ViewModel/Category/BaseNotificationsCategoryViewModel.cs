@@ -6,10 +6,10 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.NotificationCenter.Service;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel.Factory;
-using NorveVia.Draveza.UI.Services.NotificationCenter;
+using NorveVia.Kis.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory;
+using NorveVia.Kis.UI.Services.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.Platform.UI.Shell.Services;
@@ -20,7 +20,7 @@ using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel.Category;
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Category;
 
 /// <summary>
 /// Базовая ViewModel для вкладки (категории) нотификаций

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.NotificationCenter.Service;
-using NorveVia.Draveza.UI.Services.NotificationCenter;
+using NorveVia.Kis.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.Services.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.UI.Measures;
 using NorveVia.Platform.UI.NotificationCenter.Service.Interfaces;
@@ -9,7 +9,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel.Category
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Category
 {
     /// <summary>
     /// Shows ActionRequired and OptionalAction groups; optional ones stay collapsed behind

@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.NotificationCenter.Service;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel.Factory;
-using NorveVia.Draveza.UI.Services.NotificationCenter;
+using NorveVia.Kis.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory;
+using NorveVia.Kis.UI.Services.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel.Category
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Category
 {
     /// <summary>
     /// Shows every group except the recommendation groups, plus custom notifications from the

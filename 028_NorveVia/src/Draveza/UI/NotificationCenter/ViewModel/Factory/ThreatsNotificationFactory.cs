@@ -1,6 +1,6 @@
-using NorveVia.Draveza.UI.NotificationCenter.Service;
-using NorveVia.Draveza.UI.Reporting.ViewModel;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Antimalware.Extensions;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework;
@@ -14,7 +14,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel.Factory
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
 {
     /// <summary>
     /// Создает представление угроз

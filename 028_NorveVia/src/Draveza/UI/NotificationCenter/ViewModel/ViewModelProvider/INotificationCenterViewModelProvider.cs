@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel.ViewModelProvider
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.ViewModelProvider
 {
 	/// <summary>
 	/// The provider enumerates its pages; GetView finds one by name.

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.ParentalControl.UserControls.WeekScheduleControl
+namespace NorveVia.Kis.UI.ParentalControl.UserControls.WeekScheduleControl
 {
 	/// <summary>
 	/// Allow is 0 and therefore the default for an unset hour.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.Reporting.ViewModel.NewReports
+namespace NorveVia.Kis.UI.Reporting.ViewModel.NewReports
 {
     /// <summary>
     /// Pane descriptions for notifications, for reports, or for both.

@@ -1,6 +1,6 @@
 using NorveVia.UI.Core.Services.Drives;
 
-namespace NorveVia.Draveza.UI.Scan.ViewModel.Common
+namespace NorveVia.Kis.UI.Scan.ViewModel.Common
 {
     /// <summary>
     /// Both properties are unset after construction, so Drive may be null until assigned.

@@ -1,7 +1,7 @@
 using System;
 using NorveVia.Kis.UI.Scan.ViewModel.Common;
 
-namespace NorveVia.Draveza.UI.Scan.ViewModel.Common
+namespace NorveVia.Kis.UI.Scan.ViewModel.Common
 {
     public sealed class GenericCounter<T> : CounterBase<T>
     {

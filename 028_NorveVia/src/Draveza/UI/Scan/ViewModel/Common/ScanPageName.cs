@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Scan.ViewModel.Common
+namespace NorveVia.Kis.UI.Scan.ViewModel.Common
 {
 	public enum ScanPageName
 	{

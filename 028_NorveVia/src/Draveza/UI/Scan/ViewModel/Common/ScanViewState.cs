@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Scan.ViewModel.Common
+namespace NorveVia.Kis.UI.Scan.ViewModel.Common
 {
 	/// <summary>
 	/// None is 0 and therefore the default; NeverRun is a separate state from it.

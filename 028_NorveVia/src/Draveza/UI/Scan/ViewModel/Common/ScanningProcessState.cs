@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Scan.ViewModel.Common
+namespace NorveVia.Kis.UI.Scan.ViewModel.Common
 {
 	/// <summary>
 	/// The declaration order is not the run order: NotRunning and Completed sit between

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using NorveVia.Draveza.UI.Services.Extensions;
-using NorveVia.Draveza.UI.Services.Scan;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.Extensions;
+using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 using NorveVia.Platform.UI.Scan.ViewModel;
@@ -13,7 +13,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Services.Scan.Common
+namespace NorveVia.Kis.UI.Services.Scan.Common
 {
     /// <summary>
     /// Base for services that bring a newly started scan with a given native profile name into

@@ -1,9 +1,9 @@
-using NorveVia.Draveza.UI.Services.Extensions;
+using NorveVia.Kis.UI.Services.Extensions;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Services.Scan.Common
+namespace NorveVia.Kis.UI.Services.Scan.Common
 {
     public static class LiveScanTaskExtensions
     {

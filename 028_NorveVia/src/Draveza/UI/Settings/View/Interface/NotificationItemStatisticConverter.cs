@@ -1,9 +1,9 @@
 using System;
 using System.Globalization;
-using NorveVia.Draveza.UI.Settings.ViewModel.Interface.Notifications;
+using NorveVia.Kis.UI.Settings.ViewModel.Interface.Notifications;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
-namespace NorveVia.Draveza.UI.Settings.View.Interface;
+namespace NorveVia.Kis.UI.Settings.View.Interface;
 
 /// <summary>
 /// Конвертер значения связанного свойства

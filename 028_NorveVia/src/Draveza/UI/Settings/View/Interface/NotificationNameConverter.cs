@@ -1,9 +1,9 @@
 using System.Globalization;
-using NorveVia.Draveza.UI.Settings.ViewModel.Interface.Notifications;
+using NorveVia.Kis.UI.Settings.ViewModel.Interface.Notifications;
 using NorveVia.UI.Core.Visuals.MarkupExtensions.LocExtensions;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Converting;
 
-namespace NorveVia.Draveza.UI.Settings.View.Interface;
+namespace NorveVia.Kis.UI.Settings.View.Interface;
 
 /// <summary>
 /// Конвертер с кодом ресурса, сформированным на основе идентификатора события <see cref="NotificationModel"/>.

@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Settings.Common;
+using NorveVia.Kis.UI.Settings.Common;
 using NorveVia.UI.Core.Expressions;
 using NorveVia.UI.Framework.Disposables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Common
+namespace NorveVia.Kis.UI.Settings.ViewModel.Common
 {
     /// <summary>
     /// Base for view models whose properties are bound by name to model properties. A real change

@@ -2,7 +2,7 @@ using System;
 using NorveVia.Kis.UI.Settings.Common;
 using System.Security;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Settings.Common;
+using NorveVia.Kis.UI.Settings.Common;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure;
 using NorveVia.Platform.NativeInterop.Structs;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Common
+namespace NorveVia.Kis.UI.Settings.ViewModel.Common
 {
     /// <summary>
     /// Edits a working set of task run-as credentials. The settings change only when the object is

@@ -1,15 +1,15 @@
 using System;
 using System.Threading;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Settings.Common;
-using NorveVia.Draveza.UI.Settings.ViewModel.Protection;
+using NorveVia.Kis.UI.Settings.Common;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Common;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Common
+namespace NorveVia.Kis.UI.Settings.ViewModel.Common
 {
     /// <summary>
     /// Edits collect as pending changes in SettingsMonitor until Commit or Discard. Monitor events

@@ -1,6 +1,6 @@
 using NorveVia.Kis.UI.Settings.ViewModel.ItemsList;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.ItemsList
+namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
 {
     /// <summary>
     /// Raised when a property of an item in a list changes, carrying that item's type.

@@ -2,12 +2,12 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Configurable;
-using NorveVia.Draveza.UI.Services.Network;
-using NorveVia.Draveza.UI.Services.Scan;
-using NorveVia.Draveza.UI.Services.Settings;
-using NorveVia.Draveza.UI.Settings.ViewModel.Common;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Configurable;
+using NorveVia.Kis.UI.Services.Network;
+using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Services.Settings;
+using NorveVia.Kis.UI.Settings.ViewModel.Common;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings;
@@ -33,7 +33,7 @@ using ExclusionsSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompat
 using TrafficMonitorSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings;
 using Dns = NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.Protocollers.Dns;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Network
+namespace NorveVia.Kis.UI.Settings.ViewModel.Network
 {
     /// <summary>
     /// Settings page for network traffic protection. Edits go into pending transactions opened on

@@ -1,14 +1,14 @@
 using System;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Scan;
-using NorveVia.Draveza.UI.Services.Settings;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;
 using NorveVia.UI.Core.Services.Configurable;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
 	/// <summary>
 	/// Full-scan settings page. All behaviour comes from ScanSettingsViewModel with the FullScan

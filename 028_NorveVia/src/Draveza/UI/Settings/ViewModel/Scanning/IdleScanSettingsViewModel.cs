@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.MainWindow.Services;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Settings.ViewModel.Scanning;
+using NorveVia.Kis.UI.MainWindow.Services;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Settings.ViewModel.Scanning;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Visuals.LockableExtensions;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
 	/// <summary>
 	/// Idle-scan settings page. Edits stay pending in the application settings controller until

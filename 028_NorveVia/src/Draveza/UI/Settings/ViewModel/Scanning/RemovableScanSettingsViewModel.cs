@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 using NorveVia.Platform.UI.Shell.MainWindow.Services;
 using NorveVia.Platform.UI.Shell.Services;
@@ -9,7 +9,7 @@ using NorveVia.UI.Core.Visuals.LockableExtensions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
     /// <summary>
     /// Vm which contains information for removable scan settings

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
     /// <summary>
     /// Whether compound files are scanned in full or only when changed.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Settings;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Framework.Annotations;
 using NorveVia.UI.Framework.Guards;
@@ -8,7 +8,7 @@ using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using NorveVia.Platform.UI.Settings.ViewModel.Scanning;
 using NorveVia.Platform.UI.Shell.Services;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
 	public sealed class ScanScheduleViewModel : ScheduleViewModelBase
 	{

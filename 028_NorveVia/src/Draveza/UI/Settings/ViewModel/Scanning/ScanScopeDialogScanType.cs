@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
     /// <summary>
     /// Scan kinds with fixed numbers; CustomAreaScan is -2, and zero matches no member.

@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Enums.Scan;
 using NorveVia.Kis.UI.Settings.ViewModel;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
 	public class ScanScopeItem : SwitchableAndCheckableListItemBase
 	{

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Settings.ViewModel.ItemsList;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Settings.ViewModel.ItemsList;
 using NorveVia.Platform.NativeInterop.Enums.Scan;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Services.Scan;
@@ -18,7 +18,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Interactivity;
 using NorveVia.UI.Platform.Services.Password;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
 	/// <summary>
 	/// Edits the on-demand scan object list for one scan type; changes are held in _settings until

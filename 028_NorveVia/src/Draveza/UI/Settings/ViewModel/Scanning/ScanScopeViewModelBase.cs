@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Settings.ViewModel.ItemsList;
+using NorveVia.Kis.UI.Settings.ViewModel.ItemsList;
 using NorveVia.Platform.NativeInterop.Enums.Scan;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Framework.Eka.NativeStructs;
@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Interactivity;
 using NorveVia.UI.Platform.Services.Password;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
 	/// <summary>
 	/// Shared add, compare and enable handling for scan scope lists; editing an existing entry is

@@ -1,16 +1,16 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
     using System;
     using System.Windows.Input;
 
-    using NorveVia.Draveza.UI.MainWindow.Services;
-    using NorveVia.Draveza.UI.Services;
-    using NorveVia.Draveza.UI.Services.Configurable;
-    using NorveVia.Draveza.UI.Services.Scan;
-    using NorveVia.Draveza.UI.Services.Settings;
-    using NorveVia.Draveza.UI.Services.Settings.CompatibilityLayer;
-    using NorveVia.Draveza.UI.Settings.ViewModel.Common;
-    using NorveVia.Draveza.UI.Settings.ViewModel.Scanning.Schedule;
+    using NorveVia.Kis.UI.MainWindow.Services;
+    using NorveVia.Kis.UI.Services;
+    using NorveVia.Kis.UI.Services.Configurable;
+    using NorveVia.Kis.UI.Services.Scan;
+    using NorveVia.Kis.UI.Services.Settings;
+    using NorveVia.Kis.UI.Services.Settings.CompatibilityLayer;
+    using NorveVia.Kis.UI.Settings.ViewModel.Common;
+    using NorveVia.Kis.UI.Settings.ViewModel.Scanning.Schedule;
     using NorveVia.Platform.NativeInterop;
     using ApplicationSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
     using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ContextScan;

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
     /// <summary>
     /// Explicit numbers fix each schedule kind; Automatically is zero, the default value.

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Scanning
+namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
     /// <summary>
     /// Explicit numbers fix how a scan scope is shown: a path, an editable type or a preset type.

@@ -4,7 +4,7 @@ using System.Windows.Data;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
-namespace NorveVia.Draveza.UI.Visuals.Converters.ProductConverters
+namespace NorveVia.Kis.UI.Visuals.Converters.ProductConverters
 {
     [ValueConversion(typeof(ProductType), typeof(bool))]
     public sealed class ProductTypeConverter : ValueConverterMarkupExtension<ProductTypeConverter>

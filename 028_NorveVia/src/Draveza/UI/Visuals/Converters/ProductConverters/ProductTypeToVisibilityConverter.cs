@@ -7,7 +7,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
-namespace NorveVia.Draveza.UI.Visuals.Converters.ProductConverters
+namespace NorveVia.Kis.UI.Visuals.Converters.ProductConverters
 {
     /// <summary>
     /// Maps a product type match to a Visibility; the results for a match and a mismatch can be set

@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.Wizards.ResetSettings.View
+namespace NorveVia.Kis.UI.Wizards.ResetSettings.View
 {
     public sealed partial class ResetSettingsWizard : Window
     {

@@ -1,8 +1,8 @@
 using System.Windows.Controls;
 
-using NorveVia.Draveza.UI.Wizards.ResetSettings.ViewModel;
+using NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel;
 
-namespace NorveVia.Draveza.UI.Wizards.ResetSettings.View
+namespace NorveVia.Kis.UI.Wizards.ResetSettings.View
 {
     public partial class SelectSettingsPage : UserControl
     {

@@ -1,9 +1,9 @@
 using JetBrains.Annotations;
 
-using NorveVia.Draveza.UI.CheckHosts.ViewModel;
+using NorveVia.Kis.UI.CheckHosts.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 
-namespace NorveVia.Draveza.UI.Wizards.ResetSettings.ViewModel
+namespace NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel
 {
     public class CheckHostsPageViewModel : CheckHostsBaseViewModel
     {

@@ -5,7 +5,7 @@ using System.Linq;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Wizards.ResetSettings.ViewModel
+namespace NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel
 {
     public sealed class ComponentsTreeModel : EnumerableToTreeModelAdapter
     {

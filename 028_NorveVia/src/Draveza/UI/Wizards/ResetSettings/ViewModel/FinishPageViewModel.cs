@@ -1,11 +1,11 @@
 using System.Windows.Input;
 
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Wizards.ResetSettings.ViewModel
+namespace NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel
 {
     public sealed class FinishPageViewModel : BaseViewModel
     {

@@ -1,6 +1,6 @@
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Wizards.ResetSettings.ViewModel
+namespace NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel
 {
     /// <summary>
     /// Holds no state. The wizard uses it as its start page.

@@ -7,7 +7,7 @@ using System.Linq;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Wizards.ResetSettings.ViewModel
+namespace NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel
 {
     /// <summary>
     /// Top-level group in the reset tree. Its check state is derived from its visible children when

@@ -1,7 +1,7 @@
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel;
 
-namespace NorveVia.Draveza.UI.Wizards.ResetSettings.ViewModel
+namespace NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel
 {
     /// <summary>
     /// Single instance: the wizard writes the reset result, and the finish page shows it.

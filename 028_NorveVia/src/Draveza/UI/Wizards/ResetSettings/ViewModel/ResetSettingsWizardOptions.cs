@@ -3,7 +3,7 @@ using System.Linq;
 
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Wizards.ResetSettings.ViewModel
+namespace NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel
 {
     public sealed class ResetSettingsWizardOptions
     {

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Wizards.ResetSettings.ViewModel
+namespace NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel
 {
     /// <summary>
     /// Names of settings groups the reset wizard can reset; they are listed by name, not by value.

@@ -1,5 +1,5 @@
 using System.Windows;
-using NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
 using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.UiKit.Localization.Markup.Converting;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Licensing.ViewModel.Properties;
+using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
 {
 	/// <summary>

@@ -7,7 +7,7 @@ using System.Linq;
 using NorveVia.UI.Framework.Disposables;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Settings.ViewModel.ItemsList;
+using NorveVia.Kis.UI.Settings.ViewModel.ItemsList;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
 {

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using NorveVia.Kis.UI.ApplicationControl.ViewModel;

@@ -1,6 +1,6 @@
 using System;
 
-using NorveVia.Draveza.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.NotificationCenter.Service;
 
 namespace NorveVia.Platform.UI.NotificationCenter.Service.Interfaces
 {

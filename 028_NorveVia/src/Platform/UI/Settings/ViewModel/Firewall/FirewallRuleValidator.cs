@@ -1,5 +1,5 @@
 using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
-using NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
 using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Platform.UI.Settings.ViewModel.Firewall;

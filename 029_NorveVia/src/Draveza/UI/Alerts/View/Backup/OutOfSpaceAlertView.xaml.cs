@@ -1,8 +1,8 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Backup.ViewModel.Storages.Alerts;
+using NorveVia.Kis.UI.Backup.ViewModel.Storages.Alerts;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Alerts.View.Backup;
+namespace NorveVia.Kis.UI.Alerts.View.Backup;
 
 public partial class OutOfSpaceAlertView : UserControl
 {

@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using NorveVia.Kis.UI.Alerts.ViewModel.HardDriveHealthMonitor;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Alerts.View.HardDriveHealthMonitor
+namespace NorveVia.Kis.UI.Alerts.View.HardDriveHealthMonitor
 {
     public partial class ExternalHardDriveHealthDegradationAlertView : UserControl
     {

@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using NorveVia.Kis.UI.Alerts.ViewModel.HomeDeviceProtection;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Alerts.View.HomeDeviceProtection
+namespace NorveVia.Kis.UI.Alerts.View.HomeDeviceProtection
 {
     public partial class HdpWeakSettingsFoundAlertView : UserControl
     {

@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using NorveVia.Kis.UI.Alerts.ViewModel.IncompatibleSoftware;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Alerts.View.IncompatibleSoftware
+namespace NorveVia.Kis.UI.Alerts.View.IncompatibleSoftware
 {
     public partial class IncompatibleSoftwareFoundAlertView : UserControl
     {

@@ -1,8 +1,8 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Alerts.ViewModel;
+using NorveVia.Kis.UI.Alerts.ViewModel;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Alerts.View.IncompatibleWebsite
+namespace NorveVia.Kis.UI.Alerts.View.IncompatibleWebsite
 {
     public sealed partial class IncompatibleWebsiteAlertView : UserControl
     {

@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using NorveVia.Kis.UI.Alerts.ViewModel.ParentalControl;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Alerts.View.ParentalControl
+namespace NorveVia.Kis.UI.Alerts.View.ParentalControl
 {
     public partial class TimeZoneChangedAlertView : UserControl
     {

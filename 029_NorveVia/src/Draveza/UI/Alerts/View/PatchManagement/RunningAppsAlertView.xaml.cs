@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using NorveVia.Kis.UI.Alerts.ViewModel.PatchManagement;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Alerts.View.PatchManagement
+namespace NorveVia.Kis.UI.Alerts.View.PatchManagement
 {
     public partial class RunningAppsAlertView : UserControl
     {

@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using NorveVia.Kis.UI.Alerts.ViewModel.PerformanceTool;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Alerts.View.PerformanceTool
+namespace NorveVia.Kis.UI.Alerts.View.PerformanceTool
 {
     /// <summary>
     /// Interaction logic for SpeedUpComputerAlertView.xaml

@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using NorveVia.Kis.UI.Alerts.ViewModel.ZalsalioPromo;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Alerts.View.ZalsalioPromo
+namespace NorveVia.Kis.UI.Alerts.View.ZalsalioPromo
 {
     public partial class ZalsalioNotUsedPromoAlertView : UserControl
     {

@@ -1,12 +1,12 @@
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Alerts.View.ZalsalioPromo
+namespace NorveVia.Kis.UI.Alerts.View.ZalsalioPromo
 {
     public partial class ZalsalioPromoAlertView
     {
         /// <summary>
         /// ViewModel resolves through the enclosing namespaces to
-        /// NorveVia.Draveza.UI.Alerts.ViewModel.
+        /// NorveVia.Kis.UI.Alerts.ViewModel.
         /// </summary>
         public ZalsalioPromoAlertView(ViewModel.ZalsalioPromo.ZalsalioPromoAlertViewModel viewModel)
         {

@@ -1,11 +1,11 @@
 using NorveVia.Kis.UI.Alerts.ViewModel.SaasFeaturesPromo.Enums;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.OfferPrices.ViewModels;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo;
-using NorveVia.Draveza.UI.Services.Purchase;
-using NorveVia.Draveza.UI.Services.Rebranding;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.OfferPrices.ViewModels;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo;
+using NorveVia.Kis.UI.Services.Purchase;
+using NorveVia.Kis.UI.Services.Rebranding;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.Platform.NativeInterop.Structs;
@@ -20,7 +20,7 @@ using NorveVia.UI.Platform.Ipm.Services;
 using NorveVia.UI.Platform.Services.Alerts;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel.SaasFeaturesPromo;
+namespace NorveVia.Kis.UI.Alerts.ViewModel.SaasFeaturesPromo;
 
 /// <summary>
 /// Promo alert for the duplicate files feature; the figure it shows comes from the alert request

@@ -1,16 +1,16 @@
 using NorveVia.Kis.UI.Actors;
 using NorveVia.Kis.UI.Alerts.ViewModel.SaasFeaturesPromo.Enums;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.OfferPrices.ViewModels;
-using NorveVia.Draveza.UI.PerformanceTools;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.OfferPrices.ViewModels;
+using NorveVia.Kis.UI.PerformanceTools;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
 using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common.Messages;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.SpeedUpComputer;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo;
-using NorveVia.Draveza.UI.Services.Purchase;
-using NorveVia.Draveza.UI.Services.Rebranding;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputer;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo;
+using NorveVia.Kis.UI.Services.Purchase;
+using NorveVia.Kis.UI.Services.Rebranding;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.Platform.NativeInterop.Structs;
@@ -26,7 +26,7 @@ using NorveVia.UI.Platform.Services.Alerts;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using System;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel.SaasFeaturesPromo;
+namespace NorveVia.Kis.UI.Alerts.ViewModel.SaasFeaturesPromo;
 
 /// <summary>
 /// Promo alert for speeding up the PC, showing junk files size and registry problems count, and

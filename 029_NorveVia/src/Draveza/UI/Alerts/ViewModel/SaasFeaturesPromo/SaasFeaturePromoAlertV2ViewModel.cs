@@ -1,14 +1,14 @@
 using NorveVia.Kis.UI.Alerts.ViewModel.SaasFeaturesPromo.Enums;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.OfferPrices.ViewModels;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo.Misc;
-using NorveVia.Draveza.UI.Services.Purchase;
-using NorveVia.Draveza.UI.Services.Purchase.TrialScenarios;
-using NorveVia.Draveza.UI.Services.Rebranding;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Ucp.Bl.PurchaseTool;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.OfferPrices.ViewModels;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo.Misc;
+using NorveVia.Kis.UI.Services.Purchase;
+using NorveVia.Kis.UI.Services.Purchase.TrialScenarios;
+using NorveVia.Kis.UI.Services.Rebranding;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Ucp.Bl.PurchaseTool;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.Platform.NativeInterop.Structs;
@@ -30,7 +30,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel.SaasFeaturesPromo;
+namespace NorveVia.Kis.UI.Alerts.ViewModel.SaasFeaturesPromo;
 
 /// <summary>
 /// Base class for the second version of the feature promo alerts; statistics go through

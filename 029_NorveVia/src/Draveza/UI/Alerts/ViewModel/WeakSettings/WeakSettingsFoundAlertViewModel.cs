@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Core.Services;
@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Alerts;
 using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 
-namespace NorveVia.Draveza.UI.Alerts.ViewModel.WeakSettings
+namespace NorveVia.Kis.UI.Alerts.ViewModel.WeakSettings
 {
     /// <summary>
     /// Alert for weak system settings found for the current user. The request carries one entry per

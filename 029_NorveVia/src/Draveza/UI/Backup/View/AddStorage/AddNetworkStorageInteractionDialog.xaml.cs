@@ -1,9 +1,9 @@
-using NorveVia.Draveza.UI.Backup.ViewModel.AddStorage;
-using NorveVia.Draveza.UI.Backup.ViewModel.BackupStorage;
+using NorveVia.Kis.UI.Backup.ViewModel.AddStorage;
+using NorveVia.Kis.UI.Backup.ViewModel.BackupStorage;
 using NorveVia.UI.Framework.UiKit.Controls;
 using System.Diagnostics.CodeAnalysis;
 
-namespace NorveVia.Draveza.UI.Backup.View.AddStorage
+namespace NorveVia.Kis.UI.Backup.View.AddStorage
 {
     /// <summary>
     /// Interaction logic for AddNetworkStorageInteractionDialog.xaml

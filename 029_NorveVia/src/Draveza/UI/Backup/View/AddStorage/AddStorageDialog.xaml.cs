@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Backup.ViewModel.AddStorage;
+using NorveVia.Kis.UI.Backup.ViewModel.AddStorage;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.Backup.View.AddStorage
+namespace NorveVia.Kis.UI.Backup.View.AddStorage
 {
     [SuppressMessage("Reliability", "CA2214:Do not call overridable methods in constructors", Justification = "We don't allow derived classes")]
     public sealed partial class AddStorageDialog : Window

@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Backup.ViewModel.AddStorage;
+using NorveVia.Kis.UI.Backup.ViewModel.AddStorage;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Backup.View.AddStorage
+namespace NorveVia.Kis.UI.Backup.View.AddStorage
 {
     /// <summary>
     /// Interaction logic for AddStorageSettingsLocalItem.xaml

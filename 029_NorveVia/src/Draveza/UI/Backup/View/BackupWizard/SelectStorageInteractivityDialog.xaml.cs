@@ -1,7 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Backup.View.BackupWizard
+namespace NorveVia.Kis.UI.Backup.View.BackupWizard
 {
     /// <summary>
     /// Interaction logic for SelectStorageInteractivityDialog.xaml

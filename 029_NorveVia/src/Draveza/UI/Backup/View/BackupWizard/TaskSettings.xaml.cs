@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard;
+using NorveVia.Kis.UI.Backup.ViewModel.BackupWizard;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Backup.View.BackupWizard
+namespace NorveVia.Kis.UI.Backup.View.BackupWizard
 {
     /// <summary>
     /// Interaction logic for TaskSettings.xaml

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Backup.Services.Wizard;
+using NorveVia.Kis.UI.Backup.Services.Wizard;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Threading;
 using NorveVia.UI.Framework.Threading.Executing;
@@ -7,7 +7,7 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-namespace NorveVia.Draveza.UI.Backup.View.BackupWizard
+namespace NorveVia.Kis.UI.Backup.View.BackupWizard
 {
   public sealed partial class ScheduleSettings : UserControl, IActivationAware
   {

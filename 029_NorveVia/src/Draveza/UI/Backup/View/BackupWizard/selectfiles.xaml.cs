@@ -4,7 +4,7 @@ using System.Windows.Input;
 using NorveVia.UI.Core.Visuals.Controls.DropDownPanel;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox;
 
-namespace NorveVia.Draveza.UI.Backup.View.BackupWizard
+namespace NorveVia.Kis.UI.Backup.View.BackupWizard
 {
   public sealed partial class SelectFiles : UserControl
   {

@@ -1,16 +1,16 @@
 using System;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
-using NorveVia.Draveza.UI.Backup.Services.Tasks.Backup;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
+using NorveVia.Kis.UI.Services;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using NorveVia.UI.Core;
 
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
 {
     /// <summary>
     /// Picks the screen model class for a storage and passes each one only the services and

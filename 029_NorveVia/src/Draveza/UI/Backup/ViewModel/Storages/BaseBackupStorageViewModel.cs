@@ -4,13 +4,13 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Backup.Models;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
-using NorveVia.Draveza.UI.Backup.Services.Tasks.Backup;
-using NorveVia.Draveza.UI.Backup.ViewModel.Common;
+using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
+using NorveVia.Kis.UI.Backup.ViewModel.Common;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Services.Drives;
@@ -25,7 +25,7 @@ using NorveVia.UI.Framework.Threading.Tasks;
 using NorveVia.UI.Common;
 
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
 {
     /// <summary>
     /// Base screen model for one storage. It tracks the storage's backup tasks and backups and

@@ -5,15 +5,15 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.Backup.Models;
-using NorveVia.Draveza.UI.Backup.Models.Schedule;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
-using NorveVia.Draveza.UI.Backup.Services.Tasks.Backup;
-using NorveVia.Draveza.UI.Backup.ViewModel.Common;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Models.Schedule;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
+using NorveVia.Kis.UI.Backup.ViewModel.Common;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
@@ -36,7 +36,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 #nullable enable
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Tasks
+namespace NorveVia.Kis.UI.Backup.ViewModel.Tasks
 {
 /// <summary>
 /// View model for a single backup job. It turns the job's state, storage errors, schedule and

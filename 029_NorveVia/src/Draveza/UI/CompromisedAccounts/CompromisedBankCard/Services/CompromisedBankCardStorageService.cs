@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.CompromisedAccounts.Service;
+using NorveVia.Kis.UI.CompromisedAccounts.Service;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedBankCard.Services
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.Services
 {
     public sealed class CompromisedBankCardStorageService : CompromisedAccountsStorageService, ICompromisedBankCardStorageService
     {

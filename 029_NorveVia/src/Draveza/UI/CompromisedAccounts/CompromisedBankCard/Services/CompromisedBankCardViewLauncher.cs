@@ -8,11 +8,11 @@ using System;
 using System.Collections.Generic;
 using NorveVia.Kis.UI.CompromisedAccounts.Notifications.View;
 using NorveVia.Kis.UI.CompromisedAccounts.Notifications.ViewModel;
-using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedBankCard.View;
-using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedBankCard.ViewModel;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.View;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedBankCard.Services
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.Services
 {
     /// <summary>
     /// Opens bank-card screens inside the main window and notification balloons as separate

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedBankCard.UserControls
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.UserControls
 {
     public sealed class BankCardItemButton : Control
     {

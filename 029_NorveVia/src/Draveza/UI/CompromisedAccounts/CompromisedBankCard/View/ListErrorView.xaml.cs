@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedBankCard.View
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.View
 {
     public partial class ListErrorView : UserControl
     {

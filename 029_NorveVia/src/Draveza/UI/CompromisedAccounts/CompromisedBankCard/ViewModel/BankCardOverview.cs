@@ -1,11 +1,11 @@
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedBankCard.ViewModel
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel
 {
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Threading;
-    using NorveVia.Draveza.UI.CompromisedAccounts.Service;
+    using NorveVia.Kis.UI.CompromisedAccounts.Service;
     using NorveVia.Kis.UI.CompromisedAccounts.ViewModel;
-    using NorveVia.Draveza.UI.Services.ViewNavigation;
+    using NorveVia.Kis.UI.Services.ViewNavigation;
     using NorveVia.Platform.NativeInterop.Eka;
     using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
     using NorveVia.UI.Core;

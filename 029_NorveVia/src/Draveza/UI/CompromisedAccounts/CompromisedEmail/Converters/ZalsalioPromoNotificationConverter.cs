@@ -1,9 +1,9 @@
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.Converters
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Converters
 {
     using System;
     using System.Globalization;
-    using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel;
-    using NorveVia.Platform.NativeInterop.Eka.Draveza.Ui;
+    using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel;
+    using NorveVia.Platform.NativeInterop.Eka.Kis.Ui;
     using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
     /// <summary>

@@ -4,7 +4,7 @@ using System.Windows.Input;
 using NorveVia.UI.Framework.UiKit.Icons;
 using NorveVia.UI.Framework.UiKit.MediaAssets;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.UserControls
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.UserControls
 {
     /// <summary>
     /// Button that carries account-row state. Its look and the use of these properties come from

@@ -1,11 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Common.TransitionAnimations;
+using NorveVia.Kis.UI.Common.TransitionAnimations;
 using NorveVia.UI.Core.Visuals.Controls;
 using NorveVia.UI.Core.Visuals.Controls.Wizard;
 using NorveVia.UI.Framework.UiKit.Themes.LANROTOR;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.View
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.View
 {
     /// <summary>
     /// Interaction logic for CompromisedAccountsCheckResultView.xaml

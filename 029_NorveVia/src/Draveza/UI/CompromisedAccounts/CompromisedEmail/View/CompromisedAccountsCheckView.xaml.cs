@@ -1,11 +1,11 @@
 using System.Windows;
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Common.UserControls;
-using NorveVia.Draveza.UI.Common.UserControls.Services;
+using NorveVia.Kis.UI.Common.UserControls;
+using NorveVia.Kis.UI.Common.UserControls.Services;
 using NorveVia.UI.Core.Visuals.Controls.Wizard;
 using NorveVia.UI.Framework.UiKit.Controls;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.View
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.View
 {
     /// <summary>
     /// Interaction logic for CompromisedAccountsCheckView.xaml

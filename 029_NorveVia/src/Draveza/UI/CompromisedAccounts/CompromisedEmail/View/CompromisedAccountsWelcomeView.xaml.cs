@@ -1,12 +1,12 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Common.Services.ViewLogging;
-using NorveVia.Draveza.UI.Common.TransitionAnimations;
-using NorveVia.Draveza.UI.Common.UserControls;
+using NorveVia.Kis.UI.Common.Services.ViewLogging;
+using NorveVia.Kis.UI.Common.TransitionAnimations;
+using NorveVia.Kis.UI.Common.UserControls;
 using NorveVia.UI.Framework.UiKit.Controls;
 using NorveVia.UI.Framework.UiKit.Icons;
 using NorveVia.UI.Framework.UiKit.Themes.LANROTOR;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.View
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.View
 {
     /// <summary>
     /// Interaction logic for CompromisedAccountsWelcomeView.xaml

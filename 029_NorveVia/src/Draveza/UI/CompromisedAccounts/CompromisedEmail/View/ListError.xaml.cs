@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using NorveVia.UI.Framework.UiKit.LANROTOR.Controls;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.View
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.View
 {
     /// <summary>
     /// Interaction logic for ListError.xaml

@@ -1,11 +1,11 @@
 using NorveVia.Kis.UI.CompromisedAccounts.ViewModel;
-using NorveVia.Draveza.UI.CompromisedAccounts.Service;
+using NorveVia.Kis.UI.CompromisedAccounts.Service;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell.Services;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
 {
     /// <summary>
     /// Builds overview view models from detected account data. The overloads without a controller

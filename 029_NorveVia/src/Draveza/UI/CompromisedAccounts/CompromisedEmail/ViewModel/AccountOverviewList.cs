@@ -3,14 +3,14 @@ using System.Threading.Tasks;
 using Prism.Regions;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free;
-using NorveVia.Draveza.UI.CompromisedAccounts.Service;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free;
+using NorveVia.Kis.UI.CompromisedAccounts.Service;
 using NorveVia.Kis.UI.CompromisedAccounts.ViewModel;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.CompromisedAccounts;
-using NorveVia.Draveza.UI.Services.Statistics.UiEventStatistics;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.CompromisedAccounts;
+using NorveVia.Kis.UI.Services.Statistics.UiEventStatistics;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Extensions.Enumerables;
@@ -21,7 +21,7 @@ using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.Kis.UI.Services.CompromisedData.Storage;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
 {
     /// <summary>
     /// _overviews holds the unfiltered data. Both observable collections are filtered, sorted

@@ -1,9 +1,9 @@
-using NorveVia.Draveza.UI.CompromisedAccounts.Service;
+using NorveVia.Kis.UI.CompromisedAccounts.Service;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.Kis.UI.CompromisedAccounts.Service;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
 {
     /// <summary>
     /// Факторка, которая в зависимости

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.ObjectModel;
-using NorveVia.Draveza.UI.CompromisedAccounts;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.CompromisedAccounts;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.CompromisedAccounts;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.CompromisedAccounts;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common.Services.FeatureUsageStatistics;
@@ -22,12 +22,12 @@ using Prism.Regions;
 using NorveVia.UI.Framework.Mvvm;
 using System.Windows.Input;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
-using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free;
-using NorveVia.Draveza.UI.CompromisedAccounts.Service;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free;
+using NorveVia.Kis.UI.CompromisedAccounts.Service;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.IoC.Overrides;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
 {
     [UiEventStatistics]
     public class CompromisedAccountsSearchPanelViewModel : BaseViewModel, INavigationAware

@@ -1,11 +1,11 @@
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
-using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free;
-using NorveVia.Draveza.UI.CompromisedAccounts.Service;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free;
+using NorveVia.Kis.UI.CompromisedAccounts.Service;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
 using NorveVia.Kis.UI.CompromisedAccounts.Service;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
 {
     /// <summary>
     /// Builds Unity dependency overrides that switch the compromised-accounts services to a given

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
@@ -8,7 +8,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
 using ResolverOverride = NorveVia.UI.Framework.IoC.Overrides.ResolverOverride;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
 {
     /// <summary>
     /// Builds the result screen's view model for one phone number through the container, so each

@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Common.Services;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using Prism.Regions;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
 {
     /// <summary>
     /// Sends the back action from the results view to the welcome view. It stays in region history

@@ -4,11 +4,11 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.Services;
-using NorveVia.Draveza.UI.CompromisedAccounts.Service;
-using NorveVia.Draveza.UI.Services.CompromisedData.ListFilters;
-using NorveVia.Draveza.UI.Services.CompromisedData.ListLogic;
+using NorveVia.Kis.UI.CompromisedAccounts.Service;
+using NorveVia.Kis.UI.Services.CompromisedData.ListFilters;
+using NorveVia.Kis.UI.Services.CompromisedData.ListLogic;
 using NorveVia.Kis.UI.Services.CompromisedData.Storage;
-using NorveVia.Draveza.UI.UiFramework;
+using NorveVia.Kis.UI.UiFramework;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Statistic;
@@ -19,7 +19,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
 {
     /// <summary>
     /// Lists the phone numbers under regular checking and runs a check of all of them, then totals

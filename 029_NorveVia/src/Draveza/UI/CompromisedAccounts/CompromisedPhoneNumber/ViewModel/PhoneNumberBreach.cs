@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
 {
   using System;
   using System.Collections.Generic;

@@ -1,10 +1,10 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Draveza.UI.Dashboard.ActionTiles.ViewModel;
+namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel;
 
 public sealed partial class TotalScanStatisticViewModel : InteractionObject
 {

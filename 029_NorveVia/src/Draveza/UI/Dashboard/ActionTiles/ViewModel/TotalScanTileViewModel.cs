@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Input;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.TotalScan;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.TotalScan;
 using NorveVia.Platform.UI.Shell.TotalScan;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services;
 using NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel;
 
-namespace NorveVia.Draveza.UI.Dashboard.ActionTiles.ViewModel;
+namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel;
 
 /// <summary>
 /// Only click events are reported for this tile.

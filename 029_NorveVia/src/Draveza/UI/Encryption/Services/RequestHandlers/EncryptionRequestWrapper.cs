@@ -1,11 +1,11 @@
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.Kis.UI.Encryption.Services.RequestHandlers;
 
-namespace NorveVia.Draveza.UI.Encryption.Services.RequestHandlers
+namespace NorveVia.Kis.UI.Encryption.Services.RequestHandlers
 {
     /// <summary>
     /// Обертка для обработчика <see cref="IEncryptionRequestHandler"/>, проверяющая, поддерживается ли компонент шифрования в другой версии

@@ -5,7 +5,7 @@ using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Kis.UI.Encryption.Services.RequestHandlers;
 
-namespace NorveVia.Draveza.UI.Encryption.Services.RequestHandlers
+namespace NorveVia.Kis.UI.Encryption.Services.RequestHandlers
 {
     /// <summary>
     /// Обработчик запросов из шелла на разблокировку зашифрованного контейнера.

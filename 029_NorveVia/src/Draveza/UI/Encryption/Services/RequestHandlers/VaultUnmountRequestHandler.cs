@@ -2,7 +2,7 @@ using JetBrains.Annotations;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Kis.UI.Encryption.Services.RequestHandlers;
 
-namespace NorveVia.Draveza.UI.Encryption.Services.RequestHandlers
+namespace NorveVia.Kis.UI.Encryption.Services.RequestHandlers
 {
     /// <summary>
     /// Обработчик запросов из шелла на заблокировку зашифрованного контейнера.

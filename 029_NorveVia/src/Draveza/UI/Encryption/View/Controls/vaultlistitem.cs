@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Encryption.View.Controls;
+namespace NorveVia.Kis.UI.Encryption.View.Controls;
 
 public class VaultListItem : Control
 {

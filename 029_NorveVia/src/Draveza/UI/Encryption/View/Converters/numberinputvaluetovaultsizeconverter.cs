@@ -4,7 +4,7 @@ using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 using System;
 using System.Globalization;
 
-namespace NorveVia.Draveza.UI.Encryption.View.Converters;
+namespace NorveVia.Kis.UI.Encryption.View.Converters;
 
 #nullable enable
 

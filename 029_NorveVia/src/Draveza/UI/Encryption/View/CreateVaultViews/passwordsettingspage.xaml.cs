@@ -1,7 +1,7 @@
 using NorveVia.UI.Core.Visuals.Controls.Wizard;
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.Encryption.View.CreateVaultViews;
+namespace NorveVia.Kis.UI.Encryption.View.CreateVaultViews;
 
 public partial class PasswordSettingsPage : WizardPage
 {

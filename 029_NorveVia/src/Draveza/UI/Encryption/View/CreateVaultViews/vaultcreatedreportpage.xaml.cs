@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Encryption.View.CreateVaultViews;
+namespace NorveVia.Kis.UI.Encryption.View.CreateVaultViews;
 
 public partial class VaultCreatedReportPage : UserControl
 {

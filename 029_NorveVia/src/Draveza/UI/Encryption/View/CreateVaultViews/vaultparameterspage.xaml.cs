@@ -3,7 +3,7 @@ using NorveVia.UI.Framework.UiKit.Controls;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Encryption.View.CreateVaultViews;
+namespace NorveVia.Kis.UI.Encryption.View.CreateVaultViews;
 
 public partial class VaultParametersPage : WizardPage
 {

@@ -1,7 +1,7 @@
 using System.Windows;
 
 
-namespace NorveVia.Draveza.UI.Encryption.View.ExternalMountViews
+namespace NorveVia.Kis.UI.Encryption.View.ExternalMountViews
 {
     public partial class MountVaultPasswordRequestDialog : Window
     {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Encryption.Services;
+using NorveVia.Kis.UI.Encryption.Services;
 using NorveVia.UI.Common.FileSystem;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.LongNameIO;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Interactivity;
 
 
-namespace NorveVia.Draveza.UI.Encryption.ViewModel.CreateVaultViewModels
+namespace NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels
 {
     /// <summary>
     /// Page of the vault creation flow where name, location and size are chosen. Every value is

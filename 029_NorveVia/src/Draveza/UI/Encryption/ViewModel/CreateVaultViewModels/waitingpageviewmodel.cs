@@ -1,7 +1,7 @@
 using NorveVia.UI.Framework.Mvvm;
 
 
-namespace NorveVia.Draveza.UI.Encryption.ViewModel.CreateVaultViewModels
+namespace NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels
 {
     public sealed class WaitingPageViewModel : BaseViewModel
     {

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.View
+namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.View
 {
     public partial class LogicDriveView : UserControl
     {

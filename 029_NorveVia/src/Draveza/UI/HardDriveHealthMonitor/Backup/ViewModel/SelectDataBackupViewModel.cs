@@ -16,7 +16,7 @@ using NorveVia.UI.Platform.Services.Interactivity;
 using NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor;
 using NorveVia.UI.Common;
 
-namespace NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.ViewModel
+namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel
 {
 	public abstract class SelectDataBackupViewModel<T> : BaseViewModel, IActivationAware
 		where T : FileInfoViewModel

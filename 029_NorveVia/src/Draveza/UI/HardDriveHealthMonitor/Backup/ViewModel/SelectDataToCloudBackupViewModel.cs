@@ -4,8 +4,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using ExpOssBase;
-using NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.Extensions;
-using NorveVia.Draveza.UI.HardDriveHealthMonitor.PerformanceTuning.Utils;
+using NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.Extensions;
+using NorveVia.Kis.UI.HardDriveHealthMonitor.PerformanceTuning.Utils;
 using NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask;
 using NorveVia.Platform.NativeInterop.Eka.Backup.OneshotBackupTask;
 using NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler;
@@ -16,7 +16,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.ViewModel
+namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel
 {
     /// <summary>
     /// Moves from NotStarted to InProcess, then between InProcess and Paused. It never returns to
@@ -274,7 +274,7 @@ namespace NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.ViewModel
 
         public bool IsPaused => State == CloudBackupState.Paused;
 
-        public string FolderName { get; } = NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.Extensions.FolderNameProvider.GetFolderName();
+        public string FolderName { get; } = NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.Extensions.FolderNameProvider.GetFolderName();
 
         /// <summary>
         /// Setting the same value does nothing. A real change refreshes IsPaused and the

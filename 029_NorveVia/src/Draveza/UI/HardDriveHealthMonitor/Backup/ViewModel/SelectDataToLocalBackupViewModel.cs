@@ -1,11 +1,11 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Encryption.Services;
+using NorveVia.Kis.UI.Encryption.Services;
 using NorveVia.UI.Core.RelayCommand;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor;
 
-namespace NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.ViewModel
+namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel
 {
 	public sealed class SelectDataToLocalBackupViewModel : SelectDataBackupViewModel<LocalFileInfoViewModel>
 	{

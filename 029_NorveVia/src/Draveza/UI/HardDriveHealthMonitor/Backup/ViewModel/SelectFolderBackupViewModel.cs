@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.Extensions;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.Extensions;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Common.FileSystem;
 using NorveVia.UI.Common.Services.Files;
 using NorveVia.UI.Core.LongNameIO;
@@ -18,7 +18,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.ViewModel
+namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel
 {
 	public sealed class SelectFolderBackupViewModel : BaseViewModel
 	{

@@ -3,7 +3,7 @@ using System.Windows.Input;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.ViewModel
+namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel
 {
     public sealed class WelcomeBackupPageViewModel: BaseViewModel
     {

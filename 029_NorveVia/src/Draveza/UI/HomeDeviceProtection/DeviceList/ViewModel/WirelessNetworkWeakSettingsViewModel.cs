@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.HomeDeviceProtection.Common;
+using NorveVia.Kis.UI.HomeDeviceProtection.Common;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.Platform.UI.Shell.Services.Hdp;
@@ -18,7 +18,7 @@ using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.HomeDeviceProtection.DeviceList.ViewModel;
+namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel;
 
 [UiEventStatistics]
 public sealed class WirelessNetworkWeakSettingsViewModel : BaseNetworkWeakSettingsViewModel,

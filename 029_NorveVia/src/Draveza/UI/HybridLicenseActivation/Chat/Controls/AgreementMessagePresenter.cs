@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Controls
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Controls
 {
     using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreements.ViewModel;
     using System.Windows;

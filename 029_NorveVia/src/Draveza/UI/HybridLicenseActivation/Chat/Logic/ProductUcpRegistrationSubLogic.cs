@@ -1,20 +1,20 @@
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Logic
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Logic
 {
     using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
     using NorveVia.Kis.UI.Chat.Common;
     using NorveVia.Kis.UI.Chat.Common.Services;
     using NorveVia.Kis.UI.Chat.Services;
     using NorveVia.Kis.UI.Chat.ViewModel;
-    using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
-    using NorveVia.Draveza.UI.HybridLicenseActivation.Extensions;
-    using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.Ucp;
+    using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
+    using NorveVia.Kis.UI.HybridLicenseActivation.Extensions;
+    using NorveVia.Kis.UI.Services.FeatureUsageStatistics.Ucp;
     using NorveVia.Kis.UI.Ucp.Chat.Customization;
-    using NorveVia.Draveza.UI.Ucp.Chat.Logic;
-    using NorveVia.Draveza.UI.Ucp.Chat.Messages;
-    using NorveVia.Draveza.UI.Ucp.Chat.Services;
-    using NorveVia.Draveza.UI.Ucp.Services;
-    using NorveVia.Draveza.UI.UcpRegistration.Services;
-    using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
+    using NorveVia.Kis.UI.Ucp.Chat.Logic;
+    using NorveVia.Kis.UI.Ucp.Chat.Messages;
+    using NorveVia.Kis.UI.Ucp.Chat.Services;
+    using NorveVia.Kis.UI.Ucp.Services;
+    using NorveVia.Kis.UI.UcpRegistration.Services;
+    using NorveVia.Kis.UI.UcpRegistration.ViewModel;
     using NorveVia.Platform.NativeInterop.Eka.Bl;
     using NorveVia.Platform.NativeInterop.Eka.Ucp;
     using NorveVia.Platform.UI.Shell.Services;
@@ -258,7 +258,7 @@ namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Logic
             /// <summary>
             /// The tag is appended to the nested type's full name. For example,
             /// "RegistrationFailure" gives
-            /// "NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Logic.ProductUcpRegistrationSubLogic+HybridActivationUcpChatCustomization.RegistrationFailure".
+            /// "NorveVia.Kis.UI.HybridLicenseActivation.Chat.Logic.ProductUcpRegistrationSubLogic+HybridActivationUcpChatCustomization.RegistrationFailure".
             /// </summary>
             private void SendStatistics(string tag) => _uiStatistics.SendPageNavigationEvent(null, GetType().FullName + "." + tag);
         }

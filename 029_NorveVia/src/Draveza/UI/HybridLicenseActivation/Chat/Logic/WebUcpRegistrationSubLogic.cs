@@ -1,17 +1,17 @@
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Logic
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Logic
 {
     using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
     using NorveVia.Kis.UI.Chat.Common;
     using NorveVia.Kis.UI.Chat.Common.Services;
     using NorveVia.Kis.UI.Chat.Services;
     using NorveVia.Kis.UI.Chat.ViewModel;
-    using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
-    using NorveVia.Draveza.UI.HybridLicenseActivation.Extensions;
+    using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
+    using NorveVia.Kis.UI.HybridLicenseActivation.Extensions;
     using NorveVia.Kis.UI.Ucp.Chat.Customization;
-    using NorveVia.Draveza.UI.Ucp.Chat.Logic;
-    using NorveVia.Draveza.UI.Ucp.Services;
-    using NorveVia.Draveza.UI.UcpRegistration.Services;
-    using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
+    using NorveVia.Kis.UI.Ucp.Chat.Logic;
+    using NorveVia.Kis.UI.Ucp.Services;
+    using NorveVia.Kis.UI.UcpRegistration.Services;
+    using NorveVia.Kis.UI.UcpRegistration.ViewModel;
     using NorveVia.Platform.BL.Contracts.SingleSignOn;
     using NorveVia.Platform.NativeInterop.Eka.Bl;
     using NorveVia.UI.Core.Agreements;

@@ -1,7 +1,7 @@
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
-using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
+using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 {
     /// <summary>
     /// Carries only the handler and wizard; all behaviour comes from the base message item.

@@ -1,12 +1,12 @@
 using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
-using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
-using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Resources;
+using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
+using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Resources;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.Platform.UI.Shell;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 {
     [UiEventStatistics]
     public class CodeAlreadyUsedMessage : LicenseActivationMessageItem<IHybridActivationHandler>

@@ -4,14 +4,14 @@ using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Tracing;
-using NorveVia.Draveza.UI.Common;
-using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
-using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Resources;
+using NorveVia.Kis.UI.Common;
+using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
+using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Resources;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.UI.Shell.Services;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 {
     [UiEventStatistics]
     public sealed class ConfirmLicenseActivationMessage : LicenseActivationMessageItem<IHybridActivationConfirmLicenseActivationHandler>

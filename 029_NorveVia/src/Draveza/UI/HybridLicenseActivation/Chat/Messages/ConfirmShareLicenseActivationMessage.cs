@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Input;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
-using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.Platform.UI.Shell.Services;
@@ -13,7 +13,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 {
     [UiEventStatistics]
     public sealed class ConfirmShareLicenseActivationMessage : ShareLicenseBaseMessage<IHybridActivationConfirmShareLicenseActivationHandler>, IUiEventModifierForShown

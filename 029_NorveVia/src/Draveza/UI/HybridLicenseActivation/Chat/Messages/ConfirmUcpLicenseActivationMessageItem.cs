@@ -2,13 +2,13 @@ using System;
 using System.Windows.Input;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Kis.UI.Chat.Common;
-using NorveVia.Draveza.UI.Common;
-using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
+using NorveVia.Kis.UI.Common;
+using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 {
     [UiEventStatistics]
     public sealed class ConfirmUcpLicenseActivationMessageItem : LicenseActivationMessageItem<IHybridActivationConfirmLicenseActivationHandler>

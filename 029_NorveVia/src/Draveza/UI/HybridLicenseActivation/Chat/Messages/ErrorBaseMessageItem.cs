@@ -1,15 +1,15 @@
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Kis.UI.Chat.Common;
-using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 {
     /// <summary>
     /// Base for error messages that decide where a non-window-close exit leads: back to the

@@ -1,9 +1,9 @@
 using System;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 {
     public sealed class HelloReceiveCodeFromUcpMessageItem : MessageItem
     {

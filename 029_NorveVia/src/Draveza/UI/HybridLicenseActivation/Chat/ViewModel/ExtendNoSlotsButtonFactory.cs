@@ -1,5 +1,5 @@
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.UI.Common.HtmlConverter;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using System;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
 
 /// <summary>
 /// Creates extend buttons for licenses without free device slots. The four services are resolved

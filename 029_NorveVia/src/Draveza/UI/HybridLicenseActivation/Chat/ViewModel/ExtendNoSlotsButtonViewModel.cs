@@ -10,7 +10,7 @@ using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using System;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
 
 [UiEventStatistics]
 public sealed class ExtendNoSlotsButtonViewModel : BaseViewModel, IUiEventModifierForClick

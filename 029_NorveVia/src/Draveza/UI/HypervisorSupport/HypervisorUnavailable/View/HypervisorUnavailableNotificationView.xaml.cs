@@ -1,6 +1,6 @@
 using NorveVia.UI.Core.Visuals.Controls.PopupWindow;
 
-namespace NorveVia.Draveza.UI.HypervisorSupport.HypervisorUnavailable.View
+namespace NorveVia.Kis.UI.HypervisorSupport.HypervisorUnavailable.View
 {
     public partial class HypervisorUnavailableNotificationView : PopupWindow
     {

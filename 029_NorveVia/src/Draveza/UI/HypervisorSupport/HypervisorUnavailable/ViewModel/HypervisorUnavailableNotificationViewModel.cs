@@ -1,5 +1,5 @@
-using NorveVia.Draveza.UI.Notifications;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Notifications;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.HypervisorSupport.HypervisorUnavailable.ViewModel
+namespace NorveVia.Kis.UI.HypervisorSupport.HypervisorUnavailable.ViewModel
 {
     /// <summary>
     /// Error popup for when hypervisor protection is unavailable. It offers a help link or a later

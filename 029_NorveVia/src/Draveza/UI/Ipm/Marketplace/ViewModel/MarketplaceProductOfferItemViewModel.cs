@@ -3,12 +3,12 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using System.Windows.Media;
-using NorveVia.Draveza.UI.Ipm.Common.ViewModel;
+using NorveVia.Kis.UI.Ipm.Common.ViewModel;
 using NorveVia.Kis.UI.Ipm.Marketplace.ViewModel.Factories;
 using NorveVia.Kis.UI.Ipm.Marketplace.View;
 using NorveVia.Kis.UI.Ipm.Common.Services.Factories;
-using NorveVia.Draveza.UI.Services.Marketplace;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.Marketplace;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.UI.Core.Services;
 using NorveVia.UI.Core.Validation;
@@ -22,7 +22,7 @@ using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Platform.Ipm.Common.View;
 
-namespace NorveVia.Draveza.UI.Ipm.Marketplace.ViewModel
+namespace NorveVia.Kis.UI.Ipm.Marketplace.ViewModel
 {
     /// <summary>
     /// Details-page view model for one offer. Nested offers use it too, with IsSingleOffer false,

@@ -5,10 +5,10 @@ using System.Linq;
 using System.Windows.Media;
 using NorveVia.Kis.UI.Ipm.Marketplace.ViewModel.Factories;
 using NorveVia.Kis.UI.Ipm.Marketplace.View;
-using NorveVia.Draveza.UI.Services.Extensions;
-using NorveVia.Draveza.UI.Services.Marketplace;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Services.ViewNavigation.Parameters;
+using NorveVia.Kis.UI.Services.Extensions;
+using NorveVia.Kis.UI.Services.Marketplace;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation.Parameters;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Common.Statistic.UiEventStatistics.EventModifier;
@@ -19,7 +19,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Ipm.Marketplace.ViewModel
+namespace NorveVia.Kis.UI.Ipm.Marketplace.ViewModel
 {
     /// <summary>
     /// Tile view model for one offer in the marketplace list. As IUiEventModifierForClick it adds

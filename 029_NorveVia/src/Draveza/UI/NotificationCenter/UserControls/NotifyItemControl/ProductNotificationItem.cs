@@ -2,7 +2,7 @@ using NorveVia.UI.Core.Visuals.Enums;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.UserControls.NotifyItemControl
+namespace NorveVia.Kis.UI.NotificationCenter.UserControls.NotifyItemControl
 {
     /// <summary>
     /// Templated control that shows one notification. It draws nothing itself; its look comes from

@@ -1,13 +1,13 @@
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel.Factory
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
 {
     using System;
 
     using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.IoC;
-    using NorveVia.Draveza.UI.NotificationCenter.Service;
+    using NorveVia.Kis.UI.NotificationCenter.Service;
     using NorveVia.UI.Framework.Eka.Optional;
-    using NorveVia.Draveza.UI.Services.Updater;
+    using NorveVia.Kis.UI.Services.Updater;
     using NorveVia.UI.Framework.Eka.Extensions.Optional;
 
     /// <summary>

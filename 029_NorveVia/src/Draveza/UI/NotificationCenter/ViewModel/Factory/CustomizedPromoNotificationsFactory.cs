@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel.Factory
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
 {
     using System;
 
@@ -8,7 +8,7 @@ namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel.Factory
     using NorveVia.UI.Framework.Eka.Extensions.Optional;
     using NorveVia.UI.Framework.Extensions.Objects;
     using NorveVia.UI.Framework.Log;
-    using NorveVia.Draveza.UI.NotificationCenter.Service;
+    using NorveVia.Kis.UI.NotificationCenter.Service;
 
     /// <summary>
     /// Фабрика для создания view-моделей для кастомного типа уведомлений.

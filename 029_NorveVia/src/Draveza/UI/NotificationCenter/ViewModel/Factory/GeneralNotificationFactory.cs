@@ -1,8 +1,8 @@
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel.Factory
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
 {
     using System;
 
-    using NorveVia.Draveza.UI.NotificationCenter.Service;
+    using NorveVia.Kis.UI.NotificationCenter.Service;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.IoC;
     using NorveVia.UI.Framework.Eka.Optional;

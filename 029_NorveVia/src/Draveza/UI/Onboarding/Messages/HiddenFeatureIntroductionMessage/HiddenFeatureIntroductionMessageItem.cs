@@ -3,7 +3,7 @@ using NorveVia.Kis.UI.Onboarding.Services;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Onboarding.Messages.HiddenFeatureIntroductionMessage
+namespace NorveVia.Kis.UI.Onboarding.Messages.HiddenFeatureIntroductionMessage
 {
 	/// <summary>
 	/// View model for the hidden-feature introduction screen; both buttons report to the same

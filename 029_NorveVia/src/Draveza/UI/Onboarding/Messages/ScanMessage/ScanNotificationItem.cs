@@ -1,7 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Threading;
 
-using NorveVia.Draveza.UI.Services.Scan;
+using NorveVia.Kis.UI.Services.Scan;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
@@ -14,7 +14,7 @@ using NorveVia.Kis.UI.Onboarding.Services;
 using DelegateCommand = NorveVia.UI.Framework.Mvvm.DelegateCommand;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.Onboarding.Messages.ScanMessage
+namespace NorveVia.Kis.UI.Onboarding.Messages.ScanMessage
 {
     /// <summary>
     /// Chat notification for the first-run background scan. It attaches to the scan logic's events

@@ -2,16 +2,16 @@ using System;
 
 using NorveVia.UI.Framework.Mvvm;
 
-using NorveVia.Draveza.UI.Services.Scan;
+using NorveVia.Kis.UI.Services.Scan;
 using NorveVia.UI.Framework.Threading.Executing;
-using NorveVia.Draveza.UI.Scan.ViewModel.Common;
+using NorveVia.Kis.UI.Scan.ViewModel.Common;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Platform.UI.Scan.ViewModel;
 using NorveVia.Platform.UI.Services.Scan;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Onboarding.Messages.ScanMessage
+namespace NorveVia.Kis.UI.Onboarding.Messages.ScanMessage
 {
     /// <summary>
     /// Adapts a LiveScanTask to ITaskState. It tracks progress and derives the scan result from the

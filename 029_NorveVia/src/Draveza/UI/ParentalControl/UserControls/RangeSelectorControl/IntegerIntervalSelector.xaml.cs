@@ -6,7 +6,7 @@ using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Core.Localization.Resources;
 
-namespace NorveVia.Draveza.UI.ParentalControl.UserControls.RangeSelectorControl
+namespace NorveVia.Kis.UI.ParentalControl.UserControls.RangeSelectorControl
 {
     /// <summary>
     /// Run of Count consecutive integers that starts at Minimum. The Count setter rejects negative

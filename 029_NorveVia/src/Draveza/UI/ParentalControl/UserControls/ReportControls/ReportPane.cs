@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.ParentalControl.UserControls.ReportControls
+namespace NorveVia.Kis.UI.ParentalControl.UserControls.ReportControls
 {
     /// <summary>
     /// Content control that adds Header and Footer slots around its content. Both are typed as

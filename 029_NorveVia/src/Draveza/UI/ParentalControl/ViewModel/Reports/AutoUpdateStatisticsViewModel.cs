@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Reports
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports
 {
     /// <summary>
     /// Base for report view models whose statistics refresh themselves. Start and stop only forward

@@ -1,10 +1,10 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Reports
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports
 {
     public sealed class ResetingOfUsageStatisticsWarningViewModel : BaseViewModel
     {

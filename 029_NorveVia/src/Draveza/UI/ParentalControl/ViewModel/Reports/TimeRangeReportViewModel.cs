@@ -1,14 +1,14 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.ParentalControl.UserControls;
-using NorveVia.Draveza.UI.ParentalControl.UserControls.RangeSelectorControl;
-using NorveVia.Draveza.UI.ParentalControl.ViewModel.Common;
+using NorveVia.Kis.UI.ParentalControl.UserControls;
+using NorveVia.Kis.UI.ParentalControl.UserControls.RangeSelectorControl;
+using NorveVia.Kis.UI.ParentalControl.ViewModel.Common;
 using NorveVia.Platform.NativeInterop.Enums.ParentalControl;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.References;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Reports
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports
 {
     public static class TimeRangeExtension
     {

@@ -1,6 +1,6 @@
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Warnings
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Warnings
 {
 	/// <summary>
 	/// Holds no state of its own; it only serves as the data context for its error view.

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core;
@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.ApplicationControl;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Warnings
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Warnings
 {
 	/// <summary>
 	/// Countdown warning for one application, identified by appId, whose allowed time is running

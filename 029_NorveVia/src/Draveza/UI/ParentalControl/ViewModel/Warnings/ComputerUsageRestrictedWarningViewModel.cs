@@ -1,7 +1,7 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ParentalControl.Service;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ParentalControl;
+using NorveVia.Kis.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ParentalControl;
 using NorveVia.Platform.NativeInterop.Eka.KiskesCommon;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;
@@ -13,7 +13,7 @@ using NorveVia.UI.Platform.Services.Password;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Warnings
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Warnings
 {
     /// <summary>
     /// Countdown warning for the computer time limit. After a passing password check, it can switch

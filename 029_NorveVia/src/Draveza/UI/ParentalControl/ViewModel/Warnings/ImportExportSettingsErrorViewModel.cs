@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Warnings
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Warnings
 {
 	public class ImportExportSettingsErrorViewModel : BaseViewModel
 	{

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.Kis.UI.ParentalControl.View.Warnings;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Core.Threading;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Warnings
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Warnings
 {
 	public class ParentalControlWarningViewModel : BaseViewModel
 	{

@@ -1,9 +1,9 @@
 using System.Windows.Controls;
 using NorveVia.Kis.UI.PerformanceTools.ViewModel.DataProtection;
-using NorveVia.Draveza.UI.common.Converters;
+using NorveVia.Kis.UI.common.Converters;
 using NorveVia.UI.Framework.UiKit.Extensions;
 
-namespace NorveVia.Draveza.UI.PerformanceTools.View.Tiles
+namespace NorveVia.Kis.UI.PerformanceTools.View.Tiles
 {
     public partial class BackupFilesTile : UserControl
     {

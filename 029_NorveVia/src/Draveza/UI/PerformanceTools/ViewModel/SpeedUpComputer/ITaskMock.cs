@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.SpeedUpComputer
+namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputer
 {
 	/// <summary>
 	/// Contract for a speed-up task that first searches for issues, then fixes them.

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Ksn;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Ksn;
 using NorveVia.Platform.Details;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka;
@@ -20,9 +20,9 @@ using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
 
-namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.SpeedUpComputerLaunch
+namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputerLaunch
 {
 	[UiEventStatistics(Identifier = "QuickStartup")]
 	public sealed class SpeedUpComputerLaunchPageViewModel : NavigationAwareObject, IRegionMemberHistoryLifetime, IActivationAware

@@ -1,11 +1,11 @@
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Feature.Interfaces;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Feature.Interfaces;
 using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 
-namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.Tiles
+namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Tiles
 {
 	public sealed class DuplicateFilesTileViewModel : FilesBaseTileViewModel
 	{

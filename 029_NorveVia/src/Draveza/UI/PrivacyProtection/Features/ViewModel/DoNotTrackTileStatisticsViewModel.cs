@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Reports.Model.Tracking;
 
-namespace NorveVia.Draveza.UI.PrivacyProtection.Features.ViewModel
+namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 {
     public sealed class DoNotTrackTileStatisticsViewModel : BaseViewModel, IActivationAware
     {

@@ -1,10 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.common.Converters;
-using NorveVia.Draveza.UI.PrivacyProtection.Features.ViewModel;
+using NorveVia.Kis.UI.common.Converters;
+using NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel;
 using NorveVia.UI.Framework.UiKit.Extensions;
 
-namespace NorveVia.Draveza.UI.PrivacyProtection.View.Tiles
+namespace NorveVia.Kis.UI.PrivacyProtection.View.Tiles
 {
     /// <summary>
     /// Interaction logic for PasswordStatisticsTile.xaml

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.PrivacyProtection.View.Tiles
+namespace NorveVia.Kis.UI.PrivacyProtection.View.Tiles
 {
     /// <summary>
     /// Interaction logic for WebCamControlTile.xaml

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ProtectionScore.Services;
+using NorveVia.Kis.UI.ProtectionScore.Services;
 using NorveVia.Kis.UI.ProtectionScore.ViewModel.Enums;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
@@ -13,11 +13,11 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services;
 using NorveVia.Platform.UI.Common;
-using NorveVia.Draveza.UI.Migration.ViewModel;
+using NorveVia.Kis.UI.Migration.ViewModel;
 using NorveVia.Kis.UI.Migration.ViewModel.Factories;
 using NorveVia.Platform.UI.Shell.Services.Purchase;
 
-namespace NorveVia.Draveza.UI.ProtectionScore.ViewModel.Base
+namespace NorveVia.Kis.UI.ProtectionScore.ViewModel.Base
 {
     /// <summary>
     /// Shared base for protection score screens: tracks the selected categories, subscribes to each

@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Localization;
+using NorveVia.Kis.UI.Localization;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Draveza.UI.ProtectionScore.ViewModel.Parts
+namespace NorveVia.Kis.UI.ProtectionScore.ViewModel.Parts
 {
     /// <summary>
     /// Confirmation request raised before a feature is ignored. It carries the categories that

@@ -2,7 +2,7 @@ using NorveVia.UI.Framework.Mvvm;
 using System;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.ProtectionScore.ViewModel.Parts
+namespace NorveVia.Kis.UI.ProtectionScore.ViewModel.Parts
 {
     /// <summary>
     /// A category item with a check box. The callback runs only when SetProperty reports an actual

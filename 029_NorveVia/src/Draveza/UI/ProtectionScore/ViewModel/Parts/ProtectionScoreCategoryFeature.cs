@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Localization;
-using NorveVia.Draveza.UI.ProtectionScore.Services;
+using NorveVia.Kis.UI.Localization;
+using NorveVia.Kis.UI.ProtectionScore.Services;
 using NorveVia.Kis.UI.ProtectionScore.ViewModel.Enums;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
 using NorveVia.UI.Framework.Behaviors.ViewLaunchers;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading;
 using NorveVia.UI.Framework.Windows.Tools;
 
-namespace NorveVia.Draveza.UI.ProtectionScore.ViewModel.Parts
+namespace NorveVia.Kis.UI.ProtectionScore.ViewModel.Parts
 {
     /// <summary>
     /// One recommended feature within a category. Set-up is enabled unless the state is Unknown or

@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ProtectionScore.Services;
+using NorveVia.Kis.UI.ProtectionScore.Services;
 using NorveVia.Kis.UI.ProtectionScore.ViewModel.Enums;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using Environment = System.Environment;
 using NorveVia.Kis.UI.ProtectionScore.Services;
 
-namespace NorveVia.Draveza.UI.ProtectionScore.ViewModel.Parts
+namespace NorveVia.Kis.UI.ProtectionScore.ViewModel.Parts
 {
     /// <summary>
     /// A category row: its features, completion state, and a command that opens that category's

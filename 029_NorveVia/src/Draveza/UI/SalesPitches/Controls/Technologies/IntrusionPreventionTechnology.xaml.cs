@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.SalesPitches.Controls.Technologies;
+namespace NorveVia.Kis.UI.SalesPitches.Controls.Technologies;
 
 public sealed partial class IntrusionPreventionTechnology : UserControl
 {

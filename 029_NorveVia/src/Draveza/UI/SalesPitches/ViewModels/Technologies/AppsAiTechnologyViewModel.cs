@@ -1,6 +1,6 @@
 using NorveVia.Kis.UI.SalesPitches.Models;
 
-namespace NorveVia.Draveza.UI.SalesPitches.ViewModels.Technologies
+namespace NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies
 {
     /// <summary>
     /// Pitch for the Apps technology. It keeps the default IsAvailable of true.

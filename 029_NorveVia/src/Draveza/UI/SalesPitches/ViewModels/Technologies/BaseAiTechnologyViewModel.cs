@@ -1,7 +1,7 @@
 using NorveVia.Kis.UI.SalesPitches.Models;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.SalesPitches.ViewModels.Technologies
+namespace NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies
 {
     public abstract class BaseAiTechnologyViewModel : BaseViewModel
     {

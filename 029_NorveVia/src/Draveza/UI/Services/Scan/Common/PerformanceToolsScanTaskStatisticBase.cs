@@ -1,9 +1,9 @@
-using NorveVia.Draveza.UI.Services.Scan;
-using NorveVia.Draveza.UI.Services.Scan.Common;
+using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Services.Scan.Common;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Services.Scan.Common;
+namespace NorveVia.Kis.UI.Services.Scan.Common;
 
 public abstract class PerformanceToolsScanTaskStatisticBase<TNativeStatistic> : ScanTaskStatisticBase<TNativeStatistic>, IProgressStatistic where TNativeStatistic : TaskStatistics, new()
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Diagnostics;
 using NorveVia.Kis.UI.Actors;
-using NorveVia.Draveza.UI.Methods;
-using NorveVia.Draveza.UI.Services.Scan.Common.Messages;
+using NorveVia.Kis.UI.Methods;
+using NorveVia.Kis.UI.Services.Scan.Common.Messages;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;
 using NorveVia.Platform.NativeInterop.Structs;
@@ -11,9 +11,9 @@ using NorveVia.UI.Core.Threading;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Platform.Services;
-using TaskError = NorveVia.Draveza.UI.Common.SystemError;
+using TaskError = NorveVia.Kis.UI.Common.SystemError;
 
-namespace NorveVia.Draveza.UI.Services.Scan.Common;
+namespace NorveVia.Kis.UI.Services.Scan.Common;
 /// <summary>
 /// Базовый класс задания на проверку.
 /// </summary>

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Common
+namespace NorveVia.Kis.UI.Settings.ViewModel.Common
 {
     using UI.Framework.Guards;
     using UI.Framework.Log;

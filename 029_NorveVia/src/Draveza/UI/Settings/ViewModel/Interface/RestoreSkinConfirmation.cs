@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Interface
+namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
 {
     /// <summary>
     /// Tells the restore-look step whether unsaved changes exist at that moment.

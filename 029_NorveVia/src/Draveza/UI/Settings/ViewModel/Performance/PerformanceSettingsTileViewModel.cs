@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.VulnerabilityPrevention;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Performance
+namespace NorveVia.Kis.UI.Settings.ViewModel.Performance
 {
     /// <summary>
     /// Represents the settings tile of the performance module.

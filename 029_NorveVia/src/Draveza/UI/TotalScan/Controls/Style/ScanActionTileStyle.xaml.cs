@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace NorveVia.Draveza.UI.TotalScan.Controls.Style;
+namespace NorveVia.Kis.UI.TotalScan.Controls.Style;
 
 public partial class ScanActionTileStyle : ResourceDictionary
 {

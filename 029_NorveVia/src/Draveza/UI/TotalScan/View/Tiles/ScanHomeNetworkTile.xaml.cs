@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.TotalScan.View.Tiles;
+namespace NorveVia.Kis.UI.TotalScan.View.Tiles;
 
 public partial class ScanHomeNetworkTile : UserControl
 {

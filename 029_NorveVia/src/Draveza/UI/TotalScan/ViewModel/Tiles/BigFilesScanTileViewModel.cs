@@ -3,20 +3,20 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
-using NorveVia.Draveza.UI.Common.ViewModel;
-using NorveVia.Draveza.UI.Common.ViewModel.Links;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Licensing.ViewModel;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Feature.Interfaces;
+using NorveVia.Kis.UI.Common.ViewModel;
+using NorveVia.Kis.UI.Common.ViewModel.Links;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Licensing.ViewModel;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Feature.Interfaces;
 using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Kis.UI.Services.TotalScan;
 using NorveVia.Kis.UI.Services.TotalScan.ScanTasks;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.TotalScan.ViewModel.Tiles.Banner;
-using NorveVia.Draveza.UI.TotalScan.ViewModel.Tiles.Common;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.TotalScan.ViewModel.Tiles.Banner;
+using NorveVia.Kis.UI.TotalScan.ViewModel.Tiles.Common;
 
-namespace NorveVia.Draveza.UI.TotalScan.ViewModel.Tiles
+namespace NorveVia.Kis.UI.TotalScan.ViewModel.Tiles
 {
     /// <summary>
     /// Tile for the large-files check; adds the scan's minimum size threshold to the shared files

@@ -3,18 +3,18 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
-using NorveVia.Draveza.UI.Common.ViewModel;
-using NorveVia.Draveza.UI.Common.ViewModel.Links;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Licensing.ViewModel;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Feature.Interfaces;
+using NorveVia.Kis.UI.Common.ViewModel;
+using NorveVia.Kis.UI.Common.ViewModel.Links;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Licensing.ViewModel;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Feature.Interfaces;
 using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Kis.UI.Services.TotalScan;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 
 
-namespace NorveVia.Draveza.UI.TotalScan.ViewModel.Tiles
+namespace NorveVia.Kis.UI.TotalScan.ViewModel.Tiles
 {
     /// <summary>
     /// Tile for the duplicate-files check; only the page it opens differs from the base tile.

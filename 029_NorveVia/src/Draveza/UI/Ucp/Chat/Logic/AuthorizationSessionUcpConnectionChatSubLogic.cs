@@ -3,16 +3,16 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using NorveVia.Kis.UI.Chat.Common.Services;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.Ucp;
-using NorveVia.Draveza.UI.Shell.Ucp.Chat;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.Ucp;
+using NorveVia.Kis.UI.Shell.Ucp.Chat;
 using NorveVia.Kis.UI.Ucp.Chat.Customization;
-using NorveVia.Draveza.UI.Ucp.Chat.Messages;
-using NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration;
-using NorveVia.Draveza.UI.Ucp.Chat.Services;
-using NorveVia.Draveza.UI.Ucp.Services;
-using NorveVia.Draveza.UI.Ucp.Services.Customization;
-using NorveVia.Draveza.UI.UcpRegistration.Services;
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.Ucp.Chat.Messages;
+using NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration;
+using NorveVia.Kis.UI.Ucp.Chat.Services;
+using NorveVia.Kis.UI.Ucp.Services;
+using NorveVia.Kis.UI.Ucp.Services.Customization;
+using NorveVia.Kis.UI.UcpRegistration.Services;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.UI.Shell.Services;
@@ -27,7 +27,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.Statistics;
 
-namespace NorveVia.Draveza.UI.Ucp.Chat.Logic
+namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 {
     /// <devdoc>
     /// Логика подключения к ucp-аккаунту в чате

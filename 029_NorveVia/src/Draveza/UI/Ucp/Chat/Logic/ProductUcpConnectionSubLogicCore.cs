@@ -5,18 +5,18 @@ using System.Threading;
 
 using NorveVia.Kis.UI.Chat.Common.Services;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
-using NorveVia.Draveza.UI.UcpRegistration.Services;
-using NorveVia.Draveza.UI.UcpRegistration.Services.AccountExistence;
-using NorveVia.Draveza.UI.UcpRegistration.Services.TwoFactor;
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.StatisticsSink;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.Ucp;
-using NorveVia.Draveza.UI.Ucp.Services;
-using NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration;
+using NorveVia.Kis.UI.UcpRegistration.Services;
+using NorveVia.Kis.UI.UcpRegistration.Services.AccountExistence;
+using NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.StatisticsSink;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.Ucp;
+using NorveVia.Kis.UI.Ucp.Services;
+using NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration;
 using NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration.CheckAccountExistenceFlow;
 using NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration.Legacy;
-using NorveVia.Draveza.UI.Ucp.Chat.Services;
+using NorveVia.Kis.UI.Ucp.Chat.Services;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core;
@@ -38,7 +38,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Ucp.Chat.Logic
+namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 {
 	/// <summary>
 	/// Runs the chat that connects the product to an account. It keeps one scenario at a time

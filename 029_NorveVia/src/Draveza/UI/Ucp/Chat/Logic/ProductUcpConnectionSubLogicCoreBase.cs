@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Threading;
 using NorveVia.Kis.UI.Chat.Common.Services;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.StatisticsSink;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.Ucp;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.StatisticsSink;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.Ucp;
 using NorveVia.Kis.UI.Ucp.Chat.Customization;
-using NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration;
-using NorveVia.Draveza.UI.Ucp.Chat.Services;
-using NorveVia.Draveza.UI.Ucp.Services;
-using NorveVia.Draveza.UI.UcpRegistration.Services;
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration;
+using NorveVia.Kis.UI.Ucp.Chat.Services;
+using NorveVia.Kis.UI.Ucp.Services;
+using NorveVia.Kis.UI.UcpRegistration.Services;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
@@ -29,7 +29,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Platform.Services.Statistics;
 
-namespace NorveVia.Draveza.UI.Ucp.Chat.Logic
+namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 {
     internal abstract class ProductUcpConnectionSubLogicCoreBase : UcpConnectionSubLogic, IUcpCommandControllerBase, IUcpSingleSignOnCallback<UcpResultCode>
     {

@@ -3,12 +3,12 @@ using NorveVia.Kis.UI.Chat.Common.Services;
 using NorveVia.Kis.UI.Chat.Services;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.Kis.UI.Ucp.Chat.Customization;
-using NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration;
-using NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration.Web;
-using NorveVia.Draveza.UI.Ucp.Chat.Services;
-using NorveVia.Draveza.UI.Ucp.Services;
-using NorveVia.Draveza.UI.UcpRegistration.Services;
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration;
+using NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration.Web;
+using NorveVia.Kis.UI.Ucp.Chat.Services;
+using NorveVia.Kis.UI.Ucp.Services;
+using NorveVia.Kis.UI.UcpRegistration.Services;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.Platform.BL.Contracts.SingleSignOn;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Agreements;
@@ -24,7 +24,7 @@ using NorveVia.UI.Framework.IoC.Overrides;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Platform.Services.Statistics;
 
-namespace NorveVia.Draveza.UI.Ucp.Chat.Logic;
+namespace NorveVia.Kis.UI.Ucp.Chat.Logic;
 
 /// <summary>
 /// Base for the web sign-on wizard step. Subclasses supply the customization, scenario and

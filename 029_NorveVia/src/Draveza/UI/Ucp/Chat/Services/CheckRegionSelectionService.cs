@@ -7,7 +7,7 @@ using NorveVia.UI.Core.Shared.Ucp;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Ucp.Chat.Services;
+namespace NorveVia.Kis.UI.Ucp.Chat.Services;
 
 /// <summary>
 /// Calls services that need to check if region selection is required before performing respective actions. Can be

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Ucp.Chat.Services
+namespace NorveVia.Kis.UI.Ucp.Chat.Services
 {
 	/// <summary>
 	/// Results arrive through the passed callbacks rather than return values, despite the Async
@@ -6,12 +6,12 @@ namespace NorveVia.Draveza.UI.Ucp.Chat.Services
 	/// </summary>
 	public interface IUcpAccountChecker
 	{
-		void CheckAccountAsync(global::NorveVia.Draveza.UI.UcpRegistration.Services.AccountExistence.IAccountExistenceCallback callback);
+		void CheckAccountAsync(global::NorveVia.Kis.UI.UcpRegistration.Services.AccountExistence.IAccountExistenceCallback callback);
 
 		/// <summary>
 		/// Retries the existence check using the captcha text the user entered.
 		/// </summary>
-		void CheckAccountWithCaptchaAsync(string recognizedCaptcha, global::NorveVia.Draveza.UI.UcpRegistration.Services.AccountExistence.IAccountExistenceCallback callback);
+		void CheckAccountWithCaptchaAsync(string recognizedCaptcha, global::NorveVia.Kis.UI.UcpRegistration.Services.AccountExistence.IAccountExistenceCallback callback);
 
 		void RenewCaptchaAsync(global::NorveVia.UI.Core.Ucp.ICaptchaRenewalCallback callback);
 	}

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Ucp.Chat.Services
+namespace NorveVia.Kis.UI.Ucp.Chat.Services
 {
 	/// <summary>
 	/// Each checker is bound to the single e-mail given when it is made.

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.UcpRegistration.Services;
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.UcpRegistration.Services;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Regions;
@@ -11,7 +11,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp.RegionList;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Ucp.Chat.Services;
+namespace NorveVia.Kis.UI.Ucp.Chat.Services;
 
 public sealed class RegionSelectorService : BaseLogic
 {

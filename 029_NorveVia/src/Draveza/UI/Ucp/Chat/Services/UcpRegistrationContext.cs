@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Views.PasswordProtection.ViewModel;
 
-namespace NorveVia.Draveza.UI.Ucp.Chat.Services
+namespace NorveVia.Kis.UI.Ucp.Chat.Services
 {
     /// <summary>
     /// Holds what the user enters while creating an account; the email model comes from the base
@@ -19,9 +19,9 @@ namespace NorveVia.Draveza.UI.Ucp.Chat.Services
         public UcpRegistrationContext(
             ProductType productType, 
             NewPasswordViewModel newPasswordViewModel, 
-            Draveza.UI.Services.OpenUrlService openUrlService, 
-            Draveza.UI.Services.ProductUrlProvider productUrlProvider,
-            Draveza.UI.UcpRegistration.Services.UcpClientFacade ucpClientFacade,
+            Kis.UI.Services.OpenUrlService openUrlService, 
+            Kis.UI.Services.ProductUrlProvider productUrlProvider,
+            Kis.UI.UcpRegistration.Services.UcpClientFacade ucpClientFacade,
             IUcpCommandController commandController,
             EmailViewModel emailViewModel,
             AgreementsManager agreementsManager)

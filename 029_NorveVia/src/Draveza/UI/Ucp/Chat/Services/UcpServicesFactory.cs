@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.UcpRegistration.Services.TwoFactor;
+using NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Core.IoC;
 using NorveVia.UI.Core.Shared.Ucp.Services;
@@ -8,7 +8,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using System;
 
-namespace NorveVia.Draveza.UI.Ucp.Chat.Services
+namespace NorveVia.Kis.UI.Ucp.Chat.Services
 {
     /// <summary>
     /// Resolves each service from the Unity container, with the given arguments overriding what the

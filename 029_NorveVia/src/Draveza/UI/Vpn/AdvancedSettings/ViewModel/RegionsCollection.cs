@@ -16,7 +16,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Vpn.AdvancedSettings.ViewModel
+namespace NorveVia.Kis.UI.Vpn.AdvancedSettings.ViewModel
 {
     /// <summary>
     /// Region list for the VPN settings, filled once in the background. It stays empty, and

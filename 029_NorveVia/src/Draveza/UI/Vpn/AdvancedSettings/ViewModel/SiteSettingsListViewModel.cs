@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Settings;
-using NorveVia.Draveza.UI.Settings.ViewModel;
-using NorveVia.Draveza.UI.Vpn.AdvancedSettings.Enum;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Settings;
+using NorveVia.Kis.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Vpn.AdvancedSettings.Enum;
 using NorveVia.Kis.UI.Vpn.Factory;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.Ksde.V2;
@@ -18,7 +18,7 @@ using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Vpn.AdvancedSettings.ViewModel
+namespace NorveVia.Kis.UI.Vpn.AdvancedSettings.ViewModel
 {
     public sealed class SiteSettingsListViewModel : BaseViewModel, IActivationAware
     {

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Vpn.VpnIntegration.View
+namespace NorveVia.Kis.UI.Vpn.VpnIntegration.View
 {
     public partial class VpnIntegrationPage : UserControl
     {

@@ -1,11 +1,11 @@
 using System.Diagnostics;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Ucp.Enums;
-using NorveVia.Draveza.UI.Ucp.Models;
-using NorveVia.Draveza.UI.Ucp.Services;
-using NorveVia.Draveza.UI.Vpn.VpnIntegration.Resources;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Ucp.Enums;
+using NorveVia.Kis.UI.Ucp.Models;
+using NorveVia.Kis.UI.Ucp.Services;
+using NorveVia.Kis.UI.Vpn.VpnIntegration.Resources;
 using NorveVia.Platform.NativeInterop.Eka.Garratra;
-using NorveVia.Platform.NativeInterop.Eka.Draveza.Ui;
+using NorveVia.Platform.NativeInterop.Eka.Kis.Ui;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
@@ -13,7 +13,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Controls;
 using NorveVia.UI.Core.Wpf;
 
-namespace NorveVia.Draveza.UI.Vpn.VpnIntegration.ViewModel
+namespace NorveVia.Kis.UI.Vpn.VpnIntegration.ViewModel
 {
     /// <summary>
     /// Holds one child view model per installation state and swaps it as state events arrive. The

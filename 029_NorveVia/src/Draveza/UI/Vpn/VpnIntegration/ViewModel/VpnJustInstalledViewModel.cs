@@ -1,9 +1,9 @@
-using NorveVia.Draveza.UI.Ucp.Enums;
-using NorveVia.Draveza.UI.Ucp.Models;
+using NorveVia.Kis.UI.Ucp.Enums;
+using NorveVia.Kis.UI.Ucp.Models;
 using IGarratraUiNavigator = NorveVia.Platform.NativeInterop.Eka.Ksde.IKsdeUiNavigator;
 using NorveVia.UI.Core.Statistic;
 
-namespace NorveVia.Draveza.UI.Vpn.VpnIntegration.ViewModel
+namespace NorveVia.Kis.UI.Vpn.VpnIntegration.ViewModel
 {
     /// <summary>
     /// Adds no behaviour to its base. As a separate type, it lets the page show a different panel

@@ -1,11 +1,11 @@
-using NorveVia.Draveza.UI.Vpn.VpnIntegration.Resources;
+using NorveVia.Kis.UI.Vpn.VpnIntegration.Resources;
 using IGarratraInstallationService = NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKsdeInstallationService;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Vpn.VpnIntegration.ViewModel
+namespace NorveVia.Kis.UI.Vpn.VpnIntegration.ViewModel
 {
     /// <summary>
     /// Panel for a missing VPN app. Its command only starts the download, and the next panel

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.WiFiAnalyzer.HowToUse.View
+namespace NorveVia.Kis.UI.WiFiAnalyzer.HowToUse.View
 {
     /// <summary>
     /// Логика взаимодействия для Slide3.xaml

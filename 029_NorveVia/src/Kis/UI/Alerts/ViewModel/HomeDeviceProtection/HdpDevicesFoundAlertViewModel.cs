@@ -1,6 +1,6 @@
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Alerts.View.HomeDeviceProtection;
+using NorveVia.Kis.UI.Alerts.View.HomeDeviceProtection;
 using NorveVia.Kis.UI.HomeDeviceProtection.Common;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;

@@ -9,7 +9,7 @@ using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.ApplicationButtonStatistics.Interfaces;
 using NorveVia.Platform.UI.Shell.Ipm.Interfaces;
 using NorveVia.Platform.UI.Shell.Services;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Services.PromotableTierProviders;

@@ -16,7 +16,7 @@ using NorveVia.Kis.UI.OfferPrices.ViewModels;
 using NorveVia.UI.Platform.Ipm.Services;
 using NorveVia.UI.Platform.Toasts.Contracts;
 using NorveVia.Kis.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 
 namespace NorveVia.Kis.UI.Alerts.ViewModel.SaasFeaturesPromo
 {

@@ -8,7 +8,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Alerts;
 using NorveVia.Kis.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.OfferPrices.ViewModels;
 using NorveVia.UI.Core.Services.PromotableTierProviders;
 using NorveVia.UI.Platform.Ipm.Services;

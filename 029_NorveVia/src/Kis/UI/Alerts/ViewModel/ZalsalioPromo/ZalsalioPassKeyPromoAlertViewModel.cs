@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Kis.Ui;

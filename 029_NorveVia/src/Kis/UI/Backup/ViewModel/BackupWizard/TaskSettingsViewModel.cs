@@ -11,7 +11,7 @@ using NorveVia.Kis.UI.Backup.Services.Wizard;
 using NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.WizardNavigation;
 using NorveVia.Kis.UI.Backup.Views.PasswordProtection;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;

@@ -7,7 +7,7 @@ using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.Services;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel.Factories;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel;
 using NorveVia.Kis.UI.CompromisedAccounts.Service;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.UI.Common.Navigation;

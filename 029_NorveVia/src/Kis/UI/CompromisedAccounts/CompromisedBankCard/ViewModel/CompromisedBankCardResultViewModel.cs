@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.CompromisedAccounts.CommonPremiumCheck;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.Services;
 using NorveVia.Kis.UI.Services;

@@ -1,7 +1,7 @@
 using System.Linq;
 using NorveVia.Kis.UI.CompromisedAccounts.Service;
 using NorveVia.Kis.UI.CompromisedAccounts.ViewModel;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;

@@ -5,7 +5,7 @@ using System.Windows.Input;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel;
 using NorveVia.Kis.UI.CompromisedAccounts.Common;
 using NorveVia.Kis.UI.CompromisedAccounts.Service;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.UI.Common;

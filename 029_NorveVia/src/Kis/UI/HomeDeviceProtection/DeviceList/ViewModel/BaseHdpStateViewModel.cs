@@ -6,7 +6,7 @@ using NorveVia.Kis.UI.HomeDeviceProtection.Common;
 using NorveVia.Kis.UI.HomeDeviceProtection.SmartHomeDeviceMonitor.Models;
 using NorveVia.Kis.UI.PremiumServices.Services;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Services.Hdp;
+using NorveVia.Kis.UI.Services.Hdp;
 using NorveVia.Kis.UI.Services.WlanAccessLimitationService;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;

@@ -1,6 +1,6 @@
 using System.Windows.Input;
 using NorveVia.Kis.UI.PremiumServices.Services;
-using NorveVia.Draveza.UI.Services.Hdp;
+using NorveVia.Kis.UI.Services.Hdp;
 using NorveVia.Kis.UI.Services.WlanAccessLimitationService;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Common.Statistic.UiEventStatistics.EventModifier;

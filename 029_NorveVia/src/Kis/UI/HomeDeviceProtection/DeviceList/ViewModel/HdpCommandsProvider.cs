@@ -9,7 +9,7 @@ using NorveVia.Kis.UI.HomeDeviceProtection.Common;
 using NorveVia.Kis.UI.HomeDeviceProtection.Feedback.ViewModel;
 using NorveVia.Kis.UI.HomeDeviceProtection.Services.Interfaces;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Services.OpenPortsScanner;
+using NorveVia.Kis.UI.Services.OpenPortsScanner;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Services.WlanAccessLimitationService;
 using NorveVia.Kis.UI.Shell.Ucp.Chat;

@@ -1,7 +1,7 @@
 using System.Linq;
 using NorveVia.Kis.UI.HomeDeviceProtection.Common;
 using NorveVia.Kis.UI.HomeDeviceProtection.Services;
-using NorveVia.Draveza.UI.Services.Hdp;
+using NorveVia.Kis.UI.Services.Hdp;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;

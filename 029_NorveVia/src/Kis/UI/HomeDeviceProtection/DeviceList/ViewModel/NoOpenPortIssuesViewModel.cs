@@ -1,6 +1,6 @@
 namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
 {
-    using NorveVia.Draveza.UI.Services.Hdp;
+    using NorveVia.Kis.UI.Services.Hdp;
     using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;
     using NorveVia.Platform.UI.Shell.Services.Hdp;
     using NorveVia.UI.Framework.Mvvm;

@@ -1,7 +1,7 @@
 namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
 {
     using NorveVia.Kis.UI.HomeDeviceProtection.Common;
-    using NorveVia.Draveza.UI.Services.Hdp;
+    using NorveVia.Kis.UI.Services.Hdp;
     using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;
     using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
     using NorveVia.Platform.UI.Shell.Services.Hdp;

@@ -2,7 +2,7 @@ using System.Windows.Input;
 using NorveVia.Kis.BL.Contracts.Activation;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
 using NorveVia.Kis.UI.HybridLicenseActivation.Services;
 using NorveVia.Kis.UI.Ipm.ApplicationActions.Services;

@@ -16,7 +16,7 @@ using NorveVia.UI.Core.Validation;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Uikit;
 using NorveVia.Kis.BL.Contracts.Activation;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 
 namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 {

@@ -14,7 +14,7 @@ using NorveVia.UI.Common.HtmlConverter;
 using NorveVia.UI.Common.Stats;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.UI.Core.Statistic;
 using System.Windows;
 using NorveVia.Kis.UI.Validators;

@@ -22,8 +22,8 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Platform.Ipm.Common.ViewModel;
 using NorveVia.UI.Platform.Services.Network.CookieManager;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.StatisticsSink;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.StatisticsSink;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using Guid = System.Guid;
 
 namespace NorveVia.Kis.UI.Ipm.IpmEndOfLicense.ViewModel

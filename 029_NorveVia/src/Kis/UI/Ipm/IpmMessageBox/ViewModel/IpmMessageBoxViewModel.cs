@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using NorveVia.Kis.UI.Browser.Service;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Ipm.Common.Services.Factories.Interfaces;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ViewNavigation;

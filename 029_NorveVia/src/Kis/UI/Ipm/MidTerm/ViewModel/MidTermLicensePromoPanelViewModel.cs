@@ -6,8 +6,8 @@ using System.Windows.Media;
 
 using JetBrains.Annotations;
 
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Services.Purchase;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Core.Services;

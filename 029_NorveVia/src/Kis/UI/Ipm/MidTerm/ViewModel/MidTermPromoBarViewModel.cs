@@ -19,7 +19,7 @@ using NorveVia.UI.Platform.Ipm.Common.View;
 using NorveVia.UI.Platform.Ipm.Services;
 using System.Threading;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 
 namespace NorveVia.Kis.UI.Ipm.MidTerm.ViewModel

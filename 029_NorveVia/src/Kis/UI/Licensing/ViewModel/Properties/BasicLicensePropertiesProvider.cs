@@ -7,7 +7,7 @@ using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Services;
-using NorveVia.Draveza.UI.Licensing.ViewModel.Properties;
+using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
 {

@@ -6,7 +6,7 @@ using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
-using NorveVia.Draveza.UI.Licensing.ViewModel.Properties;
+using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
 {

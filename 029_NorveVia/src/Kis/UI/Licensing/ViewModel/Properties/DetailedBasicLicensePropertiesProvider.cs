@@ -1,7 +1,7 @@
 using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
-using NorveVia.Draveza.UI.Licensing.ViewModel.Properties;
+using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 using UcpLicensingServices = NorveVia.Kis.UI.Licensing.Services;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Licensing.ViewModel.Properties;
+using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 using EkaBl = NorveVia.Platform.NativeInterop.Eka.Bl;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties

@@ -1,6 +1,6 @@
 using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 using NorveVia.Platform.UI.Shell.Services;
-using NorveVia.Draveza.UI.Licensing.ViewModel.Properties;
+using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
 {

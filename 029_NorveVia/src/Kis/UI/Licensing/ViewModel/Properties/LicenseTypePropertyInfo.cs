@@ -1,7 +1,7 @@
 using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.Platform.UI.Shell.Services;
-using NorveVia.Draveza.UI.Licensing.ViewModel.Properties;
+using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
 {

@@ -5,7 +5,7 @@ using NorveVia.Kis.UI.Licensing.Services;
 using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 using NorveVia.Kis.UI.Services.Rebranding;
 using NorveVia.UI.Framework.Services;
-using NorveVia.Draveza.UI.Licensing.ViewModel.Properties;
+using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
 {

@@ -1,5 +1,5 @@
 using NorveVia.Kis.UI.Common.CommonResources;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Common.Services.Pruchase;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Licensing.LicenseApplication;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;

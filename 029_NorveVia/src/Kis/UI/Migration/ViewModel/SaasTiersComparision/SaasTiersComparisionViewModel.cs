@@ -5,7 +5,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using Prism.Regions;
 using NorveVia.Kis.UI.Activation.TrySaas.Services;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Licensing.Services;
 using NorveVia.Kis.UI.Services.Ipm;
 using NorveVia.Kis.UI.Services.ViewNavigation;

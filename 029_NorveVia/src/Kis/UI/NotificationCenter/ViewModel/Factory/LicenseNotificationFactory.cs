@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using System;
-using NorveVia.Draveza.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.NotificationCenter.Service;
 
 
 namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory

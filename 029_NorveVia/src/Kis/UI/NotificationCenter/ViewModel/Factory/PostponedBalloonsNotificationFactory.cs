@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory;
-using NorveVia.Draveza.UI.Services.NotificationCenter;
+using NorveVia.Kis.UI.Services.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Guards;

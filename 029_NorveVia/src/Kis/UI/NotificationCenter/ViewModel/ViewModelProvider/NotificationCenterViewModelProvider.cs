@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using NorveVia.Kis.UI.Ipm.IpmNews.ViewModel;
-using NorveVia.Draveza.UI.NotificationCenter.View;
-using NorveVia.Draveza.UI.NotificationCenter.ViewModel.Category;
+using NorveVia.Kis.UI.NotificationCenter.View;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel.Category;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;

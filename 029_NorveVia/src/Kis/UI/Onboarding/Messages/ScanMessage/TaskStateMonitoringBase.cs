@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.NetworkMonitor.Service;
+using NorveVia.Kis.UI.NetworkMonitor.Service;
 using NorveVia.Kis.UI.Scan.Model;
 using NorveVia.Kis.UI.Scan.ViewModel.Common;
 using NorveVia.Kis.UI.Scan.ViewModel.Interfaces;

@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Feature.Interfaces;
 using NorveVia.Kis.UI.Services.Tile;

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.FocusedMode;
 using NorveVia.Kis.UI.FocusedModeManualActivation.Services;
 using NorveVia.Kis.UI.Services;

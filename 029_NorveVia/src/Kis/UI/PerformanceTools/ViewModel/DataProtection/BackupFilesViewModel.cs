@@ -10,7 +10,7 @@ using NorveVia.Kis.UI.Backup.Services.Storages.Providers;
 using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.Kis.UI.Backup.Services.Tasks.Backup.Drafts;
 using NorveVia.Kis.UI.Backup.Services.Tasks.Restore;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Feature.Interfaces;

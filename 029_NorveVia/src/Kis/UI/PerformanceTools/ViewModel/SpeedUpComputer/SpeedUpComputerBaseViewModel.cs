@@ -17,7 +17,7 @@ using NorveVia.Kis.UI.Migration.ViewModel;
 using NorveVia.Kis.UI.Migration.ViewModel.Factories;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.PerformanceTools;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Platform.Services;
 using NorveVia.Platform.UI.Shell.Services;

@@ -3,7 +3,7 @@ using System.Windows.Input;
 using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Services.Purchase;
+using NorveVia.Kis.UI.Services.Purchase;
 using NorveVia.UI.Common.Services.Purchase;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;

@@ -9,7 +9,7 @@ using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 
 namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Tiles
 {

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.PrivacyProtection.FeatureList.Service;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Feature.Interfaces;

@@ -2,7 +2,7 @@ using System;
 using JetBrains.Annotations;
 using NorveVia.Kis.UI.Common.Help;
 using NorveVia.Kis.UI.Common.ViewModel.Icons;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.PrivacyProtection.DoNotTrack.Service;
 using NorveVia.Kis.UI.PrivacyProtection.ViewModel;
 using NorveVia.Kis.UI.Services;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Encryption.Services;
 using NorveVia.Kis.UI.PrivacyProtection.ViewModel;
 using NorveVia.Kis.UI.Services;

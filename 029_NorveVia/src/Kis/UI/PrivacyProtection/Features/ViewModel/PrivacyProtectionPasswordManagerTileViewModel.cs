@@ -1,5 +1,5 @@
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Zalsalio.Services;
 using NorveVia.Kis.UI.PrivacyProtection.ViewModel;
 using NorveVia.Kis.UI.Services;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Zalsalio.Services;
 using NorveVia.Kis.UI.PremiumServices.Models.Zalsalio;
 using NorveVia.Kis.UI.PremiumServices.Service.Zalsalio;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.Common.Help;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.Kis.UI.PrivacyProtection.ViewModel;
 using NorveVia.Kis.UI.Services;

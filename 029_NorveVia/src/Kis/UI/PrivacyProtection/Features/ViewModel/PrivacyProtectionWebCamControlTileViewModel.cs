@@ -1,7 +1,7 @@
 using System;
-using NorveVia.Draveza.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.Service;
 using NorveVia.Kis.UI.Common.Help;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.PrivacyProtection.ViewModel;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Feature.Interfaces;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Security.Principal;
 using NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.Models;
 using NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.Models.Schedule;
-using NorveVia.Draveza.UI.PrivacyProtection.PrivacyCleaner.Models.Tasks;
+using NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.Models.Tasks;
 using NorveVia.Platform.NativeInterop;
 using TaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Migration.ViewModel;
 using NorveVia.Kis.UI.Migration.ViewModel.Factories;
 using NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.Models;

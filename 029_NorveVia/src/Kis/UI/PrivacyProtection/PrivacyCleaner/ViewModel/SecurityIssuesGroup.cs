@@ -8,7 +8,7 @@ using NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
-using NorveVia.Draveza.UI.Wizards.AvzScriptBased.Common.Service;
+using NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service;
 
 namespace NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.ViewModel
 {

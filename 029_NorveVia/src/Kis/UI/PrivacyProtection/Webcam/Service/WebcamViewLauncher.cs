@@ -12,7 +12,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.Service
     using NorveVia.Kis.UI.Services.ViewNavigation;
     using NorveVia.Kis.UI.Settings.View.Protection;
     using NorveVia.Kis.UI.Settings.View.Protection.Webcam;
-    using NorveVia.Draveza.UI.Settings.ViewModel.Protection.WebCam;
+    using NorveVia.Kis.UI.Settings.ViewModel.Protection.WebCam;
     using NorveVia.Platform.NativeInterop.Eka.AppCtrl.AvstreamMonitor;
     using NorveVia.UI.Core.Autotests;
     using NorveVia.UI.Core.Services.Statistics;

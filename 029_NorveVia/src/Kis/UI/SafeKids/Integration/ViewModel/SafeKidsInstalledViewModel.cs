@@ -2,7 +2,7 @@ using System;
 using System.CodeDom.Compiler;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ProductFeatures.SafeKidsIntegration;
+using NorveVia.Kis.UI.Services.ProductFeatures.SafeKidsIntegration;
 using NorveVia.Kis.UI.Services.SafeKidsPasswordProtection;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;

@@ -1,7 +1,7 @@
 using JetBrains.Annotations;
 using NorveVia.Kis.UI.Integration.ViewModel;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Services.ProductFeatures.SafeKidsIntegration;
+using NorveVia.Kis.UI.Services.ProductFeatures.SafeKidsIntegration;
 using NorveVia.Platform.NativeInterop.Eka.Bl.KlProduct;
 using NorveVia.Platform.NativeInterop.Eka.Kis.Ui;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures.SafeKidsIntegration;

@@ -1,6 +1,6 @@
 using NorveVia.Kis.UI.Integration.ViewModel.StateViewModel;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Services.ProductFeatures.SafeKidsIntegration;
+using NorveVia.Kis.UI.Services.ProductFeatures.SafeKidsIntegration;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Kis.Ui;
 using NorveVia.Platform.UI.Shell.Services;

@@ -1,5 +1,5 @@
 using NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies;
-using NorveVia.Draveza.UI.SalesPitches.ViewModels.Technologies;
+using NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies;
 
 namespace NorveVia.Kis.UI.SalesPitches.Services.Interfaces;
 

@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading;
-using NorveVia.Draveza.UI.Services.Ksn;
+using NorveVia.Kis.UI.Services.Ksn;
 
 namespace NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies;
 

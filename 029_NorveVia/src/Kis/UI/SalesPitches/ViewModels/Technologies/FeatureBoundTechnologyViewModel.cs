@@ -6,7 +6,7 @@ using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 
-using NorveVia.Draveza.UI.ApplicationControl.Service;
+using NorveVia.Kis.UI.ApplicationControl.Service;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.SalesPitches.Models;

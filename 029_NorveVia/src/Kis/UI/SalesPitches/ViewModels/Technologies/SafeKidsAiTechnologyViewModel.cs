@@ -2,7 +2,7 @@ using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.SalesPitches.Models;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;
-using NorveVia.Draveza.UI.SalesPitches.ViewModels.Technologies;
+using NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies;
 
 namespace NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies
 {

@@ -10,7 +10,7 @@ using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
 using NorveVia.Kis.UI.CompromisedAccounts.Service;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Kis.UI.Services.CompromisedAccounts.StatesCalculator;
 

@@ -6,7 +6,7 @@ using NorveVia.Platform.UI.Shell.TotalScan;
 using NorveVia.UI.Core.Times;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Threading.Executing;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 {

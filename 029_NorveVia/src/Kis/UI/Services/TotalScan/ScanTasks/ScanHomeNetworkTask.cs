@@ -7,7 +7,7 @@ using NorveVia.Framework;
 using NorveVia.Kis.UI.HomeDeviceProtection.Common;
 using NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel;
 using NorveVia.Kis.UI.HomeDeviceProtection.Services;
-using NorveVia.Draveza.UI.Services.Hdp;
+using NorveVia.Kis.UI.Services.Hdp;
 using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;

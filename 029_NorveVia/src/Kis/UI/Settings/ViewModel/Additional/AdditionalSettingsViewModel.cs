@@ -9,7 +9,7 @@ using NorveVia.Kis.UI.HypervisorSupport.Services;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Kis.UI.Settings.ViewModel.Additional.PasswordControl;
-using NorveVia.Draveza.UI.Settings.ViewModel.Common;
+using NorveVia.Kis.UI.Settings.ViewModel.Common;
 using NorveVia.Kis.UI.Settings.ViewModel.ItemsList;
 using NorveVia.Kis.UI.Settings.ViewModel.Protection.SecureDataInput;
 using NorveVia.Platform.NativeInterop;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Input;
 using NorveVia.Kis.BL.Contracts.Entities.SettingsSets;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Settings.ViewModel.Common;
+using NorveVia.Kis.UI.Settings.ViewModel.Common;
 using NorveVia.Kis.UI.Settings.ViewModel.Interface.UiModeSelection;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;

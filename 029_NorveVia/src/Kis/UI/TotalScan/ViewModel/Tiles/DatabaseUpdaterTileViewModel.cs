@@ -12,7 +12,7 @@ using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Feature.Interfaces;
 using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Platform.UI.Shell.Services;
 
 namespace NorveVia.Kis.UI.TotalScan.ViewModel.Tiles

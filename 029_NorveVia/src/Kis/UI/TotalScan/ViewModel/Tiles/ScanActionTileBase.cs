@@ -1,7 +1,7 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services;
-using NorveVia.Draveza.UI.Services.Purchase;
+using NorveVia.Kis.UI.Services.Purchase;
 using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Kis.UI.Shell.ViewModel;
 using NorveVia.UI.Core.Statistic;

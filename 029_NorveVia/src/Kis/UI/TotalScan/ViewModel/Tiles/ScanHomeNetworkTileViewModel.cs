@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Feature.Interfaces;
-using NorveVia.Draveza.UI.Services.Hdp;
+using NorveVia.Kis.UI.Services.Hdp;
 using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Kis.UI.Services.TotalScan;
 using NorveVia.Kis.UI.Services.TotalScan.ScanTasks;

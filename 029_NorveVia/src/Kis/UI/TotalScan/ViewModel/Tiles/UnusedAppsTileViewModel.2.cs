@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Feature.Interfaces;
 using NorveVia.Kis.UI.Services.Tile;

@@ -3,7 +3,7 @@ using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Kis.UI.Services.TotalScan;
 using NorveVia.Kis.UI.Services.TotalScan.ScanTasks;
 using NorveVia.Kis.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.Platform.UI.Shell.TotalScan;

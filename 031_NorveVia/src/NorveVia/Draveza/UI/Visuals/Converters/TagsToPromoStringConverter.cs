@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Windows;
 
-using NorveVia.Draveza.UI.Visuals.Controls.StatusBar;
+using NorveVia.Kis.UI.Visuals.Controls.StatusBar;
 using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
-namespace NorveVia.Draveza.UI.Visuals.Converters
+namespace NorveVia.Kis.UI.Visuals.Converters
 {
     /// <summary>
     /// Конвертер, строящий строку на основе имён доступных уровней КФ и режима подстановки

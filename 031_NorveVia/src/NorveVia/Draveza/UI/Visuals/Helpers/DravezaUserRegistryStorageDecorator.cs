@@ -5,7 +5,7 @@ using NorveVia.UI.Framework.Storage;
 using NorveVia.UI.Framework.Storage.KeyValue;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Visuals.Helpers
+namespace NorveVia.Kis.UI.Visuals.Helpers
 {
     /// <summary>
     /// GUI-обёртка для доступа к реестру.

@@ -4,7 +4,7 @@ using System.Windows.Markup;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Visuals.MarkupExtensions
+namespace NorveVia.Kis.UI.Visuals.MarkupExtensions
 {
     /// <summary>
     /// Returns true where AI tag controls may be shown, false in the free edition.

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.NetworkMonitor.Service
+namespace NorveVia.Kis.UI.NetworkMonitor.Service
 {
     using System;
     using NorveVia.UI.Framework.Guards;

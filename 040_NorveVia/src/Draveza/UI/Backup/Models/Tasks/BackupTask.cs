@@ -1,14 +1,14 @@
 using System;
 using NorveVia.Kis.UI.Backup.Models.Schedule;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Models.Tasks.Strategies;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models.Tasks.Strategies;
 using NorveVia.Kis.UI.Backup.Services.Storages.Providers;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Guards;
 
 using NorveVia.Kis.UI.Backup.Models.Tasks;
-namespace NorveVia.Draveza.UI.Backup.Models.Tasks
+namespace NorveVia.Kis.UI.Backup.Models.Tasks
 {
     /// <summary>
     /// Backup job bound to the backup profile; renaming changes both the stored settings and the

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Kis.UI.Backup.Models.Tasks.Drafts;
-using NorveVia.Draveza.UI.Backup.Services.Tasks;
+using NorveVia.Kis.UI.Backup.Services.Tasks;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Backup.Models.Tasks
+namespace NorveVia.Kis.UI.Backup.Models.Tasks
 {
     /// <summary>
     /// Lists backup, running restore and draft tasks and saves or removes drafts, logging each step

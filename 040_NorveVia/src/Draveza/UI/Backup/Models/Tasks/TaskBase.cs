@@ -13,11 +13,11 @@ using NorveVia.UI.Framework.Extensions.DateTimes;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
-using NorveVia.Draveza.UI.Backup.Models.Tasks.Strategies;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models.Tasks.Strategies;
+using NorveVia.Kis.UI.Backup.Models.Storages;
 using NorveVia.Kis.UI.Backup.Services.Storages.Providers;
 
-namespace NorveVia.Draveza.UI.Backup.Models.Tasks
+namespace NorveVia.Kis.UI.Backup.Models.Tasks
 {
     public abstract class TaskBase : IDisposable
     {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.Backup.Models.Tasks
+namespace NorveVia.Kis.UI.Backup.Models.Tasks
 {
     /// <summary>
     /// Сравнивает объекты моделей задач 

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Backup.Models.Tasks
+namespace NorveVia.Kis.UI.Backup.Models.Tasks
 {
     /// <summary>
     /// Carries the storage before and after a storage switch for StorageChanged handlers.

@@ -5,7 +5,7 @@ using NorveVia.UI.Framework.Extensions.Enums;
 using NorveVia.UI.Framework.Guards;
 using static System.Environment;
 
-namespace NorveVia.Draveza.UI.Backup.Services.Common
+namespace NorveVia.Kis.UI.Backup.Services.Common
 {
 	public static class SpecialFolderMapper
 	{

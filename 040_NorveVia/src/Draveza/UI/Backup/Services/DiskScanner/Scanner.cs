@@ -1,7 +1,7 @@
-using NorveVia.Draveza.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Models;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Backup.Services.DiskScanner
+namespace NorveVia.Kis.UI.Backup.Services.DiskScanner
 {
 	public sealed class Scanner : BackgroundTask
 	{

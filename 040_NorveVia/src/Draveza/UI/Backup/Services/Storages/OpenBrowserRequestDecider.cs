@@ -11,7 +11,7 @@ using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Localization.Engine;
 
-namespace NorveVia.Draveza.UI.Backup.Services.Storages
+namespace NorveVia.Kis.UI.Backup.Services.Storages
 {
     public sealed class OpenBrowserRequestDecider
     {

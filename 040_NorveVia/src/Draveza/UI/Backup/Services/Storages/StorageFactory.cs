@@ -1,7 +1,7 @@
 using System;
 using NorveVia.Kis.UI.Backup.Common;
-using NorveVia.Draveza.UI.Backup.Models;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Models.Storages;
 using NorveVia.Kis.UI.Backup.Services.Storages.Providers;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Core.LongNameIO;
@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.IoC.Overrides;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Backup.Services.Storages
+namespace NorveVia.Kis.UI.Backup.Services.Storages
 {
     public sealed class StorageFactory
     {

@@ -2,14 +2,14 @@ using System.Collections.Generic;
 using System.Security;
 using System.Threading.Tasks;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+using NorveVia.Kis.UI.Backup.ViewModel.Storages;
 using NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Backup.Services.Storages
+namespace NorveVia.Kis.UI.Backup.Services.Storages
 {
     public sealed class StoragePasswordRequestDecider
     {

@@ -1,13 +1,13 @@
 using System;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Services.Providers;
-using NorveVia.Draveza.UI.Backup.Services.Providers.Paths;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Services.Providers;
+using NorveVia.Kis.UI.Backup.Services.Providers.Paths;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Common.FileSystem;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Framework.Exceptions;
 
-namespace NorveVia.Draveza.UI.Backup.Services.Storages
+namespace NorveVia.Kis.UI.Backup.Services.Storages
 {
     public static class StoragePathValidator
     {

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models.Storages;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Framework.Extensions.Enums;
 
-namespace NorveVia.Draveza.UI.Backup.Services.Storages
+namespace NorveVia.Kis.UI.Backup.Services.Storages
 {
     public static class StorageTypesFactory
     {

@@ -1,9 +1,9 @@
 using System;
 using NorveVia.Kis.UI.Backup.Models.Schedule;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
 using NorveVia.Kis.UI.Backup.Models.Tasks.Drafts;
-using NorveVia.Draveza.UI.Backup.Models.Tasks.Strategies;
+using NorveVia.Kis.UI.Backup.Models.Tasks.Strategies;
 using NorveVia.Kis.UI.Backup.Services.Storages.Providers;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka;
@@ -12,7 +12,7 @@ using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Backup.Services.Tasks
+namespace NorveVia.Kis.UI.Backup.Services.Tasks
 {
     #region Usings
 

@@ -1,7 +1,7 @@
 using System;
 
 using NorveVia.Kis.UI.Backup.Services.Wizard;
-namespace NorveVia.Draveza.UI.Backup.Services.Wizard
+namespace NorveVia.Kis.UI.Backup.Services.Wizard
 {
     /// <summary>
     /// Passes wizard page moves on to subscribers.

@@ -2,7 +2,7 @@ using NorveVia.UI.Framework;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Backup.View.BackupWizard
+namespace NorveVia.Kis.UI.Backup.View.BackupWizard
 {
     /// <summary>
     /// Логика взаимодействия для AskNeedSaveChangesInteractivityDialog.xaml

@@ -4,7 +4,7 @@ using System.Windows;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
-namespace NorveVia.Draveza.UI.Backup.View.Controls
+namespace NorveVia.Kis.UI.Backup.View.Controls
 {
     /// <summary>
     /// Конвертирует текущий шаг в видимость.

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Backup.View.Controls
+namespace NorveVia.Kis.UI.Backup.View.Controls
 {
     public class SelectStorageItem : Control
     {

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Backup.View.Controls
+namespace NorveVia.Kis.UI.Backup.View.Controls
 {
     /// <summary>
     /// Логика взаимодействия для WizardFooterButtons.xaml

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Backup.View.Restore;
+namespace NorveVia.Kis.UI.Backup.View.Restore;
 
 public sealed partial class ConnectExistingBackupCopyDialog
 {

@@ -3,16 +3,16 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Threading;
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Wizard;
-using NorveVia.Draveza.UI.Common;
-using NorveVia.Draveza.UI.Backup.Resources;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services.Wizard;
+using NorveVia.Kis.UI.Common;
+using NorveVia.Kis.UI.Backup.Resources;
 using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.Kis.UI.Backup.Services.Tasks.Backup.Drafts;
-using NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.WizardNavigation;
-using NorveVia.Draveza.UI.Backup.ViewModel.Tasks;
+using NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.WizardNavigation;
+using NorveVia.Kis.UI.Backup.ViewModel.Tasks;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Common;
 using NorveVia.UI.Common.Extensions.Validation;
@@ -30,7 +30,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using NorveVia.UI.Platform.Views.PasswordProtection.ViewModel;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard
 {
     /// <summary>
     /// View model for the task settings step: version limits, version lifetime, password protection

@@ -5,7 +5,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Guards;
 
 using NorveVia.Kis.UI.Backup.ViewModel.BackupWizard;
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard
 {
     /// <summary>
     /// A time unit choice that mirrors the current interval of its provider while it is active.

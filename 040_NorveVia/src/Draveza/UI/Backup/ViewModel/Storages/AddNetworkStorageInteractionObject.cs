@@ -2,10 +2,10 @@ using System;
 using System.Security;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Backup.Models;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
-using NorveVia.Draveza.UI.Backup.Services.Storages.UWPFileOperations;
+using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Services.Storages.UWPFileOperations;
 using NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Core.LongNameIO;
@@ -19,7 +19,7 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Interactivity;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages;
 
 [UiEventStatistics]
 public sealed class AddNetworkStorageInteractionObject : InteractionObject

@@ -4,7 +4,7 @@ using NorveVia.UI.Framework.Extensions.SecureStrings;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages;
 
 public delegate void AskStoragePasswordCallback(SecureString? securePassword, bool operationSucceeded);
 

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages;
 
 /// <summary>
 /// A record, so two instances are equal when both Id and Name match.

@@ -3,12 +3,12 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using NorveVia.UI.Common;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
-using NorveVia.Draveza.UI.Backup.Models;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services.Storages;
 using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Core.RelayCommand;
 using NorveVia.UI.Core.Statistic;
@@ -19,7 +19,7 @@ using NorveVia.UI.Framework.Threading;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages;
 
 [UiEventStatistics]
 public sealed class BackupOnlineStorageViewModel : BaseBackupStorageViewModel

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models.Storages;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages;
 
 public sealed class BackupStorageViewModelComparer : IEqualityComparer<Storage>
 {

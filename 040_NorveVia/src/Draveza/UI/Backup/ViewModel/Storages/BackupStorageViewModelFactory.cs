@@ -2,14 +2,14 @@ using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services.Storages;
 using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages;
 
 /// <summary>
 /// Chooses the view model for a storage by its kind and passes each one only the services and

@@ -5,11 +5,11 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.Backup.Models;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services.Storages;
 using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.Kis.UI.Backup.ViewModel.Common;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
@@ -23,7 +23,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Common;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
 {
     [UiEventStatistics]
     public abstract class BaseBackupStorageViewModel : BaseViewModel, IActivationAware

@@ -5,11 +5,11 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using NorveVia.Kis.UI.Backup.Common;
-using NorveVia.Draveza.UI.Backup.Models;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
-using NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages;
+using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.Storages;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Common;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
@@ -22,7 +22,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages;
 
 /// <summary>
 /// Base for the connect-existing-storage screens. Subclasses supply the storage action; this class

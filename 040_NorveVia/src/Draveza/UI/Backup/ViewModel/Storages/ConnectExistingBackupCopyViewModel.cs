@@ -1,17 +1,17 @@
 using System;
 using System.Linq;
-using NorveVia.Draveza.UI.Backup.Models;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Services;
 using NorveVia.Kis.UI.Backup.Services.Storages.Providers;
-using NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages;
+using NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.Storages;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
-using BackupError = NorveVia.Draveza.UI.Backup.Models.BackupError;
+using BackupError = NorveVia.Kis.UI.Backup.Models.BackupError;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages;
 
 /// <summary>
 /// After connecting, opens the backup tasks of the storage. If the storage is not listed yet, it

@@ -3,7 +3,7 @@ using NorveVia.UI.Core.Services.Drives;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages;
 
 /// <summary>
 /// Snapshot of a drive taken at construction; values do not update later.

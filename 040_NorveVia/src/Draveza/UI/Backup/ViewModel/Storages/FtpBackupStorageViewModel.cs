@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services.Storages;
 using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Core;
@@ -11,7 +11,7 @@ using NorveVia.UI.Core.Wpf;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Storages;
 
 /// <summary>
 /// View model for FTP storages, with commands to open the storage location and show the FTP restore

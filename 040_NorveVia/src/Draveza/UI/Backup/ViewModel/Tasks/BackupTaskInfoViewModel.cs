@@ -6,16 +6,16 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Threading;
-using NorveVia.Draveza.UI.Backup.Main;
-using NorveVia.Draveza.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Main;
+using NorveVia.Kis.UI.Backup.Models;
 using NorveVia.Kis.UI.Backup.Models.Schedule;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.Services;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services.Storages;
 using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.Kis.UI.Backup.ViewModel.Common;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
@@ -39,7 +39,7 @@ using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Tasks;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Tasks;
 
 [UiEventStatistics]
 public sealed class BackupTaskInfoViewModel : BaseViewModel, IActivationAware

@@ -1,11 +1,11 @@
 using System;
 using NorveVia.Kis.UI.Backup.Models.Tasks.Drafts;
-using NorveVia.Draveza.UI.Backup.Properties;
+using NorveVia.Kis.UI.Backup.Properties;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Tasks;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Tasks;
 
 [UiEventStatistics]
 public sealed class DeleteDraftConfirmation : ConfirmationObject

@@ -1,8 +1,8 @@
 using System;
-using NorveVia.Draveza.UI.Backup.Models.Storages;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.Properties;
-using NorveVia.Draveza.UI.Backup.ViewModel.Storages.ManageStorages;
+using NorveVia.Kis.UI.Backup.Models.Storages;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Properties;
+using NorveVia.Kis.UI.Backup.ViewModel.Storages.ManageStorages;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Tasks;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Tasks;
 
 [UiEventStatistics]
 public sealed class DeleteTaskConfirmation : ConfirmationObject

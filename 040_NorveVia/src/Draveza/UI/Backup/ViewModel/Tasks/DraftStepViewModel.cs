@@ -1,9 +1,9 @@
 using NorveVia.Kis.UI.Backup.Models.Tasks.Drafts;
-using NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.WizardNavigation;
+using NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.WizardNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Tasks;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Tasks;
 
 public sealed class DraftStepViewModel : BaseViewModel
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Input;
 using NorveVia.Kis.UI.Backup.Models.Schedule;
 using NorveVia.Kis.UI.Backup.Models.Tasks.Drafts;
-using NorveVia.Draveza.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Services;
 using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Common;
@@ -16,7 +16,7 @@ using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Tasks;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Tasks;
 
 [UiEventStatistics]
 public sealed class DraftTaskViewModel : BaseViewModel, IActivationAware

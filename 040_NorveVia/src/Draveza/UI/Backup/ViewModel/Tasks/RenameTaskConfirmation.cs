@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
 using NorveVia.Kis.UI.Backup.Services.Tasks.Backup;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
 using NorveVia.Kis.UI.Backup.ViewModel.Tasks;
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Tasks;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Tasks;
 
 public sealed class RenameTaskConfirmation : ConfirmationObject
 {

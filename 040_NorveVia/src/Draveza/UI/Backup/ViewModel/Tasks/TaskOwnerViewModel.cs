@@ -1,5 +1,5 @@
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Backup.Properties;
+using NorveVia.Kis.UI.Backup.Properties;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Core.Services;
 using NorveVia.UI.Framework.Extensions.Strings;
@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.Tasks;
+namespace NorveVia.Kis.UI.Backup.ViewModel.Tasks;
 
 public sealed class TaskOwnerViewModel : BaseViewModel
 {

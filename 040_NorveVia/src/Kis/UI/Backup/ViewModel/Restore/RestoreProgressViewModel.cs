@@ -12,7 +12,7 @@ using System;
 using System.IO;
 using System.Windows.Input;
 
-using NorveVia.Draveza.UI.Backup.Services.Tasks.Restore;
+using NorveVia.Kis.UI.Backup.Services.Tasks.Restore;
 namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
 {
     public sealed class RestoreProgressViewModel : BaseViewModel

@@ -5,7 +5,7 @@ using JetBrains.Annotations;
 
 using Prism.Regions;
 
-using NorveVia.Draveza.UI.UserCommand;
+using NorveVia.Kis.UI.UserCommand;
 using NorveVia.UI.Common.Services;
 using NorveVia.UI.Core.Validation;
 using NorveVia.UI.Core.Validation.Email;

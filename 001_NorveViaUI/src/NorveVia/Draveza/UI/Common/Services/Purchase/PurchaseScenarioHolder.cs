@@ -4,7 +4,7 @@ using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
 using Prism.Regions;
 
-namespace NorveVia.Draveza.UI.Common.Services.Purchase
+namespace NorveVia.Kis.UI.Common.Services.Purchase
 {
     /// <summary>
     /// Allows save and restore <see cref="PurchaseScenario"/> object in <see cref="NavigationContext"/>.

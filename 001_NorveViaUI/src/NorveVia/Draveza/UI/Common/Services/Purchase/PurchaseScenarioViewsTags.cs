@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Common.Services.Purchase
+namespace NorveVia.Kis.UI.Common.Services.Purchase
 {
     /// <summary>
     /// These are const strings, so their values are compiled into every referencing assembly, and

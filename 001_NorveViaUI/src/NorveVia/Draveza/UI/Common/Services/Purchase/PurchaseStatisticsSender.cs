@@ -9,7 +9,7 @@ using NorveVia.UI.Core.UiTheme;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Common.Services.Purchase
+namespace NorveVia.Kis.UI.Common.Services.Purchase
 {
     public sealed class PurchaseStatisticsSender
     {

@@ -2,7 +2,7 @@ using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Statistics.FeatureUsageStatistics;
 
-namespace NorveVia.Draveza.UI.Services.FeatureUsageStatistics.StatisticsSink
+namespace NorveVia.Kis.UI.Services.FeatureUsageStatistics.StatisticsSink
 {
     /// <summary>
     /// Basic abstract class for configuring the sending of traces of using the functionality of statistics.

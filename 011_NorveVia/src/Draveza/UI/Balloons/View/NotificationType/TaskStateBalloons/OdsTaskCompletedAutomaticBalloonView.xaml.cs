@@ -1,8 +1,8 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Balloons.ViewModel.TaskStateBalloons.OdsTaskCompleted;
+using NorveVia.Kis.UI.Balloons.ViewModel.TaskStateBalloons.OdsTaskCompleted;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Balloons.View.NotificationType.TaskStateBalloons
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType.TaskStateBalloons
 {
     /// <summary>
     /// Interaction logic for OdsTaskCompletedAutomaticBalloonView.xaml

@@ -1,7 +1,7 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Balloons.ViewModel.VpnBalloons;
+using NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons;
 
-namespace NorveVia.Draveza.UI.Balloons.View.NotificationType.VpnBalloons
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType.VpnBalloons
 {
     /// <summary>
     /// Interaction logic for AdaptiveScenarioRedirectionView.xaml.

@@ -1,8 +1,8 @@
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Balloons.ViewModel.VpnBalloons;
+using NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Balloons.View.NotificationType.VpnBalloons
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType.VpnBalloons
 {
     /// <summary>
     /// Interaction logic for UnsecureWifiRecommendEnableVpnBalloonView.xaml

@@ -1,8 +1,8 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Balloons.ViewModel.VpnBalloons;
+using NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Balloons.View.NotificationType.VpnBalloons
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType.VpnBalloons
 {
     /// <summary>
     /// Interaction logic for UnsecureWifiRecommendUseVpnBalloonView.xaml

@@ -1,8 +1,8 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Balloons.ViewModel.WeakSettings;
+using NorveVia.Kis.UI.Balloons.ViewModel.WeakSettings;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Balloons.View.NotificationType.WeakSettings
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType.WeakSettings
 {
     /// <summary>
     /// Interaction logic for WeakSettingsProcessBlocksOperationBalloonView.xaml

@@ -1,8 +1,8 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Balloons.ViewModel.WebAntivirus;
+using NorveVia.Kis.UI.Balloons.ViewModel.WebAntivirus;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Balloons.View.NotificationType.WebAntivirus
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType.WebAntivirus
 {
     /// <summary>
     /// Interaction logic for MozillaSslProblemBalloonView.xaml

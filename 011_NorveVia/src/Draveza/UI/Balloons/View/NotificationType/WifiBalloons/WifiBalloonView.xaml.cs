@@ -1,8 +1,8 @@
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Balloons.ViewModel.WifiBalloons;
+using NorveVia.Kis.UI.Balloons.ViewModel.WifiBalloons;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Balloons.View.NotificationType.WifiBalloons
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType.WifiBalloons
 {
     /// <summary>
     /// Interaction logic for WifiBalloonView.xaml

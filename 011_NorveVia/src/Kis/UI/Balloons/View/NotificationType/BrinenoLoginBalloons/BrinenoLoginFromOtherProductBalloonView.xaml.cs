@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Balloons.ViewModel.BrinenoLoginBalloon;
+using NorveVia.Kis.UI.Balloons.ViewModel.BrinenoLoginBalloon;
 using System.Windows.Controls;
 using NorveVia.UI.Framework.Guards;
 

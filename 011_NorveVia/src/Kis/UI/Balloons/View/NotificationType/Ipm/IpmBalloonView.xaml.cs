@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Balloons.ViewModel.Ipm;
+using NorveVia.Kis.UI.Balloons.ViewModel.Ipm;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Kis.UI.Balloons.View.NotificationType.Ipm;

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Agreements.Tfu.Services;
+using NorveVia.Kis.UI.Agreements.Tfu.Services;
 using NorveVia.Kis.UI.Agreements.Tfu.Window.Services;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.Visuals.Interfaces;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Guards;
@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel
+namespace NorveVia.Kis.UI.Agreements.Tfu.Window.ViewModel
 {
     /// <summary>
     /// Wizard shell: it hands every ITfuController call to the state logic and, as the state
@@ -20,7 +20,7 @@ namespace NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel
         ITfuWizardController,
         ITfuController,
         IWindowTfuStateObserver,
-        NorveVia.Draveza.UI.Agreements.Tfu.Common.Services.ITfuStateObserver
+        NorveVia.Kis.UI.Agreements.Tfu.Common.Services.ITfuStateObserver
     {
         private BaseViewModel _currentPage;
         private readonly WindowTfuStateLogic _tfuStateLogic;
@@ -35,7 +35,7 @@ namespace NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel
                 WindowTfuStateLogic> tfuStateLogic,
             TfuPagesFactory pageFactory,
             IProductNameProvider productNameProvider,
-            NorveVia.Draveza.UI.Agreements.Tfu.Common.Services.ISilentUpdateService silentUpdateService)
+            NorveVia.Kis.UI.Agreements.Tfu.Common.Services.ISilentUpdateService silentUpdateService)
         {
             Guard.ArgumentIsNotNull(pageFactory);
             Guard.ArgumentIsNotNull(tfuStateLogic);

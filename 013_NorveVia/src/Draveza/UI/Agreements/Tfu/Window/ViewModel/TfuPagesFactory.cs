@@ -1,13 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.Agreements.Tfu.Services;
+using NorveVia.Kis.UI.Agreements.Tfu.Services;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel
+namespace NorveVia.Kis.UI.Agreements.Tfu.Window.ViewModel
 {
     /// <summary>
     /// Creates wizard pages through the container. The controller and, where needed, the agreement

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Agreements.Tfu.Services;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Agreements.Tfu.Services;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.Services.Ksde;
 using NorveVia.Kis.UI.Visuals.Interfaces;
 using NorveVia.UI.Common;
@@ -15,7 +15,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel
+namespace NorveVia.Kis.UI.Agreements.Tfu.Window.ViewModel
 {
     /// <summary>
     /// Page that shows one agreement's text for reading. Back is always enabled here because this
@@ -27,7 +27,7 @@ namespace NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel
             BrinenoAgreementType { get; }
 
         public AgreementForReadPageViewModel(
-            NorveVia.Draveza.UI.Agreements.Tfu.Services.ITfuController controller,
+            NorveVia.Kis.UI.Agreements.Tfu.Services.ITfuController controller,
             NorveVia.UI.Core.Agreements.AgreementsManager agreementsManager,
             NorveVia.Platform.UI.Shell.Agreements.Services.BrinenoAgreementsManager brinenoAgreementsManager,
             NorveVia.UI.Core.Agreements.AgreementType type)
@@ -57,7 +57,7 @@ namespace NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel
         private readonly Lazy<string> _agreementText;
 
         protected AgreementPageViewModel(
-            NorveVia.Draveza.UI.Agreements.Tfu.Services.ITfuController controller,
+            NorveVia.Kis.UI.Agreements.Tfu.Services.ITfuController controller,
             NorveVia.UI.Core.Agreements.AgreementsManager agreementsManager,
             NorveVia.UI.Core.Agreements.AgreementType type)
             : base(controller)
@@ -100,7 +100,7 @@ namespace NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel
     public sealed class AgreementsForAcceptPageViewModel : PageViewModel
     {
         public AgreementsForAcceptPageViewModel(
-            NorveVia.Draveza.UI.Agreements.Tfu.Services.ITfuController controller,
+            NorveVia.Kis.UI.Agreements.Tfu.Services.ITfuController controller,
             KsdeBundleInfoProvider ksdeBundleInfoProvider)
             : base(controller)
         {
@@ -168,12 +168,12 @@ namespace NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel
     public sealed class AgreementsForReadPageViewModel : PageViewModel
     {
         public AgreementsForReadPageViewModel(
-            NorveVia.Draveza.UI.Agreements.Tfu.Services.ITfuController controller,
+            NorveVia.Kis.UI.Agreements.Tfu.Services.ITfuController controller,
             NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IProductUpdateFacade productUpdateFacade,
             NorveVia.UI.Core.Agreements.AgreementsManager agreementsManager,
             NorveVia.Platform.UI.Shell.Services.IActiveLicenseStateProvider activeLicenseStateProvider,
-            NorveVia.Draveza.UI.Services.ProductUrlProvider productUrlProvider,
-            NorveVia.Draveza.UI.Agreements.Tfu.Common.Services.ISilentUpdateService silentUpdateService)
+            NorveVia.Kis.UI.Services.ProductUrlProvider productUrlProvider,
+            NorveVia.Kis.UI.Agreements.Tfu.Common.Services.ISilentUpdateService silentUpdateService)
             : base(controller)
         {
             Guard.ArgumentIsNotNull(controller);
@@ -300,7 +300,7 @@ namespace NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel
     public abstract class PageViewModel : BaseViewModel
     {
         protected PageViewModel(
-            NorveVia.Draveza.UI.Agreements.Tfu.Services.ITfuController controller)
+            NorveVia.Kis.UI.Agreements.Tfu.Services.ITfuController controller)
             : base("SilentUpgrade")
         {
             Guard.ArgumentIsNotNull(controller);
@@ -312,6 +312,6 @@ namespace NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel
 
         public string TierName { get; }
 
-        protected NorveVia.Draveza.UI.Agreements.Tfu.Services.ITfuController Controller { get; }
+        protected NorveVia.Kis.UI.Agreements.Tfu.Services.ITfuController Controller { get; }
     }
 }

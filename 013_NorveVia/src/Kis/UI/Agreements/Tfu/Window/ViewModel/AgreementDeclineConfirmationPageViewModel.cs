@@ -1,6 +1,6 @@
 namespace NorveVia.Kis.UI.Agreements.Tfu.Window.ViewModel;
 
-using NorveVia.Draveza.UI.Agreements.Tfu.Services;
+using NorveVia.Kis.UI.Agreements.Tfu.Services;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Mvvm;

@@ -7,8 +7,8 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Window.ViewModel
     using NorveVia.UI.Core.Agreements;
     using NorveVia.Kis.UI.Services;
     using NorveVia.Platform.UI.Shell.Services;
-    using NorveVia.Draveza.UI.PremiumServices.Services;
-    using NorveVia.Draveza.UI.Agreements.Tfu.Services;
+    using NorveVia.Kis.UI.PremiumServices.Services;
+    using NorveVia.Kis.UI.Agreements.Tfu.Services;
     using NorveVia.Kis.UI.Agreements.Tfu.Window.Services;
     using NorveVia.Kis.UI.Agreements.Tfu.Common.Services;
     using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.MainWindow.Controls.MainMenu;
 using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.Services.ViewNavigation;

@@ -1,5 +1,5 @@
 using static System.Guid;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Common.HtmlConverter;

@@ -1,6 +1,6 @@
 using System;
 using NorveVia.Kis.UI.MainWindow.ViewModel.Behaviors.ManageDevicesCommand;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;

@@ -1,6 +1,6 @@
 using System;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ProductFeatures.SafeKidsIntegration;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ProductFeatures.SafeKidsIntegration;
 using System.Threading.Tasks;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ProductFeatures.SafeKidsIntegration;

@@ -4,7 +4,7 @@ using System.Text;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 using NorveVia.UI.Framework.UiKit.Localization;
 
-namespace NorveVia.Draveza.UI.NetworkMonitor.UserControls.TrafficChartControls.Converters;
+namespace NorveVia.Kis.UI.NetworkMonitor.UserControls.TrafficChartControls.Converters;
 
 /// <summary>
 /// Takes the period's first and last dates and labels the slot according to the span between them.

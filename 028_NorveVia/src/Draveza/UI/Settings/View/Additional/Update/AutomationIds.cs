@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.View.Additional.Update;
+namespace NorveVia.Kis.UI.Settings.View.Additional.Update;
 
 public static class AutomationIds
 {

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Additional.ReportsAndQuarantine
+namespace NorveVia.Kis.UI.Settings.ViewModel.Additional.ReportsAndQuarantine
 {
     /// <summary>
     /// Report filter groups; AllReports is the default and, by its name, covers every other group.

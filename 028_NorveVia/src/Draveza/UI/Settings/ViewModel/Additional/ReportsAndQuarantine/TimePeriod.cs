@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Additional.ReportsAndQuarantine
+namespace NorveVia.Kis.UI.Settings.ViewModel.Additional.ReportsAndQuarantine
 {
     /// <summary>
     /// Report time window; values only grow in length, so a comparison by order follows duration.

@@ -4,7 +4,7 @@ using OasSettings = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibi
 using ScanModeRaw = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.FileAv.ScanMode;
 using ScanFilterRaw = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.FileAv.ScanFilter;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.FileAntivirus
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.FileAntivirus
 {
     /// <summary>
     /// Converts on-access settings between stored raw values and the ScanFileTypes and ScanMode

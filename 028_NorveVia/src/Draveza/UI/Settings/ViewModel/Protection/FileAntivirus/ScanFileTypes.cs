@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.FileAntivirus
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.FileAntivirus
 {
     /// <summary>
     /// Which files the file scan covers; AllFiles is the default value.

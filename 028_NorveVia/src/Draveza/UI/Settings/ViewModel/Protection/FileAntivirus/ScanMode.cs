@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.FileAntivirus
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.FileAntivirus
 {
     /// <summary>
     /// When files are scanned; Smart is the default value.

@@ -1,5 +1,5 @@
 using JetBrains.Annotations;
-using NorveVia.Draveza.UI.Settings.Common;
+using NorveVia.Kis.UI.Settings.Common;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services.Settings;
@@ -7,7 +7,7 @@ using OasSettings = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibi
 using DetectBehavior = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.FileAv.DetectBehavior;
 using ScanAction = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.FileAv.ScanAction;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.FileAntivirus
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.FileAntivirus
 {
     /// <summary>
     /// Maps the interface threat action onto two stored fields, DetectBehavior and ScanAction,

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
 {
     using System;
     using System.Collections;
@@ -10,8 +10,8 @@ namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
     using System.Threading.Tasks;
     using System.Windows.Input;
     using System.Windows.Threading;
-    using NorveVia.Draveza.UI.Common;
-    using NorveVia.Draveza.UI.Services.Extensions;
+    using NorveVia.Kis.UI.Common;
+    using NorveVia.Kis.UI.Services.Extensions;
     using NorveVia.Platform.NativeInterop;
     using NorveVia.Platform.NativeInterop.Enums.Platform;
     using NorveVia.Platform.NativeInterop.Structs;

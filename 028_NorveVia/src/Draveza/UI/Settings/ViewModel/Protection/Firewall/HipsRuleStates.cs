@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
 {
     /// <summary>
     /// Bit flags that combine; zero means neither enabled nor changed by the user.

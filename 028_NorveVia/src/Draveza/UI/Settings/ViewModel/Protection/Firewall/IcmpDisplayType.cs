@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
 {
     /// <summary>
     /// ICMP type filter shown to the user. Any is zero, so the other values are shifted by one and

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
 {
     /// <summary>
     /// Result of checking a name; None is zero and means the name passed.

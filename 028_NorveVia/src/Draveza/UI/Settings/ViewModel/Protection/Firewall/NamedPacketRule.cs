@@ -1,6 +1,6 @@
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
 {
     public class NamedPacketRule : BaseViewModel
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
 {
     /// <summary>
     /// Adapter bit flags; values 0x08 and 0x10 have no member, so the masks skip them.

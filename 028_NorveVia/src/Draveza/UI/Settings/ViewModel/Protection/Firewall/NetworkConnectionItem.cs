@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
 {
     using System;
     using System.Collections.Concurrent;
@@ -12,7 +12,7 @@ namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
     using NorveVia.UI.Framework.Log;
     using NorveVia.UI.Framework.Mvvm;
     using NorveVia.UI.Common.Threading;
-    using NorveVia.Draveza.UI.Common;
+    using NorveVia.Kis.UI.Common;
     using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
     using System.Windows.Media;
 

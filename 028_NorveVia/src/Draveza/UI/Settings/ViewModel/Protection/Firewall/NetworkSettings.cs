@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
 {
     /// <summary>
     /// Bit flags for a network, one bit each from 0x1 to 0x2000000, so values combine with bitwise

@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
 {
     /// <summary>
     /// Network state bit flags from 0x1 to 0x200 that combine; zero means none is set. Each bit

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
 {
     /// <summary>
     /// Network kind; UnknownNetwork is zero, the default value.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.Services.Threats;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services.Threats;
+using NorveVia.Kis.UI.Services;
 using System.Diagnostics.CodeAnalysis;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Threats;

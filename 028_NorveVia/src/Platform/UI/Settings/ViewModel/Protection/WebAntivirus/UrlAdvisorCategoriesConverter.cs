@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.WebAv;
 

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Kis.UI.MainWindow.Services;
 using System.Collections.Generic;
 using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.Settings;

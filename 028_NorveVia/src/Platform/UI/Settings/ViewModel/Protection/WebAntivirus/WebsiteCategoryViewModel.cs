@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.ParentalControl.Service;
 using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Kis.UI.ParentalControl.Service;

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.Agreements.Tfu.Common.Services;
+using NorveVia.Kis.UI.Agreements.Tfu.Common.Services;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core.Agreements;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.Services;
+namespace NorveVia.Kis.UI.Agreements.Tfu.Chat.Services;
 
 public sealed class ChatTfuStateMachine : BaseTfuStateMachine
 {

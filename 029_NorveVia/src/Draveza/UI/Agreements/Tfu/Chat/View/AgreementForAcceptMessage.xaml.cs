@@ -1,7 +1,7 @@
 using System.Windows;
 using NorveVia.Kis.UI.Chat.Controls;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.View;
+namespace NorveVia.Kis.UI.Agreements.Tfu.Chat.View;
 
 public partial class AgreementForAcceptMessage : MessagePresenter
 {

@@ -1,6 +1,6 @@
 using NorveVia.Kis.UI.Chat.Controls;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.View;
+namespace NorveVia.Kis.UI.Agreements.Tfu.Chat.View;
 
 public partial class AgreementsForAcceptMessage : MessagePresenter
 {

@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel;
+using NorveVia.Kis.UI.Agreements.Tfu.Window.ViewModel;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.ViewModel;
+namespace NorveVia.Kis.UI.Agreements.Tfu.Chat.ViewModel;
 
 /// <summary>
 /// Chat message wrapping one agreement's accept page; the page is required and never replaced.

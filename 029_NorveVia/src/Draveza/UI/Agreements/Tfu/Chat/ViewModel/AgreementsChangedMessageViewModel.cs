@@ -1,10 +1,10 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Agreements.Tfu.Services;
+using NorveVia.Kis.UI.Agreements.Tfu.Services;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.ViewModel;
+namespace NorveVia.Kis.UI.Agreements.Tfu.Chat.ViewModel;
 
 public sealed class AgreementsChangedMessageViewModel : MessageItem
 {

@@ -1,11 +1,11 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Agreements.Tfu.Services;
-using NorveVia.Draveza.UI.Agreements.Tfu.Window.ViewModel;
+using NorveVia.Kis.UI.Agreements.Tfu.Services;
+using NorveVia.Kis.UI.Agreements.Tfu.Window.ViewModel;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.ViewModel;
+namespace NorveVia.Kis.UI.Agreements.Tfu.Chat.ViewModel;
 
 /// <summary>
 /// Chat message for agreements the user only reads; the page and the controller are both required,

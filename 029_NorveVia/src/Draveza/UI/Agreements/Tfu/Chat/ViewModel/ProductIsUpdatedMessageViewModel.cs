@@ -5,7 +5,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.ViewModel;
+namespace NorveVia.Kis.UI.Agreements.Tfu.Chat.ViewModel;
 
 [UiEventStatistics(UiEventId.ChatPage_ProductVersionUpdateStep_Loaded)]
 public sealed class ProductIsUpdatedMessageViewModel : MessageItem

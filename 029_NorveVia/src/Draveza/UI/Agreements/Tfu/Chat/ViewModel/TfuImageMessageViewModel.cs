@@ -1,7 +1,7 @@
 using NorveVia.Kis.UI.Chat.ViewModel;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 
-namespace NorveVia.Draveza.UI.Agreements.Tfu.Chat.ViewModel;
+namespace NorveVia.Kis.UI.Agreements.Tfu.Chat.ViewModel;
 
 public sealed class TfuImageMessageViewModel : ImageMessageViewModel
 {

@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
-using NorveVia.Draveza.UI.Services.Ipm;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.Services.Ipm;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core.Services.PromotableTierProviders;
 using NorveVia.UI.Framework.Guards;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using Prism.Regions;
 
-namespace NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free
+namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free
 {
     /// <summary>
     /// Offers a promotion for a feature that is unavailable on the current tier. Free-tier users

@@ -4,7 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.ViewModel.Cloud
+namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel.Cloud
 {
     public sealed class CloudBackupFailedItemsViewModel : BaseViewModel
     {

@@ -1,7 +1,7 @@
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.HardDriveHealthMonitor.Backup.ViewModel.Cloud
+namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel.Cloud
 {
     public sealed class FailedItem
     {

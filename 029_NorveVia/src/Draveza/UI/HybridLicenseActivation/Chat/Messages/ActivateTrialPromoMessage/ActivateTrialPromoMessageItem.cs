@@ -5,16 +5,16 @@ using System.Windows.Input;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Kis.UI.Chat.Common;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common;
-using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages.Common.SignIn;
+using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.SignIn;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.ActivateTrialPromoMessage.Services.Interfaces;
-using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.TryTrialOffer;
-using NorveVia.Draveza.UI.Services.KnownTierConverter;
+using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.TryTrialOffer;
+using NorveVia.Kis.UI.Services.KnownTierConverter;
 using NorveVia.Kis.UI.Services.PromotabilityProviders;
 using NorveVia.Kis.UI.Services.PromotabilityProviders.Interfaces;
-using NorveVia.Draveza.UI.Ucp.Services;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
-using NorveVia.Draveza.UI.Common.Services.Purchase.Scenarios;
+using NorveVia.Kis.UI.Ucp.Services;
+using NorveVia.Kis.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
@@ -37,7 +37,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.Messages.ActivateTrialPromoMessage
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.ActivateTrialPromoMessage
 {
     [UiEventStatistics]
     public sealed partial class ActivateTrialPromoMessageItem

@@ -1,4 +1,4 @@
-using NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel;
+using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.Platform.UI.Shell.Common;
@@ -6,7 +6,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.HybridLicenseActivation.Chat.ViewModel.ChooseLicense;
+namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel.ChooseLicense;
 
 /// <summary>
 /// Captures the current product type and the shared services once. Callers then supply only

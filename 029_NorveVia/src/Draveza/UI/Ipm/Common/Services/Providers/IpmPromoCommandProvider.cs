@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using NorveVia.Kis.UI.Browser.Service;
-using NorveVia.Draveza.UI.Services.Ipm;
+using NorveVia.Kis.UI.Services.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Common.HtmlConverter;
 using NorveVia.UI.Common.Ipm;
@@ -20,7 +20,7 @@ using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Platform.Ipm.Services;
 using NorveVia.UI.Platform.Services.Licensing;
 
-namespace NorveVia.Draveza.UI.Ipm.Common.Services.Providers
+namespace NorveVia.Kis.UI.Ipm.Common.Services.Providers
 {
     /// <summary>
     /// Toast command provider handles commands from html content in toast windows.

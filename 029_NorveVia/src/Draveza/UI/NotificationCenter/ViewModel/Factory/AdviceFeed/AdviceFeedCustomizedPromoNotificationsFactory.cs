@@ -1,8 +1,8 @@
 using System;
 using NorveVia.UI.Framework.Mvvm;
-using NorveVia.Draveza.UI.NotificationCenter.Service;
+using NorveVia.Kis.UI.NotificationCenter.Service;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel.Factory.AdviceFeed
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory.AdviceFeed
 {
     /// <summary>
     /// Tags the promo notifications it builds with the AdviceFeed command source.

@@ -3,7 +3,7 @@ using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.NotificationCenter.ViewModel.Factory.AdviceFeed
+namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory.AdviceFeed
 {
     public sealed class AdvicesViewModelFactory
         : INotificationProvider

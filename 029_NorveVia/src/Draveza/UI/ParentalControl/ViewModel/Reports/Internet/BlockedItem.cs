@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using NorveVia.Draveza.UI.Reports.DataAccess.ParentalControl;
-using NorveVia.Draveza.UI.Reports.DataAccess.ParentalControl.Statistics;
-using NorveVia.Draveza.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.Reports.DataAccess.ParentalControl;
+using NorveVia.Kis.UI.Reports.DataAccess.ParentalControl.Statistics;
+using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.UI.Framework.Extensions.DateTimes;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using FileContentCategory = NorveVia.Platform.NativeInterop.Eka.ParentalControl.FileContentCategory;
 using NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.Internet;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Reports.Internet
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.Internet
 {
     /// <summary>
     /// An item blocked by parental control rules.

@@ -1,13 +1,13 @@
 using System;
 using System.Linq;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Machine.WindowsInterop.Managed.Helpers;
 using System.Windows.Input;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Reports.Internet
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.Internet
 {
     /// <summary>
     /// Row for one blocked item. It tracks whether an exclusion rule already exists for the item's

@@ -4,9 +4,9 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Reports.DataAccess.ParentalControl;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.Reports.DataAccess.ParentalControl;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.Machine.WindowsInterop.Managed.Helpers;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Core.Services;
@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using Microsoft.Data.Sqlite;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Reports.Internet
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.Internet
 {
     /// <summary>
     /// Blocked websites and downloads for the current account, merged into one list ordered newest

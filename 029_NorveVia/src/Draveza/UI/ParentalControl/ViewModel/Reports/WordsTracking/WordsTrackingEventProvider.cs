@@ -1,16 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.ParentalControl.Service;
-using NorveVia.Draveza.UI.ParentalControl.ViewModel.Common;
-using NorveVia.Draveza.UI.Reports.DataAccess.ParentalControl;
+using NorveVia.Kis.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.ParentalControl.ViewModel.Common;
+using NorveVia.Kis.UI.Reports.DataAccess.ParentalControl;
 using NorveVia.UI.Framework.Extensions.DateTimes;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Kis.UI.ParentalControl.Service;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Reports.WordsTracking
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.WordsTracking
 {
     public class DetectedItem : BaseViewModel, IComparable<DetectedItem>
     {

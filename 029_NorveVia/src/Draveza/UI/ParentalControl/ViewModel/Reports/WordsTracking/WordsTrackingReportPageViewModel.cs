@@ -2,15 +2,15 @@ using System;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.ParentalControl;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.Services.ParentalControl;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using Microsoft.Data.Sqlite;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Reports.WordsTracking
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.WordsTracking
 {
     /// <summary>
     /// Report page for the personal-data words blocked for the current account within the selected

@@ -1,13 +1,13 @@
 using System;
 using NorveVia.UI.Framework.Mvvm;
-using NorveVia.Draveza.UI.ParentalControl.Service;
-using NorveVia.Draveza.UI.Reports.DataAccess.ParentalControl.Statistics;
+using NorveVia.Kis.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.Reports.DataAccess.ParentalControl.Statistics;
 using System.Windows.Input;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Services.ParentalControl;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ParentalControl;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Reports.WordsTracking
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.WordsTracking
 {
     /// <summary>
     /// Shows today's count of blocked personal-data items and keeps it updated through a callback

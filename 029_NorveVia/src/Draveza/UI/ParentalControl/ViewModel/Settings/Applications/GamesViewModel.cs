@@ -1,10 +1,10 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ParentalControl.Service;
-using NorveVia.Draveza.UI.ParentalControl.ViewModel.Common;
-using NorveVia.Draveza.UI.Services.ParentalControl;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.ParentalControl.ViewModel.Common;
+using NorveVia.Kis.UI.Services.ParentalControl;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.RelayCommand;
@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Settings.Applications
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications
 {
     /// <summary>
     /// View model for one user's game restrictions. The game settings are read here and again on

@@ -1,8 +1,8 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.ParentalControl.Service;
-using NorveVia.Draveza.UI.Services.ParentalControl;
+using NorveVia.Kis.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.Services.ParentalControl;
 using NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Wpf;
@@ -10,7 +10,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.ParentalControl.ViewModel.Settings.Applications
+namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications
 {
     /// <summary>
     /// Lists every PEGI content category with its blocked state. Each change is saved at once

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.ListItemStates;
+namespace NorveVia.Kis.UI.PatchManagement.UpdateList.View.ListItemStates;
 
 public partial class InstallationCompleted : UserControl
 {

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.ListStates;
+namespace NorveVia.Kis.UI.PatchManagement.UpdateList.View.ListStates;
 
 public partial class ListEmpty : UserControl
 {

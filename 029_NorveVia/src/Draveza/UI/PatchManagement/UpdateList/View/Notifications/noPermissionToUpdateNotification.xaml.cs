@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.PatchManagement.UpdateList.View.Notifications;
+namespace NorveVia.Kis.UI.PatchManagement.UpdateList.View.Notifications;
 
 public partial class NoPermissionToUpdateNotification : UserControl
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox.Core;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
 using NorveVia.UI.Framework.Exceptions;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
 
-namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common.Categories
+namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Common.Categories
 {
     /// <summary>
     /// Base for category view models that show files as a tree and keep a three-state "all files"

@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.OperatingSystem.Native;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common.Categories
+namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Common.Categories
 {
     /// <summary>
     /// Holds the selection both as an observable list for binding and as an id set for duplicate

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
 using NorveVia.Platform.NativeInterop.Eka.PerformanceTools;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Core.Statistic;
@@ -13,7 +13,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
 
-namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles
+namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles
 {
     [UiEventStatistics]
     public sealed class DuplicateFileGroupViewModel : FileBaseViewModel, IFileOwner, IExpandable

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common.Categories;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common.Categories;
 using NorveVia.Platform.NativeInterop.Eka.PerformanceTools;
 
 
-namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles
+namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles
 {
     public sealed class DuplicateFilesCategory : Category
     {

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common.Categories;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common.Categories;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles;
 
 
-namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles
+namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles
 {
     public sealed class DuplicateFilesCategoryItems : CategoryItems
     {
@@ -193,4 +193,4 @@ namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFile
             }
         }
     } // DuplicateFilesCategoryItems
-} // namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles
+} // namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles

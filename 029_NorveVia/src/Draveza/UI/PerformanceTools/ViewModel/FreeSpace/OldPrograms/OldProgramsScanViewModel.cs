@@ -1,7 +1,7 @@
 using NorveVia.Kis.UI.Actors;
-using NorveVia.Draveza.UI.PerformanceTools.ViewModel.Common;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Scan;
+using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Scan;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Visuals.Common;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
 
-namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.OldPrograms
+namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace.OldPrograms
 {
     [UiEventStatistics]
     public sealed class OldProgramsScanViewModel : VapmScanViewModel
@@ -37,4 +37,4 @@ namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.OldPrograms
         public IPublisherScanTask? RarelyUsedProductsScan =>
             ScanTask as IPublisherScanTask;
     } // sealed class OldProgramsScanViewModel
-} // namespace NorveVia.Draveza.UI.PerformanceTools.ViewModel.FreeSpace.OldPrograms
+} // namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace.OldPrograms

@@ -1,6 +1,6 @@
-using NorveVia.Draveza.UI.CompromisedAccounts.CompromisedEmail.ViewModel;
-using NorveVia.Draveza.UI.PremiumServices.ViewModel;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel;
+using NorveVia.Kis.UI.PremiumServices.ViewModel;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.Platform.UI.Shell.Services;
@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Kis.UI.PremiumServices.ViewModel;
 
-namespace NorveVia.Draveza.UI.PremiumServices.CompromisedAccounts.Services.StatesCalculator;
+namespace NorveVia.Kis.UI.PremiumServices.CompromisedAccounts.Services.StatesCalculator;
 
 /// <summary>
 /// Component responsible for calculating the Compromised Accounts tile status.

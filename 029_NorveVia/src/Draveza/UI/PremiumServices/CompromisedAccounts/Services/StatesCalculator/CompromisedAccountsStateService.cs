@@ -1,8 +1,8 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading;
-using NorveVia.Draveza.UI.PremiumServices.ViewModel;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.PremiumServices.ViewModel;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.CompromisedAccounts.StatesCalculator;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.Platform.UI.Shell.Services;
@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.IoC.Overrides;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Kis.UI.PremiumServices.ViewModel;
 
-namespace NorveVia.Draveza.UI.PremiumServices.CompromisedAccounts.Services.StatesCalculator;
+namespace NorveVia.Kis.UI.PremiumServices.CompromisedAccounts.Services.StatesCalculator;
 
 /// <summary>
 /// Calculates the tile status for Compromised Accounts tile.

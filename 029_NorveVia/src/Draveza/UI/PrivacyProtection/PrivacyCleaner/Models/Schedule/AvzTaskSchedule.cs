@@ -1,11 +1,11 @@
-using NorveVia.Draveza.UI.Shell.Utils;
+using NorveVia.Kis.UI.Shell.Utils;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Common.Services.Schedule;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.PrivacyProtection.PrivacyCleaner.Models.Schedule
+namespace NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.Models.Schedule
 {
     /// <summary>
     /// Maps the UI schedule modes onto the underlying task schedule modes and back.

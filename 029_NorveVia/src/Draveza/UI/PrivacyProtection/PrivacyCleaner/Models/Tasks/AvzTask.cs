@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.PrivacyProtection.PrivacyCleaner.Models.Schedule;
+using NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.Models.Schedule;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;
 using NorveVia.Platform.NativeInterop.Structs;
@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.Settings;
 
-namespace NorveVia.Draveza.UI.PrivacyProtection.PrivacyCleaner.Models.Tasks
+namespace NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.Models.Tasks
 {
     /// <summary>
     /// Wraps one named privacy-cleanup profile. Each read of settings goes back to the helper, so

@@ -1,10 +1,10 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using NorveVia.Draveza.UI.MainWindow.MainWindowTools;
-using NorveVia.Draveza.UI.MainWindow.Services;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.ApplicationControl;
-using NorveVia.Draveza.UI.Services.Settings;
+using NorveVia.Kis.UI.MainWindow.MainWindowTools;
+using NorveVia.Kis.UI.MainWindow.Services;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.ApplicationControl;
+using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.UI.Settings.ViewModel;
 using NorveVia.Platform.UI.Settings.ViewModel.Protection.ApplicationControl;
@@ -19,7 +19,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.ApplicationControl
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.ApplicationControl
 {
     /// <summary>
     /// Data for the prompt shown before application control is disabled. It counts the dependent

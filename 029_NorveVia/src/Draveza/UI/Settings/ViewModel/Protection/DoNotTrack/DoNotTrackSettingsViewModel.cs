@@ -1,14 +1,14 @@
 using System;
 using System.Windows.Input;
 using System.Linq.Expressions;
-using NorveVia.Draveza.UI.MainWindow.MainWindowTools;
-using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Kis.UI.MainWindow.MainWindowTools;
+using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.PrivacyProtection.DoNotTrack.Service;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Configurable;
-using NorveVia.Draveza.UI.Services.Settings;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Configurable;
+using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Kis.UI.Settings.Service;
-using NorveVia.Draveza.UI.Settings.ViewModel.Common;
+using NorveVia.Kis.UI.Settings.ViewModel.Common;
 using NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Dnt;
 using NorveVia.Platform.UI.Settings.ViewModel;
 using NorveVia.UI.Common;
@@ -24,7 +24,7 @@ using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 using static NorveVia.UI.Framework.Guards.Guard;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.DoNotTrack
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.DoNotTrack
 {
     /// <summary>
     /// Settings screen for anti-tracking. The bound options are edited through a commitable

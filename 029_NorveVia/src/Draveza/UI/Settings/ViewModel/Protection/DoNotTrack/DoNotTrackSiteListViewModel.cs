@@ -1,13 +1,13 @@
 using System.Collections.ObjectModel;
-using NorveVia.Draveza.UI.Framework.Mvvm;
-using NorveVia.Draveza.UI.MainWindow.Services;
-using NorveVia.Draveza.UI.Services.Localization;
+using NorveVia.Kis.UI.Framework.Mvvm;
+using NorveVia.Kis.UI.MainWindow.Services;
+using NorveVia.Kis.UI.Services.Localization;
 using NorveVia.Kis.UI.Settings.Service;
 using NorveVia.UI.Common.Services;
 using NorveVia.UI.Framework.Guards;
 using static NorveVia.UI.Framework.Guards.Guard;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.DoNotTrack
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.DoNotTrack
 {
     /// <summary>
     /// Read-only list of sites of one SiteType. The list is filled once at construction and never

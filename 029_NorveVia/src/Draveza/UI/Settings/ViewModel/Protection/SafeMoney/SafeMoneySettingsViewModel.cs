@@ -4,12 +4,12 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.SafeBanking.Feedback.ViewModel;
 using NorveVia.Kis.UI.SafeBanking.Service;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Services.Rebranding;
-using NorveVia.Draveza.UI.Services.Settings;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Rebranding;
+using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Platform.NativeInterop.Enums.TrafficMonitor;
 using NorveVia.Platform.NativeInterop.Eka.SafeBanking;
 using NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser;
@@ -33,7 +33,7 @@ using NorveVia.UI.Platform.Services.Settings.TaskManager2.Extensions;
 using EkaTrafficMonitorSslDecodeMode = NorveVia.Platform.NativeInterop.Enums.TrafficMonitor.SslDecodeMode;
 using EkaTcpInterceptorSettings = NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.TcpInterceptorSettings;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.SafeMoney;
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SafeMoney;
 
 /// <summary>
 /// ViewModel of settings page 'Safe Money' in Settings.

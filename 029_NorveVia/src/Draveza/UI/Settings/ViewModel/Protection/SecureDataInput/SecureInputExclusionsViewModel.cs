@@ -1,10 +1,10 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.SecureDataInput;
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SecureDataInput;
 
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Settings.ViewModel.ItemsList;
+using NorveVia.Kis.UI.Settings.ViewModel.ItemsList;
 using NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard;
 using NorveVia.UI.Common.Eka;
 using NorveVia.UI.Common.Services;

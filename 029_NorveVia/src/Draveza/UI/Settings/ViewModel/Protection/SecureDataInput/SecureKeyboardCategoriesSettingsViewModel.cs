@@ -1,8 +1,8 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.SecureDataInput;
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SecureDataInput;
 
-using NorveVia.Draveza.UI.Services.ViewNavigation;
-using NorveVia.Draveza.UI.Settings;
-using NorveVia.Draveza.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Settings;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.SafeBanking;
 using NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard;
 using NorveVia.UI.Core.Services.Configurable;

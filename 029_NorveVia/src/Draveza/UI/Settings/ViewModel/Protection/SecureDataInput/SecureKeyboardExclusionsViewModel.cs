@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.SecureDataInput;
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SecureDataInput;
 
 using System;
 using NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard;

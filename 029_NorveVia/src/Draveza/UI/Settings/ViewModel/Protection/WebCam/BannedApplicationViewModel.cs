@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 using System.Windows.Media;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Drawing;
@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.ApplicationControl;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.WebCam
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.WebCam
 {
     /// <summary>
     /// ВьюМодель для приложения заблокированного веб-камерой

@@ -4,8 +4,8 @@ using System.Collections.Immutable;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.Settings;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.Settings;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Events;
@@ -14,7 +14,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.WebCam
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.WebCam
 {
     /// <summary>
     /// Базовая ViewModel отображающее список приложений заблокированных веб-камерой

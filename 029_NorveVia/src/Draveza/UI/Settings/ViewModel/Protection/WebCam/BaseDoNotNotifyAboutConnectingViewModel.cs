@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.Settings;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.Settings;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.RelayCommand;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.WebCam
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.WebCam
 {
     /// <summary>
     /// Базовая ViewModel которая показывает приложения, для которых мы не показываем уведомления об обращении каких-либо приложений к веб-камере

@@ -1,9 +1,9 @@
 using System.Collections.Immutable;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.WebCam
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.WebCam
 {
-    using Draveza.UI.Services.Settings;
-    using Draveza.UI.Services.ViewNavigation;
+    using Kis.UI.Services.Settings;
+    using Kis.UI.Services.ViewNavigation;
     using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
     using NorveVia.UI.Core.Statistic;
 

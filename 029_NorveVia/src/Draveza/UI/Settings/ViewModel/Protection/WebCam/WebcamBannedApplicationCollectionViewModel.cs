@@ -1,12 +1,12 @@
-using NorveVia.Draveza.UI.Services.Settings;
-using NorveVia.Draveza.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Services.Settings;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Core.Statistic;
 using System.Collections.Immutable;
 using NorveVia.UI.Common;
 
-namespace NorveVia.Draveza.UI.Settings.ViewModel.Protection.WebCam
+namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.WebCam
 {
     /// <summary>
     /// ВьюМодель отображающая приложения, для которых надо блокировать доступ к веб-камере

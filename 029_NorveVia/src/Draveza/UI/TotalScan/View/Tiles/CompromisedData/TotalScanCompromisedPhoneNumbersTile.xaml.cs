@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.TotalScan.View.Tiles.CompromisedData;
+namespace NorveVia.Kis.UI.TotalScan.View.Tiles.CompromisedData;
 
 public partial class TotalScanCompromisedPhoneNumbersTile : UserControl
 {

@@ -4,9 +4,9 @@ using System.Linq;
 using System.Windows.Input;
 using JetBrains.Annotations;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
-using NorveVia.Draveza.UI.Services.FeatureUsageStatistics.Ucp;
-using NorveVia.Draveza.UI.Ucp.Chat.Services;
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.Services.FeatureUsageStatistics.Ucp;
+using NorveVia.Kis.UI.Ucp.Chat.Services;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Regions;
 using NorveVia.UI.Core.Statistic;
@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
 
-namespace NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration
+namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration
 {
     [UiEventStatistics]
     public sealed class SelectRegionMessageItem : MessageItem

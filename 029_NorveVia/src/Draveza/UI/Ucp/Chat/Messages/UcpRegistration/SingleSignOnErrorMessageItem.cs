@@ -1,8 +1,8 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
-using NorveVia.Draveza.UI.Ucp.Chat.Services;
-using NorveVia.Draveza.UI.Ucp.Services;
+using NorveVia.Kis.UI.Ucp.Chat.Services;
+using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
 
-namespace NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration
+namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration
 {
     [UiEventStatistics]
 	[SuppressMessage("UIEventStatistics", "KL0205:Class has statistics tag, but does not implement IUiEventModifier")]

@@ -7,12 +7,12 @@ using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
-using NorveVia.Draveza.UI.Core.ViewModel;
-using NorveVia.Draveza.UI.PersonalData;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.Core.ViewModel;
+using NorveVia.Kis.UI.PersonalData;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 
-namespace NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration
+namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration
 {
     /// <summary>
     /// Chat message shown while a single sign-on sign-in is pending. The cancel button runs the

@@ -8,13 +8,13 @@ using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-using NorveVia.Draveza.UI.UcpRegistration.ViewModel;
-using NorveVia.Draveza.UI.Core.ViewModel;
-using NorveVia.Draveza.UI.PersonalData;
-using NorveVia.Draveza.UI.Ucp.Chat.Services;
+using NorveVia.Kis.UI.UcpRegistration.ViewModel;
+using NorveVia.Kis.UI.Core.ViewModel;
+using NorveVia.Kis.UI.PersonalData;
+using NorveVia.Kis.UI.Ucp.Chat.Services;
 using NorveVia.UI.Core.Shared.Ucp.Services;
 
-namespace NorveVia.Draveza.UI.Ucp.Chat.Messages.UcpRegistration
+namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration
 {
     [UiEventStatistics]
     [SuppressMessage("Microsoft.Performance", "CA1812:AvoidUninstantiatedInternalClasses", Justification = "Uses at XAML")]

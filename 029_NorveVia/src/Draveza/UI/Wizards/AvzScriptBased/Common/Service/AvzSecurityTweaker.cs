@@ -16,7 +16,7 @@ using NorveVia.UI.Platform.Services.Tasks.Avz;
 using NorveVia.UI.Platform.Services.Tasks.Common;
 using NorveVia.UI.Platform.Services.Tasks.Statistics;
 
-namespace NorveVia.Draveza.UI.Wizards.AvzScriptBased.Common.Service
+namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
 {
     /// <summary>
     /// Класс для устранения проблем с безопасностью на базе Avz.

@@ -1,7 +1,7 @@
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Platform.NativeInterop.Enums.Wizards.Avz;
 
-namespace NorveVia.Draveza.UI.Wizards.AvzScriptBased.Common.Service
+namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
 {
     /// <summary>
     /// Описывает проблему с безопасностью.

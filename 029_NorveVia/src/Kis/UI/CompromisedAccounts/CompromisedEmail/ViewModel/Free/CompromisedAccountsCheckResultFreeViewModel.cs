@@ -2,7 +2,7 @@ using System;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel;
 using NorveVia.Kis.UI.CompromisedAccounts.Service;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.FeatureUsageStatistics.CompromisedAccounts;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;

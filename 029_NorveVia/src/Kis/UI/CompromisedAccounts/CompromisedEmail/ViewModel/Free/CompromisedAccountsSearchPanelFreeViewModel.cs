@@ -1,6 +1,6 @@
 using System.Windows.Input;
 
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.FeatureUsageStatistics.CompromisedAccounts;
 using NorveVia.Kis.UI.Services.ViewNavigation;

@@ -1,5 +1,5 @@
 using NorveVia.Kis.UI.CompromisedAccounts.ViewModel;
-using NorveVia.Draveza.UI.Common.Services.Purchase;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.FeatureUsageStatistics.CompromisedAccounts;
 using NorveVia.Platform.UI.Shell.Services;

@@ -8,7 +8,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Common.Services;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel.ManualCheck
 {

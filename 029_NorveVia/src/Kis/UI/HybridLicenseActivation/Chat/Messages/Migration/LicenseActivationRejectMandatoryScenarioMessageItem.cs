@@ -3,7 +3,7 @@ using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Kis.UI.Chat.Common;
 using NorveVia.Kis.UI.Chat.ViewModel;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
 
 namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Migration

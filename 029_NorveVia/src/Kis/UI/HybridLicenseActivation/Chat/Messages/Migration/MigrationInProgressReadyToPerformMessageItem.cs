@@ -1,6 +1,6 @@
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
 using NorveVia.Kis.UI.HybridLicenseActivation.Services;
 using NorveVia.UI.Core.Statistic;

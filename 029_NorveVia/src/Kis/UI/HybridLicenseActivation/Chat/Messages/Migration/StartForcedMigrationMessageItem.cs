@@ -4,7 +4,7 @@ using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Kis.UI.Chat.Common;
 using NorveVia.Kis.UI.Chat.ViewModel;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.HybridLicenseActivation.Services;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl;

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Media;
 using NorveVia.Kis.UI.ParentalControl.Service;
-using NorveVia.Draveza.UI.ParentalControl.UserControls.WeekScheduleControl;
+using NorveVia.Kis.UI.ParentalControl.UserControls.WeekScheduleControl;
 using NorveVia.Kis.UI.Reports.DataAccess.ParentalControl.Statistics;
 using NorveVia.Kis.UI.Services.Statistics;
 using NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using NorveVia.Kis.UI.ParentalControl.Service;
-using NorveVia.Draveza.UI.ParentalControl.UserControls.WeekScheduleControl;
+using NorveVia.Kis.UI.ParentalControl.UserControls.WeekScheduleControl;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ParentalControl;
 using NorveVia.Platform.NativeInterop.Structs;

@@ -16,7 +16,7 @@ using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.ThirdParty.Threading;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData
 {

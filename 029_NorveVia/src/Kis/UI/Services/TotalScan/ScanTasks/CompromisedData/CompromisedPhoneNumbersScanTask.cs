@@ -8,7 +8,7 @@ using NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData.States.PhoneN
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.Platform.UI.Shell.TotalScan;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData
 {

@@ -5,7 +5,7 @@ using NorveVia.Kis.UI.AntiTheft.ViewModel;
 using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Settings;
-using NorveVia.Draveza.UI.Settings.ViewModel.Common;
+using NorveVia.Kis.UI.Settings.ViewModel.Common;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.UI.Shell.MainWindow.Services;
 using NorveVia.UI.Common;

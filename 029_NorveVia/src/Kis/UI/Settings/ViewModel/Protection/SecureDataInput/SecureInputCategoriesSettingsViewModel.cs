@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services.Configurable;
+using NorveVia.Kis.UI.Services.Configurable;
 using NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard;
 using NorveVia.Platform.NativeInterop.Eka.SafeBanking;
 using NorveVia.Platform.NativeInterop.Enums.ParentalControl;

@@ -5,7 +5,7 @@ using NorveVia.Kis.UI.Chat.Services;
 using NorveVia.Kis.UI.Chat.ViewModel;
 using NorveVia.Kis.UI.Chat.ViewModel.Messages;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
 using NorveVia.Kis.UI.Visuals.Interfaces;
 using NorveVia.Platform.NativeInterop.Eka.Bl;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NorveVia.UI.Core.Events;
-using NorveVia.Draveza.UI.Wizards.AvzScriptBased.Common.Service;
+using NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service;
 
 namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
 {

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Visuals.Controls.StatusBar
+namespace NorveVia.Kis.UI.Visuals.Controls.StatusBar
 {
     /// <summary>
     /// How a feature's status bar shows its licensing state. Its own file is not in the first

@@ -1,10 +1,10 @@
-using NorveVia.Draveza.UI.Backup.Model.Backups;
+using NorveVia.Kis.UI.Backup.Model.Backups;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using System;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies
+namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
 {
     /// <summary>
     /// Base for every storage state that has no usable storage behind it. Each operation only logs

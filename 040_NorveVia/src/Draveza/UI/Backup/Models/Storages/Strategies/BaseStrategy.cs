@@ -1,5 +1,5 @@
-using NorveVia.Draveza.UI.Backup.Models.Settings.TaskManager2.Extensions;
-using NorveVia.Draveza.UI.Backup.Utils;
+using NorveVia.Kis.UI.Backup.Models.Settings.TaskManager2.Extensions;
+using NorveVia.Kis.UI.Backup.Utils;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Core.LongNameIO;
@@ -12,7 +12,7 @@ using NorveVia.UI.Platform.Services.Settings.TaskManager2.Extensions;
 using System;
 using System.Collections.Generic;
 
-namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies
+namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
 {
     /// <summary>
     /// Shared core of all storage strategies: logging tagged with the storage id, storage info

@@ -2,7 +2,7 @@ using NorveVia.Kis.UI.Backup.Common;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 
 using NorveVia.Kis.UI.Backup.Models.Storages;
-namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies
+namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
 {
     /// <summary>
     /// Strategy for a storage still being created. Only online activation and the info refresh do

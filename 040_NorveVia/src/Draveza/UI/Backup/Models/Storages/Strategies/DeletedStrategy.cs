@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 
 using NorveVia.Kis.UI.Backup.Models.Storages;
-namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies
+namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
 {
     /// <summary>
     /// Strategy for a deleted storage. It keeps the last known description visible while all

@@ -3,7 +3,7 @@ using NorveVia.Platform.NativeInterop.Eka.Backup;
 using System;
 
 using NorveVia.Kis.UI.Backup.Models.Storages;
-namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies
+namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
 {
     /// <summary>
     /// Strategy for a storage that cannot currently be reached. It can still retry the info refresh

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using NorveVia.Kis.UI.Backup.Models.Storages;
-namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies
+namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
 {
     /// <summary>
     /// Strategy for a storage that is present. Every data read first opens the storage and ends

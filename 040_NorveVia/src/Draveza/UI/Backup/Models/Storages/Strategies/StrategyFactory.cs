@@ -3,7 +3,7 @@ using NorveVia.UI.Framework.Guards;
 using System;
 
 using NorveVia.Kis.UI.Backup.Models.Storages;
-namespace NorveVia.Draveza.UI.Backup.Models.Storages.Strategies
+namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
 {
     /// <summary>
     /// Builds the strategy that matches a storage state. Each call creates a new strategy instance

@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Backup.Models.Tasks.Strategies
+namespace NorveVia.Kis.UI.Backup.Models.Tasks.Strategies
 {
     /// <summary>
     /// The base for per-state behaviour of a task. TaskBase swaps these strategies when its

@@ -3,7 +3,7 @@ using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Draveza.UI.Backup.Models.Tasks.Strategies
+namespace NorveVia.Kis.UI.Backup.Models.Tasks.Strategies
 {
     /// <summary>
     /// Used once a task is deleted. Controls do nothing and reads return fixed dummy values, so the

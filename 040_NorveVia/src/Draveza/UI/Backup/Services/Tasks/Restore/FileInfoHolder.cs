@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Backup.Services.Tasks.Restore
+namespace NorveVia.Kis.UI.Backup.Services.Tasks.Restore
 {
     #region Usings
 

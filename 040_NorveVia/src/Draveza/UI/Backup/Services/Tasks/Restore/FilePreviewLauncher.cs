@@ -1,5 +1,5 @@
-using NorveVia.Draveza.UI.Backup.Models;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
 using NorveVia.UI.Common.FileSystem;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Framework.Guards;
@@ -10,7 +10,7 @@ using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace NorveVia.Draveza.UI.Backup.Services.Tasks.Restore
+namespace NorveVia.Kis.UI.Backup.Services.Tasks.Restore
 {
 	#region Usings
 

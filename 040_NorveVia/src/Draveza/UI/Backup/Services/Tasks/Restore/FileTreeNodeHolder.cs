@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Backup.Services.Tasks.Restore
+namespace NorveVia.Kis.UI.Backup.Services.Tasks.Restore
 {
 	/// <summary>
 	/// The file tree node

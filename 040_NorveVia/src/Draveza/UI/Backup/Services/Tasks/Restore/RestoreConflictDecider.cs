@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using NorveVia.Draveza.UI.Backup.Models;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Models;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
 using NorveVia.Kis.UI.Backup.ViewModel.Restore;
 using NorveVia.Platform.NativeInterop.Enums.Backup;
 using NorveVia.Platform.NativeInterop.Eka;
@@ -15,7 +15,7 @@ using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.Settings;
 
 using NorveVia.Kis.UI.Backup.Services.Tasks.Restore;
-namespace NorveVia.Draveza.UI.Backup.Services.Tasks.Restore;
+namespace NorveVia.Kis.UI.Backup.Services.Tasks.Restore;
 
 /// <summary>
 /// Asks the user to resolve one restore conflict at a time and blocks the calling thread until the

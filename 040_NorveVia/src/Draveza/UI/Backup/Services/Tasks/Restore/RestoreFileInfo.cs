@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Backup.Services.Tasks.Restore;
+namespace NorveVia.Kis.UI.Backup.Services.Tasks.Restore;
 
 /// <summary>
 /// One node of a restore tree whose name, path and version count load on first use and are cached

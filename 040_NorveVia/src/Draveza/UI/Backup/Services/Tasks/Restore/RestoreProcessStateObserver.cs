@@ -2,7 +2,7 @@ using System;
 using NorveVia.UI.Framework.Log;
 
 using NorveVia.Kis.UI.Backup.Services.Tasks.Restore;
-namespace NorveVia.Draveza.UI.Backup.Services.Tasks.Restore;
+namespace NorveVia.Kis.UI.Backup.Services.Tasks.Restore;
 
 public sealed class RestoreProcessStateObserver
 {

@@ -7,7 +7,7 @@ using NorveVia.UI.Platform.Services.Alerts.Model;
 using NorveVia.UI.Platform.Services.Alerts.Model.StandardButtons;
 using Action = System.Action;
 
-namespace NorveVia.Draveza.UI.Backup.View.Restore.Alerts
+namespace NorveVia.Kis.UI.Backup.View.Restore.Alerts
 {
     /// <summary>
     /// Логика взаимодействия для RestoreConflictAlert.xaml

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Backup.View.Restore.FileVersions
+namespace NorveVia.Kis.UI.Backup.View.Restore.FileVersions
 {
     /// <summary>
     /// Логика взаимодействия для FileVersions.xaml

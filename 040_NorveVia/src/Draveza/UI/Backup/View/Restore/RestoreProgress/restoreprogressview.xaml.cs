@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Backup.View.Restore.RestoreProgress
+namespace NorveVia.Kis.UI.Backup.View.Restore.RestoreProgress
 {
     /// <summary>
     /// Логика взаимодействия для RestoreProgressView.xaml

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Backup.View.Restore.SelectDestinationPath
+namespace NorveVia.Kis.UI.Backup.View.Restore.SelectDestinationPath
 {
     /// <summary>
     /// Логика взаимодействия для SelectDestinationPathBody.xaml

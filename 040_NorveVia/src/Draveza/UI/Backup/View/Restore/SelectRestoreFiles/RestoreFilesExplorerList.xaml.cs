@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Backup.View.Restore.SelectRestoreFiles;
+namespace NorveVia.Kis.UI.Backup.View.Restore.SelectRestoreFiles;
 
 public sealed partial class RestoreFilesExplorerList
 {

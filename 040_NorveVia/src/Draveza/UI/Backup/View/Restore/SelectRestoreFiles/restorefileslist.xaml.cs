@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Backup.View.Restore.SelectRestoreFiles
+namespace NorveVia.Kis.UI.Backup.View.Restore.SelectRestoreFiles
 {
     /// <summary>
     /// Логика взаимодействия для RestoreFilesList.xaml

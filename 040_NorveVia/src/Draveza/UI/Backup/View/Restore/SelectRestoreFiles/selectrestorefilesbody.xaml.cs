@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Backup.Application.Restore.SelectRestoreFilesWorkflow;
+using NorveVia.Kis.UI.Backup.Application.Restore.SelectRestoreFilesWorkflow;
 using System.Windows;
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Backup.View.Restore.SelectRestoreFiles
+namespace NorveVia.Kis.UI.Backup.View.Restore.SelectRestoreFiles
 {
     /// <summary>
     /// Логика взаимодействия для SelectRestoreFilesBody.xaml

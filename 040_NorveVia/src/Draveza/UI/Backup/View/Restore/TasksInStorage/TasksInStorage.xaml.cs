@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Backup.View.Restore.TasksInStorage;
+namespace NorveVia.Kis.UI.Backup.View.Restore.TasksInStorage;
 
 public sealed partial class TasksInStorage
 {

@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
@@ -11,7 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Views.Credentials;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Schedule;
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.Schedule;
 
 public sealed class CredentialsViewModel : CredentialsViewModelBase
 {

@@ -3,11 +3,11 @@ using System.Windows.Input;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Interactivity;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Services.Storages;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.Storages
 {
     /// <summary>
     /// Storage settings whose path can be typed in or chosen in a browse dialog; a storage can be

@@ -1,15 +1,15 @@
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
-using NorveVia.Draveza.UI.Backup.ViewModel.Storages;
+using NorveVia.Kis.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.ViewModel.Storages;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 
 using NorveVia.Kis.UI.Backup.Services.Storages;
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.Storages;
 
 public abstract class BaseLocalStorageSettingsViewModel : BaseBrowsableStorageSettingsViewModel, IActivationAware, IEntityStateObserver
 {

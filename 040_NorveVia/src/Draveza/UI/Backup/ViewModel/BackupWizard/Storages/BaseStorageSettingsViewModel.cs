@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.Storages;
 
 public abstract class BaseStorageSettingsViewModel : BaseViewModel
 {

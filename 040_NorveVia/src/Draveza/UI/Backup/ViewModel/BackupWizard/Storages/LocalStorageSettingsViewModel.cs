@@ -1,8 +1,8 @@
 using System.IO;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Services.Storages;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.Storages;
 
 public sealed class LocalStorageSettingsViewModel : BaseLocalStorageSettingsViewModel
 {

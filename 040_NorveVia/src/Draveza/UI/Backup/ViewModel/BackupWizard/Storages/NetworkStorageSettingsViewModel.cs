@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.Storages;
 
 public sealed class NetworkStorageSettingsViewModel : BaseBrowsableStorageSettingsViewModel
 {

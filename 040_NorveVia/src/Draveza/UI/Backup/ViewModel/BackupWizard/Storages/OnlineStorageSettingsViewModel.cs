@@ -1,8 +1,8 @@
-using NorveVia.Draveza.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Services.Storages;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.Storages;
 
 public sealed class OnlineStorageSettingsViewModel( DefaultOnlineStorageTypeProvider defaultOnlineStorageTypeProvider ) : BaseStorageSettingsViewModel
 {

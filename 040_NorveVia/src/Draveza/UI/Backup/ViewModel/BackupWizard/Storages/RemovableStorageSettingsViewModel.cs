@@ -1,7 +1,7 @@
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.Storages;
 
 using System.IO;
-using NorveVia.Draveza.UI.Backup.Services.Storages;
+using NorveVia.Kis.UI.Backup.Services.Storages;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Framework.Extensions.Collections;
 

@@ -1,6 +1,6 @@
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.Storages;
 
 /// <summary>
 /// Holds one storage settings view model, which must not be null.

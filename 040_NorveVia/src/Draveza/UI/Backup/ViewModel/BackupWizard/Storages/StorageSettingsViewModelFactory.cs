@@ -3,7 +3,7 @@ using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.Storages;
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.Storages;
 
 /// <summary>
 /// Maps a StorageType to its settings view model. Each call builds a new instance through the

@@ -1,9 +1,9 @@
 using System;
-using NorveVia.Draveza.UI.Backup.Models.Tasks;
-using NorveVia.Draveza.UI.Backup.Services;
+using NorveVia.Kis.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Services;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.WizardNavigation
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.WizardNavigation
 {
     /// <summary>
     /// Fixed four-step backup wizard: files, storage, schedule, task settings. The order of the

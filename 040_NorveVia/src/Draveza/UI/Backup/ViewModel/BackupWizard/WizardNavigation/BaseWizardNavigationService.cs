@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using JetBrains.Annotations;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.WizardNavigation
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.WizardNavigation
 {
     /// <summary>
     /// Keeps the ordered list of steps and the two one-shot navigation flags that all its steps

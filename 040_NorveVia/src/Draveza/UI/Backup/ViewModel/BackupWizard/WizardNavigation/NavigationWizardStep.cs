@@ -2,7 +2,7 @@ using System;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.WizardNavigation
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.WizardNavigation
 {
     /// <summary>
     /// One wizard page with its navigation actions. Each move sets the inside-navigation flag

@@ -1,4 +1,4 @@
-namespace NorveVia.Draveza.UI.Backup.ViewModel.BackupWizard.WizardNavigation
+namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard.WizardNavigation
 {
     /// <summary>
     /// One-shot flag: Set raises it, and the Get...AndReset methods of the steps read it and lower

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Settings.ViewModel.ItemsList;
+using NorveVia.Kis.UI.Settings.ViewModel.ItemsList;
 using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.UI.Common.Eka;
 using NorveVia.UI.Common.Log;

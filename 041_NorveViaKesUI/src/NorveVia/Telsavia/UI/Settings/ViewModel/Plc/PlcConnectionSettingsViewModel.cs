@@ -1,7 +1,7 @@
 using System;
 using System.Linq.Expressions;
 using System.Net;
-using NorveVia.Draveza.UI.Settings.ViewModel.Common;
+using NorveVia.Kis.UI.Settings.ViewModel.Common;
 using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.Platform.UI.Services.Network;
 using NorveVia.UI.Common.Log;

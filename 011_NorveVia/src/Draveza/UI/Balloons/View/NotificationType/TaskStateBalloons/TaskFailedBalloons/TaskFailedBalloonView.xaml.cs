@@ -1,8 +1,8 @@
 using System.Windows.Controls;
-using NorveVia.Draveza.UI.Balloons.ViewModel.TaskStateBalloons;
+using NorveVia.Kis.UI.Balloons.ViewModel.TaskStateBalloons;
 using NorveVia.UI.Framework.Guards;
 
-namespace NorveVia.Draveza.UI.Balloons.View.NotificationType.TaskStateBalloons.TaskFailedBalloons
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType.TaskStateBalloons.TaskFailedBalloons
 {
     /// <summary>
     /// Interaction logic for TaskFailedBalloonView.xaml

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-namespace NorveVia.Draveza.UI.Balloons.View.NotificationType.TaskStateBalloons.TaskFailedBalloons
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType.TaskStateBalloons.TaskFailedBalloons
 {
     /// <summary>
     /// Interaction logic for TaskFailedParentalControlErrorBalloonView.xaml

@@ -1,7 +1,7 @@
 namespace NorveVia.Platform.UI.Shell.Services.Settings.Settings.CompatibilityLayer;
 
 using System;
-using NorveVia.Draveza.UI.Services.Settings.CompatibilityLayer;
+using NorveVia.Kis.UI.Services.Settings.CompatibilityLayer;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.CompatibilityLayer;
 using NorveVia.Platform.NativeInterop.Details;

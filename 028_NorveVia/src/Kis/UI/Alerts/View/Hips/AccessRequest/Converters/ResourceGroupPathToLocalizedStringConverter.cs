@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.ApplicationControl.Converters;
+using NorveVia.Kis.UI.ApplicationControl.Converters;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;

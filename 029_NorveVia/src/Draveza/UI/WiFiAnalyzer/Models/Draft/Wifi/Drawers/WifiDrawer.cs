@@ -1,12 +1,12 @@
 using NorveVia.UI.Framework.Extensions.Dictionaries;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Controls;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.AccessPoint;
+using NorveVia.Kis.UI.WiFiAnalyzer.Controls;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.AccessPoint;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Base;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.HowToUseSignalStreight;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.MouseCursor;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.HowToUseSignalStreight;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.MouseCursor;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.XAxis;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.YAxis;
-using NorveVia.Draveza.UI.WiFiAnalyzer.ViewModel;
+using NorveVia.Kis.UI.WiFiAnalyzer.ViewModel;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
@@ -16,7 +16,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Components;
 
-namespace NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers
+namespace NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers
 {
 	/// <summary>
 	/// Содержит весь функционал отрисовки списков сигналов WiFi сетей

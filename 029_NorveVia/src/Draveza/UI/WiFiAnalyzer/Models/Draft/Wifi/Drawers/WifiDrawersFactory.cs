@@ -1,7 +1,7 @@
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.AccessPoint;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.AccessPoint;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Base;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.HowToUseSignalStreight;
-using NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.MouseCursor;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.HowToUseSignalStreight;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.MouseCursor;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.TextAlignmentChecker;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.XAxis;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.YAxis;
@@ -12,7 +12,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers.Components;
 
-namespace NorveVia.Draveza.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers
+namespace NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft.Wifi.Drawers
 {
     /// <summary>
     /// Фабрика создания декораторов

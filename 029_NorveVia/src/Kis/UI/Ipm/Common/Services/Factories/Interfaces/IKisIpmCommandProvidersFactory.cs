@@ -7,7 +7,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using System;
-using NorveVia.Draveza.UI.Ipm.Common.Services.Providers;
+using NorveVia.Kis.UI.Ipm.Common.Services.Providers;
 
 namespace NorveVia.Kis.UI.Ipm.Common.Services.Factories.Interfaces
 {

@@ -5,7 +5,7 @@ using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.StandaloneProducts.Factories
 {

@@ -1,12 +1,12 @@
 using System;
 using System.Threading;
-using NorveVia.Draveza.UI.Services.CompromisedAccounts;
+using NorveVia.Kis.UI.Services.CompromisedAccounts;
 using NorveVia.Kis.UI.Services.CompromisedAccounts.StatesCalculator;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
 using NorveVia.Kis.UI.AIScamProtection;
 
-namespace NorveVia.Draveza.UI.AIScamProtection.Scenarios.RemoteTM.ScamProtection.FeatureSetProvider.StateProviders;
+namespace NorveVia.Kis.UI.AIScamProtection.Scenarios.RemoteTM.ScamProtection.FeatureSetProvider.StateProviders;
 
 /// <summary>
 /// Feature state for the leaked account check, driven by the states service's current state and its

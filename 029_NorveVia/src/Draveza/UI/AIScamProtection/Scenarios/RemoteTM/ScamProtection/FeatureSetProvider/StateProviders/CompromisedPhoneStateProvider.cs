@@ -1,12 +1,12 @@
 using System;
 using System.Threading;
-using NorveVia.Draveza.UI.PremiumServices.CompromisedAccounts.Services.StatesCalculator;
-using NorveVia.Draveza.UI.PremiumServices.ViewModel;
+using NorveVia.Kis.UI.PremiumServices.CompromisedAccounts.Services.StatesCalculator;
+using NorveVia.Kis.UI.PremiumServices.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;
 using NorveVia.Kis.UI.PremiumServices.ViewModel;
 
-namespace NorveVia.Draveza.UI.AIScamProtection.Scenarios.RemoteTM.ScamProtection.FeatureSetProvider.StateProviders;
+namespace NorveVia.Kis.UI.AIScamProtection.Scenarios.RemoteTM.ScamProtection.FeatureSetProvider.StateProviders;
 
 /// <summary>
 /// Feature state for the leaked phone check, driven by the phone numbers state service's tile

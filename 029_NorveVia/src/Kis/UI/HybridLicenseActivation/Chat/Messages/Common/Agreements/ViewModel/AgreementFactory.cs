@@ -1,6 +1,6 @@
 using JetBrains.Annotations;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreements.CommandHandlers;
 using NorveVia.Kis.UI.Services;
 using NorveVia.UI.Framework.Guards;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using NorveVia.Kis.UI.Common;
-using NorveVia.Draveza.UI.Common;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreements.CommandHandlers;
 using NorveVia.Kis.UI.Visuals.Interfaces;
 using NorveVia.Platform.NativeInterop.Eka.Bl;

@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Dashboard.View;
+using NorveVia.Kis.UI.Dashboard.View;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;

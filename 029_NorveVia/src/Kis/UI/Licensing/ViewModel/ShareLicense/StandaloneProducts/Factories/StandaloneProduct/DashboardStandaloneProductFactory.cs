@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Draveza.UI.Dashboard.View;
+using NorveVia.Kis.UI.Dashboard.View;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.StandaloneProducts.Factories.StandaloneProduct
 {

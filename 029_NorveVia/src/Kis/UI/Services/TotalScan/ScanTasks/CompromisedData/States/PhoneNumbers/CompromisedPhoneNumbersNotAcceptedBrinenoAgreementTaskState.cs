@@ -3,7 +3,7 @@ using NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData.States.Common
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.UI.Shell.Services;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData.States.PhoneNumbers
 {
