@@ -11,6 +11,7 @@ using NorveVia.UI.Core.IoC;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Injection;
 using NorveVia.UI.Framework.IoC.Lifetime;
+using NorveVia.Kis.UI.Services.SafeModeProvider;
 
 namespace NorveVia.Draveza.UI
 {

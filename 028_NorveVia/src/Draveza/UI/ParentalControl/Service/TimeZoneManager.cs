@@ -3,7 +3,7 @@ using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
-using Tracer = ParCtrlTrace.Tracer;
+using static NorveVia.Kis.UI.ParentalControl.Service.ParCtrlTrace;
 
 namespace NorveVia.Draveza.UI.ParentalControl.Service
 {

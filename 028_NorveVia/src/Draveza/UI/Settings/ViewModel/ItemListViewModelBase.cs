@@ -24,6 +24,7 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Interactivity;
 using NorveVia.UI.Platform.Services.Password;
+using NorveVia.Kis.UI.Settings.ViewModel;
 
 namespace NorveVia.Draveza.UI.Settings.ViewModel
 {

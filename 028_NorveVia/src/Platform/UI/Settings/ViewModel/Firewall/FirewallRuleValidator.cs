@@ -1,6 +1,8 @@
 using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
 using NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall;
 using NorveVia.Kis.UI.Services;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.Draveza.UI.Services;
 
 namespace NorveVia.Platform.UI.Settings.ViewModel.Firewall;
 

@@ -1,3 +1,6 @@
+using System.Windows.Media;
+using NorveVia.UI.Framework.Mvvm;
+
 namespace NorveVia.Platform.UI.Settings.ViewModel.Performance;
 
 public class StartingApplicationItem : BaseViewModel

@@ -1,3 +1,6 @@
+using System.Windows.Media;
+using NorveVia.UI.Framework.Mvvm;
+
 namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusions;
 
 public class ApplicationInfoItem : BaseViewModel
