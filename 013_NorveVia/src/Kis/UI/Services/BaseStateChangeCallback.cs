@@ -86,17 +86,17 @@ namespace NorveVia.Kis.UI.Services
             _stateHandlers.Add(state, (observer, handler) => Trace.TraceInformation($"Ignore {state} state"));
         }
 
-        protected void MapStateToHandler(TState state, Action<TObserver> observerAction)
+        protected void MapStateToHandler(TState state, Action<TObserver> callback)
         {
             _stateHandlers.Add(state, (observer, handler) =>
             {
                 Trace.TraceInformation($"Calling observer for {state} state");
                 BeforeObserverCall(state, handler);
-                observerAction(observer);
+                callback(observer);
             });
         }
 
-        protected void MapStateToHandler<T>(TState state, Action<TObserver, T> observerAction)
+        protected void MapStateToHandler<T>(TState state, Action<TObserver, T> callback)
             where T : class, IUnknownInterface
         {
             _stateHandlers.Add(state, (observer, sourceHandler) =>
@@ -116,7 +116,7 @@ namespace NorveVia.Kis.UI.Services
                 var handler = sourceHandler.QueryInterface<T>();
                 Guard.IsNotNull(handler, "handler must be not null.");
 
-                observerAction(observer, handler);
+                callback(observer, handler);
             });
         }
 

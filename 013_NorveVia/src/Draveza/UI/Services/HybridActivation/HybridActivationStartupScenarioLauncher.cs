@@ -7,6 +7,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using NorveVia.Kis.UI.StartActions;
 
 namespace NorveVia.Draveza.UI.Services.HybridActivation
 {
