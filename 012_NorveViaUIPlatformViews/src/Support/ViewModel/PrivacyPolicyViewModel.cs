@@ -3,6 +3,7 @@ using System.IO;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services;
+using NorveVia.UI.Core.Agreements;
 
 
 

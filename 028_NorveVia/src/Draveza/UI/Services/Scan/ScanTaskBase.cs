@@ -1,5 +1,6 @@
 using System;
 using NorveVia.Kis.UI.Common;
+using NorveVia.UI.Common;
 using System.Threading.Tasks;
 using NorveVia.Draveza.UI.Common;
 using NorveVia.Draveza.UI.Services.Common;
