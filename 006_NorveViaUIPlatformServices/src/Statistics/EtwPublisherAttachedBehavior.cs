@@ -192,7 +192,7 @@ namespace NorveVia.UI.Platform.Services.Statistics
 
       // Posted at Loaded priority so the event is written after the pending layout and render work
       // has been dispatched.
-      Executers.InUiAsync(() => EtwPublisher.Value.HandleEvent(UIEventType.ViewIsReadyToUse, type.FullName), DispatcherPriority.Loaded);
+      Executers.InUiAsync(() => EtwPublisher.Value.HandleEvent(UIEventType.ViewReadyToUse, type.FullName), DispatcherPriority.Loaded);
     }
 
     private static IRegionManager? GetRegionManagerFor(ContentControl control)

@@ -40,10 +40,10 @@ namespace NorveVia.UI.Platform.Services.Statistics
       case UIEventType.Click:
         SendClick(source, tag);
         break;
-      case UIEventType.PageOpened:
+      case UIEventType.PageNavigation:
         SendPageNavigationEvent(source, tag);
         break;
-      case UIEventType.PageClosed:
+      case UIEventType.PageBackNavigation:
         SendPageBackNavigationEvent(source, tag);
         break;
       }

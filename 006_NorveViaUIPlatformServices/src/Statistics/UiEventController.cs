@@ -34,13 +34,13 @@ namespace NorveVia.UI.Platform.Services.Statistics
     public void SendPageNavigationStatistic(FrameworkElement page)
     {
       Guard.ArgumentIsNotNull(page, null, nameof(page));
-      _dispatcher.HandleEvent(UIEventType.PageOpened, page);
+      _dispatcher.HandleEvent(UIEventType.PageNavigation, page);
     }
 
     public void SendPageBackNavigationStatistic(FrameworkElement page)
     {
       Guard.ArgumentIsNotNull(page, null, nameof(page));
-      _dispatcher.HandleEvent(UIEventType.PageClosed, page);
+      _dispatcher.HandleEvent(UIEventType.PageBackNavigation, page);
     }
 
     public void SendPageNavigationStatistic(Type page)
@@ -54,7 +54,7 @@ namespace NorveVia.UI.Platform.Services.Statistics
     public void SendPageNavigationStatistic(string page)
     {
       Guard.ArgumentIsNotNull(page, null, nameof(page));
-      _dispatcher.HandleEvent(UIEventType.PageOpened, page);
+      _dispatcher.HandleEvent(UIEventType.PageNavigation, page);
     }
   }
 }

@@ -46,5 +46,10 @@ namespace NorveVia.UI.Platform.Services.Statistics
         /// Set apart at 100, so values added to the earlier groups do not reach it.
         /// </summary>
         ViewReadyToUse = 100,
+
+        // Application lifecycle events that UIEtwPublisher always traces; they follow at 101.
+        ApplicationStarted,
+        ApplicationActivated,
+        ApplicationFinished,
     }
 }

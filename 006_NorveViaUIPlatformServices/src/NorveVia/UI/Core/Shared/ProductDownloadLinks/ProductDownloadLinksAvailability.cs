@@ -26,10 +26,10 @@ namespace NorveVia.UI.Core.Shared.ProductDownloadLinks
 				return UserGroup.AllUsers;
 			}
 
-			// Only UA and PL, in any letter case, are limited to CharlieUsers, which also hides
+			// Only UA and PL, in any letter case, are limited to UaPlUsers, which also hides
 			// the Apple Store link.
 			return region.Equals("UA", StringComparison.OrdinalIgnoreCase) || region.Equals("PL", StringComparison.OrdinalIgnoreCase)
-				? UserGroup.CharlieUsers
+				? UserGroup.UaPlUsers
 				: UserGroup.AllUsers;
 		}
 	}
