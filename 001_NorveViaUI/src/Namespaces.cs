@@ -7,3 +7,5 @@ namespace NorveVia.UI.Common.Services.Security { internal static class Namespace
 namespace NorveVia.UI.Common.Statistics.UiEventStatistics.Interfaces { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Unity { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.ViewModel { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Shared.Statistics.UiEventStatistics.Metrics { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Shared.Statistics.Products { internal static class NamespaceDoc { } }

@@ -11,3 +11,5 @@ namespace NorveVia.UI.Platform.Services.TasksAndSettings { internal static class
 namespace NorveVia.UI.Platform.Services.ViewModel { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Saas { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Saas.Entities { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Settings.RemoteControlDetection { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Settings.TaskManager2.Extensions { internal static class NamespaceDoc { } }
