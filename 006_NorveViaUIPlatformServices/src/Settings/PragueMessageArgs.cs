@@ -2,6 +2,7 @@ using System;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Guards;
+using IUnknownStruct = NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct;
 
 namespace NorveVia.UI.Platform.Services.Settings
 {
@@ -18,7 +19,7 @@ namespace NorveVia.UI.Platform.Services.Settings
         {
             _messageClass = messageClass;
             _messageIdentifier = messageIdentifier;
-            ErrorCode = PragueErrorCode.Success;
+            ErrorCode = PragueErrorCode.Ok;
             ShouldDecide = shouldDecide;
         }
 
