@@ -16,6 +16,6 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
 		/// <summary>
 		/// Получить фичу которую обслуживает данный компонент
 		/// </summary>
-		public UiStatisticsFeature Feature => UiStatisticsFeature.Default;
+		public UiStatisticsFeature Feature => UiStatisticsFeature.None;
 	}
 }
