@@ -19,7 +19,7 @@ namespace NorveVia.UI.Framework.Extensions.Enums
         /// Whether every bit of <paramref name="flag"/> is set in <paramref name="value"/>, an enum or
         /// an integer.
         /// </summary>
-        public static bool HasFlag<TValue, TEnum>(TValue value, TEnum flag) where TValue : struct, IConvertible where TEnum : struct, Enum
+        public static bool HasFlag<TValue, TEnum>(this TValue value, TEnum flag) where TValue : struct, IConvertible where TEnum : struct, Enum
         {
             ulong bits = ToBits(flag);
             return (ToBits(value) & bits) == bits;
