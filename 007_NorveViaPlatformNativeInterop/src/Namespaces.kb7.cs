@@ -1,0 +1,44 @@
+// Namespaces of this assembly that the assemblies above it import with using and that hold no built type of
+// this assembly yet (their files are left out). A using directive needs its namespace to exist in the
+// referenced assembly, so each holds one internal marker type.
+
+namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Common { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.AppCore.ServiceManager { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.AvzFacade { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.ProductCat { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Alerts { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.MailAv { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.NetworkAttackBlocker { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.ParentalControl { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.PatchManagement { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.ProductState { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.WebAntivirus { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.CredentialsProtection { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriverBlocking { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.FeatureFeedback { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Parctrl { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Sso { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.VulnerabilityPrevention { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.BlTestFacade { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.FileSystem { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Ipm.Balloons { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Ksn.CloudInfo { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ActivityReport { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ForbiddenApps { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Ksn { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ThreatReport { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Product.KsnClient { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.NotificationCenter { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.HvmMonitorTask { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.IntrusionDetectionSystem { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.ScreenshotProtectionManager { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.TrialAvailability { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Marketplace { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Qrcode { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Regions { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Ui.Facade { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Ui.Tray { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Structs.Hips { internal static class NamespaceDoc { } }
