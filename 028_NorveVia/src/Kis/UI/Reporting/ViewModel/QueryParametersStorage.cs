@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Storage.KeyValue;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using NorveVia.UI.Platform.Reports.Model.Updater;
 using NorveVia.Kis.UI.Services.PersistenceStorage;
-using NorveVia.Draveza.UI.Reporting.ViewModel;
+using NorveVia.Kis.UI.Reporting.ViewModel;
 
 namespace NorveVia.Kis.UI.Reporting.ViewModel
 {

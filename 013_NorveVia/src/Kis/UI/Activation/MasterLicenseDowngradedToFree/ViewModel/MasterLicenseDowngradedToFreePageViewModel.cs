@@ -21,7 +21,7 @@ using NorveVia.UI.Framework.Threading;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using Prism.Regions;
-using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Kis.UI.MainWindow.Services;
 
 namespace NorveVia.Kis.UI.Activation.MasterLicenseDowngradedToFree.ViewModel
 {

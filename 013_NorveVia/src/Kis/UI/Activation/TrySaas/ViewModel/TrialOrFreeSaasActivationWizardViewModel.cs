@@ -14,7 +14,7 @@ using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using Prism.Regions;
-using NorveVia.Draveza.UI.MainWindow.Services;
+using NorveVia.Kis.UI.MainWindow.Services;
 
 namespace NorveVia.Kis.UI.Activation.TrySaas.ViewModel
 {

@@ -2,7 +2,7 @@ using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
 using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
 using NorveVia.Kis.UI.Services;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.Draveza.UI.Services;
+using NorveVia.Kis.UI.Services;
 
 namespace NorveVia.Platform.UI.Settings.ViewModel.Firewall;
 

@@ -1,7 +1,7 @@
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
-using NorveVia.Draveza.UI.Services;
-using NorveVia.Draveza.UI.Settings.ViewModel.Protection.Firewall;
+using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
 
 namespace NorveVia.Platform.UI.Settings.ViewModel.Firewall
 {
