@@ -195,7 +195,7 @@ namespace NorveVia.UI.Platform.Services.Settings.CompatibilityLayer
         protected virtual ResultCode ApplySettingsImpl(EkaStruct settings) =>
             _compatibilityLayerSettingsManager.ApplySettings(SettingsId, settings);
 
-        protected virtual (ResultCode ResultCode, EkaStruct Settings) GetSettingsImpl()
+        protected virtual (ResultCode resultCode, EkaStruct settings) GetSettingsImpl()
         {
             var resultCode = _compatibilityLayerSettingsManager.GetSettings(SettingsId, out var settings);
             return (resultCode, settings);
