@@ -67,7 +67,7 @@ namespace NorveVia.UI.Platform.Services.ViewNavigation
 
       // The relative name of the wrapped view is the base of the URI; the query string is appended
       // to it unchanged, so it must already start with its own separator.
-      string url = type.GetWrappedViewFullName( isRelative: true );
+      string url = type.GetWrappedViewFullName( escaped: true );
 
       if (!string.IsNullOrWhiteSpace( navigationParameters ))
         {

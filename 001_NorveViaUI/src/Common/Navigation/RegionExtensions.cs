@@ -156,7 +156,7 @@ namespace NorveVia.UI.Common.Navigation
         /// <param name="viewType"></param>
         /// <param name="escaped"></param>
         /// <returns></returns>
-        public static string GetWrappedViewFullName(Type viewType, bool escaped = false)
+        public static string GetWrappedViewFullName(this Type viewType, bool escaped = false)
         {
             Guard.ArgumentIsNotNull(viewType, nameof(viewType));
 
