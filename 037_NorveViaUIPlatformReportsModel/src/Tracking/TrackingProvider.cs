@@ -108,7 +108,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Tracking
         {
             // The connection stays open while the caller enumerates and is disposed when
             // enumeration ends or the caller stops.
-            using var db = OpenDataConnection();
+            using var db = Factory();
 
             IQueryable<TrackingBlockReport> baseQuery = buildQuery(db);
 
