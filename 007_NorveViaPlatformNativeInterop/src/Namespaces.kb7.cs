@@ -17,6 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CredentialsProtection { interna
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriverBlocking { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.FeatureFeedback { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Parctrl { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Promoting { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Sso { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.VulnerabilityPrevention { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless { internal static class NamespaceDoc { } }

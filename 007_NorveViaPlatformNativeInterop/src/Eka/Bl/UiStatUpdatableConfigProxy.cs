@@ -11,5 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             : base(@object, serviceLocator)
         {
         }
+        UiStatisticsInfo IUiStatUpdatableConfig.GetConfig() => throw Details.NativeObjectCall.Absent();
     }
 }

@@ -172,7 +172,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Clicks,
         ProtectionSwitch,
         Action,
-        Unknown
+        Unknown,
+        GarratraWindow
     }
 
     public enum HdpStatusOfDetectedRouter : uint

@@ -23,6 +23,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 				GC.KeepAlive(this);
 				return result;
 			}
+			set
+			{
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)GetNativeValue(), value);
+			}
 		}
 		
 		/// <summary>

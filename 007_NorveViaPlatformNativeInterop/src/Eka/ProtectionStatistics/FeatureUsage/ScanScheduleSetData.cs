@@ -24,11 +24,15 @@ public class ScanScheduleSetData : UiStatisticsData, IUnknownStruct
     {
         get
         {
-            var res = new String(NativeStrings.GetChars((NativeTextBuffer*)GetNativeValue()));
+            var res = new String(Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)GetNativeValue()));
             // The wrapper must stay alive until the characters have been copied out of native
             // memory.
             GC.KeepAlive(this);
             return res;
+        }
+        set
+        {
+            Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)GetNativeValue(), value);
         }
     }
 

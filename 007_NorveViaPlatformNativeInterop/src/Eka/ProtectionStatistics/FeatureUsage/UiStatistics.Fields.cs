@@ -24,4 +24,25 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
     {
         protected UiStatisticsIpmData() { }
     }
+
+    public partial class UiStatisticsIpmDataWithTrackingId
+    {
+        protected UiStatisticsIpmDataWithTrackingId() { }
+    }
+
+    // The records that the UI's event factories create and fill in themselves.
+    public partial class AlertShownData
+    {
+        public AlertShownData() { }
+    }
+
+    public partial class AlertActionData
+    {
+        public AlertActionData() { }
+    }
+
+    public partial class ToastActionData
+    {
+        public ToastActionData() { }
+    }
 }

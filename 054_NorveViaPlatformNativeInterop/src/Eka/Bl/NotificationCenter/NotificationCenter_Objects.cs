@@ -362,6 +362,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
                 // Scenario is the string at offset 0 of the record.
                 String nativeValue = new String(Module1.jar((eka.types.ce *) m_holder.GetValue())); GC.KeepAlive(this); GC.KeepAlive(this); return nativeValue;
             }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer *) (((byte *) m_holder.GetValue()) + 0), value); GC.KeepAlive(this);
+            }
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -411,12 +415,20 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
                 // BusinessIdentifier at 64, each string field taking 32 bytes.
                 String nativeValue = new String(Module1.jar((eka.types.ce *) (((byte *) m_holder.GetValue()) + 32))); GC.KeepAlive(this); GC.KeepAlive(this); return nativeValue;
             }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer *) (((byte *) m_holder.GetValue()) + 32), value); GC.KeepAlive(this);
+            }
         }
         public unsafe String BusinessIdentifier
         {
             get
             {
                 String nativeValue = new String(Module1.jar((eka.types.ce *) (((byte *) m_holder.GetValue()) + 64))); GC.KeepAlive(this); GC.KeepAlive(this); return nativeValue;
+            }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer *) (((byte *) m_holder.GetValue()) + 64), value); GC.KeepAlive(this);
             }
         }
 
@@ -468,6 +480,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
                 // Severity follows BusinessIdentifier at 64, so it starts at 64 + 32 = 96.
                 String nativeValue = new String(Module1.jar((eka.types.ce *) (((byte *) m_holder.GetValue()) + 96))); GC.KeepAlive(this); GC.KeepAlive(this); return nativeValue;
             }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer *) (((byte *) m_holder.GetValue()) + 96), value); GC.KeepAlive(this);
+            }
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -515,6 +531,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
                 // UiStatisticsDataWithId by a single string.
                 String nativeValue = new String(Module1.jar((eka.types.ce *) (((byte *) m_holder.GetValue()) + 96))); GC.KeepAlive(this); GC.KeepAlive(this); return nativeValue;
             }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer *) (((byte *) m_holder.GetValue()) + 96), value); GC.KeepAlive(this);
+            }
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -561,6 +581,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
                 // The guid starts at 96 and ends before 112, where fields of derived records
                 // begin. It is converted by value.
                 System.Guid nativeValue = Module1.gib((eka.guid_t *) (((byte *) m_holder.GetValue()) + 96)); GC.KeepAlive(this); GC.KeepAlive(this); return nativeValue;
+            }
+            set
+            {
+                Module1.WriteManagedGuid(value, (NativeLayouts.guid_t *) (((byte *) m_holder.GetValue()) + 96)); GC.KeepAlive(this);
             }
         }
 
@@ -841,12 +865,20 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
                 // TrackingId is at 112 and Action at 144, both following the guid at 96.
                 String nativeValue = new String(Module1.jar((eka.types.ce *) (((byte *) m_holder.GetValue()) + 112))); GC.KeepAlive(this); GC.KeepAlive(this); return nativeValue;
             }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer *) (((byte *) m_holder.GetValue()) + 112), value); GC.KeepAlive(this);
+            }
         }
         public unsafe String Action
         {
             get
             {
                 String nativeValue = new String(Module1.jar((eka.types.ce *) (((byte *) m_holder.GetValue()) + 144))); GC.KeepAlive(this); GC.KeepAlive(this); return nativeValue;
+            }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer *) (((byte *) m_holder.GetValue()) + 144), value); GC.KeepAlive(this);
             }
         }
 
