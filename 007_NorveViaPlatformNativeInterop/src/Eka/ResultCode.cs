@@ -472,5 +472,16 @@ namespace NorveVia.Platform.NativeInterop.Eka
         eFailedToDecodeCpuType = unchecked((int)0xA0000016),
 
         sPasswordWasCleared = unchecked((int)0x262A0001),
+
+        // Other names the callers use for the codes above.
+        Ok = sOk,
+        OK = sOk,
+        S_OK = sOk,
+        Success = sOk,
+        SUCCESS = sOk,
+        NoError = sOk,
+        E_FAIL = eFail,
+        E_INVALIDARG = eInvalidArgument,
+        E_ACCESSDENIED = eAccessDenied,
     }
 }

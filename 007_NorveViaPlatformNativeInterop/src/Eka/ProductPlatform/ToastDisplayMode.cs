@@ -17,5 +17,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform // C++ namespace: 
 		Show = 1,
 		ForceShow = 2,
 		ToastDefaultDisplayMode = 1,
+		// The modes the UI's balloons set and read. Values go on after ForceShow, since the alias above
+		// would make implicit ones repeat it; Kis and Ksde read one flag under two names each.
+		Silent = 3,
+		None = Silent,
+		Replace = 4,
+		Renew = Replace,
+		ThisDevice = 5,
 	}
 }
