@@ -51,11 +51,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.ProductState
 {
     public enum SilentInstallResult : uint { Success = 0, UserCancel = 1, CannotAccessDistr = 2, FilesCorrupted = 3, FilesNotSigned = 4, NotAdmin = 5, Prerequisites = 6, MsiError = 7, OutOfSpace = 8, UnknownError = 9, IncompatibleSoftware = 10, DotNetInstallFailed = 11, SubscriptionActivationError = 12 }
 }
-namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.SystemWatcher
-{
-    public enum MalwareProcessedResult : uint { StartDenied = 0, TerminateFailed = 1, Deleted = 2 }
-    public enum RollbackAction : uint { FileDeleted = 0, FileRenamed = 1, FileRestored = 2, RegValueDeleted = 3, RegValueRestored = 4, RollbackDone = 5 }
-}
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.TaskState
 {
     /// <summary>
@@ -66,11 +61,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.TaskState
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.Updater
 {
     public enum UpdateResult : uint { Succeeded = 0, NothingToUpdate = 1, Failed = 2 }
-}
-namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.WebAntivirus
-{
-    public enum Result : uint { Allowed = 0, Blocked = 1, Detected = 2, Missed = 3 }
-    public enum SslConnectionBlockedDescription : uint { ConnectionBlocked = 0, CannotConnect = 1 }
 }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 {
