@@ -154,5 +154,7 @@ public enum ProfileName
 	CloudXdr,
 	KscServerBinding,
 	KdoUpdater,
-	RaVpnProtection
+	RaVpnProtection,
+	// The name the protection component converter uses for the file antivirus monitor.
+	FileMon = FileAntiVirus
 }

@@ -12,5 +12,7 @@ public enum AdminFlags
     Undeletable                         = 4,
     Policy                              = 8,
     GroupTask                           = 16, // aka Precise policy
-    OverwriteLocalSettingWithPolicy     = 32
+    OverwriteLocalSettingWithPolicy     = 32,
+    // The name the scan task extensions use for Policy.
+    TASK_POLICY                         = Policy
 }

@@ -6,5 +6,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl;
 public enum WarmupLibrariesTarget : uint
 {
     Browser,
-    MainWindow
+    MainWindow,
+    // The name the browser initializer uses for Browser.
+    WarmupBrowserLibraries = Browser
 }
