@@ -267,11 +267,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
         bool DriveCacheStateChanged(DriveCacheState cacheState);
     }
 }
-namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriverBlocking
-{
-    public enum BlockingType : uint { Unspecified = 0, Process = 1, File = 2, Registry = 3 }
-    public enum DriverType : uint { SelfDefence = 0 }
-}
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.FeatureAvailability
 {
     /// <summary>
