@@ -1,0 +1,20 @@
+// The backup file categories and restore conflict choices that the restore tool (044) names and sends as
+// numbers to the file sync settings (FileCategorySettings.Type, FileSyncProfile.RestoreOption). The
+// native values are not in the code: members keep the order in which the code names them.
+namespace NorveVia.Platform.NativeInterop.Enums.Backup;
+
+public enum PredefinedBackupFileCategory : uint
+{
+    BK_CATEGORY_UNDEFINED,
+    BK_CATEGORY_BUILTIN,
+    BK_CATEGORY_OTHER,
+    All,
+    OtherFiles
+}
+
+public enum RestoreConflictOption : uint
+{
+    AskMe,
+    Skip,
+    Cancel
+}
