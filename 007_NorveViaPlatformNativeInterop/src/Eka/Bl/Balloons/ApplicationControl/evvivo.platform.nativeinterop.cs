@@ -51,13 +51,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.ProductState
 {
     public enum SilentInstallResult : uint { Success = 0, UserCancel = 1, CannotAccessDistr = 2, FilesCorrupted = 3, FilesNotSigned = 4, NotAdmin = 5, Prerequisites = 6, MsiError = 7, OutOfSpace = 8, UnknownError = 9, IncompatibleSoftware = 10, DotNetInstallFailed = 11, SubscriptionActivationError = 12 }
 }
-namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.TaskState
-{
-    /// <summary>
-    /// The numbers name tasks across the native boundary, so they must not be reordered.
-    /// </summary>
-    public enum TaskId : uint { FileAntivirus = 0, HIPS = 1, MailAntivirus = 2, Http = 3, SW2 = 4, IDS = 5, AntiSpam = 6, Firewall = 7, TrafficMonitor = 8, AntiBanner = 9, ParentalControl = 10, SelfProtection = 11, Scan = 12, Backup = 13, Restore = 14, Updater = 15, Protection = 16 }
-}
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.Updater
 {
     public enum UpdateResult : uint { Succeeded = 0, NothingToUpdate = 1, Failed = 2 }
