@@ -25,6 +25,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.BlTestFacade { internal static cla
 namespace NorveVia.Platform.NativeInterop.Eka.FileSystem { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Ipm.Balloons { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.KiskesCommon.Ui.Facade { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Ksn.CloudInfo { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ActivityReport { internal static class NamespaceDoc { } }
