@@ -17,6 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CredentialsProtection { interna
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriverBlocking { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.FeatureFeedback { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Parctrl { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Promoting { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Sso { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.VulnerabilityPrevention { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless { internal static class NamespaceDoc { } }
@@ -24,6 +25,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.BlTestFacade { internal static cla
 namespace NorveVia.Platform.NativeInterop.Eka.FileSystem { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Ipm.Balloons { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.KiskesCommon.Ui.Facade { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Ksn.CloudInfo { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ActivityReport { internal static class NamespaceDoc { } }

@@ -51,26 +51,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.ProductState
 {
     public enum SilentInstallResult : uint { Success = 0, UserCancel = 1, CannotAccessDistr = 2, FilesCorrupted = 3, FilesNotSigned = 4, NotAdmin = 5, Prerequisites = 6, MsiError = 7, OutOfSpace = 8, UnknownError = 9, IncompatibleSoftware = 10, DotNetInstallFailed = 11, SubscriptionActivationError = 12 }
 }
-namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.SystemWatcher
-{
-    public enum MalwareProcessedResult : uint { StartDenied = 0, TerminateFailed = 1, Deleted = 2 }
-    public enum RollbackAction : uint { FileDeleted = 0, FileRenamed = 1, FileRestored = 2, RegValueDeleted = 3, RegValueRestored = 4, RollbackDone = 5 }
-}
-namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.TaskState
-{
-    /// <summary>
-    /// The numbers name tasks across the native boundary, so they must not be reordered.
-    /// </summary>
-    public enum TaskId : uint { FileAntivirus = 0, HIPS = 1, MailAntivirus = 2, Http = 3, SW2 = 4, IDS = 5, AntiSpam = 6, Firewall = 7, TrafficMonitor = 8, AntiBanner = 9, ParentalControl = 10, SelfProtection = 11, Scan = 12, Backup = 13, Restore = 14, Updater = 15, Protection = 16 }
-}
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.Updater
 {
     public enum UpdateResult : uint { Succeeded = 0, NothingToUpdate = 1, Failed = 2 }
-}
-namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.WebAntivirus
-{
-    public enum Result : uint { Allowed = 0, Blocked = 1, Detected = 2, Missed = 3 }
-    public enum SslConnectionBlockedDescription : uint { ConnectionBlocked = 0, CannotConnect = 1 }
 }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 {
@@ -276,11 +259,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
         [return: MarshalAs(UnmanagedType.U1)]
         bool DriveCacheStateChanged(DriveCacheState cacheState);
     }
-}
-namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriverBlocking
-{
-    public enum BlockingType : uint { Unspecified = 0, Process = 1, File = 2, Registry = 3 }
-    public enum DriverType : uint { SelfDefence = 0 }
 }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.FeatureAvailability
 {
