@@ -1,0 +1,40 @@
+using NorveVia.Platform.NativeInterop.Service;
+
+namespace NorveVia.Platform.NativeInterop.Details
+{
+    /// <summary>
+    /// Typed list over a native vector of DomainExclusion records (the domains excluded from traffic decoding); every member forwards to the base
+    /// helpers.
+    /// </summary>
+    internal class DomainExclusionList : VectorWrapperBase<Eka.KscSettingsCompatibility.TrafficMonitorSettings.DomainExclusion>
+    {
+        public DomainExclusionList(IStructHolder holder)
+            : base(holder)
+        {
+        }
+
+        public override Eka.KscSettingsCompatibility.TrafficMonitorSettings.DomainExclusion this[int index]
+        {
+            get { return Get(index); }
+            set { Set(index, value); }
+        }
+
+        public override int Count { get { return GetCount(); } }
+
+        /// <summary>
+        /// Appends by inserting at the current Count: an empty vector gets the item at 0, a vector
+        /// of 3 at 3.
+        /// </summary>
+        public override void Add(Eka.KscSettingsCompatibility.TrafficMonitorSettings.DomainExclusion item)
+        {
+            InsertImpl(Count, item);
+        }
+
+        public override void Insert(int index, Eka.KscSettingsCompatibility.TrafficMonitorSettings.DomainExclusion item)
+        {
+            if (index < 0 && index > Count) 
+                throw new System.ArgumentOutOfRangeException();
+            InsertImpl(index, item);
+        }
+    }
+}
