@@ -6,7 +6,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.FileEncryption
 {
     // The fields of the file encryption records that their Equals reads. The native layouts give no
     // offsets: the layout is inferred from the callers, fields in the order that Equals names them after
-    // the 32-byte native text each record starts with: texts 32 bytes, statuses and counters 4 bytes,
+    // the 32-byte native text each record starts with (CryptoArchiveStatistics: after its first counter): texts 32 bytes, statuses and counters 4 bytes,
     // durations 8 bytes (milliseconds, as the crypto container statistics count them). The statuses that
     // no enum of this namespace names are kept as their raw native values.
 
@@ -47,6 +47,25 @@ namespace NorveVia.Platform.NativeInterop.Eka.FileEncryption
         public uint CompletionPersent => FileEncryptionFields.U32(this, 88);
 
         public uint NumFilesToProcess => FileEncryptionFields.U32(this, 92);
+    }
+
+    public partial class CryptoArchiveStatistics
+    {
+        public uint WholeNumOfFiles => FileEncryptionFields.U32(this, 4);
+
+        public ulong Duration => FileEncryptionFields.U64(this, 8);
+
+        public ulong EstimatedTime => FileEncryptionFields.U64(this, 16);
+
+        public uint EncryptionStatus => FileEncryptionFields.U32(this, 24);
+
+        public string CurrentlyEncryptingFileName => FileEncryptionFields.Text(this, 32);
+
+        public string ContainerPath => FileEncryptionFields.Text(this, 64);
+
+        public uint LastError => FileEncryptionFields.U32(this, 96);
+
+        public uint CompletionPersent => FileEncryptionFields.U32(this, 100);
     }
 
     internal static unsafe class FileEncryptionFields
