@@ -89,7 +89,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProv
             {
                 raise_OnStatusChangedEvent(componentId, componentStatus);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }

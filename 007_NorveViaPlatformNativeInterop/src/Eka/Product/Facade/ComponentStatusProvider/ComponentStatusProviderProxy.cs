@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProv
     /// <summary>
     /// Holds no state of its own. The native object and service locator are handed to BaseProxy.
     /// </summary>
-    internal unsafe class ComponentStatusProviderProxy
+    internal unsafe partial class ComponentStatusProviderProxy
         : BaseProxy
         , IComponentStatusProvider
     {
