@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Net;
@@ -116,5 +117,27 @@ namespace NorveVia.UI.Core
 		{
 			return o?.ToString() ?? string.Empty;
 		}
+
+		/// <summary>
+		/// A DNS server address: a host name or an IP address, or an http(s) URL of one.
+		/// </summary>
+		public static bool IsValidDnsUrl(string address)
+		{
+			if (string.IsNullOrWhiteSpace(address))
+				return false;
+			if (Uri.TryCreate(address, UriKind.Absolute, out var uri) && (uri.Scheme == Uri.UriSchemeHttps || uri.Scheme == Uri.UriSchemeHttp))
+				return Uri.CheckHostName(uri.Host) != UriHostNameType.Unknown;
+			return Uri.CheckHostName(address) != UriHostNameType.Unknown;
+		}
+
+		// The string checks below are generic so that a file which also imports
+		// NorveVia.UI.Framework.Extensions.Strings gets that plain string form without ambiguity.
+		public static bool IsNullOrEmpty<TString>(this TString value) where TString : IEnumerable<char> => value == null || !value.Any();
+
+		public static bool IsNotNullOrEmpty<TString>(this TString value) where TString : IEnumerable<char> => value != null && value.Any();
+
+		public static bool IsNullOrWhiteSpace<TString>(this TString value) where TString : IEnumerable<char> => value == null || value.All(char.IsWhiteSpace);
+
+		public static bool IsNotNullOrWhiteSpace<TString>(this TString value) where TString : IEnumerable<char> => value != null && !value.All(char.IsWhiteSpace);
 	}
 }

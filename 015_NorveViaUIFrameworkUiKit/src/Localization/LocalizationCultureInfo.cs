@@ -54,6 +54,11 @@ namespace NorveVia.UI.Framework.UiKit.Localization
         public XmlLanguage XmlLanguage => XmlLanguage.GetLanguage(LanguageTag);
 
         /// <summary>
+        /// The language of the invariant culture.
+        /// </summary>
+        public static XmlLanguage InvariantXmlLanguage => XmlLanguage.GetLanguage(CultureInfo.InvariantCulture.IetfLanguageTag);
+
+        /// <summary>
         /// The folders to look in, most specific first: the full name, the culture and its parents,
         /// then "neutral".
         /// </summary>

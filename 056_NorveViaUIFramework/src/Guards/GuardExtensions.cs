@@ -46,6 +46,15 @@ namespace NorveVia.UI.Framework.Guards
         public static T EnsureArgumentIsInstanceOfType<T>(this object obj, string message = null, string paramName = null, string parameterName = null)
             => Guard.EnsureArgumentIsInstanceOfType<T>(obj, message, paramName, parameterName);
 
+        /// <summary>
+        /// Reports a null value as <see cref="Guard.IsNotNull{T}"/> does, and hands the value on.
+        /// </summary>
+        public static T IsNotNull<T>(this T obj, string message = null, string paramName = null)
+        {
+            Guard.IsNotNull(obj, message, paramName);
+            return obj;
+        }
+
         public static T EnsureAssertion<T>(this T value, Func<T, bool> predicate, string message = null)
             => Guard.EnsureAssertion(value, predicate, message);
     }

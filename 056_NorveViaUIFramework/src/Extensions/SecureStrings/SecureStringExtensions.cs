@@ -54,5 +54,18 @@ namespace NorveVia.UI.Framework.Extensions.SecureStrings
         {
             return Encoding.Unicode.GetBytes(value.ToSimpleString() ?? string.Empty);
         }
+
+        /// <summary>
+        /// The characters of a secure string's text; null gives an empty array.
+        /// </summary>
+        public static char[] ToCharArray(this SecureString value)
+        {
+            return (value.ToSimpleString() ?? string.Empty).ToCharArray();
+        }
+
+        /// <summary>
+        /// True for null and for a secure string of no characters.
+        /// </summary>
+        public static bool IsNullOrEmpty(this SecureString value) => value == null || value.Length == 0;
     }
 }

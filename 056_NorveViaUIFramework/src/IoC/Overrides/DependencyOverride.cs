@@ -45,5 +45,30 @@ namespace NorveVia.UI.Framework.IoC.Overrides
         public DependencyOverride(T value) : base(typeof(T), value)
         {
         }
+
+        private readonly Func<T> _valueProvider;
+
+        /// <summary>
+        /// The value is asked of <paramref name="valueProvider"/> at each resolve that uses the override.
+        /// </summary>
+        public DependencyOverride(Func<T> valueProvider) : base(typeof(T), null)
+        {
+            _valueProvider = valueProvider ?? throw new ArgumentNullException(nameof(valueProvider));
+        }
+
+        public override bool TryGetOverride(Type ownerType, Type dependencyType, string name, out object value)
+        {
+            if (!base.TryGetOverride(ownerType, dependencyType, name, out value))
+            {
+                return false;
+            }
+
+            if (_valueProvider != null)
+            {
+                value = _valueProvider();
+            }
+
+            return true;
+        }
     }
 }

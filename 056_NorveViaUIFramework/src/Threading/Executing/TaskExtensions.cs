@@ -23,6 +23,29 @@ namespace NorveVia.UI.Framework.Threading.Executing
             await Executers.InUiAsync(() => continuation(result), priority).ConfigureAwait(false);
         }
 
+        /// <summary>
+        /// As <see cref="ContinueOnUi{T}(Task{T}, Action{T}, DispatcherPriority)"/>; with
+        /// <paramref name="observeFault"/> set, a fault of the task or of the continuation is traced and
+        /// the returned task completes, for callers that do not wait for it.
+        /// </summary>
+        public static async Task ContinueOnUi<T>(this Task<T> task, Action<T> continuation, DispatcherPriority priority, bool observeFault)
+        {
+            if (!observeFault)
+            {
+                await task.ContinueOnUi(continuation, priority).ConfigureAwait(false);
+                return;
+            }
+
+            try
+            {
+                await task.ContinueOnUi(continuation, priority).ConfigureAwait(false);
+            }
+            catch (Exception e)
+            {
+                Log.ComponentTracer.Get(nameof(TaskExtensions)).TraceError($"The continuation on the UI thread failed: {e}");
+            }
+        }
+
         /// <inheritdoc cref="ContinueOnUi(Task, Action)"/>
         public static async Task<TResult> ContinueOnUi<T, TResult>(this Task<T> task, Func<T, TResult> continuation, DispatcherPriority priority = DispatcherPriority.Normal)
         {
