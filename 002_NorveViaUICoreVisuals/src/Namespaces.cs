@@ -1,3 +1,7 @@
 // Namespaces that files of other parts import and that hold no type yet; an empty namespace is not
 // visible from other assemblies.
 namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.EventArguments { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Visuals.Ucp { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Visuals.Shell { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Visuals.Interfaces { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Visuals.Controls.Browser.Hyperlinks { internal static class NamespaceDoc { } }

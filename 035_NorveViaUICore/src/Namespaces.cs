@@ -4,3 +4,21 @@
 
 namespace NorveVia.UI.Core.TraceLog { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Diagnostics { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Browser.ComInterfaces { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Commands { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.ApplicationControl { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Wpf.Interactivity { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Wmi { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Ucp.Interfaces { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Strings { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.NotifyPropertyChanged { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Logs { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Logging { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Logebus { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Log.Extensions { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Localization.EnvironmentServices { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Extensions.Observables { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Bundle { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Browser.Services.Warmup { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.BitmapHandler { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Toasts.ToastConstructor.Template { internal static class NamespaceDoc { } }

@@ -85,3 +85,17 @@ namespace NorveVia.UI.Framework.Windowing.Threading { internal static class Name
 namespace NorveVia.UI.Framework.Windowing.Visuals { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Windows { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Windows.Tools { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Mvvm.Behaviors { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Validator { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Uikit { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Tasks { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Serialization { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Security { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Presentation.WindowExtensions { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Misc { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Extensions.Text { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Extensions.String { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Extensions.Reactive { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Eventing { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.DataBinding { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Attributes { internal static class NamespaceDoc { } }

@@ -82,6 +82,11 @@ namespace NorveVia.UI.Core.Times
         /// <summary>
         /// The name under which the session id cache reads <see cref="SessionIdCacheLifeTime"/>.
         /// </summary>
-        SessionIdCacheTimeout = SessionIdCacheLifeTime
+        SessionIdCacheTimeout = SessionIdCacheLifeTime,
+
+        /// <summary>
+        /// The polling period of statistics that are read again at a fixed rate (the drive list of backup).
+        /// </summary>
+        StatisticsUpdateLinearInterval = SpeedUpComputerResetTimeout + 1
     }
 }

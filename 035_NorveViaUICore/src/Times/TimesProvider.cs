@@ -177,6 +177,10 @@ public sealed class TimesProvider : ITimesProvider
         {
             TimeId.SpeedUpComputerResetTimeout,
             TimeSpan.FromSeconds(5)
+        },
+        {
+            TimeId.StatisticsUpdateLinearInterval,
+            TimeSpan.FromSeconds(1)
         }
     };
 }

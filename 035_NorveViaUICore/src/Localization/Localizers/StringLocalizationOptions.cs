@@ -24,4 +24,32 @@ public enum StringLocalizationOptions
     /// Учитывать наличие в ключе термина
     /// </summary>
     SupportSubscriptionTerm = 0x03,
+
+    /// <summary>
+    /// A missing key is not traced (for a key whose last part may carry private data, such as a URL).
+    /// </summary>
+    NoLogs = 0x04,
+
+    /// <summary>
+    /// The options used when none are given.
+    /// </summary>
+    Default = None,
+}
+
+public static class StringLocalizationOptionsExtensions
+{
+    /// <summary>
+    /// The key in the case that the options ask for; other options leave it unchanged.
+    /// </summary>
+    public static void AdjustKey(this StringLocalizationOptions options, ref string key)
+    {
+        NorveVia.UI.Framework.Guards.Guard.ArgumentIsNotNull(key);
+
+        key = options switch
+        {
+            StringLocalizationOptions.KeyToLowercase => key.ToLowerInvariant(),
+            StringLocalizationOptions.KeyToUppercase => key.ToUpperInvariant(),
+            _ => key
+        };
+    }
 }

@@ -34,6 +34,20 @@ namespace NorveVia.UI.Core.Localization.Resources
                 outParams: null);
         }
 
+        /// <summary>
+        /// With <paramref name="suppressMissingResourceTrace"/> set, a key the scope lacks gives the key
+        /// itself without going to the exception policy.
+        /// </summary>
+        public static string GetResourceString(string resourceKey, string scope, bool suppressMissingResourceTrace, bool supportSubscriptionTerm = false)
+        {
+            if (suppressMissingResourceTrace && !ContainsKey(resourceKey, scope, supportSubscriptionTerm))
+            {
+                return resourceKey;
+            }
+
+            return GetResourceString(resourceKey, scope, supportSubscriptionTerm);
+        }
+
         public static string GetResourceStringWithParam(string resourceKey, string scope, IDictionary<string, Lazy<object>> parameters, bool supportSubscriptionTerm = false)
         {
             return GetStringLocalizer(scope).GetString(
