@@ -3,6 +3,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Security;
 using NorveVia.UI.Framework.NativeMethods;
+using NorveVia.UI.Framework.NativeMethods.Api.User32;
 
 namespace NorveVia.UI.Core.Drawing
 {

@@ -39,4 +39,11 @@ public static class Shell32Dll
 
     [DllImport(DllName, CharSet = CharSet.Unicode)]
     public static extern int SHFileOperation(ref ShFileOpStruct fileOperation);
+
+    /// <summary>
+    /// ExtractIconEx: the icons of a file's resources; a negative index names a resource id. The
+    /// caller destroys the handles it gets.
+    /// </summary>
+    [DllImport(DllName, CharSet = CharSet.Unicode)]
+    public static extern uint ExtractIconEx(string fileName, int iconIndex, IntPtr[] largeIcons, IntPtr[] smallIcons, uint icons);
 }
