@@ -30,7 +30,7 @@ namespace NorveVia.UI.Core.Visuals.Statistic
 			// ListBoxItem uses AddParts rather than RegisterParts, so these parts appear alongside
 			// any parts already registered for list items.
 			service.AddParts<ListBoxItem>(
-				element => element.GetValuePart<Localization>( FrameworkElement.DataContextProperty, null ) );
+				element => element.GetValuePart<Locale.Localization>( FrameworkElement.DataContextProperty, null ) );
 		}
 	}
 }

@@ -16,4 +16,11 @@ public enum LongPathValidationFlags
     /// whitespace checks.
     /// </summary>
     ValidForShell = 3, // long path must be valid for use with the shell
+
+    // The checks below are the ones IsValid always makes: a non-blank path of valid length whose
+    // names hold no invalid character. Callers name them to say what they rely on.
+    ValidateLength = 4,
+    ValidatePath = 8,
+    CheckForCorrectPath = 16,
+    CheckNotEmpty = 32,
 }
