@@ -14,4 +14,11 @@ public static class ObjectExtensions
     {
         return Services.ObjectDumper.Dump(obj, startIndentLevel, maxDepthLevel);
     }
+
+    /// <summary>
+    /// The structural comparison of the framework's object extensions, under the name that callers in
+    /// this namespace reach first.
+    /// </summary>
+    public static bool StructuralEquals(object objX, object objY) =>
+        NorveVia.UI.Framework.Eka.Extensions.Objects.ObjectExtensions.StructuralEquals(objX, objY);
 }
