@@ -87,6 +87,14 @@ public static class OptionExtensions
         return source.HasValue ? source.Value : string.Empty;
     }
 
+    /// <summary>
+    /// The same for the framework's option, which code in this namespace reaches through this class first.
+    /// </summary>
+    public static string GetStringOrEmpty(this NorveVia.UI.Framework.Eka.Optional.Option<string> source)
+    {
+        return source.HasValue ? source.Value : string.Empty;
+    }
+
     public static Option<TInput> If<TInput>(this Option<TInput> o, Predicate<TInput> condition)
         where TInput : class
     {

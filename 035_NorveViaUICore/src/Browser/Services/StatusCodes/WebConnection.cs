@@ -11,4 +11,11 @@ public enum WebConnection
     InvalidProxy,
     Unsecured,
     Disconnected,
+
+    // The errors of a page load that the browser control maps its engine's error status to.
+    ERR_Unknown,
+    ERR_ProxyAuthenticationFailed,
+    ERR_UnsafePort,
+    ERR_ConnectionFailed,
+    ERR_NameNotResolved,
 }
