@@ -142,7 +142,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.Browser
         /// <summary>
         /// Completes at once with no value, since no page is ever loaded.
         /// </summary>
-        public override Task<Option<string>> GetCurrentHtmlAsync() => Task.FromResult(Option<string>.None);
+        public override Task<global::NorveVia.UI.Framework.Eka.Optional.Option<string>> GetCurrentHtmlAsync() => Task.FromResult(global::NorveVia.UI.Framework.Eka.Optional.Option<string>.None);
         public override void RaiseCustomClickEvent()
         {
             

@@ -45,7 +45,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.Browser
 		{
 		}
 
-		public override Task<Option<string>> GetCurrentHtmlAsync() => Task.FromResult(Option<string>.None);
+		public override Task<global::NorveVia.UI.Framework.Eka.Optional.Option<string>> GetCurrentHtmlAsync() => Task.FromResult(global::NorveVia.UI.Framework.Eka.Optional.Option<string>.None);
 
 		public override bool InvokeScript(string script, Action<string>? callback = null) => true;
 
