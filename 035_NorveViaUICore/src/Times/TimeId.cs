@@ -87,6 +87,12 @@ namespace NorveVia.UI.Core.Times
         /// <summary>
         /// The polling period of statistics that are read again at a fixed rate (the drive list of backup).
         /// </summary>
-        StatisticsUpdateLinearInterval = SpeedUpComputerResetTimeout + 1
+        StatisticsUpdateLinearInterval = SpeedUpComputerResetTimeout + 1,
+
+        /// <summary>
+        /// The names under which the browser load timeout provider reads the registration form timeouts.
+        /// </summary>
+        BrowserLoadTimeoutShort = KartRegistrationFormLoadTimeout,
+        BrowserLoadTimeoutLong = KartRegistrationFormLoadTimeoutLong
     }
 }

@@ -1,0 +1,14 @@
+using System;
+using System.Windows;
+using System.Windows.Interop;
+
+namespace NorveVia.UI.Core.Navigation
+{
+    public static class WindowHandleExtensions
+    {
+        /// <summary>
+        /// The native handle of the window; zero before the window's handle is created.
+        /// </summary>
+        public static IntPtr GetWindowHandle(this Window window) => new WindowInteropHelper(window).Handle;
+    }
+}
