@@ -29,4 +29,14 @@ public enum FilePathValidationError
     /// Path does not exist
     /// </summary>
     DoesNotExist,
+
+    /// <summary>
+    /// The path has not been checked yet.
+    /// </summary>
+    NotValidated,
+
+    /// <summary>
+    /// The name under which callers read <see cref="Ok"/>.
+    /// </summary>
+    None = Ok,
 }

@@ -29,4 +29,19 @@ public enum UrlValidationError
     /// Url has unexpected parameters.
     /// </summary>
     PresentUnexpectedParameters,
+
+    /// <summary>
+    /// The url is already in the list (set by the lists themselves, not by a validator).
+    /// </summary>
+    Duplicate,
+
+    // The names under which callers read the results above.
+    None = Ok,
+    NoError = Ok,
+    Success = Ok,
+    Valid = Ok,
+    Empty = EmptyUrl,
+    EmptyOrWhiteSpaceValue = EmptyUrl,
+    Invalid = InvalidFormat,
+    MissingProtocol = InvalidProtocol,
 }
