@@ -8,6 +8,14 @@ namespace NorveVia.UI.Core.Visuals.Extensions
     public static class DependencyObjectExtentions
     {
         /// <summary>
+        /// The descendants of type <typeparamref name="T"/> as the UiKit's visual tree extensions give them,
+        /// for code that imports this namespace.
+        /// </summary>
+        public static System.Collections.Generic.IEnumerable<T> FindVisualChildren<T>(this DependencyObject element, bool includeSelf)
+            where T : DependencyObject =>
+            VisualTreeExtensions.FindVisualChildren<T>(element, includeSelf);
+
+        /// <summary>
         /// Climbs to the topmost ancestor, taking the visual parent first and the logical parent
         /// when there is none; returns the element itself when it has no parents.
         /// </summary>
