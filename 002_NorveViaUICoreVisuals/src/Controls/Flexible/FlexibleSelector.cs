@@ -14,6 +14,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading;
 using NorveVia.UI.Framework.UiKit.Controls;
 using NorveVia.UI.Core.Visuals.Extensions;
+using MenuItem = System.Windows.Controls.MenuItem;
 
 namespace NorveVia.UI.Core.Visuals.Controls.Flexible
 {
