@@ -82,6 +82,17 @@ namespace NorveVia.UI.Core.Times
         /// <summary>
         /// The name under which the session id cache reads <see cref="SessionIdCacheLifeTime"/>.
         /// </summary>
-        SessionIdCacheTimeout = SessionIdCacheLifeTime
+        SessionIdCacheTimeout = SessionIdCacheLifeTime,
+
+        /// <summary>
+        /// The polling period of statistics that are read again at a fixed rate (the drive list of backup).
+        /// </summary>
+        StatisticsUpdateLinearInterval = SpeedUpComputerResetTimeout + 1,
+
+        /// <summary>
+        /// The names under which the browser load timeout provider reads the registration form timeouts.
+        /// </summary>
+        BrowserLoadTimeoutShort = KartRegistrationFormLoadTimeout,
+        BrowserLoadTimeoutLong = KartRegistrationFormLoadTimeoutLong
     }
 }
