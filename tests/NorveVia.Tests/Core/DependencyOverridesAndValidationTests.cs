@@ -55,7 +55,7 @@ namespace NorveVia.Tests.Core
         [Theory]
         [InlineData("", ValidationResult.Empty)]
         [InlineData("dns.example.org", ValidationResult.Valid)]
-        [InlineData("8.8.8.8", ValidationResult.Valid)]
+        [InlineData("192.0.2.1", ValidationResult.Valid)]
         [InlineData("https://dns.example.org/dns-query", ValidationResult.Valid)]
         [InlineData("bad host!", ValidationResult.Malformed)]
         public void GetDnsValidationResult_TellsEmptyValidAndMalformed(string address, ValidationResult expected)
