@@ -3,4 +3,3 @@
 
 namespace NorveVia.Kis.UI.Reporting { internal static class NamespaceDoc { } }
 namespace NorveVia.Kis.UI.Services.Scan { internal static class NamespaceDoc { } }
-namespace NorveVia.Kis.UI.Settings.ViewModel.Common { internal static class NamespaceDoc { } }
