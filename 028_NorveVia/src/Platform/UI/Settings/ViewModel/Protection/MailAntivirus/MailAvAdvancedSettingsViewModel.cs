@@ -14,6 +14,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Settings;
 
 namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.MailAntivirus;
+using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.MailAv.Settings;
 
 public sealed class MailAvAdvancedSettingsViewModel : LockedPolicyBindableViewModel<Settings>
 {

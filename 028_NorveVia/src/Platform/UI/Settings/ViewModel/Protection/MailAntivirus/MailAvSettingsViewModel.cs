@@ -23,6 +23,7 @@ using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 
 namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.MailAntivirus
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.MailAv.Settings;
     /// <summary>
     /// The Mail Anti-Virus settings page view model.
     /// </summary>

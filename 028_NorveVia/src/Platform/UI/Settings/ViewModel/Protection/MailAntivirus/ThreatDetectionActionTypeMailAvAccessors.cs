@@ -7,6 +7,7 @@ using NorveVia.UI.Framework.Exceptions;
 
 namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.MailAntivirus
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.MailAv.Settings;
     /// <summary>
     /// Provides methods for accessing the <see cref="ThreatDetectionActionType"/> property of
     /// <see cref="Settings"/> type.
