@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Windows.Input;
 using NorveVia.Ksde.UI.EULA.ViewModel;
