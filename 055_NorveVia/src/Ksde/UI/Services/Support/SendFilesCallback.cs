@@ -1,3 +1,4 @@
+using System;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Log;

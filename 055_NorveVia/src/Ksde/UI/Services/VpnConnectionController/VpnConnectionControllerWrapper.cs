@@ -1,3 +1,4 @@
+using System;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Core.Events;

@@ -1,3 +1,4 @@
+using System;
 using NorveVia.Ksde.UI.Extensions;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Platform.NativeInterop.Eka;
