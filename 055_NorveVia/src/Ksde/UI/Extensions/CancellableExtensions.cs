@@ -1,5 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.UI.Core.Ucp;
+using ICancellable = NorveVia.UI.Core.Shared.Ucp.ICancellable;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Ksde.UI.Extensions

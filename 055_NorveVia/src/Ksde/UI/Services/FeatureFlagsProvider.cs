@@ -36,6 +36,7 @@ namespace NorveVia.Ksde.UI.Services
 
         public bool IsWhatsNewAllowed => _featureFlags.IsFeatureEnabled(FeatureFlags.IsWhatsNewAllowed);
         public bool IsOpenIdSingleSignOnEnabled => _featureFlags.IsFeatureEnabled(FeatureFlags.UseOpenIdSingleSignOn);
+        public bool UseUcpAuth4Protocol => _featureFlags.IsFeatureEnabled(FeatureFlags.UcpAuth4ProtocolSupport);
         /// <summary>
         /// HideRoutersInPure and HideRoutersInSdWan are separate flags for two product modes; one
         /// does not imply the other.

@@ -11,6 +11,7 @@ using NorveVia.UI.Core;
 using NorveVia.UI.Core.Toasts;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
+using Option = NorveVia.UI.Framework.Eka.Optional.Option;
 using NorveVia.UI.Framework.Extensions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Toasts;

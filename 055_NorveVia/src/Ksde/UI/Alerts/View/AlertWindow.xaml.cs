@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using NorveVia.Ksde.UI.Services;
 using NorveVia.Ksde.UI.Visuals;
+using PopupWindow = NorveVia.Ksde.UI.Visuals.PopupWindow;
 using NorveVia.UI.Core.Navigation;
 using NorveVia.UI.Core.Visuals.Controls.PopupWindow;
 using NorveVia.UI.Framework.Guards;

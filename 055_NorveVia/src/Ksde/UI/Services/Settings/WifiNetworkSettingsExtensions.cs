@@ -4,10 +4,10 @@ using NorveVia.Platform.NativeInterop.Enums;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Core.Vpn;
 using NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn;
-using Eka = NorveVia.Platform.NativeInterop.Eka;
 
 namespace NorveVia.Ksde.UI.Services.Settings
 {
+    using Eka = NorveVia.Platform.NativeInterop.Eka;
     public static class WifiNetworkSettingsExtensions
     {
         /// <summary>

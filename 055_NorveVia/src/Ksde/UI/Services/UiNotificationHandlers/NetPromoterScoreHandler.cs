@@ -7,10 +7,10 @@ using NorveVia.UI.Core.Shared.Ipm;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
-using Eka = NorveVia.Platform.NativeInterop.Eka;
 
 namespace NorveVia.Ksde.UI.Services.UiNotificationHandlers
 {
+    using Eka = NorveVia.Platform.NativeInterop.Eka;
 	/// <summary>
 	/// Handler netpromoterscore notification
 	/// </summary>

@@ -5,10 +5,10 @@ using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Core.Shared.Ipm;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Guards;
-using Eka = NorveVia.Platform.NativeInterop.Eka;
 
 namespace NorveVia.Ksde.UI.Services.UiNotificationHandlers
 {
+    using Eka = NorveVia.Platform.NativeInterop.Eka;
 	/// <summary>
 	/// Handle switched KSN Segment notification
 	/// </summary>

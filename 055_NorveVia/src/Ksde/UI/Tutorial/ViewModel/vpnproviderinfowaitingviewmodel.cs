@@ -9,6 +9,7 @@ using NorveVia.UI.Common;
 using NorveVia.UI.Core.Threading;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Threading.Timers;
+using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
 using NorveVia.UI.Framework.UiKit.Navigation;
 using IActivationAware = NorveVia.UI.Common.IActivationAware;
 using MainWindow.Services;

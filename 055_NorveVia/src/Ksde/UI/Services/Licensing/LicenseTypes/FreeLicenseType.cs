@@ -6,10 +6,10 @@ using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-using eka = NorveVia.Platform.NativeInterop.Eka;
 
 namespace NorveVia.Ksde.UI.Services.Licensing.LicenseTypes
 {
+    using eka = NorveVia.Platform.NativeInterop.Eka;
 /// <summary>
 /// Free licence. The free-mode section is optional, and when it is missing the licence falls back
 /// to the plain free state.

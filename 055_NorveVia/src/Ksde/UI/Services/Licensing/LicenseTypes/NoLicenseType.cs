@@ -4,10 +4,10 @@ using NorveVia.Ksde.UI.Services.Bundle;
 using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
-using eka = NorveVia.Platform.NativeInterop.Eka;
 
 namespace NorveVia.Ksde.UI.Services.Licensing.LicenseTypes
 {
+    using eka = NorveVia.Platform.NativeInterop.Eka;
 /// <summary>
 /// Licence absent. The GUI is blocked with the NoLicense reason, and the reason plus the original
 /// mode details are exposed for display.

@@ -1,9 +1,9 @@
 using NorveVia.UI.Framework.Guards;
-using Eka = NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Enums;
 
 namespace NorveVia.Ksde.UI.Services.Settings.Statistics
 {
+    using Eka = NorveVia.Platform.NativeInterop.Eka;
     public static class AdaptiveActionExtensions
     {
         public static ConnectionMode GetConnectionMode(

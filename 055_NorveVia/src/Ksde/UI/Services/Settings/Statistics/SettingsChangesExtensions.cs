@@ -1,9 +1,9 @@
 using System.Linq;
 using NorveVia.UI.Framework.Guards;
-using Eka = NorveVia.Platform.NativeInterop.Eka;
 
 namespace NorveVia.Ksde.UI.Services.Settings.Statistics
 {
+    using Eka = NorveVia.Platform.NativeInterop.Eka;
     public static class SettingsChangesExtensions
     {
         /// <summary>

@@ -4,6 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Core.Shared.Ucp;
+using ICancellable = NorveVia.UI.Core.Shared.Ucp.ICancellable;
 using NorveVia.UI.Core.Shared.Ucp.Extensions;
 using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback;
