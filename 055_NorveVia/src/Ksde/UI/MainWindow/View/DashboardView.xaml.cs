@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Services;
 using NorveVia.UI.Framework.Eka.Optional;
+using Option = NorveVia.UI.Core.Option;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Ksde.UI.MainWindow.View
