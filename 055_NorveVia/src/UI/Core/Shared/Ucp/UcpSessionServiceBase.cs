@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Eka;
+using Optional = NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;

@@ -3,6 +3,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Eka;
+using Optional = NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Executing;
