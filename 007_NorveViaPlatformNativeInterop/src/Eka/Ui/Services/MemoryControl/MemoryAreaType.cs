@@ -6,5 +6,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl;
 public enum MemoryAreaType : uint
 {
     Module,
-    Heap
+    Heap,
+    // The name the prefetch registry gives a module's image area.
+    Image = Module
 }
