@@ -1,6 +1,7 @@
-// The fields that the ProxyEndpoint and ProxyCredentials records of Product/Kart/ThreatReport/nativeinterop.cs
-// compare in Equals and do not declare. Offsets from the code's own comments in the single-class copies
-// (ProxyEndpoint.cs, ProxyCredentials.cs, left out as repeats): Port and Password follow a 32-byte text at 0.
+// The fields that the ProxyEndpoint, ProxyCredentials and ProxyCredentialsRequest records of
+// Product/Kart/ThreatReport/nativeinterop.cs compare in Equals and do not declare. Port and Password follow a
+// 32-byte text at 0, as the code's own comments in the single-class copies say (ProxyEndpoint.cs,
+// ProxyCredentials.cs, left out as repeats).
 using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Details;
 
@@ -36,5 +37,24 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
                 return r;
             }
         }
+    }
+
+    // ProxyCredentialsRequest: the hint, then the endpoint (a 32-byte text and the port, 40 bytes) and
+    // the credentials inline, in the order its Equals names them (layout inferred from callers).
+    public partial class ProxyCredentialsRequest
+    {
+        public unsafe ProxyRequestHint RequestHint
+        {
+            get
+            {
+                var r = (ProxyRequestHint)(*(uint*)m_holder.GetValue());
+                System.GC.KeepAlive(this);
+                return r;
+            }
+        }
+
+        public unsafe ProxyEndpoint ProxyEndpoint => new ProxyEndpoint(m_holder, (byte*)m_holder.GetValue() + 8);
+
+        public unsafe ProxyCredentials ProxyCredentials => new ProxyCredentials(m_holder, (byte*)m_holder.GetValue() + 48);
     }
 }
