@@ -13,6 +13,20 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration
         private bool _loginOrPassInvalid;
         private readonly DelegateCommand _loginCommand;
 
+        protected UcpActivationFormBaseMessageItem(UcpActivationContext ucpContext, NorveVia.Kis.UI.Services.FeatureUsageStatistics.Ucp.UcpStatisticsSink statisticsSink,
+            System.Action<UcpLoginData, MessageItem> loginCommand, System.Action<NorveVia.Kis.UI.UcpRegistration.ViewModel.EmailViewModel> beginRegistrationCommand)
+            : base(ucpContext)
+        {
+            _loginCommand = new DelegateCommand(() => loginCommand(new UcpLoginData { Login = EmailViewModel.Email, Password = Password }, this),
+                () => EmailViewModel?.IsValid == true && Password?.Length > 0);
+            CreateAccountCommand = new DelegateCommand(() => beginRegistrationCommand(EmailViewModel));
+            ForgottenPasswordCommand = new DelegateCommand(() =>
+            {
+                statisticsSink.PasswordForgot();
+                ucpContext.CommandController.PasswordForgotten();
+            });
+        }
+
         public SecureString Password
         {
             get => _password;
