@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using NorveVia.Kis.UI.Chat.Behaviors;
 using NorveVia.Kis.UI.Chat.Localization;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
