@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using NorveVia.Telsavia.UI.MessageTemplates.ViewModel;
+using NorveVia.Kes.UI.MessageTemplates.ViewModel;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Interactivity;

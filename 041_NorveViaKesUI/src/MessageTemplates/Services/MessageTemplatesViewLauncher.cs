@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using NorveVia.Telsavia.UI.MessageTemplates.ViewModel;
+using NorveVia.Kes.UI.MessageTemplates.ViewModel;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;

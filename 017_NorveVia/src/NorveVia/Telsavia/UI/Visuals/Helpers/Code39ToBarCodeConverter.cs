@@ -6,7 +6,7 @@ using System.Linq;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 using NorveVia.UI.Framework.UiKit.Controls;
 
-namespace NorveVia.Telsavia.UI.Visuals.Helpers
+namespace NorveVia.Kes.UI.Visuals.Helpers
 {
 	public sealed class Code39ToBarCodeConverter : ValueConverterMarkupExtension<Code39ToBarCodeConverter>
 	{

@@ -1,6 +1,6 @@
 using NorveVia.UI.Core.Visuals.Helpers;
 
-namespace NorveVia.Telsavia.UI.Visuals.Helpers
+namespace NorveVia.Kes.UI.Visuals.Helpers
 {
     /// <summary>
     /// Sealed; all storage behavior comes from the base decorator.

@@ -5,7 +5,7 @@ using NorveVia.UI.Framework.Storage;
 using NorveVia.UI.Framework.Storage.KeyValue;
 using NorveVia.UI.Platform.Services;
 
-namespace NorveVia.Telsavia.UI.Visuals.Helpers
+namespace NorveVia.Kes.UI.Visuals.Helpers
 {
 	public sealed class TelsaviaUserRegistryStorageDecorator : CurrentUserRegistryStorageDecorator
 	{

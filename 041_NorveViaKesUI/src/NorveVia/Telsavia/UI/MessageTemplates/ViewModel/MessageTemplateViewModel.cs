@@ -13,7 +13,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 
-namespace NorveVia.Telsavia.UI.MessageTemplates.ViewModel
+namespace NorveVia.Kes.UI.MessageTemplates.ViewModel
 {
 	/// <summary>
 	/// Edits a working copy of one message template; only Commit writes it back, so Cancel leaves

@@ -3,7 +3,7 @@ using JetBrains.Annotations;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
-namespace NorveVia.Telsavia.UI.MessageTemplates.ViewModel
+namespace NorveVia.Kes.UI.MessageTemplates.ViewModel
 {
 	public sealed class VariableViewModel : BaseViewModel
 	{

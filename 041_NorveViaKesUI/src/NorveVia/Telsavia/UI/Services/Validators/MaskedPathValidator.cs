@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using V = NorveVia.UI.Platform.Services.Interactivity.PathValidators;
 using E = NorveVia.UI.Platform.Services.Interactivity.PathValidationError;
 
-namespace NorveVia.Telsavia.UI.Services.Validators
+namespace NorveVia.Kes.UI.Services.Validators
 {
     /// <summary>Предоставляет методы для проверки маскированных путей.</summary>
     public static class MaskedPathValidator

@@ -5,7 +5,7 @@ using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 using System;
 
-namespace NorveVia.Telsavia.UI.Updater.ViewModel
+namespace NorveVia.Kes.UI.Updater.ViewModel
 {
     using Updater = NorveVia.Platform.NativeInterop.Eka.Updater;
 

@@ -16,7 +16,7 @@ using TestAccessOutput = NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.P
 using NativeTestAccessInput = NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Wc.TestAccess.Input;
 using NativeAppliedRule = NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Wc.TestAccess.AppliedRule;
 
-namespace NorveVia.Telsavia.UI.WebControl.Service
+namespace NorveVia.Kes.UI.WebControl.Service
 {
     internal sealed class WebControlTestAccess : IWebControlTestAccess
     {

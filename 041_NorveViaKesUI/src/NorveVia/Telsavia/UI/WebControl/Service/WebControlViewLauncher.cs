@@ -16,7 +16,7 @@ using NorveVia.UI.Platform.Services.ViewNavigation;
 using System;
 using System.Collections.Generic;
 
-namespace NorveVia.Telsavia.UI.WebControl.Service
+namespace NorveVia.Kes.UI.WebControl.Service
 {
     using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.WebControl.Settings;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.UI.Common.Eka;
 
-namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;
+namespace NorveVia.Kes.UI.Settings.ViewModel.Plc;
 
 public sealed class PlcCheckerConfigViewModel : PlcConfigCompatibilitySettingsViewModel<PlcCheckerConfig>
 {

@@ -3,7 +3,7 @@ using System.Security;
 using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.UI.Framework.Security;
 
-namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;
+namespace NorveVia.Kes.UI.Settings.ViewModel.Plc;
 
 public sealed class PlcCodesysConnectionSettingsViewModel : PlcConnectionSettingsViewModel
 {

@@ -1,7 +1,7 @@
 using System.Linq;
 using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 
-namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;
+namespace NorveVia.Kes.UI.Settings.ViewModel.Plc;
 
 /// <summary>
 /// Copies type, description and endpoints from the config once at construction; later config edits

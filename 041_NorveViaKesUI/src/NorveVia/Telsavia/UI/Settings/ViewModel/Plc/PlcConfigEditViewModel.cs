@@ -6,7 +6,7 @@ using NorveVia.UI.Common.Log;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;
+namespace NorveVia.Kes.UI.Settings.ViewModel.Plc;
 
 public sealed class PlcConfigEditViewModel : ItemEditViewModel<PlcConfig>
 {

@@ -2,7 +2,7 @@ using System;
 using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using PlcRecord = NorveVia.Platform.NativeInterop.Eka.PlcChecker.PlcRecord;
 
-namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;
+namespace NorveVia.Kes.UI.Settings.ViewModel.Plc;
 
 /// <summary>
 /// Flattens one endpoint together with the settings of its config, which all endpoints of that

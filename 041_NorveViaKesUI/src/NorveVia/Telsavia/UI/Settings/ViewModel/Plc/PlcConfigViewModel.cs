@@ -1,7 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.UI.Common.Eka;
 
-namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;
+namespace NorveVia.Kes.UI.Settings.ViewModel.Plc;
 
 public sealed class PlcConfigViewModel : PlcConfigCompatibilitySettingsViewModel<PlcConfig>
 {

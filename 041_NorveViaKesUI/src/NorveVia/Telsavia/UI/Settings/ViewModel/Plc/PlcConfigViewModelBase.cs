@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Eka.PlcChecker;
 using NorveVia.Platform.UI.Settings.ViewModel;
 
-namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;
+namespace NorveVia.Kes.UI.Settings.ViewModel.Plc;
 
 /// <summary>
 /// Read-only list row; config-wide values are taken from the first endpoint.

@@ -8,7 +8,7 @@ using NorveVia.UI.Common.Log;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Log;
 
-namespace NorveVia.Telsavia.UI.Settings.ViewModel.Plc;
+namespace NorveVia.Kes.UI.Settings.ViewModel.Plc;
 
 public class PlcConnectionSettingsViewModel : BindableViewModel<PlcConfig>
 {

@@ -7,7 +7,7 @@ using NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets;
 using NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusions;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 
-namespace NorveVia.Telsavia.UI.Settings.ViewModel.Additional.ThreatsAndExclusions;public sealed class TrustedAppsPresetListViewModel : ExclusionsPresetListViewModelBase{
+namespace NorveVia.Kes.UI.Settings.ViewModel.Additional.ThreatsAndExclusions;public sealed class TrustedAppsPresetListViewModel : ExclusionsPresetListViewModelBase{
 public TrustedAppsPresetListViewModel(IEnumerable<ExclusionListItemApp> trustedApps, IPresetExclusionsProvider exclusionsProvider) : base(exclusionsProvider){
 // A preset whose category matches a trusted app and whose path matches after environment
 // expansion, ignoring case, is shown enabled and locked. These flags are set before

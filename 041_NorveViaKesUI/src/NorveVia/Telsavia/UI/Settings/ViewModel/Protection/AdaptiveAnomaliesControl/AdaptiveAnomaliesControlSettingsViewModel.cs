@@ -6,10 +6,10 @@ using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Input;
 using NorveVia.Kes.UI.AdaptiveAnomaliesControl.Services;
-using NorveVia.Telsavia.UI.MessageTemplates;
+using NorveVia.Kes.UI.MessageTemplates;
 using NorveVia.Kes.UI.MessageTemplates.Interaction;
 using NorveVia.Kes.UI.MessageTemplates.Services;
-using NorveVia.Telsavia.UI.Services;
+using NorveVia.Kes.UI.Services;
 using NorveVia.Kes.UI.Settings.ViewModel.Common;
 using NorveVia.Kis.UI.MainWindow.Common;
 using NorveVia.Kis.UI.MainWindow.Services;
@@ -26,7 +26,7 @@ using Prism.Regions;
 
 
 // ReSharper disable once CheckNamespace
-namespace NorveVia.Telsavia.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
+namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
 {
     public sealed class AdaptiveAnomaliesControlSettingsViewModel
         : SettingsViewModelBase<Settings>, ICommitableSettingsViewModel, IMainWindowVisualStateAware, INavigationAware
