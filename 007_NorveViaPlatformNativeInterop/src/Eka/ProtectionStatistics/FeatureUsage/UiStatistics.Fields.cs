@@ -2,8 +2,8 @@ using NorveVia.Platform.NativeInterop.Details;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
-    // The protected parameterless constructors make a new native record of the runtime type (see
-    // EkaStruct()) for the records that declare no constructor; the other constructors and the
+    // The parameterless constructors make a new native record of the runtime type (see EkaStruct())
+    // for the records that declare no constructor (public where the UI's event factories create them); the other constructors and the
     // identifier fields are in 054's NotificationCenter_Objects(.Constructors).cs.
     public partial class UiStatisticsData
     {
@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 
     public partial class UiStatisticsDataWithScenario
     {
-        protected UiStatisticsDataWithScenario() { }
+        public UiStatisticsDataWithScenario() { }
     }
 
     public partial class UiStatisticsDataWithId
@@ -22,7 +22,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 
     public partial class UiStatisticsIpmData
     {
-        protected UiStatisticsIpmData() { }
+        public UiStatisticsIpmData() { }
     }
 
     public partial class UiStatisticsIpmDataWithTrackingId
