@@ -10,6 +10,8 @@ using NorveVia.UI.Framework.Log;
 
 namespace NorveVia.Kis.UI.Services.Ksde;
 
+using NorveVia.UI.Framework.Eka.Optional; // Option<T> also stands in NorveVia.UI.Core: this file means the native-layer one
+
 public sealed class KsdeBundleInfoProvider {
     private static readonly ComponentTracer Trace = ComponentTracer.Get("VpnIntegration");
 
