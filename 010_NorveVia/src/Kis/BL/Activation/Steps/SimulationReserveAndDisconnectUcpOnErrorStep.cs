@@ -7,7 +7,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Activation;
 using NorveVia.Kis.BL.Common;
-using HybridLicensingServices = NorveVia.Kis.BL.Activation.Services.HybridLicensingServices;
+using HybridLicensingServices = NorveVia.Kis.BL.Activation.HybridLicensingServices;
 
 namespace NorveVia.Kis.BL.Activation.Steps;
 
