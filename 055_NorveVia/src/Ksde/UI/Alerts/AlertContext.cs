@@ -77,10 +77,10 @@ namespace NorveVia.Ksde.UI.Alerts
             TrySetCancelled();
         }
 
-        bool ICancellable.Cancel()
+        ResultCode ICancellable.Cancel()
         {
             Tracer.TraceInformation($"Alert was cancelled, type: {Struct.GetType().FullName}");
-            return TrySetRequestResult(RequestResult.Cancelled);
+            return TrySetRequestResult(RequestResult.Cancelled) ? ResultCode.sOk : ResultCode.sFalse;
         }
 
         public bool TrySetRequestResult(RequestResult requestResult)

@@ -42,7 +42,7 @@ public sealed class Win10ToastBuilder : IWin10ToastBuilder
     /// Returns None when the notification's data type has no registered factory; otherwise the
     /// toast data with shared settings applied.
     /// </summary>
-    public Option<Win10ToastData> CreateToastData(BalloonNotification notification)
+    public NorveVia.UI.Framework.Eka.Optional.Option<Win10ToastData> CreateToastData(BalloonNotification notification)
     {
         notification.ArgumentIsNotNull(null, nameof(notification));
 
@@ -89,7 +89,7 @@ public sealed class Win10ToastBuilder : IWin10ToastBuilder
                 });
     }
 
-    private Option<Win10ToastData> TryCreateToastData(BalloonNotification notification)
+    private NorveVia.UI.Framework.Eka.Optional.Option<Win10ToastData> TryCreateToastData(BalloonNotification notification)
     {
         // Lookup is by exact runtime type; a subclass of a registered type finds no factory and
         // yields None.

@@ -42,7 +42,7 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
             Func<DashboardLicensingViewModel> dashboardLicensingViewModelFactory,
             Func<DashboardConnectionViewModel> dashboardConnectionViewModelFactory,
             ProductUrlProvider productUrlProvider,
-            GarratraUiEventFactory uiEventFactory,
+            KsdeUiEventFactory uiEventFactory,
             IUiEventSender uiEventSender,
             DashboardTilesConverter dashboardTilesConverter) : base(productUrlProvider, notificationDashboardStateService)
         {
@@ -283,7 +283,7 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
         private readonly UcpService _ucpService;
         private readonly NotificationDashboardStateService _notificationDashboardStateService;
         private readonly CodeActivationService _codeActivationService;
-        private readonly GarratraUiEventFactory _uiEventFactory;
+        private readonly KsdeUiEventFactory _uiEventFactory;
         private readonly IUiEventSender _uiEventSender;
         private readonly DashboardTilesConverter _dashboardTilesConverter;
         private readonly Func<DashboardLicensingViewModel> _dashboardLicensingViewModelFactory;

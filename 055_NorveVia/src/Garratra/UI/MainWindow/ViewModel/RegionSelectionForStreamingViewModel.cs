@@ -56,7 +56,7 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
             IVpnConnectionController controller, VpnConnectionEventsSubscription connectionEventsSubscription,
             UserSettingsStorage userSettingsStorage, LicenseCommandFactory licenseCommandFactory,
             VpnUsageStatisticsSink vpnUsageStatistics, UcpService ucpService,
-            GarratraUiEventFactory uiEventFactory, IUiEventSender uiEventSender,
+            KsdeUiEventFactory uiEventFactory, IUiEventSender uiEventSender,
             FavoriteLocationsService favoriteLocationsService, UiLocationInfoFactory uiLocationInfoFactory,
             VpnStatementProviderWrapper vpnStatementProviderWrapper,
             Func<Action, ChoiseStreamingServersViewModel> getChoiseServersViewModel,

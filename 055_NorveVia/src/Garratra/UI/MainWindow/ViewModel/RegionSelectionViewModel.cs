@@ -36,7 +36,7 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
                                         IVpnConnectionController controller, VpnConnectionEventsSubscription connectionEventsSubscription,
                                         UserSettingsStorage userSettingsStorage, LicenseCommandFactory licenseCommandFactory,
                                         VpnUsageStatisticsSink vpnUsageStatistics, Func<RegionsMotivationInteractionObject> regionsMotivationInteractionObjectFactory,
-                                        UcpService ucpService, GarratraUiEventFactory uiEventFactory, IUiEventSender uiEventSender,
+                                        UcpService ucpService, KsdeUiEventFactory uiEventFactory, IUiEventSender uiEventSender,
                                         FavoriteLocationsService favoriteLocationsService, UiLocationInfoFactory uiLocationInfoFactory,
                                         VpnStatementProviderWrapper vpnStatementProviderWrapper)
             : base(settingsManager, sellingButtonsVisibilityService, locationsInfoProvider, regionSelectionService, regionPageService, viewLauncher, licenseStateService, controller,

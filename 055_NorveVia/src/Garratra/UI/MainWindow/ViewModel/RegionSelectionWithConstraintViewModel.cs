@@ -27,7 +27,7 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
                                                     RegionPagesService regionPageService, ViewLauncher viewLauncher, LicenseStateService licenseStateService,
                                                     IVpnConnectionController controller, VpnConnectionEventsSubscription connectionEventsSubscription,
                                                     UserSettingsStorage userSettingsStorage, LicenseCommandFactory licenseCommandFactory,
-                                                    VpnUsageStatisticsSink vpnUsageStatistics, UcpService ucpService, GarratraUiEventFactory uiEventFactory, IUiEventSender uiEventSender,
+                                                    VpnUsageStatisticsSink vpnUsageStatistics, UcpService ucpService, KsdeUiEventFactory uiEventFactory, IUiEventSender uiEventSender,
                                                     FavoriteLocationsService favoriteLocationsService, UiLocationInfoFactory uiLocationInfoFactory,
                                                     VpnStatementProviderWrapper vpnStatementProviderWrapper)
             : base(settingsManager, sellingButtonsVisibilityService,

@@ -36,14 +36,14 @@ namespace NorveVia.Ksde.UI.Ipm.ViewModel.Stories
     private readonly SellingButtonsVisibilityService _sellingButtonsVisibilityService;
     private readonly VpnUsageStatisticsSink _statisticsSink;
     private readonly VpnProviderModeFacade _vpnProviderModeFacade;
-    private readonly GarratraUiEventFactory _uiEventFactory;
+    private readonly KsdeUiEventFactory _uiEventFactory;
     private readonly IUiEventSender _uiEventSender;
 
     /// <summary>
     /// The url and view launchers are checked here but not stored; the command closures capture
     /// them instead.
     /// </summary>
-    public StoryViewModel(UrlLauncher urlLauncher, ViewLauncher viewLauncher, VpnUsageStatisticsSink statisticsSink, GarratraUiEventFactory uiEventFactory, IUiEventSender uiEventSender, SellingButtonsVisibilityService sellingButtonsVisibilityService, LicenseStateService licenseStateService, VpnProviderModeFacade vpnProviderModeFacade)
+    public StoryViewModel(UrlLauncher urlLauncher, ViewLauncher viewLauncher, VpnUsageStatisticsSink statisticsSink, KsdeUiEventFactory uiEventFactory, IUiEventSender uiEventSender, SellingButtonsVisibilityService sellingButtonsVisibilityService, LicenseStateService licenseStateService, VpnProviderModeFacade vpnProviderModeFacade)
       : base(TraceComponents.Stories)
     {
       Guard.ArgumentIsNotNull(urlLauncher);

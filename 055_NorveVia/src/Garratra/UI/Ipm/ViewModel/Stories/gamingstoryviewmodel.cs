@@ -17,7 +17,7 @@ namespace NorveVia.Ksde.UI.Ipm.ViewModel.Stories
         public GamingStoryViewModel(UrlLauncher urlLauncher,
             ViewLauncher viewLauncher,
             VpnUsageStatisticsSink statisticsSink,
-            GarratraUiEventFactory uiEventFactory,
+            KsdeUiEventFactory uiEventFactory,
             IUiEventSender uiEventSender,
             SellingButtonsVisibilityService sellingButtonsVisibilityService,
             LicenseStateService licenseStateService,

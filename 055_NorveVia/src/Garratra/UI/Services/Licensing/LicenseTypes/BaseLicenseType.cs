@@ -8,6 +8,7 @@ using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
+using LicenseMode = NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2.LicenseMode;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
@@ -272,7 +273,7 @@ public abstract class BaseLicenseType
         return GuiBlockingReason != null;
     }
 
-    protected Option<LicenseObjectInfo> LicenseObjectInfoOption { get; }
+    protected NorveVia.UI.Framework.Eka.Optional.Option<LicenseObjectInfo> LicenseObjectInfoOption { get; }
 
     protected int GetRemainingDays(DateTime deadline)
     {

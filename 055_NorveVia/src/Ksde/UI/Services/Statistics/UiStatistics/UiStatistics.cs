@@ -31,6 +31,7 @@ using NorveVia.UI.Core.Visuals.Statistic;
 using NorveVia.Platform.NativeInterop.EkaBank;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn;
 using NorveVia.UI.Framework.Windowing.Visuals;
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using NorveVia.Ksde.UI.Settings.ViewModel.UiTheme;
