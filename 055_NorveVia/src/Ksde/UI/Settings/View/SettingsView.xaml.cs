@@ -60,7 +60,7 @@ namespace NorveVia.Ksde.UI.Settings.View
         private void ScrollToSection(string settingsSection)
         {
             // If no element carries that section name, the result is null and nothing scrolls.
-            this.FindVisualChild<FrameworkElement>(fe => fe.GetSectionName() == settingsSection)?.BringIntoView();
+            this.FindVisualChild<FrameworkElement>(fe => NamedVisualSectionAttachedBehavior.GetSectionName(fe) == settingsSection)?.BringIntoView();
         }
 
         private string _sectionToScroll;
