@@ -35,7 +35,7 @@ public sealed class CustomizedPromoNotificationViewModel : ProblemNotificationVi
 
         // The icon is resolved once here, so later changes to IconUri are not reflected in
         // NotificationIcon.
-        NotificationIcon = UI.Core.Services.ImageProvider.GetImage(_customizedNotificationData.IconUri);
+        NotificationIcon = NorveVia.UI.Core.Services.ImageProvider.GetImage(_customizedNotificationData.IconUri);
     }
 
     public string       Title           => _customizedNotificationData.Title;

@@ -20,15 +20,15 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
 			Guard.ArgumentIsNotNull(commands);
 
 			// The first command becomes the main button and the rest fill the drop-down. An empty
-			// list gives NoActions, and a single command gives SingleAction.
+			// list gives NoActions, and a single command gives OnlyMainAction.
 			MainCommand   = commands.FirstOrDefault();
 			HasMainCommand = MainCommand != null;
 
 			DropDownCommands   = new ObservableCollection<NotificationCommand>(commands.Skip(1));
 			HasDropDownCommands = DropDownCommands.Any();
 
-			ActionsState = HasDropDownCommands ? NotificationActionsState.MultipleActions
-				: HasMainCommand ? NotificationActionsState.SingleAction : NotificationActionsState.NoActions;
+			ActionsState = HasDropDownCommands ? NotificationActionsState.MainActionAndSubActions
+				: HasMainCommand ? NotificationActionsState.OnlyMainAction : NotificationActionsState.NoActions;
 
 			// The ignore command stays in the main or drop-down slot as well. If there are several
 			// ignore actions, the first one wins.
