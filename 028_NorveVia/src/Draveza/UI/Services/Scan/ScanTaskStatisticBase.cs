@@ -75,6 +75,17 @@ namespace NorveVia.Kis.UI.Services.Scan
         }
 
         /// <inheritdoc/>
+        public void UpdateStatistic(Profile profile)
+        {
+            // Only statistics of this task's native type replace the snapshot; any other value
+            // keeps the previous one.
+            if (profile?.statistics is TNativeStatistic statistics)
+            {
+                ProfileStatistics = statistics;
+            }
+        }
+
+        /// <inheritdoc/>
         public bool IsNeverRun => !DateTimeConverter.IsValidTime(ProfileStatistics.StartTime);
 
         protected virtual DateTime ConvertToLocalTime(uint unixTime, string message)
