@@ -29,10 +29,10 @@ namespace NorveVia.UI.Platform.Balloons.Toasts
         /// <param name="notification">The notification.</param>
         /// <param name="toastSessionId">The toast session id.</param>
         /// <returns>The <see cref="Option{T}"/>.</returns>
-        protected abstract Option<XmlPayloadToastDataBase> TryCreateToastData(BalloonNotification notification, Guid toastSessionId);
+        protected abstract NorveVia.UI.Framework.Eka.Optional.Option<XmlPayloadToastDataBase> TryCreateToastData(BalloonNotification notification, Guid toastSessionId);
 
         /// <inheritdoc />
-        public Option<XmlPayloadToastDataBase> CreateToastData(BalloonNotification notification, Guid toastSessionId)
+        public NorveVia.UI.Framework.Eka.Optional.Option<XmlPayloadToastDataBase> CreateToastData(BalloonNotification notification, Guid toastSessionId)
         {
             // Set common properties
             return this.TryCreateToastData(notification, toastSessionId)
