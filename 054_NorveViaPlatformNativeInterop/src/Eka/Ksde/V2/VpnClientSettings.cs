@@ -101,7 +101,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.V2
         /// <summary>
         /// What needs to be done when starting VPN.
         /// </summary>
-        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Ksde.V2.AdaptiveAction StartupAction{
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Ksde.AdaptiveAction StartupAction{
             // Returns a wrapper over the field inside this structure, not a copy, so changes made
             // through it reach the native settings.
             get
@@ -109,7 +109,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.V2
                 var localHolder_ = (global::ksde.v2.VpnClientSettings *)this.m_holder.GetValue();
                 // The new wrapper shares this m_holder, which keeps the parent memory reachable
                 // for as long as the child wrapper exists.
-                var tmp_value = new global::NorveVia.Platform.NativeInterop.Eka.Ksde.V2.AdaptiveAction(this.m_holder, (void *)(&((*localHolder_).StartupAction)));
+                var tmp_value = new global::NorveVia.Platform.NativeInterop.Eka.Ksde.AdaptiveAction(this.m_holder, (void *)(&((*localHolder_).StartupAction)));
                 // keep owner alive
                 GC.KeepAlive(this);
                 return tmp_value;
@@ -119,11 +119,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.V2
         /// <summary>
         /// WifiGeneralSettings
         /// </summary>
-        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Ksde.V2.WiFiNetworkGeneralSettings WifiGeneralSettings{
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Ksde.WiFiNetworkGeneralSettings WifiGeneralSettings{
             get
             {
                 var localHolder_ = (global::ksde.v2.VpnClientSettings *)this.m_holder.GetValue();
-                var tmp_value = new global::NorveVia.Platform.NativeInterop.Eka.Ksde.V2.WiFiNetworkGeneralSettings(this.m_holder, (void *)(&((*localHolder_).WifiGeneralSettings)));
+                var tmp_value = new global::NorveVia.Platform.NativeInterop.Eka.Ksde.WiFiNetworkGeneralSettings(this.m_holder, (void *)(&((*localHolder_).WifiGeneralSettings)));
                 // keep owner alive
                 GC.KeepAlive(this);
                 return tmp_value;
@@ -148,11 +148,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.V2
         /// <summary>
         /// DashboardLocation
         /// </summary>
-        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Ksde.V2.SettingsLocation DashboardLocation{
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Ksde.SettingsLocation DashboardLocation{
             get
             {
                 var localHolder_ = (global::ksde.v2.VpnClientSettings *)this.m_holder.GetValue();
-                var tmp_value = new global::NorveVia.Platform.NativeInterop.Eka.Ksde.V2.SettingsLocation(this.m_holder, (void *)(&((*localHolder_).DashboardLocation)));
+                var tmp_value = new global::NorveVia.Platform.NativeInterop.Eka.Ksde.SettingsLocation(this.m_holder, (void *)(&((*localHolder_).DashboardLocation)));
                 // keep owner alive
                 GC.KeepAlive(this);
                 return tmp_value;
@@ -177,7 +177,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.V2
         /// <summary>
         /// FavoriteLocations
         /// </summary>
-        public unsafe global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Ksde.V2.SettingsLocation> FavoriteLocations{
+        public unsafe global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Ksde.SettingsLocation> FavoriteLocations{
             // The returned list is a live view over the native collection held in this structure,
             // not a snapshot.
             get

@@ -1,0 +1,10 @@
+// Namespaces of this folder that the assemblies above import with using and that hold no built type yet
+// (their files are left out). A using directive needs its namespace to exist in the referenced assembly,
+// so each holds one internal marker type.
+
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.AdaptiveAnomaliesControl { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.TrustedZone { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.RaVpn { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.RemediationEngine { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.KeyboardAuthorization { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.RemediationEngine { internal static class NamespaceDoc { } }

@@ -1,0 +1,6 @@
+// Namespaces of this folder that the assemblies above import with using and that hold no built type yet
+// (their files are left out). A using directive needs its namespace to exist in the referenced assembly,
+// so each holds one internal marker type.
+
+namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser { internal static class NamespaceDoc { } }
