@@ -1,0 +1,45 @@
+// The fields of the safe-banking task settings that their Equals compare and that their files do not
+// declare. The native layout is inferred from those callers, not known: after the field each file reads at
+// offset 0 (the Enabled flag, the per-user settings vector), the fields follow in the order Equals names
+// them, each flag and enum in an 8-byte slot, texts 32 bytes, vectors 24.
+using System.Collections.Generic;
+using NorveVia.Platform.NativeInterop.Details;
+using F = NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields;
+
+namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking
+{
+    public partial class UserTaskSettings
+    {
+        public bool VulnScanEnabled => F.Flag(this, 8);
+        public bool RootkitCheckerEnabled => F.Flag(this, 16);
+        public StartAction DefaultAction => (StartAction)F.U32(this, 24);
+        public BrowserType DefaultBrowser => (BrowserType)F.U32(this, 32);
+
+        public unsafe IList<UserUrlSettings> UserUrlList
+        {
+            get
+            {
+                var value = new UserUrlSettingsList(new StructHolderFieldReference(m_holder, F.At(this, 40)));
+                System.GC.KeepAlive(this);
+                return value;
+            }
+        }
+
+        public string UserId => F.Text(this, 64);
+        public bool IsVirtualKeyboardEnabled => F.Flag(this, 96);
+        public bool IsSafeKeyboardEnabled => F.Flag(this, 104);
+    }
+
+    public partial class TaskSettings
+    {
+        public bool UseVulnerabilityScanner => F.Flag(this, 24);
+        public bool UseCertificateCheck => F.Flag(this, 32);
+        public bool UseVirtualKeyBoard => F.Flag(this, 40);
+        public bool UseDnsProtection => F.Flag(this, 48);
+        public bool UseCredentialsProtection => F.Flag(this, 56);
+        public bool AllowSafeNavigateForPostRequests => F.Flag(this, 64);
+        public bool AllowProcessingOfNotModifiedResponse => F.Flag(this, 72);
+        public bool AllowProtectionOfRunningBrowsers => F.Flag(this, 80);
+        public bool EnableHipsContainer => F.Flag(this, 88);
+    }
+}
