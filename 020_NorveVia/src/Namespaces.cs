@@ -43,7 +43,6 @@ namespace NorveVia.Platform.UI.Shell.Updater.Services { }
 namespace NorveVia.UI.Common.Services.ViewNavigation { }
 namespace NorveVia.UI.Common.Utils { }
 namespace NorveVia.UI.Core.Csv { }
-namespace NorveVia.UI.Core.Help.HelpProvider { }
 namespace NorveVia.UI.Core.Ipm { }
 namespace NorveVia.UI.Core.Localization { }
 namespace NorveVia.UI.Core.Localization.Engine.Exceptions { }
@@ -82,3 +81,5 @@ namespace NorveVia.Kis.UI.Services.ProtectionComponents { }
 namespace NorveVia.Kis.UI.Claim { }
 namespace NorveVia.Kis.UI.Reporting.Services { }
 namespace NorveVia.Kis.UI.DependencyInjection { }
+namespace Prague.Framework.Protocol.Serialization { }
+namespace Prague.Framework.Protocol.Serialization.Aspects { }

@@ -4,7 +4,7 @@ using NorveVia.Platform.BL.Contracts.Helpers;
 using NorveVia.Platform.NativeInterop.Enums.Activation;
 using NorveVia.Platform.UI.Controller.DependencyInjection;
 using NorveVia.Platform.UI.Shell.Services;
-using NorveVia.UI.Core.Help.HelpProvider;
+using static NorveVia.UI.Core.Help.HelpProvider;
 using NorveVia.UI.Core.Localization.Engine;
 using NorveVia.UI.Core.Urls;
 using NorveVia.UI.Framework.Guards;
@@ -83,7 +83,7 @@ namespace NorveVia.Kis.UI.Services
         /// </summary>
         public string ScanRemovableLink()
         {
-            int topic = HelpInfo.GetTopicId("ScanRemovableLink");
+            string topic = HelpInfo.GetTopicId("ScanRemovableLink");
             return HelpInfo.GetHelpPath(topic);
         }
 
@@ -185,21 +185,21 @@ namespace NorveVia.Kis.UI.Services
         /// </summary>
         public string HelpURLSettingsApplicatiobControl()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLSettingsApplicatiobControl");
+            string topic = HelpInfo.GetTopicId("HelpURLSettingsApplicatiobControl");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string HelpURLSettingsFirewall()
         {
             // The topic key "SettingsFirewallPage" differs from the method name.
-            int topic = HelpInfo.GetTopicId("SettingsFirewallPage");
+            string topic = HelpInfo.GetTopicId("SettingsFirewallPage");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string HelpURLSettingsSafeMoney()
         {
             // The topic key "HelpURLOnlineBankingSettings" differs from the method name.
-            int topic = HelpInfo.GetTopicId("HelpURLOnlineBankingSettings");
+            string topic = HelpInfo.GetTopicId("HelpURLOnlineBankingSettings");
             return HelpInfo.GetHelpPath(topic);
         }
 
@@ -207,37 +207,37 @@ namespace NorveVia.Kis.UI.Services
 
         public string HelpURLSettingsWebMonitoring()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLSettingsWebMonitoring");
+            string topic = HelpInfo.GetTopicId("HelpURLSettingsWebMonitoring");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string HelpURLSettingsDoNotTrack()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLSettingsDoNotTrack");
+            string topic = HelpInfo.GetTopicId("HelpURLSettingsDoNotTrack");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string HelpURLSettingsSW2()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLSettingsSW2");
+            string topic = HelpInfo.GetTopicId("HelpURLSettingsSW2");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string HelpURLSettingsSW2_AEP()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLSettingsSW2_AEP");
+            string topic = HelpInfo.GetTopicId("HelpURLSettingsSW2_AEP");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string HelpURLSettingsAntiBlocker()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLSettingsAntiBlocker");
+            string topic = HelpInfo.GetTopicId("HelpURLSettingsAntiBlocker");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string HelpURLSettingsIdleScan()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLSettingsIdleScan");
+            string topic = HelpInfo.GetTopicId("HelpURLSettingsIdleScan");
             return HelpInfo.GetHelpPath(topic);
         }
 
@@ -247,19 +247,19 @@ namespace NorveVia.Kis.UI.Services
 
         public string HelpURLSettingsVirtualKeyboard()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLSettingsVirtualKeyboard");
+            string topic = HelpInfo.GetTopicId("HelpURLSettingsVirtualKeyboard");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string HelpURLSettingsAntiBanner()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLSettingsAntiBanner");
+            string topic = HelpInfo.GetTopicId("HelpURLSettingsAntiBanner");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string HelpURLSettingsRemoteControlDetection()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLSettingsRemoteControlDetection");
+            string topic = HelpInfo.GetTopicId("HelpURLSettingsRemoteControlDetection");
             return HelpInfo.GetHelpPath(topic);
         }
 
@@ -272,25 +272,25 @@ namespace NorveVia.Kis.UI.Services
 
         public string HelpURLBehaviourDetection()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLBehaviourDetection");
+            string topic = HelpInfo.GetTopicId("HelpURLBehaviourDetection");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string HelpURLExploitPrevention()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLExploitPrevention");
+            string topic = HelpInfo.GetTopicId("HelpURLExploitPrevention");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string HelpURLRestoreTool()
         {
-            int topic = HelpInfo.GetTopicId("BackupRestoreUtil");
+            string topic = HelpInfo.GetTopicId("BackupRestoreUtil");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string LimitationsInSupportWindowsOS()
         {
-            int topic = HelpInfo.GetTopicId("LimitationsInSupportWindowsOS");
+            string topic = HelpInfo.GetTopicId("LimitationsInSupportWindowsOS");
             return HelpInfo.GetHelpPath(topic);
         }
 
@@ -383,7 +383,7 @@ namespace NorveVia.Kis.UI.Services
 
         public string HelpUrlCategoriesParentalControl()
         {
-            int topic = HelpInfo.GetTopicId("HelpURLCategoriesParentalControl");
+            string topic = HelpInfo.GetTopicId("HelpURLCategoriesParentalControl");
             return HelpInfo.GetHelpPath(topic);
         }
 
@@ -399,7 +399,7 @@ namespace NorveVia.Kis.UI.Services
 
         public string WebCameraProtectionLink()
         {
-            int topic = HelpInfo.GetTopicId("PrivacyProtectionWebCam");
+            string topic = HelpInfo.GetTopicId("PrivacyProtectionWebCam");
             return HelpInfo.GetHelpPath(topic);
         }
 
@@ -419,7 +419,7 @@ namespace NorveVia.Kis.UI.Services
 
         public string ZalsalioIntegrationZennonixUpgradeAdminLink()
         {
-            int topic = HelpInfo.GetTopicId("ZALSALIOIntegrationZENNONIXUpgradeAdminLink");
+            string topic = HelpInfo.GetTopicId("ZALSALIOIntegrationZENNONIXUpgradeAdminLink");
             return HelpInfo.GetHelpPath(topic);
         }
 
@@ -444,13 +444,13 @@ namespace NorveVia.Kis.UI.Services
 
         public string SafeKidsSessionDetectionLink()
         {
-            int topic = HelpInfo.GetTopicId("SafeKidsSessionDetection");
+            string topic = HelpInfo.GetTopicId("SafeKidsSessionDetection");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string SafeKidsIntegrationLink()
         {
-            int topic = HelpInfo.GetTopicId("SafeKidsIntegrationLink");
+            string topic = HelpInfo.GetTopicId("SafeKidsIntegrationLink");
             return HelpInfo.GetHelpPath(topic);
         }
 
@@ -460,19 +460,19 @@ namespace NorveVia.Kis.UI.Services
 
         public string GamingModeInfoLink()
         {
-            int topic = HelpInfo.GetTopicId("GamingModeInfoLink");
+            string topic = HelpInfo.GetTopicId("GamingModeInfoLink");
             return HelpInfo.GetHelpPath(topic);
         }
 
         public string EncryptionLink()
         {
-            int helpTopic = HelpInfo.GetTopicId("EncryptionLink");
+            string helpTopic = HelpInfo.GetTopicId("EncryptionLink");
             return HelpInfo.GetHelpPath(helpTopic);
         }
 
         public string BackupLink()
         {
-            int helpTopic = HelpInfo.GetTopicId("BackupLink");
+            string helpTopic = HelpInfo.GetTopicId("BackupLink");
             return HelpInfo.GetHelpPath(helpTopic);
         }
 
@@ -502,7 +502,7 @@ namespace NorveVia.Kis.UI.Services
 
         public string NewNetworkLink()
         {
-            int helpTopic = HelpInfo.GetTopicId("NewNetworkLink");
+            string helpTopic = HelpInfo.GetTopicId("NewNetworkLink");
             return HelpInfo.GetHelpPath(helpTopic);
         }
 

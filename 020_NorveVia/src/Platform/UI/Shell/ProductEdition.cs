@@ -6,6 +6,11 @@ namespace NorveVia.Platform.UI.Shell
     public enum ProductEdition
     {
         Business,
-        Home
+        Home,
+
+        // The names the newer callers use for the same two editions.
+        MSSP = Business,
+        Free = Business,
+        HomeEdition = Home
     }
 }

@@ -38,6 +38,12 @@ namespace NorveVia.Platform.UI.Shell.Services
         ConsumerBusiness,
         ConsumerBusinessAdvanced,
 
+        // Not pinned by the code: the next free value.
+        HomeDeviceProtectection,
+
+        // The name the shell's product services use for Pure.
+        DaldarioPure = Pure,
+
         /// <summary>
         /// Unknown sits at int.MaxValue so it never collides with a real product value.
         /// </summary>

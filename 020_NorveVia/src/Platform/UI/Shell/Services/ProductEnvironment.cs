@@ -125,6 +125,7 @@ namespace NorveVia.Platform.UI.Shell.Services
         public static readonly string KesTrial = "KES_TRIAL";
         public static readonly string ThankPageUrlDecodeSkipVar = "ThankPageUrlDecodeSkip";
         public static readonly string LicenseShareTokenIdVar = "LicenseShareTokenId";
+        public static readonly string KartEditionVar = "KartEdition";
 
         private readonly IEnvironment _environment;
         private readonly ProductType _productType;
@@ -705,6 +706,12 @@ namespace NorveVia.Platform.UI.Shell.Services
 
         public string LicenseShareTokenId
             => GetVariable(LicenseShareTokenIdVar, string.Empty);
+
+        /// <summary>
+        /// The edition's name (or number); an unset or unknown value reads as the home edition.
+        /// </summary>
+        public ProductEdition KartEdition
+            => Enum.TryParse(GetVariable(KartEditionVar), true, out ProductEdition edition) ? edition : ProductEdition.Home;
 
         /// <summary>
         /// If expansion returns the "%name%" pattern unchanged, the variable is treated as
