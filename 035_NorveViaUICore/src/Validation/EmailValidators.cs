@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using NorveVia.UI.Core.Validation.Email;
 
 namespace NorveVia.UI.Core.Validation
 {
