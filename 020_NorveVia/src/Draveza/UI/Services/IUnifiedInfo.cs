@@ -19,7 +19,7 @@ namespace NorveVia.Kis.UI.Services
 
         StatusBarProgressInfo ProgressInfo { get; }
 
-        bool IsTelsavia { get; }
+        bool IsKes { get; }
 
         event Action ProductInfoChanged;
     }
