@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using NorveVia.UI.Core.Localization;
+using Engine = NorveVia.UI.Core.Localization.Engine;
 
 namespace NorveVia.UI.Core.Services.PromotableTierProviders;
 
