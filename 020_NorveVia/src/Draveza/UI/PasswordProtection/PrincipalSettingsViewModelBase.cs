@@ -21,6 +21,8 @@ using System.Windows.Input;
 
 namespace NorveVia.Kis.UI.PasswordProtection
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.ApplicationSettings.Settings;
+
     /// <summary>
     /// Base view model for one password-protection entry: an ACL principal identified by a binary
     /// SID, or a custom login when no principal settings are given. AllowedAreas holds the areas
