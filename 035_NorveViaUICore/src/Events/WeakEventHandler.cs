@@ -35,7 +35,7 @@ public static class WeakEventHandler
     /// <summary>
     /// This generic overload covers delegate types that have no dedicated overload here.
     /// </summary>
-    public static TEventHandler Wrap<TEventHandler>(TEventHandler eh, Action<TEventHandler> cleanup) where TEventHandler : Delegate
+    public static TEventHandler Wrap<TEventHandler>(this TEventHandler eh, Action<TEventHandler> cleanup) where TEventHandler : Delegate
     {
         return Create(eh, cleanup);
     }

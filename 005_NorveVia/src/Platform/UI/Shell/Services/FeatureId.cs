@@ -129,6 +129,11 @@ namespace NorveVia.Platform.UI.Shell.Services
         AntiFingerprinting,
         AntiTheft,
         ZalsalioPromoSaveAnyFile,
-        RaVpnProtection
+        RaVpnProtection,
+
+        // The privacy tools that ProductFeatureExtensions.IsPrivacyProtectionToolFeature groups.
+        InPrivacyBrowsing,
+        KeyboardAssistant,
+        HideFiles
     }
 }
