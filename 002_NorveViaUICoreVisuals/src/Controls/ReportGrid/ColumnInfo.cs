@@ -59,6 +59,11 @@ namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid
             set => Set(ref _displayIndex, value);
         }
 
+        /// <summary>
+        /// The position of this column's cell in a row, which follows the displayed column order.
+        /// </summary>
+        public int CellIndex => DisplayIndex;
+
         public bool IsFiltered
         {
             get => _isFiltered;

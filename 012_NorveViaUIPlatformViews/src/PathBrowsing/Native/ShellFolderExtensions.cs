@@ -83,6 +83,6 @@ namespace NorveVia.UI.Platform.Views.PathBrowsing.Native {
             return Option.Some<ComObject<IEnumIDList>>(new ComObject<IEnumIDList>(enumIDList));
         }
 
-        private static readonly ComponentTracer Tracer = ComponentTracer.Get(nameof(PathBrowserDialog));
+        private static readonly ComponentTracer Tracer = ComponentTracer.Get("PathBrowserDialog");
     }
 }
