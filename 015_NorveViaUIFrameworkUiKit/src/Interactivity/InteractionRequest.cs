@@ -52,4 +52,37 @@ namespace NorveVia.UI.Framework.UiKit.Interactivity
         /// </summary>
         public void Close() => InteractionObject?.Handle();
     }
+
+    /// <summary>
+    /// Request for a plain interaction. A view model that raises some other context than an interaction object
+    /// gets it wrapped: the view binds to the context, and the interaction lasts until it is handled.
+    /// </summary>
+    public class InteractionRequest : InteractionRequest<InteractionObject>
+    {
+        public void Raise() => Raise(new InteractionObject(), null);
+
+        public void Raise(object context) => Raise(context, null);
+
+        public void Raise(object context, Action onHandled)
+        {
+            if (context == null)
+            {
+                throw new ArgumentNullException(nameof(context));
+            }
+
+            base.Raise(context as InteractionObject ?? new ContextInteractionObject(context), onHandled);
+        }
+
+        private sealed class ContextInteractionObject : InteractionObject
+        {
+            private readonly object _context;
+
+            public ContextInteractionObject(object context)
+            {
+                _context = context;
+            }
+
+            public override object GetDataContext() => _context;
+        }
+    }
 }
