@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Media;
 using System.Threading.Tasks;
+using System.Threading;
 
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Core.Drawing;

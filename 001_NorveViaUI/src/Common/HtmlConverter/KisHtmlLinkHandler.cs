@@ -47,7 +47,7 @@ public sealed class KisHtmlLinkHandler : HtmlLinkHandlerBase
             // after it.
             SendIpmActionEvent(link, dependencyObject);
             OpenUrl(link, contentType);
-            _ipmStatisticsService.SendStatisticsOnHtmlButtonInteractEvent(contentId, Platform.NativeInterop.Eka.ProductPlatform.Bl.Statistics.Ipm.LicenseNotificationType.ExpiresSoon);
+            _ipmStatisticsService.SendStatisticsOnHtmlButtonInteractEvent(contentId, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.Statistics.Ipm.LicenseNotificationType.ExpiresSoon);
         });
     }
 

@@ -318,7 +318,7 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics.SessionId
         {
             // The visual tree is walked so that a click on a nested element finds ids stored on an
             // ancestor view or window.
-            var (sessionIds, window) = ViewSessionIds.Get(dependencyObject, useVisualTreeHelper: true);
+            var (sessionIds, window) = ViewSessionIds.Get(dependencyObject, searchInParents: true);
             if (window == null)
             {
                 Tracer.TraceError($"{dependencyObject} is not linked to VisualTree anymore.");
