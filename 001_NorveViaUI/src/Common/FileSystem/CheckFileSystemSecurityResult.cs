@@ -10,6 +10,10 @@ namespace NorveVia.UI.Common.FileSystem
         AccessDenied,
         NotFound,
         System,
-        UnknownError
+        UnknownError,
+
+        // Other names the callers use for Ok.
+        Success = Ok,
+        Accepted = Ok
     }
 }
