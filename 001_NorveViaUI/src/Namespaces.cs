@@ -10,3 +10,4 @@ namespace NorveVia.UI.Common.ViewModel { internal static class NamespaceDoc { } 
 namespace NorveVia.UI.Core.Shared.Statistics.UiEventStatistics.Metrics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Shared.Statistics.Products { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Statistic.UiEventStatistics.Wpf { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.FocusedMode { internal static class NamespaceDoc { } }

@@ -19,8 +19,8 @@ public static class TurnOnFocusedModeExtensions
     {
         return mode switch
         {
-            ForcedProductMode.PPM_TOGAME => GameModeHelpTopic,
-            ForcedProductMode.PPM_TODND => DnDModeHelpTopic,
+            ForcedProductMode.Gaming => GameModeHelpTopic,
+            ForcedProductMode.DoNotDisturb => DnDModeHelpTopic,
             _ => throw new UnexpectedValueException(mode),
         };
     }
@@ -29,8 +29,8 @@ public static class TurnOnFocusedModeExtensions
     {
         return mode switch
         {
-            ForcedProductMode.PPM_TOGAME => UiStatisticsFeature.ActivationForcedGameMode,
-            ForcedProductMode.PPM_TODND => UiStatisticsFeature.ActivationForcedDndMode,
+            ForcedProductMode.Gaming => UiStatisticsFeature.ActivationForcedGameMode,
+            ForcedProductMode.DoNotDisturb => UiStatisticsFeature.ActivationForcedDndMode,
             _ => throw new UnexpectedValueException(mode),
         };
     }
