@@ -14,11 +14,14 @@ using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Framework.Extensions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Toasts;
+using NotificationSeverity = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.NotificationSeverity;
 
 #pragma warning disable SA1400 // Internal types and members should be prefixed with underscore
 #pragma warning disable 1591
 namespace NorveVia.UI.Platform.Services.Statistics.UiEventStatistics
 {
+	using EventAction = NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage.EventAction;
+
 	/// <summary>
 	/// Builds the interface's usage-statistics events. Each method picks an event group, an action
 	/// and a payload, then adds the feature, view model and technical-identifier parts through the
@@ -289,8 +292,8 @@ namespace NorveVia.UI.Platform.Services.Statistics.UiEventStatistics
 			return CreateWindowShownEvent(
 				viewModel: viewModel,
 				action: EventAction.View_WindowShown,
-				eventGroup: EventGroup.SystemEvents,
-				uiFeature: UiStatisticsFeature.None,
+				groupType: EventGroup.SystemEvents,
+				feature: UiStatisticsFeature.None,
 				configureTechIdBuilder: builder =>
 				{
 					builder.AppendViewModel(viewModel);
@@ -348,8 +351,8 @@ namespace NorveVia.UI.Platform.Services.Statistics.UiEventStatistics
 		{
 			return CreateUiEventBuilder(
 				eventGroup: EventGroup.ProtectionSwitch,
-				eventAction: EventAction.ProtectionSwitchOff,
-				action: new ProtectionSwitchedOffData
+				action: EventAction.ProtectionSwitchOff,
+				data: new ProtectionSwitchedOffData
 				{
 					From = default(ProtectionSwitchSource).ToString(),
 				});
