@@ -13,3 +13,4 @@ namespace NorveVia.UI.Platform.Services.Saas { internal static class NamespaceDo
 namespace NorveVia.UI.Platform.Services.Saas.Entities { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Settings.RemoteControlDetection { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Settings.TaskManager2.Extensions { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Statistics.UiEventStatistics { internal static class NamespaceDoc { } }
