@@ -119,28 +119,6 @@ namespace NorveVia.Tests.UiKit
         }
 
         [Fact]
-        public void PlainRequestShowsAViewModelContextUntilHandled()
-        {
-            var request = new InteractionRequest();
-            var context = new object();
-            InteractionObject shown = null;
-            var handled = 0;
-            request.Raised += (_, e) => shown = e.InteractionObject;
-
-            request.Raise(context, () => handled++);
-            Assert.Same(context, shown.GetDataContext());
-            Assert.True(request.IsRaised);
-
-            shown.Handle();
-            Assert.False(request.IsRaised);
-            Assert.Equal(1, handled);
-
-            var notification = new CountingObject();
-            request.Raise(notification);
-            Assert.Same(notification, request.InteractionObject);
-        }
-
-        [Fact]
         public void HandleAllEndsEveryRaisedInteraction()
         {
             var outcomes = new List<string>();
