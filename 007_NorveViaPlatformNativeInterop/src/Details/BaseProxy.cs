@@ -123,6 +123,12 @@ public class BaseProxy : IUnknownInterface, IDisposable
         return (T)ProxyFactory.Value(Object, InterfaceAttribute.Get(typeof(T)).Id, ServiceLocatorForCreateLocalObjects);
     }
 
+    /// <summary>
+    /// The proxy of T over this object, or null where the factory gives no T (callers that take
+    /// an interface from a proxy they got as another type test the result).
+    /// </summary>
+    public T InternalQueryInterface<T>() where T : class => QueryInterface<T>() as T;
+
     private unsafe delegate IUnknownInterface ProxyFactoryMethod(NativeLayouts.IObject* from, uint id, NativeLayouts.IServiceLocator* serviceLocator);
 
     /// <summary>

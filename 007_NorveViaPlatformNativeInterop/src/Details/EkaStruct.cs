@@ -56,6 +56,9 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         internal unsafe void* NativeValue => GetNativeValue();
 
+        /// <summary>The struct's native serializer id (its NativeStructInfo Id).</summary>
+        public uint SerId => m_id;
+
         /// <summary>
         /// The generated wrappers compare their fields in their own Equals. Here two wrappers are
         /// equal when they are one object, or when they wrap the same native record as the same
