@@ -8,6 +8,8 @@ using NorveVia.UI.Core.Services.Configurable;
 
 namespace NorveVia.Kes.UI.EnterpriseApplicationControl.Services
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.EnterpriseApplicationControl.Settings;
+
     /// <summary>
     /// Opens the pages of the application control settings: rule lists, the rule editor and the criteria pages.
     /// </summary>
