@@ -163,7 +163,7 @@ namespace NorveVia.Pure.RestoreTool.Navigation
             });
         }
 
-        public Option<Window> TryGetVisibleWindow<TView>(string uniqueWindowInfo = null)
+        public NorveVia.UI.Core.Option<Window> TryGetVisibleWindow<TView>(string uniqueWindowInfo = null)
             where TView : FrameworkElement
         {
             // Empty when no registered window matches both the view type and the unique info.
