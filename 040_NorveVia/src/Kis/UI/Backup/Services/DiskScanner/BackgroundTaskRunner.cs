@@ -64,16 +64,16 @@ public abstract class BackgroundTaskRunner
         runner.Do(r => r.Run());
     }
 
-    private static Option<BackgroundTaskRunner> CreateRunner(WeakReference taskRef)
+    private static NorveVia.UI.Framework.Eka.Optional.Option<BackgroundTaskRunner> CreateRunner(WeakReference taskRef)
     {
         var task = taskRef.Target;
         // A task collected before the thread started gives None, and the thread exits without
         // running. Any type besides Scanner or FolderStatisticTask throws.
         return task switch
         {
-            null => Option<BackgroundTaskRunner>.None,
-            Scanner scanner => Option.FromReference<BackgroundTaskRunner>(new BackgroundScanner(scanner)),
-            FolderStatisticTask statisticTask => Option.FromReference<BackgroundTaskRunner>(new BackgroundStatistics(statisticTask)),
+            null => NorveVia.UI.Framework.Eka.Optional.Option<BackgroundTaskRunner>.None,
+            Scanner scanner => NorveVia.UI.Framework.Eka.Optional.Option.FromReference<BackgroundTaskRunner>(new BackgroundScanner(scanner)),
+            FolderStatisticTask statisticTask => NorveVia.UI.Framework.Eka.Optional.Option.FromReference<BackgroundTaskRunner>(new BackgroundStatistics(statisticTask)),
             _ => throw new UnexpectedValueException(task)
         };
     }
