@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using NorveVia.UI.Core;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Extensions.Enumerables;
