@@ -22,3 +22,5 @@ namespace NorveVia.UI.Core.Bundle { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Browser.Services.Warmup { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.BitmapHandler { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Toasts.ToastConstructor.Template { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Attributes { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.ViewModel.Statistics { internal static class NamespaceDoc { } }

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using Microsoft.Win32;
 using NorveVia.UI.Framework.NativeMethods.Api.Kernel32.Enums;
 using NorveVia.UI.Framework.NativeMethods.Api.Shell32;
 using NorveVia.UI.Framework.NativeMethods.Api.Shell32.Enums;
@@ -22,6 +23,8 @@ namespace NorveVia.UI.Core.Drawing
         private const string DefaultApplicationFileName = "application.exe";
         private const string DefaultFolderName = "folder";
         private const string HtmlDocumentExtension = ".html";
+        private const string TextValueExtension = ".txt";
+        private const string BinaryValueExtension = ".bin";
 
         private static readonly Lazy<ImageSource> DefaultApplicationIconSmallLazy =
             new Lazy<ImageSource>(() => GetIconForType(DefaultApplicationFileName, NativeIconSize.Small));
@@ -85,6 +88,19 @@ namespace NorveVia.UI.Core.Drawing
             var path = Environment.GetFolderPath(specialFolder);
             return string.IsNullOrEmpty(path) ? GetDefaultFolderIcon(size) : GetIcon(path, size, isDirectory: true);
         }
+
+        /// <summary>
+        /// The icon of a registry entry by its value kind: a key (no value kind) gets the folder icon,
+        /// a text value (string, expandable or multi string) the text file icon, any other value the
+        /// binary file icon.
+        /// </summary>
+        public static ImageSource GetIRegistryValueIcon(RegistryValueKind valueKind, NativeIconSize size = NativeIconSize.Small) =>
+            valueKind switch
+            {
+                RegistryValueKind.Unknown or RegistryValueKind.None => GetDefaultFolderIcon(size),
+                RegistryValueKind.String or RegistryValueKind.ExpandString or RegistryValueKind.MultiString => GetIconForType(TextValueExtension, size),
+                _ => GetIconForType(BinaryValueExtension, size)
+            };
 
         public static ImageSource GetHtmlDocumentIcon(NativeIconSize size = NativeIconSize.Small) => GetIconForType(HtmlDocumentExtension, size);
 

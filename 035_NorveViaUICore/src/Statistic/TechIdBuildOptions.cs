@@ -24,5 +24,22 @@ public enum TechIdBuildOptions
     /// Для составления идентификатора используются:
     /// CommandInfo.CaptureSite + CommandInfo.CommandName + CommandInfo.SendType
     /// </summary>
-    IgnoreCommandName = 2
+    IgnoreCommandName = 2,
+
+    /// <summary>
+    /// The parts that name the hosting view (view file name and view type) are left out, so an item
+    /// shown in several views gets one id.
+    /// </summary>
+    SkipParentTechnicalId = 4,
+
+    /// <summary>
+    /// The window (its view file name) names the event instead of the view model, which several
+    /// windows share.
+    /// </summary>
+    UseParentWindowId = 8,
+
+    /// <summary>
+    /// The command name gets the action function prefix, which marks an action button's command.
+    /// </summary>
+    AddActionFunctionPrefix = 16
 }

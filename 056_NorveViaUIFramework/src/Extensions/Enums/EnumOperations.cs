@@ -74,6 +74,15 @@ namespace NorveVia.UI.Framework.Extensions.Enums
             return (TEnum)Enum.ToObject(typeof(TEnum), ToBits(value));
         }
 
+        /// <summary>
+        /// The member of <typeparamref name="TEnum"/> with the value, or <paramref name="defaultValue"/>
+        /// when none is declared.
+        /// </summary>
+        public static TEnum CastOrDefault<TEnum>(this int value, TEnum defaultValue) where TEnum : struct, Enum
+        {
+            return TryCast(value, out TEnum result) ? result : defaultValue;
+        }
+
         private static ulong ToBits(IConvertible value)
         {
             // Signed values keep their two's complement bits, so -1 sets every bit.

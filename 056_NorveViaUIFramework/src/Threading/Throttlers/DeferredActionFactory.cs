@@ -20,8 +20,35 @@ namespace NorveVia.UI.Framework.Threading.Throttlers
         void Cancel();
     }
 
+    /// <summary>
+    /// An action with a parameter whose runs are deferred and merged: a run takes the parameter of
+    /// the last request.
+    /// </summary>
+    public interface IDeferredAction<in T> : IDisposable
+    {
+        /// <summary>
+        /// Asks for a run of the action with <paramref name="parameter"/>.
+        /// </summary>
+        void Execute(T parameter);
+
+        /// <summary>
+        /// Drops the run asked for and not yet started.
+        /// </summary>
+        void Cancel();
+    }
+
     public static class DeferredActionFactory
     {
+        /// <summary>
+        /// The action runs on the thread pool once <paramref name="delay"/> has passed since the last
+        /// <see cref="IDeferredAction{T}.Execute"/>, with that call's parameter: a burst of calls gives
+        /// one run, after the burst.
+        /// </summary>
+        public static IDeferredAction<T> CreateDebouncerOnTp<T>(Action<T> action, TimeSpan delay)
+        {
+            return new Debouncer<T>(action ?? throw new ArgumentNullException(nameof(action)), delay);
+        }
+
         /// <summary>
         /// The action runs on the UI thread once <paramref name="delay"/> has passed since the last
         /// <see cref="IDeferredAction.Execute"/>: a burst of calls gives one run, after the burst.
@@ -54,6 +81,50 @@ namespace NorveVia.UI.Framework.Threading.Throttlers
             public void Execute() => _timer.Restart(_delay);
 
             public void Cancel() => _timer.Stop();
+
+            public void Dispose() => _timer.Dispose();
+        }
+
+        private sealed class Debouncer<T> : IDeferredAction<T>
+        {
+            private readonly object _sync = new object();
+            private readonly ITimer _timer;
+            private readonly TimeSpan _delay;
+            private T _parameter;
+
+            public Debouncer(Action<T> action, TimeSpan delay)
+            {
+                _delay = delay;
+                _timer = TimerFactory.CreateOnTp(() =>
+                {
+                    T parameter;
+                    lock (_sync)
+                    {
+                        parameter = _parameter;
+                        _parameter = default;
+                    }
+
+                    action(parameter);
+                });
+            }
+
+            public void Execute(T parameter)
+            {
+                lock (_sync)
+                {
+                    _parameter = parameter;
+                    _timer.Restart(_delay);
+                }
+            }
+
+            public void Cancel()
+            {
+                lock (_sync)
+                {
+                    _parameter = default;
+                    _timer.Stop();
+                }
+            }
 
             public void Dispose() => _timer.Dispose();
         }

@@ -85,4 +85,21 @@ public static class Kernel32Dll
 
     [DllImport(DllName, SetLastError = true, CharSet = CharSet.Unicode)]
     public static extern int GetGeoInfo(int location, SysGeoType geoType, StringBuilder geoData, int geoDataLength, int languageId);
+
+    /// <summary>
+    /// Functions that only some Windows versions have: on 32-bit Windows the WOW64 ones do nothing.
+    /// </summary>
+    public static class OsSpecific
+    {
+        /// <summary>
+        /// Turns file system redirection on or off for the calling thread of a 32-bit process on
+        /// 64-bit Windows; false where the system has no WOW64 or the call fails.
+        /// </summary>
+        public static bool EnableWow64FSRedirection(bool enable) =>
+            Environment.Is64BitOperatingSystem && Wow64EnableWow64FsRedirection(enable);
+
+        [DllImport(DllName, SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.U1)]
+        private static extern bool Wow64EnableWow64FsRedirection([MarshalAs(UnmanagedType.U1)] bool enable);
+    }
 }

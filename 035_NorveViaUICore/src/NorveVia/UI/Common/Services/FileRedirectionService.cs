@@ -1,5 +1,6 @@
 using System;
 using NorveVia.UI.Framework.NativeMethods;
+using NorveVia.UI.Framework.NativeMethods.Api.Kernel32;
 
 namespace NorveVia.UI.Common.Services
 {

@@ -19,6 +19,8 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
     {
         private static readonly ComponentTracer Trace = ComponentTracer.Get(CoreTraceComponents.Statistics);
 
+        private const string ActionFunctionPrefix = "ActionFunction_";
+
         /// <summary>
         /// Build returns this same instance, so appends after Build change an id already handed
         /// out.
@@ -81,7 +83,7 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
 
             // Options are read at append time. Setting them later does not clear a name already
             // stored.
-            if (!Options.HasFlag(TechIdBuildOptions.IgnoreViewModelName))
+            if (!Options.HasFlag(TechIdBuildOptions.IgnoreViewModelName) && !Options.HasFlag(TechIdBuildOptions.UseParentWindowId))
             {
                 this._techId.ViewModel = viewModelName;
                 // Each successful append is traced together with its value.
@@ -104,6 +106,12 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
         {
             Guard.ArgumentIsNotNull(viewFileName);
 
+            if (Options.HasFlag(TechIdBuildOptions.SkipParentTechnicalId))
+            {
+                TraceFieldAppendIgnored(nameof(this._techId.ViewFileName), viewFileName);
+                return this;
+            }
+
             this._techId.ViewFileName = viewFileName;
             TraceFieldAppended(nameof(this._techId.ViewFileName), this._techId.ViewFileName);
 
@@ -118,6 +126,12 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
         public TechnicalIdBuilder AppendViewType(Type viewType)
         {
             Guard.ArgumentIsNotNull(viewType);
+
+            if (Options.HasFlag(TechIdBuildOptions.SkipParentTechnicalId))
+            {
+                TraceFieldAppendIgnored(nameof(this._techId.ViewType), viewType.Name);
+                return this;
+            }
 
             // Only Type.Name is kept, without namespace. A generic type keeps its arity suffix,
             // e.g. "ListView`1".
@@ -235,7 +249,7 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
 
             if (!Options.HasFlag(TechIdBuildOptions.IgnoreCommandName))
             {
-                this._techId.Command = commandName;
+                this._techId.Command = Options.HasFlag(TechIdBuildOptions.AddActionFunctionPrefix) ? ActionFunctionPrefix + commandName : commandName;
                 TraceFieldAppended(nameof(this._techId.Command), this._techId.Command);
             }
             else
