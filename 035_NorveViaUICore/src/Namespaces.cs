@@ -24,3 +24,4 @@ namespace NorveVia.UI.Core.BitmapHandler { internal static class NamespaceDoc { 
 namespace NorveVia.UI.Core.Toasts.ToastConstructor.Template { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Attributes { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.ViewModel.Statistics { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Views.Widget.Methods { internal static class NamespaceDoc { } }
