@@ -25,3 +25,5 @@ namespace NorveVia.UI.Core.Toasts.ToastConstructor.Template { internal static cl
 namespace NorveVia.UI.Core.Attributes { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.ViewModel.Statistics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Views.Widget.Methods { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Browser.View.PositionManager { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.ViewModel.NotificationCenter { internal static class NamespaceDoc { } }

@@ -28,6 +28,10 @@ namespace NorveVia.UI.Core.Agreements
         Supplemental,
         DaldarioDeliveryOptimization,
         AppEula,
-        AppCasEula
+        AppCasEula,
+
+        // Other spellings that callers use for the members above.
+        KSN = Ksn,
+        RdpAgreement = RDP
     }
 }
