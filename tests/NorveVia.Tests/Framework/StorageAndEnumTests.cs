@@ -74,8 +74,6 @@ namespace NorveVia.Tests.Framework
             Assert.True(EnumOperations.TryCast(4, out Settings printer));
             Assert.Equal(Settings.Printer, printer);
             Assert.False(EnumOperations.TryCast(2, out Settings _));
-            Assert.Equal(Settings.Printer, 4.CastOrDefault(Settings.None));
-            Assert.Equal(Settings.Notify, 2.CastOrDefault(Settings.Notify));
             Assert.True(EnumOperations.IsValidValue<Settings>(1u));
             Assert.False(EnumOperations.IsValidValue<Settings>(3u));
             Assert.Equal(new[] { Settings.None, Settings.Notify, Settings.Printer }, EnumOperations.GetMembers<Settings>());

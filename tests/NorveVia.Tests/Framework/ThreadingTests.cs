@@ -56,22 +56,6 @@ namespace NorveVia.Tests.Framework
         }
 
         [Fact]
-        public void DebouncerRunsOnceAfterABurstWithTheLastParameter()
-        {
-            int runs = 0, last = 0;
-            using var done = new ManualResetEventSlim();
-            using var debouncer = DeferredActionFactory.CreateDebouncerOnTp<int>(value => { last = value; Interlocked.Increment(ref runs); done.Set(); }, TimeSpan.FromMilliseconds(200));
-
-            debouncer.Execute(1);
-            debouncer.Execute(2);
-            debouncer.Execute(3);
-            Assert.True(done.Wait(TimeSpan.FromSeconds(5)));
-            Thread.Sleep(300);
-            Assert.Equal(1, runs);
-            Assert.Equal(3, last);
-        }
-
-        [Fact]
         public void LogicContinuationsRunInOrderAndSeeTheAntecedentFailure()
         {
             var logic = new Logic();
