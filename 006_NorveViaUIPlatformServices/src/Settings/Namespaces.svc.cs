@@ -1,0 +1,3 @@
+// Namespaces that files of src/Settings and src/ViewNavigation import with using and that hold no type those files use.
+
+namespace NorveVia.UI.Platform.Statistics.DataStructures { internal static class NamespaceDoc { } }
