@@ -72,19 +72,19 @@ namespace NorveVia.UI.Platform.Services.Performance
         {
             foreach (var m in modules)
             {
-                _uiEtwPublisher.Value.HandleEvent(UIEventType.Main_PrefetchModule, $"Module: {m.Name} Start: {m.Address} Size: {m.SizeInBytes}");
+                _uiEtwPublisher.Value.HandleEvent(UIEventType.ModuleForPrefetchLater, $"Module: {m.Name} Start: {m.Address} Size: {m.SizeInBytes}");
             }
 
             // Registered module names with no matching loaded module are logged as not found.
             foreach (var m in RegisteredModules.Keys.Except(modules.Select(m => m.Name)))
             {
-                _uiEtwPublisher.Value.HandleEvent(UIEventType.Main_PrefetchModuleNotFound, m);
+                _uiEtwPublisher.Value.HandleEvent(UIEventType.RegisteredModuleForPrefetchNotFound, m);
             }
         }
 
         private void TraceHeaps(VirtualMemoryArea[] heaps)
         {
-            _uiEtwPublisher.Value.HandleEvent(UIEventType.Main_PrefetchHeapArea, $"HeapsSize: {heaps.Sum(h=>h.SizeInBytes)} ");
+            _uiEtwPublisher.Value.HandleEvent(UIEventType.HeapsForPrefetchLater, $"HeapsSize: {heaps.Sum(h=>h.SizeInBytes)} ");
         }
 
         private static readonly ComponentTracer Trace = ComponentTracer.Get("Performance");
