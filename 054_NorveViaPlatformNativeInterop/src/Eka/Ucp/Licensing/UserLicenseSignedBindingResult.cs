@@ -6,6 +6,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing
 	
 	using Details;
 	using UI.Core;
+	using UI.Framework.Eka.Optional;
 	using UI.Framework.Eka.NativeStructs;
 	
 	/// <summary>
