@@ -22,12 +22,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 		{
 			get
 			{
-				// Builds a new managed string on each call. There is no setter, so the field is
-				// read-only here.
+				// Builds a new managed string on each call.
 				string result = new string(Module1.aavj((fb*)((nint)m_holder.GetValue() + 112)));
 				GC.KeepAlive(this);
 				GC.KeepAlive(this);
 				return result;
+			}
+			set
+			{
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 112), value);
+				GC.KeepAlive(this);
 			}
 		}
 

@@ -17,7 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 
     public partial class UiStatisticsDataWithId
     {
-        protected UiStatisticsDataWithId() { }
+        public UiStatisticsDataWithId() { }
     }
 
     public partial class UiStatisticsIpmData
@@ -44,5 +44,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
     public partial class ToastActionData
     {
         public ToastActionData() { }
+    }
+
+    public partial class ToastShownData
+    {
+        public ToastShownData() { }
     }
 }

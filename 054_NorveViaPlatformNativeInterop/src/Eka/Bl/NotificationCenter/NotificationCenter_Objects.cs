@@ -930,6 +930,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
                 // Severity follows Action at 144, so it starts at 176.
                 String nativeValue = new String(Module1.jar((eka.types.ce *) (((byte *) m_holder.GetValue()) + 176))); GC.KeepAlive(this); GC.KeepAlive(this); return nativeValue;
             }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer *) (((byte *) m_holder.GetValue()) + 176), value); GC.KeepAlive(this);
+            }
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
