@@ -12,6 +12,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics
     [NativeStructInfo(Id = 2909492679U)]
     public partial class AlertInfo : EkaStruct, IUnknownStruct
     {
+        public AlertInfo()
+        {
+        }
+
         internal AlertInfo(IStructHolder holder) : base(holder, 2909492679U)
         {
         }
@@ -34,7 +38,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics
         }
 
         /// <summary>
-        /// Read-only. It is read through a different string helper than the other classes use,
+        /// It is read through a different string helper than the other classes use,
         /// because this slot has a different native string type.
         /// </summary>
         public unsafe string Name
@@ -46,6 +50,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics
                 GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)this.m_holder.GetValue()), value);
+                GC.KeepAlive(this);
+            }
         }
 
         public unsafe string TaskType
@@ -56,6 +65,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)this.m_holder.GetValue() + 32), value);
+                GC.KeepAlive(this);
             }
         }
 

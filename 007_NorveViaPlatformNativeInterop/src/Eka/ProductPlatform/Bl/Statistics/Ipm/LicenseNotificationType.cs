@@ -22,5 +22,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.Statistics.Ipm 
 		ApplicationMainPage = 4,
 		HtmlLicenseManager = 5,
 		MessageBox = 6,
+
+		// The kinds the UI's callers also send (license widget, message box, IPM and expiry
+		// notices); the code gives no numbers for them, so they take the next free values.
+		ExpiresSoon = 7,
+		Ipm = 8,
+		NTLicenseWidjetLoaded = 9,
+		KisLicenseMessageBoxNotification = 10,
 	}
 }
