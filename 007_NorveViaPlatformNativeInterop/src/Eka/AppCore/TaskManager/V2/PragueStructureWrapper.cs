@@ -29,10 +29,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
         {
             get
             {
-                void* field = GetNativeValue();
+                void* @field = GetNativeValue();
                 // Returns a live view over the native byte vector, not a copy; later native
                 // changes show through it.
-                global::NorveVia.Platform.NativeInterop.Details.ByteVectorWrapper bytes = new ByteVectorWrapper(new StructHolderFieldReference(m_holder, field));
+                global::NorveVia.Platform.NativeInterop.Details.ByteVectorWrapper bytes = new ByteVectorWrapper(new StructHolderFieldReference(m_holder, @field));
                 System.GC.KeepAlive(this);
                 return bytes;
             }
