@@ -49,7 +49,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
             get {
                 // KeepAlive follows the copy so the buffer cannot be freed while its characters
                 // are being read.
-                var result = new string(Module1.GetTextBufferChars((NativeTextBuffer*)GetNativeValue())); System.GC.KeepAlive(this); return result;
+                var result = new string(Module1.ReadNativeTextChars((NativeLayouts.types.NativeTextBuffer*)GetNativeValue())); System.GC.KeepAlive(this); return result;
             }
             
         }
