@@ -15,8 +15,6 @@ namespace NorveVia.Kis.UI.Common.Services.Purchase { }
 namespace NorveVia.Kis.UI.Dashboard.Services.NotificationTiles { }
 namespace NorveVia.Kis.UI.MainWindow.View { }
 namespace NorveVia.Kis.UI.PasswordProtection { }
-namespace NorveVia.Kis.UI.Platform.Bl.NotificationCenter { }
-namespace NorveVia.Kis.UI.Platform.Resources { }
 namespace NorveVia.Kis.UI.Protection.Views.Main { }
 namespace NorveVia.Kis.UI.Services.NotificationCenter { }
 namespace NorveVia.Kis.UI.Services.ProductFeatures { }

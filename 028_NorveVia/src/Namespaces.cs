@@ -66,8 +66,6 @@ namespace NorveVia.Kis.UI.NotificationCenter.View { }
 namespace NorveVia.Kis.UI.ParentalControl.Model.Structs { }
 namespace NorveVia.Kis.UI.ParentalControl.UserControls.WeekScheduleControl { }
 namespace NorveVia.Kis.UI.PasswordProtection { }
-namespace NorveVia.Kis.UI.Platform.Services.ApplicationControl { }
-namespace NorveVia.Kis.UI.Platform.Shell.Services { }
 namespace NorveVia.Kis.UI.Presentation { }
 namespace NorveVia.Kis.UI.Product.Settings.Model { }
 namespace NorveVia.Kis.UI.Protection.View { }

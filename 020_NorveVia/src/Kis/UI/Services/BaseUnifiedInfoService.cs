@@ -4,8 +4,6 @@ using System.Linq;
 using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.Common.Modules;
 using NorveVia.Kis.UI.NotificationCenter.ViewModel;
-using NorveVia.Kis.UI.Platform.Bl.NotificationCenter;
-using NorveVia.Kis.UI.Platform.Resources;
 using NorveVia.Kis.UI.Services.NotificationCenter;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Bl;

@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using JetBrains.Annotations;
-using NorveVia.Kis.UI.Platform.Shell.Services;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Ksn;
 using NorveVia.Platform.NativeInterop.Eka.Ksn.CloudInfo;

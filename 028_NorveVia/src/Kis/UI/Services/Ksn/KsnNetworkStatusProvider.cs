@@ -1,4 +1,3 @@
-using NorveVia.Kis.UI.Platform.Shell.Services;
 using NorveVia.Kis.UI.Services.Ksn;
 
 namespace NorveVia.Kis.UI.Services.Ksn;

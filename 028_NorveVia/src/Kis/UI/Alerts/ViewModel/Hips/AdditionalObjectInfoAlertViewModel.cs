@@ -1,5 +1,4 @@
 using NorveVia.Kis.UI.ApplicationControl.Model;
-using NorveVia.Kis.UI.Platform.Services.ApplicationControl;
 using NorveVia.Kis.UI.Product.Settings.Model;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Services;
