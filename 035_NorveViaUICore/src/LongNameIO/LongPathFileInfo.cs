@@ -1,5 +1,8 @@
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.NativeMethods.Api.Kernel32.Enums;
+using NorveVia.UI.Framework.NativeMethods.Api.Shell32;
+using NorveVia.UI.Framework.NativeMethods.Api.Shell32.Enums;
+using NorveVia.UI.Framework.NativeMethods.Api.Shell32.Structs;
 
 namespace NorveVia.UI.Core.LongNameIO
 {
@@ -30,6 +33,18 @@ namespace NorveVia.UI.Core.LongNameIO
             {
                 return Option.None<BasicFileInfo>();
             }
+        }
+
+        /// <summary>
+        /// The shell's name for the type of a file with this name or extension (such as ".txt"); the file need not
+        /// exist. None when the shell gives no name.
+        /// </summary>
+        public static Option<string> GetDisplayTypeName(string fileNameOrExtension)
+        {
+            var info = new ShFileInfo();
+            var result = Shell32Dll.SHGetFileInfo(fileNameOrExtension ?? string.Empty, FileAttributeFlags.Normal, ref info,
+                ShFileInfo.ShFileInfoSize, ShGetFileInfoFlags.TypeName | ShGetFileInfoFlags.UseFileAttributes);
+            return result != IntPtr.Zero && !string.IsNullOrEmpty(info.TypeName) ? Option.Some(info.TypeName) : Option.None<string>();
         }
     }
 }

@@ -67,5 +67,33 @@ namespace NorveVia.UI.Framework.Extensions.SecureStrings
         /// True for null and for a secure string of no characters.
         /// </summary>
         public static bool IsNullOrEmpty(this SecureString value) => value == null || value.Length == 0;
+
+        /// <summary>
+        /// Whether two secure strings hold the same text; two nulls are equal, a null and a secure string are not.
+        /// </summary>
+        public static bool IsEqualTo(this SecureString value, SecureString other)
+        {
+            if (value == null || other == null)
+            {
+                return value == other;
+            }
+
+            if (value.Length != other.Length)
+            {
+                return false;
+            }
+
+            var first = value.ToCharArray();
+            var second = other.ToCharArray();
+            try
+            {
+                return first.AsSpan().SequenceEqual(second);
+            }
+            finally
+            {
+                Array.Clear(first, 0, first.Length);
+                Array.Clear(second, 0, second.Length);
+            }
+        }
     }
 }

@@ -16,7 +16,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Interactivity;
 using Prism.Regions;
-using static NorveVia.UI.Framework.Extensions.Collections.CollectionExtension;
+using static NorveVia.UI.Framework.Extensions.Collections.CollectionExtensions;
 
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.RequestAccess
 {

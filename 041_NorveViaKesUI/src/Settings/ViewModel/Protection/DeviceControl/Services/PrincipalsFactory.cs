@@ -1,6 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl;
-using static NorveVia.UI.Framework.Extensions.Collections.CollectionExtension;
+using static NorveVia.UI.Framework.Extensions.Collections.CollectionExtensions;
 
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.Services
 {
