@@ -1,4 +1,5 @@
 using System;
+using System.Windows;
 using NorveVia.UI.Framework.IoC;
 
 namespace NorveVia.UI.Framework.UiKit.Animation
@@ -9,7 +10,7 @@ namespace NorveVia.UI.Framework.UiKit.Animation
     /// </summary>
     public static class AnimationDurationExtensions
     {
-        public static TimeSpan CoerceDuration(this TimeSpan duration) =>
-            ServiceLocator.GetService<IAnimationManager>().State == AnimationState.Disabled ? TimeSpan.Zero : duration;
+        public static Duration CoerceDuration(this TimeSpan duration) =>
+            new Duration(ServiceLocator.GetService<IAnimationManager>().State == AnimationState.Disabled ? TimeSpan.Zero : duration);
     }
 }
