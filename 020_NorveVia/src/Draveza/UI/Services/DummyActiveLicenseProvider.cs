@@ -4,6 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Trace;
 using NorveVia.UI.Platform.Services;
+using LicenseState = NorveVia.Platform.UI.Shell.Services.LicenseState;
 
 namespace NorveVia.Kis.UI.Services;
 
