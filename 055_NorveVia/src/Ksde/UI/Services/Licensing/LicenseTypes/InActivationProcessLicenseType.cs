@@ -3,10 +3,10 @@ using System;
 using NorveVia.Ksde.UI.Services.Bundle;
 using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.UI.Framework.Log;
-using eka = NorveVia.Platform.NativeInterop.Eka;
 
 namespace NorveVia.Ksde.UI.Services.Licensing.LicenseTypes
 {
+using eka = NorveVia.Platform.NativeInterop.Eka;
 /// <summary>
 /// Wraps an existing licence type and always reports ActivationInProgress while activation is under
 /// way.

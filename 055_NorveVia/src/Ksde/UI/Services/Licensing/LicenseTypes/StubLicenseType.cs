@@ -4,9 +4,9 @@ using NorveVia.Ksde.UI.Services.Bundle;
 using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
-using eka = NorveVia.Platform.NativeInterop.Eka;
 
 namespace NorveVia.Ksde.UI.Services.Licensing.LicenseTypes;
+using eka = NorveVia.Platform.NativeInterop.Eka;
 
 /// <summary>
 /// Placeholder licence built from the no-license stub info. It is resolved without real licence
