@@ -4,3 +4,4 @@ namespace NorveVia.UI.Platform.Balloons.Details { internal static class Namespac
 namespace NorveVia.UI.Platform.Balloons.Details.ComponentSpecifics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Balloons.Settings.View { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Log { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Balloons.Mapping { internal static class NamespaceDoc { } }

@@ -2,6 +2,7 @@ using System.Windows.Input;
 using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.UI.Core.Autotests;
+using NorveVia.UI.Core.Notifications;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
