@@ -24,3 +24,4 @@ namespace NorveVia.Ksde.UI.Ucp.ViewModel.Registration { }
 namespace NorveVia.Ksde.UI.ViewModels.ViewNavigation { }
 namespace NorveVia.Ksde.UI.Views.Shared { }
 namespace NorveVia.Ksde.UI.Visuals.Controls.DoubleFlagPicker { }
+namespace NorveVia.Ksde.UI.Services.Core { }

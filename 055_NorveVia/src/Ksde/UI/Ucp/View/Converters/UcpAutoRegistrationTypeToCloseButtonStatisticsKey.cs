@@ -3,7 +3,7 @@ namespace NorveVia.Ksde.UI.Ucp.View.Converters;
 using System;
 using System.Globalization;
 using Service.AutoRegistration;
-using UI.Framework.UiKit.Converters.BaseMarkupExtensions;
+using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
 public sealed class UcpAutoRegistrationTypeToCloseButtonStatisticsKey : 
     ValueConverterMarkupExtension<UcpAutoRegistrationTypeToCloseButtonStatisticsKey>
