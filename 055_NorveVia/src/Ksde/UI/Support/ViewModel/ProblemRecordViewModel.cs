@@ -1,19 +1,19 @@
 namespace NorveVia.Ksde.UI.Support.ViewModel;
 
 using System.Windows.Input;
-using Guards;
-using Log.InterpolatedStringHandlers;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using Platform.NativeInterop.Eka.ProductPlatform.SupportTools;
 using Platform.NativeInterop.Eka.ProductPlatform.Traces;
 using Platform.NativeInterop.Eka.Ssp;
 using Services;
 using Services.Support;
 using Services.ViewNavigation;
-using UI.Core.Help;
-using UI.Framework.Log;
-using UI.Framework.Mvvm;
-using UI.Framework.UiKit.Interactivity;
-using UI.Framework.UiKit.Navigation;
+using NorveVia.UI.Core.Help;
+using NorveVia.UI.Framework.Log;
+using NorveVia.UI.Framework.Mvvm;
+using NorveVia.UI.Framework.UiKit.Interactivity;
+using NorveVia.UI.Framework.UiKit.Navigation;
 
 public sealed class ProblemRecordViewModel : SupportToolsViewModelBase
 {

@@ -1,3 +1,6 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Core.Browser;
 using NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge;
