@@ -305,7 +305,7 @@ namespace NorveVia.UI.Platform.Services.ViewNavigation
         /// <summary>
         /// Returns None when no registered window matches both the view type and uniqueWindowInfo.
         /// </summary>
-        public NorveVia.UI.Framework.Eka.Optional.Option<Window> TryGetVisibleWindow<TView>(string uniqueWindowInfo = null)
+        public NorveVia.UI.Core.Option<Window> TryGetVisibleWindow<TView>(string uniqueWindowInfo = null)
             where TView : FrameworkElement
         {
             return _visibleWindows.Value.FindWindow<TView>(uniqueWindowInfo).Optional().Lift(w => w.Window);

@@ -2,6 +2,7 @@ namespace NorveVia.UI.Core.Ucp
 {
     using System;
     using Framework.Extensions.Enums;
+    using NorveVia.UI.Core.Shared.Ucp;
 
     /// <summary>
     /// Registration profile data.

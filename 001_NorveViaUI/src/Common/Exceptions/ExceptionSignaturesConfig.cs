@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Exceptions;

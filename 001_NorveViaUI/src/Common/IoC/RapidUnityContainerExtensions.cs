@@ -166,10 +166,10 @@ namespace NorveVia.UI.Common.IoC
 			return (TView) container.Resolve<object>(viewName, overrides);
 		}
 
-		public static Window ResolveViewAsWindow<TView>(this IUnityContainer container, params ResolverOverride[] resolverOverrides)
+		public static Window ResolveViewAsWindow<TView>(this IUnityContainer container, params ResolverOverride[] overrides)
 			where TView : Window
 		{
-			return (Window)container.Resolve<object>(typeof(TView).FullName, resolverOverrides);
+			return (Window)container.Resolve<object>(typeof(TView).FullName, overrides);
 		}
 
 		/// <summary>

@@ -5,5 +5,8 @@ public enum StatisticsControlType
     Image,
     TabItem,
     ChipsItem,
-    HtmlContent
+    HtmlContent,
+    Content,
+    Tab,
+    Hyperlink
 }

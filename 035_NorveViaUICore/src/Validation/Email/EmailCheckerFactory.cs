@@ -27,6 +27,14 @@ internal sealed class EmailCheckerFactory
 
     public Func<string, EmailValidationError> NotStrictedEmailChecker = email => Check(email, AnyEmail);
 
+    /// <summary>
+    /// The address as the framework's mail classes read it: the whole text must be one bare address.
+    /// </summary>
+    public Func<string, EmailValidationError> ClrEmailChecker = email =>
+        string.IsNullOrWhiteSpace(email) ? EmailValidationError.Empty
+        : System.Net.Mail.MailAddress.TryCreate(email, out var address) && address.Address == email ? EmailValidationError.Ok
+        : EmailValidationError.InvalidFormat;
+
     private static EmailValidationError Check(string email, Regex format)
     {
         if (string.IsNullOrWhiteSpace(email))

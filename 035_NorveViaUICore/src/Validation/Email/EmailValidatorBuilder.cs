@@ -20,6 +20,9 @@ namespace NorveVia.UI.Core.Validation.Email
 				EmailValidatorType.Default => (email => _emailCheckerFactory.EmailChecker(email)),
 				EmailValidatorType.KesEmailNotification => (email => _emailCheckerFactory.KesEmailNotificationChecker(email)),
 				EmailValidatorType.NotStricted => (email => _emailCheckerFactory.NotStrictedEmailChecker(email)),
+				EmailValidatorType.Ucp or EmailValidatorType.Internet or EmailValidatorType.ManualCheck => (email => _emailCheckerFactory.EmailChecker(email)),
+				EmailValidatorType.RfcCompliant => (email => _emailCheckerFactory.KesEmailNotificationChecker(email)),
+				EmailValidatorType.Clr => (email => _emailCheckerFactory.ClrEmailChecker(email)),
 				_ => throw new UnexpectedValueException(validatorType)
 			};
 

@@ -8,4 +8,9 @@ public enum EmailValidatorType
     Default,
     KesEmailNotification,
     NotStricted,
+    Ucp,
+    Internet,
+    RfcCompliant,
+    Clr,
+    ManualCheck,
 }

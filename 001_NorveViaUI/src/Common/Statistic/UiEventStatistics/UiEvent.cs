@@ -13,6 +13,8 @@ public sealed class UiEvent
 
 	public UiStatisticsFeature Feature { get; init; }
 
+	public UiSettings? Settings { get; init; }
+
 	/// <summary>
 	/// This is the only settable property, so data can still be changed after the event is built.
 	/// </summary>

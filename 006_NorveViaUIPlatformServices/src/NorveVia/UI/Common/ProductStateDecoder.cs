@@ -4,6 +4,7 @@ using System.Linq;
 
 using NorveVia.UI.Framework.Extensions.Enums;
 using NorveVia.UI.Core;
+using NorveVia.UI.Platform.Services;
 
 namespace NorveVia.UI.Common
 {

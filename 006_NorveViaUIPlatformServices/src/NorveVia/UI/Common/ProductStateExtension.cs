@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using NorveVia.UI.Common;
+using NorveVia.UI.Platform.Services;
 
 namespace NorveVia.UI.Common
 {

@@ -31,6 +31,7 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
         private ClickInfo _clickInfo;
         private object _viewModel;
         private string _ipmAction;
+        private UiSettings _settings;
 
         public UiEventBuilder(EventGroup eventGroup, EventAction action, UiStatisticsData data,
             IUiEventStatisticsController statisticsController,
@@ -106,6 +107,13 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
             return this;
         }
 
+        [NotNull]
+        public UiEventBuilder ConfigureSettings(UiSettings settings)
+        {
+            _settings = settings;
+            return this;
+        }
+
         public static implicit operator UiEvent(UiEventBuilder builder)
         {
             // A null builder converts to a null event rather than throwing.
@@ -124,6 +132,7 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
                 Action = _action,
                 Data = _data,
                 Feature = _feature,
+                Settings = _settings,
                 Source = new UiEventSource
                 {
                     ViewModel = _clickInfo?.ViewModel ?? _viewModel

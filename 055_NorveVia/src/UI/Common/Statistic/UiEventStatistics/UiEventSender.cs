@@ -359,8 +359,8 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
                 IUiStatisticsControl? createdUiStatisticsControl = null;
                 ResultCode result =
                     _featureUsageControlFactory.ServiceInstance.CreateUiStatisticsControl(newFeature,
-                        ref createdUiStatisticsControl);
-                if (result != ResultCode.ERR_NONE)
+                        out createdUiStatisticsControl);
+                if (result != ResultCode.Ok)
                 {
                     Trace.TraceError($"Unable to get {nameof(IUiStatisticsControl)} for feature {statisticsFeature}; error: {result}");
                     return null;
@@ -383,7 +383,7 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
         private void LogExistsStevsetItem(Type type, string technicalIdentifier, string? businessIdentifier, UiEvent uiEventContext, object? viewModel)
         {
             var businessIdentifierAndScenario = _statisticsController.GetBusinessIdentifierAndScenario(technicalIdentifier);
-            var scenario = businessIdentifierAndScenario.Scenario;
+            var scenario = businessIdentifierAndScenario.scenario;
             // The scenario element is omitted when the stevset has no scenario for this technical
             // identifier.
             string saveScenario = string.IsNullOrEmpty(scenario) ? "" : "    <scenario>" + scenario + "</scenario>\r\n";

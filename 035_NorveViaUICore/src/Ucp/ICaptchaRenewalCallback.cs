@@ -1,0 +1,9 @@
+namespace NorveVia.UI.Core.Ucp
+{
+    public interface ICaptchaRenewalCallback
+    {
+        void OnCaptchaRenewed(Captcha newCaptcha);
+
+        void OnCaptchaRenewalError(int error);
+    }
+}

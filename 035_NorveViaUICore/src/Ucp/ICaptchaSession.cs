@@ -1,0 +1,7 @@
+namespace NorveVia.UI.Core.Ucp
+{
+    public interface ICaptchaSession
+    {
+        ICancellable RenewCaptcha(ICaptchaRenewalCallback callback);
+    }
+}

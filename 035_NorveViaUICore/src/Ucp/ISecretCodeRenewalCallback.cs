@@ -1,0 +1,9 @@
+namespace NorveVia.UI.Core.Ucp
+{
+    public interface ISecretCodeRenewalCallback
+    {
+        void OnSecredCodeRenewed(SecretCodeParams secretCode);
+
+        void OnSecredCodeRenewalError(int error);
+    }
+}
