@@ -3,6 +3,7 @@ using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.ProductState;
 using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
 using NorveVia.Platform.NativeInterop.Notifications;
+using NorveVia.UI.Common;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Core.Urls;
