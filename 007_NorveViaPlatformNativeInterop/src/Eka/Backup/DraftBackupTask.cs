@@ -53,8 +53,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 		/// </summary>
 		public unsafe System.Collections.Generic.IList<byte> StoragePassword {
 			get {
-				void* field = (void*)((nint)m_holder.GetValue() + 328) /* (offset= 328) */ ;
-				ByteListView _var = new ByteListView(new StructHolderFieldReference(m_holder, (void*)(field)));
+				void* @field = (void*)((nint)m_holder.GetValue() + 328) /* (offset= 328) */ ;
+				ByteListView _var = new ByteListView(new StructHolderFieldReference(m_holder, (void*)(@field)));
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return _var;
@@ -104,8 +104,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 		/// </summary>
 		public unsafe System.Collections.Generic.IList<uint> SelectedCategories {
 			get {
-				void* field = (void*)((nint)m_holder.GetValue() + 348) /* (offset= 348) */ ;
-				UIntListView _var = new UIntListView(new StructHolderFieldReference(m_holder, (void*)(field)));
+				void* @field = (void*)((nint)m_holder.GetValue() + 348) /* (offset= 348) */ ;
+				UIntListView _var = new UIntListView(new StructHolderFieldReference(m_holder, (void*)(@field)));
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return _var;
@@ -113,8 +113,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 		}
 		public unsafe System.Collections.Generic.IList<string> SelectedFolders {
 			get {
-				void* field = (void*)((nint)m_holder.GetValue() + 364) /* (offset= 364) */ ;
-				StringListView _var = new StringListView(new StructHolderFieldReference(m_holder, (void*)(field)));
+				void* @field = (void*)((nint)m_holder.GetValue() + 364) /* (offset= 364) */ ;
+				StringListView _var = new StringListView(new StructHolderFieldReference(m_holder, (void*)(@field)));
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return _var;
@@ -122,8 +122,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 		}
 		public unsafe System.Collections.Generic.IList<string> ExcludedFiles {
 			get {
-				void* field = (void*)((nint)m_holder.GetValue() + 380) /* (offset= 380) */ ;
-				StringListView _var = new StringListView(new StructHolderFieldReference(m_holder, (void*)(field)));
+				void* @field = (void*)((nint)m_holder.GetValue() + 380) /* (offset= 380) */ ;
+				StringListView _var = new StringListView(new StructHolderFieldReference(m_holder, (void*)(@field)));
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return _var;

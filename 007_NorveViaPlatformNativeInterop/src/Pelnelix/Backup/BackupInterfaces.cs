@@ -51,7 +51,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
     /// Numeric codes are stored and exchanged with native code, so existing values must keep their
     /// numbers.
     /// </summary>
-    public enum EncryptionAlgorithm : uint
+    public enum StorageEncryptionType : uint
     {
         None = 0,
         RC2 = 1,
@@ -225,7 +225,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
         SuccessfullyLoaded,
         LoadingInProgress,
         LoadingError,
-        OperationCanceled
+        OperationCanceled,
+        InvalidLogin
     }
 
     public enum SortColumn : uint
