@@ -51,7 +51,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
                 // are being read.
                 var result = new string(Module1.ReadNativeTextChars((NativeLayouts.types.NativeTextBuffer*)GetNativeValue())); System.GC.KeepAlive(this); return result;
             }
-            
+            set { Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)GetNativeValue(), value); System.GC.KeepAlive(this); }
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -77,7 +77,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm {
       {
         raise_OnContentUpdatedEvent(contentTypeId, contentArray);
       }
-      catch (Exception X)
+      catch (System.Exception X)
       {
         NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(X);
       }
