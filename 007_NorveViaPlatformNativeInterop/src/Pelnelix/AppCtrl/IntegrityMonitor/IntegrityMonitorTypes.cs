@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.AppCtrl.IntegrityMonitor
+namespace NorveVia.Platform.NativeInterop.Eka.AppCtrl.IntegrityMonitor
 {
     /// <summary>
     /// Bit flags that may be combined; the declaration order differs from bit order, so read the

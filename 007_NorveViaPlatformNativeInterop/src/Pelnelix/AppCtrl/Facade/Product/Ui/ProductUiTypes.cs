@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 using NorveVia.Platform.NativeInterop.Details;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.AppCtrl.Facade.Product.Ui
+namespace NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui
 {
     /// <summary>
     /// Fixed 24-byte opaque block that reserves room for the native callback object; the size must
