@@ -92,5 +92,18 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
 
         internal virtual IStructHolder Holder { get; set; }
+
+        /// <summary>
+        /// Copies the given struct into this one (an embedded struct is assigned this way).
+        /// </summary>
+        public unsafe PragueStruct ActualValue
+        {
+            set
+            {
+                global::Module1.AssignPragueStruct(NativeStructInfoAttribute.Get(GetType()).Id, NativeValue, value.NativeValue);
+                GC.KeepAlive(value);
+                GC.KeepAlive(this);
+            }
+        }
     }
 }

@@ -541,7 +541,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         public virtual IExtendedList<byte> userData {
             get
             {
-                System.Collections.Generic.IExtendedList<byte> retVal;
+                IExtendedList<byte> retVal;
                 var holder = Holder;
                 retVal = Module1.vmg(holder, 152UL, 16UL, 28UL);
                 GC.KeepAlive(this);
