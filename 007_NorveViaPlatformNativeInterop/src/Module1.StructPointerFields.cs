@@ -9,7 +9,7 @@ using NorveVia.Platform.NativeInterop.Structs;
 
 /// <summary>
 /// The Prague struct fields that the generated structs read by short name and no Module1 file declared:
-/// the lists of structs (vgl, vls, vlt), the embedded structs of TaskConfig and Profile (vlk to vlp), and a pointer field to a serializable of any struct id (vmu reads it as
+/// the lists (vgf to vgl, vls, vlt, vll, vmb, vme), the embedded structs (vks, vlk to vlp, vlu, vlw, vlz), and a pointer field to a serializable of any struct id (vmu reads it as
 /// the wrapper of the id the native serializable reports, vmt hands a copy of a struct to the field).
 /// </summary>
 internal partial class Module1
@@ -22,10 +22,53 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void AssignSerializablePointer(void** field, void* source, uint structId);
 
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe NorveVia.Platform.NativeInterop.tag_cVectorApi* UInt64VectorApi();
+
     private static Dictionary<uint, Type> s_pragueStructTypes;
 
     internal static IExtendedList<TreeItemInfo> vgl(IStructHolder holder, ulong offset, ulong size, ulong field)
         => NativeFieldAccess.ReadStructList<TreeItemInfo>(holder, offset, size, field);
+
+    internal static IExtendedList<AppStatistics> vgf(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStructList<AppStatistics>(holder, offset, size, field);
+
+    internal static IExtendedList<FwConnection> vgg(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStructList<FwConnection>(holder, offset, size, field);
+
+    internal static unsafe IExtendedList<ulong> vgh(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => new UInt64PragueVector(new StructHolderFieldReference(holder, (byte*)holder.GetValue() + offset), UInt64VectorApi());
+
+    internal static IExtendedList<ApplicationChainGroup> vgi(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStructList<ApplicationChainGroup>(holder, offset, size, field);
+
+    internal static IExtendedList<Application> vgj(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStructList<Application>(holder, offset, size, field);
+
+    internal static IExtendedList<Resource> vgk(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStructList<Resource>(holder, offset, size, field);
+
+    internal static IExtendedList<string> vmb(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStringList(holder, offset, size, field);
+
+    internal static IExtendedList<EnabledStrItem> vme(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStructList<EnabledStrItem>(holder, offset, size, field);
+
+    internal static IExtendedList<TaskConfigNode> vll(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStructList<TaskConfigNode>(holder, offset, size, field);
+
+    internal static IP vks(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStruct<IP>(holder, offset, size, field);
+
+    internal static ScanObject vlw(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStruct<ScanObject>(holder, offset, size, field);
+
+    internal static ProtectionSettings vlz(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStruct<ProtectionSettings>(holder, offset, size, field);
+
+    internal static PostponeOptions vlu(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStruct<PostponeOptions>(holder, offset, size, field);
 
     internal static IExtendedList<AKUnsupportedField> vls(IStructHolder holder, ulong offset, ulong size, ulong field)
         => NativeFieldAccess.ReadStructList<AKUnsupportedField>(holder, offset, size, field);

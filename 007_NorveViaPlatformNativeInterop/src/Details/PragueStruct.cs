@@ -105,5 +105,10 @@ namespace NorveVia.Platform.NativeInterop.Details
                 GC.KeepAlive(this);
             }
         }
+
+        public void op_Assign(PragueStruct value)
+        {
+            ActualValue = value;
+        }
     }
 }

@@ -52,7 +52,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         public virtual IExtendedList<TaskConfigNode> subItems {
             get
             {
-                System.Collections.Generic.IExtendedList<NorveVia.Platform.NativeInterop.Structs.TaskConfigNode> retVal;
+                IExtendedList<NorveVia.Platform.NativeInterop.Structs.TaskConfigNode> retVal;
                 var holder = Holder;
                 retVal = Module1.vll(holder, 752UL, 16UL, 2UL);
                 GC.KeepAlive(this);
