@@ -9,7 +9,7 @@ using NorveVia.Platform.NativeInterop.Structs;
 
 /// <summary>
 /// The Prague struct fields that the generated structs read by short name and no Module1 file declared:
-/// the lists (vgf to vgl, vls, vlt, vll, vmb, vme), the embedded structs (vks, vlk to vlp, vlu, vlw, vlz), and a pointer field to a serializable of any struct id (vmu reads it as
+/// the lists (vgf to vgl, vkv, vls, vlt, vll, vmb, vme), the embedded structs (vks, vlk to vlp, vlu, vlw, vlz), and a pointer field to a serializable of any struct id (vmu reads it as
 /// the wrapper of the id the native serializable reports, vmt hands a copy of a struct to the field).
 /// </summary>
 internal partial class Module1
@@ -57,6 +57,9 @@ internal partial class Module1
 
     internal static IExtendedList<TaskConfigNode> vll(IStructHolder holder, ulong offset, ulong size, ulong field)
         => NativeFieldAccess.ReadStructList<TaskConfigNode>(holder, offset, size, field);
+
+    internal static IExtendedList<HardDriveHealthVolumeInformation> vkv(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStructList<HardDriveHealthVolumeInformation>(holder, offset, size, field);
 
     internal static IP vks(IStructHolder holder, ulong offset, ulong size, ulong field)
         => NativeFieldAccess.ReadStruct<IP>(holder, offset, size, field);
