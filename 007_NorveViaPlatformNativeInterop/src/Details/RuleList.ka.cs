@@ -1,0 +1,21 @@
+// List view over a native vector of EnterpriseApplicationControl.Rule records of the settings-compatibility policies: items, count and
+// changes go through VectorWrapperBase. Not declared in the first commit; written from its callers.
+namespace NorveVia.Platform.NativeInterop.Details
+{
+    internal class RuleList : VectorWrapperBase<global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.EnterpriseApplicationControl.Rule>
+    {
+        public RuleList(IStructHolder holder) : base(holder) { }
+
+        public override void Add(global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.EnterpriseApplicationControl.Rule item)
+        {
+            InsertImpl(Count, item);
+        }
+
+        public override void Insert(int index, global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.EnterpriseApplicationControl.Rule item)
+        {
+            if (index < 0 || index > Count)
+                throw new System.ArgumentOutOfRangeException(nameof(index));
+            InsertImpl(index, item);
+        }
+    }
+}
