@@ -35,6 +35,15 @@ public abstract class VisibleViewsControllerBase : IVisibleViewsController
     public bool IsMainWindowVisible =>
         VisibleWindows.Any(window => window.Type is VisibleWindowType.MainWindow or VisibleWindowType.Main);
 
+    public bool IsMainWindowMinimized =>
+        MinimizedWindows.Any(window => window.Type is VisibleWindowType.MainWindow or VisibleWindowType.Main);
+
+    /// <summary>
+    /// Tells the listeners of <see cref="VisibleWindowsChanged"/> to read the window lists again, after a window
+    /// was shown or restored outside <see cref="Navigation.VisibleWindows"/>.
+    /// </summary>
+    public void UpdateVisibleWindows() => VisibleWindowsChanged(this, EventArgs.Empty);
+
     public bool IsViewVisible<T>() => IsViewVisible(typeof(T).FullName);
 
     /// <summary>
