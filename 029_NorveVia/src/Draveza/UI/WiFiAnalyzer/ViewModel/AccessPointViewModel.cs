@@ -1,6 +1,7 @@
 using System.Linq;
 using NorveVia.Platform.NativeInterop.Eka.Ui;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models;
+using WifiBand = NorveVia.Kis.UI.WiFiAnalyzer.Models.WifiBand;
 using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.Exceptions;

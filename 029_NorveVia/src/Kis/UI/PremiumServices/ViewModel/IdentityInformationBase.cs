@@ -7,6 +7,7 @@ using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.ucp.licensing;
+using PremiumServicesContactsResult2 = NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.PremiumServicesContactsResult2;
 
 namespace NorveVia.Kis.UI.PremiumServices.ViewModel
 {

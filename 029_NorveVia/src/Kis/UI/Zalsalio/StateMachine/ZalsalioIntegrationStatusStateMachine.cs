@@ -107,7 +107,7 @@ namespace NorveVia.Kis.UI.Zalsalio.StateMachine
         /// This returns false until the first progress event arrives. After that it keeps returning
         /// the latest values, which are never cleared here.
         /// </summary>
-        public bool TryGetDownloadProgress(out (ulong dl, ulong total, uint eta) downloadProgress)
+        public bool TryGetDownloadProgress(out (ulong DownloadedSize, ulong TotalSize, uint DownloadProgress) downloadProgress)
         {
             downloadProgress = default;
             if (this._downloadProgress.HasValue)

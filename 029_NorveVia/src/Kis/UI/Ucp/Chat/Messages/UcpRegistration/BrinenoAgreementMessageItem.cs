@@ -17,6 +17,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
+using Optional = NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
@@ -38,11 +39,11 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration
             AgreementsManager agreementsManager,
             Func<IProductNameProvider> productNameProvider,
             Func<IProductNameForTierProvider> productNameForTierProvider,
-            Option<IConfirmChatInterrupt> confirmChatInterrupt,
+            Optional.Option<IConfirmChatInterrupt> confirmChatInterrupt,
             string customAgreementPath,
             uint tierId,
             FeatureSet targetFeatureSet,
-            Option<IWizardViewModel> wizardViewModel)
+            Optional.Option<IWizardViewModel> wizardViewModel)
 		{
 			Guard.ArgumentIsNotNull(agreementsManager, nameof(agreementsManager));
 			Guard.ArgumentIsNotNull(productNameProvider, nameof(productNameProvider));
@@ -156,6 +157,6 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration
 			return string.Empty;
         }
 
-		private readonly Option<IConfirmChatInterrupt> _confirmChatInterrupt;
+		private readonly Optional.Option<IConfirmChatInterrupt> _confirmChatInterrupt;
 	}
 }
