@@ -2,6 +2,8 @@ using System.Linq;
 using NorveVia.Platform.NativeInterop.Eka.Ui;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models;
 using WifiBand = NorveVia.Kis.UI.WiFiAnalyzer.Models.WifiBand;
+using WifiSecurity = NorveVia.Kis.UI.WiFiAnalyzer.Models.WifiSecurity;
+using WifiStandard = NorveVia.Kis.UI.WiFiAnalyzer.Models.WifiStandard;
 using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.Exceptions;
