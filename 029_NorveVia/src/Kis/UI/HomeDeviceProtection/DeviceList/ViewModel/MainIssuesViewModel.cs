@@ -4,6 +4,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
     using NorveVia.Kis.UI.Services.Hdp;
     using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;
     using NorveVia.Platform.UI.Shell.Services.Hdp;
+    using IOpenPortsIssues = NorveVia.Kis.UI.Services.Hdp.IOpenPortsIssues;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.Mvvm;
 

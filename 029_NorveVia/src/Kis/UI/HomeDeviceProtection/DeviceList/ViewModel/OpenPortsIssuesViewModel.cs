@@ -5,6 +5,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
     using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;
     using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
     using NorveVia.Platform.UI.Shell.Services.Hdp;
+    using IOpenPortsIssues = NorveVia.Kis.UI.Services.Hdp.IOpenPortsIssues;
     using NorveVia.UI.Common.Statistic.UiEventStatistics;
     using NorveVia.UI.Common.Statistic.UiEventStatistics.EventModifier;
     using NorveVia.UI.Core.Statistic;
