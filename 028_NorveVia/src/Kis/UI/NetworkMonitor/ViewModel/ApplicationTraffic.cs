@@ -65,7 +65,7 @@ namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
             return bytes <= 1073741824UL
                        ? bytes > 1048576UL ? TrafficUsage.Medium :
                          bytes > 1024UL ? TrafficUsage.Low :
-                         TrafficUsage.None
+                         TrafficUsage.Unused
                        : TrafficUsage.High;
         }
 
