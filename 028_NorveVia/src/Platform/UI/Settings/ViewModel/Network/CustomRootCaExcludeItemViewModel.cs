@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.UI.Framework.Extensions.Collections;
 using TrafficMonitorCA = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings.CustomRootCA;
 
