@@ -24,6 +24,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.UiKit.Controls;
 using NorveVia.UI.Framework.UiKit.Notifications;
 using NorveVia.UI.Framework.UiKit.Services;
+using MenuItem = System.Windows.Controls.MenuItem;
 
 namespace NorveVia.UI.Core.Visuals.Statistic
 {
@@ -553,7 +554,7 @@ namespace NorveVia.UI.Core.Visuals.Statistic
         private RoutedCommand? ExtractRoutedCommand(DependencyObject targetControl) =>
             UiEventStatisticsBehaviour.GetSystemCommandType(targetControl) switch
             {
-                SystemCommandType.BrowseBack => NavigationCommands.BrowseBack,
+                SystemCommandType.BackNavigation => NavigationCommands.BrowseBack,
                 _ when targetControl is Button button && button.Command is RoutedCommand routedCommand => routedCommand,
                 _ => null
             };

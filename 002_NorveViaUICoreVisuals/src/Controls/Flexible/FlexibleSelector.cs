@@ -13,6 +13,7 @@ using NorveVia.UI.Framework.Localization.Services.Statistics;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading;
 using NorveVia.UI.Framework.UiKit.Controls;
+using static NorveVia.UI.Framework.UiKit.Extensions.DependencyObjectExtensions;
 using NorveVia.UI.Core.Visuals.Extensions;
 using MenuItem = System.Windows.Controls.MenuItem;
 
@@ -65,7 +66,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.Flexible
 
             SizeChanged += (_, _) => OnSizeChanged();
 
-            _deferredAction = Throttlers.CreateDefferedAction(InvalidateItemVisibility);
+            _deferredAction = new DeferredAction(InvalidateItemVisibility);
         }
 
         public DataTemplate ItemTemplate

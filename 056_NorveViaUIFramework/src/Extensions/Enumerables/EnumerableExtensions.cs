@@ -53,6 +53,23 @@ namespace NorveVia.UI.Framework.Extensions.Enumerables
             return source.Where(item => item.HasValue).Select(item => item.Value);
         }
 
+        /// <summary>
+        /// The sum of the selected unsigned values (System.Linq has no ulong overload); overflow throws.
+        /// </summary>
+        public static ulong Sum<T>(this IEnumerable<T> source, Func<T, ulong> selector)
+        {
+            Guard.ArgumentIsNotNull(source);
+            Guard.ArgumentIsNotNull(selector);
+
+            ulong sum = 0;
+            foreach (var item in source)
+            {
+                sum = checked(sum + selector(item));
+            }
+
+            return sum;
+        }
+
         public static bool None<T>(this IEnumerable<T> source)
         {
             return !source.Any();
