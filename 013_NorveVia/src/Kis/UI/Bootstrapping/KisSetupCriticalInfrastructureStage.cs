@@ -106,6 +106,7 @@ namespace NorveVia.Kis.UI.Bootstrapping
         protected override void RegisterInternal(IUnityContainer container)
         {
             container.RegisterLocalEkaService<IServiceManager>();
+            container.RegisterType(typeof(NorveVia.UI.Core.Log.ITracer<>), typeof(NorveVia.UI.Core.Log.Tracer<>), LifetimeType.Transient);
 
             InitCustomization(container);
             // The predicate always returns true, so the optional service is always requested.
