@@ -2,8 +2,8 @@ namespace NorveVia.UI.Core.Visuals.MarkupExtensions
 {
 	using System;
 	using Framework.Guards;
-	using Framework.Localization.Markup.Converting;
-	using Framework.Localization.Markup.Extensions.Strings;
+	using Framework.UiKit.Localization.Markup.Converting;
+	using Framework.UiKit.Localization.Markup.Extensions.Strings;
 
 	/// <summary>
 	/// Returns the value as text, or a localized default built from DefaultKey and Scope when a

@@ -10,6 +10,8 @@ using NorveVia.UI.Core.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Services;
+using IContent = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContent;
+using IContentArray = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentArray;
 
 namespace NorveVia.UI.Core.Shared.Ipm
 {
