@@ -28,6 +28,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Navigation;
 using NorveVia.UI.Platform.Ipm.Services;
 using static NorveVia.UI.Framework.Guards.Guard;
+using IActivationAware = NorveVia.UI.Common.IActivationAware;
 
 [UiEventStatistics(Send = Send.Enum)]
 public sealed class DashboardPurchaseButtonViewModel : NavigatableViewModel,
