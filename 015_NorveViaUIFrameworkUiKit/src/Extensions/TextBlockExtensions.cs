@@ -31,6 +31,12 @@ namespace NorveVia.UI.Framework.UiKit.Extensions
             return text.ToString();
         }
 
+        /// <summary>
+        /// The plain text of the content between two positions of one text container.
+        /// </summary>
+        public static string GetTextBetweenTextPointers(TextPointer start, TextPointer end)
+            => new TextRange(start, end).Text;
+
         private static void AppendInlines(StringBuilder text, IEnumerable<Inline> inlines, bool includeLineBreaks)
         {
             foreach (var inline in inlines)
