@@ -22,5 +22,12 @@ public enum PragueErrorCode
 	Prohibited = -2147483546,
 	TaskDisabled = -2147389435,
 	TaskAlreadyRunning = -1449787391,
-	LogonFailed = -2147389434
+	LogonFailed = -2147389434,
+	/// <summary>
+	/// The message handlers' names: handled is a decided request, stop_process one with no
+	/// deciders, skip_next_handlers a postponed one.
+	/// </summary>
+	prague_error_handled = OkDecided,
+	prague_error_stop_process = NoDeciders,
+	prague_error_skip_next_handlers = False
 }

@@ -123,5 +123,13 @@ public enum PragueMessageIdentifier : uint
 	KartNewVersionAlert = 0xE5E90C54u,
 	KartNewVersionInstalledAlert = 0x6FB9CD56u,
 	KartUpdateInstalledAlert = 0xE11269E5u,
-	KartRateUsAlert = 0x9F668CD9u
+	KartRateUsAlert = 0x9F668CD9u,
+	/// <summary>
+	/// The service-side names of the profile notifications above.
+	/// </summary>
+	OnServiceProfileChangedState = ProfileStateChanged,
+	OnServiceProfileCreated = ProfileCreated,
+	OnServiceProfileDeleted = ProfileDeleted,
+	OnServiceProfileModified = ProfileModified,
+	OnServiceProfileModifiedSettings = ProfileSettingsModified
 }

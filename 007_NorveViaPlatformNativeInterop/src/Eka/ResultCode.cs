@@ -501,5 +501,13 @@ namespace NorveVia.Platform.NativeInterop.Eka
         Cancelled = eOperationCanceled,
         CancellationPending = eRequestCanceled,
         PasswordIncorrect = eWrongPassword,
+        DataNotFound = eNotFound,
+        NotInitialized = eNotInitialized,
+        UiStatisticsDisabled = eKsnDisabledByProduct,
+        rcUiStatisticDisabled = eKsnDisabledByProduct,
+        Eka_Ok = sOk,
+        RESULT_CODE_OK = sOk,
+        ResultFail = eFail,
+        NOT_FOUND = eNotFound,
     }
 }

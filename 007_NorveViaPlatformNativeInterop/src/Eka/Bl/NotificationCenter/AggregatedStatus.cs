@@ -24,5 +24,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     /// Has the value 11. Append any new status after it.
     /// </summary>
     EndOfLife,
+    /// <summary>
+    /// Trusted is a status of its own (12); the other names below are the shell's spellings of
+    /// the statuses above.
+    /// </summary>
+    Trusted,
+    Protected = ComputerIsProtected,
+    Warning = ComputerSecurityIsAtRisk,
+    LicenseExpired = LicenseCritical,
+    LicenseLimitExceeded = LicenseWarning,
+    ProtectionExpired = ProtectionDisabled,
+    ProtectionStateUnknown = ProtectionMightBeAtRisk,
+    SomeComponentsDisabled = SomeComponentsAreOff,
 	}
 }

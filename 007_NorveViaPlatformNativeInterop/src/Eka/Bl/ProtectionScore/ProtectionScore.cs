@@ -144,6 +144,35 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
         /// This is a count sentinel rather than a feature. It equals the number of entries above
         /// (33) and must stay last.
         /// </summary>
-        FeaturesCount
+        FeaturesCount,
+
+        /// <summary>
+        /// The names the shell's promo selector uses for the same features, in the same order.
+        /// </summary>
+        IdentityShield = IdentityProtectionWallet,
+        Backup = BackupAndRestore,
+        Encryption = SecretVault,
+        StalkerProtection = StalkerwareDetection,
+        ApplicationControl = IntrusionPrevention,
+        OtherSpywareProtection = ViolationControl,
+        RemoteControlDetection = RemoteAccessDetection,
+        CompromisedAccounts = AccountCheck,
+        CompromisedPhoneNumber = IdentityTheftCheck,
+        PasswordManager = Zalsalio,
+        Protection = WebAntivirus,
+        DoNotTrack = PrivateBrowsing,
+        IdentityShield_VHP = PasswordSafetyStatus,
+        IdentityProtection = SafeMoney,
+        Antispam = Kwc,
+        WebCamControl = WebcamAndMicProtection,
+        PatchManagement = AppUpdater,
+        DuplicateFiles = Duplicates,
+        BigFiles = LargeFiles,
+        SpeedUpComputer = PcSpeedUp,
+        DontDisturb = DoNotDisturbMode,
+        AdwareRemoval = AdwareRemover,
+        SaveEnergy = BatterySaver,
+        AutomaticPatchInstallation = DaldarioProtectionExtension,
+        OldPrograms = UnusedApps,
     }
 }

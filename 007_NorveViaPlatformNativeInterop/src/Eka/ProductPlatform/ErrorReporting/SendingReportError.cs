@@ -25,5 +25,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting // 
 		ProxyWrongCrendentials = 9,
 		OtherNetworkError = 10,
 		InsufficientDiskSpace = 11,
+		SENDING_ERROR_NONE = Unknown,
 	}
 }

@@ -117,6 +117,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         ProtectionSwitchOff,
         SetSchedule,
         UcpConnectionSuccess,
+        SettingsChanged,
+        SettingsChangedStatus,
+        SettingsChangedValue,
     }
 
     public enum EventGroup : uint

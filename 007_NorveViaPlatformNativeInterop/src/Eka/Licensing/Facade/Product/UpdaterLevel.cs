@@ -17,6 +17,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         UpdateBlacklistFirst = 2,
         DowngradeUpdates = 3,
         FullUpdate = 4,
+        /// <summary>
+        /// The shell's name for a level that takes every update.
+        /// </summary>
+        Ready = FullUpdate,
     }
     #endregion
 }
