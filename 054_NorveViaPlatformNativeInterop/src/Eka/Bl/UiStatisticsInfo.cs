@@ -40,7 +40,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
                 void* pointer = m_holder.GetValue ();
                 // The returned list is a live view bound to this holder and field address, not a
                 // copy; it reflects later native changes.
-                var result = new NorveVia.Platform.NativeInterop.Details.ls(new StructHolderFieldReference(m_holder, pointer));
+                var result = new NorveVia.Platform.NativeInterop.Details.UiStatisticsMapItemVector(new StructHolderFieldReference(m_holder, pointer));
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
                 return result;
@@ -51,7 +51,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             get {
                 // Filters start 16 bytes into the struct, straight after the events map list.
                 void* pointer = ((byte*)m_holder.GetValue () + 16);
-                var result = new NorveVia.Platform.NativeInterop.Details.lt(new StructHolderFieldReference(m_holder, pointer));
+                var result = new NorveVia.Platform.NativeInterop.Details.UiStatisticsFilterItemVector(new StructHolderFieldReference(m_holder, pointer));
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
                 return result;
