@@ -47,10 +47,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.ParentalControl
     public enum MessageBlockReason : uint { ContactInBlackList = 0, ContactNotInWhiteList = 1, UnknownContactSuppressed = 2, PersonalInfoSending = 3 }
     public enum WebSiteBlockReason : uint { BlackList = 0, Uncontrolled = 1, CategoryDeny = 2, PersonalInfo = 3 }
 }
-namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.ProductState
-{
-    public enum SilentInstallResult : uint { Success = 0, UserCancel = 1, CannotAccessDistr = 2, FilesCorrupted = 3, FilesNotSigned = 4, NotAdmin = 5, Prerequisites = 6, MsiError = 7, OutOfSpace = 8, UnknownError = 9, IncompatibleSoftware = 10, DotNetInstallFailed = 11, SubscriptionActivationError = 12 }
-}
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Balloons.Updater
 {
     public enum UpdateResult : uint { Succeeded = 0, NothingToUpdate = 1, Failed = 2 }
