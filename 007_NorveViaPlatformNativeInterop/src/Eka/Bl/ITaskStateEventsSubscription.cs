@@ -14,7 +14,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// overloads return a subscription object instead.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)] bool SubscribeOnTaskTypeEvents(string taskType, ITaskStateEvents handler);
-        TaskStateEvents SubscribeOnTaskEvents(string taskName);
-        TaskStateEvents Subscribe();
+        AppCore.TaskManager.V2.TaskStateEvents SubscribeOnTaskEvents(string taskName);
+        AppCore.TaskManager.V2.TaskStateEvents Subscribe();
     }
 }

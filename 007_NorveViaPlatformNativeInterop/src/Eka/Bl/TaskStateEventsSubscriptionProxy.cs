@@ -12,8 +12,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         }
         bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ITaskStateEventsSubscription.SubscribeOnTaskTypeEvents(string @taskType, global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskStateEvents @handler) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
-        global::NorveVia.Platform.NativeInterop.Eka.TaskStateEvents global::NorveVia.Platform.NativeInterop.Eka.Bl.ITaskStateEventsSubscription.SubscribeOnTaskEvents(string @taskName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskStateEvents global::NorveVia.Platform.NativeInterop.Eka.Bl.ITaskStateEventsSubscription.SubscribeOnTaskEvents(string @taskName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
-        global::NorveVia.Platform.NativeInterop.Eka.TaskStateEvents global::NorveVia.Platform.NativeInterop.Eka.Bl.ITaskStateEventsSubscription.Subscribe() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskStateEvents global::NorveVia.Platform.NativeInterop.Eka.Bl.ITaskStateEventsSubscription.Subscribe() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
