@@ -38,7 +38,7 @@ namespace NorveVia.Kes.UI.Agreements.Eula
                                         KesEulaAgreementManager kesEulaAgreementManager)
         {
             return _windowLauncher.Value.ShowDialog<KesEulaAgreementView, KesEulaAgreementViewModel>(
-                createViewModel: () =>
+                viewModelFactory: () =>
                                  {
                                      // OnType limits the overrides to the
                                      // KesEulaAgreementViewModel constructor; its other
