@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Windows.Input;
 using NorveVia.Kart.UI.Registration.Extensions;
 using NorveVia.Kart.UI.Registration.Services;

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Input;
 using NorveVia.Kart.UI.Registration.Services;
 using NorveVia.UI.Core.Times;
