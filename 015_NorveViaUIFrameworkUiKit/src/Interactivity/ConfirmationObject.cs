@@ -32,7 +32,7 @@ namespace NorveVia.UI.Framework.UiKit.Interactivity
         /// <summary>
         /// Confirms the interaction, when <see cref="CanConfirm"/> allows it.
         /// </summary>
-        public ICommand ConfirmCommand { get; }
+        public DelegateCommand ConfirmCommand { get; }
 
         /// <summary>
         /// Whether the user confirmed; an action that shows the interaction sets it before handling it.

@@ -14,6 +14,11 @@ namespace NorveVia.UI.Framework.UiKit.Interactivity
         public new void Raise(T confirmation, Action onConfirmed) => Raise(confirmation, onConfirmed, null);
 
         /// <summary>
+        /// Raises the confirmation; <paramref name="onConfirmed"/> gets the confirmed object.
+        /// </summary>
+        public void Raise(T confirmation, Action<T> onConfirmed) => Raise(confirmation, () => onConfirmed?.Invoke(confirmation), null);
+
+        /// <summary>
         /// Raises the confirmation; <paramref name="onConfirmed"/> or <paramref name="onCancelled"/> runs on the decision.
         /// </summary>
         public void Raise(T confirmation, Action onConfirmed, Action onCancelled)
