@@ -11,7 +11,7 @@ using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemIntegrityMonitor;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl;
 using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
-using NorveVia.Platform.NativeInterop.Eka.ControlFeatures.Engines;
+using NorveVia.Platform.NativeInterop.Eka.Cf.Engines;
 using NorveVia.Platform.NativeInterop.Common;
 using NorveVia.Platform.NativeInterop.Eka.WebControl.Manageability;
 using NorveVia.Platform.NativeInterop.Eka.Ksvla.Viis;
@@ -415,12 +415,12 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
     }
 
-    internal partial class ContentCategoryList : Details.VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.ControlFeatures.Engines.ContentCategory>
+    internal partial class ContentCategoryList : Details.VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Cf.Engines.ContentCategory>
     {
         public ContentCategoryList(IStructHolder holder) : base(holder)
         {
         }
-        public override void Add(NorveVia.Platform.NativeInterop.Eka.ControlFeatures.Engines.ContentCategory item)
+        public override void Add(NorveVia.Platform.NativeInterop.Eka.Cf.Engines.ContentCategory item)
         {
             InsertImpl(Count, item);
         }
@@ -428,7 +428,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         /// Linear search from the front. It returns the first matching position, or -1 when nothing
         /// matches, including when the list is empty.
         /// </summary>
-        public override int IndexOf(NorveVia.Platform.NativeInterop.Eka.ControlFeatures.Engines.ContentCategory item)
+        public override int IndexOf(NorveVia.Platform.NativeInterop.Eka.Cf.Engines.ContentCategory item)
         {
             int count = Count;
             for (int i = 0; i < count; ++i)
@@ -445,7 +445,7 @@ namespace NorveVia.Platform.NativeInterop.Details
             GC.KeepAlive(this);
             return -1;
         }
-        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.ControlFeatures.Engines.ContentCategory item)
+        public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Cf.Engines.ContentCategory item)
         {
             if (index < 0 && index > Count)
                 throw new ArgumentOutOfRangeException();

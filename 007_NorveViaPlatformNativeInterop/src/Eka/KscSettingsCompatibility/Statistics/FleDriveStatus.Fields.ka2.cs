@@ -1,0 +1,72 @@
+// The fields of the FleDriveStatus record that its Equals compares. The layout is inferred from the callers,
+// not known: the fields follow in the order Equals reads them, after InstanceId at offset 0; a native text takes 32
+// bytes, a vector 16, a state or percent 4 bytes (uint: the code names no enum for it), a duration or count 8.
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Statistics
+{
+    public partial class FleDriveStatus
+    {
+        public unsafe string CurrentEncryptingFile
+        {
+            get
+            {
+                string result = new string(Module1.ReadNativeChars((global::NativeLayouts.types.NativeCharBuffer*)((byte*)GetNativeValue() + 32)));
+                global::System.GC.KeepAlive(this);
+                return result;
+            }
+        }
+        public unsafe uint ConversionState
+        {
+            get
+            {
+                uint result = *(uint*)((byte*)GetNativeValue() + 64);
+                global::System.GC.KeepAlive(this);
+                return result;
+            }
+        }
+        public unsafe uint FailureReason
+        {
+            get
+            {
+                uint result = *(uint*)((byte*)GetNativeValue() + 68);
+                global::System.GC.KeepAlive(this);
+                return result;
+            }
+        }
+        public unsafe ulong ElapsedDuration
+        {
+            get
+            {
+                ulong result = *(ulong*)((byte*)GetNativeValue() + 72);
+                global::System.GC.KeepAlive(this);
+                return result;
+            }
+        }
+        public unsafe ulong RemainingDuration
+        {
+            get
+            {
+                ulong result = *(ulong*)((byte*)GetNativeValue() + 80);
+                global::System.GC.KeepAlive(this);
+                return result;
+            }
+        }
+        public unsafe uint CompletionPercent
+        {
+            get
+            {
+                uint result = *(uint*)((byte*)GetNativeValue() + 88);
+                global::System.GC.KeepAlive(this);
+                return result;
+            }
+        }
+        public unsafe ulong NumberFilesLeft
+        {
+            get
+            {
+                ulong result = *(ulong*)((byte*)GetNativeValue() + 96);
+                global::System.GC.KeepAlive(this);
+                return result;
+            }
+        }
+    }
+}
