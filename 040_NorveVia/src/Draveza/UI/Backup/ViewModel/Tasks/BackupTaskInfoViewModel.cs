@@ -36,6 +36,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.ThirdParty.Threading;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.Threading.Timers;
+using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services;
 
