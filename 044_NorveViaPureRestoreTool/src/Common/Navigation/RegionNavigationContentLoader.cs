@@ -40,7 +40,7 @@ namespace NorveVia.Pure.RestoreTool.Common.Navigation
             return content;
         }
 
-        private sealed class InnerRegionNavigationContentLoader : Prism.Regions.RegionNavigationContentLoader
+        private sealed class InnerRegionNavigationContentLoader : global::Prism.Regions.RegionNavigationContentLoader
         {
             public InnerRegionNavigationContentLoader(IServiceLocator serviceLocator)
                 : base(serviceLocator)

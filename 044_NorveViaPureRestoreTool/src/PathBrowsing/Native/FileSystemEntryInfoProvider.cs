@@ -1,5 +1,6 @@
 using IntPtr = nint;
 using NorveVia.Pure.RestoreTool.Common.Collections;
+using NorveVia.UI.Common.Collections;
 using NorveVia.Pure.RestoreTool.Common.Log;
 using NorveVia.Pure.RestoreTool.Common.Threading;
 using NorveVia.UI.Core;

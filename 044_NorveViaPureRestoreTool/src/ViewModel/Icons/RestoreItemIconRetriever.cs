@@ -7,6 +7,8 @@ using NorveVia.UI.Framework.Threading.Executing;
 
 namespace NorveVia.Pure.RestoreTool.ViewModel.Icons;
 
+using Environment = System.Environment;
+
 public sealed class RestoreItemIconRetriever : IAsyncFieldRetriever<IIconController, ImageSource>
 {
     private readonly ConcurrentDictionary<IconType, Lazy<ImageSource>> _folderIcons = new();
