@@ -20,7 +20,7 @@ namespace NorveVia.Pure.RestoreTool.Common
         /// <summary>
         /// Percent-escapes the name, so characters like '+' in nested type names are safe in a URI.
         /// </summary>
-        public static string GetEscapedName(string typeName)
+        public static string GetEscapedName(this string typeName)
         {
             return Uri.EscapeDataString(typeName);
         }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using NorveVia.Pure.RestoreTool.Common.FileSystem;
+using DriveChecker = NorveVia.UI.Common.FileSystem.DriveChecker;
 
 using DriveInfo = NorveVia.Pure.RestoreTool.Common.Drives.DriveInfo;
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 
 using NorveVia.Pure.RestoreTool.Common.FileSystem;
+using DriveChecker = NorveVia.UI.Common.FileSystem.DriveChecker;
 using NorveVia.UI.Core.LongNameIO;
 
 namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity

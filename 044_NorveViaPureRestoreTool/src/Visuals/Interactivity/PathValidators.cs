@@ -1,6 +1,7 @@
 using System;
 
 using NorveVia.Pure.RestoreTool.Common.FileSystem;
+using DriveChecker = NorveVia.UI.Common.FileSystem.DriveChecker;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Framework.Guards;
 

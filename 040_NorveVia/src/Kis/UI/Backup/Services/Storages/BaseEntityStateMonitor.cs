@@ -1,3 +1,4 @@
+using CancellationToken = System.Threading.CancellationToken;
 using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Core.Times;
 using NorveVia.UI.Core.Threading;
