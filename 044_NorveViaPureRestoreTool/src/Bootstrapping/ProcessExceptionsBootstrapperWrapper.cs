@@ -6,6 +6,8 @@ using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Pure.RestoreTool.Bootstrapping
 {
+  using Environment = System.Environment;
+
   /// <summary>
   /// It's very important to call InitHandlers() before any other code - so we have a chance to catch early at startup exceptions and handle them.
   /// </summary>

@@ -23,6 +23,8 @@ using Microsoft.Win32.SafeHandles;
 
 namespace NorveVia.Pure.RestoreTool.Common.FileSystem
 {
+    using Environment = System.Environment;
+
     /// <summary>
     /// Checks whether the current user may write a file and whether another process holds it open.
     /// Failures go to a handler instead of being thrown.
@@ -55,7 +57,7 @@ namespace NorveVia.Pure.RestoreTool.Common.FileSystem
             FileAttributeFlags fileAttributes = default;
             // Attributes are read first. An unreachable path stops here, and the directory and
             // read-only flags steer the open test below.
-            int exceptionErrorCode = LongPathFile.TryGetFileAttributes(normalizedPath, ref fileAttributes);
+            int exceptionErrorCode = LongPathFile.TryGetFileAttributes(normalizedPath, out fileAttributes);
             if (exceptionErrorCode != 0)
             {
                 accessToPathErrorHandler(filePath, exceptionErrorCode);

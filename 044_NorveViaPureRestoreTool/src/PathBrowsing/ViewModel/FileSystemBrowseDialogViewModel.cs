@@ -22,6 +22,8 @@ using NorveVia.UI.Framework.Threading.Executing;
 
 namespace NorveVia.Pure.RestoreTool.PathBrowsing.ViewModel
 {
+    using Environment = System.Environment;
+
     public sealed class FileSystemBrowseDialogViewModel : PathBrowseDialogViewModelBase<FileSystemPathItemBase>, IDisposable, IActivationAware
     {
         private BrowseContext _browseContext;

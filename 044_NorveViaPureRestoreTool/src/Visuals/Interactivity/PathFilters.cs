@@ -7,6 +7,8 @@ using NorveVia.UI.Core.LongNameIO;
 
 namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 {
+    using Environment = System.Environment;
+
     /// <summary>
     /// Predicates that decide which entries a browse dialog shows. Unlike PathValidators, they do
     /// not expand environment variables.

@@ -7,6 +7,8 @@ using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 {
+    using Environment = System.Environment;
+
     /// <summary>
     /// Validators return the first error found, or None. Most of them expand environment variables
     /// and check length before anything else, so an empty or over-long input never reaches the

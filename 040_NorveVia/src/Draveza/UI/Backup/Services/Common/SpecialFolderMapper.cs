@@ -15,7 +15,7 @@ namespace NorveVia.Kis.UI.Backup.Services.Common
 
 			// Both the lookup key and the stored keys are canonical names, so different spellings
 			// of one folder still match.
-			if (!LongPath.TryGetCanonicalName(path, ref path) ||
+			if (!LongPath.TryGetCanonicalName(path, out path) ||
 				!_specialFolders.Value.TryGetValue(path, out var specialFolder))
 			{
 				return null;
