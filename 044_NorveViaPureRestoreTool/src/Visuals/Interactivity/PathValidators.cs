@@ -207,7 +207,7 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 
             path = Environment.ExpandEnvironmentVariables(path);
 
-            return LongPath.IsPathLengthValid(path) ? PathValidationError.None : PathValidationError.ExceedMaxAllowedPathLength;
+            return LongPath.IsPathLengthValid(path) ? PathValidationError.None : PathValidationError.IsTooLong;
         }
 
         private static PathValidationError CheckPathExists(string path)
@@ -260,7 +260,7 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 
             path = Environment.ExpandEnvironmentVariables(path);
 
-            return LongPath.IsDriveRoot(path) ? PathValidationError.DisallowSelectFullDrive : PathValidationError.None;
+            return LongPath.IsDriveRoot(path) ? PathValidationError.IsFullDrive : PathValidationError.None;
         }
     }
 }
