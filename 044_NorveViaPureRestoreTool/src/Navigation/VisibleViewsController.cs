@@ -25,6 +25,6 @@ namespace NorveVia.Pure.RestoreTool.Navigation
         /// The false argument is passed through to the region manager lookup unchanged.
         /// </summary>
         protected override DependencyObject FindActiveViewInRegion(string regionName, string viewId) =>
-            _regionManager.FindActiveViewInRegion(regionName, viewId, false);
+            _regionManager.FindActiveViewInRegion(regionName, viewId, false) as DependencyObject;
     }
 }

@@ -7,6 +7,9 @@ using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Log;
 
 using Prism.Regions;
+using IdentityEqualityComparer = NorveVia.UI.IdentityEqualityComparer;
+using RegionNavigationJournal = NorveVia.UI.Common.Navigation.RegionNavigationJournal;
+using ViewLifeTimeInfoProvider = NorveVia.UI.Common.Navigation.ViewLifeTimeInfoProvider;
 
 namespace NorveVia.Pure.RestoreTool.Common.Navigation
 {
