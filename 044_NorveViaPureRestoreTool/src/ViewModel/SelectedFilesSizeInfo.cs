@@ -1,3 +1,4 @@
+using System.Threading;
 using NorveVia.Pure.RestoreTool.Common.Log;
 using NorveVia.Pure.RestoreTool.Services;
 using NorveVia.UI.Framework.Guards;
