@@ -2,10 +2,13 @@ using System;
 using System.IO;
 
 using NorveVia.Pure.RestoreTool.Common.FileSystem;
+using DriveChecker = NorveVia.UI.Common.FileSystem.DriveChecker;
 using NorveVia.UI.Core.LongNameIO;
 
 namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 {
+    using Environment = System.Environment;
+
     /// <summary>
     /// Predicates that decide which entries a browse dialog shows. Unlike PathValidators, they do
     /// not expand environment variables.

@@ -1,11 +1,14 @@
 using System;
 
 using NorveVia.Pure.RestoreTool.Common.FileSystem;
+using DriveChecker = NorveVia.UI.Common.FileSystem.DriveChecker;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 {
+    using Environment = System.Environment;
+
     /// <summary>
     /// Validators return the first error found, or None. Most of them expand environment variables
     /// and check length before anything else, so an empty or over-long input never reaches the
@@ -204,7 +207,7 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 
             path = Environment.ExpandEnvironmentVariables(path);
 
-            return LongPath.IsPathLengthValid(path) ? PathValidationError.None : PathValidationError.ExceedMaxAllowedPathLength;
+            return LongPath.IsPathLengthValid(path) ? PathValidationError.None : PathValidationError.IsTooLong;
         }
 
         private static PathValidationError CheckPathExists(string path)
@@ -257,7 +260,7 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 
             path = Environment.ExpandEnvironmentVariables(path);
 
-            return LongPath.IsDriveRoot(path) ? PathValidationError.DisallowSelectFullDrive : PathValidationError.None;
+            return LongPath.IsDriveRoot(path) ? PathValidationError.IsFullDrive : PathValidationError.None;
         }
     }
 }
