@@ -4,7 +4,7 @@ using System.Xml.Linq;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Core.Rebranding;
-using NorveVia.UI.Framework.Eka.Optional;
+using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 

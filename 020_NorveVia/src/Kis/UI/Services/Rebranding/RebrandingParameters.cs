@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml.Linq;
 using NorveVia.Platform.BL.Contracts.SingleSignOn;
 using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.UI.Core;
 using NorveVia.UI.Core.Rebranding;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Log;
