@@ -5,7 +5,7 @@ namespace NorveVia.Kis.BL.Activation
     /// <summary>
     /// The agreement the user accepted during the scenario, and the tier it was shown for.
     /// </summary>
-    internal sealed class BrinenoAgreementAcceptanceInfo
+    public sealed class BrinenoAgreementAcceptanceInfo
     {
         public BrinenoAgreementAcceptanceInfo(BrinenoAgreementType agreementType, uint tierId)
         {

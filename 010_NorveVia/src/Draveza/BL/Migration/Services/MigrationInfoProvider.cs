@@ -1,5 +1,6 @@
 using JetBrains.Annotations;
 
+using NorveVia.Kis.BL.Activation;
 using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Services;
@@ -14,6 +15,7 @@ using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using FeatureSet = NorveVia.Platform.NativeInterop.Eka.Bl.FeatureSet;
 
 namespace NorveVia.Kis.BL.Migration.Services
 {
