@@ -21,6 +21,26 @@ namespace NorveVia.UI.Common
 
         SomeBasesNeedUpdate,
 
-        NoTasksAvailable
+        NoTasksAvailable,
+
+        Uninitialized,
+
+        Rollback,
+
+        TechnicalError,
+
+        Unavailable,
+
+        Deprecated,
+
+        // Other spellings of the members above.
+        Valid = Actual,
+        OutOfDate = Old,
+        BasesAreCorrupted = Corrupted,
+        BasesVeryOld = VeryOld,
+        BasesOld = Old,
+        BasesOldGrace = OldInGracePeriod,
+        ProductOrOsNeedRestartForUpdatingBases = UpdatedAndRebootNeeded,
+        ProductNeedRestart = UpdatedAndProductRestartNeeded
     }
 }

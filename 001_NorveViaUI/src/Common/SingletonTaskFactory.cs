@@ -45,4 +45,15 @@ namespace NorveVia.UI.Common
         private readonly Func<TArgs, Task<TResult>> _factoryFunction;
         private readonly object _syncObject = new object();
     }
+
+    /// <summary>The same for a task without args or result: GetTask() returns the pending task while one runs.</summary>
+    public class SingletonTaskFactory : SingletonTaskFactory<object, object>
+    {
+        public SingletonTaskFactory(Func<Task> factoryFunction)
+            : base(async _ => { await factoryFunction(); return null; })
+        {
+        }
+
+        public Task GetTask() => GetTask(null);
+    }
 }

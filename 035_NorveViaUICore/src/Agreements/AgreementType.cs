@@ -29,9 +29,13 @@ namespace NorveVia.UI.Core.Agreements
         DaldarioDeliveryOptimization,
         AppEula,
         AppCasEula,
+        OemAgreement,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,
-        RdpAgreement = RDP
+        RdpAgreement = RDP,
+        EULA = Eula,
+        KsnAgreement = Ksn,
+        SdWanRuVpnStatement = SdWanVpnStatement
     }
 }

@@ -29,7 +29,7 @@ namespace NorveVia.UI.Common.Prism.Extensions
     /// <param name="newValue">New Field value</param>
     /// <param name="propertyName">The name of the property that has been changed.</param>
     /// <returns>Returns true if new field value has been set</returns>
-    public static bool SetValue<TValue>(this BindableBase notificationObject, ref TValue value, TValue newValue, string propertyName)
+    public static bool SetValue<TValue>(this BindableBase notificationObject, ref TValue value, TValue newValue, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
     {
       Guard.ArgumentIsNotNull(notificationObject, null, nameof(notificationObject));
       Guard.ArgumentIsNotNull(propertyName, null, nameof(propertyName));
