@@ -252,6 +252,10 @@ namespace NorveVia.UI.Platform.Services.Alerts
         High = 0,
         Medium = 1,
         Low = 2,
+        // Other spellings (the attention styles the views show them in).
+        Critical = High,
+        Warning = Medium,
+        Success = Low,
     }
     public interface IAlertContext
     {

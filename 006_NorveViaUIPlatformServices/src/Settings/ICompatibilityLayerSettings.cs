@@ -8,7 +8,7 @@ namespace NorveVia.UI.Platform.Services.Settings
 /// Settings stored through the compatibility layer and identified by SettingsId.
 /// </summary>
 public interface ICompatibilityLayerSettings<TSettings> :
-    ISettingsWithEnabledAndLevel<TSettings>
+    ISettingsWithEnabledAndLevel<TSettings>, IDeferredChanges
 {
     CompatibleSettingsId SettingsId { get; }
     bool IsReset { get; }

@@ -89,10 +89,9 @@ public enum ToastAction
     EnableSelfDefence,
     OpenProblemListSkippedGroup,
     OpenIpmAlias,
-    /// <summary>
-    /// OpenUrl is the last implicit member.
-    /// </summary>
     OpenUrl,
+    OpenProtectionStatus,
+    AntiVirusLink,
     IPM_LicenseManager = 256, // platform/applications/platformrdm/product/common/protocols/endpointsyncprotocol/sync_common/procedures_structures/ipmreports.h
     IPM_SubscriptionProvider,
     IPM_CloudProtection,
