@@ -7,4 +7,5 @@ public enum SystemCommandType
 {
     None,
     BackNavigation,
+    BrowseBack = BackNavigation,
 }
