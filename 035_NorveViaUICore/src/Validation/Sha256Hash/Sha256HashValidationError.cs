@@ -24,4 +24,11 @@ public enum Sha256HashValidationError
     /// SHA-256 hash symbols invalid
     /// </summary>
     InvalidSimbols,
+
+    /// <summary>
+    /// SHA-256 hash has not been validated yet
+    /// </summary>
+    NotValidated,
+
+    None = Ok,
 }
