@@ -3,6 +3,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Core.Ucp;
+using Captcha = NorveVia.UI.Core.Ucp.Captcha;
 
 namespace NorveVia.Kis.UI.Ucp.Chat.Messages
 {
