@@ -20,8 +20,6 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Services;
 using NorveVia.UI.Framework.ThirdParty.Threading;
-using IContent = NorveVia.Platform.NativeInterop.Eka.Ipm.IContent;
-using IContentArray = NorveVia.Platform.NativeInterop.Eka.Ipm.IContentArray;
 
 namespace NorveVia.UI.Platform.Ipm.Services;
 
