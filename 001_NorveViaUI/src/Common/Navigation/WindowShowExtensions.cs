@@ -15,5 +15,15 @@ namespace NorveVia.UI.Common.Navigation
             options.BringToTop = bringToTop;
             window.ShowWithOptions(options);
         }
+
+        /// <summary>
+        /// Shows and activates the window in front of the others.
+        /// </summary>
+        public static void ShowInFront(this Window window)
+        {
+            var options = WindowPresentationOptions.DefaultOptionsForWindow();
+            options.ShowAlgorithm = WindowPresentationShowAlgorithm.ShowWindowInFront;
+            window.ShowWithOptions(options);
+        }
     }
 }

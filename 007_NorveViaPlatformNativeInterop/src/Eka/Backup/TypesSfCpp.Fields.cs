@@ -124,6 +124,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
 
     public partial class FileInfo
     {
+        /// <summary>
+        /// A new native record, filled through the setters (the restore tool makes one per file it lists).
+        /// </summary>
+        public FileInfo()
+        {
+        }
+
         public string Name
         {
             get { string result = m_holder.GetString(32, 32, 1); GC.KeepAlive(this); return result; }
@@ -133,6 +140,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
         public string Extension
         {
             get { string result = m_holder.GetString(64, 32, 2); GC.KeepAlive(this); return result; }
+            set { m_holder.SetString(value, 64, 32); GC.KeepAlive(this); }
         }
 
         public ulong Size
@@ -161,6 +169,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
         public uint Versions
         {
             get { uint result = m_holder.Read<uint>(128, 4); GC.KeepAlive(this); return result; }
+            set { m_holder.Write(value, 128, 4); GC.KeepAlive(this); }
         }
 
         public bool IsDeleted

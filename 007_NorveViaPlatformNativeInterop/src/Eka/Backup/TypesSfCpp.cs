@@ -172,6 +172,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
                 GC.KeepAlive(this);
                 return result;
             }
+            set { m_holder.SetString(value, 0, 32); GC.KeepAlive(this); }
         }
         [return: MarshalAs(UnmanagedType.U1)]
         public override unsafe bool Equals(object obj)
