@@ -12,6 +12,8 @@ namespace NorveVia.UI.Core.Statistic
 
 		public string Identifier { get; set; }
 
+		public string EnumProperty { get; set; }
+
 		public string ShownEnumProperty { get; set; }
 
 		public string ShownAdditionalEnumProperty { get; set; }

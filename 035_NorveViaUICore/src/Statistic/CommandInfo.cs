@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Input;
 
 using NorveVia.UI.Framework.Guards;
@@ -20,6 +21,15 @@ namespace NorveVia.UI.Core.Statistic
 			: this(statisticObject as ICommand, commandName, commandContainerViewModel, commandSourceObject)
 		{
 			IsImplementerOfIStatisticObject = isImplementerOfIStatisticObject;
+		}
+
+		public CommandInfo(ICommand command, PropertyInfo commandProperty, object viewModel, object commandSourceObject, bool isIgnored) : base(isIgnored, viewModel)
+		{
+			Command = command;
+			// The command is named after the view model property that holds it; a view model that
+			// owns the command without such a property leaves the name null.
+			CommandName = commandProperty?.Name;
+			CommandSourceObject = commandSourceObject;
 		}
 
 		public CommandInfo(string controlKey, string parentViewName, object viewModel, bool isIgnored = false) : base(isIgnored, viewModel)
