@@ -67,6 +67,7 @@ namespace NorveVia.UI.Framework.Services.Localization { internal static class Na
 namespace NorveVia.UI.Framework.Services.Notifications { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Services.ScopeService { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Settings { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Structure { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.TheOldWay { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Threading.Actor { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Threading.Executing.Executors { internal static class NamespaceDoc { } }

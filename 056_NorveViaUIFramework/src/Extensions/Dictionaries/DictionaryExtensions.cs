@@ -39,5 +39,17 @@ namespace NorveVia.UI.Framework.Extensions.Dictionaries
         public static TValue GetValueOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, Func<TValue> defaultValueFactory)
             => dictionary.TryGetValue(key, out var value) ? value : defaultValueFactory();
 
+        /// <summary>
+        /// The value under the key, or the type's default when the key is missing.
+        /// </summary>
+        public static TValue GetValueOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key)
+            => dictionary.TryGetValue(key, out var value) ? value : default;
+
+        /// <summary>
+        /// The value under the key, or <paramref name="defaultValue"/> when the key is missing.
+        /// </summary>
+        public static TValue GetValueOrDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key, TValue defaultValue)
+            => dictionary.TryGetValue(key, out var value) ? value : defaultValue;
+
     }
 }

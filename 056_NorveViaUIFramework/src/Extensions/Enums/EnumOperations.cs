@@ -46,9 +46,17 @@ namespace NorveVia.UI.Framework.Extensions.Enums
         /// <summary>
         /// Whether <paramref name="value"/> is the value of a declared member of <typeparamref name="TEnum"/>.
         /// </summary>
-        public static bool IsValidValue<TEnum>(IConvertible value) where TEnum : struct, Enum
+        public static bool IsValidValue<TEnum>(this IConvertible value) where TEnum : struct, Enum
         {
             return Enum.IsDefined(typeof(TEnum), Enum.ToObject(typeof(TEnum), ToBits(value)));
+        }
+
+        /// <summary>
+        /// Whether <paramref name="value"/> is a declared member of its enum.
+        /// </summary>
+        public static bool IsValidValue<TEnum>(this TEnum value) where TEnum : struct, Enum
+        {
+            return Enum.IsDefined(typeof(TEnum), value);
         }
 
         /// <summary>
