@@ -15,6 +15,17 @@ public abstract class UiNotificationContentHandler<TData> : IUiNotificationConte
 
 	private string? _currentNotificationTag;
 
+	public bool TryProcess(string tag, EkaStruct data, IUnknownInterface ipmContent)
+	{
+		if (data is not TData notification || !ProcessNotification(tag, notification, ipmContent))
+		{
+			return false;
+		}
+
+		_currentNotificationTag = tag;
+		return true;
+	}
+
 	public bool TryRevoke(string tag)
 	{
 		// Revoked notification have to be processed if it has been processed before
