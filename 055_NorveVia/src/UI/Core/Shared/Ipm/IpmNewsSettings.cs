@@ -2,6 +2,7 @@ using System;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 using NorveVia.UI.Core.Events;
+using NorveVia.UI.Common.Eka;
 using NorveVia.UI.Core.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Services;
