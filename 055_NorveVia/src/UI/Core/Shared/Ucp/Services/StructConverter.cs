@@ -13,6 +13,8 @@ using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.UI.Core.Shared.Ucp.Services
 {
+    using Platform = NorveVia.Platform;
+
     /// <summary>
     /// Converts account, second-factor and captcha data between the native interop layer and the UI
     /// layer.
