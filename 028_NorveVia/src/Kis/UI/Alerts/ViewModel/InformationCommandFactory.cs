@@ -247,7 +247,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
                     AlertTracer.TraceProcessingInformation(action, "Going to show link {0}", link.Value);
                     WebBrowserLauncher.OpenInDefaultBrowserAsync(link.Value);
                 }, 
-                canNavigate: () => !string.IsNullOrEmpty(link.Value));
+                canExecuteMethod: () => !string.IsNullOrEmpty(link.Value));
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
                     AlertTracer.TraceInformation("Going to show link {0}", link.Value);
                     WebBrowserLauncher.OpenInDefaultBrowserAsync(link.Value);
                 },
-                canNavigate: () => !string.IsNullOrEmpty(link.Value));
+                canExecuteMethod: () => !string.IsNullOrEmpty(link.Value));
         }
     }
 }
