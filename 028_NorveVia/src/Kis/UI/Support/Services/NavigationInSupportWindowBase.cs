@@ -76,7 +76,7 @@ namespace NorveVia.Kis.UI.Support.Services
             });
         }
 
-        protected abstract (Window window, bool isNewSupportWindow) GetOrCreateSupportWindow();
+        protected abstract (Window SupportWindow, bool IsWindowCreated) GetOrCreateSupportWindow();
 
         private void NavigateOn<TView>(Window supportWindow, Dictionary<string, object> contextParameters = null)
             where TView : FrameworkElement

@@ -19,6 +19,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Common
     using NorveVia.UI.Framework.Mvvm;
     using NorveVia.UI.Framework.Extensions.Doubles;
     using NorveVia.UI.Framework.Threading.Timers;
+    using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
 
     using NorveVia.UI.Platform.Services;
 
