@@ -40,7 +40,7 @@ namespace NorveVia.Kis.UI.FileShredder.ViewModel
         private CheckFileSystemSecurityResult _safelyDeleteResult;
         private bool _isDeleteCheckingPending;
         private readonly DelegateCommand _deleteFilesCommand;
-        private readonly DravezaUiEventFactory _uiEventFactory;
+        private readonly KisUiEventFactory _uiEventFactory;
         private readonly IUiEventSender _uiEventSender;
 
         public BrowseFileOrFolderRequest FileRequestInteraction { get; } = new BrowseFileOrFolderRequest();
@@ -50,7 +50,7 @@ namespace NorveVia.Kis.UI.FileShredder.ViewModel
         /// <summary>
         /// Fails fast on a null dependency, and if the holder returns no service.
         /// </summary>
-        public FileShredderViewModel(FileShredderServiceHolder shredderServiceHolder, IProductFeaturesProvider productFeaturesProvider, DravezaUiEventFactory uiEventFactory, IUiEventSender uiEventSender)
+        public FileShredderViewModel(FileShredderServiceHolder shredderServiceHolder, IProductFeaturesProvider productFeaturesProvider, KisUiEventFactory uiEventFactory, IUiEventSender uiEventSender)
         {
             Guard.ArgumentIsNotNull(shredderServiceHolder);
             Guard.ArgumentIsNotNull(productFeaturesProvider);

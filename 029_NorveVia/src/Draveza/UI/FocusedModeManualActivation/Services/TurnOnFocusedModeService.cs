@@ -17,7 +17,7 @@ public sealed class TurnOnFocusedModeService : ITurnOnFocusedModeService
     private readonly ComponentTracer _tracer;
     private readonly IProductModeForceActivation _productModeForceActivation;
     private readonly IUserPersistenceStorage _userPersistenceStorage;
-    private readonly DravezaUiEventFactory _uiEventFactory;
+    private readonly KisUiEventFactory _uiEventFactory;
     private readonly IUiEventSender _uiEventSender;
 
     /// <summary>Initializes a new instance of the <see cref="TurnOnFocusedModeService"/> class.</summary>
@@ -26,7 +26,7 @@ public sealed class TurnOnFocusedModeService : ITurnOnFocusedModeService
     /// <param name="uiEventFactory">The interface to construct UI statistics events.</param>
     /// <param name="uiEventSender">The interface to sending UI statistics events.</param>
     public TurnOnFocusedModeService(IProductModeForceActivation productModeForceActivation, IUserPersistenceStorage userPersistenceStorage,
-        DravezaUiEventFactory uiEventFactory, IUiEventSender uiEventSender)
+        KisUiEventFactory uiEventFactory, IUiEventSender uiEventSender)
     {
         _productModeForceActivation = productModeForceActivation.EnsureArgumentIsNotNull();
         _userPersistenceStorage = userPersistenceStorage.EnsureArgumentIsNotNull();

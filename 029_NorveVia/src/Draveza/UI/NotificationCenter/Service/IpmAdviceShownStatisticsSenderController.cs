@@ -11,7 +11,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
     public sealed class IpmAdviceShownStatisticsSenderController : IIpmAdviceShownStatisticsSenderController
     {
         private readonly IUiEventSender _uiEventSender;
-        private readonly DravezaUiEventFactory _uiEventFactory;
+        private readonly KisUiEventFactory _uiEventFactory;
         /// <summary>
         /// Keyed by content id and command source together, so the same advice shown from two
         /// sources is counted once per source.
@@ -21,7 +21,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
 
         public IpmAdviceShownStatisticsSenderController(
             IUiEventSender uiEventSender,
-            DravezaUiEventFactory uiEventFactory)
+            KisUiEventFactory uiEventFactory)
         {
             _uiEventSender = Guard.EnsureArgumentIsNotNull(uiEventSender);
             _uiEventFactory = Guard.EnsureArgumentIsNotNull(uiEventFactory);

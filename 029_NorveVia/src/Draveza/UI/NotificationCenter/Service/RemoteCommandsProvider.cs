@@ -14,14 +14,14 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
     public sealed partial class RemoteCommandsProvider : ICommandsProvider
     {
         private readonly ActionsExecutor _executor;
-        private readonly Lazy<DravezaUiEventFactory> _uiEventFactory;
+        private readonly Lazy<KisUiEventFactory> _uiEventFactory;
         private readonly Lazy<IUiEventSender> _uiEventSender;
 
         private static readonly ComponentTracer Trace = ComponentTracer.Get("NotificationCenter");
 
         public RemoteCommandsProvider(
             ActionsExecutor executor,
-            Func<DravezaUiEventFactory> uiEventFactory,
+            Func<KisUiEventFactory> uiEventFactory,
             Func<IUiEventSender> uiEventSender)
         {
             _executor = Guard.EnsureArgumentIsNotNull(executor);
@@ -31,7 +31,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
 
             // Each factory is wrapped in Lazy, so the event factory and sender are created on
             // first use, not when this provider is built.
-            _uiEventFactory = new Lazy<DravezaUiEventFactory>(uiEventFactory);
+            _uiEventFactory = new Lazy<KisUiEventFactory>(uiEventFactory);
             _uiEventSender = new Lazy<IUiEventSender>(uiEventSender);
         }
 

@@ -93,7 +93,7 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
         private readonly SelectedChannelRangeManager _selectedChannelRangeManager = new();
         private readonly NavigateCommand _showRouterAdminSettingsCommand;
 
-        private readonly DravezaUiEventFactory _uiEventFactory;
+        private readonly KisUiEventFactory _uiEventFactory;
         private readonly IUiEventSender _uiEventSender;
 
         private readonly IWifiAnalyzer _wifiAnalyzer;
@@ -298,7 +298,7 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
         }
 
         public WiFiAnalyzerViewModel(IActionsExecuter executor,
-            DravezaUiEventFactory uiEventFactory,
+            KisUiEventFactory uiEventFactory,
             IUiEventSender uiEventSender,
             IWifiAnalyzer wifiAnalyzer,
             IWifiChannelRangeProvider wifiChannelRangeProvider,

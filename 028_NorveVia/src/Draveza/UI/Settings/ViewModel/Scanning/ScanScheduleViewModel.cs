@@ -17,7 +17,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 		/// runs only after the base constructor has used the factory.
 		/// </summary>
 		[UsedImplicitly(ImplicitUseKindFlags.InstantiatedNoFixedConstructorSignature)]
-		public ScanScheduleViewModel(ScanTaskType scanType, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings applicationSettings, ScanSettingsControllerFactory settingsControllerFactory, DravezaUiEventFactory uiEventFactory, IUiEventSender uiEventSender, ProductType productType) :
+		public ScanScheduleViewModel(ScanTaskType scanType, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings applicationSettings, ScanSettingsControllerFactory settingsControllerFactory, KisUiEventFactory uiEventFactory, IUiEventSender uiEventSender, ProductType productType) :
 			base(Guard.EnsureArgumentIsNotNull(settingsControllerFactory).GetSettingsController(scanType), uiEventFactory, uiEventSender, productType)
 		{
 			Guard.ArgumentIsNotNull(applicationSettings);

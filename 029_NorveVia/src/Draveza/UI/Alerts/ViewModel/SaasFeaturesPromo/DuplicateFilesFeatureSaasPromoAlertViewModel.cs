@@ -56,7 +56,7 @@ public sealed class DuplicateFilesFeatureSaasPromoAlertViewModel
         IRebrandingParameters rebrandingParameters,
         IPromotableTierProvider promotableTierProvider,
         OfferPricesViewModel offerPricesViewModel,
-        DravezaUiEventFactory uiEventFactory,
+        KisUiEventFactory uiEventFactory,
         IUiEventSender uiEventSender,
         ProductType productType)
 

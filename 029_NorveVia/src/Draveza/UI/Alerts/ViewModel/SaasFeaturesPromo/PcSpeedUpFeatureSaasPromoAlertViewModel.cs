@@ -68,7 +68,7 @@ public sealed class PcSpeedUpFeatureSaasPromoAlertViewModel
         IRebrandingParameters rebrandingParameters,
         IPromotableTierProvider promotableTierProvider,
         OfferPricesViewModel offerPricesViewModel,
-        DravezaUiEventFactory uiEventFactory,
+        KisUiEventFactory uiEventFactory,
         IUiEventSender uiEventSender,
         SpeedUpComputerViewModel speedupViewModel,
         ProductType productType)

@@ -48,7 +48,7 @@ public sealed class PrivacyCleanerFeatureSaasPromoAlertViewModel
         IRebrandingParameters rebrandingParameters,
         IPromotableTierProvider promotableTierProvider,
         OfferPricesViewModel offerPricesViewModel,
-        DravezaUiEventFactory uiEventFactory,
+        KisUiEventFactory uiEventFactory,
         IUiEventSender uiEventSender,
         ProductType productType)
 

@@ -40,7 +40,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.SaasFeaturesPromo;
 public abstract class SaasFeaturePromoAlertV2ViewModel
     : SaasFeaturePromoAlertViewModel
 {
-    protected readonly DravezaUiEventFactory UiEventFactory;
+    protected readonly KisUiEventFactory UiEventFactory;
     protected readonly IUiEventSender UiEventSender;
 
     public ICommand ShowFeatureWindowCommand { get; set; }
@@ -68,7 +68,7 @@ public abstract class SaasFeaturePromoAlertV2ViewModel
         IRebrandingParameters rebrandingParameters,
         IPromotableTierProvider promotableTierProvider,
         OfferPricesViewModel offerPricesViewModel,
-        DravezaUiEventFactory uiEventFactory,
+        KisUiEventFactory uiEventFactory,
         IUiEventSender uiEventSender,
         ProductType productType)
 

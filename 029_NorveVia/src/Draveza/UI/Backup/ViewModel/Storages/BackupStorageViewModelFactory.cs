@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
     /// </summary>
     public sealed class BackupStorageViewModelFactory
     {
-        private readonly DravezaUiEventFactory _uiEventFactory;
+        private readonly KisUiEventFactory _uiEventFactory;
         private readonly IUiEventSender _uiEventSender;
         private readonly IBackupViewLauncher _viewLauncher;
         private readonly IBackupLinkProvider _backupLinkProvider;
@@ -31,7 +31,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
             BackupTaskProvider backupTaskProvider,
             BackupStorageInfoMonitor backupStorageInfoMonitor,
             IExplorerLauncher explorerLauncher,
-            DravezaUiEventFactory uiEventFactory,
+            KisUiEventFactory uiEventFactory,
             IUiEventSender uiEventSender)
         {
             _uiEventFactory = uiEventFactory.EnsureArgumentIsNotNull("uiEventFactory");

@@ -16,7 +16,7 @@ public sealed class ConnectExistingStorageViewModel : BaseConnectExistingStorage
     public ConnectExistingStorageViewModel(
             StorageRepository storageRepository,
             IBackupViewLauncher backupViewLauncher,
-            DravezaUiEventFactory uiEventFactory,
+            KisUiEventFactory uiEventFactory,
             IUiEventSender uiEventSender,
             StorageSettingsViewModelFactory storageSettingsViewModelFactory)
                 : base(

@@ -51,7 +51,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
         private readonly CompromisedAccountsStatisticsSink _statisticsSink;
         private readonly ViewNavigator _viewNavigator;
         private readonly IUiEventSender _uiEventSender;
-        private readonly DravezaUiEventFactory _uiEventFactory;
+        private readonly KisUiEventFactory _uiEventFactory;
         private readonly PurchaseScenarioHolder _purchaseScenarioHolder;
         private readonly CompromisedAccountsDataComparer _accountsDataComparer;
 
@@ -73,7 +73,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
             PromoRequestViewModel promoRequestViewModel,
             CompromisedAccountsDataComparer accountsDataComparer,
             IUiEventSender uiEventSender,
-            DravezaUiEventFactory uiEventFactory
+            KisUiEventFactory uiEventFactory
             )
         {
             _storageService = Guard.EnsureArgumentIsNotNull(storageService);

@@ -30,7 +30,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
     {
         private bool _isPhoneNumbersListEmpty;
         private TaskCompletionSource _checkAllCompletionSource;
-        private readonly DravezaUiEventFactory _uiEventFactory;
+        private readonly KisUiEventFactory _uiEventFactory;
         private readonly IUiEventSender _uiEventSender;
         private readonly ICompromisedPhoneNumberStorageService _phoneNumbersStorageService;
         private readonly PhoneNumberOverviewFactory _phoneNumberOverviewFactory;
@@ -38,7 +38,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
         private readonly List<DetectedCompromisedAccountData> _detectedPhoneNumbers;
         private static readonly ComponentTracer Tracer = ComponentTracer.Get("CompromisedPhoneNumber");
 
-        public CompromisedPhoneNumberListViewModel(DravezaUiEventFactory uiEventFactory, IUiEventSender uiEventSender,
+        public CompromisedPhoneNumberListViewModel(KisUiEventFactory uiEventFactory, IUiEventSender uiEventSender,
             ICompromisedPhoneNumberStorageService phoneNumbersStorageService, PhoneNumberOverviewFactory phoneNumberOverviewFactory,
             CompromisedAccountsDataComparer accountsDataComparer)
         {

@@ -15,7 +15,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
 /// </summary>
 public sealed class ExtendNoSlotsButtonFactory
 {
-	public ExtendNoSlotsButtonFactory(Lazy<IOpenUrlService> openUrlService, Lazy<PurchaseScenarioHolder> scenarioHolder, Lazy<DravezaUiEventFactory> uiEventFactory, Lazy<IUiEventSender> uiEventSender)
+	public ExtendNoSlotsButtonFactory(Lazy<IOpenUrlService> openUrlService, Lazy<PurchaseScenarioHolder> scenarioHolder, Lazy<KisUiEventFactory> uiEventFactory, Lazy<IUiEventSender> uiEventSender)
 	{
 		Guard.ArgumentIsNotNull(openUrlService, null, "openUrlService");
 		Guard.ArgumentIsNotNull(scenarioHolder, null, "scenarioHolder");
@@ -34,7 +34,7 @@ public sealed class ExtendNoSlotsButtonFactory
 		return new ExtendNoSlotsButtonViewModel(scenarioType, statisticsType, licenseInfo, extendContent, _openUrlService.Value, _scenarioHolder.Value, _uiEventFactory.Value, _uiEventSender.Value);
 	}
 
-	private readonly Lazy<DravezaUiEventFactory> _uiEventFactory;
+	private readonly Lazy<KisUiEventFactory> _uiEventFactory;
 
 	private readonly Lazy<IUiEventSender> _uiEventSender;
 

@@ -50,7 +50,7 @@ public sealed class ExtendNoSlotsButtonViewModel : BaseViewModel, IUiEventModifi
 
 	private static ComponentTracer Trace = ComponentTracer.Get("ChooseLicenseScenario");
 
-	private readonly DravezaUiEventFactory _uiEventFactory;
+	private readonly KisUiEventFactory _uiEventFactory;
 
 	private readonly IUiEventSender _uiEventSender;
 
