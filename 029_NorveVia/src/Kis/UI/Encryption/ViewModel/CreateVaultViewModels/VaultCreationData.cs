@@ -11,6 +11,7 @@ using NorveVia.UI.Framework.Mvvm;
 using System.Collections.ObjectModel;
 using System.Security;
 using NorveVia.Kis.UI.Encryption.Common.Common;
+using NorveVia.Kis.UI.Encryption.ViewModel.Common;
 
 namespace NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels
 {
