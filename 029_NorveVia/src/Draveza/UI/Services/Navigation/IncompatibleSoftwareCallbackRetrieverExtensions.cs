@@ -17,7 +17,7 @@ namespace NorveVia.Kis.UI.Services.Navigation
 		{
 			// The key comes from nameof, so renaming the member changes the key that callers must
 			// use.
-			return parametersRetriever.ExtractParameter<IncompatibleSoftwareCallback>(nameof(NavigationContextKeys.OnIncompatibleSoftwareCallback));
+			return parametersRetriever.ExtractParameter<IncompatibleSoftwareCallback>(nameof(NavigationContextKeys.IncompatibleSoftwareCallback));
 		}
 
 		[SuppressMessage("Microsoft.Naming", "CA1720 : Identifiers should not contain type names", Justification = "Legacy code")]
