@@ -8,6 +8,7 @@ namespace NorveVia.Platform.UI.Extensions
     using NorveVia.Platform.UI.Services.Network;
     using NorveVia.UI.Core;
     using NorveVia.UI.Framework.Eka.Optional;
+    using Option = NorveVia.UI.Framework.Eka.Optional.Option;
 
     public static class UrlExtensions
     {
@@ -21,7 +22,7 @@ namespace NorveVia.Platform.UI.Extensions
         /// Returns None for blank input and for text that parses as an IP mask; otherwise the host,
         /// with any stars from the input put back.
         /// </summary>
-        public static Option<string> GetHost(this string url)
+        public static NorveVia.UI.Framework.Eka.Optional.Option<string> GetHost(this string url)
         {
             if (string.IsNullOrWhiteSpace(url))
             {
@@ -59,8 +60,8 @@ namespace NorveVia.Platform.UI.Extensions
                     : Option.None<string>();
         }
 
-        public static Option<string> GetHostWithoutWww(this string url) =>
-            url.GetHost() is { HasValue: true, Value: [ ..] shost } host &&
+        public static NorveVia.UI.Framework.Eka.Optional.Option<string> GetHostWithoutWww(this string url) =>
+            url.GetHost() is var host && host is { HasValue: true, Value: [ ..] shost } &&
             host.Value.StartsWith("www.", StringComparison.OrdinalIgnoreCase) ?
                 Option.Some(shost[4..]) : host;
 
