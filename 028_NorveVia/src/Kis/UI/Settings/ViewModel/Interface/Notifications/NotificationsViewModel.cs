@@ -22,6 +22,7 @@ using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
+using PresetType = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.PresetType;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Interface.Notifications;
 
