@@ -184,7 +184,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Product.Reports { }
 namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Ukma.Backup { }
 namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Statistics { }
 namespace NorveVia.Platform.NativeInterop.Eka.Platform { }
-namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AggregatedSettings { }
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Settings.KumaAgent { }
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Settings.Sim { }
 namespace NorveVia.Platform.NativeInterop.Enums.Eka { }

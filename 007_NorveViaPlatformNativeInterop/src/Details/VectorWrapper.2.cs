@@ -2,7 +2,7 @@ using System;
 using NorveVia.Platform.NativeInterop.Eka.Product;
 using NorveVia.Platform.NativeInterop.Eka.Product.Kart.ThreatReport;
 using NorveVia.Platform.NativeInterop.Eka.Product.Kart.Smu;
-using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AggregatedSettings;
+using static NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AggregatedSettings;
 using NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Wc.TestAccess;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.AdaptiveAnomaliesControl;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Statistics;

@@ -30,10 +30,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         {
             get
             {
-                void* field = GetNativeValue();
+                void* fieldPointer = GetNativeValue();
                 // The list wraps the native field through the holder, so its items are views tied
                 // to this struct's native memory.
-                global::NorveVia.Platform.NativeInterop.Details.LegacyTaskManagerSettingsList list = new LegacyTaskManagerSettingsList(new StructHolderFieldReference(m_holder, field));
+                global::NorveVia.Platform.NativeInterop.Details.LegacyTaskManagerSettingsList list = new LegacyTaskManagerSettingsList(new StructHolderFieldReference(m_holder, fieldPointer));
                 System.GC.KeepAlive(this);
                 return list;
             }

@@ -1,0 +1,27 @@
+// The limits that QuarantineStorage's Equals compares.
+// The layout is inferred from the callers, not known: the fields lie one after another from offset 3, in the order
+// the code reads them.
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings
+{
+    public partial class QuarantineStorage
+    {
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PolicyValuea211699a QuarantineLimitMB
+        {
+            get
+            {
+                var value = new global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PolicyValuea211699a(m_holder, (byte*)GetNativeValue() + 3);
+                global::System.GC.KeepAlive(this);
+                return value;
+            }
+        }
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PolicyValuea211699a QuarantineWarningThresholdPercent
+        {
+            get
+            {
+                var value = new global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PolicyValuea211699a(m_holder, (byte*)GetNativeValue() + 11);
+                global::System.GC.KeepAlive(this);
+                return value;
+            }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Runtime.CompilerServices;
+using System.Security;
+
+/// <summary>
+/// Native copy helpers that the settings-compatibility wrappers call in their setters (the destination record
+/// first, the source second), declared as the other native assign helpers of Module1 are: the native product
+/// does the copy.
+/// </summary>
+internal partial class Module1
+{
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void qlt(ksc_settings_compatibility.ApplicationSettings.ComponentsNotifications* p0, ksc_settings_compatibility.ApplicationSettings.ComponentsNotifications* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void abtk(NativeLayouts.types.NativeRecord72* p0, NativeLayouts.types.NativeRecord72* p1);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void AssignHipsSettings(ksc_settings_compatibility.Hips.HipsSettings* p0, ksc_settings_compatibility.Hips.HipsSettings* p1);
+}
+
+/// <summary>
+/// Native copy of an application category tree into a record's embedded tree, which the app categories
+/// tree setter calls (the destination field first, the source record second): the native product does the copy.
+/// </summary>
+internal partial class Module1
+{
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void CopyAppCategoryTreeItem(void* p0, product.AppCategoryTreeItem* p1);
+}
