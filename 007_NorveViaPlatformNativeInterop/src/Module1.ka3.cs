@@ -31,3 +31,14 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void CopyAppCategoryTreeItem(void* p0, product.AppCategoryTreeItem* p1);
 }
+
+/// <summary>
+/// Native copy of the file and registry monitoring settings into an integrity monitor scope, which its setter
+/// calls (the destination record first, the source second): the native product does the copy.
+/// </summary>
+internal partial class Module1
+{
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void AssignFileAndRegistryMonitoringSettings(ksc_settings_compatibility.SystemIntegrityMonitor.FileAndRegistryMonitoringSettings* p0, ksc_settings_compatibility.SystemIntegrityMonitor.FileAndRegistryMonitoringSettings* p1);
+}
