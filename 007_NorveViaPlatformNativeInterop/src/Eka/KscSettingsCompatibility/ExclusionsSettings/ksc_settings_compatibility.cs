@@ -5,6 +5,7 @@ using NorveVia.UI.Framework.Eka.NativeStructs;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using NativeLayouts.types;
 
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings
 {

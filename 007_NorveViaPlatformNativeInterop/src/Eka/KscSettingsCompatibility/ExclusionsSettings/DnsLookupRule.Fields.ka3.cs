@@ -1,0 +1,124 @@
+// The fields that DnsLookupRule's Equals compares after RuleSettings.
+// The layout is inferred from the callers, not known: the fields lie one after another from offset 64, in the order
+// the code reads them.
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings
+{
+    public partial class DnsLookupRule
+    {
+        public unsafe string RuleName
+        {
+            get
+            {
+                string value = new string(global::Module1.ReadNativeTextChars((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 64)));
+                global::System.GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 64), value);
+                global::System.GC.KeepAlive(this);
+            }
+        }
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.ProcessInfo Process
+        {
+            get
+            {
+                var value = new global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.ProcessInfo(m_holder, (byte*)GetNativeValue() + 96);
+                global::System.GC.KeepAlive(this);
+                return value;
+            }
+        }
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.FileInfo File
+        {
+            get
+            {
+                var value = new global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.FileInfo(m_holder, (byte*)GetNativeValue() + 160);
+                global::System.GC.KeepAlive(this);
+                return value;
+            }
+        }
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.ProcessInfo ParentProcess
+        {
+            get
+            {
+                var value = new global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.ProcessInfo(m_holder, (byte*)GetNativeValue() + 224);
+                global::System.GC.KeepAlive(this);
+                return value;
+            }
+        }
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.FileInfo ParentFile
+        {
+            get
+            {
+                var value = new global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.FileInfo(m_holder, (byte*)GetNativeValue() + 288);
+                global::System.GC.KeepAlive(this);
+                return value;
+            }
+        }
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.QueryData QueryData
+        {
+            get
+            {
+                var value = new global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.QueryData(m_holder, (byte*)GetNativeValue() + 352);
+                global::System.GC.KeepAlive(this);
+                return value;
+            }
+        }
+        public unsafe uint QueryOptions
+        {
+            get
+            {
+                uint value = *(uint*)((byte*)GetNativeValue() + 416);
+                global::System.GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                *(uint*)((byte*)GetNativeValue() + 416) = value;
+                global::System.GC.KeepAlive(this);
+            }
+        }
+        public unsafe uint QueryStatus
+        {
+            get
+            {
+                uint value = *(uint*)((byte*)GetNativeValue() + 420);
+                global::System.GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                *(uint*)((byte*)GetNativeValue() + 420) = value;
+                global::System.GC.KeepAlive(this);
+            }
+        }
+        public unsafe string AnswerData
+        {
+            get
+            {
+                string value = new string(global::Module1.ReadNativeTextChars((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 424)));
+                global::System.GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 424), value);
+                global::System.GC.KeepAlive(this);
+            }
+        }
+        public unsafe string DnsServerIpAddress
+        {
+            get
+            {
+                string value = new string(global::Module1.ReadNativeTextChars((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 456)));
+                global::System.GC.KeepAlive(this);
+                return value;
+            }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 456), value);
+                global::System.GC.KeepAlive(this);
+            }
+        }
+    }
+}
