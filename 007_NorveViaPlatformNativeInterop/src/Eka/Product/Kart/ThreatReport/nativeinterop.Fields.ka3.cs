@@ -108,8 +108,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ThreatReport
 }
 
 // The remote events that ThreatReport's Equals compares after the local ones.
-// The layout is inferred from the callers, not known: the fields lie one after another from offset 24, in the order
-// the code reads them.
+// At offset 16, where the other copy of this record (ThreatReport.cs, left out: a repeat of this one) reads them.
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ThreatReport
 {
     public partial class ThreatReport
@@ -118,7 +117,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ThreatReport
         {
             get
             {
-                var holder = new global::NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(m_holder, (byte*)GetNativeValue() + 24);
+                var holder = new global::NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(m_holder, (byte*)GetNativeValue() + 16);
                 var value = new global::NorveVia.Platform.NativeInterop.Details.RemoteThreatEventList(holder);
                 global::System.GC.KeepAlive(this);
                 return value;
