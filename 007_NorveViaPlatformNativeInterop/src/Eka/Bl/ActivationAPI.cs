@@ -35,6 +35,14 @@ ShareLink = 23,
 ActivationSuccessful = 24,
 ActivateReservedPortalLicense = 25,
 DowngradeTrialToFree = 26,
+// Appended: the forced-migration scenarios that the activation steps test for (values guessed, after the last).
+SscProductForcedMigration = 27,
+SscProductPartnerForcedMigration = 28,
+// Other names the activation steps give existing members.
+EnterActivationCodeReceivedCodeFromUCP = ReceiveCodeFromUcp,
+SscProductReservedLicenseActivation = ActivateReservedPortalLicense,
+SscProductDowngradeTrialToFree = DowngradeTrialToFree,
+SscProductMigrationForPreInstalled = MigrationBeforeActivatePreinstalled,
 }
 
 /// <summary>

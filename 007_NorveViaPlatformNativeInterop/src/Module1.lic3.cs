@@ -1,0 +1,16 @@
+// Module1 members that lic3's interop files call and no built Module1 part declares.
+internal partial class Module1
+{
+    /// The generated LicenseCheckData wrapper reads its optional day count in the NativeOptionalUInt
+    /// spelling; the record is the eka optional uint, read through the optional entry points that
+    /// EkaLib.cs declares. An empty optional reads as null.
+    internal static unsafe System.Nullable<uint> ReadOptionalUInt(global::NativeLayouts.NativeOptionalUInt* from)
+    {
+        var slot = (eka.optional_uint32*)from;
+        if (IsOptionalEmpty(slot))
+        {
+            return null;
+        }
+        return *GetOptionalValue(slot);
+    }
+}
