@@ -1,4 +1,7 @@
 // Module1 members that lic3's interop files call and no built Module1 part declares.
+using System.Runtime.CompilerServices;
+using System.Security;
+
 internal partial class Module1
 {
     /// The generated LicenseCheckData wrapper reads its optional day count in the NativeOptionalUInt
@@ -13,4 +16,10 @@ internal partial class Module1
         }
         return *GetOptionalValue(slot);
     }
+
+    /// Copies a whole native check record into another (MigrationScenarioContext.LicenseToInstall):
+    /// native code of this mixed-mode assembly, declared as Module1.KeyInfo.cs declares AssignKeyInfo.
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void CopyCheckInfo(bl.CheckInfo* to, bl.CheckInfo* from);
 }

@@ -17,6 +17,7 @@ using LicensedObjectListProxy = NorveVia.Platform.NativeInterop.Details.Referenc
 using KesPlatform.Licensing.licensing;
 using ComponentFunctionalityListProxy = NorveVia.Platform.NativeInterop.Details.ReferenceCollectionProxy<ComponentFunctionalityT,KesPlatform.Licensing.licensing.component_functionality_t>;
 using ByteListProxy = NorveVia.Platform.NativeInterop.Details.ReferenceCollectionProxy<byte,eka.types.postm.byte_run_t>;
+using datetime_t = eka.datetime_t;
 [NativeStructInfo(Id = 3584274719U)]
 public partial class KeyAdditionalInfoT : EkaStruct, IUnknownStruct
 {
