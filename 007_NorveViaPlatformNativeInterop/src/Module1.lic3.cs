@@ -22,4 +22,18 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void CopyCheckInfo(bl.CheckInfo* to, bl.CheckInfo* from);
+
+    /// The KesPlatform licensing records' copies (CheckLicenseInstanceInfo.cs, CheckLicensesInfo.cs): native
+    /// code of this mixed-mode assembly, declared as AssignKeyInfo is.
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void pmh(kes_platform.licensing.check_info_t* to, kes_platform.licensing.check_info_t* from);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void pmi(kes_platform.licensing.application_info_t* to, kes_platform.licensing.application_info_t* from);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void CopyCheckLicenseInstanceInfo(kes_platform.licensing.CheckLicenseInstanceInfo* to, kes_platform.licensing.CheckLicenseInstanceInfo* from);
 }

@@ -213,7 +213,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
         Available,
         CannotBeAutoActivated,
         AutoActivating,
-        ManualActivationRequired
+        ManualActivationRequired,
+
+        // Other names the license restrictors give the members above.
+        NONE = NoLicense,
+        REL_IN_PROGRESS = AutoActivating
     }
 
     /// <summary>

@@ -17,5 +17,14 @@ public record LicenseManagerFacadeState
         init;
     }
 
+    /// <summary>
+    /// The reserved licence's state and code, as the reserved-code restrictors read it.
+    /// </summary>
+    public ReservedLicenseState ReservedLicense
+    {
+        get;
+        init;
+    }
+
     #endregion
 }
