@@ -13,7 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
 	public interface IUcpAccountLicensesCallback : IUnknownInterface
 	{
 		[return: MarshalAs(UnmanagedType.U1)]
-		bool OnResult(NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpAccountLicensesOperations requester, IList<NorveVia.Platform.NativeInterop.Eka.Bl.Activation.RequestedLicenseInfo> licenses);
+		bool OnResult(NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpAccountLicensesOperations requester, IList<NorveVia.Platform.NativeInterop.Eka.Bl.RequestedLicenseInfo> licenses);
 
 		[return: MarshalAs(UnmanagedType.U1)]
 		bool OnFailure(int result);

@@ -21,5 +21,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.Controllers
         {
             return null;
         }
+
+        internal static unsafe ISubscriptionController* CreateRegisterPartnerLicenseEvent2Controller(eka.IServiceLocator* serviceLocator, RegisterPartnerLicenseEvent2 sink, eka.IObject* subscription)
+        {
+            return null;
+        }
     }
 }
