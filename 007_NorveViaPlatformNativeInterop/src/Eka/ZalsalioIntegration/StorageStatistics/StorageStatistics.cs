@@ -166,7 +166,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ZalsalioIntegration.StorageStatist
   /// Equality for this record depends on TotalCount alone.
   /// </summary>
   [NativeStructInfoAttribute(Id = 889614503u)]
-  public class DocumentStatistics : EkaStruct, IUnknownStruct
+  public partial class DocumentStatistics : EkaStruct, IUnknownStruct
   {
 
     internal DocumentStatistics(IStructHolder holder)
