@@ -51,5 +51,43 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public static void WriteString(string value, IStructHolder holder, ulong offset, ulong size)
             => NativePragueString.Write(value, Field(holder, offset, size, size));
+
+        // The structs embedded in their owner (a view on the owner's memory at the offset) and the
+        // vectors of structs stored at the offset, as NativeFieldAccess reads them.
+        public static NorveVia.Platform.NativeInterop.Structs.IP ReadIP(IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<NorveVia.Platform.NativeInterop.Structs.IP>(holder, offset, size, field);
+
+        public static NorveVia.Platform.NativeInterop.Structs.IpMask ReadIpMask(IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<NorveVia.Platform.NativeInterop.Structs.IpMask>(holder, offset, size, field);
+
+        public static NorveVia.Platform.NativeInterop.Structs.MAC ReadMAC(IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<NorveVia.Platform.NativeInterop.Structs.MAC>(holder, offset, size, field);
+
+        public static IExtendedList<NorveVia.Platform.NativeInterop.Structs.IP> ReadIPList(IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStructList<NorveVia.Platform.NativeInterop.Structs.IP>(holder, offset, size, field);
+
+        public static IExtendedList<NorveVia.Platform.NativeInterop.Structs.TreeItemInfo> ReadTreeItemInfoList(IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStructList<NorveVia.Platform.NativeInterop.Structs.TreeItemInfo>(holder, offset, size, field);
+
+        public static IExtendedList<NorveVia.Platform.NativeInterop.Structs.FwPort> ReadFwPortList(IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStructList<NorveVia.Platform.NativeInterop.Structs.FwPort>(holder, offset, size, field);
+
+        public static IExtendedList<NorveVia.Platform.NativeInterop.Structs.FwAddress> ReadFwAddressList(IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStructList<NorveVia.Platform.NativeInterop.Structs.FwAddress>(holder, offset, size, field);
+
+        public static IExtendedList<NorveVia.Platform.NativeInterop.Structs.FwMacAddress> ReadFwMacAddressList(IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStructList<NorveVia.Platform.NativeInterop.Structs.FwMacAddress>(holder, offset, size, field);
+
+        public static IExtendedList<NorveVia.Platform.NativeInterop.Structs.NetworkAdapterBinding> ReadNetworkAdapterBindingList(IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStructList<NorveVia.Platform.NativeInterop.Structs.NetworkAdapterBinding>(holder, offset, size, field);
+
+        /// <summary>
+        /// A pointer field to a serializable of any struct id, as Module1's vmu and vmt read and write it.
+        /// </summary>
+        public static PragueStruct ReadPragueStruct(IStructHolder holder, ulong offset, ulong size, ulong field)
+            => global::Module1.vmu(holder, offset, size, field);
+
+        public static void WritePragueStruct(PragueStruct value, IStructHolder holder, ulong offset, ulong size)
+            => global::Module1.vmt(value, holder, offset, size);
     }
 }
