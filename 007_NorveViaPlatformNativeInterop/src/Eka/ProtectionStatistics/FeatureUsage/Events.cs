@@ -120,6 +120,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         SettingsChanged,
         SettingsChangedStatus,
         SettingsChangedValue,
+        EA_NDT_BALLOON,
     }
 
     public enum EventGroup : uint
@@ -176,7 +177,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         ProtectionSwitch,
         Action,
         Unknown,
-        GarratraWindow
+        GarratraWindow,
+        EG_NOTIFICATIONS_KNA
     }
 
     public enum HdpStatusOfDetectedRouter : uint

@@ -50,4 +50,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
     {
         public ToastShownData() { }
     }
+
+    public partial class BalloonShownData
+    {
+        public BalloonShownData() { }
+    }
+
+    public partial class BalloonActionData
+    {
+        public BalloonActionData() { }
+    }
 }
