@@ -47,7 +47,7 @@ namespace NorveVia.Platform.NativeInterop.Details
             m_holder = NativePragueStruct.Create(m_id);
         }
 
-        protected unsafe void* GetNativeValue()
+        protected internal unsafe void* GetNativeValue()
         {
             void* value = m_holder.GetValue();
             GC.KeepAlive(this);
