@@ -10,15 +10,6 @@ using NorveVia.Platform.NativeInterop.Eka.AppCore.Facade;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.Temporary;
 
-namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager
-{
-    [Interface(Id = 0xDC757EABu)]
-    public interface ITaskType : IUnknownInterface, System.IDisposable
-    {
-        TaskSettings GetFactorySettings();
-    }
-}
-
 namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
 {
     [Interface(Id = 0x3D87772Du)]
