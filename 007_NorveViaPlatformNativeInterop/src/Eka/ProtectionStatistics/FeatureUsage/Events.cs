@@ -121,6 +121,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         SettingsChangedStatus,
         SettingsChangedValue,
         EA_NDT_BALLOON,
+        Close,
+        SpecifyEventAction,
+        UserClicked,
     }
 
     public enum EventGroup : uint
@@ -178,7 +181,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Action,
         Unknown,
         GarratraWindow,
-        EG_NOTIFICATIONS_KNA
+        EG_NOTIFICATIONS_KNA,
+        Message,
+        MediaDevice
     }
 
     public enum HdpStatusOfDetectedRouter : uint
