@@ -72,5 +72,12 @@ namespace NorveVia.Platform.NativeInterop.Details
         public static string GetString(this IStructHolder holder, ulong offset, ulong size, ulong field) => NativePragueString.Read(Field(holder, offset));
 
         public static void SetString(this IStructHolder holder, string value, ulong offset, ulong size) => NativePragueString.Write(value, Field(holder, offset));
+
+        // The generated structs' string setter: the text is written into the field's native string slot.
+        // A vector field of structs stored inline: a live list over the owner's memory at the offset.
+        public static IExtendedList<T> GetArray<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
+            => NativeFieldAccess.ReadStructList<T>(holder, offset, size, field);
+
+        public static void RedirectStr(this IStructHolder holder, string value, ulong offset, ulong size) => NativePragueString.Write(value, Field(holder, offset));
     }
 }
