@@ -74,6 +74,14 @@ namespace NorveVia.Platform.NativeInterop.Details
         public static void SetString(this IStructHolder holder, string value, ulong offset, ulong size) => NativePragueString.Write(value, Field(holder, offset));
 
         // The generated structs' string setter: the text is written into the field's native string slot.
+        // The same reads and writes in the form the packet and update structs use: a 32-bit field by its
+        // offset alone, a text by offset and size.
+        public static uint GetUInt32(this IStructHolder holder, ulong offset) => holder.Get<uint>(offset, 4, 0);
+
+        public static void SetUInt32(this IStructHolder holder, uint value, ulong offset) => holder.Set(value, offset, 4);
+
+        public static string GetString(this IStructHolder holder, ulong offset, ulong size) => NativePragueString.Read(Field(holder, offset));
+
         // A vector field of structs stored inline: a live list over the owner's memory at the offset.
         public static IExtendedList<T> GetArray<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
             => NativeFieldAccess.ReadStructList<T>(holder, offset, size, field);
