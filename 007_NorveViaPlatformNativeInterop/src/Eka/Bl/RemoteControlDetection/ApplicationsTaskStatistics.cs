@@ -17,6 +17,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.RemoteControlDetection
 		{
 			return (bl.remote_control_detection.ApplicationsTaskStatistics*)GetNativeValue();
 		}
+		// The task statistics wrappers make their own record of this type (new()), as EkaStruct() does.
+		public ApplicationsTaskStatistics() { }
 		internal ApplicationsTaskStatistics(IStructHolder holder)
 			: base(holder, 1081737250u)
 		{
