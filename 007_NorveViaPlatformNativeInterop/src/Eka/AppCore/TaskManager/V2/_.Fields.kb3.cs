@@ -142,7 +142,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
     {
         public TaskExecutionState State => (TaskExecutionState)TaskRecordFields.U32(this, 0);
 
-        public NorveVia.Platform.NativeInterop.Enums.TaskManager.TaskStateReason Reason => (NorveVia.Platform.NativeInterop.Enums.TaskManager.TaskStateReason)TaskRecordFields.U32(this, 4);
+        public TaskStateReason Reason => (TaskStateReason)TaskRecordFields.U32(this, 4);
 
         public ResultCode ResultCode => (ResultCode)TaskRecordFields.U32(this, 8);
     }
