@@ -199,5 +199,10 @@ namespace NorveVia.Platform.UI.Shell.Services.ViewNavigation
         /// Возвращение обратно в KART после окончания сканирования по запросу от KART.
         /// </summary>
         BackToKart = 53,
+
+        // Not pinned by the code: the next free values. NavigationRestrictor keeps these two
+        // reachable and sends restricted navigation to IdHome.
+        IdHome,
+        IdSettingsFullscreenVisualIndication,
     }
 }
