@@ -11,7 +11,7 @@ namespace NorveVia.Kes.UI.Settings.Extensions
         /// <summary>
         /// Check in settings that viis settings aren't specified
         /// </summary>
-        static public bool AreViisSettingsNotConfigured([NotNull] this Settings settings)
+        static public bool AreViisSettingsNotConfigured([NotNull] this NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.KSVLA.Settings settings)
         {
             Guard.ArgumentIsNotNull(settings);
             // A zero port counts as not configured, just like an empty address.
