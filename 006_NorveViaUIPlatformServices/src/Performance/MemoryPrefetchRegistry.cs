@@ -222,7 +222,7 @@ namespace NorveVia.UI.Platform.Services.Performance
             runtime.Reset();
             // These regions are split here and split again in GetPrefetchAreas. The second split
             // leaves chunks that are already small enough unchanged.
-            var allHeaps = runtime.GetDomainHeapRegions(HeapType.LowFrequency, AppDomain.CurrentDomain.Id).Concat(runtime.GetDomainHeapRegions(HeapType.HighFrequency, AppDomain.CurrentDomain.Id)).Concat(runtime.GetHeapRegions()).SelectMany(SplitMemoryArea).ToList();
+            var allHeaps = runtime.GetDomainHeapRegions(HeapType.LowFrequencyHeap, AppDomain.CurrentDomain.Id).Concat(runtime.GetDomainHeapRegions(HeapType.HighFrequencyHeap, AppDomain.CurrentDomain.Id)).Concat(runtime.GetHeapRegions()).SelectMany(SplitMemoryArea).ToList();
             return allHeaps;
         }
         
