@@ -17,5 +17,7 @@ namespace NorveVia.Kis.UI.Services
         // that is already a restart); the next free bits, since the native side's values are not here.
         Experimental = 16,
         Restarted = 32,
+        // The start without UI, on which PerformanceFacade skips the preload; the next free bit.
+        DisableUi = 64,
     }
 }
