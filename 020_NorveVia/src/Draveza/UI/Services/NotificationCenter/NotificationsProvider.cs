@@ -59,7 +59,7 @@ namespace NorveVia.Kis.UI.Services.NotificationCenter
 						$"{nameof(AggregatedProtectionStatus.Severity)}: {parameters.status.Severity}");
 					OnChangedEvent(parameters.groups, parameters.status);
 				},
-				timesProvider.GetTimeSpan(TimeId.Debouncer));
+				timesProvider.GetTimeSpan(TimeId.NotificationsProviderDelayInterval));
 
 			// The idle handlers are attached and the idle state is checked under the same lock as
 			// subscribe and unsubscribe, so an idle transition during construction cannot leave

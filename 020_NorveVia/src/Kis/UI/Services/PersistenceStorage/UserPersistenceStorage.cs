@@ -46,7 +46,7 @@ namespace NorveVia.Kis.UI.Services.PersistenceStorage
             // back to Timeout instead of producing an undefined enum value.
             get => Enum.IsDefined(typeof(ProtectionPauseMode), PauseModeInternal)
                 ? (ProtectionPauseMode)PauseModeInternal
-                : ProtectionPauseMode.Timeout;
+                : ProtectionPauseMode.ForSpecifiedInterval;
 
             set => PauseModeInternal = (int)value;
         }
@@ -57,7 +57,7 @@ namespace NorveVia.Kis.UI.Services.PersistenceStorage
             // here if it is a defined ProtectionPauseTime value.
             get => Enum.IsDefined(typeof(ProtectionPauseTime), PauseTimeInternal) 
                 ? (ProtectionPauseTime)PauseTimeInternal 
-                : ProtectionPauseTime.Hour;
+                : ProtectionPauseTime.OneHour;
 
             set => PauseTimeInternal = (int)value;
         }
@@ -92,7 +92,7 @@ namespace NorveVia.Kis.UI.Services.PersistenceStorage
         /// This is the raw backing value for PauseMode. It stays private so callers always go
         /// through the enum validation.
         /// </summary>
-        [PersistentStorage(false, (int)ProtectionPauseMode.Timeout)] //By default pause protection for set amount of time
+        [PersistentStorage(false, (int)ProtectionPauseMode.ForSpecifiedInterval)] //By default pause protection for set amount of time
         private int PauseModeInternal
         {
             get => Read(() => PauseModeInternal);
