@@ -81,3 +81,4 @@ namespace NorveVia.Kis.UI.Reporting.Services { }
 namespace NorveVia.Kis.UI.DependencyInjection { }
 namespace Prague.Framework.Protocol.Serialization { }
 namespace Prague.Framework.Protocol.Serialization.Aspects { }
+namespace NorveVia.Kis.UI.Services.Settings.CompatibilityLayer { }
