@@ -7,5 +7,10 @@ public enum ScheduleEvery : uint
 {
     EveryDays,
     EveryWeekday,
-    EveryHoliday
+    EveryHoliday,
+
+    // The native SCH_EVERY_* names that PragueTaskSchedule uses.
+    SCH_EVERY_DAY = EveryDays,
+    SCH_EVERY_WORKDAY = EveryWeekday,
+    SCH_EVERY_WEEKEND = EveryHoliday
 }

@@ -10,4 +10,9 @@ public enum ScheduleFlags : uint
     StationPower = 0x2,
     QueueIfOtherOdsTaskRunning = 0x100,
     StationFlags = 0x1ff,
+
+    // The native KL_TASK_* names PragueTaskSchedule uses: the queue flag is QueueIfOtherOdsTaskRunning;
+    // the break flag has no number in the code, so it takes the next bit past StationFlags.
+    KL_TASK_QUEUE = QueueIfOtherOdsTaskRunning,
+    KL_TASK_BREAK = 0x200,
 }

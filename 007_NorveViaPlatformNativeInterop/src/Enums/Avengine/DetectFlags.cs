@@ -1,0 +1,12 @@
+using System;
+
+namespace NorveVia.Platform.NativeInterop.Enums.Avengine;
+
+/// <summary>
+/// Source flags of a detect, read from the uint DetectFlags field of DetectObjectInfo (m_detectFlags).
+/// The callers only carry the value through (ResultSourceFlags of the reports) and name no member.
+/// </summary>
+[Flags]
+public enum DetectFlags : uint
+{
+}
