@@ -137,6 +137,15 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
         eINPUT_SUCCEEDED,
         ePAUSED,
         eTASK_CANNOT_START,
+
+        // The verdicts the localized events name (LocalizedEvent<T>, the application control
+        // events); the code gives them no number, so they follow in order.
+        Ok,
+        VirusFound,
+        ModifiedFileInCloud,
+        Dangerous,
+        HighRisk,
+        ConfirmedSafe,
     }
 
     /// <summary>

@@ -19,6 +19,11 @@ public enum FaviconDownloadFlags : uint
 DefaultFlags = 0,
 
 /// <summary>
+/// The name FaviconRetrieverService uses for the default behavior.
+/// </summary>
+None = DefaultFlags,
+
+/// <summary>
 /// Forces the bytes of the icon to always be downloaded from the Web.
 /// </summary>
 IgnoreCache = 1,
