@@ -712,7 +712,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
 
             return parameters switch
             {
-                [] => LocalizeEnumWithCaching((scope, prefix, key as Enum, key as int?, supportSubscriptionTerm)),
+                [] => LocalizeEnumWithCaching.Invoke((scope, prefix, key as Enum, key as int?, supportSubscriptionTerm)),
                 _ => Localize(scope, $"{prefix}{key}", parameters, supportSubscriptionTerm)
             };
         }

@@ -11,7 +11,7 @@ public static class LocalizedExtensions
     /// Joins every column value of the event, each wrapped in single quotes, with ";" unless
     /// another delimiter is given.
     /// </summary>
-    public static string ExportEvent(object obj, string delimiter = ";")
+    public static string ExportEvent(this object obj, string delimiter = ";")
     {
         var columnDefinitions = GetColumnDefinitions(obj);
         return ExportEvent(obj, columnDefinitions, delimiter);
@@ -22,7 +22,7 @@ public static class LocalizedExtensions
         return Utils.ColumnDefinitions(obj.GetType()).ToArray();
     }
 
-    public static string ExportEvent(object obj, ColumnDefinition[] columnDefinitions, string delimiter)
+    public static string ExportEvent(this object obj, ColumnDefinition[] columnDefinitions, string delimiter)
     {
         // Values are quoted but not escaped, so a value holding the delimiter or a quote changes
         // the column count of the row.
