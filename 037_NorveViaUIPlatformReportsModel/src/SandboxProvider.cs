@@ -154,7 +154,7 @@ namespace NorveVia.UI.Platform.Reports.Model
                 TimeStamp = reportEvent.TimeStamp,
                 EventId = reportEvent.EventId,
                 UserName = reportEvent.UserName,
-                UserType = reportEvent.UserType,
+                UserType = (UserOrigin)reportEvent.UserType,
                 SessionId = reportEvent.SessionId,
                 TaskName = reportEvent.TaskDescription,
                 EventType = SandboxEventType.IocScan
