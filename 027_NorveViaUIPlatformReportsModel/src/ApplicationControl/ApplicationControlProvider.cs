@@ -13,6 +13,7 @@ using LinqToDB;
 using LinqToDB.Data;
 
 using Tracer = NorveVia.UI.Framework.Log.ComponentTracer;
+using ApplicationDetectObjectInfoReport = NorveVia.UI.Platform.Reports.Model.Common.Av.ApplicationDetectObjectInfoReport;
 
 namespace NorveVia.UI.Platform.Reports.Model.ApplicationControl
 {
