@@ -3,6 +3,7 @@ using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using NorveVia.UI.Platform.Reports.Model.Common.Av;
 using LinqToDB.Mapping;
+using ApplicationDetectObjectInfoReport = NorveVia.UI.Platform.Reports.Model.Common.Av.ApplicationDetectObjectInfoReport;
 
 namespace NorveVia.UI.Platform.Reports.Model.FileAv
 {
