@@ -1,3 +1,5 @@
+using NorveVia.UI.Platform.Reports.Model.Common;
+
 namespace NorveVia.UI.Platform.Reports.Model;
 
 /// <summary>
