@@ -6,6 +6,7 @@ using NorveVia.UI.Core.Services.Configurable;
 
 namespace NorveVia.Kis.UI.Services.Navigation
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
     /// <summary>
     /// Reads navigation parameters that are specific to this application.
     /// </summary>

@@ -21,6 +21,7 @@ using Prism.Regions;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
     public abstract class InterfaceSettingsBaseViewModel:
         DefferedChangesLockedPolicySettingsViewModel<Settings>,
         INavigationAware

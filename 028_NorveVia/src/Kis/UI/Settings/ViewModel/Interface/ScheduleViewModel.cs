@@ -11,6 +11,7 @@ using NorveVia.UI.Framework.Extensions.DateTimes;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
     /// <summary>
     /// Edits the e-mail report schedule. Scalar fields go through Bind; week days are a separate
     /// collection stored as a bitmask.
