@@ -11,6 +11,7 @@ using NorveVia.UI.Platform.Services.Settings;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
     /// <summary>
     /// Vm which contains information for removable scan settings
     /// </summary>
