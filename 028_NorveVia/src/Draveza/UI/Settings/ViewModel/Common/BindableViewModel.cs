@@ -60,7 +60,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Common
                                                     };
         }
 
-        protected virtual TValue GetValue<TValue>(string propertyName)
+        protected virtual TValue GetValue<TValue>([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             Guard.ArgumentIsNotNull(propertyName, nameof(propertyName));
 
@@ -84,6 +84,13 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Common
 
             return false;
         }
+
+        /// <summary>
+        /// SetValue for the calling property. onChanged stays a third parameter so that a call with a
+        /// name and a string value is ambiguous at compile time rather than bound to this form.
+        /// </summary>
+        protected bool SetValue<TValue>(TValue value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null, Action onChanged = null)
+            => SetValue(propertyName, value, onChanged);
 
         private Func<TValue, bool> MakePropertySetter<TValue>(
             string propertyName,
