@@ -8,6 +8,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Core.Services.Configurable;
 using System.Collections.ObjectModel;
 using NorveVia.UI.Framework.Extensions.DateTimes;
+using NorveVia.UI.Framework.Extensions.Collections;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
 {
