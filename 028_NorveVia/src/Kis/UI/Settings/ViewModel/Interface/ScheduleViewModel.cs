@@ -8,9 +8,11 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Core.Services.Configurable;
 using System.Collections.ObjectModel;
 using NorveVia.UI.Framework.Extensions.DateTimes;
+using NorveVia.UI.Framework.Extensions.Collections;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
     /// <summary>
     /// Edits the e-mail report schedule. Scalar fields go through Bind; week days are a separate
     /// collection stored as a bitmask.
