@@ -120,6 +120,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         SettingsChanged,
         SettingsChangedStatus,
         SettingsChangedValue,
+        EA_NDT_BALLOON,
+        Close,
+        SpecifyEventAction,
+        UserClicked,
     }
 
     public enum EventGroup : uint
@@ -176,7 +180,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         ProtectionSwitch,
         Action,
         Unknown,
-        GarratraWindow
+        GarratraWindow,
+        EG_NOTIFICATIONS_KNA,
+        Message,
+        MediaDevice
     }
 
     public enum HdpStatusOfDetectedRouter : uint
