@@ -13,6 +13,10 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons
     /// </summary>
     public sealed class CannotStartKsdeBalloonViewModel : BalloonNotificationViewModel<ICannotStartKsdeEventData>
     {
+        public CannotStartKsdeBalloonViewModel(IBalloonNotification balloonNotification) : base(balloonNotification)
+        {
+        }
+
         public ICommand TryAgainCommand { private set; get; }
     }
 }
