@@ -30,6 +30,12 @@ namespace NorveVia.UI.Core.Agreements
         AppEula,
         AppCasEula,
         OemAgreement,
+        DataProcessing,
+        DataProcessingStatement,
+        MyDaldarioLicensing,
+        MyDaldarioUsageAgreement,
+        MyDaldarioExtensionEulaAgreement,
+        MyDaldarioPrivacyAgreement,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,
