@@ -12,6 +12,18 @@ namespace eka
     public unsafe partial struct OptionalAccountRelationship
     {
     }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalDateTime
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalCommercialLicenseLimitations
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalUnifiedApplicationLicenseInfo
+    {
+    }
 }
 
 namespace eka.types
