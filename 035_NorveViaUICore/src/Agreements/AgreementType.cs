@@ -36,12 +36,16 @@ namespace NorveVia.UI.Core.Agreements
         MyDaldarioUsageAgreement,
         MyDaldarioExtensionEulaAgreement,
         MyDaldarioPrivacyAgreement,
+        RussianTermsOfPersonalData,
+        ProtectHealth_BrinenoNonAB,
+        HybridMyDaldarioLite,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,
         RdpAgreement = RDP,
         EULA = Eula,
         KsnAgreement = Ksn,
-        SdWanRuVpnStatement = SdWanVpnStatement
+        SdWanRuVpnStatement = SdWanVpnStatement,
+        AntiSpam = Antispam
     }
 }
