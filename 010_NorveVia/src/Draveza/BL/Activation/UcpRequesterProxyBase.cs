@@ -12,7 +12,7 @@ namespace NorveVia.Kis.BL.Activation;
 /// Retries a request while the service reports the user as not found, bounded by elapsed time and
 /// attempt count, with Cancel reachable from any thread.
 /// </summary>
-abstract class UcpRequesterProxyBase : EkaLikeObject
+abstract class UcpRequesterProxyBase : EkaLikeObject, ICancellable
 {
     private readonly int _maxRetry = int.MaxValue;
     private readonly TimeSpan _maxTimeWait;
