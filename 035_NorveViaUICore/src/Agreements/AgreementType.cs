@@ -30,12 +30,22 @@ namespace NorveVia.UI.Core.Agreements
         AppEula,
         AppCasEula,
         OemAgreement,
+        DataProcessing,
+        DataProcessingStatement,
+        MyDaldarioLicensing,
+        MyDaldarioUsageAgreement,
+        MyDaldarioExtensionEulaAgreement,
+        MyDaldarioPrivacyAgreement,
+        RussianTermsOfPersonalData,
+        ProtectHealth_BrinenoNonAB,
+        HybridMyDaldarioLite,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,
         RdpAgreement = RDP,
         EULA = Eula,
         KsnAgreement = Ksn,
-        SdWanRuVpnStatement = SdWanVpnStatement
+        SdWanRuVpnStatement = SdWanVpnStatement,
+        AntiSpam = Antispam
     }
 }
