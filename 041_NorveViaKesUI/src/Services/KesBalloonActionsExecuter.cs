@@ -9,6 +9,7 @@ namespace NorveVia.Kes.UI.Services
     using NorveVia.UI.Framework.Log;
     using NorveVia.UI.Platform.Services.Settings;
     using NorveVia.UI.Platform.Services.Toasts;
+    using AppSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
 
     /// <summary>
     /// Implements logic for balloon actions
@@ -18,7 +19,7 @@ namespace NorveVia.Kes.UI.Services
         private ComponentTracer Tracer { get; } = ComponentTracer.Get("Balloon");
 
         private readonly KesUpdaterSettings _updaterSettings;
-        private readonly ICompatibilityLayerSettings<Settings> _appSettings;
+        private readonly ICompatibilityLayerSettings<AppSettings> _appSettings;
 
         public KesBalloonActionsExecuter(IKesSettingsManager settingsManager)
         {
@@ -96,7 +97,7 @@ namespace NorveVia.Kes.UI.Services
         /// <summary>
         /// Every change is followed by ApplyChanges so the balloon action takes effect at once.
         /// </summary>
-        private void Apply(Action<Settings> apply)
+        private void Apply(Action<AppSettings> apply)
         {
             _appSettings.Apply(apply);
             _appSettings.ApplyChanges();

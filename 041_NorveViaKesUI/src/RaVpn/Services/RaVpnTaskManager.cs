@@ -14,6 +14,7 @@ using RaVpnConnectionState = NorveVia.Platform.NativeInterop.Eka.RaVpnClient.Con
 
 namespace NorveVia.Kes.UI.RaVpn.Services
 {
+	using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.RaVpn.Settings;
 	/// <summary>
 	/// Exposes gateway selection and connection control over the VPN task, backed by cached task
 	/// settings.

@@ -4,6 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace NorveVia.Kes.UI.Settings.Extensions
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.KSVLA.Settings;
     public static class KsvlaSettingsExtension
     {
         #region Public static methods

@@ -17,6 +17,7 @@ using System.Collections.Generic;
 
 namespace NorveVia.Kes.UI.Agreements.Ksn.Service
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Ksn.Settings;
     /// <summary>
     /// Loads the agreement for the startup mode and saves the user's choice to the store that
     /// matches that mode.

@@ -10,6 +10,7 @@ using NorveVia.UI.Platform.Services.Settings;
 
 namespace NorveVia.Kes.UI.Agreements.Ksn.Service
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Ksn.Settings;
     /// <summary>
     /// Tracks acceptance from the requests agreement flag alone and reports when that value
     /// changes.
