@@ -14,7 +14,7 @@ namespace NorveVia.Kes.UI.Scan.ViewModel
 	/// Centrally assigned baseline update: start and stop also require the policy flag allowing
 	/// local control of group tasks, and settings are never offered.
 	/// </summary>
-	public sealed class GroupBaselineUpdateViewModel : BaselineUpdateViewModel
+	public sealed partial class GroupBaselineUpdateViewModel : BaselineUpdateViewModel
 	{
 		public GroupBaselineUpdateViewModel(BaselineUpdateTask baselineUpdateTask, IViewNavigator viewNavigator, IPlatformSettingsManager settingsManager) : base(baselineUpdateTask, viewNavigator)
 		{

@@ -14,7 +14,7 @@ namespace NorveVia.Kes.UI.Scan.ViewModel
     /// Centrally assigned integrity check: local start and stop are gated by the group task control
     /// policy, and the settings view is never shown.
     /// </summary>
-    public sealed class GroupIntegrityCheckViewModel : IntegrityCheckViewModel
+    public sealed partial class GroupIntegrityCheckViewModel : IntegrityCheckViewModel
     {
         public GroupIntegrityCheckViewModel(IntegrityCheckScanTask integrityCheckTask, IPlatformSettingsManager settingsManager, IViewNavigator viewNavigator)
             : base(integrityCheckTask, viewNavigator)

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon;
 using NorveVia.UI.Framework.Extensions.DateTimes;

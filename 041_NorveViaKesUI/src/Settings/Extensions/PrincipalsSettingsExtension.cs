@@ -7,10 +7,11 @@ using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 using System.Diagnostics.CodeAnalysis;
-using EnterpriseApplicationControl = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.EnterpriseApplicationControl;
 
 namespace NorveVia.Kes.UI.Settings.Extensions
 {
+    using Principal = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.WebControl.Principal;
+    using EnterpriseApplicationControl = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.EnterpriseApplicationControl;
     /// <summary>
     /// Resolves a display name, preferring the stored login and falling back to a lookup by
     /// security ID.

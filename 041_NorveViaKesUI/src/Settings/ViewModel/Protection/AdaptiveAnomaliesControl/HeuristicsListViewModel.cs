@@ -27,6 +27,7 @@ using Prism.Regions;
 
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
 {
+	using NavigationContext = Prism.Regions.NavigationContext;
 	public sealed class HeuristicsListViewModel : BaseViewModel, INavigationAware, IUserCommandTarget
 	{
 		public UserCommands SupportedCommands { get; } = UserCommands.Back;

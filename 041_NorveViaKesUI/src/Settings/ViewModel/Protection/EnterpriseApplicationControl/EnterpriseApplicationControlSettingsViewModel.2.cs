@@ -25,7 +25,7 @@ using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.En
 /// Settings page for application control: deny mode, test mode, module control, signature checks,
 /// user message templates and rule list editing.
 /// </summary>
-public sealed class EnterpriseApplicationControlSettingsViewModel :
+public sealed partial class EnterpriseApplicationControlSettingsViewModel :
     CompatibilityLayerSettingsViewModel<Settings>
 {
     private readonly IMessageTemplatesViewLauncher _messageTemplatesViewLauncher;

@@ -15,6 +15,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.SystemIntegrityMonitor
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemIntegrityMonitor.Settings;
     /// <summary>
     /// Settings page for integrity monitoring. Properties are bound to settings paths in the
     /// constructor, and rule counts are recomputed on activation and on each settings change.

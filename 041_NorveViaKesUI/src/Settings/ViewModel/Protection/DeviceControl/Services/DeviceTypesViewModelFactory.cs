@@ -10,6 +10,7 @@ using NorveVia.UI.Framework.IoC.Overrides;
 
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.Services
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.Settings;
     /// <summary>
     /// Represents the device types view model factory.
     /// </summary>
