@@ -33,6 +33,8 @@ namespace NorveVia.UI.Core.LongNameIO
         {
             if (string.IsNullOrWhiteSpace(path) || !IsPathLengthValid(path))
                 return false;
+            if (validationFlags.HasFlag(LongPathValidationFlags.ShouldNotEndWithDirectorySeparatorChar) && Array.IndexOf(Separators, path[path.Length - 1]) >= 0)
+                return false;
 
             var rest = RemoveLongPathPrefix(path);
             var root = GetPathRoot(rest);

@@ -23,4 +23,10 @@ public enum LongPathValidationFlags
     ValidatePath = 8,
     CheckForCorrectPath = 16,
     CheckNotEmpty = 32,
+    ExistingAndNotEmpty = 64, // a non-null, non-blank path: checked always
+    AllowRelativePath = 128, // IsValid accepts relative paths
+    AllowRoot = 256, // IsValid accepts a bare root
+    ValidDriveChars = 512,
+    ValidPathLength = 1024,
+    ShouldNotEndWithDirectorySeparatorChar = 2048,
 }

@@ -13,7 +13,7 @@ namespace NorveVia.UI.Core.Exceptions.Diagnostics
 		public const int SharingViolation = unchecked ( ( int ) 0x80070020 );
 		public const int PagingFileTooSmall = -2147023441;
 		
-		public static bool IsSucceeded(int hResult) => hResult >= 0;
+		public static bool IsSucceeded(this int hResult) => hResult >= 0;
 		
 		public static bool IsFailed(int hResult) => hResult < 0;
 	}
