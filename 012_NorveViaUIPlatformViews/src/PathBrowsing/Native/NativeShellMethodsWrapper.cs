@@ -106,7 +106,7 @@ namespace NorveVia.UI.Platform.Views.PathBrowsing.Native
         /// The buffer size is driven by LongPathApiExecutor, so paths longer than the classic limit
         /// can be read.
         /// </summary>
-        public static Option<string> GetFullPath(ComPtr pidl)
+        public static NorveVia.UI.Core.Option<string> GetFullPath(ComPtr pidl)
         {
             Guard.ArgumentIsNotNull(pidl, nameof(pidl));
 
