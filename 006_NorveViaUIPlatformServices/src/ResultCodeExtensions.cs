@@ -1,4 +1,5 @@
 using NorveVia.Platform.NativeInterop.Eka;
+using NorveVia.UI.Core.Exceptions.Diagnostics;
 
 namespace NorveVia.UI.Platform.Services
 {
@@ -7,6 +8,6 @@ namespace NorveVia.UI.Platform.Services
         /// <summary>
         /// The sign-bit convention of ResultCode: zero and positive codes (sOk, sFalse, ...) are success.
         /// </summary>
-        public static bool IsSuccess(this ResultCode resultCode) => (int)resultCode >= 0;
+        public static bool IsSuccess(this ResultCode resultCode) => ((int)resultCode).IsSucceeded();
     }
 }
