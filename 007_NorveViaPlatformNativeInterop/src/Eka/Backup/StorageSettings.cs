@@ -10,7 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
     // StorageInfo's Equals compares. The native layouts give no offsets: the layout is inferred from
     // the callers, fields in the order the code names them; a native text takes 32 bytes, a byte list
     // 16, a datetime_t 8. The code gives no struct id for the two settings records, so they are views
-    // over the settings inside a StorageInfo record (or another record that holds them) only.
+    // over the settings inside a StorageInfo record (or another record that holds them) only; a new
+    // one is the settings of a new StorageInfo record (whose id the code gives).
 
     /// <summary>
     /// The part that every storage record starts with: its id, its name and its root folder.
@@ -77,6 +78,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
     {
         internal const ulong NativeSize = 48;
 
+        /// <summary>
+        /// New, empty access settings: those of a new StorageInfo record, which holds them.
+        /// </summary>
+        public StorageAccessSettings()
+            : this(new StorageInfo().AccessSettings.m_holder)
+        {
+        }
+
+        private StorageAccessSettings(IStructHolder holder)
+            : base(holder, 0)
+        {
+        }
+
         internal unsafe StorageAccessSettings(IStructHolder owner, void* pointer)
             : base(owner, pointer, 0)
         {
@@ -122,6 +136,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
     public class StorageBackupSettings : EkaStruct, IUnknownStruct
     {
         internal const ulong NativeSize = 16;
+
+        /// <summary>
+        /// New backup settings: those of a new StorageInfo record, which holds them.
+        /// </summary>
+        public StorageBackupSettings()
+            : this(new StorageInfo().BackupSettings.m_holder)
+        {
+        }
+
+        private StorageBackupSettings(IStructHolder holder)
+            : base(holder, 0)
+        {
+        }
 
         internal unsafe StorageBackupSettings(IStructHolder owner, void* pointer)
             : base(owner, pointer, 0)
