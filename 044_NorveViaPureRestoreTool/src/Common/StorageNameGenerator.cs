@@ -41,9 +41,9 @@ namespace NorveVia.Pure.RestoreTool.Common
             // can be named.
             return storageType switch
             {
-                StorageType.DaldarioStorageLocal => LocalizedResourcesProvider.GetResourceStringWithParam("LocalStorageNameWithRoot", "Backup", "Root", () => location),
-                StorageType.DaldarioStorageRemovable => LocalizedResourcesProvider.GetResourceStringWithParam("RemovableStorageNameWithRoot", "Backup", "Root", () => location),
-                StorageType.DaldarioStorageNetwork => LocalizedResourcesProvider.GetResourceStringWithParam("NetworkStorageNameWithRoot", "Backup", "Root", () => location),
+                StorageType.Local => LocalizedResourcesProvider.GetResourceStringWithParam("LocalStorageNameWithRoot", "Backup", "Root", () => location),
+                StorageType.Usb => LocalizedResourcesProvider.GetResourceStringWithParam("RemovableStorageNameWithRoot", "Backup", "Root", () => location),
+                StorageType.Network => LocalizedResourcesProvider.GetResourceStringWithParam("NetworkStorageNameWithRoot", "Backup", "Root", () => location),
                 _ => throw new UnexpectedValueException(storageType),
             };
         }

@@ -16,9 +16,9 @@ namespace NorveVia.Pure.RestoreTool.Common
             // Only these three types count as online; every other value, including unknown ones,
             // is treated as a location-based storage.
             return storageType is
-                StorageType.DaldarioStorageOnlineFile
-                or StorageType.DaldarioStorageOnlineDrive
-                or StorageType.DaldarioStorageOnlineSecure;
+                StorageType.OnlinePure3
+                or StorageType.OnlinePure4
+                or StorageType.OnlineZennonix;
         }
     }
 }

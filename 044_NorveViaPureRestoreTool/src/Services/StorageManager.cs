@@ -400,7 +400,7 @@ namespace NorveVia.Pure.RestoreTool.Services
         /// Only UDF paths are expanded through LongPath; every other storage type passes its path
         /// through unchanged.
         /// </summary>
-        private string NormalizeStoragePath(string path, StorageType type) => type == StorageType.Udf ? LongPath.TryExpandSubstitutedPath(path) : path;
+        private string NormalizeStoragePath(string path, StorageType type) => type == StorageType.Local ? LongPath.TryExpandSubstitutedPath(path) : path;
 
         private BackupError CreateStorage(string name, string path,
                                           StorageType type,

@@ -48,7 +48,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
             ChoosePathForStorageCommand = new DelegateCommand(ChoosePathForStorage);
             StorageTypes = new ObservableCollection<StorageType>(new[]
             {
-                StorageType.Local, StorageType.UsbDrive, StorageType.Network
+                StorageType.Local, StorageType.Usb, StorageType.Network
             });
             _selectedStorageType = StorageTypes.First();
         }
@@ -68,7 +68,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
                 }
                 
                 //default path generation
-                if (SelectedStorageType is StorageType.Local or StorageType.UsbDrive && SelectedDrive != null)
+                if (SelectedStorageType is StorageType.Local or StorageType.Usb && SelectedDrive != null)
                 {
                     // For example, drive "E:\" gives "E:\Backup".
                     return Path.Combine(SelectedDrive.Name, "Backup");
@@ -91,7 +91,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
 
         public ObservableCollection<StorageType> StorageTypes { get; }
 
-        public bool IsUsbDriveListEmpty => SelectedStorageType == StorageType.UsbDrive && Drives.IsEmpty();
+        public bool IsUsbDriveListEmpty => SelectedStorageType == StorageType.Usb && Drives.IsEmpty();
 
         public ObservableCollection<DriveInfoViewModel> Drives { get; private set; }
 
@@ -139,7 +139,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
             switch (SelectedStorageType)
             {
                 case StorageType.Local:
-                case StorageType.UsbDrive:
+                case StorageType.Usb:
                     return StoragePath;
                 case StorageType.Network:
                     // Network paths are resolved to UNC form; local and USB paths are passed
@@ -155,7 +155,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
             switch (SelectedStorageType)
             {
                 case StorageType.Local:
-                case StorageType.UsbDrive:
+                case StorageType.Usb:
                     return new StorageAccessSettings();
                 case StorageType.Network:
                     StorageAccessSettings storageAccessSettings = new StorageAccessSettings
@@ -195,7 +195,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
             Drives = SelectedStorageType == StorageType.Local
                 ? new ObservableCollection<DriveInfoViewModel>(_driveListWatcher.Drives.Where(item => item.DriveType == DriveType.Fixed)
                     .Select(item => new DriveInfoViewModel(item)))
-                : SelectedStorageType == StorageType.UsbDrive
+                : SelectedStorageType == StorageType.Usb
                     ? new ObservableCollection<DriveInfoViewModel>(_driveListWatcher.Drives.Where(item => item.DriveType == DriveType.Removable)
                         .Select(item => new DriveInfoViewModel(item)))
                     : new ObservableCollection<DriveInfoViewModel>();

@@ -32,9 +32,9 @@ namespace NorveVia.Kis.UI.Backup.Common
             // throws.
             return storageType switch
             {
-                StorageType.Ek3LOCALSTORAGE => LocalizedResourcesProvider.GetResourceStringWithParam("LocalStorageNameWithRoot", "Backup", "Root", () => location),
-                StorageType.Ek3REMOVABLESTORAGE => LocalizedResourcesProvider.GetResourceStringWithParam("RemovableStorageNameWithRoot", "Backup", "Root", () => location),
-                StorageType.Ek3NETWORKSTORAGE => LocalizedResourcesProvider.GetResourceStringWithParam("NetworkStorageNameWithRoot", "Backup", "Root", () => location),
+                StorageType.Local => LocalizedResourcesProvider.GetResourceStringWithParam("LocalStorageNameWithRoot", "Backup", "Root", () => location),
+                StorageType.Usb => LocalizedResourcesProvider.GetResourceStringWithParam("RemovableStorageNameWithRoot", "Backup", "Root", () => location),
+                StorageType.Network => LocalizedResourcesProvider.GetResourceStringWithParam("NetworkStorageNameWithRoot", "Backup", "Root", () => location),
                 _ => throw new UnexpectedValueException(storageType)
             };
         }

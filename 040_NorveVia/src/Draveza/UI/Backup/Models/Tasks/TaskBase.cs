@@ -16,6 +16,7 @@ using NorveVia.UI.Platform.Services;
 using NorveVia.Kis.UI.Backup.Models.Tasks.Strategies;
 using NorveVia.Kis.UI.Backup.Models.Storages;
 using NorveVia.Kis.UI.Backup.Services.Storages.Providers;
+using BackupInfo = NorveVia.Platform.NativeInterop.Eka.Backup.BackupInfo;
 
 namespace NorveVia.Kis.UI.Backup.Models.Tasks
 {

@@ -109,8 +109,8 @@ namespace NorveVia.Kis.UI.Backup.Services.Storages
             var storageInfo = CreateStorageInfo();
             storageInfo.StorageType = root.DriveType switch
             {
-                System.IO.DriveType.Fixed => StorageType.LocalBackupStorage,
-                System.IO.DriveType.Removable => StorageType.RemovableBackupStorage,
+                System.IO.DriveType.Fixed => StorageType.Local,
+                System.IO.DriveType.Removable => StorageType.Usb,
                 _ => throw new UnexpectedValueException(root.DriveType),
             };
 
@@ -126,7 +126,7 @@ namespace NorveVia.Kis.UI.Backup.Services.Storages
 
             // Only local storages have substituted drive paths expanded. Removable storages keep
             // the path as resolved from UNC.
-            storageInfo.RootFolder = storageInfo.StorageType == StorageType.LocalBackupStorage
+            storageInfo.RootFolder = storageInfo.StorageType == StorageType.Local
                 ? LongPath.TryExpandSubstitutedPath(rootPath)
                 : rootPath;
             
@@ -152,7 +152,7 @@ namespace NorveVia.Kis.UI.Backup.Services.Storages
             {
                 Guid = Guid.NewGuid().ToString(),
                 Name = location,
-                StorageType = StorageType.NetworkBackupStorage,
+                StorageType = StorageType.Network,
                 RootFolder = location,
                 AccessSettings = accessSettings,
                 BackupSettings = new StorageBackupSettings()

@@ -17,7 +17,7 @@ namespace NorveVia.Kis.UI.Backup.Services.Storages
         /// </summary>
         public static bool IsValid(StorageType storageType, string path)
         {
-            if (storageType.IsOnlineStorage() || (storageType == StorageType.SecondaryOnlineStorage && IsFtpAddress(path)))
+            if (storageType.IsOnlineStorage() || (storageType == StorageType.Ftp && IsFtpAddress(path)))
                 return true;
 
             return  CheckDrivePath(storageType, path);
@@ -32,11 +32,11 @@ namespace NorveVia.Kis.UI.Backup.Services.Storages
 
             switch (storageType)
             {
-                case StorageType.LocalBackupStorage:
+                case StorageType.Local:
                     return DriveChecker.IsLocalDrive(path);
-                case StorageType.RemovableBackupStorage:
+                case StorageType.Usb:
                     return DriveChecker.IsRemovableDrive(path);
-                case StorageType.NetworkBackupStorage:
+                case StorageType.Network:
                     return (LongPath.IsUncPath(path) && !LongPath.IsLocalUncPath(path))  // Проверяем этот путь как UNC путь и не считаем корректным локальный сетевой путь (например, "\\localhost\")
                            || LongPathDrive.IsNetworkDrive(path);  // Проверяем этот путь как обычный, например, абсолютный путь к расшаренной папке
                 default:

@@ -15,7 +15,7 @@ namespace NorveVia.Kis.UI.Backup.Services.Storages
         public static IReadOnlyCollection<StorageType> GetAllStorageTypes(StorageType onlineStorageType)
         {
             var storageTypes = EnumOperations.GetMembers<StorageType>()
-                .Where(type => !type.IsOnlineStorage() && type != StorageType.SecondaryOnlineStorage);
+                .Where(type => !type.IsOnlineStorage() && type != StorageType.Ftp);
             var allStorageTypes = storageTypes.ToList();
             allStorageTypes.Add(onlineStorageType);
             return allStorageTypes;

@@ -114,7 +114,7 @@ public sealed class AddNetworkStorageInteractionObject : InteractionObject
             {
                 try
                 {
-                    var error = _storageRepository.CheckAccess(path, StorageType.Remote, accessSettings);
+                    var error = _storageRepository.CheckAccess(path, StorageType.Network, accessSettings);
                     // An invalid-path result from the access check is reported as an invalid
                     // password, since a share can reject bad credentials that way.
                     Error = error == BackupError.StoragePathInvalid ? BackupError.InvalidPassword : error;
@@ -150,7 +150,7 @@ public sealed class AddNetworkStorageInteractionObject : InteractionObject
                && NetworkPath.IsNotNullOrWhiteSpace()
                && Password?.Length > 0
                && Username.IsNotNullOrWhiteSpace()
-               && StoragePathValidator.IsValid(StorageType.Remote, NetworkPath);
+               && StoragePathValidator.IsValid(StorageType.Network, NetworkPath);
     }
 
     private StorageAccessSettings GetAccessSettings()

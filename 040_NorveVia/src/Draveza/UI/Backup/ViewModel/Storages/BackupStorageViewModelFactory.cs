@@ -54,7 +54,7 @@ public sealed class BackupStorageViewModelFactory
         // and statistics services. Every other kind is treated as local.
         return storage.Type switch
         {
-            StorageType.StorageFtp => new FtpBackupStorageViewModel(storage, _backupNavigator, _backupTaskProvider, _backupStorageInfoMonitor, renameStorageAction, deleteStorageAction, _explorerLauncher),
+            StorageType.Ftp => new FtpBackupStorageViewModel(storage, _backupNavigator, _backupTaskProvider, _backupStorageInfoMonitor, renameStorageAction, deleteStorageAction, _explorerLauncher),
             _ => storage.IsOnlineStorage()
                 ? new BackupOnlineStorageViewModel(storage, _backupNavigator, _backupLinkProvider, _backupTaskProvider, _backupStorageInfoMonitor, _uiEventFactory, _uiEventSender, deleteStorageAction)
                 : new LocalBackupStorageViewModel(storage, _backupNavigator, _backupTaskProvider, _backupStorageInfoMonitor, renameStorageAction, deleteStorageAction)

@@ -11,7 +11,7 @@ public static partial class StorageTypeExtensions
     public static bool IsFtpStorage(this StorageType storageType) => storageType == StorageType.Ftp;
     public static bool IsFtpStorage(this Storage storage) => storage != null && IsFtpStorage(storage.Type);
 
-    public static bool IsNetworkStorage(this StorageType storageType) => storageType == StorageType.Unc;
+    public static bool IsNetworkStorage(this StorageType storageType) => storageType == StorageType.Network;
     /// <summary>
     /// Null-tolerant overloads return false for null.
     /// </summary>
@@ -20,7 +20,7 @@ public static partial class StorageTypeExtensions
     public static bool IsLocalStorage(this StorageType storageType) => storageType == StorageType.Local;
     public static bool IsLocalStorage(this Storage? storage) => storage != null && IsLocalStorage(storage.Type);
 
-    public static bool IsRemovableStorage(this StorageType storageType) => storageType == StorageType.Removable;
+    public static bool IsRemovableStorage(this StorageType storageType) => storageType == StorageType.Usb;
     public static bool IsRemovableStorage(this Storage? storage) => storage != null && IsRemovableStorage(storage.Type);
 
     public static bool IsFixedStorage(this StorageType storageType) => storageType.IsLocalStorage() || storageType.IsRemovableStorage();
@@ -42,7 +42,7 @@ public static partial class StorageTypeExtensions
         {
             case StorageType.Local:
                 return DriveType.Fixed;
-            case StorageType.Removable:
+            case StorageType.Usb:
                 return DriveType.Removable;
             default:
                 // Only fixed types map to a drive type; others throw.

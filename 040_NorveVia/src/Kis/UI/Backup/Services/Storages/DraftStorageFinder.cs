@@ -142,8 +142,8 @@ namespace NorveVia.Kis.UI.Backup.Services.Storages
                 var driveName = drive.Name;
                 var driveType = drive.DriveType switch
                 {
-                    DriveType.Fixed => StorageType.HardDisk,
-                    DriveType.Removable => StorageType.RemovableDrive,
+                    DriveType.Fixed => StorageType.Local,
+                    DriveType.Removable => StorageType.Usb,
                     _ => throw new UnexpectedValueException(drive.DriveType)
                 };
 

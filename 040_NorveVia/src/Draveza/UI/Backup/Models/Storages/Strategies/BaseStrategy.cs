@@ -215,7 +215,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
         private BackupError GetStorageFilesystemSize(out StorageSize size)
         {
             var info = Storage.Info.DeepCopy();
-            if (info.RootFolder.IsNotNullOrWhiteSpace() && Storage.Type.In(StorageType.Local, StorageType.Netplace))
+            if (info.RootFolder.IsNotNullOrWhiteSpace() && Storage.Type.In(StorageType.Local, StorageType.Network))
             {
                 // For local and network storages the whole volume is measured. For example, a root
                 // folder "D:\Backups\Set1" becomes "D:\".

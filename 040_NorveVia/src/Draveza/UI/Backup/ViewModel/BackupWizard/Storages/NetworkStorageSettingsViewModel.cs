@@ -33,7 +33,7 @@ public sealed class NetworkStorageSettingsViewModel : BaseBrowsableStorageSettin
     /// </summary>
     public override bool CanAddStorage => base.CanAddStorage && (Password?.Length == 0 || UserName.IsNotNullOrWhiteSpace());
 
-    public override StorageType StorageType => StorageType.Smb;
+    public override StorageType StorageType => StorageType.Network;
 
     public override StorageAccessSettings GetAccessSettings()
     {

@@ -37,10 +37,10 @@ public sealed class StorageSettingsViewModelFactory
         {
             StorageType.Local      => _localStorageSettingsViewModelFactory(),
             StorageType.Usb        => _removableStorageSettingsViewModelFactory(),
-            StorageType.Smb        => _networkStorageSettingsViewModelFactory(),
-            StorageType.KbmOnline  => _onlineStorageSettingsViewModelFactory(),
-            StorageType.NprtOnline => _onlineStorageSettingsViewModelFactory(),
-            StorageType.KscOnline  => _onlineStorageSettingsViewModelFactory(),
+            StorageType.Network        => _networkStorageSettingsViewModelFactory(),
+            StorageType.OnlinePure3  => _onlineStorageSettingsViewModelFactory(),
+            StorageType.OnlinePure4 => _onlineStorageSettingsViewModelFactory(),
+            StorageType.OnlineZennonix  => _onlineStorageSettingsViewModelFactory(),
             _                      => throw new UnexpectedValueException(storageType)
         };
     }
