@@ -62,7 +62,7 @@ namespace NorveVia.Pure.RestoreTool.Services
                     snapshot
                 ));
 
-                if (error != BackupError.NoError)
+                if (error != BackupError.Ok)
                 {
                     _tracer.TraceError($"Can't restore file {filePath} for preview - {error}");
                     return;

@@ -62,7 +62,7 @@ public sealed class SnapshotViewAdapter : IDisposable
         {
             // A null view means Dispose has run, so the native call is skipped.
             result = _snapshotView == null
-                ? ResultCode.eInvalidComponentState
+                ? ResultCode.eInvalidState
                 : _snapshotView.GetFilesOptimised(ref fileIds, ref parentIds, ref sizes, ref names, ref isDirs, ref isDeletedFlags);
         }
 
@@ -90,7 +90,7 @@ public sealed class SnapshotViewAdapter : IDisposable
         lock (_locker)
         {
             result = _snapshotView == null
-                ? ResultCode.eInvalidComponentState
+                ? ResultCode.eInvalidState
                 : _snapshotView.SortFilter(nameFilter, extensionsFilter, includeDeleted, SortColumn.Name, SortOrder.Ascending, ref ids);
         }
 

@@ -112,7 +112,7 @@ namespace NorveVia.Pure.RestoreTool.Services
                 // StorageInfo instead of an unassigned one.
                 storageInfo = new StorageInfo();
                 _tracer.TraceInformation($"Failed to retrieve storage for Id {storageGuid}");
-                return BackupError.Other;
+                return BackupError.Unknown;
             }
 
             ResultCode code;
@@ -138,7 +138,7 @@ namespace NorveVia.Pure.RestoreTool.Services
             var storage = GetStorage(storageInfo.Guid);
             if (storage == null)
             {
-                return BackupError.Other;
+                return BackupError.Unknown;
             }
 
             var code = storage.SetStorageInfo(storageInfo);
@@ -243,7 +243,7 @@ namespace NorveVia.Pure.RestoreTool.Services
             // Snapshots can only be read from an opened storage; on an open failure the out list
             // is set to empty and the open error is returned.
             var error = storage.Open().ToBackupError();
-            if (error == BackupError.Success)
+            if (error == BackupError.Ok)
             {
                 error = storage.GetSnapshots(backupId, out snapshots).ToBackupError();
                 // The null-conditional count keeps the trace line from throwing if the native call
@@ -271,10 +271,10 @@ namespace NorveVia.Pure.RestoreTool.Services
             // receives null here.
             var rc = _storageManager.AddStorage(type, NormalizeStoragePath(path, type), accessSettings ?? new StorageAccessSettings(), shouldAskPassword, out storageInfo);
             _tracer.TraceInformation($"IStorageManager.AddStorage({path}, {type}), result code {rc}");
-            // An existing storage is mapped to a dedicated StorageAlreadyAdded error so callers
+            // An existing storage is mapped to a dedicated StorageAlreadyConnected error so callers
             // can tell it apart from other failures; every other code goes through the usual
             // mapping.
-            return rc == ResultCode.ErrorStorageExists ? BackupError.StorageAlreadyAdded : rc.ToBackupError();
+            return rc == ResultCode.eStorageAlreadyExists ? BackupError.StorageAlreadyConnected : rc.ToBackupError();
         }
 
         public BackupError RemoveStorage(string storageId, bool removeData = true)
@@ -315,7 +315,7 @@ namespace NorveVia.Pure.RestoreTool.Services
             if (storage == null)
             {
                 cleanedSize = 0;
-                return BackupError.Other;
+                return BackupError.Unknown;
             }
 
             try
@@ -380,7 +380,7 @@ namespace NorveVia.Pure.RestoreTool.Services
             }
 
             var error = storage.GetBackups(out var backups).ToBackupError();
-            if (error != BackupError.Success)
+            if (error != BackupError.Ok)
             {
                 _tracer.TraceWarning($"IStorageManager.GetEkaBackupTasks() failed: {error}");
                 return new BackupInfo[0];

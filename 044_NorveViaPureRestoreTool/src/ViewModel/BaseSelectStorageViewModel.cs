@@ -11,6 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using Prism.Regions;
 using RelayCommand = NorveVia.UI.Core.RelayCommand.RelayCommand;
+using BackupError = NorveVia.Pure.RestoreTool.Services.BackupError;
 
 #pragma warning disable CA1416
 
@@ -71,8 +72,8 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
             out StorageInfo storage)
         {
             // Online storages skip the access check and go straight to being added.
-            var error = type.IsOnlineStorage() ? BackupError.Success : storageManager.CheckAccess(path, type, accessSettings);
-            if (error == BackupError.Success)
+            var error = type.IsOnlineStorage() ? BackupError.Ok : storageManager.CheckAccess(path, type, accessSettings);
+            if (error == BackupError.Ok)
             {
                 return storageManager.TryAddStorage(path, type, accessSettings, true, out storage);
             }
@@ -91,9 +92,9 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
             System.Threading.Tasks.Task.Factory.StartNew(
                 () =>
                 {
-                    // Stays OperationFailed if the connect call throws, so the finally block still
+                    // Stays Unknown if the connect call throws, so the finally block still
                     // shows an error dialog.
-                    var result = BackupError.OperationFailed;
+                    var result = BackupError.Unknown;
                     StorageInfo addedStorage = null;
 
                     try
@@ -108,16 +109,16 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
                         {
                             // A storage that is already added is treated like a new one and opens
                             // its backup tasks.
-                            if (result == BackupError.Success || result == BackupError.StorageAlreadyExists)
+                            if (result == BackupError.Ok || result == BackupError.StorageAlreadyConnected)
                             {
                                 Guard.IsNotNull(addedStorage, "addedStorage must be not null.", "addedStorage");
                                 viewLauncher.ShowBackupTasksInStorage(addedStorage.Guid);
                             }
-                            else if (result != BackupError.OperationCancelledError)
+                            else if (result != BackupError.OperationCancelled)
                             {
                                 // The flag is set only for a wrong password and is cleared for
                                 // every other error.
-                                StorageSettings.IsPasswordIncorrect = result == BackupError.InvalidStoragePassword;
+                                StorageSettings.IsPasswordIncorrect = result == BackupError.InvalidPassword;
 
                                 viewLauncher.ShowStorageErrorDialog(
                                     StorageNameGenerator.GenerateStorageName(type, path),

@@ -8,6 +8,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Threading.Executing;
 using Prism.Regions;
+using RestoreProcessStateObserver = NorveVia.Pure.RestoreTool.Services.RestoreProcessStateObserver;
 
 namespace NorveVia.Pure.RestoreTool.ViewModel
 {

@@ -9,6 +9,7 @@ using NorveVia.Pure.RestoreTool.Navigation;
 using NorveVia.Pure.RestoreTool.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
+using BackupError = NorveVia.Pure.RestoreTool.Services.BackupError;
 
 namespace NorveVia.Pure.RestoreTool.ViewModel
 {
@@ -46,7 +47,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
                         string.Compare(item.RootFolder, path, StringComparison.Ordinal) == 0);
 
             if (storage != null)
-                return BackupError.Succeeded;
+                return BackupError.Ok;
 
             return base.TryConnectStorage(type, path, accessSettings, storageManager, out storage);
         }

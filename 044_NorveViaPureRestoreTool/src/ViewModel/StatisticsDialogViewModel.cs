@@ -10,6 +10,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Input;
+using BackupError = NorveVia.Pure.RestoreTool.Services.BackupError;
 
 namespace NorveVia.Pure.RestoreTool.ViewModel
 {
@@ -50,7 +51,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
         /// <summary>
         /// A run counts as failed even with a success result when any file was skipped or errored.
         /// </summary>
-        public bool IsFailed => TaskResult != BackupError.Succeeded ||
+        public bool IsFailed => TaskResult != BackupError.Ok ||
                                 SkippedFilesCount + ErrorsCount != 0;
 
         public uint RestoredFilesCount => _statistics.FilesProcessed;
@@ -68,7 +69,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
         /// <summary>
         /// The error is shown only when reports are not available to explain it.
         /// </summary>
-        public bool ShouldShowError => TaskResult != BackupError.Succeeded && !ShouldShowReports;
+        public bool ShouldShowError => TaskResult != BackupError.Ok && !ShouldShowReports;
 
         /// <summary>
         /// Opens the path through the shell, so a folder opens in the file manager.

@@ -72,10 +72,10 @@ public sealed class SnapshotViewAdapter : IDisposable
         ResultCode resultCode;
         lock (_locker)
         {
-            // A disposed view is reported as eInvalidParameter, which then goes through the same
+            // A disposed view is reported as eInvalidArgument, which then goes through the same
             // error mapping as a native failure.
             resultCode = _snapshotView == null
-                ? ResultCode.eInvalidParameter
+                ? ResultCode.eInvalidArgument
                 : _snapshotView.GetFilesOptimised(ref ids, ref parents, ref namesStrings, ref extensionsStrings, ref isFolders, ref isDeleteds);
         }
 
@@ -106,7 +106,7 @@ public sealed class SnapshotViewAdapter : IDisposable
         lock (_locker)
         {
             resultCode = _snapshotView == null
-                ? ResultCode.eInvalidParameter
+                ? ResultCode.eInvalidArgument
                 : _snapshotView.SortFilter(nameFilter, extensionsFilter, includeDeleted, SortColumn.Size, SortOrder.Ascending, ref filterResult);
         }
 
