@@ -3,6 +3,7 @@ using System.ComponentModel;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
 using NorveVia.Pure.RestoreTool.Common;
 using NorveVia.Pure.RestoreTool.Common.FileSystem;
+using NorveVia.UI.Common.FileSystem;
 using NorveVia.UI.Core.LongNameIO;
 
 namespace NorveVia.Pure.RestoreTool.Services;
@@ -31,7 +32,7 @@ public static class StoragePathValidator
         return storageType switch
         {
             StorageType.Local => DriveChecker.IsLocalDrive(path),
-            StorageType.Removable => DriveChecker.IsRemovableDrive(path),
+            StorageType.Usb => DriveChecker.IsRemovableDrive(path),
             StorageType.Network => LongPath.IsUncPath(path) || LongPathDrive.IsNetworkDrive(path),
             _ => throw new InvalidEnumArgumentException(nameof(storageType), (int)storageType, typeof(StorageType))
         };

@@ -17,8 +17,8 @@ public static class BackupStorageLocation
         // host, and the Uri constructor throws on a location that is not an absolute URI.
         return storageType switch
         {
-            StorageType.UsbStick or StorageType.LocalFolder or StorageType.ExternalDrive => GetRootFolder(location),
-            StorageType.FtpServer => new Uri(location).Host,
+            StorageType.Usb or StorageType.Local => GetRootFolder(location),
+            StorageType.Ftp => new Uri(location).Host,
             _ => string.Empty
         };
     }
@@ -39,12 +39,12 @@ public static class BackupStorageLocation
         // a bare host string here throws.
         return storageType switch
         {
-            StorageType.UsbStick or StorageType.LocalFolder or StorageType.ExternalDrive => LongPath.Combine(rootFolder, "Backup"),
-            StorageType.FtpServer => new Uri(rootFolder).AbsoluteUri,
+            StorageType.Usb or StorageType.Local => LongPath.Combine(rootFolder, "Backup"),
+            StorageType.Ftp => new Uri(rootFolder).AbsoluteUri,
             _ => string.Empty
         };
     }
 
     public static string NormalizeStoragePath(string path, StorageType type)
-        => type == StorageType.ExternalDrive ? LongPath.TryExpandSubstitutedPath(path) : path;
+        => type == StorageType.Local ? LongPath.TryExpandSubstitutedPath(path) : path;
 }
