@@ -28,3 +28,4 @@ namespace NorveVia.UI.Platform.Services.Alerts.Model { }
 namespace NorveVia.UI.Platform.Services.Dispatching { }
 namespace NorveVia.UI.Platform.Services.Settings.TaskManager2.Extensions { }
 namespace NorveVia.UI.Platform.Views.Credentials { }
+namespace NorveVia.UI.Framework.Leak { }
