@@ -1,3 +1,4 @@
+using NorveVia.Platform.NativeInterop.Details;
 namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 	partial class DraftBackupTaskInfo {
 		/// <summary>
