@@ -88,7 +88,7 @@ namespace NorveVia.Kis.UI.Backup.Services.Storages
             // Only autonomous storages come up as Real. Every other StorageState maps to
             // Disconnected.
             return _container.Resolve<Storage>(new DependencyOverride(typeof(StorageInfo), storageInfo),
-                    new DependencyOverride(typeof(State), storageInfo.StorageState == StorageState.Autonomous  // Collision between classes from different layers of the UI (StorageState and State)
+                    new DependencyOverride(typeof(State), storageInfo.StorageState == StorageState.Active  // Collision between classes from different layers of the UI (StorageState and State)
                         ? State.Real
                         : State.Disconnected));
         }

@@ -268,7 +268,7 @@ public sealed class Storage : IEntityStateObserver
         if (Error == BackupError.Ok)
         {
             // Only Ok writes StorageState; other errors leave it as it was.
-            Info.StorageState = StorageState.Ok;
+            Info.StorageState = StorageState.Active;
         }
 
         DataChanged(this, EventArgs.Empty);
