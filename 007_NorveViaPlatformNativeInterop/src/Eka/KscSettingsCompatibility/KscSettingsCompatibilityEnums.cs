@@ -26,6 +26,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv
     public enum ScanAction { }
     public enum HeuristicLevel { Disabled }
     public enum DetectBehavior { }
+    public enum ScanObjectType { Folder, File, Drive, FileMask, Memory, AllHardDrives, AllNetworkDrives, AllRemovableDrives, Regex, StartupObjects, KernelMemory, BootSectors }
 }
 
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.MailAv
