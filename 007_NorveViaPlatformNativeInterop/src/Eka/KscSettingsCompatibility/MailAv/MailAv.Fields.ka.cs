@@ -63,6 +63,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.MailAv
 {
     public partial class FilterWildcard
     {
+        /// <summary>
+        /// A new native record of this struct, as the attachment filter page builds the masks it adds.
+        /// </summary>
+        public FilterWildcard()
+            : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(3855990728U))
+        {
+        }
+
         public unsafe string Wildcard
         {
             get
@@ -71,6 +79,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.MailAv
                 string value = new string(Module1.ReadNativeTextChars((NativeLayouts.types.NativeTextBuffer*)(&native->Wildcard)));
                 global::System.GC.KeepAlive(this);
                 return value;
+            }
+            set
+            {
+                var native = (global::ksc_settings_compatibility.MailAv.FilterWildcard*)GetNativeValue();
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)(&native->Wildcard), value);
+                global::System.GC.KeepAlive(this);
             }
         }
     }
