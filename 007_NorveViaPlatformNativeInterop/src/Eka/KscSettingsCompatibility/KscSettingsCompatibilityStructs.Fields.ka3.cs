@@ -71,13 +71,21 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Applicati
                 global::System.GC.KeepAlive(this);
             }
         }
-        public unsafe global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.ProtectionAreas AllowedAreas
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.AllowedAreas AllowedAreas
         {
             get
             {
-                var value = new global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.ProtectionAreas(m_holder, (byte*)GetNativeValue() + 96);
+                var value = new global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.AllowedAreas(m_holder, (byte*)GetNativeValue() + 96);
                 global::System.GC.KeepAlive(this);
                 return value;
+            }
+            set
+            {
+                // The flags are plain bytes, so the record is copied as it lies: SaveSettings at
+                // offset 0 and the other flags up to offset 21 (AllowedAreas.Fields.ka3.cs).
+                global::System.Buffer.MemoryCopy(value.NativeValue, (byte*)GetNativeValue() + 96, 22, 22);
+                global::System.GC.KeepAlive(this);
+                global::System.GC.KeepAlive(value);
             }
         }
     }

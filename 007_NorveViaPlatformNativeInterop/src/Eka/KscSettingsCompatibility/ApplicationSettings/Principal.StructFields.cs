@@ -19,6 +19,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Applicati
     public class Principal : EkaStruct, IUnknownStruct
     {
         /// <summary>
+        /// A new native record, as the password pages build a principal before they add it.
+        /// </summary>
+        public Principal() : this(NativePragueStruct.Create(2122714816u))
+        {
+        }
+
+        /// <summary>
         /// Binds this wrapper to the holder under the type id 2122714816.
         /// </summary>
         internal Principal(IStructHolder holder) : base(holder, 2122714816u)
