@@ -21,11 +21,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Applicati
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv
 {
     public enum CompoundFilesScanMode { Disabled, ExtractAndScan }
-    public enum ScanMode { }
-    public enum ScanFilter { }
-    public enum ScanAction { }
+    public enum ScanMode { SCAN_ALL, SCAN_ALL_MTLRM, SCAN_ALL_SMART, SCAN_EXEC_ONLY, SCAN_READ_ONLY, SMART_MODE }
+    public enum ScanFilter { NO_FILTER, SCAN_DEFINED_BY_EXT, SCAN_USER_DEFINED }
+    public enum ScanAction { ACTION_ALLOW, ACTION_DENY, ACTION_TRIER_IF_FAILED_DENY, ACTION_TRIER_IF_FAILED_KILL }
     public enum HeuristicLevel { Disabled }
-    public enum DetectBehavior { }
+    public enum DetectBehavior { ADT, AIEST, AIEST_DIS }
     public enum ScanObjectType { Folder, File, Drive, FileMask, Memory, AllHardDrives, AllNetworkDrives, AllRemovableDrives, Regex, StartupObjects, KernelMemory, BootSectors }
 }
 
