@@ -147,17 +147,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceCon
 {
     public partial class BusAccessRule
     {
-        public unsafe uint Verdict
+        public unsafe Verdict Verdict
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 4);
+                Verdict value = (Verdict)(*(uint*)((byte*)GetNativeValue() + 4));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 4) = value;
+                *(uint*)((byte*)GetNativeValue() + 4) = (uint)value;
                 global::System.GC.KeepAlive(this);
             }
         }
@@ -171,17 +171,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceCon
 {
     public partial class DeviceAccessRule
     {
-        public unsafe uint Verdict
+        public unsafe Verdict Verdict
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 4);
+                Verdict value = (Verdict)(*(uint*)((byte*)GetNativeValue() + 4));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 4) = value;
+                *(uint*)((byte*)GetNativeValue() + 4) = (uint)value;
                 global::System.GC.KeepAlive(this);
             }
         }

@@ -68,6 +68,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.KSVLA
 
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl
 {
+    // The device-control callers name each verdict under more than one spelling; the spellings of one
+    // verdict share its value, so every caller compares the same stored number.
+    public enum Verdict { Allow, Deny, VERDICT_DEPENDS_ON_BUS, VERDICT_DEPENDS_ON_RULES, VERDICT_ALLOW = Allow, VERDICT_DENY = Deny, Verdict_DeviceControl_Allow = Allow }
     public enum BusType { }
     public enum DeviceType { HDD, FDD, COM, LPT, PRINT, INFRARED, IMAGE, MODEM, USB, BT, NET, FTP, HTTP, PNP, PCI, SCSI, PHONE, IRDA, WINCE, NOT_SUPPORTED, eDtTerminal, eDtVideo, eDtPrinter, eDtPrinterVirtual,
         NetworkPrinter, NetworkCamera, TrustedPrinter, BluetoothRadioDevice, CustomDevice, PortableDevice, Printer, SeDevice, MtpDevice, HidDevice, DEVC_BLUETOOTH, WiFi, DEVC_REMOVABLE_DISK, DeviceControl_DeviceType_Printer_Local, eDtBluetooth, eDtNetwork, DEVC_COMPACT_FLASH_DISK, DEVC_MEMORY_STICK_DISK, DEVC_CD_DVD_DISK, DEVC_WIFI, DEVC_INTELLECT_WIFI, LocalPrinter, BluetoothDevice }
