@@ -1,6 +1,7 @@
 // The fields of the web control rule after Enabled, which its Equals compares, written as the other
 // fields of this folder: texts through the native text helpers, the lists as the native vectors that
-// Details/Vectors.cs and VectorWrapper.Values.cs wrap. The native layout is inferred, not known: after
+// Details/Vectors.cs and VectorWrapper.Values.cs wrap (the URL categories by name, as the rule helpers
+// add and remove them). The native layout is inferred, not known: after
 // the enabled flag at offset 0 the fields follow in the order Equals names them, a 32-byte text and a
 // 16-byte vector as the other records of this folder give them.
 using System;
@@ -36,9 +37,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.WebContro
             get { IList<string> r = new StringVectorWrapper(new StructHolderFieldReference(m_holder, Native->Urls)); GC.KeepAlive(this); return r; }
         }
 
-        public IList<UrlCategory> UrlCategories
+        public IList<string> UrlCategories
         {
-            get { IList<UrlCategory> r = new WebControlUrlCategoryList(new StructHolderFieldReference(m_holder, Native->UrlCategories)); GC.KeepAlive(this); return r; }
+            get { IList<string> r = new StringVectorWrapper(new StructHolderFieldReference(m_holder, Native->UrlCategories)); GC.KeepAlive(this); return r; }
         }
 
         public CategoryFilterType CategoryFilterType
