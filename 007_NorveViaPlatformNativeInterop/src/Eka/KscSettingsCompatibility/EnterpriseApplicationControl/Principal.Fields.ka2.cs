@@ -4,13 +4,25 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Enterpris
 {
     public partial class Principal
     {
+        /// <summary>
+        /// A new native record, as the application control principal pages build one before they add it.
+        /// </summary>
+        public Principal() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(0x1e92d12du))
+        {
+        }
+
         public unsafe string Login
         {
             get
             {
-                string result = new string(Module1.ReadNativeChars((global::NativeLayouts.types.NativeCharBuffer*)((byte*)GetNativeValue() + 16)));
+                string result = new string(Module1.ReadNativeTextChars((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 16)));
                 global::System.GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 16), value);
+                global::System.GC.KeepAlive(this);
             }
         }
     }
