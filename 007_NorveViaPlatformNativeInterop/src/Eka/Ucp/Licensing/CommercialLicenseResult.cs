@@ -25,10 +25,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing {
 		}
 		public unsafe IList<CommercialLicenseInfo> Licenses {
 			get {
-				void* field = m_holder.GetValue();
+				void* @field = m_holder.GetValue();
 				// The list is a live view over the native field, tied to this holder; it reads
 				// native memory rather than copying the items.
-				CommercialLicenseInfoList list = new CommercialLicenseInfoList(new StructHolderFieldReference(m_holder, field));
+				CommercialLicenseInfoList list = new CommercialLicenseInfoList(new StructHolderFieldReference(m_holder, @field));
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return list;
@@ -39,8 +39,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing {
 			get {
 				// The second list starts 16 bytes after the first, the size of one native list
 				// header.
-				void* field = (void*)((nint)m_holder.GetValue() + 16);
-				CommercialLicenseInfoList list = new CommercialLicenseInfoList(new StructHolderFieldReference(m_holder, field));
+				void* @field = (void*)((nint)m_holder.GetValue() + 16);
+				CommercialLicenseInfoList list = new CommercialLicenseInfoList(new StructHolderFieldReference(m_holder, @field));
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return list;

@@ -116,7 +116,7 @@ public class TrialAvailabilityInfo : global::NorveVia.Platform.NativeInterop.Det
 		get
 		{
 			// personal is the byte directly after family, at offset 1.
-			var tmp = *( bool* )( m_holder.GetValue() + 1 );
+			var tmp = *( bool* )( ( byte* )m_holder.GetValue() + 1 );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -126,7 +126,7 @@ public class TrialAvailabilityInfo : global::NorveVia.Platform.NativeInterop.Det
 		[ param : global::System.Runtime.InteropServices.MarshalAs( global::System.Runtime.InteropServices.UnmanagedType.U1 ) ]
 		set
 		{
-			*( bool* )( m_holder.GetValue() + 1 ) = value;
+			*( bool* )( ( byte* )m_holder.GetValue() + 1 ) = value;
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 		}

@@ -112,7 +112,7 @@ public class RequestResult : global::NorveVia.Platform.NativeInterop.Details.Eka
 		{
 			// Offset 2 follows the two bytes of the embedded availability info (family at 0,
 			// personal at 1).
-			var tmp = *( bool* )( m_holder.GetValue() + 2 );
+			var tmp = *( bool* )( ( byte* )m_holder.GetValue() + 2 );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -121,7 +121,7 @@ public class RequestResult : global::NorveVia.Platform.NativeInterop.Details.Eka
 		[ param : global::System.Runtime.InteropServices.MarshalAs( global::System.Runtime.InteropServices.UnmanagedType.U1 ) ]
 		set
 		{
-			*( bool* )( m_holder.GetValue() + 2 ) = value;
+			*( bool* )( ( byte* )m_holder.GetValue() + 2 ) = value;
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 		}
@@ -139,7 +139,7 @@ public class RequestResult : global::NorveVia.Platform.NativeInterop.Details.Eka
 		get
 		{
 			// The byte at offset 3 follows the supported-region flag at 2.
-			var tmp = *( bool* )( m_holder.GetValue() + 3 );
+			var tmp = *( bool* )( ( byte* )m_holder.GetValue() + 3 );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
@@ -148,7 +148,7 @@ public class RequestResult : global::NorveVia.Platform.NativeInterop.Details.Eka
 		[ param : global::System.Runtime.InteropServices.MarshalAs( global::System.Runtime.InteropServices.UnmanagedType.U1 ) ]
 		set
 		{
-			*( bool* )( m_holder.GetValue() + 3 ) = value;
+			*( bool* )( ( byte* )m_holder.GetValue() + 3 ) = value;
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 		}
