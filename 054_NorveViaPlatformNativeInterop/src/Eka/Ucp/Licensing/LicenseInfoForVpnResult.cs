@@ -4,6 +4,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing
 {
 	using System;
 	using UI.Core;
+	using UI.Framework.Eka.Optional;
 	
 	using Details;
 	using UI.Framework.Eka.NativeStructs;

@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Core;
+using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Eka.NativeStructs;
 using eka.types;
 

@@ -1,6 +1,7 @@
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.RestClient;
 using NorveVia.UI.Core;
+using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Eka.NativeStructs;
 using System;
 using System.Runtime.CompilerServices;
