@@ -11,8 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
   /// Auto-generated. Do not edit directly.
   ///</remarks>
   /// </summary>
-  [NativeStructInfo(Id = 288157534u)]
-  public class RecommendationCustomization : CustomizableItem, IUnknownStruct
+  public partial class RecommendationCustomization : CustomizableItem, IUnknownStruct
   {
     internal unsafe ipm.RecommendationCustomization* NativePointer()
     {
