@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
+using NativeTextBuffer = NativeLayouts.types.NativeTextBuffer;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 {
@@ -10,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// fields plus InnerControlIDForRegularPhonesListState.
 	/// </summary>
 	[NativeStructInfo(Id = 588915134u)]
-	public class CompromisedFeatureWelcomeShownData : ProductWindowShownData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class CompromisedFeatureWelcomeShownData : ProductWindowShownData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		/// <summary>
 		/// Reinterprets the native block as this record's own layout. This holds only while the
@@ -61,7 +62,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// fields plus InnerControlID.
 	/// </summary>
 	[NativeStructInfo(Id = 2761903293u)]
-	public class CompromisedFeatureResultShownData : ProductWindowShownData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class CompromisedFeatureResultShownData : ProductWindowShownData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.CompromisedFeatureResultShownData* GetNativeUiStatisticsDataPointer()
 		{
@@ -100,7 +101,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// it, so its NetworkId check runs inside theirs through base.Equals.
 	/// </summary>
 	[NativeStructInfo(Id = 2170535545u)]
-	public class HdpNetworkStatisticsData : ProductWindowShownData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class HdpNetworkStatisticsData : ProductWindowShownData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.HdpNetworkStatisticsData* GetNativeUiStatisticsDataPointer()
 		{
@@ -139,7 +140,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// but different public or wireless flags are unequal.
 	/// </summary>
 	[NativeStructInfo(Id = 3516578150u)]
-	public class HdpUncontrolledNetworkStatisticsData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class HdpUncontrolledNetworkStatisticsData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.HdpUncontrolledNetworkStatisticsData* GetNativeUiStatisticsDataPointer()
 		{
@@ -177,7 +178,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// NetworkId and window fields also match.
 	/// </summary>
 	[NativeStructInfo(Id = 2696154298u)]
-	public class HdpDeviceStatisticsData : HdpNetworkStatisticsData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class HdpDeviceStatisticsData : HdpNetworkStatisticsData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.HdpDeviceStatisticsData* GetNativeUiStatisticsDataPointer()
 		{
@@ -216,7 +217,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// flags.
 	/// </summary>
 	[NativeStructInfo(Id = 371595660u)]
-	public class HdpDeviceUndefinedParameters : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class HdpDeviceUndefinedParameters : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		/// <summary>
 		/// A holder-only constructor passes the fixed type id. The pointer constructors wrap an
@@ -309,7 +310,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// element by element there.
 	/// </summary>
 	[NativeStructInfo(Id = 1732859721u)]
-	public class HdpDetailedDeviceStatisticsData : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class HdpDetailedDeviceStatisticsData : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		/// <summary>
 		/// Same constructor pattern as the other plain structs: a fixed id for direct use, and a
@@ -401,7 +402,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// comparison.
 	/// </summary>
 	[NativeStructInfo(Id = 457227933u)]
-	public class HdpDetailedNetworkStatisticsData : HdpNetworkStatisticsData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class HdpDetailedNetworkStatisticsData : HdpNetworkStatisticsData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.HdpDetailedNetworkStatisticsData* GetNativeUiStatisticsDataPointer()
 		{
@@ -442,7 +443,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// plus Category.
 	/// </summary>
 	[NativeStructInfo(Id = 1695185468u)]
-	public class NotificationImportanceFilterChangedData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class NotificationImportanceFilterChangedData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.NotificationImportanceFilterChangedData* GetNativeUiStatisticsDataPointer()
 		{
@@ -480,7 +481,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// GroupId.
 	/// </summary>
 	[NativeStructInfo(Id = 1463936920u)]
-	public class NotificationGroupTabChangedData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class NotificationGroupTabChangedData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.NotificationGroupTabChangedData* GetNativeUiStatisticsDataPointer()
 		{
@@ -517,7 +518,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// Promo alert record. IsFirstPromo is the only extra field compared.
 	/// </summary>
 	[NativeStructInfo(Id = 691476132u)]
-	public class SaasPromoAlertShownData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class SaasPromoAlertShownData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.SaasPromoAlertShownData* GetNativeUiStatisticsDataPointer()
 		{
@@ -555,7 +556,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// this type or derived from it.
 	/// </summary>
 	[NativeStructInfo(Id = 1691017861u)]
-	public class SaasPromoAlertTutorialShownData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class SaasPromoAlertTutorialShownData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.SaasPromoAlertTutorialShownData* GetNativeUiStatisticsDataPointer()
 		{
@@ -593,7 +594,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// against the sum of the others.
 	/// </summary>
 	[NativeStructInfo(Id = 3532390746u)]
-	public class TotalScanTaskData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class TotalScanTaskData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.TotalScanTaskData* GetNativeUiStatisticsDataPointer()
 		{
@@ -638,7 +639,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// One agent entry. AgentsListData compares lists of these element by element.
 	/// </summary>
 	[NativeStructInfo(Id = 600609315u)]
-	public class AgentData : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class AgentData : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal AgentData(global::NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 600609315u)
 		{
@@ -712,7 +713,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// List of agents shown in a window. List order matters for equality.
 	/// </summary>
 	[NativeStructInfo(Id = 838193903u)]
-	public class AgentsListData : ProductWindowShownData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class AgentsListData : ProductWindowShownData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.AgentsListData* GetNativeUiStatisticsDataPointer()
 		{
@@ -751,7 +752,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// Action taken in an agent's settings. Only AgentName is added to the inherited comparison.
 	/// </summary>
 	[NativeStructInfo(Id = 2838272449u)]
-	public class AgentSettingsActionData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class AgentSettingsActionData : UiStatisticsDataWithId, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.AgentSettingsActionData* GetNativeUiStatisticsDataPointer()
 		{
@@ -788,7 +789,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// Access rule for one resource type within a default folder.
 	/// </summary>
 	[NativeStructInfo(Id = 347998666u)]
-	public class AgentResourceAccessRules : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class AgentResourceAccessRules : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal AgentResourceAccessRules(global::NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 347998666u)
 		{
@@ -857,7 +858,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// Rules for one default folder. This is an element of AgentSettingsData.DefaultFolderList.
 	/// </summary>
 	[NativeStructInfo(Id = 1893959740u)]
-	public class AgentDefaultFolderRules : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class AgentDefaultFolderRules : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal AgentDefaultFolderRules(global::NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 1893959740u)
 		{
@@ -923,7 +924,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// Agent settings window record. It combines agent state, folder lists and counts.
 	/// </summary>
 	[NativeStructInfo(Id = 937593993u)]
-	public class AgentSettingsData : ProductWindowShownData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class AgentSettingsData : ProductWindowShownData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.AgentSettingsData* GetNativeUiStatisticsDataPointer()
 		{
@@ -963,7 +964,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// access type.
 	/// </summary>
 	[NativeStructInfo(Id = 3319033449u)]
-	public class AgentAlertShownData : AlertShownData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class AgentAlertShownData : AlertShownData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.AgentAlertShownData* GetNativeUiStatisticsDataPointer()
 		{
@@ -1001,7 +1002,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// without remembering counts as different.
 	/// </summary>
 	[NativeStructInfo(Id = 2444987060u)]
-	public class AgentAlertActionData : AlertActionData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class AgentAlertActionData : AlertActionData, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal unsafe protection_statistics.feature_usage.AgentAlertActionData* GetNativeUiStatisticsDataPointer()
 		{
