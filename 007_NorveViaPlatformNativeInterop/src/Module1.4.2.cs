@@ -13,38 +13,6 @@ internal partial class Module1
         vxy(((global::NativeLayouts.types.NativeRecord72*)(l)));
     }
 
-    /// Return Type: bool
-    ///first: NativeLayouts::NativeObject*
-    ///second: NativeLayouts::NativeObject*
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreOptionalStructsEqual(
-        global::NativeLayouts.NativeObject* first, 
-        global::NativeLayouts.NativeObject* second)
-    {
-        // Two sides that both report absh as false count as equal without reading any contents.
-        // This ordering matters: the rpo conversion below is reached only when both flags are
-        // true.
-        if (((!(absh(first)) 
-                    && !(absh(second))) 
-                    == true))
-        {
-            return true;
-        }
-        // Once the both-false case is gone, any mismatch in the flag means one side holds a value
-        // and the other does not, so the result is false.
-        if ((absh(first) 
-                    != absh(second)))
-        {
-            return false;
-        }
-        // Both sides reach this point with the same absh flag set, so only the contents decide
-        // equality. Both are converted with rpo and compared through the object overload of
-        // Equals.
-        global::NorveVia.Platform.NativeInterop.Details.EkaStruct firstStruct = rpo(first);
-        global::NorveVia.Platform.NativeInterop.Details.EkaStruct secondStruct = rpo(second);
-        return firstStruct.Equals((object)secondStruct);
-    }
-
     /// Return Type: OptionalStruct`Bool
     ///from: NativeLayouts::bcx*
     internal static unsafe System.Nullable<bool> ReadOptionalBool(global::NativeLayouts.bcx* from)
@@ -230,32 +198,6 @@ internal partial class Module1
         }
         value = new System.Nullable<ulong>();
         return value;
-    }
-
-    /// Return Type: bool
-    ///first: NativeLayouts::NativeTaskConfig*
-    ///second: NativeLayouts::NativeTaskConfig*
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool AreOptionalBbaEqual(
-        global::NativeLayouts.NativeTaskConfig* first, 
-        global::NativeLayouts.NativeTaskConfig* second)
-    {
-        // Both sides lacking xfw compare equal. A flag mismatch compares unequal. Only when both
-        // flags are true are the rqy results compared with Equals.
-        if (((!(xfw(first)) 
-                    && !(xfw(second))) 
-                    == true))
-        {
-            return true;
-        }
-        if ((xfw(first) 
-                    != xfw(second)))
-        {
-            return false;
-        }
-        global::NorveVia.Platform.NativeInterop.Details.EkaStruct firstStruct = rqy(first);
-        global::NorveVia.Platform.NativeInterop.Details.EkaStruct secondStruct = rqy(second);
-        return firstStruct.Equals((object)secondStruct);
     }
 
     /// Return Type: OptionalStruct`UI8

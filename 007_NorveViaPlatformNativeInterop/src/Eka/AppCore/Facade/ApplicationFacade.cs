@@ -259,7 +259,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
     {
 
         [return: MarshalAs(UnmanagedType.U1)]
-        bool OnTaskStateChanged(TaskManager.TaskDescriptor taskDescriptor, uint previousState, uint currentState, uint initiator, IList<byte> initiatorPrincipalId);
+        bool OnTaskStateChanged(TaskManager.TaskDescriptor taskDescriptor, TaskManager.TaskExecutionState previousState, TaskManager.TaskExecutionState currentState, uint initiator, IList<byte> initiatorPrincipalId);
     }
 
     [Interface(Id = 0x48E89C67u)]

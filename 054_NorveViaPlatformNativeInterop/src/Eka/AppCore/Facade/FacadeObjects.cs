@@ -7,6 +7,7 @@ using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager;
 using eka;
 using eka.impl;
+using Exception = System.Exception;
 
 namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
 {
