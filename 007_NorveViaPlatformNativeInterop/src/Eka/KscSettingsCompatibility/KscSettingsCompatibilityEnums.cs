@@ -21,11 +21,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Applicati
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv
 {
     public enum CompoundFilesScanMode { Disabled, ExtractAndScan }
-    public enum ScanMode { }
-    public enum ScanFilter { }
-    public enum ScanAction { }
+    public enum ScanMode { SCAN_ALL, SCAN_ALL_MTLRM, SCAN_ALL_SMART, SCAN_EXEC_ONLY, SCAN_READ_ONLY, SMART_MODE }
+    public enum ScanFilter { NO_FILTER, SCAN_DEFINED_BY_EXT, SCAN_USER_DEFINED }
+    public enum ScanAction { ACTION_ALLOW, ACTION_DENY, ACTION_TRIER_IF_FAILED_DENY, ACTION_TRIER_IF_FAILED_KILL }
     public enum HeuristicLevel { Disabled }
-    public enum DetectBehavior { }
+    public enum DetectBehavior { ADT, AIEST, AIEST_DIS }
+    public enum ScanObjectType { Folder, File, Drive, FileMask, Memory, AllHardDrives, AllNetworkDrives, AllRemovableDrives, Regex, StartupObjects, KernelMemory, BootSectors }
 }
 
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.MailAv
@@ -67,6 +68,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.KSVLA
 
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl
 {
+    // The device-control callers name each verdict under more than one spelling; the spellings of one
+    // verdict share its value, so every caller compares the same stored number.
+    public enum Verdict { Allow, Deny, VERDICT_DEPENDS_ON_BUS, VERDICT_DEPENDS_ON_RULES, VERDICT_ALLOW = Allow, VERDICT_DENY = Deny, Verdict_DeviceControl_Allow = Allow }
     public enum BusType { }
     public enum DeviceType { HDD, FDD, COM, LPT, PRINT, INFRARED, IMAGE, MODEM, USB, BT, NET, FTP, HTTP, PNP, PCI, SCSI, PHONE, IRDA, WINCE, NOT_SUPPORTED, eDtTerminal, eDtVideo, eDtPrinter, eDtPrinterVirtual,
         NetworkPrinter, NetworkCamera, TrustedPrinter, BluetoothRadioDevice, CustomDevice, PortableDevice, Printer, SeDevice, MtpDevice, HidDevice, DEVC_BLUETOOTH, WiFi, DEVC_REMOVABLE_DISK, DeviceControl_DeviceType_Printer_Local, eDtBluetooth, eDtNetwork, DEVC_COMPACT_FLASH_DISK, DEVC_MEMORY_STICK_DISK, DEVC_CD_DVD_DISK, DEVC_WIFI, DEVC_INTELLECT_WIFI, LocalPrinter, BluetoothDevice }
