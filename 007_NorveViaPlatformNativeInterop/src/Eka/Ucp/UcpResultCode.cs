@@ -156,5 +156,13 @@ public enum UcpResultCode
     SsoAuthProviderError = -1605107707,
     SsoUnexpected = -1605107706,
     SsoMultiFactorAuthenticationRequired = -1605107705,
-    SsoUnconfirmedEmail = -1605107704
+    SsoUnconfirmedEmail = -1605107704,
+    /// <summary>
+    /// The not-found codes under the names the masked-email requester (part 010) tests: the general
+    /// not-found, the user (account) not-found and the device not-found codes above.
+    /// </summary>
+    UcpNotFoundError = NotFound,
+    UcpNotFoundAccountException = UserNotFound,
+    UcpNotFoundDeviceException = DeviceNotFound,
+    UcpNotFoundUserException = UserNotFound
 }
