@@ -1,0 +1,23 @@
+// The fields of the records in bl.core.cs that their Equals reads and their file does not hold.
+// The native layout gives no offsets: inferred, laid out after the fields the file reads, in the order the
+// code names them; the types follow the names (flags bool, texts 32 bytes, ids and counts 4-byte values)
+// and the enums the code names.
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+    public partial class ThreatProcessingContext
+    {
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Bl.ProcessingMode ProcessingMode
+        {
+            get { var value = (global::NorveVia.Platform.NativeInterop.Eka.Bl.ProcessingMode)(*((uint*)((byte*)GetNativeValue() + 0))); global::System.GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 0)) = (uint)value; global::System.GC.KeepAlive(this); }
+        }
+
+        public unsafe bool CancelActiveDisinfection
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+            get { var value = *((byte*)((byte*)GetNativeValue() + 4)) != 0; global::System.GC.KeepAlive(this); return value; }
+            [param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+            set { *((byte*)((byte*)GetNativeValue() + 4)) = value ? (byte)1 : (byte)0; global::System.GC.KeepAlive(this); }
+        }
+    }
+}

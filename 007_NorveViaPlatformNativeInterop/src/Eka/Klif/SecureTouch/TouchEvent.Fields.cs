@@ -1,0 +1,21 @@
+// The fields of the records in TouchEvent.cs that their Equals reads and their file does not hold.
+// The native layout gives no offsets: inferred, laid out after the fields the file reads, in the order the
+// code names them; the types follow the names (flags bool, texts 32 bytes, ids and counts 4-byte values)
+// and the enums the code names.
+namespace NorveVia.Platform.NativeInterop.Eka.Klif.SecureTouch
+{
+    public partial class TouchEvent
+    {
+        public unsafe uint Flags
+        {
+            get { var value = *((uint*)((byte*)GetNativeValue() + 32)); global::System.GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 32)) = value; global::System.GC.KeepAlive(this); }
+        }
+
+        public unsafe uint ContactId
+        {
+            get { var value = *((uint*)((byte*)GetNativeValue() + 36)); global::System.GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 36)) = value; global::System.GC.KeepAlive(this); }
+        }
+    }
+}

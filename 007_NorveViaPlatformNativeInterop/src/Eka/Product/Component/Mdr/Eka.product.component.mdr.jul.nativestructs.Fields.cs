@@ -1,0 +1,23 @@
+// The fields of the records in Eka.product.component.mdr.jul.nativestructs.cs that their Equals reads and their file does not hold.
+// The native layout gives no offsets: inferred, laid out after the fields the file reads, in the order the
+// code names them; the types follow the names (flags bool, texts 32 bytes, ids and counts 4-byte values)
+// and the enums the code names.
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Component.Mdr
+{
+    public partial class BlobInfo
+    {
+        public unsafe string LicenseInfo
+        {
+            get { var value = new string(global::Module1.ReadNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 32))); global::System.GC.KeepAlive(this); return value; }
+            set { global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 32), value); global::System.GC.KeepAlive(this); }
+        }
+
+        public unsafe bool IgnoreKpsn
+        {
+            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+            get { var value = *((byte*)((byte*)GetNativeValue() + 64)) != 0; global::System.GC.KeepAlive(this); return value; }
+            [param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+            set { *((byte*)((byte*)GetNativeValue() + 64)) = value ? (byte)1 : (byte)0; global::System.GC.KeepAlive(this); }
+        }
+    }
+}

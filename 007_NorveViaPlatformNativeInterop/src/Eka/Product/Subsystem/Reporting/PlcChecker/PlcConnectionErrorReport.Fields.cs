@@ -1,0 +1,15 @@
+// The fields of the records in PlcConnectionErrorReport.cs that their Equals reads and their file does not hold.
+// The native layout gives no offsets: inferred, laid out after the fields the file reads, in the order the
+// code names them; the types follow the names (flags bool, texts 32 bytes, ids and counts 4-byte values)
+// and the enums the code names.
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.PlcChecker
+{
+    public partial class PlcConnectionErrorReport
+    {
+        public unsafe uint Result
+        {
+            get { var value = *((uint*)((byte*)GetNativeValue() + 160)); global::System.GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 160)) = value; global::System.GC.KeepAlive(this); }
+        }
+    }
+}

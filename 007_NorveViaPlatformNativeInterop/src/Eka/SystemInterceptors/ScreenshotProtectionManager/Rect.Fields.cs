@@ -1,0 +1,27 @@
+// The fields of the records in Rect.cs that their Equals reads and their file does not hold.
+// The native layout gives no offsets: inferred, laid out after the fields the file reads, in the order the
+// code names them; the types follow the names (flags bool, texts 32 bytes, ids and counts 4-byte values)
+// and the enums the code names.
+namespace NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.ScreenshotProtectionManager
+{
+    public partial class Rect
+    {
+        public unsafe int Top
+        {
+            get { var value = *((int*)((byte*)GetNativeValue() + 4)); global::System.GC.KeepAlive(this); return value; }
+            set { *((int*)((byte*)GetNativeValue() + 4)) = value; global::System.GC.KeepAlive(this); }
+        }
+
+        public unsafe int Right
+        {
+            get { var value = *((int*)((byte*)GetNativeValue() + 8)); global::System.GC.KeepAlive(this); return value; }
+            set { *((int*)((byte*)GetNativeValue() + 8)) = value; global::System.GC.KeepAlive(this); }
+        }
+
+        public unsafe int Bottom
+        {
+            get { var value = *((int*)((byte*)GetNativeValue() + 12)); global::System.GC.KeepAlive(this); return value; }
+            set { *((int*)((byte*)GetNativeValue() + 12)) = value; global::System.GC.KeepAlive(this); }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+// The fields of the records in WifiNetwork.cs that their Equals reads and their file does not hold.
+// The native layout gives no offsets: inferred, laid out after the fields the file reads, in the order the
+// code names them; the types follow the names (flags bool, texts 32 bytes, ids and counts 4-byte values)
+// and the enums the code names.
+namespace NorveVia.Platform.NativeInterop.Eka.BlTestFacade
+{
+    public partial class WifiNetwork
+    {
+        public unsafe string Auth
+        {
+            get { var value = new string(global::Module1.ReadNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 32))); global::System.GC.KeepAlive(this); return value; }
+            set { global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 32), value); global::System.GC.KeepAlive(this); }
+        }
+
+        public unsafe string Cipher
+        {
+            get { var value = new string(global::Module1.ReadNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 64))); global::System.GC.KeepAlive(this); return value; }
+            set { global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 64), value); global::System.GC.KeepAlive(this); }
+        }
+    }
+}
