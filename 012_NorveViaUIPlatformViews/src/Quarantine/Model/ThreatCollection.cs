@@ -11,6 +11,7 @@ using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Threats;
+using ThreatChange = NorveVia.Platform.NativeInterop.Eka.Antimalware.ThreatChange;
 
 namespace NorveVia.UI.Platform.Views.Quarantine.Model;
 

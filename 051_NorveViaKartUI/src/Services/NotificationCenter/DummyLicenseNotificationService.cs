@@ -6,6 +6,8 @@ using System;
 
 namespace NorveVia.Kart.UI.Services.NotificationCenter
 {
+	using NorveVia.UI.Framework.Eka.Optional;
+
 	/// <summary>
 	/// Never has a licence notice to show, and sending statistics does nothing.
 	/// </summary>

@@ -8,6 +8,7 @@ namespace NorveVia.Kis.UI.Services
     using Platform.UI.Shell.Services;
     using NorveVia.UI.Core.Services.SingleSignOn;
     using NorveVia.UI.Framework.Guards;
+    using IdentityProviderId = NorveVia.Platform.BL.Contracts.SingleSignOn.IdentityProviderId;
 
     /// <summary>
     /// Builds single sign-on settings from the current UCP facade settings combined with values

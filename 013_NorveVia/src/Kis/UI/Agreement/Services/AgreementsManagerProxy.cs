@@ -14,6 +14,8 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using ResultCode = NorveVia.Platform.NativeInterop.Eka.ResultCode;
 using Task = System.Threading.Tasks.Task;
+using FeatureSet = NorveVia.UI.Core.Agreements.FeatureSet;
+using NativeFeatureSet = NorveVia.Platform.NativeInterop.Eka.Bl.FeatureSet;
 
 namespace NorveVia.Kis.UI.Agreement.Services
 {
@@ -190,12 +192,12 @@ namespace NorveVia.Kis.UI.Agreement.Services
 
         public string GetAgreementPathForFeatureSet(FeatureSet targetFeatureSet, string type)
         {
-            return _agreementsPathsEx.GetAgreementPathForFeatureSet(type, targetFeatureSet);
+            return _agreementsPathsEx.GetAgreementPathForFeatureSet(type, (NativeFeatureSet)targetFeatureSet);
         }
         
         public bool AreAgreementsEqual(string type, FeatureSet featureSet1, FeatureSet featureSet2)
         {
-            return _agreementsPathsEx.AreAgreementsEqual(type, featureSet1, featureSet2);
+            return _agreementsPathsEx.AreAgreementsEqual(type, (NativeFeatureSet)featureSet1, (NativeFeatureSet)featureSet2);
         }
         
         public string GetAcceptedAgreementPath(string type)

@@ -5,6 +5,7 @@ using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Platform.Services;
+using LicenseState = NorveVia.Platform.UI.Shell.Services.LicenseState;
 
 
 namespace NorveVia.Kis.UI.Services.License

@@ -187,6 +187,18 @@ namespace NorveVia.Platform.UI.Shell.Services
         /// Subscription license is Active, but will be LIMITED soon (after grace period), because of billing issues
         /// </summary>
         SubscriptionActiveBillingFailureTOO,
+
+        // The states below are the ones the kis.ui.shell license snapshots and converters name
+        // (InternalLicenseState, ReserveCodeState, ActiveLicenseStateProvider, ProductStateConversion).
+        NoState,
+        Absent,
+        Active,
+        InGraceMode,
+        PreinstalledCodeActive,
+        Expired,
+        AdvanceLicensingRestrictedMode,
+        Lncs,
+        TooManyApps,
     }
 
     /// <summary>
