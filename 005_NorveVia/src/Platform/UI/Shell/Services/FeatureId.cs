@@ -134,6 +134,22 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The privacy tools that ProductFeatureExtensions.IsPrivacyProtectionToolFeature groups.
         InPrivacyBrowsing,
         KeyboardAssistant,
-        HideFiles
+        HideFiles,
+
+        // The feature cards' promo selection (FeaturePromoModeSelector) names these.
+        Antivirus,
+        Antispam,
+        DeviceMonitoring,
+        CleanupAgent,
+        SafeBrowser,
+        FileUtils,
+        BackupFieldTest,
+        DataRecovery,
+
+        // Other spellings that callers use for members above: the same feature, the same value.
+        kfHips = HIPS,
+        GameMode = GamingMode,
+        Vpn = VpnIntegration,
+        SpeedUpComputer = PerformanceTools
     }
 }
