@@ -33,3 +33,10 @@ namespace NorveVia.UI.Core.Shared.Ucp.SensitiveData { }
 namespace NorveVia.UI.Core.Ucp.Callbacks { }
 namespace NorveVia.UI.Core.UiTasksLogic { }
 namespace NorveVia.UI.Core.Utils { }
+namespace NorveVia.Kis.UI.Services.Ksde { }
+namespace NorveVia.UI.Framework.WeakEvents { }
+namespace NorveVia.UI.Platform.Bootstrapping { }
+namespace NorveVia.Kis.UI.Services.Multilicensing { }
+namespace NorveVia.Kis.UI.Activation.ActivationStatus { }
+namespace NorveVia.UI.Platform.Bootstrapping.StartupWindow { }
+namespace NorveVia.Kis.UI.Services.Subscription { }

@@ -22,7 +22,7 @@ namespace NorveVia.Kis.UI.Dashboard.ViewModel
     /// the current content.
     /// </summary>
     [UiEventStatistics]
-    public sealed class BBUnifiedDashboardViewModel : BaseViewModel, IBBUnifiedDashboardViewModel, IUiEventModifierForShown
+    public sealed class BBUnifiedDashboardViewModel : BaseViewModel, IBBUnifiedDashboardViewModel, IUiEventModifierForShown, INavigationAware
     {
         private static readonly ComponentTracer Trace = ComponentTracer.Get("MainWindow");
 
