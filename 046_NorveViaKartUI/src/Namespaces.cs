@@ -13,3 +13,6 @@ namespace NorveVia.Kart.UI.Settings.View.TypeObjects { }
 namespace NorveVia.Kart.UI.Settings.ViewModel.ExploitPrevention { }
 namespace NorveVia.Kart.UI.Scan.Services { }
 namespace NorveVia.Kart.UI.Common.Enums { }
+namespace NorveVia.Kart.UI.Shell.ViewModel { }
+namespace NorveVia.Kart.UI.Alerts.ViewModel { }
+namespace NorveVia.Kis.UI.Controls { }
