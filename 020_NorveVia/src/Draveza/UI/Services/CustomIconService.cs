@@ -96,7 +96,7 @@ public sealed class CustomIconService
 		case CustomProductIcon.Legacy:
 			// Legacy uses its own call rather than a ProductIcon value, because
 			// ConvertToProductIcon has no Legacy mapping.
-			_productIconControl.Value.SetLegacyIconState(enabled: true);
+			_productIconControl.Value.SetLegacyIconState(isActivated: true);
 			break;
 		case CustomProductIcon.Midori:
 			_productIconControl.Value.SetProductIcon(ProductIcon.MidoriKuma);
