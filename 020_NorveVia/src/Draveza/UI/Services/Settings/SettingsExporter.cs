@@ -13,6 +13,8 @@ using NorveVia.UI.Framework.Log;
 
 namespace NorveVia.Kis.UI.Services.Settings;
 
+using NorveVia.UI.Framework.Eka.Optional;
+
 /// <summary>
 /// Moves parental control accounts and CSV lists in and out of files, and merges imported lists
 /// with existing ones.
