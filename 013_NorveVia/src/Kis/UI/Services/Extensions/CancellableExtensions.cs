@@ -1,6 +1,7 @@
 using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Platform.NativeInterop.Eka;
+using ICancellable = NorveVia.UI.Core.Ucp.ICancellable;
 
 namespace NorveVia.Kis.UI.Services.Extensions
 {
