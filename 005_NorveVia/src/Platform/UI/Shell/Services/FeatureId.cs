@@ -146,6 +146,16 @@ namespace NorveVia.Platform.UI.Shell.Services
         BackupFieldTest,
         DataRecovery,
 
+        // The BL-controlled feature (BaseBlControlledFeature) names these for its password,
+        // promo and partial-functionality rules.
+        RestoreSettingsAndData,
+        SetPasswordInSettings,
+        KisPasswordIsSet,
+        ChatBox,
+        IsPremiumUser,
+        GuardianMode,
+        GuardianMode_LimitedFunctionality,
+
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,
