@@ -134,6 +134,32 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The privacy tools that ProductFeatureExtensions.IsPrivacyProtectionToolFeature groups.
         InPrivacyBrowsing,
         KeyboardAssistant,
-        HideFiles
+        HideFiles,
+
+        // The feature cards' promo selection (FeaturePromoModeSelector) names these.
+        Antivirus,
+        Antispam,
+        DeviceMonitoring,
+        CleanupAgent,
+        SafeBrowser,
+        FileUtils,
+        BackupFieldTest,
+        DataRecovery,
+
+        // The BL-controlled feature (BaseBlControlledFeature) names these for its password,
+        // promo and partial-functionality rules.
+        RestoreSettingsAndData,
+        SetPasswordInSettings,
+        KisPasswordIsSet,
+        ChatBox,
+        IsPremiumUser,
+        GuardianMode,
+        GuardianMode_LimitedFunctionality,
+
+        // Other spellings that callers use for members above: the same feature, the same value.
+        kfHips = HIPS,
+        GameMode = GamingMode,
+        Vpn = VpnIntegration,
+        SpeedUpComputer = PerformanceTools
     }
 }
