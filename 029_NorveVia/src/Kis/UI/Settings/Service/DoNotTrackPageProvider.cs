@@ -31,7 +31,7 @@ namespace NorveVia.Kis.UI.Settings.Service
                 default:
                     // Only partner and incompatible sites map onto the Do Not Track lists; any
                     // other value is rejected.
-                    throw new UnexpectedValueException(siteType, message: "Site type is unknown.");
+                    throw new UnexpectedValueException(siteType, message: "Site type is unknown.", valueName: nameof(siteType));
             }
         }
     }
