@@ -1,5 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.ucp.licensing;
+using PremiumServicesContactsResult2 = NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.PremiumServicesContactsResult2;
 
 namespace NorveVia.Kis.UI.PremiumServices.Service;
 
