@@ -41,4 +41,10 @@ public enum AttentionType
     // Summary:
     //     Additional hints
     Hint = 7,
+    //
+    // Summary:
+    //     The reports' names for the warning and critical polarities (an event of warning or
+    //     error severity is an alert, a critical one a problem); they share those values and styles
+    Alert = Warning,
+    Problem = Critical,
 }

@@ -6,6 +6,8 @@ using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.Common;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
+using RequestInformation = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.RequestInformation;
 using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.UI.Platform.Services.TaskManager

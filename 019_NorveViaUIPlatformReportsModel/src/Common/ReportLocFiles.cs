@@ -225,6 +225,9 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
         ReportHeadersLocalizationFile,
 
         [LocFile("DetailedReportsPupware")]
-        DetailedReportsPupwareFile
+        DetailedReportsPupwareFile,
+
+        [LocFile("Diagnostics")]
+        DiagnosticsLocalizationFile
     }
 }

@@ -433,5 +433,13 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
         eNotify_SystemAudit_TaskCantBeExecuted = 2407,
         eNotify_SystemAudit_ProductState = 2408,
         eNotify_SystemAudit_OsSettingsMayLimitProductFunctionality = 2432,
+
+        // Parental control state and subscription events (LocalizeToEventName gives them the
+        // subscription-term flag). The code names no native values for them: these sit in a
+        // block no other member uses.
+        RTP_EVENT_PCT_CONTROL_ON = 2500,
+        RTP_EVENT_PCT_CONTROL_OFF = 2501,
+        RTP_EVENT_PCT_SUBSCRIPTION_ON = 2502,
+        RTP_EVENT_PCT_SUBSCRIPTION_OFF = 2503,
     }
 }

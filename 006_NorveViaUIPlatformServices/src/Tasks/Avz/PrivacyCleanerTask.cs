@@ -2,6 +2,7 @@ using NorveVia.UI.Platform.Services.Tasks.Statistics;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 
 namespace NorveVia.UI.Platform.Services.Tasks.Avz;
 

@@ -1,5 +1,6 @@
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Platform.Services.Tasks.Statistics;
 

@@ -4,6 +4,7 @@ using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.Common;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
+using RequestInformation = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.RequestInformation;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.Guards;

@@ -3,6 +3,7 @@ using NorveVia.UI.Framework.IoC.Registration;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 using NorveVia.UI.Platform.Services.Tasks.Statistics;
 
 // ReSharper disable once CheckNamespace

@@ -1,6 +1,7 @@
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.Task;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Tasks.Common;

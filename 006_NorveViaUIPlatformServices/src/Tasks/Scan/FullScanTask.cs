@@ -3,6 +3,7 @@ namespace NorveVia.UI.Platform.Services.Tasks.Scan;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.Task;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Platform.Services.Tasks.Common;
 using NorveVia.UI.Platform.Services.Tasks.Statistics;

@@ -46,21 +46,6 @@ namespace NorveVia.UI.Framework.Extensions.DateTimes
         }
 
         /// <summary>
-        /// UTC date of a Windows file time, or <see cref="DateTime.MinValue"/> for a value out of range.
-        /// </summary>
-        public static DateTime FromFileTimeUtcSafe(this long fileTime)
-        {
-            try
-            {
-                return DateTime.FromFileTimeUtc(fileTime);
-            }
-            catch (ArgumentOutOfRangeException)
-            {
-                return DateTime.MinValue;
-            }
-        }
-
-        /// <summary>
         /// Seconds since 1970-01-01 UTC.
         /// </summary>
         public static long ToUnixTimeStamp(this DateTime value)

@@ -268,7 +268,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid.Utils
         /// With no attribute, the declaring class's default scope is used with the property name as
         /// key. A Localization attribute with an empty key also uses the property name as key.
         /// </summary>
-        public static LocalizationAttribute GetLocalization(PropertyInfo prop)
+        public static LocalizationAttribute GetLocalization(this PropertyInfo prop)
         {
             object[] attrs = prop.GetCustomAttributes(typeof(LocalizationAttribute), true);
             var attr = (LocalizationAttribute)attrs.SingleOrDefault();
