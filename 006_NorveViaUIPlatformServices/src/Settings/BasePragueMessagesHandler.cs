@@ -262,7 +262,7 @@ namespace NorveVia.UI.Platform.Services.Settings
             var specificArgs = new PragueMessageArgs<TMessage>(
                 message.MessageClass,
                 message.MessageIdentifier,
-                isDecided: false,
+                shouldDecide: false,
                 payload);
 
             var typedHandler = (EventHandler<PragueMessageArgs<TMessage>>)handler;
