@@ -82,3 +82,34 @@ namespace NorveVia.Platform.UI.Shell.Services { }
 namespace NorveVia.UI.Platform.Services.Reports { }
 namespace NorveVia.Kis.UI.Common { }
 namespace NorveVia.Platform.UI.Shell.Services.Extensions { }
+
+// Namespaces that 033's NotificationHelperBase (built in evvivo.ui.platform.balloons) imports and that hold none of
+// the types it uses: markers, so that its usings resolve from this assembly.
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.ApplicationsControl { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Applications_Control { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Audit { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Audit.Dynamic { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Audit.Static { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.AutoUpdate { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Data_Encryption { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.DeviceControl { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.EventList.Events.Applications_Control { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.EventList.Events.System_watcher { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Firewall { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Full_Scan { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Instiller { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Licensing { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.MailAv { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.MailReport { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.NetworkAttackBlocker { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.NetworkAvReports { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Network_Attack_Blocker { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Parental_Control { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.RealtimeAV { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.SecureConnection.SecureConnection { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Secure_Kids_and_Parents { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Switch_Off_Management { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Updater { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.Vulnerability_Scan { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.WebAv { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Reports.Model.Reports.Events.WebAvReports { internal static class NamespaceDoc { } }

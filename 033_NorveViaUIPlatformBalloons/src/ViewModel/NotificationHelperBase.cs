@@ -36,6 +36,7 @@ using NorveVia.UI.Platform.Reports.Model.Reports.Events.Vulnerability_Scan;
 using NorveVia.UI.Platform.Reports.Model.Reports.Events.WebAv;
 using NorveVia.UI.Platform.Reports.Model.Reports.Events.WebAvReports;
 using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
+using EventAction = NorveVia.UI.Platform.Reports.Model.ApplicationControl.EventAction;
 
 namespace NorveVia.UI.Platform.Balloons.ViewModel;
 
@@ -108,13 +109,13 @@ public abstract class NotificationHelperBase
     }
 
     protected static AdditionalField AddLocalizedVerdict(uint verdict) =>
-         AddLocalizedValue((Verdict)verdict, "Verdict", ReportLocFiles.Verdicts);
+         AddLocalizedValue((Verdict)verdict, "Verdict", ReportLocFiles.VerdictLocalizationFile);
 
     protected static AdditionalField AddLocalizedDecisionReason(uint decisionReason) =>
-         AddLocalizedValue((DecisionReason)decisionReason, "Reason", ReportLocFiles.DecisionReasons);
+         AddLocalizedValue((DecisionReason)decisionReason, "Reason", ReportLocFiles.DecisionReasonLocalizationFile);
 
     protected static AdditionalField AddLocalizedAction(uint action) =>
-         AddLocalizedValue((EventAction)action, "Action", ReportLocFiles.EventActions);
+         AddLocalizedValue((EventAction)action, "Action", ReportLocFiles.ActionLocalizationFile);
 
     /// <summary>
     /// Enum values that are not defined yield an empty-named, empty-valued field instead of a raw
@@ -153,7 +154,7 @@ public abstract class NotificationHelperBase
             FieldFactory("", LocalizeEnum(
                 verdict,
                 string.Empty,
-                ReportLocFileProvider.GetReportLocFile(ReportLocFiles.LicensingVerdicts),
+                ReportLocFileProvider.GetReportLocFile(ReportLocFiles.LicenceVerdictLocalizationFile),
                 parameters ?? new Dictionary<string, object>()))
         ];
 
