@@ -14,3 +14,7 @@ namespace NorveVia.UI.Platform.Services.Saas.Entities { internal static class Na
 namespace NorveVia.UI.Platform.Services.Settings.RemoteControlDetection { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Settings.TaskManager2.Extensions { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Statistics.UiEventStatistics { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Adapters.Eka.Utils { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Common { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Eka.AppCore.TaskManager.V2 { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Eka.AppCore.TaskManager.V2.Interceptors { internal static class NamespaceDoc { } }

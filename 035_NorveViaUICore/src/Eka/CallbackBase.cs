@@ -27,6 +27,14 @@ namespace NorveVia.UI.Core.Eka
 
         protected ComponentTracer Tracer { get; }
 
+        /// <summary>
+        /// The native callback interfaces are disposable; a managed callback holds nothing to
+        /// release when the native side lets it go.
+        /// </summary>
+        public virtual void Dispose()
+        {
+        }
+
         public T QueryInterface<T>()
         {
             if (this is T result)

@@ -16,6 +16,19 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2.ChangeRequest
             }
         }
 
+        /// <summary>
+        /// A change that edits the settings in place; the edited settings go on to the next change.
+        /// </summary>
+        public void Add(System.Action<TSetting> change)
+        {
+            Guard.ArgumentIsNotNull(change);
+            Add(setting =>
+            {
+                change(setting);
+                return setting;
+            });
+        }
+
         public TSetting Apply(TSetting setting)
         {
             Guard.Argument(setting != null, "applying setting is null");
