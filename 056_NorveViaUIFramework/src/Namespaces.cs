@@ -100,3 +100,4 @@ namespace NorveVia.UI.Framework.Extensions.Reactive { internal static class Name
 namespace NorveVia.UI.Framework.Eventing { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.DataBinding { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Attributes { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Extensions.Logging { internal static class NamespaceDoc { } }
