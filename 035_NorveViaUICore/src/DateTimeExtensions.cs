@@ -21,7 +21,7 @@ namespace NorveVia.UI.Core
 			return day.AddDays(-current).Date;
 		}
 
-		public static IEnumerable<DayOfWeek> GetDaysOfWeek(CultureInfo culture)
+		public static IEnumerable<DayOfWeek> GetDaysOfWeek(this CultureInfo culture)
 		{
 			var startAt = culture.DateTimeFormat.FirstDayOfWeek;
 			var members = EnumOperations.GetMembers<DayOfWeek>().ToArray();

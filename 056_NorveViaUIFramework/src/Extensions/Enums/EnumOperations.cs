@@ -28,7 +28,7 @@ namespace NorveVia.UI.Framework.Extensions.Enums
         /// <summary>
         /// <paramref name="value"/> with the bits of <paramref name="flag"/> set or cleared.
         /// </summary>
-        public static TValue UpdateFlag<TValue, TEnum>(TValue value, TEnum flag, bool isSet) where TValue : struct, IConvertible where TEnum : struct, Enum
+        public static TValue UpdateFlag<TValue, TEnum>(this TValue value, TEnum flag, bool isSet) where TValue : struct, IConvertible where TEnum : struct, Enum
         {
             ulong bits = ToBits(flag);
             ulong result = isSet ? ToBits(value) | bits : ToBits(value) & ~bits;
