@@ -6,7 +6,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Platform.Services.Statistics;
 
-namespace NorveVia.UI.Core.MenuItemActions
+namespace NorveVia.UI.Platform.Services
 {
 	public class OpenUrlInDefaultBrowser
 	{
