@@ -28,3 +28,25 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Scanning { }
 namespace NorveVia.Kes.UI.Settings.ViewModel.Validators { }
 namespace NorveVia.Kes.UI.Shell.Strings { }
 namespace NorveVia.Kes.UI.Services.Updater { internal static class NamespaceDoc { } }
+
+// Imported by left-out files whose types in these namespaces are also left out (so the import alone is no error).
+namespace NorveVia.Kes.UI.Licensing.Extensions { }
+namespace NorveVia.Kes.UI.Services.ViewNavigation { }
+namespace NorveVia.Kes.UI.Protection.ViewModel.ProtectionComponents { }
+namespace NorveVia.Kes.UI.DeviceControl.Service { }
+namespace NorveVia.Kes.UI.EnterpriseApplicationControl.Services { }
+namespace NorveVia.Kes.UI.Settings.Extensions { }
+namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.Common { }
+namespace NorveVia.Kes.UI.Agreements.Ksn.Service { }
+namespace NorveVia.Kes.UI.BehaviourDetection.Service { }
+namespace NorveVia.Kes.UI.RaVpn.Services { }
+namespace NorveVia.Kes.UI.Licensing.ViewModel.Properties { }
+namespace NorveVia.Kes.UI.Alerts.ViewModel.KartMigration { }
+namespace NorveVia.Kes.UI.Services.Scan.Common { }
+namespace NorveVia.Kes.UI.Activation.ViewModel.Hints { }
+namespace NorveVia.Kes.UI.Dashboard.Service { }
+namespace NorveVia.Kes.UI.Toasts { }
+namespace NorveVia.Kes.UI.AdaptiveAnomaliesControl.Extensions { }
+namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.RequestAccess { }
+namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.WebControl.CategoryFilter { }
+namespace NorveVia.Kes.UI.Services.Scan.Plc { }

@@ -25,3 +25,17 @@ namespace NorveVia.Ksde.UI.ViewModels.ViewNavigation { }
 namespace NorveVia.Ksde.UI.Views.Shared { }
 namespace NorveVia.Ksde.UI.Visuals.Controls.DoubleFlagPicker { }
 namespace NorveVia.Ksde.UI.Services.Core { }
+
+// Imported by left-out files whose types in these namespaces are also left out (so the import alone is no error).
+namespace NorveVia.Ksde.UI.Services.Statistics.UiStatistics { }
+namespace NorveVia.Ksde.UI.Services.Statistics.FeatureUsageStatistics { }
+namespace NorveVia.Ksde.UI.Services.Settings { }
+namespace NorveVia.Ksde.UI.Alerts.ViewModel.License { }
+namespace NorveVia.Ksde.UI.Services.PromotableVpnProvider { }
+namespace NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback { }
+namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback { }
+namespace NorveVia.Ksde.UI.Services.VpnProviderMode.FreeModeRevocation { }
+namespace NorveVia.Ksde.UI.Feedback.ViewModel { }
+namespace NorveVia.Ksde.UI.Settings.ViewModel.AvailableVpnProtocols { }
+namespace NorveVia.Ksde.UI.OfferPrices.ViewModel { }
+namespace NorveVia.Ksde.UI.Services.CompatibleBaseProductController { }
