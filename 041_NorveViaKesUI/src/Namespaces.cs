@@ -8,7 +8,6 @@ namespace NorveVia.Kes.UI.Core.Services.Proxy { }
 namespace NorveVia.Kes.UI.Encryption.AdditionalEncryptionTools { }
 namespace NorveVia.Kes.UI.Encryption.AdditionalEncryptionTools.ViewModel.ChallengeReceipt { }
 namespace NorveVia.Kes.UI.Encryption.AdditionalEncryptionTools.ViewModel.FirstStart { }
-namespace NorveVia.Kes.UI.EnterpriseApplicationControl.Extensions { }
 namespace NorveVia.Kes.UI.Extensions { }
 namespace NorveVia.Kes.UI.Licensing.ViewModel.Trace { }
 namespace NorveVia.Kes.UI.Reporting.Converters { }
