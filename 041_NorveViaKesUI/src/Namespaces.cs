@@ -39,7 +39,6 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.Common { }
 namespace NorveVia.Kes.UI.Agreements.Ksn.Service { }
 namespace NorveVia.Kes.UI.BehaviourDetection.Service { }
 namespace NorveVia.Kes.UI.RaVpn.Services { }
-namespace NorveVia.Kes.UI.Licensing.ViewModel.Properties { }
 namespace NorveVia.Kes.UI.Alerts.ViewModel.KartMigration { }
 namespace NorveVia.Kes.UI.Services.Scan.Common { }
 namespace NorveVia.Kes.UI.Activation.ViewModel.Hints { }
