@@ -48,3 +48,4 @@ namespace NorveVia.Kes.UI.AdaptiveAnomaliesControl.Extensions { }
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.RequestAccess { }
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.WebControl.CategoryFilter { }
 namespace NorveVia.Kes.UI.Services.Scan.Plc { }
+namespace NorveVia.Kis.UI.Settings.Messages { }
