@@ -12,6 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
         /// sOk.
         /// </summary>
         sOk = 0,
+        KLSTE_SUCCEEDED = sOk,
         sFalse = 1,
         sNoDeciders = 2,
         eFail = unchecked((int)0x8000004B),
@@ -207,6 +208,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
         eOutOfMemory = unchecked((int)0x80000041),
         eNotSupported = unchecked((int)0x80000042),
         eNotImplemented = unchecked((int)0x80000043),
+        KLSTE_NOT_IMPLEMETED = eNotImplemented,
         eNotMatched = unchecked((int)0x8000004a),
         eNotInitialized = unchecked((int)0x8000006B),
         eAccessDenied = unchecked((int)0x80000045),

@@ -2,7 +2,7 @@ using NorveVia.Kis.UI.DirectoryObjectPicker.Interactivity;
 using NorveVia.Kis.UI.UserCommand;
 using NorveVia.Kis.UI.UserCommand;
 using NorveVia.Platform.NativeInterop.Eka;
-using NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.ApplicationSettings;
+using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 using NorveVia.UI.Common.Services;
 using NorveVia.UI.Core.Visuals.LockableExtensions;
 using NorveVia.UI.Framework.Extensions.Collections;
@@ -21,7 +21,7 @@ using System.Windows.Input;
 
 namespace NorveVia.Kis.UI.PasswordProtection
 {
-    using Settings = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.ApplicationSettings.Settings;
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
 
     /// <summary>
     /// Base view model for one password-protection entry: an ACL principal identified by a binary
@@ -34,7 +34,7 @@ namespace NorveVia.Kis.UI.PasswordProtection
         protected PrincipalAllowedAreas _principalSettings;
         protected byte[] _everyoneBinarySid;
 
-        protected readonly NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.ApplicationSettings.PasswordProtection _passwordProtectionSettings;
+        protected readonly NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.PasswordProtection _passwordProtectionSettings;
         protected readonly ICompatibilityLayerSettings<Settings> _applicationSettingsController;
         private readonly BackNavigationService _backNavigationService;
 

@@ -14,7 +14,7 @@ using NorveVia.Platform.UI.Settings.View.Protection.Performance;
 
 namespace NorveVia.Kis.UI.FileAntiVirus.Services
 {
-    using Settings = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.FileAv.Settings;
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv.Settings;
 
     /// <summary>
     /// Opens file anti-virus settings pages, giving each page a view model built around the

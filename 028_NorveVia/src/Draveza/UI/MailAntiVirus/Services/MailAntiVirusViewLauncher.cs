@@ -11,7 +11,7 @@ using NorveVia.UI.Core.Services.Configurable;
 
 namespace NorveVia.Kis.UI.MailAntiVirus.Services
 {
-    using Settings = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.MailAv.Settings;
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.MailAv.Settings;
 
     /// <summary>
     /// Opens mail anti-virus settings pages in the main window.

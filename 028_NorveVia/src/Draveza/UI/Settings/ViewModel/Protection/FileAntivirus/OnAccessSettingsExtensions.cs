@@ -1,8 +1,8 @@
 using NorveVia.Platform.NativeInterop.Prague;
 using NorveVia.UI.Framework.Guards;
-using OasSettings = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.FileAv.Settings;
-using ScanModeRaw = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.FileAv.ScanMode;
-using ScanFilterRaw = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.FileAv.ScanFilter;
+using OasSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv.Settings;
+using ScanModeRaw = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv.ScanMode;
+using ScanFilterRaw = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv.ScanFilter;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.FileAntivirus
 {

@@ -3,9 +3,9 @@ using NorveVia.Kis.UI.Settings.Common;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services.Settings;
-using OasSettings = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.FileAv.Settings;
-using DetectBehavior = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.FileAv.DetectBehavior;
-using ScanAction = NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.FileAv.ScanAction;
+using OasSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv.Settings;
+using DetectBehavior = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv.DetectBehavior;
+using ScanAction = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv.ScanAction;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.FileAntivirus
 {
