@@ -36,6 +36,14 @@ namespace NorveVia.UI.Framework.Mvvm
         protected void RaisePropertyChanged([CallerMemberName] string propertyName = null)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            OnPropertyChanged(propertyName);
+        }
+
+        /// <summary>
+        /// Called after each PropertyChanged notice; subclasses react to their own changes here.
+        /// </summary>
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
         }
 
         /// <summary>
