@@ -42,3 +42,14 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void AssignFileAndRegistryMonitoringSettings(ksc_settings_compatibility.SystemIntegrityMonitor.FileAndRegistryMonitoringSettings* p0, ksc_settings_compatibility.SystemIntegrityMonitor.FileAndRegistryMonitoringSettings* p1);
 }
+
+/// <summary>
+/// Native copy of the password protection section into the application settings, which its setter calls (the
+/// destination record first, the source second): the native product does the copy.
+/// </summary>
+internal partial class Module1
+{
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void AssignPasswordProtection(ksc_settings_compatibility.ApplicationSettings.PasswordProtection* p0, ksc_settings_compatibility.ApplicationSettings.PasswordProtection* p1);
+}

@@ -219,7 +219,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         Resume,
         EditPaymentDetails,
         UpgradeProtection,
-        Custom
+        Custom,
+        // The link types that the UI's purchase statistics and license manager tell apart; no values
+        // are given for them, so they take the next ones.
+        AllProductsButton,
+        PurchaseLink,
+        TryPremiumButton,
+        RenewButton,
+        ReactivateButton,
+        AboLinkButton,
+        ExtendButton,
+        RaiseUpToUnsupportedTier,
+        CouponBuy,
+        MoreProducts
     }
     
     /// <summary>

@@ -121,6 +121,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Applicati
                 global::System.GC.KeepAlive(this);
                 return value;
             }
+            set
+            {
+                // The section is copied natively into this record; value keeps its own memory.
+                void* nativeValue = value.NativeValue;
+                global::Module1.AssignPasswordProtection((global::ksc_settings_compatibility.ApplicationSettings.PasswordProtection*)((byte*)GetNativeValue() + 768), (global::ksc_settings_compatibility.ApplicationSettings.PasswordProtection*)nativeValue);
+                global::System.GC.KeepAlive(value);
+                global::System.GC.KeepAlive(this);
+            }
         }
         public unsafe global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.PolicyValue182d641e MasterPasswords
         {

@@ -8,6 +8,10 @@ namespace NorveVia.Kis.UI.PasswordProtection
     public enum UIPrincipalType
     {
         Custom,
-        System
+        System,
+        // The principal settings name an operating system account (one given by its SID) Default;
+        // the administrator's own principal has no value given, so it takes the next one.
+        Default = System,
+        Admin = 2
     }
 }

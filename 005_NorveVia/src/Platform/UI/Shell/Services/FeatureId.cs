@@ -156,6 +156,12 @@ namespace NorveVia.Platform.UI.Shell.Services
         GuardianMode,
         GuardianMode_LimitedFunctionality,
 
+        // The performance tools whose promo alerts the purchase scenarios tell apart (PrivacyCleaner
+        // stands above).
+        Speedup,
+        LargeFilesCleaner,
+        DuplicatesCleaner,
+
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

@@ -44,6 +44,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 
+        // The name the purchase scenarios use for the free product (IsFreeVersion tests the same value).
+        Free = DaldarioFreeAntiVirus,
+
         /// <summary>
         /// Unknown sits at int.MaxValue so it never collides with a real product value.
         /// </summary>
