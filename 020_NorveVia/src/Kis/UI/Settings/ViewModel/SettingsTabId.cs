@@ -14,6 +14,8 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         SettingsControl,
         Interface,
         Reports,
-        SelfDefence
+        SelfDefence,
+        // The settings catalog, which opens when no tab is named (no value given: the next one).
+        Catalog
     }
 }

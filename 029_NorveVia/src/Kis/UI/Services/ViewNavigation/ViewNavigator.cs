@@ -27,6 +27,7 @@ using NorveVia.Kis.UI.Services.Agreements;
 using NorveVia.Kis.UI.Services.Ipm;
 using NorveVia.Kis.UI.Services.Network;
 using NorveVia.Kis.UI.Settings;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Kis.UI.Support.Services;
 using NorveVia.Kis.UI.WebAntiVirus.Services;
 using NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask;
