@@ -231,7 +231,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         ExtendButton,
         RaiseUpToUnsupportedTier,
         CouponBuy,
-        MoreProducts
+        MoreProducts,
+        // The offer prices name the link types by their values.
+        _1 = Buy,
+        _2 = Renew,
+        _3 = Upgrade,
+        _4 = Resume,
+        _7 = Custom
     }
     
     /// <summary>
