@@ -777,10 +777,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.ThreatsDisinfect { }
 namespace NorveVia.Platform.NativeInterop.Enums.Activation { }
 namespace NorveVia.Platform.NativeInterop.Enums.Avs { }
 namespace NorveVia.Platform.UI.ProgressTaskBar { }
+namespace NorveVia.Platform.UI.Settings.View.Protection.SelfDefence { }
 namespace NorveVia.Platform.UI.Shell.FeatureFlags { }
 namespace NorveVia.Platform.UI.Shell.Interactions { }
 namespace NorveVia.Platform.UI.Shell.Services.Services { }
 namespace NorveVia.Platform.UI.Shell.Services.ViewNavigation.Categories { }
+namespace NorveVia.Platform.UI.Shell.Services.ViewNavigation.Pages { }
+namespace NorveVia.Platform.UI.Shell.Services.ViewNavigation.Pages.Presentation { }
 namespace NorveVia.Platform.UI.Toasts { }
 namespace NorveVia.UI.Common.Cached { }
 namespace NorveVia.UI.Common.Help { }
@@ -798,6 +801,7 @@ namespace NorveVia.UI.Core.Visuals.Common { }
 namespace NorveVia.UI.Core.Visuals.Controls.DropDownPanel { }
 namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.ColumnHeaders { }
 namespace NorveVia.UI.Core.Visuals.Statistics { }
+namespace NorveVia.UI.Framework.Eka.Threading.Tasks { }
 namespace NorveVia.UI.Framework.Eka.UtilityServices { }
 namespace NorveVia.UI.Framework.IoC.Typed { }
 namespace NorveVia.UI.Framework.References { }
@@ -808,5 +812,6 @@ namespace NorveVia.UI.Framework.UiKit.MediaAssets { }
 namespace NorveVia.UI.Framework.UxDataFlow { }
 namespace NorveVia.UI.Platform.Core { }
 namespace NorveVia.UI.Platform.Services.TasksAndSettings { }
+namespace NorveVia.UI.Platform.Services.ViewNavigation.Parameters { }
 namespace NorveVia.UI.Platform.Views.Credentials { }
 namespace NorveVia.UI.Platform.Views.SendTroubles.View { }

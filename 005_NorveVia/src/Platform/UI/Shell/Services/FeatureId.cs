@@ -166,6 +166,7 @@ namespace NorveVia.Platform.UI.Shell.Services
         kfHips = HIPS,
         GameMode = GamingMode,
         Vpn = VpnIntegration,
-        SpeedUpComputer = PerformanceTools
+        SpeedUpComputer = PerformanceTools,
+        SettingsManagement = SettingsControlSettings
     }
 }
