@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using NorveVia.Kes.UI.Platform;
 using NorveVia.Kes.UI.Services.Scan;
 using NorveVia.Kes.UI.Services.Scan.Entities;
 using NorveVia.Kis.UI.Services.ViewNavigation;

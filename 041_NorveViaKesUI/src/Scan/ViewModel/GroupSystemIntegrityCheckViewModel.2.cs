@@ -1,5 +1,4 @@
 using System;
-using NorveVia.Kes.UI.Platform;
 using NorveVia.Kes.UI.Services.Scan;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Kes.UI.Services.Scan.Entities;

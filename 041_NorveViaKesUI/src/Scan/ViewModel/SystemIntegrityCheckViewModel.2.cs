@@ -1,4 +1,3 @@
-using NorveVia.Kes.UI.Platform;
 using NorveVia.Kes.UI.Services.Scan;
 using NorveVia.Kes.UI.Services.Scan.Entities;
 using NorveVia.Kis.UI.Services.ViewNavigation;
