@@ -6,6 +6,9 @@ namespace NorveVia.Kes.UI.Services.Encryption
     public enum ChallengeEncryptionType
     { 
         FileLevelEncryption,
-        FullDiskEncryption
+        FullDiskEncryption,
+        // The challenge list names it (its rows list the encrypted files); the code gives no native
+        // value, so it takes the next free one.
+        Volume
     }
 }

@@ -22,7 +22,7 @@ namespace NorveVia.Kes.UI.Services.Encryption
             // the saved or mailed file.
             ChallengeRawData = challengeInfoUI.SerializedChallengeRequest.ToArray();
             EncryptedFiles = challengeInfoUI.EncryptedFiles;
-            Type = challengeInfoUI.Type;
+            Type = (ChallengeEncryptionType)challengeInfoUI.Type;
             DefaultSaveFileName = challengeInfoUI.DefaultSaveFileName;
             DeviceFriendlyName = challengeInfoUI.DeviceFriendlyName;
             MailBody = challengeInfoUI.DefaultMailBody;

@@ -1,17 +1,22 @@
 // The fields of the device control Principal record that its Equals compares beside its Sid. The layout is inferred from the callers,
 // not known: the fields follow in the order Equals reads them, after the Sid vector at offset 0; a native text takes 32
-// bytes, a vector 16, a state or percent 4 bytes (uint: the code names no enum for it), a duration or count 8.
+// bytes, a vector 16, a state or percent 4 bytes (the principal's type is PrincipalType, which the Kes pages name), a duration or count 8.
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl
 {
     public partial class Principal
     {
-        public unsafe uint Type
+        public unsafe PrincipalType Type
         {
             get
             {
-                uint result = *(uint*)((byte*)GetNativeValue() + 16);
+                PrincipalType result = *(PrincipalType*)((byte*)GetNativeValue() + 16);
                 global::System.GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                *(PrincipalType*)((byte*)GetNativeValue() + 16) = value;
+                global::System.GC.KeepAlive(this);
             }
         }
         public unsafe string Login
@@ -21,6 +26,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceCon
                 string result = new string(Module1.ReadNativeChars((global::NativeLayouts.types.NativeCharBuffer*)((byte*)GetNativeValue() + 24)));
                 global::System.GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 24), value);
+                global::System.GC.KeepAlive(this);
             }
         }
     }

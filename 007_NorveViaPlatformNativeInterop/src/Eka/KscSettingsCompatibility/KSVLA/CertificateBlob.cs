@@ -35,6 +35,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.KSVLA
     {
     }
 
+    /// <summary>
+    /// A new native record, as the KSVLA settings build one from a certificate's parts.
+    /// </summary>
+    public CertificateBlob() : this(NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(0xA3B22D14))
+    {
+    }
+
 
     internal unsafe ksc_settings_compatibility_KSVLA_CertificateBlob* ToNativePointer()
     {

@@ -19,6 +19,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemInt
         protected FileMonitoringObject(IStructHolder holder, uint id) : base(holder, id) { }
 
         /// <summary>
+        /// A new native record, as the file monitoring list builds one for a path the user adds.
+        /// </summary>
+        public FileMonitoringObject() : this(NativePragueStruct.Create(3879498170U)) { }
+
+        /// <summary>
         /// Typed view of the native memory, valid only while this wrapper and its holder are alive.
         /// </summary>
         internal unsafe ksc_settings_compatibility.SystemIntegrityMonitor.FileMonitoringObject* FileMonitoringObjectNativePointer() {
@@ -38,6 +43,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemInt
                 // Keeps the wrapper reachable until the character copy is complete.
                 GC.KeepAlive(this);
                 return tmp;
+            }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)this.GetNativeValue(), value);
+                GC.KeepAlive(this);
             }
         }
         /// <inheritdoc/>

@@ -18,6 +18,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
 
 		Connected,
 
-		Disabled
+		Disabled,
+
+		// The Kes KSVLA service names these two; the code gives no native values, so they take the
+		// next free ones.
+		KsmConnectionEstablished,
+
+		MarkedAsUnhealthy
 	}
 }
