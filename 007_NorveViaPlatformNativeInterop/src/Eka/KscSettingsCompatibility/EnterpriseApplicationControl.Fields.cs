@@ -82,7 +82,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Enterpris
         // The other spellings that the settings pages use for the same two kinds: the page that
         // builds a criterion and the factory that reads it back must meet on one value.
         FileInfo = PeFileAttributesConjunction,
-        KLCategory = KlCategory
+        KLCategory = KlCategory,
+        // Kinds the Kes criteria pages name that the code gives no native value for: they take the
+        // next free ones.
+        Directory = StorageType + 1,
+        Folder,
+        Path,
+        File,
+        ActiveX,
+        KLHash
     }
 
     public enum StorageType : uint

@@ -225,17 +225,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
                 global::System.GC.KeepAlive(this);
             }
         }
-        public unsafe uint Id
+        // A text: the Kes application-control pages and the activity page show and compare it as
+        // the category's string id.
+        public unsafe string Id
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 64);
+                string value = new string(global::Module1.ReadNativeTextChars((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 64)));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 64) = value;
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 64), value);
                 global::System.GC.KeepAlive(this);
             }
         }

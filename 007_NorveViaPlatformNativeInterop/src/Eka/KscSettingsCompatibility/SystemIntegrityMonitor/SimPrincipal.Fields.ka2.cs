@@ -13,6 +13,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemInt
                 global::System.GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 16), value);
+                global::System.GC.KeepAlive(this);
+            }
         }
     }
 }

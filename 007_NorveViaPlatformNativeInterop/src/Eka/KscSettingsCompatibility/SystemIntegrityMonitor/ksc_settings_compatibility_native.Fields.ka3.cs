@@ -232,17 +232,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemInt
                 global::System.GC.KeepAlive(this);
             }
         }
-        public unsafe uint Severity
+        public unsafe EventSeverity Severity
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 65);
+                EventSeverity value = *(EventSeverity*)((byte*)GetNativeValue() + 65);
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 65) = value;
+                *(EventSeverity*)((byte*)GetNativeValue() + 65) = value;
                 global::System.GC.KeepAlive(this);
             }
         }
