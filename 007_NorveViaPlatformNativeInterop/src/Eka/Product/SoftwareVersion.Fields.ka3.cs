@@ -447,17 +447,18 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
                 global::System.GC.KeepAlive(this);
             }
         }
-        public unsafe uint Id
+        // A text, as AppCategory.Id: the category tree page reads it as the category's string id.
+        public unsafe string Id
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 64);
+                string value = new string(global::Module1.ReadNativeTextChars((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 64)));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 64) = value;
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 64), value);
                 global::System.GC.KeepAlive(this);
             }
         }
@@ -465,7 +466,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
         {
             get
             {
-                var holder = new global::NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(m_holder, (byte*)GetNativeValue() + 68);
+                var holder = new global::NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(m_holder, (byte*)GetNativeValue() + 96);
                 var value = new global::NorveVia.Platform.NativeInterop.Details.AppCategoryTreeItemList(holder);
                 global::System.GC.KeepAlive(this);
                 return value;

@@ -259,6 +259,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemInt
 				GC.KeepAlive(this);
 				return result;
 			}
+			set
+			{
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)this.GetNativeValue(), value);
+				GC.KeepAlive(this);
+			}
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool Equals(object obj)
