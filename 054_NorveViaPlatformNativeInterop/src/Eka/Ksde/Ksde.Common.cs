@@ -5,7 +5,6 @@ using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
-using SettingsChanges = NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn.SettingsStatistics.SettingsChanges;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ksde {
@@ -58,46 +57,6 @@ public enum TrafficBindMode : uint
 }
 
 /// <summary>
-/// The Id attribute binds this interface to its native counterpart; changing it breaks the lookup.
-/// </summary>
-[Interface(Id = 2892903248)]
-public interface IVpnStatement : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	VpnProvider GetProvider();
-
-	/// <summary>
-	/// U1 marshals the bool as a single byte, matching the native one-byte bool rather than the
-	/// four-byte default.
-	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool IsAccepted();
-
-	AgreementInfo GetInfo();
-
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool SetAcceptanceState(
-		[MarshalAs(UnmanagedType.U1)]
-		bool isAccepted);
-};
-
-[Interface(Id = 3986534057)]
-public interface IVpnStatementProviderEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnAcceptanceStateChanged(IVpnStatement statement);
-};
-
-[Interface(Id = 540426622)]
-public interface IVpnStatementProvider : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	IVpnStatement GetStatement(VpnProvider vpnProvider);
-	/// <summary>
-	/// The statement is valid only when the returned code reports success.
-	/// </summary>
-	ResultCode GetAcceptedStatement(out IVpnStatement statement);
-};
-
-/// <summary>
 /// Ready is zero, so a default-initialised value reads as ready.
 /// </summary>
 public enum ReadinessState : uint
@@ -125,52 +84,6 @@ public interface IVpnReadinessStateProvider : NorveVia.UI.Framework.Eka.NativeSe
 	bool RefreshState();
 };
 
-/// <summary>
-/// Has no IDisposable, unlike the requester, so callers should not expect to dispose the callback.
-/// </summary>
-[Interface(Id = 3032997508)]
-public interface IVpnProviderModeRequestCallback : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnComplete(VpnProviderMode mode);
-};
-
-[Interface(Id = 1421826923)]
-public interface IVpnProviderModeRequester : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	/// <summary>
-	/// The returned controller governs the pending request; the result arrives through the
-	/// callback.
-	/// </summary>
-	IAsyncOperationController PerformRequest(IVpnProviderModeRequestCallback callback);
-};
-
-[Interface(Id = 3577487443)]
-public interface IVpnProviderRegionalSettingsRequestCallback : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnComplete(VpnProviderRegionalSettings settings);
-};
-
-[Interface(Id = 2790672521)]
-public interface IVpnProviderRegionalSettingsRequester : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	IAsyncOperationController PerformRequest(IVpnProviderRegionalSettingsRequestCallback callback);
-};
-
-[Interface(Id = 2576277161)]
-public interface IVpnProviderModeEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnVpnProviderModeChanged(VpnProviderMode mode);
-}
-
-public enum PurchaseUrl : uint
-{
-	Buy,
-	Renew
-}
-
 public enum SecurityWeakness : uint
 {
 	NoPassword,
@@ -185,55 +98,6 @@ public enum ProtectionFeature : uint
 	AntiBanner,
 	AntiTracking
 }
-
-[Interface(Id = 1987253929)]
-public interface IVpnProviderFreeModeRevocationDetector : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	/// <summary>
-	/// The info out value should be read only when the result code signals success.
-	/// </summary>
-	ResultCode IsDetected(out VpnProviderFreeModeRevocationInfo info);
-}
-
-[Interface(Id = 216095088)]
-public interface IVpnProviderFreeModeRevocationScenarioEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnRevocationStarted(VpnProviderFreeModeRevocationInfo info);
-
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnRevocationCompleted();
-}
-
-[Interface(Id = 2882202736)]
-public interface IVpnProviderFreeModeRevocationEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnVpnProviderFreeModeRevocationDetected(VpnProviderFreeModeRevocationInfo info);
-}
-
-[Interface(Id = 1000253582)]
-public interface IVpnProviderForcedSwitchEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnVpnProviderSwitchDetected(VpnProviderForcedSwitchInfo info);
-}
-
-[Interface(Id = 274555795)]
-public interface IVpnProviderForcedSwitchScenarioEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnSwitchStarted(VpnProviderForcedSwitchInfo info);
-
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnSwitchInfoUpdated(VpnProviderForcedSwitchInfo info);
-
-	/// <summary>
-	/// Carries no info; use the payload from the latest OnSwitchStarted or OnSwitchInfoUpdated.
-	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnSwitchCompleted();
-};
 
 public enum VpnProviderSource : uint
 {
@@ -288,28 +152,6 @@ public enum SaleItemsPriority : uint
 	MinimalPrice,
 	Explicit
 }
-
-[Interface(Id = 599071875)]
-public interface ICatalogRequestCallback : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnSuccess(ProductCatalog catalog);
-
-	/// <summary>
-	/// Receives the raw native result code as an int, not a ResultCode.
-	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnError(int resultCode);
-};
-
-[Interface(Id = 755169379)]
-public interface IProductCatalogProvider : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	/// <summary>
-	/// The returned handle cancels the pending catalog request.
-	/// </summary>
-	ICancellable RequestProductCatalog(ICatalogRequestCallback callback);
-};
 
 }
 
@@ -425,41 +267,3 @@ public interface IDeferredRemovalBalloons : NorveVia.UI.Framework.Eka.NativeServ
 };
 
 } //namespace NorveVia.Platform.NativeInterop.Eka.Ksde.Ui
-
-
-
-
-namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn {
-
-[Interface(Id = 3073025706)]
-public interface ISettingsChanges : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnSettingsChanges(
-		SettingsChanges changes);
-};
-
-} // namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn
-
-namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn.SettingsStatistics {
-
-public enum VulnerableWifiNotificationSettingModification : uint
-{
-	NoModification,
-	NotifySelected,
-	DontNotifySelected
-}
-
-} // namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn.SettingsStatistics
-
-namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn.SettingsStatistics {
-
-public enum ReconnectionModification : uint
-{
-	None = 0,
-	ReconnectSelected,
-	IgnoreSelected,
-	Ask
-}
-
-} // namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn.SettingsStatistics

@@ -50,3 +50,30 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         }
     }
 }
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade
+{
+    public partial class KisAntiBannerStateEvents
+    {
+        /// <summary>
+        /// Lets go of the native subscription: the cleanup functor belongs to the native product (a host that
+        /// can't be had here), so the sink drops its pointer to it and is no longer tied to the native source.
+        /// </summary>
+        private unsafe void Cleanup()
+        {
+            m_cleanupFunction = null;
+        }
+    }
+
+    public partial class KisAntiTrackingStateEvents
+    {
+        /// <summary>
+        /// Lets go of the native subscription: the cleanup functor belongs to the native product (a host that
+        /// can't be had here), so the sink drops its pointer to it and is no longer tied to the native source.
+        /// </summary>
+        private unsafe void Cleanup()
+        {
+            m_cleanupFunction = null;
+        }
+    }
+}
