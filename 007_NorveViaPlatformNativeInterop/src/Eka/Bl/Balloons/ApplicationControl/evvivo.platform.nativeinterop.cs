@@ -339,7 +339,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection
     using NorveVia.UI.Framework.Eka.Optional;
 
     public enum ConnectionMedia : uint { Unknown = 0, Wireless = 1, Wired = 2 }
-    public enum ConnectionStatus : uint { UnknownNetwork = 0, HomeNetwork = 1, PublicNetwork = 2, PrivateNetwork = 3 }
+    public enum ConnectionStatus : uint { UnknownNetwork = 0, HomeNetwork = 1, PublicNetwork = 2, PrivateNetwork = 3, InHome = HomeNetwork }
     public enum ControlStatusSource : uint { Unknown = 0, UserByAlert = 1, UserByWindow = 2, Infra = 3, Cache = 4 }
     /// <summary>
     /// Only Unknown has an explicit value; every other member takes its position, from
