@@ -13,6 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Sso
         /// </summary>
         unsafe internal UisTokenProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ICancellable global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.IUisTokenProvider.GetUserTokenAsync(string @path, global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.IdentityProviderData @data, global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.IUisTokenProviderCallback @callback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.ICancellable global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.IUisTokenProvider.GetUserTokenAsync(string @path, global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.IdentityProviderData @data, global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.IUisTokenProviderCallback @callback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

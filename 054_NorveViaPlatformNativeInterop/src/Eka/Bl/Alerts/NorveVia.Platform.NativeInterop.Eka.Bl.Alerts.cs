@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Alerts
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3138352960u)]
     public interface IAlertAskAction : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
     {
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode AskAction(global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.TaskDescriptor taskDescriptor, global::NorveVia.Platform.NativeInterop.Details.EkaStruct request, global::NorveVia.Platform.NativeInterop.Eka.Bl.Alerts.IRequestCompleteCallback callback, out global::NorveVia.Platform.NativeInterop.Eka.Bl.ICancellable cancellable);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode AskAction(global::NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.TaskDescriptor taskDescriptor, global::NorveVia.Platform.NativeInterop.Details.EkaStruct request, global::NorveVia.Platform.NativeInterop.Eka.Bl.Alerts.IRequestCompleteCallback callback, out global::NorveVia.Platform.NativeInterop.Eka.ICancellable cancellable);
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Sso
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3634005803u)]
     public interface IUisTokenProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ICancellable GetUserTokenAsync(global::System.String path, global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.IdentityProviderData data, global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.IUisTokenProviderCallback callback);
+        global::NorveVia.Platform.NativeInterop.Eka.ICancellable GetUserTokenAsync(global::System.String path, global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.IdentityProviderData data, global::NorveVia.Platform.NativeInterop.Eka.Bl.Sso.IUisTokenProviderCallback callback);
     }
 
     /// <summary>
