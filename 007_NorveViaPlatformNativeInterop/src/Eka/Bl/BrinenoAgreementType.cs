@@ -13,5 +13,47 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         BrinenoIntegration = 2,
         LicenseRestrictionsAndBrinenoIntegration = 3,
         LiteExtended = 4,
+
+        // Other spellings that callers use for the members above: the native names, the
+        // acceptance priorities of the activation steps (RU < CE < KZ, RU shown as RUL when the
+        // extended lite agreement is needed), "no desired type" and the full/lite chat types.
+        BrinenoAgreement_None = None,
+        BrinenoAgreement_Lite = Lite,
+        BrinenoAgreement_ExtendedLite = LiteExtended,
+        NONE = None,
+        Undefined = None,
+        Unknown = None,
+        RU = Lite,
+        CE = BrinenoIntegration,
+        KZ = LicenseRestrictionsAndBrinenoIntegration,
+        RUL = LiteExtended,
+        Extended = LiteExtended,
+        Free = LiteExtended,
+        MyDaldarioLite = Lite,
+        Full = BrinenoIntegration,
+        MyDaldario = BrinenoIntegration,
+        FullWithLicenseBinding = LicenseRestrictionsAndBrinenoIntegration,
+
+        // Names callers use with no known equal: next free values.
+        MyDaldarioConnection = 5,
+        GenericLicense = 6,
+        MyDaldarioWithNoUpdates = 7,
+        Login = 8,
+        Registration = 9,
+        Company = 10,
+        Reseller = 11,
+        Purchased = 12,
+        Pbam = 13,
+        EulaBase = 14,
+        LicenseShareDeviceNoPurchaseRequired = 15,
+        DeviceShare = 16,
+        EnterpriseServicesAgreement = 17,
+        ConsumerAgreement = 18,
+        LicensingBrinenoEulaAndLicensingBrinenoSlaForLicenseOwner = 19,
+        WithoutUi = 20,
+        WithUcp = 21,
+        AccountBased = 22,
+        AccountBound = 23,
+        TrialLicenses = 24,
     }
 }

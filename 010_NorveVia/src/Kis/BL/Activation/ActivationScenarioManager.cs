@@ -790,7 +790,7 @@ namespace NorveVia.Kis.BL.Activation
     /// <summary>
     /// Returns the ticket once and clears it, so only one scenario can use a given ticket.
     /// </summary>
-    private Option<CheckInfo> TakeReactivationTicket()
+    private NorveVia.UI.Framework.Eka.Optional.Option<CheckInfo> TakeReactivationTicket()
     {
       if (_reactivationTicket == null)
       {

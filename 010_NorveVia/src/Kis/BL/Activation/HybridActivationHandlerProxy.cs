@@ -16,6 +16,8 @@ using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Migration;
 using Oem = NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers.Oem;
+using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
+using FeatureSet = NorveVia.UI.Core.Agreements.FeatureSet;
 
 
 namespace NorveVia.Kis.BL.Activation;

@@ -11,6 +11,7 @@ using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
+using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 
 namespace NorveVia.Kis.BL.Activation.Steps
 {

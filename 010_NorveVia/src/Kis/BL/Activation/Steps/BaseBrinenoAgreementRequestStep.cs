@@ -1,6 +1,10 @@
 using System.Collections.Generic;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.UI.Core.Agreements;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+using AgreementType = NorveVia.UI.Core.Agreements.AgreementType;
+using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
+using FeatureSet = NorveVia.UI.Core.Agreements.FeatureSet;
 
 namespace NorveVia.Kis.BL.Activation.Steps
 {

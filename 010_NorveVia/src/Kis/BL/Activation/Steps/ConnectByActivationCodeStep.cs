@@ -1,6 +1,7 @@
 using JetBrains.Annotations;
 using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
+using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.UI.Framework.Guards;
 using System.Diagnostics.CodeAnalysis;
 

@@ -9,6 +9,7 @@ using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Kis.UI.Services;
+using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 
 namespace NorveVia.Kis.BL.Activation.Steps;
 

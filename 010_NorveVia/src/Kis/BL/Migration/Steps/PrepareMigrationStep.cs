@@ -23,6 +23,7 @@ using NorveVia.Platform.NativeInterop.Eka.Licensing.LicenseCheck;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Migration;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Migration.Enum;
 using NorveVia.Platform.NativeInterop.Eka.Services;
+using IHybridActivationSuccessHandler = NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IHybridActivationSuccessHandler;
 
 namespace NorveVia.Kis.BL.Migration.Steps
 {
