@@ -29,7 +29,6 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing
         ActivationNoLicenseByServerDecodeFamily,
         ActivationOtherProduct,
         ActivationStarted,
-        ActivationSuccess,
         ActiveLicenseFound,
         Applying,
         AttemptToHaveTwoSubscriptions,
@@ -174,7 +173,6 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing
         Started,
         Starting,
         StartingActivation,
-        Success,
         SyncStatePrepareEnd,
         TrialOptOutOnlyFreeLicense,
         TrialOptOutWaitingForLicense,
@@ -213,5 +211,10 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing
         WaitingPrePaidSubscription,
         WaitingUserConfirmation,
         WaitingUser_NoLicense,
+
+        // The state the activation controller reports when an activation or simulation completes
+        // (Finished, from the native Completed state), under the names the simulation steps test.
+        ActivationSuccess = Finished,
+        Success = Finished,
     }
 }

@@ -8,16 +8,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     [Interface(Id = 0x88684d21)]
     public interface IUcpPreinstalledCredentialsRegistration : IUnknownInterface, IDisposable
     {
-        [return: MarshalAs(UnmanagedType.U1)] bool StartRegistration();
+        ResultCode StartRegistration();
         /// <summary>
         /// When unregisterUcp is true, discarding also unregisters from Ucp. When false, only the
         /// registration attempt is dropped.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)] bool DiscardRegistration([MarshalAs(UnmanagedType.U1)] bool unregisterUcp);
+        ResultCode DiscardRegistration([MarshalAs(UnmanagedType.U1)] bool unregisterUcp);
         [return: MarshalAs(UnmanagedType.U1)] bool IsRegistrationAvailable();
         /// <summary>
-        /// Both out values are meaningful only when the method returns true.
+        /// Both out values are meaningful only when the result reports success.
         /// </summary>
-        [return: MarshalAs(UnmanagedType.U1)] bool GetRegistrationAccountId(out string accountId, out bool isPreinstalled);
+        ResultCode GetRegistrationAccountId(out string accountId, out bool isPreinstalled);
     }
 }

@@ -12,5 +12,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             : base(@object, serviceLocator)
         {
         }
+
+        ResultCode IUcpPreinstalledCredentialsRegistration.StartRegistration() => throw Details.NativeObjectCall.Absent();
+
+        ResultCode IUcpPreinstalledCredentialsRegistration.DiscardRegistration(bool unregisterUcp) => throw Details.NativeObjectCall.Absent();
+
+        bool IUcpPreinstalledCredentialsRegistration.IsRegistrationAvailable() => throw Details.NativeObjectCall.Absent();
+
+        ResultCode IUcpPreinstalledCredentialsRegistration.GetRegistrationAccountId(out string accountId, out bool isPreinstalled) => throw Details.NativeObjectCall.Absent();
     }
 }

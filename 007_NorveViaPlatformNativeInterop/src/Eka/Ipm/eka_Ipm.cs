@@ -116,7 +116,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm {
     public enum RegistrationForm : uint {
         Disabled = 0,
         Optional = 1,
-        Mandatory = 2
+        Mandatory = 2,
+        // The form type part 029's portal service tests for (connection allowed without an
+        // activation target); the code gives no value: next free value.
+        Zalsalio = 3
     }
 
     [Interface(Id = 3795059251)]

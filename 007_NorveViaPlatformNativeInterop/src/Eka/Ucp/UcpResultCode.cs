@@ -164,5 +164,11 @@ public enum UcpResultCode
     UcpNotFoundError = NotFound,
     UcpNotFoundAccountException = UserNotFound,
     UcpNotFoundDeviceException = DeviceNotFound,
-    UcpNotFoundUserException = UserNotFound
+    UcpNotFoundUserException = UserNotFound,
+    /// <summary>
+    /// The codes the owner-waiting signed-binding requester (part 010) retries on: the account,
+    /// or the owner of the licence, is not known yet.
+    /// </summary>
+    UcpUserUnknown = UserNotFound,
+    UcpUserLicenseUnknown = LicenseOwnerIsUndefined
 }

@@ -30,5 +30,22 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
 
 		// Force Migration Scenario
 		MigrationRequired = 0x20,
+
+		// Other spellings the callers use for the flags above.
+		ForceBlockingness = Blocking,
+		NeedHelloMessage = NeedsHelloMessage,
+		Silent = SilentActivation,
+
+		// Flags the callers set and test with no known bit: the next free bits.
+		SwapUserInitiated = 0x40,
+		IsLicenseTransformed = 0x80,
+		IsActivationWasMigrated = 0x100,
+		RebootMachineIfNeeded = 0x200,
+		IsFinalization = 0x400,
+		DisableUi = 0x800,
+		ShowTrialNoUpgradeMessage = 0x1000,
+		ShowConfirmationOnProgressDialog = 0x2000,
+		BuyAsAdditionalLicense = 0x4000,
+		ActivationScenarioFlagsFromNotification = 0x8000,
 	}
 }

@@ -22,6 +22,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade {
         eRegistered = Registered,
         eConnecting = Connecting,
         eConnected = Connected,
-        eUnregistering = Unregistering
+        eUnregistering = Unregistering,
+        /// <summary>
+        /// Registered while the connection is down (part 055 counts it as registered, apart from
+        /// Registered and Connected): no member has that meaning, so it takes the next free value.
+        /// </summary>
+        Disconnected = 6
     }
 }

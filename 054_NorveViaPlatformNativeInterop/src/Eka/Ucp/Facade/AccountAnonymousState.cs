@@ -9,5 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
 		Anonymous,
 		Generic,
 		Unknown,
+		// The starting value part 055 hands to GetAnonymousState; the code gives no equal: next free value.
+		NotEnableAnonymous = 3,
 	}
 }

@@ -115,6 +115,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
     {
         Unconfirmed,
         Confirmed,
-        Unknown
+        Unknown,
+
+        // Other spellings the callers use: NotConfirmed (part 010); Empty (part 055) and Error
+        // (part 029) stand where the other callers start from Unknown before the client fills the
+        // state in, and Error is what a failed read reports.
+        NotConfirmed = Unconfirmed,
+        Empty = Unknown,
+        Error = Unknown
     }
 }

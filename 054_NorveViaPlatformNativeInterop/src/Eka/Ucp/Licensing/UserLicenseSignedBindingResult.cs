@@ -16,6 +16,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing
 	[NativeStructInfo( Id = 2528400925u )]
 	public class UserLicenseSignedBindingResult : EkaStruct, IUnknownStruct
 	{
+		// An empty result, for the requester proxy (part 010) that reports a failed retry to its caller.
+		public UserLicenseSignedBindingResult()
+		{}
+
 		internal UserLicenseSignedBindingResult( IStructHolder holder )
 			: base( holder, /*id=*/ 2528400925u )
 		{}
