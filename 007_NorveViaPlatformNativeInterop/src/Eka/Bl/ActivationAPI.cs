@@ -43,6 +43,18 @@ EnterActivationCodeReceivedCodeFromUCP = ReceiveCodeFromUcp,
 SscProductReservedLicenseActivation = ActivateReservedPortalLicense,
 SscProductDowngradeTrialToFree = DowngradeTrialToFree,
 SscProductMigrationForPreInstalled = MigrationBeforeActivatePreinstalled,
+Startup = StartupScenario,
+ActivationScenarioTypeStartup = StartupScenario,
+DelayedRegistration = DelayedRegistartion,
+ActivationScenarioTypeActivation = ActivateLicense,
+ActivationWithLicenseForMigration = ActivateLicenseForMigration,
+ActivationScenarioForceRenew = ForceRenewLicense,
+ActivateLicenseFromThankPage = ActivateFromThankPage,
+FromThankPage = ActivateFromThankPage,
+ActivateLicenseLinkShare = ShareLink,
+ActivationWithShareLink = ShareLink,
+// Tested by the migration steps (part 010) with no known equal: the next free value.
+LicenseTransformed = 29,
 }
 
 /// <summary>

@@ -31,7 +31,11 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
 
         bool SwitchToWaitingActivation();
 
-        bool ActivateReservedLicense();
+        /// <summary>
+        /// Only the reserve-code install step offers this; every other success handler has no
+        /// reserved license to activate.
+        /// </summary>
+        bool ActivateReservedLicense() => false;
     }
 }
 

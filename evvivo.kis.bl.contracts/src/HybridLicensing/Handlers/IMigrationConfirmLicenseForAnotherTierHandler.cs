@@ -18,7 +18,7 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
     /// <summary>
     /// Handler the scenario hands to the UI in the "migration confirm license for another tier" state.
     /// </summary>
-    public interface IMigrationConfirmLicenseForAnotherTierHandler : IHybridActivationHandler
+    public interface IMigrationConfirmLicenseForAnotherTierHandler : IHybridActivationMigrationHandler
     {
         bool StartMigration();
 

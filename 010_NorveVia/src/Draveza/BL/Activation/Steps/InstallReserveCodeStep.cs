@@ -11,6 +11,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Eka;
 using NorveVia.UI.Framework.Guards;
+using AddLicenseByActivationCode = NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.AddLicenseByActivationCode;
 
 namespace NorveVia.Kis.BL.Activation.Steps;
 

@@ -5,6 +5,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using AgreementType = NorveVia.UI.Core.Agreements.AgreementType;
 using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 using FeatureSet = NorveVia.UI.Core.Agreements.FeatureSet;
+using NorveVia.Kis.BL.Common;
 
 namespace NorveVia.Kis.BL.Activation.Steps
 {

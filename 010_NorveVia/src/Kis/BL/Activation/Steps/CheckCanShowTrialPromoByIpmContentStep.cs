@@ -20,7 +20,7 @@ namespace NorveVia.Kis.BL.Activation.Steps;
 /// <summary>
 /// Keeps only the offered trial tiers that the availability result also lists as trial tiers.
 /// </summary>
-internal sealed class CheckCanShowTrialPromoByIpmContentStep : ScenarioStepBase, IScenarioStep<(DaldarioAvailabilityResult, Option<FrwTrialOfferSettings>)>
+internal sealed class CheckCanShowTrialPromoByIpmContentStep : ScenarioStepBase, IScenarioStep<(DaldarioAvailabilityResult DaldarioAvailability, Option<FrwTrialOfferSettings> FrwTrialOffer)>
 {
     public required IScenarioStep<IList<uint>> Done { get; set; }
 

@@ -9,6 +9,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
     using Contracts.HybridLicensing.Handlers;
     using NorveVia.UI.Framework.Eka.Optional;
     using NorveVia.UI.Framework.Guards;
+    using KLDT = NorveVia.Platform.NativeInterop.Eka;
 
 
     /// <summary>

@@ -8,6 +8,7 @@ using NorveVia.UI.Framework.Guards;
 
 using NorveVia.Kis.BL.Common;
 using NorveVia.Kis.BL.Contracts;
+using AddLicenseByActivationCode = NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.AddLicenseByActivationCode;
 
 namespace NorveVia.Kis.BL.Activation.Steps;
 
