@@ -48,13 +48,17 @@ ActivationScenarioTypeStartup = StartupScenario,
 DelayedRegistration = DelayedRegistartion,
 ActivationScenarioTypeActivation = ActivateLicense,
 ActivationWithLicenseForMigration = ActivateLicenseForMigration,
-ActivationScenarioForceRenew = ForceRenewLicense,
 ActivateLicenseFromThankPage = ActivateFromThankPage,
 FromThankPage = ActivateFromThankPage,
 ActivateLicenseLinkShare = ShareLink,
 ActivationWithShareLink = ShareLink,
 // Tested by the migration steps (part 010) with no known equal: the next free value.
 LicenseTransformed = 29,
+// A second forced-renew scenario: the chat's converter names it beside ForceRenewLicense as another
+// value; the code gives none: the next free value.
+ActivationScenarioForceRenew = 30,
+ActivateLicenseFromSellScreen = ActivateTrialFromSellScreen,
+FromUcpToGetLicense = ReceiveCodeFromUcp,
 }
 
 /// <summary>
