@@ -55,7 +55,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         ShareLinkStartupScenario,
         ActivationSuccessful,
         ActivateReservedPortalLicense,
-        DowngradeTrialToFree
+        DowngradeTrialToFree,
+        // The startup scenarios under the names of the StartupScenarioType members the chat maps
+        // from (Existing, Anonymous, ... in the same order as SignIn, ActivationCode, ...).
+        ExistingStartupScenario = SignInStartupScenario,
+        AnonymousStartupScenario = ActivationCodeStartupScenario
     }
 
     public enum EventAction : uint
