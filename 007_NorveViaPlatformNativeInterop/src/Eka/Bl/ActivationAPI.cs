@@ -43,6 +43,22 @@ EnterActivationCodeReceivedCodeFromUCP = ReceiveCodeFromUcp,
 SscProductReservedLicenseActivation = ActivateReservedPortalLicense,
 SscProductDowngradeTrialToFree = DowngradeTrialToFree,
 SscProductMigrationForPreInstalled = MigrationBeforeActivatePreinstalled,
+Startup = StartupScenario,
+ActivationScenarioTypeStartup = StartupScenario,
+DelayedRegistration = DelayedRegistartion,
+ActivationScenarioTypeActivation = ActivateLicense,
+ActivationWithLicenseForMigration = ActivateLicenseForMigration,
+ActivateLicenseFromThankPage = ActivateFromThankPage,
+FromThankPage = ActivateFromThankPage,
+ActivateLicenseLinkShare = ShareLink,
+ActivationWithShareLink = ShareLink,
+// Tested by the migration steps (part 010) with no known equal: the next free value.
+LicenseTransformed = 29,
+// A second forced-renew scenario: the chat's converter names it beside ForceRenewLicense as another
+// value; the code gives none: the next free value.
+ActivationScenarioForceRenew = 30,
+ActivateLicenseFromSellScreen = ActivateTrialFromSellScreen,
+FromUcpToGetLicense = ReceiveCodeFromUcp,
 }
 
 /// <summary>
