@@ -19,7 +19,7 @@ namespace NorveVia.Pure.RestoreTool.Services
         public BackupFileCategoryToExtensionMapper([NotNull] ITaskManager taskManager)
         {
             Guard.ArgumentIsNotNull(taskManager);
-            var cfg = taskManager.GetProfileInfo<Cfg>(ProfileName.SYNC);
+            var cfg = taskManager.GetProfileInfo<Cfg>(ProfileName.Backup);
             Guard.ArgumentIsNotNull(cfg);
             var settings = cfg.settings as FileSyncProfile;
             Guard.ArgumentIsNotNull(settings);

@@ -52,7 +52,7 @@ namespace NorveVia.Pure.RestoreTool.Services
                     // The dialog's apply choice is passed back regardless of whether a password
                     // was entered.
                     action.Ok = shouldApply;
-                    ts.SetResult(RequestResult.Success);
+                    ts.SetResult(RequestResult.Decided);
                 }));
 
             return ts.Task.Result;

@@ -9,7 +9,15 @@ public enum PredefinedBackupFileCategory : uint
     BK_CATEGORY_BUILTIN,
     BK_CATEGORY_OTHER,
     All,
-    OtherFiles
+    OtherFiles,
+    // The wizard's own categories and the user and template kinds that the kis backup names.
+    fcAudio,
+    fcVideo,
+    fcImages,
+    fcDocuments,
+    fcFinancial,
+    FC_USER,
+    Template
 }
 
 public enum RestoreConflictOption : uint

@@ -240,7 +240,7 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
             }
             else
             {
-                if (LongPathDirectory.IsDirectoryPathValid(path: path, validationFlags: LongPathValidationFlags.EvenAbsoluteOrCheckApiCreateDirectory) == false)
+                if (LongPathDirectory.IsDirectoryPathValid(path: path, flags: LongPathValidationFlags.None) == false)
                     return PathValidationError.IncorrectFormat;
             }
 

@@ -23,6 +23,11 @@ namespace NorveVia.UI.Common.Services.Schedule
         ByMinute            = 10,
         ByDay               = 11,
         ByMonth             = 12,
-        AfterUpdate         = 13
+        AfterUpdate         = 13,
+        // Native modes the backup schedule reads (it folds them into Daily, OnWeekEnds and
+        // Monthly); no file gives their values, so they take the next free ones.
+        FromOptions         = 14,
+        OnBoot              = 15,
+        MonthlyCut          = 16
     }
 }

@@ -15,7 +15,7 @@ namespace NorveVia.Kis.UI.Backup.Models
             switch (backupFileCategory)
             {
                 case BackupFileCategory.AllFiles:
-                    return PredefinedBackupFileCategory.fcAllFiles;
+                    return PredefinedBackupFileCategory.All;
                 case BackupFileCategory.Audio:
                     return PredefinedBackupFileCategory.fcAudio;
                 case BackupFileCategory.Video:
@@ -27,7 +27,7 @@ namespace NorveVia.Kis.UI.Backup.Models
                 case BackupFileCategory.Financial:
                     return PredefinedBackupFileCategory.fcFinancial;
                 case BackupFileCategory.Other:
-                    return PredefinedBackupFileCategory.fcOther;
+                    return PredefinedBackupFileCategory.BK_CATEGORY_OTHER;
                 default:
                     throw new UnexpectedValueException(backupFileCategory);
             }
@@ -41,7 +41,7 @@ namespace NorveVia.Kis.UI.Backup.Models
         {
             switch (predefinedBackupFileCategory)
             {
-                case PredefinedBackupFileCategory.fcAllFiles:
+                case PredefinedBackupFileCategory.All:
                     return BackupFileCategory.AllFiles;
                 case PredefinedBackupFileCategory.fcAudio:
                     return BackupFileCategory.Audio;
@@ -53,7 +53,7 @@ namespace NorveVia.Kis.UI.Backup.Models
                     return BackupFileCategory.Documents;
                 case PredefinedBackupFileCategory.fcFinancial:
                     return BackupFileCategory.Financial;
-                case PredefinedBackupFileCategory.fcOther:
+                case PredefinedBackupFileCategory.BK_CATEGORY_OTHER:
                     return BackupFileCategory.Other;
                 default:
                     throw new UnexpectedValueException(predefinedBackupFileCategory);

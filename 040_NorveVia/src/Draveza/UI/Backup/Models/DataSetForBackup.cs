@@ -389,7 +389,7 @@ namespace NorveVia.Kis.UI.Backup.Models
         {
             // Categories of type Unknown are skipped, so they get no extension set. If the profile
             // lists a category twice, the later entry replaces the earlier one.
-            var types = new[] { PredefinedBackupFileCategory.Unknown };
+            var types = new[] { PredefinedBackupFileCategory.BK_CATEGORY_UNDEFINED };
             foreach (var category in categories)
             {
                 var type = (PredefinedBackupFileCategory)category.Type;

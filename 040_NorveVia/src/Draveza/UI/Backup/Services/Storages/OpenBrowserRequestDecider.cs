@@ -13,6 +13,9 @@ using NorveVia.UI.Core.Localization.Engine;
 
 namespace NorveVia.Kis.UI.Backup.Services.Storages
 {
+    // Inside the namespace, so Option<T> names the Eka option rather than the UI.Core one.
+    using NorveVia.UI.Framework.Eka.Optional;
+
     public sealed class OpenBrowserRequestDecider
     {
         private static readonly ComponentTracer _tracer = ComponentTracer.Get("Backup");
@@ -75,13 +78,13 @@ namespace NorveVia.Kis.UI.Backup.Services.Storages
                 }
 
                 _tracer.TraceInformation($"OpenBrowserRequestDecider.HandleOpenBrowserRequest: Decided");
-                return RequestResult.Ok;
+                return RequestResult.Decided;
             }
             catch (Exception e)
             {
                 e.ProcessExceptionInViewModel();
                 _tracer.TraceInformation($"OpenBrowserRequestDecider.HandleOpenBrowserRequest: Cancelled");
-                return RequestResult.Cancel;
+                return RequestResult.Cancelled;
             }
         }
 

@@ -48,7 +48,7 @@ namespace NorveVia.Kis.UI.Backup.Services.Storages
                         action.Ok = shouldApply;
                         // The result is always Ok; whether the user applied the password is
                         // reported through action.Ok.
-                        taskCompletionSource.SetResult(RequestResult.Ok);
+                        taskCompletionSource.SetResult(RequestResult.Decided);
                     }));
 
             return taskCompletionSource.Task.Result;

@@ -53,7 +53,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard
             BackupTaskRepository backupTaskRepository,
             BackupDraftFactory backupDraftFactory, 
             BackupWizardNavigationService wizardNavigationService,
-            DravezaUiEventFactory uiEventFactory,
+            KisUiEventFactory uiEventFactory,
             IUiEventSender uiEventSender,
             BackNavigationService backNavigationService)
         : base(

@@ -29,7 +29,7 @@ public sealed class BackupOnlineStorageViewModel : BaseBackupStorageViewModel
     private readonly RelayCommand _updateStorageStateCommand;
     private readonly RelayCommand _authorizeOnlineStorageCommand;
     private readonly RelayCommand _cancelAuthorizationCommand;
-    private readonly DravezaUiEventFactory _uiEventFactory;
+    private readonly KisUiEventFactory _uiEventFactory;
     private readonly IUiEventSender _uiEventSender;
     private OnlineStorageState _onlineState = OnlineStorageState.Undefined;
 
@@ -39,7 +39,7 @@ public sealed class BackupOnlineStorageViewModel : BaseBackupStorageViewModel
         IBackupLinkProvider backupLinkProvider,
         BackupTaskProvider backupTaskProvider,
         BackupStorageInfoMonitor backupStorageInfoMonitor,
-        DravezaUiEventFactory uiEventFactory,
+        KisUiEventFactory uiEventFactory,
         IUiEventSender uiEventSender,
         Action<BaseBackupStorageViewModel>? deleteStorageAction = null)
         : base(storage, backupNavigator, backupTaskProvider, backupStorageInfoMonitor, null, deleteStorageAction)

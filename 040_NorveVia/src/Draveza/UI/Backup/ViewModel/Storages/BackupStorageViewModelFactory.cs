@@ -17,7 +17,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages;
 /// </summary>
 public sealed class BackupStorageViewModelFactory
 {
-    private readonly DravezaUiEventFactory _uiEventFactory;
+    private readonly KisUiEventFactory _uiEventFactory;
     private readonly IUiEventSender _uiEventSender;
     private readonly IBackupViewNavigator _backupNavigator;
     private readonly IBackupLinkProvider _backupLinkProvider;
@@ -31,7 +31,7 @@ public sealed class BackupStorageViewModelFactory
         BackupTaskProvider backupTaskProvider,
         BackupStorageInfoMonitor backupStorageInfoMonitor,
         IExplorerLauncher explorerLauncher,
-        DravezaUiEventFactory uiEventFactory,
+        KisUiEventFactory uiEventFactory,
         IUiEventSender uiEventSender)
     {
         // Every dependency is checked here, so Create itself only has to check the storage.

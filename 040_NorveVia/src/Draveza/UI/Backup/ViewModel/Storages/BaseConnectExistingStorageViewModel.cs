@@ -32,13 +32,13 @@ public abstract class BaseConnectExistingStorageViewModel : BaseViewModel, IActi
 {
     private bool _inProgress;
     private bool _shouldCloseWindow;
-    private readonly DravezaUiEventFactory _uiEventFactory;
+    private readonly KisUiEventFactory _uiEventFactory;
     private readonly IUiEventSender _uiEventSender;
     private StorageSettingGroupViewModel _selectedStorageGroup;
 
     protected BaseConnectExistingStorageViewModel(StorageRepository storageRepository,
         IBackupViewNavigator backupNavigator,
-        DravezaUiEventFactory uiEventFactory,
+        KisUiEventFactory uiEventFactory,
         IUiEventSender uiEventSender,
         StorageSettingsViewModelFactory storageSettingsViewModelFactory)
     {

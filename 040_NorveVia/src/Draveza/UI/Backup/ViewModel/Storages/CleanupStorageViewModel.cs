@@ -4,6 +4,7 @@ using System.Windows.Input;
 using NorveVia.Kis.UI.Backup.Models;
 using NorveVia.Kis.UI.Backup.Models.Storages;
 using NorveVia.Kis.UI.Backup.Services;
+using NorveVia.UI.Common;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;

@@ -26,7 +26,7 @@ public sealed class ConnectExistingBackupCopyViewModel : BaseConnectExistingStor
         StorageRepository storageRepository,
         BackupStorageProvider storageProvider,
         IBackupViewNavigator backupNavigator,
-        DravezaUiEventFactory uiEventFactory,
+        KisUiEventFactory uiEventFactory,
         IUiEventSender uiEventSender,
         StorageSettingsViewModelFactory storageSettingsViewModelFactory) :
         base(storageRepository,

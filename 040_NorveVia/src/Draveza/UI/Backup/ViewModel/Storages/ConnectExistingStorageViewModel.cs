@@ -16,7 +16,7 @@ public sealed class ConnectExistingStorageViewModel : BaseConnectExistingStorage
     public ConnectExistingStorageViewModel(
         StorageRepository storageRepository,
         IBackupViewNavigator backupNavigator,
-        DravezaUiEventFactory uiEventFactory,
+        KisUiEventFactory uiEventFactory,
         IUiEventSender uiEventSender,
         StorageSettingsViewModelFactory storageSettingsViewModelFactory) :
         base(storageRepository,

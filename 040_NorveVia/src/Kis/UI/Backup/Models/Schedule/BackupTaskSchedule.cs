@@ -35,11 +35,11 @@ namespace NorveVia.Kis.UI.Backup.Models.Schedule
             // change the native mode.
             _backupScheduleMode = PragueTaskScheduleMode switch
             {
-                PragueTaskScheduleMode.Manual => BackupScheduleMode.Manually,
+                PragueTaskScheduleMode.Manually => BackupScheduleMode.Manually,
                 PragueTaskScheduleMode.Daily or PragueTaskScheduleMode.FromOptions => BackupScheduleMode.Daily,
                 PragueTaskScheduleMode.Weekly => BackupScheduleMode.Weekly,
-                PragueTaskScheduleMode.Workdays => BackupScheduleMode.OnWeekDays,
-                PragueTaskScheduleMode.Weekend or PragueTaskScheduleMode.OnBoot => BackupScheduleMode.OnWeekEnds,
+                PragueTaskScheduleMode.OnWeekdays => BackupScheduleMode.OnWeekDays,
+                PragueTaskScheduleMode.OnWeekends or PragueTaskScheduleMode.OnBoot => BackupScheduleMode.OnWeekEnds,
                 PragueTaskScheduleMode.Monthly or PragueTaskScheduleMode.MonthlyCut => BackupScheduleMode.Monthly,
                 _ => throw new UnexpectedValueException(PragueTaskScheduleMode)
             };
@@ -55,7 +55,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Schedule
                 switch (value)
                 {
                     case BackupScheduleMode.Manually:
-                        SetTaskScheduleMode(PragueTaskScheduleMode.Manual);
+                        SetTaskScheduleMode(PragueTaskScheduleMode.Manually);
                         break;
                     case BackupScheduleMode.Daily:
                         SetTaskScheduleMode(PragueTaskScheduleMode.Daily);
@@ -64,10 +64,10 @@ namespace NorveVia.Kis.UI.Backup.Models.Schedule
                         SetTaskScheduleMode(PragueTaskScheduleMode.Weekly);
                         break;
                     case BackupScheduleMode.OnWeekDays:
-                        SetTaskScheduleMode(PragueTaskScheduleMode.Workdays);
+                        SetTaskScheduleMode(PragueTaskScheduleMode.OnWeekdays);
                         break;
                     case BackupScheduleMode.OnWeekEnds:
-                        SetTaskScheduleMode(PragueTaskScheduleMode.Weekend);
+                        SetTaskScheduleMode(PragueTaskScheduleMode.OnWeekends);
                         break;
                     case BackupScheduleMode.Monthly:
                         SetTaskScheduleMode(PragueTaskScheduleMode.Monthly);

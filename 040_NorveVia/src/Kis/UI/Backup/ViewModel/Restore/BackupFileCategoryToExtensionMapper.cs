@@ -21,7 +21,7 @@ public sealed class BackupFileCategoryToExtensionMapper
     {
         Guard.ArgumentIsNotNull(taskManager, nameof(taskManager));
 
-        Cfg? cfg = taskManager.GetProfileInfo<Cfg>(ProfileName.FileSync);
+        Cfg? cfg = taskManager.GetProfileInfo<Cfg>(ProfileName.Backup);
         Guard.ArgumentIsNotNull(cfg, nameof(cfg));
 
         var settings = cfg!.settings as FileSyncProfile;
@@ -29,9 +29,9 @@ public sealed class BackupFileCategoryToExtensionMapper
 
         // Other, user and none categories get no extension set; Other is derived in
         // BelongsToCategory instead.
-        settings!.Categories.Where(category => category.Type is not (uint)PredefinedBackupFileCategory.FC_OTHER
+        settings!.Categories.Where(category => category.Type is not (uint)PredefinedBackupFileCategory.BK_CATEGORY_OTHER
                                                              and not (uint)PredefinedBackupFileCategory.FC_USER
-                                                             and not (uint)PredefinedBackupFileCategory.FC_NONE)
+                                                             and not (uint)PredefinedBackupFileCategory.BK_CATEGORY_UNDEFINED)
                             .ForEach(category => _categoryExtensions[(PredefinedBackupFileCategory)category.Type] = category.Extensions.Select(e => e.ToLowerInvariant())
                                                                                                                               .ToHashSet());
     }
@@ -45,7 +45,7 @@ public sealed class BackupFileCategoryToExtensionMapper
 
         // Other matches any extension not in some mapped category; a category with no set matches
         // nothing.
-        return category is PredefinedBackupFileCategory.FC_OTHER
+        return category is PredefinedBackupFileCategory.BK_CATEGORY_OTHER
                    ? !_categoryExtensions.Any(kvp => kvp.Value.Contains(lowerExtension))
                    : _categoryExtensions.ContainsKey(category) && _categoryExtensions[category].Contains(lowerExtension);
     }

@@ -1,5 +1,4 @@
 using NorveVia.Platform.NativeInterop.Eka.FileSystem;
-using NorveVia.UI.Common.Models.FileSystem;
 using NorveVia.UI.Common.Threading.AsyncField;
 using NorveVia.UI.Core.Drawing;
 using System;

@@ -1,4 +1,3 @@
-using NorveVia.UI.Common.IconsController.Core.Managers;
 using NorveVia.UI.Common.Threading.AsyncField;
 using NorveVia.UI.Framework.Guards;
 using System.Windows.Media;
