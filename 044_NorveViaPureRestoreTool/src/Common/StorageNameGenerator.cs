@@ -1,4 +1,5 @@
 using NorveVia.Platform.NativeInterop.Eka.Backup;
+using NorveVia.Kis.UI.Backup.Models.Storages; // IsOnlineStorage
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Framework.Exceptions;

@@ -9,6 +9,7 @@ namespace NorveVia.Pure.RestoreTool.Services
     using NorveVia.Platform.NativeInterop.Eka;
     using NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure;
     using NorveVia.Platform.NativeInterop.Eka.Backup;
+    using NorveVia.Kis.UI.Backup.Models.Storages; // IsOnlineStorage
     using NorveVia.Pure.RestoreTool.Common;
     using NorveVia.Pure.RestoreTool.Common.Log;
     using NorveVia.UI.Core.LongNameIO;

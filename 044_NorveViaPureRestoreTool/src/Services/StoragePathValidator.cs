@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
+using NorveVia.Kis.UI.Backup.Models.Storages; // IsOnlineStorage
 using NorveVia.Pure.RestoreTool.Common;
 using NorveVia.Pure.RestoreTool.Common.FileSystem;
 using NorveVia.UI.Common.FileSystem;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
+using NorveVia.Kis.UI.Backup.Models.Storages; // IsOnlineStorage
 using NorveVia.Pure.RestoreTool.Common;
 using NorveVia.UI.Framework.Extensions.Enums;
 

@@ -4,6 +4,7 @@ using NorveVia.Kis.UI.Backup.Models;
 using NorveVia.Kis.UI.Backup.Services.Storages;
 using NorveVia.Kis.UI.Backup.ViewModel.Storages;
 using NorveVia.Platform.NativeInterop.Eka.Backup;
+using NorveVia.Kis.UI.Backup.Models.Storages; // IsOnlineStorage
 using NorveVia.Pure.RestoreTool.Common;
 using NorveVia.Pure.RestoreTool.Services;
 using NorveVia.UI.Core.RelayCommand;

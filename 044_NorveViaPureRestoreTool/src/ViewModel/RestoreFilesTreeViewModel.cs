@@ -140,7 +140,7 @@ public sealed class RestoreFilesTreeViewModel : BaseViewModel
             foreach (var tokenToRoot in LongPath.GetPathsToRoot(restoreFileInfo.FullName))
             {
                 var node = buffer.GetOrAdd(tokenToRoot,
-                    () =>
+                    _ =>
                     {
                         var item = new SemiRootItemViewModel(parent, this, index--, tokenToRoot);
                         parent.Children.Add(item);

@@ -22,6 +22,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
         {
         }
 
+        /// <summary>
+        /// A copy of the record with its native contents (the storage strategies change a copy).
+        /// </summary>
+        public StorageInfo DeepCopy() => (StorageInfo)DeepCopyEkaStruct();
+
         internal StorageInfo(IStructHolder holder)
             : base(holder, 2289042517U)
         {
@@ -203,6 +208,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
 
     public partial class StorageSize
     {
+        /// <summary>
+        /// A new native record, all sizes zero (the storage strategies set an empty size so).
+        /// </summary>
+        public StorageSize()
+        {
+        }
+
         public ulong FreeSize
         {
             get { ulong result = m_holder.Read<ulong>(8, 8); GC.KeepAlive(this); return result; }

@@ -241,7 +241,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
     public enum SortOrder : uint
     {
         Ascending,
-        Descending
+        Descending,
+        // Unsorted, as the kis restore list asks; the restore tool's name for Ascending.
+        None,
+        ByIncrease = Ascending
     }
 
     public enum StorageState : uint

@@ -7,6 +7,7 @@ using NorveVia.Kis.UI.Backup.Services.DiskScanner;
 using NorveVia.Kis.UI.Backup.ViewModel.BackupWizard;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.FileSystem;
+using FileSystem = NorveVia.Platform.NativeInterop.Eka.FileSystem.FileSystem;
 using NorveVia.Platform.NativeInterop.Enums.Backup;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Common.FileSystem;
@@ -276,7 +277,7 @@ namespace NorveVia.Kis.UI.Backup.Models
 
             FileInfo file = _backupDiskScanner.GetFile(path);
             string parentPath = LongPath.GetParentPathUnchecked(path);
-            FolderData folderData = _backupDiskScanner.GetFolder(parentPath);
+            Folder folderData = _backupDiskScanner.GetFolder(parentPath);
             folderData.ExcludeFileFromBackup(file);
         }
 

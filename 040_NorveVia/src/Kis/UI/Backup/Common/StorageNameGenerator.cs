@@ -11,7 +11,7 @@ namespace NorveVia.Kis.UI.Backup.Common
     /// </summary>
     public static class StorageNameGenerator
     {
-        public static string GenerateStorageName(StorageType storageType, string location, string volumeLabel = null)
+        public static string GenerateStorageName(StorageType storageType, string location = null, string volumeLabel = null)
         {
             // A location is required unless the storage is online; for example a local storage
             // with a blank location fails here.

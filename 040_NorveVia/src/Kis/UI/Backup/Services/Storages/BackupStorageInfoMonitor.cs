@@ -61,7 +61,7 @@ public sealed class BackupStorageInfoMonitor : BaseEntityStateMonitor<Models.Sto
     private readonly Dictionary<StorageType, StorageUpdateTimer> _storageUpdateTimers;
 
     public BackupStorageInfoMonitor(ITimesProvider timesProvider)
-        : base(timesProvider, TimeId.BackupUpdateStoragesInfoTimer)
+        : base(timesProvider, TimeId.BackupStorageInfoRefreshingInterval)
         => _storageUpdateTimers = CreateStorageUpdateTimers();
 
     protected override void ObserverRegistering(Models.Storages.Storage storage)
@@ -112,6 +112,6 @@ public sealed class BackupStorageInfoMonitor : BaseEntityStateMonitor<Models.Sto
 
     private TimeSpan GetTimerInterval(StorageType storageType)
         => storageType.IsRemoteStorage()
-            ? TimesProvider.GetTimeSpan(TimeId.BackupUpdateStoragesInfoTimerRemoteStorageInterval)
-            : TimesProvider.GetTimeSpan(TimeId.BackupUpdateStoragesInfoTimerLocalStorageInterval);
+            ? TimesProvider.GetTimeSpan(TimeId.RemoteStorageInfoRefreshingInterval)
+            : TimesProvider.GetTimeSpan(TimeId.LocalStorageInfoRefreshingInterval);
 }

@@ -122,7 +122,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
                 foreach (var tokenToRoot in LongPath.GetPathsToRoot(file.FullName))
                 {
                     var newParent = localPathToViewModel.GetOrAdd(tokenToRoot,
-                        () =>
+                        _ =>
                         {
                             var result = new SemiRootItemViewModel(parent, this, id--, tokenToRoot);
                             parent.Children.Add(result);

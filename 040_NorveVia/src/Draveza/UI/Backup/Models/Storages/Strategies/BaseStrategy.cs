@@ -221,9 +221,8 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
                 // folder "D:\Backups\Set1" becomes "D:\".
                 info.RootFolder = LongPath.GetPathRoot(info.RootFolder);
             }
-            // The size is reset before the call because it is passed by ref.
             size = default;
-            return StorageManager.GetStorageFilesystemSize(info, ref size).ToBackupError();
+            return StorageManager.GetStorageFilesystemSize(info, out size).ToBackupError();
         }
 
         /// <summary>
