@@ -23,7 +23,7 @@ namespace NorveVia.Pure.RestoreTool
             _container = Guard.EnsureArgumentIsNotNull(container, null, nameof(container));
         }
 
-        public void RegisterTypes()
+        public void Register()
         {
             // Each service is followed by its events subscription, so the subscription
             // registration stays paired with the service it listens to; registering one without

@@ -90,13 +90,13 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 
         public Func<string, PathValidationError> PathValidator
         {
-            get => (Func<string, PathValidationError>)GetValue(property: PathValidatorProperty);
+            get => (Func<string, PathValidationError>)GetValue(PathValidatorProperty);
             set => SetValue(PathValidatorProperty, value);
         }
 
         public Func<string, bool> PathFilter
         {
-            get => (Func<string, bool>)GetValue(property: PathFilterProperty);
+            get => (Func<string, bool>)GetValue(PathFilterProperty);
             set => SetValue(PathFilterProperty, value);
         }
 
@@ -122,7 +122,7 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 
         public bool ExpandEnvironmentVariables
         {
-            get => (bool)GetValue(property: ExpandEnvironmentVariablesProperty);
+            get => (bool)GetValue(ExpandEnvironmentVariablesProperty);
             set => SetValue(ExpandEnvironmentVariablesProperty, value);
         }
 
@@ -132,7 +132,7 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 
         public bool IsMultiselect
         {
-            get => (bool)GetValue(property: IsMultiselectProperty);
+            get => (bool)GetValue(IsMultiselectProperty);
             set => SetValue(IsMultiselectProperty, value);
         }
 
@@ -141,31 +141,31 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
         /// </summary>
         public bool CanCreate
         {
-            get => (bool)GetValue(property: CanCreateProperty);
+            get => (bool)GetValue(CanCreateProperty);
             set => SetValue(CanCreateProperty, value);
         }
 
         public string NewFileOrFolderName
         {
-            get => (string)GetValue(property: NewFileOrFolderNameProperty);
+            get => (string)GetValue(NewFileOrFolderNameProperty);
             set => SetValue(NewFileOrFolderNameProperty, value);
         }
 
         public bool CanEditName
         {
-            get => (bool)GetValue(property: CanEditNameProperty);
+            get => (bool)GetValue(CanEditNameProperty);
             set => SetValue(CanEditNameProperty, value);
         }
 
         public string NewFileExtension
         {
-            get => (string)GetValue(property: NewFileExtensionProperty);
+            get => (string)GetValue(NewFileExtensionProperty);
             set => SetValue(NewFileExtensionProperty, value);
         }
 
         public bool CanEditExtension
         {
-            get => (bool)GetValue(property: CanEditExtensionProperty);
+            get => (bool)GetValue(CanEditExtensionProperty);
             set => SetValue(CanEditExtensionProperty, value);
         }
 
@@ -238,8 +238,8 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
         }
 
         /// <summary>
-        /// Maps ObjectTypes to a resource key. Exceptions while loading the string are not logged
-        /// because canLogException is false.
+        /// Maps ObjectTypes to a resource key. A missing string is not traced
+        /// (suppressMissingResourceTrace).
         /// </summary>
         private string GetTitleFromObjectTypes()
         {
@@ -251,7 +251,7 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
                                    _ => throw new UnexpectedValueException(ObjectTypes, null, nameof(ObjectTypes))
                                };
 
-            return LocalizedResourcesProvider.GetResourceString(resourceName: resourceName, dictionaryName: "common", canLogException: false);
+            return LocalizedResourcesProvider.GetResourceString(resourceName, "common", suppressMissingResourceTrace: true);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
         {
             // The localized title is resolved once, at construction. A Title set in XAML replaces
             // it afterwards.
-            Title = LocalizedResourcesProvider.GetResourceString(resourceName: ChooseRegistry, dictionaryName: "common", canLogException: false);
+            Title = LocalizedResourcesProvider.GetResourceString(ChooseRegistry, "common", suppressMissingResourceTrace: true);
             HelpTopic = "Unknown";
         }
 
