@@ -20,7 +20,7 @@ namespace NorveVia.Pure.RestoreTool.Common
         /// <param name="volumeLabel">Метка тома.</param>
         /// <param name="location">Полный путь к каталогу дирректории или общая сетевая папка с UNC-путем.</param>
         /// <returns>Отображаемое имя хранилища</returns>
-        public static string GenerateStorageName(StorageType storageType, string location, string? volumeLabel = null)
+        public static string GenerateStorageName(StorageType storageType, string? location = null, string? volumeLabel = null)
         {
             // A location is required for every storage type except online ones, which ignore it.
             Guard.Argument(storageType.IsOnlineStorage() || !string.IsNullOrWhiteSpace(location));

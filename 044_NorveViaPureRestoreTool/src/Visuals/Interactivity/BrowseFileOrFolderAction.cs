@@ -200,8 +200,8 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 
             if (CanCreate)
             {
-                pathBrowseDialogLauncher.ShowSaveFileOrFolderDialog(associatedWindow: AssociatedObject, settings: settings,
-                    pathSelectedCallback: (path, type, isIncludeSubfolders) =>
+                pathBrowseDialogLauncher.ShowSaveFileOrFolderDialog(AssociatedObject, settings,
+                    (path, type, isIncludeSubfolders) =>
                     {
                         pathObject.Path = path;
                         pathObject.ObjectType = type;
@@ -213,8 +213,8 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
             {
                 if (IsMultiselect)
                 {
-                    pathBrowseDialogLauncher.ShowSelectFilesOrFoldersDialog(associatedWindow: AssociatedObject, settings: settings,
-                        pathSelectedCallback: (paths, type, isIncludeSubfolders) =>
+                    pathBrowseDialogLauncher.ShowSelectFilesOrFoldersDialog(AssociatedObject, settings,
+                        (paths, type, isIncludeSubfolders) =>
                         {
                             pathObject.Paths = paths;
                             pathObject.ObjectType = type;
@@ -222,8 +222,8 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
                             pathObject.IsConfirmed = true;
                         });
                 } else
-                    pathBrowseDialogLauncher.ShowSelectFileOrFolderDialog(associatedWindow: AssociatedObject, settings: settings,
-                        pathSelectedCallback: (path, type, isIncludeSubfolders) =>
+                    pathBrowseDialogLauncher.ShowSelectFileOrFolderDialog(AssociatedObject, settings,
+                        (path, type, isIncludeSubfolders) =>
                         {
                             pathObject.Path = path;
                             pathObject.ObjectType = type;

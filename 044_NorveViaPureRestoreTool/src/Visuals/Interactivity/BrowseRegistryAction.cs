@@ -54,7 +54,7 @@ namespace NorveVia.Pure.RestoreTool.Visuals.Interactivity
 
             var pathBrowseDialogLauncher = ServiceLocator.GetService<IPathBrowseDialogLauncher>();
 
-            pathBrowseDialogLauncher.ShowSelectRegistryItemDialog(associatedWindow: AssociatedObject, title: Title, helpTopic: HelpTopic, itemSelectedAction: registryItem =>
+            pathBrowseDialogLauncher.ShowSelectRegistryItemDialog(AssociatedObject, Title, HelpTopic, registryItem =>
             {
                 registryItemObject.RegistryItem = registryItem;
 
