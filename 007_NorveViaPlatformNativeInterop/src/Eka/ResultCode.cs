@@ -511,5 +511,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         RESULT_CODE_OK = sOk,
         ResultFail = eFail,
         NOT_FOUND = eNotFound,
+        SettingsManager_ErrorIncorrectImportFile = eImportPartiallySucceded,
+        ImportErrorsPresent = eImportPartiallySucceded,
+        E_SETTINGS_BAD_VALUE = eImportPartiallySucceded,
     }
 }
