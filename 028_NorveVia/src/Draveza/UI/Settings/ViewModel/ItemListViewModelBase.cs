@@ -28,6 +28,9 @@ using NorveVia.Kis.UI.Settings.ViewModel;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel
 {
+    // Option<T> stands in NorveVia.UI.Core too; the one meant here is the eka one.
+    using NorveVia.UI.Framework.Eka.Optional;
+
     /// <summary>
     /// Base for settings list screens. Items holds the shown rows, and every write to the stored
     /// list goes through ApplySettingsItemList.
@@ -223,9 +226,9 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
             // The CanExecute check reads Items, which loads the stored settings on first use.
             _export = new DelegateCommand<IEnumerable>(ExportSettings, a => Items.Any() && !IsReadOnly && !IsBusy);
             _importAndAppend = new DelegateCommand(() => OpenFileRequestInteraction.Raise(resultPath => 
-                ImportSettings(resultPath, CollectionImportStrategy.AddAll)), () => !IsReadOnly && !IsBusy && !AddItemBlocked());
+                ImportSettings(resultPath, CollectionImportStrategy.MergeWithSkip)), () => !IsReadOnly && !IsBusy && !AddItemBlocked());
             _importAndReplace = new DelegateCommand(() => OpenFileRequestInteraction.Raise(resultPath => 
-                ImportSettings(resultPath, CollectionImportStrategy.ReplaceAll)), () => !IsReadOnly && !IsBusy && !AddItemBlocked());
+                ImportSettings(resultPath, CollectionImportStrategy.Replace)), () => !IsReadOnly && !IsBusy && !AddItemBlocked());
         }
         
         public ObservableCollection<TListItem> Items
@@ -878,7 +881,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
             if (!uint.TryParse(value, NumberStyles.Number, NumberFormatInfo.InvariantInfo, out var parsedValue) || (parsedValue != TrueNumericValue && parsedValue != FalseNumericValue))
             {
                 // This is an import or export error
-                processError(CollectionImportError.CorruptedStructure,
+                processError(CollectionImportError.CantParseItemValue,
                              $"Error occurred while deserializing the '{fieldName}' field. Cannot convert value '{value}' to bool.\"");
                 // Null means the field failed, after processError has already been told.
                 return null;                

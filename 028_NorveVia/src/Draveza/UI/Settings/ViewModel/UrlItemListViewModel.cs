@@ -49,7 +49,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 			// are ignored.
 			if (stringList.Count < 2)
 			{
-				processError(CollectionImportError.WrongFieldsCount, $"Deserializing checked url item - wrong fields count: {stringList.Count}");
+				processError(CollectionImportError.ItemPresentedByInvalidCountOfRows, $"Deserializing checked url item - wrong fields count: {stringList.Count}");
 				return Option.None<TUrlItem>();
 			}
 
@@ -67,7 +67,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 			// rejected URL.
 			if (!listItem.IsValid())
 			{
-				processError(CollectionImportError.InvalidItem, $"Deserializing checked url item - invalid item, url mask: {listItem.Url}");
+				processError(CollectionImportError.ItemHasInvalidValues, $"Deserializing checked url item - invalid item, url mask: {listItem.Url}");
 				return Option.None<TUrlItem>();
 			}
 
@@ -86,7 +86,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 			}
 			catch(Exception ex)
 			{
-				processError(CollectionImportError.FromStringConvertFailed, $"Cant deserialize enabled value from string \"{enabled}\". Error: {ex.Message}");
+				processError(CollectionImportError.CantParseItemValue, $"Cant deserialize enabled value from string \"{enabled}\". Error: {ex.Message}");
 				return null;
 			}
 		}

@@ -36,8 +36,8 @@ public abstract class CheckableItemsListViewModel<TListItem, TSettingsItem, TSet
         // Activate and Deactivate act on the selected items passed as the parameter. Each is
         // offered only when some selected item would actually change, and never while read-only or
         // busy.
-        ActivateCommand = _activateCommand = new DelegateCommand<IEnumerable>(items => items.Cast<SwitchableAndCheckableListItemBase>().ForEach(item => item.Enabled = true), items => !IsReadOnly && items.CheckAnythingSelected<TListItem>(item => !item.Enabled) && !IsBusy);
-        DeactivateCommand = _deactivateCommand = new DelegateCommand<IEnumerable>(items => items.Cast<SwitchableAndCheckableListItemBase>().ForEach(item => item.Enabled = false), items => !IsReadOnly && items.CheckAnythingSelected<TListItem>(item => item.Enabled) && !IsBusy);
+        ActivateCommand = _activateCommand = new DelegateCommand<IEnumerable>(items => items.Cast<SwitchableAndCheckableListItemBase>().ForEach(item => item.Enabled = true), items => !IsReadOnly && CommandBuilder.CheckAnythingSelected<TListItem>(items, item => !item.Enabled) && !IsBusy);
+        DeactivateCommand = _deactivateCommand = new DelegateCommand<IEnumerable>(items => items.Cast<SwitchableAndCheckableListItemBase>().ForEach(item => item.Enabled = false), items => !IsReadOnly && CommandBuilder.CheckAnythingSelected<TListItem>(items, item => item.Enabled) && !IsBusy);
     }
 
     public ICommand SetEnabledCommand { get; }

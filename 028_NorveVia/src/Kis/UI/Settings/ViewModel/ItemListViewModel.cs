@@ -32,10 +32,10 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
             SetEnabledCommand = _setEnabledCommand = new RelayCommand<object>(SetEnabled, CanSetEnabled);
             ActivateCommand = _activateCommand = new RelayCommand<IEnumerable>(
                 items => items.Cast<CheckedListItemBase>().ForEach(item => item.Enabled = true),
-                items => !IsReadOnly && items.CheckAnythingSelected<TListItem>(item => !item.Enabled) && !IsBusy);
+                items => !IsReadOnly && CommandBuilder.CheckAnythingSelected<TListItem>(items, item => !item.Enabled) && !IsBusy);
             DeactivateCommand = _deactivateCommand = new RelayCommand<IEnumerable>(
                 items => items.Cast<CheckedListItemBase>().ForEach(item => item.Enabled = false),
-                items => !IsReadOnly && items.CheckAnythingSelected<TListItem>(item => item.Enabled) && !IsBusy);
+                items => !IsReadOnly && CommandBuilder.CheckAnythingSelected<TListItem>(items, item => item.Enabled) && !IsBusy);
         }
 
         #endregion

@@ -20,6 +20,9 @@ using NorveVia.Kis.UI.Services.ApplicationControl;
 
 namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
 {
+    // Option<T> stands in NorveVia.UI.Core too; the one meant here is the eka one.
+    using NorveVia.UI.Framework.Eka.Optional;
+
     /// <summary>
     /// Alert about a process accessing a protected resource. It shows the resource's group path,
     /// its name and, for registry resources, the accessed value.

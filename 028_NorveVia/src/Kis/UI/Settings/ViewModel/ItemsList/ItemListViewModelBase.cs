@@ -36,6 +36,9 @@ using NorveVia.UI.Framework.Threading.Executing;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
 {
+    // Option<T> stands in NorveVia.UI.Core too; the one meant here is the eka one.
+    using NorveVia.UI.Framework.Eka.Optional;
+
     /// <summary>
     /// Базовый класс для работы с коллекциями xml настроек.
     /// Убирает всю рутину, необходимую для преобразования объектов из коллекции настроек в представления 
@@ -108,8 +111,8 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
                         .ToList()), 
                         () => !IsReadOnly && !IsBusy && Items.Any(i => i.IsChecked && !i.IsReadOnly()));
             _exportCommand = new DelegateCommand(() => ExportItems(Items.Where(i => i.IsChecked).ToList()), () => Items.Any() && !IsBusy && Items.Any(i => i.IsChecked));
-            _importAndAppendCommand = new DelegateCommand(() => OpenFileRequestInteraction.Raise(resultPath => ImportSettings(resultPath, CollectionImportStrategy.ImportAndAppend)), () => !IsReadOnly && !IsBusy);
-            _importAndReplaceCommand = new DelegateCommand(() => OpenFileRequestInteraction.Raise(resultPath => ImportSettings(resultPath, CollectionImportStrategy.ImportAndReplace)), () => !IsReadOnly && !IsBusy);
+            _importAndAppendCommand = new DelegateCommand(() => OpenFileRequestInteraction.Raise(resultPath => ImportSettings(resultPath, CollectionImportStrategy.MergeWithSkip)), () => !IsReadOnly && !IsBusy);
+            _importAndReplaceCommand = new DelegateCommand(() => OpenFileRequestInteraction.Raise(resultPath => ImportSettings(resultPath, CollectionImportStrategy.Replace)), () => !IsReadOnly && !IsBusy);
 
             // The offsets -1 and +1 are the only values MoveItem and CanMoveItem are used with.
             _moveUpCommand = new DelegateCommand(() => MoveItem(SelectedItem, -1), () => CanMoveItem(SelectedItem, -1));

@@ -137,7 +137,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Network
             if (stringList.Count != 2)
             {
                 processError(
-                    CollectionImportError.ItemArrayIllegalLengthError,
+                    CollectionImportError.ItemPresentedByInvalidCountOfRows,
                     $"Deserializing checked url item - wrong fields count: {stringList.Count}");
                 return Option.None<DomainExcludeItemViewModel>();
             }
@@ -226,7 +226,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Network
             catch (Exception e)
             {
                 processError(
-                    CollectionImportError.ItemFieldConversionError,
+                    CollectionImportError.CantParseItemValue,
                     $"Cant deserialize enabled value from string \"{enabled}\". Error: {e.Message}");
 
                 return null;

@@ -119,7 +119,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.MailAntivirus
             // Fewer than two fields is refused. Fields past the second are ignored.
             if (stringList.Count < 2)
             {
-                processError.Invoke(CollectionImportError.WrongFieldCount, $@"Deserializing checked url item - wrong fields count: {stringList.Count}");
+                processError.Invoke(CollectionImportError.ItemPresentedByInvalidCountOfRows, $@"Deserializing checked url item - wrong fields count: {stringList.Count}");
                 return Option.None<FilterWildcardItem>();
             }
 
@@ -131,7 +131,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.MailAntivirus
             // A blank or whitespace-only mask is refused.
             if (!filterWildcard.IsValid())
             {
-                processError.Invoke(CollectionImportError.WrongFormatOfItem, $@"Deserializing checked url item - invalid item, url mask: {filterWildcard.Wildcard}");
+                processError.Invoke(CollectionImportError.ItemHasInvalidValues, $@"Deserializing checked url item - invalid item, url mask: {filterWildcard.Wildcard}");
                 return Option.None<FilterWildcardItem>();
             }
 
@@ -239,7 +239,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.MailAntivirus
             }
             catch (Exception e)
             {
-                processError.Invoke(CollectionImportError.ErrorItemParsing, $@"Cant deserialize enabled value from string ""{enabled}"". Error: {e.Message}");
+                processError.Invoke(CollectionImportError.CantParseItemValue, $@"Cant deserialize enabled value from string ""{enabled}"". Error: {e.Message}");
                 return null;
             }
         }

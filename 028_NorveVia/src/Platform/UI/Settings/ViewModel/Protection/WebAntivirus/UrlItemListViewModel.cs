@@ -53,7 +53,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.WebAntivirus
             // Only fewer than two fields is an error; any extra fields are ignored.
             if (stringList.Count < 2)
             {
-                processError(CollectionImportError.ValueItemsCountIsWrong, $"Deserializing checked url item - wrong fields count: {stringList.Count}");
+                processError(CollectionImportError.ItemPresentedByInvalidCountOfRows, $"Deserializing checked url item - wrong fields count: {stringList.Count}");
                 return Option.None<TUrlItem>();
             }
 
@@ -68,7 +68,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.WebAntivirus
             // An item whose mask fails validation is reported and dropped rather than imported.
             if (!item.IsValid())
             {
-                processError(CollectionImportError.ListItemIsWrong, $"Deserializing checked url item - invalid item, url mask: {item.Url}");
+                processError(CollectionImportError.ItemHasInvalidValues, $"Deserializing checked url item - invalid item, url mask: {item.Url}");
                 return Option.None<TUrlItem>();
             }
 
@@ -86,7 +86,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.WebAntivirus
             }
             catch (Exception exception)
             {
-                processError(CollectionImportError.ValueParsingFailed, $"Cant deserialize enabled value from string \"{enabled}\". Error: {exception.Message}");
+                processError(CollectionImportError.CantParseItemValue, $"Cant deserialize enabled value from string \"{enabled}\". Error: {exception.Message}");
                 return null;
             }
         }
