@@ -514,5 +514,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         SettingsManager_ErrorIncorrectImportFile = eImportPartiallySucceded,
         ImportErrorsPresent = eImportPartiallySucceded,
         E_SETTINGS_BAD_VALUE = eImportPartiallySucceded,
+        E_SETTINGS_EKLIB_BADFILE = eFail,
     }
 }

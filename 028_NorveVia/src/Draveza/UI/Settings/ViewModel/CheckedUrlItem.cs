@@ -31,7 +31,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
             _urlWithMaskValidator = validatorsFactory.Url()
                 .ProtocolMaybeUnspecified()
                 .AllowMask("*")
-                .MustSupportProtocols(NetworkProtocol.UrlProto_HTTP, NetworkProtocol.UrlProto_HTTPS);
+                .MustSupportProtocols(NetworkProtocol.Http, NetworkProtocol.Https);
             Enabled = true;
         }
 

@@ -16,7 +16,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 	/// Shared add, compare and enable handling for scan scope lists; editing an existing entry is
 	/// not supported, only adding through the browse dialog.
 	/// </summary>
-	public abstract class ScanScopeViewModelBase<TScanObject> : ItemListViewModelBase<ScanScopeItem, TScanObject>
+	public abstract class ScanScopeViewModelBase<TScanObject> : ItemsList.ItemListViewModelBase<ScanScopeItem, TScanObject>
 		where TScanObject : IUnknownStruct
 	{
 		public abstract ScanScopeDialogScanType ScanType { get; }

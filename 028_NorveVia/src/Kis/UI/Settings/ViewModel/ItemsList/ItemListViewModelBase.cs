@@ -36,8 +36,9 @@ using NorveVia.UI.Framework.Threading.Executing;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
 {
-    // Option<T> stands in NorveVia.UI.Core too; the one meant here is the eka one.
+    // Option<T> and ObjectExtensions stand in two imported namespaces; these are the ones meant.
     using NorveVia.UI.Framework.Eka.Optional;
+    using ObjectExtensions = NorveVia.UI.Core.Extensions.ObjectExtensions;
 
     /// <summary>
     /// Базовый класс для работы с коллекциями xml настроек.
