@@ -47,4 +47,8 @@ public enum AttentionType
     //     error severity is an alert, a critical one a problem); they share those values and styles
     Alert = Warning,
     Problem = Critical,
+    //
+    // Summary:
+    //     The alert converters' name for the critical polarity (a critical severity shows as an error)
+    Error = Critical,
 }

@@ -8,19 +8,19 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 	    #region Public properties 
 
 	    /// <summary>
-	    /// Both properties raise change notifications only through SetValue; the view model listens
+	    /// Both properties raise change notifications only through SetProperty; the view model listens
 	    /// for these to re-apply state and refresh the tick-all box.
 	    /// </summary>
 	    public bool Enabled
 		{
 			get { return _enabled; }
-			set { this.SetValue(ref _enabled, value); }
+			set { SetProperty(ref _enabled, value); }
 		}
 
 		public bool IsChecked
 		{
 			get { return _isChecked; }
-			set { this.SetValue(ref _isChecked, value); }
+			set { SetProperty(ref _isChecked, value); }
 		}
 
 	    #endregion
