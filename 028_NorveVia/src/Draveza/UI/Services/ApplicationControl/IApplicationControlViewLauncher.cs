@@ -1,3 +1,4 @@
+using System;
 using JetBrains.Annotations;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.UI.Shell.ApplicationControl;

@@ -1,3 +1,4 @@
+using System;
 using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;

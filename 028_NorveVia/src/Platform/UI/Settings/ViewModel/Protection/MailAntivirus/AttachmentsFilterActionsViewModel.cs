@@ -12,7 +12,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Password;
 using System;
 using System.Linq;
-using NorveVia.Kis.UI.Services.Settings.SettingsExporter;
+using static NorveVia.Kis.UI.Services.Settings.SettingsExporter;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Strings;
