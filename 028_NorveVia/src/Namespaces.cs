@@ -79,7 +79,6 @@ namespace NorveVia.Kis.UI.Services.Interfaces { }
 namespace NorveVia.Kis.UI.Services.Navigation { }
 namespace NorveVia.Kis.UI.Services.NotificationCenter { }
 namespace NorveVia.Kis.UI.Services.Policy { }
-namespace NorveVia.Kis.UI.Services.Settings.SettingsExporter { }
 namespace NorveVia.Kis.UI.Settings.Contracts.ApplicationSettings.Notifications { }
 namespace NorveVia.Kis.UI.Settings.DataModel.ItemsList { }
 namespace NorveVia.Kis.UI.Settings.Models { }
