@@ -9,7 +9,7 @@ public static class Traverse
     /// The walk is lazy and yields each node before its children. childrenFunc must not return
     /// null, and a cycle never ends.
     /// </summary>
-    public static IEnumerable<T> AsDepthFirst<T>(T root, Func<T, IEnumerable<T>> childrenFunc)
+    public static IEnumerable<T> AsDepthFirst<T>(this T root, Func<T, IEnumerable<T>> childrenFunc)
     {
         var stack = new Stack<T>();
         stack.Push(root);
