@@ -10,6 +10,7 @@ using System.Windows;
 using System.Windows.Media.Imaging;
 using NorveVia.UI.Framework.Extensions.Dictionaries;
 using NorveVia.UI.Framework.Extensions.Exceptions;
+using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
