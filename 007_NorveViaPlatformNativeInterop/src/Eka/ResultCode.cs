@@ -515,5 +515,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         ImportErrorsPresent = eImportPartiallySucceded,
         E_SETTINGS_BAD_VALUE = eImportPartiallySucceded,
         E_SETTINGS_EKLIB_BADFILE = eFail,
+        TE_CANCELLED = eOperationCanceled,
     }
 }
