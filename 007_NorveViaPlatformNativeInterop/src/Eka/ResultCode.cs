@@ -584,5 +584,10 @@ namespace NorveVia.Platform.NativeInterop.Eka
         COMPONENT_OBJECT_COLLECTION_ERROR = unchecked((int)0x80000242),
         // An account check still running: not a failure.
         Pending = 3,
+        SettingsManager_ErrorIncorrectImportFile = eImportPartiallySucceded,
+        ImportErrorsPresent = eImportPartiallySucceded,
+        E_SETTINGS_BAD_VALUE = eImportPartiallySucceded,
+        E_SETTINGS_EKLIB_BADFILE = eFail,
+        TE_CANCELLED = eOperationCanceled,
     }
 }
