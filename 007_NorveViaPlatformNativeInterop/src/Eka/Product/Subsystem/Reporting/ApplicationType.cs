@@ -10,6 +10,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
 
         Remote,
 
-        Other
+        Other,
+
+        // Not in the first commit: the reports model names them, and no value is given anywhere;
+        // next free values, kCOMKernel inside (kUI, kGUI], the range LocalizeApplicationName localizes.
+        kUI,
+
+        kCOMKernel,
+
+        kGUI,
+
+        Original
     }
 }
