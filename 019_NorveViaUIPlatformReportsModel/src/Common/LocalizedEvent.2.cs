@@ -448,6 +448,11 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
 
         protected string LocalizeEnum<TEnum>(ReportLocFiles scope, string prefix, TEnum? key, params string[] parameters) where TEnum : struct => LocalizeEnum(scope, prefix, key, false, parameters);
 
+        // The event classes pass plain enum values as well; C# infers no TEnum from them for TEnum?.
+        protected string LocalizeEnum<TEnum>(ReportLocFiles scope, TEnum key, params string[] parameters) where TEnum : struct => LocalizeEnum(scope, string.Empty, (TEnum?)key, false, parameters);
+
+        protected string LocalizeEnum<TEnum>(ReportLocFiles scope, string prefix, TEnum key, params string[] parameters) where TEnum : struct => LocalizeEnum(scope, prefix, (TEnum?)key, false, parameters);
+
         protected string Localize(ReportLocFiles scope, string key, params object[] parameters)
         {
             return Localize(
