@@ -3,7 +3,6 @@
 namespace NorveVia.UI.Platform.Services.Alerts.Logging { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Alerts.Model { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Dispatching { internal static class NamespaceDoc { } }
-namespace NorveVia.UI.Platform.Services.Eka { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Helpers { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.IoC { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.ProductFeatures { internal static class NamespaceDoc { } }

@@ -306,7 +306,7 @@ namespace NorveVia.UI.Platform.Services.Settings
         {
             var subscription = serviceSettingsEventsSubscription.SubscribeOnServiceEvents(_serviceName);
             TraceInfo($"Service settings '{_serviceName}'. SubscribeOnServiceEvents");
-            subscription.OnSettingsChangedEvent += () =>
+            subscription.OnSettingsChangedEvent += (_, _) =>
                 {
                     // Skipped before the first read, since there is nothing to refresh. Also
                     // skipped while edits are unsaved or a save is running, so pending user

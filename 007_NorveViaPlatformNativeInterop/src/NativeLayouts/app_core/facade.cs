@@ -63,6 +63,8 @@ namespace app_core.facade
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ServiceConfig
     {
+        public byte Enabled;
+        public global::NativeLayouts.NativeObject Settings;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ServicePolicy

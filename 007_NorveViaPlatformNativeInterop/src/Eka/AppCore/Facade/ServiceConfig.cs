@@ -72,6 +72,32 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
 
         }
 
+        /// <summary>
+        /// A new native record (the settings base asks the service manager for a service's default
+        /// configuration into one).
+        /// </summary>
+        public ServiceConfig() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(2964569073u))
+        {
+        }
+
+        /// <summary>
+        /// The service's settings, an optional struct of the service's own type; false and null when absent.
+        /// </summary>
+        [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.U1)]
+        public unsafe bool TryGetSettingsCopy(out global::NorveVia.Platform.NativeInterop.Details.EkaStruct value)
+        {
+            global::app_core.facade.ServiceConfig* p = this.NativePointer();
+            if (!global::Module1.HasOptionalStruct(&p->Settings))
+            {
+                global::System.GC.KeepAlive(this);
+                value = null;
+                return false;
+            }
+
+            value = global::Module1.CopyOptionalStruct(&p->Settings);
+            global::System.GC.KeepAlive(this);
+            return true;
+        }
     }
 }
 #pragma warning restore 1591

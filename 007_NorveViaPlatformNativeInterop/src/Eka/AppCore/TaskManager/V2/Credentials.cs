@@ -11,6 +11,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
 	[NativeStructInfo(Id = 1426619038)]
 	public class Credentials : EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
+		/// <summary>
+		/// A new native record: empty credentials, as the on-demand task settings start from.
+		/// </summary>
+		public Credentials()
+			: this(NativePragueStruct.Create(1426619038u))
+		{
+		}
+
 		internal Credentials(IStructHolder holder)
 			: base(holder, 1426619038u)
 		{
