@@ -9,6 +9,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Common
 
     public partial class RequestInitiator
     {
+        /// <summary>A new native record, which the task services fill with the initiator's type.</summary>
+        public RequestInitiator() : this(NativePragueStruct.Create(3989434352u))
+        {
+        }
+
         public unsafe uint InitiatorId
         {
             get

@@ -185,5 +185,28 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
 			GC.KeepAlive(this);
 			return result;
 		}
+
+		/// <summary>
+		/// A copy of the task's settings as the type the caller knows them by; null when the slot holds none.
+		/// </summary>
+		public TSettings GetSettings<TSettings>() where TSettings : EkaStruct
+			=> TryGetSettingsCopy(out var value) ? (TSettings)value : null;
+
+		/// <summary>
+		/// Writes the task's settings into the settings slot.
+		/// </summary>
+		public unsafe void SetSettings(EkaStruct settings)
+		{
+			NativeModule.AssignStruct((eka.AnyStructPtr*)((byte*)m_holder.GetValue() + 12), settings);
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Stores the given credentials; none stores empty ones (as the on-demand settings read none).
+		/// </summary>
+		public void UpdateCredentials(NorveVia.UI.Framework.Eka.Optional.Option<Credentials> credentials)
+		{
+			Credentials.Assign(credentials.HasValue ? credentials.Value : new Credentials());
+		}
 	}
 }

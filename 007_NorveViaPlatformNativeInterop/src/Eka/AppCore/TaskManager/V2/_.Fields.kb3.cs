@@ -107,6 +107,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
 
     public partial class RequestInformation
     {
+        /// <summary>A new native record: the empty request information the task settings read with.</summary>
+        public RequestInformation() : this(NativePragueStruct.Create(3342971572u)) { }
         internal RequestInformation(IStructHolder holder) : base(holder, 3342971572u) { }
         internal unsafe RequestInformation(IStructHolder owner, void* pointer) : base(owner, pointer, 3342971572u) { }
         protected unsafe RequestInformation(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
