@@ -229,13 +229,13 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
             return LocalizeApplicationName(appId, description);
         }
 
-        protected string LocalizeApplicationPath(ApplicationType? appid, string applicationPath)
+        protected string LocalizeApplicationPath(ApplicationType? appid = null, string applicationDirectory = null)
         {
-            if (string.IsNullOrWhiteSpace(applicationPath))
+            if (string.IsNullOrWhiteSpace(applicationDirectory))
             {
                 return LocalizeApplicationName(appid, "");
             }
-            return applicationPath;
+            return applicationDirectory;
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
         /// Only application types above kUI and up to kGUI get a localized name. Any other value,
         /// or null, falls back to the given name, and a null name becomes an empty string.
         /// </summary>
-        protected string LocalizeApplicationName(ApplicationType? appid, string applicationName) =>
+        protected string LocalizeApplicationName(ApplicationType? appid = null, string applicationName = null) =>
             appid switch
             {
                 > ApplicationType.kUI and <= ApplicationType.kGUI => LocalizeApplication(appid.Value),
@@ -380,6 +380,9 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
                 Common.EventId.RTP_EVENT_PCT_SUBSCRIPTION_OFF;
             return LocalizeEnum<EventId>(ReportLocFiles.EventIdLocalizationFile, string.Empty, eventId, supportSubsscriptionTerm);
         }
+
+        // The reports give the event id as the raw int.
+        protected string LocalizeToEventName(int eventId) => LocalizeToEventName((EventId)eventId);
 
         protected string LocalizeTaskId(TaskId? taskId)
         {
