@@ -17,7 +17,7 @@ namespace NorveVia.UI.Platform.Services.Settings
             IServiceSettingsEventsSubscription serviceSettingsEventsSubscription,
             IPerformanceMonitorServiceSettingsFacade performanceMonitorServiceSettingsFacade,
             Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.PerformanceService)
+            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.PerformanceMonitorService)
         {
             _performanceMonitorServiceSettingsFacade = Guard.EnsureArgumentIsNotNull(performanceMonitorServiceSettingsFacade, nameof(performanceMonitorServiceSettingsFacade));
             // Edits are only kept and reported through Changed. They reach the facade on

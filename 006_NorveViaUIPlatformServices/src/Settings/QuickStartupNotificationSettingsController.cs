@@ -11,7 +11,7 @@ namespace NorveVia.UI.Platform.Services.Settings;
 /// </summary>
 public sealed class QuickStartupNotificationSettingsController : EkaServiceManagerSettingsBase<QuickStartupNotificationSettings>
 {
-    public QuickStartupNotificationSettingsController( SettingsKind settingsKind, ISettingsManagerStatisticsService statistics, IServiceManager serviceManager, IServiceSettingsEventsSubscription serviceSettingsEventsSubscription, Lazy<ISettingsSavedNotifier> settingsSavedNotifier ) : base( settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.kPrAgtNamePerfTools )
+    public QuickStartupNotificationSettingsController( SettingsKind settingsKind, ISettingsManagerStatisticsService statistics, IServiceManager serviceManager, IServiceSettingsEventsSubscription serviceSettingsEventsSubscription, Lazy<ISettingsSavedNotifier> settingsSavedNotifier ) : base( settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.QuickStartupNotificationLogic )
     {
     }
 }

@@ -511,5 +511,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         RESULT_CODE_OK = sOk,
         ResultFail = eFail,
         NOT_FOUND = eNotFound,
+        NotSupported = eNotSupported,
     }
 }

@@ -151,7 +151,7 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2 {
 		}
 
 		protected override void OnSaveSettingsCompleted(ISettingsContainer settingsContainer, SaveSettingsResult saveResult) {
-			if (saveResult != SaveSettingsResult.ERROR) { // set unsaved current
+			if (saveResult != SaveSettingsResult.Error) { // set unsaved current
 				lock (_pragueCfgLock) {
 					foreach (var (key, value) in settingsContainer.GetChangeRequests<Cfg>(Profile)) {
 						var container = GetConfigurationChangeRequest(key);

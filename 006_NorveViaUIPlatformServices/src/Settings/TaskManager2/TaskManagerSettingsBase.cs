@@ -39,6 +39,7 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2
         private readonly TaskConfigurationEvents _configurationEvents;
         private EkaSettingsChangeRequest<TaskConfiguration> _changeRequest = new EkaSettingsChangeRequest<TaskConfiguration>();
         private bool _hasPendingRequest;
+        private TaskConfigurationOptions _pendingOptions;
         private bool _applyingChanges;
         private bool _saveInProgress;
         private Lazy<TaskConfigurationRevision<TaskConfiguration>> _configuration;
@@ -179,6 +180,7 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2
         public virtual void ApplyChanges()
         {
             EkaSettingsChangeRequest<TaskConfiguration> request;
+            TaskConfigurationOptions options;
             lock (_sync)
             {
                 if (_applyingChanges)
@@ -193,7 +195,9 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2
                 lock (_sync)
                 {
                     request = _changeRequest;
+                    options = _pendingOptions;
                     _changeRequest = new EkaSettingsChangeRequest<TaskConfiguration>();
+                    _pendingOptions = 0;
                     if (!_hasPendingRequest)
                     {
                         return;
@@ -210,7 +214,7 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2
             }
 
             Tracer.TraceInformation($"{Name}: sending configuration change request");
-            var modifier = new TaskConfigurationModifier(Holder, TaskProfile, request, 0);
+            var modifier = new TaskConfigurationModifier(Holder, TaskProfile, request, options);
             modifier.Completed += OnModifierCompleted;
             modifier.Failed += OnModifierFailed;
             modifier.SendRequest();
@@ -222,6 +226,7 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2
             lock (_sync)
             {
                 _changeRequest = new EkaSettingsChangeRequest<TaskConfiguration>();
+                _pendingOptions = 0;
                 _hasPendingRequest = false;
             }
             Notify();
@@ -261,14 +266,17 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2
         protected virtual void SaveSettings(ISettingsContainer settingsContainer)
         {
             EkaSettingsChangeRequest<TaskConfiguration> request;
+            TaskConfigurationOptions options;
             ApplyPrivateSettingsForSave();
             lock (_sync)
             {
                 request = _changeRequest;
+                options = _pendingOptions;
                 _changeRequest = new EkaSettingsChangeRequest<TaskConfiguration>();
+                _pendingOptions = 0;
                 _hasPendingRequest = false;
             }
-            settingsContainer.AddChangeRequest(Profile, 0, request);
+            settingsContainer.AddChangeRequest(Profile, options, request);
         }
 
         protected virtual void OnSaveSettingsCompleted(ISettingsContainer settingsContainer, SaveSettingsResult saveResult)
@@ -329,6 +337,20 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2
                 {
                     _applyingChanges = false;
                 }
+            }
+        }
+
+        /// <summary>
+        /// The queued request that a change of the given configuration part joins (credentials add
+        /// to it rather than replace it); the part is sent with the request.
+        /// </summary>
+        protected EkaSettingsChangeRequest<TaskConfiguration> GetChangeRequest(TaskConfigurationOptions options)
+        {
+            lock (_sync)
+            {
+                _pendingOptions |= options;
+                _hasPendingRequest = true;
+                return _changeRequest;
             }
         }
 

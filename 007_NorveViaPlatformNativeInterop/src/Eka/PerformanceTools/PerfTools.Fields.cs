@@ -10,6 +10,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools
 
     public partial class DiskSpaceNotificationSettings
     {
+        /// <summary>A new native record, as the disk space notification settings controller starts from.</summary>
+        public DiskSpaceNotificationSettings() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(1828884769))
+        {
+        }
+
         public unsafe bool IsDuplicateFilesAutoScanEnabled
         {
             [return: MarshalAs(UnmanagedType.U1)]

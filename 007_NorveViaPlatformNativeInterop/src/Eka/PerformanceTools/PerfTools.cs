@@ -108,6 +108,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools {
 
             return result;
         }
+
+        ///<summary>
+        /// A new native record, as the UserNotificationSettings settings controller starts from.
+        ///</summary>
+        public UserNotificationSettings()
+            : this(NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(3661775297)) {
+        }
     }
 
     ///<summary>
@@ -197,6 +204,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools {
             GC.KeepAlive(obj);
 
             return result;
+        }
+
+        ///<summary>
+        /// A new native record, as the QuickStartupNotificationSettings settings controller starts from.
+        ///</summary>
+        public QuickStartupNotificationSettings()
+            : this(NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(1064149791)) {
         }
     }
 

@@ -519,6 +519,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
 {
     public partial class ReportServiceSettings
     {
+        /// <summary>A new native record, as the report settings controller starts from.</summary>
+        public ReportServiceSettings() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(3991257049U))
+        {
+        }
+
         public unsafe bool EnableNotifications
         {
             get

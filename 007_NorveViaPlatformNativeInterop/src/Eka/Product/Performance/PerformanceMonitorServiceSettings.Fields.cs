@@ -5,6 +5,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Performance
 {
     public partial class PerformanceMonitorServiceSettings
     {
+        /// <summary>A new native record, as the performance monitor settings controller starts from.</summary>
+        public PerformanceMonitorServiceSettings() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(0x18B6DDC2u))
+        {
+        }
+
         public unsafe TraceState TraceState
         {
             get { var value = (TraceState)(*(uint*)GetNativeValue()); global::System.GC.KeepAlive(this); return value; }

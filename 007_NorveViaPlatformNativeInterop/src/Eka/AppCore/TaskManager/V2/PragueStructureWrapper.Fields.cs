@@ -5,6 +5,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
     // is not known.
     public partial class PragueStructureWrapper
     {
+        /// <summary>A new native record, which the profile fills with its configuration.</summary>
+        public PragueStructureWrapper() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(0xB33BB485u))
+        {
+        }
+
         public unsafe uint TypeId
         {
             get

@@ -151,6 +151,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
 
     public partial class TaskTimestamps
     {
+        /// <summary>A new native record, the statistic wrapper's value before the first refresh.</summary>
+        public TaskTimestamps() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(2886635758u))
+        {
+        }
+
         /// <summary>The run's length in ticks (callers add it to StartTime with AddTicks).</summary>
         public long Duration => TaskRecordFields.I64(this, 8);
 

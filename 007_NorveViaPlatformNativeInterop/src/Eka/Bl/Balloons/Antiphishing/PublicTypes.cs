@@ -399,6 +399,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         {
             return (bl.notification_center.Notification*)GetNativeValue();
         }
+
+        // The native layout gives no offsets: inferred, the id and the severity follow the
+        // 16-byte action list that AllowedActions reads at the start of the record.
+        public NotificationId NotificationId => (NotificationId)NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields.U32(this, 16);
+
+        public NotificationSeverity Severity => (NotificationSeverity)NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields.U32(this, 20);
     }
 
     [NativeStructInfo(Id = 3140746997)]

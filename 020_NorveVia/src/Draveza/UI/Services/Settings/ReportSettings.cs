@@ -16,5 +16,5 @@ public sealed class ReportSettings : EkaServiceManagerSettingsBase<ReportService
     IServiceManager serviceManager,
     IServiceSettingsEventsSubscription serviceSettingsEventsSubscription,
     Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-    : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, Platform.NativeInterop.Eka.ServiceName.EkaReportService) { }
+    : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, Platform.NativeInterop.Eka.ServiceName.Report) { }
 }
