@@ -589,5 +589,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         E_SETTINGS_BAD_VALUE = eImportPartiallySucceded,
         E_SETTINGS_EKLIB_BADFILE = eFail,
         TE_CANCELLED = eOperationCanceled,
+        NotSupported = eNotSupported,
     }
 }

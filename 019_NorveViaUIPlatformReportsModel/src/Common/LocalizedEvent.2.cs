@@ -229,13 +229,13 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
             return LocalizeApplicationName(appId, description);
         }
 
-        protected string LocalizeApplicationPath(ApplicationType? appid, string applicationPath)
+        protected string LocalizeApplicationPath(ApplicationType? appid = null, string applicationDirectory = null)
         {
-            if (string.IsNullOrWhiteSpace(applicationPath))
+            if (string.IsNullOrWhiteSpace(applicationDirectory))
             {
                 return LocalizeApplicationName(appid, "");
             }
-            return applicationPath;
+            return applicationDirectory;
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
         /// Only application types above kUI and up to kGUI get a localized name. Any other value,
         /// or null, falls back to the given name, and a null name becomes an empty string.
         /// </summary>
-        protected string LocalizeApplicationName(ApplicationType? appid, string applicationName) =>
+        protected string LocalizeApplicationName(ApplicationType? appid = null, string applicationName = null) =>
             appid switch
             {
                 > ApplicationType.kUI and <= ApplicationType.kGUI => LocalizeApplication(appid.Value),
@@ -381,6 +381,9 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
             return LocalizeEnum<EventId>(ReportLocFiles.EventIdLocalizationFile, string.Empty, eventId, supportSubsscriptionTerm);
         }
 
+        // The reports give the event id as the raw int.
+        protected string LocalizeToEventName(int eventId) => LocalizeToEventName((EventId)eventId);
+
         protected string LocalizeTaskId(TaskId? taskId)
         {
             return LocalizeEnum(ReportLocFiles.TaskIdLocalizationFile, taskId);
@@ -447,6 +450,11 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
         protected string LocalizeEnum<TEnum>(ReportLocFiles scope, TEnum? key, params string[] parameters) where TEnum : struct => LocalizeEnum(scope, string.Empty, key, false, parameters);
 
         protected string LocalizeEnum<TEnum>(ReportLocFiles scope, string prefix, TEnum? key, params string[] parameters) where TEnum : struct => LocalizeEnum(scope, prefix, key, false, parameters);
+
+        // The event classes pass plain enum values as well; C# infers no TEnum from them for TEnum?.
+        protected string LocalizeEnum<TEnum>(ReportLocFiles scope, TEnum key, params string[] parameters) where TEnum : struct => LocalizeEnum(scope, string.Empty, (TEnum?)key, false, parameters);
+
+        protected string LocalizeEnum<TEnum>(ReportLocFiles scope, string prefix, TEnum key, params string[] parameters) where TEnum : struct => LocalizeEnum(scope, prefix, (TEnum?)key, false, parameters);
 
         protected string Localize(ReportLocFiles scope, string key, params object[] parameters)
         {

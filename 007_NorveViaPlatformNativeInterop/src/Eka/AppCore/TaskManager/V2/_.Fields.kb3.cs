@@ -107,6 +107,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
 
     public partial class RequestInformation
     {
+        /// <summary>A new native record: the empty request information the task settings read with.</summary>
+        public RequestInformation() : this(NativePragueStruct.Create(3342971572u)) { }
         internal RequestInformation(IStructHolder holder) : base(holder, 3342971572u) { }
         internal unsafe RequestInformation(IStructHolder owner, void* pointer) : base(owner, pointer, 3342971572u) { }
         protected unsafe RequestInformation(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
@@ -149,6 +151,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
 
     public partial class TaskTimestamps
     {
+        /// <summary>A new native record, the statistic wrapper's value before the first refresh.</summary>
+        public TaskTimestamps() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(2886635758u))
+        {
+        }
+
         /// <summary>The run's length in ticks (callers add it to StartTime with AddTicks).</summary>
         public long Duration => TaskRecordFields.I64(this, 8);
 
