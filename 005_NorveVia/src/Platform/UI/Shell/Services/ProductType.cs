@@ -41,6 +41,13 @@ namespace NorveVia.Platform.UI.Shell.Services
         // Not pinned by the code: the next free value.
         HomeDeviceProtectection,
 
+        // Named by the shell's alert detectors and settings pages; not pinned by the code: the next free values.
+        SECLite,
+        NativeMetroFamily,
+        Home,
+        Gui,
+        MkeInternal,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 
