@@ -37,7 +37,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             // present.
             _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<SellScreenView>(
                 scenario: scenario, 
-                routedEventParameters: new Dictionary<string, object>
+                navigationContextParameters: new Dictionary<string, object>
                 {
                     { "PromoFeatureParameter", feature }
                 } );
@@ -52,7 +52,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             // fails silently.
             _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<SellScreenView>(
                 scenario: scenario, 
-                routedEventParameters: new Dictionary<string, object>
+                navigationContextParameters: new Dictionary<string, object>
                 {
                     { "PromoFeatureParameter", feature },
                     { "ShouldSkipIpmContentAssertParameter", true }
@@ -74,7 +74,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
                 { "trialActivationTier", trialActivationTier },
             };
             
-            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow< SaasTiersComparisionView >( scenario: scenario, routedEventParameters: parameters );
+            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow< SaasTiersComparisionView >( scenario: scenario, navigationContextParameters: parameters );
         }
 
         public void ShowActivities()
