@@ -66,7 +66,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         /// This list occupies a 16-byte slot at 312 to 327, not inline items. It has no setter, so
         /// callers change the rules through the returned list object.
         /// </summary>
-        public virtual NorveVia.Platform.NativeInterop.Structs.IExtendedList<NorveVia.Platform.NativeInterop.Structs.CHipsRuleItem> vRuleList
+        public virtual NorveVia.Platform.NativeInterop.IExtendedList<NorveVia.Platform.NativeInterop.Structs.CHipsRuleItem> vRuleList
         {
             get
             {
@@ -341,7 +341,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         /// holds CHipsRuleItem entries separately from vRuleList, so changes to one list do not
         /// affect the other.
         /// </summary>
-        public virtual NorveVia.Platform.NativeInterop.Structs.IExtendedList<NorveVia.Platform.NativeInterop.Structs.CHipsRuleItem> vDefRuleList
+        public virtual NorveVia.Platform.NativeInterop.IExtendedList<NorveVia.Platform.NativeInterop.Structs.CHipsRuleItem> vDefRuleList
         {
             get
             {

@@ -41,7 +41,7 @@ public virtual System.Boolean UseTrustedSites {
 /// <summary>
 /// Getter only: the list slot at 288 spans 16 bytes. Its items are typed as AsBwListRule structs.
 /// </summary>
-public virtual NorveVia.Platform.NativeInterop.Structs.IExtendedList<NorveVia.Platform.NativeInterop.Structs.AsBwListRule> TrustedSites {
+public virtual NorveVia.Platform.NativeInterop.IExtendedList<NorveVia.Platform.NativeInterop.Structs.AsBwListRule> TrustedSites {
     get { var result = NorveVia.Platform.NativeInterop.Details.Core.GetStructList<NorveVia.Platform.NativeInterop.Structs.AsBwListRule>(Holder, 288, 16, 5u); GC.KeepAlive(this); return result; }
 }
 /// <summary>

@@ -62,7 +62,7 @@ public virtual System.UInt32 DontBlockDetectDangerMask {
 /// <summary>
 /// Getter only: callers change the list returned for offset 576 rather than replacing it.
 /// </summary>
-public virtual NorveVia.Platform.NativeInterop.Structs.IExtendedList<System.UInt32> DontBlockDetectTypeList {
+public virtual NorveVia.Platform.NativeInterop.IExtendedList<System.UInt32> DontBlockDetectTypeList {
     get { var result = NorveVia.Platform.NativeInterop.Details.Core.GetObjectList(Holder, 576, 16, 8u); GC.KeepAlive(this); return result; }
 }
 public virtual System.Boolean UseTrustedProcessManager {
