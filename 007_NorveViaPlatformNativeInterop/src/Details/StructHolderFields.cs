@@ -86,6 +86,13 @@ namespace NorveVia.Platform.NativeInterop.Details
         public static IExtendedList<T> GetArray<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
             => NativeFieldAccess.ReadStructList<T>(holder, offset, size, field);
 
+        // The scan-object lists of ScanObjects: live lists over the owner's memory at the offset.
+        public static IExtendedList<Structs.ScanObject> GetScanObjectList(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => holder.GetArray<Structs.ScanObject>(offset, size, field);
+
+        public static IExtendedList<Structs.ScanObjectSettingsPair> GetScanObjectSettingsPairList(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => holder.GetArray<Structs.ScanObjectSettingsPair>(offset, size, field);
+
         public static void RedirectStr(this IStructHolder holder, string value, ulong offset, ulong size) => NativePragueString.Write(value, Field(holder, offset));
     }
 }
