@@ -35,6 +35,16 @@ namespace NorveVia.Platform.NativeInterop
 
         TaskAlreadyRunning = unchecked((int)0xA9960001),
 
-        LogonFailed = unchecked((int)0x80017006)
+        LogonFailed = unchecked((int)0x80017006),
+
+        /// <summary>
+        /// The message handlers' names: handled is a decided request, stop_process one with no
+        /// deciders, skip_next_handlers a postponed one.
+        /// </summary>
+        prague_error_handled = OkDecided,
+
+        prague_error_stop_process = NoDeciders,
+
+        prague_error_skip_next_handlers = False
     }
 }

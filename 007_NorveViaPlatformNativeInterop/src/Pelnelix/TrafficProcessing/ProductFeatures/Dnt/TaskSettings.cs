@@ -1,4 +1,4 @@
-namespace NorveVia.Platform.NativeInterop.Pelnelix.TrafficProcessing.ProductFeatures.Dnt {
+namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Dnt {
 	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 2029688925U)]
 	public partial class TaskSettings : global::NorveVia.Platform.NativeInterop.Details.PelnelixStruct, global::NorveVia.UI.Framework.Pelnelix.NativeStructs.IUnknownStruct {
 		/// <summary>

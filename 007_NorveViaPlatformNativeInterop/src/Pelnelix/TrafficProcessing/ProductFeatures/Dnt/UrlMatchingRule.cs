@@ -1,4 +1,4 @@
-namespace NorveVia.Platform.NativeInterop.Pelnelix.TrafficProcessing.ProductFeatures.Dnt {
+namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Dnt {
 	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 1568501882U)]
 	public partial class UrlMatchingRule : global::NorveVia.Platform.NativeInterop.Details.PelnelixStruct, global::NorveVia.UI.Framework.Pelnelix.NativeStructs.IUnknownStruct {
 		/// <summary>
@@ -24,7 +24,7 @@ namespace NorveVia.Platform.NativeInterop.Pelnelix.TrafficProcessing.ProductFeat
 			get {
 				// Builds a new managed string from the native buffer on every read, so repeated
 				// calls allocate and compare by content.
-				var result = new string(global::NativeHelpers.ReadNativeChars((global::NativeLayouts.types.NativeCharBuffer*)GetNativeValue()));
+				var result = new string(global::Module1.ReadNativeChars((global::NativeLayouts.types.NativeCharBuffer*)GetNativeValue()));
 				global::System.GC.KeepAlive(this);
 				return result;
 			}
