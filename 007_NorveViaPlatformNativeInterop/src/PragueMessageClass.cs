@@ -19,5 +19,9 @@ public enum PragueMessageClass : uint
 	ParentalControl = 0x49A04B6A,
 	Licensing = 0x6124E161,
 	ChangeApplicationGroup = 0xA122EBF7,
-	Reboot = 0xB37F57B2
+	Reboot = 0xB37F57B2,
+	/// <summary>
+	/// No value is given anywhere: the next free value.
+	/// </summary>
+	PRAGUE_APPLICATION_VOID = 0xF1F532D3
 }

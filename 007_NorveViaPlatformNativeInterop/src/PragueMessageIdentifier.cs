@@ -131,5 +131,13 @@ public enum PragueMessageIdentifier : uint
 	OnServiceProfileCreated = ProfileCreated,
 	OnServiceProfileDeleted = ProfileDeleted,
 	OnServiceProfileModified = ProfileModified,
-	OnServiceProfileModifiedSettings = ProfileSettingsModified
+	OnServiceProfileModifiedSettings = ProfileSettingsModified,
+	/// <summary>
+	/// The service-side name of ProductStateChanged.
+	/// </summary>
+	PRODUCTS_STATE_CHANGED = ProductStateChanged,
+	/// <summary>
+	/// No value is given anywhere: the next free value.
+	/// </summary>
+	APPEV_ACTION_REQUIRED_REBOOT = 0xF949E744u
 }

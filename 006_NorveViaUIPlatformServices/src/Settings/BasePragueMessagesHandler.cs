@@ -191,7 +191,7 @@ namespace NorveVia.UI.Platform.Services.Settings
                 return false;
 
             name = profileBase.name;
-            return ProfileNameConverter.TryParseNativeName(profileBase.name, ref profileName);
+            return ProfileNameConverter.TryParseNativeName(profileBase.name, out profileName);
         }
 
         protected void AddMessageHandler(
