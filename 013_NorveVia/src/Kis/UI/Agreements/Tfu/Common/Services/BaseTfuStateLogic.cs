@@ -5,7 +5,6 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using System.Linq;
 using NorveVia.UI.Core.Log;
-using NorveVia.UI.Core.Log.Debuggers;
 
 namespace NorveVia.Kis.UI.Agreements.Tfu.Common.Services
 {

@@ -70,7 +70,7 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Common.Services
                   { AgreementType.Marketing, TfuState.MarketingForRead },
                   { AgreementType.MyDaldario, TfuState.MyDaldarioForRead },
                   { AgreementType.AntiSpam, TfuState.AntispamForRead },
-                  { AgreementType.Kdo, TfuState.KdoForRead }
+                  { AgreementType.DaldarioDeliveryOptimization, TfuState.KdoForRead }
               };
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Common.Services
               {
                   { AgreementType.Dpdp, new AgreementForAcceptDescriptor(TfuState.GdprDpdpForAcceptOnly, 0, false) },
                   { AgreementType.Eula, new AgreementForAcceptDescriptor(TfuState.GdprEulaForAcceptOnly, 1, false) },
-                  { AgreementType.Kdo, new AgreementForAcceptDescriptor(TfuState.GdprKdoForAccept, 2, true) },
+                  { AgreementType.DaldarioDeliveryOptimization, new AgreementForAcceptDescriptor(TfuState.GdprKdoForAccept, 2, true) },
                   { AgreementType.Ksn, new AgreementForAcceptDescriptor(TfuState.GdprKsnForAccept, 3, true) },
                   { AgreementType.Marketing, new AgreementForAcceptDescriptor(TfuState.GdprMarketingForAccept, 4, true) },
                   { AgreementType.MyDaldario, new AgreementForAcceptDescriptor(TfuState.GdprMyDaldarioForAccept, 5, TfuState.MyDaldarioDeclineConfirmation) }
@@ -235,7 +235,7 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Common.Services
         {
             switch (CurrentState)
             {
-                case TfuState.AgreementForReadWelcomePage:
+                case TfuState.Welcome:
                 case TfuState.AgreementsForRead:
                 case TfuState.AgreementsForAccept:
                 case TfuState.AgreementForAcceptCheckBox:
@@ -251,7 +251,7 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Common.Services
             switch (CurrentState)
             {
                 case TfuState.NotStarted:
-                case TfuState.AgreementForReadWelcomePage:
+                case TfuState.Welcome:
                     SwitchToAgreementsForRead(true);
                     return;
             }
