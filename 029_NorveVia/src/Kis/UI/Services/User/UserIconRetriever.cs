@@ -8,7 +8,7 @@ using NorveVia.UI.Core.Visuals.Drawing;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
-using Option = NorveVia.UI.Framework.Eka.Optional.Option;
+using Option = NorveVia.UI.Core.Option;
 
 namespace NorveVia.Kis.UI.Services.User
 {
@@ -24,7 +24,7 @@ namespace NorveVia.Kis.UI.Services.User
                 @"\Microsoft\User Account Pictures\user.bmp");
         }
 
-        public NorveVia.UI.Framework.Eka.Optional.Option<string> TryGetUserIconPath(string userName)
+        public NorveVia.UI.Core.Option<string> TryGetUserIconPath(string userName)
         {
             Guard.ArgumentIsNotNullOrWhiteSpace(userName, "userName must not be null or white space", nameof(userName));
 

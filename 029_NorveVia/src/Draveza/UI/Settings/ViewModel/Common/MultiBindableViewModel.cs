@@ -1,10 +1,10 @@
 namespace NorveVia.Kis.UI.Settings.ViewModel.Common
 {
-    using UI.Framework.Guards;
-    using UI.Framework.Log;
-    using UI.Framework.Disposables;
-    using UI.Framework.Mvvm;
-    using UI.Core.Expressions;
+    using NorveVia.UI.Framework.Guards;
+    using NorveVia.UI.Framework.Log;
+    using NorveVia.UI.Framework.Disposables;
+    using NorveVia.UI.Framework.Mvvm;
+    using NorveVia.UI.Core.Expressions;
     using System;
     using System.Collections.Generic;
     using System.Linq.Expressions;

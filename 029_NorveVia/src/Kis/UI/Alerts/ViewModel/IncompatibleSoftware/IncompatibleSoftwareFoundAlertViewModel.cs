@@ -4,9 +4,9 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.IncompatibleSoftware
 	using Platform.NativeInterop.Enums.Avengine;
 	using Platform.NativeInterop.Structs;
 	using Platform.UI.Shell.Services;
-	using UI.Framework.Guards;
-	using UI.Platform.Services.Alerts;
-	using UI.Platform.Services.Alerts.ViewModel;
+	using NorveVia.UI.Framework.Guards;
+	using NorveVia.UI.Platform.Services.Alerts;
+	using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 
 	public class IncompatibleSoftwareFoundAlertViewModel : AskObjectActionAlertViewModelBase<IncompatibleSoftwareFoundAlert>
 	{

@@ -5,14 +5,14 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.ParentalControl
 	using Platform.NativeInterop.Eka.KiskesCommon;
 	using Platform.NativeInterop.Structs;
 	using Services;
-	using Services.ViewNavigation;
-	using UI.Common;
-	using UI.Core.Wpf;
-	using UI.Framework.Guards;
-	using UI.Framework.Log;
-	using UI.Framework.Mvvm;
-	using UI.Platform.Services.Alerts;
-	using UI.Platform.Services.Alerts.ViewModel;
+	using NorveVia.Kis.UI.Services.ViewNavigation;
+	using NorveVia.UI.Common;
+	using NorveVia.UI.Core.Wpf;
+	using NorveVia.UI.Framework.Guards;
+	using NorveVia.UI.Framework.Log;
+	using NorveVia.UI.Framework.Mvvm;
+	using NorveVia.UI.Platform.Services.Alerts;
+	using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 	using static Kis.UI.ParentalControl.Service.ParCtrlTrace;
 
 	/// <summary>

@@ -3,11 +3,11 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.ZalsalioPromo
 	using System.Windows.Input;
 	using Platform.NativeInterop.Eka.Kis.Ui;
 	using Platform.NativeInterop.Structs;
-	using UI.Common.Processes;
-	using UI.Core.Services;
-	using UI.Framework.Guards;
-	using UI.Platform.Services.Alerts;
-	using UI.Platform.Services.Alerts.ViewModel;
+	using NorveVia.UI.Common.Processes;
+	using NorveVia.UI.Core.Services;
+	using NorveVia.UI.Framework.Guards;
+	using NorveVia.UI.Platform.Services.Alerts;
+	using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 
 	/// <summary>
 	/// Prompts use of the password manager; all three commands are tied to the alert context.

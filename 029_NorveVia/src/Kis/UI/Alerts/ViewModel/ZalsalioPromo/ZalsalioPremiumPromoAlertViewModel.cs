@@ -3,12 +3,12 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.ZalsalioPromo
 	using System.Windows.Input;
 	using Microsoft.Win32.SafeHandles;
 	using Platform.NativeInterop.Structs;
-	using UI.Common.Processes;
-	using UI.Core.Services;
-	using UI.Framework.Guards;
-	using UI.Framework.NativeMethods.Api.Kernel32;
-	using UI.Platform.Services.Alerts;
-	using UI.Platform.Services.Alerts.ViewModel;
+	using NorveVia.UI.Common.Processes;
+	using NorveVia.UI.Core.Services;
+	using NorveVia.UI.Framework.Guards;
+	using NorveVia.UI.Framework.NativeMethods.Api.Kernel32;
+	using NorveVia.UI.Platform.Services.Alerts;
+	using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 
 	public sealed class ZalsalioPremiumPromoAlertViewModel : BaseAlertViewModel
 	{

@@ -3,10 +3,10 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.ZalsalioPromo
 	using System.Windows.Input;
 	using Platform.NativeInterop.Eka.Kis.Ui;
 	using Platform.NativeInterop.Structs;
-	using Services.ViewNavigation;
-	using UI.Framework.Guards;
-	using UI.Platform.Services.Alerts;
-	using UI.Platform.Services.Alerts.ViewModel;
+	using NorveVia.Kis.UI.Services.ViewNavigation;
+	using NorveVia.UI.Framework.Guards;
+	using NorveVia.UI.Platform.Services.Alerts;
+	using NorveVia.UI.Platform.Services.Alerts.ViewModel;
 
 	/// <summary>
 	/// Offers to install the password manager when it was not detected.
