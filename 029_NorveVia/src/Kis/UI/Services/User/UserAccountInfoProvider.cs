@@ -14,7 +14,8 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.Threading.Timers;
-using NorveVia.UI.Framework.Toolkit.Extensions;
+using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
+using Option = NorveVia.UI.Framework.Eka.Optional.Option;
 
 namespace NorveVia.Kis.UI.Services.User
 {
@@ -216,7 +217,7 @@ namespace NorveVia.Kis.UI.Services.User
         }
 
         private List<UserAccountInfo> GetUserPrincipals(
-            Func<Option<IList<UserPrincipal>>, List<UserAccountInfo>> selector)
+            Func<NorveVia.UI.Framework.Eka.Optional.Option<IList<UserPrincipal>>, List<UserAccountInfo>> selector)
         {
             try
             {
@@ -240,7 +241,7 @@ namespace NorveVia.Kis.UI.Services.User
             }
         }
 
-        private static Option<UserPrincipal> FindUserPrincipal(Option<IList<UserPrincipal>> usersPrincipals,
+        private static NorveVia.UI.Framework.Eka.Optional.Option<UserPrincipal> FindUserPrincipal(NorveVia.UI.Framework.Eka.Optional.Option<IList<UserPrincipal>> usersPrincipals,
             string userId)
         {
             if (!usersPrincipals.HasValue)
@@ -252,7 +253,7 @@ namespace NorveVia.Kis.UI.Services.User
             return userPrincipal != null ? Option.Some(userPrincipal) : Option.None<UserPrincipal>();
         }
 
-        private static bool IsAdmin(Option<UserPrincipal> userPrincipal)
+        private static bool IsAdmin(NorveVia.UI.Framework.Eka.Optional.Option<UserPrincipal> userPrincipal)
         {
             if (!userPrincipal.HasValue)
                 return false;
@@ -298,7 +299,7 @@ namespace NorveVia.Kis.UI.Services.User
             });
         }
 
-        private UserAccountInfo CreateUserInfo(string userId, Option<IList<UserPrincipal>> newUsersPrincipals,
+        private UserAccountInfo CreateUserInfo(string userId, NorveVia.UI.Framework.Eka.Optional.Option<IList<UserPrincipal>> newUsersPrincipals,
             IEnumerable<UserAccountInfo> oldUsersInfo)
         {
             var oldUserInfo = oldUsersInfo.FirstOrDefault(info => userId == info.UserId);
@@ -324,7 +325,7 @@ namespace NorveVia.Kis.UI.Services.User
             return userInfo;
         }
 
-        private static string GetUserUniqueName(string userId, Option<UserPrincipal> userPrincipal)
+        private static string GetUserUniqueName(string userId, NorveVia.UI.Framework.Eka.Optional.Option<UserPrincipal> userPrincipal)
         {
             try
             {
@@ -340,7 +341,7 @@ namespace NorveVia.Kis.UI.Services.User
             }
         }
 
-        private static string GetUserDisplayName(string userUniqueName, Option<UserPrincipal> userPrincipal)
+        private static string GetUserDisplayName(string userUniqueName, NorveVia.UI.Framework.Eka.Optional.Option<UserPrincipal> userPrincipal)
         {
             return userPrincipal.HasValue && !string.IsNullOrWhiteSpace(userPrincipal.Value.DisplayName)
                 ? userPrincipal.Value.DisplayName
