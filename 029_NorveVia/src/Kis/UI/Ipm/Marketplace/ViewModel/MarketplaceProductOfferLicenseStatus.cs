@@ -4,6 +4,11 @@ namespace NorveVia.Kis.UI.Ipm.Marketplace.ViewModel
   {
     NoLicense,
     ValidLicense,
-    InvalidLicense
+    InvalidLicense,
+
+    // Other spellings that callers use for the members above.
+    NotActivated = NoLicense,
+    Activated = ValidLicense,
+    Expired = InvalidLicense
   }
 }
