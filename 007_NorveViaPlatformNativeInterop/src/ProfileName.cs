@@ -155,6 +155,24 @@ public enum ProfileName
 	KscServerBinding,
 	KdoUpdater,
 	RaVpnProtection,
+	// Appended for the kis.ui settings adapters that name these profiles (native values unknown).
+	HvmMonitorTask,
+	CompromisedAccountsTask,
+	CompromisedAccountsPromoTask,
+	CompromisedBankCardsTask,
+	CompromisedPhoneNumbersTask,
+	CookieNoticeProcessingTask,
+	PatchManagementProfile,
+	PatchManagementTask,
+	GUI,
+	BigFilesScanTask,
+	DuplicatedFilesTask,
+	KdoUploaderTask,
+	RegistryProblemTask,
+	RemoteControlDetectionTask,
+	DntTask,
+	WiFiProtection,
+	LanThreatMonitoringTask,
 	// The name the protection component converter uses for the file antivirus monitor.
 	FileMon = FileAntiVirus
 }

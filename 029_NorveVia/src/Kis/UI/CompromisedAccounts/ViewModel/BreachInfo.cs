@@ -63,7 +63,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.ViewModel
         /// </summary>
         private void SendHoverStatistics()
         {
-            var commandInfo = new CommandInfo(SendHoverStatisticsCommand, source: this);
+            var commandInfo = new CommandInfo(SendHoverStatisticsCommand, nameof(SendHoverStatisticsCommand), this);
             var uiEvent = this._uiEventFactory.CreateClickEvent(commandInfo, default(UiStatisticsFeature));
 
             this._uiEventSender.Send(uiEvent);

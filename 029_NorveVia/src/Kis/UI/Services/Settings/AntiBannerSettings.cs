@@ -6,16 +6,17 @@ namespace NorveVia.Kis.UI.Services.Settings
     using Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
     using Platform.NativeInterop.Eka.Bl;
     using Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiBanner;
-    using Core.Services;
-    using Framework.Guards;
-    using Framework.Log;
+    using NorveVia.UI.Core.Services;
+    using NorveVia.UI.Framework.Guards;
+    using NorveVia.UI.Framework.Log;
     using AntiBanner;
-    using UI.Common.Eka;
-    using UI.Platform.Services.Settings;
-    using UI.Platform.Services.Settings.TaskManager2;
-    using UI.Platform.Services.Settings.TaskManager2.Modifiers;
-    using Framework.Extensions.Collections;
-    using Framework.Extensions.Lists;
+    using NorveVia.UI.Common.Eka;
+    using NorveVia.UI.Platform.Services.Settings;
+    using NorveVia.UI.Platform.Services.Settings.TaskManager2;
+    using NorveVia.UI.Platform.Services.Settings.TaskManager2.Modifiers;
+    using NorveVia.UI.Framework.Extensions.Collections;
+    using NorveVia.UI.Framework.Extensions.Lists;
+    using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 
     /// <summary>
     /// Данные по настройкам Анти-баннера.

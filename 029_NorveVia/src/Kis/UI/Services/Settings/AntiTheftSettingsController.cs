@@ -5,7 +5,7 @@ namespace NorveVia.Kis.UI.Services.Settings
     using Platform.NativeInterop.Eka;
     using Platform.NativeInterop.Eka.AppCore.Facade;
     using Platform.NativeInterop.Eka.Bl;
-    using UI.Platform.Services.Settings;
+    using NorveVia.UI.Platform.Services.Settings;
 
     /// <summary>
     /// Контроллер, управляющий настройками Анти-Вора.

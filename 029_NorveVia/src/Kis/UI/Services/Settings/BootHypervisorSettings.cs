@@ -5,9 +5,10 @@ namespace NorveVia.Kis.UI.Services.Settings
     using Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
     using Platform.NativeInterop.Eka.Bl;
     using Platform.NativeInterop.Eka.SystemInterceptors.HvmMonitorTask;
-    using UI.Platform.Services.Settings;
-    using UI.Platform.Services.Settings.TaskManager2;
-    using UI.Platform.Services.Settings.TaskManager2.Modifiers;
+    using NorveVia.UI.Platform.Services.Settings;
+    using NorveVia.UI.Platform.Services.Settings.TaskManager2;
+    using NorveVia.UI.Platform.Services.Settings.TaskManager2.Modifiers;
+    using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 
     /// <summary>
     /// Данные по настройкам - Hypervisor.

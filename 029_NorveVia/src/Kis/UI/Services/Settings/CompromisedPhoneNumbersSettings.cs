@@ -6,6 +6,7 @@ using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2.Modifiers;
 using System;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 
 namespace NorveVia.Kis.UI.Services.Settings
 {

@@ -5,6 +5,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2.Modifiers;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 using CookieNoticeSettings = NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.CookieNoticeSelector.Settings;
 
 namespace NorveVia.Kis.UI.Services.Settings

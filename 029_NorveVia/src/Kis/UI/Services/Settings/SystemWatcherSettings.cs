@@ -13,6 +13,7 @@ using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2.Modifiers;
 using NorveVia.UI.Framework.Guards;
 using System;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 
 
 namespace NorveVia.Kis.UI.Services.Settings {
