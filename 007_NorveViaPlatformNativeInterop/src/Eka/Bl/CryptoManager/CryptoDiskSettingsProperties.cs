@@ -137,5 +137,20 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager {
 			System.GC.KeepAlive(obj);
 			return (bool)(_var);
 		}
-	}
+			/// <summary>
+		/// The operation running on the vault, a 4-byte value at offset 20 (after IsMounted at 17,
+		/// before the percentage at 24).
+		/// </summary>
+		public unsafe OperationType CurrentOperation {
+			get {
+				uint _var = *((uint*)((nint)m_holder.GetValue() + 20) /* (offset= 20) */ );
+				System.GC.KeepAlive(this);
+				return (OperationType)(_var);
+			}
+			set {
+				*((uint*)((nint)m_holder.GetValue() + 20) /* (offset= 20) */ ) = (uint)(value);
+				System.GC.KeepAlive(this);
+			}
+		}
+}
 }

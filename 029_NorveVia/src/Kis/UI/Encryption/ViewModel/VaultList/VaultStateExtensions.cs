@@ -61,7 +61,7 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel.VaultList
                 case OperationType.None:
                     if (!cryptoDiskSettings.IsMounted) return VaultState.Locked;
                     return IsVaultEmpty(encryptionService, vaultPath) ? VaultState.EmptyVaultOpened : VaultState.NotEmptyVaultOpened;
-                case OperationType.ConvertingCDToVault: 
+                case OperationType.ConvertLegacyCryptoDisk: 
                     return VaultState.ConvertingLegacyCryptoDisk; 
                 default:
                     return VaultState.OtherOperationInProgress;
