@@ -83,8 +83,8 @@ internal sealed class UcpPreinstalledCredentialsRegistrationStep : BaseUcpPreins
 
     protected override void DiscardRegistration(DiscardRegistrationReason reason)
     {
-        // The registration is always discarded as not already finished, whatever the reason.
-        Services.UcpPreinstalledCredentialsRegistration.DiscardRegistration(alreadyFinished: false);
+        // The registration is always discarded as not already finished (so Ucp is not unregistered), whatever the reason.
+        Services.UcpPreinstalledCredentialsRegistration.DiscardRegistration(unregisterUcp: false);
 
         // Удаляем активационный код только в случае, если процесс регистрации был прерван по духой причине, которую нельзя определить.
         // Или в случае любой другой причины, которую не описали условия, что бы уникальные и повторные коды оставались в профиле после отмены сценария.
