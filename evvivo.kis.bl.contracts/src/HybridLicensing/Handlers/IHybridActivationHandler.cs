@@ -11,14 +11,16 @@ using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense;
 using NorveVia.UI.Core.Agreements;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Eka.Optional;
 
 namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
 {
     /// <summary>
-    /// Handler the scenario hands to the UI in the "hybrid activation" state.
+    /// Handler the scenario hands to the UI in the "hybrid activation" state; an Eka-like object, so the UI's
+    /// state-change callbacks (THandler : IUnknownInterface) can take it.
     /// </summary>
-    public interface IHybridActivationHandler
+    public interface IHybridActivationHandler : IUnknownInterface
     {
         ActivationContext GetActivationContext();
     }

@@ -5,6 +5,7 @@ using NorveVia.Kis.BL.Activation;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
+using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
@@ -35,6 +36,11 @@ namespace NorveVia.Kis.BL.Common
         }
 
         public ActivationContext ActivationContext { get; set; }
+
+        /// <summary>
+        /// Answered as EkaLikeObject answers it: by casting this object.
+        /// </summary>
+        T IUnknownInterface.QueryInterface<T>() => (T)(object)this;
 
         public IHybridActivationStateChangedCallback Callback { get; set; }
 
