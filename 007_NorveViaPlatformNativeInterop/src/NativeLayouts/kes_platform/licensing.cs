@@ -7,22 +7,36 @@ namespace kes_platform.licensing
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct CheckLicenseInstanceInfo
     {
-        internal long slot_id;
-        internal int licensing_state;
-        internal long application_info;
-        internal bool is_trial_period_over;
-        internal global::datetime_t trial_expiration_date;
+        // The active license's check record is embedded first: ActiveLicenseCheckInfo reads offset zero.
+        internal check_info_t active_license_check_info;
+        internal check_info_t reserve_license_check_info;
         internal bool trial_has_been_activated;
-        internal long reserve_license_check_info;
+        internal global::datetime_t trial_expiration_date;
+        internal bool is_trial_period_over;
+        internal application_info_t application_info;
+        internal int licensing_state;
+        internal global::eka.types.fb slot_id;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct CheckLicensesInfo
     {
+        // The primary instance is embedded first: PrimaryLicenseInstanceInfo reads offset zero.
+        internal CheckLicenseInstanceInfo PrimaryLicenseInstanceInfo;
+        internal LicenseCheckInfoGetTime PrimaryLicenseInstanceInfoGetTime;
+        internal long SecondaryLicenseInstancesInfo;
+        internal long SecondaryLicenseInstancesInfoGetTime;
+        internal global::eka.types.fb PreinstalledActivationCode;
+        internal uint LicenseState;
+        internal activation_info_t ActivationResults;
+        internal uint SubscriptionStatus;
+        internal bool IsLicenseRenewAvailable;
+        internal license_necessity_t LicenseNecessity;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct CheckLicensesResult
     {
-        internal long PreviousCheckLicensesInfo;
+        internal CheckLicensesInfo PreviousCheckLicensesInfo;
+        internal CheckLicensesInfo CurrentCheckLicensesInfo;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct LicenseCheckInfoGetTime
@@ -41,30 +55,52 @@ namespace kes_platform.licensing
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct app_compat_info_t
     {
+        internal uint app_id;
+        internal global::eka.types.fb app_name;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct app_component_info_t
     {
+        internal uint app_id;
+        internal uint func_level_mask;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct application_info_t
     {
-        internal long app_compat_list;
-        internal long guid_list;
-        internal long product_list;
-        internal long app_list;
-        internal long comp_list;
-        internal int is_release;
-        internal long ver;
-        internal long name;
-        internal int id;
-        internal global::datetime_t app_info_date;
+        internal uint info_type;
+        internal global::eka.types.fb description;
         internal int app_info_ver;
-        internal long description;
+        internal global::datetime_t app_info_date;
+        internal int id;
+        internal global::eka.types.fb name;
+        internal global::eka.types.fb ver;
+        internal int is_release;
+        internal long comp_list;
+        internal long app_list;
+        internal long product_list;
+        internal long guid_list;
+        internal long app_compat_list;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct check_info_t
     {
+        // The key record is embedded first: CheckInfoT.KeyInfo reads offset zero.
+        internal key_info_t m_keyInfo;
+        internal uint m_invalidReason;
+        internal global::eka.datetime_t m_licenseInstallation;
+        internal global::eka.datetime_t m_licenseExpiration;
+        internal int m_daysTillLicenseExpiration;
+        internal subscription_check_info_t m_subscriptionCheckInfo;
+        internal global::eka.datetime_t m_allowedUpdatePeriodBegin;
+        internal global::eka.datetime_t m_allowedUpdatePeriodEnd;
+        internal global::eka.datetime_t m_activationStoringDate;
+        internal int m_daysTillRemoval;
+        internal int m_licUsageDays;
+        internal bool m_refreshNeeded;
+        internal uint m_updaterLevel;
+        internal uint m_protectionLevel;
+        internal int m_checkResult;
+        internal long m_supportedFunctionality;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct component_functionality_t
@@ -73,10 +109,22 @@ namespace kes_platform.licensing
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct component_info_t
     {
+        internal uint id;
+        internal uint func_level;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct customer_information_t
     {
+        // Nine text buffers, as Module1.pme copies them: Company at offset zero.
+        internal global::eka.types.fb m_company;
+        internal global::eka.types.fb m_country;
+        internal global::eka.types.fb m_name;
+        internal global::eka.types.fb m_city;
+        internal global::eka.types.fb m_address;
+        internal global::eka.types.fb m_phone;
+        internal global::eka.types.fb m_fax;
+        internal global::eka.types.fb m_eMail;
+        internal global::eka.types.fb m_site;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct key_additional_info_t
@@ -84,47 +132,53 @@ namespace kes_platform.licensing
         internal long m_dates;
         internal long m_integers;
         internal long m_strings;
+        internal uint m_scheme;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct key_info_t
     {
-        internal long m_image;
-        internal long m_ticketHeaderPkcs7;
-        internal long m_ticketHeaderJson;
-        internal long m_additionalInfo;
-        internal long m_purchaseOrder;
-        internal long m_positionCode;
-        internal int m_category;
-        internal long m_parentSerNum;
-        internal long m_partnerName;
-        internal int m_partnerId;
-        internal int m_salesChannel;
-        internal long m_parentGuid;
-        internal long m_requestGuid;
-        internal long m_companyName;
-        internal bool m_isUpgrade;
-        internal int m_plPos;
-        internal long m_plPosName;
-        internal bool m_hasSupport;
-        internal long m_description;
-        internal long m_customerInfoDetailed;
-        internal long m_subscriptionInfo;
-        internal long m_customerInfo;
-        internal long m_componentFunctionalityList;
-        internal int m_marketSector;
-        internal long m_supportInfo;
-        internal long m_licenseInfo;
-        internal long m_license_object_list;
-        internal long m_productVersion;
-        internal int m_productId;
-        internal int m_appId;
-        internal long m_productName;
-        internal int m_licenseCount;
-        internal global::eka.datetime_t m_expirationDate;
-        internal int m_lifeSpan;
-        internal long m_activationCode;
-        internal long m_id;
+        // KeyInfoT.KeyVersion reads and writes the first four bytes; the fields follow in the wrapper's order.
+        internal int m_keyVersion;
         internal global::eka.datetime_t m_createDate;
+        internal license_id_t m_id;
+        internal global::eka.types.fb m_activationCode;
+        internal uint m_type;
+        internal int m_lifeSpan;
+        internal global::eka.datetime_t m_expirationDate;
+        internal int m_licenseCount;
+        internal global::eka.types.fb m_productName;
+        internal int m_appId;
+        internal int m_productId;
+        internal global::eka.types.fb m_productVersion;
+        internal long m_license_object_list;
+        internal global::eka.types.fb m_licenseInfo;
+        internal global::eka.types.fb m_supportInfo;
+        internal int m_marketSector;
+        internal long m_componentFunctionalityList;
+        internal global::eka.types.fb m_customerInfo;
+        internal subscription_info_t m_subscriptionInfo;
+        internal uint m_ticketExpirationFunctionality;
+        internal uint m_licenseExpirationFunctionality;
+        internal customer_information_t m_customerInfoDetailed;
+        internal global::eka.types.fb m_description;
+        internal bool m_hasSupport;
+        internal global::eka.types.fb m_plPosName;
+        internal int m_plPos;
+        internal bool m_isUpgrade;
+        internal global::eka.types.fb m_companyName;
+        internal global::eka.types.fb m_requestGuid;
+        internal global::eka.types.fb m_parentGuid;
+        internal int m_salesChannel;
+        internal int m_partnerId;
+        internal global::eka.types.fb m_partnerName;
+        internal key_serial_number_t m_parentSerNum;
+        internal int m_category;
+        internal global::eka.types.fb m_positionCode;
+        internal global::eka.types.fb m_purchaseOrder;
+        internal key_additional_info_t m_additionalInfo;
+        internal global::eka.types.fb m_ticketHeaderJson;
+        internal long m_ticketHeaderPkcs7;
+        internal long m_image;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct key_serial_number_t
@@ -137,7 +191,9 @@ namespace kes_platform.licensing
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct license_necessity_t
     {
-        internal long reserve_license_needed;
+        // ActiveLicenseNeeded reads the guid at offset zero.
+        internal global::eka.guid_t active_license_needed;
+        internal global::eka.guid_t reserve_license_needed;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct licensed_object_t
@@ -146,14 +202,31 @@ namespace kes_platform.licensing
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct product_info_t
     {
+        internal uint prod_id;
+        internal global::eka.types.fb prod_name;
+        internal uint prod_major_ver;
+        internal uint public_key_id;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct pub_key_info_t
     {
+        internal uint id;
+        internal global::eka.types.fb account;
+        internal global::eka.types.fb dev_guid;
+        internal global::eka.types.fb pub_str1;
+        internal global::eka.types.fb pub_str2;
+        internal global::eka.types.fb pub_str3;
+        internal global::eka.types.fb pub_str4;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct simulate_info_t
     {
+        // SimulateInfoT.CheckInfosToInstall reads the vector at offset zero.
+        internal long CheckInfosToInstall;
+        internal uint SimulationSource;
+        internal check_info_t CheckInfo;
+        internal uint LicenseCell;
+        internal application_info_t ApplicationInfo;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct subscription_check_info_t
@@ -165,9 +238,19 @@ namespace kes_platform.licensing
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct subscription_info_t
     {
+        internal uint m_endDateType;
+        internal global::eka.datetime_t m_endDate;
+        internal uint m_graceTerm;
+        internal uint m_state;
+        internal global::eka.types.fb m_providerUrl;
+        internal uint m_stateReason;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ticket_id_t
     {
+        // TicketIdT.Id reads the guid at offset zero.
+        internal global::eka.guid_t m_id;
+        internal global::eka.guid_t m_licenseId;
+        internal uint m_sequenceId;
     }
 }

@@ -37,7 +37,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing
             get {
                 // The native text at offset zero is copied into a new managed string on every get,
                 // so the result does not depend on native memory afterwards.
-                string l = new string(Module1.GetTextData((NativeTextBuffer*)(GetNativeValue())));
+                string l = new string(Module1.aavj(&((kes_platform.licensing.customer_information_t*)(GetNativeValue()))->m_company));
                 GC.KeepAlive(this);
                 return (string)(l);
             }

@@ -61,13 +61,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing
                     return false;
                 }
             };
+            // A different wrapper type is never equal, even if its native layout matches.
+            // The pattern variable is read by the comparison below, so it is declared at method level.
+            if (!(obj is CheckLicensesResult other_struct))
             {
-                // A different wrapper type is never equal, even if its native layout matches.
-                if (!(obj is CheckLicensesResult other_struct))
-                {
-                    return false;
-                }
-            };
+                return false;
+            }
             {
                 // Compares both nested infos by value and stops at the first mismatch. Checks are
                 // ordered previous first, then current.
@@ -129,12 +128,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing
                     return false;
                 }
             };
+            // The pattern variable is read by the comparison below, so it is declared at method level.
+            if (!(obj is SimulateInfoT other_struct))
             {
-                if (!(obj is SimulateInfoT other_struct))
-                {
-                    return false;
-                }
-            };
+                return false;
+            }
             {
                 // SequenceEqual compares elements pairwise in order, so the same checks in a
                 // different order count as unequal. Strings are compared with ordinal ==.
