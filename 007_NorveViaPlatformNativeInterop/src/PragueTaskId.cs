@@ -80,5 +80,13 @@ public enum PragueTaskId
 	PlcCheck,
 	SimOnDemand,
 	SimSnapshot,
-	RaVpnProtection
+	RaVpnProtection,
+	AvsRemote,
+	Oas,
+	OasHips,
+	OasUrlAdviser,
+	OasUrlAdviserLight,
+	OasMail,
+	OasMobileMessaging,
+	Pm
 }

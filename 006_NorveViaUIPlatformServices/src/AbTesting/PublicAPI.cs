@@ -293,6 +293,8 @@ namespace NorveVia.UI.Platform.Services.Alerts.Services
         Riskware = 8,
         UnknownSoftware = 9,
         Monitoring = 10,
+        Slient = 11,
+        ExploitPrevention = 12,
     }
     public enum SwAlertType
     {

@@ -87,5 +87,12 @@ namespace NorveVia.Platform.NativeInterop.Details
             => NativeFieldAccess.ReadStructList<T>(holder, offset, size, field);
 
         public static void RedirectStr(this IStructHolder holder, string value, ulong offset, ulong size) => NativePragueString.Write(value, Field(holder, offset));
+
+        // The embedded struct and the inline vector of structs of the HIPS settings: views on the owner's memory at the offset.
+        public static T GetOrCreatePragueStruct<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
+            => NativeFieldAccess.ReadStruct<T>(holder, offset, size, field);
+
+        public static IExtendedList<T> GetOrCreateExtendedList<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
+            => NativeFieldAccess.ReadStructList<T>(holder, offset, size, field);
     }
 }

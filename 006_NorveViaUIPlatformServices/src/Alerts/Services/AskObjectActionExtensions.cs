@@ -20,7 +20,7 @@ namespace NorveVia.UI.Platform.Services.Alerts.Services
 		{
 			// A zero timeout means the alert has no time limit; any other value is in
 			// milliseconds, so 30000 gives 30 seconds.
-			return askObjectAction.AskObjectAction6 == 0 ? TimeSpan.MaxValue : TimeSpan.FromMilliseconds( askObjectAction.AskObjectAction6 );
+			return askObjectAction.Reserved0 == 0 ? TimeSpan.MaxValue : TimeSpan.FromMilliseconds( askObjectAction.Reserved0 );
 		}
 
 		public static bool IsHighDanger( [NotNull] this AskObjectAction askObjectAction )
@@ -110,8 +110,8 @@ namespace NorveVia.UI.Platform.Services.Alerts.Services
 
 				case DetectType.PasswordProtectedExe:
 					return askObjectAction.IsHighDanger()
-						? DetectGroup.PasswordProtectedContainer
-						: DetectGroup.SuspiciousPasswordProtectedContainer;
+						? DetectGroup.PasswordProtected
+						: DetectGroup.PasswordProtectedMediumDanger;
 
 				// For Malware, the group depends on danger: high danger gives Malware, and
 				// anything lower gives UnknownSoftware.
@@ -170,7 +170,7 @@ namespace NorveVia.UI.Platform.Services.Alerts.Services
 
 		public static bool IsRollback( [NotNull] this AskObjectAction askObjectAction )
 		{
-			return askObjectAction.ActionsMask.HasFlag( ActionId.Undo );
+			return askObjectAction.ActionsMask.HasFlag( ActionId.Rollback );
 		}
 
 		public static bool IsDisinfectionFailed( [NotNull] this AskObjectAction askObjectAction )
@@ -291,9 +291,9 @@ namespace NorveVia.UI.Platform.Services.Alerts.Services
 
 			switch ( askObjectAction.GetDetectGroup() )
 			{
-				case DetectGroup.SuspiciousObject:
+				case DetectGroup.MalwareMediumDanger:
 				case DetectGroup.UnknownSoftware:
-				case DetectGroup.SuspiciousPasswordProtectedContainer:
+				case DetectGroup.PasswordProtectedMediumDanger:
 				case DetectGroup.Adware:
 				case DetectGroup.Pornware:
 					return AlertSeverity.Medium;
@@ -360,9 +360,9 @@ namespace NorveVia.UI.Platform.Services.Alerts.Services
 			// special-category check.
 			switch ( askObjectAction.GetDetectGroup() )
 			{
-				case DetectGroup.SuspiciousObject:
+				case DetectGroup.MalwareMediumDanger:
 				case DetectGroup.UnknownSoftware:
-				case DetectGroup.SuspiciousPasswordProtectedContainer:
+				case DetectGroup.PasswordProtectedMediumDanger:
 				case DetectGroup.Adware:
 				case DetectGroup.Pornware:
 					return AlertSeverity.Medium;

@@ -409,6 +409,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
                 return value;
             }
         }
+
+        /// <summary>
+        /// A new native record of this struct, which the application control fills for a module.
+        /// </summary>
+        public ExecutableInfo()
+        {
+        }
     }
 }
 

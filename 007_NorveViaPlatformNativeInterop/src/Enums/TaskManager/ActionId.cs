@@ -36,4 +36,6 @@ public enum ActionId
     /// </summary>
     AddExclude              = 131072,
     PutIntoSandbox          = 262144,
+    CALL_STORAGE_DISINFECT_AND_RESTART     = 524288,
+    CALL_STORAGE_DISINFECT_WITHOUT_RESTART = 1048576,
 }

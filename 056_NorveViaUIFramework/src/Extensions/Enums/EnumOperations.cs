@@ -83,6 +83,11 @@ namespace NorveVia.UI.Framework.Extensions.Enums
         }
 
         /// <summary>
+        /// The enum value with the number of a native uint field, declared or not.
+        /// </summary>
+        public static TEnum Cast<TEnum>(this uint value) where TEnum : struct, Enum => Cast<TEnum>((IConvertible)value);
+
+        /// <summary>
         /// The member of <typeparamref name="TEnum"/> with the value, or <paramref name="defaultValue"/>
         /// when none is declared.
         /// </summary>

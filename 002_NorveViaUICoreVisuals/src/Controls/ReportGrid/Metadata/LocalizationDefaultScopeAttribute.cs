@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using NorveVia.UI.Core.Localization.Resources;
 
 namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata
@@ -21,6 +22,20 @@ namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata
         /// </summary>
         public LocalizationDefaultScopeAttribute()
         {
+        }
+
+        /// <summary>
+        /// For a scope named by a member of a localization-file enum (the report rows' ReportLocFiles),
+        /// whose field names the file through an attribute with a LocFile property.
+        /// </summary>
+        public LocalizationDefaultScopeAttribute(object scopeFile)
+        {
+            if (scopeFile == null) throw new ArgumentNullException(nameof(scopeFile));
+            var field = scopeFile.GetType().GetField(scopeFile.ToString());
+            Scope = field?.GetCustomAttributes(false)
+                         .Select(a => a.GetType().GetProperty("LocFile")?.GetValue(a) as string)
+                         .FirstOrDefault(file => file != null)
+                    ?? throw new ArgumentException($"{scopeFile} names no localization file.", nameof(scopeFile));
         }
 
         public string Scope { get; private set; }

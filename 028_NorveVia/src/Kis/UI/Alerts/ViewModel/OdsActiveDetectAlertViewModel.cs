@@ -35,7 +35,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
         /// When category 1004 is present, the group is MonitoringSoftware whatever GetDetectGroup
         /// returns, including groups other than RiskWare.
         /// </summary>
-        public DetectGroup DetectGroup => IsMonitoringSoftware ? DetectGroup.MonitoringSoftware : AskObjectAction.GetDetectGroup();
+        public DetectGroup DetectGroup => IsMonitoringSoftware ? DetectGroup.Monitoring : AskObjectAction.GetDetectGroup();
         public string DetectName => AskObjectAction.DetectName;
         public string ObjectName => AskObjectAction.ObjectName;
 

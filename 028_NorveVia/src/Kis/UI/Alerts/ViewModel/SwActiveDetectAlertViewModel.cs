@@ -39,9 +39,9 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
             // group that is already MonitoringSoftware stays as it is, and any other group is kept
             // even with 1004 present.
             DetectGroup dg = AskObjectAction.GetDetectGroup();
-            DetectGroup = (dg == DetectGroup.MonitoringSoftware ||
-                           (dg == DetectGroup.RiskWare && AskObjectAction.Categories.Contains(1004u)))
-                ? DetectGroup.MonitoringSoftware
+            DetectGroup = (dg == DetectGroup.Monitoring ||
+                           (dg == DetectGroup.Riskware && AskObjectAction.Categories.Contains(1004u)))
+                ? DetectGroup.Monitoring
                 : dg;
 
             // Logs the raw group from the action, not the mapped one. Categories are joined with

@@ -101,7 +101,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel
       ApplicationRulesEdit.PermissionChange permissionChange)
     {
       // Listeners are called in subscription order. One that throws stops the ones after it.
-      this._permissionChangedEventListeners.ForEach((System.Action<IPermissionChangedEventListener>) (listener => listener.ProcessPermissionChanged((object) this, permissionChange)));
+      this._permissionChangedEventListeners.ForEach((System.Action<IPermissionChangedEventListener>) (listener => listener.ProcessPermissionChanged(this, permissionChange)));
     }
   }
 }

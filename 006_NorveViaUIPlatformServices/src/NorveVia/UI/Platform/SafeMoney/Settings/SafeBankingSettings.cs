@@ -28,7 +28,7 @@ namespace NorveVia.UI.Platform.SafeMoney.Settings
             TaskModifiersHolder taskSettingModifiersHolder,
             Lazy<ISettingsSavedNotifier> settingsSavedNotifier,
             IIdentityProvider identityProvider) :
-            base(settingsKind, statistics, taskManager, configurationEventsSubscription, ProfileNameConverter.NativeNameToString(ProfileName.PN_SAFEBANKING), taskSettingModifiersHolder, settingsSavedNotifier)
+            base(settingsKind, statistics, taskManager, configurationEventsSubscription, ProfileNameConverter.NativeNameToString(ProfileName.SafeMoney), taskSettingModifiersHolder, settingsSavedNotifier)
         {
             // The SID is read once here, so this instance keeps using it even if the current user
             // changes later.

@@ -27,7 +27,7 @@ public sealed class HipsActiveDetectAlertViewModel : ActiveDetectViewModelBase
         var rawDetectGroup = AskObjectAction.GetDetectGroup();
         // The group becomes MonitoringSoftware only when it is Adware and the categories include
         // 1004. Any other case keeps the raw group. IsMonitoringSoftware depends on this.
-        DetectGroup = rawDetectGroup is DetectGroup.Adware && AskObjectAction.Categories.Contains(1004u) ? DetectGroup.MonitoringSoftware : rawDetectGroup;
+        DetectGroup = rawDetectGroup is DetectGroup.Adware && AskObjectAction.Categories.Contains(1004u) ? DetectGroup.Monitoring : rawDetectGroup;
         // Logs the raw group, not the remapped one, with the categories comma-joined, e.g. {3,
         // 1004} gives "3,1004". This lets the remap decision be traced.
         AlertTracer.TraceProcessingInformation(AskObjectAction, "DetectGroup={0}, Categories={1}", rawDetectGroup, string.Join(",", AskObjectAction.Categories));
@@ -35,7 +35,7 @@ public sealed class HipsActiveDetectAlertViewModel : ActiveDetectViewModelBase
     }
     
     /// <summary>Gets a value indicating whether threat is Monitoring Software</summary>
-    public bool IsMonitoringSoftware => DetectGroup is DetectGroup.MonitoringSoftware;
+    public bool IsMonitoringSoftware => DetectGroup is DetectGroup.Monitoring;
     
     /// <summary>Gets command, that shows the help topic about the detected monitoring software</summary>
     public ICommand ShowMoreInfoCommand { get; private set; }
