@@ -177,8 +177,8 @@ namespace NorveVia.UI.Platform.Services
         public void Start()
         {
             RequestStateChange(
-                TaskRequestState.Running,
-                DelayFlags.Default);
+                TaskRequestState.Run,
+                DelayFlags.None);
         }
 
         /// <summary>
@@ -187,8 +187,8 @@ namespace NorveVia.UI.Platform.Services
         public void Stop()
         {
             RequestStateChange(
-                TaskRequestState.Stopped,
-                DelayFlags.Default);
+                TaskRequestState.Stop,
+                DelayFlags.None);
         }
 
         /// <summary>
@@ -197,8 +197,8 @@ namespace NorveVia.UI.Platform.Services
         public void Pause()
         {
             RequestStateChange(
-                TaskRequestState.Paused,
-                DelayFlags.Default);
+                TaskRequestState.Pause,
+                DelayFlags.None);
         }
 
         /// <summary>
@@ -206,11 +206,11 @@ namespace NorveVia.UI.Platform.Services
         /// </summary>
         public void Resume()
         {
-            // Same target state as Start, but requested with V1V2Mode instead of the default
+            // Same target state as Start, but requested with ContinueProfiles instead of the default
             // flags.
             RequestStateChange(
-                TaskRequestState.Running,
-                DelayFlags.V1V2Mode);
+                TaskRequestState.Run,
+                DelayFlags.ContinueProfiles);
         }
 
         /// <summary>
@@ -292,16 +292,16 @@ namespace NorveVia.UI.Platform.Services
         /// </summary>
         public PragueErrorCode ApplySettings(Cfg cfg)
         {
-            // Returns TaskDeleted instead of calling native once deletion has begun, whether it
+            // Returns NoSuchObject instead of calling native once deletion has begun, whether it
             // was started here or reported by the product.
             if (_deleting)
             {
                 TraceError("task has been deleted", nameof(ApplySettings));
-                return PragueErrorCode.TaskDeleted;
+                return PragueErrorCode.NoSuchObject;
             }
 
             var result = _taskManager.SetProfileInfo(_profileName, _profileNativeName, cfg);
-            if (result != PragueErrorCode.Success)
+            if (result != PragueErrorCode.Ok)
             {
                 TraceError("SetProfileInfo returns error: {0}", nameof(ApplySettings), result);
             }

@@ -10,6 +10,7 @@ namespace NorveVia.UI.Platform.Services
 	using NorveVia.UI.Framework.Log;
 	using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 	using NorveVia.UI.Platform.Services.Settings;
+	using Structs = NorveVia.Platform.NativeInterop.Structs;
 
 	/// <summary>
 	/// Basic profile task class.
@@ -77,18 +78,18 @@ namespace NorveVia.UI.Platform.Services
 		/// <param name="cfg">New cfg for profile</param>
 		public PragueErrorCode ApplySettings(Structs.Cfg cfg)
 		{
-			// Once deletion has been requested, settings are refused with eNoSuchObject and the
+			// Once deletion has been requested, settings are refused with NoSuchObject and the
 			// task manager is not called.
 			if (_deleting)
 			{
 				TraceError("task has been deleted", nameof(ApplySettings));
-				return PragueErrorCode.eNoSuchObject;
+				return PragueErrorCode.NoSuchObject;
 			}
 
 			// The result code is returned to the caller even on failure; the trace is the only
 			// side effect of an error.
 			var result = _taskManager.SetProfileInfo(_profileName, _profileNativeName, cfg);
-			if (result != PragueErrorCode.eOk)
+			if (result != PragueErrorCode.Ok)
 			{
 				TraceError("SetProfileInfo returns error: {0}", nameof(ApplySettings), result);
 			}
@@ -124,7 +125,7 @@ namespace NorveVia.UI.Platform.Services
 		public bool IsProfileDeleting => _deleting;
 
 		/// <summary> Executes profile </summary>
-		public void Start() => RequestStateChange(TaskRequestState.Start, DelayFlags.None);
+		public void Start() => RequestStateChange(TaskRequestState.Run, DelayFlags.None);
 
 		/// <summary> Aborts profile execution </summary>
 		public void Stop() => RequestStateChange(TaskRequestState.Stop, DelayFlags.None);
@@ -133,7 +134,7 @@ namespace NorveVia.UI.Platform.Services
 		public void Pause() => RequestStateChange(TaskRequestState.Pause, DelayFlags.None);
 
 		/// <summary> Resume profile execution </summary>
-		public void Resume() => RequestStateChange(TaskRequestState.Start, DelayFlags.ContinueProfiles);
+		public void Resume() => RequestStateChange(TaskRequestState.Run, DelayFlags.ContinueProfiles);
 
 		/// <summary> Changes the task state </summary>
 		/// <param name="state">New state of profile</param>
@@ -151,7 +152,7 @@ namespace NorveVia.UI.Platform.Services
 			}
 
 			// The outcome is only traced here and never reported back to the caller.
-			_taskManager.TrySetProfileState(_profileNativeName, state, flags, ref pragueResult);
+			_taskManager.TrySetProfileState(_profileNativeName, state, flags, out pragueResult);
 			TraceInfo("set profile state to {0} state result {1}", nameof(RequestStateChange), state, pragueResult);
 		}
 

@@ -35,6 +35,12 @@ namespace NorveVia.Platform.NativeInterop
 
         TaskAlreadyRunning = unchecked((int)0xA9960001),
 
-        LogonFailed = unchecked((int)0x80017006)
+        LogonFailed = unchecked((int)0x80017006),
+
+        /// <summary>
+        /// The profile is gone (a deleted profile's helper answers with it). No value is given
+        /// anywhere; it takes the next free failure code.
+        /// </summary>
+        NoSuchObject = unchecked((int)0x80017007)
     }
 }

@@ -62,7 +62,7 @@ public static class TaskSessionExtensions
 		}
 
 		return state.State != TaskExecutionState.Paused &&
-			   state.State != TaskExecutionState.Finished;
+			   state.State != TaskExecutionState.Stopped;
 	}
 
 	public static bool IsPaused(this TaskState state)
@@ -77,7 +77,7 @@ public static class TaskSessionExtensions
 
 	public static bool IsFinished(this TaskState state)
 	{
-		return state.State == TaskExecutionState.Finished && state.Reason != TaskStateReason.NeverRun; // state is NeverRun for tasks in Finished state if the task has never run
+		return state.State == TaskExecutionState.Stopped && state.Reason != TaskStateReason.NeverRun; // state is NeverRun for tasks in Finished state if the task has never run
 	}
 
 	public static bool IsCompleted(this TaskState state)

@@ -164,7 +164,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
             CreateNew = 0,
             OpenExisting,
             OpenAlways,
-            LegacyRestartPrevious
+            LegacyRestartPrevious,
+            // The two below are given no value anywhere; they take the next free values.
+            CreateNewSessionAlways,
+            SharedSession
         }
     }
 
@@ -288,7 +291,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
         Request = 0,
         NeverRun,
         Completed,
-        Failed
+        Failed,
+        // Given no value anywhere; it takes the next free value.
+        RaiseAnUnexpectedError
     }
 
     /// <summary>

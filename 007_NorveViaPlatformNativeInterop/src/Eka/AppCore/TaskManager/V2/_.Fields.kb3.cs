@@ -144,7 +144,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
     {
         public TaskExecutionState State => (TaskExecutionState)TaskRecordFields.U32(this, 0);
 
-        public TaskStateReason Reason => (TaskStateReason)TaskRecordFields.U32(this, 4);
+        public TaskStateReason Reason
+        {
+            get => (TaskStateReason)TaskRecordFields.U32(this, 4);
+            set => TaskRecordFields.SetU32(this, 4, (uint)value);
+        }
 
         public ResultCode ResultCode => (ResultCode)TaskRecordFields.U32(this, 8);
     }
