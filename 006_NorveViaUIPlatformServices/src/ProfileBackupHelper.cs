@@ -174,14 +174,15 @@ namespace NorveVia.UI.Platform.Services
 
                     TraceInfo(
                         "Get profile info for {0}, State={1},  StorageGUID={2} Backup.ID={3} Backup.Name='{4}' completion: {5}%, start time {6}, finish time {7}",
+                        nameof(GetSettings),
                         _profileNativeName,
                         (ProfileState)profile.state,
                         settings?.StorageGUID,
                         settings?.Backup?.ID,
                         settings?.Backup?.Name,
-                        profile.statistics.Completion,
-                        profile.statistics.StartTime.IsValidTime() ? profile.statistics.StartTime.DateTimeFrom().ToLocalTimeSafe() : default,
-                        profile.statistics.FinishTime.IsValidTime() ? profile.statistics.FinishTime.DateTimeFrom().ToLocalTimeSafe() : default);
+                        ((TaskStatistics)profile.statistics).Completion,
+                        ((TaskStatistics)profile.statistics).StartTime.IsValidTime() ? ((TaskStatistics)profile.statistics).StartTime.DateTimeFrom().ToLocalTimeSafe() : default,
+                        ((TaskStatistics)profile.statistics).FinishTime.IsValidTime() ? ((TaskStatistics)profile.statistics).FinishTime.DateTimeFrom().ToLocalTimeSafe() : default);
                 }
                 else
                 {

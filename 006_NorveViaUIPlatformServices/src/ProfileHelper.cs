@@ -5,6 +5,7 @@ namespace NorveVia.UI.Platform.Services
     using System.Globalization;
     using System.Windows.Threading;
     using Framework.DateTimes;
+    using Framework.Extensions.DateTimes;
     using Framework.Guards;
     using Framework.InterpolatedStringHandlers;
     using Framework.Log;
@@ -30,7 +31,7 @@ namespace NorveVia.UI.Platform.Services
         private readonly ITaskManager _taskManager;
         private readonly string _profileNativeName;
         private readonly ProfileName _profileName;
-        private readonly PrefixedComponentTracer _tracer;
+        private readonly ComponentTracer _tracer;
         private volatile bool _deleting;
         private BackupStatistics _statisticsCache;
         private Cfg _settingsCache;
@@ -68,7 +69,7 @@ namespace NorveVia.UI.Platform.Services
             ITaskManager taskManager,
             IProfileProductEvents productEvents,
             string profileNativeName,
-            PrefixedComponentTracer tracer,
+            ComponentTracer tracer,
             Core.Navigation.IdleStateProvider idleStateProvider)
         {
             Guard.ArgumentIsNotNull(productEvents);
@@ -280,9 +281,9 @@ namespace NorveVia.UI.Platform.Services
                     settings?.StorageGUID,
                     settings?.Backup?.ID,
                     settings?.Backup?.Name,
-                    profile.statistics.Completion,
-                    DateTimeConverter.IsValidTime(profile.statistics.StartTime) ? DateTimeConverter.DateTimeFrom(profile.statistics.StartTime).FromUtcTimeToLocalTime() : default,
-                    DateTimeConverter.IsValidTime(profile.statistics.FinishTime) ? DateTimeConverter.DateTimeFrom(profile.statistics.FinishTime).FromUtcTimeToLocalTime() : default);
+                    ((TaskStatistics)profile.statistics).Completion,
+                    DateTimeConverter.IsValidTime(((TaskStatistics)profile.statistics).StartTime) ? DateTimeConverter.DateTimeFrom(((TaskStatistics)profile.statistics).StartTime).ToLocalTimeSafe(treatUnspecifiedAsUtc: true) : default,
+                    DateTimeConverter.IsValidTime(((TaskStatistics)profile.statistics).FinishTime) ? DateTimeConverter.DateTimeFrom(((TaskStatistics)profile.statistics).FinishTime).ToLocalTimeSafe(treatUnspecifiedAsUtc: true) : default);
                 return _settingsCache = cfg;
             }
         }

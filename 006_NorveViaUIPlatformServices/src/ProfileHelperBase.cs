@@ -159,7 +159,7 @@ namespace NorveVia.UI.Platform.Services
 		/// <summary> Trace with hashcode </summary>
 		/// <param name="method">Name of traced method</param>
 		[Conditional("TRACE")]
-		protected void TraceInfo(string method)
+		protected void TraceInfo([CallerMemberName] string? method = null)
 		{
 			if (ComponentTracer.CanTraceInfo)
 			{
@@ -195,6 +195,20 @@ namespace NorveVia.UI.Platform.Services
 					$"hc={GetHashCode()} " +
 					$"Task {_profileNativeName} " +
 					$"{string.Format(CultureInfo.InvariantCulture, format, args!)}");
+			}
+		}
+
+		/// <summary> Trace with hashcode, without the method name</summary>
+		/// <param name="format">Format string</param>
+		/// <param name="args">Format params</param>
+		[Conditional("TRACE")]
+		protected void TraceInfo(string format, params object[]? args)
+		{
+			if (ComponentTracer.CanTraceInfo)
+			{
+				_tracer.TraceInformation(
+					$"ProfileHelper hc={GetHashCode()} Task {_profileNativeName} " +
+					string.Format(CultureInfo.InvariantCulture, format, args!));
 			}
 		}
 

@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop
     /// <summary>
     /// The 32-bit value is widened and goes through the same conversion as DateTimeFromUnixTime64.
     /// </summary>
-    public static System.DateTime DateTimeFrom(uint unixTime)
+    public static System.DateTime DateTimeFrom(this uint unixTime)
     {
       return Details.TimeConversion.ConvertToDateTime((ulong)unixTime);
     }
@@ -51,7 +51,7 @@ namespace NorveVia.Platform.NativeInterop
     /// <summary>
     /// Both zero and the invalid marker count as no time.
     /// </summary>
-    public static bool IsValidTime(uint unixTime)
+    public static bool IsValidTime(this uint unixTime)
     {
       return unixTime != 0u && unixTime != Details.TimeConversion.InvalidUnixTime();
     }

@@ -101,3 +101,4 @@ namespace NorveVia.UI.Framework.Eventing { internal static class NamespaceDoc { 
 namespace NorveVia.UI.Framework.DataBinding { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Attributes { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Extensions.Logging { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.View.ViewModel { internal static class NamespaceDoc { } }

@@ -110,5 +110,14 @@ namespace NorveVia.Platform.NativeInterop.Details
         {
             ActualValue = value;
         }
+
+        /// <summary>
+        /// A new wrapper of the same type over the same holder, so it reads and writes the same
+        /// native struct (as the other wrappers' ShallowCopy).
+        /// </summary>
+        public IUnknownStruct ShallowCopy()
+        {
+            return (IUnknownStruct)MemberwiseClone();
+        }
     }
 }

@@ -176,5 +176,16 @@ namespace NorveVia.UI.Framework.Extensions.Enumerables
             var comparer = EqualityComparer<T>.Default;
             return source.IndexOf(item => comparer.Equals(item, value));
         }
+
+        /// <summary>
+        /// The items in consecutive chunks of <paramref name="chunkSize"/>, the last one shorter when
+        /// the count does not divide; read lazily, one chunk at a time.
+        /// </summary>
+        public static IEnumerable<IEnumerable<T>> ToChunks<T>(this IEnumerable<T> source, int chunkSize)
+        {
+            Guard.ArgumentIsNotNull(source);
+
+            return source.Chunk(chunkSize);
+        }
     }
 }

@@ -117,6 +117,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
         // The principal follows the common request fields, whose record size the code does not give;
         // it is taken to start 64 bytes in.
         public unsafe PrincipalInfo PrincipalInfo => new PrincipalInfo(m_holder, TaskRecordFields.At(this, 64));
+
+        /// <summary>The issue time as the task base stamps it; the record holds it as a file time.</summary>
+        public new DateTime IssuedTime
+        {
+            get => DateTime.FromFileTime((long)base.IssuedTime);
+            set => base.IssuedTime = (ulong)value.ToFileTime();
+        }
     }
 
     public partial class TaskPoliciedConfiguration
