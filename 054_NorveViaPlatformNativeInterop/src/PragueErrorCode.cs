@@ -45,6 +45,12 @@ namespace NorveVia.Platform.NativeInterop
 
         prague_error_stop_process = NoDeciders,
 
-        prague_error_skip_next_handlers = False
+        prague_error_skip_next_handlers = False,
+
+        /// <summary>
+        /// The profile is gone (a deleted profile's helper answers with it). No value is given
+        /// anywhere; it takes the next free failure code.
+        /// </summary>
+        NoSuchObject = unchecked((int)0x80017007)
     }
 }
