@@ -93,6 +93,11 @@ namespace NorveVia.UI.Core.Times
         /// The names under which the browser load timeout provider reads the registration form timeouts.
         /// </summary>
         BrowserLoadTimeoutShort = KartRegistrationFormLoadTimeout,
-        BrowserLoadTimeoutLong = KartRegistrationFormLoadTimeoutLong
+        BrowserLoadTimeoutLong = KartRegistrationFormLoadTimeoutLong,
+
+        /// <summary>
+        /// The pause a check step waits after the user's action before it looks at its state again.
+        /// </summary>
+        UserActionDelay = StatisticsUpdateLinearInterval + 1
     }
 }

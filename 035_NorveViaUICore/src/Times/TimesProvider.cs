@@ -181,6 +181,10 @@ public sealed class TimesProvider : ITimesProvider
         {
             TimeId.StatisticsUpdateLinearInterval,
             TimeSpan.FromSeconds(1)
+        },
+        {
+            TimeId.UserActionDelay,
+            TimeSpan.FromSeconds(1)
         }
     };
 }

@@ -162,6 +162,16 @@ namespace NorveVia.Platform.UI.Shell.Services
         LargeFilesCleaner,
         DuplicatesCleaner,
 
+        // Further features that the feature tiles and services name.
+        CheckPhoneNumber,
+        Settings,
+        ActiveFirewall,
+        AntispamForOutlook,
+
+        // The premium features whose availability PremiumFeaturesAvailabilityProvider watches.
+        BankCardCheck,
+        IdentityShieldYearAntitheft,
+
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

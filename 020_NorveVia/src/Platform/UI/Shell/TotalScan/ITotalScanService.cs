@@ -18,6 +18,15 @@ namespace NorveVia.Platform.UI.Shell.TotalScan
         DuplicateFiles,
         BigFiles,
         QuickScan,
+        DatabaseUpdater,
+
+        // Other spellings that TotalScanTasksTypeCollectionProvider uses for members above: the same
+        // step, the same value.
+        UnusedAppsScan = UnUsedApp,
+        CompromisedAccountsScan = CompromisedAccounts,
+        CompromisedPhoneNumbersScan = CompromisedPhoneNumber,
+        DuplicateFilesScan = DuplicateFiles,
+        BigFilesScan = BigFiles,
     }
 
     /// <summary>
@@ -30,7 +39,11 @@ namespace NorveVia.Platform.UI.Shell.TotalScan
         Success,
         Warning,
         Error,
-        Info
+        Info,
+        Idle,
+        None,
+        Done,
+        Disabled
     }
 
     /// <summary>
