@@ -41,6 +41,12 @@ namespace NorveVia.Platform.NativeInterop
         /// The profile is gone (a deleted profile's helper answers with it). No value is given
         /// anywhere; it takes the next free failure code.
         /// </summary>
-        NoSuchObject = unchecked((int)0x80017007)
+        NoSuchObject = unchecked((int)0x80017007),
+
+        /// <summary>
+        /// Settings applied to a task that was started by force; callers count it as success. No
+        /// value is given anywhere; it takes the next free success code.
+        /// </summary>
+        TaskForceStarted = unchecked(0x00000004)
     }
 }

@@ -309,6 +309,17 @@ namespace NorveVia.UI.Framework.Guards
             return true;
         }
 
+        public static bool IsNotNullOrWhiteSpace(string value, string message = null, string paramName = null)
+        {
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                Report(message ?? (paramName != null ? $"{paramName} is null or white space." : "Value is null or white space."));
+                return false;
+            }
+
+            return true;
+        }
+
         public static bool IsInstanceOfType<T>(object obj, string message = null, string paramName = null)
         {
             if (obj is T)

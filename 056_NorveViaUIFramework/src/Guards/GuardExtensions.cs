@@ -30,6 +30,9 @@ namespace NorveVia.UI.Framework.Guards
         public static string EnsureArgumentIsNotNullOrWhiteSpace(this string value, string message = null, string paramName = null)
             => Guard.EnsureArgumentIsNotNullOrWhiteSpace(value, message, paramName);
 
+        public static bool IsNotNullOrWhiteSpace(this string value, string message, string paramName = null)
+            => Guard.IsNotNullOrWhiteSpace(value, message, paramName);
+
         public static TCollection EnsureArgumentCollectionIsNotNullOrEmpty<TCollection>(this TCollection collection, string message = null, string paramName = null)
             where TCollection : System.Collections.IEnumerable
             => Guard.EnsureArgumentCollectionIsNotNullOrEmpty(collection, message, paramName);

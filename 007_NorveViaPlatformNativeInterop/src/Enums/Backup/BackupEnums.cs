@@ -24,5 +24,7 @@ public enum RestoreConflictOption : uint
 {
     AskMe,
     Skip,
-    Cancel
+    Cancel,
+    // The restore task's default: replace without asking (no value given; the next free one).
+    NoAskReplace
 }

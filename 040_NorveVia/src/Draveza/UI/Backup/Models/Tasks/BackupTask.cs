@@ -46,7 +46,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks
         /// task processing status reporting.
         /// </summary>
         public BackupTaskStage ProgressStage =>
-            IsPaused ? BackupTaskStage.Pause : Statistics.Stage;
+            IsPaused ? BackupTaskStage.Paused : (BackupTaskStage)Statistics.Stage;
 
         /// <summary>
         /// Reads the settings on every access, unlike TaskOwner, which is cached.
@@ -69,7 +69,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks
             return $"TaskName='{TaskName}' (Profile={ProfileName} BackupId={BackupId} StorageId={StorageId}), State={TaskState}";
         }
 
-        protected override ProfileName BaseProfile => ProfileName.eProfileName_backup;
+        protected override ProfileName BaseProfile => NorveVia.Platform.NativeInterop.ProfileName.Backup;
 
         /// <summary>
         /// Requires Storage to be set, so tasks built with the constructor that takes no storage

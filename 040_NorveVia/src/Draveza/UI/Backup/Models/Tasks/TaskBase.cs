@@ -144,15 +144,15 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks
 
         public bool IsActive => IsRunning && !IsStopping;
 
-        public bool IsStopping => State == ProfileState.PROFSTATE_RUNNING_AND_STOPPING;
+        public bool IsStopping => State == ProfileState.Stopping;
 
-        public bool IsCompleted => State == ProfileState.PROFSTATE_COMPLETED;
+        public bool IsCompleted => State == ProfileState.Completed;
 
-        public bool IsPaused => State == ProfileState.PROFSTATE_RUNNING_AND_PAUSED;
+        public bool IsPaused => State == ProfileState.Paused;
 
-        public bool IsStopped => State == ProfileState.PROFSTATE_STOPPED;
+        public bool IsStopped => State == ProfileState.Stopped;
 
-        public bool IsFailed => State == ProfileState.PROFSTATE_STOPPED_WITH_ERRORS;
+        public bool IsFailed => State == ProfileState.Failed;
 
         public bool IsFinished => State.IsFinished();
 
@@ -347,8 +347,8 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks
             // UnexpectedValueException to the caller.
             return res switch
             {
-                PragueErrorCode.E_OPERATION_CANCELLED => BackupError.OperationCancelled,
-                PragueErrorCode.SUCCEEDED => BackupError.Ok,
+                PragueErrorCode.OperationCancelled => BackupError.OperationCancelled,
+                PragueErrorCode.Ok => BackupError.Ok,
                 _ => throw new UnexpectedValueException(res)
             };
         }

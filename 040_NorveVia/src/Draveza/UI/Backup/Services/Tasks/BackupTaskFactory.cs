@@ -54,7 +54,7 @@ namespace NorveVia.Kis.UI.Backup.Services.Tasks
 			// Each call clones the sync profile into a new permanent profile, so two calls yield
 			// two independent tasks; the task is then bound by the clone's name rather than by the
 			// template name.
-			var profile = _taskManager.CloneToPermanentProfile<Profile>(ProfileName.FileSyncProfile);
+			var profile = _taskManager.CloneToPermanentProfile<Profile>(ProfileName.Backup);
 			_tracer.TraceInformation($"Create backup task. ProfileName={profile.name}, eventsDeleted={profile.eventsDeleted}, id={profile.id}, state={profile.state}");
 			// This overload passes the storage explicitly, unlike the existing-profile overloads,
 			// which leave the storage to the task itself.
@@ -114,7 +114,7 @@ namespace NorveVia.Kis.UI.Backup.Services.Tasks
 
 			// A temporary profile is used because this restore task exists only to carry the
 			// backup name, ID and storage link; what is returned is an identifier, not the task.
-			var profile = _taskManager.CloneToTemporaryProfile<Profile>(ProfileName.FileRestoreProfile);
+			var profile = _taskManager.CloneToTemporaryProfile<Profile>(ProfileName.RestoreBackup);
 			_tracer.TraceInformation($"Create restore task by backup task: name={profile.name}, taskName={taskName}, backupId={backupId}, storageId={storageId}");
 			// GuardedSingle expects exactly one storage whose StorageId matches, compared
 			// case-insensitively, so the ID passed in may differ in case from the stored one.

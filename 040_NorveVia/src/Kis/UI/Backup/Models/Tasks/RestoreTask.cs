@@ -84,7 +84,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks
 
         public override string ToString() => $"Restore task. ProfileName={ProfileName}, Id={BackupId}";
 
-        protected override ProfileName BaseProfile => ProfileName.FILESYNCGuiRestoreProfile;
+        protected override ProfileName BaseProfile => NorveVia.Platform.NativeInterop.ProfileName.RestoreBackup;
 
         /// <summary>
         /// Renaming is not supported because restore tasks are one-off and never saved.
@@ -123,7 +123,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks
             settings.restoreFileIds.AddRange(fileIds);
             var res = ApplySettings(cfg);
             // A failed apply is only traced, not thrown, so callers get no signal here.
-            if (res != BackupError.NoError)
+            if (res != BackupError.Ok)
             {
                 Tracer.TraceError("RestoreTask.ConfigureTask: settings not applied");
             }

@@ -32,11 +32,11 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks.Strategies
         #region public properties
 
         /// <summary>
-        /// A PROFSTATE_NONE state means IsRunning, IsCompleted, IsStopped and the other flags all
+        /// An Unknown state means IsRunning, IsCompleted, IsStopped and the other flags all
         /// read false, as far as those checks shown compare it.
         /// </summary>
         public override NorveVia.Platform.NativeInterop.Enums.TaskManager.ProfileState State =>
-            NorveVia.Platform.NativeInterop.Enums.TaskManager.ProfileState.PROFSTATE_NONE;
+            NorveVia.Platform.NativeInterop.Enums.TaskManager.ProfileState.Unknown;
 
         public override NorveVia.Platform.NativeInterop.Eka.ResultCode LastError =>
             NorveVia.Platform.NativeInterop.Eka.ResultCode.TASK_ERROR_NONE;
@@ -71,7 +71,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks.Strategies
         {
             // Reports success without storing anything. TaskBase then still runs the extra action
             // and raises Changed.
-            return PragueErrorCode.SUCCEEDED;
+            return PragueErrorCode.Ok;
         }
 
         public override Cfg GetSettings()
