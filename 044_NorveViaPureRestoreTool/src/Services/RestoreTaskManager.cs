@@ -81,7 +81,7 @@ namespace NorveVia.Pure.RestoreTool.Services
 
             // Each new restore runs in its own temporary copy of the restore profile, so its name
             // is unique.
-            var tempProfile = _taskManager.CloneToTemporaryProfile<Profile>(ProfileName.SS_PROFILE_NAME_RESTORE);
+            var tempProfile = _taskManager.CloneToTemporaryProfile<Profile>(ProfileName.RestoreBackup);
             var restoreTask =
                 new RestoreTask(tempProfile.name, _taskManager, _productEvents, backupId, backupName, storageId,
                     snapshot, files, _idleStateProvider);

@@ -34,7 +34,7 @@ namespace NorveVia.Pure.RestoreTool.Services
             BaseProfile = ProfileNameConverter.ParseNativeName(profileName);
             // Backup profiles trace under the Backup component; every other parsed profile traces
             // under Restore.
-            Tracer = ComponentTracer.Get(BaseProfile == ProfileName.BackupProfile
+            Tracer = ComponentTracer.Get(BaseProfile == NorveVia.Platform.NativeInterop.ProfileName.Backup
                 ? TraceComponents.Backup
                 : TraceComponents.Restore);
             _profileHelper = new ProfileHelper(_taskManager2, productEvents, ProfileName, Tracer, idleStateProvider);
@@ -73,7 +73,7 @@ namespace NorveVia.Pure.RestoreTool.Services
 
         public bool IsCompleted => State == ProfileState.Completed;
         public bool IsPaused => State == ProfileState.Paused;
-        public bool IsInterrupted => State == ProfileState.Interrupted;
+        public bool IsInterrupted => State == ProfileState.Stopped;
         public bool IsFailed => State == ProfileState.Failed;
         public bool IsFinished => State.IsFinished();
 
@@ -153,7 +153,7 @@ namespace NorveVia.Pure.RestoreTool.Services
             Guard.ArgumentIsNotNull(cfg, null, nameof(cfg));
             var error = _profileHelper.ApplySettings(cfg);
             // A force-started task also counts as successfully applied settings.
-            return error == PragueErrorCode.c_err_ok || error == PragueErrorCode.c_err_task_force_started;
+            return error == PragueErrorCode.Ok || error == PragueErrorCode.TaskForceStarted;
         }
 
         protected Cfg GetSettings()
