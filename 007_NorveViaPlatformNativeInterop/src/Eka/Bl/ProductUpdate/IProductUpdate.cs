@@ -99,13 +99,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
     {
         ProblemListUpdateButton,
         NewVersionScreenUpdateButton,
-        RemindMeLater
+        RemindMeLater,
+        // Not in the first commit: the interactive update names it, and no value is given anywhere (next free value).
+        InstallClick
     }
     public enum SetupRunPurpose : uint
     {
         ShowNotification,
         ShowProgressPage,
-        OemUpdate
+        OemUpdate,
+        // Not in the first commit: the interactive update names it, and no value is given anywhere (next free value).
+        Install
     }
     public enum RemovedFeature : uint
     {

@@ -9,6 +9,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces
         FileChannel = 1,
         MemoryChannel = 2,
         DriversFileChannel = 3,
-        RotateFileChannel = 4
+        RotateFileChannel = 4,
+        // Not in the first commit: the trace control service names it, and no value is given anywhere (next free value).
+        DCChPackLin = 5
     }
 }

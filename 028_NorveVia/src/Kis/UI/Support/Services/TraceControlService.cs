@@ -37,7 +37,7 @@ namespace NorveVia.Kis.UI.Support.Services
             traceSettings.TraceState = TraceState.Disabled;
 
             ResultCode resultCode = _traceSettings.Set(traceSettings);
-            if (resultCode != ResultCode.SMRESULT_OK)
+            if (resultCode != ResultCode.sOk)
             {
                 Trace.TraceError($"Cannot disable traces. Error = {resultCode}");
                 return false;
@@ -55,7 +55,7 @@ namespace NorveVia.Kis.UI.Support.Services
             traceSettings.TraceLevel = (uint)traceLevel;
             // Only a request that includes the File channel gets the full Enabled state. Any other
             // set of channels, including an empty one, yields EnabledForRunningDriver.
-            traceSettings.TraceState = channels.Any(c => c == ChannelId.File) ? TraceState.Enabled : TraceState.EnabledForRunningDriver;
+            traceSettings.TraceState = channels.Any(c => c == ChannelId.FileChannel) ? TraceState.Enabled : TraceState.EnabledForRunningDriver;
 
             return TryEnableTraces(traceSettings);
         }
@@ -75,7 +75,7 @@ namespace NorveVia.Kis.UI.Support.Services
             traceSettings.MaxRotationFileSizeMb = maxRotationFileSizeMb;
             traceSettings.TotalRotationSizeLimitMb = rotationSizeLimitMb;
             traceSettings.TraceLevel = (uint)traceLevel;
-            traceSettings.TraceState = channels.Any(c => c == ChannelId.File) ? TraceState.Enabled : TraceState.EnabledForRunningDriver;
+            traceSettings.TraceState = channels.Any(c => c == ChannelId.FileChannel) ? TraceState.Enabled : TraceState.EnabledForRunningDriver;
 
             return TryEnableTraces(traceSettings);
         }
@@ -102,8 +102,8 @@ namespace NorveVia.Kis.UI.Support.Services
             var info = new ProgramTraceInfo(
                 traceSettings.TraceState != TraceState.Disabled,
                 traceSettings.TraceState == TraceState.Enabled
-                && supportedChannels.Contains(ChannelId.File)
-                    ? ChannelId.File
+                && supportedChannels.Contains(ChannelId.FileChannel)
+                    ? ChannelId.FileChannel
                     : traceSettings.TraceState == TraceState.Disabled
                         ? defaultChannelId
                         : ChannelId.DCChPackLin,
@@ -120,7 +120,7 @@ namespace NorveVia.Kis.UI.Support.Services
         private bool TryEnableTraces(TraceSettings traceSettings)
         {
             ResultCode resultCode = _traceSettings.Set(traceSettings);
-            if (resultCode != ResultCode.SMRESULT_OK)
+            if (resultCode != ResultCode.sOk)
             {
                 Trace.TraceError($"Cannot enable traces with level {traceSettings.TraceLevel}. Error = {resultCode}");
                 return false;

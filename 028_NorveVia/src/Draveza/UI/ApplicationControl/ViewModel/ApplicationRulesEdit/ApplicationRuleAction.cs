@@ -36,8 +36,8 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
             ApplicationRuleActionPermissionType permissionType,
             ApplicationRuleActionPermissionType parentPermissionType)
         {
-            _isInherited = accessFlag.HasFlag(HipsRuleFlags.AR_INHERITED);
-            _isReportingEnabled = accessFlag.HasFlag(HipsRuleFlags.AR_SAVESTATISTICS);
+            _isInherited = accessFlag.HasFlag(HipsRuleFlags.Inherit);
+            _isReportingEnabled = accessFlag.HasFlag(HipsRuleFlags.Log);
             _permission = permissionType;
             this.ParentPermissionType = parentPermissionType;
 

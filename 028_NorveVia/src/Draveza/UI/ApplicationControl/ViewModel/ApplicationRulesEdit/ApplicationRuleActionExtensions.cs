@@ -13,8 +13,8 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
             // Allow contributes no access bit. Prompt and Deny each add their AccessFlags value
             // alongside the inherited and statistics flags.
             uint value = 0;
-            value |= (uint)(ruleAction.IsReportingEnabled ? HipsRuleFlags.AR_SAVESTATISTICS : 0);
-            value |= (uint)(ruleAction.IsInherited ? HipsRuleFlags.AR_INHERITED : 0);
+            value |= (uint)(ruleAction.IsReportingEnabled ? HipsRuleFlags.Log : 0);
+            value |= (uint)(ruleAction.IsInherited ? HipsRuleFlags.Inherit : 0);
             value |= (uint)(ruleAction.PermissionType == ApplicationRuleActionPermissionType.Prompt ? AccessFlags.Prompt
                 : ruleAction.PermissionType == ApplicationRuleActionPermissionType.Deny ? AccessFlags.Deny : 0);
 
