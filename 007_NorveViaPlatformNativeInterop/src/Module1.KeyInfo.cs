@@ -56,3 +56,15 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe global::NorveVia.Platform.NativeInterop.Eka.ISubscriptionController* SubscribeLicenseStateEvents(global::NativeLayouts.IServiceLocator* p0, object p1, global::NativeLayouts.IObject* p2);
 }
+
+/// <summary>The System Integrity Monitor rule's scope copies (FileAndRegistryMonitorRule's scope setters): native code of this mixed-mode assembly, declared as AssignKeyInfo is.</summary>
+internal partial class Module1
+{
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void CopyFileMonitoringScope(ksc_settings_compatibility.SystemIntegrityMonitor.FileMonitoringScope* to, ksc_settings_compatibility.SystemIntegrityMonitor.FileMonitoringScope* from);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void CopyRegistryMonitoringScope(ksc_settings_compatibility.SystemIntegrityMonitor.RegistryMonitoringScope* to, ksc_settings_compatibility.SystemIntegrityMonitor.RegistryMonitoringScope* from);
+}

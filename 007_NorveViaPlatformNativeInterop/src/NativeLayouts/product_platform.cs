@@ -96,6 +96,8 @@ namespace product_platform
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ProductFeatureStateAndReason
     {
+        internal uint State;
+        internal long BlockReasons;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ProxyCredentials

@@ -35,6 +35,22 @@ namespace NorveVia.UI.Framework.Guards
         }
 
         /// <summary>
+        /// The only item that matches; when none or more than one matches, the given message is
+        /// reported and the default value is returned.
+        /// </summary>
+        public static T GuardedSingle<T>(this IEnumerable<T> source, Func<T, bool> predicate, string message)
+        {
+            int count = FindSingle(source, predicate, out T item);
+            if (count != 1)
+            {
+                Guard.Fail(message);
+                return default;
+            }
+
+            return item;
+        }
+
+        /// <summary>
         /// The only item that matches, or the default value when none does; when more than one
         /// matches, the failure is reported and the default value is returned, so no match is used.
         /// </summary>

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Utils;
 

@@ -7,6 +7,7 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing;
 using NorveVia.Platform.NativeInterop.Eka.Product.Licensing;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing;
+using KeySerialNumberT = NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.KeySerialNumberT;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.ThirdParty.Threading;

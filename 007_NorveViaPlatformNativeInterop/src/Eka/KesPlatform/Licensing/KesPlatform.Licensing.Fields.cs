@@ -121,6 +121,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing
 
     public partial class CheckLicensesInfo
     {
+        /// <summary>A new native record, which the licensing callers fill through IProductLicensing.GetLicensesInfo.</summary>
+        public CheckLicensesInfo() : this(NativePragueStruct.Create(0x84d400ec)) { }
+
         public unsafe LicenseCheckInfoGetTime PrimaryLicenseInstanceInfoGetTime
         {
             get { var value = new LicenseCheckInfoGetTime(m_holder, &AsNativePointer()->PrimaryLicenseInstanceInfoGetTime); GC.KeepAlive(this); return value; }
@@ -166,6 +169,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing
 
     public partial class CheckLicensesResult
     {
+        /// <summary>A new native record, which the licensing callers hand to IProductLicensing to fill.</summary>
+        public CheckLicensesResult() : this(NativePragueStruct.Create(1166407943)) { }
+
         public unsafe CheckLicensesInfo CurrentCheckLicensesInfo
         {
             // A view on this record's memory, as PreviousCheckLicensesInfo is; the setter copies the value in.

@@ -268,6 +268,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemInt
                 global::System.GC.KeepAlive(this);
                 return value;
             }
+            // The rule editor hands a scope back (SystemIntegrityMonitor RuleItemViewModel): the value is
+            // copied into the embedded record, as the other embedded-struct setters copy theirs.
+            set
+            {
+                var from = value.NativeValue;
+                global::Module1.CopyFileMonitoringScope((global::ksc_settings_compatibility.SystemIntegrityMonitor.FileMonitoringScope*)((byte*)GetNativeValue() + 70), (global::ksc_settings_compatibility.SystemIntegrityMonitor.FileMonitoringScope*)from);
+                global::System.GC.KeepAlive(this);
+                global::System.GC.KeepAlive(value);
+            }
         }
         public unsafe global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemIntegrityMonitor.RegistryMonitoringScope RegistryMonitoringScope
         {
@@ -276,6 +285,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemInt
                 var value = new global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemIntegrityMonitor.RegistryMonitoringScope(m_holder, (byte*)GetNativeValue() + 134);
                 global::System.GC.KeepAlive(this);
                 return value;
+            }
+            // The rule editor hands a scope back (SystemIntegrityMonitor RuleItemViewModel): the value is
+            // copied into the embedded record, as the other embedded-struct setters copy theirs.
+            set
+            {
+                var from = value.NativeValue;
+                global::Module1.CopyRegistryMonitoringScope((global::ksc_settings_compatibility.SystemIntegrityMonitor.RegistryMonitoringScope*)((byte*)GetNativeValue() + 134), (global::ksc_settings_compatibility.SystemIntegrityMonitor.RegistryMonitoringScope*)from);
+                global::System.GC.KeepAlive(this);
+                global::System.GC.KeepAlive(value);
             }
         }
     }

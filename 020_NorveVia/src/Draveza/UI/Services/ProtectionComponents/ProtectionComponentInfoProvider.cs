@@ -135,7 +135,7 @@ namespace NorveVia.Kis.UI.Services.ProtectionComponents
       var profileName = default(ProfileName);
       // Both the native-name parse and the type conversion must succeed; a failure at either step
       // returns null with the same warning.
-      if (ProfileNameConverter.TryParseNativeName(componentId, ref profileName))
+      if (ProfileNameConverter.TryParseNativeName(componentId, out profileName))
       {
         if (_componentTypeConverter.TryConvertToComponentType(profileName, out var converted))
           return converted;

@@ -8,5 +8,13 @@ namespace NorveVia.Platform.UI.Settings.ViewModel
     /// </summary>
     public abstract class CheckableListItemBase : CheckableListItem
     {
+        protected CheckableListItemBase()
+        {
+        }
+
+        /// <summary>The items of a settings list that trace under their component's name (the device control's).</summary>
+        protected CheckableListItemBase(string traceComponent) : base(traceComponent)
+        {
+        }
     }
 }

@@ -6,6 +6,14 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
 {
     public abstract class CheckableListItem : ListItemBase, ICheckableItem
     {
+        protected CheckableListItem()
+        {
+        }
+
+        protected CheckableListItem(string traceComponent) : base(traceComponent)
+        {
+        }
+
         #region Public properties
 
         /// <summary>
