@@ -209,8 +209,8 @@ namespace ksde
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct VpnProviderForcedSwitchInfo
     {
-        internal long NewProviderLicense;
-        internal long OldProviderLicense;
+        internal global::vpn_client.licenseV2.LicenseInfo NewProviderLicense;
+        internal global::vpn_client.licenseV2.LicenseInfo OldProviderLicense;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct VpnProviderMode

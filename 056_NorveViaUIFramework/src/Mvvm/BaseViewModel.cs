@@ -116,6 +116,21 @@ namespace NorveVia.UI.Framework.Mvvm
         }
 
         /// <summary>
+        /// As <see cref="SetProperty{T}(ref T, T, Action, string)"/>, handing the new value to
+        /// <paramref name="onChanged"/>.
+        /// </summary>
+        protected bool SetProperty<T>(ref T field, T value, Action<T> onChanged, [CallerMemberName] string propertyName = null)
+        {
+            if (!SetProperty(ref field, value, propertyName))
+            {
+                return false;
+            }
+
+            onChanged?.Invoke(value);
+            return true;
+        }
+
+        /// <summary>
         /// As <see cref="SetProperty{T}(ref T, T, string)"/>, for the property that the expression reads.
         /// </summary>
         protected bool SetProperty<T>(ref T field, T value, Expression<Func<T>> propertyExpression)

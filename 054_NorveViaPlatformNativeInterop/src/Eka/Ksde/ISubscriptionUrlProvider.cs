@@ -20,6 +20,9 @@ public enum PurchaseUrl : uint
   /// @brief Find products URL.
   /// </docpublic>
   SearchSuite = 1,
+  BuyNow = 2,
+  RenewNow = 3,
+  NotSpecified = 4,
 }
 
 /**

@@ -16,5 +16,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient
         SdWanRu = 2,
         SdWanGlobal = 3,
         Unknown = 4,
+        PartnerDownload = 5,
     }
 }

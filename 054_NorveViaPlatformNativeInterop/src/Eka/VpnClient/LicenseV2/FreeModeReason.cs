@@ -14,5 +14,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
         NoLicense = 0,
         DeviceLimitReached = 1,
         DeviceDetachedFromLicense = 2,
+        Default = 3,
+        DetachDueToExpired = 4,
     }
 }

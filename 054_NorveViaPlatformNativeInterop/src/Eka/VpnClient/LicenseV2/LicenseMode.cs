@@ -18,5 +18,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
         Trial = 4,
         NoLicense = 5,
         Unavailable = 6,
+        NotAvailable = Unavailable,
     }
 }

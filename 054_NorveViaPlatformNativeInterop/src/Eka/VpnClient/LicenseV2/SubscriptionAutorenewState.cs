@@ -13,5 +13,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
     {
         Active = 0,
         Cancelled = 1,
+        Disabled = Cancelled,
     }
 }

@@ -16,5 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
         Grace = 2,
         Paused = 3,
         Blocked = 4,
+        InGrace = Grace,
+        InGracePaused = Paused,
     }
 }

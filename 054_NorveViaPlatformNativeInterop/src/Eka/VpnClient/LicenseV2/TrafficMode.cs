@@ -14,5 +14,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
         Limited = 0,
         Unlimited = 1,
         NoTraffic = 2,
+        Premium = 3,
+        Full = 4,
+        Protected = 5,
+        SoftLimited = 6,
+        VpnPlus = 7,
     }
 }

@@ -16,5 +16,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
         Grace = 2,
         Paused = 3,
         Blocked = 4,
+        InGrace = Grace,
     }
 }

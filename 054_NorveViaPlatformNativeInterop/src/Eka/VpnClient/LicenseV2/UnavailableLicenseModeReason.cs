@@ -14,5 +14,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
         AgreementsNotAccepted = 0,
         DeviceLimitReached = 1,
         DeviceDetachedFromLicense = 2,
+        MasterAgreementsNotAccepted = AgreementsNotAccepted,
+        DetachedFromLicense = DeviceDetachedFromLicense,
+        NotAvailableInRegion = 3,
+        Unknown = 4,
     }
 }

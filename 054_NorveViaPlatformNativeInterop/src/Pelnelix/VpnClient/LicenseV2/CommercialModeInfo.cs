@@ -3,10 +3,10 @@ using System;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Pelnelix.NativeStructs;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.VpnClient.LicenseV2
+namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
 {
     [NativeStructInfo(Id = 0x759E8B15)]
-    public unsafe partial class CommercialModeInfo : PelnelixStruct, IUnknownStruct
+    public unsafe partial class CommercialModeInfo : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// Wrapper for the paid-licence record; LicenseState is declared elsewhere in this partial

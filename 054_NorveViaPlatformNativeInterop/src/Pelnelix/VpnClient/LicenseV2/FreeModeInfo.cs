@@ -2,10 +2,10 @@ using System;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Pelnelix.NativeStructs;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.VpnClient.LicenseV2
+namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
 {
     [NativeStructInfo(Id = 0xDFB2E05A)]
-    public unsafe partial class FreeModeInfo : PelnelixStruct, IUnknownStruct
+    public unsafe partial class FreeModeInfo : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// Wrapper for the free-mode record, identified by this struct id.

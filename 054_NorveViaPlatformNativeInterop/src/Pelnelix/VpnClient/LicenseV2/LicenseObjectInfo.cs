@@ -3,7 +3,7 @@ using System;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Pelnelix.NativeStructs;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.VpnClient.LicenseV2
+namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
 {
     /// <summary>
     /// Wrapper over a native licence record held by an IStructHolder; every property reads or
@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Pelnelix.VpnClient.LicenseV2
     /// layout exactly.
     /// </summary>
     [NativeStructInfo(Id = 0x5D73E1FA)]
-    public unsafe class LicenseObjectInfo : PelnelixStruct, IUnknownStruct
+    public unsafe class LicenseObjectInfo : EkaStruct, IUnknownStruct
     {
         internal LicenseObjectInfo(IStructHolder holder) : base(holder, 0x5D73E1FA)
         {

@@ -3,10 +3,10 @@ using System;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Pelnelix.NativeStructs;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.VpnClient.LicenseV2
+namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
 {
     [NativeStructInfo(Id = 0xF6C1759E)]
-    public unsafe partial class NoLicenseModeInfo : PelnelixStruct, IUnknownStruct
+    public unsafe partial class NoLicenseModeInfo : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// Wrapper for the missing-licence record; it shares the unavailable layout under its own

@@ -3,10 +3,10 @@ using System;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Pelnelix.NativeStructs;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.VpnClient.LicenseV2
+namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
 {
     [NativeStructInfo(Id = 0xB0041F35)]
-    public unsafe partial class SubscriptionModeInfo : PelnelixStruct, IUnknownStruct
+    public unsafe partial class SubscriptionModeInfo : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// Wrapper for the subscription record; LicenseState and AutoRenewState are declared

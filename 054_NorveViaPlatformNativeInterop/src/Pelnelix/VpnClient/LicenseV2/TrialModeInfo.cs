@@ -3,10 +3,10 @@ using System;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Pelnelix.NativeStructs;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.VpnClient.LicenseV2
+namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
 {
     [NativeStructInfo(Id = 0x52437385)]
-    public unsafe partial class TrialModeInfo : PelnelixStruct, IUnknownStruct
+    public unsafe partial class TrialModeInfo : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// Wrapper for the trial record; it uses the same layout of dates at 8 and 16 as the paid

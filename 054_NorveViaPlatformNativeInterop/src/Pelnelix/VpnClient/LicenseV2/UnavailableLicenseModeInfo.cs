@@ -3,10 +3,10 @@ using System;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Pelnelix.NativeStructs;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.VpnClient.LicenseV2
+namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
 {
     [NativeStructInfo(Id = 0xF30C0FF2)]
-    public unsafe partial class UnavailableLicenseModeInfo : PelnelixStruct, IUnknownStruct
+    public unsafe partial class UnavailableLicenseModeInfo : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// Wrapper for the unavailable-licence record; Reason is declared elsewhere in this partial

@@ -5,6 +5,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
 using NorveVia.UI.Framework.Guards;
 using LicenseInfo = NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2.LicenseInfo;
+using UnavailableLicenseModeReason = NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2.UnavailableLicenseModeReason;
 
 namespace NorveVia.Ksde.UI.Services.Licensing.LicenseTypes
 {
