@@ -117,8 +117,10 @@ namespace NorveVia.UI.Framework.Mvvm
 
         /// <summary>
         /// As <see cref="SetProperty{T}(ref T, T, Action, string)"/>, handing the new value to
-        /// <paramref name="onChanged"/>.
+        /// <paramref name="onChanged"/>. A parameterless anonymous method fits both; it takes the
+        /// <see cref="Action"/> overload.
         /// </summary>
+        [OverloadResolutionPriority(-1)]
         protected bool SetProperty<T>(ref T field, T value, Action<T> onChanged, [CallerMemberName] string propertyName = null)
         {
             if (!SetProperty(ref field, value, propertyName))
