@@ -4,5 +4,7 @@ global using System;
 global using System.Collections.Generic;
 global using System.Linq;
 global using NorveVia.Kis.BL.Contracts;
+// The argument guards, which the steps use as they use System.
+global using NorveVia.UI.Framework.Guards;
 // The steps of the other namespaces derive from the scenario step bases of Activation.Steps.
 global using NorveVia.Kis.BL.Activation.Steps;

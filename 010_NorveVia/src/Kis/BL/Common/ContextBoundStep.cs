@@ -78,13 +78,13 @@ namespace NorveVia.Kis.BL.Common
         }
 
         /// <summary>
-        /// The step is drawn under its type name; each property that holds another step is a
+        /// The step is drawn under its type name, in the style it was built under; each property that holds another step is a
         /// branch, named by its Description and secondary when marked so.
         /// </summary>
         public virtual DotKind GetDotInfo(out string title, out DotStyle style, out IDotPrintable target, out IEnumerable<DotBranchInfo> branches)
         {
             title = GetType().Name;
-            style = null;
+            style = _dotStyle;
             target = null;
             branches = GetType()
                 .GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
@@ -120,6 +120,11 @@ namespace NorveVia.Kis.BL.Common
         }
 
         public override string ToString() => GetType().Name;
+
+        /// <summary>
+        /// The style of the WithNewStyle block the step was built in (null: the default style).
+        /// </summary>
+        private readonly DotStyle _dotStyle = DotStyleProvider.Current;
 
         private HybridLicensingState _lastState;
         private IHybridActivationHandler _lastHandler;
