@@ -5,6 +5,7 @@ namespace NorveVia.UI.Platform.Services
     using System.Globalization;
     using System.Windows.Threading;
     using Framework.DateTimes;
+    using Framework.Extensions.DateTimes;
     using Framework.Guards;
     using Framework.InterpolatedStringHandlers;
     using Framework.Log;
@@ -30,7 +31,7 @@ namespace NorveVia.UI.Platform.Services
         private readonly ITaskManager _taskManager;
         private readonly string _profileNativeName;
         private readonly ProfileName _profileName;
-        private readonly PrefixedComponentTracer _tracer;
+        private readonly ComponentTracer _tracer;
         private volatile bool _deleting;
         private BackupStatistics _statisticsCache;
         private Cfg _settingsCache;
@@ -68,7 +69,7 @@ namespace NorveVia.UI.Platform.Services
             ITaskManager taskManager,
             IProfileProductEvents productEvents,
             string profileNativeName,
-            PrefixedComponentTracer tracer,
+            ComponentTracer tracer,
             Core.Navigation.IdleStateProvider idleStateProvider)
         {
             Guard.ArgumentIsNotNull(productEvents);
@@ -177,8 +178,8 @@ namespace NorveVia.UI.Platform.Services
         public void Start()
         {
             RequestStateChange(
-                TaskRequestState.Running,
-                DelayFlags.Default);
+                TaskRequestState.Run,
+                DelayFlags.None);
         }
 
         /// <summary>
@@ -187,8 +188,8 @@ namespace NorveVia.UI.Platform.Services
         public void Stop()
         {
             RequestStateChange(
-                TaskRequestState.Stopped,
-                DelayFlags.Default);
+                TaskRequestState.Stop,
+                DelayFlags.None);
         }
 
         /// <summary>
@@ -197,8 +198,8 @@ namespace NorveVia.UI.Platform.Services
         public void Pause()
         {
             RequestStateChange(
-                TaskRequestState.Paused,
-                DelayFlags.Default);
+                TaskRequestState.Pause,
+                DelayFlags.None);
         }
 
         /// <summary>
@@ -206,11 +207,11 @@ namespace NorveVia.UI.Platform.Services
         /// </summary>
         public void Resume()
         {
-            // Same target state as Start, but requested with V1V2Mode instead of the default
+            // Same target state as Start, but requested with ContinueProfiles instead of the default
             // flags.
             RequestStateChange(
-                TaskRequestState.Running,
-                DelayFlags.V1V2Mode);
+                TaskRequestState.Run,
+                DelayFlags.ContinueProfiles);
         }
 
         /// <summary>
@@ -280,9 +281,9 @@ namespace NorveVia.UI.Platform.Services
                     settings?.StorageGUID,
                     settings?.Backup?.ID,
                     settings?.Backup?.Name,
-                    profile.statistics.Completion,
-                    DateTimeConverter.IsValidTime(profile.statistics.StartTime) ? DateTimeConverter.DateTimeFrom(profile.statistics.StartTime).FromUtcTimeToLocalTime() : default,
-                    DateTimeConverter.IsValidTime(profile.statistics.FinishTime) ? DateTimeConverter.DateTimeFrom(profile.statistics.FinishTime).FromUtcTimeToLocalTime() : default);
+                    ((TaskStatistics)profile.statistics).Completion,
+                    DateTimeConverter.IsValidTime(((TaskStatistics)profile.statistics).StartTime) ? DateTimeConverter.DateTimeFrom(((TaskStatistics)profile.statistics).StartTime).ToLocalTimeSafe(treatUnspecifiedAsUtc: true) : default,
+                    DateTimeConverter.IsValidTime(((TaskStatistics)profile.statistics).FinishTime) ? DateTimeConverter.DateTimeFrom(((TaskStatistics)profile.statistics).FinishTime).ToLocalTimeSafe(treatUnspecifiedAsUtc: true) : default);
                 return _settingsCache = cfg;
             }
         }
@@ -292,16 +293,16 @@ namespace NorveVia.UI.Platform.Services
         /// </summary>
         public PragueErrorCode ApplySettings(Cfg cfg)
         {
-            // Returns TaskDeleted instead of calling native once deletion has begun, whether it
+            // Returns NoSuchObject instead of calling native once deletion has begun, whether it
             // was started here or reported by the product.
             if (_deleting)
             {
                 TraceError("task has been deleted", nameof(ApplySettings));
-                return PragueErrorCode.TaskDeleted;
+                return PragueErrorCode.NoSuchObject;
             }
 
             var result = _taskManager.SetProfileInfo(_profileName, _profileNativeName, cfg);
-            if (result != PragueErrorCode.Success)
+            if (result != PragueErrorCode.Ok)
             {
                 TraceError("SetProfileInfo returns error: {0}", nameof(ApplySettings), result);
             }
