@@ -22,7 +22,17 @@ namespace NorveVia.Kis.UI.Common
         /// <summary>
         /// Name with new-line symbol. For example: "My product\nAndroid (x64)".
         /// </summary>
-        NameWithNewline
+        NameWithNewline,
+
+        None,
+
+        OneLine,
+
+        WithNewLine,
+
+        Standard,
+
+        WithoutTradeMarkIfAny
     }
 
     /// <summary>
