@@ -590,5 +590,13 @@ namespace NorveVia.Platform.NativeInterop.Eka
         E_SETTINGS_EKLIB_BADFILE = eFail,
         TE_CANCELLED = eOperationCanceled,
         NotSupported = eNotSupported,
+        // The password manager's statistics results the UI names (appended; native values unknown, the next free
+        // failure codes after COMPONENT_OBJECT_COLLECTION_ERROR).
+        E_ZALSALIO_NOT_INSTALLED = unchecked((int)0x80000243),
+        E_ZALSALIO_CANT_SHARE_STATISTICS = unchecked((int)0x80000244),
+        E_ZALSALIO_NO_MYDALDARIO_ACCOUNT = unchecked((int)0x80000245),
+        E_ZALSALIO_PHRASE_DIFFERENT = unchecked((int)0x80000246),
+        E_ZALSALIO_PHRASE_UNTRUSTED = unchecked((int)0x80000247),
+        E_ZALSALIO_SECRET_PHRASE_EXPIRED = unchecked((int)0x80000248),
     }
 }

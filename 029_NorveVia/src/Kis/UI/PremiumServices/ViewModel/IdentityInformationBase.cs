@@ -8,6 +8,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.ucp.licensing;
 using PremiumServicesContactsResult2 = NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.PremiumServicesContactsResult2;
+using PremiumServicesContact2 = NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.PremiumServicesContact2;
 
 namespace NorveVia.Kis.UI.PremiumServices.ViewModel
 {

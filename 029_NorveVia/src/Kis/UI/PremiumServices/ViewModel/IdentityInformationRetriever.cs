@@ -15,6 +15,8 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.Threading.Throttlers;
+using PremiumServicesContactsResult2 = NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.PremiumServicesContactsResult2;
+using PremiumServicesContact2 = NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.PremiumServicesContact2;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.ucp.licensing;
 
 namespace NorveVia.Kis.UI.PremiumServices.ViewModel

@@ -52,7 +52,7 @@ namespace NorveVia.Kis.UI.PremiumServices.Service.Zalsalio
             ResetData();
         }
 
-        private Option<IZalsalioDataShare> ZalsalioDataShare => _zalsalioDataShare.ToOption();
+        private NorveVia.UI.Core.Option<IZalsalioDataShare> ZalsalioDataShare => _zalsalioDataShare.ToOption();
 
         private void Subscribe(ZalsalioDataShareUpdateEventsSubscription events)
         {
