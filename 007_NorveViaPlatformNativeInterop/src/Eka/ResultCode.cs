@@ -598,5 +598,9 @@ namespace NorveVia.Platform.NativeInterop.Eka
         E_ZALSALIO_PHRASE_DIFFERENT = unchecked((int)0x80000246),
         E_ZALSALIO_PHRASE_UNTRUSTED = unchecked((int)0x80000247),
         E_ZALSALIO_SECRET_PHRASE_EXPIRED = unchecked((int)0x80000248),
+        // The registry key or value the crypto manager reads is missing (appended; native values unknown).
+        sRegKeyMissingValue = 4,
+        _RegKeyMissingValue = unchecked((int)0x80000249),
+        _RegKeyMissing = unchecked((int)0x8000024A),
     }
 }

@@ -55,7 +55,11 @@ namespace NorveVia.UI.Core.LongNameIO
                     return false;
             }
 
-            return true;
+            if (validationFlags.HasFlag(LongPathValidationFlags.MatchServiceToDiskType)
+                && (LongPathDrive.IsNetworkDrive(path) || (IsUncPath(path) && !IsLocalUncPath(path))))
+                return false;
+            return !validationFlags.HasFlag(LongPathValidationFlags.CheckTraversalAbilityForItsParents)
+                || GetPathsToRoot(GetParentPathUnchecked(path)).All(parent => !FileSystemEntry.Exists(parent, out var isDirectory) || isDirectory);
         }
 
         public static string Combine(params string[] parts)

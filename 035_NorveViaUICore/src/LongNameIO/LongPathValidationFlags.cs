@@ -29,4 +29,6 @@ public enum LongPathValidationFlags
     ValidDriveChars = 512,
     ValidPathLength = 1024,
     ShouldNotEndWithDirectorySeparatorChar = 2048,
+    CheckTraversalAbilityForItsParents = 4096, // each parent that exists is a directory
+    MatchServiceToDiskType = 8192, // the product's service reaches the disk: not a mapped network drive or another machine's share
 }

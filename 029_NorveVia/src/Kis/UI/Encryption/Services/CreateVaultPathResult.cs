@@ -15,6 +15,7 @@ namespace NorveVia.Kis.UI.Encryption.Services
         ErrorNotEnoughSpace,
         ErrorDeviceNotReady,
         ErrorInvalidCharsInPath,
-        ErrorInvalidCharsInVaultName
+        ErrorInvalidCharsInVaultName,
+        ErrorIO
     }
 }

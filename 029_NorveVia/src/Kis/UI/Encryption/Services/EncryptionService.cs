@@ -241,11 +241,11 @@ namespace NorveVia.Kis.UI.Encryption.Services
                 // Missing parent directories are created first, so the write-access test below
                 // runs on a directory that exists. Directories created here stay in place if that
                 // test then fails.
-                if (!this._longPathDirectoryService.TryCreateHierarchically(vaultParentPath, ref error))
+                if (!this._longPathDirectoryService.TryCreateHierarchically(vaultParentPath, out error))
                 {
                     // Only ERROR_ACCESS_DENIED is reported as access denied; every other Win32
                     // error becomes ErrorIO.
-                    result = error == Win32Errors.ERROR_ACCESS_DENIED ? CreateVaultPathResult.ErrorAccessDenied : CreateVaultPathResult.ErrorIO;
+                    result = error == Win32Errors.ErrorAccessDenied ? CreateVaultPathResult.ErrorPathAccessDenied : CreateVaultPathResult.ErrorIO;
                     return false;
                 }
 
@@ -254,17 +254,17 @@ namespace NorveVia.Kis.UI.Encryption.Services
                 {
                     // The security check uses the same mapping: AccessDenied stays distinct, and
                     // any other non-success result becomes ErrorIO.
-                    result = hasAccess == CheckFileSystemSecurityResult.AccessDenied ? CreateVaultPathResult.ErrorAccessDenied : CreateVaultPathResult.ErrorIO;
+                    result = hasAccess == CheckFileSystemSecurityResult.AccessDenied ? CreateVaultPathResult.ErrorPathAccessDenied : CreateVaultPathResult.ErrorIO;
                     return false;
                 }
             }
 
             // The comparison ignores case, so an expansion that differs only in letter case counts
             // as unchanged. When the expansion gives a different location, the result is
-            // SpecifiedPathCorrected and realPath holds that location.
+            // WarningPathExpanded and realPath holds that location.
             result = string.Equals(vaultPath, realPath, StringComparison.InvariantCultureIgnoreCase)
                 ? CreateVaultPathResult.Success
-                : CreateVaultPathResult.SpecifiedPathCorrected;
+                : CreateVaultPathResult.WarningPathExpanded;
             return true;
         }
 
