@@ -10,6 +10,7 @@ using Xunit;
 
 namespace NorveVia.Tests.UiKit
 {
+    [Collection("LocalizationManager")] // the manager is process-wide: tests that set it run one at a time
     public class LocalizationTests
     {
         [Fact]
