@@ -33,21 +33,21 @@ namespace NorveVia.Kes.UI.Licensing.Extensions
         {
             // Unlike its siblings, this method has no argument guard, so a null checkInfo fails on
             // dereference.
-            return checkInfo.KeyInfo.Type == KeyType.COMMERCIAL;
+            return checkInfo.KeyInfo.Type == KeyType.Commercial;
         }
 
         public static bool IsBeta(this CheckInfoT checkInfo)
         {
             Guard.ArgumentIsNotNull(checkInfo);
 
-            return checkInfo.KeyInfo.Type == KeyType.BETA;
+            return checkInfo.KeyInfo.Type == KeyType.Beta;
         }
 
         public static bool IsTrial(this CheckInfoT checkInfo)
         {
             Guard.ArgumentIsNotNull(checkInfo);
 
-            return checkInfo.KeyInfo.Type == KeyType.TRIAL;
+            return checkInfo.KeyInfo.Type == KeyType.Trial;
         }
 
         public static bool ShouldShowLicensePeriod(this CheckInfoT checkInfo)
@@ -71,15 +71,15 @@ namespace NorveVia.Kes.UI.Licensing.Extensions
             // subscriptions.
             switch (checkInfo.InvalidReason)
             {
-                case InvalidReason.NoInvalidReason:
+                case InvalidReason.Valid:
                 case InvalidReason.KeyAndLicenseObjectsDontMatchButWithSubset:
                 // A detected time rollback does not make the licence invalid here.
                 case InvalidReason.TimeRollBackIsDetected:
                     return true;
-                case InvalidReason.LicenseExpired:
+                case InvalidReason.Expired:
                     return !isSubscription;
                 case InvalidReason.GracePeriod:
-                case InvalidReason.SubscriptionSuspended:
+                case InvalidReason.Suspended:
                     return isSubscription;
                 default:
                     return false;

@@ -67,7 +67,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         LicenseCountLimitExceeded = 20,
         ReinstallProduct = 21,
         LicenseOnlyForMigration = 22,
-        BlackListGrace = 23
+        BlackListGrace = 23,
+        NoLicense = 24,
+        KeyAndLicenseObjectsDontMatchButWithSubset = 25,
+        TimeRollBackIsDetected = 26
     };
 
     public enum KeyAdditionalInfoScheme : uint {
@@ -89,6 +92,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         Commercial = 5,
         Subscription = 6,
         SubscriptionProtection = 7,
+        UNLIMITED_SUBSCRIPTION = 8,
+        TEST_UNLIMITED_SUBSCRIPTION = 9,
+        NONE = 10
     };
 
     public enum LicenseFormat : uint {
@@ -179,7 +185,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         Undefined = 1,
         Unlimited = 2,
         Limited = 3,
-        Suspended = 4
+        Suspended = 4,
+        APP_COMPONENTS_EXPIRATION_DATES_ARE_PRESENT = 5
     }
 
     public enum SubscriptionState : uint {
@@ -220,7 +227,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         Unknown = 0,
         NoUpdates = 1,
         UpdateBlacklistFirst = 2,
-        FullUpdate = 3
+        FullUpdate = 3,
+        Silent = 4,
+        Unlimited = 5
     }
 
     [Interface(Id = 3723350169)]
