@@ -70,7 +70,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         BlackListGrace = 23,
         NoLicense = 24,
         KeyAndLicenseObjectsDontMatchButWithSubset = 25,
-        TimeRollBackIsDetected = 26
+        TimeRollBackIsDetected = 26,
+        IricKeyFunctionalityLevelChanged = 27
     };
 
     public enum KeyAdditionalInfoScheme : uint {
@@ -162,7 +163,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         EKeyBlackListGracePeriod = 1 << 22,         // Blacklist-grace period
         EKeyLicenseDeleted = 1 << 23,               // Actual license (or reserved) was deleted
         EKeyProtectionDisabledByWSC = 1 << 24,      // Protection was disabled by actual license after add action
-        EKeyWaitReservedActivation = 1 << 25        // Used key needs activation
+        EKeyWaitReservedActivation = 1 << 25,       // Used key needs activation
+        LicensingStateChangeTrialAfterCommercial = 1 << 26
     }
 
     public enum ProtectionLevel : uint {

@@ -40,7 +40,7 @@ namespace NorveVia.Kes.UI.Activation.ViewModel.Hints
         {
             // Unlike the end page, this checks the reason directly. No reason, or a changed
             // functionality level, gives no hint. Any other reason produces one.
-            if (checkInfo.InvalidReason == InvalidReason.IricNone ||
+            if (checkInfo.InvalidReason == InvalidReason.Valid ||
                 checkInfo.InvalidReason == InvalidReason.IricKeyFunctionalityLevelChanged)
             {
                 return Option<IKesLicenseHint>.None;

@@ -47,7 +47,7 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel.Hints
         private static Option<IKesLicenseHint> GetInvalidReason(CheckInfoT checkInfo, uint licensingState)
         {
             // No invalid reason means no hint, not a hint with an empty reason.
-            if (checkInfo.InvalidReason == InvalidReason.InvalidReasonNone)
+            if (checkInfo.InvalidReason == InvalidReason.Valid)
             {
                 return Option<IKesLicenseHint>.None;
             }
