@@ -164,7 +164,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         EKeyLicenseDeleted = 1 << 23,               // Actual license (or reserved) was deleted
         EKeyProtectionDisabledByWSC = 1 << 24,      // Protection was disabled by actual license after add action
         EKeyWaitReservedActivation = 1 << 25,       // Used key needs activation
-        LicensingStateChangeTrialAfterCommercial = 1 << 26
+        LicensingStateChangeTrialAfterCommercial = 1 << 26,
+        Licensing_LimitExceeded_KeyStillValid = 1 << 27,
+        LicensingStateBaseWillExpire = 1 << 28
     }
 
     public enum ProtectionLevel : uint {

@@ -40,7 +40,7 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel.Hints
 
         #region IKesLicenseHint
 
-        public Severity Severity => Severity.Error;
+        public Severity Severity => Severity.Critical;
 
         #endregion
 
