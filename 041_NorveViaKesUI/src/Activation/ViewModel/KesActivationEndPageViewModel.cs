@@ -21,7 +21,7 @@ namespace NorveVia.Kes.UI.Activation.ViewModel
 			// cell. Any cell other than Reserve counts as active.
 			ActivationResult = !parameters.CheckInfo.IsValid()
 				? ActivationResultType.InvalidLicense
-				: parameters.LicenseCell == LicenseCell.Reserve
+				: parameters.LicenseCell == LicenseCell.Reserved
 					? ActivationResultType.ValidReserveLicense
 					: ActivationResultType.ValidActiveLicense;
 
