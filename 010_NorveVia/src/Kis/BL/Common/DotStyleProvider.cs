@@ -1,5 +1,6 @@
 using System;
 using NorveVia.Kis.BL.Contracts;
+using NorveVia.UI.Framework.Disposables;
 
 namespace NorveVia.Kis.BL.Common
 {
@@ -24,22 +25,7 @@ namespace NorveVia.Kis.BL.Common
         {
             var previous = _current;
             _current = new DotStyle(color);
-            return new StyleScope(previous);
-        }
-
-        private sealed class StyleScope : IDisposable
-        {
-            private readonly DotStyle _previous;
-
-            public StyleScope(DotStyle previous)
-            {
-                _previous = previous;
-            }
-
-            public void Dispose()
-            {
-                _current = _previous;
-            }
+            return Disposable.Create(() => _current = previous);
         }
     }
 }
