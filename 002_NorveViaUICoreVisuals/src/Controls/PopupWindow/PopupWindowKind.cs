@@ -8,5 +8,7 @@ public enum PopupWindowKind
     None = 0,
     Alert = 1,
     Balloon = 2,
-    UiCustomNotification = 3
+    UiCustomNotification = 3,
+    Custom = 4,
+    SetPositionOnly = 5
 }

@@ -108,6 +108,13 @@ namespace NorveVia.UI.Core.Visuals.Controls.PopupWindow
                     windowTop = AdjustUiCustomNotificationPlacement(popupWindow, scaledWorkArea);
                     LiftBalloonWindows(windowTop);
                     break;
+                case PopupWindowKind.SetPositionOnly:
+                    // Anchored bottom-right as an alert is; the windows around it are not lifted.
+                    AdjustAlertPlacement(popupWindow, scaledWorkArea);
+                    break;
+                case PopupWindowKind.Custom:
+                    // The window places itself.
+                    return false;
                 case PopupWindowKind.None:
                 default:
                     throw new UnexpectedValueException(popupWindowKind);

@@ -6,10 +6,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
     public partial class HypervisorUnavailableUiNotification
     {
-        public unsafe uint HypervisorSupportState
+        public unsafe HypervisorSupportState HypervisorSupportState
         {
-            get { var value = *((uint*)((byte*)GetNativeValue() + 0)); global::System.GC.KeepAlive(this); return value; }
-            set { *((uint*)((byte*)GetNativeValue() + 0)) = value; global::System.GC.KeepAlive(this); }
+            get { var value = *((HypervisorSupportState*)((byte*)GetNativeValue() + 0)); global::System.GC.KeepAlive(this); return value; }
+            set { *((HypervisorSupportState*)((byte*)GetNativeValue() + 0)) = value; global::System.GC.KeepAlive(this); }
         }
     }
 }
