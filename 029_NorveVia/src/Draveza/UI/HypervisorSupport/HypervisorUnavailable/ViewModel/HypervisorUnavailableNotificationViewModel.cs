@@ -35,7 +35,7 @@ namespace NorveVia.Kis.UI.HypervisorSupport.HypervisorUnavailable.ViewModel
             ProductType = productType;
             // Read once from the notification and not updated afterwards.
             Reason = notification.HypervisorSupportState;
-            Severity = NotificationSeverity.NsError;
+            Severity = NotificationSeverity.Error;
 
             RemindLaterCommand = new DelegateCommand(() =>
             {
