@@ -308,7 +308,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     public enum RegionRestrictedFeature : uint
     {
         PhoneCheck,
-        BankCardCheck
+        BankCardCheck,
+        // Other spellings that the compromised-account tiles use for the members above.
+        UserAccountsPhoneNumberCheck = PhoneCheck,
+        CompromisedBankCard = BankCardCheck,
+        Idm = BankCardCheck
     }
 
     public enum RequestTier : uint

@@ -2,6 +2,7 @@ using System;
 using NorveVia.Kis.UI.PremiumServices.Service.Zalsalio;
 using NorveVia.Kis.UI.Services.ProductCompatibility;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
+using KlProduct = NorveVia.Platform.NativeInterop.Eka.Bl.KlProduct;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.IoC;

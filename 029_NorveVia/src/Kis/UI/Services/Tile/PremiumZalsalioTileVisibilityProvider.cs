@@ -1,6 +1,7 @@
 namespace NorveVia.Kis.UI.Services.Tile
 {
     using NorveVia.Platform.NativeInterop.Eka.Bl;
+    using KlProduct = NorveVia.Platform.NativeInterop.Eka.Bl.KlProduct;
     using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
     using NorveVia.UI.Framework.IoC;
 

@@ -1,6 +1,7 @@
 namespace NorveVia.Kis.UI.Services.Tile;
 
 using NorveVia.Platform.NativeInterop.Eka.Bl;
+using KlProduct = NorveVia.Platform.NativeInterop.Eka.Bl.KlProduct;
 
 public static class ProductCompatibilityProviderExtension
 {

@@ -18,6 +18,12 @@ namespace NorveVia.Platform.UI.Shell.Services.ProductFeatures
         /// <summary>
         /// Injects a card with a description of the limitations.
         /// </summary>
-        LimitedAccess
+        LimitedAccess,
+
+        /// <summary>
+        /// The feature is available: no card is injected (the anti-theft tile's spelling of
+        /// <see cref="None"/>).
+        /// </summary>
+        Available = None
     }
 }
