@@ -48,6 +48,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         Gui,
         MkeInternal,
 
+        // Named by the compromised-accounts promo check; not pinned by the code: the next free values.
+        NaviPro,
+        NaviOnly,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 
