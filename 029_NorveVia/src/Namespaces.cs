@@ -761,6 +761,7 @@ namespace NorveVia.Kis.UI.Common.Statistics { }
 namespace NorveVia.Kis.UI.Framework { }
 namespace NorveVia.Kis.UI.Protection.View { }
 namespace NorveVia.Localization { }
+namespace NorveVia.Platform.Connections.NativeInteropData { }
 namespace NorveVia.Platform.Details { }
 namespace NorveVia.Platform.NativeInterop.Core { }
 namespace NorveVia.Platform.NativeInterop.Eka.Antimalware { }

@@ -41,6 +41,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck
     [Interface(Id = 278076908u)]
     public interface IDetectedCompromisedAccountsStorage2 : UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
     {
+        // The members the UI's account storage services (CompromisedAccountsStorageService) call.
+        ResultCode GetCompromisedAccountsOverview([Out] out IList<DetectedCompromisedAccountData> accounts);
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        bool IsRegularCheckLimitExceeded();
+
+        ResultCode SetRegularCheck(Login login, [Out, MarshalAs(UnmanagedType.U1)] out bool isLimitExceeded);
+
+        ResultCode UnsetRegularCheck(Login login);
+
+        ResultCode MarkAccountBreachDataRead(Login login, IList<AccountsBreach> displayedBreaches);
+
+        ResultCode MarkAccountBreachDataIgnored(Login login, IList<AccountsBreach> displayedBreaches);
     }
 
     internal partial class UserAccountsCompromiseChecker2Proxy
@@ -48,5 +61,20 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck
         ResultCode IUserAccountsCompromiseChecker2.CheckAccountForLeaks(Login login, IRefreshAccountBreachesListener listener, out ICancellable cancellable) => throw NativeObjectCall.Absent();
 
         bool IUserAccountsCompromiseChecker2.IsReliablyIdentifyingAccountName(Login login) => throw NativeObjectCall.Absent();
+    }
+
+    internal partial class DetectedCompromisedAccountsStorage2Proxy
+    {
+        ResultCode IDetectedCompromisedAccountsStorage2.GetCompromisedAccountsOverview(out IList<DetectedCompromisedAccountData> accounts) => throw NativeObjectCall.Absent();
+
+        bool IDetectedCompromisedAccountsStorage2.IsRegularCheckLimitExceeded() => throw NativeObjectCall.Absent();
+
+        ResultCode IDetectedCompromisedAccountsStorage2.SetRegularCheck(Login login, out bool isLimitExceeded) => throw NativeObjectCall.Absent();
+
+        ResultCode IDetectedCompromisedAccountsStorage2.UnsetRegularCheck(Login login) => throw NativeObjectCall.Absent();
+
+        ResultCode IDetectedCompromisedAccountsStorage2.MarkAccountBreachDataRead(Login login, IList<AccountsBreach> displayedBreaches) => throw NativeObjectCall.Absent();
+
+        ResultCode IDetectedCompromisedAccountsStorage2.MarkAccountBreachDataIgnored(Login login, IList<AccountsBreach> displayedBreaches) => throw NativeObjectCall.Absent();
     }
 }
