@@ -14,6 +14,10 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
         RegisteringBrineno,
         CountryRestrictions,
         LicenseExpired,
-        NotAvailable
+        NotAvailable,
+
+        // The names the account-check state calculator uses for the first two: some checked items, none.
+        OK = HasCheckedNumbers,
+        Problem = NoCheckedNumbers
     }
 }
