@@ -70,6 +70,8 @@ namespace NorveVia.Kis.UI.Protection.View { }
 namespace NorveVia.Kis.UI.ProtectionScore.Models { }
 namespace NorveVia.Kis.UI.Reports.DataAccess.ParentalControl { }
 namespace NorveVia.Kis.UI.Reports.DataAccess.ParentalControl.Statistics { }
+namespace NorveVia.Kis.UI.Resources.FilterServices { }
+namespace NorveVia.Kis.UI.Resources.Labels { }
 namespace NorveVia.Kis.UI.SafeKids.Settings.View.AdditionalSettings.Questions { }
 namespace NorveVia.Kis.UI.ScamProtection.Contracts { }
 namespace NorveVia.Kis.UI.Scan.View { }
@@ -761,6 +763,7 @@ namespace NorveVia.Kis.UI.Common.Statistics { }
 namespace NorveVia.Kis.UI.Framework { }
 namespace NorveVia.Kis.UI.Protection.View { }
 namespace NorveVia.Localization { }
+namespace NorveVia.Platform.Connections.NativeInteropData { }
 namespace NorveVia.Platform.Details { }
 namespace NorveVia.Platform.NativeInterop.Core { }
 namespace NorveVia.Platform.NativeInterop.Eka.Antimalware { }
