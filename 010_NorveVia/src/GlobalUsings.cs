@@ -8,3 +8,7 @@ global using NorveVia.Kis.BL.Contracts;
 global using NorveVia.UI.Framework.Guards;
 // The steps of the other namespaces derive from the scenario step bases of Activation.Steps.
 global using NorveVia.Kis.BL.Activation.Steps;
+// The steps' shared helpers (Utils, ContextBoundStep) and the hybrid licensing contracts (its states
+// and activation-string sources), which the steps name as they name the scenario contracts.
+global using NorveVia.Kis.BL.Common;
+global using NorveVia.Kis.BL.Contracts.HybridLicensing;

@@ -602,5 +602,20 @@ namespace NorveVia.Platform.NativeInterop.Eka
         sRegKeyMissingValue = 4,
         _RegKeyMissingValue = unchecked((int)0x80000249),
         _RegKeyMissing = unchecked((int)0x8000024A),
+        NotImplemented = eNotImplemented,
+        ERROR_RESULT_OK = sOk,
+        KLPD_S_OK = sOk,
+        SEC_SUCCESS = sOk,
+        KLPD_S_FALSE = sFalse,
+        EAGAIN = eAgain,
+        ETIME = eTimeout,
+        KLPD_E_UCP_COULDNT_CONNECT = eCouldntConnect,
+        // Codes the activation steps name; native values unknown, so they take the next free values.
+        ActivationErrorNotSuitableDueToToKITmt = unchecked((int)0x8000024B),
+        ActivationErrorRewriting = unchecked((int)0x8000024C),
+        ERROR_RESULT_IMPLEMENTATION_SPECIFIC = unchecked((int)0x8000024D),
+        Hybrid_SameLicenseIsActive = unchecked((int)0x8000024E),
+        PRODUCT_IS_ALREADY_INSTALLED = unchecked((int)0x8000024F),
+        UcpActivationLicenseNotBound = unchecked((int)0x80000250),
     }
 }

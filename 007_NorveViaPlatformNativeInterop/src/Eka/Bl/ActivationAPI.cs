@@ -59,6 +59,22 @@ LicenseTransformed = 29,
 ActivationScenarioForceRenew = 30,
 ActivateLicenseFromSellScreen = ActivateTrialFromSellScreen,
 FromUcpToGetLicense = ReceiveCodeFromUcp,
+// The numbered names carry their native values.
+ScenarioImport_8 = 8,
+ScenarioUserInitiatedWebTrial_17 = 17,
+// Tested by the activation and migration steps (part 010) with no value given: the next free values.
+CloudToRetailShowLicenseReport = 31,
+DowngradeToFree = 32,
+ForcedMigration = 33,
+KeyWrite = 34,
+MigrationFromSubscription = 35,
+MigrationOnLicenseExpiration = 36,
+MigrationToLink = 37,
+MigrationWithinHybrid = 38,
+PreinstalledNotStarted = 39,
+ReactivateTrial = 40,
+Retail2Retail = 41,
+UcpTrialSwitch = 42,
 }
 
 /// <summary>

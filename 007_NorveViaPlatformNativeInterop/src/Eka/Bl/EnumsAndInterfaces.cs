@@ -443,8 +443,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 
     /// <summary>
     /// Each member is a distinct bit, so values are combined with bitwise OR; for example CanBack |
-    /// CanSkip | CanFinish is 1 + 2 + 8 = 11. The enum has no [Flags] attribute and no zero member,
-    /// so an empty set is simply 0 and ToString prints a combined value as a number.
+    /// CanSkip | CanFinish is 1 + 2 + 8 = 11. The enum has no [Flags] attribute; None is the empty
+    /// set 0, and ToString prints a combined value as a number.
     /// </summary>
     public enum UcpRegistrationFlags : uint
     {
@@ -457,7 +457,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         CanFinish = 8,
         CanSkipError = 16,
         ShowAccountMissed = 32,
-        CanCancel = 64
+        CanCancel = 64,
+        None = 0
     }
 
     /// <summary>
@@ -476,7 +477,21 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         Bound,
         AfterMigrationOptional,
         LicenseBecameAccountBased,
-        ConnectFromTooPromo
+        ConnectFromTooPromo,
+        None = 12,
+        Account = 13,
+        ProductLicense = 14,
+        OpenUcpLogin = 15,
+        BecomeUcpUserAfterTrialPromo = 16,
+        BecomeUcpUserPrePaidFirstRun = 17,
+        BecomeUcpUserReactivation = 18,
+        BecomeUcpUserRetailFirstRun = 19,
+        BecomeUcpUserSilentTrialFromTrialPromo = 20,
+        BecomeUcpUserTrialMaxFirstRun = 21,
+        UcpRegistrationType_Lite = 22,
+        UcpRegistrationType_Strict = 23,
+        UcpRegistrationType_StrictLicense = 24,
+        BecomeUcpUserNonUcpUserSilent = 25
     }
 
     public enum WeakSettingsBlockedOperation : uint

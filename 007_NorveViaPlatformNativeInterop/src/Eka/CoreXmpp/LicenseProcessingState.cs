@@ -46,6 +46,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.CoreXmpp {
     /// <summary>
     /// License has been successfully activated.
     /// </summary>
-    LicenseActivated = 0x8
+    LicenseActivated = 0x8,
+    AgreeWithLicenseAgreement = 9,
+    Completed = 10,
+    LicenseProcessingNotActivated = 11,
+    LicenseRejected = 12,
+    LicenseValidationCancelled = 13,
+    LpCancelling = 14,
+    Successed = 15,
+    WaitingMigrationRequest = 16,
+    LICENSEPROCESSING_LICENSEITEM_REQUEST = 17
   }
 }

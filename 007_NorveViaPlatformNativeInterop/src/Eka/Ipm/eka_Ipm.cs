@@ -119,7 +119,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm {
         Mandatory = 2,
         // The form type part 029's portal service tests for (connection allowed without an
         // activation target); the code gives no value: next free value.
-        Zalsalio = 3
+        Zalsalio = 3,
+        RegistrationFormTypeReg = 4
     }
 
     [Interface(Id = 3795059251)]

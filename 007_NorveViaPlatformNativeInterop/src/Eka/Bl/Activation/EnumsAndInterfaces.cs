@@ -52,7 +52,24 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
         OptionalFormReceived,
         RegisteringForm,
         RequestComplete,
-        MaxState
+        MaxState,
+        Start = 18,
+        LocalTime = 19,
+        InternetTime = 20,
+        Authorization = 21,
+        LicenseBrowsing = 22,
+        MachineTimeNotSynchronized = 23,
+        NoCodeConflictException = 24,
+        FailedCodeEntering = 25,
+        NeedByPassSignatureCheck = 26,
+        CheckCompleted = 27,
+        RecoverableError = 28,
+        NetworkProblem = 29,
+        Error = 30,
+        RequiredForm = 31,
+        OptionalForm = 32,
+        NeedReceiveRewriteKey = 33,
+        Completed = 34
     }
 
     /// <summary>

@@ -36,7 +36,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
     bool IsLicenseForMigration(NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product.CheckInfo licInfo);
 		// Have we been called during migration? May we have been asked to continue in UI?
     [return: MarshalAsAttribute(UnmanagedType.U1)]
-    bool IsMigrationInProgress(ref bool isSilentMigration, ref bool shouldContinueInUI);
+    bool IsMigrationInProgress(out bool isSilentMigration, out bool shouldContinueInUI);
     /// <summary>
     /// The outcome is written into the result argument, and the return value reports whether a
     /// result was available.

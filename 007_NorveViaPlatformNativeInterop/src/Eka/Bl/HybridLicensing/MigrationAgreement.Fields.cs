@@ -8,6 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
 		public unsafe string Path
 		{
 			get { var __ret = new string(Module1.ReadNativeText((global::NativeLayouts.types.NativeTextBuffer*)&GetNativeMigrationAgreementPointer()->path)); System.GC.KeepAlive(this); return __ret; }
+			set { Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)&GetNativeMigrationAgreementPointer()->path, value); System.GC.KeepAlive(this); }
 		}
 
 		/// <summary>
@@ -16,6 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
 		public unsafe MigrationAgreementType Type
 		{
 			get { var __ret = (MigrationAgreementType)GetNativeMigrationAgreementPointer()->type; System.GC.KeepAlive(this); return __ret; }
+			set { GetNativeMigrationAgreementPointer()->type = (uint)value; System.GC.KeepAlive(this); }
 		}
 
 		/// <summary>

@@ -14,6 +14,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
 		{
 			return (bl.hybrid_licensing.MigrationAgreement*)GetNativeValue();
 		}
+		/// <summary>
+		/// A new native record, filled through the setters (as the migration restart step does).
+		/// </summary>
+		public MigrationAgreement()
+		{
+		}
+		
 		internal MigrationAgreement(IStructHolder holder)
 			: base(holder, 1644811706u)
 		{
@@ -45,6 +52,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
 				string result = new string(Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)GetNativeValue()));
 				GC.KeepAlive(this);
 				return result;
+			}
+			set
+			{
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)GetNativeValue(), value);
+				GC.KeepAlive(this);
 			}
 		}
 		

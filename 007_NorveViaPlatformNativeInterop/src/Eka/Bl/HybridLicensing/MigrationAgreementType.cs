@@ -12,6 +12,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
 		Dpdp = 0x00000002,
 		MyDaldario = 0x00000004,
 		Ksn = 0x00000008,
-		Marketing = 0x00000010
+		Marketing = 0x00000010,
+		License = 0x20,
+		AntispamAgreement = 0x40,
+		PrivacyPolicyAgreement = 0x80,
+		ExtendedStatistics = 0x100,
+		Statistics = 0x200,
+		NicepayPrivacy = 0x400,
+		PrivacyPolicy = 0x800
 	}
 }

@@ -18,7 +18,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
 
         bool global::NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.IMigrationScenarioBackstage.IsLicenseForMigration(global::NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product.CheckInfo @licInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
-        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.IMigrationScenarioBackstage.IsMigrationInProgress(ref bool @isSilentMigration, ref bool @shouldContinueInUI) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.IMigrationScenarioBackstage.IsMigrationInProgress(out bool @isSilentMigration, out bool @shouldContinueInUI) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
         bool global::NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.IMigrationScenarioBackstage.GetMigrationResult(ref int @result) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 

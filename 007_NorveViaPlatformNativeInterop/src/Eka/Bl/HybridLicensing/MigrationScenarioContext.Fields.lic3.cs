@@ -20,6 +20,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
                 System.GC.KeepAlive(this);
                 return value;
             }
+            // Copies the contents of value into this record's activation context.
+            set
+            {
+                Module1.AssignPragueStruct(NativeStructInfoAttribute.Get(typeof(ActivationContext)).Id, F.At(this, 1784), value.NativeValue);
+                System.GC.KeepAlive(this);
+                System.GC.KeepAlive(value);
+            }
         }
 
         public unsafe IList<MigrationAgreement> ShowedAgreements

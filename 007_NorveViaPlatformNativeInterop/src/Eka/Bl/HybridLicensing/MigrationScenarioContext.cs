@@ -16,6 +16,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
 		{
 			return (bl.hybrid_licensing.MigrationScenarioContext*)GetNativeValue();
 		}
+		/// <summary>
+		/// A new native record, filled through the setters (as the migration start step does).
+		/// </summary>
+		public MigrationScenarioContext()
+		{
+		}
+		
 		internal MigrationScenarioContext(IStructHolder holder)
 			: base(holder, 3560593885u)
 		{

@@ -93,7 +93,7 @@ namespace NorveVia.Kis.BL.Activation {
                 // The proxy gets two spans: the configured LicenseRoleDetectionTimeout and the
                 // fixed 60-second TimeWaitOwnerRequest.
                 var proxy = new MaskedEmailRequesterProxy(services.UcpAccountRequests, ActivationString, callback,
-                                                          services.TimesProvider.GetTimeSpan(TimeId.LicenseRoleDetectionTimeout), TimeWaitOwnerRequest);
+                                                          services.TimesProvider.GetTimeSpan(TimeId.LicenseOwnerRequestDelay), TimeWaitOwnerRequest);
                 return proxy.PerformRequest(out cancellable);
             }
         }
@@ -113,7 +113,7 @@ namespace NorveVia.Kis.BL.Activation {
                 return requester.PerformRequest(bindParams, callback, out cancellable);
             } else {
                 var requesterProxy = new SignedBindingRequesterProxy(requester, bindParams, callback,
-                                                                     services.TimesProvider.GetTimeSpan(TimeId.LicenseRoleDetectionTimeout), TimeWaitOwnerRequest);
+                                                                     services.TimesProvider.GetTimeSpan(TimeId.LicenseOwnerRequestDelay), TimeWaitOwnerRequest);
                 return requesterProxy.PerformRequest(out cancellable);
             }
         }

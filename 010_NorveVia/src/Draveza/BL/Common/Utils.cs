@@ -21,7 +21,7 @@ internal static class Utils
     /// Only the length of the code is traced, so the code itself never reaches the log; null and
     /// empty both give "no code".
     /// </summary>
-    public static string GetActivationCodeTrace(string activationCode) => string.IsNullOrEmpty(activationCode) ? "no code" : $"{activationCode.Length} chars";
+    public static string GetActivationCodeTrace(this string activationCode) => string.IsNullOrEmpty(activationCode) ? "no code" : $"{activationCode.Length} chars";
 
     /// <summary>
     /// A negative day count is clamped to zero before the cast, so an expired license reads as 0
@@ -32,7 +32,7 @@ internal static class Utils
     /// True only when the info is non-null and InvalidReason is anything but None; the key-type
     /// checks below all depend on this guard before touching KeyInfo.
     /// </summary>
-    public static bool IsLicenseExists(this CheckInfo licenseInfo) => licenseInfo is not null && licenseInfo.InvalidReason is not InvalidKeyCause.None;
+    public static bool IsLicenseExists(this CheckInfo licenseInfo) => licenseInfo is not null && licenseInfo.InvalidReason is not InvalidReason.Unknown;
     /// <summary>
     /// Commercial and both subscription types, blocked included, count as chargeable; trial, free
     /// and beta keys do not.
@@ -53,9 +53,9 @@ internal static class Utils
         KeyType.Subscription => true,
         _ => false
     };
-    public static bool IsFree(this CheckInfo licenseInfo) => IsLicenseExists(licenseInfo) && licenseInfo.KeyInfo.Type == KeyType.Svc;
+    public static bool IsFree(this CheckInfo licenseInfo) => IsLicenseExists(licenseInfo) && licenseInfo.KeyInfo.Type == KeyType.Free;
     public static bool IsTrial(this CheckInfo licenseInfo) => IsLicenseExists(licenseInfo) && licenseInfo.KeyInfo.Type == KeyType.Trial;
-    public static bool IsBeta(this CheckInfo licenseInfo) => IsLicenseExists(licenseInfo) && licenseInfo.KeyInfo.Type == KeyType.PreBeta;
+    public static bool IsBeta(this CheckInfo licenseInfo) => IsLicenseExists(licenseInfo) && licenseInfo.KeyInfo.Type == KeyType.Beta;
 
     public static BrinenoAgreementType GetAgreementType(this IResolvedLicenseReference licenseReference) => GetAgreementType(licenseReference?.LicenseInfo);
     /// <summary>
@@ -76,7 +76,7 @@ internal static class Utils
     /// <summary>
     /// Network failures from either converter, plus EAGAIN and ETIME, count as recoverable.
     /// </summary>
-    public static bool IsRecoverableError(int errorCode) =>
+    public static bool IsRecoverableError(this int errorCode) =>
         ResultConverter.IsNetworkProblem(errorCode) ||
         ResultConverter.ConvertResultToEnum(errorCode) is ResultCode.EAGAIN or ResultCode.ETIME ||
         ActivationErrorConverter.IsNetworkProblem(errorCode);
@@ -85,10 +85,10 @@ internal static class Utils
     /// Registered and Activation states are not connected; see IsRegistered.
     /// </summary>
     public static bool IsConnected(this ConnectionStatus status) =>
-        status is ConnectionStatus.Activated or ConnectionStatus.Active;
+        status is ConnectionStatus.Connected;
 
     public static bool IsRegistered(this ConnectionStatus status) =>
-        status is ConnectionStatus.Registered or ConnectionStatus.Activation;
+        status is ConnectionStatus.Registered or ConnectionStatus.Connecting;
 
     /// <summary>
     /// Lists the intermediate hybrid licensing states; any state not named here, including unknown

@@ -9,5 +9,9 @@ namespace NorveVia.Kis.BL.Activation
         CancellationToken = 1,
         LicenseInstalled = 2,
         SwitchActivationWithStateStore = 3,
+        LicenseReferenceResolved = 4,
+        ActivationCompleted = 5,
+        Timeout = 6,
+        UserCancel = 7
     }
 }

@@ -361,12 +361,12 @@ namespace NorveVia.Kis.BL.Activation
         /// to connect to UCP, to show virtual key-cards
         /// and to accept UCP agreements.
         /// </summary>
-        public bool IsTfuChatScenario() => ProductUpdateFacade.ShouldShowSuccessfullyUpgraded2() == TfuWizardMode.eChatWindow;
+        public bool IsTfuChatScenario() => ProductUpdateFacade.ShouldShowSuccessfullyUpgraded2() == TfuWizardMode.Chat;
 
         /// <summary>
         /// TRUE if tfu scenario is available
         /// </summary>
-        public bool IsTfuScenario() => ProductUpdateFacade.ShouldShowSuccessfullyUpgraded2() != TfuWizardMode.eNotNeeded;
+        public bool IsTfuScenario() => ProductUpdateFacade.ShouldShowSuccessfullyUpgraded2() != TfuWizardMode.None;
 
         public bool IsTrialPeriodOver()
         {
@@ -402,7 +402,7 @@ namespace NorveVia.Kis.BL.Activation
         /// <summary>
         /// The millisecond total is cast to int, which drops any fractional part.
         /// </summary>
-        public int GetIpmRequestDuration() => (int)_timesProvider.Value.GetTotallMilliseconds(TimeId.IpmRequest);
+        public int GetIpmRequestDuration() => (int)_timesProvider.Value.GetTotalMilliseconds(TimeId.AsyncIpmRequestPendDuration);
 
         public IList<uint> PromotableTrialTiers() => _promotableTrialTiers.Value;
 

@@ -19,7 +19,7 @@ namespace NorveVia.Kis.UI.Services
         {
             Guard.ArgumentIsNotNull(info);
             // Any reason other than Undefined counts as having a license.
-            return ((ProductCheckInfo)info).InvalidReason != InvalidLicenseReason.Undefined;
+            return ((ProductCheckInfo)info).InvalidReason != InvalidReason.Unknown;
         }
 
         public static bool IsAccountBased(this ProductCheckInfo info)
@@ -53,7 +53,7 @@ namespace NorveVia.Kis.UI.Services
             Guard.ArgumentIsNotNull(info);
             // A non-empty provider URL marks a third-party provider, unless it contains the
             // redirect host.
-            return ((ProductCheckInfo)info).KeyInfo.SubscriptionInfo.ProviderUrl.IsNotEmpty() &&
+            return ((ProductCheckInfo)info).KeyInfo.SubscriptionInfo.ProviderUrl.IsNotNullOrEmpty() &&
                    !((ProductCheckInfo)info).KeyInfo.SubscriptionInfo.ProviderUrl.Contains("redirect.example");
         }
 

@@ -14,6 +14,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing
 	[NativeStructInfo( Id = 4047629152u )]
 	public class AddLicenseByActivationCodeParams : EkaStruct, IUnknownStruct
 	{
+		/// <summary>
+		/// A new native record, filled through the setters (as the activation-code licence reference does).
+		/// </summary>
+		public AddLicenseByActivationCodeParams()
+		{}
+	
 		internal AddLicenseByActivationCodeParams( IStructHolder holder )
 			: base( holder, /*id=*/ 4047629152u )
 		{}
@@ -44,6 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing
 				GC.KeepAlive( this );
 				return __result;
 			}
+			set { m_holder.SetString( value, 0, 32 ); GC.KeepAlive( this ); }
 		}
 		
 		public unsafe bool IsOnlineServiceActivationCode

@@ -385,6 +385,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense
   [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 197825195)]
   public class GetShareLicenseTokenDataParams : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
   {
+    // A new native record, filled through the setter.
+    public GetShareLicenseTokenDataParams(){}
     internal GetShareLicenseTokenDataParams(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 197825195){}
     internal unsafe GetShareLicenseTokenDataParams(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 197825195){}
     protected unsafe GetShareLicenseTokenDataParams(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id){}
@@ -402,6 +404,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense
         System.GC.KeepAlive(((object)this));
         return returnValue;
       }
+      set { NorveVia.Platform.NativeInterop.Details.StructHolderFields.SetString(m_holder, value, 0, 32); System.GC.KeepAlive(((object)this)); }
     }
     [return:System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     public override bool Equals(object obj)
@@ -531,6 +534,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense
   [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 1143531252)]
   public class SubaccountCreateParams : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
   {
+    // A new native record, filled through the setters.
+    public SubaccountCreateParams(){}
     internal SubaccountCreateParams(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 1143531252){}
     internal unsafe SubaccountCreateParams(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 1143531252){}
     protected unsafe SubaccountCreateParams(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id){}
@@ -547,6 +552,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense
         System.GC.KeepAlive(((object)this));
         System.GC.KeepAlive(((object)this));
         return returnValue;
+      }
+      set
+      {
+        Module1.WriteManagedGuid(value, (NativeLayouts.guid_t*)((byte*)(m_holder.GetValue()) + (int)0));
+        System.GC.KeepAlive(((object)this));
       }
     }
     public unsafe System.String Nickname
@@ -626,6 +636,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense
   [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3327460062)]
   public class ShareLicenseWithSubaccountParams : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
   {
+    // A new native record, filled through the setters.
+    public ShareLicenseWithSubaccountParams(){}
     internal ShareLicenseWithSubaccountParams(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 3327460062){}
     internal unsafe ShareLicenseWithSubaccountParams(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 3327460062){}
     protected unsafe ShareLicenseWithSubaccountParams(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id){}
@@ -643,6 +655,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense
         System.GC.KeepAlive(((object)this));
         return returnValue;
       }
+      set
+      {
+        Module1.WriteManagedGuid(value, (NativeLayouts.guid_t*)((byte*)(m_holder.GetValue()) + (int)0));
+        System.GC.KeepAlive(((object)this));
+      }
     }
     public unsafe System.Guid ActivationLicenseId
     {
@@ -653,6 +670,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense
         System.GC.KeepAlive(((object)this));
         System.GC.KeepAlive(((object)this));
         return returnValue;
+      }
+      set
+      {
+        Module1.WriteManagedGuid(value, (NativeLayouts.guid_t*)((byte*)(m_holder.GetValue()) + (int)16));
+        System.GC.KeepAlive(((object)this));
       }
     }
     [return:System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]

@@ -681,6 +681,8 @@ using eka.types;
 /// </summary>
 [NativeStructInfo(Id = 168860157)] public class UserLicenseSignedBindingParams : EkaStruct, IUnknownStruct
 {
+    // A new native record, filled through the setter (as the activation-code licence reference does).
+    public UserLicenseSignedBindingParams() {}
     internal UserLicenseSignedBindingParams(IStructHolder holder) : base(holder, 168860157) {}
     internal unsafe UserLicenseSignedBindingParams(IStructHolder owner, void* pointer) : base(owner, pointer, 168860157) {}
     protected unsafe UserLicenseSignedBindingParams(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) {}
@@ -696,6 +698,7 @@ using eka.types;
             GC.KeepAlive(this);
             return _result_;
         }
+        set { m_holder.SetString(value, 0, 32); GC.KeepAlive(this); }
     }
 
     [return: MarshalAs(UnmanagedType.U1)]public override bool Equals(object obj)

@@ -41,6 +41,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         ProductInconsistent = 25,
         ObsoleteFormat = 26,
         TierForAdvancedProduct = 27,
+        KeyFileBlocked = 28,
+        MaintenanceExpired = 29,
+        FeatureInGracePeriod = 30,
+        GatewayGracePeriod = 31
     }
     #endregion
 }

@@ -21,6 +21,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         Subscription = 6,
         SubscriptionProtection = 7,
         Free = 8,
+        SubscriptionBlocked = 9,
+        MssSubscription = 10
     }
     #endregion
 }

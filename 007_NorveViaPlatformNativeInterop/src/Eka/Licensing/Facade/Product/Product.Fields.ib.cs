@@ -20,8 +20,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
 
     public partial class TicketId
     {
-        public uint LicenseId => F.U32(this, 16);
-        public uint SequenceId => F.U32(this, 20);
+        // A guid, as its callers read it (compared with and defaulted to Guid.Empty).
+        public unsafe Guid LicenseId
+        {
+            get
+            {
+                Guid result = Module1.ToManagedGuid((NativeLayouts.guid_t*)F.At(this, 16));
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
+        public uint SequenceId => F.U32(this, 32);
     }
 
     public partial class LicenseId

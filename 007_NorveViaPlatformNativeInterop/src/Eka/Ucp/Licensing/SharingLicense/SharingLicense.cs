@@ -116,5 +116,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense
 		MasterNotFound = 9,
 		LicenseNotFound = 10,
 		UnknownAvailability = 11,
+		NotFamilyLicense = 12,
+		ShareLicenseAccountBasedAvailable = 13,
+		ShareLicenseAccountBasedNotAvailable = 14,
+		NotAllowForEdu = 15,
+		FamilyLicenseHasNoFreeSlots = 16,
+		UsedPosibleByEmailChange = 17,
+		NotUsedPosibleByEmailChange = 18
 	}
 }

@@ -19,8 +19,8 @@ internal abstract class IpmRequestContentArrayStep : IpmBaseRequestOrUpdateStep,
         var waitForUpToDateIpmContent = Services.ProductEnvironment.WaitForUpToDateIpmContent;
         Trace.TraceInformation($"IPM content request started (waitForUpToDateIpmContent={waitForUpToDateIpmContent})");
         var result = waitForUpToDateIpmContent ? 
-                      Services.IpmService.GetUpdatedCustomizableContentAsync(ContentId, null, this, ref _cancellable) 
-                    : Services.IpmService.GetCustomizableContentAsync(ContentId, null, this, ref _cancellable);
+                      Services.IpmService.GetUpdatedCustomizableContentAsync(ContentId, null, this, out _cancellable) 
+                    : Services.IpmService.GetCustomizableContentAsync(ContentId, null, this, out _cancellable);
         return result;
     }
 

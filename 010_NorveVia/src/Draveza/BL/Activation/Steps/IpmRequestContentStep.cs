@@ -19,8 +19,8 @@ internal abstract class IpmRequestContentStep : IpmBaseRequestOrUpdateStep, ICon
         var waitForUpToDateIpmContent = Services.ProductEnvironment.WaitForUpToDateIpmContent;
         Trace.TraceInformation($"IPM content request started (waitForUpToDateIpmContent={waitForUpToDateIpmContent})");
         var result = waitForUpToDateIpmContent ?
-                      Services.IpmService.GetUpdatedCustomizableContentAsync(ContentId, null, this, ref _ipmRequestOperationController)
-                    : Services.IpmService.GetCustomizableContentAsync(ContentId, null, this, ref _ipmRequestOperationController);
+                      Services.IpmService.GetUpdatedCustomizableContentAsync(ContentId, null, this, out _ipmRequestOperationController)
+                    : Services.IpmService.GetCustomizableContentAsync(ContentId, null, this, out _ipmRequestOperationController);
         return result;
     }
 

@@ -1,3 +1,4 @@
+using NorveVia.UI.Platform.Services;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
@@ -35,7 +36,7 @@ internal sealed class NoLicensesInAccountStep
     /// argument.
     /// </summary>
     bool IHybridActivationNoLicensesInAccountHandler.GetEmail(ref string email)
-        => Services.UcpClient.GetUcpOwnerId(out email).IsSuccess();
+        => Services.UcpClient.GetUcpOwnerId(ref email).IsSuccess();
 
     bool IHybridActivationNoLicensesInAccountHandler.TryForFree()
     {

@@ -1,3 +1,4 @@
+using NorveVia.UI.Platform.Services;
 using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
@@ -21,7 +22,7 @@ internal abstract class NoTrialOptOutLicenseInAccountStep
     public IScenarioStep CheckLicensesInAccount { get; set; } = new NoneScenarioStep();
 
     bool IHybridActivationCheckTrialOptOutHandler.GetEmail(ref string email)
-        => Services.UcpClient.GetUcpOwnerId(out email).IsSuccess();
+        => Services.UcpClient.GetUcpOwnerId(ref email).IsSuccess();
 
     bool IHybridActivationCheckTrialOptOutHandler.Check()
     {

@@ -55,7 +55,7 @@ internal sealed class RequestDaldarioAvailabilityStep : BaseUcpRequestStep, IUcp
 
     protected override ResultCode StartRequestImpl()
     {
-        return Services.UcpAccountRequests.GetDaldarioAvailability(this, ref _cancellable);
+        return Services.UcpAccountRequests.GetDaldarioAvailability(this, out _cancellable);
     }
 
     bool IUcpAccountDaldarioAvailabilityCallback.OnFailure(int result)

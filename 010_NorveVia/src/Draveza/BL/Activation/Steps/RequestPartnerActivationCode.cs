@@ -32,7 +32,7 @@ internal sealed class RequestPartnerActivationCode : BaseUcpRequestStep
     {
         PartnerSignOnType partnerSignOnType = Services.PartnerSignOnManager.GetSignOnType();
         // With single sign-on off, no events are subscribed and no request is started.
-        if (partnerSignOnType == PartnerSignOnType.Off)
+        if (partnerSignOnType == PartnerSignOnType.None)
         {
             Trace.TraceDebug("SSO is disabled");
             Controller.ExecuteStep(SsoDisabled);

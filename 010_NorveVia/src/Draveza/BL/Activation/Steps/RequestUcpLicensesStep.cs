@@ -69,7 +69,7 @@ internal abstract class RequestUcpLicensesStepBase : BaseUcpRequestStep, IUcpAcc
         return true;
     }
 
-    protected override ResultCode StartRequestImpl() => Services.UcpAccountRequests.GetLicenses(this, ref _cancellable);
+    protected override ResultCode StartRequestImpl() => Services.UcpAccountRequests.GetLicenses(this, out _cancellable);
 
     protected virtual void PublishLicensesData(UcpLicensesData ucpLicensesData)
     {

@@ -16,6 +16,8 @@ using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Core.Enums;
+using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
+using LicenseType = NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.LicenseType;
 
 namespace NorveVia.Kis.BL.Activation.Steps;
 
@@ -199,9 +201,9 @@ internal sealed class SelectLicenseFromUcpStep :
         // So the only one free license will be highlighted.
         Guid? activeLicenseId = null;
         var hasActiveFreeLicense = false;
-        // A null result and KeyType.None both mean no active license, giving (null, false).
+        // A null result and KeyType.Unknown both mean no active license, giving (null, false).
         var license = ((CheckInfo?)Services.LicenseInfoProvider.GetLicenseInfo())?.KeyInfo;
-        if (license is not null && license.Type != KeyType.None)
+        if (license is not null && license.Type != KeyType.Unknown)
         {
             activeLicenseId = license.Id.TicketId.LicenseId;
             if (license.Type == KeyType.Free)

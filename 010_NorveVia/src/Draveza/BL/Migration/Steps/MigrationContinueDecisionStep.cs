@@ -25,11 +25,11 @@ internal sealed class MigrationContinueDecisionStep : BaseMigrationStep
 
         // Fills _isSilent as a side effect; without an ongoing migration there is no context to
         // restore, so initialization fails.
-        if (!Services.MigrationScenarioBackstage.ServiceInstance.IsMigrationInProgress(ref _isSilent, ref restartRequired))
+        if (!Services.MigrationScenarioBackstage.ServiceInstance.IsMigrationInProgress(out _isSilent, out restartRequired))
             throw new MigrationScenarioNotInProgressException("Unable to create context when migration not in progress");
 
         MigrationScenarioContext migrationScenarioContext = default(MigrationScenarioContext);
-        Services.MigrationScenarioBackstage.ServiceInstance.GetMigrationScenarioContext(ref migrationScenarioContext);
+        Services.MigrationScenarioBackstage.ServiceInstance.GetMigrationScenarioContext(out migrationScenarioContext);
         Controller.RegisterExecutionContext(migrationScenarioContext);
         
         UcpHybridActivationData ucpHybridActivationData;

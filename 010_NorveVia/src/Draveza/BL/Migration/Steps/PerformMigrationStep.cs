@@ -6,6 +6,7 @@ using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
+using System.Threading.Tasks;
 
 namespace NorveVia.Kis.BL.Migration.Steps;
 

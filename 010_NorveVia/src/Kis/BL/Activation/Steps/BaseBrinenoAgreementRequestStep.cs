@@ -6,6 +6,7 @@ using AgreementType = NorveVia.UI.Core.Agreements.AgreementType;
 using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 using FeatureSet = NorveVia.UI.Core.Agreements.FeatureSet;
 using NorveVia.Kis.BL.Common;
+using NorveVia.Platform.NativeInterop.Eka.CoreXmpp;
 
 namespace NorveVia.Kis.BL.Activation.Steps
 {

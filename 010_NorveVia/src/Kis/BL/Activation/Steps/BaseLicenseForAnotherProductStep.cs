@@ -2,6 +2,7 @@ using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 
 namespace NorveVia.Kis.BL.Activation.Steps
@@ -23,7 +24,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
 
             // An expired license is passed as null so that SkipLicense carries on with the default
             // flow and does not treat it as a skipped license.
-            if (_licenseInfo.InvalidReason == InvalidReason.EXPIRED)
+            if (_licenseInfo.InvalidReason == InvalidReason.Expired)
             {
                 Trace.TraceInformation(
                     $"Other product license is expired, KeyType={_licenseInfo.KeyInfo.Type}, TierId={_licenseInfo.ProductTierId}");

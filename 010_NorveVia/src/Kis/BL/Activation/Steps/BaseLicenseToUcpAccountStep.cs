@@ -57,7 +57,7 @@ abstract class BaseLicenseToUcpAccountStep<T> : BaseUcpRequestStep,
         var maskedEmail = info?.LicenseOwnerMaskedEmail;
         switch ((UcpResultCode)result)
         {
-            case UcpResultCode.UCP_ACTIVATION_CODE_ALREADY_REGISTERED:
+            case UcpResultCode.ActivationAlreadyRegistered:
                 Trace.TraceInformation("Activation code already added to UCP account");
 
                 // An already registered code counts as bound, so the scenario continues as if the

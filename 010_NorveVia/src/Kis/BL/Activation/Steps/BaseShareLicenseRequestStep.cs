@@ -47,19 +47,19 @@ internal abstract class BaseShareLicenseRequestStep : BaseUcpRequestStep,
         // Each request gets a new provider. The field holds it until a callback or OnCancelled
         // clears it.
         _sharingLicenseProvider = (Services).UcpLicensingFactory.CreateSharingLicenseProvider(Services.UcpClient);
-        return _sharingLicenseProvider.ShareLicenseWithSubaccountAsync(requestData, (IShareLicenseWithSubaccountCallback)this, ref _cancellable);
+        return _sharingLicenseProvider.ShareLicenseWithSubaccountAsync(requestData, (IShareLicenseWithSubaccountCallback)this, out _cancellable);
     }
 
     protected ResultCode GetShareLicenseTokenData(GetShareLicenseTokenDataParams requestData)
     {
         _sharingLicenseProvider = (Services).UcpLicensingFactory.CreateSharingLicenseProvider(Services.UcpClient);
-        return _sharingLicenseProvider.GetShareLicenseTokenDataAsync(requestData, (IGetShareLicenseTokenDataCallback)this, ref _cancellable);
+        return _sharingLicenseProvider.GetShareLicenseTokenDataAsync(requestData, (IGetShareLicenseTokenDataCallback)this, out _cancellable);
     }
 
     protected ResultCode CreateSubAccount(SubaccountCreateParams requestData)
     {
         _sharingLicenseProvider = (Services).UcpLicensingFactory.CreateSharingLicenseProvider(Services.UcpClient);
-        return _sharingLicenseProvider.CreateSubaccountAsync(requestData, (ICreateSubaccountCallback)this, ref _cancellable);
+        return _sharingLicenseProvider.CreateSubaccountAsync(requestData, (ICreateSubaccountCallback)this, out _cancellable);
     }
 
     /// <inheritdoc />

@@ -32,18 +32,18 @@ abstract class BaseSimulationStep : BaseActivationControllerStep
                 // ends this step.
                 switch (info.InvalidReason)
                 {
-                    case InvalidReason.Banned:
+                    case InvalidReason.BlackListed:
                         state = HybridLicensingState.ProductReferenceInvalid;
                         // To stop this step.
-                        handler = new ActivationStepErrorHandler(unchecked((ResultCode)UcpResultCode.UCP_CODE_BANNED));
+                        handler = new ActivationStepErrorHandler(unchecked((ResultCode)UcpResultCode.ActivationCodeBlocked));
                         base.ReportState(state, handler);
                         return;
                     // An expired-trial reason is treated as an error only when the checked licence
                     // is a trial.
-                    case InvalidReason.TrialExpired when info.IsTrial():
+                    case InvalidReason.TrialPeriodIsOver when info.IsTrial():
                         state = HybridLicensingState.ProductReferenceInvalid;
                         // To stop this step.
-                        handler = new ActivationStepErrorHandler(unchecked((ResultCode)UcpResultCode.UCP_TRIAL_EXPIRED));
+                        handler = new ActivationStepErrorHandler(unchecked((ResultCode)UcpResultCode.TrialLicenseExpired));
                         base.ReportState(state, handler);
                         return;
                 }

@@ -110,15 +110,15 @@ abstract class BaseUcpPreinstalledCredentialsRegistrationStep : BaseUcpConnectio
         {
             // Network errors skip automatic registration but keep the credentials for another
             // attempt.
-            case UcpResultCode.UCP_ERROR_NO_CONNECTION:
-            case UcpResultCode.UCP_ERROR_UNABLE_TO_RESOLVE_HOST:
+            case UcpResultCode.CouldntConnect:
+            case UcpResultCode.CouldntResolveHost:
                 Controller.ExecuteStep(RegistrationUnavailable, PreinstalledLicense);
                 return;
-            case UcpResultCode.UCP_ACTIVATION_CODE_ALREADY_REGISTERED:
+            case UcpResultCode.ActivationAlreadyRegistered:
                 // Completes step to simulate license acquirement
                 Controller.ExecuteStep(RegistrationComplete, PreinstalledLicense);
                 return;
-            case UcpResultCode.UCP_ERROR_WRONG_LOGIN_OR_PASSWORD:
+            case UcpResultCode.BadCredentials:
             // Rejected credentials are discarded so they are not offered again.
             case UcpResultCode.UCP_BANNED_AC_CREDENTIALS:
             case UcpResultCode.UCP_ERROR_WRONG_HASH:

@@ -98,20 +98,20 @@ internal sealed class BindingSignatureStep : BaseUcpRequestStep, IScenarioStep<I
         _cancellable = null;
         switch ((UcpResultCode)result)
         {
-            case UcpResultCode.UcpE_NotFound:
+            case UcpResultCode.NotFound:
             // A banned owner is handled the same way as an unknown one and goes to the NotFound
             // branch.
             case UcpResultCode.UcpE_Banned:
                 Trace.TraceInformation("License owner is undefined");
                 Controller.ExecuteStep(NotFound, _licenseReference);
                 break;
-            case UcpResultCode.UcpE_LicenseOwnedByOtherUser:
+            case UcpResultCode.LicenseOwnerIsAnotherUser:
                 // Only the masked e-mail is logged and passed on to the next step.
                 var email = info.LicenseOwnerMaskedEmail.Value;
                 Trace.TraceInformation($"License is owned by other user ({result:X}): {email}");
                 Controller.ExecuteStep(OwnedByOtherUser, (_licenseReference, email));
                 break;
-            case UcpResultCode.S_OK:
+            case UcpResultCode.Success:
                 ActivateWithSignature(info.Binding);
                 break;
             default:

@@ -35,7 +35,7 @@ internal sealed class IpmUcpSettingsReceiverStep : IpmRequestContentStep, IScena
 		
 		// Any of disabled, no form type or the local config switch skips registration; the config
 		// switch wins even when the service enables it.
-		if (!receivedContent.IsUcpEnabled || receivedContent.RegistrationFormType == RegistrationForm.None || disableUcpConnection)
+		if (!receivedContent.IsUcpEnabled || receivedContent.RegistrationFormType == RegistrationForm.Disabled || disableUcpConnection)
 		{
 			Controller.ExecuteStep(DoneWithoutUcp, _licenseReference);
 		}

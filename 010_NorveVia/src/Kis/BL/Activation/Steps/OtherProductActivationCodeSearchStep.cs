@@ -42,7 +42,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
       }
       else if(resultCode == ResultCode.ERROR_RESULT_IMPLEMENTATION_SPECIFIC
            && _previousLicenseInfo.FeatureSet == FeatureSet.FsNone
-           && _previousLicenseInfo.KeyInfo.InvalidReason == Platform.NativeInterop.Eka.Licensing.Facade.Product.InvalidReason.KeyFileBlocked)
+           && _previousLicenseInfo.InvalidReason == Platform.NativeInterop.Eka.Licensing.Facade.Product.InvalidReason.KeyFileBlocked)
       {
         Trace.TraceInformation($"Other product license {_previousLicenseInfo.KeyInfo.Type}. No licensing objects try reactivate");
         Controller.ExecuteStep(Simulate, new CodeLicenseReference(_previousLicenseInfo.KeyInfo.ActivationCode, Contracts.HybridLicensing.ActivationStringSource.LicFile));
@@ -85,7 +85,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
     {
       // Trials with a real key type do not accept the gateway grace period. All other licenses
       // accept maintenance expiry, feature grace or gateway grace.
-      return (licenseInfo.KeyInfo.Type != Platform.NativeInterop.Eka.Licensing.Facade.Product.KeyType.None && licenseInfo.IsTrial()) 
+      return (licenseInfo.KeyInfo.Type != Platform.NativeInterop.Eka.Licensing.Facade.Product.KeyType.Unknown && licenseInfo.IsTrial()) 
              ? licenseInfo.InvalidReason is Platform.NativeInterop.Eka.Licensing.Facade.Product.InvalidReason.MaintenanceExpired or Platform.NativeInterop.Eka.Licensing.Facade.Product.InvalidReason.FeatureInGracePeriod
              : licenseInfo.InvalidReason is Platform.NativeInterop.Eka.Licensing.Facade.Product.InvalidReason.MaintenanceExpired or Platform.NativeInterop.Eka.Licensing.Facade.Product.InvalidReason.FeatureInGracePeriod or Platform.NativeInterop.Eka.Licensing.Facade.Product.InvalidReason.GatewayGracePeriod;
     }

@@ -97,7 +97,7 @@ internal sealed class ThankPageCodeActivationDecisionStep : ScenarioStepBase, IS
 
         // An owner id that is empty or contains '*' is masked and cannot be compared with the
         // thank page email.
-        return maskedOwnerId.IsNotEmpty() && !maskedOwnerId.Contains("*");
+        return maskedOwnerId.IsNotNullOrEmpty() && !maskedOwnerId.Contains("*");
     }
 
     private bool HasThankPageEmail()

@@ -96,7 +96,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
             // of showing an error; any other code goes to the base handling.
             switch ((UcpResultCode)result)
             {
-                case UcpResultCode.UcpResultFailed:
+                case UcpResultCode.Fail:
                 case UcpResultCode.UcpResultAppDataMissed:
                 case UcpResultCode.UcpResultAccountDataDamaged:
                 case UcpResultCode.UcpResultAccountDataInvalid:

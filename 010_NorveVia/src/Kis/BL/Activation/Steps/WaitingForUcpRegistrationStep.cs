@@ -45,39 +45,39 @@ namespace NorveVia.Kis.BL.Activation.Steps
             {
                 Type = args.RegistrationType,
                 BrinenoAgreementType = args.BrinenoAgreementType,
-                Flags = args.CanFinish ? UcpRegistrationFlags.UcpRegistrationFlag_CanFinish : UcpRegistrationFlags.UcpRegistrationFlag_None,
+                Flags = args.CanFinish ? UcpRegistrationFlags.CanFinish : UcpRegistrationFlags.None,
             };
 
             if (args.CanCancel && !args.CanFinish)
             {
-                _parameters.Flags |= UcpRegistrationFlags.UcpRegistrationFlag_CanCancel;
+                _parameters.Flags |= UcpRegistrationFlags.CanCancel;
             }
 
             if (args.ShowAccountMissedMessage)
             {
-                _parameters.Flags |= UcpRegistrationFlags.UcpRegistrationFlag_ShowAccountMissedDialog;
+                _parameters.Flags |= UcpRegistrationFlags.ShowAccountMissed;
             }
 
             if (CanBack())
             {
-                _parameters.Flags |= UcpRegistrationFlags.UcpRegistrationFlag_CanBack;
+                _parameters.Flags |= UcpRegistrationFlags.CanBack;
             }
 
             if (CanEnterActivationCode())
             {
-                _parameters.Flags |= UcpRegistrationFlags.UcpRegistrationFlag_CanEnterActivationCode;
+                _parameters.Flags |= UcpRegistrationFlags.CanSwithToActivation;
             }
 
             if (CanSkip())
             {
-                _parameters.Flags |= UcpRegistrationFlags.UcpRegistrationFlag_CanSkip;
+                _parameters.Flags |= UcpRegistrationFlags.CanSkip;
             }
 
             // Needs the CanFinish flag already on _parameters, so this check must stay after Flags
             // is first set.
             if (CanSkipError())
             {
-                _parameters.Flags |= UcpRegistrationFlags.UcpRegistrationFlag_CanSkipError;
+                _parameters.Flags |= UcpRegistrationFlags.CanSkipError;
             }
             
             _shouldDisconnectOnCancellation = args.ShouldDisconnectOnCancellation;
@@ -149,7 +149,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
         /// Skipping an error reuses the Skip step and also needs the CanFinish flag.
         /// </summary>
         private bool CanSkipError() => Skip != null && CanFinish();
-        private bool CanFinish() => (Guard.EnsureIsNotNull(_parameters).Flags & UcpRegistrationFlags.UcpRegistrationFlag_CanFinish) == UcpRegistrationFlags.UcpRegistrationFlag_CanFinish;
+        private bool CanFinish() => (Guard.EnsureIsNotNull(_parameters).Flags & UcpRegistrationFlags.CanFinish) == UcpRegistrationFlags.CanFinish;
         private bool CanEnterActivationCode() => EnterActivationCode != null;
 
         UcpRegistrationParameters IHybridActivationWaitingForUcpRegistrationHandler.GetParameters()

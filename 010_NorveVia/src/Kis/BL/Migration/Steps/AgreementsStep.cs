@@ -112,7 +112,7 @@ internal sealed class AgreementsStep : BaseMigrationStep, IHybridActivationSkipp
         var currentStep = Guard.EnsureIsNotNull(_currentAgreement).Value.Type;
         return currentStep switch
         {
-            MigrationAgreementType.MyDaldarioAgreement when IsAccountBasedLicense => false,
+            MigrationAgreementType.MyDaldario when IsAccountBasedLicense => false,
             MigrationAgreementType.Eula => false,
             _ => true
         };
@@ -208,7 +208,7 @@ internal sealed class AgreementsStep : BaseMigrationStep, IHybridActivationSkipp
             foreach (MigrationAgreement agreement in _agreements)
             {
                 MigrationContext.ShowedAgreements.Add(agreement);
-                if (agreement.Type == MigrationAgreementType.MyDaldarioAgreement && !agreement.Accepted)
+                if (agreement.Type == MigrationAgreementType.MyDaldario && !agreement.Accepted)
                 {
                     myKAgreementWereRejected = true;
                 }
@@ -238,7 +238,7 @@ internal sealed class AgreementsStep : BaseMigrationStep, IHybridActivationSkipp
             MigrationAgreementType.Eula => HybridLicensingState.MigrationAcceptMigrationEula,
             MigrationAgreementType.AntispamAgreement => HybridLicensingState.MigrationAcceptAntispam,
             MigrationAgreementType.PrivacyPolicyAgreement => HybridLicensingState.MigrationAcceptPrivacy,
-            MigrationAgreementType.MyDaldarioAgreement =>
+            MigrationAgreementType.MyDaldario =>
                 IsAccountBasedLicense
                     ? HybridLicensingState.MigrationAcceptMyDaldarioAccountBased
                     : HybridLicensingState.MigrationAcceptMyDaldarioNonAccountBased,
@@ -268,7 +268,7 @@ internal sealed class AgreementsStep : BaseMigrationStep, IHybridActivationSkipp
         {
             MigrationAgreementType.License => 0,
             MigrationAgreementType.Eula => 1,
-            MigrationAgreementType.MyDaldarioAgreement => 2,
+            MigrationAgreementType.MyDaldario => 2,
             MigrationAgreementType.AntispamAgreement => 3,
             MigrationAgreementType.PrivacyPolicyAgreement => 4,
             _ => throw new ArgumentOutOfRangeException(nameof(agreement), agreement.Type, "Invalid migration agreement value")
