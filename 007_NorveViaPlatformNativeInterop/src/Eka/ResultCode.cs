@@ -602,5 +602,9 @@ namespace NorveVia.Platform.NativeInterop.Eka
         sRegKeyMissingValue = 4,
         _RegKeyMissingValue = unchecked((int)0x80000249),
         _RegKeyMissing = unchecked((int)0x8000024A),
+        // Licensing results the Kes activation controller names (appended; native values unknown, the next free
+        // success codes of the licensing range after eKeyAlreadyAdded).
+        S_TRIAL_ALREADY_GRANTED = 0x09479002,
+        S_L_LICENSE_NOT_SUBSCRIPTION = 0x09479003,
     }
 }

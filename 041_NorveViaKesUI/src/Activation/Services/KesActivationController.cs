@@ -487,7 +487,7 @@ namespace NorveVia.Kes.UI.Activation.Services
             if (predicate(checkLicensesInfo.PrimaryLicenseInstanceInfo.ActiveLicenseCheckInfo))
             {
                 checkInfo = checkLicensesInfo.PrimaryLicenseInstanceInfo.ActiveLicenseCheckInfo;
-                licenseCell = LicenseCell.ActiveLicense;
+                licenseCell = LicenseCell.Active;
                 isPrimary = true;
 
                 return true;
@@ -496,7 +496,7 @@ namespace NorveVia.Kes.UI.Activation.Services
             if (predicate(checkLicensesInfo.PrimaryLicenseInstanceInfo.ReserveLicenseCheckInfo))
             {
                 checkInfo = checkLicensesInfo.PrimaryLicenseInstanceInfo.ReserveLicenseCheckInfo;
-                licenseCell = LicenseCell.ReserveLicense;
+                licenseCell = LicenseCell.Reserved;
                 isPrimary = true;
 
                 return true;
@@ -507,7 +507,7 @@ namespace NorveVia.Kes.UI.Activation.Services
                 if (predicate(secondaryLicenseInstanceInfo.ActiveLicenseCheckInfo))
                 {
                     checkInfo = secondaryLicenseInstanceInfo.ActiveLicenseCheckInfo;
-                    licenseCell = LicenseCell.ActiveLicense;
+                    licenseCell = LicenseCell.Active;
                     isPrimary = false;
 
                     return true;
@@ -516,7 +516,7 @@ namespace NorveVia.Kes.UI.Activation.Services
                 if (predicate(secondaryLicenseInstanceInfo.ReserveLicenseCheckInfo))
                 {
                     checkInfo = secondaryLicenseInstanceInfo.ReserveLicenseCheckInfo;
-                    licenseCell = LicenseCell.ReserveLicense;
+                    licenseCell = LicenseCell.Reserved;
                     isPrimary = false;
 
                     return true;

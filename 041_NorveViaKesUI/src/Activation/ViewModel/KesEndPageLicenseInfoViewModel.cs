@@ -39,10 +39,10 @@ namespace NorveVia.Kes.UI.Activation.ViewModel
             _licenseCell = kesActivationEndPageParameters.LicenseCell;
             // Days left, subscription expiry, progress and period only apply to the active cell,
             // so for a reserve licence all four are always false.
-            ShouldShowDaysTillExpiration = _licenseCell == LicenseCell.ActiveLicense && checkInfo.ShouldShowDaysTillExpiration();
-            ShouldShowSubscriptionExpirationDate = _licenseCell == LicenseCell.ActiveLicense && checkInfo.ShouldShowSubscriptionExpirationDate();
-            ShouldShowLicenseProgress = _licenseCell == LicenseCell.ActiveLicense && checkInfo.ShouldShowLicenseProgress();
-            ShouldShowLicensePeriod = _licenseCell == LicenseCell.ActiveLicense && checkInfo.ShouldShowLicensePeriod();
+            ShouldShowDaysTillExpiration = _licenseCell == LicenseCell.Active && checkInfo.ShouldShowDaysTillExpiration();
+            ShouldShowSubscriptionExpirationDate = _licenseCell == LicenseCell.Active && checkInfo.ShouldShowSubscriptionExpirationDate();
+            ShouldShowLicenseProgress = _licenseCell == LicenseCell.Active && checkInfo.ShouldShowLicenseProgress();
+            ShouldShowLicensePeriod = _licenseCell == LicenseCell.Active && checkInfo.ShouldShowLicensePeriod();
             ShouldShowLicenseCommandButton = !IsKsvlaAvailable;
             IsPrimary = kesActivationEndPageParameters.IsPrimary;
             // A valid licence leads to the user's data and anything else leads to activation, yet
@@ -54,6 +54,6 @@ namespace NorveVia.Kes.UI.Activation.ViewModel
         /// <summary>
         /// Any cell other than the reserve cell is reported as active.
         /// </summary>
-        public override KesLicenseInfoType Type => _licenseCell == LicenseCell.ReserveLicense ? KesLicenseInfoType.Reserve : KesLicenseInfoType.Active;
+        public override KesLicenseInfoType Type => _licenseCell == LicenseCell.Reserved ? KesLicenseInfoType.Reserve : KesLicenseInfoType.Active;
     }
 }

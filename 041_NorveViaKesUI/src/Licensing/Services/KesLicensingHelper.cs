@@ -167,7 +167,7 @@ namespace NorveVia.Kes.UI.Licensing.Services
 
             switch (keyInfo.Id.Format)
             {
-                case LicenseFormat.LicenseFormatActivationCode:
+                case LicenseFormat.Ticket:
                     // An empty license GUID means the ticket has no id yet, so the masked
                     // activation code is shown instead of the GUID.
                     return keyInfo.Id.TicketId.LicenseId == Guid.Empty
@@ -187,10 +187,10 @@ namespace NorveVia.Kes.UI.Licensing.Services
             if (keyInfo.ProductId == 0)
             {
                 bool hasWorkLicense = HasLicenseObject(keyInfo.LicensedObjectList,
-                    (uint)KesLicensedObject.Workstations);
+                    (uint)global::NorveVia.Kes.UI.Services.Licensing.LicenseObjectIDs.Workstation);
 
                 bool hasSecondaryLicense = HasLicenseObject(keyInfo.LicensedObjectList,
-                    (uint)KesLicensedObject.Servers);
+                    (uint)global::NorveVia.Kes.UI.Services.Licensing.LicenseObjectIDs.Server);
 
                 // Workstations and servers combine, e.g. both objects present give
                 // WorkstationsAndServers and neither gives None.

@@ -71,7 +71,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         NoLicense = 24,
         KeyAndLicenseObjectsDontMatchButWithSubset = 25,
         TimeRollBackIsDetected = 26,
-        IricKeyFunctionalityLevelChanged = 27
+        IricKeyFunctionalityLevelChanged = 27,
+        InvalidReason_DateCheck_EndOfGraceReached = 28,
+        InvalidReasonAttemptTrialAfterCommercial = 29,
+        InvalidReason_MwsExists = 30
     };
 
     public enum KeyAdditionalInfoScheme : uint {
@@ -190,7 +193,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         Unlimited = 2,
         Limited = 3,
         Suspended = 4,
-        APP_COMPONENTS_EXPIRATION_DATES_ARE_PRESENT = 5
+        APP_COMPONENTS_EXPIRATION_DATES_ARE_PRESENT = 5,
+        NoResources = 6,
+        Date = 7,
+        Days = 8
     }
 
     public enum SubscriptionState : uint {

@@ -61,7 +61,7 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel.Properties
         {
             // The creation date shows when the key is corrupted even if debug info is off;
             // otherwise it shows only in debug mode.
-            if (checkInfo.InvalidReason != InvalidReason.InvalidReason_KeyIsCorrupted && !ShowLicenseDebugInfo)
+            if (checkInfo.InvalidReason != InvalidReason.Corrupted && !ShowLicenseDebugInfo)
                 return Option<BaseLicensePropertyInfo>.None;
 
             var licenseProperty = new DateLicensePropertyInfo(LicenseProperty.ActivateDate,  checkInfo.KeyInfo.CreateDate.ToLocalTimeSafe());
