@@ -606,5 +606,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // success codes of the licensing range after eKeyAlreadyAdded).
         S_TRIAL_ALREADY_GRANTED = 0x09479002,
         S_L_LICENSE_NOT_SUBSCRIPTION = 0x09479003,
+        sKvcLicenseAlreadyUsed = 0x09479004,
     }
 }
