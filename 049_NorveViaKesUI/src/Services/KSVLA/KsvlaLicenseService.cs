@@ -1,3 +1,4 @@
+using System.Linq;
 using NorveVia.Kes.UI.Services.Licensing;
 using NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing;
 using NorveVia.UI.Core;
@@ -60,7 +61,7 @@ public sealed class KsvlaLicenseService : IKsvlaLicenseService
                 LicenseObjectIDs.Node => (LicenseUnitType.Node, licensedObjects[LicenseObjectIDs.Node]),
                 LicenseObjectIDs.Server => (LicenseUnitType.Server, licensedObjects[LicenseObjectIDs.Server]),
                 LicenseObjectIDs.Workstation => (LicenseUnitType.Computer, licensedObjects[LicenseObjectIDs.Workstation]),
-                _ => (LicenseUnitType.Computer, 0)
+                _ => (LicenseUnitType.Computer, 0u)
             };
         }
 
