@@ -352,7 +352,7 @@ public sealed class KesActivationStartPageViewModel : KesLicenseActivationPageVi
         HasValidPreinstalledCode = !String.IsNullOrWhiteSpace(_preinstalledActivationCode)
                                    && ActivationCodeChecker.IsCodeLengthValid(_preinstalledActivationCode)
                                    && _productLicensing.GetActivationCodeType(_preinstalledActivationCode, ref activationCodeType)
-                                   && activationCodeType != ActivationCodeType.Undefined;
+                                   && activationCodeType != ActivationCodeType.Unknown;
     }
 
     private void ValidateActivationCode()
@@ -365,7 +365,7 @@ public sealed class KesActivationStartPageViewModel : KesLicenseActivationPageVi
                                   && !String.IsNullOrWhiteSpace(_activationCode)
                                   && ActivationCodeChecker.IsCodeLengthValid(_activationCode)
                                   && _productLicensing.GetActivationCodeType(_activationCode, ref activationCodeType)
-                                  && activationCodeType == ActivationCodeType.Undefined;
+                                  && activationCodeType == ActivationCodeType.Unknown;
     }
 
     private void OnLicenseStateChanged(Object? sender, NorveVia.UI.Core.Events.DataEventArgs<CheckLicensesResult> e)

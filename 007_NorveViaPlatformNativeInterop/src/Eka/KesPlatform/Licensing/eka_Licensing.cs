@@ -169,7 +169,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         EKeyWaitReservedActivation = 1 << 25,       // Used key needs activation
         LicensingStateChangeTrialAfterCommercial = 1 << 26,
         Licensing_LimitExceeded_KeyStillValid = 1 << 27,
-        LicensingStateBaseWillExpire = 1 << 28
+        LicensingStateBaseWillExpire = 1 << 28,
+        LicensingReservedCommercial = 1 << 29,
+        LicensingReservedSubscription = 1 << 30,
+        LicensingBeta = 1u << 31
     }
 
     public enum ProtectionLevel : uint {
