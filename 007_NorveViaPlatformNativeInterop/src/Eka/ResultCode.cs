@@ -617,5 +617,10 @@ namespace NorveVia.Platform.NativeInterop.Eka
         Hybrid_SameLicenseIsActive = unchecked((int)0x8000024E),
         PRODUCT_IS_ALREADY_INSTALLED = unchecked((int)0x8000024F),
         UcpActivationLicenseNotBound = unchecked((int)0x80000250),
+        // Licensing results the Kes activation controller names (appended; native values unknown, the next free
+        // success codes of the licensing range after eKeyAlreadyAdded).
+        S_TRIAL_ALREADY_GRANTED = 0x09479002,
+        S_L_LICENSE_NOT_SUBSCRIPTION = 0x09479003,
+        sKvcLicenseAlreadyUsed = 0x09479004,
     }
 }
