@@ -31,7 +31,7 @@ namespace product_platform
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct AgreementInfo
     {
-        internal long m_Agreement;
+        internal licensing.agreements.Agreement m_Agreement;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct AppTrafficData

@@ -63,6 +63,7 @@ namespace vpn_client.licenseV2
             {
                 internal static bool GetIsEmpty(byte* field) => field[28] == 0;
                 internal static void* GetPointer(byte* field) => field;
+                internal static void SetIsEmpty(byte* field, bool isEmpty) => field[28] = isEmpty ? (byte)0 : (byte)1;
             }
         }
     }

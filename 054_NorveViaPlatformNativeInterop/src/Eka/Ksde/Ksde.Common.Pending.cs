@@ -11,46 +11,6 @@ using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 namespace NorveVia.Platform.NativeInterop.Eka.Ksde {
 
 /// <summary>
-/// The Id attribute binds this interface to its native counterpart; changing it breaks the lookup.
-/// </summary>
-[Interface(Id = 2892903248)]
-public interface IVpnStatement : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	VpnProvider GetProvider();
-
-	/// <summary>
-	/// U1 marshals the bool as a single byte, matching the native one-byte bool rather than the
-	/// four-byte default.
-	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool IsAccepted();
-
-	AgreementInfo GetInfo();
-
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool SetAcceptanceState(
-		[MarshalAs(UnmanagedType.U1)]
-		bool isAccepted);
-};
-
-[Interface(Id = 3986534057)]
-public interface IVpnStatementProviderEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnAcceptanceStateChanged(IVpnStatement statement);
-};
-
-[Interface(Id = 540426622)]
-public interface IVpnStatementProvider : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	IVpnStatement GetStatement(VpnProvider vpnProvider);
-	/// <summary>
-	/// The statement is valid only when the returned code reports success.
-	/// </summary>
-	ResultCode GetAcceptedStatement(out IVpnStatement statement);
-};
-
-/// <summary>
 /// Has no IDisposable, unlike the requester, so callers should not expect to dispose the callback.
 /// </summary>
 [Interface(Id = 3032997508)]

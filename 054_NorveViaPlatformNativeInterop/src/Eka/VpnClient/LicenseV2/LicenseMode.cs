@@ -19,5 +19,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
         NoLicense = 5,
         Unavailable = 6,
         NotAvailable = Unavailable,
+        EAUnavailable = Unavailable,
     }
 }

@@ -219,6 +219,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
                 GC.KeepAlive(this);
                 return __retval; 
             }
+            // LicenseInfoFactory sets it in an object initializer: the record is copied natively into the
+            // optional's storage and the has-value flag is set (None clears the flag).
+            set
+            {
+                var storage = (byte*)m_holder.GetValue() + 376 /* offset to field noLicenseModeInfo */;
+                if (value.HasValue)
+                {
+                    NativeModule.CopyNoLicenseModeInfo((dt::NoLicenseModeInfo*)dt::LicenseInfo.__impl.noLicenseModeInfo.GetPointer(storage), (dt::NoLicenseModeInfo*)value.Value.NativeValue);
+                }
+                dt::LicenseInfo.__impl.noLicenseModeInfo.SetIsEmpty(storage, !value.HasValue);
+                GC.KeepAlive(this);
+                GC.KeepAlive(value);
+            }
         }
 
         public unsafe bool IsEmulated

@@ -64,6 +64,20 @@ namespace NorveVia.Ksde.UI.Services.Licensing
 		TrialOptInGrace,
 		Blocked,
 		NoLicense,
-		UnsupportedProvider
+		UnsupportedProvider,
+		// The names SubscriptionLicenseType gives the states above (one state, two spellings).
+		XspSubscriptionInGrace = XspGrace,
+		XspSubscriptionInGraceCancelled = XspGraceCanceled,
+		XspProviderPaused = XspExpired,
+		XspProviderPausedCancelled = XspExpiredCanceled,
+		BrinenoSubscriptionInGrace = BrinenoGrace,
+		BrinenoSubscriptionInGraceCancelled = BrinenoGraceCanceled,
+		BrinenoProviderPaused = BrinenoExpired,
+		BrinenoProviderPausedCancelled = BrinenoExpiredCanceled,
+		TrialOptOutExpireSoon2 = TrialOptOutSubscriptionActive,
+		TrialOptOutExpireSoon = TrialOptOutSubscriptionInfo,
+		TrialOptOutCancelledExpireSoon3 = TrialOptOutCancelled,
+		TrialOptOutInGrace = TrialOptOutSubscriptionGrace,
+		TrialOptOutInGraceCancelled = TrialOptOutCancelledGrace
 	}
 }

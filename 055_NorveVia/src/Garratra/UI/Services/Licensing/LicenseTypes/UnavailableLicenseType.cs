@@ -5,6 +5,7 @@ using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Ksde.UI.Services.Bundle;
+using LicenseMode = NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2.LicenseMode;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 

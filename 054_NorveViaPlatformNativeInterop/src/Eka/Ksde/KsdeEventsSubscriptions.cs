@@ -1,0 +1,35 @@
+// The Ksde event subscriptions that the interop's factory creates (Module1.6.cs: LicenseEventsSubscription
+// for id 2286083168, VpnStatementProviderEventsSubscription for id 42976521) and 055 takes from the container,
+// with the cleanup that their sinks' files (LicenseEvents.cs, VpnStatementProviderEvents.cs) call and do not
+// declare, in the way of UcpAccountInfoChangedEventSubscription.kis.cs.
+// Stand-in for the native side: attaching a subscription to its source is the native product's (a host that
+// can't be had), so the subscription is only built here.
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
+{
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2286083168u)]
+    public sealed partial class LicenseEventsSubscription : LicenseEvents
+    {
+        unsafe internal LicenseEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+
+    public partial class VpnStatementProviderEvents
+    {
+        /// <summary>
+        /// Lets go of the native subscription: the sink drops its pointer to the native cleanup functor.
+        /// </summary>
+        private unsafe void Cleanup()
+        {
+            m_cleanupFunction = null;
+        }
+    }
+
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 42976521u)]
+    public sealed partial class VpnStatementProviderEventsSubscription : VpnStatementProviderEvents
+    {
+        unsafe internal VpnStatementProviderEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+}
