@@ -65,6 +65,8 @@ namespace NorveVia.Ksde.UI.Services.Licensing
 		Blocked,
 		NoLicense,
 		UnsupportedProvider,
+		// The state region selection reads before the licence state service is initialized.
+		Undefined,
 		// The names SubscriptionLicenseType gives the states above (one state, two spellings).
 		XspSubscriptionInGrace = XspGrace,
 		XspSubscriptionInGraceCancelled = XspGraceCanceled,
