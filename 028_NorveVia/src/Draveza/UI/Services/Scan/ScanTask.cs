@@ -30,9 +30,12 @@ using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.Scan;
 using NorveVia.UI.Platform.Services.Settings;
+using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
 
 namespace NorveVia.Kis.UI.Services.Scan
 {
+    using Statistics = NorveVia.Platform.NativeInterop.Eka.Antimalware.Statistics;
+
     public abstract class ScanTask
     {
         protected readonly ComponentTracer _tracer;
@@ -412,7 +415,7 @@ namespace NorveVia.Kis.UI.Services.Scan
         /// </summary>
         private IEnumerable<ScanObject> ScanObjectsStatistics => _profileStatistics.ScanObjectStatistics.Select((ScanObjectStatistics t) => t.ScanObjectStatistics);
 
-        public void Stop(RequestInitiatorType initiator = RequestInitiatorType.UserInteraction)
+        public void Stop(RequestInitiatorType initiator = RequestInitiatorType.User)
         {
             TaskRequestState state = GetStateWithInitiator(TaskRequestState.Stop, initiator);
             RequestStateChange(state);
@@ -422,7 +425,7 @@ namespace NorveVia.Kis.UI.Services.Scan
         /// Запуск задачи.
         /// </summary>
         /// <returns>Код ошибки pragues</returns>
-        public PragueErrorCode Start(RequestInitiatorType initiator = RequestInitiatorType.UserInteraction)
+        public PragueErrorCode Start(RequestInitiatorType initiator = RequestInitiatorType.User)
         {
             PausedTime = null;
             if (ProfileState == ProfileState.Paused || ProfileState == ProfileState.Paused_Postponed)
@@ -449,14 +452,14 @@ namespace NorveVia.Kis.UI.Services.Scan
             return pragueErrorCode;
         }
 
-        public PragueErrorCode Resume(RequestInitiatorType initiator = RequestInitiatorType.UserInteraction)
+        public PragueErrorCode Resume(RequestInitiatorType initiator = RequestInitiatorType.User)
         {
             PausedTime = null;
             TaskRequestState state = GetStateWithInitiator(TaskRequestState.Start, initiator);
             return ChangeState(state, 350);
         }
 
-        public PragueErrorCode Pause(RequestInitiatorType initiator = RequestInitiatorType.UserInteraction)
+        public PragueErrorCode Pause(RequestInitiatorType initiator = RequestInitiatorType.User)
         {
             TaskRequestState state = GetStateWithInitiator(TaskRequestState.Pause, initiator);
             return ChangeState(state, 5000);
