@@ -36,4 +36,8 @@ internal partial class Module1
     internal static void ykg(string value, IStructHolder holder, ulong offset, ulong size) => SetStringField(value, holder, offset, size);
 
     internal static void yms(bool value, IStructHolder holder, ulong offset, ulong size) => SetBooleanField(value, holder, offset, size);
+
+    internal static void upa(uint value, IStructHolder holder, ulong offset, ulong size) => SetUInt32Field(value, holder, offset, size);
+
+    internal static void uoz(bool value, IStructHolder holder, ulong offset, ulong size) => SetBooleanField(value, holder, offset, size);
 }

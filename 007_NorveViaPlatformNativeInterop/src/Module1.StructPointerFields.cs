@@ -148,4 +148,7 @@ internal partial class Module1
         {
         }
     }
+
+    internal static IpMask vkt(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStruct<IpMask>(holder, offset, size, field);
 }

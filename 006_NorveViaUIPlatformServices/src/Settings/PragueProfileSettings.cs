@@ -85,7 +85,7 @@ namespace NorveVia.UI.Platform.Services.Settings
         {
             // Merges the recommended level into a copy of the current settings and compares the
             // result with the unmerged current settings.
-            get { return GetSettingsByLevel(SettingsSecurityLevel.Recommended).Equals(GetSettings()); }
+            get { return GetSettingsByLevel(SettingsSecurityLevel.Default).Equals(GetSettings()); }
         }
 
         public bool RevertSettingsOnChangedEvent { get; set; }
@@ -202,7 +202,7 @@ namespace NorveVia.UI.Platform.Services.Settings
 
         public void ResetSettingsToDefault()
         {
-            Apply(s => GetResetLevelSettings(), SettingsSecurityLevel.Recommended);
+            Apply(s => GetResetLevelSettings(), SettingsSecurityLevel.Default);
         }
 
         public void SetGeneralCurrentSettingsLevel(SettingsSecurityLevel level)

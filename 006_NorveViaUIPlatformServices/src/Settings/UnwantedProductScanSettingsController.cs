@@ -25,7 +25,7 @@ namespace NorveVia.UI.Platform.Services.Settings
             [NotNull] IServiceManager serviceManager,
             [NotNull] IServiceSettingsEventsSubscription serviceSettingsEventsSubscription,
             [NotNull] Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.JlService)
+            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.UnwantedProductScan)
         {
         }
     }

@@ -119,5 +119,75 @@ namespace NorveVia.Platform.NativeInterop.Details
         {
             return (IUnknownStruct)MemberwiseClone();
         }
+
+        // The field accessors by the names the network watcher structs (Structs/ARPWatch.2.cs) call:
+        // each takes the field's byte offset and size (and, for reads, the field's number), as
+        // NativeFieldAccess does, which does the work.
+        protected uint get_uint(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadUInt32(Holder, offset, size, field);
+
+        protected void set_primitive(uint value, ulong offset, ulong size) => NativeFieldAccess.WriteUInt32(value, Holder, offset, size);
+
+        protected ulong get_ulong(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadUInt64(Holder, offset, size, field);
+
+        protected void set_ulong(ulong value, ulong offset, ulong size) => NativeFieldAccess.WriteUInt64(value, Holder, offset, size);
+
+        protected bool get_Boolean(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadBool(Holder, offset, size, field);
+
+        protected void set_Boolean(bool value, ulong offset, ulong size) => NativeFieldAccess.WriteBool(value, Holder, offset, size);
+
+        protected string get_wstr(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadString(Holder, offset, size, field);
+
+        protected void set_wstr(string value, ulong offset, ulong size) => NativeFieldAccess.WriteString(value, Holder, offset, size);
+
+        /// <summary>A fixed byte field (a hash or UUID) read whole.</summary>
+        protected unsafe byte[] get_f_u32(ulong offset, ulong size, ulong field)
+        {
+            var value = new ReadOnlySpan<byte>((byte*)NativeValue + offset, (int)size).ToArray();
+            GC.KeepAlive(this);
+            return value;
+        }
+
+        /// <summary>A fixed byte field written from the array; a shorter array leaves the rest as it was.</summary>
+        protected unsafe void set_f_u32(byte[] value, ulong offset, ulong size)
+        {
+            new ReadOnlySpan<byte>(value, 0, Math.Min(value.Length, (int)size)).CopyTo(new Span<byte>((byte*)NativeValue + offset, (int)size));
+            GC.KeepAlive(this);
+        }
+
+        protected IExtendedList<uint> get_uint32_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadUInt32List(Holder, offset, size, field);
+
+        protected Structs.IP get_IP(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStruct<Structs.IP>(Holder, offset, size, field);
+
+        protected Structs.IpMask get_IpMask(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStruct<Structs.IpMask>(Holder, offset, size, field);
+
+        protected Structs.NetAdapter get_NetAdapter(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStruct<Structs.NetAdapter>(Holder, offset, size, field);
+
+        protected Structs.NetZone get_NetZone(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStruct<Structs.NetZone>(Holder, offset, size, field);
+
+        protected Structs.SystemAddresses get_SystemAddresses(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStruct<Structs.SystemAddresses>(Holder, offset, size, field);
+
+        protected Structs.ZoneAddresses get_ZoneAddresses(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStruct<Structs.ZoneAddresses>(Holder, offset, size, field);
+
+        protected IExtendedList<Structs.ARPWatch> get_ARPWatch_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.ARPWatch>(Holder, offset, size, field);
+
+        protected IExtendedList<Structs.IP> get_IP_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.IP>(Holder, offset, size, field);
+
+        protected IExtendedList<Structs.IpMask> get_IpMask_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.IpMask>(Holder, offset, size, field);
+
+        protected IExtendedList<Structs.IpMaskRange> get_IpMaskRange_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.IpMaskRange>(Holder, offset, size, field);
+
+        protected IExtendedList<Structs.MAC> get_MAC_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.MAC>(Holder, offset, size, field);
+
+        protected IExtendedList<Structs.NetAdapter> get_NetAdapter_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.NetAdapter>(Holder, offset, size, field);
+
+        protected IExtendedList<Structs.NetZone> get_NetZone_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.NetZone>(Holder, offset, size, field);
+
+        protected IExtendedList<Structs.Product> get_Product_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.Product>(Holder, offset, size, field);
+
+        protected IExtendedList<Structs.SeverityAddresses> get_SeverityAddresses_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.SeverityAddresses>(Holder, offset, size, field);
+
+        protected IExtendedList<Structs.Vulnerability> get_Vulnerability_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.Vulnerability>(Holder, offset, size, field);
+
+        protected IExtendedList<Structs.ZoneAddresses> get_ZoneAddresses_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.ZoneAddresses>(Holder, offset, size, field);
     }
 }

@@ -10,8 +10,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking
 {
     public partial class UserTaskSettings
     {
+        /// <summary>A new native record, as the safe-banking settings make a user's entry from.</summary>
+        public UserTaskSettings()
+        {
+        }
+
         public bool VulnScanEnabled => F.Flag(this, 8);
-        public bool RootkitCheckerEnabled => F.Flag(this, 16);
+        public bool RootkitCheckerEnabled
+        {
+            get => F.Flag(this, 16);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetFlag(this, 16, value);
+        }
         public StartAction DefaultAction => (StartAction)F.U32(this, 24);
         public BrowserType DefaultBrowser => (BrowserType)F.U32(this, 32);
 
@@ -25,7 +34,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking
             }
         }
 
-        public string UserId => F.Text(this, 64);
+        public string UserId
+        {
+            get => F.Text(this, 64);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetText(this, 64, value);
+        }
         public bool IsVirtualKeyboardEnabled => F.Flag(this, 96);
         public bool IsSafeKeyboardEnabled => F.Flag(this, 104);
     }

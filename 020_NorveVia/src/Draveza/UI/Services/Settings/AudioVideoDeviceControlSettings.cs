@@ -15,6 +15,8 @@ using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;
 using HipsFacadeSettings = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Settings;
 using CompatibilitySettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
+using TaskSettings = NorveVia.Platform.NativeInterop.Eka.AppCtrl.AvstreamMonitor.TaskSettings;
 
 namespace NorveVia.Kis.UI.Services.Settings
 {

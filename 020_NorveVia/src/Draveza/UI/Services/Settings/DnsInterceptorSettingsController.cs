@@ -25,7 +25,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                 serviceManager,
                 serviceSettingsEventsSubscription,
                 settingsSavedNotifier,
-                ServiceName.TrafficProcessingProtocollersDns)
+                ServiceName.DnsInterceptor)
         { }
     }
 }

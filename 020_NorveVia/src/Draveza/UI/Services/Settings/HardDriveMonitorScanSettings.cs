@@ -8,6 +8,7 @@ using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor;
 using NorveVia.Platform.NativeInterop.Structs;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 
 namespace NorveVia.Kis.UI.Services.Settings
 {
@@ -30,7 +31,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                 statistics,
                 taskManager,
                 configurationEventsSubscription,
-                ProfileNameConverter.NativeNameToString(ProfileName.BlDriveHealthMonitor),
+                ProfileNameConverter.NativeNameToString(ProfileName.HardDriveHealthScan),
                 pragueStructureConverter,
                 taskSettingModifiersHolder,
                 settingsSavedNotifier)
