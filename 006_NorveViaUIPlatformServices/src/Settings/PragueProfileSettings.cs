@@ -279,7 +279,7 @@ namespace NorveVia.UI.Platform.Services.Settings
                 // no saved notification is sent on any error.
                 switch (errorCode)
                 {
-                    case PragueErrorCode.Opcanceled:
+                    case PragueErrorCode.OperationCancelled:
                         _trace.TraceInformation($"Cancelled changes for settings {typeof(TSettings).FullName}. PragueProfileSettingsProvider: ID={GetHashCode()}, IsBulkApply={IsBulkApply}.");
                         RevertChanges();
                         return;
@@ -302,7 +302,7 @@ namespace NorveVia.UI.Platform.Services.Settings
                 var errorCode = _taskManager.SetProfileInfo(_enableProfile, _cachedData.EnableProfileValue);
                 switch (errorCode)
                 {
-                    case PragueErrorCode.Opcanceled:
+                    case PragueErrorCode.OperationCancelled:
                         _trace.TraceInformation($"Cancelled enable settings {typeof(TSettings).FullName}. PragueProfileSettingsProvider: ID={GetHashCode()}, IsBulkApply={IsBulkApply}.");
                         RevertChanges();
                         return;
@@ -446,7 +446,7 @@ namespace NorveVia.UI.Platform.Services.Settings
         {
             var modifiedProfile = default(ProfileName);
             // Notifications whose native name cannot be parsed are ignored.
-            if (!ProfileNameConverter.TryParseNativeName(pragueMessageArgs.Message.name, ref modifiedProfile))
+            if (!ProfileNameConverter.TryParseNativeName(pragueMessageArgs.Message.name, out modifiedProfile))
                 return;
 
             if (modifiedProfile != _profile && modifiedProfile != _enableProfile)

@@ -79,5 +79,13 @@ namespace NorveVia.Platform.NativeInterop.Details
                     throw new NotSupportedException($"Writing a Prague attribute of kind {type} needs the native product.");
             }
         }
+
+        /// <summary>
+        /// An array attribute (PR_ARRAY): a native vector of objects of the product's runtime.
+        /// </summary>
+        public static IExtendedList<T> __ReadArray__<T>(IStructHolder holder, ulong offset, PragueAttrType type, bool owned = false)
+        {
+            throw new NotSupportedException($"Reading a Prague array attribute of kind {type} needs the native product.");
+        }
     }
 }

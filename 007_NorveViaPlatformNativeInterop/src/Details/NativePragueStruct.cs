@@ -21,6 +21,15 @@ namespace NorveVia.Platform.NativeInterop.Details
         {
             throw new NotSupportedException($"Copying native struct 0x{id:X8} needs the native product.");
         }
+
+        /// <summary>
+        /// Returns the number of the named field in the native serializer's descriptor of the
+        /// struct with the given id (the bit of that field in a policy's field masks).
+        /// </summary>
+        public static uint FieldNumber(uint id, string fieldName)
+        {
+            throw new NotSupportedException($"Finding field {fieldName} of native struct 0x{id:X8} needs the native product.");
+        }
     }
 }
 

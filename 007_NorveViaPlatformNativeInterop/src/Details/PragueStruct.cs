@@ -189,5 +189,17 @@ namespace NorveVia.Platform.NativeInterop.Details
         protected IExtendedList<Structs.Vulnerability> get_Vulnerability_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.Vulnerability>(Holder, offset, size, field);
 
         protected IExtendedList<Structs.ZoneAddresses> get_ZoneAddresses_ExtendedList(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.ZoneAddresses>(Holder, offset, size, field);
+
+        // The same accessors by the names Structs/PerUserStatistics.cs calls.
+        protected string GetStringField(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadString(Holder, offset, size, field);
+
+        /// <summary>The holder's form, which the wrappers that import PragueDataTransformers call; this name hides theirs.</summary>
+        protected static string GetStringField(IStructHolder holder, ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadString(holder, offset, size, field);
+
+        protected void SetNativeStringField(string value, ulong offset, ulong size) => NativeFieldAccess.WriteString(value, Holder, offset, size);
+
+        protected uint GetNativeDwordField(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadUInt32(Holder, offset, size, field);
+
+        protected void SetNativeDwordField(uint value, ulong offset, ulong size) => NativeFieldAccess.WriteUInt32(value, Holder, offset, size);
     }
 }

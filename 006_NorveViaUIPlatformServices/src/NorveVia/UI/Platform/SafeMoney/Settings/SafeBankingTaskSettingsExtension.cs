@@ -1,6 +1,7 @@
 using System.Linq;
 
 using NorveVia.Platform.NativeInterop.Eka.SafeBanking;
+using NorveVia.UI.Common.Eka;
 
 using NorveVia.UI.Framework.Diagnostics;
 using NorveVia.UI.Framework.Extensions.Enumerables;

@@ -1,0 +1,16 @@
+namespace NorveVia.Platform.NativeInterop.Details
+{
+    /// <summary>
+    /// The Prague struct field accessors by the names some generated wrappers (Structs/IdsBannedHost.cs)
+    /// call: each takes the holder, the field's byte offset and size (and, for reads, the field's
+    /// number), as NativeFieldAccess does, which does the work.
+    /// </summary>
+    internal static class OSSourceFunctions
+    {
+        public static T GetStruct<T>(IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
+            => NativeFieldAccess.ReadStruct<T>(holder, offset, size, field);
+
+        public static void SetUInt64(ulong value, IStructHolder holder, ulong offset, ulong size)
+            => NativeFieldAccess.WriteUInt64(value, holder, offset, size);
+    }
+}
