@@ -174,5 +174,10 @@ public enum ProfileName
 	WiFiProtection,
 	LanThreatMonitoringTask,
 	// The name the protection component converter uses for the file antivirus monitor.
-	FileMon = FileAntiVirus
+	FileMon = FileAntiVirus,
+	// Names the AVZ tasks of the platform services use: the scheduled (startup) privacy cleaner and
+	// the Windows troubleshooting profile above; the file shredder profile is new (next free value).
+	PcStartup = AvzPrivacyCleanerScheduled,
+	Kis_KL_AVZ_TROUBLESHOOTING_WIN = AvzWindowsTroubleshooting,
+	Kis_KL_AVZ_FILE_SHREDDER = LanThreatMonitoringTask + 1
 }

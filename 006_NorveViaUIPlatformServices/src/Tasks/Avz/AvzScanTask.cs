@@ -4,6 +4,7 @@ using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.AvzFacade;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 using NorveVia.UI.Platform.Services.Tasks.Common;
 using NorveVia.UI.Platform.Services.Tasks.Statistics;
 

@@ -1,4 +1,4 @@
-namespace NorveVia.Platform.NativeInterop.Pelnelix.AvzFacade
+namespace NorveVia.Platform.NativeInterop.Eka.AvzFacade
 {
     /// <summary>
     /// Values are fixed numeric codes shared with native code; keep them unchanged.

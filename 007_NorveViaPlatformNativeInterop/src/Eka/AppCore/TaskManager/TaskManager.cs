@@ -165,9 +165,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
             OpenExisting,
             OpenAlways,
             LegacyRestartPrevious,
-            // The two below are given no value anywhere; they take the next free values.
+            // The ones below are given no value anywhere; they take the next free values.
             CreateNewSessionAlways,
-            SharedSession
+            SharedSession,
+            UseOld,
+            CreateAndWaitForCompletion
         }
     }
 

@@ -229,9 +229,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.AvzFacade
             set => TaskRecordFields.SetText(this, 64, value);
         }
 
-        public NorveVia.Platform.NativeInterop.Pelnelix.AvzFacade.ScriptExecutionMode ScriptMode
+        public ScriptExecutionMode ScriptMode
         {
-            get => (NorveVia.Platform.NativeInterop.Pelnelix.AvzFacade.ScriptExecutionMode)TaskRecordFields.U32(this, 96);
+            get => (ScriptExecutionMode)TaskRecordFields.U32(this, 96);
             set => TaskRecordFields.SetU32(this, 96, (uint)value);
         }
 

@@ -569,6 +569,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AvzFacade
                 GC.KeepAlive(this);
                 return result;
             }
+            set => AppCore.TaskManager.V2.TaskRecordFields.SetText(this, 0, value);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -637,6 +638,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AvzFacade
                 GC.KeepAlive(this);
                 return result;
             }
+            set => AppCore.TaskManager.V2.TaskRecordFields.SetText(this, 0, value);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
