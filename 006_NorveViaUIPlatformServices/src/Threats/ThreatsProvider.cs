@@ -18,6 +18,9 @@ using static NorveVia.UI.Core.OptionExtensions;
 
 namespace NorveVia.UI.Platform.Services.Threats
 {
+    using NorveVia.UI.Framework.Eka.Optional;
+    using Statistics = NorveVia.Platform.NativeInterop.Eka.Antimalware.Statistics;
+
     public sealed class ThreatsProvider : IThreatsProvider
     {
         private const int k_PageSize = 200;
@@ -28,7 +31,7 @@ namespace NorveVia.UI.Platform.Services.Threats
         /// <summary>
         /// The no-op default handler lets the event be raised without a null check.
         /// </summary>
-        public event DataEventHandler<List<ThreatChange>> ThreatListChangedEvent = (_, _) => { };
+        public event DataEventHandler<List<NorveVia.Platform.NativeInterop.Eka.Antimalware.ThreatChange>> ThreatListChangedEvent = (_, _) => { };
 
         public ThreatsProvider(OptionalService<IThreatsInfoProvider> threatsInfoProvider, ThreatEventsSubscription threatEventsSubscription)
         {
@@ -144,7 +147,7 @@ namespace NorveVia.UI.Platform.Services.Threats
             return GetThreats(_threatsInfoProvider, threatFilter, predicate);
         }
 
-        public IEnumerable<Threat> GetThreatsByThreatChanges(IEnumerable<ThreatChange> threatChanges)
+        public IEnumerable<Threat> GetThreatsByThreatChanges(IEnumerable<NorveVia.Platform.NativeInterop.Eka.Antimalware.ThreatChange> threatChanges)
         {
             Guard.ArgumentIsNotNull(threatChanges);
 
@@ -168,13 +171,13 @@ namespace NorveVia.UI.Platform.Services.Threats
         /// Changes are queued and the throttle coalesces bursts, so subscribers get one combined
         /// list per 50 ms quiet period rather than one event per callback.
         /// </summary>
-        private void OnThreatsChanged(IList<ThreatChange> threatChangeList)
+        private void OnThreatsChanged(IList<NorveVia.Platform.NativeInterop.Eka.Antimalware.ThreatChange> threatChangeList)
         {
             Guard.ArgumentIsNotNull(threatChangeList);
             // The count is taken before enqueuing so the log shows the size before and after.
             int queueSizeToLog = _threatChangeQueue.Count;
 
-            foreach (ThreatChange threatChange in threatChangeList)
+            foreach (NorveVia.Platform.NativeInterop.Eka.Antimalware.ThreatChange threatChange in threatChangeList)
             {
                 _threatChangeQueue.Enqueue(threatChange);
             }
@@ -189,7 +192,7 @@ namespace NorveVia.UI.Platform.Services.Threats
         {
             Tracer.TraceInformation($"ThreatsProvider: Rasing threat list changed event on trottler timeout. Changes in queue = {_threatChangeQueue.Count}");
 
-            List<ThreatChange> threatChangeList = new List<ThreatChange>();
+            List<NorveVia.Platform.NativeInterop.Eka.Antimalware.ThreatChange> threatChangeList = new List<NorveVia.Platform.NativeInterop.Eka.Antimalware.ThreatChange>();
             // The queue is drained in full. Changes enqueued during the drain are included here or
             // in the next raise.
             while (_threatChangeQueue.TryDequeue(out var threatChange))
@@ -198,7 +201,7 @@ namespace NorveVia.UI.Platform.Services.Threats
                 threatChangeList.Add(threatChange);
             }
 
-            ThreatListChangedEvent(this, new DataEventArgs<List<ThreatChange>>(threatChangeList));
+            ThreatListChangedEvent(this, new DataEventArgs<List<NorveVia.Platform.NativeInterop.Eka.Antimalware.ThreatChange>>(threatChangeList));
         }
 
         private static IEnumerable<Threat> GetThreats(IList<ulong> threatIds, OptionalService<IThreatsInfoProvider> threatsInfoProvider, Func<Threat, bool> predicate, CancellationToken cancellationToken)
@@ -235,13 +238,18 @@ namespace NorveVia.UI.Platform.Services.Threats
         {
             if (optionalService.IsAvailable)
             {
-                return optionalService.ServiceInstance.Optional();
+                return Optional(optionalService.ServiceInstance);
             }
 
             Tracer.TraceWarning("Could not provide the service of IThreatsInfoProvider due to the interface unavailable");
 
             return Option.None<IThreatsInfoProvider>();
         }
+
+        /// <summary>
+        /// The value as an Option of the framework's kind (the one IThreatsProvider hands out): empty for null.
+        /// </summary>
+        private static Option<T> Optional<T>(T value) where T : class => Option.FromReference(value);
 
         private sealed class ThreatStatusChangeTimeComparer : IComparer<Threat>
         {
@@ -277,6 +285,6 @@ namespace NorveVia.UI.Platform.Services.Threats
 
         private readonly ThreatEventsSubscription _threatsEventSubscription;
 
-        private readonly ConcurrentQueue<ThreatChange> _threatChangeQueue = new ConcurrentQueue<ThreatChange>();
+        private readonly ConcurrentQueue<NorveVia.Platform.NativeInterop.Eka.Antimalware.ThreatChange> _threatChangeQueue = new ConcurrentQueue<NorveVia.Platform.NativeInterop.Eka.Antimalware.ThreatChange>();
     }
 }

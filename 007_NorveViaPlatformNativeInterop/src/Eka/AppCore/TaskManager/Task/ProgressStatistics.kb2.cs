@@ -1,7 +1,9 @@
 // The base of the progress records (Product.Update.ProgressInfo, AvzScanStatistics): the two progress
 // counters they start with. The layout is inferred from callers: Current and Total lead the record as
 // two 8-byte counters. The code gives this base no struct id of its own, so it takes its derived
-// type's id (EkaStruct's parameterless constructor reads the runtime type's NativeStructInfo).
+// type's id (EkaStruct's parameterless constructor reads the runtime type's NativeStructInfo);
+// the scan tasks' ProgressStatisticWrapper creates the base itself (its constraint wants a public one), which
+// finds no id and throws, as creating a record does here.
 using System;
 using NorveVia.Platform.NativeInterop.Details;
 using F = NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields;
@@ -10,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.Task
 {
     public partial class ProgressStatistics : EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
-        protected ProgressStatistics()
+        public ProgressStatistics()
         {
         }
 
