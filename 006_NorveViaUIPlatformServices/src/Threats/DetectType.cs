@@ -62,7 +62,11 @@ public enum DetectType : uint
 
     MaliciousUrl = 10004,
     AdwareWmuf = 10005,
-    RiskwareWmuf = 10006
+    RiskwareWmuf = 10006,
+
+    // The reports' kinds for a threat with no detect type (no value is given anywhere: the next free ones).
+    NotApplicable = 10007,
+    Other = 10008
 };
 
 } // NorveVia.UI.Platform.Services.Threats

@@ -96,10 +96,10 @@ namespace NorveVia.UI.Platform.Reports.Model.Threats
         {
             var result = rollbackAction switch
             {
-                RollbackAction.Delete => rollbackObjectType == RollbackObjectType.Registry ? "ThreatRollbackRegistryObjectDeleted" : "ThreatRollbackFileDeleted",
+                RollbackAction.Delete => rollbackObjectType == RollbackObjectType.RegistryObject ? "ThreatRollbackRegistryObjectDeleted" : "ThreatRollbackFileDeleted",
                 RollbackAction.Terminate => "ThreatRollbackProcessTerminated",
                 RollbackAction.Rename => "ThreatRollbackFileRenamed",
-                RollbackAction.Restore => rollbackObjectType == RollbackObjectType.Registry ? "ThreatRollbackRegistryObjectRestored" : "ThreatRollbackFileRestored",
+                RollbackAction.Restore => rollbackObjectType == RollbackObjectType.RegistryObject ? "ThreatRollbackRegistryObjectRestored" : "ThreatRollbackFileRestored",
                 _ => throw new UnexpectedValueException(rollbackAction)
             };
 

@@ -12,6 +12,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using NorveVia.UI.Platform.Services.Threats;
+using LongNameIO = NorveVia.UI.Core.LongNameIO;
 
 namespace NorveVia.UI.Platform.Reports.Model.Threats
 {
@@ -126,7 +127,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Threats
             List<NotificationSeverity> severities = new();
             if (customFlags.HasFlag(SeverityFlags.Critical))
                 severities.Add(NotificationSeverity.Critical);
-            if (customFlags.HasFlag(SeverityFlags.Error))
+            if (customFlags.HasFlag(SeverityFlags.Warning))
                 severities.Add(NotificationSeverity.Error);
             if (customFlags.HasFlag(SeverityFlags.Info))
                 severities.Add(NotificationSeverity.Info);

@@ -12,6 +12,8 @@ using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.UI.Platform.Reports.Model.Threats
 {
+    using NorveVia.UI.Core;
+
     /// <summary>
     /// Wraps a native threat with its local time, status, severity and optional rollback events,
     /// all computed once in the constructor.

@@ -11,6 +11,8 @@ internal class KesTrialEventsCollectorProxy : BaseProxy, IKesTrialEventsCollecto
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+
+    void IKesTrialEventsCollector.AddEvent(string @name, string @value) => throw NativeObjectCall.Absent();
 }
     
 }
