@@ -602,5 +602,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         sRegKeyMissingValue = 4,
         _RegKeyMissingValue = unchecked((int)0x80000249),
         _RegKeyMissing = unchecked((int)0x8000024A),
+        // The bundled data-encryption product is not installed: an expected answer, not a failure (appended; the next
+        // free success value).
+        KSDE_NOT_INSTALLED_RS = 5,
     }
 }

@@ -39,6 +39,8 @@ namespace NorveVia.UI.Core.Agreements
         RussianTermsOfPersonalData,
         ProtectHealth_BrinenoNonAB,
         HybridMyDaldarioLite,
+        // The agreement the update wizard's reading page links to (next value; no file gives one).
+        Brineno,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,

@@ -31,4 +31,11 @@ public enum LongPathValidationFlags
     ShouldNotEndWithDirectorySeparatorChar = 2048,
     CheckTraversalAbilityForItsParents = 4096, // each parent that exists is a directory
     MatchServiceToDiskType = 8192, // the product's service reaches the disk: not a mapped network drive or another machine's share
+
+    /// <summary>
+    /// Every check above; the Allow* flags, which relax IsValid, are not checks and stay out.
+    /// </summary>
+    All = ValidForShell | ValidateLength | ValidatePath | CheckForCorrectPath | CheckNotEmpty | ExistingAndNotEmpty
+          | ValidDriveChars | ValidPathLength | ShouldNotEndWithDirectorySeparatorChar | CheckTraversalAbilityForItsParents
+          | MatchServiceToDiskType,
 }

@@ -55,5 +55,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         AccountBased = 22,
         AccountBound = 23,
         TrialLicenses = 24,
+        // The accepted BRINENO agreement as BrinenoAgreementsManager tells it apart (account-based or not).
+        BrinenoAndKesAb = 25,
+        CurrentBrineno = 26,
     }
 }
