@@ -622,5 +622,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         S_TRIAL_ALREADY_GRANTED = 0x09479002,
         S_L_LICENSE_NOT_SUBSCRIPTION = 0x09479003,
         sKvcLicenseAlreadyUsed = 0x09479004,
+        // The bundled data-encryption product is not installed: an expected answer, not a failure (appended; the next
+        // free success value).
+        KSDE_NOT_INSTALLED_RS = 5,
     }
 }
