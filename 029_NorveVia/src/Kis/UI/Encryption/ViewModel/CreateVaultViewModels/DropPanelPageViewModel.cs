@@ -188,5 +188,17 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels
             RaisePropertyChanged(nameof(IsFileListEmpty));
             RaiseCommandsCanExecuteChanged();
         }
+
+        /// <summary>
+        /// Every command's CanExecute reads _isAsyncOperationExecuting, so all of them are
+        /// re-queried.
+        /// </summary>
+        private void RaiseCommandsCanExecuteChanged()
+        {
+            foreach (var command in new[] { AddFilesToVaultCommand, RemoveSelectedItem, DropFilesHandler, NavigateToNextPage }.OfType<RelayCommand.RelayCommandBase>())
+            {
+                command.RaiseCanExecuteChanged();
+            }
+        }
     }
 }

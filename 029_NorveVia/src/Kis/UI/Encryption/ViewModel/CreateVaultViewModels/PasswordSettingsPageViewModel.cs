@@ -3,6 +3,7 @@ using NorveVia.UI.Framework.Mvvm;
 using System.Windows.Input;
 using NorveVia.UI.Platform.Views.PasswordProtection.ViewModel;
 using NorveVia.Kis.UI.Encryption.Common.Common;
+using NorveVia.UI.Framework.Extensions.SecureStrings;
 
 namespace NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels
 {
@@ -28,7 +29,7 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels
                 {
                     if (NewPassword.IsPasswordValid)
                     {
-                        _vaultCreationSession.VaultData.Password = NewPassword.Password;
+                        _vaultCreationSession.VaultData.Password = NewPassword.Password.ToSecureString();
                     }
                 };
             // Next starts vault creation directly with whatever password the session currently
