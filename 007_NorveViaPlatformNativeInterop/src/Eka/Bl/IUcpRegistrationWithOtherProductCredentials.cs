@@ -17,6 +17,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// Returns the id of the available registration, which can be passed to StartRegistration
         /// or DiscardRegistration.
         /// </summary>
-        string GetAvailableRegistration();
+        ResultCode GetAvailableRegistration(out string accountId);
     }
 }

@@ -24,7 +24,7 @@ internal sealed class RequestPartnerActivationCode : BaseUcpRequestStep
 
     public required IScenarioStep<CodeLicenseReference> ActivateSsoLicense { get; init; }
 
-    public required IScenarioStep SwitchUser { get; init; }
+    public IScenarioStep SwitchUser { get; set; }
 
     public required IScenarioStep EnterActivationCode { get; init; }
 

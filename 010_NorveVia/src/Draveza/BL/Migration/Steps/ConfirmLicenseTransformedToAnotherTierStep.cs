@@ -8,6 +8,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.CoreXmpp;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product;
 using NorveVia.UI.Framework.Guards;
+using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 
 namespace NorveVia.Kis.BL.Migration.Steps;
 

@@ -110,7 +110,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
             // always have display info.
             _agreementDisplayInfo = new AgreementDisplayInfo
             {
-                FeatureSet = Services.FeatureSetProvider.GetFeatureSet()
+                FeatureSet = (FeatureSet)Services.FeatureSetProvider.GetFeatureSet()
             };
 
             if (IsMyKAgreementAcceptanceRequired(AgreementType))
@@ -218,11 +218,11 @@ namespace NorveVia.Kis.BL.Activation.Steps
         bool IHybridActivationBrinenoAgreementAcceptanceHandler.ShouldShowAgreementIntroduction() => ShowAgreementIntroduction;
 
         /// <summary>
-        /// Before StartRequest runs, tier 0 and FeatureSet.NONE are reported.
+        /// Before StartRequest runs, tier 0 and FeatureSet.SetUnknown are reported.
         /// </summary>
         uint IHybridActivationBrinenoAgreementAcceptanceHandler.GetTier() => _agreementDisplayInfo?.TierId ?? 0;
 
-        FeatureSet IHybridActivationBrinenoAgreementAcceptanceHandler.GetFeatureSet() => _agreementDisplayInfo?.FeatureSet ?? FeatureSet.NONE;
+        FeatureSet IHybridActivationBrinenoAgreementAcceptanceHandler.GetFeatureSet() => _agreementDisplayInfo?.FeatureSet ?? FeatureSet.SetUnknown;
 
         #endregion
 
@@ -231,7 +231,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
         private sealed class AgreementDisplayInfo
         {
             public uint TierId { get; set; } = 0;
-            public FeatureSet FeatureSet { get; set; } = FeatureSet.NONE;
+            public FeatureSet FeatureSet { get; set; } = FeatureSet.SetUnknown;
         }
 
         #endregion
@@ -245,17 +245,17 @@ namespace NorveVia.Kis.BL.Activation.Steps
         /// </summary>
         private AgreementDisplayInfo FillAgreementDisplayInfo(bool isMigrationAccepted, out string reason)
         {
-            FeatureSet featureSet = Services.FeatureSetProvider.GetFeatureSet();
+            FeatureSet featureSet = (FeatureSet)Services.FeatureSetProvider.GetFeatureSet();
             if (LicenseInfo == null)
             {
                 reason = "no license info";
                 return new AgreementDisplayInfo { FeatureSet = featureSet };
             }
 
-            if (featureSet == LicenseInfo.FeatureSet)
+            if (featureSet == (FeatureSet)LicenseInfo.FeatureSet)
             {
                 reason = "license for current product";
-                return new AgreementDisplayInfo { TierId = LicenseInfo.ProductTierId, FeatureSet = LicenseInfo.FeatureSet };
+                return new AgreementDisplayInfo { TierId = LicenseInfo.ProductTierId, FeatureSet = (FeatureSet)LicenseInfo.FeatureSet };
             }
 
             if (isMigrationAccepted == false)
@@ -266,7 +266,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
 
             reason = "license for new product and migration accepted";
 
-            return new AgreementDisplayInfo { TierId = LicenseInfo.ProductTierId, FeatureSet = LicenseInfo.FeatureSet };
+            return new AgreementDisplayInfo { TierId = LicenseInfo.ProductTierId, FeatureSet = (FeatureSet)LicenseInfo.FeatureSet };
         }
 
         /// <summary>

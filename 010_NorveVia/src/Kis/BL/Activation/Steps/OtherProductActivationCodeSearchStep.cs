@@ -41,7 +41,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
         }
       }
       else if(resultCode == ResultCode.ERROR_RESULT_IMPLEMENTATION_SPECIFIC
-           && _previousLicenseInfo.FeatureSet == FeatureSet.FsNone
+           && _previousLicenseInfo.FeatureSet == FeatureSet.SetUnknown
            && _previousLicenseInfo.InvalidReason == Platform.NativeInterop.Eka.Licensing.Facade.Product.InvalidReason.KeyFileBlocked)
       {
         Trace.TraceInformation($"Other product license {_previousLicenseInfo.KeyInfo.Type}. No licensing objects try reactivate");
