@@ -432,7 +432,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     {
         Unknown,
         Master,
-        SubAccount
+        SubAccount,
+        UCP_ADULT_ACCOUNT = 3,
+        Personal = 4
     }
 
     public enum UcpRegistrationAlertScheduleType : uint

@@ -25,5 +25,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// Removes secure storages left by older products.
         /// </summary>
         ResultCode ClearOldProductSecureStorages();
+
+        /// <summary>
+        /// Fills checkInfo by ref with the reserved license that was installed before the current one
+        /// (the other-product reserved code search reads it).
+        /// </summary>
+        ResultCode GetPreviousReservedLicenseInfo(ref CheckInfo checkInfo);
     }
 }

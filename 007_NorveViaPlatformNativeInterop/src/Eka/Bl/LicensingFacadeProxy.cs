@@ -19,5 +19,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicensingFacade.GetPreviousLicenseInfo(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo @checkInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
         global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicensingFacade.ClearOldProductSecureStorages() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicensingFacade.GetPreviousReservedLicenseInfo(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo @checkInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -122,6 +122,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
     }
 
     /// <summary>
+    /// The handler of the check-completed (authorization) state. The activation steps only check
+    /// that the handler provides it and call nothing on it; its interface id is not in the code.
+    /// </summary>
+    public interface IActivationAuthorizationHandler : NativeServices.IUnknownInterface, IActivationHandler, IDisposable
+    {
+    }
+
+    /// <summary>
     /// Unlike most interfaces here, this callback does not extend IDisposable.
     /// </summary>
     [Interface(Id = 1162709377)]
@@ -163,6 +171,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
         /// Deactivation takes the header of the current ticket in place of an activation string.
         /// </summary>
         ResultCode StartHybridDeactivation(string currentTicketHeader, IActivationStateChangedCallback callback, out IActivationHandler handler, out ICancellable cancellable);
+        /// <summary>
+        /// Simulates installing the code as a reserve license, at the given request priority.
+        /// </summary>
+        ResultCode StartReserveHybridSimulation(string activationString, IActivationStateChangedCallback callback, RequestPriority priority, out IActivationHandler handler, out ICancellable cancellable);
     }
 
     /// <summary>

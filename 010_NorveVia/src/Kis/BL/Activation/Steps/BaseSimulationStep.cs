@@ -77,7 +77,7 @@ abstract class BaseSimulationStep : BaseActivationControllerStep
     }
 
     protected bool IsNoSlotsLicense(CheckInfo info) =>
-        info.KeyInfo.Notifications.Contains(Notification.NOT_ENOUGH_SLOTS);
+        info.KeyInfo.Notifications.Contains(Notification.AllSlotsAreOccupied);
     
     /// <summary> The 'success' action. </summary>
     public IScenarioStep<IResolvedLicenseReference?>? Activate { get; set; }
