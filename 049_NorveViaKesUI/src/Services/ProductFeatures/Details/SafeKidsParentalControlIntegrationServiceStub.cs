@@ -9,13 +9,13 @@ namespace NorveVia.Kes.UI.Services.ProductFeatures.Details
 {
     /// <summary>
     /// Stands in for parental-control integration: every flag reports the feature as absent, the
-    /// mode stays NotSet, and no call has any effect.
+    /// mode stays Undetermined, and no call has any effect.
     /// </summary>
     internal class SafeKidsParentalControlIntegrationServiceStub : ISafeKidsParentalControlIntegrationService
     {
         public bool IsSeparateLicenseRequired          => false;
         public bool IsLocalizationFullySupported       => false;
-        public ParentalControlMode ChosenMode          => ParentalControlMode.NotSet;
+        public ParentalControlMode ChosenMode          => ParentalControlMode.Undetermined;
         public bool IsSafeKidsAvailable                => false;
         public bool IsParentalControlAvailable         => false;
         public bool IsParentalControlVisible           => false;
