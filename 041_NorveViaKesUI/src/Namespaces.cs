@@ -49,3 +49,4 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.RequestAcc
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.WebControl.CategoryFilter { }
 namespace NorveVia.Kes.UI.Services.Scan.Plc { }
 namespace NorveVia.Kis.UI.Settings.Messages { }
+namespace NorveVia.Utils.Error { }

@@ -199,7 +199,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         APP_COMPONENTS_EXPIRATION_DATES_ARE_PRESENT = 5,
         NoResources = 6,
         Date = 7,
-        Days = 8
+        Days = 8,
+        UnderStandardTerms = 9,
+        UnderSpecifiedAutoRenewal = 10,
+        UnderStandardAutoRenewal = 11
     }
 
     public enum SubscriptionState : uint {
