@@ -602,5 +602,13 @@ namespace NorveVia.Platform.NativeInterop.Eka
         sRegKeyMissingValue = 4,
         _RegKeyMissingValue = unchecked((int)0x80000249),
         _RegKeyMissing = unchecked((int)0x8000024A),
+        // The Ksde alert and auto-registration results (appended): the timeout and allocation failure are the codes
+        // above under the names 055 uses; NOT_ALLOWED and sWrongUnreleasedFeatureState have no value given anywhere
+        // (the next free failure code after the activation codes 0x8000024B-0x80000250, and the next free success
+        // value after sRegKeyMissingValue).
+        TIMEOUT = eTimeout,
+        ALLOCATE_ERROR = eOutOfMemory,
+        NOT_ALLOWED = unchecked((int)0x80000251),
+        sWrongUnreleasedFeatureState = 5,
     }
 }
