@@ -242,10 +242,10 @@ namespace NorveVia.Kis.UI.Services.Settings {
                     NotifySettingsSavedIfNeeded(settingsContainer);
                     _statistics.SettingsChanged(this);
                     break;
-                case SaveSettingsResult.Denied:
+                case SaveSettingsResult.Error:
                     RevertChanges();
                     break;
-                case SaveSettingsResult.Canceled:
+                case SaveSettingsResult.Cancelled:
                     // A canceled save keeps the edits pending so the user can retry.
                     break;
             }
