@@ -55,9 +55,9 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
             SkipAllCommand = new AlertCommand(сontext, () =>
             {
                 // Skip all differs from Skip only by adding this flag.
-                ApplyToAll all = ApplyToAll.All;
+                ApplyToAll all = ApplyToAll.ApplyToAll;
 
-                // SetFlag keeps any flags already set in ApplyToAll and adds All to them.
+                // SetFlag keeps any flags already set in ApplyToAll and adds ApplyToAll to them.
                 askObjectPassword.ApplyToAll = EnumOperations.SetFlag(askObjectPassword.ApplyToAll, all);
                 askObjectPassword.ResultAction = 1024u;
             });
