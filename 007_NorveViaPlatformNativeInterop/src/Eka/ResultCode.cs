@@ -628,10 +628,10 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // The Ksde alert and auto-registration results (appended): the timeout and allocation failure are the codes
         // above under the names 055 uses; NOT_ALLOWED and sWrongUnreleasedFeatureState have no value given anywhere
         // (the next free failure code after the activation codes 0x8000024B-0x80000250, and the next free success
-        // value after sRegKeyMissingValue).
+        // value after KSDE_NOT_INSTALLED_RS).
         TIMEOUT = eTimeout,
         ALLOCATE_ERROR = eOutOfMemory,
         NOT_ALLOWED = unchecked((int)0x80000251),
-        sWrongUnreleasedFeatureState = 5,
+        sWrongUnreleasedFeatureState = 6,
     }
 }
