@@ -12,7 +12,9 @@ namespace NorveVia.Platform.NativeInterop.Eka
 		{
 			GeneralFeedback = 0,
 			UrlFeedback = 1,
-			DisablingFeatureFeedback = 2
+			DisablingFeatureFeedback = 2,
+			// The Kart feedback dialogs' rating feedback; no value is given anywhere: the next free one.
+			Stat = 3
 		}
 	}
 }

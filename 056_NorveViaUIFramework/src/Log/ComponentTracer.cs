@@ -194,6 +194,12 @@ namespace NorveVia.UI.Framework.Log
         public void TraceMethodCall(string message = null, [CallerMemberName] string memberName = null)
             => WriteMethod(TraceEventType.Information, "Call", message, memberName);
 
+        /// <summary>
+        /// The call with its arguments given as one object (an anonymous type: { name = value, ... }).
+        /// </summary>
+        public void TraceMethodCall(object arguments, [CallerMemberName] string memberName = null)
+            => TraceMethodCall(arguments?.ToString(), memberName);
+
         public void TraceMethodStart(string message = null, [CallerMemberName] string memberName = null)
             => WriteMethod(TraceEventType.Information, "Enter", message, memberName);
 

@@ -265,7 +265,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
         Ftp = 0x1004,
         OnlinePure3 = 0x1005,
         OnlinePure4 = 0x1006,
-        OnlineZennonix = 0x1007
+        OnlineZennonix = 0x1007,
+        // The restore tool's storage added by its path (no value is given anywhere: the next free one).
+        rtByPath = 0x1008
     }
 
     /// <summary>

@@ -45,7 +45,7 @@ public sealed class ShowUrlFeedbackConfirmationObject : ConfirmationObject
     {
         var feedbackInfo = new FeedbackInfo
         {
-            Type = KsnFeedbackType.Url,
+            Type = KsnFeedbackType.UrlFeedback,
             UserDescription = Feedback,
             FeedbackRating = FeedbackType switch
             {
