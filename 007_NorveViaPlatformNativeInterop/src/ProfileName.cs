@@ -175,9 +175,6 @@ public enum ProfileName
 	LanThreatMonitoringTask,
 	// The name the protection component converter uses for the file antivirus monitor.
 	FileMon = FileAntiVirus,
-	// Names the AVZ tasks of the platform services use: the scheduled (startup) privacy cleaner and
-	// the Windows troubleshooting profile above; the file shredder profile is new (next free value).
-	PcStartup = AvzPrivacyCleanerScheduled,
-	Kis_KL_AVZ_TROUBLESHOOTING_WIN = AvzWindowsTroubleshooting,
+	// The AVZ file shredder's profile (no value is given anywhere: the next free one).
 	Kis_KL_AVZ_FILE_SHREDDER = LanThreatMonitoringTask + 1
 }

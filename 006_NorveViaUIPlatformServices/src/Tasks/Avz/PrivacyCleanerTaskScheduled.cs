@@ -16,7 +16,7 @@ namespace NorveVia.UI.Platform.Services.Tasks.Avz
 			ITaskManager taskManager,
 			StatisticWrapperFactory statisticWrapperFactory,
 			ITaskStateEventsSubscription taskStateEventsSubscription)
-			: base(ProfileName.PcStartup, taskManager, statisticWrapperFactory, taskStateEventsSubscription, ITaskProfile.SessionCreationDisposition.CreateAndWaitForCompletion)
+			: base(ProfileName.AvzPrivacyCleanerScheduled, taskManager, statisticWrapperFactory, taskStateEventsSubscription, ITaskProfile.SessionCreationDisposition.CreateAndWaitForCompletion)
 		{
 		}
 	}

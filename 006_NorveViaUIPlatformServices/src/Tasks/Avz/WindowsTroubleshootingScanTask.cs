@@ -13,7 +13,7 @@ public sealed class WindowsTroubleshootingScanTask : AvzScanTask
 	/// existing session.
 	/// </summary>
 	public WindowsTroubleshootingScanTask(ITaskManager taskManager, StatisticWrapperFactory statisticWrapperFactory, ITaskStateEventsSubscription taskStateEventsSubscription)
-		: base(ProfileName.Kis_KL_AVZ_TROUBLESHOOTING_WIN, taskManager, statisticWrapperFactory, taskStateEventsSubscription)
+		: base(ProfileName.AvzWindowsTroubleshooting, taskManager, statisticWrapperFactory, taskStateEventsSubscription)
 	{
 	}
 }

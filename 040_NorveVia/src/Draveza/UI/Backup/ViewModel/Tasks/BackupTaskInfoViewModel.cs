@@ -123,8 +123,8 @@ public sealed class BackupTaskInfoViewModel : BaseViewModel, IActivationAware
         // always run on the UI thread.
         _dataChangedThrottler = new ExecutionThrottle(() => InUiAsync(RaiseDataChanged));
 
-        _checkDataForRestoreThrottler = TimerFactory.CreateOnTp(CheckDataForRestore, timesProvider.GetTimeSpan(TimeId.BackupCheckAvailabilityDataForRestore));
-        _updatePasswordValidTimer = TimerFactory.CreateOnTp(UpdatePasswordValid, timesProvider.GetTimeSpan(TimeId.BackupUpdatePasswordValid));
+        _checkDataForRestoreThrottler = TimerFactory.CreateOnTp(CheckDataForRestore, timesProvider.GetTimeSpan(TimeId.BackupCheckDataForRestoreRefreshingInterval));
+        _updatePasswordValidTimer = TimerFactory.CreateOnTp(UpdatePasswordValid, timesProvider.GetTimeSpan(TimeId.CheckPasswordValidationRefreshingInterval));
 
         StartTaskCommand = new BackupCommand(BackupAction.RunTask, new DelegateCommand(StartTask, () => IsProductFullFunctionality && CanExecuteCommand()));
         PauseTaskCommand = new BackupCommand(BackupAction.PauseTask, new DelegateCommand(PauseTask, CanExecuteTaskStateCommands));

@@ -57,7 +57,7 @@ public sealed class DraftTaskViewModel : BaseViewModel, IActivationAware
         CanRunDraft = _identityProvider.CurrentUserSid.Equals(DraftTask.TaskOwnerSid, StringComparison.OrdinalIgnoreCase) && DraftTask.Settings != null;
         // The timer periodically re-raises LastEditTime so relative edit times shown in the view
         // stay current.
-        _updateLastEditedTimer = TimerFactory.CreateOnUi(OnTick, Guard.EnsureArgumentIsNotNull(timesProvider).GetTimeSpan(TimeId.UpdateDraftsLastEditTime));
+        _updateLastEditedTimer = TimerFactory.CreateOnUi(OnTick, Guard.EnsureArgumentIsNotNull(timesProvider).GetTimeSpan(TimeId.LastEditedBackupDraftRefreshingInterval));
     }
 
     public string Name => DraftTask.TaskName;
