@@ -602,5 +602,25 @@ namespace NorveVia.Platform.NativeInterop.Eka
         sRegKeyMissingValue = 4,
         _RegKeyMissingValue = unchecked((int)0x80000249),
         _RegKeyMissing = unchecked((int)0x8000024A),
+        NotImplemented = eNotImplemented,
+        ERROR_RESULT_OK = sOk,
+        KLPD_S_OK = sOk,
+        SEC_SUCCESS = sOk,
+        KLPD_S_FALSE = sFalse,
+        EAGAIN = eAgain,
+        ETIME = eTimeout,
+        KLPD_E_UCP_COULDNT_CONNECT = eCouldntConnect,
+        // Codes the activation steps name; native values unknown, so they take the next free values.
+        ActivationErrorNotSuitableDueToToKITmt = unchecked((int)0x8000024B),
+        ActivationErrorRewriting = unchecked((int)0x8000024C),
+        ERROR_RESULT_IMPLEMENTATION_SPECIFIC = unchecked((int)0x8000024D),
+        Hybrid_SameLicenseIsActive = unchecked((int)0x8000024E),
+        PRODUCT_IS_ALREADY_INSTALLED = unchecked((int)0x8000024F),
+        UcpActivationLicenseNotBound = unchecked((int)0x80000250),
+        // Licensing results the Kes activation controller names (appended; native values unknown, the next free
+        // success codes of the licensing range after eKeyAlreadyAdded).
+        S_TRIAL_ALREADY_GRANTED = 0x09479002,
+        S_L_LICENSE_NOT_SUBSCRIPTION = 0x09479003,
+        sKvcLicenseAlreadyUsed = 0x09479004,
     }
 }
