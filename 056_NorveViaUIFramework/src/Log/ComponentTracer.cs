@@ -100,6 +100,21 @@ namespace NorveVia.UI.Framework.Log
         }
 
         /// <summary>
+        /// Tracer whose lines start with the given prefix and carry the given id, so the lines of
+        /// several instances can be told apart.
+        /// </summary>
+        public static ComponentTracer Get(string component, string prefix, long id)
+        {
+            return new ComponentTracer(new ComponentTracerParameters(component)
+            {
+                PrefixSource = prefix,
+                PrefixFunc = o => o.ToString(),
+                HashSource = id,
+                HashFunc = o => o.ToString()
+            });
+        }
+
+        /// <summary>
         /// Tracer named after the source's type.
         /// </summary>
         public static ComponentTracer Get(object source, bool includeInstanceAddress = true, bool? useSourceType = null)

@@ -51,7 +51,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 			m_isSubscribed = 1;
 		}
 
-		public virtual T QueryInterface<T>() where T : class
+		public virtual T QueryInterface<T>()
 		{
 			throw new NotSupportedException();
 		}

@@ -8,6 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Tracer
     using System.Threading;
     using NorveVia.Platform.NativeInterop.Details;
     using NativeLayouts;
+    using Exception = System.Exception;
 
     /// <summary>
     /// Need to notify GUI about trace enabling

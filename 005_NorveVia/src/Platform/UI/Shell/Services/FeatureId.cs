@@ -203,6 +203,8 @@ namespace NorveVia.Platform.UI.Shell.Services
         RestorePasswordProtection,
         RestorePasswordProtectionThemida,
         FamilyClipboardEncryption,
+        // The side-by-side protection switch and its events, which the main window registration stage controls by feature.
+        SideBySideProtection,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

@@ -47,6 +47,8 @@ using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 using NorveVia.UI.Platform.Services.Support;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 using Prism.Regions;
+using IParamResolver = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IParamResolver;
+using ISettingsControlFacade = NorveVia.UI.Platform.Services.Settings.ISettingsControlFacade;
 
 namespace NorveVia.Kis.UI.Bootstrapping.MainWindowRegistrationStage;
 
