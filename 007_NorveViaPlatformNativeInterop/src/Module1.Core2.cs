@@ -37,4 +37,14 @@ internal partial class Module1
             fields[i] = bytes[i];
         }
     }
+
+    /// <summary>
+    /// Stand-in for the native product, as WriteNativeText: the char-buffer fields that
+    /// ReadNativeChars reads are changed only through the native runtime. The call throws
+    /// NotSupportedException.
+    /// </summary>
+    internal static unsafe void WriteNativeChars(NativeLayouts.types.NativeCharBuffer* target, string value)
+    {
+        throw new NotSupportedException("Changing a native text field needs the native product.");
+    }
 }

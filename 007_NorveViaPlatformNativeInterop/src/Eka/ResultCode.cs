@@ -622,5 +622,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         S_TRIAL_ALREADY_GRANTED = 0x09479002,
         S_L_LICENSE_NOT_SUBSCRIPTION = 0x09479003,
         sKvcLicenseAlreadyUsed = 0x09479004,
+        // The cancellation the settings aggregate and container check under these names.
+        E_CANCELED = eOperationCanceled,
+        E_CANCEL = eOperationCanceled,
     }
 }

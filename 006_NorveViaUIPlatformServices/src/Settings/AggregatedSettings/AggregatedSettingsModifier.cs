@@ -17,7 +17,7 @@ namespace NorveVia.UI.Platform.Services.Settings.AggregatedSettings
 	using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 	using NorveVia.UI.Platform.Services.Settings.TaskManager2.ChangeRequest;
 
-	internal class AggregatedSettingsModifier : IAggregatedSettingsModifier
+	internal partial class AggregatedSettingsModifier : IAggregatedSettingsModifier
 	{
 		private readonly IPragueStructureConverter _pragueStructureConverter;
 

@@ -112,6 +112,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
                     System.GC.KeepAlive(this);
                     return text;
                 }
+                set
+                {
+                    Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)GetNativeValue(), value);
+                    System.GC.KeepAlive(this);
+                }
             }
 
             /// <summary>
@@ -180,6 +185,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
                     System.GC.KeepAlive(this);
                     return text;
                 }
+                set
+                {
+                    Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)GetNativeValue(), value);
+                    System.GC.KeepAlive(this);
+                }
             }
 
             /// <summary>
@@ -225,7 +235,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         /// C# proxy for eka::product_platform::AggregatedSettings::ServiceSettings structure
         /// </summary>
         [NativeStructInfo(Id = 0x5103A82Du)]
-        public class ServiceSettings : EkaStruct, IUnknownStruct
+        public partial class ServiceSettings : EkaStruct, IUnknownStruct
         {
             internal ServiceSettings(IStructHolder holder) : base(holder, 0x5103A82Du) {}
             internal unsafe ServiceSettings(IStructHolder owner, void* pointer) : base(owner, pointer, 0x5103A82Du) {}
@@ -248,6 +258,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
                     string text = new string(Module1.ReadNativeChars((global::NativeLayouts.types.NativeCharBuffer*)GetNativeValue()));
                     System.GC.KeepAlive(this);
                     return text;
+                }
+                set
+                {
+                    Module1.WriteNativeChars((global::NativeLayouts.types.NativeCharBuffer*)GetNativeValue(), value);
+                    System.GC.KeepAlive(this);
                 }
             }
         }
