@@ -633,5 +633,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         ALLOCATE_ERROR = eOutOfMemory,
         NOT_ALLOWED = unchecked((int)0x80000251),
         sWrongUnreleasedFeatureState = 6,
+        // The cancellation the settings aggregate and container check under these names.
+        E_CANCELED = eOperationCanceled,
+        E_CANCEL = eOperationCanceled,
     }
 }
