@@ -1,9 +1,3 @@
-// Stand-in for the native product: a Prague struct is written to and read from its binary form, and
-// moved into and out of the task manager's structure wrapper, by the product's native serializer,
-// which these machines do not have. Each call here throws.
-using System.Collections.Generic;
-using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
 // Stand-in for the native Prague serializer: the byte form of a Prague struct is made and read by the
 // native product (a host that can't be had), so Serialize and Deserialize throw as the proxies' native calls do.
 // PragueStructureWrapperConverter is the interop's own part: a wrapper carries a struct's serialized bytes and its type id.
@@ -15,7 +9,6 @@ using NorveVia.UI.Framework.Guards;
 namespace NorveVia.Platform.NativeInterop.Prague
 {
     /// <summary>
-    /// A Prague struct's binary form (the settings blobs the services store and read back).
     /// Serialize and Deserialize are inverse conversions between a Prague struct and its byte blob.
     /// </summary>
     public static class PragueSerialization
@@ -26,13 +19,6 @@ namespace NorveVia.Platform.NativeInterop.Prague
     }
 
     /// <summary>
-    /// A Prague struct as the task manager's PragueStructureWrapper carries it, and back.
-    /// </summary>
-    public static class PragueStructureWrapperConverter
-    {
-        public static PragueStruct Convert(PragueStructureWrapper wrapper) => throw NativeObjectCall.Absent();
-
-        public static PragueStructureWrapper Convert(PragueStruct pragueStruct) => throw NativeObjectCall.Absent();
     /// Converts between a Prague struct and the task manager's wrapper, which holds the struct's
     /// serialized bytes and its struct type id.
     /// </summary>
