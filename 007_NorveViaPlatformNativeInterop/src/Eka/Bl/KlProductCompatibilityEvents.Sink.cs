@@ -1,3 +1,4 @@
+// Stand-in for the native side of the product compatibility events: the sink is built, no native source attaches it.
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;

@@ -1,3 +1,4 @@
+// Stand-in for the native side of the licence-changed events: the sink is built, no native source attaches it.
 using System;
 using System.Runtime.InteropServices;
 
