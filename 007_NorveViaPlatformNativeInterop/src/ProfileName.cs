@@ -176,5 +176,9 @@ public enum ProfileName
 	// The name the protection component converter uses for the file antivirus monitor.
 	FileMon = FileAntiVirus,
 	// The AVZ file shredder's profile (no value is given anywhere: the next free one).
-	Kis_KL_AVZ_FILE_SHREDDER = LanThreatMonitoringTask + 1
+	Kis_KL_AVZ_FILE_SHREDDER = LanThreatMonitoringTask + 1,
+	// The objects scan profile that the scan task may pause (no value is given anywhere: the next free one).
+	Scan_Objects,
+	// The deratization scan, whose temporary tasks the policy does not hide (no value is given anywhere: the next free one).
+	DerategScan
 }

@@ -57,6 +57,72 @@ namespace NorveVia.Platform.NativeInterop
         /// Settings applied to a task that was started by force; callers count it as success. No
         /// value is given anywhere; it takes the next free success code.
         /// </summary>
-        TaskForceStarted = unchecked(0x00000004)
+        TaskForceStarted = unchecked(0x00000004),
+        // The system error converter's codes. Those with a same-meaning code in Eka.ResultCode take its value
+        // (named beside each); no value is given anywhere for the rest: they take the next free failure codes.
+        Failed_new = unchecked((int)0x80017008),
+        NotEnoughMemory = unchecked((int)0x80000041), // eOutOfMemory
+        NotImplemented = unchecked((int)0x80000043), // eNotImplemented
+        NotImpl_new = unchecked((int)0x80017009),
+        AccessDenied = unchecked((int)0x80000045), // eAccessDenied
+        ObjectNotFound = unchecked((int)0x800000C5), // eObjectNotFound
+        TaskIdNotFound = unchecked((int)0x8001700A),
+        StationIdNotDefined = unchecked((int)0x8001700B),
+        Locked = unchecked((int)0x8000004F), // eLocked
+        OperationCancelled_new = unchecked((int)0x8001700C),
+        DeviceError = unchecked((int)0x8001700D),
+        InvalidSignature = unchecked((int)0x8000005A), // eInvalidSignature
+        InvalidVersion = unchecked((int)0x8000005B), // eInvalidVersion
+        WriteProtect = unchecked((int)0x8000005F), // eWriteProtected
+        NotFound = unchecked((int)0x8000004C), // eNotFound
+        OutOfSpace = unchecked((int)0x80000062), // eOutOfSpace
+        DeviceIsNotReady = unchecked((int)0x80000063), // eNotReady
+        BadFormat = unchecked((int)0x8001700E),
+        NotEnoughPrivilege_new = unchecked((int)0x8001700F),
+        NotInitialized = unchecked((int)0x8000006B), // eNotInitialized
+        NotInit_new = unchecked((int)0x80017010),
+        BadState = unchecked((int)0x8000006A), // eInvalidState
+        InputError_new = unchecked((int)0x80017011),
+        InputOutputError = unchecked((int)0x80017012),
+        OutputError_new = unchecked((int)0x80017013),
+        DeviceFailure = unchecked((int)0x80017014),
+        BadParam = unchecked((int)0x80000046), // eInvalidArgument
+        AlreadyExists_new = unchecked((int)0x80010105), // eAlreadyExists
+        Busy = unchecked((int)0x80017015),
+        Corrupted_new = unchecked((int)0x80017016),
+        Corrupted = unchecked((int)0x80000069), // eBasesCorrupted
+        PlatformFailed = unchecked((int)0x80010100), // eUnknownPlatformError
+        ModuleBadType = unchecked((int)0x800001C0), // eModuleIsBad
+        ModuleUnathenticated = unchecked((int)0x800001C2), // eModuleNotVerified
+        ModuleNotFound = unchecked((int)0x800001C1), // eModuleNotFound
+        ComponentIsIncompatible = unchecked((int)0x800001C4), // eModuleCannotBeLoaded
+        ChannelError = unchecked((int)0x80000240), // eComponentsInteractionError
+        SignVerification = unchecked((int)0x80017017),
+        NoSign = unchecked((int)0x80017018),
+        TaskHasBeenStopped = unchecked((int)0x80017019),
+        OsCannotSafeModeScan = unchecked((int)0x8001701A),
+        Failed_old_TaskIsDisabled = unchecked((int)0x8001701B),
+        PrivilegeNotHeld = unchecked((int)0x8001701C),
+        PolicyEntryIsNotFound = unchecked((int)0x8001701D),
+        OsCouldNotFoundAvDrv = unchecked((int)0x8001701E),
+        Antivirus_DatabaseNotLoaded = unchecked((int)0x8001701F),
+        OsCouldNotCheckTime = unchecked((int)0x80017020),
+        GamePlayingFullscreenWarn = unchecked((int)0x80017021),
+        LowPriorityTaskPostponed = unchecked((int)0x80017022),
+        OperationIsPending = unchecked((int)0x80017023),
+        IsInHibernation = unchecked((int)0x80017024),
+        IsInStandby = unchecked((int)0x80017025),
+        WFHP_MobileConnection = unchecked((int)0x80017026),
+        LowBattery = unchecked((int)0x80017027),
+        WFHP_AutoLockNetwork = unchecked((int)0x80017028),
+        DralazoNotDefaultAntivirus = unchecked((int)0x80017029),
+        NotSupportedInFreeMode = unchecked((int)0x8947906D), // eProfileStartNotAllowedByLicense
+        BriladexNoBasesForUpdate = unchecked((int)0x8001702A),
+        BriladexServiceNotAvailable = unchecked((int)0x8001702B),
+        BriladexNoConnectionToLoCo_warn = unchecked((int)0x8001702C),
+        SimSnapshotScopeMismatch = unchecked((int)0x8001702D),
+        SimNoSnapshotPresent = unchecked((int)0x8001702E),
+        BadHandle = unchecked((int)0x80010101), // eInvalidHandle
+        NetworkError = unchecked((int)0x8001702F)
     }
 }

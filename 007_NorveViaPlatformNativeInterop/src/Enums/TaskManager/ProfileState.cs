@@ -25,5 +25,10 @@ public enum ProfileState : uint
     Starting            = 0x300021,
     Pausing             = 0x300052,
     Resuming            = 0x300071,
-    Stopping            = 0x300084
+    Stopping            = 0x300084,
+    /// <summary>
+    /// A postponed profile, from which the scan task offers a start. No value is given anywhere: it
+    /// takes the next free low code after Disabled (0xd0), with no flag bits.
+    /// </summary>
+    Postponed           = 0xe0
 }

@@ -21,7 +21,7 @@ namespace NorveVia.Kis.UI.Services
         {
             { (uint)PragueErrorCode.Ok,            SystemError.Ok},
 
-            { (uint)PragueErrorCode.Failed,                                SystemError.UndefinedError },
+            { (uint)PragueErrorCode.NotOk,                                SystemError.UndefinedError },
             { (uint)PragueErrorCode.Failed_new,                            SystemError.UndefinedError },
             { (uint)PragueErrorCode.NotEnoughMemory,                       SystemError.NotEnougthMemory },
             { (uint)PragueErrorCode.NotImplemented,                        SystemError.NotSupported},
@@ -40,13 +40,13 @@ namespace NorveVia.Kis.UI.Services
             { (uint)PragueErrorCode.NotFound,                              SystemError.LicenseIsMissing},
             { (uint)PragueErrorCode.OutOfSpace,                            SystemError.OutOfSpace},
             { (uint)PragueErrorCode.DeviceIsNotReady,                      SystemError.DeviceIsNotReady},
-            { (uint)PragueErrorCode.PermissionDenied,                      SystemError.Prohibited},
+            { (uint)PragueErrorCode.Prohibited,                      SystemError.Prohibited},
             { (uint)PragueErrorCode.BadFormat,                             SystemError.InvalidFormat},
             { (uint)PragueErrorCode.NotEnoughPrivilege_new,                SystemError.NotEnougthRights},
             { (uint)PragueErrorCode.NotInitialized,                        SystemError.InitializationError},
             { (uint)PragueErrorCode.NotInit_new,                           SystemError.InitializationError},
             { (uint)PragueErrorCode.BadState,                              SystemError.IncorrectObjectState},
-            { (uint)PragueErrorCode.PasswordProtected,                     SystemError.ObjectIsPasswordProtected},
+            { (uint)PragueErrorCode.PasswordError,                     SystemError.ObjectIsPasswordProtected},
             { (uint)PragueErrorCode.InputError_new,                        SystemError.ReadError},
             { (uint)PragueErrorCode.InputOutputError,                      SystemError.ReadError},
             { (uint)PragueErrorCode.OutputError_new,                       SystemError.WriteError},
@@ -62,7 +62,7 @@ namespace NorveVia.Kis.UI.Services
             { (uint)PragueErrorCode.ModuleUnathenticated,                  SystemError.ModuleWasNotAuthenticated},
             { (uint)PragueErrorCode.ModuleNotFound,                        SystemError.ModuleNotFound},
             { (uint)PragueErrorCode.ComponentIsIncompatible,               SystemError.ComponentCannotBeLoaded},
-            { (uint)PragueErrorCode.OperationTimedOut,                     SystemError.TimedOut},
+            { (uint)PragueErrorCode.Timeout,                     SystemError.TimedOut},
             { (uint)PragueErrorCode.ChannelError,                          SystemError.ComponentsInteractionError},
             { (uint)PragueErrorCode.SignVerification,                      SystemError.InvalidDigitalSignature },
             { (uint)PragueErrorCode.NoSign,                                SystemError.NotDigitallySigned },            
@@ -72,10 +72,10 @@ namespace NorveVia.Kis.UI.Services
             { 2151157691u,                                                 SystemError.TheTaskWasStopped},
             
             { (uint)PragueErrorCode.OsCannotSafeModeScan,               SystemError.TaskCannotBeStartedInSafeMode},
-            { (uint)PragueErrorCode.TaskIsDisabled,                     SystemError.TaskDisabled},
+            { (uint)PragueErrorCode.TaskDisabled,                     SystemError.TaskDisabled},
             { (uint)PragueErrorCode.Failed_old_TaskIsDisabled,         SystemError.TaskDisabled},
 
-            { (uint)PragueErrorCode.LogonDenied,                        SystemError.IncorrectUserNameOrPassword},
+            { (uint)PragueErrorCode.LogonFailed,                        SystemError.IncorrectUserNameOrPassword},
             { (uint)PragueErrorCode.PrivilegeNotHeld,                   SystemError.TaskLaunchNotPossible},
             { (uint)PragueErrorCode.PolicyEntryIsNotFound,              SystemError.DriverNotFound},
             { (uint)PragueErrorCode.OsCouldNotFoundAvDrv,               SystemError.DriverNotFound},
@@ -95,9 +95,9 @@ namespace NorveVia.Kis.UI.Services
 
             { (uint)PragueErrorCode.NotSupportedInFreeMode,             SystemError.ProfileStartNotAllowedByLicense},
 
-            { (uint)PragueErrorCode.BriladexNoBasesForUpdate,              SystemError.BriladexNoBases},
-            { (uint)PragueErrorCode.BriladexServiceNotAvailable,           SystemError.BriladexServiceDisconnected},
-            { (uint)PragueErrorCode.BriladexNoConnectionToLoCo_warn,       SystemError.BriladexNoConnectionToServerWarning },
+            { (uint)PragueErrorCode.BriladexNoBasesForUpdate,              SystemError.KsvlaNoBases},
+            { (uint)PragueErrorCode.BriladexServiceNotAvailable,           SystemError.KsvlaServiceDisconnected},
+            { (uint)PragueErrorCode.BriladexNoConnectionToLoCo_warn,       SystemError.KsvlaNoConnectionToServerWarning },
 
             { (uint)PragueErrorCode.SimSnapshotScopeMismatch,           SystemError.SimSnapshotScopeMismatch},
             { (uint)PragueErrorCode.SimNoSnapshotPresent,               SystemError.SimNoSnapshotPresent},

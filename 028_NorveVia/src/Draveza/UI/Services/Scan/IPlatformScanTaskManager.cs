@@ -34,27 +34,27 @@ public interface IPlatformScanTaskManager
     /// </summary>
     /// <param name="paths">Список объектов для проверки</param>
     /// <param name="scanTask">Проверка</param>
-    SystemError CreateAndRunCustomScanTask(IList<string> paths, out LiveScanTask scanTask);
+    SystemError CreateAndRunCustomScanTask(IList<string> paths, out ScanTask scanTask);
     /// <summary>
     /// Создать и запустить задачу проверки съемных устройств
     /// </summary>
     /// <param name="objectsToScan">Съемные устройства для проверки</param>
     /// <param name="scanTask">Проверка</param>
     /// <param name="systemError">Код ошибки</param>
-    bool CreateAndRunRemovableDeviceScanTask(string[] objectsToScan, [MaybeNullWhen(false)] out LiveScanTask scanTask, out SystemError systemError);
+    bool CreateAndRunRemovableDeviceScanTask(string[] objectsToScan, [MaybeNullWhen(false)] out ScanTask scanTask, out SystemError systemError);
 
     /// <summary>
     /// Задача проверки наличия угроз
     /// </summary>
-    LiveScanTask CustomScan { get; }
+    ScanTask CustomScan { get; }
     /// <summary>
     /// Задача проверки съемных устройств
     /// </summary>
-    LiveScanTask RemovableScan { get; }
+    ScanTask RemovableScan { get; }
     /// <summary>
     /// Задачи контекстной проверки
     /// </summary>
-    LiveScanTask[] ContextScans { get; }
+    ScanTask[] ContextScans { get; }
     /// <summary>
     /// Процесс проверки запущен в режиме расширенного лечения
     /// </summary>
@@ -62,7 +62,7 @@ public interface IPlatformScanTaskManager
     /// <summary>
     /// Расширенное лечение
     /// </summary>
-    Option<LiveScanTask> AdvancedDisinfection { get; }
+    Option<ScanTask> AdvancedDisinfection { get; }
 
     /// <summary>
     /// Получить все задачи проверки
@@ -74,5 +74,5 @@ public interface IPlatformScanTaskManager
     /// <summary>
     /// Возвращает все задачи проверки по требованию, запущенные в текущий момент
     /// </summary>
-    IReadOnlyCollection<LiveScanTask> GetCustomScanTasks();
+    IReadOnlyCollection<ScanTask> GetCustomScanTasks();
 }

@@ -50,11 +50,11 @@ namespace NorveVia.Kis.UI.Services.Scan
 
         public bool IsFinished => ProfileState.IsFinished();
 
-        public bool IsRunning => ProfileState.IsRunningState();
+        public bool IsRunning => ProfileState.IsRunning();
 
         public bool IsPaused => ProfileState == ProfileState.Paused;
 
-        public bool IsStopped => ProfileState == ProfileState.StoppedByUser;
+        public bool IsStopped => ProfileState == ProfileState.Stopped;
 
         public bool IsCompleted => ProfileState == ProfileState.Completed;
 
@@ -62,7 +62,7 @@ namespace NorveVia.Kis.UI.Services.Scan
 
         public bool IsStopping => ProfileState == ProfileState.Stopping;
 
-        public bool IsPausing => ProfileState == ProfileState.Paused_Postponed;
+        public bool IsPausing => ProfileState == ProfileState.Pausing;
 
         /// <summary>
         /// A running task always counts as run. Otherwise only a valid start time counts as a past
@@ -117,13 +117,13 @@ namespace NorveVia.Kis.UI.Services.Scan
                 {
                     switch (ProfileName)
                     {
-                        case ProfileName.Scan_Critical:
-                        case ProfileName.Scan_FullScan:
-                        case ProfileName.Scan_MyComputer:
-                        case ProfileName.Scan_SecurityAudit:
-                        case ProfileName.Scan_QuickScan:
-                        case ProfileName.Scan_Quarantine:
-                        case ProfileName.Scan_Background:
+                        case ProfileName.CriticalAreaScan:
+                        case ProfileName.FullScan:
+                        case ProfileName.CustomAreaScan:
+                        case ProfileName.VulnerabilityScan:
+                        case ProfileName.QScan:
+                        case ProfileName.ContextScan:
+                        case ProfileName.IdleScan:
                         case ProfileName.Scan_Objects:
                             return true;
                     }
@@ -145,9 +145,9 @@ namespace NorveVia.Kis.UI.Services.Scan
                 {
                     switch (ProfileName)
                     {
-                        case ProfileName.Scan_QuickScan:
-                        case ProfileName.Scan_Background:
-                        case ProfileName.Scan_Quarantine:
+                        case ProfileName.QScan:
+                        case ProfileName.IdleScan:
+                        case ProfileName.ContextScan:
                             return false;
                     }
 
@@ -174,9 +174,9 @@ namespace NorveVia.Kis.UI.Services.Scan
                 {
                     switch (ProfileState)
                     {
-                        case ProfileState.Created:
+                        case ProfileState.Enabled:
                         case ProfileState.Postponed:
-                        case ProfileState.StoppedByUser:
+                        case ProfileState.Stopped:
                         case ProfileState.Completed:
                         case ProfileState.Failed:
                             switch (ScanTaskType)
@@ -209,8 +209,8 @@ namespace NorveVia.Kis.UI.Services.Scan
                 {
                     switch (ProfileState)
                     {
-                        case ProfileState.Launched_PreparationError:
-                        case ProfileState.Installing_StartTimeout:
+                        case ProfileState.Running:
+                        case ProfileState.RunningMalfunction:
                             return true;
                     }
                 }
@@ -228,8 +228,8 @@ namespace NorveVia.Kis.UI.Services.Scan
                     switch (ProfileState)
                     {
                         case ProfileState.Paused:
-                        case ProfileState.Launched_PreparationError:
-                        case ProfileState.Installing_StartTimeout:
+                        case ProfileState.Running:
+                        case ProfileState.RunningMalfunction:
                             return true;
                     }
                 }
@@ -279,7 +279,7 @@ namespace NorveVia.Kis.UI.Services.Scan
         /// <summary>
         /// Requested objects are joined with ';' in statistics order.
         /// </summary>
-        public string RequestedScanObjects => string.Join(";", _profileStatistics.ScanObjectStatistics.Select((ScanObjectStatistics t) => t.ScanObjectStatistics.ScanObjects));
+        public string RequestedScanObjects => string.Join(";", _profileStatistics.ScanObjectStatistics.Select((ScanObjectStatistics t) => t.ScanObjectInfo.ScanObjects));
 
         public DateTime StartDateTime => ToDateTime(_profileStatistics.StartTime);
 
@@ -413,7 +413,7 @@ namespace NorveVia.Kis.UI.Services.Scan
         /// <summary>
         /// Each entry is unwrapped to its inner ScanObjectStatistics value for ScanObjectsInfo.
         /// </summary>
-        private IEnumerable<ScanObject> ScanObjectsStatistics => _profileStatistics.ScanObjectStatistics.Select((ScanObjectStatistics t) => t.ScanObjectStatistics);
+        private IEnumerable<ScanObject> ScanObjectsStatistics => _profileStatistics.ScanObjectStatistics.Select((ScanObjectStatistics t) => t.ScanObjectInfo);
 
         public void Stop(RequestInitiatorType initiator = RequestInitiatorType.User)
         {
@@ -428,7 +428,7 @@ namespace NorveVia.Kis.UI.Services.Scan
         public PragueErrorCode Start(RequestInitiatorType initiator = RequestInitiatorType.User)
         {
             PausedTime = null;
-            if (ProfileState == ProfileState.Paused || ProfileState == ProfileState.Paused_Postponed)
+            if (ProfileState == ProfileState.Paused || ProfileState == ProfileState.Pausing)
             {
                 TaskRequestState state2 = GetStateWithInitiator(TaskRequestState.Stop, initiator);
                 // A paused session is stopped before the start request. Resume sends the same
@@ -442,7 +442,7 @@ namespace NorveVia.Kis.UI.Services.Scan
                 }
             }
 
-            TaskRequestState state = GetStateWithInitiator(TaskRequestState.Start, initiator);
+            TaskRequestState state = GetStateWithInitiator(TaskRequestState.Run, initiator);
             PragueErrorCode pragueErrorCode = ChangeState(state, 350);
             // Counters are cleared after the start request so the view stops showing the previous
             // session's numbers until the first refresh brings new ones.
@@ -455,7 +455,7 @@ namespace NorveVia.Kis.UI.Services.Scan
         public PragueErrorCode Resume(RequestInitiatorType initiator = RequestInitiatorType.User)
         {
             PausedTime = null;
-            TaskRequestState state = GetStateWithInitiator(TaskRequestState.Start, initiator);
+            TaskRequestState state = GetStateWithInitiator(TaskRequestState.Run, initiator);
             return ChangeState(state, 350);
         }
 
@@ -478,15 +478,15 @@ namespace NorveVia.Kis.UI.Services.Scan
 
             _tracer.TraceInformation($"Setting post scan action {stopMode} for: {ProfileName} - {Name}");
 
-            ODSRuntimeParams task = new ODSRuntimeParams { 
+            OnDemandSettings task = new OnDemandSettings { 
                 StopMode = (uint)stopMode,
-                EnableStopMode = stopMode != StopMode.ODS_ST_DO_NOTHING
+                EnableStopMode = stopMode != StopMode.Nothing
             };
 
             // The profile comes from ScanTaskType, not ProfileName, so a type missing from
             // GetProfileName throws here.
             PragueErrorCode error = _taskManager.TryAskAction(
-                task, GetProfileName(ScanTaskType), AskActions.UserAnswer);
+                task, GetProfileName(ScanTaskType), AskActions.SetOdsRuntimeParams);
 
             if (error != 0) {
                 _tracer.TraceError($"Can't set post scan action {stopMode} for: {ProfileName} - {Name}. Error code: {error}");
@@ -501,20 +501,20 @@ namespace NorveVia.Kis.UI.Services.Scan
             if (!IsRunning)
             {
                 _tracer.TraceInformation($"Try get post scan action for: {ProfileName} - {Name}. Task is not running");
-                return StopMode.ODS_ST_DO_NOTHING;
+                return StopMode.Nothing;
             }
 
-            ODSRuntimeParams task = new ODSRuntimeParams();
+            OnDemandSettings task = new OnDemandSettings();
             PragueErrorCode error = _taskManager.TryAskAction(
-                task, GetProfileName(ScanTaskType), AskActions.Action);
+                task, GetProfileName(ScanTaskType), AskActions.GetOdsRuntimeParams);
 
             if (error != 0) {
                 _tracer.TraceWarning($"Can't get post scan action for: {ProfileName} - {Name}. Error code: {error}");
-                return StopMode.ODS_ST_DO_NOTHING;
+                return StopMode.Nothing;
             }
             
             // A disabled stop mode reads as DO_NOTHING, whatever StopMode holds.
-            return task.EnableStopMode ? (StopMode)task.StopMode : StopMode.ODS_ST_DO_NOTHING;
+            return task.EnableStopMode ? (StopMode)task.StopMode : StopMode.Nothing;
         }
         
         /// <summary>
@@ -602,19 +602,19 @@ namespace NorveVia.Kis.UI.Services.Scan
         {
             return scanTaskType switch
             {
-                ScanTaskType.RemovablesScan => ProfileName.Scan_MyComputer,
-                ScanTaskType.ActiveThreatCure => ProfileName.Nis_ActiveThreatCure,
-                ScanTaskType.CustomAreaScan => ProfileName.Scan_MyComputer,
-                ScanTaskType.IdleScan => ProfileName.Scan_Background,
-                ScanTaskType.FullScan => ProfileName.Scan_FullScan,
-                ScanTaskType.VulnerabilityScan => ProfileName.Scan_SecurityAudit,
-                ScanTaskType.CriticalAreaScan => ProfileName.Scan_Critical,
-                ScanTaskType.QScan => ProfileName.Scan_QuickScan,
-                ScanTaskType.UnwantedProductDiscoveryTask => ProfileName.Scan_AdwareDiscoveryTask,
-                ScanTaskType.IntegrityCheck => ProfileName.Tuners_IntegrityCheckTask,
-                ScanTaskType.ContextScan => ProfileName.Scan_Quarantine,
-                ScanTaskType.PlcInvestigateTask => ProfileName.Scan_PlcInvestigationTask,
-                ScanTaskType.PlcCheckTask => ProfileName.Scan_NoMalwareAreaInvestigationTask,
+                ScanTaskType.RemovablesScan => ProfileName.CustomAreaScan,
+                ScanTaskType.ActiveThreatCure => ProfileName.ActiveDisinfect,
+                ScanTaskType.CustomAreaScan => ProfileName.CustomAreaScan,
+                ScanTaskType.IdleScan => ProfileName.IdleScan,
+                ScanTaskType.FullScan => ProfileName.FullScan,
+                ScanTaskType.VulnerabilityScan => ProfileName.VulnerabilityScan,
+                ScanTaskType.CriticalAreaScan => ProfileName.CriticalAreaScan,
+                ScanTaskType.QScan => ProfileName.QScan,
+                ScanTaskType.UnwantedProductDiscoveryTask => ProfileName.UnwantedProductDiscoveryTask,
+                ScanTaskType.IntegrityCheck => ProfileName.IntegrityCheck,
+                ScanTaskType.ContextScan => ProfileName.ContextScan,
+                ScanTaskType.PlcInvestigateTask => ProfileName.PlcInvestigateTask,
+                ScanTaskType.PlcCheckTask => ProfileName.PlcCheckTask,
                 _ => throw new UnexpectedValueException(scanTaskType),
             };
         }
@@ -624,7 +624,7 @@ namespace NorveVia.Kis.UI.Services.Scan
             _taskManager.TrySetProfileState(Name, state, flags, out var errorCode);
             // LastError is overwritten by every request, with the converted code when a request
             // succeeds too. Later profile messages overwrite it again.
-            LastError = SystemErrorConverter.Convert((int)errorCode);
+            LastError = SystemErrorConverter.Convert(errorCode);
             _tracer.TraceMethodInfo($"Request task {Name} ask state change to {state}. errorCode={errorCode} (0x{(int)errorCode:X}); LastError={LastError}");
             return errorCode;
         }
@@ -703,21 +703,21 @@ namespace NorveVia.Kis.UI.Services.Scan
                 SystemError oldLastError = LastError;
                 uint oldSessionId = SessionId;
                 SessionId = newProfileState.id;
-                bool isRunningState = oldProfileState.IsRunningState();
+                bool isRunningState = oldProfileState.IsRunning();
                 // PausedTime is set only on the move from a running state into a paused one. A
                 // repeated Paused message leaves the first timestamp, and only Start and Resume
                 // clear it.
-                if (isRunningState && (result == ProfileState.Paused || result == ProfileState.Paused_Postponed))
+                if (isRunningState && (result == ProfileState.Paused || result == ProfileState.Pausing))
                 {
                     PausedTime = new DateTime?(DateTime.Now);
                 }
 
-                // A direct move from Paused to Starting is stored and reported as Stopping_Paused.
-                // Both the property and the value passed to subscribers carry Stopping_Paused, not
+                // A direct move from Paused to Starting is stored and reported as Resuming.
+                // Both the property and the value passed to subscribers carry Resuming, not
                 // Starting.
                 if (oldProfileState == ProfileState.Paused && result == ProfileState.Starting)
                 {
-                    result = (ProfileState = ProfileState.Stopping_Paused);
+                    result = (ProfileState = ProfileState.Resuming);
                 }
 
                 if (result == ProfileState.Paused)
@@ -728,7 +728,7 @@ namespace NorveVia.Kis.UI.Services.Scan
                 }
 
                 UpdateStatisticsTimerState();
-                bool nowRunning = result.IsRunningState();
+                bool nowRunning = result.IsRunning();
                 SystemErrorConverter.TryConvert(newProfileState.lastErr, out var lastErrSys);
                 LastError = lastErrSys;
                 if (LastError != 0)
@@ -755,7 +755,7 @@ namespace NorveVia.Kis.UI.Services.Scan
         {
             // Polling runs only while the task is running and the machine is not idle. This is
             // re-evaluated on each idle change and each state message.
-            bool shouldBeEnabled = !IsIdleState && ProfileState.IsRunningState();
+            bool shouldBeEnabled = !IsIdleState && ProfileState.IsRunning();
             _tracer.TraceInformation($"StatisticsRefreshTimer set IsEnabled {shouldBeEnabled} for {Name}. IdleState={IsIdleState}; ProfileState={ProfileState}.");
             _statisticsRefreshTimer.Set(shouldBeEnabled);
         }

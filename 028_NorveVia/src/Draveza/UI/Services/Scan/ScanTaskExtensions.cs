@@ -23,6 +23,6 @@ namespace NorveVia.Kis.UI.Services.Scan
         /// </summary>
         public static bool IsLocalCustomScanTask(this ScanTask scanTask)
             => string.IsNullOrEmpty(scanTask.Description)
-            && scanTask.Name.StartsWith(ProfileNameConverter.NativeNameToString(ProfileName.SP_SCAN_CUSTOM_LOCAL), StringComparison.Ordinal);
+            && scanTask.Name.StartsWith(ProfileNameConverter.NativeNameToString(ProfileName.CustomAreaScan), StringComparison.Ordinal);
     }
 }

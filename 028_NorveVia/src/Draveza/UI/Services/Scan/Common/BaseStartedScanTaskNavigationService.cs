@@ -66,7 +66,7 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
 
             void OnRemovableScanStarted()
             {
-                LiveScanTask currentRemovableScan = _scanTaskManager.RemovableScan;
+                ScanTask currentRemovableScan = _scanTaskManager.RemovableScan;
 
                 // Another removables scan starting leaves the subscription in place. Only the
                 // matching name unsubscribes, so navigation happens at most once per notification.
@@ -85,10 +85,10 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
             {
                 // ContextScans may be null, and then only CustomScan is searched. CustomScan
                 // itself may be null, hence the null-tolerant name check.
-                LiveScanTask[] tasks = _scanTaskManager.ContextScans?.Concat(new[] { _scanTaskManager.CustomScan })?
+                ScanTask[] tasks = _scanTaskManager.ContextScans?.Concat(new[] { _scanTaskManager.CustomScan })?
                     .ToArray() ?? new[] { _scanTaskManager.CustomScan };
 
-                LiveScanTask scanTask = tasks?.FirstOrDefault(task => task?.Name == name);
+                ScanTask scanTask = tasks?.FirstOrDefault(task => task?.Name == name);
                 if (scanTask != null)
                 {
                     // Unsubscribe from both events, whichever one fired.
