@@ -43,5 +43,8 @@ namespace NorveVia.Platform.NativeInterop
 
         public static IExtendedList<T> GetStructListField<T>(IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
             => NativeFieldAccess.ReadStructList<T>(holder, offset, size, field);
+
+        public static void SetUInt64Field(ulong value, IStructHolder holder, ulong offset, ulong size)
+            => NativeFieldAccessor.WriteUInt64(value, holder, offset, size);
     }
 }

@@ -64,7 +64,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
                 void* value2 = value.m_holder.GetValue();
                 // Copies the source settings over this record's settings region. The source is
                 // kept alive until the copy has finished.
-                left_copy((product_platform.ipm.MessageBoxSettings*)m_holder.GetValue(), (product_platform.ipm.MessageBoxSettings*)value2);
+                ConvertExtensions.CopyMessageBoxSettings((product_platform.ipm.MessageBoxSettings*)m_holder.GetValue(), (product_platform.ipm.MessageBoxSettings*)value2);
                 GC.KeepAlive(this);
                 GC.KeepAlive(value);
                 GC.KeepAlive(this);

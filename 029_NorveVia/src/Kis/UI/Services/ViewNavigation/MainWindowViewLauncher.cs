@@ -119,7 +119,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
                 new Dictionary<string, object>
                 {
                     { RecommendationNotificationsCategoryViewModel.StartPageParameterName, RecommendationNotificationsCategoryViewModel.CategoryPageName },
-                    { RecommendationNotificationsCategoryViewModel.StartGroupIdParameterName, (int)GroupId.RecommendationIgnored }
+                    { RecommendationNotificationsCategoryViewModel.StartGroupIdParameterName, (int)GroupId.Ignored }
                 } );
         }
 
