@@ -7,6 +7,7 @@ namespace NorveVia.Kis.UI.Migration.ViewModel
   {
     SpecificFeature,
     Some,
-    All
+    All,
+    OnlyProtection
   }
 }

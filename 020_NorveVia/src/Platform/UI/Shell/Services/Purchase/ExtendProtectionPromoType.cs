@@ -24,6 +24,44 @@ namespace NorveVia.Platform.UI.Shell.Services.Purchase
 
         LargeFiles,
 
-        PrivacyCleaner        
+        PrivacyCleaner,
+
+        Caption,
+
+        SalesPitches,
+
+        InternetSpeedBoosterItem,
+
+        Vulnerabilities,
+
+        PrivacyCleanerExtended,
+
+        FilesCleaner,
+
+        FreeUpSpace,
+
+        Duplicates,
+
+        FoldersReskin,
+
+        ForFind,
+
+        FilesReskin,
+
+        LargeFilesReskin,
+
+        DuplicatesReskin,
+
+        PCSpeedUpNotification,
+
+        PCSpeedUpWidget,
+
+        JunkFilesWidget,
+
+        CleanDiskPromo,
+
+        DuplicatesPromo,
+
+        ClearPCPromo
     }
 }
