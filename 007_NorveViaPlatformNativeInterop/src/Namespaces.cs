@@ -204,3 +204,4 @@ namespace NorveVia.UI.Framework.Contract.Corelib { }
 namespace NorveVia.UI.Framework.Services.Localization { }
 namespace NorveVia.Utils { }
 namespace Wcf.ManagingApplication.Parameters { }
+namespace NorveVia.Platform.Errors { }

@@ -101,5 +101,12 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public static IExtendedList<T> GetOrCreateExtendedList<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
             => NativeFieldAccess.ReadStructList<T>(holder, offset, size, field);
+
+        // The embedded settings blocks of the parental control task settings: views on the owner's memory at the offset.
+        public static Structs.WebSiteControlCommonSettings GetWebSiteControlCommonSettings(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<Structs.WebSiteControlCommonSettings>(holder, offset, size, field);
+
+        public static Structs.AppControlCommonSettings GetAppControlCommonSettings(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<Structs.AppControlCommonSettings>(holder, offset, size, field);
     }
 }

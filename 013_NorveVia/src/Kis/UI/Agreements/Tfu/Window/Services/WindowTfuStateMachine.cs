@@ -26,7 +26,7 @@ public sealed class WindowTfuStateMachine : BaseTfuStateMachine
   {
     if (CurrentState == TfuState.Welcome && _agreementsForAccept.Any(agr => agr == AgreementType.RussianTermsOfPersonalData) && !ShouldShowAgreementsInSeparatedStates)
     {
-      Switch(TfuState.AgreementForAcceptCheckBox, () => _windowObserver.OnAgreementsForAcceptCheckBox(AgreementType.RussianTermsOfPersonalData));
+      Switch(TfuState.AgreementForAcceptCheckBox, () => _windowObserver.OnAgreementsForAcceptCheckBox(AgreementType.RussianTermsOfPersonalData), false);
       return;
     }
 
