@@ -205,11 +205,15 @@ namespace NorveVia.Platform.UI.Shell.Services
         FamilyClipboardEncryption,
         // The side-by-side protection switch and its events, which the main window registration stage controls by feature.
         SideBySideProtection,
+        // The premium subscription that shows every compromised account (AccountOverviewFactory).
+        Feature236_Premium,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,
         Vpn = VpnIntegration,
         SpeedUpComputer = PerformanceTools,
-        SettingsManagement = SettingsControlSettings
+        SettingsManagement = SettingsControlSettings,
+        BankCardsCheck = BankCardCheck,
+        CompromisedPhoneNumbers = CompromisedPhoneNumber
     }
 }

@@ -59,6 +59,9 @@ namespace NorveVia.Platform.UI.Shell.Services.ProductFeatures
         PremiumSupport,
         RemoteControlDetection,
         IdentityShield, // SFDC Id SPIDER-4317
-        AntiFingerprinting
+        AntiFingerprinting,
+        // Other spellings that callers use for members above: the same tile, the same value.
+        BankCardsCheck = CompromisedBankCard,
+        CompromisedPhoneNumbers = CompromisedPhoneNumber
     }
 }

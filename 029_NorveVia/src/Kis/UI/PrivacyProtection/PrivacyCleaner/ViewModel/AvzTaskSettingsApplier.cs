@@ -12,7 +12,6 @@ using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Core.Navigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
-using TaskError = NorveVia.Platform.NativeInterop.Enums.TaskManager.TaskError;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2.Extensions;
 using AvzTask = NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.Models.Tasks.AvzTask;

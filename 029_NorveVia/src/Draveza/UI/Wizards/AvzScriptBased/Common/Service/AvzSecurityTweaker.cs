@@ -35,7 +35,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
         private readonly IList<T> _scripts = EnumOperations.GetMembers<T>().ToList();
 
         private bool _isCompleted;
-        private ScriptExecutionMode _scriptMode = ScriptExecutionMode.Search;
+        private ScriptExecutionMode _scriptMode = ScriptExecutionMode.Check;
         private IList<SecurityIssue> _issues = new List<SecurityIssue>();
 
         protected AvzSecurityTweaker(AvzScanTask avzScanTask)
@@ -69,7 +69,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
         public IEnumerable<SecurityIssue> Issues { get { return _issues; } }
 
         /// <inheritdoc />
-        public bool AreIssuesResolved { get { return _scriptMode == ScriptExecutionMode.Rollback || _scriptMode == ScriptExecutionMode.Exec; } }
+        public bool AreIssuesResolved { get { return _scriptMode == ScriptExecutionMode.Undo || _scriptMode == ScriptExecutionMode.Fix; } }
 
         /// <inheritdoc />
         public bool IsRollback { get; set; }
@@ -175,7 +175,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
         {
             // Search and Undo report issues, so results are read again. After Exec or Rollback the
             // issues count as handled and the list is emptied.
-            var modes = new[] { ScriptExecutionMode.Search, ScriptExecutionMode.Undo };
+            var modes = new[] { ScriptExecutionMode.Check, ScriptExecutionMode.CheckUndo };
             if (modes.Contains(_scriptMode))
             {
                 GetScanResult();
@@ -248,7 +248,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
 
         private SecurityIssueSeverity GetSecurityIssueSeverity(T script, AvzScanResult scanRecord, IEnumerable<AvzCustomScriptThreat> customScriptThreats)
         {
-            if (_scriptMode != ScriptExecutionMode.Undo)
+            if (_scriptMode != ScriptExecutionMode.CheckUndo)
             {
                 return (SecurityIssueSeverity)scanRecord.Result;
             }
@@ -261,7 +261,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
         {
             // Sets the mode as a side effect, and every member of T is searched. Cast<uint> needs
             // T to have uint as its underlying type.
-            _scriptMode = IsRollback ? ScriptExecutionMode.Undo : ScriptExecutionMode.Search;
+            _scriptMode = IsRollback ? ScriptExecutionMode.CheckUndo : ScriptExecutionMode.Check;
             return Enum.GetValues(typeof(T)).Cast<uint>();
         }
 
@@ -269,7 +269,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
         {
             // Reading IssuesToFix also runs this, so it switches the mode to Exec or Rollback. The
             // ids are computed only when enumerated.
-            _scriptMode = IsRollback ? ScriptExecutionMode.Rollback : ScriptExecutionMode.Exec;
+            _scriptMode = IsRollback ? ScriptExecutionMode.Undo : ScriptExecutionMode.Fix;
 
             var issueIds = Issues
                 .Where(issue => issue.IsSelected)

@@ -7,7 +7,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.WindowsTroubleshooting.Service
     /// <summary>
     /// Binds the shared AVZ tweaker logic to the Windows troubleshooting script type.
     /// </summary>
-    internal sealed class WindowsTroubleshootingService : AvzSecurityTweaker<WindowsTroubleshootingScript>
+    internal sealed class WindowsTroubleshootingService : AvzSecurityTweaker<SecurityScript>
     {
         /// <summary>
         /// The scan task is handed to the base tweaker, which drives scanning and fixes.
