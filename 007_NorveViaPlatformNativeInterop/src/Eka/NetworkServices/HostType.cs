@@ -23,6 +23,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.NetworkServices
         VideoCamera = 8,
         GameConsole = 9,
         GeneralSmartDevice = 10,
+        // Next free value: the device type that maps to no host type above (HdpDeviceViewModel.ToHostType).
+        Other = 11,
     }
     #endregion
 }

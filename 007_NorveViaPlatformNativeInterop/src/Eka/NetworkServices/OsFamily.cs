@@ -17,6 +17,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.NetworkServices
         Apple = 2,
         Android = 3,
         Blackberry = 4,
+        // Next free value: the HDP converter names it, and no value is given anywhere.
+        Linux = 5,
     }
     #endregion
 }

@@ -16,6 +16,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools
         CurrentUserRegistry = 1,
         CommonStartupFolder = 2,
         CurrentUserStartupFolder = 3,
+        // Next free values: the startup list names them (StartupApplicationInfoSource), and no value is given anywhere.
+        File = 4,
+        Directory = 5,
     }
     #endregion
 }

@@ -38,3 +38,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
         }
     }
 }
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
+{
+    public partial class CryptoDiskProgressEventArgs
+    {
+        /// <summary>The operation in progress: the 4-byte leading field before the path that the properties file reads at 4.</summary>
+        public unsafe OperationType OperationType
+        {
+            get { var value = (OperationType)(*(uint*)((byte*)GetNativeValue() + 0)); GC.KeepAlive(this); return value; }
+        }
+    }
+}

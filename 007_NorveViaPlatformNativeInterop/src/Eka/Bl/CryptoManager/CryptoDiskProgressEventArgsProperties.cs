@@ -1,3 +1,5 @@
+using NorveVia.Platform.NativeInterop.Details;
+
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager {
 	partial class CryptoDiskProgressEventArgs {
 		/// <summary>

@@ -214,6 +214,7 @@ namespace NorveVia.Platform.UI.Shell.Services
         SpeedUpComputer = PerformanceTools,
         SettingsManagement = SettingsControlSettings,
         BankCardsCheck = BankCardCheck,
-        CompromisedPhoneNumbers = CompromisedPhoneNumber
+        CompromisedPhoneNumbers = CompromisedPhoneNumber,
+        EncryptedSelections = Encryption
     }
 }

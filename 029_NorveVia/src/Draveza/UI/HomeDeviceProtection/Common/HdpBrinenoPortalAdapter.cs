@@ -33,7 +33,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
                 hasInstalledProducts is false &&
 
                 // Only unknown, mobile device and PC host types are protected.
-                deviceType.In(default, HostType.Device, HostType.Pc) &&
+                deviceType.In(default, HostType.Mobile, HostType.Workstation) &&
 
                 // Only unknown, PC, iOs, MacOs, Apple, and Android OS families are protected.
                 osFamily.In(

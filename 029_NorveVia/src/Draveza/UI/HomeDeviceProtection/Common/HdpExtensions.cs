@@ -25,7 +25,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
             switch (network.Adapter.Media)
             {
                 case ConnectionMedia.Wired:
-                    return HdpConnectionMedia.WiredEthernet;
+                    return HdpConnectionMedia.Ethernet;
                 case ConnectionMedia.Wireless:
                     return HdpConnectionMedia.Wireless;
                 default:

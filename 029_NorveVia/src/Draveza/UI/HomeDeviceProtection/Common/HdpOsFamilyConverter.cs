@@ -15,14 +15,14 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
                 case OsFamily.Windows:
                 case OsFamily.Android:
                 case OsFamily.Linux:
-                    return osFamily;
-                // Apple is split by host type: Device gives iOs and Pc gives MacOs. Any other host
+                    return (HdpExtendedOsFamily)osFamily;
+                // Apple is split by host type: Mobile gives iOs and Workstation gives MacOs. Any other host
                 // type stays the generic Apple.
                 case OsFamily.Apple:
                     return deviceType switch
                     {
-                        HostType.Device => HdpExtendedOsFamily.iOs,
-                        HostType.Pc => HdpExtendedOsFamily.MacOs,
+                        HostType.Mobile => HdpExtendedOsFamily.iOs,
+                        HostType.Workstation => HdpExtendedOsFamily.MacOs,
                         _ => HdpExtendedOsFamily.Apple,
                     };
                 default:

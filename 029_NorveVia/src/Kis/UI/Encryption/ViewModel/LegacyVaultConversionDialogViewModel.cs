@@ -151,9 +151,9 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel
             object sender,
             DataEventArgs<CryptoDiskProgressEventArgs> args)
         {
-            // Only Encrypt progress for this exact vault path updates the bar. Events for other
+            // Only conversion progress for this exact vault path updates the bar. Events for other
             // vaults or operations are ignored.
-            if (args.Value.OperationType == OperationType.Encrypt
+            if (args.Value.OperationType == OperationType.ConvertLegacyCryptoDisk
                 && IsThisVault(args.Value.Path))
             {
                 ConversionProgress = args.Value.Percent;
@@ -178,10 +178,10 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel
             object sender,
             DataEventArgs<CryptoDiskFailedEventArgs> args)
         {
-            // Only an Encrypt failure of this vault closes the dialog. Failures of other
+            // Only a conversion failure of this vault closes the dialog. Failures of other
             // operations are ignored.
             if (IsThisVault(args.Value.Path)
-                && args.Value.OperationType == OperationType.Encrypt)
+                && args.Value.OperationType == OperationType.ConvertLegacyCryptoDisk)
             {
                 ShouldCloseWindowFlag = true;
             }

@@ -127,8 +127,8 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
                 _checkAllCompletionSource = null;
                 UpdateLeksInformation();
                 // The event reports whether any leak was found. For example, LeaksCount 0 gives
-                // NoLeaksFound.
-                UiEvent uiEvent = _uiEventFactory.CreateCompomisedFeatureClickEvent(this, LeaksCount > 0 ? LeaksStatus.LeaksFound : LeaksStatus.NoLeaksFound);
+                // NoLeaks.
+                UiEvent uiEvent = _uiEventFactory.CreateCompomisedFeatureClickEvent(this, LeaksCount > 0 ? LeaksStatus.WithLeaks : LeaksStatus.NoLeaks);
                 _uiEventSender.Send(uiEvent);
             }
             CheckAllCommand.RaiseCanExecuteChanged();

@@ -61,9 +61,9 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
         {
             return new PhoneNumberBreach(
                 breach: breach,
-                login: overview.Login,
+                account: overview.Login,
                 breachInfos: CreateInfos(breach).ToList(),
-                favicon: _faviconService);
+                faviconRetrieverService: _faviconService);
         }
 
         /// <summary>

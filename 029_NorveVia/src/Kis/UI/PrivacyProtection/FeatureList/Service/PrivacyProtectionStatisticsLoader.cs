@@ -9,6 +9,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Reports.Model.AntiBanner;
 using NorveVia.UI.Platform.Reports.Model.DoNotTrack;
 using NorveVia.UI.Platform.Reports.Model.Tracking;
+using TrackingServiceCategory = NorveVia.UI.Platform.Reports.Model.DoNotTrack.TrackingServiceCategory;
 
 namespace NorveVia.Kis.UI.PrivacyProtection.FeatureList.Service
 {
