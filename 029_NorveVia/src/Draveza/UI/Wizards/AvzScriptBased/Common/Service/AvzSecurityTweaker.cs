@@ -49,7 +49,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
             _avzScanStatisticsWrapper.StatisticChanged += OnStatisticChanged;
 
             // Loads the last stored results so Issues is filled before any scan. The mode is still
-            // Search, so severities come straight from the results.
+            // Check, so severities come straight from the results.
             GetScanResult();
         }
 
@@ -173,7 +173,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
 
         private void OnScanFinished()
         {
-            // Search and Undo report issues, so results are read again. After Exec or Rollback the
+            // Check and CheckUndo report issues, so results are read again. After Fix or Undo the
             // issues count as handled and the list is emptied.
             var modes = new[] { ScriptExecutionMode.Check, ScriptExecutionMode.CheckUndo };
             if (modes.Contains(_scriptMode))
@@ -207,13 +207,13 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
             }
 
             // Stored threats of this script base that are not active. They are consulted for
-            // severity only in Undo mode.
+            // severity only in CheckUndo mode.
             var actScripts = statistics.PersistentData.CustomScriptThreats.Where(t => !t.IsActive && t.ScriptBase == _scriptBase).ToList();
             _issues = new List<SecurityIssue>(statistics.ScanResults.Count);
             for (var i = 0; i < statistics.ScanResults.Count; i++)
             {
                 var scanRecord = statistics.ScanResults[i];
-                // Result 0 means no issue. Outside Undo any other value becomes the severity, and
+                // Result 0 means no issue. Outside CheckUndo any other value becomes the severity, and
                 // values above 1 are preselected.
                 if (scanRecord.Result != 0)
                 {
@@ -267,7 +267,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
 
         private IEnumerable<uint> GetScriptsForFix()
         {
-            // Reading IssuesToFix also runs this, so it switches the mode to Exec or Rollback. The
+            // Reading IssuesToFix also runs this, so it switches the mode to Fix or Undo. The
             // ids are computed only when enumerated.
             _scriptMode = IsRollback ? ScriptExecutionMode.Undo : ScriptExecutionMode.Fix;
 
