@@ -35,7 +35,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
         private readonly IList<T> _scripts = EnumOperations.GetMembers<T>().ToList();
 
         private bool _isCompleted;
-        private ScriptExecutionMode _scriptMode = ScriptExecutionMode.Search;
+        private ScriptExecutionMode _scriptMode = ScriptExecutionMode.Check;
         private IList<SecurityIssue> _issues = new List<SecurityIssue>();
 
         protected AvzSecurityTweaker(AvzScanTask avzScanTask)
@@ -49,7 +49,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
             _avzScanStatisticsWrapper.StatisticChanged += OnStatisticChanged;
 
             // Loads the last stored results so Issues is filled before any scan. The mode is still
-            // Search, so severities come straight from the results.
+            // Check, so severities come straight from the results.
             GetScanResult();
         }
 
@@ -69,7 +69,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
         public IEnumerable<SecurityIssue> Issues { get { return _issues; } }
 
         /// <inheritdoc />
-        public bool AreIssuesResolved { get { return _scriptMode == ScriptExecutionMode.Rollback || _scriptMode == ScriptExecutionMode.Exec; } }
+        public bool AreIssuesResolved { get { return _scriptMode == ScriptExecutionMode.Undo || _scriptMode == ScriptExecutionMode.Fix; } }
 
         /// <inheritdoc />
         public bool IsRollback { get; set; }
@@ -173,9 +173,9 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
 
         private void OnScanFinished()
         {
-            // Search and Undo report issues, so results are read again. After Exec or Rollback the
+            // Check and CheckUndo report issues, so results are read again. After Fix or Undo the
             // issues count as handled and the list is emptied.
-            var modes = new[] { ScriptExecutionMode.Search, ScriptExecutionMode.Undo };
+            var modes = new[] { ScriptExecutionMode.Check, ScriptExecutionMode.CheckUndo };
             if (modes.Contains(_scriptMode))
             {
                 GetScanResult();
@@ -207,13 +207,13 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
             }
 
             // Stored threats of this script base that are not active. They are consulted for
-            // severity only in Undo mode.
+            // severity only in CheckUndo mode.
             var actScripts = statistics.PersistentData.CustomScriptThreats.Where(t => !t.IsActive && t.ScriptBase == _scriptBase).ToList();
             _issues = new List<SecurityIssue>(statistics.ScanResults.Count);
             for (var i = 0; i < statistics.ScanResults.Count; i++)
             {
                 var scanRecord = statistics.ScanResults[i];
-                // Result 0 means no issue. Outside Undo any other value becomes the severity, and
+                // Result 0 means no issue. Outside CheckUndo any other value becomes the severity, and
                 // values above 1 are preselected.
                 if (scanRecord.Result != 0)
                 {
@@ -248,7 +248,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
 
         private SecurityIssueSeverity GetSecurityIssueSeverity(T script, AvzScanResult scanRecord, IEnumerable<AvzCustomScriptThreat> customScriptThreats)
         {
-            if (_scriptMode != ScriptExecutionMode.Undo)
+            if (_scriptMode != ScriptExecutionMode.CheckUndo)
             {
                 return (SecurityIssueSeverity)scanRecord.Result;
             }
@@ -261,15 +261,15 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
         {
             // Sets the mode as a side effect, and every member of T is searched. Cast<uint> needs
             // T to have uint as its underlying type.
-            _scriptMode = IsRollback ? ScriptExecutionMode.Undo : ScriptExecutionMode.Search;
+            _scriptMode = IsRollback ? ScriptExecutionMode.CheckUndo : ScriptExecutionMode.Check;
             return Enum.GetValues(typeof(T)).Cast<uint>();
         }
 
         private IEnumerable<uint> GetScriptsForFix()
         {
-            // Reading IssuesToFix also runs this, so it switches the mode to Exec or Rollback. The
+            // Reading IssuesToFix also runs this, so it switches the mode to Fix or Undo. The
             // ids are computed only when enumerated.
-            _scriptMode = IsRollback ? ScriptExecutionMode.Rollback : ScriptExecutionMode.Exec;
+            _scriptMode = IsRollback ? ScriptExecutionMode.Undo : ScriptExecutionMode.Fix;
 
             var issueIds = Issues
                 .Where(issue => issue.IsSelected)
