@@ -54,6 +54,8 @@ namespace NorveVia.Kis.BL.Contracts
         void RegisterExecutionContext<TContext>(TContext context) where TContext : class;
 
         bool TryGetExecutionContext<TContext>(out TContext context) where TContext : class;
+
+        void RemoveExecutionContext<TContext>() where TContext : class;
     }
 
     /// <summary>

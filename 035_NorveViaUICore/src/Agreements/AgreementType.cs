@@ -41,6 +41,14 @@ namespace NorveVia.UI.Core.Agreements
         HybridMyDaldarioLite,
         // The agreement the update wizard's reading page links to (next value; no file gives one).
         Brineno,
+        // Agreements the activation and migration steps ask or read (next values; no file gives one).
+        ME,
+        CE,
+        KZ,
+        ExtendedStatistics,
+        Statistics,
+        NicepayPrivacy,
+        NonGdprPrivacyPolicy,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,
@@ -48,6 +56,8 @@ namespace NorveVia.UI.Core.Agreements
         EULA = Eula,
         KsnAgreement = Ksn,
         SdWanRuVpnStatement = SdWanVpnStatement,
-        AntiSpam = Antispam
+        AntiSpam = Antispam,
+        // The India data policy the OEM steps ask where the culture supports the DPDP agreement.
+        GdprPrivacyPolicyIndia = Dpdp
     }
 }

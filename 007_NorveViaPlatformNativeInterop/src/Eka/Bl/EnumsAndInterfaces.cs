@@ -127,7 +127,27 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         FreeLicenseDowngradedInSubaccount,
         FreeLicenseUnboundReasonUnknown,
         ReactivationExpected,
-        ReactivationInProgress
+        ReactivationInProgress,
+        // States the licence restrictors compare the active and reserved licences with; no file
+        // gives a value: the next free values.
+        Inactive,
+        Watermark,
+        Pluggable,
+        UpgradePluggable,
+        UpgradeAvailable,
+        InvalidExpired,
+        ExpiredUpgradeAvailable,
+        InactiveUpgradeAvailable,
+        InternalError,
+        InternalErrorUpgradeAvailable,
+        PrivateRestrictionsViolation,
+        // Other spellings the restrictors use for the members above; InitialFree is the state of
+        // a reserved licence with no code yet.
+        Active = LicenseActive,
+        Expired = LicenseExpired,
+        Blocked = LicenseBlocked,
+        Invalid = LicenseInvalid,
+        InitialFree = NotActivated
     }
 
     /// <summary>

@@ -11,8 +11,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     [Interface(Id = 0x81b867f1)]
     public interface IUcpRegistrationWithOtherProductCredentials : IUnknownInterface, IDisposable
     {
-        [return: MarshalAs(UnmanagedType.U1)] bool StartRegistration(string accountId);
-        [return: MarshalAs(UnmanagedType.U1)] bool DiscardRegistration(string accountId);
+        /// <summary>
+        /// Both calls report a result code, as their callers and the other copy of this interface read it.
+        /// </summary>
+        ResultCode StartRegistration(string accountId);
+        ResultCode DiscardRegistration(string accountId);
         /// <summary>
         /// Returns the id of the available registration, which can be passed to StartRegistration
         /// or DiscardRegistration.

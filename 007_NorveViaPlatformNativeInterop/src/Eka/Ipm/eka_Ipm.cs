@@ -24,7 +24,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm {
     public enum FrwTrialOfferBlockBehavior : uint {
         Default = 0,
         Hidden = 1,
-        Customize = 2
+        Customize = 2,
+        // Other spellings the trial-promo steps use: a block with its own tier settings is the
+        // customized one; the default block stands for the product's own tier.
+        CustomOffer = Customize,
+        Tier = Customize,
+        ProductTier = Default,
+        Test = Default
     }
 
     [Interface(Id = 1151075680)]

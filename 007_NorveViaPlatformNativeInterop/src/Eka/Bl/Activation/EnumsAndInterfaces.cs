@@ -216,7 +216,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
         /// res is nullable, so null means no result code is given, as distinct from any numeric
         /// code.
         /// </summary>
-        ResultCode OnUcpHybridActivationStateChanged(string scenarioId, CoreXmpp.LicenseProcessingState state, int? res);
+        ResultCode OnUcpHybridActivationStateChanged(string scenarioId, CoreXmpp.LicenseProcessingState state, int? res = null);
     }
 
     [Interface(Id = 766238271)]

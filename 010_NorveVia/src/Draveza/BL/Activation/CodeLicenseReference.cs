@@ -19,6 +19,12 @@ namespace NorveVia.Kis.BL.Activation {
         /// The code must not be null; the source is fixed for the lifetime of the instance, while
         /// the code itself may be replaced later.
         /// </summary>
+        /// <summary>
+        /// A code whose caller names no source (a licence found for another tier of the product).
+        /// </summary>
+        public CodeLicenseReference(string activationString) : this(activationString, ActivationStringSource.Unknown) {
+        }
+
         public CodeLicenseReference(string activationString, ActivationStringSource source) {
             Guard.ArgumentIsNotNull(activationString, nameof(activationString));
 

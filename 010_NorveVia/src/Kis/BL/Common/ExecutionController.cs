@@ -31,6 +31,17 @@ namespace NorveVia.Kis.BL.Common
         /// <summary>
         /// The context registered last that is a TContext wins.
         /// </summary>
+        /// <summary>
+        /// Drops every registered context of that type (a declined migration drops its context).
+        /// </summary>
+        public void RemoveExecutionContext<TContext>() where TContext : class
+        {
+            lock (SyncRoot)
+            {
+                _contexts.RemoveAll(c => c is TContext);
+            }
+        }
+
         public bool TryGetExecutionContext<TContext>(out TContext context) where TContext : class
         {
             lock (SyncRoot)

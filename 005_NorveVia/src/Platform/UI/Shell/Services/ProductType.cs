@@ -52,11 +52,20 @@ namespace NorveVia.Platform.UI.Shell.Services
         NaviPro,
         NaviOnly,
 
+        // Named by the activation steps and the licence restrictors; not pinned by the code: the next free values.
+        CloudAru,
+        DravezaPayt,
+        DravezaPert,
+        DravezaPert2022,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 
         // The name the purchase scenarios use for the free product (IsFreeVersion tests the same value).
         Free = DaldarioFreeAntiVirus,
+
+        // The name the activation steps use for the anti-virus product.
+        AntiVirus = DaldarioAntiVirus,
 
         /// <summary>
         /// Unknown sits at int.MaxValue so it never collides with a real product value.

@@ -16,7 +16,7 @@ namespace NorveVia.Kis.BL.Activation.Steps;
 /// Base for IPM content requests guarded by a timeout. Whichever of the timeout, cancellation or
 /// response first clears the timer wins. The others see StopTimer return false and do nothing.
 /// </summary>
-internal abstract class IpmBaseRequestContentStep : ScenarioStepBase
+internal abstract class IpmBaseRequestContentStep : ScenarioStepBase, IScenarioStep
 {
     /// <summary>
     /// Not referenced here. The actual timeout comes from Services.GetIpmRequestDuration.

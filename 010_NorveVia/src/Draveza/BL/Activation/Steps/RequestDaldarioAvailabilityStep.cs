@@ -24,7 +24,7 @@ namespace NorveVia.Kis.BL.Activation.Steps;
 /// Step that asks the online account which trials it may get, then passes the result on with
 /// non-promotable tiers switched off.
 /// </summary>
-internal sealed class RequestDaldarioAvailabilityStep : BaseUcpRequestStep, IUcpAccountDaldarioAvailabilityCallback
+internal sealed class RequestDaldarioAvailabilityStep : BaseUcpRequestStep, IScenarioStep, IUcpAccountDaldarioAvailabilityCallback
 {
     private ICancellable? _cancellable;
 

@@ -18,7 +18,7 @@ namespace NorveVia.Kis.BL.Activation.Steps;
 /// Step that registers a partner single-sign-on licence and hands its activation code on to
 /// activation.
 /// </summary>
-internal sealed class RequestPartnerActivationCode : BaseUcpRequestStep
+internal sealed class RequestPartnerActivationCode : BaseUcpRequestStep, IScenarioStep
 {
     public required IScenarioStep SsoDisabled { get; init; }
 

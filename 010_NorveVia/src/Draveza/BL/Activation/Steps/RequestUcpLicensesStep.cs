@@ -21,7 +21,7 @@ internal sealed class RequestUcpLicensesStep : RequestUcpLicensesStepBase;
 /// Fetches the account's licences; one particular failure code still completes with an empty list
 /// rather than an error.
 /// </summary>
-internal abstract class RequestUcpLicensesStepBase : BaseUcpRequestStep, IUcpAccountLicensesCallback
+internal abstract class RequestUcpLicensesStepBase : BaseUcpRequestStep, IScenarioStep, IUcpAccountLicensesCallback
 {
     private ICancellable? _cancellable;
 

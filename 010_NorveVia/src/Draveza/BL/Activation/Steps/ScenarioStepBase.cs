@@ -58,6 +58,16 @@ internal abstract class ScenarioStepBase<T> : ContextBoundStep<T, HybridLicensin
         return ExecutionContext.ActivationContext.Scenario == ActivationScenarioType.EnterActivationCodeReceivedCodeFromUCP;
     }
 
+    /// <summary>
+    /// The extended lite agreement is asked instead of the plain lite one of the free product and
+    /// of a free licence (the agreement type the chat shows as the free, extended version).
+    /// </summary>
+    protected bool IsNeedExtendedBrinenoLiteAgreement()
+    {
+        return Services.ProductType == NorveVia.Platform.UI.Shell.Services.ProductType.Free
+            || Services.LicenseInfoProvider.GetLicenseInfo().IsFree();
+    }
+
     protected void SetScenarioFlag(ActivationScenarioFlags flag)
     {
         // Flags are OR-ed in, so setting one that is already present changes nothing.

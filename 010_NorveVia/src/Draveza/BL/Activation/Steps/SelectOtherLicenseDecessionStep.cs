@@ -39,7 +39,7 @@ internal sealed class SelectOtherLicenseDecessionStep :
 
         Trace.TraceError($"UCP returned error {result:X}, executing {nameof(SwitchUser)}");
         SwitchToWaitingUserState(
-            onWaitingState: () => Controller.ExecuteStep(Guard.EnsureIsNotNull(SwitchUser)),
-            onBlockedState: () => base.ReportError(result));
+            onApproveSwitch: () => Controller.ExecuteStep(Guard.EnsureIsNotNull(SwitchUser)),
+            onNotApproveSwitch: () => base.ReportError(result));
     }
 }

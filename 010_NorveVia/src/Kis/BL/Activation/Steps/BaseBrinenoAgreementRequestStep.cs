@@ -7,6 +7,7 @@ using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 using FeatureSet = NorveVia.UI.Core.Agreements.FeatureSet;
 using NorveVia.Kis.BL.Common;
 using NorveVia.Platform.NativeInterop.Eka.CoreXmpp;
+using NorveVia.UI.Framework.Extensions.Objects;
 
 namespace NorveVia.Kis.BL.Activation.Steps
 {
@@ -19,7 +20,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
         /// </summary>
         private static readonly AgreementType[] _agreementVariations =
             [
-                AgreementType.ME, AgreementType.CE, AgreementType.KZ
+                NorveVia.UI.Core.Agreements.AgreementType.ME, NorveVia.UI.Core.Agreements.AgreementType.CE, NorveVia.UI.Core.Agreements.AgreementType.KZ
             ];
 
         /// <summary>

@@ -16,7 +16,7 @@ namespace NorveVia.Kis.BL.Activation.Steps;
 /// Entry step. With an active licence it reports ActiveLicenseFound and stops there unless
 /// autoContinue is set. With no licence it always goes straight to Continue.
 /// </summary>
-internal sealed class CheckActiveLicenseStep : ScenarioStepBase, IHybridActivationContinueHandler
+internal sealed class CheckActiveLicenseStep : ScenarioStepBase, IScenarioStep, IHybridActivationContinueHandler
 {
     private readonly bool _autoContinue = false;
 

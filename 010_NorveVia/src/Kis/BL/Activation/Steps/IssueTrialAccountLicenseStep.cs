@@ -12,7 +12,7 @@ namespace NorveVia.Kis.BL.Activation.Steps;
 /// <summary>
 /// Step that requests a trial account licence for the tier chosen earlier in the execution context.
 /// </summary>
-internal sealed class IssueTrialAccountLicenseStep : BaseIssueAccountLicenseStep
+internal sealed class IssueTrialAccountLicenseStep : BaseIssueAccountLicenseStep, IScenarioStep
 {
 	private uint _selectedTierId;
 	
@@ -34,7 +34,7 @@ internal sealed class IssueTrialAccountLicenseStep : BaseIssueAccountLicenseStep
 	{
 		var context = ExecutionContext.ActivationContext;
 		return context.Scenario != ActivationScenarioType.ScenarioUserInitiatedWebTrial_17 &&
-		       (context.Scenario != ActivationScenarioType.ScenarioImport_8 || context.StartupScenarioType != StartupScenarioType.StartupScenarioTrial_4);
+		       (context.Scenario != ActivationScenarioType.ScenarioImport_8 || context.StartupScenarioType != Platform.NativeInterop.Eka.Bl.HybridLicensing.StartupScenarioType.StartupScenarioTrial_4);
 	}
 
 	protected override ResultCode IssueLicense(out IssuedLicenseType issuedType, out ICancellable cancellable)

@@ -11,7 +11,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
   /// Accept and skip record the choice and move on; after the last one, the collected accepted list
   /// is passed on.
   /// </summary>
-  internal sealed class OemAcceptGdprAgreementStep : BaseOemAcceptAgreementsStep
+  internal sealed class OemAcceptGdprAgreementStep : BaseOemAcceptAgreementsStep, IScenarioStep
                                                    , IOemAcceptGdprAgreementHandler
                                                    , IOemAcceptGdprBackNavigatableAgreementHandler
                                                    , IOemAcceptGdprSkippableAgreementHandler

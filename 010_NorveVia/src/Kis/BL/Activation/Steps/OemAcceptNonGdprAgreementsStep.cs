@@ -8,7 +8,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
   /// <summary>
   /// Shows all missing agreements on one screen and accepts whatever list the UI sends back.
   /// </summary>
-  internal sealed class OemAcceptNonGdprAgreementsStep : BaseOemAcceptAgreementsStep, IOemAcceptNonGdprAgreementsHandler
+  internal sealed class OemAcceptNonGdprAgreementsStep : BaseOemAcceptAgreementsStep, IScenarioStep, IOemAcceptNonGdprAgreementsHandler
   {
     public void Execute()
     {

@@ -7,7 +7,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
   /// Starts the newer version's installer and does not wait for it. The handle is disposed once the
   /// pid is logged.
   /// </summary>
-  internal sealed class OemInstallNewVersionStep : ScenarioStepBase
+  internal sealed class OemInstallNewVersionStep : ScenarioStepBase, IScenarioStep
   {
     public void Execute()
     {

@@ -10,6 +10,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
   /// asked to show anyway.
   /// </summary>
   internal sealed class OemWelcomeStep : ScenarioStepBase
+                                       , IScenarioStep
                                        , IScenarioStep<bool>
                                        , IOemWelcomeHandler
   {

@@ -10,7 +10,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
   /// Looks for another product's license to reuse. Paid licenses start a request. Trials are passed
   /// on to the trial step through Continue.
   /// </summary>
-  internal sealed class OtherProductActivationCodeSearchStep : BaseLicenseForAnotherProductStep
+  internal sealed class OtherProductActivationCodeSearchStep : BaseLicenseForAnotherProductStep, IScenarioStep
                                                              , IScenarioStep<CheckInfo>
   {
     private CheckInfo? _previousLicenseInfo;

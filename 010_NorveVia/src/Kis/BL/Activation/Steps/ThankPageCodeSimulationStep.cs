@@ -12,7 +12,7 @@ internal sealed class ThankPageCodeSimulationStep : SimulationStepBase, IScenari
     public void Execute()
     {
         // A missing thank page info or an empty code both end with the NoLicense state.
-        if (ExecutionContext.ThankPageInfo is not { ActivationCode.Length: > 0 })
+        if (!ExecutionContext.ThankPageInfo.HasValue || string.IsNullOrEmpty(ExecutionContext.ThankPageInfo.Value.ActivationCode))
         {
             Trace.TraceError("Activation code from thank page is missed");
             ReportState(HybridLicensingState.NoLicense, new ActivationStepErrorHandler(ResultCode.UcpActivationLicenseNotBound));

@@ -7,7 +7,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
     /// <summary>
     /// Ожидание кода активации или активации пробной лицензии.
     /// </summary>
-    internal sealed class WaitingForActivationCodeStep : BaseWaitingForActivationCodeStep, IScenarioStep<WaitingActivationCodeArgs>
+    internal sealed class WaitingForActivationCodeStep : BaseWaitingForActivationCodeStep, IScenarioStep, IScenarioStep<WaitingActivationCodeArgs>
     {
         /// <summary>
         /// Null until Execute runs; every override below fails through the guard if called before

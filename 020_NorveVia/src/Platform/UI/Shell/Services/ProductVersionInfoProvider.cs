@@ -1,5 +1,5 @@
 using System;
-using NorveVia.Platform.NativeInterop.Eka.Kis.Ui;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.UI.Shell.Common;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Ipm.Services;
