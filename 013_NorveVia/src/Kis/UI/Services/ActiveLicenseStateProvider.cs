@@ -3,7 +3,6 @@ namespace NorveVia.Kis.UI.Services
     using System;
     using System.Text;
     using System.Threading.Tasks;
-    using NorveVia.Kis.BL.Licensing.Product;
     using NorveVia.Kis.UI.Bootstrapping;
     using NorveVia.Kis.UI.Services.License;
     using NorveVia.Platform.NativeInterop.Eka.Bl;
@@ -23,6 +22,7 @@ namespace NorveVia.Kis.UI.Services
     using NorveVia.UI.Framework.Threading.Executing;
     using NorveVia.UI.Platform.Services;
     using SubscriptionStatus = NorveVia.Platform.NativeInterop.Eka.Bl.SubscriptionStatus;
+    using LicenseState = NorveVia.Platform.UI.Shell.Services.LicenseState;
 
     /// <summary>
     /// The <see cref="ActiveLicenseStateProvider"/> class.
