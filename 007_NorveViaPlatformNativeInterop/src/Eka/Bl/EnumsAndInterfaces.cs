@@ -428,7 +428,27 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         NotYetSuspended,
         Suspended,
         UnlimitedResumed,
-        SoftCanceled
+        SoftCanceled,
+        // Statuses the licence-state providers switch on: InGrace, Active, Canceled and NotPresent (no subscription licence) are the members above; the others have no value anywhere: the next free values.
+        InGrace = GracePeriod,
+        Active = HasExpDateActivated,
+        Canceled = HasExpDateCanceled,
+        NotPresent = NotSubscriptionLicense,
+        InDowngrade = 14,
+        SnoozeExpired = 15,
+        SnoozeLockedOnSync = 16,
+        AdvanceLicensingRestrictedMode = 17,
+        ExpirationPending = 18,
+        ExpirationProlonged = 19,
+        ExpirationRequired = 20,
+        ActivationPending = 21,
+        NotActivated = 22,
+        AccountBlocked = 23,
+        NotBound = 24,
+        BrokenSrvCrt = 25,
+        ClaSrvCrtProblem = 26,
+        IncorrectSubscriptionCrt = 27,
+        BindingError = 28
     }
     
     public enum SupportedBrowsers : uint
@@ -458,7 +478,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         Master,
         SubAccount,
         UCP_ADULT_ACCOUNT = 3,
-        Personal = 4
+        Personal = 4,
+        // Names the active-licence provider uses for the members above (no account, the owner's account, a subordinate account).
+        NoAccount = Unknown,
+        MyAccount = Master,
+        SubordinateAccount = SubAccount
     }
 
     public enum UcpRegistrationAlertScheduleType : uint

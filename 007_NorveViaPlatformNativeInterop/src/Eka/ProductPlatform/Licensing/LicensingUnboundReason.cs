@@ -23,6 +23,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing
         LicenseDowngradedToFreeInSubaccount = 14,
         LicenseDowngradedInMasterAccount = 15,
         LicenseDowngradedInSubaccount = 16,
-        Unexpected = 17
+        Unexpected = 17,
+        // Reasons the active-licence provider maps to a block reason; no file gives a value: the next free values.
+        DoubleActivation = 18,
+        KeyIsBlocked = 19,
+        RtpDetected = 20,
+        LicenseExpired = 21,
+        TicketExpired = 22,
+        SubscriptionExpired = 23
     }
 }

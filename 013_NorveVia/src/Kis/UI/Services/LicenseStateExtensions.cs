@@ -8,6 +8,7 @@ namespace NorveVia.Kis.UI.Services
     using NorveVia.UI.Framework.Log;
     using NorveVia.UI.Platform.Services;
     using ProductState = NorveVia.UI.Platform.Services.ProductState;
+    using LicenseState = NorveVia.Platform.UI.Shell.Services.LicenseState;
 
     public static class LicenseStateExtensions
     {

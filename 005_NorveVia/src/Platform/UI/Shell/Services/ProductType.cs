@@ -57,6 +57,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         DravezaPayt,
         DravezaPert,
         DravezaPert2022,
+        // Named by the active-licence provider; not pinned by the code: the next free values.
+        App,
+        BasicSaas,
 
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,

@@ -22,7 +22,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         SubscriptionProtection = 7,
         Free = 8,
         SubscriptionBlocked = 9,
-        MssSubscription = 10
+        MssSubscription = 10,
+        // The backend subscription key the active-licence provider counts as commercial; no value anywhere: the next free value.
+        SubscriptionBackend = 11
     }
     #endregion
 }

@@ -21,6 +21,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         /// The shell's name for a level that takes every update.
         /// </summary>
         Ready = FullUpdate,
+        // Names the active-licence provider uses: no updates at all is NoUpdates; the blocked level has no value anywhere: the next free value.
+        UpdaterDisabled = NoUpdates,
+        BlockedUpdateReceive = 5
     }
     #endregion
 }

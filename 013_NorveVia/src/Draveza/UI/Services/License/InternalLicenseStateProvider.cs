@@ -15,6 +15,7 @@ using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.Licensing;
 using CheckInfo = NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo;
 using CommonSubscriptionStatus = NorveVia.Platform.NativeInterop.Eka.Bl.SubscriptionStatus;
+using LicenseState = NorveVia.Platform.UI.Shell.Services.LicenseState;
 using Executers = NorveVia.UI.Framework.Threading.Executing.Executers;
 
 namespace NorveVia.Kis.UI.Services.License;

@@ -20,7 +20,17 @@ namespace NorveVia.Platform.UI.Shell.Services
         MasterUnboundLicenseFromService,
         MasterUnboundLicenseFromYourAccount,
         UserUnboundLicenseFromService,
-        UserUnboundLicenseFromAccount
+        UserUnboundLicenseFromAccount,
+        // Reasons the active-licence provider reports; not pinned by the code: the next free values.
+        Unknown,
+        AnotherLicenseActivated,
+        Blocked,
+        RealTimeProtectionTurnedOff,
+        Expired,
+        TicketExpired,
+        NotFinalSubscriptionStatus,
+        MobileApp,
+        Subscription
     }
 
     /// <summary>
