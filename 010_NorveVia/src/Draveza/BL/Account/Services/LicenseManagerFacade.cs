@@ -40,7 +40,7 @@ public sealed class LicenseManagerFacade : ILicenseManagerFacade
         LicenseCheckData data = default;
         // If the read fails, ActiveLicense stays null. GetState then returns null until the first
         // change event arrives.
-        if(_licenseManager.GetActiveLicenseState(ref state, ref data))
+        if(_licenseManager.GetActiveLicenseState(out state, out data))
         {
             Trace.TraceInformation("Successfully receive active license state");
 
