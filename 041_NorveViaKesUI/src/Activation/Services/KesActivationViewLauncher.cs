@@ -52,15 +52,15 @@ namespace NorveVia.Kes.UI.Activation.Services
             };
 
             _navigationInMainWindow.Value.ShowInMainWindow<KesLicenseActivationWizard>(
-                initialNavigationParams: null,
-                localRegionManagerInitialization: () =>
+                parameters: null,
+                actionBeforeNavigate: () =>
                 {
                     // The flag reaches the wizard as the context of the inner main window region,
                     // set during local region manager initialization, since no initial navigation
                     // parameters are passed.
                     _regionManager.Value.Regions[InnerMainWindowRegionName].Context = parameters;
                 },
-                closingCallback: null, showViewMode: default(ShowViewMode));
+                actionAfterNavigate: null, showMode: default(ShowViewMode));
         }
 
         public void ShowLicenseActivationWizardForSubscriptionStatusUpdate(

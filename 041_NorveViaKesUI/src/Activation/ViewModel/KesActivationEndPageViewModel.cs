@@ -39,6 +39,8 @@ namespace NorveVia.Kes.UI.Activation.ViewModel
 
 		public ActivationResultType ActivationResult { get; }
 
+		public KesEndPageLicenseInfoViewModel LicenseInfo { get; }
+
 		public enum ActivationResultType { ValidActiveLicense, ValidReserveLicense, InvalidLicense }
 
 	}

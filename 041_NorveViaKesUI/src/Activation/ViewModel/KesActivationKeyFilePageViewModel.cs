@@ -211,10 +211,10 @@ namespace NorveVia.Kes.UI.Activation.ViewModel
                         SimulateInfoT simulateInfo = new SimulateInfoT { SimulationSource = SimulationSource.FromFile };
                         // The false flag and the FromFile simulation source make this a test check
                         // only; the service fills simulateInfo.CheckInfo, which the success branch
-                        // passes to Refresh. DuplicateLicense counts as success, so a key that is
+                        // passes to Refresh. An already added key (eKeyAlreadyAdded) counts as success, so a key that is
                         // already installed can still be previewed and activated.
                         ResultCode resultCode = _productLicensing.AddLicense(string.Empty, LicenseBuffer, false, ref result, simulateInfo);
-                        if (resultCode != ResultCode.Ok && resultCode != ResultCode.DuplicateLicense)
+                        if (resultCode != ResultCode.Ok && resultCode != ResultCode.eKeyAlreadyAdded)
                         {
                             KesActivationTracer.TraceInformation($"Key file check failed. Error: {resultCode:X}");
                             // Refresh raises property changes and resolves view models, so it is

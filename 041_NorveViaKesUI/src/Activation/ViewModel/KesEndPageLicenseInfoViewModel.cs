@@ -17,6 +17,8 @@ namespace NorveVia.Kes.UI.Activation.ViewModel
 {
     public sealed partial class KesEndPageLicenseInfoViewModel : KesLicenseInfoViewModelBase
     {
+        private readonly LicenseCell _licenseCell;
+
         /// <summary>
         /// The licence summary shown at the end of activation, for either the active or the reserve
         /// cell.
@@ -55,5 +57,7 @@ namespace NorveVia.Kes.UI.Activation.ViewModel
         /// Any cell other than the reserve cell is reported as active.
         /// </summary>
         public override KesLicenseInfoType Type => _licenseCell == LicenseCell.Reserved ? KesLicenseInfoType.Reserve : KesLicenseInfoType.Active;
+
+        public override bool IsPrimary { get; }
     }
 }

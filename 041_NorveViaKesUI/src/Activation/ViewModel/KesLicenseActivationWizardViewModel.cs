@@ -44,7 +44,7 @@ namespace NorveVia.Kes.UI.Activation.ViewModel
             _backNavigationService = backNavigationService;
             _context = context;
 
-            parametersRetriever.TryExtractParameter(BypassStartPageParameterName, ref _bypassStartPage, "InnerMainWindowRegion");
+            parametersRetriever.TryExtractParameter(BypassStartPageParameterName, out _bypassStartPage, "InnerMainWindowRegion");
             
             // Enabled only while a page is shown. The handler may cancel the close if the page
             // forbids it.

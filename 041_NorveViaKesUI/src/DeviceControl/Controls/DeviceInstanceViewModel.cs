@@ -3,6 +3,7 @@ using NorveVia.Platform.NativeInterop.Eka.Product.Facade.DeviceControl;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
+using FacadeDeviceType = NorveVia.Platform.NativeInterop.Eka.Product.Facade.DeviceControl.DeviceType;
 
 namespace NorveVia.Kes.UI.DeviceControl.Controls
 {
@@ -49,27 +50,27 @@ namespace NorveVia.Kes.UI.DeviceControl.Controls
             // become PNP. IEEE1284 becomes PRINT, and Other becomes NOT_SUPPORTED.
             return deviceType switch
             {
-                DeviceType.COM => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.COM,
-                DeviceType.FDD => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.FDD,
-                DeviceType.IEEE1284 => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.PRINT,
-                DeviceType.LPT => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.LPT,
-                DeviceType.Infrared => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.INFRARED,
-                DeviceType.Image => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.IMAGE,
-                DeviceType.HDD => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.HDD,
-                DeviceType.Modem => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.MODEM,
-                DeviceType.USB => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.USB,
-                DeviceType.BT => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.BT,
-                DeviceType.NET => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.NET,
-                DeviceType.FTP => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.FTP,
-                DeviceType.HTTP => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.HTTP,
-                DeviceType.IEEE1394 => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.PNP,
-                DeviceType.PCI => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.PCI,
-                DeviceType.SCSIRAID => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.SCSI,
-                DeviceType.Other => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.NOT_SUPPORTED,
-                DeviceType.MTPPTP => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.PNP,
-                DeviceType.IEEE802_11 => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.PHONE,
-                DeviceType.IrDA => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.IRDA,
-                DeviceType.RDP => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.WINCE,
+                FacadeDeviceType.COM => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.COM,
+                FacadeDeviceType.FDD => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.FDD,
+                FacadeDeviceType.IEEE1284 => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.PRINT,
+                FacadeDeviceType.LPT => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.LPT,
+                FacadeDeviceType.Infrared => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.INFRARED,
+                FacadeDeviceType.Image => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.IMAGE,
+                FacadeDeviceType.HDD => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.HDD,
+                FacadeDeviceType.Modem => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.MODEM,
+                FacadeDeviceType.USB => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.USB,
+                FacadeDeviceType.BT => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.BT,
+                FacadeDeviceType.NET => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.NET,
+                FacadeDeviceType.FTP => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.FTP,
+                FacadeDeviceType.HTTP => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.HTTP,
+                FacadeDeviceType.IEEE1394 => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.PNP,
+                FacadeDeviceType.PCI => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.PCI,
+                FacadeDeviceType.SCSIRAID => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.SCSI,
+                FacadeDeviceType.Other => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.NOT_SUPPORTED,
+                FacadeDeviceType.MTPPTP => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.PNP,
+                FacadeDeviceType.IEEE802_11 => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.PHONE,
+                FacadeDeviceType.IrDA => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.IRDA,
+                FacadeDeviceType.RDP => NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.DeviceType.WINCE,
                 _ => throw new UnexpectedValueException(deviceType, nameof(deviceType)),
             };
         }

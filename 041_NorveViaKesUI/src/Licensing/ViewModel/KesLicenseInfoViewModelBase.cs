@@ -14,6 +14,7 @@ using NorveVia.UI.Framework.SystemInfo;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Functionality = NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.SupportedFunctionality;
 
 namespace NorveVia.Kes.UI.Licensing.ViewModel
 {
@@ -23,7 +24,7 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel
 	/// </summary>
 	public abstract class KesLicenseInfoViewModelBase : BaseViewModel
 	{
-		private static readonly SupportedFunctionality[] _basicAndStandardFunctionality = [SupportedFunctionality.Basic, SupportedFunctionality.Standard];
+		private static readonly SupportedFunctionality[] _basicAndStandardFunctionality = [Functionality.SupportedFunctionalityBasic, Functionality.SupportedFunctionalityStandart];
 
 		protected KesLicenseInfoViewModelBase(
 			CheckInfoT checkInfo,
@@ -247,7 +248,7 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel
 		/// With no hints the severity falls back to Default; otherwise it is the highest hint
 		/// severity.
 		/// </summary>
-		private Severity GetSeverity() => !LicenseHints.Any() ? Severity.Default : LicenseHints.Max(hint => hint.Severity);
+		private Severity GetSeverity() => !LicenseHints.Any() ? default(Severity) : LicenseHints.Max(hint => hint.Severity);
 
 		private ICollection<SupportedFunctionality> AdjustSupportedFunctionality(ICollection<SupportedFunctionality> supportedFunctionalities)
 		{
@@ -259,24 +260,24 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel
 						&& _basicAndStandardFunctionality.All(supportedFunctionalities.Contains);
 				if (isBasicAndStandardOnly)
 				{
-					return [SupportedFunctionality.Basic];
+					return [Functionality.SupportedFunctionalityBasic];
 				}
 			}
 
 			var list = supportedFunctionalities.ToList();
 			int index = -1;
 			if (CheckInfo.IsTier1() &&
-				!CheckInfo.HasSupportedFunctionality(SupportedFunctionality.CloudInfrastructureManagementCenter) &&
-				(index = list.IndexOf(SupportedFunctionality.ManagementConsole)) != -1)
+				!CheckInfo.HasSupportedFunctionality(Functionality.CloudInfrastructureManagementCenter) &&
+				(index = list.IndexOf(Functionality.ManagementConsole)) != -1)
 			{
 				// Replaced in place so the entry keeps its position in the displayed list.
-				list[index] = SupportedFunctionality.EnterpriseConsole;
+				list[index] = Functionality.EnterpriseConsole;
 			}
 
-			if (list.Contains(SupportedFunctionality.KeyWitness))
+			if (list.Contains(Functionality.KeyWitness))
 			{
 				// Remove drops only the first occurrence; a duplicate KeyWitness entry would stay.
-				list.Remove(SupportedFunctionality.KeyWitness);
+				list.Remove(Functionality.KeyWitness);
 			}
 
 			return list;

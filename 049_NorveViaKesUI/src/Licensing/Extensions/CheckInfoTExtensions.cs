@@ -61,6 +61,33 @@ namespace NorveVia.Kes.UI.Licensing.Extensions
             return true;
         }
 
+        /// <summary>
+        /// Days left are counted for a key with a fixed term only: not for a key of type NONE and
+        /// not for a subscription, whose end is shown as a date instead.
+        /// </summary>
+        public static bool ShouldShowDaysTillExpiration(this CheckInfoT checkInfo)
+        {
+            Guard.ArgumentIsNotNull(checkInfo);
+
+            return checkInfo.KeyInfo.Type != KeyType.NONE && !checkInfo.IsSubscription();
+        }
+
+        /// <summary>
+        /// The progress bar spans the same fixed term as the day counter.
+        /// </summary>
+        public static bool ShouldShowLicenseProgress(this CheckInfoT checkInfo) => checkInfo.ShouldShowDaysTillExpiration();
+
+        /// <summary>
+        /// A subscription shows its end date only when it has one (a limited end date).
+        /// </summary>
+        public static bool ShouldShowSubscriptionExpirationDate(this CheckInfoT checkInfo)
+        {
+            Guard.ArgumentIsNotNull(checkInfo);
+
+            return checkInfo.IsSubscription() &&
+                   checkInfo.KeyInfo.SubscriptionInfo.EndDateType == SubscriptionExpirationDateType.Limited;
+        }
+
         public static bool IsValid(this CheckInfoT checkInfo)
         {
             Guard.ArgumentIsNotNull(checkInfo);

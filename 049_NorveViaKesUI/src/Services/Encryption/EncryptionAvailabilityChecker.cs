@@ -28,7 +28,7 @@ public class EncryptionAvailabilityChecker : IEncryptionAvailabilityChecker
         Guard.ArgumentIsNotNull(featuresProvider, nameof(featuresProvider));
         Guard.ArgumentIsNotNull(protectionComponentInfoProvider, nameof(protectionComponentInfoProvider));
 
-        _dataEncryptionFeature = featuresProvider.GetFeatureById(FeatureId.DataEncryption);
+        _dataEncryptionFeature = featuresProvider.GetFeatureById(FeatureId.KesDataEncryption);
         _protectionComponentInfoProvider = protectionComponentInfoProvider;
     }
 

@@ -182,6 +182,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing
 
     public partial class SimulateInfoT
     {
+        /// <summary>A new native record, which the licensing callers fill and hand to IProductLicensing.</summary>
+        public SimulateInfoT() : this(NativePragueStruct.Create(454174284)) { }
+
         public unsafe SimulationSource SimulationSource
         {
             get { var value = (SimulationSource)GetNativePointer()->SimulationSource; GC.KeepAlive(this); return value; }

@@ -128,7 +128,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         SupportedFunctionalitySiem = 15,
         SupportedFunctionalityNdr = 16,
         SupportedFunctionalityMxdr = 17,
-        SupportedFunctionalityKhcs = 18
+        SupportedFunctionalityKhcs = 18,
+        ManagementConsole = 19,
+        EnterpriseConsole = 20,
+        CloudInfrastructureManagementCenter = 21,
+        KeyWitness = 22,
+        KatasPlatformSupport = 23,
+        SF_Servers = 24,
+        SF_Ksvla = 25
     }
 
     /// <summary>
@@ -187,7 +194,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
     /// </summary>
     public enum SimulationSource : uint {
         Gui = 0,
-        Nagent = 1
+        Nagent = 1,
+        FromFile = 2
     }
 
     public enum SubscriptionExpirationDateType : uint {

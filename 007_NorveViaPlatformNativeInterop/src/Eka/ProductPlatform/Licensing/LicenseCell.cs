@@ -6,6 +6,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing
     public enum LicenseCell : uint
     {
         Active = 0,
-        Reserved
+        Reserved,
+        // A licence that is in neither cell yet, such as a key file being previewed (no value is
+        // given anywhere, so it takes the next free one).
+        Unknown
     }
 }

@@ -7,11 +7,11 @@ namespace NorveVia.Kes.UI.Services.ProductFeatures.Details
     {
         #region IWiFiProtectionStateController
 
-        public WiFiProtectionState ProtectionState => WiFiProtectionState.NotSet;
+        public WiFiProtectionState ProtectionState => WiFiProtectionState.NotAvailable;
 
         /// <summary>
         /// The empty initial handler keeps subscribers' invocation null-free; the state is fixed at
-        /// NotSet, so this class never raises the event.
+        /// NotAvailable, so this class never raises the event.
         /// </summary>
         public event Action StateChanged = () => { };
 

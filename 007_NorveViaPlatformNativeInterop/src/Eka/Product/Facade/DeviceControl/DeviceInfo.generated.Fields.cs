@@ -42,10 +42,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.DeviceControl
             set { global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 160), value); global::System.GC.KeepAlive(this); }
         }
 
-        public unsafe uint DeviceType
+        public unsafe DeviceType DeviceType
         {
-            get { var value = *((uint*)((byte*)GetNativeValue() + 192)); global::System.GC.KeepAlive(this); return value; }
-            set { *((uint*)((byte*)GetNativeValue() + 192)) = value; global::System.GC.KeepAlive(this); }
+            get { var value = (DeviceType)(*((uint*)((byte*)GetNativeValue() + 192))); global::System.GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 192)) = (uint)value; global::System.GC.KeepAlive(this); }
         }
 
         public unsafe bool IsConnected
