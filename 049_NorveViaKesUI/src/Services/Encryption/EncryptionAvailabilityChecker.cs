@@ -8,6 +8,7 @@ using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
+using ComponentStatusProvider = NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider;
 
 namespace NorveVia.Kes.UI.Services.Encryption;
 
@@ -39,15 +40,15 @@ public class EncryptionAvailabilityChecker : IEncryptionAvailabilityChecker
     /// otherwise map to available.
     /// </summary>
     public bool IsFleAvailable =>
-        _dataEncryptionFeature.IsAvailable && IsComponentAvailableAndNotMalfunctioned(ProtectionComponentType.FLE);
+        _dataEncryptionFeature.IsAvailable && IsComponentAvailableAndNotMalfunctioned(ProtectionComponentType.FileEncryption);
 
     /// <summary>
-    /// FDE checks only component availability through AIIS, without the malfunction check used for
-    /// FLE.
+    /// FDE checks only the full disk encryption component's availability, without the malfunction
+    /// check used for FLE.
     /// </summary>
     public bool IsFdeAvailable =>
         _dataEncryptionFeature.IsAvailable && _protectionComponentInfoProvider.IsAvailable(
-            ProtectionComponentType.AIIS);
+            ProtectionComponentType.FullDiskEncryption);
 
     private bool IsComponentAvailableAndNotMalfunctioned(ProtectionComponentType protectionComponentType)
     {
