@@ -642,6 +642,10 @@ namespace NorveVia.UI.Platform.Services
         Abandoned = 3,
         NoDeciders = 4,
         Postponed = 5,
+        /// <summary>
+        /// The alert could not be shown (the other version's name for Abandoned, same value).
+        /// </summary>
+        Failed = Abandoned,
     }
 }
 namespace NorveVia.UI.Platform.Services.Licensing
