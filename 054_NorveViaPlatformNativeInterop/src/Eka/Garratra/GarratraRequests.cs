@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Framework.Eka.NativeStructs;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Garratra

@@ -65,7 +65,9 @@ public enum ReadinessState : uint
 	CheckInProgress,
 	LicenseIncompatible,
 	NetworkError,
-	InfraError
+	InfraError,
+	// The name 055's VpnProviderModeFacade reads (the GUI is blocked without a licence); next free value.
+	NoLicense
 }
 
 [Interface(Id = 1063220770)]
@@ -104,6 +106,8 @@ public enum VpnProviderSource : uint
 	License,
 	VpnStatement,
 	RegionalSettings,
+	// The name 055's VpnProviderModeFacade gives the provider worked out from the regional settings.
+	Calculated = RegionalSettings,
 }
 
 } //namespace NorveVia.Platform.NativeInterop.Eka.Ksde

@@ -1,5 +1,6 @@
 // The Ksde event subscriptions that the interop's factory creates (Module1.6.cs: LicenseEventsSubscription
-// for id 2286083168, VpnStatementProviderEventsSubscription for id 42976521) and 055 takes from the container,
+// for id 2286083168, VpnStatementProviderEventsSubscription for id 42976521,
+// VpnProviderModeEventsSubscription for id 2642100168) and 055 takes from the container,
 // with the cleanup that their sinks' files (LicenseEvents.cs, VpnStatementProviderEvents.cs) call and do not
 // declare, in the way of UcpAccountInfoChangedEventSubscription.kis.cs.
 // Stand-in for the native side: attaching a subscription to its source is the native product's (a host that
@@ -29,6 +30,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
     public sealed partial class VpnStatementProviderEventsSubscription : VpnStatementProviderEvents
     {
         unsafe internal VpnStatementProviderEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2642100168u)]
+    public sealed partial class VpnProviderModeEventsSubscription : VpnProviderModeEvents
+    {
+        unsafe internal VpnProviderModeEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
         {
         }
     }

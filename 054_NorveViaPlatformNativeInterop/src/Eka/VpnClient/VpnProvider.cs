@@ -17,5 +17,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient
         SdWanGlobal = 3,
         Unknown = 4,
         PartnerDownload = 5,
+        // The names 055's VpnProviderExtensions gives the same providers.
+        Pure = PureVpn,
+        SdWan = SdWanRu,
     }
 }

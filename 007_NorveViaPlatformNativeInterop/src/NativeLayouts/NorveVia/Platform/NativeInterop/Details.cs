@@ -21,10 +21,6 @@ namespace NorveVia.Platform.NativeInterop.Details
     {
     }
     [StructLayout(LayoutKind.Sequential)]
-    public unsafe partial struct lv
-    {
-    }
-    [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct rv
     {
     }

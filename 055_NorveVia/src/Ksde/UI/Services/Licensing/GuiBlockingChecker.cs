@@ -14,6 +14,7 @@ using NorveVia.Ksde.UI.Tutorial.View;
 using NorveVia.Ksde.UI.Activation.View;
 using NorveVia.Ksde.UI.Ucp.View;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
+using LicenseMode = NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2.LicenseMode;
 
 namespace NorveVia.Ksde.UI.Services.Licensing
 {
@@ -128,8 +129,8 @@ namespace NorveVia.Ksde.UI.Services.Licensing
         /// </summary>
         public bool NeedToBeBlockedWithRegionalInfo()
         {
-            // If gui mode is switching mode, we must show it in advance.
-            return _vpnProviderModeFacade.GuiMode == VpnProviderMode.Mode.Switching
+            // If gui mode is switching mode (Neutral: the provider is not settled yet), we must show it in advance.
+            return _vpnProviderModeFacade.GuiMode == GuiVpnProviderMode.Neutral
                 && !_regionalInfoProvider.HasRegionalInfo;
         }
 

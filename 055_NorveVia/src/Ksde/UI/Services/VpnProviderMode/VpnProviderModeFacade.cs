@@ -145,7 +145,7 @@ public sealed class VpnProviderModeFacade : BaseRequireInitializationService
     return promotableVpnProvider.Value.ToGuiVpnProvider();
   }
   
-  private void OnVpnProviderModeReceived(VpnProviderMode mode)
+  private void OnVpnProviderModeReceived(NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProviderMode mode)
   {
     Tracer.TraceInformation($"Recieved callback. The vpn provider = {mode.VpnProvider}, the source = {mode.Source}. Need to recalculate GUI mode.");
     OnPromotableProviderChanged();
