@@ -20,7 +20,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         }
     }
 
-    public partial class Module
+    internal partial class Module
     {
         internal static unsafe NorveVia.Platform.NativeInterop.Eka.VpnClient.VpnProvider? VpnProviderMode_VpnProvider_get(global::eka.StructBase* mode)
         {
