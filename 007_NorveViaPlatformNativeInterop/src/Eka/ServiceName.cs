@@ -37,5 +37,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         DiskSpaceNotificationLogic,
         UnwantedProductScan,
         AntiTheftLogic,
+        EkaObjectScannerService,
     };
 }

@@ -223,6 +223,22 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Exclusion
                 global::System.GC.KeepAlive(this);
                 return value;
             }
+            // The trusted application items hand a new network exclusion in (TrustedApplication,
+            // ExclusionListItemApp, TrustedApplicationUnitedSettings): its values are copied into the embedded record.
+            set
+            {
+                var target = ExcludeNet;
+                target.Enabled = value.Enabled;
+                target.EncryptedTrafficOnly = value.EncryptedTrafficOnly;
+                var hosts = new global::System.Collections.Generic.List<global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.IpAddress>(value.Hosts);
+                var ports = new global::System.Collections.Generic.List<uint>(value.Ports);
+                target.Hosts.Clear();
+                target.Ports.Clear();
+                foreach (var host in hosts) target.Hosts.Add(host);
+                foreach (var port in ports) target.Ports.Add(port);
+                global::System.GC.KeepAlive(this);
+                global::System.GC.KeepAlive(value);
+            }
         }
         public unsafe global::System.Collections.Generic.IList<byte> ImageHash
         {

@@ -27,6 +27,8 @@ namespace NorveVia.Kis.UI.Services.Settings
     /// </summary>
     public sealed class AudioVideoDeviceControlSettings : MonitoringTaskSettingsBase<TaskSettings>
     {
+        private static ComponentTracer Trace => Tracer;
+
         public AudioVideoDeviceControlSettings(
             SettingsKind settingsKind,
             ISettingsManagerStatisticsService statistics,
@@ -35,7 +37,7 @@ namespace NorveVia.Kis.UI.Services.Settings
             TaskModifiersHolder taskSettingModifiersHolder,
             IPlatformSettingsManager settingsManager,
             Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-            : base(settingsKind, statistics, taskManager, configurationEventsSubscription, ProfileNameConverter.NativeNameToString(ProfileName.AppCtrlAvstreamMonitor), taskSettingModifiersHolder, settingsSavedNotifier)
+            : base(settingsKind, statistics, taskManager, configurationEventsSubscription, ProfileNameConverter.NativeNameToString(ProfileName.WebcamMonitor), taskSettingModifiersHolder, settingsSavedNotifier)
         {
             // Every controller below comes from this manager, so it is checked before any of them
             // is read.
@@ -280,7 +282,7 @@ namespace NorveVia.Kis.UI.Services.Settings
 
             // After a successful save, the service holds the committed state, so reloading from it
             // rebases the originals.
-            if (saveResult == SaveSettingsResult.OK)
+            if (saveResult == SaveSettingsResult.Success)
             {
                 Trace.TraceInformation($"Save settings completed. Reload settings from service");
                 ReloadSettingsFromService();

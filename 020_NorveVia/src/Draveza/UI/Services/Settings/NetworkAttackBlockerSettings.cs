@@ -6,11 +6,12 @@ using NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Ids;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2.Modifiers;
+using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 
 namespace NorveVia.Kis.UI.Services.Settings;
 
 /// <summary>
-/// Settings for network attack blocking, bound to the network control profile, so changes go
+/// Settings for network attack blocking, bound to the network attack blocker profile, so changes go
 /// through the task manager and not a service.
 /// </summary>
 public sealed class NetworkAttackBlockerSettings : MonitoringTaskSettingsBase<Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Ids.Settings>
@@ -22,7 +23,7 @@ public sealed class NetworkAttackBlockerSettings : MonitoringTaskSettingsBase<Pl
     ITaskConfigurationEventsSubscription configurationEventsSubscription,
     TaskModifiersHolder taskSettingModifiersHolder,
     Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-    : base(settingsKind, statistics, taskManager, configurationEventsSubscription, ProfileNameConverter.NativeNameToString(ProfileName.PROFILE_NETWORK_CONTROL), taskSettingModifiersHolder, settingsSavedNotifier) { }
+    : base(settingsKind, statistics, taskManager, configurationEventsSubscription, ProfileNameConverter.NativeNameToString(ProfileName.NetworkAttackBlocker), taskSettingModifiersHolder, settingsSavedNotifier) { }
 
   /// <summary>
   /// Changes only the ban flag on the given snapshot; the other fields keep the values held in
