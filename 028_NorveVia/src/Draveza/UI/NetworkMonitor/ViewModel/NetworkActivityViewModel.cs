@@ -28,7 +28,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Core.Extensions;
-using DummyCallback = NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager.DummyCallback;
+using DummyCallback = NorveVia.Kis.UI.ApplicationControl.ViewModel.DummyCallback;
 
 namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 {

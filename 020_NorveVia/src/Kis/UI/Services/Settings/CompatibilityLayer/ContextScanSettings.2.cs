@@ -1,4 +1,5 @@
 using NorveVia.UI.Platform.Services.Settings;
+using NorveVia.UI.Platform.Services.Settings.CompatibilityLayer;
 
 namespace NorveVia.Kis.UI.Services.Settings.CompatibilityLayer
 {
@@ -8,6 +9,19 @@ namespace NorveVia.Kis.UI.Services.Settings.CompatibilityLayer
     /// </summary>
     public sealed class ContextScanSettings : CompatibilityLayerSettings<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ContextScan.Settings>, IEnableable
     {
+        /// <summary>
+        /// The context scan's compatibility-layer settings, which the scan settings controller factory
+        /// takes from the container.
+        /// </summary>
+        public ContextScanSettings(
+            ISettingsManagerStatisticsService statistics,
+            NorveVia.UI.Platform.Services.Settings.CompatibilityLayer.ICompatibilityLayerSettingsManager compatibilityLayerSettingsManager,
+            System.Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
+            : base(SettingsKind.ContextScanSettings, statistics, compatibilityLayerSettingsManager,
+                NorveVia.Platform.NativeInterop.Eka.CompatibilityLayer.CompatibleSettingsId.ContextScan, settingsSavedNotifier)
+        {
+        }
+
         #region IEnableable
 
         /// <summary>

@@ -1,4 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Guards;

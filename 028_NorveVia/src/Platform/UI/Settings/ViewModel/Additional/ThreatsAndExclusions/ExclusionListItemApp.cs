@@ -126,7 +126,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
 			Enabled = application.Enabled;
 			CommentString = application.CommentString;
 			SkipNetworkTrafficScan = application.SkipNetworkTrafficScan;
-			TrafficType = (application.EncryptedTrafficOnly ? TrafficType.Encrypted : TrafficType.Full);
+			TrafficType = (application.EncryptedTrafficOnly ? TrafficType.Encrypted : TrafficType.All);
 			UseProcessFilePath = application.UseProcessFilePath;
 			UseProcessFileHash = application.UseProcessFileHash;
 			FileHash = application.ImageHash;
