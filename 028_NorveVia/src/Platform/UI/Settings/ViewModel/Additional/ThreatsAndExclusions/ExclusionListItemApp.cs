@@ -11,6 +11,7 @@ using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings;
 using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.Platform.UI.Shell.Services.Extensions;
 using NorveVia.UI.Common.Threading;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Cryptography;
