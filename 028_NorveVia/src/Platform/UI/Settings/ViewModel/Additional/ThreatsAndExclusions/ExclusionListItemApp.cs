@@ -11,6 +11,7 @@ using NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings;
 using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.Platform.UI.Shell.Services.Extensions;
 using NorveVia.UI.Common.Threading;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Cryptography;
@@ -126,7 +127,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
 			Enabled = application.Enabled;
 			CommentString = application.CommentString;
 			SkipNetworkTrafficScan = application.SkipNetworkTrafficScan;
-			TrafficType = (application.EncryptedTrafficOnly ? TrafficType.Encrypted : TrafficType.Full);
+			TrafficType = (application.EncryptedTrafficOnly ? TrafficType.Encrypted : TrafficType.All);
 			UseProcessFilePath = application.UseProcessFilePath;
 			UseProcessFileHash = application.UseProcessFileHash;
 			FileHash = application.ImageHash;
@@ -151,7 +152,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
 			{
 				NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.ApplicationInfo appInfo;
 				Tracer.TraceInformation($"Trying to get ApplicationId by path: [{FilePath}]");
-				return (ulong)((applicationInfoProvider.GetApplicationInfoByPath(FilePath, out appInfo) == NorveVia.Platform.NativeInterop.Eka.ResultCode.RESULT_SUCCESS) ? ((long)appInfo.Id) : 0L);
+				return (ulong)((applicationInfoProvider.GetApplicationInfoByPath(FilePath, out appInfo) == NorveVia.Platform.NativeInterop.Eka.ResultCode.EKA_RESULT_SUCCESS) ? ((long)appInfo.Id) : 0L);
 			});
 			InitializeFileIcons(asyncLazyFactory);
 			IsTelemetryHidden = !productType.IsKes();
