@@ -26,5 +26,11 @@ namespace NorveVia.UI.Platform.Services
 
         public static bool IsFinished(this ProfileState state)
             => state is ProfileState.Completed or ProfileState.Failed or ProfileState.Stopped;
+
+        public static bool IsStopping(this ProfileState state)
+            => state == ProfileState.Stopping;
+
+        public static bool IsFailed(this ProfileState state)
+            => state == ProfileState.Failed;
     }
 }

@@ -23,5 +23,9 @@ public enum PragueMessageClass : uint
 	/// <summary>
 	/// No value is given anywhere: the next free value.
 	/// </summary>
-	PRAGUE_APPLICATION_VOID = 0xF1F532D3
+	PRAGUE_APPLICATION_VOID = 0xF1F532D3,
+	/// <summary>
+	/// No value is given anywhere: the next free value (the restore tool's deciders use it).
+	/// </summary>
+	Volatile = 0xF1F532D4
 }

@@ -9,7 +9,7 @@ using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Core.Localization.Engine;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Threading;
-using NorveVia.UI.Framework.UiKit.B2C.Log;
+using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.UiKit.Localization;
 
 namespace NorveVia.Pure.RestoreTool

@@ -36,12 +36,12 @@ namespace NorveVia.Pure.RestoreTool.Bootstrapping
         {
           var profile = args.Message;
           var profileState = (ProfileState)profile.state;
-          // Only the Unwound, Unloaded and Failed states trigger the summary. Every other state is
+          // Only the Completed, Stopped and Failed states trigger the summary. Every other state is
           // ignored.
           switch (profileState)
           {
-            case ProfileState.Unwound:
-            case ProfileState.Unloaded:
+            case ProfileState.Completed:
+            case ProfileState.Stopped:
             case ProfileState.Failed:
               // Services are resolved when the event fires, not at subscription time, so they need
               // not be registered before this bootstrapper runs.

@@ -47,6 +47,16 @@ using NorveVia.Pure.RestoreTool.View.Encryption;
 using NorveVia.Pure.RestoreTool.ViewModel;
 using NorveVia.Pure.RestoreTool.ViewModel.VaultList;
 using NorveVia.Pure.RestoreTool.Encryption.Services;
+using ViewsActivationStateController = NorveVia.Pure.RestoreTool.Common.Navigation.ViewsActivationStateController;
+using RegionNavigationContentLoader = NorveVia.Pure.RestoreTool.Common.Navigation.RegionNavigationContentLoader;
+using DiscardingRegionMemberLifetimeBehavior = NorveVia.Pure.RestoreTool.Common.Navigation.DiscardingRegionMemberLifetimeBehavior;
+using DriveListWatcher = NorveVia.Pure.RestoreTool.Services.DriveListWatcher;
+using WindowsWithModalChilds = NorveVia.Pure.RestoreTool.Navigation.WindowsWithModalChilds;
+using WindowLauncher = NorveVia.Pure.RestoreTool.Navigation.WindowLauncher;
+using BackNavigationService = NorveVia.Pure.RestoreTool.Navigation.BackNavigationService;
+using ActiveViewProvider = NorveVia.Pure.RestoreTool.Navigation.ActiveViewProvider;
+using IParamResolver = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IParamResolver;
+using PriorityRegionBehaviors = NorveVia.UI.Common.Navigation.PriorityRegionBehaviors;
 
 
 namespace NorveVia.Pure.RestoreTool.Bootstrapping

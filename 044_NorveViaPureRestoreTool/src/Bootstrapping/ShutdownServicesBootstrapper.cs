@@ -6,7 +6,6 @@ using NorveVia.Pure.RestoreTool.ShutdownServices;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Threading.Executing;
-using NorveVia.UI.Platform.Services.Progress;
 
 namespace NorveVia.Pure.RestoreTool.Bootstrapping
 {

@@ -22,7 +22,7 @@ namespace NorveVia.Pure.RestoreTool.Events
             {
                 // Only complete-state messages for the restore profile are delivered, with no
                 // message class filter.
-                AddTypedMessageHandler(new BasePragueMessagesHandler.MessageFilter(null, PragueMessageIdentifier.CompleteState, ProfileName.Restore), value);
+                AddTypedMessageHandler(new BasePragueMessagesHandler.MessageFilter(null, PragueMessageIdentifier.ProfileStateChanged, ProfileName.RestoreBackup), value);
             }
 
             remove
@@ -36,13 +36,13 @@ namespace NorveVia.Pure.RestoreTool.Events
         {
             // A later call replaces the decider for this filter, as far as SetDecider keeps one
             // per filter.
-            SetDecider(new BasePragueMessagesHandler.MessageFilter(PragueMessageClass.Volatile, PragueMessageIdentifier.SqRestoreLackCancel), handler);
+            SetDecider(new BasePragueMessagesHandler.MessageFilter(PragueMessageClass.Volatile, PragueMessageIdentifier.AskRestoreAction), handler);
         }
 
         public void SetStoragePasswordRequestHandler(BasePragueMessagesHandler.Decider<AskStoragePassword> handler)
         {
             SetDecider(
-                new BasePragueMessagesHandler.MessageFilter(PragueMessageClass.Volatile, PragueMessageIdentifier.SqStoragePasswordRequest),
+                new BasePragueMessagesHandler.MessageFilter(PragueMessageClass.Volatile, PragueMessageIdentifier.AskStoragePassword),
                 handler);
         }
     }

@@ -20,12 +20,18 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
-using NorveVia.UI.Platform.Common.IoC;
 using NorveVia.UI.Platform.Services.Alerts;
 using NorveVia.UI.Platform.Services.Interactivity;
 using NorveVia.UI.Platform.Views.PathBrowsing.View;
 using NorveVia.UI.Platform.Views.PathBrowsing.ViewModel;
 using Prism.Regions;
+using BackupError = NorveVia.Pure.RestoreTool.Services.BackupError;
+using StorageErrorDialogMode = NorveVia.Pure.RestoreTool.ViewModel.StorageErrorDialogMode;
+using ResolveConflictAction = NorveVia.Pure.RestoreTool.ViewModel.ResolveConflictAction;
+using AskStoragePasswordCallback = NorveVia.Pure.RestoreTool.ViewModel.AskStoragePasswordCallback;
+using StorageErrorDialogViewModel = NorveVia.Pure.RestoreTool.ViewModel.StorageErrorDialogViewModel;
+using RestoreConflictAlertViewModel = NorveVia.Pure.RestoreTool.ViewModel.RestoreConflictAlertViewModel;
+using AskStoragePasswordDialogViewModel = NorveVia.Pure.RestoreTool.ViewModel.AskStoragePasswordDialogViewModel;
 
 namespace NorveVia.Pure.RestoreTool.Navigation
 {
@@ -289,7 +295,7 @@ namespace NorveVia.Pure.RestoreTool.Navigation
                                                                                                 { typeof(Action), cancelAction },
                                                                                                 { typeof(AlertContext), alertContext }
                                                                                             }.OnType<RestoreConflictAlertViewModel>()),
-                                                            window => ((RestoreConflictAlert)window).AlertContext = alertContext);
+                                                            postShowAction: window => ((RestoreConflictAlert)window).AlertContext = alertContext);
         }
 
         public void ShowAskStoragePasswordDialog(string storageName, AskStoragePasswordCallback askStoragePasswordCallback)

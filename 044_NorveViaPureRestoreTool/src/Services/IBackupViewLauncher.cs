@@ -1,6 +1,9 @@
 using NorveVia.Kis.UI.Backup.Models;
 using NorveVia.Kis.UI.Backup.ViewModel.Restore;
 using NorveVia.Kis.UI.Backup.ViewModel.Storages;
+using StorageErrorDialogMode = NorveVia.Pure.RestoreTool.ViewModel.StorageErrorDialogMode;
+using ResolveConflictAction = NorveVia.Pure.RestoreTool.ViewModel.ResolveConflictAction;
+using AskStoragePasswordCallback = NorveVia.Pure.RestoreTool.ViewModel.AskStoragePasswordCallback;
 
 namespace NorveVia.Pure.RestoreTool.Services
 {

@@ -98,7 +98,7 @@ namespace NorveVia.Pure.RestoreTool.Services
                 }
 
                 _restoreTasks.Remove(action.ProfileName);
-                return RequestResult.SS_E_OBJECT_DELETED;
+                return RequestResult.Abandoned;
             }
         }
 
@@ -114,7 +114,7 @@ namespace NorveVia.Pure.RestoreTool.Services
             action.ApplyToAll = applyToAll;
             // Closing the dialog without a choice counts as Skip.
             action.Action = (uint) (option ?? RestoreConflictOption.Skip);
-            waitCompletionSource.SetResult(RequestResult.SS_OK);
+            waitCompletionSource.SetResult(RequestResult.Decided);
             ConflictHandledEvent(this, EventArgs.Empty);
         }
 

@@ -5,11 +5,6 @@ using NorveVia.Kis.UI.Backup.Services.Tasks.Restore;
 using NorveVia.Kis.UI.Backup.ViewModel.Restore;
 using NorveVia.Pure.RestoreTool.Common.Log;
 using NorveVia.Pure.RestoreTool.Services;
-using NorveVia.Pure.RestoreTool.UIServices;
-using NorveVia.Pure.RestoreTool.ViewModel.Restore;
-using NorveVia.Pure.RestoreTool.Views;
-using NorveVia.Pure.RestoreTool.Views.RestoreSettings;
-using NorveVia.Pure.RestoreTool.Views.SnapshotView;
 using NorveVia.UI.Core.RelayCommand;
 using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Guards;
@@ -21,6 +16,8 @@ using DspatcherPriority = System.Windows.Threading.DispatcherPriority;
 using ResultCode = NorveVia.Platform.NativeInterop.Eka.ResultCode;
 using Storage = NorveVia.Platform.NativeInterop.Eka.Backup.IStorage;
 using TreeItemViewModel = NorveVia.Kis.UI.Backup.ViewModel.Restore.FilesTree.TreeItemViewModel;
+using RestoreFileInfo = NorveVia.Pure.RestoreTool.Services.RestoreFileInfo;
+using SnapshotViewAdapter = NorveVia.Pure.RestoreTool.Services.SnapshotViewAdapter;
 
 namespace NorveVia.Pure.RestoreTool.ViewModel;
 

@@ -123,7 +123,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
 
                                 viewLauncher.ShowStorageErrorDialog(
                                     StorageNameGenerator.GenerateStorageName(type, path),
-                                    StorageErrorDialogMode.Error,
+                                    StorageErrorDialogMode.Connect,
                                     result);
                             }
                         });

@@ -6,6 +6,7 @@ using NorveVia.Pure.RestoreTool.Common.Log;
 using NorveVia.UI.Core.Threading;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
+using RestoreFileInfo = NorveVia.Pure.RestoreTool.Services.RestoreFileInfo;
 
 namespace NorveVia.Pure.RestoreTool.ViewModel;
 

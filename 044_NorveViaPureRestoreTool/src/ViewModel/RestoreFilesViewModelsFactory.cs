@@ -6,6 +6,7 @@ using NorveVia.UI.Framework.IoC.Overrides;
 
 using System;
 using System.Collections.Generic;
+using RestoreFileInfo = NorveVia.Pure.RestoreTool.Services.RestoreFileInfo;
 
 namespace NorveVia.Pure.RestoreTool.ViewModel
 {

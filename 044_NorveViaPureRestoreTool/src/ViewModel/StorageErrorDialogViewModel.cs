@@ -2,6 +2,7 @@ using JetBrains.Annotations;
 using NorveVia.Kis.UI.Backup.Models;
 using NorveVia.Kis.UI.Backup.ViewModel.Storages;
 using NorveVia.UI.Framework.Mvvm;
+using BackupError = NorveVia.Pure.RestoreTool.Services.BackupError;
 
 namespace NorveVia.Pure.RestoreTool.ViewModel
 {

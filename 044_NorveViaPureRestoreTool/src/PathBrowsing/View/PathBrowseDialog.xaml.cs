@@ -4,7 +4,6 @@ using NorveVia.Pure.RestoreTool.PathBrowsing.ViewModel;
 using NorveVia.UI.Core.Visuals.Controls.AutoCompleteTextBox;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox;
 using NorveVia.UI.Framework.FileSystem;
-using NorveVia.UI.Framework.Hosting;
 
 namespace NorveVia.Pure.RestoreTool.PathBrowsing.View
 {

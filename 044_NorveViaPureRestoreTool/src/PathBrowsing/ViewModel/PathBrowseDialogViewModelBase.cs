@@ -18,7 +18,6 @@ using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.FileSystem;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.UI.Framework.Localization.Extensions;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;

@@ -84,7 +84,7 @@ namespace NorveVia.Pure.RestoreTool.View.Factories
                               {
                                   // task.Result does not block here because the continuation
                                   // starts only once the task has completed.
-                                  if (task.Result == NorveVia.Kis.UI.Backup.Models.BackupError.eok)
+                                  if (task.Result == NorveVia.Pure.RestoreTool.Services.BackupError.Ok)
                                   {
                                       viewLauncher.ShowSelectRestoreFiles(storageInfo.Guid);
                                   }
