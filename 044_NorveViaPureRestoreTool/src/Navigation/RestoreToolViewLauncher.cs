@@ -32,6 +32,7 @@ using AskStoragePasswordCallback = NorveVia.Pure.RestoreTool.ViewModel.AskStorag
 using StorageErrorDialogViewModel = NorveVia.Pure.RestoreTool.ViewModel.StorageErrorDialogViewModel;
 using RestoreConflictAlertViewModel = NorveVia.Pure.RestoreTool.ViewModel.RestoreConflictAlertViewModel;
 using AskStoragePasswordDialogViewModel = NorveVia.Pure.RestoreTool.ViewModel.AskStoragePasswordDialogViewModel;
+using FileSystemBrowseDialogViewModel = NorveVia.Pure.RestoreTool.PathBrowsing.ViewModel.FileSystemBrowseDialogViewModel;
 
 namespace NorveVia.Pure.RestoreTool.Navigation
 {
@@ -165,7 +166,7 @@ namespace NorveVia.Pure.RestoreTool.Navigation
                                                          var dialogResult = dialog.ShowDialog();
                                                          if (dialogResult == true)
                                                          {
-                                                             callback(viewModel.SelectedPath, viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
+                                                             callback(viewModel.SelectedPath, (FileSystemPathObjectType)viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
                                                          }
                                                      });
         }
@@ -183,7 +184,7 @@ namespace NorveVia.Pure.RestoreTool.Navigation
                                                      {
                                                          bool? dialogResult = dialog.ShowDialog();
                                                          if (dialogResult == true)
-                                                             callback(viewModel.SelectedPath, viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
+                                                             callback(viewModel.SelectedPath, (FileSystemPathObjectType)viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
                                                      });
         }
 
@@ -203,7 +204,7 @@ namespace NorveVia.Pure.RestoreTool.Navigation
                                                      {
                                                          bool? dialogResult = dialog.ShowDialog();
                                                          if (dialogResult == true)
-                                                             callback(viewModel.SelectedPaths, viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
+                                                             callback(viewModel.SelectedPaths, (FileSystemPathObjectType)viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
                                                      });
         }
 

@@ -10,5 +10,8 @@ namespace NorveVia.Pure.RestoreTool.Services
     UserIsWatchingProgress,
     UserAbandonedTask,
     UserStoppedTask,
+    // The selection screen's own states (its callers name them; no values are given).
+    None,
+    Idle,
   }
 }

@@ -33,7 +33,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
         private readonly IPasswordCrypt _passwordCrypt;
         private string _path;
         private string _userName;
-        private DriveInfoViewModel _selectedDrive;
+        private NorveVia.Kis.UI.Backup.ViewModel.Storages.DriveInfoViewModel _selectedDrive;
         private bool _isPasswordIncorrect;
 
         public BrowseFileOrFolderRequest FileRequestInteraction { get; } = new BrowseFileOrFolderRequest();
@@ -93,7 +93,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
 
         public bool IsUsbDriveListEmpty => SelectedStorageType == StorageType.Usb && Drives.IsEmpty();
 
-        public ObservableCollection<DriveInfoViewModel> Drives { get; private set; }
+        public ObservableCollection<NorveVia.Kis.UI.Backup.ViewModel.Storages.DriveInfoViewModel> Drives { get; private set; }
 
         public StorageType SelectedStorageType
         {
@@ -111,7 +111,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
             }, nameof(SelectedStorageType));
         }
 
-        public DriveInfoViewModel SelectedDrive
+        public NorveVia.Kis.UI.Backup.ViewModel.Storages.DriveInfoViewModel SelectedDrive
         {
             get => _selectedDrive;
             // Clearing the explicit path lets StoragePath fall back to the default built from the
@@ -193,12 +193,12 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
             // Local lists fixed drives, USB lists removable drives, and Network gets an empty
             // list, so SelectedDrive becomes null and there is no default path.
             Drives = SelectedStorageType == StorageType.Local
-                ? new ObservableCollection<DriveInfoViewModel>(_driveListWatcher.Drives.Where(item => item.DriveType == DriveType.Fixed)
-                    .Select(item => new DriveInfoViewModel(item)))
+                ? new ObservableCollection<NorveVia.Kis.UI.Backup.ViewModel.Storages.DriveInfoViewModel>(_driveListWatcher.Drives.Where(item => item.DriveType == DriveType.Fixed)
+                    .Select(item => new NorveVia.Kis.UI.Backup.ViewModel.Storages.DriveInfoViewModel(item)))
                 : SelectedStorageType == StorageType.Usb
-                    ? new ObservableCollection<DriveInfoViewModel>(_driveListWatcher.Drives.Where(item => item.DriveType == DriveType.Removable)
-                        .Select(item => new DriveInfoViewModel(item)))
-                    : new ObservableCollection<DriveInfoViewModel>();
+                    ? new ObservableCollection<NorveVia.Kis.UI.Backup.ViewModel.Storages.DriveInfoViewModel>(_driveListWatcher.Drives.Where(item => item.DriveType == DriveType.Removable)
+                        .Select(item => new NorveVia.Kis.UI.Backup.ViewModel.Storages.DriveInfoViewModel(item)))
+                    : new ObservableCollection<NorveVia.Kis.UI.Backup.ViewModel.Storages.DriveInfoViewModel>();
             // Setting the drive also clears any explicit path through the SelectedDrive setter.
             SelectedDrive = Drives.FirstOrDefault();
 

@@ -137,10 +137,10 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
         public ConflictResolution DefaultConflictResolution
         {
             // Throws if read before OnNavigatedTo has set RestoreTask.
-            get { return RestoreTask.DefaultRestoreConflictOption; }
+            get { return RestoreTask.DefaultRestoreConflictOption.ToConflictResolution(); }
             set
             {
-                RestoreTask.DefaultRestoreConflictOption = value;
+                RestoreTask.DefaultRestoreConflictOption = value.ToRestoreConflictOption();
                 RaisePropertyChanged(nameof(DefaultConflictResolution));
             }
         }

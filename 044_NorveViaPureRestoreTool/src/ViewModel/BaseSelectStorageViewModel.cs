@@ -13,6 +13,7 @@ using NorveVia.UI.Framework.Mvvm;
 using Prism.Regions;
 using RelayCommand = NorveVia.UI.Core.RelayCommand.RelayCommand;
 using BackupError = NorveVia.Pure.RestoreTool.Services.BackupError;
+using StoragePathValidator = NorveVia.Pure.RestoreTool.Services.StoragePathValidator;
 
 #pragma warning disable CA1416
 

@@ -87,13 +87,13 @@ public sealed class RestoreConflictAlertViewModel : BaseViewModel
         // Closing the alert cancels the whole restore, not just this conflict.
         SkipAllConflictsOnCloseCommand = new DelegateCommand(cancelAction);
 
-        // The help request is fire-and-forget. Its task is discarded, so failures are not observed
+        // The help request is fire-and-forget, so failures are not observed
         // here.
         ShowMoreInfoCommand = new DelegateCommand(() =>
                                                   {
                                                       var helpTopic = HelpProvider.HelpInfo.GetTopicId("BackupRestoringConflictAlert");
 
-                                                      _ = WebBrowserLauncher.OpenInDefaultBrowserAsync(HelpProvider.HelpInfo.GetHelpPath(helpTopic));
+                                                      WebBrowserLauncher.OpenInDefaultBrowserAsync(HelpProvider.HelpInfo.GetHelpPath(helpTopic));
                                                   });
 
         // When the conflict is resolved elsewhere, for example by "apply to all" from another

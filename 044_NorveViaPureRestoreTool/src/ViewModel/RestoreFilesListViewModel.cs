@@ -77,7 +77,6 @@ public sealed class RestoreFilesListViewModel : BaseViewModel
         _deferredApplyFilterAction =
             DeferredActionFactory.CreateDebouncerOnUi(ApplyFilter,
                                                       TreeListBox.ApplyFilterTimeout,
-                                                      DeferredActionOptions.None,
                                                       DispatcherPriority.Normal);
 
         ClearSearchCommand = new DelegateCommand(() => SearchText = string.Empty);

@@ -110,7 +110,7 @@ public sealed class RestoreFilesViewModel : BaseViewModel
         }
     }
 
-    private SelectedFilesSizeInfo CreateSelectedFilesSizeInfo(IReadOnlyList<RestoreFileInfo> filesList) => new(filesList);
+    private SelectedFilesSizeInfo CreateSelectedFilesSizeInfo(IReadOnlyList<RestoreFileInfo> filesList) => new(filesList.ToList());
 
     public RestoreFilesTreeViewModel TreeViewModel { get; private set; }
 
@@ -161,7 +161,7 @@ public sealed class RestoreFilesViewModel : BaseViewModel
             _hideDeleted = value;
             TreeViewModel.HideDeleted = value;
 
-            ListViewModel.SetHideDeleted(value);
+            ListViewModel.HideDeleted = value;
 
             _calculateSelectedFilesThrottler.RequestExecution();
 
@@ -211,5 +211,5 @@ public sealed class RestoreFilesViewModel : BaseViewModel
         ListViewModel = null;
     }
 
-    private void UpdateSelectedFilesStatistics() => SelectedFilesSizeInfo.UpdateSelectedFilesStatistics(_cancellationTokenSource.Token, ListViewModel.IsFileIncludedInRestoreList);
+    private void UpdateSelectedFilesStatistics() => SelectedFilesSizeInfo.UpdateSelectedFilesStatistics(_cancellationTokenSource.Token, file => ListViewModel.IsFileIncludedInRestoreList(file));
 }

@@ -68,12 +68,11 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
 
             if (id != null)
             {
-                // ignoreDispose lets the backup list load even if this view model has been
+                // The backup list loads even if this view model has been
                 // disposed by the time the storage opens.
                 OpenStorageAsync(id)
                     .ContinueOnUi(
-                        LoadStorageBackups,
-                        ignoreDispose: true);
+                        LoadStorageBackups);
             }
         }
 

@@ -16,5 +16,10 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
     InvalidPasswordError,
     PasswordRequestCancelled,
     UnknownError,
+    // The restore tool's own errors (this copy's callers name them; no values are given).
+    BackupOwnerCheckFailed,
+    OpenStorageFailed,
+    OpenRestoreSelectedDestinationFailed,
+    None = NoError,
   }
 }

@@ -9,6 +9,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.Threading.Executing;
 using Prism.Regions;
 using RestoreProcessStateObserver = NorveVia.Pure.RestoreTool.Services.RestoreProcessStateObserver;
+using RestoreProcessState = NorveVia.Pure.RestoreTool.Services.RestoreProcessState;
 
 namespace NorveVia.Pure.RestoreTool.ViewModel
 {

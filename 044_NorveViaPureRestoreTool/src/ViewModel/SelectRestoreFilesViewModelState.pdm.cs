@@ -11,6 +11,13 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
     StorageOpened,
     SnapshotsLoaded,
     RestoreFilesLoaded,
-    NoData
+    NoData,
+    // The restore tool's own screen states (this copy's callers name them; no values are given).
+    Loading,
+    InProgress,
+    Loaded,
+    Ready,
+    Error,
+    SelectBackup
   }
 }

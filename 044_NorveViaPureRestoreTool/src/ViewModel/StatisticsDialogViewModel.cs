@@ -1,5 +1,4 @@
 using JetBrains.Annotations;
-using NorveVia.Kis.UI.Backup.Models;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Pure.RestoreTool.Common.Log;
 using NorveVia.Pure.RestoreTool.Services;

@@ -26,5 +26,7 @@ public enum RestoreConflictOption : uint
     Skip,
     Cancel,
     // The restore task's default: replace without asking (no value given; the next free one).
-    NoAskReplace
+    NoAskReplace,
+    // Keep the restored file beside the existing one (the restore tool's choice; no value given: the next free one).
+    KeepBoth
 }

@@ -6,8 +6,6 @@ using NorveVia.UI.Core.Wpf.ViewReplacement;
 using NorveVia.UI.Framework.Guards;
 
 using Prism.Regions;
-using RegionNavigationJournal = NorveVia.UI.Common.Navigation.RegionNavigationJournal;
-using ViewNavigationResult = NorveVia.UI.Common.Navigation.ViewNavigationResult;
 
 namespace NorveVia.Pure.RestoreTool.Common.Navigation
 {

@@ -19,6 +19,7 @@ using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.NativeMethods.Api.Shell32.Enums;
 using NorveVia.UI.Framework.Threading.Executing;
+using AutoCompleteTextBox = NorveVia.UI.Core.Visuals.Controls.AutoCompleteTextBox;
 
 namespace NorveVia.Pure.RestoreTool.PathBrowsing.ViewModel
 {

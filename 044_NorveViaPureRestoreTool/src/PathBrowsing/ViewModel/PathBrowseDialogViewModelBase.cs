@@ -332,7 +332,7 @@ namespace NorveVia.Pure.RestoreTool.PathBrowsing.ViewModel
 
                void CancelHandler() => tracer.TraceDebug("save existing file canceled");
 
-               SaveExistingFileConfirmation.Raise(this, ConfirmHandler, CancelHandler);
+               SaveExistingFileConfirmation.Raise(ConfirmHandler, CancelHandler);
             }
             else
                Confirm();
@@ -469,7 +469,7 @@ namespace NorveVia.Pure.RestoreTool.PathBrowsing.ViewModel
 
          // A null path is accepted only for a selected special folder, and only when picking
          // special folders is allowed.
-         if (path is null && SelectedPathItem is FileSystemPathItem fileItem && fileItem.SystemObjectType != SystemPathObject.NotSpecial && AllowPickSpecialFolders)
+         if (path is null && SelectedPathItem is FileSystemPathItem fileItem && fileItem.SystemObjectType is not (FileSystemPathObjectType.Unknown or FileSystemPathObjectType.File or FileSystemPathObjectType.Folder) && AllowPickSpecialFolders)
             result = PathValidationError.None;
 
          // A new file that does not exist yet is judged by its parent folder instead.

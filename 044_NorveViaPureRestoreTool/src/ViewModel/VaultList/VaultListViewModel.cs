@@ -10,6 +10,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Interactivity;
 using Prism.Regions;
+using NorveVia.UI.Framework.Extensions.Collections;
 
 namespace NorveVia.Pure.RestoreTool.ViewModel.VaultList;
 
