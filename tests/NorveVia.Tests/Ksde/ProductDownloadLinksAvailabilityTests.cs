@@ -1,6 +1,4 @@
-extern alias ksde;
-
-using ksde::NorveVia.UI.Core.Shared.ProductDownloadLinks;
+using NorveVia.UI.Core.Shared.ProductDownloadLinks;
 using Xunit;
 
 namespace NorveVia.Tests.Ksde
