@@ -14,7 +14,8 @@ namespace NorveVia.Kis.BL.Migration.Steps;
 /// handler methods are only valid after Execute has stored the arguments.
 /// </summary>
 internal sealed class ConfirmLicenseForAnotherTierStep : BaseMigrationStep,
-                                                         IMigrationConfirmLicenseForAnotherTierHandler
+                                                         IMigrationConfirmLicenseForAnotherTierHandler,
+                                                         IScenarioStep<ConfirmLicenseForAnotherTierStepArgs>
 {
     public ConfirmLicenseForAnotherTierStep() =>
         ChooseConfirmationFlowStep = new NoneScenarioStep<ChooseConfirmationFlowArgs>();
@@ -67,8 +68,8 @@ internal sealed class ConfirmLicenseForAnotherTierStep : BaseMigrationStep,
         // confirmation flow.
         Controller.ExecuteStep(ChooseConfirmationFlowStep,
                                new ChooseConfirmationFlowArgs(
-                                                              migrationArgs: _args.LicenseReference,
-                                                              isDownGrade: _args.IsDowngrade
+                                                              licenseReference: _args.LicenseReference,
+                                                              isDowngrade: _args.IsDowngrade
                                                              ));
 
         return true;

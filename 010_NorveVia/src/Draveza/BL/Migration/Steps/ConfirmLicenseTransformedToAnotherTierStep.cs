@@ -17,7 +17,8 @@ namespace NorveVia.Kis.BL.Migration.Steps;
 /// the cases listed in CanRejectMigration.
 /// </summary>
 internal sealed class ConfirmLicenseTransformedToAnotherTierStep : BaseMandatoryMigrationStep,
-                                                                   IMigrationConfirmStartForcedHandler
+                                                                   IMigrationConfirmStartForcedHandler,
+                                                                   IScenarioStep<ConfirmLicenseTransformedToAnotherTierStepArgs>
 {
     public ConfirmLicenseTransformedToAnotherTierStep() =>
         ChooseConfirmationFlowStep = new NoneScenarioStep<ChooseConfirmationFlowArgs>();
@@ -35,8 +36,8 @@ internal sealed class ConfirmLicenseTransformedToAnotherTierStep : BaseMandatory
         Guard.EnsureIsNotNull(_args).ResolvedLicenseReference.MigrationAccepted = true;
 
         var chooseConfirmationFlowStepArgs =
-            new ChooseConfirmationFlowArgs(migrationArgs: _args.ResolvedLicenseReference,
-                                           isDownGrade: _args.IsDowngrade);
+            new ChooseConfirmationFlowArgs(licenseReference: _args.ResolvedLicenseReference,
+                                           isDowngrade: _args.IsDowngrade);
 
         Controller.ExecuteStep(ChooseConfirmationFlowStep, chooseConfirmationFlowStepArgs);
         return true;
@@ -63,7 +64,7 @@ internal sealed class ConfirmLicenseTransformedToAnotherTierStep : BaseMandatory
         Guard.EnsureIsNotNull(_args); 
         // Reaching here when rejection is not allowed points to a UI flow error; the message
         // carries the scenario to help trace it.
-        AssumptionGuard.Assert(CanRejectMigration(), $"Unexpected scenario {ExecutionContext.ActivationContext.Scenario} flow");
+        Guard.Assert(CanRejectMigration(), $"Unexpected scenario {ExecutionContext.ActivationContext.Scenario} flow");
 
         // Cleared before the reject step runs so it sees the migration as declined.
         _args.ResolvedLicenseReference.MigrationAccepted = false;

@@ -12,7 +12,7 @@ namespace NorveVia.Kis.BL.Migration.Steps;
 /// First step after the restart: restores the migration context and sends the flow to the
 /// restart-completed or failed step.
 /// </summary>
-internal sealed class MigrationContinueDecisionStep : BaseMigrationStep
+internal sealed class MigrationContinueDecisionStep : BaseMigrationStep, IScenarioStep
 {
     public required RestartCompletedStep RestartCompleted { get; set; }
     public required MigrationFailedStep Failed { get; set; }

@@ -9,7 +9,8 @@ namespace NorveVia.Kis.BL.Migration.Steps;
 /// Final step for a failed migration; holds the raw result code to show.
 /// </summary>
 internal sealed class MigrationFailedStep : BaseMigrationStep,
-                                            IMigrationFailedHandler
+                                            IMigrationFailedHandler,
+                                            IScenarioStep<int>
 {
     public bool FinishMigration()
     {

@@ -12,7 +12,8 @@ namespace NorveVia.Kis.BL.Migration.Steps;
 /// message or subscription content is shown.
 /// </summary>
 internal sealed class MigrationFinishedStep : BaseMigrationStep,
-                                              IHybridActivationSuccessHandler
+                                              IHybridActivationSuccessHandler,
+                                              IScenarioStep
 {
     public bool Finish()
     {

@@ -11,7 +11,8 @@ using System.Threading.Tasks;
 namespace NorveVia.Kis.BL.Migration.Steps;
 
 internal sealed class PerformMigrationStep : BaseMigrationStep,
-                                             IMigrationPerformHandler
+                                             IMigrationPerformHandler,
+                                             IScenarioStep<PerformMigrationStepArgs>
 {
     /// <summary>
     /// The restart runs on a background task so the caller returns at once; true means it was

@@ -32,7 +32,7 @@ namespace NorveVia.Kis.BL.Migration.Steps
     /// 1. Activate new license if need
     /// 2. Change product
     /// </summary>
-    sealed class PrepareMigrationStep : BaseActivationControllerStep, IMigrationPreparingHandler
+    sealed class PrepareMigrationStep : BaseActivationControllerStep, IMigrationPreparingHandler, IScenarioStep<PrepareMigrationStepArgs>
     {
         /// <summary>
         /// _needsHelloMessage records whether OnTransitioned removed the NeedHelloMessage flag, so

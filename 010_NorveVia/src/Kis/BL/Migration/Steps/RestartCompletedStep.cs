@@ -227,7 +227,7 @@ sealed class RestartCompletedStep : BaseMigrationStep,
             context.ActivationScenarioContext.Scenario == ActivationScenarioType.Retail2Retail)
         {
             Trace.TraceInformation(
-                $"{nameof(ReceiveCodeFromUcp)} - migration completed, {nameof(Services.UcpHybridActivation.OnUcpHybridActivationStateChanged)} send");
+                $"{nameof(HybridLicensingScenarioType.ReceiveCodeFromUcp)} - migration completed, {nameof(Services.UcpHybridActivation.OnUcpHybridActivationStateChanged)} send");
             Services.UcpHybridActivation.OnUcpHybridActivationStateChanged(ExecutionContext.ScenarioId,
                 LicenseProcessingState.Completed);
         }

@@ -9,6 +9,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
 using NorveVia.Platform.NativeInterop.Eka.CoreXmpp;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using ResultCode = NorveVia.Platform.NativeInterop.Eka.ResultCode;
 
 namespace NorveVia.Kis.BL.Migration.Steps;
 
@@ -35,12 +36,12 @@ sealed class StartMigrationStep : ScenarioStepBase,
         Trace.TraceInformation("Got migration request for current license");
 
         // The licence is reread because it can disappear between the request and this point. In
-        // that case the scenario fails with S_NO_LICENSE before any context is registered.
+        // that case the scenario fails with eNoLicense before any context is registered.
         var license = Services.LicenseInfoProvider.GetLicenseInfo();
         if (!license.IsLicenseExists())
         {
             Trace.TraceInformation("License disappeared before migration");
-            ExecuteFailedStep(Result.S_NO_LICENSE);
+            ExecuteFailedStep((int)ResultCode.eNoLicense);
             return;
         }
 
@@ -50,11 +51,11 @@ sealed class StartMigrationStep : ScenarioStepBase,
         RegisterExecutionContext(license);
 
         // The flag means an earlier silent migration already ran. Its stored result replaces the
-        // E_MIGRATION_ERROR default if the backstage provides one.
+        // eFail default if the backstage provides one.
         if (HasScenarioFlag(ActivationScenarioFlags.IsActivationWasMigrated))
         {
             Trace.TraceInformation("Silent migration was failed");
-            var resultCode = Result.E_MIGRATION_ERROR;
+            var resultCode = (int)ResultCode.eFail;
             Services.MigrationScenarioBackstage.ServiceInstance.GetMigrationResult(ref resultCode);
             ExecuteFailedStep(resultCode);
             return;
@@ -83,7 +84,7 @@ sealed class StartMigrationStep : ScenarioStepBase,
         if (!licenseReference.LicenseInfo.IsLicenseExists())
         {
             Trace.TraceInformation("License disappeared before migration");
-            ExecuteFailedStep(Result.S_NO_LICENSE);
+            ExecuteFailedStep((int)ResultCode.eNoLicense);
             return;
         }
 
@@ -170,11 +171,11 @@ sealed class StartMigrationStep : ScenarioStepBase,
     private bool FailIfMigrationAlreadyInProgress()
     {
         // The silent flag is only logged; any running migration, silent or not, fails with
-        // E_MIGRATION_PROHIBITED.
+        // eProhibited.
         if (Services.MigrationScenarioBackstage.ServiceInstance.IsMigrationInProgress(out var isSilent, out _))
         {
             Trace.TraceError($"Scenario already in progress. Is silent - {isSilent}");
-            ExecuteFailedStep(Result.E_MIGRATION_PROHIBITED);
+            ExecuteFailedStep((int)ResultCode.eProhibited);
             return true;
         }
 
