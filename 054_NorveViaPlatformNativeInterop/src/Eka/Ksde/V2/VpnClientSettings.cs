@@ -183,7 +183,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.V2
             get
             {
                 var localHolder_ = (global::ksde.v2.VpnClientSettings *)this.m_holder.GetValue();
-                var tmp_value = new NorveVia.Platform.NativeInterop.Details.ky(new NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(this.m_holder, (void *)(&((*localHolder_).FavoriteLocations))));
+                var tmp_value = new NorveVia.Platform.NativeInterop.Details.SettingsLocationVector(new NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(this.m_holder, (void *)(&((*localHolder_).FavoriteLocations))));
                 // keep owner alive
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
@@ -260,6 +260,25 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.V2
                 // keep owner alive
                 GC.KeepAlive(this);
                 return tmp_value;
+            }
+        }
+
+        /// <summary>
+        /// VpnProtocol: a four-byte value at offset 368, just before UseAntiTracking.
+        /// </summary>
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol VpnProtocol{
+            get
+            {
+                var tmp_value = *(global::NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol *)((byte *)this.m_holder.GetValue()+368);
+                // keep owner alive
+                GC.KeepAlive(this);
+                return tmp_value;
+            }
+            set
+            {
+                *(global::NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol *)((byte *)this.m_holder.GetValue()+368) = value;
+                // keep owner alive
+                GC.KeepAlive(this);
             }
         }
 
