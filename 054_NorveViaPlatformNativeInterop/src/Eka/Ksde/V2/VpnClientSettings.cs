@@ -17,6 +17,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.V2
     public partial class VpnClientSettings: NorveVia.Platform.NativeInterop.Details.EkaStruct,NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         /// <summary>
+        /// A new native record of these settings (its NativeStructInfo id), as the settings
+        /// manager base creates its settings object before reading the service's settings into it.
+        /// </summary>
+        public VpnClientSettings() { }
+
+        /// <summary>
         /// Constructor for v1 structure allocated by EVA. Don't use it directly!
         /// </summary>
         /// <param name="holder">Struct holder.</param>
