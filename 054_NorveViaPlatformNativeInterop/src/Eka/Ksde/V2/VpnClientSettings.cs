@@ -17,6 +17,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.V2
     public partial class VpnClientSettings: NorveVia.Platform.NativeInterop.Details.EkaStruct,NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         /// <summary>
+        /// A new native record of these settings (its NativeStructInfo id), as the settings
+        /// manager base creates its settings object before reading the service's settings into it.
+        /// </summary>
+        public VpnClientSettings() { }
+
+        /// <summary>
         /// Constructor for v1 structure allocated by EVA. Don't use it directly!
         /// </summary>
         /// <param name="holder">Struct holder.</param>
@@ -183,7 +189,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.V2
             get
             {
                 var localHolder_ = (global::ksde.v2.VpnClientSettings *)this.m_holder.GetValue();
-                var tmp_value = new NorveVia.Platform.NativeInterop.Details.ky(new NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(this.m_holder, (void *)(&((*localHolder_).FavoriteLocations))));
+                var tmp_value = new NorveVia.Platform.NativeInterop.Details.SettingsLocationVector(new NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(this.m_holder, (void *)(&((*localHolder_).FavoriteLocations))));
                 // keep owner alive
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
@@ -260,6 +266,25 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.V2
                 // keep owner alive
                 GC.KeepAlive(this);
                 return tmp_value;
+            }
+        }
+
+        /// <summary>
+        /// VpnProtocol: a four-byte value at offset 368, just before UseAntiTracking.
+        /// </summary>
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol VpnProtocol{
+            get
+            {
+                var tmp_value = *(global::NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol *)((byte *)this.m_holder.GetValue()+368);
+                // keep owner alive
+                GC.KeepAlive(this);
+                return tmp_value;
+            }
+            set
+            {
+                *(global::NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol *)((byte *)this.m_holder.GetValue()+368) = value;
+                // keep owner alive
+                GC.KeepAlive(this);
             }
         }
 
