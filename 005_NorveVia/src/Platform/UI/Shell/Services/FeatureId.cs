@@ -210,6 +210,7 @@ namespace NorveVia.Platform.UI.Shell.Services
         GameMode = GamingMode,
         Vpn = VpnIntegration,
         SpeedUpComputer = PerformanceTools,
-        SettingsManagement = SettingsControlSettings
+        SettingsManagement = SettingsControlSettings,
+        EkaNgfwAntiTheft = AntiTheft
     }
 }
