@@ -215,6 +215,7 @@ namespace NorveVia.Platform.UI.Shell.Services
         SettingsManagement = SettingsControlSettings,
         BankCardsCheck = BankCardCheck,
         CompromisedPhoneNumbers = CompromisedPhoneNumber,
-        EncryptedSelections = Encryption
+        EncryptedSelections = Encryption,
+        EkaNgfwAntiTheft = AntiTheft
     }
 }
