@@ -5,6 +5,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemInt
 {
     public partial class RegistryMonitoringObject
     {
+        /// <summary>
+        /// A new native record, as the registry monitoring list builds one for a key the user adds.
+        /// </summary>
+        public RegistryMonitoringObject() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(961931867U)) { }
+
         public unsafe string ValueName
         {
             get
@@ -33,17 +38,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemInt
                 global::System.GC.KeepAlive(this);
             }
         }
-        public unsafe uint ObjectType
+        public unsafe RegistryMonitoringObjectType ObjectType
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 65);
+                var value = (RegistryMonitoringObjectType)(*(uint*)((byte*)GetNativeValue() + 65));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 65) = value;
+                *(uint*)((byte*)GetNativeValue() + 65) = (uint)value;
                 global::System.GC.KeepAlive(this);
             }
         }

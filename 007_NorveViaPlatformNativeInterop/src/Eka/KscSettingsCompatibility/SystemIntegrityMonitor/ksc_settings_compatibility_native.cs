@@ -50,6 +50,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemInt
 				GC.KeepAlive(this);
 				return result;
 			}
+			set
+			{
+				// Written as FileMonitoringObject.Path writes its path.
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)this.GetNativeValue(), value);
+				GC.KeepAlive(this);
+			}
 		}
 		[return: MarshalAs(UnmanagedType.U1)]
 		public override bool Equals(object obj)

@@ -137,7 +137,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.SystemIntegrityMonitor.R
 
         private bool IsKeyNameValid()
         {
-            return KeyNameError == RegistryKeyValidationError.None;
+            return KeyNameError == RegistryKeyValidationError.Ok;
         }
 
         private bool IsKeyNameEmpty => string.IsNullOrEmpty(KeyName);
