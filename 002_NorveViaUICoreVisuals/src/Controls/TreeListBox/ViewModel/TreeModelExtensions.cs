@@ -1,0 +1,37 @@
+using System.Collections;
+using System.Collections.Generic;
+
+namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
+
+public static class TreeModelExtensions
+{
+    /// <summary>
+    /// The nodes of the model, depth first, each before its children: from the model's roots.
+    /// </summary>
+    public static IEnumerable<T> ToEnumerableAtDepthFirst<T>(this ITreeModel treeModel) =>
+        DepthFirst<T>(treeModel, treeModel.Roots);
+
+    /// <summary>
+    /// The given node first, then its descendants depth first.
+    /// </summary>
+    public static IEnumerable<T> ToEnumerableAtDepthFirst<T>(this ITreeModel treeModel, T root)
+    {
+        yield return root;
+        foreach (var node in DepthFirst<T>(treeModel, treeModel.GetChildren(root)))
+        {
+            yield return node;
+        }
+    }
+
+    private static IEnumerable<T> DepthFirst<T>(ITreeModel treeModel, IEnumerable nodes)
+    {
+        foreach (var node in nodes)
+        {
+            yield return (T)node;
+            foreach (var child in DepthFirst<T>(treeModel, treeModel.GetChildren(node)))
+            {
+                yield return child;
+            }
+        }
+    }
+}
