@@ -7,7 +7,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// Lets go of the native subscription: the cleanup functor belongs to the native product (a host that
         /// can't be had here), so the sink drops its pointer to it and is no longer tied to the native source.
         /// </summary>
-        protected unsafe void ReleaseNativeResources()
+        private unsafe void ReleaseNativeResources()
         {
             m_cleanupFunction = null;
         }
