@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Windows;
 using NorveVia.Platform.BL.Contracts.WebLogic;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
+using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 using TrafficMonitorSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings.Settings;
 using NorveVia.Platform.UI.Shell.ApplicationControl;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
@@ -209,5 +211,16 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         object TryFindVisibleView(string viewType);
 
         void ShowRaVpnSettings();
+
+        /// <summary>
+        /// Opens the window that asks to accept the product agreements; the task yields true when
+        /// they were accepted.
+        /// </summary>
+        Task<bool> ShowAcceptAgreementsWindow();
+
+        /// <summary>
+        /// Opens a news item; autoOpen defaults to false.
+        /// </summary>
+        void ShowNewsItem(GenericNewsItem news, PurchaseScenario scenario, bool autoOpen = false);
     }
 }

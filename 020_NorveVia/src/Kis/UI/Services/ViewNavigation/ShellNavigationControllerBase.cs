@@ -435,6 +435,17 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 				});
 		}
 
+		/// <summary>
+		/// Opens the agreements acceptance window once finalization is done; the task yields true
+		/// when the agreements were accepted, false when the navigation could not run.
+		/// </summary>
+		public Task<bool> ShowAcceptAgreementsWindow()
+		{
+			Task<bool> acceptance = null;
+			return NavigateAfterFinalizationStage(n => acceptance = n.ShowAcceptAgreementsWindow())
+				.ContinueWith(_ => acceptance ?? Task.FromResult(false)).Unwrap();
+		}
+
 		public Task ShowDashboard()
 		{
 			return NavigateAfterLoadModulesStage(n => n.ShowDashboard());
