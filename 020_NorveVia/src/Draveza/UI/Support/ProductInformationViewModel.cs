@@ -134,8 +134,8 @@ namespace NorveVia.Kis.UI.Support
         /// True when either update state is set. A critical update sets this flag as well.
         /// </summary>
         public bool HasPatchUpdatesNotifications =>
-             this._productStatesProvider.IsProductStateSet(ProductState.ShouldBeUpdated)
-             || this._productStatesProvider.IsProductStateSet(ProductState.ShouldBeUpdatedCritical);
+             this._productStatesProvider.IsProductStateSet(ProductState.UpdateNeedConfirmation)
+             || this._productStatesProvider.IsProductStateSet(ProductState.CriticalUpdateNeedConfirmation);
 
         /// <summary>
         /// The first check is redundant with the critical check, since that state alone makes
@@ -143,7 +143,7 @@ namespace NorveVia.Kis.UI.Support
         /// </summary>
         public bool IsCriticalUpdateNeedConfirmation =>
             this.HasPatchUpdatesNotifications
-            && this._productStatesProvider.IsProductStateSet(ProductState.ShouldBeUpdatedCritical);
+            && this._productStatesProvider.IsProductStateSet(ProductState.CriticalUpdateNeedConfirmation);
 
         /// <summary>
         /// Subscriptions here must stay paired with the removals in Deactivate, or the view model
@@ -178,7 +178,7 @@ namespace NorveVia.Kis.UI.Support
             // On failure the previously shown values stay as they were and only a trace line is
             // written.
             var result = this._productInformation.Get(ref information);
-            if (result == NorveVia.Platform.NativeInterop.Eka.ResultCode.EKA_SUCCEEDED)
+            if (result == NorveVia.Platform.NativeInterop.Eka.ResultCode.SUCCEEDED)
             {
                 this.SetProductInformation(information);
             }

@@ -52,6 +52,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         NaviPro,
         NaviOnly,
 
+        // Named by the support page and the notification settings (client or server install); not pinned by the code: the next free values.
+        Client,
+        Server,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 

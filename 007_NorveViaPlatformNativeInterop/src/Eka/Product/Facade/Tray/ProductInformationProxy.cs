@@ -6,7 +6,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
 	/// <summary>
 	/// Wraps a native object and service locator for product information.
 	/// </summary>
-	internal class ProductInformationProxy : BaseProxy, IProductInformation
+	internal partial class ProductInformationProxy : BaseProxy, IProductInformation
 	{
 		internal unsafe ProductInformationProxy(IObject* @object, IServiceLocator* serviceLocator)
 			: base(@object, serviceLocator)

@@ -375,7 +375,7 @@ namespace NorveVia.Kis.UI.MainWindow.ViewModel
         /// <summary>
         /// The timeout for the <see cref="SettingsSavedRequest"/> request.
         /// </summary>
-        private readonly TimeId _timeId = TimeId.OnSettingsSavedTimeout;
+        private readonly TimeId _timeId = TimeId.SettingsSavedNotificationTimeout;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="MainWindowContainerViewModel"/> class.
@@ -676,9 +676,9 @@ namespace NorveVia.Kis.UI.MainWindow.ViewModel
 
         private void OnSettingsSaved(SettingsSavedNotificationTarget target)
         {
-            // Only user settings trigger the notice; saves for any other target return without
+            // Only saves aimed at the main window trigger the notice; saves for any other target return without
             // raising it.
-            if (target != SettingsSavedNotificationTarget.UserSettings)
+            if (target != SettingsSavedNotificationTarget.MainWindow)
             {
                 return;
             }
