@@ -33,7 +33,30 @@ namespace NorveVia.Kis.UI.MainWindow.Services
         /// <summary>
 		/// Both header and side menu of the main window should be visible and the main menu item is Settings.
 		/// </summary>
-		SettingsFooter = 7
+		SettingsFooter = 7,
+
+		// Named by the activation wizard, tile, dialog and protection settings pages; not pinned by the
+		// code: each takes the next free bit, with the header and footer bits its page shows.
+
+		/// <summary>
+		/// An activation flow: neither header nor footer is visible.
+		/// </summary>
+		ActivationFlow = 8,
+
+		/// <summary>
+		/// A dialog page: neither header nor footer is visible.
+		/// </summary>
+		Dialog = 16,
+
+		/// <summary>
+		/// Both header and side menu are visible and the main menu item is Protection.
+		/// </summary>
+		Protection = VisibleBoth | 32,
+
+		/// <summary>
+		/// Both header and side menu are visible around an active tile page.
+		/// </summary>
+		ActiveTile = VisibleBoth | 64
 	}
 
 	/// <summary>
