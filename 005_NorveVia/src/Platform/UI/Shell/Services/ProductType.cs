@@ -60,6 +60,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // Named by the active-licence provider; not pinned by the code: the next free values.
         App,
         BasicSaas,
+        // Named by the support page and the notification settings (client or server install); not pinned by the code: the next free values.
+        Client,
+        Server,
 
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
