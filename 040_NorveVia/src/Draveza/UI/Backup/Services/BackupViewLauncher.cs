@@ -151,6 +151,10 @@ namespace NorveVia.Kis.UI.Backup.Services
         public void ShowConnectExistingBackupCopy()
             => _windowLauncher.Value.ShowWindow<ConnectExistingBackupCopyDialog>();
 
+        /// <summary>The storage list's and the wizard's name for the connect-existing-copy dialog.</summary>
+        public void ShowConnectStorageDialog()
+            => ShowConnectExistingBackupCopy();
+
         public void ShowSelectStorage(BackupTaskWizardData wizardData)
         {
             var parameters = new Dictionary<string, object>

@@ -176,7 +176,7 @@ public abstract class BaseConnectExistingStorageViewModel : BaseViewModel, IActi
     [ExcludeFromCodeCoverage] //thin view level wrapper
     private void SendStatistic()
     {
-        var cmd = new CommandInfo(command: AddStorageCommand, commandName: nameof(AddStorageCommand), viewModel: this, commandParameter: null, addAsSource: false);
+        var cmd = new CommandInfo(command: AddStorageCommand, commandName: nameof(AddStorageCommand), viewModel: this, commandSourceObject: null);
         var uiEvent = _uiEventFactory.CreateClickEvent(cmd);
         _uiEventSender.Send(uiEvent);
     }

@@ -58,7 +58,7 @@ namespace NorveVia.Kis.UI.Backup.Services.Tasks.Restore
 			{
 				Directory.CreateDirectory(tempDir);
 				var result = restoreTask.RestoreFile(filePath, tempDir, snapshot);
-				if (result != BackupError.Success)
+				if (result != BackupError.Ok)
 				{
 					_tracer.TraceError($"Can't restore file {filePath} for preview - {result}");
 					return;
