@@ -636,5 +636,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // The cancellation the settings aggregate and container check under these names.
         E_CANCELED = eOperationCanceled,
         E_CANCEL = eOperationCanceled,
+        // A backup task's submodule stopped by the user, with warnings: the run is unfinished, not failed (appended; no
+        // value is given anywhere, so the next free success value after sWrongUnreleasedFeatureState).
+        SubmoduleTaskStoppedByUserWithWarnings = 7,
     }
 }

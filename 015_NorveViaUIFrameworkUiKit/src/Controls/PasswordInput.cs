@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Automation.Peers;
 using System.Windows.Controls;
+using System.Windows.Media;
 using NorveVia.UI.Framework.UiKit.Controls.Automation;
 
 namespace NorveVia.UI.Framework.UiKit.Controls;
@@ -23,6 +24,13 @@ public class PasswordInput : Control
 
     public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register(
         nameof(Caption), typeof(string), typeof(PasswordInput), new PropertyMetadata(null));
+
+    /// <summary>
+    /// Set to true to move the keyboard focus into the field's password box; the flag drops back to
+    /// false once the focus has moved, so the next set asks again.
+    /// </summary>
+    public static readonly DependencyProperty SetFocusFlagProperty = DependencyProperty.Register(
+        nameof(SetFocusFlag), typeof(bool), typeof(PasswordInput), new PropertyMetadata(false, OnSetFocusFlagChanged));
 
     static PasswordInput()
     {
@@ -51,6 +59,40 @@ public class PasswordInput : Control
     {
         get => (string)GetValue(CaptionProperty);
         set => SetValue(CaptionProperty, value);
+    }
+
+    public bool SetFocusFlag
+    {
+        get => (bool)GetValue(SetFocusFlagProperty);
+        set => SetValue(SetFocusFlagProperty, value);
+    }
+
+    private static void OnSetFocusFlagChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+    {
+        if (e.NewValue is not true)
+        {
+            return;
+        }
+
+        var input = (PasswordInput)d;
+        var target = (UIElement)FindPasswordBox(input) ?? input;
+        target.Focus();
+        input.SetCurrentValue(SetFocusFlagProperty, false);
+    }
+
+    private static PasswordBox FindPasswordBox(DependencyObject parent)
+    {
+        for (var i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
+        {
+            var child = VisualTreeHelper.GetChild(parent, i);
+            var found = child as PasswordBox ?? FindPasswordBox(child);
+            if (found != null)
+            {
+                return found;
+            }
+        }
+
+        return null;
     }
 
     protected override AutomationPeer OnCreateAutomationPeer() => new PasswordInputAutomationPeer(this);

@@ -52,5 +52,18 @@ namespace NorveVia.UI.Framework.Threading.Executing
             var result = await task.ConfigureAwait(false);
             return await Executers.InUiAsync(() => continuation(result), priority).ConfigureAwait(false);
         }
+
+        /// <inheritdoc cref="ContinueOnUi{T}(Task{T}, Action{T}, DispatcherPriority, bool)"/>
+        public static async Task ContinueOnUi(this Task task, Action continuation, DispatcherPriority priority, bool observeFault)
+        {
+            try
+            {
+                await task.ContinueOnUi(continuation, priority).ConfigureAwait(false);
+            }
+            catch (Exception e) when (observeFault)
+            {
+                Log.ComponentTracer.Get(nameof(TaskExtensions)).TraceError($"The continuation on the UI thread failed: {e}");
+            }
+        }
     }
 }

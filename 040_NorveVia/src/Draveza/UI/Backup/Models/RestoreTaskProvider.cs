@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using NorveVia.Kis.UI.Backup.Models.Tasks;
+using NorveVia.Kis.UI.Backup.Services.Tasks;
 using NorveVia.Kis.UI.Backup.ViewModel.Restore;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop;

@@ -228,10 +228,10 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
             {
                 var tasksToAdd = backupTasks
                                 .OfType<BackupTask>()
-                                .Except(BackupTasksOfStorage, TaskComparer.Instance).ToArray();
+                                .Except<BackupTask>(BackupTasksOfStorage, TaskComparer.Instance).ToArray();
                 var tasksToRemove = BackupTasksOfStorage
                                    .OfType<BackupTask>()
-                                   .Except(backupTasks, TaskComparer.Instance).ToArray();
+                                   .Except<BackupTask>(backupTasks, TaskComparer.Instance).ToArray();
                 // Tasks are matched by TaskComparer, not by reference, so a provider that hands
                 // out new instances for the same task does not cause churn. Each add subscribes to
                 // ProfileStateChanged and each remove unsubscribes, keeping exactly one handler

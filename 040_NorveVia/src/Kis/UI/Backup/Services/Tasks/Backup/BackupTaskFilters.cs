@@ -1,5 +1,6 @@
 using NorveVia.Kis.UI.Backup.Models.Tasks;
 using NorveVia.Kis.UI.Backup.Models.Tasks.Interfaces;
+using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.UI.Core.Services;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
@@ -40,7 +41,7 @@ public sealed class BackupTaskFilters
     /// user with warnings, even if it is not flagged stopped or paused.
     /// </summary>
     public IReadOnlyCollection<BackupTask> NotCompletedTasks() => AvailableTasks()
-        .Where(task => task.IsStopped || task.IsPaused || (!task.IsRunning && task.LastRunTaskResult == Models.TaskResult.SubmoduleTaskStoppedByUserWithWarnings))
+        .Where(task => task.IsStopped || task.IsPaused || (!task.IsRunning && task.LastRunTaskResult == ResultCode.SubmoduleTaskStoppedByUserWithWarnings))
         .ToList();
 
     public IReadOnlyCollection<BackupTask> AvailableTasksOfStorage(string storageId) => AvailableTasks()
