@@ -1,8 +1,8 @@
 using System.Windows;
 using System.Windows.Automation.Peers;
 using System.Windows.Controls;
-using System.Windows.Media;
 using NorveVia.UI.Framework.UiKit.Controls.Automation;
+using NorveVia.UI.Framework.UiKit.Extensions;
 
 namespace NorveVia.UI.Framework.UiKit.Controls;
 
@@ -75,24 +75,9 @@ public class PasswordInput : Control
         }
 
         var input = (PasswordInput)d;
-        var target = (UIElement)FindPasswordBox(input) ?? input;
+        var target = (UIElement)input.FindVisualChild<PasswordBox>() ?? input;
         target.Focus();
         input.SetCurrentValue(SetFocusFlagProperty, false);
-    }
-
-    private static PasswordBox FindPasswordBox(DependencyObject parent)
-    {
-        for (var i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
-        {
-            var child = VisualTreeHelper.GetChild(parent, i);
-            var found = child as PasswordBox ?? FindPasswordBox(child);
-            if (found != null)
-            {
-                return found;
-            }
-        }
-
-        return null;
     }
 
     protected override AutomationPeer OnCreateAutomationPeer() => new PasswordInputAutomationPeer(this);

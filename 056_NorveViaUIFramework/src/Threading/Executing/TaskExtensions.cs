@@ -28,23 +28,8 @@ namespace NorveVia.UI.Framework.Threading.Executing
         /// <paramref name="observeFault"/> set, a fault of the task or of the continuation is traced and
         /// the returned task completes, for callers that do not wait for it.
         /// </summary>
-        public static async Task ContinueOnUi<T>(this Task<T> task, Action<T> continuation, DispatcherPriority priority, bool observeFault)
-        {
-            if (!observeFault)
-            {
-                await task.ContinueOnUi(continuation, priority).ConfigureAwait(false);
-                return;
-            }
-
-            try
-            {
-                await task.ContinueOnUi(continuation, priority).ConfigureAwait(false);
-            }
-            catch (Exception e)
-            {
-                Log.ComponentTracer.Get(nameof(TaskExtensions)).TraceError($"The continuation on the UI thread failed: {e}");
-            }
-        }
+        public static Task ContinueOnUi<T>(this Task<T> task, Action<T> continuation, DispatcherPriority priority, bool observeFault) =>
+            TraceFaultIf(task.ContinueOnUi(continuation, priority), observeFault);
 
         /// <inheritdoc cref="ContinueOnUi(Task, Action)"/>
         public static async Task<TResult> ContinueOnUi<T, TResult>(this Task<T> task, Func<T, TResult> continuation, DispatcherPriority priority = DispatcherPriority.Normal)
@@ -54,11 +39,14 @@ namespace NorveVia.UI.Framework.Threading.Executing
         }
 
         /// <inheritdoc cref="ContinueOnUi{T}(Task{T}, Action{T}, DispatcherPriority, bool)"/>
-        public static async Task ContinueOnUi(this Task task, Action continuation, DispatcherPriority priority, bool observeFault)
+        public static Task ContinueOnUi(this Task task, Action continuation, DispatcherPriority priority, bool observeFault) =>
+            TraceFaultIf(task.ContinueOnUi(continuation, priority), observeFault);
+
+        private static async Task TraceFaultIf(Task continued, bool observeFault)
         {
             try
             {
-                await task.ContinueOnUi(continuation, priority).ConfigureAwait(false);
+                await continued.ConfigureAwait(false);
             }
             catch (Exception e) when (observeFault)
             {
