@@ -28,6 +28,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.
 				global::System.GC.KeepAlive(this);
 				return result;
 			}
+			set {
+				global::Module1.WriteNativeChars((global::NativeLayouts.types.NativeCharBuffer*)GetNativeValue(), value);
+				global::System.GC.KeepAlive(this);
+			}
 		}
 
 		[return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]

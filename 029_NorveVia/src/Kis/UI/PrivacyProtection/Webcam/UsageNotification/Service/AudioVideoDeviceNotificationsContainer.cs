@@ -35,7 +35,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.Service
 		/// Matches on process id and device type only, so a window for any device name of that type
 		/// counts.
 		/// </summary>
-		public bool Contains(ulong uniqueProcessId, Settings.AudioVideoDevice deviceType) =>
+		public bool Contains(ulong uniqueProcessId, NorveVia.Platform.UI.Shell.Services.Settings.Settings.AudioVideoDevice deviceType) =>
 			_windows.Keys.Any(k => k.UniqueProcessId == uniqueProcessId && k.DeviceType == deviceType);
 
 		private readonly Dictionary<AudioVideoDeviceSessionKey, Window> _windows = new Dictionary<AudioVideoDeviceSessionKey, Window>(AudioVideoDeviceSessionKeyComparer.Instance);
@@ -63,7 +63,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.Service
 		public string DeviceName { get; }
 		public string Path { get; }
 		public string Name { get; }
-		public Settings.AudioVideoDevice DeviceType { get; }
+		public NorveVia.Platform.UI.Shell.Services.Settings.Settings.AudioVideoDevice DeviceType { get; }
 
 		public override string ToString() => $"DeviceType: {DeviceType}, DeviceName: {DeviceName}, UniqueProcessId: {UniqueProcessId}";
 	}

@@ -56,7 +56,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.ViewModel
 		/// webcam-only one keeps the base value.
 		/// </summary>
 		public override bool IsNeedShowCloseWidget => true;
-		public override Settings.AudioVideoDevice Device => Settings.AudioVideoDevice.WebcamAndMicrophone;
+		public override NorveVia.Platform.UI.Shell.Services.Settings.Settings.AudioVideoDevice Device => NorveVia.Platform.UI.Shell.Services.Settings.Settings.AudioVideoDevice.WebcamAndMicrophone;
 
 		/// <summary>
 		/// Bans the application for the combined device, not for the webcam alone. The manager's

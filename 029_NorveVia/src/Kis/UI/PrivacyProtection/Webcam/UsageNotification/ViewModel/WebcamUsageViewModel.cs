@@ -44,7 +44,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.ViewModel
 				productType)
 		{ }
 
-		public override Settings.AudioVideoDevice Device => Settings.AudioVideoDevice.Webcam;
+		public override NorveVia.Platform.UI.Shell.Services.Settings.Settings.AudioVideoDevice Device => NorveVia.Platform.UI.Shell.Services.Settings.Settings.AudioVideoDevice.Webcam;
 
 		/// <summary>
 		/// Bans only webcam access for the application. The combined-device ban is a separate

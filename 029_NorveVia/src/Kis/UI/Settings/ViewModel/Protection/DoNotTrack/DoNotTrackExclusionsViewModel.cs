@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.DoNotTrack
     /// Edits the anti-tracking exclusion list. Add, replace and delete only stage changes through
     /// Configure, and they are applied together by Commit when the user confirms.
     /// </summary>
-    public sealed class DoNotTrackExclusionsViewModel : ItemListViewModelBase<DoNotTrackExclusionItem, UrlMatchingRule>,
+    public sealed class DoNotTrackExclusionsViewModel : ItemsList.ItemListViewModelBase<DoNotTrackExclusionItem, UrlMatchingRule>,
         ICommitableViewModel
     {
         #region Fields

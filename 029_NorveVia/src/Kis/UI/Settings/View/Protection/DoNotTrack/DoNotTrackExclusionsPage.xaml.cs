@@ -1,0 +1,15 @@
+using System.Windows.Markup;
+using NorveVia.Kis.UI.Settings.UserControls;
+
+namespace NorveVia.Kis.UI.Settings.View.Protection.DoNotTrack;
+
+public partial class DoNotTrackExclusionsPage : ConfirmationSettingsControl, IComponentConnector
+{
+	/// <summary>
+	/// Loads the markup of the anti-tracking exclusions page. No other code-behind logic.
+	/// </summary>
+	public DoNotTrackExclusionsPage()
+	{
+		InitializeComponent();
+	}
+}
