@@ -17,5 +17,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 
 		// Returns decrypted preinstalled activation code or empty string if code not available
 		string GetDecryptedPreinstalledCode();
+
+        // The same code through an out parameter (the form 054's generation declares); valid only when the result is ResultCode.Ok
+        ResultCode GetDecryptedPreinstalledCode(out string code);
     }
 }

@@ -25,45 +25,12 @@ public interface IVpnProviderFreeModeRevocationDetector : NorveVia.UI.Framework.
 	ResultCode IsDetected(out VpnProviderFreeModeRevocationInfo info);
 }
 
-[Interface(Id = 216095088)]
-public interface IVpnProviderFreeModeRevocationScenarioEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnRevocationStarted(VpnProviderFreeModeRevocationInfo info);
-
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnRevocationCompleted();
-}
-
-[Interface(Id = 2882202736)]
-public interface IVpnProviderFreeModeRevocationEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnVpnProviderFreeModeRevocationDetected(VpnProviderFreeModeRevocationInfo info);
-}
-
 [Interface(Id = 1000253582)]
 public interface IVpnProviderForcedSwitchEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	bool OnVpnProviderSwitchDetected(VpnProviderForcedSwitchInfo info);
 }
-
-[Interface(Id = 274555795)]
-public interface IVpnProviderForcedSwitchScenarioEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnSwitchStarted(VpnProviderForcedSwitchInfo info);
-
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnSwitchInfoUpdated(VpnProviderForcedSwitchInfo info);
-
-	/// <summary>
-	/// Carries no info; use the payload from the latest OnSwitchStarted or OnSwitchInfoUpdated.
-	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnSwitchCompleted();
-};
 
 } //namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 

@@ -1,6 +1,7 @@
 // The Ksde event subscriptions that the interop's factory creates (Module1.6.cs: LicenseEventsSubscription
 // for id 2286083168, VpnStatementProviderEventsSubscription for id 42976521,
-// VpnProviderModeEventsSubscription for id 2642100168) and 055 takes from the container,
+// VpnProviderModeEventsSubscription for id 2642100168, VpnProviderForcedSwitchScenarioEventsSubscription for
+// id 2309640311) and 055 takes from the container,
 // with the cleanup that their sinks' files (LicenseEvents.cs, VpnStatementProviderEvents.cs) call and do not
 // declare, in the way of UcpAccountInfoChangedEventSubscription.kis.cs.
 // Stand-in for the native side: attaching a subscription to its source is the native product's (a host that
@@ -38,6 +39,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
     public sealed partial class VpnProviderModeEventsSubscription : VpnProviderModeEvents
     {
         unsafe internal VpnProviderModeEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2309640311u)]
+    public sealed partial class VpnProviderForcedSwitchScenarioEventsSubscription : VpnProviderForcedSwitchScenarioEvents
+    {
+        unsafe internal VpnProviderForcedSwitchScenarioEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
         {
         }
     }

@@ -1,5 +1,5 @@
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Core;
+using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Eka.NativeStructs;
 using System;
 using System.Collections.Generic;

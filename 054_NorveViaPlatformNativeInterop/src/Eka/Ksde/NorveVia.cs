@@ -9,6 +9,7 @@ using System.Windows;
 using NorveVia.Platform.NativeInterop.Internal;
 using NorveVia.Platform.NativeInterop.Internal.Callbacks;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
+using NorveVia.Platform.NativeInterop.Eka.Garratra;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {

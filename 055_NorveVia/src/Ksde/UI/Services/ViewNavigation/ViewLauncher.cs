@@ -45,7 +45,7 @@ using NorveVia.Ksde.UI.MainWindow.ViewModel;
 using NorveVia.Ksde.UI.NetPromoterScore.View;
 using NorveVia.Ksde.UI.NetPromoterScore.ViewModel;
 using NorveVia.Ksde.UI.OemWelcome.View;
-using NorveVia.Ksde.UI.SendTroubles.View;
+using NorveVia.UI.Platform.Views.SendTroubles.View;
 using NorveVia.Ksde.UI.Services;
 using NorveVia.Ksde.UI.Services.Activation;
 using NorveVia.Ksde.UI.Services.Licensing;
