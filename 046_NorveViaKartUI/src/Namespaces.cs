@@ -16,3 +16,5 @@ namespace NorveVia.Kart.UI.Common.Enums { }
 namespace NorveVia.Kart.UI.Shell.ViewModel { }
 namespace NorveVia.Kart.UI.Alerts.ViewModel { }
 namespace NorveVia.Kis.UI.Controls { }
+namespace NorveVia.Kart.UI.ProductSettings.Service { }
+namespace NorveVia.Kis.UI.Common.ComponentsConnector { }

@@ -95,11 +95,11 @@ public sealed class ShowProductWindowStartupAction :
     /// <summary> Обработчик события загруженности продукта. </summary>
     public Task HandleProductIsLoaded()
     {
-        // Only launchers that must run before the product loads cause the main window to be shown
+        // Only launchers that start once the product is loaded cause the main window to be shown
         // here. If none matches, nothing is shown and a completed task is returned.
         var startupScenarioLauncher =
             _startupLaunchers.FirstOrDefault(sl =>
-                sl.StartTime == StartupScenarioStartTime.BeforeLoadingTheProduct && sl.NeedToStart);
+                sl.StartTime == StartupScenarioStartTime.AfterProductIsLoaded && sl.NeedToStart);
 
         if (startupScenarioLauncher != null)
         {

@@ -1,7 +1,8 @@
 namespace NorveVia.Kart.UI.MainWindow.Feedback
 {
     /// <summary>
-    /// None stands for no rating, so OneStar through FiveStars have values 1 to 5.
+    /// None stands for no rating, so OneStar through FiveStars have values 1 to 5. Terrible is the
+    /// highest low rating and Satisfactory the lowest positive one.
     /// </summary>
     public enum FeedbackRating
     {
@@ -11,6 +12,8 @@ namespace NorveVia.Kart.UI.MainWindow.Feedback
         ThreeStars,
         FourStars,
         FiveStars,
+        Terrible = TwoStars,
+        Satisfactory = ThreeStars,
     }
 
     public enum FeedbackType

@@ -16,6 +16,8 @@ namespace NorveVia.Kart.UI.MainWindow.Onboarding
         Notice,
         Promo,
         Premium,
-        Help
+        Help,
+        ProposalToStartTrial,
+        TransitionToNotificationCenter
     }
 }

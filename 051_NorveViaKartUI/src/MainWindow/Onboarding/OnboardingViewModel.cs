@@ -209,11 +209,11 @@ public sealed class OnboardingViewModel : InteractionObject
     }
 
     /// <summary>
-    /// Only ProtectionStopped counts as paused; every other status shows the active-protection
+    /// Only ProtectionPaused counts as paused; every other status shows the active-protection
     /// step.
     /// </summary>
     private static OnboardingClipTarget ToOnboardingClipTarget(AggregatedStatus productStatus) =>
-        productStatus is AggregatedStatus.ProtectionStopped
+        productStatus is AggregatedStatus.ProtectionPaused
             ? OnboardingClipTarget.StatusProtectionPaused
             : OnboardingClipTarget.StatusProtectionActive;
 }

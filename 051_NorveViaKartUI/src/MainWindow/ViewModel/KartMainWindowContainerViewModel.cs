@@ -349,13 +349,13 @@ namespace NorveVia.Kart.UI.MainWindow.ViewModel
 
                     Tracer.TraceInformation("Show WhatsNew window");
 
-                    whatsNewInteractionObject.Handled += OnCompleted;
+                    whatsNewInteractionObject.Decided += OnCompleted;
                     ShowTfuWizardRequest.Raise(whatsNewInteractionObject);
 
                     void OnCompleted()
                     {
                         Tracer.TraceInformation("WhatsNew window closed");
-                        whatsNewInteractionObject.Handled -= OnCompleted;
+                        whatsNewInteractionObject.Decided -= OnCompleted;
                         // SetResult is called at most once, because the handler unsubscribes
                         // before completing.
                         taskCompletionSource.SetResult();

@@ -102,6 +102,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         void ShowNetworkMonitor(PurchaseScenario scenario);
         void ShowDashboard();
         void ShowDashboard(ShowViewMode showViewMode);
+        void ShowDashboard(Action actionAfterNavigate);
         void ShowDeviceGuardWarning();
         void ShowBetaFeedbackWindow();
         void ShowUpdaterSettings();
