@@ -17,6 +17,7 @@ namespace NorveVia.Kis.UI.StartActions
     using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
     using NorveVia.Platform.UI.Shell.Services.ViewNavigation;
     using NorveVia.UI.Core.Threading;
+    using NorveVia.UI.Framework.Eka.Utility;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.Log;
     using NorveVia.UI.Framework.Threading;

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.Kis.UI.Agreements.Tfu.Common.Services;
 using NorveVia.Kis.UI.Bootstrapping;
@@ -37,7 +38,7 @@ namespace NorveVia.Kis.UI.StartActions
                 var startupType = showStartupWindowStage.CurrentStartupType;
 
                 var isFirstWindowShown = initModeFirstWindowInfo.Value.IsFirstWindowShown();
-                var isStartAfterTfu = silentUpdateService.Value.GetTfuWizardMode() != TfuWizardMode.Undefined;
+                var isStartAfterTfu = silentUpdateService.Value.GetTfuWizardMode() != TfuWizardMode.None;
                 var needToShowMainWindowAfterTfu = silentUpdateService.Value.ShouldAutoShowMainWindow();
                 Trace.TraceInformation($"{nameof(isStartAfterTfu)}: {isStartAfterTfu}, " +
                     $"{nameof(needToShowMainWindowAfterTfu)}: {needToShowMainWindowAfterTfu}");

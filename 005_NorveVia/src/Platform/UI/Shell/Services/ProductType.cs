@@ -63,6 +63,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // Named by the support page and the notification settings (client or server install); not pinned by the code: the next free values.
         Client,
         Server,
+        // Named by the Kis main window container (the account link); not pinned by the code: the next free values.
+        BrinenoKis,
+        BrinenoKisa,
+        KspcEsmp,
 
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,

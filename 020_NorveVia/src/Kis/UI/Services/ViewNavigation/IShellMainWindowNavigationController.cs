@@ -30,6 +30,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         Task ShowUpdater(PurchaseScenario scenario);
         Task ShowAccountPage(PurchaseScenario scenario);
         Task ShowSupport();
+        Task ShowLicenseAdditionalInfo();
         Task ShowBetaFeedbackWindow();
         Task ShowSettings(SettingsTabId settingsTab);
         Task ShowDeviceProtectionSettingsCatalogPage();

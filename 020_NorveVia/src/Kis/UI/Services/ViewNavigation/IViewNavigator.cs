@@ -103,6 +103,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         void ShowDashboard();
         void ShowDashboard(ShowViewMode showViewMode);
         void ShowDashboard(Action actionAfterNavigate);
+        void ShowLicenseAdditionalInfo();
         void ShowDeviceGuardWarning();
         void ShowBetaFeedbackWindow();
         void ShowUpdaterSettings();

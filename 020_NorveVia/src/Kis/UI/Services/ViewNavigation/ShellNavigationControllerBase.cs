@@ -243,6 +243,11 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 			return NavigateAfterFinalizationStage(n => n.ShowAccountPage(scenario));
 		}
 
+		public Task ShowLicenseAdditionalInfo()
+		{
+			return NavigateAfterFinalizationStage(n => n.ShowLicenseAdditionalInfo());
+		}
+
 		public Task ShowAbout()
 		{
 			return NavigateAfterFinalizationStage(n => n.ShowAbout());

@@ -27,7 +27,7 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Chat.Services
             // StartTime is fixed once here, and doing so creates the service at construction. If
             // the main window opens automatically, the scenario runs before startup completes;
             // otherwise it runs after.
-            StartTime = tfuService.Value.ShouldAutoShowMainWindow() ? StartupScenarioStartTime.PreStarted : StartupScenarioStartTime.PostStarted;
+            StartTime = tfuService.Value.ShouldAutoShowMainWindow() ? StartupScenarioStartTime.AfterProductIsLoaded : StartupScenarioStartTime.AfterMainWindowIsShown;
             _trace.TraceInformation($".ctor {GetType().Name}, StartTime={StartTime}");
         }
 

@@ -35,7 +35,7 @@ public sealed class TfuWizardStartupScenarioLauncher : BaseStartupScenarioLaunch
     _notificationsLauncher = new Lazy<INotificationsInMainWindowLauncher>(notificationsLauncher);
     // StartTime is fixed at construction, and reading it forces the lazy update service to resolve
     // here.
-    StartTime = tfuService.Value.ShouldAutoShowMainWindow() ? StartupScenarioStartTime.BeforeMainWindow : StartupScenarioStartTime.AfterMainWindow;
+    StartTime = tfuService.Value.ShouldAutoShowMainWindow() ? StartupScenarioStartTime.AfterProductIsLoaded : StartupScenarioStartTime.AfterMainWindowIsShown;
     _trace.TraceInformation($".ctor {GetType().Name}, StartTime={StartTime}");
   }
 
@@ -44,7 +44,7 @@ public sealed class TfuWizardStartupScenarioLauncher : BaseStartupScenarioLaunch
   /// <summary>
   /// Runs only in NotificationWindow mode. Other wizard modes are not started by this launcher.
   /// </summary>
-  public override bool NeedToStart => _tfuService.Value.GetTfuWizardMode() == TfuWizardMode.NotificationWindow;
+  public override bool NeedToStart => _tfuService.Value.GetTfuWizardMode() == TfuWizardMode.Popup;
 
   protected override Task StartScenarioImpl()
   {
