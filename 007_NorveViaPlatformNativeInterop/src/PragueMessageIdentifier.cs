@@ -139,5 +139,13 @@ public enum PragueMessageIdentifier : uint
 	/// <summary>
 	/// No value is given anywhere: the next free value.
 	/// </summary>
-	APPEV_ACTION_REQUIRED_REBOOT = 0xF949E744u
+	APPEV_ACTION_REQUIRED_REBOOT = 0xF949E744u,
+	/// <summary>
+	/// The product events' messages that no value is given for anywhere: the next free values.
+	/// </summary>
+	ScanObjects = 0xF949E745u,
+	UpdaterTimeZoneChangedToUpdateNow = 0xF949E746u,
+	AskOnUninstallRebootSkipDecision = 0xF949E747u,
+	Windows8EndOfLife = 0xF949E748u,
+	KartSilentInstallationFailedAlert = 0xF949E749u
 }

@@ -48,17 +48,17 @@ namespace NorveVia.Kis.UI.Services
       /// </summary>
       public void SetShowMainWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_MAIN_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowMainWindow, handler);
       }
 
       public void SetShowNewsWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_NEWS_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowNews, handler);
       }
 
       public void SetShowSettingsWindowHandler(Decider<BasePragueStructs.AskGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_SETTINGS_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowSettings, handler);
       }
 
       /// <summary>
@@ -67,89 +67,89 @@ namespace NorveVia.Kis.UI.Services
       /// </summary>
       public void SetShowSettingsWindowHandler(Decider<BasePragueStructs.ProfileAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_SETTINGS_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowSettings, handler);
       }
 
       public void SetShowReportsWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_REPORTS_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowReports, handler);
       }
 
       public void SetShowDetailedReportsWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_DETAILED_REPORTS_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowDetailedReports, handler);
       }
 
       public void SetShowParentalControlWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_PARENTAL_CONTROL_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowParentalControl, handler);
       }
 
       public void SetShowUpdaterWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_UPDATER_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowUpdater, handler);
       }
 
       public void SetShowLicenseManagerWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_LICENSE_MANAGER_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowLicenseManager, handler);
       }
 
       public void SetShowSaasTierComparisionWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_SAAS_TIER_COMPARISON_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowSaasTierComparision, handler);
       }
 
       public void SetStartUpdateHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_UPDATE_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.StartUpdate, handler);
       }
 
       public void SetShowNetworkMonitorWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_NETWORK_MONITOR_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowNetworkMonitor, handler);
       }
 
       public void SetShowApplicationManagerWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_APPLICATION_MANAGER_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowApplicationManager, handler);
       }
 
       public void SetShowCloudProtectionWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_CLOUD_PROTECTION_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowCloudProtection, handler);
       }
 
       public void SetShowProblemListWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_PROBLEM_LIST_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowProblemList, handler);
       }
 
       public void SetShowFileAdvisorHandler(Action<BasePragueStructs.BrowseFile> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_IADVISER_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowFileAdvisor, handler);
       }
 
       public void SetShowOemWelcomePageHandler(Decider<BasePragueStructs.AskGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_WELCOME_PAGE_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowOemWelcomePage, handler);
       }
 
       public void SetScanObjectsRequestedHandler(Action<BasePragueStructs.ProfileAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SCAN_OBJECTS_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ScanObjects, handler);
       }
 
       public void SetAskAddToWebsitesExclusionsHandler(Decider<BasePragueStructs.UrlFltAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ADD_TO_WEBSITE_LIST_MESSAGE_ID,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskAddToWebsitesExclusions,
             handler);
       }
 
       public void SetUpdateAlertHandler(Decider<BasePragueStructs.AskGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_UPDATE_ALERT_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertRequestUpdate, handler);
       }
 
       /// <summary>
@@ -158,12 +158,12 @@ namespace NorveVia.Kis.UI.Services
       /// </summary>
       public void SetCancelableSwitchedKsnAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_REPLIED_SWITCHED_KSN_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskSwitchedKsnAlert, handler);
       }
 
       public void SetSwitchedKsnAlertHandler(Decider<BasePragueStructs.AskSwitchedKSNSegment> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_REPLIED_SWITCHED_KSN_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskSwitchedKsnAlert, handler);
       }
 
       public void SetTimeZoneChangedAlertHandler(Decider<BasePragueStructs.TimeZoneChangeAction> handler)
@@ -173,32 +173,32 @@ namespace NorveVia.Kis.UI.Services
 
       public void SetUpdateInPaidInternetAlertHandler(Decider<BasePragueStructs.AskGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_UPDATE_IN_PAID_INTERNET_ALERT_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertRequestUpdateInPaidInternet, handler);
       }
 
       public void SetShowPauseProtectionWindowHandler(Action handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SHOW_PAUSE_PROTECTION_WINDOW_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PauseResumeProtection, handler);
       }
 
       public void SetRegistrationAlertActionHandler(Decider<BasePragueStructs.AskGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_REGISTRATION_ALERT_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertRequestRegistration, handler);
       }
 
       public void SetAskExportReportsHandler(Action<BasePragueStructs.AskExportReports> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_EXPORT_REPORTS_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskExportReports, handler);
       }
 
       public void SetUcpRegistrationAlertActionHandler(Decider<BasePragueStructs.AskGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_UCP_USER_REGISTRATION_ALERT_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertRequestUcpRegistration, handler);
       }
 
       public void SetDisinfectActionHandler(Decider<BasePragueStructs.AskObjectAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_DISINFECT_ALERT_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertRequestDisinfect, handler);
       }
 
       /// <summary>
@@ -208,22 +208,21 @@ namespace NorveVia.Kis.UI.Services
       /// </summary>
       public void SetActiveDetectActionHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_ACTIVE_DETECT_1),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_DISINFECT_ALERT_MESSAGE_ID,
+         SetDecider(new MessageFilter(null, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertRequestActiveDetect),
             handler);
       }
 
       public void SetTrafficMonitorActionHandler(Decider<BasePragueStructs.SslCertificateAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_EDITING_NEW_CERTIFICATE_MESSAGE_ID,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.InstallCertificate,
             handler);
       }
 
       public void SetHipsActionHandler(Decider<BasePragueStructs.HipsAskObjectAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_HIPS_USER_ALERT_MESSAGE_ID,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertRequestHips,
             handler);
       }
 
@@ -234,33 +233,31 @@ namespace NorveVia.Kis.UI.Services
       /// </summary>
       public void SetCancelableHipsActionHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_ACTIVE_DETECT_1),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_HIPS_USER_ALERT_MESSAGE_ID,
+         SetDecider(new MessageFilter(null, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertCancelableRequestHips),
             handler);
       }
 
       public void SetCancelableActionHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_ACTIVE_DETECT_1),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_DISINFECT_ALERT_MESSAGE_ID,
+         SetDecider(new MessageFilter(null, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertRequestActiveDetect),
             handler);
       }
 
       public void SetNewNetworkRequestHandler(Decider<BasePragueStructs.AskActionNewZone> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.HipsUINewNetworkDetectionCallbackMessageId,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertRequestNewNetwork,
             handler);
       }
 
       public void SetRenewalActivationCodeHandler(Decider<BasePragueStructs.AskLicenseGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_RENEWAL_PROGRAM_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertActivateCode, handler);
       }
 
       public void SetSuccessLicenseRenewedHandler(Decider<BasePragueStructs.AskLicenseGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SUCCESS_LICENSE_RENEWED_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertLicenseProlongationSucceedCode, handler);
       }
 
       /// <summary>
@@ -269,8 +266,7 @@ namespace NorveVia.Kis.UI.Services
       /// </summary>
       public void SetCancelableSuccessLicenseRenewedHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_ACTIVE_DETECT_1),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SUCCESS_LICENSE_RENEWED_MESSAGE_ID,
+         SetDecider(new MessageFilter(null, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertLicenseProlongationSucceedCode),
             handler);
       }
 
@@ -281,49 +277,43 @@ namespace NorveVia.Kis.UI.Services
       /// </summary>
       public void SetApplicationUsageRestrictedHandler(Decider<BasePragueStructs.AppCloseGuiWarning> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_PARENTAL_CONTROL),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PC_TASK_MESSAGE_ID,
+         SetDecider(new MessageFilter(NorveVia.Platform.NativeInterop.PragueMessageClass.ParentalControl, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ParentalControlGUIEvent),
             handler);
       }
 
       public void SetApplicationSafelyClosingHandler(Decider<BasePragueStructs.AppTerminateGuiMessage> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_PARENTAL_CONTROL),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PC_TASK_MESSAGE_ID, handler);
+         SetDecider(new MessageFilter(NorveVia.Platform.NativeInterop.PragueMessageClass.ParentalControl, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ParentalControlGUIEvent), handler);
       }
 
       public void SetApplicationClosedHandler(Decider<BasePragueStructs.QuitAppCloseGuiWarning> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_PARENTAL_CONTROL),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PC_TASK_MESSAGE_ID, handler);
+         SetDecider(new MessageFilter(NorveVia.Platform.NativeInterop.PragueMessageClass.ParentalControl, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ParentalControlGUIEvent), handler);
       }
 
       public void SetInternetUsageRestrictedHandler(Decider<BasePragueStructs.InternetControlGuiMessage> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_PARENTAL_CONTROL),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PC_TASK_MESSAGE_ID, handler);
+         SetDecider(new MessageFilter(NorveVia.Platform.NativeInterop.PragueMessageClass.ParentalControl, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ParentalControlGUIEvent), handler);
       }
 
       public void SetComputerUsageRestrictedHandler(Decider<BasePragueStructs.ComputerControlGuiMessage> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_PARENTAL_CONTROL),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PC_TASK_MESSAGE_ID, handler);
+         SetDecider(new MessageFilter(NorveVia.Platform.NativeInterop.PragueMessageClass.ParentalControl, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ParentalControlGUIEvent), handler);
       }
 
       public void SetParentalControlReportEventHandler(Action handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_PARENTAL_CONTROL),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PC_TASK_REPORT_MESSAGE_ID, handler);
+         SetDecider(new MessageFilter(NorveVia.Platform.NativeInterop.PragueMessageClass.ParentalControl, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ParentalControlReportEvent), handler);
       }
 
       public void SetAskPurchaseHandler(Decider<BasePragueStructs.AskGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_PURCHASE_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskPurchase, handler);
       }
 
       public void SetUnsecureWiFiPasswordAlertHandler(Decider<BasePragueStructs.PrDenyPasswordTransferAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_UNSECURE_WIFI_PASSWORD_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskWiFiUnsecurePassword,
             handler);
       }
 
@@ -333,14 +323,12 @@ namespace NorveVia.Kis.UI.Services
       /// </summary>
       public void SetResolveRestoreConflictHandler(Decider<BasePragueStructs.AskRestoreAction> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_RESTORE),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_RESTORE_ACTION, handler);
+         SetDecider(new MessageFilter(NorveVia.Platform.NativeInterop.PragueMessageClass.Volatile, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskRestoreAction), handler);
       }
 
       public void SetStoragePasswordRequestHandler(Decider<BasePragueStructs.AskStoragePassword> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_RESTORE),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_STORAGE_PASSWORD, handler);
+         SetDecider(new MessageFilter(NorveVia.Platform.NativeInterop.PragueMessageClass.Volatile, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskStoragePassword), handler);
       }
 
       /// <summary>
@@ -349,31 +337,28 @@ namespace NorveVia.Kis.UI.Services
       /// </summary>
       public void SetOpenBrowserRequestHandler(Decider<BasePragueStructs.AskOpenBrowserAction> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_BACK_UP),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_OPEN_BROWSER, handler);
+         SetDecider(new MessageFilter(NorveVia.Platform.NativeInterop.PragueMessageClass.Volatile, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskOpenBrowserAction), handler);
       }
 
       public void SetOutOfSpaceRequestHandler(Decider<BasePragueStructs.AskOutOfSpaceStorageAction> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_BACK_UP),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_OUT_OF_SPACE_STORAGE, handler);
+         SetDecider(new MessageFilter(NorveVia.Platform.NativeInterop.PragueMessageClass.Volatile, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskOutOfSpaceAction), handler);
       }
 
       public void SetAuthorizeOnlineStorageHandler(Decider<BasePragueStructs.AskAuthorizeOnlineStorageAction> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_BACK_UP),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_AUTHORIZE_ONLINE_STORAGE, handler);
+         SetDecider(new MessageFilter(NorveVia.Platform.NativeInterop.PragueMessageClass.Volatile, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskAuthorizeOnlineStorageAction), handler);
       }
 
       public void SetInstallPasswordManagerAlertHandler(Decider<BasePragueStructs.AskGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_INSTALL_PASSWORD_MANAGER_ALERT_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskInstallPasswordManager, handler);
       }
 
       public void SetAskUserRebootHandler(Decider<BasePragueStructs.AskUserRebootService> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_USER_REBOOT_INSTALL_ACTION, handler);
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskUserRebootService, handler);
       }
 
       /// <summary>
@@ -383,35 +368,35 @@ namespace NorveVia.Kis.UI.Services
       public void SetCancelableAskUserRebootHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_ON_UNINSTALL_REBOOT_SKIP_DECISION, handler);
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskOnUninstallRebootSkipDecision, handler);
       }
 
       public void SetPupwareFoundAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PUP_ALERT_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertPupwareFound, handler);
       }
 
       public void SetPerformanceToolSpeedUpComputerLaunchRequestHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PRO_SPEED_UP_COMPUTER_LAUNCH_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertPerformanceToolSpeedUpComputerLaunchTaskFinished,
             handler);
       }
 
       public void SetPerformanceToolDiskSpaceCleanupRequestHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PRO_DISK_SPACE_CLEANUP_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertPerformanceToolDiskSpaceCleanupTaskFinished,
             handler);
       }
 
       public void SetPerformanceToolSpeedUpComputerRequestHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PRO_SPEED_UP_COMPUTER_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertPerformanceToolSpeedUpComputerTaskFinished,
             handler);
       }
 
       public void SetShowAntibannerSettingsEventHandler(Decider<BasePragueStructs.AskGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ANTIBANNER_SETTINGS_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ShowAntibannerSettings, handler);
       }
 
       /// <summary>
@@ -421,190 +406,190 @@ namespace NorveVia.Kis.UI.Services
       public void SetDoNotTrackFeatureSaasPromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_DONOT_TRACK_FEATURE_PROMO_ALERT_MESSAGE_ID,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.DoNotTrackFeatureSaasPromoAlert,
             handler);
       }
 
       public void SetSafeMoneyFeatureSaasPromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_SAFE_MONEY_FEATURE_PROMO_ALERT_MESSAGE_ID,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.SafeMoneyFeatureSaasPromoAlert,
             handler);
       }
 
       public void SetWebCamControlFeatureSaasPromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_WEBCAM_PROTECTION_FEATURE_PROMO_ALERT_MESSAGE_ID,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.WebCamControlFeatureSaasPromoAlert,
             handler);
       }
 
       public void SetPatchManagementFeatureSaasPromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_PATCH_MANAGEMENT_FEATURE_PROMO_ALERT_MESSAGE_ID,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PatchManagementFeatureSaasPromoAlert,
             handler);
       }
 
       public void SetPcSpeedUpFeatureSaasPromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_PC_SPEEDUP_FEATURE_PROMO_ALERT_MESSAGE_ID,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PcSpeedUpFeatureSaasPromoAlert,
             handler);
       }
 
       public void SetBigFilesFeatureSaasPromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_BIG_FILES_FEATURE_PROMO_ALERT_MESSAGE_ID,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.LargeFilesFeatureSaasPromoAlert,
             handler);
       }
 
       public void SetDuplicateFilesFeatureSaasPromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_FIND_DUPLICATES_FEATURE_PROMO_ALERT_MESSAGE_ID,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.DuplicatesFeatureSaasPromoAlert,
             handler);
       }
 
       public void SetPrivacyCleanerFeatureSaasPromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_PRIVACY_FEATURE_PROMO_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PrivacyCleanerFeatureSaasPromoAlert,
              handler);
       }
 
       public void SetPatchManagementUpdatesFoundAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PATCH_MANAGEMENT_UPDATES_FOUND_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertPatchManagementUpdatesFound,
             handler);
       }
 
       public void SetPatchManagementSingleUpdateFoundAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PATCH_MANAGEMENT_SINGLE_UPDATE_FOUND_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertPatchManagementSingleUpdateFound,
             handler);
       }
 
       public void SetPatchManagementRunningAppsAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PATCH_MANAGEMENT_RUNNING_APPS_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertPatchManagementRunningApps,
             handler);
       }
 
       public void SetPatchManagementRebootRequiredAlertHandler(Decider<BasePragueStructs.PatchManagementRebootRequiredAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PATCH_MANAGEMENT_REBOOT_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertPatchManagementRebootRequired,
             handler);
       }
 
       public void SetHomeDeviceProtectionNetworkFoundAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_HOME_DEVICE_PROTECTION_NETWORK_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertHomeDeviceProtectionNetworkFound,
             handler);
       }
 
       public void SetHomeDeviceProtectionDevicesFoundAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_HOME_DEVICE_PROTECTION_DEVICES_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertHomeDeviceProtectionDevicesFound,
             handler);
       }
 
       public void SetHomeDeviceProtectionNetworkWeakSettingsFoundAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_HOME_DEVICE_PROTECTION_NETWORK_WEAK_SETTINGS_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.NetworkWeakSettingsAlert,
             handler);
       }
 
       public void SetIncompatibleWebsiteFoundEvent(Decider<BasePragueStructs.PrIncompatibleWebSiteAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PR_INCOMPATIBLE_WEBSITE_ALERT_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.IncompatibleWebSiteFound, handler);
       }
 
       public void SetHardDriveHealthDegradationEvent(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_HDD_HEALTH_DEGRADATION_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.HardDriveHealthDegradation,
              handler);
       }
 
       public void SetExternalHardDriveHealthDegradationEvent(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_EX_HDD_HEALTH_DEGRADATION_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ExternalHardDriveHealthDegradation,
              handler);
       }
 
       public void SetWeakSettingsFoundAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_WEAK_SETTINGS_FOUND_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AlertWeakSettingsFound,
             handler);
       }
 
       public void SetZalsalioPromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_ZALSALIO_FEATURE_PROMO_ALERT_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ZalsalioPromoAlert, handler);
       }
 
       public void SetZalsalioPassKeyPromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_ZALSALIO_PASSKEY_PROMO_ALERT_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.DetectPasskeyPromoAlert, handler);
       }
 
       public void SetZalsalioNotUsedPromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_ZALSALIO_NOT_USED_PROMO_ALERT_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ZalsalioNotUsedPromoAlert, handler);
       }
 
       public void SetZalsalioPremiumPromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_ZALSALIO_PREMIUM_PROMO_ALERT_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ZalsalioPremiumPromoAlert, handler);
       }
 
       public void SetConfirmManualDumpHandler(Decider<BasePragueStructs.AskGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_CONFIRM_MANUAL_DUMP_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ConfirmManualDump, handler);
       }
 
       public void SetQrCodePromoAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_SAAS_FREE_USER_QRCODE_PROMO_ALERT_MESSAGE_ID,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.QrCodePromoAlert,
             handler);
       }
 
       public void SetAskObjectPasswordHandler(Decider<BasePragueStructs.AskObjectPassword> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_DISINFECT_ASK_OBJECT_PASSWORD_ID, handler);
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskObjectPassword, handler);
       }
 
       public void SetAskCurrentUserToCloseDiskAccessingWindowsHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_CURRENT_USER_TO_CLOSE_DISK_ACCESSING_WINDOWS,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskCurrentUserToCloseDiskAccessingWindows,
             handler);
       }
 
       public void SetAskRemovableHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
          SetDecider(
-            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_REMOVABLE,
+            NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskRemovableEncryption,
             handler);
       }
 
       public void SetAttachedDiskEncryptionConfirmHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_ATTACHED_DISK_ENCRYPTION_CONFIRM,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AttachedDiskEncryptionConfirm,
              handler);
       }
 
       public void SetRemovableDeviceRemainsLockedDataHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_REMOVABLE_DEVICE_REMAINS_LOCKED_DATA,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.RemovableDeviceRemainsLockedData,
              handler);
       }
 
       public void SetAskRebootConfirmHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_ASK_REBOOT_CONFIRM,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.AskRebootConfirm,
              handler);
       }
 
@@ -612,59 +597,56 @@ namespace NorveVia.Kis.UI.Services
       {
          // This binds under PRAGUE_WC_ACTIVE_DETECT_1, as does the exit-product alert below. Both
          // need the work class and a uint identifier.
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_ACTIVE_DETECT_1),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_UNINSTALL_INCOMPATIBLE_SOFTWARE_MESSAGE_ID,
+         SetDecider(new MessageFilter(null, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.IncompatibleSoftwareFoundAlert),
             handler);
       }
 
       public void SetExitProductAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_ACTIVE_DETECT_1),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_EXIT_PRODUCT_MESSAGE_ID, handler);
+         SetDecider(new MessageFilter(null, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ExitProductAlert), handler);
       }
 
       public void SetBrowserPluginsInstallationAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_BROWSER_PLUGINS_INSTALLATION_ALERT_MESSAGE_ID,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.BrowserPluginsInstallationAlert,
              handler);
       }
 
       public void SetEndOfLifeAlertHandler(Decider<BasePragueStructs.AskGuiAction> handler)
       {
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_WINDOWS_8_END_OF_LIFE_MESSAGE_ID, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.Windows8EndOfLife, handler);
       }
 
       public void SetKesCloudAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler) =>
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_KES_CLOUD_ALERT, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.KesCloudAlert, handler);
 
       public void SetKesTrialAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler) =>
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_KES_TRIAL_ALERT, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.KesTrialAlert, handler);
 
       public void SetKartSilentInstallationFailedAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler) =>
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_KART_SILENT_INSTALLATION_FAILED_ALERT,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.KartSilentInstallationFailedAlert,
              handler);
 
       public void SetKartNewVersionInstalledAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler) =>
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_KART_NEW_VERSION_INSTALLED_ALERT,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.KartNewVersionInstalledAlert,
              handler);
 
       /// <summary>
       /// Unlike the other Kart alerts, the rate-us alert is scoped to PRAGUE_WC_ACTIVE_DETECT_1.
       /// </summary>
       public void SetKartRateUsAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler) =>
-         SetDecider(WorkClass(NorveVia.Platform.NativeInterop.PragueWorkClass.PRAGUE_WC_ACTIVE_DETECT_1),
-            (uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_KART_RATE_US_ALERT,
+         SetDecider(new MessageFilter(null, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.KartRateUsAlert),
             handler);
 
       public void SetKartUpdateInstalledAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler) =>
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_KART_UPDATE_INSTALLED_ALERT,
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.KartUpdateInstalledAlert,
              handler);
 
       public void SetForcedMigrationToKartHandler(Decider<BasePragueStructs.CancelableAskAction> handler) =>
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_MIGRATION_TO_KART_ALERT, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ForcedMigrationToKartAlert, handler);
 
       public void SetPurchaseKesLicenseAlertHandler(Decider<BasePragueStructs.CancelableAskAction> handler) =>
-         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_PURCHASE_KES_LICENSE_ALERT, handler);
+         SetDecider(NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PurchaseKesLicenseAlert, handler);
 
       #endregion  // F: action handlers
 
@@ -680,8 +662,8 @@ namespace NorveVia.Kis.UI.Services
       {
          // The identifier is cast to uint and the profile name to int to match
          // AddTypedMessageHandler.
-         add { AddTypedMessageHandler((uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_EVENT_MESSAGE_ID,
-            (int)NorveVia.Platform.NativeInterop.ProfileName.SYSTEM_UPDATER, value); }
+         add { AddTypedMessageHandler(new MessageFilter(null, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ProfileStateChanged,
+            NorveVia.Platform.NativeInterop.ProfileName.Updater), value); }
          // These events can only be subscribed. Using -= throws, so a subscriber stays attached
          // for the lifetime of this object.
          remove { throw new InvalidOperationException(); }
@@ -689,22 +671,22 @@ namespace NorveVia.Kis.UI.Services
 
       public event EventHandler<PragueMessageArgs<BasePragueStructs.ProfileBase>> FirewallStateChanged
       {
-         add { AddTypedMessageHandler((uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_EVENT_MESSAGE_ID,
-            (int)NorveVia.Platform.NativeInterop.ProfileName.FIREWALL, value); }
+         add { AddTypedMessageHandler(new MessageFilter(null, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ProfileStateChanged,
+            NorveVia.Platform.NativeInterop.ProfileName.Firewall), value); }
          remove { throw new InvalidOperationException(); }
       }
 
       public event EventHandler<PragueMessageArgs<BasePragueStructs.ProfileBase>> RestoreTaskStateChanged
       {
-         add { AddTypedMessageHandler((uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_EVENT_MESSAGE_ID,
-            (int)NorveVia.Platform.NativeInterop.ProfileName.BACKUP, value); }
+         add { AddTypedMessageHandler(new MessageFilter(null, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ProfileStateChanged,
+            NorveVia.Platform.NativeInterop.ProfileName.Backup), value); }
          remove { throw new InvalidOperationException(); }
       }
 
       public event EventHandler<PragueMessageArgs<BasePragueStructs.ProfileBase>> ApplicationControlTaskStateChanged
       {
-         add { AddTypedMessageHandler((uint)NorveVia.Platform.NativeInterop.PragueMessageIdentifier.PRAGUE_UI_EVENT_MESSAGE_ID,
-            (int)NorveVia.Platform.NativeInterop.ProfileName.APP_CONTROL, value); }
+         add { AddTypedMessageHandler(new MessageFilter(null, NorveVia.Platform.NativeInterop.PragueMessageIdentifier.ProfileStateChanged,
+            NorveVia.Platform.NativeInterop.ProfileName.ApplicationControl), value); }
          remove { throw new InvalidOperationException(); }
       }
 #pragma warning restore CA1003 // Use generic event handler instances
@@ -752,7 +734,7 @@ namespace NorveVia.Kis.UI.Services
                // becomes the result. Example: the first pass returns OK but is not approved, so
                // the loop runs again; the second returns OK and is approved, so the loop ends with
                // OK.
-               deciderCheckRequired = messageArgs.ErrorCode == NorveVia.Platform.NativeInterop.PragueErrorCode.PRAGUE_ERR_OK &&
+               deciderCheckRequired = messageArgs.ErrorCode == NorveVia.Platform.NativeInterop.PragueErrorCode.Ok &&
                   !_alertActionApprover.IsAlertActionApprovedByUser(
                      (uint)messageArgs.MessageClass,
                      (uint)messageArgs.MessageIdentifier,
