@@ -53,3 +53,14 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void AssignPasswordProtection(ksc_settings_compatibility.ApplicationSettings.PasswordProtection* p0, ksc_settings_compatibility.ApplicationSettings.PasswordProtection* p1);
 }
+
+/// <summary>
+/// Native copy of an IPM page into the page content of an end-of-licence notification, which its setter
+/// calls (the destination record first, the source second): the native product does the copy.
+/// </summary>
+internal partial class Module1
+{
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void AssignPage(ipm.Page* p0, ipm.Page* p1);
+}

@@ -14,6 +14,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
     [NativeStructInfo(Id = 4133404233)]
     public unsafe class EndOfLicensePage : Page, IUnknownStruct
     {
+        internal EndOfLicensePage(IStructHolder owner, void* pointer) : base(owner, pointer, 4133404233u) {}
+
         internal ipm.EndOfLicensePage* NativePointer()
         {
             return ((ipm.EndOfLicensePage*)(GetNativeValue()));

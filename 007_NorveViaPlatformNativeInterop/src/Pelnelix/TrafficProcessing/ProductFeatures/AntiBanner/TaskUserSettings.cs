@@ -1,4 +1,4 @@
-namespace NorveVia.Platform.NativeInterop.Pelnelix.TrafficProcessing.ProductFeatures.AntiBanner {
+namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiBanner {
 	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 651392564U)]
 	public partial class TaskUserSettings : global::NorveVia.Platform.NativeInterop.Details.PelnelixStruct, global::NorveVia.UI.Framework.Pelnelix.NativeStructs.IUnknownStruct {
 		/// <summary>
