@@ -46,8 +46,6 @@ namespace NorveVia.Kis.UI.IncompatibleSoftware.ViewModel.Applications { }
 namespace NorveVia.Kis.UI.IncompatibleSoftwareScan.Services { }
 namespace NorveVia.Kis.UI.Ipm.Common.ViewModel { }
 namespace NorveVia.Kis.UI.Ipm.IpmNews.View { }
-namespace NorveVia.Kis.UI.Ipm.PromoPageNotification.View { }
-namespace NorveVia.Kis.UI.Ipm.PromoPageNotification.ViewModel { }
 namespace NorveVia.Kis.UI.Ipm.SilentUpdate.View { }
 namespace NorveVia.Kis.UI.Licensing.View { }
 namespace NorveVia.Kis.UI.Licensing.ViewModel.Actions { }
