@@ -810,6 +810,7 @@ namespace NorveVia.UI.Framework.UiKit.Bindings { }
 namespace NorveVia.UI.Framework.UiKit.Controls.Navigation { }
 namespace NorveVia.UI.Framework.UiKit.MCommands { }
 namespace NorveVia.UI.Framework.UiKit.MediaAssets { }
+namespace NorveVia.UI.Framework.Utils { }
 namespace NorveVia.UI.Framework.UxDataFlow { }
 namespace NorveVia.UI.Platform.Core { }
 namespace NorveVia.UI.Platform.Services.TasksAndSettings { }
