@@ -765,5 +765,8 @@ namespace NorveVia.UI.Platform.Services.Reports
         Week = 1,
         Month = 2,
         All = 3,
+        // Named by the navigators' report defaults; no value is given anywhere: the next free ones.
+        LatestReports = 4,
+        CurrentInstallMonth = 5,
     }
 }

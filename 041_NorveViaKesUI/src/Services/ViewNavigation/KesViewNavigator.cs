@@ -90,6 +90,7 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
     /// </summary>
     public sealed class KesViewNavigator :
         ViewNavigatorBase,
+        IViewNavigator,
         IPlatformViewNavigator,
         IPathBrowseDialogLauncher,
         IRebootConfirmationViewLauncher

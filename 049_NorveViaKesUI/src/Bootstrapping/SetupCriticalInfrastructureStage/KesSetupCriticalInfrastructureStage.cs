@@ -25,6 +25,7 @@ using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.AbTesting;
 using NorveVia.UI.Platform.Services.Statistics;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
+using FeatureFlagsEventsSubscription = NorveVia.Platform.NativeInterop.Eka.Bl.FeatureFlagsEventsSubscription;
 
 namespace NorveVia.Kes.UI.Bootstrapping.SetupCriticalInfrastructureStage
 {

@@ -56,7 +56,17 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		/// <summary>
 		/// Both header and side menu are visible around an active tile page.
 		/// </summary>
-		ActiveTile = VisibleBoth | 64
+		ActiveTile = VisibleBoth | 64,
+
+		/// <summary>
+		/// Both header and side menu are visible around a settings page that is not shown modally.
+		/// </summary>
+		UnmodalSettings = VisibleBoth | 128,
+
+		/// <summary>
+		/// The migration page: neither header nor footer is visible.
+		/// </summary>
+		Migrating = 256
 	}
 
 	/// <summary>

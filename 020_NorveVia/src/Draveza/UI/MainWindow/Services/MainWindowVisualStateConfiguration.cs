@@ -9,15 +9,15 @@ namespace NorveVia.Kis.UI.MainWindow.Services;
 public sealed class MainWindowVisualStateConfiguration
 {
     public MainWindowVisualStateConfiguration(
-        MainWindowVisualState? state,
+        MainWindowVisualState? desiredVisualState,
         object source,
-        MainWindowVisualType type = MainWindowVisualType.Default)
+        MainWindowVisualType visualType = MainWindowVisualType.Default)
     {
         Guard.ArgumentIsNotNull(source, nameof(source));
 
         Source = source;
-        State = state;
-        Type = type;
+        State = desiredVisualState;
+        Type = visualType;
     }
 
     public MainWindowVisualState? State { get; }

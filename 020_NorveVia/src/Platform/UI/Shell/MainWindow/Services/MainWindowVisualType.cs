@@ -7,6 +7,8 @@ namespace NorveVia.Platform.UI.Shell.MainWindow.Services
     {
         Default,
         Chat,
-        SalesPitches
+        SalesPitches,
+        // Named by the Kes activation wizard; no value is given anywhere: the next free one.
+        VisualTree
     }
 }

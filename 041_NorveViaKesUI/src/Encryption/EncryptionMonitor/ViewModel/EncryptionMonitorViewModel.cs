@@ -1,0 +1,11 @@
+using NorveVia.UI.Framework.Mvvm;
+
+namespace NorveVia.Kes.UI.Encryption.EncryptionMonitor.ViewModel
+{
+  /// <summary>
+  /// The encryption monitor window.
+  /// </summary>
+  public class EncryptionMonitorViewModel : BaseViewModel
+  {
+  }
+}
