@@ -54,3 +54,4 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Migration.Enum { }
 namespace NorveVia.Platform.Bl.Contracts.Eka.Migration.Products { }
 namespace NorveVia.Platform.NativeInterop.Eka.Services { }
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Data { }
+namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Common { }

@@ -818,3 +818,6 @@ namespace NorveVia.UI.Platform.Services.TasksAndSettings { }
 namespace NorveVia.UI.Platform.Services.ViewNavigation.Parameters { }
 namespace NorveVia.UI.Platform.Views.Credentials { }
 namespace NorveVia.UI.Platform.Views.SendTroubles.View { }
+namespace NorveVia.Kis.UI.Services.ActiveLicenseState { }
+namespace NorveVia.Kis.UI.Common.Services.HostApplication { }
+namespace NorveVia.UI.Common.Purchase { }

@@ -606,6 +606,32 @@ namespace NorveVia.UI.Platform.Services
         SubscriptionServiceCertificateRevoked = 563,
         SubscriptionServiceCertificateRevokedHardly = 564,
         SubscriptionServiceCertificateRevokedSoftly = 565,
+        // States 020's ProductStateExtension maps to displayed licence states; no file gives a value:
+        // the next free values, in name order.
+        ACTIVE_SUBSCRIPTION = 566,
+        ActivateIsNotPossible = 567,
+        ActivateProblems = 568,
+        LicenseAlmostExpired = 569,
+        LicenseProblems = 570,
+        NoSubscription = 571,
+        NoSubscriptionLowPriority = 572,
+        STATE_AMPLITUDE_TRIAL = 573,
+        STATE_EXTENDED_TRIAL = 574,
+        STATE_FREE = 575,
+        STATE_ONEDAYTRAIL = 576,
+        STATE_PAID = 577,
+        STATE_SIMPLE_ND_AU_TRY = 578,
+        STATE_SIMPLE_REV_TRY = 579,
+        SubscriptionBlocked = 580,
+        SubscriptionDowngradeMode = 581,
+        SubscriptionGracePeriod = 582,
+        SubscriptionInit = 583,
+        SubscriptionLimited = 584,
+        SubscriptionProblems = 585,
+        SubscriptionUpdateRequired = 586,
+        // The licence commands offer the subscription update only while this state is not set; no
+        // file gives a value: the next free value.
+        Activated = 587,
     }
     public interface IUpdateAvailabilityProvider
     {
@@ -631,6 +657,9 @@ namespace NorveVia.UI.Platform.Services
         TaskManager = 6,
         Scheduler = 7,
         TaskItself = 8,
+        // The product itself on the system's behalf (the licence commands' update start); no file
+        // gives a value: the next free value of the low range.
+        System = 9,
         ScanTaskManager = 1001,
         Onboarding = 1002,
     }

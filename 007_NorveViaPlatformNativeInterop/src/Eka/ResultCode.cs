@@ -639,5 +639,9 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // A backup task's submodule stopped by the user, with warnings: the run is unfinished, not failed (appended; no
         // value is given anywhere, so the next free success value after sWrongUnreleasedFeatureState).
         SubmoduleTaskStoppedByUserWithWarnings = 7,
+        // Other names the licence commands and activation steps give existing codes.
+        False = sFalse,
+        UserCancelled = eOperationCanceled,
+        Failed = eFail,
     }
 }

@@ -49,6 +49,10 @@ namespace NorveVia.UI.Core.Agreements
         Statistics,
         NicepayPrivacy,
         NonGdprPrivacyPolicy,
+        // Agreements the activation chat's stored context revokes on cancel (next values; no file gives one).
+        GetNotificationModules,
+        ProductAgreements,
+        UpdatingProductModuleSize,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,

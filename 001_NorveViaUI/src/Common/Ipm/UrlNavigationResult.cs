@@ -11,6 +11,8 @@ namespace NorveVia.UI.Common.Ipm
         Success = 0,
         AliasForbidden = 1,
         AliasNotSupported = 2,
-        DirectUrlNavigationFailed = 3
+        DirectUrlNavigationFailed = 3,
+        // No alias matched the URL, so the caller opens it as a direct link (the next free value).
+        NotMatchedUrl = 4
     }
 }

@@ -227,7 +227,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         ShowProviderSite,
         Custom,
         PrepaidSubscription,
-        TrialOptOutStartup
+        TrialOptOutStartup,
+        // Actions the purchase command executer asks the URL provider for that no member above
+        // means; no value anywhere: the next values.
+        ResumeSubscription,
+        UnifiedPurchaseMenu
     }
     
     public enum PurchaseLinkType : uint
@@ -448,7 +452,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         BrokenSrvCrt = 25,
         ClaSrvCrtProblem = 26,
         IncorrectSubscriptionCrt = 27,
-        BindingError = 28
+        BindingError = 28,
+        // Statuses whose expiration date is not firm, which the licence-state extensions list; no
+        // value anywhere: the next free values.
+        Processing = 29,
+        Optout = 30,
+        OptoutByUser = 31,
+        Pending = 32
     }
     
     public enum SupportedBrowsers : uint

@@ -26,6 +26,8 @@ namespace NorveVia.UI.Core.Shared.Statistics
         /// <summary>
         /// Фича для отправки статистики о переходах, открытиях, закрытиях, показах в подсказке в UI, созданном веб-сервером
         /// </summary>
-        UpdatableUi
+        UpdatableUi,
+        // The migration-to-free-tier statistics sink's feature (the next value; no file gives one).
+        MigrationToFreeTier
     }
 }

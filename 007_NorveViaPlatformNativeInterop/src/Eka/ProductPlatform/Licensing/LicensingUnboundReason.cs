@@ -30,6 +30,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing
         RtpDetected = 20,
         LicenseExpired = 21,
         TicketExpired = 22,
-        SubscriptionExpired = 23
+        SubscriptionExpired = 23,
+        // Reasons ProductStateExtension counts as an unbound (not a blocked) licence; no file gives
+        // a value: the next free values.
+        NoKeyOrSubscription = 24,
+        NotActivated = 25,
+        Revoked = 26,
+        Leaked = 27,
+        NoUser = 28,
+        InvalidUser = 29
     }
 }

@@ -2,14 +2,14 @@ using NorveVia.Kis.BL.Contracts.HybridLicensing;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Activation;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
-using NorveVia.UI.Core;
+using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Kis.BL.Activation;
 
 /// <summary>
 /// License reference for a code already reserved on the device: it carries no activation string,
-/// and every request goes to the current-reserve operations with LicenseKind.RetailByReserveCode.
+/// and every request goes to the current-reserve operations with LicenseKind.Reserved.
 /// </summary>
 internal class ReservedLicenseReference : BaseLicenseReference
 {
@@ -24,6 +24,11 @@ internal class ReservedLicenseReference : BaseLicenseReference
         activationString = null;
         return false;
     }
+
+    /// <summary>
+    /// Holds no string, so there is nothing to set.
+    /// </summary>
+    public override bool SetActivationString(string activationString) => false;
 
     /// <summary>
     /// Always reports Reserve, so error handlers can tell the string came from the reserved slot.
@@ -60,21 +65,21 @@ internal class ReservedLicenseReference : BaseLicenseReference
 
     public override ResultCode ConnectToUcp(HybridLicensingServices services, string maskedEmail)
     {
-        return services.UcpAccountRequests.ConnectToUcp(LicenseKind.RetailByReserveCode, maskedEmail);
+        return services.UcpAccountRequests.ConnectToUcp(LicenseKind.Reserved, maskedEmail);
     }
 
     public override ResultCode GetMaskedEmail(HybridLicensingServices services, IUcpAccountMaskedEmailCallback callback, out ICancellable cancellable)
     {
-        return services.UcpAccountRequests.GetMaskedEmail(LicenseKind.RetailByReserveCode, callback, out cancellable);
+        return services.UcpAccountRequests.GetMaskedEmail(LicenseKind.Reserved, callback, out cancellable);
     }
 
     public override ResultCode GetSignedBinding(HybridLicensingServices services, IUserLicenseSignedBindingCallback callback, out IAsyncOperationController cancellable)
     {
-        return services.UcpAccountRequests.GetSignedBinding(LicenseKind.RetailByReserveCode, callback, out cancellable);
+        return services.UcpAccountRequests.GetSignedBinding(LicenseKind.Reserved, callback, out cancellable);
     }
 
     public override ResultCode AddLicenseByActivationCode(HybridLicensingServices services, IAddLicenseByActivationCodeCallback callback, out IAsyncOperationController cancellable)
     {
-        return services.UcpAccountRequests.AddLicenseByActivationCode(LicenseKind.RetailByReserveCode, callback, out cancellable);
+        return services.UcpAccountRequests.AddLicenseByActivationCode(LicenseKind.Reserved, callback, out cancellable);
     }
 }

@@ -107,7 +107,7 @@ namespace NorveVia.Kis.UI.Services
             if (url.ToLowerInvariant().StartsWith(TemplatePrefix))
                 return TryOpenUrl(_urlResolver.CreateUrl(url.Substring(TemplatePrefix.Length), item))
                     ? UrlNavigationResult.Success
-                    : UrlNavigationResult.Failure;
+                    : UrlNavigationResult.DirectUrlNavigationFailed;
 
             // Aliases are tried first; only a URL that matches no alias is opened as a direct
             // link.
@@ -119,7 +119,7 @@ namespace NorveVia.Kis.UI.Services
                 var urlParametersString = (urlParameters?.ToDictionary(v => v.Key, v => v.Value.ToString())) ?? new Dictionary<string, string>();
                 return TryOpenDirectLink(url, item, scenario, urlParametersString)
                     ? UrlNavigationResult.Success
-                    : UrlNavigationResult.Failure;
+                    : UrlNavigationResult.DirectUrlNavigationFailed;
             }
 
             return urlNavigationResult;

@@ -127,7 +127,7 @@ namespace NorveVia.Kis.UI.Services
 			}, () => true);
 			ReplaceLicense = CreateCommand(delegate
 			{
-				shellNavigationController.ShowActivationScenarioWizard(ActivationScenarioType.Replace, EmptyPurchaseScenario.Instance);
+				shellNavigationController.ShowActivationScenarioWizard(ActivationScenarioType.ReplaceActiveLicense, EmptyPurchaseScenario.Instance);
 			});
 			ActivateFreeLicense = CreateCommand(delegate
 			{
@@ -151,11 +151,11 @@ namespace NorveVia.Kis.UI.Services
 			}, () => activeLicenseStateProvider.IsUpdateAllowed);
 			AddCodeToMyK = CreateCommand(delegate
 			{
-				shellNavigationController.ShowActivationScenarioWizard(ActivationScenarioType.AddCode, EmptyPurchaseScenario.Instance);
+				shellNavigationController.ShowActivationScenarioWizard(ActivationScenarioType.AddCodeToMyK, EmptyPurchaseScenario.Instance);
 			});
 			ChooseLicense = CreateCommand(delegate
 			{
-				shellNavigationController.ShowActivationScenarioWizard(ActivationScenarioType.AutoReplace, EmptyPurchaseScenario.Instance);
+				shellNavigationController.ShowActivationScenarioWizard(ActivationScenarioType.ForceReplaceLicense, EmptyPurchaseScenario.Instance);
 			});
 			Reactivate = CreateCommand(delegate
 			{
@@ -184,7 +184,7 @@ namespace NorveVia.Kis.UI.Services
 
 		public void ActivatePrimaryLicense(PurchaseScenario scenario)
 		{
-			_shellNavigationController.ShowActivationScenarioWizard(ActivationScenarioType.Activate, scenario);
+			_shellNavigationController.ShowActivationScenarioWizard(ActivationScenarioType.ActivateLicense, scenario);
 		}
 
 		public void ShowProviderSite(PurchaseScenario scenario)
@@ -316,13 +316,13 @@ namespace NorveVia.Kis.UI.Services
 			// and RenewFreeLicense.
 			_licenseActions = new Dictionary<ActionType, ICommand>
 			{
-				[ActionType.AddCode] = AddCodeToMyK,
-				[ActionType.Update] = UpdateBlacklist,
-				[ActionType.AdditionalUpdate] = UpdateBlacklist,
-				[ActionType.ContactSupport] = GoToSupport,
-				[ActionType.UpdateSubscription] = UpdateSubscriptionAsync,
+				[ActionType.AddCodeToMyK] = AddCodeToMyK,
+				[ActionType.UpdateBases] = UpdateBlacklist,
+				[ActionType.UpdateBlacklist] = UpdateBlacklist,
+				[ActionType.Support] = GoToSupport,
+				[ActionType.UpdateSubscriptionStatus] = UpdateSubscriptionAsync,
 				[ActionType.ReplaceLicense] = ReplaceLicense,
-				[ActionType.RemoveLicense] = DeletePrimaryLicenseAsync,
+				[ActionType.DeleteActiveLicense] = DeletePrimaryLicenseAsync,
 				[ActionType.ActivateFreeLicense] = ActivateFreeLicense,
 				[ActionType.RenewFreeLicense] = ActivateFreeLicense
 			};

@@ -32,9 +32,9 @@ namespace NorveVia.Kis.UI.Services
         {
             return state.LicenseState switch
                    {
-                       LicenseState.NotActivated or
+                       LicenseState.Absent or
                        LicenseState.Blocked or
-                       LicenseState.Unknown or
+                       LicenseState.NoState or
                        LicenseState.NotActivatedGpBlocked or
                        LicenseState.BlockedGpBlocked => false,
                        _ => true

@@ -49,7 +49,7 @@ namespace NorveVia.Kis.UI.Services
                     return LicenseState.SubscriptionProblems;
                 case ProductState.SubscriptionLimited:
                     return LicenseState.SubscriptionLimited;
-                case ProductState.PreinstalledCodeAvailable:
+                case ProductState.PreinstalledCodeIsAvailable:
                     return LicenseState.PreinstalledCodeAvailable;
                 case ProductState.SubscriptionGracePeriod:
                     return LicenseState.SubscriptionGracePeriod;
@@ -113,12 +113,12 @@ namespace NorveVia.Kis.UI.Services
                 case ProductState.STATE_EXTENDED_TRIAL:
                     return LicenseState.LicenseActive;
 
-                case ProductState.PreinstalledCodeAvailable:
+                case ProductState.PreinstalledCodeIsAvailable:
                     return LicenseState.PreinstalledCodeAvailable;
 
                 // An OS-supplied key selects the OS-specific variant. Every other key type gets
                 // the plain state.
-                case ProductState.GraceMode:
+                case ProductState.GracePeriod:
                     return keyType == KeyType.OS
                         ? LicenseState.GracePeriodWithOsActivationCode
                         : LicenseState.GracePeriod;
@@ -128,13 +128,13 @@ namespace NorveVia.Kis.UI.Services
                         ? LicenseState.DowngradeModeWithOsActivationCode
                         : LicenseState.DowngradeMode;
 
-                case ProductState.FreeLicense:
+                case ProductState.KeyFree:
                     return LicenseState.FreeLicense;
 
-                case ProductState.WaitFreeActivationCritical:
+                case ProductState.WaitFreeCodeActivationCritical:
                     return LicenseState.WaitFreeActivationCritical;
 
-                case ProductState.FreeActivationProblem:
+                case ProductState.FreeCodeActivationProblem:
                     return LicenseState.FreeActivationProblem;
             }
             throw new UnexpectedValueException(productState);
@@ -147,16 +147,16 @@ namespace NorveVia.Kis.UI.Services
         {
             switch (productState)
             {
-                case ProductState.WaitActivationCritical:
+                case ProductState.WaitPreinstalledCodeActivationCritical:
                     return LicenseState.WaitCodeActivationCritical;
 
-                case ProductState.WaitActivationInfo:
+                case ProductState.WaitPreinstalledCodeActivationInfo:
                     return LicenseState.WaitCodeActivationInfo;
 
                 case ProductState.PreinstalledCodeActivationProblem:
                     return LicenseState.PreinstalledCodeActivationProblem;
 
-                case ProductState.PreinstalledCodeAvailable:
+                case ProductState.PreinstalledCodeIsAvailable:
                     return LicenseState.PreinstalledCodeAvailable;
             }
             throw new UnexpectedValueException(productState);
@@ -187,7 +187,7 @@ namespace NorveVia.Kis.UI.Services
         {
             switch (keyType)
             {
-                case KeyType.Standard:
+                case KeyType.Commercial:
                 case KeyType.OS:
                 case KeyType.OSEncryptCode:
                 case KeyType.OSUpgradeCode:

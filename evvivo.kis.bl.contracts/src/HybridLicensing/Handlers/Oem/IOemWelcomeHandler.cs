@@ -20,5 +20,10 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers.Oem
     /// </summary>
     public interface IOemWelcomeHandler : NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers.IHybridActivationHandler
     {
+        bool CanUpdate();
+
+        bool Continue();
+
+        bool Update();
     }
 }

@@ -64,6 +64,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         Client,
         Server,
 
+        // The product the purchase commands send to the account page instead of the shop; not pinned by
+        // the code: the next free value.
+        DravezaO,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 

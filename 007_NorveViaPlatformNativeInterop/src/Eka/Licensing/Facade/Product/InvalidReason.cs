@@ -44,7 +44,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         KeyFileBlocked = 28,
         MaintenanceExpired = 29,
         FeatureInGracePeriod = 30,
-        GatewayGracePeriod = 31
+        GatewayGracePeriod = 31,
+        // A licence that was not activated (with a cancelled subscription: soft-cancelled); no
+        // value anywhere: the next free value.
+        NotActivatedLicense = 32
     }
     #endregion
 }

@@ -24,7 +24,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         SubscriptionBlocked = 9,
         MssSubscription = 10,
         // The backend subscription key the active-licence provider counts as commercial; no value anywhere: the next free value.
-        SubscriptionBackend = 11
+        SubscriptionBackend = 11,
+        // Keys bundled with the operating system and converted subscriptions, which the licence
+        // state extensions name; no value anywhere: the next free values.
+        OS = 12,
+        OSEncryptCode = 13,
+        OSUpgradeCode = 14,
+        ConvertedSubscription = 15
     }
     #endregion
 }

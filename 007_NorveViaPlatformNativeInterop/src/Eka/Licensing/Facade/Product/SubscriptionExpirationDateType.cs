@@ -17,6 +17,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         Unlimited = 2,
         Limited = 3,
         Suspended = 4,
+        // The end date of a subscription's final paid period, which the licence-state provider
+        // tests for; no file gives a value: the next free value.
+        ForFinalPeriod = 5,
     }
     #endregion
 }

@@ -17,6 +17,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         CreditCardAuthFailed = 2,
         CustomerInitiated = 3,
         CreditCardAuthSuccess = 4,
+        // The subscription ran out, which the licence-state provider tests for; no file gives a
+        // value: the next free value.
+        Expired = 5,
     }
     #endregion
 }

@@ -8,7 +8,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.Ipm.Licensing;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
-using NorveVia.UI.Core;
+using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Core.Eka;
 using NorveVia.UI.Framework.Guards;
 using AddLicenseByActivationCode = NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.AddLicenseByActivationCode;
@@ -23,6 +23,7 @@ namespace NorveVia.Kis.BL.Activation.Steps;
 internal class InstallReserveCodeStep : ScenarioStepBase,
     IScenarioStep<ResolvedLicenseReference>,
     IHybridActivationSuccessHandler,
+    IHybridActivationErrorHandler,
     IAddLicenseByActivationCodeCallback
 {
     private ResolvedLicenseReference _licenseReference;
@@ -118,7 +119,7 @@ internal class InstallReserveCodeStep : ScenarioStepBase,
 
     #region IHybridActivationErrorHandler handlers implementation
 
-    bool IHybridActivationErrorHandler.GetActivationString(ref string activationString) => _licenseReference.GetActivationString(out activationString);
+    bool IHybridActivationErrorHandler.GetActivationString(out string activationString) => _licenseReference.GetActivationString(out activationString);
     bool IHybridActivationErrorHandler.GetActivationStringSource(ref ActivationStringSource activationStringsSource) => _licenseReference.GetActivationStringSource(out activationStringsSource);
 
     int IHybridActivationErrorHandler.GetResult()
@@ -157,6 +158,11 @@ internal class InstallReserveCodeStep : ScenarioStepBase,
     }
 
     bool IHybridActivationErrorHandler.ShouldSwitchToWaitingActivationOnCancel() => false;
+
+    /// <summary>
+    /// The success screen offers the same switch as the error screen.
+    /// </summary>
+    bool IHybridActivationSuccessHandler.SwitchToWaitingActivation() => ((IHybridActivationErrorHandler)this).SwitchToWaitingActivation();
     #endregion
 
     #region IHybridActivationSuccessHandler handlers implementation

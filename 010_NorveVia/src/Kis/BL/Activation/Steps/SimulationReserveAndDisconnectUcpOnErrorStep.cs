@@ -15,7 +15,7 @@ namespace NorveVia.Kis.BL.Activation.Steps;
 /// Runs a simulated reservation; on a network error or a licence with no free slots, it removes the
 /// active licence and disconnects the online account before reporting the state.
 /// </summary>
-internal class SimulationReserveAndDisconnectUcpOnErrorStep : SimulationStep, IScenarioStep<IActiveLicenseRemover>
+internal class SimulationReserveAndDisconnectUcpOnErrorStep : SimulationStepBase, IScenarioStep<IActiveLicenseRemover>
 {
     private Task _task;
     private IActiveLicenseRemover _remover;

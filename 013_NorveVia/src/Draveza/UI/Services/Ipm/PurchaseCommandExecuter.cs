@@ -84,7 +84,7 @@ namespace NorveVia.Kis.UI.Services.Ipm
 
             var purchaseActionParams = new PurchaseActionParams
             {
-                ActionType = PurchaseAction.ProviderShowPage,
+                ActionType = PurchaseAction.ShowProviderSite,
                 ActionItem = item
             };
             var action = _purchaseUrlProvider.GetPurchaseAction(purchaseActionParams);
@@ -167,7 +167,7 @@ namespace NorveVia.Kis.UI.Services.Ipm
 
             var purchaseActionParams = new PurchaseActionParams
             {
-                ActionType = PurchaseAction.ProductUpgrade,
+                ActionType = PurchaseAction.Upgrade,
                 ActionItem = actionItem
             };
 

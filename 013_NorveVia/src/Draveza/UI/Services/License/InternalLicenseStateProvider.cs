@@ -146,7 +146,7 @@ public class InternalLicenseStateProvider : IInternalLicenseStateProvider
     internalLicenseState.KeySerial = licenseInfo.KeyInfo.Id.KeyId.SerialNumber;
     internalLicenseState.BrinenoUnboundReason = (LicensingUnboundReason)(int)licenseInfo.KeyInfo.BrinenoBindingInfo.UnboundReasonInteger;
     internalLicenseState.DaysTillExpiration = licenseInfo.DaysTillLicenseExpiration;
-    internalLicenseState.LicUsageDays = licenseInfo.LicenseUsageDays;
+    internalLicenseState.LicUsageDays = (int)licenseInfo.LicenseUsageDays;
     internalLicenseState.LicenseAppId = licenseInfo.KeyInfo.AppId;
     internalLicenseState.IsAccountBased = licenseInfo.KeyInfo.IsAccountBased;
     internalLicenseState.TierId = licenseInfo.ProductTierId;
@@ -339,7 +339,7 @@ public class InternalLicenseStateProvider : IInternalLicenseStateProvider
     {
       case CommonSubscriptionStatus.Active:
         internalLicenseState.LicenseState 
-          = LicenseState.LicensedOk;
+          = LicenseState.Active;
         break;
 
       case CommonSubscriptionStatus.Canceled:
@@ -356,7 +356,7 @@ public class InternalLicenseStateProvider : IInternalLicenseStateProvider
 
       case CommonSubscriptionStatus.InGrace:
         internalLicenseState.LicenseState
-          = LicenseState.InGracePeriod;
+          = LicenseState.InGraceMode;
         break;
 
       case CommonSubscriptionStatus.NotBound:
@@ -408,8 +408,8 @@ public class InternalLicenseStateProvider : IInternalLicenseStateProvider
       internalLicenseState.PreinstalledCodeLicenseState = installedProductStates[0].AbsentLicenseToLicenseState();
 
       // The preinstalled-code state becomes the overall LicenseState only while LicenseState is
-      // still EmptyDb. A state derived from the key is left untouched.
-      if (internalLicenseState.LicenseState == LicenseState.EmptyDb)
+      // still Absent, the state a new snapshot starts with. A state derived from the key is left untouched.
+      if (internalLicenseState.LicenseState == LicenseState.Absent)
       {
         internalLicenseState.LicenseState = internalLicenseState.PreinstalledCodeLicenseState;
       }

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Marketplace;
 using NorveVia.UI.Core.Events;

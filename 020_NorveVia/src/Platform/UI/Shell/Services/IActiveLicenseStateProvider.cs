@@ -209,6 +209,19 @@ namespace NorveVia.Platform.UI.Shell.Services
         AdvanceLicensingRestrictedMode,
         Lncs,
         TooManyApps,
+
+        // The states below are the ones ProductStateExtension, InternalLicenseStateProvider and
+        // LicenseStateExtensions name that no member above means.
+        GracePeriodWithOsActivationCode,
+        DowngradeModeWithOsActivationCode,
+        NotLicensed,
+        NotBound,
+        SubscriptionNotActivated,
+        SubscriptionsSrvCertificateProblem,
+        SubscriptionExpiredByNewKeyWithTrialOptOut,
+        Blocked,
+        NotActivatedGpBlocked,
+        BlockedGpBlocked,
     }
 
     /// <summary>

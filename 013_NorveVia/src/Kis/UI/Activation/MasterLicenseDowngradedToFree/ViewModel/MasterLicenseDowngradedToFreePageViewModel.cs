@@ -70,7 +70,7 @@ namespace NorveVia.Kis.UI.Activation.MasterLicenseDowngradedToFree.ViewModel
 		public MainWindowVisualStateConfiguration GetDesiredMainWindowVisualState()
 		{
 			return new MainWindowVisualStateConfiguration(
-				state: MainWindowVisualState.None,
+				state: MainWindowVisualState.VisibleNone,
 				owner: this,
 				finishCaptionVisualType: MainWindowVisualType.Colorful
 			);

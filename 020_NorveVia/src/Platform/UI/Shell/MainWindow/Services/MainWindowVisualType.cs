@@ -7,6 +7,8 @@ namespace NorveVia.Platform.UI.Shell.MainWindow.Services
     {
         Default,
         Chat,
-        SalesPitches
+        SalesPitches,
+        // The look the licence-downgraded page asks for; no file gives a value: the next value.
+        Colorful
     }
 }

@@ -23,7 +23,7 @@ public sealed class ManageDevicesCommandBehavior : IManageDevicesCommandBehavior
         brinenoNavigator.ArgumentIsNotNull();
         SubscribeOnChanges(ucpService.EnsureArgumentIsNotNull());
         _manageDevicesCommand = new NavigateCommand(
-            () => brinenoNavigator.ProtectDevices(caller: baseViewModel.GetType().Name),
+            () => brinenoNavigator.ProtectDevices(item: baseViewModel.GetType().Name),
             () => !ucpService.IsConnectionAllowed || ucpService.UcpConnectionStatus.IsRegistered());
     }
 
