@@ -9,6 +9,8 @@ namespace NorveVia.Platform.UI.Shell.MainWindow.Services
         Chat,
         SalesPitches,
         // Named by the Kes activation wizard; no value is given anywhere: the next free one.
-        VisualTree
+        VisualTree,
+        // The look the licence-downgraded page asks for; no file gives a value: the next value.
+        Colorful
     }
 }
