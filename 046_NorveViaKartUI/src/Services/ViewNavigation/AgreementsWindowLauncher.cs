@@ -9,6 +9,7 @@ using NorveVia.Kart.UI.Agreements.View;
 using NorveVia.Kart.UI.Agreements.ViewModel;
 using NorveVia.UI.Framework;
 using NorveVia.Kart.UI.Services.Agreement;
+using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Core.Navigation;
 using NorveVia.UI.Core.Visuals.Controls.PopupWindow;
