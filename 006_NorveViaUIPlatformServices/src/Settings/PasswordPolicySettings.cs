@@ -17,7 +17,7 @@ namespace NorveVia.UI.Platform.Services.Settings
             IServiceManager serviceManager,
             IServiceSettingsEventsSubscription serviceSettingsEventsSubscription,
             Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.PasswordPolicyCheckService)
+            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.PasswordPolicySettings)
         {
         }
     }

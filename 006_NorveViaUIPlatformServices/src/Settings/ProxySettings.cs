@@ -10,7 +10,7 @@ namespace NorveVia.UI.Platform.Services.Settings;
 /// </summary>
 public class ProxySettings : EkaServiceManagerSettingsBase<NorveVia.Platform.NativeInterop.Eka.Bl.ProxySettings>
 {
-    public ProxySettings( SettingsKind settingsKind, ISettingsManagerStatisticsService statistics, IServiceManager serviceManager, IServiceSettingsEventsSubscription serviceSettingsEventsSubscription, Lazy<ISettingsSavedNotifier> settingsSavedNotifier ) : base( settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.kPrAgtNameProxyClient )
+    public ProxySettings( SettingsKind settingsKind, ISettingsManagerStatisticsService statistics, IServiceManager serviceManager, IServiceSettingsEventsSubscription serviceSettingsEventsSubscription, Lazy<ISettingsSavedNotifier> settingsSavedNotifier ) : base( settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.ProxySettingsService )
     {
     }
 }

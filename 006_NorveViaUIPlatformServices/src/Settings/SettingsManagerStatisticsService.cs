@@ -17,6 +17,8 @@ using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 
 namespace NorveVia.UI.Platform.Services.Settings
 {
+    using EventAction = NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage.EventAction;
+
   [UiEventStatistics(Send = Send.Disable)]
   public sealed class SettingsManagerStatisticsService : ISettingsManagerStatisticsService
   {

@@ -23,7 +23,7 @@ namespace NorveVia.UI.Platform.Services.Settings
             [NotNull] IServiceManager serviceManager,
             [NotNull] IServiceSettingsEventsSubscription serviceSettingsEventsSubscription,
             [NotNull] Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.SwUpd)
+            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.SystemWatcher)
         {
         }
     }

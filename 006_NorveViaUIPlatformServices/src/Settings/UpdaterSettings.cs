@@ -9,7 +9,6 @@ using NorveVia.UI.Platform.Services.Settings.TaskManager2.Modifiers;
 
 using System;
 
-using static NorveVia.Platform.NativeInterop.Structs.Profiles;
 
 namespace NorveVia.UI.Platform.Services.Settings
 {
@@ -36,7 +35,7 @@ namespace NorveVia.UI.Platform.Services.Settings
                statistics,
                taskManager,
                configurationEventsSubscription,
-               ProfileNameConverter.NativeNameToString(ProfileName.pnUpdateTask),
+               ProfileNameConverter.NativeNameToString(ProfileName.Updater),
                pragueStructureConverter,
                taskSettingModifiersHolder,
                settingsSavedNotifier)

@@ -3,38 +3,21 @@ using System;
 namespace NorveVia.Platform.NativeInterop.Details
 {
     /// <summary>
-    /// Base of the wrappers over native pelnelix structs. The struct lives in the holder's memory,
-    /// either owned by the holder or as a field inside a struct that another holder owns; the id
-    /// is the struct's NativeStructInfo id.
+    /// Base of the wrappers over native pelnelix structs, the other spelling of the eka structs: a
+    /// pelnelix wrapper is an eka wrapper (the settings controllers take both as EkaStruct). The
+    /// struct lives in the holder's memory, either owned by the holder or as a field inside a struct
+    /// that another holder owns; the id is the struct's NativeStructInfo id.
     /// </summary>
-    public class PelnelixStruct : Structs.IUnknownStruct
+    public class PelnelixStruct : EkaStruct, Structs.IUnknownStruct
     {
-        protected IStructHolder m_holder;
-
         protected PelnelixStruct(IStructHolder holder, uint id)
+            : base(holder, id)
         {
-            m_holder = holder;
         }
 
         protected unsafe PelnelixStruct(IStructHolder owner, void* pointer, uint id)
-            : this(new StructHolderFieldReference(owner, pointer), id)
+            : base(owner, pointer, id)
         {
-        }
-
-        protected unsafe void* GetNativeValue()
-        {
-            var value = m_holder.GetValue();
-            GC.KeepAlive(this);
-            return value;
-        }
-
-        /// <summary>
-        /// A new wrapper of the same type over the same holder, so it reads and writes the same
-        /// native struct.
-        /// </summary>
-        public Structs.IUnknownStruct ShallowCopy()
-        {
-            return (Structs.IUnknownStruct)MemberwiseClone();
         }
     }
 }

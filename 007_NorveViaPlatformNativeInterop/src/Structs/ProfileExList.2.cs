@@ -36,7 +36,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         public virtual IExtendedList<NorveVia.Platform.NativeInterop.Details.PragueStruct> ProfileExList0 {
             get
             {
-                System.Collections.Generic.IExtendedList<NorveVia.Platform.NativeInterop.Details.PragueStruct> retVal;
+                IExtendedList<NorveVia.Platform.NativeInterop.Details.PragueStruct> retVal;
                 var holder = Holder;
                 retVal = Module1.vfd(holder, 16UL, 12UL, 0UL);
                 GC.KeepAlive(this);

@@ -89,6 +89,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     {
         internal AntiTheftSettings(IStructHolder holder) : base(holder, 0x86F0A1BC) { }
 
+        /// <summary>
+        /// A new native record, as the anti-theft settings controller starts from.
+        /// </summary>
+        public AntiTheftSettings() : this(NativePragueStruct.Create(0x86F0A1BC)) { }
+
         internal unsafe AntiTheftSettings(IStructHolder owner, void* pointer) : base(owner, pointer, 0x86F0A1BC) { }
 
         protected unsafe AntiTheftSettings(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }

@@ -22,5 +22,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform // C++ namespace: 
 		// Not in the first commit: the reports model names them, and no value is given anywhere (next free values).
 		Info = 6,
 		Warning = 7,
+		// The balloon severity converter (012) names these too: next free values.
+		SilentInfo = 8,
+		OperationFailed = 9,
+		OperationSuccess = 10,
 	}
 }

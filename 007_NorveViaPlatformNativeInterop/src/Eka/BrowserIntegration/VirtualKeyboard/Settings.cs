@@ -17,6 +17,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard
         {
         }
 
+        /// <summary>
+        /// A new native record, as the virtual keyboard settings controller starts from.
+        /// </summary>
+        public Settings()
+            : this(NativePragueStruct.Create(1365049719u))
+        {
+        }
+
         internal unsafe Settings(IStructHolder owner, void* pointer)
             : base(owner, pointer, 1365049719u)
         {

@@ -1,4 +1,4 @@
-namespace NorveVia.Platform.NativeInterop.Pelnelix.TrafficProcessing.ProductFeatures.AntiFingerprint {
+namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiFingerprint {
 	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 2164236691U)]
 	public partial class AntiFingerprintTaskSettings : global::NorveVia.Platform.NativeInterop.Details.PelnelixStruct, global::NorveVia.UI.Framework.Pelnelix.NativeStructs.IUnknownStruct {
 		/// <summary>

@@ -2,6 +2,7 @@ using System;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.PerformanceTools;
 using NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;

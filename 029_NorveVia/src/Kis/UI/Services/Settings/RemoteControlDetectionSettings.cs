@@ -11,6 +11,7 @@ using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2.Modifiers;
 using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
+using TaskSettings = NorveVia.Platform.NativeInterop.Eka.Bl.RemoteControlDetection.TaskSettings;
 
 namespace NorveVia.Kis.UI.Services.Settings
 {

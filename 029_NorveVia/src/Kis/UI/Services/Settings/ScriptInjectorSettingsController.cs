@@ -13,7 +13,7 @@ namespace NorveVia.Kis.UI.Services.Settings
     public class ScriptInjectorSettingsController : EkaServiceManagerSettingsBase<ScriptInjectorSettings>
     {
         /// <summary>
-        /// Configures a service by ServiceName.ScriptInjectorService through the service manager,
+        /// Configures a service by ServiceName.ScriptInjector through the service manager,
         /// rather than a task profile like the other settings.
         /// </summary>
         public ScriptInjectorSettingsController(
@@ -27,7 +27,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                    serviceManager,
                    serviceSettingsEventsSubscription,
                    settingsSavedNotifier,
-                   ServiceName.ScriptInjectorService)
+                   ServiceName.ScriptInjector)
         {
 
         }

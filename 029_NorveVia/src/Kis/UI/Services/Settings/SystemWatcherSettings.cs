@@ -5,8 +5,6 @@ using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Prague;
 using NorveVia.Platform.NativeInterop.Eka.Sw;
-using NorveVia.Platform.NativeInterop.Enums.Sw;
-using NorveVia.Platform.NativeInterop.Structs.Prague;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;

@@ -19,7 +19,7 @@ namespace NorveVia.Kis.UI.Services.Settings {
             IServiceManager serviceManager,
             IServiceSettingsEventsSubscription serviceSettingsEventsSubscription,
             Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.WndConfigurator)
+            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.TcpInterceptor)
         {
         }
 

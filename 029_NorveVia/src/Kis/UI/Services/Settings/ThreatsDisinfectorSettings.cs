@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.Services.Settings {
             IServiceManager serviceManager,
             IServiceSettingsEventsSubscription serviceSettingsEventsSubscription,
             Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.ThreatsDisinfector)
+            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.ThreatsDisinfectorService)
         {
         }
     }

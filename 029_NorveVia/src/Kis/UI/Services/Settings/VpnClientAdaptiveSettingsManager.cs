@@ -17,7 +17,7 @@ namespace NorveVia.Kis.UI.Services.Settings {
             IServiceManager serviceManager,
             IServiceSettingsEventsSubscription serviceSettingsEventsSubscription,
             Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.VpnClientAdaptive)
+            : base(settingsKind, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.VpnAdaptiveLogic)
         {
         }
     }
