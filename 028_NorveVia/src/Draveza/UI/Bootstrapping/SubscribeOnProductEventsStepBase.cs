@@ -63,21 +63,21 @@ namespace NorveVia.Kis.UI.Bootstrapping
             {
                 // Open Settings at Common.
                 navigationService.ShowSettings();
-                return RequestResult.Success;
+                return RequestResult.Decided;
             }
 
             ProfileName profile = default;
 
-            // A name that does not parse opens no page but still returns Success.
-            if (ProfileNameConverter.TryParseNativeName(profileName, ref profile))
+            // A name that does not parse opens no page but still returns Decided.
+            if (ProfileNameConverter.TryParseNativeName(profileName, out profile))
             {
                 switch (profile)
                 {
-                    case ProfileName.WebAntivirus:
+                    case ProfileName.HttpScan:
                         // Open Settings at IM and Web Anti-Virus
                         navigationService.ShowWebAntiVirusSettings();
                         break;
-                    case ProfileName.MailAntivirus:
+                    case ProfileName.MailAntiVirus:
                         // Open Settings at Mail Anti-Virus
                         navigationService.ShowMailAntiVirusSettings();
                         break;
@@ -92,8 +92,8 @@ namespace NorveVia.Kis.UI.Bootstrapping
                 }
             }
 
-            // Every path reports Success, including unknown profile names.
-            return RequestResult.Success;
+            // Every path reports Decided, including unknown profile names.
+            return RequestResult.Decided;
         }
 
         /// <summary>
