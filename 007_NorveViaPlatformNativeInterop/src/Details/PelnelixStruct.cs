@@ -19,5 +19,14 @@ namespace NorveVia.Platform.NativeInterop.Details
             : base(owner, pointer, id)
         {
         }
+
+        /// <summary>
+        /// A new wrapper of the same type over the same holder, so it reads and writes the same
+        /// native struct (pelnelix wrappers need not have a holder-only constructor).
+        /// </summary>
+        public new Structs.IUnknownStruct ShallowCopy()
+        {
+            return (Structs.IUnknownStruct)MemberwiseClone();
+        }
     }
 }
