@@ -3,7 +3,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Preset
 	// Product/Preset : AppControlCert
 
 	[NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 0xB99E2B7Du)]
-	public unsafe class AppControlCert : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Core.Prague.IUnknownStruct
+	public unsafe class AppControlCert : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal AppControlCert(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 0xB99E2B7Du)
 		{

@@ -3,7 +3,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Preset
 	// Product/Preset : AppControlHash
 
 	[NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 0x64831D9Eu)]
-	public unsafe class AppControlHash : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Core.Prague.IUnknownStruct
+	public unsafe class AppControlHash : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal AppControlHash(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 0x64831D9Eu)
 		{

@@ -3,7 +3,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Preset
 	// Product/Preset : AppControlPath
 
 	[NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 0xBE5E1E99u)]
-	public unsafe class AppControlPath : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Core.Prague.IUnknownStruct
+	public unsafe class AppControlPath : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal AppControlPath(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 0xBE5E1E99u)
 		{

@@ -5,7 +5,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Preset
 	// Product/Preset : Exclusions
 
 	[NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 0x93482499u)]
-	public unsafe class Exclusions : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Core.Prague.IUnknownStruct
+	public unsafe class Exclusions : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 		internal Exclusions(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 0x93482499u)
 		{
