@@ -75,6 +75,9 @@ PreinstalledNotStarted = 39,
 ReactivateTrial = 40,
 Retail2Retail = 41,
 UcpTrialSwitch = 42,
+// Used by the reserved licence notifications with no value given: the next free values.
+Miscellaneous = 43,
+ActivateByCode = 44,
 }
 
 /// <summary>

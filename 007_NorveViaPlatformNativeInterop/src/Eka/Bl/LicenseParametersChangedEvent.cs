@@ -18,5 +18,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         TOOAutorenewalTurnedOff = 6,
         DeviceLimitsChanged = 7,
         AutorenewalTurnedOn = 8,
+        // Tested by the licence notification view model with no value given: the next free values.
+        SecurityVendorLicenseChanged = 9,
+        MainFunctionsChanged = 10,
+        ParentalControlChanged = 11,
     }
 }

@@ -187,7 +187,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         GarratraWindow,
         EG_NOTIFICATIONS_KNA,
         Message,
-        MediaDevice
+        MediaDevice,
+        // The reserved (portal) licence notifications' groups: the next free values.
+        GroupSubscrPortal,
+        ReservedLicense
     }
 
     public enum HdpStatusOfDetectedRouter : uint
