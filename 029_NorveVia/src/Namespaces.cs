@@ -817,3 +817,5 @@ namespace NorveVia.UI.Platform.Services.TasksAndSettings { }
 namespace NorveVia.UI.Platform.Services.ViewNavigation.Parameters { }
 namespace NorveVia.UI.Platform.Views.Credentials { }
 namespace NorveVia.UI.Platform.Views.SendTroubles.View { }
+namespace NorveVia.UI.Platform.Services.ViewNavigation.WindowParameters { }
+namespace NorveVia.UI.Services.ViewNavigation.ViewParameters { }

@@ -11,6 +11,8 @@ namespace NorveVia.UI.Common.Ipm
         Success = 0,
         AliasForbidden = 1,
         AliasNotSupported = 2,
-        DirectUrlNavigationFailed = 3
+        DirectUrlNavigationFailed = 3,
+        // Returned when the navigation target is hidden or absent: the next free value.
+        TargetObjectNotFound = 4
     }
 }

@@ -10,5 +10,7 @@ public enum PopupWindowKind
     Balloon = 2,
     UiCustomNotification = 3,
     Custom = 4,
-    SetPositionOnly = 5
+    SetPositionOnly = 5,
+    // Used by the remote control detection popup with no value given: the next free value.
+    KlNotifier = 6
 }

@@ -105,6 +105,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.PopupWindow
                     AdjustBalloonPlacement(popupWindow, scaledWorkArea);
                     break;
                 case PopupWindowKind.UiCustomNotification:
+                case PopupWindowKind.KlNotifier:
                     windowTop = AdjustUiCustomNotificationPlacement(popupWindow, scaledWorkArea);
                     LiftBalloonWindows(windowTop);
                     break;

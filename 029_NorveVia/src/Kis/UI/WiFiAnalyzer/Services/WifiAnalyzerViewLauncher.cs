@@ -33,10 +33,10 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.Services
             // wrappers.
             _wiFiTileVisibilityProvider = new Lazy<ITileVisibilityProvider>(() =>
             {
-                var wiFiAnalyserTileFeature = productFeaturesProvider.Value.GetFeatureById(FeatureId.WiFiAnalyser);
+                var wiFiAnalyserTileFeature = productFeaturesProvider.Value.GetFeatureById(FeatureId.WiFiAnalyzer);
                 return tileVisibilityProviderFactory.Value.Create(
                     wiFiAnalyserTileFeature,
-                    FeatureCardTileType.WiFiAnalyserTile);
+                    FeatureCardTileType.WiFiAnalyzer);
             });
         }
         public void ShowWifiAnalyzer()
