@@ -820,3 +820,5 @@ namespace NorveVia.UI.Platform.Views.SendTroubles.View { }
 namespace NorveVia.Kis.UI.Services.ActiveLicenseState { }
 namespace NorveVia.Kis.UI.Common.Services.HostApplication { }
 namespace NorveVia.UI.Common.Purchase { }
+namespace NorveVia.UI.Platform.Services.ViewNavigation.WindowParameters { }
+namespace NorveVia.UI.Services.ViewNavigation.ViewParameters { }

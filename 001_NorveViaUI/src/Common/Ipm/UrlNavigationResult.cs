@@ -13,6 +13,8 @@ namespace NorveVia.UI.Common.Ipm
         AliasNotSupported = 2,
         DirectUrlNavigationFailed = 3,
         // No alias matched the URL, so the caller opens it as a direct link (the next free value).
-        NotMatchedUrl = 4
+        NotMatchedUrl = 4,
+        // Returned when the navigation target is hidden or absent: the next free value.
+        TargetObjectNotFound = 5
     }
 }
