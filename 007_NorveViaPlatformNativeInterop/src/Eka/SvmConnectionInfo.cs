@@ -22,19 +22,19 @@ namespace NorveVia.Platform.NativeInterop.Eka
 				/// Wraps a native record that the holder owns; the Id passed to the base must match
 				/// the Id in the NativeStructInfo attribute.
 				/// </summary>
-				internal SvmConnectionInfo(NativeInterop.Details.IStructHolder holder)
+				internal SvmConnectionInfo(global::NorveVia.Platform.NativeInterop.Details.IStructHolder holder)
 					: base(holder, 1774109916) { }
 
-				internal unsafe SvmConnectionInfo(NativeInterop.Details.IStructHolder owner, void *pointer)
+				internal unsafe SvmConnectionInfo(global::NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void *pointer)
 					: base(owner, pointer, 1774109916) { }
 
 				/// <summary>
 				/// For derived wrappers, which pass their own struct Id in place of this type's Id.
 				/// </summary>
-				protected unsafe SvmConnectionInfo(NativeInterop.Details.IStructHolder owner, void *pointer, uint id)
+				protected unsafe SvmConnectionInfo(global::NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void *pointer, uint id)
 					: base(owner, pointer, id) { }
 
-				protected SvmConnectionInfo(NativeInterop.Details.IStructHolder holder, uint id)
+				protected SvmConnectionInfo(global::NorveVia.Platform.NativeInterop.Details.IStructHolder holder, uint id)
 					: base(holder, id) { }
 
 			#endregion Constructors

@@ -42,7 +42,7 @@ namespace NorveVia.Kes.UI.Bootstrapping
             if (shellStartupParameters.IsAutotestMode)
             {
                 unityContainer.Resolve<ISetupCriticalInfrastructureStage>().Run(unityContainer);
-                unityContainer.Resolve<MainWindowRegistrationStageBase>().Run(unityContainer);
+                (unityContainer.Resolve<MainWindowRegistrationStageBase>() as IInitializationStage).Run(unityContainer);
                 unityContainer.Resolve<IMainWindowServicesInitializationStage>().Run(unityContainer);
 
                 // UIBootstrapper is using it in order to continue lasting stages in context of UI thread.
