@@ -639,5 +639,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // A backup task's submodule stopped by the user, with warnings: the run is unfinished, not failed (appended; no
         // value is given anywhere, so the next free success value after sWrongUnreleasedFeatureState).
         SubmoduleTaskStoppedByUserWithWarnings = 7,
+        // A call that succeeded with a warning (VpnProviderEmergencyChangeLogic takes it as success; appended, next
+        // free success value).
+        ResultWarning = 8,
     }
 }

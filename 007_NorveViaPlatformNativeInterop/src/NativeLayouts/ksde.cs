@@ -42,6 +42,10 @@ namespace ksde
         internal long m_Profile;
         internal long m_ProxyLocation;
         internal long m_Location;
+        internal uint m_ActionReason;
+        internal uint m_VpnProtocol;
+        internal uint m_Reason;
+        internal uint m_State;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ConnectionSettings

@@ -7,6 +7,9 @@ namespace vpn_client
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ReconnectAttemptInformation
     {
+        internal ulong m_ReconnectAttemptNumber;
+        internal uint m_ReconnectAttemptReason;
+        internal VpnKnownProblemsRequestParams m_RequestParams;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct RemainingTrafficInfo
@@ -15,17 +18,31 @@ namespace vpn_client
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct StateExtraInformation
     {
+        internal long m_EndOfLifeUrl;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct VpnConnectionEvent
     {
+        internal uint m_EventCode;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct VpnKnownProblemsRequestParams
     {
+        internal long m_UserCountry;
+        internal long m_VpnNodeCountry;
+        internal long m_VpnNodeCity;
+        internal OptionalVpnProvider m_VpnProvider;
+        internal uint m_VpnProtocol;
+        internal uint m_LicenseMode;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct VpnProvider
     {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct OptionalVpnProvider
+    {
+        internal uint m_Value;
+        internal byte m_HasValue;
     }
 }

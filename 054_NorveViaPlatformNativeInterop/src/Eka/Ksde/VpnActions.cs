@@ -40,6 +40,7 @@ public enum ActionReason : uint
   /// one, 23 + 1 = 24.
   /// </summary>
   SupportedReasonCount = 24,
+  SwitchProvider = 25,
 }
 
 /**

@@ -18,6 +18,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
         Trial = 4,
         NoLicense = 5,
         Unavailable = 6,
+        Premium = 7,
         NotAvailable = Unavailable,
         EAUnavailable = Unavailable,
     }
