@@ -37,7 +37,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
     /// tunneling settings of the VPN client).
     /// </summary>
     [NativeStructInfo(Id = 1595361531U)]
-    public class SplitTunnelingSettings : EkaStruct, IUnknownStruct
+    public partial class SplitTunnelingSettings : EkaStruct, IUnknownStruct
     {
         internal SplitTunnelingSettings(IStructHolder holder)
             : base(holder, 1595361531U)

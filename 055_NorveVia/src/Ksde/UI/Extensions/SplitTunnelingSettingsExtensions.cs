@@ -19,7 +19,7 @@ public static class SplitTunnelingSettingsExtensions
     {
         // In Bind mode the in-tunnel list holds the exceptions; in every other mode the
         // out-of-tunnel list does.
-        return settings.TrafficBindMode == TrafficBindMode.Bind
+        return settings.TrafficBindMode == TrafficBindMode.InTunnel
             ? settings.InTunnelApplications
             : settings.OutOfTunnelApplications;
     }
@@ -33,7 +33,7 @@ public static class SplitTunnelingSettingsExtensions
     {
         // Only the list that matches the current mode is replaced, and the other list keeps its
         // old entries.
-        if (settings.TrafficBindMode == TrafficBindMode.Bind)
+        if (settings.TrafficBindMode == TrafficBindMode.InTunnel)
         {
             // Clear followed by AddRange replaces the contents inside the existing list instance
             // instead of assigning a new list.
@@ -54,7 +54,7 @@ public static class SplitTunnelingSettingsExtensions
     /// <param name="applicationPath">Путь процесса.</param>
     public static void RemoveApplication(this SplitTunnelingSettings settings, string applicationPath)
     {
-        if (settings.TrafficBindMode == TrafficBindMode.Bind)
+        if (settings.TrafficBindMode == TrafficBindMode.InTunnel)
         {
             // Paths are compared with string ==, which is ordinal and case-sensitive, so a path
             // that differs only in letter case does not match.
