@@ -643,5 +643,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         False = sFalse,
         UserCancelled = eOperationCanceled,
         Failed = eFail,
+        // A call that succeeded with a warning (VpnProviderEmergencyChangeLogic takes it as success; appended, next
+        // free success value).
+        ResultWarning = 8,
     }
 }
