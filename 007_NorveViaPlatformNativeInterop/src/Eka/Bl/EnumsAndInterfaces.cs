@@ -256,6 +256,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         RaiseUpToUnsupportedTier,
         CouponBuy,
         MoreProducts,
+        // The link targets the IPM purchase extensions map to application actions; no values are
+        // given for them, so they take the next ones.
+        Url,
+        Product,
+        Exe,
+        Component,
+        Portal,
         // The offer prices name the link types by their values.
         _1 = Buy,
         _2 = Renew,

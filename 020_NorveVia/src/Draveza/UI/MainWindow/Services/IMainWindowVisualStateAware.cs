@@ -56,7 +56,11 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		/// <summary>
 		/// Both header and side menu are visible around an active tile page.
 		/// </summary>
-		ActiveTile = VisibleBoth | 64
+		ActiveTile = VisibleBoth | 64,
+		/// <summary>
+		/// The main window is hidden (the beta end-of-life page); not pinned by the code: the next free bit.
+		/// </summary>
+		Hidden = 128
 	}
 
 	/// <summary>
