@@ -66,7 +66,12 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		/// <summary>
 		/// The migration page: neither header nor footer is visible.
 		/// </summary>
-		Migrating = 256
+		Migrating = 256,
+
+		/// <summary>
+		/// The main window is hidden (the beta end-of-life page); not pinned by the code: the next free bit.
+		/// </summary>
+		Hidden = 512
 	}
 
 	/// <summary>
