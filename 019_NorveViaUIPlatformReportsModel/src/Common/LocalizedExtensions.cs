@@ -17,7 +17,7 @@ public static class LocalizedExtensions
         return ExportEvent(obj, columnDefinitions, delimiter);
     }
 
-    public static ColumnDefinition[] GetColumnDefinitions(object obj)
+    public static ColumnDefinition[] GetColumnDefinitions(this object obj)
     {
         return Utils.ColumnDefinitions(obj.GetType()).ToArray();
     }

@@ -86,11 +86,11 @@ namespace NorveVia.Kart.UI.Reports.ViewModel.Reports
                     // clear one each; any other pane type throws inside the background task.
                     List<string> clearedTables = _eventsPaneType switch
                     {
-                        EventsPaneType.Malware => new()
+                        EventsPaneType.KartMalware => new()
                         {
                             MalwareReportTableName,
                         },
-                        EventsPaneType.Vulnerability => new()
+                        EventsPaneType.KartVulnerability => new()
                         {
                             VulnerabilityReportTableName
                         },

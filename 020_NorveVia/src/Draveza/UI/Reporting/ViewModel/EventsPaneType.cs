@@ -86,6 +86,8 @@ namespace NorveVia.Kis.UI.Reporting.ViewModel
         RaVpnProtection,
         KartProtection,
         KartMalware,
-        KartVulnerability
+        KartVulnerability,
+        // The Kart pane of all blocked objects, whose clearing empties every Kart detect table (next value; no file gives one).
+        Blocked
     }
 }
