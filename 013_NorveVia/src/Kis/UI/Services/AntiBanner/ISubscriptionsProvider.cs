@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiBanner;
 
 namespace NorveVia.Kis.UI.Services.AntiBanner;
 
@@ -7,9 +8,9 @@ namespace NorveVia.Kis.UI.Services.AntiBanner;
 /// </summary>
 public interface IAvailableSubscriptions
 {
-  IList<SubscriptionLocalization> LanguageSubscriptions { get; }
-  IList<SubscriptionLocalization> ThematicSubscriptions { get; }
-  IList<SubscriptionLocalization> RequiredSubscriptions { get; }
+  IList<LocalizedSubscriptionSettings> LanguageSubscriptions { get; }
+  IList<LocalizedSubscriptionSettings> ThematicSubscriptions { get; }
+  IList<LocalizedSubscriptionSettings> RequiredSubscriptions { get; }
 }
 
 public interface ISubscriptionsProvider

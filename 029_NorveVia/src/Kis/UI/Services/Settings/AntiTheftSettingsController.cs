@@ -20,7 +20,7 @@ namespace NorveVia.Kis.UI.Services.Settings
             IServiceManager serviceManager,
             IServiceSettingsEventsSubscription serviceSettingsEventsSubscription,
             Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-            : base(SettingsKind.AntiTheft, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.AntiTheftLogic)
+            : base(SettingsKind.AntiTheftSettings, statistics, serviceManager, serviceSettingsEventsSubscription, settingsSavedNotifier, ServiceName.AntiTheftLogic)
         {
         }
     }

@@ -12,6 +12,8 @@ using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.
 
 namespace NorveVia.Kis.UI.Services.Settings
 {
+    using Trace = System.Diagnostics.Trace;
+
     /// <summary>
     /// Combines two profiles on one screen: discovery options come from PatchManagementTask, and
     /// Enabled comes from the PatchManagementProfile settings. Every lifecycle step is run on both

@@ -1,3 +1,4 @@
+using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.Facade;
 using NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.ScriptInjector;
 using NorveVia.UI.Platform.Services.Settings;

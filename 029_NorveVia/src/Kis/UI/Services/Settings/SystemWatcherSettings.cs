@@ -94,7 +94,7 @@ namespace NorveVia.Kis.UI.Services.Settings {
         /// Hands saving to the service manager; the base save is not called here.
         /// </summary>
         protected override void SaveSettings(ISettingsContainer settingsContainer) {
-            _serviceSettingsManager.SaveSettings(settingsContainer);
+            ((ISettingsSource)_serviceSettingsManager).SaveSettings(settingsContainer);
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace NorveVia.Kis.UI.Services.Settings {
         /// observe the same result.
         /// </summary>
         protected override void OnSaveSettingsCompleted(ISettingsContainer settingsContainer, SaveSettingsResult saveResult) {
-            _serviceSettingsManager.OnSaveSettingsCompleted(settingsContainer, saveResult);
+            ((ISettingsSource)_serviceSettingsManager).OnSaveSettingsCompleted(settingsContainer, saveResult);
             base.OnSaveSettingsCompleted(settingsContainer, saveResult);
         }
     }
