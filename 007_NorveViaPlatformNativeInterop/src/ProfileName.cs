@@ -180,5 +180,12 @@ public enum ProfileName
 	// The objects scan profile that the scan task may pause (no value is given anywhere: the next free one).
 	Scan_Objects,
 	// The deratization scan, whose temporary tasks the policy does not hide (no value is given anywhere: the next free one).
-	DerategScan
+	DerategScan,
+	// The scan profiles the profile cache always reads from the task manager (no value is given anywhere: the next free ones).
+	Prague_PROFILE_SCAN_THREATS,
+	Prague_PROFILE_SCAN_LIGHT,
+	Prague_PROFILE_SCAN_MIDDLE,
+	Prague_PROFILE_SCAN_HEURISTIC,
+	Prague_PROFILE_WMD_EXAMINATION,
+	Prague_PROFILE_SELECTIVE_SCAN
 }

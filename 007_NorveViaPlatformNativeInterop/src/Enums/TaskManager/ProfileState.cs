@@ -30,5 +30,10 @@ public enum ProfileState : uint
     /// A postponed profile, from which the scan task offers a start. No value is given anywhere: it
     /// takes the next free low code after Disabled (0xd0), with no flag bits.
     /// </summary>
-    Postponed           = 0xe0
+    Postponed           = 0xe0,
+    /// <summary>
+    /// A planned (scheduled, not yet started) profile, from which the scan task may start. No value
+    /// is given anywhere: it takes the first free low code of the 0x10 ladder (0xb0), with no flag bits.
+    /// </summary>
+    Planned             = 0xb0
 }

@@ -47,7 +47,7 @@ namespace NorveVia.Kis.UI.Services
             {
                 // These scan profiles are always queried from the task manager and never read from
                 // or written to the cache, except for deleted custom scans.
-                case ProfileName.Prague_PROFILE_SCAN_CUSTOM_AREA:
+                case ProfileName.CustomAreaScan:
                 case ProfileName.Prague_PROFILE_SCAN_THREATS:
                 case ProfileName.Prague_PROFILE_SCAN_LIGHT:
                 case ProfileName.Prague_PROFILE_SCAN_MIDDLE:
@@ -143,7 +143,7 @@ namespace NorveVia.Kis.UI.Services
             var profileName = e.Message.name;
             // Only custom area scans are recorded. Names are never removed, so a deleted name
             // stays blocked for the life of this instance.
-            if (TryParseNativeProfileName(profileName) == ProfileName.Prague_PROFILE_SCAN_CUSTOM_AREA)
+            if (TryParseNativeProfileName(profileName) == ProfileName.CustomAreaScan)
             {
                 Tracer.TraceInformation($"CustomAreaScan profile {profileName} was deleted");
                 _deletedCustomScans.AddOrUpdate(profileName, 1, (deletedProfile, i) =>

@@ -121,16 +121,16 @@ namespace NorveVia.Kis.UI.Services.Scan
         public bool IsNeverRun => !IsRunning && Statistic.IsNeverRun;
 
         /// <inheritdoc/>
-        public bool IsCompleted => ProfileState == ProfileState.COMPLETED;
+        public bool IsCompleted => ProfileState == ProfileState.Completed;
 
         /// <inheritdoc/>
-        public bool IsStopped => ProfileState == ProfileState.STOPPED;
+        public bool IsStopped => ProfileState == ProfileState.Stopped;
 
         /// <inheritdoc/>
-        public bool IsPaused => ProfileState == ProfileState.PAUSED;
+        public bool IsPaused => ProfileState == ProfileState.Paused;
 
         /// <inheritdoc/>
-        public bool IsFailed => ProfileState == ProfileState.FAILED;
+        public bool IsFailed => ProfileState == ProfileState.Failed;
 
         /// <inheritdoc/>
         public bool CanStart
@@ -144,11 +144,11 @@ namespace NorveVia.Kis.UI.Services.Scan
                 {
                     switch (ProfileState)
                     {
-                        case ProfileState.IDLE:
-                        case ProfileState.PLANNED:
-                        case ProfileState.STOPPED:
-                        case ProfileState.COMPLETED:
-                        case ProfileState.FAILED:
+                        case ProfileState.Enabled:
+                        case ProfileState.Planned:
+                        case ProfileState.Stopped:
+                        case ProfileState.Completed:
+                        case ProfileState.Failed:
                             return true;
                     }
                 }
@@ -167,9 +167,9 @@ namespace NorveVia.Kis.UI.Services.Scan
                 {
                     switch (ProfileState)
                     {
-                        case ProfileState.PAUSED:
-                        case ProfileState.SRT_RUNNING:
-                        case ProfileState.RUNNING_MALFUNCTION:
+                        case ProfileState.Paused:
+                        case ProfileState.Running:
+                        case ProfileState.RunningMalfunction:
                             return true;
                     }
                 }
@@ -185,10 +185,10 @@ namespace NorveVia.Kis.UI.Services.Scan
 
         public SystemError LastError { get; private set; }
         /// <summary>
-        /// NoError and Postponed do not count as failures, and nothing counts as failed while the
+        /// Ok and Postponed do not count as failures, and nothing counts as failed while the
         /// task is running.
         /// </summary>
-        public bool IsLastTaskFailed => !IsRunning && LastError != SystemError.NoError && LastError != SystemError.Postponed;
+        public bool IsLastTaskFailed => !IsRunning && LastError != SystemError.Ok && LastError != SystemError.Postponed;
 
         public TStatistics TaskStatistic { get; private set; } = default!;
         public IScanTaskStatistic Statistic => TaskStatistic;
@@ -200,24 +200,24 @@ namespace NorveVia.Kis.UI.Services.Scan
         /// <inheritdoc/>
         public PragueErrorCode Stop()
         {
-            return RequestStateChange(TaskRequestState.STOPPING);
+            return RequestStateChange(TaskRequestState.Stop);
         }
 
         /// <inheritdoc/>
         public virtual PragueErrorCode Start()
         {
-            // Resetting to IDLE and creating fresh statistics keeps figures from the previous run
-            // off screen, and the next cache update will see a state change from IDLE.
-            ProfileState = ProfileState.IDLE;
+            // Resetting to Enabled and creating fresh statistics keeps figures from the previous run
+            // off screen, and the next cache update will see a state change from Enabled.
+            ProfileState = ProfileState.Enabled;
             TaskStatistic = CreateStatistic();
             // Start passes the same 350 ms interval the timer was created with.
-            return ChangeState(TaskRequestState.USER_RUNNING, _statisticsRefreshTimerInterval);
+            return ChangeState(TaskRequestState.Run, _statisticsRefreshTimerInterval);
         }
 
         /// <inheritdoc/>
-        public PragueErrorCode Pause() => RequestStateChange(TaskRequestState.PAUSED);
+        public PragueErrorCode Pause() => RequestStateChange(TaskRequestState.Pause);
 
-        public PragueErrorCode Resume() => RequestStateChange(TaskRequestState.USER_RUNNING);
+        public PragueErrorCode Resume() => RequestStateChange(TaskRequestState.Run);
 
         public void ResetStatistic() { TaskStatistic = CreateStatistic(); }
 
@@ -253,7 +253,7 @@ namespace NorveVia.Kis.UI.Services.Scan
             ProfileState = (ProfileState)profileBase.state;
             // The id is taken from the profile only on STARTING, because a new run can carry a new
             // id.
-            if (ProfileState == ProfileState.STARTING)
+            if (ProfileState == ProfileState.Starting)
             {
                 TaskId = profileBase.id;
             }
@@ -263,7 +263,7 @@ namespace NorveVia.Kis.UI.Services.Scan
             // One refresh is forced when the task leaves a running state, because the timer has
             // just been switched off and would not read the final figures.
             var needRefresh = (was && !now)
-                || prevState is ProfileState.STOPPED or ProfileState.STARTING or ProfileState.STOPPING;
+                || prevState is ProfileState.Stopped or ProfileState.Starting or ProfileState.Stopping;
             if (needRefresh)
             {
                 // This runs on a worker thread, so StatisticsChanged and StatisticChanged can be
@@ -293,7 +293,7 @@ namespace NorveVia.Kis.UI.Services.Scan
             }
 
             LastError = error1;
-            if (LastError != SystemError.NoError)
+            if (LastError != SystemError.Ok)
             {
                 Tracer.TraceWarning(
                     $"Task {CurrentProfileNativeName} last error: {profileBase.lastErr:X}");
@@ -396,14 +396,14 @@ namespace NorveVia.Kis.UI.Services.Scan
 
         private void UpdateStatisticsTimerState()
         {
-            // The timer runs only in transitional states and SRT_RUNNING. PAUSED,
+            // The timer runs only in transitional states and Running. Paused,
             // RUNNING_MALFUNCTION and the finished states get no periodic refresh.
             var enabled = ProfileState
-                is ProfileState.STARTING
-                or ProfileState.SRT_RUNNING
-                or ProfileState.PAUSING
-                or ProfileState.RESUMING
-                or ProfileState.STOPPING;
+                is ProfileState.Starting
+                or ProfileState.Running
+                or ProfileState.Pausing
+                or ProfileState.Resuming
+                or ProfileState.Stopping;
             _statisticsRefreshTimer.Set(enabled);
         }
 
