@@ -11,6 +11,8 @@ using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Password;
+// The exclusion edit dialog is the anti-fingerprinting one: the same address entry, validation and commit.
+using DoNotTrackExclusionInteractionObject = NorveVia.Kis.UI.Settings.ViewModel.Protection.AntiFingerprinting.AfpExclusionEditDialogViewModel;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.DoNotTrack
 {
