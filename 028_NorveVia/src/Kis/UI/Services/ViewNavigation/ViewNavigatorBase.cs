@@ -70,7 +70,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
                         return;
                     }
 
-                    DoWhenLoaded(page, () =>
+                    page.WhenLoaded(() =>
                     {
                         var element = page.FindVisualChild(predicate);
                         if (element == null)
@@ -138,7 +138,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             throw new NotSupportedException();
 
         private static void BringMarkIntoView(FrameworkElement page, string markId) =>
-            DoWhenLoaded(page, () =>
+            page.WhenLoaded(() =>
             {
                 var mark = page.FindVisualChild<FrameworkElement>(element =>
                     element.Name == markId || AutomationProperties.GetAutomationId(element) == markId);
@@ -150,22 +150,5 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
                 mark.BringIntoView();
             });
-
-        private static void DoWhenLoaded(FrameworkElement element, Action action)
-        {
-            if (element.IsLoaded)
-            {
-                action();
-                return;
-            }
-
-            RoutedEventHandler onLoaded = null;
-            onLoaded = (_, _) =>
-            {
-                element.Loaded -= onLoaded;
-                action();
-            };
-            element.Loaded += onLoaded;
-        }
     }
 }
