@@ -80,7 +80,7 @@ using NorveVia.UI.Platform.Views.PathBrowsing.Services;
 
 namespace NorveVia.Kis.UI;
 
-public partial class DravezaModule : PlatformModule
+public partial class KisModule : PlatformModule
 {
     /// <summary>
     /// Registers the shared UI services, launchers and navigators. Types given

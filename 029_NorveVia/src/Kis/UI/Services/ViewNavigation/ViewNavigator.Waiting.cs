@@ -1,0 +1,308 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using NorveVia.Kis.UI.Amsi.Services;
+using NorveVia.Kis.UI.FileAntiVirus.Services;
+using NorveVia.Kis.UI.HomeDeviceProtection.Services;
+using NorveVia.Kis.UI.HybridLicenseActivation.Services;
+using NorveVia.Kis.UI.Licensing.Services;
+using NorveVia.Kis.UI.MailAntiVirus.Services;
+using NorveVia.Kis.UI.PatchManagement.Services;
+using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Services.VirtualKeyboard;
+using NorveVia.Kis.UI.AntiBanner.Services;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.Services;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
+using NorveVia.Kis.UI.HardDriveHealthMonitor.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.PremiumServices.IdentityShield.Services.Interfaces;
+using NorveVia.Kis.UI.PrivacyProtection.DoNotTrack.Service;
+using NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner;
+using NorveVia.Kis.UI.PrivacyProtection.Service;
+using NorveVia.Kis.UI.PrivacyProtection.Webcam.Service;
+using NorveVia.Kis.UI.RemoteControlDetection.Services;
+using NorveVia.Kis.UI.Reporting.Services;
+using NorveVia.Kis.UI.SafeBanking.Service;
+using NorveVia.Kis.UI.Services.Agreements;
+using NorveVia.Kis.UI.Services.Ipm;
+using NorveVia.Kis.UI.Services.Network;
+using NorveVia.Kis.UI.Settings;
+using NorveVia.Kis.UI.Settings.ViewModel;
+using NorveVia.Kis.UI.Support.Services;
+using NorveVia.Kis.UI.WebAntiVirus.Services;
+using NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
+using NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard;
+using NorveVia.Platform.NativeInterop.Eka.Ipm;
+using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
+using NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience;
+using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.Platform.UI.Shell.Services.RemoteControlDetection;
+using NorveVia.UI.Core.Agreements;
+using NorveVia.UI.Core.Browser.Services.StatusCodes;
+using NorveVia.UI.Core.Services.Configurable;
+using NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate;
+using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
+using NorveVia.UI.Common.Services.Purchase.Scenarios;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Platform.Ipm.Services;
+using NorveVia.UI.Platform.Services.Proxy;
+using NorveVia.UI.Platform.Services.Support;
+using NorveVia.UI.Platform.Services.ViewNavigation;
+using IContent = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContent;
+
+namespace NorveVia.Kis.UI.Services.ViewNavigation
+{
+    /// <summary>
+    /// The requests whose launchers do not build yet. When this part is built, its launchers join
+    /// the constructor in ViewNavigator.cs (each held lazily and assigned like the others there).
+    /// </summary>
+    public sealed partial class ViewNavigator :
+        IDravezaViewNavigator,
+        IIpmViewNavigator,
+        IProxyCredentialsViewLauncher,
+        IRebootConfirmationViewLauncher,
+        ISupportViewLauncher
+    {
+        private readonly Lazy<MainWindowViewLauncher> _mainWindowViewLauncher;
+        private readonly Lazy<OtherFeaturesViewLauncher> _otherFeaturesViewLauncher;
+        private readonly Lazy<LicensingViewLauncher> _licensingViewLauncher;
+        private readonly Lazy<LicenseNotificationsViewLauncher> _licenseNotificationsViewLauncher;
+        private readonly Lazy<AgreementsViewLauncher> _agreementsViewLauncher;
+        private readonly Lazy<IpmViewLauncher> _ipmViewLauncher;
+        private readonly Lazy<SupportViewLauncher> _supportViewLauncher;
+        private readonly Lazy<SafeBankingViewLauncher> _safeBankingViewLauncher;
+        private readonly Lazy<VirtualKeyboardViewLauncher> _virtualKeyboardViewLauncher;
+        private readonly Lazy<HomeDeviceProtectionViewLauncher> _homeDeviceProtectionViewLauncher;
+        private readonly Lazy<HardDriveHealthMonitorViewLauncher> _hardDriveHealthMonitorViewLauncher;
+        private readonly Lazy<ICompromisedBankCardViewLauncher> _compromisedBankCardViewLauncher;
+        private readonly Lazy<WebcamViewLauncher> _webcamViewLauncher;
+        private readonly Lazy<AntiBannerViewLauncher> _antiBannerViewLauncher;
+        private readonly Lazy<NetworkSettingsViewLauncher> _networkSettingsViewLauncher;
+
+        // Main window
+
+        public void ShowMainWindow() => _mainWindowViewLauncher.Value.ShowMainWindow();
+
+        public void ShowMainWindowOnlyIfNotVisible() => _mainWindowViewLauncher.Value.ShowMainWindowOnlyIfNotVisible();
+
+        public void ShowDashboard() => _mainWindowViewLauncher.Value.ShowDashboard();
+
+        public void ShowProblemList(GroupId? groupId = null) => _mainWindowViewLauncher.Value.ShowProblemList(groupId);
+
+        public void ShowTipsAndRecommendations() => _mainWindowViewLauncher.Value.ShowTipsAndRecommendations();
+
+        public void ShowTipsAndRecommendationsWithOpenedIgnoredNotifications() =>
+            _mainWindowViewLauncher.Value.ShowTipsAndRecommendationsWithOpenedIgnoredNotifications();
+
+        public void ShowExtendProtectionPromo(PurchaseScenario purchaseScenario, FeatureId? featureId = null) =>
+            _mainWindowViewLauncher.Value.ShowExtendProtectionPromo(purchaseScenario, featureId);
+
+        // Settings pages
+
+        /// <summary>
+        /// With no tab given, settings open on the catalog.
+        /// </summary>
+        public void ShowSettings(SettingsTabId? settingsTab = null) =>
+            _otherFeaturesViewLauncher.Value.ShowSettings(settingsTab ?? SettingsTabId.Catalog);
+
+        public void ShowPerformanceSettingsPage() => _otherFeaturesViewLauncher.Value.ShowPerformanceSettingsPage();
+
+        public void ShowAdditionalSettingsPage() => _otherFeaturesViewLauncher.Value.ShowAdditionalSettingsPage();
+
+        public void ShowNetworkSettingsPage() => _otherFeaturesViewLauncher.Value.ShowNetworkSettingsPage();
+
+        public void ShowReportsAndQuarantineSettingsPage() => _otherFeaturesViewLauncher.Value.ShowReportsAndQuarantineSettingsPage();
+
+        public void ShowPasswordSettingsOnInterfaceSettings() => _otherFeaturesViewLauncher.Value.ShowPasswordSettingsOnInterfaceSettings();
+
+        public void ShowSystemWatcherSettings() => _otherFeaturesViewLauncher.Value.ShowSystemWatcherSettings();
+
+        public void ShowNetworkAttackBlockerSettings() => _networkSettingsViewLauncher.Value.ShowNetworkAttackBlockerSettings();
+
+        public void ShowMitmWebsiteIncompatibleList() => _networkSettingsViewLauncher.Value.ShowMitmWebsiteIncompatibleList();
+
+        public void ShowNetworkMonitor() => _networkSettingsViewLauncher.Value.ShowNetworkMonitor();
+
+        public void ShowNetworkMonitor(PurchaseScenario scenario) => ShowNetworkMonitor();
+
+        public void ShowCredentialsDialog(ProxyCredentialsRequest proxyCredentialsRequest) =>
+            _networkSettingsViewLauncher.Value.ShowCredentialsDialog(proxyCredentialsRequest);
+
+        public bool ShowRebootConfirmationView() => _otherFeaturesViewLauncher.Value.ShowRebootConfirmationView();
+
+        public void ShowWeakSettingsList() => _otherFeaturesViewLauncher.Value.ShowWeakSettingsList();
+
+        public void ShowSecureKeyboardExclusions(ICommitableConfigurableValue<UserSettings> settings, IDefferedChangesViewModel defferedChangesViewModel) =>
+            _otherFeaturesViewLauncher.Value.ShowSecureKeyboardExclusions(settings, defferedChangesViewModel);
+
+        public void ShowWebcamAndMicrophoneControlSettings() => _webcamViewLauncher.Value.ShowWebcamAndMicrophoneControlSettings();
+
+        public void ShowAntiBannerSettings() => _antiBannerViewLauncher.Value.ShowAntiBannerSettings();
+
+        public void ShowAntiBannerBlockUrlDialog(string url) => _antiBannerViewLauncher.Value.ShowAntiBannerBlockUrlDialog(url);
+
+        // Features
+
+        public void ShowUninstallSurvey() => _otherFeaturesViewLauncher.Value.ShowUninstallSurvey();
+
+        public void ShowNotDefaultSecurityApplicationWarning() => _otherFeaturesViewLauncher.Value.ShowNotDefaultSecurityApplicationWarning();
+
+        public void ShowRemoteControlDetectionList() => _otherFeaturesViewLauncher.Value.ShowRemoteControlDetectionList();
+
+        public void ShowVpn(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowVpn();
+
+        public void ShowVpnAdvancedSettings() => _otherFeaturesViewLauncher.Value.ShowVpnAdvancedSettings();
+
+        public void ShowSafeKids(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowSafeKids();
+
+        public void ShowPasswordManagerIntegrationPage(PurchaseScenario scenario) =>
+            _otherFeaturesViewLauncher.Value.ShowPasswordManagerIntegrationPage();
+
+        public void ShowPassKeySetupPage(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowPassKeySetupPage();
+
+        public void ShowWhoCalls(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowWhoCalls();
+
+        public void ShowSpeedUpComputerLaunch(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowSpeedUpComputerLaunch();
+
+        public void ShowSpeedUpComputer(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowSpeedUpComputer(scenario);
+
+        public void ShowSmartHome(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowSmartHome();
+
+        public void ShowGamingModeNotification(GamingModeNotification notification) =>
+            _otherFeaturesViewLauncher.Value.ShowGamingModeNotification(notification);
+
+        public void ShowTurnOnFocusedModeWindow(ForcedProductMode mode) => _otherFeaturesViewLauncher.Value.ShowTurnOnFocusedModeWindow(mode);
+
+        public void ShowVirtualKeyboard(PurchaseScenario scenario) => _virtualKeyboardViewLauncher.Value.ShowVirtualKeyboard();
+
+        public void ShowVirtualKeyboardErrorDialog() => _virtualKeyboardViewLauncher.Value.ShowVirtualKeyboardErrorDialog();
+
+        public void ShowVirtualKeyboardExclusions(ICommitableConfigurableValue<UserSettings> settings, IDefferedChangesViewModel defferedChangesViewModel) =>
+            _virtualKeyboardViewLauncher.Value.ShowVirtualKeyboardExclusions(settings, defferedChangesViewModel);
+
+        public void ShowSafeBanking(PurchaseScenario scenario) => _safeBankingViewLauncher.Value.ShowSafeBanking();
+
+        public void ShowSafeMoneySettings() => _safeBankingViewLauncher.Value.ShowSafeMoneySettings();
+
+        public void ShowSafeBankingBrowserLaunchFailedMessageBox() => _safeBankingViewLauncher.Value.ShowSafeBankingBrowserLaunchFailedMessageBox();
+
+        public void ShowFeedbackTechnicalInformation(string url, AdditionalSentInfo additionalSentInfo) =>
+            _safeBankingViewLauncher.Value.ShowFeedbackTechnicalInformation(url, additionalSentInfo);
+
+        public void ShowHypervisorUnavailableNotification(HypervisorUnavailableUiNotification notification) =>
+            _safeBankingViewLauncher.Value.ShowHypervisorUnavailableNotification(notification);
+
+        public void ShowHomeDeviceProtection(PurchaseScenario scenario) => _homeDeviceProtectionViewLauncher.Value.ShowHomeDeviceProtection();
+
+        public void ShowHomeDeviceProtection(PurchaseScenario scenario, string meshId) =>
+            _homeDeviceProtectionViewLauncher.Value.ShowHomeDeviceProtection(meshId);
+
+        // Hard drive health monitor
+
+        public void ShowHardDriveHealthMonitorSelectedItem(string driveId) => _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorSelectedItem(driveId);
+
+        public void ShowHardDriveHealthMonitorDetailedReport(string driveId) => _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorDetailedReport(driveId);
+
+        public void ShowHardDriveHealthMonitorHistory(string driveId) => _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorHistory(driveId);
+
+        public void ShowHardDriveHealthMonitorBackupWizard(string driveId) => _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorBackupWizard(driveId);
+
+        public void ShowHardDriveHealthMonitorBackupSuccess(string path) => _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorBackupSuccess(path);
+
+        public void ShowHardDriveHealthMonitorBackupFailure(string path) => _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorBackupFailure(path);
+
+        public void ShowHardDriveHealthMonitorCloudBackupFailedItems(IBackupTaskController controller) =>
+            _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorCloudBackupFailedItems(controller);
+
+        // Compromised accounts
+
+        // Compromised accounts
+
+        public void ShowCompromisedBankCardWelcome(PurchaseScenario scenario) =>
+            _compromisedBankCardViewLauncher.Value.ShowCompromisedBankCardWelcome(scenario);
+
+        public void ShowCompromisedBankCardCheck(PurchaseScenario scenario, string bankCardNumber, bool shouldEnableRegularCheck) =>
+            _compromisedBankCardViewLauncher.Value.ShowCompromisedBankCardCheck(scenario, bankCardNumber, shouldEnableRegularCheck);
+
+        public void ShowBankCardBreachesFoundNotification(UserAccountCompromisedOnMultipleSitesNotification notification) =>
+            _compromisedBankCardViewLauncher.Value.ShowBankCardBreachesFoundNotification(notification);
+
+        public void ShowBankCardSingleBreachFoundNotification(UserAccountCompromisedOnOneSiteNotification notification) =>
+            _compromisedBankCardViewLauncher.Value.ShowBankCardSingleBreachFoundNotification(notification);
+
+        public void ShowMultipleBankCardsCompromisedNotification(MultipleUserAccountsCompromisedNotification notification) =>
+            _compromisedBankCardViewLauncher.Value.ShowMultipleBankCardsCompromisedNotification(notification);
+
+        // Licensing and agreements
+
+        public void ShowAccountPage(PurchaseScenario scenario) => _licensingViewLauncher.Value.ShowAccountPage(scenario);
+
+        public void ShowLicenseDetails() => _licensingViewLauncher.Value.ShowLicenseDetails();
+
+        public void ShowBetaEolPage() => _licensingViewLauncher.Value.ShowBetaEolPage();
+
+        public void ShowLicenseParametersChangedNotification(LicenseParametersChangedEvent eventType) =>
+            _licenseNotificationsViewLauncher.Value.ShowLicenseParametersChangedNotification(eventType);
+
+        public void ShowLicenseActivatedFromInfraNotification() => _licenseNotificationsViewLauncher.Value.ShowLicenseActivatedFromInfraNotification();
+
+        public void ShowReservedLicenseActivationSuccessNotification() => _licenseNotificationsViewLauncher.Value.ShowReservedLicenseActivationSuccessNotification();
+
+        public void ShowReservedLicenseNotActivatedNotification() => _licenseNotificationsViewLauncher.Value.ShowReservedLicenseNotActivatedNotification();
+
+        public void ShowReservedLicenseActivationFailureNotification() => _licenseNotificationsViewLauncher.Value.ShowReservedLicenseActivationFailureNotification();
+
+        public void ShowReservedLicenseCannotBeAutoActivatedNotification() =>
+            _licenseNotificationsViewLauncher.Value.ShowReservedLicenseCannotBeAutoActivatedNotification();
+
+        public Task<bool> ShowAcceptAgreement(AgreementType agreementType) => _agreementsViewLauncher.Value.ShowAcceptAgreement(agreementType);
+
+        public void ShowAgreementForRead(AgreementType agreementType) => _agreementsViewLauncher.Value.ShowAgreementForRead(agreementType);
+
+        // News and marketplace
+
+        public void ShowNewsList(PurchaseScenario scenario) => _ipmViewLauncher.Value.ShowNewsList(scenario);
+
+        public void ShowNewsItem(GenericNewsItem news, PurchaseScenario scenario, bool autoOpen = false) =>
+            _ipmViewLauncher.Value.ShowNewsItem(news, scenario, autoOpen);
+
+        public void ShowNewsItem(GenericNewsItem news) => ShowNewsItem(news, EmptyPurchaseScenario.Instance);
+
+        public void ShowNewsNotLoadedErrorPage(WebConnection abortReason, GenericNewsItem newsItem) =>
+            _ipmViewLauncher.Value.ShowNewsNotLoadedErrorPage(abortReason, newsItem);
+
+        public void ShowMarketplace(IDictionary<string, object> navigationContextParameters = null, bool showDetailsNotification = false) =>
+            _ipmViewLauncher.Value.ShowMarketplace(navigationContextParameters, showDetailsNotification);
+
+        public void ShowMarketplace(string bundleContentId) => _ipmViewLauncher.Value.ShowMarketplace(bundleContentId);
+
+        public void ShowIpmMessageBox(string tag, MessageBoxNotification notification, IContent contentHolder = null) =>
+            _ipmViewLauncher.Value.ShowIpmMessageBox(tag, notification, contentHolder);
+
+        public void ShowIpmMessageBox(string tag, MarketplaceProductOfferMessageBox notification, IContent contentHolder = null) =>
+            _ipmViewLauncher.Value.ShowIpmMessageBox(tag, notification, contentHolder);
+
+        public void ShowMidTermUpgradeNotification(MidTermUpgrade notification, IContent contentHolder) =>
+            _ipmViewLauncher.Value.ShowMidTermUpgradeNotification(notification, contentHolder);
+
+        // Support
+
+        public void ShowAbout() => _supportViewLauncher.Value.ShowAbout();
+
+        public void ShowSupport() => _supportViewLauncher.Value.ShowSupport();
+
+        public void ShowSupportTools() => _supportViewLauncher.Value.ShowSupportTools();
+
+        public void ShowSupportPrivacyPolicy() => _supportViewLauncher.Value.ShowSupportPrivacyPolicy();
+
+        public void ShowSupportSendReport() => _supportViewLauncher.Value.ShowSupportSendReport();
+
+        public void ShowSupportFilesList() => _supportViewLauncher.Value.ShowSupportFilesList();
+
+        public void ShowSendTroubles() => _supportViewLauncher.Value.ShowSendTroubles();
+
+        public void ShowSendTroublesPrivacyPolicy() => _supportViewLauncher.Value.ShowSendTroublesPrivacyPolicy();
+    }
+}
