@@ -62,8 +62,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         IDravezaViewNavigator,
         IIpmViewNavigator,
         IProxyCredentialsViewLauncher,
-        IRebootConfirmationViewLauncher,
-        ISupportViewLauncher
+        IRebootConfirmationViewLauncher
     {
         private readonly Lazy<MainWindowViewLauncher> _mainWindowViewLauncher;
         private readonly Lazy<OtherFeaturesViewLauncher> _otherFeaturesViewLauncher;
@@ -71,7 +70,6 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<LicenseNotificationsViewLauncher> _licenseNotificationsViewLauncher;
         private readonly Lazy<AgreementsViewLauncher> _agreementsViewLauncher;
         private readonly Lazy<IpmViewLauncher> _ipmViewLauncher;
-        private readonly Lazy<SupportViewLauncher> _supportViewLauncher;
         private readonly Lazy<SafeBankingViewLauncher> _safeBankingViewLauncher;
         private readonly Lazy<VirtualKeyboardViewLauncher> _virtualKeyboardViewLauncher;
         private readonly Lazy<HomeDeviceProtectionViewLauncher> _homeDeviceProtectionViewLauncher;
@@ -287,22 +285,5 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowMidTermUpgradeNotification(MidTermUpgrade notification, IContent contentHolder) =>
             _ipmViewLauncher.Value.ShowMidTermUpgradeNotification(notification, contentHolder);
 
-        // Support
-
-        public void ShowAbout() => _supportViewLauncher.Value.ShowAbout();
-
-        public void ShowSupport() => _supportViewLauncher.Value.ShowSupport();
-
-        public void ShowSupportTools() => _supportViewLauncher.Value.ShowSupportTools();
-
-        public void ShowSupportPrivacyPolicy() => _supportViewLauncher.Value.ShowSupportPrivacyPolicy();
-
-        public void ShowSupportSendReport() => _supportViewLauncher.Value.ShowSupportSendReport();
-
-        public void ShowSupportFilesList() => _supportViewLauncher.Value.ShowSupportFilesList();
-
-        public void ShowSendTroubles() => _supportViewLauncher.Value.ShowSendTroubles();
-
-        public void ShowSendTroublesPrivacyPolicy() => _supportViewLauncher.Value.ShowSendTroublesPrivacyPolicy();
     }
 }

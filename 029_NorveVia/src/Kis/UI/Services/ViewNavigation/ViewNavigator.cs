@@ -13,12 +13,14 @@ using NorveVia.Kis.UI.RemoteControlDetection.Services;
 using NorveVia.Kis.UI.Reporting.Services;
 using NorveVia.Kis.UI.Services.Ipm;
 using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Support.Services;
 using NorveVia.Kis.UI.WebAntiVirus.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.Platform.UI.Shell.Services.RemoteControlDetection;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Platform.Services.Support;
 
 namespace NorveVia.Kis.UI.Services.ViewNavigation
 {
@@ -29,10 +31,12 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
     /// The requests whose launcher does not build yet are in ViewNavigator.Waiting.cs.
     /// </summary>
     public sealed partial class ViewNavigator :
-        IPrivacyCleanerLauncher
+        IPrivacyCleanerLauncher,
+        ISupportViewLauncher
     {
         private readonly Lazy<IScanViewLauncher> _scanViewLauncher;
         private readonly Lazy<SilentUpdateViewLauncher> _silentUpdateViewLauncher;
+        private readonly Lazy<SupportViewLauncher> _supportViewLauncher;
         private readonly Lazy<ICompromisedEmailViewLauncher> _compromisedEmailViewLauncher;
         private readonly Lazy<ICompromisedPhoneViewLauncher> _compromisedPhoneViewLauncher;
         private readonly Lazy<PatchManagementViewLauncher> _patchManagementViewLauncher;
@@ -50,6 +54,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public ViewNavigator(
             Lazy<IScanViewLauncher> scanViewLauncher,
             Lazy<SilentUpdateViewLauncher> silentUpdateViewLauncher,
+            Lazy<SupportViewLauncher> supportViewLauncher,
             Lazy<ICompromisedEmailViewLauncher> compromisedEmailViewLauncher,
             Lazy<ICompromisedPhoneViewLauncher> compromisedPhoneViewLauncher,
             Lazy<PatchManagementViewLauncher> patchManagementViewLauncher,
@@ -66,6 +71,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
             _silentUpdateViewLauncher = Guard.EnsureArgumentIsNotNull(silentUpdateViewLauncher);
+            _supportViewLauncher = Guard.EnsureArgumentIsNotNull(supportViewLauncher);
             _compromisedEmailViewLauncher = Guard.EnsureArgumentIsNotNull(compromisedEmailViewLauncher);
             _compromisedPhoneViewLauncher = Guard.EnsureArgumentIsNotNull(compromisedPhoneViewLauncher);
             _patchManagementViewLauncher = Guard.EnsureArgumentIsNotNull(patchManagementViewLauncher);
@@ -172,6 +178,24 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowTfuTroubleshootWindow(ReportType reportType, string traceFolder) =>
             _silentUpdateViewLauncher.Value.ShowTfuTroubleshootWindow(reportType, traceFolder);
+
+        // Support
+
+        public void ShowAbout() => _supportViewLauncher.Value.ShowAbout();
+
+        public void ShowSupport() => _supportViewLauncher.Value.ShowSupport();
+
+        public void ShowSupportTools() => _supportViewLauncher.Value.ShowSupportTools();
+
+        public void ShowSupportPrivacyPolicy() => _supportViewLauncher.Value.ShowSupportPrivacyPolicy();
+
+        public void ShowSupportSendReport() => _supportViewLauncher.Value.ShowSupportSendReport();
+
+        public void ShowSupportFilesList() => _supportViewLauncher.Value.ShowSupportFilesList();
+
+        public void ShowSendTroubles() => _supportViewLauncher.Value.ShowSendTroubles();
+
+        public void ShowSendTroublesPrivacyPolicy() => _supportViewLauncher.Value.ShowSendTroublesPrivacyPolicy();
 
         // Privacy cleaner
 
