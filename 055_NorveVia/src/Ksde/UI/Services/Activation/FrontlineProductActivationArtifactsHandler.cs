@@ -14,6 +14,8 @@ using NorveVia.UI.Framework.Storage;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.Eka.Optional;
 
+using LicenseTypes = NorveVia.Ksde.UI.Services.Licensing.LicenseTypes;
+
 namespace NorveVia.Ksde.UI.Services.Activation
 {
     /// <summary>

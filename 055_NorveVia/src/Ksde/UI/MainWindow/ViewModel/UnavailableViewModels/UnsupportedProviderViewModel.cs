@@ -10,6 +10,8 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Navigation;
 using System.Windows.Input;
 
+using LicenseTypes = NorveVia.Ksde.UI.Services.Licensing.LicenseTypes;
+
 namespace NorveVia.Ksde.UI.MainWindow.ViewModel.UnavailableViewModels
 {
     /// <summary>
