@@ -266,6 +266,19 @@ namespace NorveVia.UI.Framework.Guards
             return condition;
         }
 
+        /// <summary>
+        /// The message is built only when the condition fails.
+        /// </summary>
+        public static bool Assert(bool condition, Func<string> message)
+        {
+            if (!condition)
+            {
+                Report(message());
+            }
+
+            return condition;
+        }
+
         public static void Fail(string message)
         {
             Report(message);

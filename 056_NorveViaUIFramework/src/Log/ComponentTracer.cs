@@ -198,6 +198,17 @@ namespace NorveVia.UI.Framework.Log
         /// <inheritdoc cref="TraceInformation(Action{Action{string}})"/>
         public void TraceDebug(Action<Action<string>> writer) => WriteLazy(TraceEventType.Verbose, writer);
 
+        /// <summary>
+        /// The message is built only when tracing at the level is on (the form Ksde's services call).
+        /// </summary>
+        public void TraceInformation(Func<string> message) => WriteLazy(TraceEventType.Information, write => write(message()));
+
+        /// <inheritdoc cref="TraceInformation(Func{string})"/>
+        public void TraceWarning(Func<string> message) => WriteLazy(TraceEventType.Warning, write => write(message()));
+
+        /// <inheritdoc cref="TraceInformation(Func{string})"/>
+        public void TraceError(Func<string> message) => WriteLazy(TraceEventType.Error, write => write(message()));
+
         public void InfoInterpolated(ref InfoInterpolatedStringHandler handler) => TraceInformation(ref handler);
 
         public void DebugInterpolated(ref DebugInterpolatedStringHandler handler) => TraceDebug(ref handler);

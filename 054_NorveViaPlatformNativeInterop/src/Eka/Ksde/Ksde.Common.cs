@@ -67,7 +67,13 @@ public enum ReadinessState : uint
 	NetworkError,
 	InfraError,
 	// The name 055's VpnProviderModeFacade reads (the GUI is blocked without a licence); next free value.
-	NoLicense
+	NoLicense,
+	// The names 055's InitializationService reads: the configured (ready) and not yet configured (check in
+	// progress) states are second names; the failed and deprecated states take the next free values.
+	WorkConfigured = Ready,
+	WorkNotConfigured = CheckInProgress,
+	ConnectivityAuthenticationFailed = NoLicense + 1,
+	Deprecated
 }
 
 [Interface(Id = 1063220770)]

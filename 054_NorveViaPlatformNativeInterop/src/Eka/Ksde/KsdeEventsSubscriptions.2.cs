@@ -1,0 +1,48 @@
+// The traffic and readiness event subscriptions that the interop's factory creates (Module1.6.cs:
+// TrafficEventsSubscription for id 3526751685, VpnReadinessStateEventsSubscription for id 3774722106) and 055 takes
+// from the container, with the release that TrafficEvents.cs calls and does not declare, written as
+// KsdeEventsSubscriptions.cs writes the other Ksde subscriptions.
+// Stand-in for the native side: attaching a subscription to its source is the native product's (a host that
+// can't be had), so the subscription is only built here and the sink only lets go of its cleanup pointer.
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
+{
+    public partial class TrafficEvents
+    {
+        /// <summary>
+        /// Lets go of the native subscription: the sink drops its pointer to the native cleanup functor.
+        /// </summary>
+        private unsafe void ReleaseNativeResources()
+        {
+            m_cleanupFunction = null;
+        }
+    }
+
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3526751685u)]
+    public sealed partial class TrafficEventsSubscription : TrafficEvents
+    {
+        unsafe internal TrafficEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3774722106u)]
+    public sealed partial class VpnReadinessStateEventsSubscription : VpnReadinessStateEvents
+    {
+        unsafe internal VpnReadinessStateEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+}
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
+{
+    // The VPN connection event subscription that the interop's factory creates for id 3437141461 (Module1.6.cs)
+    // and 055's VpnConnectionControllerWrapper takes from the container; a stand-in like the two above.
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3437141461u)]
+    public sealed partial class VpnConnectionEventsSubscription : VpnConnectionEvents
+    {
+        unsafe internal VpnConnectionEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+}
