@@ -46,3 +46,29 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         }
     }
 }
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
+{
+    // The locations event subscription that the interop's factory creates for id 757410815 (Module1.6.cs) over
+    // LocationsEvents (Eka/Garratra/LocationsEvents.cs, the Garratra spelling joined to Ksde, where its
+    // ILocationsEvents and LocationInfo stand); 055's locations services take it from the container. A stand-in
+    // like the subscriptions above.
+    public partial class LocationsEvents
+    {
+        /// <summary>
+        /// Lets go of the native subscription: the sink drops its pointer to the native cleanup functor.
+        /// </summary>
+        private unsafe void ReleaseNative()
+        {
+            m_cleanupFunction = null;
+        }
+    }
+
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 757410815u)]
+    public sealed partial class LocationsEventsSubscription : LocationsEvents
+    {
+        unsafe internal LocationsEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+}
