@@ -10,7 +10,7 @@ namespace NorveVia.Platform.NativeInterop
     /// takes the first bytes of its slot (a slot may be wider than its value); an inline narrow
     /// string fills its slot and ends at the first zero byte.
     /// </summary>
-    internal static unsafe class NativeInteropDetailsIpcHelpers
+    internal static unsafe partial class NativeInteropDetailsIpcHelpers
     {
         private static byte* Slot(IStructHolder holder, ulong offset, ulong size, ulong valueSize)
         {

@@ -14,5 +14,7 @@ public enum AdminFlags
     GroupTask                           = 16, // aka Precise policy
     OverwriteLocalSettingWithPolicy     = 32,
     // The name the scan task extensions use for Policy.
-    TASK_POLICY                         = Policy
+    TASK_POLICY                         = Policy,
+    // A task the administration tool created on this computer (the next free bit).
+    TASK_CREATEDBYKISADMIN              = 64
 }

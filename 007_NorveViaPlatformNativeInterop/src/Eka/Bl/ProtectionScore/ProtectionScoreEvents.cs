@@ -52,7 +52,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
 			m_isSubscribed = 1;
 		}
 
-		public virtual T QueryInterface<T>() where T : class
+		public virtual T QueryInterface<T>()
 		{
 			throw new NotSupportedException();
 		}

@@ -83,6 +83,23 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Preset
 				System.GC.KeepAlive(this);
 			}
 		}
+		public RuleType Type
+		{
+			get
+			{
+				// The entry's kind (image, script or both). No layout gives its place: it is taken as the
+				// four-byte field after Critical (96), at offset 100 (inferred).
+				RuleType result = *(RuleType*)((nint)m_holder.GetValue() + 100);
+				System.GC.KeepAlive(this);
+				return result;
+			}
+			set
+			{
+				*(RuleType*)((nint)m_holder.GetValue() + 100) = value;
+				System.GC.KeepAlive(this);
+			}
+		}
+
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public override bool Equals(object obj)
 		{

@@ -15,5 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade // C++ 
 
 		BlockAll = 0,
 		AllowNotFiltered = 3,
+		// The mode the network activity service returns to when it unblocks all traffic (the first free value).
+		UseOnlyNonPacketRules = 1,
 	}
 }

@@ -116,7 +116,7 @@ namespace NorveVia.Kis.UI.Services
             ApplicationControlFacadeSettings applicationControlSettings = _settingsManager.ApplicationControlSettingsOverFacade;
             // Only switches the working mode. IsAllTrafficBlocked is not set here; it follows from
             // the next firewall or product state event.
-            applicationControlSettings.Apply(s => s.FirewallWorkingMode = FirewallWorkingMode.BlockAllTraffic);
+            applicationControlSettings.Apply(s => s.FirewallWorkingMode = FirewallWorkingMode.BlockAll);
         }
 
         public void UnblockAllTraffic()
@@ -136,7 +136,7 @@ namespace NorveVia.Kis.UI.Services
             // Uses the cached flag, so the result follows the last state update rather than a
             // fresh query.
             return _isFirewallRunning
-                ? _taskManager.GetTaskInfo<HIPSStatisticsEx>(FIREWALL).AppStatistics
+                ? _taskManager.GetTaskInfo<HIPSStatisticsEx>(Firewall).AppStatistics
                 : EmptyAppStatisticsList;
         }
 
@@ -146,7 +146,7 @@ namespace NorveVia.Kis.UI.Services
             // task manager is not queried.
             if (_protectionComponentInfoProvider.IsAvailable(NorveVia.Kis.UI.Settings.ViewModel.ProtectionComponentType.NetworkAttackBlocker))
             {
-                var profile = _taskManager.GetProfileInfo<Profile>(FIREWALL);
+                var profile = _taskManager.GetProfileInfo<Profile>(Firewall);
                 var state = (TaskState)profile.state;
 
                 IsFirewallRunning = state == TaskState.Running;

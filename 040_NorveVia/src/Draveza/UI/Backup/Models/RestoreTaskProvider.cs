@@ -16,7 +16,7 @@ using NorveVia.UI.Platform.Services.Settings;
 using ProfileState = NorveVia.Platform.NativeInterop.Enums.TaskManager.ProfileState;
 // ReSharper disable InconsistentlySynchronizedField
 
-namespace NorveVia.Kis.UI.Backup.Models;
+namespace NorveVia.Kis.UI.Backup.Services.Tasks.Restore;
 
 /// <summary>
 /// Keeps the list of restore tasks in step with profile create, delete and settings-modified events
@@ -75,7 +75,7 @@ public sealed class RestoreTaskProvider
         Guard.ArgumentIsNotNullOrEmpty(backupId, nameof(backupId) + " must not be null or empty");
 
         return GetTasks()
-            .SingleOrDefault(task => task.TaskState == ProfileState.PS_RUNNING && task.BackupId.Equals(backupId, StringComparison.OrdinalIgnoreCase));
+            .SingleOrDefault(task => task.State == ProfileState.Running && task.BackupId.Equals(backupId, StringComparison.OrdinalIgnoreCase));
     }
 
     /// <summary>
@@ -234,10 +234,10 @@ public sealed class RestoreTaskProvider
     private bool IsRestoreProfile(ProfileBase profile)
     {
         ProfileName profileName = default;
-        // Only profiles parsed as RestoreFromDirectory count as restore profiles; names that fail
+        // Only profiles parsed as RestoreBackup (the restore tasks' base profile) count as restore profiles; names that fail
         // to parse are ignored.
-        return ProfileNameConverter.TryParseNativeName(profile.name, ref profileName) &&
-                         profileName == ProfileName.RestoreFromDirectory;
+        return ProfileNameConverter.TryParseNativeName(profile.name, out profileName) &&
+                         profileName == ProfileName.RestoreBackup;
     }
 
     private void OnTaskAdded(RestoreTask restoreTask) => RestoreTaskAdded(this, restoreTask);

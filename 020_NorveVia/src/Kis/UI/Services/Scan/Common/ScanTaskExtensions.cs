@@ -29,14 +29,14 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
         /// </summary>
         /// <param name="profile">The scan task to check.</param>
         /// <returns>True if the task is started by admin, otherwise is false.</returns>
-        public static bool IsTaskStartedByAdmin(this ProfileBase profile) => profile != null && profile.origin == (uint)TaskOrigin.TASKORIGIN_ADMTOOL && profile.admflags.HasFlag(AdminFlags.TASK_CREATEDBYKISADMIN);
+        public static bool IsTaskStartedByAdmin(this ProfileBase profile) => profile != null && profile.origin == (uint)ProfileOrigin.RemoteAdmin && profile.admflags.HasFlag(AdminFlags.TASK_CREATEDBYKISADMIN);
 
         /// <summary>
         /// Checks whether the task is temporary.
         /// </summary>
         /// <param name="profile">The scan task to check.</param>
         /// <returns>True if the task is temporary, otherwise is false.</returns>
-        public static bool IsTemporary(this ProfileBase profile) => profile != null && profile.origin == (uint)TaskOrigin.TASKORIGIN_TEMPORARY;
+        public static bool IsTemporary(this ProfileBase profile) => profile != null && profile.origin == (uint)ProfileOrigin.Temporary;
 
         /// <summary>
         /// Checks the running state.
