@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Pelnelix.NativeStructs;
+using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
 
 namespace NorveVia.Platform.NativeInterop.Pelnelix.Product.Subsystem.Reporting
 {
