@@ -78,6 +78,25 @@ UcpTrialSwitch = 42,
 // Used by the reserved licence notifications with no value given: the next free values.
 Miscellaneous = 43,
 ActivateByCode = 44,
+// Started and switched on by the activation scenario manager (part 010) with no value given: the next free values.
+ActivateAfterTechnicalSupport = 45,
+ActivateAndLinkByFuid = 46,
+ActivateDeactivatedLicense = 47,
+ActivateFullVersionAsTrial = 48,
+ActivateLicenseFromFileViaLicenseKeyTransform = 49,
+ActivationCodeEntryReplace = 50,
+CheckLicenseFileExists = 51,
+DowngradeFromMyKisp3ToFree = 52,
+InitializeActivationContext = 53,
+InitializeActivationContextAccountBased = 54,
+ReplaceLicenseViaActivationCode = 55,
+RevokeLicense = 56,
+SendEula = 57,
+SendTransformCommand = 58,
+SignIn = 59,
+TrialForPersonalDataNotice = 60,
+// The manager's scenario for leaving the portal account: the existing disconnect scenario under another name.
+UcpDisconnected = DisconnectMyK,
 }
 
 /// <summary>

@@ -20,6 +20,8 @@ SetKscp = 246,
 SetPremium = 338,
 SetZennonix = 244,
 SetZennonixFs = 242,
+// The migration's name for the free (non-commercial) set: the same set under another name.
+NonCommercial = SetKscFree,
 }
 
 // IID = IID_IAgreementsPathEx

@@ -227,7 +227,7 @@ namespace NorveVia.Kis.UI.StartActions
                 navigationTask = startupScenarioLauncher.Start();
                 if (navigationTask != null)
                 {
-                    return startupScenarioLauncher.IsBlockingScenario ? StartupWindowMode.BlockNavigation : StartupWindowMode.AllowNavigation;
+                    return startupScenarioLauncher.IsBlockingScenario ? StartupWindowMode.BlockNavigation : StartupWindowMode.NoBlockNavigation;
                 }
             }
 

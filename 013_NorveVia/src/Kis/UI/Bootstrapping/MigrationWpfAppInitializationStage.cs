@@ -99,6 +99,7 @@ namespace NorveVia.Kis.UI.Bootstrapping
           public Task ShowPerformanceTools(PurchaseScenario scenario) => _completedTask;
           public Task ShowPremiumServices() => _completedTask;
           public Task ShowSearch() => _completedTask;
+          public Task ShowRaVpn() => _completedTask;
           public Task ShowExtendProtectionPromoOrAccountPage(PurchaseScenario scenario) => _completedTask;
           public Task ShowStatisticsPage() => _completedTask;
           public Task<UrlNavigationResult> ShowMobileProtectionPage(PurchaseScenario scenario) => _completedTask;

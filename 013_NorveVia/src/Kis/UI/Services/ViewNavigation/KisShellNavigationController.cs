@@ -39,7 +39,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public Task ShowUcpConnectionChatViaPremiumServices(Action OnConnectionCompleted)
         {
             return NavigateAfterFinalizationStage(navigator =>
-                navigator.ShowUcpConnectionChat(new UcpConnectionChatParameters(FeatureId.IntegrationWithPremiumServices, OnConnectionCompleted, true)));
+                navigator.ShowUcpConnectionChat(new UcpConnectionChatParameters(FeatureId.PremiumServices, OnConnectionCompleted, true)));
         }
 
         public Task ShowUcpConnectionChatViaProtectDevices(Action OnConnectionCompleted)

@@ -224,5 +224,25 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         /// Opens a news item; autoOpen defaults to false.
         /// </summary>
         void ShowNewsItem(GenericNewsItem news, PurchaseScenario scenario, bool autoOpen = false);
+
+        /// <summary>
+        /// Opens the activation wizard for the given scenario; the task ends with the wizard.
+        /// </summary>
+        Task ShowActivationScenarioWizard(NorveVia.Platform.NativeInterop.Eka.Bl.ActivationScenarioType scenarioType, PurchaseScenario scenario,
+            NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.ActivationScenarioFlags flags = NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.ActivationScenarioFlags.None);
+
+        /// <summary>
+        /// Opens the activation wizard with the scenario the product chooses.
+        /// </summary>
+        Task ShowActivationScenarioWizard(PurchaseScenario scenario);
+
+        void ShowUninstallSurvey();
+
+        /// <summary>
+        /// Opens the chat that asks to accept the updated agreements; the task ends with the chat.
+        /// </summary>
+        Task ShowTfuChat();
+
+        void ShowMasterLicenseDowngradedToFreePage();
     }
 }

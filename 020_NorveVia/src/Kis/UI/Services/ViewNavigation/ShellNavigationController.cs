@@ -1,8 +1,11 @@
 using System;
+using System.Threading.Tasks;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Bootstrapping;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ui.Services;
 using NorveVia.Platform.UI.Shell.Services.ViewNavigation;
+using NorveVia.UI.Common.Services.Purchase.Scenarios;
 
 
 namespace NorveVia.Kis.UI.Services.ViewNavigation
@@ -24,6 +27,31 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
       : base(loadModulesStage, finalizationActionsStage, showStartupWindowStage, setupCriticalInfrastructureStage, mainWindowServicesInitializationStage, navigationInMainWindow, navigationController, navigateToTargetService, splashScreen,
         mainWindowNavigationController, navigationRestrictor)
     {
+    }
+
+    public Task ShowActivationScenarioWizard(ActivationScenarioType scenarioType, PurchaseScenario scenario)
+    {
+      return NavigateAfterFinalizationStage(n => n.ShowActivationScenarioWizard(scenarioType, scenario));
+    }
+
+    public Task ShowActivationScenarioWizard(PurchaseScenario scenario)
+    {
+      return NavigateAfterFinalizationStage(n => n.ShowActivationScenarioWizard(scenario));
+    }
+
+    public Task ShowUninstallSurvey()
+    {
+      return NavigateAfterFinalizationStage(n => n.ShowUninstallSurvey());
+    }
+
+    public Task ShowTfuChat()
+    {
+      return NavigateAfterFinalizationStage(n => n.ShowTfuChat());
+    }
+
+    public Task ShowMasterLicenseDowngradedToFreePage()
+    {
+      return NavigateAfterFinalizationStage(n => n.ShowMasterLicenseDowngradedToFreePage());
     }
   }
 }

@@ -37,7 +37,7 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Chat.Services
         {
             // This is evaluated on every read, so it reflects the wizard mode at the time of the
             // check rather than at construction.
-            get { return _tfuService.Value.GetTfuWizardMode() == TfuWizardMode.ShowTfuChat; }
+            get { return _tfuService.Value.GetTfuWizardMode() == TfuWizardMode.Chat; }
         }
 
         protected override Task StartScenarioImpl()
