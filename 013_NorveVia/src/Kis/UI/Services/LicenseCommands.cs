@@ -155,7 +155,7 @@ namespace NorveVia.Kis.UI.Services
 			});
 			ChooseLicense = CreateCommand(delegate
 			{
-				shellNavigationController.ShowActivationScenarioWizard(ActivationScenarioType.ForceReplaceLicense, EmptyPurchaseScenario.Instance);
+				shellNavigationController.ShowActivationScenarioWizard(ActivationScenarioType.ChooseLicenseFromLicenseManager, EmptyPurchaseScenario.Instance);
 			});
 			Reactivate = CreateCommand(delegate
 			{
