@@ -100,7 +100,7 @@ namespace NorveVia.Kis.UI.StartActions
 
         private void StartActiveDisinfectionCleanup()
         {
-            IProductFeature windowsTroubleshootingFeature = this._productFeaturesProvider.Value.GetFeatureById(FeatureId.WindowsTroubleshooting);
+            IProductFeature windowsTroubleshootingFeature = this._productFeaturesProvider.Value.GetFeatureById(FeatureId.WindowsPostinfectionTroubleshooting);
             // The wizard is marked started before checking feature availability, so it counts as
             // started on both branches.
             this._advancedDisinfectionWatcher.Value.SetAvzCleanUpWizardStarted();
@@ -111,8 +111,9 @@ namespace NorveVia.Kis.UI.StartActions
             else
             {
                 // Without the troubleshooting feature, the watcher is told the UI is ready for the
-                // special full scan instead; the out value is ignored.
-                this._advancedDisinfectionWatcher.Value.UiIsReadyForSpecialFullScanAfterAD(out bool _);
+                // special full scan instead; the scan-started value is ignored.
+                var isScanStarted = false;
+                this._advancedDisinfectionWatcher.Value.UiIsReadyForSpecialFullScanAfterAD(ref isScanStarted);
             }
         }
 

@@ -244,5 +244,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         Task ShowTfuChat();
 
         void ShowMasterLicenseDowngradedToFreePage();
+
+        void ShowLimitedSupportWarning();
+
+        void ShowWindowsTroubleshootingWizard(PurchaseScenario scenario);
     }
 }

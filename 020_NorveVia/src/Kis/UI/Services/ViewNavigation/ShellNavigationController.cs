@@ -53,5 +53,15 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
     {
       return NavigateAfterFinalizationStage(n => n.ShowMasterLicenseDowngradedToFreePage());
     }
+
+    public Task ShowLimitedSupportWarning()
+    {
+      return NavigateAfterFinalizationStage(n => n.ShowLimitedSupportWarning());
+    }
+
+    public Task ShowWindowsTroubleshootingWizard(PurchaseScenario scenario)
+    {
+      return NavigateAfterFinalizationStage(n => n.ShowWindowsTroubleshootingWizard(scenario));
+    }
   }
 }
