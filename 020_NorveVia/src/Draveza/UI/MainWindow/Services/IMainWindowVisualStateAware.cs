@@ -71,7 +71,12 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		/// <summary>
 		/// The main window is hidden (the beta end-of-life page); not pinned by the code: the next free bit.
 		/// </summary>
-		Hidden = 512
+		Hidden = 512,
+
+		/// <summary>
+		/// The page opens as a popup (the free-tier activation wizard); not pinned by the code: the next free bit.
+		/// </summary>
+		Popup = 1024
 	}
 
 	/// <summary>

@@ -248,5 +248,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         void ShowLimitedSupportWarning();
 
         void ShowWindowsTroubleshootingWizard(PurchaseScenario scenario);
+
+        void ShowSaasTierComparision(PurchaseScenario scenario);
     }
 }

@@ -63,5 +63,10 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
     {
       return NavigateAfterFinalizationStage(n => n.ShowWindowsTroubleshootingWizard(scenario));
     }
+
+    public Task ShowSaasTierComparision(PurchaseScenario scenario)
+    {
+      return NavigateAfterFinalizationStage(n => n.ShowSaasTierComparision(scenario));
+    }
   }
 }

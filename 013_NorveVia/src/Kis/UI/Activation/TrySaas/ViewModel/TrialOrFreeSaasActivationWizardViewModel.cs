@@ -73,7 +73,7 @@ namespace NorveVia.Kis.UI.Activation.TrySaas.ViewModel
         /// The free tier is reached from the downgraded-to-free flow, so success, cancel and window
         /// state all branch on it.
         /// </summary>
-        public bool IsFreeTierRequested => RequestTier == RequestTier.ProductTier_Free;
+        public bool IsFreeTierRequested => RequestTier == RequestTier.Free;
 
         public void OnNotStarted()
         {
