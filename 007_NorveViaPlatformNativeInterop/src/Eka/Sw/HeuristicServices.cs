@@ -12,7 +12,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Sw
     {
         Disabled,
         Enabled,
-        Smart
+        Smart,
+        EnabledMonitor,
+        EnabledAction
     }
 
     [Interface( Id = 3391980707U)]

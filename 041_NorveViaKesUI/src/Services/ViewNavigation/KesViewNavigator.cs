@@ -344,6 +344,12 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             _kesMainWindowLauncher.Value.ShowDashboard(showMode);
         }
 
+        public void ShowDashboard(Action actionAfterNavigate) =>
+            ShowIfAllowed(() =>
+                _kesMainWindowLauncher.Value.ShowDashboard(actionAfterNavigate));
+
+        public void ShowLicenseAdditionalInfo() => ThrowNotSupportedIfShowAllowed();
+
         public void ShowDeviceGuardWarning() =>
             _otherFeaturesViewLauncher.Value.ShowDeviceGuardWarning();
 

@@ -5,31 +5,31 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.AdaptiveA
 {
     public partial class Heuristic
     {
-        public unsafe uint Mode
+        public unsafe HeuristicModeType Mode
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 32);
+                HeuristicModeType value = (HeuristicModeType)(*(uint*)((byte*)GetNativeValue() + 32));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 32) = value;
+                *(uint*)((byte*)GetNativeValue() + 32) = (uint)value;
                 global::System.GC.KeepAlive(this);
             }
         }
-        public unsafe uint Action
+        public unsafe HeuristicActionType Action
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 36);
+                HeuristicActionType value = (HeuristicActionType)(*(uint*)((byte*)GetNativeValue() + 36));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 36) = value;
+                *(uint*)((byte*)GetNativeValue() + 36) = (uint)value;
                 global::System.GC.KeepAlive(this);
             }
         }

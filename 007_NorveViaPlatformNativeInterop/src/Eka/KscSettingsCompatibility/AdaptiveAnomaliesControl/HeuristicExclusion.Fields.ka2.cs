@@ -13,6 +13,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.AdaptiveA
                 global::System.GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                Module1.WriteNativeChars((global::NativeLayouts.types.NativeCharBuffer*)((byte*)GetNativeValue() + 16), value);
+                global::System.GC.KeepAlive(this);
+            }
         }
         public unsafe string SourceProcessPath
         {

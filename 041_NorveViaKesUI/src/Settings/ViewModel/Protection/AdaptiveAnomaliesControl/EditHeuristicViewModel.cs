@@ -19,6 +19,7 @@ using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using Prism.Regions;
+using NavigationContext = Prism.Regions.NavigationContext;
 
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
 {

@@ -8,6 +8,9 @@ using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.BehaviourDetection
 {
+    // The base class's DeserializeListItem returns the Eka Option<T>; this names it over NorveVia.UI.Core's.
+    using NorveVia.UI.Framework.Eka.Optional;
+
     public sealed class ExclusionComputersViewModel :
         BehaviourDetectionItemsViewModel<ComputerNameItem, ComputersListViewModel, string>
     {

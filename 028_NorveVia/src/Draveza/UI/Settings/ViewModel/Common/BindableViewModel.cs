@@ -69,6 +69,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Common
             return getter();
         }
 
+        [System.Runtime.CompilerServices.OverloadResolutionPriority(1)]
         protected virtual bool SetValue<TValue>(string propertyName, TValue value, Action onChanged = null)
         {
             Guard.ArgumentIsNotNull(propertyName, nameof(propertyName));
@@ -86,8 +87,8 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Common
         }
 
         /// <summary>
-        /// SetValue for the calling property. onChanged stays a third parameter so that a call with a
-        /// name and a string value is ambiguous at compile time rather than bound to this form.
+        /// SetValue for the calling property. A call with a name and a string value binds to the
+        /// named form above, which takes priority.
         /// </summary>
         protected bool SetValue<TValue>(TValue value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null, Action onChanged = null)
             => SetValue(propertyName, value, onChanged);

@@ -87,7 +87,7 @@ namespace NorveVia.Platform.UI.Settings.Common.Extensions
             foreach (var element in data)
             {
                 for (int i = 0; i < BitsPerByte; i++)
-                    yield return (((1 << i) & element) != 0) ? HourAction.Allow : HourAction.Block;
+                    yield return (((1 << i) & element) != 0) ? HourAction.Allow : HourAction.Deny;
             }
         }
     }
