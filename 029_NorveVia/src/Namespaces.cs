@@ -822,3 +822,4 @@ namespace NorveVia.Kis.UI.Common.Services.HostApplication { }
 namespace NorveVia.UI.Common.Purchase { }
 namespace NorveVia.UI.Platform.Services.ViewNavigation.WindowParameters { }
 namespace NorveVia.UI.Services.ViewNavigation.ViewParameters { }
+namespace NorveVia.Platform.UI.Services.ApplicationControl { }

@@ -10,16 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
 	namespace Ksde
 	{
 		/// <summary>
-		/// The uint base fixes the size at four bytes on the native side.
-		/// </summary>
-		public enum ActionMode: uint
-		{
-			None = 0,
-			Ask = 1,
-			Auto = 2
-		}
-
-		/// <summary>
 		/// SupportedReasonCount is a count rather than a reason; it equals the number of members
 		/// before it, twenty-four, and must stay last.
 		/// </summary>

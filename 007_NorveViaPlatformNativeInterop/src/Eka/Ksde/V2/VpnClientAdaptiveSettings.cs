@@ -114,6 +114,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.V2
                 GC.KeepAlive(this);
                 return _result;
             }
+            set => SetAction(0, value);
         }
 
 #endregion Properties

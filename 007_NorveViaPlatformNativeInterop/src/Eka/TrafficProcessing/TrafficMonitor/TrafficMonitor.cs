@@ -215,8 +215,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor
         }
 
         /// <summary>
-        /// Read-only here: the value is fetched through a block reader rather than a plain pointer
-        /// cast, and this class offers no setter for it.
+        /// The value is fetched and stored through a block reader and writer rather than a plain
+        /// pointer cast.
         /// </summary>
         public unsafe uint DecodeMode
         {
@@ -225,6 +225,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor
                 var ret = NativeMethods.ReadUInt32Block((global::NativeLayouts.Int32Block077*)GetNativeValue());
                 GC.KeepAlive(this);
                 return ret;
+            }
+            set
+            {
+                NativeMethods.WriteUInt32Block((global::NativeLayouts.Int32Block077*)GetNativeValue(), value);
+                GC.KeepAlive(this);
             }
         }
 

@@ -70,7 +70,7 @@ namespace NorveVia.Kis.UI.Services
             }
             else if (!isSettingsAvailable)
             {
-                UpdateSettings(null);
+                UpdateSettings((TSettings)null);
             }
         }
 

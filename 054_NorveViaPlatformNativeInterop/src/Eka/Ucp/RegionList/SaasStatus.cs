@@ -14,5 +14,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.RegionList
         Disallowed = 0,
         AllowedWithRestrictions = 1,
         Allowed = 2,
+        None = 3,
     }
 }

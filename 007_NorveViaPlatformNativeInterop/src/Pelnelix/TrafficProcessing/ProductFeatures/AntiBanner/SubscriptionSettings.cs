@@ -1,4 +1,4 @@
-namespace NorveVia.Platform.NativeInterop.Pelnelix.TrafficProcessing.ProductFeatures.AntiBanner {
+namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.AntiBanner {
 	[global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 1254157998U)]
 	public partial class SubscriptionSettings : global::NorveVia.Platform.NativeInterop.Details.PelnelixStruct, global::NorveVia.UI.Framework.Pelnelix.NativeStructs.IUnknownStruct {
 		/// <summary>

@@ -21,8 +21,8 @@ namespace NorveVia.Kis.UI.UcpRegistration.ViewModel
             RegionName = region.LocalizedCountryName;
             LocaleName = locale.LocalizedLanguageName;
             AlternativeLocales = locale.AltLocales;
-            // Deny status marks a region where the service is not offered.
-            IsWrongRegion = locale.SaasStatus == SaasStatus.Deny;
+            // Disallowed status marks a region where the service is not offered.
+            IsWrongRegion = locale.SaasStatus == SaasStatus.Disallowed;
 
             Region = region;
             LocaleInfo = locale;

@@ -52,7 +52,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                 statistics,
                 taskManager,
                 configurationEventsSubscription,
-                ProfileNameConverter.NativeNameToString(ProfileName.AntiBannerInternal),
+                ProfileNameConverter.NativeNameToString(ProfileName.AntiBanner),
                 taskSettingModifiersHolder,
                 settingsSavedNotifier)
         {

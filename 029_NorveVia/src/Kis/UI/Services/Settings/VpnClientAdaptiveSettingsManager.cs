@@ -1,4 +1,5 @@
 using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.Facade;
 using NorveVia.Platform.NativeInterop.Eka.Ksde.V2;
 using NorveVia.UI.Platform.Services.Settings;
