@@ -5,6 +5,8 @@ using NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using NorveVia.UI.Platform.Reports.Model.Common.Av;
 using NorveVia.UI.Platform.Reports.Model.WebAv;
+using WebAvProfileReport = NorveVia.UI.Platform.Reports.Model.WebAv.WebAvProfileReport;
+using WebAvProfileSettingsReport = NorveVia.UI.Platform.Reports.Model.WebAv.WebAvProfileSettingsReport;
 using System;
 using System.Collections.Generic;
 

@@ -5,6 +5,7 @@ using NorveVia.UI.Core;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using NorveVia.UI.Platform.Reports.Model.Common.Av;
 using NorveVia.UI.Platform.Reports.Model.WebAv;
+using WebAvProfileReport = NorveVia.UI.Platform.Reports.Model.WebAv.WebAvProfileReport;
 using LinqToDB.Mapping;
 
 #nullable disable

@@ -18,3 +18,4 @@ namespace NorveVia.Kart.UI.Alerts.ViewModel { }
 namespace NorveVia.Kis.UI.Controls { }
 namespace NorveVia.Kart.UI.ProductSettings.Service { }
 namespace NorveVia.Kis.UI.Common.ComponentsConnector { }
+namespace NorveVia.UI.Platform.Services.Eka { }

@@ -53,6 +53,10 @@ namespace NorveVia.UI.Core.Agreements
         GetNotificationModules,
         ProductAgreements,
         UpdatingProductModuleSize,
+        // The agreements Kart's SMU request window shows (next values; no file gives one).
+        PreviewPrivacy,
+        Gdpr,
+        Kldb,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,

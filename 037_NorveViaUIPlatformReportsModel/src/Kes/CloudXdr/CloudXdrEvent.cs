@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Linq.Expressions;
 using NorveVia.Platform.NativeInterop.Eka.Product.Reports;
+using CloudXdrConnector = NorveVia.Platform.NativeInterop.Eka.Product.Reports.CloudXdrConnector;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using NorveVia.UI.Platform.Reports.Model.Common.Av;

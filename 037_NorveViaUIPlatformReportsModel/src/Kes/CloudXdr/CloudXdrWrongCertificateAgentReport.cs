@@ -1,4 +1,5 @@
 using NorveVia.Platform.NativeInterop.Eka.Product.Reports;
+using CloudXdrConnector = NorveVia.Platform.NativeInterop.Eka.Product.Reports.CloudXdrConnector;
 using LinqToDB.Mapping;
 
 namespace NorveVia.UI.Platform.Reports.Model.Kes.CloudXdr

@@ -1,4 +1,5 @@
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
+using UcpClient = NorveVia.Platform.NativeInterop.Eka.Ucp.UcpClient;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using LinqToDB.Mapping;
 using OSType = NorveVia.Platform.NativeInterop.Eka.Ucp.UcpClient.OsType;

@@ -2,6 +2,8 @@ using NorveVia.Platform.NativeInterop.Bl.Common;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
+using LicenseParametersChangedEvent = NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.LicenseParametersChangedEvent;
+using UcpClient = NorveVia.Platform.NativeInterop.Eka.Ucp.UcpClient;
 
 namespace NorveVia.UI.Platform.Reports.Model.SystemAudit.Kis
 {

@@ -42,7 +42,7 @@ namespace NorveVia.Kart.UI.Services.Registration
         {
             Tracer.TraceMethodInfo("Handling event: OnNeedToShowRegistrationFormEvent");
             // A show request raises a notification instead of opening the form directly.
-            _notificationsController.ShowNotification(NotificationType.ActivateProtectionNotification);
+            _notificationsController.ShowNotification(NotificationType.Activate);
         }
     }
 }

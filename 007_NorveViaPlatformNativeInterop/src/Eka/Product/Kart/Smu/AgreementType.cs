@@ -11,6 +11,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Smu
 
 		SupplementalStatement,
 
-		MarketingStatement
+		MarketingStatement,
+
+		// The agreements the service's SMU requests name beside the four above (next values; no file gives
+		// the native ones).
+		PreviewPrivacy = 4,
+
+		Gdpr = 5,
+
+		Kldb = 6
 	}
 }
