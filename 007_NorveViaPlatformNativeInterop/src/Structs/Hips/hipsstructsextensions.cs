@@ -73,7 +73,7 @@ namespace NorveVia.Platform.NativeInterop.Structs.Hips
 
         public static bool IsLaunchChain( this Application application )
         {
-            return ( application.Flags & ApplicationFlags.IsLaunchChain ) != 0;
+            return ( application.Flags & ( ulong )ApplicationFlags.IsLaunchChain ) != 0;
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using NorveVia.Kis.UI.ApplicationControl.Service;
 using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity;
 using NorveVia.Kis.UI.Logic.Factory;
