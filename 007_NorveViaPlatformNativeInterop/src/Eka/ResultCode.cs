@@ -646,5 +646,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // A call that succeeded with a warning (VpnProviderEmergencyChangeLogic takes it as success; appended, next
         // free success value).
         ResultWarning = 8,
+        // The KSN info providers' name for the success code (False is sFalse above).
+        True = sOk,
     }
 }

@@ -43,6 +43,15 @@ namespace NorveVia.UI.Common.Threading
         private long _isValueRequested;
 
         /// <summary>
+        /// ctor: the value is created on the default task factory
+        /// </summary>
+        /// <param name="factory">A factory to create a lazy value</param>
+        public AsyncLazy(Func<T> factory)
+            : this(factory, Task.Factory)
+        {
+        }
+
+        /// <summary>
         /// ctor
         /// </summary>
         /// <param name="factory">A factory to create a lazy value</param>

@@ -199,6 +199,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
                 GC.KeepAlive(this);
                 return text;
             }
+            set
+            {
+                global::Module1.WriteNativeChars((global::NativeLayouts.types.NativeCharBuffer*)GetNativeValue(), value);
+                GC.KeepAlive(this);
+            }
         }
 
         /// <summary>

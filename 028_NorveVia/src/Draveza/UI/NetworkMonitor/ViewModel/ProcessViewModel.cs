@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Utils;

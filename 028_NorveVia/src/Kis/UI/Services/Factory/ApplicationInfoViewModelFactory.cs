@@ -58,7 +58,7 @@ public sealed class ApplicationInfoViewModelFactory
     // The lazy application control is forced only when the EAC feature is available. Otherwise it
     // is never created and view models receive None. The feature is checked once, so a later
     // change in availability is not picked up.
-    if (productFeatures.IsFeatureAvailable(FeatureId.Eac))
+    if (productFeatures.IsFeatureAvailable(FeatureId.EnterpriseApplicationControl))
     {
       _applicationControl = Option.Some(applicationControlFactory.Value);
       Tracer.TraceInformation("EAC is available, IApplicationControl is requested");

@@ -23,6 +23,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
     using NorveVia.UI.Core.Wpf;
     using NorveVia.UI.Framework.Eka.Optional;
     using NorveVia.UI.Framework.Eka.Extensions.Optional;
+    using NorveVia.UI.Framework.Extensions.Collections;
     using NorveVia.UI.Framework.Extensions.DateTimes;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.Mvvm;
