@@ -300,5 +300,22 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
 
         public void ShowRaVpnSettings() => throw new NotSupportedException();
 
+        public Task ShowActivationScenarioWizard(NorveVia.Platform.NativeInterop.Eka.Bl.ActivationScenarioType scenarioType, PurchaseScenario scenario,
+            NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.ActivationScenarioFlags flags) => throw new NotSupportedException();
+
+        public Task ShowActivationScenarioWizard(PurchaseScenario scenario) => throw new NotSupportedException();
+
+        public void ShowUninstallSurvey() => throw new NotSupportedException();
+
+        public Task ShowTfuChat() => throw new NotSupportedException();
+
+        public void ShowMasterLicenseDowngradedToFreePage() => throw new NotSupportedException();
+
+        public void ShowLimitedSupportWarning() => throw new NotSupportedException();
+
+        public void ShowWindowsTroubleshootingWizard(PurchaseScenario scenario) => throw new NotSupportedException();
+
+        public void ShowSaasTierComparision(PurchaseScenario scenario) => throw new NotSupportedException();
+
     }
 }
