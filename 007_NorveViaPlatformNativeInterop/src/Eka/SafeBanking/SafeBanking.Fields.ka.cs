@@ -42,6 +42,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking
             return value.HasValue ? Module1.FromUnixSeconds(value.Value) : (DateTime?)null;
         }
 
+        /// <summary>
+        /// Native stand-in: an optional text is written through the native optional's own entry
+        /// points, which the product's native side holds; without that host the write throws.
+        /// </summary>
+        internal static void SetOptionalText(EkaStruct record, int offset, Option<string> value)
+        {
+            throw new NotSupportedException("Writing a native optional text needs the product's native side.");
+        }
+
     }
 
     public partial class SafeBrowserStartupInfo
@@ -54,9 +63,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking
 
     public partial class UserUrlSettings
     {
-        public StartAction StartAction => (StartAction)F.U32(this, 0);
+        public StartAction StartAction
+        {
+            get => (StartAction)F.U32(this, 0);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetU32(this, 0, (uint)value);
+        }
         public string Url => F.Text(this, 8);
-        public string Title => F.Text(this, 40);
+        public string Title
+        {
+            get => F.Text(this, 40);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetText(this, 40, value);
+        }
         public bool IsModifiedFromStub => F.Flag(this, 72);
         public uint NonPersistentFlags => F.U32(this, 80);
     }
@@ -71,10 +88,31 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience
 
     public partial class FeedbackInfo
     {
-        public string UserDescription => F.Text(this, 8);
-        public string MalfunctionSymptom => F.Text(this, 40);
-        public Option<string> Url => SafeBankingFields.OptionalText(this, 72);
-        public FeedbackRating FeedbackRating => (FeedbackRating)F.U32(this, 112);
+        /// <summary>A new native feedback record (the safe-banking feedback window fills one).</summary>
+        public FeedbackInfo()
+        {
+        }
+
+        public string UserDescription
+        {
+            get => F.Text(this, 8);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetText(this, 8, value);
+        }
+        public string MalfunctionSymptom
+        {
+            get => F.Text(this, 40);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetText(this, 40, value);
+        }
+        public Option<string> Url
+        {
+            get => SafeBankingFields.OptionalText(this, 72);
+            set => SafeBankingFields.SetOptionalText(this, 72, value);
+        }
+        public FeedbackRating FeedbackRating
+        {
+            get => (FeedbackRating)F.U32(this, 112);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetU32(this, 112, (uint)value);
+        }
     }
 }
 

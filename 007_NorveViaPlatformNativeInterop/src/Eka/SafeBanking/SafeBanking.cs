@@ -146,7 +146,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience
         ThreeStars,
         FourStars,
         FiveStars,
-        MaxStars = 5
+        MaxStars = 5,
+        Unknown
     }
 
     /// <summary>

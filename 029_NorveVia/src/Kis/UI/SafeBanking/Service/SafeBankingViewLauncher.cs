@@ -58,7 +58,7 @@ namespace NorveVia.Kis.UI.SafeBanking.Service
 
         public void ShowSiteFeedback(string url, IFeedbackSender sender)
         {
-            _windowLauncher.Value.ShowWindow<SafeBankingFeedbackWindow>(arguments: window =>
+            _windowLauncher.Value.ShowWindow<SafeBankingFeedbackWindow>(postShowAction: window =>
             {
                 // Parameters are pushed into the view model the window already holds. If that
                 // window binds another type, the cast yields null and the guard receives null.
@@ -73,7 +73,7 @@ namespace NorveVia.Kis.UI.SafeBanking.Service
         public void ShowFeedbackTechnicalInformation(string url, AdditionalSentInfo additionalSentInfo)
         {
             _windowLauncher.Value.ShowWindow<FeedbackTechnicalInformationView>(
-                arguments: window =>
+                postShowAction: window =>
                 {
                     var viewModel = window.DataContext as FeedbackTechnicalInformationViewModel;
 
@@ -95,8 +95,8 @@ namespace NorveVia.Kis.UI.SafeBanking.Service
         {
             // The override supplies urlInfo to any UrlInfo dependency resolved while building the
             // edit view model.
-            _navigationInMainWindow.Value.ShowInMainWindow<SafeBankingEditUrlPage, SafeBankingEditUrlViewModel>(_container,
-                overrides: new DependencyOverride<UrlInfo>(urlInfo));
+            _navigationInMainWindow.Value.ShowInMainWindow<SafeBankingEditUrlPage, SafeBankingEditUrlViewModel>(_container, null,
+                new DependencyOverride<UrlInfo>(urlInfo));
 
         }
 

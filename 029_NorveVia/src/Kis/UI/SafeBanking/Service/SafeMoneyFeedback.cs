@@ -19,16 +19,16 @@ public class SafeMoneyFeedback : IUrlFeedback, IUnknownInterface
 	private readonly ISafeBankingViewLauncher _viewLauncher;
 
 	/// <summary>
-	/// Maps each rating to its star count, with FR_NEVER standing for zero stars.
+	/// Maps each rating to its star count, with NoStars standing for zero stars.
 	/// </summary>
 	private readonly Dictionary<FeedbackRating, int> _feedbackRatingMapper = new Dictionary<FeedbackRating, int>
 	{
-		[FeedbackRating.FR_NEVER] = 0,
-		[FeedbackRating.FR_ONE_STARS] = 1,
-		[FeedbackRating.FR_TWO_STARS] = 2,
-		[FeedbackRating.FR_THREE_STARS] = 3,
-		[FeedbackRating.FR_FOUR_STARS] = 4,
-		[FeedbackRating.FR_FIVE_STARS] = 5
+		[FeedbackRating.NoStars] = 0,
+		[FeedbackRating.OneStar] = 1,
+		[FeedbackRating.TwoStars] = 2,
+		[FeedbackRating.ThreeStars] = 3,
+		[FeedbackRating.FourStars] = 4,
+		[FeedbackRating.FiveStars] = 5
 	};
 
 	public string WorkingCorrectrySymptom => "Feedback_WorkingCorrectly";
@@ -64,12 +64,12 @@ public class SafeMoneyFeedback : IUrlFeedback, IUnknownInterface
 
 	public FeedbackRating ConvertRating(int starRating)
 	{
-		// A star value missing from the map is logged and mapped to FR_NEVER instead of throwing,
-		// so 7 or -1 both yield FR_NEVER.
+		// A star value missing from the map is logged and mapped to NoStars instead of throwing,
+		// so 7 or -1 both yield NoStars.
 		if (_feedbackRatingMapper.All((KeyValuePair<FeedbackRating, int> r) => r.Value != starRating))
 		{
 			Tracer.TraceInformation($"Feedback: Cannot convert star rating {starRating} to feedback rating");
-			return FeedbackRating.FR_NEVER;
+			return FeedbackRating.NoStars;
 		}
 		// Values in the map are unique, so the first match is the only match.
 		return _feedbackRatingMapper.First((KeyValuePair<FeedbackRating, int> r) => r.Value == starRating).Key;

@@ -70,7 +70,6 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<LicenseNotificationsViewLauncher> _licenseNotificationsViewLauncher;
         private readonly Lazy<AgreementsViewLauncher> _agreementsViewLauncher;
         private readonly Lazy<IpmViewLauncher> _ipmViewLauncher;
-        private readonly Lazy<SafeBankingViewLauncher> _safeBankingViewLauncher;
         private readonly Lazy<VirtualKeyboardViewLauncher> _virtualKeyboardViewLauncher;
         private readonly Lazy<HomeDeviceProtectionViewLauncher> _homeDeviceProtectionViewLauncher;
         private readonly Lazy<HardDriveHealthMonitorViewLauncher> _hardDriveHealthMonitorViewLauncher;
@@ -179,18 +178,6 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowVirtualKeyboardExclusions(ICommitableConfigurableValue<UserSettings> settings, IDefferedChangesViewModel defferedChangesViewModel) =>
             _virtualKeyboardViewLauncher.Value.ShowVirtualKeyboardExclusions(settings, defferedChangesViewModel);
-
-        public void ShowSafeBanking(PurchaseScenario scenario) => _safeBankingViewLauncher.Value.ShowSafeBanking();
-
-        public void ShowSafeMoneySettings() => _safeBankingViewLauncher.Value.ShowSafeMoneySettings();
-
-        public void ShowSafeBankingBrowserLaunchFailedMessageBox() => _safeBankingViewLauncher.Value.ShowSafeBankingBrowserLaunchFailedMessageBox();
-
-        public void ShowFeedbackTechnicalInformation(string url, AdditionalSentInfo additionalSentInfo) =>
-            _safeBankingViewLauncher.Value.ShowFeedbackTechnicalInformation(url, additionalSentInfo);
-
-        public void ShowHypervisorUnavailableNotification(HypervisorUnavailableUiNotification notification) =>
-            _safeBankingViewLauncher.Value.ShowHypervisorUnavailableNotification(notification);
 
         public void ShowHomeDeviceProtection(PurchaseScenario scenario) => _homeDeviceProtectionViewLauncher.Value.ShowHomeDeviceProtection();
 

@@ -10,13 +10,16 @@ using NorveVia.Kis.UI.PrivacyProtection.DoNotTrack.Service;
 using NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner;
 using NorveVia.Kis.UI.PrivacyProtection.Service;
 using NorveVia.Kis.UI.RemoteControlDetection.Services;
+using NorveVia.Kis.UI.SafeBanking.Service;
 using NorveVia.Kis.UI.Reporting.Services;
 using NorveVia.Kis.UI.Services.Ipm;
 using NorveVia.Kis.UI.Services.Scan;
 using NorveVia.Kis.UI.Support.Services;
 using NorveVia.Kis.UI.WebAntiVirus.Services;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
+using NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience;
 using NorveVia.Platform.UI.Shell.Services.RemoteControlDetection;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
@@ -50,6 +53,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<IMailAntiVirusViewLauncher> _mailAntiVirusViewLauncher;
         private readonly Lazy<IAmsiViewLauncher> _amsiViewLauncher;
         private readonly Lazy<IIdentityShieldLauncher> _identityShieldLauncher;
+        private readonly Lazy<SafeBankingViewLauncher> _safeBankingViewLauncher;
 
         public ViewNavigator(
             Lazy<IScanViewLauncher> scanViewLauncher,
@@ -67,7 +71,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Lazy<IWebAntiVirusViewLauncher> webAntiVirusViewLauncher,
             Lazy<IMailAntiVirusViewLauncher> mailAntiVirusViewLauncher,
             Lazy<IAmsiViewLauncher> amsiViewLauncher,
-            Lazy<IIdentityShieldLauncher> identityShieldLauncher)
+            Lazy<IIdentityShieldLauncher> identityShieldLauncher,
+            Lazy<SafeBankingViewLauncher> safeBankingViewLauncher)
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
             _silentUpdateViewLauncher = Guard.EnsureArgumentIsNotNull(silentUpdateViewLauncher);
@@ -85,6 +90,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _mailAntiVirusViewLauncher = Guard.EnsureArgumentIsNotNull(mailAntiVirusViewLauncher);
             _amsiViewLauncher = Guard.EnsureArgumentIsNotNull(amsiViewLauncher);
             _identityShieldLauncher = Guard.EnsureArgumentIsNotNull(identityShieldLauncher);
+            _safeBankingViewLauncher = Guard.EnsureArgumentIsNotNull(safeBankingViewLauncher);
         }
 
         // Settings pages
@@ -214,5 +220,19 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowFinishPrivacyCleaner() => _privacyCleanerLauncher.Value.ShowFinishPrivacyCleaner();
 
         public void ShowFinishPrivacyCleanerRestore() => _privacyCleanerLauncher.Value.ShowFinishPrivacyCleanerRestore();
+
+        // Safe banking
+
+        public void ShowSafeBanking(PurchaseScenario scenario) => _safeBankingViewLauncher.Value.ShowSafeBanking();
+
+        public void ShowSafeMoneySettings() => _safeBankingViewLauncher.Value.ShowSafeMoneySettings();
+
+        public void ShowSafeBankingBrowserLaunchFailedMessageBox() => _safeBankingViewLauncher.Value.ShowSafeBankingBrowserLaunchFailedMessageBox();
+
+        public void ShowFeedbackTechnicalInformation(string url, AdditionalSentInfo additionalSentInfo) =>
+            _safeBankingViewLauncher.Value.ShowFeedbackTechnicalInformation(url, additionalSentInfo);
+
+        public void ShowHypervisorUnavailableNotification(HypervisorUnavailableUiNotification notification) =>
+            _safeBankingViewLauncher.Value.ShowHypervisorUnavailableNotification(notification);
     }
 }

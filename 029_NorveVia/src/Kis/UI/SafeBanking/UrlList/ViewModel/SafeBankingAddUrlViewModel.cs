@@ -22,12 +22,12 @@ public sealed class SafeBankingAddUrlViewModel: UrlViewModelBase {
     /// </summary>
     public SafeBankingAddUrlViewModel(SafeBankingManager safeBankingManager,
                                       BackNavigationService backNavigationService,
-                                      ValidatorsFactory validatorsFactory) : base(url: null,
+                                      ValidatorsFactory validatorsFactory) : base(address: null,
                                                                                   comment: null,
-                                                                                  startAction: StartAction.ShowDialog,
+                                                                                  startAction: StartAction.Ask,
                                                                                   backNavigationService,
                                                                                   validatorsFactory) {
-        // The base call starts a new entry with no address or comment and the ShowDialog start
+        // The base call starts a new entry with no address or comment and the Ask start
         // action.
         _safeBankingManager = safeBankingManager.EnsureArgumentIsNotNull();
 

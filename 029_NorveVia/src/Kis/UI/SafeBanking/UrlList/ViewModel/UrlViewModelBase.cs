@@ -55,7 +55,7 @@ namespace NorveVia.Kis.UI.SafeBanking.UrlList.ViewModel
                             .Url()
                             .ProtocolMaybeUnspecified()
                             .AllowMask("*")
-                            .MustSupportProtocols(NetworkProtocol.HTTPS);
+                            .MustSupportProtocols(NetworkProtocol.Https);
 
             // The address is stored without its protocol prefix, as the Address setter does, so an
             // unchanged address compares equal to the initial one.
