@@ -12,5 +12,7 @@ public enum PopupWindowKind
     Custom = 4,
     SetPositionOnly = 5,
     // Used by the remote control detection popup with no value given: the next free value.
-    KlNotifier = 6
+    KlNotifier = 6,
+    // Used by the compromised bank card notifications with no value given: the next free value.
+    FigleafNotify = 7
 }

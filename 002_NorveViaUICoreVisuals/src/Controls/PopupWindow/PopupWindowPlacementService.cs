@@ -106,6 +106,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.PopupWindow
                     break;
                 case PopupWindowKind.UiCustomNotification:
                 case PopupWindowKind.KlNotifier:
+                case PopupWindowKind.FigleafNotify:
                     windowTop = AdjustUiCustomNotificationPlacement(popupWindow, scaledWorkArea);
                     LiftBalloonWindows(windowTop);
                     break;

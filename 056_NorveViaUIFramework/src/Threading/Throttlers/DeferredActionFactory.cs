@@ -59,6 +59,15 @@ namespace NorveVia.UI.Framework.Threading.Throttlers
         }
 
         /// <summary>
+        /// As <see cref="CreateDebouncerOnUi(Action, TimeSpan, DispatcherPriority)"/>, with the
+        /// <paramref name="options"/> the action is made with.
+        /// </summary>
+        public static IDeferredAction CreateDebouncerOnUi(Action action, TimeSpan delay, DeferredActionOptions options, DispatcherPriority priority = DispatcherPriority.Normal)
+        {
+            return CreateDebouncerOnUi(action, delay, priority);
+        }
+
+        /// <summary>
         /// The action runs on the thread pool at most once per <paramref name="interval"/> (at once
         /// when none is given): calls made while a run is pending are merged into it.
         /// </summary>

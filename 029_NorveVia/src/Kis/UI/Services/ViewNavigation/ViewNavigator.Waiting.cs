@@ -73,7 +73,6 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<VirtualKeyboardViewLauncher> _virtualKeyboardViewLauncher;
         private readonly Lazy<HomeDeviceProtectionViewLauncher> _homeDeviceProtectionViewLauncher;
         private readonly Lazy<HardDriveHealthMonitorViewLauncher> _hardDriveHealthMonitorViewLauncher;
-        private readonly Lazy<ICompromisedBankCardViewLauncher> _compromisedBankCardViewLauncher;
         private readonly Lazy<WebcamViewLauncher> _webcamViewLauncher;
         private readonly Lazy<AntiBannerViewLauncher> _antiBannerViewLauncher;
         private readonly Lazy<NetworkSettingsViewLauncher> _networkSettingsViewLauncher;
@@ -200,25 +199,6 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowHardDriveHealthMonitorCloudBackupFailedItems(IBackupTaskController controller) =>
             _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorCloudBackupFailedItems(controller);
-
-        // Compromised accounts
-
-        // Compromised accounts
-
-        public void ShowCompromisedBankCardWelcome(PurchaseScenario scenario) =>
-            _compromisedBankCardViewLauncher.Value.ShowCompromisedBankCardWelcome(scenario);
-
-        public void ShowCompromisedBankCardCheck(PurchaseScenario scenario, string bankCardNumber, bool shouldEnableRegularCheck) =>
-            _compromisedBankCardViewLauncher.Value.ShowCompromisedBankCardCheck(scenario, bankCardNumber, shouldEnableRegularCheck);
-
-        public void ShowBankCardBreachesFoundNotification(UserAccountCompromisedOnMultipleSitesNotification notification) =>
-            _compromisedBankCardViewLauncher.Value.ShowBankCardBreachesFoundNotification(notification);
-
-        public void ShowBankCardSingleBreachFoundNotification(UserAccountCompromisedOnOneSiteNotification notification) =>
-            _compromisedBankCardViewLauncher.Value.ShowBankCardSingleBreachFoundNotification(notification);
-
-        public void ShowMultipleBankCardsCompromisedNotification(MultipleUserAccountsCompromisedNotification notification) =>
-            _compromisedBankCardViewLauncher.Value.ShowMultipleBankCardsCompromisedNotification(notification);
 
         // Licensing and agreements
 

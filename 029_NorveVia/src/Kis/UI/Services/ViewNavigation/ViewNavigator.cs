@@ -1,5 +1,7 @@
 using System;
 using NorveVia.Kis.UI.Amsi.Services;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.Services;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.Services;
 using NorveVia.Kis.UI.FileAntiVirus.Services;
@@ -54,6 +56,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<IAmsiViewLauncher> _amsiViewLauncher;
         private readonly Lazy<IIdentityShieldLauncher> _identityShieldLauncher;
         private readonly Lazy<SafeBankingViewLauncher> _safeBankingViewLauncher;
+        private readonly Lazy<ICompromisedBankCardViewLauncher> _compromisedBankCardViewLauncher;
 
         public ViewNavigator(
             Lazy<IScanViewLauncher> scanViewLauncher,
@@ -72,7 +75,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Lazy<IMailAntiVirusViewLauncher> mailAntiVirusViewLauncher,
             Lazy<IAmsiViewLauncher> amsiViewLauncher,
             Lazy<IIdentityShieldLauncher> identityShieldLauncher,
-            Lazy<SafeBankingViewLauncher> safeBankingViewLauncher)
+            Lazy<SafeBankingViewLauncher> safeBankingViewLauncher,
+            Lazy<ICompromisedBankCardViewLauncher> compromisedBankCardViewLauncher)
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
             _silentUpdateViewLauncher = Guard.EnsureArgumentIsNotNull(silentUpdateViewLauncher);
@@ -91,6 +95,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _amsiViewLauncher = Guard.EnsureArgumentIsNotNull(amsiViewLauncher);
             _identityShieldLauncher = Guard.EnsureArgumentIsNotNull(identityShieldLauncher);
             _safeBankingViewLauncher = Guard.EnsureArgumentIsNotNull(safeBankingViewLauncher);
+            _compromisedBankCardViewLauncher = Guard.EnsureArgumentIsNotNull(compromisedBankCardViewLauncher);
         }
 
         // Settings pages
@@ -164,6 +169,30 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowCompromisedPhoneNumberWelcome(PurchaseScenario scenario) =>
             _compromisedPhoneViewLauncher.Value.ShowCompromisedPhoneNumberWelcome(scenario);
+
+        public void ShowCompromisedBankCardWelcome(PurchaseScenario scenario) =>
+            _compromisedBankCardViewLauncher.Value.ShowCompromisedBankCardWelcome(scenario);
+
+        public void ShowCompromisedBankCardCheck(PurchaseScenario scenario, string bankCardNumber, bool shouldEnableRegularCheck) =>
+            _compromisedBankCardViewLauncher.Value.ShowCompromisedBankCardCheck(scenario, bankCardNumber, shouldEnableRegularCheck);
+
+        public void ShowBankCardBreachesFoundNotification(UserAccountCompromisedOnMultipleSitesNotification notification) =>
+            _compromisedBankCardViewLauncher.Value.ShowBankCardBreachesFoundNotification(notification);
+
+        public void ShowBankCardSingleBreachFoundNotification(UserAccountCompromisedOnOneSiteNotification notification) =>
+            _compromisedBankCardViewLauncher.Value.ShowBankCardSingleBreachFoundNotification(notification);
+
+        public void ShowMultipleBankCardsCompromisedNotification(MultipleUserAccountsCompromisedNotification notification) =>
+            _compromisedBankCardViewLauncher.Value.ShowMultipleBankCardsCompromisedNotification(notification);
+
+        public void ShowCompromisedBankCardCheck(string bankCardNumber, bool shouldEnableRegularCheck) =>
+            ShowCompromisedBankCardCheck(EmptyPurchaseScenario.Instance, bankCardNumber, shouldEnableRegularCheck);
+
+        /// <summary>
+        /// A card's check result: the result page of the card's overview.
+        /// </summary>
+        public void ShowCompromisedBankCardCheck(BankCardOverview overview) =>
+            _compromisedBankCardViewLauncher.Value.ShowCompromisedBankCardResult(EmptyPurchaseScenario.Instance, overview);
 
         public void ShowPhoneBreachesFoundNotification(UserAccountCompromisedOnMultipleSitesNotification notification) =>
             _compromisedPhoneViewLauncher.Value.ShowPhoneBreachesFoundNotification(notification);

@@ -59,7 +59,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.Services
             {
                 { "BankCardOverviewParameter", overview },
             };
-            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<CompromisedBankCardResultView>(scenario, viewParams: viewParams);
+            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<CompromisedBankCardResultView>(scenario, navigationContextParameters: viewParams);
         }
 
         public void ShowCompromisedBankCardCheck(PurchaseScenario scenario, string bankCardNumber, bool shouldEnableRegularCheck)
@@ -73,7 +73,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.Services
                 { "BankCardNumberParameter", bankCardNumber },
                 { "ShouldEnableRegularCheckParameter", shouldEnableRegularCheck },
             };
-            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<CompromisedBankCardCheckView>(scenario, viewParams: viewParams);
+            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<CompromisedBankCardCheckView>(scenario, navigationContextParameters: viewParams);
         }
 
         public void ShowBankCardBreachesFoundNotification(UserAccountCompromisedOnMultipleSitesNotification notification)
