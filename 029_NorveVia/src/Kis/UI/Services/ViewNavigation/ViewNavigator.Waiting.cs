@@ -70,11 +70,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<LicenseNotificationsViewLauncher> _licenseNotificationsViewLauncher;
         private readonly Lazy<AgreementsViewLauncher> _agreementsViewLauncher;
         private readonly Lazy<IpmViewLauncher> _ipmViewLauncher;
-        private readonly Lazy<SafeBankingViewLauncher> _safeBankingViewLauncher;
         private readonly Lazy<VirtualKeyboardViewLauncher> _virtualKeyboardViewLauncher;
         private readonly Lazy<HomeDeviceProtectionViewLauncher> _homeDeviceProtectionViewLauncher;
         private readonly Lazy<HardDriveHealthMonitorViewLauncher> _hardDriveHealthMonitorViewLauncher;
-        private readonly Lazy<ICompromisedBankCardViewLauncher> _compromisedBankCardViewLauncher;
         private readonly Lazy<WebcamViewLauncher> _webcamViewLauncher;
         private readonly Lazy<AntiBannerViewLauncher> _antiBannerViewLauncher;
         private readonly Lazy<NetworkSettingsViewLauncher> _networkSettingsViewLauncher;
@@ -180,18 +178,6 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowVirtualKeyboardExclusions(ICommitableConfigurableValue<UserSettings> settings, IDefferedChangesViewModel defferedChangesViewModel) =>
             _virtualKeyboardViewLauncher.Value.ShowVirtualKeyboardExclusions(settings, defferedChangesViewModel);
 
-        public void ShowSafeBanking(PurchaseScenario scenario) => _safeBankingViewLauncher.Value.ShowSafeBanking();
-
-        public void ShowSafeMoneySettings() => _safeBankingViewLauncher.Value.ShowSafeMoneySettings();
-
-        public void ShowSafeBankingBrowserLaunchFailedMessageBox() => _safeBankingViewLauncher.Value.ShowSafeBankingBrowserLaunchFailedMessageBox();
-
-        public void ShowFeedbackTechnicalInformation(string url, AdditionalSentInfo additionalSentInfo) =>
-            _safeBankingViewLauncher.Value.ShowFeedbackTechnicalInformation(url, additionalSentInfo);
-
-        public void ShowHypervisorUnavailableNotification(HypervisorUnavailableUiNotification notification) =>
-            _safeBankingViewLauncher.Value.ShowHypervisorUnavailableNotification(notification);
-
         public void ShowHomeDeviceProtection(PurchaseScenario scenario) => _homeDeviceProtectionViewLauncher.Value.ShowHomeDeviceProtection();
 
         public void ShowHomeDeviceProtection(PurchaseScenario scenario, string meshId) =>
@@ -213,25 +199,6 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowHardDriveHealthMonitorCloudBackupFailedItems(IBackupTaskController controller) =>
             _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorCloudBackupFailedItems(controller);
-
-        // Compromised accounts
-
-        // Compromised accounts
-
-        public void ShowCompromisedBankCardWelcome(PurchaseScenario scenario) =>
-            _compromisedBankCardViewLauncher.Value.ShowCompromisedBankCardWelcome(scenario);
-
-        public void ShowCompromisedBankCardCheck(PurchaseScenario scenario, string bankCardNumber, bool shouldEnableRegularCheck) =>
-            _compromisedBankCardViewLauncher.Value.ShowCompromisedBankCardCheck(scenario, bankCardNumber, shouldEnableRegularCheck);
-
-        public void ShowBankCardBreachesFoundNotification(UserAccountCompromisedOnMultipleSitesNotification notification) =>
-            _compromisedBankCardViewLauncher.Value.ShowBankCardBreachesFoundNotification(notification);
-
-        public void ShowBankCardSingleBreachFoundNotification(UserAccountCompromisedOnOneSiteNotification notification) =>
-            _compromisedBankCardViewLauncher.Value.ShowBankCardSingleBreachFoundNotification(notification);
-
-        public void ShowMultipleBankCardsCompromisedNotification(MultipleUserAccountsCompromisedNotification notification) =>
-            _compromisedBankCardViewLauncher.Value.ShowMultipleBankCardsCompromisedNotification(notification);
 
         // Licensing and agreements
 

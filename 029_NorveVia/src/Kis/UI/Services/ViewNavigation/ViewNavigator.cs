@@ -1,5 +1,7 @@
 using System;
 using NorveVia.Kis.UI.Amsi.Services;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.Services;
+using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.Services;
 using NorveVia.Kis.UI.FileAntiVirus.Services;
@@ -10,13 +12,16 @@ using NorveVia.Kis.UI.PrivacyProtection.DoNotTrack.Service;
 using NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner;
 using NorveVia.Kis.UI.PrivacyProtection.Service;
 using NorveVia.Kis.UI.RemoteControlDetection.Services;
+using NorveVia.Kis.UI.SafeBanking.Service;
 using NorveVia.Kis.UI.Reporting.Services;
 using NorveVia.Kis.UI.Services.Ipm;
 using NorveVia.Kis.UI.Services.Scan;
 using NorveVia.Kis.UI.Support.Services;
 using NorveVia.Kis.UI.WebAntiVirus.Services;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
+using NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience;
 using NorveVia.Platform.UI.Shell.Services.RemoteControlDetection;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
@@ -50,6 +55,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<IMailAntiVirusViewLauncher> _mailAntiVirusViewLauncher;
         private readonly Lazy<IAmsiViewLauncher> _amsiViewLauncher;
         private readonly Lazy<IIdentityShieldLauncher> _identityShieldLauncher;
+        private readonly Lazy<SafeBankingViewLauncher> _safeBankingViewLauncher;
+        private readonly Lazy<ICompromisedBankCardViewLauncher> _compromisedBankCardViewLauncher;
 
         public ViewNavigator(
             Lazy<IScanViewLauncher> scanViewLauncher,
@@ -67,7 +74,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Lazy<IWebAntiVirusViewLauncher> webAntiVirusViewLauncher,
             Lazy<IMailAntiVirusViewLauncher> mailAntiVirusViewLauncher,
             Lazy<IAmsiViewLauncher> amsiViewLauncher,
-            Lazy<IIdentityShieldLauncher> identityShieldLauncher)
+            Lazy<IIdentityShieldLauncher> identityShieldLauncher,
+            Lazy<SafeBankingViewLauncher> safeBankingViewLauncher,
+            Lazy<ICompromisedBankCardViewLauncher> compromisedBankCardViewLauncher)
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
             _silentUpdateViewLauncher = Guard.EnsureArgumentIsNotNull(silentUpdateViewLauncher);
@@ -85,6 +94,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _mailAntiVirusViewLauncher = Guard.EnsureArgumentIsNotNull(mailAntiVirusViewLauncher);
             _amsiViewLauncher = Guard.EnsureArgumentIsNotNull(amsiViewLauncher);
             _identityShieldLauncher = Guard.EnsureArgumentIsNotNull(identityShieldLauncher);
+            _safeBankingViewLauncher = Guard.EnsureArgumentIsNotNull(safeBankingViewLauncher);
+            _compromisedBankCardViewLauncher = Guard.EnsureArgumentIsNotNull(compromisedBankCardViewLauncher);
         }
 
         // Settings pages
@@ -159,6 +170,30 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowCompromisedPhoneNumberWelcome(PurchaseScenario scenario) =>
             _compromisedPhoneViewLauncher.Value.ShowCompromisedPhoneNumberWelcome(scenario);
 
+        public void ShowCompromisedBankCardWelcome(PurchaseScenario scenario) =>
+            _compromisedBankCardViewLauncher.Value.ShowCompromisedBankCardWelcome(scenario);
+
+        public void ShowCompromisedBankCardCheck(PurchaseScenario scenario, string bankCardNumber, bool shouldEnableRegularCheck) =>
+            _compromisedBankCardViewLauncher.Value.ShowCompromisedBankCardCheck(scenario, bankCardNumber, shouldEnableRegularCheck);
+
+        public void ShowBankCardBreachesFoundNotification(UserAccountCompromisedOnMultipleSitesNotification notification) =>
+            _compromisedBankCardViewLauncher.Value.ShowBankCardBreachesFoundNotification(notification);
+
+        public void ShowBankCardSingleBreachFoundNotification(UserAccountCompromisedOnOneSiteNotification notification) =>
+            _compromisedBankCardViewLauncher.Value.ShowBankCardSingleBreachFoundNotification(notification);
+
+        public void ShowMultipleBankCardsCompromisedNotification(MultipleUserAccountsCompromisedNotification notification) =>
+            _compromisedBankCardViewLauncher.Value.ShowMultipleBankCardsCompromisedNotification(notification);
+
+        public void ShowCompromisedBankCardCheck(string bankCardNumber, bool shouldEnableRegularCheck) =>
+            ShowCompromisedBankCardCheck(EmptyPurchaseScenario.Instance, bankCardNumber, shouldEnableRegularCheck);
+
+        /// <summary>
+        /// A card's check result: the result page of the card's overview.
+        /// </summary>
+        public void ShowCompromisedBankCardCheck(BankCardOverview overview) =>
+            _compromisedBankCardViewLauncher.Value.ShowCompromisedBankCardResult(EmptyPurchaseScenario.Instance, overview);
+
         public void ShowPhoneBreachesFoundNotification(UserAccountCompromisedOnMultipleSitesNotification notification) =>
             _compromisedPhoneViewLauncher.Value.ShowPhoneBreachesFoundNotification(notification);
 
@@ -214,5 +249,19 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowFinishPrivacyCleaner() => _privacyCleanerLauncher.Value.ShowFinishPrivacyCleaner();
 
         public void ShowFinishPrivacyCleanerRestore() => _privacyCleanerLauncher.Value.ShowFinishPrivacyCleanerRestore();
+
+        // Safe banking
+
+        public void ShowSafeBanking(PurchaseScenario scenario) => _safeBankingViewLauncher.Value.ShowSafeBanking();
+
+        public void ShowSafeMoneySettings() => _safeBankingViewLauncher.Value.ShowSafeMoneySettings();
+
+        public void ShowSafeBankingBrowserLaunchFailedMessageBox() => _safeBankingViewLauncher.Value.ShowSafeBankingBrowserLaunchFailedMessageBox();
+
+        public void ShowFeedbackTechnicalInformation(string url, AdditionalSentInfo additionalSentInfo) =>
+            _safeBankingViewLauncher.Value.ShowFeedbackTechnicalInformation(url, additionalSentInfo);
+
+        public void ShowHypervisorUnavailableNotification(HypervisorUnavailableUiNotification notification) =>
+            _safeBankingViewLauncher.Value.ShowHypervisorUnavailableNotification(notification);
     }
 }
