@@ -123,6 +123,12 @@ namespace NorveVia.Platform.NativeInterop
         SimSnapshotScopeMismatch = unchecked((int)0x8001702D),
         SimNoSnapshotPresent = unchecked((int)0x8001702E),
         BadHandle = unchecked((int)0x80010101), // eInvalidHandle
-        NetworkError = unchecked((int)0x8001702F)
+        NetworkError = unchecked((int)0x8001702F),
+
+        /// <summary>
+        /// The object already exists: informational, the updater counts it a successful run. No
+        /// value is given anywhere: the next free success value after TaskForceStarted.
+        /// </summary>
+        sS_Exists = unchecked(0x00000005)
     }
 }

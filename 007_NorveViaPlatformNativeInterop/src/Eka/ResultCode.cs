@@ -646,5 +646,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // A call that succeeded with a warning (VpnProviderEmergencyChangeLogic takes it as success; appended, next
         // free success value).
         ResultWarning = 8,
+        // The task manager found nothing to do (the updater counts it a successful run; appended, next free success
+        // value).
+        sTm_OperationNotRequired = 9,
     }
 }

@@ -6,8 +6,6 @@ using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Product.Update;
 using NorveVia.Platform.NativeInterop.Eka.Ui.Facade;
-using NorveVia.Platform.NativeInterop.Os;
-using NorveVia.Platform.NativeInterop.Os.EkaV2;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Common.Eka;
 using NorveVia.UI.Core;
@@ -17,17 +15,17 @@ using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Extensions.DateTimes;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
-using NorveVia.UI.Framework.Runtime.Os;
 using NorveVia.UI.Framework.Services;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Framework.UiKit.Extensions;
-using NorveVia.UI.Platform.Services.LocalPreferences;
 using NorveVia.UI.Platform.Services.Tasks.Common;
-using NorveVia.UI.Platform.Services.UninstallOptionProvider;
 using System;
 using System.Globalization;
 using System.Windows.Threading;
+using ProfileState = NorveVia.Platform.NativeInterop.Enums.Product.Common.ProfileState;
+using TaskState = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskState;
+using TaskStateReason = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskStateReason;
 using TaskExecutionState = NorveVia.Platform.NativeInterop.Enums.TaskManager.TaskExecutionState;
 using EkaTaskExecutionState = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskExecutionState;
 using ITaskManager = NorveVia.Platform.NativeInterop.ITaskManager;
@@ -138,7 +136,7 @@ public abstract class UpdaterTaskBase : IUpdaterTaskBase
     {
         ProfileBase profile = default;
         ProfileErrorResult error = default;
-        TaskManager.TryGetProfileInfo(_profileName, _taskName, ref profile, ref error);
+        TaskManager.TryGetProfileInfo(_profileName, _taskName, out profile, out error);
         return profile.id;
     }
 
@@ -283,7 +281,7 @@ public abstract class UpdaterTaskBase : IUpdaterTaskBase
             _mspFinished = false;
         }
 
-        if (TaskState is TaskExecutionState.Completed or TaskExecutionState.Finished && newState.Reason == TaskStateReason.Complete)
+        if (TaskState is TaskExecutionState.Completed or TaskExecutionState.Finished && newState.Reason == TaskStateReason.Completed)
         {
             BasesTaskCompleted = true;
         }
@@ -331,7 +329,7 @@ public abstract class UpdaterTaskBase : IUpdaterTaskBase
     private ITaskSession? GetTaskSession()
     {
         ResultCode r = _profile.CreateTaskSession(
-            ITaskProfile.SessionCreationDisposition.OpenExistingSession,
+            ITaskProfile.SessionCreationDisposition.OpenExisting,
             null,
             out var newSession);
 
@@ -387,7 +385,7 @@ public abstract class UpdaterTaskBase : IUpdaterTaskBase
             stopInfo = info;
             switch (info.Reason)
             {
-                case TaskStateReason.Complete:
+                case TaskStateReason.Completed:
                     Guard.Assert(info.ResultCode >= ResultCode.sOk);
                     newProfileState = ProfileState.Completed;
                     break;
@@ -416,14 +414,14 @@ public abstract class UpdaterTaskBase : IUpdaterTaskBase
     {
         return state switch
         {
-            {State: EkaTaskExecutionState.Completed, Reason: TaskStateReason.NeverRun } => TaskExecutionState.Idle,
+            {State: EkaTaskExecutionState.Stopped, Reason: TaskStateReason.NeverRun } => TaskExecutionState.Idle,
             {State: EkaTaskExecutionState.Idle} => TaskExecutionState.StartedAutomatic,
             {State: EkaTaskExecutionState.StartedAutomatic} => TaskExecutionState.StartedManual,
             {State: EkaTaskExecutionState.StartedManual} => TaskExecutionState.SuspendedByUser,
             {State: EkaTaskExecutionState.SuspendedByUser} => TaskExecutionState.SuspendedByTaskManager,
             {State: EkaTaskExecutionState.SuspendedByTaskManager} => TaskExecutionState.Failed,
             {State: EkaTaskExecutionState.Failed} => TaskExecutionState.Completed,
-            {State: EkaTaskExecutionState.Completed} => TaskExecutionState.Finished,
+            {State: EkaTaskExecutionState.Stopped} => TaskExecutionState.Finished,
             _ => throw new UnexpectedValueException(state)
         };
     }
@@ -523,7 +521,7 @@ public abstract class UpdaterTaskBase : IUpdaterTaskBase
 
     private UpdateFinishStatistics? GetLastUpdateInfoFromStatistics()
     {
-        var info = TaskManager.GetTaskInfo<Profile>(ProfileName.BasesUpdateProfile);
+        var info = TaskManager.GetTaskInfo<Profile>(ProfileName.Updater);
         var statistics = (TaskStatistics)info.statistics!;
         if (statistics is null)
             return null;
@@ -538,7 +536,7 @@ public abstract class UpdaterTaskBase : IUpdaterTaskBase
         var correctedlastStartTime = DateTimeConverter.IsValidTime(statistics.StartTime) ? lastStartTime.ToLocalTimeSafe(true) : DateTime.MinValue;
         var correctedlastFinishTime = DateTimeConverter.IsValidTime(statistics.FinishTime) ? lastFinishTime.ToLocalTimeSafe(true) : DateTime.MinValue;
         // sS_Exists counts as a successful run.
-        var isLastRunSuccessful = lastError is PragueErrorCode.sOk or PragueErrorCode.sS_Exists;
+        var isLastRunSuccessful = lastError is PragueErrorCode.Ok or PragueErrorCode.sS_Exists;
 
         TraceInfo("InfoFromStatistics: LastStartTime = {0}, LastFinishTime = {1}, IsLastRunSuccessful = {2}, LastError = {3} (0x{4:X8})", correctedlastStartTime, correctedlastFinishTime, isLastRunSuccessful, lastError, (int)lastError);
         return CreateUpdateFinishStatistics(correctedlastStartTime, correctedlastFinishTime, isLastRunSuccessful, pragueErrorCode: lastError);

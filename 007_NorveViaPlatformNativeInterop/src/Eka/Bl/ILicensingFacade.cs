@@ -31,5 +31,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// (the other-product reserved code search reads it).
         /// </summary>
         ResultCode GetPreviousReservedLicenseInfo(ref CheckInfo checkInfo);
+
+        /// <summary>
+        /// Removes the active license and activates the free license that needs the internet
+        /// (the licence commands' delete of the primary license); False when the user cancelled.
+        /// </summary>
+        System.Threading.Tasks.Task<ResultCode> RevokeActiveLicenseAndActivateInternetFreeLicenseAsync();
     }
 }

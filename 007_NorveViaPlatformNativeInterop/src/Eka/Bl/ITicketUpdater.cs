@@ -12,5 +12,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// Returns true if the ticket update was accepted.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)] bool UpdateTicket();
+
+        /// <summary>
+        /// Updates the ticket in the background; isSystemRetry tells a retry the product makes by
+        /// itself from one the user asked for.
+        /// </summary>
+        System.Threading.Tasks.Task<ResultCode> UpdateTicketAsync(bool isSystemRetry);
     }
 }

@@ -21,5 +21,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicensingFacade.ClearOldProductSecureStorages() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
         global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicensingFacade.GetPreviousReservedLicenseInfo(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo @checkInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Threading.Tasks.Task<global::NorveVia.Platform.NativeInterop.Eka.ResultCode> global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicensingFacade.RevokeActiveLicenseAndActivateInternetFreeLicenseAsync() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

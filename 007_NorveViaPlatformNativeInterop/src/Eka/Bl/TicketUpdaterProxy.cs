@@ -11,5 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
         }
         bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ITicketUpdater.UpdateTicket() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::System.Threading.Tasks.Task<global::NorveVia.Platform.NativeInterop.Eka.ResultCode> global::NorveVia.Platform.NativeInterop.Eka.Bl.ITicketUpdater.UpdateTicketAsync(bool @isSystemRetry) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -13,5 +13,15 @@ public enum TaskExecutionState : uint
     Resuming,
     Stopping, 
     Stopped,
-    NeverStarted = Stopped
+    NeverStarted = Stopped,
+    // The updater task's states; no value is given anywhere: the next free values. Finished is the
+    // finished (stopped) state under the updater's name.
+    Idle,
+    StartedAutomatic,
+    StartedManual,
+    SuspendedByUser,
+    SuspendedByTaskManager,
+    Failed,
+    Completed,
+    Finished = Stopped
 }

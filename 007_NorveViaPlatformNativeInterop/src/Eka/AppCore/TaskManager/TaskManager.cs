@@ -285,7 +285,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
         Paused,
         Resuming,
         Stopping,
-        Stopped
+        Stopped,
+        // The updater's task states; given no value anywhere, they take the next free values (its
+        // finished state is Stopped).
+        Idle,
+        StartedAutomatic,
+        StartedManual,
+        SuspendedByUser,
+        SuspendedByTaskManager,
+        Failed
     }
 
     public enum TaskStateReason : uint
@@ -295,7 +303,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
         Completed,
         Failed,
         // Given no value anywhere; it takes the next free value.
-        RaiseAnUnexpectedError
+        RaiseAnUnexpectedError,
+        // The updater's stop reasons (an aborted run, a stop by reboot); given no value anywhere, they
+        // take the next free values.
+        Abort,
+        StopTaskByReboot
     }
 
     /// <summary>

@@ -72,7 +72,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Update
 {
     public partial class ProgressInfo
     {
-        public UInt32 Percent => F.U32(this, 16);
+        public unsafe UInt32 Percent
+        {
+            get => F.U32(this, 16);
+            set { *(UInt32*)F.At(this, 16) = value; GC.KeepAlive(this); }
+        }
         public UInt64 DownloadedSizeTotal => F.U64(this, 24);
         public UInt32 DownloadSpeed => F.U32(this, 32);
         public String SelectedSource => F.Text(this, 40);

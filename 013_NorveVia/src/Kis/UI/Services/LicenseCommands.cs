@@ -141,7 +141,7 @@ namespace NorveVia.Kis.UI.Services
 			{
 				// The type name is passed as the source identifier, the same way as in
 				// EditPaymentDetails.
-				brinenoPortalRedirector.OpenMyLicensesPage(GetType().Name, showWindow: true);
+				brinenoPortalRedirector.OpenMyLicensesPage(GetType().Name, true);
 			}, () => true);
 			_updateBlacklist = CreateCommand(delegate
 			{

@@ -250,5 +250,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         void ShowWindowsTroubleshootingWizard(PurchaseScenario scenario);
 
         void ShowSaasTierComparision(PurchaseScenario scenario);
+
+        void ShowExtendProtectionPromo(PurchaseScenario scenario, NorveVia.Platform.UI.Shell.Services.FeatureId? feature = null);
+
+        Task ShowScenarioWizardForDisconnectUcp(Action onUnregister);
     }
 }

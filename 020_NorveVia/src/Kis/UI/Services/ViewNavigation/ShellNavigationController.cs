@@ -68,5 +68,15 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
     {
       return NavigateAfterFinalizationStage(n => n.ShowSaasTierComparision(scenario));
     }
+
+    public Task ShowExtendProtectionPromo(PurchaseScenario scenario)
+    {
+      return NavigateAfterFinalizationStage(n => n.ShowExtendProtectionPromo(scenario));
+    }
+
+    public Task ShowScenarioWizardForDisconnectUcp(Action onUnregister)
+    {
+      return NavigateAfterFinalizationStage(n => n.ShowScenarioWizardForDisconnectUcp(onUnregister));
+    }
   }
 }

@@ -25,7 +25,7 @@ namespace NorveVia.Kis.UI.Licensing.ViewModel.Actions
 
             // Weakly subscribed so LicenseCommands does not keep this view model alive, and
             // CanExecute is refreshed when running state changes.
-            licenseCommands.ActionRunningChanged += WeakEventHandler.Wrap(LicenseCommandsActionRunningChanged, eh => licenseCommands.ActionRunningChanged -= LicenseCommandsActionRunningChanged);
+            licenseCommands.ActionRunningChanged += WeakEventHandler.Wrap<DataEventHandler<bool>>(LicenseCommandsActionRunningChanged, eh => licenseCommands.ActionRunningChanged -= LicenseCommandsActionRunningChanged);
         }
 
         private void LicenseCommandsActionRunningChanged(object? sender, DataEventArgs<bool> eventArgs)
