@@ -207,6 +207,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         SideBySideProtection,
         // The premium subscription that shows every compromised account (AccountOverviewFactory).
         Feature236_Premium,
+        // Protecting the user's other devices from the account portal, from which the connection chat starts
+        // (KisShellNavigationController); no value given anywhere: the next free value.
+        ProtectDevices,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

@@ -35,6 +35,13 @@ namespace NorveVia.Kis.UI.Shell.Ucp.Chat
         public UcpConnectionChatParameters(FeatureId? featureId, Action onCompleteAction, bool shouldGoBackOnComplete = false)
             : this(featureId, UcpRegistrationScenario.ConnectFromFeature, onCompleteAction, null, shouldGoBackOnComplete) { }
 
+        /// <summary>
+        /// A connection started by a registration scenario rather than a feature: no feature, no
+        /// agreement type, and only the tracing completion action.
+        /// </summary>
+        public UcpConnectionChatParameters(UcpRegistrationScenario scenario, bool shouldGoBackOnComplete = false)
+            : this(null, scenario, EmptyCompleteAction, null, shouldGoBackOnComplete) { }
+
         public UcpConnectionChatParameters(FeatureId? featureId, UcpRegistrationScenario scenario, Action onCompleteAction, BrinenoAgreementType? agreementType, bool shouldGoBackOnComplete = false)
         {
             // A null callback is replaced so OnComplete can invoke it without a null check.
