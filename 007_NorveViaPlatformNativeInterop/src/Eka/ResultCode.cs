@@ -648,5 +648,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         ResultWarning = 8,
         // The KSN info providers' name for the success code (False is sFalse above).
         True = sOk,
+        // The task manager found nothing to do (the updater counts it a successful run; appended, next free success
+        // value).
+        sTm_OperationNotRequired = 9,
     }
 }
