@@ -646,5 +646,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // A call that succeeded with a warning (VpnProviderEmergencyChangeLogic takes it as success; appended, next
         // free success value).
         ResultWarning = 8,
+        // An exclusions file to import holds nothing (the adaptive anomalies import; appended, no value is given
+        // anywhere, so the next free failure code after NOT_ALLOWED).
+        KLPRCI_TASK_FILE_IS_EMPTY = unchecked((int)0x80000252),
     }
 }

@@ -20,6 +20,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using Prism.Regions;
 using NavigationContext = Prism.Regions.NavigationContext;
+using NavigationResult = NorveVia.Kes.UI.Services.Navigation.NavigationResult;
 
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
 {
@@ -32,7 +33,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
     {
         #region Properties
 
-        public UserCommands SupportedCommands { get; } = UserCommands.GoBack | UserCommands.Save;
+        public UserCommands SupportedCommands { get; } = UserCommands.Back | UserCommands.Commit;
 
         #region Heuristic bindings
 
@@ -123,15 +124,15 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
         /// </summary>
         public bool CanExecute(UserCommands command) => command switch
         {
-            UserCommands.Save => CanCommit(),
-            UserCommands.GoBack => true,
+            UserCommands.Commit => CanCommit(),
+            UserCommands.Back => true,
             _ => false
         };
 
         public void Execute(UserCommands command)
         {
-            if (command == UserCommands.GoBack) GoBack();
-            else if (command == UserCommands.Save) Commit();
+            if (command == UserCommands.Back) GoBack();
+            else if (command == UserCommands.Commit) Commit();
         }
 
         public event EventHandler? CanExecuteChanged;

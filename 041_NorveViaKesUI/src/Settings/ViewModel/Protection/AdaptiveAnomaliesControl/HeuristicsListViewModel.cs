@@ -28,6 +28,7 @@ using Prism.Regions;
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
 {
 	using NavigationContext = Prism.Regions.NavigationContext;
+	using NavigationResult = NorveVia.Kes.UI.Services.Navigation.NavigationResult;
 	public sealed class HeuristicsListViewModel : BaseViewModel, INavigationAware, IUserCommandTarget
 	{
 		public UserCommands SupportedCommands { get; } = UserCommands.Back;
@@ -307,7 +308,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
 			// the importer left in the list.
 			Tracer.TraceInformation($"Readed '{heuristicGroups.Aggregate(0, (s, exc) => s + exc.Heuristics.Sum(x => x.Exclusions.Count))}' exclusions for '{heuristicGroups.Sum(z => z.Heuristics.Count)}' heuristics from the file '{filePath}'.");
 
-			if (result != ResultCode.KLPRCI_TASK_SUCCESS)
+			if (result != ResultCode.Ok)
 			{
 				Tracer.TraceError($"Error occurred while reading exclusions from the file {filePath}. Error: {result}");
 				ErrorNotification.Raise(ConvertToErrorType(result));
@@ -332,8 +333,8 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
 		{
 			return resultCode switch
 			{
-				ResultCode.KLPRCI_TASK_SUCCESS_WITH_ERRORS => AdaptiveAnomaliesControlErrorType.ImportedExclusionsInvalidData,
-				ResultCode.KLPRCI_TASK_INVALID_PARAMETERS => AdaptiveAnomaliesControlErrorType.ImportedExclusionsNotMatchedHeuristics,
+				ResultCode.eImportPartiallySucceded => AdaptiveAnomaliesControlErrorType.ImportedExclusionsInvalidData,
+				ResultCode.eInvalidArgument => AdaptiveAnomaliesControlErrorType.ImportedExclusionsNotMatchedHeuristics,
 				ResultCode.KLPRCI_TASK_FILE_IS_EMPTY => AdaptiveAnomaliesControlErrorType.ImportedFileIsEmpty,
 				_ => AdaptiveAnomaliesControlErrorType.ImportedFileCorrupted,
 			};
