@@ -7,7 +7,6 @@ namespace NorveVia.Kes.UI.Services
     using NorveVia.UI.Core.Navigation;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Platform.Services.Settings;
-    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
 
     /// <summary>
     /// Decides whether the local interface is hidden, from no-GUI mode, simplified mode and the
@@ -22,7 +21,7 @@ namespace NorveVia.Kes.UI.Services
         private readonly NavigationInMainWindow _mainWindowController;
         private readonly VisibleViewsController _viewController;
 
-        private readonly ICompatibilityLayerSettings<Settings> _applicationSettings;
+        private readonly ICompatibilityLayerSettings<global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings> _applicationSettings;
 
         /// <summary>
         /// Secondary windows of these types stay open when the interface is hidden; all others are

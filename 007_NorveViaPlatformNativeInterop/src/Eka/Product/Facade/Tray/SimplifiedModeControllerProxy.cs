@@ -6,7 +6,7 @@ using NorveVia.Platform.NativeInterop.Details;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
 {
-    internal unsafe class SimplifiedModeControllerProxy
+    internal unsafe partial class SimplifiedModeControllerProxy
         : BaseProxy
         , ISimplifiedModeController
     {

@@ -9,6 +9,8 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         Add,
         Edit,
         GroupEdit,
-        Choose
+        Choose,
+        // Adding several items at once (the Kes anticryptor lists; appended, the next free value).
+        EditingItems
     }
 }

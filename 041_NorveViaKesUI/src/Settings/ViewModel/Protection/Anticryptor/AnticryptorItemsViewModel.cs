@@ -70,7 +70,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.Anticryptor
                 }
 
                 // Resetting the state here makes the next plain add create a single item again.
-                ListEditionState = ListEditionState.Default;
+                ListEditionState = ListEditionState.List;
             }
 
             return base.BeforeCommit();

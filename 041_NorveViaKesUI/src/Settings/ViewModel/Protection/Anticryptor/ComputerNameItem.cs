@@ -45,7 +45,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.Anticryptor
         private void CheckHostInvalid()
         {
             // An empty name counts as valid, so a blank entry never marks the item invalid.
-            IsHostInvalid = !(_nameValidator.Validate(_name) is NetworkAddressValidationError.Valid or NetworkAddressValidationError.Empty);
+            IsHostInvalid = !(_nameValidator.Validate(_name) is NetworkAddressValidationError.Ok or NetworkAddressValidationError.EmptyAddress);
             RaisePropertyChanged(nameof(IsHostInvalid));
         }
 

@@ -9,7 +9,7 @@ using NorveVia.UI.Platform.Services.Password;
 using NorveVia.Kes.UI.Services;
 using Action = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.BehaviourDetection.Action;
 using NorveVia.Kis.UI.Services.Settings;
-using NorveVia.Kis.UI.Services.Settings.SettingsExporter;
+using static NorveVia.Kis.UI.Services.Settings.SettingsExporter;
 using NorveVia.Kis.UI.Services;
 using NorveVia.UI.Framework.Guards;
 
