@@ -651,5 +651,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // The task manager found nothing to do (the updater counts it a successful run; appended, next free success
         // value).
         sTm_OperationNotRequired = 9,
+        // An exclusions file to import holds nothing (the adaptive anomalies import; appended, no value is given
+        // anywhere, so the next free failure code after NOT_ALLOWED).
+        KLPRCI_TASK_FILE_IS_EMPTY = unchecked((int)0x80000252),
     }
 }
