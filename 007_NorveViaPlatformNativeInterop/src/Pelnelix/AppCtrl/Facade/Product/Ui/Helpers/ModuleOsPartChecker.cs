@@ -6,7 +6,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.Helpers
     /// <summary>
     /// Holds native state through the struct holder; no members act on it in this class.
     /// </summary>
-    public class ModuleOsPartChecker
+    public partial class ModuleOsPartChecker
     {
         private NorveVia.Platform.NativeInterop.Details.IStructHolder m_holder;
     }
