@@ -27,6 +27,11 @@ namespace NorveVia.Platform.UI.Shell.ApplicationControl
         /// 0x1111 sets bits at 0x1, 0x10, 0x100 and 0x1000; only the lowest matches a named flag
         /// here.
         /// </summary>
-        AllActionsAsk = 0x1111
+        AllActionsAsk = 0x1111,
+        /// <summary>
+        /// No action chosen; the next free bit.
+        /// </summary>
+        None = 0x20,
+        Confirm = Ask
     }
 }
