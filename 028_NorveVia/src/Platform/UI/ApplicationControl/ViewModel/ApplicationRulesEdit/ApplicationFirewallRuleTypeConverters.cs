@@ -30,7 +30,7 @@ public static class ApplicationFirewallRuleTypeConverters
             { 2, IcmpDisplayCode.Code2 },
         });
 
-    public static IcmpDisplayCode ConvertIcmpCodeToDisplayCode(byte icmpCode)
+    public static IcmpDisplayCode ConvertIcmpCodeToDisplayCode(this byte icmpCode)
     {
         // On a miss TryGetValue sets the out value to default, and that value is what gets
         // returned after the guard.
@@ -63,17 +63,17 @@ public static class ApplicationFirewallRuleTypeConverters
         { Icmpv6Types.NeighborAdvertisement, IcmpV6Type.NeighborAdvertisement },
         { Icmpv6Types.RedirectMessage, IcmpV6Type.RedirectMessage },
         { Icmpv6Types.RouterRenumbering, IcmpV6Type.RouterRenumbering },
-        { Icmpv6Types.NodeInformationQuery, IcmpV6Type.NodeInformationQuery },
-        { Icmpv6Types.NodeInformationResponse, IcmpV6Type.NodeInformationResponse },
+        { Icmpv6Types.ICMPNodeInformationQuery, IcmpV6Type.NodeInformationQuery },
+        { Icmpv6Types.ICMPNodeInformationResponse, IcmpV6Type.NodeInformationResponse },
         { Icmpv6Types.InverseNeighborDiscoverySolicitationMessage, IcmpV6Type.InverseNeighborDiscoverySolicitationMessage },
         { Icmpv6Types.InverseNeighborDiscoveryAdvertisementMessage, IcmpV6Type.InverseNeighborDiscoveryAdvertisementMessage },
-        { Icmpv6Types.Version2MulticastListenerReport, IcmpV6Type.Version2MulticastListenerReport },
+        { Icmpv6Types.MulticastListenerDiscoveryReports, IcmpV6Type.Version2MulticastListenerReport },
         { Icmpv6Types.HomeAgentAddressDiscoveryRequestMessage, IcmpV6Type.HomeAgentAddressDiscoveryRequestMessage },
         { Icmpv6Types.HomeAgentAddressDiscoveryReplyMessage, IcmpV6Type.HomeAgentAddressDiscoveryReplyMessage },
         { Icmpv6Types.MobilePrefixSolicitation, IcmpV6Type.MobilePrefixSolicitation },
         { Icmpv6Types.MobilePrefixAdvertisement, IcmpV6Type.MobilePrefixAdvertisement },
-        { Icmpv6Types.CertificationPathSolicitationMessage, IcmpV6Type.CertificationPathSolicitationMessage },
-        { Icmpv6Types.CertificationPathAdvertisementMessage, IcmpV6Type.CertificationPathAdvertisementMessage },
+        { Icmpv6Types.CertificationPathSolicitation, IcmpV6Type.CertificationPathSolicitationMessage },
+        { Icmpv6Types.CertificationPathAdvertisement, IcmpV6Type.CertificationPathAdvertisementMessage },
         { Icmpv6Types.MulticastRouterAdvertisement, IcmpV6Type.MulticastRouterAdvertisement },
         { Icmpv6Types.MulticastRouterSolicitation, IcmpV6Type.MulticastRouterSolicitation },
         { Icmpv6Types.MulticastRouterTermination, IcmpV6Type.MulticastRouterTermination },
@@ -100,17 +100,17 @@ public static class ApplicationFirewallRuleTypeConverters
         { IcmpV6Type.NeighborAdvertisement, Icmpv6Types.NeighborAdvertisement },
         { IcmpV6Type.RedirectMessage, Icmpv6Types.RedirectMessage },
         { IcmpV6Type.RouterRenumbering, Icmpv6Types.RouterRenumbering },
-        { IcmpV6Type.NodeInformationQuery, Icmpv6Types.NodeInformationQuery },
-        { IcmpV6Type.NodeInformationResponse, Icmpv6Types.NodeInformationResponse },
+        { IcmpV6Type.NodeInformationQuery, Icmpv6Types.ICMPNodeInformationQuery },
+        { IcmpV6Type.NodeInformationResponse, Icmpv6Types.ICMPNodeInformationResponse },
         { IcmpV6Type.InverseNeighborDiscoverySolicitationMessage, Icmpv6Types.InverseNeighborDiscoverySolicitationMessage },
         { IcmpV6Type.InverseNeighborDiscoveryAdvertisementMessage, Icmpv6Types.InverseNeighborDiscoveryAdvertisementMessage },
-        { IcmpV6Type.Version2MulticastListenerReport, Icmpv6Types.Version2MulticastListenerReport },
+        { IcmpV6Type.Version2MulticastListenerReport, Icmpv6Types.MulticastListenerDiscoveryReports },
         { IcmpV6Type.HomeAgentAddressDiscoveryRequestMessage, Icmpv6Types.HomeAgentAddressDiscoveryRequestMessage },
         { IcmpV6Type.HomeAgentAddressDiscoveryReplyMessage, Icmpv6Types.HomeAgentAddressDiscoveryReplyMessage },
         { IcmpV6Type.MobilePrefixSolicitation, Icmpv6Types.MobilePrefixSolicitation },
         { IcmpV6Type.MobilePrefixAdvertisement, Icmpv6Types.MobilePrefixAdvertisement },
-        { IcmpV6Type.CertificationPathSolicitationMessage, Icmpv6Types.CertificationPathSolicitationMessage },
-        { IcmpV6Type.CertificationPathAdvertisementMessage, Icmpv6Types.CertificationPathAdvertisementMessage },
+        { IcmpV6Type.CertificationPathSolicitationMessage, Icmpv6Types.CertificationPathSolicitation },
+        { IcmpV6Type.CertificationPathAdvertisementMessage, Icmpv6Types.CertificationPathAdvertisement },
         { IcmpV6Type.MulticastRouterAdvertisement, Icmpv6Types.MulticastRouterAdvertisement },
         { IcmpV6Type.MulticastRouterSolicitation, Icmpv6Types.MulticastRouterSolicitation },
         { IcmpV6Type.MulticastRouterTermination, Icmpv6Types.MulticastRouterTermination },
@@ -120,7 +120,7 @@ public static class ApplicationFirewallRuleTypeConverters
     /// Translates an engine ICMPv6 type into the value the settings screen shows. A value not in
     /// the table fails the guard and returns the enum's default.
     /// </summary>
-    public static IcmpV6Type ConvertIcmpV6FacadeTypeToDisplayType(Icmpv6Types facadeIcmpV6)
+    public static IcmpV6Type ConvertIcmpV6FacadeTypeToDisplayType(this Icmpv6Types facadeIcmpV6)
     {
         var hasValue = IcmpV6FacadeTypeToDisplayTypeConverter.TryGetValue(facadeIcmpV6, out var displayType);
         Guard.Assert(hasValue, $"unexpected icmp v6 facade type: {facadeIcmpV6}");
@@ -132,7 +132,7 @@ public static class ApplicationFirewallRuleTypeConverters
     /// Reverse direction: the screen's ICMPv6 type becomes the engine value. An unmapped value
     /// fails the guard and returns Icmpv6Types' default.
     /// </summary>
-    public static Icmpv6Types ConvertIcmpV6DisplayTypeToFacadeType(IcmpV6Type icmpV6Type)
+    public static Icmpv6Types ConvertIcmpV6DisplayTypeToFacadeType(this IcmpV6Type icmpV6Type)
     {
         var hasValue = IcmpV6DisplayTypeToFacadeTypeConverter.TryGetValue(icmpV6Type, out var facadeType);
         Guard.Assert(hasValue, $"unexpected icmp v6 display type: {icmpV6Type}");
@@ -152,7 +152,7 @@ public static class ApplicationFirewallRuleTypeConverters
         { IcmpTypes.SourceQuench, IcmpDisplayType.SourceQuench },
         { IcmpTypes.Redirect, IcmpDisplayType.Redirect },
         { IcmpTypes.AlternateHostAddress, IcmpDisplayType.AlternateHostAddress },
-        { IcmpTypes.Echo, IcmpDisplayType.Echo },
+        { IcmpTypes.EchoRequest, IcmpDisplayType.Echo },
         { IcmpTypes.RouterAdvertisement, IcmpDisplayType.RouterAdvertisement },
         { IcmpTypes.RouterSolicitation, IcmpDisplayType.RouterSolicitation },
         { IcmpTypes.TimeExceeded, IcmpDisplayType.TimeExceeded },
@@ -172,9 +172,9 @@ public static class ApplicationFirewallRuleTypeConverters
         { IcmpTypes.MobileRegistrationReply, IcmpDisplayType.MobileRegistrationReply },
         { IcmpTypes.DomainNameRequest, IcmpDisplayType.DomainNameRequest },
         { IcmpTypes.DomainNameReply, IcmpDisplayType.DomainNameReply },
-        { IcmpTypes.IcmpSkip, IcmpDisplayType.IcmpSkip },
+        { IcmpTypes.Skip, IcmpDisplayType.IcmpSkip },
         { IcmpTypes.Photuris, IcmpDisplayType.Photuris },
-        { IcmpTypes.ExperimentalMobilityProtocol, IcmpDisplayType.ExperimentalMobilityProtocol },
+        { IcmpTypes.ExperimentalMobilityProtocols, IcmpDisplayType.ExperimentalMobilityProtocol },
     });
     /// <summary>
     /// Inverse of the table above. Add or remove entries in both together.
@@ -187,7 +187,7 @@ public static class ApplicationFirewallRuleTypeConverters
         { IcmpDisplayType.SourceQuench, IcmpTypes.SourceQuench },
         { IcmpDisplayType.Redirect, IcmpTypes.Redirect },
         { IcmpDisplayType.AlternateHostAddress, IcmpTypes.AlternateHostAddress },
-        { IcmpDisplayType.Echo, IcmpTypes.Echo },
+        { IcmpDisplayType.Echo, IcmpTypes.EchoRequest },
         { IcmpDisplayType.RouterAdvertisement, IcmpTypes.RouterAdvertisement },
         { IcmpDisplayType.RouterSolicitation, IcmpTypes.RouterSolicitation },
         { IcmpDisplayType.TimeExceeded, IcmpTypes.TimeExceeded },
@@ -207,16 +207,16 @@ public static class ApplicationFirewallRuleTypeConverters
         { IcmpDisplayType.MobileRegistrationReply, IcmpTypes.MobileRegistrationReply },
         { IcmpDisplayType.DomainNameRequest, IcmpTypes.DomainNameRequest },
         { IcmpDisplayType.DomainNameReply, IcmpTypes.DomainNameReply },
-        { IcmpDisplayType.IcmpSkip, IcmpTypes.IcmpSkip },
+        { IcmpDisplayType.IcmpSkip, IcmpTypes.Skip },
         { IcmpDisplayType.Photuris, IcmpTypes.Photuris },
-        { IcmpDisplayType.ExperimentalMobilityProtocol, IcmpTypes.ExperimentalMobilityProtocol },
+        { IcmpDisplayType.ExperimentalMobilityProtocol, IcmpTypes.ExperimentalMobilityProtocols },
     });
 
     /// <summary>
     /// Engine ICMP type to screen value. An unmapped type fails the guard and returns the enum's
     /// default.
     /// </summary>
-    public static IcmpDisplayType ConvertIcmpFacadeTypeToDisplayType(IcmpTypes icmpType)
+    public static IcmpDisplayType ConvertIcmpFacadeTypeToDisplayType(this IcmpTypes icmpType)
     {
         var values = IcmpFacadeTypeToDisplayTypeConverter.TryGetValue(icmpType, out var displayType);
         Guard.Assert(values, $"Unexpected icmp facade type: {icmpType}");
@@ -228,7 +228,7 @@ public static class ApplicationFirewallRuleTypeConverters
     /// Screen ICMP type to engine value. This is the mirror of the method above and depends on the
     /// two tables staying paired.
     /// </summary>
-    public static IcmpTypes ConvertIcmpDisplayTypeToFacadeType(IcmpDisplayType icmpType)
+    public static IcmpTypes ConvertIcmpDisplayTypeToFacadeType(this IcmpDisplayType icmpType)
     {
         var hasValue = IcmpDisplayTypeToFacadeTypeConverter.TryGetValue(icmpType, out var facadeType);
         Guard.Assert(hasValue, $"unexpected display type: {icmpType}");
