@@ -49,12 +49,12 @@ public sealed class ReportMainWindowViewModel : BaseViewModel
         Guard.ArgumentIsNotNull(showParameters);
         if (showParameters.EventsPaneType is not null)
         {
-            // ThreatDetection panes open the malware section.
+            // Malware panes open the malware section.
             Selected = showParameters.EventsPaneType switch
             {
-                EventsPaneType.Protection => _protectionMenuItem,
-                EventsPaneType.Vulnerability => _vulnerabilityMenuItem,
-                EventsPaneType.ThreatDetection => _malwareMenuItem,
+                EventsPaneType.KartProtection => _protectionMenuItem,
+                EventsPaneType.KartVulnerability => _vulnerabilityMenuItem,
+                EventsPaneType.KartMalware => _malwareMenuItem,
                 _ => throw new UnexpectedValueException(showParameters.EventsPaneType)
             };
         }

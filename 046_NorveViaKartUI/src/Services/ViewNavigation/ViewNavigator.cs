@@ -4,6 +4,8 @@ using System.Threading.Tasks;
 using JetBrains.Annotations;
 using NorveVia.Kart.UI.Protection.View;
 using NorveVia.Kart.UI.Registration.View;
+using NorveVia.Kart.UI.Reports;
+using NorveVia.Kart.UI.Reports.Services;
 using NorveVia.Kart.UI.Settings.Services;
 using NorveVia.Kart.UI.Settings.ViewModel.BlockedItems;
 using NorveVia.Kart.UI.Support.Services;
@@ -51,6 +53,7 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
         private readonly Lazy<SupportViewLauncher> _supportViewLauncher;
         private readonly Lazy<NavigationInMainWindow> _navigationInMainWindow;
         private readonly Lazy<WindowLauncher> _windowLauncher;
+        private readonly Lazy<ReportsViewLauncher> _reportsViewLauncher;
 
         public ViewNavigator(
             IUnityContainer container,
@@ -58,7 +61,8 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
             Lazy<SettingsViewLauncher> settingsViewLauncher,
             Lazy<SupportViewLauncher> supportViewLauncher,
             Lazy<NavigationInMainWindow> navigationInMainWindow,
-            Lazy<WindowLauncher> windowLauncher)
+            Lazy<WindowLauncher> windowLauncher,
+            Lazy<ReportsViewLauncher> reportsViewLauncher)
             : base(container)
         {
             _mainWindowViewLauncher = Guard.EnsureArgumentIsNotNull(mainWindowViewLauncher);
@@ -66,6 +70,7 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
             _supportViewLauncher = Guard.EnsureArgumentIsNotNull(supportViewLauncher);
             _navigationInMainWindow = Guard.EnsureArgumentIsNotNull(navigationInMainWindow);
             _windowLauncher = Guard.EnsureArgumentIsNotNull(windowLauncher);
+            _reportsViewLauncher = Guard.EnsureArgumentIsNotNull(reportsViewLauncher);
         }
 
         /// <summary>
@@ -146,17 +151,24 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
 
         public void ShowEncryptionMonitor(PurchaseScenario scenario) => throw new NotSupportedException();
 
-        // The Kart reports window (ReportsViewLauncher) does not build yet: its window, view model and
-        // menu items wait on other gaps, so the reports requests are not handed on.
-        public void ShowReports(PurchaseScenario scenario) => throw new NotSupportedException();
+        /// <summary>
+        /// The Kart reports window opens on its first section.
+        /// </summary>
+        public void ShowReports(PurchaseScenario scenario) =>
+            _reportsViewLauncher.Value.ShowReports(new ReportsShowParameters());
 
         public void ShowQuarantinePanel(PurchaseScenario scenario) => throw new NotSupportedException();
 
         public void ShowTechnologies(PurchaseScenario scenario) => throw new NotSupportedException();
 
-        public void ShowDetailedReports(EventsPaneType paneType, ReportPeriod reportPeriod = ReportPeriod.Month, ReportId selectedReport = null) => throw new NotSupportedException();
+        /// <summary>
+        /// The Kart reports window selects its section by pane type only; it has no period or report choice.
+        /// </summary>
+        public void ShowDetailedReports(EventsPaneType paneType, ReportPeriod reportPeriod = ReportPeriod.Month, ReportId selectedReport = null) =>
+            _reportsViewLauncher.Value.ShowReports(new ReportsShowParameters(paneType));
 
-        public void ShowTaskReports(EventsPaneType paneType, ReportPeriod reportPeriod, PurchaseScenario scenario) => throw new NotSupportedException();
+        public void ShowTaskReports(EventsPaneType paneType, ReportPeriod reportPeriod, PurchaseScenario scenario) =>
+            _reportsViewLauncher.Value.ShowReports(new ReportsShowParameters(paneType));
 
         public void ShowProblemList(GroupId? groupId = null) => throw new NotSupportedException();
 

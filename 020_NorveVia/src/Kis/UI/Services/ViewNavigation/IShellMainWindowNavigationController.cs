@@ -37,5 +37,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         Task ShowPerformanceSettingsPage();
         Task ShowSearch();
         Task ShowRaVpn();
+        /// <summary>
+        /// The promo or account page: the navigator's account page, which takes the purchase scenario.
+        /// </summary>
+        Task ShowExtendProtectionPromoOrAccountPage(PurchaseScenario scenario);
     }
 }

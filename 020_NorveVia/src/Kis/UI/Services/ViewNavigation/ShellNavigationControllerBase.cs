@@ -243,6 +243,11 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 			return NavigateAfterFinalizationStage(n => n.ShowAccountPage(scenario));
 		}
 
+		public Task ShowExtendProtectionPromoOrAccountPage(NorveVia.UI.Common.Services.Purchase.Scenarios.PurchaseScenario scenario)
+		{
+			return NavigateAfterFinalizationStage(n => n.ShowAccountPage(scenario));
+		}
+
 		public Task ShowLicenseAdditionalInfo()
 		{
 			return NavigateAfterFinalizationStage(n => n.ShowLicenseAdditionalInfo());
