@@ -10,5 +10,20 @@ namespace NorveVia.UI.Framework.UiKit.Extensions
         /// for a date that is not set.
         /// </summary>
         public static bool IsValid(this DateTime date) => date != DateTime.MinValue && date != DateTime.MaxValue;
+
+        /// <summary>
+        /// The date, moved into the range the display culture's calendar supports, so a date picker
+        /// can show it.
+        /// </summary>
+        public static DateTime EnsureIsInCalendarRange(this DateTime date)
+        {
+            var calendar = NorveVia.UI.Framework.UiKit.Localization.LocalizationManager.DisplayCulture.CultureInfo.Calendar;
+            if (date < calendar.MinSupportedDateTime)
+            {
+                return calendar.MinSupportedDateTime;
+            }
+
+            return date > calendar.MaxSupportedDateTime ? calendar.MaxSupportedDateTime : date;
+        }
     }
 }

@@ -88,6 +88,8 @@ namespace NorveVia.Kis.UI.Reporting.ViewModel
         KartMalware,
         KartVulnerability,
         // The Kart pane of all blocked objects, whose clearing empties every Kart detect table (next value; no file gives one).
-        Blocked
+        Blocked,
+        // The reports' overview pane, opened when no pane or an unknown pane is asked for (next value; no file gives one).
+        Dashboard
     }
 }

@@ -26,6 +26,7 @@ using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Visuals.Controls.ReportGrid;
 using NorveVia.UI.Framework.Exceptions;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;

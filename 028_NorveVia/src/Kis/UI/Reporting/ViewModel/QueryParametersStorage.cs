@@ -145,9 +145,9 @@ namespace NorveVia.Kis.UI.Reporting.ViewModel
             filterParams.To = GetValue($"{periodPrefix}To", defaultParams.To);
             filterParams.From = GetValue($"{periodPrefix}From", defaultParams.From);
 
-            // The period falls back to 30 days when nothing is stored, not to a value from the
+            // The period falls back to a month when nothing is stored, not to a value from the
             // default parameters.
-            selectedPeriod = (ReportsPeriod)GetValue($"{periodPrefix}ReportsPeriod", (int)ReportsPeriod.Period30Days);
+            selectedPeriod = (ReportsPeriod)GetValue($"{periodPrefix}ReportsPeriod", (int)ReportsPeriod.Month);
 
             _tracer.TraceInformation($"Load query parameters: {filterParams}");
 
