@@ -85,6 +85,7 @@ public enum SettingsKind
     AntiTheftSettings = 74,
     KdoUploaderSettings = 75,
     AiAgentsControlSettings = 76,
+    PupDetection = 77,
     /// <summary>
     /// Not a settings kind. Its value is used only as the size or upper bound of the list.
     /// </summary>

@@ -25,7 +25,7 @@ namespace NorveVia.Kis.UI.CookieNoticeSelector.ViewModel
             // changes itself.
             _settings.IsBulkApply = true;
 
-            _cookieNoticeFeature = productFeaturesProvider.GetFeatureById(FeatureId.CookieNotice);
+            _cookieNoticeFeature = productFeaturesProvider.GetFeatureById(FeatureId.CookieNoticeSelector);
         }
 
         /// <summary>

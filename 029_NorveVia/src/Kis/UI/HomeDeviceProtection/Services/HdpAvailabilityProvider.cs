@@ -85,26 +85,26 @@ public sealed class HdpAvailabilityProvider : IHdpAvailabilityProvider
                 // The agreement check comes before the account checks, so an unaccepted agreement
                 // is reported even when the account is also missing or being registered.
                 if (_feature.IsBlockedByUnacceptedBrinenoFeaturesAgreement)
-                    state = HdpBlockingState.UnaccceptedBrinenoFeaturesAgreement;
+                    state = HdpBlockingState.NotAcceptedBrinenoAgreement;
                 else if (_feature.IsBlockedByMissingBrinenoAccount)
-                    state = HdpBlockingState.MissingBrinenoAccount;
+                    state = HdpBlockingState.Unauthorized;
                 else if (_feature.IsBlockedByRegisteringBrinenoAccount)
-                    state = HdpBlockingState.RegisteringBrinenoAccount;
+                    state = HdpBlockingState.RegisteringBrineno;
                 else
-                    state = HdpBlockingState.Unknown;
+                    state = HdpBlockingState.OtherReason;
             }
             else
             {
                 // Order sets the reported reason when several conditions fail: protection first,
                 // then firewall, then the feature setting.
                 if (isProtectionRunning == false)
-                    state = HdpBlockingState.AntivirusOff;
+                    state = HdpBlockingState.ProtectionIsNotRunning;
                 else if (isFirewallEnabled == false)
-                    state = HdpBlockingState.FirewallOff;
+                    state = HdpBlockingState.FirewallIsDisabled;
                 else if (isHomeDeviceProtectionSettingsEnabled == false)
-                    state = HdpBlockingState.HdpSettingsOff;
+                    state = HdpBlockingState.SwitchedOff;
                 else
-                    state = HdpBlockingState.Unknown;
+                    state = HdpBlockingState.OtherReason;
             }
         }
 

@@ -65,19 +65,19 @@ namespace NorveVia.Kis.UI.Services.Ipm
                 // read, not at construction.
                 switch (_productType)
                 {
-                    case IpmProductType.ZennonixPc:
+                    case IpmProductType.DaldarioSmallOfficeSecurityForPersonalComputer:
                         return _productEnvironment.MoreInfoZennonixPcLink;
-                    case IpmProductType.ZennonixFs:
+                    case IpmProductType.DaldarioSmallOfficeSecurityForFileServer:
                         return _productEnvironment.MoreInfoZennonixFsLink;
-                    case IpmProductType.Kfa:
+                    case IpmProductType.DaldarioFreeAntiVirus:
                         return _productEnvironment.MoreInfoKfaLink;
-                    case IpmProductType.Kav:
+                    case IpmProductType.DaldarioAntiVirus:
                         return _productEnvironment.MoreInfoKavLink;
-                    case IpmProductType.Kis:
+                    case IpmProductType.DaldarioInternetSecurity:
                         return _productEnvironment.MoreInfoKisLink;
-                    case IpmProductType.Pure:
+                    case IpmProductType.DaldarioPure:
                         return _productEnvironment.MoreInfoPureLink;
-                    case IpmProductType.Saas:
+                    case IpmProductType.DaldarioSecurity:
                         return _productEnvironment.MoreInfoSaasLink;
                     default:
                         throw new NorveVia.UI.Framework.Exceptions.UnexpectedValueException( _productType );

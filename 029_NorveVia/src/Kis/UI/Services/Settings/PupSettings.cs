@@ -192,7 +192,7 @@ namespace NorveVia.Kis.UI.Services.Settings
             Guard.ArgumentIsNotNull(settingsContainer, nameof(settingsContainer));
             SaveInProgress = false;
             ((ISettingsSource)_systemWatcherSettingsController).OnSaveSettingsCompleted(settingsContainer, saveResult);
-            if (saveResult == SaveSettingsResult.Saved)
+            if (saveResult == SaveSettingsResult.Success)
             {
                 // On success the saved values become the new baseline before listeners are told.
                 UpdateSettings();

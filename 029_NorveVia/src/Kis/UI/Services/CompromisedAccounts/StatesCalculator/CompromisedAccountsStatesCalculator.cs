@@ -8,6 +8,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;
 using NorveVia.UI.Framework.Extensions.Objects;
+using NorveVia.UI.Core.Extensions;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
 using NorveVia.Kis.UI.CompromisedAccounts.Service;
 using NorveVia.Kis.UI.Services;
@@ -40,7 +41,7 @@ public sealed class CompromisedAccountsStatesCalculator
 		_productType = productType;
 		_compromisedAccountsFullFeature = productFeaturesProvider.GetFeatureById(FeatureId.CompromisedAccountsFull);
 		_compromisedAccountsManualCheckFeature = productFeaturesProvider.GetFeatureById(FeatureId.CompromisedAccountsManualCheck);
-		_compromisedAccountsCoreFeature = productFeaturesProvider.GetFeatureById(FeatureId.CompromisedAccountsCore);
+		_compromisedAccountsCoreFeature = productFeaturesProvider.GetFeatureById(FeatureId.CompromisedAccounts);
 		// Settings are read only when the core feature is available, promo mode is not hidden and
 		// manual check is off; otherwise they stay None, so IsCompromisedAccountsSettingsEnabled
 		// returns false.
