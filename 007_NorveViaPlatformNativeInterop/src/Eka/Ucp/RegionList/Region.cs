@@ -16,6 +16,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.RegionList
     [NativeStructInfo(Id = 113015667U)]
     public class Region : EkaStruct, IUnknownStruct
     {
+        public Region()
+        {
+        }
+
         internal Region(IStructHolder holder)
             : base(holder, 113015667U)
         {
@@ -34,11 +38,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.RegionList
         public string CountryCode
         {
             get { string result = m_holder.GetString(0, 32, 0); GC.KeepAlive(this); return result; }
+            set { m_holder.SetString(value, 0, 32); GC.KeepAlive(this); }
         }
 
         public string LocalizedCountryName
         {
             get { string result = m_holder.GetString(32, 32, 1); GC.KeepAlive(this); return result; }
+            set { m_holder.SetString(value, 32, 32); GC.KeepAlive(this); }
         }
 
         public unsafe IList<LocaleInfo> Locales
@@ -61,6 +67,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.RegionList
     [NativeStructInfo(Id = 19819212U)]
     public class LocaleInfo : EkaStruct, IUnknownStruct
     {
+        public LocaleInfo()
+        {
+        }
+
         internal LocaleInfo(IStructHolder holder)
             : base(holder, 19819212U)
         {
@@ -74,11 +84,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.RegionList
         public string Locale
         {
             get { string result = m_holder.GetString(0, 32, 0); GC.KeepAlive(this); return result; }
+            set { m_holder.SetString(value, 0, 32); GC.KeepAlive(this); }
         }
 
         public string LocalizedLanguageName
         {
             get { string result = m_holder.GetString(32, 32, 1); GC.KeepAlive(this); return result; }
+            set { m_holder.SetString(value, 32, 32); GC.KeepAlive(this); }
         }
 
         public unsafe IList<string> AltLocales
@@ -94,6 +106,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.RegionList
         public SaasStatus SaasStatus
         {
             get { SaasStatus result = m_holder.Read<SaasStatus>(80, 4); GC.KeepAlive(this); return result; }
+            set { m_holder.SetUInt32((uint)value, 80, 4); GC.KeepAlive(this); }
+        }
+
+        /// <summary>
+        /// The language name under the alternative locale; its place after the status (88) is
+        /// inferred like the fields above.
+        /// </summary>
+        public string AltLocalizedLanguageName
+        {
+            get { string result = m_holder.GetString(88, 32, 4); GC.KeepAlive(this); return result; }
+            set { m_holder.SetString(value, 88, 32); GC.KeepAlive(this); }
         }
     }
 }
