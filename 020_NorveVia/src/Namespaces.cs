@@ -82,3 +82,4 @@ namespace NorveVia.Kis.UI.DependencyInjection { }
 namespace Prague.Framework.Protocol.Serialization { }
 namespace Prague.Framework.Protocol.Serialization.Aspects { }
 namespace NorveVia.Kis.UI.Services.Settings.CompatibilityLayer { }
+namespace NorveVia.UI.Common.Extensions { }

@@ -131,29 +131,29 @@ public abstract class SettingsManagerBase : IPlatformSettingsManager
     /// caller that wants to edit and then save must keep the one it got.
     /// </summary>
     public ICompatibilityLayerSettings<KscExclusions.Settings> ExclusionsSettings =>
-        Init(new UnenablableCompatibilityLayerSettings<KscExclusions.Settings>(SettingsKind.Exclusions, Statistics, _compatibilityLayerSettingsManager.Value, CompatibilityLayerSettingsIds.ExclusionsSettingsId, _settingsSavedNotifier));
+        Init(new UnenablableCompatibilityLayerSettings<KscExclusions.Settings>(SettingsKind.ExclusionsSettings, Statistics, _compatibilityLayerSettingsManager.Value, CompatibilityLayerSettingsIds.ExclusionsSettingsId, _settingsSavedNotifier));
 
     public ICompatibilityLayerSettings<KscMailAv.Settings> MailAntivirusSettings =>
-        Init(CreateEnablableCompatibilityLayerSetting<KscMailAv.Settings>(SettingsKind.MailAntivirus, Statistics, CompatibilityLayerSettingsIds.MailAvSettingsId, s => s.Enabled.Value, (s, value) => s.Enabled.Value = value));
+        Init(CreateEnablableCompatibilityLayerSetting<KscMailAv.Settings>(SettingsKind.MailAntivirusSettings, Statistics, CompatibilityLayerSettingsIds.MailAvSettingsId, s => s.Enabled.Value, (s, value) => s.Enabled.Value = value));
 
     public ICompatibilityLayerSettings<KscAmsi.Settings> NativeAmsiSettings =>
-        Init(CreateEnablableCompatibilityLayerSetting<KscAmsi.Settings>(SettingsKind.NativeAmsi, Statistics, CompatibilityLayerSettingsIds.AMSISettingsId, s => s.Enabled.Value, (s, value) => s.Enabled.Value = value));
+        Init(CreateEnablableCompatibilityLayerSetting<KscAmsi.Settings>(SettingsKind.NativeAmsiSettings, Statistics, CompatibilityLayerSettingsIds.AMSISettingsId, s => s.Enabled.Value, (s, value) => s.Enabled.Value = value));
 
     public ICompatibilityLayerSettings<KscNetworkThreatProtection.Settings> NetworkThreatProtectionSettings =>
-        Init(CreateEnablableCompatibilityLayerSetting<KscNetworkThreatProtection.Settings>(SettingsKind.NetworkThreatProtection, Statistics, CompatibilityLayerSettingsIds.NetworkThreatProtectionSettingsId, s => s.Enabled.Value, (s, value) => s.Enabled.Value = value));
+        Init(CreateEnablableCompatibilityLayerSetting<KscNetworkThreatProtection.Settings>(SettingsKind.NetworkThreatProtectionSettings, Statistics, CompatibilityLayerSettingsIds.NetworkThreatProtectionSettingsId, s => s.Enabled.Value, (s, value) => s.Enabled.Value = value));
 
     public ICompatibilityLayerSettings<KscTrafficMonitor.Settings> TrafficMonitorSettings =>
         Init(new UnenablableCompatibilityLayerSettings<KscTrafficMonitor.Settings>(
-            SettingsKind.TrafficMonitor, Statistics, _compatibilityLayerSettingsManager.Value, CompatibilityLayerSettingsIds.TrafficMonitorSettingsId, _settingsSavedNotifier));
+            SettingsKind.TrafficMonitorSettings, Statistics, _compatibilityLayerSettingsManager.Value, CompatibilityLayerSettingsIds.TrafficMonitorSettingsId, _settingsSavedNotifier));
 
     public ICompatibilityLayerSettings<KscWebAv.Settings> WebAntivirusSettings =>
-        Init(CreateEnablableCompatibilityLayerSetting<KscWebAv.Settings>(SettingsKind.WebAntivirus, Statistics, CompatibilityLayerSettingsIds.WebAvSettingsId, s => s.Enabled.Value, (s, value) => s.Enabled.Value = value));
+        Init(CreateEnablableCompatibilityLayerSetting<KscWebAv.Settings>(SettingsKind.WebAntivirusSettings, Statistics, CompatibilityLayerSettingsIds.WebAvSettingsId, s => s.Enabled.Value, (s, value) => s.Enabled.Value = value));
 
     public ICompatibilityLayerSettings<KscWebControl.Settings> WebControlSettings =>
-        Init(CreateEnablableCompatibilityLayerSetting<KscWebControl.Settings>(SettingsKind.WebControl, Statistics, CompatibilityLayerSettingsIds.WebControlSettingsId, s => s.Enabled.Value, (s, value) => s.Enabled.Value = value));
+        Init(CreateEnablableCompatibilityLayerSetting<KscWebControl.Settings>(SettingsKind.WebControlSettings, Statistics, CompatibilityLayerSettingsIds.WebControlSettingsId, s => s.Enabled.Value, (s, value) => s.Enabled.Value = value));
 
     public ICompatibilityLayerSettings<KscFileAv.Settings> FileAvSettings =>
-        Init(CreateEnablableCompatibilityLayerSetting<KscFileAv.Settings>(SettingsKind.FileAntivirus, Statistics, CompatibilityLayerSettingsIds.FileAvSettingsId, s => s.Enabled.Value, (s, value) => s.Enabled.Value = value));
+        Init(CreateEnablableCompatibilityLayerSetting<KscFileAv.Settings>(SettingsKind.FileAvSettings, Statistics, CompatibilityLayerSettingsIds.FileAvSettingsId, s => s.Enabled.Value, (s, value) => s.Enabled.Value = value));
 
     /// <summary>
     /// This is the only settings property that bypasses Init. The factory is called on each read
@@ -173,7 +173,7 @@ public abstract class SettingsManagerBase : IPlatformSettingsManager
     /// the structure converter.
     /// </summary>
     public NetworkAttackBlockerSettings NetworkAttackBlockerSettings =>
-        Init(new NetworkAttackBlockerSettings(SettingsKind.NetworkAttackBlocker, Statistics, _taskManager2.Value, _taskConfigurationEventsSubscription.Value, _taskModifiersHolder.Value, _settingsSavedNotifier));
+        Init(new NetworkAttackBlockerSettings(SettingsKind.NetworkAttackBlockerSettings, Statistics, _taskManager2.Value, _taskConfigurationEventsSubscription.Value, _taskModifiersHolder.Value, _settingsSavedNotifier));
 
     /// <summary>
     /// The Unenablable wrapper is used for exclusions, traffic monitor and application settings. No
@@ -235,7 +235,7 @@ public abstract class SettingsManagerBase : IPlatformSettingsManager
     /// Safe banking is the only settings object that receives the identity provider.
     /// </summary>
     public SafeBankingSettings SafeMoneySettings =>
-        Init(new SafeBankingSettings(SettingsKind.SafeBankingSettings, Statistics, _taskManager2.Value, _taskConfigurationEventsSubscription.Value, _taskModifiersHolder.Value, _settingsSavedNotifier, IdentityProvider));
+        Init(new SafeBankingSettings(SettingsKind.SafeMoneySettings, Statistics, _taskManager2.Value, _taskConfigurationEventsSubscription.Value, _taskModifiersHolder.Value, _settingsSavedNotifier, IdentityProvider));
 
     public DnsInterceptorSettingsController DnsInterceptorSettings =>
         Init(new DnsInterceptorSettingsController(SettingsKind.DnsInterceptorSettings, Statistics, _serviceManager.Value, _serviceSettingsEventsSubscription.Value, _settingsSavedNotifier));
@@ -269,7 +269,7 @@ public abstract class SettingsManagerBase : IPlatformSettingsManager
             {
                 // The manager passes itself into the audio/video settings, so that object keeps a
                 // reference back to this manager.
-                return Init(new AudioVideoDeviceControlSettings(SettingsKind.AudioVideoDeviceSettings, Statistics, _taskManager2.Value, _taskConfigurationEventsSubscription.Value,
+                return Init(new AudioVideoDeviceControlSettings(SettingsKind.AudioVideoDeviceControlSettings, Statistics, _taskManager2.Value, _taskConfigurationEventsSubscription.Value,
                     _taskModifiersHolder.Value, this, _settingsSavedNotifier));
             }
 
