@@ -86,6 +86,7 @@ public enum SettingsKind
     KdoUploaderSettings = 75,
     AiAgentsControlSettings = 76,
     KSVLA = 77,
+    PupDetection = 78,
     /// <summary>
     /// Not a settings kind. Its value is used only as the size or upper bound of the list.
     /// </summary>
