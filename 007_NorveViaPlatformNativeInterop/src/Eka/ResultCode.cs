@@ -202,6 +202,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
         eUcpIsDisabledByKsnChecker = unchecked((int)0xA2CE000F),
         eLicenseUsedByAnotherUser = unchecked((int)0xA2CE0045),
         eActivationAlreadyRegistered = unchecked((int)0xA2CE0043),
+        E_UcpAlreadyStarted = unchecked((int)0xA2CE0046),
         eNotFound = unchecked((int)0x8000004c),
         eOutOfSpace = unchecked((int)0x80000062),
         eUnexpected = unchecked((int)0x80000040),

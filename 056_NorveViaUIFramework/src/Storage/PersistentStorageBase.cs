@@ -19,6 +19,11 @@ namespace NorveVia.UI.Framework.Storage
         private readonly IKeyValueStorage _storage;
         private readonly Dictionary<string, object> _cache = new Dictionary<string, object>();
 
+        /// <summary>
+        /// Raised after a property save stored its value, with the property's name and the new value.
+        /// </summary>
+        public event Action<string, object> Changed = delegate { };
+
         protected PersistentStorageBase(IKeyValueStorage storage)
         {
             _storage = Guard.EnsureArgumentIsNotNull(storage);
@@ -72,6 +77,7 @@ namespace NorveVia.UI.Framework.Storage
             }
 
             Remember(name, attribute, value);
+            Changed(name, value);
             return true;
         }
 

@@ -189,7 +189,7 @@ namespace NorveVia.Ksde.UI.Services.ViewNavigation {
       RegisterReplacementViewWithShowCondition<VpnStatementView>( currentShowingViewType => !typeof(INavigatableInBlockedMode).IsAssignableFrom( currentShowingViewType ) &&
         _vpnProviderEmergencyChangeLogic.State != VpnProviderEmergencyChangeLogicState.Active &&
         _vpnProviderModeFacade.IsGuiBlocked && _guiBlockingChecker.ViewCanBeInterrupted( currentShowingViewType,
-        _licenseStateService.LicenseType, isActivated: false ) &&
+        _licenseStateService.LicenseType, isManualInterruption: false ) &&
         _guiBlockingChecker.NeedToBeBlockedWithStatement( _licenseStateService.LicenseType ) );
 
       RegisterReplacementViewWithShowCondition<FirstRunWizardView>( currentShowingViewType =>
@@ -221,7 +221,7 @@ namespace NorveVia.Ksde.UI.Services.ViewNavigation {
         !typeof(INavigatableInBlockedMode).IsAssignableFrom( currentShowingViewType ) &&
         CheckCurrentShowingViewIsNot<LicenseView>( currentShowingViewType ) && _vpnProviderModeFacade.IsGuiBlocked &&
         _guiBlockingChecker.ViewCanBeInterrupted( currentShowingViewType,
-        _licenseStateService.LicenseType, isActivated: false ) &&
+        _licenseStateService.LicenseType, isManualInterruption: false ) &&
         _guiBlockingChecker.NeedToBeBlockedWithLicense( _licenseStateService.LicenseType ) );
 
       // Tutorial is suppressed while an activation code is pending so that ActivationView, which
@@ -229,7 +229,7 @@ namespace NorveVia.Ksde.UI.Services.ViewNavigation {
       RegisterReplacementViewWithShowCondition<TutorialView>( currentShowingViewType =>
         !typeof(INavigatableInBlockedMode).IsAssignableFrom( currentShowingViewType ) && _vpnProviderModeFacade.IsGuiBlocked &&
         _guiBlockingChecker.ViewCanBeInterrupted( currentShowingViewType, _licenseStateService.LicenseType,
-        isActivated: false ) &&
+        isManualInterruption: false ) &&
         _guiBlockingChecker.NeedToBeBlockedWithTutorial( _licenseStateService.LicenseType ) &&
         !_preinstalledCodeActivationService.ActivationParameters.HasValue &&
         !_frontlineProductActivationArtifactsHandler.Artifacts.CodeActivation.HasValue );
@@ -240,7 +240,7 @@ namespace NorveVia.Ksde.UI.Services.ViewNavigation {
         CheckCurrentShowingViewIsNot<TutorialView>( currentShowingViewType ) &&
         CheckCurrentShowingViewIsNot<FirstRunWizardView>( currentShowingViewType ) &&
         _guiBlockingChecker.ViewCanBeInterrupted( currentShowingViewType, _licenseStateService.LicenseType,
-        isActivated: false ) &&
+        isManualInterruption: false ) &&
         _userGuideService.Value.ShouldShowTutorial );
 
       RegisterReplacementViewWithShowCondition<SmartProtectionAgreementView>( currentShowingViewType =>
