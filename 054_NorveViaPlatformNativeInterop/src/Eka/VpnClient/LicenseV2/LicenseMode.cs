@@ -19,6 +19,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2
         NoLicense = 5,
         Unavailable = 6,
         Premium = 7,
+        ExpiredTrial = 8,
+        ExpiredNonTrial = 9,
         NotAvailable = Unavailable,
         EAUnavailable = Unavailable,
     }

@@ -9,5 +9,6 @@ public enum ScreenState
     Desktop = 0,
     FullScreen = 1,
     ScreenSaver = 2,
-    Metro = 3
+    Metro = 3,
+    Presentation = 4
 }

@@ -4,8 +4,6 @@ using NorveVia.Ksde.UI.Ipm.ViewModel.News;
 using NorveVia.Ksde.UI.Services.ViewNavigation;
 
 using NorveVia.UI.Core.Statistic;
-using NorveVia.UI.Core.Visuals.Controls.BasePages;
-using VisualsNews = NorveVia.UI.Core.Visuals.Controls.News;
 
 namespace NorveVia.Ksde.UI.Ipm.View
 {

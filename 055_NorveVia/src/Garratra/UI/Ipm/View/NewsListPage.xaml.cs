@@ -2,12 +2,10 @@ using System.Windows;
 using System.Windows.Controls;
 
 using NorveVia.Ksde.UI.Ipm.ViewModel.News;
-using NorveVia.Ksde.UI.Services.Updater;
 using NorveVia.Ksde.UI.Services.ViewNavigation;
 
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Shared.Statistics;
-using NorveVia.UI.Experimental.Visuals.Controls.NewsList;
 using NorveVia.UI.Core.Shared;
 
 namespace NorveVia.Ksde.UI.Ipm.View

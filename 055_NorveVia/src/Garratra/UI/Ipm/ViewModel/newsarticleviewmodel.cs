@@ -205,19 +205,4 @@ namespace NorveVia.Ksde.UI.Ipm.ViewModel
             return navigationController.Value;
         }
     }
-
-    /// <summary>
-    /// Carries the item to open; a null item is rejected when the parameters are built.
-    /// </summary>
-    public sealed class NewsArticleViewModelParameters
-    {
-        public NewsArticleViewModelParameters(GenericNewsItem newsItem)
-        {
-            Guard.ArgumentIsNotNull(newsItem, nameof(newsItem));
-
-            NewsItem = newsItem;
-        }
-
-        public GenericNewsItem NewsItem { get; }
-    }
 }

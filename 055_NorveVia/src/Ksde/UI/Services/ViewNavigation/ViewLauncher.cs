@@ -78,6 +78,7 @@ using UcpAutoRegistrationService = NorveVia.Ksde.UI.Ucp.Service.AutoRegistration
 using UcpAutoRegistrationView = NorveVia.Ksde.UI.Ucp.View.UcpAutoRegistrationView;
 using UcpLoginView = NorveVia.Ksde.UI.Ucp.View.UcpLoginView;
 using UcpLoginWizardViewModelParameters = NorveVia.Ksde.UI.Ucp.ViewModel.TwoFactor.UcpLoginWizardViewModelParameters;
+using LicenseMode = NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2.LicenseMode;
 using UcpRegistrationView = NorveVia.Ksde.UI.Ucp.View.UcpRegistrationView;
 using UcpRegistrationWizardViewModelParameters = NorveVia.Ksde.UI.Ucp.ViewModel.TwoFactor.UcpRegistrationWizardViewModelParameters;
 using UcpSuccessView = NorveVia.Ksde.UI.Ucp.View.UcpSuccessView;
@@ -831,7 +832,7 @@ public sealed class ViewLauncher
             // An existing visible window of the type is reused. Its view model still receives the
             // new parameters, but only when its DataContext is INavigationAware for exactly
             // TParameters.
-            Window window = GetOrCreateVisibleWindow<TView>(() => (Window)_container.ResolveView<TView>());
+            Window window = GetOrCreateVisibleWindow<TView>(() => (Window)RapidUnityContainerExtensions.ResolveView<TView>(_container));
             if (window.DataContext is INavigationAware<TParameters> { } navigationAware)
             {
                 navigationAware.SetParameters(parameters);
@@ -856,12 +857,12 @@ public sealed class ViewLauncher
         ScreenState screenState = _screenStateDetector.Value.GetScreenState();
         switch (settings.ShowMode)
         {
-            case WindowShowMode.InFrontOf:
-            case WindowShowMode.Default:
+            case WindowShowMode.ShowInFrontOfActiveWindow:
+            case WindowShowMode.ShowDefault:
                 ViewLauncherTrace.Tracer.TraceInformation($"Showing window in front of active window, screen state is {screenState}");
                 // In fullscreen or presentation mode, the window goes behind the fullscreen window
                 // instead of in front of it.
-                if (screenState != ScreenState.Fullscreen && screenState != ScreenState.Presentation)
+                if (screenState != ScreenState.FullScreen && screenState != ScreenState.Presentation)
                 {
                     window.ShowInFrontOfActiveWindow(true);
                 }
@@ -870,7 +871,7 @@ public sealed class ViewLauncher
                     window.ShowBehindFullscreenWindow(_screenStateDetector.Value.GetFullScreenWindowHwnd());
                 }
                 break;
-            case WindowShowMode.Behind:
+            case WindowShowMode.ShowBehindActiveWindow:
                 ViewLauncherTrace.Tracer.TraceInformation($"Showing window behind of active window, screen state is {screenState}");
                 // A presentation sends the window to the bottom of the z-order, while fullscreen
                 // still allows it to be placed behind the active window.
