@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Core;
+using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Eka.NativeStructs;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp

@@ -1,0 +1,15 @@
+using NorveVia.Platform.NativeInterop.Details;
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ucp
+{
+    /// <summary>
+    /// The native string vector that AuthFactorParams.AvailableAuthFactors views (054
+    /// StructParams.cs), under the name that property gives it.
+    /// </summary>
+    internal class ks : StringVectorWrapper
+    {
+        public ks(IStructHolder holder) : base(holder)
+        {
+        }
+    }
+}
