@@ -34,6 +34,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
         /// The feature requires license.
         /// </summary>
         NotLicensed,
+
+        /// <summary>
+        /// The states the protection score views test (RecommendedFeatureStateExtensions): the next free values;
+        /// NotSupported is the platform's not-applicable state.
+        /// </summary>
+        Locked = 6,
+        MachineLearningReview = 7,
+        NotSupported = NotApplicable,
     }
 
     /// <summary>
@@ -174,5 +182,42 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
         SaveEnergy = BatterySaver,
         AutomaticPatchInstallation = DaldarioProtectionExtension,
         OldPrograms = UnusedApps,
+
+        /// <summary>
+        /// The features and settings pages that the protection score's page map names
+        /// (ProtectionScoreProductFeatureToFeatureIdConverter): the next free values after the count sentinel,
+        /// each its own value, as the map keys them.
+        /// </summary>
+        AntiPingFlood = 34,
+        NetworkMonitor = 35,
+        Parent = 36,
+        ParentUsage = 37,
+        SitesControl = 38,
+        AntiPhising = 39,
+        KeyLogger = 40,
+        SecureConnection = 41,
+        AntiPortScan = 42,
+        VpnTraffic = 43,
+        LicencesTab = 44,
+        UpdaterTab = 45,
+        PrivatePageTab = 46,
+        MobilePromoTab = 47,
+        VPNTab = 48,
+        UrlAdvAntiPhishing = 49,
+        ContactsTab = 50,
+        ProductVersionTab = 51,
+        SupportTab = 52,
+        EventsFilterTab = 53,
+        GarbageCleanerTab = 54,
+        LanguageTab = 55,
+        AccountTab = 56,
+        ParentMonitoringTab = 57,
+        MonitorTab = 58,
+        NotificationsTab = 59,
+        PerformanceTab = 60,
+        FilterByDriveTab = 61,
+        FilterByDomainTab = 62,
+        FilterByUserTab = 63,
+        ParentMonitor = 64,
     }
 }
