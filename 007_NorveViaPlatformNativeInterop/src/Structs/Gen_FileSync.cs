@@ -721,7 +721,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
 	/// TaskOwner(16 at 352), ends exactly at 368.
 	/// </summary>
 	[NativeStructInfo(Id = 0xC0F85000, Size = 368)]
-    public class FileSyncProfile : TaskSettings
+    public partial class FileSyncProfile : TaskSettings
     {
         public virtual string TaskDesciption
         {

@@ -98,6 +98,11 @@ namespace NorveVia.UI.Core.Times
         /// <summary>
         /// The pause a check step waits after the user's action before it looks at its state again.
         /// </summary>
-        UserActionDelay = StatisticsUpdateLinearInterval + 1
+        UserActionDelay = StatisticsUpdateLinearInterval + 1,
+
+        /// <summary>
+        /// The name under which the protection score manager reads its delay after a feature's state changes.
+        /// </summary>
+        FeatureListenInterval = ProtectionScoreStateChangedDelayInterval
     }
 }

@@ -32,6 +32,11 @@ namespace NorveVia.Kis.UI.Backup.Models
         BackupDbError,
         UnsupportedStorageVersion,
         LogonFailed,
-        StoragesDatabaseError
+        StoragesDatabaseError,
+
+        /// <summary>
+        /// The restore views' name for <see cref="Ok"/>.
+        /// </summary>
+        NoError = Ok
     }
 }
