@@ -329,5 +329,10 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
 
         public void ShowSaasTierComparision(PurchaseScenario scenario) => throw new NotSupportedException();
 
+        public void ShowExtendProtectionPromo(PurchaseScenario scenario, NorveVia.Platform.UI.Shell.Services.FeatureId? feature = null) =>
+            throw new NotSupportedException();
+
+        public Task ShowScenarioWizardForDisconnectUcp(Action onUnregister) => throw new NotSupportedException();
+
     }
 }
