@@ -68,6 +68,21 @@ namespace NorveVia.UI.Framework.Threading.Executing
             return InUiAsync(action, priority);
         }
 
+        /// <summary>
+        /// Runs the action on the UI thread and waits for it when sync is true, else queues it there
+        /// without waiting.
+        /// </summary>
+        public static Task InUiSyncOrAsync(Action action, bool sync, DispatcherPriority? priority, CancellationToken? cancellationToken)
+        {
+            if (sync)
+            {
+                InUiSync(action, priority, cancellationToken);
+                return Task.CompletedTask;
+            }
+
+            return InUiAsync(action, priority, null, cancellationToken);
+        }
+
         #endregion
 
         #region Thread pool
