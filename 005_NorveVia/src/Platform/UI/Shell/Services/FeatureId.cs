@@ -210,6 +210,28 @@ namespace NorveVia.Platform.UI.Shell.Services
         // Protecting the user's other devices from the account portal, from which the connection chat starts
         // (KisShellNavigationController); no value given anywhere: the next free value.
         ProtectDevices,
+        // The pages that the protection score's page map opens (ProtectionScoreProductFeatureToFeatureIdConverter): next values.
+        Schedulers,
+        UsageAndTrafficControl,
+        KeyloggerProtection,
+        SecureConnection,
+        NetworkAttackBlocker,
+        VpnTraffic,
+        Licensing,
+        Updater,
+        PrivateBrowsing,
+        MobilePromo,
+        VpnSettings,
+        UrlAdvisor,
+        Contacts,
+        ProductVersion,
+        Support,
+        EventsFilter,
+        ParentalMonitoring,
+        Notifications,
+        Unknown,
+        DriveFilter,
+        DomainFilter,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,
