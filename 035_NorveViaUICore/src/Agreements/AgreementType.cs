@@ -57,6 +57,8 @@ namespace NorveVia.UI.Core.Agreements
         PreviewPrivacy,
         Gdpr,
         Kldb,
+        // The agreement Kart's send-dump prompt accepts (next value; no file gives one).
+        DumpReport,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,

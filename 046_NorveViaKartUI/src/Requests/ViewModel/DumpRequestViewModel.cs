@@ -39,8 +39,7 @@ public sealed class DumpRequestViewModel : RequestViewModel
         _sendCommand = new DelegateCommand(SendDump, () => IsAgreementAccepted);
 
         // Requires at least one dump file; DumpPath below takes the first entry.
-        _dumpRequest.DumpFiles.Any()
-            .Assert();
+        Guard.Assert(_dumpRequest.DumpFiles.Any());
 
         DumpFiles = _dumpRequest.DumpFiles;
         DumpPath = DumpFiles.First();
@@ -48,9 +47,8 @@ public sealed class DumpRequestViewModel : RequestViewModel
 
         // Every dump must sit in the same folder as the first one, compared case-insensitively,
         // because only DumpFolder is shown to the user.
-        _dumpRequest.DumpFiles
-            .All(dumpFile => DumpFolder.Equals(Path.GetDirectoryName(dumpFile), StringComparison.OrdinalIgnoreCase))
-            .Assert();
+        Guard.Assert(_dumpRequest.DumpFiles
+            .All(dumpFile => DumpFolder.Equals(Path.GetDirectoryName(dumpFile), StringComparison.OrdinalIgnoreCase)));
 
         // Runs in the background; UserAgreement stays null until the text arrives on the UI
         // thread.
