@@ -17,7 +17,11 @@ namespace NorveVia.Platform.NativeInterop.RequestQueue
         /// Postponed is 1, neither success nor failure, so testing for Ok alone treats a postponed
         /// request as unfinished.
         /// </summary>
-        Postponed = 1
+        Postponed = 1,
+        /// <summary>
+        /// The user declined what the service asked (next free value; no file gives the native one).
+        /// </summary>
+        NotDone = 2
     }
 
     /// <summary>

@@ -32,7 +32,7 @@ public sealed class DumpRequestHandler : BaseLogic
             if (sendDump)
             {
                 Tracer.TraceInformation("'Send dump' confirmed");
-                responseSender.SendResponse(RequestResult.Success, new DumpReportResponse { UserComment = userComment });
+                responseSender.SendResponse(RequestResult.Ok, new DumpReportResponse { UserComment = userComment });
             }
             else
             {

@@ -4,6 +4,7 @@ using NorveVia.Kart.UI.Requests.Services;
 using NorveVia.Kis.UI.AsyncRequests.Common;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Product.Kart.Smu;
+using NorveVia.Platform.NativeInterop.RequestQueue;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
@@ -82,7 +83,7 @@ public sealed class SmuAgreementsRequestHandler(
         }
 
         public bool SetSuccessResponse(SmuAgreementsResponse userResponse)
-            => ResponseSender.SendResponse(RequestResult.Success, userResponse);
+            => ResponseSender.SendResponse(RequestResult.Ok, userResponse);
 
         public bool SetCancelResponse()
             => Cancel();

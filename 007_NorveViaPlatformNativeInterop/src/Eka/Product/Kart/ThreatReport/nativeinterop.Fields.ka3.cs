@@ -150,24 +150,23 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Balloons
     }
 }
 
-// The fields that SmuAgreementItem's Equals compares.
-// The layout is inferred from the callers, not known: the fields lie one after another from offset 0, in the order
-// the code reads them.
+// The fields that SmuAgreementItem's Equals compares, at the offsets its other copy (Smu/SmuAgreementItem.cs)
+// gives: PatchId (a 16-byte guid) at 0, Type at 16, Text at 20 and Accepted at 52.
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Smu
 {
     public partial class SmuAgreementItem
     {
-        public unsafe uint Type
+        public unsafe AgreementType Type
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 0);
+                AgreementType value = (AgreementType)(*(int*)((byte*)GetNativeValue() + 16));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 0) = value;
+                *(int*)((byte*)GetNativeValue() + 16) = (int)value;
                 global::System.GC.KeepAlive(this);
             }
         }
@@ -175,13 +174,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Smu
         {
             get
             {
-                string value = new string(global::Module1.ReadNativeTextChars((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 4)));
+                string value = new string(global::Module1.ReadNativeTextChars((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 20)));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 4), value);
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 20), value);
                 global::System.GC.KeepAlive(this);
             }
         }
@@ -189,13 +188,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Smu
         {
             get
             {
-                bool value = *(bool*)((byte*)GetNativeValue() + 36);
+                bool value = *(bool*)((byte*)GetNativeValue() + 52);
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(bool*)((byte*)GetNativeValue() + 36) = value;
+                *(bool*)((byte*)GetNativeValue() + 52) = value;
                 global::System.GC.KeepAlive(this);
             }
         }

@@ -357,6 +357,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Balloons {
     [NativeStructInfo(Id = 144987238U)]
     public  class DumpReportResponse : EkaStruct, IUnknownStruct 
     {
+        /// <summary>
+        /// A new native record, which the UI fills and sends back to the service.
+        /// </summary>
+        public DumpReportResponse() : this(NativePragueStruct.Create(144987238U))
+        {
+        }
+
         internal DumpReportResponse(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder,144987238U)
         {
         }
@@ -391,6 +398,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Balloons {
               global::System.String retVal = new string( Module1.ReadNativeChars( (NativeLayouts.types.NativeCharBuffer*)this.GetNativeValue( )) );
               GC.KeepAlive(this);
               return retVal;
+            }
+            set
+            {
+              Module1.WriteNativeText( (NativeLayouts.types.NativeTextBuffer*)this.GetNativeValue( ), value );
+              GC.KeepAlive(this);
             }
           }
 
@@ -486,6 +498,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Smu {
     [NativeStructInfo(Id = 1798971169U)]
     public partial class SmuAgreementItem : EkaStruct, IUnknownStruct 
     {
+        /// <summary>
+        /// A new native record, which the UI fills for a response.
+        /// </summary>
+        public SmuAgreementItem() : this(NativePragueStruct.Create(1798971169U))
+        {
+        }
+
         internal SmuAgreementItem(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder,1798971169U)
         {
         }
@@ -518,6 +537,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Smu {
               global::System.Guid retVal = Module1.ReadNativeGuid( (NativeLayouts.guid_t*)this.GetNativeValue( ) );
               GC.KeepAlive(this);
               return retVal;
+            }
+            set
+            {
+              Module1.WriteManagedGuid( value, (NativeLayouts.guid_t*)this.GetNativeValue( ) );
+              GC.KeepAlive(this);
             }
           }
 
@@ -624,6 +648,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Smu {
     [NativeStructInfo(Id = 2051127524U)]
     public  class SmuAgreementsResponse : EkaStruct, IUnknownStruct 
     {
+        /// <summary>
+        /// A new native record with an empty agreement list, which the UI fills and sends back.
+        /// </summary>
+        public SmuAgreementsResponse() : this(NativePragueStruct.Create(2051127524U))
+        {
+        }
+
         internal SmuAgreementsResponse(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder,2051127524U)
         {
         }

@@ -42,6 +42,6 @@ public class FdeBitlockerPasswordRequest : BaseCancelableRequest, IPasswordInput
             Password = _passwordEncryptor.EncryptString(password)
         };
 
-        return ResponseSender.SendResponse(RequestResult.Success, data);
+        return ResponseSender.SendResponse(RequestResult.Ok, data);
     }
 }

@@ -27,6 +27,6 @@ public sealed class FdeBitlockerRecoveryKeyPathRequest : BaseCancelableRequest, 
             DriveLetter = path
         };
 
-        return ResponseSender.SendResponse(RequestResult.Success, data);
+        return ResponseSender.SendResponse(RequestResult.Ok, data);
     }
 }
