@@ -28,12 +28,12 @@ internal partial class Module1
 
     internal static unsafe System.DateTime? hjm(eka.acm* value)
     {
-        return IsOptionalFlagSet(value, 8) ? FromUnixSeconds(*(ulong*)value) : null;
+        return NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.NativeBridge.HasValue(value, 8) ? FromUnixSeconds(*(ulong*)value) : null;
     }
 
     internal static unsafe bool jou(eka.se* value)
     {
-        return !IsOptionalFlagSet(value, SecretCodeParamsSize);
+        return !NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.NativeBridge.HasValue(value, SecretCodeParamsSize);
     }
 
     internal static unsafe void* jov(eka.se* value)
@@ -43,12 +43,12 @@ internal partial class Module1
 
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams hkq(void* value)
     {
-        return new NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams(CopySignInRecord(typeof(NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams), value));
+        return new NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams(NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.NativeBridge.Copy(typeof(NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams), value));
     }
 
     internal static unsafe bool jor(eka.abo* value)
     {
-        return !IsOptionalFlagSet(value, NextRetryParamsSize);
+        return !NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.NativeBridge.HasValue(value, NextRetryParamsSize);
     }
 
     internal static unsafe void* jos(eka.abo* value)
@@ -58,7 +58,7 @@ internal partial class Module1
 
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Ucp.NextRetryParams hks(void* value)
     {
-        return new NorveVia.Platform.NativeInterop.Eka.Ucp.NextRetryParams(CopySignInRecord(typeof(NorveVia.Platform.NativeInterop.Eka.Ucp.NextRetryParams), value));
+        return new NorveVia.Platform.NativeInterop.Eka.Ucp.NextRetryParams(NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.NativeBridge.Copy(typeof(NorveVia.Platform.NativeInterop.Eka.Ucp.NextRetryParams), value));
     }
 
     internal static unsafe string ghl(eka.types.ce* text)
@@ -78,14 +78,4 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void jsn(eka.types.cb* to, eka.types.cb* from);
-
-    private static unsafe bool IsOptionalFlagSet(void* optional, int flagOffset)
-    {
-        return ((byte*)optional)[flagOffset] != 0;
-    }
-
-    private static unsafe IStructHolder CopySignInRecord(System.Type wrapper, void* value)
-    {
-        return NativeEkaStructCopy.Copy(NativeStructInfoAttribute.Get(wrapper).Id, value);
-    }
 }

@@ -46,7 +46,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing
             new UnifiedApplicationLicenseInfo(Copy(typeof(UnifiedApplicationLicenseInfo), value));
 
         // A managed copy of the nested record, so the value outlives the record that held it.
-        private static NorveVia.Platform.NativeInterop.Details.IStructHolder Copy(Type wrapper, void* value) =>
+        internal static NorveVia.Platform.NativeInterop.Details.IStructHolder Copy(Type wrapper, void* value) =>
             NorveVia.Platform.NativeInterop.Details.NativeEkaStructCopy.Copy(NorveVia.Platform.NativeInterop.Details.NativeStructInfoAttribute.Get(wrapper).Id, value);
 
         // The repeat record is 8 bytes (a flag, then a number at 4): the optional's flag follows it.
@@ -57,6 +57,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing
         internal static NorveVia.Platform.NativeInterop.Eka.Ucp.RestClient.RepeatInfo ToManagedRepeatInfo(void* value) =>
             new NorveVia.Platform.NativeInterop.Eka.Ucp.RestClient.RepeatInfo(Copy(typeof(NorveVia.Platform.NativeInterop.Eka.Ucp.RestClient.RepeatInfo), value));
 
-        private static bool HasValue(void* optional, int flagOffset) => ((byte*)optional)[flagOffset] != 0;
+        internal static bool HasValue(void* optional, int flagOffset) => ((byte*)optional)[flagOffset] != 0;
     }
 }
