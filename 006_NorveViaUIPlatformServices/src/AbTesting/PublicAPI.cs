@@ -256,6 +256,8 @@ namespace NorveVia.UI.Platform.Services.Alerts
         Critical = High,
         Warning = Medium,
         Success = Low,
+        Error = High,
+        Information = Low,
     }
     public interface IAlertContext
     {
@@ -279,6 +281,8 @@ namespace NorveVia.UI.Platform.Services.Alerts.Services
     {
         Disinfect = 0,
         ActiveDetect = 1,
+        Ods = 2,
+        Antimalware = 3,
     }
     public enum DetectGroup
     {

@@ -5,5 +5,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         Unspecified = 0,
         DebuggingMechanismsEnabled,
         DebuggingMechanismsDisabled,
+        LOCAL_SCAN,
     }
 }

@@ -28,8 +28,8 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
             Path = AskObjectAction.ObjectName;
 
             // Rollback and Cancel differ only in the ActionId they select.
-            RollbackCommand = ParameterizedAlertContext.GetSelectActionCommand(ActionId.KLACT_RESET_TO_BACKUP);
-            CancelCommand = ParameterizedAlertContext.GetSelectActionCommand(ActionId.KLACT_UNDEF);
+            RollbackCommand = ParameterizedAlertContext.GetSelectActionCommand(ActionId.Rollback);
+            CancelCommand = ParameterizedAlertContext.GetSelectActionCommand(ActionId.Unknown);
             InformationCommand = informationCommandFactory.GetVirusListThreatLinkCommand(this, AskObjectAction);
         }
 
