@@ -10,5 +10,8 @@ public enum ScreenState
     FullScreen = 1,
     ScreenSaver = 2,
     Metro = 3,
-    Presentation = 4
+    Presentation = 4,
+    // Screen states the webcam notifications skip (next values; the native ones are not here)
+    Off = 5,
+    Locked = 6
 }

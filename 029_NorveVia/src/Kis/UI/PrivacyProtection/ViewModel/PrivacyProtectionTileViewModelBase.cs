@@ -54,10 +54,10 @@ namespace NorveVia.Kis.UI.PrivacyProtection.ViewModel
         }
 
         /// <summary>
-        /// Shown as blocked only in Release promo mode. In other promo modes a blocked feature does
+        /// Shown as blocked only when the feature has no promo mode. In promo modes a blocked feature does
         /// not block the tile.
         /// </summary>
-        public override bool IsBlocked => PromoMode == FeaturePromoMode.Release && Feature.IsBlocked;
+        public override bool IsBlocked => PromoMode == FeaturePromoMode.None && Feature.IsBlocked;
 
         public PrivacyProtectionSectionKind PrivacyProtectionSectionKind { get; }
 

@@ -12,5 +12,8 @@ public enum AudioVideoDevice
     Microphone,
 
     // Block both WebCam and Microphone
-    WebcamAndMicrophone
+    WebcamAndMicrophone,
+
+    // A stream type the webcam notifications do not know (next value; no file gives one)
+    Unknown
 }

@@ -36,8 +36,8 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.Service
             // One process (e.g. a browser) may use both the camera and the microphone,
             // so no microphone warning is shown while the same process already has a camera session or warning.
             return base.IsExpectedEvent(deviceEvent)
-                   && ActiveSessions.Contains(deviceEvent.UniqueProcessId, AudioVideoDevice.Camera) == false
-                   && NotificationsContainer.Contains(deviceEvent.UniqueProcessId, AudioVideoDevice.Camera) == false;
+                   && ActiveSessions.Contains(deviceEvent.UniqueProcessId, AudioVideoDevice.Webcam) == false
+                   && NotificationsContainer.Contains(deviceEvent.UniqueProcessId, AudioVideoDevice.Webcam) == false;
         }
 
         /// <summary>

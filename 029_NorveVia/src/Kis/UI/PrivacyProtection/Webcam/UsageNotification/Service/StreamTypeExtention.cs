@@ -14,7 +14,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.Service
             switch (streamType)
             {
                 case 1: return AudioVideoDevice.Microphone;
-                case 2: return AudioVideoDevice.Camera;
+                case 2: return AudioVideoDevice.Webcam;
                 default: return AudioVideoDevice.Unknown;
             }
         }
@@ -27,7 +27,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.Service
             switch (deviceType)
             {
                 case AudioVideoDevice.Microphone: return 1;
-                case AudioVideoDevice.Camera: return 2;
+                case AudioVideoDevice.Webcam: return 2;
                 case AudioVideoDevice.Unknown: return 0;
                 default:
                     throw new UnexpectedValueException(deviceType);

@@ -22,7 +22,7 @@ public sealed class CompromisedAccountsScanTask : CompromisedDataScanTaskBase
         IProductFeaturesProvider productFeaturesProvider,
         ITileVisibilityProviderFactory tileVisibilityProviderFactory)
         : base(TotalScanTaskType.DataLeaks,
-            FeatureId.DataLeaks,
+            FeatureId.CompromisedAccounts,
             FeatureCardTileType.TotalScanDataLeaks,
             productFeaturesProvider,
             tileVisibilityProviderFactory,

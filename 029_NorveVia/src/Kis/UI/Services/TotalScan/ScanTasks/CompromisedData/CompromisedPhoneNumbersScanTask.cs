@@ -23,7 +23,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData
             ITileVisibilityProviderFactory tileVisibilityProviderFactory)
             : base(
                 TotalScanTaskType.CompromisedPhoneNumbersScanTask,
-                FeatureId.PhoneNumbers,
+                FeatureId.CompromisedPhoneNumber,
                 FeatureCardTileType.PhoneNumbers,
                 productFeaturesProvider,
                 tileVisibilityProviderFactory,

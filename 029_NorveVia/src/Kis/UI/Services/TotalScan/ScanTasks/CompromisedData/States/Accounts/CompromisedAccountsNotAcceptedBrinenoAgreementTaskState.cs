@@ -17,7 +17,7 @@ public sealed class CompromisedAccountsNotAcceptedBrinenoAgreementTaskState : Co
         IProductFeaturesProvider productFeaturesProvider,
         ViewNavigator viewNavigator,
         UcpService ucpService)
-        : base(FeatureId.Identity, productFeaturesProvider, scanTaskBehavior, viewNavigator, ucpService)
+        : base(FeatureId.CompromisedAccounts, productFeaturesProvider, scanTaskBehavior, viewNavigator, ucpService)
     {
     }
 }

@@ -22,7 +22,7 @@ public sealed class CompromisedAccountsNotStartedTaskState : CompromisedDataNotS
         _compromisedAccountsStatesCalculator = compromisedAccountsStatesCalculator.EnsureIsNotNull(nameof(compromisedAccountsStatesCalculator));
     }
 
-    public override ScanTaskState ScanState => ScanTaskState.Unprocessed;
+    public override ScanTaskState ScanState => ScanTaskState.Idle;
 
     public override void Handle()
     {

@@ -50,7 +50,7 @@ public abstract class CompromisedDataNotAcceptedBrinenoAgreementTaskState : UcpT
 
     public override Option<Action> Action => Option.Some<Action>(() =>
     {
-        _viewNavigator.ShowAcceptAgreement(AgreementType.BrinenoFeaturesAgreement);
+        _viewNavigator.ShowAcceptAgreement(AgreementType.MyDaldarioFeatures);
     });
 
     private void SubscribeOnFeatureStateChanged(IProductFeature feature)

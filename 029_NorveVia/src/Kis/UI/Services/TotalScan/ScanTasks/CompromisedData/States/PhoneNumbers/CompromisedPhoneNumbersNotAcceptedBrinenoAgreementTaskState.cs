@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData.States.Ph
             IScanTaskBehavior scanTaskBehavior,
             ViewNavigator viewNavigator,
             UcpService ucpService)
-            : base(FeatureId.PhoneNumbers, productFeaturesProvider, scanTaskBehavior, viewNavigator, ucpService)
+            : base(FeatureId.CompromisedPhoneNumber, productFeaturesProvider, scanTaskBehavior, viewNavigator, ucpService)
         {
         }
     }

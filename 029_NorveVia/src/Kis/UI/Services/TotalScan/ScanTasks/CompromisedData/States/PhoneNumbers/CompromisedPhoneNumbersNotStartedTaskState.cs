@@ -9,7 +9,7 @@ using NorveVia.UI.Framework.Guards;
 namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData.States.PhoneNumbers
 {
     /// <summary>
-    /// State that represents <see cref="ScanTaskState.PreScanState"/> state.
+    /// State that represents <see cref="ScanTaskState.Idle"/> state.
     /// </summary>
     public sealed class CompromisedPhoneNumbersNotStartedTaskState : CompromisedDataNotStartedTaskState
     {
@@ -24,7 +24,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData.States.Ph
         }
 
         /// <inheritdoc />
-        public override ScanTaskState ScanState => ScanTaskState.PreScanState;
+        public override ScanTaskState ScanState => ScanTaskState.Idle;
 
         /// <summary>
         /// Handles the <see cref="CompromisedPhoneNumbersNotStartedTaskState"/>.
