@@ -823,3 +823,4 @@ namespace NorveVia.UI.Common.Purchase { }
 namespace NorveVia.UI.Platform.Services.ViewNavigation.WindowParameters { }
 namespace NorveVia.UI.Services.ViewNavigation.ViewParameters { }
 namespace NorveVia.Platform.UI.Services.ApplicationControl { }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Update.Data { }

@@ -15,7 +15,7 @@ public sealed class NotificationActionProvider
     public NotificationActionProvider(ICommandsProvider[] commandsProviders)
     {
         // A null or empty provider list is rejected, because no command could ever be found.
-        commandsProviders.ArgumentCollectionIsNotNullOrEmpty(nameof(commandsProviders));
+        Guard.ArgumentCollectionIsNotNullOrEmpty(commandsProviders, paramName: nameof(commandsProviders));
 
         _commandsProviders = commandsProviders;
     }

@@ -19,7 +19,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
         public ICommand Command { get; } = null;
 
         public PostponedGroupedNotificationViewModel(uint postponedNotificationCount, System.Action commandAction, ProductType productType, bool hasNotificationGroup)
-            : base(GroupId.POSTPONED, NotificationSeverity.Info, productType)
+            : base(GroupId.Postponed, NotificationSeverity.Info, productType)
         {
             PostponedNotificationCount = postponedNotificationCount;
             HasNotificationGroup = hasNotificationGroup;
@@ -40,7 +40,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
                 // list reaches the group.
                 commandAction();
 
-                scrollable.ScrollToGroup(GroupId.POSTPONED);
+                scrollable.ScrollToGroup(GroupId.Postponed);
             });
         }
 

@@ -13,7 +13,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
     /// <summary>
     /// Фабрика для создания view-моделей для уведомлений баз.
     /// </summary>
-    public partial class BasesNotificationsFactory : DravezaNotificationViewModelFactory
+    public partial class BasesNotificationsFactory : KisNotificationViewModelFactory
     {
         /// <summary>
         /// Создаёт экземпляр фабрики.

@@ -13,7 +13,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
     /// <summary>
     /// Фабрика для создания view-моделей для кастомного типа уведомлений.
     /// </summary>
-    public class CustomizedPromoNotificationsFactory : DravezaNotificationViewModelFactory
+    public class CustomizedPromoNotificationsFactory : KisNotificationViewModelFactory
     {
         /// <summary>
         /// Создаёт экземпляр фабрики.

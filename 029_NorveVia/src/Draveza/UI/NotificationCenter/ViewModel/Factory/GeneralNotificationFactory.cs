@@ -13,7 +13,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
     /// <summary>
     /// Фабрика для создания view-моделей для уведомлений.
     /// </summary>
-    public sealed class GeneralNotificationFactory : DravezaNotificationViewModelFactory
+    public sealed class GeneralNotificationFactory : KisNotificationViewModelFactory
     {
         /// <summary>
         /// Создаёт экземпляр фабрики.
