@@ -17,3 +17,5 @@ namespace NorveVia.Platform.NativeInterop.Adapters.Eka.Utils { internal static c
 namespace NorveVia.Platform.NativeInterop.Eka.Common { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Eka.AppCore.TaskManager.V2 { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Eka.AppCore.TaskManager.V2.Interceptors { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Updates.Extensions { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Updates.Services { internal static class NamespaceDoc { } }

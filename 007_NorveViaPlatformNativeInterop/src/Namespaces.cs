@@ -205,3 +205,5 @@ namespace NorveVia.UI.Framework.Services.Localization { }
 namespace NorveVia.Utils { }
 namespace Wcf.ManagingApplication.Parameters { }
 namespace NorveVia.Platform.Errors { }
+namespace NorveVia.Platform.NativeInterop.EkaBank { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.BdkUiGenerator { internal static class NamespaceDoc { } }

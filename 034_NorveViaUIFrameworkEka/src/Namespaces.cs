@@ -9,3 +9,5 @@ namespace NorveVia.UI.Framework.Eka.Logging { internal static class NamespaceDoc
 namespace NorveVia.UI.Framework.Eka.NativeMethods.Helper { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Eka.Services { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Eka.UtilityServices { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Eka.Behavior { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.EkaEx.Expressions { internal static class NamespaceDoc { } }

@@ -39,3 +39,5 @@ namespace NorveVia.Ksde.UI.Feedback.ViewModel { }
 namespace NorveVia.Ksde.UI.Settings.ViewModel.AvailableVpnProtocols { }
 namespace NorveVia.Ksde.UI.OfferPrices.ViewModel { }
 namespace NorveVia.Ksde.UI.Services.CompatibleBaseProductController { }
+namespace NorveVia.Ksde.UI.MainWindow.Service { }
+namespace NorveVia.Ksde.UI.Servers { }

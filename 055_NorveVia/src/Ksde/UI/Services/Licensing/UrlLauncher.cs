@@ -2,6 +2,7 @@ using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.Services.Licensing.LicenseTypes;
 using NorveVia.Ksde.UI.Services.Statistics.FeatureUsageStatistics;
 using NorveVia.UI.Common;
+using NorveVia.UI.Core;
 using NorveVia.UI.Core.Urls;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Guards;

@@ -37,6 +37,7 @@ using System.ComponentModel;
 using NorveVia.Ksde.UI.Settings.ViewModel.UiTheme;
 using NorveVia.Ksde.UI.MainWindow.ViewModel;
 using NorveVia.Ksde.UI.Toasts;
+using VpnProtocol = NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol;
 
 namespace NorveVia.Ksde.UI.Services.Statistics.UiStatistics
 {
