@@ -55,3 +55,4 @@ namespace NorveVia.Platform.Bl.Contracts.Eka.Migration.Products { }
 namespace NorveVia.Platform.NativeInterop.Eka.Services { }
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Data { }
 namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Common { }
+namespace NorveVia.Platform.Bl.Contracts { internal static class NamespaceDoc { } }

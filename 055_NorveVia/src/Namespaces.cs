@@ -41,3 +41,5 @@ namespace NorveVia.Ksde.UI.OfferPrices.ViewModel { }
 namespace NorveVia.Ksde.UI.Services.CompatibleBaseProductController { }
 namespace NorveVia.Ksde.UI.MainWindow.Service { }
 namespace NorveVia.Ksde.UI.Servers { }
+namespace NorveVia.Ksde.UI.Toasts.Properties { }
+namespace NorveVia.UI.Eka.View.Print { }

@@ -8,6 +8,8 @@ namespace NorveVia.UI.Framework.UiKit.Navigation
     /// </summary>
     public abstract class NavigatableViewModel : BaseViewModel, INavigationAware
     {
+        protected NavigatableViewModel() { }
+
         protected NavigatableViewModel(string traceComponent) : base(traceComponent) { }
 
         public virtual void OnNavigatedTo(NavigationContext context) { }
@@ -22,6 +24,8 @@ namespace NorveVia.UI.Framework.UiKit.Navigation
     /// </summary>
     public abstract class NavigatableViewModel<TParams> : NavigatableViewModel, INavigationAware<TParams>
     {
+        protected NavigatableViewModel() { }
+
         protected NavigatableViewModel(string traceComponent) : base(traceComponent) { }
 
         public abstract void SetParameters(TParams parameters);

@@ -7,7 +7,7 @@ using NorveVia.Platform.NativeInterop.Eka;
 namespace NorveVia.Platform.NativeInterop.Eka.VpnClient
 {
     /// <summary>
-    /// Numbering is contiguous from 0 to 20; new values must be appended, not inserted.
+    /// Numbering is contiguous from 0 to 23; new values must be appended, not inserted.
     /// </summary>
     public enum ConnectionStateReason : uint
     {
@@ -32,5 +32,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient
         NeedRecreateConnectionError = 18,
         AgreementsIsNotAcceptedError = 19,
         NetworkStateChangedError = 20,
+        // The final reasons the Ksde reconnecting balloon reads (next free values; no file gives them).
+        VPNInternalAuthError = 21,
+        VkcRevoked = 22,
+        WrongGatewayPublicKey = 23,
     }
 }

@@ -1,6 +1,7 @@
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.Services;
 using NorveVia.Platform.Bl.Contracts;
+using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
@@ -24,7 +25,7 @@ public static class VpnConnectionControllerExtensions
     /// <param name="reconnectCondition">Defines whether the old connection must be closed before establishing the wanted connection.</param>
     public static bool Connect(this IVpnConnectionController vpnConnectionController,
                                      UiLocationInfo uiLocationInfo,
-                                     ReconnectCondition reconnectCondition = ReconnectCondition.NoReconnect)
+                                     ReconnectCondition reconnectCondition = ReconnectCondition.None)
     {
         Guard.ArgumentIsNotNull(vpnConnectionController, nameof(vpnConnectionController));
         Guard.ArgumentIsNotNull(uiLocationInfo, nameof(uiLocationInfo));
@@ -59,7 +60,7 @@ public static class VpnConnectionControllerExtensions
     /// <param name="reconnectCondition">Defines whether the old connection must be closed before establishing the wanted connection.</param>
     public static bool Connect(this IVpnConnectionController vpnConnectionController,
                                string locationId,
-                               ReconnectCondition reconnectCondition = ReconnectCondition.NoReconnect)
+                               ReconnectCondition reconnectCondition = ReconnectCondition.None)
     {
         Guard.ArgumentIsNotNull(vpnConnectionController, nameof(vpnConnectionController));
         Guard.ArgumentIsNotNull(locationId, nameof(locationId));
@@ -84,7 +85,7 @@ public static class VpnConnectionControllerExtensions
     public static bool TryConnect(this IVpnConnectionController vpnConnectionController,
                                   UiLocationInfo location,
                                   out ResultCode resultCode,
-                                  ReconnectCondition reconnectCondition = ReconnectCondition.NoReconnect)
+                                  ReconnectCondition reconnectCondition = ReconnectCondition.None)
     {
         Guard.ArgumentIsNotNull(vpnConnectionController, nameof(vpnConnectionController));
         Guard.ArgumentIsNotNull(location, nameof(location));

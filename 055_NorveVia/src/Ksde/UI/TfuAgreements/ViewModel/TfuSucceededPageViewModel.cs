@@ -38,10 +38,10 @@ namespace NorveVia.Ksde.UI.TfuAgreements.ViewModel
             List<AgreementType> tfuAgreementTypes = agreementsManager.GetTfuAgreementTypesForRead();
 
             ShouldShowEulaLink = tfuAgreementTypes.Contains(AgreementType.Eula);
-            ShouldShowDpdpLink = tfuAgreementTypes.Contains(AgreementType.DataPrivacyStatement);
+            ShouldShowDpdpLink = tfuAgreementTypes.Contains(AgreementType.Dpdp);
             ShouldShowKsnLink = tfuAgreementTypes.Contains(AgreementType.Ksn);
             ShouldShowMarketingLink = tfuAgreementTypes.Contains(AgreementType.PromotionsAgreement);
-            ShouldShowMyDaldarioLink = tfuAgreementTypes.Contains(AgreementType.MyDaldarioAgreement);
+            ShouldShowMyDaldarioLink = tfuAgreementTypes.Contains(AgreementType.MyDaldario);
             ShouldShowPangoVpnStatementLink = tfuAgreementTypes.Contains(AgreementType.PangoVpnStatement);
             ShouldShowPureVpnStatementLink = tfuAgreementTypes.Contains(AgreementType.PureVpnStatement);
             ShouldShowSdWanVpnStatementLink = tfuAgreementTypes.Contains(AgreementType.SdWanVpnStatement);
@@ -59,7 +59,7 @@ namespace NorveVia.Ksde.UI.TfuAgreements.ViewModel
             ShowDpdpCommand = new DelegateCommand(
                 () =>
                     viewLauncher.ShowAgreement(AgreementDialogType.DigitalPersonalDataProtection,
-                        agreementsManager.GetAgreementText(AgreementType.DataPrivacyStatement)));
+                        agreementsManager.GetAgreementText(AgreementType.Dpdp)));
             ShowKsnCommand = new DelegateCommand(
                 () =>
                     viewLauncher.ShowAgreement(AgreementDialogType.DaldarioSecurityNetwork,
@@ -71,7 +71,7 @@ namespace NorveVia.Ksde.UI.TfuAgreements.ViewModel
             ShowMyDaldarioCommand = new DelegateCommand(
                 () =>
                     viewLauncher.ShowAgreement(AgreementDialogType.MyDaldarioAgreement,
-                        agreementsManager.GetAgreementText(AgreementType.MyDaldarioAgreement)));
+                        agreementsManager.GetAgreementText(AgreementType.MyDaldario)));
 
             // All four VPN statements are resolved now even when their links are hidden, so a
             // provider that returns no statement or no info throws here and the page is not built.

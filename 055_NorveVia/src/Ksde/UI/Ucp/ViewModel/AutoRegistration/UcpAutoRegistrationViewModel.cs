@@ -161,7 +161,7 @@ public sealed class UcpAutoRegistrationViewModel : NavigatableViewModel<AutoRegi
     {
         return (AutoRegistrationType.In(AutoRegistrationType.Preinstalled, AutoRegistrationType.Anonymous)
                 && !_agreementsManager.IsGdprRegion)
-               || _agreementsManager.IsAgreementAccepted(AgreementType.MyDaldarioAgreement);
+               || _agreementsManager.IsAgreementAccepted(AgreementType.MyDaldario);
     }
 
     /// <summary>
@@ -183,7 +183,7 @@ public sealed class UcpAutoRegistrationViewModel : NavigatableViewModel<AutoRegi
         Tracer.TraceInformation($"Trying to accept {AutoRegistrationType} credentials");
         // In a GDPR region with no accepted agreement, the agreement view is shown instead of
         // accepting. The flag records whether this came from auto acceptance.
-        if (_agreementsManager.IsGdprRegion && !_autoRegistrationParameters!.IsAgreementAccepted && !_agreementsManager.IsAgreementAccepted(AgreementType.MyDaldarioAgreement))
+        if (_agreementsManager.IsGdprRegion && !_autoRegistrationParameters!.IsAgreementAccepted && !_agreementsManager.IsAgreementAccepted(AgreementType.MyDaldario))
         {
             Tracer.TraceInformation($"MyK is required to accept in GDPR, show it");
             _autoRegistrationParameters.IsCredentialsAutoAcceptanceScenario = isAutoAccepting;
