@@ -40,7 +40,7 @@ namespace NorveVia.Ksde.UI.TfuAgreements.ViewModel
             ShouldShowEulaLink = tfuAgreementTypes.Contains(AgreementType.Eula);
             ShouldShowDpdpLink = tfuAgreementTypes.Contains(AgreementType.Dpdp);
             ShouldShowKsnLink = tfuAgreementTypes.Contains(AgreementType.Ksn);
-            ShouldShowMarketingLink = tfuAgreementTypes.Contains(AgreementType.PromotionsAgreement);
+            ShouldShowMarketingLink = tfuAgreementTypes.Contains(AgreementType.Marketing);
             ShouldShowMyDaldarioLink = tfuAgreementTypes.Contains(AgreementType.MyDaldario);
             ShouldShowPangoVpnStatementLink = tfuAgreementTypes.Contains(AgreementType.PangoVpnStatement);
             ShouldShowPureVpnStatementLink = tfuAgreementTypes.Contains(AgreementType.PureVpnStatement);
@@ -67,7 +67,7 @@ namespace NorveVia.Ksde.UI.TfuAgreements.ViewModel
             ShowMarketingCommand = new DelegateCommand(
                 () =>
                     viewLauncher.ShowAgreement(AgreementDialogType.MarketingsAgreement,
-                        agreementsManager.GetAgreementText(AgreementType.PromotionsAgreement)));
+                        agreementsManager.GetAgreementText(AgreementType.Marketing)));
             ShowMyDaldarioCommand = new DelegateCommand(
                 () =>
                     viewLauncher.ShowAgreement(AgreementDialogType.MyDaldarioAgreement,
