@@ -8,8 +8,8 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services.ViewNavigation;
-using NorveVia.UI.Shell.ViewModel;
-using NorveVia.UI.Shell.ViewModel.NotificationCenter;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel.Category;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
 
 namespace NorveVia.Kes.UI.Services.ViewNavigation
 {
@@ -31,6 +31,12 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         public void ShowExtendProtectionPromo(PurchaseScenario scenario, FeatureId? feature) => throw new NotSupportedException();
 
         public void ShowExtendProtectionPromoOrAccountPage(PurchaseScenario scenario, FeatureId? feature) => throw new NotSupportedException();
+
+        public void ShowPromotionScenarioSaasTierComparision(FeatureId featureId, PurchaseScenario scenario, RequestTier? trialActivationTier) => throw new NotSupportedException();
+
+        public void ShowSaasTierComparision(PurchaseScenario scenario) => throw new NotSupportedException();
+
+        public void ShowActivities() => throw new NotSupportedException();
 
         /// <summary>
         /// The group argument is ignored; the problem list always opens on its default grouping.

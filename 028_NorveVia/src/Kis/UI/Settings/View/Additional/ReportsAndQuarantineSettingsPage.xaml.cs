@@ -1,0 +1,16 @@
+using NorveVia.Kis.UI.Settings.UserControls;
+
+namespace NorveVia.Kis.UI.Settings.View.Additional
+{
+    /// <summary>
+    /// Settings page that the endpoint navigator opens in the main window; its view model comes
+    /// from the view/view-model factory the module registers.
+    /// </summary>
+    public partial class ReportsAndQuarantineSettingsPage : ConfirmationSettingsControl
+    {
+        public ReportsAndQuarantineSettingsPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
