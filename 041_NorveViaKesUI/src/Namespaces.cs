@@ -50,3 +50,6 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.WebControl.CategoryFilte
 namespace NorveVia.Kes.UI.Services.Scan.Plc { }
 namespace NorveVia.Kis.UI.Settings.Messages { }
 namespace NorveVia.Utils.Error { }
+namespace NorveVia.Kes.UI.Settings.Common { }
+namespace NorveVia.Kis.UI.Scan.Common { }
+namespace NorveVia.Platform.UI.Settings.ViewModel.Validation { }
