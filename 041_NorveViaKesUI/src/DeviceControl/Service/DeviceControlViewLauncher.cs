@@ -107,7 +107,7 @@ namespace NorveVia.Kes.UI.DeviceControl.Service
         private RegionContextParameters CreateSettingsParameters(IDefferedChangesViewModel defferedChangesViewModel, ICommitableConfigurableValue<Settings> settings)
         {
             return CreateParameters()
-                  .Add(NavigationContextKeys.DeviceControlPolicySettings.ToString(), settings)
+                  .Add(NavigationContextKeys.DeviceControlSettings.ToString(), settings)
                   .Add("NavigationContextDeferredChangesViewModel", defferedChangesViewModel);
         }
 
