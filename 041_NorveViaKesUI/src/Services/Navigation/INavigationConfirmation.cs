@@ -5,7 +5,7 @@ namespace NorveVia.Kes.UI.Services.Navigation
     /// </summary>
     public interface INavigationConfirmation
     {
-        void Confirm(object obj);
+        void Confirm(object obj = null);
         void Cancel();
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using NorveVia.Kis.UI.Services.Navigation;
 using NorveVia.UI.Framework.Guards;
 

@@ -93,7 +93,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.DeviceType
             // confirmation; if it is not confirmed, the parent stays unchanged.
             var childSettings = _settings.BeginTransaction();
             _navigation.RuleAttributeEdit(childSettings, listOrDefault, DeviceType)
-                .OnConfirmed(arg =>
+                .OnConfirmed<RuleAttributeViewModel>(arg =>
                 {
                     _settings.CommitTransaction(childSettings);
                     commitCallback(arg.ToNativeAttribute());

@@ -15,6 +15,12 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.DeviceType
         private readonly DeviceType[] _storageDeviceTypes = new [] { DeviceType.DEVC_REMOVABLE_DISK, DeviceType.DEVC_COMPACT_FLASH_DISK, DeviceType.DEVC_MEMORY_STICK_DISK, DeviceType.DEVC_CD_DVD_DISK };
         private readonly DeviceType[] _wifiNetworkTypes = new [] { DeviceType.DEVC_WIFI, DeviceType.DEVC_INTELLECT_WIFI };
 
+        public DeviceTypeViewModel(DeviceType type, Verdict verdict)
+        {
+            Type = type;
+            _verdict = verdict;
+        }
+
         public DeviceType Type { get; }
 
         public Verdict Verdict

@@ -172,7 +172,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.DeviceType
             // any potential intermediate updates that may occur.
             var childSettings = _settings.BeginTransaction();
             _navigation.SchedulesEdit(childSettings, editSchedule)
-                .OnConfirmed(
+                .OnConfirmed<ScheduleViewModel>(
                     scheduleVm =>
                     {
                         // The child transaction is committed before the callback, so settings
