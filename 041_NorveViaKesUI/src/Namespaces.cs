@@ -53,3 +53,4 @@ namespace NorveVia.Utils.Error { }
 namespace NorveVia.Kes.UI.Settings.Common { }
 namespace NorveVia.Kis.UI.Scan.Common { }
 namespace NorveVia.Platform.UI.Settings.ViewModel.Validation { }
+namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.Settings { }
