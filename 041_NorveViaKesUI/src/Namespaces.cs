@@ -54,3 +54,4 @@ namespace NorveVia.Kes.UI.Settings.Common { }
 namespace NorveVia.Kis.UI.Scan.Common { }
 namespace NorveVia.Platform.UI.Settings.ViewModel.Validation { }
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.Settings { }
+namespace NorveVia.Kes.UI.Settings.View.Protection.DeviceControl.Rules { }
