@@ -115,6 +115,12 @@ namespace NorveVia.Platform.NativeInterop.Details
         /// A new wrapper of the same type over the same holder, so it reads and writes the same
         /// native struct (as the other wrappers' ShallowCopy).
         /// </summary>
+        // The callbacks an embedded struct's getter (NativeInteropCore.GetStructField) hands on: the view
+        // shares this struct's holder, which keeps its memory alive, so there is nothing more to track.
+        protected void ParentOnCast(PragueStruct child) { }
+
+        protected void RanAwayFromParent(PragueStruct child) { }
+
         public IUnknownStruct ShallowCopy()
         {
             return (IUnknownStruct)MemberwiseClone();

@@ -108,5 +108,30 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public static Structs.AppControlCommonSettings GetAppControlCommonSettings(this IStructHolder holder, ulong offset, ulong size, ulong field)
             => NativeFieldAccess.ReadStruct<Structs.AppControlCommonSettings>(holder, offset, size, field);
+
+        // The embedded settings blocks of a parental control user's settings (ParentalControlExUserSettings).
+        public static Structs.PersonalInfoSettings GetPersonalInfoSettings(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<Structs.PersonalInfoSettings>(holder, offset, size, field);
+
+        public static Structs.KeywordsSettings GetKeywordsSettings(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<Structs.KeywordsSettings>(holder, offset, size, field);
+
+        public static Structs.AppControlUserSettings GetAppControlUserSettings(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<Structs.AppControlUserSettings>(holder, offset, size, field);
+
+        public static Structs.ComputerControlSettings GetComputerControlSettings(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<Structs.ComputerControlSettings>(holder, offset, size, field);
+
+        public static Structs.WebControlUserSettings GetWebControlUserSettings(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<Structs.WebControlUserSettings>(holder, offset, size, field);
+
+        public static Structs.InternetControlUserSettings GetInternetControlUserSettings(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<Structs.InternetControlUserSettings>(holder, offset, size, field);
+
+        public static Structs.SafeSearchUserSettings GetSafeSearchUserSettings(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<Structs.SafeSearchUserSettings>(holder, offset, size, field);
+
+        public static Structs.FileDownloadControlUserSettings GetFileDownloadControlUserSettings(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStruct<Structs.FileDownloadControlUserSettings>(holder, offset, size, field);
     }
 }
