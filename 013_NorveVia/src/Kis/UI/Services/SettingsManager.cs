@@ -313,6 +313,18 @@ public sealed class SettingsManager : SettingsManagerBase, ISettingsManager, IPl
         { RevertSettingsOnChangedEvent = false });
 
     /// <summary>
+    /// The product's own settings (BLSettings) are bound to the product profile.
+    /// </summary>
+    public PragueProfileSettings<BLSettings> ProductSettings =>
+        Init(new PragueProfileSettings<BLSettings>(
+            SettingsKind.ProductSettings,
+            Statistics,
+            _taskManager.Value,
+            _productEvents.Value,
+            _settingsSavedNotifier,
+            ProfileName.Product));
+
+    /// <summary>
     /// Protection settings are bound to the file antivirus profile.
     /// </summary>
     public ISettingsWithEnabled<ProfileEx> ProtectionSettings =>

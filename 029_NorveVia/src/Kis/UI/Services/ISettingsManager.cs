@@ -30,6 +30,7 @@ public interface ISettingsManager : IPlatformSettingsManager
   PatchManagementSettings PatchManagementSettings { get; }
   ISettingsWithEnabled<Platform.NativeInterop.Structs.ProfileEx> ProtectionSettings { get; }
   ProxySettings ProxySettings { get; }
+  PragueProfileSettings<Platform.NativeInterop.Structs.BLSettings> ProductSettings { get; }
   RegistryProblemTaskSettings RegistryProblemTaskSettings { get; }
   ScriptInjectorSettingsController ScriptInjectorSettings { get; }
   EkaServiceManagerSettingsBase<Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard.Settings> SecureDataInputSettings { get; }
