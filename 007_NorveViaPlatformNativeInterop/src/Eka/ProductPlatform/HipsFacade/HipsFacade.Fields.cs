@@ -377,6 +377,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
         public unsafe PacketMatchSpecification Specification
         {
             get { var value = new PacketMatchSpecification(m_holder, (byte*)GetNativeValue() + 64); GC.KeepAlive(this); return value; }
+            // The nested record holds native lists: writing one over it is a stand-in for the native product.
+            set { throw new NotSupportedException("Writing a native record needs the native product."); }
         }
     }
 

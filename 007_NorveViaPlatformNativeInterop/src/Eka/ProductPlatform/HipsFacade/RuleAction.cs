@@ -8,6 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
         Allow = 0,
         Ask = 1,
         ByApp = 2,
-        Deny = 3
+        Deny = 3,
+        Notify = 4
     }
 }

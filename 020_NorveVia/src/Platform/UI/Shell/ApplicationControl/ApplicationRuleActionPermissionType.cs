@@ -9,6 +9,7 @@ namespace NorveVia.Platform.UI.Shell.ApplicationControl
         Allow = 0,
         Ask = 1,
         Block = 2,
-        Mixed = 3
+        Mixed = 3,
+        Inherit = 4
     }
 }

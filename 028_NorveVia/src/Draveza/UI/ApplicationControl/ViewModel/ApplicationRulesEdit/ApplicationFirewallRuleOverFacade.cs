@@ -27,6 +27,10 @@ using NetworkProtocol = NorveVia.Kis.UI.Services.NetworkProtocol;
 using IcmpDisplayCode = NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall.IcmpDisplayCode;
 using IcmpDisplayType = NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall.IcmpDisplayType;
 using IcmpV6Type = NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall.IcmpV6Type;
+using FwAddressType = NorveVia.Kis.UI.Services.ApplicationControl.FwAddressType;
+using Application = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Application;
+using FacadeDirection = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Direction;
+using FacadeNetworkProtocol = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.NetworkProtocol;
 
 namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
@@ -470,7 +474,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
             {
                 var address = new Address
                 {
-                    Type = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.AddressType.SingleIp,
+                    Type = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.AddressType.Symbolic,
                     AddressProperty = ip
                 };
                 addresses.Add(address);
@@ -489,7 +493,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
             {
                 Id = RuleId,
                 Name = Name,
-                Action = Permission,
+                Action = (RuleAction)Permission,
                 WriteLog = LogEnabled,
                 ApplicationId = ApplicationId
             };
@@ -505,15 +509,15 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                 packSpec.LocalPorts.AddRange(FwPortListParser.TryParseFwPortList(LocalPorts).Select(port => new PortRange { PortHi = port.PortHi, PortLo = port.PortLo }));
             }
 
-            packSpec.Direction = AppliesToAllDirections ? Direction.Default : Direction;
+            packSpec.Direction = (FacadeDirection)(AppliesToAllDirections ? Direction.Default : Direction);
 
             if (AppliesToAllProtocols)
             {
-                packSpec.Protocol = NetworkProtocol.Undefined;
+                packSpec.Protocol = FacadeNetworkProtocol.All;
             }
             else
             {
-                packSpec.Protocol = Protocol == NetworkProtocol.Undefined ? NetworkProtocol.Undefined : Protocol;
+                packSpec.Protocol = (FacadeNetworkProtocol)(Protocol == NetworkProtocol.Undefined ? NetworkProtocol.Undefined : Protocol);
                 if (Protocol == NetworkProtocol.ICMP || Protocol == NetworkProtocol.ICMPv6)
                 {
                     if (Protocol == NetworkProtocol.ICMP)
@@ -525,26 +529,26 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                         packSpec.Icmpv6Type = GetFacadeIcmpv6Type(IcmpV6Type);
                     }
 
-                    // The ICMP code is shared by ICMP and ICMPv6. Undefined means no code is
+                    // The ICMP code is shared by ICMP and ICMPv6. Any means no code is
                     // matched, and IcmpCode then keeps its default value.
-                    packSpec.UseIcmpCode = IcmpDisplayCode != IcmpDisplayCode.Undefined;
+                    packSpec.UseIcmpCode = IcmpDisplayCode != IcmpDisplayCode.Any;
                     if (packSpec.UseIcmpCode)
                     {
-                        packSpec.IcmpCode = (byte)IcmpDisplayCode.ToIcmpCode();
+                        packSpec.IcmpCode = IcmpDisplayCode.ToIcmpCode();
                     }
                 }
             }
 
             if (AppliesToAllAddresses)
             {
-                packSpec.AddressType = Addresses.None;
+                packSpec.AddressType = Addresses.Any;
             }
             else
             {
                 if (AddressType == AddressFilterType.Subnet)
                 {
                     packSpec.AddressType = Addresses.Subnet;
-                    packSpec.Subnet = NetworkTrust;
+                    packSpec.Subnet = (SubnetType)NetworkTrust;
                 }
                 else
                 {
@@ -552,11 +556,11 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                     // list filled, it is stored as an explicit address list, the same as Group.
                     if (AddressType == AddressFilterType.Any && !LocalHosts.IsNotNullOrWhiteSpace() && !RemoteHosts.IsNotNullOrWhiteSpace())
                     {
-                        packSpec.AddressType = Addresses.None;
+                        packSpec.AddressType = Addresses.Any;
                     }
                     else
                     {
-                        packSpec.AddressType = Addresses.Addresses;
+                        packSpec.AddressType = Addresses.IpSet;
 
                         ParseAddresses(RemoteHosts, packSpec.Addresses.RemoteAddresses);
                         ParseAddresses(LocalHosts, packSpec.Addresses.LocalAddresses);
@@ -650,12 +654,12 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
             AccessMask = accessMask;
             RemotePorts = FormatPorts(rule.Specification.RemotePorts);
             LocalPorts = FormatPorts(rule.Specification.LocalPorts);
-            Direction = rule.Specification.Direction;
-            Permission = rule.Action;
+            Direction = (Direction)rule.Specification.Direction;
+            Permission = (HipsRuleFlags)rule.Action;
             LogEnabled = rule.WriteLog;
             _isInherited = rule.IsInherited;
 
-            Protocol = rule.Specification.Protocol == NetworkProtocol.Undefined ? NetworkProtocol.Undefined : rule.Specification.Protocol;
+            Protocol = rule.Specification.Protocol == FacadeNetworkProtocol.All ? NetworkProtocol.Undefined : (NetworkProtocol)rule.Specification.Protocol;
             // The ICMP fields change only for ICMP or ICMPv6; for other protocols the earlier
             // values remain.
             if (Protocol == NetworkProtocol.ICMP || Protocol == NetworkProtocol.ICMPv6)
@@ -669,7 +673,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                     IcmpV6Type = GetIcmpv6DisplayType(rule.Specification.Icmpv6Type);
                 }
 
-                IcmpDisplayCode = rule.Specification.UseIcmpCode ? GetIcmpDisplayCode(rule.Specification.IcmpCode) : IcmpDisplayCode.Undefined;
+                IcmpDisplayCode = rule.Specification.UseIcmpCode ? GetIcmpDisplayCode(rule.Specification.IcmpCode) : IcmpDisplayCode.Any;
             }
 
             ExportIpRangeToRule(rule);
@@ -692,11 +696,11 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 
             switch (rule.Specification.AddressType)
             {
-                case Addresses.None:
+                case Addresses.Any:
                     AddressType = AddressFilterType.Any;
                     NetworkTrust = NetworkTrustType.Trusted;
                     break;
-                case Addresses.Addresses:
+                case Addresses.IpSet:
                     AddressType = AddressFilterType.Group;
                     RemoteHosts = GetAddressesString(rule.Specification.Addresses.RemoteAddresses);
                     LocalHosts = GetAddressesString(rule.Specification.Addresses.LocalAddresses);
@@ -704,15 +708,15 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                 case Addresses.Subnet:
                     switch (rule.Specification.Subnet)
                     {
-                        case SubnetType.TrustSubnet:
+                        case SubnetType.Trusted:
                             AddressType = AddressFilterType.Subnet;
                             NetworkTrust = NetworkTrustType.Trusted;
                             break;
-                        case SubnetType.LocalSubnet:
+                        case SubnetType.Local:
                             AddressType = AddressFilterType.Subnet;
                             NetworkTrust = NetworkTrustType.Local;
                             break;
-                        case SubnetType.PublicSubnet:
+                        case SubnetType.Public:
                             AddressType = AddressFilterType.Subnet;
                             NetworkTrust = NetworkTrustType.Public;
                             break;
@@ -737,8 +741,8 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 
         private NameValidationError ValidateName()
         {
-            // A blank name gives Null, and a name taken by another rule gives DuplicateOrEmpty.
-            return string.IsNullOrWhiteSpace(Name) ? NameValidationError.Null : IsExistingRulesName(Name) ? NameValidationError.DuplicateOrEmpty : NameValidationError.None;
+            // A blank name gives Empty, and a name taken by another rule gives AlreadyExists.
+            return string.IsNullOrWhiteSpace(Name) ? NameValidationError.Empty : IsExistingRulesName(Name) ? NameValidationError.AlreadyExists : NameValidationError.None;
         }
 
         private bool IsExistingRulesName(string name)
@@ -757,7 +761,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
         /// </summary>
         private bool GetGroupStatus(IApplicationControlSession applicationControlSession, ulong applicationId)
         {
-            return applicationControlSession.TryGetApplication(applicationId, out Application application) == ResultCode.SS_S_OK && application.IsGroup;
+            return applicationControlSession.TryGetApplication(applicationId, out Application application) == ResultCode.S_OK && application.IsGroup;
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using NorveVia.Kis.UI.ApplicationControl.ViewModel;
 using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
 using NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall;
@@ -38,6 +39,18 @@ public static class ApplicationFirewallRuleTypeConverters
         Guard.Assert(icmpDisplayCodeResult, $"unexpected icmp code: {icmpCode}");
 
         return icmpDisplayCode;
+    }
+
+    /// <summary>
+    /// The reverse of ConvertIcmpCodeToDisplayCode: Code0, Code1 and Code2 give the codes 0, 1 and 2.
+    /// Any has no code and fails the guard.
+    /// </summary>
+    public static byte ToIcmpCode(this IcmpDisplayCode icmpDisplayCode)
+    {
+        var pair = IcmpCodeToDisplayCodeConverter.FirstOrDefault(p => p.Value == icmpDisplayCode);
+        Guard.Assert(pair.Value == icmpDisplayCode, $"unexpected icmp display code: {icmpDisplayCode}");
+
+        return pair.Key;
     }
 
     /// <summary>
