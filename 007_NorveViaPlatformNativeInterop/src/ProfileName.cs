@@ -187,5 +187,8 @@ public enum ProfileName
 	Prague_PROFILE_SCAN_MIDDLE,
 	Prague_PROFILE_SCAN_HEURISTIC,
 	Prague_PROFILE_WMD_EXAMINATION,
-	Prague_PROFILE_SELECTIVE_SCAN
+	Prague_PROFILE_SELECTIVE_SCAN,
+	// The application control settings open these two (the settings manager); the next free values.
+	LastSelected,
+	BestProtection
 }

@@ -292,6 +292,8 @@ namespace NorveVia.Platform.NativeInterop.Notifications
         eNotify_SystemAudit_LicenseFromInfrastructureIsNotActivated = 0x981,
         eNotify_SystemAudit_LicenseFromInfrastructureRevoked = 0x989,
         eNotify_SystemAudit_ReservedPortalLicenseActivated = 0x987,
-        eNotify_SystemAudit_ReservedPortalLicenseActivationError = 0x988
+        eNotify_SystemAudit_ReservedPortalLicenseActivationError = 0x988,
+        // Named by the notification settings (no native id is given here): the next free id.
+        LocalApplicationAdded = 0x98a
     }
 }

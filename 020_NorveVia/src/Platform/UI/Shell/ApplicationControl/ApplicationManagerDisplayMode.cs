@@ -6,6 +6,8 @@ namespace NorveVia.Platform.UI.Shell.ApplicationControl
     public enum ApplicationManagerDisplayMode
     {
         GroupByRestrictions,     // display mode for application control
-        GroupByLaunching
+        GroupByLaunching,
+        AllApplications,
+        Resources
     }
 }

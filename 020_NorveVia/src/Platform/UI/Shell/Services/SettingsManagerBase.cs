@@ -225,7 +225,7 @@ public abstract class SettingsManagerBase : IPlatformSettingsManager
 
     public PragueProfileSettings<OnDemandSettings> CustomAreaScanSettings =>
         Init(new PragueProfileSettings<OnDemandSettings>(SettingsKind.CustomAreaScanSettings, Statistics, _taskManager.Value, _productEvents.Value, _settingsSavedNotifier,
-            ProfileName.CustomScan));
+            ProfileName.CustomAreaScan));
 
     public PragueProfileSettings<OnDemandSettings> VulnerabilityScanSettings =>
         Init(new PragueProfileSettings<OnDemandSettings>(SettingsKind.VulnerabilityScanSettings, Statistics, _taskManager.Value, _productEvents.Value, _settingsSavedNotifier,

@@ -8,26 +8,28 @@ using NorveVia.UI.Platform.Services.Settings.CompatibilityLayer;
 
 namespace NorveVia.Platform.UI.Shell.Services.Settings
 {
+    using WebAvSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.WebAv.Settings;
+
     /// <summary>
     /// Web protection settings whose on/off switch is read and written through the supplied getter
     /// and setter delegates on the Settings struct.
     /// </summary>
-    public sealed class WebAntivirusCompatibilitySettings : EnablableCompatibilitySettings<Settings>
+    public sealed class WebAntivirusCompatibilitySettings : EnablableCompatibilitySettings<WebAvSettings>
     {
         public WebAntivirusCompatibilitySettings(SettingsKind settingsKind,
                                                  ISettingsManagerStatisticsService statistics,
                                                  ICompatibilityLayerSettingsManager compatibilityLayerSettingsManager,
                                                  CompatibleSettingsId settingsId,
-                                                 Func<Settings, bool> enabledPropertyGetter,
-                                                 Action<Settings, bool> enabledPropertySetter)
+                                                 Func<WebAvSettings, bool> enabledPropertyGetter,
+                                                 Action<WebAvSettings, bool> enabledPropertySetter)
                 : base(settingsKind, statistics, compatibilityLayerSettingsManager, settingsId, enabledPropertyGetter, enabledPropertySetter)
         {
         }
 
         public override void OnSaveSettingsCompleted(ISettingsContainer settingsContainer, SaveSettingsResult saveResult)
         {
-            // Only a FAILED result rolls back; any other result keeps the edited values.
-            if (saveResult == SaveSettingsResult.FAILED)
+            // Only an Error result rolls back; any other result keeps the edited values.
+            if (saveResult == SaveSettingsResult.Error)
             {
                 // Revert before the base call so the base handler sees the restored state, not the
                 // values that failed to save.

@@ -165,7 +165,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
             {
                 switch (change.Type)
                 {
-                    case Change.AddedBefore:
+                    case Change.Add:
                         {
                             var rule = change.Rule;
 
@@ -182,7 +182,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                             });
                         }
                         break;
-                    case Change.Deleted:
+                    case Change.Remove:
                         {
                             var ruleId = change.Rule.Id;
 
@@ -193,16 +193,16 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                             InUiAsync(() => Rules.RemoveAll(rule => rule.RuleId == ruleId));
                         }
                         break;
-                    case Change.Changed:
+                    case Change.State:
                         // A full rebuild clears the selection, because UpdateRules() passes null.
                         InUiAsync(UpdateRules);
                         break;
-                    case Change.Reload:
+                    case Change.Reset:
                         InUiAsync(UpdateRules);
                         // A reload covers everything, so the remaining changes in this batch are
                         // not processed.
                         return;
-                    case Change.Moved:
+                    case Change.Move:
                         // Indexes are taken now, not when the queued UI action runs.
                         var from = GetRuleListResourceIndex(change.Rule.Id);
                         var to = GetRuleListResourceIndex(change.MoveBefore);

@@ -10,6 +10,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Guards;
 using System;
+using PresetType = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.PresetType;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
 {
