@@ -18,7 +18,7 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
     /// <summary>
     /// Handler the scenario hands to the UI in the "hybrid activation agreement acceptance" state.
     /// </summary>
-    public interface IHybridActivationAgreementAcceptanceHandler : IHybridActivationHandler
+    public interface IHybridActivationAgreementAcceptanceHandler : IHybridActivationMigrationHandler
     {
         bool GetAgreementPath([MaybeNullWhen(false)] out string agreementPath);
 

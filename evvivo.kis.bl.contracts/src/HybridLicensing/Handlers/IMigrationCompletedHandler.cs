@@ -18,7 +18,7 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
     /// <summary>
     /// Handler the scenario hands to the UI in the "migration completed" state.
     /// </summary>
-    public interface IMigrationCompletedHandler : IHybridActivationHandler
+    public interface IMigrationCompletedHandler : IHybridActivationMigrationHandler
     {
         bool RemoveFakeUi();
 

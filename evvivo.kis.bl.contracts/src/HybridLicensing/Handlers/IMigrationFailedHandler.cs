@@ -18,7 +18,7 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
     /// <summary>
     /// Handler the scenario hands to the UI in the "migration failed" state.
     /// </summary>
-    public interface IMigrationFailedHandler : IHybridActivationHandler
+    public interface IMigrationFailedHandler : IHybridActivationMigrationHandler
     {
         int GetResult();
 

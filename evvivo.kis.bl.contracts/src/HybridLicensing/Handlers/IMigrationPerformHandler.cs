@@ -18,7 +18,7 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
     /// <summary>
     /// Handler the scenario hands to the UI in the "migration perform" state.
     /// </summary>
-    public interface IMigrationPerformHandler : IHybridActivationHandler
+    public interface IMigrationPerformHandler : IHybridActivationMigrationHandler
     {
         bool RestartProduct(int fakeUiPid);
     }

@@ -18,7 +18,7 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
     /// <summary>
     /// Handler the scenario hands to the UI in the "migration preparing" state.
     /// </summary>
-    public interface IMigrationPreparingHandler : IHybridActivationHandler
+    public interface IMigrationPreparingHandler : IHybridActivationMigrationHandler
     {
         bool SwitchToSilentMode();
     }

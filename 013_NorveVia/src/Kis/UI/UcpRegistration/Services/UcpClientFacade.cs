@@ -7,6 +7,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.Kis.UI.Ucp.Services;
+using Option = NorveVia.UI.Framework.Eka.Optional.Option;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services
 {
@@ -57,11 +58,11 @@ namespace NorveVia.Kis.UI.UcpRegistration.Services
 		/// </summary>
 		public bool IsCreateSessionDenied => ShouldAcceptAgreement && !_agreementsManager.IsAgreementAccepted(AgreementType.UcpGDPR);
 
-		public Option<string> TryGetLogin()
+		public NorveVia.UI.Framework.Eka.Optional.Option<string> TryGetLogin()
 		{
 			// A null, empty or whitespace-only id is treated as no login at all.
 			var ksid = _ucpEnvironment.DaldarioId;
-			return string.IsNullOrWhiteSpace(ksid) ? Option<string>.None : Option.Some(ksid);
+			return string.IsNullOrWhiteSpace(ksid) ? Option.None<string>() : Option.Some(ksid);
 		}
 
 		public UcpAuthFormType GetActivationBrinenoAuthFormType()

@@ -2,6 +2,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Guards;
+using Captcha = NorveVia.Platform.NativeInterop.Eka.Ucp.Captcha;
 
 namespace NorveVia.UI.Core.Shared.Ucp.Services.Callback
 {

@@ -39,6 +39,6 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreement
         /// <summary>
         ///     Тип соглашения
         /// </summary>
-        public override AgreementType AgreementType { get; } = AgreementType.GdprBrineno;
+        public override AgreementType AgreementType { get; } = AgreementType.Brineno;
     }
 }

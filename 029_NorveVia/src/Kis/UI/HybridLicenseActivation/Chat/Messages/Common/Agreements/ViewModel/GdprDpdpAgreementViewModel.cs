@@ -16,7 +16,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreement
         {
         }
 
-        public override AgreementType AgreementType => AgreementType.GdprDpdp;
+        public override AgreementType AgreementType => AgreementType.Dpdp;
 
         protected override void Accept()
         {

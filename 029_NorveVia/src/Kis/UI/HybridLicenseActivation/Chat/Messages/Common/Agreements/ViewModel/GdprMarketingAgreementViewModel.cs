@@ -24,6 +24,6 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreement
         /// <summary>
         /// Тип соглашения
         /// </summary>
-        public override AgreementType AgreementType { get; } = AgreementType.GdprMarketing;
+        public override AgreementType AgreementType { get; } = AgreementType.Marketing;
     }
 }
