@@ -58,6 +58,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
         {
             get { string result = m_holder.GetString(0, 32, 0); GC.KeepAlive(this); return result; }
         }
+
+        // The site key follows the 32-byte type string, as in CaptchaServiceWithSettings2.
+        public string HCaptchaSitekey
+        {
+            get { string result = m_holder.GetString(32, 32, 0); GC.KeepAlive(this); return result; }
+        }
     }
 
     /// <summary>

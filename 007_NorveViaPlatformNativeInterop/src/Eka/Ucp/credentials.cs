@@ -105,7 +105,7 @@ public class Credentials : global::NorveVia.Platform.NativeInterop.Details.EkaSt
 		get
 		{
 			// password is the second 32-byte slot, at offset 32.
-			var tmp = global::NorveVia.Platform.NativeInterop.Eka.Ucp.PInvoke.Helper.EnumHelper.GetWString( ( global::eka.types.StringValue* )( m_holder.GetValue() + 32 ) );
+			var tmp = global::NorveVia.Platform.NativeInterop.Eka.Ucp.PInvoke.Helper.EnumHelper.GetWString( ( global::eka.types.StringValue* )( (byte*)m_holder.GetValue() + 32 ) );
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;

@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics.CodeAnalysis;
 
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
