@@ -8,7 +8,7 @@ namespace NorveVia.Kart.UI.Ipm.Services;
 
 /// <summary>
 /// Handles no alias. Execution does nothing, validation is always false, and TryExecuteAlias always
-/// reports UnknownAlias.
+/// reports AliasNotSupported.
 /// </summary>
 public sealed class AliasExecuter : IAliasExecuter
 {
@@ -23,6 +23,6 @@ public sealed class AliasExecuter : IAliasExecuter
 
     public UrlNavigationResult TryExecuteAlias(string alias, string item, PurchaseScenario scenario, IDictionary<string, object>? parameters = null)
     {
-        return UrlNavigationResult.UnknownAlias;
+        return UrlNavigationResult.AliasNotSupported;
     }
 }

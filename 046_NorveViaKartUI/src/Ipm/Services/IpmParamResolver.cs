@@ -78,14 +78,14 @@ namespace NorveVia.Kart.UI.Ipm.Services
 
         private string ToUpdaterLevel(string level)
         {
-            // Undefined, Unknown and unparsable levels all give an empty string rather than a
+            // Unknown (the enum has no separate undefined value) and unparsable levels give an empty string rather than a
             // resource lookup.
-            return Enum.TryParse(level, out UpdaterLevel parsedLevel) && parsedLevel != UpdaterLevel.UpdaterLevelUndefined && parsedLevel != UpdaterLevel.UpdaterLevelUnknown ? ProvideStringValue("Common", $"UpdaterLevel{parsedLevel}Long") : string.Empty;
+            return Enum.TryParse(level, out UpdaterLevel parsedLevel) && parsedLevel != UpdaterLevel.Unknown ? ProvideStringValue("Common", $"UpdaterLevel{parsedLevel}Long") : string.Empty;
         }
 
         private string ToProtectionLevel(string level)
         {
-            return Enum.TryParse(level, out ProtectionLevel parsedLevel) && parsedLevel != ProtectionLevel.ProtectionLevelUndefined && parsedLevel != ProtectionLevel.ProtectionLevelUnknown ? ProvideStringValue("Common", $"ProtectionLevel{parsedLevel}Long") : string.Empty;
+            return Enum.TryParse(level, out ProtectionLevel parsedLevel) && parsedLevel != ProtectionLevel.Unknown ? ProvideStringValue("Common", $"ProtectionLevel{parsedLevel}Long") : string.Empty;
         }
 
         /// <summary>

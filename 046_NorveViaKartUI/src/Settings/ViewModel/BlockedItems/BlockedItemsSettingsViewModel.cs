@@ -11,6 +11,8 @@ public sealed class BlockedItemsSettingsViewModel : BaseViewModel
     public enum SelectedTab
     {
         BlockedApps,
-        BlockedMachines
+        BlockedMachines,
+        // The download-scan balloon asks for the quarantine (next value); the page has no such tab yet and leaves its selection as it is.
+        Quarantine
     }
 }

@@ -4,7 +4,7 @@ namespace NorveVia.Kart.UI.Settings.ViewModel.Notifications
 {
 	public static class NotificationsId
 	{
-		public static uint FileIsSafeNotificationId { get; } = GetNotificationId(NotificationSeverity.Informational, 3901u);
+		public static uint FileIsSafeNotificationId { get; } = GetNotificationId(NotificationSeverity.Info, 3901u);
 
 		/// <summary>
 		/// The severity goes into the upper 16 bits and eventId into the lower bits, e.g. severity

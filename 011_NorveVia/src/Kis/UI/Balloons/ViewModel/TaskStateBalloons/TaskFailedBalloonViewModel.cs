@@ -143,7 +143,7 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskStateBalloons
                 switch (TaskId)
                 {
                     case TaskId.WebAvTask:
-                        return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.WebAntivirus));
+                        return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.WebMonitoring));
                     case TaskId.BackupTask:
                         return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.Backup));
                     case TaskId.UpdateTask:
