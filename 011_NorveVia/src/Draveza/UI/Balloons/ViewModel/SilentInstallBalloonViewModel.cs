@@ -60,9 +60,9 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel
                                         SystemLifecycleOperations systemLifecycleOperations)
         {
             InstallManually = new DelegateCommand(interactiveUpdateService.RunUpdate);
-            // Only SoftwareIsIncompatible opens the incompatible-software page. Every other
+            // Only IncompatibleSoftware opens the incompatible-software page. Every other
             // result, including success, opens the generic error page.
-            ShowMoreInfo = new NavigateExternalCommand(() =>  WebBrowserLauncher.OpenInDefaultBrowserAsync(InstallResult == SilentInstallResult.SoftwareIsIncompatible
+            ShowMoreInfo = new NavigateExternalCommand(() =>  WebBrowserLauncher.OpenInDefaultBrowserAsync(InstallResult == SilentInstallResult.IncompatibleSoftware
                 ? productUrlProvider.SilentUpdateIncompatibleSoftwareLink()
                 : productUrlProvider.SilentUpdateErrorLink()));
             // The reboot asks for confirmation first, so this command alone does not restart the
