@@ -321,6 +321,7 @@ namespace NorveVia.UI.Platform.Services.Interactivity
         Folder = 1,
         File = 2,
         FileOrFolder = 3,
+        VolumeBootRecord = 4,
     }
     public enum FileSystemPathObjectType
     {
@@ -331,6 +332,10 @@ namespace NorveVia.UI.Platform.Services.Interactivity
         Libraries = 4,
         Network = 5,
         Masked = 6,
+        DeepFolder = 7,
+        Boot = 8,
+        RemovableMedia = 9,
+        OpticalMedia = 10,
     }
     public interface IPathBrowseDialogLauncher
     {

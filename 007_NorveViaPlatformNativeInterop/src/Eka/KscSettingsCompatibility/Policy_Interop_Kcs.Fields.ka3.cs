@@ -5,17 +5,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility
 {
     public partial class IpAddressWithMask
     {
-        public unsafe uint Mask
+        public unsafe byte Mask
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 20);
+                byte value = *(byte*)((byte*)GetNativeValue() + 20);
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 20) = value;
+                *(byte*)((byte*)GetNativeValue() + 20) = value;
                 global::System.GC.KeepAlive(this);
             }
         }

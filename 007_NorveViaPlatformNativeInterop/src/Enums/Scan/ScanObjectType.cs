@@ -45,4 +45,7 @@ public enum ScanObjectType : uint
     NonRemovableHardDrives,
     MemorySlow,
     DriveSlow,
+    All,
+    OpticalMedia,
+    Regex,
 }

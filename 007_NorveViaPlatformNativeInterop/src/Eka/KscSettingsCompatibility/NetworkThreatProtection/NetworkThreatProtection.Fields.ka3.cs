@@ -111,17 +111,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.NetworkTh
 {
     public partial class ExcludesWithPorts
     {
-        public unsafe uint IpProto
+        public unsafe byte IpProto
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 4);
+                byte value = *(byte*)((byte*)GetNativeValue() + 4);
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 4) = value;
+                *(byte*)((byte*)GetNativeValue() + 4) = value;
                 global::System.GC.KeepAlive(this);
             }
         }
@@ -132,6 +132,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.NetworkTh
                 var value = new global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.IpAddressWithMask(m_holder, (byte*)GetNativeValue() + 8);
                 global::System.GC.KeepAlive(this);
                 return value;
+            }
+            // Copies the contents of value into this record's remote address.
+            set
+            {
+                global::Module1.AssignPragueStruct(1143071574U, (byte*)GetNativeValue() + 8, value.NativeValue);
+                global::System.GC.KeepAlive(this);
+                global::System.GC.KeepAlive(value);
             }
         }
         public unsafe global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.NetworkThreatProtection.PortRange> LocalPorts

@@ -37,7 +37,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 			FileSystemPathObjectType pathObjectType;
 			switch (objectType)
 			{
-				case FileSystemObjectType.Unknown:
+				case FileSystemObjectType.Undefined:
 				{
 					// A path that exists as a file becomes File; anything else, including a path
 					// that does not exist, becomes a recursive folder.
@@ -52,7 +52,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 					break;
 				}
 				// A volume boot record is added as a recursive folder, not as Boot.
-				case FileSystemObjectType.Directory:
+				case FileSystemObjectType.Folder:
 				case FileSystemObjectType.VolumeBootRecord:
 				{
 					pathObjectType = FileSystemPathObjectType.DeepFolder;
@@ -70,11 +70,11 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 
 		private FileSystemObjectType GetFileSystemObjectType(string path, FileSystemObjectType objectType)
 		{
-			if (objectType == FileSystemObjectType.Unknown)
+			if (objectType == FileSystemObjectType.Undefined)
 			{
 				objectType = LongPathFile.Exists(path)
 					? FileSystemObjectType.File
-					: FileSystemObjectType.Directory;
+					: FileSystemObjectType.Folder;
 			}
 
 			return objectType;
@@ -149,15 +149,15 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 
 		private ScanObjectType ConvertToScanObjectType(FileSystemPathObjectType objectType)
 		{
-			// ShallowFolder maps to Folder and DeepFolder to All; Unknown and any other value
+			// Folder maps to Folder and DeepFolder to All; Unknown and any other value
 			// throw.
 			switch (objectType)
 			{
 			case FileSystemPathObjectType.File: return ScanObjectType.File;
-			case FileSystemPathObjectType.ShallowFolder: return ScanObjectType.Folder;
+			case FileSystemPathObjectType.Folder: return ScanObjectType.Folder;
 			case FileSystemPathObjectType.DeepFolder: return ScanObjectType.All;
-			case FileSystemPathObjectType.Boot: return ScanObjectType.BootRecord;
-			case FileSystemPathObjectType.RemovableMedia: return ScanObjectType.RemovableMedia;
+			case FileSystemPathObjectType.Boot: return ScanObjectType.BootSectors;
+			case FileSystemPathObjectType.RemovableMedia: return ScanObjectType.RemovableDrives;
 			case FileSystemPathObjectType.OpticalMedia: return ScanObjectType.OpticalMedia;
 			}
 
