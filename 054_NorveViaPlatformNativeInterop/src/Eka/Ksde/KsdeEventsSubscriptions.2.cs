@@ -72,3 +72,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         }
     }
 }
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
+{
+    // The feedback trigger event subscription that the interop's factory creates for id 3171175284 (Module1.6.cs)
+    // and 055's VpnFeedbackService takes from the container; a stand-in like the subscriptions above.
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3171175284u)]
+    public sealed partial class VpnFeedbackTriggerEventsSubscription : VpnFeedbackTriggerEvents
+    {
+        unsafe internal VpnFeedbackTriggerEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+}

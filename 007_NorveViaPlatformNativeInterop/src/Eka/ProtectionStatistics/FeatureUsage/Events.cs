@@ -128,6 +128,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Close,
         SpecifyEventAction,
         UserClicked,
+        // A dialog's yes button (the statistics' enum and protocol setting events, the VPN statement's accept).
+        Click_Yes,
     }
 
     public enum EventGroup : uint
@@ -190,7 +192,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         MediaDevice,
         // The reserved (portal) licence notifications' groups: the next free values.
         GroupSubscrPortal,
-        ReservedLicense
+        ReservedLicense,
+        // The Ksde statistics' favourite-location revert and window-shown events' groups: the next free values.
+        Revert,
+        Window
     }
 
     public enum HdpStatusOfDetectedRouter : uint

@@ -88,7 +88,7 @@ namespace NorveVia.Ksde.UI.Services
                 Tracer.TraceInformation($"Add location={region} to favorites");
                 settings.FavoriteLocations.Add(region.Settings);
                 _favoriteLocations[settingsLocation] = region;
-                _feedbackService.IncrementTrigger(VpnFeedbackTrigger.AddToFavorites);
+                _feedbackService.IncrementTrigger(VpnFeedbackTrigger.LocationAddedToFavorites);
             }
             else
             {
@@ -100,7 +100,7 @@ namespace NorveVia.Ksde.UI.Services
                 _favoriteLocations.Remove(settingsLocation);
                 // The feedback trigger goes down on removal, so it tracks the net number of
                 // favourites added rather than the total number of additions.
-                _feedbackService.DecrementTrigger(VpnFeedbackTrigger.AddToFavorites);
+                _feedbackService.DecrementTrigger(VpnFeedbackTrigger.LocationAddedToFavorites);
             }
 
             // Apply raises Changed, which rebuilds the cache from the saved settings. The direct

@@ -12,7 +12,7 @@ namespace NorveVia.Ksde.UI.Ucp.Enum
         /// Disconnected still counts as registered: the account link exists while the connection is
         /// down.
         /// </summary>
-        public static bool IsRegistered(ConnectionStatus connectionStatus)
+        public static bool IsRegistered(this ConnectionStatus connectionStatus)
         {
             return connectionStatus switch
             {
@@ -47,7 +47,7 @@ namespace NorveVia.Ksde.UI.Ucp.Enum
             return IsConnected(connectionStatus) && !IsConnected(prevConnectionStatus);
         }
 
-        public static bool IsUnregistered(ConnectionStatus connectionStatus)
+        public static bool IsUnregistered(this ConnectionStatus connectionStatus)
         {
             return connectionStatus switch
             {

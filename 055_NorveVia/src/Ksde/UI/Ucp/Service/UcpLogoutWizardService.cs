@@ -96,7 +96,8 @@ public sealed class UcpLogoutWizardService
     /// </summary>
     private void InitializeUcpLogoutState()
     {
-        _ucpClient.GetConnectionStatus(out var status);
+        var status = default(ConnectionStatus);
+        _ucpClient.GetConnectionStatus(ref status);
         _ucpLogoutWizardState = ToUcpLogoutWizardState(status);
         Trace.TraceInformation($"UcpLogoutState {_ucpLogoutWizardState}");
     }

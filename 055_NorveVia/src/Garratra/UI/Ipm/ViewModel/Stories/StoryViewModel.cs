@@ -205,11 +205,11 @@ namespace NorveVia.Ksde.UI.Ipm.ViewModel.Stories
   /// </summary>
   private Enum CalculateStoryStageFromPageIndex(int pageIndex) => _storyType switch
     {
-      StoryType.SecureAccess => ConvertToStoryStage(nameof(StoryStage.SecureAccessStorySlide), pageIndex + 1),
-      StoryType.WebProtection => ConvertToStoryStage(nameof(StoryStage.WebProtectionStorySlide), pageIndex + 1),
-      StoryType.Gaming => ConvertToStoryStage(nameof(StoryStage.GamingStorySlide), pageIndex + 1),
-      StoryType.Journey => ConvertToStoryStage(nameof(StoryStage.JourneyStorySlide), pageIndex + 1),
-      StoryType.Cinema => ConvertToStoryStage(nameof(StoryStage.CinemaStorySlide), pageIndex + 1),
+      StoryType.SecureAccess => ConvertToStoryStage("SecureAccessStorySlide", pageIndex + 1),
+      StoryType.WebProtection => ConvertToStoryStage("WebProtectionStorySlide", pageIndex + 1),
+      StoryType.Gaming => ConvertToStoryStage("GamingStorySlide", pageIndex + 1),
+      StoryType.Journey => ConvertToStoryStage("JourneyStorySlide", pageIndex + 1),
+      StoryType.Cinema => ConvertToStoryStage("CinemaStorySlide", pageIndex + 1),
       _ => StoryStage.Unknown
     };
 

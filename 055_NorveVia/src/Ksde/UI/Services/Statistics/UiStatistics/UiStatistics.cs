@@ -92,7 +92,7 @@ namespace NorveVia.Ksde.UI.Services.Statistics.UiStatistics
         /// </summary>
         public UiEvent CreatePropertySwitchedEvent( string propertyName, bool isSwitchedOn, object viewModel )
         {
-            return CreateUiEventBuilder( EventGroup.Click, isSwitchedOn ? EventAction.Switch_On : EventAction.Switch_Off, new UiStatisticsDataWithId( ) )
+            return CreateUiEventBuilder( EventGroup.Click, isSwitchedOn ? EventAction.SwitchedOn : EventAction.SwitchedOff, new UiStatisticsDataWithId( ) )
                    .ConfigureTechIdBuilder( builder =>
                                             {
                                                 builder.AppendViewModel( viewModel );
@@ -113,7 +113,7 @@ namespace NorveVia.Ksde.UI.Services.Statistics.UiStatistics
         /// </summary>
         public UiEvent CreateTickSwitchedEvent( EventGroup group, string propertyName, bool value, object viewModel )
         {
-            return CreateUiEventBuilder( group, value ? EventAction.Tick_set : EventAction.Tick_unset, new UiStatisticsDataWithId( ) )
+            return CreateUiEventBuilder( group, value ? EventAction.Tick : EventAction.UnTick, new UiStatisticsDataWithId( ) )
                    .ConfigureTechIdBuilder(
                        builder =>
                        {
@@ -128,7 +128,7 @@ namespace NorveVia.Ksde.UI.Services.Statistics.UiStatistics
         /// </summary>
         public UiEvent CreateMainWindowShownInStateEvent( object viewModel, DashboardState enumValue )
         {
-            return CreateUiEventBuilder( EventGroup.Window, EventAction.Window_Shown, new UiStatisticsDataWithId( ) )
+            return CreateUiEventBuilder( EventGroup.Window, EventAction.Shown, new UiStatisticsDataWithId( ) )
                    .ConfigureTechIdBuilder(
                        builder =>
                        {
@@ -183,7 +183,7 @@ namespace NorveVia.Ksde.UI.Services.Statistics.UiStatistics
         public UiEvent CreateWizardPageChangedEvent( object viewModel, Enum previousPageEnumDescriptor, Enum currentPageEnumValueDescriptor,
                                                      UiStatisticsData customData = null )
         {
-            return CreateUiEventBuilder( EventGroup.Window, EventAction.Window_Shown, customData ?? new UiStatisticsDataWithId( ) )
+            return CreateUiEventBuilder( EventGroup.Window, EventAction.Shown, customData ?? new UiStatisticsDataWithId( ) )
                    .ConfigureTechIdBuilder(
                        builder =>
                        {
@@ -209,7 +209,7 @@ namespace NorveVia.Ksde.UI.Services.Statistics.UiStatistics
         }
 
         public UiEvent CreateVpnStatementShownEvent( VpnProvider oldVpnProvider, VpnProvider newVpnProvider, object viewModel )
-            => CreateVpnStatementEvent( oldVpnProvider, newVpnProvider, EventGroup.Window, EventAction.Window_Shown, viewModel );
+            => CreateVpnStatementEvent( oldVpnProvider, newVpnProvider, EventGroup.Window, EventAction.Shown, viewModel );
 
         /// <summary>
         /// Accepting the statement is sent as Click_Yes and uses the click's view model together
