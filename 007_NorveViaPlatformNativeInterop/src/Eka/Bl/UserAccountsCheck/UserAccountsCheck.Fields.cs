@@ -50,7 +50,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck
 
     public partial class DetectedCompromisedAccountData
     {
-        public DateTime ModifiedTime => F.Time(this, 8);
+        public unsafe DateTime ModifiedTime
+        {
+            get => F.Time(this, 8);
+            set
+            {
+                *(ulong*)F.At(this, 8) = Module1.ToUnixSeconds(value);
+                GC.KeepAlive(this);
+            }
+        }
 
         public unsafe UserAccountCheckGroup CheckGroup
         {

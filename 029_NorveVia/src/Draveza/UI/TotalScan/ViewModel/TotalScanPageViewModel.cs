@@ -41,7 +41,7 @@ namespace NorveVia.Kis.UI.TotalScan.ViewModel
             { TotalScanTaskType.BigFilesScanning, typeof(BigFilesScanTileViewModel) },
             { TotalScanTaskType.WebCamProtection, typeof(ScanHomeNetworkTileViewModel) },
             { TotalScanTaskType.CompromisedAccounts, typeof(CompromisedAccountsTileViewModel) },
-            { TotalScanTaskType.CompromisedPhoneNumbers, typeof(CompromisedPhoneNumbersTileViewModel) },
+            { TotalScanTaskType.CompromisedPhoneNumber, typeof(CompromisedPhoneNumbersTileViewModel) },
         };
 
         private readonly ITotalScanService _totalScanService;

@@ -5,8 +5,7 @@ using NorveVia.UI.Platform.Services.Statistics.FeatureUsageStatistics;
 namespace NorveVia.Kis.UI.Services.FeatureUsageStatistics.CompromisedAccounts
 {
 	/// <summary>
-	/// The base is constructed with StatisticProneFeature.BrowserPlugins, not CompromisedAccounts,
-	/// so these events are reported under that feature.
+	/// These events are reported under StatisticProneFeature.CompromisedAccounts.
 	/// </summary>
 	public sealed class CompromisedAccountsStatisticsSink: StatisticsSinkBase
 	{
@@ -14,7 +13,7 @@ namespace NorveVia.Kis.UI.Services.FeatureUsageStatistics.CompromisedAccounts
 		public const string CompromisedAccounts_SetRegularCheckClick_ListItem = nameof(CompromisedAccounts_SetRegularCheckClick_ListItem);
 		public const string CompromisedAccounts_SetRegularCheckClick_ResultView = nameof(CompromisedAccounts_SetRegularCheckClick_ResultView);
 
-		public CompromisedAccountsStatisticsSink(FeatureUsageStatisticsController statisticsController): base(StatisticProneFeature.BrowserPlugins, statisticsController)
+		public CompromisedAccountsStatisticsSink(FeatureUsageStatisticsController statisticsController): base(StatisticProneFeature.CompromisedAccounts, statisticsController)
 		{}
 
 		/// <summary>

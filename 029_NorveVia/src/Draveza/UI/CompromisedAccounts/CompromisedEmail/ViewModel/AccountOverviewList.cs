@@ -15,7 +15,6 @@ using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
-using NorveVia.UI.Framework.Misc.Relation;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
@@ -233,9 +232,9 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
                 cts.SetResult();
                 _checkTaskCompletionSource = null;
 
-                // Any unread breach gives Leaks. For example, 0 unread gives Clean and 3 unread
-                // gives Leaks.
-                var status = (LeaksCount > 0) ? LeaksStatus.Leaks : LeaksStatus.Clean;
+                // Any unread breach gives WithLeaks. For example, 0 unread gives NoLeaks and 3 unread
+                // gives WithLeaks.
+                var status = (LeaksCount > 0) ? LeaksStatus.WithLeaks : LeaksStatus.NoLeaks;
                 UiEvent evt = _uiEventFactory.CreateCompomisedFeatureClickEvent(this, status);
                 _uiEventSender.Send(evt);
             }

@@ -43,8 +43,8 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free
             // once and later changes are never seen.
             promotableTierProvider.ArgumentIsNotNull(null, nameof(promotableTierProvider));
 
-            // Only the Hideme product type counts as the free tier.
-            _isFreeTier = productType == ProductType.Hideme;
+            // Only the Free product type counts as the free tier.
+            _isFreeTier = productType == ProductType.Free;
             _promotableTier = promotableTierProvider.GetPromotableTier();
 
             // The lambdas pick the scenario type when the command runs, so they see the scenario

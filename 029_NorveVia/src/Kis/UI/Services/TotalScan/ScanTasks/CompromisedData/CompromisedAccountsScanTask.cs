@@ -21,7 +21,7 @@ public sealed class CompromisedAccountsScanTask : CompromisedDataScanTaskBase
     public CompromisedAccountsScanTask(TaskStateFactory taskStateFactory,
         IProductFeaturesProvider productFeaturesProvider,
         ITileVisibilityProviderFactory tileVisibilityProviderFactory)
-        : base(TotalScanTaskType.DataLeaks,
+        : base(TotalScanTaskType.CompromisedAccounts,
             FeatureId.CompromisedAccounts,
             FeatureCardTileType.TotalScanDataLeaks,
             productFeaturesProvider,

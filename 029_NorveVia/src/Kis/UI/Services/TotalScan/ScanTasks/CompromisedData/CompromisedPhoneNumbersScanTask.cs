@@ -22,7 +22,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData
             IProductFeaturesProvider productFeaturesProvider,
             ITileVisibilityProviderFactory tileVisibilityProviderFactory)
             : base(
-                TotalScanTaskType.CompromisedPhoneNumbersScanTask,
+                TotalScanTaskType.CompromisedPhoneNumber,
                 FeatureId.CompromisedPhoneNumber,
                 FeatureCardTileType.PhoneNumbers,
                 productFeaturesProvider,
