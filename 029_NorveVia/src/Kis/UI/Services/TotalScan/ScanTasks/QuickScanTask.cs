@@ -44,9 +44,9 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 			IProductFeaturesProvider productFeaturesProvider,
 			ITileVisibilityProviderFactory tileVisibilityProviderFactory)
 			: base(
-				  ScanTaskType.QuickScan,
-				  ProfileName.PROFILE_NAME_QUICK_SCAN,
-				  ProfileNameConverter.NativeNameToString(ProfileName.PROFILE_NAME_QUICK_SCAN),
+				  ScanTaskType.QScan,
+				  ProfileName.QScan,
+				  ProfileNameConverter.NativeNameToString(ProfileName.QScan),
 				  taskManager,
 				  queuedOdsTaskChecker,
 				  threatsInfoProvider,
