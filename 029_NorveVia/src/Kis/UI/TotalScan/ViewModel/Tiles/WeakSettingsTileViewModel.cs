@@ -65,6 +65,7 @@ namespace NorveVia.Kis.UI.TotalScan.ViewModel.Tiles
             });
         }
 
+        public override ICommand MainCommand { get; }
         public override bool IsMainCommandVisible => _weakSettingsTask.State == ScanTaskState.Succeeded;
         public override ICommand AdditionalCommand => null;
         public override bool IsAdditionalCommandVisible => false;
