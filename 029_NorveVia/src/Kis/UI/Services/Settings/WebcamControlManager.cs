@@ -29,6 +29,8 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Services.ApplicationControl;
 using System.Collections.Immutable;
 using NorveVia.Kis.UI.Services;
+using Application = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Application;
+using Resource = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Resource;
 
 namespace NorveVia.Kis.UI.Services.Settings
 {
@@ -293,6 +295,8 @@ namespace NorveVia.Kis.UI.Services.Settings
         }
 
         public bool OnFirewallRulesChanged(IList<FirewallRuleChange> changes) { return true; }
+
+        public bool OnPacketRulesChanged(IList<FirewallPacketRuleChange> changes) { return true; }
 
         #endregion
 

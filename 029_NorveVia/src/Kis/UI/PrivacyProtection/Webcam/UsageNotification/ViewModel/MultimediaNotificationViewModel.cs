@@ -12,9 +12,7 @@ using NorveVia.Platform.NativeInterop.Eka.AppCtrl.AvstreamMonitor;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.Platform.UI.Shell.Services;
-using NorveVia.Platform.UI.Shell.Services.Settings.FeatureData;
 using NorveVia.Platform.UI.Shell.Services.Settings.Settings;
-using NorveVia.UI.Core.Shared.Localization;
 using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Threading;
@@ -25,14 +23,13 @@ using NorveVia.UI.Framework.Log.NoLoggers;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.Threading.Timers;
-using NorveVia.UI.Manager.Services.Settings;
-using NorveVia.UI.Manager.Services.Statistics.Feature;
 using System.Windows.Input;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Common.Statistic.UiEventStatistics.EventModifier;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using NorveVia.UI.Framework.Exceptions;
 using System.Threading;
+using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
 
 namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.ViewModel
 {
