@@ -100,8 +100,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
             get
             {
                 // A live list view at offset 144 that shares the holder's lifetime.
-                void* field = (void*) ((IntPtr) this.m_holder.GetValue() + 144);
-                sx list = new sx(new StructHolderFieldReference(this.m_holder, field));
+                void* @field = (void*) ((IntPtr) this.m_holder.GetValue() + 144);
+                sx list = new sx(new StructHolderFieldReference(this.m_holder, @field));
                 GC.KeepAlive((object) this);
                 GC.KeepAlive((object) this);
                 return list;

@@ -91,4 +91,30 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
             InsertImpl(index, item);
         }
     }
+
+    /// <summary>
+    /// The native vector of captcha services that StartSessionResponse.AvailableCaptchaServices
+    /// views, under the name that property gives it (as lb).
+    /// </summary>
+    internal class CaptchaServiceWithSettings2Array : VectorWrapperReferenceBase<CaptchaServiceWithSettings2>
+    {
+        public CaptchaServiceWithSettings2Array(IStructHolder holder)
+            : base(holder)
+        {
+        }
+
+        public override void Add(CaptchaServiceWithSettings2 item)
+        {
+            InsertImpl(Count, item);
+        }
+
+        public override void Insert(int index, CaptchaServiceWithSettings2 item)
+        {
+            if (index < 0 || index > Count)
+            {
+                throw new ArgumentOutOfRangeException();
+            }
+            InsertImpl(index, item);
+        }
+    }
 }

@@ -40,8 +40,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
             {
                 // The list is a live view over the native field and is not copied. Later native
                 // changes show through it.
-                void* field = (void*) this.m_holder.GetValue();
-                sx list = new sx(new StructHolderFieldReference(this.m_holder, field));
+                void* @field = (void*) this.m_holder.GetValue();
+                sx list = new sx(new StructHolderFieldReference(this.m_holder, @field));
                 GC.KeepAlive((object) this);
                 GC.KeepAlive((object) this);
                 return list;

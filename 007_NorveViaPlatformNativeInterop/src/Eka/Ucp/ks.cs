@@ -12,4 +12,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
         {
         }
     }
+
+    /// <summary>
+    /// The native string vector that AuthorizationSessionState.AvailableAuthFactors and
+    /// RegistrationPreAuthMode view, under the name those properties give it.
+    /// </summary>
+    internal class sx : StringVectorWrapper
+    {
+        public sx(IStructHolder holder) : base(holder)
+        {
+        }
+    }
 }
