@@ -23,4 +23,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
         {
         }
     }
+
+    /// <summary>
+    /// The native string vectors that AuthFactorsSettings views, under the name it gives them.
+    /// </summary>
+    internal class StringArray : StringVectorWrapper
+    {
+        public StringArray(IStructHolder holder) : base(holder)
+        {
+        }
+    }
 }

@@ -51,4 +51,20 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.ucp
     public unsafe partial struct CaptchaServiceWithSettings2
     {
     }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AccountStateResponse
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct SecretCodeNotSentResponse
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AuthenticationToken
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AuthFactorsSettings
+    {
+    }
 }
