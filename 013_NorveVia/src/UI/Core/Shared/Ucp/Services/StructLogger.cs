@@ -6,6 +6,8 @@ using NorveVia.UI.Framework.Extensions.Enums;
 
 namespace NorveVia.UI.Core.Shared.Ucp.Services
 {
+    using SecretCodeParams = NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams;
+
     /// <summary>
     /// Do not use it in constructor in structures, because not all fields can be parsed in constructors.
     /// Use ToString where you need this method.
@@ -100,7 +102,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
                 : $"NULL {nameof(GenericErrorParams)}";
         }
 
-        public static string ToString(Platform.NativeInterop.Details.EkaStruct error)
+        public static string ToString(NorveVia.Platform.NativeInterop.Details.EkaStruct error)
         {
             return error?.ToString() ?? "null";
         }
