@@ -56,7 +56,7 @@ namespace NorveVia.Kis.UI.Services.FeatureUsageStatistics.Ucp
         private static readonly ComponentTracer Trace = ComponentTracer.Get("BrinenoPortal");
         private readonly MigrateToKscStatisticsSink _migrationToKscFreeStat;
 
-        public UcpStatisticsSink(FeatureUsageStatisticsController statisticsController, MigrateToKscStatisticsSink migrationToKscFreeStat) : base(StatisticProneFeature.Ucp, statisticsController)
+        public UcpStatisticsSink(FeatureUsageStatisticsController statisticsController, MigrateToKscStatisticsSink migrationToKscFreeStat) : base(StatisticProneFeature.UcpRegistration, statisticsController)
         {
             Guard.ArgumentIsNotNull(migrationToKscFreeStat);
             _migrationToKscFreeStat = migrationToKscFreeStat;

@@ -88,11 +88,11 @@ public abstract class CaptchaChallengeMessageItem : UcpBaseMessageItem, IViewMod
             // attached.
             if (Subscribe(_captchaChallenge))
             {
-                if (_captchaChallenge.Type == CaptchaType.Text)
+                if (_captchaChallenge.Type == CaptchaType.textImage)
                 {
                     _statisticsSink.ShowTextImageCaptcha();
                 }
-                else if (_captchaChallenge.Type == CaptchaType.HCaptacha)
+                else if (_captchaChallenge.Type == CaptchaType.hCaptcha)
                 {
                     _statisticsSink.ShowHCaptcha();
                 }
@@ -169,10 +169,10 @@ public abstract class CaptchaChallengeMessageItem : UcpBaseMessageItem, IViewMod
         {
             switch (challenge.Type)
             {
-                case CaptchaType.HCaptacha when !string.IsNullOrEmpty(error.Description):
+                case CaptchaType.hCaptcha when !string.IsNullOrEmpty(error.Description):
                     _statisticsSink.HCaptchaError(error.Description);
                     break;
-                case CaptchaType.Text:
+                case CaptchaType.textImage:
                     _statisticsSink.CaptchaRenewalError(error.ErrorCode);
                     break;
             }
@@ -210,10 +210,10 @@ public abstract class CaptchaChallengeMessageItem : UcpBaseMessageItem, IViewMod
         {
             switch (challenge.Type)
             {
-                case CaptchaType.HCaptacha:
+                case CaptchaType.hCaptcha:
                     _statisticsSink.HCaptchaRequestRenew();
                     break;
-                case CaptchaType.Text:
+                case CaptchaType.textImage:
                     _statisticsSink.CaptchaRequestRenew();
                     break;
             }
