@@ -41,7 +41,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Migration
             Tracer.TraceInformation($"Can reject: {CanRejectMigration}");
 
             // Only TrialToFree gets the plain EULA. Every other scenario gets the GDPR variant.
-            EulaAgreement = ActivationScenario == ActivationScenarioType.TrialToFree
+            EulaAgreement = ActivationScenario == ActivationScenarioType.DowngradeTrialToFree
                 ? agreementFactory.CreateEula(this, TargetProductName)
                 : agreementFactory.CreateGdprEula(this, TargetProductName);
         }
@@ -93,7 +93,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Migration
         public override ChatConfirmationObject GetConfirmationObject()
         {
             return CanRejectMigration 
-                ? ActivationScenario == ActivationScenarioType.TrialToFree
+                ? ActivationScenario == ActivationScenarioType.DowngradeTrialToFree
                     ? new ChatConfirmationObject(ConfirmationType.CancelDowngradeTrialToFree)
                     : new ChatConfirmationObject(ConfirmationType.CancelMigration) 
                 : base.GetConfirmationObject();
