@@ -1158,5 +1158,7 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
 
         public void ShowRaVpnSettings() => 
             _navigationInMainWindow.Value.ShowInMainWindow<RaVpnTaskSettingsPage>();
+
+        public void ShowTrialOrFreeSaasActivationWizard() => ThrowNotSupportedIfShowAllowed();
     }
 }

@@ -334,5 +334,7 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
 
         public Task ShowScenarioWizardForDisconnectUcp(Action onUnregister) => throw new NotSupportedException();
 
+        public void ShowTrialOrFreeSaasActivationWizard() => throw new NotSupportedException();
+
     }
 }

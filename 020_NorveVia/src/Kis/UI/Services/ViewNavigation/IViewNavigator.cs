@@ -254,5 +254,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         void ShowExtendProtectionPromo(PurchaseScenario scenario, NorveVia.Platform.UI.Shell.Services.FeatureId? feature = null);
 
         Task ShowScenarioWizardForDisconnectUcp(Action onUnregister);
+
+        void ShowTrialOrFreeSaasActivationWizard();
     }
 }

@@ -252,5 +252,6 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowMidTermUpgradeNotification(MidTermUpgrade notification, IContent contentHolder) =>
             _ipmViewLauncher.Value.ShowMidTermUpgradeNotification(notification, contentHolder);
 
+        public void ShowTrialOrFreeSaasActivationWizard() => _licensingViewLauncher.Value.ShowTrialOrFreeSaasActivationWizard();
     }
 }
