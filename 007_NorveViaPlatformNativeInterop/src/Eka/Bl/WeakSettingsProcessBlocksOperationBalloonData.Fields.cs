@@ -6,20 +6,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
     public partial class WeakSettingsProcessBlocksOperationBalloonData
     {
-        public unsafe bool BlockedOperation
+        public unsafe WeakSettingsBlockedOperation BlockedOperation
         {
-            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-            get { var value = *((byte*)((byte*)GetNativeValue() + 0)) != 0; global::System.GC.KeepAlive(this); return value; }
-            [param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-            set { *((byte*)((byte*)GetNativeValue() + 0)) = value ? (byte)1 : (byte)0; global::System.GC.KeepAlive(this); }
+            get { var value = *((uint*)((byte*)GetNativeValue() + 0)); global::System.GC.KeepAlive(this); return (WeakSettingsBlockedOperation)value; }
+            set { *((uint*)((byte*)GetNativeValue() + 0)) = (uint)value; global::System.GC.KeepAlive(this); }
         }
 
-        public unsafe bool ProcessDescription
+        public unsafe string ProcessDescription
         {
-            [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-            get { var value = *((byte*)((byte*)GetNativeValue() + 1)) != 0; global::System.GC.KeepAlive(this); return value; }
-            [param: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
-            set { *((byte*)((byte*)GetNativeValue() + 1)) = value ? (byte)1 : (byte)0; global::System.GC.KeepAlive(this); }
+            get { var value = new string(global::Module1.ReadNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 8))); global::System.GC.KeepAlive(this); return value; }
+            set { global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 8), value); global::System.GC.KeepAlive(this); }
         }
     }
 }
