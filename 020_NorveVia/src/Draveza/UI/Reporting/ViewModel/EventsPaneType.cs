@@ -90,6 +90,10 @@ namespace NorveVia.Kis.UI.Reporting.ViewModel
         // The Kart pane of all blocked objects, whose clearing empties every Kart detect table (next value; no file gives one).
         Blocked,
         // The reports' overview pane, opened when no pane or an unknown pane is asked for (next value; no file gives one).
-        Dashboard
+        Dashboard,
+        // The panes the failed-task balloon opens for the anti-spam, anti-phishing and system tasks (next values; no file gives one).
+        AntiSpam,
+        PhishingAntivirus,
+        System
     }
 }

@@ -25,7 +25,7 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskBalloons
             Result = Data.Result;
 
             NavigateToMailAvReports = new DelegateCommand(
-                () => viewNavigator.ShowDetailedReports(EventsPaneType.MailAv));
+                () => viewNavigator.ShowDetailedReports(EventsPaneType.MailMonitoring));
         }
 
         public Result Result { get; private set; }

@@ -147,11 +147,11 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskStateBalloons
                     case TaskId.BackupTask:
                         return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.Backup));
                     case TaskId.UpdateTask:
-                        return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.Updater));
+                        return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.Update));
                     case TaskId.BackupAutoRestoreTask:
                         return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.Backup));
                     case TaskId.SbrTask:
-                        return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.ScanTasks));
+                        return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.Scan));
                     case TaskId.Mail30X:
                         return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.AntiSpam));
                     case TaskId.IdsTask:
@@ -159,9 +159,9 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskStateBalloons
                     case TaskId.PcaTask:
                         return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.PhishingAntivirus));
                     case TaskId.MailAvTask:
-                        return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.MailAv));
+                        return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.MailMonitoring));
                     case TaskId.HipsTask:
-                        return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.ApplicationControl));
+                        return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.AppControl));
                     case TaskId.Application:
                         return new DelegateCommand(() => _viewNavigator.ShowDetailedReports(EventsPaneType.System));
                     default:
@@ -178,7 +178,7 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskStateBalloons
                 ? new DelegateCommand(
                     () => _updaterTask.Start(RequestInitiatorType.User), () => _updaterTask.IsUpdateAllowed)
                 : new DelegateCommand(
-                    () => _viewNavigator.ShowDetailedReports(EventsPaneType.Updater));
+                    () => _viewNavigator.ShowDetailedReports(EventsPaneType.Update));
         }
 
         private TaskFailedErrorType GetErrorType<T>(uint errorCode, TaskFailedErrorType t) where T : struct, Enum

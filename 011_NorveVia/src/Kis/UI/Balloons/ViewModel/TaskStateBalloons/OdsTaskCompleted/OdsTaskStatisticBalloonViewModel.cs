@@ -27,7 +27,7 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskStateBalloons.OdsTaskCompleted
         {
             Guard.ArgumentIsNotNull(viewNavigator, nameof(viewNavigator));
 
-            NavigateToScanReports = new DelegateCommand(() => viewNavigator.ShowDetailedReports(EventsPaneType.ScanTasks));
+            NavigateToScanReports = new DelegateCommand(() => viewNavigator.ShowDetailedReports(EventsPaneType.Scan));
             NavigateToQuarantine = new DelegateCommand(() => viewNavigator.ShowQuarantinePanel(EmptyPurchaseScenario.Instance));
             NavigateToProblemList = new DelegateCommand(() => viewNavigator.ShowProblemList());
 
