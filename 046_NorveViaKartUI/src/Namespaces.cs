@@ -19,3 +19,4 @@ namespace NorveVia.Kis.UI.Controls { }
 namespace NorveVia.Kart.UI.ProductSettings.Service { }
 namespace NorveVia.Kis.UI.Common.ComponentsConnector { }
 namespace NorveVia.UI.Platform.Services.Eka { }
+namespace NorveVia.Platform.UI.Shell.NavigationManager.Strategies { }

@@ -20,6 +20,7 @@ namespace NorveVia.Kart.UI.Protection.ViewModel
   public sealed partial class GetPremiumGroupViewModel : BaseViewModel, IActivationAware
   {
     private readonly IShellMainWindowNavigationController _mainWindowNavigator;
+    private readonly IViewNavigator _viewNavigator;
     private readonly ITrialService _trialService;
     /// <summary>
     /// The collector is created only when the trial branch of the command first runs.

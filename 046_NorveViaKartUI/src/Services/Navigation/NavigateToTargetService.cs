@@ -13,6 +13,7 @@ namespace NorveVia.Kart.UI.Services.Navigation
 {
     public sealed partial class NavigateToTargetService : INavigateToTargetService
     {
+        private readonly IViewNavigator _viewNavigator;
         private readonly Lazy<ToastActions> _toastActions;
 
         public NavigateToTargetService(IViewNavigator viewNavigator, Lazy<ToastActions> toastActions)
@@ -32,24 +33,24 @@ namespace NorveVia.Kart.UI.Services.Navigation
         {
             switch (navigationTarget)
             {
-                case NavigationTarget.HOME_TAB:
+                case NavigationTarget.MainWindow:
                     _viewNavigator.ShowMainWindow();
                     break;
-                case NavigationTarget.PAUSE_PROTECTION:
+                case NavigationTarget.DisableProtection:
                     _viewNavigator.ShowPauseProtectionWindow();
                     break;
-                case NavigationTarget.SUPPORT_TAB:
+                case NavigationTarget.Support:
                     _viewNavigator.ShowSupport();
                     break;
-                case NavigationTarget.SETTINGS_TAB:
+                case NavigationTarget.Settings:
                     // Settings always open on the general tab; the parameter is not used here.
-                    _viewNavigator.ShowSettings(SettingsTabId.GeneralSettingsTab);
+                    _viewNavigator.ShowSettings(SettingsTabId.General);
                     break;
-                case NavigationTarget.ABOUT_TAB:
+                case NavigationTarget.About:
                     _viewNavigator.ShowAbout();
                     break;
                 // Only toast actions read navigationParameter, which may be null.
-                case NavigationTarget.TOAST_ACTION:
+                case NavigationTarget.ToastAction:
                     ProcessToastAction(navigationParameter);
                     break;
                 default:

@@ -16,6 +16,8 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         Reports,
         SelfDefence,
         // The settings catalog, which opens when no tab is named (no value given: the next one).
-        Catalog
+        Catalog,
+        // The general settings tab that Kis's, Kes's and Kart's toast/target handlers open (next value; no file gives one).
+        General
     }
 }

@@ -320,9 +320,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public static EventsPaneType ParseReportEventsPane(IDictionary<string, string> parsedNavigationParameters)
         {
             Guard.ArgumentIsNotNull(parsedNavigationParameters);
-            // Unlike the other enum parsers, the fallback here is EventsPaneType.All and not the
+            // Unlike the other enum parsers, the fallback here is EventsPaneType.Dashboard (the overview of all panes) and not the
             // enum's zero value.
-            return parsedNavigationParameters.ExtractEnumValue(ReportTypeParameter, EventsPaneType.All);
+            return parsedNavigationParameters.ExtractEnumValue(ReportTypeParameter, EventsPaneType.Dashboard);
         }
 
         /// <summary>
