@@ -11,6 +11,7 @@ using NorveVia.Platform.UI.Shell.Services;
 namespace NorveVia.Kis.UI.ParentalControl.Service
 {
     using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
+    using PasswordProtection = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.PasswordProtection;
     /// <summary>
     /// Decides whether the parental-control area is replaced by the password page. It notifies
     /// listeners when the password-creation skip state changes.

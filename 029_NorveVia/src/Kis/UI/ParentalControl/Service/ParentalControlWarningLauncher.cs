@@ -58,12 +58,12 @@ namespace NorveVia.Kis.UI.ParentalControl.Service
         {
             ParCtrlTrace.Tracer.TraceInformation($"WarningLauncher: 'QuitAppCloseGuiWarning' message arrived: {message.Dump()}");
 
-            // A notice for another user returns NotForMe and raises no event.
+            // A notice for another user returns NoDeciders (the next decider gets it) and raises no event.
             if (!IsMessageForCurrentUser(message.User))
-                return RequestResult.NotForMe;
+                return RequestResult.NoDeciders;
 
             ApplicationClosedEvent(this, new DataEventArgs<QuitAppCloseGuiWarning>(message));
-            return RequestResult.OK;
+            return RequestResult.Decided;
         }
 
         private RequestResult ApplicationSafetyClosing(AppTerminateGuiMessage message)
@@ -71,10 +71,10 @@ namespace NorveVia.Kis.UI.ParentalControl.Service
             ParCtrlTrace.Tracer.TraceInformation($"WarningLauncher: 'AppTerminateGuiMessage' message arrived: {message.Dump()}");
 
             if (!IsMessageForCurrentUser(message.User))
-                return RequestResult.NotForMe;
+                return RequestResult.NoDeciders;
 
             ApplicationSafetyClosingEvent(this, new DataEventArgs<AppTerminateGuiMessage>(message));
-            return RequestResult.OK;
+            return RequestResult.Decided;
         }
 
         private RequestResult ApplicationUsageRestricted(AppCloseGuiWarning message)
@@ -82,10 +82,10 @@ namespace NorveVia.Kis.UI.ParentalControl.Service
             ParCtrlTrace.Tracer.TraceInformation($"WarningLauncher: 'AppCloseGuiWarning' message arrived: {message.Dump()}");
 
             if (!IsMessageForCurrentUser(message.User))
-                return RequestResult.NotForMe;
+                return RequestResult.NoDeciders;
 
             ApplicationUsageRestrictedEvent(this, new DataEventArgs<AppCloseGuiWarning>(message));
-            return RequestResult.OK;
+            return RequestResult.Decided;
         }
 
         private RequestResult InternetUsageRestricted(InternetControlGuiMessage message)
@@ -93,10 +93,10 @@ namespace NorveVia.Kis.UI.ParentalControl.Service
             ParCtrlTrace.Tracer.TraceInformation($"WarningLauncher: 'InternetControlGuiMessage' message arrived: {message.Dump()}");
 
             if (!IsMessageForCurrentUser(message.User))
-                return RequestResult.NotForMe;
+                return RequestResult.NoDeciders;
 
             InternetUsageRestrictedEvent(this, new DataEventArgs<InternetControlGuiMessage>(message));
-            return RequestResult.OK;
+            return RequestResult.Decided;
         }
 
         private RequestResult ComputerUsageRestricted(ComputerControlGuiMessage message)
@@ -104,10 +104,10 @@ namespace NorveVia.Kis.UI.ParentalControl.Service
             ParCtrlTrace.Tracer.TraceInformation($"WarningLauncher: 'ComputerControlGuiMessage' message arrived: {message.Dump()}");
 
             if (!IsMessageForCurrentUser(message.User))
-                return RequestResult.NotForMe;
+                return RequestResult.NoDeciders;
 
             ComputerUsageRestrictedEvent(this, new DataEventArgs<ComputerControlGuiMessage>(message));
-            return RequestResult.OK;
+            return RequestResult.Decided;
         }
 
         private void ShowApplicationClosedWindow(object sender, DataEventArgs<QuitAppCloseGuiWarning> args)

@@ -7,7 +7,7 @@ namespace NorveVia.Kis.UI.ParentalControl.UserControls.WeekScheduleControl
 	/// What is allowed in each hour of a week. A new schedule allows every hour (Allow is the
 	/// default HourAction).
 	/// </summary>
-	public sealed class WeekScheduleSettings
+	public sealed partial class WeekScheduleSettings
 	{
 		private const int HoursPerDay = 24;
 

@@ -196,6 +196,6 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications
     /// in several categories uses the same key.
     /// </summary>
     private static readonly Func<string, ImageSource> CreateFileIcon = FuncMemoizer.ConcurrentMemoize<string, ImageSource>(
-        path => IconRetriever.GetIcon(path, NativeIconSize.SmallIcon));
+        path => IconRetriever.GetIcon(path, NativeIconSize.Small));
 }
 }
