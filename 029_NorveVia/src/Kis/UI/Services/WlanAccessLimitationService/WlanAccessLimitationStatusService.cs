@@ -180,7 +180,7 @@ namespace NorveVia.Kis.UI.Services.WlanAccessLimitationService
         private WlanAccessLimitationReason GetLimitationReason() =>
             _wlanAccessLimitationStatus.GetFunctionalityLimitationReason();
 
-        private bool IsLocationServicesOff() => WlanAccessLimitationState == WlanAccessLimitationReason.LocationServicesOff;
+        private bool IsLocationServicesOff() => WlanAccessLimitationState == WlanAccessLimitationReason.LocationservicesTurnedOff;
 
         /// <summary>
         /// Location services off gives OpenHelpArticle when the flag is set, otherwise
