@@ -270,7 +270,7 @@ namespace NorveVia.Kis.UI.Common
             _currentProductNameOneLine = ProductNameBuilder.BuildName(BuildNameSettings.OneLine, productBrandName, productBrandlessName);
 
             string productNameWithDescription = null;
-            resultCode = _productNameInfoProvider.GetProductBrandlessNameWithDescription(ref productNameWithDescription);
+            resultCode = _productNameInfoProvider.GetProductBrandlessNameWithDescription(out productNameWithDescription);
             // The new-line layout falls back to the plain brandless name when no description is
             // available, so it is never left unset.
             if (resultCode != ResultCode.Success || String.IsNullOrEmpty(productNameWithDescription))
