@@ -25,6 +25,11 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
     /// </summary>
     public sealed class MainWindowViewLauncher : MainWindowViewLauncherBase, IMainWindowViewLauncher
     {
+        /// <summary>
+        /// Navigation parameter holding the GroupId the problem list scrolls to.
+        /// </summary>
+        public const string GroupIdToScrollParameterName = "GroupIdToScroll";
+
         public MainWindowViewLauncher( IUnityContainer container ) : base( container )
         {
         }

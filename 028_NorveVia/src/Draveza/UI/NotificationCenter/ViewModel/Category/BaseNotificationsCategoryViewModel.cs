@@ -27,6 +27,11 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Category;
 /// </summary>
 public abstract class BaseNotificationsCategoryViewModel : BaseViewModel, INotificationsPage, IActivationAware
 {
+    /// <summary>
+    /// Navigation parameter naming the page to open: the page's CategoryPageName.
+    /// </summary>
+    public const string StartPageParameterName = "StartPage";
+
     private int _visibleNotifications;
 
     private readonly IEnumerable<NotificationViewModelFactory> _blNotificationFactories;

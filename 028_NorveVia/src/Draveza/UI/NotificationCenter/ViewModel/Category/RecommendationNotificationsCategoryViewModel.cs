@@ -17,6 +17,16 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Category
     /// </summary>
     public sealed class RecommendationNotificationsCategoryViewModel : BaseNotificationsCategoryViewModel
     {
+        /// <summary>
+        /// The name the notification center's view model provider knows this page by.
+        /// </summary>
+        public const string CategoryPageName = nameof(RecommendationNotificationsCategoryViewModel);
+
+        /// <summary>
+        /// Navigation parameter holding the (int) group to open the page at.
+        /// </summary>
+        public const string StartGroupIdParameterName = "StartGroupId";
+
         private int _visibleNotifications;
 
         private readonly NotificationsValidator _notificationsValidator;

@@ -17,6 +17,11 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Category
     /// </summary>
     public sealed class StatusNotificationsCategoryViewModel : BaseNotificationsCategoryViewModel
     {
+        /// <summary>
+        /// The name the notification center's view model provider knows this page by.
+        /// </summary>
+        public const string CategoryPageName = nameof(StatusNotificationsCategoryViewModel);
+
         private readonly List<CustomNotificationViewModelFactory> _customNotificationFactories;
 
         public StatusNotificationsCategoryViewModel(NotificationsProvider provider, NotificationsSorter notificationsSorter,

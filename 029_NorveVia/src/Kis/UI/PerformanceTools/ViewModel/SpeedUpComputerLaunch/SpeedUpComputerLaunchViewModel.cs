@@ -1,8 +1,10 @@
+using NorveVia.UI.Common.Log;
 using System;
 using System.Windows.Input;
 using NorveVia.Kis.UI.PerformanceTools.ViewModel.Common;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Kis.UI.Services.Purchase;
 using NorveVia.UI.Common.Services.Purchase;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
@@ -41,7 +43,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputerLaunch
             ISettingsManager settingsManager,
             IProtectionLevelProvider protectionLevelProvider,
             PurchaseScenarioHolder purchaseScenarioHolder)
-            : base(UiModuleNames.PerformanceTools)
+            : base(TraceComponents.PerformanceTools)
         {
             Guard.ArgumentIsNotNull(featuresProvider);
             Guard.ArgumentIsNotNull(viewNavigator);

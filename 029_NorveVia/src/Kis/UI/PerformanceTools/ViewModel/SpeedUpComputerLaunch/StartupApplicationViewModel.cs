@@ -1,3 +1,4 @@
+using NorveVia.UI.Common.Log;
 using System;
 using System.Windows.Input;
 using NorveVia.UI.Common;
@@ -31,7 +32,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputerLaunch
             Action<StartupItemDescriptor, bool, Action<bool>> onStartupChanged,
             ProductUrlProvider productUrlProvider,
             IStartupApplicationInfoSource startupApplicationInfoSource)
-            :base(UiModuleNames.PerformanceTools)
+            :base(TraceComponents.PerformanceTools)
         {
             Guard.ArgumentIsNotNull(startupItem);
             Guard.ArgumentIsNotNull(onStartupChanged);
