@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using NorveVia.Kis.UI.NotificationCenter.View;
+using NorveVia.Kis.UI.NotificationCenter.ViewModel.Category;
 using NorveVia.Kis.UI.ViewModels;
 using NorveVia.Kis.UI.ViewModels.ProductRegistration;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
@@ -84,7 +85,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowActivities()
         {
-            base._navigationInMainWindow.Value.ShowInMainWindow<ActivityHistoryChart>( routedEventParameters: null, onShow: null, onHide: null );
+            base._navigationInMainWindow.Value.ShowInMainWindow<ActivityHistoryChart>( parameters: null, actionBeforeNavigate: null, actionAfterNavigate: null );
         }
 
         public void ShowProblemList( GroupId? groupIdToScroll = null )
@@ -104,12 +105,12 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
                 parameters.Add( GroupIdToScrollParameterName, groupIdToScroll.Value );
             }
 
-            NavigatingToNotificationCenter<NotificationCenter.View.NotificationCenter>( parameters );
+            NavigatingToNotificationCenter<global::NorveVia.Kis.UI.NotificationCenter.View.NotificationCenter>( parameters );
         }
 
         public void ShowTipsAndRecommendations()
         {
-            NavigatingToNotificationCenter<NotificationCenter.View.NotificationCenter>(
+            NavigatingToNotificationCenter<global::NorveVia.Kis.UI.NotificationCenter.View.NotificationCenter>(
                 new Dictionary<string, object>
                 {
                     { RecommendationNotificationsCategoryViewModel.StartPageParameterName, RecommendationNotificationsCategoryViewModel.CategoryPageName }
@@ -120,7 +121,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         {
             // The group is passed as int, not as GroupId as in ShowProblemList, so the reader of
             // each key must expect that form.
-            NavigatingToNotificationCenter<NotificationCenter.View.NotificationCenter>(
+            NavigatingToNotificationCenter<global::NorveVia.Kis.UI.NotificationCenter.View.NotificationCenter>(
                 new Dictionary<string, object>
                 {
                     { RecommendationNotificationsCategoryViewModel.StartPageParameterName, RecommendationNotificationsCategoryViewModel.CategoryPageName },
