@@ -12,6 +12,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
 		Backup,
 		Licensing,
 		Postponed,
-		Notifications
+		Notifications,
+		PartnerNotifications,
+		PartnerRecommendations
 	}
 }

@@ -1434,6 +1434,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         /// MultipleCompromisedBankCards.
         /// </summary>
         MultipleCompromisedBankCards = 257,
+        ComponentState = 258,
+        DatabaseState = 259,
+        KlReactivation = 260,
+        BrinenoSubscriptionExpiresSoon = 261,
     }
 
     /// <summary>

@@ -375,6 +375,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
             }
         }
 
+        public Notification()
+            : this(NativePragueStruct.Create(2697801539u))
+        {
+        }
+
         internal Notification(IStructHolder holder)
             : base(holder, 2697801539u)
         {
@@ -402,9 +407,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
 
         // The native layout gives no offsets: inferred, the id and the severity follow the
         // 16-byte action list that AllowedActions reads at the start of the record.
-        public NotificationId NotificationId => (NotificationId)NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields.U32(this, 16);
+        public NotificationId NotificationId
+        {
+            get => (NotificationId)NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields.U32(this, 16);
+            set => NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields.SetU32(this, 16, (uint)value);
+        }
 
-        public NotificationSeverity Severity => (NotificationSeverity)NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields.U32(this, 20);
+        public NotificationSeverity Severity
+        {
+            get => (NotificationSeverity)NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields.U32(this, 20);
+            set => NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields.SetU32(this, 20, (uint)value);
+        }
     }
 
     [NativeStructInfo(Id = 3140746997)]

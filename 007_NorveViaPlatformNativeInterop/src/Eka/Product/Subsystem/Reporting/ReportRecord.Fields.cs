@@ -163,6 +163,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
             return value;
         }
 
+        internal static void SetU32(EkaStruct record, int offset, UInt32 value)
+        {
+            *(UInt32*)At(record, offset) = value;
+            GC.KeepAlive(record);
+        }
+
         internal static UInt64 U64(EkaStruct record, int offset)
         {
             var value = *(UInt64*)At(record, offset);

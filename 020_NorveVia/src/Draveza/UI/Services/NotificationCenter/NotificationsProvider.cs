@@ -86,12 +86,12 @@ namespace NorveVia.Kis.UI.Services.NotificationCenter
 		public Notification? AggregatedComponentNotification
 			=> _productType.IsKesBased()
 				? KesComponentNotificationStub
-				: _notificationsProvider.GetAggregatedNotification(AggregatedGroupId.ComponentStatus);
+				: _notificationsProvider.GetAggregatedNotification(AggregatedGroupId.Protection);
 
 		public Notification? AggregatedDatabaseNotification
 			=> _productType.IsKesBased()
 				? KesDatabaseNotificationStub
-				: _notificationsProvider.GetAggregatedNotification(AggregatedGroupId.DatabaseStatus);
+				: _notificationsProvider.GetAggregatedNotification(AggregatedGroupId.Bases);
 
 		private Notification? KesDatabaseNotificationStub => new() { Severity = NotificationSeverity.Ok, NotificationId = NotificationId.DatabaseState };
 
@@ -143,6 +143,8 @@ namespace NorveVia.Kis.UI.Services.NotificationCenter
 				GroupId.PartnerRecommendations => group.Notifications.Where(IsNotificationActual).ToList(),
 				_ => group.Notifications
 			};
+
+		private bool IsNotificationActual(Notification notification) => !IsHiddenByRebranding(notification.NotificationId);
 
 		private bool IsHiddenByRebranding(NotificationId notificationId)
 		{
