@@ -7,7 +7,7 @@ namespace NorveVia.Kes.UI.Visuals.Helpers;
 public sealed class KesUserRegistryStorageDecorator : CurrentUserRegistryStorageDecorator
 {
     /// <inheritdoc/>
-    public KesUserRegistryStorageDecorator() : base(GetStorage())
+    public KesUserRegistryStorageDecorator() : base(TelsaviaUserRegistryStorageDecorator.GetStorage())
     {
     }
 }
