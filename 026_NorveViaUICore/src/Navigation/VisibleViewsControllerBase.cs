@@ -82,6 +82,18 @@ public abstract class VisibleViewsControllerBase : IVisibleViewsController
     public DependencyObject FindActiveView(string viewType) =>
         TryFindActiveView(viewType) ?? throw new InvalidOperationException($"View '{viewType}' is not active in any window or region.");
 
+    /// <summary>
+    /// Closes every shown secondary window except the windows of the given view types.
+    /// </summary>
+    public void CloseAllSecondaryWindows(params Type[] excludedViewTypes)
+    {
+        var keptWindows = excludedViewTypes.SelectMany(type => _windows.FindWindowsOfType(type.FullName)).ToList();
+        foreach (var window in _windows.Windows.Where(window => window.Type == VisibleWindowType.SecondaryWindow && !keptWindows.Contains(window)).ToList())
+        {
+            window.Window.Close();
+        }
+    }
+
     protected abstract IEnumerable<string> GetAllRegionNames();
 
     /// <summary>
