@@ -211,6 +211,11 @@ public abstract class CheckableItemsListViewModel<TListItem, TSettingsItem, TSet
     protected Func<TListItem> ListItemFactory { get; }
 
     /// <summary>
+    /// The list is read again on any change of the settings value.
+    /// </summary>
+    protected void OnSettingsValueChanged(TSettings oldSettings, TSettings newSettings) => OnSettingsChanged();
+
+    /// <summary>
     /// While read-only or while a row is being added or edited, the switch change stays on the item
     /// and is not applied.
     /// </summary>

@@ -88,7 +88,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.Anticryptor
 
             if (stringList.Count != 1)
             {
-                processError(CollectionImportError.InvalidFormat, $"Deserializing {nameof(ComputerNameItem)} item - wrong fields count: {stringList.Count}");
+                processError(CollectionImportError.ItemPresentedByInvalidCountOfRows, $"Deserializing {nameof(ComputerNameItem)} item - wrong fields count: {stringList.Count}");
                 return Option.None<ComputerNameItem>();
             }
 
@@ -99,7 +99,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.Anticryptor
             // passes, because empty counts as valid.
             if (!result.IsValid())
             {
-                processError(CollectionImportError.InvalidItem, $"Deserializing {nameof(ComputerNameItem)}: {result.Name}");
+                processError(CollectionImportError.ItemHasInvalidValues, $"Deserializing {nameof(ComputerNameItem)}: {result.Name}");
                 return Option.None<ComputerNameItem>();
             }
 
