@@ -17,6 +17,8 @@ using System.Windows.Input;
 
 namespace NorveVia.UI.Platform.Services.Statistics
 {
+    using EventAction = NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage.EventAction;
+
     /// <summary>
     /// Base for handlers that turn UI clicks and page navigation into statistics events tagged with
     /// a session id, on top of the base handler's own reporting.
@@ -55,7 +57,7 @@ namespace NorveVia.UI.Platform.Services.Statistics
 
         public override void SendPageBackNavigationEvent(object originalSource, string tag)
         {
-            InternalSendPageNavigationEvent(originalSource, tag, EventAction.ReturnBack);
+            InternalSendPageNavigationEvent(originalSource, tag, EventAction.BrowseBack);
         }
 
         public override void SendClick(object originalSource, string tag)
@@ -85,7 +87,7 @@ namespace NorveVia.UI.Platform.Services.Statistics
 
                 var clickInfo = _dependencyObjectInfoProvider.ClickInfo(clickSource, true);
                 // The session id is resolved before the null check on clickInfo, so a click with
-                // no info still reaches the session logic; GetTriggerType then yields Click
+                // no info still reaches the session logic; GetTriggerType then yields Common
                 // because a null is not a CommandInfo.
                 var sessionId = _sessionIdLogic.Value.HandleAutoClickEvent(clickSource, GetTriggerType(clickInfo));
                 if (sessionId == null)
@@ -211,7 +213,7 @@ namespace NorveVia.UI.Platform.Services.Statistics
                 // The session id is derived from the built event, so the event must be created
                 // before this call.
                 var sessionId = _sessionIdLogic.Value.HandleAutoNavigationEvent(originalDependencyObject, windowShownEvent);
-                _uiEventSender.Send(windowShownEvent, sessionId: sessionId, isIgnored: isIgnored);
+                _uiEventSender.Send(windowShownEvent, viewSessionId: sessionId, isIgnored: isIgnored);
             }
         }
 
@@ -223,9 +225,9 @@ namespace NorveVia.UI.Platform.Services.Statistics
         }
 
         /// <summary>
-        /// Only the BrowseBack command counts as a back-button trigger; every other click,
-        /// including a null clickInfo, is a plain click.
+        /// Only the BrowseBack command counts as a back navigation; every other click,
+        /// including a null clickInfo, is a common one.
         /// </summary>
-        internal static TriggerType GetTriggerType(ClickInfo clickInfo) => clickInfo is CommandInfo commandInfo && commandInfo.Command == NavigationCommands.BrowseBack ? TriggerType.BackButton : TriggerType.Click;
+        internal static TriggerType GetTriggerType(ClickInfo clickInfo) => clickInfo is CommandInfo commandInfo && commandInfo.Command == NavigationCommands.BrowseBack ? TriggerType.BackNavigation : TriggerType.Common;
     }
 }

@@ -130,6 +130,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         UserClicked,
         // A dialog's yes button (the statistics' enum and protocol setting events, the VPN statement's accept).
         Click_Yes,
+        // Forward page navigation (the statistics handler's page events; going back is BrowseBack).
+        AdvanceToNextPage,
     }
 
     public enum EventGroup : uint
@@ -195,7 +197,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         ReservedLicense,
         // The Ksde statistics' favourite-location revert and window-shown events' groups: the next free values.
         Revert,
-        Window
+        Window,
+        // The statistics handler's page navigation events' group: the next free value.
+        Page
     }
 
     public enum HdpStatusOfDetectedRouter : uint
