@@ -302,5 +302,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     /// This is currently the highest value, so the next action would be 244.
     /// </summary>
     IgnoreCompromisedBankCard = 243, // 0x000000F3
+    UnblockProcessActionId = 244,
+    UnblockObjectActionId = 245,
+    ShowToDiscoverInfoActionId = 246,
   }
 }

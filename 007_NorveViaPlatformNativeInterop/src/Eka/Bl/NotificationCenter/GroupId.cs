@@ -12,6 +12,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
 		Backup,
 		Licensing,
 		Postponed,
-		Notifications
+		Notifications,
+		ActionRequired,
+		OptionalAction,
+		UpdateAppRecommendations,
+		GID_MVP
 	}
 }

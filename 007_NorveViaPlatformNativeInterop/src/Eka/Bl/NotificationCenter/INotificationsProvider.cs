@@ -1434,6 +1434,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         /// MultipleCompromisedBankCards.
         /// </summary>
         MultipleCompromisedBankCards = 257,
+        BlockedByVictimNotificationId = 258,
+        NetworkAntiVirusFailureNotificationId = 259,
     }
 
     /// <summary>

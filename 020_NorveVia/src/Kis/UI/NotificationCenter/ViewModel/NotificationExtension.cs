@@ -25,14 +25,14 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
             return (TData)(object)data;
         }
 
-        public static UI.Framework.Eka.Optional.Option<CustomizedNotificationData>
+        public static global::NorveVia.UI.Framework.Eka.Optional.Option<CustomizedNotificationData>
             TryGetCustomizedData(this Notification notification)
         {
             // The non-null assertion holds because the helper sets customizedData only when it
             // returns true.
             return TryGetCustomizedData(notification, out var customizedData)
-                ? UI.Framework.Eka.Optional.Option.FromReference(customizedData!)
-                : UI.Framework.Eka.Optional.Option.None<CustomizedNotificationData>();
+                ? global::NorveVia.UI.Framework.Eka.Optional.Option.FromReference(customizedData!)
+                : global::NorveVia.UI.Framework.Eka.Optional.Option.None<CustomizedNotificationData>();
         }
 
         private static bool TryGetCustomizedData(

@@ -19,6 +19,7 @@ using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
+using Option = NorveVia.UI.Framework.Eka.Optional.Option;
 
 namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Category;
 
@@ -32,7 +33,7 @@ public abstract class BaseNotificationsCategoryViewModel : BaseViewModel, INotif
     private readonly IEnumerable<NotificationViewModelFactory> _blNotificationFactories;
     private readonly NotificationsProvider _provider;
     private readonly NotificationsSorter _sorter;
-    private readonly Option<IIpmAdviceShownStatisticsSenderController> _ipmAdviceShownStatisticsSenderController;
+    private readonly NorveVia.UI.Core.Option<IIpmAdviceShownStatisticsSenderController> _ipmAdviceShownStatisticsSenderController;
 
     private IEnumerable<NotificationViewModel> _blNotifications = Array.Empty<NotificationViewModel>();
     private IList<NotificationGroup> _notificationGroups = new List<NotificationGroup>();
@@ -306,7 +307,7 @@ public abstract class BaseNotificationsCategoryViewModel : BaseViewModel, INotif
         }
     }
     
-    private Option<NotificationViewModel> CreateViewModel(GroupId groupId, Notification notification)
+    private NorveVia.UI.Framework.Eka.Optional.Option<NotificationViewModel> CreateViewModel(GroupId groupId, Notification notification)
     {
         Guard.ArgumentIsNotNull(notification);
         Tracer.TraceInformation($"{notification.NotificationId} notification. Severity: {notification.Severity}");
