@@ -14,6 +14,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
 		Postponed,
 		Notifications,
 		PartnerNotifications,
-		PartnerRecommendations
+		PartnerRecommendations,
+		ActionRequired,
+		OptionalAction,
+		UpdateAppRecommendations,
+		GID_MVP
 	}
 }

@@ -1438,6 +1438,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         DatabaseState = 259,
         KlReactivation = 260,
         BrinenoSubscriptionExpiresSoon = 261,
+        BlockedByVictimNotificationId = 262,
+        NetworkAntiVirusFailureNotificationId = 263,
     }
 
     /// <summary>
