@@ -18,6 +18,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     [NativeStructInfo(Id = 3106798555u)]
     public class AuthFactorsSettings : EkaStruct, IUnknownStruct
     {
+        public AuthFactorsSettings() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(3106798555u)) {}
+
         internal AuthFactorsSettings(IStructHolder holder) : base(holder, 3106798555u) {}
 
         internal unsafe AuthFactorsSettings(IStructHolder owner, void* pointer) : base(owner, pointer, 3106798555u) {}

@@ -17,6 +17,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     [NativeStructInfo(Id = 3032081048U)]
     public class Captcha : EkaStruct, IUnknownStruct
     {
+        public Captcha() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(3032081048U)) {}
+
         internal Captcha(IStructHolder holder)
             : base(holder, 3032081048U)
         {

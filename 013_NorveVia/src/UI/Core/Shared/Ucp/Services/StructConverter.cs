@@ -209,9 +209,9 @@ public static class StructConverter
     /// returns null.
     /// </summary>
     internal static Option<SecretCodeParams> GetCalculatedSecretCodeParams(
-        Option<AuthFactorDescription> optionalActiveAuthFactor, DateTime serverTime)
+        NorveVia.UI.Framework.Eka.Optional.Option<AuthFactorDescription> optionalActiveAuthFactor, DateTime serverTime)
     {
-        return optionalActiveAuthFactor.Lift(activeAuthFactor =>
+        return Option.FromReference(optionalActiveAuthFactor.Lift(activeAuthFactor =>
         {
             return ConvertToAuthFactorType(activeAuthFactor.AuthFactor) switch
             {
@@ -219,6 +219,6 @@ public static class StructConverter
                 AuthFactorType.Email => Convert(activeAuthFactor.OtpParameters.Unwrap(), serverTime),
                 _ => null
             };
-        });
+        }).Unwrap());
     }
 }
