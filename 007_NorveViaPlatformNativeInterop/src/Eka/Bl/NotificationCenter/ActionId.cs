@@ -299,7 +299,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     ShowCompromisedBankCardInfo = 241, // 0x000000F1
     ShowMultipleCompromisedBankCardsInfo = 242, // 0x000000F2
     /// <summary>
-    /// This is currently the highest value, so the next action would be 244.
+    /// The highest native value; the actions after it take the next free values.
     /// </summary>
     IgnoreCompromisedBankCard = 243, // 0x000000F3
     UnblockProcessActionId = 244,
