@@ -99,7 +99,7 @@ namespace NorveVia.Kis.UI.Activation.TrySaas.Services
             // The controller fills in the initial state, handler and cancellation token; the
             // callback must be created first because native state changes are delivered through
             // it.
-            _controller.StartActivation(requestTier, callback, ref initialState, ref initialHandler, ref cancelation);
+            _controller.StartActivation(requestTier, callback, out initialState, out initialHandler, out cancelation);
             Trace.TraceInformation($"Activation started. Initial state {initialState}");
 
             // Holder is filled only after StartActivation returns, so IsRunning stays false while
