@@ -48,8 +48,8 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         /// <summary>
         /// The struct embedded in the parent at the offset: a view on the parent's memory, which keeps the
-        /// parent's holder alive. The parent's callbacks are told when the view is made and when it is
-        /// dropped.
+        /// parent's holder alive. The parent's onCast callback is told when the view is made; ranAway is
+        /// not called, since nothing here sees the view dropped.
         /// </summary>
         public static T GetStructField<TParent, T>(IStructHolder holder, ulong offset, ulong size, ulong field,
             Action<PragueStruct> onCast, Action<PragueStruct> ranAway)
