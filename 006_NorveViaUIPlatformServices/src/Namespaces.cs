@@ -19,3 +19,6 @@ namespace NorveVia.UI.Framework.Eka.AppCore.TaskManager.V2 { internal static cla
 namespace NorveVia.UI.Framework.Eka.AppCore.TaskManager.V2.Interceptors { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Updates.Extensions { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Updates.Services { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Settings.Agreements { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Settings.TaskStructure { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Settings.ThreatsDisinfector { internal static class NamespaceDoc { } }

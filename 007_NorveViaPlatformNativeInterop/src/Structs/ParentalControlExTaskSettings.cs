@@ -13,6 +13,15 @@ namespace NorveVia.Platform.NativeInterop.Structs
     public class ParentalControlExTaskSettings : TaskSettingsPerUser
     {
         /// <summary>
+        /// The user's entry of the per-user list (TaskSettingsPerUserExtensions.GetUserSettings),
+        /// typed as this task's user settings.
+        /// </summary>
+        public ParentalControlExUserSettings GetUserSettings(string userId)
+        {
+            return (ParentalControlExUserSettings)TaskSettingsPerUserExtensions.GetUserSettings(this, userId);
+        }
+
+        /// <summary>
         /// Gets or sets the NonPersistentProfileEnabled
         /// </summary>
         /// <MetaSerialization FieldOffset="80" Index="24">

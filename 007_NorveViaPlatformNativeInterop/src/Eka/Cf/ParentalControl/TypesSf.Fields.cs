@@ -141,6 +141,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl
 
     public partial class DayRestriction
     {
+        /// <summary>
+        /// A copy of this day's native record, ranges included, owned by the returned wrapper.
+        /// </summary>
+        public DayRestriction Copy()
+        {
+            return (DayRestriction)DeepCopyEkaStruct();
+        }
+
         public unsafe bool TimeOfDayRangesEnabled
         {
             [return: MarshalAs(UnmanagedType.U1)]
@@ -198,6 +206,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl
 
     public partial class ScheduleRestriction
     {
+        /// <summary>
+        /// A new native record of this struct.
+        /// </summary>
+        public ScheduleRestriction()
+            : this(NativePragueStruct.Create(3552718587U))
+        {
+        }
+
         public unsafe DayRestriction TuesdayRestriction
         {
             get
@@ -303,6 +319,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl
 
     public partial class Restriction
     {
+        /// <summary>
+        /// A new native record of this struct.
+        /// </summary>
+        public Restriction()
+            : this(NativePragueStruct.Create(1676296681U))
+        {
+        }
+
         public unsafe ScheduleRestriction ScheduleRestriction
         {
             get
@@ -310,6 +334,20 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl
                 ScheduleRestriction result = new ScheduleRestriction(m_holder, &NativePointer()->ScheduleRestriction);
                 GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                // Copies the seven days of value into this record's schedule.
+                ScheduleRestriction target = ScheduleRestriction;
+                target.MondayRestriction = value.MondayRestriction;
+                target.TuesdayRestriction = value.TuesdayRestriction;
+                target.WednesdayRestriction = value.WednesdayRestriction;
+                target.ThursdayRestriction = value.ThursdayRestriction;
+                target.FridayRestriction = value.FridayRestriction;
+                target.SaturdayRestriction = value.SaturdayRestriction;
+                target.SundayRestriction = value.SundayRestriction;
+                GC.KeepAlive(this);
+                GC.KeepAlive(value);
             }
         }
 

@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.Services
 
 		public bool HasValidLicenseStatus()
 		{
-			return _licensingStatusProvider.LicenseState != LicenseState.Lncs || _licensingStatusProvider.InvalidReason == InvalidReason.LicenseIsForOtherProduct;
+			return _licensingStatusProvider.LicenseState != LicenseState.Lncs || _licensingStatusProvider.InvalidReason == InvalidReason.WrongProduct;
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using NorveVia.Kis.UI.Shell.Ucp.Chat;
+using NorveVia.UI.Common.Services.Purchase.Scenarios;
 namespace NorveVia.Kis.UI.Services.ViewNavigation;
 
 /// <summary>
@@ -9,4 +10,16 @@ public interface IKisViewNavigator : IViewNavigator
     void ShowUcpConnectionChat(UcpConnectionChatParameters context);
 
     void ShowSalesPitchesPage();
+
+    void ShowPrivacyProtection(PurchaseScenario scenario);
+
+    void ShowPrivacyProtection(PurchaseScenario scenario, bool showZalsalioPromo);
+
+    void ShowPerformanceTools(PurchaseScenario scenario);
+
+    void ShowSmartHome(PurchaseScenario scenario);
+
+    void ShowNewsList(PurchaseScenario scenario);
+
+    void ShowPremiumServices();
 }

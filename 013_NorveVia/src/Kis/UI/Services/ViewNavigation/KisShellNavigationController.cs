@@ -10,6 +10,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
     using NorveVia.Platform.UI.Shell.Services.ViewNavigation;
     using Platform.NativeInterop.Eka.Ui.Services;
     using Kis.UI.Shell.Ucp.Chat;
+    using NorveVia.UI.Common.Services.Purchase.Scenarios;
 
     /// <summary>
     /// Shell navigation controller that also opens the account-connection chat.
@@ -20,6 +21,36 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             ISetupCriticalInfrastructureStage setupCriticalInfrastructureStage, IMainWindowServicesInitializationStage mainWindowServicesInitializationStage, Func<NavigationInMainWindow> navigationInMainWindow, Func<IKisViewNavigator> navigationController, Func<INavigateToTargetService> navigateToTargetService, Func<ISplashScreen> splashScreen, Func<MainWindowNavigationController> mainWindowNavigationController, Func<NavigationRestrictor> navigationRestrictor) 
             : base(loadModulesStage, finalizationActionsStage, showStartupWindowStage, setupCriticalInfrastructureStage, mainWindowServicesInitializationStage, navigationInMainWindow, navigationController, navigateToTargetService, splashScreen, mainWindowNavigationController, navigationRestrictor)
         {
+        }
+
+        public override Task ShowPrivacyProtection(PurchaseScenario scenario)
+        {
+            return NavigateAfterFinalizationStage(n => n.ShowPrivacyProtection(scenario));
+        }
+
+        public override Task ShowPrivacyProtection(PurchaseScenario scenario, bool showZalsalioPromo)
+        {
+            return NavigateAfterFinalizationStage(n => n.ShowPrivacyProtection(scenario, showZalsalioPromo));
+        }
+
+        public override Task ShowPerformanceTools(PurchaseScenario scenario)
+        {
+            return NavigateAfterFinalizationStage(n => n.ShowPerformanceTools(scenario));
+        }
+
+        public override Task ShowSmartHome(PurchaseScenario scenario)
+        {
+            return NavigateAfterFinalizationStage(n => n.ShowSmartHome(scenario));
+        }
+
+        public override Task ShowNewsList(PurchaseScenario scenario)
+        {
+            return NavigateAfterFinalizationStage(n => n.ShowNewsList(scenario));
+        }
+
+        public override Task ShowPremiumServices()
+        {
+            return NavigateAfterFinalizationStage(n => n.ShowPremiumServices());
         }
 
         /// <summary>

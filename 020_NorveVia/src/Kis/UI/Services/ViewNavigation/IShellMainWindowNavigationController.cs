@@ -41,5 +41,11 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         /// The promo or account page: the navigator's account page, which takes the purchase scenario.
         /// </summary>
         Task ShowExtendProtectionPromoOrAccountPage(PurchaseScenario scenario);
+        Task ShowPrivacyProtection(PurchaseScenario scenario);
+        Task ShowPrivacyProtection(PurchaseScenario scenario, bool showZalsalioPromo);
+        Task ShowPerformanceTools(PurchaseScenario scenario);
+        Task ShowSmartHome(PurchaseScenario scenario);
+        Task ShowNewsList(PurchaseScenario scenario);
+        Task ShowPremiumServices();
     }
 }

@@ -74,6 +74,16 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
       return NavigateAfterFinalizationStage(n => n.ShowExtendProtectionPromo(scenario));
     }
 
+    /// <summary>
+    /// The main menu pages below belong to another edition; this edition has no view for them.
+    /// </summary>
+    public override Task ShowPrivacyProtection(PurchaseScenario scenario) => throw new NotSupportedException();
+    public override Task ShowPrivacyProtection(PurchaseScenario scenario, bool showZalsalioPromo) => throw new NotSupportedException();
+    public override Task ShowPerformanceTools(PurchaseScenario scenario) => throw new NotSupportedException();
+    public override Task ShowSmartHome(PurchaseScenario scenario) => throw new NotSupportedException();
+    public override Task ShowNewsList(PurchaseScenario scenario) => throw new NotSupportedException();
+    public override Task ShowPremiumServices() => throw new NotSupportedException();
+
     public Task ShowScenarioWizardForDisconnectUcp(Action onUnregister)
     {
       return NavigateAfterFinalizationStage(n => n.ShowScenarioWizardForDisconnectUcp(onUnregister));

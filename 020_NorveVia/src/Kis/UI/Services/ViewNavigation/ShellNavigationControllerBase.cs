@@ -133,6 +133,16 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 			}
 		}
 
+		/// <summary>
+		/// Pages of the product's main menu; an edition that has no such page throws.
+		/// </summary>
+		public abstract Task ShowPrivacyProtection(NorveVia.UI.Common.Services.Purchase.Scenarios.PurchaseScenario scenario);
+		public abstract Task ShowPrivacyProtection(NorveVia.UI.Common.Services.Purchase.Scenarios.PurchaseScenario scenario, bool showZalsalioPromo);
+		public abstract Task ShowPerformanceTools(NorveVia.UI.Common.Services.Purchase.Scenarios.PurchaseScenario scenario);
+		public abstract Task ShowSmartHome(NorveVia.UI.Common.Services.Purchase.Scenarios.PurchaseScenario scenario);
+		public abstract Task ShowNewsList(NorveVia.UI.Common.Services.Purchase.Scenarios.PurchaseScenario scenario);
+		public abstract Task ShowPremiumServices();
+
 		public Task ShowSearch()
 		{
 			return NavigateAfterFinalizationStage(n => n.ShowSearch());

@@ -229,7 +229,7 @@ namespace NorveVia.Kis.UI.ParentalControl.Service
             // When no rating system is set, the controller's default is applied and read back.
             // This changes the controller's state even when saveSettings is null.
             var ratingSystem = applicationSettingsController.GetGameRatingSystem();
-            if (ratingSystem == RatingSystem.RatingSystem_None)
+            if (ratingSystem == RatingSystem.None)
             {
                 applicationSettingsController.SetDefaultGameRatingSystem();
                 ratingSystem = applicationSettingsController.GetGameRatingSystem();
@@ -240,7 +240,7 @@ namespace NorveVia.Kis.UI.ParentalControl.Service
             // the active system. The ESRB result goes through a PegiRatingCategories cast so both
             // branches give one type for the uint conversion. When the two values are equal, the
             // age already matches a category.
-            var defaultAge = (uint)(ratingSystem == RatingSystem.RatingSystem_Esrb
+            var defaultAge = (uint)(ratingSystem == RatingSystem.Esrb
                 ? (PegiRatingCategories)ApplicationSettingsController.ConvertAgeToEsrbCategory(age)
                 : ApplicationSettingsController.ConvertAgeToPegiCategory(age));
 
@@ -381,7 +381,7 @@ namespace NorveVia.Kis.UI.ParentalControl.Service
 
             // Returns the first item whose name matches by AreEqualUrls, or null when there is
             // none.
-            return websiteExclusions.FirstOrDefault(item => item.Name.AreEqualUrls(websiteUrl));
+            return websiteExclusions.FirstOrDefault(item => WebsiteUrlHelpers.AreEqualUrls(item.Name, websiteUrl));
         }
 
         /// <summary>

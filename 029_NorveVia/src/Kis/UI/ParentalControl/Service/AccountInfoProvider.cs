@@ -61,7 +61,7 @@ namespace NorveVia.Kis.UI.ParentalControl.Service
             _protectionStateController = protectionStateController.EnsureArgumentIsNotNull();
             _activeLicenseStateProvider = activeLicenseStateProvider.EnsureArgumentIsNotNull();
             _viewLauncher = viewLauncher.EnsureArgumentIsNotNull();
-            _feature = productFeaturesProvider.EnsureArgumentIsNotNull().GetFeatureById(FeatureId.ParentalCtrl);
+            _feature = productFeaturesProvider.EnsureArgumentIsNotNull().GetFeatureById(FeatureId.ParentalControl);
             userActivityObserver.ArgumentIsNotNull();
 
             Tracer.TraceInformation("AccountInfoProvider.ctor()");

@@ -75,8 +75,8 @@ public class StatisticsObtainingService : StatisticsLoader<PerUserStatisticsObta
         // Only computer and internet usage map to a session type. Any other UsageStatistics type
         // throws.
         SessionType sessionType = typeof(TStatistics) == typeof(ComputerUsageStatistics)
-            ? SessionType.Computer
-            : typeof(TStatistics) == typeof(InternetUsageStatistics) ? SessionType.Internet : throw new ArgumentOutOfRangeException(nameof(TStatistics), typeof(TStatistics), "Unsupported statistics type");
+            ? SessionType.ComputerContol
+            : typeof(TStatistics) == typeof(InternetUsageStatistics) ? SessionType.InternetControl : throw new ArgumentOutOfRangeException(nameof(TStatistics), typeof(TStatistics), "Unsupported statistics type");
 
         var statistics = new TStatistics();
         statistics.LoadStatistics(
@@ -113,7 +113,7 @@ public class StatisticsObtainingService : StatisticsLoader<PerUserStatisticsObta
 
         var runningSessions = GetRunningSessions(
             configuration,
-            SessionType.Application,
+            SessionType.ApplicationContorl,
             out var sessionIds);
 
         var runningApplicationUsageStatisticses = ConvertRunningApplicationUsageStatisticses(

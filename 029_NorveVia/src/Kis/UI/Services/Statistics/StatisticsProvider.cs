@@ -27,6 +27,20 @@ namespace NorveVia.Kis.UI.Services.Statistics
 		private readonly TimeSpan _timerInterval;
 		private readonly StatisticsLoader<TObtainingConfiguration> _statisticsLoader;
 
+		/// <summary>
+		/// Every interval the timer asks for an update; the update loads the statistics of the
+		/// registered callbacks on the thread pool, one load at a time.
+		/// </summary>
+		public StatisticsProvider(StatisticsLoader<TObtainingConfiguration> statisticsLoader)
+		{
+			_statisticsLoader = Guard.EnsureArgumentIsNotNull(statisticsLoader);
+			_callbacksLock = new object();
+			_callbacks = new Dictionary<Type, HashSet<Delegate>>();
+			_timerInterval = TimeSpan.FromSeconds(UpdateTimeIntervalInSeconds);
+			_timerAction = DeferredActionFactory.CreateThrottlerOnTp(UpdateStatisticsAsync);
+			_timer = TimerFactory.CreateOnTp(() => _timerAction.Execute(), _timerInterval, name: "DbStatistics");
+		}
+
 		public void SetConfiguration(TObtainingConfiguration statisticsObtainingConfiguration)
 		{
 			Guard.ArgumentIsNotNull(statisticsObtainingConfiguration);

@@ -26,11 +26,11 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Feedback.ViewModel
         {
             Guard.ArgumentIsNotNull(feedbackSender, nameof(feedbackSender));
 
-            // ProblemNothing is left out of the choices because it is the value sent when no
+            // NotSelected is left out of the choices because it is the value sent when no
             // problem applies.
             UserProblems =
                 new ObservableCollection<UserProblem>(EnumOperations.GetMembers<UserProblem>()
-                    .Except(new[] { UserProblem.ProblemNothing }));
+                    .Except(new[] { UserProblem.NotSelected }));
 
             ShowPrivacyPolicyCommand =
                 new NavigateExternalCommand(() =>
@@ -139,9 +139,9 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Feedback.ViewModel
         private UserProblem GetUserProblem()
         {
             // For example, Two with a selection sends that problem; Four, or no selection, sends
-            // ProblemNothing.
+            // NotSelected.
             return !IsBadRating || !SelectedUserProblem.HasValue
-                ? UserProblem.ProblemNothing
+                ? UserProblem.NotSelected
                 : SelectedUserProblem.Value;
         }
     }

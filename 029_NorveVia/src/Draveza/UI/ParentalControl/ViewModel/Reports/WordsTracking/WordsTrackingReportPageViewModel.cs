@@ -35,7 +35,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.WordsTracking
             // value for the life of the page.
             string currentUserSid = userIdRetriever.GetUserId();
             AccountInfo = accountInfoProvider.GetAccountInfo(currentUserSid);
-            ShowSettings = new DelegateCommand(() => viewLauncher().ShowParentalControlSettingsForUser(Settings.SettingsTabId.PersonalDataControl, currentUserSid));
+            ShowSettings = new DelegateCommand(() => viewLauncher().ShowParentalControlSettingsForUser(Settings.SettingsTabId.WordsTracking, currentUserSid));
             _wordsTrackingEventProvider = new WordsTrackingEventProvider(connectionFactory, currentUserSid);
             // Starts the first load for the initial range. BlockedItems stays null until that load
             // completes.

@@ -25,7 +25,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.WordsTracking
             ParentalControlReportStatistics.SetCallback<PersonalInfoControlStatistics>(OnPersonalInfoControlStatisticsChanged);
             // The user id is read each time a command runs, not fixed when the view model is
             // built.
-            ShowSettingsCommand = new DelegateCommand(() => viewLauncher().ShowParentalControlSettingsForUser(Settings.SettingsTabId.PersonalDataControl, userIdRetriever.GetUserId()));
+            ShowSettingsCommand = new DelegateCommand(() => viewLauncher().ShowParentalControlSettingsForUser(Settings.SettingsTabId.WordsTracking, userIdRetriever.GetUserId()));
             ShowReportCommand = new DelegateCommand(() => viewLauncher().ShowWordsTrackingReportForUser(userIdRetriever.GetUserId()));
         }
 
