@@ -25,6 +25,7 @@ using NorveVia.UI.Platform.Services.Settings.TaskStructure;
 using NorveVia.UI.Platform.Services.Settings.ThreatsDisinfector;
 using ITaskManager2 = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 using VirtualKeyboardSettings = NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard.Settings;
+using ProxySettings = NorveVia.UI.Platform.Services.Settings.ProxySettings;
 
 namespace NorveVia.Kis.UI.Services;
 
