@@ -28,7 +28,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization { internal s
 namespace NorveVia.Platform.NativeInterop.Eka.KiskesCommon.Ui.Facade { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Ksn.CloudInfo { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray { internal static class NamespaceDoc { } }
-namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ActivityReport { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ForbiddenApps { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Ksn { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ThreatReport { internal static class NamespaceDoc { } }

@@ -11,6 +11,7 @@ internal class ActivityReportProxy : BaseProxy, IActivityReport {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.ActivityReport.IActivityReport.GetReport(uint @days, out global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.ActivityReport.Report @report) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }
