@@ -16,6 +16,7 @@ using NorveVia.UI.Framework.UiKit.Controls;
 using static NorveVia.UI.Framework.UiKit.Extensions.DependencyObjectExtensions;
 using NorveVia.UI.Core.Visuals.Extensions;
 using MenuItem = System.Windows.Controls.MenuItem;
+using ContextMenu = System.Windows.Controls.ContextMenu;
 
 namespace NorveVia.UI.Core.Visuals.Controls.Flexible
 {

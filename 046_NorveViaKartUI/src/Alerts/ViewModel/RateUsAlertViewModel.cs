@@ -32,7 +32,7 @@ namespace NorveVia.Kart.UI.Alerts.ViewModel
                     AlertTracer.TraceInformation("Confirming 'Rate Us' alert");
                     // Rating only opens the rating notification; completing the request is left to
                     // AlertCommand.
-                    notificationsController.ShowNotification(NotificationType.RateUs);
+                    notificationsController.ShowNotification(NotificationType.Feedback);
                 });
 
             CloseCommand = new DelegateCommand(() =>

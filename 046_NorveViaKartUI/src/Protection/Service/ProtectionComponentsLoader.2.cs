@@ -76,7 +76,7 @@ public sealed partial class ProtectionComponentsLoader
 
         return
         [
-            ProtectionComponentType.AntiCryptominer,
+            ProtectionComponentType.Cryptominers,
             ProtectionComponentType.Ransomware,
         ];
     }

@@ -19,7 +19,7 @@ public sealed class MenuFooterButton : Button
     /// </summary>
     public static readonly DependencyProperty IconFlowDirectionProperty =
         DependencyProperty.Register(
-            nameof(IconFlowDirection), 
+            "IconFlowDirection",
             typeof(FlowDirection), 
             typeof(MenuFooterButton),
             new PropertyMetadata(FlowDirection.LeftToRight));

@@ -9,6 +9,7 @@ using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Framework.UiKit.Interactivity;
+using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
 
 namespace NorveVia.Kart.UI.Registration.ViewModel;
 

@@ -9,12 +9,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Bl
   internal class QueuedOdsTaskCheckerProxy : BaseProxy, IQueuedOdsTaskChecker
   {
     /// <summary>
-    /// Passes the native object and service locator straight to BaseProxy; this proxy adds no
-    /// members.
+    /// Passes the native object and service locator straight to BaseProxy.
     /// </summary>
     internal unsafe QueuedOdsTaskCheckerProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+
+    bool IQueuedOdsTaskChecker.IsQueuedOdsTask(string @taskName) => throw NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

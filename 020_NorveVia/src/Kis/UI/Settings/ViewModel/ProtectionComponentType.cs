@@ -83,6 +83,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         Cryptominers,
         Ransomware,
         PasswordManager,
-        ManagementConsole
+        ManagementConsole,
+        DataEncryption
     }
 }
