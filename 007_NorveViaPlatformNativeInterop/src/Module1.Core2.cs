@@ -47,4 +47,23 @@ internal partial class Module1
     {
         throw new NotSupportedException("Changing a native text field needs the native product.");
     }
+
+    /// <summary>
+    /// Stand-in for the native product, as WriteNativeText: the UTF-16 string fields that
+    /// GetU16StringData reads are changed only through the native runtime. The call throws
+    /// NotSupportedException.
+    /// </summary>
+    internal static unsafe void WriteU16String(eka.types.basic_string_char16* target, string value)
+    {
+        throw new NotSupportedException("Changing a native text field needs the native product.");
+    }
+
+    /// <summary>
+    /// Stand-in for the native product, as WriteU16String, for the optional UTF-16 string fields
+    /// that IsOptionalEmpty and GetOptionalValue read. The call throws NotSupportedException.
+    /// </summary>
+    internal static unsafe void WriteOptionalU16String(eka.optional_u16string* target, NorveVia.UI.Framework.Eka.Optional.Option<string> value)
+    {
+        throw new NotSupportedException("Changing a native text field needs the native product.");
+    }
 }

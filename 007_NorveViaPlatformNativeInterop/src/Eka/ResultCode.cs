@@ -655,5 +655,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // An exclusions file to import holds nothing (the adaptive anomalies import; appended, no value is given
         // anywhere, so the next free failure code after NOT_ALLOWED).
         KLPRCI_TASK_FILE_IS_EMPTY = unchecked((int)0x80000252),
+        // The current licence refuses the VPN region (055's region selection; appended, no value is given anywhere,
+        // so the next free failure code).
+        HWP_E_LICENSE_FREE_EXPIRED = unchecked((int)0x80000253),
     }
 }

@@ -5,7 +5,7 @@ public static class VpnRegionUtilities
     /// <summary>
     /// Checks the region against the built-in AvailableRegions list.
     /// </summary>
-    public static bool IsRegionAvailable(string region)
+    public static bool IsRegionAvailable(this string region)
     {
         return IsRegionAvailable(region, AvailableRegions);
     }

@@ -47,7 +47,10 @@ public enum ReconnectCondition : uint
 {
 	None,
 	Force,
-	LocationDiffer
+	LocationDiffer,
+	// 055's paid-connection proposal reconnects with this condition (appended; no value is given anywhere, so the
+	// next free value).
+	PlusLocation
 }
 
 public enum TrafficBindMode : uint

@@ -118,6 +118,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
                 GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                NativeModule.WriteU16String((eka.types.basic_string_char16*)m_holder.GetValue(), value);
+                GC.KeepAlive(this);
+            }
         }
         public unsafe bool IsAvailable
         {
@@ -157,6 +162,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
             }
+        }
+        /// <summary>
+        /// A new native record of this struct.
+        /// </summary>
+        public LocationInfo()
+            : this(NativePragueStruct.Create(1416372818u))
+        {
         }
         internal LocationInfo(IStructHolder holder)
             : base(holder, 1416372818u)
@@ -223,6 +235,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
                 GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                NativeModule.WriteU16String((eka.types.basic_string_char16*)m_holder.GetValue(), value);
+                GC.KeepAlive(this);
+            }
         }
         public unsafe Option<string> ProxyLocation
         {
@@ -235,6 +252,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
                 GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                NativeModule.WriteOptionalU16String((eka.optional_u16string*)((nint)m_holder.GetValue() + 32L), value);
+                GC.KeepAlive(this);
+            }
         }
         public unsafe Option<string> Profile
         {
@@ -246,6 +268,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                NativeModule.WriteOptionalU16String((eka.optional_u16string*)((nint)m_holder.GetValue() + 68L), value);
+                GC.KeepAlive(this);
             }
         }
         internal ConnectionSettings(IStructHolder holder)

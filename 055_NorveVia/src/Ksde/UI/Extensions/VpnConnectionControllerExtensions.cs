@@ -13,7 +13,7 @@ namespace NorveVia.Ksde.UI.Extensions;
 
 /// <summary>
 /// Builds ConnectionSettings from UI input and logs the controller's ResultCode; every path sets
-/// Reason to UiUserAction.
+/// Reason to ExplicitClientRequest.
 /// </summary>
 public static class VpnConnectionControllerExtensions
 {
@@ -44,7 +44,7 @@ public static class VpnConnectionControllerExtensions
             Location = uiLocationInfo.LocationInfo.Location,
             ProxyLocation = uiLocationInfo.ProxyLocationInfo.Lift(o => o.Location),
 
-            Reason = ActionReason.UiUserAction,
+            Reason = ActionReason.ExplicitClientRequest,
             ReconnectCondition = reconnectCondition,
             Profile = connectionPurpose
         };
@@ -71,7 +71,7 @@ public static class VpnConnectionControllerExtensions
         {
             Location = locationId,
 
-            Reason = ActionReason.UiUserAction,
+            Reason = ActionReason.ExplicitClientRequest,
             ReconnectCondition = reconnectCondition,
         };
 
@@ -103,7 +103,7 @@ public static class VpnConnectionControllerExtensions
             Location = location.LocationInfo.Location,
             ProxyLocation = location.ProxyLocationInfo.Lift(o => o.Location),
 
-            Reason = ActionReason.UiUserAction,
+            Reason = ActionReason.ExplicitClientRequest,
             ReconnectCondition = reconnectCondition,
             Profile = connectionPurpose
         };

@@ -127,7 +127,7 @@ namespace NorveVia.Ksde.UI.Services
         /// Category depends on both the region and whether the license is in limited mode.
         /// </summary>
         public RegionCategory SelectedRegionCategory => RegionCategoryProvider.GetRegionCategory(SelectedRegion.LocationInfo.Location,
-                protectMode: true, _licenseStateService.LicenseType.IsLimitedMode);
+                isAvailable: true, _licenseStateService.LicenseType.IsLimitedMode);
 
         public bool IsAutoRegionSelected => SelectedRegion.IsDefaultRegion;
     }

@@ -7,6 +7,8 @@ namespace NorveVia.Ksde.UI.Services
     {
         Available,
         TemporaryUnavailable,
-        Unsuported
+        Unsuported,
+        // A location the service reports as not available (UiLocationInfoFactory; appended, next free value).
+        Unavailable
     }
 }

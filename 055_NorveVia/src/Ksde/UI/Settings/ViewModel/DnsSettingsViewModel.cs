@@ -204,7 +204,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             else
             {
                 // The dialog text depends on whether the typed address would be saveable.
-                var confirmationReason = DnsViewModel.IsValid ? ConfirmationReason.UnsavedChangesArePresentWithDns : ConfirmationReason.CustomDnsIsInvalid;
+                var confirmationReason = DnsViewModel.IsValid ? ConfirmationReason.LeaveDnsSettings : ConfirmationReason.LeaveDnsInvalidSettings;
                 Tracer.TraceInformation($"Trying to navigate back with unsaved changes. Reason: {confirmationReason}");
 
                 SaveChangesRequest.Raise(

@@ -148,10 +148,10 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel.SplitTunneling
                     // Turning the feature off with pending edits always asks, whether or not the
                     // kill switch is active. Turning it on with pending edits and no kill switch
                     // asks nothing.
-                    if (!featureStatus && hasChanges) return killSwitchEnabled ? ConfirmationReason.KillSwitchEnabled_SplitTunnelingDisabled : ConfirmationReason.SplitTunnelingDisabled;
+                    if (!featureStatus && hasChanges) return killSwitchEnabled ? ConfirmationReason.KillSwitchEnabled_TurningOffSplitTunneling : ConfirmationReason.TurningOffSplitTunneling;
 
                     // This reads the captured setter value, which here equals featureStatus.
-                    if (killSwitchEnabled) return value ? ConfirmationReason.KillSwitchEnabled_SplitTunnelingEnabled : ConfirmationReason.KillSwitchEnabled_SplitTunnelingDisabled;
+                    if (killSwitchEnabled) return value ? ConfirmationReason.KillSwitchEnabled_TurningOnSplitTunneling : ConfirmationReason.KillSwitchEnabled_TurningOffSplitTunneling;
 
                     return null;
                 }
@@ -277,8 +277,8 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel.SplitTunneling
             if (_vpnClientSettings.HasChanges)
             {
                 var confirmationReason = IsKillSwitchEnabled()
-                    ? ConfirmationReason.KillSwitchEnabled_SplitTunnelingConfigureAdded
-                    : ConfirmationReason.SplitTunnelingConfigureAdded;
+                    ? ConfirmationReason.KillSwitchEnabled_LeaveSplitTunneling
+                    : ConfirmationReason.LeaveSplitTunneling;
 
                 Tracer.TraceInformation($"Trying to navigate back with unsaved changes. Reason: {confirmationReason}");
 
