@@ -36,5 +36,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient
         VPNInternalAuthError = 21,
         VkcRevoked = 22,
         WrongGatewayPublicKey = 23,
+        // The LAN protection failed (055's cannot-establish balloon and notification filter; next free value).
+        LanProtectionFail = 24,
     }
 }

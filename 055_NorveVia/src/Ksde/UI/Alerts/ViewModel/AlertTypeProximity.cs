@@ -8,6 +8,8 @@ namespace NorveVia.Ksde.UI.Alerts.ViewModel
 		Premium,
 		PremiumAnonymous,
 		TrialOptIn,
-		Reconnection
+		Reconnection,
+		// No proximity (ProposalPaidVpnConnectionAlertViewModel; appended, next free value).
+		None
 	}
 }

@@ -225,7 +225,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel.SplitTunneling
         {
             // Relies on the cached state from connection events; any state other than
             // disconnected, including connecting, triggers a reconnect.
-            if (_currentState is ConnectionState.ConnectionStateDisconnected)
+            if (_currentState is ConnectionState.Disconnected)
             {
                 Tracer.TraceInformation("Reconnect not required");
                 return;
@@ -309,7 +309,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel.SplitTunneling
         /// Traffic leak prevention counts as an active kill switch only when the connection is not
         /// disconnected.
         /// </summary>
-        private bool IsKillSwitchEnabled() => _currentState is not ConnectionState.ConnectionStateDisconnected && _trafficLeakPreventionMode;
+        private bool IsKillSwitchEnabled() => _currentState is not ConnectionState.Disconnected && _trafficLeakPreventionMode;
 
         private void UpdateSplitTunnelingViewModel()
         {
