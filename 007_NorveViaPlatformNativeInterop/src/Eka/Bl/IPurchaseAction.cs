@@ -26,6 +26,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// <summary>
         /// trackingId is nullable, so the address can be resolved without tracking.
         /// </summary>
-        string GetResolvedUrl(Guid? trackingId, string actionItem = null);
+        string GetResolvedUrl(Guid? trackingId = null, string actionItem = null);
     }
 }

@@ -1160,5 +1160,9 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             _navigationInMainWindow.Value.ShowInMainWindow<RaVpnTaskSettingsPage>();
 
         public void ShowTrialOrFreeSaasActivationWizard() => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowKsnFeedbackConfirmation(Action callback) => ThrowNotSupportedIfShowAllowed();
+
+        public System.Threading.Tasks.Task<bool> ShowAcceptAgreement(NorveVia.UI.Core.Agreements.AgreementType agreementType) => throw new NotSupportedException();
     }
 }

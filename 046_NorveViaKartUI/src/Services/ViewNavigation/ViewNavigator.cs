@@ -336,5 +336,9 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
 
         public void ShowTrialOrFreeSaasActivationWizard() => throw new NotSupportedException();
 
+        public void ShowKsnFeedbackConfirmation(Action callback) => throw new NotSupportedException();
+
+        public Task<bool> ShowAcceptAgreement(NorveVia.UI.Core.Agreements.AgreementType agreementType) => throw new NotSupportedException();
+
     }
 }

@@ -256,5 +256,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         Task ShowScenarioWizardForDisconnectUcp(Action onUnregister);
 
         void ShowTrialOrFreeSaasActivationWizard();
+
+        void ShowKsnFeedbackConfirmation(Action callback);
+
+        Task<bool> ShowAcceptAgreement(NorveVia.UI.Core.Agreements.AgreementType agreementType);
     }
 }

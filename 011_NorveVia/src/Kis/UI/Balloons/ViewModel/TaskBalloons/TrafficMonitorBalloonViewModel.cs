@@ -24,7 +24,7 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskBalloons
             Guard.ArgumentIsNotNull(viewNavigator, nameof(viewNavigator));
 
             NavigateToProtectionCenter = new DelegateCommand(
-                () => viewNavigator.ShowDetailedReports(EventsPaneType.WebMonitoring, ReportPeriod.LastMonth));
+                () => viewNavigator.ShowDetailedReports(EventsPaneType.WebMonitoring, ReportPeriod.Month));
         }
 
         /// <summary>
