@@ -9,4 +9,8 @@ public interface IKisViewNavigator : IViewNavigator
     void ShowUcpConnectionChat(UcpConnectionChatParameters context);
 
     void ShowSalesPitchesPage();
+
+    void ShowKsnFeedbackConfirmation();
+
+    void ShowCompromisedBankCardWelcome(NorveVia.UI.Common.Services.Purchase.Scenarios.PurchaseScenario scenario);
 }

@@ -224,6 +224,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public Task<bool> ShowAcceptAgreement(AgreementType agreementType) => _agreementsViewLauncher.Value.ShowAcceptAgreement(agreementType);
 
+        public void ShowKsnFeedbackConfirmation() => _agreementsViewLauncher.Value.ShowKsnFeedbackConfirmation();
+
         public void ShowKsnFeedbackConfirmation(Action callback) => _agreementsViewLauncher.Value.ShowKsnFeedbackConfirmation(callback);
 
         public void ShowAgreementForRead(AgreementType agreementType) => _agreementsViewLauncher.Value.ShowAgreementForRead(agreementType);
