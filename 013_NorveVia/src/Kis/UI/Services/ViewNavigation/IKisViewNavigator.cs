@@ -22,4 +22,8 @@ public interface IKisViewNavigator : IViewNavigator
     void ShowNewsList(PurchaseScenario scenario);
 
     void ShowPremiumServices();
+
+    void ShowKsnFeedbackConfirmation();
+
+    void ShowCompromisedBankCardWelcome(NorveVia.UI.Common.Services.Purchase.Scenarios.PurchaseScenario scenario);
 }
