@@ -207,3 +207,4 @@ namespace Wcf.ManagingApplication.Parameters { }
 namespace NorveVia.Platform.Errors { }
 namespace NorveVia.Platform.NativeInterop.EkaBank { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.BdkUiGenerator { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Allowance { internal static class NamespaceDoc { } }

@@ -175,7 +175,7 @@ namespace NorveVia.UI.Platform.Services.Threats
 		/// CanOpenThreatFolder and OpenThreatFolder both rely on this, so the button state and the
 		/// actual open agree.
 		/// </summary>
-		private static Option<string> TryResolveContainingDirectoryPath(string objectName)
+		private static NorveVia.UI.Framework.Eka.Optional.Option<string> TryResolveContainingDirectoryPath(string objectName)
 		{
 			var objectPath = GetFileName(objectName);
 			var containingDirectoryPath = LongPath.GetParentPathUnchecked(objectPath);
@@ -186,7 +186,7 @@ namespace NorveVia.UI.Platform.Services.Threats
 		/// Yields None when IThreatsOperations is not registered, so every caller turns into a
 		/// no-op or a fallback result instead of failing.
 		/// </summary>
-		private Option<IThreatsOperations> ThreatsOperationsService
+		private NorveVia.UI.Core.Option<IThreatsOperations> ThreatsOperationsService
 		{
 			get
 			{
@@ -194,7 +194,7 @@ namespace NorveVia.UI.Platform.Services.Threats
 					return _threatsOperations.Value.ServiceInstance.Optional();
 
 				Trace.TraceWarning("Could not provide a not registered service of IThreatsOperations");
-				return Option<IThreatsOperations>.None;
+				return NorveVia.UI.Core.Option<IThreatsOperations>.None;
 			}
 		}
 

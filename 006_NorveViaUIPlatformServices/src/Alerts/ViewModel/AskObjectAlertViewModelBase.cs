@@ -33,28 +33,28 @@ namespace NorveVia.UI.Platform.Services.Alerts.ViewModel {
             Recognizer.ActionId.PRA_FL_BLOCK_ALLOW,
             Recognizer.ActionId.PRA_VU_QUARANTINE,
             Recognizer.ActionId.PRA_SYSINFLTRS_DISINFECT,
-            Recognizer.ActionId.PRA_QUARANTINE,
-            Recognizer.ActionId.PRA_BLOCK,
-            Recognizer.ActionId.PRA_DISINFECT,
-            Recognizer.ActionId.PRA_DELETE
+            Recognizer.ActionId.Quarantine,
+            Recognizer.ActionId.Deny,
+            Recognizer.ActionId.Disinfect,
+            Recognizer.ActionId.Delete
         };
 
         /// <summary>
-        /// Low danger adds PRA_GRD_ALLOW ahead of skip, so a low-danger detect can default to
+        /// Low danger adds Allow ahead of skip, so a low-danger detect can default to
         /// allowing the object.
         /// </summary>
         private static readonly IEnumerable<Recognizer.ActionId> DefaultActionPriorityListForLowDanger = new[] {
             Recognizer.ActionId.PRA_ST_CURE,
             Recognizer.ActionId.PRA_ST_WARN,
-            Recognizer.ActionId.PRA_GRD_ALLOW,
+            Recognizer.ActionId.Allow,
             Recognizer.ActionId.PRA_FL_BLOCK_ALLOW,
             Recognizer.ActionId.PRA_FL_SKIP,
             Recognizer.ActionId.PRA_VU_QUARANTINE,
             Recognizer.ActionId.PRA_SYSINFLTRS_DISINFECT,
-            Recognizer.ActionId.PRA_QUARANTINE,
-            Recognizer.ActionId.PRA_BLOCK,
-            Recognizer.ActionId.PRA_DISINFECT,
-            Recognizer.ActionId.PRA_DELETE
+            Recognizer.ActionId.Quarantine,
+            Recognizer.ActionId.Deny,
+            Recognizer.ActionId.Disinfect,
+            Recognizer.ActionId.Delete
         };
 
         protected AskObjectAlertViewModelBase(
@@ -151,11 +151,11 @@ namespace NorveVia.UI.Platform.Services.Alerts.ViewModel {
         /// </summary>
         public bool ApplyToAll {
             get {
-                return AskObjectAction.ApplyToAll.HasFlag( Recognizer.ApplyToAll.APPLY_TO_ALL );
+                return AskObjectAction.ApplyToAll.HasFlag( Recognizer.ApplyToAll.ApplyToAll );
             }
 
             set {
-                Recognizer.ApplyToAll applyToAllMask = value ? Recognizer.ApplyToAll.APPLY_TO_ALL : Recognizer.ApplyToAll.NO_APPLY_TO_ALL;
+                Recognizer.ApplyToAll applyToAllMask = value ? Recognizer.ApplyToAll.ApplyToAll : Recognizer.ApplyToAll.DontApplyToAll;
                 AskObjectAction.ApplyToAll = (uint)applyToAllMask;
                 OnApplyToAllAction( value );
                 RaisePropertyChanged( nameof ( ApplyToAll ) );
@@ -177,7 +177,7 @@ namespace NorveVia.UI.Platform.Services.Alerts.ViewModel {
         protected void OnApplyToAllAction( bool applyToAllFlag ) {
             // Allowing an object cannot be applied to all detects, so the allow action is disabled
             // while ApplyToAll is set.
-            var action = Actions.FirstOrDefault( action => action.Action == Recognizer.ActionId.PRA_GRD_ALLOW );
+            var action = Actions.FirstOrDefault( action => action.Action == Recognizer.ActionId.Allow );
 
             if (action != null)
                 action.IsDisabled = applyToAllFlag;

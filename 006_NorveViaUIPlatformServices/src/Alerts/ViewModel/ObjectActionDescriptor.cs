@@ -30,10 +30,10 @@ namespace NorveVia.UI.Platform.Services.Alerts.ViewModel {
             // allowed.
             IsAllowed = askObjectAction.ActionsMask.HasFlag( action );
 
-            if (Recognizer.ActionId.PRA_GRD_ALLOW == action) {
+            if (Recognizer.ActionId.Allow == action) {
                 // Mirrors OnApplyToAllAction for the initial state, so the allow row starts
                 // disabled when the request already applies to all.
-                _isDisabled = askObjectAction.ApplyToAll.HasFlag( Recognizer.ApplyToAll.APPLY_TO_ALL );
+                _isDisabled = askObjectAction.ApplyToAll.HasFlag( Recognizer.ApplyToAll.ApplyToAll );
             }
 
             SelectActionCommand = new AlertActionCommand(

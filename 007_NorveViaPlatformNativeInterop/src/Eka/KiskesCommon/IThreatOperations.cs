@@ -6,10 +6,11 @@ using System.Xml.Serialization;
 namespace NorveVia.Platform.NativeInterop.Eka.KiskesCommon
 {
   /// <summary>
-  /// Marker for a native object; all calls go through the base IObject.
+  /// The native threat operations: discards threats from the given storage.
   /// </summary>
   public interface IThreatOperations : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
   {
+    ResultCode DiscardAsync( System.Collections.Generic.IList<ulong> threatIds, int storageId, bool wait );
   }
 }
 #pragma warning restore 1591

@@ -16,5 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KiskesCommon
         /// </summary>
         internal  QbUserFacadeProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         { }
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode IQbUserFacade.RestoreFileToLocation(ulong @threatId, string @filePath, uint @restoreTo, string @newName, ref string @errorString) => throw NativeObjectCall.Absent();
     }
 }

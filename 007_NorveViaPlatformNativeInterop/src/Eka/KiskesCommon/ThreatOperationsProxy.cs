@@ -9,11 +9,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.KiskesCommon
   internal class ThreatOperationsProxy : BaseProxy, IThreatOperations
   {
     /// <summary>
-    /// Hands the native object and its service locator to BaseProxy; this class adds no members.
+    /// Hands the native object and its service locator to BaseProxy.
     /// </summary>
     internal unsafe ThreatOperationsProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+
+    global::NorveVia.Platform.NativeInterop.Eka.ResultCode IThreatOperations.DiscardAsync( global::System.Collections.Generic.IList<ulong> @threatIds, int @storageId, bool @wait ) => throw NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

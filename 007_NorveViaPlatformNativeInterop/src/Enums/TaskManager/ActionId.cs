@@ -38,4 +38,12 @@ public enum ActionId
     PutIntoSandbox          = 262144,
     CALL_STORAGE_DISINFECT_AND_RESTART     = 524288,
     CALL_STORAGE_DISINFECT_WITHOUT_RESTART = 1048576,
+
+    // Named by the ask-object alerts' default-action lists; not pinned by the code: the next free bits.
+    PRA_ST_CURE             = 2097152,
+    PRA_ST_WARN             = 4194304,
+    PRA_FL_SKIP             = 8388608,
+    PRA_FL_BLOCK_ALLOW      = 16777216,
+    PRA_VU_QUARANTINE       = 33554432,
+    PRA_SYSINFLTRS_DISINFECT = 67108864,
 }

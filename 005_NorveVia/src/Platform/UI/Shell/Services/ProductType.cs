@@ -72,6 +72,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // the code: the next free value.
         DravezaO,
 
+        // Named by the application rule action (the product without the auto mode); not pinned by the
+        // code: the next free value.
+        TrustedDevices,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 

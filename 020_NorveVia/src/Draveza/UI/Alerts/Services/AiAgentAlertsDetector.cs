@@ -17,6 +17,7 @@ namespace NorveVia.Kis.UI.Alerts.Services
     using NorveVia.UI.Framework.Log;
     using NorveVia.UI.Framework.Mvvm;
     using NorveVia.UI.Platform.Services.Reports;
+    using Application = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Application;
 
     /// <summary>
     /// Registered as a singleton, so one live application-control session is shared by every caller
@@ -67,7 +68,7 @@ namespace NorveVia.Kis.UI.Alerts.Services
             Application? aiAgentApp = null;
             // A missing session maps to KLSTE_NOT_IMPLEMETED, which is logged as a failure and
             // yields null.
-            ResultCode result = _session?.TryGetApplication(agentGroupId, ref aiAgentApp) ?? ResultCode.KLSTE_NOT_IMPLEMETED;
+            ResultCode result = _session?.TryGetApplication(agentGroupId, out aiAgentApp) ?? ResultCode.KLSTE_NOT_IMPLEMETED;
             if (result != ResultCode.KLSTE_SUCCEEDED)
             {
                 this.Tracer.TraceError($"Failed to find application info for agent group {agentGroupId}, error - {result}");
@@ -81,10 +82,10 @@ namespace NorveVia.Kis.UI.Alerts.Services
 
         private bool DetectAiAgentAndFillGroupId(HipsAskObjectAction action, ref ulong agentGroupId)
         {
-            // Out-of-range enum values are treated as OBJECT_UNKNOWN, so malformed alerts fall
+            // Out-of-range enum values are treated as ObjTypeUnknown, so malformed alerts fall
             // through to the non-file branch.
-            ObjectType objectType = action.ObjectType.IsValidValue() ? action.ObjectType : ObjectType.OBJECT_UNKNOWN;
-            if (objectType != ObjectType.OBJECT_FILE)
+            ObjectType objectType = action.ObjectType.IsValidValue<ObjectType>() ? (ObjectType)action.ObjectType : ObjectType.ObjTypeUnknown;
+            if (objectType != ObjectType.File)
             {
                 this.Tracer.TraceDebug($"Alert has object type {objectType}. Only file operations are processed");
 
@@ -151,14 +152,14 @@ namespace NorveVia.Kis.UI.Alerts.Services
             foreach (var processId in launchChain)
             {
                 Application? app = null;
-                ResultCode result = _session?.TryGetApplication(processId, ref app) ?? ResultCode.KLSTE_NOT_IMPLEMETED;
+                ResultCode result = _session?.TryGetApplication(processId, out app) ?? ResultCode.KLSTE_NOT_IMPLEMETED;
                 if (result == ResultCode.KLSTE_SUCCEEDED)
                 {
                     Application? parentApps = null;
                     // An app counts as an AI agent when its grandparent group is
                     // KLAiAgentsGroupId; the reported group is the app's parent, one level below
                     // that root.
-                    result = _session?.TryGetApplication(app?.ParentId ?? HipsConstants.InvalidApplicationId, ref parentApps) ?? ResultCode.KLSTE_NOT_IMPLEMETED;
+                    result = _session?.TryGetApplication(app?.ParentId ?? HipsConstants.InvalidApplicationId, out parentApps) ?? ResultCode.KLSTE_NOT_IMPLEMETED;
                     if (result == ResultCode.KLSTE_SUCCEEDED && parentApps?.ParentId == HipsConstants.KLAiAgentsGroupId)
                     {
                         aiGroupId = app?.ParentId ?? HipsConstants.InvalidApplicationId;

@@ -220,7 +220,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager
             if (permissions == null || !permissions.Any())
             {
                 Tracer.TraceWarning("Empty permissions pass to GetSummaryPeremission");
-                return ApplicationRuleActionPermissionType.Deny;
+                return ApplicationRuleActionPermissionType.Block;
             }
             var collection = permissions.ToList();
             var firstPermissionType = AccessRuleMask.Write.PermissionType(collection.First());
@@ -234,8 +234,8 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager
         {
             switch (permission)
             {
-                case ApplicationRuleActionPermissionType.Deny:
-                    return ApplicationRuleActionPermissionType.Deny;
+                case ApplicationRuleActionPermissionType.Block:
+                    return ApplicationRuleActionPermissionType.Block;
                 case ApplicationRuleActionPermissionType.Allow:
                     return ApplicationRuleActionPermissionType.Allow;
                 default:

@@ -42,8 +42,8 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
             this.ParentPermissionType = parentPermissionType;
 
             SetAllowedCommand = new DelegateCommand(() => SetPermission(ApplicationRuleActionPermissionType.Allow));
-            SetBlockedCommand = new DelegateCommand(() => SetPermission(ApplicationRuleActionPermissionType.Deny));
-            SetPromptCommand = new DelegateCommand(() => SetPermission(ApplicationRuleActionPermissionType.Prompt));
+            SetBlockedCommand = new DelegateCommand(() => SetPermission(ApplicationRuleActionPermissionType.Block));
+            SetPromptCommand = new DelegateCommand(() => SetPermission(ApplicationRuleActionPermissionType.Ask));
             SetInheritedCommand = new DelegateCommand(() => IsInherited = true);
             // Fixed at construction from the static product type. Existing actions never pick up a
             // later change of product type.
@@ -100,11 +100,11 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                         return IsInherited ?
                             ApplicationRuleActionPermissionTypeWithInheritense.InheritedAllow :
                             ApplicationRuleActionPermissionTypeWithInheritense.Allow;
-                    case ApplicationRuleActionPermissionType.Deny:
+                    case ApplicationRuleActionPermissionType.Block:
                         return IsInherited ?
                             ApplicationRuleActionPermissionTypeWithInheritense.InheritedDeny :
                             ApplicationRuleActionPermissionTypeWithInheritense.Deny;
-                    case ApplicationRuleActionPermissionType.Prompt:
+                    case ApplicationRuleActionPermissionType.Ask:
                         return IsInherited ?
                             ApplicationRuleActionPermissionTypeWithInheritense.InheritedPrompt :
                             ApplicationRuleActionPermissionTypeWithInheritense.Prompt;

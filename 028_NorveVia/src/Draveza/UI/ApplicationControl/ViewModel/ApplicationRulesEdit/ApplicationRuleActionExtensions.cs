@@ -10,13 +10,13 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
         {
             Guard.ArgumentIsNotNull(ruleAction, null, "ruleAction");
 
-            // Allow contributes no access bit. Prompt and Deny each add their AccessFlags value
+            // Allow contributes no access bit. Ask and Block each add their HipsRuleFlags value
             // alongside the inherited and statistics flags.
             uint value = 0;
             value |= (uint)(ruleAction.IsReportingEnabled ? HipsRuleFlags.Log : 0);
             value |= (uint)(ruleAction.IsInherited ? HipsRuleFlags.Inherit : 0);
-            value |= (uint)(ruleAction.PermissionType == ApplicationRuleActionPermissionType.Prompt ? AccessFlags.Prompt
-                : ruleAction.PermissionType == ApplicationRuleActionPermissionType.Deny ? AccessFlags.Deny : 0);
+            value |= (uint)(ruleAction.PermissionType == ApplicationRuleActionPermissionType.Ask ? HipsRuleFlags.Ask
+                : ruleAction.PermissionType == ApplicationRuleActionPermissionType.Block ? HipsRuleFlags.Deny : 0);
 
             return value;
         }

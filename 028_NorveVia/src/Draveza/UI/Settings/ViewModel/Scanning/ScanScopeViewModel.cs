@@ -48,6 +48,30 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 
 		public ICommand LearnMoreAdminstratorProtectionCommand { get; }
 
+		/// <summary>
+		/// Items of the types that adding a file or folder gives (File, Folder, All) are the
+		/// user's own; every other stored object is a preset.
+		/// </summary>
+		public ScanScopeViewModel(
+			ScanTaskType scanTaskType,
+			ICommitableConfigurableValue<OnDemandSettings> settings,
+			BackNavigationService backNavigationService,
+			IPasswordAllowanceChecker passwordAllowanceChecker,
+			IAdministratorProtectionAvailabilityProvider administratorProtectionAvailabilityProvider,
+			ProductUrlProvider productUrlProvider)
+			: base(backNavigationService, passwordAllowanceChecker)
+		{
+			Guard.ArgumentIsNotNull(productUrlProvider);
+			_settings = Guard.EnsureArgumentIsNotNull(settings);
+			_administratorProtectionAvailabilityProvider = Guard.EnsureArgumentIsNotNull(administratorProtectionAvailabilityProvider);
+			ScanType = GetScanType(scanTaskType);
+			_settingsName = $"{scanTaskType}.ScanScope";
+			_noPresetScanScopes = new[] { ScanObjectType.File, ScanObjectType.Folder, ScanObjectType.All };
+			LearnMoreAdminstratorProtectionCommand = new NavigateExternalCommand(() => WebBrowserLauncher.OpenInDefaultBrowserAsync(productUrlProvider.AdministratorProtectionLearnMoreLink()));
+
+			SubscribeEvents(settings);
+		}
+
 		public void Activate()
 		{
 			// Recomputed on every activation, so a change in availability shows on the next visit;
