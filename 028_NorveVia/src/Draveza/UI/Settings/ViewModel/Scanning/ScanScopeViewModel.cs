@@ -12,6 +12,7 @@ using NorveVia.UI.Common.Services;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Core.Services.Configurable;
+using NorveVia.UI.Core.Wpf;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
