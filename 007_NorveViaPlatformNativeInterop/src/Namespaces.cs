@@ -208,3 +208,4 @@ namespace NorveVia.Platform.Errors { }
 namespace NorveVia.Platform.NativeInterop.EkaBank { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.BdkUiGenerator { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.HipsFacade { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Allowance { internal static class NamespaceDoc { } }

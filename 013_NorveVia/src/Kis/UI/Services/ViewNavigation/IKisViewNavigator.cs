@@ -25,5 +25,5 @@ public interface IKisViewNavigator : IViewNavigator
 
     void ShowKsnFeedbackConfirmation();
 
-    void ShowCompromisedBankCardWelcome(NorveVia.UI.Common.Services.Purchase.Scenarios.PurchaseScenario scenario);
+    void ShowCompromisedBankCardWelcome(PurchaseScenario scenario);
 }
