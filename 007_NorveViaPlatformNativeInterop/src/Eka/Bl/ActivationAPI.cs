@@ -97,6 +97,7 @@ SignIn = 59,
 TrialForPersonalDataNotice = 60,
 // The manager's scenario for leaving the portal account: the existing disconnect scenario under another name.
 UcpDisconnected = DisconnectMyK,
+ZalsalioSubscription = 61,
 }
 
 /// <summary>

@@ -184,5 +184,6 @@ public enum UcpResultCode
     UCP_NOT_ENOUGH_SLOTS_IN_ACCOUNT = 583925772,
     UCP_BANNED_AC_CREDENTIALS = 583925773,
     UCP_ERROR_WRONG_HASH = 583925774,
-    UcpE_Banned = 583925775
+    UcpE_Banned = 583925775,
+    WrongAlternateFactorId = 583925776
 }

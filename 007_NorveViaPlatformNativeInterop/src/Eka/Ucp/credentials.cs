@@ -20,6 +20,16 @@ public class Credentials : global::NorveVia.Platform.NativeInterop.Details.EkaSt
 
 	/// </summary>
 
+	/// <summary>
+
+	/// Allocates an empty ucp::credentials for the caller to fill.
+
+	/// </summary>
+
+	public Credentials() : this( global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create( 1314828133u ) )
+	{
+	}
+
 	internal Credentials( global::NorveVia.Platform.NativeInterop.Details.IStructHolder holder ) : base( holder, 1314828133 )
 	{
 	}
@@ -92,6 +102,11 @@ public class Credentials : global::NorveVia.Platform.NativeInterop.Details.EkaSt
 			global::System.GC.KeepAlive( this );
 			return tmp;
 		}
+		set
+		{
+			global::Module1.WriteNativeText( ( global::NativeLayouts.types.NativeTextBuffer* )( m_holder.GetValue() ), value );
+			global::System.GC.KeepAlive( this );
+		}
 	}
 
 	/// <summary>
@@ -109,6 +124,11 @@ public class Credentials : global::NorveVia.Platform.NativeInterop.Details.EkaSt
 			global::System.GC.KeepAlive( this );
 			global::System.GC.KeepAlive( this );
 			return tmp;
+		}
+		set
+		{
+			global::Module1.WriteNativeText( ( global::NativeLayouts.types.NativeTextBuffer* )( (byte*)m_holder.GetValue() + 32 ), value );
+			global::System.GC.KeepAlive( this );
 		}
 	}
 

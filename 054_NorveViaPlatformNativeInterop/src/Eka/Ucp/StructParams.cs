@@ -729,6 +729,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     [NativeStructInfo(Id = 1190809999)]
     public class AccountCreationParameters : EkaStruct, IUnknownStruct
     {
+        public AccountCreationParameters() : this(NativePragueStruct.Create(1190809999u))
+        {
+        }
+
         internal AccountCreationParameters(IStructHolder holder) : base(holder, 1190809999)
         {
         }
@@ -762,6 +766,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                 GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)m_holder.GetValue()), value);
+                GC.KeepAlive(this);
+            }
         }
 
         public unsafe string UserSecondName
@@ -772,6 +781,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)m_holder.GetValue() + 32), value);
+                GC.KeepAlive(this);
             }
         }
 
@@ -784,6 +798,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                 GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)m_holder.GetValue() + 64), value);
+                GC.KeepAlive(this);
+            }
         }
 
         public unsafe string Distributor
@@ -794,6 +813,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)m_holder.GetValue() + 96), value);
+                GC.KeepAlive(this);
             }
         }
 
@@ -825,6 +849,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)m_holder.GetValue() + 132), value);
+                GC.KeepAlive(this);
             }
         }
 

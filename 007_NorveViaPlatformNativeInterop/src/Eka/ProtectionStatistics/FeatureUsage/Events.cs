@@ -132,6 +132,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Click_Yes,
         // Forward page navigation (the statistics handler's page events; going back is BrowseBack).
         AdvanceToNextPage,
+        // A chat form shown (the captcha challenge's shown and error events).
+        FormShown,
     }
 
     public enum EventGroup : uint

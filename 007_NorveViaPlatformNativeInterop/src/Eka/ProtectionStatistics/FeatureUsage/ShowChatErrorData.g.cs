@@ -35,6 +35,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
                 GC.KeepAlive(this);
                 return __ret;
             }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((IntPtr)m_holder.GetValue() + 152), value);
+                GC.KeepAlive(this);
+            }
         }
 
         [return: MarshalAs(UnmanagedType.U1)]

@@ -13,6 +13,11 @@ using NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback;
 using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using ICancellable = NorveVia.UI.Core.Shared.Ucp.ICancellable;
+using ISignInSession = NorveVia.UI.Core.Shared.Ucp.ISignInSession;
+using ISignUpSession = NorveVia.UI.Core.Shared.Ucp.ISignUpSession;
+using IUcpProfileCompletionCallback = NorveVia.UI.Core.Shared.Ucp.IUcpProfileCompletionCallback;
+using UcpAccountRegistrationData = NorveVia.UI.Core.Shared.Ucp.UcpAccountRegistrationData;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services
 {
@@ -34,7 +39,7 @@ namespace NorveVia.Kis.UI.UcpRegistration.Services
 		}
 		
 		public override ICancellable CreateSignUpSessionAsync(
-			ICreateSessionCallback<UcpCaptchaParameters, ISignUpSession> callback)
+			NorveVia.UI.Core.Shared.Ucp.ICreateSessionCallback<UcpCaptchaParameters, ISignUpSession> callback)
 		{
 			Tracer.TraceInformation("CreateSignUpSessionAsync");
 			var nativeCallback = new CreateSignUpSessionCompletionCallback(callback, _ucpResultCodeConverter, _registrationByTokenService);
@@ -53,7 +58,7 @@ namespace NorveVia.Kis.UI.UcpRegistration.Services
 		}
 
 		public override ICancellable CreateSignInSessionAsync(
-			ICreateSessionCallback<UcpCaptchaParameters, ISignInSession> callback)
+			NorveVia.UI.Core.Shared.Ucp.ICreateSessionCallback<UcpCaptchaParameters, ISignInSession> callback)
 		{
 			Tracer.TraceInformation("CreateSignInSessionAsync");
 			var nativeCallback = new CreateSignInSessionCompletionCallback(callback, _registrationByTokenService,

@@ -10,6 +10,8 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using System;
 using NorveVia.Platform.NativeInterop.Eka;
+using CancellableUcpRegistrationByTokenCallback = NorveVia.UI.Core.Shared.Ucp.CancellableUcpRegistrationByTokenCallback;
+using ICancellable = NorveVia.UI.Core.Shared.Ucp.ICancellable;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services
 {

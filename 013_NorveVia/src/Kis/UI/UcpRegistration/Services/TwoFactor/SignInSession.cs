@@ -10,6 +10,10 @@ using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using ICancellable = NorveVia.UI.Core.Shared.Ucp.ICancellable;
+using ICaptchaSession = NorveVia.UI.Core.Shared.Ucp.ICaptchaSession;
+using IUcpSessionCallback = NorveVia.UI.Core.Shared.Ucp.IUcpSessionCallback;
+using UcpLoginData = NorveVia.UI.Core.Shared.Ucp.UcpLoginData;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor;
 

@@ -7,6 +7,11 @@ using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using ICancellable = NorveVia.UI.Core.Shared.Ucp.ICancellable;
+using ICaptchaSession = NorveVia.UI.Core.Shared.Ucp.ICaptchaSession;
+using ISignUpSession = NorveVia.UI.Core.Shared.Ucp.ISignUpSession;
+using IUcpSessionCallback = NorveVia.UI.Core.Shared.Ucp.IUcpSessionCallback;
+using UcpAccountRegistrationData = NorveVia.UI.Core.Shared.Ucp.UcpAccountRegistrationData;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor;
 

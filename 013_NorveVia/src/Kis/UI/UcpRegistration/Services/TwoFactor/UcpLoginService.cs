@@ -3,6 +3,8 @@ using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Log;
 using System;
+using IUcpAccountAccessor = NorveVia.UI.Core.Shared.Ucp.IUcpAccountAccessor;
+using IUcpLoginSessionCallback = NorveVia.UI.Core.Shared.Ucp.IUcpLoginSessionCallback;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor;
 

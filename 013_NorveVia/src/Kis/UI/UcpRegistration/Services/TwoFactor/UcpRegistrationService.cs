@@ -2,6 +2,8 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Core.Shared.Ucp;
 using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Core.Ucp;
+using IUcpAccountAccessor = NorveVia.UI.Core.Shared.Ucp.IUcpAccountAccessor;
+using IUcpRegistrationSessionCallback = NorveVia.UI.Core.Shared.Ucp.IUcpRegistrationSessionCallback;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor;
 

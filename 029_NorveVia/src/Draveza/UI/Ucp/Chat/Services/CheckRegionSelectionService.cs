@@ -6,6 +6,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
 using NorveVia.UI.Core.Shared.Ucp;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using ICancellable = NorveVia.Platform.NativeInterop.Eka.ICancellable;
 
 namespace NorveVia.Kis.UI.Ucp.Chat.Services;
 
@@ -49,9 +50,9 @@ public sealed class CheckRegionSelectionService : UcpCallbackBase, IUcpAccountDa
         _isRegionRequesting = true;
         _tracer.TraceInformation($"Starting {nameof(IUcpAccountRequests.GetDaldarioAvailability)} request");
         
-        // The cancellation handle is filled in by reference here, and both result callbacks reset
+        // The cancellation handle comes back through the out parameter, and both result callbacks reset
         // it to null.
-        var requestResult = _ucpAccountRequests.GetDaldarioAvailability(this, ref _cancellable);
+        var requestResult = _ucpAccountRequests.GetDaldarioAvailability(this, out _cancellable);
         if (requestResult != ResultCode.R_SUCCESS)
         {
             _tracer.TraceError($"Could not start region check {ResultConverter.ConvertEnumToResult(requestResult):X}");

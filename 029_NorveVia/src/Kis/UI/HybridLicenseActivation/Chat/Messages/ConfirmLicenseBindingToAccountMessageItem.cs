@@ -13,7 +13,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
             base(handler, wizardViewModel)
         {
             // The email is read once here and MaskedEmail never changes afterwards.
-            Handler.GetEmail(out _maskedEmail);
+            Handler.GetEmail(ref _maskedEmail);
             Tracer.TraceMethodInfo($"Account {_maskedEmail}");
 
             ContinueCommand = new DelegateCommand(() =>

@@ -22,7 +22,7 @@ public sealed class LicenseFromOtherAccountMessageItem : LicenseActivationMessag
   {
     Guard.ArgumentIsNotNull(taskManager);
     // The masked email is filled through the out parameter; a false return fails the assertion.
-    Guard.Assert(Handler.GetMaskedEmail(out _maskedEmail));
+    Guard.Assert(Handler.GetMaskedEmail(ref _maskedEmail));
 
     Tracer.TraceInformation($"Confirm account switch to {_maskedEmail}");
 

@@ -26,7 +26,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 		) : base(handler, wizardViewModel)
 		{
 			// The email is read once. The displayed value does not follow later account changes.
-			handler.GetEmail(out _userEmail);
+			handler.GetEmail(ref _userEmail);
 			Tracer.TraceMethodInfo($"Account {_userEmail}");
 
 			CheckCommand = new DelegateCommand(

@@ -22,7 +22,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 		) : base(handler, wizardViewModel)
 		{
 			// The email is read once, when the step is built.
-			handler.GetEmail(out _userEmail);
+			handler.GetEmail(ref _userEmail);
 			Tracer.TraceMethodInfo($"Account {_userEmail}");
 
 			CheckCommand = new DelegateCommand(

@@ -98,7 +98,7 @@ public abstract class CaptchaChallengeMessageItem : UcpBaseMessageItem, IViewMod
                 }
                 InUiAsync(() => _uiEventSender.Send(_uiEventFactory.CreateWindowShownEvent(value,
                     EventAction.FormShown,
-                    builder => builder
+                    configureTechIdBuilder: builder => builder
                         .AppendEnum(Status.Success)
                         .AppendAdditionalEnum(SessionType))));
             }
@@ -179,7 +179,7 @@ public abstract class CaptchaChallengeMessageItem : UcpBaseMessageItem, IViewMod
             InUiAsync(() => _uiEventSender.Send(_uiEventFactory.CreateWindowShownEvent(challenge,
                 new ShowChatErrorData { ErrorCode = (int)error.ErrorCode, ErrorName = error.Description },
                 EventAction.FormShown,
-                builder => builder
+                configureTechIdBuilder: builder => builder
                     .AppendEnum(Status.Error)
                     .AppendAdditionalEnum(SessionType))));
         }

@@ -17,7 +17,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration
 
         public abstract bool HasCaptcha { get; }
 
-        public bool WrongCaptcha => Error == UcpResultCode.UcpAuthResultCodeLogionCheckIncorrectLastCaptcha;
+        public bool WrongCaptcha => Error == UcpResultCode.WrongCaptchaResponse;
         /// <summary>
         /// While a captcha is shown, renewal errors and wrong answers are not general errors.
         /// Without a captcha, any non-success code counts.

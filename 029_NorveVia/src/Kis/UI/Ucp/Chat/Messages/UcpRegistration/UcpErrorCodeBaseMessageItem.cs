@@ -21,7 +21,7 @@ public abstract class UcpErrorCodeBaseMessageItem : UcpBaseMessageItem
                 => SecretCodeErrorType.SecretCodeExpired,
             UcpResultCode.WrongSecretCode
                 => SecretCodeErrorType.WrongSecretCode,
-            UcpResultCode.TooManyAttempts
+            UcpResultCode.SecretCodeAttemptsExceeded
                 => SecretCodeErrorType.TooManyAttempts,
             UcpResultCode.WrongAlternateFactorId => SecretCodeErrorType.ChangeFactorError,
             _ => DefaultError
