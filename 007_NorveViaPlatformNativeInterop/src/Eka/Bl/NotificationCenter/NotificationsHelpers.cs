@@ -17,6 +17,49 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         }
 
         /// <summary>
+        /// The ignored counterparts stand in one block of the enum, from IgnoredProblem to
+        /// AiAgentsControlIgnored.
+        /// </summary>
+        public static bool IsIgnoredNotification(NotificationId notification)
+        {
+            return notification >= NotificationId.IgnoredProblem && notification <= NotificationId.AiAgentsControlIgnored;
+        }
+
+        /// <summary>
+        /// The recommendations are the block of the enum that follows the ignored block, from
+        /// UpdateNotAuto to AiAgentsControl (their ignored counterparts stand in the same order);
+        /// a reading of the enum's layout, no list of recommendations is given.
+        /// </summary>
+        public static bool IsRecommendationNotification(NotificationId notification)
+        {
+            return notification >= NotificationId.UpdateNotAuto && notification <= NotificationId.AiAgentsControl;
+        }
+
+        /// <summary>
+        /// The ignored id is the one named like the id with "Ignored" appended; both SafeKids
+        /// "not connected" ids share SafeKidsNotConnectedIgnored. False where the id has none.
+        /// </summary>
+        public static bool TryGetIgnoredNotificationId(NotificationId notification, out NotificationId ignoredNotification)
+        {
+            if (notification == NotificationId.SafeKidsNotConnectedHigh || notification == NotificationId.SafeKidsNotConnectedLow)
+            {
+                ignoredNotification = NotificationId.SafeKidsNotConnectedIgnored;
+                return true;
+            }
+            return Enum.TryParse(notification + "Ignored", out ignoredNotification) && IsIgnoredNotification(ignoredNotification);
+        }
+
+        /// <summary>
+        /// The default display priority (lower shows first): the id's place in the enum, whose
+        /// blocks run from licence and threat states to recommendations (a choice: no priority
+        /// table is given).
+        /// </summary>
+        public static uint GetNotificationPriority(NotificationId notification)
+        {
+            return (uint)notification;
+        }
+
+        /// <summary>
         /// Returns false both for ids that carry no payload (mapped to NoData) and for ids missing
         /// from the map, so a caller cannot tell those two cases apart by the result alone.
         /// </summary>

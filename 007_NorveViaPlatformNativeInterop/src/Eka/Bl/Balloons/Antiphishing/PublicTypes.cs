@@ -418,6 +418,24 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
             get => (NotificationSeverity)NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields.U32(this, 20);
             set => NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields.SetU32(this, 20, (uint)value);
         }
+
+        // The notification's payload (the type NotificationsHelpers maps its id to) and its IPM
+        // customization, two any-struct fields after the severity (offsets 24 and 40 inferred, as
+        // BalloonData's 16-byte data field). On false, value is null.
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool TryGetDataCopy(out EkaStruct value) => TryGetAnyStructCopy(24, out value);
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool TryGetCustomizationDataCopy(out EkaStruct value) => TryGetAnyStructCopy(40, out value);
+
+        private unsafe bool TryGetAnyStructCopy(int offset, out EkaStruct value)
+        {
+            var field = (global::eka.ck*)((byte*)GetNativeValue() + offset);
+            bool present = Module1.aaui(field);
+            value = present ? Module1.rtj(field) : null;
+            GC.KeepAlive(this);
+            return present;
+        }
     }
 
     [NativeStructInfo(Id = 3140746997)]
