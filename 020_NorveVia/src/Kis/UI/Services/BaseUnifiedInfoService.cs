@@ -94,7 +94,7 @@ namespace NorveVia.Kis.UI.Services
 
         private void UpdateSummaryInfo(IList<NotificationGroup> groups)
         {
-            SummaryInfo.IssuesCount = CountAllNotifications(groups, NotificationSeverity.Error);
+            SummaryInfo.IssuesCount = CountAllNotifications(groups, NotificationSeverity.Critical);
             SummaryInfo.WarningsCount = CountAllNotifications(groups, NotificationSeverity.Warning);
             this.Tracer.TraceMethodInfo(SummaryInfo.GetLog(), nameof(UpdateSummaryInfo));
         }
@@ -103,9 +103,9 @@ namespace NorveVia.Kis.UI.Services
         {
             ProtectionInfo.Status = protection.Status;
             ProtectionInfo.Severity = protection.Severity;
-            // CanceledForSLP is the one status for which the UI shows the custom status instead of
+            // CustomMessage is the one status for which the UI shows the custom status instead of
             // the standard one.
-            ProtectionInfo.ShouldOverrideStatus = protection.Status == AggregatedStatus.CanceledForSLP;
+            ProtectionInfo.ShouldOverrideStatus = protection.Status == AggregatedStatus.CustomMessage;
             ProtectionInfo.CustomStatus = protection.CustomMessage;
             ProtectionInfo.ContentId = protection.ContentId;
             this.Tracer.TraceMethodInfo(ProtectionInfo.GetLog(), nameof(UpdateProtectionInfo));
@@ -113,9 +113,9 @@ namespace NorveVia.Kis.UI.Services
 
         private static bool HasLicenseNotification(IList<NotificationGroup> groups, NotificationId notification)
         {
-            // Matches only inside the ProductLicensing group; the same id in another group does
+            // Matches only inside the Licensing group; the same id in another group does
             // not count.
-            return groups.Any(g => g.GroupId == GroupId.ProductLicensing &&
+            return groups.Any(g => g.GroupId == GroupId.Licensing &&
                                            g.Notifications.Any(n => n.NotificationId == notification));
         }
 
@@ -128,9 +128,9 @@ namespace NorveVia.Kis.UI.Services
 
         private static EkaStruct GetNotificationData(Notification notification)
         {
-            // Only NetworkWeakSettingsError carries extra data; every other id yields null.
+            // Only NetworkWeakSetting carries extra data; every other id yields null.
             var data = notification.NotificationId switch {
-                NotificationId.NetworkWeakSettingsError  => notification.GetData<NetworkWeakSettingsData>(),
+                NotificationId.NetworkWeakSetting => notification.GetData<NetworkWeakSettingsData>(),
                 _                                        => null
             };
             return data;

@@ -25,6 +25,15 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
             return (TData)(object)data;
         }
 
+        /// <summary>
+        /// The payload when the notification has one of type TData, else null.
+        /// </summary>
+        public static TData GetDataUnsafe<TData>(this Notification notification)
+            where TData : EkaStruct
+        {
+            return notification.TryGetDataCopy(out var data) ? data as TData : null;
+        }
+
         public static global::NorveVia.UI.Framework.Eka.Optional.Option<CustomizedNotificationData>
             TryGetCustomizedData(this Notification notification)
         {
