@@ -72,6 +72,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // the code: the next free value.
         DravezaO,
 
+        // The product the notification centre shows without group headers and info notifications; not
+        // pinned by the code: the next free value.
+        XSPM,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 

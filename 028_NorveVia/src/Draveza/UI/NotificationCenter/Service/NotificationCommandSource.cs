@@ -8,6 +8,9 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
 		AdviceCenter,
 		NCIgnored,
 		MainPage,
-		PromoPage
+		PromoPage,
+		// Named by the category pages' advice statistics (Xdr for the MVP group); the next free values.
+		Standard,
+		Xdr
 	}
 }

@@ -54,7 +54,7 @@ public sealed class NotificationsSorter
     {
         CustomizedPromoNotificationViewModel customizedPromoViewModel => customizedPromoViewModel.Priority,
         CustomizableNotificationViewModel customizableNotificationViewModel
-            when customizableNotificationViewModel.CustomizedNotificationData is { } customizedNotificationData
+            when customizableNotificationViewModel.CustomizedNotificationData is { HasValue: true, Value: var customizedNotificationData }
                  && customizedNotificationData.Priority != uint.MaxValue
             => customizedNotificationData.Priority,
         _ => defaultPriority

@@ -17,6 +17,7 @@ using NorveVia.UI.Common;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using Option = NorveVia.UI.Framework.Eka.Optional.Option;
@@ -230,7 +231,7 @@ public abstract class BaseNotificationsCategoryViewModel : BaseViewModel, INotif
                 }
                 Tracer.TraceInformation($"Changed notifications: {string.Join(",", changedNotifications.Select(n => n.NotificationId))}");
                 var onlyThreatsIsUpdated = changedNotifications.All(notifications =>
-                    notifications.NotificationId == NotificationId.FOUND_THREAT_NOTIFICATION);
+                    notifications.NotificationId == NotificationId.ThreatGroup);
                 if (onlyThreatsIsUpdated)
                 {
                     UpdateThreats(changedNotifications);
@@ -380,7 +381,7 @@ public abstract class BaseNotificationsCategoryViewModel : BaseViewModel, INotif
         List<NotificationViewModel>? nonCriticalNotificationViewModels = new List<NotificationViewModel>();
         foreach (var (_, viewModel) in _sorter.GetSortedNotifications(group, notification => CreateViewModel(group.GroupId, notification)))
         {
-            if (viewModel.Severity != NotificationSeverity.NOTIFICATION_SEVERITY_INFO)
+            if (viewModel.Severity != NotificationSeverity.Info)
             {
                 collection.Add(viewModel);
             }
