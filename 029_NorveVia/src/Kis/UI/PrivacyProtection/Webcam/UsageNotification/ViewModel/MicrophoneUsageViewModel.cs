@@ -1,3 +1,4 @@
+using JetBrains.Annotations;
 using NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.Service;
 using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Kis.UI.Services.ViewNavigation;
