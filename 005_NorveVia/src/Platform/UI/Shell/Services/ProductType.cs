@@ -76,6 +76,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // code: the next free value.
         TrustedDevices,
 
+        // The product the notification centre shows without group headers and info notifications; not
+        // pinned by the code: the next free value.
+        XSPM,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 
