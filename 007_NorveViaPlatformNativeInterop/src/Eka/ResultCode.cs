@@ -655,5 +655,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // An exclusions file to import holds nothing (the adaptive anomalies import; appended, no value is given
         // anywhere, so the next free failure code after NOT_ALLOWED).
         KLPRCI_TASK_FILE_IS_EMPTY = unchecked((int)0x80000252),
+        // The device control request-access views' name for the success code.
+        KL_SUCCESS = sOk,
     }
 }

@@ -15,6 +15,9 @@ namespace NorveVia.UI.Common.Ipm
         // No alias matched the URL, so the caller opens it as a direct link (the next free value).
         NotMatchedUrl = 4,
         // Returned when the navigation target is hidden or absent: the next free value.
-        TargetObjectNotFound = 5
+        TargetObjectNotFound = 5,
+        // The edition does not have the requested view (the KES navigator's answer in hidden-interface mode):
+        // the next free value.
+        NotSupported = 6
     }
 }

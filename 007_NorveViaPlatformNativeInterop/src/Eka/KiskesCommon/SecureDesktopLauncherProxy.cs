@@ -16,5 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KiskesCommon
         /// </summary>
         internal  SecureDesktopLauncherProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         { }
+
+        SecureDesktopRequestResult ISecureDesktopLauncher.RequestSecureDesktop(SecureDesktopRequestReason reason, SecureDesktopRequestMode mode, string parameter) => throw NativeObjectCall.Absent();
     }
 }

@@ -261,31 +261,38 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceCon
 {
     public partial class TrustedWirelessNetwork
     {
-        public unsafe uint EncryptionType
+        /// <summary>
+        /// A new native record of this struct.
+        /// </summary>
+        public TrustedWirelessNetwork()
+            : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(2580476604u))
+        {
+        }
+        public unsafe WirelessEncryptionType EncryptionType
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 32);
+                var value = (WirelessEncryptionType)(*(uint*)((byte*)GetNativeValue() + 32));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 32) = value;
+                *(uint*)((byte*)GetNativeValue() + 32) = (uint)value;
                 global::System.GC.KeepAlive(this);
             }
         }
-        public unsafe uint AuthenticationMode
+        public unsafe WirelessAuthenticationMode AuthenticationMode
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 36);
+                var value = (WirelessAuthenticationMode)(*(uint*)((byte*)GetNativeValue() + 36));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 36) = value;
+                *(uint*)((byte*)GetNativeValue() + 36) = (uint)value;
                 global::System.GC.KeepAlive(this);
             }
         }

@@ -695,6 +695,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceCon
                 GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                Module1.WriteNativeChars((NativeLayouts.types.NativeCharBuffer*)GetNativeValue(), value);
+                GC.KeepAlive(this);
+            }
         }
         [return: MarshalAs(UnmanagedType.U1)]
         public override bool Equals(object obj)

@@ -31,6 +31,7 @@ using NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.UI.Reporting.ViewModel.NewReports;
 using NorveVia.Platform.UI.Services.ViewNavigation;
+using NorveVia.Platform.UI.Shell.Services.ViewNavigation;
 using NorveVia.Platform.UI.Shell.ApplicationControl;
 using NorveVia.Kes.UI.Activation.Services;
 using NorveVia.Kes.UI.AdaptiveAnomaliesControl.Services;
@@ -70,7 +71,6 @@ using NorveVia.Kis.UI.Settings;
 using NorveVia.Kis.UI.Settings.Services;
 using NorveVia.Kis.UI.Settings.UserControls;
 using NorveVia.Kis.UI.Settings.ViewModel;
-using NorveVia.Kis.UI.VulnerabilityMonitor.View;
 using NorveVia.Kis.UI.WebAntiVirus.Services;
 using NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
@@ -87,19 +87,14 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
     /// This is the edition-specific navigator. Most requests are routed through ShowIfAllowed so
     /// that hidden-interface mode suppresses them. Every launcher is held lazily, so it is resolved
     /// only when its first view is requested.
+    /// The requests whose launchers or pages do not build yet stand in KesViewNavigator.Waiting.cs
+    /// (left out), with the navigator interfaces, which need all their members.
     /// </summary>
-    public sealed class KesViewNavigator :
-        ViewNavigatorBase,
-        IViewNavigator,
-        IPlatformViewNavigator,
-        IPathBrowseDialogLauncher,
-        IRebootConfirmationViewLauncher
+    public sealed partial class KesViewNavigator :
+        ViewNavigatorBase
     {
         private readonly Lazy<InterfaceDisplayModeService>
             _interfaceDisplayModeService;
-
-        private readonly Lazy<KesMainWindowViewLauncher>
-            _kesMainWindowLauncher;
 
         private readonly Lazy<NavigationInMainWindow>
             _navigationInMainWindow;
@@ -122,14 +117,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         private readonly Lazy<IWebControlViewLauncher>
             _webControlViewLauncher;
 
-        private readonly Lazy<DeviceControlViewLauncher>
-            _deviceControlViewLauncher;
-
         private readonly Lazy<IAdaptiveAnomaliesControlViewLauncher>
             _adaptiveAnomaliesControlViewLauncher;
-
-        private readonly Lazy<BadUsb.Service.BadUsbViewLauncher>
-            _badUsbViewLauncher;
 
         private readonly Lazy<RemediationEngine.Service.RemediationEngineViewLauncher>
             _remediationEngineViewLauncher;
@@ -140,17 +129,11 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         private readonly Lazy<IEnterpriseApplicationControlViewLauncher>
             _enterpriseApplicationControlViewLauncher;
 
-        private readonly Lazy<EncryptionViewLauncher>
-            _encryptionViewLauncher;
-
         private readonly Lazy<IWebAntiVirusViewLauncher>
             _webAntiVirusViewLauncher;
 
         private readonly Lazy<IUpdateSettingsViewLauncher>
             _updateSettingsViewLauncher;
-
-        private readonly Lazy<KesOtherFeaturesViewLauncher>
-            _otherFeaturesViewLauncher;
 
         private readonly Lazy<IScanViewLauncher>
             _scanViewLauncher;
@@ -188,9 +171,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         private readonly Lazy<Agreements.Ksn.IKsnViewLauncher>
             _ksnViewLauncher;
 
-        private readonly Lazy<ApplicationControlViewLauncher>
-            _applicationControlViewLauncher;
-
         private readonly Lazy<PasswordAllowanceChecker>
             _passwordAllowanceChecker;
 
@@ -207,7 +187,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         private bool IsShowUserInterface => !_interfaceDisplayModeService.Value.IsHideUserInterface;
 
         public KesViewNavigator(
-            Lazy<KesMainWindowViewLauncher> kesMainWindowLauncherFunc,
             Lazy<NavigationInMainWindow> navigationInMainWindowFunc,
             Lazy<IFileAntiVirusViewLauncher> fileAntiVirusViewLauncher,
             Lazy<IMailAntiVirusViewLauncher> mailAntiVirusViewLauncher,
@@ -216,24 +195,19 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             Lazy<ExploitPreventionViewLauncher> exploitPreventionViewLauncher,
             Lazy<BehaviourDetectionViewLauncher> behaviourDetectionViewLauncher,
             Lazy<IWebControlViewLauncher> webControlViewLauncher,
-            Lazy<DeviceControlViewLauncher> deviceControlViewLauncher,
             Lazy<IAdaptiveAnomaliesControlViewLauncher> adaptiveAnomaliesControlViewLauncher,
-            Lazy<BadUsb.Service.BadUsbViewLauncher> badUsbViewLauncher,
             Lazy<RemediationEngine.Service.RemediationEngineViewLauncher> remediationEngineViewLauncher,
             Lazy<IWebAntiVirusViewLauncher> webAntiVirusViewLauncher,
             Lazy<IAmsiViewLauncher> amsiViewLauncher,
             Lazy<IEnterpriseApplicationControlViewLauncher> enterpriseApplicationControlViewLauncher,
-            Lazy<EncryptionViewLauncher> encryptionViewLauncher,
             Lazy<INetworkSettingsViewLauncher> networkSettingsViewLauncher,
             Lazy<ReportsViewLauncher> reportsViewLauncher,
-            Lazy<KesOtherFeaturesViewLauncher> otherFeaturesViewLauncher,
             Lazy<IScanViewLauncher> scanViewLauncher,
             Lazy<Agreements.Ksn.IKsnViewLauncher> ksnViewLauncher,
             IUnityContainer container,
             Lazy<KesLicensingViewLauncher> licensingViewLauncher,
             Lazy<KesActivationViewLauncher> activationViewLauncher,
             Func<SupportViewLauncher> supportViewLauncher,
-            Lazy<ApplicationControlViewLauncher> applicationControlViewLauncher,
             Lazy<PasswordAllowanceChecker> passwordAllowanceChecker,
             Lazy<PatchUpdates.PatchUpdatesViewLauncher> patchUpdatesViewLauncher,
             Lazy<Agreements.Eula.EulaViewLauncher> eulaViewLauncher,
@@ -244,8 +218,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             Lazy<IRebrandingParameters> rebrandingParameters,
             Lazy<ISettingsControlViewLauncher> settingsControlViewLauncher) : base(container)
         {
-            _kesMainWindowLauncher =
-                Guard.EnsureArgumentIsNotNull(kesMainWindowLauncherFunc);
             _navigationInMainWindow =
                 Guard.EnsureArgumentIsNotNull(navigationInMainWindowFunc);
             _fileAntiVirusViewLauncher =
@@ -258,11 +230,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
                 Guard.EnsureArgumentIsNotNull(behaviourDetectionViewLauncher);
             _webControlViewLauncher =
                 Guard.EnsureArgumentIsNotNull(webControlViewLauncher);
-            _deviceControlViewLauncher =
-                Guard.EnsureArgumentIsNotNull(deviceControlViewLauncher);
             _adaptiveAnomaliesControlViewLauncher =
                 Guard.EnsureArgumentIsNotNull(adaptiveAnomaliesControlViewLauncher);
-            _badUsbViewLauncher = Guard.EnsureArgumentIsNotNull(badUsbViewLauncher);
             _remediationEngineViewLauncher =
                 Guard.EnsureArgumentIsNotNull(remediationEngineViewLauncher);
             _networkSettingsViewLauncher =
@@ -272,12 +241,9 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             _amsiViewLauncher = Guard.EnsureArgumentIsNotNull(amsiViewLauncher);
             _enterpriseApplicationControlViewLauncher =
                 Guard.EnsureArgumentIsNotNull(enterpriseApplicationControlViewLauncher);
-            _encryptionViewLauncher = Guard.EnsureArgumentIsNotNull(encryptionViewLauncher);
             _updateSettingsViewLauncher =
                 Guard.EnsureArgumentIsNotNull(updateSettingsViewLauncher);
             _windowLauncher = Guard.EnsureArgumentIsNotNull(windowLauncher);
-            _otherFeaturesViewLauncher =
-                Guard.EnsureArgumentIsNotNull(otherFeaturesViewLauncher);
             _reportsViewLauncher = Guard.EnsureArgumentIsNotNull(reportsViewLauncher);
             _ksnViewLauncher = Guard.EnsureArgumentIsNotNull(ksnViewLauncher);
             _licensingViewLauncher = Guard.EnsureArgumentIsNotNull(licensingViewLauncher);
@@ -287,8 +253,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             // the factory runs at most once, on first use, and later calls reuse that same
             // instance.
             _supportViewLauncher = new Lazy<SupportViewLauncher>(Guard.EnsureArgumentIsNotNull(supportViewLauncher));
-            _applicationControlViewLauncher =
-                Guard.EnsureArgumentIsNotNull(applicationControlViewLauncher);
             _passwordAllowanceChecker =
                 Guard.EnsureArgumentIsNotNull(passwordAllowanceChecker);
             _patchUpdatesViewLauncher =
@@ -307,7 +271,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
                 Guard.EnsureArgumentIsNotNull(settingsControlViewLauncher);
         }
 
-
         public void ShowAbout() =>
             ShowIfAllowed(
                 () => _windowLauncher.Value.ShowWindow<AboutWindowView>());
@@ -324,101 +287,7 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
 
         public void ShowBetaFeedbackWindow() => ThrowNotSupportedIfShowAllowed();
 
-        public void ShowDashboard() =>
-            ShowIfAllowed(() =>
-                _kesMainWindowLauncher.Value.ShowDashboard());
-
-        public void ShowDashboard(ShowViewMode showMode)
-        {
-            // In hidden-interface mode the dashboard is normally suppressed. The KesOpenMainWindow
-            // flag overrides that, and the request is traced before the window opens anyway. Every
-            // other mode returns here without showing anything.
-            if (_interfaceDisplayModeService.Value.IsHideUserInterface)
-            {
-                if (showMode.HasFlag(ShowViewMode.KesOpenMainWindow))
-                    Tracer.TraceInformation($"Ignore simplified mode due to ShowViewMode ${showMode}");
-                else
-                    return;
-            }
-
-            _kesMainWindowLauncher.Value.ShowDashboard(showMode);
-        }
-
-        public void ShowDashboard(Action actionAfterNavigate) =>
-            ShowIfAllowed(() =>
-                _kesMainWindowLauncher.Value.ShowDashboard(actionAfterNavigate));
-
         public void ShowLicenseAdditionalInfo() => ThrowNotSupportedIfShowAllowed();
-
-        public void ShowDeviceGuardWarning() =>
-            _otherFeaturesViewLauncher.Value.ShowDeviceGuardWarning();
-
-        /// <summary>
-        /// The purchase scenario is accepted for the interface, but it is not forwarded to the
-        /// launcher.
-        /// </summary>
-        public void ShowEncryptionMonitor(PurchaseScenario scenario) =>
-            ShowIfAllowed(() =>
-                _encryptionViewLauncher.Value.ShowEncryptionMonitor());
-
-        public void ShowChallengeActivationResultWindow(ChallengeActivateResult successful) =>
-            ShowIfAllowed(() =>
-                _encryptionViewLauncher.Value.ShowChallengeActivationResultWindow(successful));
-
-        public void ShowChallengeCreatedWindow(ulong uniqueId) =>
-            ShowIfAllowed(() =>
-                _encryptionViewLauncher.Value.ShowChallengeCreatedWindow(uniqueId));
-
-        public void ShowCryptoContainerWindow(IList<string> sourcePaths,
-            PasswordComplexitySettings passwordComplexitySettings) =>
-            ShowIfAllowed(() =>
-                _encryptionViewLauncher.Value.ShowCryptoContainerWindow(sourcePaths, passwordComplexitySettings));
-
-        public void ShowFdePasswordRequest(UserInfo user, PasswordComplexitySettings passwordComplexitySettings) =>
-            ShowIfAllowed(() =>
-                _encryptionViewLauncher.Value.ShowFdePasswordRequest(user, passwordComplexitySettings));
-
-        public void ShowRemovableDriveProgress(RemovableEncryptionType encryptionType,
-            DriveConversionOperation processType, RemovableDriveInfo removableDriveInfo)
-        {
-            ShowIfAllowed(() =>
-                _encryptionViewLauncher.Value.ShowRemovableDriveProgress(encryptionType, processType, removableDriveInfo));
-        }
-
-        public void ShowPortableModeChangeWindow(RemovableDriveInfo removableDriveInfo,
-            PasswordChangeSettings passwordChangeSettings) =>
-            ShowIfAllowed(() =>
-                _encryptionViewLauncher.Value.ShowPortableModeChangeWindow(removableDriveInfo, passwordChangeSettings));
-
-        public void ShowPortableModeInitialWindow(RemovableDriveInfo removableDriveInfo,
-            PasswordComplexitySettings passwordComplexitySettings) =>
-            ShowIfAllowed(() =>
-                _encryptionViewLauncher.Value.ShowPortableModeInitialWindow(removableDriveInfo, passwordComplexitySettings));
-
-        public void ShowPortableModeUnlockWindow(RemovableDriveInfo removableDriveInfo, PortableModeAccess accessMode) =>
-            ShowIfAllowed(() =>
-                _encryptionViewLauncher.Value.ShowPortableModeUnlockWindow(removableDriveInfo, accessMode));
-
-        public void ShowAccountPage(PurchaseScenario scenario)
-        {
-            ShowIfAllowed(() =>
-            {
-                // With rebranding that hides the license manager, the account page sends the user
-                // to the dashboard instead. The redirect goes through ShowDashboard, which checks
-                // the display mode again; that check is harmless here.
-                if (_rebrandingParameters.Value.ShouldHideLicenseManager)
-                {
-                    Tracer.TraceInformation("Showing dashboard");
-                    ShowDashboard();
-                }
-                else
-                    _licensingViewLauncher.Value.ShowLicenseManager();
-            });
-        }
-
-        public void ShowMainWindow() =>
-            ShowIfAllowed(() =>
-                _kesMainWindowLauncher.Value.ShowMainWindow());
 
         /// <summary>
         /// The network list and credential dialogs are not gated, so they can appear even when the
@@ -453,20 +322,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         public void ShowNetworkMonitor(PurchaseScenario scenario) =>
             ShowIfAllowed(() =>
                 _networkSettingsViewLauncher.Value.ShowNetworkMonitor());
-
-        public void ShowProblemList(GroupId? groupId = null) =>
-            ShowIfAllowed(() =>
-                _kesMainWindowLauncher.Value.ShowProblemList(groupId));
-
-        public void ShowProtectionPage() =>
-            ShowIfAllowed(() =>
-                _kesMainWindowLauncher.Value.ShowProtectionPage());
-
-        /// <summary>
-        /// The threats view is opened without the display-mode check.
-        /// </summary>
-        public void ShowThreats(uint groupId) =>
-            _kesMainWindowLauncher.Value.ShowThreats(groupId);
 
         public void ShowQuarantinePanel(PurchaseScenario scenario) =>
             ShowIfAllowed(() =>
@@ -594,7 +449,7 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         public void ShowReportsAndQuarantineSettingsPage() => _settingsViewLauncher.Value.ShowReportsAndQuarantineSettingsPage();
 
         public void ShowSettingsControlPage() => _settingsViewLauncher.Value.ShowSettingsControlPage();
-        
+
         public void ShowPerformanceSettingsPage() => _settingsViewLauncher.Value.ShowPerformanceSettingsPage();
 
         public void ShowAdditionalSettingsPage() => ShowSettings(SettingsTabId.AdditionalProtectionSettings);
@@ -628,10 +483,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             ShowIfAllowed(() =>
                 _updateSettingsViewLauncher.Value.ShowUpdateSettings());
 
-        public void ShowChallengeResponseWindow() =>
-            ShowIfAllowed(() =>
-                _encryptionViewLauncher.Value.ShowChallengeResponseWindow());
-
         public void ShowDetailedReports(EventsPaneType eventsPaneType, ReportPeriod reportPeriod =
                 ReportPeriod.LatestReports, ReportId selectedReportId = null) =>
             ShowIfAllowed(() =>
@@ -650,7 +501,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
                         }
                     });
             });
-
 
         public void ShowThreatsAndExclusionsSettings() =>
             ShowIfAllowed(() =>
@@ -698,27 +548,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             ShowIfAllowed(() =>
                 _webControlViewLauncher.Value.ShowWebResourcesAccessDiagnosticPage(defferedChangesViewModel));
 
-        public void ShowDeviceControlSettings() =>
-            ShowIfAllowed(() =>
-                _deviceControlViewLauncher.Value.ShowSettingsPage());
-
-        /// <summary>
-        /// Unlike most methods here, this does not suppress anything when the interface is hidden.
-        /// It shows a different window instead: the visible interface gets the in-app
-        /// request-access view, and the hidden interface gets a standalone request-access window.
-        /// </summary>
-        public void ShowDeviceControlRequestAccessWindow()
-        {
-            if (IsShowUserInterface)
-            {
-                _deviceControlViewLauncher.Value.ShowRequestAccess();
-            }
-            else
-            {
-                _deviceControlViewLauncher.Value.ShowRequestAccessWindow();
-            }
-        }
-
         public void ShowAdaptiveAnomaliesControlSettings() =>
             ShowIfAllowed(
                 () => _adaptiveAnomaliesControlViewLauncher.Value.ShowAdaptiveAnomaliesSettings());
@@ -730,15 +559,11 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         public void ShowAdaptiveAnomaliesHeuristicExclusion(HeuristicExclusion exclusion) =>
             ShowIfAllowed(() =>
                 _adaptiveAnomaliesControlViewLauncher.Value.ShowAdaptiveAnomaliesHeuristicExclusion(exclusion));
-       
-        public void ShowBadUsbSettings() =>
-            ShowIfAllowed(
-                () => _badUsbViewLauncher.Value.ShowBadUsbSettings());
 
         public void ShowRemediationEngineSettings()=>
             ShowIfAllowed(
                 () => _remediationEngineViewLauncher.Value.ShowRemediationEngineSettings());
-        
+
         public void ShowNetworkAttackBlockerSettings() =>
             ShowIfAllowed(
                 () => _networkSettingsViewLauncher.Value.ShowNetworkAttackBlockerSettings());
@@ -754,30 +579,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         public void ShowRegistryApplicationsPage() =>
             ShowIfAllowed(() =>
                 _enterpriseApplicationControlViewLauncher.Value.ShowRegistryApplicationsPage());
-
-        public void ShowSaveFileOrFolderDialog(
-            System.Windows.FrameworkElement parent,
-            FileOrFolderSelectionSettings settings,
-            Action<string, FileSystemPathObjectType, bool> callback) => ShowIfAllowed(() =>
-            _otherFeaturesViewLauncher.Value.ShowSaveFileOrFolderDialog(parent, settings,
-                callback));
-
-        public void ShowSelectFileOrFolderDialog(
-            System.Windows.FrameworkElement parent,
-            FileOrFolderSelectionSettings settings,
-            Action<string, FileSystemPathObjectType, bool> callback) => ShowIfAllowed(() =>
-            _otherFeaturesViewLauncher.Value.ShowSelectFileOrFolderDialog(parent, settings, callback));
-
-        public void ShowSelectRegistryItemDialog(System.Windows.FrameworkElement parent, string title, string helpTopic,
-            Action<RegistryItem> callback) =>
-            _otherFeaturesViewLauncher.Value.ShowSelectRegistryItemDialog(parent, title, helpTopic, callback);
-
-        public void ShowApplicationVulnerability() =>
-            ShowIfAllowed(() =>
-                _navigationInMainWindow.Value.ShowInMainWindow<ApplicationVulnerabilitiesPage>());
-
-        public void ShowFileAdvisor(string pathName) =>
-            _otherFeaturesViewLauncher.Value.ShowFileAdvisor(pathName);
 
         public void ShowCloudDescription() => ThrowNotSupportedIfShowAllowed();
 
@@ -799,60 +600,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         public void ShowSupportTools() =>
             _supportViewLauncher.Value.ShowSupportTools();
 
-        /// <summary>
-        /// This method itself is not gated by the display mode. Only the dashboard redirect goes
-        /// through the check; when the license manager is not hidden, the support license info is
-        /// shown even in hidden-interface mode.
-        /// </summary>
-        public void ShowSupportLicenseInfo()
-        {
-            if (_rebrandingParameters.Value.ShouldHideLicenseManager)
-            {
-                Tracer.TraceInformation("Showing dashboard");
-                ShowDashboard();
-            }
-            else
-                _supportViewLauncher.Value.ShowSupportLicenseInfo();
-        }
-
         public void ShowCloudXdrSettings() => 
             _supportViewLauncher.Value.ShowCloudXdrSettings();
-
-        /// <summary>
-        /// This returns false when the interface is hidden, which callers must treat as the reboot
-        /// not being confirmed.
-        /// </summary>
-        public bool ShowRebootConfirmationView() => 
-            IsShowUserInterface && 
-            _otherFeaturesViewLauncher.Value.ShowRebootConfirmationView();
-
-        public void ShowApplicationControlSettings() =>
-                ShowIfAllowed(() =>
-                    _applicationControlViewLauncher.Value.ShowApplicationControlSettings());
-
-        /// <summary>
-        /// This falls back to resource id 0 (the default value), which the launcher receives as the
-        /// selection to use when no resource is chosen.
-        /// </summary>
-        public void ShowResourcesManagerWindow() =>
-            ShowIfAllowed(() =>
-                ShowResourcesManagerWindow(default));
-
-        public void ShowResourcesManagerWindow(uint selectedResourceId) =>
-            ShowIfAllowed(() =>
-                _applicationControlViewLauncher.Value.ShowResourcesManagerWindow(selectedResourceId));
-
-        /// <summary>
-        /// This returns false in hidden mode, so the application rules editor is never created
-        /// there.
-        /// </summary>
-        public bool TryShowApplicationRulesEdit(ulong applicationId) =>
-            IsShowUserInterface && 
-            _applicationControlViewLauncher.Value.TryShowApplicationRulesEdit(applicationId);
-        
-        public void ShowApplicationRunSequence(UInt64 processId, ProcessTree processTree) => 
-            ShowIfAllowed(() =>
-                _applicationControlViewLauncher.Value.ShowApplicationRunSequence(processId, processTree));
 
         public void ShowThreatExclusions(ICommitableConfigurableValue<KesExclusions> settings) => 
             _scanViewLauncher.Value.ShowThreatExclusions(settings);
@@ -860,66 +609,14 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         public void ShowTrustedApplicationsSettings(ICommitableConfigurableValue<KesExclusions> settings) =>
             _scanViewLauncher.Value.ShowTrustedApplicationsSettings(settings);
 
-        public void ShowEditApplicationNetworkRule(FirewallAlertData data, Action onSettingsAppliedAction) =>
-            ShowIfAllowed(() =>
-                _applicationControlViewLauncher.Value.ShowEditApplicationNetworkRule(data, onSettingsAppliedAction));
-
-        public void ShowEditApplicationNetworkRule(IApplicationControlSession appControlSession, ApplicationFirewallRuleOverFacade rule) =>
-            ShowIfAllowed(() =>
-                _applicationControlViewLauncher.Value.ShowEditApplicationNetworkRule(appControlSession, rule));
-
-        public void ShowManageNetworks() =>
-            ShowIfAllowed(() =>
-                _applicationControlViewLauncher.Value.ShowManageNetworks());
-
         public void ShowFirewallSettings() =>
             ShowIfAllowed(() =>
-                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.Firewall.KesFirewallSettingsPage>());
-
-        public void ShowFirewallApplicationRules() =>
-            ShowIfAllowed(() => _applicationControlViewLauncher.Value.ShowFirewallApplicationRules());
-
-        public void ShowFirewallApplicationRules(ulong applicationId) =>
-            ShowIfAllowed(() =>
-                _applicationControlViewLauncher.Value.ShowFirewallApplicationRules(applicationId));
-
-        /// <summary>
-        /// This returns false in hidden mode, the same as when the launcher declines to show the
-        /// rules.
-        /// </summary>
-        public bool TryShowFirewallApplicationRules(ulong applicationId) =>
-            IsShowUserInterface &&
-            _applicationControlViewLauncher.Value.TryShowFirewallApplicationRules(applicationId);
-
-        public void ShowFirewallPaсketRules() => 
-            ShowIfAllowed(()=>
-                _applicationControlViewLauncher.Value.ShowFirewallPaсketRules());
-
-        public void ShowSetStartAllowPermissionErrorDialog(SetStartAllowPermissionResult setStartAllowPermissionResult) =>
-            ShowIfAllowed(() =>
-                _applicationControlViewLauncher.Value.ShowSetStartAllowPermissionErrorDialog(
-                    setStartAllowPermissionResult));
-
-        public void ShowSystemMonitor(PurchaseScenario scenario) =>
-            ShowIfAllowed(()=>
-            _applicationControlViewLauncher.Value.ShowSystemMonitor());
-        
-        /// <summary>
-        /// This defaults to the by-category display mode. The inner overload repeats the
-        /// display-mode check.
-        /// </summary>
-        public void ShowApplicationManagerWindow() => 
-            ShowIfAllowed(()=>
-            ShowApplicationManagerWindow(ApplicationManagerDisplayMode.ByCategory));
-
-        public void ShowApplicationManagerWindow(ApplicationManagerDisplayMode displayMode) => 
-            ShowIfAllowed(()=>
-                _applicationControlViewLauncher.Value.ShowApplicationManagerWindow(displayMode));
+                _navigationInMainWindow.Value.ShowInMainWindow<NorveVia.Kes.UI.Settings.View.Protection.Firewall.KesFirewallSettingsPage>());
 
         public void ShowAiAgentControlFeatureSettings() => ThrowNotSupportedIfShowAllowed();
-        
+
         public void ShowAiAgentSettings() => ThrowNotSupportedIfShowAllowed();
-        
+
         public void ShowAiAgentSettings(ulong applicationId) => ThrowNotSupportedIfShowAllowed();
 
         public void ShowAiAgentsList() => ThrowNotSupportedIfShowAllowed();
@@ -935,22 +632,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
                     { "PrincipalSettings", principalSettings },
                     { "NavigationContextDeferredChangesViewModel", defferedChangesViewModel }
                 };
-                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Additional.PasswordControl.KesMainPrincipalSettingsPage>(dictionary);
+                _navigationInMainWindow.Value.ShowInMainWindow<NorveVia.Kes.UI.Settings.View.Additional.PasswordControl.KesMainPrincipalSettingsPage>(dictionary);
             });
-        }
-
-        /// <summary>
-        /// The claim window opens regardless of display mode. The message is handed over as a
-        /// region context parameter under the name "message" in the main window region.
-        /// </summary>
-        public void ShowClaimWindow(Message message)
-        {
-            Guard.ArgumentIsNotNull(message);
-            var regionContextParameters =
-                new RegionContextParameters(RegionNames.MainWindowRegion)
-                    .Add(nameof(message), message);
-
-            _windowLauncher.Value.ShowWindow<ClaimWindow>(regionContextParameters);
         }
 
         /// <summary>
@@ -983,37 +666,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         public void ShoePatchUpdateEula(Agreements.Eula.EulaAgreementInfo eulaAgreementInfo, Agreements.Eula.Service.KesEulaAgreementManager kesEulaAgreementManager) =>
             _eulaViewLauncher.Value.ShowPatchUpdateEula(eulaAgreementInfo, kesEulaAgreementManager);
 
-        /// <summary>
-        /// These explicit interface members forward to the base class implementations, so callers
-        /// using IViewNavigator get the shared navigation behaviour.
-        /// </summary>
-        void IViewNavigator.NavigateToElementOnPageAndDoAction<TPage, TElement>(Action<TElement> action,
-            Func<TElement, bool> predicate, Dictionary<string, object> parameters) =>
-            base.NavigateToElementOnPageAndDoAction<TPage, TElement>(action, predicate, parameters);
-
-        void IViewNavigator.NavigateToMarkOnPage<TPage>(string markId) =>
-            base.NavigateToMarkOnPage<TPage>(markId);
-
-        void IViewNavigator.NavigateToMarkOnPage<TPage, TViewModel, TArg>(string markId, IUnityContainer container,
-            Dictionary<string, object> parameters, TArg arg) =>
-            base.NavigateToMarkOnPage<TPage, TViewModel, TArg>(markId, container, parameters, arg);
-
         public void ShowPauseProtectionWindow() => _pauseProtectionViewLauncher.Value.ShowPauseProtection();
 
-        /// <summary>
-        /// This re-exposes the base event through the interface. Adding or removing a handler here
-        /// affects the same invocation list as the base event.
-        /// </summary>
-        event EventHandler<ViewNavigationEventArgs> IViewNavigator.NavigatedToView
-        {
-            add { NavigatedToView += value; }
-            remove { NavigatedToView -= value; }
-        }
-
-        object IViewNavigator.FindVisibleView(string viewType) => base.FindVisibleView(viewType);
-
-        object IViewNavigator.TryFindVisibleView(string viewType) => base.TryFindVisibleView(viewType);
-        
         /// <summary>
         /// Every view request that must stay silent in hidden-interface mode goes through here.
         /// When the interface is hidden, the action is dropped without a trace, no exception is
@@ -1037,44 +691,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             return UrlNavigationResult.NotSupported;
         }
 
-        /// <summary>
-        /// This method is not gated by the display mode. It rejects null arguments before anything
-        /// is resolved.
-        /// </summary>
-        public void ShowSelectFilesOrFoldersDialog(System.Windows.FrameworkElement parent,
-            FileOrFolderSelectionSettings fileOrFolderSelectionSettings,
-            Action<string[], FileSystemPathObjectType, bool> callback)
-        {
-            Guard.ArgumentIsNotNull(parent);
-            Guard.ArgumentIsNotNull(fileOrFolderSelectionSettings);
-            Guard.ArgumentIsNotNull(callback);
-
-            // The dialog view model is resolved with the caller's selection settings injected,
-            // then switched to extended selection so that several paths can be chosen at once.
-            var viewModel =
-                Container.Resolve<FileSystemBrowseDialogViewModel>(new DependencyOverride<FileOrFolderSelectionSettings>(
-                    fileOrFolderSelectionSettings));
-            viewModel.SelectionMode = SelectionMode.Extended;
-
-            // The dialog is modal to the window that contains the parent element. The callback
-            // runs only when ShowDialog returns true. Cancel, or a null result, skips it.
-            _windowLauncher.Value.ShowDialogModalForParent(System.Windows.Window.GetWindow(parent),
-                () => new PathBrowseDialog { DataContext = viewModel },
-                dialog =>
-                {
-                    if (dialog.ShowDialog().GetValueOrDefault())
-                    {
-                        callback(viewModel.SelectedPaths, viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
-                    }
-                });
-        }
-        
-        public void ShowResetSettingsWizard() => 
-            _otherFeaturesViewLauncher.Value.ShowResetSettingsWizard();
-
-        public void ShowResetSettingsWizard(ResetSettingsWizardOptions resetSettingsWizardOptions) =>
-            _otherFeaturesViewLauncher.Value.ShowResetSettingsWizard(resetSettingsWizardOptions);
-
         public void ShowImportSettingsErrorDialog(ResultCode result) => 
             _settingsControlViewLauncher.Value.ShowImportSettingsErrorDialog(result);
 
@@ -1083,49 +699,12 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
 
         public void ShowParametersImportKsvlaWarningDialog()
         {
-            _windowLauncher.Value.ShowWindow<Settings.View.SettingsControl.KsvlaParametersImportWarningDialog>();
+            _windowLauncher.Value.ShowWindow<NorveVia.Kes.UI.Settings.View.SettingsControl.KsvlaParametersImportWarningDialog>();
         }
+
         public void ShowLogInspectorSettings() =>
             ShowIfAllowed(() =>
-                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.LogInspector.LogInspectorSettingsPage>());
-
-        /// <summary>
-        /// The page's view model is built from the container with the given settings injected,
-        /// alongside the deferred-changes navigation parameter that the confirmation control
-        /// expects.
-        /// </summary>
-        public void ShowPredefinedRulesSettingsPage(ICommitableConfigurableValue<LogInspectorSettings> settings,
-            IDefferedChangesViewModel defferedChangesViewModel) =>
-            ShowIfAllowed(() =>
-                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.LogInspector.PredefinedRulesSettingsPage,
-                    Settings.ViewModel.Protection.LogInspector.PredefinedRulesSettingsViewModel>(
-                    Container, ConfirmationSettingsControl.CreateNavigationParameter(defferedChangesViewModel),
-                    new DependencyOverride<ICommitableConfigurableValue<LogInspectorSettings>>(settings)));
-
-        public void ShowCustomRulesSettingsPage(ICommitableConfigurableValue<LogInspectorSettings> settings,
-            IDefferedChangesViewModel defferedChangesViewModel) =>
-            ShowIfAllowed(() =>
-                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.LogInspector.CustomRulesSettingsPage,
-                    Settings.ViewModel.Protection.LogInspector.CustomRulesSettingsViewModel>(
-                    Container, ConfirmationSettingsControl.CreateNavigationParameter(defferedChangesViewModel),
-                    new DependencyOverride<ICommitableConfigurableValue<LogInspectorSettings>>(settings)));
-
-        /// <summary>
-        /// The callback receives the edited rule. existingRuleNames is injected so the page can
-        /// compare the new name against them.
-        /// </summary>
-        public void ShowCustomRuleSettingPage(ICommitableViewModel viewModel,
-        CustomRule customRuleSetting,
-        IEnumerable<string> existingRuleNames,
-        Action<CustomRule> customRuleChangedCallback) =>
-            ShowIfAllowed(() =>
-                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.LogInspector.CustomRulePage,
-                    Settings.ViewModel.Protection.LogInspector.CustomRuleViewModel>(
-                    Container, 
-                    ConfirmationSettingsControl.CreateNavigationParameter(viewModel),
-                    new DependencyOverride<CustomRule>(customRuleSetting),
-                    new DependencyOverride<IEnumerable<string>>(existingRuleNames),
-                    new DependencyOverride<Action<CustomRule>>(customRuleChangedCallback)));
+                _navigationInMainWindow.Value.ShowInMainWindow<NorveVia.Kes.UI.Settings.View.Protection.LogInspector.LogInspectorSettingsPage>());
 
         public void ShowSystemIntegrityMonitorSettings() =>
             ShowIfAllowed(() =>
@@ -1136,22 +715,22 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         /// below are all shown without the display-mode check.
         /// </summary>
         public void ShowKsvlaSettings() =>
-            _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.KSVLA.KsvlaSettingsPage>();
+            _navigationInMainWindow.Value.ShowInMainWindow<NorveVia.Kes.UI.Settings.View.Protection.KSVLA.KsvlaSettingsPage>();
 
         public void ShowKsvlaViisSettings() =>
-            _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.KSVLA.KsvlaViisSettingsPage>();
+            _navigationInMainWindow.Value.ShowInMainWindow<NorveVia.Kes.UI.Settings.View.Protection.KSVLA.KsvlaViisSettingsPage>();
 
         public void ShowKsvlaSvmSettings() =>
-            _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.KSVLA.KsvlaSvmSettingsPage>();
+            _navigationInMainWindow.Value.ShowInMainWindow<NorveVia.Kes.UI.Settings.View.Protection.KSVLA.KsvlaSvmSettingsPage>();
 
         public void ShowKsvlaConnectionTagSettings() =>
-            _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.KSVLA.KsvlaConnectionTagPage>();
+            _navigationInMainWindow.Value.ShowInMainWindow<NorveVia.Kes.UI.Settings.View.Protection.KSVLA.KsvlaConnectionTagPage>();
 
         public void ShowKsvlaSvmSelectionAlgorithmSettings() =>
-            _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.KSVLA.KsvlaSelectionAlgorithmPage>();
+            _navigationInMainWindow.Value.ShowInMainWindow<NorveVia.Kes.UI.Settings.View.Protection.KSVLA.KsvlaSelectionAlgorithmPage>();
 
         public void ShowKsvlaConnectionProtectionSettings() =>
-            _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.KSVLA.KsvlaConnectionProtectionSettingsPage>();
+            _navigationInMainWindow.Value.ShowInMainWindow<NorveVia.Kes.UI.Settings.View.Protection.KSVLA.KsvlaConnectionProtectionSettingsPage>();
 
         public void ShowMigrationToKartWindow() => 
             _windowLauncher.Value.ShowWindow<MigrationToKartWindow>();

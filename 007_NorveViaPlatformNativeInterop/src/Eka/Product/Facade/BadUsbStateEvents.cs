@@ -95,7 +95,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
             {
                 raise_OnKeyboardAuthorizationRequestEvent(id, keyboardInstanceId, keyboardDescription, keyboardManufacturer);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
@@ -146,7 +146,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
             {
                 raise_OnKeyboardAuthorizationCancelEvent(id, reason);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }

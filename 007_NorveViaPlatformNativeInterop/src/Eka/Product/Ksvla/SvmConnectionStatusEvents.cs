@@ -88,7 +88,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
             {
                 raise_OnSvmConnectionStatusChangedEvent(state, connectionInfo);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }

@@ -88,7 +88,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
             {
                 raise_OnViisConnectionStatusChangedEvent(serviceAddress, status);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }

@@ -11,5 +11,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.DeviceControl
     internal unsafe DeviceControlFacadeProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
     {
     }
+
+    global::System.Collections.Generic.IList<DeviceInfo> IDeviceControlFacade.GetDevices(DevicesFilter filter) => throw NativeObjectCall.Absent();
+
+    ResultCode IDeviceControlFacade.CreateEmergencyAccessContainer(DeviceInfo device, byte[] userSid, uint accessDuration, out DeviceEmergencyAccessContainer accessContainer) => throw NativeObjectCall.Absent();
+
+    ResultCode IDeviceControlFacade.ActivateEmergencyAccessContainer(DeviceEmergencyAccessContainer accessContainer, byte[] userSid, out DeviceEmergencyAccessRule accessRule) => throw NativeObjectCall.Absent();
   }
 }

@@ -75,7 +75,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.DeviceControl
       {
         raise_OnDevicesStatesChangedEvent(devicesWithChangedState);
       }
-      catch (Exception e)
+      catch (System.Exception e)
       {
         NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
       }

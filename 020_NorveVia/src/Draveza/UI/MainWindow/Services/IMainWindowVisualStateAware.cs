@@ -76,7 +76,13 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		/// <summary>
 		/// The page opens as a popup (the free-tier activation wizard); not pinned by the code: the next free bit.
 		/// </summary>
-		Popup = 1024
+		Popup = 1024,
+
+		/// <summary>
+		/// A constrained page: the main window container offers no back navigation in it; not pinned by the
+		/// code: the next free bit.
+		/// </summary>
+		Constrained = 2048
 	}
 
 	/// <summary>

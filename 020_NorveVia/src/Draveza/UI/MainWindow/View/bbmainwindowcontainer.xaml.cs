@@ -50,6 +50,8 @@ using NorveVia.UI.Framework.UiKit.Windows;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 using NorveVia.UI.Platform.Services.ViewNavigation.Autotests;
+using Option = NorveVia.UI.Framework.Eka.Optional.Option;
+using OptionExtensions = NorveVia.UI.Framework.Eka.Extensions.Optional.OptionExtensions;
 
 namespace NorveVia.Kis.UI.MainWindow.View
 {
@@ -70,7 +72,7 @@ namespace NorveVia.Kis.UI.MainWindow.View
     private readonly IShellMainWindowNavigationController _navigationController;
     private readonly Lazy<MainWindowVisualStateService> _mainWindowVisualStateService;
     private readonly IProcessEventPublisher _processEventPublisher;
-    private Option<IVirtualDesktops> _virtualDesktops;
+    private NorveVia.UI.Framework.Eka.Optional.Option<IVirtualDesktops> _virtualDesktops;
     private bool _canGoBack;
     private bool _isHiddenDueMessageOnly;
     private bool _isHiddenDueOpacity;

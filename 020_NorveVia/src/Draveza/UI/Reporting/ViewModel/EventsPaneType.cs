@@ -94,6 +94,9 @@ namespace NorveVia.Kis.UI.Reporting.ViewModel
         // The panes the failed-task balloon opens for the anti-spam, anti-phishing and system tasks (next values; no file gives one).
         AntiSpam,
         PhishingAntivirus,
-        System
+        System,
+        // The pane the KES protection components ask for when their component has no pane of its own (next value;
+        // no file gives one).
+        Unknown
     }
 }

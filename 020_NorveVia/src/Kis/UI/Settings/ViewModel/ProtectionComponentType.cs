@@ -83,6 +83,12 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         Cryptominers,
         Ransomware,
         PasswordManager,
-        ManagementConsole
+        ManagementConsole,
+        // The KES protection components' other types (appended in the order their files name them; the
+        // numbers are not stored anywhere here).
+        FileLevelEncryption,
+        IntrusionPrevention,
+        KsvlaViisSettings,
+        Sandbox
     }
 }

@@ -18,6 +18,15 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         // The settings catalog, which opens when no tab is named (no value given: the next one).
         Catalog,
         // The general settings tab that Kis's, Kes's and Kart's toast/target handlers open (next value; no file gives one).
-        General
+        General,
+        // The KES navigator's names for the tabs above.
+        PerformanceSettings = Performance,
+        NetworkSettings = Network,
+        AdditionalProtectionSettings = Additional,
+        ThreatAndExclusionsSettings = Exclusions,
+        SettingsControlSettings = SettingsControl,
+        InterfaceSettings = Interface,
+        ReportsAndQuarantine = Reports,
+        DeviceProtectionSettingsCatalog = Catalog
     }
 }

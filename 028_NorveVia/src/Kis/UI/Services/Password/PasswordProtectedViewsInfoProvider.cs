@@ -1,3 +1,4 @@
+using System.Linq;
 using NorveVia.Kis.UI.Reporting.View;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Framework.Guards;
@@ -39,5 +40,13 @@ namespace NorveVia.Kis.UI.Services.Password
             Guard.ArgumentIsNotNull(visibleViewsController);
             _visibleViewsController = visibleViewsController;
         }
+
+        public bool IsParentalControlViewVisible() => IsAnyViewVisible(_parentalControlPasswordProtectedViews);
+
+        public bool IsBackupViewVisible() => IsAnyViewVisible(_backupPasswordProtectedViews);
+
+        public bool IsReportsViewVisible() => IsAnyViewVisible(_reportsPasswordProtectedViews);
+
+        private bool IsAnyViewVisible(string[] viewTypes) => viewTypes.Any(_visibleViewsController.IsViewVisible);
     }
 }

@@ -1,0 +1,16 @@
+namespace NorveVia.Kes.UI.Settings.View.Protection.Firewall
+{
+    using System.Windows.Controls;
+
+    /// <summary>
+    /// The settings page the KES navigator and module name for its view model. The plainest
+    /// markup: no markup of this page is here, so it shows nothing.
+    /// </summary>
+    public partial class KesFirewallSettingsPage : UserControl
+    {
+        public KesFirewallSettingsPage()
+        {
+            this.InitializeComponent();
+        }
+    }
+}
