@@ -658,5 +658,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // The current licence refuses the VPN region (055's region selection; appended, no value is given anywhere,
         // so the next free failure code).
         HWP_E_LICENSE_FREE_EXPIRED = unchecked((int)0x80000253),
+        // The device control request-access views' name for the success code.
+        KL_SUCCESS = sOk,
     }
 }

@@ -84,6 +84,12 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         Ransomware,
         PasswordManager,
         ManagementConsole,
-        DataEncryption
+        DataEncryption,
+        // The KES protection components' other types (appended in the order their files name them; the
+        // numbers are not stored anywhere here).
+        FileLevelEncryption,
+        IntrusionPrevention,
+        KsvlaViisSettings,
+        Sandbox
     }
 }
