@@ -31,9 +31,8 @@ using NorveVia.Platform.NativeInterop.Neutral;
 using NorveVia.Platform.NativeInterop.Eka.PasswordManager;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.Ssn.ServerCommon.Eka.LkClient.Interaction.Criterion;
-using ProtectionComponentId = NorveVia.Platform.NativeInterop.Eka.ProtectionComponentId;
-using ThreatProcessingContext = NorveVia.Platform.NativeInterop.Eka.ThreatProcessingContext;
-using UpgradeErrorId = NorveVia.Platform.NativeInterop.Eka.UpgradeErrorId;
+using ProtectionComponentId = NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionComponentId;
+using ThreatProcessingContext = NorveVia.Platform.NativeInterop.Eka.Bl.ThreatProcessingContext;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter {
   /// <summary>
