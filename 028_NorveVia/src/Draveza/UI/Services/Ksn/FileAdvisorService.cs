@@ -15,6 +15,7 @@ namespace NorveVia.Kis.UI.Services.Ksn
     using NorveVia.UI.Framework.NativeMethods.Api.Shell32.Enums;
     using NorveVia.UI.Framework.NativeMethods.Api.Shell32.Structs;
     using NorveVia.UI.Framework.Threading.Executing;
+    using NorveVia.UI.Platform.Services.ApplicationControl;
     using System;
     using System.Threading.Tasks;
 

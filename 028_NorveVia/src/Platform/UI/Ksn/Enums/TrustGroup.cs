@@ -11,5 +11,9 @@ namespace NorveVia.Platform.UI.Ksn.Enums
         TrustedByDigitalSignature,
         RestrictedByKsn,
         UntrustedByKsn,
+        TrustedBySign,
+        TrustedByUser,
+        TrustedByKl,
+        Suspicious,
     }
 }

@@ -29,8 +29,8 @@ namespace NorveVia.Platform.UI.Ksn.Extensions
         }
 
         /// <summary>
-        /// The signature flag matters only for TrustedUserAndDaldario and Unknown. The verdict
-        /// matters only for Unknown.
+        /// The signature flag matters only for TrustedUserAndDaldario and Undefined. The verdict
+        /// matters only for Undefined.
         /// </summary>
         public static TrustGroup GetTrustGroup(this ModuleKsnInfo moduleKsnInfo, bool isModuleSignatureTrusted,
             KsnVerdict verdict)
@@ -46,8 +46,8 @@ namespace NorveVia.Platform.UI.Ksn.Extensions
                     return TrustGroup.RestrictedByKsn;
                 case ModuleKsnInfo.ReputationGroup.TrustedUserAndDaldario:
                     return isModuleSignatureTrusted ? TrustGroup.TrustedBySign : TrustGroup.TrustedByUser;
-                case ModuleKsnInfo.ReputationGroup.Unknown:
-                    // For an Unknown group a trusted signature wins. Otherwise a Yellow verdict
+                case ModuleKsnInfo.ReputationGroup.Undefined:
+                    // For an Undefined group a trusted signature wins. Otherwise a Yellow verdict
                     // gives TrustedByKl and any other verdict gives Suspicious.
                     return isModuleSignatureTrusted
                         ? TrustGroup.TrustedBySign

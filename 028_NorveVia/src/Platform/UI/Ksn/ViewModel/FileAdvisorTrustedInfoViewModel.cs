@@ -245,7 +245,7 @@ namespace NorveVia.Platform.UI.Ksn.ViewModel
         // User rates are shown only for files not trusted by signature, with an unknown reputation
         // property and usable group sharing.
         IsUserRateAvailable = !IsSignatureInfoTrusted &&
-          moduleKsnInfo.ReputationGroupProperty == KsnInfo.WocReputationProperty.RepPropUnknown &&
+          moduleKsnInfo.ReputationGroupProperty == ModuleKsnInfo.ReputationGroup.Undefined &&
           IsGroupSharingValid(wocGroupSharing);
         
         if (IsUserRateAvailable)

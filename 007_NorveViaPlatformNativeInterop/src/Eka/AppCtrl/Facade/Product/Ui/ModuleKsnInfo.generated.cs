@@ -23,6 +23,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui {
       /// dense range.
       /// </summary>
       Undefined = 255,
+      // The groups the file advisor's trust mapping reads; the native numbering is not here: the
+      // next free values after UnTrusted.
+      TrustedUserDontTrustThroughSignature = 4,
+      RestrictedByUser = 5,
+      RestrictedByDaldario = 6,
+      TrustedUserAndDaldario = 7,
     }
     public enum VerdictInfo : uint {
       Trusted = 1,

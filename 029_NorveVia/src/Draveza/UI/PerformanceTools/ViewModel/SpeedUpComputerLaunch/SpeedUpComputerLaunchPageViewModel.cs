@@ -116,12 +116,12 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputerLaunch
 		};
 
 		/// <summary>
-		/// In ascending order, None and Unknown are mapped to int.MaxValue so they sort after every
+		/// In ascending order, None and NotMeasured are mapped to int.MaxValue so they sort after every
 		/// rated item instead of first. The descending sort uses the raw value.
 		/// </summary>
 		private static StartupImpact GetAscendingImpactSortKey(StartupApplicationViewModel x)
 		{
-			return x.ImpactValue == StartupImpact.None || x.ImpactValue == StartupImpact.Unknown
+			return x.ImpactValue == StartupImpact.None || x.ImpactValue == StartupImpact.NotMeasured
 				? (StartupImpact)int.MaxValue
 				: x.ImpactValue;
 		}
