@@ -283,6 +283,8 @@ namespace NorveVia.UI.Platform.Services.Alerts.Services
         ActiveDetect = 1,
         Ods = 2,
         Antimalware = 3,
+        Virus = 4,
+        ProcessAction = 5,
     }
     public enum DetectGroup
     {

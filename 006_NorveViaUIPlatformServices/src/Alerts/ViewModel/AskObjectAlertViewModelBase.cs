@@ -77,7 +77,7 @@ namespace NorveVia.UI.Platform.Services.Alerts.ViewModel {
             IsCryptoJacking = false;
             // The URL provider is resolved only when the link is clicked.
             CryptojackingLinkCommand = new NavigateExternalCommand( () => openUrlInDefaultBrowser.OpenExternalUrl( new Lazy<IThreatUrlProvider>( productUrlProvider ).Value.CryptojackingInfoLink(), GetType().Name ) );
-            // Built lazily because CreateActions calls the abstract GetActionList, which derived
+            // Built lazily because CreateActions calls the virtual GetActionList, which derived
             // constructors may not have prepared yet.
             _actions = new Lazy<ObservableCollection<ObjectActionDescriptor>>( CreateActions );
             AlertTracer.TraceProcessingInformation(
@@ -110,7 +110,13 @@ namespace NorveVia.UI.Platform.Services.Alerts.ViewModel {
             builder.RemoveFlag();
         }
 
-        protected abstract IEnumerable<Recognizer.ActionId> GetActionList();
+        /// <summary>
+        /// The rows offered: by default each action of the priority lists that the request allows,
+        /// in priority order; an alert with its own rows overrides it.
+        /// </summary>
+        protected virtual IEnumerable<Recognizer.ActionId> GetActionList() {
+            return DefaultActionPriorityListForLowDanger.Where( action => AskObjectAction.IsActionAllowed( action ) );
+        }
 
         public int SystemProcessId {
             get {

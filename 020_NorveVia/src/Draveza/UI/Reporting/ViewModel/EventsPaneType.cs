@@ -94,6 +94,8 @@ namespace NorveVia.Kis.UI.Reporting.ViewModel
         // The panes the failed-task balloon opens for the anti-spam, anti-phishing and system tasks (next values; no file gives one).
         AntiSpam,
         PhishingAntivirus,
-        System
+        System,
+        // The security events pane the mail anti-virus alert opens (next value; no file gives one).
+        Security
     }
 }

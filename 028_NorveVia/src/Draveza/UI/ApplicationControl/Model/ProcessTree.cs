@@ -145,6 +145,27 @@ namespace NorveVia.Kis.UI.ApplicationControl.Model
         }
 
         /// <summary>
+        /// The known processes from the tree's root down to uniqueId, root first; the walk up stops
+        /// at an id the tree does not hold or at a process that is its own parent.
+        /// </summary>
+        public IEnumerable<ProcessActivityInfo> TrackLaunchChain(ulong uniqueId)
+        {
+            var chain = new List<ProcessActivityInfo>();
+            while (uniqueId != 0 && _treeItemDictionary.TryGetValue(uniqueId, out ProcessActivityTreeItem item))
+            {
+                chain.Insert(0, item);
+                if (item.ParentUniqueId == uniqueId)
+                {
+                    break;
+                }
+
+                uniqueId = item.ParentUniqueId;
+            }
+
+            return chain;
+        }
+
+        /// <summary>
         /// Refreshes every process. Fetching runs on the task factory, and applying the result runs
         /// through ContinueOnUi.
         /// </summary>

@@ -3,6 +3,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
     using System;
     using System.Windows.Input;
     using NorveVia.Platform.NativeInterop.Enums.Avs;
+    using NotCuredReason = NorveVia.Platform.NativeInterop.Enums.Avengine.AvEngineReason;
     using NorveVia.Platform.NativeInterop.Structs;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Platform.Services;

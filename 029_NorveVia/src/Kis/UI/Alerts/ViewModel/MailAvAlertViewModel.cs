@@ -36,7 +36,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
             // Opens the detailed security events report for a month period.
             OpenReports = new DelegateCommand(() => viewNavigator.ShowDetailedReports(EventsPaneType.Security, ReportPeriod.Month, null));
             // Cancel records a permit result for the object.
-            CancelCommand = new AlertCommand(alertContext, () => AskObjectAction.ResultAction = (uint)ActionId.ActionPermit);
+            CancelCommand = new AlertCommand(alertContext, () => AskObjectAction.ResultAction = (uint)ActionId.Allow);
         }
 
         public bool HasDetectName => !string.IsNullOrWhiteSpace(DetectName);
@@ -49,15 +49,15 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
         /// </summary>
         protected override ActionId GetDefaultAction()
         {
-            if (AskObjectAction.IsActionAllowed(ActionId.ActionCureObject))
+            if (AskObjectAction.IsActionAllowed(ActionId.Disinfect))
             {
-                return ActionId.ActionCureObject;
+                return ActionId.Disinfect;
             }
-            if (AskObjectAction.IsActionAllowed(ActionId.ActionQuarantineObject))
+            if (AskObjectAction.IsActionAllowed(ActionId.Quarantine))
             {
-                return ActionId.ActionQuarantineObject;
+                return ActionId.Quarantine;
             }
-            return ActionId.ActionSkip;
+            return ActionId.PRA_FL_SKIP;
         }
 
         /// <summary>

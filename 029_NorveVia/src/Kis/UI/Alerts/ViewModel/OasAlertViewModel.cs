@@ -1,5 +1,6 @@
 using NorveVia.Kis.UI.Alerts.Services;
 using NorveVia.Platform.NativeInterop.Enums.Avs;
+using NotCuredReason = NorveVia.Platform.NativeInterop.Enums.Avengine.AvEngineReason;
 using NorveVia.Platform.NativeInterop.Enums.Hips;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Core;

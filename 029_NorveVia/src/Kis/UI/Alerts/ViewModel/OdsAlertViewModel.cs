@@ -1,4 +1,5 @@
 using NorveVia.Platform.NativeInterop.Enums.Avs;
+using NotCuredReason = NorveVia.Platform.NativeInterop.Enums.Avengine.AvEngineReason;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services;

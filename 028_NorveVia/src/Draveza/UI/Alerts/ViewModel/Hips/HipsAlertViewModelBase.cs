@@ -60,9 +60,9 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
             // An unknown pid gives an empty name, never null.
             ApplicationName = infoByUniquePidProvider.TryGetApplicationName(HipsAskObjectAction.uniqPid).GetStringOrEmpty();
             TargetApplicationName = infoByUniquePidProvider.TryGetApplicationName(HipsAskObjectAction.nDestPID).GetStringOrEmpty();
-            // Values outside the ObjectType enum become NotDefined instead of an undefined enum
+            // Values outside the ObjectType enum become ObjTypeUnknown instead of an undefined enum
             // value.
-            ObjectType = HipsAskObjectAction.ObjectType.IsValidValue<ObjectType>() ? (ObjectType)HipsAskObjectAction.ObjectType : ObjectType.NotDefined;
+            ObjectType = HipsAskObjectAction.ObjectType.IsValidValue<ObjectType>() ? (ObjectType)HipsAskObjectAction.ObjectType : ObjectType.ObjTypeUnknown;
             // Launch-chain tracking is done only for alerts flagged Autorun.
             IsRestrictedByLaunchChain = HipsAskObjectAction.nFlags.HasFlag(HipsAlertFlags.Autorun);
 
@@ -228,7 +228,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
         /// </summary>
         protected virtual ActionId GetOppositeToDefaultAction()
         {
-            return ActionId.Block;
+            return ActionId.Deny;
         }
         // protected: для тестов
         protected HipsAskObjectAction HipsAskObjectAction;
@@ -283,7 +283,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
         /// Exactly one trace is written: the process ids when info exists, otherwise a warning with
         /// nPID.
         /// </summary>
-        private void TraceProcessInfo(Option<ProcessInfo> processInfo)
+        private void TraceProcessInfo(NorveVia.UI.Framework.Eka.Optional.Option<ProcessInfo> processInfo)
         {
             processInfo
                 .Lift(p => new Action(() => AlertTracer.TraceProcessingInformation(
