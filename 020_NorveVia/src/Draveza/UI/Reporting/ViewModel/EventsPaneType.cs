@@ -97,6 +97,8 @@ namespace NorveVia.Kis.UI.Reporting.ViewModel
         System,
         // The pane the KES protection components ask for when their component has no pane of its own (next value;
         // no file gives one).
-        Unknown
+        Unknown,
+        // The security events pane the mail anti-virus alert opens (next value; no file gives one).
+        Security
     }
 }
