@@ -816,7 +816,7 @@ public class PolicyValue8415cf9c : NorveVia.Platform.NativeInterop.Details.EkaSt
 
             // Same live view as the trusted-app list: the wrapper shares this holder, so changes
             // are written to native memory.
-            var __result__ = new NorveVia.Platform.NativeInterop.Details.EventNotificationsList(
+            var __result__ = new NorveVia.Platform.NativeInterop.Details.KartEventNotificationsList(
                 new global::NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(
                     this.m_holder,
                     __ptr_Value));

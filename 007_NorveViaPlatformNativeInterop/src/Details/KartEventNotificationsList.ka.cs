@@ -1,0 +1,21 @@
+// List view over a native vector of Kart.Notifications.EventNotifications records of the settings-compatibility policies: items, count and
+// changes go through VectorWrapperBase. Not declared in the first commit; written from its callers.
+namespace NorveVia.Platform.NativeInterop.Details
+{
+    internal class KartEventNotificationsList : VectorWrapperBase<global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Notifications.EventNotifications>
+    {
+        public KartEventNotificationsList(IStructHolder holder) : base(holder) { }
+
+        public override void Add(global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Notifications.EventNotifications item)
+        {
+            InsertImpl(Count, item);
+        }
+
+        public override void Insert(int index, global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Notifications.EventNotifications item)
+        {
+            if (index < 0 || index > Count)
+                throw new System.ArgumentOutOfRangeException(nameof(index));
+            InsertImpl(index, item);
+        }
+    }
+}
