@@ -5,6 +5,7 @@ using NorveVia.UI.Framework.Eka.NativeStructs;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Types;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Notifications;
+using ConnectionSecurity = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.ConnectionSecurity;
 
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility
 {
@@ -24,7 +25,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility
                 // through, even one that matches no named ConnectionSecurity member.
                 var ptr = (int*)m_holder.GetValue();
 
-                var result = (ConnectionSecurity)*ptr;
+                var result = (ConnectionSecurity)(*ptr);
                 // Keeps this wrapper, and through it the holder, reachable until the native read
                 // has finished. Otherwise the memory could be released while it is being read.
                 GC.KeepAlive(this);

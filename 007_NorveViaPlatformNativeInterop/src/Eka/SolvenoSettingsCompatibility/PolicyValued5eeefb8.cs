@@ -1,8 +1,8 @@
-namespace NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility
 {
     using NorveVia.Platform.NativeInterop.Details;
     using NorveVia.Platform.NativeInterop.Enums.Schedule;
-    using NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.Kart.Notifications;
+    using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Notifications;
     using NorveVia.UI.Framework.Eka.NativeStructs;
 
     /// <summary>

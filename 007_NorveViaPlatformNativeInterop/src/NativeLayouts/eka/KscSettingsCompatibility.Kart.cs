@@ -1,6 +1,6 @@
 // Stand-in for the native host: the accessors of the Kart settings-compatibility policies that
 // eka.KscSettingsCompatibility.Kart.cs calls (the trusted-app and event-notification vector setters, the
-// destination first, the source second, and the trusted app's path) are native entry points.
+// destination first, the source second, and the trusted app's path, read and written) are native entry points.
 using System.Runtime.CompilerServices;
 using System.Security;
 
@@ -23,6 +23,10 @@ namespace eka
                 [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
                 [SuppressUnmanagedCodeSecurity]
                 internal static extern char* TrustedApp_Path_GetValueAccessor(global::eka.types.NativeString* value);
+
+                [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+                [SuppressUnmanagedCodeSecurity]
+                internal static extern void TrustedApp_Path_SetValueAccessor(global::eka.types.NativeString* value, char* path);
             }
         }
     }

@@ -103,6 +103,11 @@ public class TrustedApp : NorveVia.Platform.NativeInterop.Details.EkaStruct, Nor
     {
     }
 
+    public TrustedApp()
+        : this(NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(675967679U))
+    {
+    }
+
     // Nested type constructors.
 
     internal unsafe TrustedApp(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer)
@@ -141,6 +146,16 @@ public class TrustedApp : NorveVia.Platform.NativeInterop.Details.EkaStruct, Nor
             GC.KeepAlive(this);
             GC.KeepAlive(this);
             return __result__;
+        }
+
+        set
+        {
+            fixed (char* __chars = value)
+            {
+                global::eka.KscSettingsCompatibility.kart.TrustedZone.TrustedApp_Path_SetValueAccessor(
+                    ((global::eka.types.NativeString*)this.m_holder.GetValue()), __chars);
+            }
+            GC.KeepAlive(this);
         }
     }
 

@@ -5,7 +5,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ForbiddenApps
 /// <summary>
 /// Wraps a native forbidden apps object; both pointers are forwarded to BaseProxy.
 /// </summary>
-internal class ForbiddenAppsProxy : BaseProxy, IForbiddenApps {
+internal partial class ForbiddenAppsProxy : BaseProxy, IForbiddenApps {
     internal unsafe ForbiddenAppsProxy(
         NativeLayouts.IObject* @object,
         NativeLayouts.IServiceLocator* serviceLocator)

@@ -1,4 +1,4 @@
-namespace NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.Kart.Notifications
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Notifications
 {
     using NorveVia.Platform.NativeInterop.Details;
     using NorveVia.UI.Framework.Eka.NativeStructs;

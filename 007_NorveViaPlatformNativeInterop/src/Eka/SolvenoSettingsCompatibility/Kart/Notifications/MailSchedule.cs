@@ -1,7 +1,7 @@
-namespace NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility.Kart.Notifications
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Notifications
 {
     using NorveVia.Platform.NativeInterop.Details;
-    using NorveVia.Platform.NativeInterop.Eka.SolvenoSettingsCompatibility;
+    using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility;
     using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility;
     using NorveVia.UI.Framework.Eka.NativeStructs;
 
