@@ -12,6 +12,8 @@ using NorveVia.UI.Platform.Services.Settings;
 
 namespace NorveVia.Kart.UI.Settings.ViewModel.Exclusions;
 
+using Settings = global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.TrustedZone.Settings;
+
 public sealed class TrustedAppsViewModel : BaseTrustedListViewModel
 {
 	private readonly ICompatibilityLayerSettings<Settings> _trustedZoneSettings;

@@ -7,6 +7,8 @@ using NorveVia.UI.Platform.Services.Settings;
 
 namespace NorveVia.Kart.UI.Settings.ViewModel.Exclusions;
 
+using Settings = global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.BehaviourDetection.Settings;
+
 public sealed class TrustedMachinesViewModel : BaseTrustedListViewModel
 {
 	private readonly ICompatibilityLayerSettings<Settings> _behaviourDetectionSettings;
