@@ -58,7 +58,7 @@ namespace NorveVia.Platform.UI.Alerts
         /// unavailable. The AI detector is not guarded and may be null; ShowHipsAlert allows for
         /// that.
         /// </summary>
-        protected PlatformAlertDispatcher(AlertWindowFactory<AlertWindow> alertWindowFactory, AlertViewFactory alertViewFactory, VisibleWindows visibleWindows, ViewNavigationEvents viewNavigationEvents, NotificationViewStatistics viewStatistics, IStructSerializer structSerializer, AlertQueueWithCancelation alertQueueWithCancelation, IProductExitLocker productExitLocker, FeatureControlledService<ISideBySideProtectionSwitch> sbsProtectionSwitch, FeatureControlledService<SideBySideProtectionEventsSubscription> sbsProtectionEventsSubscription, IAiAgentAlertsDetector alertsDetector)
+        protected PlatformAlertDispatcher(AlertWindowFactory<AlertWindow> alertWindowFactory, AlertViewFactory alertViewFactory, VisibleWindows visibleWindows, ViewNavigationEvents viewNavigationEvents, NotificationViewStatistics viewStatistics, IStructSerializer structSerializer, AlertQueueWithCancelation alertQueueWithCancelation, IProductExitLocker productExitLocker, FeatureControlledService<ISideBySideProtectionSwitch> sbsProtectionSwitch, FeatureControlledService<SideBySideProtectionEventsSubscription> sbsProtectionEventsSubscription, IAiAgentAlertsDetector alertsDetector = null)
             : base(alertWindowFactory, alertViewFactory, visibleWindows, viewNavigationEvents, viewStatistics, structSerializer, sbsProtectionSwitch.IsAvailable ? sbsProtectionSwitch.ServiceInstance : null, sbsProtectionEventsSubscription.IsAvailable ? sbsProtectionEventsSubscription.ServiceInstance : null)
         {
             Guard.ArgumentIsNotNull(alertQueueWithCancelation);
