@@ -103,6 +103,11 @@ public class TrustedApp : NorveVia.Platform.NativeInterop.Details.EkaStruct, Nor
     {
     }
 
+    public TrustedApp()
+        : this(NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(675967679U))
+    {
+    }
+
     // Nested type constructors.
 
     internal unsafe TrustedApp(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer)
@@ -141,6 +146,16 @@ public class TrustedApp : NorveVia.Platform.NativeInterop.Details.EkaStruct, Nor
             GC.KeepAlive(this);
             GC.KeepAlive(this);
             return __result__;
+        }
+
+        set
+        {
+            fixed (char* __chars = value)
+            {
+                global::eka.KscSettingsCompatibility.kart.TrustedZone.TrustedApp_Path_SetValueAccessor(
+                    ((global::eka.types.NativeString*)this.m_holder.GetValue()), __chars);
+            }
+            GC.KeepAlive(this);
         }
     }
 
@@ -816,7 +831,7 @@ public class PolicyValue8415cf9c : NorveVia.Platform.NativeInterop.Details.EkaSt
 
             // Same live view as the trusted-app list: the wrapper shares this holder, so changes
             // are written to native memory.
-            var __result__ = new NorveVia.Platform.NativeInterop.Details.EventNotificationsList(
+            var __result__ = new NorveVia.Platform.NativeInterop.Details.KartEventNotificationsList(
                 new global::NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(
                     this.m_holder,
                     __ptr_Value));
