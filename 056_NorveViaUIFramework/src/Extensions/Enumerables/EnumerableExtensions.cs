@@ -15,6 +15,13 @@ namespace NorveVia.UI.Framework.Extensions.Enumerables
             => source == null ? string.Empty : string.Join(", ", source.Select(x => x is string s ? s : Log.Internals.ObjectDumper.Dump(x)));
 
         /// <summary>
+        /// As Dump(), or with multipleLines each element on a line of its own.
+        /// </summary>
+        public static string Dump<T>(this IEnumerable<T> source, bool multipleLines)
+            => !multipleLines || source == null ? source.Dump()
+                : string.Concat(source.Select(x => Environment.NewLine + (x is string s ? s : Log.Internals.ObjectDumper.Dump(x))));
+
+        /// <summary>
         /// Runs the action for each item, in order.
         /// </summary>
         public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)

@@ -199,7 +199,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Revert,
         Window,
         // The statistics handler's page navigation events' group: the next free value.
-        Page
+        Page,
+        // The webcam/microphone usage notification's interaction events' group: the next free value.
+        WebcamMicNotificationInteractionGroup
     }
 
     public enum HdpStatusOfDetectedRouter : uint

@@ -29,6 +29,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 				GC.KeepAlive(this);
 				return result;
 			}
+			set
+			{
+				global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)m_holder.GetValue() + 144), value);
+				GC.KeepAlive(this);
+			}
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

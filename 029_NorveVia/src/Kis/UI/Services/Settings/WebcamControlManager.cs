@@ -27,6 +27,7 @@ using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Services.ApplicationControl;
+using NorveVia.Platform.UI.Shell.ApplicationControl;
 using System.Collections.Immutable;
 using NorveVia.Kis.UI.Services;
 using Application = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Application;
@@ -644,7 +645,7 @@ namespace NorveVia.Kis.UI.Services.Settings
         /// <returns>A value indicating if the access mask denies access or not</returns>
         private static bool IsFeatureBlocked(uint permission)
         {
-            return AccessRuleMask.Write.PermissionType(permission) == ApplicationRuleActionPermissionType.Deny;
+            return AccessRuleMask.Write.PermissionType(permission) == ApplicationRuleActionPermissionType.Block;
         }
 
         private void SubscribeOnSettingsEvents<TSettings>(ISettings<TSettings> settingsController)
@@ -698,7 +699,7 @@ namespace NorveVia.Kis.UI.Services.Settings
         {
             // Looked up by name under the root resource group. Anything but S_OK yields None.
             var result = _session.TryGetResourceByName(HipsConstants.RootResourceGroupId,
-                HipsResource.WebCamera.ToString(), out var resourceId);
+                HipsResource.KLOpenVideoCamSource.ToString(), out var resourceId);
             if (result == ResultCode.S_OK)
             {
                 return Option.Some(resourceId);
@@ -713,7 +714,7 @@ namespace NorveVia.Kis.UI.Services.Settings
         private Option<Resource> TryGetMicrophoneResource()
         {
             var result = _session.TryGetResourceByName(HipsConstants.RootResourceGroupId,
-                HipsResource.Microphone.ToString(), out var resourceId);
+                HipsResource.KLOpenAudioSource.ToString(), out var resourceId);
             if (result == ResultCode.S_OK)
             {
                 return Option.Some(resourceId);

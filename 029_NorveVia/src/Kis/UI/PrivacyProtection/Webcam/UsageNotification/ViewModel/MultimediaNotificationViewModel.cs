@@ -69,7 +69,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.ViewModel
             set => SetProperty(ref _state, value);
         }
 
-        public int Pid => _data.ProcessId;
+        public int Pid => (int)_data.ProcessId;
 
         public ProductType ProductType { get; }
 
@@ -203,7 +203,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.ViewModel
                     // Switches to the close state only after the configured delay. The usage timer
                     // is stopped and the close timer started so the notice does not close early.
                     Task
-                        .Delay(_timesProvider.GetTimeSpan(TimeId.CloseApplicationDelay))
+                        .Delay(_timesProvider.GetTimeSpan(TimeId.IntervalBeforeCloseApplicationWidget))
                         .ContinueWith(
                             _ =>
                             {
@@ -220,9 +220,9 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.ViewModel
                                     {
                                         _uiEventSender.Send(_uiEventFactory.CreateWindowShownEvent(
                                             this,
-                                            group: EventGroup.NotificationGroup,
+                                            groupType: EventGroup.Notifications,
                                             feature: UiStatisticsFeature.PrivacyProtected,
-                                            buildTechnicalId: builder => builder.AppendEnum(State)));
+                                            configureTechIdBuilder: builder => builder.AppendEnum(State)));
                                     }
                                 );
                             }
