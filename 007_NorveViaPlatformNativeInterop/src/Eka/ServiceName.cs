@@ -38,5 +38,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         UnwantedProductScan,
         AntiTheftLogic,
         EkaObjectScannerService,
+        IpmMultiUserPersistent,
     };
 }

@@ -13,6 +13,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         // Synchronously removes active license
         ResultCode RevokeActiveLicense();
 
+        /// <summary>
+        /// Synchronously removes the reserved license (the licence-type-changed step drops the reserve code).
+        /// </summary>
+        ResultCode RevokeReservedLicense();
+
         // Synchronously removes preinstalled code from registry
         ResultCode ClearPreinstalledCode();
 

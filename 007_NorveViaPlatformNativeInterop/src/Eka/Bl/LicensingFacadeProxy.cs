@@ -14,6 +14,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 
         global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicensingFacade.RevokeActiveLicense() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicensingFacade.RevokeReservedLicense() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
         global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicensingFacade.ClearPreinstalledCode() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
         global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicensingFacade.GetPreviousLicenseInfo(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.CheckInfo @checkInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();

@@ -11,5 +11,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         internal UcpSettingsFacadeProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator): base(@object, serviceLocator)
         {
         }
+
+        // The native facade is the product's: without it the call fails.
+        ResultCode IUcpSettingsFacade.GetActualSettings(ref UcpFacadeSettings settings) => throw NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         internal unsafe UserUrlReservationManagerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+
+        // The native manager is the product's: without it the call fails.
+        IUserUrlReservationGuard IUserUrlReservationManager.ReserveUrl(string url) => throw NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -28,6 +28,8 @@ namespace NorveVia.UI.Core.Shared.Statistics
         /// </summary>
         UpdatableUi,
         // The migration-to-free-tier statistics sink's feature (the next value; no file gives one).
-        MigrationToFreeTier
+        MigrationToFreeTier,
+        // The SaaS features promo statistics sink's feature (the next value; no file gives one).
+        SaasFeaturesPromo
     }
 }

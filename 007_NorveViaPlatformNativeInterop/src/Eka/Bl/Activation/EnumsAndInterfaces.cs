@@ -76,7 +76,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
     /// GetResult returns a signed int code, unlike the ResultCode returned elsewhere.
     /// </summary>
     [Interface(Id = 3879570428)]
-    public interface IActivationErrorHandler : NativeServices.IUnknownInterface, IActivationHandler, IDisposable
+    public interface IActivationErrorHandler : NativeServices.IUnknownInterface, IActivationHandler, IActivationFinishHandler, IDisposable
     {
         int GetResult();
     }
@@ -175,6 +175,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
         /// Simulates installing the code as a reserve license, at the given request priority.
         /// </summary>
         ResultCode StartReserveHybridSimulation(string activationString, IActivationStateChangedCallback callback, RequestPriority priority, out IActivationHandler handler, out ICancellable cancellable);
+        /// <summary>
+        /// Simulates and activates the reserve license already installed (the reserved licence
+        /// reference takes no activation string).
+        /// </summary>
+        ResultCode StartCurrentReserveHybridSimulation(IActivationStateChangedCallback callback, out IActivationHandler handler, out ICancellable cancellable);
+        ResultCode StartCurrentReserveHybridActivation(Optional.Option<string> activationSignature, IActivationStateChangedCallback callback, out IActivationHandler handler, out ICancellable cancellable);
     }
 
     /// <summary>
@@ -186,6 +192,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
         [return: MarshalAs(UnmanagedType.U1)]
         bool GetLicenseInfo(ref CheckInfo licenseInfo);
         ResultCode InstallActiveLicense();
+        /// <summary>
+        /// Installs the checked code as the reserved license (the reserve-code install step). A
+        /// handler with no reserved license to install answers eNotImplemented.
+        /// </summary>
+        ResultCode InstallReservedLicense() => ResultCode.eNotImplemented;
     }
 
     /// <summary>

@@ -35,5 +35,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
 		ResultCode ConnectToUcp(string maskedEmail);
 
 		ResultCode AddLicenseByActivationCode(NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.IAddLicenseByActivationCodeCallback callback, out IAsyncOperationController cancellable);
+
+		// The same requests for a given licence (the reserved licence reference asks them for its
+		// reserve licence).
+		ResultCode ConnectToUcp(LicenseKind licenseKind, string maskedEmail);
+
+		ResultCode GetMaskedEmail(LicenseKind licenseKind, NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpAccountMaskedEmailCallback callback, out ICancellable cancellable);
+
+		ResultCode GetSignedBinding(LicenseKind licenseKind, NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.IUserLicenseSignedBindingCallback callback, out IAsyncOperationController cancellable);
+
+		ResultCode AddLicenseByActivationCode(LicenseKind licenseKind, NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.IAddLicenseByActivationCodeCallback callback, out IAsyncOperationController cancellable);
 	}
 }

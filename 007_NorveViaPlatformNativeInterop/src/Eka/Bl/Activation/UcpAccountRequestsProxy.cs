@@ -27,6 +27,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
 
         global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpAccountRequests.ConnectToUcp(string @maskedEmail) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpAccountRequests.ConnectToUcp(global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.LicenseKind @licenseKind, string @maskedEmail) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpAccountRequests.GetMaskedEmail(global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.LicenseKind @licenseKind, global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpAccountMaskedEmailCallback @callback, out global::NorveVia.Platform.NativeInterop.Eka.ICancellable @cancellable) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpAccountRequests.GetSignedBinding(global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.LicenseKind @licenseKind, global::NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.IUserLicenseSignedBindingCallback @callback, out global::NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController @cancellable) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpAccountRequests.AddLicenseByActivationCode(global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.LicenseKind @licenseKind, global::NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.IAddLicenseByActivationCodeCallback @callback, out global::NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController @cancellable) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
         global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpAccountRequests.AddLicenseByActivationCode(global::NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.IAddLicenseByActivationCodeCallback @callback, out global::NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController @cancellable) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

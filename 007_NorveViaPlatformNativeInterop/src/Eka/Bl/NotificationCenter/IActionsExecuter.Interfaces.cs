@@ -32,7 +32,7 @@ using NorveVia.Platform.NativeInterop.Eka.PasswordManager;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.Ssn.ServerCommon.Eka.LkClient.Interaction.Criterion;
 using ProtectionComponentId = NorveVia.Platform.NativeInterop.Eka.ProtectionComponentId;
-using ThreatProcessingContext = NorveVia.Platform.NativeInterop.Eka.ThreatProcessingContext;
+using ThreatProcessingContext = NorveVia.Platform.NativeInterop.Eka.Bl.ThreatProcessingContext;
 using UpgradeErrorId = NorveVia.Platform.NativeInterop.Eka.UpgradeErrorId;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter {

@@ -18,5 +18,14 @@ internal class WeakSettingsPerUserFacadeProxy
   unsafe internal WeakSettingsPerUserFacadeProxy ( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator )
   : base(@object, serviceLocator) {
   }
+
+  // The native facade is the product's: without it every call fails.
+  global::System.Collections.Generic.IList<WeakSettingInfo> IWeakSettingsPerUserFacade.GetWeakSettings() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+  ResultCode IWeakSettingsPerUserFacade.FixWeakSetting(uint ruleId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+  ResultCode IWeakSettingsPerUserFacade.RollbackWeakSetting(uint ruleId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+  ResultCode IWeakSettingsPerUserFacade.IgnoreWeakSetting(uint ruleId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+  ResultCode IWeakSettingsPerUserFacade.FixAllWeakSettings() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+  ResultCode IWeakSettingsPerUserFacade.RunWeakSettingsScanAsync() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+  ResultCode IWeakSettingsPerUserFacade.IsAdministrativeAccount(ref bool isAdmin) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 }

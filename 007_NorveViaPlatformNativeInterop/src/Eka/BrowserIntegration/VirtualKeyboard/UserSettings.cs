@@ -22,11 +22,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard
 		{
 			get
 			{
-				// The user id is read from the start of the record; each read builds a new string,
-				// and this property has no setter.
+				// The user id is read from the start of the record; each read builds a new string.
 				var returnValue = new string(Module1.ReadNativeChars((NativeLayouts.types.NativeCharBuffer *)(GetNativeValue())));
 				GC.KeepAlive(this);
 				return returnValue;
+			}
+			set
+			{
+				Module1.WriteNativeChars((NativeLayouts.types.NativeCharBuffer *)(GetNativeValue()), value);
+				GC.KeepAlive(this);
 			}
 		}
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]

@@ -69,6 +69,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard
 
     public partial class UserSettings
     {
+        /// <summary>
+        /// A new native record, as the settings extensions create for a user with no entry.
+        /// </summary>
+        public UserSettings()
+            : this(NativePragueStruct.Create(295723886u))
+        {
+        }
+
+        /// <summary>
+        /// A copy of the record with its native contents.
+        /// </summary>
+        public UserSettings DeepCopy() => (UserSettings)DeepCopyEkaStruct();
+
         public unsafe ServiceSettings ServiceSettings
         {
             get

@@ -232,6 +232,7 @@ namespace NorveVia.Platform.UI.Shell.Services
         Unknown,
         DriveFilter,
         DomainFilter,
+        CompromisedAccountsSettings,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

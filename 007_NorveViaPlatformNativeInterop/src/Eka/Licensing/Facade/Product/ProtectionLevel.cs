@@ -18,6 +18,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         LimitedProtection = 3,
         FullProtection = 4,
         FreeProtection = 5,
+        // The level the IPM parameter resolver shows no text for; no value anywhere: the next free value.
+        VerificationFailed = 6,
     }
     #endregion
 }

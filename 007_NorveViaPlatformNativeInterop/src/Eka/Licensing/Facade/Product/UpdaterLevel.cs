@@ -23,7 +23,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         Ready = FullUpdate,
         // Names the active-licence provider uses: no updates at all is NoUpdates; the blocked level has no value anywhere: the next free value.
         UpdaterDisabled = NoUpdates,
-        BlockedUpdateReceive = 5
+        BlockedUpdateReceive = 5,
+        // The level the IPM parameter resolver shows no text for; no value anywhere: the next free value.
+        VerificationFailed = 6
     }
     #endregion
 }

@@ -25,6 +25,11 @@ internal sealed class ActivationStepErrorHandler : IActivationErrorHandler
 
     public int GetResult() => (int)_result;
 
+    /// <summary>
+    /// Nothing to close: the step's own error holds no native state.
+    /// </summary>
+    public ResultCode Finish() => ResultCode.Ok;
+
     public T QueryInterface<T>()
     {
         if (this is T self)

@@ -16,7 +16,7 @@ namespace NorveVia.Kis.UI.Services.FeatureUsageStatistics.EndOfLicense
 		public const string BuyButtonClickedEvent = "EndOfLicense_BuyButton_Clicked";
 		public const string CustomEoLPageShownEvent = "CustomEolPageShown";
 
-		public EoLStatisticsSink(FeatureUsageStatisticsController statisticsController): base(StatisticProneFeature.EndOfLicense, statisticsController)
+		public EoLStatisticsSink(FeatureUsageStatisticsController statisticsController): base(StatisticProneFeature.EoL, statisticsController)
 		{}
 
 		public void WindowShown() => AddEvent(WindowShownEvent);

@@ -21,7 +21,7 @@ namespace NorveVia.Kis.UI.Services.FeatureUsageStatistics.TryTrialOffer
         public const string ActivateTier3TrialEvent = "ActivateTier3Trial";
 
         public TryTrialOfferStatisticsSink(FeatureUsageStatisticsController testService)
-            : base(StatisticProneFeature.TrialOffer, testService)
+            : base(StatisticProneFeature.TryTrialOffer, testService)
         {
         }
 
