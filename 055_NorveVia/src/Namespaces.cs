@@ -43,3 +43,7 @@ namespace NorveVia.Ksde.UI.MainWindow.Service { }
 namespace NorveVia.Ksde.UI.Servers { }
 namespace NorveVia.Ksde.UI.Toasts.Properties { }
 namespace NorveVia.UI.Eka.View.Print { }
+namespace NorveVia.Ksde.UI.Security.Permissions { }
+namespace NorveVia.Ksde.UI.Statistic { }
+namespace NorveVia.Ksde.UI.Statistics { }
+namespace NorveVia.Ksde.UI.ViewNavigation { }

@@ -22,6 +22,7 @@ using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.Services.Environment;
 using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Localization;
+using ExceptionPolicy = NorveVia.UI.Core.ExceptionPolicy;
 
 namespace NorveVia.Ksde.UI;
 
@@ -164,7 +165,7 @@ public partial class App
     private void OnUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
     {
         // The policy decides both whether the exception is swallowed and whether it is fatal.
-        e.Handled = ExceptionPolicy.TryProcessApplicationException(e.Exception, out _fatalError);
+        e.Handled = ExceptionPolicy.TryProcessApplicationException(e.Exception, ref _fatalError);
     }
 
     private bool TryLoadAutotestFacade()
@@ -183,7 +184,7 @@ public partial class App
         // Initialize navigation to main by default
         var navigationService = _bootstrapper.Container.Resolve<INavigationService>();
         // Main is the starting view under automation, set before the facade loads.
-        navigationService.NavigateToTarget(NavigationTarget.Main);
+        navigationService.NavigateToTarget(NavigationTarget.MainWindow);
 
         var facade = TryLoadAssembly(facadeAssemblyName);
         // In an autotest environment a missing facade assembly or type is a hard failure, not a

@@ -131,7 +131,7 @@ namespace NorveVia.Ksde.UI {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void StartImpl(IUnityContainer container, IRemoteServices remoteServices, ILocalServices localServices) {
-            new App(() => new Bootstrapper(container, remoteServices, localServices), OnRuntimeInitialized).Run();
+            new App(new Bootstrapper(container, remoteServices, localServices), OnRuntimeInitialized).Run();
         }
 
         /// <summary>

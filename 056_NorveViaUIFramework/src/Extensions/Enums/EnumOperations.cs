@@ -62,7 +62,7 @@ namespace NorveVia.UI.Framework.Extensions.Enums
         /// <summary>
         /// The member of <typeparamref name="TEnum"/> with the value, when one is declared.
         /// </summary>
-        public static bool TryCast<TValue, TEnum>(TValue value, out TEnum result) where TValue : struct, IConvertible where TEnum : struct, Enum
+        public static bool TryCast<TValue, TEnum>(this TValue value, out TEnum result) where TValue : struct, IConvertible where TEnum : struct, Enum
         {
             result = (TEnum)Enum.ToObject(typeof(TEnum), ToBits(value));
             if (Enum.IsDefined(typeof(TEnum), result))

@@ -79,6 +79,13 @@ public static class VpnConnectionControllerExtensions
     }
 
     /// <summary>
+    /// Establish VPN connection to the default region: the location with an empty id (see
+    /// UiLocationInfo.IsDefaultRegion).
+    /// </summary>
+    public static bool Connect(this IVpnConnectionController vpnConnectionController)
+        => Connect(vpnConnectionController, string.Empty);
+
+    /// <summary>
     /// Same mapping as the UiLocationInfo Connect overload, but also hands back the raw ResultCode
     /// so callers can react to a specific failure.
     /// </summary>

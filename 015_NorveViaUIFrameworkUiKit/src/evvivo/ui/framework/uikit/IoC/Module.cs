@@ -28,6 +28,9 @@ namespace evvivo.ui.framework.uikit.IoC
   {
     public override string AssemblyName => "evvivo.ui.framework.uikit";
 
+    /// <summary>The registrations of <see cref="FillRegistrations"/>, for a container built without the module loader.</summary>
+    internal void AddRegistrationsTo(IList<BaseRegistrationDescriptor> registrations) => FillRegistrations(registrations);
+
     #region Overrides of Module
 
     /// <summary>

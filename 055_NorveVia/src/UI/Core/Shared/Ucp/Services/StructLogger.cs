@@ -36,11 +36,11 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
 
         public static string ToString(SecretCodeErrorParams secretCode)
         {
-            return secretCode.SecretCodeParams.Lift<Platform.NativeInterop.Eka.Ucp.SecretCodeParams, string>(ToString)
+            return secretCode.SecretCodeParams.Lift<NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams, string>(ToString)
                                               .UnwrapOrCreate(() => "empty secret code error params");
         }
 
-        public static string ToString(Platform.NativeInterop.Eka.Ucp.AuthFactorParams authFactor)
+        public static string ToString(NorveVia.Platform.NativeInterop.Eka.Ucp.AuthFactorParams authFactor)
         {
             // SecretCodeParams is printed via its own ToString, not the formatter below.
             return $"ActiveAuthFactor: {authFactor.ActiveAuthFactor};" +
@@ -48,7 +48,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
                    $"SecretCodeParams: {authFactor.SecretCodeParams};";
         }
 
-        public static string ToString(Platform.NativeInterop.Eka.Ucp.SecretCodeParams secretCode)
+        public static string ToString(NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams secretCode)
         {
             // The phone number is already masked by the native layer, so it can be logged.
             return $"Phone: {secretCode.MaskedPhoneNumber};" +
@@ -72,7 +72,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
                        : $"{resultCode:x}";
         }
 
-        public static string ToString(Platform.NativeInterop.Details.EkaStruct error)
+        public static string ToString(NorveVia.Platform.NativeInterop.Details.EkaStruct error)
         {
             return error?.ToString() ?? "null";
         }
