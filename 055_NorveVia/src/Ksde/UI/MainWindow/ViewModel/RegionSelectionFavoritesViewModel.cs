@@ -174,7 +174,7 @@ public sealed class RegionSelectionFavoritesViewModel : BaseRegionSelectionViewM
         // Any restriction from the base wins; protocol-based restrictions are only checked when
         // the base reports none.
         var result = base.GetLocationRestrictionState(location);
-        if (result != LocationRestrictionState.NoRestriction)
+        if (result != LocationRestrictionState.NotRestricted)
         {
             return result;
         }

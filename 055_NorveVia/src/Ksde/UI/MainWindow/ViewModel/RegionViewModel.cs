@@ -46,7 +46,7 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
         /// </summary>
         public LocationRestrictionState RestrictionState => _getLocationRestrictionState(UiRegion);
 
-        public bool IsRestricted => RestrictionState != LocationRestrictionState.None;
+        public bool IsRestricted => RestrictionState != LocationRestrictionState.NotRestricted;
 
         /// <summary>
         /// Call this when restrictions change outside this object. UiRegion stays the same, but the

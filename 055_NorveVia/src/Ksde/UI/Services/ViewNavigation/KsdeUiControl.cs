@@ -27,10 +27,10 @@ namespace NorveVia.Ksde.UI.Services.ViewNavigation
             // answered with an invalid-argument code rather than an exception.
             switch ((KsdeNavigationTarget)navigationTarget)
             {
-                case KsdeNavigationTarget.EKSDENT_MainWindow:
+                case KsdeNavigationTarget.MainWindow:
                     _navigationService.NavigateToTarget(NavigationTarget.MainWindow);
                     return ResultCode.EC_OK;
-                case KsdeNavigationTarget.EKSDENT_SettingsTab:
+                case KsdeNavigationTarget.SettingsWindow:
                     _navigationService.NavigateToTarget(NavigationTarget.Settings);
                     return ResultCode.EC_OK;
                 // The profile page target is routed to the description window, not a profile view.
@@ -38,7 +38,7 @@ namespace NorveVia.Ksde.UI.Services.ViewNavigation
                     _navigationService.NavigateToTarget(NavigationTarget.DescriptionWindow);
                     return ResultCode.EC_OK;
                 default:
-                    return ResultCode.EC_E_INVALIDARG;
+                    return ResultCode.E_INVALIDARG;
             }
         }
 
