@@ -1,6 +1,7 @@
 using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Enums.Ucp;
 using Xunit;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Tests.Kis
 {

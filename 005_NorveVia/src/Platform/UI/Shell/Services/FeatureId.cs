@@ -232,6 +232,8 @@ namespace NorveVia.Platform.UI.Shell.Services
         Unknown,
         DriveFilter,
         DomainFilter,
+        // The ZALSALIO product whose account the UCP client falls back on (UcpClient); no value given: the next free value.
+        Zalsalio,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

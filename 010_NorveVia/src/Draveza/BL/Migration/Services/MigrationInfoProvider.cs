@@ -16,6 +16,7 @@ using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using FeatureSet = NorveVia.Platform.NativeInterop.Eka.Bl.FeatureSet;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.BL.Migration.Services
 {

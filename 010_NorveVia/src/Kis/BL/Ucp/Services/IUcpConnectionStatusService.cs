@@ -1,5 +1,6 @@
 using NorveVia.Platform.NativeInterop.Enums.Ucp;
 using NorveVia.UI.Core.Events;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.BL.Ucp.Services
 {

@@ -11,6 +11,7 @@ namespace NorveVia.Kis.UI.Ucp.Services
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.Log;
     using NorveVia.UI.Platform.Services;
+    using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
     /// <inheritdoc />
     public sealed class BrinenoPortalRedirector : IBrinenoPortalRedirector

@@ -31,6 +31,7 @@ using NorveVia.Platform.UI.Shell.ProgressTaskBar;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;
 using NorveVia.UI.Framework.UiKit.Extensions;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.MainWindow.ViewModel
 {

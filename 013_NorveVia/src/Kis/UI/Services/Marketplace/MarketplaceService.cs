@@ -17,6 +17,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Services;
 using NorveVia.UI.Platform.Ipm.Services;
 using NorveVia.UI.Common.Eka;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.Services.Marketplace
     {

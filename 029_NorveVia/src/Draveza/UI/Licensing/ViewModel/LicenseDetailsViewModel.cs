@@ -22,6 +22,7 @@ using NorveVia.UI.Framework.Serialization;
 using System;
 using System.Linq;
 using System.Windows.Input;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel
 {

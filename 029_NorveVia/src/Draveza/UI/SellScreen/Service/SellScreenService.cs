@@ -25,6 +25,7 @@ using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Shell.Ucp.Chat;
 using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.Kis.UI.Ucp.Services;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.SellScreen.Service
 {

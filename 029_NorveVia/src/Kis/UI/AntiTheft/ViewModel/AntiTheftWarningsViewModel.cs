@@ -25,6 +25,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.SystemInfo;
 using NorveVia.UI.Framework.WinRT;
 using NorveVia.UI.Framework.Localization.Services.Statistics;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.AntiTheft.ViewModel
 {

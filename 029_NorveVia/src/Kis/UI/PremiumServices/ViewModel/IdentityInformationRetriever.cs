@@ -18,6 +18,7 @@ using NorveVia.UI.Framework.Threading.Throttlers;
 using PremiumServicesContactsResult2 = NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.PremiumServicesContactsResult2;
 using PremiumServicesContact2 = NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.PremiumServicesContact2;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.ucp.licensing;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.PremiumServices.ViewModel
 {

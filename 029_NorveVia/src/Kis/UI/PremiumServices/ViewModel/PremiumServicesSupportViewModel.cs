@@ -14,6 +14,7 @@ using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Platform.UI.Shell.FeatureFlags;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.PremiumServices.ViewModel
 {

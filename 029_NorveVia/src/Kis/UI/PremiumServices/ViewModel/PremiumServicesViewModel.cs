@@ -22,6 +22,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Kis.UI.AntiFingerprinting.Services;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Localization.Services.Statistics;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.PremiumServices.ViewModel
 {

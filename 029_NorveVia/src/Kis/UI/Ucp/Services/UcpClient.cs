@@ -10,6 +10,7 @@ using NorveVia.Platform.UI.Shell.Services.Extensions;
 using NorveVia.UI.Core.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 namespace NorveVia.Kis.UI.Ucp.Services;
 
 /// <summary>
@@ -47,8 +48,8 @@ public sealed class UcpClient
     public UcpConnectionStatus GetConnectionStatus()
     {
         ConnectionStatus connectionStatus = ConnectionStatus.None;
-        // ConnectionStatus converts implicitly to UcpConnectionStatus; a failed query is reported
-        // as Unregistered.
+        // UcpConnectionStatus is ConnectionStatus (aliased); a failed query is reported as
+        // Unregistered.
         if (_ucpClientProvider.Value.GetConnectionStatus(ref connectionStatus))
         {
             return connectionStatus;

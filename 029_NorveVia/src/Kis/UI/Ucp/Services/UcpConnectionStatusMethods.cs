@@ -1,4 +1,5 @@
 using NorveVia.Platform.NativeInterop.Enums.Ucp;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 namespace NorveVia.Kis.UI.Ucp.Services;
 
 /// <summary>

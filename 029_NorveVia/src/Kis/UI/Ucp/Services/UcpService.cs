@@ -20,6 +20,7 @@ using NorveVia.UI.Platform.Services.Password;
 using System;
 using System.Collections.Generic;
 using UcpResultCode = NorveVia.Platform.NativeInterop.Enums.Ucp.UcpResultCode;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.Ucp.Services
 {

@@ -7,6 +7,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Timers;
 using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.Ucp.Services
 {

@@ -36,6 +36,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Controls;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using Prism.Regions;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.Ucp.ViewModel;
 

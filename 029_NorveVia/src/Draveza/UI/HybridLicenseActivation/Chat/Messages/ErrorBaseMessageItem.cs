@@ -8,6 +8,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 {

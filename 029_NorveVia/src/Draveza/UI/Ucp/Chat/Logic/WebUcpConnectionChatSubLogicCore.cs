@@ -23,6 +23,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Overrides;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Platform.Services.Statistics;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.Ucp.Chat.Logic;
 

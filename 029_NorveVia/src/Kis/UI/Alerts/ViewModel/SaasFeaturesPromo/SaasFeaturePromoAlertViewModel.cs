@@ -34,6 +34,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Ipm.Services;
 using NorveVia.UI.Platform.Services.Alerts;
 using NorveVia.UI.Platform.Services.Alerts.ViewModel;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.Alerts.ViewModel.SaasFeaturesPromo
 {

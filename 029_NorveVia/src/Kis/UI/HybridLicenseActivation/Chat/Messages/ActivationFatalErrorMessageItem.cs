@@ -21,6 +21,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 {

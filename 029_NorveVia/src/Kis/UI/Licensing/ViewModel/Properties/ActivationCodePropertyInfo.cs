@@ -4,6 +4,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Kis.UI.Licensing.ViewModel.Properties;
 using UcpLicensingServices = NorveVia.Kis.UI.Licensing.Services;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
 {

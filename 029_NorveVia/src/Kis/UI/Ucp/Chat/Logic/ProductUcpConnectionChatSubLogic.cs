@@ -27,6 +27,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Statistics;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 {

@@ -19,6 +19,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
     using NorveVia.UI.Framework.Log;
     using NorveVia.UI.Platform.Services.Statistics;
     using BrinenoAgreementType = NorveVia.Platform.NativeInterop.Eka.Bl.BrinenoAgreementType;
+    using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
     abstract class UcpConnectionSubLogic : ISubLogic, IHelp
     {

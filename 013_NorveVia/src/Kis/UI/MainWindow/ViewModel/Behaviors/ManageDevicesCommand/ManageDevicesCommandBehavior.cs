@@ -5,6 +5,7 @@ using NorveVia.Platform.NativeInterop.Enums.Ucp;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.MainWindow.ViewModel.Behaviors.ManageDevicesCommand;
 

@@ -13,6 +13,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Platform.Services.Settings.TaskManager2;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.PrivacyProtection.Features.CompromisedAccounts.Services.StatesCalculator
 {

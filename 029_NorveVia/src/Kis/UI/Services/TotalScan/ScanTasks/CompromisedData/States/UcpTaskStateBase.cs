@@ -8,6 +8,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.ThirdParty.Threading;
 using System.Threading;
 using System.Threading.Tasks;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData.States
 {

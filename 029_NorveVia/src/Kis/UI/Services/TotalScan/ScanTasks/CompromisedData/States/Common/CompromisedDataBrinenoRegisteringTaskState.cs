@@ -3,6 +3,7 @@ using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Enums.Ucp;
 using NorveVia.Platform.UI.Shell.TotalScan;
 using NorveVia.UI.Framework.Log;
+using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
 namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData.States.Common;
 
