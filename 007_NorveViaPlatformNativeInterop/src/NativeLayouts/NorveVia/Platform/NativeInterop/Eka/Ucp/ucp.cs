@@ -29,8 +29,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.ucp
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ExternalIdentityProvider
     {
-        internal long OidcAuthorizeUrl;
-        internal long Id;
+        internal global::eka.types.uri_t OidcAuthorizeUrl;
+        internal global::eka.types.string16_t Id;
+        internal global::NorveVia.Platform.NativeInterop.Eka.Ucp.ExternalIdentityProviderStatus Status;
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ExternalIdentityProvider2
+    {
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct GetUisDiscoveryExternalIdentityProvidersParams
