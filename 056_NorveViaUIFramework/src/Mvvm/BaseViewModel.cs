@@ -133,6 +133,22 @@ namespace NorveVia.UI.Framework.Mvvm
         }
 
         /// <summary>
+        /// As <see cref="SetProperty{T}(ref T, T, string)"/>, handing the old and the new value to
+        /// <paramref name="onChanged"/> when the value changed.
+        /// </summary>
+        protected bool SetProperty<T>(ref T field, T value, Action<T, T> onChanged, [CallerMemberName] string propertyName = null)
+        {
+            T oldValue = field;
+            if (!SetProperty(ref field, value, propertyName))
+            {
+                return false;
+            }
+
+            onChanged?.Invoke(oldValue, value);
+            return true;
+        }
+
+        /// <summary>
         /// As <see cref="SetProperty{T}(ref T, T, string)"/>, for the property that the expression reads.
         /// </summary>
         protected bool SetProperty<T>(ref T field, T value, Expression<Func<T>> propertyExpression)

@@ -76,7 +76,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Lazy<IAmsiViewLauncher> amsiViewLauncher,
             Lazy<IIdentityShieldLauncher> identityShieldLauncher,
             Lazy<SafeBankingViewLauncher> safeBankingViewLauncher,
-            Lazy<ICompromisedBankCardViewLauncher> compromisedBankCardViewLauncher)
+            Lazy<ICompromisedBankCardViewLauncher> compromisedBankCardViewLauncher,
+            Lazy<NorveVia.Kis.UI.Chat.Services.IChatViewLauncher> chatViewLauncher)
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
             _silentUpdateViewLauncher = Guard.EnsureArgumentIsNotNull(silentUpdateViewLauncher);
@@ -96,6 +97,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _identityShieldLauncher = Guard.EnsureArgumentIsNotNull(identityShieldLauncher);
             _safeBankingViewLauncher = Guard.EnsureArgumentIsNotNull(safeBankingViewLauncher);
             _compromisedBankCardViewLauncher = Guard.EnsureArgumentIsNotNull(compromisedBankCardViewLauncher);
+            _chatViewLauncher = Guard.EnsureArgumentIsNotNull(chatViewLauncher);
         }
 
         // Settings pages

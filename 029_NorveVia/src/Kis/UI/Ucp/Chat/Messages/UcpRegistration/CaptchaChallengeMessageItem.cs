@@ -40,6 +40,14 @@ public abstract class CaptchaChallengeMessageItem : UcpBaseMessageItem, IViewMod
 
     private ICaptchaChallengeSource? _captchaChallenge = null;
 
+    private bool _isBusy;
+
+    public bool IsBusy
+    {
+        get => _isBusy;
+        private set => SetProperty(ref _isBusy, value);
+    }
+
     protected CaptchaChallengeMessageItem(
         ICaptchaChallengeController captchaController,
         IUcpCommandControllerBase commandController,
