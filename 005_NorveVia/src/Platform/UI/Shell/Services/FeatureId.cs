@@ -233,6 +233,8 @@ namespace NorveVia.Platform.UI.Shell.Services
         DriveFilter,
         DomainFilter,
         CompromisedAccountsSettings,
+        // The ZALSALIO product whose account the UCP client falls back on (UcpClient); no value given: the next free value.
+        Zalsalio,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,
