@@ -102,9 +102,9 @@ namespace NorveVia.Kes.UI.ViewModels
                 // A missing address becomes null, so the view sees no value rather than a default.
                 SvmAddress = status.SvmConnectionInfo.Address.HasValue ? status.SvmConnectionInfo.Address.Value : null;
                 ViisAddress = status.ViisAddress;
-                // Only SVM_STILL_CONNECTED counts as connected; every other status shows as
+                // Only Connected counts as connected; every other status shows as
                 // disconnected.
-                IsSvmConnected = status.SvmStatus == SvmConnectionStatus.SVM_STILL_CONNECTED;
+                IsSvmConnected = status.SvmStatus == SvmConnectionStatus.Connected;
                 IsViisConnected = status.ViisStatus.IsConnected();
 
                 Tracer.TraceInformation($"Updated ksvla status in product information. {nameof(IsSvmConnected)} = {IsSvmConnected}, {nameof(SvmAddress)} = {SvmAddress}, {nameof(IsViisConnected)} = {IsViisConnected}, {nameof(ViisAddress)} = {ViisAddress}");
