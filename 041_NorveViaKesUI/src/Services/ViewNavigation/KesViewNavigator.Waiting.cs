@@ -453,20 +453,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
                     new DependencyOverride<Action<CustomRule>>(customRuleChangedCallback)));
 
         /// <summary>
-        /// The claim window opens regardless of display mode. The message is handed over as a
-        /// region context parameter under the name "message" in the main window region.
-        /// </summary>
-        public void ShowClaimWindow(Message message)
-        {
-            Guard.ArgumentIsNotNull(message);
-            var regionContextParameters =
-                new RegionContextParameters(RegionNames.MainWindowRegion)
-                    .Add(nameof(message), message);
-
-            _windowLauncher.Value.ShowWindow<ClaimWindow>(regionContextParameters);
-        }
-
-        /// <summary>
         /// This method is not gated by the display mode. It rejects null arguments before anything
         /// is resolved.
         /// </summary>

@@ -739,5 +739,52 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             _navigationInMainWindow.Value.ShowInMainWindow<RaVpnTaskSettingsPage>();
 
         public void ShowTrialOrFreeSaasActivationWizard() => ThrowNotSupportedIfShowAllowed();
+
+        public System.Threading.Tasks.Task ShowActivationScenarioWizard(NorveVia.Platform.NativeInterop.Eka.Bl.ActivationScenarioType scenarioType, PurchaseScenario scenario,
+            NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.ActivationScenarioFlags flags = NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.ActivationScenarioFlags.None) =>
+            NotSupportedTask();
+
+        public System.Threading.Tasks.Task ShowActivationScenarioWizard(PurchaseScenario scenario) => NotSupportedTask();
+
+        public void ShowUninstallSurvey() => ThrowNotSupportedIfShowAllowed();
+
+        public System.Threading.Tasks.Task ShowTfuChat() => NotSupportedTask();
+
+        public void ShowMasterLicenseDowngradedToFreePage() => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowLimitedSupportWarning() => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowWindowsTroubleshootingWizard(PurchaseScenario scenario) => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowSaasTierComparision(PurchaseScenario scenario) => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowExtendProtectionPromo(PurchaseScenario scenario, NorveVia.Platform.UI.Shell.Services.FeatureId? feature = null) =>
+            ThrowNotSupportedIfShowAllowed();
+
+        public System.Threading.Tasks.Task ShowScenarioWizardForDisconnectUcp(Action onUnregister) => NotSupportedTask();
+
+        /// <summary>
+        /// The task-returning requests this edition has no view for: thrown as the others while
+        /// the interface is visible, a completed task while it is hidden.
+        /// </summary>
+        private System.Threading.Tasks.Task NotSupportedTask()
+        {
+            ThrowNotSupportedIfShowAllowed();
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// The claim window opens regardless of display mode. The message is handed over as a
+        /// region context parameter under the name "message" in the main window region.
+        /// </summary>
+        public void ShowClaimWindow(Message message)
+        {
+            Guard.ArgumentIsNotNull(message);
+            var regionContextParameters =
+                new RegionContextParameters(RegionNames.MainWindowRegionName)
+                    .Add(nameof(message), message);
+
+            _windowLauncher.Value.ShowWindow<ClaimWindow>(regionContextParameters);
+        }
     }
 }
