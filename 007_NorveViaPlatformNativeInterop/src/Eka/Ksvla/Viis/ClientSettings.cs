@@ -15,6 +15,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksvla.Viis
     [NativeStructInfo(Id = 0xEA0ED712)]
     public class ClientSettings : EkaStruct, IUnknownStruct
     {
+        /// <summary>
+        /// A new native record (the KSVLA settings pages fill one to connect to VIIS).
+        /// </summary>
+        public ClientSettings() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(0xEA0ED712))
+        { }
+
         internal ClientSettings(IStructHolder holder) : this(holder, 0xEA0ED712)
         { }
 
@@ -40,6 +46,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksvla.Viis
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return ret_val;
+            }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)(((IntPtr)m_holder.GetValue()).ToPointer()), value);
+                GC.KeepAlive(this);
             }
         }
 

@@ -12,6 +12,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksvla.Viis
     [NativeStructInfo(Id = 0xBEF877DF)]
     public class UserAgentInfo : EkaStruct, IUnknownStruct
     {
+        /// <summary>
+        /// A new native record, set as a ClientSettings' user agent.
+        /// </summary>
+        public UserAgentInfo() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(0xBEF877DF))
+        { }
+
         internal UserAgentInfo(IStructHolder holder) : this(holder, 0xBEF877DF)
         { }
 
@@ -39,6 +45,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksvla.Viis
                 GC.KeepAlive(this);
                 return ret_val;
             }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)(((IntPtr)m_holder.GetValue()).ToPointer()), value);
+                GC.KeepAlive(this);
+            }
         }
 
         public unsafe string ComponentName
@@ -50,6 +61,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksvla.Viis
                 GC.KeepAlive(this);
                 return ret_val;
             }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)(((IntPtr)m_holder.GetValue() + 32).ToPointer()), value);
+                GC.KeepAlive(this);
+            }
         }
 
         public unsafe string BuildVersion
@@ -60,6 +76,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksvla.Viis
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return ret_val;
+            }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)(((IntPtr)m_holder.GetValue() + 64).ToPointer()), value);
+                GC.KeepAlive(this);
             }
         }
 

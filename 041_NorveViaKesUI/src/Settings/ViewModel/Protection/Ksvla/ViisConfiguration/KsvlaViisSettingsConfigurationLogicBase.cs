@@ -300,7 +300,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.Ksvla.ViisConfiguration
 
             // If domain credentials can be obtained no prompt is shown; otherwise the user is
             // asked for admin credentials, and cancelling keeps the edits.
-            var result = KsvlaService.TryGetDomainCredentials(clientSettings, ref login, ref password);
+            var result = KsvlaService.TryGetDomainCredentials(clientSettings, out login, out password);
 
             if (result == false)
             {

@@ -53,7 +53,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.Ksvla.ViisConfiguration
 
             // True means the address is invalid; the dialog is told the opposite, so it can stay
             // open on failure.
-            var result = validationResult != NetworkAddressValidationError.Success;
+            var result = validationResult != NetworkAddressValidationError.Ok;
             // The dialog gets the result before the connection starts, so it can close or show the
             // error first.
             onValidateResult(!result);

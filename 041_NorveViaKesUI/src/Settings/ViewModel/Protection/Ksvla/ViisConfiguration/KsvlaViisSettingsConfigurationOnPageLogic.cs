@@ -33,7 +33,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.Ksvla.ViisConfiguration
         {
             var validationResult = _validatorsFactory.Presets.ViisAddressValidator.Validate(ViisAddress);
 
-            if (validationResult != NetworkAddressValidationError.Success)
+            if (validationResult != NetworkAddressValidationError.Ok)
             {
                 Tracer.TraceInformation($"Can not commit viis settings with invalid address, error: {validationResult}");
                 // Only the page is notified; the state is unchanged, so Commit can be retried
