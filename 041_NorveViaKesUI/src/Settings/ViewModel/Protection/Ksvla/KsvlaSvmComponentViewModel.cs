@@ -11,6 +11,7 @@ using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.UI.Extensions;
 using NorveVia.Platform.UI.Settings.ViewModel;
+using NorveVia.Platform.UI.Settings.ViewModel.ItemsList;
 using NorveVia.UI.Core.Validation;
 using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Enumerables;
