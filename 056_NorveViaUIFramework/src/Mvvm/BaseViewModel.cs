@@ -134,8 +134,10 @@ namespace NorveVia.UI.Framework.Mvvm
 
         /// <summary>
         /// As <see cref="SetProperty{T}(ref T, T, string)"/>, handing the old and the new value to
-        /// <paramref name="onChanged"/> when the value changed.
+        /// <paramref name="onChanged"/> when the value changed. A parameterless anonymous method
+        /// takes the <see cref="Action"/> overload.
         /// </summary>
+        [OverloadResolutionPriority(-1)]
         protected bool SetProperty<T>(ref T field, T value, Action<T, T> onChanged, [CallerMemberName] string propertyName = null)
         {
             T oldValue = field;
