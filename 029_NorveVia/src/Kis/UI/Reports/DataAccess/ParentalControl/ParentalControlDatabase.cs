@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Data.Sqlite;
+using NorveVia.UI.Framework.Extensions.DateTimes;
 
 namespace NorveVia.Kis.UI.Reports.DataAccess.ParentalControl;
 
@@ -17,8 +18,6 @@ internal static class ParentalControlDatabase
     public const string FileDownloadEventsTable = "ParentalControlFileDownloadEvents";
     public const string PersonalInfoEventsTable = "ParentalControlPersonalInfoEvents";
     public const string SessionsTable = "ParentalControlSessions";
-
-    private static readonly DateTime FileTimeStart = DateTime.FromFileTimeUtc(0);
 
     /// <summary>
     /// Runs the query for one user and period (@userId, @start, @end, and any other parameters) and
@@ -38,8 +37,8 @@ internal static class ParentalControlDatabase
         using var command = connection.CreateCommand();
         command.CommandText = sql;
         command.Parameters.AddWithValue("@userId", userId ?? string.Empty);
-        command.Parameters.AddWithValue("@start", ToFileTime(start));
-        command.Parameters.AddWithValue("@end", ToFileTime(end));
+        command.Parameters.AddWithValue("@start", start.ToFileTimeUtcSafe());
+        command.Parameters.AddWithValue("@end", end.ToFileTimeUtcSafe());
         foreach (var parameter in parameters)
         {
             command.Parameters.AddWithValue(parameter.Name, parameter.Value);
@@ -52,12 +51,6 @@ internal static class ParentalControlDatabase
             rows.Add(readRow(reader));
         }
         return rows;
-    }
-
-    public static long ToFileTime(DateTime time)
-    {
-        var utc = time.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(time, DateTimeKind.Utc) : time.ToUniversalTime();
-        return utc <= FileTimeStart ? 0 : utc.ToFileTimeUtc();
     }
 
     public static DateTime ToDateTime(long fileTime) => DateTime.FromFileTimeUtc(Math.Max(0, fileTime));

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using NorveVia.Platform.NativeInterop.Eka.Bl.Parctrl;
 using Microsoft.Data.Sqlite;
+using NorveVia.UI.Framework.Extensions.DateTimes;
 
 namespace NorveVia.Kis.UI.Reports.DataAccess.ParentalControl.Statistics;
 
@@ -83,8 +84,8 @@ internal sealed class StoredSession
             "SELECT uuid, startTime, duration, appId, appName, appPath FROM " + ParentalControlDatabase.SessionsTable +
             " WHERE userId = @userId AND sessionType = @sessionType AND startTime < @end AND startTime + duration > @start";
 
-        var startUtc = ParentalControlDatabase.ToDateTime(ParentalControlDatabase.ToFileTime(start));
-        var endUtc = ParentalControlDatabase.ToDateTime(ParentalControlDatabase.ToFileTime(end));
+        var startUtc = ParentalControlDatabase.ToDateTime(start.ToFileTimeUtcSafe());
+        var endUtc = ParentalControlDatabase.ToDateTime(end.ToFileTimeUtcSafe());
 
         return ParentalControlDatabase.Read(connectionFactory, sql, userId, start, end, reader =>
         {
