@@ -11,3 +11,14 @@ namespace NorveVia.UI.Core.Shared.Statistics.UiEventStatistics.Metrics { interna
 namespace NorveVia.UI.Core.Shared.Statistics.Products { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Statistic.UiEventStatistics.Wpf { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.FocusedMode { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Notifications { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Notifications.Toasts { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Notifications.Info { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Notifications.Info.Common { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Notifications.FilteredEventsRequestInfo { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Notifications.ExpirationDateChangedInfo { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Notifications.WrongComputerEventInfo { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Notifications.ApplicationsBlockedInfo { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Notifications.FreeWhilePremiumBlockedInfo { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Notifications.TranslatableNotification { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Notifications.MobileQRInfo { internal static class NamespaceDoc { } }

@@ -18,6 +18,8 @@ namespace NorveVia.Kis.UI.UserCommand
         /// </summary>
         Back = 16,
         Next = 32,
-        Add = 64
+        Add = 64,
+        // The request-access page's command (CreateRequestAccessViewModel); no value given: the next free bit.
+        Bottom = 128
     }
 }

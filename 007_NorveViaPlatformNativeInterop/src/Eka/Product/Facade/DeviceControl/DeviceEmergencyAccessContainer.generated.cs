@@ -13,6 +13,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.DeviceControl {
   /// </summary>
   [NativeStructInfo(Id = 3004213768u)]
   public class DeviceEmergencyAccessContainer : EkaStruct, IUnknownStruct {
+    /// <summary>A new native record (the request-access page fills one to activate).</summary>
+    public DeviceEmergencyAccessContainer() { }
     internal DeviceEmergencyAccessContainer(IStructHolder holder) : base(holder, 3004213768u) { }
     internal unsafe DeviceEmergencyAccessContainer(IStructHolder owner, void* pointer) : base(owner, pointer, 3004213768u) { }
     protected unsafe DeviceEmergencyAccessContainer(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
