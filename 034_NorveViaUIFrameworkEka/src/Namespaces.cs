@@ -11,3 +11,4 @@ namespace NorveVia.UI.Framework.Eka.Services { internal static class NamespaceDo
 namespace NorveVia.UI.Framework.Eka.UtilityServices { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Eka.Behavior { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.EkaEx.Expressions { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Eka.Entities { internal static class NamespaceDoc { } }

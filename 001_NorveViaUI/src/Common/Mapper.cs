@@ -11,6 +11,29 @@ namespace NorveVia.UI.Common;
 public class Mapper<TTo, TFrom> : IEnumerable
 {
     private readonly IDictionary<TFrom, TTo> _map = new Dictionary<TFrom, TTo>();
+    private readonly bool _hasDefaultValue;
+    private readonly TTo _defaultValue;
+
+    public Mapper()
+    {
+    }
+
+    /// <summary>
+    /// Keys that are not mapped convert to <paramref name="defaultValue"/>.
+    /// </summary>
+    public Mapper(TTo defaultValue)
+    {
+        _hasDefaultValue = true;
+        _defaultValue = defaultValue;
+    }
+
+    /// <summary>
+    /// Keys that are not mapped, <paramref name="defaultKey"/> among them, convert to <paramref name="defaultValue"/>.
+    /// </summary>
+    public Mapper(TTo defaultValue, TFrom defaultKey) : this(defaultValue)
+    {
+        _map.Add(defaultKey, defaultValue);
+    }
 
     public IEnumerable<TFrom> this[TTo to]
     {
@@ -27,7 +50,10 @@ public class Mapper<TTo, TFrom> : IEnumerable
         if (_map.TryGetValue(from, out to))
             return to;
 
-        // Unknown keys throw rather than returning a default value.
+        if (_hasDefaultValue)
+            return _defaultValue;
+
+        // Without a default value, unknown keys throw.
         throw new ArgumentOutOfRangeException(nameof(from), from, string.Empty);
     }
 

@@ -33,6 +33,11 @@ namespace NorveVia.Platform.BL.Contracts.SingleSignOn
         /// <summary>
         /// Неизвестный провайдер
         /// </summary>
-        Unknown = 5
+        Unknown = 5,
+
+        /// <summary>
+        /// The product's own identity service (its URL comes from the UCP settings): the next free value.
+        /// </summary>
+        UIS = 6
     }
 }

@@ -31,5 +31,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         Standard = 234,
         Plus = 236,
         ZENNONIX = 300,                             /**< New TierID for ZENNONIX product   */
+        // The tier the feature availability provider replaces with the promotable tier; no value anywhere: the next free value.
+        LickeyCommon = 301,
     }
 }

@@ -10,5 +10,8 @@ public enum StatisticsQuant
 
     Hour = 1,
     Day = 2,
-    Month = 3
+    Month = 3,
+    // The parental-control reports' quants (the whole period, a week-long period): no value anywhere: the next free values.
+    EPCStatisticsQuantPeriod = 4,
+    EPCStatisticsQuantWeekPeriod = 5
 }

@@ -4,6 +4,12 @@ namespace NorveVia.UI.Framework.Extensions.Strings
     {
         public static bool IsNullOrEmpty(this string value) => string.IsNullOrEmpty(value);
 
+        /// <summary>
+        /// Removes one ordinal match of <paramref name="trimString"/> at the start.
+        /// </summary>
+        public static string TrimStart(this string value, string trimString) =>
+            string.IsNullOrEmpty(value) || !value.StartsWith(trimString, System.StringComparison.Ordinal) ? value : value.Substring(trimString.Length);
+
         public static bool IsNotNullOrEmpty(this string value) => !string.IsNullOrEmpty(value);
 
         public static bool IsNullOrWhiteSpace(this string value) => string.IsNullOrWhiteSpace(value);

@@ -1,6 +1,8 @@
-// The item type of the native vector that Details/Vectors.cs wraps as WirelessNetworkWeakSettingsList. No interop file declares
-// it in this namespace, and no caller reads its fields yet, so only the wrapper's shape
-// is written; the code gives no native struct id for it, so it takes none of its own.
+// The item type of the native vector that Details/Vectors.cs wraps as WirelessNetworkWeakSettingsList.
+// No interop file declares it in this namespace; the fields are those its callers read. The code
+// gives no native struct id for it, so it takes none of its own, and no layout gives its offsets:
+// they follow the order the callers read them (texts 32 bytes, then the vector).
+using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Eka.NativeStructs;
 
@@ -11,5 +13,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection
         protected unsafe WirelessNetworkWeakSettings(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id)
         {
         }
+
+        public string AdapterId => HomeNetworkFields.ReadText(this, 0);
+
+        public string Ssid => HomeNetworkFields.ReadText(this, 32);
+
+        public unsafe IList<SecurityFlawInfo> SecurityFlaws => new SecurityFlawInfoList(new StructHolderFieldReference(m_holder, HomeNetworkFields.At(this, 64)));
     }
 }

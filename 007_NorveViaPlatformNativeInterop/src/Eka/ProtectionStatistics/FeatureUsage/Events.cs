@@ -134,6 +134,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         AdvanceToNextPage,
         // A chat form shown (the captcha challenge's shown and error events).
         FormShown,
+        // The extend-offer content's shown event: the next free value.
+        Logging,
     }
 
     public enum EventGroup : uint
@@ -203,7 +205,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         // The statistics handler's page navigation events' group: the next free value.
         Page,
         // The webcam/microphone usage notification's interaction events' group: the next free value.
-        WebcamMicNotificationInteractionGroup
+        WebcamMicNotificationInteractionGroup,
+        // The extend-offer content's shown event's group: the next free value.
+        ViewProtectionSettings,
+        // The IPM notification's and the mid-term licence promo panel's shown events' groups: the next free values.
+        IpmNotification,
+        ProductMessage
     }
 
     public enum HdpStatusOfDetectedRouter : uint

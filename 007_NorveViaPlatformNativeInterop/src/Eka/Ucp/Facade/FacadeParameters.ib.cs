@@ -4,8 +4,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
 {
 	/// <summary>
 	/// Wrapper over the native ucp.facade.FacadeParameters record. Its callers (UcpFacadeSettings,
-	/// the struct factory) only create it over a holder and copy it whole, so it exposes no fields;
-	/// two wrappers compare as EkaStruct does (same native record).
+	/// the struct factory) create it over a holder and copy it whole; the single sign-on settings
+	/// read its UIS realm. Two wrappers compare as EkaStruct does (same native record).
 	/// </summary>
 	[Details.NativeStructInfo(Id = 3155867839u)]
 	public class FacadeParameters : Details.EkaStruct, UI.Framework.Eka.NativeStructs.IUnknownStruct
@@ -29,6 +29,20 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
 		internal unsafe global::ucp.facade.FacadeParameters* v()
 		{
 			return (global::ucp.facade.FacadeParameters*) m_holder.GetValue();
+		}
+
+		/// <summary>
+		/// The native offset is not given anywhere: the only text its callers read, taken at the
+		/// record's start (texts are 32 bytes, as in UcpFacadeSettings).
+		/// </summary>
+		public unsafe String UisRealm
+		{
+			get
+			{
+				String nativeValue = new String(Module1.jao((global::eka.types.cg*) m_holder.GetValue()));
+				GC.KeepAlive(this);
+				return nativeValue;
+			}
 		}
 	}
 }

@@ -21,26 +21,26 @@ namespace NorveVia.Kis.UI.Services
 
 		/// <summary>
 		/// Any LicenseState not listed here, including LicenseState.Unknown, maps to
-		/// AggregatedLicenseState.Active.
+		/// AggregatedLicenseState.Actual.
 		/// </summary>
 		private readonly Mapper<AggregatedLicenseState, LicenseState> _aggregatedLicenseStateMap =
-			new Mapper<AggregatedLicenseState, LicenseState>(AggregatedLicenseState.Active, LicenseState.Unknown)
+			new Mapper<AggregatedLicenseState, LicenseState>(AggregatedLicenseState.Actual, LicenseState.Unknown)
 			{
-				{AggregatedLicenseState.Active, new []{LicenseState.Active}},
-				{AggregatedLicenseState.Inactive, new []{LicenseState.TrialExpired, LicenseState.DataConsumptionExpired, LicenseState.Expired, LicenseState.Revoked, LicenseState.SubscriptionRequired}},
-				{AggregatedLicenseState.Warning, new []{LicenseState.Trial, LicenseState.DataConsumption, LicenseState.Commercial, LicenseState.RenewNeeded}},
+				{AggregatedLicenseState.Actual, new []{LicenseState.Active}},
+				{AggregatedLicenseState.Invalid, new []{LicenseState.TrialExpired, LicenseState.DataConsumptionExpired, LicenseState.Expired, LicenseState.Revoked, LicenseState.SubscriptionRequired}},
+				{AggregatedLicenseState.HasWarnings, new []{LicenseState.Trial, LicenseState.DataConsumption, LicenseState.Commercial, LicenseState.RenewNeeded}},
 			};
 
 		/// <summary>
 		/// A notification severity outside Info, Critical and Warning falls back to
-		/// AggregatedLicenseState.Active.
+		/// AggregatedLicenseState.Actual.
 		/// </summary>
 		private readonly Mapper<AggregatedLicenseState, IpmSeverity> _ipmSeverityMap =
-			new Mapper<AggregatedLicenseState, IpmSeverity>(AggregatedLicenseState.Active)
+			new Mapper<AggregatedLicenseState, IpmSeverity>(AggregatedLicenseState.Actual)
 			{
-				{AggregatedLicenseState.Active, IpmSeverity.Info},
-				{AggregatedLicenseState.Inactive, IpmSeverity.Critical },
-				{AggregatedLicenseState.Warning, IpmSeverity.Warning },
+				{AggregatedLicenseState.Actual, IpmSeverity.Info},
+				{AggregatedLicenseState.Invalid, IpmSeverity.Critical },
+				{AggregatedLicenseState.HasWarnings, IpmSeverity.Warning },
 			};
 
 		public AggregatedLicenseState GetAggregatedLicenseState(LicenseState licenseState)

@@ -11,14 +11,14 @@ namespace NorveVia.Kis.UI.Services
 	{
 		/// <summary>
 		/// Every listed state is Critical; any state not listed, including a valid licence, maps to
-		/// Undefined.
+		/// Unknown.
 		/// </summary>
-		private static readonly Mapper<Severity, LicenseState> LicenseStateToSeverity = new Mapper<Severity, LicenseState>(Severity.Undefined)
+		private static readonly Mapper<Severity, LicenseState> LicenseStateToSeverity = new Mapper<Severity, LicenseState>(Severity.Unknown)
 		{
-			{ LicenseState.Absent, Severity.Critical },
-			{ LicenseState.GracePeriod, Severity.Critical },
-			{ LicenseState.Expired, Severity.Critical },
-			{ LicenseState.TooManyApps, Severity.Critical }
+			{ Severity.Critical, LicenseState.Absent },
+			{ Severity.Critical, LicenseState.GracePeriod },
+			{ Severity.Critical, LicenseState.Expired },
+			{ Severity.Critical, LicenseState.TooManyApps }
 		};
 
 		public static Severity ConvertStateToSeverity(LicenseState state)

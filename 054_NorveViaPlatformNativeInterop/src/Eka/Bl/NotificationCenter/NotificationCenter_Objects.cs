@@ -234,6 +234,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
       : NorveVia.Platform.NativeInterop.Details.EkaStruct,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
+        /// <summary>
+        /// A new native record, which IUcpSettingsFacade.GetActualSettings fills (EkaStruct's own constructor).
+        /// </summary>
+        public UcpFacadeSettings()
+    {
+    }
+
         internal UcpFacadeSettings(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 2654796709u)
     {
     }

@@ -30,7 +30,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         OS = 12,
         OSEncryptCode = 13,
         OSUpgradeCode = 14,
-        ConvertedSubscription = 15
+        ConvertedSubscription = 15,
+        // The subscription-based trial and limited keys the displayed licence type names; no value anywhere: the next free values.
+        TrialSubscriptionBased = 16,
+        LimitedSubscriptionBased = 17
     }
     #endregion
 }

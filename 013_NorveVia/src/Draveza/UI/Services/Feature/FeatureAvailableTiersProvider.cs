@@ -44,15 +44,15 @@ namespace NorveVia.Kis.UI.Services.Feature
 			Guard.ArgumentIsNotNull(feature);
 			var availableTiers = GetAvailableTiers(feature);
 			_tracer.TraceInformation($"Available tiers for {feature.Id}: [{availableTiers.Dump()}]");
-			// Empty entries, which come from flags that have no matching KnownTiers name, are
-			// dropped before lookup. Missing resources do not throw because throwIfNotExists is
-			// false.
+			// Unknown entries, which come from flags that have no matching KnownTiers name, are
+			// dropped before lookup. Missing resources give their key because
+			// suppressMissingResourceTrace is set.
 			return availableTiers
-				.Where(knownTier => knownTier != KnownTiers.Empty)
+				.Where(knownTier => knownTier != KnownTiers.Unknown)
 				.Select(knownTier => LocalizedResourcesProvider.GetResourceString(
 					string.Format(AvailableTierLocalizationTemplate, (uint)knownTier),
 					AvailableTIerLocalizationScope,
-					throwIfNotExists: false))
+					suppressMissingResourceTrace: true))
 				.ToArray();
 		}
 
@@ -63,7 +63,7 @@ namespace NorveVia.Kis.UI.Services.Feature
 			// then replaced with the promotable tier.
 			var products = EnumOperations.GetMembers<TiersAvailability>()
 				.Where(tier => tier != default(TiersAvailability) && feature.AvailableTiers.HasFlag(tier))
-				.Select(tier => Enum.TryParse(tier.ToString(), out KnownTiers knownTier) ? knownTier : KnownTiers.Empty)
+				.Select(tier => Enum.TryParse(tier.ToString(), out KnownTiers knownTier) ? knownTier : KnownTiers.Unknown)
 				.Replace(tier => tier == KnownTiers.LickeyCommon, _promotableTier);
 
 			return products.ToArray();

@@ -5,5 +5,10 @@ public enum DisplayedLicenseType
   Generic,
   TrialNonSubscription,
   Subscription,
-  TrialSubscription
+  TrialSubscription,
+  // The kinds DisplayedLicenseTypeConverter gives (their names make the status resource keys).
+  StandAlone,
+  StandAloneOptOut,
+  OptOut,
+  Regular
 }

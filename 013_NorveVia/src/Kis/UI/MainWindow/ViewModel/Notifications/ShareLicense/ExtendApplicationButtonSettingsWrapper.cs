@@ -77,7 +77,7 @@ public sealed class ExtendApplicationButtonSettingsWrapper
         // This has to run before OpenUrl, because OpenUrl is handed CurrentScenario. Keep this
         // order.
         _purchaseScenarioHolder
-            .CreateScenario(sceneType: "Sidebar.ShareProtection.ModalWindow.ExtendOffer")
+            .CreateScenario(scenarioType: "Sidebar.ShareProtection.ModalWindow.ExtendOffer")
             .AddIpmContent<ExtendApplicationButtonSettings>(
                 _extendApplicationButtonSettingsContent.ContentId,
                 _isExtendApplicationButtonSettingsContentDefault)
