@@ -32,6 +32,7 @@ namespace NorveVia.Platform.NativeInterop.Enums
         AndroidPage = 18,
         IosPage = 19,
         WindowsPage = 20,
-        WhatsNew = 21
+        WhatsNew = 21,
+        UcpProfilePage = 22
     }
 }

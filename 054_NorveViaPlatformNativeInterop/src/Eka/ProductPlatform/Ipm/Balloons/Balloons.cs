@@ -88,7 +88,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.Balloons {
 				void* value2 = value.m_holder.GetValue();
 				// A null value throws when it is dereferenced here, before any native memory is
 				// touched.
-				CopyGenericNewsItem((product_platform.ipm.GenericNewsItem*)m_holder.GetValue(), (product_platform.ipm.GenericNewsItem*)value2);
+				Module1.CopyGenericNewsItem((product_platform.ipm.GenericNewsItem*)m_holder.GetValue(), (product_platform.ipm.GenericNewsItem*)value2);
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(value);
 				System.GC.KeepAlive(this);

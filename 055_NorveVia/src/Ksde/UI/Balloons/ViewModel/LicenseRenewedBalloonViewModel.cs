@@ -38,8 +38,8 @@ namespace NorveVia.Ksde.UI.Balloons.ViewModel
         public ICommand ActionCommand { get; }
 
         /// <summary>
-        /// Anonymity is read from the connected flag exactly as the data reports it.
+        /// A user who is not connected to the portal is anonymous (the licence-renewed toast reads the flag so).
         /// </summary>
-        public bool IsAnonymous => Data.IsUcpConnected;
+        public bool IsAnonymous => !Data.IsUcpConnected;
     }
 }

@@ -34,7 +34,7 @@ namespace NorveVia.Ksde.UI.Services.ViewNavigation
                     _navigationService.NavigateToTarget(NavigationTarget.Settings);
                     return ResultCode.EC_OK;
                 // The profile page target is routed to the description window, not a profile view.
-                case KsdeNavigationTarget.EKSDENT_UcpProfilePage:
+                case KsdeNavigationTarget.UcpProfilePage:
                     _navigationService.NavigateToTarget(NavigationTarget.DescriptionWindow);
                     return ResultCode.EC_OK;
                 default:

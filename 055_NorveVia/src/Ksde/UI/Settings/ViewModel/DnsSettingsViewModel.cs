@@ -89,7 +89,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             _isDnsChecked = _settings.DnsServer.Enabled;
 
             // Used as the display time of the "saved" confirmation raised after each Apply.
-            SettingsSavedRequestTimeout = timesProvider.GetTimeSpan(TimeId.SuccessToastDuration);
+            SettingsSavedRequestTimeout = timesProvider.GetTimeSpan(TimeId.SettingsSavedNotificationTimeout);
 
             DnsViewModel = new DnsViewModel(_settings.DnsServer.Value, userSettingsStorage, validatorsFactory);
 

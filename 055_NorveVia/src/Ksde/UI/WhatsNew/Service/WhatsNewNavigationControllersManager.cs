@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.Services;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
