@@ -343,10 +343,9 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
 
         public bool IsValid => DnsValidationResult == ValidationResult.Valid;
         /// <summary>
-        /// None and Inactive mean not yet validated, so an untouched field is not shown as an
-        /// error.
+        /// None (not yet validated) and Empty are not shown as an error.
         /// </summary>
-        public bool IsValidOrEmpty => IsValid || DnsValidationResult == ValidationResult.None || DnsValidationResult == ValidationResult.Inactive;
+        public bool IsValidOrEmpty => IsValid || DnsValidationResult == ValidationResult.None || DnsValidationResult == ValidationResult.Empty;
 
         public void Validate()
         {
@@ -359,13 +358,13 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             DnsValidationResult = _urlValidator.Validate(Dns) switch
             {
                 UrlValidationError.None => ValidationResult.Valid,
-                _ => ValidationResult.Invalid
+                _ => ValidationResult.Malformed
             };
 
             // Если адрес совпадает с адресом, признанным недействительным, то показываем ошибку
             if (DnsValidationResult == ValidationResult.Valid && detectInvalidDnsOverHttpsAddress == Dns)
             {
-                DnsValidationResult = ValidationResult.Invalid;
+                DnsValidationResult = ValidationResult.Malformed;
             }
 
             // IsValid is derived, so it needs its own notification after the result changes.
