@@ -268,7 +268,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         _2 = Renew,
         _3 = Upgrade,
         _4 = Resume,
-        _7 = Custom
+        _7 = Custom,
+        // The IPM renewal check tests for it; no value is given: the next free one.
+        Invoke = Portal + 1
     }
     
     /// <summary>

@@ -24,6 +24,11 @@ namespace NorveVia.UI.Core.Localization.Resources
     /// </summary>
     public static class LocalizedResourcesProvider
     {
+        /// <summary>
+        /// A key with no scope is looked up in the common scope, as the markup extensions do.
+        /// </summary>
+        public static string GetResourceString(string resourceKey) => GetResourceString(resourceKey, NorveVia.UI.Framework.UiKit.Localization.Localizer.ScopeMetainfo.CommonScope);
+
         public static string GetResourceString(string resourceKey, string scope, bool supportSubscriptionTerm = false)
         {
             // The empty resolver supplies no parameters, and no output parameters are collected.

@@ -366,7 +366,7 @@ namespace NorveVia.UI.Platform.Ipm.Common.View
 		{
 			var purchaseParams = new PurchaseActionParams()
 			{
-				ActionType = PurchaseAction.Buy,
+				ActionType = PurchaseAction.Purchase,
 				ActionItem = "ipm"
 			};
 
