@@ -1,7 +1,7 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
 
-using NorveVia.Kart.UI.Services.ProductEdition;
+using NorveVia.Platform.UI.Shell;
 using NorveVia.Kart.UI.Services.Settings;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Product.Kart.ActivityReport;

@@ -31,6 +31,7 @@ using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services.Proxy;
 using NorveVia.UI.Platform.Services.Reports;
 using NorveVia.UI.Platform.Services.ViewNavigation;
+using NorveVia.Kart.UI.Statistics.View;
 using TrafficMonitorSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings.Settings;
 
 namespace NorveVia.Kart.UI.Services.ViewNavigation
@@ -105,6 +106,8 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
             _settingsViewLauncher.Value.ShowBlockedItemsSettingsPage(BlockedItemsSettingsViewModel.SelectedTab.BlockedApps);
 
         public void ShowNotificationsSettings() => _settingsViewLauncher.Value.ShowNotificationsSettingsPage();
+
+        public void ShowStatisticsPage() => _navigationInMainWindow.Value.ShowInMainWindow<StatisticsPage>();
 
         public void ShowMainWindow() =>
             _mainWindowViewLauncher.Value.ShowMainWindow();

@@ -5,14 +5,16 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.TrustedZone;
 using NorveVia.Platform.NativeInterop.Eka.Product.Kart.ForbiddenApps;
 using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.UiKit.Input;
 using NorveVia.UI.Platform.Services.Settings;
+using TrustedZoneSettings = global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.TrustedZone.Settings;
 
 namespace NorveVia.Kart.UI.Settings.ViewModel.BlockedItems;
 
 public sealed class BlockedAppsViewModel : BaseBlockedListViewModel
 {
 	private readonly IForbiddenApps _forbiddenApps;
-	private readonly ICompatibilityLayerSettings<Settings> _trustedZoneSettings;
+	private readonly ICompatibilityLayerSettings<TrustedZoneSettings> _trustedZoneSettings;
 
 	/// <summary>
 	/// Ordinal, so paths that differ only in case are kept as separate rows.
@@ -21,7 +23,9 @@ public sealed class BlockedAppsViewModel : BaseBlockedListViewModel
 
 	public BlockedAppsViewModel(
 		IForbiddenApps forbiddenApps,
-		ISettingsManager settingsManager)
+		ISettingsManager settingsManager,
+		IClipboardService clipboard)
+		: base(clipboard)
 	{
 		this._forbiddenApps = Guard.EnsureArgumentIsNotNull(forbiddenApps, nameof(forbiddenApps));
 		this._trustedZoneSettings =
