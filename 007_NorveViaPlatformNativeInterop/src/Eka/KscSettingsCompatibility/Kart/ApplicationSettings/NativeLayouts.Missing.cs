@@ -38,3 +38,11 @@ namespace ksc_settings_compatibility
     {
     }
 }
+
+namespace eka.types
+{
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ez
+    {
+    }
+}

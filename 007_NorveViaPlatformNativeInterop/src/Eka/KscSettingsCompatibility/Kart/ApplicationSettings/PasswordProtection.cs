@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
 
 // Eka namespace aliases
-using eka = NorveVia.Platform.NativeInterop.Details.IUnknownInterop;
 
 // Kart namespace aliases
 
@@ -47,7 +46,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Appl
                 // Copies the string payload through the native helper, then the two flag bytes at
                 // 32 and 33. Skipping those bytes would leave the old mandatory and locked state
                 // in place.
-                NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Module1.acuq((eka.types.ey*)_p_f,(eka.types.ey*)o);
+                global::Module1.acuq((eka.types.ey*)_p_f,(eka.types.ey*)o);
                 *(byte*)((byte*)_p_f+32)=*(byte*)((byte*)o+32);
                 *(byte*)((byte*)_p_f+33)=*(byte*)((byte*)o+33);
                 GC.KeepAlive(this);
@@ -71,7 +70,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Appl
                 ksc_settings_compatibility.kart.ApplicationSettings.PasswordProtection * p = (ksc_settings_compatibility.kart.ApplicationSettings.PasswordProtection*)m_holder.GetValue();
                 void * o = value.m_holder.GetValue();
                 ksc_settings_compatibility.ang * _p_f=(ksc_settings_compatibility.ang*)((byte*)p+36);
-                NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Module1.acuq((eka.types.ey*)_p_f,(eka.types.ey*)o);
+                global::Module1.acuq((eka.types.ey*)_p_f,(eka.types.ey*)o);
                 *(byte*)((byte*)_p_f+32)=*(byte*)((byte*)o+32);
                 *(byte*)((byte*)_p_f+33)=*(byte*)((byte*)o+33);
                 GC.KeepAlive(this);

@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
 
 // Eka namespace aliases
-using eka = NorveVia.Platform.NativeInterop.Details.IUnknownInterop;
 
 // Kart namespace aliases
 
@@ -106,7 +105,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Appl
                 // The string part is copied by a helper routine rather than a byte copy,
                 // presumably because it owns native storage. The Mandatory and Locked bytes at 32
                 // and 33 are then copied individually.
-                NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Module1.acuq((eka.types.ey*)_p_f,(eka.types.ey*)o);
+                global::Module1.acuq((eka.types.ey*)_p_f,(eka.types.ey*)o);
                 *(byte*)((byte*)_p_f+32)=*(byte*)((byte*)o+32);
                 *(byte*)((byte*)_p_f+33)=*(byte*)((byte*)o+33);
                 GC.KeepAlive(this);
@@ -144,7 +143,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Appl
                 // Same copy as ServerAddress, at offset 60; the 34-byte value ends at 94, before
                 // the password at 96.
                 ksc_settings_compatibility.ang * _p_f=(ksc_settings_compatibility.ang*)((byte*)p+60);
-                NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Module1.acuq((eka.types.ey*)_p_f,(eka.types.ey*)o);
+                global::Module1.acuq((eka.types.ey*)_p_f,(eka.types.ey*)o);
                 *(byte*)((byte*)_p_f+32)=*(byte*)((byte*)o+32);
                 *(byte*)((byte*)_p_f+33)=*(byte*)((byte*)o+33);
                 GC.KeepAlive(this);
@@ -169,7 +168,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Appl
                 // The password policy value has a different layout: a 16-byte payload copied by
                 // its own helper, with flags at 16 and 17.
                 ksc_settings_compatibility.ani * _p_f=(ksc_settings_compatibility.ani*)((byte*)p+96);
-                NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Module1.abta((eka.types.ez*)_p_f,(eka.types.ez*)o);
+                global::Module1.abta((eka.types.ez*)_p_f,(eka.types.ez*)o);
                 *(byte*)((byte*)_p_f+16)=*(byte*)((byte*)o+16);
                 *(byte*)((byte*)_p_f+17)=*(byte*)((byte*)o+17);
                 GC.KeepAlive(this);

@@ -58,7 +58,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Appl
                 void * o = value.m_holder.GetValue();
                 // A whole-struct copy goes through a native helper, so strings inside the proxy
                 // are copied by their own routine rather than raw bytes.
-                NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Module1.qme((ksc_settings_compatibility.kart.ApplicationSettings.ProxyServer*)((byte*)p+12),(ksc_settings_compatibility.kart.ApplicationSettings.ProxyServer*)o);
+                global::Module1.qme((ksc_settings_compatibility.kart.ApplicationSettings.ProxyServer*)((byte*)p+12),(ksc_settings_compatibility.kart.ApplicationSettings.ProxyServer*)o);
                 GC.KeepAlive(this);
                 GC.KeepAlive(value);
                 GC.KeepAlive(this);
@@ -91,7 +91,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Appl
                 ksc_settings_compatibility.kart.ApplicationSettings.Settings * p = (ksc_settings_compatibility.kart.ApplicationSettings.Settings*)m_holder.GetValue();
                 void * o = value.m_holder.GetValue();
                 // Copies both hash and salt in one native call.
-                NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Module1.qmf((ksc_settings_compatibility.kart.ApplicationSettings.PasswordProtection*)((byte*)p+144),(ksc_settings_compatibility.kart.ApplicationSettings.PasswordProtection*)o);
+                global::Module1.qmf((ksc_settings_compatibility.kart.ApplicationSettings.PasswordProtection*)((byte*)p+144),(ksc_settings_compatibility.kart.ApplicationSettings.PasswordProtection*)o);
                 GC.KeepAlive(this);
                 GC.KeepAlive(value);
                 GC.KeepAlive(this);
