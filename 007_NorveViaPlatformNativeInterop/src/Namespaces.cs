@@ -209,3 +209,4 @@ namespace NorveVia.Platform.NativeInterop.EkaBank { internal static class Namesp
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.BdkUiGenerator { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.HipsFacade { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Allowance { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.ApplicationSettings.Interfaces { internal static class NamespaceDoc { } }
