@@ -1,10 +1,12 @@
+using System.Runtime.CompilerServices;
+
 namespace NorveVia.UI.Core.Visuals.LockableExtensions;
 
 /// <summary>
 /// Represents attribute that fill relation between member used property and member locked property.
 /// </summary>
-/// <param name="fieldName">Member locked property.</param>
-public sealed class EnableAttribute(string fieldName) : Attribute
+/// <param name="fieldName">Member locked property; without one, the property it marks.</param>
+public sealed class EnableAttribute([CallerMemberName] string fieldName = null) : Attribute
 {
     /// <summary>
     /// Gets the field name to lock.

@@ -17,7 +17,7 @@ namespace NorveVia.UI.Platform.Services.Settings
     /// Holds one task profile and, optionally, a separate profile carrying the enabled flag. It
     /// tracks edits against baselines taken when each profile is first read.
     /// </summary>
-    public class PragueProfileSettings<TSettings> : IPragueProfileSettings<TSettings>, ISettingsSource where TSettings : PragueStruct, new()
+    public class PragueProfileSettings<TSettings> : IPragueProfileSettings<TSettings>, ISettingsSource, IScheduleSettings, ITaskRunAsSettings where TSettings : PragueStruct, new()
     {
         private readonly ISettingsManagerStatisticsService _statistics;
         private readonly ITaskManager _taskManager;

@@ -31,5 +31,8 @@ namespace NorveVia.Kis.UI.Services
         BaselineUpdateTask = 0x00000012,
         SystemIntegrityCheckTask = 0x00000013,
         MalwareScanTask = 0x00000014,
+        // Named by the schedule page's option lists; no file gives their values: the next free ones.
+        StartupScan = 0x00000015,
+        IntelliFenceScan = 0x00000016,
     }
 }

@@ -80,6 +80,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // pinned by the code: the next free value.
         XSPM,
 
+        // The product whose threat detection settings offer no automatic mode; not pinned by the code:
+        // the next free value.
+        ProductType_Koala_Business,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 

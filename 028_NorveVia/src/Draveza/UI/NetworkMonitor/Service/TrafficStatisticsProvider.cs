@@ -65,7 +65,7 @@ public sealed class TrafficStatisticsProvider
 			period: PeriodCalculator.GetStatisticsPeriod(PeriodType),
 			periodOffset: PeriodCalculator.GetPeriodOffset(PeriodType),
 			quant: PeriodCalculator.GetStatisticsQuant(PeriodType),
-			profileName: Platform.NativeInterop.ProfileName.DRAVEZA,
+			profileName: Platform.NativeInterop.ProfileName.Product,
 			userId: string.Empty,
 			timeProvider: _timeProvider));
 		// Totals below depend on TrafficStatistics, so a null result fails here first.

@@ -28,7 +28,7 @@ namespace NorveVia.Kis.UI.Services.Statistics
         {
             Guard.ArgumentIsNotNull(trafficStatisticsProvider, nameof(trafficStatisticsProvider));
 
-            _trafficStatistics = new Lazy<TrafficStatistics>(() => trafficStatisticsProvider.GetTrafficStatistics(PragueStatisticsObtainingConfiguration.ThisYear(ProfileName.CurrentProfileName, string.Empty, timeProvider)));
+            _trafficStatistics = new Lazy<TrafficStatistics>(() => trafficStatisticsProvider.GetTrafficStatistics(PragueStatisticsObtainingConfiguration.ThisYear(ProfileName.Product, string.Empty, timeProvider)));
             // Built from the same cached snapshot and keyed by application id.
             _appTrafficDataDictionary = new Lazy<Dictionary<ulong, AppTrafficData>>(() => _trafficStatistics.Value.AppTaffic.ToDictionaryWithDuplicates(appTrafficData => appTrafficData.AppId, appTrafficData => appTrafficData));
         }

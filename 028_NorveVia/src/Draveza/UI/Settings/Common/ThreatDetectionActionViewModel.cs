@@ -3,6 +3,7 @@ using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Kis.UI.Settings.Resources;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 using NorveVia.UI.Common;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Linq;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;

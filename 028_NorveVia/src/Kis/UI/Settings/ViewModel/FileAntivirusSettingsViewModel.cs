@@ -19,6 +19,8 @@ using Prism.Regions;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv.Settings;
+
     public sealed class FileAntivirusSettingsViewModel : SettingsWithEnabledAndLevelViewModel<Settings>, ICommitableSettingsViewModel, IDefferedChangesViewModel, ICommitableViewModel, IMainWindowVisualStateAware, INavigationAware
     {
         private static readonly ComponentTracer Tracer = ComponentTracer.Get("Settings");

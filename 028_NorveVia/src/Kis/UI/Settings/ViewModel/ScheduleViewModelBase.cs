@@ -178,7 +178,7 @@ public abstract class ScheduleViewModelBase : BaseViewModel
                         ScanTaskType.CustomAreaScan or
                         ScanTaskType.CriticalAreaScan or
                         ScanTaskType.StartupScan or
-                        ScanTaskType.VulScan or
+                        ScanTaskType.VulnerabilityScan or
                         ScanTaskType.IntelliFenceScan or
                         ScanTaskType.SystemIntegrityCheckTask) &&
                    ScheduleType != ScheduleType.Manually;
@@ -224,7 +224,7 @@ public abstract class ScheduleViewModelBase : BaseViewModel
                                             ScanTaskType.CustomAreaScan or
                                             ScanTaskType.CriticalAreaScan or
                                             ScanTaskType.StartupScan or
-                                            ScanTaskType.VulScan or
+                                            ScanTaskType.VulnerabilityScan or
                                             ScanTaskType.IntelliFenceScan or
                                             ScanTaskType.SystemIntegrityCheckTask;
 
@@ -546,16 +546,16 @@ public abstract class ScheduleViewModelBase : BaseViewModel
         switch (scanTaskType)
         {
             case ScanTaskType.FullScan:
-                scheduleScanType = ScheduleScanType.KisScanScheduleScanTypeFullScan;
+                scheduleScanType = ScheduleScanType.FullScan;
                 return true;
 
             case ScanTaskType.CriticalAreaScan:
-                scheduleScanType = ScheduleScanType.KisScanScheduleScanTypeCriticalArea;
+                scheduleScanType = ScheduleScanType.QuickScan;
                 return true;
         }
 
         // The out value has to be assigned on every path. On a false return the caller ignores it.
-        scheduleScanType = ScheduleScanType.KisScanScheduleScanTypeFullScan;
+        scheduleScanType = ScheduleScanType.FullScan;
 
         return false;
     }

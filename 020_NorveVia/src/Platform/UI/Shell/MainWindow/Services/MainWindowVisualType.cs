@@ -11,6 +11,8 @@ namespace NorveVia.Platform.UI.Shell.MainWindow.Services
         // Named by the Kes activation wizard; no value is given anywhere: the next free one.
         VisualTree,
         // The look the licence-downgraded page asks for; no file gives a value: the next value.
-        Colorful
+        Colorful,
+        // Named by the removable drives scan settings page; no file gives a value: the next one.
+        VisualStateApplyingOnMainWindowObtainFocus
     }
 }

@@ -98,16 +98,16 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                 {
                     case ApplicationRuleActionPermissionType.Allow:
                         return IsInherited ?
-                            ApplicationRuleActionPermissionTypeWithInheritense.InheritedAllow :
+                            ApplicationRuleActionPermissionTypeWithInheritense.AllowInherited :
                             ApplicationRuleActionPermissionTypeWithInheritense.Allow;
                     case ApplicationRuleActionPermissionType.Block:
                         return IsInherited ?
-                            ApplicationRuleActionPermissionTypeWithInheritense.InheritedDeny :
-                            ApplicationRuleActionPermissionTypeWithInheritense.Deny;
+                            ApplicationRuleActionPermissionTypeWithInheritense.BlockInherited :
+                            ApplicationRuleActionPermissionTypeWithInheritense.Block;
                     case ApplicationRuleActionPermissionType.Ask:
                         return IsInherited ?
-                            ApplicationRuleActionPermissionTypeWithInheritense.InheritedPrompt :
-                            ApplicationRuleActionPermissionTypeWithInheritense.Prompt;
+                            ApplicationRuleActionPermissionTypeWithInheritense.AskInherited :
+                            ApplicationRuleActionPermissionTypeWithInheritense.Ask;
                     // Any value outside Allow, Deny and Prompt throws.
                     default:
                         throw new UnexpectedValueException(PermissionType, null, "PermissionType");

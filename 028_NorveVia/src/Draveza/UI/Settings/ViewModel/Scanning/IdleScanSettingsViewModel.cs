@@ -104,7 +104,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 
 		public MainWindowVisualStateConfiguration GetDesiredMainWindowVisualState() =>
 			new MainWindowVisualStateConfiguration(
-				MainWindowVisualState.SelectedScanAndTaskLevelSettings, this);
+				MainWindowVisualState.SettingsFooter, this);
 
 		#endregion
 

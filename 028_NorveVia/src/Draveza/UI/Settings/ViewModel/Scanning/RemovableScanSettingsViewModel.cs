@@ -44,7 +44,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
         public MainWindowVisualStateConfiguration GetDesiredMainWindowVisualState()
         {
             return new MainWindowVisualStateConfiguration(
-                MainWindowVisualState.Settings,
+                MainWindowVisualState.SettingsFooter,
                 this,
                 MainWindowVisualType.VisualStateApplyingOnMainWindowObtainFocus);
         }

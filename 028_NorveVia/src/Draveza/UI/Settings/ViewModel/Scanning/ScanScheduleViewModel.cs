@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
+using JetBrains.Annotations;
 using NorveVia.UI.Framework.Annotations;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;

@@ -93,7 +93,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
         //IMainWindowVisualStateAware
         public MainWindowVisualStateConfiguration GetDesiredMainWindowVisualState()
         {
-            return new MainWindowVisualStateConfiguration(MainWindowVisualState.Settings, this);
+            return new MainWindowVisualStateConfiguration(MainWindowVisualState.SettingsFooter, this);
         }
 
         public override void Activate()

@@ -14,6 +14,9 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
         ByMonth = 6,
         InTime = 7,
         OnStartup = 8,
-        AfterUpdate = 9
+        AfterUpdate = 9,
+        // Named by the schedule page's option lists; no file gives their values: the next free ones.
+        AfterInactivityTimeout = 10,
+        AfterTargetAppExit = 11
     }
 }

@@ -305,7 +305,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.ApplicationControl
         #region Implementation of IMainWindowVisualStateAware
 
         public MainWindowVisualStateConfiguration GetDesiredMainWindowVisualState() =>
-            new MainWindowVisualStateConfiguration(MainWindowVisualState.Settings, this);
+            new MainWindowVisualStateConfiguration(MainWindowVisualState.SettingsFooter, this);
 
         #endregion Implementation of IMainWindowVisualStateAware
 
