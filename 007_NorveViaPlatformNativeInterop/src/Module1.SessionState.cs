@@ -1,5 +1,6 @@
 // Module1 members that the authorization-session records (Eka/Ucp AuthorizationSessionState, GenericErrorParams,
-// StartSessionResponse, AuthFactorDescription, OtpParameters, TOtpParameters) call and no built Module1 part declares.
+// StartSessionResponse, AuthFactorDescription, OtpParameters, TOtpParameters, CaptchaErrorParams2, CredentialsErrorParams2,
+// ChangeAuthFactorResponse) call and no built Module1 part declares.
 using System.Runtime.CompilerServices;
 using System.Security;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing;
@@ -68,6 +69,14 @@ internal partial class Module1
 
     internal static unsafe Ucp.AuthorizationSessionState vlf(void* value) =>
         new Ucp.AuthorizationSessionState(NativeBridge.Copy(typeof(Ucp.AuthorizationSessionState), value));
+
+    internal static unsafe bool IsOptionalEmpty(eka.NativeOptionalSessionState* value) => !NativeBridge.HasValue(value, AuthorizationSessionStateSize);
+
+    internal static unsafe void* GetOptionalValue(eka.NativeOptionalSessionState* value) => value;
+
+    internal static unsafe Ucp.AuthorizationSessionState WrapSessionState(void* value) => vlf(value);
+
+    internal static unsafe void smv(UcpLayout.AuthorizationSessionState* to, UcpLayout.AuthorizationSessionState* from) => AssignSessionState(to, from);
 
     /// The state holds texts and lists, so its copy is native code of this mixed-mode assembly (as gjh).
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]

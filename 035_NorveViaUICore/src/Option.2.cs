@@ -84,6 +84,22 @@ public sealed class Option<T>
         return new Option<T>(t);
     }
 
+    /// <summary>
+    /// The interop's optional (NorveVia.UI.Framework.Eka.Optional) holds the same value: the UCP session code
+    /// passes one where the other is taken, so each converts to the other (None to None).
+    /// </summary>
+    public static implicit operator Option<T>(NorveVia.UI.Framework.Eka.Optional.Option<T> option)
+    {
+        return option is not null && option.HasValue ? new Option<T>(option.Value) : None;
+    }
+
+    public static implicit operator NorveVia.UI.Framework.Eka.Optional.Option<T>(Option<T> option)
+    {
+        return option is not null && option.HasValue
+            ? NorveVia.UI.Framework.Eka.Optional.Option.Some(option.Value)
+            : NorveVia.UI.Framework.Eka.Optional.Option.None<T>();
+    }
+
     #region IsPrivate
     readonly T _value = null!;
 

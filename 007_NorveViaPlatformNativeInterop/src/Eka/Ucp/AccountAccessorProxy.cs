@@ -28,5 +28,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
         global::NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountAccessor.GetUisDiscoveryExternalIdentityProvidersAsync(global::NorveVia.Platform.NativeInterop.Eka.Ucp.GetUisDiscoveryExternalIdentityProvidersParams @params, global::NorveVia.Platform.NativeInterop.Eka.Ucp.IGetUisDiscoveryExternalIdentityProvidersCallback @completionCallback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
         global::NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountAccessor.GetUisDiscoveryExternalIdentityProvidersAsync2(global::NorveVia.Platform.NativeInterop.Eka.Ucp.GetUisDiscoveryExternalIdentityProvidersParams @params, global::NorveVia.Platform.NativeInterop.Eka.Ucp.IGetUisDiscoveryExternalIdentityProvidersCallback2 @completionCallback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountAuthorizationSession global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountAccessor.CreateAccountAuthorizationSession() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -55,6 +55,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                 GC.KeepAlive(this);
                 return r;
             }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)m_holder.GetValue() + 16), value);
+                GC.KeepAlive(this);
+            }
         }
 
         public unsafe System.Collections.Generic.IList<string> SupportedSecondAuthFactors
@@ -78,6 +83,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                 string r = new string(NativeModule.GetStringChars((eka.types.NativeString*)((byte*)m_holder.GetValue()+64)));
                 GC.KeepAlive(this);
                 return r;
+            }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)m_holder.GetValue() + 64), value);
+                GC.KeepAlive(this);
             }
         }
 

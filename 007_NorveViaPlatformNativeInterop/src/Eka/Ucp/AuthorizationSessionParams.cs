@@ -11,6 +11,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     [NativeStructInfo(Id = 1796306928u)]
     public class AuthorizationSessionParams : EkaStruct, IUnknownStruct
     {
+        public AuthorizationSessionParams() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(1796306928u)) {}
+
         internal AuthorizationSessionParams(IStructHolder holder) : base(holder, 1796306928u)
         {
         }

@@ -13,6 +13,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     [NativeStructInfo(Id = 3302614617u)]
     public class GenericErrorParams : EkaStruct, IUnknownStruct
     {
+        public GenericErrorParams() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(3302614617u)) {}
+
         internal GenericErrorParams(IStructHolder holder) : base(holder, 3302614617u)
         {
         }
@@ -55,6 +57,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                 GC.KeepAlive((object) this);
                 return result;
             }
+            // Written as the getter reads it: the value first, its has-value flag at 200.
+            set
+            {
+                byte* record = (byte*) this.m_holder.GetValue();
+                if (value != null && value.HasValue)
+                {
+                    Module1.AssignSessionState((ucp.AuthorizationSessionState*) record, value.Value.v());
+                }
+                record[200] = (byte) (value != null && value.HasValue ? 1 : 0);
+                GC.KeepAlive((object) this);
+            }
         }
 
         public unsafe uint? RetryDelayInSecs
@@ -67,6 +80,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                 GC.KeepAlive((object) this);
                 GC.KeepAlive((object) this);
                 return result;
+            }
+            // Written as vge reads it: the number at 208, its has-value flag at 212.
+            set
+            {
+                byte* record = (byte*) this.m_holder.GetValue();
+                *(uint*) (record + 208) = value.GetValueOrDefault();
+                record[212] = (byte) (value.HasValue ? 1 : 0);
+                GC.KeepAlive((object) this);
             }
         }
 

@@ -34,5 +34,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
         /// items.
         /// </summary>
         NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController GetUisDiscoveryExternalIdentityProvidersAsync2(NorveVia.Platform.NativeInterop.Eka.Ucp.GetUisDiscoveryExternalIdentityProvidersParams @params, NorveVia.Platform.NativeInterop.Eka.Ucp.IGetUisDiscoveryExternalIdentityProvidersCallback2 completionCallback);
+        NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountAuthorizationSession CreateAccountAuthorizationSession();
     }
 }

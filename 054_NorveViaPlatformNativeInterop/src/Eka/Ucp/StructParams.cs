@@ -333,6 +333,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     [NativeStructInfo(Id = 3699185758)]
     public class CaptchaAnswer : EkaStruct, IUnknownStruct
     {
+        public CaptchaAnswer() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(3699185758)) {}
+
         internal CaptchaAnswer(IStructHolder holder) : base(holder, 3699185758)
         {
         }
@@ -363,6 +365,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                 GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)m_holder.GetValue(), value);
+                GC.KeepAlive(this);
+            }
         }
 
         public unsafe string Answer
@@ -373,6 +380,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)m_holder.GetValue() + 32), value);
+                GC.KeepAlive(this);
             }
         }
 

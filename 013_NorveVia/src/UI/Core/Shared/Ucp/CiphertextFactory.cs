@@ -1,4 +1,5 @@
 using System.Security;
+using NorveVia.UI.Framework.Extensions.SecureStrings;
 using NorveVia.UI.Framework.Extensions.Strings;
 
 namespace NorveVia.UI.Core.Shared.Ucp

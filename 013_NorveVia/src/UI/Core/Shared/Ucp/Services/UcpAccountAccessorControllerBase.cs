@@ -1,3 +1,4 @@
+using System;
 using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Core.Shared.Ucp.Extensions;
 using NorveVia.UI.Core.Shared.Ucp.Services.AccountAuthorizationSession;

@@ -2,7 +2,7 @@
 // other file of this namespace lacks. The wrappers read them by offset (NextRetryParams: a 32-bit
 // timeout at 0, a time at 8; AccountCreationParameters: four texts, flags at 128, locale at 132;
 // Captcha: a byte list at 0, a 32-bit field at 16), so they name no fields. The authorization-session
-// records (AuthorizationSessionState and the records it holds) are read by offset too.
+// records (AuthorizationSessionState and the records it holds, the session's responses and error params) are read by offset too.
 using System.Runtime.InteropServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ucp.ucp
@@ -65,6 +65,35 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.ucp
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct AuthFactorsSettings
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct CredentialsErrorParams2
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct CaptchaErrorParams2
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct AuthorizationSessionParams
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct ChangeAuthFactorResponse
+    {
+        public AuthorizationSessionState SessionState;
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct CheckAuthFactorResponse
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct SecretCodeResponse
+    {
+    }
+    [StructLayout(LayoutKind.Sequential)]
+    public unsafe partial struct SelectedAccountResponse
     {
     }
 }

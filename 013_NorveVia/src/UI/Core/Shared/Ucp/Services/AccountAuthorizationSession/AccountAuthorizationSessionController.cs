@@ -26,9 +26,9 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.AccountAuthorizationSession
     {
         private readonly IUnityContainer _unityContainer;
 
-        private readonly Platform.NativeInterop.Eka.Ucp.IAccountAuthorizationSession _nativeSession;
+        private readonly global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountAuthorizationSession _nativeSession;
 
-        public AccountAuthorizationSessionController(Platform.NativeInterop.Eka.Ucp.IAccountAuthorizationSession nativeAccountAuthorizationSession,
+        public AccountAuthorizationSessionController(global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountAuthorizationSession nativeAccountAuthorizationSession,
                                                      IUnityContainer container)
             : base(new ComponentTracerParameters(nameof(AccountAuthorizationSessionController)))
         {

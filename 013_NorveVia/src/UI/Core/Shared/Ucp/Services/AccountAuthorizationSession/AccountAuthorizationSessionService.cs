@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security;
+using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge;
 using NorveVia.UI.Core.Ucp;
@@ -303,7 +304,7 @@ public sealed class AccountAuthorizationSessionService :
                     {
                         AuthFailedReason.UnblockTimeoutNotPassed => UcpResultCode.UCPRC_UNBLOCK_TIMEOUT_NOT_REACHED,
                         AuthFailedReason.EmailConfirmationTimeoutNotPassed => UcpResultCode.UCPRC_EMAIL_CONFIRMATION_TIMEOUT_NOT_PASSED,
-                        _ => UcpResultCode.UCPRC_UNKNOWN_ERROR,
+                        _ => UcpResultCode.Unexpected,
                     });
                 }
                 else
