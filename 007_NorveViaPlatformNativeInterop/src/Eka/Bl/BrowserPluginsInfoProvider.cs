@@ -17,11 +17,6 @@ NoAction = 0,
 InstallPlugin = 1,
 Ignore = 2,
 }
-public enum BrowserSslProblemType : uint
-{
-ReconfigurationFailed = 0,
-StartedBeforeInterceptor = 1,
-}
 
 // IID = IID_IBrowserPluginsInfoProvider
 [Interface(Id = 4081767888)]

@@ -6,10 +6,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
     public partial class BrowserSslProblemInfo
     {
-        public unsafe uint ProblemType
+        public unsafe BrowserSslProblemType ProblemType
         {
-            get { var value = *((uint*)((byte*)GetNativeValue() + 4)); global::System.GC.KeepAlive(this); return value; }
-            set { *((uint*)((byte*)GetNativeValue() + 4)) = value; global::System.GC.KeepAlive(this); }
+            get { var value = *((BrowserSslProblemType*)((byte*)GetNativeValue() + 4)); global::System.GC.KeepAlive(this); return value; }
+            set { *((BrowserSslProblemType*)((byte*)GetNativeValue() + 4)) = value; global::System.GC.KeepAlive(this); }
         }
 
         public unsafe string BrowserName

@@ -305,5 +305,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     UnblockProcessActionId = 244,
     UnblockObjectActionId = 245,
     ShowToDiscoverInfoActionId = 246,
+    /// <summary>
+    /// Named by the notification commands of customized (promo) notifications; the next free values.
+    /// </summary>
+    PromoOpenPage = 247,
+    RestorePopupFactorySettings = 248,
   }
 }

@@ -1440,6 +1440,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         BrinenoSubscriptionExpiresSoon = 261,
         BlockedByVictimNotificationId = 262,
         NetworkAntiVirusFailureNotificationId = 263,
+
+        /// <summary>
+        /// Named by the recommendation factory, with no member of the same meaning; the next free values.
+        /// </summary>
+        DnsAppNotConnected = 264,
+        EnableProtComponentRecommendation = 265,
+        Statistics = 266,
+        RateApplication = 267,
     }
 
     /// <summary>

@@ -50,6 +50,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         }
 
         /// <summary>
+        /// The news ids: the two that carry the IPM news payload (see GetDataType).
+        /// </summary>
+        public static bool IsIpmNewsNotification(NotificationId notification)
+        {
+            return notification == NotificationId.UnreadNews || notification == NotificationId.AllNewsAreRead;
+        }
+
+        /// <summary>
         /// The default display priority (lower shows first): the id's place in the enum, whose
         /// blocks run from licence and threat states to recommendations (a choice: no priority
         /// table is given).

@@ -11,6 +11,12 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
 		PromoPage,
 		// Named by the category pages' advice statistics (Xdr for the MVP group); the next free values.
 		Standard,
-		Xdr
+		Xdr,
+		// Named by the advice feed factories, the dashboard's advice tile and the commands a promo
+		// page runs (statistics format the name, so no second names); the next free values.
+		AdviceFeed,
+		Dashboard,
+		Promoter,
+		TaskAction
 	}
 }

@@ -42,7 +42,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
 		{
 			// Only customization-data actions that navigate to a promo page append the command
 			// type to the technical id.
-			if (Action == ActionId.ApplicationCustomizationData && CommandType == CustomizedCommandType.PromoPageNavigation)
+			if (Action == ActionId.CustomNotificationAction && CommandType == CustomizedCommandType.PromoPageNavigation)
 			{
 				builder.AppendCommandTypeEnum(CommandType);
 			}

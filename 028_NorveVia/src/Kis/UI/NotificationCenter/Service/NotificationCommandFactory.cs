@@ -38,7 +38,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
 						bool customizedCommand = commandSource != NotificationCommandSource.PromoPage && customizationData.PromoPage.HasValue;
 						switch (actionType)
 						{
-							case ActionId.ApplicationCustomizationData:
+							case ActionId.CustomNotificationAction:
 							{
 								return customizedCommand
 									? new CustomizedNotificationCommand(

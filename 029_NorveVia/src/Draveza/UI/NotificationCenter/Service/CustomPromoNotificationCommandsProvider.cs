@@ -44,7 +44,7 @@ public sealed class CustomPromoNotificationCommandsProvider : ICommandsProvider
         isWebBrowserAction = false;
 
         // Other ids return null so NotificationActionProvider moves on to the next provider.
-        if (actionId is not ActionId.CustomPromoTaskButton)
+        if (actionId is not ActionId.CustomNotificationAction)
         {
             return default;
         }
@@ -100,7 +100,7 @@ public sealed class CustomPromoNotificationCommandsProvider : ICommandsProvider
                                  .Chain(action =>
                                      _customNotificationPromoPageViewLauncher
                                          .TryCreatePromoPageNavigation(data, commandFactory.CreateCommand(
-                                             ActionId.CustomPromoTaskButton, action.action, action.isWebAction,
+                                             ActionId.CustomNotificationAction, action.action, action.isWebAction,
                                              NotificationCommandSource.TaskAction))
                                          .Lift(a => new CustomAction(false, a)))
                                  .Chain(action => Option.FromReference(action), () => ipmCustomAction);

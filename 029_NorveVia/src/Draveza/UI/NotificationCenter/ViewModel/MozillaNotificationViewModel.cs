@@ -27,7 +27,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 
 		static readonly ComponentTracer Trace = ComponentTracer.Get("NotificationCenter");
 
-		public MozillaNotificationViewModel(NotificationId id, NotificationSeverity severity, IList<NotificationCommand> commands, Option<CustomizedNotificationData> customizationData, BrowserSslProblemInfo data, ProductUrlProvider urlProvider, IProcessStarter processStarter)
+		public MozillaNotificationViewModel(NotificationId id, NotificationSeverity severity, IList<NotificationCommand> commands, NorveVia.UI.Framework.Eka.Optional.Option<CustomizedNotificationData> customizationData, BrowserSslProblemInfo data, ProductUrlProvider urlProvider, IProcessStarter processStarter)
 			: base(id, severity, commands, customizationData)
 		{
 			Guard.ArgumentIsNotNull(commands, "commands");

@@ -77,7 +77,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls.NotifyItemControl
 
 		public abstract object Header { get; set; }
 
-		public static readonly DependencyProperty SeverityProperty = DependencyProperty.Register("Severity", typeof(NotificationSeverity), typeof(NotificationCustomizationAwareControl), new PropertyMetadata(NotificationSeverity.SeverityInformation,
+		public static readonly DependencyProperty SeverityProperty = DependencyProperty.Register("Severity", typeof(NotificationSeverity), typeof(NotificationCustomizationAwareControl), new PropertyMetadata(NotificationSeverity.Info,
 			(d, args) =>
 			{
 				((object)d).As<NotificationCustomizationAwareControl>()
@@ -87,7 +87,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls.NotifyItemControl
 					NotificationSeverity severity = (NotificationSeverity)args.NewValue;
 					// Only warning and error count as high importance. Information, or any other
 					// severity, sets it to false.
-					control.IsHighImportance = severity.In(NotificationSeverity.SeverityWarning, NotificationSeverity.SeverityError);
+					control.IsHighImportance = severity.In(NotificationSeverity.Warning, NotificationSeverity.Critical);
 				});
 			})
 		);

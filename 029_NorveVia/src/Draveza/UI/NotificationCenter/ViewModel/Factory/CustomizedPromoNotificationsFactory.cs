@@ -45,7 +45,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                         // The validator gets the whole notification, not only the extracted data.
                         return _validator.IsNotificationValid(notification);
                     })
-                    .Lift(data => new CustomizedPromoNotificationViewModel(data,
+                    .Lift(data => (NotificationViewModel)new CustomizedPromoNotificationViewModel(data,
                                                                            notification.NotificationId,
                                                                            notification.Severity,
                                                                            CreateCommandsWithoutAssertOnNull(notification))));
@@ -56,7 +56,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
         /// </summary>
         private static bool IsCustomizedNotification(Notification notification)
         {
-            return notification.NotificationId == NotificationId.CustomizedPromoNotification;
+            return notification.NotificationId == NotificationId.CustomNotification;
         }
 
         private readonly NotificationsValidator _validator;

@@ -50,31 +50,31 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                 // Each id is paired with one data type and one view model. Single-item alerts read
                 // CompromisedAccountData, and multiple-item alerts read
                 // MultipleCompromisedAccountsData.
-                case NotificationId.GeneralCompromisedAccountNotification:
+                case NotificationId.CompromisedAccount:
                     return builder
                         .With(notification.GetData<CompromisedAccountData>())
                         .Build<CompromisedAccountNotificationViewModel>();
                 // Phones and bank cards reuse CompromisedAccountData; only the built view-model
                 // type tells them apart from accounts.
-                case NotificationId.GeneralCompromisedPhoneNotification:
+                case NotificationId.CompromisedPhone:
                     return builder
                         .With(notification.GetData<CompromisedAccountData>())
                         .Build<CompromisedPhoneNotificationViewModel>();
-                case NotificationId.GeneralCompromisedBankCardNotification:
+                case NotificationId.CompromisedBankCard:
                     return builder
                         .With(notification.GetData<CompromisedAccountData>())
                         .Build<CompromisedBankCardNotificationViewModel>();
                 // The multiple-item variants must read MultipleCompromisedAccountsData, not the
                 // single-item type.
-                case NotificationId.GeneralCompromisedMultipleAccountsNotification:
+                case NotificationId.MultipleCompromisedAccounts:
                     return builder
                        .With(notification.GetData<MultipleCompromisedAccountsData>())
                        .Build<CompromisedMultipleAccountsNotificationViewModel>();
-                case NotificationId.GeneralCompromisedMultiplePhonesNotification:
+                case NotificationId.MultipleCompromisedPhones:
                     return builder
                        .With(notification.GetData<MultipleCompromisedAccountsData>())
                        .Build<CompromisedMultiplePhonesNotificationViewModel>();
-                case NotificationId.GeneralCompromisedMultipleBankCardsNotification:
+                case NotificationId.MultipleCompromisedBankCards:
                     return builder
                        .With(notification.GetData<MultipleCompromisedAccountsData>())
                        .Build<CompromisedMultipleBankCardsNotificationViewModel>();

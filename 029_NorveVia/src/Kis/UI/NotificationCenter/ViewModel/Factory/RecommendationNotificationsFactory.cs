@@ -51,27 +51,28 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
             switch (notification.NotificationId)
             {
                 // Both notification kinds share one view.
-                case NotificationId.SafeKidsNotConnected:
+                case NotificationId.SafeKidsNotConnectedHigh:
+                case NotificationId.SafeKidsNotConnectedLow:
                 case NotificationId.DnsAppNotConnected:
                     return notificationBuilder.Build<SafeKidsNotConnectedViewModel>();
-                case NotificationId.EnableHypervisor:
+                case NotificationId.HypervisorUnavailable:
                     return notificationBuilder.With(notification.GetData<HypervisorData>()).Build<HypervisorUnavailableViewModel>();
-                case NotificationId.EnableProtComponent:
+                case NotificationId.RecommendedComponentIsDisabled:
                     // Only the component id is passed on, not the whole protection data.
                     return notificationBuilder.With(notification.GetData<ProtectionData>().ComponentId).Build<ComponentDisabledViewModel>();
-                case NotificationId.AtivateSmartHdd:
+                case NotificationId.HardDriveHealthDecreased:
                     // This view also receives the notification source, as does the statistics
                     // view.
                     return notificationBuilder.With(notification.GetData<HardDriveHealthData>()).
                         With(NotificationCommandFactory.GetNotificationSource(NotificationSource)).
                             Build<HardDriveHealthDecreasedNotificationViewModel>();
-                case NotificationId.RestoreBrowserConnectionSettings:
+                case NotificationId.BrowserSslProblem:
                     return notificationBuilder.With(notification.GetData<BrowserSslProblemData>().Problem).Build<MozillaNotificationViewModel>();
-                case NotificationId.SwitchedKsnsegmentedNotification:
+                case NotificationId.SwitchedKsnSegment:
                     return notificationBuilder.Build<SwitchedKsnSegmentNotificationViewModel>();
                 case NotificationId.EnableProtComponentRecommendation:
                     return notificationBuilder.Build<ProductTypeAwareCustomizableRecommendationViewModel>();
-                case NotificationId.RemoveIncompatibleSoftwareRecommendation:
+                case NotificationId.IncompatibleSoftware:
                     return notificationBuilder.With(notification.GetData<IncompatibleSoftwareData>()).Build<IncompatibleSoftwareNotificationViewModel>();
                 case NotificationId.Statistics:
                     return notificationBuilder.
@@ -79,11 +80,11 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                             Build<StatisticsSupportedProblemNotificationViewModel>();
                 case NotificationId.ZalsalioNotConnected:
                     return notificationBuilder.Build<ZalsalioNotConnectedNotificationViewModel>();
-                case NotificationId.TryTrialPeriod:
+                case NotificationId.TryTrial:
                     return notificationBuilder.Build<TryTrialNotificationViewModel>();
-                case NotificationId.EnableProtectionScoreRecommendation:
+                case NotificationId.ProtectionScoreEnabled:
                     return notificationBuilder.With(notification.GetData<ProtectionScoreData>()).Build<ProtectionScoreEnabledNotificationViewModel>();
-                case NotificationId.CompleteProtectionScoreRecommendation:
+                case NotificationId.ProtectionScoreCompleted:
                     return notificationBuilder.Build<ProtectionScoreConfiguredNotificationViewModel>();
                 // Any other recommendation falls back to the generic customizable view.
                 default:
@@ -132,7 +133,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                             .ToList())
                             .If(actions =>
                                 actions.Any(action => action.recommendationAction != null) &&
-                                actions.Any(action => action.actionId == ActionId.OpenPromoPage && action.recommendationAction == null))
+                                actions.Any(action => action.actionId == ActionId.PromoOpenPage && action.recommendationAction == null))
                             .Chain(actions =>
                             {
                                 // The first action that has a handler becomes what the promo page
@@ -149,7 +150,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                                 // created, the chain ends empty and the standard commands are used
                                 // instead.
                                 return promoPageNavigation.Lift(promoPageNavigation => new[]
-                                    {(ActionId.OpenPromoPage, promoPageNavigation, promoPageAction.isRecommendationAction)}
+                                    {(ActionId.PromoOpenPage, promoPageNavigation, promoPageAction.isRecommendationAction)}
                                     .Concat(actions.Except(new[] {promoPageAction})
                                         .Cast<(ActionId id, Action action, bool isRecommendationAction)>()
                                         .Where(a => a.action != null))

@@ -30,6 +30,8 @@ using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using NorveVia.UI.Framework.Exceptions;
 using System.Threading;
 using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
+using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.UI.Common.Navigation;
 
 namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.ViewModel
 {
@@ -106,6 +108,51 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.ViewModel
         public ICommand HideNotification { get; }
 
         public event EventHandler<EventArgs> Closing;
+
+        /// <summary>
+        /// The event parameter names the entry of the region context that holds the
+        /// AudioVideoDeviceNotificationData of this notice. The usage timer starts at once: its
+        /// first tick marks the minimal display interval as elapsed.
+        /// </summary>
+        protected MultimediaNotificationViewModel(
+            AudioVideoDeviceUsageService service,
+            WebcamControlManager manager,
+            IViewNavigator viewNavigator,
+            ITimesProvider timesProvider,
+            IMicControlProcessTerminator processTerminator,
+            RegionContextParametersRetriever parametersRetriever,
+            string eventParameter,
+            KisUiEventFactory uiEventFactory,
+            IUiEventSender uiEventSender,
+            ProductType productType)
+        {
+            _service = Guard.EnsureArgumentIsNotNull(service, nameof(service));
+            _manager = Guard.EnsureArgumentIsNotNull(manager, nameof(manager));
+            _timesProvider = Guard.EnsureArgumentIsNotNull(timesProvider, nameof(timesProvider));
+            _uiEventFactory = Guard.EnsureArgumentIsNotNull(uiEventFactory, nameof(uiEventFactory));
+            _uiEventSender = Guard.EnsureArgumentIsNotNull(uiEventSender, nameof(uiEventSender));
+            Guard.ArgumentIsNotNull(viewNavigator, nameof(viewNavigator));
+            Guard.ArgumentIsNotNull(processTerminator, nameof(processTerminator));
+            Guard.ArgumentIsNotNull(parametersRetriever, nameof(parametersRetriever));
+            Guard.ArgumentIsNotNull(eventParameter, nameof(eventParameter));
+
+            ProductType = productType;
+            _manager.IsBulkApply = true;
+            var notification = (AudioVideoDeviceNotificationData)parametersRetriever(null)[eventParameter];
+            _data = notification.Data;
+
+            BlockDeviceAccess = new DelegateCommand(() => DoBlockDeviceAccess(notification));
+            AllowDeviceAccess = new DelegateCommand(() => DoActionAndCloseNotification());
+            ShowSettings = new DelegateCommand(() => DoActionAndCloseNotification(viewNavigator.ShowApplicationControlSettings));
+            ShowApplicationRules = new DelegateCommand(() => DoActionAndCloseNotification(() => viewNavigator.TryShowApplicationRulesEdit(ApplicationId)));
+            TerminateApplication = new DelegateCommand(() => DoActionAndCloseNotification(() => processTerminator.TerminateProcess(_data.UniqueProcessId)));
+            HideNotification = new DelegateCommand(() => DoActionAndCloseNotification(() => DoNotShowNotification(_manager, ApplicationId)));
+
+            _timer = TimerFactory.CreateOnUi(OnMinimalIntervalElapsed, timesProvider.GetTimeSpan(TimeId.WebcamAccessWidgetMinimalDisplayInterval));
+            _closeNotificationTimer = TimerFactory.CreateOnUi(CheckUserInteractionAndClose, timesProvider.GetTimeSpan(TimeId.CloseApplicationWidgetDisplayInterval));
+            _service.DeviceReleased += OnDeviceReleased;
+            _timer.Start();
+        }
 
 
         public void ModifyClickEvent(UiEventBuilder builder)

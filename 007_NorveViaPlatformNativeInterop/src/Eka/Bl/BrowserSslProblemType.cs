@@ -1,0 +1,10 @@
+// Moved unchanged out of BrowserPluginsInfoProvider.cs, which stays left out (it needs BrowserPluginInfo),
+// for BrowserSslProblemInfo.ProblemType and its readers.
+namespace NorveVia.Platform.NativeInterop.Eka.Bl
+{
+public enum BrowserSslProblemType : uint
+{
+ReconfigurationFailed = 0,
+StartedBeforeInterceptor = 1,
+}
+}
