@@ -310,5 +310,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     /// </summary>
     PromoOpenPage = 247,
     RestorePopupFactorySettings = 248,
+    /// <summary>
+    /// Named by the settings commands (exclusions added without confirmation, per threat group); the next free values.
+    /// </summary>
+    SetDefaultAddExclusionsWithoutConfirmation = 249,
+    SetStalkerwareAddExclusionsWithoutConfirmation = 250,
   }
 }

@@ -26,7 +26,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
 
             return actionId switch
             {
-                ActionId.UpdateValvovikLab => _interactiveUpdateService.RunUpdate,
+                ActionId.UpdateBases => _interactiveUpdateService.RunUpdate,
                 _ => null,
             };
         }

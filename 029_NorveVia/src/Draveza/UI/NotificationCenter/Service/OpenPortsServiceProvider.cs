@@ -24,7 +24,7 @@ public sealed class OpenPortsServiceProvider : ICommandsProvider
 
         return actionId switch
         {
-            ActionId.OpenPortsIgnore => () =>
+            ActionId.IgnoreOpenPorts => () =>
             {
                 // OpenPortsData is read when the action runs, not when it is resolved. A
                 // notification without it fails on click, unlike ComponentCommandsProvider.
@@ -33,7 +33,7 @@ public sealed class OpenPortsServiceProvider : ICommandsProvider
                 _openPortsScannerService.IgnoreOpenPorts(data.NetworkId, data.DeviceId);
             }
             ,
-            ActionId.OpenPortsDoNotIgnore =>
+            ActionId.DoNotIgnoreOpenPorts =>
                 () =>
                 {
                     var data = notification.GetData<OpenPortsData>();

@@ -28,10 +28,10 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
             isWebBrowserAction = false;
             switch (actionId)
             {
-                case ActionId.AllowNotificationsInMyChildSession:
+                case ActionId.TurnOnFullNotifications:
                     // Setting this to false lifts the limit on notifications in the child session.
                     return () => _settingsManager.ProductSettings.Apply(settings => settings.LimitNotificationsInChildSession = false);
-                case ActionId.SetSuspiciousToBeDeleted:
+                case ActionId.TurnOnDeleteSuspicious:
                     return () => _settingsManager.ProductSettings.Apply(settings => settings.DeleteSuspicious = true);
                 case ActionId.SetDefaultAddExclusionsWithoutConfirmation:
                     // Other and Stalkerware are separate flags. Each action turns on adding

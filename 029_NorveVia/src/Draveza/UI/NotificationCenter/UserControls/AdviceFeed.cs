@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
