@@ -141,7 +141,6 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.FileAntivirus { }
 namespace NorveVia.Platform.UI.Settings.ViewModel.Scanning { }
 namespace NorveVia.Platform.UI.Shell.FeatureFlags { }
 namespace NorveVia.Platform.UI.Shell.Services.PromoPages { }
-namespace NorveVia.Platform.UI.SystemInfo.View { }
 namespace NorveVia.UI.Collections.Extensions { }
 namespace NorveVia.UI.Common.InternalSettings { }
 namespace NorveVia.UI.Common.Statistic { }

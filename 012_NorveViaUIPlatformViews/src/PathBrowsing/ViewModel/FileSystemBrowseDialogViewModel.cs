@@ -70,7 +70,7 @@ namespace NorveVia.UI.Platform.Views.PathBrowsing.ViewModel
             CanEditExtension = string.IsNullOrEmpty(NewFileExtension) || _selectionSettings.CanEditExtension;
             ShowIncludeSubfolders = selectionSettings.ShowIncludeSubfolders;
             AllowPickSpecialFolders = selectionSettings.AllowPickSpecialFolders;
-            IsIncludeSubfolders = true;
+            IsIncludeSubfolders = selectionSettings.InitialIncludeSubfolders ?? true;
         }
 
         public FileSystemObjectType BrowseFor => _selectionSettings.FileSystemObjectTypes;

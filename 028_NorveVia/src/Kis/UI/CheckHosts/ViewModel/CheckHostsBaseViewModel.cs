@@ -4,6 +4,7 @@ using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
+using NorveVia.UI.Platform.Services;
 
 namespace NorveVia.Kis.UI.CheckHosts.ViewModel
 {
@@ -26,7 +27,7 @@ namespace NorveVia.Kis.UI.CheckHosts.ViewModel
 			var result = _hostFileController.CheckHostsFile(ref badRecords);
 			// A failed check is only traced, and Hosts then shows whatever records the call left
 			// in badRecords, possibly none.
-			if (!result.Succeeded())
+			if (!result.IsSuccess())
 			{
 				// Logs the code both as named and as hex.
 				Trace.TraceError($"CheckHostsFile resulted in error, code={result} (0x{(int)result:X})");

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.UI.Common.Wizards.ViewModel;
@@ -35,8 +36,8 @@ namespace NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel
                 // completes. Any result other than S_OK is shown as Error.
                 async void CommitSettingsAsync()
                 {
-                    var resetKnowledgebaseResult = await settingsControlFacade.Reset();
-                    resetSettingsStatus.Value = resetKnowledgebaseResult == ResultCode.S_OK ? ResetSettingsStatus.Success : ResetSettingsStatus.Error;
+                    var resetKnowledgebaseResult = await Task.Run(settingsControlFacade.ResetAllSettings);
+                    resetSettingsStatus.Value = resetKnowledgebaseResult == ResultCode.S_OK ? ResetSettingsStatus.Suceeded : ResetSettingsStatus.Failed;
                 }
 
                 CommitSettingsAsync();
@@ -48,13 +49,13 @@ namespace NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel
             var selectSettingsPage = WizardTemplate.AddPage(greetingsPage, new PageStateAction(() => { }))
                .AddTransition(new PageTransition
                {
-                   TransitionEvent = PageTransitionEvent.OnForward,
+                   TransitionEvent = PageTransitionEvent.MoveNext,
                    Guard = () => checkHostsPage.Hosts.Any(),
                    Destination = checkHostsPage,
                })
                .AddTransition(new PageTransition
                {
-                   TransitionEvent = PageTransitionEvent.OnForward,
+                   TransitionEvent = PageTransitionEvent.MoveNext,
                    Guard = () => !checkHostsPage.Hosts.Any(),
                    TransitionAction = CommitSettings,
                    Destination = finishPage,
@@ -64,26 +65,26 @@ namespace NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel
             var checkHostsState = WizardTemplate.AddPage(checkHostsPage, new PageStateAction(() => { }, checkHostsPage.OnExitHandler))
                .AddTransition(new PageTransition
                {
-                   TransitionEvent = PageTransitionEvent.OnForward,
+                   TransitionEvent = PageTransitionEvent.MoveNext,
                    TransitionAction = CommitSettings,
                    Destination = finishPage,
                });
             checkHostsState.AddTransition(new PageTransition
             {
-                TransitionEvent = PageTransitionEvent.OnBack,
+                TransitionEvent = PageTransitionEvent.MoveBack,
                 Destination = greetingsPage,
             });
 
             var finishPageState = WizardTemplate.AddPage(finishPage, PageStateAction.Empty)
                 .AddTransition(new PageTransition
                 {
-                    TransitionEvent = PageTransitionEvent.OnForward,
+                    TransitionEvent = PageTransitionEvent.MoveNext,
                 });
             // Going back to the greeting page and forward again commits the reset once more.
             finishPageState
                 .AddTransition(new PageTransition
                 {
-                    TransitionEvent = PageTransitionEvent.OnBack,
+                    TransitionEvent = PageTransitionEvent.MoveBack,
                     Destination = greetingsPage,
                 });
             WizardTemplate.SetStartPage(greetingsPage);
