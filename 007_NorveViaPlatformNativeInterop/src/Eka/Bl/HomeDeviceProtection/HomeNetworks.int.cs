@@ -96,6 +96,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection
 
         public bool HasInternet => HomeNetworkFields.ReadFlag(this, 209);
 
+        // Set through IHomeNetworkManager.SetDeviceNotificationState; inferred: the flag after HasInternet.
+        public bool IsDeviceNotificationDisabled => HomeNetworkFields.ReadFlag(this, 210);
+
         public Option<IPAddress> Gateway => HomeNetworkFields.ReadAddress(this, 216);
     }
 
@@ -215,7 +218,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection
 
         public string DeviceName => HomeNetworkFields.ReadText(this, 96);
 
-        public unsafe IList<uint> Ports => new UIntList(new StructHolderFieldReference(m_holder, HomeNetworkFields.At(this, 128)));
+        public unsafe IList<ushort> Ports => new UShortList(new StructHolderFieldReference(m_holder, HomeNetworkFields.At(this, 128)));
 
         public unsafe DateTime LastScanTime
         {

@@ -1,7 +1,8 @@
 // The item type of the native vector that Details/Vectors.cs wraps as SecurityFlawInfoList. No interop file declares
 // it in this namespace; the fields are those its callers read. The code gives no native struct id
-// for it, so it takes none of its own, and no layout gives its offsets: they follow the order the
-// callers read them (the flaw 4 bytes, then the flag).
+// for it; the empty descriptor the not-controlled networks show is made under the CRC-32 of
+// bl.home_device_protection.SecurityFlawInfo (the rule most struct ids follow; unverified). No layout
+// gives its offsets: they follow the order the callers read them (the flaw 4 bytes, then the flag).
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.WifiProtection;
 using NorveVia.UI.Framework.Eka.NativeStructs;
@@ -11,6 +12,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection
     public partial class SecurityFlawInfo : EkaStruct, IUnknownStruct
     {
         protected unsafe SecurityFlawInfo(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id)
+        {
+        }
+
+        public SecurityFlawInfo() : base(NativePragueStruct.Create(2405581921U), 2405581921U)
         {
         }
 

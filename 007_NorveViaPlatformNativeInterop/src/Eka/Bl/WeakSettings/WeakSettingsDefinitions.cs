@@ -120,6 +120,11 @@ internal class WeakSettingsScanManagerProxy
   unsafe internal WeakSettingsScanManagerProxy ( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator )
   : base(@object, serviceLocator) {
   }
+
+  // The native scan manager is the product's: without it every call fails.
+  bool IWeakSettingsScanManager.CancelScan() => throw NativeObjectCall.Absent();
+  bool IWeakSettingsScanManager.GetWeakSettingsScanState(ref WeakSettingsScanState state) => throw NativeObjectCall.Absent();
+  bool IWeakSettingsScanManager.GetWeakSettingsScanLastRunTime(ref DateTime lastRunTime) => throw NativeObjectCall.Absent();
 }
 
 public partial class WeakSettingsScanStateEvents

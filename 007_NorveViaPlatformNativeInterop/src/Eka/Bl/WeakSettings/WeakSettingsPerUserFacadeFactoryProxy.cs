@@ -19,5 +19,8 @@ internal class WeakSettingsPerUserFacadeFactoryProxy
   unsafe internal WeakSettingsPerUserFacadeFactoryProxy ( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator )
   : base(@object, serviceLocator) {
   }
+
+  // The native factory is the product's: without it every call fails.
+  ResultCode IWeakSettingsPerUserFacadeFactory.GetPerUserFacade(ref IWeakSettingsPerUserFacade facade) => throw NativeObjectCall.Absent();
 }
 }

@@ -136,6 +136,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         FormShown,
         // The extend-offer content's shown event: the next free value.
         Logging,
+        // The home network page's shown event (BaseNetworkHdpViewModel): the next free value.
+        ViewEnd,
     }
 
     public enum EventGroup : uint
@@ -210,7 +212,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         ViewProtectionSettings,
         // The IPM notification's and the mid-term licence promo panel's shown events' groups: the next free values.
         IpmNotification,
-        ProductMessage
+        ProductMessage,
+        // The home network page's shown event's group (BaseNetworkHdpViewModel): the next free value.
+        ContentWindow
     }
 
     public enum HdpStatusOfDetectedRouter : uint

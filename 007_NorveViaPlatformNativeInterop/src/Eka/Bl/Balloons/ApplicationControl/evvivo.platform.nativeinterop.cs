@@ -346,7 +346,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection
     /// OtherSmartDevice = 1 up to Printer = 35. Inserting or reordering members shifts every number
     /// after that point.
     /// </summary>
-    public enum DeviceType : uint { Unknown = 0, OtherSmartDevice, Computer, Laptop, Tablet, MobilePhone, SmartWearable, SmartWatch, SmartSpeaker, TVSet, GameConsole, MediaServer, MotionVolumeSensor, OpenCloseSensor, WaterSensor, SmokeDetector, TemperatureSensor, SmartBulb, SmartLamp, SocketOrExtensionCord, HeatingControl, AirConditioning, SmartBoiler, PlantMonitoring, Refrigerator, Microwave, CoffeeMachine, Teapot, Hob, VacuumCleaner, Scales, SecurityCamera, SmartDoorLock, Router, NAS, Printer }
+    public enum DeviceType : uint { Unknown = 0, OtherSmartDevice, Computer, Laptop, Tablet, MobilePhone, SmartWearable, SmartWatch, SmartSpeaker, TVSet, GameConsole, MediaServer, MotionVolumeSensor, OpenCloseSensor, WaterSensor, SmokeDetector, TemperatureSensor, SmartBulb, SmartLamp, SocketOrExtensionCord, HeatingControl, AirConditioning, SmartBoiler, PlantMonitoring, Refrigerator, Microwave, CoffeeMachine, Teapot, Hob, VacuumCleaner, Scales, SecurityCamera, SmartDoorLock, Router, NAS, Printer, Modem }
     
     /// <summary>
     /// Each of the three stubs below is a 24-byte opaque block with one 8-byte field; the Size

@@ -209,11 +209,11 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
 
         public static bool IsMobileDevice(
             this DeviceType type)
-            => type.In(new[] { DeviceType.Smartphone, DeviceType.Tablet });
+            => type.In(new[] { DeviceType.MobilePhone, DeviceType.Tablet });
 
         public static bool HasRouterType(
             this DeviceType type)
-            => type.In(new[] { DeviceType.ExternalRouter, DeviceType.Modem });
+            => type.In(new[] { DeviceType.Router, DeviceType.Modem });
 
         private static bool HasDefinedRouterType(
             this DeviceInformation device)

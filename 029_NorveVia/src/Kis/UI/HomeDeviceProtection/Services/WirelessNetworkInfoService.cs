@@ -46,7 +46,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Services
                 return false;
 
             ResultCode providerResult = _wirelessWeakSettingsProvider.GetWirelessNetworkProblems(
-                connectionState.Adapter.AdapterId, ref wirelessNetworkWeakSettingsState);
+                connectionState.Adapter.AdapterId, out wirelessNetworkWeakSettingsState);
 
             _tracer.TraceInformation($"Get wireless network info: result - {providerResult}. Info - {wirelessNetworkWeakSettingsState?.GetTraceInformation() ?? "null"}");
 

@@ -56,7 +56,7 @@ public sealed class WirelessNetworkWeakSettingsViewModel : BaseNetworkWeakSettin
     private readonly Dictionary<WeakSettingsState, Action[]> _stateToActionsMap = new()
     {
         {
-            WeakSettingsState.PendingOne,
+            WeakSettingsState.SingleWeakSetting,
             new[]
             {
                 Action.ShowMainRouterAdminPage, Action.LearnMore, Action.Ignore,
@@ -64,19 +64,19 @@ public sealed class WirelessNetworkWeakSettingsViewModel : BaseNetworkWeakSettin
             }
         },
         {
-            WeakSettingsState.PendingFew,
+            WeakSettingsState.SeveralWeakSettings,
             new[]
             {
                 Action.ShowWeakSettingsNotifications, Action.IgnoreAll, Action.ShowIgnoredWeakSettingsNotifications
             }
         },
-        { WeakSettingsState.OnlyIgnored, new[] { Action.ShowIgnoredWeakSettingsNotifications } }
+        { WeakSettingsState.NoNewWeakSettings, new[] { Action.ShowIgnoredWeakSettingsNotifications } }
     };
 
     private readonly HdpCommandsProvider _hdpCommandsFactory;
     private readonly string _hashedNetworkId;
     private readonly WirelessNetworkWeakSettings _wirelessNetworkWeakSettingsState;
-    private readonly Option<System.Action> _showMainRouterAdminPageAction;
+    private readonly NorveVia.UI.Framework.Eka.Optional.Option<System.Action> _showMainRouterAdminPageAction;
 
     private WeakSettingsState _weakSettingsState;
 
@@ -153,18 +153,18 @@ public sealed class WirelessNetworkWeakSettingsViewModel : BaseNetworkWeakSettin
         // ones.
         if (HasWeakSettings == false)
         {
-            _weakSettingsState = WeakSettingsState.NoWeakSettings;
+            _weakSettingsState = WeakSettingsState.AllOk;
         }
         else if (HasActiveWeakSettings == false)
         {
-            _weakSettingsState = WeakSettingsState.OnlyIgnored;
+            _weakSettingsState = WeakSettingsState.NoNewWeakSettings;
         }
         else
         {
             // One active setting gives PendingOne; for example, 3 active settings give PendingFew.
             _weakSettingsState = ActiveWeakSettingsQuantity == 1
-                ? WeakSettingsState.PendingOne
-                : WeakSettingsState.PendingFew;
+                ? WeakSettingsState.SingleWeakSetting
+                : WeakSettingsState.SeveralWeakSettings;
         }
     }
 
@@ -203,10 +203,10 @@ public sealed class WirelessNetworkWeakSettingsViewModel : BaseNetworkWeakSettin
 
             switch (State)
             {
-                case WeakSettingsState.OnlyIgnored or WeakSettingsState.PendingFew:
+                case WeakSettingsState.NoNewWeakSettings or WeakSettingsState.SeveralWeakSettings:
                     builder.AppendEnum(State);
                     break;
-                case WeakSettingsState.PendingOne:
+                case WeakSettingsState.SingleWeakSetting:
                     // With a single pending setting, the flaw kind identifies the click instead of
                     // the state.
                     builder.AppendEnum(SecurityFlawDescription!.Flaw);

@@ -176,7 +176,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
 			// command is marked external when the action is to open a help article.
 			_turnOnLocationServices = new NavigateCommand(
 				hdpCommands.TurnOnLocationServices,
-				() => this.WlanAccessLimitation == WlanAccessLimitationReason.EnvironmentNetworkScanDisabled,
+				() => this.WlanAccessLimitation == WlanAccessLimitationReason.LocationservicesTurnedOff,
 				() => this.TurnOnLocationServicesAction == TurnOnLocationServicesActionType.OpenHelpArticle);
 
 			// One shared placeholder that never executes. Subclasses that support these actions

@@ -22,7 +22,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
         /// </summary>
         public override SecurityFlawInfo SecurityFlawDescription => new SecurityFlawInfo();
 
-        public override WeakSettingsState State => WeakSettingsState.NoWeakSettings;
+        public override WeakSettingsState State => WeakSettingsState.AllOk;
 
         public override ConnectionMedia ConnectionMedia { get; }
 

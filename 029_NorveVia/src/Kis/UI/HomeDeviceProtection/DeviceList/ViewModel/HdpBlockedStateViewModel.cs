@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
 	{
 		#region Public members
 
-		public override HdpNetworkState State { get; } = HdpNetworkState.Default;
+		public override HdpNetworkState State { get; } = HdpNetworkState.Blocked;
 
 		public override HdpConnectionMedia Connection { get; } = HdpConnectionMedia.Ethernet;
 

@@ -29,12 +29,12 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
         /// </summary>
         private static readonly Dictionary<SecurityFlaw, string> _wirelessWeakSettingToHelpTopicMap = new Dictionary<SecurityFlaw, string>
         {
-            { SecurityFlaw.EmptyPass,     "HelpURLWiFiVulnerabilityNoPass" },
-            { SecurityFlaw.WeakPass,      "HelpURLWiFiVulnerabilityWeekPass" },
+            { SecurityFlaw.NoPassword,    "HelpURLWiFiVulnerabilityNoPass" },
+            { SecurityFlaw.WeakPassword,  "HelpURLWiFiVulnerabilityWeekPass" },
             { SecurityFlaw.PublicNetwork, "HelpURLWiFiVulnerabilityPublicNetwork" },
             { SecurityFlaw.WeakEncryption,"HelpURLWiFiVulnerabilityWeekEncryption" },
-            { SecurityFlaw.PopularName,   "HelpURLWiFiVulnerabilityPopularName" },
-            { SecurityFlaw.EnalbedWPS,    "HelpURLWiFiVulnerabilityWPS" }
+            { SecurityFlaw.PopularSSID,   "HelpURLWiFiVulnerabilityPopularName" },
+            { SecurityFlaw.WPSAvailable,  "HelpURLWiFiVulnerabilityWPS" }
         };
 
         private static readonly ComponentTracer Tracer = ComponentTracer.Get("SmartHomeDeviceMonitor");

@@ -77,7 +77,8 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
 
             // The network is forgotten only in the confirm callback. ForgetNetworkAsync is not
             // awaited, so the callback returns without waiting for it.
-            ForgetConfirmationRequest.Raise(network.GetConnectionMedia(), () =>
+            // The request carries a plain confirmation (a confirmation object holds no content).
+            ForgetConfirmationRequest.Raise(() =>
             {
                 _tracer.TraceMethodDebug("ForgetThisNetwork: confirmed");
                 _networkService.ForgetNetworkAsync(network);

@@ -33,6 +33,7 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Core.Wpf;
 using NorveVia.Platform.UI.Shell.Services.Hdp;
+using HostType = NorveVia.Platform.NativeInterop.Eka.NetworkServices.HostType;
 
 namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel;
 
@@ -255,7 +256,7 @@ public sealed class HdpHomeNetworkViewModel : BaseNetworkHdpViewModel, IHdpHomeN
 	public ICommand ProtectMyDevicesCommand { get; }
 
 	/// <inheritdoc />
-	public override HdpNetworkState State => HdpNetworkState.HomeNetwork;
+	public override HdpNetworkState State => HdpNetworkState.Home;
 
 	/// <summary>
 	/// Contains one promo item.

@@ -42,11 +42,11 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
             _networkIssues = networkIssues;
 
             // The can-execute check is re-queried only when RaiseCanExecuteChanged is called,
-            // which the NetworkConnection setter does; forgetting is offered only for a connected
-            // network.
+            // which the NetworkConnection setter does; forgetting is offered only for a home
+            // network, the only kind ForgetThisNetwork accepts.
             ForgetThisNetworkCommand = new DelegateCommand(
                 () => hdpCommandsFactory.ForgetThisNetwork(NetworkConnection),
-                () => NetworkConnection.Status == ConnectionStatus.connected);
+                () => NetworkConnection.Status == ConnectionStatus.HomeNetwork);
 
 
             _networkConnection = network;
