@@ -660,5 +660,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         HWP_E_LICENSE_FREE_EXPIRED = unchecked((int)0x80000253),
         // The device control request-access views' name for the success code.
         KL_SUCCESS = sOk,
+        // The keyboard authorization controller refuses a wrong code when no attempts remain (BadUsb; appended, no
+        // value is given anywhere, so the next free failure code).
+        AuthorizationIsIllegal = unchecked((int)0x80000254),
     }
 }

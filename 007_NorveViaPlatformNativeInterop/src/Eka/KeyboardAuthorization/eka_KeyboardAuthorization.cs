@@ -35,7 +35,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.KeyboardAuthorization {
     /// Commands sent alongside digits to the input handler.
     /// </summary>
     public enum InputCommand : uint {
-        Clear = 0, Cancel = 1, Confirm = 2, Activate = 3
+        Clear = 0, Cancel = 1, Confirm = 2, Activate = 3,
+        // The escape key, which the authorization view model accepts and ignores (appended, next free value).
+        Escape = 4
     }
 
     [Interface(Id = 3180038699)]

@@ -51,7 +51,7 @@ namespace NorveVia.Kes.UI.BadUsb.Service
                 .ShowWindow<KeyboardAuthorizationRequestView, KeyboardAuthorizationRequestViewModel>(
                     () => _container.Resolve<KeyboardAuthorizationRequestViewModel>(
                         new DependencyOverride<KeyboardAuthorizationRequest>(request)),
-                    authorizationId: request.AuthorizationId.ToString());
+                    uniqueWindowInfo: request.AuthorizationId.ToString());
         }
 
         private readonly IUnityContainer _container;

@@ -130,7 +130,7 @@ namespace NorveVia.Kes.UI.BadUsb.ViewModel
 
                 // InvalidArgument means a wrong code with attempts still left, so the controller
                 // is kept for another try; every other result ends authorization and releases it.
-                if (resultCode != ResultCode.InvalidArgument)
+                if (resultCode != ResultCode.eInvalidArgument)
                 {
                     ReleaseResources(Interlocked.Exchange(ref _authorizationController, null));
                 }
@@ -141,7 +141,7 @@ namespace NorveVia.Kes.UI.BadUsb.ViewModel
                 case ResultCode.Ok:
                     _tracer.TraceInformation("Keyboard authorization code accepted");
                     break;
-                case ResultCode.InvalidArgument:
+                case ResultCode.eInvalidArgument:
                     _tracer.TraceInformation("Keyboard authorization code is wrong");
                     // Only this result returns false, telling the caller to ask for the code
                     // again.

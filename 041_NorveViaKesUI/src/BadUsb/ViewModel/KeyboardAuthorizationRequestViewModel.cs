@@ -73,7 +73,7 @@ namespace NorveVia.Kes.UI.BadUsb.ViewModel
 
             // Submission waits for the input timeout after the last complete entry and runs on the
             // UI thread.
-            _deferredAction = DeferredActionFactory.CreateDebouncerOnUi(AuthorizeKeyboard, _timesProvider.GetTimeSpan(TimeId.KesKeyboardAuthorizationInputTimeout));
+            _deferredAction = DeferredActionFactory.CreateDebouncerOnUi(AuthorizeKeyboard, _timesProvider.GetTimeSpan(TimeId.KeyboardAuthDelay));
 
             KeyboardTitle = keyboardAuthorizationRequest.Manufacturer + " : " + keyboardAuthorizationRequest.Description;
 
@@ -132,17 +132,17 @@ namespace NorveVia.Kes.UI.BadUsb.ViewModel
 
             switch (command)
             {
-                case InputCommand.CANCEL:
+                case InputCommand.Cancel:
                     CancelAuthorization(CancellationReason.sUserRequest);
                     return true;
-                case InputCommand.REMOVE_DIGIT:
+                case InputCommand.Clear:
                     RemoveLastDigit();
                     return true;
 #pragma warning disable CS0618 
                 // These commands are accepted and ignored so that they do not reach the failure
                 // below.
-                case InputCommand.ESCAPE:
-                case InputCommand.ENTER:
+                case InputCommand.Escape:
+                case InputCommand.Confirm:
 #pragma warning restore CS0618
                     return true;
             }
@@ -180,7 +180,7 @@ namespace NorveVia.Kes.UI.BadUsb.ViewModel
         {
             if (_inputHandleDelayTask == null)
             {
-                _inputHandleDelayTask = Task.Delay(_timesProvider.GetTimeSpan(TimeId.KesKeyboardAuthorizationHandleInputTimeout));
+                _inputHandleDelayTask = Task.Delay(_timesProvider.GetTimeSpan(TimeId.KeyboardAuthInputDelay));
                 return true;
             }
 

@@ -84,8 +84,8 @@ using LogInspectorSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsComp
 namespace NorveVia.Kes.UI.Services.ViewNavigation
 {
     /// <summary>
-    /// The requests whose launchers or pages do not build yet: the main window, device control,
-    /// BadUsb, encryption, other-features and application-control launchers, the application
+    /// The requests whose launchers or pages do not build yet: the encryption, other-features and
+    /// application-control launchers, the application
     /// vulnerabilities page and the log inspector rule pages' view models. When this part is built, its
     /// launchers join the constructor in KesViewNavigator.cs (each held lazily and assigned like
     /// the others there).
@@ -96,15 +96,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         IPathBrowseDialogLauncher,
         IRebootConfirmationViewLauncher
     {
-        private readonly Lazy<KesMainWindowViewLauncher>
-            _kesMainWindowLauncher;
-
-        private readonly Lazy<DeviceControlViewLauncher>
-            _deviceControlViewLauncher;
-
-        private readonly Lazy<BadUsb.Service.BadUsbViewLauncher>
-            _badUsbViewLauncher;
-
         private readonly Lazy<EncryptionViewLauncher>
             _encryptionViewLauncher;
 
@@ -113,30 +104,6 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
 
         private readonly Lazy<ApplicationControlViewLauncher>
             _applicationControlViewLauncher;
-
-        public void ShowDashboard() =>
-            ShowIfAllowed(() =>
-                _kesMainWindowLauncher.Value.ShowDashboard());
-
-        public void ShowDashboard(ShowViewMode showMode)
-        {
-            // In hidden-interface mode the dashboard is normally suppressed. The KesOpenMainWindow
-            // flag overrides that, and the request is traced before the window opens anyway. Every
-            // other mode returns here without showing anything.
-            if (_interfaceDisplayModeService.Value.IsHideUserInterface)
-            {
-                if (showMode.HasFlag(ShowViewMode.KesOpenMainWindow))
-                    Tracer.TraceInformation($"Ignore simplified mode due to ShowViewMode ${showMode}");
-                else
-                    return;
-            }
-
-            _kesMainWindowLauncher.Value.ShowDashboard(showMode);
-        }
-
-        public void ShowDashboard(Action actionAfterNavigate) =>
-            ShowIfAllowed(() =>
-                _kesMainWindowLauncher.Value.ShowDashboard(actionAfterNavigate));
 
         public void ShowDeviceGuardWarning() =>
             _otherFeaturesViewLauncher.Value.ShowDeviceGuardWarning();
@@ -204,52 +171,9 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             });
         }
 
-        public void ShowMainWindow() =>
-            ShowIfAllowed(() =>
-                _kesMainWindowLauncher.Value.ShowMainWindow());
-
-        public void ShowProblemList(GroupId? groupId = null) =>
-            ShowIfAllowed(() =>
-                _kesMainWindowLauncher.Value.ShowProblemList(groupId));
-
-        public void ShowProtectionPage() =>
-            ShowIfAllowed(() =>
-                _kesMainWindowLauncher.Value.ShowProtectionPage());
-
-        /// <summary>
-        /// The threats view is opened without the display-mode check.
-        /// </summary>
-        public void ShowThreats(uint groupId) =>
-            _kesMainWindowLauncher.Value.ShowThreats(groupId);
-
         public void ShowChallengeResponseWindow() =>
             ShowIfAllowed(() =>
                 _encryptionViewLauncher.Value.ShowChallengeResponseWindow());
-
-        public void ShowDeviceControlSettings() =>
-            ShowIfAllowed(() =>
-                _deviceControlViewLauncher.Value.ShowSettingsPage());
-
-        /// <summary>
-        /// Unlike most methods here, this does not suppress anything when the interface is hidden.
-        /// It shows a different window instead: the visible interface gets the in-app
-        /// request-access view, and the hidden interface gets a standalone request-access window.
-        /// </summary>
-        public void ShowDeviceControlRequestAccessWindow()
-        {
-            if (IsShowUserInterface)
-            {
-                _deviceControlViewLauncher.Value.ShowRequestAccess();
-            }
-            else
-            {
-                _deviceControlViewLauncher.Value.ShowRequestAccessWindow();
-            }
-        }
-
-        public void ShowBadUsbSettings() =>
-            ShowIfAllowed(
-                () => _badUsbViewLauncher.Value.ShowBadUsbSettings());
 
         public void ShowSaveFileOrFolderDialog(
             System.Windows.FrameworkElement parent,

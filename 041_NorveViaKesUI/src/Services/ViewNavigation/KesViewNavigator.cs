@@ -180,6 +180,15 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         private readonly Lazy<ISettingsControlViewLauncher>
             _settingsControlViewLauncher;
 
+        private readonly Lazy<KesMainWindowViewLauncher>
+            _kesMainWindowLauncher;
+
+        private readonly Lazy<DeviceControlViewLauncher>
+            _deviceControlViewLauncher;
+
+        private readonly Lazy<BadUsb.Service.BadUsbViewLauncher>
+            _badUsbViewLauncher;
+
         /// <summary>
         /// This is read through the lazy service on every call, so a change to the display mode
         /// takes effect on the next navigation request without rebuilding the navigator.
@@ -187,6 +196,7 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         private bool IsShowUserInterface => !_interfaceDisplayModeService.Value.IsHideUserInterface;
 
         public KesViewNavigator(
+            Lazy<KesMainWindowViewLauncher> kesMainWindowLauncherFunc,
             Lazy<NavigationInMainWindow> navigationInMainWindowFunc,
             Lazy<IFileAntiVirusViewLauncher> fileAntiVirusViewLauncher,
             Lazy<IMailAntiVirusViewLauncher> mailAntiVirusViewLauncher,
@@ -195,7 +205,9 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             Lazy<ExploitPreventionViewLauncher> exploitPreventionViewLauncher,
             Lazy<BehaviourDetectionViewLauncher> behaviourDetectionViewLauncher,
             Lazy<IWebControlViewLauncher> webControlViewLauncher,
+            Lazy<DeviceControlViewLauncher> deviceControlViewLauncher,
             Lazy<IAdaptiveAnomaliesControlViewLauncher> adaptiveAnomaliesControlViewLauncher,
+            Lazy<BadUsb.Service.BadUsbViewLauncher> badUsbViewLauncher,
             Lazy<RemediationEngine.Service.RemediationEngineViewLauncher> remediationEngineViewLauncher,
             Lazy<IWebAntiVirusViewLauncher> webAntiVirusViewLauncher,
             Lazy<IAmsiViewLauncher> amsiViewLauncher,
@@ -218,6 +230,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             Lazy<IRebrandingParameters> rebrandingParameters,
             Lazy<ISettingsControlViewLauncher> settingsControlViewLauncher) : base(container)
         {
+            _kesMainWindowLauncher =
+                Guard.EnsureArgumentIsNotNull(kesMainWindowLauncherFunc);
             _navigationInMainWindow =
                 Guard.EnsureArgumentIsNotNull(navigationInMainWindowFunc);
             _fileAntiVirusViewLauncher =
@@ -230,8 +244,11 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
                 Guard.EnsureArgumentIsNotNull(behaviourDetectionViewLauncher);
             _webControlViewLauncher =
                 Guard.EnsureArgumentIsNotNull(webControlViewLauncher);
+            _deviceControlViewLauncher =
+                Guard.EnsureArgumentIsNotNull(deviceControlViewLauncher);
             _adaptiveAnomaliesControlViewLauncher =
                 Guard.EnsureArgumentIsNotNull(adaptiveAnomaliesControlViewLauncher);
+            _badUsbViewLauncher = Guard.EnsureArgumentIsNotNull(badUsbViewLauncher);
             _remediationEngineViewLauncher =
                 Guard.EnsureArgumentIsNotNull(remediationEngineViewLauncher);
             _networkSettingsViewLauncher =
@@ -790,5 +807,72 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
 
             _windowLauncher.Value.ShowWindow<ClaimWindow>(regionContextParameters);
         }
+
+        public void ShowDashboard() =>
+            ShowIfAllowed(() =>
+                _kesMainWindowLauncher.Value.ShowDashboard());
+
+        public void ShowDashboard(ShowViewMode showMode)
+        {
+            // In hidden-interface mode the dashboard is normally suppressed. The KesOpenMainWindow
+            // flag overrides that, and the request is traced before the window opens anyway. Every
+            // other mode returns here without showing anything.
+            if (_interfaceDisplayModeService.Value.IsHideUserInterface)
+            {
+                if (showMode.HasFlag(ShowViewMode.KesOpenMainWindow))
+                    Tracer.TraceInformation($"Ignore simplified mode due to ShowViewMode ${showMode}");
+                else
+                    return;
+            }
+
+            _kesMainWindowLauncher.Value.ShowDashboard(showMode);
+        }
+
+        public void ShowDashboard(Action actionAfterNavigate) =>
+            ShowIfAllowed(() =>
+                _kesMainWindowLauncher.Value.ShowDashboard(actionAfterNavigate));
+
+        public void ShowMainWindow() =>
+            ShowIfAllowed(() =>
+                _kesMainWindowLauncher.Value.ShowMainWindow());
+
+        public void ShowProblemList(GroupId? groupId = null) =>
+            ShowIfAllowed(() =>
+                _kesMainWindowLauncher.Value.ShowProblemList(groupId));
+
+        public void ShowProtectionPage() =>
+            ShowIfAllowed(() =>
+                _kesMainWindowLauncher.Value.ShowProtectionPage());
+
+        /// <summary>
+        /// The threats view is opened without the display-mode check.
+        /// </summary>
+        public void ShowThreats(uint groupId) =>
+            _kesMainWindowLauncher.Value.ShowThreats(groupId);
+
+        public void ShowDeviceControlSettings() =>
+            ShowIfAllowed(() =>
+                _deviceControlViewLauncher.Value.ShowSettingsPage());
+
+        /// <summary>
+        /// Unlike most methods here, this does not suppress anything when the interface is hidden.
+        /// It shows a different window instead: the visible interface gets the in-app
+        /// request-access view, and the hidden interface gets a standalone request-access window.
+        /// </summary>
+        public void ShowDeviceControlRequestAccessWindow()
+        {
+            if (IsShowUserInterface)
+            {
+                _deviceControlViewLauncher.Value.ShowRequestAccess();
+            }
+            else
+            {
+                _deviceControlViewLauncher.Value.ShowRequestAccessWindow();
+            }
+        }
+
+        public void ShowBadUsbSettings() =>
+            ShowIfAllowed(
+                () => _badUsbViewLauncher.Value.ShowBadUsbSettings());
     }
 }
