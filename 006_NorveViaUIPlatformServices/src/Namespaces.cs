@@ -22,3 +22,5 @@ namespace NorveVia.UI.Platform.Updates.Services { internal static class Namespac
 namespace NorveVia.UI.Platform.Services.Settings.Agreements { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Settings.TaskStructure { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Settings.ThreatsDisinfector { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Controls.Notification { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Notification.Activation { internal static class NamespaceDoc { } }

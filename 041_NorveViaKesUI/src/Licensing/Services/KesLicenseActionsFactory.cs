@@ -17,6 +17,7 @@ namespace NorveVia.Kes.UI.Licensing.Services
 {
     public sealed partial class KesLicenseActionsFactory
     {
+        private readonly IViewNavigator _viewNavigator;
         private readonly KesLicenseStateProvider _licenseStateProvider;
         private readonly Lazy<PurchaseService> _purchaseService;
         private readonly IKsvlaAvailabilityService _ksvlaAvailabilityService;
@@ -84,7 +85,7 @@ namespace NorveVia.Kes.UI.Licensing.Services
             switch (checkLicensesInfo.PrimaryLicenseInstanceInfo.ActiveLicenseCheckInfo.InvalidReason)
             {
                 case InvalidReason.InvalidReasonBlockedByWebSpp:
-                case InvalidReason.InvalidReasonBlockedById:
+                case InvalidReason.BlackListed:
 
                     var licenseAction = new KesLicenseAction(KesLicenseActionType.ShowUpdater, 
                                                              new DelegateCommand(ShowUpdater));
@@ -95,7 +96,7 @@ namespace NorveVia.Kes.UI.Licensing.Services
         }
 
         private void ShowUpdater() =>
-            _viewNavigator.ShowUpdater(PurchaseScenario.GetEmptyPurchaseScenario());
+            _viewNavigator.ShowUpdater(EmptyPurchaseScenario.Instance);
 
         private Option<KesLicenseAction> CreateBuyRenewAction(CheckLicensesInfo checkLicensesInfo)
         {

@@ -74,7 +74,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing {
         IricKeyFunctionalityLevelChanged = 27,
         InvalidReason_DateCheck_EndOfGraceReached = 28,
         InvalidReasonAttemptTrialAfterCommercial = 29,
-        InvalidReason_MwsExists = 30
+        InvalidReason_MwsExists = 30,
+        // The key is blocked by the web licensing service (the KES licence actions offer the updater for it; appended,
+        // no value is given anywhere, so the next free value).
+        InvalidReasonBlockedByWebSpp = 31
     };
 
     public enum KeyAdditionalInfoScheme : uint {
