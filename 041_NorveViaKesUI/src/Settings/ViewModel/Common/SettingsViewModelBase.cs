@@ -47,6 +47,20 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Common
         public bool IsEnableable { get; }
 
         /// <summary>
+        /// The component's on/off switch: the settings monitor's own switch where it has one (see IsEnableable);
+        /// pages that bind the switch to a settings field override it.
+        /// </summary>
+        public virtual bool IsEnabled
+        {
+            get => SettingsMonitor is IEnableable enableable && enableable.Enabled;
+            set
+            {
+                if (SettingsMonitor is IEnableable enableable)
+                    enableable.Enabled = value;
+            }
+        }
+
+        /// <summary>
         /// Settings.
         /// </summary>
         protected sealed override TSettings Model => Settings;

@@ -82,7 +82,13 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		/// A constrained page: the main window container offers no back navigation in it; not pinned by the
 		/// code: the next free bit.
 		/// </summary>
-		Constrained = 2048
+		Constrained = 2048,
+
+		/// <summary>
+		/// Both header and side menu are visible around a protection component's settings page that shows no
+		/// licence state (the KES Bad USB and behaviour detection pages); not pinned by the code: the next free bit.
+		/// </summary>
+		ProtectionControlsPageNoLicense = VisibleBoth | 4096
 	}
 
 	/// <summary>

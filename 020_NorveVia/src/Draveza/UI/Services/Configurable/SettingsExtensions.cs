@@ -66,6 +66,11 @@ namespace NorveVia.Kis.UI.Services.Configurable
         /// <summary>
         /// Relies on a deep copy so edits to the clone never touch the source.
         /// </summary>
-        private static T CloneEkaStruct<T>(T source) => (T) EkaStructHelper.DeepCopy((EkaStruct) (object) source);
+        private static T CloneEkaStruct<T>(T source) => (T) (object) EkaStructHelper.DeepCopy((EkaStruct) (object) source);
+
+        /// <summary>
+        /// The Prague counterpart: the native struct is copied into a new holder of the same type.
+        /// </summary>
+        private static T ClonePragueStruct<T>(T source) => (T) ((PragueStruct) (object) source).DeepCopyStruct();
     }
 }
