@@ -66,6 +66,6 @@ namespace NorveVia.Kis.UI.Services.Configurable
         /// <summary>
         /// Relies on a deep copy so edits to the clone never touch the source.
         /// </summary>
-        private static T CloneEkaStruct<T>(T source) => (T) EkaStructHelper.DeepCopy((EkaStruct) (object) source);
+        private static T CloneEkaStruct<T>(T source) => (T)(object) EkaStructHelper.DeepCopy((EkaStruct) (object) source);
     }
 }

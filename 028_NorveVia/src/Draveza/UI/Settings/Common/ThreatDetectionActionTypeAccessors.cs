@@ -8,6 +8,7 @@ using NorveVia.UI.Framework.Extensions.Enums;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Settings;
 using DetectBehaivor = NorveVia.Platform.NativeInterop.Eka.Antimalware.DetectBehaivor;
+using MCSettings = NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Mailav.MCSettings;
 
 namespace NorveVia.Kis.UI.Settings.Common
 {
@@ -46,19 +47,19 @@ namespace NorveVia.Kis.UI.Settings.Common
             var scanAction = (ScanAction)protectionSettings.ScanAction;
             switch (scanAction)
             {
-                case ScanAction.DRAVEZA_ALLOW:
+                case ScanAction.Allow:
                     return ThreatDetectionActionType.Allow;
 
                 // REPORT and PROMPT both read as one choice. Which one depends only on interactive
                 // mode, not on the stored value.
-                case ScanAction.DRAVEZA_MALICIOUS_REPORT:
-                case ScanAction.DRAVEZA_MALICIOUS_PROMPT:
+                case ScanAction.Report:
+                case ScanAction.AskUser:
                     return isInteractiveMode ? ThreatDetectionActionType.PromptForAction : ThreatDetectionActionType.SelectActionAutomatically;
 
                 // Only under DISINFECT do the flags matter. TryDisinfect and TryDelete both set
                 // gives DisinfectDeleteIfFailes, TryDisinfect alone gives Disinfect, TryDelete
                 // alone gives Delete, and neither gives Block. TryDeleteContainer is not read.
-                case ScanAction.DRAVEZA_DISINFECT:
+                case ScanAction.Disinfect:
                     {
                         if (protectionSettings.TryDisinfect)
                         {
@@ -95,18 +96,18 @@ namespace NorveVia.Kis.UI.Settings.Common
             var detectBehavior = (ScanAction)protectionSettings.DetectBehavior;
             switch (detectBehavior)
             {
-                case ScanAction.DRAVEZA_ALLOW:
+                case ScanAction.Allow:
                     return ThreatDetectionActionType.Allow;
 
                 // Unlike the file-scan mapping, mail keeps PROMPT and REPORT apart in interactive
                 // mode. PROMPT shows as PromptForActionWhenScanIsComplete.
-                case ScanAction.DRAVEZA_MALICIOUS_PROMPT:
+                case ScanAction.AskUser:
                     return isInteractiveMode ? ThreatDetectionActionType.PromptForActionWhenScanIsComplete : ThreatDetectionActionType.SelectActionAutomatically;
 
-                case ScanAction.DRAVEZA_MALICIOUS_REPORT:
+                case ScanAction.Report:
                     return isInteractiveMode ? ThreatDetectionActionType.PromptForAction : ThreatDetectionActionType.SelectActionAutomatically;
 
-                case ScanAction.DRAVEZA_DISINFECT:
+                case ScanAction.Disinfect:
                     {
                         // The first flag plays the disinfect role and the containers flag plays
                         // the delete role. Both set gives DisinfectDeleteIfFailes, only the first
@@ -149,14 +150,14 @@ namespace NorveVia.Kis.UI.Settings.Common
                 // choice starts from them; while ScanAction is not DISINFECT the flags do not
                 // affect what is read back.
                 case ThreatDetectionActionType.PromptForActionWhenScanIsComplete:
-                    protectionSettings.ScanAction = (uint)ScanAction.DRAVEZA_MALICIOUS_PROMPT;
+                    protectionSettings.ScanAction = (uint)ScanAction.AskUser;
                     protectionSettings.TryDisinfect = GetOriginalSettings()?.TryDisinfect ?? protectionSettings.TryDisinfect;
                     protectionSettings.TryDelete = GetOriginalSettings()?.TryDelete ?? protectionSettings.TryDelete;
                     protectionSettings.TryDeleteContainer = GetOriginalSettings()?.TryDeleteContainer ?? protectionSettings.TryDeleteContainer;
                     break;
 
                 case ThreatDetectionActionType.PromptForAction:
-                    protectionSettings.ScanAction = (uint)ScanAction.DRAVEZA_MALICIOUS_REPORT;
+                    protectionSettings.ScanAction = (uint)ScanAction.Report;
                     protectionSettings.TryDisinfect = GetOriginalSettings()?.TryDisinfect ?? protectionSettings.TryDisinfect;
                     protectionSettings.TryDelete = GetOriginalSettings()?.TryDelete ?? protectionSettings.TryDelete;
                     protectionSettings.TryDeleteContainer = GetOriginalSettings()?.TryDeleteContainer ?? protectionSettings.TryDeleteContainer;
@@ -165,7 +166,7 @@ namespace NorveVia.Kis.UI.Settings.Common
                 // Writes the same value as PromptForAction. Interactive mode alone decides which
                 // of the two is read back.
                 case ThreatDetectionActionType.SelectActionAutomatically:
-                    protectionSettings.ScanAction = (uint)ScanAction.DRAVEZA_MALICIOUS_REPORT;
+                    protectionSettings.ScanAction = (uint)ScanAction.Report;
                     protectionSettings.TryDisinfect = GetOriginalSettings()?.TryDisinfect ?? protectionSettings.TryDisinfect;
                     protectionSettings.TryDelete = GetOriginalSettings()?.TryDelete ?? protectionSettings.TryDelete;
                     protectionSettings.TryDeleteContainer = GetOriginalSettings()?.TryDeleteContainer ?? protectionSettings.TryDeleteContainer;
@@ -174,35 +175,35 @@ namespace NorveVia.Kis.UI.Settings.Common
                 // Disinfect choices set all three flags explicitly, and TryDeleteContainer always
                 // follows TryDelete.
                 case ThreatDetectionActionType.DisinfectDeleteIfFailes:
-                    protectionSettings.ScanAction = (uint)ScanAction.DRAVEZA_DISINFECT;
+                    protectionSettings.ScanAction = (uint)ScanAction.Disinfect;
                     protectionSettings.TryDisinfect = true;
                     protectionSettings.TryDelete = true;
                     protectionSettings.TryDeleteContainer = true;
                     break;
 
                 case ThreatDetectionActionType.Delete:
-                    protectionSettings.ScanAction = (uint)ScanAction.DRAVEZA_DISINFECT;
+                    protectionSettings.ScanAction = (uint)ScanAction.Disinfect;
                     protectionSettings.TryDisinfect = false;
                     protectionSettings.TryDelete = true;
                     protectionSettings.TryDeleteContainer = true;
                     break;
 
                 case ThreatDetectionActionType.Block:
-                    protectionSettings.ScanAction = (uint)ScanAction.DRAVEZA_DISINFECT;
+                    protectionSettings.ScanAction = (uint)ScanAction.Disinfect;
                     protectionSettings.TryDisinfect = false;
                     protectionSettings.TryDelete = false;
                     protectionSettings.TryDeleteContainer = false;
                     break;
 
                 case ThreatDetectionActionType.Disinfect:
-                    protectionSettings.ScanAction = (uint)ScanAction.DRAVEZA_DISINFECT;
+                    protectionSettings.ScanAction = (uint)ScanAction.Disinfect;
                     protectionSettings.TryDisinfect = true;
                     protectionSettings.TryDelete = false;
                     protectionSettings.TryDeleteContainer = false;
                     break;
 
                 case ThreatDetectionActionType.Allow:
-                    protectionSettings.ScanAction = (uint)ScanAction.DRAVEZA_ALLOW;
+                    protectionSettings.ScanAction = (uint)ScanAction.Allow;
                     protectionSettings.TryDisinfect = GetOriginalSettings()?.TryDisinfect ?? protectionSettings.TryDisinfect;
                     protectionSettings.TryDelete = GetOriginalSettings()?.TryDelete ?? protectionSettings.TryDelete;
                     protectionSettings.TryDeleteContainer = GetOriginalSettings()?.TryDeleteContainer ?? protectionSettings.TryDeleteContainer;
@@ -232,19 +233,19 @@ namespace NorveVia.Kis.UI.Settings.Common
                 case ThreatDetectionActionType.PromptForActionWhenScanIsComplete:
                     // The cast relies on DetectBehaivor and ScanAction sharing numeric values for
                     // these actions.
-                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.DRAVEZA_MALICIOUS_PROMPT;
+                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.AskUser;
                     break;
 
                 case ThreatDetectionActionType.PromptForAction:
-                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.DRAVEZA_MALICIOUS_REPORT;
+                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.Report;
                     break;
 
                 case ThreatDetectionActionType.SelectActionAutomatically:
-                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.DRAVEZA_MALICIOUS_REPORT;
+                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.Report;
                     break;
 
                 case ThreatDetectionActionType.DisinfectDeleteIfFailes:
-                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.DRAVEZA_DISINFECT;
+                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.Disinfect;
                     // UpdateFlag returns the new value, so the result is assigned back each time.
                     // The second call works on the result of the first.
                     protectionSettings.AllowedActions = protectionSettings.AllowedActions.UpdateFlag(ThreatsDisinfectionActionsType.KL_EASP_AB_DELETE_ALLOWED, true);
@@ -252,25 +253,25 @@ namespace NorveVia.Kis.UI.Settings.Common
                     break;
 
                 case ThreatDetectionActionType.Delete:
-                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.DRAVEZA_DISINFECT;
+                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.Disinfect;
                     protectionSettings.AllowedActions = protectionSettings.AllowedActions.UpdateFlag(ThreatsDisinfectionActionsType.KL_EASP_AB_DELETE_ALLOWED, false);
                     protectionSettings.AllowedActions = protectionSettings.AllowedActions.UpdateFlag(ThreatsDisinfectionActionsType.EASP_AB_DELETE_CONTAINERS_ALLOWED, true);
                     break;
 
                 case ThreatDetectionActionType.Block:
-                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.DRAVEZA_DISINFECT;
+                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.Disinfect;
                     protectionSettings.AllowedActions = protectionSettings.AllowedActions.UpdateFlag(ThreatsDisinfectionActionsType.KL_EASP_AB_DELETE_ALLOWED, false);
                     protectionSettings.AllowedActions = protectionSettings.AllowedActions.UpdateFlag(ThreatsDisinfectionActionsType.EASP_AB_DELETE_CONTAINERS_ALLOWED, false);
                     break;
 
                 case ThreatDetectionActionType.Disinfect:
-                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.DRAVEZA_DISINFECT;
+                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.Disinfect;
                     protectionSettings.AllowedActions = protectionSettings.AllowedActions.UpdateFlag(ThreatsDisinfectionActionsType.KL_EASP_AB_DELETE_ALLOWED, true);
                     protectionSettings.AllowedActions = protectionSettings.AllowedActions.UpdateFlag(ThreatsDisinfectionActionsType.EASP_AB_DELETE_CONTAINERS_ALLOWED, false);
                     break;
 
                 case ThreatDetectionActionType.Allow:
-                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.DRAVEZA_ALLOW;
+                    protectionSettings.DetectBehavior = (DetectBehaivor)ScanAction.Allow;
                     break;
 
                 default:

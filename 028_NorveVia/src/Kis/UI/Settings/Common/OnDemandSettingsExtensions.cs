@@ -29,7 +29,7 @@ namespace NorveVia.Kis.UI.Settings.Common
 			return emulatorValue switch
 			{
 				EmulatorLevel.Low => SettingsSecurityLevel.Low,
-				EmulatorLevel.Medium => SettingsSecurityLevel.Medium,
+				EmulatorLevel.Medium => SettingsSecurityLevel.Default,
 				EmulatorLevel.High => SettingsSecurityLevel.High,
 				_ => throw new UnexpectedValueException(emulatorValue),
 			};
@@ -55,7 +55,7 @@ namespace NorveVia.Kis.UI.Settings.Common
 			return level switch
 			{
 				SettingsSecurityLevel.Low => ((uint) EmulatorLevel.Low, (uint) ScriptEmulatorLevel.Light),
-				SettingsSecurityLevel.Medium => ((uint) EmulatorLevel.Medium, (uint) ScriptEmulatorLevel.Normal),
+				SettingsSecurityLevel.Default => ((uint) EmulatorLevel.Medium, (uint) ScriptEmulatorLevel.Normal),
 				SettingsSecurityLevel.High => ((uint) EmulatorLevel.High, (uint) ScriptEmulatorLevel.Deep),
 				_ => throw new UnexpectedValueException(level),
 			};

@@ -460,15 +460,15 @@ public sealed class ScanExtendedSettingsViewModel : LazyBasePolicyViewModel, IAc
     }
 
     /// <summary>
-    /// Only All maps to true; every other mode value is stored as false. Saving OnlyNew stores
-    /// false, which reads back as OnlyNew.
+    /// Only All maps to true; every other mode value is stored as false. Saving ChangedObjectsOnly stores
+    /// false, which reads back as ChangedObjectsOnly.
     /// </summary>
     private static bool ConvertFromScanCompoundFilesMode(ScanCompoundFilesMode value) => value == ScanCompoundFilesMode.All;
 
     /// <summary>
-    /// Inverse of the mapping above: true gives All, false gives OnlyNew.
+    /// Inverse of the mapping above: true gives All, false gives ChangedObjectsOnly.
     /// </summary>
-    private static ScanCompoundFilesMode ConvertToScanCompoundFilesMode(bool value) => value ? ScanCompoundFilesMode.All : ScanCompoundFilesMode.OnlyNew;
+    private static ScanCompoundFilesMode ConvertToScanCompoundFilesMode(bool value) => value ? ScanCompoundFilesMode.All : ScanCompoundFilesMode.ChangedObjectsOnly;
 
     private void SetHeuristicLevel(OnDemandSettings settings, SettingsSecurityLevel level)
     {

@@ -238,7 +238,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
             // defines, the level is switched to custom before saving. This keeps the stored level
             // consistent with the stored values. If the values still equal the originals, or match
             // the preset exactly, the level is left unchanged.
-            if (SettingsSecurityLevel != SettingsSecurityLevel.LevelCustom)
+            if (SettingsSecurityLevel != SettingsSecurityLevel.Custom)
             {
                 var currentSettings = _settingsController.GetSettings();
                 var originalSettings = _settingsController.GetOriginalSettings();
@@ -249,7 +249,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 
                     if (!levelSettings.Equals(currentSettings))
                     {
-                        _settingsController.CurrentLevel = SettingsSecurityLevel.LevelCustom;
+                        _settingsController.CurrentLevel = SettingsSecurityLevel.Custom;
                     }
                 }
             }
