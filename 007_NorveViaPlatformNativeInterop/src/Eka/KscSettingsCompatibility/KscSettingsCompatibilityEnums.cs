@@ -42,7 +42,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ContextSc
 {
     public enum HeuristicLevel { }
     public enum ScanAction { }
-    public enum CompoundFilesScanMode { }
+    public enum CompoundFilesScanMode { Disabled, ExtractAndScan }
     public enum ScanFilter { }
 }
 

@@ -32,7 +32,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
             Guard.ArgumentIsNotNull(licenseWarningViewModelFactory);
 
             this.ProductType = productType;
-            this.LicenseWarningViewModel = licenseWarningViewModelFactory.Create(FeatureId.FileAntivirus);
+            this.LicenseWarningViewModel = licenseWarningViewModelFactory.Create(FeatureId.FileAntiVirus);
 
             // The base class keeps the settings only as the general settings type, so this cast
             // assumes that FileAvSettings also implements ICompatibilityLayerSettings; if it does

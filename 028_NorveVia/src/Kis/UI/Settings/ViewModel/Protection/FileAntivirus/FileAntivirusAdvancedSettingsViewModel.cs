@@ -26,6 +26,8 @@ using NorveVia.UI.Platform.Services.Settings;
 namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.FileAntivirus
 {
     using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.FileAv.Settings;
+    using CompoundFilesScanMode = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ContextScan.CompoundFilesScanMode;
+    using DateTimeConverter = NorveVia.Platform.NativeInterop.DateTimeConverter;
 
     /// <summary>
     /// View model for the advanced file antivirus settings. Getters read the cached snapshot in
