@@ -190,5 +190,10 @@ public enum ProfileName
 	Prague_PROFILE_SELECTIVE_SCAN,
 	// The application control settings open these two (the settings manager); the next free values.
 	LastSelected,
-	BestProtection
+	BestProtection,
+	// The scan task manager reads the temporary profiles' list, and the group SIM and integrity-check sync-scan profiles, under these names (no value is given anywhere: the next free ones).
+	Temporary,
+	Sim,
+	CriticalAreaSim,
+	IntegrityCheck_SyncScan
 }

@@ -11,7 +11,6 @@ namespace NorveVia.Kart.UI.Settings.View.SettingsControl { }
 namespace NorveVia.Kart.UI.Settings.View.SharedFolders { }
 namespace NorveVia.Kart.UI.Settings.View.TypeObjects { }
 namespace NorveVia.Kart.UI.Settings.ViewModel.ExploitPrevention { }
-namespace NorveVia.Kart.UI.Scan.Services { }
 namespace NorveVia.Kart.UI.Common.Enums { }
 namespace NorveVia.Kart.UI.Shell.ViewModel { }
 namespace NorveVia.Kart.UI.Alerts.ViewModel { }

@@ -21,7 +21,7 @@ internal sealed class KesScanInfoProviderService : ScanInfoProviderService
     private readonly IProfileInfoProvider _profileInfoProvider;
 
     private IntegrityCheckScanTask[] _integrityCheckScanTasks = [];
-    private ScanTask[] _allCommonTasks = [];
+    private LiveScanTask[] _allCommonTasks = [];
 
     public KesScanInfoProviderService(
         KesScanTaskManager kesScanTaskManager,
@@ -82,10 +82,10 @@ internal sealed class KesScanInfoProviderService : ScanInfoProviderService
 
         // Works on local copies of the arrays, so the filtering and the percent calculation below
         // see the same task lists.
-        ScanTask[] commonTasks = _allCommonTasks;
+        LiveScanTask[] commonTasks = _allCommonTasks;
         IntegrityCheckScanTask[] integrityCheckScanTasks = _integrityCheckScanTasks;
 
-        ScanTask[] activeCommonTasks = commonTasks.Where(t => IsActiveState(t.ProfileState) && IsVisibleTask(t.Name))
+        LiveScanTask[] activeCommonTasks = commonTasks.Where(t => IsActiveState(t.ProfileState) && IsVisibleTask(t.Name))
                                                   .ToArray();
         IntegrityCheckScanTask[] activeIntegrityCheckScanTasks = integrityCheckScanTasks
                                                                  .Where(t => IsActiveState(t.ProfileState) &&
@@ -121,14 +121,14 @@ internal sealed class KesScanInfoProviderService : ScanInfoProviderService
         RaiseProgressChanged();
     }
 
-    private void SubscribeToTaskEvents(ScanTask[] commonTasks, IntegrityCheckScanTask[] integrityCheckScanTasks)
+    private void SubscribeToTaskEvents(LiveScanTask[] commonTasks, IntegrityCheckScanTask[] integrityCheckScanTasks)
     {
         SubscribeToTaskEvents(commonTasks);
         Tracer.TraceInformation("Subscribe on integrity check tasks events");
         foreach (IntegrityCheckScanTask task in integrityCheckScanTasks) task.StateChanged += OnScanTaskStateChanged;
     }
 
-    private void UnsubscribeFromTaskEvents(ScanTask[] commonTasks, IntegrityCheckScanTask[] integrityCheckScanTasks)
+    private void UnsubscribeFromTaskEvents(LiveScanTask[] commonTasks, IntegrityCheckScanTask[] integrityCheckScanTasks)
     {
         UnsubscribeFromTaskEvents(commonTasks);
         Tracer.TraceInformation("Unsubscribe from integrity check tasks events");
@@ -147,7 +147,7 @@ internal sealed class KesScanInfoProviderService : ScanInfoProviderService
         }
     }
 
-    private bool IsVisibleTask(ScanTask t) => IsActiveState(t.ProfileState) && IsVisibleTask(t.Name);
+    private bool IsVisibleTask(LiveScanTask t) => IsActiveState(t.ProfileState) && IsVisibleTask(t.Name);
 
     private bool IsVisibleTask(IntegrityCheckScanTask t) =>
         IsActiveState(t.ProfileState) && IsVisibleTask(t.CurrentProfileNativeName);

@@ -48,4 +48,6 @@ public enum ScanObjectType : uint
     All,
     OpticalMedia,
     Regex,
+    // The scan task manager adds each removable path once more as a container (no value is given anywhere: the next free one).
+    Container,
 }

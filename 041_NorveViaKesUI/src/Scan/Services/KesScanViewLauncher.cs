@@ -74,7 +74,7 @@ namespace NorveVia.Kes.UI.Scan.Services
                 null, () => this.MakeViewModel<KesExclusionPageAppViewModel>(settings));
         }
 
-        public override void ShowScanDialog(ScanTask scanTask) => ShowScanDialog<KesScanTaskDialogViewModel>(scanTask);
+        public override void ShowScanDialog(LiveScanTask scanTask) => ShowScanDialog<KesScanTaskDialogViewModel>(scanTask);
 
         /// <summary>
         /// In standalone mode the threats-and-exclusions page opens inside the main window instead

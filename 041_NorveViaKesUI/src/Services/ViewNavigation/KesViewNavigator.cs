@@ -356,7 +356,7 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         /// <summary>
         /// The scan dialog opens regardless of display mode, unlike the scan settings pages.
         /// </summary>
-        public void ShowScanDialog(ScanTask scanTask) => _scanViewLauncher.Value.ShowScanDialog(scanTask);
+        public void ShowScanDialog(LiveScanTask scanTask) => _scanViewLauncher.Value.ShowScanDialog(scanTask);
 
         public void ShowFullScanSettings() =>
             ShowIfAllowed(() => _scanViewLauncher.Value.ShowFullScanSettings());

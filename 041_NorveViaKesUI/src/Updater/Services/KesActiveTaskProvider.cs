@@ -64,7 +64,7 @@ namespace NorveVia.Kes.UI.Updater.Services
             // statistics are refreshed first so the group shows current numbers.
             foreach (LiveScanTask task in this._scanTaskManager.GetCustomScanTasks())
             {
-                ((ScanTask)task).RefreshStatistics();
+                ((LiveScanTask)task).RefreshStatistics();
                 // A null flag marks this trace line as a custom scan, which skips the started
                 // check.
                 TraceTask(task, null);
@@ -112,7 +112,7 @@ namespace NorveVia.Kes.UI.Updater.Services
             Tracer.TraceInformation($"Updater Task ProfileName: {task.ProfileNativeName} Description: {task.Description} IsGroupTask: {task.IsGroupTask} IsRunning: {task.IsRunning} IsRollback: {task.IsRollbackTask} IsErrorState: {task.SetProfileStateErrorCode != 0}");
         }
 
-        protected static void TraceTask(ScanTask task, bool? wasStarted)
+        protected static void TraceTask(LiveScanTask task, bool? wasStarted)
         {
             Tracer.TraceInformation($"GetScanGroups ProfileState={task.ProfileState} wasStarted={wasStarted} IsRunning={task.IsRunning} WasStarted={task.WasStarted} IsCompleted={task.IsCompleted} IsFailed={task.IsFailed} CompletionPercent={task.CompletionPercent} IsInterrupted={task.IsInterrupted} PausedTime={task.PausedTime} TaskId={task.TaskId} TaskName={task.TaskName} TaskDescription={task.Description} IsGroup={task.IsGroupTask} '{task}'");
         }

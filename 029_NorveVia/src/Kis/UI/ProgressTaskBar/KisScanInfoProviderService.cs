@@ -80,5 +80,5 @@ internal sealed class KisScanInfoProviderService : ScanInfoProviderService
         RaiseProgressChanged();
     }
 
-    private ScanTask[] _allCommonTasks = [];
+    private LiveScanTask[] _allCommonTasks = [];
 }

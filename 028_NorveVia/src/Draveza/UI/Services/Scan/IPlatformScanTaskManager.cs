@@ -34,27 +34,27 @@ public interface IPlatformScanTaskManager
     /// </summary>
     /// <param name="paths">Список объектов для проверки</param>
     /// <param name="scanTask">Проверка</param>
-    SystemError CreateAndRunCustomScanTask(IList<string> paths, out ScanTask scanTask);
+    SystemError CreateAndRunCustomScanTask(IList<string> paths, out LiveScanTask scanTask);
     /// <summary>
     /// Создать и запустить задачу проверки съемных устройств
     /// </summary>
     /// <param name="objectsToScan">Съемные устройства для проверки</param>
     /// <param name="scanTask">Проверка</param>
     /// <param name="systemError">Код ошибки</param>
-    bool CreateAndRunRemovableDeviceScanTask(string[] objectsToScan, [MaybeNullWhen(false)] out ScanTask scanTask, out SystemError systemError);
+    bool CreateAndRunRemovableDeviceScanTask(string[] objectsToScan, [MaybeNullWhen(false)] out LiveScanTask scanTask, out SystemError systemError);
 
     /// <summary>
     /// Задача проверки наличия угроз
     /// </summary>
-    ScanTask CustomScan { get; }
+    LiveScanTask CustomScan { get; }
     /// <summary>
     /// Задача проверки съемных устройств
     /// </summary>
-    ScanTask RemovableScan { get; }
+    LiveScanTask RemovableScan { get; }
     /// <summary>
     /// Задачи контекстной проверки
     /// </summary>
-    ScanTask[] ContextScans { get; }
+    LiveScanTask[] ContextScans { get; }
     /// <summary>
     /// Процесс проверки запущен в режиме расширенного лечения
     /// </summary>
@@ -62,17 +62,17 @@ public interface IPlatformScanTaskManager
     /// <summary>
     /// Расширенное лечение
     /// </summary>
-    Option<ScanTask> AdvancedDisinfection { get; }
+    Option<LiveScanTask> AdvancedDisinfection { get; }
 
     /// <summary>
     /// Получить все задачи проверки
     /// </summary>
     /// <param name="skipCustomScanTasks">Пропустить задачи по требованию</param>
     /// <returns>Список задач</returns>
-    List<ScanTask> GetAllScanTasks(bool skipCustomScanTasks = false);
+    List<LiveScanTask> GetAllScanTasks(bool skipCustomScanTasks = false);
 
     /// <summary>
     /// Возвращает все задачи проверки по требованию, запущенные в текущий момент
     /// </summary>
-    IReadOnlyCollection<ScanTask> GetCustomScanTasks();
+    IReadOnlyCollection<LiveScanTask> GetCustomScanTasks();
 }

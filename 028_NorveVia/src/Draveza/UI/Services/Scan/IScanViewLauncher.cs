@@ -108,7 +108,7 @@ public interface IScanViewLauncher
     /// Показать окно сканирования для указанной проверки
     /// </summary>
     /// <param name="scanTask">Проверка</param>
-    void ShowScanDialog(ScanTask scanTask);
+    void ShowScanDialog(LiveScanTask scanTask);
 
     /// <summary>
     /// Показать окно редактирования списка исключений

@@ -23,6 +23,7 @@ using NorveVia.UI.Framework.Expressions.Expression.Adapters;
 using NorveVia.UI.Framework.Extensions.DateTimes;
 using NorveVia.UI.Framework.Extensions.Doubles;
 using NorveVia.UI.Framework.Extensions.Objects;
+using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Text;
 using NorveVia.UI.Framework.Threading.Throttlers;
@@ -36,7 +37,7 @@ namespace NorveVia.Kis.UI.Services.Scan
 {
     using Statistics = NorveVia.Platform.NativeInterop.Eka.Antimalware.Statistics;
 
-    public abstract class ScanTask
+    public class LiveScanTask
     {
         protected readonly ComponentTracer _tracer;
 
@@ -409,6 +410,59 @@ namespace NorveVia.Kis.UI.Services.Scan
         public event EventHandler StatisticsChanged;
 
         public event Action<ProfileStatusChanges> ProfileStateChanged;
+
+        /// <summary>
+        /// The profile is read before the product events are subscribed, so the first message
+        /// compares with a known state. The events start with empty handlers, as they are raised
+        /// without a null check.
+        /// </summary>
+        public LiveScanTask(
+            ScanTaskType scanTaskType,
+            ProfileName profileName,
+            string name,
+            ITaskManager taskManager,
+            IQueuedOdsTaskCheckerService queuedOdsTaskChecker,
+            OptionalService<IThreatsInfoProvider> threatsInfoProvider,
+            IActiveDisinfectionWatcher activeDisinfectionWatcher,
+            ProductEvents productEvents,
+            IdleStateProvider idleStateProvider)
+        {
+            Guard.IsNotNullOrEmpty(name);
+            Guard.ArgumentIsNotNull(productEvents);
+            _taskManager = Guard.EnsureArgumentIsNotNull(taskManager);
+            _queuedOdsTaskChecker = Guard.EnsureArgumentIsNotNull(queuedOdsTaskChecker);
+            _threatsInfoProvider = Guard.EnsureArgumentIsNotNull(threatsInfoProvider);
+            _activeDisinfectionWatcher = Guard.EnsureArgumentIsNotNull(activeDisinfectionWatcher);
+            _idleStateProvider = Guard.EnsureArgumentIsNotNull(idleStateProvider);
+            _tracer = ComponentTracer.Get("Scan", this, false);
+            _locker = new object();
+
+            ScanTaskType = scanTaskType;
+            ProfileName = profileName;
+            Name = name;
+            Modified = delegate { };
+            StatisticsChanged = delegate { };
+            ProfileStateChanged = delegate { };
+            _profileStatistics = new ProtectionStatisticsEx();
+            _threatStatistics = new Statistics();
+            _statisticsRefreshTimer = TimerFactory.CreateOnTp(OnRefreshStatisticsTimer, TimeSpan.FromMilliseconds(RequestLiveTaskStatisticIntervalInMilliseconds));
+            _statisticsRefreshAction = DeferredActionFactory.CreateThrottlerOnTp(RefreshStatistics);
+            IsIdleState = idleStateProvider.IsIdle;
+
+            var profile = GetProfile();
+            if (profile != null)
+            {
+                IsGroupTask = profile.IsGroupTask();
+                IsTemporary = profile.IsTemporary();
+                Description = profile.description;
+                OnProfileStateChanged(profile);
+            }
+
+            productEvents.ProfileStateChanged += OnProfileStateChanged;
+            productEvents.ProfileModified += OnProfileModified;
+            SubscribeActiveDisinfectionStarted(activeDisinfectionWatcher);
+            SubscribeIdleStateChange(idleStateProvider);
+        }
 
         /// <summary>
         /// Each entry is unwrapped to its inner ScanObjectStatistics value for ScanObjectsInfo.

@@ -21,7 +21,7 @@ namespace NorveVia.Kis.UI.Services.Scan
         /// <summary>
         /// Определяет, является ли задача пользовательской задачей сканирования объектов, расположенных локально.
         /// </summary>
-        public static bool IsLocalCustomScanTask(this ScanTask scanTask)
+        public static bool IsLocalCustomScanTask(this LiveScanTask scanTask)
             => string.IsNullOrEmpty(scanTask.Description)
             && scanTask.Name.StartsWith(ProfileNameConverter.NativeNameToString(ProfileName.CustomAreaScan), StringComparison.Ordinal);
     }

@@ -87,7 +87,7 @@ public interface IPlatformViewNavigator
     /// Показать окно проверки для указанной проверки
     /// </summary>
     /// <param name="scanTask">Проверка</param>
-    void ShowScanDialog(ScanTask scanTask);
+    void ShowScanDialog(LiveScanTask scanTask);
 
     /// <summary>
     /// Показать окно диалога редактирования исключений сетевых правил приложения

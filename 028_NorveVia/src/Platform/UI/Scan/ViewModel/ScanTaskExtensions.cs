@@ -5,7 +5,7 @@ namespace NorveVia.Platform.UI.Scan.ViewModel
 {
     public static class ScanTaskExtensions
     {
-        public static DateTime GetValidLastStopDateTime(this ScanTask scanTask)
+        public static DateTime GetValidLastStopDateTime(this LiveScanTask scanTask)
         {
             var now = DateTime.Now;
             var lastStopDateTime = scanTask.LastStopDateTime;
@@ -18,13 +18,13 @@ namespace NorveVia.Platform.UI.Scan.ViewModel
             return stopTime;
         }
         
-        public static DateTime GetValidLastStopDateTimeNullSafe(this ScanTask? scanTask)
+        public static DateTime GetValidLastStopDateTimeNullSafe(this LiveScanTask? scanTask)
             => scanTask == null ? DateTime.MinValue : scanTask.GetValidLastStopDateTime();
 
         /// <summary>
         /// Task is not running && Task has stopped less than minimumTimeInMilliseconds ago
         /// </summary>
-        public static Boolean IsTaskEndedNotEarlierThan(this ScanTask scanTask, int minimumTimeInMilliseconds)
+        public static Boolean IsTaskEndedNotEarlierThan(this LiveScanTask scanTask, int minimumTimeInMilliseconds)
         {
             if (scanTask.IsRunning)
                 return false;

@@ -40,7 +40,7 @@ namespace NorveVia.Platform.UI.Scan.ViewModel
         bool _multipleResumeGuard;
         bool _isLastTaskFailed;
         bool _isStoppingOnStartInitiated;
-        ScanTask _scanTask;
+        LiveScanTask _scanTask;
         SystemError _lastError;
         IScanObjectsInfo _scanObjectsInfo = ScanObjectsInfo.Empty;
         readonly ITimer _pendingStartTimer;
@@ -74,7 +74,7 @@ namespace NorveVia.Platform.UI.Scan.ViewModel
         /// <param name="viewNavigator"></param>
         /// <exception cref="System.ArgumentNullException">Аргумент <paramref name="scanTask"/> был <see langword="null"/>.</exception>
         /// <exception cref="System.ArgumentNullException">Аргумент <paramref name="viewNavigator"/> был <see langword="null"/>.</exception>
-        protected ScanTaskViewModel([NotNull] ScanTask scanTask, [NotNull] IViewNavigator viewNavigator) : base("Scan")
+        protected ScanTaskViewModel([NotNull] LiveScanTask scanTask, [NotNull] IViewNavigator viewNavigator) : base("Scan")
         {
             Guard.ArgumentIsNotNull(scanTask);
             ViewNavigator = Guard.EnsureArgumentIsNotNull(viewNavigator);
@@ -206,7 +206,7 @@ namespace NorveVia.Platform.UI.Scan.ViewModel
             }
         }
 
-        public ScanTask ScanTask
+        public LiveScanTask ScanTask
         {
             get => _scanTask;
             // On null, CleanupData runs while the old task is still assigned, so the notifications
@@ -297,7 +297,7 @@ namespace NorveVia.Platform.UI.Scan.ViewModel
             RaiseCommandsCanExecuteChanged();
         }
 
-        private void SubscribeToScanTaskChange(ScanTask scanTask)
+        private void SubscribeToScanTaskChange(LiveScanTask scanTask)
         {
             // We use weak references to save memory.
             scanTask.StatisticsChanged += WeakEventHandler.Wrap(OnScanTaskStatisticsChanged,

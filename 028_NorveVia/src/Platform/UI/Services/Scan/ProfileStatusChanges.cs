@@ -9,7 +9,7 @@ namespace NorveVia.Platform.UI.Services.Scan;
 /// </summary>
 public sealed class ProfileStatusChanges
 {
-    public ProfileStatusChanges(ScanTask task, ProfileState oldState, ProfileState newState, uint oldSessionId, uint newSessionId,
+    public ProfileStatusChanges(LiveScanTask task, ProfileState oldState, ProfileState newState, uint oldSessionId, uint newSessionId,
         bool oldIsActiveDisinfectionRunning, bool newIsActiveDisinfectionRunning)
     {
         Task = task;
@@ -21,7 +21,7 @@ public sealed class ProfileStatusChanges
         NewIsActiveDisinfectionRunning = newIsActiveDisinfectionRunning;
     }
 
-    public ScanTask Task { get; }
+    public LiveScanTask Task { get; }
 
     public ProfileState OldState { get; }
 

@@ -66,7 +66,7 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
 
             void OnRemovableScanStarted()
             {
-                ScanTask currentRemovableScan = _scanTaskManager.RemovableScan;
+                LiveScanTask currentRemovableScan = _scanTaskManager.RemovableScan;
 
                 // Another removables scan starting leaves the subscription in place. Only the
                 // matching name unsubscribes, so navigation happens at most once per notification.
@@ -85,10 +85,10 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
             {
                 // ContextScans may be null, and then only CustomScan is searched. CustomScan
                 // itself may be null, hence the null-tolerant name check.
-                ScanTask[] tasks = _scanTaskManager.ContextScans?.Concat(new[] { _scanTaskManager.CustomScan })?
+                LiveScanTask[] tasks = _scanTaskManager.ContextScans?.Concat(new[] { _scanTaskManager.CustomScan })?
                     .ToArray() ?? new[] { _scanTaskManager.CustomScan };
 
-                ScanTask scanTask = tasks?.FirstOrDefault(task => task?.Name == name);
+                LiveScanTask scanTask = tasks?.FirstOrDefault(task => task?.Name == name);
                 if (scanTask != null)
                 {
                     // Unsubscribe from both events, whichever one fired.
@@ -149,7 +149,7 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
         /// </summary>
         protected abstract IScrollableToTask GetViewToScroll();
 
-        private void ScrollToContextScanTaskOrShowDialog(ScanTask scanTask)
+        private void ScrollToContextScanTaskOrShowDialog(LiveScanTask scanTask)
         {
             // Bring the main window forward first so the list that gets scrolled is in front. The
             // user action is reported after navigation.
@@ -158,7 +158,7 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
             _userActionHandler.NotifyOfUserAction(UserAction.StartCustomScanFromShell);
         }
 
-        private void ScrollToScanTaskOrShowDialog(ScanTask scanTask)
+        private void ScrollToScanTaskOrShowDialog(LiveScanTask scanTask)
         {
             // Scrolling is tried only when the task list is both visible and focused. Any failure
             // falls through to the dialog path.
@@ -187,7 +187,7 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
             _scanViewLauncher.ShowScanDialog(scanTask);
         }
 
-        private bool ScrollToScanTaskInScanTaskManager(ScanTask scanTask)
+        private bool ScrollToScanTaskInScanTaskManager(LiveScanTask scanTask)
         {
             IScrollableToTask scrollableView = GetViewToScroll();
 
@@ -207,7 +207,7 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
             return true;
         }
 
-        private void ScrollToActiveDisinfectTaskOrShowDialog(ScanTask scanTask)
+        private void ScrollToActiveDisinfectTaskOrShowDialog(LiveScanTask scanTask)
         {
             ActivateMainWindowIfVisible();
             ScrollToScanTaskOrShowDialog(scanTask);

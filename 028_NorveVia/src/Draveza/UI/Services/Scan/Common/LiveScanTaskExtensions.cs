@@ -11,7 +11,7 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
         /// Temporary deratization tasks pass whatever the policy says. Every other task is checked
         /// against the policy according to whether it is a group task.
         /// </summary>
-        public static bool IsAllowedByPolicyTask(this ScanTask task, TaskControl taskControlSettings)
+        public static bool IsAllowedByPolicyTask(this LiveScanTask task, TaskControl taskControlSettings)
         {
             Guard.ArgumentIsNotNull(task);
             Guard.ArgumentIsNotNull(taskControlSettings);
@@ -19,7 +19,7 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
             return IsPolicyIgnoringTask(task) || taskControlSettings.IsTaskAllowedByPolicy(task.IsGroupTask);
         }
 
-        private static bool IsPolicyIgnoringTask(this ScanTask task) =>
+        private static bool IsPolicyIgnoringTask(this LiveScanTask task) =>
             task.ProfileName == ProfileName.DerategScan && task.IsTemporary;//Deratization temporary tasks should be visible independent of policy
     }
 }

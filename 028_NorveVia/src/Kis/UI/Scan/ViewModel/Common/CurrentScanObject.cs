@@ -11,7 +11,7 @@ namespace NorveVia.Kis.UI.Scan.ViewModel.Common
     /// </summary>
     public class CurrentScanObject : BaseViewModel
     {
-        public CurrentScanObject(ScanTask scanTask)
+        public CurrentScanObject(LiveScanTask scanTask)
         {
             Guard.ArgumentIsNotNull(scanTask, @"scanTask");
 
@@ -64,7 +64,7 @@ namespace NorveVia.Kis.UI.Scan.ViewModel.Common
                 && (!_scanTask.IsRunning);
         }
 
-        private readonly ScanTask _scanTask;
+        private readonly LiveScanTask _scanTask;
         private readonly bool _isEmpty;
         [NotNull]
         private static readonly CurrentScanObject _emptyObject = new CurrentScanObject();

@@ -9,11 +9,11 @@ namespace NorveVia.Kis.UI.Scan.ViewModel.Common
     {
         private static readonly TimeLeft _emptyObject = new();
 
-        private readonly ScanTask _scanTask;
+        private readonly LiveScanTask _scanTask;
 
         private readonly bool _isEmpty;
 
-        public TimeLeft(ScanTask scanTask)
+        public TimeLeft(LiveScanTask scanTask)
         {
             Guard.ArgumentIsNotNull(scanTask);
             _isEmpty = false;

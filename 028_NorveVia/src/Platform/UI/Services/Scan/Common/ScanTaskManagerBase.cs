@@ -9,6 +9,7 @@ using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Scan;
 using NorveVia.Kis.UI.Services.Scan.Common;
 using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Enums.Scan;
 using NorveVia.Platform.NativeInterop.Enums.TaskManager;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;
@@ -20,7 +21,6 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.Settings;
-using ScanTask = NorveVia.Kis.UI.Services.Scan.ScanTask;
 
 namespace NorveVia.Platform.UI.Services.Scan.Common;
 
@@ -68,9 +68,9 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
 
             // The placeholder tasks are built from the base profile names on first use, and the
             // factory is called once per placeholder.
-            _emptyCustomScan = new Lazy<LiveScanTask>(() => _scanTaskFactoryBase.CreateCustomAreaScanTask(ProfileNameConverter.NativeNameToString(ProfileName.UserCustomScan)));
-            _emptyRemovableScan = new Lazy<LiveScanTask>(() => _scanTaskFactoryBase.TryCreateRemovableScanTask(ProfileNameConverter.NativeNameToString(ProfileName.UserRemovableScan)));
-            _emptyContextScan = new Lazy<LiveScanTask>(() => _scanTaskFactoryBase.CreateContextScanTask(ProfileNameConverter.NativeNameToString(ProfileName.UserScan)));
+            _emptyCustomScan = new Lazy<LiveScanTask>(() => _scanTaskFactoryBase.CreateCustomAreaScanTask(ProfileNameConverter.NativeNameToString(ProfileName.CustomAreaScan)));
+            _emptyRemovableScan = new Lazy<LiveScanTask>(() => _scanTaskFactoryBase.TryCreateRemovableScanTask(ProfileNameConverter.NativeNameToString(ProfileName.RemovableScan)));
+            _emptyContextScan = new Lazy<LiveScanTask>(() => _scanTaskFactoryBase.CreateContextScanTask(ProfileNameConverter.NativeNameToString(ProfileName.ContextScan)));
             _customScanTaskProfileNames = new CustomScanTaskProfileNames(Tracer);
             CustomScanTasks = new List<LiveScanTask>();
 
@@ -105,17 +105,17 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
         /// The order of the list is fixed: disinfection, full, critical, custom, removable,
         /// context, idle, quick, vulnerability, group, then KEA temporary scans.
         /// </summary>
-        public List<ScanTask> GetAllScanTasks(bool skipCustomScanTasks = false)
+        public List<LiveScanTask> GetAllScanTasks(bool skipCustomScanTasks = false)
         {
-            var result = new List<ScanTask>();
+            var result = new List<LiveScanTask>();
 
             if (AdvancedDisinfection.HasValue)
                 result.Add(AdvancedDisinfection.Value);
-            if (_taskManager.IsProfileExist(ProfileName.UserFull))
+            if (_taskManager.IsProfileExist(ProfileName.FullScan))
                 result.Add(FullScan);
-            if (_taskManager.IsProfileExist(ProfileName.UserCritical))
+            if (_taskManager.IsProfileExist(ProfileName.CriticalAreaScan))
                 result.Add(CriticalAreaScan);
-            if (_taskManager.IsProfileExist(ProfileName.UserCustomScan))
+            if (_taskManager.IsProfileExist(ProfileName.CustomAreaScan))
                 result.Add((skipCustomScanTasks ? null : CustomScan) ?? _emptyCustomScan.Value);
             if (RemovableScan != null)
                 result.Add(RemovableScan);
@@ -127,7 +127,7 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
                 if (emptyRemovableScan != null)
                     result.Add(emptyRemovableScan);
             }
-            if (_taskManager.IsProfileExist(ProfileName.UserScan))
+            if (_taskManager.IsProfileExist(ProfileName.ContextScan))
             {
                 // The null-lifted comparison is false when ContextScans is null, so the
                 // placeholder is used.
@@ -138,9 +138,9 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
             }
 
             // Idle scan needs both product support and an existing profile.
-            if (ProductType.IsIdleScanAvailable() && _taskManager.IsProfileExist(ProfileName.UserIdleScan))
+            if (ProductType.IsIdleScanAvailable() && _taskManager.IsProfileExist(ProfileName.IdleScan))
                 result.Add(IdleScan);
-            if (_taskManager.IsProfileExist(ProfileName.UserQScan))
+            if (_taskManager.IsProfileExist(ProfileName.QScan))
                 result.Add(QScan);
             // Vulnerability scan depends on feature availability and tier, not on a profile.
             if (_vulnerabilityScanFeature.IsAvailable && !_vulnerabilityScanFeature.IsBlockedByTier)
@@ -178,7 +178,7 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
 
             LiveScanTask CreateCustomAreaScanTask(string name)
             {
-                if (_taskManager.TryGetProfileInfo(ProfileName.UserCustomScan, name, out Profile _, out var errorResult))
+                if (_taskManager.TryGetProfileInfo(ProfileName.CustomAreaScan, name, out Profile _, out var errorResult))
                 {
                     Tracer.TraceDebug($"{nameof(GetCustomScanTasks)}: Add custom area scan {name}");
                     return _scanTaskFactoryBase.CreateCustomAreaScanTask(name);
@@ -232,20 +232,20 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
             {
                 scanObjects.Add(new ScanObject
                 {
-                    ObjectType = (uint)ScanObjectType.RemovableDevice,
+                    ObjectType = (uint)ScanObjectType.RemovableDrives,
                     ScanObjects = objectsToScan[0],
                     ScanVirtualFiles = false
                 });
             }
 
-            Profile temporaryTask = CloneProfileAndSetScanObjects(ProfileName.UserRemovableScan, scanObjects);
+            Profile temporaryTask = CloneProfileAndSetScanObjects(ProfileName.RemovableScan, scanObjects);
 
             systemError = RunTemporaryScanTask(temporaryTask);
 
             // The factory is only called when the start succeeded or was delayed, because &&
             // short-circuits. A null result from the factory also counts as failure. In every
             // failing case the out parameter is set to null below.
-            if ((systemError == SystemError.OK || IsTaskDelayed(systemError)) &&
+            if ((systemError == SystemError.Ok || IsTaskDelayed(systemError)) &&
                 ((scanTask = _scanTaskFactoryBase.TryCreateRemovableScanTask(temporaryTask.name)) != null))
             {
                 scanTask.LastError = systemError;
@@ -259,8 +259,8 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
 
         public bool IsAdvancedDisinfection => _activeDisinfectionWatcher.IsActiveDisinfectionStarted;
 
-        public ScanTask[] KeaTemporaryCriticalAreaScans { get; private set; }
-        public ScanTask[] GroupScans { get; private set; }
+        public LiveScanTask[] KeaTemporaryCriticalAreaScans { get; private set; }
+        public LiveScanTask[] GroupScans { get; private set; }
 
         /// <summary>
         /// Создает и запускает новую задачу сканирования для произвольных файлов и/или папок
@@ -289,7 +289,7 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
 
                 if (isDirectory || !exists)
                 {
-                    AddScanObjectToList(scanObjects, scanObject, (uint)ScanObjectType.Directory);
+                    AddScanObjectToList(scanObjects, scanObject, (uint)ScanObjectType.Folder);
                 }
 
                 if (!isDirectory || !exists)
@@ -298,10 +298,10 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
                 }
             }
 
-            Profile temporaryTask = CloneProfileAndSetScanObjects(ProfileName.UserCustomScan, scanObjects);
+            Profile temporaryTask = CloneProfileAndSetScanObjects(ProfileName.CustomAreaScan, scanObjects);
             scanTask = null;
             var systemError = RunTemporaryScanTask(temporaryTask);
-            if (systemError == SystemError.OK || IsTaskDelayed(systemError))
+            if (systemError == SystemError.Ok || IsTaskDelayed(systemError))
             {
                 scanTask = _scanTaskFactoryBase.CreateCustomAreaScanTask(temporaryTask.name);
                 scanTask.LastError = systemError;
@@ -345,7 +345,7 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
 
             // The start request is tagged as coming from the UI and sent with no delay flags. The
             // outcome is read from the converted error, not from the return value.
-            var taskRequestState = TaskRequestState.Start.GetStateWithInitiator(RequestInitiatorType.Ui);
+            var taskRequestState = TaskRequestState.Run.GetStateWithInitiator(RequestInitiatorType.User);
             _taskManager.TrySetProfileState(profile.name, taskRequestState, DelayFlags.None, out var error);
             var systemError = SystemErrorConverter.Convert(error);
 
@@ -463,13 +463,13 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
             // Every parseable deleted profile name leaves the set before dispatch on its type.
             // Names that do not parse are ignored entirely.
             _customScanTaskProfileNames.Remove(profile.name);
-            if (profileName == ProfileName.UserCritical && profile.IsTemporary())
+            if (profileName == ProfileName.CriticalAreaScan && profile.IsTemporary())
             {
                 DeleteKeaTemporaryCriticalAreaScanTask(profile);
             }
             else if (profile.IsGroupTask())
             {
-                if (profileName == ProfileName.UserCustomScan)
+                if (profileName == ProfileName.CustomAreaScan)
                 {
                     DeleteGroupScanTask(profile);
                 }
@@ -496,13 +496,13 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
             {
                 switch (profileName)
                 {
-                    case ProfileName.UserCustomScan:
+                    case ProfileName.CustomAreaScan:
                     {
                         // A context scan is a profile whose name parses as UserCustomScan and
                         // whose description equals the native UserScan name string. The group
                         // check comes first, so a group task with that description goes to
                         // GroupScans, not ContextScans.
-                        bool isContextScan = profile.description == ProfileNameConverter.NativeNameToString(ProfileName.UserScan);
+                        bool isContextScan = profile.description == ProfileNameConverter.NativeNameToString(ProfileName.ContextScan);
                         if (profile.IsGroupTask())
                         {
                             AddGroupScanTask(profile);
@@ -524,7 +524,7 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
                     // When the running-state guard fails, control falls to default. There, neither
                     // the sim check nor the UserCritical check matches, so a removable profile
                     // that is not running is only logged as skipped.
-                    case ProfileName.UserRemovableScan when state.IsRunningState():
+                    case ProfileName.RemovableScan when state.IsRunningState():
                         AddRemovableScanTask(profile);
                         added = true;
                         break;
@@ -541,7 +541,7 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
                             AddGroupSimTask(profile, profileName);
                             added = true;
                         }
-                        else if (profileName == ProfileName.UserCritical && profile.IsTemporary())
+                        else if (profileName == ProfileName.CriticalAreaScan && profile.IsTemporary())
                         {
                             AddKeaTemporaryCriticalAreaScanTask(profile);
                             added = true;
@@ -741,6 +741,7 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
             public bool Add(string name) => LockedAndTraced<string, bool>(_names.Add, name);
             public bool Remove(string name) => LockedAndTraced<string, bool>(_names.Remove, name);
             public bool Contains(string name) => LockedAndTraced<string, bool>(_names.Contains, name);
+            public List<string> ToList() => LockedAndTraced(() => _names.ToList());
 
             private TResult LockedAndTraced<TResult>(Func<TResult> action, [CallerMemberName] string method = null)
             {

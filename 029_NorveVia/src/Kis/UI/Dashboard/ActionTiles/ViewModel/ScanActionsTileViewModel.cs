@@ -28,7 +28,6 @@ using NorveVia.Kis.UI.Services.Extensions;
 
 using FeatureId = NorveVia.Platform.UI.Shell.Services.FeatureId;
 using ProfileState = NorveVia.Platform.NativeInterop.Enums.TaskManager.ProfileState;
-using ScanTask = NorveVia.Kis.UI.Services.Scan.ScanTask;
 using ScanTaskType = NorveVia.Kis.UI.Services.ScanTaskType;
 
 namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel
@@ -306,8 +305,6 @@ namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel
 
                 var contextScans = new List<ScanTaskViewModel>();
 
-                // The explicit LiveScanTask type casts each element, and the loop throws if an
-                // element is another type.
                 foreach (LiveScanTask task in _scanTaskManager.ContextScans)
                 {
                     contextScans.Add(_scanTaskViewModelFactory.CreateScanTaskViewModel(task));

@@ -20,7 +20,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 	/// Maps the native quick-scan profile states onto ScanTaskState and forwards tile visibility to
 	/// the total scan.
 	/// </summary>
-	public sealed class QuickScanTask : ScanTask, ITotalScanTask
+	public sealed class QuickScanTask : LiveScanTask, ITotalScanTask
 	{
 		private ScanTaskState _taskState;
 		/// <summary>

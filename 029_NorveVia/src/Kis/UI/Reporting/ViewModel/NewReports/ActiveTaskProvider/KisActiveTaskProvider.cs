@@ -116,7 +116,7 @@ public sealed class KisActiveTaskProvider : IActiveTaskProvider
     /// <summary>
     /// Logs every state flag, so the log shows why a scan task was or was not listed.
     /// </summary>
-    private void TraceTask(ScanTask task, bool wasStarted)
+    private void TraceTask(LiveScanTask task, bool wasStarted)
     {
         Tracer.TraceInformation($"GetScanGroups"
         + $" ProfileState={task.ProfileState} "
