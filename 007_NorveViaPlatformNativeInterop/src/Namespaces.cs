@@ -210,3 +210,4 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.BdkUiGenerator { i
 namespace NorveVia.Platform.NativeInterop.HipsFacade { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Allowance { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.ApplicationSettings.Interfaces { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.KesMigration { internal static class NamespaceDoc { } }

@@ -740,6 +740,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
 
         public void ShowTrialOrFreeSaasActivationWizard() => ThrowNotSupportedIfShowAllowed();
 
+        public void ShowStatisticsPage() => ThrowNotSupportedIfShowAllowed();
+
         public void ShowKsnFeedbackConfirmation(Action callback) => ThrowNotSupportedIfShowAllowed();
 
         public System.Threading.Tasks.Task<bool> ShowAcceptAgreement(NorveVia.UI.Core.Agreements.AgreementType agreementType) => throw new NotSupportedException();

@@ -47,12 +47,12 @@ namespace NorveVia.Kart.UI.Ipm.Services
             Func<IPurchaseUrlProvider> purchaseUrlProviderFactory,
             Func<IIpmNotificationsSuppressor> ipmNotificationsSuppressorFactory,
             Func<IInternalLicenseStateProvider> internalLicenseStateProvider,
-            Func<ICoreFeatureFlagsProvider> coreFeatureFlagsProvider,
+            NorveVia.UI.Framework.UiKit.Input.IClipboardService clipboard,
             IBrowserOptions browserOptions,
             IProductVersionInfoProvider productVersionInfoProvider,
             BaseTemplateUrlResolver templateUrlResolver,
             string itemName)
-            : base(parametrizationService, paramResolver, ipmProductType, ipmSettings, urlService, uiThemeProvider, aliasExecuter, agreementsManager, purchaseUrlProviderFactory, ipmNotificationsSuppressorFactory, internalLicenseStateProvider, coreFeatureFlagsProvider, browserOptions, templateUrlResolver, itemName)
+            : base(parametrizationService, paramResolver, ipmProductType, ipmSettings, urlService, uiThemeProvider, aliasExecuter, clipboard, agreementsManager, purchaseUrlProviderFactory, ipmNotificationsSuppressorFactory, internalLicenseStateProvider, browserOptions, templateUrlResolver, itemName)
         {
             Guard.ArgumentIsNotNull(productVersionInfoProvider);
 

@@ -47,5 +47,6 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         Task ShowSmartHome(PurchaseScenario scenario);
         Task ShowNewsList(PurchaseScenario scenario);
         Task ShowPremiumServices();
+        Task ShowStatisticsPage();
     }
 }

@@ -260,5 +260,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         void ShowKsnFeedbackConfirmation(Action callback);
 
         Task<bool> ShowAcceptAgreement(NorveVia.UI.Core.Agreements.AgreementType agreementType);
+
+        void ShowStatisticsPage();
     }
 }

@@ -293,6 +293,11 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 			return NavigateAfterFinalizationStage(n => n.ShowKesPatchUpdates());
 		}
 
+		public Task ShowStatisticsPage()
+		{
+			return NavigateAfterFinalizationStage(n => n.ShowStatisticsPage());
+		}
+
 		public Task ShowSupport()
 		{
 			return NavigateAfterFinalizationStage(n => n.ShowSupport());

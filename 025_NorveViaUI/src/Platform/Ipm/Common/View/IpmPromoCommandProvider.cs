@@ -39,8 +39,9 @@ namespace NorveVia.UI.Platform.Ipm.Common.View
                                        Func<IPurchaseUrlProvider> purchaseUrlProviderFactory,
                                        Func<IIpmNotificationsSuppressor> ipmNotificationsSuppressorFactory,
                                        Func<IInternalLicenseStateProvider> internalLicenseStateProvider,
-                                       Func<ICoreFeatureFlagsProvider> coreFeatureFlagsProvider,
+                                       NorveVia.UI.Framework.UiKit.Input.IClipboardService clipboard,
                                        IBrowserOptions browserOptions,
+                                       NorveVia.UI.Core.Urls.BaseTemplateUrlResolver templateUrlResolver,
                                        string itemName)
             : base(parametrizationService,
                    paramResolver,
@@ -49,12 +50,13 @@ namespace NorveVia.UI.Platform.Ipm.Common.View
                    urlService,
                    uiThemeProvider,
                    aliasExecuter,
+                   clipboard,
                    agreementsManager,
                    purchaseUrlProviderFactory,
                    ipmNotificationsSuppressorFactory,
                    internalLicenseStateProvider,
-                   coreFeatureFlagsProvider,
                    browserOptions,
+                   templateUrlResolver,
                    itemName)
         {
             // Release state is read once here, so isRelease keeps returning the value captured at

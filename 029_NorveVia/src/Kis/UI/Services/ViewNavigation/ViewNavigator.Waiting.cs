@@ -257,5 +257,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _ipmViewLauncher.Value.ShowMidTermUpgradeNotification(notification, contentHolder);
 
         public void ShowTrialOrFreeSaasActivationWizard() => _licensingViewLauncher.Value.ShowTrialOrFreeSaasActivationWizard();
+
+        public void ShowStatisticsPage() => throw new NotSupportedException();
     }
 }
