@@ -57,7 +57,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 			_ = Guard.EnsureArgumentIsNotNull(productFeaturesProvider);
 			_ = Guard.EnsureArgumentIsNotNull(tileVisibilityProviderFactory);
 
-			var feature = productFeaturesProvider.GetFeatureById(FeatureId.AntivirusScanningTask);
+			var feature = productFeaturesProvider.GetFeatureById(FeatureId.Scan);
 			_tileVisibilityProvider = tileVisibilityProviderFactory.Create(feature, FeatureCardTileType.QuickScan);
 			_tileVisibilityProvider.VisibilityChanged += OnTaskAvailabilityChanged;
 		}
