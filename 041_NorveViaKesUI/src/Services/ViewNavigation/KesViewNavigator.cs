@@ -373,7 +373,7 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         /// <summary>
         /// The scan dialog opens regardless of display mode, unlike the scan settings pages.
         /// </summary>
-        public void ShowScanDialog(ScanTask scanTask) => _scanViewLauncher.Value.ShowScanDialog(scanTask);
+        public void ShowScanDialog(LiveScanTask scanTask) => _scanViewLauncher.Value.ShowScanDialog(scanTask);
 
         public void ShowFullScanSettings() =>
             ShowIfAllowed(() => _scanViewLauncher.Value.ShowFullScanSettings());
@@ -756,6 +756,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             _navigationInMainWindow.Value.ShowInMainWindow<RaVpnTaskSettingsPage>();
 
         public void ShowTrialOrFreeSaasActivationWizard() => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowStatisticsPage() => ThrowNotSupportedIfShowAllowed();
 
         public void ShowKsnFeedbackConfirmation(Action callback) => ThrowNotSupportedIfShowAllowed();
 

@@ -20,7 +20,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 	/// Maps the native quick-scan profile states onto ScanTaskState and forwards tile visibility to
 	/// the total scan.
 	/// </summary>
-	public sealed class QuickScanTask : ScanTask, ITotalScanTask
+	public sealed class QuickScanTask : LiveScanTask, ITotalScanTask
 	{
 		private ScanTaskState _taskState;
 		/// <summary>
@@ -57,7 +57,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 			_ = Guard.EnsureArgumentIsNotNull(productFeaturesProvider);
 			_ = Guard.EnsureArgumentIsNotNull(tileVisibilityProviderFactory);
 
-			var feature = productFeaturesProvider.GetFeatureById(FeatureId.AntivirusScanningTask);
+			var feature = productFeaturesProvider.GetFeatureById(FeatureId.Scan);
 			_tileVisibilityProvider = tileVisibilityProviderFactory.Create(feature, FeatureCardTileType.QuickScan);
 			_tileVisibilityProvider.VisibilityChanged += OnTaskAvailabilityChanged;
 		}
