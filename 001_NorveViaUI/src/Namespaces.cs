@@ -3,6 +3,7 @@
 namespace NorveVia.UI.Common.Enums { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Interfaces { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Operations { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Services.FeatureUsageStatistics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Services.Security { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Statistics.UiEventStatistics.Interfaces { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Unity { internal static class NamespaceDoc { } }

@@ -322,7 +322,6 @@ namespace NorveVia.Kis.UI.Ipm.Common.Services.Factories { }
 namespace NorveVia.Kis.UI.Ipm.HtmlResources { }
 namespace NorveVia.Kis.UI.Ipm.IpmNews.Services { }
 namespace NorveVia.Kis.UI.Ipm.IpmNews.View { }
-namespace NorveVia.Kis.UI.Ipm.IpmNews.ViewModel { }
 namespace NorveVia.Kis.UI.Ipm.Marketplace.IpmMessageBox.Service { }
 namespace NorveVia.Kis.UI.Ipm.MidTerm.View { }
 namespace NorveVia.Kis.UI.Ipm.MidTerm.ViewModel.Abstractions { }

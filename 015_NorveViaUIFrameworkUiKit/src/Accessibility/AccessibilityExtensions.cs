@@ -1,5 +1,7 @@
 using System.Windows;
+using System.Windows.Automation;
 using System.Windows.Automation.Peers;
+using System.Windows.Controls;
 
 namespace NorveVia.UI.Framework.UiKit.Accessibility;
 
@@ -17,5 +19,22 @@ public static class AccessibilityExtensions
 
         var peer = UIElementAutomationPeer.CreatePeerForElement(element);
         return peer == null || !peer.IsControlElement() || !string.IsNullOrWhiteSpace(peer.GetName());
+    }
+
+    /// <summary>
+    /// The text an assistive technology reads for the element: its automation name where one is set,
+    /// else the text of the given property (a content control's content when none is given); empty
+    /// when neither holds text.
+    /// </summary>
+    public static string GetAccessibilityText(this DependencyObject element, DependencyProperty textProperty = null)
+    {
+        string name = AutomationProperties.GetName(element);
+        if (!string.IsNullOrWhiteSpace(name))
+        {
+            return name;
+        }
+
+        object value = textProperty != null ? element.GetValue(textProperty) : (element as ContentControl)?.Content;
+        return value as string ?? (value as TextBlock)?.Text ?? string.Empty;
     }
 }

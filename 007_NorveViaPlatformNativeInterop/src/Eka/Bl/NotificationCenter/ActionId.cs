@@ -315,5 +315,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     /// </summary>
     SetDefaultAddExclusionsWithoutConfirmation = 249,
     SetStalkerwareAddExclusionsWithoutConfirmation = 250,
+    /// <summary>
+    /// Named by the threat notifications' commands (open the reports); no member of the same meaning: the next free value.
+    /// </summary>
+    ShowReports = 251,
   }
 }

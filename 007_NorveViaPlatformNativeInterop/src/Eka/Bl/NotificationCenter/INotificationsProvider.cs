@@ -150,6 +150,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         /// </summary>
         Important = 8,
         ProtectionScore = 9,
+        // The product-dependent categories of the anti-fingerprinting notices; no value is given:
+        // the next free values.
+        AntiRansomwareProtection = 10,
+        AntiPhishingProtection = 11,
     }
 
     /// <summary>
@@ -1448,6 +1452,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         EnableProtComponentRecommendation = 265,
         Statistics = 266,
         RateApplication = 267,
+
+        /// <summary>
+        /// The anti-fingerprinting detection notices whose category depends on the product (the item
+        /// control's product-dependent case); no member of the same meaning: the next free values.
+        /// </summary>
+        IDS_SETTINGS_KES_AFP_DETECTION_TEXT = 268,
+        IDS_SETTINGS_KIS_AFP_DETECTION_TEXT = 269,
     }
 
     /// <summary>

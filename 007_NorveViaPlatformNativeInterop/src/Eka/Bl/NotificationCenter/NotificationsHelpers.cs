@@ -58,6 +58,31 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         }
 
         /// <summary>
+        /// The threat ids: those that carry a ThreatData or ThreatGroupData payload and the
+        /// payload-less threat states beside them (reboot needed, network blocked, no threats; see
+        /// GetDataType).
+        /// </summary>
+        public static bool IsThreatsNotification(NotificationId notification)
+        {
+            switch (notification)
+            {
+                case NotificationId.ThreatsNeedReboot:
+                case NotificationId.ThreatsMalwareUntreated:
+                case NotificationId.ThreatsSuspiciousUntreated:
+                case NotificationId.ThreatsPackedUntreated:
+                case NotificationId.ThreatsRiskwareUntreated:
+                case NotificationId.ThreatsAdwareUntreated:
+                case NotificationId.ThreatsRiskwareMonitoringSoftwareUntreated:
+                case NotificationId.ThreatNetworkBlocked:
+                case NotificationId.ThreatGroup:
+                case NotificationId.NoThreats:
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
         /// The default display priority (lower shows first): the id's place in the enum, whose
         /// blocks run from licence and threat states to recommendations (a choice: no priority
         /// table is given).

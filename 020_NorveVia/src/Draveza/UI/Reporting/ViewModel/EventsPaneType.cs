@@ -99,6 +99,8 @@ namespace NorveVia.Kis.UI.Reporting.ViewModel
         // no file gives one).
         Unknown,
         // The security events pane the mail anti-virus alert opens (next value; no file gives one).
-        Security
+        Security,
+        // The pane the notification center's threat notices open their reports in (next value; no file gives one).
+        NotificationCenter
     }
 }

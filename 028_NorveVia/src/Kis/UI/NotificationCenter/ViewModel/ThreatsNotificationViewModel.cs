@@ -79,6 +79,26 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
             _objectName = new (() => objectName);
         }
 
+        /// <summary>
+        /// The notification centre's form: the threat comes as the notification's payload, and its
+        /// path is asked of the active threats when first shown.
+        /// </summary>
+        public ThreatsNotificationViewModel(ActiveThreatsProvider threatsProvider, NotificationId id, NotificationSeverity severity, ThreatData threat, IList<NotificationCommand> actions)
+            : base(id, severity, actions)
+        {
+            Guard.ArgumentIsNotNull(threatsProvider);
+            Guard.ArgumentIsNotNull(threat);
+
+            _threatsProvider = threatsProvider;
+            ThreatId = threat.ThreatID;
+            TimeStamp = threat.Timestamp.ToLocalTime();
+            Hash = threat.Hash;
+            ThreatName = threat.ThreatName;
+            _isProcessing = threat.IsProcessing;
+            IsCryptoJackingThreat = threat.IsCryptoJackingThreat;
+            _objectName = new Lazy<string>(() => _threatsProvider.GetThreatObjectName(ThreatId));
+        }
+
         private ThreatsNotificationViewModel(ulong threatId, DateTime timeStamp, NotificationId id, NotificationSeverity severity, IList<NotificationCommand> actions, ThreatStatus threatStatus) : base(id, severity, actions)
         {
             ThreatId = threatId;
@@ -86,7 +106,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
             // ToLocalTime.
             TimeStamp = timeStamp.ToLocalTime();
             // A status of None marks the threat untreatable, and such threats are offered only
-            // AddToWhitelist.
+            // AddThreatToExclusionList.
             IsUntreatable = threatStatus == ThreatStatus.None;
         }
         #endregion Constructors
@@ -111,12 +131,12 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 
         private static IList<NotificationCommand> GetThreatActions(IList<NotificationCommand> commandsList, uint threatStatus)
         {
-            // For untreatable threats only the AddToWhitelist command is kept. First throws
+            // For untreatable threats only the AddThreatToExclusionList command is kept. First throws
             // InvalidOperationException if the list lacks it, so callers must include that
             // command.
             return GetThreatStatus(threatStatus) != ThreatStatus.None
                     ? commandsList
-                    : new List<NotificationCommand> { commandsList.First(c => c.Action == ActionId.AddToWhitelist) };
+                    : new List<NotificationCommand> { commandsList.First(c => c.Action == ActionId.AddThreatToExclusionList) };
         }
         #endregion Private methods
 

@@ -8,7 +8,7 @@ using NorveVia.UI.Framework.Guards;
 namespace NorveVia.Kis.UI.NotificationCenter.Service
 {
     /// <summary>
-    /// Shuts down protection for a DisableProtectionClient notification.
+    /// Turns parental control off for every account (TurnOffParentalControl), once the parental-control password allows it.
     /// </summary>
     public class NotificationCenterConfirmationRequesterCommandsProvider : ICommandsProvider
     {
@@ -29,7 +29,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
 
             return actionId switch
             {
-                ActionId.DisableProtectionClient =>
+                ActionId.TurnOffParentalControl =>
                 () => _notificationCenterConfirmationRequester.CheckParentalControlPassword(() =>
                     _protectionStateController.DisableProtectionForAllAccounts()),
                 _ => null,

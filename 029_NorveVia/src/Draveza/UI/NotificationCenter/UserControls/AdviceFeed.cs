@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Collections.Specialized;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -14,6 +15,8 @@ using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Extensions.Enumerables;
+using NorveVia.UI.Framework.Extensions.Collections;
+using Option = NorveVia.UI.Core.Option;
 using System.Windows.Media;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
@@ -200,7 +203,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls
                                 adviceFeedControl
                                     .ItemContainerGenerator.ContainerFromItem(showAllAdvicesTile)
                                     .As<AdviceFeedListBoxItem>()
-                                    .If(container => container.CollapseAnimationType != AdviceFeedListBoxItem.CollapsingType.None)
+                                    .If(container => container.CollapseAnimationType != AdviceFeedListBoxItem.CollapsingType.NoneCollapsed)
                                     .Do(container => container.StopCollapseAnimation());
 
                                 showAllAdvicesTile.CountOfHiddentAdvices = actualCount;
@@ -560,8 +563,8 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls
                 ItemContainerGenerator.ContainerFromItem(item).As<AdviceFeedListBoxItem>().Do(container =>
                 {
                     // When the per-tile share is not above the minimum space, the tile falls back
-                    // to AdviceDefaultWidth and the strip scrolls instead of shrinking further.
-                    var desiredWidth = desiredItemContainerSpace > _itemContainerMinSpace ? desiredItemContainerSpace - (container.Margin.Left + container.Margin.Right) : AdviceItem.AdviceDefaultWidth;
+                    // to AdviceItem.ItemMinWidth and the strip scrolls instead of shrinking further.
+                    var desiredWidth = desiredItemContainerSpace > _itemContainerMinSpace ? desiredItemContainerSpace - (container.Margin.Left + container.Margin.Right) : AdviceItem.ItemMinWidth;
                     if (useWidthAnimation)
                     {
                         container.StartWidthAnimation(desiredWidth);
@@ -586,7 +589,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls
 
             // This uses ListBoxItemHorizontalMargin on both sides instead of the container's own
             // margin, so it matches AdjustSingleItemContainerWidth only while those margins agree.
-            return desiredSpace > _itemContainerMinSpace ? desiredSpace - (ListBoxItemHorizontalMargin * 2) : AdviceItem.AdviceDefaultWidth;
+            return desiredSpace > _itemContainerMinSpace ? desiredSpace - (ListBoxItemHorizontalMargin * 2) : AdviceItem.ItemMinWidth;
         }
 
         private double GetDesiredListBoxItemSpace()
@@ -796,7 +799,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls
                 {
                     _shadowCollection.Remove(removedItem);
                     _itemsMarkedForRemoval.Remove(removedItem);
-                }, moveLeft: removalIndex != _shadowCollection.Count() - 1);
+                }, hasPusher: removalIndex != _shadowCollection.Count() - 1);
             }
         }
 
@@ -925,7 +928,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls
         /// Computed once at type initialisation, so later changes to ListBoxItemHorizontalMargin do
         /// not reach it.
         /// </summary>
-        private static readonly double _itemContainerMinSpace = AdviceItem.AdviceDefaultWidth + (ListBoxItemHorizontalMargin * 2);
+        private static readonly double _itemContainerMinSpace = AdviceItem.ItemMinWidth + (ListBoxItemHorizontalMargin * 2);
 
         private static readonly ComponentTracer _tracer = ComponentTracer.Get(nameof(AdviceFeed));
     }

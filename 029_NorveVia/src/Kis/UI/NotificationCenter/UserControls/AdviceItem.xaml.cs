@@ -262,7 +262,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls
             return new NotificationItemAutomationPeer(this);
         }
 
-        private void SetSpecialBackground(Option<SolidColorBrush> backgroundColor)
+        private void SetSpecialBackground(NorveVia.UI.Core.Option<SolidColorBrush> backgroundColor)
             => backgroundColor
                 .Do(backgroundColor => CustomBackground = backgroundColor)
                 .Otherwise(() => _tracer.TraceWarning($"{GetHashCode()}: cannot apply item container background color"));

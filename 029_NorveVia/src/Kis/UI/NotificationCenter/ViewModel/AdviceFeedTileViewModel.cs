@@ -47,7 +47,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
         private readonly IUnifiedInfo _unifiedInfo;
         private readonly AdvicesViewModelFactory _advicesViewModelFactory;
         private readonly NotificationCenterConfirmationRequester _confirmationRequester;
-        private readonly Option<IIpmAdviceShownStatisticsSenderController> _ipmAdviceStatisticsSender;
+        private readonly NorveVia.UI.Core.Option<IIpmAdviceShownStatisticsSenderController> _ipmAdviceStatisticsSender;
 
         private bool _isWindowShown = false;
 

@@ -133,11 +133,11 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls.NotifyItemControl
 
 		/// <summary>
 		/// Only recommendation or ignored notifications get a real category; all others report
-		/// Unknown.
+		/// NotDefined.
 		/// </summary>
 		protected override NotificationCategoryId GetNotificationCategory(NotificationId notificationId) => IsAllowToGetCategory(notificationId)
 			? base.GetNotificationCategory(notificationId)
-			: NotificationCategoryId.Unknown;
+			: NotificationCategoryId.NotDefined;
 
 	  private static bool IsAllowToGetCategory(NotificationId notificationId)
 	  {

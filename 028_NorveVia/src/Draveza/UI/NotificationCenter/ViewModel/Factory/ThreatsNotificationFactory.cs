@@ -99,7 +99,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                 ActionId.ShowReports => ()
                     => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.NotificationCenter),
 
-                ActionId.HideNetworkBlocked => ()
+                ActionId.HideThreatNetworkBlocked => ()
                     => _actionsExecuter.Value.HideNetworkBlocked(),
 
                 _ => OnGetCommandFailed(action, notification),
@@ -108,15 +108,15 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
 
         private Action CreateThreatCommand(ActionId action, ThreatData threat, Notification notification, out bool isWebBrowserAction)
         {
-            // The out flag is set before the switch, so it is true only for CheckReputation
+            // The out flag is set before the switch, so it is true only for OpenThreatInfo
             // whichever command is returned.
-            isWebBrowserAction = action == ActionId.CheckReputation;
+            isWebBrowserAction = action == ActionId.OpenThreatInfo;
             // Actions not matched here fall back to the common commands, so a single-threat
             // notification can also reboot, show reports or hide the network-blocked notice;
             // anything else goes to OnGetCommandFailed.
             return action switch
             {
-                ActionId.ProcessSingleThreat => ()
+                ActionId.ProcessThreat => ()
                     =>
                 {
                     // Processing runs on the calling thread; discarding below is started as a task
@@ -125,18 +125,18 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                     _commonActionsExecuter.ProcessThreat(threat.ThreatID);
                 }
                 ,
-                ActionId.DiscardSingleThreat => () => Task.Factory.StartNew(() =>
+                ActionId.DiscardThreat => () => Task.Factory.StartNew(() =>
                 {
                     _tracer.TraceInformation($"ThreatsNotification: Discard threat.. ThreatId = {threat.ThreatID}");
                     _commonActionsExecuter.DiscardThreat(threat.ThreatID);
                 })
                 ,
-                ActionId.ExcludeSingleThreat =>
+                ActionId.AddThreatToExclusionList =>
                     () => ExcludeThreat(threat)
                 ,
                 ActionId.OpenThreatFolder => () => OpenThreatFolder(threat)
                 ,
-                ActionId.CheckReputation => () => _threatsOperations.OpenThreatSecureList(threat.ThreatName, threat.Hash, "NotificationCenter")
+                ActionId.OpenThreatInfo => () => _threatsOperations.OpenThreatSecureList(threat.ThreatName, threat.Hash, "NotificationCenter")
                 ,
                 _ => CreateCommonCommand(action, notification),
             };
@@ -184,7 +184,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                     _commonActionsExecuter.DiscardThreats(groupId);
                 }
                 ,
-                ActionId.CheckThreats => () => _viewNavigator.Value.ShowThreats(groupId)
+                ActionId.ShowAllThreats => () => _viewNavigator.Value.ShowThreats(groupId)
                 ,
                 _ => CreateCommonCommand(action, notification),
             };

@@ -119,7 +119,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls.NotifyItemControl
 		/// The key is private and the setter is private, so only the data context handler writes
 		/// the category.
 		/// </summary>
-		private static readonly DependencyProperty _notificationCategoryProperty = DependencyProperty.Register("NotificationCategory", typeof(NotificationCategoryId), typeof(NotificationCustomizationAwareControl), new PropertyMetadata(NotificationCategoryId.Undefined));
+		private static readonly DependencyProperty _notificationCategoryProperty = DependencyProperty.Register("NotificationCategory", typeof(NotificationCategoryId), typeof(NotificationCustomizationAwareControl), new PropertyMetadata(NotificationCategoryId.NotDefined));
 
 		protected virtual NotificationCategoryId GetNotificationCategory(NotificationId notificationId)
 		{

@@ -63,7 +63,7 @@ public abstract class AudioVideoDeviceUsageViewModel : WidgetViewModel
         manager.IsBulkApply = true;
         AudioVideoDeviceNotificationData notification = (AudioVideoDeviceNotificationData)(parametersRetriever(null)[eventParameter]);
         _data = notification.Data;
-        Pid = _data.ProcessId;
+        Pid = (int)_data.ProcessId;
 
         Trace = new PrefixedComponentTracer("ApplicationControl", this);
 
