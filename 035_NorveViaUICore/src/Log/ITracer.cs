@@ -10,6 +10,8 @@ namespace NorveVia.UI.Core.Log
         void TraceInformation(string message);
 
         void TraceError(string message);
+
+        void TraceWarning(string message);
     }
 
     /// <summary>
@@ -32,5 +34,7 @@ namespace NorveVia.UI.Core.Log
         public void TraceInformation(string message) => _tracer.TraceInformation(message);
 
         public void TraceError(string message) => _tracer.TraceError(message);
+
+        public void TraceWarning(string message) => _tracer.TraceWarning(message);
     }
 }

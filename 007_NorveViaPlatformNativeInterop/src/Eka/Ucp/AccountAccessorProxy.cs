@@ -13,6 +13,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
         }
         global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountExistenceChecker global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountAccessor.CreateAccountExistenceChecker(string @accountName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountAccessor.CreateAccountExistenceChecker(string @accountName, out global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountExistenceChecker @checker) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
         global::NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountAccessor.OpenAccountByCredentialsAsync(global::NorveVia.Platform.NativeInterop.Eka.Ucp.Credentials @credentials, global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAuthenticationCallback @completionCallback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
         global::NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountAccessor.OpenAccountByAuthorizationCodeAsync(string @authorizationCode, global::NorveVia.Platform.NativeInterop.Eka.Ucp.IAuthenticationCallback @completionCallback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();

@@ -28,6 +28,8 @@ namespace NorveVia.UI.Core.Log.Extensions
             public void TraceInformation(string message) => _tracer.TraceInformation(_prefix + message);
 
             public void TraceError(string message) => _tracer.TraceError(_prefix + message);
+
+            public void TraceWarning(string message) => _tracer.TraceWarning(_prefix + message);
         }
     }
 }

@@ -11,6 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     public interface IAccountExistenceChecker: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, NorveVia.Platform.NativeInterop.Eka.Ucp.ISessionBase, System.IDisposable
     {
         NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController CheckAccountAsync(NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountCheckCompletionCallback completionCallback);
+        ResultCode CheckAccountAsync(NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountCheckCompletionCallback completionCallback, out NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController operationController);
         /// <summary>
         /// Repeats the check with the captcha text entered by the user.
         /// </summary>

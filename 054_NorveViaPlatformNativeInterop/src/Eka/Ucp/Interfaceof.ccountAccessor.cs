@@ -11,6 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
     public interface IAccountAccessor: NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, System.IDisposable
     {
         NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountExistenceChecker CreateAccountExistenceChecker(System.String accountName);
+        ResultCode CreateAccountExistenceChecker(System.String accountName, out NorveVia.Platform.NativeInterop.Eka.Ucp.IAccountExistenceChecker checker);
         /// <summary>
         /// The returned controller manages the running operation; the result arrives through
         /// completionCallback.

@@ -80,6 +80,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // pinned by the code: the next free value.
         XSPM,
 
+        // The product the UCP client facade requires to complete activation (CanSkipActivation); not
+        // pinned by the code: the next free value.
+        Embedded,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 

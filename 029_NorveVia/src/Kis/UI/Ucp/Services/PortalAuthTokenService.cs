@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
-using NorveVia.UI.Core;
+using static NorveVia.UI.Core.OptionExtensions;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;

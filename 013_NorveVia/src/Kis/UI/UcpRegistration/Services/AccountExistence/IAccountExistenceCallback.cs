@@ -17,4 +17,9 @@ public interface IAccountExistenceCallback
     void OnCaptchaError(UcpResultCode errorCode, UcpCaptchaParameters ucpCaptchaParameters);
 
     void OnError(UcpResultCode errorCode);
+
+    /// <summary>
+    /// The form the chat's account checker calls: the error code alone, the captcha parameters only traced.
+    /// </summary>
+    void OnCaptchaError(UcpResultCode errorCode);
 }

@@ -15,6 +15,9 @@ using NorveVia.UI.Framework.Guards;
 
 using IUcpAccountExistenceChecker = NorveVia.Kis.UI.UcpRegistration.Services.AccountExistence.IUcpAccountExistenceChecker;
 using NativeAccountExistenceChecker = NorveVia.Platform.NativeInterop.Eka.Ucp.IUcpAccountExistenceChecker;
+using ICancellable = NorveVia.UI.Core.Shared.Ucp.ICancellable;
+using ICaptchaSession = NorveVia.UI.Core.Shared.Ucp.ICaptchaSession;
+using UcpCallbackBase = NorveVia.UI.Core.Shared.Ucp.UcpCallbackBase;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor;
 

@@ -127,7 +127,7 @@ public static class StructConverter
         return result;
     }
 
-    public static CaptchaType ToCaptchaType(string captchaService)
+    public static CaptchaType ToCaptchaType(this string captchaService)
     {
         // Unknown or null service names give CaptchaType.Unknown instead of throwing.
         return Enum.TryParse(captchaService, out CaptchaType type) ? type : CaptchaType.Unknown;

@@ -298,6 +298,10 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Services
             {
                 _releaseAction(this);
             }
+
+            public void Dispose()
+            {
+            }
         }
     }
 }

@@ -17,7 +17,7 @@ namespace NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor.Callback
         private readonly IUcpRegistrationByTokenService _registrationByTokenService;
 
         public CreateSignInSessionCompletionCallback(
-            ICreateSessionCallback<UcpCaptchaParameters, NorveVia.UI.Core.Shared.Ucp.ISignInSession> callback,
+            NorveVia.UI.Core.Shared.Ucp.ICreateSessionCallback<UcpCaptchaParameters, NorveVia.UI.Core.Shared.Ucp.ISignInSession> callback,
             IUcpRegistrationByTokenService registrationByTokenService,
             IUcpResultCode<UcpResultCode> ucpResultCodeConverter)
                 : base(callback)

@@ -16,7 +16,7 @@ namespace NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor.Callback
         private readonly IUcpRegistrationByTokenService _registrationByTokenService;
 
         public CreateSignUpSessionCompletionCallback(
-            ICreateSessionCallback<UcpCaptchaParameters, NorveVia.UI.Core.Shared.Ucp.ISignUpSession> callback,
+            NorveVia.UI.Core.Shared.Ucp.ICreateSessionCallback<UcpCaptchaParameters, NorveVia.UI.Core.Shared.Ucp.ISignUpSession> callback,
             IUcpResultCode<UcpResultCode> ucpResultCodeConverter,
             IUcpRegistrationByTokenService registrationByTokenService)
                 : base(callback)
