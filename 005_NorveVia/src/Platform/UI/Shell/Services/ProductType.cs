@@ -84,6 +84,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // the next free value.
         ProductType_Koala_Business,
 
+        // The product the UCP client facade requires to complete activation (CanSkipActivation); not
+        // pinned by the code: the next free value.
+        Embedded,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 
