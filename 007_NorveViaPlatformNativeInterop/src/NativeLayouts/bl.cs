@@ -339,6 +339,9 @@ namespace bl
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct WiFiProtectionState
     {
+        // State, then the reason it was set (two 4-byte enums; Eka.Bl.WiFiProtectionState reads them).
+        internal uint State;
+        internal uint Reason;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct ZalsalioNotUsedPromoInfo

@@ -5,20 +5,13 @@ using NorveVia.UI.Framework.Eka.NativeServices;
 namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
     // Interface for getting information about preinstalled activation code written in registry
-    [Interface(Id = 2994897436)]
-    public interface IPreinstalledCodeInfoProvider : IUnknownInterface, System.IDisposable
+    // The other part (054's generation) carries the interface id and the out forms.
+    public partial interface IPreinstalledCodeInfoProvider : IUnknownInterface, System.IDisposable
     {
-        // Returns true if preinstalled code available
-        [return: MarshalAs(UnmanagedType.U1)]
-        bool IsPreinstalledCodeAvailable();
-
         // Returns preinstalled activation code or empty string if code not available
         string GetPreinstalledCode();
 
 		// Returns decrypted preinstalled activation code or empty string if code not available
 		string GetDecryptedPreinstalledCode();
-
-        // The same code through an out parameter (the form 054's generation declares); valid only when the result is ResultCode.Ok
-        ResultCode GetDecryptedPreinstalledCode(out string code);
     }
 }

@@ -7,8 +7,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 	/// <summary>
 	/// Returns the reason directly, with no ResultCode.
 	/// </summary>
-	[Interface(Id = 0xF20176C0)]
-	public interface IWlanAccessLimitationStatus : IUnknownInterface, IDisposable
+	// The other part (054's generation) carries the interface id and the out form.
+	public partial interface IWlanAccessLimitationStatus : IUnknownInterface, IDisposable
 	{
 		NorveVia.Platform.NativeInterop.Eka.Bl.WlanAccessLimitationReason GetFunctionalityLimitationReason();
 	}

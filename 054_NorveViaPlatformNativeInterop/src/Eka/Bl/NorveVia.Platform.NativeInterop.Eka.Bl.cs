@@ -20,6 +20,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         SetPremium = 338u,
         SetZennonix = 244u,
         SetZennonixFs = 242u,
+        // The migration's name for the free (non-commercial) set: the same set under another name.
+        NonCommercial = SetKscFree,
     }
 
     /// <summary>
@@ -43,7 +45,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// <summary>
         /// The path is only meaningful when the returned ResultCode reports success.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode GetAgreementPathEx(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AgreementFilter filter, out global::System.String path);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode GetAgreementPathEx(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AgreementFilter filter, out global::System.String path);
     }
 
     /// <summary>
@@ -65,7 +67,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// <summary>
         /// productInfo is filled through ref and is valid only when the ResultCode reports success.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode GetInfo(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.BaseProductInfo productInfo);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode GetInfo(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.BaseProductInfo productInfo);
 
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean Start();
@@ -197,7 +199,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2249782274u)]
     public interface ILoginByCodeContext : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode Login(global::NorveVia.Platform.NativeInterop.Eka.Bl.ILoginByActivationCodeCallback callback);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode Login(global::NorveVia.Platform.NativeInterop.Eka.Bl.ILoginByActivationCodeCallback callback);
     }
 
     /// <summary>
@@ -224,7 +226,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// Check IsPreinstalledCodeAvailable before reading the code.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2994897436u)]
-    public interface IPreinstalledCodeInfoProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
+    public partial interface IPreinstalledCodeInfoProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean IsPreinstalledCodeAvailable();
@@ -232,13 +234,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// <summary>
         /// Returns the stored form of the code.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode GetPreinstalledCode(out global::System.String code);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode GetPreinstalledCode(out global::System.String code);
 
         /// <summary>
         /// Returns the decrypted form of the same code. Both variants are valid only when the
         /// ResultCode reports success.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode GetDecryptedPreinstalledCode(out global::System.String code);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode GetDecryptedPreinstalledCode(out global::System.String code);
     }
 
     /// <summary>
@@ -278,7 +280,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// This answer comes back as a ResultCode, not a bool, so callers must interpret the code
         /// rather than test it as true or false.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode IsAutoChangeLocaleSupported();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode IsAutoChangeLocaleSupported();
     }
 
     /// <summary>
@@ -291,7 +293,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// The controller comes back through an out parameter and is used to manage the running
         /// async operation. The result arrives later through the callback.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode AcquireQrCode(global::NorveVia.Platform.NativeInterop.Eka.Ucp.Qrcode.IRegistrationQrCodeRequestCallback callback, out IAsyncOperationController controller);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode AcquireQrCode(global::NorveVia.Platform.NativeInterop.Eka.Ucp.Qrcode.IRegistrationQrCodeRequestCallback callback, out IAsyncOperationController controller);
     }
 
     /// <summary>
@@ -301,7 +303,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 661525991u)]
     public interface ISsoOptionsAvailabilityProvider : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode RequestSsoProviders(global::NorveVia.Platform.NativeInterop.Eka.Bl.ISsoRequestResult callback);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode RequestSsoProviders(global::NorveVia.Platform.NativeInterop.Eka.Bl.ISsoRequestResult callback);
 
         global::System.String GetProviderUrl(global::System.String providerName);
 
@@ -328,7 +330,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// windowId is a raw uint. isShown is filled through ref. UiActiveWindows.MainWindow = 0 is
         /// one value that can be passed as this id.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode IsWindowActive(global::System.UInt32 windowId, ref global::System.Boolean isShown);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode IsWindowActive(global::System.UInt32 windowId, ref global::System.Boolean isShown);
     }
 
     /// <summary>
@@ -338,13 +340,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 1368622829u)]
     public interface IUcpFacade : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode RegisterInUcpByActivationCode(global::System.String activationCode, global::NorveVia.Platform.NativeInterop.Eka.Bl.IUcpFacadeCallback callback);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode RegisterInUcpByActivationCode(global::System.String activationCode, global::NorveVia.Platform.NativeInterop.Eka.Bl.IUcpFacadeCallback callback);
 
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode ProcessDeanonymization(global::System.String uisToken, global::NorveVia.Platform.NativeInterop.Eka.Bl.IDeanonymizationResultCallback callback);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode ProcessDeanonymization(global::System.String uisToken, global::NorveVia.Platform.NativeInterop.Eka.Bl.IDeanonymizationResultCallback callback);
 
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode ProcessDeanonymizationByAnonymousId(global::System.String anonymousId, global::NorveVia.Platform.NativeInterop.Eka.Bl.IDeanonymizationByAnonymousIdCallback callback);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode ProcessDeanonymizationByAnonymousId(global::System.String anonymousId, global::NorveVia.Platform.NativeInterop.Eka.Bl.IDeanonymizationByAnonymousIdCallback callback);
 
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode LoginInUcpByActivationCode(global::System.String activationCode, global::NorveVia.Platform.NativeInterop.Eka.Bl.ILoginByActivationCodeCallback callback);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode LoginInUcpByActivationCode(global::System.String activationCode, global::NorveVia.Platform.NativeInterop.Eka.Bl.ILoginByActivationCodeCallback callback);
     }
 
     /// <summary>
@@ -376,12 +378,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2288536865u)]
     public interface IUcpPreinstalledCredentialsRegistration : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode StartRegistration();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode StartRegistration();
 
         /// <summary>
         /// The one-byte bool chooses whether discarding the registration also unregisters from UCP.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode DiscardRegistration([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] global::System.Boolean unregisterUcp);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode DiscardRegistration([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] global::System.Boolean unregisterUcp);
 
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean IsRegistrationAvailable();
@@ -390,7 +392,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// Both values come back through out parameters and are valid only when the ResultCode
         /// reports success.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode GetRegistrationAccountId(out global::System.String accountId, out global::System.Boolean isPreinstalled);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode GetRegistrationAccountId(out global::System.String accountId, out global::System.Boolean isPreinstalled);
     }
 
     /// <summary>
@@ -399,14 +401,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 2176346097u)]
     public interface IUcpRegistrationWithOtherProductCredentials : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode StartRegistration(global::System.String accountId);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode StartRegistration(global::System.String accountId);
 
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode DiscardRegistration(global::System.String accountId);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode DiscardRegistration(global::System.String accountId);
 
         /// <summary>
         /// accountId is valid only when the ResultCode reports success.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode GetAvailableRegistration(out global::System.String accountId);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode GetAvailableRegistration(out global::System.String accountId);
     }
 
     /// <summary>
@@ -415,7 +417,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3701532049u)]
     public interface IUcpSettingsFacade : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode GetActualSettings(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.UcpFacadeSettings settings);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode GetActualSettings(ref global::NorveVia.Platform.NativeInterop.Eka.Bl.UcpFacadeSettings settings);
     }
 
     /// <summary>
@@ -454,7 +456,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// bundle comes back through an out parameter and is valid only when the ResultCode reports
         /// success.
         /// </summary>
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode ReadBundleType(out global::NorveVia.Platform.NativeInterop.Eka.Bl.VpnBundleProductType bundle);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode ReadBundleType(out global::NorveVia.Platform.NativeInterop.Eka.Bl.VpnBundleProductType bundle);
 
         [return:global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
         global::System.Boolean IsLightFrwSupported();
@@ -493,9 +495,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     /// success.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 4060182208u)]
-    public interface IWlanAccessLimitationStatus : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
+    public partial interface IWlanAccessLimitationStatus : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, global::System.IDisposable
     {
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ResultCode GetFunctionalityLimitationReason(out global::NorveVia.Platform.NativeInterop.Eka.Bl.WlanAccessLimitationReason reason);
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode GetFunctionalityLimitationReason(out global::NorveVia.Platform.NativeInterop.Eka.Bl.WlanAccessLimitationReason reason);
     }
 
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3081956791u)]

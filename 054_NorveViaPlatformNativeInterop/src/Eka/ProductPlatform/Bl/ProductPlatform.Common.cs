@@ -42,15 +42,6 @@ public interface IParamResolver : NorveVia.UI.Framework.Eka.NativeServices.IUnkn
 	ResultCode ResolveUrlParameter(string name, ref string value);
 };
 
-public enum InstallReason : uint
-{
-	Install,
-	Upgrade,
-	Reinstall,
-	TotalForceUpgrade,
-	Migration
-}
-
 } // namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
 
 
