@@ -11,3 +11,5 @@ namespace NorveVia.UI.Core.Shared.Statistics.UiEventStatistics.Metrics { interna
 namespace NorveVia.UI.Core.Shared.Statistics.Products { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Statistic.UiEventStatistics.Wpf { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.FocusedMode { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Mvvm.Legacy { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Statistic.Legacy.UiEventStatistics.EventModifier { internal static class NamespaceDoc { } }

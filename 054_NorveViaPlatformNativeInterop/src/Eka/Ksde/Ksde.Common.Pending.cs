@@ -16,15 +16,6 @@ public enum PurchaseUrl : uint
 	Renew
 }
 
-[Interface(Id = 1987253929)]
-public interface IVpnProviderFreeModeRevocationDetector : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	/// <summary>
-	/// The info out value should be read only when the result code signals success.
-	/// </summary>
-	ResultCode IsDetected(out VpnProviderFreeModeRevocationInfo info);
-}
-
 [Interface(Id = 1000253582)]
 public interface IVpnProviderForcedSwitchEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
 {

@@ -1,7 +1,8 @@
 // The Ksde event subscriptions that the interop's factory creates (Module1.6.cs: LicenseEventsSubscription
 // for id 2286083168, VpnStatementProviderEventsSubscription for id 42976521,
 // VpnProviderModeEventsSubscription for id 2642100168, VpnProviderForcedSwitchScenarioEventsSubscription for
-// id 2309640311) and 055 takes from the container,
+// id 2309640311, VpnProviderFreeModeRevocationScenarioEventsSubscription for id 2723825701,
+// KnownOtherAccountEventsSubscription for id 411965057) and 055 takes from the container,
 // with the cleanup that their sinks' files (LicenseEvents.cs, VpnStatementProviderEvents.cs) call and do not
 // declare, in the way of UcpAccountInfoChangedEventSubscription.kis.cs.
 // Stand-in for the native side: attaching a subscription to its source is the native product's (a host that
@@ -47,6 +48,22 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
     public sealed partial class VpnProviderForcedSwitchScenarioEventsSubscription : VpnProviderForcedSwitchScenarioEvents
     {
         unsafe internal VpnProviderForcedSwitchScenarioEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2723825701u)]
+    public sealed partial class VpnProviderFreeModeRevocationScenarioEventsSubscription : VpnProviderFreeModeRevocationScenarioEvents
+    {
+        unsafe internal VpnProviderFreeModeRevocationScenarioEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 411965057u)]
+    public sealed partial class KnownOtherAccountEventsSubscription : KnownOtherAccountEvents
+    {
+        unsafe internal KnownOtherAccountEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
         {
         }
     }

@@ -124,10 +124,10 @@ public sealed class UcpLogoutWizardService
         return connectionStatus switch
         {
             ConnectionStatus.ConnectionStatus_Idle => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
-            ConnectionStatus.ConnectionStatus_Connecting => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
-            ConnectionStatus.ConnectionStatus_Connected => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
-            ConnectionStatus.ConnectionStatus_Registering => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
-            ConnectionStatus.ConnectionStatus_Unregistering => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.Progress,
+            ConnectionStatus.Connecting => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
+            ConnectionStatus.Connected => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
+            ConnectionStatus.Registering => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
+            ConnectionStatus.Unregistering => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.Progress,
             ConnectionStatus.ConnectionStatus_Error => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.Succeeded,
             _ => throw new UnexpectedValueException(connectionStatus)
         };

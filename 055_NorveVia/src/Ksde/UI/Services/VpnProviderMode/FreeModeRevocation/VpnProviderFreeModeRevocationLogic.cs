@@ -1,6 +1,7 @@
 using System;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Platform.NativeInterop.Eka;
+using NorveVia.Platform.NativeInterop.Eka.Garratra;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Extensions.Objects;
