@@ -172,8 +172,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         /// </summary>
         public unsafe string Value
         {
-            // Read-only: each read builds a new managed string from the native text, so later
-            // native changes are not reflected in earlier results.
+            // Each read builds a new managed string from the native text, so later native
+            // changes are not reflected in earlier results.
             get
             {
                 // jtk gets the inner text field and jar turns it into a character pointer; new
@@ -182,6 +182,13 @@ namespace NorveVia.Platform.NativeInterop.Eka
                 // keep owner alive
                 GC.KeepAlive(this);
                 return tmp_value;
+            }
+            set
+            {
+                // Writes the inner text field that the getter reads (jtk); Enabled is left as it is.
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)Module1.jtk((eka.nx*)m_holder.GetValue()), value);
+                // keep owner alive
+                GC.KeepAlive(this);
             }
         }
 
