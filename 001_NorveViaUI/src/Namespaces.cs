@@ -23,3 +23,5 @@ namespace NorveVia.UI.Common.Notifications.ApplicationsBlockedInfo { internal st
 namespace NorveVia.UI.Common.Notifications.FreeWhilePremiumBlockedInfo { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Notifications.TranslatableNotification { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Notifications.MobileQRInfo { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Mvvm.Legacy { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Statistic.Legacy.UiEventStatistics.EventModifier { internal static class NamespaceDoc { } }
