@@ -305,5 +305,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     UnblockProcessActionId = 244,
     UnblockObjectActionId = 245,
     ShowToDiscoverInfoActionId = 246,
+    /// <summary>
+    /// Named by the notification commands of customized (promo) notifications; the next free values.
+    /// </summary>
+    PromoOpenPage = 247,
+    RestorePopupFactorySettings = 248,
+    /// <summary>
+    /// Named by the settings commands (exclusions added without confirmation, per threat group); the next free values.
+    /// </summary>
+    SetDefaultAddExclusionsWithoutConfirmation = 249,
+    SetStalkerwareAddExclusionsWithoutConfirmation = 250,
   }
 }
