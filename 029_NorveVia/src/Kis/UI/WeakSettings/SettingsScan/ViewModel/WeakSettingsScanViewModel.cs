@@ -14,6 +14,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl.WeakSettings;
 using NorveVia.Kis.UI.Settings.ViewModel.Protection.SettingsTiles;
+using WeakSettingsScanState = NorveVia.Platform.NativeInterop.Eka.Bl.WeakSettings.WeakSettingsScanState;
 
 namespace NorveVia.Kis.UI.WeakSettings.SettingsScan.ViewModel
 {
