@@ -83,3 +83,6 @@ namespace Prague.Framework.Protocol.Serialization { }
 namespace Prague.Framework.Protocol.Serialization.Aspects { }
 namespace NorveVia.Kis.UI.Services.Settings.CompatibilityLayer { }
 namespace NorveVia.UI.Common.Extensions { }
+namespace Lingvo { }
+namespace Modern { }
+namespace Modern.EkaInject { }

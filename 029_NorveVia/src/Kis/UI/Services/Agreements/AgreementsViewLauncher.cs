@@ -78,7 +78,7 @@ namespace NorveVia.Kis.UI.Services.Agreements
             };
             // The view model is resolved and Finished is hooked before the window is shown, so a
             // result raised while the window opens is not lost.
-            _windowLauncher.Value.ShowWindow<AcceptAgreementDialog, AcceptAgreementViewModel>(() => viewModel, nameId: agreementInfo.NameId);
+            _windowLauncher.Value.ShowWindow<AcceptAgreementDialog, AcceptAgreementViewModel>(() => viewModel, uniqueWindowInfo: agreementInfo.NameId);
 
             return tcs.Task;
         }

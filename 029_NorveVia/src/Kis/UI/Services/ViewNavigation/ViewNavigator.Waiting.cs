@@ -68,7 +68,6 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<OtherFeaturesViewLauncher> _otherFeaturesViewLauncher;
         private readonly Lazy<LicensingViewLauncher> _licensingViewLauncher;
         private readonly Lazy<LicenseNotificationsViewLauncher> _licenseNotificationsViewLauncher;
-        private readonly Lazy<AgreementsViewLauncher> _agreementsViewLauncher;
         private readonly Lazy<IpmViewLauncher> _ipmViewLauncher;
         private readonly Lazy<VirtualKeyboardViewLauncher> _virtualKeyboardViewLauncher;
         private readonly Lazy<HomeDeviceProtectionViewLauncher> _homeDeviceProtectionViewLauncher;
@@ -221,14 +220,6 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowReservedLicenseCannotBeAutoActivatedNotification() =>
             _licenseNotificationsViewLauncher.Value.ShowReservedLicenseCannotBeAutoActivatedNotification();
-
-        public Task<bool> ShowAcceptAgreement(AgreementType agreementType) => _agreementsViewLauncher.Value.ShowAcceptAgreement(agreementType);
-
-        public void ShowKsnFeedbackConfirmation() => _agreementsViewLauncher.Value.ShowKsnFeedbackConfirmation();
-
-        public void ShowKsnFeedbackConfirmation(Action callback) => _agreementsViewLauncher.Value.ShowKsnFeedbackConfirmation(callback);
-
-        public void ShowAgreementForRead(AgreementType agreementType) => _agreementsViewLauncher.Value.ShowAgreementForRead(agreementType);
 
         // News and marketplace
 

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using NorveVia.Kis.UI.Amsi.Services;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.Services;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel;
@@ -14,6 +15,7 @@ using NorveVia.Kis.UI.PrivacyProtection.Service;
 using NorveVia.Kis.UI.RemoteControlDetection.Services;
 using NorveVia.Kis.UI.SafeBanking.Service;
 using NorveVia.Kis.UI.Reporting.Services;
+using NorveVia.Kis.UI.Services.Agreements;
 using NorveVia.Kis.UI.Services.Ipm;
 using NorveVia.Kis.UI.Services.Scan;
 using NorveVia.Kis.UI.Support.Services;
@@ -24,6 +26,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience;
 using NorveVia.Platform.UI.Shell.Services.RemoteControlDetection;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
+using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Support;
 
@@ -57,6 +60,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<IIdentityShieldLauncher> _identityShieldLauncher;
         private readonly Lazy<SafeBankingViewLauncher> _safeBankingViewLauncher;
         private readonly Lazy<ICompromisedBankCardViewLauncher> _compromisedBankCardViewLauncher;
+        private readonly Lazy<AgreementsViewLauncher> _agreementsViewLauncher;
 
         public ViewNavigator(
             Lazy<IScanViewLauncher> scanViewLauncher,
@@ -77,7 +81,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Lazy<IIdentityShieldLauncher> identityShieldLauncher,
             Lazy<SafeBankingViewLauncher> safeBankingViewLauncher,
             Lazy<ICompromisedBankCardViewLauncher> compromisedBankCardViewLauncher,
-            Lazy<NorveVia.Kis.UI.Chat.Services.IChatViewLauncher> chatViewLauncher)
+            Lazy<NorveVia.Kis.UI.Chat.Services.IChatViewLauncher> chatViewLauncher,
+            Lazy<AgreementsViewLauncher> agreementsViewLauncher)
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
             _silentUpdateViewLauncher = Guard.EnsureArgumentIsNotNull(silentUpdateViewLauncher);
@@ -98,6 +103,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _safeBankingViewLauncher = Guard.EnsureArgumentIsNotNull(safeBankingViewLauncher);
             _compromisedBankCardViewLauncher = Guard.EnsureArgumentIsNotNull(compromisedBankCardViewLauncher);
             _chatViewLauncher = Guard.EnsureArgumentIsNotNull(chatViewLauncher);
+            _agreementsViewLauncher = Guard.EnsureArgumentIsNotNull(agreementsViewLauncher);
         }
 
         // Settings pages
@@ -210,6 +216,16 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowMultipleUserAccountsCompromisedOnMultipleSitesNotification(MultipleUserAccountsCompromisedOnMultipleSitesNotification notification) =>
             _compromisedPhoneViewLauncher.Value.ShowMultipleUserAccountsCompromisedOnMultipleSitesNotification(notification);
+
+        // Agreements
+
+        public Task<bool> ShowAcceptAgreement(AgreementType agreementType) => _agreementsViewLauncher.Value.ShowAcceptAgreement(agreementType);
+
+        public void ShowKsnFeedbackConfirmation() => _agreementsViewLauncher.Value.ShowKsnFeedbackConfirmation();
+
+        public void ShowKsnFeedbackConfirmation(Action callback) => _agreementsViewLauncher.Value.ShowKsnFeedbackConfirmation(callback);
+
+        public void ShowAgreementForRead(AgreementType agreementType) => _agreementsViewLauncher.Value.ShowAgreementForRead(agreementType);
 
         // News and marketplace
 
