@@ -6,6 +6,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Services.Configurable;
 using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Settings;
 using ApplicationSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
