@@ -124,6 +124,7 @@ namespace NorveVia.Kis.UI.Ucp.Services.Customization { }
 namespace NorveVia.Kis.UI.UcpRegistration.Services { }
 namespace NorveVia.Kis.UI.UcpRegistration.Services.AccountExistence { }
 namespace NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor { }
+namespace NorveVia.Kis.UI.UcpRegistration.Services.AuthenticationFactor { }
 namespace NorveVia.Kis.UI.UiFramework { }
 namespace NorveVia.Kis.UI.UpdateCenter.Services { }
 namespace NorveVia.Kis.UI.ViewLauncher { }

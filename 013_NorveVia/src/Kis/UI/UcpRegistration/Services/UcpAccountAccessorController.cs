@@ -13,6 +13,8 @@ using NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback;
 using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using CheckProfileExistenceCallback = NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback.CheckProfileExistenceCallback;
+using CreateProfileCallback = NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback.CreateProfileCallback;
 using ICancellable = NorveVia.UI.Core.Shared.Ucp.ICancellable;
 using ISignInSession = NorveVia.UI.Core.Shared.Ucp.ISignInSession;
 using ISignUpSession = NorveVia.UI.Core.Shared.Ucp.ISignUpSession;

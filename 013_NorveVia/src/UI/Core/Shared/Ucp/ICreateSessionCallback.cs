@@ -14,4 +14,9 @@ public interface ICreateSessionCallback<in TParams, in TSession>
     /// </summary>
     void SessionCreated(TParams sessionParameters, TSession session);
     void SessionCreationError(ResultCode errorCode);
+
+    /// <summary>
+    /// The form the session-creation adapters call, with the native int code.
+    /// </summary>
+    void SessionCreationError(int resultCode) => SessionCreationError((ResultCode)resultCode);
 }

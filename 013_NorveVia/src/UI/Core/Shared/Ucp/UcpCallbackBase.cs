@@ -17,6 +17,10 @@ namespace NorveVia.UI.Core.Shared.Ucp
         {
         }
 
+        protected void TraceInfo(string message) => Tracer.TraceInformation($"{GetHashCode()}. {this}{message}");
+
+        protected void TraceWarning(string message) => Tracer.TraceWarning($"{GetHashCode()}. {this}{message}");
+
         /// <inheritdoc />
         public override string ToString() => GetType().Name;
     }

@@ -32,7 +32,7 @@ public static class StructConverter
         { AuthFactorType.Password, "Password" }
     };
 
-    public static SecretCodeParams Convert(NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams secretCode)
+    public static SecretCodeParams Convert(this NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams secretCode)
     {
         Guard.ArgumentIsNotNull(secretCode);
         return new SecretCodeParams(secretCode.MaskedPhoneNumber,
@@ -43,7 +43,7 @@ public static class StructConverter
             secretCode.ServerTime ?? DateTime.Now.ToUniversalTime());
     }
 
-    public static AuthFactorParams Convert(NorveVia.Platform.NativeInterop.Eka.Ucp.AuthFactorParams authFactor)
+    public static AuthFactorParams Convert(this NorveVia.Platform.NativeInterop.Eka.Ucp.AuthFactorParams authFactor)
     {
         Guard.ArgumentIsNotNull(authFactor);
 
@@ -144,7 +144,7 @@ public static class StructConverter
         return credentials;
     }
 
-    public static AccountCreationParameters ToAccountCreationParameters(UcpAccountRegistrationData accountData)
+    public static AccountCreationParameters ToAccountCreationParameters(this UcpAccountRegistrationData accountData)
     {
         return new AccountCreationParameters
         {

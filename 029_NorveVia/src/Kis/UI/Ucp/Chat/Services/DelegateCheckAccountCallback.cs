@@ -2,6 +2,7 @@ using System;
 using NorveVia.Kis.BL;
 using NorveVia.Kis.UI.UcpRegistration.Services.AccountExistence;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
+using NorveVia.UI.Core.Shared.Ucp;
 
 namespace NorveVia.Kis.UI.Ucp.Chat.Services
 {
@@ -28,6 +29,11 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Services
         }
 
         void IAccountExistenceCallback.OnCaptchaError(UcpResultCode errorCode)
+        {
+            OnCaptchaErrorAction?.Invoke(errorCode);
+        }
+
+        void IAccountExistenceCallback.OnCaptchaError(UcpResultCode errorCode, UcpCaptchaParameters ucpCaptchaParameters)
         {
             OnCaptchaErrorAction?.Invoke(errorCode);
         }

@@ -5,6 +5,8 @@ using NorveVia.UI.Core.Shared.Ucp;
 using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback;
 using NorveVia.UI.Framework.Log;
+using AuthFactorParams = NorveVia.Platform.NativeInterop.Eka.Ucp.AuthFactorParams;
+using SecretCodeParams = NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor.Callback
 {

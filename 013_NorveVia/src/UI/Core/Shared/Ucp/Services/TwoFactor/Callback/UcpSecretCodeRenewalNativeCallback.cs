@@ -30,7 +30,7 @@ public sealed class UcpSecretCodeRenewalNativeCallback: UcpCallbackBase,
    /// The older reply carries no factor information, so the factor type is left at its default and
    /// Phone is reported as the only available factor.
    /// </summary>
-   bool ISecretCodeRenewalCallback2.OnSecretCodeRenewed(SecretCodeParams secretCode)
+   bool ISecretCodeRenewalCallback2.OnSecretCodeRenewed(NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams secretCode)
    {
       Tracer.TraceMethodInfo(StructLogger.ToString(secretCode),
                              nameof(ISecretCodeRenewalCallback2.OnSecretCodeRenewed));
@@ -43,7 +43,7 @@ public sealed class UcpSecretCodeRenewalNativeCallback: UcpCallbackBase,
    }
 
    bool ISecretCodeRenewalCallback2.OnSecretCodeRenewed2(int             status,
-                                                         AuthFactorParams authFactor)
+                                                         NorveVia.Platform.NativeInterop.Eka.Ucp.AuthFactorParams authFactor)
    {
       Tracer.TraceMethodInfo($"Result={StructLogger.ToString(status)}; AuthFactor={StructLogger.ToString(authFactor)}",
                              nameof(ISecretCodeRenewalCallback2.OnSecretCodeRenewed2));
