@@ -59,6 +59,8 @@ namespace NorveVia.UI.Core.Agreements
         Kldb,
         // The agreement Kart's send-dump prompt accepts (next value; no file gives one).
         DumpReport,
+        // The agreement Kis's UCP client facade asks in GDPR regions before a session (next value; no file gives one).
+        UcpGDPR,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,

@@ -126,7 +126,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm {
         // The form type part 029's portal service tests for (connection allowed without an
         // activation target); the code gives no value: next free value.
         Zalsalio = 3,
-        RegistrationFormTypeReg = 4
+        RegistrationFormTypeReg = 4,
+        // The form Kis's UCP client facade tests for before letting IPM skip activation; no file
+        // gives its value: next free value.
+        ProposalForLicensedProduct = 5
     }
 
     [Interface(Id = 3795059251)]

@@ -14,5 +14,11 @@ public enum UcpAuthFormType
     /// Новый формат UCP авторизации, показывается если передано show_new_login_v2=1.
     /// Контроллер работает через IUcpLoginService и IUcpRegistrationService.
     /// </summary>
-    Modern
+    Modern,
+    /// <summary>
+    /// The forms the UCP client facade picks from the portal's activation and registration
+    /// targets (next values; no file gives them).
+    /// </summary>
+    Seamless,
+    Classic
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using NorveVia.Kis.UI.Ucp.Chat.Customization;
 using NorveVia.Kis.UI.Ucp.Chat.Services;
 using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
