@@ -8,6 +8,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Localization;
+using NorveVia.UI.Core.Localization.Engine;
 using NorveVia.UI.Core.Services.SingleSignOn;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Urls;
