@@ -9,6 +9,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.KdoUpdater
 		On = 1u,
 		ForcedOn = 2u,
 		Limited = 3u,
-		ForcedOnLimited = 4u
+		ForcedOnLimited = 4u,
+		// Named by the KDO updater info provider (the feature not available, locked); no member of the same
+		// meaning: the next free values.
+		NotAvailable = 5u,
+		Locked = 6u
 	}
 }

@@ -319,5 +319,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     /// Named by the threat notifications' commands (open the reports); no member of the same meaning: the next free value.
     /// </summary>
     ShowReports = 251,
+    /// <summary>
+    /// Named by the secure-desktop commands (asked through the secure desktop as ReEnableUiFrame); no member of
+    /// the same meaning: the next free value.
+    /// </summary>
+    EnableScreenshotAnalysis = 252,
   }
 }

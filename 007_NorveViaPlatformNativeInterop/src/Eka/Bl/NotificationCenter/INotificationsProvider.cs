@@ -1459,6 +1459,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         /// </summary>
         IDS_SETTINGS_KES_AFP_DETECTION_TEXT = 268,
         IDS_SETTINGS_KIS_AFP_DETECTION_TEXT = 269,
+
+        /// <summary>
+        /// The advice tile's placeholder id, with no member of the same meaning; the next free value.
+        /// </summary>
+        DAEMON_INTERNAL_ERROR = 270,
     }
 
     /// <summary>

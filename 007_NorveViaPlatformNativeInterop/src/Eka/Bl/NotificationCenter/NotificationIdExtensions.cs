@@ -21,5 +21,24 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
                     return false;
             }
         }
+
+        /// <summary>
+        /// The protection score states: available, enabled and completed.
+        /// </summary>
+        public static bool IsProtectionScoreNotification(this NotificationId notification)
+        {
+            return notification == NotificationId.ProtectionScoreAvailable
+                || notification == NotificationId.ProtectionScoreEnabled
+                || notification == NotificationId.ProtectionScoreCompleted;
+        }
+
+        /// <summary>
+        /// The advices the dashboard tile may show: the recommendations (a reading: the tile lists the
+        /// recommendation group, and no other list is given).
+        /// </summary>
+        public static bool IsNeedToShowOnDashboard(this NotificationId notification)
+        {
+            return NotificationsHelpers.IsRecommendationNotification(notification);
+        }
     }
 }

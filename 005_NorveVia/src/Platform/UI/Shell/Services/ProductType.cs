@@ -87,6 +87,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The product the UCP client facade requires to complete activation (CanSkipActivation); not
         // pinned by the code: the next free value.
         Embedded,
+        // Named by the compromised-accounts check result (the product with the Zalsalio promo, the product
+        // without the footer); not pinned by the code: the next free values.
+        Cloud,
+        Connect,
 
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,

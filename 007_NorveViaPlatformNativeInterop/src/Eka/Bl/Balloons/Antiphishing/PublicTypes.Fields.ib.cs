@@ -79,8 +79,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
 
     public partial class FunctionalityLevel
     {
-        public uint UpdaterLevel => F.U32(this, 0);
-        public uint ProtectionLevel => F.U32(this, 4);
+        public UpdaterLevel UpdaterLevel => (UpdaterLevel)F.U32(this, 0);
+        public ProtectionLevel ProtectionLevel => (ProtectionLevel)F.U32(this, 4);
     }
 
     public partial class LicenseData

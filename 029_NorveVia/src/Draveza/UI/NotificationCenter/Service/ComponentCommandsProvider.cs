@@ -28,7 +28,7 @@ public sealed class ComponentCommandsProvider : ICommandsProvider
         return actionId switch
         {
             ActionId.EnableComponent => GetEnableAction(notification.GetData<ProtectionData>()),
-            ActionId.IgnoreComponent => GetIgnoreAction(notification.GetData<ProtectionData>()),
+            ActionId.IgnoreComponentIsDisabled => GetIgnoreAction(notification.GetData<ProtectionData>()),
             _ => null,
         };
     }

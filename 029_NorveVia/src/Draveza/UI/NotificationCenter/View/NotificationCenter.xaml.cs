@@ -47,12 +47,12 @@ namespace NorveVia.Kis.UI.NotificationCenter.View
 
 			// Unhiding runs synchronously before the item lookup below, so the lookup sees the
 			// list after the reveal.
-			if(groupId == GroupId.NeedToKnowHidden)
+			if(groupId == GroupId.OptionalAction)
 			{
 				var hiddenNotification = (NotificationCenterListBox.SelectedItem as RecommendationNotificationsCategoryViewModel)?.HiddenNotification;
 				if(hiddenNotification != null)
 				{//опасно трогать 0 уровень и содержимое командой. показываем всё что есть
-					Executers.InUiSync(hiddenNotification.UnhideIgnoredNotificationsCommand.Execute);
+					Executers.InUiSync(() => hiddenNotification.ShowHiddenNotificationsCommand.Execute(null));
 				}
 			}
 

@@ -17,7 +17,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 		public IpmNotificationViewModel(IpmLicenseNotificationData ipmData, ProductType productType,
 			NotificationSeverity severity, UiEventIpmStatisticsSender uiEventIpmStatisticsSender,
 			IList<NotificationCommand> commands)
-			: base(productType, NotificationId.Ipm, severity, commands)
+			: base(productType, NotificationId.IpmLicenseNotification, severity, commands)
 		{
 			Guard.ArgumentIsNotNull(ipmData, "ipmData");
 			Guard.ArgumentIsNotNull(uiEventIpmStatisticsSender, "uiEventIpmStatisticsSender");

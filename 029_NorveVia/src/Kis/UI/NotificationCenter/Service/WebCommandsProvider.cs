@@ -28,7 +28,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service {
       isWebBrowserAction = true;
 
       switch (actionId) {
-        case ActionId.OpenIdentityManagerLite:
+        case ActionId.ShowIdentityShield:
           // This action goes through the identity shield provider rather than WebBrowserLauncher,
           // but it is still reported as a browser action.
           return () => _identityShieldActionsProvider.OpenIdentityLiteModePageFromIdentityShield("NotificationCenter");

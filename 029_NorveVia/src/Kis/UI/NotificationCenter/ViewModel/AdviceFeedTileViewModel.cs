@@ -349,7 +349,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
                 // notifications equal under Notification.Equals must agree on id, severity and
                 // allowed action count, or this hash breaks the comparer.
                 return IsProtectionScore(notification)
-                    ? NotificationId.PROTECTION_SCORE_1.GetHashCode()
+                    ? NotificationId.ProtectionScoreAvailable.GetHashCode()
                     : notification.NotificationId.GetHashCode() ^ notification.Severity.GetHashCode() ^ notification.AllowedActions.Count.GetHashCode();
             }
         }

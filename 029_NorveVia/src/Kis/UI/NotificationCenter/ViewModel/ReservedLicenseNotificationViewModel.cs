@@ -17,9 +17,9 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
         {
             licenseNameProvider = Guard.EnsureArgumentIsNotNull(licenseNameProvider);
 
-            // The name provider is only called for a real tier. KnownTiers.None gives an empty
+            // The name provider is only called for a real tier. KnownTiers.Unknown gives an empty
             // name.
-            ReservedLicenseName = reservedLicenseTier != KnownTiers.None
+            ReservedLicenseName = reservedLicenseTier != KnownTiers.Unknown
                 ? licenseNameProvider.GetLicenseName((uint)reservedLicenseTier)
                 : string.Empty;
         }

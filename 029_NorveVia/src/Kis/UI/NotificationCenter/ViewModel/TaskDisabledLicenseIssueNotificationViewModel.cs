@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
         private static readonly IList<NotificationCommand> EmptyCommandList = new List<NotificationCommand>();
 
         public TaskDisabledLicenseIssueNotificationViewModel(ProtectionComponentId component, ProductType productType, NotificationSeverity severity)
-            : base(productType, NotificationId.TASK_DISABLED_LICENSE, severity, EmptyCommandList)
+            : base(productType, NotificationId.TaskDisabledLicenseIssue, severity, EmptyCommandList)
         {
             // Runs after the base constructor; the component must be a defined
             // ProtectionComponentId value.

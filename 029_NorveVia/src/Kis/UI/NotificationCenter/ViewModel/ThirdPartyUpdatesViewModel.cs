@@ -17,7 +17,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
             UpdatesCount = data.NumberOfUpdates;
 
             // Examples: 0 critical and 3 updates gives OnlyUpdates, 2 and 0 gives
-            // OnlyCriticalFixes, 2 and 3 gives CriticalFixesAndUpdates.
+            // OnlySecurityFixes, 2 and 3 gives Both.
             if (CriticalFixCount == 0)
             {
                 // Both counts zero breaks the precondition that there is something to update.
@@ -26,7 +26,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
                 return;
             }
 
-            UpdatesType = UpdatesCount > 0 ? UpdatesType.CriticalFixesAndUpdates : UpdatesType.OnlyCriticalFixes;
+            UpdatesType = UpdatesCount > 0 ? UpdatesType.Both : UpdatesType.OnlySecurityFixes;
         }
 
         public UpdatesType UpdatesType { get; private set; }

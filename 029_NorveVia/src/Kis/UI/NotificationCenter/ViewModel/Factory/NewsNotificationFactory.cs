@@ -40,8 +40,8 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory {
 		NotificationViewModel CreateViewModel( Notification notification ) {
 			return notification.NotificationId switch
 			{
-				NotificationId.NewsNotification or
-				NotificationId.WarningIpmNewsNotification
+				NotificationId.UnreadNews or
+				NotificationId.AllNewsAreRead
 					=> new NewsNotificationViewModel( notification.GetData<IpmNewsNotificationData>(), _viewNavigator ),
 
 				_ => TraceAndReturnDefault( notification.NotificationId ),

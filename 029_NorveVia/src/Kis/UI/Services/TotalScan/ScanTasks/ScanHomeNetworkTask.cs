@@ -38,7 +38,7 @@ public sealed class ScanHomeNetworkTask : TotalScanTaskBase
         ITimesProvider timesProvider,
         IProductFeaturesProvider productFeaturesProvider,
         ITileVisibilityProviderFactory tileVisibilityProviderFactory)
-        : base(TotalScanTaskType.HomeNetwork,
+        : base(TotalScanTaskType.ScanHomeNetwork,
             FeatureId.HomeDeviceProtection,
             FeatureCardTileType.HomeDeviceProtection,
             productFeaturesProvider, tileVisibilityProviderFactory)
