@@ -10,6 +10,7 @@ namespace NorveVia.Kes.UI.Services
     using NorveVia.UI.Platform.Services.Settings;
     using NorveVia.UI.Platform.Services.Toasts;
     using AppSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
+    using ScheduleType = NorveVia.Kis.UI.Settings.ViewModel.Scanning.ScheduleType;
 
     /// <summary>
     /// Implements logic for balloon actions
@@ -39,7 +40,7 @@ namespace NorveVia.Kes.UI.Services
             // The schedule starts from the current updater settings, and only its type is changed
             // to hourly before it is committed.
             ScanTaskSchedule updaterSchedule = new ScanTaskSchedule(_updaterSettings);
-            updaterSchedule.ScheduleType = ScheduleType.Hourly;
+            updaterSchedule.ScheduleType = ScheduleType.ByHour;
             _updaterSettings.Apply(updaterSchedule.GetTaskSchedule());
             _updaterSettings.ApplyChanges();
         }

@@ -13,7 +13,7 @@ namespace NorveVia.Kes.UI.SystemIntegrityMonitor.Services.Validators
         {
             // Blank is tested first, so null never reaches IsMatch, which throws on null, and
             // whitespace reports Empty.
-            return string.IsNullOrWhiteSpace(keyName) ? RegistryKeyNameValidationError.Empty : (!_maskedKeyName.IsMatch(keyName) ? RegistryKeyNameValidationError.NameInWrongFormat : RegistryKeyNameValidationError.NoError);
+            return string.IsNullOrWhiteSpace(keyName) ? RegistryKeyNameValidationError.Empty : (!_maskedKeyName.IsMatch(keyName) ? RegistryKeyNameValidationError.IncorrectFormat : RegistryKeyNameValidationError.None);
         }
 
         /// <summary>

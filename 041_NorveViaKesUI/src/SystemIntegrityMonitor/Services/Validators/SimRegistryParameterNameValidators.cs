@@ -10,9 +10,9 @@ namespace NorveVia.Kes.UI.SystemIntegrityMonitor.Services.Validators
         private static RegistryParameterNameValidationError IsValidParameterName(
           string parameterName)
         {
-            // Every value name, including null or blank, yields NoError, so this check never
+            // Every value name, including null or blank, yields None, so this check never
             // rejects input.
-            return RegistryParameterNameValidationError.NoError;
+            return RegistryParameterNameValidationError.None;
         }
     }
 }

@@ -88,7 +88,13 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		/// Both header and side menu are visible around a protection component's settings page that shows no
 		/// licence state (the KES Bad USB and behaviour detection pages); not pinned by the code: the next free bit.
 		/// </summary>
-		ProtectionControlsPageNoLicense = VisibleBoth | 4096
+		ProtectionControlsPageNoLicense = VisibleBoth | 4096,
+
+		/// <summary>
+		/// Both header and side menu are visible around a two-column settings page (the KES device
+		/// control page); not pinned by the code: the next free bit.
+		/// </summary>
+		TwoColumnLayout = VisibleBoth | 8192
 	}
 
 	/// <summary>

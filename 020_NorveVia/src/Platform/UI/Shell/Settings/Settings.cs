@@ -8,7 +8,11 @@ namespace NorveVia.Platform.UI.Shell.Settings
         None,
         ApplicationLaunchControl,
         DeviceControl,
-        SystemIntegrityMonitor
+        SystemIntegrityMonitor,
+        // Named by the KES settings pages (device control, system integrity monitor); no file gives
+        // their values: the next free ones.
+        Localized,
+        Protection
     }
 
     /// <summary>
