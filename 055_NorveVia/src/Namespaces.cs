@@ -41,7 +41,6 @@ namespace NorveVia.Ksde.UI.OfferPrices.ViewModel { }
 namespace NorveVia.Ksde.UI.Services.CompatibleBaseProductController { }
 namespace NorveVia.Ksde.UI.MainWindow.Service { }
 namespace NorveVia.Ksde.UI.Servers { }
-namespace NorveVia.Ksde.UI.Toasts.Properties { }
 namespace NorveVia.UI.Eka.View.Print { }
 namespace NorveVia.Ksde.UI.Security.Permissions { }
 namespace NorveVia.Ksde.UI.Statistic { }

@@ -20,6 +20,11 @@ namespace NorveVia.UI.Framework.UiKit.Interactivity
             HandleCommand = new DelegateCommand(Handle);
         }
 
+        public InteractionObject(string traceComponent) : base(traceComponent)
+        {
+            HandleCommand = new DelegateCommand(Handle);
+        }
+
         /// <summary>
         /// Handles the interaction: the view binds its close or acknowledge button here.
         /// </summary>

@@ -35,6 +35,13 @@ public enum VpnFeedbackTrigger : uint
 	/// Sentinel set to uint.MaxValue so it can never collide with a counted trigger.
 	/// </summary>
 	Undefined = 4294967295,
+	// 055's names for the same three triggers (nothing reads this enum by name): the panels' names, and the
+	// survey's (st, adaptivity and favourites, in this enum's order: a reading).
+	SplitTunneling = SplitTunnelingSettingsEntered,
+	FavoriteRegions = LocationAddedToFavorites,
+	SecureTransfer = SplitTunnelingSettingsEntered,
+	AdaptiveConnection = WifiSmartProtectionEnabled,
+	FavouriteSummary = LocationAddedToFavorites,
 }
 
 public enum VpnAction : uint

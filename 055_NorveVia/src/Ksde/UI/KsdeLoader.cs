@@ -28,6 +28,7 @@ namespace NorveVia.Ksde.UI {
     using NorveVia.UI.Framework.UiKit.Theme;
     using Log;
     using Rebranding;
+    using ExceptionPolicy = global::NorveVia.UI.Core.ExceptionPolicy;
     using Security.Permissions;
     using Services;
     using Services.Performance;

@@ -14,5 +14,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing {
         /// Reports startup by ResultCode and returns the controller through the out parameter.
         /// </summary>
         ResultCode PerformRequest(AddLicenseByActivationCodeParams @params, IAddLicenseByActivationCodeCallback callback, out IAsyncOperationController controller);
+
+        /// <summary>
+        /// The form 055's activation service calls (054's generation of this interface): the controller is returned.
+        /// </summary>
+        IAsyncOperationController PerformRequest(AddLicenseByActivationCodeParams @params, IAddLicenseByActivationCodeCallback callback)
+        {
+            PerformRequest(@params, callback, out var controller);
+            return controller;
+        }
     }
 }

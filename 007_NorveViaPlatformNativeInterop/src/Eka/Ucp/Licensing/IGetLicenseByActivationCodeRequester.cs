@@ -14,5 +14,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing {
         /// Check the ResultCode before using the out controller.
         /// </summary>
         ResultCode PerformRequest(GetLicenseByActivationCodeParams @params, IGetLicenseByActivationCodeCallback callback, out IAsyncOperationController controller);
+
+        /// <summary>
+        /// The form 055's activation service calls (054's generation of this interface): the controller is returned.
+        /// </summary>
+        IAsyncOperationController PerformRequest(GetLicenseByActivationCodeParams @params, IGetLicenseByActivationCodeCallback callback)
+        {
+            PerformRequest(@params, callback, out var controller);
+            return controller;
+        }
     }
 }

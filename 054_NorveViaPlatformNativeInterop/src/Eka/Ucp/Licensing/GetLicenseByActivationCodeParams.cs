@@ -13,6 +13,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing
 	[NativeStructInfo( Id = 3322226828u )]
 	public class GetLicenseByActivationCodeParams : EkaStruct, IUnknownStruct
 	{
+		/// <summary>
+		/// A new native record, filled through the setter (as AddLicenseByActivationCodeParams is).
+		/// </summary>
+		public GetLicenseByActivationCodeParams()
+		{}
+	
 		internal GetLicenseByActivationCodeParams( IStructHolder holder )
 			: base( holder, /*id=*/ 3322226828u )
 		{}
@@ -43,6 +49,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing
 				GC.KeepAlive( this );
 				return __result;
 			}
+			set { m_holder.SetString( value, 0, 32 ); GC.KeepAlive( this ); }
 		}
 		
 		/// <summary>

@@ -78,7 +78,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
 			// and not anonymous, the flow leaves this path and raises DeanonymizeOnActivation
 			// instead of reporting a failure. Inside an anonymous account the same code is
 			// reported as not found or used.
-			if ((UcpResultCode)result == UcpResultCode.FSSP_R_LICENSE_USED_BY_OTHER)
+			if ((UcpResultCode)result == UcpResultCode.LicenseAlreadyUsedByAnonymous)
 			{
 				{
 					if (!_ucpService.IsAnonymousLicense)
@@ -94,8 +94,8 @@ namespace NorveVia.Ksde.UI.Services.Activation
 							new DeanonymizeOnActivationEventArgs(info.AnonymousUserId));
 						return true;
 					}
-					Tracer.TraceInformation($"Received {UcpResultCode.FSSP_R_LICENSE_USED_BY_OTHER} while activating code in anonymous account");
-					returnResult = (int)UcpResultCode.FSSP_R_LICENSE_NOT_FOUND_OR_USED;
+					Tracer.TraceInformation($"Received {UcpResultCode.LicenseAlreadyUsedByAnonymous} while activating code in anonymous account");
+					returnResult = (int)UcpResultCode.LicenseUsedByAnotherUser;
 				}
 			}
 			ActivationFail(returnResult);
@@ -246,7 +246,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
 			// request cannot start, it fails at once with the start result code.
 			var resultCode = _ucpFacade.ProcessDeanonymizationByAnonymousId(anonymousUserId, this);
 
-			if (resultCode != ResultCode.KLSTD_OK)
+			if (resultCode != ResultCode.sOk)
 			{
 				Tracer.TraceMethodError($"Failed to start with code = {resultCode}");
 				ActivationFail((int)resultCode);
@@ -259,7 +259,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
 
 			var resultCode = context.Login(this);
 
-			if (resultCode != ResultCode.KLSTD_OK)
+			if (resultCode != ResultCode.sOk)
 			{
 				Tracer.TraceMethodError($"Failed to start with code = {resultCode}");
 				ActivationFail((int)resultCode);
@@ -363,7 +363,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
 					_ucpLogoutWizardService.UcpLogoutStateChangedEvent -= OnLogoutSucceededEvent;
 					Tracer.TraceError("Error unregister anonymous account");
 					// A logout that cannot start is reported as an input-parameters failure.
-					ActivationFail((int)UcpResultCode.FSSP_E_INPUT_PARAMETERS);
+					ActivationFail((int)UcpResultCode.BadRequest);
 				}
 			}
 		}
@@ -372,7 +372,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
 		{
 			Tracer.TraceInformation("User is unregistered, register anonymous account by activationCode");
 			var resultCode = _ucpFacade.RegisterInUcpByActivationCode(_activationCode, this);
-			if (resultCode != ResultCode.KLSTD_OK)
+			if (resultCode != ResultCode.sOk)
 			{
 				ActivationFail((int)resultCode);
 			}

@@ -293,7 +293,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
         
         private void SendSettingSwitchedDnsStatistics(bool settingValue)
         {
-            var uiEvent = _uiEventFactory.CreateTickSwitchedEvent(EventGroup.DnsSettings, $"{nameof(IsDnsChecked)}", settingValue, this);
+            var uiEvent = _uiEventFactory.CreateTickSwitchedEvent(EventGroup.CustomDNS, $"{nameof(IsDnsChecked)}", settingValue, this);
             _uiEventSender.Send(uiEvent);
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.Services;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
@@ -8,6 +9,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl;
 using NorveVia.UI.Core.Localization;
+using Engine = NorveVia.UI.Core.Localization.Engine;
 using NorveVia.UI.Framework.Eka.Extensions;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
@@ -226,7 +228,7 @@ public sealed class WhatsNewNavigationControllersManager
     /// </summary>
     private bool IsFirstStartAfterUpgrade()
         => _initModeResetter.IsFirstStartAfterInstall() &&
-        _installReasonProvider.GetReason().In(InstallReason.InstalledAsUpdate, InstallReason.PackageUpdated);
+        _installReasonProvider.GetReason().In(InstallReason.Upgrade, InstallReason.TotalForceUpgrade);
 
     private bool IsExpectedProvider()
         => _vpnModeProvider.GuiMode is GuiVpnProviderMode.Pure;

@@ -49,7 +49,7 @@ namespace NorveVia.Ksde.UI.WhatsNew.ViewModel {
                     // The event is sent before the value is stored and carries a one-based page
                     // number: moving to index 2 reports "3". Setting the current index again sends
                     // nothing.
-                    var @event = _uiEventFactory.CreateWhatsNewOperationEvent(EventAction.CustomEvent, this, (value + 1).ToString());
+                    var @event = _uiEventFactory.CreateWhatsNewOperationEvent(EventAction.ShowSlide, this, (value + 1).ToString());
 
                     _uiEventSender.Send(@event);
 

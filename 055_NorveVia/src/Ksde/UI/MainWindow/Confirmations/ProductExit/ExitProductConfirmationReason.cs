@@ -7,5 +7,8 @@ namespace NorveVia.Ksde.UI.MainWindow.Confirmations.ProductExit
 	{
 		VpnConnectionIsActive,
 		TrafficLeakagePreventionIsActive,
+		// Where the exit was asked for (NavigationService passes them); next free values.
+		FromTrayMenu,
+		FromMainWindow,
 	}
 }
