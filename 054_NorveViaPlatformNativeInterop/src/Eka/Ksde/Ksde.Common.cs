@@ -42,6 +42,9 @@ public enum VpnFeedbackTrigger : uint
 	SecureTransfer = SplitTunnelingSettingsEntered,
 	AdaptiveConnection = WifiSmartProtectionEnabled,
 	FavouriteSummary = LocationAddedToFavorites,
+	// The main window's name: the one trigger with no panel of its own (split tunnelling and favourites have
+	// panels), whose detail the main window shows itself (a reading).
+	ShowFeedback = WifiSmartProtectionEnabled,
 }
 
 public enum VpnAction : uint

@@ -104,7 +104,7 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
             OnClosingCommand = new DelegateCommand(OnClosing);
             // viewLauncher is checked only when the command runs. A null launcher does not fail
             // construction, only the first activation-code click.
-            ActivateCodeCommand = new DelegateCommand(() => Guard.EnsureArgumentIsNotNull(viewLauncher, nameof(viewLauncher)).ShowCodeActivationView(showBackButton: false));
+            ActivateCodeCommand = new DelegateCommand(() => Guard.EnsureArgumentIsNotNull(viewLauncher, nameof(viewLauncher)).ShowCodeActivationView(false));
         }
 
         /// <summary>
