@@ -35,6 +35,16 @@ public enum VpnFeedbackTrigger : uint
 	/// Sentinel set to uint.MaxValue so it can never collide with a counted trigger.
 	/// </summary>
 	Undefined = 4294967295,
+	// 055's names for the same three triggers (nothing reads this enum by name): the panels' names, and the
+	// survey's (st, adaptivity and favourites, in this enum's order: a reading).
+	SplitTunneling = SplitTunnelingSettingsEntered,
+	FavoriteRegions = LocationAddedToFavorites,
+	SecureTransfer = SplitTunnelingSettingsEntered,
+	AdaptiveConnection = WifiSmartProtectionEnabled,
+	FavouriteSummary = LocationAddedToFavorites,
+	// The main window's name: the one trigger with no panel of its own (split tunnelling and favourites have
+	// panels), whose detail the main window shows itself (a reading).
+	ShowFeedback = WifiSmartProtectionEnabled,
 }
 
 public enum VpnAction : uint
