@@ -88,5 +88,16 @@ public enum PragueTaskId
 	OasUrlAdviserLight,
 	OasMail,
 	OasMobileMessaging,
-	Pm
+	Pm,
+	HipsMonitor,
+	HipsMonitorMain,
+	HipsAskGroup,
+	HipsFileSuspiciousSendStatistics,
+	AvAntimalwareCheckUserAction,
+	AvScan,
+	AvScanRequest,
+	AvMonitor,
+	AvSwAnalyzerTask,
+	AvSwAnalyzerRequest,
+	AvSwAnalyzerReanalysisRequest
 }

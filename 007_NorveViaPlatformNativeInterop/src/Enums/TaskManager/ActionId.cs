@@ -46,4 +46,6 @@ public enum ActionId
     PRA_FL_BLOCK_ALLOW      = 16777216,
     PRA_VU_QUARANTINE       = 33554432,
     PRA_SYSINFLTRS_DISINFECT = 67108864,
+    // The HIPS group alert's "allow with restrictions" choice: the next free bit.
+    ALLOW_RESTRICTED        = 134217728,
 }

@@ -38,9 +38,17 @@ namespace NorveVia.UI.Framework.Extensions.Enums
         /// <summary>
         /// <paramref name="value"/> with the bits of <paramref name="flag"/> added.
         /// </summary>
-        public static TValue SetFlag<TValue, TFlag>(TValue value, TFlag flag) where TValue : struct, IConvertible where TFlag : struct, IConvertible
+        public static TValue SetFlag<TValue, TFlag>(this TValue value, TFlag flag) where TValue : struct, IConvertible where TFlag : struct, IConvertible
         {
             return FromBits<TValue>(ToBits(value) | ToBits(flag));
+        }
+
+        /// <summary>
+        /// <paramref name="value"/> with the bits of <paramref name="flag"/> removed.
+        /// </summary>
+        public static TValue ClearFlag<TValue, TFlag>(this TValue value, TFlag flag) where TValue : struct, IConvertible where TFlag : struct, IConvertible
+        {
+            return FromBits<TValue>(ToBits(value) & ~ToBits(flag));
         }
 
         /// <summary>

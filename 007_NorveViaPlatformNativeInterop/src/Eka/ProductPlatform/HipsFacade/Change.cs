@@ -21,5 +21,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade // C++ 
 		State = 2,
 		Move = 3,
 		Reset = 4,
+		// The resource tree's "rule now inherits its parent's mask" change (ResourceTreeViewModel); not in the
+		// generated list: the next free value.
+		Inherit = 5,
 	}
 }

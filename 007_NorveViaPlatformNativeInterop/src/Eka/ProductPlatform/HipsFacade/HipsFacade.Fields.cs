@@ -391,9 +391,23 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
         }
     }
 
+    // Path is the text at 0.
+    public partial class FileResource
+    {
+        /// <summary>A new native record, filled through the setters.</summary>
+        public FileResource()
+        {
+        }
+    }
+
     // KeyPath is the text at 0.
     public partial class RegistryResource
     {
+        /// <summary>A new native record, filled through the setters.</summary>
+        public RegistryResource()
+        {
+        }
+
         public unsafe string ValueName
         {
             get { var value = new string(Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 32))); GC.KeepAlive(this); return value; }
@@ -406,6 +420,52 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
             get { var value = *((byte*)((byte*)GetNativeValue() + 64)) != 0; GC.KeepAlive(this); return value; }
             [param: MarshalAs(UnmanagedType.U1)]
             set { *((byte*)((byte*)GetNativeValue() + 64)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
+        }
+    }
+
+    // Id is the 4-byte id at 0. Data is an any-struct field (16 bytes, as BalloonData's) holding a
+    // FileResource or a RegistryResource.
+    public partial class Resource
+    {
+        public unsafe uint ParentId
+        {
+            get { var value = *((uint*)((byte*)GetNativeValue() + 4)); GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 4)) = value; GC.KeepAlive(this); }
+        }
+
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.ResourceType Type
+        {
+            get { var value = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.ResourceType)(*((uint*)((byte*)GetNativeValue() + 8))); GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 8)) = (uint)value; GC.KeepAlive(this); }
+        }
+
+        public unsafe uint Flags
+        {
+            get { var value = *((uint*)((byte*)GetNativeValue() + 12)); GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 12)) = value; GC.KeepAlive(this); }
+        }
+
+        public unsafe string Name
+        {
+            get { var value = new string(Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 16))); GC.KeepAlive(this); return value; }
+            set { Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 16), value); GC.KeepAlive(this); }
+        }
+
+        /// <summary>A copy of the resource's data. On false, value is null.</summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool TryGetDataCopy(out EkaStruct value)
+        {
+            var field = (global::eka.ck*)((byte*)GetNativeValue() + 48);
+            bool present = Module1.aaui(field);
+            value = present ? Module1.rtj(field) : null;
+            GC.KeepAlive(this);
+            return present;
+        }
+
+        // Writing a struct into the native any-struct field is a stand-in for the native product.
+        public void SetData(EkaStruct value)
+        {
+            throw new NotSupportedException("Writing a native any-struct field needs the native product.");
         }
     }
 

@@ -760,7 +760,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
 /// Native struct "hips_facade.FileResource"
 /// </summary>
 [NativeStructInfo( Id = 0x4DD7A150 /* 1305977168U */ )]
-	public class FileResource: EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class FileResource: EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 
 		internal FileResource(IStructHolder holder) : base(holder, 0x4DD7A150 /* 1305977168U */)
@@ -788,6 +788,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
 
                 GC.KeepAlive(this);
                 return __ret;
+            }
+
+            set
+            {
+                Module1.WriteNativeChars((global::NativeLayouts.types.NativeCharBuffer*)GetNativeValue(), value);
+                GC.KeepAlive(this);
             }
         }
 
@@ -852,6 +858,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
                 GC.KeepAlive(this);
                 return __ret;
             }
+
+            set
+            {
+                Module1.WriteNativeChars((global::NativeLayouts.types.NativeCharBuffer*)GetNativeValue(), value);
+                GC.KeepAlive(this);
+            }
         }
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -888,7 +900,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
 /// Native struct "hips_facade.Resource"
 /// </summary>
 [NativeStructInfo( Id = 0x58D05A2A /* 1490049578U */ )]
-	public class Resource: EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+	public partial class Resource: EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
 	{
 
 		internal Resource(IStructHolder holder) : base(holder, 0x58D05A2A /* 1490049578U */)

@@ -353,11 +353,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 		public unsafe string AgentName
 		{
 			get { var returnValue = new string(NativeModule.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 128))); GC.KeepAlive(this); return returnValue; }
+			set { NativeModule.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 128), value); GC.KeepAlive(this); }
 		}
 
 		public unsafe string ResourceAccessType
 		{
 			get { var returnValue = new string(NativeModule.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 160))); GC.KeepAlive(this); return returnValue; }
+			set { NativeModule.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 160), value); GC.KeepAlive(this); }
 		}
 	}
 
@@ -367,11 +369,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 		public unsafe string AgentName
 		{
 			get { var returnValue = new string(NativeModule.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 128))); GC.KeepAlive(this); return returnValue; }
+			set { NativeModule.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 128), value); GC.KeepAlive(this); }
 		}
 
 		public unsafe string ResourceAccessType
 		{
 			get { var returnValue = new string(NativeModule.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 160))); GC.KeepAlive(this); return returnValue; }
+			set { NativeModule.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 160), value); GC.KeepAlive(this); }
 		}
 
 		public unsafe bool RememberFlag

@@ -88,8 +88,8 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
                 parameterizedAlertContext.RequestParameter.Data,
                 $"{nameof(parameterizedAlertContext)}.{nameof(parameterizedAlertContext.RequestParameter)}.{nameof(parameterizedAlertContext.RequestParameter.Data)} is {nameof(FirewallEventReport)}");
 
-            // If the user does not answer in time, network access is denied.
-            RequestResultOnTimeout = RequestResult.Deny;
+            // If the user does not answer in time, the request's default action (deny) is taken.
+            RequestResultOnTimeout = RequestResult.Decided;
 
             var firewallData = parameterizedAlertContext.RequestParameter.Data as FirewallEventReport;
             Guard.IsNotNull(firewallData, nameof(firewallData));
@@ -138,7 +138,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
 
         public override void ModifyCommandTechnicalId(
             CommandInfo command,
-            UiEventStatistics.TechnicalIdBuilder builder)
+            NorveVia.UI.Common.Statistic.UiEventStatistics.TechnicalIdBuilder builder)
         {
             base.ModifyCommandTechnicalId(command, builder);
 
@@ -152,8 +152,8 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
 
         private void InitializeCommands()
         {
-            AllowCommand = CreateCommand(ActionId.ALL_OK, true);
-            DenyCommand = CreateCommand(ActionId.ALL_BLOCK, false);
+            AllowCommand = CreateCommand(ActionId.Allow, true);
+            DenyCommand = CreateCommand(ActionId.Deny, false);
         }
 
         /// <summary>

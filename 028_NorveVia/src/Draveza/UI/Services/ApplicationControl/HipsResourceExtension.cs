@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.Services.ApplicationControl
         /// <returns>
         /// Value of resource enum if specified resource name is predefined.
         /// </returns>
-        public static HipsResource? TryParse(string resourceName)
+        public static HipsResource? TryParse(this string resourceName)
         {
             // Predefined-ness is decided by HipsResourceEx, not by this method.
             var resource = new HipsResourceEx(resourceName);

@@ -47,9 +47,9 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
 
             AppName = base.AskObjectAction.ObjectName;
 
-            SetTrusted = parameterizedAlertContext.GetSelectActionCommand(ActionId.ALLOW);
+            SetTrusted = parameterizedAlertContext.GetSelectActionCommand(ActionId.Allow);
             SetRestricted = parameterizedAlertContext.GetSelectActionCommand(ActionId.ALLOW_RESTRICTED);
-            BlockAndSetUntrusted = parameterizedAlertContext.GetSelectActionCommand(ActionId.DENY);
+            BlockAndSetUntrusted = parameterizedAlertContext.GetSelectActionCommand(ActionId.Deny);
 
             // Can run only after valid cloud statistics have arrived. Before that,
             // IsCloudInfoReceived is false.

@@ -16,6 +16,7 @@ using NorveVia.UI.Platform.Services.Alerts;
 using NorveVia.UI.Platform.Services.Reports;
 using NorveVia.UI.Platform.Services.Threats;
 using AccessedObjectType = NorveVia.Kis.UI.Alerts.ViewModel.AccessedObjectType;
+using EventAction = NorveVia.UI.Platform.Services.EventAction;
 
 namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
 {
@@ -88,7 +89,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
                 return ObjectType switch
                 {
                     ObjectType.File => AccessedObjectType.File,
-                    ObjectType.Reg => AccessedObjectType.Registry,
+                    ObjectType.RegKey => AccessedObjectType.Registry,
                     _ => AccessedObjectType.Other,
                 };
             }

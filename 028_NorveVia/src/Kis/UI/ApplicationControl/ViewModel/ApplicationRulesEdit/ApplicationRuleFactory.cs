@@ -1,3 +1,4 @@
+using System;
 using NorveVia.Platform.NativeInterop.Enums.Hips;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Framework.Extensions.Enums;
@@ -53,7 +54,7 @@ public class ApplicationRuleFactory
         var createPermision = ruleItem.AccessFlag >> 8;
         var deletePermision = ruleItem.AccessFlag >> 12;
             
-        var resource = _hipsResources.FindResource(resourceId: ruleItem.ResIdEx);
+        var resource = _hipsResources.FindResource(id: ruleItem.ResIdEx);
         var resourceName = resource.Name;
         // A name that does not parse to a known HipsResource counts as custom. Resource then falls
         // back to default, and the raw name is always kept in CustomResourceName.
@@ -77,7 +78,7 @@ public class ApplicationRuleFactory
         // values from construction.
         if (rule.ResourceId2 != 0)
         {
-            var resource2 = _hipsResources.FindResource(resourceId: ruleItem.ResIdEx2);
+            var resource2 = _hipsResources.FindResource(id: ruleItem.ResIdEx2);
             var resourceName2 = resource2.Name;
             var hipsResource2 = resourceName2.TryParse();
             var isCustomResource2Name = !hipsResource2.HasValue;

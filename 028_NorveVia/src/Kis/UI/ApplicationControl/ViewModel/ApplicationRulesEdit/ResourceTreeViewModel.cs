@@ -44,7 +44,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
         {
             foreach (var change in changes)
             {
-                foreach (ResourceViewModel resourceViewModel in GetResourceViewModels(change.Rule.ResourceId))
+                foreach (ResourceViewModel resourceViewModel in GetResourceViewModels((uint)change.Rule.ResourceId))
                 {
                     // An inherit change drops the node's own mask. Any other change replaces it
                     // with the rule's mask.
@@ -75,7 +75,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
             var permissionResourceTree = _session.GetApplicationPermissionsToAccessResourceTree(applicationId, vm.ResourceId);
             foreach (Permission permission in permissionResourceTree)
             {
-                foreach (ResourceViewModel resourceViewModel in GetResourceViewModels(permission.ResourceId))
+                foreach (ResourceViewModel resourceViewModel in GetResourceViewModels((uint)permission.ResourceId))
                 {
                     resourceViewModel.AccessRule.Reset(permission.AccessMask);
                 }

@@ -128,7 +128,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.ApplicationControl
             }
 
             var hipsResourceEx = new HipsResourceEx(resource.Name);
-            return (hipsResourceEx.HipsResource == HipsResource.KLSystemData) ? ResourceType.SystemData : ResourceType.Undetermined;
+            return (hipsResourceEx.HipsResource == HipsResource.KLSystemData) ? ResourceType.System : ResourceType.Unknown;
         }
 
         public static void SetResourceType(this Resource resource, ResourceType resourceType)
