@@ -23,5 +23,6 @@ namespace NorveVia.Kart.UI.Services.Settings
         ICompatibilityLayerSettings<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.RemediationEngine.Settings> RemediationEngineSettings { get; }
         ICompatibilityLayerSettings<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.TrustedZone.Settings> TrustedZoneSettings { get; }
         ICompatibilityLayerSettings<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Notifications.Settings> NotificationsSettings { get; }
+        new ICompatibilityLayerSettings<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.ApplicationSettings.Settings> ApplicationSettings { get; }
     }
 }

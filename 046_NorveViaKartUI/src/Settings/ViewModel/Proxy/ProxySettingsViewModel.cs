@@ -98,7 +98,7 @@ public sealed class ProxySettingsViewModel : DefferedChangesLockedPolicySettings
 		set => SetValue(nameof(Host), value, () => RaisePropertyChanged(nameof(ServerAddressIsValid)));
 	}
 
-	public bool ServerAddressIsValid => _proxyHostValidator.Validate(Host) == NetworkAddressValidationError.None;
+	public bool ServerAddressIsValid => _proxyHostValidator.Validate(Host) == NetworkAddressValidationError.Ok;
 
 	public ushort Port
 	{
@@ -124,20 +124,20 @@ public sealed class ProxySettingsViewModel : DefferedChangesLockedPolicySettings
 	{
 		// Two stored flags map onto three modes: UseProxy false gives Off whatever AutoDetection
 		// holds; true with AutoDetection gives AutoDetect; otherwise Custom.
-		get => UseProxy ? AutoDetection ? ProxyType.AutoDetect : ProxyType.Custom : ProxyType.Off;
+		get => UseProxy ? AutoDetection ? ProxyType.AutoProxy : ProxyType.UserProxy : ProxyType.NoProxy;
 		set
 		{
 			switch (value)
 			{
-				case ProxyType.Off:
+				case ProxyType.NoProxy:
 					UseProxy = false;
 					AutoDetection = false;
 					break;
-				case ProxyType.AutoDetect:
+				case ProxyType.AutoProxy:
 					UseProxy = true;
 					AutoDetection = true;
 					break;
-				case ProxyType.Custom:
+				case ProxyType.UserProxy:
 					UseProxy = true;
 					AutoDetection = false;
 					break;
@@ -171,7 +171,7 @@ public sealed class ProxySettingsViewModel : DefferedChangesLockedPolicySettings
 			canCommit = canCommit && !IsEmptyUsername && !IsEmptyPassword;
 		}
 
-		if (Mode == ProxyType.Custom)
+		if (Mode == ProxyType.UserProxy)
 		{
 			canCommit = canCommit && ServerAddressIsValid;
 		}

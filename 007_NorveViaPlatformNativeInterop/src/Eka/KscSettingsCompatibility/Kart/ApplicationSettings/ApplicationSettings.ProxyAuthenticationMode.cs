@@ -19,6 +19,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Kart.Appl
         ProxyAuthenticationModeDigest = 1,
         ProxyAuthenticationModeBasic = 2,
         ProxyAuthenticationModeNegotiate = 3,
-        ProxyAuthenticationModePassport = 4
+        ProxyAuthenticationModePassport = 4,
+        Authorization = 5,
+        NoAuthorization = 6
     };
 }
