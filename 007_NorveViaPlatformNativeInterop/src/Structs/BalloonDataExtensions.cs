@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         /// Delegates to the native unwrapping routine, and the result comes back unchanged. Any
         /// mapping rules live on the native side.
         /// </summary>
-        public static uint UnwrapNotificationId(uint notificationId)
+        public static uint UnwrapNotificationId(this uint notificationId)
         {
             uint result;
             unsafe

@@ -114,6 +114,6 @@ namespace NorveVia.UI.Platform.Balloons.Services
 		private readonly ComponentTracer _tracer;
 		private readonly INotificationSettingsProvider _balloonSettings;
 		private readonly Lazy<INotificationSettingsFacadeFactory> _settingsFacadeFactory;
-		private readonly ISettings<Settings> _applicationSettings;
+		private readonly ISettings<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings> _applicationSettings;
 	}
 }
