@@ -315,7 +315,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration
 			IsSingleSignOnWithGoogleAvailable = IsAvailable(IdentityProviderId.Google);
 			IsSingleSignOnWithFacebookAvailable = IsAvailable(IdentityProviderId.Facebook);
 			IsSingleSignOnWithYandexAvailable = IsAvailable(IdentityProviderId.Yandex);
-			IsSingleSignOnWithVkAvailable = IsAvailable(IdentityProviderId.Vk);
+			IsSingleSignOnWithVkAvailable = IsAvailable(IdentityProviderId.VK);
 			IsSingleSignOnWithWeChatAvailable = IsAvailable(IdentityProviderId.WeChat);
 			IsSingleSignOnWithWeiboAvailable = IsAvailable(IdentityProviderId.Weibo);
 			IsShowAllAuthenticationMethodsLinkVisible = IsAvailable(IdentityProviderId.ShowAllAuthenticationMethodsLink);
@@ -327,7 +327,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration
 			IsSingleSignOnWithGoogleRestricted = !IsProviderAvailable(IdentityProviderId.Google);
 			IsSingleSignOnWithFacebookRestricted = !IsProviderAvailable(IdentityProviderId.Facebook);
 			IsSingleSignOnWithYandexRestricted = !IsProviderAvailable(IdentityProviderId.Yandex);
-			IsSingleSignOnWithVkRestricted = !IsProviderAvailable(IdentityProviderId.Vk);
+			IsSingleSignOnWithVkRestricted = !IsProviderAvailable(IdentityProviderId.VK);
 			IsSingleSignOnWithWeChatRestricted = !IsProviderAvailable(IdentityProviderId.WeChat);
 			IsSingleSignOnWithWeiboRestricted = !IsProviderAvailable(IdentityProviderId.Weibo);
 

@@ -356,7 +356,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration.AlternateFlow
                 IsSingleSignOnWithGoogleAvailable = IsProviderInList(IdentityProviderId.Google);
                 IsSingleSignOnWithFacebookAvailable = IsProviderInList(IdentityProviderId.Facebook);
                 IsSingleSignOnWithYandexAvailable = IsProviderInList(IdentityProviderId.Yandex);
-                IsSingleSignOnWithVkAvailable = IsProviderInList(IdentityProviderId.Vk);
+                IsSingleSignOnWithVkAvailable = IsProviderInList(IdentityProviderId.VK);
                 IsSingleSignOnWithWeChatAvailable = IsProviderInList(IdentityProviderId.WeChat);
                 IsSingleSignOnWithWeiboAvailable = IsProviderInList(IdentityProviderId.Weibo);
                 // The "all methods" link is a list entry with no restricted counterpart.
@@ -368,7 +368,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration.AlternateFlow
                 IsSingleSignOnWithGoogleRestricted = !IsProviderAvailable(IdentityProviderId.Google);
                 IsSingleSignOnWithFacebookRestricted = !IsProviderAvailable(IdentityProviderId.Facebook);
                 IsSingleSignOnWithYandexRestricted = !IsProviderAvailable(IdentityProviderId.Yandex);
-                IsSingleSignOnWithVkRestricted = !IsProviderAvailable(IdentityProviderId.Vk);
+                IsSingleSignOnWithVkRestricted = !IsProviderAvailable(IdentityProviderId.VK);
                 IsSingleSignOnWithWeChatRestricted = !IsProviderAvailable(IdentityProviderId.WeChat);
                 IsSingleSignOnWithWeiboRestricted = !IsProviderAvailable(IdentityProviderId.Weibo);
 
