@@ -5,6 +5,7 @@ using NorveVia.Kes.UI.Services;
 using NorveVia.Kes.UI.Settings.View.Additional.Ksn;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Ksn;
+using KsnSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Ksn.Settings;
 using NorveVia.UI.Core.Navigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
@@ -42,13 +43,13 @@ public class KsnViewLauncher : IKsnViewLauncher
            .ShowInMainWindow<KesKsnSettingsPage>();
     }
 
-    public void ShowKesKsnAgreements(ICompatibilityLayerSettings<Settings> settings)
+    public void ShowKesKsnAgreements(ICompatibilityLayerSettings<KsnSettings> settings)
     {
         settings.ArgumentIsNotNull();
 
         // The manager is resolved once with the given settings and then injected into the view
         // model, so the page shares this one instance.
-        var kesKsnAgreementManager = _container.Resolve<KesKsnAgreementManager>(new DependencyOverride<ICompatibilityLayerSettings<Settings>>(settings));
+        var kesKsnAgreementManager = _container.Resolve<KesKsnAgreementManager>(new DependencyOverride<ICompatibilityLayerSettings<KsnSettings>>(settings));
 
         // The view model factory is deferred; it runs only when the window launcher creates the
         // page.
@@ -62,7 +63,7 @@ public class KsnViewLauncher : IKsnViewLauncher
         // The startup-info overload takes the settings from the settings manager, resolved at call
         // time rather than when the launcher is built.
         var kesKsnAgreementManager = _container.Resolve<KesKsnAgreementManager>(new DependencyOverride<KsnAgreementStartupInfo>(startupInfo),
-            new DependencyOverride<ICompatibilityLayerSettings<Settings>>(_container.Resolve<IKesSettingsManager>().KesKsnSettings));
+            new DependencyOverride<ICompatibilityLayerSettings<KsnSettings>>(_container.Resolve<IKesSettingsManager>().KesKsnSettings));
 
         _windowLauncher.Value.ShowWindow<KesKsnAgreementsPage, KesKsnAgreementsViewModel>(() => _container.Resolve<KesKsnAgreementsViewModel>(new DependencyOverride<KesKsnAgreementManager>(kesKsnAgreementManager)));
     }

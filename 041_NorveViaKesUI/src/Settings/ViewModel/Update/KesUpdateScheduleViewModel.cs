@@ -18,7 +18,7 @@ public sealed class KesUpdateScheduleViewModel : ScheduleViewModelBase
     public KesUpdateScheduleViewModel(KesUpdaterSettings kesUpdaterSettings,
         IKsvlaAvailabilityService ksvlaAvailabilityService,
         KisUiEventFactory uiEventFactory, IUiEventSender uiEventSender)
-        : base(kesUpdaterSettings, uiEventFactory, uiEventSender, ProductType.Kes)
+        : base(kesUpdaterSettings, uiEventFactory, uiEventSender, ProductType.DaldarioEndpointSecurity)
     {
         kesUpdaterSettings.IsBulkApply = true;
         // With the virtual appliance, only Skip and PerSchedule are offered. Otherwise every
