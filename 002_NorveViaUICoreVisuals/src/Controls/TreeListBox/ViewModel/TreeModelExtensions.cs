@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
 
 namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
@@ -31,35 +30,6 @@ public static class TreeModelExtensions
     /// </summary>
     public static T FirstOrDefault<T>(this ITreeModel treeModel, Func<T, bool> predicate) =>
         treeModel.ToEnumerableAtDepthFirst<T>().FirstOrDefault(predicate);
-
-    /// <summary>
-    /// A view of the model that shows only the nodes that match (a node that does not match hides its
-    /// children too). It reads the model on each call, so later changes show through.
-    /// </summary>
-    public static ITreeModel Where<T>(this ITreeModel treeModel, Func<T, bool> predicate) =>
-        new FilteredTreeModel<T>(treeModel, predicate);
-
-    private sealed class FilteredTreeModel<T> : ITreeModel
-    {
-        private readonly ITreeModel _source;
-        private readonly Func<T, bool> _predicate;
-
-        public FilteredTreeModel(ITreeModel source, Func<T, bool> predicate)
-        {
-            _source = source;
-            _predicate = predicate;
-        }
-
-        public event PropertyChangedEventHandler PropertyChanged
-        {
-            add { _source.PropertyChanged += value; }
-            remove { _source.PropertyChanged -= value; }
-        }
-
-        public IEnumerable Roots => _source.Roots.Cast<T>().Where(_predicate);
-
-        public IEnumerable GetChildren(object parent) => _source.GetChildren(parent).Cast<T>().Where(_predicate);
-    }
 
     private static IEnumerable<T> DepthFirst<T>(ITreeModel treeModel, IEnumerable nodes)
     {
