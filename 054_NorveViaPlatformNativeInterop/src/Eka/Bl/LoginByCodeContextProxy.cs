@@ -14,5 +14,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             : base(@object, serviceLocator)
         {
         }
+
+        // Native calls: the product's object model is not here (as the neighbouring proxies).
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.ILoginByCodeContext.Login(global::NorveVia.Platform.NativeInterop.Eka.Bl.ILoginByActivationCodeCallback callback) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

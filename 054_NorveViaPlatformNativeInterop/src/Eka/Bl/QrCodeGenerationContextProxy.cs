@@ -14,5 +14,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
       : base(@object, serviceLocator)
     {
     }
+
+    // Native calls: the product's object model is not here (as the neighbouring proxies).
+    global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IQrCodeGenerationContext.AcquireQrCode(global::NorveVia.Platform.NativeInterop.Eka.Ucp.Qrcode.IRegistrationQrCodeRequestCallback callback, out global::NorveVia.Platform.NativeInterop.Eka.IAsyncOperationController controller) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -14,5 +14,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
       : base(@object, serviceLocator)
     {
     }
+
+    // Native calls: the product's object model is not here (as the neighbouring proxies).
+    global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IVpnBundleInfoProvider.ReadBundleType(out global::NorveVia.Platform.NativeInterop.Eka.Bl.VpnBundleProductType bundle) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+    bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IVpnBundleInfoProvider.IsLightFrwSupported() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }
