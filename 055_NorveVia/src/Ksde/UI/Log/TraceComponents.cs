@@ -15,6 +15,7 @@ namespace NorveVia.Ksde.UI.Log
         public static readonly string EntryPoint = "EntryPoint";
         public static readonly string Feedback = "Feedback";
         public static readonly string FrontlineProductAritfacts = "FrontlineProductAritfacts";
+        public static readonly string FRW = "FRW";
         public static readonly string License = "License";
         public static readonly string MainWindow = "MainWindow";
         public static readonly string MemoryMonitor = "MemoryMonitor";

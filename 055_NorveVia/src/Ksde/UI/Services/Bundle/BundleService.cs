@@ -1,3 +1,4 @@
+using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
@@ -19,10 +20,10 @@ namespace NorveVia.Ksde.UI.Services.Bundle
             var result = _vpnBundleInfoProvider.ReadBundleType(out var productType);
             // Any read error counts as not bundled, so callers see false rather than an exception,
             // and the out value is ignored unless the read reports Success.
-            return result == VpnBundleTypeErrorCode.Success && productType == bundleProductType;
+            return result == ResultCode.Success && productType == bundleProductType;
         }
 
-        public bool IsBundledZennonix => IsBundled(VpnBundleProductType.Zennonix);
+        public bool IsBundledZennonix => IsBundled(VpnBundleProductType.ZennonixPc);
 
         public bool IsLightFrwSupported => _vpnBundleInfoProvider.IsLightFrwSupported();
 

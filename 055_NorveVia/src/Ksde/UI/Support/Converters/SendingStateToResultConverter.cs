@@ -39,9 +39,9 @@ namespace NorveVia.Ksde.UI.Support.Converters
             SendingReportReason reason = (SendingReportReason)values[1];
 
             string key;
-            // Every state other than SendingFailed counts as success here, including states that
+            // Every state other than Error counts as success here, including states that
             // may not be final.
-            if (state == SendingReportState.SendingFailed)
+            if (state == SendingReportState.Error)
             {
                 key = reason == SendingReportReason.SaveReport ? _saveErrorKey : _defaultErrorKey;
             }
