@@ -25,3 +25,4 @@ namespace NorveVia.UI.Common.Notifications.TranslatableNotification { internal s
 namespace NorveVia.UI.Common.Notifications.MobileQRInfo { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Mvvm.Legacy { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Statistic.Legacy.UiEventStatistics.EventModifier { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Visuals.Native.Infrastructure { internal static class NamespaceDoc { } }

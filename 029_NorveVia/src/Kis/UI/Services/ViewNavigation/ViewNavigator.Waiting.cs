@@ -55,177 +55,19 @@ using IContent = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IConten
 namespace NorveVia.Kis.UI.Services.ViewNavigation
 {
     /// <summary>
-    /// The requests whose launchers do not build yet. When this part is built, its launchers join
-    /// the constructor in ViewNavigator.cs (each held lazily and assigned like the others there).
+    /// The news and marketplace requests: they wait on IIpmViewLauncher, which does not build yet.
+    /// When it builds, its launcher joins the constructor in ViewNavigator.cs (held lazily and
+    /// assigned like the others there).
     /// </summary>
-    public sealed partial class ViewNavigator :
-        IDravezaViewNavigator,
-        IIpmViewNavigator,
-        IProxyCredentialsViewLauncher,
-        IRebootConfirmationViewLauncher
+    public sealed partial class ViewNavigator : IIpmViewNavigator
     {
-        private readonly Lazy<MainWindowViewLauncher> _mainWindowViewLauncher;
-        private readonly Lazy<OtherFeaturesViewLauncher> _otherFeaturesViewLauncher;
-        private readonly Lazy<LicensingViewLauncher> _licensingViewLauncher;
-        private readonly Lazy<LicenseNotificationsViewLauncher> _licenseNotificationsViewLauncher;
-        private readonly Lazy<IpmViewLauncher> _ipmViewLauncher;
-        private readonly Lazy<VirtualKeyboardViewLauncher> _virtualKeyboardViewLauncher;
-        private readonly Lazy<HomeDeviceProtectionViewLauncher> _homeDeviceProtectionViewLauncher;
-        private readonly Lazy<HardDriveHealthMonitorViewLauncher> _hardDriveHealthMonitorViewLauncher;
-        private readonly Lazy<WebcamViewLauncher> _webcamViewLauncher;
-        private readonly Lazy<AntiBannerViewLauncher> _antiBannerViewLauncher;
-        private readonly Lazy<NetworkSettingsViewLauncher> _networkSettingsViewLauncher;
-
-        // Main window
-
-        public void ShowMainWindow() => _mainWindowViewLauncher.Value.ShowMainWindow();
-
-        public void ShowMainWindowOnlyIfNotVisible() => _mainWindowViewLauncher.Value.ShowMainWindowOnlyIfNotVisible();
-
-        public void ShowDashboard() => _mainWindowViewLauncher.Value.ShowDashboard();
-
-        public void ShowProblemList(GroupId? groupId = null) => _mainWindowViewLauncher.Value.ShowProblemList(groupId);
-
-        public void ShowTipsAndRecommendations() => _mainWindowViewLauncher.Value.ShowTipsAndRecommendations();
-
-        public void ShowTipsAndRecommendationsWithOpenedIgnoredNotifications() =>
-            _mainWindowViewLauncher.Value.ShowTipsAndRecommendationsWithOpenedIgnoredNotifications();
-
-        public void ShowExtendProtectionPromo(PurchaseScenario purchaseScenario, FeatureId? featureId = null) =>
-            _mainWindowViewLauncher.Value.ShowExtendProtectionPromo(purchaseScenario, featureId);
-
-        // Settings pages
-
-        /// <summary>
-        /// With no tab given, settings open on the catalog.
-        /// </summary>
-        public void ShowSettings(SettingsTabId? settingsTab = null) =>
-            _otherFeaturesViewLauncher.Value.ShowSettings(settingsTab ?? SettingsTabId.Catalog);
-
-        public void ShowPerformanceSettingsPage() => _otherFeaturesViewLauncher.Value.ShowPerformanceSettingsPage();
-
-        public void ShowAdditionalSettingsPage() => _otherFeaturesViewLauncher.Value.ShowAdditionalSettingsPage();
-
-        public void ShowNetworkSettingsPage() => _otherFeaturesViewLauncher.Value.ShowNetworkSettingsPage();
-
-        public void ShowReportsAndQuarantineSettingsPage() => _otherFeaturesViewLauncher.Value.ShowReportsAndQuarantineSettingsPage();
-
-        public void ShowPasswordSettingsOnInterfaceSettings() => _otherFeaturesViewLauncher.Value.ShowPasswordSettingsOnInterfaceSettings();
-
-        public void ShowSystemWatcherSettings() => _otherFeaturesViewLauncher.Value.ShowSystemWatcherSettings();
-
-        public void ShowNetworkAttackBlockerSettings() => _networkSettingsViewLauncher.Value.ShowNetworkAttackBlockerSettings();
-
-        public void ShowMitmWebsiteIncompatibleList() => _networkSettingsViewLauncher.Value.ShowMitmWebsiteIncompatibleList();
-
-        public void ShowNetworkMonitor() => _networkSettingsViewLauncher.Value.ShowNetworkMonitor();
-
-        public void ShowNetworkMonitor(PurchaseScenario scenario) => ShowNetworkMonitor();
-
-        public void ShowCredentialsDialog(ProxyCredentialsRequest proxyCredentialsRequest) =>
-            _networkSettingsViewLauncher.Value.ShowCredentialsDialog(proxyCredentialsRequest);
-
-        public bool ShowRebootConfirmationView() => _otherFeaturesViewLauncher.Value.ShowRebootConfirmationView();
-
-        public void ShowWeakSettingsList() => _otherFeaturesViewLauncher.Value.ShowWeakSettingsList();
-
-        public void ShowSecureKeyboardExclusions(ICommitableConfigurableValue<UserSettings> settings, IDefferedChangesViewModel defferedChangesViewModel) =>
-            _otherFeaturesViewLauncher.Value.ShowSecureKeyboardExclusions(settings, defferedChangesViewModel);
-
-        public void ShowWebcamAndMicrophoneControlSettings() => _webcamViewLauncher.Value.ShowWebcamAndMicrophoneControlSettings();
-
-        public void ShowAntiBannerSettings() => _antiBannerViewLauncher.Value.ShowAntiBannerSettings();
-
-        public void ShowAntiBannerBlockUrlDialog(string url) => _antiBannerViewLauncher.Value.ShowAntiBannerBlockUrlDialog(url);
-
-        // Features
-
-        public void ShowUninstallSurvey() => _otherFeaturesViewLauncher.Value.ShowUninstallSurvey();
-
-        public void ShowNotDefaultSecurityApplicationWarning() => _otherFeaturesViewLauncher.Value.ShowNotDefaultSecurityApplicationWarning();
-
-        public void ShowRemoteControlDetectionList() => _otherFeaturesViewLauncher.Value.ShowRemoteControlDetectionList();
-
-        public void ShowVpn(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowVpn();
-
-        public void ShowVpnAdvancedSettings() => _otherFeaturesViewLauncher.Value.ShowVpnAdvancedSettings();
-
-        public void ShowSafeKids(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowSafeKids();
-
-        public void ShowPasswordManagerIntegrationPage(PurchaseScenario scenario) =>
-            _otherFeaturesViewLauncher.Value.ShowPasswordManagerIntegrationPage();
-
-        public void ShowPassKeySetupPage(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowPassKeySetupPage();
-
-        public void ShowWhoCalls(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowWhoCalls();
-
-        public void ShowSpeedUpComputerLaunch(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowSpeedUpComputerLaunch();
-
-        public void ShowSpeedUpComputer(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowSpeedUpComputer(scenario);
-
-        public void ShowSmartHome(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowSmartHome();
-
-        public void ShowGamingModeNotification(GamingModeNotification notification) =>
-            _otherFeaturesViewLauncher.Value.ShowGamingModeNotification(notification);
-
-        public void ShowTurnOnFocusedModeWindow(ForcedProductMode mode) => _otherFeaturesViewLauncher.Value.ShowTurnOnFocusedModeWindow(mode);
-
-        public void ShowVirtualKeyboard(PurchaseScenario scenario) => _virtualKeyboardViewLauncher.Value.ShowVirtualKeyboard();
-
-        public void ShowVirtualKeyboardErrorDialog() => _virtualKeyboardViewLauncher.Value.ShowVirtualKeyboardErrorDialog();
-
-        public void ShowVirtualKeyboardExclusions(ICommitableConfigurableValue<UserSettings> settings, IDefferedChangesViewModel defferedChangesViewModel) =>
-            _virtualKeyboardViewLauncher.Value.ShowVirtualKeyboardExclusions(settings, defferedChangesViewModel);
-
-        public void ShowHomeDeviceProtection(PurchaseScenario scenario) => _homeDeviceProtectionViewLauncher.Value.ShowHomeDeviceProtection();
-
-        public void ShowHomeDeviceProtection(PurchaseScenario scenario, string meshId) =>
-            _homeDeviceProtectionViewLauncher.Value.ShowHomeDeviceProtection(meshId);
-
-        // Hard drive health monitor
-
-        public void ShowHardDriveHealthMonitorSelectedItem(string driveId) => _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorSelectedItem(driveId);
-
-        public void ShowHardDriveHealthMonitorDetailedReport(string driveId) => _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorDetailedReport(driveId);
-
-        public void ShowHardDriveHealthMonitorHistory(string driveId) => _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorHistory(driveId);
-
-        public void ShowHardDriveHealthMonitorBackupWizard(string driveId) => _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorBackupWizard(driveId);
-
-        public void ShowHardDriveHealthMonitorBackupSuccess(string path) => _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorBackupSuccess(path);
-
-        public void ShowHardDriveHealthMonitorBackupFailure(string path) => _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorBackupFailure(path);
-
-        public void ShowHardDriveHealthMonitorCloudBackupFailedItems(IBackupTaskController controller) =>
-            _hardDriveHealthMonitorViewLauncher.Value.ShowHardDriveHealthMonitorCloudBackupFailedItems(controller);
-
-        // Licensing and agreements
-
-        public void ShowAccountPage(PurchaseScenario scenario) => _licensingViewLauncher.Value.ShowAccountPage(scenario);
-
-        public void ShowLicenseDetails() => _licensingViewLauncher.Value.ShowLicenseDetails();
-
-        public void ShowBetaEolPage() => _licensingViewLauncher.Value.ShowBetaEolPage();
-
-        public void ShowLicenseParametersChangedNotification(LicenseParametersChangedEvent eventType) =>
-            _licenseNotificationsViewLauncher.Value.ShowLicenseParametersChangedNotification(eventType);
-
-        public void ShowLicenseActivatedFromInfraNotification() => _licenseNotificationsViewLauncher.Value.ShowLicenseActivatedFromInfraNotification();
-
-        public void ShowReservedLicenseActivationSuccessNotification() => _licenseNotificationsViewLauncher.Value.ShowReservedLicenseActivationSuccessNotification();
-
-        public void ShowReservedLicenseNotActivatedNotification() => _licenseNotificationsViewLauncher.Value.ShowReservedLicenseNotActivatedNotification();
-
-        public void ShowReservedLicenseActivationFailureNotification() => _licenseNotificationsViewLauncher.Value.ShowReservedLicenseActivationFailureNotification();
-
-        public void ShowReservedLicenseCannotBeAutoActivatedNotification() =>
-            _licenseNotificationsViewLauncher.Value.ShowReservedLicenseCannotBeAutoActivatedNotification();
+        private readonly Lazy<IIpmViewLauncher> _ipmViewLauncher;
 
         // News and marketplace
 
         public void ShowNewsList(PurchaseScenario scenario) => _ipmViewLauncher.Value.ShowNewsList(scenario);
 
-        public void ShowNewsItem(GenericNewsItem news, PurchaseScenario scenario, bool autoOpen = false) =>
+        public override void ShowNewsItem(GenericNewsItem news, PurchaseScenario scenario, bool autoOpen = false) =>
             _ipmViewLauncher.Value.ShowNewsItem(news, scenario, autoOpen);
 
         public void ShowNewsItem(GenericNewsItem news) => ShowNewsItem(news, EmptyPurchaseScenario.Instance);
@@ -246,9 +88,5 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowMidTermUpgradeNotification(MidTermUpgrade notification, IContent contentHolder) =>
             _ipmViewLauncher.Value.ShowMidTermUpgradeNotification(notification, contentHolder);
-
-        public void ShowTrialOrFreeSaasActivationWizard() => _licensingViewLauncher.Value.ShowTrialOrFreeSaasActivationWizard();
-
-        public void ShowStatisticsPage() => throw new NotSupportedException();
     }
 }

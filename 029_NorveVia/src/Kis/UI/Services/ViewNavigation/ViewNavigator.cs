@@ -1,33 +1,49 @@
 using System;
 using System.Threading.Tasks;
 using NorveVia.Kis.UI.Amsi.Services;
+using NorveVia.Kis.UI.AntiBanner.Services;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.Services;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.Services;
 using NorveVia.Kis.UI.FileAntiVirus.Services;
+using NorveVia.Kis.UI.FocusedMode;
+using NorveVia.Kis.UI.HardDriveHealthMonitor.Services;
+using NorveVia.Kis.UI.HomeDeviceProtection.Services;
+using NorveVia.Kis.UI.HybridLicenseActivation.Services;
+using NorveVia.Kis.UI.Licensing.Services;
 using NorveVia.Kis.UI.MailAntiVirus.Services;
 using NorveVia.Kis.UI.PatchManagement.Services;
 using NorveVia.Kis.UI.PremiumServices.IdentityShield.Services.Interfaces;
 using NorveVia.Kis.UI.PrivacyProtection.DoNotTrack.Service;
 using NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner;
 using NorveVia.Kis.UI.PrivacyProtection.Service;
+using NorveVia.Kis.UI.PrivacyProtection.Webcam.Service;
+using NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.Service;
 using NorveVia.Kis.UI.RemoteControlDetection.Services;
 using NorveVia.Kis.UI.SafeBanking.Service;
 using NorveVia.Kis.UI.Reporting.Services;
 using NorveVia.Kis.UI.Services.Agreements;
+using NorveVia.Kis.UI.Services.ApplicationControl;
 using NorveVia.Kis.UI.Services.Ipm;
+using NorveVia.Kis.UI.Services.Network;
 using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Services.VirtualKeyboard;
+using NorveVia.Kis.UI.Settings;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Kis.UI.Support.Services;
 using NorveVia.Kis.UI.WebAntiVirus.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate;
 using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
+using NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard;
 using NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience;
 using NorveVia.Platform.UI.Shell.Services.RemoteControlDetection;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Core.Agreements;
+using NorveVia.UI.Core.Services.Configurable;
 using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services.Support;
 
 namespace NorveVia.Kis.UI.Services.ViewNavigation
@@ -36,9 +52,11 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
     /// The product's one navigator: each request is handed to the launcher that opens that view.
     /// Launchers are held lazily, so each is resolved on the first request for one of its views.
     /// A purchase scenario that a launcher does not take is accepted and not passed on.
-    /// The requests whose launcher does not build yet are in ViewNavigator.Waiting.cs.
+    /// The requests of the launchers held by their interfaces are in ViewNavigator.Launchers.cs; those
+    /// whose launcher interface does not build yet are in ViewNavigator.Waiting.cs.
     /// </summary>
     public sealed partial class ViewNavigator :
+        ViewNavigatorBase,
         IPrivacyCleanerLauncher,
         ISupportViewLauncher
     {
@@ -61,8 +79,13 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<SafeBankingViewLauncher> _safeBankingViewLauncher;
         private readonly Lazy<ICompromisedBankCardViewLauncher> _compromisedBankCardViewLauncher;
         private readonly Lazy<AgreementsViewLauncher> _agreementsViewLauncher;
+        private readonly Lazy<IApplicationControlViewLauncher> _applicationControlViewLauncher;
+        private readonly Lazy<IWebcamViewLauncher> _webcamViewLauncher;
+        private readonly Lazy<IOtherFeaturesViewLauncher> _otherFeaturesViewLauncher;
+        private readonly Lazy<ITurnOnFocusedModeViewLauncher> _turnOnFocusedModeViewLauncher;
 
         public ViewNavigator(
+            IUnityContainer container,
             Lazy<IScanViewLauncher> scanViewLauncher,
             Lazy<SilentUpdateViewLauncher> silentUpdateViewLauncher,
             Lazy<SupportViewLauncher> supportViewLauncher,
@@ -82,7 +105,20 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Lazy<SafeBankingViewLauncher> safeBankingViewLauncher,
             Lazy<ICompromisedBankCardViewLauncher> compromisedBankCardViewLauncher,
             Lazy<NorveVia.Kis.UI.Chat.Services.IChatViewLauncher> chatViewLauncher,
-            Lazy<AgreementsViewLauncher> agreementsViewLauncher)
+            Lazy<AgreementsViewLauncher> agreementsViewLauncher,
+            Lazy<IApplicationControlViewLauncher> applicationControlViewLauncher,
+            Lazy<IWebcamViewLauncher> webcamViewLauncher,
+            Lazy<IOtherFeaturesViewLauncher> otherFeaturesViewLauncher,
+            Lazy<ITurnOnFocusedModeViewLauncher> turnOnFocusedModeViewLauncher,
+            Lazy<IMainWindowViewLauncher> mainWindowViewLauncher,
+            Lazy<ILicensingViewLauncher> licensingViewLauncher,
+            Lazy<ILicenseNotificationsViewLauncher> licenseNotificationsViewLauncher,
+            Lazy<IVirtualKeyboardViewLauncher> virtualKeyboardViewLauncher,
+            Lazy<IHomeDeviceProtectionViewLauncher> homeDeviceProtectionViewLauncher,
+            Lazy<IHardDriveHealthMonitorViewLauncher> hardDriveHealthMonitorViewLauncher,
+            Lazy<IAntiBannerViewLauncher> antiBannerViewLauncher,
+            Lazy<INetworkSettingsViewLauncher> networkSettingsViewLauncher)
+            : base(container)
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
             _silentUpdateViewLauncher = Guard.EnsureArgumentIsNotNull(silentUpdateViewLauncher);
@@ -104,7 +140,76 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _compromisedBankCardViewLauncher = Guard.EnsureArgumentIsNotNull(compromisedBankCardViewLauncher);
             _chatViewLauncher = Guard.EnsureArgumentIsNotNull(chatViewLauncher);
             _agreementsViewLauncher = Guard.EnsureArgumentIsNotNull(agreementsViewLauncher);
+            _applicationControlViewLauncher = Guard.EnsureArgumentIsNotNull(applicationControlViewLauncher);
+            _webcamViewLauncher = Guard.EnsureArgumentIsNotNull(webcamViewLauncher);
+            _otherFeaturesViewLauncher = Guard.EnsureArgumentIsNotNull(otherFeaturesViewLauncher);
+            _turnOnFocusedModeViewLauncher = Guard.EnsureArgumentIsNotNull(turnOnFocusedModeViewLauncher);
+            _mainWindowViewLauncher = Guard.EnsureArgumentIsNotNull(mainWindowViewLauncher);
+            _licensingViewLauncher = Guard.EnsureArgumentIsNotNull(licensingViewLauncher);
+            _licenseNotificationsViewLauncher = Guard.EnsureArgumentIsNotNull(licenseNotificationsViewLauncher);
+            _virtualKeyboardViewLauncher = Guard.EnsureArgumentIsNotNull(virtualKeyboardViewLauncher);
+            _homeDeviceProtectionViewLauncher = Guard.EnsureArgumentIsNotNull(homeDeviceProtectionViewLauncher);
+            _hardDriveHealthMonitorViewLauncher = Guard.EnsureArgumentIsNotNull(hardDriveHealthMonitorViewLauncher);
+            _antiBannerViewLauncher = Guard.EnsureArgumentIsNotNull(antiBannerViewLauncher);
+            _networkSettingsViewLauncher = Guard.EnsureArgumentIsNotNull(networkSettingsViewLauncher);
         }
+
+        // Settings pages and features of the other-features launcher
+
+        /// <summary>
+        /// With no tab given, settings open on the catalog.
+        /// </summary>
+        public override void ShowSettings(SettingsTabId? settingsTab = null) =>
+            _otherFeaturesViewLauncher.Value.ShowSettings(settingsTab ?? SettingsTabId.Catalog);
+
+        public void ShowPerformanceSettingsPage() => _otherFeaturesViewLauncher.Value.ShowPerformanceSettingsPage();
+
+        public void ShowAdditionalSettingsPage() => _otherFeaturesViewLauncher.Value.ShowAdditionalSettingsPage();
+
+        public void ShowNetworkSettingsPage() => _otherFeaturesViewLauncher.Value.ShowNetworkSettingsPage();
+
+        public void ShowReportsAndQuarantineSettingsPage() => _otherFeaturesViewLauncher.Value.ShowReportsAndQuarantineSettingsPage();
+
+        public void ShowPasswordSettingsOnInterfaceSettings() => _otherFeaturesViewLauncher.Value.ShowPasswordSettingsOnInterfaceSettings();
+
+        public void ShowSystemWatcherSettings() => _otherFeaturesViewLauncher.Value.ShowSystemWatcherSettings();
+
+        public bool ShowRebootConfirmationView() => _otherFeaturesViewLauncher.Value.ShowRebootConfirmationView();
+
+        public void ShowWeakSettingsList() => _otherFeaturesViewLauncher.Value.ShowWeakSettingsList();
+
+        public void ShowSecureKeyboardExclusions(ICommitableConfigurableValue<UserSettings> settings, IDefferedChangesViewModel defferedChangesViewModel) =>
+            _otherFeaturesViewLauncher.Value.ShowSecureKeyboardExclusions(settings, defferedChangesViewModel);
+
+        public void ShowUninstallSurvey() => _otherFeaturesViewLauncher.Value.ShowUninstallSurvey();
+
+        public void ShowNotDefaultSecurityApplicationWarning() => _otherFeaturesViewLauncher.Value.ShowNotDefaultSecurityApplicationWarning();
+
+        public void ShowRemoteControlDetectionList() => _otherFeaturesViewLauncher.Value.ShowRemoteControlDetectionList();
+
+        public void ShowVpn(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowVpn();
+
+        public void ShowVpnAdvancedSettings() => _otherFeaturesViewLauncher.Value.ShowVpnAdvancedSettings();
+
+        public void ShowSafeKids(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowSafeKids();
+
+        public void ShowPasswordManagerIntegrationPage(PurchaseScenario scenario) =>
+            _otherFeaturesViewLauncher.Value.ShowPasswordManagerIntegrationPage();
+
+        public void ShowPassKeySetupPage(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowPassKeySetupPage();
+
+        public void ShowWhoCalls(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowWhoCalls();
+
+        public void ShowSpeedUpComputerLaunch(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowSpeedUpComputerLaunch();
+
+        public void ShowSpeedUpComputer(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowSpeedUpComputer(scenario);
+
+        public void ShowSmartHome(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowSmartHome();
+
+        public void ShowGamingModeNotification(GamingModeNotification notification) =>
+            _otherFeaturesViewLauncher.Value.ShowGamingModeNotification(notification);
+
+        public void ShowTurnOnFocusedModeWindow(ForcedProductMode mode) => _turnOnFocusedModeViewLauncher.Value.ShowTurnOnFocusedModeWindow(mode);
 
         // Settings pages
 
@@ -121,6 +226,23 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowRemoteControlDetectionSettings() => _remoteControlDetectionViewLauncher.Value.ShowRemoteControlDetectionSettings();
 
         public void ShowThirdPartyUpdateSettings() => _patchManagementViewLauncher.Value.ShowThirdPartyUpdateSettings();
+
+        public void ShowWebcamAndMicrophoneControlSettings() => _webcamViewLauncher.Value.ShowWebcamAndMicrophoneControlSettings();
+
+        // Application control
+
+        public void ShowApplicationControlSettings() => _applicationControlViewLauncher.Value.ShowApplicationControlSettings();
+
+        public bool TryShowApplicationRulesEdit(ulong applicationId) => _applicationControlViewLauncher.Value.TryShowApplicationRulesEdit(applicationId);
+
+        // Webcam and microphone notices
+
+        public void ShowWebcamWidget(AudioVideoDeviceNotificationData notification) => _webcamViewLauncher.Value.ShowWebcamWidget(notification);
+
+        public void ShowMicrophoneWidget(AudioVideoDeviceNotificationData notification) => _webcamViewLauncher.Value.ShowMicrophoneWidget(notification);
+
+        public void ShowWebcamAndMicrophoneWidget(AudioVideoDeviceNotificationData notification) =>
+            _webcamViewLauncher.Value.ShowWebcamAndMicrophoneWidget(notification);
 
         // Scan
 

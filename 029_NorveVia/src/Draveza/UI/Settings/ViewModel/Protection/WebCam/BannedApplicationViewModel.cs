@@ -16,6 +16,8 @@ using NorveVia.UI.Platform.Services.ApplicationControl;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.WebCam
 {
+    using NorveVia.UI.Framework.Eka.Optional; // Option<T> also stands in NorveVia.UI.Core: this file means the native-layer one
+
     /// <summary>
     /// ВьюМодель для приложения заблокированного веб-камерой
     /// </summary>

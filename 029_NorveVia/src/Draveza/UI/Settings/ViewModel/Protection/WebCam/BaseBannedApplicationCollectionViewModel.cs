@@ -11,6 +11,7 @@ using NorveVia.UI.Common;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Core.RelayCommand;
 using NorveVia.UI.Core.Statistic;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 

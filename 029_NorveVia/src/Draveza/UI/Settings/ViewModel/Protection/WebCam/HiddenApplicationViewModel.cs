@@ -16,6 +16,8 @@ using NorveVia.UI.Platform.Services.ApplicationControl;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.WebCam
 {
+    using NorveVia.UI.Framework.Eka.Optional; // Option<T> also stands in NorveVia.UI.Core: this file means the native-layer one
+
     /// <summary>
     /// An entry in the list of applications whose access raises no notification. Checking it marks
     /// it for unhiding.

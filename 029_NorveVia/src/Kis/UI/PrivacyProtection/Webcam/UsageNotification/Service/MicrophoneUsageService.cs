@@ -45,6 +45,6 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.Service
         /// returns false, so no sessions are recorded either.
         /// </summary>
         protected override bool IsTurnOnDeviceNotification =>
-            ControlSettings.MicrophoneMode == MediaDeviceAccessControlMode.Notification;
+            ControlSettings.MicrophoneMode == MediaDeviceAccessControlMode.Monitored;
     }
 }

@@ -20,6 +20,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using AvstreamMonitor = NorveVia.Platform.NativeInterop.Eka.AppCtrl.AvstreamMonitor;
 using FeatureUsage = NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
+using WeakEventHandler = NorveVia.UI.Core.Events.WeakEventHandler;
 
 namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.ViewModel;
 
@@ -245,9 +246,9 @@ public abstract class AudioVideoDeviceUsageViewModel : WidgetViewModel
         // name here.
         productWindowShownDataWithNotificationTypeData.NotificationType = audioVideoDevice switch
         {
-            AudioVideoDevice.WebCam => "WebCam",
+            AudioVideoDevice.Webcam => "WebCam",
             AudioVideoDevice.Microphone => "Mic",
-            AudioVideoDevice.WebCamAndMicrophone => "WebCamandMic",
+            AudioVideoDevice.WebcamAndMicrophone => "WebCamandMic",
             _ => throw new UnexpectedValueException(audioVideoDevice, null, "audioVideoDevice"),
         };
         return productWindowShownDataWithNotificationTypeData;

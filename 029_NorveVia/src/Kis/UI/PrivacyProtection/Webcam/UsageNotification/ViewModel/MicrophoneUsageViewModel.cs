@@ -39,7 +39,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.ViewModel
 
 		public override bool IsNeedShowCloseWidget => true;
 
-		public override NorveVia.Platform.UI.Shell.Services.Settings.Settings.AudioVideoDevice Device => NorveVia.Platform.UI.Shell.Services.Settings.Settings.AudioVideoDevice.Audio;
+		public override NorveVia.Platform.UI.Shell.Services.Settings.Settings.AudioVideoDevice Device => NorveVia.Platform.UI.Shell.Services.Settings.Settings.AudioVideoDevice.Microphone;
 
 		protected override bool BanApplication([NotNull] WebcamControlManager manager, ulong applicationId) => manager.BanMicrophoneApplication(applicationId);
 
