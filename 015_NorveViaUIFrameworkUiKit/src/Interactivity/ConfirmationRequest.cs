@@ -52,5 +52,31 @@ namespace NorveVia.UI.Framework.UiKit.Interactivity
         public void Raise(Action onConfirmed) => Raise(new ConfirmationObject(), onConfirmed, null);
 
         public void Raise(Action onConfirmed, Action onCancelled) => Raise(new ConfirmationObject(), onConfirmed, onCancelled);
+
+        /// <summary>
+        /// Raises a confirmation whose content is some other context than a confirmation object (a view model the
+        /// view binds to): it gets wrapped, as <see cref="InteractionRequest"/> wraps its contexts.
+        /// </summary>
+        public void Raise(object context, Action onConfirmed, Action onCancelled)
+        {
+            if (context == null)
+            {
+                throw new ArgumentNullException(nameof(context));
+            }
+
+            Raise(context as ConfirmationObject ?? new ContextConfirmationObject(context), onConfirmed, onCancelled);
+        }
+
+        private sealed class ContextConfirmationObject : ConfirmationObject
+        {
+            private readonly object _context;
+
+            public ContextConfirmationObject(object context)
+            {
+                _context = context;
+            }
+
+            public override object GetDataContext() => _context;
+        }
     }
 }

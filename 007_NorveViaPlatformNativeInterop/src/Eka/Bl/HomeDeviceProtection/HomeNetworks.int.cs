@@ -201,6 +201,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection
         public string ServiceId => HomeNetworkFields.ReadText(this, 32);
 
         public bool IsCurrentUser => HomeNetworkFields.ReadFlag(this, 64);
+
+        // Read by the device trace only; inferred: the two texts after the flag, at the next 8-byte place.
+        public string LocalizedName => HomeNetworkFields.ReadText(this, 72);
+
+        public string LocalizedDescription => HomeNetworkFields.ReadText(this, 104);
     }
 
     /// <summary>The open ports a scan of a device found.</summary>

@@ -16,6 +16,7 @@ namespace NorveVia.Kis.UI.Services.Hdp
         NotAcceptedBrinenoAgreement,
         RegisteringBrineno,
         SwitchedOff,
-        OtherReason
+        OtherReason,
+        FirewallNotInstalled
     }
 }

@@ -27,8 +27,8 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.Models
                 if (connectedAccessPoint.Overlapping >= CrossingThreshold)
                 {
                     yield return connectedAccessPoint.ChannelWidth > WideChannelsWidth
-                        ? WifiVerdict.BadWideChannel
-                        : WifiVerdict.BadChannel;
+                        ? WifiVerdict.WideWidthChannel
+                        : WifiVerdict.OverloadedChannel_24;
                 }
                 else if (accessPoints.Any(ap => ap != connectedAccessPoint &&
                                                 ap.Channel == connectedAccessPoint.Channel &&

@@ -34,15 +34,15 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
 			// it null.
 			MainAction = blockingState switch
 			{
-				HdpBlockingState.BrinenoAgreement => new DelegateCommand(hdpCommands.ShowAgreement),
-				HdpBlockingState.Authorization => new DelegateCommand(hdpCommands.UcpConnectionPage),
+				HdpBlockingState.NotAcceptedBrinenoAgreement => new DelegateCommand(hdpCommands.ShowAgreement),
+				HdpBlockingState.Unauthorized => new DelegateCommand(hdpCommands.UcpConnectionPage),
 				_ => null
 			};
 
 			// Only the two firewall states offer the firewall settings page.
 			AdditionalAction = blockingState switch
 			{
-				HdpBlockingState.FirewallDisabled or HdpBlockingState.FirewallNotInstalled => new DelegateCommand(hdpCommands.ShowFirewallSettingsPage),
+				HdpBlockingState.FirewallIsDisabled or HdpBlockingState.FirewallNotInstalled => new DelegateCommand(hdpCommands.ShowFirewallSettingsPage),
 				_ => null
 			};
 		}
@@ -67,8 +67,8 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
 				// Undefined.
 				command.CommandType = BlockingState switch
 				{
-					HdpBlockingState.Authorization => ActionType.Authorization,
-					HdpBlockingState.BrinenoAgreement => ActionType.BrinenoAgreement,
+					HdpBlockingState.Unauthorized => ActionType.Authorization,
+					HdpBlockingState.NotAcceptedBrinenoAgreement => ActionType.BrinenoAgreement,
 					_ => ActionType.Undefined
 				};
 			}

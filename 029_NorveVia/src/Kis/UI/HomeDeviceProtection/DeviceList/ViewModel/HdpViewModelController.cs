@@ -120,7 +120,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
             _wlanAccessLimitationStatusService = wlanAccessLimitationStatusService.EnsureArgumentIsNotNull(nameof(wlanAccessLimitationStatusService));
             // The command is enabled only while BlockingState is FirewallDisabled. The
             // BlockingState setter re-queries it on every change.
-            _enableFirewallCommand = new DelegateCommand(EnableFirewall, () => BlockingState == HdpBlockingState.FirewallDisabled);
+            _enableFirewallCommand = new DelegateCommand(EnableFirewall, () => BlockingState == HdpBlockingState.FirewallIsDisabled);
             // The third delegate is the command's external flag, re-read through
             // RaiseIsExternalChanged whenever the action type changes. It is true when the Windows
             // settings page is not available and the help link is used instead.
