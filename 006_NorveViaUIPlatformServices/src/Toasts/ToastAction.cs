@@ -92,6 +92,7 @@ public enum ToastAction
     OpenUrl,
     OpenProtectionStatus,
     AntiVirusLink,
+    WeakSettingsFixCompleted,
     IPM_LicenseManager = 256, // platform/applications/platformrdm/product/common/protocols/endpointsyncprotocol/sync_common/procedures_structures/ipmreports.h
     IPM_SubscriptionProvider,
     IPM_CloudProtection,
