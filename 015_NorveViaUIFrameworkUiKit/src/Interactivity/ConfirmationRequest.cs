@@ -64,7 +64,7 @@ namespace NorveVia.UI.Framework.UiKit.Interactivity
                 throw new ArgumentNullException(nameof(context));
             }
 
-            Raise(context as ConfirmationObject ?? new ContextConfirmationObject(context), onConfirmed, onCancelled);
+            base.Raise(context as ConfirmationObject ?? new ContextConfirmationObject(context), onConfirmed, onCancelled);
         }
 
         private sealed class ContextConfirmationObject : ConfirmationObject
