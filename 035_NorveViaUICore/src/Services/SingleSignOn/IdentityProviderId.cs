@@ -20,5 +20,11 @@ public enum IdentityProviderId
     /// Unknown is the last member, so new providers must go before it, or the value of Unknown
     /// shifts.
     /// </summary>
-    Unknown
+    Unknown,
+    /// <summary>
+    /// Not providers: the entries that show the link to all sign-in methods (two flows, two names).
+    /// They come after Unknown, so no earlier value shifts.
+    /// </summary>
+    ShowAllAuthenticationMethodsLink,
+    AllAuthenticationMethods
 }
