@@ -4,6 +4,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration.Legacy
     using NorveVia.UI.Core.Shared.Ucp;
     using NorveVia.Kis.UI.Chat.ViewModel.Messages;
     using NorveVia.UI.Core.Statistic;
+    using NorveVia.UI.Framework.Extensions.SecureStrings;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.Mvvm;
     using NorveVia.UI.Platform.Views.PasswordProtection.ViewModel;
@@ -41,8 +42,8 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration.Legacy
             // account creation.
             if (dataApplyParameters.KeepPassword)
             {
-                NewPasswordViewModel.Password = data.Password;
-                NewPasswordViewModel.PasswordConfirmation = data.Password;
+                NewPasswordViewModel.Password = data.Password.ToSimpleString();
+                NewPasswordViewModel.PasswordConfirmation = data.Password.ToSimpleString();
             }
         }
 
@@ -63,7 +64,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration.Legacy
             {
                 AdCompliance = IsPersonalDataAgreementAccepted,
                 Login = EmailViewModel.Email,
-                Password = NewPasswordViewModel.Password,
+                Password = NewPasswordViewModel.Password.ToSecureString(),
                 CountryCode = _ucpClientFacade.BrinenoRegion
             };
         }
