@@ -45,7 +45,7 @@ public sealed class UcpGetRegionListCallback : IGetRegionListCallback, IUnknownI
         var ucpResultCode = _resultCode.Cast(result);
         switch (ucpResultCode)
         {
-            case UcpResultCode.UcpSucc:
+            case UcpResultCode.Success:
                 var ucpRegionList = Enumerable.Repeat(UcpRegionViewModel.CreateEmpty(_service), 1).Concat(
                     regions.SelectMany(r => r.Locales.Select(l => new { Region = r, Locale = l })
                         .Where(l => l.Locale.SaasStatus is not SaasStatus.None && l.Locale.Locale is not null))

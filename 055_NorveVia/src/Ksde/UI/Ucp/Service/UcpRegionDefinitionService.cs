@@ -137,7 +137,7 @@ public sealed class UcpRegionDefinitionService
     public void NotifyRegionListUpdated(IList<UcpRegionViewModel> ucpRegionList)
     {
         // A successful list clears any earlier error before subscribers are notified.
-        LastRegionListError = UcpResultCode.OK;
+        LastRegionListError = UcpResultCode.Success;
         _ucpRegionList = ucpRegionList;
         RegionListAvailable?.Invoke(ucpRegionList);
     }

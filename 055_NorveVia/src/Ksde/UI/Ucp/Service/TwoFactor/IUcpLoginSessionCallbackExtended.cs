@@ -8,7 +8,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
     /// Login callback that also receives region selection, region list errors and the start of
     /// single sign-on.
     /// </summary>
-    public interface IUcpLoginSessionCallbackExtended: IUcpLoginSessionCallback, IUcpRegionDefinitionCallback
+    public interface IUcpLoginSessionCallbackExtended: NorveVia.UI.Core.Shared.Ucp.Services.IUcpLoginSessionCallback, IUcpRegionDefinitionCallback
     {
         void OnRegionSelected(string userRegion, string userLocale);
         void OnSingleSignOnStarted(IdentityProviderId id);

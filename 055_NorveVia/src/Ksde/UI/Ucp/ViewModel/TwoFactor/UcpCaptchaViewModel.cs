@@ -8,6 +8,7 @@ using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Core.Visuals.Drawing;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
+using Captcha = NorveVia.UI.Core.Ucp.Captcha;
 
 namespace NorveVia.Ksde.UI.Ucp.ViewModel.TwoFactor
 {

@@ -7,6 +7,7 @@ using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.Ksde.UI.Ucp.Service.TwoFactor;
 using NorveVia.Ksde.UI.Ucp.ViewModel.Login;
+using SecretCodeParams = NorveVia.UI.Core.Shared.Ucp.SecretCodeParams;
 
 namespace NorveVia.Ksde.UI.Ucp.ViewModel.TwoFactor;
 

@@ -3,6 +3,7 @@ using NorveVia.UI.Core.Shared.Ucp;
 using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Guards;
+using Captcha = NorveVia.Platform.NativeInterop.Eka.Ucp.Captcha;
 
 namespace NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback
 {
