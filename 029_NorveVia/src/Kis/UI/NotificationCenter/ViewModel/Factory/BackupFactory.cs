@@ -56,18 +56,18 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
         }
 
         /// <summary>
-        /// Notifications appear only when the protection level is Free and the updater level is
-        /// neither Lite nor NotAvailable. They also need at least one failed or interrupted task.
+        /// Notifications appear only when the protection level is FreeProtection and the updater level is
+        /// neither UpdateBlacklistFirst nor NoUpdates. They also need at least one failed or interrupted task.
         /// </summary>
         public override IEnumerable<NotificationViewModel> CreateNotifications()
         {
-            if (_licenseStateProvider.ProtectionLevel != ProtectionLevel.Free)
+            if (_licenseStateProvider.ProtectionLevel != ProtectionLevel.FreeProtection)
             {
                 _tracer.TraceWarning($"Hide backup notifications due protection level {_licenseStateProvider.ProtectionLevel}");
                 yield break;
             }
 
-            if (_licenseStateProvider.UpdaterLevel == UpdaterLevel.Lite || _licenseStateProvider.UpdaterLevel == UpdaterLevel.NotAvailable)
+            if (_licenseStateProvider.UpdaterLevel == UpdaterLevel.UpdateBlacklistFirst || _licenseStateProvider.UpdaterLevel == UpdaterLevel.NoUpdates)
             {
                 _tracer.TraceWarning($"Hide backup notifications due updater level {_licenseStateProvider.UpdaterLevel}");
                 yield break;
@@ -79,10 +79,10 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
             }
             
             // The group entry is yielded before its single backup notification.
-            yield return new GroupNotificationViewModel(GroupId.Backup, NotificationSeverity.Problem, _productType);
+            yield return new GroupNotificationViewModel(GroupId.Backup, NotificationSeverity.Warning, _productType);
             
-            // Failed tasks take priority: when both flags are set, only HasFailedTasks is shown.
-            yield return new BackupNotificationViewModel(_hasFailedTasks ? BackupNotificationType.HasFailedTasks : BackupNotificationType.HasInterruptedTasks, _taskProvider, _backupNavigator);
+            // Failed tasks take priority: when both flags are set, only Failed is shown.
+            yield return new BackupNotificationViewModel(_hasFailedTasks ? BackupNotificationType.Failed : BackupNotificationType.NotCompleted, _taskProvider, _backupNavigator);
         }
 
         private void OnBackupTaskListChanged(object sender, EventArgs args)
