@@ -324,5 +324,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     /// the same meaning: the next free value.
     /// </summary>
     EnableScreenshotAnalysis = 252,
+    /// <summary>
+    /// Named by the secure-desktop commands beside EnableScreenshotAnalysis; no member of the same
+    /// meaning: the next free value.
+    /// </summary>
+    ReEnableUiFrame = 253,
   }
 }

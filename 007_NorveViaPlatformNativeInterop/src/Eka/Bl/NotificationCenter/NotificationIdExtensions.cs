@@ -33,6 +33,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         }
 
         /// <summary>
+        /// The anti-virus bases states, BasesCorrupted to BasesLimitedGrace (the ids the bases
+        /// notification factory builds).
+        /// </summary>
+        public static bool IsBasesNotification(this NotificationId notification)
+        {
+            return notification >= NotificationId.BasesCorrupted && notification <= NotificationId.BasesLimitedGrace;
+        }
+
+        /// <summary>
         /// The advices the dashboard tile may show: the recommendations (a reading: the tile lists the
         /// recommendation group, and no other list is given).
         /// </summary>

@@ -33,7 +33,7 @@ namespace NorveVia.Kis.UI.Services.Updater
         {
             Guard.ArgumentIsNotNull(productFeatures);
             // Read once here; a change to the blocked state later does not update this flag.
-            _unavailable = productFeatures.GetFeatureById(FeatureId.OnDemandUpdating).IsBlocked;
+            _unavailable = productFeatures.GetFeatureById(FeatureId.Updater).IsBlocked;
 
             _updaterTask = Guard.EnsureArgumentIsNotNull(updaterTask);
             _baseProvider = Guard.EnsureArgumentIsNotNull(baseProvider);
@@ -56,7 +56,7 @@ namespace NorveVia.Kis.UI.Services.Updater
         /// Bases status is hidden while a task runs, because progress is shown instead.
         /// </summary>
         public bool ShouldShowBasesStatus => 
-            !_unavailable && !IsUpdateOrRollbackIsRunning && BasesState != BasesState.BasesAreUpToDate;
+            !_unavailable && !IsUpdateOrRollbackIsRunning && BasesState != BasesState.Actual;
 
         public bool IsActive => IsUpdateOrRollbackIsRunning;
 
@@ -74,7 +74,7 @@ namespace NorveVia.Kis.UI.Services.Updater
                 // CompletionPercent and GetState.
                 if (_rollbackTask.IsRunning)
                 {
-                    return UpdatingStage.Rollback;
+                    return UpdatingStage.RollbackRunning;
                 }
 
                 return _updaterTask.UpdatingStage;
@@ -114,7 +114,7 @@ namespace NorveVia.Kis.UI.Services.Updater
             get 
             { 
                 return IsUpdateOrRollbackIsRunning 
-                    ? Severity.Normal 
+                    ? Severity.Info 
                     : _basesStateToSeverityMapper.ConvertBasesStateToSeverity(_baseProvider.BasesState);
             }
         }
@@ -189,7 +189,7 @@ namespace NorveVia.Kis.UI.Services.Updater
         {
             // Order sets priority: a pending application update outranks running tasks, a running
             // rollback outranks the updater, and both outrank the bases state.
-            if (_unifiedInfo.ProtectionInfo.Status == AggregatedStatus.UpdateApplicationNeeded)
+            if (_unifiedInfo.ProtectionInfo.Status == AggregatedStatus.EndOfLife)
             {
                 return UpdaterStatusState.UpdateApplication;
             }
@@ -213,21 +213,21 @@ namespace NorveVia.Kis.UI.Services.Updater
 
             switch (_baseProvider.BasesState)
             {
-                case BasesState.BasesAreUpToDate:
+                case BasesState.Actual:
                     return UpdaterStatusState.ActualBases;
-                case BasesState.BasesAreCorrupted:
+                case BasesState.Corrupted:
                     return UpdaterStatusState.CorruptedBases;
-                case BasesState.BasesAreVeryOld:
+                case BasesState.VeryOld:
                     return UpdaterStatusState.VeryOldBases;
-                case BasesState.BasesAreOld:
+                case BasesState.Old:
                     return UpdaterStatusState.OldBases;
-                case BasesState.BasesAreOldGracePeriod:
+                case BasesState.OldInGracePeriod:
                     return UpdaterStatusState.OldBasesInGracePeriod;
-                case BasesState.BasesUpdatedRebootNeeded:
+                case BasesState.UpdatedAndRebootNeeded:
                     return UpdaterStatusState.UpdatedAndRebootNeeded;
-                case BasesState.BasesUpdatedRestartNeeded:
+                case BasesState.UpdatedAndProductRestartNeeded:
                     return UpdaterStatusState.UpdatedAndProductRestartNeeded;
-                case BasesState.BasesNeedUpdate:
+                case BasesState.SomeBasesNeedUpdate:
                     return UpdaterStatusState.SomeBasesNeedUpdate;
             }
 
