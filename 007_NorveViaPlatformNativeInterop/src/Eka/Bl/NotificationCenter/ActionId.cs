@@ -329,5 +329,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     /// meaning: the next free value.
     /// </summary>
     ReEnableUiFrame = 253,
+    /// <summary>
+    /// Named by the web commands (support pages opened in the browser); no member of the same
+    /// meaning: the next free values.
+    /// </summary>
+    ShowProfileError = 254,
+    HowToFixMasterPasswordError = 255,
+    OpenSafeKidsSessionDetectionSupportPage = 256,
+    OpenSettings = 257,
   }
 }

@@ -34,9 +34,9 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 
 		public bool IsSubAccount { get; }
 		/// <summary>
-		/// Derived from the notification id. True only for LicenseActivationInProcess.
+		/// Derived from the notification id. True only for ReactivationInProgress (the licence activation being processed).
 		/// </summary>
-		public bool IsProcessing => Notification == NotificationId.LicenseActivationInProcess;
+		public bool IsProcessing => Notification == NotificationId.ReactivationInProgress;
 		public bool IsHiddenDescription { get; set; }
 	}
 }

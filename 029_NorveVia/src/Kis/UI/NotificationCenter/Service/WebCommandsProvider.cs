@@ -37,23 +37,24 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service {
           // launch failures are not seen here.
           return () => WebBrowserLauncher.OpenInDefaultBrowserAsync(_productUrlProvider.ProfileErrorLink("NotificationCenter"));
         case ActionId.HowToFixMasterPasswordError:
-        case ActionId.HowToFixAccountPasswordError:
+        case ActionId.AccountPasswordExpiredLearnMore:
+        case ActionId.AccountPasswordShortLearnMore:
           return () => WebBrowserLauncher.OpenInDefaultBrowserAsync(_productUrlProvider.AccountPasswordHelpLink());
         case ActionId.OpenSafeKidsSessionDetectionSupportPage:
           return () => WebBrowserLauncher.OpenInDefaultBrowserAsync(_productUrlProvider.SafeKidsSessionDetectionLink());
-        case ActionId.GoToDownloadsMozilla:
+        case ActionId.MozillaReconfigurationLearnMore:
           return () => WebBrowserLauncher.OpenInDefaultBrowserAsync(_productUrlProvider.MozillaCertificatesLearnMoreLink());
         case ActionId.OpenSettings:
           // OpenSettings only has a web target for these two notifications; any other notification
           // breaks out of the switch and gets null.
           switch (notification.NotificationId) {
-            case NotificationId.DeviceGuardSettingsAreDisabled:
+            case NotificationId.DeviceGuardLegacyDrivers:
               return () => WebBrowserLauncher.OpenInDefaultBrowserAsync(_productUrlProvider.DeviceGuardSupportLink());
-            case NotificationId.AdaptationFailedDarkTheme:
+            case NotificationId.AdaptationFailed:
               return () => WebBrowserLauncher.OpenInDefaultBrowserAsync(_productUrlProvider.AdaptationFailedSupportLink());
           }
           break;
-        case ActionId.ExtendAppSupport:
+        case ActionId.InstallLastVersion:
           return () => WebBrowserLauncher.OpenInDefaultBrowserAsync(_productUrlProvider.EndOfLifeUpdateLink());
       }
 
