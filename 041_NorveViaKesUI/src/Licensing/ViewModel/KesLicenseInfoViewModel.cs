@@ -16,6 +16,13 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel
     /// </summary>
     public abstract class KesLicenseInfoViewModel : KesLicenseInfoViewModelBase
     {
+        // The referer the licence manager page passes with its links (as KesLicenseActionsFactory).
+        private const string RefererUrl = "LicenseManager";
+
+        private readonly IViewNavigator _viewNavigator;
+        private readonly Lazy<PurchaseService> _purchaseService;
+        private readonly LicenseCell _licenseCell;
+
         /// <summary>
         /// Инициализирует новый экземпляр класса KesLicenseInfoViewModel.
         /// </summary>
@@ -52,6 +59,12 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel
             ApplyLicensingState(dependencies.LicensingState);
         }
 
+        public override bool IsPrimary { get; }
+
+        public string SlotId { get; }
+
+        public bool IsSupportMode { get; }
+
         /// <summary>
         /// Получает строку описания лицензии, включающую информацию о первичном статусе и идентификаторе слота.
         /// </summary>
@@ -86,14 +99,14 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel
             // every other license cell returns false before the state flags are looked at.
             if (
                 _licenseCell != LicenseCell.LCL_StandAlone ||
-                CheckInfo.KeyInfo.Type == KeyType.KEY_TYPE_EVALUATION ||
+                CheckInfo.KeyInfo.Type == KeyType.Trial ||
                 CheckInfo.IsSubscription())
                 return false;
 
             // Any one of these flags hides the counter; a state of 0 passes all checks and shows
             // it. This list is longer than the ones used for the progress bar and period, so NFR
             // without activation, bank evaluation and the SaaS state hide only the day counter.
-            if (licensingState.HasFlag(LicensingState.LS_Expired) ||
+            if (licensingState.HasFlag(LicensingState.EKeyExpired) ||
                 licensingState.HasFlag(LicensingState.LS_SwitchedPublic) ||
                 licensingState.HasFlag(LicensingState.LS_NotActivated) ||
                 licensingState.HasFlag(LicensingState.LS_NFRWithoutActivation) ||
@@ -127,11 +140,11 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel
         {
             if (
                 _licenseCell != LicenseCell.LCL_StandAlone ||
-                CheckInfo.KeyInfo.Type == KeyType.KEY_TYPE_EVALUATION ||
+                CheckInfo.KeyInfo.Type == KeyType.Trial ||
                 CheckInfo.IsSubscription())
                 return false;
 
-            if (licensingState.HasFlag(LicensingState.LS_Expired) ||
+            if (licensingState.HasFlag(LicensingState.EKeyExpired) ||
                 licensingState.HasFlag(LicensingState.LS_SwitchedPublic) ||
                 licensingState.HasFlag(LicensingState.LS_NotActivated) ||
                 licensingState.HasFlag(LicensingState.LS_PaidEvaluation) ||
@@ -146,7 +159,7 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel
         private bool GetShouldShowLicensePeriod(uint licensingState)
         {
             if (_licenseCell != LicenseCell.LCL_StandAlone ||
-                CheckInfo.KeyInfo.Type == KeyType.KEY_TYPE_EVALUATION)
+                CheckInfo.KeyInfo.Type == KeyType.Trial)
                 return false;
             // A subscription skips the state flags entirely: the period is shown only for a
             // lifetime end date, whatever flags are set.
@@ -158,7 +171,7 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel
 
             // Same flag list as the progress bar, so for standalone, non-subscription keys the
             // period and the progress bar are always shown or hidden together.
-            if (licensingState.HasFlag(LicensingState.LS_Expired) ||
+            if (licensingState.HasFlag(LicensingState.EKeyExpired) ||
                 licensingState.HasFlag(LicensingState.LS_SwitchedPublic) ||
                 licensingState.HasFlag(LicensingState.LS_NotActivated) ||
                 licensingState.HasFlag(LicensingState.LS_PaidEvaluation) ||

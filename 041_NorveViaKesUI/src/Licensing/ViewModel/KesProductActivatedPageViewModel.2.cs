@@ -147,7 +147,7 @@ public sealed class KesProductActivatedPageViewModel : KesLicenseActionsAwareVie
             // PPU shows a single active entry that carries only the product name taken from the
             // primary active licence; uint.MaxValue stands in as the licensing state.
             var checkInfo = new CheckInfoT { KeyInfo = new KeyInfoT { ProductName = checkLicensesInfo!.PrimaryLicenseInstanceInfo.ActiveLicenseCheckInfo.KeyInfo.ProductName } };
-            activeLicenses = new[] { GetActiveLicenseInfo(Platform.NativeInterop.Eka.ProductPlatform.Licensing.LicenseCell.LICENSE_CELL_ACTIVE, checkInfo, uint.MaxValue, true) };
+            activeLicenses = new[] { GetActiveLicenseInfo(Platform.NativeInterop.Eka.ProductPlatform.Licensing.LicenseCell.Active, checkInfo, uint.MaxValue, true) };
             expiredLicenses = Array.Empty<KesActiveLicenseInfoViewModel>();
             reserveLicenses = Array.Empty<KesReserveLicenseInfoViewModel>();
         }
@@ -186,7 +186,7 @@ public sealed class KesProductActivatedPageViewModel : KesLicenseActionsAwareVie
         if (checkLicensesInfo.PrimaryLicenseInstanceInfo.ActiveLicenseCheckInfo.HasLicense())
         {
             var info = GetActiveLicenseInfo(
-                Platform.NativeInterop.Eka.ProductPlatform.Licensing.LicenseCell.LICENSE_CELL_ACTIVE,
+                Platform.NativeInterop.Eka.ProductPlatform.Licensing.LicenseCell.Active,
                 checkLicensesInfo.PrimaryLicenseInstanceInfo.ActiveLicenseCheckInfo,
                 checkLicensesInfo.PrimaryLicenseInstanceInfo.LicensingState,
                 true);
@@ -208,7 +208,7 @@ public sealed class KesProductActivatedPageViewModel : KesLicenseActionsAwareVie
                 // Secondary slots pass isPrimary false plus their own SlotId, so properties, hints
                 // and revocation go to that slot and not the default one.
                 var info = GetActiveLicenseInfo(
-                    Platform.NativeInterop.Eka.ProductPlatform.Licensing.LicenseCell.LICENSE_CELL_ACTIVE,
+                    Platform.NativeInterop.Eka.ProductPlatform.Licensing.LicenseCell.Active,
                     checkLicensesInfo.SecondaryLicenseInstancesInfo[i].ActiveLicenseCheckInfo,
                     checkLicensesInfo.SecondaryLicenseInstancesInfo[i].LicensingState,
                     false,
@@ -232,7 +232,7 @@ public sealed class KesProductActivatedPageViewModel : KesLicenseActionsAwareVie
             if (checkLicensesInfo.PrimaryLicenseInstanceInfo.ReserveLicenseCheckInfo.HasLicense())
             {
                 reserveLicensesList.Add(GetReserveLicenseInfo(
-                    Platform.NativeInterop.Eka.ProductPlatform.Licensing.LicenseCell.LICENSE_CELL_RESERVED,
+                    Platform.NativeInterop.Eka.ProductPlatform.Licensing.LicenseCell.Reserved,
                     checkLicensesInfo.PrimaryLicenseInstanceInfo.ReserveLicenseCheckInfo,
                     checkLicensesInfo.PrimaryLicenseInstanceInfo.LicensingState,
                     true));
@@ -242,7 +242,7 @@ public sealed class KesProductActivatedPageViewModel : KesLicenseActionsAwareVie
                 if (checkLicensesInfo.SecondaryLicenseInstancesInfo[i].ReserveLicenseCheckInfo.HasLicense())
                 {
                     reserveLicensesList.Add(GetReserveLicenseInfo(
-                        Platform.NativeInterop.Eka.ProductPlatform.Licensing.LicenseCell.LICENSE_CELL_RESERVED,
+                        Platform.NativeInterop.Eka.ProductPlatform.Licensing.LicenseCell.Reserved,
                         checkLicensesInfo.SecondaryLicenseInstancesInfo[i].ReserveLicenseCheckInfo,
                         checkLicensesInfo.SecondaryLicenseInstancesInfo[i].LicensingState,
                         false,

@@ -49,7 +49,7 @@ public sealed class KesReserveLicenseInfoViewModel : KesLicenseInfoViewModel
     /// </summary>
     private void DeleteLicense()
     {
-        const LicenseCell licenseCellReserved = LicenseCell.LICENSE_CELL_RESERVED;
+        const LicenseCell licenseCellReserved = LicenseCell.Reserved;
         _deleteLicenseConfirmationRequest.Raise(() =>
             {
                 // ReSharper disable once LocalizableElement

@@ -20,6 +20,8 @@ namespace NorveVia.Kis.UI.UserCommand
         Next = 32,
         Add = 64,
         // The request-access page's command (CreateRequestAccessViewModel); no value given: the next free bit.
-        Bottom = 128
+        Bottom = 128,
+        // AddCriterionViewModel's file-storage command; no value given: the next free bit.
+        Save = 256
     }
 }

@@ -26,7 +26,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
         private readonly BackNavigationService _backNavigationService;
 
         public UserCommands SupportedCommands { get; } =
-            UserCommands.CommandCancel | UserCommands.CommandBackupFull;
+            UserCommands.Cancel | UserCommands.Commit;
 
         public PreviewCriteriaViewModel(IEnumerable<Criterion> criteria, ICriteriaItemFactory criteriaItemFactory, IInternalEacViewLauncher viewLauncher, BackNavigationService backNavigationService, Action<ICollection<Criterion>> commitAction)
         {
@@ -83,23 +83,23 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
         }
 
         /// <summary>
-        /// CommandBackupFull is the apply action here; any command outside SupportedCommands is
+        /// Commit is the apply action here; any command outside SupportedCommands is
         /// refused.
         /// </summary>
         public bool CanExecute(UserCommands command) => command switch
         {
-            UserCommands.CommandCancel => true,
-            UserCommands.CommandBackupFull => Criteria.HasCheckedItems,
+            UserCommands.Cancel => true,
+            UserCommands.Commit => Criteria.HasCheckedItems,
             _ => false
         };
 
         public void Execute(UserCommands command)
         {
-            if (command == UserCommands.CommandCancel)
+            if (command == UserCommands.Cancel)
             {
                 GoBack();
             }
-            else if (command == UserCommands.CommandBackupFull)
+            else if (command == UserCommands.Commit)
             {
                 // The list is built before the commit action runs, so the action receives a
                 // snapshot of the checked criteria rather than a live query.

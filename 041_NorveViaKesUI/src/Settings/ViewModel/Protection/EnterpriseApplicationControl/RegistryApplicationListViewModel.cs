@@ -40,7 +40,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
 
         public ObservableCollection<ModuleItemViewModel> Applications { get; } = new ObservableCollection<ModuleItemViewModel>();
 
-        public UserCommands SupportedCommands { get; } = UserCommands.CommandBack;
+        public UserCommands SupportedCommands { get; } = UserCommands.Back;
 
 
         public RegistryApplicationListViewModel(IApplicationControl applicationControl, BackNavigationService backNavigationService) : base("EnterpriseApplicationControl")
@@ -128,11 +128,11 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
 
         private ImageSource GetIcon(string filePath) => _createFileIcon(Guard.EnsureArgumentIsNotNull(filePath));
 
-        public bool CanExecute(UserCommands command) => command == UserCommands.CommandBack;
+        public bool CanExecute(UserCommands command) => command == UserCommands.Back;
 
         public void Execute(UserCommands command)
         {
-            if (command == UserCommands.CommandBack) GoBack();
+            if (command == UserCommands.Back) GoBack();
         }
     }
 }
