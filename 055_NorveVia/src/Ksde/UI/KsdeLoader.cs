@@ -14,6 +14,7 @@ namespace NorveVia.Ksde.UI {
     using NorveVia.UI.Core.LongNameIO;
     using NorveVia.UI.Core.PersistentStorage;
     using NorveVia.UI.Core.Shared;
+    using NorveVia.UI.Core.Statistic;
     using NorveVia.UI.Core.UiTheme;
     using NorveVia.UI.Framework.Eka.Log;
     using NorveVia.UI.Framework.Guards;
@@ -29,6 +30,7 @@ namespace NorveVia.Ksde.UI {
     using Log;
     using Rebranding;
     using ExceptionPolicy = global::NorveVia.UI.Core.ExceptionPolicy;
+    using Lifetime = global::NorveVia.UI.Framework.IoC.Lifetime.LifetimeType;
     using Security.Permissions;
     using Services;
     using Services.Performance;

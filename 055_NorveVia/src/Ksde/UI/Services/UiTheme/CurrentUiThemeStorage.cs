@@ -4,10 +4,11 @@ using NorveVia.UI.Core.PersistentStorage;
 using NorveVia.UI.Core.UiTheme;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Storage;
+using NorveVia.UI.Framework.UiKit.Theme;
 
 namespace NorveVia.Ksde.UI.Services.UiTheme
 {
-	[Export(typeof(IUiThemeManagerStorage))]
+	[Export(typeof(IThemeManagerDataStorage))]
 	[Export(typeof(CurrentUiThemeStorage))]
 	public sealed class CurrentUiThemeStorage : BaseThemeManagerStorage
 	{
