@@ -38,5 +38,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient
         WrongGatewayPublicKey = 23,
         // The LAN protection failed (055's cannot-establish balloon and notification filter; next free value).
         LanProtectionFail = 24,
+        // The region is not available (055's cannot-establish toast offers a licence for it; next free value).
+        RegionNotAvailable = 25,
     }
 }

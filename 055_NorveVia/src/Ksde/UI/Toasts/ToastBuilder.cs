@@ -135,7 +135,7 @@ namespace NorveVia.Ksde.UI.Toasts
             // before any call.
             var title = GetLocalizedString(nameof(ToastIds.CannotEstablishVpnConnection) + "_Title", toastParameters);
             // The body key embeds the enum name of the reason, e.g.
-            // "CannotEstablishVpnConnection_Body_ProductOutdated". Every reason that can arrive
+            // "CannotEstablishVpnConnection_Body_EndOfLife". Every reason that can arrive
             // therefore needs a matching resource unless a case below replaces the body.
             var body = GetLocalizedString(nameof(ToastIds.CannotEstablishVpnConnection) + "_Body_" + data.Reason, toastParameters);
             // ConnectToRegion is the default click action for any reason that no case overrides.
@@ -143,7 +143,7 @@ namespace NorveVia.Ksde.UI.Toasts
 
             switch (data.Reason)
             {
-                case ConnectionStateReason.ProductOutdated:
+                case ConnectionStateReason.EndOfLife:
                     action = ToastAction.OpenEndOfLifeLink;
                     break;
 
@@ -170,7 +170,7 @@ namespace NorveVia.Ksde.UI.Toasts
 
                     break;
 
-                case ConnectionStateReason.VpnServerError:
+                case ConnectionStateReason.ServiceError:
 
                     // This queries the controller at build time, so the wording reflects the
                     // current split tunnelling setting rather than the state when the event was
