@@ -676,6 +676,9 @@ namespace NorveVia.UI.Platform.Services
         System = 9,
         ScanTaskManager = 1001,
         Onboarding = 1002,
+        // The total scan's own start and stop of a scan task; no file gives a value: the next free
+        // value of the UI range.
+        TotalScanGui = 1003,
     }
     public enum RequestResult
     {

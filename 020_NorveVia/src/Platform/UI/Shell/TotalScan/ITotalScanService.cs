@@ -43,7 +43,9 @@ namespace NorveVia.Platform.UI.Shell.TotalScan
         Idle,
         None,
         Done,
-        Disabled
+        Disabled,
+        Undefined,
+        Danger
     }
 
     /// <summary>

@@ -58,7 +58,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 			_ = Guard.EnsureArgumentIsNotNull(tileVisibilityProviderFactory);
 
 			var feature = productFeaturesProvider.GetFeatureById(FeatureId.Scan);
-			_tileVisibilityProvider = tileVisibilityProviderFactory.Create(feature, FeatureCardTileType.QuickScan);
+			_tileVisibilityProvider = tileVisibilityProviderFactory.Create(feature, FeatureCardTileType.Scan);
 			_tileVisibilityProvider.VisibilityChanged += OnTaskAvailabilityChanged;
 		}
 
@@ -128,28 +128,22 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 
 		private ScanTaskState CalculateCurrentState()
 		{
-			// Pausing, paused and waiting states count as Running, and the self-check-failed
-			// finish still counts as Finished. A stop begun outside the total scan shows as
-			// Disabled at once. A stop from the total scan maps to Undefined until
-			// PROF_STATE_CANCELLED arrives.
+			// Pausing and paused states count as InProgress. A stop begun outside the total scan
+			// shows as Disabled at once. A stop from the total scan maps to Undefined until the
+			// profile reaches Stopped.
 			return ProfileState switch
 			{
-				ProfileState.PROF_STATE_DEFERRED_START_REQUESTED_BY_APP or
-				ProfileState.PROF_STATE_PAUSING or
-				ProfileState.PROF_STATE_PAUSED or
-				ProfileState.PROF_STATE_WAIT_FOR_SYNC_RETURN or
-				ProfileState.PROF_STATE_WAIT_FOR_GSLIC_LOAD or
-				ProfileState.PROF_STATE_WAIT_FOR_GSWHITE_CMP
-					=> ScanTaskState.Running,
+				ProfileState.Pausing or
+				ProfileState.Paused
+					=> ScanTaskState.InProgress,
 					
-				ProfileState.PROF_STATE_SUCCEFULLY_FINISHED_SCANNING or
-				ProfileState.PROF_STATE_SUCCEFULLY_FINISHED_SCANNING_SELF_CHECK_FAILED
-					=> ScanTaskState.Finished,
+				ProfileState.Completed
+					=> ScanTaskState.Done,
 
-				ProfileState.PROF_STATE_STOPPING when !_isStopInitiatedFromTotalScan
+				ProfileState.Stopping when !_isStopInitiatedFromTotalScan
 					=> ScanTaskState.Disabled,
 
-				ProfileState.PROF_STATE_CANCELLED
+				ProfileState.Stopped
 					=> ScanTaskState.Disabled,
 
 				_ => ScanTaskState.Undefined,

@@ -38,9 +38,9 @@ public sealed class ScanHomeNetworkTask : TotalScanTaskBase
         ITimesProvider timesProvider,
         IProductFeaturesProvider productFeaturesProvider,
         ITileVisibilityProviderFactory tileVisibilityProviderFactory)
-        : base(TotalScanTaskType.HomeNetwork,
+        : base(TotalScanTaskType.ScanHomeNetwork,
             FeatureId.HomeDeviceProtection,
-            FeatureCardTileType.HomeDeviceProtection,
+            FeatureCardTileType.DeviceMonitor,
             productFeaturesProvider, tileVisibilityProviderFactory)
     {
         _optionalHdpController = Guard
@@ -77,7 +77,7 @@ public sealed class ScanHomeNetworkTask : TotalScanTaskBase
                 // HDP module API has no any notifications for cases when there are no any connected network or
                 // Local Area Connection is disabled. In this case we don't have any valid state to display and we
                 // have state machine trap in UI. So, we must provide kind of state just for this case.
-                if (State == ScanTaskState.Running)
+                if (State == ScanTaskState.InProgress)
                 {
                     // If the controller is absent, NoInformationHdpState stands in, which maps to
                     // Undefined.
@@ -158,7 +158,7 @@ public sealed class ScanHomeNetworkTask : TotalScanTaskBase
 
             NoInformationHdpState => ScanTaskState.Undefined,
 
-            null => ScanTaskState.NotStarted,
+            null => ScanTaskState.Idle,
 
             _ => ScanTaskState.Success
         };
@@ -291,10 +291,10 @@ public sealed class ScanHomeNetworkTask : TotalScanTaskBase
 
     /// <summary>
     /// Network change events are ignored until the initial scan has produced a result, that is,
-    /// while the task is NotStarted or Running.
+    /// while the task is Idle (not started) or InProgress.
     /// </summary>
     private bool IsUpdateAllowed()
-        => !State.In(ScanTaskState.NotStarted, ScanTaskState.Running);
+        => !State.In(ScanTaskState.Idle, ScanTaskState.InProgress);
 
     private sealed class NoInformationHdpState : IHdpNetworkState
     {
