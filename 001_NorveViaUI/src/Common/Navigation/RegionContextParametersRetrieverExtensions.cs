@@ -21,9 +21,10 @@ namespace NorveVia.UI.Common.Navigation
         }
         
         /// <summary>
-        /// Returns defaultValue when the key is missing or no parameters exist for the region.
+        /// Returns defaultValue (default(T) when not given) when the key is missing or no parameters
+        /// exist for the region.
         /// </summary>
-        public static T? TryExtractParameter<T>(this RegionContextParametersRetriever parametersRetriever, string key, T? defaultValue)
+        public static T? TryExtractParameter<T>(this RegionContextParametersRetriever parametersRetriever, string key, T? defaultValue = default)
         {
             return parametersRetriever.TryExtractParameter<T>(key, out var result)
                 ? result

@@ -27,7 +27,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.Browser
         /// <summary>
         /// The default is an empty 0 by 0 size.
         /// </summary>
-        public static readonly DependencyProperty DefaultClientSizeProperty = DependencyProperty.Register(nameof(DefaultClientSize), typeof(Size), typeof(BrowserControl), new PropertyMetadata(new Size()));
+        public static readonly DependencyProperty DefaultClientSizeProperty = DependencyProperty.Register(nameof(DefaultClientSize), typeof(System.Drawing.Size), typeof(BrowserControl), new PropertyMetadata(new System.Drawing.Size()));
         /// <summary>
         /// Starts as true, so the control reports busy until something sets it false; any change
         /// triggers a new arrange pass.
@@ -94,9 +94,9 @@ namespace NorveVia.UI.Core.Visuals.Controls.Browser
             set => SetValue(ContentProviderProperty, value);
         }
 
-        public Size DefaultClientSize
+        public System.Drawing.Size DefaultClientSize
         {
-            get => (Size)GetValue(DefaultClientSizeProperty);
+            get => (System.Drawing.Size)GetValue(DefaultClientSizeProperty);
             set => SetValue(DefaultClientSizeProperty, value);
         }
 

@@ -343,5 +343,10 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
 
         public Task<bool> ShowAcceptAgreement(NorveVia.UI.Core.Agreements.AgreementType agreementType) => throw new NotSupportedException();
 
+        /// <summary>
+        /// Kart has no news list page.
+        /// </summary>
+        public void ShowNewsList(PurchaseScenario scenario) => throw new NotSupportedException();
+
     }
 }

@@ -21,7 +21,7 @@ public abstract class PurchaseScenario
     public abstract bool IsEmpty { get; }
     public abstract PurchaseScenario AddViewTag(string viewTag);
     public abstract PurchaseScenario AddIpmContent(CustomizableItem content, bool isDefaultContent);
-    public abstract PurchaseScenario AddIpmContent<TContent>(string contentId, bool isDefaultContent)
+    public abstract PurchaseScenario AddIpmContent<TContent>(string contentId, bool isDefaultContent = false)
         where TContent : EkaStruct;
     public abstract PurchaseScenario AddIpmContentFromAction<TContent>(IPurchaseAction action)
         where TContent : CustomizableItem;
