@@ -98,8 +98,8 @@ public class BalloonViewModel : BaseViewModel
             return;
         }
 
-        if (BalloonNotification.Severity == NotificationSeverity.NS_CRITICAL ||
-            BalloonNotification.Severity == NotificationSeverity.NS_WARNING)
+        if (BalloonNotification.Severity == NotificationSeverity.Critical ||
+            BalloonNotification.Severity == NotificationSeverity.Warning)
         {
             Tracer.TraceInformation($"Play sound: severity is {BalloonNotification.Severity}");
             _soundService.PlayNotificationSound();

@@ -1,5 +1,6 @@
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Platform.Balloons;
+using NorveVia.UI.Core.Notifications;
 using NorveVia.UI.Platform.Balloons.Services;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Services.Settings;
