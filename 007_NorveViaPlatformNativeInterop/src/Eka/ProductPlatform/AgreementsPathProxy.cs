@@ -14,5 +14,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform {
     internal unsafe AgreementsPathProxy(global::NativeLayouts.IObject *@object, global::NativeLayouts.IServiceLocator *serviceLocator):base(@object,serviceLocator)
     {
     }
+
+    global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IAgreementsPath.GetAgreementPath(string @type, out string @path) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+    string global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IAgreementsPath.GetAgreementPathForInstallation(string @docFolder, string @localization, string @type, global::NorveVia.UI.Framework.Eka.Optional.Option<string> @version, string @agreementSubpath) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+    global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IAgreementsPath.GetAgreementPath2(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AgreementFilter @filter, out string @path) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }

@@ -127,6 +127,21 @@ namespace NorveVia.Kart.UI.Services.Agreement
             return false;
         }
 
+        /// <summary>
+        /// Kart's agreements manager registers one fact at a time: each fact is registered in turn,
+        /// and the result is true only when all of them were.
+        /// </summary>
+        public bool RegisterAcceptanceFactsSync(IEnumerable<AcceptanceFactProxy> facts)
+        {
+            var allRegistered = true;
+            foreach (var fact in facts)
+            {
+                allRegistered &= RegisterAcceptanceFactSync(fact);
+            }
+
+            return allRegistered;
+        }
+
         /// <inheritdoc />
         public AcceptanceFactProxy GetAcceptanceFact(string agreement)
         {
@@ -251,6 +266,18 @@ namespace NorveVia.Kart.UI.Services.Agreement
 
             return path;
         }
+
+        /// <summary>
+        /// Kart has no feature sets: its agreements paths have no feature-set form.
+        /// </summary>
+        public string GetAgreementPathForFeatureSet(FeatureSet targetFeatureSet, string type) =>
+            throw new NotSupportedException();
+
+        /// <summary>
+        /// Kart has no feature sets to compare agreements across.
+        /// </summary>
+        public bool AreAgreementsEqual(string type, FeatureSet featureSet1, FeatureSet featureSet2) =>
+            throw new NotSupportedException();
 
         /// <inheritdoc />
         public bool IsGdprRegion()
