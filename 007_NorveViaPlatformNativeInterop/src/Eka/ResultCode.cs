@@ -663,8 +663,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // The keyboard authorization controller refuses a wrong code when no attempts remain (BadUsb; appended, no
         // value is given anywhere, so the next free failure code).
         AuthorizationIsIllegal = unchecked((int)0x80000254),
-        // The weak-settings list's name for the success code.
-        EKA_S_SUCCESS = sOk,
         // A weak-setting fix is held up by running applications (the weak-settings list; appended, no value is given
         // anywhere, so the next free failure code).
         EKA_E_WEAKSETTINGS_HAS_BLOCKING_APPLICATIONS = unchecked((int)0x80000255),

@@ -95,7 +95,7 @@ namespace NorveVia.Kis.UI.WeakSettings.SettingsList.ViewModel
             {
                 ViewState = WeakSettingStates.HasBlockingApplications;
             }
-            else if (LastOperationError != ResultCode.EKA_S_SUCCESS)
+            else if (LastOperationError != ResultCode.sOk)
             {
                 ViewState = WeakSettingStates.Error;
             }

@@ -246,7 +246,7 @@ namespace NorveVia.Kis.UI.WeakSettings.SettingsList.ViewModel
                 // The factory fills the facade through the ref argument. On failure it is reset to
                 // null, so StartOnPerUserFacadeAsync treats the facade as missing.
                 var resultCode = _weakSettingsPerUserFacadeFactory.GetPerUserFacade(ref _weakSettingsPerUserFacade);
-                if (resultCode == ResultCode.EKA_S_SUCCESS)
+                if (resultCode == ResultCode.sOk)
                 {
                     Guard.Assert(_weakSettingsPerUserFacade != null, $"{nameof(IWeakSettingsPerUserFacade)} can't be null");
                     // Events come through a separate interface queried from the facade. Both must
