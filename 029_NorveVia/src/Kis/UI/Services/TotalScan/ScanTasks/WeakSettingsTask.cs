@@ -21,7 +21,7 @@ public sealed class WeakSettingsTask : TotalScanTaskBase
     public WeakSettingsTask(WeakSettingsService weakSettingsService,
                             IProductFeaturesProvider productFeaturesProvider,
                             ITileVisibilityProviderFactory tileVisibilityProviderFactory) :
-        base(TotalScanTaskType.WeakSecurity, FeatureId.Ess, FeatureCardTileType.WeakSettings, productFeaturesProvider, tileVisibilityProviderFactory)
+        base(TotalScanTaskType.WeakSettings, FeatureId.WeakSettings, FeatureCardTileType.WeakSettings, productFeaturesProvider, tileVisibilityProviderFactory)
     {
         _weakSettingsService = Guard.EnsureArgumentIsNotNull(weakSettingsService);
     }
@@ -79,7 +79,7 @@ public sealed class WeakSettingsTask : TotalScanTaskBase
         {
             ScanStatusState.Idle => CalculateDetailedState(),
             ScanStatusState.InProgress => ScanTaskState.InProgress,
-            ScanStatusState.HasThreats => ScanTaskState.Threats,
+            ScanStatusState.HasThreats => ScanTaskState.Warning,
             ScanStatusState.Error => ScanTaskState.Error,
             _ => ScanTaskState.Error,
         };
@@ -89,7 +89,7 @@ public sealed class WeakSettingsTask : TotalScanTaskBase
 
     private ScanTaskState CalculateDetailedState()
     {
-        // Read before the new state is assigned, so it is the state before this update; Threats to
+        // Read before the new state is assigned, so it is the state before this update; Warning to
         // Idle means fixed, InProgress to Idle means clean.
         var previousState = State;
 
@@ -99,7 +99,7 @@ public sealed class WeakSettingsTask : TotalScanTaskBase
         {
             SuccessState = TaskSuccessDetailedState.ProblemsIgnored;
         }
-        else if (previousState == ScanTaskState.Threats)
+        else if (previousState == ScanTaskState.Warning)
         {
             SuccessState = TaskSuccessDetailedState.Fixed;
         }
@@ -113,7 +113,7 @@ public sealed class WeakSettingsTask : TotalScanTaskBase
 
     /// <summary>
     /// Only Idle ends the subscription; InProgress, Error and HasThreats keep listening, so later
-    /// fixes can still turn Threats into Success.
+    /// fixes can still turn Warning into Success.
     /// </summary>
     private void UnsubscribeOnFinalState(ScanStatusState scanState)
     {
