@@ -33,19 +33,19 @@ namespace NorveVia.Kis.UI.BlockingApplication.Services
         public IList<BlockingApplicationInfo> GetBlockingApplications(uint productId)
         {
             IList<BlockingApplicationInfo> applications = null;
-            return _monitor.GetBlockingApplications(productId, ref applications) == ResultCode.S_OK && applications != null
+            return _monitor.GetBlockingApplications(productId, ref applications) == ResultCode.sOk && applications != null
                 ? applications
                 : new List<BlockingApplicationInfo>();
         }
 
         public bool CloseBlockingApplication(uint productId, ulong applicationId)
         {
-            return _monitor.CloseBlockingApplication(productId, applicationId) == ResultCode.S_OK;
+            return _monitor.CloseBlockingApplication(productId, applicationId) == ResultCode.sOk;
         }
 
         public bool TerminateAllBlockingApplications(uint productId)
         {
-            return _monitor.TerminateAllBlockingApplications(productId) == ResultCode.S_OK;
+            return _monitor.TerminateAllBlockingApplications(productId) == ResultCode.sOk;
         }
     }
 }

@@ -15,21 +15,21 @@ namespace NorveVia.Kis.UI.PatchManagement.UpdateList.ViewModel
         private readonly int _index;
 
         /// <summary>
-        /// Application agreement with no prerequisite name. Index 0 gives Application; 1 or more
-        /// gives Additional.
+        /// Application agreement with no prerequisite name. Index 0 gives UpdateEula; 1 or more
+        /// gives UpdateEulaWithIndex.
         /// </summary>
         public ThirdPartyEulaViewModel(string url, int index = 0)
-            : this(url, null, index, index == 0 ? ThirdPartyEulaType.Application : ThirdPartyEulaType.Additional)
+            : this(url, null, index, index == 0 ? ThirdPartyEulaType.UpdateEula : ThirdPartyEulaType.UpdateEulaWithIndex)
         {
         }
 
         /// <summary>
-        /// Prerequisite agreement: index 0 gives Prerequisite, and higher indexes give
-        /// PrerequisiteAdditional. The name check runs after the chained constructor, so url and
+        /// Prerequisite agreement: index 0 gives PrerequisiteEula, and higher indexes give
+        /// PrerequisiteEulaWithIndex. The name check runs after the chained constructor, so url and
         /// index errors are reported first.
         /// </summary>
         public ThirdPartyEulaViewModel(string url, string prerequisiteName, int index = 0)
-            : this(url, prerequisiteName, index, index == 0 ? ThirdPartyEulaType.Prerequisite : ThirdPartyEulaType.PrerequisiteAdditional)
+            : this(url, prerequisiteName, index, index == 0 ? ThirdPartyEulaType.PrerequisiteEula : ThirdPartyEulaType.PrerequisiteEulaWithIndex)
         {
             Guard.ArgumentIsNotNullOrWhiteSpace(prerequisiteName, nameof(prerequisiteName));
         }
