@@ -319,5 +319,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     /// Named by the threat notifications' commands (open the reports); no member of the same meaning: the next free value.
     /// </summary>
     ShowReports = 251,
+    /// <summary>
+    /// Named by the notification center's help commands (no internet connection for the update, location services
+    /// turned off); no member of the same meaning: the next free values.
+    /// </summary>
+    NoInternetConnectionWUA = 252,
+    LocationServicesTurnedOff = 253,
   }
 }

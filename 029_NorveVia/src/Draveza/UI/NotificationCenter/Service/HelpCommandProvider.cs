@@ -15,8 +15,8 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service;
 public sealed class HelpCommandProvider : ICommandsProvider
 {
     /// <summary>
-    /// Lazy defers creating HdpBrowserUrlsCommandsProvider until WeakSettingFound or
-    /// DeviceInBlackListFound is first resolved.
+    /// Lazy defers creating HdpBrowserUrlsCommandsProvider until NetworkWeakSettingsLearnMore or
+    /// OpenPortsLearnMore is first resolved.
     /// </summary>
     public HelpCommandProvider(Lazy<HdpBrowserUrlsCommandsProvider> hdpUrlsCommandProviderFactory)
     {
@@ -34,14 +34,14 @@ public sealed class HelpCommandProvider : ICommandsProvider
         {
             ActionId.NoInternetConnectionWUA =>
                 () => HelpProvider.ShowHelpTopic(HelpProvider.HelpInfo.GetTopicId("UpdateDetails")),
-            ActionId.WeakSettingFound =>
+            ActionId.NetworkWeakSettingsLearnMore =>
                 _hdpUrlsCommandProviderFactory.Value.GetHelpActionBasedOnSecurityFlaw(
                     notification.GetData<NetworkWeakSettingsData>().SecurityFlaw),
-            ActionId.DeviceInBlackListFound =>
+            ActionId.OpenPortsLearnMore =>
                 _hdpUrlsCommandProviderFactory.Value.GetHelpActionToOpenPorts(),
             ActionId.LocationServicesTurnedOff =>
                 () => HelpProvider.ShowHelpTopic(
-                    HelpProvider.HelpInfo.GetTopicId(DravezaHelpIds.LocationServicesTurnedOff)),
+                    HelpProvider.HelpInfo.GetTopicId(KisHelpIds.LocationServicesTurnedOff)),
             _ => null,
         };
     }
