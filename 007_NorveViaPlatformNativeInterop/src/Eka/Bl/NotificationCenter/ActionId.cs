@@ -337,5 +337,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     HowToFixMasterPasswordError = 255,
     OpenSafeKidsSessionDetectionSupportPage = 256,
     OpenSettings = 257,
+    /// <summary>
+    /// Named by the notification center's help commands (no internet connection for the update, location services
+    /// turned off); no member of the same meaning: the next free values.
+    /// </summary>
+    NoInternetConnectionWUA = 258,
+    LocationServicesTurnedOff = 259,
   }
 }
