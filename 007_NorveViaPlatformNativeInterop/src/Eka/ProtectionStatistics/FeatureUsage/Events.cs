@@ -138,6 +138,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Logging,
         // The home network page's shown event (BaseNetworkHdpViewModel): the next free value.
         ViewEnd,
+        // The ZALSALIO promo notification's shown event (its show way): the next free value.
+        Way1,
     }
 
     public enum EventGroup : uint
@@ -214,7 +216,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         IpmNotification,
         ProductMessage,
         // The home network page's shown event's group (BaseNetworkHdpViewModel): the next free value.
-        ContentWindow
+        ContentWindow,
+        // The ZALSALIO promo notification's shown event's group: the next free value.
+        FreemiumConversion
     }
 
     public enum HdpStatusOfDetectedRouter : uint

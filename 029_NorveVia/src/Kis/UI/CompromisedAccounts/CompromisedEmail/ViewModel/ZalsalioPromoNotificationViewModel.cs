@@ -48,7 +48,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
             // status.
             _install = new Lazy<ICommand>(
                 () => new DelegateCommand(() => viewNavigator.ShowPasswordManagerIntegrationPage(EmptyPurchaseScenario.Instance)));
-            _open = new Lazy<ICommand>(() => new DelegateCommand(() => WindowsShell.StartZalsalio(processStarter)));
+            _open = new Lazy<ICommand>(() => new DelegateCommand(() => WindowsShell.StartZalsalio(processStarter, ZalsalioNavigationArgument.Run)));
             Hide = new DelegateCommand(HideImpl);
         }
 
@@ -131,10 +131,10 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
         {
             var uiEvent = _uiEventFactory.CreateWindowShownEvent(
                 this,
-                showWay: ProtectionStatistics.FeatureUsage.EventAction.Way1,
-                eventGroup: ProtectionStatistics.FeatureUsage.EventGroup.FreemiumConversion,
+                action: ProtectionStatistics.FeatureUsage.EventAction.Way1,
+                groupType: ProtectionStatistics.FeatureUsage.EventGroup.FreemiumConversion,
                 feature: UiStatisticsFeature.Undefined,
-                technicalIdActions: builder => builder.AppendEnum(status));
+                configureTechIdBuilder: builder => builder.AppendEnum(status));
             _uiEventSender.Send(uiEvent);
         }
     }
