@@ -12,5 +12,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<IChatViewLauncher> _chatViewLauncher;
 
         public void ShowUcpConnectionChat(UcpConnectionChatParameters context) => _chatViewLauncher.Value.ShowUcpConnectionChat(context);
+
+        public System.Threading.Tasks.Task ShowTfuChat() => _chatViewLauncher.Value.ShowTfuChat();
     }
 }

@@ -72,6 +72,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<IHardDriveHealthMonitorViewLauncher> _hardDriveHealthMonitorViewLauncher;
         private readonly Lazy<IAntiBannerViewLauncher> _antiBannerViewLauncher;
         private readonly Lazy<INetworkSettingsViewLauncher> _networkSettingsViewLauncher;
+        private readonly Lazy<NorveVia.Kis.UI.Common.ILicenseActivationLauncher> _licenseActivationLauncher;
+        private readonly Lazy<NorveVia.Kis.UI.Updater.Services.IUpdaterViewLauncher> _updaterViewLauncher;
+        private readonly Lazy<NorveVia.Kis.UI.Settings.Services.ISettingsControlViewLauncher> _settingsControlViewLauncher;
 
         // Main window
 
@@ -81,7 +84,17 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowDashboard() => _mainWindowViewLauncher.Value.ShowDashboard();
 
+        public void ShowDashboard(ShowViewMode showViewMode) => _mainWindowViewLauncher.Value.ShowDashboard(showViewMode);
+
+        public void ShowDashboard(Action actionAfterNavigate) => _mainWindowViewLauncher.Value.ShowDashboard(actionAfterNavigate);
+
         public void ShowProblemList(GroupId? groupId = null) => _mainWindowViewLauncher.Value.ShowProblemList(groupId);
+
+        public void ShowProtectionPage() => _mainWindowViewLauncher.Value.ShowProtectionPage();
+
+        public void ShowThreats(uint groupId) => _mainWindowViewLauncher.Value.ShowThreats(groupId);
+
+        public void ShowSaasTierComparision(PurchaseScenario scenario) => _mainWindowViewLauncher.Value.ShowSaasTierComparision(scenario);
 
         public void ShowTipsAndRecommendations() => _mainWindowViewLauncher.Value.ShowTipsAndRecommendations();
 
@@ -96,6 +109,31 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowNetworkAttackBlockerSettings() => _networkSettingsViewLauncher.Value.ShowNetworkAttackBlockerSettings();
 
         public void ShowMitmWebsiteIncompatibleList() => _networkSettingsViewLauncher.Value.ShowMitmWebsiteIncompatibleList();
+
+        public void ShowNetworkSpecialWebsitesList() => _networkSettingsViewLauncher.Value.ShowNetworkSpecialWebsitesList();
+
+        public void ShowNetworkDomainExcludes(ICommitableConfigurableValue<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings.Settings> settings) =>
+            _networkSettingsViewLauncher.Value.ShowNetworkDomainExcludes(settings);
+
+        public void ShowNetworkMonitoredApplications(ICommitableConfigurableValue<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings.Settings> settings) =>
+            _networkSettingsViewLauncher.Value.ShowNetworkMonitoredApplications(settings);
+
+        public void ShowNetworkMonitoredPorts(ICommitableConfigurableValue<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings.Settings> settings) =>
+            _networkSettingsViewLauncher.Value.ShowNetworkMonitoredPorts(settings);
+
+        // Updater and settings control
+
+        public void ShowUpdater(PurchaseScenario scenario) => _updaterViewLauncher.Value.ShowUpdater();
+
+        public void ShowUpdaterSettings() => _updaterViewLauncher.Value.ShowUpdaterSettings();
+
+        public void ShowResetSettingsWizard() => _settingsControlViewLauncher.Value.ShowResetSettingsWizard();
+
+        public void ShowImportSettingsErrorDialog(NorveVia.Platform.NativeInterop.Eka.ResultCode result) =>
+            _settingsControlViewLauncher.Value.ShowImportSettingsErrorDialog(result);
+
+        public void ShowExportSettingsErrorDialog(NorveVia.Platform.NativeInterop.Eka.ResultCode result) =>
+            _settingsControlViewLauncher.Value.ShowExportSettingsErrorDialog(result);
 
         public void ShowNetworkMonitor() => _networkSettingsViewLauncher.Value.ShowNetworkMonitor();
 
@@ -147,6 +185,10 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowBetaEolPage() => _licensingViewLauncher.Value.ShowBetaEolPage();
 
+        public void ShowLicenseAdditionalInfo() => _licensingViewLauncher.Value.ShowLicenseAdditionalInfo();
+
+        public void ShowMasterLicenseDowngradedToFreePage() => _licensingViewLauncher.Value.ShowMasterLicenseDowngradedToFreePage();
+
         public void ShowLicenseParametersChangedNotification(LicenseParametersChangedEvent eventType) =>
             _licenseNotificationsViewLauncher.Value.ShowLicenseParametersChangedNotification(eventType);
 
@@ -162,6 +204,20 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _licenseNotificationsViewLauncher.Value.ShowReservedLicenseCannotBeAutoActivatedNotification();
 
         public void ShowTrialOrFreeSaasActivationWizard() => _licensingViewLauncher.Value.ShowTrialOrFreeSaasActivationWizard();
+
+        /// <summary>
+        /// The activation launcher starts the scenario and opens its wizard.
+        /// </summary>
+        public Task ShowActivationScenarioWizard(ActivationScenarioType scenarioType, PurchaseScenario scenario,
+            NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.ActivationScenarioFlags flags = NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.ActivationScenarioFlags.None) =>
+            _licenseActivationLauncher.Value.ActivateLicense(scenario, scenarioType, flags);
+
+        /// <summary>
+        /// The activation launcher starts the disconnect scenario; the task is done once it is started
+        /// or refused.
+        /// </summary>
+        public Task ShowScenarioWizardForDisconnectUcp(Action onUnregister) =>
+            Task.FromResult(_licenseActivationLauncher.Value.DisconnectUcp(onUnregister));
 
         public void ShowStatisticsPage() => throw new NotSupportedException();
     }

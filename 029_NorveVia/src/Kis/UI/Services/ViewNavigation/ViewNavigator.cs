@@ -117,7 +117,10 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Lazy<IHomeDeviceProtectionViewLauncher> homeDeviceProtectionViewLauncher,
             Lazy<IHardDriveHealthMonitorViewLauncher> hardDriveHealthMonitorViewLauncher,
             Lazy<IAntiBannerViewLauncher> antiBannerViewLauncher,
-            Lazy<INetworkSettingsViewLauncher> networkSettingsViewLauncher)
+            Lazy<INetworkSettingsViewLauncher> networkSettingsViewLauncher,
+            Lazy<NorveVia.Kis.UI.Common.ILicenseActivationLauncher> licenseActivationLauncher,
+            Lazy<NorveVia.Kis.UI.Updater.Services.IUpdaterViewLauncher> updaterViewLauncher,
+            Lazy<NorveVia.Kis.UI.Settings.Services.ISettingsControlViewLauncher> settingsControlViewLauncher)
             : base(container)
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
@@ -152,6 +155,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _hardDriveHealthMonitorViewLauncher = Guard.EnsureArgumentIsNotNull(hardDriveHealthMonitorViewLauncher);
             _antiBannerViewLauncher = Guard.EnsureArgumentIsNotNull(antiBannerViewLauncher);
             _networkSettingsViewLauncher = Guard.EnsureArgumentIsNotNull(networkSettingsViewLauncher);
+            _licenseActivationLauncher = Guard.EnsureArgumentIsNotNull(licenseActivationLauncher);
+            _updaterViewLauncher = Guard.EnsureArgumentIsNotNull(updaterViewLauncher);
+            _settingsControlViewLauncher = Guard.EnsureArgumentIsNotNull(settingsControlViewLauncher);
         }
 
         // Settings pages and features of the other-features launcher
@@ -171,6 +177,27 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowReportsAndQuarantineSettingsPage() => _otherFeaturesViewLauncher.Value.ShowReportsAndQuarantineSettingsPage();
 
         public void ShowPasswordSettingsOnInterfaceSettings() => _otherFeaturesViewLauncher.Value.ShowPasswordSettingsOnInterfaceSettings();
+
+        public void ShowDeviceProtectionSettingsCatalogPage() => _otherFeaturesViewLauncher.Value.ShowDeviceProtectionSettingsCatalogPage();
+
+        public void ShowInterfaceSettingsPage() => _otherFeaturesViewLauncher.Value.ShowInterfaceSettingsPage();
+
+        public void ShowSettingsControlPage() => _otherFeaturesViewLauncher.Value.ShowSettingsControlPage();
+
+        public void ShowAdditionalProtectionSettings() => _otherFeaturesViewLauncher.Value.ShowAdditionalProtectionSettings();
+
+        public void ShowThreatsAndExclusionsSettings() => _otherFeaturesViewLauncher.Value.ShowThreatsAndExclusionsSettings();
+
+        public void ShowPrincipalSettings(NorveVia.Kis.UI.PasswordProtection.PrincipalSettingsViewModelBase principalSettings, IDefferedChangesViewModel defferedChangesViewModel) =>
+            _otherFeaturesViewLauncher.Value.ShowPrincipalSettings(principalSettings, defferedChangesViewModel);
+
+        public void ShowFileAdvisor(string pathName) => _otherFeaturesViewLauncher.Value.ShowFileAdvisor(pathName);
+
+        public void ShowDeviceGuardWarning() => _otherFeaturesViewLauncher.Value.ShowDeviceGuardWarning();
+
+        public void ShowLimitedSupportWarning() => _otherFeaturesViewLauncher.Value.ShowLimitedSupportWarning();
+
+        public void ShowWindowsTroubleshootingWizard(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowWindowsTroubleshootingWizard();
 
         public void ShowSystemWatcherSettings() => _otherFeaturesViewLauncher.Value.ShowSystemWatcherSettings();
 
@@ -235,6 +262,30 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public bool TryShowApplicationRulesEdit(ulong applicationId) => _applicationControlViewLauncher.Value.TryShowApplicationRulesEdit(applicationId);
 
+        public void ShowApplicationManagerWindow() => _applicationControlViewLauncher.Value.ShowApplicationManagerWindow();
+
+        public void ShowApplicationManagerWindow(NorveVia.Platform.UI.Shell.ApplicationControl.ApplicationManagerDisplayMode displayMode) =>
+            _applicationControlViewLauncher.Value.ShowApplicationManagerWindow(displayMode);
+
+        public void ShowResourcesManagerWindow() => _applicationControlViewLauncher.Value.ShowResourcesManagerWindow();
+
+        public void ShowResourcesManagerWindow(uint selectedResourceId) => _applicationControlViewLauncher.Value.ShowResourcesManagerWindow(selectedResourceId);
+
+        public void ShowEditApplicationNetworkRule(NorveVia.Kis.UI.Alerts.ViewModel.FirewallAlertData data, Action onSettingsAppliedAction) =>
+            _applicationControlViewLauncher.Value.ShowEditApplicationNetworkRule(data, onSettingsAppliedAction);
+
+        public void ShowFirewallApplicationRules() => _applicationControlViewLauncher.Value.ShowFirewallApplicationRules();
+
+        public void ShowFirewallApplicationRules(ulong applicationId) => _applicationControlViewLauncher.Value.ShowFirewallApplicationRules(applicationId);
+
+        public bool TryShowFirewallApplicationRules(ulong applicationId) => _applicationControlViewLauncher.Value.TryShowFirewallApplicationRules(applicationId);
+
+        public void ShowFirewallPaсketRules() => _applicationControlViewLauncher.Value.ShowFirewallPaсketRules();
+
+        public void ShowManageNetworks() => _applicationControlViewLauncher.Value.ShowManageNetworks();
+
+        public void ShowSystemMonitor(PurchaseScenario purchaseScenario) => _applicationControlViewLauncher.Value.ShowSystemMonitor();
+
         // Webcam and microphone notices
 
         public void ShowWebcamWidget(AudioVideoDeviceNotificationData notification) => _webcamViewLauncher.Value.ShowWebcamWidget(notification);
@@ -251,6 +302,31 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowTotalScan(bool startScan = false) => _scanViewLauncher.Value.ShowTotalScan(startScan);
 
         public void ShowQuarantinePanel(PurchaseScenario scenario) => _scanViewLauncher.Value.ShowQuarantinePanel();
+
+        public void ShowApplicationVulnerability() => _scanViewLauncher.Value.ShowApplicationVulnerability();
+
+        public void ShowBaselineUpdateSettings() => _scanViewLauncher.Value.ShowBaselineUpdateSettings();
+
+        public void ShowSystemIntegrityCheckSettings() => _scanViewLauncher.Value.ShowSystemIntegrityCheckSettings();
+
+        public void ShowContextScanSettings() => _scanViewLauncher.Value.ShowContextScanSettings();
+
+        public void ShowCriticalAreaScanSettings() => _scanViewLauncher.Value.ShowCriticalAreaScanSettings();
+
+        public void ShowCustomScanSettings() => _scanViewLauncher.Value.ShowCustomScanSettings();
+
+        public void ShowFullScanSettings() => _scanViewLauncher.Value.ShowFullScanSettings();
+
+        public void ShowIdleScanSettings() => _scanViewLauncher.Value.ShowIdleScanSettings();
+
+        public void ShowIntegrityScanSettings() => _scanViewLauncher.Value.ShowIntegrityScanSettings();
+
+        public void ShowRemovableScanSettings() => _scanViewLauncher.Value.ShowRemovableScanSettings();
+
+        public void ShowVulnerabilityScanSettings() => _scanViewLauncher.Value.ShowVulnerabilityScanSettings();
+
+        public bool ShowEditThreatExclusion(string objectName = "", string threatName = "") =>
+            _scanViewLauncher.Value.ShowEditThreatExclusion(objectName, threatName);
 
         // Features
 
@@ -348,6 +424,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowKsnFeedbackConfirmation(Action callback) => _agreementsViewLauncher.Value.ShowKsnFeedbackConfirmation(callback);
 
         public void ShowAgreementForRead(AgreementType agreementType) => _agreementsViewLauncher.Value.ShowAgreementForRead(agreementType);
+
+        public void ShowCloudDescription() => _agreementsViewLauncher.Value.ShowCloudDescription();
 
         // News and marketplace
 

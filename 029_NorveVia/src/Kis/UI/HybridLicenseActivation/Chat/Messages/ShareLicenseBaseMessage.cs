@@ -50,7 +50,7 @@ public abstract class ShareLicenseBaseMessage<THandler> : LicenseActivationMessa
 		// This is false here, so by default a missing license falls through to the default exit.
 		if (ChooseLicenseOnNoLicense)
 		{
-			_viewNavigator.ShowActivationScenarioWizard(ActivationScenarioType.ChoosingLicenseScenario, EmptyPurchaseScenario.Instance, ActivationScenarioFlags.BuyAsAdditionalLicense);
+			_viewNavigator.ShowActivationScenarioWizard(ActivationScenarioType.ChooseLicenseFromLicenseManager, EmptyPurchaseScenario.Instance, ActivationScenarioFlags.BuyAsAdditionalLicense);
 			return NorveVia.Kis.UI.Chat.Common.ExitBehaviour.Custom;
 		}
 		return base.OnExit(isOnWindowClose);
