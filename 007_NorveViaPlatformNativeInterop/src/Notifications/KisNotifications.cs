@@ -294,6 +294,9 @@ namespace NorveVia.Platform.NativeInterop.Notifications
         eNotify_SystemAudit_ReservedPortalLicenseActivated = 0x987,
         eNotify_SystemAudit_ReservedPortalLicenseActivationError = 0x988,
         // Named by the notification settings (no native id is given here): the next free id.
-        LocalApplicationAdded = 0x98a
+        LocalApplicationAdded = 0x98a,
+        // Named by the application control report row (the HIPS ruleset backup event; no native id is given
+        // here): the next free id.
+        HIPSRulesetBackup = 0x98b
     }
 }

@@ -198,7 +198,7 @@ namespace NorveVia.UI.Platform.Reports.Model.ApplicationControl
             // table; everything else uses the generic detect type.
             return SourceEvent.KisEventId switch
             {
-                Notifications.KisNotifications.HIPSRulesetBackup when SourceEvent.HipsResultType != RDetectType.DTRegexp
+                global::NorveVia.Platform.NativeInterop.Notifications.KisNotifications.HIPSRulesetBackup when SourceEvent.HipsResultType != RDetectType.DTRegexp
                     => LocalizeEnum(ReportLocFiles.HipsDetectTypeLocalizationFile, SourceEvent.HipsResultType),
                 _ => LocalizeDetectType(SourceEvent.ResultType),
             };
@@ -238,17 +238,19 @@ namespace NorveVia.UI.Platform.Reports.Model.ApplicationControl
             string resultName = SourceEvent.ResultName;
             switch (SourceEvent.Type)
             {
-                case HipsReportType.Event:
+                // The report types under the names the provider gives them: plain HIPS rows (Report), detect rows
+                // (DetectReport), scan-named rows (ByScanName) and resource-group rows (ByDetectName).
+                case HipsReportType.Report:
                 case HipsReportType.Profile:
-                case HipsReportType.Custom:
+                case HipsReportType.DetectReport:
                     return LocalizeEnum(ReportLocFiles.DecisionReasonLocalizationFile, decReason);
-                case HipsReportType.Backup:
+                case HipsReportType.ByScanName:
                     // With a result name the text is "detected" text followed directly by the
                     // name, with no separator added.
                     return !String.IsNullOrEmpty(resultName) ?
                         Localize(ReportLocFiles.HipsParamsLocalizationFile, DetectedTextKey) + resultName :
                         Localize(ReportLocFiles.HipsParamsLocalizationFile, AntivirusScanResultsTextKey);
-                case HipsReportType.Groupname:
+                case HipsReportType.ByDetectName:
                     return LocalizeResourceGroupName();
                 default:
                     // Any report type not listed here throws, so a new type must be added to this

@@ -48,7 +48,7 @@ namespace NorveVia.UI.Platform.Reports.Model.ApplicationControl
         public RDetectType HipsResultType { get; set; }
         public string ResourceGroupName { get; set; }
 
-        public DecisionReason DecisionReason { get; set; }
+        public DecisionReason? DecisionReason { get; set; }
         public int Error { get; set; }
         public int SessionId { get; set; }
         public Verdict Verdict { get; set; }

@@ -21,6 +21,12 @@ namespace NorveVia.Kis.UI
 
         private readonly Lazy<ISafeModeProvider> _safeModeProvider;
 
+        protected PlatformModule(IUnityContainer container)
+        {
+            _container = container ?? throw new ArgumentNullException(nameof(container));
+            _safeModeProvider = new Lazy<ISafeModeProvider>(() => _container.Resolve<ISafeModeProvider>());
+        }
+
         protected void RegisterNotificationsServices()
         {
             _container.RegisterType<IEventNotificationsPresetApplier, EventNotificationsPresetApplier>();

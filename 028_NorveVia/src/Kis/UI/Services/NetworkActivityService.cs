@@ -140,6 +140,40 @@ namespace NorveVia.Kis.UI.Services
                 : EmptyAppStatisticsList;
         }
 
+        /// <summary>
+        /// Gets the application statistics, with the current transfer rates: the sums of the
+        /// average speeds of the connections that the activity view settings show.
+        /// </summary>
+        /// <returns>Application statistics</returns>
+        public IList<AppStatistics> GetAppStatisticsList(
+            NorveVia.Kis.UI.NetworkMonitor.ViewModel.NetworkActivityViewSettings viewSettings,
+            out ulong bytesPerSecondReceived,
+            out ulong bytesPerSecondSent)
+        {
+            Guard.ArgumentIsNotNull(viewSettings, nameof(viewSettings));
+
+            var appStatisticsList = GetAppStatisticsList();
+            bytesPerSecondReceived = 0;
+            bytesPerSecondSent = 0;
+
+            foreach (var appStatistics in appStatisticsList)
+            {
+                foreach (var fwConnection in appStatistics.Connections)
+                {
+                    if (!viewSettings.IsConnectionVisible(new NorveVia.Kis.UI.NetworkMonitor.Model.Connection(fwConnection)))
+                    {
+                        continue;
+                    }
+
+                    var statistics = new NorveVia.Kis.UI.NetworkMonitor.Model.ConnectionStatistics(fwConnection);
+                    bytesPerSecondReceived += statistics.DownloadSpeedBytesPerSec;
+                    bytesPerSecondSent += statistics.UploadSpeedBytesPerSec;
+                }
+            }
+
+            return appStatisticsList;
+        }
+
         private void UpdateFirewallState()
         {
             // Without the network attack blocker component, the firewall is treated as off and the

@@ -235,6 +235,12 @@ namespace NorveVia.Platform.UI.Shell.Services
         CompromisedAccountsSettings,
         // The ZALSALIO product whose account the UCP client falls back on (UcpClient); no value given: the next free value.
         Zalsalio,
+        // The switch that always shows an application's network-activity exclusion in its rule editor; no value
+        // given: the next free value.
+        FirewallApplicationNetworkActivityStatisticsExclude,
+        // The SIM status switch of the same editor (shown on servers and multi-session systems); no value given: the
+        // next free value.
+        ApplicationControlSimStatusEnabled,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

@@ -88,6 +88,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // pinned by the code: the next free value.
         Embedded,
 
+        // The product the application rule editor always shows the network exclusion for; not pinned by the
+        // code: the next free value.
+        Contour,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 

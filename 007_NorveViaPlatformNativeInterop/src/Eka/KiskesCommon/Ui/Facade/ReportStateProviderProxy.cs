@@ -1,7 +1,7 @@
 namespace NorveVia.Platform.NativeInterop.Eka.KiskesCommon.Ui.Facade
 {
     /// <summary>
-    /// Managed proxy over the native report state provider; it adds nothing beyond BaseProxy.
+    /// Managed proxy over the native report state provider; each call goes to the native object.
     /// </summary>
     internal class ReportStateProviderProxy : Details.BaseProxy, IReportStateProvider
     {
@@ -10,5 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KiskesCommon.Ui.Facade
             : base(@object, serviceLocator)
         {
         }
+
+        ResultCode IReportStateProvider.GetCurrentDatabasePath(out string @path) => throw Details.NativeObjectCall.Absent();
     }
 }

@@ -23,8 +23,10 @@ namespace NorveVia.Kis.UI.Services.ProtectionComponents
 		private static IDictionary<ProtectionComponentType, FeatureInfo> GetFeatures()
 		{
 			var features = new Dictionary<ProtectionComponentType, FeatureInfo>{
-				{ProtectionComponentType.FirewallComponent, new FeatureInfo(ProfileName.Firewall, FeatureId.Firewall, EventsPaneType.Firewall)},
-				{ProtectionComponentType.WebProtectionComponent, new FeatureInfo(ProfileName.SystemWatcher, FeatureId.NetworkProtection, EventsPaneType.NetworkProtection)},
+				{ProtectionComponentType.Firewall, new FeatureInfo(ProfileName.Firewall, FeatureId.Firewall, EventsPaneType.Firewall)},
+				// The web protection profile is the web monitor's: the system watcher's profile is the default table's
+				// SystemWatcher entry, and one profile under two components fails the base constructor.
+				{ProtectionComponentType.WebAntiVirus, new FeatureInfo(ProfileName.WebMonitor, FeatureId.WebAntiVirus, EventsPaneType.WebMonitoring)},
 			};
 			// Only these two components have a mapping here.
 			return features;

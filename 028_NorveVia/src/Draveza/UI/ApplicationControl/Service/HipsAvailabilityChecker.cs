@@ -20,5 +20,5 @@ public sealed class HipsAvailabilityChecker
     /// The status is read on every access, not cached, so it always reflects the provider's current
     /// status.
     /// </summary>
-    public bool IsHipsAvailable => _protectionComponentInfoProvider.GetComponentStatus(ProtectionComponentType.Hips).StatusToIsAvailable();
+    public bool IsHipsAvailable => _protectionComponentInfoProvider.GetComponentStatus(ProtectionComponentType.ApplicationControl).StatusToIsAvailable();
 }

@@ -295,7 +295,7 @@ namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
             RaisePropertyChanged(nameof(CurrentUploadActivity));
         }
 
-        private bool IsNetworkAttackBlockerAvailable => _protectionComponentInfoProvider.IsAvailable(ProtectionComponentType.NetworkThreatProtection);
+        private bool IsNetworkAttackBlockerAvailable => _protectionComponentInfoProvider.IsAvailable(ProtectionComponentType.NetworkAttackBlocker);
 
         private bool IsFirewallAvailable => _protectionComponentInfoProvider.IsAvailable(ProtectionComponentType.Firewall);
 

@@ -39,6 +39,44 @@ namespace NorveVia.Platform.UI.ApplicationControl.Factory
             _session = session;
         }
 
+        /// <inheritdoc cref="IApplicationRulesEditTabViewModelFactory.CreateGroupTabViewModel" />
+        public ApplicationRulesEditGroupTabViewModel CreateGroupTabViewModel(Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Application application)
+        {
+            return new ApplicationRulesEditGroupTabViewModel(application);
+        }
+
+        /// <inheritdoc cref="IApplicationRulesEditTabViewModelFactory.CreateFileTabViewModel" />
+        public ApplicationRulesEditFileTabViewModel CreateFileTabViewModel(Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Application application)
+        {
+            // The services are resolved from the container on each call, as the network tab's navigator is.
+            return new ApplicationRulesEditFileTabViewModel(
+                application,
+                UnityContainer.Resolve<global::NorveVia.Kis.UI.Services.Ksn.FileAdvisorService>(),
+                UnityContainer.Resolve<global::NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IApplicationSecurityRatingProvider>(),
+                UnityContainer.Resolve<global::NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IApplicationInfoProvider>(),
+                UnityContainer.Resolve<global::NorveVia.Platform.UI.Ksn.ViewModel.FileAdvisorViewModelFactory>());
+        }
+
+        /// <inheritdoc cref="IApplicationRulesEditTabViewModelFactory.CreateExcludesTabViewModel" />
+        public ApplicationRulesEditExcludesTabViewModel CreateExcludesTabViewModel(global::NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.ApplicationInfo applicationInfo)
+        {
+            return new ApplicationRulesEditExcludesTabViewModel(
+                applicationInfo,
+                UnityContainer.Resolve<global::NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IApplicationInfoProvider>(),
+                _session,
+                UnityContainer.Resolve<global::NorveVia.Platform.UI.Shell.Services.IPlatformSettingsManager>(),
+                UnityContainer.Resolve<global::NorveVia.Kis.UI.Services.IProductFeaturesProvider>(),
+                UnityContainer.Resolve<global::NorveVia.Platform.UI.Shell.Services.ProductType>());
+        }
+
+        /// <inheritdoc cref="IApplicationRulesEditTabViewModelFactory.CreateHistoryTabViewModel" />
+        public ApplicationRulesEditHistoryTabViewModel CreateHistoryTabViewModel(global::NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.ApplicationInfo applicationInfo)
+        {
+            return new ApplicationRulesEditHistoryTabViewModel(
+                applicationInfo,
+                UnityContainer.Resolve<global::NorveVia.Platform.NativeInterop.Eka.KiskesCommon.Ui.Facade.IReportStateProvider>());
+        }
+
         /// <inheritdoc cref="IApplicationRulesEditTabViewModelFactory.CreateFilesAndRegistryRulesTabViewModel" />
         public ApplicationRulesEditFilesAndRegistryRulesTabViewModel CreateFilesAndRegistryRulesTabViewModel(Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Application application)
         {

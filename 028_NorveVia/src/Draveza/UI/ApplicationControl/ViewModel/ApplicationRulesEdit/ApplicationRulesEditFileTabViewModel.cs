@@ -57,7 +57,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
             _applicationInfoProvider = applicationInfoProvider;
 
             // Any restriction group other than these four maps to Undefined instead of failing.
-            GroupName = application.RestrictionGroup switch
+            GroupName = (global::NorveVia.Platform.NativeInterop.Enums.Hips.RestrictionGroup)application.RestrictionGroup switch
             {
                 global::NorveVia.Platform.NativeInterop.Enums.Hips.RestrictionGroup.TRUSTED => HipsGroup.KLAppTrusted,
                 global::NorveVia.Platform.NativeInterop.Enums.Hips.RestrictionGroup.RESTRICTED_HIGH => HipsGroup.KLAppRestrictedHi,

@@ -28,6 +28,7 @@ using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Extensions;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Enums;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
@@ -59,7 +60,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
         private readonly IApplicationControlSession _session;
 
         private readonly AsyncReadOnlyField<ImageSource> _fileIconAsync;
-        private readonly Option<ApplicationInfo> _applicationInfoOption;
+        private readonly NorveVia.UI.Framework.Eka.Optional.Option<ApplicationInfo> _applicationInfoOption;
         private readonly OptionalService<IPermissionTabViewModelUpdater> _permissionTabViewModelUpdater;
 
         public ObservableCollection<BaseViewModel> Tabs { get; } = new ObservableCollection<BaseViewModel>();
@@ -70,7 +71,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
             IApplicationInfoProvider applicationInfoProvider, IPlatformViewNavigator viewNavigator,
             IApplicationRulesEditTabViewModelFactory applicationRulesEditTabViewModelFactory,
             bool startWithNetworkRules,
-            Option<ApplicationInfo> applicationInfoOption,
+            NorveVia.UI.Framework.Eka.Optional.Option<ApplicationInfo> applicationInfoOption,
             HipsAvailabilityChecker hipsAvailabilityChecker,
             OptionalService<IPermissionTabViewModelUpdater> permissionTabViewModelUpdater)
             : base("ApplicationControl")

@@ -858,11 +858,11 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
 		/// </summary>
 		private void InitializeFileIcons(AsyncLazyFactory taskFactory)
 		{
-			_fileIcon = taskFactory.Create(() => IconRetriever.GetIcon(FilePath, NativeIconSize.Small, false, true, true), delegate
+			_fileIcon = taskFactory.Create(() => IconRetriever.GetIcon(FilePath, NativeIconSize.Small, false, true, true), delegate()
 			{
 				RaisePropertyChanged("FileIcon");
 			}, IconRetriever.DefaultApplicationIconSmall);
-			_fileIconLarge = taskFactory.Create(() => IconRetriever.GetIcon(FilePath, NativeIconSize.Large, false, true, true), delegate
+			_fileIconLarge = taskFactory.Create(() => IconRetriever.GetIcon(FilePath, NativeIconSize.Large, false, true, true), delegate()
 			{
 				RaisePropertyChanged("FileIconLarge");
 			}, IconRetriever.DefaultApplicationIconLarge);
