@@ -92,6 +92,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         Cloud,
         Connect,
 
+        // The product the application rule editor always shows the network exclusion for; not pinned by the
+        // code: the next free value.
+        Contour,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 
