@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using JetBrains.Annotations;
+using NorveVia.Kart.UI.Ipm.News.View;
+using NorveVia.Kart.UI.Ipm.News.ViewModel;
 using NorveVia.Kart.UI.Protection.View;
 using NorveVia.Kart.UI.Registration.View;
 using NorveVia.Kart.UI.Reports;
@@ -347,6 +349,16 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
         /// Kart has no news list page.
         /// </summary>
         public void ShowNewsList(PurchaseScenario scenario) => throw new NotSupportedException();
+
+        /// <summary>
+        /// The news article page Kart registers; with no item it shows the latest unread one.
+        /// </summary>
+        public override void ShowNewsItem(GenericNewsItem news, PurchaseScenario scenario, bool autoOpen = false) =>
+            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<NewsArticlePage>(scenario, navigationContextParameters: new Dictionary<string, object>
+            {
+                { NewsArticleViewModel.NewsItemParameter, news },
+                { NewsArticleViewModel.AutoOpenParameter, autoOpen }
+            });
 
     }
 }
