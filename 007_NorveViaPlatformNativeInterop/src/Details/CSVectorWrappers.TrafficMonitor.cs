@@ -71,7 +71,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.UI.Framework.Eka.Optional.Option<System.Net.IPEndPoint> item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -116,7 +116,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, UInt16 item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -168,7 +168,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.PortView item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -220,7 +220,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.ApplicationExcludeView item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -272,7 +272,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.ApplicationIncludeView item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -324,7 +324,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.IpEndpointExcludeView item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);

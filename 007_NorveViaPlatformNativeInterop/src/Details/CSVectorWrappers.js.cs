@@ -52,7 +52,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product.DaysTillSpecialModeExpiration item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -105,7 +105,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.BlMock.ResolverSubstitution item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -157,7 +157,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Bl.ExcludedFeature item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -209,7 +209,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.AggregatedActivityEvent item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -283,7 +283,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ui.WifiBand item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -335,7 +335,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore.ProductFeatureState item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -387,7 +387,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ksn.DriveHealth.SmartAttribute item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -439,7 +439,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ui.Tray.SerializableSubMenuContent item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -491,7 +491,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Bl.ZalsalioNotUsedPromoInfo item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -562,7 +562,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ipm.DayOfWeek item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -629,7 +629,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseStatus item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -696,7 +696,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseType item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -763,7 +763,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ipm.OfferCompatibleOs item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -815,7 +815,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ipm.MarketplaceProductOffer item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -867,7 +867,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ucp.Marketplace.LicenseInfo item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -919,7 +919,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Address item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -971,7 +971,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.MacAddress item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -1023,7 +1023,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.PortRange item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -1075,7 +1075,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.NetworkAdapterBinding item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -1127,7 +1127,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.ApprovedPatchInfo item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -1179,7 +1179,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.ApprovedAgreementInfo item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -1231,7 +1231,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement.AvailablePatchInfo item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -1283,7 +1283,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -1335,7 +1335,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Antimalware.DetectTypeWithCategory item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -1388,7 +1388,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.AppCore.SettingsManager.MandatoryFields item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -1441,7 +1441,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.AppCore.SettingsManager.PolicyAttributes item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);
@@ -1493,7 +1493,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 		
 		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor.EnabledUrl item)
 		{
-			if (index < 0 && index > Count)
+			if (index < 0 || index > Count)
 				throw new ArgumentOutOfRangeException();
 
 			InsertImpl(index, item);

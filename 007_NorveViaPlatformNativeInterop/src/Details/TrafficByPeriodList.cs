@@ -32,7 +32,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.TrafficByPeriod item)
         {
-            if (index < 0 && index > Count) 
+            if (index < 0 || index > Count) 
                 throw new System.ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }

@@ -36,7 +36,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.Kart.ThreatReport.ThreatEvent item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             // Placement at the given index, and any shifting of later items, happens in InsertImpl
             // in the base class.
@@ -55,7 +55,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.Kart.ThreatReport.RemoteThreatEvent item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -72,7 +72,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.Kart.Smu.SmuAgreementItem item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -89,7 +89,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.Nsb.NetworkAccessBlockInformation item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -106,7 +106,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Statistics.FdeDriveStatus item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -123,7 +123,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Statistics.BitlockerVolumeStatus item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -140,7 +140,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Statistics.FleDriveStatus item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -157,7 +157,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.IpAddress item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -203,7 +203,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, uint item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             // Placement at the given index, and any shifting of later items, happens in InsertImpl
             // in the base class.
@@ -222,7 +222,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl.Principal item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -239,7 +239,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.AdaptiveAnomaliesControl.HeuristicExclusion item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -256,7 +256,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.AdaptiveAnomaliesControl.Heuristic item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -273,7 +273,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemIntegrityMonitor.FileMonitoringObject item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -290,7 +290,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemIntegrityMonitor.SimPrincipal item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -307,7 +307,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.SystemIntegrityMonitor.RegistryMonitoringObject item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -324,7 +324,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ComponentNotificationSettings item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -341,7 +341,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.Wc.TestAccess.AppliedRule item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -358,7 +358,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.AppCategory item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -375,7 +375,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.AppCategoryTreeItem item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -392,7 +392,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.IpAddress item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -409,7 +409,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.AddressInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -447,7 +447,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Cf.Engines.ContentCategory item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -485,7 +485,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.WebControl.Manageability.FormatCategories item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -502,7 +502,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Malware item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -519,7 +519,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AggregatedSettings.LegacyTaskManagerSettings item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -536,7 +536,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AggregatedSettings.TaskManagerSettingsRequest item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -553,7 +553,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AggregatedSettings.ServiceSettings item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -599,7 +599,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, EkaStruct item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             // Placement at the given index, and any shifting of later items, happens in InsertImpl
             // in the base class.
@@ -618,7 +618,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Ksvla.Viis.Certificate item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -635,7 +635,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product.LicensedObject item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -652,7 +652,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product.ComponentFunctionality item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -720,7 +720,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product.LicenseSpecialModePeriod item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -737,7 +737,7 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product.ExtraData item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }

@@ -45,7 +45,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Bl.Parctrl.RunningSession item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -85,7 +85,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.AppCtrl.Facade.Product.Ui.ApplicationInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -125,7 +125,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.AppCtrl.Facade.Product.Ui.ProcessInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -165,7 +165,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Threats.ThreatInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -201,7 +201,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Antimalware.ThreatChange item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -237,7 +237,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Antimalware.RollbackActionInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -273,7 +273,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Antimalware.PatchManagement.BlockingProcessInformation item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -309,7 +309,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Bl.HomeDeviceProtection.NetworkConnectionState item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -345,7 +345,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Bl.HomeDeviceProtection.DeviceInformation item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -381,7 +381,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Bl.HomeDeviceProtection.OpenPortsInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -417,7 +417,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.HipsFacade.Application item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -453,7 +453,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.HipsFacade.Resource item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -489,7 +489,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.HipsFacade.Rule item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -525,7 +525,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.HipsFacade.Permission item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -561,7 +561,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.HipsFacade.FirewallRuleTemplate item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -597,7 +597,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.HipsFacade.FirewallRule item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -633,7 +633,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.HipsFacade.FirewallPacketRule item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -669,7 +669,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.HipsFacade.ApplicationChange item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -705,7 +705,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.HipsFacade.ResourceChange item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -741,7 +741,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.HipsFacade.RuleChange item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -777,7 +777,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.HipsFacade.FirewallRuleChange item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -813,7 +813,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.ProductPlatform.HipsFacade.FirewallPacketRuleChange item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -848,7 +848,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Bl.IncompatibleSoftwareItem item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -884,7 +884,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Bl.WeakSettings.RuleProcessingResult item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -920,7 +920,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Ksde.InterproductFacade.RegionInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -957,7 +957,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Antimalware.UnwantedProducts.ApplicationInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -993,7 +993,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Bl.VulnerabilityPrevention.BlockingApplicationInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -1029,7 +1029,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.PerformanceTools.StartupItemDescriptor item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -1065,7 +1065,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.PerformanceTools.LargeFileInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -1102,7 +1102,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.PerformanceTools.DuplicateFilesGroup item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -1138,7 +1138,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.PerformanceTools.RegistryScan.RegistryProblem item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -1174,7 +1174,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Bl.FaviconDescription item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -1210,7 +1210,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Bl.SkippedBalloon item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);
@@ -1246,7 +1246,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Eka.Product.Subsystem.Reporting.ReportSize item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
 
             InsertImpl(index, item);

@@ -18,7 +18,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Product.Kart.ThreatReport.RemoteThreatEvent item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -38,7 +38,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Product.Kart.Smu.SmuAgreementItem item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -58,7 +58,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Product.Nsb.NetworkAccessBlockInformation item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -78,7 +78,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.KscSettingsCompatibility.Kart.BehaviourDetection.FolderRule item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -98,7 +98,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.KscSettingsCompatibility.Kart.TrustedZone.TrustedApp item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -117,7 +117,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.KscSettingsCompatibility.Kart.Notifications.EventNotifications item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -136,7 +136,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.KscSettingsCompatibility.Kart.Statistics.ExtStat item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -155,7 +155,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.KscSettingsCompatibility.Kart.Statistics.DirStat item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -174,7 +174,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.KscSettingsCompatibility.Kart.Statistics.Malware item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -193,7 +193,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Product.Subsystem.Reporting.ComponentNotificationSettings item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -236,7 +236,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, uint item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -255,7 +255,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.TrafficProcessing.ProductFeatures.Wc.TestAccess.AppliedRule item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -274,7 +274,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Product.AppCategory item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -293,7 +293,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Product.AppCategoryTreeItem item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -312,7 +312,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Product.Subsystem.Reporting.IpAddress item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -331,7 +331,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Product.Subsystem.Reporting.AddressInfo item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -371,7 +371,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Cf.Engines.ContentCategory item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -409,7 +409,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.WebControl.Manageability.FormatCategories item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -428,7 +428,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Product.Subsystem.Reporting.Malware item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -447,7 +447,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.ProductPlatform.AggregatedSettings.LegacyTaskManagerSettings item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -466,7 +466,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.ProductPlatform.AggregatedSettings.TaskManagerSettingsRequest item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -485,7 +485,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.ProductPlatform.AggregatedSettings.ServiceSettings item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -524,7 +524,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, EkaStruct item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -543,7 +543,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Ksvla.Viis.Certificate item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -562,7 +562,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Licensing.Facade.Product.LicensedObject item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -581,7 +581,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Licensing.Facade.Product.ComponentFunctionality item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -620,7 +620,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Licensing.Facade.Product.Notification item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -639,7 +639,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Licensing.Facade.Product.LicenseSpecialModePeriod item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -658,7 +658,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Licensing.Facade.Product.ExtraData item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -677,7 +677,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Licensing.Facade.Product.DaysTillSpecialModeExpiration item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -696,7 +696,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.BlMock.ResolverSubstitution item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -715,7 +715,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Bl.ExcludedFeature item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -734,7 +734,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Bl.Reporting.AggregatedActivityEvent item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}
@@ -773,7 +773,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 		public override void Insert( int index, Eka.Ui.WifiBand item )
 		{
-			if ( index < 0 && index > Count )
+			if ( index < 0 || index > Count )
 			{
 				throw new System.ArgumentOutOfRangeException();
 			}

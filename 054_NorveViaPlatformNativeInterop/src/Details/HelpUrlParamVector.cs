@@ -27,7 +27,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, HelpUrlParam item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
             {
                 throw new ArgumentOutOfRangeException();
             }

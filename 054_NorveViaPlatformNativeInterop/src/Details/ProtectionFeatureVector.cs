@@ -93,7 +93,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, ProtectionFeature item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
             {
                 throw new ArgumentOutOfRangeException();
             }

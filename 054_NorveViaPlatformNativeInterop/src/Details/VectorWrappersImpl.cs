@@ -57,7 +57,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Term item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -100,7 +100,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Quantity item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -143,7 +143,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, RegistryRecord item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -186,7 +186,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, ServiceDescriptor item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -229,7 +229,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, ComponentDescriptor item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -296,7 +296,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, ProtectionFeature item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -339,7 +339,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, LocationInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -382,7 +382,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Region item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -425,7 +425,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, Agreement item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -468,7 +468,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, AcceptanceFact item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -511,7 +511,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, AcceptanceFactInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -570,7 +570,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, RemovedFeature item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -613,7 +613,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, ApplicationInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -656,7 +656,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, WirelessNetworkInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -699,7 +699,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, AgreementInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -742,7 +742,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, ScheduleInfo item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -785,7 +785,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, SsoProviderOption item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -844,7 +844,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, VpnProtocol item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }
@@ -903,7 +903,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, VpnProtocol item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
                 throw new ArgumentOutOfRangeException();
             InsertImpl(index, item);
         }

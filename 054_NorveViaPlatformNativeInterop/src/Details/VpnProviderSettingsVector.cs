@@ -29,7 +29,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, VpnProviderSettings item)
         {
-            if (index < 0 && index > Count)
+            if (index < 0 || index > Count)
             {
                 throw new ArgumentOutOfRangeException();
             }
