@@ -53,12 +53,14 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
     /// Launchers are held lazily, so each is resolved on the first request for one of its views.
     /// A purchase scenario that a launcher does not take is accepted and not passed on.
     /// The requests of the launchers held by their interfaces are in ViewNavigator.Launchers.cs; those
-    /// whose launcher interface does not build yet are in ViewNavigator.Waiting.cs.
+    /// whose launcher interface does not build yet are in ViewNavigator.Waiting.cs; the reports requests and
+    /// those for views this edition lacks are in ViewNavigator.Reports.cs.
     /// </summary>
     public sealed partial class ViewNavigator :
         ViewNavigatorBase,
         IPrivacyCleanerLauncher,
-        ISupportViewLauncher
+        ISupportViewLauncher,
+        IViewNavigator
     {
         private readonly Lazy<IScanViewLauncher> _scanViewLauncher;
         private readonly Lazy<SilentUpdateViewLauncher> _silentUpdateViewLauncher;
@@ -120,7 +122,10 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Lazy<INetworkSettingsViewLauncher> networkSettingsViewLauncher,
             Lazy<NorveVia.Kis.UI.Common.ILicenseActivationLauncher> licenseActivationLauncher,
             Lazy<NorveVia.Kis.UI.Updater.Services.IUpdaterViewLauncher> updaterViewLauncher,
-            Lazy<NorveVia.Kis.UI.Settings.Services.ISettingsControlViewLauncher> settingsControlViewLauncher)
+            Lazy<NorveVia.Kis.UI.Settings.Services.ISettingsControlViewLauncher> settingsControlViewLauncher,
+            Lazy<IReportsViewLauncher> reportsViewLauncher,
+            Lazy<IBetaFeedbackViewLauncher> betaFeedbackViewLauncher,
+            Lazy<IPauseProtectionViewLauncher> pauseProtectionViewLauncher)
             : base(container)
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
@@ -158,6 +163,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _licenseActivationLauncher = Guard.EnsureArgumentIsNotNull(licenseActivationLauncher);
             _updaterViewLauncher = Guard.EnsureArgumentIsNotNull(updaterViewLauncher);
             _settingsControlViewLauncher = Guard.EnsureArgumentIsNotNull(settingsControlViewLauncher);
+            _reportsViewLauncher = Guard.EnsureArgumentIsNotNull(reportsViewLauncher);
+            _betaFeedbackViewLauncher = Guard.EnsureArgumentIsNotNull(betaFeedbackViewLauncher);
+            _pauseProtectionViewLauncher = Guard.EnsureArgumentIsNotNull(pauseProtectionViewLauncher);
         }
 
         // Settings pages and features of the other-features launcher
