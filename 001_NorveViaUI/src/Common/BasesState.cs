@@ -33,6 +33,9 @@ namespace NorveVia.UI.Common
 
         Deprecated,
 
+        /// <summary>No bases state to show (the progress bar hides the bases status); next free value, before the aliases.</summary>
+        None,
+
         // Other spellings of the members above.
         Valid = Actual,
         OutOfDate = Old,

@@ -32,7 +32,7 @@ namespace NorveVia.Kis.UI.ProgressTaskBar
         /// <summary>
         /// Both events start as Handler.Empty, so UpdateState raises them without a null check.
         /// </summary>
-        public event EventHandler StateChanged = Handler.Empty;
+        public event EventHandler TaskStateChanged = Handler.Empty;
 
         public event EventHandler ProgressStateChanged = Handler.Empty;
 
@@ -104,10 +104,10 @@ namespace NorveVia.Kis.UI.ProgressTaskBar
             : _updaterTask.ProcessPercentCompleted;
 
         /// <summary>
-        /// While an update or rollback runs, Severity is always Ok, whatever the definitions state.
+        /// While an update or rollback runs, Severity is always Info, whatever the definitions state.
         /// </summary>
         public Severity Severity => IsUpdaterRunning()
-            ? Severity.Ok
+            ? Severity.Info
             : _basesStateToSeverityMapper.ConvertBasesStateToSeverity(_baseProvider.BasesState);
 
         public DateTime? LastSuccessfulUpdateDateTime => _updaterTask.LastSuccessfulUpdateDateTime;
@@ -121,11 +121,11 @@ namespace NorveVia.Kis.UI.ProgressTaskBar
         }
 
         /// <summary>
-        /// StateChanged is always raised before ProgressStateChanged.
+        /// TaskStateChanged is always raised before ProgressStateChanged.
         /// </summary>
         private void UpdateState()
         {
-            StateChanged(this, EventArgs.Empty);
+            TaskStateChanged(this, EventArgs.Empty);
             ProgressStateChanged(this, EventArgs.Empty);
         }
     }

@@ -241,6 +241,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The SIM status switch of the same editor (shown on servers and multi-session systems); no value given: the
         // next free value.
         ApplicationControlSimStatusEnabled,
+        // The compromised-account check's task component (CompromisedAccountsCheckResultViewModel); no value
+        // given: the next free value.
+        Aitask_CompromisedAccountCheck,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

@@ -1,3 +1,4 @@
+using System;
 using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.Kis.UI.NotificationCenter.ViewModel;
 using NorveVia.Kis.UI.Ucp.Services;
@@ -17,6 +18,21 @@ public sealed class BrinenoPortalRedirectorCommandsProvider : ICommandsProvider
         brinenoPortalRedirector.ArgumentIsNotNull(nameof(brinenoPortalRedirector));
 
         _brinenoPortalRedirector = brinenoPortalRedirector;
+    }
+
+    /// <summary>
+    /// The registration notification's action opens the connection chat (the redirector's entry for
+    /// a recommendation); every other id returns null so the next provider is tried.
+    /// </summary>
+    public Action GetAction(ActionId actionId, Notification notification, out bool isWebBrowserAction)
+    {
+        isWebBrowserAction = false;
+
+        return actionId switch
+        {
+            ActionId.RegisterInBrineno => _brinenoPortalRedirector.ShowUcpConnectionChatViaRecommendation,
+            _ => null,
+        };
     }
 
     private readonly BrinenoPortalRedirector _brinenoPortalRedirector;

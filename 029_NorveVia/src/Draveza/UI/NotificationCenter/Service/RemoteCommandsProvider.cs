@@ -45,14 +45,14 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
         {
             // The switched event is sent before the executor call, so it is recorded even when
             // ResumeProtection returns false.
-            var protectionSwitchedUiEvent = _uiEventFactory.Value.CreateProtectionSwitchedEvent(true, ProtectionSwitchSource.Notification);
+            var protectionSwitchedUiEvent = _uiEventFactory.Value.CreateProtectionSwitchedEvent(true, ProtectionSwitchSource.NotificationCenter);
             _uiEventSender.Value.Send(protectionSwitchedUiEvent);
             return _executor.ResumeProtection();
         }
 
         private bool EnableProtection()
         {
-            var protectionSwitchedUiEvent = _uiEventFactory.Value.CreateProtectionSwitchedEvent(true, ProtectionSwitchSource.Notification);
+            var protectionSwitchedUiEvent = _uiEventFactory.Value.CreateProtectionSwitchedEvent(true, ProtectionSwitchSource.NotificationCenter);
             _uiEventSender.Value.Send(protectionSwitchedUiEvent);
             return _executor.EnableProtection();
         }

@@ -2,6 +2,7 @@ using NorveVia.Kis.UI.NotificationCenter.Service.Interfaces;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Platform.Services.Settings;
 using System;
 
 namespace NorveVia.Kis.UI.NotificationCenter.Service

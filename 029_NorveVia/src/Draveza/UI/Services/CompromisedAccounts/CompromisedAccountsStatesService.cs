@@ -50,11 +50,11 @@ public sealed class CompromisedAccountsStatesService
         Guard.ArgumentIsNotNull(compromisedAccountsStorageEventsSubscriptionProvider);
         Guard.ArgumentIsNotNull(compomisedAccountsStatesCalculator);
         
-        _tracer = ComponentTracer.Get("CompromisedAccounts", "CompromisedAccountsStatesService", this);
+        _tracer = ComponentTracer.Get("CompromisedAccounts", this);
         _compromisedAccountsStatesCalculator = compomisedAccountsStatesCalculator;
         _compromisedAccountsCoreFeature = productFeaturesProvider.GetFeatureById(FeatureId.CompromisedAccounts);
-        _compromisedAccountsFullFeature = productFeaturesProvider.GetFeatureById(FeatureId.FullCompromisedAccounts);
-        _compromisedAccountsManualCheckFeature = productFeaturesProvider.GetFeatureById(FeatureId.ManualCompromisedAccounts);
+        _compromisedAccountsFullFeature = productFeaturesProvider.GetFeatureById(FeatureId.CompromisedAccountsFull);
+        _compromisedAccountsManualCheckFeature = productFeaturesProvider.GetFeatureById(FeatureId.CompromisedAccountsManualCheck);
         var hidePromoBecauseNoLicense = productType.ShouldHidePromoFunctionality() && !_compromisedAccountsFullFeature.IsAvailable;
         var daldarioPasswordManagerEnabled = _compromisedAccountsManualCheckFeature.IsAvailableAndNotBlocked();
         // Settings are watched only when the core feature is available, promo is not hidden for
@@ -144,13 +144,13 @@ public sealed class CompromisedAccountsStatesService
 
     private void OnFullFeatureStateChanged(object? sender, EventArgs e)
     {
-        _tracer.TraceInformation($"The {FeatureId.FullCompromisedAccounts} feature was changed.");
+        _tracer.TraceInformation($"The {FeatureId.CompromisedAccountsFull} feature was changed.");
         UpdateStateCache();
     }
 
     private void OnManualCheckFeatureStateChanged(object? sender, EventArgs e)
     {
-        _tracer.TraceInformation($"The {FeatureId.ManualCompromisedAccounts} feature was changed.");
+        _tracer.TraceInformation($"The {FeatureId.CompromisedAccountsManualCheck} feature was changed.");
         UpdateStateCache();
     }
 

@@ -62,7 +62,8 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
             _validatorsFactory = Guard.EnsureArgumentIsNotNull(validatorsFactory);
 
             ProductType = productType;
-            IsManualCheck = featuresProvider.GetFeatureById(FeatureId.Uiframework).IsAvailableAndNotBlocked();
+            // The manual-check feature (named Uiframework in another generation; the states calculator reads the same one).
+            IsManualCheck = featuresProvider.GetFeatureById(FeatureId.CompromisedAccountsManualCheck).IsAvailableAndNotBlocked();
             IsFullFunctionality = isFullFunctionality;
 
             // The command passes !IsManualCheck, so regular checks are enabled only when the

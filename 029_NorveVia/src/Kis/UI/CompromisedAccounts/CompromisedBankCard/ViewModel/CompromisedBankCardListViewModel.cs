@@ -60,7 +60,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel
       // OrderBy on Login. Only entries that pass the regular-check filter get an overview.
       this.BankCardOverviews = new ObservableCollection<BankCardOverview>(((IEnumerable<DetectedCompromisedAccountData>) ((IEnumerable<DetectedCompromisedAccountData>) breachReadData).OrderBy<DetectedCompromisedAccountData, string>((Func<DetectedCompromisedAccountData, string>) (accountData => accountData.Login))).Where<DetectedCompromisedAccountData>(new Func<DetectedCompromisedAccountData, bool>(CompromisedOverviewFilters.RegularCheckAccountData)).Select<DetectedCompromisedAccountData, BankCardOverview>((Func<DetectedCompromisedAccountData, BankCardOverview>) (accountData => this._bankCardOverviewFactory.Create(accountData, (IBankCardOverviewListController) this))));
       // Empty means no card passes the filter, even when the stored list still has entries.
-      this.IsBankCardListEmpty = ((ICollection) this.BankCardOverviews).IsEmpty();
+      this.IsBankCardListEmpty = this.BankCardOverviews.IsEmpty();
       this.RaisePropertyChanged("BankCardOverviews");
     }
 

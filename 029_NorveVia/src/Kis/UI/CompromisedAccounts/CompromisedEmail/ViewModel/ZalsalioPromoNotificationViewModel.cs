@@ -85,7 +85,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
 
         public ICommand Hide { get; }
 
-        void IActivationAware.Activate()
+        public void Activate()
         {
             // Subscribing before the first read means a change raised during activation still
             // triggers a refresh.
@@ -97,7 +97,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
         /// Unsubscribing on deactivation keeps the subscription from holding this view model and
         /// updating a hidden view.
         /// </summary>
-        void IActivationAware.Deactivate() => _zalsalioPromoChangedEventsSubscription.OnZalsalioPromoChangedEvent -= OnZalsalioPromoChanged;
+        public void Deactivate() => _zalsalioPromoChangedEventsSubscription.OnZalsalioPromoChangedEvent -= OnZalsalioPromoChanged;
 
         /// <summary>
         /// Click statistics carry the current status, so an Install click and an Open click are

@@ -31,9 +31,9 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration
 
             IdentityProviderId = identityProviderId;
             ErrorCode = errorCode;
-            // Only RequiresHumanInteraction makes the portal command executable; for every other
-            // error only Back can run.
-            IsMultiFactorAuthenticationRequired = ErrorCode == UcpResultCode.RequiresHumanInteraction;
+            // Only the single sign-on multi-factor code (RequiresHumanInteraction in another
+            // generation) makes the portal command executable; for every other error only Back can run.
+            IsMultiFactorAuthenticationRequired = ErrorCode == UcpResultCode.SsoMultiFactorAuthenticationRequired;
 
             GoToPortalCommand = new NavigateExternalCommand(
                 () =>

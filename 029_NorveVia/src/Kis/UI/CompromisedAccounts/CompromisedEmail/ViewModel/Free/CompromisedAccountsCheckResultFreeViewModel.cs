@@ -60,8 +60,8 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free
 		{
 			get
 			{
-				// Any non-empty result uses the PaidError footer mode.
-				return IsEmpty ? CompromisedAccountsCheckResultFooterMode.FreeEmpty : CompromisedAccountsCheckResultFooterMode.PaidError;
+				// Any non-empty result uses the filled free-mode footer.
+				return IsEmpty ? CompromisedAccountsCheckResultFooterMode.FreeModeEmpty : CompromisedAccountsCheckResultFooterMode.FreeModeFilled;
 			}
 		}
 

@@ -7,6 +7,7 @@ using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common.Navigation;
+using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Core.Validation;
 using NorveVia.UI.Core.Visuals.Controls.AutoCompleteTextBox;
 using NorveVia.UI.Framework.Guards;
