@@ -43,5 +43,7 @@ namespace NorveVia.Platform.NativeInterop
         public static string PrivacyPolicy;
         public static string RdpPcCleaner;
         public static string DaldarioDeliveryOptimization;
+        // Kart's agreements map names it; no file gives its key.
+        public static string Supplemental;
     }
 }

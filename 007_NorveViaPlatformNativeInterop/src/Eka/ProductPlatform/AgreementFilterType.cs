@@ -15,5 +15,8 @@ public enum AgreementFilterType : uint
     /// </summary>
     General = 0,
     LatestAccepted = 1,
-    ByVersion = 2
+    ByVersion = 2,
+    // Kart's agreements proxy asks for the latest accepted agreement or one accepted with an empty
+    // fact date; no value is given anywhere: the next free value.
+    AcceptedOrAcceptedByEmptyFactDate = 3
 }

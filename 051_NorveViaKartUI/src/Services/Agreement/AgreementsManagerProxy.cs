@@ -320,7 +320,7 @@ namespace NorveVia.Kart.UI.Services.Agreement
             { AgreementType.PrivacyPolicy, AgreementsTypes.PrivacyPolicy },
             { AgreementType.Supplemental, AgreementsTypes.Supplemental },
             { AgreementType.Marketing, AgreementsTypes.Marketing },
-            { AgreementType.Rdp, AgreementsTypes.RDP },
+            { AgreementType.RDP, AgreementsTypes.RDP },
         };
     }
 }

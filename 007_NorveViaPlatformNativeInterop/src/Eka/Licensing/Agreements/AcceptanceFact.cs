@@ -11,6 +11,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements
     [NativeStructInfo(Id = 0xD990_5C9B)]
     public partial class AcceptanceFact : EkaStruct, IUnknownStruct
     {
+        public AcceptanceFact()
+            : this(NativePragueStruct.Create(0xD990_5C9B))
+        {
+        }
+
         /// <summary>
         /// The id passed to the base must match the NativeStructInfo attribute, 0xD990_5C9B.
         /// </summary>
@@ -51,6 +56,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements
                 var text = new string(NativeModule.ReadNativeText((NativeTextBuffer*)GetNativeValue()));
                 GC.KeepAlive(this);
                 return text;
+            }
+            set
+            {
+                Module1.WriteNativeText((NativeTextBuffer*)GetNativeValue(), value);
+                GC.KeepAlive(this);
             }
         }
 

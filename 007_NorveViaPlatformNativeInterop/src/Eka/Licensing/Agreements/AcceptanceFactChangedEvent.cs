@@ -10,6 +10,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Threading;
+using Exception = System.Exception;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements
 {
