@@ -170,6 +170,18 @@ namespace NorveVia.Platform.NativeInterop.Enums
             TracesWarning = 0x00030964,
             NotifyBrinenoLogin = 0x00040069,
             RemoteControlDetected = 0x00040196,
+
+            // The Kis balloon window picks its close timeout by these ids; no value is given anywhere: each
+            // takes the not-important severity with the next free event code after 0x6F.
+            NotificationParentalControlLoadCategories = 0x00040070,
+            NotificationIpmDaemonMarketingGroup = 0x00040071,
+            NotificationIpmPluginMarketingGroup = 0x00040072,
+            NotificationParentalControlNetButton = 0x00040073,
+            NotificationSkypeHidden = 0x00040074,
+            NotificationMessengersHidden = 0x00040075,
+            NotificationMessengersAntibruteforceHidden = 0x00040076,
+            NotificationPromoBanner = 0x00040077,
+            NotificationSelfProtection = 0x00040078,
         }
 
         #endregion Enums

@@ -6,5 +6,7 @@ public enum BrowserSslProblemType : uint
 {
 ReconfigurationFailed = 0,
 StartedBeforeInterceptor = 1,
+// Read by the Kis balloon window with no value given: the next free value.
+BrowserCertificateChanged = 2,
 }
 }

@@ -28,7 +28,7 @@ namespace NorveVia.Kis.UI.Balloons.View
     /// it has loaded.
     /// </summary>
     public BalloonWindow(BalloonViewModel viewModel, BalloonViewInfo balloonView, PopupWindowPlacementService popupWindowPlacementService)
-      : base(popupWindowPlacementService, PopupWindowKind.WindowControl)
+      : base(popupWindowPlacementService, PopupWindowKind.Balloon)
     {
       Guard.ArgumentIsNotNull(viewModel);
       Guard.ArgumentIsNotNull(balloonView);
