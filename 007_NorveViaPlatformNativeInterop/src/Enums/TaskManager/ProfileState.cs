@@ -35,5 +35,15 @@ public enum ProfileState : uint
     /// A planned (scheduled, not yet started) profile, from which the scan task may start. No value
     /// is given anywhere: it takes the first free low code of the 0x10 ladder (0xb0), with no flag bits.
     /// </summary>
-    Planned             = 0xb0
+    Planned             = 0xb0,
+    /// <summary>
+    /// The waiting and finishing states the Kis quick scan task reads (it counts the first four as
+    /// running, the last as completed). No value is given anywhere: they take the next free low codes
+    /// of the 0x10 ladder (0xc0, then 0x100 on), with no flag bits.
+    /// </summary>
+    DeferredStartRequestedByApp = 0xc0,
+    WaitForSyncReturn   = 0x100,
+    WaitForGslicLoad    = 0x110,
+    WaitForGswhiteCmp   = 0x120,
+    CompletedSelfCheckFailed = 0x130
 }

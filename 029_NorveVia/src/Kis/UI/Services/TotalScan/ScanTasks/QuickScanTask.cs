@@ -128,16 +128,21 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 
 		private ScanTaskState CalculateCurrentState()
 		{
-			// Pausing and paused states count as InProgress. A stop begun outside the total scan
-			// shows as Disabled at once. A stop from the total scan maps to Undefined until the
-			// profile reaches Stopped.
+			// Pausing, paused and waiting states count as InProgress, and the self-check-failed
+			// finish still counts as Done. A stop begun outside the total scan shows as Disabled at
+			// once. A stop from the total scan maps to Undefined until the profile reaches Stopped.
 			return ProfileState switch
 			{
+				ProfileState.DeferredStartRequestedByApp or
 				ProfileState.Pausing or
-				ProfileState.Paused
+				ProfileState.Paused or
+				ProfileState.WaitForSyncReturn or
+				ProfileState.WaitForGslicLoad or
+				ProfileState.WaitForGswhiteCmp
 					=> ScanTaskState.InProgress,
 					
-				ProfileState.Completed
+				ProfileState.Completed or
+				ProfileState.CompletedSelfCheckFailed
 					=> ScanTaskState.Done,
 
 				ProfileState.Stopping when !_isStopInitiatedFromTotalScan
