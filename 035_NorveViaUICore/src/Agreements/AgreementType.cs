@@ -61,6 +61,8 @@ namespace NorveVia.UI.Core.Agreements
         DumpReport,
         // The agreement Kis's UCP client facade asks in GDPR regions before a session (next value; no file gives one).
         UcpGDPR,
+        // The agreement the home-device page asks before it shows the network (next value; no file gives one).
+        HomeDeviceProtection,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,

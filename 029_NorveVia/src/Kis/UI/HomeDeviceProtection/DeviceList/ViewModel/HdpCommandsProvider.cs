@@ -135,7 +135,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
             _tracer.TraceMethodCall();
             // Passes ShowHdpPage as a delegate, so the chat parameters keep a reference to this
             // provider.
-            _viewNavigator.ShowUcpConnectionChat(new UcpConnectionChatParameters(FeatureId.HomeDeviceProtectionId, ShowHdpPage));
+            _viewNavigator.ShowUcpConnectionChat(new UcpConnectionChatParameters(FeatureId.HomeDeviceProtection, ShowHdpPage));
         }
 
         public void ShowAgreement()
