@@ -69,7 +69,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel.InstalledPro
 
         private Task<ImageSource> GetDefaultIcon()
         {
-            var defaultIcon = LocalizedResourcesProvider.GetBitmapImage(DefaultIconResourceKey, "HomeDeviceProtection");
+            var defaultIcon = LocalizedResourcesProvider.GetImage(DefaultIconResourceKey, "HomeDeviceProtection");
             _iconCache.TryAdd(DefaultIconResourceKey, defaultIcon);
             _tracer.TraceInformation($"Default icon is loaded and added to cache");
             var completionSource = new TaskCompletionSource<ImageSource>();
