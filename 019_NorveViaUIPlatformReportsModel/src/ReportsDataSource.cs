@@ -109,13 +109,13 @@ namespace NorveVia.UI.Platform.Reports.Model
             Guard.ArgumentIsNotNull(reportStateProvider);
             Guard.ArgumentIsNotNull(threatEventProvider);
 
-            // The path starts out as an empty string and is filled in through the ref argument. If
+            // The path starts out as an empty string and is filled in through the out argument. If
             // the provider leaves it untouched, every feed below is built with an empty path
             // rather than null.
             string databasePath = string.Empty;
             // This call has to come before any feed is built, because each feed captures
             // DbLocation in its constructor.
-            reportStateProvider.GetCurrentDatabasePath(ref databasePath);
+            reportStateProvider.GetCurrentDatabasePath(out databasePath);
 
             // DbLocation is assigned once and then handed to every database-backed feed, so all of
             // them read from the same database.

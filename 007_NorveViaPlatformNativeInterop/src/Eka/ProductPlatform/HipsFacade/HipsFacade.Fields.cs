@@ -97,10 +97,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
         {
         }
 
-        public unsafe ulong ResourceId
+        // A resource id is the 4-byte Resource.Id (the callers key permissions by it).
+        public unsafe uint ResourceId
         {
-            get { var value = *((ulong*)((byte*)GetNativeValue() + 8)); GC.KeepAlive(this); return value; }
-            set { *((ulong*)((byte*)GetNativeValue() + 8)) = value; GC.KeepAlive(this); }
+            get { var value = *((uint*)((byte*)GetNativeValue() + 8)); GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 8)) = value; GC.KeepAlive(this); }
         }
 
         public unsafe uint AccessMask
@@ -427,6 +428,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
     // FileResource or a RegistryResource.
     public partial class Resource
     {
+        /// <summary>A new native record, filled through the setters.</summary>
+        public Resource()
+        {
+        }
+
         public unsafe uint ParentId
         {
             get { var value = *((uint*)((byte*)GetNativeValue() + 4)); GC.KeepAlive(this); return value; }

@@ -14,6 +14,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
         KLProcessContainers = 6,
         KLResExludeList = 7,
         KLAiDefaultResources = 8,
-        KLAiUserResources = 9
+        KLAiUserResources = 9,
+
+        // Named by the rule editor's file and registry tab and the application manager's network
+        // permission (by name); not pinned by the code: the next free values.
+        RegistryResourcesTreeRoot,
+        FilesResourcesTreeRoot,
+        WordResourcesTreeRoot,
+        ExcelResourcesTreeRoot,
+        TrafficRuleTemplates
     };
 }

@@ -96,6 +96,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // code: the next free value.
         Contour,
 
+        // The product whose network monitor takes its rule editing from the application control policy;
+        // not pinned by the code: the next free value.
+        SecurityPlus,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 

@@ -21,7 +21,7 @@ namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
         /// </summary>
         public ProcessInfoViewModel CreateProcessInfo(ulong uniquePid)
         {
-            ProcessInfo processInfo = _processInfoProvider.GetProcessInfo(uniquePid);
+            _processInfoProvider.GetProcessInfo(uniquePid, out ProcessInfo processInfo);
 
             return new ProcessInfoViewModel(processInfo);
         }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel;
 using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity;
 using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager;
 using NorveVia.Kis.UI.Services;

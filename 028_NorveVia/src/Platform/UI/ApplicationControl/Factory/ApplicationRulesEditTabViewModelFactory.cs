@@ -157,9 +157,10 @@ namespace NorveVia.Platform.UI.ApplicationControl.Factory
 
             if (resource != null)
             {
-                // Camera access is always made read-only here. The updater, when registered,
-                // receives the already disabled node.
+                // Camera access is read-only unless the product's hook enables it. The updater,
+                // when registered, receives the node as the hook left it.
                 resource.IsEnabled = false;
+                InitializeVideoCamSourcePrivilege(resource);
                 if (permissionTabViewModelUpdater.IsAvailable)
                 {
                     permissionTabViewModelUpdater.ServiceInstance.SetOpenVideoCamSourcePrivilege(resource);
@@ -179,9 +180,10 @@ namespace NorveVia.Platform.UI.ApplicationControl.Factory
 
             if (resource != null)
             {
-                // Microphone access is always made read-only here. The updater, when registered,
-                // receives the already disabled node.
+                // Microphone access is read-only unless the product's hook enables it. The updater,
+                // when registered, receives the node as the hook left it.
                 resource.IsEnabled = false;
+                InitializeAudioSourcePrivilege(resource);
                 if (permissionTabViewModelUpdater.IsAvailable)
                 {
                     permissionTabViewModelUpdater.ServiceInstance.SetOpenAudioSourcePrivilege(resource);
@@ -302,7 +304,7 @@ namespace NorveVia.Platform.UI.ApplicationControl.Factory
         /// <returns>Возвращает инициализованное дерево.</returns>
         private ResourceViewModel InitializePrivilegesTree(Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Application application)
         {
-            var privileges = _session.GetResources(WellKnownResource.ApplicationPrivilegesRoot);
+            var privileges = _session.GetResources(WellKnownResource.KLPrivileges);
             // The first resource is taken as the privileges root, and its Id selects the
             // permission tree.
             var privilege = privileges[0];

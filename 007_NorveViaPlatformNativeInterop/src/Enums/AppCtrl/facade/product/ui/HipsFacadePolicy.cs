@@ -9,4 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Enums.AppCtrl.facade.product.ui;
 [Flags]
 public enum HipsFacadePolicy : ulong
 {
+    // The policy blocks editing a subset of the rules (the network monitor's rule commands read it);
+    // not pinned by the code: the next free bit.
+    F_RULES_BLOCKED_SUBSET = 1,
 }

@@ -359,8 +359,8 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                 .Select(applicationId => applicationInfoProvider.TryGetApplicationInfo(applicationId))
                 .Zip(subApplicationIdsWithoutSelf, (applicationInfoOption, applicationId) => new { applicationId, applicationInfoOption })
                 .Select(zip => new HyperlinkViewModel(
-                    navigateUriString: zip.applicationInfoOption.Lift(ApplicationInfoExtension.GetApplicationName).GetStringOrEmpty(),
-                    openNavigatedLink: () =>
+                    name: zip.applicationInfoOption.Lift(ApplicationInfoExtension.GetApplicationName).GetStringOrEmpty(),
+                    action: () =>
                     {
                         // Navigation fails when the application can no longer be shown, so the
                         // user is told it was moved or removed.

@@ -168,7 +168,7 @@ public sealed class ApplicationRulesEditExcludesTabViewModel : BaseViewModel
     private void SubscribeEvents(ExclusionListItemApp editItem)
     {
         editItem.PropertyChanged += WeakEventHandler.Wrap(
-            handler: OnEditItemSettingsChanged,
-            unsubscribe: eh => editItem.PropertyChanged -= eh);
+            eh: OnEditItemSettingsChanged,
+            cleanup: eh => editItem.PropertyChanged -= eh);
     }
 }
