@@ -100,6 +100,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // not pinned by the code: the next free value.
         SecurityPlus,
 
+        // The product whose network permissions offer no automatic mode; not pinned by the code: the
+        // next free value.
+        AntivirusPremium,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 
