@@ -222,3 +222,4 @@ namespace NorveVia.Kis.UI { }
 namespace NorveVia.Kis.UI.ParentalControl.ViewModel { }
 namespace NorveVia.Kis.UI.Balloons.ViewModel { }
 namespace NorveVia.UI.Framework.Utils { }
+namespace NorveVia.Kis.UI.Settings.Localization { internal static class NamespaceDoc { } }

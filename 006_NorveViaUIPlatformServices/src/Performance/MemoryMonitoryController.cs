@@ -8,8 +8,9 @@ using NorveVia.UI.Framework.Eka.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Executing;
+using NorveVia.UI.Platform.Services.Performance;
 
-namespace NorveVia.UI.Platform.Services.Performance
+namespace NorveVia.UI.Platform.Services
 {
     /// <summary>
     /// Drives idle mode: on idle it collects garbage and hands prefetch areas to the idle manager;

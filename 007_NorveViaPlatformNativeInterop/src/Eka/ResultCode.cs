@@ -666,5 +666,9 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // A weak-setting fix is held up by running applications (the weak-settings list; appended, no value is given
         // anywhere, so the next free failure code).
         EKA_E_WEAKSETTINGS_HAS_BLOCKING_APPLICATIONS = unchecked((int)0x80000255),
+        // The virtual-machine protection server refuses a forced backup, and a wrong password prefix (049's
+        // KsvlaErrorExtension; appended, no value is given anywhere, so the next free failure codes).
+        KsvlaForceBackupImpossible = unchecked((int)0x80000256),
+        KsvlaIncorrectPrefix = unchecked((int)0x80000257),
     }
 }

@@ -53,6 +53,8 @@ namespace NorveVia.UI.Framework.UiKit.Interactivity
 
         public void Raise(Action onConfirmed, Action onCancelled) => Raise(new ConfirmationObject(), onConfirmed, onCancelled);
 
+        public void Raise(object context, Action onConfirmed) => Raise(context, onConfirmed, null);
+
         /// <summary>
         /// Raises a confirmation whose content is some other context than a confirmation object (a view model the
         /// view binds to): it gets wrapped, as <see cref="InteractionRequest"/> wraps its contexts.

@@ -39,7 +39,7 @@ namespace NorveVia.Kes.UI.WebControl
 			// ToDictionary would throw on duplicates.
 			var dictionary = groups
 				.GroupBy(g => g.Name, StringComparer.OrdinalIgnoreCase)
-				.ToDictionary(g => g.Key, g => g.First().Urls);
+				.ToDictionary(g => g.Key, g => (IEnumerable<string>)g.First().Urls);
 
 			// FileMode.Create truncates an existing file; other readers may still open it during
 			// the write.

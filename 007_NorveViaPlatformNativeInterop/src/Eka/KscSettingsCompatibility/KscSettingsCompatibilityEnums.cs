@@ -103,7 +103,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Enterpris
     public enum TestMode { Disabled, Enabled }
     public enum ModuleControlMode { Disabled, Enabled, UpdateSettings }
     public enum InclusionType { }
-    public enum RuleState { Disabled }
+    public enum RuleState { Disabled, Enabled, Test }
 }
 
 namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Hips

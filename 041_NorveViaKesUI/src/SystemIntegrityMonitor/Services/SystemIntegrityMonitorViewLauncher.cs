@@ -44,18 +44,18 @@ namespace NorveVia.Kes.UI.SystemIntegrityMonitor.Services
             _mainWindowNavigation.ShowInMainWindow<RulesListPage, RulesListViewModel>(
                 _container,
                 ConfirmationSettingsControl.CreateNavigationParameter(сommitableViewModel),
-                MakeResolverOverride(new RulesContext(isOnDemandRules: false, () => settings.Value.Enabled.Mandatory)),
+                MakeResolverOverride(new RulesContext(isOnDemandScope: false, () => settings.Value.Enabled.Mandatory)),
                 MakeResolverOverride(settings));
         }
 
         public void ShowOnDemandRulesListPage(ICommitableConfigurableValue<Settings> settings, ICommitableViewModel сommitableViewModel)
         {
-            // Same as ShowRulesListPage except isOnDemandRules is true; both share RulesListPage
+            // Same as ShowRulesListPage except isOnDemandScope is true; both share RulesListPage
             // and RulesListViewModel.
             _mainWindowNavigation.ShowInMainWindow<RulesListPage, RulesListViewModel>(
                 _container,
                 ConfirmationSettingsControl.CreateNavigationParameter(сommitableViewModel), 
-                MakeResolverOverride(new RulesContext(isOnDemandRules: true, () => settings.Value.Enabled.Mandatory)), 
+                MakeResolverOverride(new RulesContext(isOnDemandScope: true, () => settings.Value.Enabled.Mandatory)), 
                 MakeResolverOverride(settings));
         }
 

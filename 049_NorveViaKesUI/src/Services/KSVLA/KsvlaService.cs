@@ -79,10 +79,10 @@ namespace NorveVia.Kes.UI.Services.KSVLA
 
             Guard.ArgumentIsNotNull(virtualMachineInfoProvider);
             // A failed lookup of the machine type counts as non-persistent. Only a successful call
-            // that reports VIRTUAL_MACHINE_TYPE_PERSISTENT makes this true.
+            // that reports Persistent makes this true.
             IsPersistentVm =
                 virtualMachineInfoProvider.GetVirtualMachineType(out var vmType) == ResultCode.SUCCEEDED &&
-                vmType == VirtualMachineTypes.VIRTUAL_MACHINE_TYPE_PERSISTENT;
+                vmType == VirtualMachineTypes.Persistent;
 
             // Subscribing comes last so the snapshot in _status is built before any change event
             // can touch it. The handlers are weakly referenced, so the event sources do not keep

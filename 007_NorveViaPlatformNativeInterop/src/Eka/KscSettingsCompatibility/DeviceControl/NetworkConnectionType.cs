@@ -2,7 +2,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceCon
 {
     /// <summary>
     /// The kind of network connection an anti-bridging rule or report names, passed through as its
-    /// native value (uint, as AntiBridgingRule.ConnectionType reads it). No caller names a value: the
+    /// native value (a uint, which AntiBridgingRule.ConnectionType reads as this type). No caller names a value: the
     /// reports localize it by its number and the settings list keys its rows by it.
     /// </summary>
     public enum NetworkConnectionType : uint

@@ -29,17 +29,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceCon
 {
     public partial class AntiBridgingRule
     {
-        public unsafe uint ConnectionType
+        public unsafe NetworkConnectionType ConnectionType
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 8);
+                var value = (NetworkConnectionType)(*(uint*)((byte*)GetNativeValue() + 8));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 8) = value;
+                *(uint*)((byte*)GetNativeValue() + 8) = (uint)value;
                 global::System.GC.KeepAlive(this);
             }
         }

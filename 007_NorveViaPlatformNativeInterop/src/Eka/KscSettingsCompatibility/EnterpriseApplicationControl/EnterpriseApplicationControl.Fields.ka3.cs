@@ -151,6 +151,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Enterpris
 {
     public partial class Rule
     {
+        // The Kes rule lists keep a snapshot of each rule and find it again by Equals.
+        public Rule DeepCopy() => (Rule)DeepCopyEkaStruct();
+
         public unsafe string Name
         {
             get

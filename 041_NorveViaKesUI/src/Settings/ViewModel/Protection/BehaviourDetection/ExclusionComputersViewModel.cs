@@ -51,19 +51,19 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.BehaviourDetection
         {
             Guard.ArgumentIsNotNull(stringList);
             // An import row must hold exactly one field, the computer name; any other count is a
-            // General error and the row yields no item.
+            // wrong-row-count error and the row yields no item.
             if (stringList.Count != 1)
             {
-                processError(CollectionImportError.General, $"Deserializing {nameof(ComputerNameItem)} item - wrong fields count: {stringList.Count}");
+                processError(CollectionImportError.ItemPresentedByInvalidCountOfRows, $"Deserializing {nameof(ComputerNameItem)} item - wrong fields count: {stringList.Count}");
                 return Option.None<ComputerNameItem>();
             }
 
             var item = CreateNewItem();
             item.Name = stringList[0];
-            // A name that fails validation is reported as WrongEntry and not returned.
+            // A name that fails validation is reported as an invalid value and not returned.
             if (!item.IsValid())
             {
-                processError(CollectionImportError.WrongEntry, $"Deserializing {nameof(ComputerNameItem)}: {item.Name}");
+                processError(CollectionImportError.ItemHasInvalidValues, $"Deserializing {nameof(ComputerNameItem)}: {item.Name}");
                 return Option.None<ComputerNameItem>();
             }
 

@@ -31,7 +31,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
         /// </summary>
         private readonly Func<string, ImageSource> _createFileIcon =
             FuncMemoizer.Memoize<string, ImageSource>(path =>
-                IconRetriever.GetIcon(path, NativeIconSize.Size32, false, true, true));
+                IconRetriever.GetIcon(path, NativeIconSize.Large, false, true, true));
 
         private IRegionNavigationService _navigationService;
         private bool _isLoading;

@@ -14,5 +14,11 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
             : base(backNavigationService, passwordAllowanceChecker)
         {
         }
+
+        protected ItemListViewModel(BackNavigationService backNavigationService, IPasswordAllowanceChecker passwordAllowanceChecker,
+            string traceComponent)
+            : base(backNavigationService, passwordAllowanceChecker, traceComponent)
+        {
+        }
     }
 }
