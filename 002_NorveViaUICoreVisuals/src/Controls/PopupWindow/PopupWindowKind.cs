@@ -14,5 +14,7 @@ public enum PopupWindowKind
     // Used by the remote control detection popup with no value given: the next free value.
     KlNotifier = 6,
     // Used by the compromised bank card notifications with no value given: the next free value.
-    FigleafNotify = 7
+    FigleafNotify = 7,
+    // Used by the Ksde alert window with no value given: the next free value; it is placed as an alert.
+    ClickableCard = 8
 }

@@ -97,6 +97,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.PopupWindow
             switch (popupWindowKind)
             {
                 case PopupWindowKind.Alert:
+                case PopupWindowKind.ClickableCard:
                     windowTop = AdjustAlertPlacement(popupWindow, scaledWorkArea);
                     windowTop = LiftUiCustomNotificationWindows(windowTop);
                     LiftBalloonWindows(windowTop);

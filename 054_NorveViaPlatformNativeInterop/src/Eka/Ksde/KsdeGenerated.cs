@@ -844,6 +844,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             }
         }
 
+        // A new native record, which 055's CompatibleBaseProductControllerWrapper makes before GetInfo fills it.
+        public BaseProductInfo() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(3149962305u))
+        {
+        }
+
         internal unsafe BaseProductInfo(IStructHolder holder)
     : base(holder, 3149962305u)
         {

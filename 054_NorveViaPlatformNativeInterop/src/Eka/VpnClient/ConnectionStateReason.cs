@@ -40,5 +40,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient
         LanProtectionFail = 24,
         // The region is not available (055's cannot-establish toast offers a licence for it; next free value).
         RegionNotAvailable = 25,
+        // Reasons 055's notification filter and dashboard name under another generation's spelling (next free
+        // values; no file gives them). Its UserRequest and User are ClientRequest.
+        Connected = 26,
+        Disconnected = 27,
+        Revoked = 28,
+        ConnectionFailed = 29,
+        ConnectionTimeout = 30,
+        InappCloudServer = 31,
+        DailyLimit = 32,
+        LicenseExpired = 33,
+        NationalLawsProhibition = 34,
+        InternalError = 35,
+        ServerLimit = 36,
+        DestinationRegionNotFound = 37,
     }
 }

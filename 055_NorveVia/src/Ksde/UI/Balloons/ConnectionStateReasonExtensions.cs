@@ -18,7 +18,7 @@ namespace NorveVia.Ksde.UI.Balloons
                 case ConnectionStateReason.Revoked:
                 case ConnectionStateReason.ConnectionFailed:
                 case ConnectionStateReason.ConnectionTimeout:
-                case ConnectionStateReason.UserRequest:
+                case ConnectionStateReason.ClientRequest:
                 case ConnectionStateReason.InappCloudServer:
                 case ConnectionStateReason.DailyLimit:
                 case ConnectionStateReason.TrafficLimit:

@@ -182,7 +182,7 @@ namespace NorveVia.Ksde.UI.Balloons
                 case ConnectionStateReason.InternalError:
                 case ConnectionStateReason.LanProtectionFail:
                 case ConnectionStateReason.ServerLimit:
-                case ConnectionStateReason.UserRequest:
+                case ConnectionStateReason.ClientRequest:
                     return false;
             }
 

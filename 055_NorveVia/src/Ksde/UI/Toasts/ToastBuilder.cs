@@ -20,6 +20,8 @@ using NorveVia.UI.Platform.Toasts;
 
 namespace NorveVia.Ksde.UI.Toasts
 {
+    using Resources = NorveVia.Ksde.UI.Toasts.Properties.Resources;
+
     /// <summary>
     /// Static factories that turn product events into toast data. Most texts come from the "toasts"
     /// localization scope under "&lt;id&gt;_Title" and "&lt;id&gt;_Body" keys, and the id also
@@ -157,7 +159,7 @@ namespace NorveVia.Ksde.UI.Toasts
 
                     // Licence offers depend on whether buying or renewing is allowed; otherwise
                     // the user is offered to claim or buy.
-                    action = data.IsBuyRenewLicenseAllowed ? ToastAction.BuyLicense : ToastAction.ClaimOrBuyLicense;
+                    action = data.IsBuyRenewLicenseAllowed ? ToastAction.OpenBuyLink : ToastAction.ShowLicenseView;
                     break;
 
                 case ConnectionStateReason.RegionIsNotSupported:
@@ -260,7 +262,7 @@ namespace NorveVia.Ksde.UI.Toasts
 
             return CreateToastData(
                 nameof(ToastIds.UnsecureWifiDetectedButDailyLimitReached),
-                data.IsBuyRenewLicenseAllowed ? ToastAction.BuyLicenseFromClient : ToastAction.ClaimOrBuyLicense,
+                data.IsBuyRenewLicenseAllowed ? ToastAction.OpenBuyLink : ToastAction.ShowLicenseView,
                 data1);
         }
 
@@ -300,12 +302,12 @@ namespace NorveVia.Ksde.UI.Toasts
             // instead of showing generic text.
             return connectToNetworkEvent.Reason switch
             {
-                NetworkInsecureReason.Insecure =>
+                NetworkInsecureReason.NetworkWithInsecureProtocol =>
                     CreateToastData(nameof(ToastIds.NetworkWithInsecureProtocol),
                         ToastAction.OpenInsecureNetworkKb,
                         new Dictionary<string, string> { { "SSID", connectToNetworkEvent.Ssid } }
                     ),
-                NetworkInsecureReason.PopularSsid =>
+                NetworkInsecureReason.HomeNetworkWithPopularSsid =>
                     CreateToastData(nameof(ToastIds.HomeNetworkWithPopularSsid),
                         ToastAction.OpenInsecureNetworkKb,
                         new Dictionary<string, string> { { "SSID", connectToNetworkEvent.Ssid } }

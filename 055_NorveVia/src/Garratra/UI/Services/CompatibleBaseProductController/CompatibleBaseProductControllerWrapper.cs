@@ -6,6 +6,7 @@ using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Services;
+using KlProduct = NorveVia.Platform.NativeInterop.Eka.Bl.KlProduct;
 
 namespace NorveVia.Ksde.UI.Services.CompatibleBaseProductController
 {

@@ -440,7 +440,7 @@ public sealed class DashboardConnectionViewModel : BaseViewModel, IActivationAwa
     {
         // reason = user, destination_region_not_found, i.e. connecting to a location that has
         // just been removed from the server - Normal notifications
-        if (connectionInfo.Reason is ConnectionStateReason.User or
+        if (connectionInfo.Reason is ConnectionStateReason.ClientRequest or
                 ConnectionStateReason.DestinationRegionNotFound)
         {
             return true;

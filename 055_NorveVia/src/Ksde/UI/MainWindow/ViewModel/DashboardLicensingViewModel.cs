@@ -199,7 +199,7 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
 
         private ICommand GetLicenseCommand()
         {
-            return _licenseCommandFactory.GetLicenseCommand(DashboardLicensingState, dataSourceName: nameof(MainWindow));
+            return _licenseCommandFactory.GetLicenseCommand(DashboardLicensingState, actItem: nameof(MainWindow));
         }
 
         private LicenseState GetDashboardLicensingState()
