@@ -220,10 +220,5 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Task.FromResult(_licenseActivationLauncher.Value.DisconnectUcp(onUnregister));
 
         public void ShowStatisticsPage() => throw new NotSupportedException();
-
-        /// <summary>
-        /// No file holds a firewall settings page for this edition.
-        /// </summary>
-        public void ShowFirewallSettings() => throw new NotSupportedException();
     }
 }
