@@ -824,3 +824,6 @@ namespace NorveVia.UI.Platform.Services.ViewNavigation.WindowParameters { }
 namespace NorveVia.UI.Services.ViewNavigation.ViewParameters { }
 namespace NorveVia.Platform.UI.Services.ApplicationControl { }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Update.Data { }
+namespace NorveVia.Ucp.ApiClient { }
+namespace NorveVia.UI.Core.Shared.Ucp.Settings { }
+namespace NorveVia.UI.Core.Shared.Ucp.Services.Loggers { }

@@ -27,3 +27,5 @@ namespace NorveVia.UI.Core.ViewModel.Statistics { internal static class Namespac
 namespace NorveVia.UI.Core.Views.Widget.Methods { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Browser.View.PositionManager { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.ViewModel.NotificationCenter { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Ucp.Callbacks { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Utils { internal static class NamespaceDoc { } }

@@ -102,3 +102,4 @@ namespace NorveVia.UI.Framework.DataBinding { internal static class NamespaceDoc
 namespace NorveVia.UI.Framework.Attributes { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Extensions.Logging { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.View.ViewModel { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Ucp.Execution { internal static class NamespaceDoc { } }

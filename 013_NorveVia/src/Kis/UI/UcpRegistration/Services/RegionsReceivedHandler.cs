@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.RegionList;
 namespace NorveVia.Kis.UI.UcpRegistration.Services;

@@ -4,7 +4,7 @@ using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Log;
 using System;
 using IUcpAccountAccessor = NorveVia.UI.Core.Shared.Ucp.IUcpAccountAccessor;
-using IUcpLoginSessionCallback = NorveVia.UI.Core.Shared.Ucp.IUcpLoginSessionCallback;
+using IUcpLoginSessionCallback = NorveVia.UI.Core.Shared.Ucp.Services.IUcpLoginSessionCallback;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor;
 

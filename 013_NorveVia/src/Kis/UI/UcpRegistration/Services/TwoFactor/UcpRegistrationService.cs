@@ -3,7 +3,7 @@ using NorveVia.UI.Core.Shared.Ucp;
 using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Core.Ucp;
 using IUcpAccountAccessor = NorveVia.UI.Core.Shared.Ucp.IUcpAccountAccessor;
-using IUcpRegistrationSessionCallback = NorveVia.UI.Core.Shared.Ucp.IUcpRegistrationSessionCallback;
+using IUcpRegistrationSessionCallback = NorveVia.UI.Core.Shared.Ucp.Services.IUcpRegistrationSessionCallback;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services.TwoFactor;
 

@@ -77,7 +77,7 @@ public static class StructConverter
         return AuthFactorsCollection.Single(a => a.Value.Equals(authFactor)).Key;
     }
 
-    public static string ConvertFromAuthFactorType(AuthFactorType authFactor)
+    public static string ConvertFromAuthFactorType(this AuthFactorType authFactor)
     {
         // Throws KeyNotFoundException for a type missing from the map.
         return AuthFactorsCollection[authFactor];

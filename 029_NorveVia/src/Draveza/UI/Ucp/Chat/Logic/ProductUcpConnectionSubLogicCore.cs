@@ -21,7 +21,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Agreements;
-using NorveVia.UI.Core.Platform.Services.Statistics;
+using NorveVia.UI.Platform.Services.Statistics;
 using NorveVia.UI.Core.Services.SingleSignOn;
 using NorveVia.UI.Core.Shared.Ucp;
 using NorveVia.UI.Core.Shared.Ucp.Services;
@@ -37,6 +37,11 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Platform.Services;
+using Option = NorveVia.UI.Framework.Eka.Optional.Option;
+using AuthFactorParams = NorveVia.UI.Core.Shared.Ucp.AuthFactorParams;
+using SecretCodeParams = NorveVia.UI.Core.Shared.Ucp.SecretCodeParams;
+using UcpLoginData = NorveVia.UI.Core.Shared.Ucp.UcpLoginData;
+using UcpAccountRegistrationData = NorveVia.UI.Core.Shared.Ucp.UcpAccountRegistrationData;
 
 namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 {
@@ -174,7 +179,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 		{
 			Tracer.TraceInformation("Enter UCP connection logic");
 
-			Option<string> currentLogin = _activationContext.UcpClientFacade.TryGetLogin();
+			NorveVia.UI.Framework.Eka.Optional.Option<string> currentLogin = _activationContext.UcpClientFacade.TryGetLogin();
 			// A stored login is prefilled only if it passes email validation; otherwise the form
 			// starts empty.
 			if (currentLogin.HasValue && _validatorsFactory.Email().Validate(currentLogin.Value) == EmailValidationError.NoErrors)
@@ -1080,7 +1085,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 		private bool _isSignSessionInitialized;
 		private readonly UcpLoginService _loginSession;
 		private readonly UcpRegistrationService _registrationSession;
-		private Option<UcpAccountExistenceCheckerService> _accountExistenceCheckerSession = Option<UcpAccountExistenceCheckerService>.None;
+		private NorveVia.UI.Framework.Eka.Optional.Option<UcpAccountExistenceCheckerService> _accountExistenceCheckerSession = NorveVia.UI.Framework.Eka.Optional.Option<UcpAccountExistenceCheckerService>.None;
 
 		// misc
 		private bool _isAccountExistenceCheckError;
