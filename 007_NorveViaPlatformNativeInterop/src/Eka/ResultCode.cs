@@ -666,5 +666,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // A weak-setting fix is held up by running applications (the weak-settings list; appended, no value is given
         // anywhere, so the next free failure code).
         EKA_E_WEAKSETTINGS_HAS_BLOCKING_APPLICATIONS = unchecked((int)0x80000255),
+        // The region list is not requested when the product environment forbids it (UcpRegionProvider; appended, no
+        // value is given anywhere, so the next free failure code).
+        UcpRemoteServiceFail = unchecked((int)0x80000256),
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.RegionList;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Shared.Ucp;

@@ -8,6 +8,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.RegionList;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Regions;
+using NorveVia.Platform.NativeInterop.Eka.Ucp.UcpClient;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Localization.Engine;
@@ -17,6 +18,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.NativeMethods.Api.Kernel32;
 using NorveVia.UI.Framework.NativeMethods.Api.Kernel32.Enums;
+using ExceptionPolicy = NorveVia.UI.Core.ExceptionPolicy;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services
 {

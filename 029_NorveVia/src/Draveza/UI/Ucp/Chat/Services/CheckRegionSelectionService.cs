@@ -53,7 +53,7 @@ public sealed class CheckRegionSelectionService : UcpCallbackBase, IUcpAccountDa
         // The cancellation handle comes back through the out parameter, and both result callbacks reset
         // it to null.
         var requestResult = _ucpAccountRequests.GetDaldarioAvailability(this, out _cancellable);
-        if (requestResult != ResultCode.R_SUCCESS)
+        if (requestResult != ResultCode.sOk)
         {
             _tracer.TraceError($"Could not start region check {ResultConverter.ConvertEnumToResult(requestResult):X}");
             // When the request fails to start, neither callback will clear the flag, so it is

@@ -62,7 +62,7 @@ public sealed class RegionSelectorService : BaseLogic
         _regionProvider.RegionsUpdated += RegionsRequestedHandler;
         var requestResult = _regionProvider.RequestRegionList();
         
-        if (requestResult != ResultCode.R_SUCCESS)
+        if (requestResult != ResultCode.sOk)
         {
             // Detaching here keeps the handler from staying attached after a request that did not
             // start.
@@ -86,7 +86,7 @@ public sealed class RegionSelectorService : BaseLogic
             // The handler detaches itself first, so each RequestRegion call handles exactly one
             // notification. Every call attaches its own local handler.
             _regionProvider.RegionsUpdated -= RegionsRequestedHandler;
-            if (resultCode != ResultCode.R_SUCCESS)
+            if (resultCode != ResultCode.sOk)
             {
                 onRegionsLoadFailure(resultCode);
                 return;
