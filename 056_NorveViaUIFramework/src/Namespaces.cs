@@ -103,3 +103,4 @@ namespace NorveVia.UI.Framework.Attributes { internal static class NamespaceDoc 
 namespace NorveVia.UI.Framework.Extensions.Logging { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.View.ViewModel { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Controls.Utils { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Ucp.Execution { internal static class NamespaceDoc { } }

@@ -670,5 +670,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // KsvlaErrorExtension; appended, no value is given anywhere, so the next free failure codes).
         KsvlaForceBackupImpossible = unchecked((int)0x80000256),
         KsvlaIncorrectPrefix = unchecked((int)0x80000257),
+        // The region list is not requested when the product environment forbids it (UcpRegionProvider; appended, no
+        // value is given anywhere, so the next free failure code).
+        UcpRemoteServiceFail = unchecked((int)0x80000258),
     }
 }
