@@ -91,50 +91,54 @@ namespace ipm
     public unsafe partial struct MarketplaceProductAgreements
     {
     }
-    [StructLayout(LayoutKind.Sequential)]
+    // Inferred layout: MarketplaceProductOfferBase's 1152 bytes, then this record's fields in the order it reads them.
+    [StructLayout(LayoutKind.Explicit)]
     public unsafe partial struct MarketplaceProductOffer
     {
-        internal byte e;
-        internal byte d;
-        internal byte c;
-        internal long b;
-        internal long a;
+        [FieldOffset(1152)] internal global::eka.types.fb a;
+        [FieldOffset(1184)] internal long b;
+        [FieldOffset(1200)] internal byte c;
+        [FieldOffset(1201)] internal byte d;
+        [FieldOffset(1202)] internal byte e;
     }
-    [StructLayout(LayoutKind.Sequential)]
+    // Inferred layout (no native header is here): the offer's fields after CustomizableItem's 36 bytes, in
+    // the order MarketplaceProductOfferBase reads them; a text takes 32 bytes, a list 16, an optional its
+    // value and an 8-byte has-value slot.
+    [StructLayout(LayoutKind.Explicit)]
     public unsafe partial struct MarketplaceProductOfferBase
     {
-        internal long af;
-        internal long ae;
-        internal long ad;
-        internal byte ac;
-        internal long ab;
-        internal long aa;
-        internal long z;
-        internal long y;
-        internal long x;
-        internal long w;
-        internal long v;
-        internal long u;
-        internal long t;
-        internal long s;
-        internal long r;
-        internal long q;
-        internal long p;
-        internal long o;
-        internal long n;
-        internal long m;
-        internal int l;
-        internal int k;
-        internal long j;
-        internal long i;
-        internal long h;
-        internal long g;
-        internal long f;
-        internal long e;
-        internal long d;
-        internal long c;
-        internal long b;
-        internal long a;
+        [FieldOffset(36)] internal global::eka.types.ei a;
+        [FieldOffset(68)] internal global::eka.types.ei b;
+        [FieldOffset(100)] internal global::eka.types.ei c;
+        [FieldOffset(132)] internal global::eka.types.ei d;
+        [FieldOffset(164)] internal global::eka.types.ei e;
+        [FieldOffset(196)] internal global::eka.types.ei f;
+        [FieldOffset(228)] internal global::eka.types.ei g;
+        [FieldOffset(260)] internal global::eka.types.ei h;
+        [FieldOffset(292)] internal global::eka.types.ei i;
+        [FieldOffset(324)] internal global::eka.types.ei j;
+        [FieldOffset(356)] internal int k;
+        [FieldOffset(360)] internal int l;
+        [FieldOffset(364)] internal global::eka.types.ei m;
+        [FieldOffset(396)] internal global::eka.types.ei n;
+        [FieldOffset(428)] internal long o;
+        [FieldOffset(444)] internal long p;
+        [FieldOffset(460)] internal long q;
+        [FieldOffset(476)] internal byte r;
+        [FieldOffset(580)] internal global::eka.types.ei s;
+        [FieldOffset(612)] internal global::eka.types.ei t;
+        [FieldOffset(644)] internal global::eka.types.ei u;
+        [FieldOffset(676)] internal global::eka.types.ei v;
+        [FieldOffset(708)] internal byte w;
+        [FieldOffset(780)] internal byte x;
+        [FieldOffset(852)] internal long y;
+        [FieldOffset(868)] internal byte z;
+        [FieldOffset(924)] internal byte aa;
+        [FieldOffset(1052)] internal global::eka.bnx ab;
+        [FieldOffset(1054)] internal byte ac;
+        [FieldOffset(1056)] internal global::eka.types.ei ad;
+        [FieldOffset(1088)] internal global::eka.types.ei ae;
+        [FieldOffset(1120)] internal global::eka.types.ei af;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct MarketplaceProductOfferNotificationSchedule
@@ -171,15 +175,17 @@ namespace ipm
     public unsafe partial struct NotificationSchedule
     {
     }
-    [StructLayout(LayoutKind.Sequential)]
+    // Inferred layout: NotificationSchedule's two 4-byte counts, then this record's fields in the order it reads
+    // them (texts 32 bytes, lists 16, the drive-space trigger's one 4-byte field).
+    [StructLayout(LayoutKind.Explicit)]
     public unsafe partial struct NotificationScheduleV2
     {
-        internal long f;
-        internal long e;
-        internal long d;
-        internal long c;
-        internal long b;
-        internal long a;
+        [FieldOffset(8)] internal global::eka.types.fb a;
+        [FieldOffset(40)] internal global::eka.types.fb b;
+        [FieldOffset(72)] internal long c;
+        [FieldOffset(88)] internal int d;
+        [FieldOffset(96)] internal long e;
+        [FieldOffset(112)] internal long f;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct Page

@@ -29,6 +29,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
         {
         }
         /// <summary>
+        /// For NotificationScheduleV2, which declares no constructor of its own (as CustomizableItem's).
+        /// </summary>
+        protected NotificationSchedule()
+        {
+        }
+        /// <summary>
         /// NotificationScheduleV2 hides this with a method of the same name that returns its own
         /// pointer type.
         /// </summary>

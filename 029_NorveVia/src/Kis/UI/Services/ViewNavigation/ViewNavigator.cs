@@ -52,9 +52,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
     /// The product's one navigator: each request is handed to the launcher that opens that view.
     /// Launchers are held lazily, so each is resolved on the first request for one of its views.
     /// A purchase scenario that a launcher does not take is accepted and not passed on.
-    /// The requests of the launchers held by their interfaces are in ViewNavigator.Launchers.cs; those
-    /// whose launcher interface does not build yet are in ViewNavigator.Waiting.cs; the reports requests and
-    /// those for views this edition lacks are in ViewNavigator.Reports.cs.
+    /// The requests of the launchers held by their interfaces are in ViewNavigator.Launchers.cs; the news
+    /// and marketplace requests in ViewNavigator.Ipm.cs; the reports requests and those for views this
+    /// edition lacks are in ViewNavigator.Reports.cs.
     /// </summary>
     public sealed partial class ViewNavigator :
         ViewNavigatorBase,
@@ -125,7 +125,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Lazy<NorveVia.Kis.UI.Settings.Services.ISettingsControlViewLauncher> settingsControlViewLauncher,
             Lazy<IReportsViewLauncher> reportsViewLauncher,
             Lazy<IBetaFeedbackViewLauncher> betaFeedbackViewLauncher,
-            Lazy<IPauseProtectionViewLauncher> pauseProtectionViewLauncher)
+            Lazy<IPauseProtectionViewLauncher> pauseProtectionViewLauncher,
+            Lazy<IIpmViewLauncher> ipmViewLauncher)
             : base(container)
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
@@ -166,6 +167,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _reportsViewLauncher = Guard.EnsureArgumentIsNotNull(reportsViewLauncher);
             _betaFeedbackViewLauncher = Guard.EnsureArgumentIsNotNull(betaFeedbackViewLauncher);
             _pauseProtectionViewLauncher = Guard.EnsureArgumentIsNotNull(pauseProtectionViewLauncher);
+            _ipmViewLauncher = Guard.EnsureArgumentIsNotNull(ipmViewLauncher);
         }
 
         // Settings pages and features of the other-features launcher

@@ -55,9 +55,8 @@ using IContent = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IConten
 namespace NorveVia.Kis.UI.Services.ViewNavigation
 {
     /// <summary>
-    /// The news and marketplace requests: they wait on IIpmViewLauncher, which does not build yet.
-    /// When it builds, its launcher joins the constructor in ViewNavigator.cs (held lazily and
-    /// assigned like the others there).
+    /// The news and marketplace requests, handed to the IPM launcher (held lazily and assigned in
+    /// ViewNavigator.cs like the others).
     /// </summary>
     public sealed partial class ViewNavigator : IIpmViewNavigator
     {
