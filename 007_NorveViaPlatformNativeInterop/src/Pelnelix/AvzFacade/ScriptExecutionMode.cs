@@ -11,5 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AvzFacade
         SuperFix        = 0x03,
         CheckUndo       = 0x04,
         Undo            = 0x05,
+        // The file shredder's run mode (FileShredderService): the next free value, none is given.
+        WaitForTaskCompletion = 0x06,
     }
 }

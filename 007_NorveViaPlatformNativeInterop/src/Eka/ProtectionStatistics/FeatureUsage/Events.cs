@@ -218,7 +218,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         // The home network page's shown event's group (BaseNetworkHdpViewModel): the next free value.
         ContentWindow,
         // The ZALSALIO promo notification's shown event's group: the next free value.
-        FreemiumConversion
+        FreemiumConversion,
+        // The file shredder's usage event's group (FileShredderViewModel): the next free value.
+        IsROnUsage
     }
 
     public enum HdpStatusOfDetectedRouter : uint

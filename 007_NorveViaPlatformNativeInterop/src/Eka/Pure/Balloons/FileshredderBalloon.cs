@@ -27,6 +27,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Pure.Balloons
         {
         }
 
+        /// <summary>
+        /// A new native record, as the file shredder sends it.
+        /// </summary>
+        public FileshredderBalloon()
+        {
+        }
+
         unsafe internal pure.balloons.FileshredderBalloon* ToNativePointer()
         {
             return (pure.balloons.FileshredderBalloon*)GetNativeValue();

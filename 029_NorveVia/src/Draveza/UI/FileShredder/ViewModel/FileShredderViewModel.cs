@@ -68,7 +68,7 @@ namespace NorveVia.Kis.UI.FileShredder.ViewModel
             _deleteFilesCommand = new DelegateCommand(DeleteFiles, () => IsReady);
             // Current state, wipe method and path come from the service, so a window opened while
             // a wipe is running shows it as still working.
-            ShredderState = _shredderService.IsRunning ? FileShredderState.ShredderWorking : FileShredderState.ReadyToWork;
+            ShredderState = _shredderService.IsRunning ? FileShredderState.ShredderWorking : FileShredderState.WaitingForFiles;
             _selected = _shredderService.WipeMethod;
             _fileName = _shredderService.CurrentPath;
             SubsribeToShredderServiceEvents(_shredderService);
@@ -210,7 +210,7 @@ namespace NorveVia.Kis.UI.FileShredder.ViewModel
         {
             // Only paths on fixed or removable drives count as deletable, so the delete command
             // stays disabled for anything else.
-            return PathValidators.IsFixedOrRemovableDrive(ExpandedFileName) == PathValidationError.ValidationSucceed;
+            return PathValidators.IsFixedOrRemovableDrive(ExpandedFileName) == PathValidationError.None;
         }
 
         private void OnTaskCompleted(FileShredderService sender)
@@ -231,10 +231,10 @@ namespace NorveVia.Kis.UI.FileShredder.ViewModel
         {
             InUiAsync(() =>
             {
-                // A failure with this code returns to ReadyToWork instead of FilesNotShredded, so
+                // A failure with this code returns to WaitingForFiles instead of FilesNotShredded, so
                 // no failure result is shown for it.
                 const int wouldBlockError = unchecked((int)0x800000C8);
-                ShredderState = rc == wouldBlockError ? FileShredderState.ReadyToWork : FileShredderState.FilesNotShredded;
+                ShredderState = rc == wouldBlockError ? FileShredderState.WaitingForFiles : FileShredderState.FilesNotShredded;
                 Tracer.TraceInformation($"FileShredderService task has failed. Shredder state {ShredderState}.");
             });
         }

@@ -13,6 +13,7 @@ namespace NorveVia.Kis.UI.FileShredder.Services
     using NorveVia.UI.Platform.Services;
     using NorveVia.UI.Platform.Services.Tasks.Avz;
     using NorveVia.Platform.NativeInterop.Eka.AvzFacade;
+    using NorveVia.UI.Framework.Eka.Notifications;
     
     
     /// <summary>
@@ -150,7 +151,7 @@ namespace NorveVia.Kis.UI.FileShredder.Services
 
             if (e.State.IsFailed())
             {
-                TaskFailed?.Invoke(this, e.State.ResultCode);
+                TaskFailed?.Invoke(this, (int)e.State.ResultCode);
             }
             else
             {
