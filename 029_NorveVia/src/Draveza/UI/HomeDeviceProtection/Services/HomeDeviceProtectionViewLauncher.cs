@@ -50,7 +50,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Services
             _hdpTileVisibilityProvider = new Lazy<ITileVisibilityProvider>(() =>
             {
                 var hdpProtection = productFeaturesProvider.Value.GetFeatureById(FeatureId.HomeDeviceProtection);
-                return tileVisibilityProviderFactory.Value.Create(hdpProtection, FeatureCardTileType.HomeProtection);
+                return tileVisibilityProviderFactory.Value.Create(hdpProtection, FeatureCardTileType.DeviceMonitor);
             });
         }
 

@@ -65,7 +65,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services
                 {"shouldEnableRegularCheck" , shouldEnableRegularCheck},
             };
 
-            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<CompromisedAccountsWelcomeView>(scenario, null, parameters: parameters);
+            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<CompromisedAccountsWelcomeView>(scenario, null, navigationContextParameters: parameters);
         }
 
         public void ShowCompromisedEmailManualCheckWelcomePage(PurchaseScenario scenario)
@@ -159,7 +159,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.Services
 
             _navigationInMainWindow
                 .Value
-                .ShowPurchaseViewInMainWindow<CompromisedAccountsCheckResultView>(scenario, null, parameters: parameters);
+                .ShowPurchaseViewInMainWindow<CompromisedAccountsCheckResultView>(scenario, null, navigationContextParameters: parameters);
         }
 
         /// <summary>
