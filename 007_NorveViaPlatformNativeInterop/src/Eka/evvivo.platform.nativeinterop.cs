@@ -78,6 +78,7 @@ using eka = NorveVia.Platform.NativeInterop.Eka;
                     case 251051971: return new eka::AppCore.TaskManager.V2.TaskSessionProxy( from, serviceLocator );
                     case 209905504: return new eka::Ksn.TimeControl.CurrentTimeProviderProxy( from, serviceLocator );
                     case 224213256: return new eka::Product.Kart.Registration.RegistrationPagePathProviderProxy( from, serviceLocator );
+                    case 1687867283: return new eka::Product.Kart.Registration.RegistrationInfoStorageProxy( from, serviceLocator );
                     case 231507907: return new eka::SafeBanking.Credentials.CredentialsDataCleanerProxy( from, serviceLocator );
                     case 232823713: return new eka::ProductPlatform.Bl.FeatureUsage.UiTechnicalStatisticsControlProxy( from, serviceLocator );
                     case 256860134: return new eka::Sw.HeuristicInfoProviderEventsSubscription( from, serviceLocator );

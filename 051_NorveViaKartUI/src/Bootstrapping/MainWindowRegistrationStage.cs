@@ -58,6 +58,8 @@ using NorveVia.Kis.UI.StartActions;
 using NorveVia.Kart.UI.StartActions;
 using NorveVia.Kart.UI.MainWindow.MainMenu;
 using NorveVia.Platform.NativeInterop.Eka.Product.Kart.WhatsNew;
+using ISearchControlProvider = NorveVia.Platform.UI.Shell.SearchInProduct.Services.ISearchControlProvider;
+using SearchControlProvider = NorveVia.Platform.UI.Shell.SearchInProduct.Services.SearchControlProvider;
 
 namespace NorveVia.Kart.UI.Bootstrapping
 {

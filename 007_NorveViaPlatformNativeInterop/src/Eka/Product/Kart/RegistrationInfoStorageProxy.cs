@@ -8,9 +8,7 @@ using NorveVia.UI.Framework.Eka.NativeProxies;
 using NorveVia.UI.Framework.Eka.NativeStructs;
 
 // Eka namespace aliases
-using eka           = NorveVia.Platform.NativeInterop.Details.IUnknownInterop;
-using eka_wstring_t = NorveVia.UI.Framework.Eka.NativeTypes.String;
-using eka_utf8_t    = NorveVia.Platform.NativeInterop.Details.UTF8Manager;
+using eka           = global::NativeLayouts;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart
 {
@@ -23,6 +21,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart
             /// through the base proxy.
             /// </summary>
             internal unsafe RegistrationInfoStorageProxy(eka::IObject* @object, eka::IServiceLocator* serviceLocator) : base(@object, serviceLocator) {  }
+
+            ResultCode IRegistrationInfoStorage.GetValue(out global::System.Security.SecureString @value) => throw NativeObjectCall.Absent();
+
+            ResultCode IRegistrationInfoStorage.SetValue(global::System.Security.SecureString @value) => throw NativeObjectCall.Absent();
+
+            ResultCode IRegistrationInfoStorage.DeleteValue() => throw NativeObjectCall.Absent();
         }
     }
 }

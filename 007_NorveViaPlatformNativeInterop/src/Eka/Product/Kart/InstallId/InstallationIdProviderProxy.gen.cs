@@ -11,6 +11,7 @@ internal class InstallationIdProviderProxy : BaseProxy, IInstallationIdProvider 
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+        bool global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.InstallId.IInstallationIdProvider.GetId(ref global::System.Guid @id) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }
