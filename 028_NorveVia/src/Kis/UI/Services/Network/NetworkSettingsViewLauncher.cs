@@ -21,6 +21,7 @@ using NorveVia.UI.Platform.Views.Proxy.View;
 using NorveVia.UI.Platform.Views.Proxy.ViewModel;
 using DnsSettings = NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.Protocollers.Dns.Settings;
 using KscSettingsCompatibility = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility;
+using TrafficMonitorSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings;
 
 namespace NorveVia.Kis.UI.Services.Network
 {
