@@ -26,6 +26,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Core.Threading;
 using Prism.Regions;
+using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -38,6 +39,8 @@ using System.Windows.Input;
 
 namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
 {
+    // Option<T> stands in NorveVia.UI.Core too; this file uses the Eka one.
+    using NorveVia.UI.Framework.Eka.Optional;
     /// <summary>
     /// Lists applications seen by application control for the current pane, polls their running
     /// state, and exposes the rule, reset, folder and trust-group commands. All of these are gated

@@ -32,6 +32,8 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 
 namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager
 {
+    // Option<T> stands in NorveVia.UI.Core too; this file uses the Eka one.
+    using NorveVia.UI.Framework.Eka.Optional;
     /// <summary>
     /// Tree item for one application: file details, icon, signature, popularity, traffic and launch
     /// chain. Asynchronously loaded values are pushed to the view through PropertyChanged once they

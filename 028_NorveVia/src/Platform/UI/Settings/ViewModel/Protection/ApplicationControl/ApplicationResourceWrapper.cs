@@ -79,7 +79,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.ApplicationControl
             }
             else
             {
-                Type = (applicationWrapper.IsRootGroup) ? ApplicationTreeItemType.RootGroup : ApplicationTreeItemType.ChildGroup;
+                Type = (applicationWrapper.IsRootGroup) ? ApplicationTreeItemType.RestrictionGroup : ApplicationTreeItemType.Group;
                 FileName = FilePath;
             }
 
