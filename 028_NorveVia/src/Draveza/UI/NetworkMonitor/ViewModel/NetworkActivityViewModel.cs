@@ -53,6 +53,88 @@ namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 		private ulong _totalDownloadSpeed;
 		private ulong _totalUploadSpeed;
 
+		public NetworkActivityViewModel(
+			NetworkActivityViewSettings viewSettings,
+			NetworkActivityService networkActivityService,
+			ProcessInfoViewModelFactory processInfoViewModelFactory,
+			ApplicationInfoViewModelFactory applicationInfoViewModelFactory,
+			ConnectionViewModelFactory connectionViewModelFactory,
+			ProductApplicationRecognizer productApplicationRecognizer,
+			IApplicationControlSessionFactory applicationControlSessionFactory,
+			IPlatformSettingsManager settingsManager,
+			IApplicationControlViewLauncher viewNavigator,
+			Services.ViewNavigation.IViewNavigator settingsNavigator,
+			NetworkMonitorCommandProvider commandProvider)
+		{
+			Guard.ArgumentIsNotNull(viewSettings);
+			Guard.ArgumentIsNotNull(networkActivityService);
+			Guard.ArgumentIsNotNull(processInfoViewModelFactory);
+			Guard.ArgumentIsNotNull(applicationInfoViewModelFactory);
+			Guard.ArgumentIsNotNull(connectionViewModelFactory);
+			Guard.ArgumentIsNotNull(productApplicationRecognizer);
+			Guard.ArgumentIsNotNull(applicationControlSessionFactory);
+			Guard.ArgumentIsNotNull(settingsManager);
+			Guard.ArgumentIsNotNull(viewNavigator);
+			Guard.ArgumentIsNotNull(settingsNavigator);
+			Guard.ArgumentIsNotNull(commandProvider);
+
+			ViewSettings = viewSettings;
+			_networkActivityService = networkActivityService;
+			_connectionViewModelFactory = connectionViewModelFactory;
+			_productApplicationRecognizer = productApplicationRecognizer;
+			_applicationControlSessionFactory = applicationControlSessionFactory;
+			_settingsManager = settingsManager;
+			_firewallSettingsController = settingsManager.FirewallSettings;
+			_processList = new ObservableCollection<ProcessViewModel>();
+			ActivityTreeModel = new NetworkActivityTreeModel(_processList);
+
+			// One view model per process for the page's lifetime, so the list sync keeps the
+			// instances (and their connections) the view already shows.
+			_processViewModelFactory = NorveVia.UI.Core.FuncMemoizer.Memoize<ulong, ProcessViewModel>(uniquePid =>
+			{
+				var processInfo = processInfoViewModelFactory.CreateProcessInfo(uniquePid);
+				return new ProcessViewModel(processInfo, applicationInfoViewModelFactory.CreateApplicationInfoViewModel(processInfo.AppId));
+			});
+
+			BlockAllTrafficCommand = new DelegateCommand(_networkActivityService.BlockAllTraffic);
+			UnblockAllTrafficCommand = new DelegateCommand(_networkActivityService.UnblockAllTraffic);
+			NavigateToFirewallSettingsCommand = new DelegateCommand(settingsNavigator.ShowFirewallSettings);
+			ActivateFirewallSettingsCommand = new DelegateCommand(() => _firewallSettingsController.Enabled = true,
+				() => !_firewallSettingsController.Enabled && _firewallSettingsController.CanChangeEnabledState());
+
+			// The rule commands work on exactly one selected process or connection whose
+			// application is known to HIPS.
+			ShowApplicationNetworkRulesCommand = commandProvider.CreateRelayRuleCommand(() =>
+			{
+				var application = GetInfoAboutSelectedApplication(FirstSelectedItem);
+				if (!viewNavigator.TryShowFirewallApplicationRules(application.Id))
+				{
+					Tracer.TraceWarning($"Can't show firewall rules for application id {application.Id}");
+				}
+			}, IsSelectedApplicationSupportedByHips);
+			CreateApplicationNetworkRuleCommand = commandProvider.CreateRelayRuleCommand(() =>
+			{
+				var session = _applicationControlSessionFactory.CreateIsolatedSession(new DummyCallback());
+				if (FirstSelectedItem is ConnectionViewModel connection)
+				{
+					viewNavigator.ShowEditApplicationNetworkRule(session, connection);
+				}
+				else
+				{
+					var application = GetInfoAboutSelectedApplication(FirstSelectedItem);
+					viewNavigator.ShowEditApplicationNetworkRule(session, application.Id, application.ApplicationName);
+				}
+			}, IsSelectedApplicationSupportedByHips);
+			CreatePackageRuleCommand = commandProvider.CreateRelayRuleCommand(
+				() => viewNavigator.ShowFirewallPaсketRules((ConnectionViewModel)FirstSelectedItem),
+				() => FirstSelectedItem is ConnectionViewModel);
+			ShowAllNetworkRulesCommand = commandProvider.CreateRuleCommand(viewNavigator.ShowFirewallPaсketRules);
+		}
+
+		private bool IsSelectedApplicationSupportedByHips() =>
+			FirstSelectedItem is ProcessViewModel or ConnectionViewModel
+			&& GetInfoAboutSelectedApplication(FirstSelectedItem).IsSupportedByHips;
+
 		public void Activate()
 		{
 			_networkActivityService.StateChangedEvent += OnNetworkActivityServiceStateChanged;
