@@ -342,7 +342,6 @@ using NorveVia.UI.Framework.IoC.Overrides;
 using NorveVia.UI.Framework.Services;
 using NorveVia.UI.Framework.Theming;
 using NorveVia.UI.Framework.Theming.Dpi;
-using NorveVia.UI.NorveVia.UI.Framework.Messages;
 using NorveVia.UI.Platform.Toasts.v2;
 using NorveVia.UI.Platform.Views.v2.FlyOuts;
 using NorveVia.Platform.UI.Vpn.Services;
