@@ -50,25 +50,25 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                             return notificationBuilder.With(passwordProblemData).Build<WeakPasswordViewModel>();
                         }
 
-                    case NotificationId.OpenPortFound:
+                    case NotificationId.OpenPortsIgnored: // reading: OpenPortFound; the ignored id that carries OpenPortsData
                         {
                             var openPortsData = notification.GetData<OpenPortsData>();
                             return notificationBuilder.With(openPortsData).Build<OpenPortsNotificationViewModel>();
                         }
 
-                    case NotificationId.WeakAccountSettingsNotificationIgnored:
+                    case NotificationId.WeakSettingsIgnored: // reading: WeakAccountSettingsNotificationIgnored; carries WeakSettingsIgnoredData
                         {
                             var weakSettingsIgnoredData = notification.GetData<WeakSettingsIgnoredData>();
                             return notificationBuilder.With(weakSettingsIgnoredData).Build<WeakSettingsIgnoredViewModel>();
                         }
 
-                    case NotificationId.WirelessNetworkWeakSettingsIgnored:
+                    case NotificationId.NetworkWeakSettingsIgnored: // reading: WirelessNetworkWeakSettingsIgnored
                         {
                             var settingsData = notification.GetData<NetworkWeakSettingsData>();
                             return notificationBuilder.With(settingsData).Build<WirelessNetworkWeakSettingIgnoredNotificationViewModel>();
                         }
 
-                    case NotificationId.ThirdPartyUpgradeRecommendationsExist:
+                    case NotificationId.ThirdPartyUpdatesAvailableIgnored: // reading: ThirdPartyUpgradeRecommendationsExist; the ignored id that carries ThirdPartyUpdatesData
                         {
                             var thirdPartyUpdatesData = notification.GetData<ThirdPartyUpdatesData>();
                             return notificationBuilder.With(thirdPartyUpdatesData).Build<ThirdPartyUpdatesViewModel>();
@@ -90,7 +90,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                         }
 
                     // These kinds share the problem model with only the builder defaults.
-                    case NotificationId.ComponentDisabled:
+                    case NotificationId.IgnoredProblem: // reading: ComponentDisabled; the ignored component problem, which carries ProtectionData
                     case NotificationId.SecurityAgentHealthProblem:
                     case NotificationId.MsspIpmChannelError:
                     case NotificationId.MsspCertificateInstallError:
@@ -151,7 +151,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                     case NotificationId.ZalsalioNotConnected:
                         return notificationBuilder.Build<ZalsalioNotConnectedNotificationViewModel>();
 
-                    case NotificationId.IncompatibleSoftwareFound:
+                    case NotificationId.IncompatibleSoftwareIgnored: // reading: IncompatibleSoftwareFound; carries IncompatibleSoftwareData
                         {
                             var incompatibleSoftwareData = notification.GetData<IncompatibleSoftwareData>();
                             return notificationBuilder.With(incompatibleSoftwareData).Build<IncompatibleSoftwareNotificationViewModel>();
@@ -168,7 +168,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                         // extra data here.
                         return notificationBuilder.Build<ProductTypeAwareCustomizableRecommendationViewModel>();
 
-                    case NotificationId.HddHealthHasDecreased:
+                    case NotificationId.HardDriveHealthDecreasedIgnored: // reading: HddHealthHasDecreased; carries HardDriveHealthData
                         {
                             var hardDriveHealthData = notification.GetData<HardDriveHealthData>();
 
@@ -177,7 +177,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                             return notificationBuilder.With(hardDriveHealthData).With(NotificationCommandFactory.GetNotificationSource(NotificationSource)).Build<HardDriveHealthDecreasedNotificationViewModel>();
                         }
 
-                    case NotificationId.MozillaExceptionExist:
+                    case NotificationId.BrowserSslProblemIgnored: // reading: MozillaExceptionExist; carries BrowserSslProblemData
                         {
                             var mozillaSslIssuesData = notification.GetData<BrowserSslProblemData>();
                             // Only the Problem part of the browser SSL data reaches the view
@@ -185,13 +185,13 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
                             return notificationBuilder.With(mozillaSslIssuesData.Problem).Build<MozillaNotificationViewModel>();
                         }
 
-                    case NotificationId.KsnModeChanged:
+                    case NotificationId.SwitchedKsnSegmentIgnored: // reading: KsnModeChanged; the switched KSN segment
                         return notificationBuilder.Build<SwitchedKsnSegmentNotificationViewModel>();
 
                     // The promo model is built only when customized data is present and the
                     // validator accepts the notification. Otherwise the lambda returns null
                     // instead of a view model.
-                    case NotificationId.IpmNotificationIgnored:
+                    case NotificationId.CustomNotificationIgnored: // reading: IpmNotificationIgnored; the ignored customized promo
                         return notification
                             .TryGetCustomizedData()
                                 .If(customizationData => _container.Resolve<NotificationsValidator>().IsNotificationValid(notification))
@@ -207,7 +207,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory
             // IsIgnoredNotification is false. The switch lambda runs only for a present, ignored
             // notification, so this factory handles nothing else.
             return Option.FromReference(notification)
-                .If(n => n.NotificationId.IsIgnoredNotification())
+                .If(n => NotificationsHelpers.IsIgnoredNotification(n.NotificationId))
                 .Lift(createNotificationViewModel);
         }
 

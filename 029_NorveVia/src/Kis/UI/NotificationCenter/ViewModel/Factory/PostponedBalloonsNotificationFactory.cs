@@ -87,7 +87,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory {
 			// The header's button calls ShowWeakNotifies, which collapses the list back to the
 			// count.
 			yield return
-				_groupNotificationWithButtonFactory( GroupId.Informational, NotificationSeverity.Low,
+				_groupNotificationWithButtonFactory( GroupId.Postponed, NotificationSeverity.Low, // reading: GroupId.Informational, the postponed balloons' header
 					ShowWeakNotifies, _hasNotificationGroup );
 
 			foreach (var factory in factories) {

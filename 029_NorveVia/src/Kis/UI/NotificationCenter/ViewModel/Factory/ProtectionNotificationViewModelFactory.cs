@@ -23,7 +23,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory {
 		/// uses the asserting variant.
 		/// </summary>
 		private static readonly NotificationId[] _notificationsWithNullableActions = new NotificationId[] {
-			NotificationId.WirelessNetworkWeakProtectionSettings
+			NotificationId.NetworkWeakSetting // reading: WirelessNetworkWeakProtectionSettings, the id that carries NetworkWeakSettingsData
 		};
 
 		public ProtectionNotificationViewModelFactory( IUnityContainer container,
@@ -55,21 +55,21 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory {
 					builder.With( notification.GetData< AccountPasswordProblemData>() )
 						.Build< WeakPasswordViewModel>(),
 
-				NotificationId.OpenPortsProtection =>
+				NotificationId.OpenPorts => // reading: OpenPortsProtection, the id that carries OpenPortsData
 					builder.With( notification.GetData< OpenPortsData>() )
 						.Build< OpenPortsNotificationViewModel>(),
 
-				NotificationId.WirelessNetworkWeakProtectionSettings =>
+				NotificationId.NetworkWeakSetting => // reading: WirelessNetworkWeakProtectionSettings, the id that carries NetworkWeakSettingsData
 					builder.With( notification.GetData< NetworkWeakSettingsData>() )
 						.Build< WirelessNetworkWeakSettingNotificationViewModel>(),
 
-				NotificationId.FileAntivirusWeakProtectionSettings or
-				NotificationId.MailAntiphishingWeakProtectionSettings or
-				NotificationId.NetworkAttackBlockerWeakProtectionSettings or
-				NotificationId.MailAntivirusWeakProtectionSettings or
-				NotificationId.NetworkMonitorWeakProtectionSettings or
-				NotificationId.WebAntiphishingWeakProtectionSettings or
-				NotificationId.WebAntivirusWeakProtectionSettings
+				NotificationId.WeakSettingsGroup or // reading: each component's weak-settings id; one group id carries WeakSettingsGroupData
+				NotificationId.WeakSettingsGroup or // reading: as above
+				NotificationId.WeakSettingsGroup or // reading: as above
+				NotificationId.WeakSettingsGroup or // reading: as above
+				NotificationId.WeakSettingsGroup or // reading: as above
+				NotificationId.WeakSettingsGroup or // reading: as above
+				NotificationId.WeakSettingsGroup // reading: as above
 					=> builder.With( notification.GetData< WeakSettingsGroupData>() )
 						.Build< WeakSettingsViewModel>(),
 
@@ -77,16 +77,16 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory {
 					builder.With( notification.GetData< ThirdPartyUpdatesData>() )
 						.Build< ThirdPartyUpdatesViewModel>(),
 
-				NotificationId.TaskDisabledByLicenseProtection =>
+				NotificationId.TaskDisabledLicenseIssue => // reading: TaskDisabledByLicenseProtection
 					builder.With( GetComponent( notification ) )
 						.Build< TaskDisabledLicenseIssueNotificationViewModel>(),
 
-				NotificationId.TaskDisabledProtection =>
+				NotificationId.TaskDisabled => // reading: TaskDisabledProtection
 					builder.With( GetComponent( notification ) )
 						.With( notification.TryGetCustomizedData() )
 						.Build< TaskDisabledNotificationViewModel>(),
 
-				NotificationId.NotDefaultSecurityApplicationProtection =>
+				NotificationId.NotDefaultSecurityApplication => // reading: NotDefaultSecurityApplicationProtection
 					builder.Build<NotDefaultSecurityApplicationViewModel>(),
 
 				NotificationId.AccountPasswordProtection or
@@ -133,7 +133,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory {
 				NotificationId.SafeMoneyNotEnoughMemory
 					=> builder.Build< CustomNotificationViewModel>(),
 
-				NotificationId.DebuggingMechanismsProtection =>
+				NotificationId.DebuggingEnabled => // reading: DebuggingMechanismsProtection
 					builder.Build< DebuggingMechanismsViewModel>(),
 
 				_ => TraceAndReturnDefault( notification.NotificationId )
