@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
         }
 
         /// <summary>
-        /// Only DecreaseProblem is handled here. Any other id returns null, and isWebBrowserAction
+        /// Only FixSafeKidsSettingsProtection is handled here. Any other id returns null, and isWebBrowserAction
         /// is always false.
         /// </summary>
         public Action GetAction(
@@ -29,7 +29,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
             isWebBrowserAction = false;
             switch (actionId)
             {
-                case ActionId.DecreaseProblem:
+                case ActionId.FixSafeKidsSettingsProtection: // reading: DecreaseProblem, the SafeKids settings-protection problem
                     // The method group becomes an Action bound to this service instance. Settings
                     // are protected only when the action is invoked, not when it is looked up.
                     return _safeKidsPasswordProtectionService.ProtectApplicationSettings;
