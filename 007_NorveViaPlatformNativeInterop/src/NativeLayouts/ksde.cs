@@ -59,12 +59,16 @@ namespace ksde
     public unsafe partial struct DisconnectionSettings
     {
     }
-    [StructLayout(LayoutKind.Sequential)]
+    // The request records below give no offsets: they are inferred from the callers, fields in the order
+    // the wrappers read them (a leading field that the wrapper reads at offset 0 stays there, numbers and
+    // enums 4 bytes, counters and times 8, flags 1, a native text 16), each aligned to its size.
+    [StructLayout(LayoutKind.Explicit, Size = 24)]
     public unsafe partial struct FreeTrafficLimitReachedRequest
     {
-        internal sbyte IsBuyRenewLicenseAllowed;
-        internal sbyte IsUcpConnected;
-        internal global::datetime_t TrafficLimitRemainTime;
+        [FieldOffset(0)] internal long TrafficLimitBytes;
+        [FieldOffset(8)] internal global::datetime_t TrafficLimitRemainTime;
+        [FieldOffset(16)] internal sbyte IsUcpConnected;
+        [FieldOffset(17)] internal sbyte IsBuyRenewLicenseAllowed;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct IKisFacadeAdapter
@@ -126,16 +130,19 @@ namespace ksde
     public unsafe partial struct PromotionOtherDevicesInstallationRequest
     {
     }
-    [StructLayout(LayoutKind.Sequential)]
+    [StructLayout(LayoutKind.Explicit, Size = 16)]
     public unsafe partial struct ProposalFreeVpnConnectionRequest
     {
-        internal long TrafficLimitBytes;
+        [FieldOffset(0)] internal uint Action;
+        [FieldOffset(8)] internal long TrafficLimitBytes;
     }
-    [StructLayout(LayoutKind.Sequential)]
+    [StructLayout(LayoutKind.Explicit, Size = 32)]
     public unsafe partial struct ProposalInsecureWifiVpnConnectionRequest
     {
-        internal sbyte RememberAction;
-        internal global::ksde.ProposalInsecureWifiVpnConnectionRequest.Network_t Network;
+        [FieldOffset(0)] internal global::ksde.ProposalInsecureWifiVpnConnectionRequest.Network_t Network;
+        [FieldOffset(16)] internal uint Action;
+        [FieldOffset(20)] internal uint SecurityWeakness;
+        [FieldOffset(24)] internal sbyte RememberAction;
         [StructLayout(LayoutKind.Sequential)]
         public unsafe partial struct Network_t
         {
@@ -147,11 +154,12 @@ namespace ksde
     public unsafe partial struct ProposalPaidVpnConnectionRequest
     {
     }
-    [StructLayout(LayoutKind.Sequential)]
+    [StructLayout(LayoutKind.Explicit, Size = 4)]
     public unsafe partial struct RenewalExpirationLicenseRequest
     {
-        internal sbyte IsCommercialLicense;
-        internal sbyte IsTrialOptOut;
+        [FieldOffset(0)] internal byte Days;
+        [FieldOffset(1)] internal sbyte IsTrialOptOut;
+        [FieldOffset(2)] internal sbyte IsCommercialLicense;
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct SettingsLocation

@@ -5,7 +5,9 @@ using NorveVia.Platform.NativeInterop.Eka.VpnClient;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Framework.Eka.NativeStructs;
 
-namespace NorveVia.Platform.NativeInterop.Eka.Garratra
+// The licence and provider-switch requests stand in Eka.Ksde, the namespace of the Ksde spelling that the
+// construct factory and 055's alerts name (one thing under two spellings).
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
     /// <summary>
     /// Wraps a native renewal request whose first four bytes are one byte count followed by three
@@ -558,8 +560,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Garratra
             return result;
         }
     }
+}
 
-
+namespace NorveVia.Platform.NativeInterop.Eka.Garratra
+{
     /// <summary>
     /// Wraps a free-mode revocation record whose only exposed field is an optional provider.
     /// </summary>

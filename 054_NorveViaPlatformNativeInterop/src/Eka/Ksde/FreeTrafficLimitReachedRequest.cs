@@ -39,7 +39,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
             {
                 // Reads the first 8 bytes of the struct directly, so TrafficLimitBytes must stay
                 // at offset 0 in the native layout.
-                UInt64 result = (UInt64)*(Int64*)m_holder.GetValue();
+                UInt64 result = (ulong)*(Int64*)m_holder.GetValue();
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return result;

@@ -39,7 +39,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
             {
                 // Reads the first byte of the struct directly, so Days must stay at offset 0; its
                 // range is 0 to 255.
-                Byte result = (Byte)*(byte*)m_holder.GetValue();
+                Byte result = (byte)*(byte*)m_holder.GetValue();
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return result;

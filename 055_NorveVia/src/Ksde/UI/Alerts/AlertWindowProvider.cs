@@ -1,9 +1,12 @@
 namespace NorveVia.Ksde.UI.Alerts
 {
+    using System.Windows.Controls;
+    using NorveVia.Ksde.UI.Alerts.View;
     using NorveVia.Ksde.UI.Log;
     using NorveVia.UI.Core.Services.Statistics;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.IoC;
+    using NorveVia.UI.Framework.IoC.Overrides;
     using NorveVia.UI.Framework.Log;
 
     /// <summary>
@@ -29,6 +32,28 @@ namespace NorveVia.Ksde.UI.Alerts
             _container = container;
             _alertTypeSelector = alertTypeSelector;
             _uiEventController = uiEventController;
+        }
+
+        /// <summary>
+        /// Resolves the view that the selector names for the request (its view model gets this alert's
+        /// context) and the alert window that hosts it.
+        /// </summary>
+        public AlertWindow GetAlertWindow(AlertContext alertContext, out UserControl alertView)
+        {
+            Guard.ArgumentIsNotNull(alertContext);
+
+            var viewType = _alertTypeSelector.SelectView(alertContext);
+            Tracer.TraceInformation($"Alert (type {alertContext.Struct.GetType().FullName}) is shown by {viewType.Name}");
+
+            alertView = (UserControl)_container.Resolve(viewType, new DependencyOverride(typeof(AlertContext), alertContext));
+
+            var alertWindow = _container.Resolve<AlertWindow>(
+                new ParameterOverrides { { "alertView", alertView }, { "alertContext", alertContext } });
+
+            // Topmost is set in code, as the platform's alert windows do, so that the window can be activated.
+            alertWindow.Topmost = true;
+            _uiEventController.BindToWindow(alertWindow);
+            return alertWindow;
         }
     }
 }

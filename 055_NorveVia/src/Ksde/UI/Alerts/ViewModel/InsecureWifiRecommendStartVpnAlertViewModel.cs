@@ -75,10 +75,10 @@ namespace NorveVia.Ksde.UI.Alerts.ViewModel
                     SecurityWeakness,
                     regionSelectionService.SelectedRegion.LocationInfo.Location);
 
-                SelectAlertAction(VpnAction.Activate);
+                SelectAlertAction(VpnAction.Connect);
             });
 
-            DontStartVpnCommand = new AlertCommand(alertContext, () => SelectAlertAction(VpnAction.Skip));
+            DontStartVpnCommand = new AlertCommand(alertContext, () => SelectAlertAction(VpnAction.Ignore));
 
             // Opens an external page only. Unlike the other two commands, it is not an
             // AlertCommand and leaves the alert open.

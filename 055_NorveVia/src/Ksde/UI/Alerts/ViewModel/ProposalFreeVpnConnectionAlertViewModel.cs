@@ -46,11 +46,11 @@ namespace NorveVia.Ksde.UI.Alerts.ViewModel
                 vpnUsageStatistics.ManualVpnConnectionFromDailyLimitResetAlert(
                     regionSelectionService.SelectedRegion.LocationInfo.Location);
 
-                SelectAlertAction(VpnAction.Activate);
+                SelectAlertAction(VpnAction.Connect);
             });
 
             // Skip records no statistics and only stores the choice.
-            DontStartVpnCommand = new AlertCommand(alertContext, () => SelectAlertAction(VpnAction.Skip));
+            DontStartVpnCommand = new AlertCommand(alertContext, () => SelectAlertAction(VpnAction.Ignore));
         }
 
         private void SelectAlertAction(VpnAction vpnAction)

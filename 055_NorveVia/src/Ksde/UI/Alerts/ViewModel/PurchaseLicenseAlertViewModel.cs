@@ -11,6 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Actor;
 using NorveVia.UI.Framework.Threading.Timers;
+using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
 using NorveVia.Ksde.UI.Services;
 using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.Ksde.UI.Services.ViewNavigation;
