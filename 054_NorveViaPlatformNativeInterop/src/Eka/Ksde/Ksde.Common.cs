@@ -19,7 +19,10 @@ public enum VpnProtocol : uint
 	OpenVpn,
 	Hydra,
 	WireGuard,
-	AmneziaWG
+	AmneziaWG,
+	// The protocols 055's region lists accept for gaming and double-VPN locations: the next free values.
+	PerAppTunnel,
+	VpnPreferred
 }
 
 public enum VpnFeedbackTrigger : uint

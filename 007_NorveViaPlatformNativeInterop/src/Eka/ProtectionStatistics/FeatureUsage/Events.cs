@@ -140,6 +140,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         ViewEnd,
         // The ZALSALIO promo notification's shown event (its show way): the next free value.
         Way1,
+        // The Ksde region rows' connect event and the favourite toggle's two events: the next free values.
+        Connected,
+        SelectFavoriteLocation,
+        DeselectFavoriteLocation,
     }
 
     public enum EventGroup : uint
@@ -218,7 +222,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         // The home network page's shown event's group (BaseNetworkHdpViewModel): the next free value.
         ContentWindow,
         // The ZALSALIO promo notification's shown event's group: the next free value.
-        FreemiumConversion
+        FreemiumConversion,
+        // The Ksde region rows' connect events' groups (optimal and double VPN): the next free values.
+        ServiceVpn,
+        ServiceDoubleVpn
     }
 
     public enum HdpStatusOfDetectedRouter : uint

@@ -24,11 +24,26 @@ public class DoubleVpnStatisticsData : UiStatisticsDataWithId, IUnknownStruct
 	/// <summary>
 	/// String slots are at 96, 128 and 160, each 32 bytes wide, so this record ends at 192.
 	/// </summary>
-	public unsafe string EnterLocation => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 96L)));
+	public unsafe string EnterLocation
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 96L)));
+		// The statistics events fill the record in place (a native-text writer, a stand-in here).
+		set { Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)v() + 96L), value); GC.KeepAlive(this); }
+	}
 
-	public unsafe string ExitLocation => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 128L)));
+	public unsafe string ExitLocation
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 128L)));
+		// The statistics events fill the record in place (a native-text writer, a stand-in here).
+		set { Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)v() + 128L), value); GC.KeepAlive(this); }
+	}
 
-	public unsafe string VpnProvider => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 160L)));
+	public unsafe string VpnProvider
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 160L)));
+		// The statistics events fill the record in place (a native-text writer, a stand-in here).
+		set { Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)v() + 160L), value); GC.KeepAlive(this); }
+	}
 
 	public override bool Equals(object obj)
 	{

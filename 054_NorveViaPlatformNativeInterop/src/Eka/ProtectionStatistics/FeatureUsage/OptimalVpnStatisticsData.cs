@@ -22,14 +22,29 @@ public class OptimalVpnStatisticsData : UiStatisticsDataWithId, IUnknownStruct
 		return (global::protection_statistics.feature_usage.OptimalVpnStatisticsData*)(void*)m_holder.GetValue();
 	}
 
-	public unsafe string Location => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 96L)));
+	public unsafe string Location
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 96L)));
+		// The statistics events fill the record in place (a native-text writer, a stand-in here).
+		set { Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)v() + 96L), value); GC.KeepAlive(this); }
+	}
 
-	public unsafe string Category => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 128L)));
+	public unsafe string Category
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 128L)));
+		// The statistics events fill the record in place (a native-text writer, a stand-in here).
+		set { Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)v() + 128L), value); GC.KeepAlive(this); }
+	}
 
 	/// <summary>
 	/// Same offset and meaning as VpnProvider in DoubleVpnStatisticsData.
 	/// </summary>
-	public unsafe string VpnProvider => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 160L)));
+	public unsafe string VpnProvider
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 160L)));
+		// The statistics events fill the record in place (a native-text writer, a stand-in here).
+		set { Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)v() + 160L), value); GC.KeepAlive(this); }
+	}
 
 	public override bool Equals(object obj)
 	{

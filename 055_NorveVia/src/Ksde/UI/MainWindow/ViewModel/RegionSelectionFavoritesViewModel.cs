@@ -137,7 +137,7 @@ public sealed class RegionSelectionFavoritesViewModel : BaseRegionSelectionViewM
         if (region.ProxyLocationInfo is not null &&
             _settingsManager.Settings.VpnProtocol.NotIn(VpnProtocol.PerAppTunnel, VpnProtocol.VpnPreferred))
         {
-            VpnProtocolSettingsChangeOnDoubleVpnConnectConfirmation.Raise(confirmed: () =>
+            VpnProtocolSettingsChangeOnDoubleVpnConnectConfirmation.Raise(onConfirmed: () =>
             {
                 // The current settings object is changed and applied before connecting, so the
                 // connect runs with VpnPreferred already in place.

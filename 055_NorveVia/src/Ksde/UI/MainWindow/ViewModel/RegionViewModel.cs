@@ -8,9 +8,12 @@ using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Common.Statistic.UiEventStatistics.EventModifier;
 using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Core.Statistic;
+using NorveVia.UI.Core.Visuals.Ksde.Converters;
 using NorveVia.UI.Core.Visuals.Ksde.ViewModel;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
+using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
+using NorveVia.UI.Framework.Mvvm;
 using CategoryStatus = NorveVia.UI.Core.Visuals.Ksde.Services.RegionCategory;
 
 namespace NorveVia.Ksde.UI.MainWindow.ViewModel
@@ -29,6 +32,66 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
         private readonly Func<UiLocationInfo, LocationRestrictionState> _getLocationRestrictionState;
         private readonly BaseRegionSelectionViewModel _owner;
         private readonly RegionPagesService _regionPageService;
+
+        /// <summary>
+        /// A row the licence does not cover offers the regions promo; a restricted row does nothing.
+        /// Selecting makes the region the selected one; connecting connects to it, or reconnects when
+        /// this row is the connected region; the favourite toggle is reported as a revert event.
+        /// </summary>
+        public RegionViewModel(UiLocationInfo region,
+            bool isAvailable,
+            bool isLimitedMode,
+            bool isConnected,
+            string vpnProvider,
+            KsdeUiEventFactory uiEventFactory,
+            IUiEventSender uiEventSender,
+            BaseRegionSelectionViewModel owner,
+            RegionPagesService regionPageService,
+            Action showRegionsPromoAction,
+            Action<UiLocationInfo> connectToRegion,
+            Action<UiLocationInfo> reconnectWithRegion,
+            Action<UiLocationInfo> favoriteRevertAction,
+            Func<UiLocationInfo, LocationRestrictionState> getLocationRestrictionState)
+            : base(Guard.EnsureArgumentIsNotNull(region).LocationInfo.Location, isAvailable, isLimitedMode)
+        {
+            Guard.ArgumentIsNotNull(uiEventFactory);
+            Guard.ArgumentIsNotNull(uiEventSender);
+            Guard.ArgumentIsNotNull(showRegionsPromoAction);
+            Guard.ArgumentIsNotNull(connectToRegion);
+            Guard.ArgumentIsNotNull(reconnectWithRegion);
+            Guard.ArgumentIsNotNull(favoriteRevertAction);
+
+            UiRegion = region;
+            IsConnected = isConnected;
+            _vpnProvider = vpnProvider;
+            _owner = Guard.EnsureArgumentIsNotNull(owner);
+            _regionPageService = Guard.EnsureArgumentIsNotNull(regionPageService);
+            _getLocationRestrictionState = Guard.EnsureArgumentIsNotNull(getLocationRestrictionState);
+
+            LocalizedRegion = new RegionNameConverter { Scope = "MainWindow", Prefix = "country_" }
+                .Convert(new object[] { region.LocationUiPresentation, RegionCategory });
+            HasProxyLocation = region.ProxyLocationInfo.HasValue;
+            ProxyLocation = region.UnwrapedProxyLocation;
+            ProxyLocationCategory = MultihopLocationsInfoProvider.CalculateProxyLocationCategory(region);
+
+            TrySelectCommand = new DelegateCommand(() =>
+            {
+                if (!IsAvailable) showRegionsPromoAction();
+                else if (!IsRestricted) _owner.SelectRegion(UiRegion);
+            });
+            TryConnectCommand = new DelegateCommand(() =>
+            {
+                if (!IsAvailable) showRegionsPromoAction();
+                else if (!IsRestricted) (IsConnected ? reconnectWithRegion : connectToRegion)(UiRegion);
+            });
+            TryFavoriteCommand = new DelegateCommand(() =>
+            {
+                favoriteRevertAction(UiRegion);
+                RaisePropertyChanged(nameof(IsFavorite));
+                var action = IsFavorite ? EventAction.SelectFavoriteLocation : EventAction.DeselectFavoriteLocation;
+                uiEventSender.Send(uiEventFactory.CreateFavoriteRevertEvent(UiRegion, _vpnProvider, _owner, this, action));
+            });
+        }
 
         public UiLocationInfo UiRegion { get; }
 
