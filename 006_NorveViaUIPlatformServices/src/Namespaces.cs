@@ -24,3 +24,4 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskStructure { internal static
 namespace NorveVia.UI.Platform.Services.Settings.ThreatsDisinfector { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Controls.Notification { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Notification.Activation { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Utils { internal static class NamespaceDoc { } }

@@ -33,5 +33,8 @@ public enum RegionCategory
     /// <summary>
     /// Состояние региона неопределенно
     /// </summary>
-    Unknown
+    Unknown,
+
+    // The double-VPN region rows hide the description of a highly blocked region: the next free value.
+    HighlyBlocked
 }

@@ -63,7 +63,9 @@ public enum ReconnectCondition : uint
 	LocationDiffer,
 	// 055's paid-connection proposal reconnects with this condition (appended; no value is given anywhere, so the
 	// next free value).
-	PlusLocation
+	PlusLocation,
+	// The cannot-establish balloon's retry reconnects with this condition: the next free value.
+	IfConditionsSatisfied
 }
 
 public enum TrafficBindMode : uint
