@@ -19,7 +19,10 @@ public enum VpnProtocol : uint
 	OpenVpn,
 	Hydra,
 	WireGuard,
-	AmneziaWG
+	AmneziaWG,
+	// The protocols 055's region lists accept for gaming and double-VPN locations: the next free values.
+	PerAppTunnel,
+	VpnPreferred
 }
 
 public enum VpnFeedbackTrigger : uint
@@ -60,7 +63,9 @@ public enum ReconnectCondition : uint
 	LocationDiffer,
 	// 055's paid-connection proposal reconnects with this condition (appended; no value is given anywhere, so the
 	// next free value).
-	PlusLocation
+	PlusLocation,
+	// The cannot-establish balloon's retry reconnects with this condition: the next free value.
+	IfConditionsSatisfied
 }
 
 public enum TrafficBindMode : uint
