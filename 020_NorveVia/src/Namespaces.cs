@@ -86,3 +86,4 @@ namespace NorveVia.UI.Common.Extensions { }
 namespace Lingvo { }
 namespace Modern { }
 namespace Modern.EkaInject { }
+namespace NorveVia.Kis.UI.Services.Configurable.Extensions { internal static class NamespaceDoc { } }

@@ -94,7 +94,10 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		/// Both header and side menu are visible around a two-column settings page (the KES device
 		/// control page); not pinned by the code: the next free bit.
 		/// </summary>
-		TwoColumnLayout = VisibleBoth | 8192
+		TwoColumnLayout = VisibleBoth | 8192,
+
+		// Used by the Kes anticryptor settings page; no value is given, so it takes the next free bit.
+		ContextMenu = 16384
 	}
 
 	/// <summary>

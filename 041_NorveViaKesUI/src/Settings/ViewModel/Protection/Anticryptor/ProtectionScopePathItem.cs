@@ -28,7 +28,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.Anticryptor
             }
         }
 
-        public bool IsPathInvalid => PathValidators.IsValid(_path) != PathValidationResult.Valid;
+        public bool IsPathInvalid => PathValidators.IsValid(_path) != PathValidationError.None;
 
         public override bool IsValid() => !IsPathInvalid;
 
