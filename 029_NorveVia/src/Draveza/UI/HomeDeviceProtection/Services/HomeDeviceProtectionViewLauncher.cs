@@ -78,11 +78,11 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Services
                 new KeyValuePair<string, string>("selectedDeviceId", deviceId ?? string.Empty)
             };
 
-            // showViewModeCallback is named so the history-removal lambda lands in the next
-            // positional slot.
+            // actionBeforeNavigate is named so the history-removal lambda lands in the next
+            // positional slot, actionAfterNavigate.
             _navigationInMainWindow.Value.ShowInMainWindow<HdpDeviceDetailInfoPanel>(
                 parameters,
-                showViewModeCallback: null,
+                actionBeforeNavigate: null,
                 () => _regionManager.Value.RemoveFromHistory<HdpDeviceDetailInfoPanel>("InnerMainWindowRegion"));
         }
 
@@ -101,7 +101,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Services
 
         public UrlNavigationResult NavigateToHomeDeviceProtectionTile(Dictionary<string, object> parameters = null)
         {
-            // If the tile is not visible, nothing is navigated and Fail is returned.
+            // If the tile is not visible, nothing is navigated and TargetObjectNotFound is returned.
             if (_hdpTileVisibilityProvider.Value.IsVisible(true))
             {
                 // The tile is looked up on SmartHomePage when smart home is available, otherwise
@@ -120,7 +120,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Services
                 return UrlNavigationResult.Success;
             }
 
-            return UrlNavigationResult.Fail;
+            return UrlNavigationResult.TargetObjectNotFound;
         }
     }
 }
