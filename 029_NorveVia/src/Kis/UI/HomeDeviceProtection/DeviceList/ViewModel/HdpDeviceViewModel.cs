@@ -161,7 +161,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
             // This flag is appended to the technical id for the expand command's statistics.
             ExpandMainRouterDetails = new DelegateCommand(() => _isMainRouterDetailsOpen = !_isMainRouterDetailsOpen);
             ChangeDeviceNameCommand = new DelegateCommand(() => DeviceNameRequest.Raise(new DeviceNameConfirmation(Name),
-                c => Name = c.DeviceName, null));
+                c => Name = c.DeviceName));
             // CanExecute uses the same check that GetBrinenoPortalOsFamily guards, so the guard holds
             // whenever the command runs.
             _protectMyDevicesCommand = new NavigateExternalCommand(() => brinenoPortalRedirector.ShowDashboardWithAccessToken(GetBrinenoPortalOsFamily(), refererUrl), IsDeviceCanBeProtected);
@@ -191,7 +191,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
 
             _changeDeviceTypeCommand = new DelegateCommand(() => DeviceTypeRequest.Raise(
                     new DeviceTypeConfirmation(_deviceTypeMapper, DeviceTypeEx),
-                    c => DeviceTypeEx = c.DeviceType, null),
+                    c => DeviceTypeEx = c.DeviceType),
                 () => State != DeviceState.ServiceDefinedMainRouter);
 
             // Refresh also assigns this field. The value is set here too so it exists before
