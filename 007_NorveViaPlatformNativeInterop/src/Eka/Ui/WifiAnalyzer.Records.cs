@@ -2,7 +2,8 @@
 // access point view model). The code gives no native struct id for them, so they are views over records the native
 // side fills and take none of their own. Their sizes are those of the native layouts in ui/ui.cs (channel and range
 // 12 bytes, access point 240, adapter 104); the offsets are inferred in the order the callers read the fields
-// (numbers and enums 4 bytes, a flag 1, texts 32, vectors 16, the nested channel 12).
+// (numbers and enums 4 bytes, a flag 1, texts 32, vectors 16, the nested channel 12, a guid 16; the adapter's
+// band vector at the next 8-byte place after its flag).
 using System;
 using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Details;
@@ -87,11 +88,28 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui
         public uint MinRouterRateMbps => F.U32(this, 168);
     }
 
-    /// <summary>A wireless adapter; no caller reads its fields yet.</summary>
+    /// <summary>A wireless adapter: its id (a native guid), its name, whether it is connected and the bands it
+    /// supports (the adapter view model reads them in this order).</summary>
     public partial class WlanAdapterInfo : EkaStruct, IUnknownStruct
     {
         protected internal unsafe WlanAdapterInfo(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id)
         {
+        }
+
+        public unsafe Guid AdapterId => new Guid(new ReadOnlySpan<byte>(F.At(this, 0), 16));
+
+        public string AdapterName => F.Text(this, 16);
+
+        public bool IsConnected => F.Flag(this, 48);
+
+        public unsafe IList<WifiBand> SupportedBands
+        {
+            get
+            {
+                WifiBandList result = new WifiBandList(new StructHolderFieldReference(m_holder, F.At(this, 56)));
+                GC.KeepAlive(this);
+                return result;
+            }
         }
     }
 }

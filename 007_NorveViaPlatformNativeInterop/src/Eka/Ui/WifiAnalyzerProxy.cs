@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui
         /// </summary>
         unsafe internal WifiAnalyzerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
-        global::System.Collections.Generic.IList<WlanAdapterInfo> global::NorveVia.Platform.NativeInterop.Eka.Ui.IWifiAnalyzer.GetAdapters() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Ui.IWifiAnalyzer.GetAdapters(out global::System.Collections.Generic.IList<WlanAdapterInfo> @adapters) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
         global::System.Collections.Generic.IList<WifiAccessPointInfo> global::NorveVia.Platform.NativeInterop.Eka.Ui.IWifiAnalyzer.GetWifiAccessPointsAvailableForAdapter(global::System.Guid @adapterId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 

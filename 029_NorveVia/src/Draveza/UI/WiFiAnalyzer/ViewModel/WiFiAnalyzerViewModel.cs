@@ -42,6 +42,8 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
+using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
+using WifiBand = NorveVia.Kis.UI.WiFiAnalyzer.Models.WifiBand;
 
 namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
 {

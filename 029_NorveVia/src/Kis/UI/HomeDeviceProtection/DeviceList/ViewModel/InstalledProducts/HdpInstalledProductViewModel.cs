@@ -21,5 +21,9 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel.InstalledPro
         }
 
         public InstalledProduct Product { get; }
+
+        public string Name => Product.Name;
+
+        public string ServiceId => Product.ServiceId;
     }
 }
