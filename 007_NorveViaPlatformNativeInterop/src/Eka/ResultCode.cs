@@ -668,6 +668,9 @@ namespace NorveVia.Platform.NativeInterop.Eka
         EKA_E_WEAKSETTINGS_HAS_BLOCKING_APPLICATIONS = unchecked((int)0x80000255),
         // The region list is not requested when the product environment forbids it (UcpRegionProvider; appended, no
         // value is given anywhere, so the next free failure code).
-        UcpRemoteServiceFail = unchecked((int)0x80000256),
+        UcpRemoteServiceFail = unchecked((int)0x80000258),
+        // Regional regulations forbid the product to request the region list (the chat's RegionSelectorService;
+        // appended, no value is given anywhere, so the next free failure code).
+        E_UCP_REGIONAL_REGULATIONS = unchecked((int)0x80000259),
     }
 }

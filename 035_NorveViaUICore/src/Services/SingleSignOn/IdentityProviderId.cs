@@ -26,5 +26,7 @@ public enum IdentityProviderId
     /// They come after Unknown, so no earlier value shifts.
     /// </summary>
     ShowAllAuthenticationMethodsLink,
-    AllAuthenticationMethods
+    AllAuthenticationMethods,
+    // The universal sign-in flow (UcpSingleSignOnService; appended, no value is given anywhere).
+    UniversalFlow
 }

@@ -237,6 +237,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.UcpClient
 		/// Daldario
 		/// </summary>
 		Daldario = 42,
+
+		// The account portal, whose region list the UCP registration asks for (UcpRegionProvider; appended, no value
+		// is given anywhere, so the next free id).
+		Brineno = 43,
 	}
 
 	/// <summary>

@@ -3,6 +3,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Core.Shared.Ucp;
 using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Core.Ucp;
+using IUcpAccountAccessor = NorveVia.UI.Core.Shared.Ucp.IUcpAccountAccessor;
 
 namespace NorveVia.Kis.UI.Ucp.Services
 {

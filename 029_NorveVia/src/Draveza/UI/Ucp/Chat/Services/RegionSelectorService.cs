@@ -78,7 +78,7 @@ public sealed class RegionSelectorService : BaseLogic
             }
             
             Tracer.TraceError($"Could not request regions: {requestResult}");
-            onRegionsLoadFailure(requestResult);
+            onRegionsLoadFailure((UcpResultCode)requestResult);
         }
         
         void RegionsRequestedHandler(UcpResultCode resultCode, IList<Region> regions)
@@ -86,7 +86,7 @@ public sealed class RegionSelectorService : BaseLogic
             // The handler detaches itself first, so each RequestRegion call handles exactly one
             // notification. Every call attaches its own local handler.
             _regionProvider.RegionsUpdated -= RegionsRequestedHandler;
-            if (resultCode != ResultCode.sOk)
+            if (resultCode != UcpResultCode.Success)
             {
                 onRegionsLoadFailure(resultCode);
                 return;
@@ -114,7 +114,7 @@ public sealed class RegionSelectorService : BaseLogic
             // One entry is created per enabled locale. A region with two enabled locales gives two
             // entries, and a region whose locales are all disabled gives none.
             AvailableRegions = regions.SelectMany(r => r.Locales
-                    .Where(l => l.SaasStatus != RegionSaasStatus.RSS_DISABLED)
+                    .Where(l => l.SaasStatus != SaasStatus.None)
                     .Select(l => new UcpRegionViewModel(r, l)))
                 .ToArray();
 

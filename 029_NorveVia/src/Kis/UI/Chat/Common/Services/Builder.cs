@@ -17,6 +17,7 @@ namespace NorveVia.Kis.UI.Chat.Common.Services
     {
         private readonly IUnityContainer _container;
         private readonly Dictionary<Type, object> _dependencies = new Dictionary<Type, object>();
+        private readonly Dictionary<string, object> _parameters = new Dictionary<string, object>();
         private bool _onAllTypes;
 
         public Builder(IUnityContainer container)
@@ -34,6 +35,15 @@ namespace NorveVia.Kis.UI.Chat.Common.Services
             return this;
         }
 
+        /// <summary>
+        /// The value goes to the constructor parameter of that name, whatever its type.
+        /// </summary>
+        public Builder<TMessageItem> With(string parameterName, object value)
+        {
+            _parameters[parameterName] = value;
+            return this;
+        }
+
         public Builder<TMessageItem> OverrideDependenciesOnAllTypes()
         {
             _onAllTypes = true;
@@ -43,7 +53,8 @@ namespace NorveVia.Kis.UI.Chat.Common.Services
         public TMessageItem Build()
         {
             var overrides = _dependencies
-                .Select(d => new DependencyOverride(d.Key, d.Value))
+                .Select(d => (ResolverOverride)new DependencyOverride(d.Key, d.Value))
+                .Concat(_parameters.Select(p => new ParameterOverride(p.Key, p.Value)))
                 .Select(o => _onAllTypes ? o : o.OnType<TMessageItem>())
                 .ToArray();
             return _container.Resolve<TMessageItem>(overrides);

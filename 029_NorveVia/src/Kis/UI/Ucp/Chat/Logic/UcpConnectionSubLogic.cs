@@ -20,6 +20,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
     using NorveVia.UI.Platform.Services.Statistics;
     using BrinenoAgreementType = NorveVia.Platform.NativeInterop.Eka.Bl.BrinenoAgreementType;
     using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
+    using Option = NorveVia.UI.Framework.Eka.Optional.Option;
 
     abstract class UcpConnectionSubLogic : ISubLogic, IHelp
     {
@@ -138,11 +139,11 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
             if (shouldCheckAgreement && !_acceptedAgreementsInCurrentSession.Contains(brinenoAgreementType))
             {
                 // Lite and WithNoUpdates are accepted without asking. They are recorded as
-                // BrinenoAgreement, not NecessaryBrinenoAgreement, and also marked for this session.
+                // MyDaldarioLite, not MyDaldario, and also marked for this session.
                 if (brinenoAgreementType == BrinenoAgreementType.MyDaldarioLite || brinenoAgreementType == BrinenoAgreementType.MyDaldarioWithNoUpdates)
                 {
                     Tracer.TraceInformation("User already accepted MyDaldarioLite agreement");
-                    AcceptAgreement(AgreementType.BrinenoAgreement);
+                    AcceptAgreement(AgreementType.MyDaldarioLite);
                     isWaitingForAccept = false;
                 }
                 else
@@ -158,7 +159,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
                             // Persisted and marked for the session before the caller's
                             // continuation runs. A second request for the same type in this
                             // session then skips the prompt.
-                            AcceptAgreement(AgreementType.NecessaryBrinenoAgreement);
+                            AcceptAgreement(AgreementType.MyDaldario);
                             Tracer.TraceInformation("User accepted MyDaldario agreement");
                             onAccept();
                         },

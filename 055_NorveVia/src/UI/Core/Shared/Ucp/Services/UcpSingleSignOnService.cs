@@ -10,6 +10,7 @@ using System;
 using System.Threading.Tasks;
 using NorveVia.UI.Core.Services.SingleSignOn;
 using SharedStringExtensions = NorveVia.Platform.BL.Contracts.Ucp.Common.SharedStringExtensions;
+using IdentityProviderId = NorveVia.UI.Core.Services.SingleSignOn.IdentityProviderId;
 
 namespace NorveVia.UI.Core.Shared.Ucp.Services
 {
