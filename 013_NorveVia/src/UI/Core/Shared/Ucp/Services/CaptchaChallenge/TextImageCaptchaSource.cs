@@ -17,7 +17,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
     {
         private bool _isRenewalError;
 
-        private Platform.NativeInterop.Eka.Ucp.UcpResultCode _error;
+        private NorveVia.Platform.NativeInterop.Eka.Ucp.UcpResultCode _error;
 
         private bool _hasCaptcha;
         private System.Windows.Media.ImageSource _captcha;
@@ -29,7 +29,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
         private readonly DelegateCommand _renewCaptchaCommand;
 
         public TextImageCaptchaSource(ICaptchaController captchaController,
-                                      Platform.NativeInterop.Eka.Ucp.UcpResultCode errorCode)
+                                      NorveVia.Platform.NativeInterop.Eka.Ucp.UcpResultCode errorCode)
             : this(captchaController,
                    null,
                    errorCode)
@@ -46,7 +46,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
 
         private TextImageCaptchaSource(ICaptchaController captchaController,
                                        TextImageCaptcha captcha,
-                                       Platform.NativeInterop.Eka.Ucp.UcpResultCode errorCode)
+                                       NorveVia.Platform.NativeInterop.Eka.Ucp.UcpResultCode errorCode)
             : base("TextImageCaptcha")
         {
             Guard.ArgumentIsNotNull(captchaController);
@@ -119,7 +119,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
         /// The default code means no error. A renewal error is hidden while an image is still
         /// loaded, and shown otherwise.
         /// </summary>
-        public bool HasError => Error != default(Platform.NativeInterop.Eka.Ucp.UcpResultCode) && (!IsRenewalError || !IsCaptchaLoaded);
+        public bool HasError => Error != default(NorveVia.Platform.NativeInterop.Eka.Ucp.UcpResultCode) && (!IsRenewalError || !IsCaptchaLoaded);
 
         public System.Windows.Media.ImageSource Captcha
         {
@@ -134,7 +134,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
             set => SetProperty(ref _recognizedCaptcha, value, OnRecognedCaptchaChanged);
         }
 
-        public Platform.NativeInterop.Eka.Ucp.UcpResultCode Error
+        public NorveVia.Platform.NativeInterop.Eka.Ucp.UcpResultCode Error
         {
             get => _error;
             private set => SetProperty(
@@ -192,7 +192,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
             });
         }
 
-        void ITextImageCaptchaRenewalCallback.OnCaptchaRenewalError(Platform.NativeInterop.Eka.Ucp.UcpResultCode error)
+        void ITextImageCaptchaRenewalCallback.OnCaptchaRenewalError(NorveVia.Platform.NativeInterop.Eka.Ucp.UcpResultCode error)
         {
             // This runs asynchronously, unlike the synchronous success path, so it is not ordered
             // against the caller.
