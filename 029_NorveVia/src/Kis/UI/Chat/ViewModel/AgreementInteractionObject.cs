@@ -34,7 +34,7 @@ namespace NorveVia.Kis.UI.Chat.ViewModel
             _agreementText = new Lazy<string>(() => agreementsManager.GetAgreementText(agreementType));
             // Read once at construction, so accepting another Brineno agreement later does not change
             // this value.
-            BrinenoAgreementType = brinenoAgreementsManager.GetAcceptedBrinenoAgreementType(getAcceptedBrinenoAgreementCurrentOrNotCurrent: null);
+            BrinenoAgreementType = brinenoAgreementsManager.GetAcceptedBrinenoAgreementType(null);
             Trace.TraceInformation($"BrinenoAgreementType: {BrinenoAgreementType}");
         }
 
