@@ -673,5 +673,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // The region list is not requested when the product environment forbids it (UcpRegionProvider; appended, no
         // value is given anywhere, so the next free failure code).
         UcpRemoteServiceFail = unchecked((int)0x80000258),
+        // Regional regulations forbid the product to request the region list (the chat's RegionSelectorService;
+        // appended, no value is given anywhere, so the next free failure code).
+        E_UCP_REGIONAL_REGULATIONS = unchecked((int)0x80000259),
     }
 }
