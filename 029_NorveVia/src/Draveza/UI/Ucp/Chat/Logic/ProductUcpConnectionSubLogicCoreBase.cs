@@ -28,6 +28,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Platform.Services.Statistics;
+using Option = NorveVia.UI.Framework.Eka.Optional.Option;
 
 namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 {
