@@ -25,3 +25,4 @@ namespace NorveVia.UI.Platform.Services.Settings.ThreatsDisinfector { internal s
 namespace NorveVia.UI.Platform.Services.Controls.Notification { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Notification.Activation { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Utils { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Windows.Extensions { internal static class NamespaceDoc { } }

@@ -97,7 +97,13 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		TwoColumnLayout = VisibleBoth | 8192,
 
 		// Used by the Kes anticryptor settings page; no value is given, so it takes the next free bit.
-		ContextMenu = 16384
+		ContextMenu = 16384,
+
+		// Used by the Kes remediation engine and adaptive anomalies control settings pages; no value is
+		// given, so each takes the next free bit.
+		ImportantPage = 32768,
+
+		OnlyContent = 65536
 	}
 
 	/// <summary>

@@ -68,6 +68,17 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
 
         public void Refresh() => RaiseAllPropertiesChanged();
 
+        /// <summary>
+        /// The settings entry for this heuristic: its id, the mode and action set for it and its exclusions.
+        /// </summary>
+        public Heuristic TransformToHeuristic()
+        {
+            var heuristic = new Heuristic { Id = Id, Mode = Mode, Action = Action };
+            foreach (var exclusion in Exclusions)
+                heuristic.Exclusions.Add(exclusion);
+            return heuristic;
+        }
+
         public object Clone() =>
             new HeuristicInfoViewModel(GroupId, GroupName, Id, Name, Description, State, Mode, Action, Exclusions)
             {

@@ -28,6 +28,8 @@ using Prism.Regions;
 // ReSharper disable once CheckNamespace
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.AdaptiveAnomaliesControl.Settings;
+
     public sealed class AdaptiveAnomaliesControlSettingsViewModel
         : SettingsViewModelBase<Settings>, ICommitableSettingsViewModel, IMainWindowVisualStateAware, INavigationAware
     {
@@ -38,7 +40,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
         private readonly IMessageTemplatesViewLauncher _messageTemplatesViewLauncher;
 
         public AdaptiveAnomaliesControlSettingsViewModel(IHeuristicGroupsProvider heuristicGroupsProvider,
-            ITelsaviaSettingsManager settingsManager,
+            IKesSettingsManager settingsManager,
             ProductUrlProvider productUrlProvider,
             IAdaptiveAnomaliesControlViewLauncher viewLauncher,
             IMessageTemplatesViewLauncher messageTemplatesViewLauncher)
