@@ -144,6 +144,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Connected,
         SelectFavoriteLocation,
         DeselectFavoriteLocation,
+        // The process tree's context menu viewed event: the next free value.
+        Viewed,
     }
 
     public enum EventGroup : uint
@@ -227,7 +229,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         IsROnUsage,
         // The Ksde region rows' connect events' groups (optimal and double VPN): the next free values.
         ServiceVpn,
-        ServiceDoubleVpn
+        ServiceDoubleVpn,
+        // The process tree's context menu viewed event's group: the next free value.
+        Menu
     }
 
     public enum HdpStatusOfDetectedRouter : uint

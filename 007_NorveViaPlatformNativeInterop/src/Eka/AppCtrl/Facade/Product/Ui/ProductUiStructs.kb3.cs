@@ -215,6 +215,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui
         public ulong KernelProcessorTime { get { var r = Native->kernel_processor_time; GC.KeepAlive(this); return r; } }
 
         public ulong IdleProcessorTime { get { var r = Native->idle_processor_time; GC.KeepAlive(this); return r; } }
+
+        public ulong PhysicalMemoryTotal { get { var r = Native->physical_memory_total; GC.KeepAlive(this); return r; } }
+
+        public ulong PhysicalMemoryAvailable { get { var r = Native->physical_memory_available; GC.KeepAlive(this); return r; } }
     }
 
     internal class ProcessRTInfoVector : VectorWrapperBase<ProcessRTInfo>
@@ -385,6 +389,8 @@ namespace app_ctrl.facade.product.ui
         internal ulong user_processor_time;
         internal ulong kernel_processor_time;
         internal ulong idle_processor_time;
+        internal ulong physical_memory_total;
+        internal ulong physical_memory_available;
     }
 
     public unsafe partial struct ModuleKsnInfo

@@ -12,4 +12,11 @@ public enum HipsFacadePolicy : ulong
     // The policy blocks editing a subset of the rules (the network monitor's rule commands read it);
     // not pinned by the code: the next free bit.
     F_RULES_BLOCKED_SUBSET = 1,
+    // The policy locks the protection state and modes (the process tree turns read-only on any of
+    // them); not pinned by the code: the next free bits.
+    disallow_change_enable_protection = 2,
+    disallow_change_set_privacy_mode = 4,
+    disallow_change_privacy_mode = 8,
+    disallow_change_set_run_mode = 16,
+    disallow_change_run_mode = 32,
 }

@@ -129,7 +129,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
             // The filtered tree is re-evaluated on IsSystemProcess changes. The flat collection is
             // built from the filtered tree, so hidden processes also get no memory or network
             // updates.
-            _filteredProcessTree = _processTree.Where(IsTreeItemVisible, ProcessActivityTreeItem.IsSystemProcessPropertyName);
+            _filteredProcessTree = _processTree.Where<ProcessActivityTreeItem>(IsTreeItemVisible, ProcessActivityTreeItem.IsSystemProcessPropertyName);
             _processCollection = _filteredProcessTree.Flatten();
             _filteredProcessList = new CollectionWhereProjection<ProcessActivityTreeItem>(_processCollection, IsTreeItemVisible, ProcessActivityTreeItem.IsSystemProcessPropertyName);
             _productApplicationRecognizer = productApplicationRecognizer;
@@ -140,7 +140,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
 
             _productType = productType;
             // The category is offered only for the IS product and only when HIPS is available.
-            IsKlCategoryAvailable = _productType == ProductType.IS && hipsAvailabilityChecker.IsHipsAvailable;
+            IsKlCategoryAvailable = _productType == ProductType.DaldarioInternetSecurity && hipsAvailabilityChecker.IsHipsAvailable;
 
             // Loading the process tree is deferred to the UI queue so that construction returns at
             // once.
@@ -501,7 +501,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
                     UpdateProcessCollectionTree();
                     break;
 
-                case nameof(ApplicationActivityViewSettings.ShowDravezaProcesses):
+                case nameof(ApplicationActivityViewSettings.ShowKisProcesses):
                 case nameof(ApplicationActivityViewSettings.ShowSystemProcesses):
                     // The filter reads these view settings, which are not item properties, so both
                     // projections are refreshed by hand.
@@ -564,14 +564,14 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
         {
             UpdatePhysicalMemoryPercent();
             // Only running processes count, and the sum of per-process fractions is capped at 1.
-            TotalCpuUsagePercent = Math.Min(ProcessCollectionTree.Sum(processActivityTreeItem => processActivityTreeItem.RuntimeInfo.IsRunning ? processActivityTreeItem.RuntimeInfo.CpuUsagePercent : 0), 1);
+            TotalCpuUsagePercent = Math.Min(ProcessCollectionTree.Flatten<ProcessActivityTreeItem>().Sum(processActivityTreeItem => processActivityTreeItem.RuntimeInfo.IsRunning ? processActivityTreeItem.RuntimeInfo.CpuUsagePercent : 0), 1);
             // LINQ Sum has no ulong overload, so each value passes through long and the total is
             // cast back.
-            TotalDiskUsage = (ulong)ProcessCollectionTree.Sum(processActivityTreeItem => processActivityTreeItem.RuntimeInfo.IsRunning ? (long)processActivityTreeItem.RuntimeInfo.DiskUsage : 0);
+            TotalDiskUsage = (ulong)ProcessCollectionTree.Flatten<ProcessActivityTreeItem>().Sum(processActivityTreeItem => processActivityTreeItem.RuntimeInfo.IsRunning ? (long)processActivityTreeItem.RuntimeInfo.DiskUsage : 0);
 
             // Each process gets its percent of total disk use on a 0–100 scale: 250 of 1000 gives
             // 25.0. A zero total gives 0 instead of dividing by zero.
-            ProcessCollectionTree.ForEachAsDepthFirst(processActivityTreeItem =>
+            ProcessCollectionTree.ForEachAsDepthFirst<ProcessActivityTreeItem>(processActivityTreeItem =>
                                                            processActivityTreeItem.RuntimeInfo.DiskUsagePercent = TotalDiskUsage != 0 ?
                                                            processActivityTreeItem.RuntimeInfo.DiskUsage * 100.0 / TotalDiskUsage : 0.0);
         }
@@ -581,10 +581,10 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
             bool isSystemProcess = processActivityTreeItem.IsSystemProcess;
             bool isProductProcess = IsProductProcess(processActivityTreeItem);
             // An ordinary process is always shown. A system process is shown when
-            // ShowSystemProcesses is on, and a product process when ShowDravezaProcesses is on. A
+            // ShowSystemProcesses is on, and a product process when ShowKisProcesses is on. A
             // process that is both is shown if either switch is on.
             return !((isProductProcess || isSystemProcess) && !(ViewSettings.ShowSystemProcesses && isSystemProcess))
-                || (ViewSettings.ShowDravezaProcesses && isProductProcess);
+                || (ViewSettings.ShowKisProcesses && isProductProcess);
         }
 
         private bool IsProductProcess(ProcessActivityInfo processActivityTreeItem) => _productApplicationRecognizer.IsProductApplication(processActivityTreeItem.ApplicationInfo.Path);
@@ -646,8 +646,8 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
             ResultCode resultCode = _processController.Terminate(process.UniqueId);
             Tracer.TraceInformation($"TerminateProcess id={process.UniqueId}. ResultCode={resultCode}");
 
-            // The notification is raised for any result other than Ok or FailAccessDenied.
-            if (resultCode != ResultCode.Ok && resultCode != ResultCode.FailAccessDenied)
+            // The notification is raised for any result other than Ok or eAccessDenied.
+            if (resultCode != ResultCode.Ok && resultCode != ResultCode.eAccessDenied)
             {
                 InsufficientRightsNotification.Raise();
             }
@@ -657,7 +657,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
         {
             // This records that the context menu was viewed, with the view's type and the Running
             // pane.
-            UiEvent uiEvent = _uiEventFactory.CreateWindowShownEvent(this, EventAction.Viewed, EventGroup.Menu, UiStatisticsFeature.HipsTree, build: builder =>
+            UiEvent uiEvent = _uiEventFactory.CreateWindowShownEvent(this, EventAction.Viewed, EventGroup.Menu, UiStatisticsFeature.HipsTree, builder =>
             {
                 builder.AppendViewType(view.GetType());
                 builder.AppendEnum(PaneType.Running);
