@@ -87,4 +87,3 @@ namespace Lingvo { }
 namespace Modern { }
 namespace Modern.EkaInject { }
 namespace NorveVia.Kis.UI.Services.Configurable.Extensions { internal static class NamespaceDoc { } }
-namespace NorveVia.Kis.UI.MainWindow.Common { internal static class NamespaceDoc { } }
