@@ -55,4 +55,4 @@ namespace NorveVia.Kis.UI.Scan.Common { }
 namespace NorveVia.Platform.UI.Settings.ViewModel.Validation { }
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.Settings { }
 namespace NorveVia.Kes.UI.Settings.View.Protection.DeviceControl.Rules { }
-namespace NorveVia.Kis.UI.MainWindow.Common { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.MainWindow.Common { }
