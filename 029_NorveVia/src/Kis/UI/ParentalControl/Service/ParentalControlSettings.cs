@@ -1,25 +1,47 @@
 using NorveVia.Platform.NativeInterop.Structs;
+using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Settings;
 
 namespace NorveVia.Kis.UI.ParentalControl.Service
 {
     /// <summary>
-    /// A user's entry of the parental control task settings (the per-user list's entry for the
-    /// user id).
+    /// The two GetPerUserSettings overloads of the left-out Draveza/UI/ParentalControl/Service/ParentalControlSettings.cs
+    /// (that file waits on ApplicationSettingsController <- ApplicationItem), as it writes them, for the callers that
+    /// build now. This file goes when that one builds.
     /// </summary>
     public static class ParentalControlSettings
     {
-        public static ParentalControlExUserSettings GetPerUserSettings(this ParentalControlExTaskSettings settings, string userId)
+        /// <summary>
+        /// Gets the settings per user.
+        /// </summary>
+        /// <param name="parCtlTaskSettings">The par CTL task settings.</param>
+        /// <param name="userProfileName">The user profile name.</param>
+        /// <returns>The settings per user.</returns>
+        public static ParentalControlExUserSettings GetPerUserSettings(
+            this ISettingsWithEnabled<ParentalControlExTaskSettings> parCtlTaskSettings,
+            string userProfileName)
         {
-            return settings.GetUserSettings(userId);
+            // No empty-name check here, unlike the string overload below; the task settings are
+            // read through GetSettings on every call.
+            Guard.ArgumentIsNotNull(parCtlTaskSettings, null, nameof(parCtlTaskSettings));
+
+            return parCtlTaskSettings.GetSettings().GetUserSettings(userProfileName);
         }
 
         /// <summary>
-        /// Reads the settings the controller holds now.
+        /// Gets the settings per user.
         /// </summary>
-        public static ParentalControlExUserSettings GetPerUserSettings(ISettingsWithEnabled<ParentalControlExTaskSettings> settingsController, string userId)
+        /// <param name="parCtlTaskSettings">The par CTL task settings.</param>
+        /// <param name="userId">The user id.</param>
+        /// <returns>Get per user settings</returns>
+        public static ParentalControlExUserSettings GetPerUserSettings(
+            this ParentalControlExTaskSettings parCtlTaskSettings,
+            string userId)
         {
-            return settingsController.GetSettings().GetUserSettings(userId);
+            Guard.ArgumentIsNotNull(parCtlTaskSettings, null, nameof(parCtlTaskSettings));
+            Guard.ArgumentIsNotNullOrEmpty(userId, "userId must not be null or empty", nameof(userId));
+
+            return parCtlTaskSettings.GetUserSettings(userId);
         }
     }
 }
