@@ -8,11 +8,13 @@ using NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.UI.Core.Localization.Engine;
 using NorveVia.UI.Framework.Eka.NativeServices;
+using NorveVia.UI.Framework.Eka.Notifications;
 using NorveVia.UI.Framework.Extensions.SecureStrings;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services;
+using RegistrationMessageType = NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.Balloons.RegistrationMessageType;
 
 namespace NorveVia.Kart.UI.Registration.Services;
 
@@ -206,7 +208,7 @@ public sealed class RegistrationService : IRegistrationService
         // shown to the user.
         if (registrationResult == WebRegistrationResult.FormNotFound)
         {
-            SendRegistrationFailedBalloon(RegistrationMessageType.FormNotFound);
+            SendRegistrationFailedBalloon(RegistrationMessageType.FailedToGetRegistrationForm);
         }
     }
 

@@ -126,24 +126,24 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.ThreatReport
     }
 }
 
-// The message type that RegistrationBalloon's Equals compares.
+// The message type that RegistrationBalloon's Equals compares (the registration balloons' RegistrationMessageType, which RegistrationService sets).
 // The layout is inferred from the callers, not known: the fields lie one after another from offset 8, in the order
 // the code reads them.
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Balloons
 {
     public partial class RegistrationBalloon
     {
-        public unsafe uint MessageType
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.Balloons.RegistrationMessageType MessageType
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 8);
+                var value = (global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.Balloons.RegistrationMessageType)(*(uint*)((byte*)GetNativeValue() + 8));
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 8) = value;
+                *(uint*)((byte*)GetNativeValue() + 8) = (uint)value;
                 global::System.GC.KeepAlive(this);
             }
         }
