@@ -22,7 +22,7 @@ namespace NorveVia.Kart.UI.Registration.Services
         /// <summary>
         /// Despite its name, isSuccess carries the full WebRegistrationResult, not a bool.
         /// </summary>
-        void FinishRegistration(WebRegistrationResult isSuccess, UserData userData);
+        void FinishRegistration(WebRegistrationResult isSuccess, UserData userData = null);
 
         void SaveUserData(UserData userData);
     }

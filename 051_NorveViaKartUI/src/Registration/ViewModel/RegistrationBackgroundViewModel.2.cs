@@ -179,7 +179,7 @@ public sealed class RegistrationBackgroundViewModel : BaseViewModel
             });
     }
 
-    private void RegisterUser(UserData userData)
+    private void RegisterUser(Services.UserData userData)
     {
         // The result is recorded before the window closes.
         SubmitRegistrationForm(userData).ContinueOnUi(FinishStuff);
@@ -222,7 +222,7 @@ public sealed class RegistrationBackgroundViewModel : BaseViewModel
     /// A null browser service maps to FormNotFound. IsHomeEdition replaces whatever
     /// ToRegistrationData set.
     /// </summary>
-    private Task<WebRegistrationResult> SubmitRegistrationForm(UserData userData)
+    private Task<WebRegistrationResult> SubmitRegistrationForm(Services.UserData userData)
         => _browserLoadedTcs.Task
             .ContinueWith(task
                 => task.Result?.RegisterUserAsync(userData.ToRegistrationData(_isRuLoc) with
