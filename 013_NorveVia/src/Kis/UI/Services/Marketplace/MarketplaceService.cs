@@ -170,13 +170,13 @@ namespace NorveVia.Kis.UI.Services.Marketplace
                 }
             }
 
-        public Task<Option<AggregatedLicenseInfo>> GetAggregatedLicenseInfoAsync()
+        public Task<NorveVia.UI.Framework.Eka.Optional.Option<AggregatedLicenseInfo>> GetAggregatedLicenseInfoAsync()
             {
             // Runs on the thread pool so the native cache query does not block the caller.
             return Task.Run(GetOfferLicensesInfo);
             }
 
-        public Option<MarketplaceSettings> GetMarketplaceSettings()
+        public NorveVia.UI.Framework.Eka.Optional.Option<MarketplaceSettings> GetMarketplaceSettings()
             {
             return _marketplaceSettings.GetContent();
             }
@@ -276,21 +276,21 @@ namespace NorveVia.Kis.UI.Services.Marketplace
         /// <summary>
         /// None when UCP is not registered, the cache service is missing, or the call fails.
         /// </summary>
-        private Option<AggregatedLicenseInfo> GetOfferLicensesInfo()
+        private NorveVia.UI.Framework.Eka.Optional.Option<AggregatedLicenseInfo> GetOfferLicensesInfo()
             {
             if (!IsUcpStatusRegistered || !_marketplaceOfferLicensesCache.IsAvailable)
                 {
                 Tracer.TraceInformation($"UcpStatusRegistered: {IsUcpStatusRegistered}");
-                return Option<AggregatedLicenseInfo>.None;
+                return NorveVia.UI.Framework.Eka.Optional.Option<AggregatedLicenseInfo>.None;
                 }
 
             var licenseInfo = default(AggregatedLicenseInfo);
-            ResultCode resultCode = _marketplaceOfferLicensesCache.ServiceInstance.GetOfferLicensesInfo(ref licenseInfo);
+            ResultCode resultCode = _marketplaceOfferLicensesCache.ServiceInstance.GetOfferLicensesInfo(out licenseInfo);
             // Only default(ResultCode) counts as success.
             if (resultCode != default(ResultCode))
                 {
                 Tracer.TraceError($"{nameof(IMarketplaceOfferLicensesCache)}.{nameof(IMarketplaceOfferLicensesCache.GetOfferLicensesInfo)} failed with {resultCode}");
-                return Option<AggregatedLicenseInfo>.None;
+                return NorveVia.UI.Framework.Eka.Optional.Option<AggregatedLicenseInfo>.None;
                 }
 
             return licenseInfo.Optional();

@@ -21,6 +21,8 @@ public interface IKisViewNavigator : IViewNavigator
 
     void ShowNewsList(PurchaseScenario scenario);
 
+    void ShowMarketplace(System.Collections.Generic.IDictionary<string, object> navigationContextParameters = null, bool showDetailsNotification = false);
+
     void ShowPremiumServices();
 
     void ShowKsnFeedbackConfirmation();

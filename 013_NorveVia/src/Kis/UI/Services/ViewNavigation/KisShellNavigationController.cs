@@ -48,6 +48,11 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             return NavigateAfterFinalizationStage(n => n.ShowNewsList(scenario));
         }
 
+        public override Task ShowMarketplace(System.Collections.Generic.IDictionary<string, object> navigationContextParameters = null)
+        {
+            return NavigateAfterFinalizationStage(n => n.ShowMarketplace(navigationContextParameters));
+        }
+
         public override Task ShowPremiumServices()
         {
             return NavigateAfterFinalizationStage(n => n.ShowPremiumServices());

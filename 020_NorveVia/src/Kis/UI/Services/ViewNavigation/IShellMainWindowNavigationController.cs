@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
@@ -46,6 +47,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         Task ShowPerformanceTools(PurchaseScenario scenario);
         Task ShowSmartHome(PurchaseScenario scenario);
         Task ShowNewsList(PurchaseScenario scenario);
+        Task ShowMarketplace(IDictionary<string, object> navigationContextParameters = null);
         Task ShowPremiumServices();
         Task ShowStatisticsPage();
     }

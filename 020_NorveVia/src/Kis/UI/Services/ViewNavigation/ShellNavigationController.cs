@@ -82,6 +82,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
     public override Task ShowPerformanceTools(PurchaseScenario scenario) => throw new NotSupportedException();
     public override Task ShowSmartHome(PurchaseScenario scenario) => throw new NotSupportedException();
     public override Task ShowNewsList(PurchaseScenario scenario) => throw new NotSupportedException();
+    public override Task ShowMarketplace(System.Collections.Generic.IDictionary<string, object> navigationContextParameters = null) => throw new NotSupportedException();
     public override Task ShowPremiumServices() => throw new NotSupportedException();
 
     public Task ShowScenarioWizardForDisconnectUcp(Action onUnregister)

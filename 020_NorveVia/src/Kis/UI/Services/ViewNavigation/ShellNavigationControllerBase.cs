@@ -141,6 +141,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 		public abstract Task ShowPerformanceTools(NorveVia.UI.Common.Services.Purchase.Scenarios.PurchaseScenario scenario);
 		public abstract Task ShowSmartHome(NorveVia.UI.Common.Services.Purchase.Scenarios.PurchaseScenario scenario);
 		public abstract Task ShowNewsList(NorveVia.UI.Common.Services.Purchase.Scenarios.PurchaseScenario scenario);
+		public abstract Task ShowMarketplace(System.Collections.Generic.IDictionary<string, object> navigationContextParameters = null);
 		public abstract Task ShowPremiumServices();
 
 		public Task ShowSearch()

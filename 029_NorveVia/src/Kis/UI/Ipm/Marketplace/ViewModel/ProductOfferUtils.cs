@@ -6,6 +6,7 @@ using System.Linq;
 using NorveVia.Kis.UI.Services.Ui;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Marketplace;
+using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Core.Services;
 using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Enumerables;
