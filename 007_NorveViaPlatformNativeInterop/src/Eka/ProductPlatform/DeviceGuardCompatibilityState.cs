@@ -13,5 +13,7 @@ public enum DeviceGuardCompatibilityState : uint
     /// </summary>
     NotCompatible = 0,
     Compatible,
-    CompatibleLegacyDrivers
+    CompatibleLegacyDrivers,
+    // The state the threats-and-exclusions page hides its option for; not pinned by the code: the next free value.
+    NotPresent
 }

@@ -13,6 +13,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
     // ApplicationId is the 8-byte id at 0.
     public partial class SelfStartPermission
     {
+        public SelfStartPermission() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(0xA04835C5u))
+        {
+        }
+
         public unsafe bool Log
         {
             [return: MarshalAs(UnmanagedType.U1)]
@@ -29,10 +33,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
             set { *((byte*)((byte*)GetNativeValue() + 9)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
         }
 
-        public unsafe uint Status
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.AppCtrl.HipsApplicationStartStatus Status
         {
-            get { var value = *((uint*)((byte*)GetNativeValue() + 12)); GC.KeepAlive(this); return value; }
-            set { *((uint*)((byte*)GetNativeValue() + 12)) = value; GC.KeepAlive(this); }
+            get { var value = (global::NorveVia.Platform.NativeInterop.Eka.AppCtrl.HipsApplicationStartStatus)(*((uint*)((byte*)GetNativeValue() + 12))); GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 12)) = (uint)value; GC.KeepAlive(this); }
         }
     }
 
@@ -650,98 +654,97 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade
             set { *((byte*)((byte*)GetNativeValue() + 24)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
         }
 
-        public unsafe bool ClearExistingApp
+        // A period in ticks (the settings page reads and writes it through TimeSpan ticks).
+        public unsafe long ClearExistingApp
         {
-            [return: MarshalAs(UnmanagedType.U1)]
-            get { var value = *((byte*)((byte*)GetNativeValue() + 25)) != 0; GC.KeepAlive(this); return value; }
-            [param: MarshalAs(UnmanagedType.U1)]
-            set { *((byte*)((byte*)GetNativeValue() + 25)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
+            get { var value = *((long*)((byte*)GetNativeValue() + 32)); GC.KeepAlive(this); return value; }
+            set { *((long*)((byte*)GetNativeValue() + 32)) = value; GC.KeepAlive(this); }
         }
 
         public unsafe bool TrustDigitallySignedApplications
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { var value = *((byte*)((byte*)GetNativeValue() + 26)) != 0; GC.KeepAlive(this); return value; }
+            get { var value = *((byte*)((byte*)GetNativeValue() + 40)) != 0; GC.KeepAlive(this); return value; }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((byte*)((byte*)GetNativeValue() + 26)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
+            set { *((byte*)((byte*)GetNativeValue() + 40)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
         }
 
         public unsafe bool LoadRulesFromKSN
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { var value = *((byte*)((byte*)GetNativeValue() + 27)) != 0; GC.KeepAlive(this); return value; }
+            get { var value = *((byte*)((byte*)GetNativeValue() + 41)) != 0; GC.KeepAlive(this); return value; }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((byte*)((byte*)GetNativeValue() + 27)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
+            set { *((byte*)((byte*)GetNativeValue() + 41)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
         }
 
         public unsafe bool NotifyOnly
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { var value = *((byte*)((byte*)GetNativeValue() + 28)) != 0; GC.KeepAlive(this); return value; }
+            get { var value = *((byte*)((byte*)GetNativeValue() + 42)) != 0; GC.KeepAlive(this); return value; }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((byte*)((byte*)GetNativeValue() + 28)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
+            set { *((byte*)((byte*)GetNativeValue() + 42)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
         }
 
         public unsafe bool DefaultDeny
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { var value = *((byte*)((byte*)GetNativeValue() + 29)) != 0; GC.KeepAlive(this); return value; }
+            get { var value = *((byte*)((byte*)GetNativeValue() + 43)) != 0; GC.KeepAlive(this); return value; }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((byte*)((byte*)GetNativeValue() + 29)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
+            set { *((byte*)((byte*)GetNativeValue() + 43)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
         }
 
         public unsafe bool VideoCamControlled
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { var value = *((byte*)((byte*)GetNativeValue() + 30)) != 0; GC.KeepAlive(this); return value; }
+            get { var value = *((byte*)((byte*)GetNativeValue() + 44)) != 0; GC.KeepAlive(this); return value; }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((byte*)((byte*)GetNativeValue() + 30)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
+            set { *((byte*)((byte*)GetNativeValue() + 44)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
         }
 
         public unsafe global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.MediaDeviceAccessControlMode VideoCamAccessControlMode
         {
-            get { var value = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.MediaDeviceAccessControlMode)(*((uint*)((byte*)GetNativeValue() + 32))); GC.KeepAlive(this); return value; }
-            set { *((uint*)((byte*)GetNativeValue() + 32)) = (uint)value; GC.KeepAlive(this); }
+            get { var value = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.MediaDeviceAccessControlMode)(*((uint*)((byte*)GetNativeValue() + 48))); GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 48)) = (uint)value; GC.KeepAlive(this); }
         }
 
         public unsafe bool AudioMicControlled
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { var value = *((byte*)((byte*)GetNativeValue() + 36)) != 0; GC.KeepAlive(this); return value; }
+            get { var value = *((byte*)((byte*)GetNativeValue() + 52)) != 0; GC.KeepAlive(this); return value; }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((byte*)((byte*)GetNativeValue() + 36)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
+            set { *((byte*)((byte*)GetNativeValue() + 52)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
         }
 
         public unsafe global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.MediaDeviceAccessControlMode AudioMicAccessControlMode
         {
-            get { var value = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.MediaDeviceAccessControlMode)(*((uint*)((byte*)GetNativeValue() + 40))); GC.KeepAlive(this); return value; }
-            set { *((uint*)((byte*)GetNativeValue() + 40)) = (uint)value; GC.KeepAlive(this); }
+            get { var value = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.MediaDeviceAccessControlMode)(*((uint*)((byte*)GetNativeValue() + 56))); GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 56)) = (uint)value; GC.KeepAlive(this); }
         }
 
         public unsafe global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.FirewallWorkingMode FirewallWorkingMode
         {
-            get { var value = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.FirewallWorkingMode)(*((uint*)((byte*)GetNativeValue() + 44))); GC.KeepAlive(this); return value; }
-            set { *((uint*)((byte*)GetNativeValue() + 44)) = (uint)value; GC.KeepAlive(this); }
+            get { var value = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.FirewallWorkingMode)(*((uint*)((byte*)GetNativeValue() + 60))); GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 60)) = (uint)value; GC.KeepAlive(this); }
         }
 
         public unsafe uint FirewallFlags
         {
-            get { var value = *((uint*)((byte*)GetNativeValue() + 48)); GC.KeepAlive(this); return value; }
-            set { *((uint*)((byte*)GetNativeValue() + 48)) = value; GC.KeepAlive(this); }
+            get { var value = *((uint*)((byte*)GetNativeValue() + 64)); GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 64)) = value; GC.KeepAlive(this); }
         }
 
         public unsafe ulong PolicyMandatoriedFields
         {
-            get { var value = *((ulong*)((byte*)GetNativeValue() + 56)); GC.KeepAlive(this); return value; }
-            set { *((ulong*)((byte*)GetNativeValue() + 56)) = value; GC.KeepAlive(this); }
+            get { var value = *((ulong*)((byte*)GetNativeValue() + 72)); GC.KeepAlive(this); return value; }
+            set { *((ulong*)((byte*)GetNativeValue() + 72)) = value; GC.KeepAlive(this); }
         }
 
         public unsafe bool AiAgentsCategorizationEnabled
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get { var value = *((byte*)((byte*)GetNativeValue() + 64)) != 0; GC.KeepAlive(this); return value; }
+            get { var value = *((byte*)((byte*)GetNativeValue() + 80)) != 0; GC.KeepAlive(this); return value; }
             [param: MarshalAs(UnmanagedType.U1)]
-            set { *((byte*)((byte*)GetNativeValue() + 64)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
+            set { *((byte*)((byte*)GetNativeValue() + 80)) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
         }
     }
 

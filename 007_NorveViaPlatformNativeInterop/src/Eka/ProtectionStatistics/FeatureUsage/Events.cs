@@ -146,6 +146,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         DeselectFavoriteLocation,
         // The process tree's context menu viewed event: the next free value.
         Viewed,
+        // The application list's context menu event: the next free value.
+        Detected,
     }
 
     public enum EventGroup : uint
@@ -231,7 +233,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         ServiceVpn,
         ServiceDoubleVpn,
         // The process tree's context menu viewed event's group: the next free value.
-        Menu
+        Menu,
+        // The application list's context menu event's group: the next free value.
+        Interface
     }
 
     public enum HdpStatusOfDetectedRouter : uint

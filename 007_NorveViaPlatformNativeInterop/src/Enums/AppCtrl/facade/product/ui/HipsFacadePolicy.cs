@@ -19,4 +19,17 @@ public enum HipsFacadePolicy : ulong
     disallow_change_privacy_mode = 8,
     disallow_change_set_run_mode = 16,
     disallow_change_run_mode = 32,
+    // The policy locks the rules cleanup, trust and cloud-rule settings and the two group choices
+    // (the application control settings page reads them); not pinned by the code: the next free bits.
+    psKeepRules = 64,
+    psUncategorizedGid = 128,
+    psUnknownGid = 256,
+    // The policy locks the protection's state, level and controls (the application list turns
+    // read-only on any of them); not pinned by the code: the next free bits.
+    HF_POLICY_MANDATORY_ENABLED = 512,
+    HF_POLICY_MANDATORY_BLOCKLEVEL = 1024,
+    HF_POLICY_MANDATORY_NETWORK_ENABLED = 2048,
+    HF_POLICY_MANDATORY_RULES_ENABLED = 4096,
+    HF_POLICY_MANDATORY_EXECUTION_CONTROL_ENABLED = 8192,
+    HF_POLICY_MANDATORY_MODIFICATION_CONTROL_ENABLED = 16384,
 }

@@ -230,10 +230,10 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager
                 var selfStartPermission = new SelfStartPermission();
                 if (ApplicationControlSession.GetApplicationStartStatus(Id, ref selfStartPermission))
                 {
-                    // An Undefined status counts as not allowed, the same as Disable. If the
+                    // A Default (unset) status counts as not allowed, the same as Deny. If the
                     // session query fails, the last cached value is returned instead, which is
                     // true until something sets it.
-                    _isStartAllowed = selfStartPermission.Status != HipsApplicationStartStatus.ApplicationStartDisable && selfStartPermission.Status != HipsApplicationStartStatus.ApplicationStartUndefined;
+                    _isStartAllowed = selfStartPermission.Status != HipsApplicationStartStatus.Deny && selfStartPermission.Status != HipsApplicationStartStatus.Default;
                 }
                 return _isStartAllowed;
             }
@@ -518,7 +518,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager
             {
                 Inherited = false,
                 Log = false,
-                Status = _isStartAllowed ? HipsApplicationStartStatus.ApplicationStartEnable : HipsApplicationStartStatus.ApplicationStartDisable
+                Status = _isStartAllowed ? HipsApplicationStartStatus.Allow : HipsApplicationStartStatus.Deny
             };
 
             ResultCode result = ApplicationControlSession.SetApplicationStartStatus(Id, permission);

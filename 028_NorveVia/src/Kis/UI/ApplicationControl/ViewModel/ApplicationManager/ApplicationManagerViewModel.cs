@@ -9,6 +9,7 @@ using NorveVia.Kis.UI.ApplicationControl.Service;
 using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager.Notifications;
 using NorveVia.Kis.UI.Services.ApplicationControl;
 using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Platform.NativeInterop.Eka.AppCtrl;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.UI.Services.ApplicationControl;
 using NorveVia.Platform.UI.Shell.ApplicationControl;
@@ -443,8 +444,8 @@ public class ApplicationManagerViewModel : ApplicationRulesViewModelBase<Applica
                 Log = false,
                 Status =
                     applicationRuleActionPermissionType == ApplicationRuleActionPermissionType.Allow
-                    ? HipsApplicationStartStatus.Allowed
-                    : HipsApplicationStartStatus.Forbidden,
+                    ? HipsApplicationStartStatus.Allow
+                    : HipsApplicationStartStatus.Deny,
             };
 
             // The count is incremented before the call, so processed counts attempts, failures

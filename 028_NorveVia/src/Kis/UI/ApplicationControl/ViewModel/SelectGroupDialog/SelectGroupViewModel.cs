@@ -15,6 +15,8 @@ using NorveVia.UI.Framework.Mvvm;
 
 namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.SelectGroupDialog
 {
+    // NorveVia.Kis.UI.Settings (a namespace) hides the facade's Settings here.
+    using Settings = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Settings;
     /// <summary>
     /// Вью-модель для SelectGroupView
     /// Формат окна для выбора группы должен быть таким:
@@ -51,7 +53,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.SelectGroupDialog
             SelectGroupDialogMode = selectGroupDialogMode;
 
             IsReadOnly = isReadOnly;
-            IsKes = ProductType == ProductType.Kes;
+            IsKes = ProductType == ProductType.DaldarioEndpointSecurity;
 
             // The tree must exist before GetCurrentGroup runs, because the current group is looked
             // up among its nodes.
@@ -251,7 +253,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.SelectGroupDialog
 
         private bool IsValidGroup( ApplicationWrapper group )
         {
-            return ProductType != ProductType.Kes
+            return ProductType != ProductType.DaldarioEndpointSecurity
                 || IsKesValidGroup( group );
         }
 

@@ -46,7 +46,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
             // non-Kes branch.
             _deviceGuardCompatibilityStateProvider = Guard.EnsureArgumentIsNotNull(deviceGuardCompatibilityStateProvider);
 
-            IsKes = productType == ProductType.Kes;
+            IsKes = productType == ProductType.DaldarioEndpointSecurity;
             _applicationSettingsMonitor = settingsManager.ApplicationSettings;
             _settingsApplier = settingsApplier;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
+using NorveVia.Kis.UI.ApplicationControl.ViewModel;
 using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ApplicationControl;
@@ -69,7 +70,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.ApplicationControl
             Guard.ArgumentIsNotNull(licenseWarningViewModelFactory, nameof(licenseWarningViewModelFactory));
 
             LicenseWarningViewModel = licenseWarningViewModelFactory.Create(FeatureId.SystemWatcher);
-            _applicationControlSession = applicationControlFactorySession.CreateLiveSession();
+            _applicationControlSession = applicationControlFactorySession.CreateLiveSession(new DummyCallback());
 
             _facadeSettingsController = settingsManager.ApplicationControlSettingsOverFacade;
             // Bulk apply is set on both stores so that edits gather and are applied together in
