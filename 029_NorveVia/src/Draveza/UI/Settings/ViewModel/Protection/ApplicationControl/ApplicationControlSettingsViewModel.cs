@@ -43,11 +43,11 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.ApplicationControl
         /// confirmed available and unblocked and the optional service is present.
         /// </summary>
         public bool IsWebcamControlEnabled => 
-            _productFeatures.GetFeatureById(Platform.UI.Shell.Services.FeatureId.L_WebCame_Control)
+            _productFeatures.GetFeatureById(Platform.UI.Shell.Services.FeatureId.WebCamControl)
                 .IsAvailableAndNotBlocked() &&
             _webcamControlManager.IsAvailable && _webcamControlManager.ServiceInstance.IsEnabled;
         public bool IsRemoteControlDetectionEnabled => _productFeatures
-                                                .GetFeatureById(Platform.UI.Shell.Services.FeatureId.KL_AAKP_Cont_RemoteControlDetect_R01)
+                                                .GetFeatureById(Platform.UI.Shell.Services.FeatureId.RemoteControlDetection)
                                                 .IsAvailableAndNotBlocked() &&
                                             _settingsManager.RemoteControlDetectionSettings.Enabled;        
         /// <summary>
@@ -68,7 +68,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.ApplicationControl
         {
             // This is decided once, at construction. When the feature is unavailable or blocked
             // the field stays null and Commit leaves it out of the aggregate.
-            _remoteControlDetectionSettings = (productFeatures.EnsureArgumentIsNotNull().GetFeatureById(Platform.UI.Shell.Services.FeatureId.KL_AAKP_Cont_RemoteControlDetect_R01).IsAvailableAndNotBlocked()) ? settingsManager.RemoteControlDetectionSettings : null;
+            _remoteControlDetectionSettings = (productFeatures.EnsureArgumentIsNotNull().GetFeatureById(Platform.UI.Shell.Services.FeatureId.RemoteControlDetection).IsAvailableAndNotBlocked()) ? settingsManager.RemoteControlDetectionSettings : null;
             // Confirmation is asked only when switching to false, and only if a dependent count
             // above zero exists. The factory is called on every check, so the count reflects the
             // current state.
