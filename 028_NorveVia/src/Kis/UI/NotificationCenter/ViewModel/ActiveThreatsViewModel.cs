@@ -27,6 +27,7 @@ using NorveVia.Platform.NativeInterop.Eka.KiskesCommon;
 using NorveVia.Platform.NativeInterop.Enums.Avengine;
 using NorveVia.Kis.UI.NotificationCenter.Service;
 using NorveVia.Kis.UI.Services.NotificationCenter;
+using ThreatChange = NorveVia.UI.Platform.Services.Threats.ThreatChange;
 
 namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 {
@@ -97,11 +98,11 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 
             _commands = new List<NotificationCommand>
             {
-                new NotificationCommand(ProcessThreat, ActionId.HighlightInAvAndDiscard),
-                new NotificationCommand(DiscardThreat, ActionId.Discard),
-                new NotificationCommand(ExcludeThreat, ActionId.Exclude),
-                new NotificationCommand(OpenThreatFolder, ActionId.OpenFileFolder),
-                new NotificationCommand(OpenSecureList, ActionId.OpenKsn, isEnabled: true)
+                new NotificationCommand(ProcessThreat, ActionId.ProcessThreat),
+                new NotificationCommand(DiscardThreat, ActionId.DiscardThreat),
+                new NotificationCommand(ExcludeThreat, ActionId.AddThreatToExclusionList),
+                new NotificationCommand(OpenThreatFolder, ActionId.OpenThreatFolder),
+                new NotificationCommand(OpenSecureList, ActionId.OpenThreatInfo, isWebBrowserAction: true)
             };
 
             parameters.TryExtractParameter(GroupIdParameterName, out _groupId);
@@ -240,12 +241,12 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
             var needsReload = false;
 
             var removingThreatIds = threatChanges.Value
-                .Where(t => t.Operation == ThreatChangeOperation.Remove)
+                .Where(t => t.Operation == ThreatChangeOperation.Removed)
                 .Select(t => t.ThreatId)
                 .ToList();
 
             var updatingThreatIds = threatChanges.Value
-                .Where(t => t.Operation == ThreatChangeOperation.Update || t.Operation == ThreatChangeOperation.Add)
+                .Where(t => t.Operation == ThreatChangeOperation.Updated || t.Operation == ThreatChangeOperation.Added)
                 .Select(t => t)
                 .ToList();
 
