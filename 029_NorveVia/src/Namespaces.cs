@@ -313,8 +313,6 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.ViewModel { }
 namespace NorveVia.Kis.UI.IncompatibleSoftware { }
 namespace NorveVia.Kis.UI.IncompatibleSoftware.View { }
 namespace NorveVia.Kis.UI.Infrastructure.Common { }
-namespace NorveVia.Kis.UI.Integration.ViewModel { }
-namespace NorveVia.Kis.UI.Integration.ViewModel.StateViewModel { }
 namespace NorveVia.Kis.UI.Interactive.View { }
 namespace NorveVia.Kis.UI.Interactive.ViewModel { }
 namespace NorveVia.Kis.UI.Interfaces.ViewNavigation { }
@@ -813,6 +811,7 @@ namespace NorveVia.UI.Framework.UiKit.MediaAssets { }
 namespace NorveVia.UI.Framework.Utils { }
 namespace NorveVia.UI.Framework.UxDataFlow { }
 namespace NorveVia.UI.Platform.Core { }
+namespace NorveVia.UI.Platform.Shell.Navigation { }
 namespace NorveVia.UI.Platform.Services.TasksAndSettings { }
 namespace NorveVia.UI.Platform.Services.ViewNavigation.Parameters { }
 namespace NorveVia.UI.Platform.Views.Credentials { }

@@ -25,6 +25,9 @@ using NorveVia.UI.Platform.Services.Settings;
 
 namespace NorveVia.Kis.UI.SafeKids.Integration.ViewModel
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
+    using PasswordProtection = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.PasswordProtection;
+
     /// <summary>
     /// Screen shown when the separate parental-control app is installed. It supplies the base class
     /// with the start command and offers switching back to the built-in parental control and
@@ -127,7 +130,7 @@ namespace NorveVia.Kis.UI.SafeKids.Integration.ViewModel
             // ServiceInstance is used unchecked because this is reached only through the command,
             // which is disabled unless the service is available. Navigation waits for the mode
             // change and runs on the UI thread.
-            _integrationService.ServiceInstance.SetPreferredProduct(ParentalControlMode.Kis).ContinueOnUi(() => _viewNavigator.ShowParentalControl(EmptyPurchaseScenario.Instance));
+            _integrationService.ServiceInstance.SetPreferredProduct(ParentalControlMode.ParentalControl).ContinueOnUi(() => _viewNavigator.ShowParentalControl(EmptyPurchaseScenario.Instance));
         }
 
         private void OnApplicationSettingsChanged(object sender, EventArgs e)

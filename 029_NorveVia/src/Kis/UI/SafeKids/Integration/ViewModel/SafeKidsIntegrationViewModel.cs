@@ -16,6 +16,8 @@ using NorveVia.UI.Framework.Mvvm;
 
 namespace NorveVia.Kis.UI.SafeKids.Integration.ViewModel
 {
+    using KlProduct = NorveVia.Platform.NativeInterop.Eka.Bl.KlProduct;
+
     /// <summary>
     /// Integration screen for the Safekids product. The content shown depends on the installation
     /// state.
@@ -28,7 +30,7 @@ namespace NorveVia.Kis.UI.SafeKids.Integration.ViewModel
         private readonly SafeKidsIntegrationViewModelFactory _viewModelFactory;
         private readonly ProductUrlProvider _productUrlProvider;
 
-        public SafeKidsIntegrationViewModel(IKlProductIntegrationServiceFactory integrationServiceFactory, OptionalService<ISafeKidsParentalControlIntegrationService> safeKidsIntegrationService, ProductUrlProvider productUrlProvider, SafeKidsIntegrationViewModelFactory viewModelFactory) : base(KlProduct.Id.Safekids, integrationServiceFactory)
+        public SafeKidsIntegrationViewModel(IKlProductIntegrationServiceFactory integrationServiceFactory, OptionalService<ISafeKidsParentalControlIntegrationService> safeKidsIntegrationService, ProductUrlProvider productUrlProvider, SafeKidsIntegrationViewModelFactory viewModelFactory) : base(KlProduct.Id.KidSafe1, integrationServiceFactory) // reading: Safekids, the product id this generation spells KidSafe1
         {
             Guard.ArgumentIsNotNull(safeKidsIntegrationService);
             Guard.ArgumentIsNotNull(productUrlProvider);
@@ -47,7 +49,7 @@ namespace NorveVia.Kis.UI.SafeKids.Integration.ViewModel
         /// Kis. After switching back to the built-in parental control the screen drops out of
         /// history.
         /// </summary>
-        public bool ShouldKeepInHistory => _safeKidsIntegrationService.IsAvailable && _safeKidsIntegrationService.ServiceInstance.ChosenMode != ParentalControlMode.Kis;
+        public bool ShouldKeepInHistory => _safeKidsIntegrationService.IsAvailable && _safeKidsIntegrationService.ServiceInstance.ChosenMode != ParentalControlMode.ParentalControl;
 
         protected override ComponentTracer GetTracer()
         {

@@ -45,7 +45,7 @@ public sealed class SafeKidsNotDownloadedViewModel : NotDownloadedViewModel, IAc
         // available, so ServiceInstance is never reached without the service.
         SkipSafeKidsCommand = new DelegateCommand(() => {
                                                       _safeKidsParentalControlIntegrationService.ServiceInstance
-                                                                                                .SetPreferredProduct(ParentalControlMode.Integrated)
+                                                                                                .SetPreferredProduct(ParentalControlMode.ParentalControl)
                                                                                                 .ContinueOnUi(() => viewNavigator.ShowParentalControl(EmptyPurchaseScenario.Instance));
                                                   }, () => IsParentalControlAvailable);
 
@@ -99,7 +99,7 @@ public sealed class SafeKidsNotDownloadedViewModel : NotDownloadedViewModel, IAc
     /// </summary>
     protected override void BeforeDownloadAndInstallAction() {
         if(_safeKidsParentalControlIntegrationService.IsAvailable) {
-            _safeKidsParentalControlIntegrationService.ServiceInstance.SetPreferredProduct(ParentalControlMode.Standalone);
+            _safeKidsParentalControlIntegrationService.ServiceInstance.SetPreferredProduct(ParentalControlMode.SafeKids);
         }
     }
 
