@@ -1,14 +1,20 @@
 namespace NorveVia.Ksde.UI {
     using System.Windows;
+    using Alerts;
     using Bootstrapping;
     using MainWindow.View;
+    using NorveVia.Platform.NativeInterop.Eka.Bl;
+    using NorveVia.Platform.NativeInterop.Eka.Bl.Alerts;
+    using NorveVia.Platform.NativeInterop.Eka.Ksde.Ui;
     using NorveVia.Platform.NativeInterop.Eka.MemoryMonitor;
     using NorveVia.UI.Common.Prism;
     using NorveVia.UI.Core.Bootstrapping;
     using NorveVia.UI.Core.IoC;
+    using NorveVia.UI.Framework.Eka.NativeServices;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.IoC;
     using Services;
+    using Services.ViewNavigation;
 
     /// <summary>
     /// Prism start of the UI on its WPF thread: the region services, the services the loading
@@ -31,6 +37,19 @@ namespace NorveVia.Ksde.UI {
         /// </summary>
         public void PostRunInitialization() {
             Container.Resolve<MemoryMonitorController>().Run();
+            RegisterHostUiServices();
+        }
+
+        /// <summary>
+        /// Hands the services the native side calls (alert requests, window navigation, window
+        /// state queries) to the service registry of the loading program's container, as the
+        /// other products' host-services steps do.
+        /// </summary>
+        private void RegisterHostUiServices() {
+            var serviceRegistry = Container.Resolve<IServiceRegistry>();
+            serviceRegistry.RegisterService<IAlertAskAction>(Container.Resolve<AlertAskActionQueue>());
+            serviceRegistry.RegisterService<IWindowNavigator>(Container.Resolve<KsdeUiControl>());
+            serviceRegistry.RegisterService<IUIViewState>(Container.Resolve<UiViewStateProvider>());
         }
 
         protected override void ConfigureContainer() {

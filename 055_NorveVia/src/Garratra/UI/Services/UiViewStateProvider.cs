@@ -6,6 +6,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Framework.Eka.NativeServices;
+using NorveVia.Ksde.UI.Services.ViewNavigation;
 
 namespace NorveVia.Ksde.UI.Services {
 
@@ -28,14 +29,18 @@ namespace NorveVia.Ksde.UI.Services {
 			this._visibleViewsController = visibleViewsController;
 		}
 
+		public T QueryInterface<T>() {
+			throw new System.NotSupportedException();
+		}
+
 		/// <inheritdoc />
 		public ResultCode IsWindowActive( uint windowId, ref bool isShown ) {
 			// The business logic passes a raw id; any value not matching a known window falls
-			// through to E_SPDE_NOT_IMPLEMENTED.
+			// through to eNotImplemented.
 			var uiWindowId = (UiActiveWindows)windowId;
 			Tracer.TraceInformation($"BL requests state of window = {uiWindowId}");
 
-			if ( uiWindowId == UiActiveWindows.UIW_MainWindow ) {
+			if ( uiWindowId == UiActiveWindows.MainWindow ) {
 				// isShown is only written for the main window; for other ids the caller's value is
 				// left unchanged.
 				isShown = _visibleViewsController.IsMainWindowVisible;
@@ -43,7 +48,7 @@ namespace NorveVia.Ksde.UI.Services {
 				
 				return ResultCode.S_OK;
 			}
-			return ResultCode.E_SPDE_NOT_IMPLEMENTED;
+			return ResultCode.eNotImplemented;
 		}
 	}
 }
