@@ -146,6 +146,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         DeselectFavoriteLocation,
         // The process tree's context menu viewed event: the next free value.
         Viewed,
+        // The Ksde streaming region page's connect event: the next free value.
+        VpnOptimalConnect,
     }
 
     public enum EventGroup : uint
@@ -231,7 +233,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         ServiceVpn,
         ServiceDoubleVpn,
         // The process tree's context menu viewed event's group: the next free value.
-        Menu
+        Menu,
+        // The Ksde streaming region page's connect event's group: the next free value.
+        Garratra,
     }
 
     public enum HdpStatusOfDetectedRouter : uint
