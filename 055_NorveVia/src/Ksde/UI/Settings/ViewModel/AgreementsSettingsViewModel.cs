@@ -65,7 +65,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
                 // the outcome, so the checkbox stays off until then.
                 if (value)
                 {
-                    _viewLauncher.ShowAgreementView(AgreementType.Marketing, showDetail: false);
+                    _viewLauncher.ShowAgreementView(AgreementType.Marketing, isReadOnly: false);
                 }
                 else
                 {
@@ -92,7 +92,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
                 {
                     if (value)
                     {
-                        _viewLauncher.ShowAgreementView(AgreementType.Ksn, showDetail: false);
+                        _viewLauncher.ShowAgreementView(AgreementType.Ksn, isReadOnly: false);
                     }
                     else
                     {
@@ -169,12 +169,12 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
                 case AgreementType.Ksn:
                     // Outside GDPR regions the KSN view always opens in detail mode, since
                     // acceptance there needs no separate consent step.
-                    _viewLauncher.ShowAgreementView(agreementType, showDetail: _isKsnAgreementAccepted || !IsGdprEnabled,
-                        isUpdated: !_isPreviousKsnAgreementVersionAccepted);
+                    _viewLauncher.ShowAgreementView(agreementType, isReadOnly: _isKsnAgreementAccepted || !IsGdprEnabled,
+                        loadMainAgreement: !_isPreviousKsnAgreementVersionAccepted);
                     break;
                 case AgreementType.Marketing:
-                    _viewLauncher.ShowAgreementView(agreementType, showDetail: _isMarketingAgreementAccepted,
-                        isUpdated: !_isPreviousMarketingAgreementVersionAccepted);
+                    _viewLauncher.ShowAgreementView(agreementType, isReadOnly: _isMarketingAgreementAccepted,
+                        loadMainAgreement: !_isPreviousMarketingAgreementVersionAccepted);
                     break;
                 // Unknown agreement types are only logged; no view opens.
                 default:
@@ -201,7 +201,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
         {
             // Opens the updated version of the agreement in summary form; the last callback only
             // logs, and the argument before it is passed as null.
-            _viewLauncher.ShowAgreementView(agreementType, showDetail: false, isUpdated: true, null, () => Tracer.TraceInformation($"Main {agreementType} agreement was declined"));
+            _viewLauncher.ShowAgreementView(agreementType, isReadOnly: false, loadMainAgreement: true, null, () => Tracer.TraceInformation($"Main {agreementType} agreement was declined"));
         }
 
         #endregion
