@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics.Contracts;
 
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
