@@ -148,6 +148,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Viewed,
         // The application list's context menu event: the next free value.
         Detected,
+        // The Ksde streaming region page's connect event: the next free value.
+        VpnOptimalConnect,
     }
 
     public enum EventGroup : uint
@@ -235,7 +237,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         // The process tree's context menu viewed event's group: the next free value.
         Menu,
         // The application list's context menu event's group: the next free value.
-        Interface
+        Interface,
+        // The Ksde streaming region page's connect event's group: the next free value.
+        Garratra,
+>>>>>>> 2f2b90642d799a64a8c4e9d8b1f657460cbb92a5
     }
 
     public enum HdpStatusOfDetectedRouter : uint
