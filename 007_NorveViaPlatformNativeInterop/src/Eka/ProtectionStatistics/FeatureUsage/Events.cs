@@ -240,7 +240,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Interface,
         // The Ksde streaming region page's connect event's group: the next free value.
         Garratra,
->>>>>>> 2f2b90642d799a64a8c4e9d8b1f657460cbb92a5
     }
 
     public enum HdpStatusOfDetectedRouter : uint
