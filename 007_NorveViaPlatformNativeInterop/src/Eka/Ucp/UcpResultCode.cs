@@ -188,5 +188,7 @@ public enum UcpResultCode
     WrongAlternateFactorId = 583925776,
     UCPRC_UNBLOCK_TIMEOUT_NOT_REACHED = 583925777,
     UCPRC_EMAIL_CONFIRMATION_TIMEOUT_NOT_PASSED = 583925778,
-    CaptchaRenewalFailed = 583925779
+    CaptchaRenewalFailed = 583925779,
+    UPC_ERROR_SESSION_WAIT_TIMEOUT = 583925780,
+    UcpResultOperationNotSupported = 583925781
 }

@@ -10,5 +10,6 @@ public enum UcpScenarioType
     /// <summary>
     /// Все сценарии, которые у нас появляются в результате нажатия на кнопку "Создать УЗ".
     /// </summary>
-    Registration
+    Registration,
+    CheckAccountExistence
 }

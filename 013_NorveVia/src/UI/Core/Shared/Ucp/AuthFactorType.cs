@@ -9,4 +9,7 @@ public enum AuthFactorType
     Email,
     Totp,
     Password,
+    RecoveryCode,
+    KeyIdProtectionTool,
+    AsicKeyIdProtectionTool,
 }

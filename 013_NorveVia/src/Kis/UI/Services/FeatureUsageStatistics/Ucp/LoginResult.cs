@@ -9,5 +9,6 @@ public enum LoginResult
     WrongCredentials,
     SecretCodeRequired,
     CaptchaRequired,
-    Error
+    Error,
+    ConnectionError
 }

@@ -7,5 +7,6 @@ public enum AccountExistenceStatus : uint
 {
     NotFound = 0x00000001,      // Аккаунт не найден
     Active = 0x00000002,        // Аккаунт активен
-    Reserved = 0x00000004       // Аккаунт зарезервирован
+    Reserved = 0x00000004,      // Аккаунт зарезервирован
+    Federation = 0x00000008
 }

@@ -29,7 +29,10 @@ public static class StructConverter
         { AuthFactorType.Phone, "Phone" },
         { AuthFactorType.Email, "Email" },
         { AuthFactorType.Totp, "OtpGenerator" },
-        { AuthFactorType.Password, "Password" }
+        { AuthFactorType.Password, "Password" },
+        { AuthFactorType.RecoveryCode, "RecoveryCode" },
+        { AuthFactorType.KeyIdProtectionTool, "KeyIdProtectionTool" },
+        { AuthFactorType.AsicKeyIdProtectionTool, "AsicKeyIdProtectionTool" }
     };
 
     public static SecretCodeParams Convert(this NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams secretCode)

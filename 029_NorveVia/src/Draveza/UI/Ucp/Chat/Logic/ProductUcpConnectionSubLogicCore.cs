@@ -370,7 +370,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 			// Order matters. Form and captcha messages restart from the first form. Error, secret
 			// code, region and account-missed messages also reset the login session first.
 			if ((requestingMessage is UcpRegistrationFormBaseMessageItem &&
-				ChatCustomization.AuthFormType == UcpAuthFormType.SignIn) ||
+				ChatCustomization.AuthFormType == UcpAuthFormType.Legacy) ||
 				requestingMessage is LoginEnterCaptchaMessageItem ||
 				requestingMessage is ExistingAccountLoginMessageItem ||
 				requestingMessage is AlternateUcpRegistrationFormMessageItem ||
@@ -447,7 +447,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 
 			// EmailExists is handled before the scenario switch and in any scenario; it sends the
 			// user back to the registration entry point instead of an error message.
-			if (error == UcpResultCode.UcpResultEmailExists)
+			if (error == UcpResultCode.EmailAlreadyExist)
 			{
 				_statisticsSink.EmailAlreadyExistsError();
 				PushRegistrationMessage();
@@ -503,7 +503,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 			// is stored in _authFactorParams.
 			var authFactor = new AuthFactorParams(StructConverter.ConvertFromAuthFactorType(AuthFactorType.Phone), new List<string> { StructConverter.ConvertFromAuthFactorType(AuthFactorType.Phone) }, secretCode);
 			var controller = new SecretCodeChallengeController(this);
-			PushEnterSecretCodeMessage(controller, authFactor, UcpResultCode.UcpResultOk);
+			PushEnterSecretCodeMessage(controller, authFactor, UcpResultCode.Success);
 		}
 
 		public void OnSecretCodeRequired2(UcpLoginData loginData, AuthFactorParams authFactor)
@@ -512,7 +512,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 			_statisticsSink.ConnectionResult(LoginResult.SecretCodeRequired);
 
 			var controller = new SecretCodeChallengeController(this);
-			PushEnterSecretCodeMessage(controller, authFactor, UcpResultCode.UcpResultOk);
+			PushEnterSecretCodeMessage(controller, authFactor, UcpResultCode.Success);
 
 			// Stored after the push and reused by OnSecretCodeError, OnWrongSecretCode and
 			// OnChangeAuthFactorError. Those methods overwrite its SecretCodeParams in place.
@@ -575,11 +575,11 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 
 		void IUcpLoginSessionCallback.OnLoginCaptchaRequired(UcpCaptchaParameters captchaParameters, UcpResultCode resultCode)
 		{
-			TraceCall($"{nameof(OnLoginCaptchaRequired)}: {resultCode} ({StructLogger.ToString(captchaParameters)})");
+			TraceCall($"{nameof(IUcpLoginSessionCallback.OnLoginCaptchaRequired)}: {resultCode} ({StructLogger.ToString(captchaParameters)})");
 
 			// Only an unsolved captcha counts as CaptchaRequired in statistics; the captcha
 			// message is pushed for every result code.
-			if (resultCode == UcpResultCode.UcpResultCaptchaIsNotSolved)
+			if (resultCode == UcpResultCode.CaptchaRequired)
 			{
 				_statisticsSink.ConnectionResult(LoginResult.CaptchaRequired);
 			}
@@ -608,7 +608,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 		public void OnCredentialsError(UcpResultCode resultCode)
 		{
 			TraceCall($"{nameof(OnCredentialsError)}({resultCode})");
-			if (resultCode == UcpResultCode.UcpResultEmailExists)
+			if (resultCode == UcpResultCode.EmailAlreadyExist)
 			{
 				_statisticsSink.EmailAlreadyExistsError();
 				PushRegistrationMessage();
@@ -627,9 +627,9 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 
 		void IUcpRegistrationSessionCallback.OnRegistrationCaptchaRequired(UcpCaptchaParameters captchaParameters, UcpResultCode resultCode)
 		{
-			TraceCall($"{nameof(OnRegistrationCaptchaRequired)}: {resultCode} ({StructLogger.ToString(captchaParameters)})");
+			TraceCall($"{nameof(IUcpRegistrationSessionCallback.OnRegistrationCaptchaRequired)}: {resultCode} ({StructLogger.ToString(captchaParameters)})");
 
-			if (resultCode == UcpResultCode.UcpResultCaptchaIsNotSolved)
+			if (resultCode == UcpResultCode.CaptchaRequired)
 			{
 				_statisticsSink.ConnectionResult(LoginResult.CaptchaRequired);
 			}
@@ -646,13 +646,13 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 			_statisticsSink.AccountExistenceCheckComplete(status);
 			switch (status)
 			{
-				case AccountExistenceStatus.Exists:
+				case AccountExistenceStatus.Active:
 					// Set before the push, because PushLoginWithExistingEmailMessage asserts a
 					// login scenario.
 					_ucpScenarioType = UcpScenarioType.Login;
 					PushLoginWithExistingEmailMessage(emailViewModel);
 					break;
-				case AccountExistenceStatus.NotExist:
+				case AccountExistenceStatus.NotFound:
 					if (ChatCustomization.IsNeedShowAccountMissed)
 					{
 						// Set so that a retry after this message rebuilds the login session, as
@@ -660,7 +660,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 						_isAccountExistenceCheckError = true;
 						_activationContext.EmailViewModel = emailViewModel;
 						PushAccountMissedMessage(emailViewModel,
-							onContinue: () =>
+							createProfile: () =>
 								{
 									// The scenario must be Registration before the region callback
 									// runs, because PushAlternateRegistrationMessage asserts it.
@@ -670,7 +670,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 										PushAlternateRegistrationMessage(emailViewModel, region);
 									});
 								},
-							onCreateOtherAccount: () => CheckAccountExistence(email));
+							retryConnect: () => CheckAccountExistence(email));
 					}
 					else
 					{
@@ -695,8 +695,8 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 
 		void IUcpAccountExistenceCheckerSessionCallback.OnCheckAccountCaptchaRequired(UcpCaptchaParameters captchaParameters, UcpResultCode resultCode)
 		{
-			TraceCall($"{nameof(OnCheckAccountCaptchaRequired)}: {resultCode} ({StructLogger.ToString(captchaParameters)})");
-			if (resultCode == UcpResultCode.UcpResultCaptchaIsNotSolved)
+			TraceCall($"{nameof(IUcpAccountExistenceCheckerSessionCallback.OnCheckAccountCaptchaRequired)}: {resultCode} ({StructLogger.ToString(captchaParameters)})");
+			if (resultCode == UcpResultCode.CaptchaRequired)
 			{
 				_statisticsSink.ConnectionResult(LoginResult.CaptchaRequired);
 			}
@@ -715,7 +715,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 
 			Guard.ArgumentIsNotNull(_authFactorParams, nameof(_authFactorParams));
 			var controller = new SecretCodeChallengeController(this);
-			PushEnterSecretCodeMessage(controller, _authFactorParams, UcpResultCode.UcpResultOk);
+			PushEnterSecretCodeMessage(controller, _authFactorParams, UcpResultCode.Success);
 		}
 		#endregion IUcpAuthFactorDialogCallback
 
@@ -790,9 +790,9 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 			Guard.ArgumentIsNotNull(_registrationSession, nameof(_registrationSession));
 
 			_ucpScenarioType = UcpScenarioType.Registration;
-			_statisticsSink.OnRegistrationFormShown(UcpAuthFormType.SignIn);
+			_statisticsSink.OnRegistrationFormShown(UcpAuthFormType.Legacy);
 			var ucpRegistrationFormMessage = BuildRegistrationFormMessageItem<LegacyUcpRegistrationFormMessageItem>()
-				.With(new DataApplyParameters<UcpAccountRegistrationData>(_registrationSession.AccountData, _registrationSession.ErrorCode))
+				.With(new DataApplyParameters<UcpAccountRegistrationData>(_registrationSession.AccountData, _registrationSession.ErrorCode, keepPassword: false))
 				.Build();
 
 			Tracer.TraceInformation($"Legacy registration: {ucpRegistrationFormMessage}");
@@ -841,9 +841,9 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 		{
 			TraceCall();
 			Guard.ArgumentIsNotNull(_loginSession, nameof(_loginSession));
-			_statisticsSink.OnLoginFormShown(UcpAuthFormType.SignIn);
+			_statisticsSink.OnLoginFormShown(UcpAuthFormType.Legacy);
 			var message = BuildActivationFormMessageItem<LegacyUcpActivationFormMessageItem>()
-				.With(new DataApplyParameters<UcpLoginData>(_loginSession.AccountData, _loginSession.ErrorCode))
+				.With(new DataApplyParameters<UcpLoginData>(_loginSession.AccountData, _loginSession.ErrorCode, keepPassword: false))
 				.Build();
 
 			Tracer.TraceInformation($"Legacy login: {message}");
@@ -931,7 +931,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 			Tracer.TraceMethodInfo($"email={email?.Email.ToSensitiveTracesRepresentation() ?? string.Empty}", nameof(PushLoginWithExistingEmailMessage));
 			_activationContext.EmailViewModel = email;
 
-			_statisticsSink.OnLoginFormShown(UcpAuthFormType.TwoPage);
+			_statisticsSink.OnLoginFormShown(UcpAuthFormType.Modern);
 			var message = BuildActivationFormMessageItem<ExistingAccountLoginMessageItem>().Build();
 
 			PushMessage(message);
@@ -975,7 +975,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 				.With<UcpConnectionContext>(_registrationContext)
 				.With(region ?? UcpRegionViewModel.NoRegionSelectedModel)
 				.Build());
-			_statisticsSink.OnRegistrationFormShown(UcpAuthFormType.TwoPage);
+			_statisticsSink.OnRegistrationFormShown(UcpAuthFormType.Modern);
 		}
 
 		private void SwitchToDefaultLoginFlow(EmailViewModel email)
@@ -985,7 +985,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 			// AuthFormType must be switched to SignIn before the push below, because that makes
 			// ShouldCheckExistense false and so PushCheckAccountOrLoginMessage shows the legacy
 			// login form instead of the check-account form again.
-			ChatCustomization.AuthFormType = UcpAuthFormType.SignIn;
+			ChatCustomization.AuthFormType = UcpAuthFormType.Legacy;
 			_statisticsSink.SwitchToDefaultFlow();
 
 			if (email.IsValid)
@@ -1049,7 +1049,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 		/// The account-existence check runs only with the two-page form; SignIn uses the legacy
 		/// single forms.
 		/// </summary>
-		private bool ShouldCheckExistense => ChatCustomization.AuthFormType == UcpAuthFormType.TwoPage;
+		private bool ShouldCheckExistense => ChatCustomization.AuthFormType == UcpAuthFormType.Modern;
 		#endregion
 
 		private void RenewSecretCode(ISecretCodeRenewalCompleteCallback callback)

@@ -402,7 +402,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
                         }
                     },
                     errorCode => PushOnStartRegionCheckErrorMessage(
-                        errorCode, () => _checkRegionSelectionService.StartRegionCheck(isRegionDefined =>
+                        (UcpResultCode)errorCode, () => _checkRegionSelectionService.StartRegionCheck(isRegionDefined =>
                         {
                             if (!isRegionDefined)
                             {
@@ -417,7 +417,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
                                 SendSuccessfulConnectionCompleteStatistics();
                                 onComplete();
                             }
-                        }, sessionErrorCode => OnSessionError(sessionErrorCode))));
+                        }, sessionErrorCode => OnSessionError((UcpResultCode)sessionErrorCode))));
         }
 
         private void SendSuccessfulConnectionCompleteStatistics()

@@ -114,7 +114,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
             // The first of the delay or the AccountChanged event completes this source, so both
             // paths use TrySetResult and the later call is ignored.
             var accountCheckCompletionTask = new TaskCompletionSource();
-            var getOwnerIdDelay = _timesProvider.GetTimeSpan(TimeId.GetOwnerIdAttemptsDelay);
+            var getOwnerIdDelay = _timesProvider.GetTimeSpan(TimeId.GetUcpOwnerIdDelayInterval);
 
             // Any AccountChanged event ends the wait, whatever account value it carries.
             void AccountChangedHandler(object sender, DataEventArgs<string> eventArgs)
@@ -221,7 +221,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
             }
 
             /// <inheritdoc />
-            public UcpAuthFormType AuthFormType { get; set; } = UcpAuthFormType.FormWithEmail;
+            public UcpAuthFormType AuthFormType { get; set; } = UcpAuthFormType.Modern;
 
             /// <inheritdoc />
             public BrinenoAgreementType BrinenoAgreementType => _brinenoAgreementType;

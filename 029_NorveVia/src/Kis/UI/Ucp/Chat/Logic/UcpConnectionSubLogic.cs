@@ -1,6 +1,7 @@
 namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 {
     using System;
+    using System.Runtime.CompilerServices;
     using System.Collections.Generic;
     using System.Linq;
 
@@ -93,7 +94,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 
         protected UcpService UcpService { get; }
 
-        protected void TraceCall(string message) => Tracer.TraceInformation($"{GetType().Name}.{message}");
+        protected void TraceCall([CallerMemberName] string message = "") => Tracer.TraceInformation($"{GetType().Name}.{message}");
 
         abstract protected Builder<TMessageItem> MakeMessage<TMessageItem>() where TMessageItem : MessageItem;
 

@@ -10,6 +10,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Wpf;
 using NorveVia.UI.Framework;
 using NorveVia.UI.Framework.Extensions.Strings;
+using NorveVia.UI.Framework.Extensions.SecureStrings;
 using NorveVia.UI.Framework.Mvvm;
 using System.Security;
 using System.Windows.Input;

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Ucp.Chat.Services;
+using NorveVia.UI.Core;
 using NorveVia.UI.Core.Shared.Ucp;
 using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Core.Statistic;
@@ -41,7 +42,7 @@ public abstract class SecretCodeTimerBasedMessageItem : SecretCodeBaseMessageIte
         IUcpCommandControllerBase commandController,
         IOpenUrlService openUrlService,
         ProductUrlProvider productUrlProvider,
-        UcpResultCode errorCode)
+        UcpResultCode errorCode = UcpResultCode.Success)
         : base(errorCode, SecretCodeErrorType.RenewalError)
     {
         Guard.ArgumentIsNotNull(secretCodeChallenge, nameof(secretCodeChallenge));
