@@ -3,6 +3,7 @@ using NorveVia.Kis.UI.UcpRegistration.Services;
 using NorveVia.Kis.UI.UcpRegistration.ViewModel;
 using NorveVia.UI.Core.Shared.Ucp;
 using NorveVia.UI.Framework.Extensions.Strings;
+using NorveVia.UI.Framework.Extensions.SecureStrings;
 using System.Security;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.UI.Framework.Log;
