@@ -501,7 +501,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         // Names the active-licence provider uses for the members above (no account, the owner's account, a subordinate account).
         NoAccount = Unknown,
         MyAccount = Master,
-        SubordinateAccount = SubAccount
+        SubordinateAccount = SubAccount,
+        // The profile HdpDeviceViewModel counts beside Personal; no value anywhere: the next free value.
+        Premium = 5
     }
 
     public enum UcpRegistrationAlertScheduleType : uint

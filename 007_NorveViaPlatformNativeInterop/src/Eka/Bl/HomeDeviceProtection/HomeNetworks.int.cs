@@ -109,6 +109,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection
         {
         }
 
+        // The device view model makes one to send the user's name or type; the code gives no id: the CRC-32 of
+        // bl.home_device_protection.UserProvidedDeviceInformation, as SecurityFlawInfo's (unverified).
+        public UserProvidedDeviceInformation() : base(NativePragueStruct.Create(1031462082U), 1031462082U)
+        {
+        }
+
         public unsafe Option<string> Name
         {
             get
@@ -188,9 +194,23 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection
 
         public bool IsNewDevice => HomeNetworkFields.ReadFlag(this, 234);
 
+        // Read by the device view model; inferred: the flag after IsNewDevice.
+        public bool IsRescanInProgress => HomeNetworkFields.ReadFlag(this, 235);
+
         public unsafe IList<InstalledProduct> InstalledProducts => new InstalledProductList(new StructHolderFieldReference(m_holder, HomeNetworkFields.At(this, 240)));
 
         public unsafe UserProvidedDeviceInformation UserProvidedInformation => new UserProvidedDeviceInformation(m_holder, HomeNetworkFields.At(this, 256), 0);
+
+        // Read by the device view model; inferred: after the 56-byte user record, Unix seconds.
+        public unsafe DateTime LastSeenTime
+        {
+            get
+            {
+                var value = global::Module1.FromUnixSeconds(*(ulong*)HomeNetworkFields.At(this, 312));
+                GC.KeepAlive(this);
+                return value;
+            }
+        }
     }
 
     /// <summary>A product installed on a device of the home network.</summary>

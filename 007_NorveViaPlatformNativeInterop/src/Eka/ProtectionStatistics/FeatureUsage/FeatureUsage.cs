@@ -350,6 +350,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 				GC.KeepAlive(this);
 				return returnValue;
 			}
+			// The HDP statistics fill a new record's type, as its other texts are written.
+			set
+			{
+				NativeModule.WriteNativeText((NativeTextBuffer*)GetNativeValue(), value);
+				GC.KeepAlive(this);
+			}
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

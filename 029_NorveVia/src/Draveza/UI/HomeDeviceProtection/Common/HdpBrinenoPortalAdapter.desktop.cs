@@ -26,12 +26,12 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
                 case HdpExtendedOsFamily.Windows:
                     return BrinenoPortalOsFamily.Windows;
                 case HdpExtendedOsFamily.Android:
-                    return BrinenoPortalOsFamily.Android;
+                    return BrinenoPortalOsFamily.Androind;
                 case HdpExtendedOsFamily.iOs:
-                    return BrinenoPortalOsFamily.Ios;
+                    return BrinenoPortalOsFamily.iOs;
                 case HdpExtendedOsFamily.Apple:
                 case HdpExtendedOsFamily.MacOs:
-                    return BrinenoPortalOsFamily.Mac;
+                    return BrinenoPortalOsFamily.MacOs;
                 default:
                     return BrinenoPortalOsFamily.Windows;
             }

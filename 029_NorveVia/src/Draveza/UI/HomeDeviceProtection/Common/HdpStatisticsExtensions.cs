@@ -11,8 +11,8 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
         public static HdpUncontrolledNetworkStatisticsData CreateUncontrolledNetworkStatisticsData(
             this BaseNetworkHdpViewModel hdpNetworkViewModel) => new HdpUncontrolledNetworkStatisticsData()
             {
-                IsPublicNetwork = hdpNetworkViewModel.State == Services.Hdp.HdpNetworkState.Public,
-                IsWirelessNetwork = hdpNetworkViewModel.Connection == Services.Hdp.HdpConnectionMedia.Wireless,
+                IsPublicNetwork = hdpNetworkViewModel.State == NorveVia.Kis.UI.Services.Hdp.HdpNetworkState.Public,
+                IsWirelessNetwork = hdpNetworkViewModel.Connection == NorveVia.Kis.UI.Services.Hdp.HdpConnectionMedia.Wireless,
                 NetworkId = hdpNetworkViewModel.GetHashedId(),
             };
 
@@ -71,16 +71,16 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
         }
 
         /// <summary>
-        /// The status is done when the admin page URL is available. Otherwise a router-typed device
-        /// is in progress and any other device is not detected. This uses the detected
+        /// The status is Yes when the admin page URL is available. Otherwise a router-typed device
+        /// gives No and any other device NotApplicable. This uses the detected
         /// DeviceTypeEx, not a user-provided type.
         /// </summary>
         static HdpStatusOfDetectedRouter GetAdminPageUrlStatus(this HdpDeviceViewModel deviceViewModel)
             => deviceViewModel.IsAdminPageUrlAvailable
-            ? HdpStatusOfDetectedRouter.IsDone
+            ? HdpStatusOfDetectedRouter.Yes
             : deviceViewModel.DeviceTypeEx.HasRouterType()
-                ? HdpStatusOfDetectedRouter.InProgress
-                : HdpStatusOfDetectedRouter.IsNotDetected;
+                ? HdpStatusOfDetectedRouter.No
+                : HdpStatusOfDetectedRouter.NotApplicable;
 
         /// <summary>
         /// This follows the same ladder as the admin page status, keyed on the gateway flag
@@ -88,9 +88,9 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Common
         /// </summary>
         static HdpStatusOfDetectedRouter GetMainRouterStatus(this HdpDeviceViewModel deviceViewModel)
             => deviceViewModel.IsGatewayDevice
-                ? HdpStatusOfDetectedRouter.IsDone
+                ? HdpStatusOfDetectedRouter.Yes
                 : deviceViewModel.DeviceTypeEx.HasRouterType()
-                    ? HdpStatusOfDetectedRouter.InProgress
-                    : HdpStatusOfDetectedRouter.IsNotDetected;
+                    ? HdpStatusOfDetectedRouter.No
+                    : HdpStatusOfDetectedRouter.NotApplicable;
     }
 }

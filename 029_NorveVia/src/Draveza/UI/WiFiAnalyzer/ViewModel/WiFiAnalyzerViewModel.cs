@@ -44,6 +44,7 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using ITimer = NorveVia.UI.Framework.Threading.Timers.ITimer;
 using WifiBand = NorveVia.Kis.UI.WiFiAnalyzer.Models.WifiBand;
+using HomeNetworks = NorveVia.Platform.NativeInterop.Eka.HomeNetworks;
 
 namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
 {
@@ -340,7 +341,7 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
                       && _networkService.GetNetworks().Any(n => n.Network.Name.Equals(SelectedAccessPoint.Ssid, StringComparison.CurrentCulture)),
                 () => SelectedAccessPoint?.Ssid != null && _routerAdminPageDetector.TryGetAdminPage(SelectedAccessPoint.Ssid).HasValue 
                                                        && _networkService.GetNetworks().Any(n => n.Network.Name.Equals(SelectedAccessPoint.Ssid, StringComparison.CurrentCulture) 
-                                                                                                 && n.ControlStatus == HomeNetworks.NetworkStatus.Trusted));
+                                                                                                 && n.ControlStatus == HomeNetworks.NetworkStatus.Controlled));
             
             HowToUseCommand = new DelegateCommand(() => HowToUseRequest.Raise(new HowToUseWifiAnalyzerInteraction(_uiEventFactory, _uiEventSender, _productUrlProvider)));
             
@@ -355,7 +356,7 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
 
             // The interval comes from the times provider. The timer runs only between Activate and
             // Deactivate.
-            SyncTimer = TimerFactory.CreateOnTp(OnSyncTimerTick, timesProvider.GetTimeSpan(TimeId.NetworkProtectionUpdateUI));
+            SyncTimer = TimerFactory.CreateOnTp(OnSyncTimerTick, timesProvider.GetTimeSpan(TimeId.WifiAnalyzerRefreshingInterval));
 
             // Constructing the view model marks the tool announcement as read and the
             // recommendation as completed, even if the screen is never activated.
@@ -365,7 +366,7 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
 
             Guard
                 .EnsureArgumentIsNotNull(recommendationAnnouncementsService)
-                .MarkRecommendationAsCompleted(ProductFeature.HomeworkOnWifiAnalyzer);
+                .MarkRecommendationAsCompleted(ProductFeature.WiFiAnalyzer);
         }
 
         private void OnSyncTimerTick()
@@ -725,9 +726,9 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
                 // The can-execute check already required a network with this name.
                 Guard.IsNotNull(networkState, "It can't be null, we found the admin panel earlier");
                 
-                // Trusted networks open the admin page straight away; otherwise the user must
+                // Controlled (trusted) networks open the admin page straight away; otherwise the user must
                 // first confirm it is a home network.
-                if (networkState.ControlStatus == HomeNetworks.NetworkStatus.Trusted)
+                if (networkState.ControlStatus == HomeNetworks.NetworkStatus.Controlled)
                 {
                     Tracer.TraceInformation($"Opening {adminPageUri.Value}");
 
@@ -742,7 +743,7 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
                     HomeNetworkConfirmationRequest.Raise(new HomeNetworkConfirmation(ssid), () =>
                     {
                         SendStatisticEvent(StatisticEvent.GoToRouterSettingsLink);
-                        _networkService.SetHomeNetworkAsync(networkState.Network);
+                        _networkService.SetHomeNetworkAsync(networkState.Network, null);
                         _openUrlService.TryOpenUrl(adminPageUri.Value);
                     });
                 }

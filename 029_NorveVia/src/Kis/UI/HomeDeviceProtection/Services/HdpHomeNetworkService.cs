@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using NorveVia.Kis.UI.HomeDeviceProtection.Common;
@@ -71,6 +72,8 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Services
         {
             _tracer.TraceInformation($"Cancel rescan of device {deviceId}: {_homeDeviceSearcher.CancelRescanDevice(deviceId)}");
         }
+
+        public IList<DeviceInformation> GetDevicesInMeshNetwork(string meshId) => _homeDeviceRegistry.GetMeshNetworkDevices(meshId);
 
         public bool TryGetDevice(string networkId, string deviceId, out DeviceInformation device)
         {

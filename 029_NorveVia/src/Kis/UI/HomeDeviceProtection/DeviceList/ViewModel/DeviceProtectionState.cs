@@ -33,5 +33,15 @@ public enum DeviceProtectionState
     /// Has no description; it sits last, so inserting members above it shifts its implicit value
     /// along with the others.
     /// </summary>
-    CanBeProtectedMobile
+    CanBeProtectedMobile,
+
+    /// <summary>
+    /// A protecting product is installed and the account's licence covers it (HdpDeviceViewModel).
+    /// </summary>
+    HaveLicense,
+
+    /// <summary>
+    /// A protecting product is installed and needs a licence of the account (HdpDeviceViewModel).
+    /// </summary>
+    ProvideNewLicense
 }

@@ -144,11 +144,11 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
             _hdpInstalledProductViewModelFactory = Guard.EnsureArgumentIsNotNull(hdpInstalledProductViewModelFactory);
 
             // The feature flag and account type are read once, here, and are not refreshed later.
-            _mobileDeviceProtectionFeatureAvailable = productFeaturesProvider.IsFeatureAvailable(FeatureId.NeedRemoteMobileDeviceProtection);
+            _mobileDeviceProtectionFeatureAvailable = productFeaturesProvider.IsFeatureAvailable(FeatureId.MobileDeviceProtection);
             _ucpAccountProfileType = ucpAccountInfoProvider.GetAccountInfo().Type;
-            // A failed tier lookup yields KnownTiers.None rather than an arbitrary id.
+            // A failed tier lookup yields KnownTiers.Unknown rather than an arbitrary id.
             ProductTier = tierProvider.GetCurrentTier(out uint tierId) != ResultCode.Success
-                ? KnownTiers.None
+                ? KnownTiers.Unknown
                 : (KnownTiers)tierId;
 
             // The referer is the type name, "HdpDeviceViewModel", passed on every portal redirect.
@@ -314,7 +314,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
 
         /// <summary>
         /// Priority: an installed matching product wins first. Personal or Premium accounts give
-        /// HaveLicense, any other profile gives ProvideNewLicense. After that comes ProtectOnline
+        /// HaveLicense, any other profile gives ProvideNewLicense. After that comes CanBeProtectedMobile
         /// or CanBeProtected, and CannotBeProtected is the fallback. Every read writes a trace
         /// line.
         /// </summary>
@@ -332,7 +332,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
                 else if (IsDeviceCanBeProtected())
                 {
                     protectionState = GetIsMobileProtectionAvailable()
-                        ? DeviceProtectionState.ProtectOnline
+                        ? DeviceProtectionState.CanBeProtectedMobile
                         : DeviceProtectionState.CanBeProtected;
                 }
 
@@ -653,18 +653,18 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
         }
 
         /// <summary>
-        /// Desktop and Notebook map to Workstation, and Tablet and Phone map to Mobile. Every other
+        /// Computer and Laptop map to Workstation, and Tablet and MobilePhone map to Mobile. Every other
         /// type except Unknown maps to Other.
         /// </summary>
         internal static NetworkHostType ToHostType(DeviceType deviceTypeEx)
         {
             switch (deviceTypeEx)
             {
-                case DeviceType.Desktop:
-                case DeviceType.Notebook:
+                case DeviceType.Computer:
+                case DeviceType.Laptop:
                     return NetworkHostType.Workstation;
                 case DeviceType.Tablet:
-                case DeviceType.Phone:
+                case DeviceType.MobilePhone:
                     return NetworkHostType.Mobile;
                 case DeviceType.Unknown:
                     return NetworkHostType.Unknown;

@@ -113,7 +113,7 @@ public sealed class HdpHomeNetworkViewModel : BaseNetworkHdpViewModel, IHdpHomeN
 		_refreshDeviceListCommand = new DelegateCommand(StartScanNetwork, () => !IsDeviceSearching && ConnectionState.IsConnected);
 		_cancelRefreshDeviceListCommand = new DelegateCommand(() => _homeNetworkService.StopScanHomeNetwork(NetworkDescriptor.MeshId), () => IsDeviceSearching && ConnectionState.IsConnected);
 		LearnMoreHowToProtectDevicesCommand = new NavigateExternalCommand(hdpCommands.OpenHomeDeviceProtectionLink);
-		ProtectMyDevicesCommand = new NavigateExternalCommand(() => brinenoPortalRedirector.ShowDashboardWithAccessToken(BrinenoPortalOsFamily.KisWindows, brinenoRedirectorRefererUrl));
+		ProtectMyDevicesCommand = new NavigateExternalCommand(() => brinenoPortalRedirector.ShowDashboardWithAccessToken(BrinenoPortalOsFamily.Windows, brinenoRedirectorRefererUrl));
 
 		// Tiles are ordered by host type, then connected first, new first, most recently seen, and
 		// finally by name.
@@ -135,8 +135,8 @@ public sealed class HdpHomeNetworkViewModel : BaseNetworkHdpViewModel, IHdpHomeN
 		ForgetThisNetworkCommand = new DelegateCommand(() => hdpCommands.ForgetThisNetwork(ConnectionState));
 		RefreshDeviceListCommand = _refreshDeviceListCommand;
 		CancelRefreshDeviceListCommand = _cancelRefreshDeviceListCommand;
-		DisableNotificationsCommand = new DelegateCommand(() => hdpCommands.SetNotificationsState(ConnectionState, isEnabled: false), () => !ConnectionState.IsDeviceNotificationDisabled);
-		EnableNotificationsCommand = new DelegateCommand(() => hdpCommands.SetNotificationsState(ConnectionState, isEnabled: true), () => ConnectionState.IsDeviceNotificationDisabled);
+		DisableNotificationsCommand = new DelegateCommand(() => hdpCommands.SetNotificationsState(ConnectionState, isNotificationEnabled: false), () => !ConnectionState.IsDeviceNotificationDisabled);
+		EnableNotificationsCommand = new DelegateCommand(() => hdpCommands.SetNotificationsState(ConnectionState, isNotificationEnabled: true), () => ConnectionState.IsDeviceNotificationDisabled);
 
 		// The list counts as loading from construction until the first successful
 		// InitializeDevices.
@@ -665,7 +665,7 @@ public sealed class HdpHomeNetworkViewModel : BaseNetworkHdpViewModel, IHdpHomeN
 	/// <summary>
 	/// Checks run in priority order: offline (with a separate state for a wireless connection with
 	/// limited access), no internet, searching, new devices, then normal or empty. For example,
-	/// connected with internet, not searching, 4 tiles with 1 new gives NewDevicesFound.
+	/// connected with internet, not searching, 4 tiles with 1 new gives NewDevice.
 	/// </summary>
 	private HomeNetworkState CalculateHomeNetworkState()
 	{
@@ -673,29 +673,29 @@ public sealed class HdpHomeNetworkViewModel : BaseNetworkHdpViewModel, IHdpHomeN
 		{
 			return Connection switch
 			{
-				HdpConnectionMedia.Wireless when WlanAccessLimitation == WlanAccessLimitationReason.Limited => HomeNetworkState.DeviceOfflineWirelessAccessLimited,
-				_ => HomeNetworkState.DeviceOffline,
+				HdpConnectionMedia.Wireless when WlanAccessLimitation == WlanAccessLimitationReason.LocationservicesTurnedOff => HomeNetworkState.LocationServicesIsOff,
+				_ => HomeNetworkState.Disconnected,
 			};
 		}
 
 		if (!HasInternet)
 		{
-			return HomeNetworkState.InternetOffline;
+			return HomeNetworkState.NoInternet;
 		}
 
 		if (IsDeviceSearching)
 		{
-			return HomeNetworkState.DeviceSearching;
+			return HomeNetworkState.DeviceSearch;
 		}
 
 		if (HasNewDevices)
 		{
-			return HomeNetworkState.NewDevicesFound;
+			return HomeNetworkState.NewDevice;
 		}
 
 		// The main router is not counted here, so a network where only the router is known is
 		// Empty.
-		return DeviceCount > 0 ? HomeNetworkState.Normal : HomeNetworkState.Empty;
+		return DeviceCount > 0 ? HomeNetworkState.Connected : HomeNetworkState.NoDeviceConnected;
 	}
 	private NetworkDescriptor NetworkDescriptor => ConnectionState.Network;
 }
