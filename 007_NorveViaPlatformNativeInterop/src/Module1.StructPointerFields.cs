@@ -61,6 +61,10 @@ internal partial class Module1
     internal static IExtendedList<HardDriveHealthVolumeInformation> vkv(IStructHolder holder, ulong offset, ulong size, ulong field)
         => NativeFieldAccess.ReadStructList<HardDriveHealthVolumeInformation>(holder, offset, size, field);
 
+    // The home-device-protection devices-found prompt's device list.
+    internal static IExtendedList<HomeDeviceProtectionDeviceInformation> vkw(IStructHolder holder, ulong offset, ulong size, ulong field)
+        => NativeFieldAccess.ReadStructList<HomeDeviceProtectionDeviceInformation>(holder, offset, size, field);
+
     internal static IP vks(IStructHolder holder, ulong offset, ulong size, ulong field)
         => NativeFieldAccess.ReadStruct<IP>(holder, offset, size, field);
 
