@@ -5,6 +5,7 @@ using NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services.User;
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;

@@ -179,7 +179,7 @@ namespace NorveVia.Kes.UI.Services.Encryption
       // A revoke that arrives first may find no window yet.
       Task.Factory.StartNew( () =>
       {
-        _encryptionViewLauncher.ShowPortableModeUnlockWindow( removableDriveInfo, accessMode );
+        _encryptionViewLauncher.ShowPortableModeUnlockWindow( removableDriveInfo, (PortableModeAccess)accessMode );
       } );
     }
 

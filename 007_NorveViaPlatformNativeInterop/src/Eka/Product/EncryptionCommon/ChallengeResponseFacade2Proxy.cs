@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
 {
-  internal class ChallengeResponseFacade2Proxy : BaseProxy, IChallengeResponseFacade2
+  internal partial class ChallengeResponseFacade2Proxy : BaseProxy, IChallengeResponseFacade2
   {
     /// <summary>
     /// Wraps a native challenge-response facade; the native pointers are handed unchanged to
