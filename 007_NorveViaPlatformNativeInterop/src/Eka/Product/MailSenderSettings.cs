@@ -125,7 +125,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
     /// the one in the NativeStructInfo attribute.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3452332935)]
-    public class PasswordInfo : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, global::NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+    public partial class PasswordInfo : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, global::NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         internal PasswordInfo(global::NorveVia.Platform.NativeInterop.Details.IStructHolder holder)
             : base(holder, 3452332935)
@@ -167,6 +167,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
                 GC.KeepAlive(this);
                 return ret;
                 }
+            // The callers set it as a response to the native request: written as the native text it is read from.
+            set => global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)GetNativeValue(), value);
         }
 
         /// <summary>
@@ -211,7 +213,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
     /// Wrapper over the native RemovableDrivePath struct; equality depends only on DriveLetter.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 688662719)]
-    public class RemovableDrivePath : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, global::NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
+    public partial class RemovableDrivePath : global::NorveVia.Platform.NativeInterop.Details.EkaStruct, global::NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         internal RemovableDrivePath(global::NorveVia.Platform.NativeInterop.Details.IStructHolder holder)
             : base(holder, 688662719)
@@ -253,6 +255,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
                 GC.KeepAlive(this);
                 return ret;
                 }
+            // The callers set it as a response to the native request: written as the native text it is read from.
+            set => global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)GetNativeValue(), value);
         }
 
         /// <summary>
