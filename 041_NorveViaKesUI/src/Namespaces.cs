@@ -56,3 +56,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Validation { }
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.Settings { }
 namespace NorveVia.Kes.UI.Settings.View.Protection.DeviceControl.Rules { }
 namespace NorveVia.Kis.UI.MainWindow.Common { }
+namespace NorveVia.Kes.UI.LogInspector.Settings.Services { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.CommonViewModel { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Services.AsyncTaskManager { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.DialogService { internal static class NamespaceDoc { } }

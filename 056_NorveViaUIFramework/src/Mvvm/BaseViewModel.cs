@@ -158,7 +158,8 @@ namespace NorveVia.UI.Framework.Mvvm
             return SetProperty(ref field, value, GetPropertyName(propertyExpression));
         }
 
-        protected Task InUiAsync(Action action, DispatcherPriority? priority = null) => Executers.InUiAsync(action, priority);
+        protected Task InUiAsync(Action action, DispatcherPriority? priority = null, TimeSpan? delay = null, System.Threading.CancellationToken? cancellationToken = null) =>
+            Executers.InUiAsync(action, priority, delay, cancellationToken);
 
         protected Task<TResult> InUiAsync<TResult>(Func<TResult> action, DispatcherPriority? priority = null) => Executers.InUiAsync(action, priority);
 

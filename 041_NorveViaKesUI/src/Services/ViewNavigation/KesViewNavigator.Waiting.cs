@@ -292,12 +292,12 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             _applicationControlViewLauncher.Value.ShowSystemMonitor());
 
         /// <summary>
-        /// This defaults to the by-category display mode. The inner overload repeats the
+        /// This defaults to the display mode grouped by restriction category. The inner overload repeats the
         /// display-mode check.
         /// </summary>
         public void ShowApplicationManagerWindow() => 
             ShowIfAllowed(()=>
-            ShowApplicationManagerWindow(ApplicationManagerDisplayMode.ByCategory));
+            ShowApplicationManagerWindow(ApplicationManagerDisplayMode.GroupByRestrictions));
 
         public void ShowApplicationManagerWindow(ApplicationManagerDisplayMode displayMode) => 
             ShowIfAllowed(()=>
@@ -346,16 +346,16 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         public void ShowPredefinedRulesSettingsPage(ICommitableConfigurableValue<LogInspectorSettings> settings,
             IDefferedChangesViewModel defferedChangesViewModel) =>
             ShowIfAllowed(() =>
-                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.LogInspector.PredefinedRulesSettingsPage,
-                    Settings.ViewModel.Protection.LogInspector.PredefinedRulesSettingsViewModel>(
+                _navigationInMainWindow.Value.ShowInMainWindow<global::NorveVia.Kes.UI.Settings.View.Protection.LogInspector.PredefinedRulesSettingsPage,
+                    global::NorveVia.Kes.UI.Settings.ViewModel.Protection.LogInspector.PredefinedRulesSettingsViewModel>(
                     Container, ConfirmationSettingsControl.CreateNavigationParameter(defferedChangesViewModel),
                     new DependencyOverride<ICommitableConfigurableValue<LogInspectorSettings>>(settings)));
 
         public void ShowCustomRulesSettingsPage(ICommitableConfigurableValue<LogInspectorSettings> settings,
             IDefferedChangesViewModel defferedChangesViewModel) =>
             ShowIfAllowed(() =>
-                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.LogInspector.CustomRulesSettingsPage,
-                    Settings.ViewModel.Protection.LogInspector.CustomRulesSettingsViewModel>(
+                _navigationInMainWindow.Value.ShowInMainWindow<global::NorveVia.Kes.UI.Settings.View.Protection.LogInspector.CustomRulesSettingsPage,
+                    global::NorveVia.Kes.UI.Settings.ViewModel.Protection.LogInspector.CustomRulesSettingsViewModel>(
                     Container, ConfirmationSettingsControl.CreateNavigationParameter(defferedChangesViewModel),
                     new DependencyOverride<ICommitableConfigurableValue<LogInspectorSettings>>(settings)));
 
@@ -368,8 +368,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         IEnumerable<string> existingRuleNames,
         Action<CustomRule> customRuleChangedCallback) =>
             ShowIfAllowed(() =>
-                _navigationInMainWindow.Value.ShowInMainWindow<Settings.View.Protection.LogInspector.CustomRulePage,
-                    Settings.ViewModel.Protection.LogInspector.CustomRuleViewModel>(
+                _navigationInMainWindow.Value.ShowInMainWindow<global::NorveVia.Kes.UI.Settings.View.Protection.LogInspector.CustomRulePage,
+                    global::NorveVia.Kes.UI.Settings.ViewModel.Protection.LogInspector.CustomRuleViewModel>(
                     Container, 
                     ConfirmationSettingsControl.CreateNavigationParameter(viewModel),
                     new DependencyOverride<CustomRule>(customRuleSetting),

@@ -5,6 +5,7 @@ using NorveVia.Kis.UI.DirectoryObjectPicker.Interactivity;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.LogInspector;
 using NorveVia.UI.Common.Services;
 using NorveVia.UI.Core.Services.Configurable;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
