@@ -1,0 +1,16 @@
+using NorveVia.UI.Core.Visuals.Controls.PopupWindow;
+
+namespace NorveVia.Kis.UI.CompromisedAccounts.Notifications.View;
+
+/// <summary>
+/// The email breach balloon for a leak of one email address on several sites; placed like the bank card balloons beside it.
+/// </summary>
+public partial class BreachesFoundBalloonView : PopupWindow
+{
+    public BreachesFoundBalloonView( PopupWindowPlacementService windowPlacementService )
+        : base( windowPlacementService,
+            PopupWindowKind.FigleafNotify )
+    {
+        this.InitializeComponent();
+    }
+}

@@ -1,0 +1,17 @@
+using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
+using NorveVia.UI.Framework.Guards;
+
+namespace NorveVia.Kis.UI.CompromisedAccounts.Notifications.ViewModel
+{
+    /// <summary>
+    ///     The view model of the email breach balloon for a leak of one email address on several sites. The launcher hands the
+    ///     notification under the parameter name "notification"; no file gives the balloon's content.
+    /// </summary>
+    public sealed class BreachesFoundBalloonViewModel : BalloonViewModelBase
+    {
+        public BreachesFoundBalloonViewModel(UserAccountCompromisedOnMultipleSitesNotification notification)
+        {
+            Guard.ArgumentIsNotNull(notification, nameof(notification));
+        }
+    }
+}
