@@ -60,4 +60,25 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
     {
         public BalloonActionData() { }
     }
+
+    // The marketplace offer records its statistics sender fills in.
+    public partial class RedefinedByPromoIpmData
+    {
+        protected RedefinedByPromoIpmData() { }
+    }
+
+    public partial class OfferIpmData
+    {
+        public OfferIpmData() { }
+    }
+
+    public partial class SelectedOfferItemData
+    {
+        public SelectedOfferItemData() { }
+    }
+
+    public partial class ProductOfferCategoryData
+    {
+        public ProductOfferCategoryData() { }
+    }
 }

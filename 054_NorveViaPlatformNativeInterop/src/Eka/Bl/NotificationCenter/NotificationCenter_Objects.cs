@@ -639,6 +639,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
                 // 112 is 96 plus the 16-byte guid.
                 String nativeValue = new String(Module1.jar((eka.types.ce *) (((byte *) m_holder.GetValue()) + 112))); GC.KeepAlive(this); GC.KeepAlive(this); return nativeValue;
             }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer *) (((byte *) m_holder.GetValue()) + 112), value); GC.KeepAlive(this);
+            }
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -684,6 +688,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
             {
                 // 144 is 112 plus one 32-byte string.
                 String nativeValue = new String(Module1.jar((eka.types.ce *) (((byte *) m_holder.GetValue()) + 144))); GC.KeepAlive(this); GC.KeepAlive(this); return nativeValue;
+            }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer *) (((byte *) m_holder.GetValue()) + 144), value); GC.KeepAlive(this);
             }
         }
 

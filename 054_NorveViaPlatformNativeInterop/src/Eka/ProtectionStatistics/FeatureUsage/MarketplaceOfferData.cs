@@ -49,6 +49,13 @@ public class MarketplaceOfferData : EkaStruct, IUnknownStruct
 	{
 	}
 
+	/// <summary>
+	/// A new native record, filled in by the UI's statistics factories.
+	/// </summary>
+	public MarketplaceOfferData()
+	{
+	}
+
 	internal unsafe global::protection_statistics.feature_usage.MarketplaceOfferData* v()
 	{
 		return (global::protection_statistics.feature_usage.MarketplaceOfferData*)(void*)m_holder.GetValue();
@@ -57,17 +64,33 @@ public class MarketplaceOfferData : EkaStruct, IUnknownStruct
 	/// <summary>
 	/// ContentID sits at offset 0. The next string slots follow at 32, 64 and 96.
 	/// </summary>
-	public unsafe string ContentID => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)v()));
+	public unsafe string ContentID
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)v()));
+		set => SetText((byte*)v(), value);
+	}
 
-	public unsafe string PromoContentID => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 32L)));
+	public unsafe string PromoContentID
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 32L)));
+		set => SetText((byte*)v() + 32L, value);
+	}
 
 	/// <summary>
 	/// Unlike the other strings, this is read as a cg string rather than ce, using a different
 	/// helper.
 	/// </summary>
-	public unsafe string ProductName => new string(NativeHelpers.BrinenoStringFromPlainStringPointer((cg*)((byte*)v() + 64L)));
+	public unsafe string ProductName
+	{
+		get => new string(NativeHelpers.BrinenoStringFromPlainStringPointer((cg*)((byte*)v() + 64L)));
+		set => SetText((byte*)v() + 64L, value);
+	}
 
-	public unsafe string ProductId => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 96L)));
+	public unsafe string ProductId
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 96L)));
+		set => SetText((byte*)v() + 96L, value);
+	}
 
 	public unsafe uint MyKServiceId
 	{
@@ -91,11 +114,23 @@ public class MarketplaceOfferData : EkaStruct, IUnknownStruct
 	/// <summary>
 	/// The slots at 132, 164 and 196 keep the 32-byte spacing from the shifted start.
 	/// </summary>
-	public unsafe string OfferId => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 132L)));
+	public unsafe string OfferId
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 132L)));
+		set => SetText((byte*)v() + 132L, value);
+	}
 
-	public unsafe string ProductLicenseStatus => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 164L)));
+	public unsafe string ProductLicenseStatus
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 164L)));
+		set => SetText((byte*)v() + 164L, value);
+	}
 
-	public unsafe string IsNew => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 196L)));
+	public unsafe string IsNew
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 196L)));
+		set => SetText((byte*)v() + 196L, value);
+	}
 
 	public unsafe bool IsRecommended
 	{
@@ -128,6 +163,12 @@ public class MarketplaceOfferData : EkaStruct, IUnknownStruct
 			GC.KeepAlive(this);
 			return result;
 		}
+	}
+
+	private unsafe void SetText(byte* field, string value)
+	{
+		Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)field, value);
+		GC.KeepAlive(this);
 	}
 
 	public override bool Equals(object obj)

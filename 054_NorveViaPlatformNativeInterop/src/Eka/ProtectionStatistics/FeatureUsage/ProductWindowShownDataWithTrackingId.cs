@@ -25,7 +25,15 @@ public class ProductWindowShownDataWithTrackingId : ProductWindowShownData, IUnk
 	/// Byte 144 is the first offset after PreviousSessionId (112 + 32). The record's own fields end
 	/// at 176.
 	/// </summary>
-	public unsafe string TrackingId => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 144L)));
+	public unsafe string TrackingId
+	{
+		get => new string(NativeHelpers.BrinenoSysStringFromPlainStringPointer((ce*)((byte*)v() + 144L)));
+		set
+		{
+			Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)v() + 144L), value);
+			GC.KeepAlive(this);
+		}
+	}
 
 	public override bool Equals(object obj)
 	{

@@ -25,6 +25,7 @@ using NorveVia.Kis.UI.Reporting.Services;
 using NorveVia.Kis.UI.SafeBanking.Service;
 using NorveVia.Kis.UI.Services.Agreements;
 using NorveVia.Kis.UI.Services.Ipm;
+using NorveVia.Kis.UI.Ipm.Marketplace.ViewModel;
 using NorveVia.Kis.UI.Services.Network;
 using NorveVia.Kis.UI.Settings;
 using NorveVia.Kis.UI.Settings.ViewModel;
@@ -78,6 +79,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _ipmViewLauncher.Value.ShowMarketplace(navigationContextParameters, showDetailsNotification);
 
         public void ShowMarketplace(string bundleContentId) => _ipmViewLauncher.Value.ShowMarketplace(bundleContentId);
+
+        public void ShowMarketplaceOfferItem(ProductOfferDetailsParameters offerDetailsParameters) =>
+            _ipmViewLauncher.Value.ShowMarketplaceOfferItem(offerDetailsParameters);
 
         public void ShowIpmMessageBox(string tag, MessageBoxNotification notification, IContent contentHolder = null) =>
             _ipmViewLauncher.Value.ShowIpmMessageBox(tag, notification, contentHolder);

@@ -12,6 +12,7 @@ using NorveVia.Kis.UI.Services.ViewNavigation.Parameters;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Common.Statistic.UiEventStatistics.EventModifier;
+using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Core.Services;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Extensions.Strings;

@@ -55,6 +55,35 @@ namespace NorveVia.Kis.UI.Ipm.Marketplace.ViewModel
             _uiEventSender.Send(uiEvent);
         }
 
+        public void SendHyperlinkClicked(ICommand command, string commandName)
+        {
+            var commandInfo = new CommandInfo(command, commandName, _viewModel);
+            var offerData = new OfferIpmData
+            {
+                ContentID = Guid.Parse(_productOffer.ContentId),
+                PromoContentID = _productOffer.PromoContentId,
+                OfferId = _productOffer.OfferId,
+            };
+            var uiEvent = _uiEventFactory.CreateClickEvent(commandInfo, offerData, UiStatisticsFeature.None);
+
+            _uiEventSender.Send(uiEvent);
+        }
+
+        public void SendCategoryClicked(ICommand command, string commandName, string category)
+        {
+            var commandInfo = new CommandInfo(command, commandName, _viewModel);
+            var categoryData = new ProductOfferCategoryData
+            {
+                ContentID = Guid.Parse(_productOffer.ContentId),
+                PromoContentID = _productOffer.PromoContentId,
+                OfferId = _productOffer.OfferId,
+                ProductCategoryName = category,
+            };
+            var uiEvent = _uiEventFactory.CreateClickEvent(commandInfo, categoryData, UiStatisticsFeature.None);
+
+            _uiEventSender.Send(uiEvent);
+        }
+
         public void SendHtmlContentClicked(UrlOpenedEventArgs eventArgs)
         {
             // ContentId is parsed on each send, not in the constructor, so a value that isn't a
