@@ -39,7 +39,7 @@ namespace NorveVia.UI.Platform.Services.ViewNavigation.Autotests
             IRegionManager regionManager,
             string regionName,
             string viewTypeFullName,
-            ElementNavigationType navigationType)
+            ElementNavigationType navigationType = ElementNavigationType.Default)
         {
             Guard.ArgumentIsNotNull(regionManager);
             Guard.ArgumentIsNotNullOrEmpty(regionName, instanceNameMessage: "regionName must not be null or empty");

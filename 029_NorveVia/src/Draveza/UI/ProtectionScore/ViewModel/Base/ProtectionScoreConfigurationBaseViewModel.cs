@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using NorveVia.Kis.UI.ProtectionScore.Services;
+using NorveVia.Kis.UI.ProtectionScore.Services.Extensions;
 using NorveVia.Kis.UI.ProtectionScore.ViewModel.Enums;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Common;
@@ -153,16 +154,16 @@ namespace NorveVia.Kis.UI.ProtectionScore.ViewModel.Base
                 // reports an ignored state rather than a completed one. The comparison with
                 // SupportedCategories.Length tells "all supported categories chosen" from "only
                 // some chosen"; for example, 3 selected of 5 supported, all completed, gives
-                // CompletedButNotAll. An empty selection satisfies All, so it lands in the first
+                // SelectedCategoriesCompleted. An empty selection satisfies All, so it lands in the first
                 // branch.
                 if (SelectedCategoriesInternal.All(c => c.IsCategoryTotallyIgnored()))
                     OverallCompletion = SelectedCategoriesInternal.Length == ProtectionScoreManager.SupportedCategories.Length
-                                        ? ProtectionScoreCompletionState.CompletedButIgnored
-                                        : ProtectionScoreCompletionState.IgnoredButNotCompleted;
+                                        ? ProtectionScoreCompletionState.AllAvailableCategoriesIgnored
+                                        : ProtectionScoreCompletionState.SelectedCategoriesIgnored;
                 else if (SelectedCategoriesInternal.All(c => c.IsCategoryCompletedOrIgnored()))
                     OverallCompletion = SelectedCategoriesInternal.Length == ProtectionScoreManager.SupportedCategories.Length
-                                        ? ProtectionScoreCompletionState.Completed
-                                        : ProtectionScoreCompletionState.CompletedButNotAll;
+                                        ? ProtectionScoreCompletionState.AllAvailableCategoriesCompleted
+                                        : ProtectionScoreCompletionState.SelectedCategoriesCompleted;
                 else
                     OverallCompletion = ProtectionScoreCompletionState.NotCompleted;
             });
