@@ -32,4 +32,13 @@ internal partial class Module1
     {
         throw new NotSupportedException("Copying the struct of a native any-struct field needs the native product.");
     }
+
+    /// <summary>
+    /// Puts a copy of the struct into the any-struct field: the copy is made by the product's
+    /// native serializer, which these machines do not have.
+    /// </summary>
+    internal static unsafe void SetAnyStruct(eka.ck* p0, EkaStruct value)
+    {
+        throw new NotSupportedException("Storing a struct in a native any-struct field needs the native product.");
+    }
 }

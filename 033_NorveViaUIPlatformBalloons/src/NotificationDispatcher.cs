@@ -13,6 +13,7 @@ using NorveVia.UI.Core.Shared.Ipm;
 using NorveVia.UI.Core.Threading;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.NativeServices;
+using NorveVia.UI.Framework.Eka.Notifications;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
@@ -167,8 +168,8 @@ namespace NorveVia.UI.Platform.Balloons
                         // it. Either way the balloon is shown afterwards, even when the lock was
                         // not taken.
                         var result = balloonData.IsCritical
-                                                   ? _notificationLock.TryLock(ref guard)
-                                                   : _notificationLock.Lock(ref guard);
+                                                   ? _notificationLock.TryLock(out guard)
+                                                   : _notificationLock.Lock(out guard);
 
                         Tracer.TraceInformation($"Notification lock result = {result}");
                         if (ipmContent != null)
@@ -215,7 +216,7 @@ namespace NorveVia.UI.Platform.Balloons
                     Trace(balloonData, "Dequened: ");
                     return true;
 
-                case ResultCode.NoItem:
+                case ResultCode.eNotFound: // reading: the empty queue's answer (NoItem), NotFound as the other queue dispatchers read it
                     Tracer.TraceWarning("Balloon queue is empty");
                     return false;
             }

@@ -17,7 +17,6 @@ namespace NorveVia.UI.Platform.Balloons.Toasts
     using NorveVia.UI.Platform.Services.PersistenceStorage;
     using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
     using NorveVia.UI.Platform.Toasts;
-    using Severity = NorveVia.UI.Common.Statistic.UiEventStatistics.EventValue.Severity;
     using UiEvent = NorveVia.UI.Common.Statistic.UiEventStatistics.UiEvent;
     using IUiEventSender = NorveVia.UI.Common.Statistic.UiEventStatistics.IUiEventSender;
 

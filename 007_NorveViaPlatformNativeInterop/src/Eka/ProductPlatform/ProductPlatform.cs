@@ -233,11 +233,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
             get
             {
                 // Each read builds a new managed string from what Module1.aavj returns for offset
-                // 40, so repeated reads allocate. The property is read-only.
+                // 40, so repeated reads allocate.
                 var value = new string(Module1.aavj((eka.types.fb*)((byte*)m_holder.GetValue() + 40)));
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
                 return value;
+            }
+            set
+            {
+                // The balloon dispatcher sets the tag of a new record (the native text at offset 40).
+                Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)m_holder.GetValue() + 40), value);
+                System.GC.KeepAlive(this);
             }
         }
 
