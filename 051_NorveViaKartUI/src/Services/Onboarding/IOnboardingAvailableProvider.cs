@@ -23,5 +23,11 @@ namespace NorveVia.Kart.UI.Services.Onboarding
         /// Postponed applies only until the product restarts.
         /// </summary>
         PostponedUntilProductRestart,
+        /// <summary>
+        /// The product's first session, which the onboarding start step moves on to Greeting (no
+        /// other member means either; the state is stored as a number).
+        /// </summary>
+        FirstSession,
+        Greeting,
     }
 }
