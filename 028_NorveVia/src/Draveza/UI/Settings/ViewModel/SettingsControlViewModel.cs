@@ -164,9 +164,9 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 				{
 					Tracer.TraceInformation($"Exporting product settings is finished. Result = {result}");
 					IsExportInProgress = false;
-					// Only exactly KLINF_OK counts as success here, unlike import. Any other code
+					// Only exactly Ok counts as success here, unlike import. Any other code
 					// except a cancel shows the error dialog.
-					if (result != ResultCode.KLINF_OK && result != ResultCode.KLINF_CANCELLED)
+					if (result != ResultCode.Ok && result != ResultCode.Cancelled)
 					{
 						ViewNavigator.ShowExportSettingsErrorDialog(result);
 					}
@@ -185,7 +185,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 					Tracer.TraceInformation($"Importing product settings is finished. Result = {result}");
 					IsImportInProgress = false;
 					// Any non-negative code counts as success (see IsImportSucceeded), so codes
-					// other than KLINF_OK also reach OnImportSettingsSucceeded with their value.
+					// other than Ok also reach OnImportSettingsSucceeded with their value.
 					if (IsImportSucceeded(result))
 					{
 						OnImportSettingsSucceeded(result);
@@ -193,7 +193,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 					else
 					{
 						// A cancel that reaches this branch shows no error dialog.
-						if (result != ResultCode.KLINF_CANCELLED)
+						if (result != ResultCode.Cancelled)
 						{
 							ViewNavigator.ShowImportSettingsErrorDialog(result);
 						}
