@@ -126,7 +126,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Lazy<IReportsViewLauncher> reportsViewLauncher,
             Lazy<IBetaFeedbackViewLauncher> betaFeedbackViewLauncher,
             Lazy<IPauseProtectionViewLauncher> pauseProtectionViewLauncher,
-            Lazy<IIpmViewLauncher> ipmViewLauncher)
+            Lazy<IIpmViewLauncher> ipmViewLauncher,
+            Lazy<NorveVia.Kis.UI.ParentalControl.Service.IParentalControlViewLauncher> parentalControlViewLauncher)
             : base(container)
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
@@ -168,6 +169,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _betaFeedbackViewLauncher = Guard.EnsureArgumentIsNotNull(betaFeedbackViewLauncher);
             _pauseProtectionViewLauncher = Guard.EnsureArgumentIsNotNull(pauseProtectionViewLauncher);
             _ipmViewLauncher = Guard.EnsureArgumentIsNotNull(ipmViewLauncher);
+            _parentalControlViewLauncher = Guard.EnsureArgumentIsNotNull(parentalControlViewLauncher);
         }
 
         // Settings pages and features of the other-features launcher

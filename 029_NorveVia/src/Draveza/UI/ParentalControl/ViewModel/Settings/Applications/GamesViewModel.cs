@@ -30,7 +30,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications
         /// </summary>
         private readonly ObservableCollection<RatingSystem> _gameRatingSystems = new ObservableCollection<RatingSystem>
         {
-            RatingSystem.Null,
+            RatingSystem.None,
             RatingSystem.Esrb,
             RatingSystem.Pegi
         };
@@ -83,7 +83,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications
             {
                 ParCtrlTrace.Tracer.TraceInformation($"ApplicationUsage: GameRatingSystem = {_gameRatingSystem} -> {value}");
                 // Check if need to reset rating system
-                if (value == RatingSystem.Null)
+                if (value == RatingSystem.None)
                 {
                     _applicationSettingsController.SetDefaultGameRatingSystem();
                     _gameRatingSystem = _applicationSettingsController.GetGameRatingSystem();

@@ -6,6 +6,7 @@ using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Drawing;
 using NorveVia.UI.Core.LongNameIO;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using Category = NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl.Category;
