@@ -894,3 +894,11 @@ namespace NorveVia.UI.Framework.Theming { }
 namespace NorveVia.UI.Framework.Theming.Dpi { }
 namespace NorveVia.UI.Platform.Toasts.v2 { }
 namespace NorveVia.UI.Platform.Views.v2.FlyOuts { }
+namespace NorveVia.Platform.UI.Ipm { }
+namespace NorveVia.Platform.UI.Shell.ShellToolbar { }
+namespace NorveVia.UI.Shell.NotificationCenterTool.TreatmentTool { }
+namespace NorveVia.UI.Visuals { }
+namespace NorveVia.Ui.Common.Diagnostics.PerformanceTools { }
+namespace NorveVia.Ui.Framework.Uikit.Nativeservices { }
+namespace NorveVia.Ui.Framework.Uikit.Visual { }
+namespace NorveVia.Ui.Services { }

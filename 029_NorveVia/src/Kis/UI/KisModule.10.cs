@@ -359,14 +359,6 @@ namespace NorveVia.Kis.UI
     public partial class KisModule : PlatformModule
     {
         /// <summary>
-        /// Lazy flags that cache product checks. They must be set before any of the Is* helpers
-        /// below are called.
-        /// </summary>
-        private Lazy<bool> _isNotZennonixFs;
-        private Lazy<bool> _isNotZennonixPs;
-        private Lazy<bool> _isFreeAntivirus;
-
-        /// <summary>
         /// Registers the phone-number breach-check screens, their balloons and the shared storage.
         /// </summary>
         private void InitializeCompromisedPhoneNumber()

@@ -35,11 +35,6 @@ namespace NorveVia.Kis.UI
 {
     public partial class KisModule : PlatformModule
     {
-        private Lazy<ProductType> _productType;
-        private Lazy<bool> _isNotZennonixFs;
-        private Lazy<bool> _isNotZennonixPs;
-        private Lazy<bool> _isFreeAntivirus;
-
         private void InitializeHotKey()
         {
             _container.RegisterType<HotKeyService>();
@@ -128,9 +123,9 @@ namespace NorveVia.Kis.UI
             _productType = new Lazy<ProductType>(() => _container.Resolve<ProductType>());
             // All three flags share the single _productType instance, so the container is asked
             // for ProductType at most once however many flags are evaluated.
-            _isNotZennonixFs = new Lazy<bool>(() => _productType.Value != ProductType.Ksosfs);
+            _isNotZennonixFs = new Lazy<bool>(() => _productType.Value != ProductType.DaldarioSmallOfficeSecurityForFileServer);
             _isNotZennonixPs = new Lazy<bool>(() => _productType.Value != ProductType.Ksosps);
-            _isFreeAntivirus = new Lazy<bool>(() => _productType.Value == ProductType.FreeAntivirus);
+            _isFreeAntivirus = new Lazy<bool>(() => _productType.Value == ProductType.DaldarioFreeAntiVirus);
         }
         
         /// <summary>

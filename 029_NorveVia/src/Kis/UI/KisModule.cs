@@ -1,6 +1,6 @@
 #region using
 
-using NorveVia.Kis.Bl.Contracts;
+using NorveVia.Kis.BL.Contracts;
 using NorveVia.Kis.Ui.AlertTool;
 using NorveVia.Kis.Ui.Apptool;
 using NorveVia.Kis.Ui.DyfiTool;
@@ -21,14 +21,12 @@ using NorveVia.Kis.Ui.UpdaterTool;
 using NorveVia.Kis.Ui.WebCheckTool;
 using NorveVia.Kis.Ui.WebTool.PermanentUi;
 using NorveVia.Kis.Ui.Wf;
-using NorveVia.Ui.Common;
+using NorveVia.UI.Common;
 using NorveVia.UI.Framework.IoC;
 using System;
-using PlatformGuids = NorveVia.Platform.UI.Shell.Services.PlatformGuids;
 using PlatformProductType = NorveVia.Platform.UI.Shell.Services.ProductType;
 using NorveVia.Ui.Services;
 using NorveVia.Kis.Ui.RebootToCleanTool;
-using Cc = NorveVia.Ui.Framework.Uikit.Nativeservices.ComponentConfiguration;
 using NorveVia.Kis.Ui.WelcomeTool;
 using NorveVia.Kis.Ui.RescueTool;
 using NorveVia.Kis.Ui.WebTool;
