@@ -180,6 +180,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.LogInspec
 {
     public partial class CustomRule
     {
+        // The custom rules page creates an empty rule for the editor to fill.
+        public CustomRule() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(704089160u))
+        {
+        }
+
         public unsafe string RuleName
         {
             get

@@ -84,26 +84,26 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.LogInspector
         #region IUserCommandTarget members
         public bool CanExecute(UserCommands command) => command switch
         {
-            UserCommands.ApplySettings => HasUncommitedChanges,
-            UserCommands.DiscardChanges => true,
+            UserCommands.Commit => HasUncommitedChanges,
+            UserCommands.Cancel => true,
             _ => false
         };
 
         public void Execute(UserCommands command)
         {
-            if (command == UserCommands.ApplySettings)
+            if (command == UserCommands.Commit)
             {
                 _settings.Commit();
                 _backNavigationService.GoBack(_navigationService);
             }
-            else if (command == UserCommands.DiscardChanges)
+            else if (command == UserCommands.Cancel)
             {
                 _settings.Discard();
                 _backNavigationService.GoBack(_navigationService);
             }
         }
 
-        public UserCommands SupportedCommands => UserCommands.DiscardChanges | UserCommands.ApplySettings;
+        public UserCommands SupportedCommands => UserCommands.Cancel | UserCommands.Commit;
 
         #endregion
 
