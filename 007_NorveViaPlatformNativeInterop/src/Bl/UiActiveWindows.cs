@@ -10,5 +10,7 @@ public enum UiActiveWindows
 	None = 0,
 	Dashboard = 1,
 	NotificationCenter = 2,
-	Other = 0x8000
+	Other = 0x8000,
+	// The main window is shown, whatever page it holds (KesUiStateProvider); no value given: the next free bit.
+	MAIN_WINDOW = 4
 }

@@ -55,7 +55,7 @@ namespace NorveVia.Kes.UI.Services
             uint mask = 0;
             // The scan-page flag is set only while the main window is visible and shows the
             // dashboard view.
-            mask = mask.UpdateFlag(UiActiveWindows.MAIN_WINDOW_SCAN_PAGE, IsMainWindowViewVisible<KesBBDashboardView>());
+            mask = mask.UpdateFlag(UiActiveWindows.Dashboard, IsMainWindowViewVisible<KesBBDashboardView>());
             mask = mask.UpdateFlag(UiActiveWindows.MAIN_WINDOW, _visibilityProvider.IsMainWindowVisible);
 
             // Hex output, e.g. 3 when both flags are set, if they are bits 0 and 1.
