@@ -24,7 +24,7 @@ public sealed class ClaimSender : IClaimSender
     {
         Guard.ArgumentIsNotNull(message, nameof(message));
 
-        // Always one recipient, taken from message.Receiver.
+        // Always one recipient, taken from message.Receiver; a claim attaches no files.
         var recipients = new List<Recipient>
         {
             new()
@@ -41,7 +41,7 @@ public sealed class ClaimSender : IClaimSender
             {
                 Tracer.TraceInformation($"Complain by email to {message.Receiver}, subject: {message.Subject}");
 
-                var result = _mailer.SendMail(recipients, message.Subject, message.Body);
+                var result = _mailer.SendMail(recipients, message.Subject, message.Body, new List<Attachment>());
 
                 Tracer.TraceInformation($"Comlain sended, result: {result}");
                 return result;

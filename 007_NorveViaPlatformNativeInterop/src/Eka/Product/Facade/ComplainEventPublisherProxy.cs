@@ -15,6 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
     internal unsafe ComplainEventPublisherProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+    ResultCode IComplainEventPublisher.SendToSC( EkaStruct record, string body ) => throw NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419
