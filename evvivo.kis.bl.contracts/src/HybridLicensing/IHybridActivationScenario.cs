@@ -1,6 +1,7 @@
 using System;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
 
 namespace NorveVia.Kis.BL.Contracts.HybridLicensing
 {
@@ -10,6 +11,8 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing
     public interface IHybridActivationScenario
     {
         bool IsStartupScenarioRequired(out ActivationScenarioType scenarioType);
+
+        ResultCode StartScenario(ActivationScenarioType type, ActivationScenarioFlags flags, IHybridActivationStateChangedCallback callback, out ICancellable cancellable);
 
         ResultCode StartScenarioUcpDisconnect(Action onUcpDisconnecting, IHybridActivationStateChangedCallback callback, out ICancellable cancellable);
 

@@ -68,6 +68,13 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Services
 
         #region ILicenseActivationLauncher
 
+        public Task<bool> ActivateLicense(PurchaseScenario scenario, ActivationScenarioType activationScenarioType, ActivationScenarioFlags flags)
+        {
+            Trace.TraceInformation($"Start activation scenario {activationScenarioType}");
+
+            return StartActivation(_activationManager.Value.StartScenario, activationScenarioType, flags, scenario);
+        }
+
         public bool ActivateTrialTier(uint tier, PurchaseScenario purchaseScenario)
         {
             Trace.TraceInformation($"Start activate trial for tier {tier}");
@@ -93,7 +100,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Services
                     IHybridActivationStateChangedCallback callback,
                     out ICancellable cancellable
                 ) => _activationManager.Value.StartScenarioFromThankPage(activationCode, email, callback,out cancellable),
-                ActivationScenarioType.ActivationWithTable,
+                ActivationScenarioType.ActivateLicenseFromThankPage,
                 ActivationScenarioFlags.None,
                 EmptyPurchaseScenario.Instance
             );
