@@ -825,6 +825,7 @@ namespace NorveVia.UI.Services.ViewNavigation.ViewParameters { }
 namespace NorveVia.Platform.UI.Services.ApplicationControl { }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Update.Data { }
 namespace NorveVia.Ucp.ApiClient { }
+namespace NorveVia.UI.Core.Shared.Browser { }
 namespace NorveVia.UI.Core.Shared.Ucp.Settings { }
 namespace NorveVia.UI.Core.Shared.Ucp.Services.Loggers { }
 namespace Microsoft.Practices.Prism.Modularity { }

@@ -190,5 +190,7 @@ public enum UcpResultCode
     UCPRC_EMAIL_CONFIRMATION_TIMEOUT_NOT_PASSED = 583925778,
     CaptchaRenewalFailed = 583925779,
     UPC_ERROR_SESSION_WAIT_TIMEOUT = 583925780,
-    UcpResultOperationNotSupported = 583925781
+    UcpResultOperationNotSupported = 583925781,
+    CaptchaLoadingError = 583925782,
+    CaptchaInvalidResult = 583925783
 }

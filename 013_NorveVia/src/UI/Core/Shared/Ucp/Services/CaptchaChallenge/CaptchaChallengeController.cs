@@ -1,3 +1,7 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using NorveVia.UI.Core.Browser;
 using NorveVia.UI.Core.Shared.Ucp.Extensions;
 using NorveVia.UI.Framework.Extensions.Objects;
@@ -58,7 +62,7 @@ public sealed class CaptchaChallengeController : ICaptchaChallengeController
                 {
                     hCaptchaSource.ErrorCodeChanged += OnHCaptchaError;
 
-                    if (hCaptchaSource.Error != UcpResultCode.Ok)
+                    if (hCaptchaSource.Error != UcpResultCode.Success)
                     {
                         OnHCaptchaError(hCaptchaSource, new ErrorDescription
                         {

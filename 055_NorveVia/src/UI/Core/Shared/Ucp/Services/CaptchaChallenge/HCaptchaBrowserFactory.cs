@@ -1,3 +1,7 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
 using NorveVia.UI.Core.Browser;
 using NorveVia.UI.Core.Browser.ControlOptions;
 using NorveVia.UI.Core.Browser.ScriptingCommands;
@@ -312,13 +316,13 @@ public sealed class HCaptchaBrowserFactory
     private BrowserControlOptions CreateBrowserOptions(string targetResource)
     {
         return new(
-            scriptsHandler: new BaseCommandHandler(),
+            commandHandler: new BaseCommandHandler(),
             credentialsManager: Option<ISystemCredentialsManager>.None,
             navigationService: Option<INavigationService>.None,
             pageLoadedCallback: Option<IPageLoadedCallback>.None,
-            onPageNavigationCallback: Option<IPageNavigationCallback>.None,
+            pageNavigationCallback: Option<IPageNavigationCallback>.None,
             customScriptsExecuter: Option<CustomScriptsExecuter>.None,
-            browserResourceHandlers: Option.Some(new IBrowserRequestResourceHandler[]
+            requestResourceHandlers: Option.Some(new IBrowserRequestResourceHandler[]
                 {
                     new HCaptchaBrowserResourceHandler(targetResource, _webContentResponse),
                     new HCaptchaBrowserResourceHandler(targetResource + "/favicon.ico", string.Empty)
@@ -337,8 +341,8 @@ public sealed class HCaptchaBrowserFactory
         public bool IsApplicable(Uri uri)
         {
             return string.Equals(
-                _targetResource.TrimEnd("/"),
-                uri.AbsoluteUri.TrimEnd("/"),
+                _targetResource.TrimEnd('/'),
+                uri.AbsoluteUri.TrimEnd('/'),
                 StringComparison.InvariantCultureIgnoreCase);
         }
 

@@ -31,7 +31,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
             var client = new HCaptchaClient(
                 this,
                 Guard.EnsureArgumentIsNotNull(hCaptchaBrowserFactoryProvider).Invoke(siteKey, Tracer),
-                Guard.EnsureArgumentIsNotNull(timesProvider).GetTimeSpan(TimeId.LoadCaptchaApiTimeout),
+                Guard.EnsureArgumentIsNotNull(timesProvider).GetTimeSpan(TimeId.HCaptchaApiLoadTimeout),
                 Tracer);
 
             // Null brushes are rejected, so _brush, which is read when the page loads, always
@@ -152,7 +152,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                     _timeoutGuard = new CancellationTokenSource();
                     // The timeout source is only armed by RestartTimeoutGuard when the page loads,
                     // so a page that never loads raises no timeout; once armed, firing cancels the
-                    // token wait, hides the browser and reports UCP_WC_ACTION_IS_UNDO.
+                    // token wait, hides the browser and reports CaptchaLoadingError.
                     _timeoutGuard.Token.Register(() =>
                     {
                         if (tokenWaiterTask.TrySetCanceled())
@@ -160,7 +160,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                             _tracer.TraceInformation($"hCaptcha API is not loaded during {_loadCaptchaApiTimeout} timeout");
                             _hCaptchaSource.EdgeBrowserControl = null;
 
-                            _hCaptchaSource.OnErrorChanged(UcpResultCode.UCP_WC_ACTION_IS_UNDO, $"{UcpResultCode.UCP_WC_ACTION_IS_UNDO}");
+                            _hCaptchaSource.OnErrorChanged(UcpResultCode.CaptchaLoadingError, $"{UcpResultCode.CaptchaLoadingError}");
                         }
                     });
                     var externalCancellationTokenRegistration = cancellationToken.Register(() =>
@@ -169,7 +169,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                         {
                             _tracer.TraceInformation("hCaptcha verification was cancelled");
 
-                            _hCaptchaSource.OnErrorChanged(UcpResultCode.UCP_WC_USER_CANCELLED, string.Empty);
+                            _hCaptchaSource.OnErrorChanged(UcpResultCode.OperationCanceled, string.Empty);
                             // If the captcha never finished loading there is nothing worth
                             // snapshotting, so the browser is disposed and removed right away.
                             if (_hCaptchaSource.IsCaptchaLoaded is false)
@@ -253,7 +253,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                                 }, DispatcherPriority.Background, true);
                             }
                         };
-                        _hCaptchaBrowserFactory.ErrorOccurred += (string errorCode) => _hCaptchaSource.OnErrorChanged(UcpResultCode.UCP_WC_FAILED, errorCode);
+                        _hCaptchaBrowserFactory.ErrorOccurred += (string errorCode) => _hCaptchaSource.OnErrorChanged(UcpResultCode.CaptchaInvalidResult, errorCode);
                         _hCaptchaBrowserFactory.TokenReceived += token =>
                         {
                             _hCaptchaSource.TokenReceived?.Invoke(_hCaptchaSource, token);
