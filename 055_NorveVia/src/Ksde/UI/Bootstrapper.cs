@@ -1,20 +1,44 @@
 namespace NorveVia.Ksde.UI {
+    using System;
     using System.Windows;
+    using Activation.ViewModel;
     using Alerts;
     using Bootstrapping;
+    using MainWindow.Confirmations;
+    using MainWindow.Confirmations.ProductExit;
     using MainWindow.View;
+    using MainWindow.ViewModel;
     using NorveVia.Platform.NativeInterop.Eka.Bl;
     using NorveVia.Platform.NativeInterop.Eka.Bl.Alerts;
     using NorveVia.Platform.NativeInterop.Eka.Ksde.Ui;
+    using NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter;
     using NorveVia.Platform.NativeInterop.Eka.MemoryMonitor;
+    using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
+    using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+    using NorveVia.UI.Common.IoC;
     using NorveVia.UI.Common.Prism;
+    using NorveVia.UI.Common.Statistic.UiEventStatistics;
+    using NorveVia.UI.Core.Collections;
     using NorveVia.UI.Core.Bootstrapping;
     using NorveVia.UI.Core.IoC;
     using NorveVia.UI.Framework.Eka.NativeServices;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.IoC;
     using Services;
+    using Services.Activation;
+    using Services.Licensing;
+    using Services.Licensing.LicenseTypes;
+    using Services.Statistics.UiStatistics;
     using Services.ViewNavigation;
+    using Services.VpnProviderMode;
+    using Services.VpnProviderMode.FreeModeRevocation;
+    using Services.ZennonixBundleInformationProvider.Models;
+    using Settings.ViewModel.AvailableVpnProtocols;
+    using Tutorial.ViewModel;
+    using Ucp.Service;
+    using WhatsNew.Service;
+    using WhatsNew.ViewModel;
+    using VpnProtocol = NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol;
 
     /// <summary>
     /// Prism start of the UI on its WPF thread: the region services, the services the loading
@@ -58,6 +82,44 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterInstance<ILocalServices>(_localServices);
             Container.RegisterLocalEkaService<IMemoryMonitor>();
             Container.RegisterInstance<CommonServiceLocator.IServiceLocator>(new RapidUnityContainerServiceLocator(Container));
+            RegisterFactories();
+        }
+
+        /// <summary>
+        /// The factory delegates with arguments that the view models and services take: the
+        /// container builds only argument-free <see cref="Func{TResult}"/> by itself.
+        /// </summary>
+        private void RegisterFactories() {
+            Container.RegisterFactory<ActivationCodeAlreadyLinkedToAccountEventArgs, FoundAccountLinkedToActivationCodeViewModel>(
+                (c, eventArgs) => new FoundAccountLinkedToActivationCodeViewModel(c.Resolve<ViewLauncher>(),
+                    c.Resolve<CodeActivationService>(), c.Resolve<UcpLogoutWizardService>(), c.Resolve<GuiBlockingChecker>(), eventArgs));
+            Container.RegisterFactory<UiLocationInfo, VpnUnavailableConfirmation>((c, location) => new VpnUnavailableConfirmation(location));
+            Container.RegisterFactory<VpnDisconnectedConfirmationData, VpnDisconnectedConfirmation>((c, data) => new VpnDisconnectedConfirmation(data));
+            Container.RegisterFactory<VpnInfraProblemsConfirmationData, VpnInfraProblemsConfirmation>((c, data) => new VpnInfraProblemsConfirmation(data));
+            Container.RegisterFactory<ExitProductConfirmationReason, ExitProductConfirmation>((c, reason) => new ExitProductConfirmation(reason));
+            Container.RegisterFactory<SwitchedKSNSegmentData, SwitchedKsnSegmentConfirmation>((c, ksnSegment) => new SwitchedKsnSegmentConfirmation(ksnSegment));
+            Container.RegisterFactory<WhatsNewNavigationController, WhatsNewViewModel>(
+                (c, navigationController) => new WhatsNewViewModel(navigationController, c.Resolve<WhatsNewContentProvider>(),
+                    c.Resolve<KsdeUiEventFactory>(), c.Resolve<IUiEventSender>()));
+            Container.RegisterFactory<WhatsNewViewModel, WhatsNewConfirmation>((c, viewModel) => new WhatsNewConfirmation(viewModel));
+            Container.RegisterFactory<Action, TutorialLicenseActionRequestViewModel>(
+                (c, onConfirmed) => new TutorialLicenseActionRequestViewModel(c.Resolve<UcpService>(), c.Resolve<LicenseStateService>(),
+                    c.Resolve<ViewLauncher>(), onConfirmed));
+            Container.RegisterFactory<VpnProvider, FreeModeRevocationNotificationViewModel>(
+                (c, emergencyVpnProvider) => new FreeModeRevocationNotificationViewModel(emergencyVpnProvider,
+                    c.Resolve<VpnProviderFreeModeRevocationLogic>(), c.Resolve<VpnStatementProviderWrapper>()));
+            Container.RegisterFactory<Action, ChoiseStreamingServersViewModel>(
+                (c, confirmed) => new ChoiseStreamingServersViewModel(confirmed, c.Resolve<LocationsInfoProvider>()));
+            Container.RegisterType<Func<BulkObservableCollection<RegionViewModel>, Action, ChoiseStreamingLocationsViewModel>>(
+                c => (regions, confirmed) => new ChoiseStreamingLocationsViewModel(regions, confirmed));
+            Container.RegisterType<Func<VpnProtocol, bool, VpnProtocolViewModel>>(
+                c => (vpnProtocol, isSelected) => new VpnProtocolViewModel(vpnProtocol, isSelected));
+            Container.RegisterType<Func<BaseLicenseType, bool, LicenseZennonixBundleInformation>>(
+                c => (license, isAnonymousLicense) => new LicenseZennonixBundleInformation(license, isAnonymousLicense,
+                    c.Resolve<SellingButtonsVisibilityService>()));
+            Container.RegisterType<Func<EventGroup, EventAction, UiStatisticsData, UiEventBuilder>>(
+                c => (eventGroup, action, data) => new UiEventBuilder(eventGroup, action, data,
+                    c.Resolve<IUiEventStatisticsController>(), c.Resolve<TechnicalIdBuilder>(), c.Resolve<ITechnicalIdFactory>()));
         }
 
         protected override void ConfigureServiceLocator() {
