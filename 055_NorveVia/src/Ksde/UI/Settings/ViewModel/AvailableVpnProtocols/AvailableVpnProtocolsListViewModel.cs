@@ -140,7 +140,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel.AvailableVpnProtocols
         {
             Guard.AssertIsUiThread();
 
-            Tracer.TraceInformation($"Recieved protocols list: {availableProtocols.Dump(dumpType: false)}");
+            Tracer.TraceInformation($"Recieved protocols list: {availableProtocols.Dump()}");
 
             Protocols.Clear();
             // If the saved protocol is not in the array, no row is marked selected, but
