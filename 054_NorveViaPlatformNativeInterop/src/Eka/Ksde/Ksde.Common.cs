@@ -65,7 +65,9 @@ public enum ReconnectCondition : uint
 	// next free value).
 	PlusLocation,
 	// The cannot-establish balloon's retry reconnects with this condition: the next free value.
-	IfConditionsSatisfied
+	IfConditionsSatisfied,
+	// The split-tunnelling settings reconnect only a connected session: the next free value.
+	ReconnectConditionConnected
 }
 
 public enum TrafficBindMode : uint

@@ -41,6 +41,8 @@ public enum ActionReason : uint
   /// </summary>
   SupportedReasonCount = 24,
   SwitchProvider = 25,
+  // The split-tunnelling settings reconnect to the current location with this reason: the next free value.
+  ActionReasonChangeLocation = 26,
 }
 
 /**

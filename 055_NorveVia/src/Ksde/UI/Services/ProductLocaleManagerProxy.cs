@@ -25,12 +25,12 @@ namespace NorveVia.Ksde.UI.Services
         }
 
         /// <summary>
-        /// Users can switch language only when the provider reports the AutoChangeLocaleSupported
-        /// code; any other code counts as not supported.
+        /// Users can switch language only when the provider reports success; any other code counts
+        /// as not supported.
         /// </summary>
         public bool CanUserSwitchLocalization()
         {
-            return _productLocaleProvider.IsAutoChangeLocaleSupported() == ResultCode.AutoChangeLocaleSupported;
+            return _productLocaleProvider.IsAutoChangeLocaleSupported() == ResultCode.Success;
         }
 
         /// <summary>

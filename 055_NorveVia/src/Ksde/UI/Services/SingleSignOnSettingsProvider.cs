@@ -47,7 +47,7 @@ namespace NorveVia.Ksde.UI.Services
             {
                 UisRealm = ucpSettings.FacadeSettings.UisRealm,
                 PproviderId = providerId,
-                SsoUisUrl = providerId == IdentityProviderId.KSCPRO ? ucpSettings.SsoUisUrl : GetSSoAutorizeUrl(providerId),
+                SsoUisUrl = providerId == IdentityProviderId.UIS ? ucpSettings.SsoUisUrl : GetSSoAutorizeUrl(providerId),
                 ClientId = ucpSettings.ClientId,
                 State = ucpSettings.State,
                 ListenerPorts = DefaultListenerPorts,

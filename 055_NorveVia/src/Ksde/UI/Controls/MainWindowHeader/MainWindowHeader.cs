@@ -22,7 +22,7 @@ namespace NorveVia.Ksde.UI.Controls.MainWindowHeader
         /// static accessors; there is no instance property wrapper.
         /// </summary>
         public static readonly DependencyProperty HeaderForegroundProperty =
-            DependencyProperty.RegisterAttached(nameof(HeaderForeground), typeof(Brush), typeof(MainWindowHeader));
+            DependencyProperty.RegisterAttached("HeaderForeground", typeof(Brush), typeof(MainWindowHeader));
 
         /// <summary>
         /// No default is given, so opacity starts at 0.0 unless a style or binding sets it.

@@ -20,8 +20,8 @@ namespace NorveVia.Ksde.UI.Services.Support
         {
             // A new callback reports a ready, error-free send until the native side calls back
             // with real state.
-            SendingState = SendingReportState.Sp_Ready;
-            Result = SendingReportError.Sp_No_Error;
+            SendingState = SendingReportState.SENDING_STATE_READY_TO_START;
+            Result = SendingReportError.SENDING_ERROR_NONE;
         }
 
         #region Control events

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.Immutable;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
@@ -27,7 +28,7 @@ namespace NorveVia.Ksde.UI.Services.VpnProtocolAvailability
         {
             _vpnProtocolAvailabilityProvider = Guard.EnsureArgumentIsNotNull(vpnProtocolAvailabilityProvider, nameof(vpnProtocolAvailabilityProvider));
             _vpnProtocolAvailabilitySubscription = Guard.EnsureArgumentIsNotNull(vpnProtocolAvailabilitySubscription, nameof(vpnProtocolAvailabilitySubscription));
-            _tracer = ComponentTracer.Get(TraceComponents.VpnProtocols, this, logInstance: false);
+            _tracer = ComponentTracer.Get(TraceComponents.VpnProtocols, this, includeInstanceAddress: false);
 
             // Subscribes before the first fetch so a change arriving during construction is not
             // lost. Whichever write takes the lock last wins.
