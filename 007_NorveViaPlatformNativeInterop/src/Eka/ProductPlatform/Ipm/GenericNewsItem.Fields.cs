@@ -44,7 +44,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
 
         public bool AutoOpen => Flag(208);
 
-        public bool IsMarkedAsRead => Flag(209);
+        // Settable, as 054's generation writes it: the news list marks an item read in place.
+        public unsafe bool IsMarkedAsRead
+        {
+            get => Flag(209);
+            set
+            {
+                *((byte*)GetNativeValue() + 209) = value ? (byte)1 : (byte)0;
+                GC.KeepAlive(this);
+            }
+        }
 
         private unsafe string Text(int offset, bool optional)
         {

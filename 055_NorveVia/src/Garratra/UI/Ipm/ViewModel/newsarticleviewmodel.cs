@@ -17,6 +17,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Navigation;
 using IActivationAware = NorveVia.UI.Common.IActivationAware;
+using INavigationService = NorveVia.UI.Core.Navigation.INavigationService;
 
 namespace NorveVia.Ksde.UI.Ipm.ViewModel
 {
