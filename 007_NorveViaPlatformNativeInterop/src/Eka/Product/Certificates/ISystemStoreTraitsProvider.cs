@@ -5,10 +5,11 @@
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Certificates
 {
   /// <summary>
-  /// Marker for a native object exposed through IObject.
+  /// The traits of the system certificate stores, from the native object exposed through IObject.
   /// </summary>
   public interface ISystemStoreTraitsProvider : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
   {
+    bool GetTraitsForSystemStores(ref System.Collections.Generic.IList<SystemStoreTraits> stores);
   }
 }
 #pragma warning restore 1591

@@ -9,12 +9,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Certificates
   internal class SystemStoreTraitsProviderProxy : BaseProxy, ISystemStoreTraitsProvider
   {
     /// <summary>
-    /// Passes the native object and service locator straight to BaseProxy; this proxy adds no
-    /// members of its own.
+    /// Passes the native object and service locator straight to BaseProxy.
     /// </summary>
     internal unsafe SystemStoreTraitsProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+
+    public bool GetTraitsForSystemStores( ref System.Collections.Generic.IList<SystemStoreTraits> stores ) => throw NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419

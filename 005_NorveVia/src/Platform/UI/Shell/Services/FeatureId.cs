@@ -244,6 +244,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The compromised-account check's task component (CompromisedAccountsCheckResultViewModel); no value
         // given: the next free value.
         Aitask_CompromisedAccountCheck,
+        // The threats-and-exclusions settings page's license warning (ThreatsAndExclusionsViewModel);
+        // no value given: the next free value.
+        AntiVirusDatabases,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

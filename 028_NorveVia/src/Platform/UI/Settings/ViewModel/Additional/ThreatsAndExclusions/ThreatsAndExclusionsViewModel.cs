@@ -12,6 +12,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;
 using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Core.Services.Configurable;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Enums;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
