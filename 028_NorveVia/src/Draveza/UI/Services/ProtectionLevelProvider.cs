@@ -28,10 +28,10 @@ namespace NorveVia.Kis.UI.Services
             InitIsInLimitedState();
         }
 
-        public bool IsFullFunctionality =>  _licenseStateProvider.ProtectionLevel == ProtectionLevel.Full;
-        public bool IsDowngradeMode => _licenseStateProvider.ProtectionLevel == ProtectionLevel.Downgrade;
-        public bool IsLimitedFunctionality => _licenseStateProvider.ProtectionLevel == ProtectionLevel.Trial;
-        public bool NoFeatures =>  _licenseStateProvider.ProtectionLevel == ProtectionLevel.NoFeatures;
+        public bool IsFullFunctionality =>  _licenseStateProvider.ProtectionLevel == ProtectionLevel.FullProtection;
+        public bool IsDowngradeMode => _licenseStateProvider.ProtectionLevel == ProtectionLevel.DowngradeProtection;
+        public bool IsLimitedFunctionality => _licenseStateProvider.ProtectionLevel == ProtectionLevel.LimitedProtection;
+        public bool NoFeatures =>  _licenseStateProvider.ProtectionLevel == ProtectionLevel.NoProtection;
         public bool IsSaasFree =>  _licenseStateProvider.IsSaasFree;
         /// <summary>
         /// Stored rather than computed on read; it is recalculated only on construction and on

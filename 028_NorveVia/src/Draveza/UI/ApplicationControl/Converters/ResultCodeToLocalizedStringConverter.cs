@@ -14,7 +14,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.Converters
             // Only file-not-found gets friendly text. Other codes show their enum name, and an
             // undefined code shows its number.
             return value is ResultCode
-                ? (((ResultCode)value) == ResultCode.PRAGUE_E_FILE_NOT_FOUND
+                ? (((ResultCode)value) == ResultCode.eFileNotFound
                     ? LocalizedResourcesProvider.GetResourceString("FileWasRemovedOrDeleted", "ApplicationCenterModulesHistory")
                     : value.ToString()
                 )

@@ -30,19 +30,19 @@ namespace NorveVia.Kis.UI.SafeMode.ServicesStub
         }
 
         /// <summary>
-        /// Always fails with ErrorNotImplemented and a null result, so callers must check the code
+        /// Always fails with eNotImplemented and a null result, so callers must check the code
         /// before using processInfo.
         /// </summary>
         public ResultCode GetProcessInfo(ulong uniqueProcessId, out ProcessInfo processInfo)
         {
             processInfo = null;
-            return ResultCode.ErrorNotImplemented;
+            return ResultCode.eNotImplemented;
         }
 
         public ResultCode GetProcessInfoByPid(long processId, out ProcessInfo processInfo)
         {
             processInfo = null;
-            return ResultCode.ErrorNotImplemented;
+            return ResultCode.eNotImplemented;
         }
 
         /// <summary>

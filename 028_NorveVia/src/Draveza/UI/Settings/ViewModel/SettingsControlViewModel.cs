@@ -166,7 +166,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 					IsExportInProgress = false;
 					// Only exactly KLINF_OK counts as success here, unlike import. Any other code
 					// except a cancel shows the error dialog.
-					if (result != ResultCode.KLINF_OK && result != ResultCode.KLINF_CANCELLED)
+					if (result != ResultCode.OK && result != ResultCode.Cancelled)
 					{
 						ViewNavigator.ShowExportSettingsErrorDialog(result);
 					}
@@ -193,7 +193,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 					else
 					{
 						// A cancel that reaches this branch shows no error dialog.
-						if (result != ResultCode.KLINF_CANCELLED)
+						if (result != ResultCode.Cancelled)
 						{
 							ViewNavigator.ShowImportSettingsErrorDialog(result);
 						}
