@@ -88,4 +88,6 @@ public enum UcpRegistrationScenario
     /// Добавление устройства из шаринга лицензии
     /// </summary>
     ConnectFromShareLicense,
+
+    Privacy,
 }

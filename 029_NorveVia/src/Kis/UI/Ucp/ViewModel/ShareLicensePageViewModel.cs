@@ -130,7 +130,7 @@ public sealed class ShareLicensePageViewModel : BaseViewModel, INavigationAware,
 
         OpenUcpConnectionChat = new ObservableCommand(
             () => _viewNavigator.ShowUcpConnectionChat(
-                new UcpConnectionChatParameters(UcpRegistrationScenario.ShareProtection, true)),
+                new UcpConnectionChatParameters(UcpRegistrationScenario.ConnectFromShareLicense, true)),
             () => !IsConnected);
 
         // The hardware ID is read once, at construction, so a later change does not affect
