@@ -29,3 +29,4 @@ namespace NorveVia.UI.Core.Browser.View.PositionManager { internal static class 
 namespace NorveVia.UI.Core.ViewModel.NotificationCenter { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Ucp.Callbacks { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Utils { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Widget { internal static class NamespaceDoc { } }

@@ -31,6 +31,10 @@ namespace NorveVia.UI.Framework.Threading.Executing
         public static Task ContinueOnUi<T>(this Task<T> task, Action<T> continuation, DispatcherPriority priority, bool observeFault) =>
             TraceFaultIf(task.ContinueOnUi(continuation, priority), observeFault);
 
+        /// <inheritdoc cref="ContinueOnUi{T}(Task{T}, Action{T}, DispatcherPriority, bool)"/>
+        public static Task ContinueOnUi<T>(this Task<T> task, Action<T> continuation, bool logError) =>
+            task.ContinueOnUi(continuation, DispatcherPriority.Normal, logError);
+
         /// <inheritdoc cref="ContinueOnUi(Task, Action)"/>
         public static async Task<TResult> ContinueOnUi<T, TResult>(this Task<T> task, Func<T, TResult> continuation, DispatcherPriority priority = DispatcherPriority.Normal)
         {

@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel;
 using NorveVia.Kis.UI.HomeDeviceProtection.Services;
 using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Core.Statistic;
