@@ -39,6 +39,37 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	}
 
 	// UiStatisticsDataWithId fields end at 96
+	public partial class HdpNetworkFoundAlertData
+	{
+		public unsafe string Severity
+		{
+			get { var returnValue = new string(NativeModule.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 96))); GC.KeepAlive(this); return returnValue; }
+			set { NativeModule.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 96), value); GC.KeepAlive(this); }
+		}
+
+		public unsafe string NetworkId
+		{
+			get { var returnValue = new string(NativeModule.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 128))); GC.KeepAlive(this); return returnValue; }
+			set { NativeModule.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 128), value); GC.KeepAlive(this); }
+		}
+
+		public unsafe bool IsPublicNetwork
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get { var returnValue = *((byte*)GetNativeValue() + 160) != 0; GC.KeepAlive(this); return returnValue; }
+			[param: MarshalAs(UnmanagedType.U1)]
+			set { *((byte*)GetNativeValue() + 160) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
+		}
+
+		public unsafe bool IsWirelessNetwork
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get { var returnValue = *((byte*)GetNativeValue() + 161) != 0; GC.KeepAlive(this); return returnValue; }
+			[param: MarshalAs(UnmanagedType.U1)]
+			set { *((byte*)GetNativeValue() + 161) = value ? (byte)1 : (byte)0; GC.KeepAlive(this); }
+		}
+	}
+
 	public partial class HdpUncontrolledNetworkStatisticsData
 	{
 		public unsafe string NetworkId

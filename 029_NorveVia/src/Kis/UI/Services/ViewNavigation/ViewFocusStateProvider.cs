@@ -12,7 +12,7 @@ using NorveVia.Kis.UI.TotalScan.View;
 using NorveVia.Kis.UI.WeakSettings.SettingsList.View;
 using NorveVia.Kis.UI.WeakSettings.SettingsScan.View;
 using NorveVia.UI.Core.Services;
-using NorveVia.Ui.Framework.Common.ViewNavigation.Services;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 
 namespace NorveVia.Kis.UI.Services.ViewNavigation
 {

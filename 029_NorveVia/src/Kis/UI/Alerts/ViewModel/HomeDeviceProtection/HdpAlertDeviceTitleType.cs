@@ -13,5 +13,9 @@ public enum HdpAlertDeviceTitleType
     TypeAndVendor,
     Unknown,
     UnknownWithVendor,
-    UnknownWithOs
+    UnknownWithOs,
+    TypeAndWindows,
+    TypeAndMac,
+    UnknownWithWindows,
+    UnknownWithMac
 }

@@ -84,13 +84,13 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.HomeDeviceProtection
             ShowMoreInfoCommand = informationCommandFactory.GetHelpHomeDeviceProtectionOneDeviceFoundAlert_GameConsoleLinkCommand(AskObjectAction);
 
             // The ignore button is enabled only when the ask action's mask allows ActionCancel.
-            IgnoreEnabled = EnumOperations.HasFlag(AskObjectAction.ActionsMask, ActionId.ActionCancel);
+            IgnoreEnabled = EnumOperations.HasFlag(AskObjectAction.ActionsMask, ActionId.Cancel);
             IgnoreCommand = new AlertCommand(parameterizedAlertContext, () =>
             {
                 // NetworkName is assigned further down in the constructor. The lambda reads it
                 // only when clicked, so it sees the assigned value.
                 AlertTracer.TraceInformation($"Ignore device found alerts for {NetworkName}");
-                AskObjectAction.ResultAction = (uint)ActionId.ActionCancel;
+                AskObjectAction.ResultAction = (uint)ActionId.Cancel;
             });
 
             Media = (Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.ConnectionMedia)AskObjectAction.NetworkMedia;
