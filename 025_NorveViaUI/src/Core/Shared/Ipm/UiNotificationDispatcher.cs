@@ -73,11 +73,11 @@ public sealed class UiNotificationDispatcher
         {
             // The current UI state is read on every pop, so what the queue hands out follows the
             // state at that moment.
-            var res = _queue.Pop(_uiStateProvider.GetNotificationState(), ref data, ref ipmContentInterface);
+            var res = _queue.Pop(_uiStateProvider.GetNotificationState(), out data, out ipmContentInterface);
             switch (res)
             {
                 // An empty queue ends this drain; the outer loop then waits for the next signal.
-                case ResultCode.NotFound:
+                case ResultCode.eNotFound:
                     Trace.TraceInformation("Queue is empty");
                     return;
                 case ResultCode.Success:
