@@ -3,6 +3,7 @@ namespace NorveVia.Ksde.UI {
     using System.Windows;
     using Activation.ViewModel;
     using Alerts;
+    using Balloons;
     using Bootstrapping;
     using MainWindow.Confirmations;
     using MainWindow.Confirmations.ProductExit;
@@ -19,6 +20,7 @@ namespace NorveVia.Ksde.UI {
     using NorveVia.UI.Common.Prism;
     using NorveVia.UI.Common.Statistic.UiEventStatistics;
     using NorveVia.UI.Core.Collections;
+    using NorveVia.UI.Core.Shared.Ucp.Services;
     using NorveVia.UI.Core.Bootstrapping;
     using NorveVia.UI.Core.IoC;
     using NorveVia.UI.Framework.Eka.NativeServices;
@@ -26,19 +28,28 @@ namespace NorveVia.Ksde.UI {
     using NorveVia.UI.Framework.IoC;
     using Services;
     using Services.Activation;
+    using Services.Bundle;
+    using Services.IO;
     using Services.Licensing;
+    using Services.Licensing.LicenseCommands;
     using Services.Licensing.LicenseTypes;
     using Services.Statistics.UiStatistics;
     using Services.ViewNavigation;
+    using Services.VpnProtocolAvailability;
     using Services.VpnProviderMode;
     using Services.VpnProviderMode.FreeModeRevocation;
+    using Services.ZennonixBundleInformationProvider;
+    using Services.ZennonixBundleInformationProvider.Interfaces;
     using Services.ZennonixBundleInformationProvider.Models;
     using Settings.ViewModel.AvailableVpnProtocols;
+    using Toasts;
     using Tutorial.ViewModel;
     using Ucp.Service;
     using WhatsNew.Service;
     using WhatsNew.ViewModel;
     using VpnProtocol = NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol;
+    using Lifetime = global::NorveVia.UI.Framework.IoC.Lifetime.LifetimeType;
+    using ISsoOptionsProvider = global::NorveVia.UI.Core.Services.SingleSignOn.ISsoOptionsProvider;
 
     /// <summary>
     /// Prism start of the UI on its WPF thread: the region services, the services the loading
@@ -82,6 +93,19 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterInstance<ILocalServices>(_localServices);
             Container.RegisterLocalEkaService<IMemoryMonitor>();
             Container.RegisterInstance<CommonServiceLocator.IServiceLocator>(new RapidUnityContainerServiceLocator(Container));
+            // Ksde's interfaces whose one implementation is here: the container builds no interface.
+            Container.RegisterType<IActivationArtifacts, ActivationArtifacts>(Lifetime.Singleton);
+            Container.RegisterType<IBundleService, BundleService>();
+            Container.RegisterType<ILicenseCommandFactory, LicenseCommandFactory>();
+            Container.RegisterType<ILicenseAlertCommandFactory, LicenseCommandFactory>();
+            Container.RegisterType<ISelectFileService, OpenFileService>();
+            Container.RegisterType<IUcpClientWrapper, UcpService>(Lifetime.Singleton);
+            Container.RegisterType<IVpnProtocolAvailabilityProviderWrapper, VpnProtocolAvailabilityProviderWrapper>(Lifetime.Singleton);
+            Container.RegisterType<IZennonixBundleInformationProvider, ZennonixBundleInformationProvider>(Lifetime.Singleton);
+            Container.RegisterType<ISsoOptionsProvider, SsoOptionsProvider>(Lifetime.Singleton);
+            Container.RegisterType<IWin10ToastDispatcher, Win10ToastDispatcher>();
+            Container.RegisterType<IWindowBuilder, WindowBuilder>();
+            Container.RegisterType<IBalloonTypeSelector, BalloonTypeSelector>();
             RegisterFactories();
         }
 
