@@ -19,7 +19,6 @@ namespace NorveVia.UI.Core.Log.Extensions { internal static class NamespaceDoc {
 namespace NorveVia.UI.Core.Localization.EnvironmentServices { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Extensions.Observables { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Bundle { internal static class NamespaceDoc { } }
-namespace NorveVia.UI.Core.Browser.Services.Warmup { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.BitmapHandler { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Toasts.ToastConstructor.Template { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Attributes { internal static class NamespaceDoc { } }

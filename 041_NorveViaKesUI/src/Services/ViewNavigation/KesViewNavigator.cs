@@ -777,6 +777,10 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
 
         public void ShowLimitedSupportWarning() => ThrowNotSupportedIfShowAllowed();
 
+        public void ShowRebootPage() => ThrowNotSupportedIfShowAllowed();
+
+        public void ShowCheckHostsWindow() => ThrowNotSupportedIfShowAllowed();
+
         public void ShowWindowsTroubleshootingWizard(PurchaseScenario scenario) => ThrowNotSupportedIfShowAllowed();
 
         public void ShowSaasTierComparision(PurchaseScenario scenario) => ThrowNotSupportedIfShowAllowed();

@@ -304,6 +304,10 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
 
         public bool ShowRebootConfirmationView() => throw new NotSupportedException();
 
+        public void ShowRebootPage() => throw new NotSupportedException();
+
+        public void ShowCheckHostsWindow() => throw new NotSupportedException();
+
         public void ShowResetSettingsWizard() => throw new NotSupportedException();
 
         public void ShowImportSettingsErrorDialog(ResultCode result) => throw new NotSupportedException();

@@ -107,7 +107,7 @@ namespace NorveVia.Kis.UI.StartActions
 
         private bool IsRebootNeeded(IProductStateReader productStateReader)
         {
-            return productStateReader.IsStateSet(ProductState.RebootPending.ToString());
+            return productStateReader.IsStateSet(ProductState.ProductNeedRestart.ToString());
         }
 
         private bool IsSuspiciousContentInHostsFileDetected
@@ -115,9 +115,9 @@ namespace NorveVia.Kis.UI.StartActions
             get
             {
                 // A failed CheckHostsFile call is only traced; the decision still rests on
-                // whatever entries the out list holds.
+                // whatever entries the list holds.
                 IList<string> suspiciousHostsEntry = new List<string>();
-                ResultCode result = this._hostFileController.Value.CheckHostsFile(out suspiciousHostsEntry);
+                ResultCode result = this._hostFileController.Value.CheckHostsFile(ref suspiciousHostsEntry);
                 if (result != ResultCode.SUCCEEDED)
                 {
                     Trace.TraceError($"CheckHostsFile resulted in error, code={result} (0x{(int)result:X})");

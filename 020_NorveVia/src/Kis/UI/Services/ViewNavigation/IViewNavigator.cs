@@ -191,6 +191,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         /// Returns the user's answer to the reboot confirmation.
         /// </summary>
         bool ShowRebootConfirmationView();
+        void ShowRebootPage();
+        void ShowCheckHostsWindow();
         void ShowResetSettingsWizard();
         /// <summary>
         /// The result code selects the error text shown.

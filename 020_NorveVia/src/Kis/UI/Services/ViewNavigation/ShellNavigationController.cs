@@ -54,6 +54,16 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
       return NavigateAfterFinalizationStage(n => n.ShowMasterLicenseDowngradedToFreePage());
     }
 
+    public Task ShowRebootPage()
+    {
+      return NavigateAfterFinalizationStage(n => n.ShowRebootPage());
+    }
+
+    public Task ShowCheckHostsWindow()
+    {
+      return NavigateAfterFinalizationStage(n => n.ShowCheckHostsWindow());
+    }
+
     public Task ShowLimitedSupportWarning()
     {
       return NavigateAfterFinalizationStage(n => n.ShowLimitedSupportWarning());

@@ -215,6 +215,10 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public bool ShowRebootConfirmationView() => _otherFeaturesViewLauncher.Value.ShowRebootConfirmationView();
 
+        public void ShowRebootPage() => _otherFeaturesViewLauncher.Value.ShowRebootPage();
+
+        public void ShowCheckHostsWindow() => _otherFeaturesViewLauncher.Value.ShowCheckHostsWindow();
+
         public void ShowWeakSettingsList() => _otherFeaturesViewLauncher.Value.ShowWeakSettingsList();
 
         public void ShowSecureKeyboardExclusions(ICommitableConfigurableValue<UserSettings> settings, IDefferedChangesViewModel defferedChangesViewModel) =>
