@@ -51,6 +51,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking
             throw new NotSupportedException("Writing a native optional text needs the product's native side.");
         }
 
+        /// <summary>
+        /// Native stand-in: an optional flag is written through the native optional's own entry
+        /// points, as the text above; without that host the write throws.
+        /// </summary>
+        internal static void SetOptionalFlag(EkaStruct record, int offset, bool? value)
+        {
+            throw new NotSupportedException("Writing a native optional flag needs the product's native side.");
+        }
+
     }
 
     public partial class SafeBrowserStartupInfo

@@ -29,7 +29,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser
     {
         internal const int Size = 120 + RefererCookies.Size;
 
-        public string Url => F.Text(this, 8);
+        public string Url
+        {
+            get => F.Text(this, 8);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetText(this, 8, value);
+        }
         public string Referer => F.Text(this, 40);
         public IList<Cookie> RequestCookies => CookieFields.List(this, m_holder, 72);
 
@@ -56,8 +60,26 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser
 
     public partial class LaunchInfo
     {
-        public BrowserType BrowserType => (BrowserType)F.U32(this, 0);
-        public long UserPid => (long)F.U64(this, 8);
+        // The safe-browser launcher makes one and fills it (id from LaunchInfo.cs).
+        public LaunchInfo() : base(NativePragueStruct.Create(349098306u), 349098306u)
+        {
+        }
+
+        public BrowserType BrowserType
+        {
+            get => (BrowserType)F.U32(this, 0);
+            set => F.SetU32(this, 0, (uint)value);
+        }
+
+        public unsafe long UserPid
+        {
+            get => (long)F.U64(this, 8);
+            set
+            {
+                *(long*)F.At(this, 8) = value;
+                GC.KeepAlive(this);
+            }
+        }
 
         public unsafe NavigateParams NavigateParams
         {
@@ -69,8 +91,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.SafeBrowser
             }
         }
 
-        public bool IsSafeBrowser => F.Flag(this, 16 + NavigateParams.Size);
-        public bool? TransferBrowserProfile => SafeBankingFields.OptionalFlag(this, 24 + NavigateParams.Size);
+        public bool IsSafeBrowser
+        {
+            get => F.Flag(this, 16 + NavigateParams.Size);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetFlag(this, 16 + NavigateParams.Size, value);
+        }
+
+        public bool? TransferBrowserProfile
+        {
+            get => SafeBankingFields.OptionalFlag(this, 24 + NavigateParams.Size);
+            set => SafeBankingFields.SetOptionalFlag(this, 24 + NavigateParams.Size, value);
+        }
         public BrowserType LaunchFromBrowserType => (BrowserType)F.U32(this, 32 + NavigateParams.Size);
     }
 }
