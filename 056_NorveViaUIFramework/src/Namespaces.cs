@@ -28,6 +28,7 @@ namespace NorveVia.UI.Framework.Diagnostic { internal static class NamespaceDoc 
 namespace NorveVia.UI.Framework.Diagnostics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Dispose { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Enumerables { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Errors { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Extensions.Optional { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Extensions.Security { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Feedback { internal static class NamespaceDoc { } }
