@@ -676,5 +676,13 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // Regional regulations forbid the product to request the region list (the chat's RegionSelectorService;
         // appended, no value is given anywhere, so the next free failure code).
         E_UCP_REGIONAL_REGULATIONS = unchecked((int)0x80000259),
+        // The cloud info service answers with cached data that may be out of date (KsnInfoProvider shows it and asks
+        // for fresh data; appended, no value is given anywhere, so the next free success value).
+        Do_It_On_Your_Own_Risk = 10,
+        // The licence does not allow cloud info, and the KSN client cannot connect or is not connected
+        // (KsnInfoProvider; appended, no value is given anywhere, so the next free failure codes).
+        CloudInfoIsNotAllowed = unchecked((int)0x8000025A),
+        Kl2TraceClientConnectError = unchecked((int)0x8000025B),
+        Kl2TraceIsNotConnected = unchecked((int)0x8000025C),
     }
 }

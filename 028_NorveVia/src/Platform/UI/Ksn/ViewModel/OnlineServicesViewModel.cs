@@ -73,10 +73,10 @@ namespace NorveVia.Platform.UI.Ksn.ViewModel
         public double PendingThreatsPercent => GetThreatsPersentage(PendingThreatsCount);
 
         /// <summary>
-        /// Only KsnState.Offline counts as Disconnected. The other offline reasons and Connecting
+        /// Only KsnState.OfflineDueToInternetConnection counts as Disconnected. The other offline reasons and Connecting
         /// all report Connected.
         /// </summary>
-        public ConnectionStatus ConnectionStatus => _ksnInfoProvider.KsnState == KsnState.Offline
+        public ConnectionStatus ConnectionStatus => _ksnInfoProvider.KsnState == KsnState.OfflineDueToInternetConnection
             ? ConnectionStatus.Disconnected
             : ConnectionStatus.Connected;
 
