@@ -43,6 +43,8 @@ public partial class CustomRootCA : EkaStruct, IUnknownStruct
             GC.KeepAlive(this);
             return result;
         }
+        // The name is the 32-byte native text at the start of the record (the certificate bytes follow at 32).
+        set { m_holder.SetString(value, 0, 32); GC.KeepAlive(this); }
     }
 
     [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]

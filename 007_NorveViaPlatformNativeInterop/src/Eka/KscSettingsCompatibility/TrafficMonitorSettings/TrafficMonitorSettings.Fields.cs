@@ -116,6 +116,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMo
 
     public partial class CustomRootCA
     {
+        /// <summary>A new native record, which the custom root CA list fills (its view models create one per certificate).</summary>
+        public CustomRootCA() { }
+
         public unsafe IList<byte> Certificate
         {
             get

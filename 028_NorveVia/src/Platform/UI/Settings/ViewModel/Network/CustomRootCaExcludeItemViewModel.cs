@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.UI.Framework.Extensions.Collections;
+using NorveVia.UI.Framework.Guards;
 using TrafficMonitorCA = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMonitorSettings.CustomRootCA;
 
 namespace NorveVia.Platform.UI.Settings.ViewModel.Network;

@@ -1,10 +1,15 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Threading.Tasks;
 using System.Windows.Input;
+using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Core.Services.Configurable;
 using NorveVia.UI.Core.Threading;
 using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Exceptions;
+using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Services.Interactivity;
