@@ -38,6 +38,7 @@ namespace ksde
         internal byte m_TrafficLeakPreventionMode;
         internal byte m_IsOptimalProxyLocation;
         internal byte m_IsOptimalLocation;
+        internal byte m_IsKlInfraLocation; // inferred: the next free byte before m_DnsServer's alignment
         internal long m_DnsServer;
         internal long m_Profile;
         internal long m_ProxyLocation;

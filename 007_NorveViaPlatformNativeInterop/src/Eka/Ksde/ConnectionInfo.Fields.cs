@@ -1,5 +1,6 @@
 // The enum members of the generated Ksde ConnectionInfo wrappers (KsdeGenerated.cs) that their Equals compares and no
-// file declared: each reads and writes its layout field as the wrappers' flag properties do.
+// file declared: each reads and writes its layout field as the wrappers' flag properties do. IsKlInfraLocation (read by
+// 055's InfraConnectionBehavior) is a native flag byte like IsOptimalLocation; its offset is inferred.
 using System;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ksde
@@ -123,6 +124,24 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
                     GC.KeepAlive(this);
                     GC.KeepAlive(this);
                 }
+            }
+        }
+
+        public bool IsKlInfraLocation
+        {
+            get
+            {
+                bool result;
+                try
+                {
+                    result = (v()->m_IsKlInfraLocation != 0);
+                }
+                finally
+                {
+                    GC.KeepAlive(this);
+                    GC.KeepAlive(this);
+                }
+                return result;
             }
         }
     }
