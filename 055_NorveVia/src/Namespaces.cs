@@ -46,3 +46,4 @@ namespace NorveVia.Ksde.UI.Security.Permissions { }
 namespace NorveVia.Ksde.UI.Statistic { }
 namespace NorveVia.Ksde.UI.Statistics { }
 namespace NorveVia.Ksde.UI.ViewNavigation { }
+namespace NorveVia.Ui.Framework.Statistics.UiEvents { }

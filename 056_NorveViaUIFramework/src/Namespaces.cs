@@ -66,6 +66,7 @@ namespace NorveVia.UI.Framework.Services.Exceptions { internal static class Name
 namespace NorveVia.UI.Framework.Services.Localization { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Services.Notifications { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Services.ScopeService { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Statistics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Settings { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Structure { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.TheOldWay { internal static class NamespaceDoc { } }

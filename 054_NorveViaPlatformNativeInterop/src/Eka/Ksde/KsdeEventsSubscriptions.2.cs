@@ -85,3 +85,29 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         }
     }
 }
+
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
+{
+    // The protection-features event subscription that the interop's factory creates for id 555933068 (Module1.6.cs)
+    // over ProtectionFeaturesEvents (Eka/Garratra/ProtectionFeaturesEvents.cs, the Garratra spelling joined to Ksde,
+    // where its IProtectionFeaturesEvents and ProtectionFeature stand); 055's VpnFeaturesService takes it from the
+    // container. A stand-in like the subscriptions above.
+    public partial class ProtectionFeaturesEvents
+    {
+        /// <summary>
+        /// Lets go of the native subscription: the sink drops its pointer to the native cleanup functor.
+        /// </summary>
+        private unsafe void ReleaseNative()
+        {
+            m_cleanupFunction = null;
+        }
+    }
+
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 555933068u)]
+    public sealed partial class ProtectionFeaturesEventsSubscription : ProtectionFeaturesEvents
+    {
+        unsafe internal ProtectionFeaturesEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+}

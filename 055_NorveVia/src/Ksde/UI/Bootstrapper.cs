@@ -42,6 +42,7 @@ namespace NorveVia.Ksde.UI {
     using Services.ZennonixBundleInformationProvider.Interfaces;
     using Services.ZennonixBundleInformationProvider.Models;
     using Settings.ViewModel.AvailableVpnProtocols;
+    using TfuAgreements.Service;
     using Toasts;
     using Tutorial.ViewModel;
     using Ucp.Service;
@@ -98,6 +99,7 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<IBundleService, BundleService>();
             Container.RegisterType<ILicenseCommandFactory, LicenseCommandFactory>();
             Container.RegisterType<ILicenseAlertCommandFactory, LicenseCommandFactory>();
+            Container.RegisterType<ILegalAspectsService, LegalAspectsService>();
             Container.RegisterType<ISelectFileService, OpenFileService>();
             Container.RegisterType<IUcpClientWrapper, UcpService>(Lifetime.Singleton);
             Container.RegisterType<IVpnProtocolAvailabilityProviderWrapper, VpnProtocolAvailabilityProviderWrapper>(Lifetime.Singleton);
