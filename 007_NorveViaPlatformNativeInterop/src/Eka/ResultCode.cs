@@ -676,5 +676,10 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // Regional regulations forbid the product to request the region list (the chat's RegionSelectorService;
         // appended, no value is given anywhere, so the next free failure code).
         E_UCP_REGIONAL_REGULATIONS = unchecked((int)0x80000259),
+        // A settings import that succeeded without the password protection password (KES's settings control page
+        // warns with it): the import's success-side password code.
+        SettingsCannotImportPassword = sPasswordWasCleared,
+        // The KSVLA certificate check's name for a chain that was checked and refused: the general failure code.
+        FAILED = eFail,
     }
 }

@@ -137,7 +137,7 @@ namespace NorveVia.Kes.UI.Services.KSVLA
             Task.Run(() =>
             {
                 var result =
-                    _certificate.Validate(ProductType.PRODUCT_TYPE_CLIENT, address, certificateChain,
+                    _certificate.Validate(ProductType.Kes, address, certificateChain,
                         out var results);
                 // On FAILED the results are logged so the reasons for rejection can be seen. Other
                 // non-success codes are treated as errors in the validation call itself.
@@ -172,7 +172,7 @@ namespace NorveVia.Kes.UI.Services.KSVLA
         public void MarkCertificateAsTrusted(Certificate certificate, IList<CertificateValidationResults> results)
         {
             Guard.ArgumentIsNotNull(certificate);
-            var resultCode = _certificate.MarkCertificateTrusted(ProductType.PRODUCT_TYPE_CLIENT,
+            var resultCode = _certificate.MarkCertificateTrusted(ProductType.Kes,
                 certificate.CertificateProperty, results);
 
             // A failure here is only logged. Callers are not told whether the certificate was

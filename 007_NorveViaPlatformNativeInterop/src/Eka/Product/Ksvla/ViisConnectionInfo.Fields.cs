@@ -6,10 +6,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
 {
     public partial class ViisConnectionInfo
     {
-        public unsafe uint Status
+        public unsafe ViisConnectionStatus Status
         {
-            get { var value = *((uint*)((byte*)GetNativeValue() + 0)); global::System.GC.KeepAlive(this); return value; }
-            set { *((uint*)((byte*)GetNativeValue() + 0)) = value; global::System.GC.KeepAlive(this); }
+            get { var value = *((ViisConnectionStatus*)((byte*)GetNativeValue() + 0)); global::System.GC.KeepAlive(this); return value; }
+            set { *((ViisConnectionStatus*)((byte*)GetNativeValue() + 0)) = value; global::System.GC.KeepAlive(this); }
         }
 
         public unsafe string ServiceAddress
