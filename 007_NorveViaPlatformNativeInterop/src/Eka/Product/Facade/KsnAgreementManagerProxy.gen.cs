@@ -11,6 +11,10 @@ internal class KsnAgreementManagerProxy : BaseProxy, IKsnAgreementManager {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+
+    // The native agreement manager is a host that can't be had here: the call answers absent.
+    ResultCode IKsnAgreementManager.SetChoiceCurrentAgreement(bool isRequestsAgreementAccepted, bool isStatisticsAgreementAccepted)
+        => throw NativeObjectCall.Absent();
 }
     
 }
