@@ -684,5 +684,10 @@ namespace NorveVia.Platform.NativeInterop.Eka
         CloudInfoIsNotAllowed = unchecked((int)0x8000025A),
         Kl2TraceClientConnectError = unchecked((int)0x8000025B),
         Kl2TraceIsNotConnected = unchecked((int)0x8000025C),
+        // A settings import that succeeded without the password protection password (KES's settings control page
+        // warns with it): the import's success-side password code.
+        SettingsCannotImportPassword = sPasswordWasCleared,
+        // The KSVLA certificate check's name for a chain that was checked and refused: the general failure code.
+        FAILED = eFail,
     }
 }
