@@ -286,7 +286,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2
 				p = (void*)((byte*)m_holder.GetValue() + 108);
 				// The list is a live view over the field, tied to this holder. It is not a
 				// snapshot, so later native changes show through it.
-				var __result = new NativeInterop.Details.PriceList(new StructHolderFieldReference(m_holder, p));
+				var __result = new global::NorveVia.Platform.NativeInterop.Details.PriceVector(new StructHolderFieldReference(m_holder, p));
 				GC.KeepAlive(this);
 				GC.KeepAlive(this);
 				return __result;
@@ -396,7 +396,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2
 				p = (void*)((byte*)m_holder.GetValue() + 40);
 				// Options views the native list at offset 40 through this holder, so it is valid
 				// only while this Offer is alive.
-				var __result = new NativeInterop.Details.OfferOptionList(new StructHolderFieldReference(m_holder, p));
+				var __result = new global::NorveVia.Platform.NativeInterop.Details.OfferOptionVector(new StructHolderFieldReference(m_holder, p));
 				GC.KeepAlive(this);
 				GC.KeepAlive(this);
 				return __result;
@@ -592,7 +592,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2
 			{
 				void* p;
 				p = (void*)((byte*)m_holder.GetValue() + 32);
-				var __result = new NativeInterop.Details.OfferList(new StructHolderFieldReference(m_holder, p));
+				var __result = new global::NorveVia.Platform.NativeInterop.Details.OfferVector(new StructHolderFieldReference(m_holder, p));
 				GC.KeepAlive(this);
 				GC.KeepAlive(this);
 				return __result;
@@ -607,7 +607,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2
 				p = (void*)((byte*)m_holder.GetValue() + 48);
 				// The returned DisplayRules shares this batch's holder and points into offset 48.
 				// Its setters therefore modify this batch in place.
-				var __result = new NativeInterop.Eka.Bl.AcquisitionOffer.V2.DisplayRules(m_holder, p);
+				var __result = new global::NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.DisplayRules(m_holder, p);
 				GC.KeepAlive(this);
 				return __result;
 			}
@@ -725,7 +725,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.AcquisitionOffer.V2.ProductCa
 				p = (void*)((byte*)m_holder.GetValue() + 8);
 				// Tags is a live view of the native string list at offset 8. It is compared in
 				// order in Equals.
-				var __result = new NativeInterop.Details.StringList(new StructHolderFieldReference(m_holder, p));
+				var __result = new global::NorveVia.Platform.NativeInterop.Details.StringList(new StructHolderFieldReference(m_holder, p));
 				GC.KeepAlive(this);
 				GC.KeepAlive(this);
 				return __result;
