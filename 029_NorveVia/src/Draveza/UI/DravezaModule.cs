@@ -258,7 +258,7 @@ public partial class KisModule : PlatformModule
 
         _container.RegisterType<IFileSystemPathItemProvider, FileSystemPathItemProvider>(LifetimeType.Singleton);
 
-        _container.RegisterType<IDravezaIpmCommandProvidersFactory, DravezaIpmCommandProvidersFactory>(LifetimeType.PerScope);
+        _container.RegisterType<IKisIpmCommandProvidersFactory, KisIpmCommandProvidersFactory>(LifetimeType.PerScope);
         _container.RegisterType<WlanAccessLimitationStatusService>(LifetimeType.PerScope);
         _container.RegisterType<ICollapseFactProvider, CollapseFactProvider>(LifetimeType.Singleton);
         _container.RegisterType<DoNotTrackStateProvider>(LifetimeType.PerScope);

@@ -164,7 +164,7 @@ namespace NorveVia.Kis.UI.SellScreen.Service
 
             IList<TrialLicenseInfo> trialInfos = new List<TrialLicenseInfo>();
 
-            var resultcode = _trialAvailabilityProvider.GetTrialAvailabilityAsync(callback, out trialInfos, out _);
+            var resultcode = _trialAvailabilityProvider.GetTrialAvailabilityAsync(callback, ref trialInfos, out _);
 
             // On a non-OK start no notification is awaited, so the handlers are detached to keep a
             // late callback from touching this call's state.
@@ -175,7 +175,7 @@ namespace NorveVia.Kis.UI.SellScreen.Service
 
                 // NOT_READY counts as success: the list returned through the out parameter
                 // replaces the cache and no callback is awaited.
-                if (resultcode == ResultCode.NOT_READY)
+                if (resultcode == ResultCode.eNotReady)
                 {
                     _trialLicenseInfos = trialInfos;
                     return Task.FromResult(ResultCode.OK);

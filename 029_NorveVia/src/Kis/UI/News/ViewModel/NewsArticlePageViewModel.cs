@@ -26,6 +26,7 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Ipm.Common.View;
 using NorveVia.UI.Platform.Services.Statistics.UiEventStatistics;
 using Prism.Regions;
+using IpmPromoCommandProvider = NorveVia.Kis.UI.Ipm.Common.Services.Providers.IpmPromoCommandProvider;
 
 namespace NorveVia.Kis.UI.News.ViewModel
 {

@@ -27,7 +27,7 @@ namespace NorveVia.Kis.UI.Ipm.Common.Services.Providers
     /// </summary>
     [ComVisible(true)]
     [PermissionSetAttribute(SecurityAction.Demand, Name = "FullTrust")]
-    public class IpmPromoCommandProvider : DravezaIpmBaseCommandProvider
+    public class IpmPromoCommandProvider : KisIpmBaseCommandProvider
     {
         private readonly bool _isRelease;
         /// <summary>
