@@ -258,6 +258,9 @@ namespace NorveVia.UI.Platform.Services.Alerts
         Success = Low,
         Error = High,
         Information = Low,
+        // The home-device-protection weak-settings alert with no flaw (set apart from Warning); no value
+        // given: the next free value.
+        Attention = 3,
     }
     public interface IAlertContext
     {

@@ -48,4 +48,9 @@ public enum ActionId
     PRA_SYSINFLTRS_DISINFECT = 67108864,
     // The HIPS group alert's "allow with restrictions" choice: the next free bit.
     ALLOW_RESTRICTED        = 134217728,
+    // The home-device-protection alerts' choices (add the devices; the network's copy and diagnose
+    // actions): not pinned by the code, the next free bits.
+    ActionLoad              = 268435456,
+    ActionCopy              = 536870912,
+    ActionDiagnose          = 1073741824,
 }

@@ -10,5 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
         internal unsafe QrCodePromoProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+
+        bool IQrCodePromo.DisableQrCodePromos() => throw NativeObjectCall.Absent();
     }
 }

@@ -127,4 +127,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui {
         [return: MarshalAs(UnmanagedType.U1)] bool DisableDetectPasskeyPromo();
         [return: MarshalAs(UnmanagedType.U1)] bool IsZalsalioSupportedPasskey();
     }
+
+    [Interface(Id = 3259150560)]
+    public interface IQrCodePromo : IUnknownInterface, IDisposable {
+        [return: MarshalAs(UnmanagedType.U1)] bool DisableQrCodePromos();
+    }
 }

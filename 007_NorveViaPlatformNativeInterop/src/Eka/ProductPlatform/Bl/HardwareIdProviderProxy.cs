@@ -11,5 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
         internal HardwareIdProviderProxy(eka.IObject* @object, eka.IServiceLocator* serviceLocator): base(@object, serviceLocator)
         {
         }
+
+        ResultCode IHardwareIdProvider.GetHardwareId(out string hardwareId) => throw NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

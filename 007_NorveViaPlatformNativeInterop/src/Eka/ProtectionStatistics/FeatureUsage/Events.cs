@@ -150,6 +150,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Detected,
         // The Ksde streaming region page's connect event: the next free value.
         VpnOptimalConnect,
+        // The share-protection page's link and QR-code shown events: the next free value.
+        FunctionalEvent3,
     }
 
     public enum EventGroup : uint
@@ -240,6 +242,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Interface,
         // The Ksde streaming region page's connect event's group: the next free value.
         Garratra,
+        // The share-protection page's shown events' group: the next free value.
+        ProtectionSharing,
     }
 
     public enum HdpStatusOfDetectedRouter : uint

@@ -247,6 +247,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The threats-and-exclusions settings page's license warning (ThreatsAndExclusionsViewModel);
         // no value given: the next free value.
         AntiVirusDatabases,
+        // The share-protection page's share-by-link island (ShareLicensePageViewModel); no value given: the next
+        // free value.
+        ShareProtectionLink,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

@@ -116,7 +116,7 @@ public sealed class ShareLicensePageViewModel : BaseViewModel, INavigationAware,
 
         _isGdpr = agreementManager.IsGdprRegion;
         // Only these two product types skip the authorization prompt in OnNavigatedTo.
-        _isZennonix = productType is ProductType.KosWks or ProductType.KosSrv;
+        _isZennonix = productType is ProductType.DaldarioSmallOfficeSecurityForPersonalComputer or ProductType.DaldarioSmallOfficeSecurityForFileServer;
         // The referrer passed to the portal is this class's name, "ShareLicensePageViewModel".
         var refererUrl = GetType().Name;
 
@@ -126,7 +126,7 @@ public sealed class ShareLicensePageViewModel : BaseViewModel, INavigationAware,
         GetCodeCommand = new DelegateCommand(GetQrCode);
         // GetCodeCommand has no guard, but this command is disabled while a request is in
         // progress, because GetQrCode sets Loading first.
-        UpdateCodeCommand = new ObservableCommand(GetQrCode, () => QrCodeState is not QrCodeState.Loading);
+        UpdateCodeCommand = new ObservableCommand(GetQrCode, () => QrCodeState != QrCodeState.Loading);
 
         OpenUcpConnectionChat = new ObservableCommand(
             () => _viewNavigator.ShowUcpConnectionChat(
@@ -151,13 +151,13 @@ public sealed class ShareLicensePageViewModel : BaseViewModel, INavigationAware,
         // The two token commands are never enabled together: Get needs NotRequested, and Update
         // needs one of Loaded, Expired or LoadFailure.
         GetLicenseTokenCommand = new ObservableCommand(() => _licenseTokenProvider.DownloadLicenseToken(),
-            () => LicenseTokenState is LicenseTokenState.NotRequested);
+            () => LicenseTokenState == LicenseTokenState.NotRequested);
 
         UpdateLicenseTokenCommand = new ObservableCommand(() => _licenseTokenProvider.DownloadLicenseToken(),
             () => LoadLicenseTokenResultExists);
 
         CopyLinkCommand = new ObservableCommand(() => Clipboard.SetText(ShareLicenseViaTokenLink),
-            () => LicenseTokenState is LicenseTokenState.Loaded);
+            () => LicenseTokenState == LicenseTokenState.Loaded);
 
         OpenQrCodeKbArticleCommand = new NavigateExternalCommand(() => HelpProvider.ShowHelpTopic("226148"));
     }
