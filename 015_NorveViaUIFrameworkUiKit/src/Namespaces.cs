@@ -10,3 +10,4 @@ namespace NorveVia.UI.Framework.UiKit.Traversal { internal static class Namespac
 namespace NorveVia.UI.Framework.UiKit.Tools { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.UiKit.Customizer { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.UiKit.Themes.LANROTOR { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.UiKit.Trace { internal static class NamespaceDoc { } }

@@ -11,7 +11,6 @@ namespace NorveVia.Kart.UI.Settings.View.SettingsControl { }
 namespace NorveVia.Kart.UI.Settings.View.SharedFolders { }
 namespace NorveVia.Kart.UI.Settings.View.TypeObjects { }
 namespace NorveVia.Kart.UI.Settings.ViewModel.ExploitPrevention { }
-namespace NorveVia.Kart.UI.Common.Enums { }
 namespace NorveVia.Kart.UI.Shell.ViewModel { }
 namespace NorveVia.Kart.UI.Alerts.ViewModel { }
 namespace NorveVia.Kis.UI.Controls { }
@@ -19,3 +18,5 @@ namespace NorveVia.Kart.UI.ProductSettings.Service { }
 namespace NorveVia.Kis.UI.Common.ComponentsConnector { }
 namespace NorveVia.UI.Platform.Services.Eka { }
 namespace NorveVia.Platform.UI.Shell.NavigationManager.Strategies { }
+namespace NorveVia.Kart.UI.Common.INotificationDispatcher { }
+namespace NorveVia.Kis.Core.Autotests { }

@@ -55,10 +55,10 @@ namespace NorveVia.Kart.UI.Services
 
             // The main flag needs both the main window shown and the dashboard view active inside
             // it.
-            mask = mask.UpdateFlag(UiActiveWindows.KUI_WINDOW_MAIN, IsMainWindowViewVisible<KartBBDashboardView>());
+            mask = mask.UpdateFlag(UiActiveWindows.Dashboard, IsMainWindowViewVisible<KartBBDashboardView>());
             // The popup flag follows main-window visibility alone, so it can be set while the main
             // flag is clear.
-            mask = mask.UpdateFlag(UiActiveWindows.KUI_WINDOW_POPUP, _visibilityProvider.IsMainWindowVisible);
+            mask = mask.UpdateFlag(UiActiveWindows.MAIN_WINDOW, _visibilityProvider.IsMainWindowVisible);
 
             Trace.TraceInformation($"UiActiveWindows mask={mask:X}");
             return mask;

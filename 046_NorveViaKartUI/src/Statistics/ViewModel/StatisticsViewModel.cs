@@ -11,6 +11,7 @@ using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Product.Kart.ActivityReport;
 using NorveVia.UI.Common;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
@@ -25,6 +26,7 @@ namespace NorveVia.Kart.UI.Statistics.ViewModel
     public sealed partial class StatisticsViewModel : BaseViewModel, IActivationAware
     {
         private readonly IActivityReport _activityReport;
+        private readonly Lazy<IViewNavigator> _viewNavigator;
 
         private readonly Lazy<SettingsViewLauncher> _settingsViewLauncher;
         private readonly Lazy<ProductUrlProvider> _productUrlProvider;
@@ -123,26 +125,26 @@ namespace NorveVia.Kart.UI.Statistics.ViewModel
             StatisticsItems.Clear();
 
             // The order here is the display order. Every detailed-reports link opens the 7-day
-            // period, even though each tile also shows 30 days. Total, real-time protection and
-            // rolled-back files all open the Local pane.
+            // period (the week), even though each tile also shows 30 days. Total, real-time protection and
+            // rolled-back files all open the Kart protection pane.
             StatisticsItems.AddRange([
                 StatisticsItemFactory.CreateTotalNumber(activity7Days, activity30Days,
-                    () => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.Local, ReportPeriod.Last7Days)),
+                    () => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.KartProtection, ReportPeriod.Week)),
                 StatisticsItemFactory.CreateRealTimeProtection(activity7Days, activity30Days,
-                    () => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.Local, ReportPeriod.Last7Days)),
+                    () => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.KartProtection, ReportPeriod.Week)),
                 StatisticsItemFactory.CreateMalwareScan(activity7Days, activity30Days,
-                    () => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.MalwareScan, ReportPeriod.Last7Days)),
+                    () => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.KartMalware, ReportPeriod.Week)),
                 StatisticsItemFactory.CreateRolledBackFiles(activity7Days, activity30Days,
-                    () => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.Local, ReportPeriod.Last7Days)),
+                    () => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.KartProtection, ReportPeriod.Week)),
                 StatisticsItemFactory.CreateBlockedApps(activity7Days, activity30Days,
                     () => _settingsViewLauncher.Value.ShowBlockedItemsSettingsPage(Settings.ViewModel.BlockedItems.BlockedItemsSettingsViewModel.SelectedTab.BlockedApps)),
                 StatisticsItemFactory.CreateNetworkAttack(activity7Days, activity30Days),
                 StatisticsItemFactory.CreateBlockedMachines(activity7Days, activity30Days,
                     () => _settingsViewLauncher.Value.ShowBlockedItemsSettingsPage(Settings.ViewModel.BlockedItems.BlockedItemsSettingsViewModel.SelectedTab.BlockedMachines)),
                 StatisticsItemFactory.CreateVulnerabilityScan(activity7Days, activity30Days,
-                    () => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.Vulnerabilities, ReportPeriod.Last7Days)),
+                    () => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.KartVulnerability, ReportPeriod.Week)),
                 StatisticsItemFactory.CreateScannedFiles(activity7Days, activity30Days,
-                    () => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.MalwareScan, ReportPeriod.Last7Days)),
+                    () => _viewNavigator.Value.ShowDetailedReports(EventsPaneType.KartMalware, ReportPeriod.Week)),
                 StatisticsItemFactory.CreateScannedAppsProcesses(activity7Days, activity30Days)
             ]);
         }
@@ -153,9 +155,9 @@ namespace NorveVia.Kart.UI.Statistics.ViewModel
             // the browser path below is used instead.
             if (OperatingSystemInfo.IsWin10OrHigher)
             {
-                // A new form view model is built on every click, tagged with the Statistics
-                // trigger.
-                ShowRegistrationRequest.Raise(_registrationReqFactory(RegistrationFormTrigger.Statistics));
+                // A new form view model is built on every click, tagged as opened by the user
+                // (Manually).
+                ShowRegistrationRequest.Raise(_registrationReqFactory(RegistrationFormTrigger.Manually));
                 return;
             }
 

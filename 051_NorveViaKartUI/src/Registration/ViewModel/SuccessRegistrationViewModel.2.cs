@@ -105,7 +105,7 @@ public sealed class SuccessRegistrationViewModel : ConfirmationObject
 
     private void StartTimer()
     {
-        TimeToResend = _timesProvider.GetTimeSpan(TimeId.ResendRegistrationDataTimeout);
+        TimeToResend = _timesProvider.GetTimeSpan(TimeId.ResendAuthCodeTimeout);
         _resendTimer.Start();
         RaisePropertyChanged(nameof(IsWaitingToResend));
     }

@@ -1171,6 +1171,12 @@ namespace NorveVia.Kis.UI.Services
 
         public string KartManualDownload() => _templateUrlResolver.ResolveUrl(BaseTemplateUrlResolver.GetLink("KartManualDownload"));
 
+        /// <summary>
+        /// The online registration page; the item path names the registration message it was opened from,
+        /// as the end-of-license links name theirs.
+        /// </summary>
+        public string KartRegisterOnline(NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.Balloons.RegistrationMessageType messageType = default) => _templateUrlResolver.ResolveUrl(BaseTemplateUrlResolver.GetLink("KartRegisterOnline"), BaseTemplateUrlResolver.CreateParameters(new { ItemPath = messageType.ToString() }));
+
         #endregion
 
         /// <summary>

@@ -27,6 +27,25 @@ public sealed class KartSettingsControlViewModel : SettingsControlViewModel, IAc
 	private readonly Lazy<OpenUrlInDefaultBrowser> _openUrlInDefaultBrowser;
 	private readonly Func<RegistrationFormTrigger, RegistrationControlViewModel> _registrationViewModelFactory;
 
+	public KartSettingsControlViewModel(
+		NorveVia.Platform.UI.Shell.Services.ProductType productType,
+		NorveVia.UI.Platform.Services.Settings.ISettingsControlFacade settingsControlFacade,
+		NorveVia.Kis.UI.Services.ViewNavigation.IViewNavigator viewNavigator,
+		NorveVia.Platform.UI.Settings.ViewModel.LicenseWarningViewModelFactory licenseWarningViewModelFactory,
+		Lazy<ProductUrlProvider> productUrlProvider,
+		Lazy<OpenUrlInDefaultBrowser> openUrlInDefaultBrowser,
+		Func<UserRegistrationViewModel> userRegistrationFactory,
+		Func<RegistrationFormTrigger, RegistrationControlViewModel> registrationViewModelFactory)
+		: base(productType, settingsControlFacade, viewNavigator, licenseWarningViewModelFactory)
+	{
+		_productUrlProvider = NorveVia.UI.Framework.Guards.Guard.EnsureArgumentIsNotNull(productUrlProvider);
+		_openUrlInDefaultBrowser = NorveVia.UI.Framework.Guards.Guard.EnsureArgumentIsNotNull(openUrlInDefaultBrowser);
+		_registrationViewModelFactory = NorveVia.UI.Framework.Guards.Guard.EnsureArgumentIsNotNull(registrationViewModelFactory);
+		UserRegistration = NorveVia.UI.Framework.Guards.Guard.EnsureArgumentIsNotNull(userRegistrationFactory).Invoke();
+		ShowRegistrationRequest = new InteractionRequest<InteractionObject>();
+		_startRegistration = new DelegateCommand(StartRegistrationHandler, CanStartRegistration);
+	}
+
 	public InteractionRequest<InteractionObject> ShowRegistrationRequest { get; }
 
 	public ICommand StartRegistration => _startRegistration;

@@ -10,9 +10,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration
 {
     public partial class RegistrationStatistics
     {
+        /// <summary>A new record, filled by the registration form that sends it.</summary>
+        public RegistrationStatistics() : this(NativePragueStruct.Create(3912403088u)) { }
+
         public string ErrorMessage
         {
             get { string result = m_holder.GetString(8, 32); GC.KeepAlive(this); return result; }
+            set { m_holder.SetString(value, 8, 32); GC.KeepAlive(this); }
         }
 
         public unsafe IList<string> FilledFieldIds
