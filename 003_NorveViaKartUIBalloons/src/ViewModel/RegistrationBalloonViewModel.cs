@@ -9,6 +9,7 @@ namespace NorveVia.Kart.UI.Balloons.ViewModel
     using NorveVia.UI.Platform.Balloons;
     using NorveVia.UI.Platform.Balloons.ViewModel;
     using NorveVia.UI.Platform.Services;
+    using RegistrationMessageType = NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.Balloons.RegistrationMessageType;
 
     /// <summary>
     /// Represents balloon for displaying registration related notifications: registration success, prompt registration.
