@@ -95,19 +95,53 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterLocalEkaService<IMemoryMonitor>();
             Container.RegisterInstance<CommonServiceLocator.IServiceLocator>(new RapidUnityContainerServiceLocator(Container));
             // Ksde's interfaces whose one implementation is here: the container builds no interface.
+            // A class the constructors also take by itself is registered as a singleton and its
+            // interface mapped to it: the container builds an unregistered class anew on each resolve.
             Container.RegisterType<IActivationArtifacts, ActivationArtifacts>(Lifetime.Singleton);
             Container.RegisterType<IBundleService, BundleService>();
             Container.RegisterType<ILicenseCommandFactory, LicenseCommandFactory>();
             Container.RegisterType<ILicenseAlertCommandFactory, LicenseCommandFactory>();
             Container.RegisterType<ILegalAspectsService, LegalAspectsService>();
             Container.RegisterType<ISelectFileService, OpenFileService>();
-            Container.RegisterType<IUcpClientWrapper, UcpService>(Lifetime.Singleton);
+            Container.RegisterType<UcpService>(Lifetime.Singleton).MapInterface<IUcpClientWrapper, UcpService>();
             Container.RegisterType<IVpnProtocolAvailabilityProviderWrapper, VpnProtocolAvailabilityProviderWrapper>(Lifetime.Singleton);
-            Container.RegisterType<IZennonixBundleInformationProvider, ZennonixBundleInformationProvider>(Lifetime.Singleton);
+            Container.RegisterType<ZennonixBundleInformationProvider>(Lifetime.Singleton)
+                .MapInterface<IZennonixBundleInformationProvider, ZennonixBundleInformationProvider>();
             Container.RegisterType<ISsoOptionsProvider, SsoOptionsProvider>(Lifetime.Singleton);
             Container.RegisterType<IWin10ToastDispatcher, Win10ToastDispatcher>();
             Container.RegisterType<IWindowBuilder, WindowBuilder>();
             Container.RegisterType<IBalloonTypeSelector, BalloonTypeSelector>();
+            // The services that hold state, raise events or are initialized once, which several
+            // constructors take by class: one instance each.
+            Container.RegisterType<ViewLauncher>(Lifetime.Singleton);
+            Container.RegisterType<NavigationControllers>(Lifetime.Singleton);
+            Container.RegisterType<VisibleViewsController>(Lifetime.Singleton);
+            Container.RegisterType<UserSettingsStorage>(Lifetime.Singleton);
+            Container.RegisterType<LicenseStateService>(Lifetime.Singleton);
+            Container.RegisterType<GuiBlockingChecker>(Lifetime.Singleton);
+            Container.RegisterType<CodeActivationService>(Lifetime.Singleton);
+            Container.RegisterType<UcpLogoutWizardService>(Lifetime.Singleton);
+            Container.RegisterType<UcpRegionDefinitionService>(Lifetime.Singleton);
+            Container.RegisterType<InitializationService>(Lifetime.Singleton);
+            Container.RegisterType<LocationsHolder>(Lifetime.Singleton);
+            Container.RegisterType<LocationsInfoProvider>(Lifetime.Singleton);
+            Container.RegisterType<MultihopLocationsInfoProvider>(Lifetime.Singleton);
+            Container.RegisterType<FavoriteLocationsService>(Lifetime.Singleton);
+            Container.RegisterType<RegionSelectionService>(Lifetime.Singleton);
+            Container.RegisterType<RegionPagesService>(Lifetime.Singleton);
+            Container.RegisterType<RegionalInfoProvider>(Lifetime.Singleton);
+            Container.RegisterType<VpnStatementProviderWrapper>(Lifetime.Singleton);
+            Container.RegisterType<VpnProviderModeFacade>(Lifetime.Singleton);
+            Container.RegisterType<Services.VpnProviderMode.EmergencyChange.VpnProviderEmergencyChangeLogic>(Lifetime.Singleton);
+            Container.RegisterType<VpnProviderFreeModeRevocationLogic>(Lifetime.Singleton);
+            Container.RegisterType<Services.PromotableVpnProvider.PromotableVpnProviderService>(Lifetime.Singleton);
+            Container.RegisterType<NotificationPositionService>(Lifetime.Singleton);
+            Container.RegisterType<MainWindow.Services.ExitConfirmationService>(Lifetime.Singleton);
+            Container.RegisterType<Services.Confirmations.DashboardNotificationsController>(Lifetime.Singleton);
+            Container.RegisterType<Feedback.VpnFeedbackService>(Lifetime.Singleton);
+            Container.RegisterType<Tutorial.Service.UserGuideService>(Lifetime.Singleton);
+            Container.RegisterType<Ipm.Services.StoriesInfoProvider>(Lifetime.Singleton);
+            Container.RegisterType<WhatsNewNavigationControllersManager>(Lifetime.Singleton);
             RegisterFactories();
         }
 
