@@ -31,6 +31,12 @@ public enum AntibannerState : uint
   /// @brief Antibanner is disabled by KAV
   /// </docpublic>
   DisabledByKav = 3,
+
+  // The states MainSettingsViewModel reads: the start value kept when the provider writes none, and the
+  // two in which the frontline product's anti-banner is allowed.
+  None = 4,
+  FrontLine = 5,
+  FrontLineAndAntiBanner = 6,
 }
 
 /**

@@ -36,6 +36,9 @@ public enum AntitrackingState : uint
   /// @brief Antitracking mode only monitors services.
   /// </docpublic>
   MonitorByKav = 4,
+
+  // The state MainSettingsViewModel starts from, kept when the provider writes none.
+  AT_NotInstalled = 5,
 }
 
 /**

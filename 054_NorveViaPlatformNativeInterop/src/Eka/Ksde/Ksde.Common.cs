@@ -124,7 +124,8 @@ public enum SecurityWeakness : uint
 public enum ProtectionFeature : uint
 {
 	AntiBanner,
-	AntiTracking
+	AntiTracking,
+	BasicVpnProtection
 }
 
 public enum VpnProviderSource : uint

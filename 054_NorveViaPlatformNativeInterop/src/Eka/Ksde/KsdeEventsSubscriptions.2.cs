@@ -111,3 +111,25 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         }
     }
 }
+
+// The anti-tracking and anti-banner state subscriptions that the interop's factory creates (Module1.6.cs:
+// ids 3716106436 and 2963886810) and 055's MainSettingsViewModel takes from the container; their sinks'
+// Cleanup is in KsdeEvents.Release.cs. Native-side stand-in, as above.
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
+{
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3716106436u)]
+    public sealed partial class AntiTrackingStateEventsSubscription : AntiTrackingStateEvents
+    {
+        unsafe internal AntiTrackingStateEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+
+    [NorveVia.Platform.NativeInterop.Details.Interface(Id = 2963886810u)]
+    public sealed partial class AntiBannerStateEventsSubscription : AntiBannerStateEvents
+    {
+        unsafe internal AntiBannerStateEventsSubscription(global::eka.IObject* subscription, global::eka.IServiceLocator* serviceLocator)
+        {
+        }
+    }
+}

@@ -39,5 +39,6 @@ namespace NorveVia.Ksde.UI.Log
         public static readonly string VpnProviderFreeModeRevocation = "VpnProviderFreeModeRevocation";
         public static readonly string WhatsNew = "WhatsNew";
         public static readonly string WiFiNetwork = "WiFiNetwork";
+        public static readonly string FeaturesAvailable = "FeaturesAvailable";
     }
 }

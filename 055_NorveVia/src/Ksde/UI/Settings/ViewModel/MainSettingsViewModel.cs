@@ -51,6 +51,9 @@ using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.SystemInfo;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
+using AntitrackingState = NorveVia.Platform.NativeInterop.Eka.Ksde.AntitrackingState;
+using AntibannerState = NorveVia.Platform.NativeInterop.Eka.Ksde.AntibannerState;
+using ConnectionState = NorveVia.Platform.NativeInterop.Eka.VpnClient.ConnectionState;
 using ReadinessState = NorveVia.Platform.NativeInterop.Eka.Ksde.ReadinessState;
 using VpnProtocol = NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol;
 using VpnClientSettings = NorveVia.Platform.NativeInterop.Eka.Ksde.V2.VpnClientSettings;
@@ -422,6 +425,16 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
                 var state = AntibannerState.None;
                 _antiBannerStateProvider.GetState(ref state);
                 return state.In(AntibannerState.FrontLine, AntibannerState.FrontLineAndAntiBanner);
+            }
+        }
+
+        public bool IsFrontLineAntiTrackingAllowed
+        {
+            get
+            {
+                var state = AntitrackingState.AT_NotInstalled;
+                _antiTrackingStateProvider.GetState(ref state);
+                return state.In(AntitrackingState.EnabledByKav, AntitrackingState.DisabledByKav, AntitrackingState.MonitorByKav);
             }
         }
 
