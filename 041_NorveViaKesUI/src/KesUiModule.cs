@@ -892,6 +892,7 @@ namespace NorveVia.Kes.UI
         {
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProductExitLocker>();
             _container.RegisterType<Kis.UI.Alerts.Services.CancelAlertService>(LifetimeType.Singleton);
+            _container.RegisterType<Kis.UI.Alerts.Services.AlertQueueWithCancelation>(LifetimeType.Singleton);
             _container.RegisterType<NorveVia.UI.Platform.Services.Controls.NotificationViewStatistics>(LifetimeType.Singleton);
             _container.RegisterType<Alerts.IKesAlertDispatcher, Alerts.KesAlertDispatcher>(LifetimeType.Singleton);
             // The platform alert dispatcher is mapped onto the Kes dispatcher singleton registered

@@ -401,6 +401,7 @@ namespace NorveVia.Kart.UI
             _container.RegisterEkaService<IProductExitLocker>();
             _container.RegisterType< CancelAlertService >( LifetimeType.Singleton );
             _container.RegisterType< NotificationViewStatistics >( LifetimeType.Singleton );
+            _container.RegisterType< AlertQueueWithCancelation >( LifetimeType.Singleton );
             _container.RegisterType< IAlertDispatcher, KartAlertDispatcher >( LifetimeType.Singleton );
             // Code that asks for PlatformAlertDispatcher receives KartAlertDispatcher. This
             // mapping relies on the KartAlertDispatcher singleton registered on the previous line.

@@ -111,6 +111,28 @@ namespace NorveVia.Platform.NativeInterop.Details
             return (NorveVia.Platform.NativeInterop.Structs.IUnknownStruct)WrapAsThisType(m_holder);
         }
 
+        /// <summary>
+        /// This record seen as the struct T (the request queues hand their requests on as plain
+        /// EkaStruct): a wrapper of T over the same record. The record must be of T's struct.
+        /// </summary>
+        public T Cast<T>() where T : EkaStruct
+        {
+            if (this is T typed)
+            {
+                return typed;
+            }
+            if (NativeStructInfoAttribute.Get(typeof(T)).Id != m_id)
+            {
+                throw new InvalidCastException($"Struct 0x{m_id:X8} is no {typeof(T).Name}.");
+            }
+            return (T)Activator.CreateInstance(
+                typeof(T),
+                BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
+                null,
+                new object[] { m_holder },
+                null);
+        }
+
         // Every generated wrapper has a constructor that takes the holder alone.
         private EkaStruct WrapAsThisType(IStructHolder holder)
         {

@@ -249,6 +249,7 @@ namespace NorveVia.Kis.UI
 			_container.RegisterEkaService<ProductModeForceActivationChangedEventSubscription>();
 			_container.RegisterEkaService<IBannedHosts>();
 			_container.RegisterType<CancelAlertService>(LifetimeType.Container);
+			_container.RegisterType<AlertQueueWithCancelation>(LifetimeType.Container);
 			_container.RegisterEkaService<IProductIconControl>();
 			_container.RegisterEkaService<IUserAccountInfoProvider>();
 			_container.RegisterEkaService<IPasswordGenerator>();

@@ -51,8 +51,27 @@ public sealed class AlertQueueWithCancelation
         }
     }
 
+    /// <summary>
+    /// Cancels the alerts queued with the given native id (the service took that request back).
+    /// </summary>
+    public void CancelAlert(uint id)
+    {
+        List<IQueuedAlert> items;
+        lock (_sync)
+        {
+            items = _items.Where(i => i.Id == id).ToList();
+        }
+
+        foreach (var item in items)
+        {
+            item.TryCancel();
+        }
+    }
+
     private interface IQueuedAlert
     {
+        uint? Id { get; }
+
         bool IsShown { get; }
 
         bool TryCancel();
@@ -66,6 +85,8 @@ public sealed class AlertQueueWithCancelation
         private readonly AlertQueueItem<TParam> _item;
 
         public QueuedAlert(AlertQueueItem<TParam> item) => _item = item;
+
+        public uint? Id => _item.Id;
 
         public bool IsShown => _item.IsShown;
 
