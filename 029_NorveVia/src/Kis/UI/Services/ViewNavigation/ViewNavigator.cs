@@ -488,6 +488,10 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowSafeBankingBrowserLaunchFailedMessageBox() => _safeBankingViewLauncher.Value.ShowSafeBankingBrowserLaunchFailedMessageBox();
 
+        public void ShowSafeBankingAddUrlPage() => _safeBankingViewLauncher.Value.ShowAddUrlPage();
+
+        public void ShowSafeBankingEditUrlPage(NorveVia.Kis.UI.SafeBanking.UrlList.Model.UrlInfo urlInfo) => _safeBankingViewLauncher.Value.ShowEditUrlPage(urlInfo);
+
         public void ShowFeedbackTechnicalInformation(string url, AdditionalSentInfo additionalSentInfo) =>
             _safeBankingViewLauncher.Value.ShowFeedbackTechnicalInformation(url, additionalSentInfo);
 

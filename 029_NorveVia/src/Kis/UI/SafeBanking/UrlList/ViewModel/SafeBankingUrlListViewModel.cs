@@ -325,12 +325,12 @@ namespace NorveVia.Kis.UI.SafeBanking.UrlList.ViewModel
             return PaneState.UrlList;
         }
 
-        private void EnableSslScan() => _tcpInterceptorSettingsController.SslDecodeMode = SslDecodeMode.Technological;
+        private void EnableSslScan() => _tcpInterceptorSettingsController.SslDecodeMode = SslDecodeMode.WhenProtectionRequires;
 
         /// <summary>
-        /// Any mode other than Disabled counts as scanning on. EnableSslScan sets Technological.
+        /// Any mode other than Never counts as scanning on. EnableSslScan sets WhenProtectionRequires.
         /// </summary>
-        private void ReloadTcpInterceptorSettings() => _isSslScanEnabled = (_tcpInterceptorSettingsController.SslDecodeMode != SslDecodeMode.Disabled);
+        private void ReloadTcpInterceptorSettings() => _isSslScanEnabled = (_tcpInterceptorSettingsController.SslDecodeMode != SslDecodeMode.Never);
 
         private void EnableSelfProtection() => _protectionManager.EnableSelfProtection();
 
@@ -398,7 +398,7 @@ namespace NorveVia.Kis.UI.SafeBanking.UrlList.ViewModel
 
         private void SendFeedback()
         {
-            Option<SafeBankingFeedbackConfirmation> confirmation = _feedbackConfirmation.Create(SafeBankingFeedbackConfirmationType.ManualFeedback);
+            NorveVia.UI.Framework.Eka.Optional.Option<SafeBankingFeedbackConfirmation> confirmation = _feedbackConfirmation.Create(SafeBankingFeedbackConfirmationType.ManualFeedback);
 
             // No prompt is shown when the factory yields no confirmation, and cancelling sends
             // nothing.
