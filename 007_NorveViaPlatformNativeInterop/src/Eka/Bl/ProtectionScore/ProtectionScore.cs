@@ -219,5 +219,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
         FilterByDomainTab = 62,
         FilterByUserTab = 63,
         ParentMonitor = 64,
+
+        /// <summary>
+        /// The Who Calls recommendation (its integration page marks it completed): the next free value.
+        /// </summary>
+        WhoCalls = 65,
     }
 }

@@ -332,7 +332,7 @@ namespace NorveVia.Kis.UI.Services
         /// A null tracking scenario is replaced with an empty string, so the resolver always
         /// receives a non-null second argument.
         /// </summary>
-        public string QrCodeStaticLink(string trackingScenario)
+        public string QrCodeStaticLink(string trackingScenario = null)
         {
             // The empty-string fallback keeps the resolve call uniform; what an empty scenario
             // produces depends on the resolver.

@@ -31,7 +31,7 @@ namespace NorveVia.Kis.UI.WhoCalls.ViewModel
             // happens on every construction, before the QR code is built; a failure in the QR step
             // still leaves the recommendation marked.
             Guard.EnsureArgumentIsNotNull(protectionScoreRecommendationAnnouncementsService)
-                .MarkRecommendationAsCompleted(ProductFeature.PF_WHO_CALLS);
+                .MarkRecommendationAsCompleted(ProductFeature.WhoCalls);
 
             // The QR code is created once per view model, so its data and state never change
             // afterwards.
