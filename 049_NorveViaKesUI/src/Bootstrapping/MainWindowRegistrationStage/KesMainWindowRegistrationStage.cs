@@ -69,6 +69,10 @@ namespace NorveVia.Kes.UI.Bootstrapping.MainWindowRegistrationStage
     using Prism.Regions;
     using NorveVia.UI.Platform.Services;
     using NorveVia.UI.Framework.UiKit.Extensions;
+    using IProductLicensing = NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.IProductLicensing;
+    using ISearchControlProvider = NorveVia.Platform.UI.Shell.SearchInProduct.Services.ISearchControlProvider;
+    using SearchControlProvider = NorveVia.Platform.UI.Shell.SearchInProduct.Services.SearchControlProvider;
+    using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskManager;
 
     /// <summary>
     /// Main-window registration for this product: builds on the base stage's registrations and then

@@ -11,5 +11,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             : base(@object, serviceLocator)
         {
         }
+
+        // The native product info object is a host that can't be had here: the call answers absent.
+        bool IProductInfoProvider.WasRebootSinceInstall() => throw Details.NativeObjectCall.Absent();
     }
 }
