@@ -684,5 +684,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         CloudInfoIsNotAllowed = unchecked((int)0x8000025A),
         Kl2TraceClientConnectError = unchecked((int)0x8000025B),
         Kl2TraceIsNotConnected = unchecked((int)0x8000025C),
+        // The anti-ransomware product's licence has expired, so no application start status can be set (the
+        // application manager stops there; appended, no value is given anywhere, so the next free failure code).
+        CryptoLockerLicenseExpired = unchecked((int)0x8000025D),
     }
 }

@@ -223,7 +223,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager
             }
         }
 
-        public bool IsStartAllowed
+        public override bool IsStartAllowed
         {
             get
             {

@@ -5,10 +5,12 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Threading;
+using NorveVia.Kis.UI.ApplicationControl.Model;
 using NorveVia.Kis.UI.ApplicationControl.Service;
 using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager.Notifications;
 using NorveVia.Kis.UI.Services.ApplicationControl;
 using NorveVia.Kis.UI.Services.ViewNavigation;
+using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.AppCtrl;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.UI.Services.ApplicationControl;
@@ -64,7 +66,7 @@ public class ApplicationManagerViewModel : ApplicationRulesViewModelBase<Applica
         IPlatformSettingsManager settingsManager, ApplicationProvider applicationProvider,
         IExplorerLauncher explorerLauncher, ISettingsApplier settingsApplier) : this(callbackFactory,
         applicationControlServiceFactory, applicationTreeBuilder, viewNavigator, settingsManager,
-        ApplicationManagerDisplayMode.ApplicationsExpelledFromLaunching, applicationFilterPersistenceStorage,
+        ApplicationManagerDisplayMode.GroupByRestrictions, applicationFilterPersistenceStorage,
         applicationProvider, productType, explorerLauncher, settingsApplier)
     {
         // IsLoading is computed from two other properties, so it raises its own change when either
@@ -222,7 +224,7 @@ public class ApplicationManagerViewModel : ApplicationRulesViewModelBase<Applica
             }
 
             return ProductType
-                == ProductType.AntiCryptoLocker
+                == ProductType.DaldarioAntiRansomwareTool
                 || applicationTreeItem.IsGroupByUser;
         },
         // Application tree should be refreshed any time one of these properties changes
@@ -280,7 +282,7 @@ public class ApplicationManagerViewModel : ApplicationRulesViewModelBase<Applica
         // Launching tab: the blocked section comes first, followed by the allowed items under an
         // "allowed" node. In tree mode the projected tree is shifted up and keeps allowed
         // applications or user groups. In list mode it keeps allowed applications only.
-        _treeModelTable[ApplicationManagerDisplayMode.ApplicationsCertainlyToBeLaunched] =
+        _treeModelTable[ApplicationManagerDisplayMode.GroupByLaunching] =
             new Dictionary<ApplicationTreeType, Lazy<ITreeModel>>()
             {
                 {
@@ -289,7 +291,7 @@ public class ApplicationManagerViewModel : ApplicationRulesViewModelBase<Applica
                             .Concat(
                                 applicationTree
                                     .ShiftUp()
-                                    .SelectWhere(ProjectAllowedApplicationGroup,
+                                    .SelectWhere<ApplicationTreeItem, ApplicationTreeItem>(ProjectAllowedApplicationGroup,
                                         ApplicationTreeItemExtentions.IsAllowedApplicationOrUserGroup,
                                         nameof(ApplicationTreeItem.IsStartAllowed))
                                     .ShiftDown(new StartAllowApplicationGroupViewModel(true, AllowApplication)))
@@ -299,7 +301,7 @@ public class ApplicationManagerViewModel : ApplicationRulesViewModelBase<Applica
                     ApplicationTreeType.ApplicationList, new Lazy<ITreeModel>(() =>
                         blockedApplicationsTreeModel.Value
                             .Concat(
-                                applicationList.Value.Where(
+                                applicationList.Value.Where<ApplicationTreeItem>(
                                         ApplicationTreeItemExtentions.IsAllowedApplication,
                                         nameof(ApplicationTreeItem.IsStartAllowed))
                                     .ShiftDown(new StartAllowApplicationGroupViewModel(true, AllowApplication)))
@@ -312,7 +314,7 @@ public class ApplicationManagerViewModel : ApplicationRulesViewModelBase<Applica
     {
         // Restrictions tab: the tree is only sorted. The list is regrouped by restriction before
         // sorting.
-        _treeModelTable[ApplicationManagerDisplayMode.ApplicationsExpelledFromLaunching] =
+        _treeModelTable[ApplicationManagerDisplayMode.GroupByRestrictions] =
             new Dictionary<ApplicationTreeType, Lazy<ITreeModel>>()
             {
                 {

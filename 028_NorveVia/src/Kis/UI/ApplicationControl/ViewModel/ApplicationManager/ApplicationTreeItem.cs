@@ -37,6 +37,11 @@ public abstract class ApplicationTreeItem : BaseViewModel, IApplicationWrapperEv
 
     public bool IsGroupByUser => ApplicationWrapper.IsGroupByUser;
 
+    /// <summary>
+    /// Whether the item may start; the application manager's launching tab sorts items by it.
+    /// </summary>
+    public abstract bool IsStartAllowed { get; set; }
+
     protected IApplicationControlSession ApplicationControlSession { get; }
 
     protected IApplicationControlSessionFactory SessionFactory { get; }
