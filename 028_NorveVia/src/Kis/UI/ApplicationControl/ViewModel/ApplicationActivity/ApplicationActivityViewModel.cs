@@ -7,6 +7,7 @@ using NorveVia.Kis.UI.ApplicationControl.Services;
 using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager;
 using NorveVia.Kis.UI.ApplicationControl.View.ApplicationActivity;
 using NorveVia.UI.Core.Statistic;
+using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Framework.Extensions.Enums;
 using NorveVia.UI.Framework.Guards.Contracts;
 using NorveVia.UI.Framework.Log;
@@ -15,7 +16,7 @@ using NorveVia.UI.Framework.Mvvm;
 using Guard = NorveVia.UI.Framework.Guards.Guard;
 
 namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity {
-    [UiEventStatistics(StatisticsFeature = ApplicationControlStatisticsFeature.Activity)]
+    [UiEventStatistics(StatisticsFeature = UiStatisticsFeature.ApplicationControl)]
     public class ApplicationActivityViewModel : BaseViewModel {
         public ApplicationActivityViewModel(ApplicationFilterPersistenceStorage applicationFilterPersistenceStorage,
                                             ApplicationActivityViewSettings     viewSettings,
