@@ -31,6 +31,32 @@ public static class TreeModelExtensions
     public static T FirstOrDefault<T>(this ITreeModel treeModel, Func<T, bool> predicate) =>
         treeModel.ToEnumerableAtDepthFirst<T>().FirstOrDefault(predicate);
 
+    /// <summary>
+    /// The nodes from a root down to the given node, both included; empty when the node is not in
+    /// the tree.
+    /// </summary>
+    public static IEnumerable<T> GetPathFromRootTo<T>(this ITreeModel treeModel, T node)
+    {
+        var path = new List<T>();
+        return FindPath(treeModel, treeModel.Roots, node, path) ? path : Enumerable.Empty<T>();
+    }
+
+    private static bool FindPath<T>(ITreeModel treeModel, IEnumerable nodes, T target, List<T> path)
+    {
+        foreach (var node in nodes ?? Enumerable.Empty<object>())
+        {
+            path.Add((T)node);
+            if (Equals(node, target) || FindPath(treeModel, treeModel.GetChildren(node), target, path))
+            {
+                return true;
+            }
+
+            path.RemoveAt(path.Count - 1);
+        }
+
+        return false;
+    }
+
     private static IEnumerable<T> DepthFirst<T>(ITreeModel treeModel, IEnumerable nodes)
     {
         foreach (var node in nodes)
