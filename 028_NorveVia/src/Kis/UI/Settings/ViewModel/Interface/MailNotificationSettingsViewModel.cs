@@ -279,7 +279,7 @@ public sealed class MailNotificationSettingsViewModel : LockedPolicyBindableView
     /// Empty is accepted for display only, as with the e-mail addresses.
     /// </summary>
     public bool IsValidSmtpServer => !IsEnabled
-        || ValidateSmtpServer().In(NetworkAddressValidationError.None, NetworkAddressValidationError.Empty);
+        || ValidateSmtpServer().In(NetworkAddressValidationError.Ok, NetworkAddressValidationError.EmptyAddress);
 
     public bool IsValidReceiverAddress => !IsEnabled
         || ValidateEmailAddress(ReceiverAddress) != EmailValidationError.Invalid;
@@ -289,7 +289,7 @@ public sealed class MailNotificationSettingsViewModel : LockedPolicyBindableView
     /// when notifications are off.
     /// </summary>
     public bool IsValid => ValidateEmailAddress(SenderAddress) == EmailValidationError.None
-        && ValidateSmtpServer() == NetworkAddressValidationError.None
+        && ValidateSmtpServer() == NetworkAddressValidationError.Ok
         && ValidateEmailAddress(ReceiverAddress) == EmailValidationError.None;
 
     public void Confirm()
