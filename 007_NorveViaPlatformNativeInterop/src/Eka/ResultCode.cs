@@ -689,5 +689,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         SettingsCannotImportPassword = sPasswordWasCleared,
         // The KSVLA certificate check's name for a chain that was checked and refused: the general failure code.
         FAILED = eFail,
+        // The anti-ransomware product's licence has expired, so no application start status can be set (the
+        // application manager stops there; appended, no value is given anywhere, so the next free failure code).
+        CryptoLockerLicenseExpired = unchecked((int)0x8000025D),
     }
 }
