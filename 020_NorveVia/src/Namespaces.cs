@@ -87,3 +87,4 @@ namespace Lingvo { }
 namespace Modern { }
 namespace Modern.EkaInject { }
 namespace NorveVia.Kis.UI.Services.Configurable.Extensions { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Dashboard.ViewModel.Controls { internal static class NamespaceDoc { } }

@@ -20,3 +20,4 @@ namespace NorveVia.UI.Platform.Services.Eka { }
 namespace NorveVia.Platform.UI.Shell.NavigationManager.Strategies { }
 namespace NorveVia.Kart.UI.Common.INotificationDispatcher { }
 namespace NorveVia.Kis.Core.Autotests { }
+namespace NorveVia.Kart.UI.Registration.ViewModel.Controls { }

@@ -29,7 +29,7 @@ public sealed class BBUnifiedDashboardViewModel
         StatusBar = statusBarViewModel.EnsureArgumentIsNotNull();
     }
 
-    public ProductType ProductType { get; } = ProductType.KART;
+    public ProductType ProductType { get; } = ProductType.DaldarioAntiRansomwareTool;
     public IStatusBarViewModel StatusBar { get; private set; }
 
     public Platform.UI.Shell.Dashboard.Services.IDashboardContent DashboardContent

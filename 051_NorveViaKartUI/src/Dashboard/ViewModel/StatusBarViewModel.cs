@@ -28,6 +28,7 @@ using System;
 using System.Windows.Input;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kart.UI.Tracing;
+using RegistrationMessageType = NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.Balloons.RegistrationMessageType;
 
 namespace NorveVia.Kart.UI.Dashboard.ViewModel
 {
@@ -79,7 +80,7 @@ namespace NorveVia.Kart.UI.Dashboard.ViewModel
             _webViewBrowserInformationProvider = Guard.EnsureArgumentIsNotNull(webViewBrowserInformationProvider, nameof(webViewBrowserInformationProvider));
 
             AlreadyRegistered = new DelegateCommand(() => IsActivationCodeNeeded = true);
-            Register = new ObservableCommand(StartRegistration, () => DashboardStatus == DashboardStatus.Attention);
+            Register = new ObservableCommand(StartRegistration, () => DashboardStatus == DashboardStatus.ComputerSecurityIsAtRisk);
             // Enabled only after the user has chosen "already registered" and has typed a code
             // that is not blank or whitespace.
             ApplyActivationCode = new ObservableCommand(OnApplyActivationCode, () => IsActivationCodeNeeded && ActivationCode.IsNotNullOrWhiteSpace());
@@ -91,6 +92,8 @@ namespace NorveVia.Kart.UI.Dashboard.ViewModel
 
             SubscribeOnNotifications(notificationsController);
         }
+
+        public override IDashboardPurchaseButtonViewModel PurchaseButton { get; }
 
         public ICommand AlreadyRegistered
         {
@@ -205,8 +208,8 @@ namespace NorveVia.Kart.UI.Dashboard.ViewModel
 
         private void SubscribeOnNotifications(INotificationsController notificationsController)
             => notificationsController.NotificationReceived += WeakEventHandler.Wrap<Action<NotificationType>>(
-                handler: OnNotificationReceived,
-                detacher: eh => notificationsController.NotificationReceived -= eh);
+                eh: OnNotificationReceived,
+                cleanup: eh => notificationsController.NotificationReceived -= eh);
 
         private void OnNotificationReceived(NotificationType notificationType)
         {
