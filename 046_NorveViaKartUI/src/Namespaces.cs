@@ -21,3 +21,5 @@ namespace NorveVia.Platform.UI.Shell.NavigationManager.Strategies { }
 namespace NorveVia.Kart.UI.Common.INotificationDispatcher { }
 namespace NorveVia.Kis.Core.Autotests { }
 namespace NorveVia.Kart.UI.Registration.ViewModel.Controls { }
+namespace NorveVia.Kart.UI.Strings { }
+namespace NorveVia.Kis.UI.Common.Services.Telemetry.Kis { }

@@ -136,13 +136,13 @@ namespace NorveVia.Kart.UI.Services
             if (url.ToLowerInvariant().StartsWith(TemplatePrefix))
             {
                 var result = TryOpenUrl(_urlResolver.CreateUrl(url.Substring(TemplatePrefix.Length), item));
-                return result ? UrlNavigationResult.Succeeded : UrlNavigationResult.Failed;
+                return result ? UrlNavigationResult.Success : UrlNavigationResult.DirectUrlNavigationFailed;
             }
 
-            // An alias executer that does not recognise the URL reports Unknown; only then is the
+            // An alias executer that does not recognise the URL reports NotMatchedUrl; only then is the
             // URL treated as a direct link template.
             var jumpResult = _aliasExecuter.Value.TryExecuteAlias(url, item, scenario, urlParameters);
-            if (jumpResult == UrlNavigationResult.Unknown)
+            if (jumpResult == UrlNavigationResult.NotMatchedUrl)
             {
                 // Replacement values are stringified with ToString, so a null value in
                 // urlParameters throws here.
@@ -150,7 +150,7 @@ namespace NorveVia.Kart.UI.Services
                     ? urlParameters.ToDictionary(v => v.Key, v => v.Value.ToString())
                     : new Dictionary<string, string>();
                 var directLinkResult = TryOpenDirectLink(url, item, scenario, resReplaceParams);
-                return directLinkResult ? UrlNavigationResult.Succeeded : UrlNavigationResult.Failed;
+                return directLinkResult ? UrlNavigationResult.Success : UrlNavigationResult.DirectUrlNavigationFailed;
             }
 
             return jumpResult;
@@ -190,8 +190,8 @@ namespace NorveVia.Kart.UI.Services
 
             // The dialog is shown only while the agreement is not accepted, so repeated calls
             // after acceptance complete immediately.
-            if (!agreementsManager.IsAgreementAccepted(AgreementType.MarketingAgreement))
-                return _viewNavigator.Value.ShowAcceptAgreement(AgreementType.MarketingAgreement);
+            if (!agreementsManager.IsAgreementAccepted(AgreementType.Marketing))
+                return _viewNavigator.Value.ShowAcceptAgreement(AgreementType.Marketing);
 
             Trace.TraceInformation("Marketing agreement already accepted");
             return Task.CompletedTask;
