@@ -20,3 +20,6 @@ namespace NorveVia.UI.Platform.Services.Eka { }
 namespace NorveVia.Platform.UI.Shell.NavigationManager.Strategies { }
 namespace NorveVia.Kart.UI.Common.INotificationDispatcher { }
 namespace NorveVia.Kis.Core.Autotests { }
+namespace NorveVia.Kart.UI.Registration.ViewModel.Controls { }
+namespace NorveVia.Kart.UI.Strings { }
+namespace NorveVia.Kis.UI.Common.Services.Telemetry.Kis { }
