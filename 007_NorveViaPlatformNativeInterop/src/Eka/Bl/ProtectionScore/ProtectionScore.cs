@@ -42,6 +42,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
         Locked = 6,
         MachineLearningReview = 7,
         NotSupported = NotApplicable,
+
+        /// <summary>
+        /// The states ProtectionScoreCategoryFeature tests (set-up off in Unknown/Unavailable, ignore on in
+        /// CorePartNeedsUpdate/Available): the next free values.
+        /// </summary>
+        Unknown = 8,
+        Unavailable = 9,
+        Available = 10,
+        CorePartNeedsUpdate = 11,
     }
 
     /// <summary>

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.ProtectionScore.Services;
+using NorveVia.Kis.UI.ProtectionScore.Services.Extensions;
 using NorveVia.Kis.UI.ProtectionScore.ViewModel.Parts;
 using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Framework.Extensions.Enumerables;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using NorveVia.Kis.UI.ProtectionScore.Services;
+using NorveVia.Kis.UI.ProtectionScore.Services.Extensions;
 using NorveVia.Kis.UI.ProtectionScore.ViewModel.Enums;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore;
