@@ -194,6 +194,11 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowInterfaceSettingsPage() => _otherFeaturesViewLauncher.Value.ShowInterfaceSettingsPage();
 
+        /// <summary>
+        /// The tile hands its purchase scenario; the launcher's dialog takes none.
+        /// </summary>
+        public void ShowFileShredderDialog(PurchaseScenario scenario) => _otherFeaturesViewLauncher.Value.ShowFileShredderDialog();
+
         public void ShowSettingsControlPage() => _otherFeaturesViewLauncher.Value.ShowSettingsControlPage();
 
         public void ShowAdditionalProtectionSettings() => _otherFeaturesViewLauncher.Value.ShowAdditionalProtectionSettings();

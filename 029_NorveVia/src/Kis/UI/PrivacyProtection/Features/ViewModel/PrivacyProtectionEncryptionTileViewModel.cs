@@ -33,7 +33,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
     public sealed class PrivacyProtectionEncryptionTileViewModel : PrivacyProtectionTileViewModelBase, IActivationAware
     {
         public const FeatureId TileFeatureId = FeatureId.Encryption;
-        public const FeatureCardTileType TileType = FeatureCardTileType.PrivacyProtectionEncryption;
+        public const FeatureCardTileType TileType = FeatureCardTileType.Encryption;
         private readonly Lazy<EncryptionService> _encryptionServiceProvider;
         private readonly VaultOperationErrorProcessor _vaultOperationErrorProcessor;
         public BrowseFileOrFolderRequest FileRequestInteraction { get; } = new BrowseFileOrFolderRequest();

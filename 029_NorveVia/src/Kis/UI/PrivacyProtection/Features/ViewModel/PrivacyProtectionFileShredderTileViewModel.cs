@@ -23,7 +23,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
     public sealed class PrivacyProtectionFileShredderTileViewModel : PrivacyProtectionTileViewModelBase, IActivationAware
     {
         public const FeatureId TileFeatureId = FeatureId.FileShredder;
-        public const FeatureCardTileType TileType = FeatureCardTileType.PrivacyProtectionFileShredder;
+        public const FeatureCardTileType TileType = FeatureCardTileType.FileShredder; // the privacy page's file shredder tile: PurchaseScenarioTypes maps FileShredder to that page
 
         public PrivacyProtectionFileShredderTileViewModel(
             [NotNull] ViewNavigator viewLauncher,
