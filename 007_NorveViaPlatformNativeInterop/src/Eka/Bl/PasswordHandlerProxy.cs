@@ -5,6 +5,7 @@ using NorveVia.Platform.NativeInterop.Marshallers;
 using NorveVia.Platform.NativeInterop.Marshallers.Containers;
 using NorveVia.Platform.NativeInterop.Base;
 using NorveVia.Platform.NativeInterop.Details;
+using NorveVia.Platform.NativeInterop.Eka.KiskesCommon;
 using System.Runtime.CompilerServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Bl

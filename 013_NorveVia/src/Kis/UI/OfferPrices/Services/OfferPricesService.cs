@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using NorveVia.Kis.UI.OfferPrices.Models;
 using NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2;
 using NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.ProductCat;
@@ -73,7 +78,7 @@ namespace NorveVia.Kis.UI.OfferPrices.Services
             // Order of checks matters: an account without an activation code gets buy prices
             // before the Xsp check is reached, so only activated Xsp licences return an empty
             // result.
-            if (_activeLicenseStateProvider.LicenseState == Platform.UI.Shell.Services.LicenseState.NoActivationCode)
+            if (_activeLicenseStateProvider.LicenseState == Platform.UI.Shell.Services.LicenseState.NoActivationCodeProvided)
             {
                 Tracer.TraceInformation("License without activation code");
 
@@ -155,7 +160,7 @@ namespace NorveVia.Kis.UI.OfferPrices.Services
         /// </summary>
         private Task<TResult> InvokeBuyAsync<TResult>(Func<Task<TResult>> action)
         {
-            if (!_offerPricesProvider.IsOfferRequestsAllowed(RequestKind.Buy))
+            if (!_offerPricesProvider.IsOfferRequestsAllowed(RequestKind.Purchase))
             {
                 Tracer.TraceInformation("Buy price loading is not available");
 
@@ -173,7 +178,7 @@ namespace NorveVia.Kis.UI.OfferPrices.Services
         /// </summary>
         private Task<TResult> InvokeRenewAsync<TResult>(Func<Task<TResult>> action)
         {
-            if (!_offerPricesProvider.IsOfferRequestsAllowed(RequestKind.Renew))
+            if (!_offerPricesProvider.IsOfferRequestsAllowed(RequestKind.Renewal))
             {
                 Tracer.TraceInformation("Renew price loading is not available");
 
@@ -197,7 +202,7 @@ namespace NorveVia.Kis.UI.OfferPrices.Services
                 {
                     ProductCode = offer.ProductCode,
                     Offers = offer.Options
-                        .Where(option => option is { TermType: TermType.Months, TermDuration: 1 })
+                        .Where(option => option is { TermType: TermType.Month, TermDuration: 1 })
                         .Select(option =>
                             {
                                 // Only the first price entry of an option is used; an option with

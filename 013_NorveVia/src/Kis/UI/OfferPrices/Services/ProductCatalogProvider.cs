@@ -19,7 +19,7 @@ public sealed class ProductCatalogProvider : BaseLogic
     /// until the earlier one has received its callback.
     /// </summary>
     private readonly LimitedThreadPoolExecutor _exclusiveCatalogExecutor =
-        new LimitedThreadPoolExecutor(maxThreads: 1);
+        new LimitedThreadPoolExecutor(maximumConcurrency: 1);
 
     public ProductCatalogProvider(IProductCatalogProvider productCatalogProvider)
         : base(CoreTraceComponents.OfferPrices)
@@ -98,5 +98,7 @@ public sealed class ProductCatalogProvider : BaseLogic
             _successAction(catalog);
             return true;
         }
+
+        public T QueryInterface<T>() => throw new NotSupportedException();
     }
 }

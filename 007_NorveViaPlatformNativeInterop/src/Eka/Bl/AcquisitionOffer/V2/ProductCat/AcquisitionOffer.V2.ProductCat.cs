@@ -8,6 +8,7 @@ using NorveVia.UI.Framework.Eka.NativeStructs;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.ProductCat
 {
+    using Product = NorveVia.Platform.NativeInterop.Eka.Ksde.AcquisitionOffer.V2.ProductCat.Product;
     /// <summary>
     /// Managed view over a native sale schedule: two timestamps at offsets 0x00 and 0x08, a store
     /// string at 0x10 and a product array at 0x30. Every read goes straight to native memory
@@ -83,7 +84,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.ProductCat
                 // The returned list reads the native vector through the holder. It is a view, not
                 // a snapshot, so later changes to the native data show through it.
                 void* fieldPointer = (byte*)m_holder.GetValue() + 0x30;
-                ArrayHolder<Product, bl.acquisition_offer.v2.product_cat.Product, StructHolderFieldReference> r = new ArrayHolder<Product, bl.acquisition_offer.v2.product_cat.Product, StructHolderFieldReference>(new StructHolderFieldReference(m_holder, fieldPointer));
+                ProductVector r = new ProductVector(new StructHolderFieldReference(m_holder, fieldPointer));
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return r;
@@ -289,7 +290,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.ProductCat
         public unsafe IList<RegistryRecord> Records {
             get {
                 void* fieldPointer = m_holder.GetValue();
-                ArrayHolder<RegistryRecord, bl.acquisition_offer.v2.product_cat.RegistryRecord, StructHolderFieldReference> r = new ArrayHolder<RegistryRecord, bl.acquisition_offer.v2.product_cat.RegistryRecord, StructHolderFieldReference>(new StructHolderFieldReference(m_holder, fieldPointer));
+                ProductRegistryRecordVector r = new ProductRegistryRecordVector(new StructHolderFieldReference(m_holder, fieldPointer));
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return r;
