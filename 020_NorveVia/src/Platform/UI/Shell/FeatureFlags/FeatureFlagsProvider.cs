@@ -37,6 +37,8 @@ namespace NorveVia.Platform.UI.Shell.FeatureFlags
         public bool UseHelpArticleToTurnOnLocationServices => IsEnabled(Flags.UseHelpArticleForLocationServices);
         public bool ReservedPortalLicenseSupportEnabled => IsEnabled(Flags.ReservedPortalLicenseSupport);
         public bool IsAdministratorProtectionSettingsAvailable => IsEnabled(Flags.AdministratorProtectionSupport);
+        public bool ShowSellScreenVarB => IsEnabled(Flags.ShowSellScreenVarB);
+        public bool ShowSellScreenVarC => IsEnabled(Flags.ShowSellScreenVarC);
 
         private bool IsEnabled(string featureId) => _featureFlags.IsFeatureEnabled(featureId);
 
