@@ -239,7 +239,7 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2
 
         /// <summary>The configuration as last read, without the unsent requests.</summary>
         [return: MaybeNull]
-        protected TaskConfiguration GetOriginalConfiguration() => _configuration.Value.Configuration;
+        public TaskConfiguration GetOriginalConfiguration() => _configuration.Value.Configuration;
 
         /// <summary>
         /// Takes a newer configuration reported by the task manager; an older or equal revision is

@@ -15,14 +15,26 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking
         {
         }
 
-        public bool VulnScanEnabled => F.Flag(this, 8);
+        public bool VulnScanEnabled
+        {
+            get => F.Flag(this, 8);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetFlag(this, 8, value);
+        }
         public bool RootkitCheckerEnabled
         {
             get => F.Flag(this, 16);
             set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetFlag(this, 16, value);
         }
-        public StartAction DefaultAction => (StartAction)F.U32(this, 24);
-        public BrowserType DefaultBrowser => (BrowserType)F.U32(this, 32);
+        public StartAction DefaultAction
+        {
+            get => (StartAction)F.U32(this, 24);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetU32(this, 24, (uint)value);
+        }
+        public BrowserType DefaultBrowser
+        {
+            get => (BrowserType)F.U32(this, 32);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetU32(this, 32, (uint)value);
+        }
 
         public unsafe IList<UserUrlSettings> UserUrlList
         {

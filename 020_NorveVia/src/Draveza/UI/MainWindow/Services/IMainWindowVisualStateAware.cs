@@ -103,7 +103,10 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		// given, so each takes the next free bit.
 		ImportantPage = 32768,
 
-		OnlyContent = 65536
+		OnlyContent = 65536,
+
+		// Used by the safe money settings page; no value is given, so it takes the next free bit.
+		SettingsOrAlert_SafeMoney = 131072
 	}
 
 	/// <summary>

@@ -144,7 +144,7 @@ public sealed class SafeMoneySettingsViewModel : BaseViewModel, ICommitableSetti
             (value) => value,
             ConfirmTurnOnSslRequest,
             null,
-            () => SslDecodeMode == EkaTrafficMonitorSslDecodeMode.ModeOff);
+            () => SslDecodeMode == EkaTrafficMonitorSslDecodeMode.Never);
 
         IsShortcutCreated = false;
         UpdateProperties();
@@ -296,7 +296,7 @@ public sealed class SafeMoneySettingsViewModel : BaseViewModel, ICommitableSetti
             // The mode needs encrypted traffic inspection. Enabling it while decoding is off also
             // switches decoding to trusted sites only. Disabling the mode never changes the decode
             // mode.
-            if (value && SslDecodeMode == (EkaTrafficMonitorSslDecodeMode.ModeOff))
+            if (value && SslDecodeMode == (EkaTrafficMonitorSslDecodeMode.Never))
             {
                 // This writes to the controller directly rather than through the SslDecodeMode
                 // property, so _sslDecodeMode only changes when UpdateProperties runs.
