@@ -106,7 +106,10 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		OnlyContent = 65536,
 
 		// Used by the Kes KSN settings page; no value is given, so it takes the next free bit.
-		DisableForModal = 131072
+		DisableForModal = 131072,
+
+		// Used by the safe money settings page; no value is given, so it takes the next free bit.
+		SettingsOrAlert_SafeMoney = 262144
 	}
 
 	/// <summary>
