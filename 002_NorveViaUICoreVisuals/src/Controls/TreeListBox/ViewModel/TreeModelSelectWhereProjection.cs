@@ -1,6 +1,4 @@
 using System.Collections;
-using System.Collections.Specialized;
-using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using NorveVia.UI.Framework.Guards;
 
@@ -12,7 +10,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
 /// does) and shows each as the item the selector makes of it. Each source item is projected once;
 /// the projected item stands for it while the source item lives.
 /// </summary>
-public sealed class TreeModelSelectWhereProjection<TSource, TResult> : ITreeModel, ITreeModelProjection
+public sealed class TreeModelSelectWhereProjection<TSource, TResult> : TreeModelLevelProjection
     where TSource : class
     where TResult : class
 {
@@ -20,23 +18,25 @@ public sealed class TreeModelSelectWhereProjection<TSource, TResult> : ITreeMode
     private readonly Func<TSource, TResult> _selector;
     private readonly ConditionalWeakTable<TSource, TResult> _projected = new();
     private readonly ConditionalWeakTable<TResult, TSource> _sources = new();
-    private readonly Dictionary<IEnumerable, SelectedLevel> _levels = new(ReferenceEqualityComparer.Instance);
 
     public TreeModelSelectWhereProjection(ITreeModel sourceTreeModel, Func<TSource, TResult> selector,
         Func<TSource, bool> predicate, params string[] dependentPropertyNames)
+        : this(new TreeModelWhereProjection<TSource>(sourceTreeModel, predicate, dependentPropertyNames), selector)
     {
-        _selector = Guard.EnsureArgumentIsNotNull(selector);
-        _whereProjection = new TreeModelWhereProjection<TSource>(sourceTreeModel, predicate, dependentPropertyNames);
-        _whereProjection.PropertyChanged += OnSourcePropertyChanged;
     }
 
-    public event PropertyChangedEventHandler PropertyChanged;
+    private TreeModelSelectWhereProjection(TreeModelWhereProjection<TSource> whereProjection, Func<TSource, TResult> selector)
+        : base(whereProjection)
+    {
+        _selector = Guard.EnsureArgumentIsNotNull(selector);
+        _whereProjection = whereProjection;
+    }
 
-    public ITreeModel SourceTreeModel => _whereProjection.SourceTreeModel;
+    public override ITreeModel SourceTreeModel => _whereProjection.SourceTreeModel;
 
-    public IEnumerable Roots => GetLevel(_whereProjection.Roots);
+    public override IEnumerable Roots => GetLevel(_whereProjection.Roots);
 
-    public IEnumerable GetChildren(object parent) =>
+    public override IEnumerable GetChildren(object parent) =>
         parent is TResult result && _sources.TryGetValue(result, out var source)
             ? GetLevel(_whereProjection.GetChildren(source))
             : null;
@@ -46,14 +46,13 @@ public sealed class TreeModelSelectWhereProjection<TSource, TResult> : ITreeMode
     /// </summary>
     public void Refresh() => _whereProjection.Refresh();
 
-    public void DetachFromSourceTreeModel()
+    public override void DetachFromSourceTreeModel()
     {
-        _whereProjection.PropertyChanged -= OnSourcePropertyChanged;
-        foreach (var level in _levels.Values)
-            level.Detach();
-        _levels.Clear();
+        base.DetachFromSourceTreeModel();
         _whereProjection.DetachFromSourceTreeModel();
     }
+
+    protected override ProjectedLevel CreateLevel(IEnumerable source) => new SelectedLevel(this, source);
 
     private TResult Project(TSource source) =>
         _projected.GetValue(source, item =>
@@ -63,43 +62,13 @@ public sealed class TreeModelSelectWhereProjection<TSource, TResult> : ITreeMode
             return result;
         });
 
-    private IEnumerable GetLevel(IEnumerable source)
-    {
-        if (source == null)
-            return null;
-
-        if (!_levels.TryGetValue(source, out var level))
-            _levels.Add(source, level = new SelectedLevel(this, source));
-        return level;
-    }
-
-    private void OnSourcePropertyChanged(object sender, PropertyChangedEventArgs e) => PropertyChanged?.Invoke(this, e);
-
-    private sealed class SelectedLevel : IEnumerable, INotifyCollectionChanged
+    private sealed class SelectedLevel : ProjectedLevel
     {
         private readonly TreeModelSelectWhereProjection<TSource, TResult> _owner;
-        private readonly IEnumerable _source;
 
-        public SelectedLevel(TreeModelSelectWhereProjection<TSource, TResult> owner, IEnumerable source)
-        {
-            _owner = owner;
-            _source = source;
-            if (_source is INotifyCollectionChanged observable)
-                observable.CollectionChanged += OnSourceCollectionChanged;
-        }
+        public SelectedLevel(TreeModelSelectWhereProjection<TSource, TResult> owner, IEnumerable source) : base(source) => _owner = owner;
 
-        public event NotifyCollectionChangedEventHandler CollectionChanged;
-
-        public IEnumerator GetEnumerator() => _source.Cast<TSource>().Select(_owner.Project).GetEnumerator();
-
-        public void Detach()
-        {
-            if (_source is INotifyCollectionChanged observable)
-                observable.CollectionChanged -= OnSourceCollectionChanged;
-        }
-
-        private void OnSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) =>
-            CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+        public override IEnumerator GetEnumerator() => Source.Cast<TSource>().Select(_owner.Project).GetEnumerator();
     }
 }
 

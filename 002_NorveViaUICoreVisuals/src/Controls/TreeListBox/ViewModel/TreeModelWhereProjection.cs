@@ -11,88 +11,54 @@ namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
 /// and raises a Reset when the source collection changes, when an item changes one of the named
 /// properties, or on <see cref="Refresh"/>.
 /// </summary>
-public sealed class TreeModelWhereProjection<T> : ITreeModel, ITreeModelProjection
+public sealed class TreeModelWhereProjection<T> : TreeModelLevelProjection
 {
     private readonly Func<T, bool> _predicate;
     private readonly HashSet<string> _dependentPropertyNames;
-    private readonly Dictionary<IEnumerable, FilteredLevel> _levels = new(ReferenceEqualityComparer.Instance);
 
     public TreeModelWhereProjection(ITreeModel sourceTreeModel, Func<T, bool> predicate, params string[] dependentPropertyNames)
+        : base(Guard.EnsureArgumentIsNotNull(sourceTreeModel))
     {
-        SourceTreeModel = Guard.EnsureArgumentIsNotNull(sourceTreeModel);
+        SourceTreeModel = sourceTreeModel;
         _predicate = Guard.EnsureArgumentIsNotNull(predicate);
         _dependentPropertyNames = new HashSet<string>(dependentPropertyNames ?? Array.Empty<string>());
-        SourceTreeModel.PropertyChanged += OnSourcePropertyChanged;
     }
 
-    public event PropertyChangedEventHandler PropertyChanged;
+    public override ITreeModel SourceTreeModel { get; }
 
-    public ITreeModel SourceTreeModel { get; }
+    public override IEnumerable Roots => GetLevel(SourceTreeModel.Roots);
 
-    public IEnumerable Roots => GetLevel(SourceTreeModel.Roots);
-
-    public IEnumerable GetChildren(object parent) => GetLevel(SourceTreeModel.GetChildren(parent));
+    public override IEnumerable GetChildren(object parent) => GetLevel(SourceTreeModel.GetChildren(parent));
 
     /// <summary>
     /// Applies the predicate again on every level handed out so far.
     /// </summary>
-    public void Refresh()
-    {
-        foreach (var level in _levels.Values.ToArray())
-            level.Reset();
-    }
+    public void Refresh() => ResetLevels();
 
-    public void DetachFromSourceTreeModel()
-    {
-        SourceTreeModel.PropertyChanged -= OnSourcePropertyChanged;
-        foreach (var level in _levels.Values)
-            level.Detach();
-        _levels.Clear();
-    }
+    protected override ProjectedLevel CreateLevel(IEnumerable source) => new FilteredLevel(this, source);
 
     private bool IsVisible(object item) => item is T typedItem && _predicate(typedItem);
 
-    private IEnumerable GetLevel(IEnumerable source)
-    {
-        if (source == null)
-            return null;
-
-        if (!_levels.TryGetValue(source, out var level))
-            _levels.Add(source, level = new FilteredLevel(this, source));
-        return level;
-    }
-
-    private void OnSourcePropertyChanged(object sender, PropertyChangedEventArgs e) => PropertyChanged?.Invoke(this, e);
-
-    private sealed class FilteredLevel : IEnumerable, INotifyCollectionChanged
+    private sealed class FilteredLevel : ProjectedLevel
     {
         private readonly TreeModelWhereProjection<T> _owner;
-        private readonly IEnumerable _source;
         private readonly List<INotifyPropertyChanged> _watchedItems = new();
 
-        public FilteredLevel(TreeModelWhereProjection<T> owner, IEnumerable source)
+        public FilteredLevel(TreeModelWhereProjection<T> owner, IEnumerable source) : base(source)
         {
             _owner = owner;
-            _source = source;
-            if (_source is INotifyCollectionChanged observable)
-                observable.CollectionChanged += OnSourceCollectionChanged;
             WatchItems();
         }
 
-        public event NotifyCollectionChangedEventHandler CollectionChanged;
+        public override IEnumerator GetEnumerator() => Source.Cast<object>().Where(_owner.IsVisible).GetEnumerator();
 
-        public IEnumerator GetEnumerator() => _source.Cast<object>().Where(_owner.IsVisible).GetEnumerator();
-
-        public void Reset() => CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
-
-        public void Detach()
+        public override void Detach()
         {
-            if (_source is INotifyCollectionChanged observable)
-                observable.CollectionChanged -= OnSourceCollectionChanged;
+            base.Detach();
             UnwatchItems();
         }
 
-        private void OnSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        protected override void OnSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             UnwatchItems();
             WatchItems();
@@ -112,7 +78,7 @@ public sealed class TreeModelWhereProjection<T> : ITreeModel, ITreeModelProjecti
             if (_owner._dependentPropertyNames.Count == 0)
                 return;
 
-            foreach (var item in _source.OfType<T>().OfType<INotifyPropertyChanged>())
+            foreach (var item in Source.OfType<T>().OfType<INotifyPropertyChanged>())
             {
                 item.PropertyChanged += OnItemPropertyChanged;
                 _watchedItems.Add(item);
