@@ -38,6 +38,9 @@ namespace NorveVia.UI.Framework.IoC
         public static IUnityContainer RegisterType(this IUnityContainer container, Type from, Type to, LifetimeType lifetimeType, params InjectionMember[] injectionMembers)
             => container.RegisterType(from, to, lifetimeType, null, injectionMembers);
 
+        public static IUnityContainer RegisterType(this IUnityContainer container, Type from, Type to, params InjectionMember[] injectionMembers)
+            => container.RegisterType(from, to, LifetimeType.Transient, null, injectionMembers);
+
         public static IUnityContainer RegisterType(this IUnityContainer container, Type type, params InjectionMember[] injectionMembers)
             => container.RegisterType(type, type, LifetimeType.Transient, null, injectionMembers);
 

@@ -18,6 +18,8 @@ using System.Threading;
 
 namespace NorveVia.UI.Core.Browser.Win7
 {
+    using NorveVia.UI.Framework.Eka.Optional;
+
     public sealed partial class EdgeBrowserControl : EdgeBrowserControlCommon
     {
         private Microsoft.Web.WebView2.Wpf.WebView2 _webView2Control;
