@@ -434,6 +434,7 @@ namespace NorveVia.Kis.UI.Protection.Utils { }
 namespace NorveVia.Kis.UI.Protection.ViewModel.Accounts { }
 namespace NorveVia.Kis.UI.Protection.ViewModel.PauseProtection { }
 namespace NorveVia.Kis.UI.ProtectionScore { }
+namespace NorveVia.Kis.UI.ProtectionScore.Converters { }
 namespace NorveVia.Kis.UI.ProtectionScore.Services.DynamicOnsRecommendations { }
 namespace NorveVia.Kis.UI.ProtectionScore.Services.ProtectionScoreStates { }
 namespace NorveVia.Kis.UI.ProtectionScore.Services.Restore.Backup.Serialization { }

@@ -130,6 +130,8 @@ public partial class KisModule : PlatformModule
         _container.MapInterface<ISupportViewLauncher, ViewNavigator>();
         _container.MapInterface<IPlatformViewNavigator, ViewNavigator>();
         _container.MapInterface<IDravezaViewNavigator, ViewNavigator>();
+        _container.MapInterface<NorveVia.UI.Core.Browser.Services.Warmup.IBrowserWarmupNavigation, ViewNavigator>();
+        _container.RegisterType<NorveVia.UI.Platform.Services.Controls.Browser.WebBrowserWarmupService>(LifetimeType.Singleton);
 
         _container.RegisterType<UiStateProvider>(LifetimeType.Singleton);
         // The state and notification-state interfaces resolve to the same UiStateProvider

@@ -58,7 +58,7 @@ namespace NorveVia.Kis.UI.ProtectionScore.ViewModel
                 
                 // An empty selection leads to the dashboard; any other selection leads to the
                 // fulfillment page.
-                if (selectedCategories.IsEmpty())
+                if (CollectionExtension.IsEmpty(selectedCategories))
                 {
                     viewNavigator.ShowDashboard();
                 }

@@ -41,6 +41,7 @@ using NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience;
 using NorveVia.Platform.UI.Shell.Services.RemoteControlDetection;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Core.Agreements;
+using NorveVia.UI.Core.Browser.Services.Warmup;
 using NorveVia.UI.Core.Services.Configurable;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
@@ -60,7 +61,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         ViewNavigatorBase,
         IPrivacyCleanerLauncher,
         ISupportViewLauncher,
-        IViewNavigator
+        IViewNavigator,
+        IBrowserWarmupNavigation
     {
         private readonly Lazy<IScanViewLauncher> _scanViewLauncher;
         private readonly Lazy<SilentUpdateViewLauncher> _silentUpdateViewLauncher;
@@ -85,6 +87,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         private readonly Lazy<IWebcamViewLauncher> _webcamViewLauncher;
         private readonly Lazy<IOtherFeaturesViewLauncher> _otherFeaturesViewLauncher;
         private readonly Lazy<ITurnOnFocusedModeViewLauncher> _turnOnFocusedModeViewLauncher;
+        private readonly Lazy<IProtectionScoreViewLauncher> _protectionScoreViewLauncher;
 
         public ViewNavigator(
             IUnityContainer container,
@@ -127,7 +130,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Lazy<IBetaFeedbackViewLauncher> betaFeedbackViewLauncher,
             Lazy<IPauseProtectionViewLauncher> pauseProtectionViewLauncher,
             Lazy<IIpmViewLauncher> ipmViewLauncher,
-            Lazy<NorveVia.Kis.UI.ParentalControl.Service.IParentalControlViewLauncher> parentalControlViewLauncher)
+            Lazy<NorveVia.Kis.UI.ParentalControl.Service.IParentalControlViewLauncher> parentalControlViewLauncher,
+            Lazy<IProtectionScoreViewLauncher> protectionScoreViewLauncher)
             : base(container)
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
@@ -170,6 +174,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _pauseProtectionViewLauncher = Guard.EnsureArgumentIsNotNull(pauseProtectionViewLauncher);
             _ipmViewLauncher = Guard.EnsureArgumentIsNotNull(ipmViewLauncher);
             _parentalControlViewLauncher = Guard.EnsureArgumentIsNotNull(parentalControlViewLauncher);
+            _protectionScoreViewLauncher = Guard.EnsureArgumentIsNotNull(protectionScoreViewLauncher);
         }
 
         // Settings pages and features of the other-features launcher
