@@ -131,7 +131,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             Lazy<IPauseProtectionViewLauncher> pauseProtectionViewLauncher,
             Lazy<IIpmViewLauncher> ipmViewLauncher,
             Lazy<NorveVia.Kis.UI.ParentalControl.Service.IParentalControlViewLauncher> parentalControlViewLauncher,
-            Lazy<IProtectionScoreViewLauncher> protectionScoreViewLauncher)
+            Lazy<IProtectionScoreViewLauncher> protectionScoreViewLauncher,
+            Lazy<NorveVia.Kis.UI.Encryption.Services.IEncryptionViewNavigator> encryptionViewNavigator)
             : base(container)
         {
             _scanViewLauncher = Guard.EnsureArgumentIsNotNull(scanViewLauncher);
@@ -175,6 +176,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             _ipmViewLauncher = Guard.EnsureArgumentIsNotNull(ipmViewLauncher);
             _parentalControlViewLauncher = Guard.EnsureArgumentIsNotNull(parentalControlViewLauncher);
             _protectionScoreViewLauncher = Guard.EnsureArgumentIsNotNull(protectionScoreViewLauncher);
+            _encryptionViewNavigator = Guard.EnsureArgumentIsNotNull(encryptionViewNavigator);
         }
 
         // Settings pages and features of the other-features launcher
