@@ -51,6 +51,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
         Unavailable = 9,
         Available = 10,
         CorePartNeedsUpdate = 11,
+
+        /// <summary>
+        /// The state ProtectionScoreManagerService gives the features of a newly picked or unavailable
+        /// category (no member above means off): the next free value.
+        /// </summary>
+        Off = 12,
     }
 
     /// <summary>
@@ -106,6 +112,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
         /// The number of categories.
         /// </summary>
         CategoriesCount,
+
+        /// <summary>
+        /// The category ProtectionScoreManagerService never counts as unavailable: the next free value.
+        /// </summary>
+        COMPONENTS_STATUS_INFO,
     }
 
     /// <summary>

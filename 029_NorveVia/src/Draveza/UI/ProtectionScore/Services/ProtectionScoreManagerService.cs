@@ -195,7 +195,7 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services
                 _preinitializationTasks.Add( Task.Run( () =>
                                                        {
                                                            var categoryFeatures = _protectionScoreProvider!.GetFeatures( category );
-                                                           Tracer.TraceInformation( $"Preinitializing {category} category with features: {categoryFeatures.Dump( false , false )}" );
+                                                           Tracer.TraceInformation( $"Preinitializing {category} category with features: {categoryFeatures.Dump( false )}" );
                                                            categoryFeatures.ForEach( feature =>
                                                                                      {
                                                                                          // The controller is created only for its caching
@@ -269,7 +269,7 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services
                                                             .ToList();
             if( categoriesForUpdate.Count != selectedCategoriesInfo.Count )
             {
-                Tracer.TraceInformation( $"Some categories were filtered out:\r\n    {selectedCategoriesInfo.Select(c => c.ProblemCategory).Except( categoriesForUpdate.Select( c => c.ProblemCategory ) ).Dump( false , false )}" );
+                Tracer.TraceInformation( $"Some categories were filtered out:\r\n    {selectedCategoriesInfo.Select(c => c.ProblemCategory).Except( categoriesForUpdate.Select( c => c.ProblemCategory ) ).Dump( false )}" );
             }
 
             // Nothing to add and nothing to remove, so no work is done and no change is reported.
@@ -467,7 +467,7 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services
                 return BuildCategoryInfo(category , featureStatuses);
             }));
             
-            Tracer.TraceInformation( $"Initialization finished.\r\n    Supported categories: {supportedCategories.Dump( false , false )}\r\n    Not available categories: {notAvailableCategories.Dump( false , false )}" );
+            Tracer.TraceInformation( $"Initialization finished.\r\n    Supported categories: {supportedCategories.Dump( false )}\r\n    Not available categories: {notAvailableCategories.Dump( false )}" );
 
             _supportedCategories.SetResult(supportedCategories);
 
