@@ -233,6 +233,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense
   [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 4290969824)]
   public class IssueShareLicenseTokenParams : NorveVia.Platform.NativeInterop.Details.EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
   {
+    // A new native record, filled through the setter.
+    public IssueShareLicenseTokenParams(){}
     internal IssueShareLicenseTokenParams(NorveVia.Platform.NativeInterop.Details.IStructHolder holder) : base(holder, 4290969824){}
     internal unsafe IssueShareLicenseTokenParams(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer) : base(owner, pointer, 4290969824){}
     protected unsafe IssueShareLicenseTokenParams(NorveVia.Platform.NativeInterop.Details.IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id){}
@@ -250,6 +252,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.SharingLicense
         System.GC.KeepAlive(((object)this));
         System.GC.KeepAlive(((object)this));
         return returnValue;
+      }
+      set
+      {
+        Module1.WriteManagedGuid(value, (NativeLayouts.guid_t*)(m_holder.GetValue()));
+        System.GC.KeepAlive(((object)this));
       }
     }
     [return:System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
