@@ -9,6 +9,7 @@ using NorveVia.UI.Core.Services;
 using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
+using NorveVia.UI.Framework.Eka.Utility;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading;
@@ -224,7 +225,7 @@ namespace NorveVia.Kis.UI.Zalsalio.StateMachine
 
             ZalsalioInstallationError installationError = this._converter.GetError(status);
             // A completed download without an error moves straight to Installing.
-            if (installationError != ZalsalioInstallationError.ErrNone)
+            if (installationError != ZalsalioInstallationError.NoError)
             {
                 this.GoToStateWithError(installationError);
             }

@@ -25,7 +25,7 @@ internal abstract class ZalsalioState : State
         this.State = state;
         this.OnUserInteractionStatus = onUserInteraction;
         // A missing default error becomes ErrNone, so Error is never null.
-        this.Error = defaultError ?? ZalsalioInstallationError.ErrNone;
+        this.Error = defaultError ?? ZalsalioInstallationError.NoError;
     }
 
     /// <summary>
@@ -49,7 +49,7 @@ internal sealed class ProcessStarterState : State
 {
     public void StartZalsalio(IProcessStarter processStarter)
     {
-        WindowsShell.StartZalsalio(processStarter, ZalsalioNavigationArgument.OnlyZalsalio);
+        WindowsShell.StartZalsalio(processStarter, ZalsalioNavigationArgument.Run);
     }
 
     /// <summary>
