@@ -5,3 +5,4 @@ namespace NorveVia.UI.Platform.Balloons.Details.ComponentSpecifics { internal st
 namespace NorveVia.UI.Platform.Balloons.Settings.View { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Log { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Balloons.Mapping { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Balloons.AutomaticBalloons.Services { internal static class NamespaceDoc { } }

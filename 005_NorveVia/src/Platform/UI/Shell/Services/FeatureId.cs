@@ -250,6 +250,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The share-protection page's share-by-link island (ShareLicensePageViewModel); no value given: the next
         // free value.
         ShareProtectionLink,
+        // The password manager's passkey feature (KisModule's feature-controlled ZALSALIO data share, the
+        // passkey setup page); no value given: the next free value.
+        ZalsalioPassKey,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

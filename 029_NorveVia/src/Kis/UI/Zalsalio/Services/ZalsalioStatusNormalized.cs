@@ -16,6 +16,8 @@ namespace NorveVia.Kis.UI.Zalsalio.Services
     Installed,
     Failure,
     OsNotSupported,
-    DownloadingFailure
+    DownloadingFailure,
+    // Installed, with passkey support (ZalsalioIntegrationBaseViewModel); no value given: the next free value.
+    InstalledWithPasskey
   }
 }
