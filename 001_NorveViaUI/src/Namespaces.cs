@@ -27,3 +27,4 @@ namespace NorveVia.UI.Common.Mvvm.Legacy { internal static class NamespaceDoc { 
 namespace NorveVia.UI.Common.Statistic.Legacy.UiEventStatistics.EventModifier { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Visuals.Native.Infrastructure { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Statistic.UiEventStatistics.Extends { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Services.AccountManager.UserAccount { internal static class NamespaceDoc { } }

@@ -26,3 +26,7 @@ namespace NorveVia.UI.Platform.Services.Controls.Notification { internal static 
 namespace NorveVia.UI.Platform.Services.Notification.Activation { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Utils { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Windows.Extensions { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Network.ActiveAccount { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Network.CookieManager { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Commands { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Urls { internal static class NamespaceDoc { } }

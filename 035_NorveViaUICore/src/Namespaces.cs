@@ -30,3 +30,6 @@ namespace NorveVia.UI.Core.Ucp.Callbacks { internal static class NamespaceDoc { 
 namespace NorveVia.UI.Core.Utils { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Widget { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Browser.Services.Network.CookieManager { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Browser.Services.Network.Integration { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Browser.ViewModel { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Ipm.ParameterProviders { internal static class NamespaceDoc { } }

@@ -58,5 +58,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         // The accepted BRINENO agreement as BrinenoAgreementsManager tells it apart (account-based or not).
         BrinenoAndKesAb = 25,
         CurrentBrineno = 26,
+        AssistanceInProduct = 27,
     }
 }

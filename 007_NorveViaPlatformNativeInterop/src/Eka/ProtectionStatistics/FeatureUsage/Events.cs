@@ -152,6 +152,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         VpnOptimalConnect,
         // The share-protection page's link and QR-code shown events: the next free value.
         FunctionalEvent3,
+        // The news page's IPM action event: the next free value.
+        StartScenario,
     }
 
     public enum EventGroup : uint
@@ -244,6 +246,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Garratra,
         // The share-protection page's shown events' group: the next free value.
         ProtectionSharing,
+        // The end-of-licence window's, the message box's and the news page's IPM events' group: the next free value.
+        Ipm,
     }
 
     public enum HdpStatusOfDetectedRouter : uint

@@ -90,4 +90,6 @@ public enum UcpRegistrationScenario
     ConnectFromShareLicense,
 
     Privacy,
+
+    ConnectToBrinenoAfterTrial,
 }

@@ -109,7 +109,10 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		DisableForModal = 131072,
 
 		// Used by the safe money settings page; no value is given, so it takes the next free bit.
-		SettingsOrAlert_SafeMoney = 262144
+		SettingsOrAlert_SafeMoney = 262144,
+
+		// Used by the uninstall survey page; no value is given, so it takes the next free bit.
+		SubMenu = 524288
 	}
 
 	/// <summary>

@@ -319,7 +319,7 @@ namespace NorveVia.Kis.UI.News.ViewModel
         {
             var uiEvent = _uiEventFactory.CreateWindowShownEvent(
                 this,
-                builder => CreateNewsTypeTechnicalId(builder),
+                configureTechIdBuilder: builder => CreateNewsTypeTechnicalId(builder),
                 contentId: contentId);
 
             _uiEventSender.Send(uiEvent);
@@ -329,7 +329,7 @@ namespace NorveVia.Kis.UI.News.ViewModel
         {
             var uiEvent = _uiEventFactory.CreateWindowShownEvent(
                 this,
-                builder =>
+                configureTechIdBuilder: builder =>
                 {
                     builder.AppendViewModel(this);
                     // NewsType.AutoOpen in the technical id separates auto-opened shows from the

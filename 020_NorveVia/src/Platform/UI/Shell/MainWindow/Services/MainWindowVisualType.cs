@@ -13,6 +13,8 @@ namespace NorveVia.Platform.UI.Shell.MainWindow.Services
         // The look the licence-downgraded page asks for; no file gives a value: the next value.
         Colorful,
         // Named by the removable drives scan settings page; no file gives a value: the next one.
-        VisualStateApplyingOnMainWindowObtainFocus
+        VisualStateApplyingOnMainWindowObtainFocus,
+        // The look the uninstall survey page asks for; no file gives a value: the next one.
+        Simple
     }
 }

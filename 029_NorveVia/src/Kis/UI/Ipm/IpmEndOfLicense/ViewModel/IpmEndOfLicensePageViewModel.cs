@@ -8,6 +8,7 @@ using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Common.Navigation.Interface;
+using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Common.Statistic.UiEventStatistics.EventModifier;
 using NorveVia.UI.Core;

@@ -50,7 +50,7 @@ public sealed class UninstallSurveyViewModel : BaseViewModel, IActivationAware, 
 
         // Computed once at construction. Accepting the statistics agreement later does not hide
         // the disclaimer on this instance.
-        IsDisclaimerVisible = agreementsManager.IsGdprRegion && !agreementsManager.IsAgreementAccepted(AgreementType.StatisticsSharing);
+        IsDisclaimerVisible = agreementsManager.IsGdprRegion && !agreementsManager.IsAgreementAccepted(AgreementType.Statistics);
         BrowserOptions = browserOptionsFactory.CreateBrowserControlOptions(_commandProvider);
         // Send stays disabled until the page reports a non-zero answer id, because CanSend treats
         // 0 as no selection.
