@@ -692,5 +692,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // The anti-ransomware product's licence has expired, so no application start status can be set (the
         // application manager stops there; appended, no value is given anywhere, so the next free failure code).
         CryptoLockerLicenseExpired = unchecked((int)0x8000025D),
+        // The licence does not allow the requested state (055's kill switch setting is refused so; appended, no
+        // value is given anywhere, so the next free failure code).
+        StateIsNotAllowedByLicense = unchecked((int)0x8000025E),
     }
 }

@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Details
     /// std::vector&lt;SecurityWeakness&gt;
     /// </summary>
     
-    internal class SecurityWeaknessVector : VectorWrapperBase<SecurityWeakness>
+    internal partial class SecurityWeaknessVector : VectorWrapperBase<SecurityWeakness>
     {
         /// <summary>
         /// Wraps a native std::vector of SecurityWeakness values. Each access converts between the

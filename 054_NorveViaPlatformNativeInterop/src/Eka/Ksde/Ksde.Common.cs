@@ -22,7 +22,11 @@ public enum VpnProtocol : uint
 	AmneziaWG,
 	// The protocols 055's region lists accept for gaming and double-VPN locations: the next free values.
 	PerAppTunnel,
-	VpnPreferred
+	VpnPreferred,
+	// The L2TP protocol (split tunnelling needs the WireGuard compatibility flag on it) and the list's
+	// placeholder that is no choice, which 055's main settings page reads: the next free values.
+	VpnkitL2TP,
+	Unknown
 }
 
 public enum VpnFeedbackTrigger : uint
@@ -263,6 +267,8 @@ public enum KisNavigationTarget : uint
 	SettingsWindow			= 0,
 	AntiTrackingWindow		= 1,
 	AntiBannerWindow		= 2,
+	// The Kis page that 055's main settings page opens for the adaptive settings: the next free value.
+	KES						= 3,
 }
 
 } //namespace NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade

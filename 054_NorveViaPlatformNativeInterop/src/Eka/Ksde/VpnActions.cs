@@ -43,6 +43,8 @@ public enum ActionReason : uint
   SwitchProvider = 25,
   // The split-tunnelling settings reconnect to the current location with this reason: the next free value.
   ActionReasonChangeLocation = 26,
+  // 055's main settings page reconnects on its own after a split-tunnelling switch with this reason: the next free value.
+  Automatic = 27,
 }
 
 /**

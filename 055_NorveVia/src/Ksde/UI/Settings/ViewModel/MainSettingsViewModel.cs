@@ -57,6 +57,8 @@ using ConnectionState = NorveVia.Platform.NativeInterop.Eka.VpnClient.Connection
 using ReadinessState = NorveVia.Platform.NativeInterop.Eka.Ksde.ReadinessState;
 using VpnProtocol = NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol;
 using VpnClientSettings = NorveVia.Platform.NativeInterop.Eka.Ksde.V2.VpnClientSettings;
+using Option = NorveVia.UI.Framework.Eka.Optional.Option;
+using ProtectionStatistics = NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics;
 
 namespace NorveVia.Ksde.UI.Settings.ViewModel
 {
@@ -446,7 +448,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
                 // Returns an empty string when the facade cannot be obtained.
                 if(_kisFacadeProvider.GetFacade(out IKisFacadeAdapter kisFacade) == ResultCode.Success)
                 {
-                    kisFacade.GetProductNameFull(ref result);
+                    kisFacade.GetProductNameFull(out result);
                 }
                 return result;
             }
@@ -998,8 +1000,8 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
 
             DnsSettingsButtonDetailUrlCommand = new NavigateExternalCommand(() => HelpProvider.ShowHelpTopic(HelpProvider.HelpInfo.GetTopicId("DnsOverHttps")));
 
-            ShowBBAntiTrackingSettingsCommand = new DelegateCommand(() => ShowKisSettingsAsync(kisUiControl, KisNavigationTarget.AntiTracking), () => IsFrontLineAntiTrackingAllowed);
-            ShowBBAntiBannerSettingsCommand = new DelegateCommand(() => ShowKisSettingsAsync(kisUiControl, KisNavigationTarget.AntiBanner), () => IsFrontLineAntiBannerAllowed);
+            ShowBBAntiTrackingSettingsCommand = new DelegateCommand(() => ShowKisSettingsAsync(kisUiControl, KisNavigationTarget.AntiTrackingWindow), () => IsFrontLineAntiTrackingAllowed);
+            ShowBBAntiBannerSettingsCommand = new DelegateCommand(() => ShowKisSettingsAsync(kisUiControl, KisNavigationTarget.AntiBannerWindow), () => IsFrontLineAntiBannerAllowed);
 
             // The command type is chosen once, from the state found at construction. Later
             // KisState changes (Running, Installed) only refresh CanExecute and never swap a
@@ -1079,7 +1081,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
                 Location = currentConnectionInfo.IsOptimalLocation ? NativeConstants.OptimalLocationId : currentConnectionInfo.Location,
                 ProxyLocation = currentConnectionInfo.IsOptimalProxyLocation ? Option.FromReference(NativeConstants.OptimalLocationId) : currentConnectionInfo.ProxyLocation,
                 Reason = ActionReason.Automatic,
-                ReconnectCondition = ReconnectCondition.SwitchTunelling,
+                ReconnectCondition = ReconnectCondition.ReconnectConditionConnected,
                 Profile = currentConnectionInfo.Profile
             };
 
@@ -1098,7 +1100,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
 
         private void SendSettingSwitchedDnsStatistics(bool settingValue)
         {
-            var uiEvent = _uiEventFactory.CreateTickSwitchedEvent(ProtectionStatistics.FeatureUsage.EventGroup.Dns, nameof(IsDnsChecked), settingValue, this);
+            var uiEvent = _uiEventFactory.CreateTickSwitchedEvent(ProtectionStatistics.FeatureUsage.EventGroup.CustomDNS, nameof(IsDnsChecked), settingValue, this);
             _uiEventSender.Send(uiEvent);
         }
 

@@ -38,6 +38,11 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
 
         protected ISettingsNavigationController SettingsNavigationController { get; }
 
+        /// <summary>
+        /// The main window's navigation controller (a page may hide its back navigation while active).
+        /// </summary>
+        protected NavigationController NavigationController => _navigationControllers.GetController(MainWindowRegionName).Value;
+
         protected virtual bool OverrideBackNavigation => true;
 
         public virtual void Activate()
