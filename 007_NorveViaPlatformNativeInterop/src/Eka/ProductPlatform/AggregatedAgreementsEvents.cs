@@ -88,7 +88,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
             {
                 raise_OnAcceptanceFactChangedEvent(changedFact);
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }

@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+using System.Collections.Generic;
 using NativeLayouts;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Details;
@@ -38,6 +39,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
 
         bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IAgreementsService.ClearScheduleRegisterAgreement() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
-        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IAgreementsService.SetAgreementsAcceptance(IList<global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AgreementIdAcceptance> @info) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IAgreementsService.SetAgreementsAcceptance(IList<global::NorveVia.Platform.NativeInterop.Eka.Bl.AgreementIdAcceptance> @info) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements;
@@ -64,5 +65,5 @@ public interface IAgreementsService : IUnknownInterface, IDisposable
     /// <summary>
     /// Applies acceptance for several agreements in one call and reports a single ResultCode.
     /// </summary>
-    ResultCode SetAgreementsAcceptance(IList<AgreementIdAcceptance> info);
+    ResultCode SetAgreementsAcceptance(IList<global::NorveVia.Platform.NativeInterop.Eka.Bl.AgreementIdAcceptance> info);
 }

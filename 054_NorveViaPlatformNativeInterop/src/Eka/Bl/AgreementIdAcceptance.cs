@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Core.Prague;
+using NorveVia.UI.Framework.Eka.NativeStructs;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
@@ -10,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
   /// place at fixed byte offsets, so those offsets must match the native layout.
   /// </summary>
   [NativeStructInfo(Id = 3703907247U)]
-  public class AgreementIdAcceptance : EkaStruct, IUnknownStruct
+  public partial class AgreementIdAcceptance : EkaStruct, IUnknownStruct
   {
     internal AgreementIdAcceptance(IStructHolder holder) : base(holder, 3703907247U)
     {
@@ -45,6 +46,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         GC.KeepAlive((object) this);
         GC.KeepAlive((object) this);
         return str;
+      }
+      set
+      {
+        // The agreements proxies fill new records so: a native text of 32 bytes at 0, before IsAccepted at 32.
+        m_holder.SetString(value, 0, 32);
+        GC.KeepAlive((object) this);
       }
     }
 

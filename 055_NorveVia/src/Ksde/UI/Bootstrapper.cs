@@ -102,6 +102,7 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<ILicenseCommandFactory, LicenseCommandFactory>();
             Container.RegisterType<ILicenseAlertCommandFactory, LicenseCommandFactory>();
             Container.RegisterType<ILegalAspectsService, LegalAspectsService>();
+            Container.RegisterType<global::NorveVia.UI.Core.Agreements.IAgreementsManagerProxy, AgreementsManagerProxy>(Lifetime.Singleton);
             Container.RegisterType<Settings.Services.ISettingsNavigationController, Settings.Services.SettingsNavigationController>();
             Container.RegisterType<ISelectFileService, OpenFileService>();
             Container.RegisterType<UcpService>(Lifetime.Singleton).MapInterface<IUcpClientWrapper, UcpService>();

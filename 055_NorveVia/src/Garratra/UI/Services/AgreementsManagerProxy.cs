@@ -15,6 +15,9 @@ using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Guards.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Log;
+using FeatureSet = NorveVia.UI.Core.Agreements.FeatureSet;
+using NativeFeatureSet = NorveVia.Platform.NativeInterop.Eka.Bl.FeatureSet;
+using AgreementInfo = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AgreementInfo;
 
 namespace NorveVia.Ksde.UI.Services
 {
@@ -217,7 +220,7 @@ namespace NorveVia.Ksde.UI.Services
         {
             // Note the argument order: this method takes the feature set first, the service takes
             // the type first.
-            return _agreementsPathsEx.GetAgreementPathForFeatureSet(type, targetFeatureSet);
+            return _agreementsPathsEx.GetAgreementPathForFeatureSet(type, (NativeFeatureSet)targetFeatureSet);
         }
 
         /// <summary>
@@ -233,7 +236,7 @@ namespace NorveVia.Ksde.UI.Services
         /// Получить словарь идентификаторов соглашений
         /// </summary>
         /// <returns>Возвращает словарь идентификаторов всех соглашенийвключая лишние для GarraTra</returns>
-        public Dictionary<AgreementType, string> GetAgreementsIdsMap() => GarratraAgreements.AgreementsIdsMap.ToDictionary(p => p.Key, p => p.Value);
+        public Dictionary<AgreementType, string> GetAgreementsIdsMap() => KsdeAgreements.AgreementsIdsMap.ToDictionary(p => p.Key, p => p.Value);
 
         /// <summary>
         /// Получить список id соглашений, которые необходимо выделить как изменившиеся в политике
@@ -267,8 +270,8 @@ namespace NorveVia.Ksde.UI.Services
         /// <returns>Путь к принятому соглашению</returns>
         public string GetAcceptedAgreementPath(string type)
         {
-            // The AFT_Accepted filter asks for the path of the accepted version of this agreement.
-            var result = _agreementsPathsEx.GetAgreementPathEx(new AgreementFilter { AgreementId = type, Type = AgreementFilterType.AFT_Accepted }, out var path);
+            // The LatestAccepted filter asks for the path of the accepted version of this agreement.
+            var result = _agreementsPathsEx.GetAgreementPathEx(new AgreementFilter { AgreementId = type, Type = AgreementFilterType.LatestAccepted }, out var path);
             if (result != ResultCode.sOk)
             {
                 // On failure the error is logged and null is returned, not an empty string.
@@ -289,7 +292,7 @@ namespace NorveVia.Ksde.UI.Services
         /// <returns>Равны ли соглашения </returns>
         public bool AreAgreementsEqual(string type, FeatureSet featureSet1, FeatureSet featureSet2)
         {
-            return _agreementsPathsEx.AreAgreementsEqual(type, featureSet1, featureSet2);
+            return _agreementsPathsEx.AreAgreementsEqual(type, (NativeFeatureSet)featureSet1, (NativeFeatureSet)featureSet2);
         }
     }
 }
