@@ -216,7 +216,6 @@ namespace NorveVia.Kis.UI.ApplicationControl.Settings.View { }
 namespace NorveVia.Kis.UI.ApplicationControl.Settings.ViewModel { }
 namespace NorveVia.Kis.UI.ApplicationControl.View.Notifications.AppRegistry { }
 namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.Notifications.AppRegistry { }
-namespace NorveVia.Kis.UI.AsyncRequests.Requests { }
 namespace NorveVia.Kis.UI.BAFactory { }
 namespace NorveVia.Kis.UI.BAFactory.Impl.SecurityComponentSettingsActions { }
 namespace NorveVia.Kis.UI.BLConnector { }
@@ -538,7 +537,6 @@ namespace NorveVia.Kis.UI.Settings.View.Privacy { }
 namespace NorveVia.Kis.UI.Settings.View.Protection.AntiBanner { }
 namespace NorveVia.Kis.UI.Settings.View.Protection.AntiFingerprinting { }
 namespace NorveVia.Kis.UI.Settings.View.Protection.AntiSpam { }
-namespace NorveVia.Kis.UI.Settings.View.Protection.AntiTheft { }
 namespace NorveVia.Kis.UI.Settings.View.Protection.BankCardDetection { }
 namespace NorveVia.Kis.UI.Settings.View.Protection.ComponentControl { }
 namespace NorveVia.Kis.UI.Settings.View.Protection.ComponentControl.ApplicationControl { }

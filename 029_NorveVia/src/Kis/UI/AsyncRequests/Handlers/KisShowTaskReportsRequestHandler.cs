@@ -27,7 +27,7 @@ namespace NorveVia.Kis.UI.AsyncRequests.Handlers
         {
             var reportEventsPaneType = ProfileNameToReportEventsPaneTpe(data.TaskName);
 
-            _viewNavigator.ShowTaskReports(reportEventsPaneType, ReportPeriod.CurrentMonth, EmptyPurchaseScenario.Instance);
+            _viewNavigator.ShowTaskReports(reportEventsPaneType, ReportPeriod.Month, EmptyPurchaseScenario.Instance);
 
             // Success is reported as soon as the view is shown; nothing here waits on the user.
             var cancellable = new InteractionlessCancelableRequest(responseSender);
@@ -47,11 +47,11 @@ namespace NorveVia.Kis.UI.AsyncRequests.Handlers
             {
                 // An unknown profile name opens the general report rather than failing the
                 // request.
-                return EventsPaneType.ProductReportButton;
+                return EventsPaneType.Dashboard;
             }
 
             // A component with no pane of its own also falls back to the general report.
-            return _componentTypeConverter.ToEventsType(componentType) ?? EventsPaneType.ProductReportButton;
+            return _componentTypeConverter.ToEventsType(componentType) ?? EventsPaneType.Dashboard;
         }
 
         private readonly ViewNavigator _viewNavigator;

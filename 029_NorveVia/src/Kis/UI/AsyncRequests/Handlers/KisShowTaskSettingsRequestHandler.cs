@@ -24,16 +24,16 @@ namespace NorveVia.Kis.UI.AsyncRequests.Handlers
 
         public ICancellable Process(ShowTaskSettingsRequest data, IResponseSender responseSender)
         {
-            // Any task name that does not parse to SafeBanking or MailAntivirus falls through to
+            // Any task name that does not parse to SafeMoney or MailAntiVirus falls through to
             // the general settings page.
             var profileName = ProfileNameConverter.ParseNativeName(data.TaskName);
 
             switch (profileName)
             {
-                case ProfileName.SafeBanking:
+                case ProfileName.SafeMoney:
                     _viewNavigator.ShowSafeBanking(EmptyPurchaseScenario.Instance);
                     break;
-                case ProfileName.MailAntivirus:
+                case ProfileName.MailAntiVirus:
                     _viewNavigator.ShowMailAntiVirusSettings();
                     break;
                 default:
