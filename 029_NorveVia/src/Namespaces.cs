@@ -800,6 +800,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.ColumnHeaders { }
 namespace NorveVia.UI.Core.Visuals.Statistics { }
 namespace NorveVia.UI.Framework.Eka.Threading.Tasks { }
 namespace NorveVia.UI.Framework.Eka.UtilityServices { }
+namespace NorveVia.UI.Framework.Graphics { }
 namespace NorveVia.UI.Framework.IoC.Typed { }
 namespace NorveVia.UI.Framework.References { }
 namespace NorveVia.UI.Framework.UiKit.Bindings { }
