@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.UI.Framework.Pelnelix.NativeServices;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.AvpInstaller
+namespace NorveVia.Platform.NativeInterop.Eka.AvpInstaller
 {
     [Interface(Id = 0xEAE3765E)]
     public interface IAvpInstaller : IUnknownInterface, IDisposable
