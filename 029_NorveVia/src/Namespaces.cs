@@ -216,7 +216,6 @@ namespace NorveVia.Kis.UI.ApplicationControl.Settings.View { }
 namespace NorveVia.Kis.UI.ApplicationControl.Settings.ViewModel { }
 namespace NorveVia.Kis.UI.ApplicationControl.View.Notifications.AppRegistry { }
 namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.Notifications.AppRegistry { }
-namespace NorveVia.Kis.UI.AsyncRequests.Requests { }
 namespace NorveVia.Kis.UI.BAFactory { }
 namespace NorveVia.Kis.UI.BAFactory.Impl.SecurityComponentSettingsActions { }
 namespace NorveVia.Kis.UI.BLConnector { }
@@ -539,7 +538,6 @@ namespace NorveVia.Kis.UI.Settings.View.Privacy { }
 namespace NorveVia.Kis.UI.Settings.View.Protection.AntiBanner { }
 namespace NorveVia.Kis.UI.Settings.View.Protection.AntiFingerprinting { }
 namespace NorveVia.Kis.UI.Settings.View.Protection.AntiSpam { }
-namespace NorveVia.Kis.UI.Settings.View.Protection.AntiTheft { }
 namespace NorveVia.Kis.UI.Settings.View.Protection.BankCardDetection { }
 namespace NorveVia.Kis.UI.Settings.View.Protection.ComponentControl { }
 namespace NorveVia.Kis.UI.Settings.View.Protection.ComponentControl.ApplicationControl { }
@@ -803,6 +801,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.ColumnHeaders { }
 namespace NorveVia.UI.Core.Visuals.Statistics { }
 namespace NorveVia.UI.Framework.Eka.Threading.Tasks { }
 namespace NorveVia.UI.Framework.Eka.UtilityServices { }
+namespace NorveVia.UI.Framework.Graphics { }
 namespace NorveVia.UI.Framework.IoC.Typed { }
 namespace NorveVia.UI.Framework.References { }
 namespace NorveVia.UI.Framework.UiKit.Bindings { }
