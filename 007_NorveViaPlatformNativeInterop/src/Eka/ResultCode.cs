@@ -692,5 +692,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // The anti-ransomware product's licence has expired, so no application start status can be set (the
         // application manager stops there; appended, no value is given anywhere, so the next free failure code).
         CryptoLockerLicenseExpired = unchecked((int)0x8000025D),
+        // The mail sender's success name (the mail notification settings' test send).
+        SUCC = sOk,
     }
 }

@@ -11,11 +11,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
 {
     public partial class MailSenderSettings
     {
-        public string To => ProductFields.Text(this, 32);
-        public string SmtpServer => ProductFields.Text(this, 64);
-        public uint SmtpPort => ProductFields.U32(this, 96);
-        public string Account => ProductFields.Text(this, 104);
-        public string EncryptedPassword => ProductFields.Text(this, 136);
+        /// <summary>A new native record, filled through the setters (the mail notification settings' test send makes one).</summary>
+        public MailSenderSettings()
+        {
+        }
+
+        public string To { get => ProductFields.Text(this, 32); set => ProductFields.SetText(this, 32, value); }
+        public string SmtpServer { get => ProductFields.Text(this, 64); set => ProductFields.SetText(this, 64, value); }
+        public uint SmtpPort { get => ProductFields.U32(this, 96); set => ProductFields.SetU32(this, 96, value); }
+        public string Account { get => ProductFields.Text(this, 104); set => ProductFields.SetText(this, 104, value); }
+        public string EncryptedPassword { get => ProductFields.Text(this, 136); set => ProductFields.SetText(this, 136, value); }
         public uint ConnectionSecurity => ProductFields.U32(this, 168);
         public string MailSenderName => ProductFields.Text(this, 176);
         public string MailSenderPosition => ProductFields.Text(this, 208);
@@ -30,6 +35,18 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
             uint value = *(uint*)At(record, offset);
             GC.KeepAlive(record);
             return value;
+        }
+
+        internal static void SetU32(EkaStruct record, int offset, uint value)
+        {
+            *(uint*)At(record, offset) = value;
+            GC.KeepAlive(record);
+        }
+
+        internal static void SetText(EkaStruct record, int offset, string value)
+        {
+            record.m_holder.SetString(value, (ulong)offset, 32);
+            GC.KeepAlive(record);
         }
 
         internal static ulong U64(EkaStruct record, int offset)

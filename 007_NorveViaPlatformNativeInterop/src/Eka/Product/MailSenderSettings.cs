@@ -67,6 +67,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
                 GC.KeepAlive(this);
                 return ret;
                 }
+            // The test send fills a new record: written where it is read from.
+            set => ProductFields.SetText(this, 0, value);
         }
 
         /// <summary>

@@ -104,6 +104,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // next free value.
         AntivirusPremium,
 
+        // The product whose mail notification settings offer a test message; not pinned by the code: the
+        // next free value.
+        Kss,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 
