@@ -8,6 +8,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor
 {
     public partial class EnabledUrl
     {
+        /// <summary>A new native record, filled through the setters (the url list items make them so).</summary>
+        public EnabledUrl()
+        {
+        }
+
         public unsafe bool Enabled
         {
             get
@@ -15,6 +20,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor
                 bool result = *((byte*)AsNativePointer() + 48) != 0;
                 System.GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                *((byte*)AsNativePointer() + 48) = value ? (byte)1 : (byte)0;
+                System.GC.KeepAlive(this);
             }
         }
     }

@@ -82,9 +82,22 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMo
 
     public partial class IncludeSettings
     {
-        public string ImagePath => TrafficMonitorFields.Text(this, 8);
+        /// <summary>A new native record, filled through the setters (the monitored applications view makes them so).</summary>
+        public IncludeSettings()
+        {
+        }
 
-        public string Description => TrafficMonitorFields.Text(this, 40);
+        public string ImagePath
+        {
+            get => TrafficMonitorFields.Text(this, 8);
+            set { m_holder.SetString(value, 8, 32); GC.KeepAlive(this); }
+        }
+
+        public string Description
+        {
+            get => TrafficMonitorFields.Text(this, 40);
+            set { m_holder.SetString(value, 40, 32); GC.KeepAlive(this); }
+        }
     }
 
     public partial class PortSettings
@@ -95,7 +108,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.TrafficMo
             set { *(uint*)((byte*)GetNativeValue() + 4) = value; GC.KeepAlive(this); }
         }
 
-        public string Description => TrafficMonitorFields.Text(this, 8);
+        public string Description
+        {
+            get => TrafficMonitorFields.Text(this, 8);
+            set { m_holder.SetString(value, 8, 32); GC.KeepAlive(this); }
+        }
+
+        /// <summary>A new native record, filled through the setters (the monitored ports view makes them so).</summary>
+        public PortSettings()
+        {
+        }
     }
 
     public partial class DomainExclusion

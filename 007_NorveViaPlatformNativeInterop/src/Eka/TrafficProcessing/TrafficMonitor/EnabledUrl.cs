@@ -42,6 +42,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor
                 GC.KeepAlive(this);
                 return result;
             }
+            // The url list items fill a new record: written where it is read from (the 48-byte url text).
+            set
+            {
+                global::NorveVia.Platform.NativeInterop.Details.StructHolderFields.SetString(m_holder, value, 0, 48);
+                GC.KeepAlive(this);
+            }
         }
 
         [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]
