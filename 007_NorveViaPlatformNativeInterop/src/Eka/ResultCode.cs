@@ -695,5 +695,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // The licence does not allow the requested state (055's kill switch setting is refused so; appended, no
         // value is given anywhere, so the next free failure code).
         StateIsNotAllowedByLicense = unchecked((int)0x8000025E),
+        // The mail sender's success name (the mail notification settings' test send).
+        SUCC = sOk,
     }
 }
