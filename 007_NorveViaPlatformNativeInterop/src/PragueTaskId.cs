@@ -99,5 +99,13 @@ public enum PragueTaskId
 	AvMonitor,
 	AvSwAnalyzerTask,
 	AvSwAnalyzerRequest,
-	AvSwAnalyzerReanalysisRequest
+	AvSwAnalyzerReanalysisRequest,
+	// The exclusion components' tasks (ThreatExclusionsController); their native names are the host's.
+	WebFilter,
+	Mail,
+	AppControl,
+	FileMonitor,
+	Scan,
+	Dloader,
+	Trigger
 }

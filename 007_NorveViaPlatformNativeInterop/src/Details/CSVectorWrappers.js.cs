@@ -1113,58 +1113,6 @@ namespace NorveVia.Platform.NativeInterop.Details
 	}
 
 	/// <summary>
-	/// List of EnabledDetectItemT records backed by a native struct through the holder.
-	/// </summary>
-	internal class EnabledDetectItemList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT>
-	{
-
-		public EnabledDetectItemList(IStructHolder holder) : base(holder)
-		{
-		}
-
-		public override NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT this[int index]
-		{
-			get
-			{
-				int end = Count;
-				if (index < 0 && index >= end)
-					throw new ArgumentOutOfRangeException();
-
-				return GetItem(index);
-			}
-			set
-			{
-				int end = Count;
-				if (index < 0 && index >= end)
-					throw new ArgumentOutOfRangeException();
-
-				SetItem(index, value);
-			}
-		}
-
-		/// <summary>
-		/// Count is fetched from the native side on each call.
-		/// </summary>
-		public override int Count => GetCount();
-		
-		/// <summary>
-		/// Add appends by inserting at the current Count.
-		/// </summary>
-		public override void Add(NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT item)
-		{
-            InsertImpl(Count, item);
-		}
-		
-		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT item)
-		{
-			if (index < 0 || index > Count)
-				throw new ArgumentOutOfRangeException();
-
-			InsertImpl(index, item);
-		}
-	}
-
-	/// <summary>
 	/// List of DetectTypeWithCategory records backed by a native struct through the holder.
 	/// </summary>
 	internal class DetectTypeWithCategoryList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Antimalware.DetectTypeWithCategory>

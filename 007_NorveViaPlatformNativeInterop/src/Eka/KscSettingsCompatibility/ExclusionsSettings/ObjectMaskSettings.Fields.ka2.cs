@@ -4,6 +4,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Exclusion
 {
     public partial class ObjectMaskSettings
     {
+        /// <summary>A new mask, filled through the setters (the exclusion dialog makes one so).</summary>
+        public ObjectMaskSettings()
+        {
+        }
+
         public unsafe bool Recursive
         {
             get
@@ -11,6 +16,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Exclusion
                 bool result = *(bool*)((byte*)GetNativeValue() + 32);
                 global::System.GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                *(bool*)((byte*)GetNativeValue() + 32) = value;
+                global::System.GC.KeepAlive(this);
             }
         }
     }

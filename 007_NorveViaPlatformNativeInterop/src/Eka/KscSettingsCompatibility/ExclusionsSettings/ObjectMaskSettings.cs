@@ -57,6 +57,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Exclusion
                 GC.KeepAlive(this);
                 return _result;
             }
+            // The exclusion dialog fills a new mask: written where it is read from.
+            set
+            {
+                Module1.WriteNativeChars((NativeLayouts.types.NativeCharBuffer*)GetNativeValue(), value);
+                GC.KeepAlive(this);
+            }
         }
         
         [return: MarshalAs(UnmanagedType.U1)]

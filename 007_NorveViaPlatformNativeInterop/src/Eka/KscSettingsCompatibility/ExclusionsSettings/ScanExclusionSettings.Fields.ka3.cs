@@ -5,6 +5,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Exclusion
 {
     public partial class ScanExclusionSettings
     {
+        /// <summary>A new exclusion, filled through the setters (the exclusion dialog makes one so).</summary>
+        public ScanExclusionSettings()
+        {
+        }
+
         public unsafe string ObjectName
         {
             get
@@ -26,6 +31,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Exclusion
                 var value = new global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.ObjectMaskSettings(m_holder, (byte*)GetNativeValue() + 64);
                 global::System.GC.KeepAlive(this);
                 return value;
+            }
+            // The mask is copied into the record's own field.
+            set
+            {
+                var target = ObjectMask;
+                target.ObjectPath = value.ObjectPath;
+                target.Recursive = value.Recursive;
             }
         }
         public unsafe string Comment
@@ -70,26 +82,27 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Exclusion
                 global::System.GC.KeepAlive(this);
             }
         }
-        public unsafe uint FileHashType
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.FileHashType FileHashType
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 224);
+                var value = *(global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.FileHashType*)((byte*)GetNativeValue() + 224);
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 224) = value;
+                *(global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.FileHashType*)((byte*)GetNativeValue() + 224) = value;
                 global::System.GC.KeepAlive(this);
             }
         }
-        public unsafe global::System.Collections.Generic.IList<uint> Components
+        // The native task names of the components the exclusion applies to (the exclusion dialog writes them).
+        public unsafe global::System.Collections.Generic.IList<string> Components
         {
             get
             {
                 var holder = new global::NorveVia.Platform.NativeInterop.Details.StructHolderFieldReference(m_holder, (byte*)GetNativeValue() + 228);
-                var value = new global::NorveVia.Platform.NativeInterop.Details.UIntList(holder);
+                var value = new global::NorveVia.Platform.NativeInterop.Details.StringVectorWrapper(holder);
                 global::System.GC.KeepAlive(this);
                 return value;
             }

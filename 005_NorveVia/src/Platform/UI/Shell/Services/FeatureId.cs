@@ -250,6 +250,17 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The share-protection page's share-by-link island (ShareLicensePageViewModel); no value given: the next
         // free value.
         ShareProtectionLink,
+        // Whether an exclusion can name each component (ExclusionComponentModel), apart from the components
+        // themselves; no value given: the next free values.
+        SetExcsFromScan,
+        SetExcsFromFav,
+        SetExcsFromMail,
+        SetExcsFromWeb,
+        SetExcsFromFirewall,
+        SetExcsFromAmsi,
+        // The behaviour detection exclusion component's feature (ExclusionComponentModel); no value given: the
+        // next free value.
+        LocalRisk,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

@@ -163,7 +163,7 @@ namespace NorveVia.Kis.UI.Services.Threats
                 PragueTaskId.Firewall or PragueTaskId.AppControl => ThreatExclusionComponent.ApplicationControlAndFirewall,
                 PragueTaskId.FileMonitor => ThreatExclusionComponent.FileAntiVirus,
                 PragueTaskId.Amsi => ThreatExclusionComponent.Amsi,
-                PragueTaskId.Bdetect => ThreatExclusionComponent.BehaviourDetection,
+                PragueTaskId.BehaviorDetection => ThreatExclusionComponent.BehaviourDetection,
                 PragueTaskId.Scan or PragueTaskId.Dloader or PragueTaskId.Trigger => ThreatExclusionComponent.Scan,
                 _ => ThreatExclusionComponent.Undefined
             };

@@ -37,7 +37,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
         public static IEnumerable<ExclusionComponentModel> CreateAllKnownComponents(IProductFeaturesProvider provider, ProductType productType)
         {
             // The application control and firewall entry checks SetExcsFromFirewall for the Gui
-            // product type and ApplicationControl for any other type.
+            // product type and HIPS (application control) for any other type.
             bool ipmGui = (productType == ProductType.Gui);
             // A new list is built on every call, so toggling IsEnabled on one item's components
             // does not affect another's. ProductFeaturesProvider is left unset on every entry.
@@ -63,7 +63,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
                 {
                      IsAvailable = ipmGui
                         ? provider.IsFeatureAvailable(FeatureId.SetExcsFromFirewall)
-                        : provider.IsFeatureAvailable(FeatureId.ApplicationControl)
+                        : provider.IsFeatureAvailable(FeatureId.HIPS)
                 },
                 new ExclusionComponentModel(ThreatExclusionComponent.Amsi)
                 {

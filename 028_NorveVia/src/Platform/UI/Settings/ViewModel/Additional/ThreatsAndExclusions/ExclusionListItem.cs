@@ -288,7 +288,9 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
 
         private void ValidateFileName()
         {
-            _filePathValidation = FilePathValidationError.None;
+            _filePathValidation =
+                _filePathValidator.Validate(FullFileName);
+
             RaisePropertyChanged("IsFilePathValidOrUndefined");
         }
 

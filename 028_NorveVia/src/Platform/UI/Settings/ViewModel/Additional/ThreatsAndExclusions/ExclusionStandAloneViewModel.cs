@@ -173,7 +173,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
                     // A component matches when the native task name parses to a task id that maps
                     // to that component. Unknown names are logged and skipped, and a repeated name
                     // just enables the same component again.
-                    return PragueTaskIdConverter.TryParseNativeName(componentStr, ref taskId) && c.ThreatExclusionComponent == ThreatExclusionsController.GetComponentByTaskId(taskId);
+                    return PragueTaskIdConverter.TryParseNativeName(componentStr, out taskId) && c.ThreatExclusionComponent == ThreatExclusionsController.GetComponentByTaskId(taskId);
                 });
                 if (componentValue != null)
                 {

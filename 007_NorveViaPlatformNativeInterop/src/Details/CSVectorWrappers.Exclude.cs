@@ -1,0 +1,59 @@
+// The exclusion rule list of CSVectorWrappers.js.cs, moved out of that left-out file so the object scanner's
+// exclusion settings build.
+using System;
+using System.Runtime.InteropServices;
+
+namespace NorveVia.Platform.NativeInterop.Details
+{
+	/// <summary>
+	/// List of EnabledDetectItemT records backed by a native struct through the holder.
+	/// </summary>
+	internal class EnabledDetectItemList : VectorWrapperBase<NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT>
+	{
+
+		public EnabledDetectItemList(IStructHolder holder) : base(holder)
+		{
+		}
+
+		public override NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT this[int index]
+		{
+			get
+			{
+				int end = Count;
+				if (index < 0 || index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				return GetItem(index);
+			}
+			set
+			{
+				int end = Count;
+				if (index < 0 || index >= end)
+					throw new ArgumentOutOfRangeException();
+
+				SetItem(index, value);
+			}
+		}
+
+		/// <summary>
+		/// Count is fetched from the native side on each call.
+		/// </summary>
+		public override int Count => GetCount();
+		
+		/// <summary>
+		/// Add appends by inserting at the current Count.
+		/// </summary>
+		public override void Add(NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT item)
+		{
+            InsertImpl(Count, item);
+		}
+		
+		public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Exclude.EnabledDetectItemT item)
+		{
+			if (index < 0 || index > Count)
+				throw new ArgumentOutOfRangeException();
+
+			InsertImpl(index, item);
+		}
+	}
+}
