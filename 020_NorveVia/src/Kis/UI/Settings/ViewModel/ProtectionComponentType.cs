@@ -90,6 +90,9 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         FileLevelEncryption,
         IntrusionPrevention,
         KsvlaViisSettings,
-        Sandbox
+        Sandbox,
+        // The component whose status the settings list hides (ProtectionComponentViewModel); no value given: the
+        // next free value.
+        TransactionMonitoring
     }
 }

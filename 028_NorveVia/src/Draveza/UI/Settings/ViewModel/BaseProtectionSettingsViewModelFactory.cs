@@ -75,7 +75,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         protected ProtectionComponentViewModel GetOrAddToCache(ProtectionComponentType componentType,
             Func<ProtectionComponentType, ProtectionComponentViewModel> viewmodelFactory)
         {
-            return _protectionComponentsCache.GetOrAdd(componentType, () => viewmodelFactory(componentType));
+            return _protectionComponentsCache.GetOrAdd(componentType, viewmodelFactory);
         }
         #endregion
 

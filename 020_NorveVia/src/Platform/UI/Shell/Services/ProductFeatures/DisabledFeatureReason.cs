@@ -14,6 +14,9 @@ namespace NorveVia.Platform.UI.Shell.Services.ProductFeatures
         LimitedUpdaterLevel,
         NotAvailableWithLicenseTier,
         BlockedBySecurityCenter,
-        Other
+        Other,
+        // The reason under which the protection settings list keeps a blocked component from opening its settings
+        // (ProtectionComponentViewModel); no value given: the next free value.
+        Monitoring
     }
 }
