@@ -261,6 +261,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The behaviour detection exclusion component's feature (ExclusionComponentModel); no value given: the
         // next free value.
         LocalRisk,
+        // The traffic monitor's metered-connection feature whose licence warning the network settings page shows
+        // (NetworkSettingsViewModel); no value given: the next free value.
+        TrafficMonitor_MeteredConnection,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

@@ -329,7 +329,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Network
             // back on at once.
             set
             {
-                if (value == DecodingMode.Off)
+                if (value == DecodingMode.Never)
                 {
                     var confirmation = new TurnOffSslInteractionConfirmation(ProductType, () =>
                     {
@@ -692,10 +692,10 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Network
         }
 
         /// <summary>
-        /// KesWin hides Whitelist and BlockAll. Other products hide only the enum's default member.
+        /// KES (DaldarioEndpointSecurity) hides Whitelist and BlockAll. Other products hide only the enum's default member.
         /// </summary>
         private bool IsActionAvailable(DecodingErrorAction mode)
-            => ProductType == ProductType.KesWin ? mode.NotIn(DecodingErrorAction.Whitelist, DecodingErrorAction.BlockAll) : mode.NotIn(default(DecodingErrorAction));
+            => ProductType == ProductType.DaldarioEndpointSecurity ? mode.NotIn(DecodingErrorAction.Whitelist, DecodingErrorAction.BlockAll) : mode.NotIn(default(DecodingErrorAction));
 
         /// <summary>
         /// Pending transactions are reverted with Discard; null or unchanged ones are left alone.

@@ -62,7 +62,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Network
                 // The server address is checked only for a manual proxy, and it must be a host
                 // name. Other proxy types depend only on the inner view model's CanCommit.
                 return ProxySettingsViewModel.CanCommit &&
-                       (ProxySettingsViewModel.ProxyType != ProxyType.Manual ||
+                       (ProxySettingsViewModel.ProxyType != ProxyType.UserProxy ||
                         ProxySettingsViewModel.ServerAddress.IsHostName());
             }
         }
