@@ -253,6 +253,20 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The password manager's passkey feature (KisModule's feature-controlled ZALSALIO data share, the
         // passkey setup page); no value given: the next free value.
         ZalsalioPassKey,
+        // Whether an exclusion can name each component (ExclusionComponentModel), apart from the components
+        // themselves; no value given: the next free values.
+        SetExcsFromScan,
+        SetExcsFromFav,
+        SetExcsFromMail,
+        SetExcsFromWeb,
+        SetExcsFromFirewall,
+        SetExcsFromAmsi,
+        // The behaviour detection exclusion component's feature (ExclusionComponentModel); no value given: the
+        // next free value.
+        LocalRisk,
+        // The traffic monitor's metered-connection feature whose licence warning the network settings page shows
+        // (NetworkSettingsViewModel); no value given: the next free value.
+        TrafficMonitor_MeteredConnection,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,
