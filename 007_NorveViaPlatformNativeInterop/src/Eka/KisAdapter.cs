@@ -79,12 +79,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
 			Paid = 1,
 			Free = 2
 		}
-		public enum KsdeNavigationTarget: uint
-		{
-			MainWindow = 0,
-			SettingsWindow = 1,
-			LicenseWindow = 2
-		}
 		public enum FacadeEvents: uint
 		{
 			OnUcpConnected = 0,

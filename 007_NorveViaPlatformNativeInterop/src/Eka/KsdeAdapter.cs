@@ -10,45 +10,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
 	namespace Ksde
 	{
 		/// <summary>
-		/// SupportedReasonCount is a count rather than a reason; it equals the number of members
-		/// before it, twenty-four, and must stay last.
-		/// </summary>
-		public enum ActionReason: uint
-		{
-			Unknown = 0,
-			ExplicitClientRequest = 1,
-			ClientRequest = 2,
-			InitiateVpnConnectionAtStartup = 3,
-			AutostartOnInsecureWiFiNetwork = 4,
-			AutostartOnUserDefinedWiFiNetwork = 5,
-			UserDecisionOnWiFiNetworkWithPopularSsid = 6,
-			UserDecisionOnWiFiNetworkWithWeakEncryption = 7,
-			UserDecisionOnWiFiNetworkWithAvailableWps = 8,
-			UserDecisionOnWiFiNetworkWithoutPassword = 9,
-			UserDecisionOnPublicWiFiNetwork = 10,
-			WiFiScenarioFromBalloon = 11,
-			TrafficResetBalloon = 12,
-			BankScenario = 13,
-			PaymentSystemScenario = 14,
-			SocialNetworkScenario = 15,
-			OnlineShopScenario = 16,
-			UserDefinedWebScenario = 17,
-			LicensingDecision = 18,
-			StartFromOtherProduct = 19,
-			PowerOff = 20,
-			PowerOn = 21,
-			RestoreConnection = 22,
-			InfraKnownProblem = 23,
-			SupportedReasonCount = 24
-		}
-		public enum ActionType: uint
-		{
-			Default = 0,
-			StartVpn = 1,
-			SuggestVpn = 2,
-			Ignore = 3
-		}
-		/// <summary>
 		/// Each interface Id is matched against the native side, so it must never change.
 		/// </summary>
 		[InterfaceAttribute(Id = 1762139262u)]
@@ -117,11 +78,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
 			bool Run(ProductRunParams @params);
 			[return:MarshalAs(UnmanagedType.U1)]
 			bool ReinitializeFacade();
-		}
-		[InterfaceAttribute(Id = 3557874953u)]
-		public interface IKsdeUiNavigator: IUnknownInterface, IDisposable
-		{
-			ResultCode Navigate(NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.KsdeNavigationTarget controlId);
 		}
 		/// <summary>
 		/// Managed code implements this callback so it can receive the facade when it connects and

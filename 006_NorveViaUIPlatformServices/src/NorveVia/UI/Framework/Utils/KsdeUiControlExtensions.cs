@@ -17,19 +17,19 @@ namespace NorveVia.UI.Framework.Utils
 		public static void ShowMainWindow(this IKsdeUiNavigator ksdeUiControl)
 		{
 			Guard.ArgumentIsNotNull(ksdeUiControl);
-			Navigate(ksdeUiControl, KsdeNavigationTarget.ShowMainWindow);
+			Navigate(ksdeUiControl, KsdeNavigationTarget.MainWindow);
 		}
 
 		public static void ShowSettingsWindow(this IKsdeUiNavigator ksdeUiControl)
 		{
 			Guard.ArgumentIsNotNull(ksdeUiControl);
-			Navigate(ksdeUiControl, KsdeNavigationTarget.ShowSettingsWindow);
+			Navigate(ksdeUiControl, KsdeNavigationTarget.SettingsWindow);
 		}
 
 		public static void ShowLicenseWindow(this IKsdeUiNavigator ksdeUiControl)
 		{
 			Guard.ArgumentIsNotNull(ksdeUiControl);
-			Navigate(ksdeUiControl, KsdeNavigationTarget.ShowLicenseWindow);
+			Navigate(ksdeUiControl, KsdeNavigationTarget.LicenseWindow);
 		}
 
 		/// <summary>

@@ -120,7 +120,7 @@ namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel
                     {
                         Trace.TraceInformation("Navigate via ksde ui control from VpnActionTileViewModel");
 
-                        _ksdeUiControl.Navigate(KsdeNavigationTarget.VpnMainScreen);
+                        _ksdeUiControl.Navigate(KsdeNavigationTarget.MainWindow);
 
                         Trace.TraceInformation("Complete navigation via ksde ui control from VpnActionTileViewModel");
 

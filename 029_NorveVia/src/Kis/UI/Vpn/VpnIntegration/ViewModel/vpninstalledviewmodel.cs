@@ -2,6 +2,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
+using NorveVia.UI.Framework.Utils;
 
 namespace NorveVia.Kis.UI.Vpn.VpnIntegration.ViewModel
 {
@@ -18,6 +19,12 @@ namespace NorveVia.Kis.UI.Vpn.VpnIntegration.ViewModel
 
     public abstract class VpnInstalledViewModelBase : BaseViewModel, IVpnIntegrationViewModel
     {
+        protected VpnInstalledViewModelBase(IKsdeUiNavigator ksdeUiControl)
+        {
+            Guard.ArgumentIsNotNull(ksdeUiControl, nameof(ksdeUiControl));
+            OpenVpnClientCommand = new DelegateCommand(ksdeUiControl.ShowMainWindow);
+        }
+
         public DelegateCommand OpenVpnClientCommand { get; private set; }
 
         /// <summary>

@@ -16,6 +16,20 @@ namespace NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.StandaloneProducts
         private readonly IKsdeInstallationService _ksdeInstallationService;
         private readonly KsdeInstallationStateEventsSubscription _ksdeInstallationStateEventsSubscription;
 
+        public VpnStandaloneProductViewModel([NotNull] System.Type parentViewType,
+                                             [NotNull] IKsdeInstallationService ksdeInstallationService,
+                                             [NotNull] KsdeInstallationStateEventsSubscription ksdeInstallationStateEventsSubscription,
+                                             [NotNull] ViewNavigator viewNavigator)
+            : base(parentViewType)
+        {
+            Guard.ArgumentIsNotNull(viewNavigator, nameof(viewNavigator));
+
+            _trace = ComponentTracer.Get("Licensing", this);
+            _ksdeInstallationService = Guard.EnsureArgumentIsNotNull(ksdeInstallationService, nameof(ksdeInstallationService));
+            _ksdeInstallationStateEventsSubscription = Guard.EnsureArgumentIsNotNull(ksdeInstallationStateEventsSubscription, nameof(ksdeInstallationStateEventsSubscription));
+            OpenCommand = new DelegateCommand(() => viewNavigator.ShowVpn(EmptyPurchaseScenario.Instance));
+        }
+
         public ICommand OpenCommand { get; }
 
         /// <summary>
