@@ -29,7 +29,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
     public sealed class PrivacyProtectionPasswordManagerTileViewModel : PrivacyProtectionTileViewModelBase, IActivationAware
     {
         public const FeatureId TileFeatureId = FeatureId.PasswordManager;
-        public const FeatureCardTileType TileType = FeatureCardTileType.PrivacyProtectionPasswordManager;
+        public const FeatureCardTileType TileType = FeatureCardTileType.PasswordManager;
         private readonly ProductUrlProvider _productUrlProvider;
         private readonly ZalsalioIntegrationService _zalsalioIntegrationService;
 

@@ -39,9 +39,9 @@ public sealed class PrivacyProtectionPasswordStatisticsTileViewModel : PrivacyPr
     #region Constants & structs
 
     // ReSharper disable once InconsistentNaming
-    public const FeatureId TileFeatureId = FeatureId._FEAT_KIS_PASSWORD_CHECK;
+    public const FeatureId TileFeatureId = FeatureId.PasswordManagerPasswordCheck;
 
-    public const FeatureCardTileType TileType = FeatureCardTileType.PasswordChecking;
+    public const FeatureCardTileType TileType = FeatureCardTileType.PasswordStatistics;
 
     #endregion
 
