@@ -67,25 +67,11 @@ namespace NorveVia.Platform.NativeInterop.Eka
 			ResultCode Navigate(NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.KisNavigationTarget controlId);
 		}
 
-		public enum KisNavigationTarget: uint
-		{
-			SettingsWindow = 0,
-			AntiTrackingWindow = 1,
-			AntiBannerWindow = 2
-		}
 		public enum LicenseStateMode: uint
 		{
 			Unusable = 0,
 			Paid = 1,
 			Free = 2
-		}
-		public enum FacadeEvents: uint
-		{
-			OnUcpConnected = 0,
-			OnResetNotifications = 1,
-			OnLicenseChanged = 2,
-			OnUserImportantActivityUpdate = 3,
-			OnDndModeSettingsChanged = 4
 		}
 	
 		#pragma warning disable 169, 414

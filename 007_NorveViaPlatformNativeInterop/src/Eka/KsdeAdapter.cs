@@ -79,6 +79,11 @@ namespace NorveVia.Platform.NativeInterop.Eka
 			[return:MarshalAs(UnmanagedType.U1)]
 			bool ReinitializeFacade();
 		}
+		[InterfaceAttribute(Id = 3557874953u)]
+		public interface IKsdeUiNavigator: IUnknownInterface, IDisposable
+		{
+			ResultCode Navigate(NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.KsdeNavigationTarget controlId);
+		}
 		/// <summary>
 		/// Managed code implements this callback so it can receive the facade when it connects and
 		/// learn when it disconnects.

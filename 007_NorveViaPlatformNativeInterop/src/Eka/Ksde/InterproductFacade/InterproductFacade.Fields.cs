@@ -30,4 +30,60 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade
             set { m_holder.Write(value ? (byte)1 : (byte)0, 32, 1); GC.KeepAlive(this); }
         }
     }
+
+    // VpnConectionState: RegionId is the text at 0, then Status and ActionInitiator, 4 bytes each. KsdeFacadeService
+    // builds a disconnected state itself, so the record can be made and its Status set.
+    public partial class VpnConectionState
+    {
+        public VpnConectionState() { }
+
+        public ConnectionState Status
+        {
+            get { ConnectionState result = (ConnectionState)m_holder.GetUInt32(32, 4, 0); GC.KeepAlive(this); return result; }
+            set { m_holder.SetUInt32((uint)value, 32, 4); GC.KeepAlive(this); }
+        }
+
+        public ActionInitiator ActionInitiator
+        {
+            get { ActionInitiator result = (ActionInitiator)m_holder.GetUInt32(36, 4, 0); GC.KeepAlive(this); return result; }
+        }
+    }
+
+    // KsdeLicenseInfo: the licence mode and type, 4 bytes each, then the two installation ids.
+    public partial class KsdeLicenseInfo
+    {
+        public LicenseStateMode LicenseMode
+        {
+            get { LicenseStateMode result = (LicenseStateMode)m_holder.GetUInt32(0, 4, 0); GC.KeepAlive(this); return result; }
+        }
+
+        public LicenseType LicenseType
+        {
+            get { LicenseType result = (LicenseType)m_holder.GetUInt32(4, 4, 0); GC.KeepAlive(this); return result; }
+        }
+
+        public unsafe string InstallationId
+        {
+            get { string result = new String(Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 8))); GC.KeepAlive(this); return result; }
+        }
+
+        public unsafe string VpnInstallationId
+        {
+            get { string result = new String(Module1.ReadNativeText((NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 40))); GC.KeepAlive(this); return result; }
+        }
+    }
+
+    // WiFiProtectionState: the state and its reason, 4 bytes each.
+    public partial class WiFiProtectionState
+    {
+        public WifiProtectionState State
+        {
+            get { WifiProtectionState result = (WifiProtectionState)m_holder.GetUInt32(0, 4, 0); GC.KeepAlive(this); return result; }
+        }
+
+        public WifiProtectionStateReason Reason
+        {
+            get { WifiProtectionStateReason result = (WifiProtectionStateReason)m_holder.GetUInt32(4, 4, 0); GC.KeepAlive(this); return result; }
+        }
+    }
 }

@@ -94,7 +94,7 @@ public sealed class KsdeFacadeService
         }
 
         RemainingTrafficInfo trafficInfo = default;
-        ResultCode result = facade.GetTrafficInfo(ref trafficInfo);
+        ResultCode result = facade.GetTrafficInfo(out trafficInfo);
 
         if (result != ResultCode.Ok)
         {
@@ -114,7 +114,7 @@ public sealed class KsdeFacadeService
         }
 
         string subscriptionUrl = default;
-        ResultCode result = facade.GetSubscriptionUrl(controlItem, ref subscriptionUrl);
+        ResultCode result = facade.GetSubscriptionUrl(controlItem, out subscriptionUrl);
 
         if (result != ResultCode.Ok)
         {
@@ -132,7 +132,7 @@ public sealed class KsdeFacadeService
         }
 
         VpnConectionState connectionState = default;
-        ResultCode result = facade.GetVpnState(ref connectionState);
+        ResultCode result = facade.GetVpnState(out connectionState);
 
         if (result != ResultCode.Ok)
         {
@@ -150,7 +150,7 @@ public sealed class KsdeFacadeService
         }
 
         IKsdeVpnConnectionEventsSubscription vpnConnectionEventsSubscription = default;
-        ResultCode result = facade.GetVpnConnectionEventsSubscription(ref vpnConnectionEventsSubscription);
+        ResultCode result = facade.GetVpnConnectionEventsSubscription(out vpnConnectionEventsSubscription);
 
         if (result != ResultCode.Ok)
         {

@@ -3,6 +3,7 @@ using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Vpn.Services;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Vpn;
+using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons;

@@ -158,7 +158,7 @@ namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel
             {
                 State = VpnActionTileState.NotInstalled;
             }
-            else if (connectionState == ConnectionState.Up)
+            else if (connectionState == ConnectionState.Connected)
             {
                 State = VpnActionTileState.VpnOn;
             }

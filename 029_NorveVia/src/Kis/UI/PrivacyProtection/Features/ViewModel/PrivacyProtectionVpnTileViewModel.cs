@@ -23,6 +23,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Wpf;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
+using Optional = NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
@@ -45,7 +46,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 
 		private readonly OptionalService<Platform.NativeInterop.Eka.Ksde.IKsdeUiNavigator> _ksdeUiControl;
 
-		private Option<RemainingTrafficInfo> _traficInfo = Option<RemainingTrafficInfo>.None;
+		private Optional.Option<RemainingTrafficInfo> _traficInfo = Optional.Option<RemainingTrafficInfo>.None;
 
 		public PrivacyProtectionVpnTileViewModel(
 			Func<KsdeFacadeService> ksdeFacadeServiceFactory,
@@ -246,7 +247,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 		/// <summary>
 		/// The argument is ignored; every state is read again.
 		/// </summary>
-		private void OnVpnConnectionStateChanged(Option<VpnConectionState> vpnConectionState) => RaisePropertiesChanged();
+		private void OnVpnConnectionStateChanged(Optional.Option<VpnConectionState> vpnConectionState) => RaisePropertiesChanged();
 
 		private void UpdateTrafficInfo()
 		{
