@@ -120,7 +120,7 @@ namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel
                     {
                         Trace.TraceInformation("Navigate via ksde ui control from VpnActionTileViewModel");
 
-                        _ksdeUiControl.Navigate(KsdeNavigationTarget.VpnMainScreen);
+                        _ksdeUiControl.Navigate(KsdeNavigationTarget.MainWindow);
 
                         Trace.TraceInformation("Complete navigation via ksde ui control from VpnActionTileViewModel");
 
@@ -158,7 +158,7 @@ namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel
             {
                 State = VpnActionTileState.NotInstalled;
             }
-            else if (connectionState == ConnectionState.Up)
+            else if (connectionState == ConnectionState.Connected)
             {
                 State = VpnActionTileState.VpnOn;
             }
