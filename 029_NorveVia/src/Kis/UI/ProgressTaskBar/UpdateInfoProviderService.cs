@@ -49,7 +49,7 @@ namespace NorveVia.Kis.UI.ProgressTaskBar
             Guard.ArgumentIsNotNull(rollbackTask, null, "rollbackTask");
             Guard.ArgumentIsNotNull(basesStateToSeverityMapper, null, "basesStateToSeverityMapper");
 
-            _unavailable = productFeatures.GetFeatureById(FeatureId.Updater).IsBlocked;
+            _unavailable = productFeatures.GetFeatureById(FeatureId.Update).IsBlocked;
             _updaterTask = updaterTask;
             _baseProvider = baseProvider;
             _basesStateToSeverityMapper = basesStateToSeverityMapper;

@@ -218,7 +218,6 @@ namespace NorveVia.Platform.UI.Shell.Services
         NetworkAttackBlocker,
         VpnTraffic,
         Licensing,
-        Updater,
         PrivateBrowsing,
         MobilePromo,
         VpnSettings,
@@ -250,6 +249,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The share-protection page's share-by-link island (ShareLicensePageViewModel); no value given: the next
         // free value.
         ShareProtectionLink,
+        // The features that FeatureMap gives a business-logic id and no member above means: the next free values.
+        AiAgentsAppControl,
+        KumaAgent,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

@@ -33,7 +33,7 @@ namespace NorveVia.Kis.UI.Services.Updater
         {
             Guard.ArgumentIsNotNull(productFeatures);
             // Read once here; a change to the blocked state later does not update this flag.
-            _unavailable = productFeatures.GetFeatureById(FeatureId.Updater).IsBlocked;
+            _unavailable = productFeatures.GetFeatureById(FeatureId.Update).IsBlocked;
 
             _updaterTask = Guard.EnsureArgumentIsNotNull(updaterTask);
             _baseProvider = Guard.EnsureArgumentIsNotNull(baseProvider);

@@ -34,7 +34,7 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services.Extensions
                 { ProductFeature.AntiPortScan, FeatureId.NetworkAttackBlocker },
                 { ProductFeature.VpnTraffic, FeatureId.VpnTraffic },
                 { ProductFeature.LicencesTab, FeatureId.Licensing },
-                { ProductFeature.UpdaterTab, FeatureId.Updater },
+                { ProductFeature.UpdaterTab, FeatureId.Update },
                 { ProductFeature.PrivatePageTab, FeatureId.PrivateBrowsing },
                 { ProductFeature.MobilePromoTab, FeatureId.MobilePromo },
                 { ProductFeature.VPNTab, FeatureId.VpnSettings },
