@@ -2,6 +2,7 @@
 // A namespace exists for a referencing assembly only through a type in it, so each holds one
 // internal marker type, invisible outside this assembly.
 
+namespace NorveVia.UI.Framework.Actions { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Analytics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Analytics.BizLogic { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Behaviors.ViewLaunchers { internal static class NamespaceDoc { } }

@@ -11,6 +11,8 @@ using NorveVia.UI.Platform.Services.Settings;
 
 namespace NorveVia.Kes.UI.Services;
 
+using ApplicationSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
+
 /// <summary>
 /// Provider of product features.
 /// </summary>
@@ -39,9 +41,9 @@ sealed class KesProductFeaturesProvider : BaseProductFeaturesProvider
                 case FeatureId.SecureConnection:
                     // Lazy so the settings manager and sibling features are resolved on first
                     // evaluation, not while the provider is still being built in Init.
-                    var settings = new Lazy<ICompatibilityLayerSettings<Settings>>(() => Container.Resolve<IKesSettingsManager>().ApplicationSettings);
+                    var settings = new Lazy<ICompatibilityLayerSettings<ApplicationSettings>>(() => Container.Resolve<IKesSettingsManager>().ApplicationSettings);
                     var firewallFeature = new Lazy<IProductFeature>(() => GetFeatureById(FeatureId.Firewall));
-                    var appCenterFeature = new Lazy<IProductFeature>(() => GetFeatureById(FeatureId.AppCenter));
+                    var appCenterFeature = new Lazy<IProductFeature>(() => GetFeatureById(FeatureId.ApplicationCenter));
                     // Captured per created feature, so the settings Changed handler is attached
                     // once for this feature instead of on every evaluation.
                     var isFirstTime = true;
