@@ -88,3 +88,6 @@ namespace Modern { }
 namespace Modern.EkaInject { }
 namespace NorveVia.Kis.UI.Services.Configurable.Extensions { internal static class NamespaceDoc { } }
 namespace NorveVia.Kis.UI.Dashboard.ViewModel.Controls { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.DashboardVisuals { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.DashboardVisuals.StatusBible { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Common.Settings { internal static class NamespaceDoc { } }

@@ -270,9 +270,9 @@ namespace NorveVia.Kes.UI.Dashboard.ViewModel
         {
             BasesState = _updaterProgressInfoProvider.BasesState;
             BasesSeverity = _updaterProgressInfoProvider.Severity;
-            // Unlike the constructor, this also requires a known BasesState, so NotSet never shows
+            // Unlike the constructor, this also requires a known BasesState, so Uninitialized never shows
             // the waiting state.
-            IsWaitingForLoad = IsKsvlaAvailable && !WereBasesEverUpdated() && BasesState != BasesState.NotSet;
+            IsWaitingForLoad = IsKsvlaAvailable && !WereBasesEverUpdated() && BasesState != BasesState.Uninitialized;
 
             // The update prompt stays hidden while waiting for the first load, even if an updater
             // task is visible.

@@ -51,7 +51,9 @@ namespace NorveVia.Kis.UI.Dashboard.ViewModel
         StartDatabaseUpdate,
         RestartOs,
         RestartApplication,
-        OpenEndOfLifeUpdateLink
+        OpenEndOfLifeUpdateLink,
+        // The Kes status bar's action that opens the problem list (KesStatusBarViewModel); no value given: the next free value.
+        WhatUpdate
     }
 
     /// <summary>
