@@ -18,6 +18,11 @@ namespace NorveVia.Kis.UI.Bootstrapping
         /// <summary>
         /// KSN needs approval after initial installing.
         /// </summary>
-        NeedApprovalAfterInitialInstall
+        NeedApprovalAfterInitialInstall,
+
+        /// <summary>
+        /// No KSN approval is needed now (the KES agreement manager's answer); no value given: the next free value.
+        /// </summary>
+        NotApproved
     }
 }

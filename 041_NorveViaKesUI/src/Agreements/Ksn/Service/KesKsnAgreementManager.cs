@@ -111,7 +111,7 @@ namespace NorveVia.Kes.UI.Agreements.Ksn.Service
 
         /// <summary>
         /// If no approval is needed, the result is NotApproved. If it is needed, the
-        /// agreementChanged flag picks between NeedKsnApprovalUpdated and NeedKsnAgreement.
+        /// agreementChanged flag picks between NeedApprovalAfterPatchUpdate and NeedApprovalAfterInitialInstall.
         /// </summary>
         public KsnApprovalState CheckKsnAgreement()
         {
@@ -121,7 +121,7 @@ namespace NorveVia.Kes.UI.Agreements.Ksn.Service
             var result = KsnApprovalState.NotApproved;
             if (isNeedKsnApproval)
             {
-                result = agreementChanged ? KsnApprovalState.NeedKsnApprovalUpdated : KsnApprovalState.NeedKsnAgreement;
+                result = agreementChanged ? KsnApprovalState.NeedApprovalAfterPatchUpdate : KsnApprovalState.NeedApprovalAfterInitialInstall;
             }
 
             Trace.TraceInformation($"CheckKsnAgreement, isNeedKsnApproval: {isNeedKsnApproval}, agreementChanged: {agreementChanged}. Result: {result}");
@@ -194,7 +194,7 @@ namespace NorveVia.Kes.UI.Agreements.Ksn.Service
             var ksnAgreementText = string.Empty;
  
             var getKsnAgreementDataSucceeded =
-                _ksnAgreementTextReader.Value.GetKsnAgreementData(patchId, ref ksnAgreementText, ref ksnAgreementEx, KsnAgreementTextFormat.Plain);
+                _ksnAgreementTextReader.Value.GetKsnAgreementData(patchId, ref ksnAgreementText, ref ksnAgreementEx, KsnAgreementTextFormat.Utf16);
 
             if (getKsnAgreementDataSucceeded)
             {
