@@ -52,7 +52,7 @@ namespace NorveVia.Kes.UI.Services
 
         private void UpdatePolicyState()
         {
-            BlCancelPolicyState state = BlCancelPolicyState.BL_CANCELPOLICY_STATE_NOT_APPLIED;
+            BlCancelPolicyState state = BlCancelPolicyState.EBlNoPolicy;
 
             NorveVia.Platform.NativeInterop.Eka.ResultCode res = _policyStateProvider.GetState(ref state);
             // On failure IsPolicyActive keeps its previous value; at startup that is false.
@@ -63,8 +63,8 @@ namespace NorveVia.Kes.UI.Services
             else
             {
                 Trace.TraceInformation($"GetState completed with result '{state}'");
-                // Only the APPLIED state counts as active; every other state reads as inactive.
-                IsPolicyActive = state == BlCancelPolicyState.BL_CANCELPOLICY_STATE_APPLIED;
+                // Only the EBlPolicyActive state counts as active; every other state reads as inactive.
+                IsPolicyActive = state == BlCancelPolicyState.EBlPolicyActive;
             }
         }
     }

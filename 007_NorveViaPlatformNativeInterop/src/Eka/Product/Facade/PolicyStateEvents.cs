@@ -7,6 +7,8 @@ using NorveVia.Platform.NativeInterop.Details;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
 {
+    using Exception = System.Exception;
+
     public partial class PolicyStateEvents
         : IPolicyStateEvents
     {

@@ -16,5 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
         /// </summary>
         internal  PolicyStateProviderProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         { }
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Product.Facade.IPolicyStateProvider.GetState(ref global::NorveVia.Platform.NativeInterop.Eka.BlCancelPolicyState @state) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
