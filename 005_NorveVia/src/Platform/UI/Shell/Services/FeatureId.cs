@@ -218,7 +218,6 @@ namespace NorveVia.Platform.UI.Shell.Services
         NetworkAttackBlocker,
         VpnTraffic,
         Licensing,
-        Updater,
         PrivateBrowsing,
         MobilePromo,
         VpnSettings,
@@ -267,6 +266,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The traffic monitor's metered-connection feature whose licence warning the network settings page shows
         // (NetworkSettingsViewModel); no value given: the next free value.
         TrafficMonitor_MeteredConnection,
+        // The features that FeatureMap gives a business-logic id and no member above means: the next free values.
+        AiAgentsAppControl,
+        KumaAgent,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,
