@@ -28,6 +28,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 				GC.KeepAlive(this);
 				return result;
 			}
+			set
+			{
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 112), value);
+				GC.KeepAlive(this);
+			}
 		}
 
 		public unsafe string Action
@@ -38,6 +43,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 				GC.KeepAlive(this);
 				GC.KeepAlive(this);
 				return result;
+			}
+			set
+			{
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 144), value);
+				GC.KeepAlive(this);
 			}
 		}
 

@@ -61,6 +61,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         public BalloonActionData() { }
     }
 
+    public partial class MessageBoxShownData
+    {
+        public MessageBoxShownData() { }
+    }
+
     // The marketplace offer records its statistics sender fills in.
     public partial class RedefinedByPromoIpmData
     {

@@ -1041,6 +1041,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
                 // ContentType occupies the slot after the guid, at 112.
                 String nativeValue = new String(Module1.jar((eka.types.ce *) (((byte *) m_holder.GetValue()) + 112))); GC.KeepAlive(this); GC.KeepAlive(this); return nativeValue;
             }
+            set
+            {
+                Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer *) (((byte *) m_holder.GetValue()) + 112), value); GC.KeepAlive(this);
+            }
         }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]

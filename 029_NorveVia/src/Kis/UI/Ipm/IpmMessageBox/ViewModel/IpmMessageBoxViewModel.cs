@@ -8,6 +8,7 @@ using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
+using NorveVia.Platform.NativeInterop.Eka.Ipm.LicenseNotification;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.Statistics.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
@@ -88,7 +89,7 @@ namespace NorveVia.Kis.UI.Ipm.IpmMessageBox.ViewModel
             PurchaseScenario scenario = purchaseScenarioHolder
                 .CreateScenario("MessageBoxLicenseNotification")
                 .AddViewTag("LicenseNotificationMessageBox")
-                .AddIpmContent(notification)
+                .AddIpmContent<LicenseNotification>(notification.ContentId, notification.IsDefault)
                 .InitializeCustomTracking();
 
             _contentId = notification.ContentId;
