@@ -83,6 +83,20 @@ namespace NorveVia.UI.Framework.Extensions.Enums
         }
 
         /// <summary>
+        /// The member of <typeparamref name="TEnum"/> that the text names, when one is declared.
+        /// </summary>
+        public static bool TryParse<TEnum>(this string value, out TEnum result) where TEnum : struct, Enum
+        {
+            if (Enum.TryParse(value, out result) && Enum.IsDefined(typeof(TEnum), result))
+            {
+                return true;
+            }
+
+            result = default;
+            return false;
+        }
+
+        /// <summary>
         /// The enum value with the same number, declared or not.
         /// </summary>
         public static TEnum Cast<TEnum>(IConvertible value) where TEnum : struct, Enum

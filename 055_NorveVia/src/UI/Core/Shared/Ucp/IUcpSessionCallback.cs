@@ -50,6 +50,6 @@ namespace NorveVia.UI.Core.Shared.Ucp
         /// <summary>
         /// The code parameters are optional here, so check the Option before using them.
         /// </summary>
-        void OnSecredCodeError(int resultCode, Option<SecretCodeParams> secretCode);
+        void OnSecredCodeError(int resultCode, NorveVia.UI.Framework.Eka.Optional.Option<SecretCodeParams> secretCode);
     }
 }
