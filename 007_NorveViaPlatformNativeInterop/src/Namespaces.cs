@@ -214,3 +214,4 @@ namespace NorveVia.Platform.NativeInterop.KesMigration { internal static class N
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.Installer { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Extensions { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Kad.Bl { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.ViewModel { internal static class NamespaceDoc { } }

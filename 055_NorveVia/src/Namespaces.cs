@@ -47,3 +47,4 @@ namespace NorveVia.Ksde.UI.Statistic { }
 namespace NorveVia.Ksde.UI.Statistics { }
 namespace NorveVia.Ksde.UI.ViewNavigation { }
 namespace NorveVia.Ui.Framework.Statistics.UiEvents { }
+namespace NorveVia.Ksde.UI.Windows { }

@@ -4,6 +4,7 @@
 
 namespace NorveVia.UI.Framework.Analytics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Analytics.BizLogic { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Annotations { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Behaviors.ViewLaunchers { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.BL { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.BL.Stores { internal static class NamespaceDoc { } }
@@ -34,6 +35,7 @@ namespace NorveVia.UI.Framework.Extensions.Security { internal static class Name
 namespace NorveVia.UI.Framework.Feedback { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Guards.Contracts { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Hardcode { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Html { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Images { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Interactivity { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.InteropServices.MarshalAsHelpers { internal static class NamespaceDoc { } }
@@ -56,6 +58,7 @@ namespace NorveVia.UI.Framework.MVVM { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.MVVM.Binding { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Mvvm.Commands { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Mvvm.Contracts.Executing { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Mvvm.Text { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Navigation { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Platform { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Presentation.Notifications { internal static class NamespaceDoc { } }
@@ -77,6 +80,8 @@ namespace NorveVia.UI.Framework.Threading.Operations { internal static class Nam
 namespace NorveVia.UI.Framework.Trace { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Tracing { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.UiKit.Views { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Unity.Eka { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Unity.Threading { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.UxDataFlow { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Validation { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Validation.Attributes { internal static class NamespaceDoc { } }

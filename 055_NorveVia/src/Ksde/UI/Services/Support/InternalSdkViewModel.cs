@@ -1,3 +1,4 @@
+using System;
 using NorveVia.UI.Core.Enums.Support;
 using NorveVia.UI.Framework.Commands;
 using NorveVia.UI.Framework.Mvvm;
@@ -31,8 +32,8 @@ namespace NorveVia.Ksde.UI.Services.Support
             // A fresh context describes a manual report that is ready to send with no error;
             // Progress starts at zero.
             Reason = SendingReportReason.Sp_Manual;
-            SendingState = SendingReportState.Sp_Ready;
-            Result = SendingReportError.Sp_No_Error;
+            SendingState = SendingReportState.SENDING_STATE_READY_TO_START;
+            Result = SendingReportError.SENDING_ERROR_NONE;
         }
 
         public SendingReportReason Reason { get; set; }
@@ -60,11 +61,11 @@ namespace NorveVia.Ksde.UI.Services.Support
         /// <summary>
         /// Only the ready state allows a new send to start.
         /// </summary>
-        public static bool CanStart( this SendingReportState state ) => state == SendingReportState.Sp_Ready; // 6
+        public static bool CanStart( this SendingReportState state ) => state == SendingReportState.SENDING_STATE_READY_TO_START; // 6
         /// <summary>
-        /// Error and invalid-license are the only states that count as finished.
+        /// Done and Error are the only states that count as finished (0 and 5, as the note gives).
         /// </summary>
-        public static bool IsFinished( this SendingReportState state ) => state is SendingReportState.Sp_Error or SendingReportState.Sp_InvalidLicense; // 0, 5
+        public static bool IsFinished( this SendingReportState state ) => state is SendingReportState.Done or SendingReportState.Error; // 0, 5
         /// <summary>
         /// Any state that is neither ready nor finished counts as in progress, so a newly added
         /// state is treated as in progress by default.

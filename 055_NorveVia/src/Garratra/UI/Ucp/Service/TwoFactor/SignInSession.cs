@@ -13,6 +13,10 @@ using NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback;
 using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using ICancellable = NorveVia.UI.Core.Shared.Ucp.ICancellable;
+using ISignInSession = NorveVia.UI.Core.Shared.Ucp.ISignInSession;
+using IUcpSessionCallback = NorveVia.UI.Core.Shared.Ucp.IUcpSessionCallback;
+using UcpLoginData = NorveVia.UI.Core.Shared.Ucp.UcpLoginData;
 
 /// <summary>
 /// SignInSession

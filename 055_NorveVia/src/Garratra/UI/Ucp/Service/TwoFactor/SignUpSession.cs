@@ -13,6 +13,10 @@ using NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback;
 using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using ICancellable = NorveVia.UI.Core.Shared.Ucp.ICancellable;
+using ISignUpSession = NorveVia.UI.Core.Shared.Ucp.ISignUpSession;
+using IUcpSessionCallback = NorveVia.UI.Core.Shared.Ucp.IUcpSessionCallback;
+using UcpAccountRegistrationData = NorveVia.UI.Core.Shared.Ucp.UcpAccountRegistrationData;
 
 /// <summary>
 /// SignUpSession

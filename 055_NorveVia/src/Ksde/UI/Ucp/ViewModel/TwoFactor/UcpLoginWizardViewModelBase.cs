@@ -8,6 +8,7 @@ using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.Ksde.UI.Ucp.Service.TwoFactor;
 using NorveVia.Ksde.UI.Ucp.ViewModel.Login;
 using SecretCodeParams = NorveVia.UI.Core.Shared.Ucp.SecretCodeParams;
+using AuthFactorParams = NorveVia.UI.Core.Shared.Ucp.AuthFactorParams;
 
 namespace NorveVia.Ksde.UI.Ucp.ViewModel.TwoFactor;
 

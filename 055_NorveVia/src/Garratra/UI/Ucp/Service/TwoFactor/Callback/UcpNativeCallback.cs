@@ -4,6 +4,7 @@ using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using EkaInterface = NorveVia.Platform.NativeInterop.Eka.Ucp;
+using SecretCodeParams = NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams;
 
 namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
 {

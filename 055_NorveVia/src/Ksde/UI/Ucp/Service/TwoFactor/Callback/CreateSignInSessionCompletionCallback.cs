@@ -6,6 +6,7 @@ using NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback;
 using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Guards;
 using System;
+using ISignInSession = NorveVia.UI.Core.Shared.Ucp.ISignInSession;
 
 namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
 {
@@ -15,7 +16,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
     /// </summary>
     public sealed class CreateSignInSessionCompletionCallback : CreateSignInSessionCompletionCallbackBase
     {
-        public CreateSignInSessionCompletionCallback(ICreateSessionCallback<UcpCaptchaParameters, ISignInSession> callback,
+        public CreateSignInSessionCompletionCallback(NorveVia.UI.Core.Shared.Ucp.ICreateSessionCallback<UcpCaptchaParameters, ISignInSession> callback,
             DeanonymizationService deanonymizationService,
             IUcpResultCode<UcpResultCode> ucpResultCodeConverter,
             Func<IUcpClient> ucpClientFactory,
@@ -33,7 +34,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
         /// The native session must implement IUcpSignInSession; any other type fails the guard
         /// instead of yielding a session without the native calls.
         /// </summary>
-        protected override ISignInSession MakeSession(ISignInSession nativeSession)
+        protected override ISignInSession MakeSession(NorveVia.Platform.NativeInterop.Eka.Ucp.ISignInSession nativeSession)
         {
             IUcpSignInSession ucpNativeSession = Guard.EnsureIsInstanceOfType<IUcpSignInSession>(nativeSession);
             // The factory delegates are passed on rather than invoked here, so each session

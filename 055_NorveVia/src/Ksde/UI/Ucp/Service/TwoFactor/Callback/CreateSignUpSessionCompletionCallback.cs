@@ -6,6 +6,7 @@ using NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback;
 using NorveVia.UI.Core.Ucp;
 using NorveVia.UI.Framework.Guards;
 using System;
+using ISignUpSession = NorveVia.UI.Core.Shared.Ucp.ISignUpSession;
 
 namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
 {
@@ -21,7 +22,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
         private readonly Func<UcpAccountStatusEventSubscription> _ucpAccountStatusEventSubscription;
         private readonly Func<UcpConnectionStatusEventSubscription> _ucpConnectionStatusEventSubscription;
 
-        public CreateSignUpSessionCompletionCallback(ICreateSessionCallback<UcpCaptchaParameters, ISignUpSession> callback,
+        public CreateSignUpSessionCompletionCallback(NorveVia.UI.Core.Shared.Ucp.ICreateSessionCallback<UcpCaptchaParameters, ISignUpSession> callback,
             DeanonymizationService deanonymizationService,
             IUcpResultCode<UcpResultCode> ucpResultCodeConverter,
             Func<IUcpClient> ucpClientFactory,
@@ -39,7 +40,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
         /// Unlike the sign-in variant, this uses the argument-specific guard. Either way a session
         /// not implementing IUcpSignUpSession is rejected, not wrapped.
         /// </summary>
-        protected override ISignUpSession MakeSession(ISignUpSession nativeSession)
+        protected override ISignUpSession MakeSession(NorveVia.Platform.NativeInterop.Eka.Ucp.ISignUpSession nativeSession)
         {
             IUcpSignUpSession ucpNativeSession = Guard.EnsureArgumentIsInstanceOfType<IUcpSignUpSession>(nativeSession);
             // Factories are handed over uninvoked, so each session owns the client and

@@ -5,6 +5,9 @@ using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback
 {
+    using SecretCodeParams = NorveVia.Platform.NativeInterop.Eka.Ucp.SecretCodeParams;
+    using AuthFactorParams = NorveVia.Platform.NativeInterop.Eka.Ucp.AuthFactorParams;
+
     /// <summary>
     /// Adapts native secret-code renewal results to the managed callback, converting native
     /// structures first.
