@@ -87,7 +87,7 @@ namespace NorveVia.UI.Core.OfferPrices.Services
         {
             // An empty code list never reaches the native provider; the caller gets an already
             // cancelled task instead.
-            if (productCodes == null || productCodes.IsEmpty())
+            if (productCodes == null || CollectionExtension.IsEmpty(productCodes))
             {
                 Tracer.TraceInformation("The product code list null or empty. At least one element is required to complete the request.");
                 return Task.FromCanceled<OfferBatch>(new System.Threading.CancellationToken(true));
