@@ -5,6 +5,7 @@
 namespace NorveVia.UI.Framework.Actions { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Analytics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Analytics.BizLogic { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Annotations { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Behaviors.ViewLaunchers { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.BL { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.BL.Stores { internal static class NamespaceDoc { } }
@@ -35,6 +36,7 @@ namespace NorveVia.UI.Framework.Extensions.Security { internal static class Name
 namespace NorveVia.UI.Framework.Feedback { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Guards.Contracts { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Hardcode { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Html { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Images { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Interactivity { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.InteropServices.MarshalAsHelpers { internal static class NamespaceDoc { } }
@@ -57,6 +59,7 @@ namespace NorveVia.UI.Framework.MVVM { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.MVVM.Binding { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Mvvm.Commands { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Mvvm.Contracts.Executing { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Mvvm.Text { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Navigation { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Platform { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Presentation.Notifications { internal static class NamespaceDoc { } }
@@ -78,6 +81,8 @@ namespace NorveVia.UI.Framework.Threading.Operations { internal static class Nam
 namespace NorveVia.UI.Framework.Trace { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Tracing { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.UiKit.Views { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Unity.Eka { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Unity.Threading { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.UxDataFlow { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Validation { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Validation.Attributes { internal static class NamespaceDoc { } }
