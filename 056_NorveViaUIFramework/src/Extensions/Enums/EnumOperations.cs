@@ -118,14 +118,6 @@ namespace NorveVia.UI.Framework.Extensions.Enums
             return TryCast(value, out TEnum result) ? result : defaultValue;
         }
 
-        /// <summary>
-        /// Parses a member name (as Enum.TryParse does); false for null or an unknown name.
-        /// </summary>
-        public static bool TryParse<TEnum>(this string value, out TEnum result) where TEnum : struct, Enum
-        {
-            return Enum.TryParse(value, out result);
-        }
-
         private static ulong ToBits(IConvertible value)
         {
             // Signed values keep their two's complement bits, so -1 sets every bit.

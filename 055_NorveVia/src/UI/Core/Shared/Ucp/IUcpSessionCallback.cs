@@ -1,10 +1,9 @@
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.UI.Core.Shared.Ucp;
+using NorveVia.UI.Framework.Eka.Optional;
 
 namespace NorveVia.UI.Core.Shared.Ucp
 {
-    using NorveVia.UI.Framework.Eka.Optional;
-
     /// <summary>
     /// One callback type for every session operation, so one object can serve both sign-in and
     /// sign-up.
