@@ -228,6 +228,10 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
         DetailedReportsPupwareFile,
 
         [LocFile("Diagnostics")]
-        DiagnosticsLocalizationFile
+        DiagnosticsLocalizationFile,
+
+        // The web AV scan-info rows (LocalizedWebAvEvent); the file is named as its member.
+        [LocFile("DetailedReports_ScanInfo")]
+        DetailedReports_ScanInfoFile
     }
 }

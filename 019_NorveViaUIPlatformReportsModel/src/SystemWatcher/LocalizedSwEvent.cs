@@ -3,10 +3,6 @@ using NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using NorveVia.UI.Platform.Reports.Resources;
 using NorveVia.UI.Platform.Services.SystemWatcher;
-using static NorveVia.UI.Platform.Reports.Model.Common.LocalizeUtils;
-using static NorveVia.UI.Platform.Reports.Model.Common.Localization;
-using static NorveVia.UI.Platform.Reports.Model.Common.LocalizeUtilsCommon;
-using static NorveVia.UI.Platform.Reports.Model.Common.LocalizeUtilsCommon.ProfileFields;
 
 
 namespace NorveVia.UI.Platform.Reports.Model.SystemWatcher

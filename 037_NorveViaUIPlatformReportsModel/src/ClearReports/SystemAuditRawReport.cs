@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using LinqToDB.Mapping;
 
@@ -12,7 +13,7 @@ namespace NorveVia.UI.Platform.Reports.Model.ClearReports
     [Table(Name = "SystemAuditBaseReport_raw_View")]
     public class SystemAuditReportRawView : BaseEvent
     {
-        [Column(Name = "application.appid"), NotNull] public AppId  ApplicationAppid       { [DebuggerStepThrough] get; set; }
+        [Column(Name = "application.appid"), NotNull] public ApplicationType  ApplicationAppid       { [DebuggerStepThrough] get; set; }
         [Column(Name = "application.description"), NotNull] public string ApplicationDescription { [DebuggerStepThrough] get; set; }
         [Column(Name = "application.fullPath"), NotNull] public string ApplicationFullPath { [DebuggerStepThrough] get; set; }
         [Column(Name = "application.pid"), NotNull] public int ApplicationPid { [DebuggerStepThrough] get; set; }

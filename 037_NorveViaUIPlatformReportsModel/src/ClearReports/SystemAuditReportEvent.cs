@@ -1,4 +1,5 @@
 using System;
+using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
 using NorveVia.UI.Platform.Reports.Model.Common;
 
 namespace NorveVia.UI.Platform.Reports.Model.ClearReports
@@ -8,7 +9,7 @@ namespace NorveVia.UI.Platform.Reports.Model.ClearReports
     /// </summary>
     public class SystemAuditReportEvent : BaseEvent
     {
-        public AppId ApplicationAppid { get; set; }
+        public ApplicationType ApplicationAppid { get; set; }
 
         public string ApplicationDescription { get; set; }
 

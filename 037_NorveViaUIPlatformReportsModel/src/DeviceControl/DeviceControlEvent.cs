@@ -1,6 +1,7 @@
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.DeviceControl;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using System;
+using Verdict = NorveVia.UI.Platform.Reports.Model.Common.Verdict;
 
 namespace NorveVia.UI.Platform.Reports.Model.DeviceControl
 {

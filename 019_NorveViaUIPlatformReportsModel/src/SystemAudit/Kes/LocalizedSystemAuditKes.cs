@@ -85,7 +85,7 @@ public sealed class LocalizedSystemAuditKes : LocalizedKesEvent<SystemAuditRepor
 
     [Ignored]
     public string Protocol => SourceEvent.Protocol.HasValue
-        ? SourceEvent.Protocol.Value == ProtocolType.QUIC ? SourceEvent.Protocol.Value.ToString() : SourceEvent.Protocol.Value.ToString().ToUpperInvariant()
+        ? SourceEvent.Protocol.Value == ProtocolType.Quic ? SourceEvent.Protocol.Value.ToString() : SourceEvent.Protocol.Value.ToString().ToUpperInvariant()
         : string.Empty;
 
     [Ignored]

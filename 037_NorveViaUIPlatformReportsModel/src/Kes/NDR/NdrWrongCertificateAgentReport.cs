@@ -1,5 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.Product.Reports;
 using LinqToDB.Mapping;
+using NdrConnector = NorveVia.Platform.NativeInterop.Eka.Product.Reports.NdrConnector;
 
 namespace NorveVia.UI.Platform.Reports.Model.Kes.NDR
 {

@@ -9,6 +9,7 @@ using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
 using NorveVia.Platform.NativeInterop.Enums.TrafficProcessing;
 using NorveVia.UI.Platform.Reports.Model.Common;
 using NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.TrafficMonitor;
+using IpAddress = NorveVia.UI.Platform.Reports.Model.Common.IpAddress;
 
 namespace NorveVia.UI.Platform.Reports.Model.SystemAudit.Kes;
 /// <summary>
