@@ -27,3 +27,6 @@ namespace NorveVia.UI.Common.Mvvm.Legacy { internal static class NamespaceDoc { 
 namespace NorveVia.UI.Common.Statistic.Legacy.UiEventStatistics.EventModifier { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Visuals.Native.Infrastructure { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Statistic.UiEventStatistics.Extends { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Controls.MessageBox { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Security { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Extensions.Validation { internal static class NamespaceDoc { } }

@@ -26,3 +26,4 @@ namespace NorveVia.UI.Platform.Services.Controls.Notification { internal static 
 namespace NorveVia.UI.Platform.Services.Notification.Activation { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Utils { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Windows.Extensions { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Alerts.Model.StandardButtons { internal static class NamespaceDoc { } }

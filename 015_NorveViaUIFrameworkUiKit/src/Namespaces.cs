@@ -11,3 +11,4 @@ namespace NorveVia.UI.Framework.UiKit.Tools { internal static class NamespaceDoc
 namespace NorveVia.UI.Framework.UiKit.Customizer { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.UiKit.Themes.LANROTOR { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.UiKit.Trace { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.UiKit.Base.Buttons { internal static class NamespaceDoc { } }

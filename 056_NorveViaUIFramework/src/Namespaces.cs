@@ -106,3 +106,4 @@ namespace NorveVia.UI.Framework.Extensions.Logging { internal static class Names
 namespace NorveVia.UI.Framework.View.ViewModel { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Controls.Utils { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Ucp.Execution { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Win32 { internal static class NamespaceDoc { } }

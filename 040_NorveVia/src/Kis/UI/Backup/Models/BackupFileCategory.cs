@@ -11,6 +11,9 @@ namespace NorveVia.Kis.UI.Backup.Models
         Images,
         Video,
         Documents,
-        Other
+        Other,
+
+        // No category (SelectFilesViewModel's fallback, left out of its category tiles); the next free value.
+        Undefined
     }
 }
