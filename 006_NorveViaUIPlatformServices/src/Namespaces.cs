@@ -30,3 +30,4 @@ namespace NorveVia.UI.Platform.Services.Network.ActiveAccount { internal static 
 namespace NorveVia.UI.Platform.Services.Network.CookieManager { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Commands { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Urls { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Alerts.Model.StandardButtons { internal static class NamespaceDoc { } }
