@@ -31,24 +31,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade
         }
     }
 
-    // VpnConectionState: RegionId is the text at 0, then Status and ActionInitiator, 4 bytes each. KsdeFacadeService
-    // builds a disconnected state itself, so the record can be made and its Status set.
-    public partial class VpnConectionState
-    {
-        public VpnConectionState() { }
-
-        public ConnectionState Status
-        {
-            get { ConnectionState result = (ConnectionState)m_holder.GetUInt32(32, 4, 0); GC.KeepAlive(this); return result; }
-            set { m_holder.SetUInt32((uint)value, 32, 4); GC.KeepAlive(this); }
-        }
-
-        public ActionInitiator ActionInitiator
-        {
-            get { ActionInitiator result = (ActionInitiator)m_holder.GetUInt32(36, 4, 0); GC.KeepAlive(this); return result; }
-        }
-    }
-
     // KsdeLicenseInfo: the licence mode and type, 4 bytes each, then the two installation ids.
     public partial class KsdeLicenseInfo
     {
