@@ -30,3 +30,4 @@ namespace NorveVia.UI.Core.Ucp.Callbacks { internal static class NamespaceDoc { 
 namespace NorveVia.UI.Core.Utils { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Widget { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Browser.Services.Network.CookieManager { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Controls { internal static class NamespaceDoc { } }

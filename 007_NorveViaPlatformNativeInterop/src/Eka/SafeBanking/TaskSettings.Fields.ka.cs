@@ -51,8 +51,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking
             get => F.Text(this, 64);
             set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetText(this, 64, value);
         }
-        public bool IsVirtualKeyboardEnabled => F.Flag(this, 96);
-        public bool IsSafeKeyboardEnabled => F.Flag(this, 104);
+        public bool IsVirtualKeyboardEnabled
+        {
+            get => F.Flag(this, 96);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetFlag(this, 96, value);
+        }
+        public bool IsSafeKeyboardEnabled
+        {
+            get => F.Flag(this, 104);
+            set => NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskRecordFields.SetFlag(this, 104, value);
+        }
     }
 
     public partial class TaskSettings

@@ -28,6 +28,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard
 				GC.KeepAlive(this);
 				return returnValue;
 			}
+			set
+			{
+				Module1.WriteNativeChars((NativeLayouts.types.NativeCharBuffer *)(GetNativeValue()), value);
+				GC.KeepAlive(this);
+			}
 		}
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public override bool Equals(object obj)

@@ -11,6 +11,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard
 {
     public partial class UrlMasksListItem
     {
+        /// <summary>A new native record, as the secure input exclusions make an entry from.</summary>
+        public UrlMasksListItem()
+        {
+        }
+
         public unsafe bool ApplyToWholeDomain
         {
             [return: MarshalAs(UnmanagedType.U1)]
@@ -36,11 +41,21 @@ namespace NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard
                 GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                *(ulong*)((nint)GetNativeValue() + 40L) = Module1.ToUnixSeconds(value);
+                GC.KeepAlive(this);
+            }
         }
     }
 
     public partial class UrlCategoryItemEnabledValue
     {
+        /// <summary>A new native record, as the secure input categories make an entry from.</summary>
+        public UrlCategoryItemEnabledValue()
+        {
+        }
+
         public unsafe bool Enabled
         {
             [return: MarshalAs(UnmanagedType.U1)]
@@ -64,6 +79,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.BrowserIntegration.VirtualKeyboard
 {
     public partial class UrlMasksListItemEnabledValue
     {
+        /// <summary>A new native record, as the secure input exclusions make an entry from.</summary>
+        public UrlMasksListItemEnabledValue()
+        {
+        }
+
         // The URL mask record that UrlMasksListItemEnabledValue.cs reads at offset 0 takes 48 bytes
         // (the mask text, the whole-domain flag and the creation date above), so the flag follows it.
         public unsafe bool Enabled

@@ -104,6 +104,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // next free value.
         AntivirusPremium,
 
+        // The product whose self-defence settings show the KES options and no performance notification
+        // controller; not pinned by the code: the next free value.
+        KesMaxLinux,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 

@@ -17,6 +17,10 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
         AfterUpdate = 9,
         // Named by the schedule page's option lists; no file gives their values: the next free ones.
         AfterInactivityTimeout = 10,
-        AfterTargetAppExit = 11
+        AfterTargetAppExit = 11,
+        // Named by the update schedule page, which leaves them out of its list; no file gives their
+        // values: the next free ones.
+        Periodical = 12,
+        Continuous = 13
     }
 }

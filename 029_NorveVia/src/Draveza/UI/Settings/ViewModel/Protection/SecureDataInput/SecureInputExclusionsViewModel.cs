@@ -61,9 +61,9 @@ public abstract class SecureInputExclusionsViewModel : ItemListViewModelBase<Sec
     {
         _secureInputExclusionItemFactory = Guard.EnsureArgumentIsNotNull(secureInputExclusionItemFactory, nameof(secureInputExclusionItemFactory));
         _settings = Guard.EnsureArgumentIsNotNull(settings, nameof(settings));
-        // Routed through InUi so the list rebuild in OnSettingsChanged is not run directly on
+        // Routed through InUiAsync so the list rebuild in OnSettingsChanged is not run directly on
         // whichever thread raises ValueChanged.
-        _settings.ValueChanged += (_, _) => InUi(OnSettingsChanged);
+        _settings.ValueChanged += (_, _) => InUiAsync(OnSettingsChanged);
 
         // The command fields stay null until this runs, and OnSelectedItemChanged dereferences
         // them.

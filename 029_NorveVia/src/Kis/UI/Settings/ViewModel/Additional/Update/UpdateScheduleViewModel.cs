@@ -17,7 +17,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Additional.Update
         /// <summary>
         /// Identifies this schedule as the update task.
         /// </summary>
-        public override ScanTaskType ScanType { get; } = ScanTaskType.UpdateSchedule;
+        public override ScanTaskType ScanType { get; } = ScanTaskType.Update;
         /// <summary>
         /// Every ScheduleType member except Periodical and Continuous, taken once when the instance
         /// is created.

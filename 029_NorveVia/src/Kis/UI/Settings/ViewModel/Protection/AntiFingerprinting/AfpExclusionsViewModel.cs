@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.AntiFingerprinting
     /// Edits the anti-fingerprinting exclusion list through a transaction. Changes are kept until
     /// OnConfirm commits them or OnCancel discards them.
     /// </summary>
-    public sealed class AfpExclusionsViewModel : ItemListViewModelBase<AfpExclusionItem, string>
+    public sealed class AfpExclusionsViewModel : ItemsList.ItemListViewModelBase<AfpExclusionItem, string>
     {
         public InteractionRequest<AfpExclusionEditDialogViewModel> EditExclusionRequest { get; }
             = new InteractionRequest<AfpExclusionEditDialogViewModel>();

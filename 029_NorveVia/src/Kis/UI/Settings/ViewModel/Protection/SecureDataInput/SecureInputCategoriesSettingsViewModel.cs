@@ -106,7 +106,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SecureDataInput
 			// The combined option is on only when both categories are enabled, and the setter
 			// writes both. Example: OnlineStores enabled and PaymentSystems disabled reads false;
 			// setting true enables both.
-			get => GetWebsiteCategoryState(WebsiteCategory.OnlineStores) && GetWebsiteCategoryState(WebsiteCategory.PaymentSystems);
+			get => GetWebsiteCategoryState(WebsiteCategory.OnlineShops) && GetWebsiteCategoryState(WebsiteCategory.PaymentSystems);
 			set
 			{
 				if (IsECommerceAndPaymentSystemsCategoryEnabled == value)
@@ -114,7 +114,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SecureDataInput
 					return;
 				}
 
-				UpdateWebsiteCategoryState(WebsiteCategory.OnlineStores, value);
+				UpdateWebsiteCategoryState(WebsiteCategory.OnlineShops, value);
 				UpdateWebsiteCategoryState(WebsiteCategory.PaymentSystems, value);
 				RaisePropertyChanged(nameof(IsECommerceAndPaymentSystemsCategoryEnabled));
 			}

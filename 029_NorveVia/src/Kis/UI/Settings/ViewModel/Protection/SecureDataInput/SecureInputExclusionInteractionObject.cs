@@ -11,7 +11,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SecureDataInput
     /// Сущность для создания/редактирования итема в списке управления
     /// безопасным вводом.
     /// </summary>
-    public class SecureInputExclusionInteractionObject: Common.CommitableInteractionObject
+    public class SecureInputExclusionInteractionObject: NorveVia.Kis.UI.Settings.Common.CommitableInteractionObject
     {
         private readonly Action<SecureInputExclusionItem> _commitAction;
         private readonly SecureInputExclusionItem _originalExclusion;
