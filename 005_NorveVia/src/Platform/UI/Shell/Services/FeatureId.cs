@@ -250,6 +250,11 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The share-protection page's share-by-link island (ShareLicensePageViewModel); no value given: the next
         // free value.
         ShareProtectionLink,
+        // The do-not-disturb focused mode's feature card (DontDisturbPageViewModel) and the performance scan
+        // whose notifications the self-defence settings page controls (SelfDefenceSettingsViewModel); no value
+        // given: the next free values.
+        DondDisturb,
+        PerfScan,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

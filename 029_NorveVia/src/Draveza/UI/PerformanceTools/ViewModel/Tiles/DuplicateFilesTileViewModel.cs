@@ -12,7 +12,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Tiles
 		/// <summary>
 		/// This type is passed to the base and ties the tile to the Duplicate card.
 		/// </summary>
-		public const FeatureCardTileType TileType = FeatureCardTileType.Duplicate;
+		public const FeatureCardTileType TileType = FeatureCardTileType.DuplicateFiles;
 
 		public DuplicateFilesTileViewModel(
 			DuplicateFilesViewModel featureViewModel,

@@ -20,6 +20,8 @@ using NorveVia.UI.Platform.Services.Settings;
 
 namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.ComputerResoursesUsage
 {
+	using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
+
 	/// <summary>
 	/// Tile view model for a resource-saving mode that a derived class maps to one setting through
 	/// ApplySetting and IsSettingApplied. It listens for settings changes only while active.

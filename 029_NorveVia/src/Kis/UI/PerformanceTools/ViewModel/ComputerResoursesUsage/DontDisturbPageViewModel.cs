@@ -1,4 +1,6 @@
+using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
+using NorveVia.Kis.UI.FocusedModeManualActivation.Services;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.Kis.UI.Common.Services.Purchase;
@@ -11,6 +13,8 @@ using NorveVia.UI.Platform.Services.Settings;
 
 namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.ComputerResoursesUsage
 {
+	using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
+
 	/// <summary>
 	/// Tile that switches on do-not-disturb mode and reports whether it is on.
 	/// </summary>
@@ -20,6 +24,12 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.ComputerResoursesUsage
 		public const FeatureId TileFeatureId = FeatureId.DondDisturb;
 
 		public const FeatureCardTileType TileType = FeatureCardTileType.DontDisturb;
+
+		// Written as GameModePageViewModel's (no file held one): the do-not-disturb mode, feature and card.
+		public DontDisturbPageViewModel(ITurnOnFocusedModeService turnOnFocusedModeService, ProductModeForceActivationChangedEventSubscription productModeForceActivationChangedEventSubscription, ViewNavigator viewNavigator, IPlatformSettingsManager settingsManager, ITileVisibilityProviderFactory tileVisibilityProviderFactory, FeaturePromoModeSelector promoModeSelector, IProductFeaturesProvider featuresProvider, IFeatureAvailableTiersProvider featureAvailableTiersProvider, PurchaseScenarioHolder purchaseScenarioHolder, ProductUrlProvider urlProvider)
+			: base(ForcedProductMode.DoNotDisturb, turnOnFocusedModeService, productModeForceActivationChangedEventSubscription, viewNavigator, settingsManager, tileVisibilityProviderFactory, promoModeSelector, featuresProvider, TileFeatureId, TileType, featureAvailableTiersProvider, purchaseScenarioHolder, urlProvider)
+		{
+		}
 
 		protected override string GetKbArticleId()
 		{

@@ -14,6 +14,8 @@ using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSe
 
 namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.ComputerResoursesUsage
 {
+	using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
+
 	/// <summary>
 	/// Tile that switches on gaming mode and reports whether it is on.
 	/// </summary>
@@ -25,7 +27,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.ComputerResoursesUsage
 		public const FeatureCardTileType TileType = FeatureCardTileType.GameMode;
 
 		public GameModePageViewModel(ITurnOnFocusedModeService turnOnFocusedModeService, ProductModeForceActivationChangedEventSubscription productModeForceActivationChangedEventSubscription, ViewNavigator viewNavigator, IPlatformSettingsManager settingsManager, ITileVisibilityProviderFactory tileVisibilityProviderFactory, FeaturePromoModeSelector promoModeSelector, IProductFeaturesProvider featuresProvider, IFeatureAvailableTiersProvider featureAvailableTiersProvider, PurchaseScenarioHolder purchaseScenarioHolder, ProductUrlProvider urlProvider)
-			: base(ForcedProductMode.GameMode, turnOnFocusedModeService, productModeForceActivationChangedEventSubscription, viewNavigator, settingsManager, tileVisibilityProviderFactory, promoModeSelector, featuresProvider, FeatureId.GameMode, FeatureCardTileType.GameMode, featureAvailableTiersProvider, purchaseScenarioHolder, urlProvider)
+			: base(ForcedProductMode.Gaming, turnOnFocusedModeService, productModeForceActivationChangedEventSubscription, viewNavigator, settingsManager, tileVisibilityProviderFactory, promoModeSelector, featuresProvider, FeatureId.GameMode, FeatureCardTileType.GameMode, featureAvailableTiersProvider, purchaseScenarioHolder, urlProvider)
 		{
 			// This check runs only after the base constructor has already received urlProvider.
 			Guard.ArgumentIsNotNull(urlProvider, null, "urlProvider");

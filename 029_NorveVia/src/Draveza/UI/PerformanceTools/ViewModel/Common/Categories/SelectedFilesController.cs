@@ -3,7 +3,6 @@ using System.Linq;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
-using NorveVia.UI.Framework.OperatingSystem.Native;
 using System.Collections.Generic;
 
 namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Common.Categories

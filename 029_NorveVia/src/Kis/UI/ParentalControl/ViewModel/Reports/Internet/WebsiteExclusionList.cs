@@ -5,7 +5,7 @@ using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ParentalControl;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Core;
-using NorveVia.UI.Core.JetBrains.Annotations;
+using JetBrains.Annotations;
 using NorveVia.UI.Core.Urls;
 using NorveVia.UI.Platform.Services.Settings.AggregatedSettings;
 
