@@ -20,7 +20,7 @@ public sealed class WebsiteExclusionList : EditableSettingsList<WebControlBlackW
     /// Name string, and a null Name hashes to 0.
     /// </summary>
     public WebsiteExclusionList([NotNull] ISettingsManager settingsManager, [NotNull] ISettingsApplier settingsApplier, [NotNull] IUserIdRetriever userIdRetriever)
-        : base(settingsManager, settingsApplier, userIdRetriever, extractList: static (settings) => settings.WebControl.BlackWhiteList,
+        : base(settingsManager, settingsApplier, userIdRetriever, getItemsList: static (settings) => settings.WebControl.BlackWhiteList,
             new GenericEqualityComparer<WebControlBlackWhiteListItem>(
                 static (x, y) => WebsiteUrlHelpers.AreEqualUrls(x.Name, y.Name),
                 static x => x.Name == null ? 0 : x.Name.GetHashCode()))
