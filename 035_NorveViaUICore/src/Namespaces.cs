@@ -33,3 +33,4 @@ namespace NorveVia.UI.Browser.Services.Network.CookieManager { internal static c
 namespace NorveVia.UI.Core.Browser.Services.Network.Integration { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Browser.ViewModel { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Ipm.ParameterProviders { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Controls { internal static class NamespaceDoc { } }

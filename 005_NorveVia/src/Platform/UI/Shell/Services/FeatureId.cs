@@ -269,6 +269,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The features that FeatureMap gives a business-logic id and no member above means: the next free values.
         AiAgentsAppControl,
         KumaAgent,
+        // The performance scan whose notifications the self-defence settings page controls
+        // (SelfDefenceSettingsViewModel); no value given: the next free value.
+        PerfScan,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

@@ -107,6 +107,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The product whose mail notification settings offer a test message; not pinned by the code: the
         // next free value.
         Kss,
+        // The product whose self-defence settings show the KES options and no performance notification
+        // controller; not pinned by the code: the next free value.
+        KesMaxLinux,
 
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
