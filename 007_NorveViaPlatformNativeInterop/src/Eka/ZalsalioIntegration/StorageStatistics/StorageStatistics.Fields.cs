@@ -36,7 +36,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ZalsalioIntegration.StorageStatist
 
   public partial class PasswordStatistics
   {
-    internal const int NativeSize = 4 + PasswordCheckStatistics.NativeSize;
+    // The check statistics are an optional (the interop marshals OptionalStruct`PasswordCheckStatistics):
+    // the value first and its has-value flag right after it, as NativeBridge reads optionals.
+    internal const int NativeSize = 4 + global::NorveVia.Platform.NativeInterop.Eka.ZalsalioIntegration.StorageStatistics.PasswordCheckStatistics.NativeSize + 4;
 
     /// <summary>
     /// A new native record, which the data share fills (the statistics provider makes it so).
@@ -46,13 +48,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.ZalsalioIntegration.StorageStatist
     }
 
     /// <summary>
-    /// A view over the check statistics inside this record, not a copy.
+    /// A view over the check statistics inside this record, not a copy; None when the record holds none.
     /// </summary>
-    public unsafe PasswordCheckStatistics PasswordCheckStatistics
+    public unsafe NorveVia.UI.Framework.Eka.Optional.Option<PasswordCheckStatistics> PasswordCheckStatistics
     {
       get
       {
-        var rval = new PasswordCheckStatistics(m_holder, (byte*)GetNativeValue() + 4);
+        var value = (byte*)GetNativeValue() + 4;
+        var rval = Ucp.Licensing.NativeBridge.HasValue(value, global::NorveVia.Platform.NativeInterop.Eka.ZalsalioIntegration.StorageStatistics.PasswordCheckStatistics.NativeSize)
+          ? NorveVia.UI.Framework.Eka.Optional.Option.Some(new PasswordCheckStatistics(m_holder, value))
+          : NorveVia.UI.Framework.Eka.Optional.Option.None<PasswordCheckStatistics>();
         GC.KeepAlive(this);
         return rval;
       }

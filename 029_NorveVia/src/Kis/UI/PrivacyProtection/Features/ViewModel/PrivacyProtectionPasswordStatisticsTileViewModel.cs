@@ -12,6 +12,7 @@ using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Ucp.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
+using KlProduct = NorveVia.Platform.NativeInterop.Eka.Bl.KlProduct;
 using NorveVia.Platform.NativeInterop.Enums;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
@@ -137,7 +138,7 @@ public sealed class PrivacyProtectionPasswordStatisticsTileViewModel : PrivacyPr
             // Both tags start the same password check. Only the label differs: for example
             // "Success_RunPasswordCheck" when passwords exist without results.
             var tag = HasPasswords && !HasStatistics ? PrimaryButtonTag.RunPasswordCheck : PrimaryButtonTag.AddPassword;
-            PrimaryButton = ($"{Status}_{tag}", () => processStarter.StartZalsalio(ZalsalioNavigationArgument.StartPasswordCheck));
+            PrimaryButton = ($"{Status}_{tag}", () => processStarter.StartZalsalio(ZalsalioNavigationArgument.OpenPasswordCheck));
         }
 
         public override string KbArticleId { get; }
@@ -188,11 +189,11 @@ public sealed class PrivacyProtectionPasswordStatisticsTileViewModel : PrivacyPr
             // other status, the manager starts with default navigation.
             if (status == StatisticsStatus.ZalsalioNotInstalled)
             {
-                _ = viewNavigator.ShowPasswordManagerIntegrationPage(EmptyPurchaseScenario.Instance);
+                viewNavigator.ShowPasswordManagerIntegrationPage(EmptyPurchaseScenario.Instance);
             }
             else
             {
-                _ = _processStarter.StartZalsalio(ZalsalioNavigationArgument.Default);
+                _processStarter.StartZalsalio(ZalsalioNavigationArgument.Run);
             }
         }
     }
@@ -246,7 +247,7 @@ public sealed class PrivacyProtectionPasswordStatisticsTileViewModel : PrivacyPr
         _klProductCompatibilityProvider = Guard.EnsureArgumentIsNotNull(klProductCompatibilityProvider);
         _klProductCompatibilityEventsSubscription = Guard.EnsureArgumentIsNotNull(klProductCompatibilityEventsSubscription);
         _zalsalioIntegrationService = Guard.EnsureArgumentIsNotNull(zalsalioIntegrationService);
-        ShowPassKeySetupPageCommand = new DelegateCommand(() => _ = viewNavigator.ShowPassKeySetupPage(EmptyPurchaseScenario.Instance));
+        ShowPassKeySetupPageCommand = new DelegateCommand(() => viewNavigator.ShowPassKeySetupPage(EmptyPurchaseScenario.Instance));
 
         // Flags are read at construction, so they are set before the first activation.
         UpdateSupportFlags();
@@ -443,8 +444,8 @@ public sealed class PrivacyProtectionPasswordStatisticsTileViewModel : PrivacyPr
 
     private void UpdateSupportFlags()
     {
-        _zalsalioSupportFlags = (KlProductSupportFlags)_klProductCompatibilityProvider.GetProductSupportFlags(KlProduct.Id.KIS);
-        Tracer.TraceInformation($"Support flags for {KlProduct.Id.KIS}: {_zalsalioSupportFlags}");
+        _zalsalioSupportFlags = (KlProductSupportFlags)_klProductCompatibilityProvider.GetProductSupportFlags(KlProduct.Id.Kis);
+        Tracer.TraceInformation($"Support flags for {KlProduct.Id.Kis}: {_zalsalioSupportFlags}");
         RaisePropertyChanged(nameof(IsVisible));
     }
 
