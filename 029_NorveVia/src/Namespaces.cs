@@ -902,3 +902,4 @@ namespace NorveVia.Ui.Common.Diagnostics.PerformanceTools { }
 namespace NorveVia.Ui.Framework.Uikit.Nativeservices { }
 namespace NorveVia.Ui.Framework.Uikit.Visual { }
 namespace NorveVia.Ui.Services { }
+namespace NorveVia.UI.Services.Windows { }

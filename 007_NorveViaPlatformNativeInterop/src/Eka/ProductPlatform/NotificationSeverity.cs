@@ -26,5 +26,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform // C++ namespace: 
 		SilentInfo = 8,
 		OperationFailed = 9,
 		OperationSuccess = 10,
+		// The Kis new-application notification names it; no value is given anywhere (next free value).
+		Alert = 11,
 	}
 }

@@ -227,6 +227,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
                 ShowIfAllowed(() =>
                     _applicationControlViewLauncher.Value.ShowApplicationControlSettings());
 
+        public void ShowRemoteControlDetectionList() => throw new NotSupportedException();
+
         /// <summary>
         /// This falls back to resource id 0 (the default value), which the launcher receives as the
         /// selection to use when no resource is chosen.

@@ -253,6 +253,8 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
 
         public void ShowApplicationControlSettings() => throw new NotSupportedException();
 
+        public void ShowRemoteControlDetectionList() => throw new NotSupportedException();
+
         public void ShowFirewallApplicationRules() => throw new NotSupportedException();
 
         public void ShowFirewallApplicationRules(ulong applicationId) => throw new NotSupportedException();

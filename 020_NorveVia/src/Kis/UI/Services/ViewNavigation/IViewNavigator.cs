@@ -151,6 +151,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         /// </summary>
         void ShowEditApplicationNetworkRule(FirewallAlertData data, Action onSettingsAppliedAction);
         void ShowApplicationControlSettings();
+        void ShowRemoteControlDetectionList();
         void ShowFirewallApplicationRules();
         void ShowFirewallApplicationRules(ulong applicationId);
         bool TryShowFirewallApplicationRules(ulong applicationId);

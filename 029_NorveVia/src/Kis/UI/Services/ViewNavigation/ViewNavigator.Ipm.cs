@@ -91,5 +91,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowMidTermUpgradeNotification(MidTermUpgrade notification, IContent contentHolder) =>
             _ipmViewLauncher.Value.ShowMidTermUpgradeNotification(notification, contentHolder);
+
+        public void ShowIpmEndOfLicensePage(EndOfLicenseNotification notification, IContent contentHolder = null) =>
+            _ipmViewLauncher.Value.ShowIpmEndOfLicensePage(notification, contentHolder);
     }
 }
