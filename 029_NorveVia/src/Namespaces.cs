@@ -903,3 +903,20 @@ namespace NorveVia.Ui.Framework.Uikit.Nativeservices { }
 namespace NorveVia.Ui.Framework.Uikit.Visual { }
 namespace NorveVia.Ui.Services { }
 namespace NorveVia.UI.Services.Windows { }
+// KisModule.11 (its registration factories name every type in full):
+namespace NorveVia.UI.Common.Helpers { }
+namespace NorveVia.UI.Common.IoC.KeyValuePair { }
+namespace NorveVia.UI.Core.BusEvents { }
+namespace NorveVia.UI.Core.Logs.Factory { }
+namespace NorveVia.UI.Core.Logs.Log4Net.Config { }
+namespace NorveVia.UI.Core.MVVM { }
+namespace NorveVia.UI.Core.MVVM.ViewModel { }
+namespace NorveVia.UI.Core.VisualStates { }
+namespace NorveVia.UI.Platform.ComponentData { }
+namespace NorveVia.UI.Platform.ComponentData.BusEvents { }
+namespace NorveVia.UI.Platform.Services.Balloons { }
+namespace NorveVia.UI.Platform.Services.Taskspanel { }
+namespace NorveVia.UI.Platform.Services.Toasts.AtMoment { }
+namespace NorveVia.UI.Platform.Services.Toasts.EventHandlers.AtMoment.ContextMenu { }
+namespace NorveVia.UI.UiKit.Actions.Core { }
+namespace NorveVia.UI.UiKit.Media.LANROTOR { }
