@@ -903,6 +903,8 @@ namespace NorveVia.Ui.Framework.Uikit.Nativeservices { }
 namespace NorveVia.Ui.Framework.Uikit.Visual { }
 namespace NorveVia.Ui.Services { }
 namespace NorveVia.UI.Services.Windows { }
+// KisModule.2 (other-generation using):
+namespace NorveVia.Platform.UI.SystemInfo.ViewModel { }
 // KisModule.11 (its registration factories name every type in full):
 namespace NorveVia.UI.Common.Helpers { }
 namespace NorveVia.UI.Common.IoC.KeyValuePair { }
