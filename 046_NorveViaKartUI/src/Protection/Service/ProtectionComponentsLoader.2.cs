@@ -7,6 +7,7 @@ using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.UI.Shell;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Guards;
+using ProtectionComponentViewModel = NorveVia.Kart.UI.Protection.ViewModel.ProtectionComponentViewModel;
 
 namespace NorveVia.Kart.UI.Protection.Service;
 
