@@ -22,11 +22,9 @@ namespace NorveVia.Kis.UI.Ucp.Services
 
         private readonly ISharingLicenseProvider _sharingLicenseProvider;
         private readonly IActiveLicenseStateProvider _activeLicenseStateProvider;
-        private readonly object _sync = new object();
         private ShareLicenseTokenInfo _info = new ShareLicenseTokenInfo(LicenseTokenState.NotRequested, string.Empty);
         private DateTime _expirationTime = DateTime.MaxValue;
-        private IssueTokenCallback _callback;
-        private IAsyncOperationController _operation;
+        private readonly PendingNativeRequest<IssueTokenCallback> _request = new PendingNativeRequest<IssueTokenCallback>();
 
         public LicenseTokenProviderController(
             ISharingLicenseProvider sharingLicenseProvider,
@@ -55,10 +53,7 @@ namespace NorveVia.Kis.UI.Ucp.Services
             CancelDownloadingLicenseToken();
 
             var callback = new IssueTokenCallback(this);
-            lock (_sync)
-            {
-                _callback = callback;
-            }
+            _request.Start(callback);
             SetInfo(new ShareLicenseTokenInfo(LicenseTokenState.Loading, string.Empty), true);
 
             ResultCode result = _sharingLicenseProvider.IssueShareLicenseTokenAsync(
@@ -72,32 +67,12 @@ namespace NorveVia.Kis.UI.Ucp.Services
                 return;
             }
 
-            lock (_sync)
-            {
-                if (_callback == callback)
-                {
-                    _operation = operation;
-                    return;
-                }
-            }
-            operation?.Dispose();
+            _request.Attach(callback, operation);
         }
 
         public void CancelDownloadingLicenseToken()
         {
-            IAsyncOperationController operation;
-            lock (_sync)
-            {
-                operation = _operation;
-                _operation = null;
-                _callback = null;
-            }
-
-            if (operation != null)
-            {
-                operation.Cancel();
-                operation.Dispose();
-            }
+            _request.Cancel();
 
             if (_info.State == LicenseTokenState.Loading)
             {
@@ -107,15 +82,9 @@ namespace NorveVia.Kis.UI.Ucp.Services
 
         private void OnRequestCompleted(IssueTokenCallback callback, ShareLicenseTokenResponse response)
         {
-            lock (_sync)
+            if (!_request.TryComplete(callback))
             {
-                if (_callback != callback)
-                {
-                    return;
-                }
-                _callback = null;
-                _operation?.Dispose();
-                _operation = null;
+                return;
             }
 
             if (response != null)

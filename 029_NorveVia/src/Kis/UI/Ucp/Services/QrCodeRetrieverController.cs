@@ -23,11 +23,9 @@ namespace NorveVia.Kis.UI.Ucp.Services
         private readonly IQrCodeRequester _qrCodeRequester;
         private readonly IUcpClient _ucpClient;
         private readonly IQrCodeFactory _qrCodeFactory;
-        private readonly object _sync = new object();
         private QrCodeInfo _qrCodeInfo;
         private DateTime _expirationTime = DateTime.MaxValue;
-        private RegistrationQuickResponseCodeRequestCallback _callback;
-        private IAsyncOperationController _operation;
+        private readonly PendingNativeRequest<RegistrationQuickResponseCodeRequestCallback> _request = new PendingNativeRequest<RegistrationQuickResponseCodeRequestCallback>();
 
         public QrCodeRetrieverController(IQrCodeRequester qrCodeRequester, IUcpClient ucpClient, IQrCodeFactory qrCodeFactory)
         {
@@ -50,10 +48,7 @@ namespace NorveVia.Kis.UI.Ucp.Services
             var callback = new RegistrationQuickResponseCodeRequestCallback();
             callback.OnSuccess += (_, _) => OnRequestCompleted(callback, true);
             callback.OnError += (_, _) => OnRequestCompleted(callback, false);
-            lock (_sync)
-            {
-                _callback = callback;
-            }
+            _request.Start(callback);
             SetQrCode(_qrCodeFactory.Create(QrCodeState.Loading), true);
 
             ResultCode result = _qrCodeRequester.PerformRegistrationQrCodeRequest(
@@ -68,32 +63,12 @@ namespace NorveVia.Kis.UI.Ucp.Services
                 return;
             }
 
-            lock (_sync)
-            {
-                if (_callback == callback)
-                {
-                    _operation = operation;
-                    return;
-                }
-            }
-            operation?.Dispose();
+            _request.Attach(callback, operation);
         }
 
         public void Cancel()
         {
-            IAsyncOperationController operation;
-            lock (_sync)
-            {
-                operation = _operation;
-                _operation = null;
-                _callback = null;
-            }
-
-            if (operation != null)
-            {
-                operation.Cancel();
-                operation.Dispose();
-            }
+            _request.Cancel();
 
             if (State == QrCodeState.Loading)
             {
@@ -116,15 +91,9 @@ namespace NorveVia.Kis.UI.Ucp.Services
 
         private void OnRequestCompleted(RegistrationQuickResponseCodeRequestCallback callback, bool succeeded)
         {
-            lock (_sync)
+            if (!_request.TryComplete(callback))
             {
-                if (_callback != callback)
-                {
-                    return;
-                }
-                _callback = null;
-                _operation?.Dispose();
-                _operation = null;
+                return;
             }
 
             if (succeeded)
