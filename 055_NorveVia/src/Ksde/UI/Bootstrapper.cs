@@ -144,6 +144,7 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<Tutorial.Service.UserGuideService>(Lifetime.Singleton);
             Container.RegisterType<Ipm.Services.StoriesInfoProvider>(Lifetime.Singleton);
             Container.RegisterType<WhatsNewNavigationControllersManager>(Lifetime.Singleton);
+            Container.RegisterType<Services.Support.ErrorReportingService>(Lifetime.Singleton);
             RegisterFactories();
         }
 

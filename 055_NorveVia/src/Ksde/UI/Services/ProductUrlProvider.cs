@@ -44,6 +44,7 @@ namespace NorveVia.Ksde.UI.Services
         public string UnavailableProvidersArticle() => Resolve("UnavailableProvidersArticle", null);
         public string WiFiSecurityVulnerabilityErrorLink() => Resolve("WiFiSecurityVulnerabilityErrorLink", null);
         public string WifiRisksLink() => Resolve("WifiRisksLink", null);
+        public string TracesLink(string itemPath) => Resolve("TracesLink", itemPath);
 
         /// <summary>
         /// The online help page of a topic: the "OnlineHelpURL" template with its HelpPageID parameter.

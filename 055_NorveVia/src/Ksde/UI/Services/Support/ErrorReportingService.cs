@@ -65,7 +65,7 @@ namespace NorveVia.Ksde.UI.Services.Support
 
       var settings = new ErrorReportingSettings()
       {
-        ErrorReportType = ErrorReportType.CrashDumps,
+        ErrorReportType = ErrorReportType.ProductDumpForDumpServer,
         ShouldSendSystemInfo = shouldSendSystemInfo
       };
 
@@ -102,7 +102,7 @@ namespace NorveVia.Ksde.UI.Services.Support
 
       var settings = new ErrorReportingSupportSettings()
       {
-        ErrorReportType = ErrorReportType.TroubleTraces,
+        ErrorReportType = ErrorReportType.DataForSupport,
         ShouldSendSystemInfo = shouldSendSystemInfo,
         SrfNumber = srf,
         SupportUploadUrl = _tracesLink.Value
@@ -141,7 +141,7 @@ namespace NorveVia.Ksde.UI.Services.Support
 
       var settings = new ErrorReportingSettings()
       {
-        ErrorReportType = ErrorReportType.TroubleTraces,
+        ErrorReportType = ErrorReportType.DataForSupport,
         ShouldSendSystemInfo = shouldSendSystemInfo,
       };
 
@@ -295,7 +295,7 @@ namespace NorveVia.Ksde.UI.Services.Support
 
       // Only a full successful send marks dumps and traces shown, so failed or cancelled ones are
       // offered again.
-      if (error == SendingReportError.ErrorReportAndLogsSent)
+      if (error == SendingReportError.Successful)
       {
         Tracer.TraceDebug("Marking dumps and traces shown");
         _service.MarkDumpsAndTracesShown();
