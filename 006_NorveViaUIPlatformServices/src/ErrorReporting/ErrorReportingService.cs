@@ -77,7 +77,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
             Guard.IsNotNull(files, "files != null", "files");
             ErrorReportingSettings errorReportingSettings = new ErrorReportingSettings
             {
-                ErrorReportType = ErrorReportType.UnhandledException,
+                ErrorReportType = ErrorReportType.ProductDumpForDumpServer,
                 ShouldSendSystemInfo = shouldSendSystemInfo,
                 ProblemDescription = problemDescription
             };
@@ -109,7 +109,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
             srf = srf.Trim().ToUpperInvariant();
             ErrorReportingSupportSettings errorReportingSupportSettings = new ErrorReportingSupportSettings
             {
-                ErrorReportType = ErrorReportType.DirectToSupport,
+                ErrorReportType = ErrorReportType.DataForSupport,
                 ShouldSendSystemInfo = shouldSendSystemInfo,
                 SrfNumber = srf,
                 SupportUploadUrl = url
@@ -124,7 +124,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
             Tracer.TraceInformation($"ErrorReportingService.SendToSupport: sending files, srf={srf}, url={url}");
             // The cancellable handle comes back through the ref argument, so it may stay unset if
             // the native call fails before starting.
-            ResultCode resultCode = _service.SendFilesToSupport(_sendFilesCallback, errorReportingSupportSettings, ref _cancellable);
+            ResultCode resultCode = _service.SendFilesToSupport(_sendFilesCallback, errorReportingSupportSettings, out _cancellable);
             // After a failed secure desktop pass the reason is reset to None, so the send does not
             // count as a manual one.
             if ((int)resultCode == SecureDesktopPassFailedCode)
@@ -145,7 +145,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
             Guard.IsNotNull(files, "files != null", "files");
             ErrorReportingSettings errorReportingSettings = new ErrorReportingSettings
             {
-                ErrorReportType = ErrorReportType.DirectToSupport,
+                ErrorReportType = ErrorReportType.DataForSupport,
                 ShouldSendSystemInfo = shouldSendSystemInfo
             };
             errorReportingSettings.ReportFiles.AddRange(files);
@@ -158,7 +158,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
             // not a send.
             _sendingContext.Reason = SendingReportReason.FileExport;
             Tracer.TraceInformation($"ErrorReportingService.SaveToFile: sending files, path={path}");
-            ResultCode resultCode = _service.SaveReportToFile(_sendFilesCallback, errorReportingSettings, path, ref _cancellable);
+            ResultCode resultCode = _service.SaveReportToFile(_sendFilesCallback, errorReportingSettings, path, out _cancellable);
             if ((int)resultCode == SecureDesktopPassFailedCode)
             {
                 Tracer.TraceInformation("ErrorReportingService.SaveToFile: failed secure desktop pass");
