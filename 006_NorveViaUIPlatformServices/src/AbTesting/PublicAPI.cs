@@ -442,6 +442,12 @@ namespace NorveVia.UI.Platform.Services
         OpenVideoCamera = 64,
         OpenAudioDevice = 65,
         FailSafeMode = 66,
+        // Named by the unclassified HIPS alert; not pinned by the code: the next free values.
+        SetValue = 67,
+        DeleteValue = 68,
+        MetoRemoteThread = 69,
+        OpenFileInDissallowedMode = 70,
+        Debug = 71,
     }
     public interface IAutotestEnvironment
     {

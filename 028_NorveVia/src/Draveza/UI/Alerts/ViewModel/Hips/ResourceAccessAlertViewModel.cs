@@ -51,7 +51,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
             OpenResourceManagerCommand = new DelegateCommand(() => viewNavigator.ShowResourcesManagerWindow((uint) HipsAskObjectAction.ResGroupPath.Last().nID));
         }
 
-        public bool IsCreateOperation { get { return Action == EventAction.EventActionCreation; } }
+        public bool IsCreateOperation { get { return Action == EventAction.Create; } }
 
         public ReadOnlyObservableCollection<string> ResourceGroupPath { get; private set; }
 
@@ -74,7 +74,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
                 {
                     case ObjectType.File:
                         return AccessedObjectType.File;
-                    case ObjectType.Registry:
+                    case ObjectType.RegKey:
                         return AccessedObjectType.Registry;
                     default:
                         return AccessedObjectType.Other;
@@ -88,7 +88,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
         /// </summary>
         private static Option<string> TryGetResourceValue(HipsAskObjectAction hipsAskObjectAction)
         {
-            if (hipsAskObjectAction.ObjectType != (uint) Platform.NativeInterop.Enums.TaskManager.ObjectType.OT_SB_REGISTRY)
+            if (hipsAskObjectAction.ObjectType != (uint) ObjectType.RegKey)
             {
                 return Option.None<string>();
             }

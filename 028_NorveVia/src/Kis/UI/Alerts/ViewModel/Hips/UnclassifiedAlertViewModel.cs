@@ -73,7 +73,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
         {
             switch (eventAction)
             {
-                case EventAction.CreateProcess:
+                case EventAction.ProcessStart:
                     return UnclassifiedHipsAction.ProcessStart;
                 case EventAction.SetValue:
                 case EventAction.DeleteValue:
@@ -89,15 +89,15 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
                     return string.IsNullOrWhiteSpace(ObjectName) ? UnclassifiedHipsAction.FileDel : UnclassifiedHipsAction.FileMod;
                 case EventAction.Debug:
                     return UnclassifiedHipsAction.Suspend;
-                case EventAction.LoadDriver:
+                case EventAction.DrvStart:
                     return UnclassifiedHipsAction.DrvStart;
-                case EventAction.ReadProcessMemory:
+                case EventAction.ReadProcMem:
                     return UnclassifiedHipsAction.ReadProcMem;
-                case EventAction.SetApplicationGroup:
+                case EventAction.AddAppToGr:
                     return UnclassifiedHipsAction.AddAppToGr;
-                case EventAction.NetAccessProcessRight:
+                case EventAction.NetworkAccess:
                     return UnclassifiedHipsAction.NetworkAccess;
-                case EventAction.VmOperation:
+                case EventAction.VMOperation:
                     return UnclassifiedHipsAction.VMOperation;
                 // Any action not listed above lands here and throws.
                 default:

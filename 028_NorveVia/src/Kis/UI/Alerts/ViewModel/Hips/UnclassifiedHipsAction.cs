@@ -69,4 +69,12 @@ public enum UnclassifiedHipsAction : int
     /// An operation has been performed on <B>Virtual Memory</B>.
     /// </summary>
     VMOperation,
+
+    // Named by the unclassified alert's registry, remote-thread and file cases: the next free values.
+    RegModValue,
+    RegModKey,
+    RemThreadNonSys,
+    RemThreadSys,
+    FileMod,
+    FileDel,
 }
