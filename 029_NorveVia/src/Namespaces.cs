@@ -321,7 +321,6 @@ namespace NorveVia.Kis.UI.Ipm.HtmlResources { }
 namespace NorveVia.Kis.UI.Ipm.IpmNews.Services { }
 namespace NorveVia.Kis.UI.Ipm.IpmNews.View { }
 namespace NorveVia.Kis.UI.Ipm.Marketplace.IpmMessageBox.Service { }
-namespace NorveVia.Kis.UI.Ipm.MidTerm.View { }
 namespace NorveVia.Kis.UI.Ipm.MidTerm.ViewModel.Abstractions { }
 namespace NorveVia.Kis.UI.Ipm.SilentUpdate.View { }
 namespace NorveVia.Kis.UI.Ipm.SilentUpdate.ViewModel { }

@@ -63,6 +63,8 @@ namespace NorveVia.UI.Core.Agreements
         UcpGDPR,
         // The agreement the home-device page asks before it shows the network (next value; no file gives one).
         HomeDeviceProtection,
+        // The terms of use the Kis TFU window asks before its welcome page (next value; no file gives one).
+        RussianTermsOfUse,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,

@@ -65,7 +65,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
     public partial class MidTermUpgrade : RepeatableItem, IUnknownStruct
     {
         /// <summary>
-        /// MidTermUpgrade adds no fields, so it uses RepeatableItem equality without change.
+        /// The native pointer of the record; its fields and equality are in MidTermUpgrade.cs.
         /// </summary>
         internal unsafe global::product_platform.ipm.MidTermUpgrade* NativePointer()
         { return ((global::product_platform.ipm.MidTermUpgrade*) GetNativeValue()); }

@@ -248,6 +248,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         ProtectionSharing,
         // The end-of-licence window's, the message box's and the news page's IPM events' group: the next free value.
         Ipm,
+        // The mid-term promo bar's shown event's group: the next free value.
+        Promotion,
+        // The Kis main menu's promo item's shown event's group (as GarratraWindow for Ksde): the next free value.
+        KisMainWindow,
     }
 
     public enum HdpStatusOfDetectedRouter : uint

@@ -148,6 +148,7 @@ using NorveVia.Platform.UI.Shell.Services.OnBoarding;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures.SafeKidsIntegration;
 using NorveVia.Platform.UI.Shell.Services.ViewNavigation;
 using Prism.Regions;
+using NorveVia.Kis.UI.Services.CollapseFactProvider;
 
 namespace NorveVia.Kis.UI.Bootstrapping.MainWindowRegistrationStage
 {
@@ -336,6 +337,7 @@ namespace NorveVia.Kis.UI.Bootstrapping.MainWindowRegistrationStage
             container.RegisterEkaService<ITrialPreinstalledCodeActivation>();
 
             container.RegisterType<IUserPersistenceStorage, UserPersistenceStorage>();
+            container.RegisterType<ICollapseFactProvider, CollapseFactProvider>();
             container.RegisterType<ISsoOptionsProvider, SsoOptionsProvider>(LifetimeType.ContainerControlled);
             container.RegisterType<IPartnerSignOnManager, PartnerSignOnManager>();
             container.RegisterType<ISingleSignOnManager, SingleSignOnManager<UcpResultCode>>();

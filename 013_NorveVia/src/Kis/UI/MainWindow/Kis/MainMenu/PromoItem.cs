@@ -1,7 +1,9 @@
 namespace NorveVia.Kis.UI.MainWindow.Kis.MainMenu;
 
+using System;
 using System.ComponentModel;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;

@@ -1,16 +1,19 @@
 using NorveVia.Kis.UI.Ipm.Common.Services.Factories.Interfaces;
 using NorveVia.Kis.UI.Ipm.MidTerm.ViewModel.Abstractions;
-using NorveVia.UI.Core;
 using NorveVia.UI.Core.Log;
 using NorveVia.UI.Core.Services;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Threading;
+using NorveVia.UI.Framework.Eka.Extensions.Optional;
+using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading;
 using NorveVia.UI.Framework.Threading.Executing;
+using NorveVia.UI.Framework.ThirdParty.Threading;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
+using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common;
@@ -49,7 +52,7 @@ namespace NorveVia.Kis.UI.Ipm.MidTerm.ViewModel
         /// Concurrency of 1 serializes refreshes, so overlapping change events cannot interleave
         /// the compare and store of _ipmContent.
         /// </summary>
-        private readonly LimitedConcurrencyLevelTaskScheduler _exclusiveScheduler = new LimitedConcurrencyLevelTaskScheduler(1);
+        private readonly LimitedTaskScheduler _exclusiveScheduler = new LimitedTaskScheduler(1);
 
         protected MidTermPromoBarViewModel(
             IpmContentProvider<MidTermUpgrade> ipmContentProvider,
