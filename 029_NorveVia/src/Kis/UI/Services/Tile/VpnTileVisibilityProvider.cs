@@ -29,9 +29,9 @@ namespace NorveVia.Kis.UI.Services.Tile
             // so each visibility query leaves a log line.
             var result = _kisLicenseStatusChecker.IsSuitableForKsde();
             Tracer.TraceInformation($"{nameof(IKisLicenseStatusChecker.IsSuitableForKsde)} returned the {result}");
-            // Visible only when the feature is visible and the licence check returned SE_OK. Any
+            // Visible only when the feature is visible and the licence check returned sOk. Any
             // other result code hides the tile.
-            return Feature.IsVisible && result == ResultCode.SE_OK;
+            return Feature.IsVisible && result == ResultCode.sOk;
         }
     }
 }

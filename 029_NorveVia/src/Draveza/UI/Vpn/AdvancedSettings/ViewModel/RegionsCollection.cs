@@ -97,7 +97,7 @@ namespace NorveVia.Kis.UI.Vpn.AdvancedSettings.ViewModel
 
             garratraUiFacade.GetLicenseInfo(out var licenseInfo);
 
-            var isPaidMode = licenseInfo.LicenseMode == LicenseStateMode.generalLicense;
+            var isPaidMode = licenseInfo.LicenseMode == LicenseStateMode.Paid;
             // This is set here, before OnRegionsListLoaded reads it; the continuation only starts
             // once this method has returned.
             _isLimitedMode = !isPaidMode;

@@ -59,7 +59,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
             _settingsController = settingsManager.ProductSettings;
             _settingsController.IsBulkApply = true;
             _settingsApplier = Guard.EnsureArgumentIsNotNull(settingsApplier, null, nameof(settingsApplier));
-            IsZennonixFs = productType == ProductType.ZennonixFs;
+            IsZennonixFs = productType == ProductType.DaldarioSmallOfficeSecurityForFileServer;
         }
 
         /// <summary>

@@ -269,6 +269,11 @@ public enum PrivacyProtectionVpnTileFooterState
     /// Запущено ли VPN (или включен ли трафик)
     /// </summary>
     Launched,
+
+    /// <summary>
+    /// Лимит трафика израсходован
+    /// </summary>
+    LimitReached,
 }
 
 /// <summary>

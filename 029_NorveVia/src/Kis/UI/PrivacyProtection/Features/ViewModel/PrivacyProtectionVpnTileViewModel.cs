@@ -24,11 +24,13 @@ using NorveVia.UI.Core.Wpf;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
 using Optional = NorveVia.UI.Framework.Eka.Optional;
+using OptionExtensions = NorveVia.UI.Framework.Eka.Extensions.Optional.OptionExtensions;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Log.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Mvvm;
+using NorveVia.UI.Framework.Utils;
 using NorveVia.UI.Platform.Services;
 
 namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
@@ -116,9 +118,9 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 		/// status is Installed.
 		/// </summary>
 		public PrivacyProtectionVpnTileState TileState =>
-			Optional.OptionExtensions.LiftToNullable(
-				Optional.OptionExtensions.Chain(
-					Optional.OptionExtensions.If(_ksdeFacadeService.ToOption(), _ => VpnIntegrationViewModel?.CurrentStateViewModel is VpnInstalledViewModelBase),
+			OptionExtensions.LiftToNullable(
+				OptionExtensions.Chain(
+					OptionExtensions.If(Optional.Option.FromReference(_ksdeFacadeService.ToOption().Unwrap()), _ => VpnIntegrationViewModel?.CurrentStateViewModel is VpnInstalledViewModelBase),
 					ksdeService => ksdeService.ConnectionState),
 				connectionState => connectionState.Status) is { } currentState
 					? currentState == ConnectionState.Connected
@@ -127,11 +129,11 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 					: PrivacyProtectionVpnTileState.NotInstalled;
 
 		/// <summary>
-		/// Default unless Launched. Without traffic info the footer stays Available. LimitReached
+		/// Default unless Launched. Without traffic info the footer stays Launched. LimitReached
 		/// only when info exists, the limit is non-zero, and spent &gt;= limit.
 		/// </summary>
 		public PrivacyProtectionVpnTileFooterState FooterState => TileState == PrivacyProtectionVpnTileState.Launched
-			? TrafficInfoAvailable ? TrafficSpent < TrafficLimit || IsTrafficUnlimited ? PrivacyProtectionVpnTileFooterState.Available : PrivacyProtectionVpnTileFooterState.LimitReached : PrivacyProtectionVpnTileFooterState.Available
+			? TrafficInfoAvailable ? TrafficSpent < TrafficLimit || IsTrafficUnlimited ? PrivacyProtectionVpnTileFooterState.Launched : PrivacyProtectionVpnTileFooterState.LimitReached : PrivacyProtectionVpnTileFooterState.Launched
 			: PrivacyProtectionVpnTileFooterState.Default;
 
 		public VpnIntegrationViewModel VpnIntegrationViewModel { get; }
@@ -158,17 +160,17 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 			&& TrafficLimit == 0;
 
 		/// <summary>
-		/// The half-way test uses integer division, e.g. a limit of 1001 gives 500, so HalfPlus
+		/// The half-way test uses integer division, e.g. a limit of 1001 gives 500, so LessThanHalfRemains
 		/// starts at 501 spent.
 		/// </summary>
 		public PrivacyProtectionVpnTileTrafficState TrafficState =>
 			IsTrafficUnlimited
 				? PrivacyProtectionVpnTileTrafficState.Unlimited
 				: TrafficSpent >= TrafficLimit
-					? PrivacyProtectionVpnTileTrafficState.LimitReached
+					? PrivacyProtectionVpnTileTrafficState.Over
 					: TrafficSpent > TrafficLimit / 2
-						? PrivacyProtectionVpnTileTrafficState.HalfPlus
-						: PrivacyProtectionVpnTileTrafficState.Default;
+						? PrivacyProtectionVpnTileTrafficState.LessThanHalfRemains
+						: PrivacyProtectionVpnTileTrafficState.MoreThanHalfRemains;
 
 		public bool IsSettingsVisible => TileState.In(PrivacyProtectionVpnTileState.Installed, PrivacyProtectionVpnTileState.Launched);
 
@@ -238,7 +240,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 
 		protected override void ShowSettings()
 		{
-			_ksdeUiControl.ToOption().Do(ksdeUiControl => ksdeUiControl.ShowSettingsWindowAsync()).Otherwise(
+			_ksdeUiControl.ToOption().Do(ksdeUiControl => ksdeUiControl.ShowSettingsWindow()).Otherwise(
 				() => Tracer.TraceInformation($"Unexpected {nameof(ShowSettings)} call for {TileState} state when {nameof(Platform.NativeInterop.Eka.Ksde.IKsdeUiNavigator)} is not available"));
 		}
 
@@ -252,7 +254,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 		private void UpdateTrafficInfo()
 		{
 			// Becomes None whenever the facade service or its traffic info is absent.
-			_traficInfo = _ksdeFacadeService.ToOption().Chain(ksdeService => ksdeService.GetTrafficInfo());
+			_traficInfo = Optional.Option.FromReference(_ksdeFacadeService.ToOption().Unwrap()).Chain(ksdeService => ksdeService.GetTrafficInfo());
 
 			RaisePropertyChanged(nameof(TrafficSpent));
 			RaisePropertyChanged(nameof(TrafficLimit));

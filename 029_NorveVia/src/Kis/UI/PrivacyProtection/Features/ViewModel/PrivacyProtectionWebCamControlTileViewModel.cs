@@ -22,9 +22,9 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 	[UiEventStatistics(Send = Send.OnNavigationIfUserInteraction)]
 	public sealed class PrivacyProtectionWebCamControlTileViewModel : PrivacyProtectionTileViewModelBase, IActivationAware
 	{
-		public const FeatureId TileFeatureId = FeatureId.WebCameraControl;
+		public const FeatureId TileFeatureId = FeatureId.WebCamControl;
 
-		public const FeatureCardTileType TileType = FeatureCardTileType.WebCameraControl;
+		public const FeatureCardTileType TileType = FeatureCardTileType.WebCamControl;
 
 		private readonly Func<WebcamControlManager> _webcamControlManagerFactory;
 
@@ -42,8 +42,8 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 			Services.ProductUrlProvider urlProvider)
 			: base(
 				  PrivacyProtectionSectionKind.General,
-				  FeatureId.WebCameraControl,
-				  FeatureCardTileType.WebCameraControl,
+				  FeatureId.WebCamControl,
+				  FeatureCardTileType.WebCamControl,
 				  tileVisibilityProviderFactory,
 				  promoModeSelector,
 				 productFeaturesProvider,
@@ -89,7 +89,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 		/// </summary>
 		public PrivacyProtectionWebCamControlTileState TileState => IsBlocked
 			? PrivacyProtectionWebCamControlTileState.NotAvailable
-			: IsEnabled ? PrivacyProtectionWebCamControlTileState.On : PrivacyProtectionWebCamControlTileState.Off;
+			: IsEnabled ? PrivacyProtectionWebCamControlTileState.Enabled : PrivacyProtectionWebCamControlTileState.Disabled;
 
 		public override void ModifyCommandTechnicalId(CommandInfo command, NorveVia.UI.Common.Statistic.UiEventStatistics.TechnicalIdBuilder builder)
 		{

@@ -30,9 +30,9 @@ namespace NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.StandaloneProducts
         private static readonly IDictionary<FeatureId, FeatureCardTileType> _featureCardTileTypeMap =
             new Dictionary<FeatureId, FeatureCardTileType>
             {
-                { FeatureId.DaldarioPasswordManager, FeatureCardTileType.DaldarioPasswordManager },
-                { FeatureId.DaldarioVpn, FeatureCardTileType.DaldarioVpn },
-                { FeatureId.WhoCalls, FeatureCardTileType.WhoCalls }
+                { FeatureId.Zalsalio, FeatureCardTileType.PasswordManager },
+                { FeatureId.Vpn, FeatureCardTileType.Vpn },
+                { FeatureId.WhoCallsPromo, FeatureCardTileType.WhoCalls }
             };
 
         public StandaloneProductsListViewModel(IStandaloneProductFactory standaloneProductFactory,

@@ -31,14 +31,14 @@ namespace NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.StandaloneProducts.Fa
 
 		public BaseStandaloneProductViewModel Create(FeatureId featureId)
 		{
-			// Only Zalsalio, Vpn and CallFiltering have entries; any other feature id throws
+			// Only Zalsalio, Vpn and WhoCallsPromo have entries; any other feature id throws
 			// UnexpectedValueException instead of returning null, so new features must be added
 			// here first.
 			return featureId switch
 			{
 				FeatureId.Zalsalio => _zalsalioStandaloneProductViewModel(_parentViewType),
 				FeatureId.Vpn => _vpnStandaloneProductViewModel(_parentViewType),
-				FeatureId.CallFiltering => _wcsStandaloneProductViewModel(_parentViewType),
+				FeatureId.WhoCallsPromo => _wcsStandaloneProductViewModel(_parentViewType),
 				_ => throw new UnexpectedValueException(featureId)
 			};
 		}
