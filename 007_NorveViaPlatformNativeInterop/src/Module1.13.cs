@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
+using biv = NorveVia.UI.Clr.biv;
 
 internal unsafe partial class Module1
 {

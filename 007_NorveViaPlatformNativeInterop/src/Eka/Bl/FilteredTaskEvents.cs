@@ -7,14 +7,6 @@ using NorveVia.UI.Framework.Eka.NativeServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
-// IID = IID_IFilteredTaskEvents
-[Interface(Id = 2205032672)]
-public interface IFilteredTaskEvents : IUnknownInterface, System.IDisposable
-{
-[return: MarshalAs(UnmanagedType.U1)]
-bool OnPublish(TaskDescriptor taskDescriptor, EkaStruct eventData);
-}
-
 // IID = IID_IFilteredTaskEventsSubscription
 [Interface(Id = 3842521949)]
 public interface IFilteredTaskEventsSubscription : IUnknownInterface, System.IDisposable
