@@ -697,5 +697,10 @@ namespace NorveVia.Platform.NativeInterop.Eka
         StateIsNotAllowedByLicense = unchecked((int)0x8000025E),
         // The mail sender's success name (the mail notification settings' test send).
         SUCC = sOk,
+        // The Windows account checks of a task's run-as credentials (IUserAccountInfoProvider.CheckUserAccount; the
+        // backup and privacy-cleaner credentials pages; appended, no value is given anywhere, so the next free failure codes).
+        AvpmainerrUserAccountNoSuchUser = unchecked((int)0x8000025F),
+        AvpmainerrUserAccountInvalidPassword = unchecked((int)0x80000260),
+        AvpmainerrUserAccountEmptyPassword = unchecked((int)0x80000261),
     }
 }

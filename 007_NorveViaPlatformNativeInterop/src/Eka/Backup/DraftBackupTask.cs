@@ -7,6 +7,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 	/// </summary>
 	[NativeStructInfo(Id = 1641447469u)]
 	public class DraftBackupTask : EkaStruct, NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct {
+		// A new native record, filled through the setters (the backup draft factory makes one).
+		public DraftBackupTask() : base(NativePragueStruct.Create(1641447469u), 1641447469u) {
+		}
 		internal DraftBackupTask(IStructHolder holder) : base(holder, 1641447469u) {
 		}
 		internal unsafe DraftBackupTask(IStructHolder owner, void* pointer) : base(owner, pointer, 1641447469u) {
@@ -45,6 +48,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return _var;
+			}
+			set {
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 296) /* (offset= 296) */ , value);
+				System.GC.KeepAlive(this);
 			}
 		}
 		/// <summary>
@@ -148,15 +155,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 			}
 		}
-		/// <summary>
-		/// UserAccount, UserPassword and BackupPassword have no setter in this wrapper.
-		/// </summary>
 		public unsafe string UserAccount {
 			get {
 				string _var = new string(NativeHelpers.GetTextChars((eka.types.text_field*)((nint)m_holder.GetValue() + 400) /* (offset= 400) */ ));
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return _var;
+			}
+			set {
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 400) /* (offset= 400) */ , value);
+				System.GC.KeepAlive(this);
 			}
 		}
 		public unsafe string UserPassword {
@@ -165,6 +173,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return _var;
+			}
+			set {
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 432) /* (offset= 432) */ , value);
+				System.GC.KeepAlive(this);
 			}
 		}
 		/// <summary>
@@ -267,6 +279,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return _var;
+			}
+			set {
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 484) /* (offset= 484) */ , value);
+				System.GC.KeepAlive(this);
 			}
 		}
 		/// <summary>

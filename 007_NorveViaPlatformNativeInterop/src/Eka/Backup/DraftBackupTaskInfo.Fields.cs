@@ -1,6 +1,12 @@
 namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 	partial class DraftBackupTaskInfo {
 		/// <summary>
+		/// A new native record, filled through the setters (the backup draft factory makes one).
+		/// </summary>
+		public DraftBackupTaskInfo() : base(NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(889307485u), 889307485u) {
+		}
+
+		/// <summary>
 		/// The storage kind of the draft, which Equals compares between TotalFilesSize and
 		/// StorageRootFolder: the 4 bytes at 176, between the size (168) and the root folder (180).
 		/// </summary>

@@ -14,6 +14,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 				return _var;
 			}
+			set {
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 0) /* (offset= 0) */ , value);
+				System.GC.KeepAlive(this);
+			}
 		}
 		public unsafe string ProfileName {
 			get {
@@ -21,6 +25,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return _var;
+			}
+			set {
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 32) /* (offset= 32) */ , value);
+				System.GC.KeepAlive(this);
 			}
 		}
 		public unsafe string TaskName {
@@ -30,6 +38,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 				return _var;
 			}
+			set {
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 64) /* (offset= 64) */ , value);
+				System.GC.KeepAlive(this);
+			}
 		}
 		public unsafe string TaskOwnerSid {
 			get {
@@ -38,6 +50,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 				return _var;
 			}
+			set {
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 96) /* (offset= 96) */ , value);
+				System.GC.KeepAlive(this);
+			}
 		}
 		public unsafe string StepId {
 			get {
@@ -45,6 +61,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return _var;
+			}
+			set {
+				Module1.WriteNativeId((eka.types.id_field*)((nint)m_holder.GetValue() + 128) /* (offset= 128) */ , value);
+				System.GC.KeepAlive(this);
 			}
 		}
 		/// <summary>
@@ -84,6 +104,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 				return _var;
 			}
+			set {
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 180) /* (offset= 180) */ , value);
+				System.GC.KeepAlive(this);
+			}
 		}
 		public unsafe string StorageName {
 			get {
@@ -92,6 +116,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 				return _var;
 			}
+			set {
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 212) /* (offset= 212) */ , value);
+				System.GC.KeepAlive(this);
+			}
 		}
 		public unsafe string StorageId {
 			get {
@@ -99,6 +127,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return _var;
+			}
+			set {
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 244) /* (offset= 244) */ , value);
+				System.GC.KeepAlive(this);
 			}
 		}
 		/// <summary>
@@ -113,6 +145,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup {
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return _var;
+			}
+			set {
+				*((ulong*)((nint)m_holder.GetValue() + 280) /* (offset= 280) */ ) = Module1.ToUnixSeconds(value);
+				System.GC.KeepAlive(this);
 			}
 		}
 		/// <summary>

@@ -1,6 +1,6 @@
 // The field reads that the draft backup records (DraftBackupTaskInfoProperties.cs) call through
 // NativeHelpers and the Details helpers do not declare: ids and times (static extensions, so
-// NativeHelpers itself stays as it is). A native id is read by the native product (Module1), a
+// NativeHelpers itself stays as it is). A native id is read and written by the native product (Module1), a
 // time is seconds since 1 Jan 1970.
 using System;
 using System.Runtime.CompilerServices;
@@ -24,6 +24,10 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe char* ReadNativeId(eka.types.id_field* id);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe void WriteNativeId(eka.types.id_field* id, string value);
 }
 
 namespace eka.types

@@ -267,7 +267,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
         OnlinePure4 = 0x1006,
         OnlineZennonix = 0x1007,
         // The restore tool's storage added by its path (no value is given anywhere: the next free one).
-        rtByPath = 0x1008
+        rtByPath = 0x1008,
+        // A task with no storage (the task list's storage type then; no value is given anywhere: the next free one).
+        Any = 0x1009
     }
 
     /// <summary>

@@ -28,6 +28,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 				GC.KeepAlive(this);
 				return result;
 			}
+			set
+			{
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 96), value);
+				GC.KeepAlive(this);
+			}
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

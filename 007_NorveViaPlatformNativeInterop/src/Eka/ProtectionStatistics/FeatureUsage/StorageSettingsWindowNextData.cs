@@ -26,6 +26,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 				GC.KeepAlive(this);
 				return result;
 			}
+			set
+			{
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 96), value);
+				GC.KeepAlive(this);
+			}
 		}
 
 		/// <summary>
@@ -39,6 +44,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 				GC.KeepAlive(this);
 				GC.KeepAlive(this);
 				return result;
+			}
+			set
+			{
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 128), value);
+				GC.KeepAlive(this);
 			}
 		}
 

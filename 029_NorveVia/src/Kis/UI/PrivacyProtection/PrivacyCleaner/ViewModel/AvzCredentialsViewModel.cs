@@ -72,7 +72,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.ViewModel
 
             ResultCode userAccountInfoResult = _userAccountInfoProvider.CheckUserAccount( TaskRunAs.account, TaskRunAs.password);
 
-            if ( userAccountInfoResult != ResultCode.ResultCodeNoError )
+            if ( userAccountInfoResult != ResultCode.sOk )
             {
                 _tracer.TraceInformation($"CheckUserAccount return {userAccountInfoResult} for user {TaskRunAs.account}" );
             }

@@ -24,6 +24,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Extensions;
 using NorveVia.UI.Framework.Extensions.Enumerables;
+using NorveVia.UI.Framework.Extensions.SecureStrings;
 using NorveVia.UI.Framework.UiKit.Base.Buttons;
 using NorveVia.UI.Framework.Win32;
 using NorveVia.UI.Framework.Guards;
@@ -272,7 +273,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard
             // last valid value in place.
             if (BackupPassword.IsPasswordValid)
             {
-                WizardData.DataPassword = BackupPassword.Password;
+                WizardData.DataPassword = BackupPassword.Password.ToSecureString();
             }
         }
 

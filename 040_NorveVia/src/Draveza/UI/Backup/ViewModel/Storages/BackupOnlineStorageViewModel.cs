@@ -137,14 +137,14 @@ public sealed class BackupOnlineStorageViewModel : BaseBackupStorageViewModel
         {
             FlashingIcon.StartFlashing();
             // A cancelled activation shows no error dialog; any other failure does.
-            if (error != BackupError.Success && error != BackupError.OperationCancelled)
+            if (error != BackupError.Ok && error != BackupError.OperationCancelled)
             {
                 backupNavigator.ShowStorageErrorDialog(Storage.Name, StorageErrorDialogMode.Connect, error);
             }
             // Success counts only when the storage reports no further online status. Anything
             // else, including failure or cancellation, drops back to NotActivated so activation
             // can be retried.
-            if (error == BackupError.Success && Storage.OnlineStorageStatus == OnlineStorageStatus.Undefined)
+            if (error == BackupError.Ok && Storage.OnlineStorageStatus == OnlineStorageStatus.Undefined)
             {
                 OnlineState = OnlineStorageState.SuccessfullyLoaded;
                 SendStatistics();

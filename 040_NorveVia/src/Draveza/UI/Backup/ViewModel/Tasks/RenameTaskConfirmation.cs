@@ -87,7 +87,7 @@ public sealed class RenameTaskConfirmation : ConfirmationObject
         // Checked after emptiness and duplicates, so only the first failing rule is reported.
         if (TaskName.IndexOfAny(_invalidTaskNameSymbols) != -1)
         {
-            return TaskNameValidationResult.InvalidSymbols;
+            return TaskNameValidationResult.NameHasInvalidSymbols;
         }
 
         return TaskNameValidationResult.Success;

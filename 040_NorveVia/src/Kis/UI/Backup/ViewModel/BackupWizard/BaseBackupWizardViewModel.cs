@@ -63,9 +63,10 @@ public abstract class BaseBackupWizardViewModel : BaseViewModel, IActivationAwar
         _backupDraftFactory = Guard.EnsureArgumentIsNotNull(backupDraftFactory);
         _backNavigationService = Guard.EnsureArgumentIsNotNull(backNavigationService);
         // The steps' click statistics are sent for their [UiEventStatistics] commands, with the
-        // data their IUiEventModifierForCommandClick adds; the base sends nothing of its own.
-        Guard.ArgumentIsNotNull(uiEventFactory);
-        Guard.ArgumentIsNotNull(uiEventSender);
+        // data their IUiEventModifierForCommandClick adds; a step sends its own other events through
+        // these two, the base sends nothing of its own.
+        UiEventFactory = Guard.EnsureArgumentIsNotNull(uiEventFactory);
+        UiEventSender = Guard.EnsureArgumentIsNotNull(uiEventSender);
 
         WizardData = Guard.EnsureArgumentIsNotNull(parametersRetriever).ExtractParameter<BackupTaskWizardData>(WizardDataParameter);
         Navigation = Guard.EnsureArgumentIsNotNull(wizardNavigationService).InitStep(GetType(), WizardData);
@@ -95,6 +96,10 @@ public abstract class BaseBackupWizardViewModel : BaseViewModel, IActivationAwar
     protected IBackupViewNavigator BackupNavigator { get; }
 
     protected BackupTaskRepository BackupTaskRepository { get; }
+
+    protected KisUiEventFactory UiEventFactory { get; }
+
+    protected IUiEventSender UiEventSender { get; }
 
     /// <summary>
     /// Whether the step's input lets the wizard go on (next and the save commands).
@@ -252,6 +257,22 @@ public abstract class BaseBackupWizardViewModel : BaseViewModel, IActivationAwar
 
         InitialStates.AddOrUpdate(WizardData, WizardData.Save());
         return true;
+    }
+
+    /// <summary>
+    /// A storage deleted after it was chosen sends the wizard back to the storage step (the task
+    /// settings step checks it when it opens; a reading of the name, no file gives more).
+    /// </summary>
+    protected void CheckStorageExistence()
+    {
+        if (WizardData.Storage?.State != NorveVia.Kis.UI.Backup.Models.Storages.State.Deleted)
+        {
+            return;
+        }
+
+        Tracer.TraceInformation("The chosen storage was deleted: back to the storage step");
+        Navigation.SetIsInsideNavigation();
+        BackupNavigator.ShowSelectStorage(WizardData);
     }
 
     private void SaveDraft()

@@ -327,10 +327,10 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard
 
             var selectedStorageType = SelectedStorage.Type switch
             {
-                StorageType.STT_LOCAL => "Local",
-                StorageType.STT_NETWORK or StorageType.STT_CLOUD_NETWORK => "Network",
-                StorageType.STT_REMOVABLE => "Removable",
-                StorageType.STT_ONLINE or StorageType.STT_ONLINE_GROUP or StorageType.STT_PRIVATE => "Online",
+                StorageType.Local => "Local",
+                StorageType.Network or StorageType.Ftp => "Network",
+                StorageType.Usb => "Removable",
+                StorageType.OnlinePure3 or StorageType.OnlinePure4 or StorageType.OnlineZennonix => "Online",
                 _ => throw new UnexpectedValueException(SelectedStorage.Type)
             };
             builder.SetData(new SelectStorageWindowNextData
@@ -343,11 +343,11 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard
             storage is { IsOnlineStorage: true };
 
         private static bool IsNetworkStorage(BaseBackupStorageViewModel storage) =>
-            storage is { Type: StorageType.STT_NETWORK };
+            storage is { Type: StorageType.Network };
 
         private static bool IsFixedStorage(BaseBackupStorageViewModel storage)
         {
-            return storage is { Type: StorageType.STT_LOCAL or StorageType.STT_REMOVABLE };
+            return storage is { Type: StorageType.Local or StorageType.Usb };
         }
 
         private void OnSelectedStorageChanged(BaseBackupStorageViewModel selectedStorage)

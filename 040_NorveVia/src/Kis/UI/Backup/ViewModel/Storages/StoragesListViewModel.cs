@@ -77,7 +77,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
                                 var storageInfo = new StorageInfo
                                 {
                                     Name = path,
-                                    StorageType = StorageType.Directory,
+                                    StorageType = StorageType.Network,
                                     RootFolder = path,
                                     AccessSettings = accessSettings,
                                     BackupSettings = new StorageBackupSettings()

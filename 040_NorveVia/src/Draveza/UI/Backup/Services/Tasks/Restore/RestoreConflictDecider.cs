@@ -72,7 +72,7 @@ public sealed class RestoreConflictDecider : IRestoreConflictDecider
             if (task.Target is not RestoreTask restoreTask)
             {
                 _restoreTasks.Remove(action.ProfileName);
-                return RequestResult.Fail;
+                return RequestResult.Failed;
             }
 
             var requestResult = new TaskCompletionSource<RequestResult>();

@@ -82,20 +82,20 @@ public sealed class CredentialsViewModel : CredentialsViewModelBase
 
         var result = _userAccountInfoProvider.CheckUserAccount(TaskRunAs.account, TaskRunAs.password);
 
-        if (result != ResultCode.SCode.Ok)
+        if (result != ResultCode.sOk)
         {
             _tracer.TraceInformation($"CheckUserAccount return {result} for user {TaskRunAs.account}");
         }
 
         // Only UserNotFound marks the login as wrong. Any other failure code leaves the login
         // marked as valid.
-        IsLoginValid = result != ResultCode.SCode.UserNotFound;
+        IsLoginValid = result != ResultCode.AvpmainerrUserAccountNoSuchUser;
 
         if (IsLoginValid)
         {
-            // Only PasswordTooShort and InvalidPassword mark the password as wrong. With any other
+            // Only a too short (empty) and an invalid password mark the password as wrong. With any other
             // non-Ok code, both flags stay true and the method returns true.
-            IsPasswordValid = result != ResultCode.SCode.PasswordTooShort && result != ResultCode.SCode.InvalidPassword;
+            IsPasswordValid = result != ResultCode.AvpmainerrUserAccountEmptyPassword && result != ResultCode.AvpmainerrUserAccountInvalidPassword;
         }
         else
         {

@@ -11,6 +11,7 @@ using NorveVia.Platform.NativeInterop.Enums.Backup;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.UI.Core.Services;
 using NorveVia.UI.Framework.Extensions.Enumerables;
+using NorveVia.UI.Framework.Extensions.SecureStrings;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
@@ -135,7 +136,7 @@ public sealed class BackupTaskWizardDataFactory
             draft.DraftId,
             _ => draft.TaskName,
             draft.Settings.Schedule.DeepCopyStruct(),
-            draft.Settings.TaskRunAs.DeepCopyStruct(),
+            (TaskRunAs)draft.Settings.TaskRunAs.DeepCopyStruct(),
             dataSet,
             _storageFactory().FromDraft(draft),
             draft.Settings.CopyRestoreUtility,

@@ -71,7 +71,7 @@ namespace NorveVia.Kis.UI.Backup.Services.Tasks.Backup.Drafts
                     LastEditTime = DateTime.UtcNow,
                     TotalFilesCount = filesData.FilesCount,
                     TotalFilesSize = filesData.TotalFilesSize,
-                    StorageType = wizardData.Storage?.Type ?? StorageType.DefaultStorageType,
+                    StorageType = wizardData.Storage?.Type ?? StorageType.Local,
                     StorageName = wizardData.Storage?.Name,
                     StorageRootFolder = wizardData.Storage?.Location,
                     StorageId = wizardData.Storage?.StorageId,
