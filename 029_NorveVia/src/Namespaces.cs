@@ -951,3 +951,4 @@ namespace NorveVia.Platform.UI.Shell.Application { }
 namespace NorveVia.Platform.UI.Shell.View { }
 namespace NorveVia.UI.Common.Converters { }
 namespace NorveVia.UI.Core.View { }
+namespace ViewModel { }

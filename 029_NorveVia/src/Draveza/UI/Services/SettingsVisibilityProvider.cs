@@ -8,6 +8,7 @@ using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Kis.UI.Services.ProtectionComponents;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.Kis.UI.Settings.ViewModel;
+using ComponentStatusProvider = NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider;
 
 namespace NorveVia.Kis.UI.Services
 {

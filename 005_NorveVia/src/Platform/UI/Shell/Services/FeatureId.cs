@@ -272,6 +272,11 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The performance scan whose notifications the self-defence settings page controls
         // (SelfDefenceSettingsViewModel); no value given: the next free value.
         PerfScan,
+        // The e-mail check and the disk (BitLocker) encryption features whose availability decides whether the
+        // compromised-accounts and encryption settings tiles show (SettingsVisibilityProvider); no value given:
+        // the next free values.
+        Email,
+        BitLockerManagement,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

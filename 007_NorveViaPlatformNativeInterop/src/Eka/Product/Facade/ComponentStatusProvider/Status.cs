@@ -36,5 +36,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProv
         Floppy,
         HardDisk,
         Uploading,
+        BlockedByConfiguration,
     }
 }

@@ -233,6 +233,10 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowWeakSettingsList() => _otherFeaturesViewLauncher.Value.ShowWeakSettingsList();
 
+        public void ShowWeakSettingsScanSettings() => _otherFeaturesViewLauncher.Value.ShowWeakSettingsScanSettings();
+
+        public void ShowSelfDefenceSettingsPage() => _otherFeaturesViewLauncher.Value.ShowSelfDefenceSettingsPage();
+
         public void ShowSecureKeyboardExclusions(ICommitableConfigurableValue<UserSettings> settings, IDefferedChangesViewModel defferedChangesViewModel) =>
             _otherFeaturesViewLauncher.Value.ShowSecureKeyboardExclusions(settings, defferedChangesViewModel);
 

@@ -47,6 +47,10 @@ namespace NorveVia.Kis.UI.Settings.ViewModel {
         
         SelfDefence,
         
-        AntiFingerprinting
+        AntiFingerprinting,
+
+        Interface,
+
+        ManageSettings
     }
 }

@@ -33,6 +33,7 @@ namespace NorveVia.Kis.UI.Services.ProductFeatures.Details
         /// <summary>
         /// 131072 is not used. Keep each new value a single bit.
         /// </summary>
-        ByMarketplace = 262144
+        ByMarketplace = 262144,
+        RequiresAnotherFeature = 524288
     }
 }

@@ -16,7 +16,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SettingsTiles
 
         /// <inheritdoc />
         protected override bool GetState()
-            => _viewModel.KsnState == KsnState.Enabled;
+            => _viewModel.KsnState == KsnState.Online;
 
         #endregion
 
@@ -50,7 +50,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SettingsTiles
         /// <summary>
         /// Handles both KsnStateChanged and KsnStatDataChanged. Filtered HIPS requests take
         /// precedence: the tile shows RunningWithLimitation whatever KsnState is. Otherwise only
-        /// Enabled counts as Running.
+        /// Online counts as Running.
         /// </summary>
         private void OnKsnStateChanged<T>(object sender, DataEventArgs<T> e)
         {
@@ -60,7 +60,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SettingsTiles
             }
             else
             {
-                KsnStatus = _viewModel.KsnState == KsnState.Enabled 
+                KsnStatus = _viewModel.KsnState == KsnState.Online 
                     ? KsnSettingsTileStatus.Running 
                     : KsnSettingsTileStatus.Stopped;
             }
