@@ -11,6 +11,7 @@ using NorveVia.UI.Framework.Weak;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
+using NorveVia.UI.Core.Log;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Performance
 {
@@ -89,8 +90,8 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Performance
         /// </summary>
         public PerformanceSettingsTileViewModel(
             SettingsTile settingsType,
-            Services.ISettingsManager settingsManager,
-            Services.IProductFeaturesProvider productFeaturesProvider,
+            ISettingsManager settingsManager,
+            IProductFeaturesProvider productFeaturesProvider,
             ProductType productType,
             IViewNavigator viewNavigator,
             ITracer tracer)
