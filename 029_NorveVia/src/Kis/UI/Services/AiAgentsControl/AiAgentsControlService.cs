@@ -11,6 +11,7 @@ using NorveVia.Platform.NativeInterop.Structs;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Application = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.Application;
 
 namespace NorveVia.Kis.UI.Services.AiAgentsControl;
 
@@ -21,6 +22,21 @@ namespace NorveVia.Kis.UI.Services.AiAgentsControl;
 public sealed class AiAgentsControlService : IAiAgentsControlService
 {
 	public event EventHandler CategorizationChanged = EmptyDelegate.For<EventHandler>();
+
+	// IAiAgentsControlService: the state changes when the categorization flag does (a reading:
+	// categorization off is DisabledAppControlForAiAgents; nothing here reports the other states).
+	public event EventHandler StateChanged = EmptyDelegate.For<EventHandler>();
+
+	public AiAgentsControlState State => IsCategorizationEnabled() ? AiAgentsControlState.Running : AiAgentsControlState.DisabledAppControlForAiAgents;
+
+	public void EnableAiCategorization(bool enable)
+	{
+		_settingsOverFacadeController.Apply(settings =>
+		{
+			settings.AiAgentsCategorizationEnabled = enable;
+			return settings;
+		});
+	}
 
 	private readonly object _lock = new object();
 
@@ -76,6 +92,7 @@ public sealed class AiAgentsControlService : IAiAgentsControlService
 		if (ReloadSettings())
 		{
 			CategorizationChanged(this, EventArgs.Empty);
+			StateChanged(this, EventArgs.Empty);
 		}
 	}
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 
 using NorveVia.UI.Common.HtmlConverter;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
+using NorveVia.UI.Core.Visuals.Controls.HtmlBlock;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.UiKit.Controls;
