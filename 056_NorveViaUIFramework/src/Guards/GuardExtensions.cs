@@ -40,6 +40,9 @@ namespace NorveVia.UI.Framework.Guards
         public static T EnsureIsNotNull<T>(this T obj, string message = null, string propertyName = null)
             => Guard.EnsureIsNotNull(obj, message, propertyName);
 
+        public static T NotNull<T>(this T obj, string paramName = null)
+            => Guard.EnsureArgumentIsNotNull(obj, null, paramName);
+
         public static T EnsureIsNotNull<T>(this T? obj, string message = null, string propertyName = null) where T : struct
             => Guard.EnsureIsNotNull(obj, message, propertyName);
 

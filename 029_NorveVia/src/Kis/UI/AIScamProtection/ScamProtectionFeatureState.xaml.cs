@@ -10,6 +10,8 @@ namespace NorveVia.Kis.UI.AIScamProtection
         Blocked,
         Disabled,
         ActionRequired,
-        Completed
+        Completed,
+        // An available feature while the product is in its limited state (next value; no file gives one).
+        Resricted
     }
 }

@@ -1,3 +1,4 @@
+using NorveVia.Kis.UI.AIScamProtection.Scenarios.RemoteTM.ScamProtection.FeatureSetProvider.StateProviders;
 using NorveVia.Kis.UI.AIScamProtection.ViewModel.Data;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.Settings;

@@ -6,6 +6,7 @@ using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.NotificationCenter
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
+using IpmNewsNotificationData = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.NotificationCenter.IpmNewsNotificationData;
 
 namespace NorveVia.Kis.UI.NotificationCenter.ViewModel.Factory {
 	/// <summary>
