@@ -29,7 +29,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
         public StatisticsDialogViewModel(
             RestoreTask restoreTask, 
             Boolean allowToShowReport,
-            IBackupViewLauncher viewLauncher)
+            IBackupViewNavigator viewLauncher)
         {
             _restoreTask = Guard.EnsureArgumentIsNotNull(restoreTask);
             Guard.ArgumentIsNotNull(viewLauncher);
@@ -61,7 +61,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
         /// A run that returned Success still counts as failed if any file was skipped or raised an
         /// error.
         /// </summary>
-        public Boolean IsFailed => TaskResult != BackupError.Success || SkippedFilesCount + ErrorsCount > 0;
+        public Boolean IsFailed => TaskResult != BackupError.Ok || SkippedFilesCount + ErrorsCount > 0;
 
         public UInt32 RestoredFilesCount => _statistics.FilesProcessed;
 
@@ -79,7 +79,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
         /// The error text is shown only when reports are not offered, so the two never appear
         /// together.
         /// </summary>
-        public Boolean ShouldShowError => TaskResult != BackupError.Success && !ShouldShowReports;
+        public Boolean ShouldShowError => TaskResult != BackupError.Ok && !ShouldShowReports;
 
         ///////////////////////////////////////////////////////////////////////////////////////////////
 
