@@ -1,4 +1,5 @@
 using NorveVia.Kis.UI.Services;
+using NorveVia.Kis.UI.Services.Scan;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.UI.Services.Agreements;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
@@ -27,6 +28,7 @@ namespace NorveVia.Kis.UI.Bootstrapping
             productEvents.SetShowPauseProtectionWindowHandler(viewNavigator.ShowPauseProtectionWindow);
             productEvents.SetShowFileAdvisorHandler(m => viewNavigator.ShowFileAdvisor(m.PathName));
             productEvents.SetAskAddToWebsitesExclusionsHandler(viewNavigator.ShowWebsitesExclusionsForCurrentUser);
+            productEvents.SetScanObjectsRequestedHandler(m => Container.Resolve<StartedScanTaskNavigationService>().ShowUserNotification(m.Profile));
         }
     }
 }

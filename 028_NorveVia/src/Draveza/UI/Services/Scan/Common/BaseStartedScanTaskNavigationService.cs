@@ -7,6 +7,7 @@ using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 using NorveVia.Platform.UI.Scan.ViewModel;
 using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Core.Navigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
@@ -38,7 +39,7 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
                 // subscribed on this path, so it is always assigned before they run.
                 name = nativeProfileName;
 
-                if (profileName == ProfileName.RemovableDrivesScan)
+                if (profileName == ProfileName.RemovableScan)
                 {
                     // Subscribe before the direct check so a start between the two is not missed.
                     // The direct call covers a task that is already running.
@@ -53,7 +54,7 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
                     _scanTaskManager.CustomScanStarted += OnContextScanStarted;
                     OnContextScanStarted();
                 }
-                else if (profileName == ProfileName.RemoteActiveDisinfectScan)
+                else if (profileName == ProfileName.ActiveDisinfect)
                 {
                     _scanTaskManager.TaskListChanged += OnTaskListChanged;
                     OnTaskListChanged();
