@@ -111,6 +111,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // controller; not pinned by the code: the next free value.
         KesMaxLinux,
 
+        // The product the auto-test facade is told about (its last Load2 argument); not pinned by the
+        // code: the next free value.
+        Quavaria,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 
