@@ -10,6 +10,7 @@ using NorveVia.Platform.NativeInterop.Enums.Firewall;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
 using NorveVia.Platform.UI.Shell.ApplicationControl;
 using NorveVia.UI.Core;
+using RelayCommand = NorveVia.UI.Core.RelayCommand;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
@@ -17,6 +18,8 @@ using NorveVia.UI.Framework.Mvvm;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Windows.Input;
+using Direction = NorveVia.Platform.NativeInterop.Enums.Firewall.Direction;
+using NetworkProtocol = NorveVia.Kis.UI.Services.NetworkProtocol;
 
 namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
 {
@@ -52,7 +55,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
         private readonly IApplicationControlSession _applicationControlSession;
         private readonly bool _isStandalone;
 
-        public ListEditionState DialogMode => IsAddedNew ? ListEditionState.AddingState : ListEditionState.ChangingState;
+        public ListEditionState DialogMode => IsAddedNew ? ListEditionState.Add : ListEditionState.Edit;
         public FirewallAlertData FirewallAlertData => null;
 
         /// <summary>
@@ -65,7 +68,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
         /// Доступные направления трафика
         /// </summary>
         public ObservableCollection<Direction> NetworkDirectionsAvailable =>
-            [Direction.BOTH, Direction.INPUT, Direction.OUTPUT];
+            [Direction.Any, Direction.In, Direction.Out];
 
         /// <summary>
         /// Изменяемое правило
@@ -102,7 +105,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
         /// </summary>
         public NetworkProtocol Protocol
         {
-            get => ModifyingRule != null ? ModifyingRule.Protocol : NetworkProtocol.Any;
+            get => ModifyingRule != null ? ModifyingRule.Protocol : NetworkProtocol.Undefined;
             set
             {
                 ModifyingRule.Protocol = value;
