@@ -3,7 +3,7 @@ namespace NorveVia.Kis.UI.Support.Converters
     using System;
     using System.Linq;
     using System.Text;
-    using NorveVia.UI.Framework.UiKit.Converters;
+    using BaseMarkupExtensions = NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
     /// <summary>
     /// License key converter to make it more pronounceable
