@@ -34,3 +34,4 @@ namespace NorveVia.UI.Core.Browser.Services.Network.Integration { internal stati
 namespace NorveVia.UI.Core.Browser.ViewModel { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Ipm.ParameterProviders { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Controls { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Ucp.Account { internal static class NamespaceDoc { } }

@@ -48,3 +48,4 @@ namespace NorveVia.Ksde.UI.Statistics { }
 namespace NorveVia.Ksde.UI.ViewNavigation { }
 namespace NorveVia.Ui.Framework.Statistics.UiEvents { }
 namespace NorveVia.Ksde.UI.Windows { }
+namespace NorveVia.UI.Core.Shared.Ucp.Services.ReceivedUserAuthentication { }

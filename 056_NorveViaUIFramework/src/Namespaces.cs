@@ -113,3 +113,4 @@ namespace NorveVia.UI.Framework.View.ViewModel { internal static class Namespace
 namespace NorveVia.UI.Framework.Controls.Utils { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Ucp.Execution { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Win32 { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Modularity.EventAccumulator { internal static class NamespaceDoc { } }

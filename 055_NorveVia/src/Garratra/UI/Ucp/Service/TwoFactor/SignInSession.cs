@@ -71,4 +71,9 @@ public sealed class SignInSession : UcpSessionBase<IUcpSignInSession>, ISignInSe
         return UcpNativeSession.SendSecretCodeAsync(data.SecretCode,
             new SignInWithSecretCodeCompletedCallback(callback, data, _deanonymizationService, _ucpClientFactory, _ucpAccountStatusEventSubscription, _ucpConnectionStatusEventSubscription)).ToCancellable();
     }
+
+    public ICancellable ChangeAuthFactor(IUcpSessionCallback callback, string factor)
+    {
+        return UcpNativeSession.ChangeAuthFactorAsync(factor, new ChangeAuthFactorCompletedCallback(callback)).ToCancellable();
+    }
 }

@@ -21,7 +21,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
     /// </summary>
     public static class StructConverter
     {
-        public static SecretCodeParams Convert(Platform.NativeInterop.Eka.Ucp.SecretCodeParams secretCode)
+        public static SecretCodeParams Convert(this Platform.NativeInterop.Eka.Ucp.SecretCodeParams secretCode)
         {
             Guard.ArgumentIsNotNull(secretCode, nameof(secretCode));
 
@@ -32,7 +32,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
                                         secretCode.SecretCodeRenewTime);
         }
 
-        public static AuthFactorParams Convert(Platform.NativeInterop.Eka.Ucp.AuthFactorParams authFactor)
+        public static AuthFactorParams Convert(this Platform.NativeInterop.Eka.Ucp.AuthFactorParams authFactor)
         {
             Guard.ArgumentIsNotNull(authFactor, nameof(authFactor));
 
@@ -107,7 +107,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
             };
         }
 
-        public static AccountCreationParameters ToAccountCreationParameters(UcpAccountRegistrationData accountData)
+        public static AccountCreationParameters ToAccountCreationParameters(this UcpAccountRegistrationData accountData)
         {
             return new AccountCreationParameters
             {

@@ -54,6 +54,11 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
             return true;
         }
 
+        bool ISecretCodeRenewalCallback2.OnSecretCodeRenewed2(int status, EkaInterface.AuthFactorParams authFactor)
+        {
+            return ((ISecretCodeRenewalCallback2)this).OnSecretCodeRenewed(authFactor.SecretCodeParams);
+        }
+
         bool ISecretCodeRenewalCallback2.OnError(int resultCode)
         {
             Tracer.TraceWarning($".OnError({StructLogger.ToString(resultCode)})");

@@ -14,6 +14,7 @@ using NorveVia.UI.Framework.Logging;
 using NorveVia.UI.Framework.Modularity.EventAccumulator;
 using System;
 using System.Threading;
+using AuthFactorParams = NorveVia.Platform.NativeInterop.Eka.Ucp.AuthFactorParams;
 
 namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
 {
