@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using Exception = System.Exception;
 
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Utils;

@@ -198,7 +198,7 @@ namespace NorveVia.Ksde.UI.Support.ViewModel
         private void OnProblemRecorderStateChanged(TroubleshooterState newState)
         {
             // Only Running counts as running. Every other state clears the flag.
-            TroubleshootingUtilRunning = TroubleshooterState.Running == newState;
+            TroubleshootingUtilRunning = TroubleshooterState.TroubleshooterRunning == newState;
 
             Tracer.TraceInformation($"{nameof(newState)}={newState}; {nameof(TroubleshootingUtilRunning)}={TroubleshootingUtilRunning}");
             // The recorder command is requeried after each change of the flag.
@@ -299,7 +299,7 @@ namespace NorveVia.Ksde.UI.Support.ViewModel
             
             switch (linkType)
             {
-                // Faq and Default have no built-in address and leave the URL empty, which yields a
+                // Faq and Custom have no built-in address and leave the URL empty, which yields a
                 // no-op action. Any other unlisted type throws.
                 case SupportLinkType.Faq:
                     Tracer.TraceError("Trying to open KSC FAQ page which does not exist");
@@ -310,7 +310,7 @@ namespace NorveVia.Ksde.UI.Support.ViewModel
                 case SupportLinkType.Forum:
                     url = _productUrlProvider.ForumLink(parrentControlName);
                     break;
-                case SupportLinkType.Default:
+                case SupportLinkType.Custom:
                     break;
                 default:
                     throw new UnexpectedValueException(linkType);
