@@ -951,3 +951,5 @@ namespace NorveVia.Platform.UI.Shell.Application { }
 namespace NorveVia.Platform.UI.Shell.View { }
 namespace NorveVia.UI.Common.Converters { }
 namespace NorveVia.UI.Core.View { }
+// PrivacyProtectionCompromisedAccountsTileViewModel (an alias it never reads; no file holds a type there):
+namespace NorveVia.Kis.UI.Resources.Strings.Kis { internal static class NamespaceDoc { } }

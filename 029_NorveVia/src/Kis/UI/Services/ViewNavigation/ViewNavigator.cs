@@ -380,6 +380,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         public void ShowCompromisedAccountsWelcomePage() => ShowCompromisedAccountsWelcomePage(EmptyPurchaseScenario.Instance);
 
+        public void ShowCompromisedAccountsManualCheckWelcomePage(PurchaseScenario scenario) =>
+            _compromisedEmailViewLauncher.Value.ShowCompromisedEmailManualCheckWelcomePage(scenario);
+
         public void ShowCompromisedAccountsCheckView(PurchaseScenario scenario, string account, bool shouldEnableRegularCheck) =>
             _compromisedEmailViewLauncher.Value.ShowCompromisedEmailCheckView(account, shouldEnableRegularCheck, scenario);
 
