@@ -57,7 +57,7 @@ namespace NorveVia.Kis.UI.Vpn.AdvancedSettings.ViewModel
             if (ksdeUiFacadeProvider.GetFacade(out var sf) == ResultCode.Success)
             {
                 sf.GetLicenseInfo(out var licenseInfo);
-                IsPaid = licenseInfo.LicenseMode == NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.LicenseStateMode.LSM_Normal;
+                IsPaid = licenseInfo.LicenseMode == NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.LicenseStateMode.Paid;
             }
         }
 
