@@ -111,6 +111,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // controller; not pinned by the code: the next free value.
         KesMaxLinux,
 
+        // The product whose password-manager tile also needs the password statistics
+        // (PasswordManagerTileVisibilityProvider); not pinned by the code: the next free value.
+        MultiPlatm,
+
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
 

@@ -23,9 +23,9 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
     /// </summary>
     public sealed class PremiumCompromisedBankCardTileViewModel : PremiumCompromisedAccountTileViewModel
     {
-        public const FeatureId TileFeatureId = FeatureId.Cbc;
+        public const FeatureId TileFeatureId = FeatureId.BankCardCheck;
 
-        public const FeatureCardTileType TileType = FeatureCardTileType.PremiumCompromisedBankCard;
+        public const FeatureCardTileType TileType = FeatureCardTileType.CompromisedBankCard;
 
         /// <summary>
         /// Holds the same navigator that is passed to the base, which keeps its own copy private.

@@ -26,7 +26,7 @@ namespace NorveVia.Kis.UI.Services.Tile
             // tile.
             return ProductType switch
             {
-                ProductType.IS => this.Feature.IsVisible && this.IsZalsalioAvailable,
+                ProductType.DaldarioInternetSecurity => this.Feature.IsVisible && this.IsZalsalioAvailable,
                 ProductType.MultiPlatm => this.Feature.IsVisible 
                     && !this.Feature.IsBlockedByLicenseProvider 
                     && this.ZalsalioStatisticsProvider.IsFeatureSupported

@@ -23,7 +23,7 @@ public sealed class CompromisedAccountsScanTask : CompromisedDataScanTaskBase
         ITileVisibilityProviderFactory tileVisibilityProviderFactory)
         : base(TotalScanTaskType.CompromisedAccounts,
             FeatureId.CompromisedAccounts,
-            FeatureCardTileType.TotalScanDataLeaks,
+            FeatureCardTileType.CompromisedAccounts,
             productFeaturesProvider,
             tileVisibilityProviderFactory,
             taskStateFactory)

@@ -24,7 +24,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks.CompromisedData
             : base(
                 TotalScanTaskType.CompromisedPhoneNumber,
                 FeatureId.CompromisedPhoneNumber,
-                FeatureCardTileType.PhoneNumbers,
+                FeatureCardTileType.CompromisedPhoneNumber,
                 productFeaturesProvider,
                 tileVisibilityProviderFactory,
                 taskStateFactory)
