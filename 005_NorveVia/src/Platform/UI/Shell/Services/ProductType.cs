@@ -114,6 +114,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The product the auto-test facade is told about (its last Load2 argument); not pinned by the
         // code: the next free value.
         Quavaria,
+        // The product whose password-manager tile also needs the password statistics
+        // (PasswordManagerTileVisibilityProvider); not pinned by the code: the next free value.
+        MultiPlatm,
 
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,
