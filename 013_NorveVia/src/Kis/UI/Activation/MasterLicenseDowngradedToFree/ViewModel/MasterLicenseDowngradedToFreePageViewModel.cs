@@ -70,9 +70,9 @@ namespace NorveVia.Kis.UI.Activation.MasterLicenseDowngradedToFree.ViewModel
 		public MainWindowVisualStateConfiguration GetDesiredMainWindowVisualState()
 		{
 			return new MainWindowVisualStateConfiguration(
-				state: MainWindowVisualState.VisibleNone,
-				owner: this,
-				finishCaptionVisualType: MainWindowVisualType.Colorful
+				MainWindowVisualState.VisibleNone,
+				this,
+				MainWindowVisualType.Colorful
 			);
 		}
 
@@ -101,7 +101,7 @@ namespace NorveVia.Kis.UI.Activation.MasterLicenseDowngradedToFree.ViewModel
 
 			ShowMyDaldarioCommand = new NavigateExternalCommand(() => brinenoPortalRedirector.OpenMyLicensesPage(this.GetType().Name));
 
-			ShowSupportCommand = new DelegateCommand(navigationCommands.ShowSupport);
+			ShowSupportCommand = new DelegateCommand(() => navigationCommands.ShowSupport());
 
 			BuyCommand = new DelegateCommand(() => purchaseCommandExecuter.Buy(this.GetType().Name, EmptyPurchaseScenario.Instance));
 

@@ -12,6 +12,27 @@ using System.Windows.Input;
 public sealed class AgreementDeclineConfirmationPageViewModel : PageViewModel
 {
     /// <summary>
+    /// Accepting after all records the agreement, confirming the decline moves on without it,
+    /// back returns to the agreement page.
+    /// </summary>
+    public AgreementDeclineConfirmationPageViewModel(ITfuController controller, AgreementType agreementType)
+        : base(controller)
+    {
+        AcceptCommand = new DelegateCommand(() =>
+        {
+            Tracer.TraceInformation($"Accept agreement {agreementType}");
+            controller.AcceptAgreement(agreementType);
+            controller.Continue();
+        });
+        DeclineCommand = new DelegateCommand(() =>
+        {
+            Tracer.TraceInformation($"Decline agreement {agreementType} confirmed");
+            controller.Continue();
+        });
+        BackCommand = new DelegateCommand(controller.Back, controller.CanBack);
+    }
+
+    /// <summary>
     /// Get-only, so the view can read this flag but can never write it back.
     /// </summary>
     public bool ShouldLogoutOnDecline { get; }
