@@ -40,3 +40,4 @@ namespace NorveVia.Kis.UI.Services.Multilicensing { }
 namespace NorveVia.Kis.UI.Activation.ActivationStatus { }
 namespace NorveVia.UI.Platform.Bootstrapping.StartupWindow { }
 namespace NorveVia.Kis.UI.Services.Subscription { }
+namespace NorveVia.Kis.UI.Extensions { }

@@ -131,7 +131,12 @@ namespace NorveVia.Kis.UI.Bootstrapping
                 return true;
             }
 
-            public bool ConnectRemoteHost(bool useLastConnectionCreds)
+            public bool ConnectRemoteHost(bool useLastConnectionCreds, bool isServiceStopped)
+            {
+                return true;
+            }
+
+            public bool RestartGuiAsAdmin()
             {
                 return true;
             }
@@ -183,7 +188,7 @@ namespace NorveVia.Kis.UI.Bootstrapping
             /// Always reports the screen as not full screen, so nothing is held back for a
             /// full-screen window.
             /// </summary>
-            public ScreenState GetScreenState() => ScreenState.NotFullScreen;
+            public ScreenState GetScreenState() => ScreenState.Desktop;
 
             public T QueryInterface<T>()
             {

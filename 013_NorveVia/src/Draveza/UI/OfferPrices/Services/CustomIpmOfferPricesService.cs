@@ -56,7 +56,7 @@ public sealed class CustomIpmOfferPricesService : BaseLogic
     {
         // When offer requests are not allowed, the provider is never called and a canceled task is
         // returned, so awaiting callers get TaskCanceledException rather than an empty array.
-        if (!_offerPricesProvider.IsOfferRequestsAllowed(RequestKind.CalculateOffer))
+        if (!_offerPricesProvider.IsOfferRequestsAllowed(RequestKind.IpmPurchase))
         {
             Tracer.TraceInformation("IPM price loading is not available");
             return Task.FromCanceled<TResult>(new CancellationToken(true));
@@ -91,9 +91,9 @@ public sealed class CustomIpmOfferPricesService : BaseLogic
                 if (price != null)
                 {
                     offerModel.Token = price.Token;
-                    offerModel.FormatPriceRenewal = price.PriceRenewal.FormatPrice(batch.DisplayRules);
-                    offerModel.FormatPriceStriked = price.PriceStriked.FormatPrice(batch.DisplayRules);
-                    offerModel.FormatPrice = price.PriceProperty.FormatPrice(batch.DisplayRules);
+                    offerModel.FormatPriceRenewal = OfferPricesFormatter.FormatPrice(price.PriceRenewal, batch.DisplayRules);
+                    offerModel.FormatPriceStriked = OfferPricesFormatter.FormatPrice(price.PriceStriked, batch.DisplayRules);
+                    offerModel.FormatPrice = OfferPricesFormatter.FormatPrice(price.PriceProperty, batch.DisplayRules);
                     offerModel.DiscountPercentage = price.DiscountPercentage;
                     // Derived from the price, so it can differ from DiscountAllowed; for example,
                     // a 0 percent price gives false even when the batch allows discounts.

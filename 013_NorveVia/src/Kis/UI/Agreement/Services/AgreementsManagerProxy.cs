@@ -16,6 +16,7 @@ using ResultCode = NorveVia.Platform.NativeInterop.Eka.ResultCode;
 using Task = System.Threading.Tasks.Task;
 using FeatureSet = NorveVia.UI.Core.Agreements.FeatureSet;
 using NativeFeatureSet = NorveVia.Platform.NativeInterop.Eka.Bl.FeatureSet;
+using AgreementInfo = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AgreementInfo;
 
 namespace NorveVia.Kis.UI.Agreement.Services
 {
@@ -202,7 +203,7 @@ namespace NorveVia.Kis.UI.Agreement.Services
         
         public string GetAcceptedAgreementPath(string type)
         {
-            ResultCode code = _agreementsPathsEx.GetAgreementPathEx(new AgreementFilter() { AgreementId = type, Type = AgreementFilterType.AcceptedOnly }, out string path);
+            ResultCode code = _agreementsPathsEx.GetAgreementPathEx(new AgreementFilter() { AgreementId = type, Type = AgreementFilterType.LatestAccepted }, out string path);
             if (code == ResultCode.sOk)
             {
                 Trace.TraceInformation($"Accepted agreement path: {path}");

@@ -8,9 +8,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
     using Activation.MasterLicenseDowngradedToFree.View;
     using Activation.TrySaas.View;
     using UI.StartActions;
-    using Core.Navigation;
-    using Framework.Guards;
-    using Framework.Threading.Executing;
+    using NorveVia.UI.Core.Navigation;
+    using NorveVia.UI.Framework.Guards;
+    using NorveVia.UI.Framework.Threading.Executing;
     using Platform.UI.Shell.Services.ViewNavigation;
 
     /// <summary>

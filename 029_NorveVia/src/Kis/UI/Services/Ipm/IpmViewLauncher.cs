@@ -253,7 +253,7 @@ namespace NorveVia.Kis.UI.Services.Ipm
                     navigationParameters.Remove("PromotedOfferIdParameter");
                 }
             }
-            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<MarketplacePage>(EmptyPurchaseScenario.Instance, navigationParameters: navigationParameters, navigationParameterEvaluator: null, parameters: null);
+            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<MarketplacePage>(EmptyPurchaseScenario.Instance, navigationContextParameters: navigationParameters);
         }
 
         public void ShowMarketplace(ProductCategory category)
@@ -271,7 +271,7 @@ namespace NorveVia.Kis.UI.Services.Ipm
         public void ShowMarketplaceOfferItem(ProductOfferDetailsParameters offerDetailsParameters)
         {
             Dictionary<string, object> navigationParameters = new Dictionary<string, object> { { "ProductOfferDetailsParameter", offerDetailsParameters } };
-            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<MarketplaceProductOfferDetailsPage>(EmptyPurchaseScenario.Instance, navigationParameters: navigationParameters, navigationParameterEvaluator: null, parameters: null);
+            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<MarketplaceProductOfferDetailsPage>(EmptyPurchaseScenario.Instance, navigationContextParameters: navigationParameters);
         }
 
         public void ShowMarketplaceBundleNotFound(string contentId)
@@ -290,14 +290,14 @@ namespace NorveVia.Kis.UI.Services.Ipm
                 { "newsItem", news },
                 { "autoOpen", autoOpen }
             };
-            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<NewsArticlePage>(purchaseScenario, navigationParameters: navigationParameters, navigationParameterEvaluator: null, parameters: null);
+            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<NewsArticlePage>(purchaseScenario, navigationContextParameters: navigationParameters);
         }
 
         public void ShowNewsItemWithSpinnerOnWarmup(GenericNewsItem news, PurchaseScenario scenario)
         {
             ViewLauncherTrace.Tracer.TraceInformation($"Show news {news.ContentUri} with spinner on warmup");
             // Only the news item is passed here. Unlike ShowNewsItem, there is no autoOpen flag.
-            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<BrowserWarmupSpinnerPage>(scenario, navigationParameters: new Dictionary<string, object> { { "newsItem", news } }, showLoadingSpinner: true);
+            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<BrowserWarmupSpinnerPage>(scenario, navigationContextParameters: new Dictionary<string, object> { { "newsItem", news } }, showLoadingSpinner: true);
         }
 
         public void ShowNewsList(PurchaseScenario scenario)
@@ -318,7 +318,7 @@ namespace NorveVia.Kis.UI.Services.Ipm
                     region.Context = null;
                 });
             }
-            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<global::NorveVia.Kis.UI.NotificationCenter.View.NotificationCenter>(scenario, navigationParameters: navigationParameters, navigationParameterEvaluator: null, parameters: null);
+            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<global::NorveVia.Kis.UI.NotificationCenter.View.NotificationCenter>(scenario, navigationContextParameters: navigationParameters);
         }
 
         public void ShowNewsNotLoadedErrorPage(WebConnection abortReason, GenericNewsItem newsItem)
@@ -384,10 +384,10 @@ namespace NorveVia.Kis.UI.Services.Ipm
             void ShowWindowWithDisplaySettings()
             {
                 ViewLauncherTrace.Tracer.TraceInformation($"Showing window in front of active window, screen state is {state}");
-                // Anything other than Presentation or Game counts as non-fullscreen. In those two
+                // Anything other than Presentation or FullScreen (a game) counts as non-fullscreen. In those two
                 // states the window goes behind the fullscreen window's handle, so it does not
                 // cover the game or presentation.
-                if (state != ScreenState.Presentation && state != ScreenState.Game)
+                if (state != ScreenState.Presentation && state != ScreenState.FullScreen)
                 {
                     window.ShowInFrontOfActiveWindow();
                 }
@@ -403,10 +403,10 @@ namespace NorveVia.Kis.UI.Services.Ipm
             }
             switch (settings.ShowMode)
             {
-                // In Game state ShowBehind sends the window to the bottom of the z-order. In
+                // In FullScreen state ShowBehind sends the window to the bottom of the z-order. In
                 // Presentation state it still uses the active-window variant.
                 case WindowShowMode.ShowBehind:
-                    if (state == ScreenState.Game)
+                    if (state == ScreenState.FullScreen)
                     {
                         window.ShowWindowInBottom();
                     }

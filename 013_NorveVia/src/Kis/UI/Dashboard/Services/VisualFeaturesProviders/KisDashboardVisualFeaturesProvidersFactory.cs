@@ -21,9 +21,9 @@ namespace NorveVia.Kis.UI.Dashboard.Services.VisualFeaturesProviders
         /// </summary>
         private static readonly IDictionary<DashboardVisualFeature, FeatureId> _visualFeatureToProductFeatureMap = new Dictionary<DashboardVisualFeature, FeatureId>
         {
-            { DashboardVisualFeature.PerformanceAction, FeatureId.PM_START },
-            { DashboardVisualFeature.HDPView, FeatureId.HDD_START },
-            { DashboardVisualFeature.CompromisedAccountsView, FeatureId.FACC_START }
+            { DashboardVisualFeature.PerformanceAction, FeatureId.PerformanceTools },
+            { DashboardVisualFeature.HDPView, FeatureId.HomeDeviceProtection },
+            { DashboardVisualFeature.CompromisedAccountsView, FeatureId.CompromisedAccounts }
         };
 
         private readonly Func<FeatureId, FeatureBasedKisDashboardVisualFeatureProvider> _featureBasedKisDashboardVisualFeatureProvider;

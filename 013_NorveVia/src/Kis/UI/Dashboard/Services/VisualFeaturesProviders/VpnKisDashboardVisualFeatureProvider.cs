@@ -25,9 +25,9 @@ namespace NorveVia.Kis.UI.Dashboard.Services.VisualFeaturesProviders
 
             // The feature is resolved once, at construction. Later changes to the feature set are
             // seen only through the tile visibility provider.
-            var vpnTileFeature = productFeaturesProvider.GetFeatureById(FeatureId.VPN_START);
+            var vpnTileFeature = productFeaturesProvider.GetFeatureById(FeatureId.Vpn);
 
-            _tileVisibilityProvider = tileVisibilityProviderFactory.Create(vpnTileFeature, FeatureCardTileType.FeatureStatus);
+            _tileVisibilityProvider = tileVisibilityProviderFactory.Create(vpnTileFeature, FeatureCardTileType.Vpn);
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace NorveVia.Kis.UI.Dashboard.ViewModel.NotificationPanelTiles
         public HdpNotificationPanelTileViewModel(
             IProductFeaturesProvider featuresProvider,
             HdpControllerProxy hdpControllerProxy)
-            : base(FeatureId.HDP, featuresProvider, "SmartHomeDeviceMonitor")
+            : base(FeatureId.HomeDeviceProtection, featuresProvider, "SmartHomeDeviceMonitor")
         {
             Guard.ArgumentIsNotNull(hdpControllerProxy, nameof(hdpControllerProxy));
             _hdpController = hdpControllerProxy;

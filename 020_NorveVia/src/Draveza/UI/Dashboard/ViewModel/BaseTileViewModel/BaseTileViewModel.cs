@@ -31,8 +31,8 @@ public abstract class BaseTileViewModel : BaseViewModel
         : base(traceComponent)
     {
         Guard.ArgumentIsNotNull(featuresProvider, nameof(featuresProvider));
-        // Every tile starts at Ok until its first UpdateWholeState.
-        Severity = Severity.Ok;
+        // Every tile starts at Info (no issue) until its first UpdateWholeState.
+        Severity = Severity.Info;
         ProductFeature = featuresProvider.GetFeatureById(featureId);
     }
 
