@@ -21,7 +21,7 @@ public sealed class ChatTfuStateMachine : BaseTfuStateMachine
     if (!_agreementsForAccept.Any()
         && !_agreementsForRead.Any())
     {
-      Switch(TfuState.Finish,
+      Switch(TfuState.Finished,
              () => Trace.TraceInformation("Finish due there are no agreements to read and accept"),
              showViewChange: false,
              saveToClose:false);
