@@ -34,6 +34,14 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
     }
 
+    internal unsafe partial struct StructHandleBrowserPlugins
+    {
+        private global::NativeLayouts.types.Record110* GetValue()
+        {
+            return (global::NativeLayouts.types.Record110*)m_value.GetValue();
+        }
+    }
+
     internal unsafe partial struct StructHolderRef
     {
         private global::eka.types.StructValue* GetValue()
