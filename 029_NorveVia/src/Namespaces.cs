@@ -70,6 +70,7 @@ namespace NorveVia.Kis.UI.Reports.DataAccess.ParentalControl { }
 namespace NorveVia.Kis.UI.Reports.DataAccess.ParentalControl.Statistics { }
 namespace NorveVia.Kis.UI.Resources.FilterServices { }
 namespace NorveVia.Kis.UI.Resources.Labels { }
+namespace NorveVia.Kis.UI.Resources.Strings.Kis { }
 namespace NorveVia.Kis.UI.SafeKids.Settings.View.AdditionalSettings.Questions { }
 namespace NorveVia.Kis.UI.ScamProtection.Contracts { }
 namespace NorveVia.Kis.UI.Scan.View { }

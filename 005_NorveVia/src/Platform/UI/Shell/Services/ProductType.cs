@@ -110,6 +110,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The product whose self-defence settings show the KES options and no performance notification
         // controller; not pinned by the code: the next free value.
         KesMaxLinux,
+        // The product whose feature tiles other than the protection header are hidden; not pinned by the
+        // code: the next free value.
+        Vpn,
 
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,

@@ -161,8 +161,8 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
             var visibleAdvices = sortedAdvices
                 .Where(item => item.Item2 switch
                 {
-                    CustomizedPromoNotificationViewModel customizedPromo => customizedPromo.DisplaySettings is CustomizeDisplaySettings.Visible,
-                    CustomizableNotificationViewModel { CustomizedNotificationData.HasValue: true } customizable => customizable.CustomizedNotificationData.Value.DisplaySettings == CustomizeDisplaySettings.Visible,
+                    CustomizedPromoNotificationViewModel customizedPromo => customizedPromo.DisplaySettings is CustomizeDisplaySettings.NotificationCenterAndMainPage,
+                    CustomizableNotificationViewModel { CustomizedNotificationData.HasValue: true } customizable => customizable.CustomizedNotificationData.Value.DisplaySettings == CustomizeDisplaySettings.NotificationCenterAndMainPage,
                     _ => item.Item1.NotificationId.IsNeedToShowOnDashboard()
                 })
                 .Take(MaxNotificationsToShow)

@@ -29,7 +29,7 @@ namespace NorveVia.Kis.UI.Services.Tile
             // flags are not read here.
             return this.TileType switch
             {
-                FeatureCardTileType.ProtectionTile => this._browserPluginsInfoProviderWrapper.ContainsBrowsersPlugins(),
+                FeatureCardTileType.Protection => this._browserPluginsInfoProviderWrapper.ContainsBrowsersPlugins(),
                 _ => ProductType != ProductType.Vpn
             };
         }
