@@ -35,6 +35,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ScjMonitoring { }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Sosq { }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Ssq { }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Upc { }
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.Interfaces { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wpm { }
 namespace NorveVia.Platform.NativeInterop.Eka.Common.ComponentsManagement { }
 namespace NorveVia.Platform.NativeInterop.Eka.Common.Documents.Infocenter { }

@@ -14,7 +14,7 @@ namespace NorveVia.Kis.UI.AIScamProtection {
         public DaldarioProtectionExtensionStateProvider(OptionalService<IBrowserPluginsInfoProvider> browserPluginsInfoProvider,
                                                          OptionalService<BrowserPluginsInfoEventsSubscription> browserPluginsInfoEventsSubscription,
                                                          IProtectionLevelProvider protectionLevelProvider)
-            : base(protectionLevelProvider, ScamProtectionFeatureType.KaspeskyProtectionExtensions) {
+            : base(protectionLevelProvider, ScamProtectionFeatureType.ElbezaProtectionExtensions) {
             _browserPluginsInfoProvider = browserPluginsInfoProvider.NotNull(nameof(browserPluginsInfoProvider));
             _browserPluginsInfoEventsSubscription = browserPluginsInfoEventsSubscription.NotNull(nameof(browserPluginsInfoEventsSubscription));
 

@@ -1,3 +1,4 @@
+using System.Windows.Input;
 using NorveVia.Kis.UI.Common.Services.Feature;
 using NorveVia.Kis.UI.Common.Services.Feature.Model;
 using NorveVia.Kis.UI.Common.Services.Purchase;
@@ -20,7 +21,7 @@ namespace NorveVia.Kis.UI.Protection.ViewModel
         public WindowsTroubleshottingStatusBarViewModel(IViewNavigator viewNavigator, ITileVisibilityProviderFactory tileVisibilityProviderFactory,
             FeaturePromoModeSelector promoModeSelector, IProductFeaturesProvider featuresProvider, IFeatureAvailableTiersProvider featureAvailableTiersProvider,
             PurchaseScenarioHolder purchaseScenarioHolder, ProductUrlProvider urlProvider) : base(
-            FeatureId.WindowsTroubleshotting, FeatureCardTileType.WindowsTroubleshotting, tileVisibilityProviderFactory, promoModeSelector, featuresProvider, "WindowsTroubleshotting", featureAvailableTiersProvider, purchaseScenarioHolder, urlProvider)
+            FeatureId.WindowsPostinfectionTroubleshooting, FeatureCardTileType.WindowsPostinfectionTroubleshooting, tileVisibilityProviderFactory, promoModeSelector, featuresProvider, "WindowsTroubleshotting", featureAvailableTiersProvider, purchaseScenarioHolder, urlProvider)
         {
             // Checked here because the base constructor does not receive the navigator, and a null
             // one would otherwise fail only when the command runs.
@@ -30,6 +31,8 @@ namespace NorveVia.Kis.UI.Protection.ViewModel
             // empty purchase scenario, so no purchase offer is attached to this entry point.
             ShowWindowsTroubleshootingWizard = new DelegateCommand(() => viewNavigator.ShowWindowsTroubleshootingWizard(EmptyPurchaseScenario.Instance));
         }
+
+        public ICommand ShowWindowsTroubleshootingWizard { get; }
 
         /// <summary>
         /// Returns the troubleshooting learn-more link from the URL provider in place of a

@@ -157,27 +157,27 @@ namespace NorveVia.Kis.UI.Onboarding.Messages.ScanMessage
                 Tracer.TraceMethodInfo($"Task state changed from {oldState} to {newState}");
                 switch (newState)
                 {
-                    case ProfileState.PS_RUNNING:
+                    case ProfileState.Running:
                         // ExecutionResult is set before TaskStage, so listeners of the stage
                         // change already see the matching result.
                         ExecutionResult = TaskExecutionResult.Undefined;
                         TaskStage = Stage.Running;
                         break;
-                    case ProfileState.PS_PAUSED:
+                    case ProfileState.Paused:
                         ExecutionResult = TaskExecutionResult.Undefined;
                         TaskStage = Stage.Paused;
                         break;
-                    case ProfileState.PS_COMPLETED:
+                    case ProfileState.Completed:
                         ExecutionResult = TaskExecutionResult.Successful;
                         TaskStage = Stage.Completed;
                         break;
-                    case ProfileState.PS_CANCELED:
+                    case ProfileState.Stopped:
                         ExecutionResult = TaskExecutionResult.Canceled;
                         TaskStage = Stage.Completed;
                         break;
                     // Failure maps to Paused rather than Completed, so the completion callback
                     // does not run. States not listed leave stage and result unchanged.
-                    case ProfileState.PS_FAILED:
+                    case ProfileState.Failed:
                         ExecutionResult = TaskExecutionResult.Failed;
                         TaskStage = Stage.Paused;
                         break;

@@ -23,8 +23,8 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
     /// Public constants, so the feature id and card tile type can be referred to without an
     /// instance; both are handed to the base constructor.
     /// </summary>
-    public const FeatureId TileFeatureId = FeatureId.FeatureCardWhoCallsTile;    
-    public const FeatureCardTileType TileType = FeatureCardTileType.FC_CARD_TILE_WHO_CALLS;
+    public const FeatureId TileFeatureId = FeatureId.WhoCallsPromo;    
+    public const FeatureCardTileType TileType = FeatureCardTileType.WhoCalls;
 
     public PrivacyProtectionWhoCallsTileViewModel(
       [NotNull] ITileVisibilityProviderFactory tileVisibilityProviderFactory,
