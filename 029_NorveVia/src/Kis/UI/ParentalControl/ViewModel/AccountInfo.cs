@@ -76,7 +76,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel
       _warningId = GetMostActualProblem();
 
       ShowMainScreenCommand = new DelegateCommand(() => viewNavigator.ShowParentalControlAccountMainScreen(UserId));
-      ManageRestrictionsCommand = new DelegateCommand(() => viewNavigator.ShowParentalControlSettingsForUser(SettingsTabId.ApplicationsTimeRestrictionsSettings, UserId));
+      ManageRestrictionsCommand = new DelegateCommand(() => viewNavigator.ShowParentalControlSettingsForUser(SettingsTabId.Applications, UserId));
       ShowUserProfileCommand = new DelegateCommand(() => viewNavigator.ShowParentalControlUserProfile(UserId));
       TurnOnParentalControlCommand = new DelegateCommand(() => IsControlEnabled = true);
       GoToLicenseManagerCommand = new DelegateCommand(() => viewNavigator.ShowAccountPage(EmptyPurchaseScenario.Instance));

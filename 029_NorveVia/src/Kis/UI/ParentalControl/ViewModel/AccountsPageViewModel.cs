@@ -80,10 +80,10 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel
 
         /// <summary>
         /// The page stays in history only while integration is available and the chosen mode is
-        /// still Default.
+        /// still undetermined (no mode chosen yet).
         /// </summary>
         public bool ShouldKeepInHistory =>
-            _integrationService is { IsAvailable: true, ServiceInstance.ChosenMode: ParentalControlMode.Default };
+            _integrationService is { IsAvailable: true, ServiceInstance.ChosenMode: ParentalControlMode.Undetermined };
 
         private void OnUsersChanged(object sender, EventArgs e)
         {
