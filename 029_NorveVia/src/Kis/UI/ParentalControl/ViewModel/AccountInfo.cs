@@ -97,7 +97,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel
     {
       get => _accountIcon;
       // IconImage is computed from Icon, so the change is announced under that name.
-      set => SetProperty(ref _accountIcon, value, changedPropertyName: nameof(IconImage));
+      set => SetProperty(ref _accountIcon, value, propertyName: nameof(IconImage));
     }
 
     public ImageSource IconImage => Icon.Image;

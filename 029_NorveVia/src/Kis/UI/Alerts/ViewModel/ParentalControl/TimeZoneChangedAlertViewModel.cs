@@ -5,6 +5,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.ParentalControl
 	using Platform.NativeInterop.Eka.KiskesCommon;
 	using Platform.NativeInterop.Structs;
 	using Services;
+	using NorveVia.Kis.UI.Services;
 	using NorveVia.Kis.UI.Services.ViewNavigation;
 	using NorveVia.UI.Common;
 	using NorveVia.UI.Core.Wpf;

@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using NorveVia.Kis.UI.ParentalControl.Service;
+using NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications;
 using NorveVia.Kis.UI.Services.ParentalControl;
 using NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl;
 using NorveVia.UI.Common;
