@@ -76,7 +76,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel
       _warningId = GetMostActualProblem();
 
       ShowMainScreenCommand = new DelegateCommand(() => viewNavigator.ShowParentalControlAccountMainScreen(UserId));
-      ManageRestrictionsCommand = new DelegateCommand(() => viewNavigator.ShowParentalControlSettingsForUser(SettingsTabId.ApplicationsTimeRestrictionsSettings, UserId));
+      ManageRestrictionsCommand = new DelegateCommand(() => viewNavigator.ShowParentalControlSettingsForUser(SettingsTabId.Applications, UserId));
       ShowUserProfileCommand = new DelegateCommand(() => viewNavigator.ShowParentalControlUserProfile(UserId));
       TurnOnParentalControlCommand = new DelegateCommand(() => IsControlEnabled = true);
       GoToLicenseManagerCommand = new DelegateCommand(() => viewNavigator.ShowAccountPage(EmptyPurchaseScenario.Instance));
@@ -97,7 +97,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel
     {
       get => _accountIcon;
       // IconImage is computed from Icon, so the change is announced under that name.
-      set => SetProperty(ref _accountIcon, value, changedPropertyName: nameof(IconImage));
+      set => SetProperty(ref _accountIcon, value, propertyName: nameof(IconImage));
     }
 
     public ImageSource IconImage => Icon.Image;
