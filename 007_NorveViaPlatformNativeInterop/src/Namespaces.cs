@@ -216,4 +216,3 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.Installe
 namespace NorveVia.Platform.NativeInterop.Eka.Extensions { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Kad.Bl { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.ViewModel { internal static class NamespaceDoc { } }
-namespace NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.Interfaces { internal static class NamespaceDoc { } }
