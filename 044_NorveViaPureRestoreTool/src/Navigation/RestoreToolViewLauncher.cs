@@ -28,6 +28,7 @@ using Prism.Regions;
 using BackupError = NorveVia.Pure.RestoreTool.Services.BackupError;
 using StorageErrorDialogMode = NorveVia.Pure.RestoreTool.ViewModel.StorageErrorDialogMode;
 using ResolveConflictAction = NorveVia.Pure.RestoreTool.ViewModel.ResolveConflictAction;
+using StatisticsDialogViewModel = NorveVia.Pure.RestoreTool.ViewModel.StatisticsDialogViewModel;
 using AskStoragePasswordCallback = NorveVia.Pure.RestoreTool.ViewModel.AskStoragePasswordCallback;
 using StorageErrorDialogViewModel = NorveVia.Pure.RestoreTool.ViewModel.StorageErrorDialogViewModel;
 using RestoreConflictAlertViewModel = NorveVia.Pure.RestoreTool.ViewModel.RestoreConflictAlertViewModel;
