@@ -14,6 +14,13 @@ namespace NorveVia.Kis.UI.AIScamProtection
         MyDaldarioDifferent,
         ZalsalioNotUnlocked,
         NoPasswords,
-        AllOk
+        AllOk,
+        // Before the first calculation; negative, as the provider's first trace tests.
+        Uninitialized = -1
+    }
+
+    public static class PasswordSafetyCheckerStatusExtensions
+    {
+        public static int ToInt(this PasswordSafetyCheckerStatus status) => (int)status;
     }
 }

@@ -24,7 +24,7 @@ namespace NorveVia.Kis.UI.AIScamProtection {
 
             _tileVisibilityProvider = featureCardInfoMapper
                 .NotNull(nameof(featureCardInfoMapper))
-                .GetFeatureCardVisibilityProvider(FeatureCardTileType.PasswordSafetyCheckerTile);
+                .GetFeatureCardVisibilityProvider(FeatureCardTileType.PasswordStatistics);
 
             _tileVisibilityProvider.VisibilityChanged += OnVisibilityChanged;
 

@@ -10,7 +10,7 @@ namespace NorveVia.Kis.UI.Services.Tile;
 /// additionally requires the feature flags provider to report anti-theft support.
 /// </summary>
 public sealed class AntiTheftTileVisibilityProvider(IUnityContainer container)
-    : TileVisibilityProviderBase(container.Resolve<IProductFeaturesProvider>().GetFeatureById(FeatureId.EkaNgfwAntiTheft),
+    : TileVisibilityProviderBase(container.Resolve<IProductFeaturesProvider>().GetFeatureById(FeatureId.AntiTheft),
         FeatureCardTileType.AntiTheft, container)
 {
     private readonly FeatureFlagsProvider _featureFlagsProvider = container.Resolve<FeatureFlagsProvider>();
