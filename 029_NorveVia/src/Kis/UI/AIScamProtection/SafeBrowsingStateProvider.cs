@@ -9,7 +9,7 @@ namespace NorveVia.Kis.UI.AIScamProtection {
     public sealed class SafeBrowsingStateProvider : ProtectionComponentStateProvider {
         public SafeBrowsingStateProvider(ProtectionComponentInfoProvider protectionComponentInfoProvider,
                                          IProtectionLevelProvider protectionLevelProvider)
-            : base(ScamProtectionFeatureType.SafeBrowsing, Settings.ViewModel.ProtectionComponentType.SafeBrowsing, protectionComponentInfoProvider, protectionLevelProvider) {
+            : base(ScamProtectionFeatureType.SafeBrowsing, Settings.ViewModel.ProtectionComponentType.WebAntiVirus, protectionComponentInfoProvider, protectionLevelProvider) {
         }
     }
 }
