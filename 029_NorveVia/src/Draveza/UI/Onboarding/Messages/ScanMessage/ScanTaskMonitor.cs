@@ -64,7 +64,7 @@ namespace NorveVia.Kis.UI.Onboarding.Messages.ScanMessage
             });
 
             Tracer.TraceInformation("Starting scan task");
-            _scanTask.Start(RequestInitiatorType.Ui);
+            _scanTask.Start(RequestInitiatorType.Onboarding);
         }
 
         public override void Pause()
@@ -74,12 +74,12 @@ namespace NorveVia.Kis.UI.Onboarding.Messages.ScanMessage
             if (_scanTask.CanProfileBePaused)
             {
                 Tracer.TraceInformation("Pausing scan task");
-                _scanTask.Pause(RequestInitiatorType.Ui);
+                _scanTask.Pause(RequestInitiatorType.Onboarding);
             }
             else
             {
                 Tracer.TraceInformation("Stopping scan task");
-                _scanTask.Stop(RequestInitiatorType.Ui);
+                _scanTask.Stop(RequestInitiatorType.Onboarding);
             }
         }
 
@@ -88,12 +88,12 @@ namespace NorveVia.Kis.UI.Onboarding.Messages.ScanMessage
             if (_scanTask.CanProfileBePaused)
             {
                 Tracer.TraceInformation("Resuming scan task");
-                _scanTask.Resume(RequestInitiatorType.Ui);
+                _scanTask.Resume(RequestInitiatorType.Onboarding);
             }
             else
             {
                 Tracer.TraceInformation("Starting scan task");
-                _scanTask.Start(RequestInitiatorType.Ui);
+                _scanTask.Start(RequestInitiatorType.Onboarding);
             }
         }
 
@@ -111,9 +111,9 @@ namespace NorveVia.Kis.UI.Onboarding.Messages.ScanMessage
             {
                 switch (_scanTask.ProfileState)
                 {
-                    case Platform.NativeInterop.Enums.TaskManager.ProfileState.PS_Completed:
-                    case Platform.NativeInterop.Enums.TaskManager.ProfileState.PS_Stopped:
-                    case Platform.NativeInterop.Enums.TaskManager.ProfileState.PS_Failed:
+                    case Platform.NativeInterop.Enums.TaskManager.ProfileState.Completed:
+                    case Platform.NativeInterop.Enums.TaskManager.ProfileState.Stopped:
+                    case Platform.NativeInterop.Enums.TaskManager.ProfileState.Failed:
 
                         return true;
                 }
@@ -140,7 +140,7 @@ namespace NorveVia.Kis.UI.Onboarding.Messages.ScanMessage
 
         protected override void OnTaskSkipping()
         {
-            _scanTask.Stop(RequestInitiatorType.Ui);
+            _scanTask.Stop(RequestInitiatorType.Onboarding);
         }
 
         protected override void OnCompletionPercentageChanged()
