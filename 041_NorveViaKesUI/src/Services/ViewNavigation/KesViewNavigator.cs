@@ -761,6 +761,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
 
         public void ShowKsnFeedbackConfirmation(Action callback) => ThrowNotSupportedIfShowAllowed();
 
+        public void ShowTotalScan(bool startScan = false) => ThrowNotSupportedIfShowAllowed();
+
         public System.Threading.Tasks.Task<bool> ShowAcceptAgreement(NorveVia.UI.Core.Agreements.AgreementType agreementType) => throw new NotSupportedException();
 
         public System.Threading.Tasks.Task ShowActivationScenarioWizard(NorveVia.Platform.NativeInterop.Eka.Bl.ActivationScenarioType scenarioType, PurchaseScenario scenario,

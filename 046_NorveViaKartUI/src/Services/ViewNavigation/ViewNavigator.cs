@@ -118,6 +118,8 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
 
         public void ShowAbout() => throw new NotSupportedException();
 
+        public void ShowTotalScan(bool startScan = false) => throw new NotSupportedException();
+
         public void ShowDeviceProtectionSettingsCatalogPage() => throw new NotSupportedException();
 
         public void ShowPerformanceSettingsPage() => throw new NotSupportedException();

@@ -28,6 +28,8 @@ namespace NorveVia.UI.Common.Services.Schedule
         // Monthly); no file gives their values, so they take the next free ones.
         FromOptions         = 14,
         OnBoot              = 15,
-        MonthlyCut          = 16
+        MonthlyCut          = 16,
+        // Read by the privacy-cleaner schedule (folded into Monthly); next free value.
+        MonthlyLastWeek     = 17
     }
 }

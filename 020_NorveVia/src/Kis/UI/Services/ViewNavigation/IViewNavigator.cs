@@ -83,6 +83,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         void ShowSupportTools();
         void ShowSupport();
         void ShowScan(PurchaseScenario scenario);
+        void ShowTotalScan(bool startScan = false);
         void ShowUpdater(PurchaseScenario scenario);
         void ShowEncryptionMonitor(PurchaseScenario scenario);
         void ShowReports(PurchaseScenario scenario);

@@ -47,10 +47,10 @@ namespace NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.Models.Schedule
                         SetTaskScheduleMode(PragueTaskScheduleMode.Weekly);
                         break;
                     case AvzScheduleMode.OnWeekDays:
-                        SetTaskScheduleMode(PragueTaskScheduleMode.OnWeekDays);
+                        SetTaskScheduleMode(PragueTaskScheduleMode.OnWeekdays);
                         break;
                     case AvzScheduleMode.OnWeekEnds:
-                        SetTaskScheduleMode(PragueTaskScheduleMode.OnWeekEnds);
+                        SetTaskScheduleMode(PragueTaskScheduleMode.OnWeekends);
                         break;
                     case AvzScheduleMode.Monthly:
                         SetTaskScheduleMode(PragueTaskScheduleMode.Monthly);
@@ -87,8 +87,8 @@ namespace NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.Models.Schedule
             return pragueTaskScheduleMode switch
             {
                 PragueTaskScheduleMode.Weekly => AvzScheduleMode.Weekly,
-                PragueTaskScheduleMode.OnWeekDays => AvzScheduleMode.OnWeekDays,
-                PragueTaskScheduleMode.OnWeekEnds => AvzScheduleMode.OnWeekEnds,
+                PragueTaskScheduleMode.OnWeekdays => AvzScheduleMode.OnWeekDays,
+                PragueTaskScheduleMode.OnWeekends => AvzScheduleMode.OnWeekEnds,
                 PragueTaskScheduleMode.Monthly or PragueTaskScheduleMode.MonthlyLastWeek => AvzScheduleMode.Monthly,
                 _ => AvzScheduleMode.Daily
             };
