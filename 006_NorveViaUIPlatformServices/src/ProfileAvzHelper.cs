@@ -151,6 +151,8 @@ namespace NorveVia.UI.Platform.Services
                 // held by the task manager. The cast assumes an AVZ profile.
                 Cfg profileSettings = (Cfg)profile.Profile1.DeepCopyStruct();
                 AVZScanSettings scan = (AVZScanSettings)profileSettings.settings;
+                // The built Profile hands its statistics as a PragueStruct, as ProfileHelper reads it.
+                TaskStatistics statistics = (TaskStatistics)profile.statistics;
 
                 TraceInfo(
                     "Get profile info for {0}, State={1}, ScriptMode={2} Script={3} ScriptBase='{4}' completion: {5}%, start time {6}, finish time {7}",
@@ -159,9 +161,9 @@ namespace NorveVia.UI.Platform.Services
                     scan?.ScriptMode,
                     scan?.Script,
                     scan?.ScriptBase,
-                    profile.statistics.Completion,
-                    profile.statistics.StartTime.IsValidTime() ? profile.statistics.StartTime.DateTimeFrom().ToLocalTimeSafe() : default,
-                    profile.statistics.FinishTime.IsValidTime() ? profile.statistics.FinishTime.DateTimeFrom().ToLocalTimeSafe() : default);
+                    statistics.Completion,
+                    statistics.StartTime.IsValidTime() ? statistics.StartTime.DateTimeFrom().ToLocalTimeSafe() : default,
+                    statistics.FinishTime.IsValidTime() ? statistics.FinishTime.DateTimeFrom().ToLocalTimeSafe() : default);
 
                 // Cached until a settings or profile modification event clears it.
                 return _settingsCache = profileSettings;

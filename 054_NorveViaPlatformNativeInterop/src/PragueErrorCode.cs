@@ -129,6 +129,12 @@ namespace NorveVia.Platform.NativeInterop
         /// The object already exists: informational, the updater counts it a successful run. No
         /// value is given anywhere: the next free success value after TaskForceStarted.
         /// </summary>
-        sS_Exists = unchecked(0x00000005)
+        sS_Exists = unchecked(0x00000005),
+
+        /// <summary>
+        /// A partial success the AVZ task accepts as applied. No value is given anywhere: the next
+        /// free success value after sS_Exists.
+        /// </summary>
+        IncompleteResult = unchecked(0x00000006)
     }
 }

@@ -167,7 +167,7 @@ public sealed class AvzTaskSettingsApplier
 
 
 
-    private bool TryToRemoveTask(string taskName) => _taskManagerEka.DeleteTaskProfile(TaskRequestInitiator.Administrator.ToRequestInitiator(), taskName);
+    private bool TryToRemoveTask(string taskName) => _taskManagerEka.DeleteTaskProfile(TaskRequestInitiator.Admin.ToRequestInitiator(), taskName);
 
     /// <summary>
     /// Returns only tasks that are not deleted, not pending deletion and owned by the current
@@ -260,16 +260,16 @@ public sealed class AvzTaskSettingsApplier
         if (isSucceseded)
             OnCredentialsChanged?.Invoke();
 
-        return isSucceseded ? AvzTaskError.NoError : AvzTaskError.InternalError;
+        return isSucceseded ? AvzTaskError.Ok : AvzTaskError.Unknown;
     }
 
     /// <summary>
-    /// Returns InternalError when no task is held, rather than creating one.
+    /// Returns Unknown when no task is held, rather than creating one.
     /// </summary>
     public AvzTaskError GetTaskErrorCode()
         => IsAvzTaskConfigured
             ? AvzTask.GetLastRunError()
-            : AvzTaskError.InternalError;
+            : AvzTaskError.Unknown;
 
 
     /// <summary>

@@ -112,7 +112,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.Models.Tasks
             return _profileHelper.LastError switch
             {
                 PragueErrorCode.Ok => AvzTaskError.Ok,
-                PragueErrorCode.LogonNotGranted => AvzTaskError.LogonFailure,
+                PragueErrorCode.LogonFailed => AvzTaskError.LogonFailure,
                 _ => AvzTaskError.Unknown,
             };
         }
