@@ -163,6 +163,9 @@ namespace NorveVia.UI.Framework.Mvvm
 
         protected Task<TResult> InUiAsync<TResult>(Func<TResult> action, DispatcherPriority? priority = null) => Executers.InUiAsync(action, priority);
 
+        protected Task InTpAsync(Action action, TimeSpan? delay = null, System.Threading.CancellationToken? cancellationToken = null) =>
+            Executers.InTpAsync(action, delay, cancellationToken);
+
         internal static string GetPropertyName<T>(Expression<Func<T>> propertyExpression)
         {
             var body = propertyExpression?.Body;

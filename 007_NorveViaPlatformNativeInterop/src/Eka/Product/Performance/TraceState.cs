@@ -9,6 +9,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Performance
         /// <summary>
         /// EnabledWithRotation = 2, which native code reads as a uint.
         /// </summary>
-        EnabledWithRotation
+        EnabledWithRotation,
+
+        // Not in the first commit: the support tools' performance-trace states name it, and no value is given anywhere (next free value).
+        TS_EnabledAtStartup
     }
 }

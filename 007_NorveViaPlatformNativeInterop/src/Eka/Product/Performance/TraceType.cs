@@ -4,6 +4,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Performance
     {
         BasicInfo,
 
-        OnReboot
+        OnReboot,
+
+        // Not in the first commit: the support tools' performance-trace types name them, and no value is given anywhere (next free values).
+        TT_Full,
+
+        TT_TotalOnly
     }
 }

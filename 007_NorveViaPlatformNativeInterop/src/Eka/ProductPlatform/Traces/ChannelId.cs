@@ -11,6 +11,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces
         DriversFileChannel = 3,
         RotateFileChannel = 4,
         // Not in the first commit: the trace control service names it, and no value is given anywhere (next free value).
-        DCChPackLin = 5
+        DCChPackLin = 5,
+        // Not in the first commit: the support tools' program-trace channels name these, and no value is given anywhere (next free values).
+        InsideProduct = 6,
+        Ksc = 7,
+        IdWorkChannel = 8
     }
 }

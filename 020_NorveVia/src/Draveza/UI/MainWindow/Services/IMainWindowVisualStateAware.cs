@@ -112,7 +112,10 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		SettingsOrAlert_SafeMoney = 262144,
 
 		// Used by the uninstall survey page; no value is given, so it takes the next free bit.
-		SubMenu = 524288
+		SubMenu = 524288,
+
+		// Used by the support tools page; no value is given, so it takes the next free bit.
+		StandardLayoutWithNavigationPanel = 1048576
 	}
 
 	/// <summary>

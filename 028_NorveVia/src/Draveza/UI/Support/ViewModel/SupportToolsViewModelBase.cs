@@ -57,7 +57,7 @@ namespace NorveVia.Kis.UI.Support.ViewModel
         /// </summary>
         private readonly PerfTraceState[] _perfTraceStates =
         {
-            PerfTraceState.TS_Enabled,
+            PerfTraceState.Enabled,
             PerfTraceState.TS_EnabledAtStartup,
         };
 
@@ -66,8 +66,8 @@ namespace NorveVia.Kis.UI.Support.ViewModel
         /// </summary>
         private readonly PerfTraceLevel[] _perfTraceLevels =
         {
-            PerfTraceLevel.Min,
-            PerfTraceLevel.Full,
+            PerfTraceLevel.Light,
+            PerfTraceLevel.Detailed,
         };
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace NorveVia.Kis.UI.Support.ViewModel
             Guard.ArgumentIsNotNull(settingsSavedNotifier, nameof(settingsSavedNotifier));
 
             _settingsSavedNotifier = settingsSavedNotifier;
-            IsKes = productType == ProductType.PRODUCT_KES;
+            IsKes = productType == ProductType.DaldarioEndpointSecurity;
 
             // Release builds default to InsideProduct and other builds to Ksc. The same default is
             // used when tracing is switched off.
@@ -312,13 +312,13 @@ namespace NorveVia.Kis.UI.Support.ViewModel
         /// </summary>
         public bool IsPerfTracesEnabled
         {
-            // Every state except TS_Disabled counts as enabled, TS_EnabledAtStartup included.
-            get => _performanceMonitorSettings.GetSettings().TraceState != PerfTraceState.TS_Disabled;
+            // Every state except Disabled counts as enabled, TS_EnabledAtStartup included.
+            get => _performanceMonitorSettings.GetSettings().TraceState != PerfTraceState.Disabled;
             set
             {
-                // Enabling writes SelectedPerfTraceState. From TS_Disabled this gives TS_Enabled
-                // through the fallback in that getter; disabling always writes TS_Disabled.
-                _performanceMonitorSettings.Apply(s => s.TraceState = value ? SelectedPerfTraceState : PerfTraceState.TS_Disabled);
+                // Enabling writes SelectedPerfTraceState. From Disabled this gives Enabled
+                // through the fallback in that getter; disabling always writes Disabled.
+                _performanceMonitorSettings.Apply(s => s.TraceState = value ? SelectedPerfTraceState : PerfTraceState.Disabled);
                 RaisePropertyChanged(nameof(IsPerfTracesEnabled));
             }
         }
@@ -346,8 +346,8 @@ namespace NorveVia.Kis.UI.Support.ViewModel
             get
             {
                 PerfTraceState traceState = _performanceMonitorSettings.GetSettings().TraceState;
-                // Any state outside _perfTraceStates, including TS_Disabled, is shown as
-                // PerfTraceStates[0], which is TS_Enabled with the current list order. Reordering
+                // Any state outside _perfTraceStates, including Disabled, is shown as
+                // PerfTraceStates[0], which is Enabled with the current list order. Reordering
                 // _perfTraceStates changes this fallback.
                 return traceState.In(_perfTraceStates) ? traceState : PerfTraceStates[0];
             }
@@ -495,9 +495,9 @@ namespace NorveVia.Kis.UI.Support.ViewModel
         /// <returns>Имя цели</returns>
         private SettingsSavedNotificationTarget GetSettingsSavedNotificationTarget()
         {
-            // Always KesProductWindow. The same target is used for Commit and for
+            // Always the product's main window. The same target is used for Commit and for
             // ISettingsSavedNotificationDispatcher.GetTarget.
-            return SettingsSavedNotificationTarget.KesProductWindow;
+            return SettingsSavedNotificationTarget.MainWindow;
         }
 
         /// <summary>
@@ -579,7 +579,7 @@ namespace NorveVia.Kis.UI.Support.ViewModel
 
         private void UpdatePerfTraceInitialIsEnabled()
         {
-            _initialPerfTracesIsEnabled = _performanceMonitorSettings.GetSettings().TraceState != PerfTraceState.TS_Disabled;
+            _initialPerfTracesIsEnabled = _performanceMonitorSettings.GetSettings().TraceState != PerfTraceState.Disabled;
             RaisePropertyChanged(nameof(IsAnyTracesRunning));
         }
 

@@ -92,14 +92,14 @@ namespace NorveVia.Kis.UI.Support.ViewModel
             // raised twice.
             if (!ConfirmRemoveAllTracesRequest.IsRaised)
             {
-                TraceDeletionState = TraceDeletionState.ConfirmationDialog;
+                TraceDeletionState = TraceDeletionState.WaitingForConfirmation;
                 ConfirmRemoveAllTracesRequest.Raise(this);
             }
         }
 
         private void RemoveAllTraces()
         {
-            TraceDeletionState = TraceDeletionState.Started;
+            TraceDeletionState = TraceDeletionState.Confirmed;
             Task deletionTask = InTpAsync(() =>
             {
                 bool result = _errorReportingService.DeleteTraces();
@@ -107,19 +107,19 @@ namespace NorveVia.Kis.UI.Support.ViewModel
                 {
                     Trace.TraceError("Failed to remove traces");
                 }
-                // Completed or Failed is the final state, set inside the InTpAsync delegate once
+                // Succeeded or Failed is the final state, set inside the InTpAsync delegate once
                 // DeleteTraces returns.
                 TraceDeletionState = result
-                    ? TraceDeletionState.Completed
+                    ? TraceDeletionState.Succeeded
                     : TraceDeletionState.Failed;
             });
             // Shows progress only when deletion is still running after 200 ms, so a quick deletion
-            // goes straight from Started to Completed or Failed without flashing a progress state.
+            // goes straight from Confirmed to Succeeded or Failed without flashing a progress state.
             InUiAsync(() =>
             {
                 if (!deletionTask.IsCompleted)
                 {
-                    TraceDeletionState = TraceDeletionState.ProgressShowing;
+                    TraceDeletionState = TraceDeletionState.InProgress;
                 }
             }, delay: TimeSpan.FromMilliseconds(200));
         }
