@@ -702,5 +702,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         AvpmainerrUserAccountNoSuchUser = unchecked((int)0x8000025F),
         AvpmainerrUserAccountInvalidPassword = unchecked((int)0x80000260),
         AvpmainerrUserAccountEmptyPassword = unchecked((int)0x80000261),
+        // The agreements service does not know the agreement asked for (the Kis agreements proxy reads it as not
+        // accepted; appended, no value is given anywhere, so the next free failure code).
+        eAgreementTypeIsUnknown = unchecked((int)0x80000262),
     }
 }

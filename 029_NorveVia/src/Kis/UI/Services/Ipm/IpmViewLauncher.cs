@@ -41,6 +41,8 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 using NorveVia.UI.Platform.Services.ViewNavigation.Autotests;
 using Prism.Regions;
+using Option = NorveVia.UI.Framework.Eka.Optional.Option;
+using WindowShowMode = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.WindowShowMode;
 
 namespace NorveVia.Kis.UI.Services.Ipm
 {
@@ -297,7 +299,7 @@ namespace NorveVia.Kis.UI.Services.Ipm
         {
             ViewLauncherTrace.Tracer.TraceInformation($"Show news {news.ContentUri} with spinner on warmup");
             // Only the news item is passed here. Unlike ShowNewsItem, there is no autoOpen flag.
-            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<BrowserWarmupSpinnerPage>(scenario, navigationContextParameters: new Dictionary<string, object> { { "newsItem", news } }, showLoadingSpinner: true);
+            _navigationInMainWindow.Value.ShowPurchaseViewInMainWindow<BrowserWarmupSpinnerPage>(scenario, navigationContextParameters: new Dictionary<string, object> { { "newsItem", news } });
         }
 
         public void ShowNewsList(PurchaseScenario scenario)
@@ -405,7 +407,7 @@ namespace NorveVia.Kis.UI.Services.Ipm
             {
                 // In FullScreen state ShowBehind sends the window to the bottom of the z-order. In
                 // Presentation state it still uses the active-window variant.
-                case WindowShowMode.ShowBehind:
+                case WindowShowMode.ShowBehindActiveWindow:
                     if (state == ScreenState.FullScreen)
                     {
                         window.ShowWindowInBottom();
@@ -415,8 +417,8 @@ namespace NorveVia.Kis.UI.Services.Ipm
                         window.ShowBehindActiveWindow();
                     }
                     break;
-                case WindowShowMode.Show:
-                case WindowShowMode.ShowInFront:
+                case WindowShowMode.ShowDefault:
+                case WindowShowMode.ShowInFrontOfActiveWindow:
                     ShowWindowWithDisplaySettings();
                     break;
                 // A new WindowShowMode value fails here until it is given a case.

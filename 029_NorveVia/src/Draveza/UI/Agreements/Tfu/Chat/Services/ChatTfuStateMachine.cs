@@ -17,14 +17,14 @@ public sealed class ChatTfuStateMachine : BaseTfuStateMachine
            agreementsManager,
            productEnvironment)
   {
-    // With nothing to accept or read, the flow finishes at once and no view change is shown.
+    // With nothing to accept or read, the flow finishes at once; only a trace is written, the observer is not told.
     if (!_agreementsForAccept.Any()
         && !_agreementsForRead.Any())
     {
       Switch(TfuState.Finished,
              () => Trace.TraceInformation("Finish due there are no agreements to read and accept"),
-             showViewChange: false,
-             saveToClose:false);
+             canBack: false,
+             isBackSwitch: false);
     }
   }
 
@@ -34,8 +34,8 @@ public sealed class ChatTfuStateMachine : BaseTfuStateMachine
     {
       Switch(TfuState.AgreementsForRead,
              _observer.OnAgreementsForRead,
-             showViewChange: false,
-             saveToClose:false);
+             canBack: false,
+             isBackSwitch: false);
     }
     else
     {
