@@ -6,3 +6,6 @@ namespace NorveVia.UI.Core.Visuals.Shell { internal static class NamespaceDoc { 
 namespace NorveVia.UI.Core.Visuals.Interfaces { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Visuals.Controls.Browser.Hyperlinks { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Visuals.Garratra { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Visuals.Ucp.Services { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Visuals.Ucp.Services.AuthenticationSession { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Visuals.Ucp.Services.CaptchaChallenge { internal static class NamespaceDoc { } }

@@ -57,6 +57,7 @@ namespace NorveVia.UI.Framework.MicrosoftDiCompatibility.Abstractions { internal
 namespace NorveVia.UI.Framework.Models { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.MVVM { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.MVVM.Binding { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Mvvm.Command { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Mvvm.Commands { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Mvvm.Contracts.Executing { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Mvvm.Text { internal static class NamespaceDoc { } }

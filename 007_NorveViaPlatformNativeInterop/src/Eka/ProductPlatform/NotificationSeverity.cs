@@ -28,5 +28,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform // C++ namespace: 
 		OperationSuccess = 10,
 		// The Kis new-application notification names it; no value is given anywhere (next free value).
 		Alert = 11,
+		// The Ksde balloon severity converter names these; no value is given anywhere (next free values).
+		Success = 12,
+		Danger = 13,
 	}
 }

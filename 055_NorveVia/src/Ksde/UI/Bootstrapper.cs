@@ -73,6 +73,7 @@ namespace NorveVia.Ksde.UI {
         /// </summary>
         public void PostRunInitialization() {
             Container.Resolve<MemoryMonitorController>().Run();
+            Container.Resolve<Help.Service.HelpTopicNotFoundService>();
             RegisterHostUiServices();
         }
 
@@ -93,6 +94,9 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterInstance<IRemoteServices>(_remoteServices);
             Container.RegisterInstance<ILocalServices>(_localServices);
             Container.RegisterLocalEkaService<IMemoryMonitor>();
+            // The product's services that the support screens and the error-reporting service take.
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollector>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IErrorReportingService>();
             Container.RegisterInstance<CommonServiceLocator.IServiceLocator>(new RapidUnityContainerServiceLocator(Container));
             // Ksde's interfaces whose one implementation is here: the container builds no interface.
             // A class the constructors also take by itself is registered as a singleton and its
@@ -145,6 +149,7 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<Ipm.Services.StoriesInfoProvider>(Lifetime.Singleton);
             Container.RegisterType<WhatsNewNavigationControllersManager>(Lifetime.Singleton);
             Container.RegisterType<Services.Support.ErrorReportingService>(Lifetime.Singleton);
+            Container.RegisterType<Help.Service.HelpTopicNotFoundService>(Lifetime.Singleton);
             RegisterFactories();
         }
 

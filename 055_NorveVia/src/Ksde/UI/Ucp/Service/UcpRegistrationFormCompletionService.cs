@@ -15,6 +15,7 @@ using NorveVia.Ksde.UI.Ucp.Service.TwoFactor;
 using NorveVia.Ksde.UI.Ucp.ViewModel.TwoFactor;
 using System;
 using System.Security;
+using UcpAccountRegistrationData = NorveVia.UI.Core.Shared.Ucp.UcpAccountRegistrationData;
 
 namespace NorveVia.Ksde.UI.Ucp.Service;
 

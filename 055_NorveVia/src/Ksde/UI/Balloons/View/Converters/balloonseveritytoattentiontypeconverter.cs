@@ -11,7 +11,7 @@ namespace NorveVia.Ksde.UI.Balloons.View.Converters
 
     /// <summary>
     /// Maps a notification severity to an alert style: Info and Success become Success, Warning
-    /// becomes Warning, Danger and Critical become Attention.
+    /// becomes Warning, Danger and Critical become Critical.
     /// </summary>
     public sealed class BalloonSeverityToAttentionTypeConverter : ValueConverterMarkupExtension<BalloonSeverityToAttentionTypeConverter>
     {
@@ -37,7 +37,7 @@ namespace NorveVia.Ksde.UI.Balloons.View.Converters
                     or NotificationSeverity.Success => AttentionType.Success,
                 NotificationSeverity.Warning     => AttentionType.Warning,
                 NotificationSeverity.Danger
-                    or NotificationSeverity.Critical => AttentionType.Attention,
+                    or NotificationSeverity.Critical => AttentionType.Critical,
                 _ => throw new UnexpectedValueException(value),
             };
         }

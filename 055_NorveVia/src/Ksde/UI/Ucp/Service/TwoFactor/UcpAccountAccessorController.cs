@@ -5,6 +5,13 @@ using NorveVia.Platform.NativeInterop.Eka.Ucp;
 using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.UI.Core.Shared.Ucp;
 using ICancellable = NorveVia.UI.Core.Shared.Ucp.ICancellable;
+using IUcpAccountAccessor = NorveVia.UI.Core.Shared.Ucp.IUcpAccountAccessor;
+using ISignInSession = NorveVia.UI.Core.Shared.Ucp.ISignInSession;
+using ISignUpSession = NorveVia.UI.Core.Shared.Ucp.ISignUpSession;
+using IUcpProfileCompletionCallback = NorveVia.UI.Core.Shared.Ucp.IUcpProfileCompletionCallback;
+using UcpAccountRegistrationData = NorveVia.UI.Core.Shared.Ucp.UcpAccountRegistrationData;
+using CheckProfileExistenceCallback = NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback.CheckProfileExistenceCallback;
+using CreateProfileCallback = NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback.CreateProfileCallback;
 using NorveVia.UI.Core.Shared.Ucp.Extensions;
 using NorveVia.UI.Core.Shared.Ucp.Services;
 using NorveVia.UI.Core.Shared.Ucp.Services.TwoFactor.Callback;
@@ -51,7 +58,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
         }
 
         public ICancellable CreateSignUpSessionAsync(
-            ICreateSessionCallback<UcpCaptchaParameters, ISignUpSession> callback)
+            NorveVia.UI.Core.Shared.Ucp.ICreateSessionCallback<UcpCaptchaParameters, ISignUpSession> callback)
         {
             var guard = new CreateSignUpSessionCompletionCallback(callback, _deanonymizationService, _ucpResultCodeConverter, _ucpClientFactory, _ucpAccountStatusEventSubscription, _ucpConnectionStatusEventSubscription);
             var result = _nativeAccessor.CreateNewAccountByCredentialsAsync(guard, out var controller);
@@ -68,7 +75,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
         }
 
         public ICancellable CreateSignInSessionAsync(
-        ICreateSessionCallback<UcpCaptchaParameters, ISignInSession> callback)
+        NorveVia.UI.Core.Shared.Ucp.ICreateSessionCallback<UcpCaptchaParameters, ISignInSession> callback)
         {
             var guard = new CreateSignInSessionCompletionCallback(callback, _deanonymizationService, _ucpResultCodeConverter, _ucpClientFactory, _ucpAccountStatusEventSubscription, _ucpConnectionStatusEventSubscription);
             var result = _nativeAccessor.OpenAccountByTwoFactorAuthorizationAsync(guard, out var controller);

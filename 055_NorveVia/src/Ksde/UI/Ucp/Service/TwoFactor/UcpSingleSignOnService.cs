@@ -9,6 +9,7 @@ using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Mvvm.Command;
+using IUcpAccountAccessor = NorveVia.UI.Core.Shared.Ucp.IUcpAccountAccessor;
 
 namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
 {
@@ -16,7 +17,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
     /// Closes the generic base over UcpResultCode so the container can resolve a plain type. The
     /// factory supplies the account accessor and token-registration service as overrides.
     /// </summary>
-    public class UcpSingleSignOnService : UcpSingleSignOnService<UcpResultCode>
+    public class UcpSingleSignOnService : NorveVia.UI.Core.Shared.Ucp.Services.UcpSingleSignOnService<UcpResultCode>
     {
         
         public UcpSingleSignOnService(
