@@ -38,11 +38,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl
 {
     public partial class Application
     {
-        public unsafe IList<Guid> Categories
+        public unsafe IList<ApplicationCategoryId> Categories
         {
             get
             {
-                IList<Guid> result = new GuidList(new StructHolderFieldReference(m_holder, GetNativePointer()->Categories));
+                IList<ApplicationCategoryId> result = new ApplicationCategoryIdList(new StructHolderFieldReference(m_holder, GetNativePointer()->Categories));
                 GC.KeepAlive(this);
                 return result;
             }
@@ -81,6 +81,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl
 
     public partial class Category
     {
+        /// <summary>
+        /// A new native record of this struct (the custom programs category is built on one).
+        /// </summary>
+        public Category()
+            : this(NativePragueStruct.Create(3506322539U))
+        {
+        }
+
         public unsafe string LocalizedName
         {
             get
@@ -128,39 +136,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cf.ParentalControl
             }
         }
 
-        public unsafe IList<Guid> ApplicationContentCategories
+        public unsafe IList<uint> ApplicationContentCategories
         {
             get
             {
-                IList<Guid> result = new GuidList(new StructHolderFieldReference(m_holder, GetNativePointer()->ApplicationContentCategories));
+                IList<uint> result = new UIntList(new StructHolderFieldReference(m_holder, GetNativePointer()->ApplicationContentCategories));
                 GC.KeepAlive(this);
                 return result;
             }
-        }
-    }
-
-    /// <summary>
-    /// The native vector of category guids inside a parental-control record.
-    /// </summary>
-    internal class GuidList : VectorWrapperBase<Guid>
-    {
-        public GuidList(IStructHolder holder)
-            : base(holder)
-        {
-        }
-
-        public override void Add(Guid item)
-        {
-            InsertImpl(Count, item);
-        }
-
-        public override void Insert(int index, Guid item)
-        {
-            if (index < 0 || index > Count)
-            {
-                throw new ArgumentOutOfRangeException(nameof(index));
-            }
-            InsertImpl(index, item);
         }
     }
 }

@@ -159,7 +159,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowFileShredderDialog()
         {
             _protectionScoreRecommendationAnnouncementsService.Value.MarkRecommendationAsCompleted(ProductFeature.FileShredder);
-            _actionsExecuter.Value.MarkAsReadFileShedderAnnounce();
+            _actionsExecuter.Value.MarkAsReadFileShredderAnnounce();
             _windowLauncher.Value.ShowWindow<FileShredderWindow>();
         }
 
@@ -542,25 +542,25 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
                 case SettingsTabId.Performance:
                     ShowPerformanceSettingsPage();
                     break;
-                case SettingsTabId.SelfDefense:
+                case SettingsTabId.SelfDefence:
                     ShowSelfDefenceSettingsPage();
                     break;
                 case SettingsTabId.Network:
                     ShowNetworkSettingsPage();
                     break;
-                case SettingsTabId.AdditionalProtection:
+                case SettingsTabId.Additional:
                     ShowAdditionalProtectionSettings();
                     break;
-                case SettingsTabId.ThreatsAndExclusions:
+                case SettingsTabId.Exclusions:
                     ShowThreatsAndExclusionsSettings();
                     break;
                 case SettingsTabId.SettingsControl:
                     ShowSettingsControlPage();
                     break;
-                case SettingsTabId.Appearance:
+                case SettingsTabId.Interface:
                     ShowInterfaceSettingsPage();
                     break;
-                case SettingsTabId.AlertsAndOtherSettings:
+                case SettingsTabId.Reports:
                     ShowReportsAndQuarantineSettingsPage();
                     break;
                 default:
@@ -611,8 +611,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             // The parameters target the "InnerMainWindowRegion" region. The keys are enum members
             // converted with ToString, so the wizard must look them up by those same names.
             RegionContextParameters parameters = new RegionContextParameters("InnerMainWindowRegion")
-                .Add(NavigationContextKeys.INCOMPATIBLE_SOFTWARE_CONTROLLER_CALLBACK_KEY.ToString(), callback)
-                .Add(NavigationContextKeys.IS_INTERACTIVE_SCENARIO_KEY.ToString(), scenario);
+                .Add(NavigationContextKeys.IncompatibleSoftwareCallback.ToString(), callback)
+                .Add(NavigationContextKeys.IncompatibleSoftwareScenario.ToString(), scenario);
 
             _navigationInMainWindow.Value.ShowInMainWindow<IncompatibleSoftwareWizard>(parameters.ContextParameters);
         }

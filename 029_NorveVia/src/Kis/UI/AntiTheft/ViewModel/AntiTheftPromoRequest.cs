@@ -75,9 +75,9 @@ namespace NorveVia.Kis.UI.AntiTheft.ViewModel
             var result = _promoController.ServiceInstance.IsNeedAntiTheftPromo();
             _tracer.TraceDebug($"IsNeedAntiTheftPromo result: {result}.");
 
-            // Any code other than OperationSuccess, whether an error or a plain "not needed",
+            // Any code other than Success, whether an error or a plain "not needed",
             // hides the promo.
-            return result == ResultCode.OperationSuccess;
+            return result == ResultCode.Success;
         }
     }
 }

@@ -65,7 +65,7 @@ namespace NorveVia.Kis.UI.AntiTheft.ViewModel
         /// Settings events are not tracked, so any state that can change is covered only by feature
         /// and connection events plus the refresh on activation.
         /// </summary>
-        protected override bool CanExecuteCore(object parameter)
+        public override bool CanExecute(object parameter)
         {
             // Any promo mode other than None keeps the command disabled.
             return _promoModeSelector.GetFeaturePromoMode(FeatureId.AntiTheft, FeatureCardTileType.AntiTheft) == FeaturePromoMode.None
@@ -74,7 +74,7 @@ namespace NorveVia.Kis.UI.AntiTheft.ViewModel
                 && _ucpConnectionStatusService.ConnectionStatus.IsRegistered();
         }
 
-        protected override void ExecuteCore(object parameter)
+        public override void Execute(object parameter)
         {
             _tracer.TraceInformation("Showing Anti-Theft settings.");
             _viewNavigator.ShowAntiTheftSettings();

@@ -9,5 +9,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings
         Applications,
         Internet,
         WordsTracking,
+        // The tab the application-usage statistics and report open (no value given: the next one).
+        Preferences,
     }
 }

@@ -32,16 +32,16 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.ParentalControl
 			Guard.ArgumentIsNotNull(secureDesktopLauncher, nameof(secureDesktopLauncher));
 			Guard.ArgumentIsNotNull(urlProvider, nameof(urlProvider));
 
-			Severity = AlertSeverity.Info;
+			Severity = AlertSeverity.Information;
 			UsageStatisticsWillBeReseted = AskObjectAction.WillResetParCtrlStatistics;
 
 			Tracer.TraceInformation($"Request approve of time zone syncronization.{(UsageStatisticsWillBeReseted ? " Usage statistics will be reseted." : string.Empty)}");
 
 			SyncTimeZoneCommand = new DelegateCommand(() =>
 			{
-				// Only an explicit NoError counts as approval; any other ErrorID is treated as a
+				// Only an explicit Success counts as approval; any other result is treated as a
 				// refusal.
-				var result = secureDesktopLauncher.RequestSecureDesktop(SecureDesktopRequestReason.TimeZoneSynchronizationRequired, SecureDesktopRequestMode.AdminOnlyPrompt, string.Empty) == ErrorID.NoError;
+				var result = secureDesktopLauncher.RequestSecureDesktop(SecureDesktopRequestReason.TimeZoneSynchronizationRequired, SecureDesktopRequestMode.AdminOnlyPrompt, string.Empty) == SecureDesktopRequestResult.Success;
 				Tracer.TraceInformation($"Time zone sync {(result ? "is" : "is not")} approved");
 
 				if (!result)

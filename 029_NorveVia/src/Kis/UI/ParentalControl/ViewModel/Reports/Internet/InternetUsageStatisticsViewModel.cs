@@ -45,7 +45,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.Internet
             VisitedSites = new ObservableCollection<VisitedSiteItem>();
             // The user id is fetched each time the command runs rather than captured at
             // construction.
-            ShowSettingsCommand = new DelegateCommand(() => viewLauncher().ShowParentalControlSettingsForUser(SettingsTabId.WebSiteControl,
+            ShowSettingsCommand = new DelegateCommand(() => viewLauncher().ShowParentalControlSettingsForUser(SettingsTabId.Internet,
                                                                                                     userIdRetriever.GetUserId()));
             ShowStatisticsCommand = new DelegateCommand(() => viewLauncher().ShowInternetUsageStatisticsForUser(userIdRetriever.GetUserId()));
 

@@ -9,6 +9,7 @@ using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
 using NorveVia.UI.Common;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Platform.Services.Settings;
+using ComponentStatusProvider = NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SettingsTiles
 {
@@ -69,13 +70,13 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SettingsTiles
 
 		private ComponentStatusProvider.Status GetStatus()
 		{
-			// A blocked feature reports NotLicensed regardless of the stored settings; only an
+			// A blocked feature reports NoLicense regardless of the stored settings; only an
 			// unblocked feature reads IsEnabled.
 			if (_feature.IsBlocked)
 			{
-				return ComponentStatusProvider.Status.NotLicensed;
+				return ComponentStatusProvider.Status.NoLicense;
 			}
-			return ((EkaServiceManagerSettingsBase<AntiTheftSettings>)_settingsController).GetSettings().IsEnabled ? ComponentStatusProvider.Status.Active : ComponentStatusProvider.Status.Disabled;
+			return ((EkaServiceManagerSettingsBase<AntiTheftSettings>)_settingsController).GetSettings().IsEnabled ? ComponentStatusProvider.Status.Enabled : ComponentStatusProvider.Status.Disabled;
 		}
 
 
