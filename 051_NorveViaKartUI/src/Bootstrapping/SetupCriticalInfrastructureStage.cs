@@ -27,6 +27,7 @@ using NorveVia.Kart.UI.Services.UiThemeManager;
 using NorveVia.Kis.UI;
 using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.Common;
+using FeatureFlagsEventsSubscription = NorveVia.Platform.NativeInterop.Eka.Bl.FeatureFlagsEventsSubscription;
 
 namespace NorveVia.Kart.UI.Bootstrapping
 {

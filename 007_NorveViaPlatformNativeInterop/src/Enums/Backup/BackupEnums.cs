@@ -28,5 +28,7 @@ public enum RestoreConflictOption : uint
     // The restore task's default: replace without asking (no value given; the next free one).
     NoAskReplace,
     // Keep the restored file beside the existing one (the restore tool's choice; no value given: the next free one).
-    KeepBoth
+    KeepBoth,
+    // Replace only where the backup's copy is newer: the kis restore's answer to a cancelled conflict (no value given; the next free one).
+    REPLACE_ONLY_NEWER_DATE
 }

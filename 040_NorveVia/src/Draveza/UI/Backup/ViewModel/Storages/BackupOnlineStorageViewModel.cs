@@ -141,10 +141,9 @@ public sealed class BackupOnlineStorageViewModel : BaseBackupStorageViewModel
             {
                 backupNavigator.ShowStorageErrorDialog(Storage.Name, StorageErrorDialogMode.Connect, error);
             }
-            // Success counts only when the storage reports no further online status. Anything
-            // else, including failure or cancellation, drops back to NotActivated so activation
-            // can be retried.
-            if (error == BackupError.Ok && Storage.OnlineStorageStatus == OnlineStorageStatus.Undefined)
+            // Success counts only when the storage reports it loaded. Anything else, including
+            // failure or cancellation, drops back to NotActivated so activation can be retried.
+            if (error == BackupError.Ok && Storage.OnlineStorageStatus == OnlineStorageStatus.SuccessfullyLoaded)
             {
                 OnlineState = OnlineStorageState.SuccessfullyLoaded;
                 SendStatistics();

@@ -1004,7 +1004,7 @@ public sealed class BackupTaskInfoViewModel : BaseViewModel, IActivationAware
 
         // Only online storage can be in the updating state. For other storage types the flag is
         // always false.
-        IsOnlineStorageUpdating = BackupTask.Storage.IsOnlineStorage() && BackupTask.Storage.OnlineStorageStatus == OnlineStorageStatus.Updating; 
+        IsOnlineStorageUpdating = BackupTask.Storage.IsOnlineStorage() && BackupTask.Storage.OnlineStorageStatus == OnlineStorageStatus.LoadingInProgress; 
 
         RaisePropertyChanged(nameof(StorageName));
         RaisePropertyChanged(nameof(HasErrors));

@@ -213,12 +213,12 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
         {
             get
             {
-                return this._restoreTask.DefaultRestoreConflictOption;
+                return this._restoreTask.DefaultRestoreConflictOption.ToConflictResolution();
             }
 
             set
             {
-                _restoreTask.DefaultRestoreConflictOption = value;
+                _restoreTask.DefaultRestoreConflictOption = value.ToRestoreConflictOption();
                 RaisePropertyChanged(nameof(DefaultConflictResolution));
             }
         }

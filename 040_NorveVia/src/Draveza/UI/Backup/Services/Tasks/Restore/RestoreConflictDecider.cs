@@ -116,10 +116,10 @@ public sealed class RestoreConflictDecider : IRestoreConflictDecider
         _askRequest = null;
 
         askAction.ApplyToAll = applyToAll;
-        // A null option, such as a dialog closed without a choice, falls back to REPLACE_TOTAL.
-        askAction.Action = (uint)(option ?? RestoreConflictOption.REPLACE_TOTAL);
+        // A null option, such as a dialog closed without a choice, falls back to replacing without asking.
+        askAction.Action = (uint)(option ?? RestoreConflictOption.NoAskReplace);
 
-        requestResult.SetResult(RequestResult.Success);
+        requestResult.SetResult(RequestResult.Decided);
         ConflictHandledEvent(this, EventArgs.Empty);
     }
 
