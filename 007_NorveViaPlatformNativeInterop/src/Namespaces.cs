@@ -216,3 +216,4 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.Installe
 namespace NorveVia.Platform.NativeInterop.Eka.Extensions { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.Kad.Bl { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.ViewModel { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.CrossProcess.EventsSubscriber { internal static class NamespaceDoc { } }

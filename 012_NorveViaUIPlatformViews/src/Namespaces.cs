@@ -8,3 +8,4 @@ namespace NorveVia.UI.Core.Types { }
 namespace NorveVia.UI.Framework.Prism.Extensions { }
 namespace NorveVia.UI.Platform.Services.Windowing { }
 namespace NorveVia.UI.Platform.Views.Utils { }
+namespace NorveVia.UI.Platform.Presentation.UIExtension { internal static class NamespaceDoc { } }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
 using NorveVia.UI.Core.Enums.PasswordValidation;
 using NorveVia.UI.Core.Extensions;
@@ -28,6 +29,12 @@ namespace NorveVia.UI.Platform.Views.PasswordProtection.ViewModel
         public event EventHandler PasswordConfirmedChanged;
 
         public PasswordQualitySettings PasswordQualitySettings { get; }
+
+        /// <summary>
+        /// The rules a policy sets (Kes); when the list holds any, the password must meet each of
+        /// them instead of the default length rules.
+        /// </summary>
+        public ObservableCollection<PasswordQualityRule> PasswordQualityRules { get; } = new ObservableCollection<PasswordQualityRule>();
 
         /// <summary>
         /// When set, the confirmation is not compared with the password.
@@ -83,6 +90,8 @@ namespace NorveVia.UI.Platform.Views.PasswordProtection.ViewModel
                 quality |= PasswordQualityCategory.HasDigitsOnly;
             if (categories.All(category => (category & (LetterCategory.CyrillicSymbol | LetterCategory.Other)) == 0))
                 quality |= PasswordQualityCategory.AllowedLettersOnly;
+            if (!_password.Any(char.IsWhiteSpace))
+                quality |= PasswordQualityCategory.NoSpaces;
             if (SkipPasswordConfirmation || _password == _passwordConfirmation)
                 quality |= PasswordQualityCategory.Confirmed;
 
@@ -93,6 +102,9 @@ namespace NorveVia.UI.Platform.Views.PasswordProtection.ViewModel
         {
             get
             {
+                if (PasswordQualityRules.Count > 0)
+                    return PasswordQualityRules.Aggregate(PasswordQualityCategory.None, (all, rule) => all | rule.Category);
+
                 var required = PasswordQualityCategory.AtLeastXLetters | PasswordQualityCategory.NoMoreXLetters;
                 // An account password also needs a digit and letters of both cases.
                 if (PasswordQualitySettings.IsPasswordForUcpAccount)

@@ -24,4 +24,6 @@ public enum PasswordQualityCategory
     /// A separate bit, so a password made only of digits can be recognized on its own.
     /// </summary>
     HasDigitsOnly = 1 << 8,
+    // The password holds no white space (next free bit; the Kes policy rules ask for it).
+    NoSpaces = 1 << 9,
 }

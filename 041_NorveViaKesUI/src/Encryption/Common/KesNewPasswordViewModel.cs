@@ -16,29 +16,29 @@ namespace NorveVia.Kes.UI.Encryption.Common
       PasswordQualitySettings.MaximumPasswordLength = (int)passwordComplexitySettings.MaximalLength;
 
       PasswordQualityRules.Clear();
-      PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.MaximumLength, this));
+      PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.NoMoreXLetters, this));
       // NoSpaces is enforced but hidden from the visible rule list.
       PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.NoSpaces, this) { IsVisible = false });
-      PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.MinimumLength, this));
+      PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.AtLeastXLetters, this));
 
       // DigitsOnly replaces the capital, digit and special-symbol rules, since those cannot all
       // hold for a digits-only password.
       if (passwordComplexitySettings.DigitsOnly)
       {
-        PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.DigitsOnly, this));
+        PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.HasDigitsOnly, this));
       }
       else
       {
         if (passwordComplexitySettings.UseCapital)
-          PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.UppercaseLetter, this));
+          PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.AtLeastOneUppercase, this));
         if (passwordComplexitySettings.UseDigit)
-          PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.Digit, this));
+          PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.AtLeastOneDigit, this));
         if (passwordComplexitySettings.UseSpecialSymbol)
-          PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.SpecialSymbol, this));
+          PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.AtLeastOneSpecialSymbol, this));
       }
 
       // LatinOnly is always added last, whatever the other settings.
-      PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.LatinOnly, this));
+      PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.AllowedLettersOnly, this));
     }
   }
 }
