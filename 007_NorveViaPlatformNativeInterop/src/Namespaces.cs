@@ -217,3 +217,4 @@ namespace NorveVia.Platform.NativeInterop.Eka.Extensions { internal static class
 namespace NorveVia.Platform.NativeInterop.Eka.Kad.Bl { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.ViewModel { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.NativeInterop.Eka.CrossProcess.EventsSubscriber { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Common.Cmn { internal static class NamespaceDoc { } }

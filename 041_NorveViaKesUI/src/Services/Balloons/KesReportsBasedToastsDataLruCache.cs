@@ -2,7 +2,6 @@ namespace NorveVia.Kes.UI.Services.Balloons;
 
 using System;
 using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
-using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Details;
 using NorveVia.UI.Framework.Cache;
 using NorveVia.UI.Platform.Services.Toasts;
 
