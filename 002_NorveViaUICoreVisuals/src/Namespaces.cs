@@ -6,3 +6,4 @@ namespace NorveVia.UI.Core.Visuals.Shell { internal static class NamespaceDoc { 
 namespace NorveVia.UI.Core.Visuals.Interfaces { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Visuals.Controls.Browser.Hyperlinks { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Visuals.Garratra { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Visuals.Controls.DateDisplayControls.DynamicTimeDisplayVisuals { internal static class NamespaceDoc { } }

@@ -35,3 +35,4 @@ namespace NorveVia.UI.Core.Browser.ViewModel { internal static class NamespaceDo
 namespace NorveVia.UI.Core.Ipm.ParameterProviders { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Controls { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Ucp.Account { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Services.Resources { internal static class NamespaceDoc { } }
