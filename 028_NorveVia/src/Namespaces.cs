@@ -223,3 +223,4 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel { }
 namespace NorveVia.Kis.UI.Balloons.ViewModel { }
 namespace NorveVia.UI.Framework.Utils { }
 namespace NorveVia.Kis.UI.Settings.Localization { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Domain { internal static class NamespaceDoc { } }
