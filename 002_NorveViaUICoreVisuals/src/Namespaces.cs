@@ -9,3 +9,4 @@ namespace NorveVia.UI.Core.Visuals.Garratra { internal static class NamespaceDoc
 namespace NorveVia.UI.Core.Visuals.Ucp.Services { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Visuals.Ucp.Services.AuthenticationSession { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Visuals.Ucp.Services.CaptchaChallenge { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Visuals.Controls.DateDisplayControls.DynamicTimeDisplayVisuals { internal static class NamespaceDoc { } }

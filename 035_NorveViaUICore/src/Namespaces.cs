@@ -36,3 +36,4 @@ namespace NorveVia.UI.Core.Ipm.ParameterProviders { internal static class Namesp
 namespace NorveVia.UI.Core.Controls { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Ucp.Account { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.IoC.Metatypes { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Services.Resources { internal static class NamespaceDoc { } }
