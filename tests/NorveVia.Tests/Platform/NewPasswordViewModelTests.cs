@@ -42,5 +42,24 @@ namespace NorveVia.Tests.Platform
 
             Assert.True(viewModel.IsPasswordValid);
         }
+
+        [Fact]
+        public void PolicyRulesReplaceTheDefaultLengthRules()
+        {
+            var viewModel = new NewPasswordViewModel { SkipPasswordConfirmation = true };
+            var noSpaces = new PasswordQualityRule(PasswordQualityCategory.NoSpaces, viewModel);
+            viewModel.PasswordQualityRules.Add(new PasswordQualityRule(PasswordQualityCategory.HasDigitsOnly, viewModel));
+            viewModel.PasswordQualityRules.Add(noSpaces);
+
+            viewModel.Password = "12";
+            Assert.True(viewModel.IsPasswordValid);
+
+            viewModel.Password = "1 2";
+            Assert.False(viewModel.IsPasswordValid);
+            Assert.False(noSpaces.IsMet);
+
+            viewModel.Password = "longenough";
+            Assert.False(viewModel.IsPasswordValid);
+        }
     }
 }
