@@ -954,3 +954,5 @@ namespace NorveVia.UI.Core.View { }
 namespace ViewModel { }
 // PrivacyProtectionCompromisedAccountsTileViewModel (an alias it never reads; no file holds a type there):
 namespace NorveVia.Kis.UI.Resources.Strings.Kis { internal static class NamespaceDoc { } }
+// ComputerUsageDaily (no file holds a type there):
+namespace NorveVia.UI.Shell.Common.ResourceHost.DataTemplates { internal static class NamespaceDoc { } }

@@ -2,6 +2,7 @@ using System;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Storage.Mutable;
 using NorveVia.UI.Framework.Threading.Timers;
+using NorveVia.UI.Framework.Threading.Timers.Internals;
 
 namespace NorveVia.UI.Framework.Mvvm
 {
@@ -45,6 +46,11 @@ namespace NorveVia.UI.Framework.Mvvm
         /// </summary>
         protected ITimer CreateTimer(Action tickAction, MutableParameter<TimeSpan> interval) => CreateTimerCore(tickAction, interval);
 
-        internal abstract ITimer CreateTimerCore(Action tickAction, MutableParameter<TimeSpan> interval);
+        /// <summary>
+        /// Objects that are neither view models nor logic objects (direct subclasses in other assemblies)
+        /// tick on the thread pool, as logic objects do.
+        /// </summary>
+        internal virtual ITimer CreateTimerCore(Action tickAction, MutableParameter<TimeSpan> interval) =>
+            new ThreadPoolServiceTimer(this, tickAction, interval);
     }
 }

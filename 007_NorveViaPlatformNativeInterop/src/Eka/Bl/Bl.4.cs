@@ -11,6 +11,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     [NativeStructInfo(Id = 0x50ECE0D9)]
     public class GeoLocation : EkaStruct, IUnknownStruct
     {
+        public GeoLocation() : this(NativePragueStruct.Create(0x50ECE0D9)) { }
+
         internal GeoLocation(IStructHolder holder) : base(holder, 0x50ECE0D9) { }
 
         internal unsafe GeoLocation(IStructHolder owner, void* pointer) : base(owner, pointer, 0x50ECE0D9) { }

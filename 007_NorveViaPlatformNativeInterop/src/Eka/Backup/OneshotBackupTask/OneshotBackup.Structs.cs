@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Eka.NativeStructs;
 
@@ -28,6 +29,20 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup.OneshotBackupTask
         public ulong TotalSize => Read(16);
 
         public ulong TotalFiles => Read(24);
+
+        /// <summary>
+        /// The ids of the items that failed (the ids IBackupTaskController.GetFailedItemsData takes): a
+        /// native vector after the four counts (offset inferred).
+        /// </summary>
+        public unsafe IList<ulong> FailedItems
+        {
+            get
+            {
+                IList<ulong> result = new UInt64VectorWrapper(new StructHolderFieldReference(m_holder, (byte*)GetNativeValue() + 32));
+                GC.KeepAlive(this);
+                return result;
+            }
+        }
 
         private ulong Read(ulong offset)
         {

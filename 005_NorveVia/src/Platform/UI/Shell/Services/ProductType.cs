@@ -120,6 +120,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The product whose password-manager tile also needs the password statistics
         // (PasswordManagerTileVisibilityProvider); not pinned by the code: the next free value.
         MultiPlatm,
+        // The products whose Do Not Disturb mode counts as configured without its setting
+        // (PerformanceSettingsTileViewModel); not pinned by the code: the next free values.
+        Kts,
+        KtsPersOne,
 
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,

@@ -13,7 +13,7 @@ namespace NorveVia.Kis.UI.AntiTheft.Services
             // always reports failure.
             location = new GeoLocation();
 
-            return ResultCode.Generic_Error;
+            return ResultCode.eFail;
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace NorveVia.Kis.UI.AntiTheft.Services
             Tracer.TraceMethodCall();
 
             // Stays null unless the platform provider succeeds, so callers get null together with
-            // Sys_NotImplemented.
+            // eNotImplemented.
             location = null;
 
             var provider = new global::NorveVia.UI.Platform.Toasts.AntiTheft.GeoLocationProviderWin10();
@@ -33,9 +33,9 @@ namespace NorveVia.Kis.UI.AntiTheft.Services
 
             Tracer.TraceGetLocationResult(success, location);
 
-            // Any failure from the platform provider is reported as Sys_NotImplemented, not as a
+            // Any failure from the platform provider is reported as eNotImplemented, not as a
             // generic error.
-            return success ? ResultCode.Success : ResultCode.Sys_NotImplemented;
+            return success ? ResultCode.Success : ResultCode.eNotImplemented;
         }
 
         public T QueryInterface<T>()

@@ -79,7 +79,7 @@ namespace NorveVia.Kis.UI.AntiTheft.Services
 
             Tracer.TraceGetLocationResult(success, location);
 
-            return success ? ResultCode.Success : ResultCode.Sys_NotImplemented;
+            return success ? ResultCode.Success : ResultCode.eNotImplemented;
         }
 
         public T QueryInterface<T>()

@@ -16,7 +16,7 @@ namespace NorveVia.Kis.UI.VirtualKeyboard.ViewModel
         {
             // Returning before the guards means a null format or args is not rejected while
             // information tracing is off.
-            if (!Trace.CanTraceInfo)
+            if (!ComponentTracer.CanTraceInfo)
                 return;
             
             Guard.ArgumentIsNotNull(format, null, nameof(format));
@@ -37,7 +37,7 @@ namespace NorveVia.Kis.UI.VirtualKeyboard.ViewModel
 
         public static void TraceErrorAsync(string format, params object[] args)
         {
-            if (!Trace.CanTraceError)
+            if (!ComponentTracer.CanTraceError)
                 return;
             
             Guard.ArgumentIsNotNull(format, null, nameof(format));

@@ -101,7 +101,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Performance
             productFeaturesProvider.ArgumentIsNotNull(null, nameof(productFeaturesProvider));
 
             _productType = productType;
-            _hardDriveFeatureOpt = productFeaturesProvider.GetFeatureById(FeatureId.HardDriveHealth);
+            _hardDriveFeatureOpt = productFeaturesProvider.GetFeatureById(FeatureId.HardDriveHealthMonitor);
             _perfToolsFeatureOpt = productFeaturesProvider.GetFeatureById(FeatureId.PerformanceTools);
 
             _applicationSettingsController = settingsManager.ApplicationSettings;

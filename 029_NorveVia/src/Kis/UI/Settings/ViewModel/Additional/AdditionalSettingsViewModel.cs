@@ -27,6 +27,7 @@ using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Settings.ViewModel;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Services.Configurable;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Enums;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;

@@ -28,7 +28,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection
         private readonly Func<AntiTheftSettingsTileViewModel> _antiTheftSettingsTileViewModelFactory;
 
         /// <summary>
-        /// FeatureId.TabProtection ties this page to the protection tab.
+        /// FeatureId.ProtectionSettings ties this page to the protection tab.
         /// </summary>
         public ProtectionSettingsCatalogViewModel(IUnityContainer container, ISettingsManager settingsManager,
             IProductFeaturesProvider featuresProvider, ProtectionComponentInfoProvider protectionComponentInfoProvider,
@@ -36,7 +36,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection
             ViewNavigator viewNavigator, LicenseWarningViewModelFactory licenseWarningViewModelFactory,
             Func<AntiTheftSettingsTileViewModel> antiTheftSettingsTileViewModelFactory)
             : base(container, settingsManager, protectionComponentInfoProvider, settingsVisibilityProvider,
-                componentTypeConverter, licenseWarningViewModelFactory, FeatureId.TabProtection)
+                componentTypeConverter, licenseWarningViewModelFactory, FeatureId.ProtectionSettings)
         {
             // Only these three arguments are checked here. The rest go unchecked to the base
             // constructor.
@@ -64,15 +64,15 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection
             // Each on/off tile pairs a tile id with a component type, a navigation action and a
             // selector for its settings section, so the switch and the detail page use the same
             // settings.
-            yield return OnOffTile(SettingsTile.FileAntiVirus, ProtectionComponentType.FileAntivirus,
+            yield return OnOffTile(SettingsTile.FileAntiVirus, ProtectionComponentType.FileAntiVirus,
                 _viewNavigator.ShowFileAntiVirusSettings,
                 (ISettingsManager sm) => sm.FileAvSettings);
 
-            yield return OnOffTile(SettingsTile.WebAntiVirus, ProtectionComponentType.WebAntivirus,
+            yield return OnOffTile(SettingsTile.WebAntiVirus, ProtectionComponentType.WebAntiVirus,
                 _viewNavigator.ShowWebAntiVirusSettings,
                 (ISettingsManager sm) => sm.WebAntivirusSettings);
 
-            yield return OnOffTile(SettingsTile.MailAntiVirus, ProtectionComponentType.MailAntivirus,
+            yield return OnOffTile(SettingsTile.MailAntiVirus, ProtectionComponentType.MailAntiVirus,
                 _viewNavigator.ShowMailAntiVirusSettings,
                 (ISettingsManager sm) => sm.MailAntivirusSettings);
 
@@ -82,7 +82,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection
 
             // The network attacks tile is bound to the Ids component type, so its visibility and
             // switch follow that component.
-            yield return OnOffTile(SettingsTile.NetworkAttacksPrevention, ProtectionComponentType.Ids,
+            yield return OnOffTile(SettingsTile.NetworkAttacksPrevention, ProtectionComponentType.NetworkAttackBlocker,
                 _viewNavigator.ShowNetworkAttackBlockerSettings,
                 (ISettingsManager sm) => sm.NetworkThreatProtectionSettings);
 
@@ -92,7 +92,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection
 
             // Builders are passed as method groups, so a tile view model is only built when its
             // factory is invoked, not when the group is listed.
-            yield return new SettingsTileFactory(IsVisible(SettingsTile.WeakSettingsScan, ProtectionComponentType.WeakSettingsScanner), MakeWeakSettingsScanSettingsTileViewModel);
+            yield return new SettingsTileFactory(IsVisible(SettingsTile.WeakSettingsScan, ProtectionComponentType.WeakSettingsScan), MakeWeakSettingsScanSettingsTileViewModel);
             // Anti-Theft has no component type, so its visibility depends on the tile alone, and
             // its view model comes from the injected factory.
             yield return new SettingsTileFactory(IsVisible(SettingsTile.AntiTheft), _antiTheftSettingsTileViewModelFactory);

@@ -180,7 +180,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications
 
         /// <summary>
         /// The controller decides the outcome. A failed add is only traced and changes nothing on
-        /// screen. AlreadyExists selects the existing entry. CancelledForbidden shows an error and
+        /// screen. AlreadyExists selects the existing entry. NotAddedKLModule shows an error and
         /// leaves the selection as it was. Any result value not handled here throws.
         /// </summary>
         private void ProcessFile(string filePath)
@@ -199,13 +199,13 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications
                     case AddApplicationResult.AlreadyExists:
                         SelectedApplication = ApplicationCategoryTreeModel.FindApplication(filePath);
                         break;
-                    case AddApplicationResult.CancelledForbidden:
+                    case AddApplicationResult.NotAddedKLModule:
                         _viewLauncher.Value.ShowParentalControlApplicationAddingErrorDialog();
                         break;
-                    case AddApplicationResult.CancelledForCategory:
+                    case AddApplicationResult.AddedNotCategorized:
                         SelectedApplication = ApplicationCategoryTreeModel.AddNewApplicationToCustomCategory(addedItem);
                         break;
-                    case AddApplicationResult.Success:
+                    case AddApplicationResult.AddedCategorized:
                         SelectedApplication = ApplicationCategoryTreeModel.AddNewApplicationToCategoriesTree(addedItem);
                         break;
                     default:
