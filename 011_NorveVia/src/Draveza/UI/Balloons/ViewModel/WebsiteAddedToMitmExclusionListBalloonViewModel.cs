@@ -22,7 +22,7 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel
             ShowIncompatibleListCommand = new DelegateCommand(viewNavigator.ShowMitmWebsiteIncompatibleList);
             // The URL is shortened once, to at most 30 characters for display, and stored. Later
             // changes to Data.Url are not shown.
-            Url = Data.Url.GetTruncatedString(maxLenght: 30);
+            Url = Data.Url.GetTruncatedString(30);
         }
 
         public ICommand ShowIncompatibleListCommand { get; private set; }

@@ -25,12 +25,12 @@ public sealed class UpdatesInstalledBalloonViewModel : BalloonNotificationViewMo
 
         FailedUpdatesCount = Data.FailedUpdatesCount;
 
-        // Failures decide the result: 3 installed and 1 failed gives SomeFailed, 0 installed and 2
+        // Failures decide the result: 3 installed and 1 failed gives SucceededAndFailed, 0 installed and 2
         // failed gives AllFailed, and 0 failed gives AllSucceeded even when nothing was installed.
         if (FailedUpdatesCount != 0)
         {
             UpdateResultType = InstalledUpdatesCount > 0
-                                   ? UpdateResultType.SomeFailed
+                                   ? UpdateResultType.SucceededAndFailed
                                    : UpdateResultType.AllFailed;
         }
         else
