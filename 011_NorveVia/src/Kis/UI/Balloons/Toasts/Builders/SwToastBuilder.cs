@@ -36,7 +36,7 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
             Win10ToastData data;
             switch (malwareProcessedBalloon.Result)
             {
-                case MalwareProcessedResult.MalwareStartDenied:
+                case MalwareProcessedResult.StartDenied:
                     // Whether the body reads as suspicious or sure depends only on IsSuspicious.
                     // Start-denied and deleted differ only in their title key.
                     data = new Win10ToastData(GetLocalizedString("SwMalwareStartDenied_Title", new() { ["AppName"] = fileName }),
@@ -45,13 +45,13 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
                                                                      : "SwMalware_Sure_Body"), (ToastAction.NavigateToAbtWebThreats).ConvertToProtocolUri());
                     break;
 
-                case MalwareProcessedResult.MalwareTerminateFailed:
+                case MalwareProcessedResult.TerminateFailed:
                     // Terminate-failed has a title but no body, opening the same page as the other
                     // results.
                     data = CreateToastDataWithoutBody("SwMalwareTerminateFailed", ToastAction.NavigateToAbtWebThreats, new() { ["AppName"] = fileName });
                     break;
 
-                case MalwareProcessedResult.MalwareDeleted:
+                case MalwareProcessedResult.Deleted:
                     data = new Win10ToastData(GetLocalizedString("SwMalwareDeleted_Title", new() { ["AppName"] = fileName }),
                                               GetLocalizedString((malwareProcessedBalloon.IsSuspicious)
                                                                      ? "SwMalware_Suspicious_Body"
