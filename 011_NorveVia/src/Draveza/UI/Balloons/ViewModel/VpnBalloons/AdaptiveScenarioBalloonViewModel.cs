@@ -3,6 +3,7 @@ using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Bl
     .Balloons;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
+using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Core.Vpn;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
@@ -18,6 +19,14 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons
     /// </summary>
     public sealed class AdaptiveScenarioBalloonViewModel : BalloonNotificationViewModel<IAdaptiveScenarioEventData>
     {
+        public AdaptiveScenarioBalloonViewModel(IBalloonNotification balloonNotification, ViewNavigator viewNavigator) : base(balloonNotification)
+        {
+            Guard.ArgumentIsNotNull(viewNavigator);
+
+            // The VPN view is opened with no purchase scenario, as in the other VPN pop-ups.
+            OpenVpnCommand = new DelegateCommand(() => viewNavigator.ShowVpn(EmptyPurchaseScenario.Instance));
+        }
+
         public string SiteName => Data.Data;
         public string RegionId => Data.CurrentRegion;
 
