@@ -23,7 +23,6 @@ namespace NorveVia.Ksde.UI.Ucp.ViewModel.Ready { }
 namespace NorveVia.Ksde.UI.Ucp.ViewModel.Registration { }
 namespace NorveVia.Ksde.UI.ViewModels.ViewNavigation { }
 namespace NorveVia.Ksde.UI.Views.Shared { }
-namespace NorveVia.Ksde.UI.Visuals.Controls.DoubleFlagPicker { }
 namespace NorveVia.Ksde.UI.Services.Core { }
 
 // Imported by left-out files whose types in these namespaces are also left out (so the import alone is no error).
@@ -49,3 +48,5 @@ namespace NorveVia.Ksde.UI.ViewNavigation { }
 namespace NorveVia.Ui.Framework.Statistics.UiEvents { }
 namespace NorveVia.Ksde.UI.Windows { }
 namespace NorveVia.UI.Core.Shared.Ucp.Services.ReceivedUserAuthentication { }
+namespace NorveVia.UI.Eka.Core { }
+namespace NorveVia.UI.Framework.Eka.Core { }

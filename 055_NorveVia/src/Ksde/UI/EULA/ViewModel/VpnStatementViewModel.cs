@@ -104,9 +104,9 @@ namespace NorveVia.Ksde.UI.EULA.ViewModel
             Text = GetAgreementText(vpnStatementInfo.Config.VpnProvider, vpnStatementInfo.Data.Path);
             RaisePropertyChanged(nameof(Text));
             _vpnStatementProviderWrapper.TryGetAcceptedVpnStatement(out var acceptedVpnStatement);
-            // With no accepted statement, PangoModeFreeByDefault is used. This keeps the value
+            // With no accepted statement, Pango (the default provider) is used. This keeps the value
             // non-null for the statistics senders, which read it with !.Value.
-            _currentVpnProvider = acceptedVpnStatement?.GetInfo().Config.VpnProvider ?? VpnProvider.PangoModeFreeByDefault;
+            _currentVpnProvider = acceptedVpnStatement?.GetInfo().Config.VpnProvider ?? VpnProvider.Pango;
 
             // A pending emergency switch or free-mode revocation overrides the caller's
             // CustomScenario.
