@@ -117,6 +117,8 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<IWin10ToastDispatcher, Win10ToastDispatcher>();
             Container.RegisterType<IWindowBuilder, WindowBuilder>();
             Container.RegisterType<IBalloonTypeSelector, BalloonTypeSelector>();
+            // ViewNavigationEvents, which the view launcher and the window controllers take, sends through it.
+            Container.RegisterType<global::NorveVia.UI.Core.Services.Statistics.IUiEventController, Services.Statistics.KsdeUiEventController>();
             // The services that hold state, raise events or are initialized once, which several
             // constructors take by class: one instance each.
             Container.RegisterType<ViewLauncher>(Lifetime.Singleton);
