@@ -50,3 +50,4 @@ namespace NorveVia.Ksde.UI.Windows { }
 namespace NorveVia.UI.Core.Shared.Ucp.Services.ReceivedUserAuthentication { }
 namespace NorveVia.UI.Eka.Core { }
 namespace NorveVia.UI.Framework.Eka.Core { }
+namespace NorveVia.UI.Core.Shared.Browser { }

@@ -65,7 +65,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                         hCaptchaSource.ErrorCodeChanged += OnHCaptchaError;
                         // An error already set before subscribing would not raise
                         // ErrorCodeChanged, so it is handled here directly.
-                        if (hCaptchaSource.Error != UcpResultCode.Ok)
+                        if (hCaptchaSource.Error != UcpResultCode.Success)
                         {
                             OnHCaptchaError(hCaptchaSource, new ErrorDescription
                             {
@@ -112,7 +112,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
             if (sender is ICaptchaChallengeSource captchaChallenge &&
                 (!(captchaChallenge.IsChallengeLoaded && error.Description == _rateLimitedError)))
             {
-                var errors = new[] { UcpResultCode.ErrId_CaptchaNotLoaded, UcpResultCode.ErrId_CaptchaLoadTimeout };
+                var errors = new[] { UcpResultCode.CaptchaInvalidResult, UcpResultCode.CaptchaLoadingError };
                 if (error.ErrorCode.In(errors))
                 {
                     // Ensures the fallback runs at most once even if several load errors arrive
