@@ -25,6 +25,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting // 
 		ProxyWrongCrendentials = 9,
 		OtherNetworkError = 10,
 		InsufficientDiskSpace = 11,
+		NothingToSend = 12,
 		SENDING_ERROR_NONE = Unknown,
 	}
 }

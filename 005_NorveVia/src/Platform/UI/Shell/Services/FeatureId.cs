@@ -277,6 +277,8 @@ namespace NorveVia.Platform.UI.Shell.Services
         // the next free values.
         Email,
         BitLockerManagement,
+        // Named by the account connection chat, which shows no feature welcome for it: the next free value.
+        AdGuard,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,

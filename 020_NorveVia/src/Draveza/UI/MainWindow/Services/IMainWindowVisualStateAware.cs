@@ -115,7 +115,9 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		SubMenu = 524288,
 
 		// Used by the support tools page; no value is given, so it takes the next free bit.
-		StandardLayoutWithNavigationPanel = 1048576
+		StandardLayoutWithNavigationPanel = 1048576,
+		// Used by the sales pitches page; no value is given, so it takes the next free bit.
+		Maximized = 2097152
 	}
 
 	/// <summary>

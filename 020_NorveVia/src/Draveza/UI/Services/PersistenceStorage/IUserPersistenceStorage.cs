@@ -50,6 +50,8 @@ namespace NorveVia.Kis.UI.Services.PersistenceStorage
 
         bool NeedToHighlightVpnForRouters { get; set; }
 
+        bool NeedToHighlightSalesPitches { get; set; }
+
         #endregion
     }
 }

@@ -171,5 +171,12 @@ namespace NorveVia.Kis.UI.Services.PersistenceStorage
             get => Read(() => NeedToHighlightVpnForRouters);
             set => Save(() => NeedToHighlightVpnForRouters, value);
         }
+
+        [PersistentStorage(false, true)]
+        public bool NeedToHighlightSalesPitches
+        {
+            get => Read(() => NeedToHighlightSalesPitches);
+            set => Save(() => NeedToHighlightSalesPitches, value);
+        }
     }
 }

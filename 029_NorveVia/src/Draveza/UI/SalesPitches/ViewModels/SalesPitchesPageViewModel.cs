@@ -72,7 +72,7 @@ namespace NorveVia.Kis.UI.SalesPitches.ViewModels
 
         public MainWindowVisualStateConfiguration GetDesiredMainWindowVisualState()
         {
-            return new(MainWindowVisualState.Maximized, this, MainWindowVisualType.DRAVEZA);
+            return new(MainWindowVisualState.Maximized, this, MainWindowVisualType.SalesPitches);
         }
 
         private void OnLicenseStateChanged(object? sender, EventArgs e)

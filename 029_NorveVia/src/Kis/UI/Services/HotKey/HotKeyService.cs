@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Interop;
 using NorveVia.Kis.UI.Services.VirtualKeyboard;
+using NorveVia.UI.Common.Log;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.NativeMethods.Api.User32;

@@ -170,10 +170,10 @@ namespace NorveVia.Kis.UI.Services.Ipm
 
         private bool ShouldHideIcon(IEnumerable<NotificationGroup> groups)
         {
-            // News groups are excluded so news cannot hide its own icon. Only WARNING or ALERT
+            // News groups are excluded so news cannot hide its own icon. Only Warning or Critical
             // hides it; an empty list gives false.
-            return groups.Where(g => g.GroupId != GroupId.NEWS)
-                .Any(g => g.Severity == NotificationSeverity.WARNING || g.Severity == NotificationSeverity.ALERT);
+            return groups.Where(g => g.GroupId != GroupId.News)
+                .Any(g => g.Severity == NotificationSeverity.Warning || g.Severity == NotificationSeverity.Critical);
         }
 
         private void ExecuteAsync(System.Action action)

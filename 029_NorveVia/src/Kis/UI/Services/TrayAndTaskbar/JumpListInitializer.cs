@@ -6,6 +6,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.SafeBanking;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Structs;
+using TaskSettings = NorveVia.Platform.NativeInterop.Eka.SafeBanking.TaskSettings;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Localization.Engine;

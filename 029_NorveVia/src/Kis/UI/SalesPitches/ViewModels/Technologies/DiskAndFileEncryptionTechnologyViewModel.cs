@@ -13,7 +13,7 @@ using NorveVia.Kis.UI.Services;
 namespace NorveVia.Kis.UI.SalesPitches.ViewModels.Technologies;
 
 /// <summary>
-/// Card bound to the SecureSpace feature; its command opens the vault creation wizard unless the
+/// Card bound to the Encryption feature; its command opens the vault creation wizard unless the
 /// feature is blocked.
 /// </summary>
 public sealed class DiskAndFileEncryptionTechnologyViewModel : FeatureBoundTechnologyViewModel
@@ -22,7 +22,7 @@ public sealed class DiskAndFileEncryptionTechnologyViewModel : FeatureBoundTechn
 
     public DiskAndFileEncryptionTechnologyViewModel(IProductFeaturesProvider productFeaturesProvider,
                                                     ViewNavigator viewNavigator)
-        : base(productFeaturesProvider, FeatureId.SecureSpace, TechnologyType.DiskAndFileEncryption)
+        : base(productFeaturesProvider, FeatureId.Encryption, TechnologyType.DiskAndFileEncryption)
     {
         viewNavigator.ArgumentIsNotNull();
 

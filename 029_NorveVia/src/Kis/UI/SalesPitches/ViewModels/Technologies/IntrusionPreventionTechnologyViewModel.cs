@@ -36,7 +36,7 @@ public sealed class IntrusionPreventionTechnologyViewModel : FeatureBoundTechnol
                                                   IProductFeaturesProvider productFeaturesProvider,
                                                   IPlatformSettingsManager settingsManager,
                                                   HipsAvailabilityChecker hipsAvailabilityChecker)
-        : base(productFeaturesProvider, FeatureId.ApplicationControl, TechnologyType.IntrusionPrevention)
+        : base(productFeaturesProvider, FeatureId.HIPS, TechnologyType.IntrusionPrevention)
     {
         kisViewNavigator.ArgumentIsNotNull();
         settingsManager.ArgumentIsNotNull();

@@ -62,7 +62,7 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Chat.Services
     /// <summary>
     /// Chat scenario type
     /// </summary>
-    public override ChatScenarioType ChatScenario => ChatScenarioType.TfuAgreements;
+    public override ChatScenarioType ChatScenario => ChatScenarioType.Tfu;
 
     /// <summary>
     /// Topic Id of associated help article
