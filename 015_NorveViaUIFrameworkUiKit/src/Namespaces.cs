@@ -12,3 +12,4 @@ namespace NorveVia.UI.Framework.UiKit.Customizer { internal static class Namespa
 namespace NorveVia.UI.Framework.UiKit.Themes.LANROTOR { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.UiKit.Trace { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.UiKit.Base.Buttons { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.UiKit.LANROTOR.Controls { internal static class NamespaceDoc { } }

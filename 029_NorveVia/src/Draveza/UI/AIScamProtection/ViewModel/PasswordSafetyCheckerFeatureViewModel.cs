@@ -64,7 +64,7 @@ public sealed class PasswordSafetyCheckerFeatureViewModel : BaseScamProtectionFe
                 // These statuses are resolved inside the password manager itself, so it is started
                 // with no navigation argument.
                 Tracer.TraceInformation("Starting ZALSALIO");
-                WindowsShell.StartZalsalio(_processStarter, ZalsalioNavigationArgument.None);
+                WindowsShell.StartZalsalio(_processStarter, ZalsalioNavigationArgument.Run);
                 break;
             case PasswordSafetyCheckerStatus.Unauthorized:
                 _brinenoNavigator.ShowUcpConnectionChatAndGoBack();

@@ -13,6 +13,7 @@ using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Platform.Services.Settings;
+using WebAvSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.WebAv.Settings;
 
 namespace NorveVia.Kis.UI.AIScamProtection.ViewModel;
 
@@ -24,7 +25,7 @@ public sealed class SafeBrowsingFeatureViewModel : BaseScamProtectionFeatureView
     ProtectionComponentExtendedState
 >
 {
-    private readonly Option<ICompatibilityLayerSettings<Settings>> _settings;
+    private readonly Option<ICompatibilityLayerSettings<WebAvSettings>> _settings;
     private readonly Lazy<SettingsTileInfoMapper> _settingsTileInfoMapperProvider;
 
     public SafeBrowsingFeatureViewModel(
@@ -39,9 +40,9 @@ public sealed class SafeBrowsingFeatureViewModel : BaseScamProtectionFeatureView
 
         // When web antivirus is not an available feature the settings stay None, and the Stopped
         // command then does nothing.
-        _settings = productFeaturesProvider.IsFeatureAvailable(FeatureId.WebAntivirus)
+        _settings = productFeaturesProvider.IsFeatureAvailable(FeatureId.WebAntiVirus)
             ? Option.Some(settingsManager.WebAntivirusSettings)
-            : Option.None<ICompatibilityLayerSettings<Settings>>();
+            : Option.None<ICompatibilityLayerSettings<WebAvSettings>>();
         // The mapper is lazy, so it is only resolved when the Malfunction case first needs it.
         _settingsTileInfoMapperProvider = Guard.EnsureArgumentIsNotNull(settingsTileInfoMapperProvider);
     }

@@ -13,11 +13,11 @@ namespace NorveVia.Kis.UI.Dashboard.Converters
     {
         public override object Convert( object[] values, Type targetType, object parameter, CultureInfo culture )
         {
-            // Unboxing casts: values must arrive as uint and WrapPanelColumnStrategy, or Convert
+            // Unboxing casts: values must arrive as uint and FlowGridStrategy, or Convert
             // throws.
             var length = (uint) values[ 0 ];
             var isChangedMode = values[ 1 ];
-            var appliedStrategy = (WrapPanelColumnStrategy) values[ 2 ];
+            var appliedStrategy = (FlowGridStrategy) values[ 2 ];
 
             // Only a strategy whose FromWidth is exactly 1625 gives 3 columns; every other
             // strategy gives 1.

@@ -10,5 +10,7 @@ public enum PremiumRemoteControlDetectionTileStatus
     ApplicationControlIsTurnedOff,
     Disabled,
     LicenseExpired,
-    NotAvailable
+    NotAvailable,
+    // Appended (next free value): a blocked tile that is not visible.
+    Undefined
 }

@@ -13,6 +13,7 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
     using NorveVia.Kis.UI.Services.Tile;
     using NorveVia.Kis.UI.Services.ViewNavigation;
     using NorveVia.Platform.UI.Shell.Services;
+    using ProductFeatures = NorveVia.Platform.UI.Shell.Services.ProductFeatures;
     using NorveVia.UI.Common.Statistic.UiEventStatistics;
     using NorveVia.UI.Core.Statistic;
     using NorveVia.UI.Framework.Extensions.Objects;
@@ -220,8 +221,8 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
                 // Count is refreshed only on this path. In the earlier branches it keeps its
                 // previous value.
                 Status = _remoteControlDetectionService.FoundApps.Any()
-                    ? PremiumRemoteControlDetectionTileStatus.FoundAppsExist
-                    : PremiumRemoteControlDetectionTileStatus.Enabled;
+                    ? PremiumRemoteControlDetectionTileStatus.EnabledAndAppsFound
+                    : PremiumRemoteControlDetectionTileStatus.EnabledAndClear;
 
                 Count = _remoteControlDetectionService.FoundApps.Count;
             });
