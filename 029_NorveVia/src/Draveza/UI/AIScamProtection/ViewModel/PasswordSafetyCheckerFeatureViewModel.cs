@@ -61,8 +61,8 @@ public sealed class PasswordSafetyCheckerFeatureViewModel : BaseScamProtectionFe
             case PasswordSafetyCheckerStatus.MyDaldarioDifferent:
             case PasswordSafetyCheckerStatus.ZalsalioNotUnlocked:
             case PasswordSafetyCheckerStatus.NoPasswords:
-                // These statuses are resolved inside the password manager itself, so it is started
-                // with no navigation argument.
+                // These statuses are resolved inside the password manager itself, so it is only
+                // started (Run), with no page to open.
                 Tracer.TraceInformation("Starting ZALSALIO");
                 WindowsShell.StartZalsalio(_processStarter, ZalsalioNavigationArgument.Run);
                 break;
