@@ -954,5 +954,6 @@ namespace NorveVia.UI.Core.View { }
 namespace ViewModel { }
 // PrivacyProtectionCompromisedAccountsTileViewModel (an alias it never reads; no file holds a type there):
 namespace NorveVia.Kis.UI.Resources.Strings.Kis { internal static class NamespaceDoc { } }
-// PasswordSafetyCheckerFeatureViewModel (imported; no type used from it):
+// PasswordSafetyCheckerFeatureViewModel and ChangePasswordViewModel (imported; no type used from them):
 namespace NorveVia.UI.Platform.Services.Purchase.Scenarios { }
+namespace NorveVia.UI.Platform.Dialogs { }

@@ -18,6 +18,7 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel
     using NorveVia.Platform.NativeInterop.Eka.Bl;
     using NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager;
     using NorveVia.UI.Framework.Misc;
+    using NorveVia.UI.Framework.Extensions.SecureStrings;
     using NorveVia.UI.Platform.Views.PasswordProtection.ViewModel;
 
     /// <summary>
@@ -135,7 +136,7 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel
             _isChangePasswordInProcess = true;
             // A true result only means the request was accepted. The flag stays set until
             // OnPasswordChanged or OnErrorOccurred clears it.
-            if (!_service.TryChangeVaultPassword(_vaultFullPath, OldPassword, NewPassword.Password))
+            if (!_service.TryChangeVaultPassword(_vaultFullPath, OldPassword, NewPassword.Password.ToSecureString()))
             {
                 _isChangePasswordInProcess = false;
                 // TryChangeVaultPassword returns only a bool, so a refused request is reported as
@@ -148,7 +149,7 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel
         {
             _isChangePasswordInProcess = false;
 
-            if (dataEventArgs.Value.OperationType != OperationType.PasswordModification)
+            if (dataEventArgs.Value.OperationType != OperationType.ChangePassword)
                 return;
 
             // string.Equals is ordinal and case-sensitive, so a path that differs only in letter
