@@ -956,3 +956,6 @@ namespace ViewModel { }
 namespace NorveVia.Kis.UI.Resources.Strings.Kis { internal static class NamespaceDoc { } }
 // ComputerUsageDaily (no file holds a type there):
 namespace NorveVia.UI.Shell.Common.ResourceHost.DataTemplates { internal static class NamespaceDoc { } }
+// PasswordSafetyCheckerFeatureViewModel and ChangePasswordViewModel (imported; no type used from them):
+namespace NorveVia.UI.Platform.Services.Purchase.Scenarios { }
+namespace NorveVia.UI.Platform.Dialogs { }
