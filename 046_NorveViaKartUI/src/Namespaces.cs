@@ -23,3 +23,9 @@ namespace NorveVia.Kis.Core.Autotests { }
 namespace NorveVia.Kart.UI.Registration.ViewModel.Controls { }
 namespace NorveVia.Kart.UI.Strings { }
 namespace NorveVia.Kis.UI.Common.Services.Telemetry.Kis { }
+namespace NorveVia.Kart.UI.Common.Tools { }
+namespace NorveVia.Kis.UI.Services.IpmBackend { }
+namespace NorveVia.SelfProtection { }
+namespace NorveVia.UI.Shell { }
+namespace NorveVia.UI.Shell.Constants { }
+namespace NorveVia.UI.Shell.Core { }

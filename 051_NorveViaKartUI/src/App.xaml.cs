@@ -35,6 +35,8 @@ using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Shell;
 using NorveVia.UI.Shell.Constants;
 using NorveVia.UI.Shell.Core;
+using ExceptionPolicy = NorveVia.UI.Core.ExceptionPolicy;
+using ProductEnvironment = NorveVia.Platform.UI.Shell.Services.ProductEnvironment;
 
 namespace NorveVia.Kart.UI
 {

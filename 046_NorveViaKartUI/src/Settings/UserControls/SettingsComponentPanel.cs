@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using NorveVia.Platform.NativeInterop.Eka.Product.Facade;
+using ComponentStatusProvider = NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider;
 
 namespace NorveVia.Kart.UI.Settings.UserControls;
 

@@ -2,9 +2,8 @@ namespace NorveVia.Kart.UI.MainWindow.WhatsNew
 {
     public enum WhatsNewFeatures
     {
-        /// <summary>
-        /// Only one feature is listed here.
-        /// </summary>
-        BugFixes
+        BugFixes,
+        // The data-provision change DataProvisionChangedFeatureViewModel shows (next value; no file gives one).
+        DataProvisionChanged
     }
 }

@@ -1171,6 +1171,8 @@ namespace NorveVia.Kis.UI.Services
 
         public string KartManualDownload() => _templateUrlResolver.ResolveUrl(BaseTemplateUrlResolver.GetLink("KartManualDownload"));
 
+        public string DataProvisionHelpUrl() => _templateUrlResolver.ResolveUrl(BaseTemplateUrlResolver.GetLink("DataProvisionHelpUrl"));
+
         /// <summary>
         /// The online registration page; the item path names the registration message it was opened from,
         /// as the end-of-license links name theirs.
