@@ -102,7 +102,7 @@ namespace NorveVia.Pure.RestoreTool.Bootstrapping
       this.Container.RegisterInstance<CommonServiceLocator.IServiceLocator>(new global::NorveVia.Pure.RestoreTool.Common.Prism.RapidUnityContainerServiceLocator(this.Container));
       this.Container.RegisterInstance<IModuleCatalog>(this.ModuleCatalog);
 
-      this.Container.RegisterType<IRegionNavigationJournal, global::NorveVia.Pure.RestoreTool.Common.Navigation.RegionNavigationJournal>();
+      this.Container.RegisterType<IRegionNavigationJournal, global::NorveVia.UI.Common.Navigation.RegionNavigationJournal>();
       this.Container.RegisterType<IRegionNavigationContentLoader, global::NorveVia.Pure.RestoreTool.Common.Navigation.RegionNavigationContentLoader>(LifetimeType.Singleton);
 
       this.Container.RegisterType<global::NorveVia.UI.Core.Navigation.ViewsActivationStateRegistry>(LifetimeType.Singleton);

@@ -9,6 +9,9 @@ using NorveVia.UI.Framework.Log;
 
 using Prism.Regions;
 
+using RegionNavigationJournal = NorveVia.UI.Common.Navigation.RegionNavigationJournal;
+using ViewLifeTimeInfoProvider = NorveVia.UI.Common.Navigation.ViewLifeTimeInfoProvider;
+
 namespace NorveVia.Pure.RestoreTool.Common.Navigation
 {
 	/// <summary>

@@ -7,6 +7,8 @@ using NorveVia.UI.Framework.Guards;
 
 using Prism.Regions;
 
+using RegionNavigationJournal = NorveVia.UI.Common.Navigation.RegionNavigationJournal;
+
 namespace NorveVia.Pure.RestoreTool.Common.Navigation
 {
 	public static class RegionExtensions
@@ -63,7 +65,8 @@ namespace NorveVia.Pure.RestoreTool.Common.Navigation
 		private static ViewNavigationResult SmartNavigate(this IRegion region, string viewName)
 		{
 			var uri = new Uri(viewName, UriKind.Relative);
-			return ((RegionNavigationJournal)region.NavigationService.Journal).SmartNavigate(uri);
+			var result = ((RegionNavigationJournal)region.NavigationService.Journal).SmartNavigate(uri);
+			return new ViewNavigationResult(result.TargetUriFull, result.IsActivePageChanged);
 		}
 
 		/// <summary>

@@ -4,6 +4,8 @@ using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Platform.Services.Interactivity;
 
 using NorveVia.Pure.RestoreTool.Visuals.Interactivity;
+using PathValidationError = NorveVia.Pure.RestoreTool.Visuals.Interactivity.PathValidationError;
+using PathValidators = NorveVia.Pure.RestoreTool.Visuals.Interactivity.PathValidators;
 namespace NorveVia.Pure.RestoreTool.Encryption.Services
 {
     /// <summary>
@@ -29,7 +31,7 @@ namespace NorveVia.Pure.RestoreTool.Encryption.Services
             // The locality error is returned as it is, so the caller learns why a non-local path
             // failed before any vault check runs.
             var localValidation = PathValidators.IsLocal(path);
-            return localValidation != PathValidationError.Success ? localValidation : IsVaultFilePath(path);
+            return localValidation != PathValidationError.None ? localValidation : IsVaultFilePath(path);
         }
 
         /// <summary>
@@ -37,11 +39,11 @@ namespace NorveVia.Pure.RestoreTool.Encryption.Services
         /// </summary>
         private static PathValidationError IsVaultFilePath(string path)
         {
-            // A missing path yields Bad rather than NotAFile or BadExtension, so existence is
+            // A missing path yields DoesNotExist rather than NotAFile or IncorrectExtension, so existence is
             // checked first.
             if (!FileSystemEntry.Exists(path, out var isDirectory))
             {
-                return PathValidationError.Bad;
+                return PathValidationError.DoesNotExist;
             }
 
             // A directory is rejected even if its name ends with the vault extension.
@@ -51,7 +53,7 @@ namespace NorveVia.Pure.RestoreTool.Encryption.Services
             }
 
             // The extension check runs only for an existing file and ignores case.
-            return string.Equals(Path.GetExtension(path), VaultPathFactory.VaultExtension, StringComparison.InvariantCultureIgnoreCase) ? PathValidationError.Success : PathValidationError.BadExtension;
+            return string.Equals(Path.GetExtension(path), VaultPathFactory.VaultExtension, StringComparison.InvariantCultureIgnoreCase) ? PathValidationError.None : PathValidationError.IncorrectExtension;
         }
     }
 }

@@ -11,6 +11,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading;
+using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Common.Navigation;
 using Prism.Regions;
 
@@ -27,7 +28,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
         /// The storage comes from the region context; without it the Guard.Assert fails at
         /// construction.
         /// </summary>
-        public TasksInStorageViewModel(IBackupViewLauncher viewLauncher, RegionContextParametersRetriever retriever)
+        public TasksInStorageViewModel(IBackupViewNavigator viewLauncher, RegionContextParametersRetriever retriever)
         {
             _viewLauncher = Guard.EnsureArgumentIsNotNull(viewLauncher, nameof(viewLauncher));
             Guard.ArgumentIsNotNull(retriever, nameof(retriever));
@@ -65,7 +66,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
             private set => SetProperty(ref _backupTasks, value, () => BackupTasks);
         }
 
-        private readonly IBackupViewLauncher _viewLauncher;
+        private readonly IBackupViewNavigator _viewLauncher;
         private readonly Storage _storage;
         private ObservableCollection<BackupTaskInStorageViewModel> _backupTasks = new ObservableCollection<BackupTaskInStorageViewModel>();
     }
