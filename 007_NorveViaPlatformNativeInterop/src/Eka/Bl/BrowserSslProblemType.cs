@@ -8,5 +8,7 @@ ReconfigurationFailed = 0,
 StartedBeforeInterceptor = 1,
 // Read by the Kis balloon window with no value given: the next free value.
 BrowserCertificateChanged = 2,
+// Read by the Kis Mozilla certificate balloon (the problem lies in the browser's own store): the next free value.
+Browser = 3,
 }
 }

@@ -27,6 +27,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 				GC.KeepAlive(this);
 				return result;
 			}
+			set
+			{
+				// The IPM balloon's view model fills the record it sends with the action event.
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 112), value);
+				GC.KeepAlive(this);
+			}
 		}
 
 		public unsafe string Severity
@@ -39,6 +45,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 				GC.KeepAlive(this);
 				GC.KeepAlive(this);
 				return result;
+			}
+			set
+			{
+				// The IPM balloon's view model fills the record it sends with the action event.
+				Module1.WriteNativeText((NativeLayouts.types.NativeTextBuffer*)((nint)m_holder.GetValue() + 144), value);
+				GC.KeepAlive(this);
 			}
 		}
 
