@@ -954,3 +954,6 @@ namespace NorveVia.UI.Core.View { }
 namespace ViewModel { }
 // PrivacyProtectionCompromisedAccountsTileViewModel (an alias it never reads; no file holds a type there):
 namespace NorveVia.Kis.UI.Resources.Strings.Kis { internal static class NamespaceDoc { } }
+// DatabasesObsoletePaidInternetAlertViewModel and BrowserPluginsInstallationAlertViewModel (an import no type there satisfies;
+// no other file names the namespace):
+namespace NorveVia.UI.Resources.Localization.LocalizationHelpers { internal static class NamespaceDoc { } }

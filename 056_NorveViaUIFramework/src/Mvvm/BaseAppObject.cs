@@ -2,6 +2,7 @@ using System;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Storage.Mutable;
 using NorveVia.UI.Framework.Threading.Timers;
+using NorveVia.UI.Framework.Threading.Timers.Internals;
 
 namespace NorveVia.UI.Framework.Mvvm
 {
@@ -45,6 +46,10 @@ namespace NorveVia.UI.Framework.Mvvm
         /// </summary>
         protected ITimer CreateTimer(Action tickAction, MutableParameter<TimeSpan> interval) => CreateTimerCore(tickAction, interval);
 
-        internal abstract ITimer CreateTimerCore(Action tickAction, MutableParameter<TimeSpan> interval);
+        /// <summary>
+        /// Objects of other assemblies derive from this class too, so the member is not abstract: their timers
+        /// tick on the thread pool, as a logic object's.
+        /// </summary>
+        internal virtual ITimer CreateTimerCore(Action tickAction, MutableParameter<TimeSpan> interval) => new ThreadPoolServiceTimer(this, tickAction, interval);
     }
 }

@@ -98,6 +98,8 @@ TrialForPersonalDataNotice = 60,
 // The manager's scenario for leaving the portal account: the existing disconnect scenario under another name.
 UcpDisconnected = DisconnectMyK,
 ZalsalioSubscription = 61,
+// The renewal-code alert's activation wizard scenario, with no value given: the next free value.
+UpdateLicense_RenewalCode = 62,
 }
 
 /// <summary>

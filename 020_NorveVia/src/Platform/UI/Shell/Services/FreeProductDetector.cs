@@ -7,8 +7,8 @@ namespace NorveVia.Platform.UI.Shell.Services
     {
         public FreeProductDetector(ProductType productType)
         {
-            // Only NOT_PAID counts as free, and the value is fixed at construction.
-            IsFree = productType == ProductType.NOT_PAID;
+            // Only Free counts as free, and the value is fixed at construction.
+            IsFree = productType == ProductType.Free;
         }
 
         public bool IsFree { get; }

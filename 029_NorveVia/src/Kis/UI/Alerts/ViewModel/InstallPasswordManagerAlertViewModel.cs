@@ -2,6 +2,7 @@ using NorveVia.Kis.UI.Services;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.Platform.UI.Shell.Services.Extensions;
 using NorveVia.UI.Common;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Core.Wpf;
@@ -54,7 +55,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
             // The predicate enables the command only for Zennonix, the only case LearnMore handles.
             // Widening it without adding a matching case there makes LearnMore throw.
             LearnMoreCommand = new NavigateExternalCommand(LearnMore, () =>
-                _productType == ProductType.Zennonix);
+                _productType.IsZennonix());
             ShowMoreInfoCommand = informationCommandFactory.GetHelpInstallPasswordManagerAlertLinkCommand();
         }
 
@@ -71,7 +72,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
             switch (_productType)
             {
                 // ZALSALIO for SOS
-                case ProductType.Zennonix:
+                case var productType when productType.IsZennonix():
                     WebBrowserLauncher.OpenInDefaultBrowserAsync(_productUrlProvider.ZalsalioIntegrationZennonixUpgradeAdminLink());
                     break;
 

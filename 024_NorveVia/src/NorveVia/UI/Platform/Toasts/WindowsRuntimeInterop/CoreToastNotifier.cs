@@ -9,7 +9,7 @@ namespace NorveVia.UI.Platform.Toasts.WindowsRuntimeInterop
     /// </summary>
     internal sealed class CoreToastNotifier : IToastNotifier
     {
-        private readonly Windows.UI.Notifications.ToastNotifier _toastNotifier;
+        private readonly global::Windows.UI.Notifications.ToastNotifier _toastNotifier;
 
         public CoreToastNotifier(string appId)
         {
@@ -17,7 +17,7 @@ namespace NorveVia.UI.Platform.Toasts.WindowsRuntimeInterop
 
             try
             {
-                this._toastNotifier = Windows.UI.Notifications.ToastNotificationManager.CreateToastNotifier(appId);
+                this._toastNotifier = global::Windows.UI.Notifications.ToastNotificationManager.CreateToastNotifier(appId);
             }
             catch (Exception e)
             {
@@ -40,7 +40,7 @@ namespace NorveVia.UI.Platform.Toasts.WindowsRuntimeInterop
         /// Only ToastNotificationWrapper instances can be passed; other implementations fail the
         /// guard.
         /// </summary>
-        private Windows.UI.Notifications.ToastNotification Convert(IToastNotification toastNotification)
+        private global::Windows.UI.Notifications.ToastNotification Convert(IToastNotification toastNotification)
         {
             var toast = Guard.EnsureIsInstanceOfType<ToastNotificationWrapper>(toastNotification, null, nameof(toastNotification));
 

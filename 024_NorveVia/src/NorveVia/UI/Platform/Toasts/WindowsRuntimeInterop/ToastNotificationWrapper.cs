@@ -29,7 +29,7 @@ namespace NorveVia.UI.Platform.Toasts.WindowsRuntimeInterop
         {
             var doc = new global::Windows.Data.Xml.Dom.XmlDocument();
             doc.LoadXml(xml);
-            this.Toast = new Windows.UI.Notifications.ToastNotification(doc);
+            this.Toast = new global::Windows.UI.Notifications.ToastNotification(doc);
 
             this.Subscribe();
         }

@@ -37,7 +37,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.IncompatibleSoftware
 			{
 				DetectDanger.Infected    => AlertSeverity.Warning,
 				DetectDanger.Suspicious  => AlertSeverity.Warning,
-				_                        => AlertSeverity.Info
+				_                        => AlertSeverity.Information
 			};
 
 		public uint SoftwareCount => AskObjectAction.softwareCount;

@@ -33,7 +33,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.ZalsalioPromo
 					AlertTracer.TraceInformation("Run Zalsalio from ZalsalioNotUsedPromoAlert");
 					// Opens the password manager on its Premium page, the same target the premium
 					// promo uses.
-					WindowsShell.StartZalsalio(processStarter, ZalsalioNavigationArgument.Premium);
+					WindowsShell.StartZalsalio(processStarter, ZalsalioNavigationArgument.RunPromoPremium);
 				});
 
 			DontShowAgainCommand = new AlertCommand(parameterizedAlertContext,

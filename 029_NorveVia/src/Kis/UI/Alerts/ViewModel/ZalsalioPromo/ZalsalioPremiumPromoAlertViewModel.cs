@@ -40,7 +40,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.ZalsalioPromo
 				() =>
 				{
 					AlertTracer.TraceInformation("Start Zalsalio premium from ZalsalioPremiumPromoAlert");
-					WindowsShell.StartZalsalio(processStarter, ZalsalioNavigationArgument.Premium);
+					WindowsShell.StartZalsalio(processStarter, ZalsalioNavigationArgument.RunPromoPremium);
 				});
 
 			PostponeCommand = new AlertCommand(parameterizedAlertContext, () => { AlertTracer.TraceInformation("Postpone ZalsalioPremium promo"); });
