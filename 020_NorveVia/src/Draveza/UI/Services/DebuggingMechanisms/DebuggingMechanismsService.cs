@@ -6,6 +6,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Platform.Services.Debugging;
 
 using ProductEnvironment = NorveVia.Platform.UI.Shell.Services.ProductEnvironment;
+using ResultCode = NorveVia.Platform.NativeInterop.Eka.ResultCode;
 
 namespace NorveVia.Kis.UI.Services.DebuggingMechanisms
 {
@@ -62,7 +63,7 @@ namespace NorveVia.Kis.UI.Services.DebuggingMechanisms
                 out var isPendingReboot);
 
             // Any code other than RES_OK is treated as failure and also yields the default state.
-            if (result != ResultCode.RES_OK)
+            if (result != ResultCode.sOk)
             {
                 Tracer.TraceError($"Failed to read debugging mechanisms status with error code = {result}");
                 return default;
@@ -87,7 +88,7 @@ namespace NorveVia.Kis.UI.Services.DebuggingMechanisms
                 out var isPendingReboot);
             
             // Failure is only logged; no exception reaches the caller.
-            if (result != ResultCode.RES_OK)
+            if (result != ResultCode.sOk)
             {
                 Tracer.TraceError($"Failed to switch debugging mechanisms to {debuggingMechanismsState.Enabled}");
                 return;
