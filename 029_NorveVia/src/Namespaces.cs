@@ -959,3 +959,6 @@ namespace NorveVia.UI.Shell.Common.ResourceHost.DataTemplates { internal static 
 // PasswordSafetyCheckerFeatureViewModel and ChangePasswordViewModel (imported; no type used from them):
 namespace NorveVia.UI.Platform.Services.Purchase.Scenarios { }
 namespace NorveVia.UI.Platform.Dialogs { }
+// DatabasesObsoletePaidInternetAlertViewModel and BrowserPluginsInstallationAlertViewModel (an import no type there satisfies;
+// no other file names the namespace):
+namespace NorveVia.UI.Resources.Localization.LocalizationHelpers { internal static class NamespaceDoc { } }
