@@ -2,6 +2,7 @@
 
 namespace NorveVia.Kes.Settings.Containers { }
 namespace NorveVia.Kes.Settings.Containers.SettingData { }
+namespace NorveVia.Kes.Settings.View.Rules { }
 namespace NorveVia.Kes.UI.Alerts.RemovableDrive { }
 namespace NorveVia.Kes.UI.Alerts.ViewModel.ExitProduct { }
 namespace NorveVia.Kes.UI.Core.Services.Proxy { }

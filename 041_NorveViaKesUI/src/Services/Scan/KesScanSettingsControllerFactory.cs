@@ -39,7 +39,7 @@ public sealed class KesScanSettingsControllerFactory : ScanSettingsControllerFac
         return scanTaskType switch
         {
             ScanTaskType.IntegrityCheck => _integrityScanSettings,
-            ScanTaskType.SystemIntegrityMonitor => _simScanSettings,
+            ScanTaskType.SystemIntegrityCheckTask => _simScanSettings,
             _ => base.GetSettingsController(scanTaskType)
         };
     }

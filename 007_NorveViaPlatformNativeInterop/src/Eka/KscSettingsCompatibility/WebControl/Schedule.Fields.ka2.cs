@@ -13,6 +13,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.WebContro
                 global::System.GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                Module1.WriteNativeChars((global::NativeLayouts.types.NativeCharBuffer*)((byte*)GetNativeValue() + 8), value);
+                global::System.GC.KeepAlive(this);
+            }
         }
         public unsafe global::System.Collections.Generic.IList<byte> Data
         {

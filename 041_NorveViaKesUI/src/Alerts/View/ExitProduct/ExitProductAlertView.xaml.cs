@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using NorveVia.Kes.UI.Alerts.ViewModel.ExitProduct;
+using NorveVia.Platform.UI.Alerts.ViewModel;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Kes.UI.Alerts.View.ExitProduct

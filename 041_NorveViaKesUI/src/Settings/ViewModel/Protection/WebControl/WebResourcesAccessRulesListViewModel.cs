@@ -19,6 +19,8 @@ using NorveVia.UI.Framework.Threading.Executing;
 
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.WebControl
 {
+    using Settings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.WebControl.Settings;
+
     /// <summary>
     /// View model for the web access rules list, which keeps the list items and the rules in
     /// Settings in the same order and state.

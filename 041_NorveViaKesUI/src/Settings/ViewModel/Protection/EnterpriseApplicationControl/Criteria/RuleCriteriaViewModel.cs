@@ -44,6 +44,13 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
         /// </summary>
         protected override bool HasChanges => false;
 
+        /// <summary>
+        /// Nothing to save: every edit has already gone into the shared criteria list.
+        /// </summary>
+        protected override void OnConfirm()
+        {
+        }
+
         protected override void ApplySettingsItemList(Action<IList<Criterion>> change)
         {
             // The change runs on the caller's criteria list itself, not on a copy, so the owner of

@@ -22,7 +22,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
             ScanSettingsControllerFactory settingsControllerFactory,
             IPlatformSettingsManager settingsManager,
             Func<ScanTaskType, NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings, ScanScheduleViewModel> scanScheduleViewModelFactory)
-            : base(ScanTaskType.ScanIntegrity, settingsControllerFactory, settingsManager, scanScheduleViewModelFactory)
+            : base(ScanTaskType.IntegrityCheck, settingsControllerFactory, settingsManager, scanScheduleViewModelFactory)
         {
         }
     }
