@@ -18,7 +18,7 @@ public sealed class BaselineUpdateTask : SystemIntegrityMonitorTaskBase
     /// <param name="profileStateCache">ProductApp profile state cache.</param>
     /// <param name="productEvents">Events between product and prague.</param>
     public BaselineUpdateTask(string currentProfileNativeName, ITaskManager taskManager, ProfileStateCache profileStateCache, ProductEvents productEvents)
-        : base(currentProfileNativeName, ScanTaskType.BaselinesUpdate, taskManager, profileStateCache, productEvents)
+        : base(currentProfileNativeName, ScanTaskType.BaselineUpdateTask, taskManager, profileStateCache, productEvents)
     {
     }
 }

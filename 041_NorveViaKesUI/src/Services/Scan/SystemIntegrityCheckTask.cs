@@ -13,7 +13,7 @@ namespace NorveVia.Kes.UI.Services.Scan
     {
         public SystemIntegrityCheckTask(string currentProfileNativeName, ITaskManager taskManager,
             ProfileStateCache profileStateCache, ProductEvents productEvents)
-            : base(currentProfileNativeName, ScanTaskType.ScanTaskType_SystemIntegrityCheck, taskManager,
+            : base(currentProfileNativeName, ScanTaskType.SystemIntegrityCheckTask, taskManager,
                 profileStateCache, productEvents)
         {
         }

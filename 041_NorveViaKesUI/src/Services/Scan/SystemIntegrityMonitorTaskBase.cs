@@ -69,11 +69,11 @@ namespace NorveVia.Kes.UI.Services.Scan
 
         public bool IsRunning => this.ProfileState.IsRunning();
 
-        public bool IsStopped => this.ProfileState == ProfileState.PROFILE_IDLE;
+        public bool IsStopped => this.ProfileState == ProfileState.Stopped;
 
-        public bool IsCompleted => this.ProfileState == ProfileState.PROFILE_COMPLETED;
+        public bool IsCompleted => this.ProfileState == ProfileState.Completed;
 
-        public bool IsFailed => this.ProfileState == ProfileState.PROFILE_FAILED;
+        public bool IsFailed => this.ProfileState == ProfileState.Failed;
 
         /// <summary>
         /// A task can be started from any state that is not active or changing, including paused.
@@ -84,11 +84,11 @@ namespace NorveVia.Kes.UI.Services.Scan
             {
                 switch (this.ProfileState)
                 {
-                    case ProfileState.PROFILE_UNINITIALIZED:
-                    case ProfileState.PROFILE_PAUSED:
-                    case ProfileState.PROFILE_IDLE:
-                    case ProfileState.PROFILE_COMPLETED:
-                    case ProfileState.PROFILE_FAILED:
+                    case ProfileState.Unknown:
+                    case ProfileState.Paused:
+                    case ProfileState.Stopped:
+                    case ProfileState.Completed:
+                    case ProfileState.Failed:
                         return true;
                     default:
                         return false;
@@ -105,9 +105,9 @@ namespace NorveVia.Kes.UI.Services.Scan
             {
                 switch (this.ProfileState)
                 {
-                    case ProfileState.PROFILE_RUNNING:
-                    case ProfileState.PROFILE_PAUSING:
-                    case ProfileState.PROFILE_RESUMING:
+                    case ProfileState.Running:
+                    case ProfileState.Pausing:
+                    case ProfileState.Resuming:
                         return true;
                     default:
                         return false;
@@ -130,8 +130,8 @@ namespace NorveVia.Kes.UI.Services.Scan
                 if (!this.IsRunning)
                 {
                     SystemError lastError = this.LastError;
-                    if (lastError != SystemError.NONE)
-                        return lastError != SystemError.KSE_TASK_RUN_RESTRICTED_BY_POLICY;
+                    if (lastError != SystemError.Ok)
+                        return lastError != SystemError.Prohibited;
                 }
                 return false;
             }
@@ -144,14 +144,14 @@ namespace NorveVia.Kes.UI.Services.Scan
         public PragueErrorCode Start()
         {
             this._tracer.TraceInformation($"Starting a task '{(object) this.GetType()}'");
-            this.ProfileState = ProfileState.PROFILE_UNINITIALIZED;
-            return this.RequestStateChange(TaskRequestState.PROFILE_REQSTATE_RUNNING);
+            this.ProfileState = ProfileState.Unknown;
+            return this.RequestStateChange(TaskRequestState.Run);
         }
 
         public PragueErrorCode Stop()
         {
             this._tracer.TraceInformation($"Stopping a task '{(object) this.GetType()}'");
-            return this.RequestStateChange(TaskRequestState.PROFILE_REQSTATE_TO_IDLE);
+            return this.RequestStateChange(TaskRequestState.Stop);
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace NorveVia.Kes.UI.Services.Scan
             this.IsGroupTask = profileBase.origin == PolicyProfileOrigin;
             this.TaskDescription = profileBase.description;
             // The id is refreshed only as a run starts, because a new run may carry a new id.
-            if (this.ProfileState == ProfileState.PROFILE_STARTING)
+            if (this.ProfileState == ProfileState.Starting)
                 this.TaskId = profileBase.id;
             SystemError lastError;
             this._tracer.TraceInformation($"Sim task '{this.CurrentProfileNativeName}' updated:\n\tTaskDescription = {this.TaskDescription}\n\tIsGroupTask = {this.IsGroupTask}");
@@ -188,7 +188,7 @@ namespace NorveVia.Kes.UI.Services.Scan
             // succeeded.
             SystemErrorConverter.TryConvert(profileBase.lastErr, out lastError);
             this.LastError = lastError;
-            if (this.LastError != SystemError.NONE)
+            if (this.LastError != SystemError.Ok)
                 this._tracer.TraceWarning($"Task '{this.CurrentProfileNativeName}' last error: {profileBase.lastErr:X}");
             if (profileState == this.ProfileState)
                 return;
@@ -202,7 +202,7 @@ namespace NorveVia.Kes.UI.Services.Scan
             this._taskManager.TrySetProfileState(this.CurrentProfileNativeName, state, DelayFlags.None, out error);
             Trace.TraceInformation($"Request task '{this.CurrentProfileNativeName}' state change to {state}: {(int) error:X}");
             SystemError lastError;
-            this.LastError = !SystemErrorConverter.TryConvert((uint) error, out lastError) ? SystemError.TODO_ERROR : lastError;
+            this.LastError = !SystemErrorConverter.TryConvert((uint) error, out lastError) ? SystemError.UndefinedError : lastError;
             return error;
         }
 

@@ -23,8 +23,8 @@ namespace NorveVia.Kes.UI.Services.Scan.Common
             // Returning here leaves the list empty, so GetTasks yields no tasks.
             if (!productFeatureProvider.IsProductFeatureInstalled(KesProductFeatures.SystemIntegrityMonitorFeature))
                 return;
-            this._simTasks.Add((SystemIntegrityMonitorTaskBase) new SystemIntegrityCheckTask(ProfileNameConverter.NativeNameToString(ProfileName.SimCheckScheduler), taskManager, profileStateCache, productEvents));
-            this._simTasks.Add((SystemIntegrityMonitorTaskBase) new BaselineUpdateTask(ProfileNameConverter.NativeNameToString(ProfileName.SimUpdateHashesScheduler), taskManager, profileStateCache, productEvents));
+            this._simTasks.Add((SystemIntegrityMonitorTaskBase) new SystemIntegrityCheckTask(ProfileNameConverter.NativeNameToString(ProfileName.SystemIntegrityMonitorOnDemandTask), taskManager, profileStateCache, productEvents));
+            this._simTasks.Add((SystemIntegrityMonitorTaskBase) new BaselineUpdateTask(ProfileNameConverter.NativeNameToString(ProfileName.SystemIntegrityCreateSnapshotTask), taskManager, profileStateCache, productEvents));
         }
 
         /// <summary>
