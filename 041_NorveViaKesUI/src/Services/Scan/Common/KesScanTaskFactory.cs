@@ -62,7 +62,7 @@ namespace NorveVia.Kes.UI.Services.Scan.Common
         /// </summary>
         private IntegrityCheckScanTask CreateIntegrityCheckScanTask(string nativeProfileName = null)
         {
-            nativeProfileName = string.IsNullOrEmpty(nativeProfileName) ? ProfileNameConverter.NativeNameToString(ProfileName.ScanIntegrity) : nativeProfileName;
+            nativeProfileName = string.IsNullOrEmpty(nativeProfileName) ? ProfileNameConverter.NativeNameToString(ProfileName.IntegrityCheck) : nativeProfileName;
             this.Tracer.TraceInformation($"Create integrity check scan task. Native profile name = {nativeProfileName}");
             return new IntegrityCheckScanTask(nativeProfileName, this._taskManager, this._activeDisinfectionWatcher, this._productEvents, this._profileStateCache);
         }
