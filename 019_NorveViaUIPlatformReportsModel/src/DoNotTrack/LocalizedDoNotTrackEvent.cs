@@ -50,7 +50,7 @@ namespace NorveVia.UI.Platform.Reports.Model.DoNotTrack
             // lists its own fields, including Component.
             return SourceEvent.Type switch
             {
-                DntEventType.DetectedAndDenied => GetProfileDescriptionFields(this),
+                DntEventType.Profile => GetProfileDescriptionFields(this),
                 _ => new[] { nameof(Name), nameof(Result), nameof(Component), nameof(NavigatedUrl), nameof(TrackingServiceName), nameof(TrackingServiceRequestUrl), nameof(TrackingServiceCategory) },
             };
         }
@@ -61,7 +61,7 @@ namespace NorveVia.UI.Platform.Reports.Model.DoNotTrack
             // result under the "TackingRequest" key prefix.
             return SourceEvent.Type switch
             {
-                DntEventType.DetectedAndDenied => LocalizeVerdict(this.SourceEvent.Verdict),
+                DntEventType.Profile => LocalizeVerdict(this.SourceEvent.Verdict),
                 _ => this.LocalizeEnum(ReportLocFiles.DetailedReportsDoNotTrackFile, "TackingRequest", this.SourceEvent.Result)
             };
         }

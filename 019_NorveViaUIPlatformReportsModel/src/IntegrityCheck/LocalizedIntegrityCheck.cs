@@ -27,7 +27,7 @@ namespace NorveVia.UI.Platform.Reports.Model.IntegrityCheck
 
         public string ApplicationPath => SourceEvent.ApplicationDirectory;
         
-        public string ObjectType => LocalizeToObjectType(SourceEvent.ModuleType);
+        public string ObjectType => LocalizeToObjectType((Common.ObjType)SourceEvent.ModuleType);
         
         public string ObjectName => SourceEvent.ModuleName;
         
@@ -37,7 +37,7 @@ namespace NorveVia.UI.Platform.Reports.Model.IntegrityCheck
 
         public string User => SourceEvent.UserName;
 
-        public string UserType => LocalizeToUserType(SourceEvent.UserType);
+        public string UserType => LocalizeToUserType((Model.UserOrigin)SourceEvent.UserType);
 
         public string Result => LocalizeEnum(ReportLocFiles.VerdictLocalizationFile, SourceEvent.Verdict);
 
@@ -55,14 +55,14 @@ namespace NorveVia.UI.Platform.Reports.Model.IntegrityCheck
         public string Error => LocalizeSystemError(SourceEvent.Error);
 
         /// <summary>
-        /// RunTask events reuse the shared profile description fields; every other type gets the
+        /// Profile events reuse the shared profile description fields; every other type gets the
         /// fixed list below, in that display order.
         /// </summary>
         protected override IEnumerable<string> GetDescriptionInternal()
         {
             return SourceEvent.Type switch
             {
-                IntegrityCheckEventType.RunTask => GetProfileDescriptionFields(this),
+                IntegrityCheckEventType.Profile => GetProfileDescriptionFields(this),
                 _ => new[]
                 {
                     nameof(Name),

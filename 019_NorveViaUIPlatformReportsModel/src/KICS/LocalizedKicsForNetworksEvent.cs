@@ -45,8 +45,8 @@ namespace NorveVia.UI.Platform.Reports.Model.KICS
         /// </summary>
         protected override IEnumerable<string> GetDescriptionInternal() => SourceEvent.EventType switch
                                                               {
-                                                                  KicsForNetworksEventType.ProfileLaunch => GetProfileDescriptionFields(this),
-                                                                  KicsForNetworksEventType.BusinessGroupChange => new[]
+                                                                  KicsForNetworksEventType.Profile => GetProfileDescriptionFields(this),
+                                                                  KicsForNetworksEventType.KICSConnection => new[]
                                                                   {
                                                                       nameof(Name), nameof(Component), nameof(IpAddress), nameof(Description)
                                                                   },

@@ -83,50 +83,50 @@ namespace NorveVia.UI.Platform.Reports.Model.LogInspector
 
         /// <summary>
         /// Predefined rules take their display name from the LogInspector resource scope.
-        /// SimpleName shows the rule's own name. Any other report type throws, so a new enum member
+        /// None shows the rule's own name. Any other report type throws, so a new enum member
         /// has to be added here and in LocalizeHeuristicDescription.
         /// </summary>
         private string LocalizeRuleName() => SourceEvent.ReportType switch
                                  {
                                      PredefinedReportType.BruteForce => LocalizedResourcesProvider.GetResourceString("RuleName_BruteForce",
                                          nameof(LogInspector)),
-                                     PredefinedReportType.WindowsEventLogAbuse => LocalizedResourcesProvider.GetResourceString("RuleName_WindowsEventLogAbuse",
+                                     PredefinedReportType.WindowsEventLog => LocalizedResourcesProvider.GetResourceString("RuleName_WindowsEventLogAbuse",
                                          nameof(LogInspector)),
                                      PredefinedReportType.NewServiceInstalled  => LocalizedResourcesProvider.GetResourceString("RuleName_NewServiceInstalled",
                                          nameof(LogInspector)),
-                                     PredefinedReportType.ExplicitCredentialsDetected => LocalizedResourcesProvider.GetResourceString(
+                                     PredefinedReportType.ExplicitCredentials => LocalizedResourcesProvider.GetResourceString(
                                          "RuleName_ExplicitCredentialsDetected", nameof(LogInspector)),
                                      PredefinedReportType.PossibleKerberosForged => LocalizedResourcesProvider.GetResourceString(
                                          "RuleName_PossibleKerberosForged", nameof(LogInspector)),
                                      PredefinedReportType.ChangesPrivilegedAdmGroup => LocalizedResourcesProvider.GetResourceString(
                                          "RuleName_ChangesPrivilegedAdmGroup", nameof(LogInspector)),
-                                     PredefinedReportType.NetworkLogon => LocalizedResourcesProvider.GetResourceString(
+                                     PredefinedReportType.NetworkLogonSession => LocalizedResourcesProvider.GetResourceString(
                                          "RuleName_NetworkLogon", nameof(LogInspector)),
-                                     PredefinedReportType.SimpleName => SourceEvent.RuleName,
+                                     PredefinedReportType.None => SourceEvent.RuleName,
                                      _ => throw new UnexpectedValueException(SourceEvent.ReportType, null, "SourceEvent.ReportType")
                                  };
 
         /// <summary>
-        /// This must cover the same report types as LocalizeRuleName. SimpleName rules have no
+        /// This must cover the same report types as LocalizeRuleName. None rules have no
         /// heuristic text and show an empty cell.
         /// </summary>
         private string LocalizeHeuristicDescription() => SourceEvent.ReportType switch
                                              {
                                                  PredefinedReportType.BruteForce => LocalizedResourcesProvider.GetResourceString(
                                                      "HeuristicDescription_BruteForce", nameof(LogInspector)),
-                                                 PredefinedReportType.WindowsEventLogAbuse => LocalizedResourcesProvider.GetResourceString(
+                                                 PredefinedReportType.WindowsEventLog => LocalizedResourcesProvider.GetResourceString(
                                                      "HeuristicDescription_WindowsEventLogAbuse", nameof(LogInspector)),
                                                  PredefinedReportType.NewServiceInstalled  => LocalizedResourcesProvider.GetResourceString(
                                                      "HeuristicDescription_NewServiceInstalled", nameof(LogInspector)),
-                                                 PredefinedReportType.ExplicitCredentialsDetected => LocalizedResourcesProvider.GetResourceString(
+                                                 PredefinedReportType.ExplicitCredentials => LocalizedResourcesProvider.GetResourceString(
                                                      "HeuristicDescription_ExplicitCredentialsDetected", nameof(LogInspector)),
                                                  PredefinedReportType.PossibleKerberosForged => LocalizedResourcesProvider.GetResourceString(
                                                      "HeuristicDescription_PossibleKerberosForged", nameof(LogInspector)),
                                                  PredefinedReportType.ChangesPrivilegedAdmGroup => LocalizedResourcesProvider.GetResourceString(
                                                      "HeuristicDescription_ChangesPrivilegedAdmGroup", nameof(LogInspector)),
-                                                 PredefinedReportType.NetworkLogon => LocalizedResourcesProvider.GetResourceString(
+                                                 PredefinedReportType.NetworkLogonSession => LocalizedResourcesProvider.GetResourceString(
                                                      "HeuristicDescription_NetworkLogon", nameof(LogInspector)),
-                                                 PredefinedReportType.SimpleName => string.Empty,
+                                                 PredefinedReportType.None => string.Empty,
                                                  _ => throw new UnexpectedValueException(SourceEvent.ReportType, null, "SourceEvent.ReportType")
                                              };
     }

@@ -1,5 +1,6 @@
 using NorveVia.Platform.NativeInterop.Bl.Common;
 using NorveVia.Platform.NativeInterop.Eka.Antimalware.Ssb.EventContext;
+using ObjectPreprocessCanceled = NorveVia.Platform.NativeInterop.Eka.Antimalware.Ssb.EventContext.ObjectPreprocessCanceled;
 using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting;
 using NorveVia.Platform.NativeInterop.Enums.Avengine;
 using NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata;

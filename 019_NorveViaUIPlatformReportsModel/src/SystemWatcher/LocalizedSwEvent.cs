@@ -108,12 +108,12 @@ namespace NorveVia.UI.Platform.Reports.Model.SystemWatcher
         public string AvComponentMode => LocalizeAvComponentModeIfNecessary(SourceEvent.IsNotifyOnly);
 
         /// <summary>
-        /// DetectInfo events take the shared profile field list; all other types use the fixed list
+        /// Profile events take the shared profile field list; all other types use the fixed list
         /// below, whose order is the order shown in the description.
         /// </summary>
         protected override IEnumerable<string> GetDescriptionInternal() => SourceEvent.Type switch
         {
-            SwEventType.DetectInfo => GetProfileDescriptionFields(this),
+            SwEventType.Profile => GetProfileDescriptionFields(this),
             _ => [nameof(Name), nameof(Application), nameof(User), nameof(UserType), nameof(RemoteSessionInfo), nameof(RemoteHostInfo), nameof(Component), nameof(ResultDescription), nameof(ResultType), nameof(ResultName), nameof(ResultThreatLevel),
                     nameof(ObjectType), nameof(ObjectPath), nameof(ObjectName), nameof(DecisionReason), nameof(BasesRevisionTime), nameof(Hash), nameof(HashMd5), nameof(AvComponentMode)
                 ]

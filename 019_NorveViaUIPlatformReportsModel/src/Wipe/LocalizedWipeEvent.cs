@@ -41,11 +41,11 @@ namespace NorveVia.UI.Platform.Reports.Model.Wipe
             // SIEM report.
             switch (SourceEvent.Type)
             {
-                case WipeEventType.StartTask:
+                case WipeEventType.Profile:
                     return GetProfileDescriptionFields(this);
 
                 // A single deletion shows the object and its error instead of the totals.
-                case WipeEventType.DeleteObject:
+                case WipeEventType.Deletion:
                     return new[]
                     {
                         nameof(Name), nameof(Component), nameof(ObjectType), nameof(ObjectName), nameof(Error),

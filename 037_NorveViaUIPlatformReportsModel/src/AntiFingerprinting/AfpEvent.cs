@@ -44,9 +44,9 @@ namespace NorveVia.UI.Platform.Reports.Model.AntiFingerprinting
     public sealed class AfpProvider : TrackingProvider<AfpEventUnion>
     {
         /// <summary>
-        /// Fixes the task id to APFK_RESOURCE_GROUP_ID for every query this provider makes.
+        /// Fixes the task id to eTASK_AF for every query this provider makes.
         /// </summary>
-        public AfpProvider(string dbLocation) : base(TaskId.APFK_RESOURCE_GROUP_ID, dbLocation)
+        public AfpProvider(string dbLocation) : base(TaskId.eTASK_AF, dbLocation)
         {
         }
 

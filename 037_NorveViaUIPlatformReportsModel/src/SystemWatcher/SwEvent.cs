@@ -9,7 +9,7 @@ namespace NorveVia.UI.Platform.Reports.Model.SystemWatcher
     /// One row of a system watcher report: a detection record or a task profile record, as Type
     /// tells; fields the other kind supplies stay null.
     /// </summary>
-    public sealed class SwEvent : BaseEvent
+    public sealed class SwEvent : BaseEvent, IApplicationDetectObjectInfoEvent
     {
         public SwEventType Type { get; set; }
 
@@ -18,6 +18,10 @@ namespace NorveVia.UI.Platform.Reports.Model.SystemWatcher
         public string ApplicationDirectory { get; set; }
         public string ApplicationName { get; set; }
         public long? ApplicationPid { get; set; }
+        public bool? RemoteInfoIsRemote { get; set; }
+        public string RemoteInfoHostIpAddress { get; set; }
+        public string RemoteInfoHostName { get; set; }
+        public long? RemoteInfoSessionId { get; set; }
 
         public string UserName { get; set; }
         public UserOrigin? UserType { get; set; }
