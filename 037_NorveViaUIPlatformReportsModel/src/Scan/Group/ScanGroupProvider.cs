@@ -29,8 +29,8 @@ namespace NorveVia.UI.Platform.Reports.Model.Scan.Group
         {
             using (DataConnection dbConnection = Factory())
             {
-                var profTable = dbConnection.GetTable<ScanTaskProfileReport>();
-                var scanTaskTable = dbConnection.GetTable<ScanTaskReport>();
+                IQueryable<ScanTaskProfileReport> profTable = dbConnection.GetTable<ScanTaskProfileReport>();
+                IQueryable<ScanTaskReport> scanTaskTable = dbConnection.GetTable<ScanTaskReport>();
                 System.Linq.Expressions.Expression<Func<ScanTaskProfileReport, bool>> profExpr = _ => true;
                 System.Linq.Expressions.Expression<Func<ScanTaskReport, bool>> scanExpr = _ => true;
 
