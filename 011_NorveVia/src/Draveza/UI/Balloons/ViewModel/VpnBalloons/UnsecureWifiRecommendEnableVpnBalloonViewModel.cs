@@ -1,6 +1,10 @@
 using System.Windows.Input;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.WifiProtection;
+using NorveVia.UI.Common.Services.Purchase.Scenarios;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Balloons.ViewModel;
 
 namespace NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons
@@ -14,6 +18,15 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel.VpnBalloons
 	/// </summary>
 	public sealed class UnsecureWifiRecommendEnableVpnBalloonViewModel : BalloonNotificationViewModel<IUnsecureWifiRecommendEnableVpnEventData>
 	{
+		public UnsecureWifiRecommendEnableVpnBalloonViewModel(IBalloonNotification balloonNotification, ViewNavigator viewNavigator) : base(balloonNotification)
+		{
+			Guard.ArgumentIsNotNull(balloonNotification);
+			Guard.ArgumentIsNotNull(viewNavigator);
+
+			// The VPN is switched on from its view, opened with no purchase scenario, as the use-VPN balloon does.
+			EnableVpnCommand = new DelegateCommand(() => viewNavigator.ShowVpn(EmptyPurchaseScenario.Instance));
+		}
+
 		public string WifiSsid => Data.WifiSsid;
 
 		/// <summary>
