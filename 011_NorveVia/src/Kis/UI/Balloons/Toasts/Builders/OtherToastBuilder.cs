@@ -205,7 +205,7 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
         private static string GetBrowserSslProblemId(BrowserSslProblemInfo problem) => problem.ProblemType switch
         {
             BrowserSslProblemType.ReconfigurationFailed => "ReconfigurationFailed",
-            BrowserSslProblemType.ShouldRestartMozilla => "ShouldRestartMozilla",
+            BrowserSslProblemType.StartedBeforeInterceptor => "ShouldRestartMozilla",
             _ => throw new UnexpectedValueException(problem.ProblemType)
         };
 
