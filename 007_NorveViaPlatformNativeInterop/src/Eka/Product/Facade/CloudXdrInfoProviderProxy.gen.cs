@@ -11,6 +11,8 @@ internal class CloudXdrInfoProviderProxy : BaseProxy, ICloudXdrInfoProvider {
         NativeLayouts.IServiceLocator* serviceLocator)
         : base(@object, serviceLocator) {
     }
+
+    global::NorveVia.Platform.NativeInterop.Eka.ResultCode ICloudXdrInfoProvider.GetInfo(ref CloudXdrInfo info) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
     
 }

@@ -41,12 +41,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
                     return false;
                 }
             };
+            if (!(obj is CloudXdrInfo other_struct))
             {
-                if (!(obj is CloudXdrInfo other_struct))
-                {
-                    return false;
-                }
-            };
+                return false;
+            }
             {
                 // The tunnel and certificate values are cast to object, so the comparison goes
                 // through the Equals(object) override of their types.
