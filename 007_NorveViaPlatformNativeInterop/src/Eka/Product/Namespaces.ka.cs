@@ -3,3 +3,4 @@
 // so each holds one internal marker type.
 
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.InstallId { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Skip.Messages.SkipSettings { internal static class NamespaceDoc { } }

@@ -206,5 +206,5 @@ public sealed class PromoViewModel : BaseViewModel, IMainWindowVisualStateAware,
     }
 
     MainWindowVisualStateConfiguration IMainWindowVisualStateAware.GetDesiredMainWindowVisualState() =>
-        new(MainWindowVisualState.Promo, associatedModel: this);
+        new(MainWindowVisualState.Promo, source: this);
 }

@@ -76,8 +76,8 @@ namespace NorveVia.Kart.UI.Support.ViewModel
             // The only levels offered; the same set is passed to GetProgramTraceInfo in
             // Initialize.
             this.TraceLevels = new[] {
-              TraceLevel._700,
-              TraceLevel._800
+              TraceLevel.kDetailedMask,
+              TraceLevel.kMax
             };
             this.ShowIdsRequest = new InteractionRequest<IdsInteractionObject>();
             Guard.ArgumentIsNotNull(productInformation);
@@ -148,8 +148,8 @@ namespace NorveVia.Kart.UI.Support.ViewModel
         }
 
         /// <summary>
-        /// Compares against the snapshot from the last Initialize. E.g. snapshot enabled at _700,
-        /// user picks _800: true; switching back to _700: false.
+        /// Compares against the snapshot from the last Initialize. E.g. snapshot enabled at kDetailedMask,
+        /// user picks kMax: true; switching back to kDetailedMask: false.
         /// </summary>
         public bool HasUncommitedChanges => this.IsTraceEnabled != this._initialProgramTraceInfo!.IsEnabled || this.TraceLevel != this._initialProgramTraceInfo.TraceLevel;
 
@@ -187,7 +187,7 @@ namespace NorveVia.Kart.UI.Support.ViewModel
             // Nothing is applied or announced when the settings match the snapshot.
             if (!this.HasUncommitedChanges)
                 return;
-            this._settingsSavedNotifier.Target = SettingsSavedNotificationTarget.Application;
+            this._settingsSavedNotifier.Target = SettingsSavedNotificationTarget.MainWindow;
             if (this.IsTraceEnabled)
             {
                 // When the snapshot was taken on the Tactical channel, tracing is switched off
@@ -226,14 +226,14 @@ namespace NorveVia.Kart.UI.Support.ViewModel
 
         public SettingsSavedNotificationTarget GetTarget()
         {
-            return SettingsSavedNotificationTarget.Application;
+            return SettingsSavedNotificationTarget.MainWindow;
         }
 
         private void Initialize()
         {
             // Snapshot of the current trace state; Commit, Discard and HasUncommitedChanges all
             // work against it.
-            this._initialProgramTraceInfo = this._traceControlService.GetProgramTraceInfo(new ChannelId[] { ChannelId.Tactical }, this.TraceLevels.ToArray(), ChannelId.Tactical, TraceLevel._700);
+            this._initialProgramTraceInfo = this._traceControlService.GetProgramTraceInfo(new ChannelId[] { ChannelId.Tactical }, this.TraceLevels.ToArray(), ChannelId.Tactical, TraceLevel.kDetailedMask);
             this.Tracer.TraceInformation($"Initial trace info: {this._initialProgramTraceInfo.Dump()}");
             this._isTraceEnabled = this._initialProgramTraceInfo.IsEnabled;
             this._traceLevel = this._initialProgramTraceInfo.TraceLevel;

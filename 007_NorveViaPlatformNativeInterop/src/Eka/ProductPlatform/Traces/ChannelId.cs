@@ -15,6 +15,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces
         // Not in the first commit: the support tools' program-trace channels name these, and no value is given anywhere (next free values).
         InsideProduct = 6,
         Ksc = 7,
-        IdWorkChannel = 8
+        IdWorkChannel = 8,
+        // Not in the first commit: Kart's support page traces to these, and no value is given anywhere (next free values).
+        Tactical = 9,
+        UserService = 10
     }
 }

@@ -117,7 +117,10 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		// Used by the support tools page; no value is given, so it takes the next free bit.
 		StandardLayoutWithNavigationPanel = 1048576,
 		// Used by the sales pitches page; no value is given, so it takes the next free bit.
-		Maximized = 2097152
+		Maximized = 2097152,
+
+		// Used by the Kart promo page; no value is given, so it takes the next free bit.
+		Promo = 4194304
 	}
 
 	/// <summary>
