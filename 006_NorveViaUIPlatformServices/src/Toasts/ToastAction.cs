@@ -93,6 +93,8 @@ public enum ToastAction
     OpenProtectionStatus,
     AntiVirusLink,
     WeakSettingsFixCompleted,
+    OpenParentalControlSettings,
+    ShowNetworkActivityControlSettings,
     IPM_LicenseManager = 256, // platform/applications/platformrdm/product/common/protocols/endpointsyncprotocol/sync_common/procedures_structures/ipmreports.h
     IPM_SubscriptionProvider,
     IPM_CloudProtection,

@@ -85,7 +85,7 @@ namespace NorveVia.UI.Platform.Balloons.Toasts
         private static bool IsContextMenuSupported()
         {
             // context menu is supported since version Windows.Foundation.UniversalApiContract version 3 (see details at http://go.microsoft.com/fwlink/?LinkID=620015)
-            return WinRtApiInformation.IsApiContractPresent("Windows.Foundation.UniversalApiContract", 3);
+            return WinRtApiInformation.IsApiContractPresent("Windows.Foundation.UniversalApiContract", 3, 0);
         }
     }
 }

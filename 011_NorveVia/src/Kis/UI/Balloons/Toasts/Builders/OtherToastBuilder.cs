@@ -112,7 +112,7 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
             // a map entry.
             return taskFinishedBalloon.Result switch
             {
-                UpdateResult.Success => CreateToastDataWithoutBody("UpdaterTaskFinished_Success", ToastAction.BasesUiControl),
+                UpdateResult.Succeeded => CreateToastDataWithoutBody("UpdaterTaskFinished_Success", ToastAction.BasesUiControl),
                 UpdateResult.NothingToUpdate => CreateToastDataWithoutBody("UpdaterTaskFinished_NothingToUpdate", ToastAction.BasesUiControl),
                 _ => new Win10ToastData(
                     GetLocalizedString("UpdaterTaskFinished_Failed_Title"),

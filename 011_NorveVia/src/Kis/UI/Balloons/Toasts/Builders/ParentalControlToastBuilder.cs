@@ -26,7 +26,7 @@ public sealed class ParentalControlToastBuilder : ToastBuilderBase
 		Guard.ArgumentIsNotNull(applicationUsageBlockedBalloon, "applicationUsageBlockedBalloon");
 		// The body key is built from the Reason value's text, so each Reason value needs its own
 		// resource entry. The application name is passed in as the AppName placeholder.
-		return new Win10ToastData(GetLocalizedString("ParentalControlAppBlocked_Title"), GetLocalizedString($"ParentalControlAppBlocked_{applicationUsageBlockedBalloon.Reason}_Body", new Dictionary<string, string> { { "AppName", applicationUsageBlockedBalloon.ApplicationName } }), ToastActionsBase.ConvertToProtocolUri(ToastAction.OpenParentalControlEventJournal));
+		return new Win10ToastData(GetLocalizedString("ParentalControlAppBlocked_Title"), GetLocalizedString($"ParentalControlAppBlocked_{applicationUsageBlockedBalloon.Reason}_Body", new Dictionary<string, string> { { "AppName", applicationUsageBlockedBalloon.ApplicationName } }), ToastActionsBase.ConvertToProtocolUri(ToastAction.OpenParentalControlReport));
 	}
 
 	public static Win10ToastData CreateFileDownloadFailedToast(FileDownloadBlockedBalloon fileDownloadBlockedBalloon)
@@ -34,13 +34,13 @@ public sealed class ParentalControlToastBuilder : ToastBuilderBase
 		Guard.ArgumentIsNotNull(fileDownloadBlockedBalloon, "fileDownloadBlockedBalloon");
 		// The balloon is only checked for null, and its contents never reach the toast, so the
 		// text is the same for every blocked download.
-		return CreateToastData("ParentalControlFileDownloadBlocked", ToastAction.OpenParentalControlEventJournal);
+		return CreateToastData("ParentalControlFileDownloadBlocked", ToastAction.OpenParentalControlReport);
 	}
 
 	public static Win10ToastData CreateInternetUsageBlockedToast(InternetUsageBlockedBalloon internetUsageBlockedBalloon)
 	{
 		Guard.ArgumentIsNotNull(internetUsageBlockedBalloon, "internetUsageBlockedBalloon");
-		return new Win10ToastData(GetLocalizedString("ParentalControlInternetUsageBlocked_Title"), GetLocalizedString($"ParentalControlInternetUsageBlocked_{internetUsageBlockedBalloon.Reason}_Body"), ToastActionsBase.ConvertToProtocolUri(ToastAction.OpenParentalControlEventJournal));
+		return new Win10ToastData(GetLocalizedString("ParentalControlInternetUsageBlocked_Title"), GetLocalizedString($"ParentalControlInternetUsageBlocked_{internetUsageBlockedBalloon.Reason}_Body"), ToastActionsBase.ConvertToProtocolUri(ToastAction.OpenParentalControlReport));
 	}
 
 	public static Win10ToastData CreatePersonalInfoSendingToast(PersonalInfoSendingBalloon personalInfoSendingBalloon)
@@ -48,7 +48,7 @@ public sealed class ParentalControlToastBuilder : ToastBuilderBase
 		Guard.ArgumentIsNotNull(personalInfoSendingBalloon, "personalInfoSendingBalloon");
 		// The recipient fills the Recipient placeholder. The null argument comes before the
 		// placeholder dictionary.
-		return CreateToastData("ParentalControlPersonalInfoSending", ToastAction.OpenParentalControlEventJournal, null, new Dictionary<string, string> { { "Recipient", personalInfoSendingBalloon.Recipient } });
+		return CreateToastData("ParentalControlPersonalInfoSending", ToastAction.OpenParentalControlReport, null, new Dictionary<string, string> { { "Recipient", personalInfoSendingBalloon.Recipient } });
 	}
 
 	public static Win10ToastData CreateSocialNetworkMessageBlockedToast(SocialNetworkMessageBlockedBalloon socialNetworkMessageBlockedBalloon)
@@ -56,13 +56,13 @@ public sealed class ParentalControlToastBuilder : ToastBuilderBase
 		Guard.ArgumentIsNotNull(socialNetworkMessageBlockedBalloon, "socialNetworkMessageBlockedBalloon");
 		// The title key depends on Direction and the body key depends on Reason, so both enums
 		// need resource entries. The protocol's enum name fills the AppName placeholder.
-		return new Win10ToastData(GetLocalizedString($"ParentalControlSocialNetworkMessageBlocked_{socialNetworkMessageBlockedBalloon.Direction}_Title", new Dictionary<string, string> { { "AppName", socialNetworkMessageBlockedBalloon.Protocol.ToString() } }), GetLocalizedString($"ParentalControlSocialNetworkMessageBlocked_{socialNetworkMessageBlockedBalloon.Reason}_Body"), ToastActionsBase.ConvertToProtocolUri(ToastAction.OpenParentalControlEventJournal));
+		return new Win10ToastData(GetLocalizedString($"ParentalControlSocialNetworkMessageBlocked_{socialNetworkMessageBlockedBalloon.Direction}_Title", new Dictionary<string, string> { { "AppName", socialNetworkMessageBlockedBalloon.Protocol.ToString() } }), GetLocalizedString($"ParentalControlSocialNetworkMessageBlocked_{socialNetworkMessageBlockedBalloon.Reason}_Body"), ToastActionsBase.ConvertToProtocolUri(ToastAction.OpenParentalControlReport));
 	}
 
 	public static Win10ToastData CreateWebBrowsingBlockedToast(WebBrowsingBlockedBalloon webBrowsingBlockedBalloon)
 	{
 		Guard.ArgumentIsNotNull(webBrowsingBlockedBalloon, "webBrowsingBlockedBalloon");
 		// The body key varies with Reason, and the title is the same for all reasons.
-		return new Win10ToastData(GetLocalizedString("ParentalControlWebBrowsingBlocked_Title"), GetLocalizedString($"ParentalControlWebBrowsingBlocked_{webBrowsingBlockedBalloon.Reason}_Body"), ToastActionsBase.ConvertToProtocolUri(ToastAction.OpenParentalControlEventJournal));
+		return new Win10ToastData(GetLocalizedString("ParentalControlWebBrowsingBlocked_Title"), GetLocalizedString($"ParentalControlWebBrowsingBlocked_{webBrowsingBlockedBalloon.Reason}_Body"), ToastActionsBase.ConvertToProtocolUri(ToastAction.OpenParentalControlReport));
 	}
 }

@@ -1,0 +1,20 @@
+using NorveVia.Kis.UI.Balloons.ViewModel.PatchManagement;
+using NorveVia.UI.Framework.Guards;
+using System.Windows.Controls;
+
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType.PatchManagement;
+
+public partial class UpdateTimeoutBalloonView : UserControl
+{
+    /// <summary>
+    /// Binds the view to its view model after the XAML has loaded.
+    /// </summary>
+    public UpdateTimeoutBalloonView(UpdateTimeoutBalloonViewModel context)
+    {
+        Guard.ArgumentIsNotNull(context, nameof(context));
+
+        InitializeComponent();
+
+        DataContext = context;
+    }
+}

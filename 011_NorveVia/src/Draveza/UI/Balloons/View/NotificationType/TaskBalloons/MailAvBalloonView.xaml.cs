@@ -1,0 +1,20 @@
+using NorveVia.Kis.UI.Balloons.ViewModel.TaskBalloons;
+using NorveVia.UI.Framework.Guards;
+using System.Windows.Controls;
+
+namespace NorveVia.Kis.UI.Balloons.View.NotificationType.TaskBalloons;
+
+public partial class MailAvBalloonView : UserControl
+{
+    /// <summary>
+    /// Binds the view to its view model after the XAML has loaded.
+    /// </summary>
+    public MailAvBalloonView(MailAvBalloonViewModel context)
+    {
+        Guard.ArgumentIsNotNull(context, nameof(context));
+
+        InitializeComponent();
+
+        DataContext = context;
+    }
+}
