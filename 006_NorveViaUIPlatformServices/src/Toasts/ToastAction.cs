@@ -95,6 +95,10 @@ public enum ToastAction
     WeakSettingsFixCompleted,
     OpenParentalControlSettings,
     ShowNetworkActivityControlSettings,
+    OpenPatchManagementUpdatesList,
+    ShowMailAvSettings,
+    NavigateToAbtWebThreats,
+    OpenFirewallSettings,
     IPM_LicenseManager = 256, // platform/applications/platformrdm/product/common/protocols/endpointsyncprotocol/sync_common/procedures_structures/ipmreports.h
     IPM_SubscriptionProvider,
     IPM_CloudProtection,

@@ -90,11 +90,11 @@ public sealed class ProductStateGenericToastBuilder : ToastBuilderBase
 	{
 		// This toast uses the warning style. Its click action matches the "make default" button,
 		// and it gets a second button that opens an explanation page.
-		Win10ToastData toast = CreateToastData("NotDefaultSecurityApplication", ToastAction.OpenNotDefaultApplicationSettings, null, new Dictionary<string, string> { { "ProductName", _productNameProvider.Value.GetProductName() } }, warningStyle: true);
+		Win10ToastData toast = CreateToastData("NotDefaultSecurityApplication", ToastAction.MakeDefaultSecurityApplication, null, new Dictionary<string, string> { { "ProductName", _productNameProvider.Value.GetProductName() } }, warningStyle: true);
 		toast.Buttons = new List<Win10ToastButton>
 		{
-			new Win10ToastButton(GetLocalizedString("NotDefaultSecurityApplication_ButtonMakeDefault"), ToastActionsBase.ConvertToProtocolUri(ToastAction.OpenNotDefaultApplicationSettings)),
-			new Win10ToastButton(GetLocalizedString("NotDefaultSecurityApplication_ButtonLearnMore"), ToastActionsBase.ConvertToProtocolUri(ToastAction.OpenWhatIsDefaultSecurityApplication))
+			new Win10ToastButton(GetLocalizedString("NotDefaultSecurityApplication_ButtonMakeDefault"), ToastActionsBase.ConvertToProtocolUri(ToastAction.MakeDefaultSecurityApplication)),
+			new Win10ToastButton(GetLocalizedString("NotDefaultSecurityApplication_ButtonLearnMore"), ToastActionsBase.ConvertToProtocolUri(ToastAction.NotDefaultSecurityApplicationLearnMore))
 		};
 		return toast;
 	}

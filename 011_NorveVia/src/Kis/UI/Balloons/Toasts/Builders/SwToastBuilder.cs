@@ -39,7 +39,7 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
                 case MalwareProcessedResult.StartDenied:
                     // Whether the body reads as suspicious or sure depends only on IsSuspicious.
                     // Start-denied and deleted differ only in their title key.
-                    data = new Win10ToastData(GetLocalizedString("SwMalwareStartDenied_Title", new() { ["AppName"] = fileName }),
+                    data = new Win10ToastData(GetLocalizedString("SwMalwareStartDenied_Title", parameters: new() { ["AppName"] = fileName }),
                                               GetLocalizedString((malwareProcessedBalloon.IsSuspicious)
                                                                      ? "SwMalware_Suspicious_Body"
                                                                      : "SwMalware_Sure_Body"), (ToastAction.NavigateToAbtWebThreats).ConvertToProtocolUri());
@@ -52,7 +52,7 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
                     break;
 
                 case MalwareProcessedResult.Deleted:
-                    data = new Win10ToastData(GetLocalizedString("SwMalwareDeleted_Title", new() { ["AppName"] = fileName }),
+                    data = new Win10ToastData(GetLocalizedString("SwMalwareDeleted_Title", parameters: new() { ["AppName"] = fileName }),
                                               GetLocalizedString((malwareProcessedBalloon.IsSuspicious)
                                                                      ? "SwMalware_Suspicious_Body"
                                                                      : "SwMalware_Sure_Body"), (ToastAction.NavigateToAbtWebThreats).ConvertToProtocolUri());
@@ -61,7 +61,7 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
                 default:
                     // Any result not listed here throws instead of showing a toast.
                     throw new UnexpectedValueException(malwareProcessedBalloon.Result,
-                                                       paramName: nameof(malwareProcessedBalloon.Result));
+                                                       valueName: nameof(malwareProcessedBalloon.Result));
             }
 
             return data;
