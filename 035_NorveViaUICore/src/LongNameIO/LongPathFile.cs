@@ -53,6 +53,9 @@ namespace NorveVia.UI.Core.LongNameIO
             if (string.IsNullOrWhiteSpace(fileName))
                 return false;
 
+            if (validationFlags.HasFlag(LongPathValidationFlags.IsNotDotOrDotDot) && (fileName == "." || fileName == ".."))
+                return false;
+
             // With NotNtfsStreamName a colon makes the name invalid; otherwise it is allowed as an
             // alternate data stream separator.
             return validationFlags.HasFlag(LongPathValidationFlags.NotNtfsStreamName)

@@ -38,4 +38,6 @@ public enum LongPathValidationFlags
     All = ValidForShell | ValidateLength | ValidatePath | CheckForCorrectPath | CheckNotEmpty | ExistingAndNotEmpty
           | ValidDriveChars | ValidPathLength | ShouldNotEndWithDirectorySeparatorChar | CheckTraversalAbilityForItsParents
           | MatchServiceToDiskType,
+
+    IsNotDotOrDotDot = 16384, // a file name that is neither "." nor ".." (LongPathFile.IsFileNameValid)
 }

@@ -198,7 +198,7 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels
         public ulong FreeVaultSpace => IsSizeEnough ? ((ulong)VaultSize * Mb) - ContentAndMetadataSize : 0;
         public bool IsVaultNameValid => !string.IsNullOrWhiteSpace(VaultData.VaultName) &&
                                         LongPathFile.IsFileNameValid(VaultName,
-                                            LongPathValidationFlags.IsNotEmpty |
+                                            LongPathValidationFlags.CheckNotEmpty |
                                             LongPathValidationFlags.IsNotDotOrDotDot);
 
         /// <summary>
@@ -223,7 +223,7 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels
             get
             {
                 if (!LongPathFile.IsFileNameValid(VaultData.VaultName,
-                    LongPathValidationFlags.IsNotEmpty | LongPathValidationFlags.IsNotDotOrDotDot))
+                    LongPathValidationFlags.CheckNotEmpty | LongPathValidationFlags.IsNotDotOrDotDot))
                 {
                     return VaultNameErrors.Invalid;
                 }

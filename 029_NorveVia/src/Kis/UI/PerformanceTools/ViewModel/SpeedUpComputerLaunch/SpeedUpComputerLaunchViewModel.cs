@@ -51,13 +51,13 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputerLaunch
 
             _promoModeSelector = Guard.EnsureArgumentIsNotNull(promoModeSelector);
             _protectionLevelProvider = Guard.EnsureArgumentIsNotNull(protectionLevelProvider);
-            _feature = featuresProvider.GetFeatureById((PlatformFeatureId)PlatformFeatures.PerformanceTools_AutoOptimization);
+            _feature = featuresProvider.GetFeatureById(PlatformFeatureId.PerformanceTools);
 
             // A new purchase scenario is built on each promo click, not once at construction.
             Func<PurchaseScenario> purchaseScenarioCreatorFunc = () =>
             PurchaseScenarioTypes.CreateExtendProtectionScenarioForFeatureTile(
                 purchaseScenarioHolder,
-                FeatureCardTileType.Tile);
+                FeatureCardTileType.SpeedUpComputerLaunch);
 
             // IsInPromoMode is read only here, so the command type is fixed for this instance. The
             // promo command has no CanExecute and never depends on IsBlocked.
@@ -113,7 +113,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputerLaunch
         /// Evaluated on every read, not cached.
         /// </summary>
         public bool IsInPromoMode =>
-            _promoModeSelector.IsPromoModeWithoutAccess(_feature.Id, FeatureCardTileType.Tile);
+            _promoModeSelector.IsPromoModeWithoutAccess(_feature.Id, FeatureCardTileType.SpeedUpComputerLaunch);
 
         void ICommandTechnicalIdModifier.ModifyCommandTechnicalId(
             NorveVia.UI.Core.Statistic.CommandInfo command,
@@ -162,12 +162,12 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputerLaunch
 
             // Blocked if the feature is unavailable, blocked, or protection is limited. Otherwise
             // auto-scan decides: an available, unblocked, unlimited feature with auto-scan off
-            // gives Disabled.
+            // gives Stopped.
             TileServiceStatus =
                 _feature.IsAvailable && !_feature.IsBlocked && !_protectionLevelProvider.IsInLimitedState
                     ? _quickStartupNotificationSettingsController.GetSettings().IsAutoScanEnabled
-                    ? TileServiceStatus.Enabled
-                    : TileServiceStatus.Disabled
+                    ? TileServiceStatus.Running
+                    : TileServiceStatus.Stopped
                     : TileServiceStatus.Blocked;
 
             Tracer.TraceInformation($"UpdateTileServiceStatus: TileServiceStatus: old={oldStatus} new={TileServiceStatus}");

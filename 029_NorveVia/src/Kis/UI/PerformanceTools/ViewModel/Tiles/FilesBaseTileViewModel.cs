@@ -51,7 +51,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Tiles
         /// <summary>
         /// A constant, because base constructor arguments cannot use instance members.
         /// </summary>
-        public const FeatureId TileFeatureId = FeatureId.AntiVirus_Approximate_CO_v1_1;
+        public const FeatureId TileFeatureId = FeatureId.PerformanceTools;
 
         public FilesBaseViewModel FeatureViewModel { get; }
 

@@ -48,7 +48,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Tiles
         /// Constants are used because base constructor arguments are evaluated before the instance
         /// exists.
         /// </summary>
-        public const FeatureId TileFeatureId = FeatureId.AntiVirus_Approximate_CO_v1_1;
+        public const FeatureId TileFeatureId = FeatureId.PerformanceTools;
         /// <summary>
         /// Selects which card this tile represents. It must match the OldPrograms page this tile is
         /// paired with.

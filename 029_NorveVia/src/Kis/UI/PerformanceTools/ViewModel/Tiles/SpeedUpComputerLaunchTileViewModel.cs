@@ -42,7 +42,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Tiles
         /// Passed to the base constructor, which can take only constants or parameters at that
         /// point.
         /// </summary>
-        public const FeatureId TileFeatureId = FeatureId.AntiVirus_Approximate_CO_v1_1;
+        public const FeatureId TileFeatureId = FeatureId.PerformanceTools;
         /// <summary>
         /// Fixes this tile to the SpeedUpComputerLaunch card. Changing it would move the tile to
         /// another card type.

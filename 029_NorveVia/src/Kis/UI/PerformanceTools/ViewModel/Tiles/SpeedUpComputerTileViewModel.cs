@@ -41,7 +41,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Tiles
         /// <summary>
         /// A constant, so it can be passed to the base constructor before the instance exists.
         /// </summary>
-        public const FeatureId TileFeatureId = FeatureId.AntiVirus_Approximate_CO_v1_1;
+        public const FeatureId TileFeatureId = FeatureId.PerformanceTools;
         /// <summary>
         /// Ties this tile to the SpeedUpComputer card type.
         /// </summary>
