@@ -35,6 +35,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
             GC.KeepAlive(record);
             return value;
         }
+
+        /// <summary>Writes an optional number as ReadOptional reads it.</summary>
+        internal static void WriteOptional<T>(EkaStruct record, int offset, T? value) where T : unmanaged
+        {
+            *At(record, offset) = value.HasValue ? (byte)1 : (byte)0;
+            *(T*)At(record, offset + 8) = value.GetValueOrDefault();
+            GC.KeepAlive(record);
+        }
     }
 
     /// <summary>A drive's temperature and the thresholds it is judged by.</summary>
@@ -112,6 +120,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
     /// <summary>The health of a history entry, after its timestamp (which its file reads at offset 0).</summary>
     public partial class DriveHealthHistoryItem
     {
-        public double? Health => DriveHealthFields.ReadOptional<double>(this, 8);
+        public double? Health
+        {
+            get => DriveHealthFields.ReadOptional<double>(this, 8);
+            set => DriveHealthFields.WriteOptional(this, 8, value);
+        }
     }
 }

@@ -15,6 +15,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
         {
         }
 
+        /// <summary>
+        /// A new native history entry (the history chart builds its per-day entries so).
+        /// </summary>
+        public DriveHealthHistoryItem()
+        {
+        }
+
         internal unsafe DriveHealthHistoryItem(IStructHolder owner, void* pointer)
             : base(owner, pointer, 802505330u)
         {
@@ -48,6 +55,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
                 DateTime result = Module1.FromUnixSeconds(datetime_t);
                 GC.KeepAlive(this);
                 return result;
+            }
+            set
+            {
+                *(ulong*)GetNativeValue() = Module1.ToUnixSeconds(value);
+                GC.KeepAlive(this);
             }
         }
 

@@ -145,7 +145,7 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
         }
 
         /// <summary>
-        /// OrderBy is ascending, so rows come out None, Healthy, Danger, then Warning. A status not
+        /// OrderBy is ascending, so rows come out Unknown, Normal, Bad, then Warning. A status not
         /// listed here throws while the collection is built, on the UI thread.
         /// </summary>
         private int SmartDataSortSelector(DriveSmartAttribute attribute)
@@ -153,9 +153,9 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
             return attribute.Status switch
             {
                 NorveVia.Platform.NativeInterop.Eka.SystemServices.DriveInformation.ProductFacade.SmartAttributeStatus.Warning => 30,
-                NorveVia.Platform.NativeInterop.Eka.SystemServices.DriveInformation.ProductFacade.SmartAttributeStatus.Danger => 20,
-                NorveVia.Platform.NativeInterop.Eka.SystemServices.DriveInformation.ProductFacade.SmartAttributeStatus.Healthy => 10,
-                NorveVia.Platform.NativeInterop.Eka.SystemServices.DriveInformation.ProductFacade.SmartAttributeStatus.None => 0,
+                NorveVia.Platform.NativeInterop.Eka.SystemServices.DriveInformation.ProductFacade.SmartAttributeStatus.Bad => 20,
+                NorveVia.Platform.NativeInterop.Eka.SystemServices.DriveInformation.ProductFacade.SmartAttributeStatus.Normal => 10,
+                NorveVia.Platform.NativeInterop.Eka.SystemServices.DriveInformation.ProductFacade.SmartAttributeStatus.Unknown => 0,
                 _ => throw new NorveVia.UI.Framework.Exceptions.UnexpectedValueException(attribute.Status),
             };
         }

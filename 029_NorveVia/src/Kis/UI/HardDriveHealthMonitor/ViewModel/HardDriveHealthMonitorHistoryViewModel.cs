@@ -95,8 +95,8 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
 
                     Trace.TraceInformation($"HardDriveHistoryInfo: DriveId:{driveId} HasRunScan:{hasRunScan}");
 
-                    // No readings after a scheduled scan shows Empty. No scan yet shows Error.
-                    State = hasRunScan ? HistoryDataState.Empty : HistoryDataState.Error;
+                    // No readings after a scheduled scan shows None. No scan yet shows NotStarted.
+                    State = hasRunScan ? HistoryDataState.None : HistoryDataState.NotStarted;
                 }
             });
         }

@@ -326,11 +326,11 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
 				SmartAttributeStatus diskStatus =
 					HardDriveHistoryChartHelpers.ConvertHealthToStatus(driveSmartInformation.Health);
 					
-				// A drive that reports no temperature counts as Ok, which MakeCompositeStatus
+				// A drive that reports no temperature counts as Unknown, which MakeCompositeStatus
 				// treats as unknown.
 				SmartAttributeStatus temperatureStatus = driveSmartInformation.Temperature.HasValue
 					                                         ? driveSmartInformation.Temperature.Value.Status
-					                                         : SmartAttributeStatus.Ok;
+					                                         : SmartAttributeStatus.Unknown;
 
 				status = MakeCompositeStatus(diskStatus, temperatureStatus);
 
@@ -366,19 +366,19 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
 		}
 
 		/// <summary>
-		/// A status of Ok maps to the "Unknown" half of the composite. For example, disk Warning
-		/// with temperature Ok gives WarningUnknown. Any value outside the four handled ones ends
+		/// A status of Unknown maps to the "Unknown" half of the composite. For example, disk Warning
+		/// with temperature Unknown gives WarningUnknown. Any value outside the four handled ones ends
 		/// in UnknownUnknown.
 		/// </summary>
 		public CompositeStatus MakeCompositeStatus(SmartAttributeStatus diskStatus, SmartAttributeStatus temperatureStatus)
 		{
 			switch(diskStatus)
 			{
-				case SmartAttributeStatus.Ok:
+				case SmartAttributeStatus.Unknown:
 
 					switch(temperatureStatus)
 					{
-						case SmartAttributeStatus.Ok:
+						case SmartAttributeStatus.Unknown:
 							return CompositeStatus.UnknownUnknown;
 						case SmartAttributeStatus.Normal:
 							return CompositeStatus.UnknownNormal;
@@ -394,7 +394,7 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
 
 					switch(temperatureStatus)
 					{
-						case SmartAttributeStatus.Ok:
+						case SmartAttributeStatus.Unknown:
 							return CompositeStatus.NormalUnknown;
 						case SmartAttributeStatus.Normal:
 							return CompositeStatus.NormalNormal;
@@ -410,7 +410,7 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
 
 					switch(temperatureStatus)
 					{
-						case SmartAttributeStatus.Ok:
+						case SmartAttributeStatus.Unknown:
 							return CompositeStatus.WarningUnknown;
 						case SmartAttributeStatus.Normal:
 							return CompositeStatus.WarningNormal;
@@ -426,7 +426,7 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
 
 					switch(temperatureStatus)
 					{
-						case SmartAttributeStatus.Ok:
+						case SmartAttributeStatus.Unknown:
 							return CompositeStatus.BadUnknown;
 						case SmartAttributeStatus.Normal:
 							return CompositeStatus.BadNormal;

@@ -51,8 +51,8 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
 
         private static readonly ComponentTracer Trace = ComponentTracer.Get("HardDriveMonitor");
 
-        public const Service TileFeatureId = Service.HardDriveMonitor;
-        public const FeatureCardTileType TileType = FeatureCardTileType.HardDriveMonitorBackup;
+        public const Service TileFeatureId = Service.HardDriveHealthMonitor;
+        public const FeatureCardTileType TileType = FeatureCardTileType.HardDriveHealthMonitor;
 
         public HardDriveHealthMonitorViewModel(
             ViewNavigator viewNavigator,
@@ -68,8 +68,8 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
             IFeatureAvailableTiersProvider featureAvailableTiersProvider,
             PurchaseScenarioHolder purchaseScenarioHolder)
             : base(
-                Service.HardDriveMonitor,
-                FeatureCardTileType.HardDriveMonitorBackup,
+                Service.HardDriveHealthMonitor,
+                FeatureCardTileType.HardDriveHealthMonitor,
                 "HardDriveMonitor",
                 tileVisibilityProviderFactory,
                 promoModeSelector,

@@ -32,5 +32,11 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
             Guard.ArgumentIsNotNull(volume, nameof(volume));
             return new HardDriveVolume(volume.Label, volume.MountPoints);
         }
+
+        public static HardDriveVolume FromVolume(NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor.Volume volume)
+        {
+            Guard.ArgumentIsNotNull(volume, nameof(volume));
+            return new HardDriveVolume(volume.Label, volume.MountPoints);
+        }
     }
 }
