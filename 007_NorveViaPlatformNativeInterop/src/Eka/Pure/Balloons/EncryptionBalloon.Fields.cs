@@ -8,6 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Pure.Balloons
         public unsafe EncryptionMessage Message
         {
             get { EncryptionMessage value = (EncryptionMessage)(*(uint*)((byte*)GetNativeValue() + 32)); System.GC.KeepAlive(this); return value; }
+            set { *(uint*)((byte*)GetNativeValue() + 32) = (uint)value; System.GC.KeepAlive(this); }
         }
     }
 }

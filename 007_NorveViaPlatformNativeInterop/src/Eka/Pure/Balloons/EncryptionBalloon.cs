@@ -15,6 +15,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Pure.Balloons
 		{
 		}
 
+		/// <summary>
+		/// A new native record (the vault list builds the shortcut-created balloon so).
+		/// </summary>
+		public EncryptionBalloon()
+		{
+		}
+
 		unsafe internal EncryptionBalloon(IStructHolder owner, void* pointer) : base(owner, pointer, 0xDB9777DA)
 		{
 		}
@@ -41,6 +48,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Pure.Balloons
 				string result = new string(Module1.ReadNativeChars((NativeLayouts.types.NativeCharBuffer*)GetNativeValue()));
 				GC.KeepAlive(this);
 				return result;
+			}
+			set
+			{
+				Module1.WriteNativeChars((NativeLayouts.types.NativeCharBuffer*)GetNativeValue(), value);
+				GC.KeepAlive(this);
 			}
 		}
 		[return: MarshalAs(UnmanagedType.U1)]

@@ -229,16 +229,16 @@ public class VaultInfo : BaseViewModel
     {
         var balloon = new NorveVia.Platform.NativeInterop.Eka.Pure.Balloons.EncryptionBalloon
         {
-            Message = NorveVia.Platform.NativeInterop.Eka.Pure.Balloons.EncryptionMessage.EncryptionShortcutCreated,
+            Message = NorveVia.Platform.NativeInterop.Eka.Pure.Balloons.EncryptionMessage.ShortcutCreated,
             VaultName = containerName
         };
         // ToastTimeToLive is 1000*60*60*24*7 = 604,800,000, one week in milliseconds. The product
         // is int arithmetic, so a longer period could overflow.
-        BalloonOptions options = new()
+        NorveVia.UI.Framework.Eka.Notifications.BalloonOptions options = new()
         {
             PlaySound = false,
             ShowToast = false,
-            Severity = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.NotificationSeverity.Information,
+            Severity = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.NotificationSeverity.Info,
             ToastDisplayMode = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ToastDisplayMode.ThisDevice,
             SendStatistics = true,
             ToastTimeToLive = 1000 * 60 * 60 * 24 * 7
