@@ -59,5 +59,15 @@ namespace NorveVia.Tests.Core
             Assert.False(LongPath.TryResolveDevicePath(@"C:\a|b").HasValue);
             Assert.False(LongPath.TryResolveDevicePath(" ").HasValue);
         }
+
+        [Theory]
+        [InlineData("vault", LongPathValidationFlags.IsNotDotOrDotDot, true)]
+        [InlineData("..", LongPathValidationFlags.IsNotDotOrDotDot, false)]
+        [InlineData(".", LongPathValidationFlags.CheckNotEmpty | LongPathValidationFlags.IsNotDotOrDotDot, false)]
+        [InlineData("..", LongPathValidationFlags.None, true)]
+        public void IsFileNameValid_RefusesDotNamesOnlyWhenAsked(string name, LongPathValidationFlags flags, bool expected)
+        {
+            Assert.Equal(expected, LongPathFile.IsFileNameValid(name, flags));
+        }
     }
 }
