@@ -1,7 +1,6 @@
 // Namespaces of this assembly that its files import with using and that hold no type those files use.
 
 namespace NorveVia.Ksde.UI.Ipm.ViewModel.News { }
-namespace NorveVia.Ksde.UI.MainWindow.Converters { }
 namespace NorveVia.Ksde.UI.Services.IpmServices.Announcements { }
 namespace NorveVia.Ksde.UI.Services.Statistics.Legacy.UiStatistics { }
 namespace NorveVia.Ksde.UI.Tables { }
@@ -51,3 +50,9 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.ReceivedUserAuthentication { }
 namespace NorveVia.UI.Eka.Core { }
 namespace NorveVia.UI.Framework.Eka.Core { }
 namespace NorveVia.UI.Core.Shared.Browser { }
+
+// Imported by the dashboard view models; no file holds a type in them.
+namespace NorveVia.Ksde.UI.Servers.Common { }
+namespace NorveVia.Ksde.UI.Properties { }
+namespace NorveVia.Ksde.NativeInterop { }
+namespace NorveVia.Ksde.NativeInterop.Kipm { }

@@ -30,7 +30,7 @@ public static class VpnRegionUtilities
     ///     Например сервер знает о "ae_Dubai", но для старых токенов будет находить только "ae".
     ///     Эта функция полезна, когда важен не конкретный город, а лишь страна.
     /// </summary>
-    public static string NormalizeRegionForAvailability(string region)
+    public static string NormalizeRegionForAvailability(this string region)
     {
         return NormalizeRegionForAvailability(region, AvailableRegions);
     }

@@ -122,7 +122,10 @@ public enum SecurityWeakness : uint
 	PublicNetwork,
 	PopularSSID,
 	WeakEncryption,
-	WPSAvailable
+	WPSAvailable,
+	// The names 055's insecure Wi-Fi settings list (another generation) has no member for: next free values.
+	WpaTkipUsed,
+	UnknownSecret
 }
 
 public enum ProtectionFeature : uint

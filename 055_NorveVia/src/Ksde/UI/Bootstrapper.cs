@@ -74,6 +74,7 @@ namespace NorveVia.Ksde.UI {
         public void PostRunInitialization() {
             Container.Resolve<MemoryMonitorController>().Run();
             Container.Resolve<Help.Service.HelpTopicNotFoundService>();
+            Container.Resolve<INotificationDispatcher>();
             RegisterHostUiServices();
         }
 
@@ -152,6 +153,18 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<WhatsNewNavigationControllersManager>(Lifetime.Singleton);
             Container.RegisterType<Services.Support.ErrorReportingService>(Lifetime.Singleton);
             Container.RegisterType<Help.Service.HelpTopicNotFoundService>(Lifetime.Singleton);
+            Container.RegisterType<MainWindow.Services.NotificationDashboardStateService>(Lifetime.Singleton);
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IKnownInfraProblemsProvider>();
+            // The balloon queue's dispatcher shows each balloon through the dashboard filter over the
+            // toast or popup controller that the balloons mode picks.
+            Container.RegisterType<global::NorveVia.UI.Platform.Toasts.IAppUserModelIdProvider, AppUserModelIdProvider>();
+            Container.RegisterType<global::NorveVia.UI.Platform.Toasts.IWinToastQueueWrapper, WinToastQueueWrapper>(Lifetime.Singleton);
+            Container.RegisterType<global::NorveVia.UI.Platform.Toasts.IWin10ToastFactory, Toasts.Win10ToastFactory>();
+            Container.RegisterType<IWin10ToastBuilder, Win10ToastBuilder>();
+            Container.RegisterType<global::NorveVia.UI.Core.Balloons.IBalloonsModeProvider, global::NorveVia.UI.Core.Balloons.BalloonsModeProvider>(Lifetime.Singleton);
+            Container.RegisterType<Services.Statistics.INotificationStatisticsService, Services.Statistics.NotificationStatisticsService>();
+            Container.RegisterType<Balloons.INotificationWindowController, FilteringNotificationWindowController<NotificationControllerSelector>>();
+            Container.RegisterType<INotificationDispatcher, NotificationDispatcher>(Lifetime.Singleton);
             RegisterFactories();
         }
 

@@ -30,7 +30,7 @@ namespace NorveVia.Ksde.UI.Toasts
             _internalToastFactory = new NorveVia.UI.Platform.Toasts.Win10ToastFactory(appUserModelIdProvider.GetId());
         }
 
-        public IToastController ShowWin10Toast(Win10ToastDataBase win10Toast)
+        public IToastController ShowWin10Toast(DefaultWinAppToastDataBase win10Toast)
         {
             // Stays null when the platform factory returns no controller.
             IToastController controller = null;
@@ -40,7 +40,7 @@ namespace NorveVia.Ksde.UI.Toasts
             return controller;
         }
 
-        public IToastController UpdateWin10Toast(Win10ToastDataBase win10Toast)
+        public IToastController UpdateWin10Toast(DefaultWinAppToastDataBase win10Toast)
         {
             IToastController controller = null;
 
@@ -64,7 +64,7 @@ namespace NorveVia.Ksde.UI.Toasts
             return Executers.InUiSync(() => _internalToastFactory.GetToastsInActionCenter());
         }
 
-        private IToastController ShowWin10ToastInternal(Win10ToastDataBase toast)
+        private IToastController ShowWin10ToastInternal(DefaultWinAppToastDataBase toast)
         {
             var toastController = _internalToastFactory.ShowToast(toast);
             if (toastController == null)
@@ -75,7 +75,7 @@ namespace NorveVia.Ksde.UI.Toasts
             return CreateAndStoreController(toast.Tag, toastController);
         }
 
-        private IToastController UpdateWin10ToastInternal(Win10ToastDataBase toast)
+        private IToastController UpdateWin10ToastInternal(DefaultWinAppToastDataBase toast)
         {
             var toastController = _internalToastFactory.UpdateToast(toast);
             if (toastController == null)

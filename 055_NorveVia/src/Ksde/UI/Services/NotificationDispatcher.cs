@@ -165,8 +165,8 @@ namespace NorveVia.Ksde.UI.Services
                         // product holds it. Non-critical balloons wait for the lock. The result is
                         // logged and not otherwise checked.
                         var lockRes = balloonData.IsCritical
-                            ? _notificationLock.TryLock(ref lockGuard)
-                            : _notificationLock.Lock(ref lockGuard);
+                            ? _notificationLock.TryLock(out lockGuard)
+                            : _notificationLock.Lock(out lockGuard);
                         Tracer.TraceInformation($"Notification lock result = {lockRes}");
                         var notification = new BalloonNotification(balloonData);
                         if (_notificationWindowController.ShowNotification(new BalloonNotification(balloonData), ipmContent))
@@ -201,7 +201,7 @@ namespace NorveVia.Ksde.UI.Services
             var resultCode = _balloonQueue.Pop(state, out balloonData, out ipmContent);
             switch (resultCode)
             {
-                case ResultCode.KLNET_NotFound:
+                case ResultCode.eNotFound:
                     Tracer.TraceWarning("Balloon data not found");
                     return false;
                 case ResultCode.Ok:

@@ -103,7 +103,7 @@ public sealed class WinToastQueueWrapper : IWinToastQueueWrapper
         // once after updates.
         LastThreeShowedToasts
             .LastOrDefault(kv => string.Equals(kv.Key, tag))
-            .Value?.SetAsManuallyRemoved();
+            .Value?.ManuallyRemoved();
     }
 
     private static IToastController CreateAndStoreController(string tag, ToastController toastController)

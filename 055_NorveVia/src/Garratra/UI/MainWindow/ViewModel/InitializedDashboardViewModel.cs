@@ -19,7 +19,7 @@ using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Core.Shared.Statistics;
 using NorveVia.UI.Core.Statistic;
-using NorveVia.UI.Core.Visuals.Garratra.Services;
+using NorveVia.UI.Core.Visuals.Ksde.Services;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Interactivity;
 using VpnClient = NorveVia.Platform.NativeInterop.Eka.VpnClient;

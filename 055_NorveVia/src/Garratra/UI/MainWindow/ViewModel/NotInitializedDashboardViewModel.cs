@@ -40,7 +40,7 @@ public sealed class NotInitializedDashboardViewModel : DashboardViewModelBase
     /// raises no change of its own.
     /// </summary>
     public bool InitializationInProgress => _initializationService.InitializationState ==
-                                            ReadinessState.NotReady;
+                                            ReadinessState.CheckInProgress;
 
     /// <summary>
     /// The connect toggle only retries initialization; setting false is ignored and the getter
@@ -83,7 +83,7 @@ public sealed class NotInitializedDashboardViewModel : DashboardViewModelBase
         Guard.AssertIsUiThread();
 
         // Any state other than NotReady is shown as a disconnected VPN.
-        State = state == ReadinessState.NotReady ? DashboardState.NotReady : DashboardState.VpnDisconnected;
+        State = state == ReadinessState.CheckInProgress ? DashboardState.NotReady : DashboardState.Disconnected;
         RaisePropertyChanged(nameof(InitializationInProgress));
         RaisePropertyChanged(nameof(IsConnected));
     }

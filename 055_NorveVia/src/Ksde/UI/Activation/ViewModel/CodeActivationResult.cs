@@ -20,5 +20,7 @@ namespace NorveVia.Ksde.UI.Activation.ViewModel
 		Success,
 		LicenseUsedByAnotherUser,
 		AccountBasedLicenseNotAllowedForAnonymousUse,
+		// The name the dashboard reads for an activation the user cancelled: next free value.
+		Cancelled,
 	}
 }

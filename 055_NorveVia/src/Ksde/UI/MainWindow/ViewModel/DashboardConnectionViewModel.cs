@@ -37,7 +37,6 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Timers;
-using DashboardState = NorveVia.Ksde.UI.MainWindow.ViewModel.DashboardState;
 
 [UiEventStatistics]
 public sealed class DashboardConnectionViewModel : BaseViewModel, IActivationAware, IInfraConnectionBehavior
@@ -391,8 +390,8 @@ public sealed class DashboardConnectionViewModel : BaseViewModel, IActivationAwa
         return _connectionInfo.State switch
         {
             ConnectionState.Connected => DashboardState.Connected,
-            ConnectionState.Started or ConnectionState.Establishing => DashboardState.Connecting,
-            ConnectionState.Stopping or ConnectionState.Stopped => DashboardState.Disconnected,
+            ConnectionState.Connecting or ConnectionState.Reconnecting => DashboardState.Connecting,
+            ConnectionState.Disconnected or ConnectionState.TrafficLeakPrevention => DashboardState.Disconnected,
             _ => throw new UnexpectedValueException(_connectionInfo.State)
         };
     }
@@ -506,7 +505,7 @@ public sealed class DashboardConnectionViewModel : BaseViewModel, IActivationAwa
 
             _vpnConnectionController.Disconnect(new DisconnectionSettings
             {
-                ActionReason = ActionReason.User
+                ActionReason = ActionReason.ExplicitClientRequest
             });
         });
     }

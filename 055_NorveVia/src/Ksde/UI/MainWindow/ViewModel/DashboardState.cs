@@ -10,6 +10,8 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
         Disconnecting,
         Connecting,
         Connected,
-        OutOfTraffic
+        OutOfTraffic,
+        // The not-initialized dashboard's state while the service checks its readiness: next free value.
+        NotReady
     }
 }

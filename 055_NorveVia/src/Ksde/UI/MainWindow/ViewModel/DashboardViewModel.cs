@@ -67,7 +67,7 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
 
             // Starts on the not-initialized child without activating it; Activate later either
             // switches children or activates this one.
-            CurrentViewModel = GetViewModelFromState(ReadinessState.NeedSetup);
+            CurrentViewModel = GetViewModelFromState(ReadinessState.WorkNotConfigured);
         }
         #endregion Construction
 
@@ -224,7 +224,7 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
                 return false;
             }
 
-            if (state == ReadinessState.Initialized)
+            if (state == ReadinessState.WorkConfigured)
             {
                 // Auto activation is offered only on the switch into Initialized and only when the
                 // GUI is not blocked.
@@ -249,7 +249,7 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
         private IActivationAware GetViewModelFromState(ReadinessState state)
         {
             // Any state other than Initialized maps to the not-initialized child.
-            var readinessViewModel = state == ReadinessState.Initialized
+            var readinessViewModel = state == ReadinessState.WorkConfigured
                 ? _initializedDashboardVmLazy.Value as IActivationAware
                 : _notInitializedDashboardVmLazy.Value;
 

@@ -4,6 +4,7 @@ using NorveVia.Ksde.UI.MainWindow.Services;
 using NorveVia.Ksde.UI.Services;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Help;
+using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 
 namespace NorveVia.Ksde.UI.MainWindow.ViewModel
@@ -15,6 +16,16 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
     public abstract class DashboardViewModelBase : BaseViewModel, IActivationAware
     {
         private readonly NotificationDashboardStateService _notificationDashboardStateService;
+        private readonly ProductUrlProvider _productUrlProvider;
+
+        protected DashboardViewModelBase(ProductUrlProvider productUrlProvider,
+            NotificationDashboardStateService notificationDashboardStateService)
+            : base(TraceComponents.MainWindow)
+        {
+            _productUrlProvider = Guard.EnsureArgumentIsNotNull(productUrlProvider);
+            _notificationDashboardStateService = Guard.EnsureArgumentIsNotNull(notificationDashboardStateService);
+            LearnMoreCommand = new DelegateCommand(OnLearnMore);
+        }
 
         public NotificationDashboardState NotificationDashboardState => _notificationDashboardStateService.State;
 
@@ -44,6 +55,23 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
 
         protected virtual void OnNotificationDashboardStateChanged()
         {
+        }
+
+        /// <summary>
+        /// Opens the article about the notice shown: the Wi-Fi risks for an unsecure network, the
+        /// unavailable providers for a region or provider the VPN can't serve, else the connection
+        /// details.
+        /// </summary>
+        private void OnLearnMore()
+        {
+            var link = NotificationDashboardState switch
+            {
+                NotificationDashboardState.UnsecureWifi => _productUrlProvider.WifiRisksLink(),
+                NotificationDashboardState.NotAvailableInRegion or NotificationDashboardState.VpnProviderNotAvailable =>
+                    _productUrlProvider.UnavailableProvidersArticle(),
+                _ => _productUrlProvider.GetConnectDetailsLink()
+            };
+            WebBrowserLauncher.OpenInDefaultBrowserAsync(link);
         }
 
         private void OnNotificationDashboardStateChangedEventHandler()

@@ -89,9 +89,9 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             var insecureTypes = new ObservableCollection<InsecureWiFiTypeModel>
             {
                 new InsecureWiFiTypeModel(isAvailable: false, weakness: SecurityWeakness.WpaTkipUsed, hasTooltip: true).SubscribeToSettingsChange(OnSettingsChanged),
-                new InsecureWiFiTypeModel(weakness: SecurityWeakness.PublicWifi, hasTooltip: true).SubscribeToSettingsChange(OnSettingsChanged),
-                new InsecureWiFiTypeModel(weakness: SecurityWeakness.NoEncryption, hasTooltip: true).SubscribeToSettingsChange(OnSettingsChanged),
-                new InsecureWiFiTypeModel(weakness: SecurityWeakness.WepEncryption, hasTooltip: true).SubscribeToSettingsChange(OnSettingsChanged),
+                new InsecureWiFiTypeModel(weakness: SecurityWeakness.PublicNetwork, hasTooltip: true).SubscribeToSettingsChange(OnSettingsChanged),
+                new InsecureWiFiTypeModel(weakness: SecurityWeakness.NoPassword, hasTooltip: true).SubscribeToSettingsChange(OnSettingsChanged),
+                new InsecureWiFiTypeModel(weakness: SecurityWeakness.WeakEncryption, hasTooltip: true).SubscribeToSettingsChange(OnSettingsChanged),
                 new InsecureWiFiTypeModel(weakness: SecurityWeakness.UnknownSecret, hasTooltip: true).SubscribeToSettingsChange(OnSettingsChanged)
             };
 

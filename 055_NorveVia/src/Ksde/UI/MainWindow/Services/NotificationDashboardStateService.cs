@@ -1,0 +1,144 @@
+using System;
+using NorveVia.Ksde.UI.Extensions;
+using NorveVia.Ksde.UI.Balloons;
+using NorveVia.Ksde.UI.Log;
+using NorveVia.Ksde.UI.MainWindow.Confirmations;
+using NorveVia.Ksde.UI.Services;
+using NorveVia.Ksde.UI.Services.Confirmations;
+using NorveVia.Ksde.UI.Services.Licensing;
+using NorveVia.Ksde.UI.Services.Licensing.LicenseTypes;
+using NorveVia.Platform.NativeInterop.Eka.Ksde;
+using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.Balloons;
+using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.Log;
+
+namespace NorveVia.Ksde.UI.MainWindow.Services
+{
+    /// <summary>
+    /// Holds the notice shown on the dashboard (worked out from the initialization and licence
+    /// states, <see cref="NotificationDashboardState.None"/> when neither asks for one), the known
+    /// VPN infrastructure problems, and takes the connection notices that are shown on the dashboard
+    /// instead of a popup.
+    /// </summary>
+    public sealed class NotificationDashboardStateService
+    {
+        private static readonly ComponentTracer Tracer = ComponentTracer.Get(TraceComponents.MainWindow);
+
+        private readonly InitializationService _initializationService;
+        private readonly LicenseStateService _licenseStateService;
+        private readonly IKnownInfraProblemsProvider _knownInfraProblemsProvider;
+        private readonly DashboardNotificationsController _notificationsController;
+        private readonly IVpnConnectionController _vpnConnectionController;
+        private readonly RegionSelectionService _regionSelectionService;
+        private NotificationDashboardState _state;
+
+        public NotificationDashboardStateService(
+            InitializationService initializationService,
+            LicenseStateService licenseStateService,
+            IKnownInfraProblemsProvider knownInfraProblemsProvider,
+            DashboardNotificationsController notificationsController,
+            IVpnConnectionController vpnConnectionController,
+            RegionSelectionService regionSelectionService)
+        {
+            _initializationService = Guard.EnsureArgumentIsNotNull(initializationService);
+            _licenseStateService = Guard.EnsureArgumentIsNotNull(licenseStateService);
+            _knownInfraProblemsProvider = Guard.EnsureArgumentIsNotNull(knownInfraProblemsProvider);
+            _notificationsController = Guard.EnsureArgumentIsNotNull(notificationsController);
+            _vpnConnectionController = Guard.EnsureArgumentIsNotNull(vpnConnectionController);
+            _regionSelectionService = Guard.EnsureArgumentIsNotNull(regionSelectionService);
+
+            _initializationService.InitializationStateChanged += OnInitializationStateChanged;
+            _licenseStateService.LicenseInfoChanged += OnLicenseInfoChanged;
+            _state = GetCurrentState();
+        }
+
+        /// <summary>
+        /// Raised when <see cref="State"/> changes; may come off the UI thread.
+        /// </summary>
+        public event Action NotificationDashboardStateChanged = delegate { };
+
+        public NotificationDashboardState State => _state;
+
+        /// <summary>
+        /// The VPN infrastructure problem the product reports, null while there is none.
+        /// </summary>
+        public VpnKnownProblems? KnownProblems
+        {
+            get
+            {
+                var problem = default(VpnKnownProblems);
+                return _knownInfraProblemsProvider.HasProblem(ref problem) ? problem : null;
+            }
+        }
+
+        /// <summary>
+        /// Shows the known infrastructure problems notice; false when there are none.
+        /// </summary>
+        public bool TryNotifyKnownInfraProblems()
+        {
+            if (KnownProblems == null)
+            {
+                return false;
+            }
+
+            Tracer.TraceInformation($"Notify known infra problems: {KnownProblems}");
+            _notificationsController.AddVpnInfraProblemsNotification(new VpnInfraProblemsConfirmationData());
+            return true;
+        }
+
+        /// <summary>
+        /// Shows a connection notification on the dashboard instead of a popup.
+        /// </summary>
+        public void RaiseNotificationDashboardConnection(BalloonNotification notification)
+        {
+            Guard.ArgumentIsNotNull(notification);
+
+            Tracer.TraceInformation($"Show connection notification on the dashboard: {notification.Data?.GetType().Name}");
+            _notificationsController.AddVpnDisconnectedNotification(new VpnDisconnectedConfirmationData());
+        }
+
+        /// <summary>
+        /// Connects again to the selected region after a connection the product could not establish.
+        /// </summary>
+        public void ResumeVpnConnection(CannotEstablishVpnConnectionEventData data)
+        {
+            Guard.ArgumentIsNotNull(data);
+
+            Tracer.TraceInformation($"Resume VPN connection after {data.Reason}");
+            _vpnConnectionController.TryConnect(_regionSelectionService.SelectedRegion, out _);
+        }
+
+        private void OnInitializationStateChanged(ReadinessState state) => Recalculate();
+
+        private void OnLicenseInfoChanged(BaseLicenseType oldLicense, BaseLicenseType newLicense) => Recalculate();
+
+        private void Recalculate()
+        {
+            var newState = GetCurrentState();
+            if (newState == _state)
+            {
+                return;
+            }
+
+            _state = newState;
+            Tracer.TraceInformation($"Notification dashboard state: {_state}");
+            NotificationDashboardStateChanged();
+        }
+
+        private NotificationDashboardState GetCurrentState()
+        {
+            switch (_initializationService.InitializationState)
+            {
+                case ReadinessState.NetworkError:
+                case ReadinessState.InfraError:
+                case ReadinessState.ConnectivityAuthenticationFailed:
+                    return NotificationDashboardState.InitializationError;
+            }
+
+            return _licenseStateService.LicenseType?.IsActivationInProgressLicense == true
+                ? NotificationDashboardState.ActivationInProgress
+                : NotificationDashboardState.None;
+        }
+    }
+}
