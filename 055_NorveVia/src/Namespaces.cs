@@ -13,7 +13,6 @@ namespace NorveVia.Ksde.UI.MainWindow.Services.NavigationPanel { }
 namespace NorveVia.Ksde.UI.Resources { }
 namespace NorveVia.Ksde.UI.Services.CheckForProductServicesUpdatesService { }
 namespace NorveVia.Ksde.UI.Services.Eula { }
-namespace NorveVia.Ksde.UI.Services.Ipm { }
 namespace NorveVia.Ksde.UI.Services.Licensing.Helpers { }
 namespace NorveVia.Ksde.UI.Services.Notifications { }
 namespace NorveVia.Ksde.UI.Services.Serializers { }

@@ -705,5 +705,9 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // The agreements service does not know the agreement asked for (the Kis agreements proxy reads it as not
         // accepted; appended, no value is given anywhere, so the next free failure code).
         eAgreementTypeIsUnknown = unchecked((int)0x80000262),
+        // A Wi-Fi access limitation read that succeeded and notes the situation can be repaired silently (055's
+        // location services provider keeps the state it read; appended, no value is given anywhere, so the next
+        // free success value).
+        AllowSilentSituationRepair = 11,
     }
 }

@@ -541,6 +541,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     {
         Enable = 0u,
         Disable = 1u,
+        // The state 055's LocationServicesInfoProvider keeps while no controller answers: next free value.
+        UNDEFINED = 2u,
     }
 
     public enum WifiProtectionStateReason : uint
@@ -557,5 +559,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         None = 0u,
         LocationservicesTurnedOff = 1u,
         RestartRequired = 2u,
+        // The reason 055's LocationServicesInfoProvider reports while the limitation is unknown: next free value.
+        NoLocationPermission = 3u,
     }
 }

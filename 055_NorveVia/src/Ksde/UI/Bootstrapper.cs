@@ -153,6 +153,7 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<WhatsNewNavigationControllersManager>(Lifetime.Singleton);
             Container.RegisterType<Services.Support.ErrorReportingService>(Lifetime.Singleton);
             Container.RegisterType<Help.Service.HelpTopicNotFoundService>(Lifetime.Singleton);
+            Container.RegisterType<Services.LocationServices.LocationServicesInfoProvider>(Lifetime.Singleton);
             Container.RegisterType<MainWindow.Services.NotificationDashboardStateService>(Lifetime.Singleton);
             Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IKnownInfraProblemsProvider>();
             // The balloon queue's dispatcher shows each balloon through the dashboard filter over the

@@ -7,17 +7,22 @@ using NorveVia.Ksde.UI.Services;
 using NorveVia.Ksde.UI.Services.Confirmations;
 using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.Ksde.UI.Services.Licensing.LicenseTypes;
+using NorveVia.Ksde.UI.Services.LocationServices;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.Balloons;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
 using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.Log;
+using ConnectionState = NorveVia.Platform.NativeInterop.Eka.VpnClient.ConnectionState;
 
 namespace NorveVia.Ksde.UI.MainWindow.Services
 {
     /// <summary>
-    /// Holds the notice shown on the dashboard (worked out from the initialization and licence
-    /// states, <see cref="NotificationDashboardState.None"/> when neither asks for one), the known
+    /// Holds the notice shown on the dashboard (worked out from the initialization, licence,
+    /// connection and location services states, <see cref="NotificationDashboardState.None"/> when
+    /// none asks for one), the known
     /// VPN infrastructure problems, and takes the connection notices that are shown on the dashboard
     /// instead of a popup.
     /// </summary>
@@ -31,7 +36,9 @@ namespace NorveVia.Ksde.UI.MainWindow.Services
         private readonly DashboardNotificationsController _notificationsController;
         private readonly IVpnConnectionController _vpnConnectionController;
         private readonly RegionSelectionService _regionSelectionService;
+        private readonly LocationServicesInfoProvider _locationServicesInfoProvider;
         private NotificationDashboardState _state;
+        private ConnectionState _connectionState;
 
         public NotificationDashboardStateService(
             InitializationService initializationService,
@@ -39,7 +46,9 @@ namespace NorveVia.Ksde.UI.MainWindow.Services
             IKnownInfraProblemsProvider knownInfraProblemsProvider,
             DashboardNotificationsController notificationsController,
             IVpnConnectionController vpnConnectionController,
-            RegionSelectionService regionSelectionService)
+            RegionSelectionService regionSelectionService,
+            VpnConnectionEventsSubscription vpnConnectionEventsSubscription,
+            LocationServicesInfoProvider locationServicesInfoProvider)
         {
             _initializationService = Guard.EnsureArgumentIsNotNull(initializationService);
             _licenseStateService = Guard.EnsureArgumentIsNotNull(licenseStateService);
@@ -47,9 +56,14 @@ namespace NorveVia.Ksde.UI.MainWindow.Services
             _notificationsController = Guard.EnsureArgumentIsNotNull(notificationsController);
             _vpnConnectionController = Guard.EnsureArgumentIsNotNull(vpnConnectionController);
             _regionSelectionService = Guard.EnsureArgumentIsNotNull(regionSelectionService);
+            _locationServicesInfoProvider = Guard.EnsureArgumentIsNotNull(locationServicesInfoProvider);
+            Guard.ArgumentIsNotNull(vpnConnectionEventsSubscription);
 
             _initializationService.InitializationStateChanged += OnInitializationStateChanged;
             _licenseStateService.LicenseInfoChanged += OnLicenseInfoChanged;
+            vpnConnectionEventsSubscription.OnConnectionStateChangedEvent += OnConnectionStateChanged;
+            _locationServicesInfoProvider.LocationServicesStateChanged += OnLocationServicesStateChanged;
+            _connectionState = _vpnConnectionController.GetConnectionInfo().State;
             _state = GetCurrentState();
         }
 
@@ -113,6 +127,14 @@ namespace NorveVia.Ksde.UI.MainWindow.Services
 
         private void OnLicenseInfoChanged(BaseLicenseType oldLicense, BaseLicenseType newLicense) => Recalculate();
 
+        private void OnConnectionStateChanged(ConnectionState oldState, ConnectionInfo connectionInfo)
+        {
+            _connectionState = connectionInfo.State;
+            Recalculate();
+        }
+
+        private void OnLocationServicesStateChanged(object sender, DataEventArgs<WlanAccessLimitationReason> e) => Recalculate();
+
         private void Recalculate()
         {
             var newState = GetCurrentState();
@@ -136,9 +158,25 @@ namespace NorveVia.Ksde.UI.MainWindow.Services
                     return NotificationDashboardState.InitializationError;
             }
 
-            return _licenseStateService.LicenseType?.IsActivationInProgressLicense == true
-                ? NotificationDashboardState.ActivationInProgress
-                : NotificationDashboardState.None;
+            if (_licenseStateService.LicenseType?.IsActivationInProgressLicense == true)
+            {
+                return NotificationDashboardState.ActivationInProgress;
+            }
+
+            // The kill switch holds the traffic while the VPN is down.
+            if (_connectionState == ConnectionState.TrafficLeakPrevention)
+            {
+                return NotificationDashboardState.KillSwitchIsActive;
+            }
+
+            switch (_locationServicesInfoProvider.GetLocationServicesState())
+            {
+                case WlanAccessLimitationReason.LocationservicesTurnedOff:
+                case WlanAccessLimitationReason.NoLocationPermission:
+                    return NotificationDashboardState.LocationServicesTurnedOff;
+            }
+
+            return NotificationDashboardState.None;
         }
     }
 }

@@ -71,7 +71,7 @@ public sealed class LocationServicesInfoProvider
     private WlanAccessLimitationReason? InitializeLocationServicesState()
     {
         WlanAccessLimitationReason state = default;
-        var resultCode = _wlanAccessLimitationStatus.GetFunctionalityLimitationReason(ref state);
+        var resultCode = _wlanAccessLimitationStatus.GetFunctionalityLimitationReason(out state);
 
         _tracer.TraceInformation($"{nameof(IWlanAccessLimitationStatus.GetFunctionalityLimitationReason)} resultCode - {resultCode}, state - {state}");
 
