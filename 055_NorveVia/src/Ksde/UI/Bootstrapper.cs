@@ -162,6 +162,8 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<global::NorveVia.UI.Platform.Toasts.IWinToastQueueWrapper, WinToastQueueWrapper>(Lifetime.Singleton);
             Container.RegisterType<global::NorveVia.UI.Platform.Toasts.IWin10ToastFactory, Toasts.Win10ToastFactory>();
             Container.RegisterType<IWin10ToastBuilder, Win10ToastBuilder>();
+            Container.RegisterType<MainWindow.ViewModel.Behaviors.InfaConnection.IInfraConnectionBehavior,
+                MainWindow.ViewModel.Behaviors.InfaConnection.InfraConnectionBehavior>();
             Container.RegisterType<global::NorveVia.UI.Core.Balloons.IBalloonsModeProvider, global::NorveVia.UI.Core.Balloons.BalloonsModeProvider>(Lifetime.Singleton);
             Container.RegisterType<Services.Statistics.INotificationStatisticsService, Services.Statistics.NotificationStatisticsService>();
             Container.RegisterType<Balloons.INotificationWindowController, FilteringNotificationWindowController<NotificationControllerSelector>>();

@@ -22,9 +22,8 @@ namespace NorveVia.Ksde.UI.MainWindow.Services
     /// <summary>
     /// Holds the notice shown on the dashboard (worked out from the initialization, licence,
     /// connection and location services states, <see cref="NotificationDashboardState.None"/> when
-    /// none asks for one), the known
-    /// VPN infrastructure problems, and takes the connection notices that are shown on the dashboard
-    /// instead of a popup.
+    /// none asks for one) and the known VPN infrastructure problems, and takes the connection
+    /// notices that are shown on the dashboard instead of a popup.
     /// </summary>
     public sealed class NotificationDashboardStateService
     {
