@@ -1,7 +1,6 @@
 // Namespaces of this assembly that its files import with using and that hold no type those files use.
 
 namespace NorveVia.Ksde.UI.Ipm.ViewModel.News { }
-namespace NorveVia.Ksde.UI.MainWindow.Converters { }
 namespace NorveVia.Ksde.UI.Services.IpmServices.Announcements { }
 namespace NorveVia.Ksde.UI.Services.Statistics.Legacy.UiStatistics { }
 namespace NorveVia.Ksde.UI.Tables { }
@@ -14,7 +13,6 @@ namespace NorveVia.Ksde.UI.MainWindow.Services.NavigationPanel { }
 namespace NorveVia.Ksde.UI.Resources { }
 namespace NorveVia.Ksde.UI.Services.CheckForProductServicesUpdatesService { }
 namespace NorveVia.Ksde.UI.Services.Eula { }
-namespace NorveVia.Ksde.UI.Services.Ipm { }
 namespace NorveVia.Ksde.UI.Services.Licensing.Helpers { }
 namespace NorveVia.Ksde.UI.Services.Notifications { }
 namespace NorveVia.Ksde.UI.Services.Serializers { }
@@ -51,3 +49,9 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.ReceivedUserAuthentication { }
 namespace NorveVia.UI.Eka.Core { }
 namespace NorveVia.UI.Framework.Eka.Core { }
 namespace NorveVia.UI.Core.Shared.Browser { }
+
+// Imported by the dashboard view models; no file holds a type in them.
+namespace NorveVia.Ksde.UI.Servers.Common { }
+namespace NorveVia.Ksde.UI.Properties { }
+namespace NorveVia.Ksde.NativeInterop { }
+namespace NorveVia.Ksde.NativeInterop.Kipm { }
