@@ -100,6 +100,8 @@ UcpDisconnected = DisconnectMyK,
 ZalsalioSubscription = 61,
 // The renewal-code alert's activation wizard scenario, with no value given: the next free value.
 UpdateLicense_RenewalCode = 62,
+// The scenario the replace-licence chat message asks for on exit, with no value given: the next free value.
+AccountActivation = 63,
 }
 
 /// <summary>

@@ -7,6 +7,12 @@ namespace NorveVia.UI.Framework.Eka.Extensions.Optional
     public static class OptionExtensions
     {
         /// <summary>
+        /// Wraps a reference as an option; null becomes None.
+        /// </summary>
+        public static Option<T> ToOption<T>(this T value)
+            where T : class => Option.FromReference(value);
+
+        /// <summary>
         /// Monadic bind: runs outputFunc on the value when present, otherwise asks defaultValueFunc
         /// for the result; exactly one of the two is called.
         /// </summary>

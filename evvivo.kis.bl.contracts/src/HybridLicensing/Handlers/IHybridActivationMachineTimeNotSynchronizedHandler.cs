@@ -18,7 +18,7 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
     /// <summary>
     /// Handler the scenario hands to the UI in the "hybrid activation machine time not synchronized" state.
     /// </summary>
-    public interface IHybridActivationMachineTimeNotSynchronizedHandler : IHybridActivationErrorHandler
+    public interface IHybridActivationMachineTimeNotSynchronizedHandler : IHybridActivationErrorHandler, IHybridActivationRecoverableErrorHandler
     {
         DateTime GetLocalTime();
 

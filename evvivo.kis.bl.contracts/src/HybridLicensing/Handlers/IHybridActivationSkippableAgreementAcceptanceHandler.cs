@@ -18,7 +18,7 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
     /// <summary>
     /// Handler the scenario hands to the UI in the "hybrid activation skippable agreement acceptance" state.
     /// </summary>
-    public interface IHybridActivationSkippableAgreementAcceptanceHandler : IHybridActivationMigrationHandler
+    public interface IHybridActivationSkippableAgreementAcceptanceHandler : IHybridActivationAgreementAcceptanceHandler
     {
         bool CanSkip();
 

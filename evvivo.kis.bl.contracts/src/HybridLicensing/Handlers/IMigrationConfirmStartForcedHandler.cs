@@ -18,7 +18,7 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
     /// <summary>
     /// Handler the scenario hands to the UI in the "migration confirm start forced" state.
     /// </summary>
-    public interface IMigrationConfirmStartForcedHandler : IHybridActivationHandler
+    public interface IMigrationConfirmStartForcedHandler : IRejectMigrationMandatoryScenarioHandler
     {
         bool StartMigration();
 

@@ -18,7 +18,7 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
     /// <summary>
     /// Handler the scenario hands to the UI in the "reject migration mandatory scenario" state.
     /// </summary>
-    public interface IRejectMigrationMandatoryScenarioHandler : IHybridActivationHandler
+    public interface IRejectMigrationMandatoryScenarioHandler : IRejectMandatoryScenarioHandler
     {
         string GetTargetProductName();
 

@@ -15,7 +15,7 @@ using ICancellable = NorveVia.UI.Core.Shared.Ucp.ICancellable;
 
 namespace NorveVia.Kis.UI.UcpRegistration.Services
 {
-    public sealed class UcpRegistrationByTokenService : IUcpRegistrationByTokenService, IUcpStatusHandler
+    public sealed class UcpRegistrationByTokenService : IUcpRegistrationByTokenService, IUcpStatusHandler, ICancellable
     {
         #region Static
 

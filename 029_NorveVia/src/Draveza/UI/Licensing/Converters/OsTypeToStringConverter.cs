@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using NorveVia.Platform.NativeInterop.Eka.Ucp;
+using UcpClient = NorveVia.Platform.NativeInterop.Eka.Ucp.UcpClient;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
@@ -16,12 +17,12 @@ public sealed class OsTypeToStringConverter : ValueConverterMarkupExtension<OsTy
         {
             switch (osType)
             {
-                case UcpClient.OsType.IOS:
+                case UcpClient.OsType.IOs:
                     return "iOS";
-                case UcpClient.OsType.MACOS:
+                case UcpClient.OsType.MacOSX:
                     return "MacOS";
-                // UNKNOWN and every other member fall back to the enum member's own name.
-                case UcpClient.OsType.UNKNOWN:
+                // Unknown and every other member fall back to the enum member's own name.
+                case UcpClient.OsType.Unknown:
                 default:
                     return $"{osType}";
             }

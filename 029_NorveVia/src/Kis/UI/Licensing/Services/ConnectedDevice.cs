@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using NorveVia.UI.Core.Statistic;
-using static NorveVia.Platform.NativeInterop.Eka.Ucp.UcpClient;
+using NorveVia.Platform.NativeInterop.Eka.Ucp.UcpClient;
 
 namespace NorveVia.Kis.UI.Licensing.Services
 {

@@ -34,7 +34,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 			// The link is built from the handler's result at click time, not at construction, and
 			// is tagged with this class name.
 			LearnMoreCommand = new DelegateCommand(() =>
-				WebBrowserLauncher.OpenInDefaultBrowserAsync(urlProvider.ActivationErrorLink(Handler.GetResult(), nameof(MachineTimeNotSynchronizedMessageItem))));
+				WebBrowserLauncher.OpenInDefaultBrowserAsync(urlProvider.ActivationErrorLink((ActivationError)Handler.GetResult(), nameof(MachineTimeNotSynchronizedMessageItem))));
 		}
 
 		public bool IsCorrectServerTime => ServerTime.IsValid();

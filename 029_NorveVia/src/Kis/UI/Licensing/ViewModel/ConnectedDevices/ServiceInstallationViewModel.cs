@@ -1,3 +1,6 @@
+using UcpClient = NorveVia.Platform.NativeInterop.Eka.Ucp.UcpClient;
+using NorveVia.UI.Framework.Mvvm;
+
 namespace NorveVia.Kis.UI.Licensing.ViewModel.ConnectedDevices;
 
 /// <summary>

@@ -10,26 +10,26 @@ namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
     public static class ProductStateToStringConverter
     {
         /// <summary>
-        /// The tags do not always follow the enum names. ProductStateOk maps to "#ProdStateKeyOK",
-        /// and ProductStateTrialKeyExpired maps to "#ProdStateKeyTrialExpired".
+        /// The tags do not always follow the enum names. AllOk maps to "#ProdStateKeyOK",
+        /// and TrialExpired maps to "#ProdStateKeyTrialExpired".
         /// </summary>
         private static readonly Dictionary<ProductState, string> ProductStateTags = new Dictionary<ProductState, string>
         {
-            { ProductState.ProductStateOk, "#ProdStateKeyOK" },
-            { ProductState.ProductStateIsBeta, "#ProdStateIsBeta" },
-            { ProductState.ProductStateKeyTrial, "#ProdStateKeyTrial" },
-            { ProductState.ProductStateKeyGracePeriod, "#ProdStateKeyGracePeriod" },
-            { ProductState.ProductStateKeyExpired, "#ProdStateKeyExpired" },
-            { ProductState.ProductStateTrialKeyExpired, "#ProdStateKeyTrialExpired" },
-            { ProductState.ProductStateKeyBlocked, "#ProdStateKeyBlocked" },
-            { ProductState.ProductStateNoKey, "#ProdStateNoKey" },
-            { ProductState.ProductStateKeyInvalid, "#ProdStateKeyInvalid" },
-            { ProductState.ProductStateKeyLimited, "#ProdStateKeyLimited" },
-            { ProductState.ProductStateKeyUpdateFailed, "#ProdStateKeyUpdateFailed" },
-            { ProductState.ProductStatePreinstalledCodeWaitActivationCritical, "#ProdStatePreinstalledCodeWaitActivationCritical" },
-            { ProductState.ProductStateKeySuspended, "#ProdStateKeySuspended" },
-            { ProductState.ProductStatePreinstalledCodeWaitActivationInfo, "#ProdStatePreinstalledCodeWaitActivationInfo" },
-            { ProductState.ProductStatePreinstalledCode, "#ProdStateKeyPreinstalledCode" }
+            { ProductState.AllOk, "#ProdStateKeyOK" },
+            { ProductState.ProductIsBeta, "#ProdStateIsBeta" },
+            { ProductState.LicenseIsTrial, "#ProdStateKeyTrial" },
+            { ProductState.GracePeriod, "#ProdStateKeyGracePeriod" },
+            { ProductState.LicenseExpired, "#ProdStateKeyExpired" },
+            { ProductState.TrialExpired, "#ProdStateKeyTrialExpired" },
+            { ProductState.LicenseBlocked, "#ProdStateKeyBlocked" },
+            { ProductState.NoLicense, "#ProdStateNoKey" },
+            { ProductState.LicenseInvalid, "#ProdStateKeyInvalid" },
+            { ProductState.LicenseLimited, "#ProdStateKeyLimited" },
+            { ProductState.SubscriptionUpdateFailed, "#ProdStateKeyUpdateFailed" },
+            { ProductState.WaitPreinstalledCodeActivationCritical, "#ProdStatePreinstalledCodeWaitActivationCritical" },
+            { ProductState.SubscriptionSuspended, "#ProdStateKeySuspended" },
+            { ProductState.WaitPreinstalledCodeActivationInfo, "#ProdStatePreinstalledCodeWaitActivationInfo" },
+            { ProductState.PreinstalledCodeIsAvailable, "#ProdStateKeyPreinstalledCode" }
         };
 
         /// <summary>

@@ -52,7 +52,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Migration
             // Reading the name forces TargetTier first. The name is shown without a trademark, and
             // the out value is discarded.
             _targetProductName = new Lazy<string>(() => _productNameProvider().GetProductName(
-                productNameSettings: ProductNameSettings.WithoutTradeMarkIfAny,
+                settings: ProductNameSettings.WithoutTradeMarkIfAny,
                 TargetTier,
                 out _));
         }

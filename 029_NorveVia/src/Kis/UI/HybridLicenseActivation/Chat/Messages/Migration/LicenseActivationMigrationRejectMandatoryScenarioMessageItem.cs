@@ -57,7 +57,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Migration
                     && tierId != (uint)KnownTiers.ZENNONIX");
 
                 return _productNameProvider().GetProductName(
-                    productNameSettings: ProductNameSettings.WithoutTradeMarkIfAny,
+                    settings: ProductNameSettings.WithoutTradeMarkIfAny,
                     tierId,
                     out _);
             });

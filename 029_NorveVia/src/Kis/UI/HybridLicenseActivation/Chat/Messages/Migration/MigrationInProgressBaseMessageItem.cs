@@ -1,3 +1,4 @@
+using System;
 using NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers;
 using NorveVia.Kis.UI.Chat.Controls;
 using NorveVia.Kis.UI.Common;
