@@ -85,9 +85,9 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Migration
                 // Examples: {Ksde, Zalsalio} gives KsdeAndZalsalio with both preselected, {Zalsalio} gives Zalsalio,
                 // and empty gives None. A non-empty set with neither product leaves the default
                 // value.
-                if (productsToInstall.Contains(ProductToInstall.Ksde))
+                if (productsToInstall.Contains(ProductToInstall.KSDE))
                 {
-                    if (productsToInstall.Contains(ProductToInstall.Zalsalio))
+                    if (productsToInstall.Contains(ProductToInstall.ZALSALIO))
                     {
                         InstallationAvailableProducts = AvailableProducts.KsdeAndZalsalio;
                         // Setting the properties rather than the fields reports the preselection
@@ -102,7 +102,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Migration
 
                     InstallKsde = true;
                 }
-                else if (productsToInstall.Contains(ProductToInstall.Zalsalio))
+                else if (productsToInstall.Contains(ProductToInstall.ZALSALIO))
                 {
                     InstallationAvailableProducts = AvailableProducts.Zalsalio;
                     InstallZalsalio = true;
@@ -131,7 +131,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Migration
                 _installKsde = value;
 
                 Tracer.TraceInformation($"Ksde selected to install = {value}");
-                Handler.SelectProductToInstall(ProductToInstall.Ksde, value);
+                Handler.SelectProductToInstall(ProductToInstall.KSDE, value);
                 RaisePropertyChanged(nameof(InstallKsde));
             }
         }
@@ -145,7 +145,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Migration
                 _installZalsalio = value;
 
                 Tracer.TraceInformation($"Zalsalio selected to install = {value}");
-                Handler.SelectProductToInstall(ProductToInstall.Zalsalio, value);
+                Handler.SelectProductToInstall(ProductToInstall.ZALSALIO, value);
                 RaisePropertyChanged(nameof(InstallZalsalio));
             }
         }
