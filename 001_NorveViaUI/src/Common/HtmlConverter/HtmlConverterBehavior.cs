@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using NorveVia.Platform.NativeInterop.Eka.Bl.Statistics.Ipm;
+using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.Statistics.Ipm;
 using NorveVia.UI.Common.Ipm;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Core.Visuals.Extensions;
@@ -13,7 +13,7 @@ using NorveVia.UI.Core.Visuals.Statistic;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.UiKit.Extensions;
-using NorveVia.UI.Platform.HtmlToInlinesConverter;
+using NorveVia.UI.Core.Visuals.Converters.HtmlToInlinesConverter;
 
 namespace NorveVia.UI.Common.HtmlConverter;
 

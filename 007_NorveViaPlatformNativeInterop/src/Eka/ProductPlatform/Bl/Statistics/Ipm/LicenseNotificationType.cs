@@ -29,5 +29,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.Statistics.Ipm 
 		Ipm = 8,
 		NTLicenseWidjetLoaded = 9,
 		KisLicenseMessageBoxNotification = 10,
+		AutoStartIPM = 11,
 	}
 }
