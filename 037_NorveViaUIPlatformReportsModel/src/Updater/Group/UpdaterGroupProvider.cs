@@ -47,7 +47,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Updater.Group
                             Severity = finished.Severity,
                             Size = finished.DownloadedSize,
                             Speed = finished.DownloadSpeed,
-                            IsRollback = (uint)finished.TaskId == (int)PredefinedTaskIds.UpdateRollback,
+                            IsRollback = (uint)finished.TaskId == (int)NorveVia.Platform.NativeInterop.Bl.Common.TaskId.eTASK_ROLLBACK,
                             Description = finished.DisplayName
                         })
                 .ToArray()
