@@ -12,7 +12,7 @@ public sealed class ThirdPartyUpdateScanTask : ScanTaskBase<ThirdPartyUpdateScan
     /// profile's state.
     /// </summary>
     public ThirdPartyUpdateScanTask(ITaskManager taskManager, IActiveDisinfectionWatcher activeDisinfectionWatcher, ProfileStateCache profileStateCache)
-        : base(ScanTaskType.ThirdPartyUpdateScan, ProfileNameConverter.NativeNameToString(ProfileName.PR_TASK_PRODUCT_DISCOVERY), taskManager, activeDisinfectionWatcher, profileStateCache, true)
+        : base(ScanTaskType.ProductDiscoveryTaskType, ProfileNameConverter.NativeNameToString(ProfileName.ProductDiscoveryTask), taskManager, activeDisinfectionWatcher, profileStateCache, true)
     {
     }
 

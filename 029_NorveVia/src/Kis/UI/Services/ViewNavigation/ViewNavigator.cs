@@ -268,6 +268,9 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
         public void ShowGamingModeNotification(GamingModeNotification notification) =>
             _otherFeaturesViewLauncher.Value.ShowGamingModeNotification(notification);
 
+        public void ShowInstallZalsalio(Platform.NativeInterop.Eka.Kis.Ui.ZalsalioPromoScenario zalsalioPromoScenario, string detectedBrowserName) =>
+            _otherFeaturesViewLauncher.Value.ShowInstallZalsalio(zalsalioPromoScenario, detectedBrowserName);
+
         public void ShowTurnOnFocusedModeWindow(ForcedProductMode mode) => _turnOnFocusedModeViewLauncher.Value.ShowTurnOnFocusedModeWindow(mode);
 
         // Settings pages

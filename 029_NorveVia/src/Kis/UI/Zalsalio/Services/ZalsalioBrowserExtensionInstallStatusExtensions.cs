@@ -17,8 +17,8 @@ namespace NorveVia.Kis.UI.Zalsalio.Services
             {
                 SupportedBrowsers.Firefox => status.Firefox,
                 SupportedBrowsers.Chrome => status.Chrome,
-                SupportedBrowsers.EdgeChromium => status.EdgeChromium,
-                SupportedBrowsers.YandexBrowser => status.YandexBrowser,
+                SupportedBrowsers.MSEdge => status.EdgeChromium,
+                SupportedBrowsers.Yandex => status.YandexBrowser,
                 SupportedBrowsers.Opera => status.Opera,
                 _ => throw new UnexpectedValueException(browser, "Browser type is unknown.", "browser"),
             };

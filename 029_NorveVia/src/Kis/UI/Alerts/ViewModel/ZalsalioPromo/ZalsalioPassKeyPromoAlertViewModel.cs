@@ -3,6 +3,7 @@ using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.Kis.Ui;
+using NorveVia.Platform.NativeInterop.Enums.PassKey;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.Extensions;
@@ -40,7 +41,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.ZalsalioPromo
 			var requestParameter = parameterizedAlertContext.RequestParameter;
 			// Read once here; both the technical id and the scenario name rely on this fixed
 			// value.
-			IsPassKeyRequest = requestParameter.DetectActionType == DetectActionType.PassKeyRequest;
+			IsPassKeyRequest = (DetectActionType)requestParameter.DetectActionType == DetectActionType.Request;
 			IsFreeProduct = productType.IsFreeVersion();
 
 			SetupCommand = new AlertCommand(parameterizedAlertContext, () =>

@@ -32,7 +32,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.ViewModel
 			_delayedActionCts = new CancellationTokenSource();
             // The auto-close delay runs from construction, not from when the notification is
             // shown. The token lets StopTimer cancel it.
-            _delayedAction = InUiAsync(OnShowNotificationIntervalElapsed, null, timesProvider.GetTimeSpan(TimeId.MicrophoneNotificationAutoCloseDelay), _delayedActionCts.Token);
+            _delayedAction = InUiAsync(OnShowNotificationIntervalElapsed, null, timesProvider.GetTimeSpan(TimeId.CloseApplicationWidgetDisplayInterval), _delayedActionCts.Token);
 		}
 
 		public override bool IsMayTerminateDeviceAccess => false;
