@@ -57,10 +57,9 @@ public sealed class TurnOnFocusedModeService : ITurnOnFocusedModeService
     /// <inheritdoc />
     public bool IsFocusedModeActivatedManually(ForcedProductMode mode, out DateTime deactivationTime)
     {
-        // The ref argument has to be initialised before the call. A deactivation time is traced
-        // only when the result is Ok.
+        // A deactivation time is traced only when the result is Ok.
         deactivationTime = DateTime.FromFileTime(0);
-        if (_productModeForceActivation.IsModeForceActivated(mode, ref deactivationTime) == ResultCode.Ok)
+        if (_productModeForceActivation.IsModeForceActivated(mode, out deactivationTime) == ResultCode.Ok)
         {
             _tracer.TraceInformation($"{mode} mode is forcibly activated. Deactivation time: {deactivationTime}.");
             return true;
@@ -77,8 +76,8 @@ public sealed class TurnOnFocusedModeService : ITurnOnFocusedModeService
         // negative stored value becomes a large uint that is not defined, so it falls back to 60.
         var currentDuration = mode switch
         {
-            ForcedProductMode.GamingMode => (uint)_userPersistenceStorage.TurnOnGameModeInterval,
-            ForcedProductMode.DoNotDisturbMode => (uint)_userPersistenceStorage.TurnOnDnDModeInterval,
+            ForcedProductMode.Gaming => (uint)_userPersistenceStorage.TurnOnGameModeInterval,
+            ForcedProductMode.DoNotDisturb => (uint)_userPersistenceStorage.TurnOnDnDModeInterval,
             _ => throw new UnexpectedValueException(mode)
         };
 
@@ -95,10 +94,10 @@ public sealed class TurnOnFocusedModeService : ITurnOnFocusedModeService
         // in GetDefaultDuration.
         switch (mode)
         {
-            case ForcedProductMode.GamingMode:
+            case ForcedProductMode.Gaming:
                 _userPersistenceStorage.TurnOnGameModeInterval = (int)duration;
                 break;
-            case ForcedProductMode.DoNotDisturbMode:
+            case ForcedProductMode.DoNotDisturb:
                 _userPersistenceStorage.TurnOnDnDModeInterval = (int)duration;
                 break;
             default:

@@ -35,7 +35,7 @@ public sealed class CompromisedAccountsCheckerFeatureViewModel :
 
         // Settings are captured only when the feature is available; otherwise the Disabled action
         // does nothing at all.
-        _settings = productFeaturesProvider.IsFeatureAvailable(FeatureId.CompromisedAccountsChecker)
+        _settings = productFeaturesProvider.IsFeatureAvailable(FeatureId.CompromisedAccounts)
             ? Option.Some(settingsManager.CompromisedAccountsSettings)
             : Option.None<CompromisedAccountsSettings>();
         _viewNavigator = viewNavigator.EnsureArgumentIsNotNull();
@@ -54,12 +54,11 @@ public sealed class CompromisedAccountsCheckerFeatureViewModel :
                 _settings.Do(compromisedAccountsSettings => compromisedAccountsSettings.Enabled = true);
                 break;
             case CompromisedAccountsCheckerExtendedState.NotAcceptedBrinenoAgreement:
-                _viewNavigator.ShowAcceptAgreement(AgreementType.BrinenoAgreement);
+                _viewNavigator.ShowAcceptAgreement(AgreementType.Brineno);
                 break;
-            // The sign-in chat is opened with FeatureId.HackedAccounts, not the
-            // CompromisedAccountsChecker id used for the availability check.
+            // The sign-in chat is opened for the compromised-accounts feature.
             case CompromisedAccountsCheckerExtendedState.Unauthorized:
-                var ucpConnectionChatParameters = new UcpConnectionChatParameters(FeatureId.HackedAccounts);
+                var ucpConnectionChatParameters = new UcpConnectionChatParameters(FeatureId.CompromisedAccounts);
                 _viewNavigator.ShowUcpConnectionChat(ucpConnectionChatParameters);
                 break;
             case CompromisedAccountsCheckerExtendedState.NoEmails:

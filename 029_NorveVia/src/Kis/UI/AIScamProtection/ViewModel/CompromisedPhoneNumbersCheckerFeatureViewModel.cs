@@ -4,6 +4,7 @@ using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Shell.Ucp.Chat;
 using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
@@ -33,7 +34,7 @@ public sealed class CompromisedPhoneNumbersCheckerFeatureViewModel :
 
         // Settings exist only when the phone-number tool is available; without it, enabling from
         // Disabled is a no-op.
-        _settings = productFeaturesProvider.IsFeatureAvailable(FeatureId.ToolForCheckingPhoneNumbers)
+        _settings = productFeaturesProvider.IsFeatureAvailable(FeatureId.CompromisedPhoneNumber)
             ? Option.Some(settingsManager.CompromisedPhoneNumbersSettings)
             : Option.None<CompromisedPhoneNumbersSettings>();
         _viewLauncher = viewNavigator.EnsureArgumentIsNotNull();
@@ -53,14 +54,14 @@ public sealed class CompromisedPhoneNumbersCheckerFeatureViewModel :
                 _settings.Do(compromisedPhoneNumbersSettings => compromisedPhoneNumbersSettings.Enabled = true);
                 break;
             case CompromisedPhoneCheckerExtendedState.NotAcceptedBrinenoAgreement:
-                _viewLauncher.ShowAcceptAgreement(AgreementType.BrinenoAgreement);
+                _viewLauncher.ShowAcceptAgreement(AgreementType.Brineno);
                 break;
             case CompromisedPhoneCheckerExtendedState.Unauthorized:
-                var chatParameters = new UcpConnectionChatParameters(FeatureId.ToolForCheckingPhoneNumbers);
+                var chatParameters = new UcpConnectionChatParameters(FeatureId.CompromisedPhoneNumber);
                 _viewLauncher.ShowUcpConnectionChat(chatParameters);
                 break;
             case CompromisedPhoneCheckerExtendedState.NoPhones:
-                _viewLauncher.ShowCompromisedPhoneNumberWelcome();
+                _viewLauncher.ShowCompromisedPhoneNumberWelcome(EmptyPurchaseScenario.Instance);
                 break;
             // BlockedInRegion joins the other non-actionable states; CanExecuteCommand excludes
             // them, so only a warning is traced.
