@@ -14,7 +14,11 @@ public enum BrowserType
     Safari,
     Edge = 7,
     YandexBrowser,
-    Opera
+    Opera,
+    // The two secure browsers the Daldario extension feature maps to Opera's extension (next
+    // values; no file gives one, and DefaultBrowserInfoProvider does not detect them yet).
+    AvastSecureBrowser,
+    AvgSecureBrowser
 }
 
 /// <summary>

@@ -18,4 +18,7 @@ public enum WebConnection
     ERR_UnsafePort,
     ERR_ConnectionFailed,
     ERR_NameNotResolved,
+    // The news pages' web content service is turned off; the news error page then offers the
+    // default browser (next value; no file gives one).
+    WebcsDisabled,
 }

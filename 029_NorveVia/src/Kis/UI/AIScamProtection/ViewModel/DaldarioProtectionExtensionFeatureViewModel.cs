@@ -105,9 +105,9 @@ public sealed class DaldarioProtectionExtensionFeatureViewModel :
         // default.
         SupportedBrowsers? defaultBrowser = _defaultBrowserProvider.GetDefaultBrowser(Uri.UriSchemeHttps) switch
         {
-            BrowserType.MicrosoftEdge => SupportedBrowsers.Edge,
-            BrowserType.MozillaFirefox => SupportedBrowsers.Firefox,
-            BrowserType.GoogleChrome => SupportedBrowsers.Chrome,
+            BrowserType.Edge => SupportedBrowsers.MSEdge,
+            BrowserType.Firefox => SupportedBrowsers.Firefox,
+            BrowserType.Chrome => SupportedBrowsers.Chrome,
             BrowserType.YandexBrowser => SupportedBrowsers.Yandex,
             BrowserType.AvastSecureBrowser or BrowserType.AvgSecureBrowser => SupportedBrowsers.Opera,
             _ => null

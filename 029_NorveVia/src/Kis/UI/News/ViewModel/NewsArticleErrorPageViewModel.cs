@@ -40,7 +40,7 @@ namespace NorveVia.Kis.UI.News.ViewModel
                 Trace.TraceInformation($"TryAgain due {Reason}");
                 // The browser launch is not awaited, so the command returns at once.
                 if (Reason == WebConnection.WebcsDisabled)
-                    _ = WebBrowserLauncher.OpenInDefaultBrowserAsync(newsItem.ContentUri);
+                    WebBrowserLauncher.OpenInDefaultBrowserAsync(newsItem.ContentUri);
                 else
                     viewNavigator.ShowNewsItem(newsItem);
             }, () => Reason == WebConnection.WebcsDisabled);
