@@ -2,6 +2,7 @@
 
 namespace NorveVia.UI.Common.Enums { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Interfaces { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Common.Interfaces.Mvvm { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Operations { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Services.FeatureUsageStatistics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Common.Services.Security { internal static class NamespaceDoc { } }

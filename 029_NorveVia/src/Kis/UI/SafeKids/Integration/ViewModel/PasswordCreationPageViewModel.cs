@@ -7,6 +7,7 @@ using NorveVia.UI.Common.Interfaces.Mvvm;
 using NorveVia.UI.Common.PasswordProtection;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Core;
+using NorveVia.UI.Framework.Extensions.SecureStrings;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Platform.Views.PasswordProtection.ViewModel;
 using Prism.Regions;
@@ -27,7 +28,7 @@ namespace NorveVia.Kis.UI.SafeKids.Integration.ViewModel
                     // Saving settings is put inside the protected area before the password is set.
                     // ApplyChanges runs only after both changes.
                     PasswordManager.ServiceInstance.PasswordAreaIncludesSaveSettings = true;
-                    PasswordManager.ServiceInstance.SetPassword(NewPassword.Password);
+                    PasswordManager.ServiceInstance.SetPassword(NewPassword.Password.ToSecureString());
                     PasswordManager.ServiceInstance.ApplyChanges();
                     viewNavigator.ShowSafeKids(EmptyPurchaseScenario.Instance);
                 }
