@@ -1,4 +1,5 @@
 using NorveVia.Platform.NativeInterop.Eka.Product.Facade;
+using ComponentStatusProvider = NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -5,6 +5,7 @@ using NorveVia.Kis.UI.Services.ProtectionComponents;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Product.Facade;
+using ComponentStatusProvider = NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 

@@ -60,7 +60,7 @@ public sealed partial class EnterpriseApplicationControlSettingsViewModel :
 
         ShowDenyMessageTemplateCommand = new DelegateCommand<IMessageTemplate>(ShowMessageTemplate);
         ShowComplainMessageTemplateCommand = new DelegateCommand<IMessageTemplate>(ShowMessageTemplate);
-        ShowReportCommand = new DelegateCommand(() => viewNavigator.Value.ShowDetailedReports(EventsPaneType.EventsPaneApplicationControlBlockices));
+        ShowReportCommand = new DelegateCommand(() => viewNavigator.Value.ShowDetailedReports(EventsPaneType.Eac));
 
         // Each edit opens its own committable transaction on the settings, so rule edits are
         // committed separately from this page.
