@@ -81,7 +81,7 @@ namespace NorveVia.Kis.UI.Services.NotificationCenter { }
 namespace NorveVia.Kis.UI.Services.Policy { }
 namespace NorveVia.Kis.UI.Settings.Contracts.ApplicationSettings.Notifications { }
 namespace NorveVia.Kis.UI.Settings.DataModel.ItemsList { }
-namespace NorveVia.Kis.UI.Settings.Models { }
+namespace NorveVia.Kis.UI.Settings.Models { internal static class NamespaceDoc { } }
 namespace NorveVia.Kis.UI.Settings.View.Network { }
 namespace NorveVia.Kis.UI.Settings.ViewModel.Additional.ApplicationControl.PlatformMessages { }
 namespace NorveVia.Kis.UI.Settings.ViewModel.Common { }

@@ -44,7 +44,7 @@ namespace NorveVia.Kes.UI.Alerts.ViewModel.KartMigration { }
 namespace NorveVia.Kes.UI.Services.Scan.Common { }
 namespace NorveVia.Kes.UI.Activation.ViewModel.Hints { }
 namespace NorveVia.Kes.UI.Dashboard.Service { }
-namespace NorveVia.Kes.UI.Toasts { }
+namespace NorveVia.Kes.UI.Toasts { internal static class NamespaceDoc { } }
 namespace NorveVia.Kes.UI.AdaptiveAnomaliesControl.Extensions { }
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.RequestAccess { }
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.WebControl.CategoryFilter { }
