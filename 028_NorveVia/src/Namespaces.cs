@@ -224,3 +224,8 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel { }
 namespace NorveVia.UI.Framework.Utils { }
 namespace NorveVia.Kis.UI.Settings.Localization { internal static class NamespaceDoc { } }
 namespace NorveVia.Kis.UI.Domain { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Agreements.Ksn { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Agreements.Ksn.View { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Base { internal static class NamespaceDoc { } }
+// The Kes agreement page's never-read CommonStrings alias names this; it holds no text.
+namespace NorveVia.Kis.UI.Common.Strings.LocalizationStrings { internal static class NamespaceDoc { } }
