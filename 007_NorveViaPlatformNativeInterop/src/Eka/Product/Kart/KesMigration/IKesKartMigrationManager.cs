@@ -18,6 +18,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.KesMigration
 		/// interop's other asynchronous calls do.
 		/// </summary>
 		global::System.Threading.Tasks.Task<ResultCode> StartManual();
+
+		/// <summary>
+		/// Asks the product to suspend before the forced migration (the Kes alert's start command); the
+		/// task ends with the native result, as StartManual's does.
+		/// </summary>
+		global::System.Threading.Tasks.Task<ResultCode> RequestSuspendBeforeMigrationAsync();
 	}
 
 	/// <summary>
