@@ -31,3 +31,4 @@ namespace NorveVia.UI.Platform.Services.Network.CookieManager { internal static 
 namespace NorveVia.UI.Platform.Services.Commands { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Urls { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Alerts.Model.StandardButtons { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Key { internal static class NamespaceDoc { } }

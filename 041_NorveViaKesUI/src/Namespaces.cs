@@ -67,3 +67,4 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Dispatcher { internal static c
 namespace NorveVia.UI.Framework.FormatProviders { internal static class NamespaceDoc { } }
 namespace NorveVia.Kis.UI.Extensions { internal static class NamespaceDoc { } }
 namespace NorveVia.Kis.UI.Core.Navigation { internal static class NamespaceDoc { } }
+namespace NorveVia.Kes.UI.Windows { internal static class NamespaceDoc { } }

@@ -24,6 +24,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Kart.KesMigration
 		/// task ends with the native result, as StartManual's does.
 		/// </summary>
 		global::System.Threading.Tasks.Task<ResultCode> RequestSuspendBeforeMigrationAsync();
+
+		/// <summary>
+		/// Restores the Kes-to-Kart migration task (the purchase alert's way back to Kart); the task ends with the
+		/// native result.
+		/// </summary>
+		global::System.Threading.Tasks.Task<ResultCode> RestoreKesKartMigrationTask();
 	}
 
 	/// <summary>

@@ -16,6 +16,7 @@ internal class KesKartMigrationManagerProxy : BaseProxy, IKesKartMigrationManage
         bool global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.KesMigration.IKesKartMigrationManager.IsMigrationAllowed() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
         global::System.Threading.Tasks.Task<global::NorveVia.Platform.NativeInterop.Eka.ResultCode> global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.KesMigration.IKesKartMigrationManager.StartManual() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
         global::System.Threading.Tasks.Task<global::NorveVia.Platform.NativeInterop.Eka.ResultCode> global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.KesMigration.IKesKartMigrationManager.RequestSuspendBeforeMigrationAsync() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::System.Threading.Tasks.Task<global::NorveVia.Platform.NativeInterop.Eka.ResultCode> global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.KesMigration.IKesKartMigrationManager.RestoreKesKartMigrationTask() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 
 public partial class KesKartMigrationDistributiveEvents : IKesKartMigrationDistributiveEvents {
