@@ -17,6 +17,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
         }
 
+
+        global::System.Boolean IInitModeResetter.IsInitMode() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::System.Boolean IInitModeResetter.IsFirstStartAfterInstall() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::System.Boolean IInitModeResetter.WaitResetInitModeCompletion() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

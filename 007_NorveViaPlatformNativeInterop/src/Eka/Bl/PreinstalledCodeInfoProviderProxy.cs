@@ -16,6 +16,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
         }
 
+
+        string IPreinstalledCodeInfoProvider.GetPreinstalledCode() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        string IPreinstalledCodeInfoProvider.GetDecryptedPreinstalledCode() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::System.Boolean IPreinstalledCodeInfoProvider.IsPreinstalledCodeAvailable() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode IPreinstalledCodeInfoProvider.GetPreinstalledCode(out global::System.String code) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode IPreinstalledCodeInfoProvider.GetDecryptedPreinstalledCode(out global::System.String code) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

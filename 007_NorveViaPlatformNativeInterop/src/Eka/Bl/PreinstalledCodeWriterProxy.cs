@@ -16,6 +16,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
         }
 
+
+        global::System.Boolean IPreinstalledCodeWriter.WritePreinstalledCode(global::System.String code) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::System.Boolean IPreinstalledCodeWriter.ClearPreinstalledCode() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

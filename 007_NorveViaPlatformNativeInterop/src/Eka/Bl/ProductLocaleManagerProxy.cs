@@ -10,5 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         internal unsafe ProductLocaleManagerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+
+        global::System.Boolean IProductLocaleManager.UpdateLocale(global::System.String locale) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

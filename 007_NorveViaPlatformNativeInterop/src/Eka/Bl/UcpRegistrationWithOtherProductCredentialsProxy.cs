@@ -12,5 +12,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             : base(@object, serviceLocator)
         {
         }
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode IUcpRegistrationWithOtherProductCredentials.StartRegistration(global::System.String accountId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode IUcpRegistrationWithOtherProductCredentials.DiscardRegistration(global::System.String accountId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode IUcpRegistrationWithOtherProductCredentials.GetAvailableRegistration(out global::System.String accountId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -10,5 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         internal unsafe FeatureFlagsProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+
+        bool IFeatureFlags.IsFeatureEnabled(string featureId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode IFeatureFlags.GetString(string featureId,out string result) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

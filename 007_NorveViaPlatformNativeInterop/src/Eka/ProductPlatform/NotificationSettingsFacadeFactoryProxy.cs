@@ -11,5 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         internal unsafe NotificationSettingsFacadeFactoryProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+
+        INotificationSettingsFacade INotificationSettingsFacadeFactory.GetNotificationSettingsFacade(uint componentId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

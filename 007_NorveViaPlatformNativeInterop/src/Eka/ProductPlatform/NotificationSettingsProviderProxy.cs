@@ -10,5 +10,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         internal unsafe NotificationSettingsProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+
+        bool INotificationSettingsProvider.SetNotificationsEnabled( bool visibility) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        uint INotificationSettingsProvider.GetHiddenNotificationsCount() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool INotificationSettingsProvider.ResetAllHidden() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

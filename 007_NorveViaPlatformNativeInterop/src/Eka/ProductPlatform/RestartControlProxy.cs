@@ -20,6 +20,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         {
         }
 
+
+        bool IRestartControl.RestartService() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool IRestartControl.RestartApplication() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool IRestartControl.RestartOs() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool IRestartControl.RestartProcess(long pid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool IRestartControl.RestartApplicationWithParameters(string parameters) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool IRestartControl.RestartServiceWithParameters(string parameters) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

@@ -10,5 +10,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 	internal class ShortcutManagerProxy : BaseProxy, IShortcutManager
 	{
 		unsafe internal ShortcutManagerProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
+
+        bool IShortcutManager.Create(string containerPath) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool IShortcutManager.Delete(string containerPath) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool IShortcutManager.ChangeName(string oldContainerPath, string newContainerPath) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool IShortcutManager.AddLegacy(string containerPath) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

@@ -10,5 +10,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.FeatureFeedback
         internal unsafe NhdpFeatureFeedbackSenderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
         {
         }
+
+        bool INhdpFeatureFeedbackSender.SendNdhpFeedbackAsync(NorveVia.Platform.NativeInterop.Eka.Bl.FeatureFeedback.Nhdp.UserProblem problem, byte rating, string description) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

@@ -13,6 +13,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
         {
         }
 
+
+        bool INewsNotifications.ShouldShowNewsNotifications() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

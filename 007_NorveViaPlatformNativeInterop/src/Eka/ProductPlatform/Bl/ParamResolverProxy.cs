@@ -17,5 +17,8 @@ internal class ParamResolverProxy : BaseProxy, IParamResolver
 	unsafe internal ParamResolverProxy(IObject* @object, IServiceLocator* serviceLocator) : base(@object, serviceLocator)
 	{
 	}
+
+	ResultCode IParamResolver.ResolveParameter(string name, ref string value) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+	ResultCode IParamResolver.ResolveUrlParameter(string name, ref string value) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }
 } //namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl

@@ -13,5 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
         /// </summary>
         unsafe internal SiteAvailabilityProviderProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator) {}
+
+        ResultCode ISiteAvailabilityProvider.CheckSiteAvailability( string url, uint timeout ) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
