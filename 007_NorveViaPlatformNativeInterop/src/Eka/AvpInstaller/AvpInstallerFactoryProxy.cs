@@ -16,6 +16,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.AvpInstaller
         {
         }
 
+
+        ResultCode IAvpInstallerFactory.CreateAvpInstaller(string targetProductType, out IAvpInstaller avpInstallerRef) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

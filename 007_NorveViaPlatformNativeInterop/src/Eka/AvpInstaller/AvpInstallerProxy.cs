@@ -17,6 +17,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.AvpInstaller
         {
         }
 
+
+        ResultCode IAvpInstaller.ChangeProduct() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool IAvpInstaller.CheckForApplicationsToRemove(uint checkMode, ref global::System.Collections.Generic.IList<string> applicationList) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool IAvpInstaller.DisposeObject() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool IAvpInstaller.ChangeProductIcons(string suffix) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }
