@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Eka.NativeServices;

@@ -76,7 +76,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform {
       {
         raise_OnFeaturesStatusChangedEvent(changedFeaturesStatus);
       }
-      catch (Exception X)
+      catch (System.Exception X)
       {
         NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(X);
       }
