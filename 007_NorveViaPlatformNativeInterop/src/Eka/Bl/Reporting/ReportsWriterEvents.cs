@@ -80,7 +80,7 @@ public partial class ReportsWriterEvents : IReportsWriterEvents
 	    {
 	        raise_OnReportsUpdatedEvent();
 	    }
-	    catch (Exception ex)
+	    catch (System.Exception ex)
 	    {
 	        NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
 	    }
@@ -127,7 +127,7 @@ public partial class ReportsWriterEvents : IReportsWriterEvents
 	    {
 	        raise_OnStatisticsUpdatedEvent();
 	    }
-	    catch (Exception ex)
+	    catch (System.Exception ex)
 	    {
 	        NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
 	    }
@@ -173,7 +173,7 @@ public partial class ReportsWriterEvents : IReportsWriterEvents
 	    {
 	        raise_OnReportsClearedEvent();
 	    }
-	    catch (Exception ex)
+	    catch (System.Exception ex)
 	    {
 	        NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
 	    }
