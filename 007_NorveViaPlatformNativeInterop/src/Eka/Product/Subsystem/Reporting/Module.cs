@@ -57,7 +57,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
             }
         }
 
-        public unsafe override bool Equals(Object obj)
+        public unsafe override bool Equals(object obj)
         {
             if (obj == null)
                 return false;
