@@ -3,7 +3,7 @@ namespace NorveVia.Ksde.UI.Services.Settings.Statistics;
 using System;
 using System.Collections.Generic;
 using Platform.NativeInterop.Eka.Ksde;
-using UI.Framework.Guards;
+using NorveVia.UI.Framework.Guards;
 
 /// <summary>
 /// Two settings are equal when their SSIDs match ignoring case, so "Office" and "OFFICE" count as
