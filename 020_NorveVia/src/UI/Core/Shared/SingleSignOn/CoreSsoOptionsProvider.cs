@@ -114,7 +114,7 @@ public abstract class CoreSsoOptionsProvider : ISsoOptionsProvider, ISsoRequestR
         return new UiSsoProviderOption
         {
             IsAvailable = true, 
-            Provider = IdentityProviderId.UNKNOWN
+            Provider = IdentityProviderId.Unknown
         };
     }
 
