@@ -124,6 +124,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // (PerformanceSettingsTileViewModel); not pinned by the code: the next free values.
         Kts,
         KtsPersOne,
+        // The application-control product, whose scanning settings list the integrity scan instead of
+        // the vulnerability scan (ScanningSettingsViewModel); not pinned by the code: the next free value.
+        AppCtrl,
 
         // The name the shell's product services use for Pure.
         DaldarioPure = Pure,

@@ -22,6 +22,7 @@ using NorveVia.UI.Core.RelayCommand;
 using NorveVia.UI.Core.Visuals.LockableExtensions;
 using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Enumerables;
+using NorveVia.UI.Framework.Extensions.SecureStrings;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
@@ -91,7 +92,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.PasswordProtection
                     CreatePasswordInteractionRequest.Raise(new CreateAdminPasswordInteraction(passwordVm, _productType, () =>
                     {
                         Tracer.TraceInformation("Password change confirmed");
-                        _applicationSettingsController.Apply(s => CreatePassword(s.PasswordProtection.Login.Value, passwordVm.Password,
+                        _applicationSettingsController.Apply(s => CreatePassword(s.PasswordProtection.Login.Value, passwordVm.Password.ToSecureString(),
                             s.PasswordProtection));
                         RaisePropertyChanged(nameof(Enabled));
                         _addUserCommand.RaiseCanExecuteChanged();
@@ -131,7 +132,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.PasswordProtection
                     adminLogin =>
                     {
                         Tracer.TraceInformation("Password creation confirmed");
-                        _applicationSettingsController.Apply(s => CreatePassword(adminLogin, passwordVm.Password,
+                        _applicationSettingsController.Apply(s => CreatePassword(adminLogin, passwordVm.Password.ToSecureString(),
                             s.PasswordProtection));
                         RaisePropertyChanged(nameof(Enabled));
                         _addUserCommand.RaiseCanExecuteChanged();

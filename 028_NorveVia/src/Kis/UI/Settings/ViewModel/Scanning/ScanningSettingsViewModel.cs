@@ -7,6 +7,7 @@ using Prism.Commands;
 using Prism.Mvvm;
 
 using NorveVia.UI.Framework.Enumerables;
+using NorveVia.UI.Framework.Extensions.Enums;
 using NorveVia.UI.Framework.Guards;
 
 using NorveVia.Kis.UI.Services;
@@ -125,7 +126,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
             if (_productType != ProductTypeValues.AppCtrl && page == ScanningSettingsPage.IdleScan)
                 return _productType.IsIdleScanAvailable();
 
-            if (page == ScanningSettingsPage.VulnerabilityScan && !_productFeaturesProvider.IsFeatureAvailable(FeatureId.Vulnerability))
+            if (page == ScanningSettingsPage.VulnerabilityScan && !_productFeaturesProvider.IsFeatureAvailable(FeatureId.VulnerabilityScan))
                 return false;
 
             return true;
