@@ -159,7 +159,7 @@ namespace NorveVia.Kart.UI
     /// The Prism module that registers the product's services, views and startup stages in the
     /// shared Unity container.
     /// </summary>
-    public sealed class UiModule : NorveVia.Kis.UI.ModuleBase
+    public sealed class UiModule : NorveVia.Kis.UI.PlatformModule
     {
         public UiModule( IUnityContainer container ) : base( container )
         {
@@ -170,7 +170,7 @@ namespace NorveVia.Kart.UI
         /// Runs once at module load. It fills the container and queues the finalization and warmup
         /// steps without running them.
         /// </summary>
-        public override void Initialize()
+        protected override void RegisterTypes()
         {
             // ViewNavigator serves as IViewNavigator, IProtectionViewLauncher,
             // IRebootConfirmationViewLauncher and IPlatformViewNavigator. It is registered once as
@@ -424,7 +424,7 @@ namespace NorveVia.Kart.UI
             _container.RegisterEkaService<PersonalCloudStatusEventsSubscription>();
             // The KSN agreement service is registered without a lifetime, so each resolve gets a
             // new KsnAgreementService.
-            _container.RegisterType<NorveVia.Kis.UI.Services.Ksn.IKsnAgreementService, Agreements.Ksn.Service.KsnAgreementService>();
+            _container.RegisterType<NorveVia.Kis.UI.Services.Ksn.IKsnAgreementService, NorveVia.Kis.UI.Services.Ksn.KsnAgreementService>();
         }
 
         private void InitializeReportsAndQuarantineSettings()

@@ -49,7 +49,8 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
         ViewNavigatorBase,
         IViewNavigator,
         IProtectionViewLauncher,
-        IRebootConfirmationViewLauncher
+        IRebootConfirmationViewLauncher,
+        IPlatformViewNavigator
     {
         private readonly Lazy<MainWindowViewLauncher> _mainWindowViewLauncher;
         private readonly Lazy<SettingsViewLauncher> _settingsViewLauncher;
@@ -262,6 +263,20 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
         public void ShowFirewallApplicationRules(ulong applicationId) => throw new NotSupportedException();
 
         public bool TryShowFirewallApplicationRules(ulong applicationId) => throw new NotSupportedException();
+
+        public void ShowApplicationRunSequence(ulong processId, NorveVia.Kis.UI.ApplicationControl.Model.ProcessTree processTree) => throw new NotSupportedException();
+
+        public void ShowEditApplicationNetworkRule(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.IApplicationControlSession appControlSession, NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit.ApplicationFirewallRuleOverFacade rule) => throw new NotSupportedException();
+
+        public void ShowSetStartAllowPermissionErrorDialog(NorveVia.Kis.UI.ApplicationControl.Model.SetStartAllowPermissionResult setStartAllowPermissionResult) => throw new NotSupportedException();
+
+        public void ShowThreatExclusions(ICommitableConfigurableValue<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.Settings> settings) => throw new NotSupportedException();
+
+        public void ShowTrustedApplicationsSettings(ICommitableConfigurableValue<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.Settings> settings) => throw new NotSupportedException();
+
+        public void ShowScanDialog(NorveVia.Kis.UI.Services.Scan.LiveScanTask scanTask) => throw new NotSupportedException();
+
+        public void ShowResetSettingsWizard(NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel.ResetSettingsWizardOptions resetSettingsWizardOptions) => throw new NotSupportedException();
 
         public void ShowFirewallPaсketRules() => throw new NotSupportedException();
 
