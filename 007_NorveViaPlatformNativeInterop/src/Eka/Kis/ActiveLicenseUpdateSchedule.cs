@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis
 {
     internal unsafe class ActiveLicenseUpdateScheduleProxy : BaseProxy, IActiveLicenseUpdateSchedule
     {
-        internal ActiveLicenseUpdateScheduleProxy(IObject* @object, IServiceLocator* serviceLocator)
+        internal ActiveLicenseUpdateScheduleProxy(IObject* @object, global::eka.IServiceLocator* serviceLocator)
             : base(@object, serviceLocator)
         {
         }
