@@ -17,7 +17,23 @@ namespace NorveVia.Platform.NativeInterop.Eka.Avpmain
             : base(@object, serviceLocator)
         {
         }
-
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.StartEventProcessor() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.SetState(bool @enableDefence) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.SetProcessesProtection(global::System.Collections.Generic.IList<long> @pidList, bool @enableDefence) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.EnableScreenshotProtection(long @wnd) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.DisableScreenshotProtection() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.RegisterInvisibleProcess(long @pid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.GetState() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.IsKlifAvailable() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.IsFileProtected(string @fileName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.SetFileReadProtection(string @filePath, bool @enable) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.IsFileReadable(string @filePath) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.SetPreventControlFromRAT(bool @preventControl) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.GetServicePPLState(ref bool @enable, ref bool @isNeedReboot) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.SetServicePPLState(bool @enable) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.StartScreenshotProtectionSession() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.StopScreenshotProtectionSession() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Avpmain.ISelfDefenceControl.UpdateProtectedRect(global::NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.ScreenshotProtectionManager.Rect @rect) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 
 }

@@ -3,16 +3,16 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 using NorveVia.Platform.NativeInterop.Details;
-using NorveVia.Platform.NativeInterop.Pelnelix.Avpmain.Secure;
+using NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure;
 using NorveVia.Platform.NativeInterop.Pelnelix.Avpmain.SettingsRepository;
 using NorveVia.Platform.NativeInterop.Pelnelix.FsmInternals;
-using NorveVia.Platform.NativeInterop.Pelnelix.SystemInterceptors.ScreenshotProtectionManager;
+using NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.ScreenshotProtectionManager;
 using NorveVia.Platform.NativeInterop.Pelnelix.ProductCommonNative;
-using NorveVia.UI.Framework.Pelnelix.NativeServices;
+using NorveVia.UI.Framework.Eka.NativeServices;
 
 using ClientHandleId_t = System.UInt32;
 
-namespace NorveVia.Platform.NativeInterop.Pelnelix.Avpmain
+namespace NorveVia.Platform.NativeInterop.Eka.Avpmain
 {
     [Interface(Id = 0x72E05CCB)]
     public interface ISelfDefenceControl : IUnknownInterface, IDisposable
