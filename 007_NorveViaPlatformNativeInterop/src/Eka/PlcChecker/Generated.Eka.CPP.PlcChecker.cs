@@ -47,12 +47,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.PlcChecker
                     return false;
                 }
             };
-            {
                 if (!(obj is PlcConnectionSettings other_struct))
                 {
                     return false;
                 }
-            };
             {
                 // Password and Login are compared as plain ordinal strings together with the other
                 // fields. Any change to them makes the settings unequal.
@@ -97,12 +95,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.PlcChecker
                     return false;
                 }
             };
-            {
                 if (!(obj is PlcEndpoint other_struct))
                 {
                     return false;
                 }
-            };
             {
                 // The address is compared as a string, so differently written forms of the same
                 // address are unequal.
@@ -145,12 +141,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.PlcChecker
                     return false;
                 }
             };
-            {
                 if (!(obj is PlcConfig other_struct))
                 {
                     return false;
                 }
-            };
             {
                 // Endpoints are compared in list order, so the same endpoints reordered make the
                 // configs unequal. Settings are compared by its own field-by-field Equals.
