@@ -11,5 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
     internal struct CancellableStub
     {
         private long _data;
+        // The GCHandle of the managed object; offset 8 (after the native vtable) is inferred.
+        internal long _Object;
     }
 }

@@ -17,7 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
         /// </summary>
         internal static unsafe Int32 Cancel_CancellableCallback(CancellableStub* impl)
         {
-            var obj = (ICancellable)impl->_Object;
+            var obj = (ICancellable)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             Int32 result;

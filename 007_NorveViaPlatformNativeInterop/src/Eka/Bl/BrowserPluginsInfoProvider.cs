@@ -45,5 +45,7 @@ bool OnBrowserPluginsInfoChanged();
 internal struct BrowserPluginsInfoEventsStub
 {
 private long reserved;
+// The GCHandle of the managed events object; offset 8 (after the native vtable) is inferred.
+internal long _Object;
 }
 }

@@ -15,4 +15,6 @@ internal struct ActionRequestResolverQueueCallbackStub
     /// </summary>
     private long alignment;
 #pragma warning restore CS0169, IDE0051
+    // The GCHandle of the managed callback object; offset 8 (after the native vtable) is inferred.
+    internal long _Object;
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
 {
@@ -10,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         /// </summary>
         internal static unsafe Int32 OnQueueChanged_ActionRequestResolverQueueCallbackCallback(ActionRequestResolverQueueCallbackStub* impl)
         {
-            var obj = (IActionRequestResolverQueueCallback)impl->_Object;
+            var obj = (IActionRequestResolverQueueCallback)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;

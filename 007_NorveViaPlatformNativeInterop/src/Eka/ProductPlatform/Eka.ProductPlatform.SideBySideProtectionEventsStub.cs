@@ -20,7 +20,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         /// </summary>
         internal static unsafe Int32 OnRestrictedChanged_SideBySideProtectionEventsCallback(SideBySideProtectionEventsStub* impl, [MarshalAs(UnmanagedType.U1)] bool isRestricted)
         {
-            var obj = (ISideBySideProtectionEvents)impl->_Object;
+            var obj = (ISideBySideProtectionEvents)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;

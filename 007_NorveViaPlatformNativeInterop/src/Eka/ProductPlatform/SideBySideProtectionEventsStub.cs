@@ -18,5 +18,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform // C++ namespace: 
 		#pragma warning disable 169 // unused private field
 		private long ageb;
 		#pragma warning restore 169,
+		// The GCHandle of the managed events object; offset 8 (after the native vtable) is inferred.
+		internal long _Object;
 	}
 }

@@ -17,7 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Reporting
         /// </summary>
         internal static unsafe Int32 OnChanged_ActivityReportEventsCallback(ActivityReportEventsStub* impl)
         {
-            var obj = (IActivityReportEvents)impl->_Object;
+            var obj = (IActivityReportEvents)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;

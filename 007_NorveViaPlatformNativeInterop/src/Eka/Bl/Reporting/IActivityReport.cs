@@ -200,6 +200,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Reporting
     internal struct ActivityReportEventsStub
     {
         private long alignmentMember;
+        // The GCHandle of the managed events object; offset 8 (after the native vtable) is inferred.
+        internal long _Object;
     }
 
     /// <summary>

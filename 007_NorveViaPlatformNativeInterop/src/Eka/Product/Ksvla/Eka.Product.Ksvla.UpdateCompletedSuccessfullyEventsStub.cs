@@ -20,7 +20,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
         /// </summary>
         internal static unsafe Int32 OnUpdateCompletedSuccessfully_UpdateCompletedSuccessfullyEventsCallback(UpdateCompletedSuccessfullyEventsStub* impl)
         {
-            var obj = (IUpdateCompletedSuccessfullyEvents)impl->_Object;
+            var obj = (IUpdateCompletedSuccessfullyEvents)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;

@@ -8,5 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
 	internal struct UpdateCompletedSuccessfullyEventsStub
 	{
 		private long alignment;
+		// The GCHandle of the managed events object; offset 8 (after the native vtable) is inferred.
+		internal long _Object;
 	}
 }

@@ -17,7 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
         /// </summary>
         internal static unsafe Int32 OnProductNameChanged_ProductNameEventsCallback(ProductNameEventsStub* impl)
         {
-            var obj = (IProductNameEvents)impl->_Object;
+            var obj = (IProductNameEvents)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;

@@ -18,5 +18,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl // C++ namespac
 		#pragma warning disable 169 // unused private field
 		private long agez;
 		#pragma warning restore 169,
+		// The GCHandle of the managed events object; offset 8 (after the native vtable) is inferred.
+		internal long _Object;
 	}
 }
