@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.KicsCo
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3346563997)]
     public partial class KicsConnectionReport:
-        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.KicsConnector.ReportRecord,
+        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportRecord,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         /// <summary>

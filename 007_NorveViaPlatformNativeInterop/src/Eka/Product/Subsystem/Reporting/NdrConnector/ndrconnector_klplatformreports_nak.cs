@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.NdrCon
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 997785833)]
     public class NdrConnectionReport:
-        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.NdrConnector.ReportRecord,
+        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportRecord,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.SiemTe
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3798737764)]
     public partial class SiemConnectionReport:
-        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.SiemTelemetry.ReportRecord,
+        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportRecord,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         /// <summary>
