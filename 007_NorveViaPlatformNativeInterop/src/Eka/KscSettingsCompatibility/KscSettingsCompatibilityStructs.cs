@@ -134,6 +134,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Applicati
         GC.KeepAlive(this);
         return result;
       }
+      set
+      {
+        Module1.WriteNativeChars((NativeLayouts.types.NativeCharBuffer*)this.GetNativeValue(), value);
+        GC.KeepAlive(this);
+      }
     }
 
     public override bool Equals(object obj)

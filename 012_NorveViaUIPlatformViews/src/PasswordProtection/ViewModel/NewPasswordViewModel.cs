@@ -66,6 +66,20 @@ namespace NorveVia.UI.Platform.Views.PasswordProtection.ViewModel
         public bool IsPasswordValid => PasswordState == PasswordState.Valid;
 
         /// <summary>
+        /// Set by <see cref="ShowPasswordRules"/>: the rules stay shown beside the fields.
+        /// </summary>
+        public bool ArePasswordRulesShown { get; private set; }
+
+        /// <summary>
+        /// Shows the rules the password must meet, as a save with an unacceptable password does.
+        /// </summary>
+        public void ShowPasswordRules()
+        {
+            ArePasswordRulesShown = true;
+            RaisePropertyChanged(nameof(ArePasswordRulesShown));
+        }
+
+        /// <summary>
         /// The rules the password meets, <see cref="PasswordQualityCategory.Confirmed"/> included.
         /// </summary>
         public PasswordQualityCategory GetPasswordQuality()

@@ -1,5 +1,6 @@
 using NorveVia.Kis.UI.PasswordProtection;
 using NorveVia.UI.Common.Services;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Platform.Services.Settings;
 using PasswordHasher = NorveVia.Platform.NativeInterop.Eka.PasswordProtection.PasswordHasher;
 using PrincipalAllowedAreas = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.PrincipalAllowedAreas;

@@ -4,11 +4,14 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Security;
 using NorveVia.Kis.UI.PasswordProtection;
+using NorveVia.UI.Common.Services;
+using NorveVia.UI.Core.Enums.PasswordValidation;
+using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Extensions.SecureStrings;
 using NorveVia.UI.Platform.Views.PasswordProtection.Services;
+using NorveVia.UI.Platform.Services.Settings;
 using NorveVia.UI.Platform.Views.PasswordProtection.ViewModel;
-using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.PasswordProtection;
 using NorveVia.Platform.NativeInterop.Eka.PasswordProtection;
 using AllowedAreas = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.AllowedAreas;
 using CustomProtectionSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.CustomProtectionSettings;
@@ -35,6 +38,20 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.PasswordProtection
 
         // user password field
         private SecureString _password;
+
+        public KesPrincipalSettingsViewModel(
+            PrincipalAllowedAreas principalSettings,
+            BackNavigationService backNavigationService,
+            ICompatibilityLayerSettings<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings> applicationSettings,
+            PasswordHasher passwordHasher,
+            CustomProtectionSettings customPrincipal)
+            : base(principalSettings, backNavigationService, applicationSettings, customPrincipal)
+        {
+            _passwordHasher = Guard.EnsureArgumentIsNotNull(passwordHasher);
+            NewPassword = new NewPasswordViewModel();
+            NewPassword.PasswordConfirmedChanged += OnNewPasswordChanged;
+            AllowedAreas.CollectionChanged += OnPrincipalAreasCollectionChanged;
+        }
 
         public bool ExitPolicy
         {
@@ -200,7 +217,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.PasswordProtection
                 {
                     string passwordHash = null;
                     string salt = null;
-                    bool hashCalculated = _passwordHasher.CreateHash(Password, ref passwordHash, ref salt);
+                    bool hashCalculated = _passwordHasher.CreateHash(Password, out passwordHash, out salt);
 
                     CustomProtection.PasswordSalt = salt;
                     CustomProtection.PasswordHash = passwordHash;
@@ -371,8 +388,8 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.PasswordProtection
 
         private bool IsPasswordValid()
         {
-            return NewPassword.IsPasswordAcceptable
-                   || (IsEditMode && NewPassword.IsPasswordAndConfirmationEmpty());
+            return NewPassword.IsPasswordValid
+                   || (IsEditMode && NewPassword.PasswordState == PasswordState.Empty);
         }
 
         /// <summary>
@@ -380,7 +397,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.PasswordProtection
         /// </summary>
         private void OnNewPasswordChanged(object o, EventArgs e)
         {
-            Password = NewPassword.IsPasswordAcceptable ? NewPassword.Password : new SecureString();
+            Password = NewPassword.IsPasswordValid ? NewPassword.Password.ToSecureString() : new SecureString();
         }
 
         /// <summary>
