@@ -3,6 +3,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using NorveVia.Kis.UI.PasswordProtection;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
+using NorveVia.UI.Common.Services;
+using NorveVia.UI.Platform.Services.Settings;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.PasswordProtection
 {
@@ -12,6 +14,14 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.PasswordProtection
     /// </summary>
     public sealed class KesEveryonePrincipalSettingsViewModel : EveryonePrincipalSettingsViewModel
     {
+        public KesEveryonePrincipalSettingsViewModel(
+            PrincipalAllowedAreas principalSettings,
+            BackNavigationService backNavigationService,
+            ICompatibilityLayerSettings<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings> applicationSettings)
+            : base(principalSettings, backNavigationService, applicationSettings)
+        {
+        }
+
         /// <summary>
         /// True when the Everyone principal holds this area. The stored flag is the inverse of this
         /// membership; see FillAdditionalChildAreas and SaveAdditionalChanges.
