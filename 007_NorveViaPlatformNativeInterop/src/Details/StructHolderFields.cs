@@ -93,10 +93,30 @@ namespace NorveVia.Platform.NativeInterop.Details
         public static IExtendedList<Structs.ScanObjectSettingsPair> GetScanObjectSettingsPairList(this IStructHolder holder, ulong offset, ulong size, ulong field)
             => holder.GetArray<Structs.ScanObjectSettingsPair>(offset, size, field);
 
+        // The live list fields read on the holder: a vector of texts, of 32-bit values and of the device control structs at the offset.
+        public static IExtendedList<string> GetStringList(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStringList(holder, offset, size, field);
+
+        public static IExtendedList<uint> GetUInt32List(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadUInt32List(holder, offset, size, field);
+
+        public static IExtendedList<Structs.DcPrincipal> GetDcPrincipalList(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStructList<Structs.DcPrincipal>(holder, offset, size, field);
+
+        public static IExtendedList<Structs.DcAllowedOperations> GetDcAllowedOperationsList(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStructList<Structs.DcAllowedOperations>(holder, offset, size, field);
+
+        public static IExtendedList<Structs.DcAttributes> GetDcAttributesList(this IStructHolder holder, ulong offset, ulong size, ulong field)
+            => NativeFieldAccess.ReadStructList<Structs.DcAttributes>(holder, offset, size, field);
+
         public static void RedirectStr(this IStructHolder holder, string value, ulong offset, ulong size) => NativePragueString.Write(value, Field(holder, offset));
 
         // The embedded struct and the inline vector of structs of the HIPS settings: views on the owner's memory at the offset.
         public static T GetOrCreatePragueStruct<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
+            => NativeFieldAccess.ReadStruct<T>(holder, offset, size, field);
+
+        // The embedded IP values of the firewall packet event: the same view on the owner's memory at the offset.
+        public static T GetOrCreatePragueValue<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
             => NativeFieldAccess.ReadStruct<T>(holder, offset, size, field);
 
         public static IExtendedList<T> GetOrCreateExtendedList<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
