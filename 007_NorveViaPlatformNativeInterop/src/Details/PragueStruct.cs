@@ -141,6 +141,11 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         protected void set_Boolean(bool value, ulong offset, ulong size) => NativeFieldAccess.WriteBool(value, Holder, offset, size);
 
+        // The same bool field read and write in the form AntiPhishingSettings calls.
+        protected bool GetNativeBoolField(ulong offset, ulong size, ulong field) => get_Boolean(offset, size, field);
+
+        protected void SetNativeBoolField(bool value, ulong offset, ulong size) => set_Boolean(value, offset, size);
+
         protected string get_wstr(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadString(Holder, offset, size, field);
 
         protected void set_wstr(string value, ulong offset, ulong size) => NativeFieldAccess.WriteString(value, Holder, offset, size);

@@ -86,6 +86,10 @@ namespace NorveVia.Platform.NativeInterop.Details
         public static IExtendedList<T> GetArray<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
             => NativeFieldAccess.ReadStructList<T>(holder, offset, size, field);
 
+        // An embedded struct read in place: a view on the owner's memory at the offset.
+        public static T GetStruct<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : PragueStruct
+            => NativeFieldAccess.ReadStruct<T>(holder, offset, size, field);
+
         // The scan-object lists of ScanObjects: live lists over the owner's memory at the offset.
         public static IExtendedList<Structs.ScanObject> GetScanObjectList(this IStructHolder holder, ulong offset, ulong size, ulong field)
             => holder.GetArray<Structs.ScanObject>(offset, size, field);
@@ -153,5 +157,26 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public static Structs.FileDownloadControlUserSettings GetFileDownloadControlUserSettings(this IStructHolder holder, ulong offset, ulong size, ulong field)
             => NativeFieldAccess.ReadStruct<Structs.FileDownloadControlUserSettings>(holder, offset, size, field);
+    }
+
+    /// <summary>
+    /// GetArray in the form for a vector of plain values (UrlAdvisorSettings' category list): a live
+    /// list over the owner's memory at the offset, for the value vectors the interop has (32-bit and
+    /// signed byte).
+    /// </summary>
+    internal static class StructHolderValueLists
+    {
+        public static IExtendedList<T> GetArray<T>(this IStructHolder holder, ulong offset, ulong size, ulong field) where T : unmanaged
+        {
+            if (typeof(T) == typeof(uint))
+            {
+                return (IExtendedList<T>)NativeFieldAccess.ReadUInt32List(holder, offset, size, field);
+            }
+            if (typeof(T) == typeof(sbyte))
+            {
+                return (IExtendedList<T>)NativeFieldAccess.ReadSByteList(holder, offset, size, field);
+            }
+            throw new NotSupportedException($"No native vector of {typeof(T).Name} values.");
+        }
     }
 }
