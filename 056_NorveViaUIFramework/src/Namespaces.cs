@@ -30,6 +30,7 @@ namespace NorveVia.UI.Framework.Diagnostic { internal static class NamespaceDoc 
 namespace NorveVia.UI.Framework.Diagnostics { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Dispose { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Enumerables { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Enums { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Errors { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Extensions.Optional { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Extensions.Security { internal static class NamespaceDoc { } }
@@ -38,6 +39,9 @@ namespace NorveVia.UI.Framework.Guards.Contracts { internal static class Namespa
 namespace NorveVia.UI.Framework.Hardcode { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Html { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Images { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Interaction.Infrastructure.PublishSubscribe { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Interaction.Mvvm.NavigationRegions { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Interaction.Mvvm.Prism.PrismSupport { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Interactivity { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.InteropServices.MarshalAsHelpers { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.InterpolatedStringHandlers { internal static class NamespaceDoc { } }
@@ -67,6 +71,9 @@ namespace NorveVia.UI.Framework.Presentation.Notifications { internal static cla
 namespace NorveVia.UI.Framework.Prism { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Prism.StateMachine { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.References { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Reporting.Factory { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Resources { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Sensors.Configuration { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.ServiceLocation { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Services.Exceptions { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Services.Localization { internal static class NamespaceDoc { } }

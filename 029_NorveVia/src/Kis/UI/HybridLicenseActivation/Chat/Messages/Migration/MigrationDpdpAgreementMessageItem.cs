@@ -15,6 +15,7 @@ using NorveVia.Kis.UI.Chat.Attributes;
 using NorveVia.Kis.UI.Chat.Common.Attributes;
 using NorveVia.Kis.UI.Chat.MessageItemDescription.CollectableMessages;
 using NorveVia.Kis.UI.Chat.ViewModel;
+using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.HybridLicenseActivation.Common.Constants;
 using NorveVia.Kis.UI.HybridLicenseActivation.Common.Events.PublishSubscribe;
 using NorveVia.Kis.UI.HybridLicenseActivation.Common.HybridLicenseInfo.Core;
@@ -23,6 +24,7 @@ using NorveVia.Kis.UI.HybridLicenseActivation.Common.LicensingLeoExperts.Core;
 using NorveVia.Kis.UI.HybridLicenseActivation.Common.LicensingLeoExperts.Models;
 using NorveVia.Kis.UI.HybridLicenseActivation.Common.T2CLicenses.Core;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Models;
+using NorveVia.Kis.UI.HybridLicenseActivation.Chat.ViewModel;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreements;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreements.Models.Products;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Common.Agreements.ViewModel;
@@ -33,6 +35,7 @@ using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Services.Presentation;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Services.Telemetry;
 using NorveVia.Kis.UI.HybridLicenseActivation.Chat.Services.StoreData.LicenseActivationStore;
 using NorveVia.Kis.UI.HybridLicenseActivation.Common.Services.Telemetry;
+using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Migration
 {
@@ -42,6 +45,19 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Migration
     /// </summary>
     public sealed class MigrationDpdpAgreementMessageItem : LicenseActivationMigrationMessageItem<IHybridActivationAgreementAcceptanceHandler>
     {
+        public MigrationDpdpAgreementMessageItem(
+            IHybridActivationAgreementAcceptanceHandler handler,
+            IWizardViewModel wizardViewModel,
+            Func<IProductNameForTierProvider> productNameProvider,
+            AgreementFactory agreementFactory)
+            : base(handler, wizardViewModel, productNameProvider)
+        {
+            Guard.ArgumentIsNotNull(agreementFactory);
+
+            _canReject = new Lazy<bool>(() => Handler.CanRejectMigration());
+            GdprDpdpAgreement = agreementFactory.CreateGdprDpdp(GetAdaptedHandler(), TargetProductName);
+        }
+
         public GdprDpdpAgreementViewModel GdprDpdpAgreement { get; }
 
         /// <summary>
