@@ -90,12 +90,13 @@ namespace NorveVia.Ksde.UI.MainWindow.Services
         /// </summary>
         public bool TryNotifyKnownInfraProblems()
         {
-            if (KnownProblems == null)
+            var knownProblems = KnownProblems;
+            if (knownProblems == null)
             {
                 return false;
             }
 
-            Tracer.TraceInformation($"Notify known infra problems: {KnownProblems}");
+            Tracer.TraceInformation($"Notify known infra problems: {knownProblems}");
             _notificationsController.AddVpnInfraProblemsNotification(new VpnInfraProblemsConfirmationData());
             return true;
         }
