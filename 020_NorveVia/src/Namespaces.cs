@@ -91,3 +91,4 @@ namespace NorveVia.Kis.UI.Dashboard.ViewModel.Controls { internal static class N
 namespace NorveVia.Kis.UI.DashboardVisuals { internal static class NamespaceDoc { } }
 namespace NorveVia.Kis.UI.DashboardVisuals.StatusBible { internal static class NamespaceDoc { } }
 namespace NorveVia.Kis.UI.Common.Settings { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Services.Purchase.Scenarios { internal static class NamespaceDoc { } }

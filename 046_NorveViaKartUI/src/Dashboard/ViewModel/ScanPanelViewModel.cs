@@ -83,6 +83,7 @@ namespace NorveVia.Kart.UI.Dashboard.ViewModel
 
         public UserRegistrationViewModel UserRegistration { get; }
 
+        private readonly MalwareScanViewModel _malwareScan;
         private readonly VulnerabilityScanViewModel _vulnerabilityScan;
         private readonly DelegateCommand _startScan;
         private readonly DelegateCommand _stopScan;
@@ -126,10 +127,10 @@ namespace NorveVia.Kart.UI.Dashboard.ViewModel
                 () => UserRegistration.IsUserRegistered.GetValueOrDefault() && IsRunning);
 
             ShowMalwareScanReport = new DelegateCommand(
-                () => viewNavigator.ShowTaskReports(EventsPaneType.MalwareScanReport, ReportPeriod.Last24Hour, EmptyPurchaseScenario.Instance));
+                () => viewNavigator.ShowTaskReports(EventsPaneType.KartMalware, ReportPeriod.Day, EmptyPurchaseScenario.Instance));
 
             ShowVulnerabilityScanReport = new DelegateCommand(
-                () => viewNavigator.ShowTaskReports(EventsPaneType.VulnerabilityScanReport, ReportPeriod.Last24Hour, EmptyPurchaseScenario.Instance));
+                () => viewNavigator.ShowTaskReports(EventsPaneType.KartVulnerability, ReportPeriod.Day, EmptyPurchaseScenario.Instance));
         }
 
         /// <summary>

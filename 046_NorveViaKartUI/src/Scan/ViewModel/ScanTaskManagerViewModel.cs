@@ -4,15 +4,20 @@ using System.Windows.Input;
 using NorveVia.Kart.UI.Registration.Services.Statistic;
 using NorveVia.Kart.UI.Registration.ViewModel;
 using NorveVia.Kart.UI.Scan.Services;
+using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kart.UI.Services.Features;
 using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.NativeInterop.Eka.Product.Kart.Balloons;
+using NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.Balloons;
+using NorveVia.Kart.UI.Promo.Services;
 using NorveVia.Platform.UI.Scan.ViewModel;
 using NorveVia.Platform.UI.Shell.NavigationManager.Strategies;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
+using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.SystemInfo;
@@ -31,8 +36,40 @@ public sealed class ScanTaskManagerViewModel : BaseScanTaskManagerViewModel, IMa
     private readonly IFeatureFlagProvider _featureFlagProvider;
     private readonly Lazy<ProductUrlProvider> _productUrlProvider;
     private readonly Lazy<OpenUrlInDefaultBrowser> _openUrlInDefaultBrowser;
+    private readonly Func<MalwareScanTask, MalwareScanViewModel> _malwareScanViewModelFactory;
     private readonly Func<VulnerabilityScanTask, VulnerabilityScanViewModel> _vulnerabilityScanViewModelFactory;
     private readonly Func<RegistrationFormTrigger, RegistrationControlViewModel> _registrationReqFactory;
+
+    public ScanTaskManagerViewModel(
+        IViewNavigator viewNavigator,
+        IPlatformScanTaskManager scanTaskManager,
+        IFeatureFlagProvider featureFlagProvider,
+        Lazy<ProductUrlProvider> productUrlProvider,
+        Lazy<OpenUrlInDefaultBrowser> openUrlInDefaultBrowser,
+        Lazy<PromoViewLauncher> promoViewLauncher,
+        Func<UserRegistrationViewModel> userRegistrationFactory,
+        Func<MalwareScanTask, MalwareScanViewModel> malwareScanViewModelFactory,
+        Func<VulnerabilityScanTask, VulnerabilityScanViewModel> vulnerabilityScanViewModelFactory,
+        Func<RegistrationFormTrigger, RegistrationControlViewModel> registrationReqFactory)
+        : base(viewNavigator)
+    {
+        // The concrete ScanTaskManager is needed for its task properties, as on the dashboard.
+        _scanTaskManager = Guard.EnsureArgumentIsInstanceOfType<ScanTaskManager>(scanTaskManager);
+        _featureFlagProvider = Guard.EnsureArgumentIsNotNull(featureFlagProvider);
+        _productUrlProvider = Guard.EnsureArgumentIsNotNull(productUrlProvider);
+        _openUrlInDefaultBrowser = Guard.EnsureArgumentIsNotNull(openUrlInDefaultBrowser);
+        _malwareScanViewModelFactory = Guard.EnsureArgumentIsNotNull(malwareScanViewModelFactory);
+        _vulnerabilityScanViewModelFactory = Guard.EnsureArgumentIsNotNull(vulnerabilityScanViewModelFactory);
+        _registrationReqFactory = Guard.EnsureArgumentIsNotNull(registrationReqFactory);
+
+        UserRegistration = Guard.EnsureArgumentIsNotNull(userRegistrationFactory).Invoke();
+        KartScanTasks = new ObservableCollection<object>();
+        ShowRegistrationRequest = new InteractionRequest<InteractionObject>();
+        // The premium offer is Kart's promo page (the menu's promo item).
+        Guard.ArgumentIsNotNull(promoViewLauncher);
+        ShowPremium = new DelegateCommand(() => promoViewLauncher.Value.ShowPromoPage());
+        StartRegistration = new DelegateCommand(StartRegistrationHandler);
+    }
 
     public ICommand ShowPremium { get; }
 

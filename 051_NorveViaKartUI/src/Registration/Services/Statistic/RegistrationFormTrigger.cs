@@ -6,6 +6,8 @@ namespace NorveVia.Kart.UI.Registration.Services.Statistic
         /// Tells whether the user opened the form or it was shown automatically.
         /// </summary>
         Manually,
-        Auto
+        Auto,
+        // The scan page's registration request names it; no value is given: the next free one.
+        Unknown
     }
 }

@@ -120,7 +120,10 @@ namespace NorveVia.Kis.UI.MainWindow.Services
 		Maximized = 2097152,
 
 		// Used by the Kart promo page; no value is given, so it takes the next free bit.
-		Promo = 4194304
+		Promo = 4194304,
+
+		// Used by the Kart scan page; no value is given, so it takes the next free bit.
+		Content = 8388608
 	}
 
 	/// <summary>
