@@ -45,6 +45,7 @@ namespace NorveVia.Ksde.UI.Services
         public string WiFiSecurityVulnerabilityErrorLink() => Resolve("WiFiSecurityVulnerabilityErrorLink", null);
         public string WifiRisksLink() => Resolve("WifiRisksLink", null);
         public string TracesLink(string itemPath) => Resolve("TracesLink", itemPath);
+        public string SecretCodeHelpLink => Resolve("HelpURLOTPDelivery", null);
 
         /// <summary>
         /// The online help page of a topic: the "OnlineHelpURL" template with its HelpPageID parameter.

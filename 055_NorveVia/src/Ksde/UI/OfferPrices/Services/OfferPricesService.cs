@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
 using NorveVia.Ksde.UI.OfferPrices.Models;
 using NorveVia.Ksde.UI.Services.PromotableVpnProvider;
 using NorveVia.UI.Core.OfferPrices.Services;
@@ -6,6 +9,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2;
 using NorveVia.Platform.NativeInterop.Eka.Ksde.AcquisitionOffer.V2.ProductCat;
+using NorveVia.Platform.NativeInterop.Eka.Garratra.AcquisitionOffer.V2.ProductCat;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
 
 namespace NorveVia.Ksde.UI.OfferPrices.Services;
@@ -104,7 +108,7 @@ public sealed class OfferPricesService : BaseLogic
 		return response.Offers
 			.Where(static offer => offer.IsProvided)
 			.SelectMany(offer => offer.Options
-			.Where(static option => option.TermType.In(TermType.Monthly, TermType.Yearly))
+			.Where(static option => option.TermType.In(TermType.Month, TermType.Year))
 			.Select(option =>
 			{
 				// Only the first price of each option is used. An option with no prices makes
@@ -149,14 +153,14 @@ public sealed class OfferPricesService : BaseLogic
 			RegistryRecord ProductRegistry,
 			Acquisition Acquisition) productInfo)
 	{
-		if (productInfo.Acquisition.SaleItemsPriority == SaleItemsPriority.Price)
+		if (productInfo.Acquisition.SaleItemsPriority == SaleItemsPriority.MinimalPrice)
 		{
 			// Ranks by price per month, so a yearly offer of 120 over a duration of 1 compares as
 			// 10 against monthly offers. Options other than monthly or yearly never reach here.
 			return offers.MinBy(static offer => offer.TermPeriod switch
 			{
-				TermType.Yearly => offer.Price / offer.TermDuration / 12d,
-				TermType.Monthly => offer.Price / offer.TermDuration,
+				TermType.Year => offer.Price / offer.TermDuration / 12d,
+				TermType.Month => offer.Price / offer.TermDuration,
 				_ => offer.Price
 			});
 		}

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using NorveVia.Platform.NativeInterop.Eka.Ksde.AcquisitionOffer.V2.ProductCat;
-using NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.ProductCat;
+using NorveVia.Platform.NativeInterop.Eka.Garratra.AcquisitionOffer.V2.ProductCat;
 using NorveVia.UI.Framework.Eka.NativeServices;
 using NorveVia.UI.Framework.Extensions.Exceptions;
 using NorveVia.UI.Framework.Extensions.Objects;

@@ -7,6 +7,7 @@ using NorveVia.UI.Framework.Eka.NativeStructs;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Garratra.AcquisitionOffer.V2.ProductCat
 {
+    using Product = NorveVia.Platform.NativeInterop.Eka.Ksde.AcquisitionOffer.V2.ProductCat.Product;
     /// <summary>
     /// [Eng]SaleSchedule
     /// </summary>

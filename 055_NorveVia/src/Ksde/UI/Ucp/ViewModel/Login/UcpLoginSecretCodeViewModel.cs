@@ -15,6 +15,8 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.Threading.Timers;
 using NorveVia.UI.Framework.UiKit.Controls;
+using SecretCodeParams = NorveVia.UI.Core.Shared.Ucp.SecretCodeParams;
+using AuthFactorParams = NorveVia.UI.Core.Shared.Ucp.AuthFactorParams;
 
 namespace NorveVia.Ksde.UI.Ucp.ViewModel.Login
 {
