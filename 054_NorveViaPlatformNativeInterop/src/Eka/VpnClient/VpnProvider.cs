@@ -17,6 +17,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient
         SdWanGlobal = 3,
         Unknown = 4,
         PartnerDownload = 5,
+        // The providers 055's LicenseViewModel names for its tutorial slides: the next free values.
+        Standard = 6,
+        OnDemand = 7,
+        Toll = 8,
         // The names 055's VpnProviderExtensions gives the same providers.
         Pure = PureVpn,
         SdWan = SdWanRu,
