@@ -23,6 +23,14 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
 
         /// <summary>
+        /// The managed time of a native timestamp (seconds since 1 Jan 1970).
+        /// </summary>
+        internal static DateTime datetime_t_to_DateTime(global::datetime_t value)
+        {
+            return Module1.FromUnixSeconds(value);
+        }
+
+        /// <summary>
         /// Copies the user-agent record source into the one at target (three native strings).
         /// </summary>
         [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]

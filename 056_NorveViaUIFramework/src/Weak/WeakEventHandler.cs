@@ -21,6 +21,9 @@ namespace NorveVia.UI.Framework.Weak
 
         public static Action<T> Wrap<T>(Action<T> handler, Action<Action<T>> cleanup)
             => WeakEventHandlerFactory.Wrap(handler, cleanup);
+
+        public static TDelegate Wrap<TDelegate>(TDelegate handler, Action<TDelegate> cleanup) where TDelegate : Delegate
+            => WeakEventHandlerFactory.Wrap(handler, cleanup);
     }
 
     /// <summary>

@@ -10,6 +10,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Component.Mdr
   /// </summary>
   public interface IMdrBlobKeeper : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
   {
+    // Fills blobInfo with the active blob's state, as the Kes MDR provider calls it.
+    global::NorveVia.Platform.NativeInterop.Eka.ResultCode GetActiveBlobInfo(ref BlobInfo blobInfo);
   }
 }
 #pragma warning restore 1591

@@ -14,6 +14,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Component.Mdr
     internal unsafe MdrBlobKeeperProxy( NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator ) : base( @object, serviceLocator )
     {
     }
+
+    // No native method stands behind it here.
+    global::NorveVia.Platform.NativeInterop.Eka.ResultCode IMdrBlobKeeper.GetActiveBlobInfo(ref BlobInfo blobInfo) => throw NativeObjectCall.Absent();
   }
 
   #pragma warning restore 1591, 419
