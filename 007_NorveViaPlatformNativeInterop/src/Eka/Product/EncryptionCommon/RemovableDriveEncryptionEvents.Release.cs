@@ -13,3 +13,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
         }
     }
 }
+
+namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
+{
+    // The other half of the subscription (its file calls DisposeInternal and declares none): the native subscription
+    // controller belongs to the native product, so the sink drops its pointer to it.
+    public sealed partial class RemovableDriveEncryptionEventsSubscription
+    {
+        private unsafe void DisposeInternal()
+        {
+            m_subscriptionController = null;
+        }
+    }
+}

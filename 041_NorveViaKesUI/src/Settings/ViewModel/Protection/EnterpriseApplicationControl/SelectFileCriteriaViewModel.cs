@@ -9,7 +9,6 @@ using System.Windows.Media;
 using NorveVia.Kes.UI.EnterpriseApplicationControl.Services;
 using NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationControl.Items;
 using NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationControl.Items.Criteria;
-using NorveVia.Kis.UI.Eka.Logger;
 using NorveVia.Kis.UI.Settings.ViewModel.ItemsList;
 using NorveVia.Kis.UI.UserCommand;
 using NorveVia.Platform.NativeInterop.Eka;
@@ -29,7 +28,7 @@ using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.UiKit.Interactivity;
 using NorveVia.UI.Platform.Services.Interactivity;
 
-using ErrorCode = NorveVia.Platform.NativeInterop.Eka.ErrorCode;
+using ErrorCode = NorveVia.Platform.NativeInterop.Eka.ResultCode;
 
 using IModuleInventoryCallback = NorveVia.Platform.NativeInterop.Eka.Product.IModuleInventoryCallback;
 
@@ -166,7 +165,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
             }
         }
 
-        public override UserCommands SupportedCommands { get; } = UserCommands.NavigateBack | UserCommands.Next;
+        public override UserCommands SupportedCommands { get; } = UserCommands.Back | UserCommands.Next;
 
         private void SelectSourceDirectory() => BrowseDirectoryRequestInteraction.Raise((resultPath) => DirectoryPath = resultPath);
 
@@ -174,7 +173,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
         {
             switch (command)
             {
-                case UserCommands.NavigateBack:
+                case UserCommands.Back:
                     return true;
                 case UserCommands.Next:
                     // Modules enumeration may be disabled. So we need to check IsValidCriteria() anyway.
@@ -186,7 +185,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
 
         public override void Execute(UserCommands command)
         {
-            if (command == UserCommands.NavigateBack)
+            if (command == UserCommands.Back)
             {
                 StopEnumerateModules();
                 GoBack();
@@ -586,6 +585,6 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
         /// reported more than once loads its icon only once.
         /// </summary>
         private readonly Func<string, ImageSource> _createFileIcon = FuncMemoizer.ConcurrentMemoize<string, ImageSource>(
-            path => IconRetriever.GetIcon(path, NativeIconSize.Normal48, false));
+            path => IconRetriever.GetIcon(path, NativeIconSize.ExtraLarge, false));
     }
 }
