@@ -962,3 +962,6 @@ namespace NorveVia.UI.Platform.Dialogs { }
 // DatabasesObsoletePaidInternetAlertViewModel and BrowserPluginsInstallationAlertViewModel (an import no type there satisfies;
 // no other file names the namespace):
 namespace NorveVia.UI.Resources.Localization.LocalizationHelpers { internal static class NamespaceDoc { } }
+// NavigationOptionsProvider and AlertDispatcher import these; no type there is used:
+namespace NorveVia.Platform.Settings.BL { }
+namespace NorveVia.Platform.NativeInterop.Structs.Netfilter { }
