@@ -774,7 +774,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ServicesXmpp { }
 namespace NorveVia.Platform.NativeInterop.Eka.ThreatsDisinfect { }
 namespace NorveVia.Platform.NativeInterop.Enums.Activation { }
 namespace NorveVia.Platform.NativeInterop.Enums.Avs { }
-namespace NorveVia.Platform.UI.ProgressTaskBar { }
 namespace NorveVia.Platform.UI.Settings.View.Protection.SelfDefence { }
 namespace NorveVia.Platform.UI.Shell.FeatureFlags { }
 namespace NorveVia.Platform.UI.Shell.Interactions { }

@@ -45,5 +45,11 @@ public enum ProfileState : uint
     WaitForSyncReturn   = 0x100,
     WaitForGslicLoad    = 0x110,
     WaitForGswhiteCmp   = 0x120,
-    CompletedSelfCheckFailed = 0x130
+    CompletedSelfCheckFailed = 0x130,
+    /// <summary>
+    /// The state the Kis scan progress provider counts as active but never lets turn the task-bar
+    /// indicator on by itself. No value is given anywhere: it takes the next free low code of the
+    /// 0x10 ladder, with no flag bits.
+    /// </summary>
+    IdleConfigurationRestored = 0x140
 }

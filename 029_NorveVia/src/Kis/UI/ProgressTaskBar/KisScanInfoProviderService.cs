@@ -1,4 +1,5 @@
 using NorveVia.Kis.UI.Services.Scan;
+using NorveVia.Platform.NativeInterop.Enums.TaskManager;
 using NorveVia.Platform.UI.ProgressTaskBar;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Core.Navigation;
@@ -41,7 +42,7 @@ internal sealed class KisScanInfoProviderService : ScanInfoProviderService
 
         // IdleConfigurationRestored tasks never turn the indicator on by themselves.
         IsProgressDisplayed = _allCommonTasks
-            .Any(t => IsActiveState(t.ProfileState) && t.ProfileState != ProductState.IdleConfigurationRestored);
+            .Any(t => IsActiveState(t.ProfileState) && t.ProfileState != ProfileState.IdleConfigurationRestored);
         RaiseStateChanged();
 
         RequestUpdateStatistics();
