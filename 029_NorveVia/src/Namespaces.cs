@@ -774,7 +774,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ServicesXmpp { }
 namespace NorveVia.Platform.NativeInterop.Eka.ThreatsDisinfect { }
 namespace NorveVia.Platform.NativeInterop.Enums.Activation { }
 namespace NorveVia.Platform.NativeInterop.Enums.Avs { }
-namespace NorveVia.Platform.UI.ProgressTaskBar { }
 namespace NorveVia.Platform.UI.Settings.View.Protection.SelfDefence { }
 namespace NorveVia.Platform.UI.Shell.FeatureFlags { }
 namespace NorveVia.Platform.UI.Shell.Interactions { }
@@ -962,3 +961,6 @@ namespace NorveVia.UI.Platform.Dialogs { }
 // DatabasesObsoletePaidInternetAlertViewModel and BrowserPluginsInstallationAlertViewModel (an import no type there satisfies;
 // no other file names the namespace):
 namespace NorveVia.UI.Resources.Localization.LocalizationHelpers { internal static class NamespaceDoc { } }
+// NavigationOptionsProvider and AlertDispatcher import these; no type there is used:
+namespace NorveVia.Platform.Settings.BL { }
+namespace NorveVia.Platform.NativeInterop.Structs.Netfilter { }
