@@ -14,6 +14,20 @@ namespace NorveVia.UI.Core.Statistic
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class UiEventStatisticsAttribute : BaseUiEventStatisticsAttribute
     {
+        public UiEventStatisticsAttribute()
+        {
+        }
+
+        /// <summary>
+        /// Names the UI event the model reports.
+        /// </summary>
+        public UiEventStatisticsAttribute(UiEventId eventId)
+        {
+            EventId = eventId;
+        }
+
+        public UiEventId? EventId { get; }
+
         /// <summary>
         /// Список компонентов статистики
         /// Важно: Если указать null, статистика не будет собираться. Будет переопределено в параметр по умолчанию UiStatisticsFeatureExtentions.Default

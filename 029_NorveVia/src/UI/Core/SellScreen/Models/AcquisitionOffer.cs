@@ -1,6 +1,6 @@
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 
-using TermPeriod = NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.TermPeriod;
+using TermPeriod = NorveVia.Platform.NativeInterop.Eka.Bl.AcquisitionOffer.V2.TermType;
 using System;
 using NorveVia.UI.Core.Services.PromotableTierProviders;
 

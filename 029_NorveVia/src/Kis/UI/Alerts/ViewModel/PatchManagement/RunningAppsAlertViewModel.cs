@@ -1,0 +1,17 @@
+using NorveVia.Platform.NativeInterop.Structs;
+using NorveVia.UI.Platform.Services.Alerts;
+using NorveVia.UI.Platform.Services.Alerts.ViewModel;
+
+namespace NorveVia.Kis.UI.Alerts.ViewModel.PatchManagement;
+
+/// <summary>
+/// View model of the patch management running-applications alert. Its view binds nothing of its own, so the alert keeps the base's
+/// timeout and default action.
+/// </summary>
+public sealed class RunningAppsAlertViewModel : AskObjectActionAlertViewModelBase<PatchManagementRunningAppsAskAction>
+{
+    public RunningAppsAlertViewModel(IParameterizedAlertContext<PatchManagementRunningAppsAskAction> parameterizedAlertContext)
+        : base(parameterizedAlertContext)
+    {
+    }
+}
