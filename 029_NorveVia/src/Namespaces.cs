@@ -962,3 +962,5 @@ namespace NorveVia.UI.Platform.Dialogs { }
 // DatabasesObsoletePaidInternetAlertViewModel and BrowserPluginsInstallationAlertViewModel (an import no type there satisfies;
 // no other file names the namespace):
 namespace NorveVia.UI.Resources.Localization.LocalizationHelpers { internal static class NamespaceDoc { } }
+// NavigationOptionsProvider (imported; no type used from it):
+namespace NorveVia.Platform.Settings.BL { internal static class NamespaceDoc { } }

@@ -23,4 +23,7 @@ public enum NetworkProtocol
     /// </summary>
     HttpFamily = Http | Https,
     FtpFamily = Ftp | Ftps | Sftp,
+
+    // Every protocol above (a mask, as the families; the parental-control website list accepts any).
+    All = HttpFamily | FtpFamily | Ssh | Telnet | File,
 }

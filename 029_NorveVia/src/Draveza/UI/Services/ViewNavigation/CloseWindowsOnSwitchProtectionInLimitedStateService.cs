@@ -10,6 +10,7 @@ using NorveVia.Kis.UI.Dashboard.View;
 using NorveVia.Kis.UI.Ipm.IpmEndOfLicense.View;
 using NorveVia.Kis.UI.Ipm.IpmMessageBox.View;
 using NorveVia.Kis.UI.Ipm.IpmNews.View;
+using NorveVia.Kis.UI.News.View;
 using NorveVia.Kis.UI.Ipm.SilentUpdate.View;
 using NorveVia.Kis.UI.Licensing.View;
 using NorveVia.Kis.UI.Support.View;

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
+using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using NorveVia.Kis.UI.Common;
 using NorveVia.Kis.UI.ParentalControl.Service;
