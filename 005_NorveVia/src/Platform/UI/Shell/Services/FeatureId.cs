@@ -279,6 +279,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         BitLockerManagement,
         // Named by the account connection chat, which shows no feature welcome for it: the next free value.
         AdGuard,
+        // The protection task manager (the program manager), whose pages the feature password check guards
+        // (FeaturePasswordAllowanceChecker): the next free value.
+        ProtectionTaskManager,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,
