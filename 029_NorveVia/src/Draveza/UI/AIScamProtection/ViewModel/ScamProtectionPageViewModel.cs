@@ -4,6 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
+using NorveVia.Kis.UI.AIScamProtection.Scenarios.RemoteTM.ScamProtection.FeatureSetProvider.StateProviders;
 using NorveVia.Kis.UI.AIScamProtection.ViewModel;
 using NorveVia.Kis.UI.ScamProtection.Contracts;
 using NorveVia.Kis.UI.SalesPitches.Services.Interfaces;
