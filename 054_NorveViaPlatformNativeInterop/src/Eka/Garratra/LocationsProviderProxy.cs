@@ -1,5 +1,7 @@
-namespace NorveVia.Platform.NativeInterop.Eka.Garratra
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
+    using System.Collections.Generic;
+    using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl;
     using eka.types;
     using NorveVia.Platform.NativeInterop.Details;
 
@@ -12,5 +14,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Garratra
             : base(@object, serviceLocator)
         {
         }
+
+        ResultCode ILocationsProvider.GetLocations(ref IList<LocationInfo> locations) => throw NativeObjectCall.Absent();
+
+        ResultCode ILocationsProvider.GetProfileLocations(string profile, out IList<LocationInfo> locations) => throw NativeObjectCall.Absent();
+
+        ResultCode ILocationsProvider.GetProxyLocations(ref IList<LocationInfo> locations) => throw NativeObjectCall.Absent();
+
+        ResultCode ILocationsProvider.GetUltraReliableLocations(ref IList<LocationInfo> locations) => throw NativeObjectCall.Absent();
     }
 }

@@ -1,7 +1,7 @@
 using eka;
 using NorveVia.Platform.NativeInterop.Details;
 
-namespace NorveVia.Platform.NativeInterop.Eka.Garratra
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
     /// <summary>
     /// Managed wrapper that exposes the native ISubscriptionUrlProvider object through the
@@ -16,5 +16,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Garratra
             : base(@object, serviceLocator)
         {
         }
+
+        string ISubscriptionUrlProvider.GetPurchaseUrl(PurchaseUrl urlType, string controlItem) => throw NativeObjectCall.Absent();
+
+        string ISubscriptionUrlProvider.GetPurchaseUrlForAcquisitionOffer(PurchaseUrl urlType, string controlItem, string offerId, string siteId) => throw NativeObjectCall.Absent();
+
+        bool ISubscriptionUrlProvider.IsIpmCampaignExists(PurchaseUrl urlType) => throw NativeObjectCall.Absent();
+
+        string ISubscriptionUrlProvider.GetProviderUrl() => throw NativeObjectCall.Absent();
     }
 }

@@ -1,7 +1,7 @@
 using eka;
 using NorveVia.Platform.NativeInterop.Details;
 
-namespace NorveVia.Platform.NativeInterop.Eka.Garratra
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
     /// <summary>
     /// Managed wrapper that exposes the native ITrafficLeakPreventionStateProvider object through
@@ -16,5 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Garratra
             : base(@object, serviceLocator)
         {
         }
+
+        bool ITrafficLeakPreventionStateProvider.IsTrafficBlocked() => throw NativeObjectCall.Absent();
     }
 }

@@ -1,7 +1,7 @@
 using eka;
 using NorveVia.Platform.NativeInterop.Details;
 
-namespace NorveVia.Platform.NativeInterop.Eka.Garratra
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
     /// <summary>
     /// Managed wrapper that exposes the native ITrafficLeakPreventionSettingsManager object through
@@ -16,5 +16,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Garratra
             : base(@object, serviceLocator)
         {
         }
+
+        ResultCode ITrafficLeakPreventionSettingsManager.SetState(bool enable) => throw NativeObjectCall.Absent();
+
+        bool ITrafficLeakPreventionSettingsManager.GetState() => throw NativeObjectCall.Absent();
     }
 }

@@ -1,7 +1,7 @@
 using eka;
 using NorveVia.Platform.NativeInterop.Details;
 
-namespace NorveVia.Platform.NativeInterop.Eka.Garratra
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
     /// <summary>
     /// Managed wrapper that exposes the native IVpnFeedbackController object through the BaseProxy
@@ -16,5 +16,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Garratra
             : base(@object, serviceLocator)
         {
         }
+
+        VpnFeedbackTrigger IVpnFeedbackController.GetActiveTrigger() => throw NativeObjectCall.Absent();
+
+        bool IVpnFeedbackController.IncrementTrigger(VpnFeedbackTrigger feedbackTrigger) => throw NativeObjectCall.Absent();
+
+        bool IVpnFeedbackController.DecrementTrigger(VpnFeedbackTrigger feedbackTrigger) => throw NativeObjectCall.Absent();
+
+        bool IVpnFeedbackController.MarkFeedbackCanceled(VpnFeedbackTrigger feedbackTrigger) => throw NativeObjectCall.Absent();
+
+        bool IVpnFeedbackController.MarkFeedbackCompleted(VpnFeedbackTrigger feedbackTrigger) => throw NativeObjectCall.Absent();
     }
 }

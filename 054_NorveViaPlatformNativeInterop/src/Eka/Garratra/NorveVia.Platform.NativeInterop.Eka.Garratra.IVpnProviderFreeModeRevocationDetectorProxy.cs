@@ -1,7 +1,7 @@
 using eka;
 using NorveVia.Platform.NativeInterop.Details;
 
-namespace NorveVia.Platform.NativeInterop.Eka.Garratra
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
     /// <summary>
     /// Managed wrapper that exposes the native IVpnProviderFreeModeRevocationDetector object
@@ -16,5 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Garratra
             : base(@object, serviceLocator)
         {
         }
+
+        ResultCode IVpnProviderFreeModeRevocationDetector.IsDetected(out NorveVia.Platform.NativeInterop.Eka.Garratra.VpnProviderFreeModeRevocationInfo info) => throw NativeObjectCall.Absent();
     }
 }

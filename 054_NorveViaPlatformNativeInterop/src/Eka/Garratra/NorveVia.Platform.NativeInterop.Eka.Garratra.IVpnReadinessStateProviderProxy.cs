@@ -1,7 +1,7 @@
 using eka;
 using NorveVia.Platform.NativeInterop.Details;
 
-namespace NorveVia.Platform.NativeInterop.Eka.Garratra
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
     /// <summary>
     /// Managed wrapper that exposes the native IVpnReadinessStateProvider object through the
@@ -16,5 +16,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Garratra
             : base(@object, serviceLocator)
         {
         }
+
+        ReadinessState IVpnReadinessStateProvider.GetState() => throw NativeObjectCall.Absent();
+
+        bool IVpnReadinessStateProvider.RefreshState() => throw NativeObjectCall.Absent();
     }
 }

@@ -1,5 +1,6 @@
-namespace NorveVia.Platform.NativeInterop.Eka.Garratra
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
+    using System.Collections.Generic;
     using eka.types;
     using NorveVia.Platform.NativeInterop.Details;
 
@@ -12,5 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Garratra
             : base(@object, serviceLocator)
         {
         }
+
+        ResultCode IProtectionFeaturesProvider.GetAvailableFeatures(out IList<ProtectionFeature> features) => throw NativeObjectCall.Absent();
     }
 }

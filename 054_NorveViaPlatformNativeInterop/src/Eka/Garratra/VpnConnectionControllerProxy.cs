@@ -1,5 +1,6 @@
-namespace NorveVia.Platform.NativeInterop.Eka.Garratra
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
+    using NorveVia.Platform.NativeInterop.Eka.VpnClient;
     using eka.types;
     using NorveVia.Platform.NativeInterop.Details;
 
@@ -12,5 +13,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Garratra
             : base(@object, serviceLocator)
         {
         }
+
+        ResultCode IVpnConnectionController.ConnectAsync(ConnectionSettings settings) => throw NativeObjectCall.Absent();
+
+        bool IVpnConnectionController.Disconnect(DisconnectionSettings settings) => throw NativeObjectCall.Absent();
+
+        ConnectionInfo IVpnConnectionController.GetConnectionInfo() => throw NativeObjectCall.Absent();
+
+        NorveVia.Platform.NativeInterop.Eka.VpnClient.StateExtraInformation IVpnConnectionController.GetExtraInformation() => throw NativeObjectCall.Absent();
     }
 }

@@ -1,7 +1,7 @@
 using eka;
 using NorveVia.Platform.NativeInterop.Details;
 
-namespace NorveVia.Platform.NativeInterop.Eka.Garratra.Ui
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde.Ui
 {
     /// <summary>
     /// Managed wrapper that exposes the native IServiceLifetimeManager object through the BaseProxy
@@ -16,5 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Garratra.Ui
             : base(@object, serviceLocator)
         {
         }
+
+        bool IServiceLifetimeManager.Run() => throw NativeObjectCall.Absent();
     }
 }
