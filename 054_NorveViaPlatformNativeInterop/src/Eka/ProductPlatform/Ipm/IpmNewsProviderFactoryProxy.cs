@@ -14,5 +14,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
             : base(@object, serviceLocator)
         {
         }
+
+        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmNewsProvider global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmNewsProviderFactory.GetIpmNewsProvider(string @userSid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
