@@ -15,5 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             : base(@object, serviceLocator)
         {
         }
+
+        bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IApplicationProvider.GetRunningApplications(ref global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Bl.ApplicationInfo> apps) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

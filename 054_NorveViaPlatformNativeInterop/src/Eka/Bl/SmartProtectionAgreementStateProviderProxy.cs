@@ -14,5 +14,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
       : base(@object, serviceLocator)
     {
     }
+
+    bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ISmartProtectionAgreementStateProvider.IsAccepted() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+    bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ISmartProtectionAgreementStateProvider.ShouldAcceptForForceDisabledSetting() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+    bool global::NorveVia.Platform.NativeInterop.Eka.Bl.ISmartProtectionAgreementStateProvider.SetAccepted(bool isAccepted) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }
