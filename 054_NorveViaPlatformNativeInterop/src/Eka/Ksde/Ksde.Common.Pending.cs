@@ -16,13 +16,6 @@ public enum PurchaseUrl : uint
 	Renew
 }
 
-[Interface(Id = 1000253582)]
-public interface IVpnProviderForcedSwitchEvents : NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface, IDisposable
-{
-	[return: MarshalAs(UnmanagedType.U1)]
-	bool OnVpnProviderSwitchDetected(VpnProviderForcedSwitchInfo info);
-}
-
 } //namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ksde.AcquisitionOffer.V2.ProductCat {

@@ -14,6 +14,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
             : base(@object, serviceLocator)
         {
         }
-        bool global::NorveVia.Platform.NativeInterop.Eka.Ksde.IKsnNotificationsControl.AcceptSwitchKsnRegionNotification(KsnSegment @ksnSegment, string @ksnSegmentName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Ksde.IKsnNotificationsControl.AcceptSwitchKsnRegionNotification(global::NorveVia.Platform.NativeInterop.Eka.Bl.KsnSegment @ksnSegment, string @ksnSegmentName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }

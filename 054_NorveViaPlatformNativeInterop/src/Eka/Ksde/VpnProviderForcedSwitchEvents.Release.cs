@@ -1,0 +1,16 @@
+// The other half of VpnProviderForcedSwitchEvents (its file calls Cleanup and declares none): written from its
+// callers, in the way of VpnProviderModeEvents.Release.cs.
+namespace NorveVia.Platform.NativeInterop.Eka.Ksde
+{
+    public partial class VpnProviderForcedSwitchEvents
+    {
+        /// <summary>
+        /// Lets go of the native subscription: the cleanup functor belongs to the native product (a host that
+        /// can't be had here), so the sink drops its pointer to it and is no longer tied to the native source.
+        /// </summary>
+        private unsafe void Cleanup()
+        {
+            m_cleanupFunction = null;
+        }
+    }
+}
