@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Details
     /// std::vector&lt;ProtectionFeature&gt;
     /// </summary>
     
-    internal class ProtectionFeatureVector : VectorWrapperBase<ProtectionFeature>
+    internal partial class ProtectionFeatureVector : VectorWrapperBase<ProtectionFeature>
     {
         /// <summary>
         /// Wraps a native std::vector of ProtectionFeature values. Each access converts between the

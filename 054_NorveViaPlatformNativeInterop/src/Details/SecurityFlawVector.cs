@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Details
     /// std::vector&lt;SecurityFlaw&gt;
     /// </summary>
     
-    internal class SecurityFlawVector : VectorWrapperBase<SecurityFlaw>
+    internal partial class SecurityFlawVector : VectorWrapperBase<SecurityFlaw>
     {
         /// <summary>
         /// Wraps a native std::vector of SecurityFlaw values. Each access converts between the

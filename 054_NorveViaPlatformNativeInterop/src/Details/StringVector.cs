@@ -7,7 +7,7 @@ namespace NorveVia.Platform.NativeInterop.Details
     /// std::vector&lt;std::string&gt;
     /// </summary>
     
-    internal class StringVector : VectorWrapperBase<String>
+    internal partial class StringVector : VectorWrapperBase<String>
     {
         /// <summary>
         /// Wraps a native std::vector of std::string. Each element is converted between managed and

@@ -7,7 +7,7 @@ namespace NorveVia.Platform.NativeInterop.Details
     /// std::vector&lt;std::string&gt;
     /// </summary>
     
-    internal class StringVector2 : VectorWrapperBase<String>
+    internal partial class StringVector2 : VectorWrapperBase<String>
     {
         /// <summary>
         /// Wraps a native std::vector of std::string. Each element is converted between managed and
