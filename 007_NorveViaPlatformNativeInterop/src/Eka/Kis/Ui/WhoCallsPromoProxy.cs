@@ -10,5 +10,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             : base(@object, serviceLocator)
         {
         }
+
+        ResultCode IWhoCallsPromo.IsNeedWhoCallsPromo() => throw Details.NativeObjectCall.Absent();
+
+        ResultCode IWhoCallsPromo.DisableWhoCallsPromo() => throw Details.NativeObjectCall.Absent();
     }
 }
