@@ -10,6 +10,8 @@ namespace NorveVia.Platform.NativeInterop
 
 			internal unsafe MultiProductNotificationLockGuardProxy ( IObject* @object,IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
 
+        bool global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IMultiProductNotificationLockGuard.Unlock() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
 		}
 
 	}

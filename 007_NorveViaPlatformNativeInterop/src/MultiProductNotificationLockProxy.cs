@@ -10,6 +10,10 @@ namespace NorveVia.Platform.NativeInterop
 
 			internal unsafe MultiProductNotificationLockProxy ( IObject* @object,IServiceLocator* serviceLocator) : base(@object, serviceLocator) {}
 
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IMultiProductNotificationLock.Lock(out global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IMultiProductNotificationLockGuard @guard) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IMultiProductNotificationLock.TryLock(out global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IMultiProductNotificationLockGuard @guard) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+
 		}
 
 	}
