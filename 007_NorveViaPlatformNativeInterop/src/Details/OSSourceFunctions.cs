@@ -12,5 +12,21 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public static void SetUInt64(ulong value, IStructHolder holder, ulong offset, ulong size)
             => NativeFieldAccess.WriteUInt64(value, holder, offset, size);
+
+        public static void SetUInt32(uint value, IStructHolder holder, ulong offset, ulong size)
+            => NativeFieldAccess.WriteUInt32(value, holder, offset, size);
+
+        /// <summary>
+        /// A live list over a vector field, in the form Structs/LargeFilesScanTaskSettings.cs calls it (a vector
+        /// of strings, the one element type its callers ask for).
+        /// </summary>
+        public static IExtendedList<T> GetArray<T>(IStructHolder holder, ulong offset, ulong size, ulong field)
+        {
+            if (typeof(T) == typeof(string))
+            {
+                return (IExtendedList<T>)NativeFieldAccess.ReadStringList(holder, offset, size, field);
+            }
+            throw new System.NotSupportedException($"No native vector of {typeof(T).Name} values.");
+        }
     }
 }
