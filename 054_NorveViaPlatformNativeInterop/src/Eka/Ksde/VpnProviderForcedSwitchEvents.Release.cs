@@ -1,4 +1,4 @@
-// The other half of VpnProviderForcedSwitchEvents (its file calls Cleanup and declares none): written from its
+// Stand-in for the native product: the other half of VpnProviderForcedSwitchEvents (its file calls Cleanup and declares none): written from its
 // callers, in the way of VpnProviderModeEvents.Release.cs.
 namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
