@@ -164,7 +164,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
         }
         [return:MarshalAs(UnmanagedType.U1)]
         public override Boolean
-        Equals(Object obj)
+        Equals(object obj)
         {
             // A null obj, or one that is not an AACReport or derived from it, gives false.
             if (obj == null)

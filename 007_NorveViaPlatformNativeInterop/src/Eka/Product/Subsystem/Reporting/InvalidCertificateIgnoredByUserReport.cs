@@ -54,7 +54,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
         }
         [return:MarshalAs(UnmanagedType.U1)]
         public override Boolean
-        Equals(Object obj)
+        Equals(object obj)
         {
             if (obj == null)
             {

@@ -192,6 +192,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
             return value;
         }
 
+        internal static String Chars(EkaStruct record, int offset)
+        {
+            var value = new string(Module1.ReadNativeChars((NativeLayouts.types.NativeCharBuffer*)At(record, offset)));
+            GC.KeepAlive(record);
+            return value;
+        }
+
         internal static Byte[] Bytes(EkaStruct record, int offset, int count)
         {
             var value = new ReadOnlySpan<byte>(At(record, offset), count).ToArray();
