@@ -3,7 +3,8 @@ using System.Security;
 
 /// <summary>
 /// Native entry points that copy a report record's text and application fields, declared as
-/// AssignKeyInfo is (Module1.KeyInfo.cs).
+/// AssignKeyInfo is (Module1.KeyInfo.cs), and the char-buffer copy in the global NativeCharBuffer
+/// spelling that Engine/Scanner.cs passes (the same native text, see NativeCharBuffer.Global.cs).
 /// </summary>
 internal partial class Module1
 {
@@ -14,4 +15,6 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void AssignReportApplication(product.subsystem.reporting.Application* to, product.subsystem.reporting.Application* from);
+
+    internal static unsafe void AssignNativeChars(NativeCharBuffer* to, NativeCharBuffer* from) => AssignNativeChars((NativeLayouts.types.NativeCharBuffer*)to, (NativeLayouts.types.NativeCharBuffer*)from);
 }
