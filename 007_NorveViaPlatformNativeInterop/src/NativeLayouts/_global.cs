@@ -745,6 +745,11 @@ public unsafe partial struct ShowNewsNotificationsEventsRoot
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct SimplifiedModeEventsStub
 {
+    #pragma warning disable 169 // unused private field
+    private long vtable;
+    #pragma warning restore 169
+    // The GCHandle of the managed events object; offset 8 (after the native vtable) is inferred.
+    internal long _Object;
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct SsoRequestResultRef

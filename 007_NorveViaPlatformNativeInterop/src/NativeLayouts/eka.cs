@@ -967,8 +967,8 @@ namespace eka
     public unsafe partial struct aop
     {
     }
-    [StructLayout(LayoutKind.Sequential)]
-    public unsafe partial struct aot
+    // A native enum: the BadUsb events stub casts its value to CancellationReason (inferred).
+    public enum aot
     {
     }
     [StructLayout(LayoutKind.Sequential)]

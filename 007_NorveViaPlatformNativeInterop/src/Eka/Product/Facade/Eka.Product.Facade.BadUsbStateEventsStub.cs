@@ -22,7 +22,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
             eka.types.ei* keyboardDescription,
             eka.types.ei* keyboardManufacturer)
         {
-            var obj = (IBadUsbStateEvents)impl->_Object;
+            var obj = (IBadUsbStateEvents)((GCHandle)new IntPtr(impl->_Object)).Target;
             // A missing handler yields 1, the same code as a declined request.
             if (obj == null) return 1;
 
@@ -52,7 +52,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
         /// </summary>
         internal static unsafe Int32 OnKeyboardAuthorizationCancel_BadUsbStateEventsCallback(BadUsbStateEventsStub* impl, UInt32 id, eka.aot reason)
         {
-            var obj = (IBadUsbStateEvents)impl->_Object;
+            var obj = (IBadUsbStateEvents)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
             
             eka.result_code.RtlSuccessCode result;

@@ -22,7 +22,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
         /// </summary>
         internal static unsafe Int32 OnActivated_SimplifiedModeEventsCallback(SimplifiedModeEventsStub* impl)
         {
-            var obj = (ISimplifiedModeEvents)impl->_Object;
+            var obj = (ISimplifiedModeEvents)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;
@@ -43,7 +43,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
 
         internal static unsafe Int32 OnInactivated_SimplifiedModeEventsCallback(SimplifiedModeEventsStub* impl)
         {
-            var obj = (ISimplifiedModeEvents)impl->_Object;
+            var obj = (ISimplifiedModeEvents)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;
@@ -66,7 +66,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
         /// </summary>
         internal static unsafe Int32 OnTrayIconShowStateChanged_SimplifiedModeEventsCallback(SimplifiedModeEventsStub* impl, [MarshalAs(UnmanagedType.U1)] bool show)
         {
-            var obj = (ISimplifiedModeEvents)impl->_Object;
+            var obj = (ISimplifiedModeEvents)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;
