@@ -963,8 +963,8 @@ namespace eka
     public unsafe partial struct aoo
     {
     }
-    [StructLayout(LayoutKind.Sequential)]
-    public unsafe partial struct aop
+    // A native enum: the policy state events stub casts the value it points at to the policy state (inferred).
+    public enum aop
     {
     }
     // A native enum: the BadUsb events stub casts its value to CancellationReason (inferred).

@@ -11,13 +11,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
         /// </summary>
         internal static unsafe Int32 OnChangeState_PolicyStateEventsCallback(PolicyStateEventsStub* impl, eka.aop* state)
         {
-            var obj = (IPolicyStateEvents)impl->_Object;
+            var obj = (IPolicyStateEvents)((System.Runtime.InteropServices.GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;
             try
             {
-				result = obj.OnChangeState((PolicyState)*state) ? (eka.result_code.RtlSuccessCode)(0) : (eka.result_code.RtlSuccessCode)(1);
+				result = obj.OnChangeState((BlCancelPolicyState)(*state)) ? (eka.result_code.RtlSuccessCode)(0) : (eka.result_code.RtlSuccessCode)(1);
             }
             catch (System.Exception exc)
             {
