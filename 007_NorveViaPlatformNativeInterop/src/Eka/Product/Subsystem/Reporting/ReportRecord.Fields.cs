@@ -81,7 +81,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     public partial class ApplicationDetectObjectInfoReport
     {
         public unsafe Application Application => new Application(m_holder, ReportFields.At(this, 360));
-        public unsafe RemoteDetectInfo RemoteInfo => new RemoteDetectInfo(m_holder, ReportFields.At(this, 464));
+        public unsafe RemoteDetectInfo RemoteInfo => new RemoteDetectInfo(m_holder, ReportFields.At(this, 472)); // Application is 112 bytes (OdsScanTaskFinishedReport.cs)
     }
 
     public partial class ScanTaskReport

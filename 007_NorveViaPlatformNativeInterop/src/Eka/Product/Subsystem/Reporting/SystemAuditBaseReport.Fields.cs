@@ -6,7 +6,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
     // The constructors that the system audit reports call on their base, and the fields that its
     // Equals reads. The native layout gives no offsets: the layout is inferred from the callers, as
     // in ReportRecord.Fields.cs: after the ReportRecord fields (which end at 88), Application
-    // (104 bytes), User (40 bytes), then the object id as a 32-byte native text.
+    // (112 bytes, as OdsScanTaskFinishedReport.cs lays it out), User (40 bytes), then the object id
+    // as an eight-byte number (the reports model's objectId column), ending at 248, where the
+    // system audit reports' own fields start.
     public partial class SystemAuditBaseReport
     {
         protected SystemAuditBaseReport() { }
@@ -16,7 +18,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
         protected SystemAuditBaseReport(IStructHolder holder, UInt32 id) : base(holder, id) { }
 
         public unsafe Application Application => new Application(m_holder, ReportFields.At(this, 88));
-        public unsafe User User => new User(m_holder, ReportFields.At(this, 192));
-        public String ObjectId => ReportFields.Text(this, 232);
+        public unsafe User User => new User(m_holder, ReportFields.At(this, 200));
+        public UInt64 ObjectId => ReportFields.U64(this, 240);
     }
 }
