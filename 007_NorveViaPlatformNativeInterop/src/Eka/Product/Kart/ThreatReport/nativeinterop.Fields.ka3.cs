@@ -299,24 +299,24 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Nsb
     }
 }
 
-// The port that ProxyEndpoint's Equals compares after the host.
+// The port that ProxyEndpoint's Equals compares after the host: two bytes, as the single-class copy (ProxyEndpoint.cs) reads it.
 // The layout is inferred from the callers, not known: the fields lie one after another from offset 32, in the order
 // the code reads them.
 namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
 {
     public partial class ProxyEndpoint
     {
-        public unsafe uint Port
+        public unsafe ushort Port
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 32);
+                ushort value = *(ushort*)((byte*)GetNativeValue() + 32);
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 32) = value;
+                *(ushort*)((byte*)GetNativeValue() + 32) = value;
                 global::System.GC.KeepAlive(this);
             }
         }
