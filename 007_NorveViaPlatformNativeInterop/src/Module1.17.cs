@@ -600,7 +600,7 @@ internal partial class Module1
     // The && short-circuits, so GetObjectPtrRef is never called on a zero field address. An empty
     // field yields null rather than a wrapper.
     if ((IntPtr) voidPtr != (IntPtr) 0 && *(int*) Module1.GetObjectPtrRef(voidPtr) != 0)
-      structObj = StructFactory.Create(*(int*) Module1.GetObjectPtrRef(voidPtr)) as Cfg;
+      structObj = StructFactory.Create(*(void**) Module1.GetObjectPtrRef(voidPtr)) as Cfg;
     // Keeps holder alive until the object pointer has been read out of its field.
     GC.KeepAlive((object) holder);
     return structObj;

@@ -30,6 +30,11 @@ internal partial class Module1
     internal static void vka(DateTime value, IStructHolder holder, ulong offset, ulong size)
         => NativeFieldAccess.WriteUInt64(TimeConversion.ConvertToPragueTime(value), holder, offset, size);
 
+    // The same time form by the names Module1.16's umo/ump call.
+    internal static ulong ExportOfDateTimeToInt64(DateTime value) => TimeConversion.ConvertToPragueTime(value);
+
+    internal static DateTime ImportOfDateTimeFromInt64(ulong value) => TimeConversion.ConvertPragueTimeToDateTime(value);
+
     internal static unsafe byte[] vfb(IStructHolder holder, ulong offset, ulong size, ulong field)
     {
         var value = new ReadOnlySpan<byte>((byte*)holder.GetValue() + offset, (int)size).ToArray();

@@ -123,7 +123,7 @@ internal partial class Module1
         GC.KeepAlive(value);
     }
 
-    private static Dictionary<uint, Type> PragueStructTypes()
+    internal static Dictionary<uint, Type> PragueStructTypes()
     {
         return s_pragueStructTypes ??= typeof(PragueStruct).Assembly.GetTypes()
             .Where(t => typeof(PragueStruct).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)

@@ -19,6 +19,16 @@ namespace NorveVia.Platform.NativeInterop.Details
             m_offset = (byte*)field - (byte*)owner.GetValue();
         }
 
+        /// <summary>
+        /// The form the Module1 struct getters call: the field address as a 32-bit value. The offset
+        /// is taken in 32 bits, so it is right whatever the upper half of the owner's address.
+        /// </summary>
+        public unsafe StructHolderFieldReference(IStructHolder owner, int field)
+        {
+            m_owner = owner;
+            m_offset = unchecked(field - (int)(nint)owner.GetValue());
+        }
+
         public unsafe void* GetValue()
         {
             var value = (byte*)m_owner.GetValue() + m_offset;

@@ -23,12 +23,27 @@ namespace NorveVia.Platform.NativeInterop.Details
                 GC.KeepAlive(this);
                 return result;
             }
+            set
+            {
+                // The slot holds the struct inline, so the value is copied into it by the native
+                // serializer of the item type's struct id.
+                global::Module1.AssignPragueStruct(NativeStructInfoAttribute.Get(typeof(T)).Id, GetItemPointer(index), value.Holder.GetValue());
+                GC.KeepAlive(value);
+                GC.KeepAlive(this);
+            }
         }
 
         public unsafe VectorOfStructsWrapper(
             IStructHolder holder,
             tag_cVectorApi* vectorHelper)
             : base(holder, vectorHelper)
+        {
+        }
+
+        // The form the Module1 field getters call: the vector API address as the 32-bit value they
+        // read from the field info.
+        public unsafe VectorOfStructsWrapper(IStructHolder holder, int vectorHelper)
+            : this(holder, (tag_cVectorApi*)vectorHelper)
         {
         }
 
