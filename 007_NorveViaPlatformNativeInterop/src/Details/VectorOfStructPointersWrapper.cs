@@ -53,7 +53,7 @@ namespace NorveVia.Platform.NativeInterop.Details
             {
                 // Builds a managed struct around the object the slot currently points to, not
                 // around the slot itself.
-                var result = (IUnknownStruct)StructFactory.Create(
+                var result = (PragueStruct)StructFactory.Create(
                     (void*)((NativeItemPointer*)this.GetItemPointer(index))->get());
                 GC.KeepAlive(this);
                 return result;

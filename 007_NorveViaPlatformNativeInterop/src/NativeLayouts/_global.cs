@@ -492,7 +492,7 @@ public unsafe partial struct NativeIsolationHandle
 public unsafe partial struct NativeItemPointer
 {
     internal delegate* unmanaged[Stdcall]<void*> get;
-    internal delegate* unmanaged[Stdcall]<global::cSerializable*, bool, void> assign;
+    internal delegate* unmanaged[Stdcall]<global::cSerializable*, bool, int> assign;
 }
 [StructLayout(LayoutKind.Sequential)]
 public unsafe partial struct NativeLicenseHandle
