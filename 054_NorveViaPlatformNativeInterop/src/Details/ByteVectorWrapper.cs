@@ -4,7 +4,9 @@ using System.Collections.Generic;
 
 namespace NorveVia.Platform.NativeInterop.Details
 {
-  public partial class ByteVectorWrapper : IList<byte>
+  // The fixed-size byte field view the record wrappers call FieldByteBuffer; ByteVectorWrapper
+  // names the growable native vector in this assembly.
+  public partial class FieldByteBuffer : IList<byte>
   {
     /// <summary>
     /// Fixed-size view over native bytes: reads and writes go straight to memory, while adding or
@@ -13,7 +15,7 @@ namespace NorveVia.Platform.NativeInterop.Details
     private int m_count;
     private IStructHolder m_holder;
 
-    public ByteVectorWrapper(IStructHolder holder, int count)
+    public FieldByteBuffer(IStructHolder holder, int count)
     {
       m_holder = holder;
       // Count is not checked against the real buffer; the caller must pass the true length.

@@ -85,14 +85,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cytazo.Stat.Vpn
       }
     }
 
-    public unsafe Details.ByteVectorWrapper NetworkId
+    public unsafe Details.FieldByteBuffer NetworkId
     {
       get
       {
         // NetworkId is 32 bytes at offset 48, exposed as a live view that writes back to native
         // memory.
         var pointer = (byte *)m_holder.GetValue() + 48;
-        var result = new Details.ByteVectorWrapper(new Details.StructHolderFieldReference(m_holder, pointer), 32);
+        var result = new Details.FieldByteBuffer(new Details.StructHolderFieldReference(m_holder, pointer), 32);
         GC.KeepAlive(this);
         GC.KeepAlive(this);
 
@@ -100,13 +100,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cytazo.Stat.Vpn
       }
     }
 
-    public unsafe Details.ByteVectorWrapper Country
+    public unsafe Details.FieldByteBuffer Country
     {
       get
       {
         // Country is 2 bytes at offset 80, also a live view.
         var pointer = (byte *)m_holder.GetValue() + 80;
-        var result = new Details.ByteVectorWrapper(new Details.StructHolderFieldReference(m_holder, pointer), 2);
+        var result = new Details.FieldByteBuffer(new Details.StructHolderFieldReference(m_holder, pointer), 2);
         GC.KeepAlive(this);
         GC.KeepAlive(this);
 
