@@ -1,6 +1,6 @@
 using System;
 
-namespace NorveVia.Platform.NativeInterop.Eka.Cytazo.Stat.Vpn
+namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn
 {
   public partial class WiFiAction
   {

@@ -7,7 +7,7 @@ using eka.types;
 using cytazo.stat.vpn;
 using cytazo.stat;
 
-namespace NorveVia.Platform.NativeInterop.Eka.Cytazo.Stat.Vpn
+namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn
 {
   [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 0xF7339CCB)]
   public partial class WiFiAction : Details.EkaStruct, UI.Framework.Eka.NativeStructs.IUnknownStruct
