@@ -54,33 +54,6 @@ namespace NorveVia.Platform.NativeInterop.Structs
         }
     }
     /// <summary>
-    /// KesCloudAlert derives from TaskHeader, not TaskSettings, and its own field starts at 80. Its
-    /// flag at 80..84 plus 4 bytes of padding gives Size 88.
-    /// </summary>
-    [NativeStructInfo(Id = 1010822535, Size = 88)]
-    public class KesCloudAlert : global::NorveVia.Platform.NativeInterop.Structs.TaskHeader
-    {
-        /// <summary>
-        /// Attribute U1
-        /// </summary>
-        public virtual bool snooze
-        {
-            [return: MarshalAs(UnmanagedType.U1)]
-            get
-            {
-                var val = Module1.vmq(Holder, 80, 4, 0);
-                GC.KeepAlive(this);
-                return val;
-            }
-            [param: MarshalAs(UnmanagedType.U1)]
-            set
-            {
-                Module1.vmp(value, Holder, 80, 4);
-                GC.KeepAlive(this);
-            }
-        }
-    }
-    /// <summary>
     /// Fields of PragueStruct subclasses begin at offset 16. The public constructor passes the same
     /// number as the Id in this attribute, and the two must match. The protected constructor lets a
     /// subclass pass its own id, and the internal one wraps a block that already exists.
@@ -204,7 +177,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         /// <summary>
         /// List DcTrustedWirelessNetwork
         /// </summary>
-        public virtual global::NorveVia.Platform.NativeInterop.Structs.IExtendedList<global::NorveVia.Platform.NativeInterop.Structs.DcTrustedWirelessNetwork> DcTrustedNetworks
+        public virtual global::NorveVia.Platform.NativeInterop.IExtendedList<global::NorveVia.Platform.NativeInterop.Structs.DcTrustedWirelessNetwork> DcTrustedNetworks
         {
             get
             {
@@ -516,7 +489,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         /// <summary>
         /// List DcPrincipal
         /// </summary>
-        public virtual global::NorveVia.Platform.NativeInterop.Structs.IExtendedList<global::NorveVia.Platform.NativeInterop.Structs.DcPrincipal> Principals
+        public virtual global::NorveVia.Platform.NativeInterop.IExtendedList<global::NorveVia.Platform.NativeInterop.Structs.DcPrincipal> Principals
         {
             get
             {
@@ -775,7 +748,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         /// <summary>
         /// List DcAntiBridgingRule
         /// </summary>
-        public virtual global::NorveVia.Platform.NativeInterop.Structs.IExtendedList<global::NorveVia.Platform.NativeInterop.Structs.DcAntiBridgingRule> DcAntiBridgingRules
+        public virtual global::NorveVia.Platform.NativeInterop.IExtendedList<global::NorveVia.Platform.NativeInterop.Structs.DcAntiBridgingRule> DcAntiBridgingRules
         {
             get
             {
@@ -840,7 +813,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         /// <summary>
         /// List DcAccessRule
         /// </summary>
-        public virtual global::NorveVia.Platform.NativeInterop.Structs.IExtendedList<global::NorveVia.Platform.NativeInterop.Structs.DcAccessRule> DcAccessRules
+        public virtual global::NorveVia.Platform.NativeInterop.IExtendedList<global::NorveVia.Platform.NativeInterop.Structs.DcAccessRule> DcAccessRules
         {
             get
             {
@@ -854,7 +827,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         /// <summary>
         /// List DcTrustedDevice
         /// </summary>
-        public virtual global::NorveVia.Platform.NativeInterop.Structs.IExtendedList<global::NorveVia.Platform.NativeInterop.Structs.DcTrustedDevice> DcTrustedDeviceRules
+        public virtual global::NorveVia.Platform.NativeInterop.IExtendedList<global::NorveVia.Platform.NativeInterop.Structs.DcTrustedDevice> DcTrustedDeviceRules
         {
             get
             {
@@ -885,7 +858,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
         /// <summary>
         /// List DcInterval
         /// </summary>
-        public virtual global::NorveVia.Platform.NativeInterop.Structs.IExtendedList<global::NorveVia.Platform.NativeInterop.Structs.DcInterval> DcTimeIntervals
+        public virtual global::NorveVia.Platform.NativeInterop.IExtendedList<global::NorveVia.Platform.NativeInterop.Structs.DcInterval> DcTimeIntervals
         {
             get
             {
