@@ -35,6 +35,11 @@ internal partial class Module1
 
     internal static DateTime ImportOfDateTimeFromInt64(ulong value) => TimeConversion.ConvertPragueTimeToDateTime(value);
 
+    // And by the names Details/DateTimePragueVector.cs calls (qfd reads a slot, qfe writes one).
+    internal static DateTime qfd(ulong value) => ImportOfDateTimeFromInt64(value);
+
+    internal static ulong qfe(DateTime value) => ExportOfDateTimeToInt64(value);
+
     internal static unsafe byte[] vfb(IStructHolder holder, ulong offset, ulong size, ulong field)
     {
         var value = new ReadOnlySpan<byte>((byte*)holder.GetValue() + offset, (int)size).ToArray();

@@ -19,6 +19,11 @@ namespace NorveVia.Platform.NativeInterop.Details
 				System.GC.KeepAlive(this);
 				return l;	
 			}
+			// Read-only, as the getter's comment says: the setter the base class asks for refuses.
+			set
+			{
+				throw new System.NotSupportedException();
+			}
 		}
 
 		protected sealed override bool IsEqual(string l, string r)
