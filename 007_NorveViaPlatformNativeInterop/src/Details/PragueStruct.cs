@@ -212,5 +212,26 @@ namespace NorveVia.Platform.NativeInterop.Details
         protected uint GetNativeDwordField(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadUInt32(Holder, offset, size, field);
 
         protected void SetNativeDwordField(uint value, ulong offset, ulong size) => NativeFieldAccess.WriteUInt32(value, Holder, offset, size);
+
+        // The same accessors by the names the device-control structs (Structs/devicesinfo_ifaces.cs) call.
+        protected uint prague_struct_get_uint32(IStructHolder holder, ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadUInt32(holder, offset, size, field);
+
+        protected void prague_struct_set_uint32(uint value, IStructHolder holder, ulong offset, ulong size) => NativeFieldAccess.WriteUInt32(value, holder, offset, size);
+
+        protected long prague_struct_get_int64(IStructHolder holder, ulong offset, ulong size, ulong field) => unchecked((long)NativeFieldAccess.ReadUInt64(holder, offset, size, field));
+
+        protected void prague_struct_set_int64(long value, IStructHolder holder, ulong offset, ulong size) => NativeFieldAccess.WriteUInt64(unchecked((ulong)value), holder, offset, size);
+
+        protected bool prague_struct_get_bool(IStructHolder holder, ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadBool(holder, offset, size, field);
+
+        protected void prague_struct_set_bool(bool value, IStructHolder holder, ulong offset, ulong size) => NativeFieldAccess.WriteBool(value, holder, offset, size);
+
+        protected string prague_struct_get_string(IStructHolder holder, ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadString(holder, offset, size, field);
+
+        protected void prague_struct_set_string(string value, IStructHolder holder, ulong offset, ulong size) => NativeFieldAccess.WriteString(value, holder, offset, size);
+
+        protected IExtendedList<Structs.DcPrincipal> prague_struct_get_ext_array_DcPrincipal(IStructHolder holder, ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.DcPrincipal>(holder, offset, size, field);
+
+        protected IExtendedList<Structs.DcDeviceInfoForUI> prague_struct_get_ext_array_DcDeviceInfoForUI(IStructHolder holder, ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadStructList<Structs.DcDeviceInfoForUI>(holder, offset, size, field);
     }
 }
