@@ -30,6 +30,16 @@ internal partial class Module1
     internal static void vka(DateTime value, IStructHolder holder, ulong offset, ulong size)
         => NativeFieldAccess.WriteUInt64(TimeConversion.ConvertToPragueTime(value), holder, offset, size);
 
+    // The same time form by the names Module1.16's umo/ump call.
+    internal static ulong ExportOfDateTimeToInt64(DateTime value) => TimeConversion.ConvertToPragueTime(value);
+
+    internal static DateTime ImportOfDateTimeFromInt64(ulong value) => TimeConversion.ConvertPragueTimeToDateTime(value);
+
+    // And by the names Details/DateTimePragueVector.cs calls (qfd reads a slot, qfe writes one).
+    internal static DateTime qfd(ulong value) => ImportOfDateTimeFromInt64(value);
+
+    internal static ulong qfe(DateTime value) => ExportOfDateTimeToInt64(value);
+
     internal static unsafe byte[] vfb(IStructHolder holder, ulong offset, ulong size, ulong field)
     {
         var value = new ReadOnlySpan<byte>((byte*)holder.GetValue() + offset, (int)size).ToArray();
