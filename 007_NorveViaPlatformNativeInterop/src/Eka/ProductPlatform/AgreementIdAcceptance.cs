@@ -3,7 +3,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
     using NorveVia.Platform.NativeInterop.Details;
     using NorveVia.UI.Framework.Eka.NativeStructs;
     using System;
-    using NativeLayouts.types;
 
     [NativeStructInfo(Id = 0x6074_A082)]
     public partial class AgreementIdAcceptance : EkaStruct, IUnknownStruct
