@@ -51,11 +51,11 @@ namespace NorveVia.Kart.UI.Services.AsyncRequests.Requests
             // being dropped.
             return actionId switch
             {
-                RequestActionId.EKA_REQUEST_NETWORK_PROXY_CREDENTIALS =>
+                RequestActionId.ProxyCredentialsRequest =>
                     _proxyCredentialsRequestHandler.Value.Process(request.Cast<ProxyCredentialsRequest>(), actionId, responseSender),
-                RequestActionId.EKA_REQUEST_SR_AGREEMENTS =>
+                RequestActionId.ShowKartSmuAgreements =>
                     _smuAgreementsRequestHandler.Value.Process(responseSender, request.Cast<SmuAgreementsRequest>()),
-                RequestActionId.EKA_REQUEST_DUMP =>
+                RequestActionId.ShowKartDumpReportBalloon =>
                     _dumpRequestHandler.Value.Process(responseSender, request.Cast<DumpReportRequest>()),
                 _ => throw new UnexpectedValueException(actionId)
             };

@@ -122,9 +122,8 @@ namespace NorveVia.Kart.UI.Settings.ViewModel.PasswordProtection
         public void Discard()
         {
             IsEnabled = _oldIsEnabled;
-            // Empty secure strings reset the entry fields, so a discarded password is not kept in
-            // the form.
-            NewPassword.Password = NewPassword.PasswordConfirmation = new SecureString();
+            // Empty strings reset the entry fields, so a discarded password is not kept in the form.
+            NewPassword.Password = NewPassword.PasswordConfirmation = string.Empty;
             _applicationSettingsController.RevertChanges();
         }
 
@@ -157,7 +156,7 @@ namespace NorveVia.Kart.UI.Settings.ViewModel.PasswordProtection
         {
             // Any password that is not valid is passed on as null, which stores an empty hash and
             // salt.
-            SetPassword((NewPassword.IsPasswordValid) ? NewPassword.Password : null);
+            SetPassword((NewPassword.IsPasswordValid) ? NewPassword.Password.ToSecureString() : null);
         }
 
         private void OnHasChangesChanged(object sender, EventArgs e)

@@ -306,17 +306,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
 {
     public partial class ProxyEndpoint
     {
-        public unsafe uint Port
+        public unsafe ushort Port
         {
             get
             {
-                uint value = *(uint*)((byte*)GetNativeValue() + 32);
+                ushort value = *(ushort*)((byte*)GetNativeValue() + 32);
                 global::System.GC.KeepAlive(this);
                 return value;
             }
             set
             {
-                *(uint*)((byte*)GetNativeValue() + 32) = value;
+                *(ushort*)((byte*)GetNativeValue() + 32) = value;
                 global::System.GC.KeepAlive(this);
             }
         }

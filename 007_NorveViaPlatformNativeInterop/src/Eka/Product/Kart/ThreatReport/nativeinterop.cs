@@ -967,6 +967,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform {
               GC.KeepAlive(this);
               return retVal;
             }
+            set
+            {
+              Module1.WriteNativeChars( (NativeLayouts.types.NativeCharBuffer*)this.GetNativeValue( ), value );
+              GC.KeepAlive(this);
+            }
           }
 
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]

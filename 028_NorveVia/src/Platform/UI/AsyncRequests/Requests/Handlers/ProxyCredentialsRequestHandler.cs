@@ -52,7 +52,7 @@ namespace NorveVia.Platform.UI.AsyncRequests.Requests.Handlers
                 {
                     if (proxyCredentials is not null)
                     {
-                        responseSender.SendResponse(RequestResult.RequestSucceeded, new ProxyCredentialsResponse
+                        responseSender.SendResponse(RequestResult.Ok, new ProxyCredentialsResponse
                         {
                             Credentials = ConvertProxyCredentials(proxyCredentials),
                             DoSaveProxyCredentials = proxyCredentials.ShouldSave
@@ -61,7 +61,7 @@ namespace NorveVia.Platform.UI.AsyncRequests.Requests.Handlers
                     }
                     else
                     {
-                        responseSender.SendResponse(RequestResult.RequestIsCanceled);
+                        responseSender.SendResponse(RequestResult.Canceled);
                         Tracer.TraceInformation("Proxy credentials request: Request is canceled.");
                     }
                 });
