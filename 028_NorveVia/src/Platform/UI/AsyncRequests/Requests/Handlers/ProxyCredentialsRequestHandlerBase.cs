@@ -4,6 +4,7 @@ using NorveVia.Platform.NativeInterop.RequestQueue;
 using NorveVia.Platform.NativeInterop;
 
 using NorveVia.Kis.UI.AsyncRequests.Common;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Core.Log;
@@ -70,7 +71,7 @@ namespace NorveVia.Platform.UI.AsyncRequests.Requests.Handlers
                     }
                     else
                     {
-                        responseSender.SendResponse(RequestResult.Cancel);
+                        responseSender.SendResponse(RequestResult.Canceled);
                         Tracer.TraceInformation("Proxy credentials request: Request is canceled.");
                     }
                 });
