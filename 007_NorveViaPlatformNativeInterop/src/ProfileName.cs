@@ -195,5 +195,10 @@ public enum ProfileName
 	Temporary,
 	Sim,
 	CriticalAreaSim,
-	IntegrityCheck_SyncScan
+	IntegrityCheck_SyncScan,
+	// The Kes scan task manager reads the user-options profiles of the custom scan, the system integrity check and the baseline update, and the interactive-scan notice a temporary profile carries as its description, under these names (no value is given anywhere: the next free ones).
+	NS_SP_UI_SCAN_USER_OPTIONS,
+	NS_SP_UI_SIC_USER_OPTIONS,
+	NS_SP_UI_BU_USER_OPTIONS,
+	NS_MSG_PRODUCT_WILL_CHANGE_TASK_SETTINGS_TO_INTERACTIVE_SCAN
 }

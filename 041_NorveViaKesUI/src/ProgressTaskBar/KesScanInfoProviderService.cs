@@ -159,7 +159,7 @@ internal sealed class KesScanInfoProviderService : ScanInfoProviderService
     private bool IsVisibleTask(string profileName)
     {
         var isVisible = true;
-        ResultCode rc = _profileInfoProvider.GetProfileVisibilityProperty(profileName, ref isVisible);
+        ResultCode rc = _profileInfoProvider.GetProfileVisibilityProperty(profileName, out isVisible);
         Tracer.TraceInformation($"Scan info provider got visibility for {profileName} = {isVisible} with result {rc}");
         return isVisible;
     }

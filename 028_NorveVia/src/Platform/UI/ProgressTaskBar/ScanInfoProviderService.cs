@@ -11,6 +11,7 @@ using NorveVia.UI.Core.Navigation;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.Threading.Executing;
+using AppSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 
 namespace NorveVia.Platform.UI.ProgressTaskBar;
 
@@ -23,10 +24,12 @@ public abstract class ScanInfoProviderService : IScanInfoProviderService
 {
     protected readonly ComponentTracer Tracer;
     protected readonly IPlatformSettingsManager SettingsManager;
+    protected readonly object LockApplicationSettings = new object();
 
     private readonly ScanTaskManagerBase _scanTaskManager;
     private readonly IdleStateProvider _idleStateProvider;
     private readonly HashSet<LiveScanTask> _subscribedTasks = new HashSet<LiveScanTask>();
+    private AppSettings.Settings _applicationSettings;
 
     protected ScanInfoProviderService(ScanTaskManagerBase scanTaskManager, IdleStateProvider idleStateProvider,
         IPlatformSettingsManager settingsManager)
@@ -50,6 +53,23 @@ public abstract class ScanInfoProviderService : IScanInfoProviderService
     public double CompletionPercent { get; protected set; }
 
     protected bool IsIdle => _idleStateProvider.IsIdle;
+
+    /// <summary>
+    /// The applied application settings, read on first use; a change replaces them under
+    /// LockApplicationSettings and rebuilds the task list.
+    /// </summary>
+    protected AppSettings.Settings ApplicationSettings
+    {
+        get
+        {
+            if (_applicationSettings == null)
+            {
+                _applicationSettings = SettingsManager.ApplicationSettings.GetSettings();
+                SettingsManager.ApplicationSettings.Changed += OnApplicationSettingsChanged;
+            }
+            return _applicationSettings;
+        }
+    }
 
     /// <summary>
     /// Called by the product's provider once its own fields are set: subscribes to the task list
@@ -118,6 +138,8 @@ public abstract class ScanInfoProviderService : IScanInfoProviderService
 
     protected void OnScanTaskStateChanged(object sender, EventArgs e) => Executers.InUiAsync(UpdateProgress);
 
+    protected void OnScanTaskStateChanged() => Executers.InUiAsync(UpdateProgress);
+
     protected void RaiseStateChanged() => StateChanged?.Invoke(this, EventArgs.Empty);
 
     protected void RaiseProgressChanged() => ProgressStateChanged?.Invoke(this, EventArgs.Empty);
@@ -127,4 +149,13 @@ public abstract class ScanInfoProviderService : IScanInfoProviderService
     private void OnTaskListChanged() => Executers.InUiAsync(UpdateTaskList);
 
     private void OnIdleStateChanged(object sender, EventArgs e) => Executers.InUiAsync(UpdateTaskList);
+
+    private void OnApplicationSettingsChanged(object sender, EventArgs e)
+    {
+        lock (LockApplicationSettings)
+        {
+            _applicationSettings = SettingsManager.ApplicationSettings.GetSettings();
+        }
+        Executers.InUiAsync(UpdateTaskList);
+    }
 }
