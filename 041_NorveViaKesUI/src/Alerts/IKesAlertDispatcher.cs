@@ -20,5 +20,7 @@ namespace NorveVia.Kes.UI.Alerts
         RequestResult ProcessKesCloudAlert(CancelableAskAction cancelableAskAction);
         RequestResult ProcessForcedMigrationToKartAlert(CancelableAskAction cancelableAskAction);
         RequestResult ProcessPurchaseKesLicenseAlert(CancelableAskAction cancelableAskAction);
+        RequestResult ProcessObjectPasswordRequest(AskObjectPassword askObjectPassword);
+        RequestResult ProcessExitProductAlert(CancelableAskAction cancelableAskAction);
     }
 }

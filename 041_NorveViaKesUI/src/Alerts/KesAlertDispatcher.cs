@@ -154,6 +154,19 @@ namespace NorveVia.Kes.UI.Alerts
             ProcessCancelableAlert<PurchaseKesLicenseAlertView, PurchaseKesLicenseAlert>(cancelableAskAction, null);
 
         /// <summary>
+        /// The archive password prompt (its view model offers Kes no help link).
+        /// </summary>
+        public RequestResult ProcessObjectPasswordRequest(AskObjectPassword askObjectPassword)
+        {
+            Guard.ArgumentIsNotNull(askObjectPassword);
+            AlertTracer.TraceProcessingInformation(askObjectPassword, "Object password request");
+            return ProcessAskObjectActionWithTraces(askObjectPassword, null, ShowAlert<AskObjectPasswordAlertView, AskObjectPassword>);
+        }
+
+        public RequestResult ProcessExitProductAlert(CancelableAskAction cancelableAskAction) =>
+            ProcessCancelableAlert<View.ExitProduct.ExitProductAlertView, ExitProductAlert>(cancelableAskAction, null);
+
+        /// <summary>
         /// The proxy authorization window never counts. Any other window counts only if it is shown
         /// and not minimized.
         /// </summary>

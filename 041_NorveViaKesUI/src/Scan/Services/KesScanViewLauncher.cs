@@ -94,23 +94,4 @@ namespace NorveVia.Kes.UI.Scan.Services
         private readonly ShellStartupParameters _parameters;
         private readonly bool _isStandalone;
     }
-
-    /// <summary>
-    /// Lets the base service scroll to a started task inside the scan task manager view.
-    /// </summary>
-    public sealed class StartedScanTaskNavigationService : BaseStartedScanTaskNavigationService
-    {
-        public StartedScanTaskNavigationService(IPlatformScanTaskManager scanTaskManager, IScanViewLauncher scanViewLauncher,
-            ICommonViewFocusStateProvider viewFocusStateProvider, VisibleViewsController visibleViewsController,
-            UserActionHandler userActionHandler, IPlatformSettingsManager settingsManager):
-            base(scanTaskManager, scanViewLauncher, viewFocusStateProvider, visibleViewsController, userActionHandler, settingsManager)
-        {
-        }
-
-        /// <summary>
-        /// Returns null when that view is not open or cannot scroll to a task.
-        /// </summary>
-        protected override IScrollableToTask GetViewToScroll()
-            => VisibleViewsController.TryFindActiveView(typeof(BBScanTaskManager).FullName) as IScrollableToTask;
-    }
 }
