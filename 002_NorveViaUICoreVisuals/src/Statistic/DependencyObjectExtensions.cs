@@ -47,6 +47,11 @@ namespace NorveVia.UI.Core.Visuals.Statistic
 			return string.Empty;
 		}
 
+		/// <summary>
+		/// The data context the statistics describe an element by, as DependencyObjectInfoProvider reads it.
+		/// </summary>
+		public static object GetDataContext(this DependencyObject dependencyObject) => DependencyObjectInfoProvider.GetDataContext(dependencyObject);
+
 		internal static string GetTypeName(this DependencyObject dependencyObject)
 		{
 			return dependencyObject.DependencyObjectType.Name;

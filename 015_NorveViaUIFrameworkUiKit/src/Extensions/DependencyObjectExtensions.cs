@@ -6,18 +6,10 @@ namespace NorveVia.UI.Framework.UiKit.Extensions
 {
     /// <summary>
     /// Runs an action once an element reaches a state: at once when it is in that state already,
-    /// else on the event that brings it there, a single time; and reads an element's data context.
+    /// else on the event that brings it there, a single time.
     /// </summary>
     public static class DependencyObjectExtensions
     {
-        /// <summary>The data context of an element or content element; null for any other object.</summary>
-        public static object GetDataContext(this DependencyObject element) => element switch
-        {
-            FrameworkElement frameworkElement => frameworkElement.DataContext,
-            FrameworkContentElement contentElement => contentElement.DataContext,
-            _ => null,
-        };
-
         public static void WhenLoaded(this FrameworkElement element, Action action)
         {
             if (element.IsLoaded)
