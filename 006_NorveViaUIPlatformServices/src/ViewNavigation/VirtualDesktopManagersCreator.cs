@@ -26,7 +26,7 @@ namespace NorveVia.UI.Platform.Services.ViewNavigation
             }
             catch (Exception ex)
             {
-                VirtualDesktopManager.ProcessCreationException<IVirtualDesktopManager>(ex, VirtualDesktopManagerGuids.CLSID_VirtualDesktopManager);
+                VirtualDesktopManager.ProcessCreationException<IVirtualDesktopManager>(ex, typeof(IVirtualDesktopManager).GUID, VirtualDesktopManagerGuids.CLSID_VirtualDesktopManager);
             }
 
             return Option.None<IVirtualDesktopManager>();
@@ -66,7 +66,7 @@ namespace NorveVia.UI.Platform.Services.ViewNavigation
             }
             catch (Exception ex)
             {
-                VirtualDesktopManager.ProcessCreationException<IServiceProvider10>(ex, VirtualDesktopManagerGuids.CLSID_ImmersiveShell);
+                VirtualDesktopManager.ProcessCreationException<IServiceProvider10>(ex, typeof(IServiceProvider10).GUID, VirtualDesktopManagerGuids.CLSID_ImmersiveShell);
 
                 // Null is assigned only to satisfy the out parameter; callers read shell only when
                 // true is returned.
