@@ -42,6 +42,7 @@ namespace NorveVia.Kart.UI.Dashboard.ViewModel
         private bool _isTrialAvailable;
 
         private readonly Lazy<KesTrialEventsCollector> _kesTrialEventsCollector;
+        private readonly IViewNavigator _viewNavigator;
         private readonly ProductUrlProvider _productUrlProvider;
         private readonly OpenUrlInDefaultBrowser _openUrlInDefaultBrowser;
         private readonly KartMainWindowContainerViewModel _mainWindowContainer;
@@ -116,17 +117,17 @@ namespace NorveVia.Kart.UI.Dashboard.ViewModel
             // the dashboard as it is.
             switch (state)
             {
-                case Onboarding.OnboardingState.Interrupted:
+                case Onboarding.OnboardingState.StartedNotFinished:
                     _mainWindowContainer.ShowOnboardingInterrupted();
                     break;
 
-                case Onboarding.OnboardingState.NotRunYet:
+                case Onboarding.OnboardingState.NotStarted:
                     // The builder factory runs on every navigation, so each onboarding gets a
                     // fresh builder.
                     _mainWindowContainer.ShowOnboarding(_onboardingParametersBuilder().CreateDefaultParameters());
                     break;
 
-                case Onboarding.OnboardingState.Completed:
+                case Onboarding.OnboardingState.Finished:
                 default:
                     break;
             }
