@@ -240,7 +240,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.BlTestFacade {
     /// Wifi facade is needed for testing KIS Wifi security (KIS-4174).
     /// </summary>
     [Details.Interface(Id = 0xF3EB7B17)]
-    public interface IWifiMockFacade : IUnknownInterface {
+    public interface IWifiMockFacade : IUnknownInterface, System.IDisposable {
         /// <summary>
         /// Create fake network which is visible in GetAvailableNetworks.
         /// </summary>
