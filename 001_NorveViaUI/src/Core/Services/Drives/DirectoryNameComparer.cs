@@ -27,7 +27,7 @@ public sealed class DirectoryNameComparer : IEqualityComparer<string>
         var objNormalized = Normalize(obj);
         // The hash must ignore case the same way Equals does, or equal names may land in different
         // buckets.
-        return objNormalized is null ? 0 : objNormalized.GetHashCode();
+        return objNormalized is null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(objNormalized);
     }
 
     private string Normalize(string directoryName) => LongPath.RemoveTrailingSlash(directoryName);
