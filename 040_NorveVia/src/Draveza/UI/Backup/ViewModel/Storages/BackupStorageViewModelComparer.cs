@@ -21,6 +21,6 @@ public sealed class BackupStorageViewModelComparer : IEqualityComparer<Storage>
 
     public int GetHashCode(Storage obj)
     {
-        return HashCode.Combine(obj.Type, obj.StorageId);
+        return HashCode.Combine(obj.Type, StringComparer.OrdinalIgnoreCase.GetHashCode(obj.StorageId));
     }
 }

@@ -29,11 +29,11 @@ public sealed class StorageComparer : IEqualityComparer<Storage>
     {
         {
             Mode.Default,
-            storage => HashCode.Combine(storage.StorageId, storage.Type, storage.Location)
+            storage => HashCode.Combine(StringComparer.OrdinalIgnoreCase.GetHashCode(storage.StorageId), storage.Type, StringComparer.OrdinalIgnoreCase.GetHashCode(storage.Location))
         },
         {
             Mode.ByLocationAndState,
-            storage => HashCode.Combine(storage.State, storage.Location)
+            storage => HashCode.Combine(storage.State, StringComparer.OrdinalIgnoreCase.GetHashCode(storage.Location))
         },
     };
 
