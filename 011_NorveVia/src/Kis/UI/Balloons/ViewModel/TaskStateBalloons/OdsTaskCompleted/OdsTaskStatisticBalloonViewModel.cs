@@ -51,15 +51,15 @@ namespace NorveVia.Kis.UI.Balloons.ViewModel.TaskStateBalloons.OdsTaskCompleted
             {
                 switch (Data.ScanType)
                 {
-                    case ReportingScanType.FullScan:
+                    case ReportingScanType.Full:
                         return OdsTaskScanType.FullScan;
-                    case ReportingScanType.QuickScan:
+                    case ReportingScanType.QScan:
                         return OdsTaskScanType.QuickScan;
-                    case ReportingScanType.DeviceScan:
+                    case ReportingScanType.RemovableDrives:
                         return OdsTaskScanType.RemovableDriveCustomScan;
-                    case ReportingScanType.VulnerabilityScan:
+                    case ReportingScanType.Vulnerabilities:
                         return OdsTaskScanType.VulnerabilityScan;
-                    case ReportingScanType.CustomScan:
+                    case ReportingScanType.Custom:
                         // A removable-drive custom scan shares the DeviceScan result, and this
                         // check comes before the single/many object split so it takes priority.
                         if (Data.IsCustomRemovableDriveScan)
