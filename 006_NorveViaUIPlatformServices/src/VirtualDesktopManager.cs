@@ -9,6 +9,7 @@ namespace NorveVia.UI.Platform.Services
   using NorveVia.UI.Framework.Log;
 
   using NorveVia.UI.Core;
+  using NorveVia.UI.Platform.Services.ViewNavigation;
 
   /// <summary>
   /// Обертка для взаимодействия с virtual desktop (открыть окно на том же virtual desktop, на котором находится примари, проверить, на активном ли desktop-е (виртуальном рабочем столе) окно и т.п.)
@@ -110,7 +111,7 @@ namespace NorveVia.UI.Platform.Services
         }
       }
 
-    internal static void ProcessCreationException<TService>( Exception exception, Guid interfaceId, Guid? classId )
+    internal static void ProcessCreationException<TService>( Exception exception, Guid interfaceId, Guid? classId = null )
       {
       exception.ProcessExceptionInService( $"Cannot get COM interface {typeof( TService )}: IID = {interfaceId}, CLSID = {classId}" );
       }
