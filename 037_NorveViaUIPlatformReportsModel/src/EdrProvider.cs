@@ -11,6 +11,8 @@ namespace NorveVia.UI.Platform.Reports.Model;
 /// </summary>
 public sealed class EdrProvider(string dbLocation) : EdrCommonProvider<EdrMergedEvent>(dbLocation)
 {
+    private const uint KeEventFromEDRTask = (uint)NorveVia.Platform.NativeInterop.Bl.Common.TaskId.eTASK_EDR;
+
     protected override IQueryable<EdrMergedEvent> GetItems(DataConnection db)
     {
         var edrEvents = base.GetItems(db);
@@ -146,7 +148,7 @@ public sealed class EdrProvider(string dbLocation) : EdrCommonProvider<EdrMerged
             TimeStamp = edrEvent.TimeStamp,
             EventId = edrEvent.EventId,
             UserName = edrEvent.UserName,
-            UserType = edrEvent.UserType,
+            UserType = (UserOrigin)edrEvent.UserType,
             SessionId = edrEvent.SessionId,
             TaskName = edrEvent.TaskDescription,
             EventType = EdrEventType.IocScan,
