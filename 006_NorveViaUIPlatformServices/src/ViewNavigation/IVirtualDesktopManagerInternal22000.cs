@@ -23,7 +23,7 @@ public interface IVirtualDesktopManagerInternal22000
     void notimpl6();
     void notimpl7();
     void notimpl8();
-    IVirtualDesktop3 FindDesktop(in Guid desktopId);
+    IVirtualDesktop3 FindDesktop(ref Guid desktopId);
 }
 
 } // NorveVia.UI.Platform.Services.ViewNavigation

@@ -24,7 +24,7 @@ public interface IVirtualDesktopManagerInternal22449
     void notimpl7();
     void notimpl8();
     void notimpl9();
-    IVirtualDesktop3 FindDesktop(in Guid desktopId);
+    IVirtualDesktop3 FindDesktop(ref Guid desktopId);
 }
 
 } // NorveVia.UI.Platform.Services.ViewNavigation

@@ -23,7 +23,7 @@ public interface IVirtualDesktopManagerInternal23H2
     void notimpl6();
     void notimpl7();
     void notimpl8();
-    IVirtualDesktop FindDesktop(in Guid desktopId);
+    IVirtualDesktop FindDesktop(ref Guid desktopId);
 }
 
 } // NorveVia.UI.Platform.Services.ViewNavigation

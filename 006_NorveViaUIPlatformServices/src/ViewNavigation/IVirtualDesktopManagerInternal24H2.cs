@@ -24,7 +24,7 @@ public interface IVirtualDesktopManagerInternal24H2
     void notimpl7();
     void notimpl8();
     void notimpl9();
-    IVirtualDesktop FindDesktop(in Guid desktopId);
+    IVirtualDesktop FindDesktop(ref Guid desktopId);
 }
 
 } // NorveVia.UI.Platform.Services.ViewNavigation
