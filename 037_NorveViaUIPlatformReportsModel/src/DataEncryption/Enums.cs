@@ -549,7 +549,8 @@ namespace NorveVia.UI.Platform.Reports.Model.DataEncryption {
     /// </summary>
     public enum EncryptionReportType {
         FDE = 0,    // Full-Disk Encryption
-        FLE = 1     // File-Level Encryption
+        FLE = 1,    // File-Level Encryption
+        Pta = 2     // pre-boot and patch events (LocalizedDataEncryption); next free value
     }
 
     /// <summary>

@@ -8,5 +8,9 @@ namespace NorveVia.UI.Platform.Reports.Model.WebControl
     Profile,
     Report,
     UnresolvedUserName,
+    /// <summary>
+    /// Shown with Name and User only (LocalizedWebControl); next free value, 3.
+    /// </summary>
+    Dcc,
   }
 }
