@@ -4,6 +4,7 @@ namespace NorveVia.UI.Platform.Services.Alerts.Logging { internal static class N
 namespace NorveVia.UI.Platform.Services.Alerts.Model { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Dispatching { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Helpers { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Localization.Plurals { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.IoC { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.ProductFeatures { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.TasksAndSettings { internal static class NamespaceDoc { } }

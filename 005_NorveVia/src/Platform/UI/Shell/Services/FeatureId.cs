@@ -282,6 +282,9 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The protection task manager (the program manager), whose pages the feature password check guards
         // (FeaturePasswordAllowanceChecker): the next free value.
         ProtectionTaskManager,
+        // The Who Calls feature, whose availability decides whether the sales pitch shows its AI technology
+        // (WhoCallsAiTechnologyViewModel): the next free value.
+        Dubicatalog,
         // Other spellings that callers use for members above: the same feature, the same value.
         kfHips = HIPS,
         GameMode = GamingMode,
