@@ -1,5 +1,6 @@
 // Namespaces that this assembly's files import with using and that hold no type those files use.
 
+namespace NorveVia.UI.Platform.Common.Eka.Task { }
 namespace NorveVia.Kis.BL.CompromisedAccounts { }
 namespace NorveVia.Kis.UI.AboutWindow.View { }
 namespace NorveVia.Kis.UI.Activation.MasterLicenseDowngradedToFree.View { }
