@@ -68,3 +68,11 @@ namespace NorveVia.UI.Framework.FormatProviders { internal static class Namespac
 namespace NorveVia.Kis.UI.Extensions { internal static class NamespaceDoc { } }
 namespace NorveVia.Kis.UI.Core.Navigation { internal static class NamespaceDoc { } }
 namespace NorveVia.Kes.UI.Windows { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.Services.Logging { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.AsyncRequests.Services { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Menu { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Core.TaskCondition { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.LicenseRestrictions.ViewModel { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Settings.Utils { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Controls.Converters { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Utils { internal static class NamespaceDoc { } }

@@ -51,17 +51,17 @@ public sealed class KesAsyncRequestDispatcher : BaseAsyncRequestDispatcher
         // that never sees a kind never builds that handler.
         ICancellable result = actionId switch
         {
-            RequestActionId.FdeBitlockerPasswordRequestInput or RequestActionId.SubInstRequestInput or
-                RequestActionId.BddBitlockerPasswordRequestInput or RequestActionId.FdeTrustedRecoveryKeyPathInput or
-                RequestActionId.FdeBitlockerPinRequestInput or RequestActionId.BddBitlockerPinRequestInput
+            RequestActionId.BitlockerAskInitialPassword or RequestActionId.BitlockerChangePasswordAfterRecovery or
+                RequestActionId.BitlockerChangePasswordAutoRenew or RequestActionId.BitlockerAskInitialPin or
+                RequestActionId.BitlockerChangePinAfterRecovery or RequestActionId.BitlockerChangePinAutoRenew
                 => _fdeBitlockerPasswordRequestHandler.Value.Process(request.Cast<PasswordComplexitySettings>(), actionId,
                     responseSender),
 
-            RequestActionId.FdeBitlockerRecoveryKeyPathInput => _fdeBitlockerRecoveryKeyPathRequestHandler.Value.Process(responseSender),
+            RequestActionId.BitlockerAskRecoveryKeyPath => _fdeBitlockerRecoveryKeyPathRequestHandler.Value.Process(responseSender),
 
             RequestActionId.OpenUrl => _openUrlRequestHandler.Value.Process(request.Cast<OpenUrlRequest>(), responseSender),
 
-            RequestActionId.ProxyCredentialsInput => _proxyCredentialsRequestHandler.Value.Process(request.Cast<ProxyCredentialsRequest>(),
+            RequestActionId.ProxyCredentialsRequest => _proxyCredentialsRequestHandler.Value.Process(request.Cast<ProxyCredentialsRequest>(),
                 actionId, responseSender),
 
             _ => throw new UnexpectedValueException(actionId)
