@@ -9,6 +9,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.RaVpnClient
         Reconnecting,
         Connected,
         Disconnected,
+        // Appended (next free value) for the Kes RaVpn settings page, which keeps manual connection off while the state is unknown.
+        Unknown,
     }
 
     /// <summary>

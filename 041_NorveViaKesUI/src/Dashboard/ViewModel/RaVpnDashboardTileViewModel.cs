@@ -93,7 +93,7 @@ namespace NorveVia.Kes.UI.Dashboard.ViewModel
         {
             lock (_lock)
             {
-                if (ConnectionState == ConnectionState.ConnectionStateOnLine)
+                if (ConnectionState == ConnectionState.Connected)
                 {
                     StartConnectionTimer();
                 }

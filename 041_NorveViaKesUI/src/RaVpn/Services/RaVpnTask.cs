@@ -42,7 +42,7 @@ namespace NorveVia.Kes.UI.RaVpn.Services
 			{
 				// The native name comes from the enum and is then parsed back, so ProfileName and
 				// CurrentProfileNativeName always describe the same profile.
-				CurrentProfileNativeName = ProfileNameConverter.NativeNameToString(ProfileName.RaVpn);
+				CurrentProfileNativeName = ProfileNameConverter.NativeNameToString(ProfileName.RaVpnProtection);
 				ProfileName = ProfileNameConverter.ParseNativeName(CurrentProfileNativeName);
 				_profileStateCache.ProfileStateChanged += OnProfileStateChanged;
 				raVpnRventsSubscription.OnConnectionStateChangedEvent += OnConnectionStateChanged;
@@ -80,7 +80,7 @@ namespace NorveVia.Kes.UI.RaVpn.Services
 			// Reset so that the next profile update always differs and raises StateChanged, even
 			// if the native state comes back unchanged.
 			ProfileState = ProfileState.Unknown;
-			return RequestStateChange(TaskRequestState.Start);
+			return RequestStateChange(TaskRequestState.Run);
 		}
 
 		public PragueErrorCode Stop()
@@ -112,7 +112,7 @@ namespace NorveVia.Kes.UI.RaVpn.Services
 			ProfileState = (ProfileState)profile.state;
 			// The id is refreshed only while the profile is running; in other states the
 			// previously known id is kept.
-			if (ProfileState == ProfileState.TrwsRunning)
+			if (ProfileState == ProfileState.Running)
 			{
 				Id = profile.id;
 			}
@@ -134,10 +134,10 @@ namespace NorveVia.Kes.UI.RaVpn.Services
 
 		private PragueErrorCode RequestStateChange(TaskRequestState state)
 		{
-			_taskManager.TrySetProfileState(CurrentProfileNativeName, state, DelayFlags.NoDelay, out var error);
-			// Codes that cannot be converted are recorded as SystemError.Unknown rather than being
+			_taskManager.TrySetProfileState(CurrentProfileNativeName, state, DelayFlags.None, out var error);
+			// Codes that cannot be converted are recorded as SystemError.UndefinedError rather than being
 			// dropped.
-			LastError = (SystemErrorConverter.TryConvert((uint)error, out var error2) ? error2 : SystemError.Unknown);
+			LastError = (SystemErrorConverter.TryConvert((uint)error, out var error2) ? error2 : SystemError.UndefinedError);
 			_tracer.TraceInformation($"Request task '{CurrentProfileNativeName}' state change to {state}: {(int)error:X}");
 			return error;
 		}

@@ -13,6 +13,7 @@ using NorveVia.Platform.NativeInterop.Eka.RaVpnClient;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Validation;
 using NorveVia.UI.Core.Validation.NetworkAddress;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Extensions.Strings;
 using NorveVia.UI.Framework.Guards;
@@ -118,8 +119,8 @@ public sealed class RaVpnTaskSettingsViewModel
         if (!ManualConnectionRequest.IsRaised)
         {
             ManualConnectionRequest.Raise(new ManualConnectionInteractionObject(
-                AddressHandler: StartVpn,
-                AddressValidationHandler: ValidateManualAddress));
+                startConnection: StartVpn,
+                validator: ValidateManualAddress));
         }
     }
 
@@ -130,7 +131,7 @@ public sealed class RaVpnTaskSettingsViewModel
     {
         var validator = _validatorsFactory.Presets.VpnAddressValidator;
         var result = validator.Validate(address);
-        return result == NetworkAddressValidationError.None;
+        return result == NetworkAddressValidationError.Ok;
     }
     
     private void UpdateTaskStatus()
@@ -278,7 +279,7 @@ public sealed class RaVpnTaskSettingsViewModel
         AvailableVpnNodes
             .Concat<BaseRaVpnNodeViewModel>(ManualVpnNodes)
             .Where(n => n.ServerAddress != address)
-            .ForEach(n => n.SetConnectionState(ConnectionState.NotConnected));
+            .ForEach(n => n.SetConnectionState(ConnectionState.Disconnected));
     }
 
     private IList<AdminVpnNodeViewModel> CreateRaVpnNodeViewModels(IList<NodeSettings> nodes)

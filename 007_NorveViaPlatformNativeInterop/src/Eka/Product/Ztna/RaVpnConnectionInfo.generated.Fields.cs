@@ -26,16 +26,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ztna
             set { global::Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*)((byte*)GetNativeValue() + 40), value); global::System.GC.KeepAlive(this); }
         }
 
-        public unsafe ulong ConnectionStartTime
+        // Read as the DateTime and ConnectionState the Kes RaVpn task takes (Unix seconds, as the other datetime_t fields).
+        public unsafe global::System.DateTime ConnectionStartTime
         {
-            get { var value = *((ulong*)((byte*)GetNativeValue() + 72)); global::System.GC.KeepAlive(this); return value; }
-            set { *((ulong*)((byte*)GetNativeValue() + 72)) = value; global::System.GC.KeepAlive(this); }
+            get { var value = global::Module1.FromUnixSeconds(*((ulong*)((byte*)GetNativeValue() + 72))); global::System.GC.KeepAlive(this); return value; }
         }
 
-        public unsafe uint State
+        public unsafe global::NorveVia.Platform.NativeInterop.Eka.RaVpnClient.ConnectionState State
         {
-            get { var value = *((uint*)((byte*)GetNativeValue() + 80)); global::System.GC.KeepAlive(this); return value; }
-            set { *((uint*)((byte*)GetNativeValue() + 80)) = value; global::System.GC.KeepAlive(this); }
+            get { var value = (global::NorveVia.Platform.NativeInterop.Eka.RaVpnClient.ConnectionState)(*((uint*)((byte*)GetNativeValue() + 80))); global::System.GC.KeepAlive(this); return value; }
+            set { *((uint*)((byte*)GetNativeValue() + 80)) = (uint)value; global::System.GC.KeepAlive(this); }
         }
 
         public unsafe uint Reason
