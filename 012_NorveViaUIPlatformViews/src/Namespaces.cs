@@ -9,6 +9,5 @@ namespace NorveVia.UI.Framework.Prism.Extensions { }
 namespace NorveVia.UI.Platform.Services.Windowing { }
 namespace NorveVia.UI.Platform.Views.Utils { }
 namespace NorveVia.UI.Platform.Presentation.UIExtension { internal static class NamespaceDoc { } }
-namespace NorveVia.UI.Platform.Views.Quarantine.Service { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Views.PasswordProtection.Services { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Presentation.Key { internal static class NamespaceDoc { } }
