@@ -1,0 +1,22 @@
+using NorveVia.Platform.NativeInterop.Eka;
+using NorveVia.UI.Platform.Views.Quarantine.Model;
+using Xunit;
+
+namespace NorveVia.Tests.Platform
+{
+    public class QuarantineTaskProgressTests
+    {
+        [Fact]
+        public void OnlySuccessCodesAdvanceTheCount()
+        {
+            var progress = new QuarantineTaskProgress(4);
+
+            progress.Count(ResultCode.sOk);
+            progress.Count(ResultCode.sFalse);
+            progress.Count(ResultCode.TE_CANCELLED);
+
+            Assert.Equal(2, progress.CountProcessed);
+            Assert.Equal(4, progress.CountTotal);
+        }
+    }
+}
