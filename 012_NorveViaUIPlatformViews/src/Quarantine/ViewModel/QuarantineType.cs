@@ -6,6 +6,7 @@ namespace NorveVia.UI.Platform.Views.Quarantine.ViewModel
     public enum QuarantineType
     {
         Quarantine,
-        Backup
+        Backup,
+        ServerBackup
     }
 }
