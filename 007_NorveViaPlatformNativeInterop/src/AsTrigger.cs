@@ -67,7 +67,7 @@ namespace Structs
             }
             set
             {
-                NativeModule.SetUInt32(value, this.Holder, 12, 4);
+                NativeModule.SetUInt32Field(value, this.Holder, 12, 4);
                 System.GC.KeepAlive(this);
             }
         }

@@ -12,6 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 		}
         bool global::NorveVia.Platform.NativeInterop.Eka.Bl.IHostValidator.IsValidatorAvailable() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
-        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IHostValidator.ValidateCertificateByRawData(global::System.Collections.Generic.IList<TrustedCertificate.CertificateHolder> @certChain, string @url, out global::NorveVia.Platform.NativeInterop.Eka.Bl.ValidateVerdict @verdict) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::NorveVia.Platform.NativeInterop.Eka.ResultCode global::NorveVia.Platform.NativeInterop.Eka.Bl.IHostValidator.ValidateCertificateByRawData(global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.Ksn.TrustedCertificate.CertificateHolder> @certChain, string @url, out global::NorveVia.Platform.NativeInterop.Eka.Bl.ValidateVerdict @verdict) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 	}
 }

@@ -22,7 +22,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// <summary>
         /// Validate certificate.
         /// </summary>
-        ResultCode ValidateCertificateByRawData(IList<TrustedCertificate.CertificateHolder> certChain, string url, out ValidateVerdict verdict);
+        ResultCode ValidateCertificateByRawData(IList<Ksn.TrustedCertificate.CertificateHolder> certChain, string url, out ValidateVerdict verdict);
     }
 
     /// <summary>

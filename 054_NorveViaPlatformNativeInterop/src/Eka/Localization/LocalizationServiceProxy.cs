@@ -12,5 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Localization
             : base(@object, serviceLocator)
         {
         }
+
+        bool ILocalizationService.CultureChanged(string culture) => throw NativeObjectCall.Absent();
     }
 }

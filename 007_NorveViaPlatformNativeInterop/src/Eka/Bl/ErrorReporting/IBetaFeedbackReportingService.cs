@@ -21,7 +21,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting
         /// Returns an ICancellable for the running send; progress and completion go to the
         /// callback.
         /// </summary>
-        ICancellable SendBetaFeedback(ISendFilesCallback sendFilesCallback, ErrorReporting.ErrorReportingBetaFeedbackSettings feedback);
-        ICancellable SaveReportToFile(ISendFilesCallback sendFilesCallback, ErrorReporting.ErrorReportingBetaFeedbackSettings feedback, string archiveFileName);
+        ICancellable SendBetaFeedback(ISendFilesCallback sendFilesCallback, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ErrorReportingBetaFeedbackSettings feedback);
+        ICancellable SaveReportToFile(ISendFilesCallback sendFilesCallback, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ErrorReportingBetaFeedbackSettings feedback, string archiveFileName);
     }
 }

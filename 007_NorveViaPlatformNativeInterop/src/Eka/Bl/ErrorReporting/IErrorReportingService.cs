@@ -22,9 +22,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting
         /// Each send or save returns an ICancellable; results arrive through the
         /// ISendFilesCallback.
         /// </summary>
-        ICancellable SendFilesToDumpServer(ISendFilesCallback sendFilesCallback, ErrorReporting.ErrorReportingSettings settings);
-        ICancellable SendFilesToSupport(ISendFilesCallback sendFilesCallback, ErrorReporting.ErrorReportingSupportSettings settings);
-        ICancellable SaveReportToFile(ISendFilesCallback sendFilesCallback, ErrorReporting.ErrorReportingSettings settings, string reportsFileName);
+        ICancellable SendFilesToDumpServer(ISendFilesCallback sendFilesCallback, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ErrorReportingSettings settings);
+        ICancellable SendFilesToSupport(ISendFilesCallback sendFilesCallback, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ErrorReportingSupportSettings settings);
+        ICancellable SaveReportToFile(ISendFilesCallback sendFilesCallback, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ErrorReportingSettings settings, string reportsFileName);
         [return: MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool MarkDumpsAndTracesShown();
         [return: MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool RemoveAllStoredSupportInfo();
         /// <summary>

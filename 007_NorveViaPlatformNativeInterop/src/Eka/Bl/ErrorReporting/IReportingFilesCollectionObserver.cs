@@ -16,6 +16,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ErrorReporting
         /// <summary>
         /// The report type tells which request produced the file list.
         /// </summary>
-        [return: MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool OnReportingFilesCollected(ErrorReportType reportType, IList<ReportFile> fileList);
+        [return: MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool OnReportingFilesCollected(ErrorReportType reportType, IList<global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ReportFile> fileList);
     }
 }
