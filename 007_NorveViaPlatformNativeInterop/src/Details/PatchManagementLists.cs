@@ -55,3 +55,24 @@ namespace NorveVia.Platform.NativeInterop.Details
         }
     }
 }
+
+namespace NorveVia.Platform.NativeInterop.Details
+{
+    // The native vector of guids that KsnAgreementInfo.Guids (Generated.Eka.CPP.WatchDog.Fields.cs) reads.
+    internal partial class PatchGuidList : VectorWrapperBase<Guid>
+    {
+        public PatchGuidList(IStructHolder holder) : base(holder)
+        {
+        }
+        public override void Add(Guid item)
+        {
+            InsertImpl(Count, item);
+        }
+        public override void Insert(int index, Guid item)
+        {
+            if (index < 0 || index > Count)
+                throw new ArgumentOutOfRangeException();
+            InsertImpl(index, item);
+        }
+    }
+}

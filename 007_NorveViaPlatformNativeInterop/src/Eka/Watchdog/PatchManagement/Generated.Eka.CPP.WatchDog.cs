@@ -50,8 +50,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
                 {
                     return false;
                 }
-            };
-            {
                 // HasData is compared along with the other fields, so two empty agreements with
                 // different stale Id or Text values still differ.
                 var result__ = HasData == other_struct.HasData && Id == other_struct.Id && Text == other_struct.Text;
@@ -103,8 +101,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
                 {
                     return false;
                 }
-            };
-            {
                 // The Guid lists must match in both order and length. The same guids in another
                 // order make the records unequal.
                 var result__ = HasData == other_struct.HasData && Guids.SequenceEqual(other_struct.Guids) && Text == other_struct.Text;
@@ -152,8 +148,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
                 {
                     return false;
                 }
-            };
-            {
                 // All six strings are compared with ordinal ==. Versions that differ only in case
                 // or formatting count as different.
                 var result__ = UpdatedPolicyVersion == other_struct.UpdatedPolicyVersion && UpdatedProductVersion == other_struct.UpdatedProductVersion && PluginVersion == other_struct.PluginVersion && WebPluginVersion == other_struct.WebPluginVersion && PluginDownloadUrl == other_struct.PluginDownloadUrl && MinKscVersion == other_struct.MinKscVersion;
@@ -203,8 +197,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
                 {
                     return false;
                 }
-            };
-            {
                 // Compares the main, self-update and cleaner settings groups. A mismatch in any
                 // one of the ten fields makes the whole settings unequal.
                 var result__ = NeedDownload == other_struct.NeedDownload && UpdateFilters == other_struct.UpdateFilters && UpdateRoot == other_struct.UpdateRoot && SelfUpdateFilters == other_struct.SelfUpdateFilters && SelfUpdateRoot == other_struct.SelfUpdateRoot && TargetFolder == other_struct.TargetFolder && NeedUpdateCleaner == other_struct.NeedUpdateCleaner && CleanerUpdateFilters == other_struct.CleanerUpdateFilters && CleanerUpdateRoot == other_struct.CleanerUpdateRoot && CleanerFolder == other_struct.CleanerFolder;
@@ -253,8 +245,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
                 {
                     return false;
                 }
-            };
-            {
                 // Nested records (Eula, KsnAgreement, SecurityCenterInfo, BasesDownloadSettings)
                 // are compared by their own field-by-field Equals. The checks stop at the first
                 // differing field, in the order listed.
