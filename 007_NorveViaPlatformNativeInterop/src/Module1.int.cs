@@ -92,6 +92,10 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe uint wsz(global::NativeLayouts.NativeIntSlot080* p0);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe uint ReadNativeIntSlot079(global::NativeLayouts.NativeIntSlot079* p0);
 }
 
 /// <summary>

@@ -14,5 +14,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksn.Stat.Vpn
       : base(@object, serviceLocator)
     {
     }
+
+    bool ISettingsChanges.OnSettingsChanges(SettingsChanges changes) => throw NativeObjectCall.Absent();
   }
 }
