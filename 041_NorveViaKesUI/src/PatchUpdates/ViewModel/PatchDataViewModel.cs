@@ -42,7 +42,7 @@ namespace NorveVia.Kes.UI.PatchUpdates.ViewModel
         public uint InstallError { get; set; }
         public string InstallErrorText { get; set; }
         public DateTime InstallTime { get; set; }
-        public KsnAgreementInfo KsnAgreementInfo { get; set; }
+        public Agreements.Ksn.KsnAgreementInfo KsnAgreementInfo { get; set; }
         public bool NeedApproveKsnAgreement { get; set; }
         public uint ProductLocale { get; set; }
         public DateTime ReleaseTime { get; set; }
