@@ -14,5 +14,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
       : base(@object, serviceLocator)
     {
     }
+
+    bool IKisKsdeIntegrationPolicy.CheckUcpCredentialsSharingPermission() => throw NativeObjectCall.Absent();
+
+    bool IKisKsdeIntegrationPolicy.CheckAdvertisePermission() => throw NativeObjectCall.Absent();
+
+    bool IKisKsdeIntegrationPolicy.CheckSharedAdaptiveScenariosPermission() => throw NativeObjectCall.Absent();
   }
 }
