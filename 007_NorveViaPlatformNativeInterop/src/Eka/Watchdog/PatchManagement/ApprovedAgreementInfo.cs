@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
 {
 	[NativeStructInfo(Id = 317318676)]
-	public unsafe class ApprovedAgreementInfo : Details.EkaStruct, IUnknownStruct
+	public unsafe partial class ApprovedAgreementInfo : Details.EkaStruct, IUnknownStruct
 	{
 		
 		/// <summary>
@@ -32,13 +32,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
 		#pragma warning disable CS1591
 		public System.Guid AgreementId {
 			get { 
-			// The agreement GUID is converted from its native layout at offset zero; there is no
-			// setter, so it can only be read.
+			// The agreement GUID is converted from its native layout at offset zero.
 			System.Guid result = MiscGlobals.GUIDFromNative((NativeLayouts.guid_t*)this.GetNativeValue());
 			// Keeps the wrapper reachable while the native GUID is being converted.
 			GC.KeepAlive(this); 
 			return result;
 		}
+			set { Module1.WriteManagedGuid(value, (NativeLayouts.guid_t*)this.GetNativeValue()); GC.KeepAlive(this); }
 		}
 		#pragma warning restore CS1591
 	

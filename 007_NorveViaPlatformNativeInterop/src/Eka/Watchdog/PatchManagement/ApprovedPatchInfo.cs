@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
 {
 	[NativeStructInfo(Id = 3589736158)]
-	public unsafe class ApprovedPatchInfo : Details.EkaStruct, IUnknownStruct
+	public unsafe partial class ApprovedPatchInfo : Details.EkaStruct, IUnknownStruct
 	{
 		
 		/// <summary>
@@ -32,13 +32,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
 		#pragma warning disable CS1591
 		public System.Guid PatchId {
 			get { 
-			// The GUID is converted from its native layout at offset zero; the property is
-			// read-only, so callers cannot change the patch id through it.
+			// The GUID is converted from its native layout at offset zero.
 			System.Guid result = MiscGlobals.GUIDFromNative((NativeLayouts.guid_t*)this.GetNativeValue());
 			// Keeps the wrapper alive while the native GUID is being copied.
 			GC.KeepAlive(this); 
 			return result;
 		}
+			set { Module1.WriteManagedGuid(value, (NativeLayouts.guid_t*)this.GetNativeValue()); GC.KeepAlive(this); }
 		}
 		#pragma warning restore CS1591
 	

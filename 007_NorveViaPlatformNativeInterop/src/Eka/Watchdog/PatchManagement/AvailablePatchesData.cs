@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
 {
 	[NativeStructInfo(Id = 4020839108)]
-	public unsafe class AvailablePatchesData : Details.EkaStruct, IUnknownStruct
+	public unsafe partial class AvailablePatchesData : Details.EkaStruct, IUnknownStruct
 	{
 		#pragma warning disable CS1591
 		public System.Collections.Generic.IList<AvailablePatchInfo> Data {

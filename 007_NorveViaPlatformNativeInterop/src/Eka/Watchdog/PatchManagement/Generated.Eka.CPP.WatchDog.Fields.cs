@@ -114,6 +114,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
 
     public partial class PatchInfo
     {
+        /// <summary>
+        /// A new native record, filled by IPatchInfoProvider.GetPatchInfo (041 PatchUpdatesViewModel).
+        /// </summary>
+        public PatchInfo()
+        {
+        }
+
         public unsafe System.DateTime ReleaseTime
         {
             get { var result = Module1.FromUnixSeconds(*(global::datetime_t*)((byte*)GetNativeValue() + 16)); System.GC.KeepAlive(this); return result; }

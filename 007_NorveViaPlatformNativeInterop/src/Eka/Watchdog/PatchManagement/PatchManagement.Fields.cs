@@ -6,6 +6,28 @@ using NorveVia.UI.Framework.Eka.Globals;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
 {
+    // The new native records the patch updates view fills and hands to the storages (041 PatchUpdatesViewModel).
+    public partial class AvailablePatchesData
+    {
+        public AvailablePatchesData()
+        {
+        }
+    }
+
+    public partial class ApprovedPatchInfo
+    {
+        public ApprovedPatchInfo()
+        {
+        }
+    }
+
+    public partial class ApprovedAgreementInfo
+    {
+        public ApprovedAgreementInfo()
+        {
+        }
+    }
+
     public partial class AvailablePatchInfo
     {
         public unsafe System.Guid ProductCode
@@ -21,6 +43,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Watchdog.PatchManagement
 
     public partial class ApprovedPatchesData
     {
+        public ApprovedPatchesData()
+        {
+        }
+
         public unsafe System.Collections.Generic.IList<ApprovedPatchInfo> RevokedPatches
         {
             get { var result = new PatchApprovedPatchInfoList(new StructHolderFieldReference(m_holder, (byte*)GetNativeValue() + 16)); System.GC.KeepAlive(this); return result; }

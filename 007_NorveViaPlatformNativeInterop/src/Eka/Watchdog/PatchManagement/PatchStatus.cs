@@ -8,5 +8,7 @@ public enum PatchStatus : uint
     None,
     Applicable,
     Revoked,
-    Installed
+    Installed,
+    Inconsistent,
+    Obsolete
 }
