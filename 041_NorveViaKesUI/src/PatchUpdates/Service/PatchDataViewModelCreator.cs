@@ -29,8 +29,8 @@ namespace NorveVia.Kes.UI.PatchUpdates.Service
         private readonly Dictionary<PatchStatus, UiPatchStatus> _patchStatusToUiMap =
             new()
             {
-                { PatchStatus.PATCH_ACTUAL, UiPatchStatus.Applicable },
-                { PatchStatus.PATCH_REVOKED, UiPatchStatus.Revoked },
+                { PatchStatus.Applicable, UiPatchStatus.Applicable },
+                { PatchStatus.Revoked, UiPatchStatus.Revoked },
             };
 
         public PatchDataViewModelCreator(EulaViewLauncher eulaViewLauncher, KesKsnAgreementManager ksnAgreementManager)

@@ -22,7 +22,7 @@ namespace NorveVia.Kes.UI.PatchUpdates.ViewModel
 	public class PatchUpdatesViewModel : BaseViewModel, IUserCommandTarget
 	{
 		public UserCommands SupportedCommands { get; }
-		= UserCommands.Cancel | UserCommands.Ok;
+		= UserCommands.Cancel | UserCommands.Commit;
 
 		public PatchUpdatesViewModel(
 			IApprovedPatchesProvider approvedPatchesProvider,
@@ -75,13 +75,13 @@ namespace NorveVia.Kes.UI.PatchUpdates.ViewModel
 
 		public void Execute(UserCommands command)
 		{
-			// Cancel and Ok are mutually exclusive flags here, so at most one branch runs.
+			// Cancel and Commit (the OK button) are mutually exclusive flags here, so at most one branch runs.
 			if (command == UserCommands.Cancel)
 			{
 				GoBack();
 			}
 
-			if (command == UserCommands.Ok)
+			if (command == UserCommands.Commit)
 			{
 				Confirm();
 			}
@@ -150,7 +150,7 @@ namespace NorveVia.Kes.UI.PatchUpdates.ViewModel
 						if (approvedApplicablePatches.Any(p => p.PatchId == availablePatch.PatchId))
 							continue;
 						break;
-					case PatchStatus.Revocation:
+					case PatchStatus.Revoked:
 						if (approvedRevokedPatches.Any(p => p.PatchId == availablePatch.PatchId))
 							continue;
 						break;
