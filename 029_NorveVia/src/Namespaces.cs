@@ -964,3 +964,9 @@ namespace NorveVia.UI.Resources.Localization.LocalizationHelpers { internal stat
 // NavigationOptionsProvider and AlertDispatcher import these; no type there is used:
 namespace NorveVia.Platform.Settings.BL { }
 namespace NorveVia.Platform.NativeInterop.Structs.Netfilter { }
+
+// BrowserPluginsInstallationAlertViewModel, CompromisedPhoneNumberResultViewModel and WhoCallsPromoNotificationViewModel
+// import these; no type there is used:
+namespace NorveVia.Kis.UI.Core.Strings { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Core.Event.Navigations { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Localization.Plurals { internal static class NamespaceDoc { } }

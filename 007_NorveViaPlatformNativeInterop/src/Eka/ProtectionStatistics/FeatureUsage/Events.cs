@@ -252,6 +252,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Promotion,
         // The Kis main menu's promo item's shown event's group (as GarratraWindow for Ksde): the next free value.
         KisMainWindow,
+        // The Who-Calls promo notification's shown event's group (WhoCallsPromoNotificationViewModel): the next free value.
+        Common,
     }
 
     public enum HdpStatusOfDetectedRouter : uint

@@ -61,11 +61,11 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
                 // The result is set to NoActions before navigating, so it is already recorded even
                 // if navigation throws.
                 _askObjectAction.ResultAction = (uint)ResultAction.NoActions;
-                const FeatureCardTileType featureCardTileId = FeatureCardTileType.BrowserProtection;
+                const FeatureCardTileType featureCardTileId = FeatureCardTileType.BrowserExtension;
                 // Accessing Lazy.Value creates the mapper on the first click, and later reads
                 // return the same instance.
                 ITileVisibilityProvider cardVisibilityProvider = featureCardInfoMapperProvider.Value.GetFeatureCardVisibilityProvider(featureCardTileId);
-                // Navigation targets the BrowserProtection card, so the card is expected to be
+                // Navigation targets the BrowserExtension card, so the card is expected to be
                 // visible at this point.
                 Guard.Assert(cardVisibilityProvider.IsVisible(), $"{featureCardTileId} card unexpectedly hidden");
                 FeatureCardInfoMapper featureCardInfoMapper = featureCardInfoMapperProvider.Value;

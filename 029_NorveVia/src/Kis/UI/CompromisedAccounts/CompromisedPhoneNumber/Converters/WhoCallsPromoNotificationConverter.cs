@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows;
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel;
+using NorveVia.Kis.UI.WhoCalls.ViewModel;
 using NorveVia.UI.Framework.UiKit.Converters.BaseMarkupExtensions;
 
 namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.Converters

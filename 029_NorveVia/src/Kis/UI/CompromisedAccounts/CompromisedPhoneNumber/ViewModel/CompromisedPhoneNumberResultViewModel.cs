@@ -13,6 +13,7 @@ using NorveVia.UI.Common.Navigation;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Common.Statistic.UiEventStatistics.EventModifier;
 using NorveVia.UI.Core.Event.Navigations;
+using NorveVia.Kis.UI.WhoCalls.ViewModel;
 using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Wpf;
 using NorveVia.UI.Framework.Log;
