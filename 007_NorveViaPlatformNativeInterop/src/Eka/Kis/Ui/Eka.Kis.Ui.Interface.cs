@@ -5,9 +5,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
     using System.Runtime.InteropServices;
     using NorveVia.Platform.NativeInterop.Details;
     using NorveVia.Platform.NativeInterop.Details.Aliases;
-    using NorveVia.Platform.NativeInterop.Details.Structs;
     using NorveVia.Platform.NativeInterop.Details.VTable;
     using NorveVia.Platform.NativeInterop.Eka.Bl;
+    using KlProduct = NorveVia.Platform.NativeInterop.Eka.Bl.KlProduct;
     using NorveVia.UI.Framework.Eka.NativeServices;
     /// <summary>
     /// Represents 'IKlProductDownloadEventsSubscription' Interface.

@@ -7,7 +7,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.TrafficProcessing.ProductFeatures.
     using System.Runtime.InteropServices;
     using NorveVia.Platform.NativeInterop.Details;
     using NorveVia.Platform.NativeInterop.Details.Aliases;
-    using NorveVia.Platform.NativeInterop.Details.Structs;
     using NorveVia.Platform.NativeInterop.Details.VTable;
     using NorveVia.Platform.NativeInterop.Eka.SystemInterceptors.IntrusionDetectionSystem;
     using NorveVia.UI.Framework.Eka.NativeServices;

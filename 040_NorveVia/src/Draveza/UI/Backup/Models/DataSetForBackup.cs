@@ -10,6 +10,7 @@ using NorveVia.Platform.NativeInterop.Eka.FileSystem;
 using FileSystem = NorveVia.Platform.NativeInterop.Eka.FileSystem.FileSystem;
 using NorveVia.Platform.NativeInterop.Enums.Backup;
 using NorveVia.Platform.NativeInterop.Structs;
+using FileInfo = NorveVia.Kis.UI.Backup.Services.DiskScanner.FileInfo;
 using NorveVia.UI.Common.FileSystem;
 using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Core.LongNameIO;
