@@ -13,3 +13,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
         }
     }
 }
+
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
+{
+    // The other half of the subscription (ReservedPortalActivationEventsSubscription.cs calls ReleaseSubscriptionController
+    // and declares none): written as UcpScenarioRejectedEventsSubscription's is.
+    public sealed partial class ReservedPortalActivationEventsSubscription
+    {
+        /// <summary>
+        /// The controller is the native product's, so releasing it drops the pointer.
+        /// </summary>
+        private unsafe void ReleaseSubscriptionController()
+        {
+            m_subscriptionController = null;
+        }
+    }
+}

@@ -14,3 +14,20 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
         }
     }
 }
+
+namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
+{
+    // The other half of the subscription (Tray.ComponentsStatisticsEventsSubscription.cs calls DisposeInternal and
+    // declares none): written as CryptoArchiveEventsSubscription's is.
+    public sealed partial class ComponentsStatisticsEventsSubscription
+    {
+        /// <summary>
+        /// Lets go of the native subscription: its controller belongs to the native product, so the subscription drops
+        /// its pointer to it.
+        /// </summary>
+        private unsafe void DisposeInternal()
+        {
+            m_subscriptionController = null;
+        }
+    }
+}
