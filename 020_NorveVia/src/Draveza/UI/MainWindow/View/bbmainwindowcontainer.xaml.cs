@@ -84,19 +84,6 @@ namespace NorveVia.Kis.UI.MainWindow.View
     private readonly PrismViewNavigationEvents _viewNavigationEvents;
     private readonly IMainWindowViewProvider _mainWindowViewProvider;
 
-    internal BbMainWindowContainer MainWindow;
-    internal WindowFrameHeader WindowFrameHeader;
-    internal Grid TitleContainer;
-    internal Search SearchBox;
-    internal WindowFrameMenuButton KartHelpMenuButton;
-    internal Grid MenuContainer;
-    internal MenuPanel MenuPanel;
-    internal HeaderPanel Header;
-    internal ContentControl PlaceHolder;
-    internal FooterButtons FooterButtons;
-    internal Grid HiddenPreloadedViews;
-    private bool _contentLoaded;
-
     public BbMainWindowContainer(
       IRegionManager regionManager,
       IScreenStateDetector screenStateDetector,
@@ -396,16 +383,6 @@ namespace NorveVia.Kis.UI.MainWindow.View
     private void RaisePropertyChanged(string propertyName) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
     public event PropertyChangedEventHandler PropertyChanged;
-
-    [DebuggerNonUserCode]
-    [GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
-    public void InitializeComponent()
-    {
-      if (_contentLoaded)
-        return;
-      _contentLoaded = true;
-      Application.LoadComponent(this, new Uri("/evvivo.platform.ui.shell;component/mainwindow/view/bbmainwindowcontainer.xaml", UriKind.Relative));
-    }
 
     [DebuggerNonUserCode]
     [GeneratedCode("PresentationBuildTasks", "10.0.12.0")]
