@@ -206,7 +206,44 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<Func<EventGroup, EventAction, UiStatisticsData, UiEventBuilder>>(
                 c => (eventGroup, action, data) => new UiEventBuilder(eventGroup, action, data,
                     c.Resolve<IUiEventStatisticsController>(), c.Resolve<TechnicalIdBuilder>(), c.Resolve<ITechnicalIdFactory>()));
+            RegisterViews();
         }
+
+        /// <summary>
+        /// The view launcher and the regions resolve views by their full type name
+        /// (<see cref="IoC.RapidUnityContainerExtensions.ResolveView{TView}"/>, the region's view factory),
+        /// and a region takes a page's DataContext as its view model: the views they show, each with the
+        /// view model of its name.
+        /// </summary>
+        private void RegisterViews() {
+            RegisterView<About.View.AboutView, About.ViewModel.AboutViewModel>();
+            RegisterView<Activation.View.ActivationView, ActivationViewModel>();
+            RegisterView<DashboardView, DashboardViewModel>();
+            RegisterView<FRW.View.FirstRunWizardView, FRW.ViewModel.FirstRunWizardViewModel>();
+            RegisterView<Ipm.View.Stories.GamingStory.GamingStoryView, Ipm.ViewModel.Stories.GamingStoryViewModel>();
+            RegisterView<Ipm.View.NewsArticlePage, Ipm.ViewModel.NewsArticleViewModel>();
+            RegisterView<Ipm.View.NewsListPage, Ipm.ViewModel.NewsListViewModel>();
+            RegisterView<Help.View.HelpTopicNotFoundView, Help.ViewModel.HelpTopicNotFoundViewModel>();
+            RegisterView<Licensing.View.LicenseView, Licensing.ViewModel.LicenseViewModel>();
+            RegisterView<NetPromoterScore.View.NetPromoterScoreWindow, NetPromoterScore.ViewModel.NetPromoterScoreViewModel>();
+            RegisterView<RegionSelectionCommonView, RegionSelectionCommonViewModel>();
+            RegisterView<UnavailableRegionsView, MainWindow.ViewModel.UnavailableViewModels.UnavailableRegionsViewModel>();
+            RegisterView<UnsupportedProviderView, MainWindow.ViewModel.UnavailableViewModels.UnsupportedProviderViewModel>();
+            RegisterView<Support.View.GatheredDataView, Support.ViewModel.GatheredDataViewModel>();
+            RegisterView<Support.View.SendReportView, Support.ViewModel.SendReportViewModel>();
+            RegisterView<Support.View.SupportMainView, Support.ViewModel.SupportMainViewModel>();
+            RegisterView<Support.View.SupportPrivacyPolicyView, Support.ViewModel.SupportPrivacyPolicyViewModel>();
+            RegisterView<TfuAgreements.View.TfuAgreementsWindow, TfuAgreements.ViewModel.TfuAgreementsViewModel>();
+            RegisterView<TfuAgreements.View.TfuWelcomeMessage, TfuAgreements.ViewModel.TfuWelcomeMessageViewModel>();
+            RegisterView<Tutorial.View.VpnProviderInfoWaitingView, VpnProviderInfoWaitingViewModel>();
+            RegisterView<Ucp.View.UcpAutoRegistrationView, Ucp.ViewModel.AutoRegistration.UcpAutoRegistrationViewModel>();
+            RegisterView<EULA.View.AgreementView, EULA.ViewModel.AgreementGenericViewModel>();
+            RegisterView<EULA.View.SmartProtectionAgreementView, EULA.ViewModel.SmartProtectionAgreementViewModel>();
+            RegisterView<EULA.View.VpnStatementView, EULA.ViewModel.VpnStatementViewModel>();
+        }
+
+        private void RegisterView<TView, TViewModel>() where TView : FrameworkElement =>
+            IoC.RapidUnityContainerExtensions.RegisterViewAndViewModelFactory<TView, TViewModel>(Container);
 
         protected override void ConfigureServiceLocator() {
             // Prism's region adapters and behaviors are resolved through the common locator.
