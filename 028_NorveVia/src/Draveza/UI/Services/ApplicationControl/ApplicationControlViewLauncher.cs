@@ -23,9 +23,9 @@ namespace NorveVia.Kis.UI.Services.ApplicationControl;
 
 /// <summary>
 /// Opens the application control views: the settings page in the main window, the other views as
-/// windows. Each window is resolved from the container with the request's values as overrides; a
-/// window whose view model does not build yet opens with its view alone. The two group editors
-/// have no view, so they are not supported.
+/// windows. Each window opens with its view as the container resolves it: the request's values
+/// (application id, connection, rule, display mode, resource id) are not handed to its view model
+/// yet. The two group editors have no view, so they are not supported.
 /// </summary>
 public sealed class ApplicationControlViewLauncher : IApplicationControlViewLauncher
 {
