@@ -12,6 +12,7 @@ using NorveVia.Kart.UI.Settings.Services;
 using NorveVia.Kart.UI.Settings.ViewModel.BlockedItems;
 using NorveVia.Kart.UI.Support.Services;
 using NorveVia.Kart.UI.Trial.View;
+using NorveVia.Kis.UI.AboutWindow.View;
 using NorveVia.Kis.UI.Alerts.ViewModel;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Claim;
@@ -117,7 +118,7 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
 
         public void ShowAccountPage(PurchaseScenario scenario) => throw new NotSupportedException();
 
-        public void ShowAbout() => throw new NotSupportedException();
+        public void ShowAbout() => _windowLauncher.Value.ShowWindow<AboutWindowView>();
 
         public void ShowTotalScan(bool startScan = false) => throw new NotSupportedException();
 
