@@ -18,19 +18,6 @@ using NorveVia.UI.Framework.UiKit.Interactivity;
 
 namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel
 {
-    /// <summary>
-    /// Moves from NotStarted to InProcess, then between InProcess and Paused. It never returns to
-    /// NotStarted.
-    /// </summary>
-    public enum CloudBackupState
-    {
-        NotStarted,
-
-        InProcess,
-
-        Paused,
-    }
-
     public sealed class SelectDataToCloudBackupViewModel : SelectDataBackupViewModel<CloudFileInfoViewModel>, ILocalFilesCrawlerCallback, IBackupTaskCallback
     {
         private readonly Action<bool, IBackupTaskController> _nextAction;
