@@ -1,3 +1,4 @@
+using NorveVia.Platform.NativeInterop.Bl.Common;
 using NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.PatchManagement;
 using NorveVia.Platform.NativeInterop.Plain;
 
@@ -27,13 +28,13 @@ public sealed class PatchManagementProvider : DbItemsProvider<PatchManagementEve
 		var scanTaskStatusReportRows = CommonFilter(db.GetTable<PatchManagementScanTaskStatusReport>());
 		var productIgnoredReportRows = CommonFilter(db.GetTable<PatchManagementProductIgnored>());
 
-		// Download status rows carry no task, so TaskId is set to TaskId.Undefined.
+		// Download status rows carry no task, so TaskId is set to TaskId.eTASK_InvalidTaskId.
 		var downloadStatusReports = downloadStatusReportRows.Select(row => new PatchManagementEvent
 		{
 			Severity = row.Severity,
 			TimeStamp = row.TimeStamp,
 			EventId = row.EventId,
-			TaskId = TaskId.Undefined,
+			TaskId = TaskId.eTASK_InvalidTaskId,
 			ProductVersion = row.ProductVersion,
 			ProductName = row.ProductName,
 			Vendor = row.VendorName,

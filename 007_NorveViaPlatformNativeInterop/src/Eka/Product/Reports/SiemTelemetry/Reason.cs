@@ -4,6 +4,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Reports.SiemTelemetry
 	{
 		Unspecified,
 
-		ClientCertificateDecryptFailed
+		ClientCertificateDecryptFailed,
+
+		CertChained,
+
+		CertNotFound
 	}
 }
