@@ -582,6 +582,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     {
         Info,
         Warning,
-        Critical
+        Critical,
+        Error
     }
 }

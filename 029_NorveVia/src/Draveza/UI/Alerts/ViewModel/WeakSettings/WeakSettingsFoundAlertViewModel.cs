@@ -73,18 +73,18 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.WeakSettings
                     this.FixCommand = new AlertCommand(context,  () =>
                     {
                         AlertTracer.TraceInformation("Weak settings found alert: fix all");
-                        context.RequestParameter.ResultAction = (uint) FixResultAction.FixAllTasks;
+                        context.RequestParameter.ResultAction = (uint) WeakSettingsRequestResult.FixAll;
                     });
                     this.ShowSettingsCommand = new AlertCommand(context,  () =>
                     {
                         AlertTracer.TraceInformation("Going to show weak settings list from weak settings found alert");
-                        context.RequestParameter.ResultAction = (uint) FixResultAction.Default;
+                        context.RequestParameter.ResultAction = (uint) WeakSettingsRequestResult.Show;
                         viewNavigator.ShowWeakSettingsList();
                     });
                     this.SkipCommand = new AlertCommand(context, () =>
                     {
                         AlertTracer.TraceInformation("Weak settings found and not fixed");
-                        context.RequestParameter.ResultAction = (uint) FixResultAction.DoNothing;
+                        context.RequestParameter.ResultAction = (uint) WeakSettingsRequestResult.Skip;
                     });
                 }
             }
