@@ -32,5 +32,9 @@ namespace NorveVia.UI.Platform.Services
 
         public static bool IsFailed(this ProfileState state)
             => state == ProfileState.Failed;
+
+        /// <summary>Completed or failed, as the total scan's speed-up step reads its cleanup tasks; unlike IsFinished, false for Stopped.</summary>
+        public static bool IsCompletedOrFailed(this ProfileState state)
+            => state is ProfileState.Completed or ProfileState.Failed;
     }
 }

@@ -1,3 +1,4 @@
+using NorveVia.Kis.UI.Services.Scan;
 using NorveVia.Kis.UI.Services.Scan.Common;
 using NorveVia.Kis.UI.Services.Settings;
 using NorveVia.Kis.UI.Services.Tile;
@@ -12,7 +13,7 @@ using System;
 namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 {
 	/// <summary>
-	/// Big-files check. It reports Problems when the last completed scan found files, and Finished
+	/// Big-files check. It reports Warning when the last completed scan found files, and Success
 	/// when there is no data, no result or nothing found.
 	/// </summary>
 	public sealed class BigFilesScanTask : TotalScanFilesTaskBase
@@ -34,7 +35,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 			: base(
 				  Guard.EnsureArgumentIsNotNull(scanTaskFactory).GetOrCreateBigFilesScanTask(),
 				  TotalScanTaskType.BigFilesScan,
-				  FeatureId.ClearingBigFilesTask,
+				  FeatureId.LargeFilesCleaner,
 				  FeatureCardTileType.BigFiles,
 				  productFeaturesProvider,
 				  tileVisibilityProviderFactory)
@@ -78,7 +79,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 			if (!validDataFound)
 			{
 				_tracer.TraceInformation($"{TaskType} scan has no data");
-				State = ScanTaskState.Finished;
+				State = ScanTaskState.Success;
 				return;
 			}
 
@@ -86,7 +87,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 			if (result is null)
 			{
 				_tracer.TraceInformation($"{TaskType} scan has no scan result");
-				State = ScanTaskState.Finished;
+				State = ScanTaskState.Success;
 				return;
 			}
 
@@ -98,7 +99,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 			_tracer.TraceInformation($"{TaskType} scan has results: {filesWithProblemExist} (HadFilesToProcess={HadFilesToProcess})");
 			// Sticky: once a scan has found files, a later clean scan does not clear this.
 			HadFilesToProcess |= filesWithProblemExist;
-			State = filesWithProblemExist ? ScanTaskState.Problems : ScanTaskState.Finished;
+			State = filesWithProblemExist ? ScanTaskState.Warning : ScanTaskState.Success;
 		}
 
 		#endregion TotalScanFilesTaskBase
@@ -110,9 +111,9 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 
 		private void UpdateMinimumSearchSize()
 		{
-			// Not updated while Running or Problems. A settings change made then is not applied
+			// Not updated while InProgress or Warning. A settings change made then is not applied
 			// until a later Changed event arrives in another state.
-			if (!State.In(ScanTaskState.Running, ScanTaskState.Problems))
+			if (!State.In(ScanTaskState.InProgress, ScanTaskState.Warning))
 			{
 				MinimumSearchSize = _bigFilesScanTaskSettings.GetSettings().FileSizeLimit;
 				MinimumSearchSizeChanged();

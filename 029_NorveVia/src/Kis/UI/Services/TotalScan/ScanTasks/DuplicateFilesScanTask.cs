@@ -1,3 +1,4 @@
+using NorveVia.Kis.UI.Services.Scan;
 using NorveVia.Kis.UI.Services.Scan.Common;
 using NorveVia.Kis.UI.Services.Tile;
 using NorveVia.Platform.NativeInterop.Eka.PerformanceTools;
@@ -9,7 +10,7 @@ using NorveVia.UI.Framework.Guards;
 namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 {
 	/// <summary>
-	/// Duplicate-files check. Only DuplicatesCount decides Problems, and this class never sets
+	/// Duplicate-files check. Only DuplicatesCount decides Warning, and this class never sets
 	/// AllFilesIgnored, so it stays false.
 	/// </summary>
 	public sealed class DuplicateFilesScanTask : TotalScanFilesTaskBase
@@ -26,8 +27,8 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 			: base(
 				  Guard.EnsureArgumentIsNotNull(scanTaskFactory).GetOrCreateDuplicateFilesScanTask(),
 				  TotalScanTaskType.DuplicateFiles,
-				  FeatureId.ClearingBigFilesTask,
-				  FeatureCardTileType.Duplicates,
+				  FeatureId.LargeFilesCleaner,
+				  FeatureCardTileType.DuplicateFiles,
 				  productFeaturesProvider,
 				  tileVisibilityProviderFactory)
 		{
@@ -55,11 +56,11 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 
 			_duplicateFilesRegistry.GetScanDataStatus(out bool validDataFound, out _);
 
-			// Missing data or a missing result counts as Finished, not Problems.
+			// Missing data or a missing result counts as Success, not Warning.
 			if (!validDataFound)
 			{
 				_tracer.TraceInformation($"{TaskType} scan has no data");
-				State = ScanTaskState.Finished;
+				State = ScanTaskState.Success;
 				return;
 			}
 
@@ -67,16 +68,16 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 			if (result is null)
 			{
 				_tracer.TraceInformation($"{TaskType} scan has no scan result");
-				State = ScanTaskState.Finished;
+				State = ScanTaskState.Success;
 				return;
 			}
 
-			// Any nonzero DuplicatesCount gives Problems.
+			// Any nonzero DuplicatesCount gives Warning.
 			bool filesWithProblemExist = result.DuplicatesCount != 0;
 			_tracer.TraceInformation($"{TaskType} scan has results: {filesWithProblemExist} (HadFilesToProcess={HadFilesToProcess})");
 			// Sticky: once a scan has found duplicates, a later clean scan does not clear this.
 			HadFilesToProcess |= filesWithProblemExist;
-			State = filesWithProblemExist ? ScanTaskState.Problems : ScanTaskState.Finished;
+			State = filesWithProblemExist ? ScanTaskState.Warning : ScanTaskState.Success;
 		}
 
 		#endregion TotalScanFilesTaskBase

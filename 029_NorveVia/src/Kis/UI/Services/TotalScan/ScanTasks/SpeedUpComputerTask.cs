@@ -41,7 +41,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 
         public SpeedUpComputerTask(IProblemRepositoryService problemRepositoryService, ScanTaskFactory scanTaskFactory,
                                    IProductFeaturesProvider productFeaturesProvider, ITileVisibilityProviderFactory tileVisibilityProviderFactory)
-            : base(TotalScanTaskType.SpeedUpComputerTask, FeatureId.SpeedUpComputerTask, FeatureCardTileType.MainFeature, productFeaturesProvider, tileVisibilityProviderFactory)
+            : base(TotalScanTaskType.SpeedUpComputer, FeatureId.SpeedUpComputer, FeatureCardTileType.SpeedUpComputer, productFeaturesProvider, tileVisibilityProviderFactory)
         {
             Guard.ArgumentIsNotNull(scanTaskFactory);
 
@@ -99,7 +99,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
         {
             _tracer.TraceInformation("Reset state");
             // Unsubscribing comes first, so that stopping the child tasks below does not call back
-            // into OnScanTasksStateChanged or OnFixTasksStateChanged and overwrite the NotStarted
+            // into OnScanTasksStateChanged or OnFixTasksStateChanged and overwrite the None
             // state set at the end.
             UnsubscribeFromTasksEvents();
             StopTaskIfCan(_unwantedFilesScanTask);
@@ -110,7 +110,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
             ScanProgress = 0;
             _fixProgress = 0;
             ResultsWereReset = false;
-            State = ScanTaskState.NotStarted;
+            State = ScanTaskState.None;
         }
 
         public void ResetResults()
@@ -180,21 +180,21 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
             // other one reports.
             if (junkFilesScanProfileState.IsRunning() || registryProblemsScanProfileState.IsRunning())
             {
-                State = ScanTaskState.Scanning;
+                State = ScanTaskState.InProgress;
                 return;
             }
 
-            // Both scans going back to NotStarted while this task is active means something
-            // outside this class stopped them. When this task is already NotStarted, as after
+            // Both scans going back to Stopped while this task is active means something
+            // outside this class stopped them. When this task is already None, as after
             // ResetState, nothing changes.
-            if (junkFilesScanProfileState == ProfileState.NotStarted && registryProblemsScanProfileState == ProfileState.NotStarted)
+            if (junkFilesScanProfileState == ProfileState.Stopped && registryProblemsScanProfileState == ProfileState.Stopped)
             {
-                if (State != ScanTaskState.NotStarted)
+                if (State != ScanTaskState.None)
                 {
                     ScanProgress = 1;
                     UnsubscribeFromTasksEvents();
                     _tracer.TraceInformation($"Scan tasks stopped externally");
-                    State = ScanTaskState.Stopped;
+                    State = ScanTaskState.Idle;
                 }
 
                 return;
@@ -247,18 +247,18 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
             ProfileState registryProblemsRemoveProfileState = _registryProblemsRemoveTask.ProfileState;
             _tracer.TraceInformation($"Fix tasks state changed - junk files fix task: {junkFilesRemoveProfileState}, registry problems fix task: {registryProblemsRemoveProfileState}");
 
-            // As with the scans, both cleanup tasks going back to NotStarted means they were
+            // As with the scans, both cleanup tasks going back to Stopped means they were
             // stopped elsewhere; the flags for problems found are cleared so that stale findings
             // do not show.
-            if (junkFilesRemoveProfileState == ProfileState.NotStarted && registryProblemsRemoveProfileState == ProfileState.NotStarted)
+            if (junkFilesRemoveProfileState == ProfileState.Stopped && registryProblemsRemoveProfileState == ProfileState.Stopped)
             {
-                if (State != ScanTaskState.NotStarted)
+                if (State != ScanTaskState.None)
                 {
                     _fixProgress = 1;
                     _tracer.TraceInformation($"Fix tasks stopped externally");
                     UnsubscribeFromTasksEvents();
                     ClearProblemsInfo();
-                    State = ScanTaskState.Stopped;
+                    State = ScanTaskState.Idle;
                 }
 
                 return;

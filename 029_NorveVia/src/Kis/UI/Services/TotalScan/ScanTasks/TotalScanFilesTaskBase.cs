@@ -72,7 +72,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
         public override void ResetState()
         {
             _tracer.TraceInformation($"Reset scan info");
-            // Unsubscribing before the stop means the Stopped transition in OnStateChanged does
+            // Unsubscribing before the stop means the Idle transition in OnStateChanged does
             // not run during a reset.
             UnsubscribeFromTaskEvents();
             StopTaskIfCan(_filesScanTask);
@@ -80,7 +80,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
             HadFilesToProcess = false;
             ResultsWereReset = false;
             Progress = 0;
-            State = ScanTaskState.NotStarted;
+            State = ScanTaskState.None;
         }
 
         public void ResetResults()
@@ -101,16 +101,16 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 
             if (taskProfileState.IsRunning())
             {
-                State = ScanTaskState.Scanning;
+                State = ScanTaskState.InProgress;
                 return;
             }
             
-            // A task back in NotStarted while this card is active was stopped from outside. After
-            // a reset, this card is already NotStarted and ignores it.
-            if (taskProfileState == ProfileState.NotStarted && State != ScanTaskState.NotStarted)
+            // A task back in Stopped (the interop's name for the callers' NotStarted) while this card is active was stopped from outside. After
+            // a reset, this card is already None and ignores it.
+            if (taskProfileState == ProfileState.Stopped && State != ScanTaskState.None)
             {
                 UnsubscribeFromTaskEvents();
-                State = ScanTaskState.Stopped;
+                State = ScanTaskState.Idle;
                 return;
             }
 
