@@ -165,8 +165,6 @@ public enum ProfileName
 	PatchManagementProfile,
 	PatchManagementTask,
 	GUI,
-	BigFilesScanTask,
-	DuplicatedFilesTask,
 	KdoUploaderTask,
 	RegistryProblemTask,
 	RemoteControlDetectionTask,

@@ -38,7 +38,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                 statistics,
                 taskManager,
                 configurationEventsSubscription,
-                ProfileNameConverter.NativeNameToString(ProfileName.BigFilesScanTask),
+                ProfileNameConverter.NativeNameToString(ProfileName.LargeFilesScanner),
                 pragueStructureConverter,
                 taskSettingModifiersHolder,
                 settingsSavedNotifier)

@@ -12,7 +12,7 @@ namespace NorveVia.Kis.UI.Services.Settings
 {
     /// <summary>
     /// Duplicate-file scan settings; the settings structure type is LargeFilesScanTaskSettings,
-    /// while the profile is DuplicatedFilesTask.
+    /// while the profile is DuplicateFilesScanner.
     /// </summary>
     public sealed class DuplicateFilesScanTaskSettings : OnDemandTaskSettingsBase<LargeFilesScanTaskSettings>
     {
@@ -31,7 +31,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                    statistics,
                    taskManager,
                    configurationEventsSubscription,
-                   ProfileNameConverter.NativeNameToString(ProfileName.DuplicatedFilesTask),
+                   ProfileNameConverter.NativeNameToString(ProfileName.DuplicateFilesScanner),
                    pragueStructureConverter,
                    taskSettingModifiersHolder,
                    settingsSavedNotifier)
