@@ -867,7 +867,7 @@ namespace NorveVia.Kes.UI
             // chosen here even if availability changes later.
             NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata.Settings.SetProductKind(_container.Resolve<NorveVia.Kes.UI.Services.KSVLA.IKsvlaAvailabilityService>().IsKsvlaAvailable
                 ? NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata.ProductKind.Ksvla
-                : NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata.ProductKind.Faik);
+                : NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata.ProductKind.Kes);
             // A static report grid setting that turns on skipping user filtration.
             NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata.Settings.SetSkipUserFiltration(true);
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.KiskesCommon.Ui.Facade.IReportStateProvider>();
