@@ -1,0 +1,16 @@
+using NorveVia.Kis.UI.Settings.UserControls;
+
+namespace NorveVia.Kis.UI.Settings.View.Scanning
+{
+    /// <summary>
+    /// Settings page of one scan kind (ScanningSettingsPage lists them); the Kes and Kis modules register it with
+    /// its view model through the view/view-model factory.
+    /// </summary>
+    public partial class RemovableScanSettingsPage : ConfirmationSettingsControl
+    {
+        public RemovableScanSettingsPage()
+        {
+            InitializeComponent();
+        }
+    }
+}
