@@ -11,8 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
   /// Auto-generated. Do not edit directly.
   ///</remarks>
   /// </summary>
-  [NativeStructInfo(Id = 3458454351u)]
-  public class RetailToSubscription : CustomizableItem, IUnknownStruct
+  public partial class RetailToSubscription : CustomizableItem, IUnknownStruct
   {
     internal unsafe ipm.RetailToSubscription* NativePointer()
     {

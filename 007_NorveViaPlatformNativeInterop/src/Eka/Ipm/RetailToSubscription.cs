@@ -8,7 +8,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 {
     // Id = 0xCE23D34F
     [NativeStructInfo(Id = 0xCE23D34F)]
-    public class RetailToSubscription : CustomizableItem, IUnknownStruct
+    public partial class RetailToSubscription : CustomizableItem, IUnknownStruct
     {
         internal unsafe ipm.RetailToSubscription* v()
         {

@@ -254,6 +254,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         KisMainWindow,
         // The Who Calls promo notification's shown event's group (WhoCallsPromoNotificationViewModel): the next free value.
         Common,
+        // The retail-to-subscription profile panel's IPM shown event's group (RetailToSubscriptionProfilePanelViewModel): the next free value.
+        Network,
     }
 
     public enum HdpStatusOfDetectedRouter : uint
