@@ -32,5 +32,8 @@ namespace NorveVia.UI.Platform.Services
 
         public static bool IsFailed(this ProfileState state)
             => state == ProfileState.Failed;
+
+        public static bool IsPaused(this ProfileState state)
+            => state == ProfileState.Paused;
     }
 }

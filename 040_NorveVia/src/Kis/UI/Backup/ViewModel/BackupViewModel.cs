@@ -180,9 +180,9 @@ namespace NorveVia.Kis.UI.Backup.ViewModel
                 // IsBusy takes precedence over a running restore, and a running restore takes
                 // precedence over idle.
                 var state = this.IsBusy
-                    ? BackupMainWindowState.IsLoading
+                    ? BackupMainWindowState.IsBusy
                     : this.IsRestoreTaskRunning
-                        ? BackupMainWindowState.HaveRestoreTasks
+                        ? BackupMainWindowState.RestoreTaskRunning
                         : BackupMainWindowState.IsIdle;
                 this.Tracer.TraceInformation($"Get state. State = {state}, IsBusy = {this.IsBusy}, restore = {this.IsRestoreTaskRunning}");
                 return state;

@@ -28,6 +28,7 @@ using NorveVia.UI.Core.Statistic;
 using NorveVia.UI.Core.Threading;
 using NorveVia.UI.Core.Times;
 using NorveVia.UI.Core.Wpf;
+using NorveVia.UI.Framework.Extensions.Collections;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Extensions.Objects;
 using NorveVia.UI.Framework.Guards;
@@ -895,7 +896,7 @@ public sealed class BackupTaskInfoViewModel : BaseViewModel, IActivationAware
     {
         TraceInformation("How to restore FTP storeage command was called");
 
-        _productUrlProvider.HowToRestoreFtpLink().OpenInDefaultBrowserAsync();
+        WebBrowserLauncher.OpenInDefaultBrowserAsync(_productUrlProvider.HowToRestoreFtpLink());
     }
 
     private void AuthorizeOnlineStorage()
