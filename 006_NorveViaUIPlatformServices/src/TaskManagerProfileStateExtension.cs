@@ -36,5 +36,8 @@ namespace NorveVia.UI.Platform.Services
         /// <summary>Completed or failed, as the total scan's speed-up step reads its cleanup tasks; unlike IsFinished, false for Stopped.</summary>
         public static bool IsCompletedOrFailed(this ProfileState state)
             => state is ProfileState.Completed or ProfileState.Failed;
+
+        public static bool IsPaused(this ProfileState state)
+            => state == ProfileState.Paused;
     }
 }
