@@ -25,14 +25,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.BlMock {
     string GetFakeShopsHtmlAlert(FakeShopsHtmlContentData data);
   }
 
-  /// <summary>
-  /// This Id is matched against the native interface. Derived providers such as
-  /// IHtmlStubProviderCommon inherit its metadata getter and disposal.
-  /// </summary>
-  [Interface(Id = 0xE1C53396)]
-  public interface IResolverMetadataProvider : IUnknownInterface, IDisposable {
-    ResolverMetadata GetResolverMetadata();
-  }
 }
 
 namespace NorveVia.Platform.NativeInterop.Eka.BlMock.Common
