@@ -7,5 +7,6 @@ namespace product_platform.windows.detail
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct RsaEncryptorBase
     {
+        internal delegate* unmanaged[Stdcall]<void> destructor;
     }
 }

@@ -68,6 +68,5 @@ namespace NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure
         base.Dispose(false);
       }
     }
-        byte[] global::NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure.IPasswordCrypt.EncryptBinary(global::System.Security.SecureString @password) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
   }
 }
