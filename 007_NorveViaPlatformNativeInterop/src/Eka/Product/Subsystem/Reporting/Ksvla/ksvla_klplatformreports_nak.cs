@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Ksvla
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 1255429486)]
     public class ViisConnectionStatusReport:
-        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Ksvla.ReportRecord,
+        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportRecord,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         /// <summary>
@@ -90,7 +90,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Ksvla
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 3935243212)]
     public class SvmConnectionStatusReport:
-        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Ksvla.ReportRecord,
+        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportRecord,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         internal unsafe global::product.subsystem.reporting.ksvla.SvmConnectionStatusReport* v() => ((global::product.subsystem.reporting.ksvla.SvmConnectionStatusReport*)m_holder.GetValue());
@@ -164,7 +164,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Ksvla
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 2063555430)]
     public class VirtualMachineImageStatusReport:
-        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Ksvla.ReportRecord,
+        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportRecord,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         internal unsafe global::product.subsystem.reporting.ksvla.VirtualMachineImageStatusReport* v() => ((global::product.subsystem.reporting.ksvla.VirtualMachineImageStatusReport*)m_holder.GetValue());
@@ -199,7 +199,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Ksvla
     /// </summary>
     [NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = 2855616206)]
     public class SvmLicenseTypeReport:
-        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Ksvla.ReportRecord,
+        NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportRecord,
         NorveVia.UI.Framework.Eka.NativeStructs.IUnknownStruct
     {
         internal unsafe global::product.subsystem.reporting.ksvla.SvmLicenseTypeReport* v() => ((global::product.subsystem.reporting.ksvla.SvmLicenseTypeReport*)m_holder.GetValue());
