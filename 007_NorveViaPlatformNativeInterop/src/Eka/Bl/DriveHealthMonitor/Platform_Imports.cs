@@ -3,6 +3,7 @@
 
 namespace NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask
 {
+    using NorveVia.Platform.NativeInterop.Eka.Backup.OneshotBackupTask;
     
     
     /// <summary>
@@ -68,6 +69,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
 namespace NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask
 {
+    using NorveVia.Platform.NativeInterop.Eka.Backup.OneshotBackupTask;
     
     
     /// <summary>
@@ -188,6 +190,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
                 base(@object, serviceLocator)
         {
         }
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.ISnapshotView.GetFiles(ref global::System.Collections.Generic.IList<FileTreeNode> files) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.ISnapshotView.GetFilesOptimised(ref global::System.Collections.Generic.IList<long> fileId, ref global::System.Collections.Generic.IList<long> parentId, ref global::System.Collections.Generic.IList<long> size, ref global::System.Collections.Generic.IList<string> extension, ref global::System.Collections.Generic.IList<int> isDirectory, ref global::System.Collections.Generic.IList<int> isDeleted) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.ISnapshotView.GetDetails(global::System.Collections.Generic.IList<long> fileIds, ref global::System.Collections.Generic.IList<FileInfo> files) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.ISnapshotView.SortFilter(string nameFilter, string extensionsFilter, bool includeDeleted, SortColumn sortColumn, SortOrder sortOrder, ref global::System.Collections.Generic.IList<long> fileIds) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -279,6 +285,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
                 base(@object, serviceLocator)
         {
         }
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IRestorableFilesView.GetChunk(ulong offset, ulong maxCount, out global::System.Collections.Generic.IList<RestorableItem> filesChunk) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ulong global::NorveVia.Platform.NativeInterop.Eka.Backup.IRestorableFilesView.GetCount() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -318,6 +326,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
                 base(@object, serviceLocator)
         {
         }
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.ISnapshotView2.GetRestorableItems(long parentFolderId, bool includeDeleted, out IRestorableFilesView restorableFilesView) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.ISnapshotView2.GetRestorableFolders(long parentFolderId, bool includeDeleted, out global::System.Collections.Generic.IList<RestorableItem> folders) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.ISnapshotView2.GetMatchingItems(string pattern, bool includeDeleted, out IRestorableFilesView restorableFilesView) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -598,6 +609,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
                 base(@object, serviceLocator)
         {
         }
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProvider.GetDrafts(out global::System.Collections.Generic.IList<DraftBackupTaskInfo> draftTasks) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProvider.GetDraft(string draftId, out DraftBackupTask draftTask) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProvider.RemoveDraft(string draftId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProvider.SaveDraft(DraftBackupTask draftTask) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -637,6 +652,25 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
                 base(@object, serviceLocator)
         {
         }
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.GetStorageInfo(out StorageInfo info) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.GetStorageInfoFromDb(out StorageInfo info) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.SetStorageInfo(StorageInfo info) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.GetStorageSize(out StorageSize storageSize) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.Open() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.OpenWithPasswordCheck() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.Close() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.GetBackups(out global::System.Collections.Generic.IList<BackupInfo> backups) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.GetSnapshots(string backupId, out global::System.Collections.Generic.IList<global::System.DateTime> snapshots) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ulong global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.GetLatestBackupSize(string backupId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::System.Collections.Generic.IList<FileHistoryEntry> global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.GetFileHistory(string backupId, string fileName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.RestoreFile(string backupId, string fileName, string path, global::System.DateTime snapshot) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.RemoveBackup(string backupId) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.RenameBackup(string backupId, string newName) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.Cleanup(bool isPreview, string backupId, global::System.DateTime cleanupTime, uint leftVersions, bool removeDeleted, out ulong cleanedSize) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.StartAuthorization() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.AbortAuthorization() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.GetSnapshotView(string backupId, global::System.DateTime snapshot, out ISnapshotView snapshotView) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorage.GetSnapshotView2(string backupId, global::System.DateTime snapshotTime, out ISnapshotView2 snapshotView) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
@@ -710,6 +744,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
                 base(@object, serviceLocator)
         {
         }
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.CreateStorage(StorageType storageType, string name, string rootFolder, StorageAccessSettings accessSettings, StorageBackupSettings backupSettings, global::System.Collections.Generic.IList<byte> dataPassword, out StorageInfo storageInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.ActivateOnlineStorage(string guid, string name, out StorageInfo storageInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.AddStorage(StorageType storageType, string rootFolder, StorageAccessSettings accessSettings, bool shouldAskPassword, out StorageInfo storageInfo) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.RemoveStorage(string guid, bool removeData) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::System.Collections.Generic.IList<StorageInfo> global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.GetStoragesList() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        global::System.Collections.Generic.IList<StorageInfo> global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.FindStoragesAtVolume(string volumePath, bool shouldAskPassword) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        IStorage global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.GetStorage(string guid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.CheckForStorage(StorageType storageType, string rootFolder, StorageAccessSettings accessSettings, out bool hasStorage) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.AuthorizeStorage(string guid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.StopAuthorization(string guid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        bool global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.CopyRecoveryTool(string guid) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        ResultCode global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.GetStorageFilesystemSize(StorageInfo storageInfo, out StorageSize storageSize) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        StorageType global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager.GetDefaultOnlineStorageType() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
