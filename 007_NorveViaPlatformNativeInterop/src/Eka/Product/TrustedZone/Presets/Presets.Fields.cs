@@ -5,8 +5,8 @@
 // The records' texts are 32-byte texts one after another in the order the code names them (the first
 // at 0 as Presets.cs reads it), then Critical (one byte) and Type (4 bytes, at the next 4-byte
 // boundary), as the older Eka.Product.Preset.AppControl* records lay them out; this generation's Sid
-// is taken as a text after GroupId. All inferred: no file gives this generation's offsets. Type is the
-// older spelling's RuleType (no enum of this generation names the rule type).
+// is taken as a text after GroupId. All inferred: no file gives this generation's offsets. Type is this
+// generation's RuleScope (the members of the older RuleType).
 using System.Collections.Generic;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets
@@ -67,9 +67,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets
             get { var value = *((byte*)GetNativeValue() + 128) != 0; global::System.GC.KeepAlive(this); return value; }
         }
 
-        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Product.Preset.RuleType Type
+        public unsafe RuleScope Type
         {
-            get { var value = *(global::NorveVia.Platform.NativeInterop.Eka.Product.Preset.RuleType*)((byte*)GetNativeValue() + 132); global::System.GC.KeepAlive(this); return value; }
+            get { var value = *(RuleScope*)((byte*)GetNativeValue() + 132); global::System.GC.KeepAlive(this); return value; }
         }
     }
 
@@ -95,9 +95,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets
             get { var value = *((byte*)GetNativeValue() + 128) != 0; global::System.GC.KeepAlive(this); return value; }
         }
 
-        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Product.Preset.RuleType Type
+        public unsafe RuleScope Type
         {
-            get { var value = *(global::NorveVia.Platform.NativeInterop.Eka.Product.Preset.RuleType*)((byte*)GetNativeValue() + 132); global::System.GC.KeepAlive(this); return value; }
+            get { var value = *(RuleScope*)((byte*)GetNativeValue() + 132); global::System.GC.KeepAlive(this); return value; }
         }
     }
 
@@ -128,9 +128,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.Presets
             get { var value = *((byte*)GetNativeValue() + 160) != 0; global::System.GC.KeepAlive(this); return value; }
         }
 
-        public unsafe global::NorveVia.Platform.NativeInterop.Eka.Product.Preset.RuleType Type
+        public unsafe RuleScope Type
         {
-            get { var value = *(global::NorveVia.Platform.NativeInterop.Eka.Product.Preset.RuleType*)((byte*)GetNativeValue() + 164); global::System.GC.KeepAlive(this); return value; }
+            get { var value = *(RuleScope*)((byte*)GetNativeValue() + 164); global::System.GC.KeepAlive(this); return value; }
         }
     }
 
