@@ -416,22 +416,6 @@ public partial class LargeFilesUpdateEvents : ILargeFilesUpdateEvents
 }
 namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan
 {
-class RegistryProblemRepositoryProxy : BaseProxy, IRegistryProblemRepository
-{
-    unsafe internal RegistryProblemRepositoryProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
-    {
-    }
-
-        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository.HasScanResults() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
-
-        global::System.Collections.Generic.IList<global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.RegistryProblem> global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository.GetRegistryProblems() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
-
-        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository.ClearRegistryProblems() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
-
-        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository.MarkAllRegistryProblemsToFix(bool @mark) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
-
-        bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository.HasMoreRegistryProblems() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
-}
 
 }
 namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools
