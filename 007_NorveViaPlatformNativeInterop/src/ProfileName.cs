@@ -173,8 +173,6 @@ public enum ProfileName
 	DntTask,
 	WiFiProtection,
 	LanThreatMonitoringTask,
-	// The name the protection component converter uses for the file antivirus monitor.
-	FileMon = FileAntiVirus,
 	// The AVZ file shredder's profile (no value is given anywhere: the next free one).
 	Kis_KL_AVZ_FILE_SHREDDER = LanThreatMonitoringTask + 1,
 	// The objects scan profile that the scan task may pause (no value is given anywhere: the next free one).

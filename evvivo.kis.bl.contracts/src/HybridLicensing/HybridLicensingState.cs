@@ -210,11 +210,6 @@ namespace NorveVia.Kis.BL.Contracts.HybridLicensing
         WaitingPreActivationPrePaidDirectToCatalog,
         WaitingPrePaidSubscription,
         WaitingUserConfirmation,
-        WaitingUser_NoLicense,
-
-        // The state the activation controller reports when an activation or simulation completes
-        // (Finished, from the native Completed state), under the names the simulation steps test.
-        ActivationSuccess = Finished,
-        Success = Finished,
+        WaitingUser_NoLicense
     }
 }

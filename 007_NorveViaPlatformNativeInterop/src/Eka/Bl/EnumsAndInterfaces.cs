@@ -373,14 +373,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// <summary>
         /// Equals 9 here, the number of states before it.
         /// </summary>
-        MaxState,
-        // Other names the tier request callback uses for the states above.
-        StatusRequesting = RequestingExistingCodes,
-        CodeRequesting = RequestingCode,
-        ActivateTier = Activating,
-        UpgradeError = ActivationError,
-        MachineTimeNotSynchronized = MachineTimeIsNotSynchronized,
-        ActivationSucceeded = Success
+        MaxState
     }
 
     public enum SafekidsPreferredProduct : uint

@@ -157,20 +157,6 @@ public enum UcpResultCode
     SsoUnexpected = -1605107706,
     SsoMultiFactorAuthenticationRequired = -1605107705,
     SsoUnconfirmedEmail = -1605107704,
-    /// <summary>
-    /// The not-found codes under the names the masked-email requester (part 010) tests: the general
-    /// not-found, the user (account) not-found and the device not-found codes above.
-    /// </summary>
-    UcpNotFoundError = NotFound,
-    UcpNotFoundAccountException = UserNotFound,
-    UcpNotFoundDeviceException = DeviceNotFound,
-    UcpNotFoundUserException = UserNotFound,
-    /// <summary>
-    /// The codes the owner-waiting signed-binding requester (part 010) retries on: the account,
-    /// or the owner of the licence, is not known yet.
-    /// </summary>
-    UcpUserUnknown = UserNotFound,
-    UcpUserLicenseUnknown = LicenseOwnerIsUndefined,
     UCP_ERROR_NO_REQUIRED_PRODUCT_FOR_SUBACCOUNT = 583925762,
     UCP_ERROR_ONLY_TRIAL_OR_FREE_BINDING_SUPPORTED = 583925763,
     UCP_RESULT_CODE_SUBACCOUNT_OWNER_NOT_EXIST = 583925764,

@@ -65,7 +65,7 @@ public sealed class PromoViewModel : BaseViewModel, IMainWindowVisualStateAware,
 
         // Must be set before FreeGroups and PremiumGroups are built, since both read it to choose
         // their items.
-        IsBusinessEdition = productEnvironment.KartEdition == ProductEdition.MSSP;
+        IsBusinessEdition = productEnvironment.KartEdition == ProductEdition.Business;
         // Throws during construction if the Localization parameter is missing or empty.
         IsRuRegion = GetRegionFromParamResolver(parametrizationService).IsRuRegion();
 

@@ -66,7 +66,7 @@ public sealed partial class ProtectionComponentsLoader
     {
         // The pattern match is false for null, so an unknown edition falls through to the default
         // pair.
-        if (kartEdition is ProductEdition.MSSP)
+        if (kartEdition is ProductEdition.Business)
         {
             return
             [

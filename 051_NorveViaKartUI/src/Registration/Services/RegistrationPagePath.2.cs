@@ -37,7 +37,7 @@ public sealed class RegistrationPagePath : BaseLogic, IRegistrationPagePath
     public RegistrationPagePath(IRegistrationPagePathProvider registrationPagePathProvider, ProductEnvironment productEnvironment) : base(TraceComponents.Registration)
     {
         _registrationPagePathProvider = Guard.EnsureArgumentIsNotNull(registrationPagePathProvider);
-        _isHomeEdition = Guard.EnsureArgumentIsNotNull(productEnvironment).KartEdition == NorveVia.Platform.UI.Shell.ProductEdition.HomeEdition;
+        _isHomeEdition = Guard.EnsureArgumentIsNotNull(productEnvironment).KartEdition == NorveVia.Platform.UI.Shell.ProductEdition.Home;
     }
 
     /// <inheritdoc />

@@ -107,7 +107,7 @@ public sealed partial class RegistrationDataViewModel : ConfirmationObject
         set => SetProperty(ref _phoneNumber, value, ConfirmCommand.RaiseCanExecuteChanged);
     }
 
-    public bool IsBusinessEdition => _kartEdition.Value == ProductEdition.Free;
+    public bool IsBusinessEdition => _kartEdition.Value == ProductEdition.Business;
 
 
     /// <summary>

@@ -21,8 +21,5 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient
         Standard = 6,
         OnDemand = 7,
         Toll = 8,
-        // The names 055's VpnProviderExtensions gives the same providers.
-        Pure = PureVpn,
-        SdWan = SdWanRu,
     }
 }

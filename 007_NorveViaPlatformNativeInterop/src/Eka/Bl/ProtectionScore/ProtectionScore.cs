@@ -175,35 +175,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
         FeaturesCount,
 
         /// <summary>
-        /// The names the shell's promo selector uses for the same features, in the same order.
-        /// </summary>
-        IdentityShield = IdentityProtectionWallet,
-        Backup = BackupAndRestore,
-        Encryption = SecretVault,
-        StalkerProtection = StalkerwareDetection,
-        ApplicationControl = IntrusionPrevention,
-        OtherSpywareProtection = ViolationControl,
-        RemoteControlDetection = RemoteAccessDetection,
-        CompromisedAccounts = AccountCheck,
-        CompromisedPhoneNumber = IdentityTheftCheck,
-        PasswordManager = Zalsalio,
-        Protection = WebAntivirus,
-        DoNotTrack = PrivateBrowsing,
-        IdentityShield_VHP = PasswordSafetyStatus,
-        IdentityProtection = SafeMoney,
-        Antispam = Kwc,
-        WebCamControl = WebcamAndMicProtection,
-        PatchManagement = AppUpdater,
-        DuplicateFiles = Duplicates,
-        BigFiles = LargeFiles,
-        SpeedUpComputer = PcSpeedUp,
-        DontDisturb = DoNotDisturbMode,
-        AdwareRemoval = AdwareRemover,
-        SaveEnergy = BatterySaver,
-        AutomaticPatchInstallation = DaldarioProtectionExtension,
-        OldPrograms = UnusedApps,
-
-        /// <summary>
         /// The features and settings pages that the protection score's page map names
         /// (ProtectionScoreProductFeatureToFeatureIdConverter): the next free values after the count sentinel,
         /// each its own value, as the map keys them.

@@ -132,8 +132,8 @@ sealed class SignedBindingRequesterProxy :
     {
         return (UcpResultCode)result switch
         {
-            UcpResultCode.UcpUserUnknown => true,
-            UcpResultCode.UcpUserLicenseUnknown => true,
+            UcpResultCode.UserNotFound => true,
+            UcpResultCode.LicenseOwnerIsUndefined => true,
             _ => false
         };
     }

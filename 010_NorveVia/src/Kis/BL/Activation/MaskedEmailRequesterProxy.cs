@@ -64,10 +64,10 @@ internal sealed class MaskedEmailRequesterProxy : UcpRequesterProxyBase, IUcpAcc
     protected override bool IsUserNotFound(int result)
     {
         return (UcpResultCode)result
-            is UcpResultCode.UcpNotFoundError
-            or UcpResultCode.UcpNotFoundAccountException
-            or UcpResultCode.UcpNotFoundDeviceException
-            or UcpResultCode.UcpNotFoundUserException;
+            is UcpResultCode.NotFound
+            or UcpResultCode.UserNotFound
+            or UcpResultCode.DeviceNotFound
+            or UcpResultCode.UserNotFound;
     }
 
     protected override bool ReportFailToClient(int result)

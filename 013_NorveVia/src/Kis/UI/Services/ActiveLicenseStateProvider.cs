@@ -209,7 +209,7 @@ namespace NorveVia.Kis.UI.Services
         public UpdaterLevel UpdaterLevel => this.State.UpdaterLevel;
 
         /// <inheritdoc />
-        public bool IsUpdateAllowed => this.UpdaterLevel != UpdaterLevel.UpdaterDisabled && this.UpdaterLevel != UpdaterLevel.BlockedUpdateReceive;
+        public bool IsUpdateAllowed => this.UpdaterLevel != UpdaterLevel.NoUpdates && this.UpdaterLevel != UpdaterLevel.BlockedUpdateReceive;
 
         /// <inheritdoc/>
         public ProtectionLevel ProtectionLevel => this.State.ProtectionLevel;

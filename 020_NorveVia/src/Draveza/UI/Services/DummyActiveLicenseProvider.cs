@@ -21,7 +21,7 @@ public sealed class DummyActiveLicenseProvider : IActiveLicenseStateProvider, IU
 	/// <summary>
 	/// Fixed at Ready, so consumers always see the updater as ready.
 	/// </summary>
-	public UpdaterLevel UpdaterLevel => UpdaterLevel.Ready;
+	public UpdaterLevel UpdaterLevel => UpdaterLevel.FullUpdate;
 
 	public LicenseState LicenseState { get; }
 

@@ -6,11 +6,6 @@ namespace NorveVia.Platform.UI.Shell
     public enum ProductEdition
     {
         Business,
-        Home,
-
-        // The names the newer callers use for the same two editions.
-        MSSP = Business,
-        Free = Business,
-        HomeEdition = Home
+        Home
     }
 }

@@ -30,9 +30,9 @@ public static class VpnProviderExtensions
 
     public static GuiVpnProviderMode ToGuiVpnProvider(this VpnProvider licenseVpnProvider) => licenseVpnProvider switch
     {
-        VpnProvider.Pure => GuiVpnProviderMode.Pure,
+        VpnProvider.PureVpn => GuiVpnProviderMode.Pure,
         VpnProvider.Pango => GuiVpnProviderMode.Pango,
-        VpnProvider.SdWan => GuiVpnProviderMode.SdWan,
+        VpnProvider.SdWanRu => GuiVpnProviderMode.SdWan,
         VpnProvider.SdWanGlobal => GuiVpnProviderMode.SdWanGlobal,
         _ => throw new UnexpectedValueException(licenseVpnProvider),
     };

@@ -163,13 +163,10 @@ namespace NorveVia.Platform.UI.Shell.Services
         DuplicatesCleaner,
 
         // Further features that the feature tiles and services name.
-        CheckPhoneNumber,
         Settings,
-        ActiveFirewall,
         AntispamForOutlook,
 
         // The premium features whose availability PremiumFeaturesAvailabilityProvider watches.
-        BankCardCheck,
         IdentityShieldYearAntitheft,
 
         // The features that the default feature-card visibility rule (DefaultTileVisibilityProvider) names.
@@ -215,7 +212,6 @@ namespace NorveVia.Platform.UI.Shell.Services
         UsageAndTrafficControl,
         KeyloggerProtection,
         SecureConnection,
-        NetworkAttackBlocker,
         VpnTraffic,
         Licensing,
         PrivateBrowsing,
@@ -284,16 +280,6 @@ namespace NorveVia.Platform.UI.Shell.Services
         ProtectionTaskManager,
         // The Who Calls feature, whose availability decides whether the sales pitch shows its AI technology
         // (WhoCallsAiTechnologyViewModel): the next free value.
-        Dubicatalog,
-        // Other spellings that callers use for members above: the same feature, the same value.
-        kfHips = HIPS,
-        GameMode = GamingMode,
-        Vpn = VpnIntegration,
-        SpeedUpComputer = PerformanceTools,
-        SettingsManagement = SettingsControlSettings,
-        BankCardsCheck = BankCardCheck,
-        CompromisedPhoneNumbers = CompromisedPhoneNumber,
-        EncryptedSelections = Encryption,
-        EkaNgfwAntiTheft = AntiTheft
+        Dubicatalog
     }
 }

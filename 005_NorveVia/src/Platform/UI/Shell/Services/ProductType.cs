@@ -128,15 +128,6 @@ namespace NorveVia.Platform.UI.Shell.Services
         // the vulnerability scan (ScanningSettingsViewModel); not pinned by the code: the next free value.
         AppCtrl,
 
-        // The name the shell's product services use for Pure.
-        DaldarioPure = Pure,
-
-        // The name the purchase scenarios use for the free product (IsFreeVersion tests the same value).
-        Free = DaldarioFreeAntiVirus,
-
-        // The name the activation steps use for the anti-virus product.
-        AntiVirus = DaldarioAntiVirus,
-
         /// <summary>
         /// Unknown sits at int.MaxValue so it never collides with a real product value.
         /// </summary>

@@ -17,12 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product
         UpdateBlacklistFirst = 2,
         DowngradeUpdates = 3,
         FullUpdate = 4,
-        /// <summary>
-        /// The shell's name for a level that takes every update.
-        /// </summary>
-        Ready = FullUpdate,
-        // Names the active-licence provider uses: no updates at all is NoUpdates; the blocked level has no value anywhere: the next free value.
-        UpdaterDisabled = NoUpdates,
+        // The blocked level the active-licence provider names; no value anywhere: the next free value.
         BlockedUpdateReceive = 5,
         // The level the IPM parameter resolver shows no text for; no value anywhere: the next free value.
         VerificationFailed = 6

@@ -27,7 +27,7 @@ internal class InstallReserveCodeSimluationStep : BaseSimulationStep, IScenarioS
     protected override void ReportState(HybridLicensingState state, IActivationHandler handler)
     {
         // Only Success is intercepted; every other state passes through unchanged.
-        if (state != HybridLicensingState.Success)
+        if (state != HybridLicensingState.Finished)
         {
             base.ReportState(state, handler);
         }

@@ -230,7 +230,7 @@ internal class InstallReserveCodeStep : ScenarioStepBase,
         }
         else
         {
-            ReportState(HybridLicensingState.Success, this);
+            ReportState(HybridLicensingState.Finished, this);
         }
     }
 }

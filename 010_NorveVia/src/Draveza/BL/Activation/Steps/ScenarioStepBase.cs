@@ -64,7 +64,7 @@ internal abstract class ScenarioStepBase<T> : ContextBoundStep<T, HybridLicensin
     /// </summary>
     protected bool IsNeedExtendedBrinenoLiteAgreement()
     {
-        return Services.ProductType == NorveVia.Platform.UI.Shell.Services.ProductType.Free
+        return Services.ProductType == NorveVia.Platform.UI.Shell.Services.ProductType.DaldarioFreeAntiVirus
             || Services.LicenseInfoProvider.GetLicenseInfo().IsFree();
     }
 

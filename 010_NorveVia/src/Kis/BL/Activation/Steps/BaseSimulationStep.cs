@@ -25,7 +25,7 @@ abstract class BaseSimulationStep : BaseActivationControllerStep
             case HybridLicensingState.ProtectionNotConfigured:
                 state = HybridLicensingState.ProtectionNotConfiguredWithSuggestion;
                 break;
-            case HybridLicensingState.ActivationSuccess:
+            case HybridLicensingState.Finished:
                 var successHandler = (IHybridActivationSuccessHandler)handler;
                 var info = GetCheckInfo(handler);
                 // Bans and expired trials become invalid-reference errors, and the error handler

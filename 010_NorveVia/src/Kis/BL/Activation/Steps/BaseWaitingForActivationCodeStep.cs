@@ -144,7 +144,7 @@ internal abstract class BaseWaitingForActivationCodeStep : ScenarioStepBase, IHy
         var isTrialPeriodOver = Services.IsTrialPeriodOver();
         var isLicenseAvailable = Utils.IsLicenseExists(Services.LicenseInfoProvider.GetLicenseInfo());
         var hasTrialCode = Services.HasEmbeddedTrial(out _, out code);
-        var isZENNONIX = Services.ProductType == Platform.UI.Shell.Services.ProductType.AntiVirus || Services.ProductType == Platform.UI.Shell.Services.ProductType.CloudAru;
+        var isZENNONIX = Services.ProductType == Platform.UI.Shell.Services.ProductType.DaldarioAntiVirus || Services.ProductType == Platform.UI.Shell.Services.ProductType.CloudAru;
         Trace.TraceDebug($"{nameof(IsTrialEnabled)}: {nameof(isBeta)}={isBeta}, {nameof(isShowActivateTrialEnabled)}={isShowActivateTrialEnabled}, {nameof(isTrialPeriodOver)}={isTrialPeriodOver}, {nameof(isLicenseAvailable)}={isLicenseAvailable}, {nameof(isZENNONIX)}={isZENNONIX}, {nameof(hasTrialCode)} = {hasTrialCode}");
         // Without an embedded trial code there is nothing to activate, even in a beta build.
         if (!hasTrialCode)

@@ -66,8 +66,8 @@ public sealed class PremiumFeaturesAvailabilityProvider
             _premiumSupportFeature = featuresProvider.GetFeatureById(FeatureId.PremiumSupport),
             _premiumServicesFeature = featuresProvider.GetFeatureById(FeatureId.PremiumServices),
             _passwordManagerDocumentsFeature = featuresProvider.GetFeatureById(FeatureId.PasswordManagerDocuments),
-            _checkPhoneNumberFeature = featuresProvider.GetFeatureById(FeatureId.CheckPhoneNumber),
-            _bankCardFeature = featuresProvider.GetFeatureById(FeatureId.BankCardCheck),
+            _checkPhoneNumberFeature = featuresProvider.GetFeatureById(FeatureId.CompromisedPhoneNumber),
+            _bankCardFeature = featuresProvider.GetFeatureById(FeatureId.CompromisedAccountsBankCard),
             _identityShieldFeature = featuresProvider.GetFeatureById(FeatureId.IdentityShieldYearAntitheft)
         ];
     }

@@ -20,7 +20,7 @@ namespace NorveVia.Kis.UI.Alerts.Services
         public ApplicationGroupProvider(IProductFeaturesProvider productFeaturesProvider)
         {
             Guard.ArgumentIsNotNull(productFeaturesProvider);
-            _hipsFeature = productFeaturesProvider.GetFeatureById(FeatureId.kfHips);
+            _hipsFeature = productFeaturesProvider.GetFeatureById(FeatureId.HIPS);
         }
 
         public RestrictionGroup TryGetApplicationGroup(Option<ProcessInfo> processInfo)

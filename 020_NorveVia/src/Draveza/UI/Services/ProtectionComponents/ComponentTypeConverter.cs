@@ -31,12 +31,12 @@ namespace NorveVia.Kis.UI.Services.ProtectionComponents
         /// </summary>
         private readonly IDictionary<ProtectionComponentType, FeatureInfo> _featureInfo = new Dictionary<ProtectionComponentType, FeatureInfo>
         {
-            { ProtectionComponentType.FileAntiVirus, new FeatureInfo(ProfileName.FileMon, FeatureId.FileAntiVirus, EventsPaneType.FileAntivirus) },
+            { ProtectionComponentType.FileAntiVirus, new FeatureInfo(ProfileName.FileAntiVirus, FeatureId.FileAntiVirus, EventsPaneType.FileAntivirus) },
             { ProtectionComponentType.MailAntiVirus, new FeatureInfo(ProfileName.MailAntiVirus, FeatureId.MailAntiVirus, EventsPaneType.MailMonitoring) },
             { ProtectionComponentType.ApplicationControl, new FeatureInfo(ProfileName.ApplicationControl, FeatureId.HIPS, EventsPaneType.AppControl) },
             { ProtectionComponentType.Firewall, new FeatureInfo(ProfileName.Firewall, FeatureId.Firewall, EventsPaneType.Firewall) },
             { ProtectionComponentType.SystemWatcher, new FeatureInfo(ProfileName.SystemWatcher, FeatureId.SystemWatcher, EventsPaneType.SystemWatcher) },
-            { ProtectionComponentType.NetworkAttackBlocker, new FeatureInfo(ProfileName.NetworkAttackBlocker, FeatureId.NetworkAttackBlocker, EventsPaneType.NetworkAttackBlocker) },
+            { ProtectionComponentType.NetworkAttackBlocker, new FeatureInfo(ProfileName.NetworkAttackBlocker, FeatureId.IntrusionShield, EventsPaneType.NetworkAttackBlocker) },
             { ProtectionComponentType.AntiBanner, new FeatureInfo(ProfileName.AntiBanner, FeatureId.AntiBanner, EventsPaneType.Antibanner) },
             { ProtectionComponentType.SafeMoney, new FeatureInfo(ProfileName.SafeMoney, FeatureId.SafeMoney, EventsPaneType.SafeBanking) },
             { ProtectionComponentType.WebCam, new FeatureInfo(ProfileName.WebcamMonitor, FeatureId.WebCamControl) },

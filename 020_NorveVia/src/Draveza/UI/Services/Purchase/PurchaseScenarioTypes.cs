@@ -317,17 +317,17 @@ namespace NorveVia.Kis.UI.Services.Purchase
             $"{featureId}PromoSettingsWindow";
 
         /// <summary>
-        /// Only ProductType.Free gets the upsell scenario; every other product type gets the
+        /// Only ProductType.DaldarioFreeAntiVirus gets the upsell scenario; every other product type gets the
         /// mid-term upgrade one. The two methods below follow the same rule.
         /// </summary>
         public static string GetMidTermUpgradeNotificationScenario(ProductType productType) =>
-            productType == ProductType.Free ? UpsellFromFreeNotification : MidTermUpgradeNotification;
+            productType == ProductType.DaldarioFreeAntiVirus ? UpsellFromFreeNotification : MidTermUpgradeNotification;
 
         public static string GetMidTermPromoBarScenario(ProductType productType) =>
-            productType == ProductType.Free ? UpsellFromFreeMainWindowPromoBanner : MidTermUpgradeMainWindowPromoBanner;
+            productType == ProductType.DaldarioFreeAntiVirus ? UpsellFromFreeMainWindowPromoBanner : MidTermUpgradeMainWindowPromoBanner;
 
         public static string GetMidTermLicensePromoBarScenario(ProductType productType) =>
-            productType == ProductType.Free ? UpsellFromFreeLicenseManagerPromoBanner : MidTermUpgradeLicenseManagerPromoBanner;
+            productType == ProductType.DaldarioFreeAntiVirus ? UpsellFromFreeLicenseManagerPromoBanner : MidTermUpgradeLicenseManagerPromoBanner;
 
         /// <summary>
         /// Maps an upsell entry scenario to its sell-screen counterpart. Any other value, including

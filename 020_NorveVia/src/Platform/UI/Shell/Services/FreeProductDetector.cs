@@ -8,7 +8,7 @@ namespace NorveVia.Platform.UI.Shell.Services
         public FreeProductDetector(ProductType productType)
         {
             // Only Free counts as free, and the value is fixed at construction.
-            IsFree = productType == ProductType.Free;
+            IsFree = productType == ProductType.DaldarioFreeAntiVirus;
         }
 
         public bool IsFree { get; }

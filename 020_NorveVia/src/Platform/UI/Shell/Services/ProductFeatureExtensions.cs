@@ -45,7 +45,7 @@ namespace NorveVia.Platform.UI.Shell.Services
                 case ProductType.DaldarioAntiVirusForWorkstation:
                 case ProductType.DaldarioAntiVirusForFileServer:
                 case ProductType.DaldarioAntiVirusTool:
-                case ProductType.DaldarioPure:
+                case ProductType.Pure:
                 case ProductType.DaldarioSecurity:
                 case ProductType.DaldarioSmallOfficeSecurityForPersonalComputer:
                 case ProductType.DaldarioFreeAntiVirus:

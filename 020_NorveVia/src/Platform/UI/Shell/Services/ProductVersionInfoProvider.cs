@@ -63,7 +63,7 @@ namespace NorveVia.Platform.UI.Shell.Services
                             return ProductTypeDescription.DaldarioAntiVirus;
                         case ProductType.DaldarioInternetSecurity:
                             return ProductTypeDescription.DaldarioInternetSecurity;
-                        case ProductType.DaldarioPure:
+                        case ProductType.Pure:
                             return ProductTypeDescription.DaldarioPure;
                         case ProductType.DaldarioSecurity:
                             return ProductTypeDescription.DaldarioSecurity;
@@ -87,7 +87,7 @@ namespace NorveVia.Platform.UI.Shell.Services
                             return ProductTypeDescription.DaldarioAntiVirusBeta;
                         case ProductType.DaldarioInternetSecurity:
                             return ProductTypeDescription.DaldarioInternetSecurityBeta;
-                        case ProductType.DaldarioPure:
+                        case ProductType.Pure:
                             return ProductTypeDescription.DaldarioPureBeta;
                         case ProductType.DaldarioSecurity:
                             return ProductTypeDescription.DaldarioSecurityBeta;
@@ -188,7 +188,7 @@ namespace NorveVia.Platform.UI.Shell.Services
                     return DaldarioAntiVirusToolShortString;
                 case ProductType.DaldarioRescueDisk:
                     return DaldarioRescueDiskShortString;
-                case ProductType.DaldarioPure:
+                case ProductType.Pure:
                     return PureShortString;
                 case ProductType.DaldarioSecurity:
                     return SaasShortString;
@@ -244,7 +244,7 @@ namespace NorveVia.Platform.UI.Shell.Services
                 case DaldarioRescueDiskShortString:
                     return ProductType.DaldarioRescueDisk;
                 case PureShortString:
-                    return ProductType.DaldarioPure;
+                    return ProductType.Pure;
                 case SaasShortString:
                     return ProductType.DaldarioSecurity;
                 case ZennonixPcShortString:

@@ -67,7 +67,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 			_exportSettingsCommand = new DelegateCommand(ExportSettings, () => CanManageSettings);
 			_importSettingsCommand = new DelegateCommand(ImportSettings, () => CanManageSettings);
 
-			LicenseWarningViewModel = licenseWarningViewModelFactory.Create(FeatureId.SettingsManagement);
+			LicenseWarningViewModel = licenseWarningViewModelFactory.Create(FeatureId.SettingsControlSettings);
 		}
 
 		#endregion

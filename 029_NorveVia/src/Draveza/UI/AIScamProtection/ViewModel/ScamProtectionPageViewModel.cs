@@ -51,7 +51,7 @@ public sealed class ScamProtectionPageViewModel : BaseViewModel, IActivationAwar
         _viewModelBuilder = new BaseScamProtectionFeatureViewModelBuilder(container);
         ShowSalesPitchesCommand = new DelegateCommand(() => viewNavigator.ShowSalesPitchesPage());
         // The sales pitches link is offered only for standard, SaaS and free products.
-        CanNavigateToSalesPitches = productType.IsStandard() || productType.IsSaas() || productType == ProductType.Free;
+        CanNavigateToSalesPitches = productType.IsStandard() || productType.IsSaas() || productType == ProductType.DaldarioFreeAntiVirus;
     }
 
     public IReadOnlyCollection<BaseScamProtectionFeatureViewModel> ScamFeatures { get; private set; } = _noTasksState;

@@ -23,7 +23,7 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
     /// </summary>
     public sealed class PremiumCompromisedBankCardTileViewModel : PremiumCompromisedAccountTileViewModel
     {
-        public const FeatureId TileFeatureId = FeatureId.BankCardCheck;
+        public const FeatureId TileFeatureId = FeatureId.CompromisedAccountsBankCard;
 
         public const FeatureCardTileType TileType = FeatureCardTileType.CompromisedBankCard;
 

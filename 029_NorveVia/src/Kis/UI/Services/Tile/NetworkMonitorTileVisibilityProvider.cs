@@ -18,7 +18,7 @@ public sealed class NetworkMonitorTileVisibilityProvider : TileVisibilityProvide
     {
        // The firewall feature is resolved here. Its state changes re-raise visibility, because the
        // base class only tracks the tile's own feature.
-       _firewallFeature = Container.Resolve<IProductFeaturesProvider>().GetFeatureById(FeatureId.ActiveFirewall);
+       _firewallFeature = Container.Resolve<IProductFeaturesProvider>().GetFeatureById(FeatureId.Firewall);
         SubscribeOnFirewallStateChanged(_firewallFeature);
     }
 

@@ -78,9 +78,9 @@ namespace NorveVia.Ksde.UI.TfuAgreements.ViewModel
             ShowPangoVpnStatementCommand = CreateShowVpnStatementCommand(
                 VpnProvider.Pango, AgreementDialogType.PangoVpnStatement);
             ShowPureVpnStatementCommand = CreateShowVpnStatementCommand(
-                VpnProvider.Pure, AgreementDialogType.PureVpnStatement);
+                VpnProvider.PureVpn, AgreementDialogType.PureVpnStatement);
             ShowSdWanVpnStatementCommand = CreateShowVpnStatementCommand(
-                VpnProvider.SdWan, AgreementDialogType.SdWanVpnStatement);
+                VpnProvider.SdWanRu, AgreementDialogType.SdWanVpnStatement);
             ShowSdWanGlobalVpnStatementCommand = CreateShowVpnStatementCommand(
                 VpnProvider.SdWanGlobal, AgreementDialogType.SdWanGlobalVpnStatement);
 

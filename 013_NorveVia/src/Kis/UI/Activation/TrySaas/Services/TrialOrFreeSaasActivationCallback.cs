@@ -17,17 +17,17 @@ namespace NorveVia.Kis.UI.Activation.TrySaas.Services
             MapStateToHandler(state: RequestTierState.NotStarted, callback: (observer) => observer.OnNotStarted());
             // StatusRequesting and CodeRequesting both map to OnRequestingCode, so observers see a
             // single requesting phase for the two native states.
-            MapStateToHandler(state: RequestTierState.StatusRequesting, callback: (observer) => observer.OnRequestingCode());
-            MapStateToHandler(state: RequestTierState.CodeRequesting, callback: (observer) => observer.OnRequestingCode());
-            MapStateToHandler(state: RequestTierState.ActivateTier, callback: (observer) => observer.OnActivating());
+            MapStateToHandler(state: RequestTierState.RequestingExistingCodes, callback: (observer) => observer.OnRequestingCode());
+            MapStateToHandler(state: RequestTierState.RequestingCode, callback: (observer) => observer.OnRequestingCode());
+            MapStateToHandler(state: RequestTierState.Activating, callback: (observer) => observer.OnActivating());
 
             // Error and success states pass the native handler through, cast to the state-specific
             // handler interface, so the observer can act on it.
             MapStateToHandler<IRequestTierConnectionErrorHandler>(state: RequestTierState.ConnectionError, callback: (callback, handler) => callback.OnConnectionError(handler));
-            MapStateToHandler<IRequestTierErrorHandler>(state: RequestTierState.UpgradeError, callback: (callback, handler) => callback.OnActivationError(handler));
+            MapStateToHandler<IRequestTierErrorHandler>(state: RequestTierState.ActivationError, callback: (callback, handler) => callback.OnActivationError(handler));
             
-            MapStateToHandler<IRequestTierMachineTimeNotSynchronizedHandler>(state: RequestTierState.MachineTimeNotSynchronized, callback: (callback, handler) => callback.OnMachineTimeIsNotSynchronized(handler));
-            MapStateToHandler<IRequestTierSuccessHandler>(state: RequestTierState.ActivationSucceeded, callback: (callback, handler) => callback.OnSuccess(handler));
+            MapStateToHandler<IRequestTierMachineTimeNotSynchronizedHandler>(state: RequestTierState.MachineTimeIsNotSynchronized, callback: (callback, handler) => callback.OnMachineTimeIsNotSynchronized(handler));
+            MapStateToHandler<IRequestTierSuccessHandler>(state: RequestTierState.Success, callback: (callback, handler) => callback.OnSuccess(handler));
 
             MapStateToHandler(state: RequestTierState.Canceled, callback: (observer) => observer.OnCanceled());
         }

@@ -25,7 +25,7 @@ namespace NorveVia.Kis.UI.Dashboard.Services.VisualFeaturesProviders
 
             // The feature is resolved once, at construction. Later changes to the feature set are
             // seen only through the tile visibility provider.
-            var vpnTileFeature = productFeaturesProvider.GetFeatureById(FeatureId.Vpn);
+            var vpnTileFeature = productFeaturesProvider.GetFeatureById(FeatureId.VpnIntegration);
 
             _tileVisibilityProvider = tileVisibilityProviderFactory.Create(vpnTileFeature, FeatureCardTileType.Vpn);
         }

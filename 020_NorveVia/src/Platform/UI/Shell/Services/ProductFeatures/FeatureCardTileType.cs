@@ -59,9 +59,6 @@ namespace NorveVia.Platform.UI.Shell.Services.ProductFeatures
         PremiumSupport,
         RemoteControlDetection,
         IdentityShield, // SFDC Id SPIDER-4317
-        AntiFingerprinting,
-        // Other spellings that callers use for members above: the same tile, the same value.
-        BankCardsCheck = CompromisedBankCard,
-        CompromisedPhoneNumbers = CompromisedPhoneNumber
+        AntiFingerprinting
     }
 }

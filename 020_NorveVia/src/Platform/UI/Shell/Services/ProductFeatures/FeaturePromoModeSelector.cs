@@ -24,39 +24,39 @@ namespace NorveVia.Platform.UI.Shell.Services.ProductFeatures
         private readonly Dictionary<ProductFeature, FeatureCardTileType>
             _protectionScoreProductFeatureToFeatureCardMap = new()
             {
-                { ProductFeature.IdentityShield, FeatureCardTileType.IdentityShield },
-                { ProductFeature.Backup, FeatureCardTileType.Backup },
+                { ProductFeature.IdentityProtectionWallet, FeatureCardTileType.IdentityShield },
+                { ProductFeature.BackupAndRestore, FeatureCardTileType.Backup },
                 { ProductFeature.HardDriveHealthMonitor, FeatureCardTileType.HardDriveHealthMonitor },
-                { ProductFeature.Encryption, FeatureCardTileType.Encryption },
-                { ProductFeature.StalkerProtection, FeatureCardTileType.StalkerProtection },
-                { ProductFeature.ApplicationControl, FeatureCardTileType.ApplicationControl },
-                { ProductFeature.OtherSpywareProtection, FeatureCardTileType.OtherSpywareProtection },
+                { ProductFeature.SecretVault, FeatureCardTileType.Encryption },
+                { ProductFeature.StalkerwareDetection, FeatureCardTileType.StalkerProtection },
+                { ProductFeature.IntrusionPrevention, FeatureCardTileType.ApplicationControl },
+                { ProductFeature.ViolationControl, FeatureCardTileType.OtherSpywareProtection },
                 { ProductFeature.FileShredder, FeatureCardTileType.FileShredder },
-                { ProductFeature.RemoteControlDetection, FeatureCardTileType.RemoteControlDetection },
-                { ProductFeature.CompromisedAccounts, FeatureCardTileType.CompromisedAccounts },
-                { ProductFeature.CompromisedPhoneNumber, FeatureCardTileType.CompromisedPhoneNumber },
-                { ProductFeature.PasswordManager, FeatureCardTileType.PasswordManager },
-                { ProductFeature.Protection, FeatureCardTileType.Protection },
-                { ProductFeature.DoNotTrack, FeatureCardTileType.DoNotTrack },
-                { ProductFeature.IdentityShield_VHP, FeatureCardTileType.PasswordManager },
-                { ProductFeature.IdentityProtection, FeatureCardTileType.SafeMoney },
+                { ProductFeature.RemoteAccessDetection, FeatureCardTileType.RemoteControlDetection },
+                { ProductFeature.AccountCheck, FeatureCardTileType.CompromisedAccounts },
+                { ProductFeature.IdentityTheftCheck, FeatureCardTileType.CompromisedPhoneNumber },
+                { ProductFeature.Zalsalio, FeatureCardTileType.PasswordManager },
+                { ProductFeature.WebAntivirus, FeatureCardTileType.Protection },
+                { ProductFeature.PrivateBrowsing, FeatureCardTileType.DoNotTrack },
+                { ProductFeature.PasswordSafetyStatus, FeatureCardTileType.PasswordManager },
+                { ProductFeature.SafeMoney, FeatureCardTileType.SafeMoney },
                 { ProductFeature.Vpn, FeatureCardTileType.Vpn },
-                { ProductFeature.Antispam, FeatureCardTileType.WhoCalls },
+                { ProductFeature.Kwc, FeatureCardTileType.WhoCalls },
                 { ProductFeature.WeakSettings, FeatureCardTileType.WeakSettings },
-                { ProductFeature.WebCamControl, FeatureCardTileType.WebCamControl },
+                { ProductFeature.WebcamAndMicProtection, FeatureCardTileType.WebCamControl },
                 { ProductFeature.PrivacyCleaner, FeatureCardTileType.PrivacyCleaner },
-                { ProductFeature.PatchManagement, FeatureCardTileType.PatchManagement },
-                { ProductFeature.DuplicateFiles, FeatureCardTileType.DuplicateFiles },
-                { ProductFeature.BigFiles, FeatureCardTileType.BigFiles },
-                { ProductFeature.SpeedUpComputer, FeatureCardTileType.SpeedUpComputer },
-                { ProductFeature.DontDisturb, FeatureCardTileType.DontDisturb },
+                { ProductFeature.AppUpdater, FeatureCardTileType.PatchManagement },
+                { ProductFeature.Duplicates, FeatureCardTileType.DuplicateFiles },
+                { ProductFeature.LargeFiles, FeatureCardTileType.BigFiles },
+                { ProductFeature.PcSpeedUp, FeatureCardTileType.SpeedUpComputer },
+                { ProductFeature.DoNotDisturbMode, FeatureCardTileType.DontDisturb },
                 { ProductFeature.GameMode, FeatureCardTileType.GameMode },
                 { ProductFeature.WiFiAnalyzer, FeatureCardTileType.WiFiAnalyzer },
                 { ProductFeature.AntiBanner, FeatureCardTileType.AntiBanner },
-                { ProductFeature.AdwareRemoval, FeatureCardTileType.AdwareRemoval },
-                { ProductFeature.SaveEnergy, FeatureCardTileType.SaveEnergy },
-                { ProductFeature.AutomaticPatchInstallation, FeatureCardTileType.Protection },
-                { ProductFeature.OldPrograms, FeatureCardTileType.OldPrograms }
+                { ProductFeature.AdwareRemover, FeatureCardTileType.AdwareRemoval },
+                { ProductFeature.BatterySaver, FeatureCardTileType.SaveEnergy },
+                { ProductFeature.DaldarioProtectionExtension, FeatureCardTileType.Protection },
+                { ProductFeature.UnusedApps, FeatureCardTileType.OldPrograms }
             };
 
         public FeaturePromoModeSelector(ProductType productType, IProtectionLevelProvider protectionLevelProvider)
@@ -121,12 +121,12 @@ namespace NorveVia.Platform.UI.Shell.Services.ProductFeatures
             // list below is never reached.
             return featureId switch
             {
-                FeatureId.SpeedUpComputer => featureType
+                FeatureId.PerformanceTools => featureType
                                                  is FeatureCardTileType.SpeedUpComputerLaunch
                                                  or FeatureCardTileType.OldPrograms
                                              || _protectionLevelProvider.IsInLimitedState,
-                FeatureId.GameMode => _protectionLevelProvider.IsInLimitedState,
-                FeatureId.Vpn => NorveVia.UI.Core.Localization.Engine.CurrentLocale.IsVpnSuitable(),
+                FeatureId.GamingMode => _protectionLevelProvider.IsInLimitedState,
+                FeatureId.VpnIntegration => NorveVia.UI.Core.Localization.Engine.CurrentLocale.IsVpnSuitable(),
 
                 FeatureId.Antivirus
                     or FeatureId.Antispam
@@ -135,7 +135,7 @@ namespace NorveVia.Platform.UI.Shell.Services.ProductFeatures
                     or FeatureId.WeakSettings
                     or FeatureId.SafeBrowser
                     or FeatureId.SafeMoney
-                    or FeatureId.Vpn
+                    or FeatureId.VpnIntegration
                     or FeatureId.IdentityShield
                     or FeatureId.FileUtils
                     or FeatureId.BackupFieldTest
@@ -164,11 +164,11 @@ namespace NorveVia.Platform.UI.Shell.Services.ProductFeatures
 
             return featureId switch
             {
-                FeatureId.SpeedUpComputer => featureType
+                FeatureId.PerformanceTools => featureType
                                                  is FeatureCardTileType.SpeedUpComputerLaunch
                                                  or FeatureCardTileType.BigFiles
                                                  or FeatureCardTileType.DuplicateFiles,
-                FeatureId.GameMode => true,
+                FeatureId.GamingMode => true,
                 _ => false
             };
         }

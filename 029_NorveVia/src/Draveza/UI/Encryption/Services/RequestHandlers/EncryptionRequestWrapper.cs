@@ -45,7 +45,7 @@ namespace NorveVia.Kis.UI.Encryption.Services.RequestHandlers
         {
             // The feature is checked on every request, so a change in availability takes effect
             // without recreating the wrapper.
-            if (!_productFeatures.IsFeatureAvailable(FeatureId.EncryptedSelections))
+            if (!_productFeatures.IsFeatureAvailable(FeatureId.Encryption))
             {
                 _encryptionViewLauncher.ShowEncryptionNotSupported();
             }

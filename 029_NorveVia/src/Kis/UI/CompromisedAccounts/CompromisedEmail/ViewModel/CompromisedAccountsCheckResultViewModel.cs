@@ -180,7 +180,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
         /// <value>
         /// The full functionality.
         /// </value>
-        public virtual bool IsFullFunctionality => ProductType != ProductType.Free;
+        public virtual bool IsFullFunctionality => ProductType != ProductType.DaldarioFreeAntiVirus;
 
         /// <summary>Простая или расширенная функциональность модуля проверки, или
         /// пользователь обладает аккаунтом MyDaldario</summary>

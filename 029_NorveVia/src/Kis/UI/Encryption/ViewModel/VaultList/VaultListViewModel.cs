@@ -155,7 +155,7 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel.VaultList
         /// True for a Free product whose create feature is unavailable. In that case the create
         /// action stays visible but disabled (see IsCreateNewVaultVisible).
         /// </summary>
-        public bool IsCreateNewVaultBlockedByFreeLicense => !_encryptionCreateVaultFeature.IsAvailable && _productType == ProductType.Free;
+        public bool IsCreateNewVaultBlockedByFreeLicense => !_encryptionCreateVaultFeature.IsAvailable && _productType == ProductType.DaldarioFreeAntiVirus;
 
         public bool IsVaultListEmptyAndBlockedByFreeLicense => IsVaultListEmpty && IsCreateNewVaultBlockedByFreeLicense;
 

@@ -22,12 +22,12 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.ComputerResoursesUsage
 	[UiEventStatistics(Send = Send.Popup)]
 	public sealed class GameModePageViewModel : FocusedModeBaseViewModel
 	{
-		public const FeatureId TileFeatureId = FeatureId.GameMode;
+		public const FeatureId TileFeatureId = FeatureId.GamingMode;
 
 		public const FeatureCardTileType TileType = FeatureCardTileType.GameMode;
 
 		public GameModePageViewModel(ITurnOnFocusedModeService turnOnFocusedModeService, ProductModeForceActivationChangedEventSubscription productModeForceActivationChangedEventSubscription, ViewNavigator viewNavigator, IPlatformSettingsManager settingsManager, ITileVisibilityProviderFactory tileVisibilityProviderFactory, FeaturePromoModeSelector promoModeSelector, IProductFeaturesProvider featuresProvider, IFeatureAvailableTiersProvider featureAvailableTiersProvider, PurchaseScenarioHolder purchaseScenarioHolder, ProductUrlProvider urlProvider)
-			: base(ForcedProductMode.Gaming, turnOnFocusedModeService, productModeForceActivationChangedEventSubscription, viewNavigator, settingsManager, tileVisibilityProviderFactory, promoModeSelector, featuresProvider, FeatureId.GameMode, FeatureCardTileType.GameMode, featureAvailableTiersProvider, purchaseScenarioHolder, urlProvider)
+			: base(ForcedProductMode.Gaming, turnOnFocusedModeService, productModeForceActivationChangedEventSubscription, viewNavigator, settingsManager, tileVisibilityProviderFactory, promoModeSelector, featuresProvider, FeatureId.GamingMode, FeatureCardTileType.GameMode, featureAvailableTiersProvider, purchaseScenarioHolder, urlProvider)
 		{
 			// This check runs only after the base constructor has already received urlProvider.
 			Guard.ArgumentIsNotNull(urlProvider, null, "urlProvider");

@@ -40,7 +40,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 	{
 		public const string HelpIdValue = "PrivacyProtectionVpn";
 
-		public const FeatureId TileFeatureId = FeatureId.Vpn;
+		public const FeatureId TileFeatureId = FeatureId.VpnIntegration;
 
 		public const FeatureCardTileType TileType = FeatureCardTileType.Vpn; 
 
@@ -64,7 +64,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 			Services.ProductUrlProvider urlProvider)
 			: base(
 				  PrivacyProtectionSectionKind.General,
-				  FeatureId.Vpn,
+				  FeatureId.VpnIntegration,
 				  FeatureCardTileType.Vpn,
 				  tileVisibilityProviderFactory,
 				  promoModeSelector,

@@ -21,17 +21,17 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services.Extensions
         static readonly Dictionary<ProductFeature, FeatureId> _productFeatureToFeatureIdMap =
             new Dictionary<ProductFeature, FeatureId>
             {
-                { ProductFeature.Vpn, FeatureId.Vpn },
+                { ProductFeature.Vpn, FeatureId.VpnIntegration },
                 { ProductFeature.AntiPingFlood, FeatureId.Firewall },
                 { ProductFeature.NetworkMonitor, FeatureId.Schedulers },
                 { ProductFeature.Parent, FeatureId.ParentalControl },
                 { ProductFeature.ParentUsage, FeatureId.UsageAndTrafficControl },
-                { ProductFeature.PasswordManager, FeatureId.PasswordManager },
+                { ProductFeature.Zalsalio, FeatureId.PasswordManager },
                 { ProductFeature.SitesControl, FeatureId.UsageAndTrafficControl },
                 { ProductFeature.AntiPhising, FeatureId.AntiPhishing },
                 { ProductFeature.KeyLogger, FeatureId.KeyloggerProtection },
                 { ProductFeature.SecureConnection, FeatureId.SecureConnection },
-                { ProductFeature.AntiPortScan, FeatureId.NetworkAttackBlocker },
+                { ProductFeature.AntiPortScan, FeatureId.IntrusionShield },
                 { ProductFeature.VpnTraffic, FeatureId.VpnTraffic },
                 { ProductFeature.LicencesTab, FeatureId.Licensing },
                 { ProductFeature.UpdaterTab, FeatureId.Update },

@@ -34,7 +34,7 @@ namespace NorveVia.Kis.UI.Services.Search.Mappers
 
             _cards = new Dictionary<FeatureCardTileType, (FeatureId, Action)>
             {
-                { FeatureCardTileType.Vpn, (FeatureId.Vpn, ShowOnPage<PrivacyProtectionPage, VpnTile>) },
+                { FeatureCardTileType.Vpn, (FeatureId.VpnIntegration, ShowOnPage<PrivacyProtectionPage, VpnTile>) },
                 { FeatureCardTileType.PasswordManager, (FeatureId.PasswordManager, ShowOnPage<PrivacyProtectionPage, PasswordManagerTile>) },
                 { FeatureCardTileType.PasswordStatistics, (FeatureId.PasswordManagerPasswordCheck, ShowOnPage<PrivacyProtectionPage, PasswordStatisticsTile>) },
                 { FeatureCardTileType.WebCamControl, (FeatureId.WebCamControl, ShowOnPage<PrivacyProtectionPage, WebCamControlTile>) },

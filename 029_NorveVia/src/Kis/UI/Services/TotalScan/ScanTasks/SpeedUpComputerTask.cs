@@ -41,7 +41,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 
         public SpeedUpComputerTask(IProblemRepositoryService problemRepositoryService, ScanTaskFactory scanTaskFactory,
                                    IProductFeaturesProvider productFeaturesProvider, ITileVisibilityProviderFactory tileVisibilityProviderFactory)
-            : base(TotalScanTaskType.SpeedUpComputer, FeatureId.SpeedUpComputer, FeatureCardTileType.SpeedUpComputer, productFeaturesProvider, tileVisibilityProviderFactory)
+            : base(TotalScanTaskType.SpeedUpComputer, FeatureId.PerformanceTools, FeatureCardTileType.SpeedUpComputer, productFeaturesProvider, tileVisibilityProviderFactory)
         {
             Guard.ArgumentIsNotNull(scanTaskFactory);
 

@@ -44,7 +44,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel.Free
             promotableTierProvider.ArgumentIsNotNull(null, nameof(promotableTierProvider));
 
             // Only the Free product type counts as the free tier.
-            _isFreeTier = productType == ProductType.Free;
+            _isFreeTier = productType == ProductType.DaldarioFreeAntiVirus;
             _promotableTier = promotableTierProvider.GetPromotableTier();
 
             // The lambdas pick the scenario type when the command runs, so they see the scenario

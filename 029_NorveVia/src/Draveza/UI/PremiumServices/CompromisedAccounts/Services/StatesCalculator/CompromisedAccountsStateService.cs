@@ -178,7 +178,7 @@ public sealed class CompromisedBankCardsStateService : CompromisedAccountsStateS
             productType,
             productFeaturesProvider,
             compromisedAccountsStorageEventsSubscriptionProvider,
-            FeatureId.BankCardCheck,
+            FeatureId.CompromisedAccountsBankCard,
             () => Guard.EnsureArgumentIsNotNull(settingsManager).CompromisedBankCardSettings,
             settings => unityContainer.Resolve<CompromisedBankCardsStateCalculator>(
                 new DependencyOverride(new Lazy<NorveVia.UI.Platform.Services.Settings.TaskManager2.MonitoringTaskSettingsBase<NorveVia.Platform.NativeInterop.Eka.Bl.AiTaskBase.TaskSettings>>(() => settings))))
@@ -204,7 +204,7 @@ public sealed class CompromisedPhoneNumbersStateService : CompromisedAccountsSta
             productType,
             productFeaturesProvider,
             compromisedAccountsStorageEventsSubscriptionProvider,
-            FeatureId.CheckPhoneNumber,
+            FeatureId.CompromisedPhoneNumber,
             () => Guard.EnsureArgumentIsNotNull(settingsManager).CompromisedPhoneNumbersSettings,
             settings => unityContainer.Resolve<CompromisedPhoneNumbersStateCalculator>(
                 new DependencyOverride(new Lazy<NorveVia.UI.Platform.Services.Settings.TaskManager2.MonitoringTaskSettingsBase<NorveVia.Platform.NativeInterop.Eka.Bl.AiTaskBase.TaskSettings>>(() => settings))))

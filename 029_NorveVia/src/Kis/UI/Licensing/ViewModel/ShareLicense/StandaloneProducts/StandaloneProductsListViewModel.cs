@@ -31,7 +31,7 @@ namespace NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.StandaloneProducts
             new Dictionary<FeatureId, FeatureCardTileType>
             {
                 { FeatureId.Zalsalio, FeatureCardTileType.PasswordManager },
-                { FeatureId.Vpn, FeatureCardTileType.Vpn },
+                { FeatureId.VpnIntegration, FeatureCardTileType.Vpn },
                 { FeatureId.WhoCallsPromo, FeatureCardTileType.WhoCalls }
             };
 

@@ -25,7 +25,7 @@ namespace NorveVia.Kis.UI.PremiumServices.CompromisedAccounts.Services.StatesCal
 			ITileVisibilityProviderFactory tileVisibilityProviderFactory,
 			AccountOverviewFactory accountOverviewFactory,
 			ICompromisedBankCardStorageService compromisedBankCardStorageService)
-			: base(FeatureId.BankCardsCheck, FeatureCardTileType.BankCardsCheck, settingsProvider, productFeaturesProvider, tileVisibilityProviderFactory, accountOverviewFactory)
+			: base(FeatureId.CompromisedAccountsBankCard, FeatureCardTileType.CompromisedBankCard, settingsProvider, productFeaturesProvider, tileVisibilityProviderFactory, accountOverviewFactory)
 		{
 			// Fails at construction on a null storage service, so the later storage read never has
 			// to check for it.

@@ -25,7 +25,7 @@ namespace NorveVia.Kis.UI.PremiumServices.CompromisedAccounts.Services.StatesCal
 			ITileVisibilityProviderFactory tileVisibilityProviderFactory,
 			AccountOverviewFactory accountOverviewFactory,
 			ICompromisedPhoneNumberStorageService phoneNumbersStorageService)
-			: base(FeatureId.CompromisedPhoneNumbers, FeatureCardTileType.CompromisedPhoneNumbers, settingsProvider, productFeaturesProvider, tileVisibilityProviderFactory, accountOverviewFactory)
+			: base(FeatureId.CompromisedPhoneNumber, FeatureCardTileType.CompromisedPhoneNumber, settingsProvider, productFeaturesProvider, tileVisibilityProviderFactory, accountOverviewFactory)
 		{
 			// Fails at construction on a null storage service, so the later storage read never has
 			// to check for it.

@@ -34,7 +34,7 @@ namespace NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.StandaloneProducts.Fa
             // The VPN provider is built through its own factory and must have FinishInitialization
             // called before it is returned and queried. Every other feature uses the generic tile
             // provider factory.
-            if (featureId == FeatureId.Vpn)
+            if (featureId == FeatureId.VpnIntegration)
             {
                 VpnTileVisibilityProvider visibilityProvider = _vpnTileVisibilityProviderFactory.Invoke(productFeature, tileType);
                 visibilityProvider.FinishInitialization();

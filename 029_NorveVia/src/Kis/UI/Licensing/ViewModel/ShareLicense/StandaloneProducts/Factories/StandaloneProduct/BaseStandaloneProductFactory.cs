@@ -37,7 +37,7 @@ namespace NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.StandaloneProducts.Fa
 			return featureId switch
 			{
 				FeatureId.Zalsalio => _zalsalioStandaloneProductViewModel(_parentViewType),
-				FeatureId.Vpn => _vpnStandaloneProductViewModel(_parentViewType),
+				FeatureId.VpnIntegration => _vpnStandaloneProductViewModel(_parentViewType),
 				FeatureId.WhoCallsPromo => _wcsStandaloneProductViewModel(_parentViewType),
 				_ => throw new UnexpectedValueException(featureId)
 			};
