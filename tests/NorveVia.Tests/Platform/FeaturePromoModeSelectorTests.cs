@@ -26,11 +26,11 @@ namespace NorveVia.Tests.Platform
             var free = new FeaturePromoModeSelector(ProductType.DaldarioFreeAntiVirus, level);
 
             Assert.Equal(FeaturePromoMode.Promotion, free.GetFeaturePromoMode(FeatureId.Antivirus, FeatureCardTileType.Protection));
-            Assert.Equal(FeaturePromoMode.LimitedAccess, free.GetFeaturePromoMode(FeatureId.GameMode, FeatureCardTileType.GameMode));
-            Assert.Equal(FeaturePromoMode.LimitedAccess, free.GetFeaturePromoMode(FeatureId.SpeedUpComputer, FeatureCardTileType.BigFiles));
+            Assert.Equal(FeaturePromoMode.LimitedAccess, free.GetFeaturePromoMode(FeatureId.GamingMode, FeatureCardTileType.GameMode));
+            Assert.Equal(FeaturePromoMode.LimitedAccess, free.GetFeaturePromoMode(FeatureId.PerformanceTools, FeatureCardTileType.BigFiles));
 
             level.IsInLimitedState = true;
-            Assert.Equal(FeaturePromoMode.Promotion, free.GetFeaturePromoMode(FeatureId.GameMode, FeatureCardTileType.GameMode));
+            Assert.Equal(FeaturePromoMode.Promotion, free.GetFeaturePromoMode(FeatureId.GamingMode, FeatureCardTileType.GameMode));
 
             var paid = new FeaturePromoModeSelector(ProductType.DaldarioInternetSecurity, level);
             Assert.Equal(FeaturePromoMode.None, paid.GetFeaturePromoMode(FeatureId.Antivirus, FeatureCardTileType.Protection));
