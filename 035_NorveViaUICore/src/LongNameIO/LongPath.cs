@@ -39,7 +39,7 @@ namespace NorveVia.UI.Core.LongNameIO
             var rest = RemoveLongPathPrefix(path);
             var root = GetPathRoot(rest);
             if (root.Length > 0)
-                rest = rest.Substring(root.Length);
+                rest = root.Length < rest.Length ? rest.Substring(root.Length) : string.Empty; // the root adds a separator to "C:" and "\\srv\share"
             else if (rest.IndexOf(':') == 1 && char.IsLetter(rest[0]))
                 rest = rest.Substring(2); // "C:file" is relative to the drive's current directory
 
