@@ -38,7 +38,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.UsageNotification.Service
         {
             return obj is null
                 ? 0
-                : HashCode.Combine(obj.DeviceName, obj.DeviceType, obj.UniqueProcessId);
+                : HashCode.Combine(StringComparer.OrdinalIgnoreCase.GetHashCode(obj.DeviceName), obj.DeviceType, obj.UniqueProcessId);
         }
     }
 }
