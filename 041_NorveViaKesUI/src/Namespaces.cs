@@ -76,3 +76,4 @@ namespace NorveVia.Kis.UI.LicenseRestrictions.ViewModel { internal static class 
 namespace NorveVia.Kis.UI.Settings.Utils { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Controls.Converters { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Utils { internal static class NamespaceDoc { } }
+namespace NorveVia.Platform.UI.Infrastructure { internal static class NamespaceDoc { } }

@@ -143,6 +143,22 @@ namespace NorveVia.UI.Framework.Extensions.Enumerables
         }
 
         /// <summary>
+        /// How many items a non-generic sequence holds.
+        /// </summary>
+        public static int CountNonGeneric(this System.Collections.IEnumerable source)
+        {
+            Guard.ArgumentIsNotNull(source);
+
+            var count = 0;
+            foreach (object _ in source)
+            {
+                count++;
+            }
+
+            return count;
+        }
+
+        /// <summary>
         /// Runs the action for each item of a non-generic sequence.
         /// </summary>
         public static void ForEachNonGeneric(this System.Collections.IEnumerable source, Action<object> action)

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using NorveVia.Kes.UI.Services.KSVLA;
 using NorveVia.Kes.UI.Settings.ViewModel.Additional.ThreatsAndExclusions;
 using NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone;
+using NorveVia.UI.Core.Localization.Resources;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Extensions.Enumerables;
@@ -141,6 +142,9 @@ public abstract class KesExclusionsPageViewModelBase : BaseViewModel
                 _commit.RaiseCanExecuteChanged();
             });
     }
+
+    // The new category's text, read under its own name from the threats-and-exclusions settings scope.
+    private static string TsPage_NewExclusionCategory => LocalizedResourcesProvider.GetResourceString(nameof(TsPage_NewExclusionCategory), "ThreatsAndExclusionSettings");
 
     public ConfirmationRequest<AddExclusionCategoryConfirmationObject> AddExclusionCategoryRequest { get; } = new();
     public ConfirmationRequest<EmptyCategoryConfirmationObject> EmptyCategoryRequest { get; } = new();
