@@ -4,7 +4,6 @@
 
 namespace NorveVia.UI.Core.TraceLog { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Diagnostics { internal static class NamespaceDoc { } }
-namespace NorveVia.UI.Core.Browser.ComInterfaces { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Commands { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.ApplicationControl { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Core.Wpf.Interactivity { internal static class NamespaceDoc { } }

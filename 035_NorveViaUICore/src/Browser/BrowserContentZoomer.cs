@@ -10,7 +10,7 @@ namespace NorveVia.UI.Core.Browser
     using Framework.Log.InterpolatedStringHandlers;
     using Framework.Threading;
     using Framework.Threading.Executing;
-    using Services;
+    using global::NorveVia.UI.Core.Services;
     using Eka;
     using Log;
     using ComInterfaces;

@@ -407,7 +407,7 @@ namespace NorveVia.UI.Core.Browser
       WebConnection documentConnectionState = document.GetDocumentConnectionState();
       switch (documentConnectionState)
       {
-        case WebConnection.NoError:
+        case WebConnection.Connected:
           OnNavigationCompleted(document);
           return;
         default:

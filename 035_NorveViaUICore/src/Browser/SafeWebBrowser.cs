@@ -21,6 +21,7 @@ namespace NorveVia.UI.Core.Browser
     using global::NorveVia.UI.Framework.IoC;
     using global::NorveVia.UI.Framework.Log;
     using global::NorveVia.UI.Framework.Weak;
+    using WeakEventHandler = global::NorveVia.UI.Framework.Weak.WeakEventHandler;
 
     /// <summary>
     /// Embedded browser that stays unusable until its first blank page completes; content and
