@@ -8,6 +8,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Interop;
+using System.Threading.Tasks;
 using System.Windows.Threading;
 using NorveVia.UI.Common;
 using NorveVia.UI.Core.Browser;
@@ -21,6 +22,7 @@ using NorveVia.UI.Core.Log;
 using NorveVia.UI.Core.Services.Statistics;
 using NorveVia.UI.Core.Visuals.Controls.Browser.Hyperlinks;
 using NorveVia.UI.Framework.Disposables;
+using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Exceptions;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
@@ -234,7 +236,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.Browser
                 // is shown instead, and the busy flag is cleared only by that path.
                 if (!_uriSchemeVerifier.Value.IsSchemeAllowed(ContentProvider.StartUri.Scheme))
                 {
-                    ShowErrorPage(WebConnection.NotSecureConnection);
+                    ShowErrorPage(WebConnection.Unsecured);
                     return;
                 }
                 WebBrowser.TryNavigate(ContentProvider.StartUri);
@@ -247,7 +249,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.Browser
                 Trace.TraceInformation("Loading stream...");
                 // The query provider is evaluated on each call, so it always reads the document
                 // currently loaded, or yields null when none exists.
-                ContentProvider.AssignHtmlQueryProvider(() => WebBrowser?.Document?.GetQuery());
+                ContentProvider.AssignAsyncHtmlQueryProvider(() => Task.FromResult(WebBrowser?.Document?.GetQuery()));
                 ContentProvider.Content.Do(WebBrowser.SetContent);
             }
         }
@@ -488,18 +490,18 @@ namespace NorveVia.UI.Core.Visuals.Controls.Browser
             {
                 // Success is not an error, so no page is shown and the busy state is left as it
                 // is.
-                case WebConnection.Success: return;
-                case WebConnection.ProxyAuthorizationFailed:
+                case WebConnection.Connected: return;
+                case WebConnection.ERR_ProxyAuthenticationFailed:
                 {
                     url=ContentProvider?.ProxyAuthorizationFailedUri;
                     break;
                 }
-                case WebConnection.NotSecureConnection:
+                case WebConnection.Unsecured:
                 {
                     url=ContentProvider?.NotSecureConnectionUrl;
                     break;
                 }
-                case WebConnection.ConnectionError:
+                case WebConnection.NoInternet:
                 case WebConnection.TimeOut:
                 {
                     url=ContentProvider?.OfflineUri;

@@ -21,4 +21,7 @@ public enum WebConnection
     // The news pages' web content service is turned off; the news error page then offers the
     // default browser (next value; no file gives one).
     WebcsDisabled,
+    // A page load that timed out; the IE browser control shows the offline page for it (next
+    // value; no file gives one).
+    TimeOut,
 }
