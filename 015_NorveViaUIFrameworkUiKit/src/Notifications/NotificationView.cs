@@ -45,7 +45,7 @@ namespace NorveVia.UI.Framework.UiKit.Notifications
                 return;
             }
 
-            _layer = NotificationLayer.Find(AssociatedObject, DisplaySettings.LayerName);
+            _layer = Internals.NotificationLayer.Find(AssociatedObject, DisplaySettings.LayerName);
             _layer.Add(this);
             Opened?.Invoke(this, EventArgs.Empty);
         }
@@ -66,6 +66,6 @@ namespace NorveVia.UI.Framework.UiKit.Notifications
             Closed?.Invoke(this, EventArgs.Empty);
         }
 
-        private NotificationLayer _layer;
+        private Internals.NotificationLayer _layer;
     }
 }

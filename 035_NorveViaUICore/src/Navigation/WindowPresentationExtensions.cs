@@ -44,6 +44,17 @@ namespace NorveVia.UI.Core.Navigation
             window.Activate();
         }
 
+        /// <summary>
+        /// Raises the window above the others by switching Topmost on and back to what it was;
+        /// the window is not activated.
+        /// </summary>
+        public static void BringToTopViaSwitchTopmost(this Window window)
+        {
+            var isTopmost = window.Topmost;
+            window.Topmost = true;
+            window.Topmost = isTopmost;
+        }
+
         private static void BringToTop(Window window, WindowPresentationOptions options)
         {
             window.Topmost = true;

@@ -13,6 +13,7 @@ using NorveVia.UI.Framework.SystemInfo;
 using NorveVia.UI.Framework.Threading;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Framework.Windows;
+using EdgeBrowserControl = NorveVia.UI.Core.Browser.Win10.EdgeBrowserControl;
 using EdgeBrowserControlWin7 = NorveVia.UI.Core.Browser.Win7.EdgeBrowserControl;
 
 namespace NorveVia.UI.Core.Visuals.Controls.Browser

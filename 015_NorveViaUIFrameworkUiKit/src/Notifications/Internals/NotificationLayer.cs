@@ -56,6 +56,7 @@ namespace NorveVia.UI.Framework.UiKit.Notifications.Internals
             _views.Remove(view);
             _views.Add(view);
             (_host ??= _createHost(this)).AddNotification(view);
+            UpdateModalState();
         }
 
         internal void Remove(NotificationView view)
@@ -63,11 +64,23 @@ namespace NorveVia.UI.Framework.UiKit.Notifications.Internals
             if (_views.Remove(view))
             {
                 _host?.RemoveNotification(view);
+                UpdateModalState();
             }
 
             if (_views.Count == 0)
             {
                 Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A visual layer that hosts this one shows whether a modal notification is open on it.
+        /// </summary>
+        private void UpdateModalState()
+        {
+            if (Element is Notifications.NotificationLayer visualLayer)
+            {
+                visualLayer.IsModalState = _views.Any(v => v.DisplaySettings.IsModal);
             }
         }
 

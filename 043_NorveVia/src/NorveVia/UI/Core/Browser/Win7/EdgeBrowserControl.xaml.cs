@@ -176,7 +176,7 @@ namespace NorveVia.UI.Core.Browser.Win7
             // the UI thread only after all four writes have happened, so none of them is read
             // before it is set.
             return Task.WhenAll(widthRequestTask, heightRequestTask, widthUnitRequestTask, heightUnitRequestTask)
-                       .ContinueWith(e => Executers.InUiSync(() => new BrowserResizeParameters(styleWidth, styleWidthUnit, styleHeight, styleHeightUnit, _tracer)));
+                       .ContinueWith(e => Executers.InUiSync(() => new BrowserResizeParameters(styleWidth, styleWidthUnit, styleHeight, styleHeightUnit, Tracer)));
         }
 
         protected override Option<CoreWebView2> GetCoreWebView2Optional()
