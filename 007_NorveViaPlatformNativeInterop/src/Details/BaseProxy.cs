@@ -120,7 +120,7 @@ public class BaseProxy : IUnknownInterface, IDisposable
     /// </summary>
     public virtual unsafe T QueryInterface<T>()
     {
-        return (T)ProxyFactory.Value(Object, InterfaceAttribute.Get(typeof(T)).Id, ServiceLocatorForCreateLocalObjects);
+        return (T)global::Module1.qrr(Object, InterfaceAttribute.Get(typeof(T)).Id, ServiceLocatorForCreateLocalObjects);
     }
 
     /// <summary>
@@ -128,23 +128,6 @@ public class BaseProxy : IUnknownInterface, IDisposable
     /// an interface from a proxy they got as another type test the result).
     /// </summary>
     public T InternalQueryInterface<T>() where T : class => QueryInterface<T>() as T;
-
-    private unsafe delegate IUnknownInterface ProxyFactoryMethod(NativeLayouts.IObject* from, uint id, NativeLayouts.IServiceLocator* serviceLocator);
-
-    /// <summary>
-    /// The generated id-to-proxy factory (Module1.qrr), found by name: it names every proxy, and
-    /// every proxy derives from this class.
-    /// </summary>
-    private static readonly Lazy<ProxyFactoryMethod> ProxyFactory = new Lazy<ProxyFactoryMethod>(() =>
-    {
-        var method = typeof(BaseProxy).Assembly.GetType("Module1")
-            ?.GetMethod("qrr", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
-        if (method == null)
-        {
-            throw new NotSupportedException("The proxy factory Module1.qrr is not in this assembly.");
-        }
-        return (ProxyFactoryMethod)Delegate.CreateDelegate(typeof(ProxyFactoryMethod), method);
-    });
 
     public void Dispose()
     {

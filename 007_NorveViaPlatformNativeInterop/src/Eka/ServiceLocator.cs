@@ -18,6 +18,21 @@ public partial class ServiceLocator : BaseProxy, IServiceLocator
     }
 
     /// <summary>
+    /// Id 0 asks for the default instance of T (as 054's half of this class has it).
+    /// </summary>
+    public virtual T GetInterface<T>()
+        where T : IUnknownInterface
+    {
+        return GetInterface<T>(0u);
+    }
+
+    public virtual bool IsAvailable<T>()
+        where T : IUnknownInterface
+    {
+        return IsAvailable<T>(0u);
+    }
+
+    /// <summary>
     /// Delegates with id 0.
     /// </summary>
     public virtual object GetInterface(Type serviceInterface)
@@ -47,7 +62,7 @@ public partial class ServiceLocator : BaseProxy, IServiceLocator
         // A null native pointer becomes a null result instead of a wrapper.
         if (from != null)
         {
-            result = Module1.rpf((NativeLayouts.IObject*)from, id, (NativeLayouts.IServiceLocator*)serviceLocator);
+            result = Module1.qrr((NativeLayouts.IObject*)from, id, (NativeLayouts.IServiceLocator*)serviceLocator);
         }
         else
         {
@@ -59,11 +74,11 @@ public partial class ServiceLocator : BaseProxy, IServiceLocator
         GC.KeepAlive(this);
         return result;
     }
-        T global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator.GetInterface<T>(uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        public virtual T GetInterface<T>(uint @serviceKey) where T : IUnknownInterface => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
-        bool global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator.IsAvailable<T>(uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        public virtual bool IsAvailable<T>(uint @serviceKey) where T : IUnknownInterface => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
-        object global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator.GetInterface(global::System.Type @serviceInterface, uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        public virtual object GetInterface(global::System.Type @serviceInterface, uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
-        bool global::NorveVia.UI.Framework.Eka.NativeServices.IServiceLocator.IsAvailable(global::System.Type @serviceInterface, uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+        public virtual bool IsAvailable(global::System.Type @serviceInterface, uint @serviceKey) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 }

@@ -1,6 +1,6 @@
 // Moved unchanged out of the left-out evvivo.platform.nativeinterop.cs beside it: the classes of that file that
-// stand nowhere else and that the proxy factory names (its other classes repeat built files, need interfaces
-// and records no file holds, or are sinks and struct handles nothing names).
+// stand nowhere else and that the proxy factory names, or whose subscriptions it names (its other classes repeat
+// built files or are struct handles nothing names).
 using System;
 using System.Collections.Generic;
 using System.Runtime;
@@ -319,5 +319,399 @@ class RegistryProblemRepositoryProxy : BaseProxy, IRegistryProblemRepository
         bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository.MarkAllRegistryProblemsToFix(bool @mark) => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
 
         bool global::NorveVia.Platform.NativeInterop.Eka.PerformanceTools.RegistryScan.IRegistryProblemRepository.HasMoreRegistryProblems() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
+}
+}
+namespace NorveVia.Platform.NativeInterop.Eka.Bl.VulnerabilityPrevention
+{
+public partial class OutdatedBlockingApplicationsMonitorEvents : IOutdatedBlockingApplicationsMonitorEvents
+{
+    public delegate void OnBlockingApplicationsChangedHandler(uint product, IList<BlockingApplicationInfo> applications);
+
+    /// <summary>
+    /// The handler list starts empty and the subscription flag starts at 0, so the first handler
+    /// added through the event triggers Subscribe.
+    /// </summary>
+    unsafe internal OutdatedBlockingApplicationsMonitorEvents()
+    {
+        m_cleanupFunction = null;
+        m_isSubscribed = 0;
+    }
+
+    /// <summary>
+    /// This sets the flag to 1 as well as storing the cleanup pointer. Once it has run, later adds
+    /// never call Subscribe, because the CompareExchange in add only succeeds while the flag is 0.
+    /// </summary>
+    unsafe internal void SetCleanupFunction(CleanupFunctor* cleanupFunction)
+    {
+        m_cleanupFunction = cleanupFunction;
+        m_isSubscribed = 1;
+    }
+
+    /// <summary>
+    /// This always throws NotSupportedException, whatever type T is requested.
+    /// </summary>
+    public virtual T QueryInterface<T>()
+    {
+        throw new NotSupportedException();
+    }
+    
+    public event OnBlockingApplicationsChangedHandler OnBlockingApplicationsChangedEvent
+    {
+        add
+        {
+            m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Combine(m_OnBlockingApplicationsChangedHandler, value);
+            // The flag goes from 0 to 1 atomically, so Subscribe runs at most once per instance,
+            // even when several threads add handlers at the same time. Removing the last handler
+            // never resets the flag.
+            if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
+            {
+                this.Subscribe();
+            }
+        }
+        remove
+        {
+            m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Remove(m_OnBlockingApplicationsChangedHandler, value);
+            // Keeps the instance reachable until the removal finishes, so finalization cannot run
+            // Cleanup while a removal is still in progress.
+            System.GC.KeepAlive(this);
+        }
+    }
+
+    [SpecialName]
+    public void raise_OnBlockingApplicationsChangedEvent(uint product, IList<BlockingApplicationInfo> applications)
+    {
+        // The handler is copied to a local first. A concurrent remove that sets the field to null
+        // after the check then cannot cause a null call.
+        var handler = m_OnBlockingApplicationsChangedHandler;
+        if (handler != null)
+        {
+            handler(product, applications);
+        }
+
+        // Native code may be the only remaining reference to this object. This line keeps it alive
+        // until every handler has returned, so cleanup cannot run in the middle of a call.
+        System.GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// The bool is marshaled as a single byte for the native caller.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    bool IOutdatedBlockingApplicationsMonitorEvents.OnBlockingApplicationsChanged(uint product, IList<BlockingApplicationInfo> applications)
+    {
+        // Every handler exception is caught and sent to the shared policy, so none crosses the
+        // native boundary. The method returns true whether or not a handler threw.
+        try
+        {
+            this.raise_OnBlockingApplicationsChangedEvent(product, applications);
+        }
+        catch (Exception e)
+        {
+            NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+        }
+        System.GC.KeepAlive(this);
+        return true;
+    }
+
+    private OnBlockingApplicationsChangedHandler m_OnBlockingApplicationsChangedHandler;
+
+    unsafe private CleanupFunctor* m_cleanupFunction;
+    private int m_isSubscribed;
+
+    virtual protected void Subscribe()
+    {
+    }
+
+    /// <summary>
+    /// This is the finalizer path. It runs the same Cleanup as Dispose.
+    /// </summary>
+    void Destructor()
+    {
+        Cleanup();
+    }
+
+       /// <summary>
+       /// Both branches call Cleanup, so native cleanup happens whether the call comes from Dispose
+       /// or from finalization.
+       /// </summary>
+       virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            Cleanup();
+        }
+        else
+        {
+            Cleanup();
+        }
+    }
+
+    /// <summary>
+    /// SuppressFinalize runs after cleanup, so the finalizer does not run Cleanup a second time
+    /// after an explicit Dispose.
+    /// </summary>
+    public void Dispose()
+    {
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+        System.GC.KeepAlive(this);
+    }
+
+}
+
+public partial class WeakSettingsBlockingApplicationsMonitorEvents : IWeakSettingsBlockingApplicationsMonitorEvents
+{
+    /// <summary>
+    /// For the weak-settings monitor, the first argument is the weak setting rule id instead of a
+    /// product id.
+    /// </summary>
+    public delegate void OnBlockingApplicationsChangedHandler(uint weakSettingRuleId, IList<BlockingApplicationInfo> applications);
+
+    unsafe internal WeakSettingsBlockingApplicationsMonitorEvents()
+    {
+        m_cleanupFunction = null;
+        m_isSubscribed = 0;
+    }
+
+    /// <summary>
+    /// Setting the flag to 1 here stops any later add from calling Subscribe.
+    /// </summary>
+    unsafe internal void SetCleanupFunction(CleanupFunctor* cleanupFunction)
+    {
+        m_cleanupFunction = cleanupFunction;
+        m_isSubscribed = 1;
+    }
+
+    public virtual T QueryInterface<T>()
+    {
+        throw new NotSupportedException();
+    }
+    
+    public event OnBlockingApplicationsChangedHandler OnBlockingApplicationsChangedEvent
+    {
+        add
+        {
+            m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Combine(m_OnBlockingApplicationsChangedHandler, value);
+            // Only the first add that finds the flag at 0 calls Subscribe. Later adds, and adds
+            // made after SetCleanupFunction, only extend the handler list.
+            if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
+            {
+                this.Subscribe();
+            }
+        }
+        remove
+        {
+            m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Remove(m_OnBlockingApplicationsChangedHandler, value);
+            System.GC.KeepAlive(this);
+        }
+    }
+
+    [SpecialName]
+    public void raise_OnBlockingApplicationsChangedEvent(uint weakSettingRuleId, IList<BlockingApplicationInfo> applications)
+    {
+        // Taking a local snapshot means a concurrent remove cannot make the delegate null between
+        // the check and the call.
+        var handler = m_OnBlockingApplicationsChangedHandler;
+        if (handler != null)
+        {
+            handler(weakSettingRuleId, applications);
+        }
+
+        // Keeps the instance reachable until all handlers have returned.
+        System.GC.KeepAlive(this);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    bool IWeakSettingsBlockingApplicationsMonitorEvents.OnBlockingApplicationsChanged(uint weakSettingRuleId, IList<BlockingApplicationInfo> applications)
+    {
+        // Exceptions from handlers go to the shared policy instead of reaching the native caller.
+        // The result is always true.
+        try
+        {
+            this.raise_OnBlockingApplicationsChangedEvent(weakSettingRuleId, applications);
+        }
+        catch (Exception e)
+        {
+            NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+        }
+        System.GC.KeepAlive(this);
+        return true;
+    }
+
+    private OnBlockingApplicationsChangedHandler m_OnBlockingApplicationsChangedHandler;
+
+    unsafe private CleanupFunctor* m_cleanupFunction;
+    private int m_isSubscribed;
+
+    virtual protected void Subscribe()
+    {
+    }
+
+    void Destructor()
+    {
+        Cleanup();
+    }
+
+       /// <summary>
+       /// Cleanup runs on both the dispose path and the finalizer path.
+       /// </summary>
+       virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            Cleanup();
+        }
+        else
+        {
+            Cleanup();
+        }
+    }
+
+    public void Dispose()
+    {
+        // Finalization is suppressed after Cleanup so that cleanup does not run twice.
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+        System.GC.KeepAlive(this);
+    }
+
+}
+
+/// <summary>
+/// A managed proxy that adds no state of its own. The native object and service locator pointers go
+/// straight to BaseProxy.
+/// </summary>
+class UnwantedProductUninstallLauncherProxy : BaseProxy, IUnwantedProductUninstallLauncher
+{
+    unsafe internal UnwantedProductUninstallLauncherProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+class UnwantedBrowserExtensionUninstallLauncherProxy : BaseProxy, IUnwantedBrowserExtensionUninstallLauncher
+{
+    unsafe internal UnwantedBrowserExtensionUninstallLauncherProxy(NativeLayouts.IObject* @object, NativeLayouts.IServiceLocator* serviceLocator) : base(@object, serviceLocator)
+    {
+    }
+
+}
+
+}
+namespace NorveVia.Platform.NativeInterop.Eka.PerformanceTools
+{
+public partial class LargeFilesUpdateEvents : ILargeFilesUpdateEvents
+{
+    /// <summary>
+    /// This event carries no arguments. Handlers are only told that the ignored-file set changed.
+    /// </summary>
+    public delegate void OnIgnoredFilesChangedHandler();
+
+    unsafe internal LargeFilesUpdateEvents()
+    {
+        m_cleanupFunction = null;
+        m_isSubscribed = 0;
+    }
+
+    /// <summary>
+    /// After this call, adding a handler no longer triggers Subscribe.
+    /// </summary>
+    unsafe internal void SetCleanupFunction(CleanupFunctor* cleanupFunction)
+    {
+        m_cleanupFunction = cleanupFunction;
+        m_isSubscribed = 1;
+    }
+
+    public virtual T QueryInterface<T>()
+    {
+        throw new NotSupportedException();
+    }
+    
+    public event OnIgnoredFilesChangedHandler OnIgnoredFilesChangedEvent
+    {
+        add
+        {
+            m_OnIgnoredFilesChangedHandler = (OnIgnoredFilesChangedHandler)Delegate.Combine(m_OnIgnoredFilesChangedHandler, value);
+            // Subscribe runs at most once, and only on the first 0-to-1 change of the flag.
+            if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
+            {
+                this.Subscribe();
+            }
+        }
+        remove
+        {
+            m_OnIgnoredFilesChangedHandler = (OnIgnoredFilesChangedHandler)Delegate.Remove(m_OnIgnoredFilesChangedHandler, value);
+            System.GC.KeepAlive(this);
+        }
+    }
+
+    [SpecialName]
+    public void raise_OnIgnoredFilesChangedEvent()
+    {
+        // The snapshot protects against a concurrent remove between the null check and the call.
+        var handler = m_OnIgnoredFilesChangedHandler;
+        if (handler != null)
+        {
+            handler();
+        }
+
+        // Keeps the object alive while native code is calling into it.
+        System.GC.KeepAlive(this);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    bool ILargeFilesUpdateEvents.OnIgnoredFilesChanged()
+    {
+        // No handler exception escapes to native code, and true is returned in every case.
+        try
+        {
+            this.raise_OnIgnoredFilesChangedEvent();
+        }
+        catch (Exception e)
+        {
+            NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
+        }
+        System.GC.KeepAlive(this);
+        return true;
+    }
+
+    private OnIgnoredFilesChangedHandler m_OnIgnoredFilesChangedHandler;
+
+    unsafe private CleanupFunctor* m_cleanupFunction;
+    private int m_isSubscribed;
+
+    virtual protected void Subscribe()
+    {
+    }
+
+    void Destructor()
+    {
+        Cleanup();
+    }
+
+       /// <summary>
+       /// Disposal and finalization both end in Cleanup.
+       /// </summary>
+       virtual protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            Cleanup();
+        }
+        else
+        {
+            Cleanup();
+        }
+    }
+
+    public void Dispose()
+    {
+        // Finalization is suppressed after explicit disposal, so Cleanup is not repeated by the
+        // finalizer.
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+        System.GC.KeepAlive(this);
+    }
+
 }
 }
