@@ -32,6 +32,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Prism.Mvvm;
+using ServiceLocator = NorveVia.UI.Framework.IoC.ServiceLocator;
 using NorveVia.UI.Framework.Threading.Executing;
 
 namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList

@@ -15,6 +15,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.Common
     using NorveVia.UI.Framework.Extensions.Collections;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.IoC;
+    using ServiceLocator = NorveVia.UI.Framework.IoC.ServiceLocator;
 
     #endregion
 
