@@ -66,7 +66,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// <summary>
         /// Raises the event to managed subscribers; with no subscribers it does nothing.
         /// </summary>
-        unsafe public void raise_OnStartupScenarioFinishedEvent(ActivationScenarioType scenarioType, [MarshalAs(UnmanagedType.U1)] bool isSucceeded, Licensing.Facade.Product.CheckInfo finishInfo, Licensing.Facade.Product.CheckInfo startInfo)
+        unsafe public void raise_OnStartupScenarioFinishedEvent(ActivationScenarioType scenarioType, [MarshalAs(UnmanagedType.U1)] bool isSucceeded, Eka.Licensing.Facade.Product.CheckInfo finishInfo, Eka.Licensing.Facade.Product.CheckInfo startInfo)
         {
             // Copies the delegate first so a concurrent remove cannot null it between the check
             // and the call.

@@ -1419,15 +1419,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 
 namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
-    // No built file gives its sink (StartupScenarioManagerEvents); it attaches nothing.
     [global::NorveVia.Platform.NativeInterop.Details.Interface(Id = 3353981431u)]
-    public sealed class StartupScenarioManagerEventsSubscription : global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface
+    public sealed partial class StartupScenarioManagerEventsSubscription : global::NorveVia.Platform.NativeInterop.Eka.Bl.StartupScenarioManagerEvents
     {
         unsafe internal StartupScenarioManagerEventsSubscription(global::NativeLayouts.IObject* subscription, global::NativeLayouts.IServiceLocator* serviceLocator)
         {
         }
-
-        T global::NorveVia.UI.Framework.Eka.NativeServices.IUnknownInterface.QueryInterface<T>() => throw global::NorveVia.Platform.NativeInterop.Details.NativeObjectCall.Absent();
     }
 }
 
