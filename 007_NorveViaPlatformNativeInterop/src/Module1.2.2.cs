@@ -9,11 +9,11 @@ internal partial class Module1
 {
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    internal static unsafe extern void NativeDirectServiceStrategy(DirectServiceStrategy* p0);
+    internal static unsafe extern void NativeDirectServiceStrategy(global::eka.DirectServiceStrategy* p0);
     internal static unsafe EkaStruct GetEkaStruct(IStructHolder holder, void* ptr, uint id)
     {
         EkaStruct l = null;
-        if (TryGetEkaStruct(holder, ptr, id, ref l))
+        if (NorveVia.Platform.NativeInterop.ContructFactory.CreateStructObject(holder, ptr, id, ref l))
         {
             return l;
         }
@@ -25,6 +25,6 @@ internal partial class Module1
     {
         // The handle pointer is reinterpreted as DirectServiceStrategy* without conversion, so
         // both types must share one native layout.
-        NativeDirectServiceStrategy((DirectServiceStrategy*)l);
+        NativeDirectServiceStrategy((global::eka.DirectServiceStrategy*)l);
     }
 }

@@ -82,7 +82,7 @@ internal class ContructFactory
                 return true;
             case 76695822u:
                 if (holder != null)
-                    result = new Eka.Ksde.AcquisitionOffer.V2.ProductCat.Acquisition(holder, ptr);
+                    result = new Eka.Garratra.AcquisitionOffer.V2.ProductCat.Acquisition(holder, ptr);
                 return true;
             case 77033692u:
                 if (holder != null)
@@ -180,7 +180,7 @@ internal class ContructFactory
                 return true;
             case 441347290u:
                 if (holder != null)
-                    result = new Eka.Ksde.AcquisitionOffer.V2.ProductCat.ProductCatalog(holder, ptr);
+                    result = new Eka.Garratra.AcquisitionOffer.V2.ProductCat.ProductCatalog(holder, ptr);
                 return true;
             case 442514475u:
                 if (holder != null)
@@ -196,7 +196,7 @@ internal class ContructFactory
                 return true;
             case 571204504u:
                 if (holder != null)
-                    result = new Eka.Ksde.AcquisitionOffer.V2.ProductCat.Term(holder, ptr);
+                    result = new Eka.Garratra.AcquisitionOffer.V2.ProductCat.Term(holder, ptr);
                 return true;
             case 638662465u:
                 if (holder != null)
@@ -334,7 +334,7 @@ internal class ContructFactory
                 return true;
             case 1125617837u:
                 if (holder != null)
-                    result = new Eka.Ksde.AcquisitionOffer.V2.ProductCat.ProductRegistry(holder, ptr);
+                    result = new Eka.Garratra.AcquisitionOffer.V2.ProductCat.ProductRegistry(holder, ptr);
                 return true;
             case 1143531252u:
                 if (holder != null)
@@ -650,7 +650,7 @@ internal class ContructFactory
                 return true;
             case 2361536457u:
                 if (holder != null)
-                    result = new Eka.Ksde.VpnProviderFreeModeRevocationInfo(holder, ptr);
+                    result = new Eka.Garratra.VpnProviderFreeModeRevocationInfo(holder, ptr);
                 return true;
             case 2362296587u:
                 if (holder != null)
@@ -1078,7 +1078,7 @@ internal class ContructFactory
                 return true;
             case 3779796781u:
                 if (holder != null)
-                    result = new Eka.Ksde.AcquisitionOffer.V2.ProductCat.RegistryRecord(holder, ptr);
+                    result = new Eka.Garratra.AcquisitionOffer.V2.ProductCat.RegistryRecord(holder, ptr);
                 return true;
             case 3793884859u:
                 if (holder != null)
@@ -1090,7 +1090,7 @@ internal class ContructFactory
                 return true;
             case 3901606592u:
                 if (holder != null)
-                    result = new Eka.Ksde.AcquisitionOffer.V2.ProductCat.Quantity(holder, ptr);
+                    result = new Eka.Garratra.AcquisitionOffer.V2.ProductCat.Quantity(holder, ptr);
                 return true;
             case 3906759289u:
                 if (holder != null)
@@ -1174,7 +1174,7 @@ internal class ContructFactory
                 return true;
             case 4200293770u:
                 if (holder != null)
-                    result = new Eka.Ksde.AcquisitionOffer.V2.ProductCat.SaleSchedule(holder, ptr);
+                    result = new Eka.Garratra.AcquisitionOffer.V2.ProductCat.SaleSchedule(holder, ptr);
                 return true;
             case 4205086962u:
                 if (holder != null)

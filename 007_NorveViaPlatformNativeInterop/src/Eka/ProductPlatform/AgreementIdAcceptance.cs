@@ -44,7 +44,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
             {
                 // Reads text from the base address of the struct, so Type must stay the first
                 // native member.
-                var text = new string(NativeModule.ReadNativeText((NativeTextBuffer*)GetNativeValue()));
+                var text = new string(NativeModule.ReadNativeText((AppCore.TaskManager.V2.NativeTextBuffer*)GetNativeValue()));
                 // Keeps the holder alive until the text has been read out of native memory.
                 GC.KeepAlive(this);
                 return text;

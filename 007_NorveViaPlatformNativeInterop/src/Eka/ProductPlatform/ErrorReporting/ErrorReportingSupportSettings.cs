@@ -8,6 +8,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting
     [NativeStructInfo(Id = 3793884859)]
     public partial class ErrorReportingSupportSettings : ErrorReportingSettings, IUnknownStruct
     {
+        internal unsafe ErrorReportingSupportSettings(IStructHolder owner, void* pointer) : base(owner, pointer, 3793884859u)
+        {
+        }
+
         /// <summary>
         /// Reinterprets the same native block as this record's layout; the result is only valid
         /// while this wrapper is kept alive.

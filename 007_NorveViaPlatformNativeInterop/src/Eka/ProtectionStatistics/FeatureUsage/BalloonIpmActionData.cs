@@ -13,6 +13,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	[NativeStructInfo(Id = 2811307517u)]
 	public class BalloonIpmActionData : UiStatisticsIpmData, IUnknownStruct
 	{
+		public BalloonIpmActionData() { }
+
+		internal unsafe BalloonIpmActionData(IStructHolder owner, void* pointer) : base(owner, pointer, 2811307517u)
+		{
+		}
+
 		internal unsafe protection_statistics.feature_usage.BalloonIpmActionData* v()
 		{
 			return (protection_statistics.feature_usage.BalloonIpmActionData*)m_holder.GetValue();

@@ -12,6 +12,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 [NativeStructInfo(Id = 3386826506)]
 public class ClickData : UiStatisticsDataWithId, IUnknownStruct
 {
+    public ClickData() { }
+
+    internal unsafe ClickData(IStructHolder owner, void* pointer) : base(owner, pointer, 3386826506u)
+    {
+    }
+
     internal unsafe protection_statistics.feature_usage.ClickData* GetNativeUiStatisticsDataPointer()
     {
         return (protection_statistics.feature_usage.ClickData*)GetNativeValue();

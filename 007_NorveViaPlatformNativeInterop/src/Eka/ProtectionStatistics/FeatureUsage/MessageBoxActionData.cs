@@ -13,6 +13,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	[NativeStructInfo(Id = 3720261248u)]
 	public class MessageBoxActionData : UiStatisticsIpmData, IUnknownStruct
 	{
+		public MessageBoxActionData() { }
+
+		internal unsafe MessageBoxActionData(IStructHolder owner, void* pointer) : base(owner, pointer, 3720261248u)
+		{
+		}
+
 		internal unsafe protection_statistics.feature_usage.MessageBoxActionData* v()
 		{
 			return (protection_statistics.feature_usage.MessageBoxActionData*)m_holder.GetValue();

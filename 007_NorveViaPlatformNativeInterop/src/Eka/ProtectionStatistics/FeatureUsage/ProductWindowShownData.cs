@@ -13,6 +13,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	[NativeStructInfo(Id = 711907958u)]
 	public class ProductWindowShownData : UiStatisticsIpmData, IUnknownStruct
 	{
+		public ProductWindowShownData() { }
+
+		internal unsafe ProductWindowShownData(IStructHolder owner, void* pointer) : base(owner, pointer, 711907958u)
+		{
+		}
+
+		protected unsafe ProductWindowShownData(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id)
+		{
+		}
+
 		internal unsafe protection_statistics.feature_usage.ProductWindowShownData* v()
 		{
 			return (protection_statistics.feature_usage.ProductWindowShownData*)m_holder.GetValue();

@@ -13,6 +13,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	[NativeStructInfo(Id = 1234789544u)]
 	public class ShowCustomizedButtonData : ProductWindowShownData, IUnknownStruct
 	{
+		public ShowCustomizedButtonData() { }
+
+		internal unsafe ShowCustomizedButtonData(IStructHolder owner, void* pointer) : base(owner, pointer, 1234789544u)
+		{
+		}
+
 		internal unsafe protection_statistics.feature_usage.ShowCustomizedButtonData* v()
 		{
 			return (protection_statistics.feature_usage.ShowCustomizedButtonData*)m_holder.GetValue();

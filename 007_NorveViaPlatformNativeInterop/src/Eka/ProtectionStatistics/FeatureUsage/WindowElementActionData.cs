@@ -13,6 +13,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	[NativeStructInfo(Id = 1685929450u)]
 	public class WindowElementActionData : UiStatisticsIpmData, IUnknownStruct
 	{
+		public WindowElementActionData() { }
+
+		internal unsafe WindowElementActionData(IStructHolder owner, void* pointer) : base(owner, pointer, 1685929450u)
+		{
+		}
+
 		internal unsafe protection_statistics.feature_usage.WindowElementActionData* v()
 		{
 			return (protection_statistics.feature_usage.WindowElementActionData*)m_holder.GetValue();

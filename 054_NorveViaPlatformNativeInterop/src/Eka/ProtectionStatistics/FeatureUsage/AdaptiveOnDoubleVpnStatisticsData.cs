@@ -15,6 +15,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 [NativeStructInfo(Id = 826275799U)]
 public class AdaptiveOnDoubleVpnStatisticsData : DoubleVpnStatisticsData, IUnknownStruct
 {
+	public AdaptiveOnDoubleVpnStatisticsData() { }
+
+	internal unsafe AdaptiveOnDoubleVpnStatisticsData(IStructHolder owner, void* pointer) : base(owner, pointer, 826275799u)
+	{
+	}
+
 	internal unsafe global::protection_statistics.feature_usage.AdaptiveOnDoubleVpnStatisticsData* v()
 	{
 		return (global::protection_statistics.feature_usage.AdaptiveOnDoubleVpnStatisticsData*)(void*)m_holder.GetValue();

@@ -16,6 +16,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 [NativeStructInfo(Id = 3348858835U)]
 public class DoubleVpnStatisticsData : UiStatisticsDataWithId, IUnknownStruct
 {
+	public DoubleVpnStatisticsData() { }
+
+	internal unsafe DoubleVpnStatisticsData(IStructHolder owner, void* pointer) : base(owner, pointer, 3348858835u)
+	{
+	}
+
+	protected unsafe DoubleVpnStatisticsData(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id)
+	{
+	}
+
 	internal unsafe global::protection_statistics.feature_usage.DoubleVpnStatisticsData* v()
 	{
 		return (global::protection_statistics.feature_usage.DoubleVpnStatisticsData*)(void*)m_holder.GetValue();

@@ -15,6 +15,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 [NativeStructInfo(Id = 67074859U)]
 public class FeatureStatusData : UiStatisticsDataWithId, IUnknownStruct
 {
+	public FeatureStatusData() { }
+
+	internal unsafe FeatureStatusData(IStructHolder owner, void* pointer) : base(owner, pointer, 67074859u)
+	{
+	}
+
 	internal unsafe global::protection_statistics.feature_usage.FeatureStatusData* v()
 	{
 		return (global::protection_statistics.feature_usage.FeatureStatusData*)(void*)m_holder.GetValue();

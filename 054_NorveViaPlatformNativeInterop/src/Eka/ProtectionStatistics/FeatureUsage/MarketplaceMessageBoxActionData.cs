@@ -18,6 +18,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 [NativeStructInfo(Id = 2093899075U)]
 public class MarketplaceMessageBoxActionData : UiStatisticsDataWithTrackingId, IUnknownStruct
 {
+	public MarketplaceMessageBoxActionData() { }
+
+	internal unsafe MarketplaceMessageBoxActionData(IStructHolder owner, void* pointer) : base(owner, pointer, 2093899075u)
+	{
+	}
+
 	internal unsafe global::protection_statistics.feature_usage.MarketplaceMessageBoxActionData* v()
 	{
 		return (global::protection_statistics.feature_usage.MarketplaceMessageBoxActionData*)(void*)m_holder.GetValue();

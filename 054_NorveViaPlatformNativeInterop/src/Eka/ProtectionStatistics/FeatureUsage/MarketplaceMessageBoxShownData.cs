@@ -18,6 +18,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 [NativeStructInfo(Id = 142653929U)]
 public class MarketplaceMessageBoxShownData : UiStatisticsDataWithTrackingId, IUnknownStruct
 {
+	public MarketplaceMessageBoxShownData() { }
+
+	internal unsafe MarketplaceMessageBoxShownData(IStructHolder owner, void* pointer) : base(owner, pointer, 142653929u)
+	{
+	}
+
 	internal unsafe global::protection_statistics.feature_usage.MarketplaceMessageBoxShownData* v()
 	{
 		return (global::protection_statistics.feature_usage.MarketplaceMessageBoxShownData*)(void*)m_holder.GetValue();

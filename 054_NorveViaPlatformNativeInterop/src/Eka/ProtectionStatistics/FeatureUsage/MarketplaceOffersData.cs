@@ -19,6 +19,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 [NativeStructInfo(Id = 2925377614U)]
 public class MarketplaceOffersData : ProductWindowShownDataWithTrackingId, IUnknownStruct
 {
+	public MarketplaceOffersData() { }
+
+	internal unsafe MarketplaceOffersData(IStructHolder owner, void* pointer) : base(owner, pointer, 2925377614u)
+	{
+	}
+
 	internal unsafe global::protection_statistics.feature_usage.MarketplaceOffersData* v()
 	{
 		return (global::protection_statistics.feature_usage.MarketplaceOffersData*)(void*)m_holder.GetValue();

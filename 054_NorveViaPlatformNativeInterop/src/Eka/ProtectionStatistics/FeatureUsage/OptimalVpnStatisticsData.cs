@@ -17,6 +17,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 [NativeStructInfo(Id = 2632148375U)]
 public class OptimalVpnStatisticsData : UiStatisticsDataWithId, IUnknownStruct
 {
+	public OptimalVpnStatisticsData() { }
+
+	internal unsafe OptimalVpnStatisticsData(IStructHolder owner, void* pointer) : base(owner, pointer, 2632148375u)
+	{
+	}
+
+	protected unsafe OptimalVpnStatisticsData(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id)
+	{
+	}
+
 	internal unsafe global::protection_statistics.feature_usage.OptimalVpnStatisticsData* v()
 	{
 		return (global::protection_statistics.feature_usage.OptimalVpnStatisticsData*)(void*)m_holder.GetValue();

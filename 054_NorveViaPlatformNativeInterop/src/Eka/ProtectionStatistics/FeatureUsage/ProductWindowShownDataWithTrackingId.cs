@@ -16,6 +16,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 [NativeStructInfo(Id = 816004141U)]
 public class ProductWindowShownDataWithTrackingId : ProductWindowShownData, IUnknownStruct
 {
+	public ProductWindowShownDataWithTrackingId() { }
+
+	internal unsafe ProductWindowShownDataWithTrackingId(IStructHolder owner, void* pointer) : base(owner, pointer, 816004141u)
+	{
+	}
+
+	protected unsafe ProductWindowShownDataWithTrackingId(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id)
+	{
+	}
+
 	internal unsafe global::protection_statistics.feature_usage.ProductWindowShownDataWithTrackingId* v()
 	{
 		return (global::protection_statistics.feature_usage.ProductWindowShownDataWithTrackingId*)(void*)m_holder.GetValue();

@@ -16,6 +16,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 [NativeStructInfo(Id = 2162799675U)]
 public class UiStatisticsDataWithTrackingId : UiStatisticsDataWithId, IUnknownStruct
 {
+	public UiStatisticsDataWithTrackingId() { }
+
+	internal unsafe UiStatisticsDataWithTrackingId(IStructHolder owner, void* pointer) : base(owner, pointer, 2162799675u)
+	{
+	}
+
+	protected unsafe UiStatisticsDataWithTrackingId(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id)
+	{
+	}
+
 	internal unsafe global::protection_statistics.feature_usage.UiStatisticsDataWithTrackingId* v()
 	{
 		return (global::protection_statistics.feature_usage.UiStatisticsDataWithTrackingId*)(void*)m_holder.GetValue();

@@ -17,6 +17,7 @@ using NorveVia.UI.Framework.Guards.InterpolatedStringHandlers;
 using NorveVia.UI.Framework.Log;
 using FeatureSet = NorveVia.UI.Core.Agreements.FeatureSet;
 using NativeFeatureSet = NorveVia.Platform.NativeInterop.Eka.Bl.FeatureSet;
+using AgreementIdAcceptance = NorveVia.Platform.NativeInterop.Eka.Bl.AgreementIdAcceptance;
 using AgreementInfo = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AgreementInfo;
 
 namespace NorveVia.Ksde.UI.Services

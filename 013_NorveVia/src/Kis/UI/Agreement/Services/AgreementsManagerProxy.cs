@@ -16,6 +16,7 @@ using ResultCode = NorveVia.Platform.NativeInterop.Eka.ResultCode;
 using Task = System.Threading.Tasks.Task;
 using FeatureSet = NorveVia.UI.Core.Agreements.FeatureSet;
 using NativeFeatureSet = NorveVia.Platform.NativeInterop.Eka.Bl.FeatureSet;
+using AgreementIdAcceptance = NorveVia.Platform.NativeInterop.Eka.Bl.AgreementIdAcceptance;
 using AgreementInfo = NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AgreementInfo;
 
 namespace NorveVia.Kis.UI.Agreement.Services
