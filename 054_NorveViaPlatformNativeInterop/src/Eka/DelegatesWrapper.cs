@@ -14,6 +14,8 @@ using NorveVia.Platform.NativeInterop.Eka.Ksde.AcquisitionOffer.V2.ProductCat;
 using NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.UI.Clr;
+using IWiFiProtectionStateEvents = NorveVia.Platform.NativeInterop.Eka.Bl.IWiFiProtectionStateEvents;
+using IFeatureFlagsEvents = NorveVia.Platform.NativeInterop.Eka.Bl.IFeatureFlagsEvents;
 
 namespace NorveVia.Platform.NativeInterop.Eka
 {
