@@ -12,6 +12,7 @@ using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.Balloons;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+using ConnectionInfo = NorveVia.Platform.NativeInterop.Eka.Ksde.ConnectionInfo;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Framework.Log;

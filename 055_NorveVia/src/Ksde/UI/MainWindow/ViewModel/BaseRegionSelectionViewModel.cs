@@ -14,6 +14,8 @@ using NorveVia.Ksde.UI.Tutorial.ViewModel;
 using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+using ConnectionInfo = NorveVia.Platform.NativeInterop.Eka.Ksde.ConnectionInfo;
+using LocationInfo = NorveVia.Platform.NativeInterop.Eka.Ksde.LocationInfo;
 using VpnProtocol = NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Collections;

@@ -22,6 +22,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+using ConnectionInfo = NorveVia.Platform.NativeInterop.Eka.Ksde.ConnectionInfo;
 using NorveVia.UI.Common;
 using NorveVia.UI.Common.Statistic.UiEventStatistics;
 using NorveVia.UI.Core.Events;

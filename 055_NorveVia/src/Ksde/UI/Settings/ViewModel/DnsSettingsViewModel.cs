@@ -16,6 +16,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
     using NorveVia.Platform.NativeInterop.Eka.Ksde.V2;
     using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
     using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+    using ConnectionInfo = NorveVia.Platform.NativeInterop.Eka.Ksde.ConnectionInfo;
     using NorveVia.UI.Common.Statistic.UiEventStatistics;
     using NorveVia.UI.Core.Help;
     using NorveVia.UI.Core.Statistic;

@@ -12,6 +12,7 @@ using NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.Platform.NativeInterop.Eka.Ui.Services;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+using ConnectionInfo = NorveVia.Platform.NativeInterop.Eka.Ksde.ConnectionInfo;
 using NorveVia.Ksde.UI.EULA.ViewModel;
 using NorveVia.Ksde.UI.Extensions;
 using NorveVia.Ksde.UI.Feedback;

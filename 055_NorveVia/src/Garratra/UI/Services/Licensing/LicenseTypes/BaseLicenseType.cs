@@ -7,6 +7,7 @@ using NorveVia.Ksde.UI.Tables;
 using NorveVia.Ksde.UI.Ucp.Service;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+using LicenseInfo = NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2.LicenseInfo;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
 using LicenseMode = NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2.LicenseMode;
 using NorveVia.UI.Core;

@@ -1,6 +1,7 @@
 using System;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+using LicenseInfo = NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2.LicenseInfo;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient.LicenseV2;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.Ksde.UI.Ucp.Service;

@@ -8,6 +8,7 @@ using JetBrains.Annotations;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.Ksde.V2;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+using ConnectionInfo = NorveVia.Platform.NativeInterop.Eka.Ksde.ConnectionInfo;
 using VpnProtocol = NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProtocol;
 
 using NorveVia.Ksde.UI.Services.Settings;

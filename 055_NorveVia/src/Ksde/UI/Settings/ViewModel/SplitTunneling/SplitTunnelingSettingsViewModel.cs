@@ -5,6 +5,7 @@ using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.Ksde.V2;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
+using ConnectionInfo = NorveVia.Platform.NativeInterop.Eka.Ksde.ConnectionInfo;
 using NorveVia.Ksde.UI.Extensions;
 using NorveVia.Ksde.UI.Log;
 using NorveVia.Ksde.UI.Services.Settings;
