@@ -1,0 +1,57 @@
+using System;
+using System.Runtime.InteropServices;
+using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Details;
+using Xunit;
+
+namespace NorveVia.Tests.Interop
+{
+    /// <summary>
+    /// 054's struct factory: a record id sent by the core gives the wrapper of that record over
+    /// the holder's memory; an unknown id, or a known one with no holder, leaves the caller's value.
+    /// </summary>
+    public class ContructFactoryTests
+    {
+        private sealed class AllocatedHolder : IStructHolder
+        {
+            private IntPtr m_buffer = Marshal.AllocHGlobal(256);
+
+            public unsafe void* GetValue() => (void*)m_buffer;
+
+            public void Dispose()
+            {
+                Marshal.FreeHGlobal(m_buffer);
+                m_buffer = IntPtr.Zero;
+            }
+        }
+
+        [Fact]
+        public unsafe void KnownIdsGiveTheirRecordOverTheHolder()
+        {
+            using var holder = new AllocatedHolder();
+            EkaStruct result = null;
+
+            Assert.True(ContructFactory.CreateStructObject(holder, holder.GetValue(), 3386826506u, ref result));
+            Assert.IsType<NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage.ClickData>(result);
+            Assert.Equal(3386826506u, result.SerId);
+            Assert.True(result.NativeValue == holder.GetValue());
+
+            Assert.True(ContructFactory.CreateStructObject(holder, holder.GetValue(), 4200293770u, ref result));
+            Assert.IsType<NorveVia.Platform.NativeInterop.Eka.Garratra.AcquisitionOffer.V2.ProductCat.SaleSchedule>(result);
+        }
+
+        [Fact]
+        public unsafe void UnknownIdOrNoHolderKeepsTheCallersValue()
+        {
+            using var holder = new AllocatedHolder();
+            EkaStruct result = null;
+            ContructFactory.CreateStructObject(holder, holder.GetValue(), 3386826506u, ref result);
+            var kept = result;
+
+            Assert.False(ContructFactory.CreateStructObject(holder, holder.GetValue(), 0u, ref result));
+            Assert.Same(kept, result);
+            Assert.True(ContructFactory.CreateStructObject(null, holder.GetValue(), 4200293770u, ref result));
+            Assert.Same(kept, result);
+        }
+    }
+}
