@@ -15,7 +15,7 @@ namespace NorveVia.UI.Platform.Services.Tasks.RemoteControlDetection;
 public sealed class ApplicationsTask : PersistentProfileTaskBase
 {
 	public ApplicationsTask(ITaskManager taskManager, StatisticWrapperFactory statisticWrapperFactory, ITaskStateEventsSubscription taskStateEventsSubscription)
-		: base(ProfileName.RemoteControlDetectionTask, taskManager, statisticWrapperFactory, taskStateEventsSubscription)
+		: base(ProfileName.RemoteControlDetection, taskManager, statisticWrapperFactory, taskStateEventsSubscription)
 	{
 	}
 

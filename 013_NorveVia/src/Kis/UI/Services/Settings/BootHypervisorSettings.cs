@@ -37,7 +37,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                 statistics,
                 taskManager,
                 configurationEventsSubscription,
-                ProfileNameConverter.NativeNameToString(ProfileName.HvmMonitorTask),
+                ProfileNameConverter.NativeNameToString(ProfileName.HvmMonitor),
                 taskSettingModifiersHolder,
                 settingsSavedNotifier)
         {

@@ -25,7 +25,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                    statistics,
                    taskManager,
                    configurationEventsSubscription,
-                   isPromo ? ProfileNameConverter.NativeNameToString(ProfileName.CompromisedAccountsPromoTask) : ProfileNameConverter.NativeNameToString(ProfileName.CompromisedAccountsTask),
+                   isPromo ? ProfileNameConverter.NativeNameToString(ProfileName.UserAccountsCheckPromoTask) : ProfileNameConverter.NativeNameToString(ProfileName.UserAccountsCheckTask),
                    taskSettingModifiersHolder,
                    settingsSavedNotifier)
         {

@@ -25,7 +25,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                    statistics,
                    taskManager,
                    configurationEventsSubscription,
-                   ProfileNameConverter.NativeNameToString(ProfileName.CompromisedBankCardsTask),
+                   ProfileNameConverter.NativeNameToString(ProfileName.UserAccountsCheckBankCardTask),
                    taskSettingModifiersHolder,
                    settingsSavedNotifier)
         {

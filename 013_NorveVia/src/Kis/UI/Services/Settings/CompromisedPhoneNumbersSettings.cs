@@ -24,7 +24,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                    statistics,
                    taskManager,
                    configurationEventsSubscription,
-                   ProfileNameConverter.NativeNameToString(ProfileName.CompromisedPhoneNumbersTask),
+                   ProfileNameConverter.NativeNameToString(ProfileName.UserAccountsCheckPhoneTask),
                    taskSettingModifiersHolder,
                    settingsSavedNotifier)
         {

@@ -21,7 +21,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                    statistics,
                    taskManager,
                    configurationEventsSubscription,
-                   ProfileNameConverter.NativeNameToString(ProfileName.DntTask),
+                   ProfileNameConverter.NativeNameToString(ProfileName.DoNotTrack),
                    taskSettingModifiersHolder,
                    settingsSavedNotifier)
         {

@@ -12,7 +12,7 @@ using ITaskManager = NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.
 namespace NorveVia.Kis.UI.Services.Settings
 {
     /// <summary>
-    /// Registry problem scan settings: an on-demand task bound to RegistryProblemTask, using
+    /// Registry problem scan settings: an on-demand task on the RegistryScanner profile, using
     /// RegistryScanTaskSettings.
     /// </summary>
     public sealed class RegistryProblemTaskSettings : OnDemandTaskSettingsBase<RegistryScanTaskSettings>
@@ -28,7 +28,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                    statistics,
                    taskManager,
                    configurationEventsSubscription,
-                   ProfileNameConverter.NativeNameToString(ProfileName.RegistryProblemTask),
+                   ProfileNameConverter.NativeNameToString(ProfileName.RegistryScanner),
                    pragueStructureConverter,
                    taskSettingModifiersHolder,
                    settingsSavedNotifier)

@@ -32,7 +32,7 @@ namespace NorveVia.Kis.UI.Services.Settings
                    statistics,
                    taskManager,
                    configurationEventsSubscription,
-                   ProfileNameConverter.NativeNameToString(ProfileName.RemoteControlDetectionTask),
+                   ProfileNameConverter.NativeNameToString(ProfileName.RemoteControlDetection),
                    taskSettingModifiersHolder,
                    settingsSavedNotifier)
         {

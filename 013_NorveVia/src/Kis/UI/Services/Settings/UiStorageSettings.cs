@@ -30,7 +30,7 @@ namespace NorveVia.Kis.UI.Services.Settings {
             IPragueStructureConverter pragueStructureConverter,
             TaskModifiersHolder taskSettingModifiersHolder,
             Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-            : base(settingsKind, statistics, taskManager, configurationEventsSubscription, ProfileName.GUI.NativeNameToString(), pragueStructureConverter, taskSettingModifiersHolder, settingsSavedNotifier)
+            : base(settingsKind, statistics, taskManager, configurationEventsSubscription, ProfileName.Gui.NativeNameToString(), pragueStructureConverter, taskSettingModifiersHolder, settingsSavedNotifier)
         {
         }
     }

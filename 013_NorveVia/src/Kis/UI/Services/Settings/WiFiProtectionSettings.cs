@@ -36,7 +36,7 @@ namespace NorveVia.Kis.UI.Services.Settings {
 			TaskModifiersHolder taskSettingModifiersHolder,
 			Func<ITaskSettingsConfiguration> taskSettingsConfigurationFactory,
 			Lazy<ISettingsSavedNotifier> settingsSavedNotifier)
-			: base(settingsKind, statistics, taskManager, configurationEventsSubscription, ProfileName.WiFiProtection.NativeNameToString(), taskSettingModifiersHolder, settingsSavedNotifier)
+			: base(settingsKind, statistics, taskManager, configurationEventsSubscription, ProfileName.WifiProtection.NativeNameToString(), taskSettingModifiersHolder, settingsSavedNotifier)
 		{
 			Guard.ArgumentIsNotNull(taskSettingsConfigurationFactory, nameof(taskSettingsConfigurationFactory));
 			_taskSettingsConfigurationFactory = taskSettingsConfigurationFactory;
