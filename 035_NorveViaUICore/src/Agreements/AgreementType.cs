@@ -65,6 +65,8 @@ namespace NorveVia.UI.Core.Agreements
         HomeDeviceProtection,
         // The terms of use the Kis TFU window asks before its welcome page (next value; no file gives one).
         RussianTermsOfUse,
+        // The agreement whose acceptance lets the Kis start turn the native memory traces off (next value; no file gives one).
+        DE,
 
         // Other spellings that callers use for the members above.
         KSN = Ksn,

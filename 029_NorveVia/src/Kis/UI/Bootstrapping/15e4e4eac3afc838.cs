@@ -16,6 +16,7 @@ using NorveVia.UI.Platform.Services;
 using NorveVia.UI.Platform.Views.Proxy.ViewModel;
 using NorveVia.UI.Platform.Services.ErrorReporting;
 using NorveVia.Kis.UI.Bootstrapping;
+using Option = NorveVia.UI.Framework.Eka.Optional.Option;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {
@@ -90,7 +91,7 @@ namespace NorveVia.Kis.UI.Bootstrapping
                 typeof (ExceptionPolicy),
                 typeof (BalloonTracer),
                 typeof (IpmNewsProvider),
-                typeof (ReportsDataSource),
+                typeof (WebAvProvider),
                 typeof (ProductState),
                 typeof (ProxyAuthorizationViewModel)
             };
