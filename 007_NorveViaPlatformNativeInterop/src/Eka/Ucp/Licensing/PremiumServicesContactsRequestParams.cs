@@ -21,6 +21,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing
     {
         
         /// <summary>
+        /// A new native record, as the contacts request callers fill it with an initializer.
+        /// </summary>
+        public PremiumServicesContactsRequestParams() : this(global::NorveVia.Platform.NativeInterop.Details.NativePragueStruct.Create(2128235654u))
+        {
+        }
+        
+        /// <summary>
         /// Wraps the request parameters for premium support contacts.
         /// </summary>
         internal PremiumServicesContactsRequestParams(IStructHolder holder) : 
@@ -61,6 +68,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
                 return retVal;
+            }
+            set
+            {
+                m_holder.SetString(value, 0, 32);
+                GC.KeepAlive(this);
             }
         }
         

@@ -5,7 +5,7 @@ using NorveVia.UI.Framework.Eka.Extensions.Optional;
 using NorveVia.UI.Framework.Eka.Optional;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Log;
-using NorveVia.UI.Platform.Shell.Services;
+using NorveVia.Platform.UI.Shell.Services;
 
 namespace NorveVia.Kis.UI.PremiumServices.Service
 {

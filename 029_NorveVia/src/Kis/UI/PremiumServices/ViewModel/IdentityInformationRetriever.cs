@@ -35,8 +35,8 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
         private static readonly HashSet<UcpConnectionStatus> _statusesAvailableForRequest =
             new HashSet<UcpConnectionStatus>
             {
-                UcpConnectionStatus.UcpConnecting,
-                UcpConnectionStatus.UcpConnected,
+                UcpConnectionStatus.Connecting,
+                UcpConnectionStatus.Connected,
             };
 
         private static readonly TimeSpan _retrieveContactsTimeout = TimeSpan.FromSeconds(3);
