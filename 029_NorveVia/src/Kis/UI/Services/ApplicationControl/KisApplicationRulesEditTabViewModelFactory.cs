@@ -3,6 +3,7 @@ namespace NorveVia.Kis.UI.Services.ApplicationControl
     using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
     using NorveVia.Kis.UI.Services.Settings;
     using NorveVia.Kis.UI.Services.ViewNavigation;
+    using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
     using NorveVia.Platform.UI.ApplicationControl.Factory;
     using NorveVia.UI.Core;
     using NorveVia.UI.Core.Wpf;
@@ -31,14 +32,14 @@ namespace NorveVia.Kis.UI.Services.ApplicationControl
             // Short-circuit: ServiceInstance is read only when the manager is available; without
             // it the entry stays disabled. Disable is the only mode that turns the entry off.
             videoCamResource.IsEnabled = _webcamControlManager.IsAvailable
-                && _webcamControlManager.ServiceInstance.WebcamMode != WebcamMode.Disable;
+                && _webcamControlManager.ServiceInstance.WebcamMode != MediaDeviceAccessControlMode.Deny;
         }
 
         protected override void InitializeAudioSourcePrivilege(ResourceViewModel audioResource)
         {
             // Same rule as the camera entry, keyed on the microphone mode.
             audioResource.IsEnabled = _webcamControlManager.IsAvailable
-                && _webcamControlManager.ServiceInstance.MicrophoneMode != MicrophoneMode.Disable;
+                && _webcamControlManager.ServiceInstance.MicrophoneMode != MediaDeviceAccessControlMode.Deny;
         }
     }
 }

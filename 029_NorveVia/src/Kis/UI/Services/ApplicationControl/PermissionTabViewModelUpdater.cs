@@ -3,6 +3,7 @@ namespace NorveVia.Kis.UI.Services.ApplicationControl
     using System;
     using NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
     using NorveVia.Kis.UI.Services.Settings;
+    using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade;
     using NorveVia.Platform.UI.ApplicationControl.ViewModel.ApplicationRulesEdit;
     using NorveVia.UI.Core.Events;
     using NorveVia.UI.Framework.Guards;
@@ -55,12 +56,12 @@ namespace NorveVia.Kis.UI.Services.ApplicationControl
             {
                 // Mirrors the factory's rule, without the availability check because the manager
                 // is required here.
-                _openVideoCamSourcePrivilege.IsEnabled = _webcamControlManager.WebcamMode != WebcamMode.Disable;
+                _openVideoCamSourcePrivilege.IsEnabled = _webcamControlManager.WebcamMode != MediaDeviceAccessControlMode.Deny;
             }
 
             if (_openAudioSourcePrivilege != null)
             {
-                _openAudioSourcePrivilege.IsEnabled = _webcamControlManager.MicrophoneMode != MicrophoneMode.Disable;
+                _openAudioSourcePrivilege.IsEnabled = _webcamControlManager.MicrophoneMode != MediaDeviceAccessControlMode.Deny;
             }
         }
     }

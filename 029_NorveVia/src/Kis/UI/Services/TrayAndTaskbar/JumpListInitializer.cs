@@ -134,8 +134,8 @@ namespace NorveVia.Kis.UI.Services.TrayAndTaskbar
 			object sync = this._sync;
 			lock (sync)
 			{
-				this.RegisterProductTask(this._productFeatures.GetFeatureById(FeatureId.On_demand_Scan_Data_Theft_Prevention), "avp://scan", "Scan", "scanjumplist.ico");
-				this.RegisterProductTask(this._productFeatures.GetFeatureById(FeatureId.On_demand_Updater), "avp://updater", "Updater", "updaterjumplist.ico");
+				this.RegisterProductTask(this._productFeatures.GetFeatureById(FeatureId.Scan), "avp://scan", "Scan", "scanjumplist.ico");
+				this.RegisterProductTask(this._productFeatures.GetFeatureById(FeatureId.Update), "avp://updater", "Updater", "updaterjumplist.ico");
 				this._jumpListService.AddTask("avp://settings", "Settings", "settingsjumplist.ico");
 				this._safeBanks.ForEach(delegate (JumpListInitializer.ImportantUrl sb)
 				{
@@ -174,7 +174,7 @@ namespace NorveVia.Kis.UI.Services.TrayAndTaskbar
 			{
 				return Enumerable.Empty<JumpListInitializer.ImportantUrl>();
 			}
-			PopularWebSites popularWebSites = (PopularWebSites)(object)this._taskManager.GetProfileInfo<Profile>(ProfileName.SafeBankingPopularWebSites).statistics;
+			PopularWebSites popularWebSites = (PopularWebSites)(object)this._taskManager.GetProfileInfo<Profile>(ProfileName.SafeMoney).statistics;
 			if (popularWebSites == null || popularWebSites.userPopularWebSites == null)
 			{
 				JumpListInitializer.Trace.TraceInformation("There is no recent safe banks");
