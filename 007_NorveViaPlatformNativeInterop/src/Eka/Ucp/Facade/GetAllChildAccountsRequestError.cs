@@ -37,16 +37,16 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
 			get
 			{
 				Option<RestClient.RepeatInfo> _rvalue;
-				// When zvc returns true the native optional is treated as empty and None is
-				// returned; otherwise its value is converted to a managed RepeatInfo.
-				if (Module1.zvc((eka.byr*) m_holder.GetValue()))
+				// When the native optional is empty None is returned; otherwise its value is
+				// converted to a managed RepeatInfo.
+				if (Licensing.NativeBridge.IsRepeatInfoEmpty((global::eka.OptionalRepeatInfo*) m_holder.GetValue()))
 				{
 					_rvalue = NorveVia.UI.Framework.Eka.Optional.Option.None<RestClient.RepeatInfo>();
 				}
 				else
 				{
 					// The value is converted into a managed RepeatInfo on each read.
-					_rvalue = NorveVia.UI.Framework.Eka.Optional.Option.Some<RestClient.RepeatInfo>(Module1.vkl(Module1.zvd((eka.byr*) m_holder.GetValue())));
+					_rvalue = NorveVia.UI.Framework.Eka.Optional.Option.Some<RestClient.RepeatInfo>(Licensing.NativeBridge.ToManagedRepeatInfo(Licensing.NativeBridge.GetRepeatInfoValue((global::eka.OptionalRepeatInfo*) m_holder.GetValue())));
 				}
 
 				GC.KeepAlive(this);

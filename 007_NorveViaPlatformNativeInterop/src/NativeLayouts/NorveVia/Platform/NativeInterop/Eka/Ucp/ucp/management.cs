@@ -18,9 +18,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.ucp.management
     {
         internal bool IsUnconfirmed;
     }
-    [StructLayout(LayoutKind.Sequential)]
+    // RegistrationTime after the texts and numbers UserDeviceInfo.cs reads up to 168 (inferred).
+    [StructLayout(LayoutKind.Explicit)]
     public unsafe partial struct UserDeviceInfo
     {
+        [FieldOffset(168)]
         internal global::datetime_t RegistrationTime;
     }
 }
