@@ -14,7 +14,7 @@ internal class DvPointerWrapper
         m_pointer = pointer;
         // The holder is created before the null check, so a null pointer still builds a holder
         // before the exception is thrown.
-        m_object = new NativePointerHolder(pointer);
+        m_object = new NorveVia.UI.Clr.NativePointerHolder(pointer);
 
         if (pointer == null)
             throw new ArgumentException("failed: pointer != nullptr");
