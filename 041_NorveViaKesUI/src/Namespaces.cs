@@ -77,3 +77,5 @@ namespace NorveVia.Kis.UI.Settings.Utils { internal static class NamespaceDoc { 
 namespace NorveVia.UI.Framework.Controls.Converters { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Utils { internal static class NamespaceDoc { } }
 namespace NorveVia.Platform.UI.Infrastructure { internal static class NamespaceDoc { } }
+namespace NorveVia.Kile.UI.Services { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Services.Settings.Eka { internal static class NamespaceDoc { } }

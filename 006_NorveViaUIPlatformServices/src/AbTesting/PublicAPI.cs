@@ -823,5 +823,7 @@ namespace NorveVia.UI.Platform.Services.Reports
         // Named by the navigators' report defaults; no value is given anywhere: the next free ones.
         LatestReports = 4,
         CurrentInstallMonth = 5,
+        // Named by the Kes integrity-monitoring cards' reports; no value is given anywhere: the next free one.
+        LastTwelveMonth = 6,
     }
 }

@@ -51,5 +51,12 @@ public enum ProfileState : uint
     /// indicator on by itself. No value is given anywhere: it takes the next free low code of the
     /// 0x10 ladder, with no flag bits.
     /// </summary>
-    IdleConfigurationRestored = 0x140
+    IdleConfigurationRestored = 0x140,
+    /// <summary>
+    /// A start or a stop being cancelled, while which the Kes integrity-check cards keep the start or
+    /// stop button shown. No value is given anywhere: the next free low codes of the 0x10 ladder, with
+    /// no flag bits.
+    /// </summary>
+    StartCancel         = 0x150,
+    StopCancel          = 0x160
 }

@@ -4,6 +4,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.Kes.UI.Services.Scan.Entities;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
+using AppSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Platform.Services.Settings;
 
@@ -75,7 +76,7 @@ namespace NorveVia.Kes.UI.Scan.ViewModel
         {
             return this._applicationSettings.TaskControl.AllowGroupTasksControl.Value;
         }
-        private Settings _applicationSettings;
-        private readonly ICompatibilityLayerSettings<Settings> _applicationSettingsController;
+        private AppSettings _applicationSettings;
+        private readonly ICompatibilityLayerSettings<AppSettings> _applicationSettingsController;
     }
 }

@@ -4,6 +4,7 @@ using NorveVia.Kis.UI.Scan.ViewModel.Common;
 using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kes.UI.Services.Scan;
+using NorveVia.Platform.NativeInterop.Enums.TaskManager;
 using NorveVia.UI.Common;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Framework.Guards;
@@ -72,7 +73,7 @@ namespace NorveVia.Kes.UI.Scan.ViewModel
         /// Monitoring reports always open over the last twelve months, unlike the check task, which
         /// derives the period from its last stop.
         /// </summary>
-        protected virtual void ShowReports() => this.ViewNavigator.ShowTaskReports(EventsPaneType.SystemIntegrityMonitoring, ReportPeriod.LastTwelveMonth, EmptyPurchaseScenario.Instance);
+        protected virtual void ShowReports() => this.ViewNavigator.ShowTaskReports(EventsPaneType.SystemIntegrityMonitor, ReportPeriod.LastTwelveMonth, EmptyPurchaseScenario.Instance);
 
         /// <summary>
         /// Only group tasks show the task description as a title; a single task keeps its own
