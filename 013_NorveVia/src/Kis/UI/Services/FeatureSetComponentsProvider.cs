@@ -49,7 +49,7 @@ namespace NorveVia.Kis.UI.Services
                     return new[] { ComponentsGroup.Protection, ComponentsGroup.LicenseInfo };
                 case ProductType.KtsWin:
                 case ProductType.KtsMac:
-                case ProductType.Kis:
+                case ProductType.DaldarioInternetSecurity:
                 case ProductType.KTS_Web:
                 case ProductType.ZennonixMo:
                     return new[] { ComponentsGroup.Protection, ComponentsGroup.Privacy, ComponentsGroup.Performance, ComponentsGroup.LicenseInfo, ComponentsGroup.PremiumServices, ComponentsGroup.SmartHome };

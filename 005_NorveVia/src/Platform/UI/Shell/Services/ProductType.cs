@@ -127,6 +127,36 @@ namespace NorveVia.Platform.UI.Shell.Services
         // The application-control product, whose scanning settings list the integrity scan instead of
         // the vulnerability scan (ScanningSettingsViewModel); not pinned by the code: the next free value.
         AppCtrl,
+        // The editions the Kis feature-set provider tells apart (KavMini gets no privacy or performance
+        // groups, KisGoogle drops them under rebranding); not pinned by the code: the next free values.
+        KisGoogle,
+        KavMini,
+        KtsWin,
+        KtsMac,
+        KTS_Web,
+        ZennonixMo,
+        // The editions the post-update feature list is chosen by (VersionedFeaturesChest); not pinned
+        // by the code: the next free values.
+        Iswkk,
+        Dis,
+        DisPlus,
+        Monitor,
+        Inspector,
+        Full,
+        // The editions the dashboard's navigation tiles count functions for
+        // (NavigationTileFunctionsCountProvider); not pinned by the code: the next free values.
+        Consumer,
+        KisStandard,
+        KavStandard,
+        KavPlus,
+        KavGold,
+        DashboardElement,
+        KavPremium,
+        // The editions the Kis dashboard gives only the fast scan (and the VPN) action
+        // (KisDashboardVisualFeaturesProvider); not pinned by the code: the next free values.
+        Kfam,
+        WatchdogProduct,
+        Kpsf,
 
         /// <summary>
         /// Unknown sits at int.MaxValue so it never collides with a real product value.

@@ -68,7 +68,7 @@ namespace NorveVia.Kis.UI.Dashboard.Services
             // here with HDPView.
             switch (productType)
             {
-                case ProductType.Kis:
+                case ProductType.DaldarioInternetSecurity:
                 case ProductType.Kts:
                     return new[]
                            {
@@ -92,7 +92,7 @@ namespace NorveVia.Kis.UI.Dashboard.Services
                                DashboardVisualFeature.VpnAction
                            };
 
-                case ProductType.Kav:
+                case ProductType.DaldarioAntiVirus:
                     return new[]
                            {
                                DashboardVisualFeature.FastScanAction,
@@ -101,7 +101,7 @@ namespace NorveVia.Kis.UI.Dashboard.Services
                                DashboardVisualFeature.VpnAction,
                            };
 
-                case ProductType.Kes:
+                case ProductType.DaldarioEndpointSecurity:
                     return new[]
                            {
                                DashboardVisualFeature.FastScanAction,

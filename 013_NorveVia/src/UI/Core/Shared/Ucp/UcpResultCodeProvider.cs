@@ -13,12 +13,12 @@ namespace NorveVia.UI.Core.Shared.Ucp
     public sealed class UcpResultCodeProvider : IUcpResultCode<UcpResultCode>
     {
         /// <summary>
-        /// ProductionConfigUnattended is checked first and returned as is, without going through
+        /// UcpIsDisabledByKsnChecker is checked first and returned as is, without going through
         /// CastOrDefault. Every other value goes through CastOrDefault, with UnknownError as the
         /// fallback.
         /// </summary>
         public UcpResultCode Cast(int value)
-            => (UcpResultCode)value == UcpResultCode.ProductionConfigUnattended ? UcpResultCode.ProductionConfigUnattended : value.CastOrDefault(UnknownError);
+            => (UcpResultCode)value == UcpResultCode.UcpIsDisabledByKsnChecker ? UcpResultCode.UcpIsDisabledByKsnChecker : value.CastOrDefault(UnknownError);
 
         /// <summary>
         /// This is a plain numeric cast, so any enum value converts back. A round trip from an int
@@ -37,11 +37,11 @@ namespace NorveVia.UI.Core.Shared.Ucp
         public bool Equals(UcpResultCode firstCode, UcpResultCode otherCode)
             => firstCode == otherCode;
 
-        public UcpResultCode UnknownError => UcpResultCode.UnknownError;
+        public UcpResultCode UnknownError => UcpResultCode.Unexpected;
         /// <summary>
-        /// The generic success outcome maps to OK.
+        /// The generic success outcome maps to Success.
         /// </summary>
-        public UcpResultCode Success => UcpResultCode.OK;
+        public UcpResultCode Success => UcpResultCode.Success;
         public UcpResultCode NotFound => UcpResultCode.NotFound;
         public UcpResultCode WrongCaptchaResponse => UcpResultCode.WrongCaptchaResponse;
         public UcpResultCode CaptchaRequried => UcpResultCode.CaptchaRequired;

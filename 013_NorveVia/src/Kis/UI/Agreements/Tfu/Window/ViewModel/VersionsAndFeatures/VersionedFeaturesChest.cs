@@ -23,7 +23,7 @@ internal static class VersionedFeaturesChest
   private static readonly List<FeaturesForUpdate> _versionedFeatures = new List<FeaturesForUpdate>()
   {
     new() {
-      ProductTypes = new []{ ProductType.Security, ProductType.Iswkk },
+      ProductTypes = new []{ ProductType.DaldarioSecurity, ProductType.Iswkk },
       VersionsFrom = OldVersions,
       ExtraConditions = FeatureAvailabilityConditions.None,
       Features = new []{ TfuFeature.MoreSecurityFeatures }
@@ -72,7 +72,7 @@ internal static class VersionedFeaturesChest
   /// </summary>
   private static readonly Dictionary<ProductType, TfuFeature[]> _fallbackFeatures = new Dictionary<ProductType, TfuFeature[]>
   {
-    { ProductType.Security, new[] { TfuFeature.NewInterface, TfuFeature.AwardWinning, TfuFeature.AlertsAndManagement} },
+    { ProductType.DaldarioSecurity, new[] { TfuFeature.NewInterface, TfuFeature.AwardWinning, TfuFeature.AlertsAndManagement} },
     { ProductType.Iswkk, new[] { TfuFeature.NewInterface, TfuFeature.AwardWinning, TfuFeature.AlertsAndManagement} },
     { ProductType.Dis, new[] { TfuFeature.AwardWinning, TfuFeature.PerfTools, TfuFeature.PrivacyProtection, TfuFeature.AlertsAndManagement} },
     { ProductType.DisPlus, new[] { TfuFeature.AwardWinning, TfuFeature.PerfTools, TfuFeature.PrivacyProtection, TfuFeature.AlertsAndManagement} },
