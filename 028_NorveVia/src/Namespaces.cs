@@ -186,8 +186,6 @@ namespace NorveVia.UI.Framework.Mvvm.Interactivity { }
 namespace NorveVia.UI.Framework.NativeMethods.Api.Cryptui { }
 namespace NorveVia.UI.Framework.NativeMethods.Api.Cryptui.Enums { }
 namespace NorveVia.UI.Framework.NativeMethods.Api.Cryptui.Structs { }
-namespace NorveVia.UI.Framework.NativeMethods.Api.Winspool { }
-namespace NorveVia.UI.Framework.NativeMethods.Api.Winspool.Enums { }
 namespace NorveVia.UI.Framework.Notifiers { }
 namespace NorveVia.UI.Framework.Services.Notifications { }
 namespace NorveVia.UI.Framework.Settings { }

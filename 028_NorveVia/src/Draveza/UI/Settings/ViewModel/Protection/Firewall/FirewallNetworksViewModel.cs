@@ -21,6 +21,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
     using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
     using NorveVia.UI.Framework.Eka.Extensions.Optional;
     using NorveVia.UI.Framework.Eka.Optional;
+    using NorveVia.UI.Framework.Extensions.Collections;
     using NorveVia.UI.Framework.Extensions.DateTimes;
     using NorveVia.UI.Framework.Extensions.Enums;
     using NorveVia.UI.Framework.Guards;
@@ -342,7 +343,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
             Trace.TraceInformation("FirewallNetworksViewModel : OnProfileChanged");
 
             var netwatchData = new NWdata();
-            PragueErrorCode result = _taskManager.TryAskAction(netwatchData, ProfileName.NetWatcher, AskActions.GetData);
+            PragueErrorCode result = _taskManager.TryAskAction(netwatchData, ProfileName.NetworkWatcher, AskActions.NetWatcherGetData);
 
             if (result != PragueErrorCode.Ok)
             {
@@ -431,7 +432,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
             // Addresses are matched to the zone by ID. A zone with no address entry shows an empty
             // Networks list instead of failing.
             ZoneAddresses zoneAddresses = nwData.ZonesAddresses.FirstOrDefault(addresses => addresses.ID == zone.ID);
-            IEnumerable<IpMask> ips = zoneAddresses?.IP ?? Enumerable.Empty<IpMask>();
+            IEnumerable<IpMask> ips = zoneAddresses?.IpMasks ?? Enumerable.Empty<IpMask>();
 
             bool isConnected = EnumOperations.HasFlag((ulong)networkState, NetworkStates.Connected);
             bool isVisible = EnumOperations.HasFlag((ulong)networkState, NetworkStates.Visible);
