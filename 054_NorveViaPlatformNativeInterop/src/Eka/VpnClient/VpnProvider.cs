@@ -21,5 +21,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.VpnClient
         Standard = 6,
         OnDemand = 7,
         Toll = 8,
+        // The providers 055's TutorialViewModel names for its hidden slides: the next free values.
+        Kvpn = 9,
+        Ksrs = 10,
+        Psvpn = 11,
     }
 }

@@ -235,6 +235,7 @@ namespace NorveVia.Ksde.UI {
             RegisterView<Support.View.SupportPrivacyPolicyView, Support.ViewModel.SupportPrivacyPolicyViewModel>();
             RegisterView<TfuAgreements.View.TfuAgreementsWindow, TfuAgreements.ViewModel.TfuAgreementsViewModel>();
             RegisterView<TfuAgreements.View.TfuWelcomeMessage, TfuAgreements.ViewModel.TfuWelcomeMessageViewModel>();
+            RegisterView<Tutorial.View.TutorialView, Tutorial.ViewModel.TutorialViewModel>();
             RegisterView<Tutorial.View.VpnProviderInfoWaitingView, VpnProviderInfoWaitingViewModel>();
             RegisterView<Ucp.View.UcpAutoRegistrationView, Ucp.ViewModel.AutoRegistration.UcpAutoRegistrationViewModel>();
             RegisterView<EULA.View.AgreementView, EULA.ViewModel.AgreementGenericViewModel>();

@@ -143,10 +143,10 @@ namespace NorveVia.Ksde.UI.Tutorial.ViewModel
         public bool IsLimited => _licenseStateService.LicenseType.IsLimitedMode;
 
         /// <summary>
-        /// Until the license service is initialized, the state is reported as Free so that bindings
+        /// Until the license service is initialized, the state is reported as FreeLicense so that bindings
         /// never read an uninitialized license type.
         /// </summary>
-        public LicenseState LicenseState => _licenseStateService.IsInitialized ? _licenseStateService.LicenseType.LicenseState : LicenseState.Free;
+        public LicenseState LicenseState => _licenseStateService.IsInitialized ? _licenseStateService.LicenseType.LicenseState : LicenseState.FreeLicense;
 
         public bool IsSkipOptionAvailable
         {
@@ -508,15 +508,15 @@ namespace NorveVia.Ksde.UI.Tutorial.ViewModel
 
         private TutorialStage CalculateTutorialStageForClickStatistics(TutorialStage currentStage)
         {
-            // All welcome-type stages are reported as Slide1 in click statistics, so clicks on the
-            // first slide are counted under one id whatever variant was shown.
+            // All Slide1 variants (one per highlighted feature) are reported as Slide1 in click
+            // statistics, so clicks on the first slide are counted under one id whatever variant was shown.
             return currentStage switch
             {
-                TutorialStage.SlideWelcome => TutorialStage.Slide1,
-                TutorialStage.SlideHideIpAndLocation => TutorialStage.Slide1,
-                TutorialStage.SlideVpn => TutorialStage.Slide1,
-                TutorialStage.SlideAddHosts => TutorialStage.Slide1,
-                TutorialStage.SlideAntimalware => TutorialStage.Slide1,
+                TutorialStage.Slide1_UnlimitedTraffic => TutorialStage.Slide1,
+                TutorialStage.Slide1_Regions => TutorialStage.Slide1,
+                TutorialStage.Slide1_KillSwitch => TutorialStage.Slide1,
+                TutorialStage.Slide1_MultiDeviceSubscription => TutorialStage.Slide1,
+                TutorialStage.Slide1_SplitTunneling => TutorialStage.Slide1,
                 _ => currentStage
             };
         }
