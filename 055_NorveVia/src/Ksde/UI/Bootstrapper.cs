@@ -168,7 +168,32 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<Services.Statistics.INotificationStatisticsService, Services.Statistics.NotificationStatisticsService>();
             Container.RegisterType<Balloons.INotificationWindowController, FilteringNotificationWindowController<NotificationControllerSelector>>();
             Container.RegisterType<INotificationDispatcher, NotificationDispatcher>(Lifetime.Singleton);
+            RegisterStatisticsServices();
             RegisterFactories();
+        }
+
+        /// <summary>
+        /// The UI event statistics that the view models send through (<see cref="IUiEventSender"/>)
+        /// and the technical ids their event builders take, as the Kis infrastructure stage registers
+        /// them; A/B events go to Ksde's own <see cref="AbTestStatisticSenderStub"/>.
+        /// </summary>
+        private void RegisterStatisticsServices() {
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IUiStatUpdatableConfig>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.UiStatUpdatableConfigEventsSubscription>();
+            Container.RegisterType<IUiEventStatisticsSettingsStorage, UiEventStatisticsSettingsStorage>(Lifetime.Singleton);
+            Container.RegisterType<IUiEventStatisticsController, UiEventStatisticsController>(Lifetime.Singleton);
+            Container.RegisterType<IDefaultUiEventStatistics, DefaultUiEventStatistics>(Lifetime.Singleton);
+            Container.RegisterType<ITechnicalIdFactory, TechnicalIdFactory>(Lifetime.Singleton);
+            Container.RegisterType<global::NorveVia.UI.Core.Shared.Statistics.UiEventStatistics.IUiEventSendModeProvider,
+                global::NorveVia.UI.Core.Shared.Statistics.UiEventStatistics.UiEventSendModeProvider>(Lifetime.Singleton);
+            Container.RegisterType<NorveVia.UI.Common.Statistic.UiEventStatistics.SessionId.ISessionIdCache,
+                NorveVia.UI.Common.Statistic.UiEventStatistics.SessionId.SessionIdCache>(Lifetime.Singleton);
+            Container.RegisterType<NorveVia.UI.Common.Statistic.UiEventStatistics.SessionId.ISessionIdLogic,
+                NorveVia.UI.Common.Statistic.UiEventStatistics.SessionId.SessionIdLogic>(Lifetime.Singleton);
+            Container.RegisterType<NorveVia.UI.Common.Statistic.UiEventStatistics.Ab.IAbTestStatisticSender, AbTestStatisticSenderStub>(Lifetime.Singleton);
+            Container.RegisterEkaOptionalService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage.IFeatureUsageControlFactory>();
+            Container.RegisterType<IUiEventSender, UiEventSender>(Lifetime.Singleton);
+            Container.RegisterType<KsdeUiEventFactory>(Lifetime.Singleton);
         }
 
         /// <summary>
