@@ -22,6 +22,14 @@ namespace NorveVia.Platform.NativeInterop.Eka
 
         internal static ipm.NotificationScheduleV2* GetNotificationScheduleValue(byte* field) =>
             Module1.GetOptionalNotificationScheduleValue(field);
+
+        // The managed copies of the two values: the converters NotificationScheduleV2.cs calls on the same
+        // slots (Module1.ruj, Module1.rul; the host's copies).
+        internal static ProductPlatform.Ipm.MessageBoxSettings ConvertMessageBoxSettings(product_platform.ipm.MessageBoxSettings* value) =>
+            Module1.ruj(value);
+
+        internal static Ipm.NotificationScheduleV2 ConvertNotificationSchedule(ipm.NotificationScheduleV2* value) =>
+            Module1.rul(value);
     }
 }
 

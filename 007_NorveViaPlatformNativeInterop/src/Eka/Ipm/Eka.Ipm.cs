@@ -321,7 +321,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 				void* pointer = (byte*)m_holder.GetValue() + 544;
 				// Returns a view over the native sequence, not a copy. The field reference carries
 				// m_holder, which ties the list to this struct's memory.
-				NativeStringSequence result = new NativeStringSequence(new StructHolderFieldReference(m_holder, pointer));
+				StringVectorWrapper result = new StringVectorWrapper(new StructHolderFieldReference(m_holder, pointer));
 				GC.KeepAlive(this);
 				GC.KeepAlive(this);
 				return result;
