@@ -17,6 +17,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Licensing
         /// <summary>
         /// Reserved license changed.
         /// </summary>
-        [return: MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool OnProductReservedLicenseChanged(Licensing.CheckInfo licInfo, Licensing.CheckInfo prevInfo);
+        [return: MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool OnProductReservedLicenseChanged(CheckInfo licInfo, CheckInfo prevInfo);
     }
 }
