@@ -156,6 +156,8 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<Services.LocationServices.LocationServicesInfoProvider>(Lifetime.Singleton);
             Container.RegisterType<MainWindow.Services.NotificationDashboardStateService>(Lifetime.Singleton);
             Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IKnownInfraProblemsProvider>();
+            // The offer prices block (tutorial, license page) reads its purchase links from it.
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.ISubscriptionUrlProvider>();
             // The balloon queue's dispatcher shows each balloon through the dashboard filter over the
             // toast or popup controller that the balloons mode picks.
             Container.RegisterType<global::NorveVia.UI.Platform.Toasts.IAppUserModelIdProvider, AppUserModelIdProvider>();
