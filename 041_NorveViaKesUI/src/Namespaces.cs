@@ -79,3 +79,9 @@ namespace NorveVia.UI.Platform.Services.Utils { internal static class NamespaceD
 namespace NorveVia.Platform.UI.Infrastructure { internal static class NamespaceDoc { } }
 namespace NorveVia.Kile.UI.Services { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Platform.Services.Settings.Eka { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Scan.Notifications { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Scan.View { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Servers { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Services.Notifications { internal static class NamespaceDoc { } }
+namespace NorveVia.Kis.UI.Services.TaskGroup { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Platform.Views.ViewModel { internal static class NamespaceDoc { } }

@@ -18,7 +18,7 @@ namespace NorveVia.Kes.UI.Scan.ViewModel
     /// Shared view model for controller tasks: start, stop, settings and reports, with start and
     /// settings gated by an active licence.
     /// </summary>
-    public abstract class PlcTaskViewModel : ViewModelBase, IActivationAware
+    public abstract class PlcTaskViewModel : BaseViewModel, IActivationAware
     {
         private readonly IScanTask _plcTask;
         private readonly DelegateCommand _startTaskCommand;
@@ -69,7 +69,7 @@ namespace NorveVia.Kes.UI.Scan.ViewModel
                 or Platform.NativeInterop.Enums.TaskManager.ProfileState.RunningMalfunction
                 or Platform.NativeInterop.Enums.TaskManager.ProfileState.Starting => PlcTaskState.Running,
             Platform.NativeInterop.Enums.TaskManager.ProfileState.Completed => PlcTaskState.Completed,
-            Platform.NativeInterop.Enums.TaskManager.ProfileState.Cancelled
+            Platform.NativeInterop.Enums.TaskManager.ProfileState.Stopped
                 or Platform.NativeInterop.Enums.TaskManager.ProfileState.Stopping => PlcTaskState.Stopped,
             Platform.NativeInterop.Enums.TaskManager.ProfileState.Failed => PlcTaskState.Failed,
             _ => PlcTaskState.NeverRun
@@ -103,9 +103,9 @@ namespace NorveVia.Kes.UI.Scan.ViewModel
             // state.
             _startTaskCommand.RaiseCanExecuteChanged();
             _stopTaskCommand.RaiseCanExecuteChanged();
-            RaiseAllPropertyChanged();
+            RaiseAllPropertiesChanged();
         }
-        private void OnTaskStatisticChanged(IScanTaskStatistic statistic) => RaiseAllPropertyChanged();
+        private void OnTaskStatisticChanged(IScanTaskStatistic statistic) => RaiseAllPropertiesChanged();
         
         private void UpdateLicenseState()
         {
