@@ -10,6 +10,6 @@ public static class ViisConnectionStatusExtension
     /// </summary>
     public static bool IsConnected(this ViisConnectionStatus status) =>
         status.In(
-            ViisConnectionStatus.KsmConnectionEstablished,
+            ViisConnectionStatus.Connected,
             ViisConnectionStatus.MarkedAsUnhealthy);
 }

@@ -20,10 +20,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
 
 		Disabled,
 
-		// The Kes KSVLA service names these two; the code gives no native values, so they take the
-		// next free ones.
-		KsmConnectionEstablished,
-
+		// The Kes KSVLA service names this one; the code gives no native value, so it takes the
+		// next free one.
 		MarkedAsUnhealthy
 	}
 }
