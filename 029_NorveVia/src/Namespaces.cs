@@ -317,7 +317,6 @@ namespace NorveVia.Kis.UI.Infrastructure.Common { }
 namespace NorveVia.Kis.UI.Interactive.View { }
 namespace NorveVia.Kis.UI.Interactive.ViewModel { }
 namespace NorveVia.Kis.UI.Interfaces.ViewNavigation { }
-namespace NorveVia.Kis.UI.Ipm.ApplicationActions.Services { }
 namespace NorveVia.Kis.UI.Ipm.Common.Services.Factories { }
 namespace NorveVia.Kis.UI.Ipm.HtmlResources { }
 namespace NorveVia.Kis.UI.Ipm.IpmNews.Services { }
@@ -784,6 +783,7 @@ namespace NorveVia.Platform.UI.Shell.Services.ViewNavigation.Pages { }
 namespace NorveVia.Platform.UI.Shell.Services.ViewNavigation.Pages.Presentation { }
 namespace NorveVia.Platform.UI.Toasts { }
 namespace NorveVia.UI.Common.Cached { }
+namespace NorveVia.UI.Common.Stats { }
 namespace NorveVia.UI.Common.Help { }
 namespace NorveVia.UI.Common.ItemNameResolver { }
 namespace NorveVia.UI.Common.Navigation.Interface { }

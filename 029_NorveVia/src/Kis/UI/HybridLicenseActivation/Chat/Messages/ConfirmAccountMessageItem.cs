@@ -37,7 +37,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
                 if (Handler.ShouldShowBrinenoLiteDisclaimer(out _))
                 {
                     Tracer.TraceInformation("Accepting MyDaldario agreement due to shown disclaimer");
-                    agreementsManager.AcceptAgreementSync(AgreementType.LicensingMyDaldario);
+                    agreementsManager.AcceptAgreementSync(AgreementType.MyDaldarioLicensing);
                 }
 
                 Tracer.TraceInformation("Handler.Connect()");

@@ -1,4 +1,4 @@
-namespace NorveVia.Kis.BL.Contracts.HybridLicensing
+namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
 {
     /// <summary>
     /// Why the user is asked to confirm the account to connect to.
