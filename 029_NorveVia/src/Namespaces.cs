@@ -784,6 +784,7 @@ namespace NorveVia.Platform.UI.Shell.Services.ViewNavigation.Pages.Presentation 
 namespace NorveVia.Platform.UI.Toasts { }
 namespace NorveVia.UI.Common.Cached { }
 namespace NorveVia.UI.Common.Stats { }
+namespace NorveVia.UI.Common.Statistic.UiEventStatistics.Steps { }
 namespace NorveVia.UI.Common.Help { }
 namespace NorveVia.UI.Common.ItemNameResolver { }
 namespace NorveVia.UI.Common.Navigation.Interface { }
