@@ -28,4 +28,6 @@ public interface IKisViewNavigator : IViewNavigator
     void ShowKsnFeedbackConfirmation();
 
     void ShowCompromisedBankCardWelcome(PurchaseScenario scenario);
+
+    void ShowCompromisedPhoneNumberWelcome(PurchaseScenario scenario);
 }

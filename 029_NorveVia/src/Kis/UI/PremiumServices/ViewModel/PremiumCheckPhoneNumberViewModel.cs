@@ -9,6 +9,7 @@ using NorveVia.Kis.UI.PremiumServices.CompromisedAccounts.Services.StatesCalcula
 using NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel;
 using NorveVia.Kis.UI.Common.Services.Purchase;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck;
 using NorveVia.Platform.NativeInterop.Enums;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.Platform.UI.Shell.Services.ProductFeatures;
@@ -29,7 +30,7 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
         PremiumCompromisedAccountTileViewModel,
         ICommandTechnicalIdModifier
     {
-        public const FeatureId TileFeatureId = FeatureId.UserAccountsCheckCompromisedPhone;
+        public const FeatureId TileFeatureId = FeatureId.CompromisedPhoneNumber;
         public const FeatureCardTileType TileType = FeatureCardTileType.CompromisedPhoneNumber;
 
         /// <summary>
@@ -81,12 +82,12 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
         /// Each access queries the phone number storage service again and returns a new list from
         /// it.
         /// </summary>
-        protected override List<UserAccountsCheck.DetectedCompromisedAccountData> GetItemsFromStorage =>
+        protected override List<DetectedCompromisedAccountData> GetItemsFromStorage =>
             _phoneNumbersStorageService.GetAvailablePhoneNumbers();
         protected override void ShowCheckPage()
         {
             Tracer.TraceInformation("Compromised phone number: show compromised phone number welcome");
-            _viewLauncher.ShowCompromisedPhoneNumberWelcome();
+            _viewLauncher.ShowCompromisedPhoneNumberWelcome(EmptyPurchaseScenario.Instance);
         }
 
         /// <summary>
