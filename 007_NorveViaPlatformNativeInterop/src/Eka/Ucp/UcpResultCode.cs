@@ -178,5 +178,7 @@ public enum UcpResultCode
     UPC_ERROR_SESSION_WAIT_TIMEOUT = 583925780,
     UcpResultOperationNotSupported = 583925781,
     CaptchaLoadingError = 583925782,
-    CaptchaInvalidResult = 583925783
+    CaptchaInvalidResult = 583925783,
+    UCP_RESULT_ASYNCHRONOUS_OPERATION_FAILED = 583925784,
+    UCP_RESULT_FAILED_DURING_DATABASE_OPERATION = 583925785
 }

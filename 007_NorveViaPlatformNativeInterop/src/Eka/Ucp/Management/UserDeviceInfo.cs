@@ -43,6 +43,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Management
 				GC.KeepAlive(this);
 				return _rvalue;
 			}
+			set
+			{
+				Module1.WriteNativeText((global::NativeLayouts.types.NativeTextBuffer*) m_holder.GetValue(), value);
+				GC.KeepAlive(this);
+			}
 		}
 
 		public unsafe string GroupId
@@ -97,6 +102,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Management
 				DateTime _rvalue = Module1.ses(value_v);
 				GC.KeepAlive(this);
 				return _rvalue;
+			}
+			set
+			{
+				ucp.management.UserDeviceInfo* pStruct = (ucp.management.UserDeviceInfo*) m_holder.GetValue();
+				pStruct->RegistrationTime.seconds = Module1.ToUnixSeconds(value);
+				GC.KeepAlive(this);
 			}
 		}
 

@@ -183,7 +183,7 @@ namespace  NorveVia.Kis.UI.Licensing.Services
                 IAsyncOperationController operationController = default;
                 // The callback completes callbackTaskCompletionSource; the returned operation
                 // controller is not kept.
-                var resultCode = deviceManager.GetUserDevicesAsync(_getUserDevicesCallbackFactory(callbackTaskCompletionSource, currentHardwareId), ref operationController);
+                var resultCode = deviceManager.GetUserDevicesAsync(_getUserDevicesCallbackFactory(callbackTaskCompletionSource, currentHardwareId), out operationController);
                 if (resultCode != ResultCode.OK)
                 {
                     _tracer.TraceWarning($"Failed to get user devices with result code: {resultCode}");

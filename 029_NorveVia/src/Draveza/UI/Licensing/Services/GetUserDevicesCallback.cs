@@ -35,16 +35,16 @@ namespace  NorveVia.Kis.UI.Licensing.Services
         bool IGetUserDevicesCallback.OnGetUserDevicesComplete(int result, IList<UserDeviceInfo> devices)
         {
             // The result is traced as ResultCode but switched on as UcpResultCode.
-            Tracer.TraceInformation($"{nameof(((IGetUserDevicesCallback)this).OnGetUserDevicesComplete)} with {(ResultCode)result} result.");
+            Tracer.TraceInformation($"{nameof(IGetUserDevicesCallback.OnGetUserDevicesComplete)} with {(ResultCode)result} result.");
 
             var resultCode = (UcpResultCode)result;
             switch (resultCode)
             {
-                case UcpResultCode.UCP_RESULT_OK:
+                case UcpResultCode.Success:
                     _taskCompletionSource.SetResult(ConvertToConnectedDevices(devices));
                     break;
 
-                case UcpResultCode.UCP_RESULT_OPERATION_CANCELED:
+                case UcpResultCode.OperationCanceled:
                     _taskCompletionSource.SetCanceled();
                     break;
 

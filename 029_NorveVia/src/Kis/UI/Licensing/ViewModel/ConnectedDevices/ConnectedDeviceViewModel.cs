@@ -1,3 +1,13 @@
+using System;
+using System.Linq;
+using NorveVia.Kis.UI.AntiTheft.ViewModel;
+using NorveVia.Platform.NativeInterop.Eka.Ucp.Management;
+using NorveVia.UI.Common;
+using NorveVia.UI.Core.Statistic;
+using NorveVia.UI.Framework.Guards;
+using NorveVia.UI.Framework.Mvvm;
+using UcpClient = NorveVia.Platform.NativeInterop.Eka.Ucp.UcpClient;
+
 namespace NorveVia.Kis.UI.Licensing.ViewModel.ConnectedDevices;
 
 /// <summary>
