@@ -3,6 +3,7 @@ using NorveVia.Kis.UI.Scan.ViewModel.Common;
 using NorveVia.Kis.UI.Services.Scan.Common;
 using NorveVia.Kis.UI.Services.ViewNavigation;
 using NorveVia.Kes.UI.Services.Scan;
+using NorveVia.Platform.NativeInterop.Enums.TaskManager;
 using NorveVia.UI.Common;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Core.RelayCommand;
@@ -41,14 +42,13 @@ namespace NorveVia.Kes.UI.Scan.ViewModel
 
             // Falls back to a zero span when the task reports no remaining time.
             TimeLeft = new GenericCounter<TimeSpan>(
-                () => _scanTask.TaskStatistic.RemainingTime,
-                () => _scanTask.TaskStatistic.RemainingTimeAvailable,
-                () => default);
+                () => _scanTask.TaskStatistic.RemainingTimeAvailable ? _scanTask.TaskStatistic.RemainingTime : default,
+                () => _scanTask.TaskStatistic.RemainingTimeAvailable);
 
             // The report period is computed when the command runs, not at construction, so it
             // reflects the latest stop time.
             ShowScanResults = new RelayCommand(() => viewNavigator.ShowTaskReports(EventsPaneType.Scan, GetScanTaskReportPeriod(), EmptyPurchaseScenario.Instance));
-            this.ShowSettingsCommand = new RelayCommand(() => ShowSettings(), () => CanShowSettings());
+            this.ShowSettingsCommand = new RelayCommand(() => viewNavigator.ShowIntegrityScanSettings(), () => CanShowSettings());
         }
 
         public ICommand StartTask => _startTask;
@@ -156,24 +156,24 @@ namespace NorveVia.Kes.UI.Scan.ViewModel
 
         /// <summary>
         /// Picks the narrowest report period that still holds the last stop: stopped 3 days ago
-        /// gives LastWeek, 10 days ago LastMonth, 40 days ago LastTwelveMonth. With no recorded
-        /// stop it falls back to Today.
+        /// gives Week, 10 days ago Month, 40 days ago LastTwelveMonth. With no recorded
+        /// stop it falls back to Day.
         /// </summary>
         private ReportPeriod GetScanTaskReportPeriod()
         {
             if (!LastStopDateTime.HasValue)
-                return ReportPeriod.Today;
+                return ReportPeriod.Day;
 
             var timeSpan = DateTime.Now - LastStopDateTime.Value;
 
             if (timeSpan < TimeSpan.FromHours(24))
-                return ReportPeriod.Today;
+                return ReportPeriod.Day;
 
             if (timeSpan < TimeSpan.FromDays(7))
-                return ReportPeriod.LastWeek;
+                return ReportPeriod.Week;
 
             if (timeSpan < TimeSpan.FromDays(30))
-                return ReportPeriod.LastMonth;
+                return ReportPeriod.Month;
 
             return ReportPeriod.LastTwelveMonth;
         }
