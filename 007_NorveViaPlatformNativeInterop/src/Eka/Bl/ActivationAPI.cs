@@ -102,6 +102,8 @@ ZalsalioSubscription = 61,
 UpdateLicense_RenewalCode = 62,
 // The scenario the replace-licence chat message asks for on exit, with no value given: the next free value.
 AccountActivation = 63,
+// The scenario in which the activation-code step hides the purchase offer, with no value given: the next free value.
+EvaluationExpired = 64,
 }
 
 /// <summary>

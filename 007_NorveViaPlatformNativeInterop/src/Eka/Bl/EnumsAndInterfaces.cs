@@ -231,7 +231,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         // Actions the purchase command executer asks the URL provider for that no member above
         // means; no value anywhere: the next values.
         ResumeSubscription,
-        UnifiedPurchaseMenu
+        UnifiedPurchaseMenu,
+        // The activation-code step's purchase action; no value given: the next one.
+        ActivationWizard
     }
     
     public enum PurchaseLinkType : uint

@@ -24,7 +24,7 @@ namespace NorveVia.Kis.UI.Ucp.Services
         /// Null and empty both count as missing. isDefault tells callers that the returned text is
         /// the fallback, not a real account.
         /// </summary>
-        public static (string ownerId, bool isDefault) GetOwnerIdOrDefault(string? ownerId)
+        public static (string ownerId, bool isDefault) GetOwnerIdOrDefault(this string? ownerId)
         {
             return !string.IsNullOrEmpty(ownerId) ?
                 (ownerId, false) :

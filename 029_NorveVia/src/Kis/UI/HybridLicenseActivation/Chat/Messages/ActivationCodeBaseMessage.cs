@@ -90,7 +90,7 @@ public abstract class ActivationCodeBaseMessage : LicenseActivationMessageItem<I
 			ActivateButtonType result;
 			switch (ActivationScenario)
 			{
-			case ActivationScenarioType.AddDifferentLicense:
+			case ActivationScenarioType.AddCodeToMyK:
 				result = ActivateButtonType.AddCodeToMyK;
 				break;
 			default:
@@ -167,14 +167,14 @@ public abstract class ActivationCodeBaseMessage : LicenseActivationMessageItem<I
 			ActionType = PurchaseAction.ActivationWizard,
 			ActionItem = GetType().Name
 		};
-		// The panel is hidden when the scenario is EvaluationExpired or AddDifferentLicense, when
+		// The panel is hidden when the scenario is EvaluationExpired or AddCodeToMyK, when
 		// rebranding hides the purchase offer, when the Switch flag is set, or when no purchase
 		// link is available.
-		IsPurchasePanelHidden = !((!ActivationScenario.In(ActivationScenarioType.EvaluationExpired, ActivationScenarioType.AddDifferentLicense)) && !rebrandingParameters.ShouldHidePurchaseOffer && !ActivationFlags.HasFlag(ActivationFlags.IsSwitch)) || purchaseUrlProvider.GetPurchaseAction(purchaseActionParams).GetType() == PurchaseLinkType.None;
+		IsPurchasePanelHidden = !((!ActivationScenario.In(ActivationScenarioType.EvaluationExpired, ActivationScenarioType.AddCodeToMyK)) && !rebrandingParameters.ShouldHidePurchaseOffer && !ActivationFlags.HasFlag(ActivationFlags.IsSwitch)) || purchaseUrlProvider.GetPurchaseAction(purchaseActionParams).GetType() == PurchaseLinkType.Unknown;
 		bool flag = ActivationFlags.HasFlag(ActivationFlags.CanRegister);
-		// AddDifferentLicense always gives AddCodeToMyK; otherwise the CanRegister flag picks the
+		// AddCodeToMyK always gives AddCodeToMyK; otherwise the CanRegister flag picks the
 		// connected or not-connected variant.
-		MessageType = ((ActivationScenario == ActivationScenarioType.AddDifferentLicense) ? ActivationCodeMessageType.AddCodeToMyK : (flag ? ActivationCodeMessageType.DefaultConnectedToUcp : ActivationCodeMessageType.DefaultNotConnectedToUcp));
+		MessageType = ((ActivationScenario == ActivationScenarioType.AddCodeToMyK) ? ActivationCodeMessageType.AddCodeToMyK : (flag ? ActivationCodeMessageType.DefaultConnectedToUcp : ActivationCodeMessageType.DefaultNotConnectedToUcp));
 		// With partner sign-on enabled, Email stays null and IsDefaultEmail stays false.
 		if (!partnerSignOnManager.GetSignOnType().IsPartnerSignOnEnabled())
 		{
