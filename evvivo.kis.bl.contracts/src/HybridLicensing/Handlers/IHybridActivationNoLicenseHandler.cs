@@ -16,9 +16,10 @@ using NorveVia.UI.Framework.Eka.Optional;
 namespace NorveVia.Kis.BL.Contracts.HybridLicensing.Handlers
 {
     /// <summary>
-    /// Handler the scenario hands to the UI in the "hybrid activation no license" state.
+    /// Handler the scenario hands to the UI in the "hybrid activation no license" state: the
+    /// no-license step is a code-entry step (NoLicenseMessage), so it takes the waiting-for-code members.
     /// </summary>
-    public interface IHybridActivationNoLicenseHandler : IHybridActivationHandler
+    public interface IHybridActivationNoLicenseHandler : IHybridActivationWaitingForActivationCodeHandler
     {
     }
 }

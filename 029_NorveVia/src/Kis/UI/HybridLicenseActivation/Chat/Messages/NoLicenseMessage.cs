@@ -72,13 +72,13 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 			bool isPartnerSignOnEnabled = partnerSignOnManager.GetSignOnType().IsPartnerSignOnEnabled();
 			// Partner sign-on takes priority over the scenario. The FreeStartupScenario check runs
 			// only when partner sign-on is off, and every other scenario falls through to
-			// LimitedMode. ActivationConsolidatedType comes from the base class, which has already
+			// NoLicense. ActivationConsolidatedType comes from the base class, which has already
 			// run at this point.
 			MessageType = isPartnerSignOnEnabled
-				? ActivationCodeMessageType.NoLicenseForUserPartner
+				? ActivationCodeMessageType.NoLicensePartnerSignOn
 				: ActivationConsolidatedType == ActivationConsolidatedType.FreeStartupScenario
-					? ActivationCodeMessageType.LimitedModeFreeStartupScenario
-					: ActivationCodeMessageType.LimitedMode;
+					? ActivationCodeMessageType.NoLicenseFree
+					: ActivationCodeMessageType.NoLicense;
 		}
 
 		/// <summary>
