@@ -2,6 +2,7 @@ using NorveVia.Zalsalio.UI.Agreements.Services;
 using NorveVia.Zalsalio.UI.Agreements.ViewModel;
 using NorveVia.Zalsalio.UI.Settings.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements;
+using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
