@@ -122,3 +122,4 @@ namespace NorveVia.UI.Framework.Controls.Utils { internal static class Namespace
 namespace NorveVia.UI.Framework.Ucp.Execution { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Win32 { internal static class NamespaceDoc { } }
 namespace NorveVia.UI.Framework.Modularity.EventAccumulator { internal static class NamespaceDoc { } }
+namespace NorveVia.UI.Framework.Npm { internal static class NamespaceDoc { } }

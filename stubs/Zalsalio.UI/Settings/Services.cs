@@ -10,3 +10,47 @@ namespace NorveVia.Zalsalio.UI.Settings.Services
         void NotifyAboutSettingsSave();
     }
 }
+
+namespace NorveVia.Zalsalio.UI.Settings.Services
+{
+    /// <summary>
+    /// The host's stored settings (052's vulnerability-check settings take it and call nothing on it).
+    /// </summary>
+    public interface ISettingsManager
+    {
+    }
+}
+
+namespace NorveVia.Zalsalio.UI.Settings.CompatibilityLayer
+{
+    using System;
+    using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Zalsalio.Ksn;
+
+    /// <summary>
+    /// One settings record of the compatibility layer; tells when it changes.
+    /// </summary>
+    public interface ICompatibilityLayerSettings<T>
+    {
+        event EventHandler Changed;
+    }
+
+    /// <summary>
+    /// The compatibility layer's settings records.
+    /// </summary>
+    public interface ICompatibilitySettingsManager
+    {
+        ICompatibilityLayerSettings<KsnSettings> KsnSettings { get; }
+    }
+}
+
+namespace NorveVia.Zalsalio.UI.Settings.ViewModel
+{
+    using NorveVia.UI.Framework.Mvvm;
+
+    /// <summary>
+    /// The host's settings dialog view model (052's settings blocks trace under its name).
+    /// </summary>
+    public abstract class SettingsViewModel : BaseViewModel
+    {
+    }
+}

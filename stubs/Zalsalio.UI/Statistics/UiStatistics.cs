@@ -7,7 +7,7 @@ namespace NorveVia.Zalsalio.UI.Statistics.UI.Interfaces
     /// </summary>
     public interface IUiStatisticsSender
     {
-        void Send(string fieldName, bool oldValue, bool newValue);
+        void Send<T>(string fieldName, T oldValue, T newValue);
     }
 }
 
@@ -19,5 +19,7 @@ namespace NorveVia.Zalsalio.UI.Common.Controls.SettingsBlockControls.General.Vie
     public static class StatisticFieldNames
     {
         public const string ShowIpm = nameof(ShowIpm);
+
+        public const string IsPasswordCompromisedCheckEnabled = nameof(IsPasswordCompromisedCheckEnabled);
     }
 }
