@@ -43,9 +43,9 @@ namespace NorveVia.UI.Platform.Balloons
         {
             switch (_balloonsModeProvider.BalloonsMode)
             {
-                case BalloonsMode.Toast:
+                case BalloonsMode.ShowBalloonsAsToasts:
                     return _notificationToastController.Value;
-                case BalloonsMode.Windows:
+                case BalloonsMode.ShowBalloonsAsWindows:
                     return _notificationWindowController.Value;
                 default:
                     // Any BalloonsMode other than Toast or Windows throws.

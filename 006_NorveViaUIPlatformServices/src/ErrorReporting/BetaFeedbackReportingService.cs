@@ -52,7 +52,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
             }
             // The reason is set before starting so completion handling in the base class sees why
             // this send happened.
-            _sendingContext.Reason = SendingReportReason.Manual;
+            _sendingContext.Reason = SendingReportReason.SendToSupport;
             Tracer.TraceInformation($"SendBetaFeedback: sending files [{errorReportingBetaFeedbackSettings.ReportFiles.Count()}], problemTitle={feedback.ProblemTitle}, problemType={feedback.ProblemType}");
             _cancellable = _betaService.SendBetaFeedback(_sendFilesCallback, errorReportingBetaFeedbackSettings);
             // A cancel requested before the native call returned is applied here, on a worker
@@ -85,7 +85,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
             }
             // Marks this run as an export so completion is not treated as a manual or automatic
             // send.
-            _sendingContext.Reason = SendingReportReason.FileExport;
+            _sendingContext.Reason = SendingReportReason.Save;
             Tracer.TraceInformation($"SaveToFile: sending files, path={path}");
             _cancellable = _betaService.SaveReportToFile(_sendFilesCallback, errorReportingBetaFeedbackSettings, path);
             if (_shouldCancel)

@@ -90,7 +90,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
             }
             // Automatic distinguishes dump-server sends from the manual support path in completion
             // handling.
-            _sendingContext.Reason = SendingReportReason.Automatic;
+            _sendingContext.Reason = SendingReportReason.SendToDumpServer;
             Tracer.TraceInformation("ErrorReportingService.SendToDumpServer: sending files");
             _cancellable = _service.SendFilesToDumpServer(_sendFilesCallback, errorReportingSettings);
             if (_shouldCancel)
@@ -120,7 +120,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
                 Tracer.TraceWarning($"SendToSupport: SendFilesCallback must be used only once, state={_sendFilesCallback.SendingState}");
                 return;
             }
-            _sendingContext.Reason = SendingReportReason.Manual;
+            _sendingContext.Reason = SendingReportReason.SendToSupport;
             Tracer.TraceInformation($"ErrorReportingService.SendToSupport: sending files, srf={srf}, url={url}");
             // The cancellable handle comes back through the ref argument, so it may stay unset if
             // the native call fails before starting.
@@ -130,7 +130,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
             if ((int)resultCode == SecureDesktopPassFailedCode)
             {
                 Tracer.TraceInformation("ErrorReportingService.SendToSupport: failed secure desktop pass");
-                _sendingContext.Reason = SendingReportReason.None;
+                _sendingContext.Reason = SendingReportReason.Unknown;
             }
             // Cancel that arrived before the handle existed is replayed on a worker thread.
             if (_shouldCancel)
@@ -156,13 +156,13 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
             }
             // The reason is set to FileExport before starting so the result is reported as a save,
             // not a send.
-            _sendingContext.Reason = SendingReportReason.FileExport;
+            _sendingContext.Reason = SendingReportReason.Save;
             Tracer.TraceInformation($"ErrorReportingService.SaveToFile: sending files, path={path}");
             ResultCode resultCode = _service.SaveReportToFile(_sendFilesCallback, errorReportingSettings, path, out _cancellable);
             if ((int)resultCode == SecureDesktopPassFailedCode)
             {
                 Tracer.TraceInformation("ErrorReportingService.SaveToFile: failed secure desktop pass");
-                _sendingContext.Reason = SendingReportReason.None;
+                _sendingContext.Reason = SendingReportReason.Unknown;
             }
             if (_shouldCancel)
             {

@@ -10,7 +10,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
     /// </summary>
     public SendingContext()
     {
-      Reason = SendingReportReason.REASON_USER_REQUEST;
+      Reason = SendingReportReason.SendToSupport;
       SendingState = SendingReportState.SENDING_STATE_READY_TO_START;
       Result = SendingReportError.SENDING_ERROR_NONE;
     }

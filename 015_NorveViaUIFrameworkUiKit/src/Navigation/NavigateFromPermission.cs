@@ -13,11 +13,5 @@ namespace NorveVia.UI.Framework.UiKit.Navigation
 
         /// <summary>Navigation is refused.</summary>
         Deny,
-
-        /// <summary>The name some callers give <see cref="Allow"/>.</summary>
-        Always = Allow,
-
-        /// <summary>The name some callers give <see cref="Deny"/>.</summary>
-        Never = Deny
     }
 }

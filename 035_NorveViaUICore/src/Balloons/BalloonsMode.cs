@@ -14,11 +14,4 @@ public enum BalloonsMode
     /// Показать баллончик в режиме обычного окна.
     /// </summary>
     ShowBalloonsAsWindows,
-
-    // The callers' other names for the two modes: a popup is a toast, the app's own area a window.
-    ShowBalloonsAsPopups = ShowBalloonsAsToasts,
-    Toast = ShowBalloonsAsToasts,
-    ShowBalloonsInAppArea = ShowBalloonsAsWindows,
-    Windows = ShowBalloonsAsWindows,
-    Legacy = ShowBalloonsAsWindows,
 }

@@ -10,7 +10,7 @@ namespace NorveVia.UI.Core.Balloons
         /// application's own area.
         /// </summary>
         public BalloonsMode BalloonsMode => Environment.OSVersion.IsWin10OrHigher() 
-            ? BalloonsMode.ShowBalloonsAsPopups 
-            : BalloonsMode.ShowBalloonsInAppArea;
+            ? BalloonsMode.ShowBalloonsAsToasts 
+            : BalloonsMode.ShowBalloonsAsWindows;
     }
 }

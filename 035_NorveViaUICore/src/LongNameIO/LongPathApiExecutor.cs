@@ -21,9 +21,9 @@ public static class LongPathApiExecutor
             var buffer = new StringBuilder(capacity);
             switch (apiCall(buffer))
             {
-                case PathApiResult.Success:
+                case PathApiResult.Ok:
                     return Option.Some(buffer.ToString());
-                case PathApiResult.BufferNotEnough when capacity < LongPath.MaxPathLength:
+                case PathApiResult.InsufficientBuffer when capacity < LongPath.MaxPathLength:
                     continue;
                 default:
                     return Option.None<string>();

@@ -8,8 +8,4 @@ public enum PathApiResult
     Ok = 0,
     InsufficientBuffer = 1,
     Error = 2,
-    // The names the callers of LongPathApiExecutor use.
-    Success = Ok,
-    BufferNotEnough = InsufficientBuffer,
-    FailureGenericReason = Error,
 }

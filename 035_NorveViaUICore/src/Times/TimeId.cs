@@ -80,29 +80,13 @@ namespace NorveVia.UI.Core.Times
         SpeedUpComputerResetTimeout,
 
         /// <summary>
-        /// The name under which the session id cache reads <see cref="SessionIdCacheLifeTime"/>.
-        /// </summary>
-        SessionIdCacheTimeout = SessionIdCacheLifeTime,
-
-        /// <summary>
         /// The polling period of statistics that are read again at a fixed rate (the drive list of backup).
         /// </summary>
         StatisticsUpdateLinearInterval = SpeedUpComputerResetTimeout + 1,
 
         /// <summary>
-        /// The names under which the browser load timeout provider reads the registration form timeouts.
-        /// </summary>
-        BrowserLoadTimeoutShort = KartRegistrationFormLoadTimeout,
-        BrowserLoadTimeoutLong = KartRegistrationFormLoadTimeoutLong,
-
-        /// <summary>
         /// The pause a check step waits after the user's action before it looks at its state again.
         /// </summary>
         UserActionDelay = StatisticsUpdateLinearInterval + 1,
-
-        /// <summary>
-        /// The name under which the protection score manager reads its delay after a feature's state changes.
-        /// </summary>
-        FeatureListenInterval = ProtectionScoreStateChangedDelayInterval
     }
 }

@@ -50,7 +50,7 @@ namespace NorveVia.Kes.UI.Services
 
             // Only URLs that pass validation after template resolution are opened; a failing one
             // is traced and dropped.
-            if (_urlValidator.Validate(resolvedUrl) != UrlValidationError.Success)
+            if (_urlValidator.Validate(resolvedUrl) != UrlValidationError.Ok)
             {
                 Trace.TraceError($"Failed to open url: {resolvedUrl}");
             }

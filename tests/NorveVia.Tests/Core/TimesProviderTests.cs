@@ -11,7 +11,7 @@ namespace NorveVia.Tests.Core
         {
             var provider = new TimesProvider();
 
-            Assert.Equal(TimeSpan.FromHours(1), provider.GetTimeSpan(TimeId.SessionIdCacheTimeout));
+            Assert.Equal(TimeSpan.FromHours(1), provider.GetTimeSpan(TimeId.SessionIdCacheLifeTime));
         }
     }
 }

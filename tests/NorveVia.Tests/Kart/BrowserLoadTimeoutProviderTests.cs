@@ -38,8 +38,8 @@ namespace NorveVia.Tests.Kart
             public event Action<TimeId> TimeChanged { add { } remove { } }
 
             public TimeSpan GetTimeSpan(TimeId timeId) =>
-                timeId == TimeId.BrowserLoadTimeoutShort ? TimeSpan.FromSeconds(15)
-                : timeId == TimeId.BrowserLoadTimeoutLong ? TimeSpan.FromSeconds(60)
+                timeId == TimeId.KartRegistrationFormLoadTimeout ? TimeSpan.FromSeconds(15)
+                : timeId == TimeId.KartRegistrationFormLoadTimeoutLong ? TimeSpan.FromSeconds(60)
                 : throw new ArgumentOutOfRangeException(nameof(timeId));
         }
     }

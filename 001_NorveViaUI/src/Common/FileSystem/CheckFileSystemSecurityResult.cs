@@ -11,9 +11,5 @@ namespace NorveVia.UI.Common.FileSystem
         NotFound,
         System,
         UnknownError,
-
-        // Other names the callers use for Ok.
-        Success = Ok,
-        Accepted = Ok
     }
 }

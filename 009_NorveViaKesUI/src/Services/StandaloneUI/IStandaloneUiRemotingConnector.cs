@@ -9,9 +9,6 @@ namespace NorveVia.Kes.UI.Services.StandaloneUI
         /// Any outcome other than success, with no further detail on the cause.
         /// </summary>
         Fail = 1,
-
-        // The other spelling that the remote-connection page compares with: the same value.
-        FAIL = Fail,
     }
 
     public interface IStandaloneUiRemotingConnector

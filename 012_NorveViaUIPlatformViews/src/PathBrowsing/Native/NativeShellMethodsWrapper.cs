@@ -119,10 +119,10 @@ namespace NorveVia.UI.Platform.Views.PathBrowsing.Native
                 if (Shell32Dll.SHGetPathFromIDListEx(pidl.ToIntPtr(), buffer, buffer.Capacity, 0) == false)
                 {
                     Tracer.TraceWarning($"NativeShellMethods.SHGetPathFromIDList() returns FALSE, lastError: 0x{Marshal.GetLastWin32Error():x}");
-                    return PathApiResult.BufferNotEnough;
+                    return PathApiResult.InsufficientBuffer;
                 }
 
-                return PathApiResult.Success;
+                return PathApiResult.Ok;
             }
 
             return LongPathApiExecutor.Execute(GetPathFromPidlHandler);

@@ -60,7 +60,7 @@ namespace NorveVia.UI.Platform.Views.Support.Converters
         private readonly IDictionary< Tuple< SendingReportState, SendingReportReason >, string > _keys =
         new Dictionary< Tuple< SendingReportState, SendingReportReason >, string >
         {
-            { Tuple.Create( SendingReportState.ProcessCompleted, SendingReportReason.SaveAndCancel ), "SendStateSaved" }
+            { Tuple.Create( SendingReportState.ProcessCompleted, SendingReportReason.Save ), "SendStateSaved" }
         };
 
         /// <summary>

@@ -58,9 +58,9 @@ namespace NorveVia.UI.Platform.Views.Support.Converters
         private readonly IDictionary< Tuple< SendingReportState, SendingReportReason >, string > _keys =
         new Dictionary< Tuple< SendingReportState, SendingReportReason >, string >
         {
-            { Tuple.Create( SendingReportState.ProcessCompleted, SendingReportReason.SaveAndCancel ), "SendStateSaved" },
-            { Tuple.Create( SendingReportState.ProcessInProcessFatalError, SendingReportReason.SaveAndCancel ), "SendStateSaveError" },
-            { Tuple.Create( SendingReportState.ProcessInProcessUnauthorized, SendingReportReason.SaveAndCancel ), "SendStateSaveError" }
+            { Tuple.Create( SendingReportState.ProcessCompleted, SendingReportReason.Save ), "SendStateSaved" },
+            { Tuple.Create( SendingReportState.ProcessInProcessFatalError, SendingReportReason.Save ), "SendStateSaveError" },
+            { Tuple.Create( SendingReportState.ProcessInProcessUnauthorized, SendingReportReason.Save ), "SendStateSaveError" }
         };
 
         /// <summary>

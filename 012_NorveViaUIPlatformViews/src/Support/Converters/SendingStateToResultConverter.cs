@@ -45,11 +45,11 @@ namespace NorveVia.UI.Platform.Views.Support.Converters
             {
                 // SaveAndCancel selects the save wording; any other reason selects the send
                 // wording.
-                locKey = reason == SendingReportReason.SaveAndCancel ? _saveErrorKey : _defaultErrorKey;
+                locKey = reason == SendingReportReason.Save ? _saveErrorKey : _defaultErrorKey;
             }
             else
             {
-                locKey = reason == SendingReportReason.SaveAndCancel ? _savedKey : _defaultKey;
+                locKey = reason == SendingReportReason.Save ? _savedKey : _defaultKey;
             }
 
             return LocalizedResourcesProvider.GetResourceString( locKey, "Support" );

@@ -9,17 +9,4 @@ public enum SendingReportReason
     SendToSupport,
     SendToDumpServer,
     Save,
-
-    // Other spellings that callers use for the members above.
-    None = Unknown,
-    Manual = SendToSupport,
-    REASON_USER_REQUEST = SendToSupport,
-    Sp_Manual = SendToSupport,
-    UserDefinedSend = SendToSupport,
-    Automatic = SendToDumpServer,
-    AutomaticDumpSend = SendToDumpServer,
-    FileExport = Save,
-    SaveToFile = Save,
-    SaveReport = Save,
-    SaveAndCancel = Save,
 }

@@ -7,5 +7,4 @@ public enum SystemCommandType
 {
     None,
     BackNavigation,
-    BrowseBack = BackNavigation,
 }

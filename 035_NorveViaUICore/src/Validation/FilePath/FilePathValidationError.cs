@@ -34,9 +34,4 @@ public enum FilePathValidationError
     /// The path has not been checked yet.
     /// </summary>
     NotValidated,
-
-    /// <summary>
-    /// The name under which callers read <see cref="Ok"/>.
-    /// </summary>
-    None = Ok,
 }

@@ -29,6 +29,4 @@ public enum Sha256HashValidationError
     /// SHA-256 hash has not been validated yet
     /// </summary>
     NotValidated,
-
-    None = Ok,
 }

@@ -34,14 +34,4 @@ public enum UrlValidationError
     /// The url is already in the list (set by the lists themselves, not by a validator).
     /// </summary>
     Duplicate,
-
-    // The names under which callers read the results above.
-    None = Ok,
-    NoError = Ok,
-    Success = Ok,
-    Valid = Ok,
-    Empty = EmptyUrl,
-    EmptyOrWhiteSpaceValue = EmptyUrl,
-    Invalid = InvalidFormat,
-    MissingProtocol = InvalidProtocol,
 }

@@ -188,7 +188,7 @@ namespace NorveVia.Kes.UI.MainWindow.ViewModel
             }).ContinueOnUi(result =>
             {
                 // Only FAIL counts as failure; every other result closes the dialog.
-                if (result == StandaloneUIRemoteConnectionResult.FAIL)
+                if (result == StandaloneUIRemoteConnectionResult.Fail)
                 {
                     Tracer.TraceError($"Failed to connect to {(IsLocalComputer ? "localhost" : ComputerName)}");
 

@@ -31,12 +31,12 @@ public sealed class BrowserLoadTimeoutProvider : BaseLogic, IBrowserLoadTimeoutP
         if (double.IsNaN(cpuLoad))
         {
             Tracer.TraceWarning("CPU load is not available. Using long timeout.");
-            return (int)_timesProvider.GetTimeSpan(TimeId.BrowserLoadTimeoutLong).TotalMilliseconds;
+            return (int)_timesProvider.GetTimeSpan(TimeId.KartRegistrationFormLoadTimeoutLong).TotalMilliseconds;
         }
 
         // The short timeout applies only below 50% load, so exactly 50 uses the long one. For
         // example, 30% gives the short timeout and 75% the long one.
-        var delayValue = cpuLoad < 50 ? _timesProvider.GetTimeSpan(TimeId.BrowserLoadTimeoutShort).TotalMilliseconds : _timesProvider.GetTimeSpan(TimeId.BrowserLoadTimeoutLong).TotalMilliseconds;
+        var delayValue = cpuLoad < 50 ? _timesProvider.GetTimeSpan(TimeId.KartRegistrationFormLoadTimeout).TotalMilliseconds : _timesProvider.GetTimeSpan(TimeId.KartRegistrationFormLoadTimeoutLong).TotalMilliseconds;
         Tracer.TraceInformation($"Browser load timeout: {delayValue} ms");
 
         // Any fraction of a millisecond is truncated.

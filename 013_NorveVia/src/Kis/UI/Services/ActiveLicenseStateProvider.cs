@@ -265,7 +265,7 @@ namespace NorveVia.Kis.UI.Services
                 // the subscription status is not looked at.
                 if (!this.HasActiveLicense || !this.IsSubscriptionLicense)
                 {
-                    return ExpirationDateType.Default;
+                    return ExpirationDateType.Undefined;
                 }
 
                 switch (this.State.SubscriptionStatus)
@@ -277,7 +277,7 @@ namespace NorveVia.Kis.UI.Services
                     case SubscriptionStatus.SnoozeExpired:
                     case SubscriptionStatus.SnoozeLockedOnSync:
                     case SubscriptionStatus.AdvanceLicensingRestrictedMode:
-                        return ExpirationDateType.Period;
+                        return ExpirationDateType.Limited;
                     case SubscriptionStatus.Unknown:
                         return ExpirationDateType.Unknown;
                     case SubscriptionStatus.ExpirationPending:
@@ -321,7 +321,7 @@ namespace NorveVia.Kis.UI.Services
         public bool IsSubscriptionLicense => this.State.IsSubscriptionLicense();
 
         /// <inheritdoc />
-        public bool IsLimitedSubscriptionLicense => this.HasActiveLicense && this.IsSubscriptionLicense && this.SubscriptionExpirationDateType is ExpirationDateType.Period;
+        public bool IsLimitedSubscriptionLicense => this.HasActiveLicense && this.IsSubscriptionLicense && this.SubscriptionExpirationDateType is ExpirationDateType.Limited;
 
         /// <inheritdoc />
         public bool IsAutorenewalLicense => this.State.IsSubscriptionLicense();

@@ -147,7 +147,7 @@ namespace NorveVia.Kis.UI.PasswordProtection
         public ICompatibilityLayerSettings<Settings> CurrentSettings => _applicationSettingsController;
         public bool HasSafeKids { get; protected set; }
         public virtual bool ChangeUserCommandAvailable => true;
-        public virtual UIPrincipalType PrincipalType => CustomProtection != null ? UIPrincipalType.Custom : UIPrincipalType.Default;
+        public virtual UIPrincipalType PrincipalType => CustomProtection != null ? UIPrincipalType.Custom : UIPrincipalType.System;
         public virtual bool IsReadOnly => false;
         public ConfirmationRequest<DirectoryObject> SelectUserRequestInteraction { get; }
         public ICommand ChangeUserCommand { get; set; }

@@ -9,9 +9,7 @@ namespace NorveVia.Kis.UI.PasswordProtection
     {
         Custom,
         System,
-        // The principal settings name an operating system account (one given by its SID) Default;
-        // the administrator's own principal has no value given, so it takes the next one.
-        Default = System,
+        // The administrator's own principal has no value given, so it takes the next one.
         Admin = 2
     }
 }

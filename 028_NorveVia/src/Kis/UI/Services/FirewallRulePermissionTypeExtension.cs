@@ -32,7 +32,7 @@ namespace NorveVia.Kis.UI.Services
             // class is first used, so the locator must already provide it by then.
             return ProductType == ProductType.DaldarioInternetSecurity
                 ? (new[] { None, Deny})
-                : new[] { None, Confirm, Deny };
+                : new[] { None, Ask, Deny };
         }
     }
 }

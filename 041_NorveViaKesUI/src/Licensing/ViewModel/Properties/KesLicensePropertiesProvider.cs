@@ -42,7 +42,7 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel.Properties
 
             // The id is upper-cased with the invariant culture so the text is the same under any
             // UI culture.
-            var licenseProperty = new StringLicensePropertyInfo(LicenseProperty.TicketId, keyInfo.Id.TicketId.Id.ToString().ToUpperInvariant());
+            var licenseProperty = new StringLicensePropertyInfo(LicenseProperty.LicenseTicketId, keyInfo.Id.TicketId.Id.ToString().ToUpperInvariant());
             return Option.FromReference<BaseLicensePropertyInfo>(licenseProperty);
         }
 
@@ -51,7 +51,7 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel.Properties
             if (!ShowLicenseDebugInfo)
                 return Option<BaseLicensePropertyInfo>.None;
 
-            var licenseProperty = new StringLicensePropertyInfo(LicenseProperty.TicketSequenceId, keyInfo.Id.TicketId.SequenceId.ToString().ToUpperInvariant());
+            var licenseProperty = new StringLicensePropertyInfo(LicenseProperty.LicenseTicketSequenceId, keyInfo.Id.TicketId.SequenceId.ToString().ToUpperInvariant());
             return Option.FromReference<BaseLicensePropertyInfo>(licenseProperty);
         }
     }

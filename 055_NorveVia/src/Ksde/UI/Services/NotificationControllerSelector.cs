@@ -44,8 +44,8 @@ public sealed class NotificationControllerSelector : NorveVia.Ksde.UI.Balloons.I
         // notification; any mode other than Toast or Legacy throws.
         return _balloonsModeProvider.BalloonsMode switch
         {
-            BalloonsMode.Toast => _notificationWin10ToastController.Value,
-            BalloonsMode.Legacy => _notificationWindowController.Value,
+            BalloonsMode.ShowBalloonsAsToasts => _notificationWin10ToastController.Value,
+            BalloonsMode.ShowBalloonsAsWindows => _notificationWindowController.Value,
             _ => throw new UnexpectedValueException(_balloonsModeProvider.BalloonsMode, null, "_balloonsModeProvider.BalloonsMode"),
         };
     }

@@ -228,7 +228,7 @@ namespace NorveVia.Kis.UI.Services.Ipm
 
             // Validation precedes both the statistics send and the browser launch, so a rejected
             // URL produces neither.
-            if (_urlValidator.Validate(url) != UrlValidationError.None)
+            if (_urlValidator.Validate(url) != UrlValidationError.Ok)
             {
                 Trace.TraceError($"Invalid url {url}");
                 return false;

@@ -29,17 +29,6 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
 		TcpInboundWithoutPort,
 		UdpOrIcmpOutboundWithoutPort,
 		UdpOrIcmpInboundWithoutPort,
-
-		// The names FirewallAlertData gives the same headers: with the port, and the ask-confirmation
-		// texts without it.
-		TcpConnectionOutbound = TcpOutbound,
-		TcpConnectionInbound = TcpInbound,
-		UdpOrIcmpConnectionOutbound = UdpOrIcmpOutbound,
-		UdpOrIcmpConnectionInbound = UdpOrIcmpInbound,
-		AppTryConnectAskConfirmation = TcpOutboundWithoutPort,
-		AppTryRespondAskConfirmation = TcpInboundWithoutPort,
-		AppTrySendUdpAskConfirmation = UdpOrIcmpOutboundWithoutPort,
-		AppTryReceiveUdpAskConfirmation = UdpOrIcmpInboundWithoutPort
 	}
 
 	/// <summary>

@@ -75,27 +75,27 @@ public sealed class FirewallAlertData
                     {
                         // Outbound alerts look at the remote port.
                         return this.RemotePort != 0
-                            ? FirewallAlertHeader.TcpConnectionOutbound
-                            : FirewallAlertHeader.AppTryConnectAskConfirmation;
+                            ? FirewallAlertHeader.TcpOutbound
+                            : FirewallAlertHeader.TcpOutboundWithoutPort;
                     }
                 case FirewallAlertType.TcpInbound:
                     {
                         // Inbound alerts look at the local port.
                         return this.LocalPort != 0
-                            ? FirewallAlertHeader.TcpConnectionInbound
-                            : FirewallAlertHeader.AppTryRespondAskConfirmation;
+                            ? FirewallAlertHeader.TcpInbound
+                            : FirewallAlertHeader.TcpInboundWithoutPort;
                     }
                 case FirewallAlertType.UdpOrIcmpOutbound:
                     {
                         return RemotePort != 0
-                                   ? FirewallAlertHeader.UdpOrIcmpConnectionOutbound
-                                   : FirewallAlertHeader.AppTrySendUdpAskConfirmation;
+                                   ? FirewallAlertHeader.UdpOrIcmpOutbound
+                                   : FirewallAlertHeader.UdpOrIcmpOutboundWithoutPort;
                     }
                 case FirewallAlertType.UdpOrIcmpInbound:
                     {
                         return LocalPort != 0
-                                   ? FirewallAlertHeader.UdpOrIcmpConnectionInbound
-                                   : FirewallAlertHeader.AppTryReceiveUdpAskConfirmation;
+                                   ? FirewallAlertHeader.UdpOrIcmpInbound
+                                   : FirewallAlertHeader.UdpOrIcmpInboundWithoutPort;
                     }
                 default:
                     {

@@ -32,6 +32,5 @@ namespace NorveVia.Platform.UI.Shell.ApplicationControl
         /// No action chosen; the next free bit.
         /// </summary>
         None = 0x20,
-        Confirm = Ask
     }
 }

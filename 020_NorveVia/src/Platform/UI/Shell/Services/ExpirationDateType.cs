@@ -11,9 +11,7 @@ namespace NorveVia.Platform.UI.Shell.Services
         Unlimited = 2,
         Limited = 3,
         Suspended = 4,
-        // Names the active-licence provider uses: the default type with no subscription is Undefined, a limited period is Limited; a fixed date and a custom (pending) type take the next free values.
-        Default = Undefined,
-        Period = Limited,
+        // Names the active-licence provider uses: a fixed date and a custom (pending) type take the next free values.
         Date = 5,
         Custom = 6
     }

@@ -19,14 +19,6 @@ namespace NorveVia.Platform.UI.Shell.TotalScan
         BigFiles,
         QuickScan,
         DatabaseUpdater,
-
-        // Other spellings that TotalScanTasksTypeCollectionProvider uses for members above: the same
-        // step, the same value.
-        UnusedAppsScan = UnUsedApp,
-        CompromisedAccountsScan = CompromisedAccounts,
-        CompromisedPhoneNumbersScan = CompromisedPhoneNumber,
-        DuplicateFilesScan = DuplicateFiles,
-        BigFilesScan = BigFiles,
     }
 
     /// <summary>

@@ -69,7 +69,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
             {
                 var urlIsMask = Url.Equals(UrlMaskStub, StringComparison.Ordinal);
                 // An empty value counts as valid here so the field is not highlighted while blank.
-                return urlIsMask || _urlWithMaskValidator.Validate(Url) is UrlValidationError.None or UrlValidationError.Empty;
+                return urlIsMask || _urlWithMaskValidator.Validate(Url) is UrlValidationError.Ok or UrlValidationError.EmptyUrl;
             }
         }
 
@@ -78,7 +78,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
             get
             {
                 var urlIsMask = Url.Equals(UrlMaskStub, StringComparison.Ordinal);
-                return urlIsMask || _urlValidator.Validate(Url) is UrlValidationError.None or UrlValidationError.Empty;
+                return urlIsMask || _urlValidator.Validate(Url) is UrlValidationError.Ok or UrlValidationError.EmptyUrl;
             }
         }
 
@@ -97,6 +97,6 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         /// Stricter than the display flags: an empty value or the bare prefix is not treated as
         /// acceptable here.
         /// </summary>
-        public override bool IsValid() => _urlWithMaskValidator.Validate(Url) == UrlValidationError.None;
+        public override bool IsValid() => _urlWithMaskValidator.Validate(Url) == UrlValidationError.Ok;
     }
 }

@@ -41,7 +41,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
                                        .All(id => notification.AllowedActions.Contains(id)))
                             .Lift(data =>
                                     data.ButtonUri
-                                        .If(url => this._urlValidator.Validate(url) == UrlValidationError.None)
+                                        .If(url => this._urlValidator.Validate(url) == UrlValidationError.Ok)
                                         .UnwrapOrCreate(() => null))
                             .HasValue;
                 // Here only a content id and the action to show discovery info are required.

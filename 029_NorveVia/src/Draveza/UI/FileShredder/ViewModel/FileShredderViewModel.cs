@@ -254,7 +254,7 @@ namespace NorveVia.Kis.UI.FileShredder.ViewModel
                     IsDeleteCheckingPending = false;
                     SafelyDeleteResult = r;
                     Tracer.TraceInformation($"FileSystemSecurity result: {SafelyDeleteResult}");
-                    if (SafelyDeleteResult != CheckFileSystemSecurityResult.Accepted)
+                    if (SafelyDeleteResult != CheckFileSystemSecurityResult.Ok)
                     {
                         DeleteFilesErrorNotification.Raise(this);
                     }

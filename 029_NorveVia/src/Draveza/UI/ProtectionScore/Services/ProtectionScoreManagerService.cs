@@ -92,7 +92,7 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services
 
             // Repeated send requests within the FeatureListenInterval collapse into one call. The
             // dictionary passed in is the live one, so the send sees its latest content.
-            _setUserSelectionThrottler = DeferredActionFactory.CreateDebouncerOnTp<IDictionary<ProblemCategory , IRecommendedFeatureState[]>>(SendUserSelectionToServer , timesProvider.GetTimeSpan(TimeId.FeatureListenInterval));
+            _setUserSelectionThrottler = DeferredActionFactory.CreateDebouncerOnTp<IDictionary<ProblemCategory , IRecommendedFeatureState[]>>(SendUserSelectionToServer , timesProvider.GetTimeSpan(TimeId.ProtectionScoreStateChangedDelayInterval));
 
             // Initialization completes asynchronously after the supported categories arrive. Until
             // then, SupportedCategories blocks.

@@ -250,7 +250,7 @@ namespace NorveVia.Kis.UI.Encryption.Services
                 }
 
                 var hasAccess = _fileSystemSecurityService.CheckWriteAccessToDirectory(vaultParentPath);
-                if (hasAccess != CheckFileSystemSecurityResult.Success)
+                if (hasAccess != CheckFileSystemSecurityResult.Ok)
                 {
                     // The security check uses the same mapping: AccessDenied stays distinct, and
                     // any other non-success result becomes ErrorIO.

@@ -40,7 +40,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Services
             // Script calls reach this method by its exact name, openUrl. Only urls for which the
             // validator reports None are opened; anything else, including null, goes to the
             // warning path.
-            if (_urlValidator.Validate(url) == UrlValidationError.None)
+            if (_urlValidator.Validate(url) == UrlValidationError.Ok)
             {
                 _urlService.OpenUrl(
                     url,

@@ -15,9 +15,5 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
         CountryRestrictions,
         LicenseExpired,
         NotAvailable,
-
-        // The names the account-check state calculator uses for the first two: some checked items, none.
-        OK = HasCheckedNumbers,
-        Problem = NoCheckedNumbers
     }
 }

@@ -338,7 +338,7 @@ namespace NorveVia.Kis.UI.Services.Ipm
             // Only failed or unknown aliases are reported, and only when the string carries a
             // protocol. An alias like "buy" gives MissingProtocol and is skipped. A full URL
             // string that still maps to nothing is counted and shows the wrong-alias page.
-            if (result.In(UrlNavigationResult.FailedToNavigate, UrlNavigationResult.WrongAlias) && _urlValidator.Validate(alias) != UrlValidationError.MissingProtocol)
+            if (result.In(UrlNavigationResult.FailedToNavigate, UrlNavigationResult.WrongAlias) && _urlValidator.Validate(alias) != UrlValidationError.InvalidProtocol)
             {
                 UiEvent uiEvent = _kisUiEventFactory.Value.CreateUrlNavigationEvent(scenario.ContentId, result);
                 _uiEventSender.Value.Send(uiEvent);

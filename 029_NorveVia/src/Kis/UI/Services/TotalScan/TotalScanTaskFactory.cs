@@ -49,17 +49,17 @@ namespace NorveVia.Kis.UI.Services.TotalScan
                     return _quickScanTaskFactory.Value;
                 case TotalScanTaskType.SpeedUpComputer:
                     return _speedUpComputerTaskFactory.Value;
-                case TotalScanTaskType.UnusedAppsScan:
+                case TotalScanTaskType.UnUsedApp:
                     return _unusedAppsScanTaskFactory.Value;
-                case TotalScanTaskType.DuplicateFilesScan:
+                case TotalScanTaskType.DuplicateFiles:
                     return _duplicateFilesScanTask.Value;
-                case TotalScanTaskType.BigFilesScan:
+                case TotalScanTaskType.BigFiles:
                     return _bigFilesScanTask.Value;
                 case TotalScanTaskType.ScanHomeNetwork:
                     return _scanHomeNetworkTaskFactory.Value;
-                case TotalScanTaskType.CompromisedAccountsScan:
+                case TotalScanTaskType.CompromisedAccounts:
                     return _compromisedAccountsScanTaskFactory.Value;
-                case TotalScanTaskType.CompromisedPhoneNumbersScan:
+                case TotalScanTaskType.CompromisedPhoneNumber:
                     return _compromisedPhoneNumbersScanTaskFactory.Value;
 
                 default:

@@ -13,13 +13,13 @@ namespace NorveVia.Kis.UI.Services.TotalScan
                                                                   TotalScanTaskType.DatabaseUpdater,
                                                                   TotalScanTaskType.WeakSettings,
                                                                   TotalScanTaskType.AppUpdater,
-                                                                  TotalScanTaskType.UnusedAppsScan,
-                                                                  TotalScanTaskType.CompromisedAccountsScan,
-                                                                  TotalScanTaskType.CompromisedPhoneNumbersScan,
+                                                                  TotalScanTaskType.UnUsedApp,
+                                                                  TotalScanTaskType.CompromisedAccounts,
+                                                                  TotalScanTaskType.CompromisedPhoneNumber,
                                                                   TotalScanTaskType.ScanHomeNetwork,
                                                                   TotalScanTaskType.SpeedUpComputer,
-                                                                  TotalScanTaskType.DuplicateFilesScan,
-                                                                  TotalScanTaskType.BigFilesScan,
+                                                                  TotalScanTaskType.DuplicateFiles,
+                                                                  TotalScanTaskType.BigFiles,
                                                                   TotalScanTaskType.QuickScan
                                                               };
     }

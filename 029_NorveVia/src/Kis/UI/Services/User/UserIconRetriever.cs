@@ -40,10 +40,10 @@ namespace NorveVia.Kis.UI.Services.User
                     if (result != 0)
                     {
                         Tracer.TraceWarning($"SHGetUserPicturePath returned 0x{result:x}");
-                        return PathApiResult.FailureGenericReason;
+                        return PathApiResult.Error;
                     }
 
-                    return PathApiResult.Success;
+                    return PathApiResult.Ok;
                 });
             }
             catch (Exception exc)

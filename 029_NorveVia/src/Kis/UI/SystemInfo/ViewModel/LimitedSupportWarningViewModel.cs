@@ -45,7 +45,7 @@ namespace NorveVia.Kis.UI.SystemInfo.ViewModel
                 // The command is enabled only while the link passes URL validation.
                 ShowLimitedSupportInfo = new NavigateExternalCommand(
                     () => WebBrowserLauncher.OpenInDefaultBrowserAsync(link.Value),
-                    () => urlValidator.Validate(link.Value) == UrlValidationError.None);
+                    () => urlValidator.Validate(link.Value) == UrlValidationError.Ok);
             }
 
             OsName = GetFormattedOsName();

@@ -79,7 +79,7 @@ namespace NorveVia.Ksde.UI.Services.Support
         return;
       }
 
-      _sendingContext.Reason = SendingReportReason.AutomaticDumpSend;
+      _sendingContext.Reason = SendingReportReason.SendToDumpServer;
       Tracer.TraceInformation(nameof(ErrorReportingService) + "." + nameof(SendToDumpServer) + ": sending files");
       // Cancel may already have been requested before the send started; it only set the flag then,
       // so it is honoured here.
@@ -116,7 +116,7 @@ namespace NorveVia.Ksde.UI.Services.Support
         return;
       }
       
-      _sendingContext.Reason = SendingReportReason.UserDefinedSend;
+      _sendingContext.Reason = SendingReportReason.SendToSupport;
       Tracer.TraceInformation($"{nameof(ErrorReportingService)}.{nameof(SendToSupport)}: sending files, srf={srf}, url={_tracesLink.Value}");
       var resultCode = _service.SendFilesToSupport(_sendFilesCallback, settings, out _cancellable);
       // On a failed start the reason is cleared so the context no longer reports a send in
@@ -124,7 +124,7 @@ namespace NorveVia.Ksde.UI.Services.Support
       if(resultCode != ResultCode.NO_ERROR)
       {
         Tracer.TraceInformation($"{nameof(ErrorReportingService)}.{nameof(SendToSupport)}: failed start SendFilesToSupport");
-        _sendingContext.Reason = SendingReportReason.None;
+        _sendingContext.Reason = SendingReportReason.Unknown;
       }
       // This check also runs after a failed start, so _cancellable may be unset here.
       if (_shouldCancel)
@@ -153,14 +153,14 @@ namespace NorveVia.Ksde.UI.Services.Support
         return;
       }
       
-      _sendingContext.Reason = SendingReportReason.SaveToFile;
+      _sendingContext.Reason = SendingReportReason.Save;
       Tracer.TraceInformation($"{nameof(ErrorReportingService)}.{nameof(SaveToFile)}: sending files, path={path}");
       var resultCode = _service.SaveReportToFile(_sendFilesCallback, settings, path, out _cancellable);
       if (resultCode != ResultCode.NO_ERROR)
       {
         // This log line names SendToSupport even though it reports a failed SaveToFile start.
         Tracer.TraceInformation($"{nameof(ErrorReportingService)}.{nameof(SendToSupport)}: failed start SendFilesToSupport");
-        _sendingContext.Reason = SendingReportReason.None;
+        _sendingContext.Reason = SendingReportReason.Unknown;
       }
       if (_shouldCancel)
       {

@@ -31,7 +31,7 @@ namespace NorveVia.Ksde.UI.Services.Support
         {
             // A fresh context describes a manual report that is ready to send with no error;
             // Progress starts at zero.
-            Reason = SendingReportReason.Sp_Manual;
+            Reason = SendingReportReason.SendToSupport;
             SendingState = SendingReportState.SENDING_STATE_READY_TO_START;
             Result = SendingReportError.SENDING_ERROR_NONE;
         }

@@ -358,7 +358,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             // invalid.
             DnsValidationResult = _urlValidator.Validate(Dns) switch
             {
-                UrlValidationError.None => ValidationResult.Valid,
+                UrlValidationError.Ok => ValidationResult.Valid,
                 _ => ValidationResult.Malformed
             };
 

@@ -43,11 +43,11 @@ namespace NorveVia.Ksde.UI.Support.Converters
             // may not be final.
             if (state == SendingReportState.Error)
             {
-                key = reason == SendingReportReason.SaveReport ? _saveErrorKey : _defaultErrorKey;
+                key = reason == SendingReportReason.Save ? _saveErrorKey : _defaultErrorKey;
             }
             else
             {
-                key = reason == SendingReportReason.SaveReport ? _savedKey : _defaultKey;
+                key = reason == SendingReportReason.Save ? _savedKey : _defaultKey;
             }
             return LocalizedResourcesProvider.GetResourceString(key, "Support");
         }

@@ -20,10 +20,5 @@ namespace NorveVia.Platform.UI.Shell.Services.ProductFeatures
         /// </summary>
         LimitedAccess,
 
-        /// <summary>
-        /// The feature is available: no card is injected (the anti-theft tile's spelling of
-        /// <see cref="None"/>).
-        /// </summary>
-        Available = None
     }
 }

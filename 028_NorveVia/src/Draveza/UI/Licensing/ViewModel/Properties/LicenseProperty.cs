@@ -39,10 +39,7 @@ namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
         ActivationCodeLink,
         ProductName,
         SupportedFunctionality,
-        // The keys the Kis and Kes licence pages use; the ticket keys are the ones above under
-        // their shorter names.
-        TicketId = LicenseTicketId,
-        TicketSequenceId = LicenseTicketSequenceId,
+        // The keys the Kis and Kes licence pages use.
         Activation = SupportedFunctionality + 1,
         ActivationCode,
         ActivationDate,

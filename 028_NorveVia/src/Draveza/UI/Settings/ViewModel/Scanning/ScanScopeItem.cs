@@ -19,7 +19,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
 		/// Preset takes priority over path, so a preset item shows as preset even with a path;
 		/// other items with a null or empty path show by name.
 		/// </summary>
-		public ShowScopeType ShowScopeType => IsPreset ? ShowScopeType.ShowTypePreset : (HasPath ? ShowScopeType.ShowTypePath : ShowScopeType.ShowTypeName);
+		public ShowScopeType ShowScopeType => IsPreset ? ShowScopeType.ShowTypePreset : (HasPath ? ShowScopeType.ShowPath : ShowScopeType.ShowTypeEditable);
 
 		public bool Recursive { get; set; }
 

@@ -8,9 +8,5 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
         ShowPath = 0,
         ShowTypeEditable = 1,
         ShowTypePreset = 2,
-
-        // ScanScopeItem names the first two by what they show: a path, or the type by its name.
-        ShowTypePath = ShowPath,
-        ShowTypeName = ShowTypeEditable
     }
 }

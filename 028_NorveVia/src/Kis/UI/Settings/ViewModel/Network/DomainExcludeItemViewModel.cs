@@ -100,10 +100,10 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Network
         private void ValidateDomain()
         {
             var validationResult = _urlValidator.Validate(Domain.Trim());
-            _isDomainValid = validationResult == UrlValidationError.Success;
+            _isDomainValid = validationResult == UrlValidationError.Ok;
             // Empty input hides the error indicator but still fails IsValid.
-            IsDomainValidOrEmpty = validationResult == UrlValidationError.Success ||
-                                   validationResult == UrlValidationError.Empty;
+            IsDomainValidOrEmpty = validationResult == UrlValidationError.Ok ||
+                                   validationResult == UrlValidationError.EmptyUrl;
         }
     }
 }

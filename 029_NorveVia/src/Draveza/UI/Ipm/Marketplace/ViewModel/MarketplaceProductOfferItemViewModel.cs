@@ -90,7 +90,7 @@ namespace NorveVia.Kis.UI.Ipm.Marketplace.ViewModel
                     _urlHandler.OpenUrl(productOffer.ProductDetailsUrl, _trackingId);
                     _statisticsSender.SendCommandClicked(MoreInfoCommand, nameof(MoreInfoCommand), _offerSpecialMarkers, _licenseParams, IsNewForStatistics, _trackingId);
                 },
-                () => _urlValidator.Validate(productOffer.ProductDetailsUrl) == UrlValidationError.None);
+                () => _urlValidator.Validate(productOffer.ProductDetailsUrl) == UrlValidationError.Ok);
 
             // With no system requirements, the link stays null and HasSystemRequirements stays
             // false. The command reads _requirementsLink on each click.
@@ -210,14 +210,14 @@ namespace NorveVia.Kis.UI.Ipm.Marketplace.ViewModel
             SystemRequirementsTitle = requirements.ButtonTitle;
             // Both a valid URL and a non-blank title are needed. Otherwise the link and title are
             // kept but the button is reported as absent.
-            HasSystemRequirements = _urlValidator.Validate(_requirementsLink) == UrlValidationError.None && SystemRequirementsTitle.IsNotNullOrWhiteSpace();
+            HasSystemRequirements = _urlValidator.Validate(_requirementsLink) == UrlValidationError.Ok && SystemRequirementsTitle.IsNotNullOrWhiteSpace();
         }
 
         private void ApplyLicenseAgreementsButtonInfo(MarketplaceProductAgreements agreements)
         {
             _agreementsLink = agreements.Link;
             LicenseAgreementsTitle = agreements.ButtonTitle;
-            HasLicenseAgreements = _urlValidator.Validate(_agreementsLink) == UrlValidationError.None && LicenseAgreementsTitle.IsNotNullOrWhiteSpace();
+            HasLicenseAgreements = _urlValidator.Validate(_agreementsLink) == UrlValidationError.Ok && LicenseAgreementsTitle.IsNotNullOrWhiteSpace();
         }
 
         private void SendSelectedImageChangedStatistics(ImageSource image)

@@ -155,7 +155,7 @@ namespace NorveVia.Kis.UI.Vpn.AdvancedSettings.ViewModel
             AddCommand = new DelegateCommand(() => ListEditionState = ListEditionState.Add);
             _commitEditCommand = new DelegateCommand(
                 CommitEditItem,
-                () => EditItem != null && EditItem.IsUrlValid && EditItemUrlValidationError == UrlValidationError.None);
+                () => EditItem != null && EditItem.IsUrlValid && EditItemUrlValidationError == UrlValidationError.Ok);
             DiscardEditCommand = new DelegateCommand(() => ListEditionState = ListEditionState.None);
             NavigateBackCommand = new DelegateCommand(() => NavigateBackRequestedEvent(this, EventArgs.Empty));
         }
@@ -206,15 +206,15 @@ namespace NorveVia.Kis.UI.Vpn.AdvancedSettings.ViewModel
                 EditItemUrlValidationError = Items.Any(item => ListEditionState == ListEditionState.Edit && _equalityComparer.Equals(item, EditItem) ||
                                                                ListEditionState == ListEditionState.Add && StringComparer.OrdinalIgnoreCase.Compare(item.Url, ensuredDomainEditItem.Url) == 0)
                     ? UrlValidationError.Duplicate
-                    : UrlValidationError.None;
+                    : UrlValidationError.Ok;
             }
             else
             {
                 // An empty URL reports no error, yet commit stays disabled because CanExecute also
                 // needs IsUrlValid.
                 EditItemUrlValidationError = EditItem.IsUrlValidOrEmpty
-                    ? UrlValidationError.None
-                    : UrlValidationError.Invalid;
+                    ? UrlValidationError.Ok
+                    : UrlValidationError.InvalidFormat;
             }
         }
 

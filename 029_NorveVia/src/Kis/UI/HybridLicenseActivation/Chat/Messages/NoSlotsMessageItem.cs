@@ -72,7 +72,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 			// can-execute check.
 			IsPartnerSupportAvailable =
 				partnerSignOnManager.GetSignOnType().IsPartnerSignOnEnabled() &&
-				validatorsFactory.Url().Validate(productEnvironment.PartnerSupportLink) == UrlValidationError.None;
+				validatorsFactory.Url().Validate(productEnvironment.PartnerSupportLink) == UrlValidationError.Ok;
 
 			// This purchase button is not tied to a purchase scenario. The class name is passed as
 			// the source of the action.

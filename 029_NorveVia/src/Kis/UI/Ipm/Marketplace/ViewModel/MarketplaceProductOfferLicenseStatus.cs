@@ -5,10 +5,5 @@ namespace NorveVia.Kis.UI.Ipm.Marketplace.ViewModel
     NoLicense,
     ValidLicense,
     InvalidLicense,
-
-    // Other spellings that callers use for the members above.
-    NotActivated = NoLicense,
-    Activated = ValidLicense,
-    Expired = InvalidLicense
   }
 }

@@ -9,16 +9,16 @@ public static class ProductOfferLicenseStatusUtils
     {
         if (!license.HasServiceCompatibleNotExpiredByPeriodsLicense)
         {
-            return MarketplaceProductOfferLicenseStatus.NotActivated;
+            return MarketplaceProductOfferLicenseStatus.NoLicense;
         }
 
         if (license.CalculatedLicenseExpirationDate.HasValue &&
             GetDaysTillExpirationInteger(license.CalculatedLicenseExpirationDate.Value) < 0)
         {
-            return MarketplaceProductOfferLicenseStatus.Expired;
+            return MarketplaceProductOfferLicenseStatus.InvalidLicense;
         }
 
-        return MarketplaceProductOfferLicenseStatus.Activated;
+        return MarketplaceProductOfferLicenseStatus.ValidLicense;
     }
         
     public static uint GetLicenseDaysLeft(DateTime licenseExpirationDate)

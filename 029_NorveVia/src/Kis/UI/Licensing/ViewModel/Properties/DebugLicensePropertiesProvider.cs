@@ -39,8 +39,8 @@ namespace NorveVia.Kis.UI.Licensing.ViewModel.Properties
             {
                 if (_licensingFacade.PrimaryLicense.Ticket.IsTicketBasedLicense)
                 {
-                    yield return new LicenseTicketPropertyInfo(LicenseProperty.TicketSequenceId, _licensingFacade.PrimaryLicense.Ticket.TicketSequenceId);
-                    yield return new LicenseTicketPropertyInfo(LicenseProperty.TicketId, _licensingFacade.PrimaryLicense.Ticket.TicketId);   
+                    yield return new LicenseTicketPropertyInfo(LicenseProperty.LicenseTicketSequenceId, _licensingFacade.PrimaryLicense.Ticket.TicketSequenceId);
+                    yield return new LicenseTicketPropertyInfo(LicenseProperty.LicenseTicketId, _licensingFacade.PrimaryLicense.Ticket.TicketId);   
                 }
 
                 yield return new DateTimeLicensePropertyInfo(LicenseProperty.InstallationDate, _licensingFacade.PrimaryLicense.Activation.InstallationDate);

@@ -36,7 +36,7 @@ namespace NorveVia.Kis.UI.Protection.Converters.AntiTheft
 
             // The footer bullet applies only to an available feature. Every other mode leaves the
             // property at its default.
-            if (mode != Platform.UI.Shell.Services.ProductFeatures.FeaturePromoMode.Available)
+            if (mode != Platform.UI.Shell.Services.ProductFeatures.FeaturePromoMode.None)
             {
                 return System.Windows.DependencyProperty.UnsetValue;
             }

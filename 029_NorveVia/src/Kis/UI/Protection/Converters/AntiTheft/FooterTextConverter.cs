@@ -36,7 +36,7 @@ namespace NorveVia.Kis.UI.Protection.Converters.AntiTheft
 
             // A mode other than Available leaves the text unset, as the bullet converter does, so
             // bullet and text appear or disappear together.
-            if (mode != Platform.UI.Shell.Services.ProductFeatures.FeaturePromoMode.Available)
+            if (mode != Platform.UI.Shell.Services.ProductFeatures.FeaturePromoMode.None)
             {
                 return System.Windows.DependencyProperty.UnsetValue;
             }

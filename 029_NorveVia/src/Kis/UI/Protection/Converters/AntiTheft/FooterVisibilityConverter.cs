@@ -33,7 +33,7 @@ namespace NorveVia.Kis.UI.Protection.Converters.AntiTheft
             // Shows the footer only for an available feature that is active or expired. This is
             // exactly when the footer converters return a value without a logged-off user. For
             // example, Available with neither flag set gives false.
-            return mode == Platform.UI.Shell.Services.ProductFeatures.FeaturePromoMode.Available && (hasActive || hasExpired);
+            return mode == Platform.UI.Shell.Services.ProductFeatures.FeaturePromoMode.None && (hasActive || hasExpired);
         }
     }
 }

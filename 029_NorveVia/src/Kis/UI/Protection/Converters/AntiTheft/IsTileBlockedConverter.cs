@@ -31,7 +31,7 @@ namespace NorveVia.Kis.UI.Protection.Converters.AntiTheft
 
             // Any mode other than Available blocks the tile, whatever the licence state. An
             // expired licence blocks it even when the mode is Available.
-            return mode != Platform.UI.Shell.Services.ProductFeatures.FeaturePromoMode.Available || isLicenseExpired;
+            return mode != Platform.UI.Shell.Services.ProductFeatures.FeaturePromoMode.None || isLicenseExpired;
         }
     }
 }

@@ -36,7 +36,7 @@ namespace NorveVia.Kis.UI.Protection.Converters.AntiTheft
 
             // An unavailable feature still gets the "Tile_Enable" caption, and the command
             // selector pairs it with the sell screen.
-            if (mode != Platform.UI.Shell.Services.ProductFeatures.FeaturePromoMode.Available)
+            if (mode != Platform.UI.Shell.Services.ProductFeatures.FeaturePromoMode.None)
             {
                 return Resolve("Tile_Enable");
             }

@@ -41,7 +41,7 @@ namespace NorveVia.Kis.UI.Protection.Converters.AntiTheft
             isUserLoggedOff = (bool)values[3];
             isExpired = (bool)values[4];
 
-            if (mode != Platform.UI.Shell.Services.ProductFeatures.FeaturePromoMode.Available)
+            if (mode != Platform.UI.Shell.Services.ProductFeatures.FeaturePromoMode.None)
             {
                 // An unavailable feature opens the sell screen rather than enabling anything.
                 return vm.ShowSellScreen;

@@ -147,7 +147,7 @@ namespace NorveVia.Kis.UI.SafeBanking.UrlList.ViewModel
         [UsedImplicitly]
         private bool IsAddressWellFormedAndSecure()
         {
-            return _urlValidator.Validate(Address) == UrlValidationError.None;
+            return _urlValidator.Validate(Address) == UrlValidationError.Ok;
         }
 
         private void UpdatePresenceOfChanges()

@@ -34,7 +34,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 			ITileVisibilityProviderFactory tileVisibilityProviderFactory)
 			: base(
 				  Guard.EnsureArgumentIsNotNull(scanTaskFactory).GetOrCreateBigFilesScanTask(),
-				  TotalScanTaskType.BigFilesScan,
+				  TotalScanTaskType.BigFiles,
 				  FeatureId.LargeFilesCleaner,
 				  FeatureCardTileType.BigFiles,
 				  productFeaturesProvider,

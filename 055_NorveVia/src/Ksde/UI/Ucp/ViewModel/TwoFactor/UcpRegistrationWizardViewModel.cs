@@ -308,7 +308,7 @@ public sealed class UcpRegistrationWizardViewModel : UcpRegistrationWizardViewMo
     public void DisableNavigation()
     {
         Tracer.TraceInformation("Disable navigation");
-        Options.CanNavigateFrom = NavigateFromPermission.Never;
+        Options.CanNavigateFrom = NavigateFromPermission.Deny;
     }
 
     #endregion
@@ -318,7 +318,7 @@ public sealed class UcpRegistrationWizardViewModel : UcpRegistrationWizardViewMo
     public void EnableNavigation()
     {
         Tracer.TraceInformation("Enable navigation");
-        Options.CanNavigateFrom = NavigateFromPermission.Always;
+        Options.CanNavigateFrom = NavigateFromPermission.Allow;
     }
 
     #endregion

@@ -29,7 +29,7 @@ public sealed class SessionIdCache : ISessionIdCache
 
     public void Set(CachedSessionId cachedSessionId)
     {
-        TimeSpan timeout = _timesProvider.GetTimeSpan(TimeId.SessionIdCacheTimeout);
+        TimeSpan timeout = _timesProvider.GetTimeSpan(TimeId.SessionIdCacheLifeTime);
 
         Tracer.TraceInformation($"Update cache by: {Trace(cachedSessionId)}, timeout: {timeout}");
 

@@ -65,7 +65,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
             switch (_filePathValidation)
             {
                 case FilePathValidationError.NotValidated:
-                case FilePathValidationError.None:
+                case FilePathValidationError.Ok:
                     break;
                 default:
                     return false;
@@ -74,7 +74,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
             switch (_fileHashValidation)
             {
                 case Sha256HashValidationError.NotValidated:
-                case Sha256HashValidationError.None:
+                case Sha256HashValidationError.Ok:
                     break;
                 default:
                     return false;

@@ -91,13 +91,13 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.WebAntivirus
                     () =>
                     {
                         Url = normalizedUrl;
-                        UrlMaskIsValid = _urlValidator.Validate(Url) == UrlValidationError.None;
+                        UrlMaskIsValid = _urlValidator.Validate(Url) == UrlValidationError.Ok;
                         if (UrlMaskIsValid)
                             base.Confirm();
                     },
                     () =>
                     {
-                        UrlMaskIsValid = _urlValidator.Validate(Url!) == UrlValidationError.None;
+                        UrlMaskIsValid = _urlValidator.Validate(Url!) == UrlValidationError.Ok;
                         if (UrlMaskIsValid)
                             base.Confirm();
                     }
@@ -105,7 +105,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.WebAntivirus
             }
             else
             {
-                UrlMaskIsValid = _urlValidator.Validate(Url!) == UrlValidationError.None;
+                UrlMaskIsValid = _urlValidator.Validate(Url!) == UrlValidationError.Ok;
                 if (UrlMaskIsValid)
                     base.Confirm();
             }

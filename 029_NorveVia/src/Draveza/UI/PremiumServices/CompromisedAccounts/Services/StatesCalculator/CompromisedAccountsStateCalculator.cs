@@ -95,7 +95,7 @@ public abstract class CompromisedAccountsStateCalculator
         // Only items the factory counts as regular-check data decide the result; an empty storage
         // or one holding only other items gives Problem.
         var hasCheckedItems = storageItems.Where(_accountOverviewFactory.IsRegularCheckAccountData).Any();
-        var result = hasCheckedItems ? CompromisedAccountTileStatus.OK : CompromisedAccountTileStatus.Problem;
+        var result = hasCheckedItems ? CompromisedAccountTileStatus.HasCheckedNumbers : CompromisedAccountTileStatus.NoCheckedNumbers;
 
         _tracer.TraceInformation($"There are some checked items: {hasCheckedItems}. The result status is: {result}.");
 

@@ -67,11 +67,11 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.DoNotTrack
             ShowAdvancedSettings = new DelegateCommand(() => viewLauncher.ShowDoNotTrackAdvancedSettings(_settings.BeginCommitableTransaction(), this));
             ShowPartnersSites = new DelegateCommand(() => viewLauncher.ShowDoNotTrackSites(SiteType.Partner, this));
             ShowIncompatibleSites = new DelegateCommand(() => viewLauncher.ShowDoNotTrackSites(SiteType.Incompatible, this));
-            // Learn More can only run when the help URL validates to UrlValidationError.None. The
+            // Learn More can only run when the help URL validates to UrlValidationError.Ok. The
             // URL is fetched again for every check and every launch.
             LearnMoreCommand = new NavigateExternalCommand(
                 () => WebBrowserLauncher.OpenInDefaultBrowserAsync(productUrlProvider.HelpURLSettingsDoNotTrack()),
-                () => urlValidator.Validate(productUrlProvider.HelpURLSettingsDoNotTrack()) == UrlValidationError.None);
+                () => urlValidator.Validate(productUrlProvider.HelpURLSettingsDoNotTrack()) == UrlValidationError.Ok);
 
             // Each name passed to Bind must match the name the property uses in GetValue and
             // SetValue, or the property reads and writes nothing.

@@ -134,7 +134,7 @@ public sealed class SafeMoneySettingsViewModel : BaseViewModel, ICommitableSetti
         });
 
         LearnMoreCommand = new NavigateExternalCommand(() => WebBrowserLauncher.OpenInDefaultBrowserAsync(productUrlProvider.HelpURLSettingsSafeMoney()),
-            () => urlValidator.Validate(productUrlProvider.HelpURLSettingsSafeMoney()) == UrlValidationError.NoError);
+            () => urlValidator.Validate(productUrlProvider.HelpURLSettingsSafeMoney()) == UrlValidationError.Ok);
 
         // Turning the mode on goes through ConfirmTurnOnSslRequest. The last lambda reads
         // SslDecodeMode each time it is invoked, so it sees the current decode mode rather than

@@ -115,7 +115,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Internet
         protected override bool IsCommitAllow(WebsiteExclusion editedItem)
         {
             // Only a fully valid address may be committed; any other validation result blocks it.
-            return _urlValidator.Validate(editedItem.NativeItem.Name) == UrlValidationError.Valid;
+            return _urlValidator.Validate(editedItem.NativeItem.Name) == UrlValidationError.Ok;
         }
 
         protected override void Commit()

@@ -58,14 +58,14 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.AntiFingerprinting
         /// <summary>
         /// An empty field shows no error, though CanCommit still rejects it if the validator does.
         /// </summary>
-        public bool HasError => _value.Length > 0 && _urlValidator.Validate(_value) != UrlValidationError.NoError;
+        public bool HasError => _value.Length > 0 && _urlValidator.Validate(_value) != UrlValidationError.Ok;
 
         /// <summary>
         /// Commit needs a valid value that differs from the original, using an ordinal comparison.
         /// When creating, the original is null, so any valid value counts as a change.
         /// </summary>
         protected override bool CanCommit => !_value.Equals(_originalExclusion, StringComparison.Ordinal) &&
-            _urlValidator.Validate(_value) == UrlValidationError.NoError;
+            _urlValidator.Validate(_value) == UrlValidationError.Ok;
 
         protected override void OnCommit() => _commitAction(Value);
 

@@ -64,8 +64,8 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SecureDataInput
         /// </summary>
         public bool AddressIsValidOrEmpty =>
             _urlValidator.Validate(_address)
-                is UrlValidationError.Success
-                or UrlValidationError.EmptyOrWhiteSpaceValue;
+                is UrlValidationError.Ok
+                or UrlValidationError.EmptyUrl;
 
         /// <inheritdoc />
         public bool IsOnWholeWebsite
@@ -106,7 +106,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SecureDataInput
         }
 
         /// <inheritdoc />
-        public override bool IsValid() => _urlValidator.Validate(_address) == UrlValidationError.Success;
+        public override bool IsValid() => _urlValidator.Validate(_address) == UrlValidationError.Ok;
 
         /// <inheritdoc />
         public override bool Equals(object obj)
