@@ -33,17 +33,7 @@ namespace NorveVia.UI.Common
 
         Deprecated,
 
-        /// <summary>No bases state to show (the progress bar hides the bases status); next free value, before the aliases.</summary>
+        /// <summary>No bases state to show (the progress bar hides the bases status); next free value.</summary>
         None,
-
-        // Other spellings of the members above.
-        Valid = Actual,
-        OutOfDate = Old,
-        BasesAreCorrupted = Corrupted,
-        BasesVeryOld = VeryOld,
-        BasesOld = Old,
-        BasesOldGrace = OldInGracePeriod,
-        ProductOrOsNeedRestartForUpdatingBases = UpdatedAndRebootNeeded,
-        ProductNeedRestart = UpdatedAndProductRestartNeeded
     }
 }

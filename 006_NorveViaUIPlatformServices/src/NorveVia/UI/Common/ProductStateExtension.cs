@@ -9,17 +9,17 @@ namespace NorveVia.UI.Common
 	public static class ProductStateExtension
 	{
 		/// <summary>
-		/// Both grace states map to BasesOldGrace, so the reverse lookup can return several states.
+		/// Both grace states map to OldInGracePeriod, so the reverse lookup can return several states.
 		/// </summary>
 		private static readonly Dictionary<ProductState, BasesState> _productStateToBasesStateMapping = new()
 		{
-			{ ProductState.UpdateNeedReboot,     BasesState.ProductOrOsNeedRestartForUpdatingBases },
-			{ ProductState.ProductNeedRestart,   BasesState.ProductNeedRestart },
-			{ ProductState.BasesVeryOld,         BasesState.BasesVeryOld },
-			{ ProductState.BasesVeryOldGrace,    BasesState.BasesOldGrace },
-			{ ProductState.BasesOldGrace,        BasesState.BasesOldGrace },
-			{ ProductState.BasesOld,             BasesState.BasesOld },
-			{ ProductState.BasesCorrupted,       BasesState.BasesAreCorrupted },
+			{ ProductState.UpdateNeedReboot,     BasesState.UpdatedAndRebootNeeded },
+			{ ProductState.ProductNeedRestart,   BasesState.UpdatedAndProductRestartNeeded },
+			{ ProductState.BasesVeryOld,         BasesState.VeryOld },
+			{ ProductState.BasesVeryOldGrace,    BasesState.OldInGracePeriod },
+			{ ProductState.BasesOldGrace,        BasesState.OldInGracePeriod },
+			{ ProductState.BasesOld,             BasesState.Old },
+			{ ProductState.BasesCorrupted,       BasesState.Corrupted },
 			{ ProductState.SomeBasesNeedUpdate,  BasesState.SomeBasesNeedUpdate },
 		};
 

@@ -16,8 +16,8 @@ namespace NorveVia.Kis.UI.Updater.Services
             // construction.
             _basesStateSeverityDictionary = new Dictionary<BasesState, Severity>
             {
-                { BasesState.Valid, Severity.Info },
-                { BasesState.OutOfDate, Severity.Info },
+                { BasesState.Actual, Severity.Info },
+                { BasesState.Old, Severity.Info },
                 { BasesState.Corrupted, Severity.Info },
 
                 { BasesState.Uninitialized, Severity.Warning },
