@@ -41,14 +41,4 @@ public enum AttentionType
     // Summary:
     //     Additional hints
     Hint = 7,
-    //
-    // Summary:
-    //     The reports' names for the warning and critical polarities (an event of warning or
-    //     error severity is an alert, a critical one a problem); they share those values and styles
-    Alert = Warning,
-    Problem = Critical,
-    //
-    // Summary:
-    //     The alert converters' name for the critical polarity (a critical severity shows as an error)
-    Error = Critical,
 }

@@ -28,7 +28,7 @@ namespace NorveVia.UI.Platform.Views.Converters
             {
                 // Critical has no style of its own and shows as an error.
                 case AlertSeverity.Critical:
-                    return AttentionType.Error;
+                    return AttentionType.Critical;
                 case AlertSeverity.Warning:
                     return AttentionType.Warning;
                 case AlertSeverity.Success:

@@ -32,7 +32,7 @@ namespace NorveVia.UI.Platform.Views.Converters
                     return AttentionType.Warning;
                 case NotificationSeverity.OperationFailed:
                 case NotificationSeverity.OperationSuccess:
-                    return AttentionType.Error;
+                    return AttentionType.Critical;
                 default:
                     throw new UnexpectedValueException(value, "value");
             }

@@ -737,8 +737,8 @@ namespace NorveVia.UI.Platform.Reports.Model.Common
             }
             return SourceEvent.Severity switch
             {
-                NotificationSeverity.Warning or NotificationSeverity.Error => AttentionType.Alert,
-                NotificationSeverity.Critical => AttentionType.Problem,
+                NotificationSeverity.Warning or NotificationSeverity.Error => AttentionType.Warning,
+                NotificationSeverity.Critical => AttentionType.Critical,
                 _ => AttentionType.Success
             };
         }
