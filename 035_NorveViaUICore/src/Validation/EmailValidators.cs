@@ -16,7 +16,7 @@ namespace NorveVia.UI.Core.Validation
             if (emailsCollection.Contains(email))
                 return EmailValidationError.NotUnique;
 
-            return email.IsValidEmail(null) ? EmailValidationError.None : EmailValidationError.IncorrectFormat;
+            return email.IsValidEmail(null) ? EmailValidationError.Ok : EmailValidationError.InvalidFormat;
         }
 
         /// <summary>

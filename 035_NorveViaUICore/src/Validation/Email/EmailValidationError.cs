@@ -12,14 +12,4 @@ public enum EmailValidationError
     Empty,
     InvalidFormat,
     NotUnique,
-
-    // The names the other callers (and the NorveVia.UI.Core.Validation copy of this enum) use.
-    None = Ok,
-    NoErrors = Ok,
-    Passed = Ok,
-    Valid = Ok,
-    EmptyString = Empty,
-    Null = Empty,
-    IncorrectFormat = InvalidFormat,
-    Invalid = InvalidFormat,
 }

@@ -83,7 +83,7 @@ public sealed class RegistrationViewModel : ConfirmationObject
         get
         {
             var emailValidationError = ValidateEmail();
-            return emailValidationError == EmailValidationError.None || emailValidationError == EmailValidationError.Null;
+            return emailValidationError == EmailValidationError.Ok || emailValidationError == EmailValidationError.Empty;
         }
     }
 
@@ -112,7 +112,7 @@ public sealed class RegistrationViewModel : ConfirmationObject
 
     public bool IsLastNameValid => _lastName.IsNotNullOrEmpty();
 
-    public bool IsEmailValid => ValidateEmail() == EmailValidationError.None;
+    public bool IsEmailValid => ValidateEmail() == EmailValidationError.Ok;
 
     protected override bool CanConfirm()
     {

@@ -77,7 +77,7 @@ namespace NorveVia.Kart.UI.Registration.ViewModel
                                });
         }
 
-        public bool IsEmailValidOrEmpty => ValidateEmail() is EmailValidationError.Valid or EmailValidationError.NotDefined;
+        public bool IsEmailValidOrEmpty => ValidateEmail() is EmailValidationError.Ok or EmailValidationError.NotDefined;
 
         public bool IsConsentAccepted
         {
@@ -113,7 +113,7 @@ namespace NorveVia.Kart.UI.Registration.ViewModel
         /// Email - обязательное поле.
         /// Если email не заполнен или заполнен с ошибками, то невозможно перейти к другому шагу.
         /// </summary>
-        public bool IsEmailValid => ValidateEmail() is EmailValidationError.Valid;
+        public bool IsEmailValid => ValidateEmail() is EmailValidationError.Ok;
 
         protected override bool CanConfirm() => IsFirstNameValid && IsLastNameValid && IsEmailValid && IsConsentAccepted;
 

@@ -30,7 +30,7 @@ namespace NorveVia.Kis.UI.UcpRegistration.ViewModel
         /// <summary>
         /// Starts as EmptyString to match the initial empty email before any validation runs.
         /// </summary>
-        private EmailValidationError _emailValidationResult = EmailValidationError.EmptyString;
+        private EmailValidationError _emailValidationResult = EmailValidationError.Empty;
 
         public EmailViewModel(ValidatorsFactory validatorsFactory)
         {
@@ -72,7 +72,7 @@ namespace NorveVia.Kis.UI.UcpRegistration.ViewModel
         /// <summary>
         /// An empty field is not shown as an error, so the user is not scolded before typing.
         /// </summary>
-        public bool IsValidOrEmpty => EmailValidationResult.In(EmailValidationError.Ok, EmailValidationError.EmptyString);
+        public bool IsValidOrEmpty => EmailValidationResult.In(EmailValidationError.Ok, EmailValidationError.Empty);
 
         public void Validate()
         {

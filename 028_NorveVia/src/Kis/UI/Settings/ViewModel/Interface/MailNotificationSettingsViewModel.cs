@@ -273,7 +273,7 @@ public sealed class MailNotificationSettingsViewModel : LockedPolicyBindableView
     /// which requires None.
     /// </summary>
     public bool IsValidSenderAddress => !IsEnabled
-        || ValidateEmailAddress(SenderAddress) != EmailValidationError.Invalid;
+        || ValidateEmailAddress(SenderAddress) != EmailValidationError.InvalidFormat;
 
     /// <summary>
     /// Empty is accepted for display only, as with the e-mail addresses.
@@ -282,15 +282,15 @@ public sealed class MailNotificationSettingsViewModel : LockedPolicyBindableView
         || ValidateSmtpServer().In(NetworkAddressValidationError.Ok, NetworkAddressValidationError.EmptyAddress);
 
     public bool IsValidReceiverAddress => !IsEnabled
-        || ValidateEmailAddress(ReceiverAddress) != EmailValidationError.Invalid;
+        || ValidateEmailAddress(ReceiverAddress) != EmailValidationError.InvalidFormat;
 
     /// <summary>
     /// Unlike the display properties, this ignores IsEnabled, so empty fields block Confirm even
     /// when notifications are off.
     /// </summary>
-    public bool IsValid => ValidateEmailAddress(SenderAddress) == EmailValidationError.None
+    public bool IsValid => ValidateEmailAddress(SenderAddress) == EmailValidationError.Ok
         && ValidateSmtpServer() == NetworkAddressValidationError.Ok
-        && ValidateEmailAddress(ReceiverAddress) == EmailValidationError.None;
+        && ValidateEmailAddress(ReceiverAddress) == EmailValidationError.Ok;
 
     public void Confirm()
     {

@@ -168,7 +168,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
             RaisePropertyChanged(nameof(IsEmailInvalid));
 
             // Only Passed counts as valid; every other error blocks the check.
-            return emailValidationError == EmailValidationError.Passed;
+            return emailValidationError == EmailValidationError.Ok;
         }
 
         private void UpdateAutoCompletions(string account)

@@ -182,7 +182,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 			NorveVia.UI.Framework.Eka.Optional.Option<string> currentLogin = _activationContext.UcpClientFacade.TryGetLogin();
 			// A stored login is prefilled only if it passes email validation; otherwise the form
 			// starts empty.
-			if (currentLogin.HasValue && _validatorsFactory.Email().Validate(currentLogin.Value) == EmailValidationError.NoErrors)
+			if (currentLogin.HasValue && _validatorsFactory.Email().Validate(currentLogin.Value) == EmailValidationError.Ok)
 			{
 				_loginSession.SetLogin(currentLogin.Value);
 			}

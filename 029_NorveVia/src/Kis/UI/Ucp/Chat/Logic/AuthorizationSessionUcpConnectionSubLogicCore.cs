@@ -140,7 +140,7 @@ internal abstract class AuthorizationSessionUcpConnectionSubLogicCore
             : _ucpClientFacade.TryGetLogin()
                 .If(mail => _validatorsFactory
                     .Email(EmailValidatorType.Clr)
-                    .Validate(mail) == EmailValidationError.None)
+                    .Validate(mail) == EmailValidationError.Ok)
                 .Lift(mail =>
                 {
                     // Writes the stored login into the shared context model, so later messages

@@ -249,7 +249,7 @@ namespace NorveVia.Kes.UI.MessageTemplates.ViewModel
 			IsInvalidRecipient = TemplateKind == MessageTemplateKind.Complain
 				&& !string.Equals(_recipient, _messageTemplate.Recipient)
 				&& (string.IsNullOrWhiteSpace(_recipient)
-					 || _emailValidator.Validate(_recipient) != EmailValidationError.None);
+					 || _emailValidator.Validate(_recipient) != EmailValidationError.Ok);
 
 			CanExecuteChanged?.Invoke(this, EventArgs.Empty);
 			return IsValidModel;

@@ -106,7 +106,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Messages.UcpRegistration
 				Guard.Assert(EmailViewModel.IsValid);
 				_state = StartAuthenticationStage.ValidEmailEntered;
 				startAuthorizationHandler.StartAuthorization(EmailViewModel);
-			}, () => !string.IsNullOrWhiteSpace(EmailViewModel.Email) && _enteredEmailValidationResult == EmailValidationError.None);
+			}, () => !string.IsNullOrWhiteSpace(EmailViewModel.Email) && _enteredEmailValidationResult == EmailValidationError.Ok);
 			_singleSignOnCommand = new DelegateCommand<IdentityProviderId?>(identityProviderId =>
 				{
 					Guard.Assert(identityProviderId.HasValue);
