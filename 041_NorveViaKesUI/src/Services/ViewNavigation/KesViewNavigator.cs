@@ -422,25 +422,25 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             {
                 switch (settingsTab)
                 {
-                    case SettingsTabId.PerformanceSettings:
+                    case SettingsTabId.Performance:
                         ShowPerformanceSettingsPage();
                         return;
-                    case SettingsTabId.NetworkSettings:
+                    case SettingsTabId.Network:
                         ShowNetworkSettingsPage();
                         return;
-                    case SettingsTabId.AdditionalProtectionSettings:
+                    case SettingsTabId.Additional:
                         ShowAdditionalProtectionSettings();
                         return;
-                    case SettingsTabId.ThreatAndExclusionsSettings:
+                    case SettingsTabId.Exclusions:
                         ShowThreatsAndExclusionsSettings();
                         return;
-                    case SettingsTabId.SettingsControlSettings:
+                    case SettingsTabId.SettingsControl:
                         ShowSettingsControlPage();
                         return;
-                    case SettingsTabId.InterfaceSettings:
+                    case SettingsTabId.Interface:
                         ShowInterfaceSettingsPage();
                         return;
-                    case SettingsTabId.ReportsAndQuarantine:
+                    case SettingsTabId.Reports:
                         ShowReportsAndQuarantineSettingsPage();
                         return;
                 }
@@ -452,7 +452,7 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         /// page.
         /// </summary>
         public void ShowDeviceProtectionSettingsCatalogPage() =>
-            ShowSettings(SettingsTabId.DeviceProtectionSettingsCatalog);
+            ShowSettings(SettingsTabId.Catalog);
 
         /// <summary>
         /// The method group is bound when this line runs, so _settingsViewLauncher.Value is created
@@ -469,7 +469,7 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
 
         public void ShowPerformanceSettingsPage() => _settingsViewLauncher.Value.ShowPerformanceSettingsPage();
 
-        public void ShowAdditionalSettingsPage() => ShowSettings(SettingsTabId.AdditionalProtectionSettings);
+        public void ShowAdditionalSettingsPage() => ShowSettings(SettingsTabId.Additional);
 
         public void ShowTaskReports(EventsPaneType paneType, ReportPeriod reportPeriod, PurchaseScenario scenario) =>
             ShowIfAllowed(() =>

@@ -19,14 +19,5 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         Catalog,
         // The general settings tab that Kis's, Kes's and Kart's toast/target handlers open (next value; no file gives one).
         General,
-        // The KES navigator's names for the tabs above.
-        PerformanceSettings = Performance,
-        NetworkSettings = Network,
-        AdditionalProtectionSettings = Additional,
-        ThreatAndExclusionsSettings = Exclusions,
-        SettingsControlSettings = SettingsControl,
-        InterfaceSettings = Interface,
-        ReportsAndQuarantine = Reports,
-        DeviceProtectionSettingsCatalog = Catalog
     }
 }
