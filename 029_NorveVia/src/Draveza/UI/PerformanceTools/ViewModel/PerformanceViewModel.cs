@@ -51,7 +51,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel
 			Guard.ArgumentIsNotNull(licenseWarningViewModelFactory, null, nameof(licenseWarningViewModelFactory));
 			Guard.ArgumentIsNotNull(extendProtectionPromoViewModelFactory, null, nameof(extendProtectionPromoViewModelFactory));
 
-			LicenseWarningViewModel = licenseWarningViewModelFactory.Create(FeatureId.PerformanceToolsFeature);
+			LicenseWarningViewModel = licenseWarningViewModelFactory.Create(FeatureId.PerformanceTools);
 			ExtendProtectionBanner = extendProtectionPromoViewModelFactory.CreateAggregatedItemPromoBanner(ExtendProtectionPromoType.InternetSpeedBoosterItem);
 		}
 
@@ -131,10 +131,10 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel
 
 		void RefreshDataProtectionTilesVisibilityFlags()
 		{
-			var hdhmFeature = _featuresProvider.GetFeatureById(FeatureId.HddHealthMonitorFeature);
-			var backupFeature = _featuresProvider.GetFeatureById(FeatureId.DataBackupFeature);
-			IsHdhmVisible = _tileVisibilityProviderFactory.Create(hdhmFeature, FeatureCardTileType.HddHealthMonitor).IsVisible(true);
-			IsBackupVisible = _tileVisibilityProviderFactory.Create(backupFeature, FeatureCardTileType.DataBackup).IsVisible(true);
+			var hdhmFeature = _featuresProvider.GetFeatureById(FeatureId.HardDriveHealthMonitor);
+			var backupFeature = _featuresProvider.GetFeatureById(FeatureId.Backup);
+			IsHdhmVisible = _tileVisibilityProviderFactory.Create(hdhmFeature, FeatureCardTileType.HardDriveHealthMonitor).IsVisible(true);
+			IsBackupVisible = _tileVisibilityProviderFactory.Create(backupFeature, FeatureCardTileType.Backup).IsVisible(true);
 		}
 
 		#endregion
