@@ -26,6 +26,10 @@ namespace NorveVia.Zalsalio.UI.Agreements.Services
     {
         event EventHandler AgreementsChanged;
 
+        bool HasNewAgreements(AgreementType type);
+
+        bool AgreementExists(AgreementType type);
+
         UiAgreement GetLatestAgreement(AgreementType type);
 
         bool TryGetOldAgreement(AgreementType type, out UiAgreement agreement);

@@ -9,6 +9,7 @@ using NorveVia.Zalsalio.UI.Statistics.UI.Interfaces;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using NorveVia.UI.Framework.UiKit.Interactivity;
+using Prism.Regions;
 
 namespace NorveVia.Zalsalio.UI.Settings.Services
 {
@@ -68,6 +69,17 @@ namespace NorveVia.Zalsalio.UI.Settings.ViewModel
         }
 
         protected virtual bool CanChangeMasterPassword() => IsSyncEnabled && IsValidSyncSatus;
+
+        /// <summary>
+        /// Told when the settings dialog is navigated to and from; the stand-in does nothing then.
+        /// </summary>
+        public virtual void OnNavigatedTo(NavigationContext navigationContext)
+        {
+        }
+
+        public virtual void OnNavigatedFrom(NavigationContext navigationContext)
+        {
+        }
 
         private void ChangeMasterPassword()
             => ChangePasswordRequest.Raise(_changePasswordViewModelFactory(), () => _settingsNotifier.Value.NotifyAboutSettingsSave());

@@ -14,9 +14,17 @@ namespace NorveVia.Zalsalio.UI.Settings.Services
 namespace NorveVia.Zalsalio.UI.Settings.Services
 {
     /// <summary>
-    /// The host's stored settings (052's vulnerability-check settings take it and call nothing on it).
+    /// The host's stored settings, read by name.
     /// </summary>
     public interface ISettingsManager
+    {
+        T GetSetting<T>(string name);
+    }
+
+    /// <summary>
+    /// The product's settings (052's settings dialog hands it to the host's base).
+    /// </summary>
+    public interface IProductSettings
     {
     }
 }
@@ -40,17 +48,5 @@ namespace NorveVia.Zalsalio.UI.Settings.CompatibilityLayer
     public interface ICompatibilitySettingsManager
     {
         ICompatibilityLayerSettings<KsnSettings> KsnSettings { get; }
-    }
-}
-
-namespace NorveVia.Zalsalio.UI.Settings.ViewModel
-{
-    using NorveVia.UI.Framework.Mvvm;
-
-    /// <summary>
-    /// The host's settings dialog view model (052's settings blocks trace under its name).
-    /// </summary>
-    public abstract class SettingsViewModel : BaseViewModel
-    {
     }
 }

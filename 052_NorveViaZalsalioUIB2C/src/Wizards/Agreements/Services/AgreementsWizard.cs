@@ -3,6 +3,7 @@ using NorveVia.Zalsalio.UI.Settings.Services;
 using NorveVia.Zalsalio.UI.Wizards.Agreements.Services;
 using NorveVia.Zalsalio.UI.Wizards.StateMachine;
 using NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements;
+using NorveVia.UI.Core.Agreements;
 using NorveVia.UI.Framework.Guards;
 
 namespace NorveVia.Zalsalio.UI.B2C.Wizards.Agreements.Services
