@@ -53,6 +53,10 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe global::NorveVia.Platform.NativeInterop.Eka.ISubscriptionController* CreateFeatureFlagsEventsSubscription(global::eka.IServiceLocator* p0, object p1, global::eka.IObject* p2);
+
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [SuppressUnmanagedCodeSecurity]
+    internal extern static unsafe global::NorveVia.Platform.NativeInterop.Eka.ISubscriptionController* vts(global::eka.IServiceLocator* p0, object p1, global::eka.IObject* p2);
 }
 
 /// <summary>

@@ -709,5 +709,8 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // location services provider keeps the state it read; appended, no value is given anywhere, so the next
         // free success value).
         AllowSilentSituationRepair = 11,
+        // Too many wrong recovery codes: the anti-theft unlocker refuses for a while (029's device block window blocks
+        // input on it; appended, no value is given anywhere, so the next free failure code).
+        E_ANTITHEFT_TOO_MUCH_ATTEMPTS = unchecked((int)0x80000263),
     }
 }

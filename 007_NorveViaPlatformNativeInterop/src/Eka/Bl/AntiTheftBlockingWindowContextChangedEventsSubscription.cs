@@ -1,7 +1,6 @@
 using System;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Framework.Eka.NativeStructs;
-using NorveVia.Platform.NativeInterop.Eka.Details;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
