@@ -24,7 +24,6 @@ namespace NorveVia.Kes.UI.Settings.Interfaces { }
 namespace NorveVia.Kes.UI.Settings.Metadata { }
 namespace NorveVia.Kes.UI.Settings.ViewModel.Localization { }
 namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.Context { }
-namespace NorveVia.Kes.UI.Settings.ViewModel.Scanning { }
 namespace NorveVia.Kes.UI.Settings.ViewModel.Validators { }
 namespace NorveVia.Kes.UI.Shell.Strings { }
 namespace NorveVia.Kes.UI.Services.Updater { internal static class NamespaceDoc { } }
