@@ -23,7 +23,7 @@ namespace NorveVia.Kes.UI.SystemIntegrityMonitor.Services.Validators
         {
             if (String.IsNullOrWhiteSpace(maskedPath))
             {
-                return IncorrectValue;
+                return Empty;
             }
 
             // The duplicate check compares the raw text exactly, so differing case or unexpanded
@@ -35,7 +35,7 @@ namespace NorveVia.Kes.UI.SystemIntegrityMonitor.Services.Validators
 
             if (!_maskedPathStart.IsMatch(maskedPath))
             {
-                return NotLocalAbsolute;
+                return IncorrectFormat;
             }
             // Variables are expanded before the mask checks, so a variable that resolves to a UNC
             // or relative path is caught below.
@@ -46,7 +46,7 @@ namespace NorveVia.Kes.UI.SystemIntegrityMonitor.Services.Validators
                 // a drive letter.
                 if (!_maskedPathStart.IsMatch(expandedPath) || _incorrectSequences.IsMatch(expandedPath))
                 {
-                    return NotLocalAbsolute;
+                    return IncorrectFormat;
                 }
 
                 // The root is everything before the first mask symbol, so for C:\Logs\*.txt it is
@@ -54,16 +54,16 @@ namespace NorveVia.Kes.UI.SystemIntegrityMonitor.Services.Validators
                 var root = expandedPath.Substring(0, expandedPath.IndexOfAny(LongPath.SearchMaskSymbols));
                 if (LongPath.CanBeNetworkPath(root))
                 {
-                    return NetworkPath;
+                    return NetworkNotAllowed;
                 }
 
                 if (!DriveChecker.IsLocalDrive(root)
                     && !DriveChecker.IsRemovableDrive(root))
                 {
-                    return NotLocal;
+                    return ShouldBeLocalOrRemovable;
                 }
 
-                return Valid;
+                return None;
             }
 
             // Paths without wildcards after expansion go to the ordinary local path check, using

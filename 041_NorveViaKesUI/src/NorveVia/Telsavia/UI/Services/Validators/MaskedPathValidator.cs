@@ -29,12 +29,12 @@ namespace NorveVia.Kes.UI.Services.Validators
         {
             if (string.IsNullOrWhiteSpace(path))
             {
-                return E.PathEmpty;
+                return E.Empty;
             }
 
             if (!_maskedPathStart.IsMatch(path))
             {
-                return E.InvalidPath;
+                return E.IncorrectFormat;
             }
 
             // The start is checked again after expansion, because a variable can expand to
@@ -49,7 +49,7 @@ namespace NorveVia.Kes.UI.Services.Validators
 
             if (!_maskedPathStart.IsMatch(source) || _incorrectSequences.IsMatch(source))
             {
-                return E.InvalidPath;
+                return E.IncorrectFormat;
             }
 
             // Safe because the mask check above guarantees a mask symbol, so IndexOfAny is never
@@ -57,16 +57,15 @@ namespace NorveVia.Kes.UI.Services.Validators
             string baseOfMask = source.Substring(0, source.IndexOfAny(LongPath.SearchMaskSymbols));
             if (LongPath.CanBeNetworkPath(baseOfMask))
             {
-                return E.UncPathUnsupported;
+                return E.NetworkNotAllowed;
             }
 
             if (!DriveChecker.IsLocalDrive(baseOfMask) && !DriveChecker.IsRemovableDrive(baseOfMask))
             {
-                return E.DriveUnavailable;
+                return E.ShouldBeLocalOrRemovable;
             }
 
-            // Empty here means no error.
-            return E.Empty;
+            return E.None;
         }
     }
 }
