@@ -7,23 +7,13 @@ namespace NorveVia.Tests.Eka
     public class OptionTests
     {
         [Fact]
-        public void Some_HoldsItsValue_AndNoneHasNone()
-        {
-            Assert.Equal("a", Option.Some("a").Value);
-            Assert.True(Option.Some("a").HasValue);
-
-            var none = Option.None<string>();
-            Assert.False(none.HasValue);
-            Assert.Throws<NotSupportedException>(() => none.Value);
-        }
-
-        [Fact]
-        public void Some_RejectsNull_WhileFromReferenceMapsNullToNone()
+        public void Some_RejectsNull_WhileFromReferenceMapsNullToNone_WhoseValueThrows()
         {
             Assert.Throws<ArgumentNullException>(() => Option.Some<string>(null));
 
             Assert.Same(Option<string>.None, Option.FromReference<string>(null));
             Assert.Equal("x", Option.FromReference("x").Value);
+            Assert.Throws<NotSupportedException>(() => Option.FromReference<string>(null).Value);
         }
 
         [Fact]

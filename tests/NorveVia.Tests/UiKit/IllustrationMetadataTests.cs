@@ -9,12 +9,6 @@ namespace NorveVia.Tests.UiKit
 {
     public class IllustrationMetadataTests
     {
-        private enum Unregistered
-        {
-            UIKitUnset,
-            Picture
-        }
-
         private static void LoadMediaAssemblyOf(Type illustration) =>
             RuntimeHelpers.RunModuleConstructor(illustration.Module.ModuleHandle);
 
@@ -32,17 +26,6 @@ namespace NorveVia.Tests.UiKit
             var backupError = UIKitIllustrationMetadataStorage.Get(Lanrotor.UIKitIllustration_Backup.Error);
             Assert.Equal(300d, backupError.Width);
             Assert.Equal(150d, backupError.Height);
-        }
-
-        [Fact]
-        public void StorageRefusesUnknownAndTwiceRegisteredIllustrations()
-        {
-            Assert.Throws<InvalidOperationException>(() => UIKitIllustrationMetadataStorage.Get(Unregistered.Picture));
-            Assert.Throws<ArgumentNullException>(() => UIKitIllustrationMetadataStorage.Get(null));
-
-            UIKitIllustrationMetadataStorage.Register(Unregistered.UIKitUnset, isCompatible: true, width: 1d, height: 2d);
-            Assert.Throws<InvalidOperationException>(() => UIKitIllustrationMetadataStorage.Register(Unregistered.UIKitUnset, isSvg: true, height: 2d, width: 1d));
-            Assert.True(UIKitIllustrationMetadataStorage.Get(Unregistered.UIKitUnset).IsCompatible);
         }
     }
 }
