@@ -17,5 +17,14 @@ namespace NorveVia.Tests.Platform
             Assert.Equal("NorveVia.Kes.UI.KesEntryPoint", entryPoint.FullName);
             Assert.NotNull(entryPoint.GetMethod("Preload", new[] { typeof(ShellStartupParameters) }));
         }
+
+        [Fact]
+        public void TheLoadersLookup_FindsTheKartEntryPointInTheNamedAssembly()
+        {
+            Type entryPoint = TypeFinder.FindTypeByAssemblyName<PlatformEntryPoint>("evvivo.kart.ui");
+
+            Assert.Equal("NorveVia.Kart.UI.EntryPoint", entryPoint.FullName);
+            Assert.NotNull(entryPoint.GetMethod("Preload", new[] { typeof(ShellStartupParameters) }));
+        }
     }
 }
