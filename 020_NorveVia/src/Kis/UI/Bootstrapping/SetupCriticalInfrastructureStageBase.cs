@@ -3,6 +3,7 @@ using NorveVia.UI.Core.CustomSkins;
 using NorveVia.UI.Core.Localization.Engine;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Framework.IoC;
+using NorveVia.UI.Framework.UiKit.Services;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {
@@ -26,11 +27,12 @@ namespace NorveVia.Kis.UI.Bootstrapping
         }
 
         /// <summary>
-        /// Hook for the services of the UI kit; products register what the kit resolves (such as
-        /// the theme provider) before calling the base.
+        /// Registers the services of the UI kit that the container does not hold yet; products
+        /// register what the kit resolves (such as the theme provider) before calling the base.
         /// </summary>
         protected virtual void RegisterUiKitServices(IUnityContainer container)
         {
+            UnityContainerBuilder.BuildUiKitServices(container);
         }
 
         /// <summary>
