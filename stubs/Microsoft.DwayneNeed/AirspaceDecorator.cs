@@ -8,8 +8,7 @@ namespace Microsoft.DwayneNeed.Interop
     /// <summary>
     /// Hosts a child that holds a native window (a WindowsFormsHost). This stand-in shows the
     /// child in place, without a redirected window of its own, and keeps the callers' contract:
-    /// the host-loaded callback runs once the child is loaded, SetDpi keeps the scale, and
-    /// Dispose lets go of the child.
+    /// the host-loaded callback runs each time it is loaded, and Dispose lets go of the child.
     /// </summary>
     public class AirspaceDecorator : Decorator, IDisposable
     {
@@ -25,17 +24,11 @@ namespace Microsoft.DwayneNeed.Interop
         /// </summary>
         public Action HwndSourceHostLoadedCallback { get; set; }
 
-        public double DpiScaleX { get; private set; } = 1.0;
-
-        public double DpiScaleY { get; private set; } = 1.0;
-
+        /// <summary>
+        /// The child is shown in place, in WPF's own scaling: there is no separate window to scale.
+        /// </summary>
         public void SetDpi(double scaleX, double scaleY)
         {
-            if (scaleX <= 0 || scaleY <= 0)
-                throw new ArgumentOutOfRangeException(scaleX <= 0 ? nameof(scaleX) : nameof(scaleY));
-
-            DpiScaleX = scaleX;
-            DpiScaleY = scaleY;
         }
 
         public void Dispose()

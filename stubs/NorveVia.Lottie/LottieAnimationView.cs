@@ -5,26 +5,17 @@ using System.Windows;
 namespace NorveVia.Lottie
 {
     /// <summary>
-    /// The element that plays a Lottie animation. This stand-in keeps the callers' contract: it takes the
-    /// scaling of its window and lets go of its animation on Dispose; it draws nothing.
+    /// The element that plays a Lottie animation. This stand-in takes the calls 002's behaviours make and draws
+    /// nothing: it has no animation to scale or to let go of.
     /// </summary>
     public class LottieAnimationView : FrameworkElement, IDisposable
     {
-        public double DpiScaleX { get; private set; } = 1d;
-
-        public double DpiScaleY { get; private set; } = 1d;
-
-        public bool IsDisposed { get; private set; }
-
         public void OnDpiChanged(double scaleX, double scaleY)
         {
-            DpiScaleX = scaleX;
-            DpiScaleY = scaleY;
         }
 
         public void Dispose()
         {
-            IsDisposed = true;
         }
     }
 }

@@ -4,18 +4,13 @@ using System.IO;
 namespace NorveVia.Lottie
 {
     /// <summary>
-    /// An animation's data with the resource name it was read under (AnimationFileExtension hands one to a view).
+    /// An animation's data with the resource name it was read under (AnimationFileExtension makes one). The renderer
+    /// that would read them is not here, so this stand-in keeps neither.
     /// </summary>
     public sealed class NamedStream
     {
         public NamedStream(Stream stream, string name)
         {
-            Stream = stream;
-            Name = name;
         }
-
-        public Stream Stream { get; }
-
-        public string Name { get; }
     }
 }

@@ -1,11 +1,2 @@
-// Stand-in for Prism's logging facade: written from this project's callers; the real library is not served here.
-namespace Prism.Logging
-{
-    /// <summary>
-    /// Logger that Prism writes its own messages to. The callers only import this namespace.
-    /// </summary>
-    public interface ILoggerFacade
-    {
-        void Log(string message);
-    }
-}
+// Stand-in for Prism's logging namespace: 020's bootstrapper imports it and uses none of its types.
+namespace Prism.Logging { internal static class NamespaceDoc { } }

@@ -50,19 +50,14 @@ namespace NorveVia.Zalsalio.UI.Agreements.ViewModel
     using NorveVia.Zalsalio.UI.Agreements.Services;
 
     /// <summary>
-    /// The marketing agreement dialog's model: the agreement shown and whether an older one was accepted.
+    /// The marketing agreement dialog's model (the host's dialog, not here, would show the agreement and whether an
+    /// older one was accepted; 052 only makes one and raises it).
     /// </summary>
     public class MarketingAgreementViewModel : ConfirmationObject
     {
         public MarketingAgreementViewModel(UiAgreement agreement, bool isAcceptedAtFirst)
         {
-            Agreement = agreement;
-            IsAcceptedAtFirst = isAcceptedAtFirst;
         }
-
-        public UiAgreement Agreement { get; }
-
-        public bool IsAcceptedAtFirst { get; }
     }
 }
 

@@ -32,26 +32,15 @@ namespace Prism.Regions.Behaviors
     }
 
     /// <summary>
-    /// Adds to a new region the views registered for its name.
+    /// Kept for the default behavior set: no part registers views with a region by name, so there are
+    /// none to add to a new region.
     /// </summary>
     public class AutoPopulateRegionBehavior : RegionBehavior
     {
         public const string BehaviorKey = "AutoPopulate";
 
-        private readonly IRegionViewRegistry _regionViewRegistry;
-
-        public AutoPopulateRegionBehavior(IRegionViewRegistry regionViewRegistry)
-        {
-            _regionViewRegistry = regionViewRegistry;
-        }
-
         protected override void OnAttach()
         {
-            foreach (var view in _regionViewRegistry.GetContents(Region.Name))
-            {
-                if (!Region.Views.Contains(view))
-                    Region.Add(view);
-            }
         }
     }
 
