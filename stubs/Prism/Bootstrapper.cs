@@ -9,10 +9,10 @@ using Prism.Regions.Behaviors;
 namespace Prism
 {
     /// <summary>
-    /// Startup sequence of an application with regions and modules. The steps are virtual so
-    /// that derived bootstrappers, which own the container, take over the ones they need.
-    /// Default steps that need services take them from the application's service locator and
-    /// do nothing while it is not set.
+    /// Startup steps of an application with regions and modules. The derived bootstrappers, which
+    /// own the container, run them in their own order and take over the ones they need. Default
+    /// steps that need services take them from the application's service locator and do nothing
+    /// while it is not set.
     /// </summary>
     public abstract class Bootstrapper
     {
@@ -25,25 +25,10 @@ namespace Prism
             Run(true);
         }
 
-        public virtual void Run(bool runWithDefaultConfiguration)
-        {
-            ModuleCatalog = CreateModuleCatalog();
-            ConfigureModuleCatalog();
-            ConfigureServiceLocator();
-            ConfigureRegionAdapterMappings();
-            ConfigureDefaultRegionBehaviors();
-            RegisterFrameworkExceptionTypes();
-
-            Shell = CreateShell();
-            if (Shell != null && ServiceLocator.IsLocationProviderSet)
-            {
-                RegionManager.SetRegionManager(Shell, ServiceLocator.Current.GetInstance<IRegionManager>());
-                RegionManager.UpdateRegions();
-                InitializeShell();
-            }
-
-            InitializeModules();
-        }
+        /// <summary>
+        /// The startup sequence: each derived bootstrapper of this project gives its own.
+        /// </summary>
+        public abstract void Run(bool runWithDefaultConfiguration);
 
         /// <summary>
         /// The application's own container for Prism, or null when the derived bootstrapper
@@ -113,10 +98,11 @@ namespace Prism
         {
         }
 
+        /// <summary>
+        /// Started by the derived bootstrapper that has modules.
+        /// </summary>
         protected virtual void InitializeModules()
         {
-            if (ServiceLocator.IsLocationProviderSet)
-                ServiceLocator.Current.GetInstance<IModuleManager>().Run();
         }
     }
 }

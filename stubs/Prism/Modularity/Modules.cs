@@ -21,11 +21,8 @@ namespace Prism.Modularity
     /// </summary>
     public enum InitializationMode
     {
-        /// <summary>Started by the module manager's Run.</summary>
-        WhenAvailable,
-
-        /// <summary>Left for the application to start.</summary>
-        OnDemand
+        /// <summary>Started by the module manager's Run (the only mode the parts give).</summary>
+        WhenAvailable
     }
 
     /// <summary>
@@ -100,7 +97,7 @@ namespace Prism.Modularity
     public interface IModuleManager
     {
         /// <summary>
-        /// Starts every module of the catalog that is started when available, in catalog order.
+        /// Starts every module of the catalog, in catalog order.
         /// </summary>
         void Run();
     }
@@ -119,7 +116,7 @@ namespace Prism.Modularity
 
         public void Run()
         {
-            foreach (var module in _moduleCatalog.Modules.Where(m => m.InitializationMode == InitializationMode.WhenAvailable).ToList())
+            foreach (var module in _moduleCatalog.Modules.ToList())
             {
                 // A second Run starts only modules added since the first.
                 if (_initialized.Add(module.ModuleName))
