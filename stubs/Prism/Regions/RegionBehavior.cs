@@ -35,7 +35,7 @@ namespace Prism.Regions
             }
         }
 
-        public bool IsAttached { get; private set; }
+        private bool IsAttached { get; set; }
 
         public void Attach()
         {
