@@ -23,14 +23,12 @@ namespace Prism.Regions
     }
 
     /// <summary>
-    /// Back and forward history of one region. The navigation service records every completed
-    /// navigation; going back or forward asks <see cref="NavigationTarget"/> to navigate again.
+    /// Back history of one region. The navigation service records every completed navigation;
+    /// going back asks <see cref="NavigationTarget"/> to navigate again.
     /// </summary>
     public interface IRegionNavigationJournal
     {
         bool CanGoBack { get; }
-
-        bool CanGoForward { get; }
 
         IRegionNavigationJournalEntry CurrentEntry { get; }
 
@@ -38,10 +36,6 @@ namespace Prism.Regions
 
         void GoBack();
 
-        void GoForward();
-
         void RecordNavigation(IRegionNavigationJournalEntry entry, bool persistInHistory);
-
-        void Clear();
     }
 }
