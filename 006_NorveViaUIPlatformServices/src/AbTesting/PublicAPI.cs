@@ -252,13 +252,7 @@ namespace NorveVia.UI.Platform.Services.Alerts
         High = 0,
         Medium = 1,
         Low = 2,
-        // Other spellings (the attention styles the views show them in).
-        Critical = High,
-        Warning = Medium,
-        Success = Low,
-        Error = High,
-        Information = Low,
-        // The home-device-protection weak-settings alert with no flaw (set apart from Warning); no value
+        // The home-device-protection weak-settings alert with no flaw (set apart from Medium); no value
         // given: the next free value.
         Attention = 3,
     }
@@ -697,10 +691,6 @@ namespace NorveVia.UI.Platform.Services
         Abandoned = 3,
         NoDeciders = 4,
         Postponed = 5,
-        /// <summary>
-        /// The alert could not be shown (the other version's name for Abandoned, same value).
-        /// </summary>
-        Failed = Abandoned,
     }
 }
 namespace NorveVia.UI.Platform.Services.Licensing

@@ -26,12 +26,12 @@ namespace NorveVia.UI.Platform.Views.Converters
 
             switch (alertSeverity)
             {
-                // Critical has no style of its own and shows as an error.
-                case AlertSeverity.Critical:
+                // High shows in the critical style.
+                case AlertSeverity.High:
                     return AttentionType.Critical;
-                case AlertSeverity.Warning:
+                case AlertSeverity.Medium:
                     return AttentionType.Warning;
-                case AlertSeverity.Success:
+                case AlertSeverity.Low:
                     return AttentionType.Success;
                 default:
                     throw new UnexpectedValueException(alertSeverity, nameof(alertSeverity));

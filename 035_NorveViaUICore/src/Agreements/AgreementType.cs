@@ -66,16 +66,6 @@ namespace NorveVia.UI.Core.Agreements
         // The terms of use the Kis TFU window asks before its welcome page (next value; no file gives one).
         RussianTermsOfUse,
         // The agreement whose acceptance lets the Kis start turn the native memory traces off (next value; no file gives one).
-        DE,
-
-        // Other spellings that callers use for the members above.
-        KSN = Ksn,
-        RdpAgreement = RDP,
-        EULA = Eula,
-        KsnAgreement = Ksn,
-        SdWanRuVpnStatement = SdWanVpnStatement,
-        AntiSpam = Antispam,
-        // The India data policy the OEM steps ask where the culture supports the DPDP agreement.
-        GdprPrivacyPolicyIndia = Dpdp
+        DE
     }
 }

@@ -36,7 +36,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
 
     private List<RestoreFileInfo> _fileList = [];
 
-    private SelectRestoreFilesError _lastError = SelectRestoreFilesError.None;
+    private SelectRestoreFilesError _lastError = SelectRestoreFilesError.NoError;
 
     private ObservableCollection<DateTime> _snapshotList = [];
 
@@ -342,7 +342,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
         StartNewTask(() =>
         {
             var newState = SelectRestoreFilesViewModelState.Loaded;
-            var lastError = SelectRestoreFilesError.None;
+            var lastError = SelectRestoreFilesError.NoError;
 
             try
             {
@@ -375,7 +375,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
 
         Tracer.TraceInformation($"Reading snapshots for {BackupId}");
         newState = SelectRestoreFilesViewModelState.SnapshotsLoaded;
-        lastError = SelectRestoreFilesError.None;
+        lastError = SelectRestoreFilesError.NoError;
 
         var resultCode = Storage.GetSnapshots(BackupId, out var snapshots);
         // The count is logged before the result code is checked, so it assumes the call always
@@ -393,7 +393,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
             newState = SelectRestoreFilesViewModelState.NoData;
         }
 
-        if (lastError != SelectRestoreFilesError.None)
+        if (lastError != SelectRestoreFilesError.NoError)
         {
             newState = SelectRestoreFilesViewModelState.Error;
         }
@@ -404,7 +404,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
     {
         // A failed open leaves State at Error or LastError set, so no snapshot read is tried on a
         // storage that did not open.
-        if (State == SelectRestoreFilesViewModelState.Error || LastError != SelectRestoreFilesError.None)
+        if (State == SelectRestoreFilesViewModelState.Error || LastError != SelectRestoreFilesError.NoError)
         {
             Tracer.TraceInformation($"Skipping LoadSnapshotsAsync State:{State} LastError:{LastError}");
             return;
@@ -496,7 +496,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
                 LastError = lastError;
                 // State is set last, so anything bound to Loaded sees the new list already in
                 // place.
-                State = LastError == SelectRestoreFilesError.None ? SelectRestoreFilesViewModelState.Loaded : SelectRestoreFilesViewModelState.Error;
+                State = LastError == SelectRestoreFilesError.NoError ? SelectRestoreFilesViewModelState.Loaded : SelectRestoreFilesViewModelState.Error;
             });
         });
     }
@@ -508,7 +508,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
         // No snapshot selected is not an error; it just gives an empty list.
         if (_selectedSnapshot == default)
         {
-            return SelectRestoreFilesError.None;
+            return SelectRestoreFilesError.NoError;
         }
 
         var resultCode = Storage.GetSnapshotView(BackupId, _selectedSnapshot, out var snapshotView);
@@ -523,7 +523,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
         var isLastSnapshot = _selectedSnapshot == _snapshotList.LastOrDefault();
 
         var filesResult = _currentSnapshotView.GetFiles(out var fileTreeNodes, isLastSnapshot);
-        if (filesResult != SelectRestoreFilesError.None)
+        if (filesResult != SelectRestoreFilesError.NoError)
         {
             return filesResult;
         }
@@ -538,7 +538,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
         Tracer.TraceInformation(
             $"Storage {StorageId}, backup {BackupId}, snapshot {_selectedSnapshot}: {fileTreeNodes.Count} files");
 
-        return SelectRestoreFilesError.None;
+        return SelectRestoreFilesError.NoError;
     }
 
     private bool IsAnyFileIncludedInRestoreList() => _fileList.Any(IsFileIncludedInRestoreList);

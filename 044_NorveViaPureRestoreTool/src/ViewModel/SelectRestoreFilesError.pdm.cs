@@ -20,6 +20,5 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
     BackupOwnerCheckFailed,
     OpenStorageFailed,
     OpenRestoreSelectedDestinationFailed,
-    None = NoError,
   }
 }

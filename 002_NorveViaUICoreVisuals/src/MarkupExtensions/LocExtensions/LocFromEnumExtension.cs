@@ -114,7 +114,7 @@ public sealed class LocFromEnumExtension : ResFromSourceExtension
     /// Specify "NoLogs" if the last part of the string contains a whole URL that can contain
     /// private data, such as domain names.
     /// </remarks>
-    public StringLocalizationOptions LocalizationOptions { get; set; } = StringLocalizationOptions.Default;
+    public StringLocalizationOptions LocalizationOptions { get; set; } = StringLocalizationOptions.None;
 
     /// <summary>
     /// Defines a single option to use on the converter input value.

@@ -146,8 +146,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience
         ThreeStars,
         FourStars,
         FiveStars,
-        MaxStars = 5,
-        Unknown
+        MaxStars = 5
     }
 
     /// <summary>

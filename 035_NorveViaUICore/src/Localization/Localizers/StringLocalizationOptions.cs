@@ -29,11 +29,6 @@ public enum StringLocalizationOptions
     /// A missing key is not traced (for a key whose last part may carry private data, such as a URL).
     /// </summary>
     NoLogs = 0x04,
-
-    /// <summary>
-    /// The options used when none are given.
-    /// </summary>
-    Default = None,
 }
 
 public static class StringLocalizationOptionsExtensions

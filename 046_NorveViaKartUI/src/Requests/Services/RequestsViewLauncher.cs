@@ -61,7 +61,7 @@ public sealed class RequestsViewLauncher : IRequestsViewLauncher
                     SmuAgreementType.PreviewPrivacy => CoreAgreementType.PreviewPrivacy,
                     SmuAgreementType.Gdpr => CoreAgreementType.Gdpr,
                     SmuAgreementType.Kldb => CoreAgreementType.Kldb,
-                    SmuAgreementType.Eula => CoreAgreementType.EULA,
+                    SmuAgreementType.Eula => CoreAgreementType.Eula,
 
                     _ => throw new UnexpectedValueException(smuAgreementItem.Type)
                 },

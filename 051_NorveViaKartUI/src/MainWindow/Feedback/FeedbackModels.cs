@@ -1,8 +1,7 @@
 namespace NorveVia.Kart.UI.MainWindow.Feedback
 {
     /// <summary>
-    /// None stands for no rating, so OneStar through FiveStars have values 1 to 5. Terrible is the
-    /// highest low rating and Satisfactory the lowest positive one.
+    /// None stands for no rating, so OneStar through FiveStars have values 1 to 5.
     /// </summary>
     public enum FeedbackRating
     {
@@ -12,8 +11,6 @@ namespace NorveVia.Kart.UI.MainWindow.Feedback
         ThreeStars,
         FourStars,
         FiveStars,
-        Terrible = TwoStars,
-        Satisfactory = ThreeStars,
     }
 
     public enum FeedbackType

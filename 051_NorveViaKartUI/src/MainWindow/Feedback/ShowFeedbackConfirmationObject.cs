@@ -57,14 +57,14 @@ public sealed class ShowFeedbackConfirmationObject : ConfirmationObject
         {
             // Crossing from a low rating to a positive one clears the negative reasons, so reasons
             // ticked under the old rating are not sent with a rating they contradict.
-            if (_rating <= FeedbackRating.Terrible && value >= FeedbackRating.Satisfactory)
+            if (_rating <= FeedbackRating.TwoStars && value >= FeedbackRating.ThreeStars)
             {
                 PoorQualityReason = LowPerformanceReason = LowProtectionReason = false;
             }
 
             // Crossing from positive to low clears the positive reasons; moves within the same
             // side keep what is ticked.
-            if (_rating >= FeedbackRating.Satisfactory && value <= FeedbackRating.Terrible)
+            if (_rating >= FeedbackRating.ThreeStars && value <= FeedbackRating.TwoStars)
             {
                 HighProtectionReason = UsabilityReason = FreewareReason = false;
             }
@@ -105,7 +105,7 @@ public sealed class ShowFeedbackConfirmationObject : ConfirmationObject
             );
     }
 
-    public bool IsPositiveRating => Rating >= FeedbackRating.Satisfactory;
+    public bool IsPositiveRating => Rating >= FeedbackRating.ThreeStars;
 
     /// <summary>
     /// Either a star rating or a non-blank comment is enough to send; with neither, confirm stays

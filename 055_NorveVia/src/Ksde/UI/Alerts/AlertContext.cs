@@ -145,7 +145,7 @@ namespace NorveVia.Ksde.UI.Alerts
                     code = ResultCode.TIMEOUT;
                     break;
 
-                case RequestResult.Failed:
+                case RequestResult.Abandoned:
                     code = ResultCode.ALLOCATE_ERROR;
                     break;
 

@@ -166,9 +166,9 @@ namespace NorveVia.Ksde.UI.Alerts
             }
             catch (Exception ex)
             {
-                // On any failure the alert is given a Failed result, so callers waiting for the
+                // On any failure the alert is given an Abandoned result, so callers waiting for the
                 // result are not left without one.
-                alertContext.TrySetRequestResult(RequestResult.Failed);
+                alertContext.TrySetRequestResult(RequestResult.Abandoned);
                 ex.ProcessExceptionInView();
                 alertView = null;
                 alertWindow = null;

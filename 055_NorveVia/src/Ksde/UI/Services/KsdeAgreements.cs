@@ -30,7 +30,7 @@ namespace NorveVia.Ksde.UI.Services
                 { AgreementType.SmartProtection, AgreementsTypes.SmartProtection },
                 { AgreementType.PangoVpnStatement, AgreementsTypes.PangoVpnStatement },
                 { AgreementType.PureVpnStatement, AgreementsTypes.PureVpnStatement },
-                { AgreementType.SdWanRuVpnStatement, AgreementsTypes.SdWanRuVpnStatement },
+                { AgreementType.SdWanVpnStatement, AgreementsTypes.SdWanRuVpnStatement },
                 { AgreementType.SdWanGlobalVpnStatement, AgreementsTypes.SdWanGlobalVpnStatement }
             }.AsReadOnly();
     }

@@ -95,7 +95,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
       if(AddAgreementIfNotAccepted(AgreementType.Eula, HybridLicensingState.OemEulaGdprAgreements)
       && Services.AgreementsManager.IsDpdpAgreementSupportedByCurrentCulture())
       {
-        AddAgreement(AgreementType.GdprPrivacyPolicyIndia, HybridLicensingState.OemDpdpAgreement);
+        AddAgreement(AgreementType.Dpdp, HybridLicensingState.OemDpdpAgreement);
       }
       // In the Tfu scenario only the EULA and the India policy can be asked.
       if(!Services.IsTfuScenario())

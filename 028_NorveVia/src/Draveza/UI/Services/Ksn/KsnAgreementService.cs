@@ -28,13 +28,13 @@ namespace NorveVia.Kis.UI.Services.Ksn
 
         public bool IsAgreementAccepted
         {
-            get { return _agreementsManager.IsAgreementAccepted(AgreementType.KSN); }
+            get { return _agreementsManager.IsAgreementAccepted(AgreementType.Ksn); }
         }
 
         private void OnParticipantStatusChanged(object sender, AgreementAcceptanceEventArgs e)
         {
             // The manager reports every agreement type; only KSN changes are passed on.
-            if (e.AgreementType != AgreementType.KSN)
+            if (e.AgreementType != AgreementType.Ksn)
             {
                 return;
             }

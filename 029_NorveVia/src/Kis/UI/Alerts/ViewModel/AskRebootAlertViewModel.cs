@@ -39,7 +39,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
         /// Only LOCAL_SCAN raises the severity to Warning. Every other reason, including unnamed
         /// values, is Information.
         /// </summary>
-        public override AlertSeverity Severity => Reason == AskRebootReason.LOCAL_SCAN ? AlertSeverity.Warning : AlertSeverity.Information;
+        public override AlertSeverity Severity => Reason == AskRebootReason.LOCAL_SCAN ? AlertSeverity.Medium : AlertSeverity.Low;
 
         public ICommand OkCommand { get; }
 

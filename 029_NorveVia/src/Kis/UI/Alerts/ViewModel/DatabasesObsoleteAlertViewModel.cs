@@ -21,7 +21,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
             AskGuiAction askGuiAction = parameterizedAlertContext.RequestParameter;
             // Only DetectDanger equal to exactly 1 gives Error. Zero and any other value give
             // Warning.
-            Severity = (askGuiAction.DetectDanger == 1) ? AlertSeverity.Error : AlertSeverity.Warning;
+            Severity = (askGuiAction.DetectDanger == 1) ? AlertSeverity.High : AlertSeverity.Medium;
             // This is a snapshot taken at construction and does not follow an update that starts
             // or ends later.
             IsUpdating = updaterTask.IsUpdateRunning;

@@ -32,11 +32,6 @@ namespace NorveVia.Kis.UI.Backup.Models
         BackupDbError,
         UnsupportedStorageVersion,
         LogonFailed,
-        StoragesDatabaseError,
-
-        /// <summary>
-        /// The restore views' name for <see cref="Ok"/>.
-        /// </summary>
-        NoError = Ok
+        StoragesDatabaseError
     }
 }

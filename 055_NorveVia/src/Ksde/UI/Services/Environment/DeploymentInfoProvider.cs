@@ -12,9 +12,9 @@ public sealed class DeploymentInfoProvider
 {
     private readonly AgreementsManager _pathProvider;
 
-    public string RdpFilePath => _pathProvider.GetAgreementInfo(AgreementType.RdpAgreement).TextPath;
+    public string RdpFilePath => _pathProvider.GetAgreementInfo(AgreementType.RDP).TextPath;
     public string EulaFilePath => _pathProvider.GetAgreementInfo(AgreementType.Eula).TextPath;
-    public string KsnAgreementFilePath => _pathProvider.GetAgreementInfo(AgreementType.KsnAgreement).TextPath;
+    public string KsnAgreementFilePath => _pathProvider.GetAgreementInfo(AgreementType.Ksn).TextPath;
 
     public DeploymentInfoProvider(AgreementsManager pathProvider)
     {

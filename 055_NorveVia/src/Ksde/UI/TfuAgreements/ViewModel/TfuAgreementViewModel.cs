@@ -115,7 +115,7 @@ namespace NorveVia.Ksde.UI.TfuAgreements.ViewModel
         private bool ShouldConfirmAcceptance =>
             AgreementType switch
             {
-                AgreementType.EULA or AgreementType.PrivacyPolicy or AgreementType.Ksn or AgreementType.Marketing => false,
+                AgreementType.Eula or AgreementType.PrivacyPolicy or AgreementType.Ksn or AgreementType.Marketing => false,
                 _ => true,
             };
     }

@@ -177,7 +177,7 @@ namespace NorveVia.Ksde.UI.TfuAgreements.ViewModel
         private static AgreementType[] OrderAgreementsPosition(AgreementType[] agreements) =>
             agreements.OrderBy(x => x switch
             {
-                AgreementType.EULA => 0,
+                AgreementType.Eula => 0,
                 AgreementType.PrivacyPolicy => 1,
                 _ => 2,
             }).ToArray();

@@ -31,7 +31,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.HardDriveHealthMonitor {
             ProductType = productType;
             // Only a DetectDanger of exactly 1 gives Information; 0 and every other value give
             // Warning.
-            Severity = context.RequestParameter.DetectDanger == 1 ? AlertSeverity.Information : AlertSeverity.Warning;
+            Severity = context.RequestParameter.DetectDanger == 1 ? AlertSeverity.Low : AlertSeverity.Medium;
 
             AlertTracer.TraceInformation("IsHealthDegradation: {0}, Severity: {1} DriveId: {2}",
                 IsHealthDegradation,

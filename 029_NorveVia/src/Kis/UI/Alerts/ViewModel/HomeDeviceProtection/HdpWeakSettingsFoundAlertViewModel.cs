@@ -48,7 +48,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.HomeDeviceProtection
             };
             Severity = AlertState == State.EmptyWeakSetting
                 ? AlertSeverity.Attention
-                : AlertSeverity.Warning;
+                : AlertSeverity.Medium;
 
             if (AlertState == State.SingleWeakSetting)
             {

@@ -35,9 +35,9 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.IncompatibleSoftware
 		public override AlertSeverity Severity =>
 			(DetectDanger)AskObjectAction.DetectDanger switch
 			{
-				DetectDanger.Infected    => AlertSeverity.Warning,
-				DetectDanger.Suspicious  => AlertSeverity.Warning,
-				_                        => AlertSeverity.Information
+				DetectDanger.Infected    => AlertSeverity.Medium,
+				DetectDanger.Suspicious  => AlertSeverity.Medium,
+				_                        => AlertSeverity.Low
 			};
 
 		public uint SoftwareCount => AskObjectAction.softwareCount;

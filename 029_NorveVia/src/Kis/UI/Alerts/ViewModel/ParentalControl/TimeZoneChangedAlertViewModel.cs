@@ -32,7 +32,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.ParentalControl
 			Guard.ArgumentIsNotNull(secureDesktopLauncher, nameof(secureDesktopLauncher));
 			Guard.ArgumentIsNotNull(urlProvider, nameof(urlProvider));
 
-			Severity = AlertSeverity.Information;
+			Severity = AlertSeverity.Low;
 			UsageStatisticsWillBeReseted = AskObjectAction.WillResetParCtrlStatistics;
 
 			Tracer.TraceInformation($"Request approve of time zone syncronization.{(UsageStatisticsWillBeReseted ? " Usage statistics will be reseted." : string.Empty)}");

@@ -56,7 +56,7 @@ public class SafeBankingFeedbackViewModel : BaseViewModel
                 MalfunctionSymptom = symptom is null ? string.Empty : symptom.Id,
                 UserDescription = _description,
                 UserPid = Environment.ProcessId,
-                FeedbackRating = FeedbackRating.Unknown,
+                FeedbackRating = FeedbackRating.NoStars,
             };
 
             Tracer.TraceInformation($"Send feedback: Rating = {info.FeedbackRating}, MalfunctionSymptom = {info.MalfunctionSymptom}, Url = {(string.IsNullOrEmpty(_url) ? "" : _url)}");

@@ -570,7 +570,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
 			// The snapshot list is still returned when an error occurs. In that case newState
 			// becomes StorageError no matter whether the list is empty.
 			var err = RestoreTask.GetSnapshots(out var snapshots);
-			if (err != BackupError.NoError)
+			if (err != BackupError.Ok)
 			{
 				lastError = err.ToSelectRestoreFilesError();
 			}
@@ -673,7 +673,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
 			// The handle is opened before _currentSnapshotView is replaced. Any previous adapter
 			// is not disposed here, only in ClearData.
 			var err = RestoreTask.GetSnapshotView((DateTime)_selectedSnapshot, out var snapshotView);
-			if (err != BackupError.NoError)
+			if (err != BackupError.Ok)
 			{
 				return err.ToSelectRestoreFilesError();
 			}

@@ -208,7 +208,7 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Window.ViewModel
                     AgreementType.Marketing);
             this.ShouldShowAntiSpamLink =
                 agreementsForRead.Contains(
-                    AgreementType.AntiSpam);
+                    AgreementType.Antispam);
             this.ShouldShowDpdpLink =
                 agreementsForRead.Contains(
                     AgreementType.Dpdp);
@@ -242,7 +242,7 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Window.ViewModel
                     () => controller.ShowAgreementForRead(AgreementType.Marketing));
             this.ShowAntiSpamAgreementCommand =
                 new DelegateCommand(
-                    () => controller.ShowAgreementForRead(AgreementType.AntiSpam));
+                    () => controller.ShowAgreementForRead(AgreementType.Antispam));
             this.ShowDpdpAgreementCommand =
                 new DelegateCommand(
                     () => controller.ShowAgreementForRead(AgreementType.Dpdp));

@@ -69,7 +69,7 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Common.Services
                   { AgreementType.Ksn, TfuState.KsnForRead },
                   { AgreementType.Marketing, TfuState.MarketingForRead },
                   { AgreementType.MyDaldario, TfuState.MyDaldarioForRead },
-                  { AgreementType.AntiSpam, TfuState.AntispamForRead },
+                  { AgreementType.Antispam, TfuState.AntispamForRead },
                   { AgreementType.DaldarioDeliveryOptimization, TfuState.KdoForRead }
               };
 

@@ -72,7 +72,7 @@ public sealed class RestoreConflictDecider : IRestoreConflictDecider
             if (task.Target is not RestoreTask restoreTask)
             {
                 _restoreTasks.Remove(action.ProfileName);
-                return RequestResult.Failed;
+                return RequestResult.Abandoned;
             }
 
             var requestResult = new TaskCompletionSource<RequestResult>();
