@@ -2,19 +2,18 @@ namespace NorveVia.UI.Core.Statistic;
 
 /// <summary>
 /// How a statistic is sent. Automatically is the default value, 0.
-/// Flags: ManualShow leaves the shown (navigation) events to the view model, ManualClick its clicks,
+/// ManualShow leaves the shown (navigation) events to the view model, ManualClick its clicks,
 /// ManualAll both. The other names are the callers' names for these four values: the statistics
 /// handlers test Window/Disable as ManualAll, Always/ShownOnly as ManualClick, Page/DismissedOnly as
 /// ManualShow. A name that tells what is still sent by itself ("...Only", Click, Shown) keeps that part
 /// automatic; names of a single occasion (Once, OnRequest, Never, Manually) leave all to the view model.
 /// </summary>
-[Flags]
 public enum Send
 {
     Automatically,
-    ManualAll = ManualShow | ManualClick,
-    ManualShow = 1,
-    ManualClick = 2,
+    ManualAll,
+    ManualShow,
+    ManualClick,
 
     // Everything is sent automatically.
     Auto = Automatically, Default = Automatically, Yes = Automatically, True = Automatically, All = Automatically,

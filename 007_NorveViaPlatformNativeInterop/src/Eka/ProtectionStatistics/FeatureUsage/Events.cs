@@ -55,11 +55,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         ShareLinkStartupScenario,
         ActivationSuccessful,
         ActivateReservedPortalLicense,
-        DowngradeTrialToFree,
-        // The startup scenarios under the names of the StartupScenarioType members the chat maps
-        // from (Existing, Anonymous, ... in the same order as SignIn, ActivationCode, ...).
-        ExistingStartupScenario = SignInStartupScenario,
-        AnonymousStartupScenario = ActivationCodeStartupScenario
+        DowngradeTrialToFree
     }
 
     public enum EventAction : uint

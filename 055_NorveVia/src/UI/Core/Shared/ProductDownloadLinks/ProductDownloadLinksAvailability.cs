@@ -28,7 +28,7 @@ namespace NorveVia.UI.Core.Shared.ProductDownloadLinks
                 return UserGroup.AllUsers;
             }
 
-            // The comparison ignores case, so "ua" and "Pl" also map to Common; every other region
+            // The comparison ignores case, so "ua" and "Pl" also map to UaPlUsers; every other region
             // is AllUsers.
             var equalsOrdinalIgnoreCase = "UA".Equals(region, StringComparison.OrdinalIgnoreCase) || "PL".Equals(region, StringComparison.OrdinalIgnoreCase);
 
@@ -36,7 +36,7 @@ namespace NorveVia.UI.Core.Shared.ProductDownloadLinks
 
             if (equalsOrdinalIgnoreCase)
             {
-                result = UserGroup.Common;
+                result = UserGroup.UaPlUsers;
             }
             else
             {

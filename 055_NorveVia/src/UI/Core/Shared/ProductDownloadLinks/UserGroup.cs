@@ -6,9 +6,6 @@ namespace NorveVia.UI.Core.Shared.ProductDownloadLinks
         /// Explicit values. AllUsers is 0 and is the default value.
         /// </summary>
         AllUsers = 0,
-        UaPlUsers = 1,
-
-        // The name ProductDownloadLinksAvailability gives the UA/PL group.
-        Common = UaPlUsers
+        UaPlUsers = 1
     }
 }
