@@ -156,7 +156,7 @@ namespace NorveVia.UI.Platform.Services.Performance
             var modules = process.Modules;
             // Native modules use their base address and ModuleMemorySize directly, with no
             // VirtualQuery call.
-            var areas = modules.OfType<ProcessModule>().Where(module => RegisteredModules.ContainsKey(module.ModuleName)).Select(module => new VirtualMemoryArea() { Address = (ulong)module.BaseAddress.ToInt64(), SizeInBytes = (ulong)module.ModuleMemorySize, Type = MemoryAreaType.Image, Name = module.ModuleName }).ToArray();
+            var areas = modules.OfType<ProcessModule>().Where(module => RegisteredModules.ContainsKey(module.ModuleName)).Select(module => new VirtualMemoryArea() { Address = (ulong)module.BaseAddress.ToInt64(), SizeInBytes = (ulong)module.ModuleMemorySize, Type = MemoryAreaType.Module, Name = module.ModuleName }).ToArray();
             return areas;
         }
 
@@ -171,7 +171,7 @@ namespace NorveVia.UI.Platform.Services.Performance
             }).ToArray();
             var areas = allModules.SelectMany(m => GetVirtualMemoryAreasByPointer(m.startAddress).Select(area =>
             {
-                area.Type = MemoryAreaType.Image;
+                area.Type = MemoryAreaType.Module;
                 area.Name = m.name;
                 return area;
             })).ToArray();

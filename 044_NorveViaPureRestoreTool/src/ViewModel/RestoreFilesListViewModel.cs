@@ -317,7 +317,7 @@ public sealed class RestoreFilesListViewModel : BaseViewModel
                                            string.Empty,
                                            !_hideDeleted,
                                            SortColumn.Name,
-                                           SortOrder.ByIncrease);
+                                           SortOrder.Ascending);
 
         // Refreshes the view before notifying listeners, so they read the new search result.
         _files.Refresh();

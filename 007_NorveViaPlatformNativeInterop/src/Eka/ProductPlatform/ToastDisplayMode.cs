@@ -18,11 +18,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform // C++ namespace: 
 		ForceShow = 2,
 		ToastDefaultDisplayMode = 1,
 		// The modes the UI's balloons set and read. Values go on after ForceShow, since the alias above
-		// would make implicit ones repeat it; Kis and Ksde read one flag under two names each.
+		// would make implicit ones repeat it.
 		Silent = 3,
-		None = Silent,
 		Replace = 4,
-		Renew = Replace,
 		ThisDevice = 5,
 	}
 }

@@ -11,8 +11,7 @@ public enum ScheduleFlags : uint
     QueueIfOtherOdsTaskRunning = 0x100,
     StationFlags = 0x1ff,
 
-    // The native KL_TASK_* names PragueTaskSchedule uses: the queue flag is QueueIfOtherOdsTaskRunning;
-    // the break flag has no number in the code, so it takes the next bit past StationFlags.
-    KL_TASK_QUEUE = QueueIfOtherOdsTaskRunning,
+    // The native KL_TASK_BREAK flag PragueTaskSchedule uses has no number in the code, so it takes the
+    // next bit past StationFlags.
     KL_TASK_BREAK = 0x200,
 }

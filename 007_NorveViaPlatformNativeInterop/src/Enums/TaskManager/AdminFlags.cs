@@ -13,8 +13,6 @@ public enum AdminFlags
     Policy                              = 8,
     GroupTask                           = 16, // aka Precise policy
     OverwriteLocalSettingWithPolicy     = 32,
-    // The name the scan task extensions use for Policy.
-    TASK_POLICY                         = Policy,
     // A task the administration tool created on this computer (the next free bit).
     TASK_CREATEDBYKISADMIN              = 64
 }

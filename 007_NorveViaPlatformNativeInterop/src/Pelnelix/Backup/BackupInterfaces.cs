@@ -242,9 +242,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
     {
         Ascending,
         Descending,
-        // Unsorted, as the kis restore list asks; the restore tool's name for Ascending.
-        None,
-        ByIncrease = Ascending
+        // Unsorted, as the kis restore list asks.
+        None
     }
 
     public enum StorageState : uint

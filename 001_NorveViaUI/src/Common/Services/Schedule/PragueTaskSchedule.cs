@@ -93,8 +93,8 @@ namespace NorveVia.UI.Common.Services.Schedule
 
         public bool QueueIfOtherOdsTaskRunning
         {
-            get => TaskSchedule.ExtScheduleFlags.HasFlag(ScheduleFlags.KL_TASK_QUEUE);
-            set => TaskSchedule.ExtScheduleFlags = TaskSchedule.ExtScheduleFlags.UpdateFlag(ScheduleFlags.KL_TASK_QUEUE, value);
+            get => TaskSchedule.ExtScheduleFlags.HasFlag(ScheduleFlags.QueueIfOtherOdsTaskRunning);
+            set => TaskSchedule.ExtScheduleFlags = TaskSchedule.ExtScheduleFlags.UpdateFlag(ScheduleFlags.QueueIfOtherOdsTaskRunning, value);
         }
 
         public bool RunEvenIfComputerIsLockedOrSplashScreenIsShown

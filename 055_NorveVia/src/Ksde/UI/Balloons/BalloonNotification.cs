@@ -26,8 +26,8 @@ namespace NorveVia.Ksde.UI.Balloons
             SendStatistics = balloonData.SendStatistics;
             // None and Renew are derived from the same mode value, so both flags are never true at
             // once.
-            SuppressToastPopup = balloonData.ToastDisplayMode == ToastDisplayMode.None;
-            RemovePreviousToast = balloonData.ToastDisplayMode == ToastDisplayMode.Renew;
+            SuppressToastPopup = balloonData.ToastDisplayMode == ToastDisplayMode.Silent;
+            RemovePreviousToast = balloonData.ToastDisplayMode == ToastDisplayMode.Replace;
             ToastDisplayMode = balloonData.ToastDisplayMode;
             // ToastTimeToLive is in milliseconds, for example 5000 gives a five-second duration.
             ToastDuration = TimeSpan.FromMilliseconds(balloonData.ToastTimeToLive);

@@ -6,7 +6,5 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl;
 public enum MemoryAreaType : uint
 {
     Module,
-    Heap,
-    // The name the prefetch registry gives a module's image area.
-    Image = Module
+    Heap
 }

@@ -6,7 +6,5 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ui.Services.MemoryControl;
 public enum WarmupLibrariesTarget : uint
 {
     Browser,
-    MainWindow,
-    // The name the browser initializer uses for Browser.
-    WarmupBrowserLibraries = Browser
+    MainWindow
 }

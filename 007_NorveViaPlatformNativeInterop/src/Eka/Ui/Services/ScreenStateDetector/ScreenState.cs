@@ -14,8 +14,7 @@ public enum ScreenState
     // Screen states the webcam notifications skip (next values; the native ones are not here)
     Off = 5,
     Locked = 6,
-    // The main window container's names: Normal is the plain desktop; Others, any other state in which a
-    // full-screen window may stand (next value; the native one is not here)
-    Normal = Desktop,
+    // The main window container's name for any other state in which a full-screen window may stand
+    // (next value; the native one is not here)
     Others = 7
 }

@@ -205,7 +205,7 @@ namespace NorveVia.Kis.UI.MainWindow.View
       Trace.TraceInformation("Main window showing");
       switch (_screenStateDetector.GetScreenState())
       {
-        case ScreenState.Normal:
+        case ScreenState.Desktop:
           this.ShowInFrontOfActiveWindow(false);
           break;
         case ScreenState.Others:

@@ -36,7 +36,7 @@ namespace NorveVia.Kis.UI.Services.Browser
                     _warmupTask = Task.Run(() =>
                     {
                         Tracer.TraceInformation("Start warmup modules for browser");
-                        _memoryPrefetcher.WarmupLibraries(WarmupLibrariesTarget.WarmupBrowserLibraries);
+                        _memoryPrefetcher.WarmupLibraries(WarmupLibrariesTarget.Browser);
                         Tracer.TraceInformation("Finish warmup modules for browser");
                     });
                 }

@@ -15,14 +15,14 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
         /// </summary>
         /// <param name="profile">The scan task to check.</param>
         /// <returns>True if the task is a group task, otherwise is false.</returns>
-        public static bool IsGroupTask(this ProfileBase profile) => profile.IsTaskStartedByAdmin() && profile.admflags.HasFlag(AdminFlags.TASK_POLICY);
+        public static bool IsGroupTask(this ProfileBase profile) => profile.IsTaskStartedByAdmin() && profile.admflags.HasFlag(AdminFlags.Policy);
 
         /// <summary>
         /// Checks whether the task is local and started by admin.
         /// </summary>
         /// <param name="profile">The scan task to check.</param>
         /// <returns>True if the task is a local and started by admin, otherwise is false.</returns>
-        public static bool IsLocalTaskStartedByAdmin(this ProfileBase profile) => profile.IsTaskStartedByAdmin() && !profile.admflags.HasFlag(AdminFlags.TASK_POLICY);
+        public static bool IsLocalTaskStartedByAdmin(this ProfileBase profile) => profile.IsTaskStartedByAdmin() && !profile.admflags.HasFlag(AdminFlags.Policy);
 
         /// <summary>
         /// Checks whether the task is started by admin.
