@@ -30,7 +30,7 @@ namespace NorveVia.Tests.Kis
         [Theory]
         [InlineData(FeatureState.Configured, true)]
         [InlineData(FeatureState.Ignored, true)]
-        [InlineData(FeatureState.NotSupported, true)]
+        [InlineData(FeatureState.NotApplicable, true)]
         [InlineData(FeatureState.NotCompleted, false)]
         [InlineData(FeatureState.Locked, false)]
         [InlineData(FeatureState.PromoMode, false)]
@@ -50,8 +50,8 @@ namespace NorveVia.Tests.Kis
 
         [Theory]
         [InlineData(new[] { FeatureState.Configured, FeatureState.Ignored }, CategoryCompletionState.AllFeaturesCompleted)]
-        [InlineData(new[] { FeatureState.Ignored, FeatureState.NotSupported }, CategoryCompletionState.AllFeaturesIgnored)]
-        [InlineData(new[] { FeatureState.NotSupported }, CategoryCompletionState.AllFeaturesCompleted)]
+        [InlineData(new[] { FeatureState.Ignored, FeatureState.NotApplicable }, CategoryCompletionState.AllFeaturesIgnored)]
+        [InlineData(new[] { FeatureState.NotApplicable }, CategoryCompletionState.AllFeaturesCompleted)]
         [InlineData(new[] { FeatureState.Configured, FeatureState.Locked }, CategoryCompletionState.NotCompleted)]
         [InlineData(new[] { FeatureState.Ignored, FeatureState.NotCompleted }, CategoryCompletionState.NotCompleted)]
         public void CategoryCompletion_IgnoredWinsOverCompleted_AndAnUnavailableCategoryIsNotIgnored(FeatureState[] states, CategoryCompletionState expected)

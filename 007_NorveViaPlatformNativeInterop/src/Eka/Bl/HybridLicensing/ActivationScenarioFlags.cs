@@ -31,11 +31,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
 		// Force Migration Scenario
 		MigrationRequired = 0x20,
 
-		// Other spellings the callers use for the flags above.
-		ForceBlockingness = Blocking,
-		NeedHelloMessage = NeedsHelloMessage,
-		Silent = SilentActivation,
-
 		// Flags the callers set and test with no known bit: the next free bits.
 		SwapUserInitiated = 0x40,
 		IsLicenseTransformed = 0x80,

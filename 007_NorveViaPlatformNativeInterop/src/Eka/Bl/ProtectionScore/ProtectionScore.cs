@@ -36,12 +36,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
         NotLicensed,
 
         /// <summary>
-        /// The states the protection score views test (RecommendedFeatureStateExtensions): the next free values;
-        /// NotSupported is the platform's not-applicable state.
+        /// The states the protection score views test (RecommendedFeatureStateExtensions): the next free values.
         /// </summary>
         Locked = 6,
         MachineLearningReview = 7,
-        NotSupported = NotApplicable,
 
         /// <summary>
         /// The states ProtectionScoreCategoryFeature tests (set-up off in Unknown/Unavailable, ignore on in

@@ -11,19 +11,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade {
         Connected,
         Unregistering,
         /// <summary>
-        /// The names the callers use for these states: None (part 029), NotConnected (part 055) and
-        /// eDisconnected (part 010) are the not-registered state each sets before the client fills the
-        /// status in; the e-prefixed names are 010's spelling of the others.
-        /// </summary>
-        None = Unregistered,
-        NotConnected = Unregistered,
-        eDisconnected = Unregistered,
-        eRegistering = Registering,
-        eRegistered = Registered,
-        eConnecting = Connecting,
-        eConnected = Connected,
-        eUnregistering = Unregistering,
-        /// <summary>
         /// Registered while the connection is down (part 055 counts it as registered, apart from
         /// Registered and Connected): no member has that meaning, so it takes the next free value.
         /// </summary>

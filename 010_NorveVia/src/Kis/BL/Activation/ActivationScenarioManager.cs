@@ -849,7 +849,7 @@ namespace NorveVia.Kis.BL.Activation
           {
             var activationFlags = context?.ActivationContext.ActivationScenarioFlags ?? ActivationScenarioFlags.None;
             if (activationFlags.HasFlag(ActivationScenarioFlags.Blocking) &&
-                !activationFlags.HasFlag(ActivationScenarioFlags.Silent))
+                !activationFlags.HasFlag(ActivationScenarioFlags.SilentActivation))
             {
               Guard.IsNotNull(context);
               Trace.TraceInformation(

@@ -342,7 +342,7 @@ namespace NorveVia.Kis.BL.Activation
         {
             // The status starts as disconnected. A failed status call gives false, whatever the
             // status variable holds.
-            ConnectionStatus cs = ConnectionStatus.eDisconnected;
+            ConnectionStatus cs = ConnectionStatus.Unregistered;
 
             // Both connected and registered count as connected here.
             return UcpClient.GetConnectionStatus(ref cs) && (Utils.IsConnected(cs) || Utils.IsRegistered(cs));
@@ -473,7 +473,7 @@ namespace NorveVia.Kis.BL.Activation
                 return true;
             }
 
-            ConnectionStatus cs = ConnectionStatus.eDisconnected;
+            ConnectionStatus cs = ConnectionStatus.Unregistered;
             // If the status cannot be read, it is treated as already disconnected. The queued
             // handlers run now and false means there is nothing to wait for.
             if (!UcpClient.GetConnectionStatus(ref cs))
@@ -485,7 +485,7 @@ namespace NorveVia.Kis.BL.Activation
 
             switch (cs)
             {
-                case ConnectionStatus.eConnected:
+                case ConnectionStatus.Connected:
                     Trace.TraceInformation("UCP is connected, unregistering");
                     ReportUcpDisconnecting(context, reportState);
                     // If Unregister fails, CompleteDisconnect is skipped. The handler stays queued
@@ -493,9 +493,9 @@ namespace NorveVia.Kis.BL.Activation
                     if (UcpClient.Unregister())
                         CompleteDisconnect(context);
                     return true;
-                case ConnectionStatus.eConnecting:
-                case ConnectionStatus.eRegistering:
-                case ConnectionStatus.eRegistered:
+                case ConnectionStatus.Connecting:
+                case ConnectionStatus.Registering:
+                case ConnectionStatus.Registered:
                     Trace.TraceInformation("UCP is connecting or registering, cancel");
                     ReportUcpDisconnecting(context, reportState);
                     // A registered but not connected client is cancelled, not unregistered. A
@@ -503,7 +503,7 @@ namespace NorveVia.Kis.BL.Activation
                     if (UcpClient.CancelRegistration())
                         CompleteDisconnect(context);
                     return true;
-                case ConnectionStatus.eUnregistering:
+                case ConnectionStatus.Unregistering:
                     Trace.TraceInformation("UCP is already unregistering");
                     ReportUcpDisconnecting(context, reportState);
                     CompleteDisconnect(context);
@@ -543,7 +543,7 @@ namespace NorveVia.Kis.BL.Activation
         /// </summary>
         private void OnUcpConnectionStatusChanged(ConnectionStatus status)
         {
-            if (status == ConnectionStatus.eDisconnected)
+            if (status == ConnectionStatus.Unregistered)
             {
                 Trace.TraceInformation("Ucp disconnection process complete");
                 OnUcpDisconnected();

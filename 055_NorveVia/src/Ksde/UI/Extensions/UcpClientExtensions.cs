@@ -74,7 +74,7 @@ public static class UcpClientExtensions
     {
         Guard.ArgumentIsNotNull(ucpClient);
 
-        ConnectionStatus status = ConnectionStatus.NotConnected;
+        ConnectionStatus status = ConnectionStatus.Unregistered;
         // The client is cast to IUcpClientInfoProvider to reach this call, so a client that does
         // not implement that interface throws InvalidCastException.
         var succeeded = ((IUcpClientInfoProvider)ucpClient).GetConnectionStatus(ref status);

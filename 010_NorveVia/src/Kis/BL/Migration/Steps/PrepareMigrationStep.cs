@@ -249,7 +249,7 @@ namespace NorveVia.Kis.BL.Migration.Steps
         public override void OnTransitioned()
         {
             SetScenarioFlag(ActivationScenarioFlags.RebootMachineIfNeeded);
-            _needsHelloMessage = RemoveScenarioFlag(ActivationScenarioFlags.NeedHelloMessage);
+            _needsHelloMessage = RemoveScenarioFlag(ActivationScenarioFlags.NeedsHelloMessage);
 
             // Reports Activated with itself as handler, which falls to the default branch of
             // ReportState.
@@ -283,7 +283,7 @@ namespace NorveVia.Kis.BL.Migration.Steps
             {
                 return;
             }
-            SetScenarioFlag(ActivationScenarioFlags.NeedHelloMessage);
+            SetScenarioFlag(ActivationScenarioFlags.NeedsHelloMessage);
         }
 
         private void RestoreStateOnFailure()

@@ -47,7 +47,7 @@ public sealed class UcpClient
 
     public UcpConnectionStatus GetConnectionStatus()
     {
-        ConnectionStatus connectionStatus = ConnectionStatus.None;
+        ConnectionStatus connectionStatus = ConnectionStatus.Unregistered;
         // UcpConnectionStatus is ConnectionStatus (aliased); a failed query is reported as
         // Unregistered.
         if (_ucpClientProvider.Value.GetConnectionStatus(ref connectionStatus))

@@ -8,7 +8,7 @@ public static class UcpClientInfoProviderExtensions
 {
     public static bool IsConnected(this IUcpClientInfoProvider ucpClientInfoProvider)
     {
-        ConnectionStatus connectionStatus = ConnectionStatus.None;
+        ConnectionStatus connectionStatus = ConnectionStatus.Unregistered;
         if (ucpClientInfoProvider.GetConnectionStatus(ref connectionStatus))
         {
             return connectionStatus == ConnectionStatus.Connected;

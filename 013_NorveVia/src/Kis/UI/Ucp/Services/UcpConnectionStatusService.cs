@@ -50,7 +50,7 @@ public sealed class UcpConnectionStatusService : IUcpConnectionStatusService
             // Queries lazily; a failed query leaves the cache empty so the next read tries again.
             if (!_connectionStatus.HasValue)
             {
-                NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus connectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus.None;
+                NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus connectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus.Unregistered;
                 // Guards the case where the constructor skipped creating the client.
                 Guard.ArgumentIsNotNull(_ucpClient, parameterName: "_ucpClient");
                 if (_ucpClient.GetConnectionStatus(ref connectionStatus))

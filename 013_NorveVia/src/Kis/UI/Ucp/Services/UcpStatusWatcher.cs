@@ -22,7 +22,7 @@ namespace NorveVia.Kis.UI.Ucp.Services
 		private readonly IUcpStatusHandler _handler;
 		private readonly ITimer _connectedStatusWatchDog;
 		private readonly TimeSpan _connectionTimeout = TimeSpan.FromSeconds(ConnectionTimeoutSec);
-		private UcpConnectionStatus _status = UcpConnectionStatus.None;
+		private UcpConnectionStatus _status = UcpConnectionStatus.Unregistered;
 		private bool _hasRegistrationFailed;
 		private int _registrationFailedResultCode;
 		private int _submitSessionResultLock;

@@ -49,7 +49,7 @@ public abstract class LicenseActivationHandlerAwareBaseMessageItem<THandler> : L
     base.OnActivate();
 
     // The cached context is used, but the wizard is updated each time the item activates.
-    bool forceBlockingness = Context.ActivationScenarioFlags.HasFlag(ActivationScenarioFlags.ForceBlockingness);
+    bool forceBlockingness = Context.ActivationScenarioFlags.HasFlag(ActivationScenarioFlags.Blocking);
     Tracer.TraceInformation(forceBlockingness ? "Scenario is blocking" : "Scenario is non-blocking");
     WizardViewModel.UpdateScenarioBlockingness(forceBlockingness);
   }

@@ -25,6 +25,6 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services.Extensions
         /// <summary>
         /// Every state except NotSupported counts as available, including Locked.
         /// </summary>
-        public static bool IsFeatureAvailable(this FeatureState state) => state != FeatureState.NotSupported;
+        public static bool IsFeatureAvailable(this FeatureState state) => state != FeatureState.NotApplicable;
     }
 }
