@@ -17,7 +17,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
 
     public SendFilesCallback()
     {
-      SendingState = SendingReportState.SENDING_STATE_READY_TO_START;
+      SendingState = SendingReportState.Unknown;
       Result = SendingReportError.SENDING_ERROR_NONE;
     }
 

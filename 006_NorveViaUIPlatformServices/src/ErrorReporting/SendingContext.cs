@@ -11,7 +11,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
     public SendingContext()
     {
       Reason = SendingReportReason.SendToSupport;
-      SendingState = SendingReportState.SENDING_STATE_READY_TO_START;
+      SendingState = SendingReportState.Unknown;
       Result = SendingReportError.SENDING_ERROR_NONE;
     }
 

@@ -6,7 +6,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
   {
     public static bool CanStart(this SendingReportState state)
     {
-      return state == SendingReportState.SENDING_STATE_READY_TO_START;
+      return state == SendingReportState.Unknown;
     }
 
     /// <summary>
@@ -14,7 +14,7 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
     /// </summary>
     public static bool IsFinished(this SendingReportState state)
     {
-      return state == SendingReportState.SENDING_STATE_CANCELED || state == SendingReportState.SENDING_STATE_ERROR;
+      return state == SendingReportState.SENDING_STATE_CANCELED || state == SendingReportState.Error;
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace NorveVia.Tests.Ksde
     public class SendingReportStateRulesTests
     {
         [Theory]
-        [InlineData(SendingReportState.SENDING_STATE_READY_TO_START, true, false, false)]
+        [InlineData(SendingReportState.Unknown, true, false, false)]
         [InlineData(SendingReportState.Done, false, true, false)]
         [InlineData(SendingReportState.Error, false, true, false)]
         [InlineData(SendingReportState.SendingFtp, false, false, true)]

@@ -11,9 +11,9 @@ namespace NorveVia.Tests.PlatformServices
     public class SendingReportStateExtensionsTests
     {
         [Theory]
-        [InlineData(SendingReportState.SENDING_STATE_READY_TO_START, true, false, false)]
+        [InlineData(SendingReportState.Unknown, true, false, false)]
         [InlineData(SendingReportState.SENDING_STATE_CANCELED, false, true, false)]
-        [InlineData(SendingReportState.SENDING_STATE_ERROR, false, true, false)]
+        [InlineData(SendingReportState.Error, false, true, false)]
         [InlineData(SendingReportState.MakingZip, false, false, true)]
         public void StateIsReadyFinishedOrInProgress(SendingReportState state, bool canStart, bool finished, bool inProgress)
         {

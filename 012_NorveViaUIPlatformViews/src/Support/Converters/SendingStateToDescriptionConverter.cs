@@ -60,7 +60,7 @@ namespace NorveVia.UI.Platform.Views.Support.Converters
         private readonly IDictionary< Tuple< SendingReportState, SendingReportReason >, string > _keys =
         new Dictionary< Tuple< SendingReportState, SendingReportReason >, string >
         {
-            { Tuple.Create( SendingReportState.ProcessCompleted, SendingReportReason.Save ), "SendStateSaved" }
+            { Tuple.Create( SendingReportState.Done, SendingReportReason.Save ), "SendStateSaved" }
         };
 
         /// <summary>
@@ -70,12 +70,12 @@ namespace NorveVia.UI.Platform.Views.Support.Converters
         private readonly IDictionary< SendingReportState, string > _defaultKeys =
         new Dictionary< SendingReportState, string >
         {
-            { SendingReportState.ProcessCompleted, "SendStateDone" },
-            { SendingReportState.ProcessInProcessPreparingToSend, "SendStatePreparing" },
-            { SendingReportState.ProcessInProcessCollectingInfo, "SendStateCreateSysinfo" },
-            { SendingReportState.ProcessInProcessMakingArchive, "SendStateMakingZip" },
-            { SendingReportState.ProcessInProcessSendingReport, "SendStateSendingFtp" },
-            { SendingReportState.ProcessInProcessFatalError, "SendStateError" },
+            { SendingReportState.Done, "SendStateDone" },
+            { SendingReportState.Preparing, "SendStatePreparing" },
+            { SendingReportState.CreateSysinfo, "SendStateCreateSysinfo" },
+            { SendingReportState.MakingZip, "SendStateMakingZip" },
+            { SendingReportState.SendingFtp, "SendStateSendingFtp" },
+            { SendingReportState.Error, "SendStateError" },
             { SendingReportState.ProcessInProcessUnauthorized, "SendStateError" }
         };
 

@@ -39,7 +39,7 @@ namespace NorveVia.UI.Platform.Views.Support.Converters
             SendingReportState state = ( SendingReportState ) values[ 0 ];
             SendingReportReason reason = ( SendingReportReason ) values[ 1 ];
 
-            // Pair entries win over state defaults; e.g. ProcessInProcessFatalError with
+            // Pair entries win over state defaults; e.g. Error with
             // SaveAndCancel gives "SendStateSaveError", any other reason gives
             // "SupportOperationFailed".
             Guard.Assert(
@@ -58,8 +58,8 @@ namespace NorveVia.UI.Platform.Views.Support.Converters
         private readonly IDictionary< Tuple< SendingReportState, SendingReportReason >, string > _keys =
         new Dictionary< Tuple< SendingReportState, SendingReportReason >, string >
         {
-            { Tuple.Create( SendingReportState.ProcessCompleted, SendingReportReason.Save ), "SendStateSaved" },
-            { Tuple.Create( SendingReportState.ProcessInProcessFatalError, SendingReportReason.Save ), "SendStateSaveError" },
+            { Tuple.Create( SendingReportState.Done, SendingReportReason.Save ), "SendStateSaved" },
+            { Tuple.Create( SendingReportState.Error, SendingReportReason.Save ), "SendStateSaveError" },
             { Tuple.Create( SendingReportState.ProcessInProcessUnauthorized, SendingReportReason.Save ), "SendStateSaveError" }
         };
 
@@ -70,12 +70,12 @@ namespace NorveVia.UI.Platform.Views.Support.Converters
         private readonly IDictionary< SendingReportState, string > _defaultKeys =
         new Dictionary< SendingReportState, string >
         {
-            { SendingReportState.ProcessCompleted, "SendStateDone" },
-            { SendingReportState.ProcessInProcessPreparingToSend, "SendStatePreparing" },
-            { SendingReportState.ProcessInProcessCollectingInfo, "SendStateCreateSysinfo" },
-            { SendingReportState.ProcessInProcessMakingArchive, "SendStateMakingZip" },
-            { SendingReportState.ProcessInProcessSendingReport, "SendStateSendingFtp" },
-            { SendingReportState.ProcessInProcessFatalError, "SupportOperationFailed" },
+            { SendingReportState.Done, "SendStateDone" },
+            { SendingReportState.Preparing, "SendStatePreparing" },
+            { SendingReportState.CreateSysinfo, "SendStateCreateSysinfo" },
+            { SendingReportState.MakingZip, "SendStateMakingZip" },
+            { SendingReportState.SendingFtp, "SendStateSendingFtp" },
+            { SendingReportState.Error, "SupportOperationFailed" },
             { SendingReportState.ProcessInProcessUnauthorized, "SupportOperationFailed" }
         };
 

@@ -39,9 +39,9 @@ namespace NorveVia.UI.Platform.Views.Support.Converters
             SendingReportReason reason = ( SendingReportReason ) values[ 1 ];
 
             string locKey;
-            // Only ProcessInProcessFatalError counts as failure here; every other state, including
+            // Only Error counts as failure here; every other state, including
             // ProcessInProcessUnauthorized and in-progress states, is shown as a success result.
-            if ( state == SendingReportState.ProcessInProcessFatalError )
+            if ( state == SendingReportState.Error )
             {
                 // SaveAndCancel selects the save wording; any other reason selects the send
                 // wording.

@@ -20,18 +20,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting // 
 		SendingFtp = 4,
 		Error = 5,
 		Unknown = 6,
-		// Other names the support window and the sending context use for the states above. Ready to
-		// start is 6 (the Ksde view model's note on its own ready state says so); unauthorized and
-		// canceled are states of their own, after it.
-		ProcessCompleted = Done,
-		ProcessInProcessPreparingToSend = Preparing,
-		ProcessInProcessCollectingInfo = CreateSysinfo,
-		ProcessInProcessMakingArchive = MakingZip,
-		ProcessInProcessSendingReport = SendingFtp,
-		ProcessInProcessFatalError = Error,
+		// States the support window and the sending context name beside the native ones (Unknown, 6, is
+		// the ready-to-start state, as the Ksde view model's note on its own ready state says): the next
+		// free values.
 		ProcessInProcessUnauthorized = 7,
-		SENDING_STATE_READY_TO_START = Unknown,
-		SENDING_STATE_ERROR = Error,
 		SENDING_STATE_CANCELED = 8,
 	}
 }

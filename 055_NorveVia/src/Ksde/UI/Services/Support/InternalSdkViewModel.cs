@@ -32,7 +32,7 @@ namespace NorveVia.Ksde.UI.Services.Support
             // A fresh context describes a manual report that is ready to send with no error;
             // Progress starts at zero.
             Reason = SendingReportReason.SendToSupport;
-            SendingState = SendingReportState.SENDING_STATE_READY_TO_START;
+            SendingState = SendingReportState.Unknown;
             Result = SendingReportError.SENDING_ERROR_NONE;
         }
 
@@ -61,7 +61,7 @@ namespace NorveVia.Ksde.UI.Services.Support
         /// <summary>
         /// Only the ready state allows a new send to start.
         /// </summary>
-        public static bool CanStart( this SendingReportState state ) => state == SendingReportState.SENDING_STATE_READY_TO_START; // 6
+        public static bool CanStart( this SendingReportState state ) => state == SendingReportState.Unknown; // 6
         /// <summary>
         /// Done and Error are the only states that count as finished (0 and 5, as the note gives).
         /// </summary>

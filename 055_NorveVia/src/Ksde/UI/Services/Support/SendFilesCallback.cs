@@ -20,7 +20,7 @@ namespace NorveVia.Ksde.UI.Services.Support
         {
             // A new callback reports a ready, error-free send until the native side calls back
             // with real state.
-            SendingState = SendingReportState.SENDING_STATE_READY_TO_START;
+            SendingState = SendingReportState.Unknown;
             Result = SendingReportError.SENDING_ERROR_NONE;
         }
 
