@@ -25,16 +25,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
     /// </summary>
     EndOfLife,
     /// <summary>
-    /// Trusted is a status of its own (12); the other names below are the shell's spellings of
-    /// the statuses above.
+    /// Trusted is a status of its own (12).
     /// </summary>
     Trusted,
-    Protected = ComputerIsProtected,
-    Warning = ComputerSecurityIsAtRisk,
-    LicenseExpired = LicenseCritical,
-    LicenseLimitExceeded = LicenseWarning,
-    ProtectionExpired = ProtectionDisabled,
-    ProtectionStateUnknown = ProtectionMightBeAtRisk,
-    SomeComponentsDisabled = SomeComponentsAreOff,
 	}
 }

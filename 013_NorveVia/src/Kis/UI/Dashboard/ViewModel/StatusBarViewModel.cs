@@ -192,7 +192,7 @@ namespace NorveVia.Kis.UI.Dashboard.ViewModel
         {
             switch (status)
             {
-                case AggregatedStatus.Warning:
+                case AggregatedStatus.ComputerSecurityIsAtRisk:
                     // The license is pushed into the status only if all three hold: warning
                     // severity, a "Buy" displayed status, and an available communication channel.
                     bool isLicenseNeedsToBeShown = _licenseStateProvider.Severity == LicenseStateSeverity.Warning

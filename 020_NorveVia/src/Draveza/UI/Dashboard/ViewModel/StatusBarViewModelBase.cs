@@ -172,23 +172,23 @@ public abstract class StatusBarViewModelBase : BaseViewModel, IStatusBarViewMode
     }
 
     /// <summary>
-    /// Protected and Trusted both map to ComputerIsProtected. Any status not listed throws, so a
+    /// ComputerIsProtected and Trusted both map to ComputerIsProtected. Any status not listed throws, so a
     /// new AggregatedStatus value needs a case here.
     /// </summary>
     protected virtual DashboardStatus ConvertProductStatus(AggregatedStatus status)
     {
         return status switch
         {
-            AggregatedStatus.Protected => DashboardStatus.ComputerIsProtected,
-            AggregatedStatus.Warning => DashboardStatus.ComputerSecurityIsAtRisk,
+            AggregatedStatus.ComputerIsProtected => DashboardStatus.ComputerIsProtected,
+            AggregatedStatus.ComputerSecurityIsAtRisk => DashboardStatus.ComputerSecurityIsAtRisk,
             AggregatedStatus.CustomMessage => DashboardStatus.CustomMessage,
-            AggregatedStatus.LicenseExpired => DashboardStatus.LicenseCritical,
-            AggregatedStatus.LicenseLimitExceeded => DashboardStatus.LicenseWarning,
+            AggregatedStatus.LicenseCritical => DashboardStatus.LicenseCritical,
+            AggregatedStatus.LicenseWarning => DashboardStatus.LicenseWarning,
             AggregatedStatus.NotDefaultSecurityApplication => DashboardStatus.NotDefaultSecurityApplication,
-            AggregatedStatus.ProtectionExpired => DashboardStatus.ProtectionDisabled,
-            AggregatedStatus.ProtectionStateUnknown => DashboardStatus.ProtectionMightBeAtRisk,
+            AggregatedStatus.ProtectionDisabled => DashboardStatus.ProtectionDisabled,
+            AggregatedStatus.ProtectionMightBeAtRisk => DashboardStatus.ProtectionMightBeAtRisk,
             AggregatedStatus.ProtectionPaused => DashboardStatus.ProtectionPaused,
-            AggregatedStatus.SomeComponentsDisabled => DashboardStatus.SomeComponentsAreOff,
+            AggregatedStatus.SomeComponentsAreOff => DashboardStatus.SomeComponentsAreOff,
             AggregatedStatus.Trusted => DashboardStatus.ComputerIsProtected,
             AggregatedStatus.EndOfLife => DashboardStatus.EndOfLife,
             _ => throw new UnexpectedValueException(status)
