@@ -42,7 +42,7 @@ namespace NorveVia.UI.Platform.Services
         {
             // Tasks are closed with the reboot cause before the application restart is requested
             // and the GUI is relaunched.
-            _taskManager.Exit(CloseRequestCause.CloseRequestCause_Reboot);
+            _taskManager.Exit(CloseRequestCause.RestartService);
             _restartControlFacade.RestartApplication();
             // The GUI is relaunched with an empty argument list.
             _productController.RestartGui(new List<string>());

@@ -212,7 +212,7 @@ namespace NorveVia.UI.Platform.Balloons
             var result = _balloonQueue.Pop(balloonState, out balloonData, out ipmContent);
             switch (result)
             {
-                case ResultCode.Success:
+                case ResultCode.sOk:
                     Trace(balloonData, "Dequened: ");
                     return true;
 

@@ -182,14 +182,14 @@ namespace NorveVia.UI.Platform.Services.Settings
 
             switch (rCode)
             {
-                case ResultCode.Success:
+                case ResultCode.sOk:
                     // The baseline becomes a deep copy of what was written, so HasChanges turns
                     // false.
                     UpdateOriginalSettings(_currentSettings);
                     RaiseHasChangesChanged();
                     NotifySettingsSavedIfNeeded();
                     break;
-                case ResultCode.Cancelled:
+                case ResultCode.eOperationCanceled:
                     TraceInfo("Canceled changes for service settings '" + _serviceName + "'");
                     // A cancelled write is always rolled back, whatever IsBulkApply is set to.
                     RevertChanges();

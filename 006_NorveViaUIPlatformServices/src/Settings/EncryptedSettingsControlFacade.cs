@@ -38,7 +38,7 @@ public sealed class EncryptedSettingsControlFacade : BaseLogic, ISettingsControl
         ResultCode resultCode = _settingsController.Export( filePath, password2 );
 
         // Failures are logged and still returned, so the caller decides how to react.
-        if ( resultCode != ResultCode.kOk )
+        if ( resultCode != ResultCode.sOk )
         {
             Tracer.TraceMethodWarning( $"failed with code: {resultCode}" );
         }
@@ -58,7 +58,7 @@ public sealed class EncryptedSettingsControlFacade : BaseLogic, ISettingsControl
         byte[] password2 = _passwordCrypt.EncryptBinary( password );
         ResultCode resultCode = _settingsController.Import( filePath, password2 );
 
-        if ( resultCode != ResultCode.kOk )
+        if ( resultCode != ResultCode.sOk )
         {
             Tracer.TraceMethodWarning( $"failed with code: {resultCode}" );
         }
@@ -75,7 +75,7 @@ public sealed class EncryptedSettingsControlFacade : BaseLogic, ISettingsControl
 
         ResultCode resultCode = _settingsController.ResetAllSettings();
 
-        if ( resultCode != ResultCode.kOk )
+        if ( resultCode != ResultCode.sOk )
         {
             Tracer.TraceMethodWarning( $"failed with code: {resultCode}" );
         }

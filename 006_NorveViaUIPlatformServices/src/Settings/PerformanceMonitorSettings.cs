@@ -42,7 +42,7 @@ namespace NorveVia.UI.Platform.Services.Settings
         {
             return IsPerformanceMonitorServiceSupported ?
                 _performanceMonitorServiceSettingsFacade.SetSettingsAsync(settings) :
-                ResultCode.NotSupported;
+                ResultCode.eNotSupported;
         }
 
         private readonly IPerformanceMonitorServiceSettingsFacade _performanceMonitorServiceSettingsFacade;

@@ -8,7 +8,7 @@ using NorveVia.UI.Core.Eka;
 namespace NorveVia.UI.Platform.Services.Statistics
 {
     /// <summary>
-    /// Every event is discarded and reports ResultCode.Ok, so callers never see a reporting
+    /// Every event is discarded and reports ResultCode.sOk, so callers never see a reporting
     /// failure.
     /// </summary>
     public sealed class UIStatisticsDummy : IUiStatistics
@@ -25,27 +25,27 @@ namespace NorveVia.UI.Platform.Services.Statistics
 
         public ResultCode PageNavigationEvent(string string8)
         {
-            return ResultCode.Ok;
+            return ResultCode.sOk;
         }
 
         public ResultCode ClickEvent(string string8)
         {
-            return ResultCode.Ok;
+            return ResultCode.sOk;
         }
 
         public ResultCode AlertEvent(AlertInfo alertInfo, IList<byte> blob)
         {
-            return ResultCode.Ok;
+            return ResultCode.sOk;
         }
 
         public ResultCode SettingChangedEvent(string string8, object variant, object variantn2)
         {
-            return ResultCode.Ok;
+            return ResultCode.sOk;
         }
 
         public ResultCode NotificationEvent(uint uint32, IList<byte> blob)
         {
-            return ResultCode.Ok;
+            return ResultCode.sOk;
         }
     }
 }

@@ -34,7 +34,7 @@ namespace NorveVia.UI.Platform.Services.Threats
             var result = _reportCleaner.CleanAll();
             Tracer.TraceInformation($"ReportCleaner result {result}");
             // True only for S_OK; every other code counts as failure.
-            return result == ResultCode.S_OK;
+            return result == ResultCode.sOk;
         }
 
         /// <summary>

@@ -84,7 +84,7 @@ namespace NorveVia.UI.Platform.Services.Threats
 			// When the service is missing, E_FAIL is returned rather than a success code.
 			return ThreatsOperationsService
 				.Chain(s => ((ResultCodeWrapper)s.DiscardThreats(threatIds)).Optional())
-				.UnwrapOrCreate(() => (ResultCodeWrapper)ResultCode.E_FAIL);
+				.UnwrapOrCreate(() => (ResultCodeWrapper)ResultCode.eFail);
 		}
 
 		public ResultCode DiscardThreats(IList<ulong> threatIds, StorageId storageId)
@@ -142,7 +142,7 @@ namespace NorveVia.UI.Platform.Services.Threats
 			}
 
 			Trace.TraceInformation("Restore file operation blocked by password");
-			return ResultCode.E_ACCESSDENIED;
+			return ResultCode.eAccessDenied;
 		}
 
 		public ResultCode DiscardThreatWithPasswordAllowanceCheck(Func<ResultCode> discardFunc)
@@ -156,7 +156,7 @@ namespace NorveVia.UI.Platform.Services.Threats
 			}
 
 			Trace.TraceInformation("Discard threat operation blocked by password");
-			return ResultCode.E_ACCESSDENIED;
+			return ResultCode.eAccessDenied;
 		}
 
 		private static string GetFileName(string objectName)

@@ -35,7 +35,7 @@ namespace NorveVia.UI.Platform.Services.UiActionExecuters
 			Execute(actionDescriptor);
 			// Always reports S_OK; a failing handler surfaces as an exception from Execute, not as
 			// a result code.
-			return ResultCode.S_OK;
+			return ResultCode.sOk;
 		}
 
 		#endregion // IUIActionExecutor Members

@@ -12,7 +12,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         /// sOk.
         /// </summary>
         sOk = 0,
-        KLSTE_SUCCEEDED = sOk,
         sFalse = 1,
         sNoDeciders = 2,
         eFail = unchecked((int)0x8000004B),
@@ -209,7 +208,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         eOutOfMemory = unchecked((int)0x80000041),
         eNotSupported = unchecked((int)0x80000042),
         eNotImplemented = unchecked((int)0x80000043),
-        KLSTE_NOT_IMPLEMETED = eNotImplemented,
         eNotMatched = unchecked((int)0x8000004a),
         eNotInitialized = unchecked((int)0x8000006B),
         eAccessDenied = unchecked((int)0x80000045),
@@ -477,66 +475,24 @@ namespace NorveVia.Platform.NativeInterop.Eka
         sPasswordWasCleared = unchecked((int)0x262A0001),
 
         // Other names the callers use for the codes above.
-        Ok = sOk,
-        OK = sOk,
-        S_OK = sOk,
-        Success = sOk,
-        SUCCESS = sOk,
-        NoError = sOk,
-        E_FAIL = eFail,
-        E_INVALIDARG = eInvalidArgument,
-        E_ACCESSDENIED = eAccessDenied,
-        kOk = sOk,
-        eOK = sOk,
-        S_Ok = sOk,
-        SS_OK = sOk,
-        SUCCEEDED = sOk,
-        Succeeded = sOk,
-        NO_ERROR = sOk,
-        EK_RESULT_OK = sOk,
-        EKA_RESULT_SUCCESS = sOk,
-        RESULT_OK = sOk,
-        ResultOk = sOk,
-        rcOk = sOk,
-        S_FALSE = sFalse,
-        ResultFalse = sFalse,
-        Failure = eFail,
-        Cancelled = eOperationCanceled,
         CancellationPending = eRequestCanceled,
-        PasswordIncorrect = eWrongPassword,
-        DataNotFound = eNotFound,
-        NotInitialized = eNotInitialized,
         UiStatisticsDisabled = eKsnDisabledByProduct,
         rcUiStatisticDisabled = eKsnDisabledByProduct,
-        Eka_Ok = sOk,
-        RESULT_CODE_OK = sOk,
-        ResultFail = eFail,
-        NOT_FOUND = eNotFound,
         // The backup and restore views' names: the backup codes of the 0xF20B range (the kis backup
         // maps the same raw values to the same errors), the vault and task names beside them.
-        eSuccess = sOk,
-        EC_OK = sOk,
         TASK_ERROR_NONE = sOk,
         GeneralError = eFail,
         EC_EP_UNKNOWN = eFail,
         BackupAccessDenied = eAccessDenied,
-        ResultAccessDenied = eAccessDenied,
         EC_ACCESS_DENIED = eAccessDenied,
-        ResultPathNotFound = ePathNotFound,
         EC_EP_BACKUP_INVALID_STORAGE_OR_DATA = ePathNotFound,
-        ResultNoSpace = eOutOfSpace,
         EC_OUT_OF_SPACE = eOutOfSpace,
         E_NOT_SUFFICIENT_BUFFER = eOutOfSpace,
-        ResultCancelled = eOperationCanceled,
         EC_OPERATION_CANCELLED = eOperationCanceled,
-        Eka_OperationCanceled = eOperationCanceled,
         RESULT_CODE_REQUEST_PASSWORD_CANCELED = eOperationCanceled,
         ResultFileAlreadyExists = eObjectAlreadyExists,
         EC_FILE_EXISTS = eObjectAlreadyExists,
-        FILE_NOT_FOUND = eFileNotFound,
         VAULT_NOT_FOUND = eNotFound,
-        WRONG_PASSWORD = eWrongPassword,
-        ERROR_SHARING_VIOLATION = eSharingViolation,
         Eka_ResultCodeStoragesDatabaseReadError = eStorageDatabaseError,
         RESULT_CODE_ONLINE_STORAGE_METAINFO_NOT_FOUND = eStorageDatabaseError,
         EC_EP_BACKUP_INVALID_PATH = eStorageInvalidPath,
@@ -590,7 +546,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         E_SETTINGS_BAD_VALUE = eImportPartiallySucceded,
         E_SETTINGS_EKLIB_BADFILE = eFail,
         TE_CANCELLED = eOperationCanceled,
-        NotSupported = eNotSupported,
         // The password manager's statistics results the UI names (appended; native values unknown, the next free
         // failure codes after COMPONENT_OBJECT_COLLECTION_ERROR).
         E_ZALSALIO_NOT_INSTALLED = unchecked((int)0x80000243),
@@ -603,14 +558,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         sRegKeyMissingValue = 4,
         _RegKeyMissingValue = unchecked((int)0x80000249),
         _RegKeyMissing = unchecked((int)0x8000024A),
-        NotImplemented = eNotImplemented,
-        ERROR_RESULT_OK = sOk,
-        KLPD_S_OK = sOk,
-        SEC_SUCCESS = sOk,
-        KLPD_S_FALSE = sFalse,
-        EAGAIN = eAgain,
-        ETIME = eTimeout,
-        KLPD_E_UCP_COULDNT_CONNECT = eCouldntConnect,
         // Codes the activation steps name; native values unknown, so they take the next free values.
         ActivationErrorNotSuitableDueToToKITmt = unchecked((int)0x8000024B),
         ActivationErrorRewriting = unchecked((int)0x8000024C),
@@ -630,20 +577,13 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // above under the names 055 uses; NOT_ALLOWED and sWrongUnreleasedFeatureState have no value given anywhere
         // (the next free failure code after the activation codes 0x8000024B-0x80000250, and the next free success
         // value after KSDE_NOT_INSTALLED_RS).
-        TIMEOUT = eTimeout,
-        ALLOCATE_ERROR = eOutOfMemory,
         NOT_ALLOWED = unchecked((int)0x80000251),
         sWrongUnreleasedFeatureState = 6,
-        // The cancellation the settings aggregate and container check under these names.
-        E_CANCELED = eOperationCanceled,
-        E_CANCEL = eOperationCanceled,
         // A backup task's submodule stopped by the user, with warnings: the run is unfinished, not failed (appended; no
         // value is given anywhere, so the next free success value after sWrongUnreleasedFeatureState).
         SubmoduleTaskStoppedByUserWithWarnings = 7,
         // Other names the licence commands and activation steps give existing codes.
         False = sFalse,
-        UserCancelled = eOperationCanceled,
-        Failed = eFail,
         // A call that succeeded with a warning (VpnProviderEmergencyChangeLogic takes it as success; appended, next
         // free success value).
         ResultWarning = 8,
@@ -658,8 +598,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // The current licence refuses the VPN region (055's region selection; appended, no value is given anywhere,
         // so the next free failure code).
         HWP_E_LICENSE_FREE_EXPIRED = unchecked((int)0x80000253),
-        // The device control request-access views' name for the success code.
-        KL_SUCCESS = sOk,
         // The keyboard authorization controller refuses a wrong code when no attempts remain (BadUsb; appended, no
         // value is given anywhere, so the next free failure code).
         AuthorizationIsIllegal = unchecked((int)0x80000254),
@@ -687,16 +625,12 @@ namespace NorveVia.Platform.NativeInterop.Eka
         // A settings import that succeeded without the password protection password (KES's settings control page
         // warns with it): the import's success-side password code.
         SettingsCannotImportPassword = sPasswordWasCleared,
-        // The KSVLA certificate check's name for a chain that was checked and refused: the general failure code.
-        FAILED = eFail,
         // The anti-ransomware product's licence has expired, so no application start status can be set (the
         // application manager stops there; appended, no value is given anywhere, so the next free failure code).
         CryptoLockerLicenseExpired = unchecked((int)0x8000025D),
         // The licence does not allow the requested state (055's kill switch setting is refused so; appended, no
         // value is given anywhere, so the next free failure code).
         StateIsNotAllowedByLicense = unchecked((int)0x8000025E),
-        // The mail sender's success name (the mail notification settings' test send).
-        SUCC = sOk,
         // The Windows account checks of a task's run-as credentials (IUserAccountInfoProvider.CheckUserAccount; the
         // backup and privacy-cleaner credentials pages; appended, no value is given anywhere, so the next free failure codes).
         AvpmainerrUserAccountNoSuchUser = unchecked((int)0x8000025F),

@@ -56,7 +56,7 @@ namespace NorveVia.Kes.UI.Services
 
             NorveVia.Platform.NativeInterop.Eka.ResultCode res = _policyStateProvider.GetState(ref state);
             // On failure IsPolicyActive keeps its previous value; at startup that is false.
-            if (res != ResultCode.S_OK)
+            if (res != ResultCode.sOk)
             {
                 Trace.TraceError($"GetState failed with error '{res}'");
             }

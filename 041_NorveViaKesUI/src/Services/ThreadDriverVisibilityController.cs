@@ -39,7 +39,7 @@ namespace NorveVia.Kes.UI.Services
             Tracer.TraceInformation(visible ? $"Set visibility for current process id = {currentProcessId}" : $"Remove visibility for current process id = {currentProcessId}");
             ResultCode res = _nativeController.SetThreadVisibilityForced(currentProcessId, visible);
             // A failure is only traced; callers get no result and no exception.
-            if (res != ResultCode.S_OK)
+            if (res != ResultCode.sOk)
             {
                 Tracer.TraceError($"Change process visibiliy failed with {res}");
             }

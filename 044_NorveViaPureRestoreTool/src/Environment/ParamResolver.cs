@@ -49,7 +49,7 @@ namespace NorveVia.Pure.RestoreTool.Environment
                     break;
             }
 
-            return ResultCode.OK;
+            return ResultCode.sOk;
         }
 
         public ResultCode ResolveUrlParameter(string key, ref string value)

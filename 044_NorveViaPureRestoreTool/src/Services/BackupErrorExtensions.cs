@@ -63,7 +63,7 @@ namespace NorveVia.Pure.RestoreTool.Services
                     return BackupError.BackupDbError;
                 case ResultCode.EC_EP_BACKUP_INVALID_VERSION /*ERR_BKP_STORAGE_UNSUPPORTED_VERSION */:
                     return BackupError.UnsupportedStorageVersion;
-                case ResultCode.EC_OK:
+                case ResultCode.sOk:
                     return BackupError.Ok;
                 case ResultCode.EC_ACCESS_DENIED:
                     return BackupError.AccessDenied;

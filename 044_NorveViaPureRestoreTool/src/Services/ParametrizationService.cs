@@ -33,7 +33,7 @@ namespace NorveVia.Pure.RestoreTool.Services
             // Any other name goes to the native resolver; a result other than SS_OK gives null
             // rather than the empty string seeded here.
             var paramValue = string.Empty;
-            return _blParamResolver.ResolveParameter(paramName, ref paramValue) == ResultCode.SS_OK ? paramValue : null;
+            return _blParamResolver.ResolveParameter(paramName, ref paramValue) == ResultCode.sOk ? paramValue : null;
         }
     }
 }

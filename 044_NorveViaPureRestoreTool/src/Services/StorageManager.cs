@@ -296,7 +296,7 @@ namespace NorveVia.Pure.RestoreTool.Services
             // A successful check that still needs a password is reported as InvalidPassword, so
             // the caller asks the user for credentials instead of treating the storage as
             // accessible.
-            return result == ResultCode.Success && needToAskPassword ? BackupError.InvalidPassword : result.ToBackupError();
+            return result == ResultCode.sOk && needToAskPassword ? BackupError.InvalidPassword : result.ToBackupError();
         }
 
         public bool CopyRestoreUtility(string storageGuid)

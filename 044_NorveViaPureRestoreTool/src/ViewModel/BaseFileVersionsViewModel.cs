@@ -131,7 +131,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
             IStorage storage = _storageManager.GetStorage(_restoreTask.StorageId);
             // If Open fails, the list stays empty and _storage is not set, so the storage is never
             // closed.
-            if (storage.Open() == ResultCode.Success)
+            if (storage.Open() == ResultCode.sOk)
             {
                 var fileHistory = storage.GetFileHistory(_restoreTask.BackupId, _filename);
                 // Newest snapshot first, numbered downward: with 3 entries the versions are 3, 2,

@@ -197,7 +197,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
             ResultCode result = OpenStorage(storageId);
 
             SelectRestoreFilesViewModelState newState =
-                result == ResultCode.SUCCESS ? SelectRestoreFilesViewModelState.Ready : SelectRestoreFilesViewModelState.Error;
+                result == ResultCode.sOk ? SelectRestoreFilesViewModelState.Ready : SelectRestoreFilesViewModelState.Error;
 
             Executers.InUiSync(() =>
             {
@@ -257,7 +257,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
         var result = Storage.GetStorageInfo(out _storageInfo);
         Tracer.TraceInformation($"Open storage: GetStorageInfo {_storageInfo.Guid} with location {_storageInfo.RootFolder} and type {_storageInfo.StorageType}");
 
-        if (result == ResultCode.SUCCESS)
+        if (result == ResultCode.sOk)
         {
             // The password check is asked for by default; derived types can pass false to open
             // without it.
@@ -384,7 +384,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
 
         // A failed read wins over an empty result. Either an error or no snapshots keeps the state
         // from becoming SnapshotsLoaded.
-        if (resultCode != ResultCode.SUCCESS)
+        if (resultCode != ResultCode.sOk)
         {
             lastError = resultCode.ToSelectRestoreFilesError();
         }
@@ -512,7 +512,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
         }
 
         var resultCode = Storage.GetSnapshotView(BackupId, _selectedSnapshot, out var snapshotView);
-        if (resultCode != ResultCode.SUCCESS)
+        if (resultCode != ResultCode.sOk)
         {
             return resultCode.ToSelectRestoreFilesError();
         }

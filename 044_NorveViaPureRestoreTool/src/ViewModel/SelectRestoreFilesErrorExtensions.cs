@@ -9,7 +9,7 @@ public static class SelectRestoreFilesErrorExtensions
         // Any code not listed here maps to UnknownError.
         return resultCode switch
         {
-            ResultCode.RESULT_CODE_OK =>
+            ResultCode.sOk =>
                 SelectRestoreFilesError.NoError,
             ResultCode.RESULT_CODE_ONLINE_STORAGE_METAINFO_NOT_FOUND =>
                 SelectRestoreFilesError.StoragesDatabaseError,

@@ -51,7 +51,7 @@ namespace NorveVia.Kart.UI.Services
                 visible);
 
             // Any code other than S_OK counts as failure, including other success codes.
-            if (result != ResultCode.S_OK)
+            if (result != ResultCode.sOk)
             {
                 Tracer.TraceError(
                     $"Change process visibiliy failed with {result}");

@@ -12,18 +12,18 @@ namespace NorveVia.Tests.Backup
     public class BackupErrorExtensionsTests
     {
         [Theory]
-        [InlineData(ResultCode.ResultOk, BackupError.Ok)]
+        [InlineData(ResultCode.sOk, BackupError.Ok)]
         [InlineData((ResultCode)(-234160126), BackupError.StoragePathInvalid)]
         [InlineData((ResultCode)(-234160108), BackupError.InvalidPassword)]
         [InlineData((ResultCode)(-234160096), BackupError.StorageWriteError)]
         [InlineData((ResultCode)(-234160093), BackupError.StorageWriteError)]
         [InlineData((ResultCode)(-234160089), BackupError.StorageReadError)]
         [InlineData((ResultCode)(-234160127), BackupError.StoragesDatabaseError)]
-        [InlineData(ResultCode.ResultPathNotFound, BackupError.StorageNotFound)]
-        [InlineData(ResultCode.ResultCancelled, BackupError.OperationCancelled)]
+        [InlineData(ResultCode.ePathNotFound, BackupError.StorageNotFound)]
+        [InlineData(ResultCode.eOperationCanceled, BackupError.OperationCancelled)]
         [InlineData((ResultCode)(-2147417851), BackupError.FileExists)]
         [InlineData(ResultCode.ResultAuthenticationFailed, BackupError.LogonFailed)]
-        [InlineData(ResultCode.ResultFail, BackupError.Unknown)]
+        [InlineData(ResultCode.eFail, BackupError.Unknown)]
         [InlineData((ResultCode)(-234160000), BackupError.Unknown)]
         public void NativeResultsReadAsBackupErrors(ResultCode code, BackupError expected)
         {

@@ -12,13 +12,13 @@ namespace NorveVia.Tests.Backup
     public class SelectRestoreFilesErrorTests
     {
         [Theory]
-        [InlineData(ResultCode.NoError, BackupError.Ok, SelectRestoreFilesError.NoError)]
+        [InlineData(ResultCode.sOk, BackupError.Ok, SelectRestoreFilesError.NoError)]
         [InlineData(ResultCode.Eka_ResultCodeStorageMetadataReadError, BackupError.StorageCannotOpen, SelectRestoreFilesError.StorageMetadataError)]
         [InlineData(ResultCode.Eka_ResultCodeStorageMetadataCorruptedError, BackupError.StorageNotFound, SelectRestoreFilesError.StorageMetadataError)]
         [InlineData(ResultCode.Eka_ResultCodeBackupMetadataReadError, BackupError.BackupDbError, SelectRestoreFilesError.BackupMetadataError)]
         [InlineData(ResultCode.Eka_ResultCodeBackupNetworkUnavailable, BackupError.NetworkNotAvailable, SelectRestoreFilesError.NetworkError)]
         [InlineData(ResultCode.Eka_ResultCodeBackupInvalidPassword, BackupError.InvalidPassword, SelectRestoreFilesError.InvalidPasswordError)]
-        [InlineData(ResultCode.Eka_OperationCanceled, BackupError.OperationCancelled, SelectRestoreFilesError.PasswordRequestCancelled)]
+        [InlineData(ResultCode.eOperationCanceled, BackupError.OperationCancelled, SelectRestoreFilesError.PasswordRequestCancelled)]
         [InlineData(ResultCode.eFail, BackupError.Unknown, SelectRestoreFilesError.UnknownError)]
         public void NativeCodesAndStorageErrorsReadAsTheSameRestoreError(ResultCode code, BackupError error, SelectRestoreFilesError expected)
         {

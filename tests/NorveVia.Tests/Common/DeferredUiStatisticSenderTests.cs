@@ -52,14 +52,14 @@ namespace NorveVia.Tests.Common
             });
             var sender = new DeferredUiStatisticSender(new DeferredService<IUiStatistics>(container));
 
-            Assert.Equal(ResultCode.Ok, sender.ClickEvent("Buy"));
-            Assert.Equal(ResultCode.Ok, sender.SettingChangedEvent("Sound", 1, 2));
-            Assert.Equal(ResultCode.Ok, sender.NotificationEvent(7, new byte[0]));
+            Assert.Equal(ResultCode.sOk, sender.ClickEvent("Buy"));
+            Assert.Equal(ResultCode.sOk, sender.SettingChangedEvent("Sound", 1, 2));
+            Assert.Equal(ResultCode.sOk, sender.NotificationEvent(7, new byte[0]));
             Assert.Empty(sink.Events);
 
             gate.Set();
             Assert.True(SpinWait.SpinUntil(() => sink.Events.Count == 3, TimeSpan.FromSeconds(5)));
-            Assert.Equal(ResultCode.Ok, sender.PageNavigationEvent("Main"));
+            Assert.Equal(ResultCode.sOk, sender.PageNavigationEvent("Main"));
 
             Assert.Equal(new[] { "click Buy", "setting Sound 1>2", "notification 7", "page Main" }, sink.Events.ToArray());
             sender.Dispose();

@@ -30,7 +30,7 @@ namespace NorveVia.Tests.Common
                 }
 
                 Log.Add($"{Feature} flush");
-                return ResultCode.Ok;
+                return ResultCode.sOk;
             }
         }
 
@@ -44,7 +44,7 @@ namespace NorveVia.Tests.Common
                 ((Control)(object)control).Feature = (string)args[0];
                 ((Control)(object)control).Log = Log;
                 args[1] = control;
-                return ResultCode.Ok;
+                return ResultCode.sOk;
             }
         }
 

@@ -28,7 +28,7 @@ namespace NorveVia.Tests.Kis
         [Fact]
         public void TheRecoveryCodeTheUnlockerAcceptsUnlocksTheDevice()
         {
-            var (viewModel, unlocker) = Create(ResultCode.SUCCEEDED);
+            var (viewModel, unlocker) = Create(ResultCode.sOk);
             viewModel.RecoveryCode = "1234";
 
             viewModel.Unlock.Execute(null);

@@ -66,7 +66,7 @@ namespace NorveVia.Tests.Kis
             var service = CreateService(activation, Fake<IUserPersistenceStorage>(), Fake<IUiEventSender>());
             var until = new DateTime(2024, 3, 1, 12, 0, 0);
 
-            activation.Values["IsModeForceActivated"] = ResultCode.Ok;
+            activation.Values["IsModeForceActivated"] = ResultCode.sOk;
             activation.OutValue = until;
             Assert.True(service.IsFocusedModeActivatedManually(ForcedProductMode.DoNotDisturb, out var deactivation));
             Assert.Equal(until, deactivation);

@@ -57,7 +57,7 @@ namespace NorveVia.Tests.PlatformUi
             public ResultCode GetPrimaryDomain(string url, out string primaryDomain)
             {
                 Calls.Add(url);
-                return Domains.TryGetValue(url, out primaryDomain) ? ResultCode.EK_RESULT_OK : ResultCode.eNotFound;
+                return Domains.TryGetValue(url, out primaryDomain) ? ResultCode.sOk : ResultCode.eNotFound;
             }
 
             public T QueryInterface<T>() => default;

@@ -35,7 +35,7 @@ namespace NorveVia.Tests.PlatformUi
                 var result = SettingsExporter.ImportCollectionFromFile<string[]>(
                     file, (fields, error) => EkaOption.Some(fields.ToArray()), out var imported);
 
-                Assert.Equal(ResultCode.Ok, result);
+                Assert.Equal(ResultCode.sOk, result);
                 Assert.Equal(rows, imported);
             }
             finally

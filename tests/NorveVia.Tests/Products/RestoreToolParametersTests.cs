@@ -37,7 +37,7 @@ namespace NorveVia.Tests.Products
             var resolver = new ParamResolver(new RestoreToolEnvironment(new FakeEnvironment()));
             var value = "kept";
 
-            Assert.NotEqual(ResultCode.OK, resolver.ResolveUrlParameter("Localization", ref value));
+            Assert.NotEqual(ResultCode.sOk, resolver.ResolveUrlParameter("Localization", ref value));
             Assert.Equal("kept", value);
         }
     }

@@ -10,13 +10,13 @@ namespace NorveVia.Tests.Products
     public class SecretVaultErrorExtensionsTests
     {
         [Theory]
-        [InlineData(ResultCode.OK, VaultOperationResult.Ok)]
-        [InlineData(ResultCode.NOT_FOUND, VaultOperationResult.VaultNotFound)]
-        [InlineData(ResultCode.FILE_NOT_FOUND, VaultOperationResult.VaultNotFound)]
-        [InlineData(ResultCode.E_ACCESSDENIED, VaultOperationResult.AccessDenied)]
+        [InlineData(ResultCode.sOk, VaultOperationResult.Ok)]
+        [InlineData(ResultCode.eNotFound, VaultOperationResult.VaultNotFound)]
+        [InlineData(ResultCode.eFileNotFound, VaultOperationResult.VaultNotFound)]
+        [InlineData(ResultCode.eAccessDenied, VaultOperationResult.AccessDenied)]
         [InlineData(ResultCode.E_NOT_SUFFICIENT_BUFFER, VaultOperationResult.OutOfSpace)]
-        [InlineData(ResultCode.WRONG_PASSWORD, VaultOperationResult.WrongPassword)]
-        [InlineData(ResultCode.ERROR_SHARING_VIOLATION, VaultOperationResult.SharingViolation)]
+        [InlineData(ResultCode.eWrongPassword, VaultOperationResult.WrongPassword)]
+        [InlineData(ResultCode.eSharingViolation, VaultOperationResult.SharingViolation)]
         [InlineData(ResultCode.EC_EP_UNKNOWN, VaultOperationResult.UnknownError)]
         public void NativeCodesMapToVaultResultsAndUnlistedOnesAreUnknown(ResultCode code, VaultOperationResult expected)
         {

@@ -30,7 +30,7 @@ namespace NorveVia.UI.Platform.Services.Alerts.Services
 
             // The pid is narrowed to int for the native call, so values above int.MaxValue wrap.
             var result = _processInfoProvider.GetProcessInfoByPid((int)pid, out var processInfo);
-            if (result == ResultCode.Ok)
+            if (result == ResultCode.sOk)
             {
                 return Option.Some(processInfo);
             }

@@ -24,7 +24,7 @@ namespace NorveVia.UI.Platform.Services.Controls.Browser
     {
       // Only S_OK counts as success; any other result code, including other success codes, gives
       // false.
-      return _systemProxyCredentialsManager.TrySetGlobalCredentials(url.AbsoluteUri) == NorveVia.Platform.NativeInterop.Eka.ResultCode.S_OK;
+      return _systemProxyCredentialsManager.TrySetGlobalCredentials(url.AbsoluteUri) == NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk;
     }
   }
 }

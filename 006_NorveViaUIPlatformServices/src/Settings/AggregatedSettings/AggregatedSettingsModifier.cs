@@ -132,7 +132,7 @@ namespace NorveVia.UI.Platform.Services.Settings.AggregatedSettings
 		public Boolean ConfigurationUpdateRequestCompleted(UInt32 requestId, Int32 result, UInt32 newRevision)
 		{
 			ResultCode resultCode = (ResultCode)result;
-			if (resultCode == ResultCode.OK)
+			if (resultCode == ResultCode.sOk)
 			{
 				this._tracer.TraceInformation($"Request '{requestId}' applied successfully. Revision: '{newRevision}'");
 			}
@@ -176,7 +176,7 @@ namespace NorveVia.UI.Platform.Services.Settings.AggregatedSettings
 		public Boolean ConfigurationUpdateRequestCompleted_PragueAdHoc(UInt32 requestId, Int32 result, UInt32 newRevision)
 		{
 			ResultCode resultCode = (ResultCode)result;
-			if (resultCode == ResultCode.OK)
+			if (resultCode == ResultCode.sOk)
 			{
 				this._tracer.TraceInformation($"Request (PragueAdHoc) '{requestId}' applied successfully. Revision: '{newRevision}'");
 			}

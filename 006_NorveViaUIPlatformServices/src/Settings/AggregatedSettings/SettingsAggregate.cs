@@ -60,7 +60,7 @@ namespace NorveVia.UI.Platform.Services.Settings.AggregatedSettings
 					// outcome handler runs.
 					this._settingsContainers.ForEach(
 						c => c.OnBeginApplySettings(result));
-					if (result == ResultCode.OK)
+					if (result == ResultCode.sOk)
 					{
 						Guard.IsNotNull(asyncOperationController, "asyncOperationController is null");
 
@@ -81,7 +81,7 @@ namespace NorveVia.UI.Platform.Services.Settings.AggregatedSettings
 							}
 						}
 					}
-					else if (result == ResultCode.E_CANCELED)
+					else if (result == ResultCode.eOperationCanceled)
 					{
 						this._tracer.TraceWarning("Applying settings was cancelled");
 						// Handlers run synchronously on the UI thread, so this worker waits until

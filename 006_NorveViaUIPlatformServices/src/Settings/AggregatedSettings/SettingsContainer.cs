@@ -252,7 +252,7 @@ namespace NorveVia.UI.Platform.Services.Settings.AggregatedSettings
         {
             // On cancel this reports Cancelled first; the Error report below then finds the flag
             // already set and does nothing, so the source sees Cancelled rather than Error.
-            if (result == ResultCode.E_CANCEL)
+            if (result == ResultCode.eOperationCanceled)
             {
                 RaiseCompletedEvent(SaveSettingsResult.Cancelled);
             }
@@ -302,7 +302,7 @@ namespace NorveVia.UI.Platform.Services.Settings.AggregatedSettings
 
             // The same once-only order applies here: cancel wins over error because it is reported
             // first.
-            if (result == ResultCode.E_CANCEL)
+            if (result == ResultCode.eOperationCanceled)
             {
                 RaiseCompletedEvent(SaveSettingsResult.Cancelled);
             }

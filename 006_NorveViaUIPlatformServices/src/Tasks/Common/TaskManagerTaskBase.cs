@@ -269,7 +269,7 @@ namespace NorveVia.UI.Platform.Services.Tasks.Common
         {
             ITaskSession taskSession;
             var resultCode = _taskProfile.CreateTaskSession(creationDisposition, null, out taskSession);
-            if (resultCode != ResultCode.Success)
+            if (resultCode != ResultCode.sOk)
             {
                 Tracer.TraceError($"Can't create task session for {_taskProfileName}. Result code {resultCode}");
                 return false;

@@ -271,7 +271,7 @@ public abstract class UpdaterTaskBase : IUpdaterTaskBase
     {
         TaskState = ToExecutionState(newState);
 
-        // Reset on every change. It is true only for Completed or Finished with reason Complete.
+        // Reset on every change. It is true only for Completed or Stopped with reason Completed.
         BasesTaskCompleted = false;
         if (TaskState.IsRunning())
         {
@@ -281,7 +281,7 @@ public abstract class UpdaterTaskBase : IUpdaterTaskBase
             _mspFinished = false;
         }
 
-        if (TaskState is TaskExecutionState.Completed or TaskExecutionState.Finished && newState.Reason == TaskStateReason.Completed)
+        if (TaskState is TaskExecutionState.Completed or TaskExecutionState.Stopped && newState.Reason == TaskStateReason.Completed)
         {
             BasesTaskCompleted = true;
         }
@@ -371,7 +371,7 @@ public abstract class UpdaterTaskBase : IUpdaterTaskBase
             TaskExecutionState.StartedManual => ProfileState.StartedManual,
             TaskExecutionState.Failed => ProfileState.Faulted,
             TaskExecutionState.Completed => ProfileState.Completing,
-            TaskExecutionState.Finished => ProfileState.Finished,
+            TaskExecutionState.Stopped => ProfileState.Finished,
             _ => throw new UnexpectedValueException(newExecState)
         };
 
@@ -421,7 +421,7 @@ public abstract class UpdaterTaskBase : IUpdaterTaskBase
             {State: EkaTaskExecutionState.SuspendedByUser} => TaskExecutionState.SuspendedByTaskManager,
             {State: EkaTaskExecutionState.SuspendedByTaskManager} => TaskExecutionState.Failed,
             {State: EkaTaskExecutionState.Failed} => TaskExecutionState.Completed,
-            {State: EkaTaskExecutionState.Stopped} => TaskExecutionState.Finished,
+            {State: EkaTaskExecutionState.Stopped} => TaskExecutionState.Stopped,
             _ => throw new UnexpectedValueException(state)
         };
     }

@@ -13,7 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cf {
     /// </summary>
     /// <param name="url">Url to parse. Must not be NULL, must start from http:// or https://</param>
     /// <param name="primaryDomain">String containing primary domain.</param>
-    /// <returns>Returns ResultCode.OK as result on successful execution</returns>
+    /// <returns>Returns ResultCode.sOk as result on successful execution</returns>
     ResultCode GetPrimaryDomain(string url, out string primaryDomain);
   }
 }

@@ -25,7 +25,7 @@ public interface IMultiProductNotificationLock : IUnknownInterface, IDisposable
 
     /// <inheritdoc cref="Lock(out IMultiProductNotificationLockGuard)"/>
     /// <returns>
-    /// <para><see cref="ResultCode.OK"/> - если операция выполнена успешно.</para>
+    /// <para><see cref="ResultCode.sOk"/> - если операция выполнена успешно.</para>
     /// <para><see cref="ResultCode.TemporarilyUnavailable"/> - если операция не была выполнена, так как не была отпущена прошлая блокировка.</para>
     /// </returns>
     ResultCode TryLock(out IMultiProductNotificationLockGuard guard);

@@ -18,7 +18,7 @@ public interface IProfileInfoProvider : IUnknownInterface, IDisposable
     /// <para>Возвращает <c>false</c>, если профиль имеет статус скрытого профиля системы.</para>
     /// </param>
     /// <returns>
-    /// <para><see cref="ResultCode.OK"/>, если свойство профиля успешно получено.</para>
+    /// <para><see cref="ResultCode.sOk"/>, если свойство профиля успешно получено.</para>
     /// <para><see cref="ResultCode.InvalidParameter"/>, если для получения свойства видимости профиля <paramref name="profileName"/> дан неверный параметр.</para>
     /// </returns>
     ResultCode GetProfileVisibilityProperty(string profileName, out bool isVisible);

@@ -12,9 +12,5 @@ public enum CloseRequestCause : uint
     ByUser = 4,
     RestartService,
     ByUserIfLastClient,
-    /// <summary>
-    /// The cause the UI gives when it closes its tasks to restart the product.
-    /// </summary>
-    CloseRequestCause_Reboot = RestartService,
 
 }

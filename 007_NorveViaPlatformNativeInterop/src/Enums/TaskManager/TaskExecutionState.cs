@@ -14,14 +14,13 @@ public enum TaskExecutionState : uint
     Stopping, 
     Stopped,
     NeverStarted = Stopped,
-    // The updater task's states; no value is given anywhere: the next free values. Finished is the
-    // finished (stopped) state under the updater's name.
+    // The updater task's states; no value is given anywhere: the next free values. Its finished state
+    // is Stopped.
     Idle,
     StartedAutomatic,
     StartedManual,
     SuspendedByUser,
     SuspendedByTaskManager,
     Failed,
-    Completed,
-    Finished = Stopped
+    Completed
 }

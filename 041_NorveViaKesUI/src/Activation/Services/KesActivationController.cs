@@ -96,7 +96,7 @@ namespace NorveVia.Kes.UI.Activation.Services
                     ref checkLicensesResult,
                     null);
 
-                if (resultCode == ResultCode.S_OK)
+                if (resultCode == ResultCode.sOk)
                 {
                     // keyCheckInfo is used only for its key id to find where the installed key
                     // landed; the assert fails if the returned state has no such key.
@@ -128,7 +128,7 @@ namespace NorveVia.Kes.UI.Activation.Services
             var activationErrorInfo = string.Empty;
             // On S_OK, the value written into activationErrorInfo is used as the activation code.
             var resultCode = _trialCodeProvider.GetTrialCode(ref activationErrorInfo);
-            if (resultCode != ResultCode.S_OK)
+            if (resultCode != ResultCode.sOk)
             {
                 KesActivationTracer.TraceError($"Unable to get beta activation code. Error: {resultCode:X}");
 
@@ -151,7 +151,7 @@ namespace NorveVia.Kes.UI.Activation.Services
 
             var activationErrorInfo = string.Empty;
             var resultCode = _trialCodeProvider.GetTrialCode(ref activationErrorInfo);
-            if (resultCode != ResultCode.S_OK)
+            if (resultCode != ResultCode.sOk)
             {
                 KesActivationTracer.TraceError($"Unable to get trial activation code. Error: {resultCode:X}");
 
@@ -183,7 +183,7 @@ namespace NorveVia.Kes.UI.Activation.Services
                 return false;
             }
 
-            if (resultCode != ResultCode.S_OK)
+            if (resultCode != ResultCode.sOk)
             {
                 KesActivationTracer.TraceError($"Unable to get trial activation code. Error: {resultCode:X}");
 
@@ -227,7 +227,7 @@ namespace NorveVia.Kes.UI.Activation.Services
                     ? _productLicensing.RefreshPrimaryLicense(ref checkLicensesResult)
                     : _productLicensing.RefreshSecondaryLicense(slotId, ref checkLicensesResult);
 
-                if (resultCode == ResultCode.S_OK)
+                if (resultCode == ResultCode.sOk)
                 {
                     var checkInfo = checkLicensesResult.CurrentCheckLicensesInfo
                         .GetCheckLicenseInstanceInfo(isPrimary, slotId);
@@ -407,7 +407,7 @@ namespace NorveVia.Kes.UI.Activation.Services
                     ref checkLicensesResult,
                     null);
 
-                if (resultCode == ResultCode.S_OK)
+                if (resultCode == ResultCode.sOk)
                 {
                     // Success is reported only if the added code is found in the returned state;
                     // the assert fails otherwise.

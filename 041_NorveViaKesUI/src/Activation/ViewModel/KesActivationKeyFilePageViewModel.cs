@@ -214,7 +214,7 @@ namespace NorveVia.Kes.UI.Activation.ViewModel
                         // passes to Refresh. An already added key (eKeyAlreadyAdded) counts as success, so a key that is
                         // already installed can still be previewed and activated.
                         ResultCode resultCode = _productLicensing.AddLicense(string.Empty, LicenseBuffer, false, ref result, simulateInfo);
-                        if (resultCode != ResultCode.Ok && resultCode != ResultCode.eKeyAlreadyAdded)
+                        if (resultCode != ResultCode.sOk && resultCode != ResultCode.eKeyAlreadyAdded)
                         {
                             KesActivationTracer.TraceInformation($"Key file check failed. Error: {resultCode:X}");
                             // Refresh raises property changes and resolves view models, so it is
@@ -238,7 +238,7 @@ namespace NorveVia.Kes.UI.Activation.ViewModel
             }
         }
 
-        void Refresh(CheckInfoT checkInfo, bool isValidKeyFile, bool isPrimary, ResultCode errorCode = ResultCode.Ok)
+        void Refresh(CheckInfoT checkInfo, bool isValidKeyFile, bool isPrimary, ResultCode errorCode = ResultCode.sOk)
         {
             _checkInfo = checkInfo;
             IsValidKeyFile = isValidKeyFile;

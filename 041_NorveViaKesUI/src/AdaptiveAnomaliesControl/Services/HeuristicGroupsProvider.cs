@@ -38,7 +38,7 @@ namespace NorveVia.Kes.UI.AdaptiveAnomaliesControl.Services
                                                                             out IList<HeuristicGroupInfo> groupsInfo);
             // Any result other than Ok is logged and turned into an empty result, so callers never
             // get null from a failed call.
-            if (resultCode != ResultCode.Ok)
+            if (resultCode != ResultCode.sOk)
             {
                 _tracer.TraceWarning($"Get heuristic info failed with '{resultCode}'");
                 // The empty array is read-only, so Add on the returned list throws

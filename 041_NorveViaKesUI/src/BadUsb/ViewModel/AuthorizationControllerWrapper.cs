@@ -138,7 +138,7 @@ namespace NorveVia.Kes.UI.BadUsb.ViewModel
 
             switch (resultCode)
             {
-                case ResultCode.Ok:
+                case ResultCode.sOk:
                     _tracer.TraceInformation("Keyboard authorization code accepted");
                     break;
                 case ResultCode.eInvalidArgument:
@@ -192,7 +192,7 @@ namespace NorveVia.Kes.UI.BadUsb.ViewModel
 
                     // With one attempt left, or an unknown count, the keyboard is marked not
                     // authorized rather than cancelled.
-                    if (getAttemptsResult != ResultCode.Ok || attemptsCount == 1)
+                    if (getAttemptsResult != ResultCode.sOk || attemptsCount == 1)
                     {
                         SetKeyboardNotAuthorized(controller);
                     }
@@ -250,7 +250,7 @@ namespace NorveVia.Kes.UI.BadUsb.ViewModel
         private bool GetAuthorizationAttemptsCount(out uint attemptsCount)
         {
             var resultCode = _authorizationController.GetAuthorizationAttemptsCount(out attemptsCount);
-            if (resultCode == ResultCode.Ok)
+            if (resultCode == ResultCode.sOk)
             {
                 _tracer.TraceMethodInfo($"attempts count: [{attemptsCount}]");
                 return true;
@@ -267,7 +267,7 @@ namespace NorveVia.Kes.UI.BadUsb.ViewModel
         private bool GetAuthorizationCode(out string authorizationCode)
         {
             var resultCode = _authorizationController.GetAuthorizationCode(out authorizationCode);
-            if (resultCode == ResultCode.Ok)
+            if (resultCode == ResultCode.sOk)
             {
                 // Only the length is logged so the code itself never reaches the trace.
                 _tracer.TraceMethodInfo($"authorization code received, length: [{authorizationCode?.Length ?? 0}]");
@@ -285,7 +285,7 @@ namespace NorveVia.Kes.UI.BadUsb.ViewModel
         private bool GetAuthorizationBarCode(out List<byte> barCode)
         {
             var resultCode = _authorizationController.GetAuthorizationBarCode(out var authorizationBarcode);
-            if (resultCode == ResultCode.Ok)
+            if (resultCode == ResultCode.sOk)
             {
                 barCode = authorizationBarcode.ToList();
                 return true;

@@ -101,7 +101,7 @@ namespace NorveVia.Kes.UI.Licensing.ViewModel
                 {
                     KesLicensingTracer.TraceInformation(GetDescription() + " - active license delete prohibited");
                 }
-                else if (resultCode != ResultCode.Ok)
+                else if (resultCode != ResultCode.sOk)
                 {
                     // Result code is written in hex.
                     KesLicensingTracer.TraceError($"{GetDescription()} - active license delete error: {resultCode:X}");

@@ -66,7 +66,7 @@ public sealed class KesReserveLicenseInfoViewModel : KesLicenseInfoViewModel
                         // ReSharper disable once LocalizableElement
                         KesLicensingTracer.TraceInformation($"{GetDescription()} - reserve license delete prohibited");
                         return;
-                    case not ResultCode.OK:
+                    case not ResultCode.sOk:
                         // ReSharper disable once LocalizableElement
                         KesLicensingTracer.TraceError($"{GetDescription()} - reserve license delete error: {result:X}");
                         return;

@@ -39,7 +39,7 @@ namespace NorveVia.Kes.UI.Mdr.Service
             var blobInfo = new BlobInfo();
 
             ResultCode resultCode = _blobKeeper.GetActiveBlobInfo(ref blobInfo);
-            if (resultCode != ResultCode.Ok)
+            if (resultCode != ResultCode.sOk)
             {
                 // Failure is only logged; the caller cannot tell it apart from a blob with default
                 // fields.

@@ -89,7 +89,7 @@ namespace NorveVia.Kes.UI.Services.Encryption
             filePath.ArgumentIsNotNullOrEmpty();
 
             var result = _challengeResponseFacade.ActivateResponse(filePath);
-            if (result != ResultCode.NO_ERROR)
+            if (result != ResultCode.sOk)
             {
                 Trace.TraceError($"ActivateResponse failed with error '{result}' for path '{filePath}'");
                 // Every failure code other than the response-not-found one is reported as a
@@ -116,7 +116,7 @@ namespace NorveVia.Kes.UI.Services.Encryption
             // The snapshot is not changed here; the entry stays until the facade raises its
             // active-challenges event.
             var result = _challengeResponseFacade.CancelChallenge(model.Id);
-            if (result != ResultCode.NO_ERROR)
+            if (result != ResultCode.sOk)
             {
                 Trace.TraceError($"RemoveChallenge failed with error '{result}' for Id '{model.Id}'");
             }
@@ -230,7 +230,7 @@ namespace NorveVia.Kes.UI.Services.Encryption
             // Passed by ref; the facade may replace this list with its own.
             IList<ChallengeInfoUI> activeChallenges = new List<ChallengeInfoUI>();
             var facadeResult = _challengeResponseFacade.GetActiveChallenges(ref activeChallenges);
-            if (facadeResult != ResultCode.NO_ERROR)
+            if (facadeResult != ResultCode.sOk)
             {
                 // On failure the snapshot becomes empty, so every later operation treats all
                 // models as unknown.
@@ -281,7 +281,7 @@ namespace NorveVia.Kes.UI.Services.Encryption
         private static ChallengeActivateResult ConvertToChallengeActivateResult(ResultCode ekaResult) =>
             ekaResult switch
             {
-                ResultCode.NO_ERROR => ChallengeActivateResult.Successful,
+                ResultCode.sOk => ChallengeActivateResult.Successful,
                 ResponseNotFound => ChallengeActivateResult.NotFoundError,
                 _ => ChallengeActivateResult.CorruptedError
             };

@@ -83,7 +83,7 @@ namespace NorveVia.Kes.UI.Services.Encryption
                 out var session)
             ;
 
-            if (result != ResultCode.S_OK)
+            if (result != ResultCode.sOk)
             {
                 Trace.TraceError($"CreateCryptoContainer failed with result {result}");
                 return null;

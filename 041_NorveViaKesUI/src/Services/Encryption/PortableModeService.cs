@@ -63,10 +63,10 @@ namespace NorveVia.Kes.UI.Services.Encryption
       // SecureString itself never leaves this method.
       var encryptedPassword = _passwordCrypt.EncryptString( password );
       var result = _portableModeFacade.InitiatePortableMode( deviceId, encryptedPassword );
-      if( result != ResultCode.NoError )
+      if( result != ResultCode.sOk )
         Trace.TraceError( $"PortableModeInit for '{deviceId}' failed with result '{result}'" );
       Trace.TraceInformation( $"PortableModeInit for '{deviceId}' completed" );
-      return result == ResultCode.NoError;
+      return result == ResultCode.sOk;
     }
 
 
@@ -78,13 +78,13 @@ namespace NorveVia.Kes.UI.Services.Encryption
       var encryptedOldPassword = _passwordCrypt.EncryptString( oldPassword );
       var encryptedNewPassword = _passwordCrypt.EncryptString( newPassword );
       var result = _portableModeFacade.UpdatePassword( deviceId, encryptedOldPassword, encryptedNewPassword );
-      if( result != ResultCode.NoError )
+      if( result != ResultCode.sOk )
         Trace.TraceError( $"PortableModeChange for '{deviceId}' failed with result '{result}'" );
 
       // Any failure other than the password-mismatch code is reported as UnknownError, so only
       // NoError and that one code have distinct outcomes.
       var changeResult = PortableModeChangeResult.UnknownError;
-      if( result == ResultCode.NoError )
+      if( result == ResultCode.sOk )
         changeResult = PortableModeChangeResult.Success;
       else if( result == PortableModePasswordMismatch )
         changeResult = PortableModeChangeResult.WrongOldPassword;
@@ -101,7 +101,7 @@ namespace NorveVia.Kes.UI.Services.Encryption
     {
       Trace.TraceInformation( $"PortableModeCloseObservation for '{deviceId}' called" );
       var result = _portableModeFacade.CloseDeviceObservers( deviceId );
-      if( result != ResultCode.NoError )
+      if( result != ResultCode.sOk )
         Trace.TraceWarning( $"PortableModeCloseObservation for '{deviceId}' failed with result '{result}'" );
     }
 
@@ -113,9 +113,9 @@ namespace NorveVia.Kes.UI.Services.Encryption
     {
       Trace.TraceInformation( $"UnlockByChallengeResponse for '{deviceId}' called" );
       var result = _portableVolumeUnlockAccess.UnlockByChallengeResponse( deviceId );
-      if( result != ResultCode.NoError )
+      if( result != ResultCode.sOk )
         Trace.TraceError( $"UnlockByChallengeResponse for '{deviceId}' failed with result '{result}'" );
-      return result == ResultCode.NoError;
+      return result == ResultCode.sOk;
     }
 
 
@@ -127,9 +127,9 @@ namespace NorveVia.Kes.UI.Services.Encryption
       Trace.TraceInformation( $"UnlockByPassword for '{deviceId}' called" );
       var encryptedPassword = _passwordCrypt.EncryptString( password );
       var result = _portableVolumeUnlockAccess.UnlockByPassword( deviceId, encryptedPassword );
-      if( result != ResultCode.NoError )
+      if( result != ResultCode.sOk )
         Trace.TraceError( $"UnlockByPassword for '{deviceId}' failed with result '{result}'" );
-      return result == ResultCode.NoError;
+      return result == ResultCode.sOk;
     }
 
 
@@ -141,7 +141,7 @@ namespace NorveVia.Kes.UI.Services.Encryption
     {
       Trace.TraceInformation( $"UnlockCloseObservation for '{deviceId}' called" );
       var result = _portableVolumeUnlockAccess.Cancel( deviceId );
-      if( result != ResultCode.NoError )
+      if( result != ResultCode.sOk )
         Trace.TraceWarning( $"UnlockCloseObservation for '{deviceId}' failed with result '{result}'" );
     }
 

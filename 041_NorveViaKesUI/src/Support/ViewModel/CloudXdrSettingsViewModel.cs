@@ -20,7 +20,7 @@ namespace NorveVia.Kes.UI.Support.ViewModel
 
             var info = new CloudXdrInfo();
 
-            if (cloudXdrInfoProvider.GetInfo(ref info) == ResultCode.Success)
+            if (cloudXdrInfoProvider.GetInfo(ref info) == ResultCode.sOk)
             {
                 ResponseServer = info.ResponseEndpoint;
                 // Optional tunnels become null when absent, so bindings show nothing.

@@ -67,7 +67,7 @@ namespace NorveVia.Kes.UI.Updater.Services
         {
             // Both conditions must hold; the licence check is queried on every read rather than
             // cached.
-            get => !this.IsKsvlaAvailable && this._allowedTasksManager.IsTaskTypeAllowed(this._updaterTaskName) == ResultCode.SS_OK;
+            get => !this.IsKsvlaAvailable && this._allowedTasksManager.IsTaskTypeAllowed(this._updaterTaskName) == ResultCode.sOk;
         }
     }
 }

@@ -46,7 +46,7 @@ namespace NorveVia.Kes.UI.Updater.Services
 
         public bool IsUpdateAllowed
         {
-            get => _allowedTasksManager.IsTaskTypeAllowed(_updaterTaskName) == ResultCode.SS_OK;
+            get => _allowedTasksManager.IsTaskTypeAllowed(_updaterTaskName) == ResultCode.sOk;
         }
 
         public event Action<KesUpdaterTask> UpdaterTaskAdded;

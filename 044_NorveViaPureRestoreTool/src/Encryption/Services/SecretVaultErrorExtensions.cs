@@ -16,25 +16,25 @@ namespace NorveVia.Pure.RestoreTool.Encryption.Services
         {
             switch (resultCode)
             {
-                case ResultCode.OK:
+                case ResultCode.sOk:
                     return VaultOperationResult.Ok;
 
-                case ResultCode.NOT_FOUND:
+                case ResultCode.eNotFound:
                     return VaultOperationResult.VaultNotFound;
 
-                case ResultCode.FILE_NOT_FOUND:
+                case ResultCode.eFileNotFound:
                     return VaultOperationResult.VaultNotFound;
 
-                case ResultCode.E_ACCESSDENIED:
+                case ResultCode.eAccessDenied:
                     return VaultOperationResult.AccessDenied;
 
                 case ResultCode.E_NOT_SUFFICIENT_BUFFER:
                     return VaultOperationResult.OutOfSpace;
 
-                case ResultCode.WRONG_PASSWORD:
+                case ResultCode.eWrongPassword:
                     return VaultOperationResult.WrongPassword;
 
-                case ResultCode.ERROR_SHARING_VIOLATION:
+                case ResultCode.eSharingViolation:
                     return VaultOperationResult.SharingViolation;
 
                 default:

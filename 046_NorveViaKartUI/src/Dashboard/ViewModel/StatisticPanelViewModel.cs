@@ -56,7 +56,7 @@ public sealed partial class StatisticPanelViewModel : BaseViewModel
 
         Tracer.TraceInformation($"Try update statistics for {ActivityLogDaysCount} days");
         var result = _activityReport.GetReport(ActivityLogDaysCount, out var report);
-        if (result != ResultCode.SUCCESS)
+        if (result != ResultCode.sOk)
         {
             Tracer.TraceMethodWarning($"Can't get {ActivityLogDaysCount} days activity report, error: {result}");
             return;

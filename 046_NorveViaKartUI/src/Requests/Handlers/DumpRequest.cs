@@ -68,7 +68,7 @@ public sealed class DumpRequest : ICancellable, IUnknownInterface
         _tracer.TraceInformation("'Send dump' request cancelled by product");
         _onCompleteAction(false, string.Empty);
 
-        return ResultCode.S_OK;
+        return ResultCode.sOk;
     }
 
     /// <summary>

@@ -100,8 +100,8 @@ namespace NorveVia.Kart.UI.Statistics.ViewModel
             // If either report fails, the collection is left untouched. Counts from an earlier
             // refresh remain, or the list stays empty, so the two columns always come from the
             // same refresh.
-            if (activity7DaysResultCode != NorveVia.Platform.NativeInterop.Eka.ResultCode.SUCCESS
-            ||  activity30DaysResultCode != NorveVia.Platform.NativeInterop.Eka.ResultCode.SUCCESS)
+            if (activity7DaysResultCode != NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk
+            ||  activity30DaysResultCode != NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk)
             {
                 Tracer.TraceMethodWarning(
                     $$"""

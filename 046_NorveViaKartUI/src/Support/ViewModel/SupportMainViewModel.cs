@@ -95,7 +95,7 @@ namespace NorveVia.Kart.UI.Support.ViewModel
             this._clipboard = Guard.EnsureArgumentIsNotNull(clipboard);
             var productInformation1 = default(ProductInformation);
             // If the version cannot be read, it shows as an empty string and a warning is traced.
-            if (productInformation.Get(ref productInformation1) == ResultCode.Ok)
+            if (productInformation.Get(ref productInformation1) == ResultCode.sOk)
             {
                 this.ApplicationVersion = productInformation1.ApplicationVersion;
             }

@@ -11,7 +11,7 @@ public static class KsvlaErrorExtension
         return resultCode switch
         {
             ResultCode.KsvlaForceBackupImpossible => KsvlaError.ServerUnavailable,
-            ResultCode.Ok => KsvlaError.Ok,
+            ResultCode.sOk => KsvlaError.Ok,
             ResultCode.KsvlaIncorrectPrefix => KsvlaError.WrongPassword,
             _ => KsvlaError.Unknown
         };

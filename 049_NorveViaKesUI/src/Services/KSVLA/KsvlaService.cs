@@ -81,7 +81,7 @@ namespace NorveVia.Kes.UI.Services.KSVLA
             // A failed lookup of the machine type counts as non-persistent. Only a successful call
             // that reports Persistent makes this true.
             IsPersistentVm =
-                virtualMachineInfoProvider.GetVirtualMachineType(out var vmType) == ResultCode.SUCCEEDED &&
+                virtualMachineInfoProvider.GetVirtualMachineType(out var vmType) == ResultCode.sOk &&
                 vmType == VirtualMachineTypes.Persistent;
 
             // Subscribing comes last so the snapshot in _status is built before any change event
@@ -141,12 +141,12 @@ namespace NorveVia.Kes.UI.Services.KSVLA
                         out var results);
                 // On FAILED the results are logged so the reasons for rejection can be seen. Other
                 // non-success codes are treated as errors in the validation call itself.
-                if (result == ResultCode.FAILED)
+                if (result == ResultCode.eFail)
                 {
                     _tracer.TraceWarning(
                         $"ksvla certificate chain invalid, results: [{string.Join(", ", results)}]");
                 }
-                else if (result != ResultCode.SUCCEEDED)
+                else if (result != ResultCode.sOk)
                 {
                     _tracer.TraceError($"ksvla certificate chain validation returned error: {result}");
                 }
@@ -157,9 +157,9 @@ namespace NorveVia.Kes.UI.Services.KSVLA
                 // FAILED means the chain was checked and rejected, so it goes to successCallback
                 // with false and the per-certificate results. Any other code means validation
                 // itself could not run and goes to errorCallback.
-                if (arg.result.In(ResultCode.SUCCEEDED, ResultCode.FAILED))
+                if (arg.result.In(ResultCode.sOk, ResultCode.eFail))
                 {
-                    successCallback(arg.result == ResultCode.SUCCEEDED, arg.results);
+                    successCallback(arg.result == ResultCode.sOk, arg.results);
                 }
                 else
                 {
@@ -177,7 +177,7 @@ namespace NorveVia.Kes.UI.Services.KSVLA
 
             // A failure here is only logged. Callers are not told whether the certificate was
             // actually marked as trusted.
-            if (resultCode != ResultCode.SUCCEEDED)
+            if (resultCode != ResultCode.sOk)
             {
                 _tracer.TraceWarning(
                     $"Failed to mark certificate as trusted with the following result: {resultCode}");
@@ -202,7 +202,7 @@ namespace NorveVia.Kes.UI.Services.KSVLA
             _tracer.TraceInformation($"Got account credentials with result : {resultCode}");
             // The login and password outputs come straight from the session call, so on failure
             // they hold whatever that call left in them.
-            return resultCode == ResultCode.SUCCEEDED;
+            return resultCode == ResultCode.sOk;
         }
 
         /// <inheritdoc />
@@ -238,7 +238,7 @@ namespace NorveVia.Kes.UI.Services.KSVLA
             Task.Run(() =>
             {
                 var result = _certificate.GetCertificateChain(address, port, out var chain);
-                if (result != ResultCode.SUCCEEDED)
+                if (result != ResultCode.sOk)
                 {
                     _tracer.TraceError($"ksvla GetCertificateChain returned error: {result}");
                 }
@@ -252,7 +252,7 @@ namespace NorveVia.Kes.UI.Services.KSVLA
                 return (result, chain);
             }).ContinueOnUi(arg =>
             {
-                if (arg.result == ResultCode.SUCCEEDED)
+                if (arg.result == ResultCode.sOk)
                 {
                     successCallback(arg.chain);
                 }
@@ -269,7 +269,7 @@ namespace NorveVia.Kes.UI.Services.KSVLA
             {
                 var result = _certificate.GetCertificateChain(address, port, out var certificateChain);
 
-                if (result == ResultCode.SUCCEEDED)
+                if (result == ResultCode.sOk)
                 {
                     // On success the chain must not be empty, because Last() would throw on an
                     // empty list.

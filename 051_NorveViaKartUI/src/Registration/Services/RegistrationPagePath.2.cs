@@ -46,7 +46,7 @@ public sealed class RegistrationPagePath : BaseLogic, IRegistrationPagePath
         // Every failure path returns an empty string, never null.
         var result = _registrationPagePathProvider.GetRegistrationPagePath(out var pagePath);
 
-        if (result != ResultCode.S_OK)
+        if (result != ResultCode.sOk)
         {
             Tracer.TraceWarning($"'{nameof(IRegistrationPagePathProvider.GetRegistrationPagePath)}' failed with error: [{result}]");
             return string.Empty;

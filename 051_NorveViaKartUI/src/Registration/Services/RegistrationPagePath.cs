@@ -33,7 +33,7 @@ namespace NorveVia.Kart.UI.Registration.Services
         public string GetPath()
         {
             ResultCode errorCode = _registrationPagePathProvider.GetRegistrationPagePath(out var path);
-            if (errorCode != ResultCode.Success)
+            if (errorCode != ResultCode.sOk)
             {
                 Tracer.TraceWarning($"'{nameof(IRegistrationPagePathProvider.GetRegistrationPagePath)}' failed with error: [{errorCode}]");
                 // Every failure returns an empty string instead of throwing, so callers must treat

@@ -83,7 +83,7 @@ public sealed class RegistrationService : IRegistrationService
     {
         var result = _registrationFacade.GetActivationCode(out var code);
 
-        if (result != ResultCode.S_OK)
+        if (result != ResultCode.sOk)
         {
             _tracer.TraceMethodError($"failed with error: [{result}]");
             return null;
@@ -97,7 +97,7 @@ public sealed class RegistrationService : IRegistrationService
     {
         var result = _registrationFacade.ApplyActivationCode(activationCode);
 
-        if (result != ResultCode.S_OK)
+        if (result != ResultCode.sOk)
         {
             _tracer.TraceMethodError($"failed with error: [{result}]");
         }
@@ -106,7 +106,7 @@ public sealed class RegistrationService : IRegistrationService
         // including S_FALSE, becomes GeneralError.
         return result switch
         {
-            ResultCode.S_OK => ActivationResult.Success,
+            ResultCode.sOk => ActivationResult.Success,
             CorruptedActivationCodeResult => ActivationResult.WrongActivationCode,
             PackageMismatchResult => ActivationResult.IncorrectEdition,
             _ => ActivationResult.GeneralError
@@ -122,9 +122,9 @@ public sealed class RegistrationService : IRegistrationService
         // distinct from false (not registered).
         switch (result)
         {
-            case ResultCode.S_OK:
+            case ResultCode.sOk:
                 return true;
-            case ResultCode.S_FALSE:
+            case ResultCode.sFalse:
                 return false;
             default:
                 _tracer.TraceMethodError($"failed with error: [{result}]");
@@ -136,14 +136,14 @@ public sealed class RegistrationService : IRegistrationService
     public bool CreateRegistrationCode(string email, out string code)
     {
         var result = _registrationFacade.CreateRegistrationCode(email, out code);
-        if (result != ResultCode.S_OK)
+        if (result != ResultCode.sOk)
         {
             _tracer.TraceMethodError($"failed with error: [{result}]");
             // The code is reset on failure so callers never receive whatever the facade wrote into
             // it.
             code = string.Empty;
         }
-        return result == ResultCode.S_OK;
+        return result == ResultCode.sOk;
     }
 
     /// <inheritdoc/>
@@ -160,7 +160,7 @@ public sealed class RegistrationService : IRegistrationService
 
         // A failed notification is only traced. The caller still gets null user data and proceeds.
         var result = _registrationProgressNotifications.OnRegistrationStarting();
-        if (result != ResultCode.S_OK)
+        if (result != ResultCode.sOk)
         {
             _tracer.TraceMethodError($"failed with error: [{result}]");
         }
@@ -174,7 +174,7 @@ public sealed class RegistrationService : IRegistrationService
         // Only OK counts as success. FormNotFound and every other value take the failure path.
         var verified = registrationResult == WebRegistrationResult.OK;
         var result = verified ? _registrationProgressNotifications.OnRegistrationFormSendSucceeded() : _registrationProgressNotifications.OnRegistrationFormSendFailed();
-        if (result != ResultCode.S_OK)
+        if (result != ResultCode.sOk)
         {
             _tracer.TraceMethodError($"failed with error: [{result}]");
         }
@@ -199,7 +199,7 @@ public sealed class RegistrationService : IRegistrationService
         }
         // The result holds the storage call's code. It still holds the notification code when
         // storage was not called (failure with null userData) or when serialization threw.
-        if (result != ResultCode.S_OK)
+        if (result != ResultCode.sOk)
         {
             _tracer.TraceMethodError($"Call to user data storage failed with result: [{result}]");
         }
@@ -224,7 +224,7 @@ public sealed class RegistrationService : IRegistrationService
         {
             var json = JsonSerializer.Serialize(userData);
             var result = _registrationInfoStorage.SetValue(json.ToSecureString());
-            if (result != ResultCode.S_OK)
+            if (result != ResultCode.sOk)
             {
                 _tracer.TraceMethodError($"Call to user data storage failed with result: [{result}]");
             }
@@ -252,7 +252,7 @@ public sealed class RegistrationService : IRegistrationService
             return null;
         }
 
-        if (result != ResultCode.S_OK)
+        if (result != ResultCode.sOk)
         {
             _tracer.TraceError($"Failed to get user data with result [{result}]");
             return null;

@@ -58,7 +58,7 @@ namespace NorveVia.Kart.UI.Registration.Services
         {
             var result = _registrationFacade.GetActivationCode(out var activationCode);
 
-            if (result != ResultCode.NoError)
+            if (result != ResultCode.sOk)
             {
                 _tracer.TraceMethodError($"failed with error: [{result}]");
                 return null;
@@ -74,14 +74,14 @@ namespace NorveVia.Kart.UI.Registration.Services
         public ActivationResult ApplyActivationCode(string? activationCode)
         {
             var result = _registrationFacade.ApplyActivationCode(activationCode);
-            if (result != ResultCode.NoError)
+            if (result != ResultCode.sOk)
             {
                 _tracer.TraceMethodError($"failed with error: [{result}]");
             }
 
             return result switch
             {
-                ResultCode.NoError => ActivationResult.Success,
+                ResultCode.sOk => ActivationResult.Success,
                 ResultCode.EkaAk20ApplyActivationCodeIncorrectEdition => ActivationResult.IncorrectEdition,
                 ResultCode.EkaAk20ApplyActivationCodeWrongSignature => ActivationResult.WrongActivationCode,
                 _ => ActivationResult.GeneralError,
@@ -94,7 +94,7 @@ namespace NorveVia.Kart.UI.Registration.Services
         public bool CreateRegistrationCode(string? email, out string code)
         {
             var result = _registrationFacade.CreateRegistrationCode(email, out code);
-            if (result != ResultCode.NoError)
+            if (result != ResultCode.sOk)
             {
                 _tracer.TraceMethodError($"failed with error: [{result}]");
                 code = string.Empty;
@@ -112,7 +112,7 @@ namespace NorveVia.Kart.UI.Registration.Services
         public bool? IsUserRegistered()
         {
             var result = _registrationFacade.IsRegistered();
-            if (result == ResultCode.NoError)
+            if (result == ResultCode.sOk)
             {
                 return true;
             }
@@ -141,7 +141,7 @@ namespace NorveVia.Kart.UI.Registration.Services
             }
 
             var result = _registrationProgressNotifications.OnRegistrationStarting();
-            if (result != ResultCode.NoError)
+            if (result != ResultCode.sOk)
             {
                 _tracer.TraceMethodError($"failed with error: [{result}]");
             }
@@ -160,7 +160,7 @@ namespace NorveVia.Kart.UI.Registration.Services
             var isRegistrationSucceeded = registrationResult == WebRegistrationResult.OK;
 
             var resultCode = isRegistrationSucceeded ? _registrationProgressNotifications.OnRegistrationFormSendSucceeded() : _registrationProgressNotifications.OnRegistrationFormSendFailed();
-            if (resultCode != ResultCode.NoError)
+            if (resultCode != ResultCode.sOk)
             {
                 _tracer.TraceMethodError($"failed with error: [{resultCode}]");
             }
@@ -184,7 +184,7 @@ namespace NorveVia.Kart.UI.Registration.Services
                 }
             }
 
-            if (resultCode != ResultCode.NoError)
+            if (resultCode != ResultCode.sOk)
             {
                 _tracer.TraceMethodError($"Call to user data storage failed with result: [{resultCode}]");
             }
@@ -213,7 +213,7 @@ namespace NorveVia.Kart.UI.Registration.Services
                 var userDataString = JsonSerializer.Serialize(userData);
                 var resultCode = _registrationInfoStorage.SetValue(userDataString.ToSecureString());
 
-                if (resultCode != ResultCode.NoError)
+                if (resultCode != ResultCode.sOk)
                 {
                     _tracer.TraceMethodError($"Call to user data storage failed with result: [{resultCode}]");
                 }
@@ -237,7 +237,7 @@ namespace NorveVia.Kart.UI.Registration.Services
                 return null;
             }
 
-            if (result != ResultCode.NoError)
+            if (result != ResultCode.sOk)
             {
                 _tracer.TraceError($"Failed to get user data with result [{result}]");
                 return null;

@@ -31,19 +31,19 @@ namespace NorveVia.Kart.UI.Services.UiStatistics
 			// Always returns Ok with a fresh no-op control, whatever featureName is passed,
 			// including null or empty.
 			control = new DummyFeatureUsageControl();
-			return ResultCode.Ok;
+			return ResultCode.sOk;
 		}
 
 		public ResultCode CreateUiStatisticsControl( string featureName, out IUiStatisticsControl control )
 		{
 			control = new DummyUiStatisticsControl();
-			return ResultCode.Ok;
+			return ResultCode.sOk;
 		}
 
 		public ResultCode CreateStructuredFeatureUsageControl( string featureName, out IStructuredFeatureUsageControl control )
 		{
 			control = new DummyStructuredFeatureUsageControl();
-			return ResultCode.Ok;
+			return ResultCode.sOk;
 		}
 
 		public IUiTechnicalStatisticsControl CreateUiTechnicalStatisticsControl() => new DummyUiTechnicalStatisticsControl();
@@ -68,7 +68,7 @@ namespace NorveVia.Kart.UI.Services.UiStatistics
 
 			public ResultCode Flush()
 			{
-				return ResultCode.Ok;
+				return ResultCode.sOk;
 			}
 
 			public bool AddEvent( string key, string value )

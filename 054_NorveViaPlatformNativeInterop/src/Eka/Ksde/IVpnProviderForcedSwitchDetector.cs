@@ -28,7 +28,7 @@ public interface IVpnProviderForcedSwitchDetector : IUnknownInterface, IDisposab
    * connection activation will be completed after IVpnConnectionEvents.OnConnectionStateChanged is called.
    * Otherwise the information returned by IsDetected must be ignored
    * ResultCode.E_SUCCESS Forced switch is detected and must be reported
-   * ResultCode.E_FAIL No forced switch has got to any provider to report
+   * ResultCode.eFail No forced switch has got to any provider to report
    */
   ResultCode IsDetected(out VpnProviderForcedSwitchInfo info);
 }

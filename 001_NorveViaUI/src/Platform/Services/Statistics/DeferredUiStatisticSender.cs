@@ -94,7 +94,7 @@ namespace NorveVia.UI.Platform.Services.Statistics
 
             // Always reports Ok, whether the event was sent now or queued. The real result is only
             // traced.
-            return ResultCode.Ok;
+            return ResultCode.sOk;
         }
 
         private Action GetActionWithTrace(Func<ResultCode> sendEventAction, string eventName)
@@ -103,7 +103,7 @@ namespace NorveVia.UI.Platform.Services.Statistics
             {
                 var result = sendEventAction();
                 // UiStatisticsDisabled is expected and is not logged as an error.
-                if (result != ResultCode.Ok && result != ResultCode.UiStatisticsDisabled)
+                if (result != ResultCode.sOk && result != ResultCode.UiStatisticsDisabled)
                 {
                     Tracer.TraceError($"IUiStatistics.{eventName} returned {result}");
                 }

@@ -15,8 +15,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing
 		Free = 0x00000004,
 		Trial = 0x00000005,
 		TrialOptOut = 0x00000006,
-		ShareLink = 0x00000007,
-		// The name the trial-licence step uses for the trial startup scenario.
-		StartupScenarioTrial_4 = Trial
+		ShareLink = 0x00000007
 	}
 }

@@ -17,11 +17,6 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.KlProduct
 		/// The count sentinel equals the number of entries above it, so new products go before it
 		/// and it rises.
 		/// </summary>
-		SupportedProductCount = 0x00000008,
-		/// <summary>
-		/// Other spellings that callers use for the password manager above: the same product, the same value.
-		/// </summary>
-		Zalsalio = Zalsalio2,
-		ZALSALIO = Zalsalio2
+		SupportedProductCount = 0x00000008
 	}
 }

@@ -26,6 +26,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting // 
 		OtherNetworkError = 10,
 		InsufficientDiskSpace = 11,
 		NothingToSend = 12,
-		SENDING_ERROR_NONE = Unknown,
+		// No result yet (a send not started): not the unknown error 0; no value is given anywhere, so the
+		// next free value.
+		SENDING_ERROR_NONE = 13,
 	}
 }

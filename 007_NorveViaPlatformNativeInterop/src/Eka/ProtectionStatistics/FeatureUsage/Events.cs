@@ -90,13 +90,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         DeviceBlocked,
         DeviceUnblocked,
         DeviceLocated,
-        /// <summary>
-        /// Pinned to 30, one past DeviceLocated (29), so adding a member before it makes it collide
-        /// with this guard; raise the guard with every new member.
-        /// </summary>
-        LastItemEnumConverterGuard = 30,
         // The actions below are the names the UI's statistics code uses; their values continue after
-        // the guard (31 on).
+        // DeviceLocated (30 on).
         None,
         Show,
         Hide,
@@ -150,6 +145,11 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         FunctionalEvent3,
         // The news page's IPM action event: the next free value.
         StartScenario,
+        /// <summary>
+        /// Pinned to 71, one past StartScenario (70), so adding a member before it makes it collide
+        /// with this guard; raise the guard with every new member.
+        /// </summary>
+        LastItemEnumConverterGuard = 71,
     }
 
     public enum EventGroup : uint
@@ -187,12 +187,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         SignInOptions,
         SignUpOptions,
         Silent,
-        /// <summary>
-        /// Implicit value 33, one past Silent; it stays last so it always counts the real groups.
-        /// </summary>
-        LastItemEnumConverterGuard,
         // The groups below are the names the UI's statistics code uses; their values continue after
-        // the guard (34 on).
+        // Silent (33 on).
         Feature,
         StandardOperations,
         Notifications,
@@ -252,6 +248,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
         Common,
         // The retail-to-subscription profile panel's IPM shown event's group (RetailToSubscriptionProfilePanelViewModel): the next free value.
         Network,
+        /// <summary>
+        /// Implicit value 73, one past Network; it stays last so it always counts the real groups.
+        /// </summary>
+        LastItemEnumConverterGuard
     }
 
     public enum HdpStatusOfDetectedRouter : uint

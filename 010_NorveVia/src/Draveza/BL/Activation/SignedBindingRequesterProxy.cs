@@ -38,7 +38,7 @@ sealed class SignedBindingRequesterProxy :
         var result = PerformFirstRequest();
         // When the first request fails, no callback is pending, so the caller gets an inert
         // controller instead of this proxy.
-        cancellable = result == ResultCode.Ok ? this : new DummyController();
+        cancellable = result == ResultCode.sOk ? this : new DummyController();
         return result;
     }
 
@@ -60,7 +60,7 @@ sealed class SignedBindingRequesterProxy :
 
         public ResultCode Cancel()
         {
-            return ResultCode.Ok;
+            return ResultCode.sOk;
         }
     }
 
@@ -86,7 +86,7 @@ sealed class SignedBindingRequesterProxy :
     {
         // On success, any pending retry timer is cleared first; if Cancel already ran, the result
         // is swallowed and never forwarded.
-        if ((ResultCode)result == ResultCode.Ok)
+        if ((ResultCode)result == ResultCode.sOk)
         {
             if (ClearAndCheckCancelled())
                 return true;

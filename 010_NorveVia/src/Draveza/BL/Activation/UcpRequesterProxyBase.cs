@@ -77,7 +77,7 @@ abstract class UcpRequesterProxyBase : EkaLikeObject, ICancellable
         retryTimer?.Dispose();
         currentRetryCancellable?.Cancel();
 
-        return ResultCode.Ok;
+        return ResultCode.sOk;
     }
 
     protected bool ProcessFailure(int result, Func<bool> reportFailToClient)
@@ -140,7 +140,7 @@ abstract class UcpRequesterProxyBase : EkaLikeObject, ICancellable
         var result = PerformRequest();
         // CancellationPending means Cancel won the race and the new request was already cancelled,
         // so nothing is reported.
-        if (result != ResultCode.Ok && result != ResultCode.CancellationPending)
+        if (result != ResultCode.sOk && result != ResultCode.CancellationPending)
         {
             ReportFailToClient((int)result);
         }
@@ -150,14 +150,14 @@ abstract class UcpRequesterProxyBase : EkaLikeObject, ICancellable
     {
         ICancellable? cancellable = null;
         bool immediateCancel = false;
-        ResultCode result = ResultCode.Ok;
+        ResultCode result = ResultCode.sOk;
 
         lock (_lock)
         {
             // The request is started while holding the lock so that Cancel either sees its
             // cancellable or sets _isCancelled before it is stored.
             result = PerformRequestImpl(out cancellable);
-            if (result == ResultCode.Ok)
+            if (result == ResultCode.sOk)
             {
                 if (_isCancelled)
                 {

@@ -78,7 +78,7 @@ internal static class Utils
     /// </summary>
     public static bool IsRecoverableError(this int errorCode) =>
         ResultConverter.IsNetworkProblem(errorCode) ||
-        ResultConverter.ConvertResultToEnum(errorCode) is ResultCode.EAGAIN or ResultCode.ETIME ||
+        ResultConverter.ConvertResultToEnum(errorCode) is ResultCode.eAgain or ResultCode.eTimeout ||
         ActivationErrorConverter.IsNetworkProblem(errorCode);
 
     /// <summary>

@@ -280,15 +280,15 @@ namespace NorveVia.Kis.BL.Activation
             code = "";
             productType = ProductVersionInfoProvider.GetProductTypeShortString(ProductType);
             ResultCode resultCode = TrialCodeProvider.GetTrialOrEmbeddedCode(productType, ref code);
-            return resultCode == ResultCode.eOK && !string.IsNullOrEmpty(code);
+            return resultCode == ResultCode.sOk && !string.IsNullOrEmpty(code);
         }
 
         public bool HasAutoConnect()
         {
             // Either credentials source is enough. The second is queried only when the first does
             // not return eOK.
-            return UcpPreinstalledCredentialsRegistration.GetRegistrationAccountId(out _, out _) == ResultCode.eOK
-                || UcpRegistrationWithOtherProductCredentials.GetAvailableRegistration(out _) == ResultCode.eOK;
+            return UcpPreinstalledCredentialsRegistration.GetRegistrationAccountId(out _, out _) == ResultCode.sOk
+                || UcpRegistrationWithOtherProductCredentials.GetAvailableRegistration(out _) == ResultCode.sOk;
         }
 
         public bool IsSupportedTier()
@@ -307,7 +307,7 @@ namespace NorveVia.Kis.BL.Activation
             // treated as unsupported.
             IList<uint> supportedTiers = new List<uint>();
             ResultCode res = SupportedTiersProvider.GetSupportedTiers(ref supportedTiers);
-            if (res != ResultCode.eOK)
+            if (res != ResultCode.sOk)
             {
                 Trace.TraceError("Can't get supported tiers");
                 return false;
@@ -323,7 +323,7 @@ namespace NorveVia.Kis.BL.Activation
         public KnownTiers GetProductTier()
         {
             ResultCode res = _tierProvider().GetCurrentTier(out uint tier);
-            if (res == ResultCode.eOK)
+            if (res == ResultCode.sOk)
             {
                 if (Enum.IsDefined(typeof(KnownTiers), tier))
                     return (KnownTiers)tier;
@@ -387,7 +387,7 @@ namespace NorveVia.Kis.BL.Activation
             if (MigrationScenarioBackstage.IsAvailable)
             {
                 var result = MigrationScenarioBackstage.ServiceInstance.IsDowngrade(featureSet, out bool isDowngrade);
-                return result == ResultCode.eOK && isDowngrade;
+                return result == ResultCode.sOk && isDowngrade;
             }
             else
                 return false;

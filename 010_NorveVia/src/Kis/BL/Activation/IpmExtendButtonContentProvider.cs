@@ -50,8 +50,8 @@ public sealed class IpmExtendButtonContentProvider
         if (idsToFetch.Count == 0)
         {
             Trace.TraceInformation("IPM content from cache");
-            callback.OnResult((int)ResultCode.Ok, cachedData);
-            return ResultCode.Ok;
+            callback.OnResult((int)ResultCode.sOk, cachedData);
+            return ResultCode.sOk;
         }
 
         // The proxy gets the full id list, not only the missing ones, so the caller receives

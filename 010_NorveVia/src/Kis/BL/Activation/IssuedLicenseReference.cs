@@ -86,7 +86,7 @@ internal sealed class IssuedLicenseReference : BaseLicenseReference
         out ICancellable cancellable)
     {
         cancellable = null;
-        return ResultCode.NotImplemented;
+        return ResultCode.eNotImplemented;
     }
 
     public override ResultCode GetSignedBinding(HybridLicensingServices services,

@@ -30,7 +30,7 @@ internal sealed class MaskedEmailRequesterProxy : UcpRequesterProxyBase, IUcpAcc
         var result = PerformFirstRequest();
         // Only a started request exposes this proxy as the cancellable; on failure the caller gets
         // null.
-        cancellable = result == ResultCode.Ok ? this : null;
+        cancellable = result == ResultCode.sOk ? this : null;
 
         return result;
     }

@@ -45,7 +45,7 @@ internal sealed class NoneLicenseReference : BaseLicenseReference, IResolvedLice
     {
         handler = null;
         cancellable = null;
-        return ResultCode.NotImplemented;
+        return ResultCode.eNotImplemented;
     }
 
     public override ResultCode StartActivation(HybridLicensingServices services, IActivationStateChangedCallback callback,
@@ -53,29 +53,29 @@ internal sealed class NoneLicenseReference : BaseLicenseReference, IResolvedLice
     {
         handler = null;
         cancellable = null;
-        return ResultCode.NotImplemented;
+        return ResultCode.eNotImplemented;
     }
 
-    public override ResultCode ConnectToUcp(HybridLicensingServices services, string maskedEmail) => ResultCode.NotImplemented;
+    public override ResultCode ConnectToUcp(HybridLicensingServices services, string maskedEmail) => ResultCode.eNotImplemented;
 
     public override ResultCode GetMaskedEmail(HybridLicensingServices services, IUcpAccountMaskedEmailCallback callback, out ICancellable cancellable)
     {
         cancellable = null;
-        return ResultCode.NotImplemented;
+        return ResultCode.eNotImplemented;
     }
 
     public override ResultCode GetSignedBinding(HybridLicensingServices services, IUserLicenseSignedBindingCallback callback,
         out IAsyncOperationController cancellable)
     {
         cancellable = null;
-        return ResultCode.NotImplemented;
+        return ResultCode.eNotImplemented;
     }
 
     public override ResultCode AddLicenseByActivationCode(HybridLicensingServices services, IAddLicenseByActivationCodeCallback callback,
         out IAsyncOperationController cancellable)
     {
         cancellable = null;
-        return ResultCode.NotImplemented;
+        return ResultCode.eNotImplemented;
     }
 
     public override string ToString() => nameof(NoneLicenseReference);

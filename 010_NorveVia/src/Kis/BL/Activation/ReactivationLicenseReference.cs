@@ -59,7 +59,7 @@ internal sealed class ReactivationLicenseReference : BaseLicenseReference
         out ICancellable cancellable)
     {
         cancellable = null;
-        return ResultCode.NotImplemented;
+        return ResultCode.eNotImplemented;
     }
 
     public override ResultCode GetSignedBinding(HybridLicensingServices services, IUserLicenseSignedBindingCallback callback,

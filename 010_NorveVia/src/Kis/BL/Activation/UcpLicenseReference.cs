@@ -67,7 +67,7 @@ internal sealed class UcpLicenseReference : BaseLicenseReference
         out ICancellable cancellable)
     {
         cancellable = null;
-        return ResultCode.NotImplemented;
+        return ResultCode.eNotImplemented;
     }
 
     public override ResultCode GetSignedBinding(HybridLicensingServices services, IUserLicenseSignedBindingCallback callback,

@@ -118,7 +118,7 @@ namespace NorveVia.Kis.UI.StartActions
                 // whatever entries the list holds.
                 IList<string> suspiciousHostsEntry = new List<string>();
                 ResultCode result = this._hostFileController.Value.CheckHostsFile(ref suspiciousHostsEntry);
-                if (result != ResultCode.SUCCEEDED)
+                if (result != ResultCode.sOk)
                 {
                     Trace.TraceError($"CheckHostsFile resulted in error, code={result} (0x{(int)result:X})");
                 }

@@ -129,7 +129,7 @@ namespace NorveVia.Kis.UI.Common
             {
                 ResultCode resultCode = _productNameByTierProvider.Value.GetProductName(tier, out brandName, out tierName);
 
-                if (resultCode != ResultCode.Success)
+                if (resultCode != ResultCode.sOk)
                     productSupported = false;
 
                 return resultCode;
@@ -167,7 +167,7 @@ namespace NorveVia.Kis.UI.Common
         {
             ResultCode resultCode = nameGetter.Invoke(out string tierName, out string brandName);
 
-            if (resultCode != ResultCode.Success)
+            if (resultCode != ResultCode.sOk)
             {
                 _tracer.TraceError($"Get name error - {resultCode}");
                 return ProductNameBuilder.GetBrandFromLocilizer();
@@ -238,7 +238,7 @@ namespace NorveVia.Kis.UI.Common
             ResultCode resultCode = _productNameInfoProvider.GetProductBrandName(out string productBrandName);
             // If the brand cannot be read, both layouts fall back to the localized brand, and then
             // to the fixed default brand when that is empty.
-            if (resultCode != ResultCode.Success)
+            if (resultCode != ResultCode.sOk)
             {
                 _tracer.TraceError($"UpdateCurrentProductName error - {resultCode}");
 
@@ -258,7 +258,7 @@ namespace NorveVia.Kis.UI.Common
             resultCode = _productNameInfoProvider.GetProductBrandlessName(out string productBrandlessName);
             // Without a brandless name, both layouts show the brand alone rather than a
             // half-filled template.
-            if (resultCode != ResultCode.Success || String.IsNullOrEmpty(productBrandlessName))
+            if (resultCode != ResultCode.sOk || String.IsNullOrEmpty(productBrandlessName))
             {
                 _currentProductNameOneLine = productBrandName;
                 _currentProductNameWithNewLine = productBrandName;
@@ -273,7 +273,7 @@ namespace NorveVia.Kis.UI.Common
             resultCode = _productNameInfoProvider.GetProductBrandlessNameWithDescription(out productNameWithDescription);
             // The new-line layout falls back to the plain brandless name when no description is
             // available, so it is never left unset.
-            if (resultCode != ResultCode.Success || String.IsNullOrEmpty(productNameWithDescription))
+            if (resultCode != ResultCode.sOk || String.IsNullOrEmpty(productNameWithDescription))
             {
                 _tracer.TraceError($"GetProductNameWithDescription error - {resultCode}");
                 productNameWithDescription = productBrandlessName;

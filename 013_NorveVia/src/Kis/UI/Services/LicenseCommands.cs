@@ -218,13 +218,13 @@ namespace NorveVia.Kis.UI.Services
 				if (!flag)
 				{
 					Trace.TraceInformation("Disconnect was cancelled via secure desktop");
-					return Task.FromResult(ResultCode.UserCancelled);
+					return Task.FromResult(ResultCode.eOperationCanceled);
 				}
 
 				// The wizard's task result is not inspected; once it completes, the command
 				// reports Ok.
 				return _shellNavigationController.ShowScenarioWizardForDisconnectUcp(onUnregister)
-					.ContinueWith((Task _) => ResultCode.Ok);
+					.ContinueWith((Task _) => ResultCode.sOk);
 			};
 			return GetAsyncCommand(action, canExecute: canExecute);
 		}
@@ -334,7 +334,7 @@ namespace NorveVia.Kis.UI.Services
 		/// </summary>
 		private bool TraceRemoteCommandResult(ResultCode result, string command)
 		{
-			if (result != ResultCode.Ok)
+			if (result != ResultCode.sOk)
 			{
 				Trace.TraceWarning($"{command} failed with: {result}");
 			}
@@ -342,7 +342,7 @@ namespace NorveVia.Kis.UI.Services
 			{
 				Trace.TraceDebug($"{command} succeeded");
 			}
-			return result != ResultCode.Ok;
+			return result != ResultCode.sOk;
 		}
 
 		private DelegateCommand GetAsyncCommand(Func<ResultCode> action, string command)

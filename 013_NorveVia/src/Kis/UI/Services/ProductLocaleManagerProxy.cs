@@ -37,7 +37,7 @@ namespace NorveVia.Kis.UI.Services
 		/// </summary>
 		public bool CanUserSwitchLocalization()
 		{
-			return _productLocaleProvider.IsAutoChangeLocaleSupported() == ResultCode.Success;
+			return _productLocaleProvider.IsAutoChangeLocaleSupported() == ResultCode.sOk;
 		}
 
 		/// <summary>

@@ -178,7 +178,7 @@ namespace NorveVia.Kis.UI.Support
             // On failure the previously shown values stay as they were and only a trace line is
             // written.
             var result = this._productInformation.Get(ref information);
-            if (result == NorveVia.Platform.NativeInterop.Eka.ResultCode.SUCCEEDED)
+            if (result == NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk)
             {
                 this.SetProductInformation(information);
             }

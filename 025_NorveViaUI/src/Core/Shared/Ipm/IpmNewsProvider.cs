@@ -250,7 +250,7 @@ namespace NorveVia.UI.Core.Shared.Ipm
                 ResultCode result = newsProvider.GetNewsWithContent(out IContentArray? news);
                 Trace.TraceInformation($"In NewsList: the ResultCode of GetNewsWithContent is {result}");
                 // Any result other than Success reads nothing, and the list stays empty.
-                if (result == ResultCode.Success)
+                if (result == ResultCode.sOk)
                 {
                     ulong length = news.Count();
                     // The index is a uint, so the count must stay below uint.MaxValue. The

@@ -80,7 +80,7 @@ public sealed class UiNotificationDispatcher
                 case ResultCode.eNotFound:
                     Trace.TraceInformation("Queue is empty");
                     return;
-                case ResultCode.Success:
+                case ResultCode.sOk:
                     _controller.Process(data, ipmContentInterface);
                     Trace.TraceInformation($"Notification[{data.Tag}] is processed");
                     break;

@@ -146,7 +146,7 @@ public sealed class IpmContentCollection<T> : IDisposable, IEnumerable<T> where 
     private Option<IContentArray> GetContent()
     {
         var result = _ipmService.GetCustomizableContent(GetContentId(), _locale, out var contentArray);
-        if (result != ResultCode.Ok)
+        if (result != ResultCode.sOk)
         {
             TraceInfo("GetCustomizableContent failed with 0x{0:X}. Skip and wait for update", (int)result);
             return Option.None<IContentArray>();

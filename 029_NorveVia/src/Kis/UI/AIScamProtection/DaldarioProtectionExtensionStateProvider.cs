@@ -32,7 +32,7 @@ namespace NorveVia.Kis.UI.AIScamProtection {
                 .ToOption()
                 .Lift(pluginInfoProvider => {
                     ResultCode getInfoResult = pluginInfoProvider.GetInfo(out System.Collections.Generic.IList<BrowserPluginInfo> infos);
-                    if (getInfoResult != ResultCode.Ok) {
+                    if (getInfoResult != ResultCode.sOk) {
                         Tracer.TraceWarning($"Failed to get browsers info: {getInfoResult}");
 
                         // Returning null here empties the option, so the result ends as null and

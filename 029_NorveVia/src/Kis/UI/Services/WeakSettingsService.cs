@@ -64,7 +64,7 @@ namespace NorveVia.Kis.UI.Services
                 {
                     IWeakSettingsPerUserFacade facade = null;
                     ResultCode result = _perUserFacadeFactory.GetPerUserFacade(ref facade);
-                    if (result != ResultCode.SUCCESS || facade == null)
+                    if (result != ResultCode.sOk || facade == null)
                     {
                         Tracer.TraceInformation($"{nameof(IWeakSettingsPerUserFacadeFactory.GetPerUserFacade)} returned {result}");
                         SetState(ScanStatusState.Error);
@@ -75,7 +75,7 @@ namespace NorveVia.Kis.UI.Services
                     Subscribe();
 
                     result = facade.RunWeakSettingsScanAsync();
-                    if (result != ResultCode.SUCCESS)
+                    if (result != ResultCode.sOk)
                     {
                         Tracer.TraceInformation($"{nameof(IWeakSettingsPerUserFacade.RunWeakSettingsScanAsync)} returned {result}");
                         Unsubscribe();

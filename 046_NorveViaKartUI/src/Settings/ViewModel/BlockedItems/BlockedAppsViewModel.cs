@@ -40,7 +40,7 @@ public sealed class BlockedAppsViewModel : BaseBlockedListViewModel
 		// the caller may get a partial list.
 		ResultCode resultCode = this._forbiddenApps.GetForbiddenApps(ref result);
 		
-		if (resultCode is not ResultCode.Success)
+		if (resultCode is not ResultCode.sOk)
 		{
 			this.Tracer.TraceWarning(
 				$"Cant get forbidden apps with result code: '{resultCode}'");
@@ -57,7 +57,7 @@ public sealed class BlockedAppsViewModel : BaseBlockedListViewModel
 		// both return false.
 		ResultCode result = this._forbiddenApps.RemoveForbiddenAppWithSecureDesktop(blockedItemPath);
 		
-		if (result is not ResultCode.Success)
+		if (result is not ResultCode.sOk)
 		{
 			this.Tracer.TraceMethodWarning(
 				$"Cant unblock forbidden app '{blockedItemPath}' with result code: '{result}'");
@@ -78,14 +78,14 @@ public sealed class BlockedAppsViewModel : BaseBlockedListViewModel
 		ResultCode result = this._trustedZoneSettings.ApplyCompatibilityLayerSettings();
 		
 		this.Tracer.TraceMethodInfo($"Apply result: {result}");
-		return result == ResultCode.Success;
+		return result == ResultCode.sOk;
 	}
 	
 	protected override bool TryUnblockItem(string blockedItemPath)
 	{
 		ResultCode result = this._forbiddenApps.RemoveForbiddenApp(blockedItemPath);
 		
-		if (result is not ResultCode.Success)
+		if (result is not ResultCode.sOk)
 		{
 			this.Tracer.TraceMethodWarning(
 				$"Cant unblock forbidden app '{blockedItemPath}' with result code: '{result}'");

@@ -52,7 +52,7 @@ public sealed class TrustedAppsViewModel : BaseTrustedListViewModel
 		
 		// On failure the app is kept blocked; unblocking happens only once the trust entry has
 		// been applied.
-		if (result is not ResultCode.Success)
+		if (result is not ResultCode.sOk)
 		{
 			this.Tracer.TraceWarning(
 				$"Add trusted application, Path: {trustedItemPath}, " +
@@ -64,7 +64,7 @@ public sealed class TrustedAppsViewModel : BaseTrustedListViewModel
 			// blocked.
 			result = this._forbiddenApps.RemoveForbiddenApp(trustedItemPath);
 			
-			if (result is not ResultCode.Success)
+			if (result is not ResultCode.sOk)
 			{
 				this.Tracer.TraceWarning(
 					$"Add trusted application, Path: {trustedItemPath}, " +

@@ -53,7 +53,7 @@ public sealed class TrustedAppsViewModel : BaseTrustedListViewModel
 
         var result = _trustedZoneSettings.ApplyCompatibilityLayerSettings();
 
-        if (result != ResultCode.Ok)
+        if (result != ResultCode.sOk)
         {
             Tracer.TraceWarning($"Add trusted application, Path: {trustedItemPath}, " +
                                 $"ApplyCompatibilityLayerSettings: {result}");
@@ -63,7 +63,7 @@ public sealed class TrustedAppsViewModel : BaseTrustedListViewModel
 
         result = _forbiddenApps.RemoveForbiddenApp(trustedItemPath);
 
-        if (result == ResultCode.Ok) 
+        if (result == ResultCode.sOk) 
             return;
 
         Tracer.TraceWarning($"Add trusted application, Path: {trustedItemPath}, " +

@@ -42,7 +42,7 @@ public sealed class ProductStateProvider : IProductStateProvider
         // StateChanged is raised.
         var state = Product.State.Unknown;
         ResultCode res = _productStateProvider.GetState(ref state);
-        if (res == ResultCode.Success)
+        if (res == ResultCode.sOk)
         {
             // Logged before assignment so the message shows the old and the new value.
             Tracer.TraceInformation($"Product state initialized: [{ProductState} -> {state}]");

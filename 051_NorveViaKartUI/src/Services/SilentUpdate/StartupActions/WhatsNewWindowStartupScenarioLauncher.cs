@@ -66,8 +66,8 @@ namespace NorveVia.Kart.UI.Services.SilentUpdate.StartupActions
 
 			return result switch
 			{
-				S_OK => true,
-				S_FALSE => false,
+				sOk => true,
+				sFalse => false,
 				_ => null
 			};
 		}

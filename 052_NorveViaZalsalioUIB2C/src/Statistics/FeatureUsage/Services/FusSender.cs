@@ -94,7 +94,7 @@ namespace NorveVia.Zalsalio.UI.B2C.Statistics.FeatureUsage.Services
             // The send time is stored for every result except NotImplemented. A backend that does
             // not implement theme statistics therefore leaves the date unchanged, and each later
             // theme event tries again.
-            if (operationResult != ResultCode.NotImplemented)
+            if (operationResult != ResultCode.eNotImplemented)
             {
                 _settingsManager.SaveDate("LastThemeStatisticTime", themeFusEvent.DateTime);
             }

@@ -46,7 +46,7 @@ namespace NorveVia.Ksde.UI.Services {
 				isShown = _visibleViewsController.IsMainWindowVisible;
 				Tracer.TraceInformation($"MainWindow is visible = {isShown}");
 				
-				return ResultCode.S_OK;
+				return ResultCode.sOk;
 			}
 			return ResultCode.eNotImplemented;
 		}

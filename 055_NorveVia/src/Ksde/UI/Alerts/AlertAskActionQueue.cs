@@ -71,7 +71,7 @@ namespace NorveVia.Ksde.UI.Alerts
             // The context is handed back as the cancellable, so the service can cancel an alert
             // that is still queued or on screen.
             cancellable = alertContext;
-            return ResultCode.SUCCESS;
+            return ResultCode.sOk;
         }
 
         private void ProcessQueue()

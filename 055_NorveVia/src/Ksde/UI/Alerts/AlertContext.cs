@@ -138,15 +138,15 @@ namespace NorveVia.Ksde.UI.Alerts
                     break;
 
                 case RequestResult.Decided:
-                    code = ResultCode.SUCCESS;
+                    code = ResultCode.sOk;
                     break;
 
                 case RequestResult.Timeout:
-                    code = ResultCode.TIMEOUT;
+                    code = ResultCode.eTimeout;
                     break;
 
                 case RequestResult.Abandoned:
-                    code = ResultCode.ALLOCATE_ERROR;
+                    code = ResultCode.eOutOfMemory;
                     break;
 
                 default:

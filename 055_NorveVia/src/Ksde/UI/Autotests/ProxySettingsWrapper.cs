@@ -73,7 +73,7 @@ namespace NorveVia.Ksde.UI.Autotests
         private void SetSettingsToServiceManager(ProxySettings settings)
         {
             var result = _serviceManager.SetServiceSettings(ServiceName, settings);
-            if (result == ResultCode.SUCCESS)
+            if (result == ResultCode.sOk)
             {
                 _tracer.TraceInformation($"Settings {typeof(ProxySettings).FullName} were set successfully");
             }

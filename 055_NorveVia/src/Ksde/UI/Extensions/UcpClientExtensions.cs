@@ -33,9 +33,9 @@ public static class UcpClientExtensions
         // DataNotFound and NotInitialized count as expected outcomes and are not logged. Any other
         // failure is only logged as a warning, and the method returns whatever ownerId holds
         // without throwing.
-        if (getOwnerIdResultCode != ResultCode.Succeeded
-            && getOwnerIdResultCode != ResultCode.DataNotFound
-            && getOwnerIdResultCode != ResultCode.NotInitialized)
+        if (getOwnerIdResultCode != ResultCode.sOk
+            && getOwnerIdResultCode != ResultCode.eNotFound
+            && getOwnerIdResultCode != ResultCode.eNotInitialized)
         {
             Trace.TraceWarning($"IUcpClientInfoProvider::GetUcpOwnerId api returned {getOwnerIdResultCode}");
         }
@@ -56,8 +56,8 @@ public static class UcpClientExtensions
         var getUserIdResultCode = ucpClient.GetUserId(ref userId);
         // This uses the same rule as the owner id: only unexpected codes are logged, and the
         // method never throws on failure.
-        if (getUserIdResultCode != ResultCode.Succeeded && getUserIdResultCode != ResultCode.DataNotFound
-                                                        && getUserIdResultCode != ResultCode.NotInitialized)
+        if (getUserIdResultCode != ResultCode.sOk && getUserIdResultCode != ResultCode.eNotFound
+                                                        && getUserIdResultCode != ResultCode.eNotInitialized)
         {
             Trace.TraceWarning($"IUcpClientInfoProvider::GetUserId api returned {getUserIdResultCode}");
         }

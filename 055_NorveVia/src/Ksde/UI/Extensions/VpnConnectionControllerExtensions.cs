@@ -141,7 +141,7 @@ public static class VpnConnectionControllerExtensions
 
         // Any code other than Success counts as failure; callers that need the reason should use
         // TryConnect.
-        return result == ResultCode.Success;
+        return result == ResultCode.sOk;
     }
 
     public static bool TryConnect(this IVpnConnectionController vpnConnectionController,
@@ -161,7 +161,7 @@ public static class VpnConnectionControllerExtensions
             $"ReconnectCondition={connectionSettings.ReconnectCondition}, " +
             $"Profile={(connectionSettings.Profile.HasValue ? connectionSettings.Profile.Value : "")}");
 
-        return resultCode == ResultCode.Success;
+        return resultCode == ResultCode.sOk;
     }
 
     private static readonly ComponentTracer Tracer = ComponentTracer.Get(TraceComponents.Services);

@@ -204,7 +204,7 @@ namespace NorveVia.Ksde.UI.Services
                 case ResultCode.eNotFound:
                     Tracer.TraceWarning("Balloon data not found");
                     return false;
-                case ResultCode.Ok:
+                case ResultCode.sOk:
                     Trace(balloonData, "Dequened: ");
                     return true;
                 default:

@@ -29,7 +29,7 @@ namespace NorveVia.Ksde.UI.Services
         {
             var value = string.Empty;
             var resultCode = _blParamResolver.ResolveUrlParameter(paramName, ref value);
-            if (resultCode == Platform.NativeInterop.Eka.ResultCode.Ok)
+            if (resultCode == Platform.NativeInterop.Eka.ResultCode.sOk)
             {
                 Trace.TraceInformation($"Resolved BL parameter {paramName}: {value}");
                 return value;

@@ -30,7 +30,7 @@ namespace NorveVia.Ksde.UI.Services
         /// </summary>
         public bool CanUserSwitchLocalization()
         {
-            return _productLocaleProvider.IsAutoChangeLocaleSupported() == ResultCode.Success;
+            return _productLocaleProvider.IsAutoChangeLocaleSupported() == ResultCode.sOk;
         }
 
         /// <summary>

@@ -79,7 +79,7 @@ namespace NorveVia.Ksde.UI.Services
         private IList<ProtectionFeature> LoadFeatures()
         {
             var result = _vpnFeaturesProvider.GetAvailableFeatures(out var features);
-            if (result != ResultCode.Ok)
+            if (result != ResultCode.sOk)
             {
                 // A failed load is only traced, and whatever the out parameter holds is still
                 // cached.

@@ -111,7 +111,7 @@ public sealed class DetailedLicenseNotificationBuilder : IDetailedLicenseNotific
         ResultCode result = _reservedLicenseActivation.GetReservedLicenseInfo(out ReservedPortalLicenseInfo info);
         // Any error from the reserved activation means there is no reserved state at all, and then
         // the license status is not queried.
-        if (result != ResultCode.NoError)
+        if (result != ResultCode.sOk)
         {
             // there is no state for reserved license
             return null;

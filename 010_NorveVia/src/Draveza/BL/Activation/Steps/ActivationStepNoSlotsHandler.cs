@@ -45,7 +45,7 @@ internal class ActivationStepNoSlotsHandler : EkaLikeObject, IHybridActivationSu
 
     public ResultCode Finish()
     {
-        return ResultCode.Ok;
+        return ResultCode.sOk;
     }
 
     /// <summary>

@@ -31,7 +31,7 @@ internal class ConfirmReserveCodeActivationDisconnectMykStep : ConfirmReserveCod
     {
         // Removal failure is only logged and the flow still goes on to disconnect.
         var result = _remover.Remove();
-        if (result != ResultCode.Ok)
+        if (result != ResultCode.sOk)
         {
             Trace.TraceError($"Can not delete active license. Error - {result}");
             // non crit

@@ -58,7 +58,7 @@ internal class InstallReserveCodeStep : ScenarioStepBase,
         
         // SuccessHandler must hold a value; this throws if the simulation produced none.
         _errorCode = licenseReference.SuccessHandler.Value.InstallReservedLicense();
-        if (_errorCode == ResultCode.Ok)
+        if (_errorCode == ResultCode.sOk)
         {
             TryStartAddReserveCodeToAccount(licenseReference);
         }
@@ -205,7 +205,7 @@ internal class InstallReserveCodeStep : ScenarioStepBase,
         if (shouldAddReserveCode)
         {
             var addReserveCodeResult = licenseReference.AddLicenseByActivationCode(Services, this, out _cancellable);
-            if (addReserveCodeResult == ResultCode.Ok)
+            if (addReserveCodeResult == ResultCode.sOk)
             {
                 return;
             }

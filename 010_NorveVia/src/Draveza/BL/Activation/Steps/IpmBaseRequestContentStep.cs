@@ -47,7 +47,7 @@ internal abstract class IpmBaseRequestContentStep : ScenarioStepBase, IScenarioS
         // finds a timer to stop.
         StartTimer();
         var request = RequestContent(stepParams);
-        if (request != ResultCode.S_OK) {
+        if (request != ResultCode.sOk) {
             Trace.TraceInformation($"IPM content request failed: {request}");
             // A failed start is reported straight away. The timer is stopped later by Cleanup.
             OnContentMissed();

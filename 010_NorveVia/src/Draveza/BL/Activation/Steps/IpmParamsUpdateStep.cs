@@ -23,7 +23,7 @@ internal sealed class IpmParamsUpdateStep : ScenarioStepBase, IScenarioStep, IFi
         // Done runs once either way.
         var result = Services.IpmFilteringParamsUpdater.UpdateAsync(this);
 
-        if (result != ResultCode.S_OK) {
+        if (result != ResultCode.sOk) {
             Trace.TraceError($"Error update ipm filtering params - {result}");
             Controller.ExecuteStep(Done);
         }

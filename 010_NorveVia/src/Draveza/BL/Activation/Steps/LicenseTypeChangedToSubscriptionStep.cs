@@ -32,7 +32,7 @@ internal class LicenseTypeChangedToSubscriptionStep : ScenarioStepBase, IScenari
     {
         // If revoking fails, the whole scenario is cancelled instead of going on to Success.
         var result = Services.LicensingFacade.RevokeReservedLicense();
-        if (result != ResultCode.Ok)
+        if (result != ResultCode.sOk)
         {
             ((ICancellable)Controller).Cancel();
             return true;

@@ -133,5 +133,5 @@ internal sealed class PreinstalledActivationCodeDecisionStep : ScenarioStepBase,
         private bool NeedReactivateTrial(IResolvedLicenseReference resolvedLicense)
         => 
             Utils.IsTrial(resolvedLicense.LicenseInfo) && 
-            Services.TrialReactivateInfoProvider.IsNeedReactivateTrial(resolvedLicense.LicenseInfo) == ResultCode.SS_OK;
+            Services.TrialReactivateInfoProvider.IsNeedReactivateTrial(resolvedLicense.LicenseInfo) == ResultCode.sOk;
 }

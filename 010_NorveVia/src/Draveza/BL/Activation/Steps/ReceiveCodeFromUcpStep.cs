@@ -27,7 +27,7 @@ internal sealed class ReceiveCodeFromUcpStep : ScenarioStepBase, IScenarioStep
         // binding, and the scenario id is stored in the context.
         var result = Services.UcpHybridActivation.GetUcpHybridActivationData(out var ucpHybridActivationData);
 
-        if (result == ResultCode.SS_OK)
+        if (result == ResultCode.sOk)
         {
             var codeLicense =
                 new CodeLicenseReference(ucpHybridActivationData.ActivationCode, ActivationStringSource.Ucp);

@@ -21,7 +21,7 @@ internal sealed class ReceiveReservedPortalLicenseStep : ScenarioStepBase, IScen
         var result = Services.ReservedPortalLicenseActivation.GetReservedLicenseInfo(out var reservedLicenseInfo);
 
         // Without reserved license info the whole scenario is cancelled, not just this step.
-        if (result != ResultCode.SS_OK)
+        if (result != ResultCode.sOk)
         {
             Trace.TraceError("Incorrect result on scenario starting, cancelling");
             Controller.Cancel();

@@ -14,7 +14,7 @@ internal sealed class RemoveLicenseDisconnectUcpStep : ScenarioStepBase, IScenar
         // revoking or disconnecting.
         var result = Services.AskToRevokeActiveLicense(out var removerObject);
 
-        if (result != ResultCode.SS_OK)
+        if (result != ResultCode.sOk)
         {
             // User cancel
             Trace.TraceInformation("User cancel revoke license and disconnect");

@@ -101,7 +101,7 @@ internal abstract class ScenarioStepBase<T> : ContextBoundStep<T, HybridLicensin
     /// </summary>
     protected static ResultCode Cancel(ref ICancellable? cancellable)
     {
-        var result = ResultCode.S_OK;
+        var result = ResultCode.sOk;
         if (cancellable != null)
         {
             result = cancellable.Cancel();
@@ -113,7 +113,7 @@ internal abstract class ScenarioStepBase<T> : ContextBoundStep<T, HybridLicensin
 
     protected static ResultCode Cancel(ref IAsyncOperationController? cancellable)
     {
-        var result = ResultCode.S_OK;
+        var result = ResultCode.sOk;
         if (cancellable != null)
         {
             result = cancellable.Cancel();
@@ -143,7 +143,7 @@ internal abstract class ScenarioStepBase<T> : ContextBoundStep<T, HybridLicensin
         {
             Trace.TraceInformation("Check is needed to revoke the current license");
             var result = Services.LicensingFacade.AskToRevokeActiveLicense(out var remover);
-            if (result == ResultCode.S_OK)
+            if (result == ResultCode.sOk)
             {
                 Trace.TraceInformation("Revoke the current license");
                 // Cleanup runs before the licence is removed, so the current step's subscriptions

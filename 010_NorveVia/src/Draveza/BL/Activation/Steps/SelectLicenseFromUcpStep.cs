@@ -363,7 +363,7 @@ internal sealed class SelectLicenseFromUcpStep :
             hasValidBuiltinLicense = true;
 
             // Any result other than Ok leaves reservedLicenseId null without failing the call.
-            if (Services.ReservedPortalLicenseActivation.GetReservedLicenseInfo(out var reservedLicenseInfo) == ResultCode.Ok)
+            if (Services.ReservedPortalLicenseActivation.GetReservedLicenseInfo(out var reservedLicenseInfo) == ResultCode.sOk)
             {
                 reservedLicenseId = reservedLicenseInfo.LicenseId;
             }

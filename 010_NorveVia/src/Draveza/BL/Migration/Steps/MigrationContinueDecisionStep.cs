@@ -39,7 +39,7 @@ internal sealed class MigrationContinueDecisionStep : BaseMigrationStep, IScenar
         if (migrationScenarioContext.ActivationScenarioContext.Scenario ==
             ActivationScenarioType.CloudToRetailShowLicenseReport &&
             Services.UcpHybridActivation.GetUcpHybridActivationData(out ucpHybridActivationData) ==
-            ResultCode.Success) ExecutionContext.ScenarioId = ucpHybridActivationData.ScenarioId;
+            ResultCode.sOk) ExecutionContext.ScenarioId = ucpHybridActivationData.ScenarioId;
     }
 
     public void Execute()
@@ -47,7 +47,7 @@ internal sealed class MigrationContinueDecisionStep : BaseMigrationStep, IScenar
         int result = 0;
         Services.MigrationScenarioBackstage.ServiceInstance.GetMigrationResult(ref result);
         // Any nonzero result counts as failure and is passed unchanged to the failed step.
-        if (result != (int)ResultCode.Success)
+        if (result != (int)ResultCode.sOk)
         {
             // Если миграция закончилась с ошибкой - уведомим фейковый экран мигратора. 
             // В случае неуспешной миграции клиент не сможет уведомить мигратор об окончании процесса.

@@ -40,7 +40,7 @@ namespace NorveVia.Kis.BL.Account.Services
                 Trace.TraceMethodInfo("was raised");
                 // Any result other than OK clears the cached state to null.
                 ResultCode result = _ipmBriefStateProvider.GetActualBriefState(out IpmBriefState briefState);
-                if (result == ResultCode.RESULT_OK)
+                if (result == ResultCode.sOk)
                 {
                     Trace.TraceMethodInfo("try update IpmBriefState");
                     IpmBriefState = briefState;

@@ -28,7 +28,7 @@ internal sealed class ActivationStepErrorHandler : IActivationErrorHandler
     /// <summary>
     /// Nothing to close: the step's own error holds no native state.
     /// </summary>
-    public ResultCode Finish() => ResultCode.Ok;
+    public ResultCode Finish() => ResultCode.sOk;
 
     public T QueryInterface<T>()
     {

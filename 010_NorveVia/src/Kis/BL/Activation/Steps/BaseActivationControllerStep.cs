@@ -89,7 +89,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
             licenseReference.ArgumentIsNotNull();
             _licenseReference = licenseReference;
 
-            if (startResult == ResultCode.Success)
+            if (startResult == ResultCode.sOk)
             {
                 handler.ArgumentIsNotNull();
                 cancellable.ArgumentIsNotNull();
@@ -156,7 +156,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
             ExecutionContext.IsActivationAcquired = true;
 
             var handlerResult = handler.InstallActiveLicense();
-            if (handlerResult != ResultCode.Success)
+            if (handlerResult != ResultCode.sOk)
             {
                 Trace.TraceError($"Failed to install license: {handlerResult}");
 
@@ -185,7 +185,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
         protected virtual ResultCode RetryStep()
         {
             Guard.Assert(false, "Error - call retry for step not supported");
-            return ResultCode.NotSupported;
+            return ResultCode.eNotSupported;
         }
 
         void ProcessState(ActivationState state, IActivationHandler handler)
@@ -213,7 +213,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
             // EnsureHandlerType always receives an object. EnsureHandlerType throws
             // InvalidCastException if the handler cannot provide the interface that the table
             // expects for this state.
-            handler = metadata.EnsureHandlerType(state, handler ?? new ActivationStepErrorHandler(ResultCode.Success));
+            handler = metadata.EnsureHandlerType(state, handler ?? new ActivationStepErrorHandler(ResultCode.sOk));
 
             switch (state)
             {
@@ -260,7 +260,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
 
         bool IHybridActivationRecoverableErrorHandler.Retry()
         {
-            return RetryStep() == ResultCode.Success;
+            return RetryStep() == ResultCode.sOk;
         }
 
         int IHybridActivationErrorHandler.GetResult()
@@ -380,7 +380,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
 
         bool IHybridActivationNoSlotsAvailableHandler.Retry()
         {
-            return RetryStep() == ResultCode.Success;
+            return RetryStep() == ResultCode.sOk;
         }
 
         Option<ExtendLicenseInfo> IHybridActivationNoSlotsAvailableHandler.GetExtendLicenseDevicesInfo()

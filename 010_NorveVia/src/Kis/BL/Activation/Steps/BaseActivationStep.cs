@@ -43,7 +43,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
 
             ClearCancellable();
             var result = InstallActiveLicense((NativeActivationSuccessHandler)handler);
-            if (result == ResultCode.Success)
+            if (result == ResultCode.sOk)
             {
                 Controller.ExecuteStep(Guard.EnsureIsNotNull(Done), Guard.EnsureIsNotNull(_resolvedReference));
             }

@@ -58,7 +58,7 @@ internal abstract class BaseUcpRequestStep : BaseBrinenoAgreementRequestStep, IH
         }
 
         var result = StartRequestImpl();
-        if (result != ResultCode.S_OK)
+        if (result != ResultCode.sOk)
         {
             // OnRequestStarted is raised only when StartRequestImpl returned S_OK.
             ReportError(result.ConvertEnumToResult());

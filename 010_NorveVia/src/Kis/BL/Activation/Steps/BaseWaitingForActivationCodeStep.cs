@@ -66,7 +66,7 @@ internal abstract class BaseWaitingForActivationCodeStep : ScenarioStepBase, IHy
     /// </summary>
     string IHybridActivationWaitingForActivationCodeHandler.GetUserCode() => _licenseReference?.ActivationString ?? "";
 
-    bool IHybridActivationWaitingForActivationCodeHandler.GetEmail(ref string email) => Services.UcpClient.GetUcpOwnerId(ref email) == ResultCode.S_OK;
+    bool IHybridActivationWaitingForActivationCodeHandler.GetEmail(ref string email) => Services.UcpClient.GetUcpOwnerId(ref email) == ResultCode.sOk;
 
     bool IHybridActivationWaitingForActivationCodeHandler.Back()
     {

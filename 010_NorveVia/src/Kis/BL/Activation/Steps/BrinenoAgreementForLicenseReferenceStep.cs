@@ -61,7 +61,7 @@ internal sealed class BrinenoAgreementForLicenseReferenceStep : BaseBrinenoAgree
 		if (AgreementRejected != null)
 		{
 			// The error code is set before disconnect so the rejected branch can report it.
-			ExecutionContext.ActivationError = (int)ResultCode.KLPD_E_UCP_COULDNT_CONNECT;
+			ExecutionContext.ActivationError = (int)ResultCode.eCouldntConnect;
 			Services.StartUcpDisconnect(ExecutionContext, ReportState, () => Controller.ExecuteStep(AgreementRejected));
 			return;
 		}

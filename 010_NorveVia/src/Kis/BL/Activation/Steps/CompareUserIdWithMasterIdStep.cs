@@ -27,7 +27,7 @@ internal sealed class CompareUserIdWithMasterIdStep : ScenarioStepBase, IScenari
         // different user and take Continue. Only an exact match with the token's MasterUserId goes
         // to ActivateForSameUser.
         if ((Services).IsConnectedToUcp() &&
-             (Services).UcpClient.GetUserId(ref userId) == ResultCode.SEC_SUCCESS &&
+             (Services).UcpClient.GetUserId(ref userId) == ResultCode.sOk &&
              Guid.TryParse(userId, out var userIdGuid) &&
              userIdGuid == tokenInfo.MasterUserId)
         {

@@ -48,7 +48,7 @@ internal sealed class ConfirmLicenseBindingToAccountStep : ScenarioStepBase,
     }
 
     bool IActivationInterruptsHandler.GetEmail(ref string email) =>
-        Services.UcpClient.GetUcpOwnerId(ref email) == ResultCode.NoError;
+        Services.UcpClient.GetUcpOwnerId(ref email) == ResultCode.sOk;
 
     bool IActivationInterruptsHandler.SwitchUser()
     {

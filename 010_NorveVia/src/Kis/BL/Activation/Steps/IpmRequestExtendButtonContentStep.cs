@@ -73,12 +73,12 @@ internal sealed class IpmRequestExtendButtonContentStep : IpmBaseRequestContentS
 		{
 			// Empty content counts as a failure only when the code is neither S_OK nor S_FALSE; a
 			// success with no items is plain absence.
-			OnContentIsNotAvailable(() => result != (int)ResultCode.KLPD_S_OK && result != (int)ResultCode.KLPD_S_FALSE);
+			OnContentIsNotAvailable(() => result != (int)ResultCode.sOk && result != (int)ResultCode.sFalse);
 		}
 		else
 		{
 			OnContentReady(() => OnContentReceived(contents));
 		}
-		return ResultCode.KLPD_S_OK;
+		return ResultCode.sOk;
 	}
 }

@@ -34,7 +34,7 @@ internal sealed class IssueTrialAccountLicenseStep : BaseIssueAccountLicenseStep
 	{
 		var context = ExecutionContext.ActivationContext;
 		return context.Scenario != ActivationScenarioType.ScenarioUserInitiatedWebTrial_17 &&
-		       (context.Scenario != ActivationScenarioType.ScenarioImport_8 || context.StartupScenarioType != Platform.NativeInterop.Eka.Bl.HybridLicensing.StartupScenarioType.StartupScenarioTrial_4);
+		       (context.Scenario != ActivationScenarioType.ScenarioImport_8 || context.StartupScenarioType != Platform.NativeInterop.Eka.Bl.HybridLicensing.StartupScenarioType.Trial);
 	}
 
 	protected override ResultCode IssueLicense(out IssuedLicenseType issuedType, out ICancellable cancellable)

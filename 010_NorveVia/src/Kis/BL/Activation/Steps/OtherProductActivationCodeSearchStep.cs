@@ -27,7 +27,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
       _previousLicenseInfo = new CheckInfo();
       ResultCode resultCode = Services.LicensingFacade.GetPreviousLicenseInfo(ref _previousLicenseInfo);
 
-      if(resultCode == ResultCode.ERROR_RESULT_OK)
+      if(resultCode == ResultCode.sOk)
       {
         // A trial is not used here, but it is passed to Continue so the trial step can take it.
         if(_previousLicenseInfo.IsTrial())

@@ -21,7 +21,7 @@ internal class OtherProductReservedCodeSearchStep : BaseLicenseForAnotherProduct
     {
         var licenseInfo = new CheckInfo();
         ResultCode result = Services.LicensingFacade.GetPreviousReservedLicenseInfo(ref licenseInfo);
-        if (result == ResultCode.Success)
+        if (result == ResultCode.sOk)
         {
             Trace.TraceInformation($"Other product license {licenseInfo.KeyInfo.Type}.");
             // The reference is tagged as coming from a reserved licence so later steps can tell it

@@ -53,7 +53,7 @@ internal sealed class SilentBindLicenseToUcpAccountStep : ScenarioStepBase, ISce
         ResultCode r = StartRequest();
         // If the request cannot even start, no callback will arrive, so the step continues here
         // itself.
-        if (r != ResultCode.Ok)
+        if (r != ResultCode.sOk)
         {
             Trace.TraceError($"Can not start add license by activation code: {r}");
             Controller.ExecuteStep(Continue, _licenseReference);

@@ -82,9 +82,9 @@ internal class SimulationReserveAndDisconnectUcpOnErrorStep : SimulationStepBase
         {
             // A missing remover counts as a failure; it is cleared so the licence is removed at
             // most once.
-            var result = _remover?.Remove() ?? ResultCode.Failed;
+            var result = _remover?.Remove() ?? ResultCode.eFail;
             _remover = null;
-            if (result != ResultCode.Success)
+            if (result != ResultCode.sOk)
                 Trace.TraceError($"Can not delete active license. Error - {result}");
             
             // The state is reported only after the disconnect finishes, so the user sees the error

@@ -22,7 +22,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
                 var productType = ExecutionContext.TrialProductType.Value;
                 var code = string.Empty;
 
-                if (Services.TrialCodeProvider.GetTrialOrEmbeddedCode(productType, ref code) == ResultCode.Ok)
+                if (Services.TrialCodeProvider.GetTrialOrEmbeddedCode(productType, ref code) == ResultCode.sOk)
                 {
                     Trace.TraceInformation($"Found default activation code for {productType}: {Utils.GetActivationCodeTrace(code)}");
 

@@ -45,7 +45,7 @@ internal sealed class UcpPreinstalledCredentialsRegistrationStep : BaseUcpPreins
     {
         // Returns true whenever a registration account is found, even when it only opens the
         // licensing website; false means no registration exists.
-        if (Services.UcpPreinstalledCredentialsRegistration.GetRegistrationAccountId(out accountId, out var showAgreementIntroduction) == ResultCode.Ok)
+        if (Services.UcpPreinstalledCredentialsRegistration.GetRegistrationAccountId(out accountId, out var showAgreementIntroduction) == ResultCode.sOk)
         {
             // Stored so ShowAgreementIntroduction reflects the latest registration lookup.
             _showAgreementIntroduction = showAgreementIntroduction;

@@ -20,7 +20,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
         /// </summary>
         protected override bool FindRegistration(out string accountId)
         {
-            if (Services.UcpRegistrationWithOtherProductCredentials.GetAvailableRegistration(out accountId) == ResultCode.RESULT_OK)
+            if (Services.UcpRegistrationWithOtherProductCredentials.GetAvailableRegistration(out accountId) == ResultCode.sOk)
             {
                 Trace.TraceInformation($"Found UCP account from other product {accountId}");
                 ReportState(HybridLicensingState.UcpRegistrationWithOtherProductCredentials, this);

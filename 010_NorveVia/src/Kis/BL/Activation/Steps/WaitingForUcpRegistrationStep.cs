@@ -117,7 +117,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
             ReportState(HybridLicensingState.WaitUcpRegistrationStrict, this);
             // OK only means the waiting state was shown; the result arrives through the handler
             // commands.
-            return ResultCode.RESULT_OK;
+            return ResultCode.sOk;
         }
 
         /// <summary>

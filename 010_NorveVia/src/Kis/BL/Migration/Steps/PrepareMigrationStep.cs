@@ -102,7 +102,7 @@ namespace NorveVia.Kis.BL.Migration.Steps
                 else
                 {
                     var resultCode = ChangeProduct();
-                    if (resultCode == ResultCode.Succeeded)
+                    if (resultCode == ResultCode.sOk)
                     {
                         Controller.ExecuteStep(PerformMigrationStep, new PerformMigrationStepArgs(_isSilentMode, resultCode));
                     }
@@ -162,7 +162,7 @@ namespace NorveVia.Kis.BL.Migration.Steps
             Trace.TraceInformation("Change product begins");
             // Needs Execute to have run first; _args is read through Guard.EnsureIsNotNull.
             var resultCode = Services.MigrationScenarioBackstage.ServiceInstance.Migrate(Guard.EnsureIsNotNull(_args).MigrationContext);
-            if (resultCode == ResultCode.Succeeded)
+            if (resultCode == ResultCode.sOk)
             {
                 Trace.TraceInformation("Changing product succeeded");
             }
@@ -193,7 +193,7 @@ namespace NorveVia.Kis.BL.Migration.Steps
                     {
                         UpdateMigrationContextAfterActivation((IHybridActivationSuccessHandler)(object)handler);
                         var resultCode = ChangeProduct();
-                        if (resultCode == ResultCode.Succeeded)
+                        if (resultCode == ResultCode.sOk)
                         {
                             var successHandler = (IHybridActivationSuccessHandler)(object)handler;
                             
@@ -202,7 +202,7 @@ namespace NorveVia.Kis.BL.Migration.Steps
                             // A failed install still goes on to PerformMigrationStep, carrying the
                             // failure code; old storages are cleared only after both migration and
                             // install succeed.
-                            if (resultCode == ResultCode.Succeeded)
+                            if (resultCode == ResultCode.sOk)
                             {
                                 // Clear old storages after successful activation and migration, as we do not need them anymore.
                                 Trace.TraceInformation("Clearing old storages before migration");

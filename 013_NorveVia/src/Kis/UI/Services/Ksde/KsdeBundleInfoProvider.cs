@@ -28,8 +28,8 @@ public sealed class KsdeBundleInfoProvider {
 
         // A not-installed result is an expected outcome and is traced as information. Any other
         // non-success code is logged as an error, and both give false.
-        bool hasError = result != ResultCode.SUCCESS && result != ResultCode.KSDE_NOT_INSTALLED_RS;
-        bool currentValue = result == ResultCode.SUCCESS;
+        bool hasError = result != ResultCode.sOk && result != ResultCode.KSDE_NOT_INSTALLED_RS;
+        bool currentValue = result == ResultCode.sOk;
         if (hasError) {
             Trace.TraceError($"IsKsdeInstalledInBundle check failed, result: {currentValue} (IKsdeBundleInfo returns 0x{(int)result:X8})");
         } else {
@@ -56,7 +56,7 @@ public sealed class KsdeBundleInfoProvider {
         // The result is only traced. Failure does not throw, and nothing is returned to the
         // caller.
         var result = _ksdeBundleInfo.AcceptKsdeEula(acceptKsn);
-        if (result != ResultCode.SUCCESS) {
+        if (result != ResultCode.sOk) {
             Trace.TraceError($"{nameof(AcceptKsdeEula)}(acceptKsn: {acceptKsn}) failed (IKsdeBundleInfo returns 0x{(int)result:X8})");
         } else {
             Trace.TraceInformation($"{nameof(AcceptKsdeEula)}(acceptKsn: {acceptKsn}) completed successfully");
@@ -110,7 +110,7 @@ public sealed class KsdeBundleInfoProvider {
     private Option<string> GetKsdeAgreementPath() {
         var result = _ksdeBundleInfo.GetKsdeAgreementPath(out string path);
 
-        if (result != ResultCode.SUCCESS) {
+        if (result != ResultCode.sOk) {
             Trace.TraceError($"GetKsdeKSNAgreementPath failed with {result}");
             return Option<string>.None;
         }
@@ -122,7 +122,7 @@ public sealed class KsdeBundleInfoProvider {
     private Option<string> GetKsdeKsnAgreementPath() {
         var result = _ksdeBundleInfo.GetKsdeKSNAgreementPath(out string path);
 
-        if (result != ResultCode.SUCCESS) {
+        if (result != ResultCode.sOk) {
             Trace.TraceError($"GetKsdeKSNAgreementPath failed with {result}");
             return Option<string>.None;
         }

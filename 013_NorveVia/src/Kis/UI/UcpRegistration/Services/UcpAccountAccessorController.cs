@@ -48,7 +48,7 @@ namespace NorveVia.Kis.UI.UcpRegistration.Services
 			// On success the result arrives later through nativeCallback; asyncController is used
 			// only to return a cancellable handle.
 			var result = _nativeAccountAccessor.CreateNewAccountByCredentialsAsync(nativeCallback, out var asyncController);
-			if (result == global::NorveVia.Platform.NativeInterop.Eka.ResultCode.Success)
+			if (result == global::NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk)
 			{
 				return asyncController.ToCancellable();
 			}
@@ -66,7 +66,7 @@ namespace NorveVia.Kis.UI.UcpRegistration.Services
 			var nativeCallback = new CreateSignInSessionCompletionCallback(callback, _registrationByTokenService,
 				_ucpResultCodeConverter);
 			var result = _nativeAccountAccessor.OpenAccountByTwoFactorAuthorizationAsync(nativeCallback, out var asyncController);
-			if (result == global::NorveVia.Platform.NativeInterop.Eka.ResultCode.Success)
+			if (result == global::NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk)
 			{
 				return asyncController.ToCancellable();
 			}
@@ -82,7 +82,7 @@ namespace NorveVia.Kis.UI.UcpRegistration.Services
 			Guard.ArgumentIsNotNull(uisToken);
 			var nativeCallback = new CheckProfileExistenceCallback(callback);
 			var result = _nativeAccountAccessor.CheckProfileExistenceAsync(uisToken, nativeCallback, out var asyncController);
-			if (result == global::NorveVia.Platform.NativeInterop.Eka.ResultCode.Success)
+			if (result == global::NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk)
 			{
 				return asyncController.ToCancellable();
 			}
@@ -100,7 +100,7 @@ namespace NorveVia.Kis.UI.UcpRegistration.Services
 			var nativeCallback = new CreateProfileCallback(callback);
 			var parameters = StructConverter.ToAccountCreationParameters(accountData);
 			var result = _nativeAccountAccessor.CreateProfileAsync(uisToken, parameters, nativeCallback, out var asyncController);
-			if (result == global::NorveVia.Platform.NativeInterop.Eka.ResultCode.Success)
+			if (result == global::NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk)
 			{
 				return asyncController.ToCancellable();
 			}
@@ -117,7 +117,7 @@ namespace NorveVia.Kis.UI.UcpRegistration.Services
 			// The email is traced only in its sensitive representation.
 			Tracer.TraceInformation($"Make account checker for '{SharedStringExtensions.ToSensitiveTracesRepresentation(email)}'");
 			var resultCode = _nativeAccountAccessor.CreateAccountExistenceChecker(email, out var checker);
-			if (resultCode != NorveVia.Platform.NativeInterop.Eka.ResultCode.Success)
+			if (resultCode != NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk)
 			{
 				Tracer.TraceError($"Failed to create AccountExistenceChecker with result = '{resultCode}'");
 				accountExistenceChecker = null;

@@ -36,7 +36,7 @@ public abstract class UcpSessionServiceBase<TUserCallback, TUcpSessionCallback, 
     /// <summary>
     /// True only once creation finished with Success; it does not itself start creation.
     /// </summary>
-    public bool IsSessionCreated => _waitCreateSession is { IsValueCreated: true, Value: { Task: { IsCompleted: true, Result: ResultCode.Success } } };
+    public bool IsSessionCreated => _waitCreateSession is { IsValueCreated: true, Value: { Task: { IsCompleted: true, Result: ResultCode.sOk } } };
 
     public UcpResultCode ErrorCode { get; protected set; }
 
@@ -73,7 +73,7 @@ public abstract class UcpSessionServiceBase<TUserCallback, TUcpSessionCallback, 
         // dropped silently.
         _waitCreateSession.Value.Task.ContinueWith(error =>
         {
-            if (error.Result != ResultCode.Success)
+            if (error.Result != ResultCode.sOk)
             {
                 return;
             }
@@ -115,7 +115,7 @@ public abstract class UcpSessionServiceBase<TUserCallback, TUcpSessionCallback, 
     protected void OnSessionCreated(TSession session)
     {
         _session = Option.Some(session.EnsureArgumentIsNotNull());
-        SetCreateSessionResult(ResultCode.Success);
+        SetCreateSessionResult(ResultCode.sOk);
     }
 
     protected void SessionCreationError(ResultCode errorCode) => SetCreateSessionResult(errorCode);

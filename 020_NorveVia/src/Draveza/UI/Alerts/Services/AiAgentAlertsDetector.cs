@@ -68,8 +68,8 @@ namespace NorveVia.Kis.UI.Alerts.Services
             Application? aiAgentApp = null;
             // A missing session maps to KLSTE_NOT_IMPLEMETED, which is logged as a failure and
             // yields null.
-            ResultCode result = _session?.TryGetApplication(agentGroupId, out aiAgentApp) ?? ResultCode.KLSTE_NOT_IMPLEMETED;
-            if (result != ResultCode.KLSTE_SUCCEEDED)
+            ResultCode result = _session?.TryGetApplication(agentGroupId, out aiAgentApp) ?? ResultCode.eNotImplemented;
+            if (result != ResultCode.sOk)
             {
                 this.Tracer.TraceError($"Failed to find application info for agent group {agentGroupId}, error - {result}");
                 return null;
@@ -152,15 +152,15 @@ namespace NorveVia.Kis.UI.Alerts.Services
             foreach (var processId in launchChain)
             {
                 Application? app = null;
-                ResultCode result = _session?.TryGetApplication(processId, out app) ?? ResultCode.KLSTE_NOT_IMPLEMETED;
-                if (result == ResultCode.KLSTE_SUCCEEDED)
+                ResultCode result = _session?.TryGetApplication(processId, out app) ?? ResultCode.eNotImplemented;
+                if (result == ResultCode.sOk)
                 {
                     Application? parentApps = null;
                     // An app counts as an AI agent when its grandparent group is
                     // KLAiAgentsGroupId; the reported group is the app's parent, one level below
                     // that root.
-                    result = _session?.TryGetApplication(app?.ParentId ?? HipsConstants.InvalidApplicationId, out parentApps) ?? ResultCode.KLSTE_NOT_IMPLEMETED;
-                    if (result == ResultCode.KLSTE_SUCCEEDED && parentApps?.ParentId == HipsConstants.KLAiAgentsGroupId)
+                    result = _session?.TryGetApplication(app?.ParentId ?? HipsConstants.InvalidApplicationId, out parentApps) ?? ResultCode.eNotImplemented;
+                    if (result == ResultCode.sOk && parentApps?.ParentId == HipsConstants.KLAiAgentsGroupId)
                     {
                         aiGroupId = app?.ParentId ?? HipsConstants.InvalidApplicationId;
                         this.Tracer.TraceInformation($"Application {processId} in launch chain detected as ai agent by parent group {aiGroupId}");

@@ -35,7 +35,7 @@ namespace NorveVia.Kis.UI.Alerts.Services
             }
 
             var result = _processInfoProvider.GetProcessInfo(pid, out var info);
-            if (result == ResultCode.KLSTE_SUCCEEDED)
+            if (result == ResultCode.sOk)
             {
                 return Option.Some(info);
             }

@@ -112,7 +112,7 @@ namespace NorveVia.Kis.UI.Services.Settings {
             var result = _settingsManager.SetSettings(_settings);
             switch (result)
             {
-                case ResultCode.Success:
+                case ResultCode.sOk:
                     Tracer.TraceInformation($"ApplyChanges: settings saved.");
                     // The saved copy is reset before events are raised so handlers already see
                     // HasChanges as false.

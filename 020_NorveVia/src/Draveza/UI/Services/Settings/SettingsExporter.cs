@@ -76,7 +76,7 @@ public class SettingsExporter
     // Unlike export, an empty file name passes this guard and reaches the reader.
     Guard.ArgumentIsNotNull(fileName, null, "fileName");
     Guard.ArgumentIsNotNull(deserializeCollectionItemFromRows, null, "deserializeCollectionItemFromRows");
-    var result = ResultCode.Ok;
+    var result = ResultCode.sOk;
     // Any reported error marks the whole import as an incorrect file, yet the items that parsed
     // are still returned.
     ProcessError processError = delegate (CollectionImportError error, string errorDescription)

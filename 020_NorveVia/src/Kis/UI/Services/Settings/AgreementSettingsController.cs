@@ -71,7 +71,7 @@ public partial class AgreementSettingsController : ISettingsWithEnabled<Agreemen
         if (!acceptedAgreements.Any() && !nonAcceptedAgreements.Any())
         {
             this.Tracer.TraceMethodWarning("Try store empty");
-            return ResultCode.E_INVALIDARG;
+            return ResultCode.eInvalidArgument;
         }
 
         // If this returns false, the pending actions are kept, so the same changes can be applied
@@ -83,10 +83,10 @@ public partial class AgreementSettingsController : ISettingsWithEnabled<Agreemen
             // Pending state is cleared only after a successful store, so GetEnabled then falls
             // back to the manager's values.
             ClearState();
-            return ResultCode.S_OK;
+            return ResultCode.sOk;
         }
 
-        return ResultCode.E_FAIL;
+        return ResultCode.eFail;
     }
 
     /// <inheritdoc/>

@@ -39,7 +39,7 @@ namespace NorveVia.Platform.UI.Shell.Services
 			string paramVal = String.Empty;
 			var retCode = _blParamResolver.ResolveUrlParameter(paramName, ref paramVal);
 
-			if (retCode == ResultCode.OK)
+			if (retCode == ResultCode.sOk)
 			{
 				// The token value is masked in the log; this name check is case-sensitive.
 				Trace.TraceInformation($"Resolved BL parameter {paramName}: {(paramName == "token" ? "***" : paramVal)}");

@@ -43,7 +43,7 @@ public abstract class CoreSsoOptionsProvider : ISsoOptionsProvider, ISsoRequestR
 
         // A failed request is only traced; AvailableSsoProviders keeps its previous value and no
         // change event is raised.
-        if (result != ResultCode.Eka_Ok)
+        if (result != ResultCode.sOk)
         {
             Trace.TraceError($"RequestSsoProviders call returned error: {result:X}");
         }

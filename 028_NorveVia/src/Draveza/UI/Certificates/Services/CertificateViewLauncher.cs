@@ -57,7 +57,7 @@ namespace NorveVia.Kis.UI.Certificates.Services
 
                 ShowInSeparateThread(() => ImpersonatedCall((int)pid, () => ShowCertificateSettingsDialog(title, certificateBody)));
 
-                result = ResultCode.S_Ok;
+                result = ResultCode.sOk;
             }
             catch (Exception exception)
             {

@@ -75,8 +75,8 @@ public sealed class BannedHostsServiceWithThrottling
     // NOT_FOUND or SUCCESS throws.
     return error switch
     {
-        ResultCode.NOT_FOUND => [],
-        ResultCode.SUCCESS => hosts,
+        ResultCode.eNotFound => [],
+        ResultCode.sOk => hosts,
         _ => throw new UnexpectedValueException(error)
     };
     }

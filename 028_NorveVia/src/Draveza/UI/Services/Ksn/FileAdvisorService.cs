@@ -78,7 +78,7 @@ namespace NorveVia.Kis.UI.Services.Ksn
                 // A non-Ok code means the request never started; the callback objects given to the
                 // provider are then not the ones that report the outcome.
                 var errorCode = _moduleKsnInfoProvider.GetKsnInfoAsync(moduleId.Value, callback);
-                if (errorCode != ResultCode.Ok)
+                if (errorCode != ResultCode.sOk)
                 {
                     Tracer.TraceInformation($"Can not launch GetKsnInfoAsync for {filePath}. Error: {errorCode}");
                     onRequestCompletedAction(Option.None<ModuleKsnInfo>());

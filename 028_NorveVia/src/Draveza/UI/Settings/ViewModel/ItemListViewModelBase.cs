@@ -705,7 +705,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
                     var mergedItems = SettingsExporter.MergeCollections(
                         strategy, currentItems, loadedItems, new GenericEqualityComparer<TListItem>((x, y) => IsEqualByKeyFields(x, y), x => 0));
 
-                    if (resultCode == ResultCode.S_OK)
+                    if (resultCode == ResultCode.sOk)
                     {
                         Trace.TraceInformation($"Importing {GetSettingsName()} finished successfully");
                         ApplyImportedItems(mergedItems);

@@ -166,7 +166,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 					IsExportInProgress = false;
 					// Only exactly Ok counts as success here, unlike import. Any other code
 					// except a cancel shows the error dialog.
-					if (result != ResultCode.Ok && result != ResultCode.Cancelled)
+					if (result != ResultCode.sOk && result != ResultCode.eOperationCanceled)
 					{
 						ViewNavigator.ShowExportSettingsErrorDialog(result);
 					}
@@ -193,7 +193,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 					else
 					{
 						// A cancel that reaches this branch shows no error dialog.
-						if (result != ResultCode.Cancelled)
+						if (result != ResultCode.eOperationCanceled)
 						{
 							ViewNavigator.ShowImportSettingsErrorDialog(result);
 						}

@@ -22,7 +22,7 @@ public sealed class ApplicationProvider
     {
         using (var session = _sessionFactory.CreateIsolatedSession(new DummyCallback()))
         {
-            return session.TryGetApplication(applicationId, out application) == ResultCode.S_OK && application != null;
+            return session.TryGetApplication(applicationId, out application) == ResultCode.sOk && application != null;
         }
     }
 }

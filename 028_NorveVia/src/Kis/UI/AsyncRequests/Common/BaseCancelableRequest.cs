@@ -34,7 +34,7 @@ public abstract class BaseCancelableRequest : ICancelableRequest, ICancellable, 
         IsCanceledByService = true;
         CanceledByService?.Invoke(this, EventArgs.Empty);
 
-        return ResultCode.S_OK;
+        return ResultCode.sOk;
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ namespace NorveVia.Kis.UI.Services.Network
 
             string domain;
             ResultCode result = _primaryDomainGetter.GetPrimaryDomain(url, out domain);
-            if (result == ResultCode.EK_RESULT_OK)
+            if (result == ResultCode.sOk)
             {
                 return domain;
             }
@@ -55,7 +55,7 @@ namespace NorveVia.Kis.UI.Services.Network
 
             return result switch
             {
-                ResultCode.EK_RESULT_OK => domain,
+                ResultCode.sOk => domain,
                 _ => throw new UnexpectedValueException(result, "Url:" + url),
             };
         }
@@ -71,7 +71,7 @@ namespace NorveVia.Kis.UI.Services.Network
                 return true;
             }
 
-            if (_primaryDomainGetter.GetPrimaryDomain(url, out domain) == ResultCode.EK_RESULT_OK)
+            if (_primaryDomainGetter.GetPrimaryDomain(url, out domain) == ResultCode.sOk)
             {
                 _cache[url] = domain;
                 return true;

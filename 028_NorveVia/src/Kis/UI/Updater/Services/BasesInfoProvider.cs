@@ -53,7 +53,7 @@ namespace NorveVia.Kis.UI.Updater.Services
             lock (_lock)
             {
                 var resultCode = _basesInfoProvider.GetBasesInfo(out var basesInfo);
-                if (resultCode != ResultCode.OK || basesInfo == null)
+                if (resultCode != ResultCode.sOk || basesInfo == null)
                 {
                     _tracer.TraceError($"Failed to get bases info: {resultCode}");
                     return false;

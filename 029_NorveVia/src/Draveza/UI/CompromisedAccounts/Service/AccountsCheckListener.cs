@@ -58,7 +58,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.Service
                     return;
                 }
 
-                if (requestResult != (int)ResultCode.S_OK)
+                if (requestResult != (int)ResultCode.sOk)
                 {
                     // Codes not defined in ResultCode are reported as E_FAIL, so the failure
                     // callback always gets a known value.
@@ -69,7 +69,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.Service
                     else
                     {
                         Trace.TraceWarning($"OnAccountsCheckFinished: Got unexpected requestResult {requestResult}");
-                        OnFailure(ResultCode.E_FAIL);
+                        OnFailure(ResultCode.eFail);
                     }
                 }
                 else

@@ -112,7 +112,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.Service
 
             ResultCode nativeReturnCode = _nativeService.CheckAccountForLeaks(login, listener, out _);
 
-            if(nativeReturnCode != ResultCode.S_OK)
+            if(nativeReturnCode != ResultCode.sOk)
             {
                 Tracer.TraceWarning($"IUserAccountsCompromiseChecker2.CheckAccount returned {nativeReturnCode}");
                 // Detaching first makes any later native callback skip delivery, so the caller is

@@ -59,7 +59,7 @@ public sealed class TurnOnFocusedModeService : ITurnOnFocusedModeService
     {
         // A deactivation time is traced only when the result is Ok.
         deactivationTime = DateTime.FromFileTime(0);
-        if (_productModeForceActivation.IsModeForceActivated(mode, out deactivationTime) == ResultCode.Ok)
+        if (_productModeForceActivation.IsModeForceActivated(mode, out deactivationTime) == ResultCode.sOk)
         {
             _tracer.TraceInformation($"{mode} mode is forcibly activated. Deactivation time: {deactivationTime}.");
             return true;

@@ -184,7 +184,7 @@ namespace  NorveVia.Kis.UI.Licensing.Services
                 // The callback completes callbackTaskCompletionSource; the returned operation
                 // controller is not kept.
                 var resultCode = deviceManager.GetUserDevicesAsync(_getUserDevicesCallbackFactory(callbackTaskCompletionSource, currentHardwareId), out operationController);
-                if (resultCode != ResultCode.OK)
+                if (resultCode != ResultCode.sOk)
                 {
                     _tracer.TraceWarning($"Failed to get user devices with result code: {resultCode}");
                     throw new UcpOperationFailedException(UcpResultCode.UCP_RESULT_FAILED_DURING_DATABASE_OPERATION);
@@ -221,7 +221,7 @@ namespace  NorveVia.Kis.UI.Licensing.Services
             if (currentHardwareId is null)
             {
                 var resultCode = _hardwareIdProvider.GetHardwareId(out var hardwareId);
-                if (resultCode != ResultCode.OK)
+                if (resultCode != ResultCode.sOk)
                 {
                     _tracer.TraceWarning($"Failed to get hardwareId. Return code: {resultCode}.");
                     return false;
@@ -242,7 +242,7 @@ namespace  NorveVia.Kis.UI.Licensing.Services
             if(deviceManager is null)
             {
                 var resultCode = _deviceManagerFactory.CreateDeviceManager(_ucpClient, out var manager);
-                if (resultCode != ResultCode.OK)
+                if (resultCode != ResultCode.sOk)
                 {
                     _tracer.TraceWarning($"Failed to create {nameof(IDeviceManager)}. Return code: {resultCode}.");
                     return false;

@@ -345,7 +345,7 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services
                             });
                         
                         var operationResult = browserInfoProvider.GetInfo(out var browserPluginsInfo);
-                        if (operationResult == ResultCode.Succeeded)
+                        if (operationResult == ResultCode.sOk)
                         {
                             TraceInformation($"BrowserPluginInfo: {browserPluginsInfo.Dump()}");
                             // Any installed plugin counts as configured; an empty list reports

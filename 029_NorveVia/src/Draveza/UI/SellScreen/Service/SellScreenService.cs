@@ -168,7 +168,7 @@ namespace NorveVia.Kis.UI.SellScreen.Service
 
             // On a non-OK start no notification is awaited, so the handlers are detached to keep a
             // late callback from touching this call's state.
-            if (resultcode != ResultCode.OK)
+            if (resultcode != ResultCode.sOk)
             {
                 callback.OnSuccess -= OnSuccess;
                 callback.OnError -= OnError;
@@ -178,7 +178,7 @@ namespace NorveVia.Kis.UI.SellScreen.Service
                 if (resultcode == ResultCode.eNotReady)
                 {
                     _trialLicenseInfos = trialInfos;
-                    return Task.FromResult(ResultCode.OK);
+                    return Task.FromResult(ResultCode.sOk);
                 }
 
                 // Any other failure leaves the existing cache unchanged.
@@ -198,7 +198,7 @@ namespace NorveVia.Kis.UI.SellScreen.Service
 
                 Tracer.TraceInformation($"Cached trials: {string.Join(", ", trialInfos.Select(q => $"{q.LicenseObjectTierId}: {q.IsAvailable}"))}");
                 _trialLicenseInfos = trialInfos;
-                taskCompletionSource.TrySetResult(ResultCode.OK);
+                taskCompletionSource.TrySetResult(ResultCode.sOk);
             }
 
             void OnError(ResultCode errorCode)

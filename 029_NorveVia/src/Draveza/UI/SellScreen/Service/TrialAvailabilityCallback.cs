@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.SellScreen.Service
 
         public bool OnTrialAvailabilityReceived(int result, IList<TrialLicenseInfo> trialAvailability)
         {
-            if ((ResultCode)result == ResultCode.OK)
+            if ((ResultCode)result == ResultCode.sOk)
             {
                 OnSuccess?.Invoke(trialAvailability);
             }

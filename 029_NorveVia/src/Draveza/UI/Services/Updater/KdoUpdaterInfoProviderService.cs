@@ -60,7 +60,7 @@ namespace NorveVia.Kis.UI.Services.Updater
                 SetKdoFeatureStatusChangedWeakEventHandler(kdoStatusEventsSubscription);
 
                 var resultCode = _kdoStatusTracker.GetFeatureStatus(out var kdoFeatureStatus);
-                if (resultCode != ResultCode.OK)
+                if (resultCode != ResultCode.sOk)
                 {
                     Tracer.TraceError($"Failed to get KDO feature status: {resultCode}");
                     // On failure the status stays empty and waits for the next change event to
@@ -107,7 +107,7 @@ namespace NorveVia.Kis.UI.Services.Updater
                 lock (_kdoFeatureStatusLock)
                 {
                     var resultCode = _kdoStatusTracker.GetFeatureStatus(out KdoFeatureStatus? kdoFeatureStatus);
-                    if (resultCode != ResultCode.OK)
+                    if (resultCode != ResultCode.sOk)
                     {
                         Tracer.TraceError($"Failed to get KDO feature status: {resultCode}");
                         // A failed re-read keeps the previous status and raises no event.

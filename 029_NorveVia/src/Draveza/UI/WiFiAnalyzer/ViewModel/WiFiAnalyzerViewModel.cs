@@ -407,7 +407,7 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
             // logged, and an error status with adapters present is not acted on.
             if (adapters.Length == 0)
             {
-                if (status != ResultCode.Ok)
+                if (status != ResultCode.sOk)
                 {
                     Tracer.TraceWarning($"BL GetAdapters return error: {status}");
                 }
@@ -1080,7 +1080,7 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.ViewModel
                     {
                         _tracer.TraceInformation($"Trying to send wifi network statistics");
 
-                        if (_statisticSender.SendStatistics() == ResultCode.Ok)
+                        if (_statisticSender.SendStatistics() == ResultCode.sOk)
                         {
                             _tracer.TraceInformation($"Wifi network statistics were sent successfully");
                         }

@@ -127,7 +127,7 @@ public sealed class DaldarioProtectionExtensionFeatureViewModel :
             $"Try install browser plugin for {targetBrowser} result: {resultCode}");
 
         // Any result code other than Ok counts as failure and leads to the feature card fallback.
-        return resultCode == ResultCode.Ok;
+        return resultCode == ResultCode.sOk;
     }
     
     private void GoToFeatureCard()

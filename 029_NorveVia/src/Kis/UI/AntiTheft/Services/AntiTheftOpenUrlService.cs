@@ -31,7 +31,7 @@ namespace NorveVia.Kis.UI.AntiTheft.Services
         /// </summary>
         public void OpenCurrentDeviceDetails()
         {
-            if (_hardwareIdProvider.GetHardwareId(out var hardwareId) == ResultCode.Success)
+            if (_hardwareIdProvider.GetHardwareId(out var hardwareId) == ResultCode.sOk)
             {
                 _brinenoPortalRedirector.ShowDeviceDetails(hardwareId);
             }

@@ -35,9 +35,9 @@ namespace NorveVia.Kis.UI.AntiTheft.Services
             // Restarting with no arguments brings back the normal user interface; a failed restart
             // is reported as S_FALSE, not as an error.
             if (!_productController.Value.RestartGui([]))
-                return ResultCode.S_FALSE;
+                return ResultCode.sFalse;
 
-            return ResultCode.SUCCEEDED;
+            return ResultCode.sOk;
         }
 
         public T QueryInterface<T>()
@@ -51,9 +51,9 @@ namespace NorveVia.Kis.UI.AntiTheft.Services
         {
             List<string> arguments = ["-lockuisession"];
             if (!_productController.Value.RestartGui(arguments))
-                return ResultCode.S_FALSE;
+                return ResultCode.sFalse;
 
-            return ResultCode.SUCCEEDED;
+            return ResultCode.sOk;
         }
     }
 }

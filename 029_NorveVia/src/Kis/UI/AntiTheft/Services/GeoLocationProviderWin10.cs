@@ -35,7 +35,7 @@ namespace NorveVia.Kis.UI.AntiTheft.Services
 
             // Any failure from the platform provider is reported as eNotImplemented, not as a
             // generic error.
-            return success ? ResultCode.Success : ResultCode.eNotImplemented;
+            return success ? ResultCode.sOk : ResultCode.eNotImplemented;
         }
 
         public T QueryInterface<T>()

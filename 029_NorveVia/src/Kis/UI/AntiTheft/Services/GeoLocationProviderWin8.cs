@@ -79,7 +79,7 @@ namespace NorveVia.Kis.UI.AntiTheft.Services
 
             Tracer.TraceGetLocationResult(success, location);
 
-            return success ? ResultCode.Success : ResultCode.eNotImplemented;
+            return success ? ResultCode.sOk : ResultCode.eNotImplemented;
         }
 
         public T QueryInterface<T>()

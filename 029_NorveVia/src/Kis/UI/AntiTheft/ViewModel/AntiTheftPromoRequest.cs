@@ -77,7 +77,7 @@ namespace NorveVia.Kis.UI.AntiTheft.ViewModel
 
             // Any code other than Success, whether an error or a plain "not needed",
             // hides the promo.
-            return result == ResultCode.Success;
+            return result == ResultCode.sOk;
         }
     }
 }

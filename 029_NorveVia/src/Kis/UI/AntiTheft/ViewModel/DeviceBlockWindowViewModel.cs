@@ -132,7 +132,7 @@ namespace NorveVia.Kis.UI.AntiTheft.ViewModel
 
             switch (result)
             {
-                case ResultCode.SUCCEEDED:
+                case ResultCode.sOk:
                     Tracer.TraceInformation("Recovery code is correct - unlocking.");
                     IsUnlocked = true;
                     break;

@@ -55,7 +55,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.Service
         protected IList<DetectedCompromisedAccountData> GetCompromisedAccountsOverview()
         {
             var result = _nativeService.GetCompromisedAccountsOverview(out var accounts);
-            if (result != ResultCode.S_OK || accounts == null)
+            if (result != ResultCode.sOk || accounts == null)
             {
                 Tracer.TraceWarning($"IDetectedCompromisedAccountsStorage2.GetCompromisedAccountsOverview returned {result}");
                 return new List<DetectedCompromisedAccountData>();
@@ -73,7 +73,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.Service
 
         private static bool TraceFailure(ResultCode result, string operation, string loginProperty, UserLoginType userLoginType)
         {
-            if (result == ResultCode.S_OK)
+            if (result == ResultCode.sOk)
             {
                 return true;
             }

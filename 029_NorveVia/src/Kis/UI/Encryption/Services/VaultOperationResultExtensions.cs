@@ -17,23 +17,23 @@ namespace NorveVia.Kis.UI.Encryption.Services
         {
             switch (resultCode)
             {
-                case ResultCode.OK:
+                case ResultCode.sOk:
                     return VaultOperationResult.Ok;
 
                 case ResultCode.VAULT_NOT_FOUND:
-                case ResultCode.FILE_NOT_FOUND:
+                case ResultCode.eFileNotFound:
                     return VaultOperationResult.VaultNotFound;
 
-                case ResultCode.E_ACCESSDENIED:
+                case ResultCode.eAccessDenied:
                     return VaultOperationResult.AccessDenied;
 
                 case ResultCode.E_NOT_SUFFICIENT_BUFFER:
                     return VaultOperationResult.OutOfSpace;
 
-                case ResultCode.WRONG_PASSWORD:
+                case ResultCode.eWrongPassword:
                     return VaultOperationResult.WrongPassword;
 
-                case ResultCode.ERROR_SHARING_VIOLATION:
+                case ResultCode.eSharingViolation:
                     return VaultOperationResult.SharingViolation;
 
                 default:

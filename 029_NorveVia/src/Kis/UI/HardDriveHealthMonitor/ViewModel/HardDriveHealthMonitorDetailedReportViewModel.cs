@@ -167,7 +167,7 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
 
             // Any non-success code discards info and ends in DataState.None, the same as having no
             // attributes.
-            return resultCode == ResultCode.Success ? Option.FromReference(info) : Option<DriveSmartInformation>.None;
+            return resultCode == ResultCode.sOk ? Option.FromReference(info) : Option<DriveSmartInformation>.None;
         }
 
         private void ReceiveDriveSmartDataInfo(Option<DriveSmartInformation> optionInfo)

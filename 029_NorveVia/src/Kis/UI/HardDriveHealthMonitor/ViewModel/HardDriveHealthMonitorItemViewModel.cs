@@ -319,7 +319,7 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
 
 			ResultCode result = _driveHealthMonitor.GetDriveSmartStatus(DriveId, out driveSmartInformation);
 
-			if(result == ResultCode.Success)
+			if(result == ResultCode.sOk)
 			{
 				CompositeStatus status;
 

@@ -53,7 +53,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.Services
             switch (providerResult)
             {
                 // Success with null data counts as a failure, like every other result code.
-                case ResultCode.Success when wirelessNetworkWeakSettingsState is not null:
+                case ResultCode.sOk when wirelessNetworkWeakSettingsState is not null:
                 {
                     // Data for a different SSID is rejected, but stays in the out parameter.
                     if (connectionState.Network.Name != wirelessNetworkWeakSettingsState.Ssid)

@@ -179,7 +179,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Services
 
             // A bl refusal completes the task with false at once. No context is created and no
             // wizard is shown.
-            if (resultCode != ResultCode.Ok)
+            if (resultCode != ResultCode.sOk)
             {
                 Trace.TraceError(
                     $"'{activationScenarioType}' scenario was not started. Error: {resultCode:X}"
@@ -203,7 +203,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Services
 
             var resultCode = _activationManager.Value.StartScenarioWithPersonalTrial(tier,callback,out var cancellableScenario);
 
-            if (resultCode != ResultCode.Ok)
+            if (resultCode != ResultCode.sOk)
             {
                 Trace.TraceError(
                     $"tier {tier} trial activation scenario was not started. Error: {resultCode:X}"
@@ -239,7 +239,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Services
             var resultCode = _activationManager.Value.StartScenarioUcpDisconnect(
                 onUcpDisconnecting, callback, out var cancellableScenario);
 
-            if (resultCode != ResultCode.Ok)
+            if (resultCode != ResultCode.sOk)
             {
                 Trace.TraceError(
                     $"reserve activation with disconnect scenario was not started. Result: {resultCode:X}"
@@ -259,7 +259,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Services
 
             var resultCode = refreshScenario(activationScenarioType, ActivationScenarioFlags.None, callback, out var cancellableScenario);
 
-            if (resultCode != ResultCode.Ok)
+            if (resultCode != ResultCode.sOk)
             {
                 Trace.TraceError(
                     $"'{activationScenarioType}' scenario was not started. Error: {resultCode:X}"

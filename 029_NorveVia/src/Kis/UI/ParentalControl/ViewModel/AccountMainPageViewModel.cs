@@ -257,7 +257,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel
                 var resultCode = _settingsExporter.Value.ExportParentalControlSettingsToFile(
                     resultPath, _userId);
 
-                if (resultCode != ResultCode.EKA_RESULT_SUCCESS)
+                if (resultCode != ResultCode.sOk)
                 {
                     ParCtrlTrace.Tracer.TraceError($"Account: Exporting of settings failed with error {resultCode}");
 
@@ -283,7 +283,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel
                 var resultCode = _settingsExporter.Value.ImportParentalControlSettingsFromFile(
                     resultPath, _userId);
 
-                if (resultCode != ResultCode.EKA_RESULT_SUCCESS)
+                if (resultCode != ResultCode.sOk)
                 {
                     ParCtrlTrace.Tracer.TraceError($"AccountMainPage: Importing of settings failed with error {resultCode}");
 

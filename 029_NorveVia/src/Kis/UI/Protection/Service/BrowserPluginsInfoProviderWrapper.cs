@@ -37,7 +37,7 @@ public sealed class BrowserPluginsInfoProviderWrapper
         }
 
         ResultCode result = Instance.GetInfo(out IList<BrowserPluginInfo> infos);
-        if (result != ResultCode.Ok)
+        if (result != ResultCode.sOk)
         {
             _tracer.TraceWarning($"Failed to get browsers plugins info: {result}");
             return Array.Empty<BrowserPluginInfo>();

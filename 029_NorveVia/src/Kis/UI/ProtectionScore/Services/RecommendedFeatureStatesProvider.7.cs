@@ -98,7 +98,7 @@ public sealed partial class RecommendedFeatureStatesProvider : IRecommendedFeatu
 
             // A failed call and an empty adapter list are handled the same way. With no adapter to
             // analyse, the feature is not offered at all.
-            if (resultCode != ResultCode.rcOk || adapters.Count == 0)
+            if (resultCode != ResultCode.sOk || adapters.Count == 0)
             {
                 return ConfigurationState.NotApplicable;
             }

@@ -183,7 +183,7 @@ namespace NorveVia.Kis.UI.RemoteControlDetection.Services
             {
                 var result = _appInfoProvider.GetApplicationInfoByPath(path, out var appInfo);
 
-                if (result == ResultCode.Ok)
+                if (result == ResultCode.sOk)
                 {
                     var versionInfoProduct = appInfo.ExecModuleInfo.VersionInfo.Product;
                     // When the product name is empty, the file name is used, e.g.

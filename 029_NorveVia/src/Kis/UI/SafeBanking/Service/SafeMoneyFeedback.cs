@@ -59,7 +59,7 @@ public class SafeMoneyFeedback : IUrlFeedback, IUnknownInterface
 			ExceptionPolicy.ProcessExceptionInService(ex);
 			return unchecked((ResultCode)(-2147483534));
 		}
-		return ResultCode.Ok;
+		return ResultCode.sOk;
 	}
 
 	public FeedbackRating ConvertRating(int starRating)

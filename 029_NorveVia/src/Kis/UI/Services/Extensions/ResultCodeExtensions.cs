@@ -6,13 +6,13 @@ namespace NorveVia.Kis.UI.Services.Extensions
     {
         public static bool IsCancelled(this ResultCode result)
         {
-            return result == ResultCode.Cancelled;
+            return result == ResultCode.eOperationCanceled;
         }
 
         public static bool IsSucceeded(this ResultCode result)
         {
             // ResultFalse counts as success.
-            return result == ResultCode.Success || result == ResultCode.ResultFalse;
+            return result == ResultCode.sOk || result == ResultCode.sFalse;
         }
 
         public static bool IsFailed(this ResultCode result)

@@ -700,7 +700,7 @@ namespace NorveVia.Kis.UI.Services.Settings
             // Looked up by name under the root resource group. Anything but S_OK yields None.
             var result = _session.TryGetResourceByName(HipsConstants.RootResourceGroupId,
                 HipsResource.KLOpenVideoCamSource.ToString(), out var resourceId);
-            if (result == ResultCode.S_OK)
+            if (result == ResultCode.sOk)
             {
                 return Option.Some(resourceId);
             }
@@ -715,7 +715,7 @@ namespace NorveVia.Kis.UI.Services.Settings
         {
             var result = _session.TryGetResourceByName(HipsConstants.RootResourceGroupId,
                 HipsResource.KLOpenAudioSource.ToString(), out var resourceId);
-            if (result == ResultCode.S_OK)
+            if (result == ResultCode.sOk)
             {
                 return Option.Some(resourceId);
             }

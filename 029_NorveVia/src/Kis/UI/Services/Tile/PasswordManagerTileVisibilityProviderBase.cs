@@ -66,6 +66,6 @@ public abstract class PasswordManagerTileVisibilityProviderBase : TileVisibility
     private void UpdateZalsalioAvailability()
     {
         // The value is cached because it changes only through the product support flags event.
-        IsZalsalioAvailable = _klProductCompatibilityProvider.IsAvailable(KlProduct.Id.ZALSALIO);
+        IsZalsalioAvailable = _klProductCompatibilityProvider.IsAvailable(KlProduct.Id.Zalsalio2);
     }
 }

@@ -31,7 +31,7 @@ namespace NorveVia.Kis.UI.Services.Tile
         private bool IsAvailableFlags()
         {
             this._klProductCompatibilityProvider ??= this.Container.Resolve<IKlProductCompatibilityProvider>();
-            return this._klProductCompatibilityProvider.IsAvailable(KlProduct.Id.Zalsalio);
+            return this._klProductCompatibilityProvider.IsAvailable(KlProduct.Id.Zalsalio2);
         }
     }
 }

@@ -156,7 +156,7 @@ namespace NorveVia.Kis.UI.Support.ViewModel {
                 // Any failure code other than 0x80000051 is shown to the user as "troubleshooter
                 // not found". The unchecked cast is needed because the literal is above
                 // int.MaxValue.
-                if (result != ResultCode.Ok && (int)result != unchecked((int)0x80000051)) TroubleshooterNotFoundRequest.Raise();
+                if (result != ResultCode.sOk && (int)result != unchecked((int)0x80000051)) TroubleshooterNotFoundRequest.Raise();
             }, () => !TroubleshootingUtilRunning);
             ChangeLicenseTier = new DelegateCommand(() => viewNavigator.ShowExtendProtectionPromo(EmptyPurchaseScenario.Instance));
             OpenGdprProductLink = new NavigateExternalCommand(() => openUrlService.OpenExternalUrl(productUrlProvider.GdprProductsLink(), GetType().Name));

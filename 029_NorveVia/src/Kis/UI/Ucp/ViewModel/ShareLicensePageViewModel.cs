@@ -142,7 +142,7 @@ public sealed class ShareLicensePageViewModel : BaseViewModel, INavigationAware,
 
         // Device details need a hardware ID. If the lookup fails, the command falls back to the
         // portal's main page.
-        Action showDeviceDetails = hardwareIdKeyRetrievalResult == ResultCode.Success
+        Action showDeviceDetails = hardwareIdKeyRetrievalResult == ResultCode.sOk
             ? () => brinenoPortalRedirector.ShowDeviceDetails(currentHardwareId)
             : () => brinenoPortalRedirector.OpenMainPage(refererUrl);
 

@@ -96,7 +96,7 @@ public sealed class KsdeFacadeService
         RemainingTrafficInfo trafficInfo = default;
         ResultCode result = facade.GetTrafficInfo(out trafficInfo);
 
-        if (result != ResultCode.Ok)
+        if (result != ResultCode.sOk)
         {
             Tracer.TraceError($"Can't get traffic info, code={result}");
 
@@ -116,7 +116,7 @@ public sealed class KsdeFacadeService
         string subscriptionUrl = default;
         ResultCode result = facade.GetSubscriptionUrl(controlItem, out subscriptionUrl);
 
-        if (result != ResultCode.Ok)
+        if (result != ResultCode.sOk)
         {
             Tracer.TraceError($"Can't get VPN subscription URL, code={result}");
         }
@@ -134,7 +134,7 @@ public sealed class KsdeFacadeService
         VpnConectionState connectionState = default;
         ResultCode result = facade.GetVpnState(out connectionState);
 
-        if (result != ResultCode.Ok)
+        if (result != ResultCode.sOk)
         {
             Tracer.TraceError($"Can't get VPN state, code={result}");
         }
@@ -152,7 +152,7 @@ public sealed class KsdeFacadeService
         IKsdeVpnConnectionEventsSubscription vpnConnectionEventsSubscription = default;
         ResultCode result = facade.GetVpnConnectionEventsSubscription(out vpnConnectionEventsSubscription);
 
-        if (result != ResultCode.Ok)
+        if (result != ResultCode.sOk)
         {
             Tracer.TraceError($"Can't get VPN state change subscription, code={result}");
         }
@@ -167,12 +167,12 @@ public sealed class KsdeFacadeService
     {
         ResultCode result = _ksdeUiFacadeProvider.GetFacade(out facade);
 
-        if (result != ResultCode.Ok)
+        if (result != ResultCode.sOk)
         {
             Tracer.TraceError($"Can't get KSDE facade, code={result}");
         }
 
-        return result == ResultCode.Ok;
+        return result == ResultCode.sOk;
     }
 
     private void Subscribe()

@@ -106,7 +106,7 @@ namespace NorveVia.Kis.UI.WhoCalls.ViewModel
             Tracer.TraceDebug($"Updating KWC promo notification visibility. Is need promo result: {isNeedResult}.");
             // Any result other than SUCCEEDED, including failure codes, hides the banner rather
             // than showing it.
-            IsVisible = isNeedResult == ResultCode.SUCCEEDED;
+            IsVisible = isNeedResult == ResultCode.sOk;
         }
 
         private void SendShownEvent()

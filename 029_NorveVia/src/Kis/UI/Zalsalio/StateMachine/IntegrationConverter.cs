@@ -73,7 +73,7 @@ internal sealed class IntegrationConverter
     {
         Tracer.TraceDebug($"Trying convert resultCode={resultCode} to error...");
         // Every code other than OK is reported as InstallerFailure, never as DownloadFailure.
-        var result = (resultCode == ResultCode.OK ? ZalsalioInstallationError.NoError : ZalsalioInstallationError.InstallerFailure);
+        var result = (resultCode == ResultCode.sOk ? ZalsalioInstallationError.NoError : ZalsalioInstallationError.InstallerFailure);
 
         Tracer.TraceDebug($"ResultCode={resultCode} has been converted to error={result}");
         return result;

@@ -39,9 +39,9 @@ namespace NorveVia.Kis.UI.Backup.Models
         {
             switch (error)
             {
-                case ResultCode.ResultOk:
+                case ResultCode.sOk:
                     return BackupError.Ok;
-                case ResultCode.ResultFail:
+                case ResultCode.eFail:
                     return BackupError.Unknown;
                 // Backup-specific native codes in a narrow negative range; each code maps to
                 // exactly one backup error.
@@ -97,13 +97,13 @@ namespace NorveVia.Kis.UI.Backup.Models
             // backup-specific codes find no match.
             switch (error)
             {
-	            case ResultCode.ResultPathNotFound:
+	            case ResultCode.ePathNotFound:
 		            return BackupError.StorageNotFound;
-	            case ResultCode.ResultAccessDenied:
+	            case ResultCode.eAccessDenied:
 		            return BackupError.AccessDenied;
-	            case ResultCode.ResultNoSpace:
+	            case ResultCode.eOutOfSpace:
 		            return BackupError.OutOfSpace;
-	            case ResultCode.ResultCancelled:
+	            case ResultCode.eOperationCanceled:
 		            return BackupError.OperationCancelled;
 	            case ResultCode.ResultFileAlreadyExists:
 	            // This raw code is treated the same as ResultFileAlreadyExists.

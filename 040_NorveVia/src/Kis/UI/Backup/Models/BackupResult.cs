@@ -34,9 +34,9 @@ namespace NorveVia.Kis.UI.Backup.Models
     /// </summary>
     public static class UIErrors
     {
-        public const ResultCode Error_FTP_NotFound = ResultCode.ResultPathNotFound;
+        public const ResultCode Error_FTP_NotFound = ResultCode.ePathNotFound;
         public const ResultCode Error_Path_Invalid = (ResultCode)(-234160126);
         public const ResultCode Error_FTP_CanNotOpen = (ResultCode)(-234160125);
-        public const ResultCode ERROR_DISK_FULL = ResultCode.ResultNoSpace;
+        public const ResultCode ERROR_DISK_FULL = ResultCode.eOutOfSpace;
     }
 }

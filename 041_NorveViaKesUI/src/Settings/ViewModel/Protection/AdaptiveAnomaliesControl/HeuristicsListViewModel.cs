@@ -308,7 +308,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
 			// the importer left in the list.
 			Tracer.TraceInformation($"Readed '{heuristicGroups.Aggregate(0, (s, exc) => s + exc.Heuristics.Sum(x => x.Exclusions.Count))}' exclusions for '{heuristicGroups.Sum(z => z.Heuristics.Count)}' heuristics from the file '{filePath}'.");
 
-			if (result != ResultCode.Ok)
+			if (result != ResultCode.sOk)
 			{
 				Tracer.TraceError($"Error occurred while reading exclusions from the file {filePath}. Error: {result}");
 				ErrorNotification.Raise(ConvertToErrorType(result));

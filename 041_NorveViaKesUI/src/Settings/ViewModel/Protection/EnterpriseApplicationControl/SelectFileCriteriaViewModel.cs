@@ -389,7 +389,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
 
                 var resultCode = _applicationControl.GetInfoForModulesInFolderAsync(_path, _includeSubdirectories, _includeModules,
                     callback, out var requestController);
-                if (resultCode != ErrorCode.SUCCESS)
+                if (resultCode != ErrorCode.sOk)
                 {
                     // The callback is detached before OnError is raised, so nothing reported later
                     // for this failed request reaches the observer.

@@ -175,7 +175,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.SystemIntegrityMonitor
             IList<FileAndRegistryMonitorRule> rules = new List<FileAndRegistryMonitorRule>();
             var result = _importer.ImportFileAndRegistryMonitorRules(filePath, ref rules);
 
-            if (result == ResultCode.Success)
+            if (result == ResultCode.sOk)
             {
                 // Items are built only on success; on any other result the caller gets the code
                 // and an empty list.

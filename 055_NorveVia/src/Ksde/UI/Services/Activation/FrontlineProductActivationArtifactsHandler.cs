@@ -100,7 +100,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
             // Picks up credentials already pending before the event subscription existed; on any
             // other result nothing is offered.
             var result = otherProductCredentials.GetAvailableRegistration(out var accountId);
-            if (result == ResultCode.S_Ok)
+            if (result == ResultCode.sOk)
             {
                 UpdateOtherProductRegistrationData(accountId);
             }
@@ -177,7 +177,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
             }
 
             var result = _kisFacadeProvider.GetFacade(out var kisFacade);
-            if (result != ResultCode.S_Ok)
+            if (result != ResultCode.sOk)
             {
                 Trace.TraceWarning("Kis facade is not connected");
                 return;
@@ -187,7 +187,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
             // the value that is stored.
             var getActivationCodeStatus = kisFacade.GetActivationCode(out var activationCode);
 
-            if (getActivationCodeStatus != ResultCode.S_Ok || string.IsNullOrEmpty(activationCode))
+            if (getActivationCodeStatus != ResultCode.sOk || string.IsNullOrEmpty(activationCode))
             {
                 Trace.TraceWarning("Frontline code is unavailable");
                 return;
@@ -195,7 +195,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
 
             var getFrontlineActivationCodeStatus = kisFacade.GetActivationCode(out var frontlineActivationCode);
 
-            if (getFrontlineActivationCodeStatus == ResultCode.S_Ok && !string.IsNullOrEmpty(frontlineActivationCode))
+            if (getFrontlineActivationCodeStatus == ResultCode.sOk && !string.IsNullOrEmpty(frontlineActivationCode))
             {
                 // A code already shown is cleared, so each code is offered only once.
                 if (_userSettingsStorage.WasFrontlineActivationCodeShown(frontlineActivationCode))
@@ -276,7 +276,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
 
             var result = kisFacade.GetLicenseEventsSubscription(out var licenseEventsSubscription);
 
-            if (result != ResultCode.S_Ok)
+            if (result != ResultCode.sOk)
             {
                 Trace.TraceError($"Can't get kis license evetns subscription, code={result}");
             }
@@ -290,7 +290,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
         {
             var result = _kisFacadeProvider.GetFacade(out kisFacade);
 
-            return result == ResultCode.S_Ok;
+            return result == ResultCode.sOk;
         }
 
         #endregion
@@ -310,7 +310,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
 
             var result = _otherProductCredentials.StartRegistration(autoRegistrationParameters.AccountId);
             // An already started registration counts as success; any other error fails the guard.
-            if (result != ResultCode.S_Ok && result != ResultCode.E_UcpAlreadyStarted)
+            if (result != ResultCode.sOk && result != ResultCode.E_UcpAlreadyStarted)
             {
                 Guard.Fail("Failed to accept {0} with error {1}", autoRegistrationParameters, result);
             }
@@ -354,7 +354,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
                 return;
             }
 
-            if (_kisFacadeProvider.GetFacade(out var kisFacade) == ResultCode.S_Ok && kisFacade.GetActivationCode(out var value) == ResultCode.S_Ok && !string.IsNullOrEmpty(value))
+            if (_kisFacadeProvider.GetFacade(out var kisFacade) == ResultCode.sOk && kisFacade.GetActivationCode(out var value) == ResultCode.sOk && !string.IsNullOrEmpty(value))
             {
                 Trace.TraceInformation($"Frontline product activation code available - block registration with other product account [{accountId}]");
                 _otherProductCredentials.DiscardRegistration(accountId);

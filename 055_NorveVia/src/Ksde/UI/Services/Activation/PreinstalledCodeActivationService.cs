@@ -62,7 +62,7 @@ namespace NorveVia.Ksde.UI.Services.Activation
             // All three must hold; a missing code, a failed decryption or a license not yet
             // initialized or not eligible leaves ActivationParameters as None.
             if (_codeInfoProvider.IsPreinstalledCodeAvailable() &&
-                _codeInfoProvider.GetDecryptedPreinstalledCode(out var code) == NorveVia.Platform.NativeInterop.Eka.ResultCode.Ok &&
+                _codeInfoProvider.GetDecryptedPreinstalledCode(out var code) == NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk &&
                 IsActivationAllowed)
             {
                 Trace.TraceInformation("Preinstalled code is available and activation allowed");

@@ -20,7 +20,7 @@ namespace NorveVia.Ksde.UI.Services.Bundle
             var result = _vpnBundleInfoProvider.ReadBundleType(out var productType);
             // Any read error counts as not bundled, so callers see false rather than an exception,
             // and the out value is ignored unless the read reports Success.
-            return result == ResultCode.Success && productType == bundleProductType;
+            return result == ResultCode.sOk && productType == bundleProductType;
         }
 
         public bool IsBundledZennonix => IsBundled(VpnBundleProductType.ZennonixPc);

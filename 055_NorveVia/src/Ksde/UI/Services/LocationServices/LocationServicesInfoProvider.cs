@@ -77,7 +77,7 @@ public sealed class LocationServicesInfoProvider
 
         // AllowSilentSituationRepair is treated as a successful read, so the returned state is
         // kept; any other result code leaves the state unknown.
-        if (resultCode.In(CoreResultCode.Ok, CoreResultCode.AllowSilentSituationRepair))
+        if (resultCode.In(CoreResultCode.sOk, CoreResultCode.AllowSilentSituationRepair))
             return state;
         return null;
     }

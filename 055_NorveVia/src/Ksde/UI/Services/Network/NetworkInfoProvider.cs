@@ -49,7 +49,7 @@ namespace NorveVia.Ksde.UI.Services.Network
             var result = _networkInfoProvider.GetConnectedNetworks(out var networks);
             // A failed query is reported as "not connected to an unsafe network", so callers
             // cannot tell a failure from a safe result.
-            if (result != Platform.NativeInterop.Eka.ResultCode.OK)
+            if (result != Platform.NativeInterop.Eka.ResultCode.sOk)
             {
                 Tracer.TraceInformation($"Failed to get connected networks info with result code = {result}");
                 return false;

@@ -58,7 +58,7 @@ public class EkaServiceManagerSettingsBase<TSettings> where TSettings : EkaStruc
     public virtual void Apply(TSettings settings)
     {
         var result = _serviceManager.SetServiceSettings(_serviceName, settings);
-        if (result != ResultCode.Success)
+        if (result != ResultCode.sOk)
         {
             _trace.TraceWarning($"Failed to apply settings {typeof(TSettings).FullName}: {result}");
             // If re-reading fails this stays null, and the null is cached and published as the

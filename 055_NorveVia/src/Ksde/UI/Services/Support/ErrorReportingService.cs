@@ -121,7 +121,7 @@ namespace NorveVia.Ksde.UI.Services.Support
       var resultCode = _service.SendFilesToSupport(_sendFilesCallback, settings, out _cancellable);
       // On a failed start the reason is cleared so the context no longer reports a send in
       // progress.
-      if(resultCode != ResultCode.NO_ERROR)
+      if(resultCode != ResultCode.sOk)
       {
         Tracer.TraceInformation($"{nameof(ErrorReportingService)}.{nameof(SendToSupport)}: failed start SendFilesToSupport");
         _sendingContext.Reason = SendingReportReason.Unknown;
@@ -156,7 +156,7 @@ namespace NorveVia.Ksde.UI.Services.Support
       _sendingContext.Reason = SendingReportReason.Save;
       Tracer.TraceInformation($"{nameof(ErrorReportingService)}.{nameof(SaveToFile)}: sending files, path={path}");
       var resultCode = _service.SaveReportToFile(_sendFilesCallback, settings, path, out _cancellable);
-      if (resultCode != ResultCode.NO_ERROR)
+      if (resultCode != ResultCode.sOk)
       {
         // This log line names SendToSupport even though it reports a failed SaveToFile start.
         Tracer.TraceInformation($"{nameof(ErrorReportingService)}.{nameof(SendToSupport)}: failed start SendFilesToSupport");
@@ -228,7 +228,7 @@ namespace NorveVia.Ksde.UI.Services.Support
 
       Tracer.TraceInformation($"{nameof(ErrorReportingService)}: Checking new dumps");
       var result = _service.CheckNewDumpsForDumpServer(_newDumpsObserver);
-      if (result != ResultCode.NO_ERROR)
+      if (result != ResultCode.sOk)
       {
         Tracer.TraceError($"{nameof(ErrorReportingService)}: Checking new dumps returned error = {result}");
       }

@@ -29,16 +29,16 @@ namespace NorveVia.Ksde.UI.Services.ViewNavigation
             {
                 case KsdeNavigationTarget.MainWindow:
                     _navigationService.NavigateToTarget(NavigationTarget.MainWindow);
-                    return ResultCode.EC_OK;
+                    return ResultCode.sOk;
                 case KsdeNavigationTarget.SettingsWindow:
                     _navigationService.NavigateToTarget(NavigationTarget.Settings);
-                    return ResultCode.EC_OK;
+                    return ResultCode.sOk;
                 // The profile page target is routed to the description window, not a profile view.
                 case KsdeNavigationTarget.UcpProfilePage:
                     _navigationService.NavigateToTarget(NavigationTarget.DescriptionWindow);
-                    return ResultCode.EC_OK;
+                    return ResultCode.sOk;
                 default:
-                    return ResultCode.E_INVALIDARG;
+                    return ResultCode.eInvalidArgument;
             }
         }
 

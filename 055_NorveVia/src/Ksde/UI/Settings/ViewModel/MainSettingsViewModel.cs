@@ -447,7 +447,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             {
                 var result = string.Empty;
                 // Returns an empty string when the facade cannot be obtained.
-                if(_kisFacadeProvider.GetFacade(out IKisFacadeAdapter kisFacade) == ResultCode.Success)
+                if(_kisFacadeProvider.GetFacade(out IKisFacadeAdapter kisFacade) == ResultCode.sOk)
                 {
                     kisFacade.GetProductNameFull(out result);
                 }
@@ -946,7 +946,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             // On success the getter reads the manager directly, so raising the property is enough
             // to show the new state.
             var result = _trafficLeakPreventionSettingsManager.SetState(isEnabled);
-            if(result == ResultCode.Success)
+            if(result == ResultCode.sOk)
             {
                 SendSettingSwitchedStatistics(nameof(IsKillSwitchEnabled), isEnabled);
                 RaisePropertyChanged(nameof(IsKillSwitchEnabled));
@@ -1047,7 +1047,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             Task.Factory.StartNew(() =>
             {
                 var result = kisUiControl.Navigate(commandId);
-                if(result != ResultCode.Success)
+                if(result != ResultCode.sOk)
                 {
                     Tracer.TraceError($"Navigate to {commandId} failed, result code: {result:X8}");
                 }

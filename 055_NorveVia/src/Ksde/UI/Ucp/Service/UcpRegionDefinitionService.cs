@@ -102,7 +102,7 @@ public sealed class UcpRegionDefinitionService
             out asyncOperationController);
         // A failed start is routed through the same callback as a failed completion, with the
         // result code cast to int, so error handling stays in one place.
-        if (requestResult != ResultCode.S_OK)
+        if (requestResult != ResultCode.sOk)
         {
             Tracer.TraceWarning($"Ucp region list not available, returned {requestResult}");
             _getRegionListCallback.RegionListReceived((int)requestResult, new List<Region>());

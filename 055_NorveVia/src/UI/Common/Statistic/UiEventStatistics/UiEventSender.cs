@@ -360,7 +360,7 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics
                 ResultCode result =
                     _featureUsageControlFactory.ServiceInstance.CreateUiStatisticsControl(newFeature,
                         out createdUiStatisticsControl);
-                if (result != ResultCode.Ok)
+                if (result != ResultCode.sOk)
                 {
                     Trace.TraceError($"Unable to get {nameof(IUiStatisticsControl)} for feature {statisticsFeature}; error: {result}");
                     return null;

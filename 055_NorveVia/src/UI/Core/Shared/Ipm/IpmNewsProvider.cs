@@ -187,7 +187,7 @@ public sealed class IpmNewsProvider
 			// On failure the list stays empty rather than throwing.
 			ResultCode resultCode = newsProvider.GetNewsWithContent(out IContentArray contentArray);
 			Trace.TraceInformation($"In NewsList: the ResultCode of GetNewsWithContent is {resultCode}");
-			if (resultCode == ResultCode.EKA_RESULT_SUCCESS)
+			if (resultCode == ResultCode.sOk)
 			{
 				ulong size = contentArray.Count();
 				// The count is asserted to fit in the uint loop index.

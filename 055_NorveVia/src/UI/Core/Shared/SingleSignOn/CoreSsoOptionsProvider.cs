@@ -36,7 +36,7 @@ public abstract class CoreSsoOptionsProvider : ISsoOptionsProvider, ISsoRequestR
 	public void RequestSsoProviders()
 	{
 		ResultCode result = _ssoOptionsAvailabilityProvider.RequestSsoProviders(this);
-		if (result != ResultCode.EKA_RESULT_SUCCESS)
+		if (result != ResultCode.sOk)
 			Trace.TraceError($"RequestSsoProviders call returned error: {result:X}");
 	}
 

@@ -137,7 +137,7 @@ namespace NorveVia.UI.Platform.Services.Statistics
 
             // Always rcOk, even when queued or when the real call fails; failures only show up in
             // the trace.
-            return ResultCode.rcOk;
+            return ResultCode.sOk;
         }
 
         private Action GetActionWithTrace(Func<ResultCode> sendEventAction, string eventName)
@@ -151,7 +151,7 @@ namespace NorveVia.UI.Platform.Services.Statistics
         {
             // rcUiStatisticDisabled is treated as a normal outcome, so a disabled statistics
             // setting produces no error trace.
-            if (commonResult != ResultCode.rcOk && commonResult != ResultCode.rcUiStatisticDisabled)
+            if (commonResult != ResultCode.sOk && commonResult != ResultCode.rcUiStatisticDisabled)
             {
                 Tracer.TraceError($"IUiStatistics.{eventName} returned {commonResult}");
             }

@@ -54,7 +54,7 @@ namespace NorveVia.Kis.UI.Activation.MasterLicenseDowngradedToFree.Services
             
             // Returns Ok at once; the navigation task is not awaited.
             _shellNavigationController.ShowMasterLicenseDowngradedToFreePage();
-            return ResultCode.Ok;
+            return ResultCode.sOk;
         }
 
         public ResultCode Cancel()
@@ -70,7 +70,7 @@ namespace NorveVia.Kis.UI.Activation.MasterLicenseDowngradedToFree.Services
                 _showProductWindowStartupAction.Value.ShowStartupWindowOrDashboard();
             }
 
-            return ResultCode.Ok;
+            return ResultCode.sOk;
         }
         
         public void Dispose()

@@ -117,14 +117,14 @@ namespace NorveVia.Kis.UI.Activation.MasterLicenseDowngradedToFree.ViewModel
 						// The flag is reset whether the revoke succeeded or not, so a failed
 						// delete can be retried.
 						SetIsDeletingLicense(false);
-						if (result != ResultCode.Ok)
+						if (result != ResultCode.sOk)
 						{
 							Trace.TraceWarning($"Active license delete failed with: {result}");
 							return;
 						}
 
 						Trace.TraceInformation("Active license deleted");
-						// The scenario finishes only on ResultCode.Ok; on failure the user stays
+						// The scenario finishes only on ResultCode.sOk; on failure the user stays
 						// on this page.
 						masterLicenseDowngradedToFreeHolder.FinishScenario();
 					});

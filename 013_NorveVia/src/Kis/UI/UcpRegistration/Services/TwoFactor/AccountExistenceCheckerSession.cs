@@ -60,7 +60,7 @@ public sealed class AccountExistenceCheckerSession
 
     // When the native call fails to start, the failure goes through the same callback path as an
     // asynchronous error, so the caller gets a single OnError either way.
-    if (res != ResultCode.SUCCESS)
+    if (res != ResultCode.sOk)
     {
       Tracer.TraceError($"CheckAccountAsync failed with: {res}");
       accountCheckCallby.OnError((int)res);

@@ -48,7 +48,7 @@ public sealed class UcpAccountAccessorController : IUcpAccountAccessorWithAccoun
         // On Success the native side owns the callback and will report the result later; any other
         // code means the operation never started.
         ResultCode resultCode = _nativeAccessor.CreateNewAccountByCredentialsAsync(nativeCallback, out IAsyncOperationController? nativeOperationController);
-        if (resultCode == ResultCode.Success) return nativeOperationController.ToCancellable();
+        if (resultCode == ResultCode.sOk) return nativeOperationController.ToCancellable();
 
         // The start failure is reported through the same callback path as an asynchronous result,
         // so the caller handles one error route; the null return means there is nothing to cancel.
@@ -66,7 +66,7 @@ public sealed class UcpAccountAccessorController : IUcpAccountAccessorWithAccoun
         // Same contract as sign-up: only Success hands back a controller.
         ResultCode resultCode = _nativeAccessor.OpenAccountByTwoFactorAuthorizationAsync(
             nativeCallback, out IAsyncOperationController? nativeOperationController);
-        if (resultCode == ResultCode.Success) return nativeOperationController.ToCancellable();
+        if (resultCode == ResultCode.sOk) return nativeOperationController.ToCancellable();
 
         nativeCallback.SignInSessionCreated((int)resultCode, null, null);
 
@@ -83,7 +83,7 @@ public sealed class UcpAccountAccessorController : IUcpAccountAccessorWithAccoun
         ResultCode resultCode = _nativeAccessor.CheckProfileExistenceAsync(uisToken,
                                                                            nativeCallback,
                                                                            out IAsyncOperationController? operationController);
-        if (resultCode == ResultCode.Success) return operationController.ToCancellable();
+        if (resultCode == ResultCode.sOk) return operationController.ToCancellable();
         // A start failure goes to the callback's error path and the method returns null.
         nativeCallback.OnError((int)resultCode);
 
@@ -105,7 +105,7 @@ public sealed class UcpAccountAccessorController : IUcpAccountAccessorWithAccoun
                                                                    nativeAccountData,
                                                                    nativeCallback,
                                                                    out IAsyncOperationController? operationController);
-        if (resultCode == ResultCode.Success) return operationController.ToCancellable();
+        if (resultCode == ResultCode.sOk) return operationController.ToCancellable();
         nativeCallback.OnError((int)resultCode);
 
         return null;
@@ -122,7 +122,7 @@ public sealed class UcpAccountAccessorController : IUcpAccountAccessorWithAccoun
         Tracer.TraceInformation($"Make account checker for '{email.ToSensitiveTracesRepresentation()}'");
 
         ResultCode resultCode = _nativeAccessor.CreateAccountExistenceChecker(email, out IAccountExistenceChecker? checker);
-        if (resultCode != ResultCode.Success)
+        if (resultCode != ResultCode.sOk)
         {
             Tracer.TraceError($"Failed to create AccountExistenceChecker with result = '{resultCode}'");
             accountExistenceChecker = null;

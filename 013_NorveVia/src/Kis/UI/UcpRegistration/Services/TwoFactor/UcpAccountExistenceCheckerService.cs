@@ -71,7 +71,7 @@ public sealed class UcpAccountExistenceCheckerService : UcpSessionServiceBaseWit
     // The session is built lazily for the stored e-mail, and only a SUCCESS result hands the
     // checker to OnSessionCreated.
     ResultCode res = _ucpAccountCheckerFactory.MakeAccountChecker(_email, out IUcpAccountExistenceChecker accountChecker);
-    if (res == ResultCode.SUCCESS)
+    if (res == ResultCode.sOk)
     {
       OnSessionCreated(Guard.EnsureArgumentIsNotNull(accountChecker));
       return;

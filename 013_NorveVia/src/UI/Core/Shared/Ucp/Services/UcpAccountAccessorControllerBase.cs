@@ -46,7 +46,7 @@ public abstract class UcpAccountAccessorControllerBase : BaseLogic, IUcpAccountA
         // A non-Ok result means the start never began, so no native callback will arrive and the
         // error is reported right here.
         var result = accountAuthorizationSession.StartSessionAsync(new AuthorizationSessionParams(), c, out var operationController);
-        if (result != ResultCode.Ok)
+        if (result != ResultCode.sOk)
         {
             Tracer.TraceMethodError($"StartSessionAsync not started with error: {result}", nameof(CreateAccountAuthorizationSessionAsync));
             callback.SessionCreationError(result);

@@ -647,7 +647,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
             Tracer.TraceInformation($"TerminateProcess id={process.UniqueId}. ResultCode={resultCode}");
 
             // The notification is raised for any result other than Ok or eAccessDenied.
-            if (resultCode != ResultCode.Ok && resultCode != ResultCode.eAccessDenied)
+            if (resultCode != ResultCode.sOk && resultCode != ResultCode.eAccessDenied)
             {
                 InsufficientRightsNotification.Raise();
             }

@@ -761,7 +761,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
         /// </summary>
         private bool GetGroupStatus(IApplicationControlSession applicationControlSession, ulong applicationId)
         {
-            return applicationControlSession.TryGetApplication(applicationId, out Application application) == ResultCode.S_OK && application.IsGroup;
+            return applicationControlSession.TryGetApplication(applicationId, out Application application) == ResultCode.sOk && application.IsGroup;
         }
     }
 }

@@ -37,7 +37,7 @@ namespace NorveVia.Kis.UI.Wizards.ResetSettings.ViewModel
                 async void CommitSettingsAsync()
                 {
                     var resetKnowledgebaseResult = await Task.Run(settingsControlFacade.ResetAllSettings);
-                    resetSettingsStatus.Value = resetKnowledgebaseResult == ResultCode.S_OK ? ResetSettingsStatus.Suceeded : ResetSettingsStatus.Failed;
+                    resetSettingsStatus.Value = resetKnowledgebaseResult == ResultCode.sOk ? ResetSettingsStatus.Suceeded : ResetSettingsStatus.Failed;
                 }
 
                 CommitSettingsAsync();

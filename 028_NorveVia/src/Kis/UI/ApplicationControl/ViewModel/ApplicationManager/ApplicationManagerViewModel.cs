@@ -341,7 +341,7 @@ public class ApplicationManagerViewModel : ApplicationRulesViewModelBase<Applica
             .StartNew(() =>
             {
                 var resultCode = ApplicationControlService.CleanUpApplications(out uint deletedApplicationsCount);
-                if (resultCode != ResultCode.OK)
+                if (resultCode != ResultCode.sOk)
                 {
                     Tracer.TraceError(
                         $"CleanUpApplications failed with {resultCode}");
@@ -435,7 +435,7 @@ public class ApplicationManagerViewModel : ApplicationRulesViewModelBase<Applica
         uint notProcessedApplicationsCount = 0;
 
         // Only the most recent failure code is kept and reported.
-        ResultCode lastHrWasNotProcessed = ResultCode.OK;
+        ResultCode lastHrWasNotProcessed = ResultCode.sOk;
         // OfType skips any selected groups.
         foreach (var applicationViewModel in SelectedItems.OfType<ApplicationViewModel>())
         {

@@ -340,7 +340,7 @@ public sealed class MailNotificationSettingsViewModel : LockedPolicyBindableView
             // Availability returns to the product-type rule, not to true.
             SetCheckBattonAvaliableIfAppropriate();
             // Any result other than SUCC is reported as a failure.
-            if (taskSendMail.Result == ResultCode.SUCC)
+            if (taskSendMail.Result == ResultCode.sOk)
             {
                 Tracer.TraceInformation("MailSendSuccessInteractionRequest");
                 MailSendSuccessInteractionRequest.Raise();

@@ -1174,7 +1174,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
 
                 switch (result)
                 {
-                    case ResultCode.Success:
+                    case ResultCode.sOk:
                         Tracer.TraceInformation($"Importing {GetSettingsName()} finished successfully");
                         ApplyImportedItems(newItems);
                         break;

@@ -61,7 +61,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.SettingsControl
 
             // A wrong password keeps the dialog open and flags the field so the user can retry;
             // every other result, including failures, closes it.
-            if (result == ResultCode.PasswordIncorrect)
+            if (result == ResultCode.eWrongPassword)
             {
                 IsPasswordInvalid = true;
                 return;
@@ -78,7 +78,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.SettingsControl
             catch (Exception exception)
             {
                 Tracer.TraceError($"Failed to import settings from file {_settingsFilePath}: {exception}");
-                return ResultCode.Failure;
+                return ResultCode.eFail;
             }
         }
 

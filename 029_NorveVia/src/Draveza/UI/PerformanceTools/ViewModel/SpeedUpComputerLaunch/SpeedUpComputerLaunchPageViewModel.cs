@@ -206,7 +206,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputerLaunch
 				}
 
 				var resultCode = _applicationInfoProvider.GetApplicationInfoByPath(item.FullPath, out var info);
-				if (resultCode == ResultCode.S_OK)
+				if (resultCode == ResultCode.sOk)
 				{
 					var moduleId = info.ExecModuleInfo.Id;
 

@@ -147,7 +147,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
             _mobileDeviceProtectionFeatureAvailable = productFeaturesProvider.IsFeatureAvailable(FeatureId.MobileDeviceProtection);
             _ucpAccountProfileType = ucpAccountInfoProvider.GetAccountInfo().Type;
             // A failed tier lookup yields KnownTiers.Unknown rather than an arbitrary id.
-            ProductTier = tierProvider.GetCurrentTier(out uint tierId) != ResultCode.Success
+            ProductTier = tierProvider.GetCurrentTier(out uint tierId) != ResultCode.sOk
                 ? KnownTiers.Unknown
                 : (KnownTiers)tierId;
 

@@ -139,7 +139,7 @@ namespace NorveVia.Kis.UI.PremiumServices.Service.Zalsalio
                 case ResultCode.E_ZALSALIO_SECRET_PHRASE_EXPIRED:
                     return StatisticsStatus.ZalsalioNotUnlocked;
 
-                case ResultCode.S_OK:
+                case ResultCode.sOk:
                     return StatisticsStatus.Success;
 
                 default:

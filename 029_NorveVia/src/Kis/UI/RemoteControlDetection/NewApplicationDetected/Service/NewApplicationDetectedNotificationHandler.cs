@@ -69,7 +69,7 @@ namespace NorveVia.Kis.UI.RemoteControlDetection.NewApplicationDetected.Service
             var result = _applicationInfoProvider.GetApplicationInfoByPath(
                 notification.ApplicationPath, out var applicationInfo);
 
-            if (result == ResultCode.Ok)
+            if (result == ResultCode.sOk)
             {
                 var verInfo = applicationInfo.ExecModuleInfo.VersionInfo;
                 // The product name is used as is, without the file-name fallback used for the

@@ -110,7 +110,7 @@ public sealed class SafeBankingUrlListItemViewModel: BaseViewModel {
         var resultCode = task.Result;
 
         // Any code other than Ok shows the launch-failed message box.
-        if(resultCode != ResultCode.Ok) {
+        if(resultCode != ResultCode.sOk) {
             _viewNavigator.ShowSafeBankingBrowserLaunchFailedMessageBox();
         }
     }

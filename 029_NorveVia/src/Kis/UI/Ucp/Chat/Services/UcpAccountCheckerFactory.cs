@@ -48,7 +48,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Services
             _tracer.TraceInformation($"Make account checker for '{email.ToSensitiveTracesRepresentation()}'");
 
             var result = _accountAccessor.CreateAccountExistenceChecker(email, out var checker);
-            if (result != Platform.NativeInterop.Eka.ResultCode.Success)
+            if (result != Platform.NativeInterop.Eka.ResultCode.sOk)
             {
                 _tracer.TraceError($"Failed to create AccountExistenceChecker with result = '{result}'");
                 // A non-success code is traced and reported through Guard.Fail before the null
@@ -102,7 +102,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Services
                 StoreObject(logionCheckCallback);
 
                 var result = _checker.CheckAccountAsync(logionCheckCallback, out var operationController);
-                if (result != Platform.NativeInterop.Eka.ResultCode.Success)
+                if (result != Platform.NativeInterop.Eka.ResultCode.sOk)
                 {
                     _tracer.TraceError($"{nameof(CheckAccountAsync)} failed with: {result}");
                     // A failed start is reported through the same adapter, so the caller's OnError

@@ -54,7 +54,7 @@ namespace NorveVia.Kis.UI.Vpn.AdvancedSettings.ViewModel
             // when the collection is empty.
             _selectedRegion = Regions.FirstOrDefault(r => r.Region == _regionId) ?? Regions.FirstOrDefault();
 
-            if (ksdeUiFacadeProvider.GetFacade(out var sf) == ResultCode.Success)
+            if (ksdeUiFacadeProvider.GetFacade(out var sf) == ResultCode.sOk)
             {
                 sf.GetLicenseInfo(out var licenseInfo);
                 IsPaid = licenseInfo.LicenseMode == NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade.LicenseStateMode.Paid;

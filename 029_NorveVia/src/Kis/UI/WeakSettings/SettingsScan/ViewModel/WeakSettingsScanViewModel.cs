@@ -263,7 +263,7 @@ namespace NorveVia.Kis.UI.WeakSettings.SettingsScan.ViewModel
                 Tracer.TraceInformation("Retrieving per user facade");
 
                 var result = _weakSettingsPerUserFacadeFactory.GetPerUserFacade(ref _weakSettingsPerUserFacade);
-                if (result == ResultCode.SUCCESS)
+                if (result == ResultCode.sOk)
                 {
                     Guard.Assert(_weakSettingsPerUserFacade != null,
                                  $"{nameof(IWeakSettingsPerUserFacade)} can't be null",

@@ -138,7 +138,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks
             // On any failure code the error is logged and an empty list is returned, so callers
             // cannot tell a failure from having no drafts.
             var rc = _draftBackupTaskProvider.GetDrafts(out var infos);
-            if (rc == ResultCode.eSuccess)
+            if (rc == ResultCode.sOk)
             {
                 TraceInformation($"{infos.Count} info(s) retrieved");
                 // The list is copied so callers do not hold the provider's collection.

@@ -151,7 +151,7 @@ namespace NorveVia.Kis.UI.Backup.Services.Tasks
 				_tracer.TraceInformation($"The draft settings have been received. Result={result}");		
 				// Any result other than Success yields null settings instead of an exception, so
 				// consumers of the Lazy value must handle null.
-				return result == ResultCode.Success ? GetDraftSettings(draftInfoSettings, draftInfo) : null;		
+				return result == ResultCode.sOk ? GetDraftSettings(draftInfoSettings, draftInfo) : null;		
 			}));		
 		}
 

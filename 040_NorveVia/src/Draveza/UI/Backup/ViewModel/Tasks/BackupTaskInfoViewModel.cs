@@ -922,7 +922,7 @@ public sealed class BackupTaskInfoViewModel : BaseViewModel, IActivationAware
     private TaskOrStorageError ConcatErrors(BackupError storageError, ResultCode taskResult)
     {
         TaskOrStorageError result;
-        if (taskResult == ResultCode.Success)
+        if (taskResult == ResultCode.sOk)
         {
             result = storageError switch
             {
@@ -949,7 +949,7 @@ public sealed class BackupTaskInfoViewModel : BaseViewModel, IActivationAware
             // read failures collapse to StorageReadError.
             result = taskResult switch
             {
-                ResultCode.Success => TaskOrStorageError.Ok,
+                ResultCode.sOk => TaskOrStorageError.Ok,
                 BackupResult.OnlineStorageNetError => TaskOrStorageError.NetworkNotAvailable,
                 BackupResult.OnlineStorageAuthError => TaskOrStorageError.OnlineStorageAuthError,
                 BackupResult.NetworkStorageAuthError => TaskOrStorageError.NetworkStorageAuthError,
@@ -1069,7 +1069,7 @@ public sealed class BackupTaskInfoViewModel : BaseViewModel, IActivationAware
                 TraceInformation($"Update storage info. checkUserAccount: {_checkUserAccountResultCode}");
             }
 
-            _isPasswordValid = _checkUserAccountResultCode == ResultCode.Success;
+            _isPasswordValid = _checkUserAccountResultCode == ResultCode.sOk;
         }
 
         // The password state decides between ChangePassword as main command and the presence of

@@ -34,7 +34,7 @@ public sealed class StorageOpener
                 if (shouldAskPassword)
                 {
                     var checkResult = CheckAccess();
-                    if (checkResult != ResultCode.Ok)
+                    if (checkResult != ResultCode.sOk)
                     {
                         TraceInformation($"Couldn't open the vault, ResultCode={checkResult}");
                         return new OpenStorageStatus(checkResult);
@@ -48,7 +48,7 @@ public sealed class StorageOpener
 
             TraceInformation($"The storage was not open");
             var openResult = OpenStorage(shouldAskPassword);
-            if (openResult == ResultCode.Ok)
+            if (openResult == ResultCode.sOk)
             {
                 _storageOpenCounter++;
                 return new OpenStorageStatus(OnCloseRequest);
@@ -66,7 +66,7 @@ public sealed class StorageOpener
         if (CloseStorage())
         {
             var result = OpenStorage(true);
-            if (result != ResultCode.Ok)
+            if (result != ResultCode.sOk)
             {
                 TraceInformation("Password is incorrect, reopen storage");
                 // A wrong password must not leave the storage closed for the holders already

@@ -29,11 +29,11 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
                 case ResultCode.Eka_ResultCodeBackupNetworkStorageIncorrectAuthDataError:
                     return SelectRestoreFilesError.NetworkStorageAuthError;
                 // A cancelled operation is read as the user cancelling the password prompt.
-                case ResultCode.Eka_OperationCanceled:
+                case ResultCode.eOperationCanceled:
                     return SelectRestoreFilesError.PasswordRequestCancelled;
                 case ResultCode.Eka_ResultCodeBackupInvalidPassword:
                     return SelectRestoreFilesError.InvalidPasswordError;
-                case ResultCode.NoError:
+                case ResultCode.sOk:
                     return SelectRestoreFilesError.NoError;
                 default:
                     return SelectRestoreFilesError.UnknownError;

@@ -404,7 +404,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
 				// The handle is kept in a field so that ClearData can dispose it. ClearData
 				// disposes it on every unload and reload.
 				_storageAccessHandle = Storage.StartAccess(!_isGoingBack);
-				if (_storageAccessHandle.ResultCode == ResultCode.Ok)
+				if (_storageAccessHandle.ResultCode == ResultCode.sOk)
 				{
 					var snapshots = LoadSnapshotsFromStorage(out newState, out lastError);
 

@@ -43,7 +43,7 @@ namespace NorveVia.Kes.UI.WebControl.Service
             ResultCode resultCode = _testAccess.TestRules(nativeInput, ref nativeOutput);
             // Any non-Ok code is logged and reported as an empty list, so callers cannot tell an
             // engine failure from a request that matched no rules.
-            if (resultCode != ResultCode.Ok)
+            if (resultCode != ResultCode.sOk)
             {
                 Tracer.TraceError($"Web control test access returned error " +
                     $"{resultCode}");

@@ -129,7 +129,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.RequestAcc
                 var result = ActivateAccessKey(resultPath);
                 // Activation errors are shown to the user here; a successful result is already
                 // shown inside the helper.
-                if (result != ResultCode.KL_SUCCESS)
+                if (result != ResultCode.sOk)
                 {
                     ActivateAccessError.Raise(result);
                 }
@@ -151,7 +151,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.RequestAcc
 
             var result = _deviceControlFacade.ActivateEmergencyAccessContainer(accessContainerToActivate, myself, out var deviceEmergencyAccessRule);
 
-            if (result == ResultCode.KL_SUCCESS)
+            if (result == ResultCode.sOk)
             {
                 // The allowed-access dialog receives the emergency access rule returned by the
                 // facade, so the user can see what was granted.

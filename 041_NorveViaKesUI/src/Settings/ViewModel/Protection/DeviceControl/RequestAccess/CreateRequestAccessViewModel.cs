@@ -103,7 +103,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.RequestAcc
             {
                 ResultCode result = SaveAccessRequest(resultPath);
 
-                if (result == ResultCode.KL_SUCCESS)
+                if (result == ResultCode.sOk)
                     BackToDevicesList();
                 else
                     RequestAccessError.Raise();
@@ -118,7 +118,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.RequestAcc
 
             // The file is written only when the container was created; otherwise the failure is
             // only traced and the code goes back to the caller.
-            if (result == ResultCode.KL_SUCCESS)
+            if (result == ResultCode.sOk)
                 File.WriteAllBytes(filePath, accessContainer.EncryptedContent.ToArray());
             else
                 Tracer.TraceError($"Can't create emergency container for device {DeviceForAccessRequest.Device.FriendlyName}. Error: {result}");

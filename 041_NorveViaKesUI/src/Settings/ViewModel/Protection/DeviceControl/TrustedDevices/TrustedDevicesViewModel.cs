@@ -145,7 +145,7 @@ public sealed class TrustedDevicesViewModel : ItemListViewModelBase<TrustedDevic
 		importedItems = [];
 		IList<TrustedDevice> trustedDevices = [];
 		var result = _importer.ImportTrustedDevices(filePath, ref trustedDevices);
-		if (result == ResultCode.SUCCESS)
+		if (result == ResultCode.sOk)
 		{
 			importedItems = trustedDevices.Select(ConvertSettingsItemToListItem).ToList();
 		}

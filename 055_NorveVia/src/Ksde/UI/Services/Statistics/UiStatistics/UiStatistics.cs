@@ -56,15 +56,15 @@ namespace NorveVia.Ksde.UI.Services.Statistics.UiStatistics
     /// </summary>
     public class KsdeDummyDeferredUiStatisticSender : IUiStatistics
     {
-        public ResultCode NotificationEvent( uint notificationId, IList<byte> data ) => ResultCode.S_OK;
+        public ResultCode NotificationEvent( uint notificationId, IList<byte> data ) => ResultCode.sOk;
 
-        public ResultCode AlertEvent( AlertInfo info, IList<byte> data ) => ResultCode.S_OK;
+        public ResultCode AlertEvent( AlertInfo info, IList<byte> data ) => ResultCode.sOk;
 
-        public ResultCode ClickEvent( string fullName ) => ResultCode.S_OK;
+        public ResultCode ClickEvent( string fullName ) => ResultCode.sOk;
 
-        public ResultCode PageNavigationEvent( string fullName ) => ResultCode.S_OK;
+        public ResultCode PageNavigationEvent( string fullName ) => ResultCode.sOk;
 
-        public ResultCode SettingChangedEvent( string name, object from, object to ) => ResultCode.S_OK;
+        public ResultCode SettingChangedEvent( string name, object from, object to ) => ResultCode.sOk;
 
         public void Dispose( ) { }
 

@@ -208,11 +208,11 @@ namespace NorveVia.Ksde.UI.Services.VpnProviderMode.EmergencyChange
 
             // ResultWarning is treated as "nothing detected": it is neither logged as an error nor
             // used to start the flow.
-            if (resultCode.NotIn(ResultCode.ResultOk, ResultCode.ResultWarning))
+            if (resultCode.NotIn(ResultCode.sOk, ResultCode.ResultWarning))
             {
                 Trace.TraceError($"IVpnProviderForcedSwitchDetector::IsDetected call failed, err={resultCode} (0x{(int)resultCode:X})");
             }
-            else if (resultCode == ResultCode.ResultOk)
+            else if (resultCode == ResultCode.sOk)
             {
                 UpdateSwitchInfoAndStartLogicIfNeeded(info);
             }

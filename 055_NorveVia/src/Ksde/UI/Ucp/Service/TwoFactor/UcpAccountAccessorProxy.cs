@@ -50,7 +50,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
             // case no controller exists and the callback is never called by native code.
             var resultCode = _nativeAccessor.CreateNewAccountByCredentialsAsync(internalCallback, out var nativeController);
 
-            if (resultCode == ResultCode.Ok)
+            if (resultCode == ResultCode.sOk)
             {
                 return nativeController.ToCancellable();
             }
@@ -68,7 +68,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
             var internalCallback = new CreateLoginSessionCompletionCallback(callback, _deanonymizationService, _ucpClientFactory, _ucpAccountStatusEventSubscription, _ucpConnectionStatusEventSubscription);
             var resultCode = _nativeAccessor.OpenAccountByTwoFactorAuthorizationAsync(internalCallback, out var nativeController);
 
-            if (resultCode == ResultCode.Ok)
+            if (resultCode == ResultCode.sOk)
             {
                 return nativeController.ToCancellable();
             }
@@ -87,7 +87,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
             var internalCallback = new CheckProfileExistenceCallback(callback);
             var resultCode = _nativeAccessor.CheckProfileExistenceAsync(uisToken, internalCallback, out var nativeController);
 
-            if (resultCode == ResultCode.Ok)
+            if (resultCode == ResultCode.sOk)
             {
                 return nativeController.ToCancellable();
             }
@@ -109,7 +109,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
             var accountCreationParameters = accountData.ToAccountCreationParameters();
             var resultCode = _nativeAccessor.CreateProfileAsync(uisToken, accountCreationParameters, internalCallback, out var nativeController);
 
-            if (resultCode == ResultCode.Ok)
+            if (resultCode == ResultCode.sOk)
             {
                 return nativeController.ToCancellable();
             }

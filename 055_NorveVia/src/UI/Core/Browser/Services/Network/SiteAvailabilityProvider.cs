@@ -58,7 +58,7 @@ namespace NorveVia.UI.Core.Browser.Services.Network
 			// Fractional milliseconds are truncated by the cast.
 			var result = siteAvailabilityProvider.CheckSiteAvailability(uri.AbsoluteUri, (uint) (timeout?.TotalMilliseconds ?? 0));
 
-			return result == NorveVia.Platform.NativeInterop.Eka.ResultCode.Ok;
+			return result == NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk;
 		}
 
 		private static readonly ComponentTracer Trace = ComponentTracer.Get(Log.CoreTraceComponents.WebBrowser);

@@ -129,7 +129,7 @@ public sealed class FeatureUsageStatisticsController
         foreach (var feature in EnumOperations.GetMembers<StatisticProneFeature>())
         {
             var result = featureUsage.CreateControl(feature.ToString(), out var managedFeatureUsageControl);
-            if (result == ResultCode.Success)
+            if (result == ResultCode.sOk)
             {
                 _featureStatisticsControls.Add(new FeatureUsageControl(feature, managedFeatureUsageControl));
             }

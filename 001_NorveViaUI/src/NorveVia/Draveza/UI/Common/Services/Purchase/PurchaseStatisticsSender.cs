@@ -38,7 +38,7 @@ namespace NorveVia.Kis.UI.Common.Services.Purchase
             ResultCode result = _statisticsSendChecker.NeedToSend(streamId, out IStatisticsSender statSender);
             Tracer.TraceInformation($"Try get statisticsSender for streamId {streamId}. Result: {result}");
             // Any result other than Ok means no sender, and the statistics are then dropped.
-            return result == ResultCode.Ok
+            return result == ResultCode.sOk
                 ? statSender
                 : null;
         }

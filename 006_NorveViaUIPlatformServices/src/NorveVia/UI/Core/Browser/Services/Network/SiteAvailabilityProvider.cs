@@ -65,8 +65,8 @@ namespace NorveVia.UI.Core.Browser.Services.Network
 			}
 
 			// A missing timeout is passed as 0 milliseconds; a 2.5 second timeout becomes 2500.
-			// Only ResultCode.NoError counts as available.
-			return siteAvailabilityProvider.CheckSiteAvailability(uri.AbsoluteUri, (uint)(timeout?.TotalMilliseconds ?? 0)) == ResultCode.NoError;
+			// Only ResultCode.sOk counts as available.
+			return siteAvailabilityProvider.CheckSiteAvailability(uri.AbsoluteUri, (uint)(timeout?.TotalMilliseconds ?? 0)) == ResultCode.sOk;
 		}
 
 		private static readonly ComponentTracer Trace = ComponentTracer.Get(CoreTraceComponents.WebBrowser);

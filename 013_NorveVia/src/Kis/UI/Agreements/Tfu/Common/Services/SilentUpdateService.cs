@@ -117,7 +117,7 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Common.Services
             _oldProductVersion = new Lazy<Version>(() =>
             {
                 var result = _productUpdateFacade.Value.GetOldProductVersion(out var oldProductVersionStr);
-                if (result != ResultCode.Ok)
+                if (result != ResultCode.sOk)
                 {
                     Trace.TraceError($"Failed to get old product version, code={result}. Use default value.");
                     return new Version();

@@ -190,7 +190,7 @@ public sealed partial class NotificationsViewModel : BaseViewModel, ITreeModel, 
             ref isVisible);
 
         // A failed lookup is only logged, and the flag is returned as it stands.
-        if (result != ResultCode.OK)
+        if (result != ResultCode.sOk)
         {
             Tracer.TraceWarning(
                 $"Unable to retrieve event visibility info, code={result.ToString()}; " +

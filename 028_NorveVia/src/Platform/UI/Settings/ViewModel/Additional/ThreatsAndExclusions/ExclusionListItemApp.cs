@@ -152,7 +152,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
 			{
 				NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.ApplicationInfo appInfo;
 				Tracer.TraceInformation($"Trying to get ApplicationId by path: [{FilePath}]");
-				return (ulong)((applicationInfoProvider.GetApplicationInfoByPath(FilePath, out appInfo) == NorveVia.Platform.NativeInterop.Eka.ResultCode.EKA_RESULT_SUCCESS) ? ((long)appInfo.Id) : 0L);
+				return (ulong)((applicationInfoProvider.GetApplicationInfoByPath(FilePath, out appInfo) == NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk) ? ((long)appInfo.Id) : 0L);
 			});
 			InitializeFileIcons(asyncLazyFactory);
 			IsTelemetryHidden = !productType.IsKes();

@@ -220,7 +220,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
             // Apply only edits the pending settings. This call is what writes them, so it must
             // come after the Add above.
             var result = _settingsMonitor.ApplyCompatibilityLayerSettings();
-            if (result == ResultCode.Ok)
+            if (result == ResultCode.sOk)
             {
                 Trace.TraceInformation("Exclusion changes commited");
 

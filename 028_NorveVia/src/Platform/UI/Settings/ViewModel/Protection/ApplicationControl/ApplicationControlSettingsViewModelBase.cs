@@ -506,7 +506,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.ApplicationControl
             }
 
             var result = _applicationControlSession.TryGetApplication(groupId.Value, out var application);
-            return result == ResultCode.Success
+            return result == ResultCode.sOk
                     ? Option.Some(application.Name)
                     : Option.None<string>();
         }

@@ -81,7 +81,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.WebAntivirus
             var rawUrl = Url!;
             // A case-only difference doesn't prompt, since the comparison ignores case. A failed
             // normalization also skips the prompt and validates the raw text.
-            if (_urlNormalizer.NormalizeUrlMask(rawUrl, "*", NormalizeMode.Normalize, out normalizedUrl) == ResultCode.SUCCESS
+            if (_urlNormalizer.NormalizeUrlMask(rawUrl, "*", NormalizeMode.Normalize, out normalizedUrl) == ResultCode.sOk
                 && !string.Equals(rawUrl, normalizedUrl, StringComparison.InvariantCultureIgnoreCase))
             {
                 // Accepting switches to the normalized mask, and declining keeps the typed one.

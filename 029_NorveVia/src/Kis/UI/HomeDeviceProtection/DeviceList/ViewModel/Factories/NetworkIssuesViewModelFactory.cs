@@ -63,7 +63,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel.Factories
         private IOpenPortsIssues CreateOpenPortsIssuesViewModel(NetworkConnectionState networkConnectionState)
         {
             if (_openPortsScanner.IsAvailable
-                && _openPortsScanner.ServiceInstance.GetOpenPortsInfoForNetwork(networkConnectionState.GetNetworkId(), out OpenPortsInfo openPortsInfo) == ResultCode.Success
+                && _openPortsScanner.ServiceInstance.GetOpenPortsInfoForNetwork(networkConnectionState.GetNetworkId(), out OpenPortsInfo openPortsInfo) == ResultCode.sOk
                 && openPortsInfo != null)
             {
                 return new OpenPortsIssuesViewModel(_hdpCommandsProvider, networkConnectionState, openPortsInfo);

@@ -77,7 +77,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
             // No password prompt here. A storage that needs one fails to open and its error is
             // returned.
             using var status = _storageOpener.Open(false);
-            if (status.ResultCode == ResultCode.Ok)
+            if (status.ResultCode == ResultCode.sOk)
             {
                 var result1 = EkaStorage.GetSnapshotView(backupId, snapshotDateTime, out snapshot);
                 var result2 = result1.ToBackupError();
@@ -94,7 +94,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
         {
             Guard.ArgumentIsNotNullOrEmpty(backupId, $"{nameof(backupId)} must not be null or empty");
             using var status = _storageOpener.Open(false);
-            if (status.ResultCode == ResultCode.Ok)
+            if (status.ResultCode == ResultCode.sOk)
             {
                 var result1 = EkaStorage.GetSnapshots(backupId, out var result2);
                 var result3 = result1.ToBackupError();
@@ -122,7 +122,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
         public override BackupError Cleanup(DateTime cleanupTime, UInt32 leftVersions, Boolean removeDeleted, Boolean preview, out UInt64 cleanedSize)
         {
             using var status = _storageOpener.Open(false);
-            if (status.ResultCode == ResultCode.Ok)
+            if (status.ResultCode == ResultCode.sOk)
             {
                 // The empty string passes no value for this engine argument. The preview flag
                 // decides whether data is actually removed or only counted.
@@ -183,12 +183,12 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
             Guard.ArgumentIsNotNullOrEmpty(backupName, $"{nameof(backupName)} must not be null or empty");
             var result = EkaStorage.RenameBackup(backupId, backupName);
             TraceInformation("Rename task finished", result);
-            if (result == ResultCode.Ok)
+            if (result == ResultCode.sOk)
             {
                 // A rename changes the storage description, so the info is fetched again while the
                 // current error is kept.
                 var r = EkaStorage.GetStorageInfo(out var info);
-                if (r == ResultCode.Ok)
+                if (r == ResultCode.sOk)
                 {
                     Storage.SetInfo(info, Storage.Error);
                 }
@@ -225,7 +225,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
         public override BackupError RestoreFile(String backupId, String filename, String path, DateTime snapshot)
         {
             using var status = _storageOpener.Open(false);
-            if (status.ResultCode == ResultCode.Ok)
+            if (status.ResultCode == ResultCode.sOk)
             {
                 var result = EkaStorage.RestoreFile(backupId, filename, path, snapshot).ToBackupError();
                 TraceInformation("Restore file finished", result);
@@ -240,7 +240,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
         public override BackupError GetLatestBackupSize(String backupId, out UInt64 size)
         {
             using var status = _storageOpener.Open(false);
-            if (status.ResultCode == ResultCode.Ok)
+            if (status.ResultCode == ResultCode.sOk)
             {
                 size = EkaStorage.GetLatestBackupSize(backupId);
             }
@@ -260,7 +260,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
         public override BackupError GetFileHistory(String backupId, String filename, out IReadOnlyCollection<FileHistoryEntry> fileHistory)
         {
             using var status = _storageOpener.Open(false);
-            if (status.ResultCode == ResultCode.Ok)
+            if (status.ResultCode == ResultCode.sOk)
             {
                 fileHistory = EkaStorage.GetFileHistory(backupId, filename).ToList();
             }

@@ -77,7 +77,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor.Callback
             SubscribeToEvents();
 
             var resultCode = _ucpClientFactory.Value.RegisterByUisToken(_accountId, authentication.UisToken);
-            if (resultCode != ResultCode.Ok)
+            if (resultCode != ResultCode.sOk)
             {
                 Tracer.TraceWarning("Could not register by uis token");
                 // On a synchronous failure no events will follow, so handlers are removed before
