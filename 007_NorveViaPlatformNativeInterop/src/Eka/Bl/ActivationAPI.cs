@@ -38,20 +38,6 @@ DowngradeTrialToFree = 26,
 // Appended: the forced-migration scenarios that the activation steps test for (values guessed, after the last).
 SscProductForcedMigration = 27,
 SscProductPartnerForcedMigration = 28,
-// Other names the activation steps give existing members.
-EnterActivationCodeReceivedCodeFromUCP = ReceiveCodeFromUcp,
-SscProductReservedLicenseActivation = ActivateReservedPortalLicense,
-SscProductDowngradeTrialToFree = DowngradeTrialToFree,
-SscProductMigrationForPreInstalled = MigrationBeforeActivatePreinstalled,
-Startup = StartupScenario,
-ActivationScenarioTypeStartup = StartupScenario,
-DelayedRegistration = DelayedRegistartion,
-ActivationScenarioTypeActivation = ActivateLicense,
-ActivationWithLicenseForMigration = ActivateLicenseForMigration,
-ActivateLicenseFromThankPage = ActivateFromThankPage,
-FromThankPage = ActivateFromThankPage,
-ActivateLicenseLinkShare = ShareLink,
-ActivationWithShareLink = ShareLink,
 // Tested by the migration steps (part 010) with no known equal: the next free value.
 LicenseTransformed = 29,
 // A second forced-renew scenario: the chat's converter names it beside ForceRenewLicense as another
@@ -95,8 +81,6 @@ SendEula = 57,
 SendTransformCommand = 58,
 SignIn = 59,
 TrialForPersonalDataNotice = 60,
-// The manager's scenario for leaving the portal account: the existing disconnect scenario under another name.
-UcpDisconnected = DisconnectMyK,
 ZalsalioSubscription = 61,
 // The renewal-code alert's activation wizard scenario, with no value given: the next free value.
 UpdateLicense_RenewalCode = 62,

@@ -14,13 +14,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         LicenseRestrictionsAndBrinenoIntegration = 3,
         LiteExtended = 4,
 
-        // Other spellings that callers use for the members above: the native names, the
-        // acceptance priorities of the activation steps (RU < CE < KZ, RU shown as RUL when the
-        // extended lite agreement is needed), "no desired type" and the full/lite chat types.
-        BrinenoAgreement_None = None,
-        BrinenoAgreement_Lite = Lite,
-        BrinenoAgreement_ExtendedLite = LiteExtended,
-        NONE = None,
+        // Other spellings that callers use for the members above: the acceptance priorities of the
+        // activation steps (RU < CE < KZ, RU shown as RUL when the extended lite agreement is
+        // needed), "no desired type" and the full/lite chat types.
         Undefined = None,
         Unknown = None,
         RU = Lite,

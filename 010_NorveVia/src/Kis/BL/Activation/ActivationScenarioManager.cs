@@ -159,7 +159,7 @@ namespace NorveVia.Kis.BL.Activation
     {
       Guard.ArgumentIsNotNull(callback, nameof(callback));
       
-      if (ShouldDeleteLicenseOnDisconnect()) return StartScenario(ActivationScenarioType.UcpDisconnected, 0, callback, out cancellable, context =>
+      if (ShouldDeleteLicenseOnDisconnect()) return StartScenario(ActivationScenarioType.DisconnectMyK, 0, callback, out cancellable, context =>
       {
         context.OnUcpDisconnecting = Option.Some(onUcpDisconnecting);
       });
@@ -180,13 +180,13 @@ namespace NorveVia.Kis.BL.Activation
         context =>  context.TrialTierId = trialTierId);
     
     public ResultCode StartScenarioFromThankPage(string activationCode, string userEmail, IHybridActivationStateChangedCallback callback, out ICancellable cancellable)
-    => StartScenario(ActivationScenarioType.ActivateLicenseFromThankPage, 0, callback, out cancellable, context =>
+    => StartScenario(ActivationScenarioType.ActivateFromThankPage, 0, callback, out cancellable, context =>
     {
       context.ThankPageInfo = Option.Some(new HybridLicensingExecutionContext.ThankPageContext(activationCode, userEmail));
     });
 
     public ResultCode StartScenarioShareLink(string shareLicenseToken, IHybridActivationStateChangedCallback callback, out ICancellable cancellable)
-    => StartScenario(ActivationScenarioType.ActivateLicenseLinkShare, 0, callback, out cancellable, context => context.ShareLinkToken = shareLicenseToken);
+    => StartScenario(ActivationScenarioType.ShareLink, 0, callback, out cancellable, context => context.ShareLinkToken = shareLicenseToken);
 
     public void Dispose()
     {
@@ -359,7 +359,7 @@ namespace NorveVia.Kis.BL.Activation
           var hasNoActiveLicense = HasNoActiveLicense();
           // The license is checked again after the cancel handling, since RevokeLicense above may
           // just have removed it. Only then does the delayed UCP disconnect go ahead.
-          if (type == ActivationScenarioType.UcpDisconnected && hasNoActiveLicense)
+          if (type == ActivationScenarioType.DisconnectMyK && hasNoActiveLicense)
           {
             _hybridLicensingServices.StartUcpDisconnect(new HybridLicensingExecutionContext(),
               (_, _) => { }, () => Trace.TraceInformation("Disconnected on disconnectMyK"));
@@ -373,10 +373,10 @@ namespace NorveVia.Kis.BL.Activation
           {
             case ActivationScenarioType.InitializeActivationContext:
             case ActivationScenarioType.ActivateFullVersionAsTrial:
-            case ActivationScenarioType.UcpDisconnected:
+            case ActivationScenarioType.DisconnectMyK:
             case ActivationScenarioType.ReceiveCodeFromUcp:
-            case ActivationScenarioType.ActivateLicenseFromThankPage:
-            case ActivationScenarioType.ActivateLicenseLinkShare:
+            case ActivationScenarioType.ActivateFromThankPage:
+            case ActivationScenarioType.ShareLink:
               startupStateHolder?.MarkScenarioAsCompleted();
               break;
             case ActivationScenarioType.ActivateAndLinkByFuid:
@@ -536,13 +536,13 @@ namespace NorveVia.Kis.BL.Activation
             return HybridLicensingScenarioType.TrialForPersonalDataNotice;
           case ActivationScenarioType.SendTransformCommand:
             return HybridLicensingScenarioType.SendTransformCommand;
-          case ActivationScenarioType.UcpDisconnected:
+          case ActivationScenarioType.DisconnectMyK:
             return HybridLicensingScenarioType.UcpDisconnected;
           case ActivationScenarioType.ReceiveCodeFromUcp:
             return HybridLicensingScenarioType.AvNotInstalledReceiveCodeFromUcp;
-          case ActivationScenarioType.ActivateLicenseFromThankPage:
+          case ActivationScenarioType.ActivateFromThankPage:
             return HybridLicensingScenarioType.ActivateLicenseFromThankPage;
-          case ActivationScenarioType.ActivateLicenseLinkShare:
+          case ActivationScenarioType.ShareLink:
             return HybridLicensingScenarioType.ActivateLicenseLinkShare;
           case ActivationScenarioType.ActivateLicenseFromFileViaLicenseKeyTransform:
             return HybridLicensingScenarioType.ActivateLicenseFromFileViaLicenseKeyTransform;
@@ -783,8 +783,8 @@ namespace NorveVia.Kis.BL.Activation
 
     internal static bool CanBeRestored(ActivationScenarioType type)
     {
-      return type is not (ActivationScenarioType.ActivateLicenseFromThankPage
-        or ActivationScenarioType.ActivateLicenseLinkShare);
+      return type is not (ActivationScenarioType.ActivateFromThankPage
+        or ActivationScenarioType.ShareLink);
     }
 
     /// <summary>
@@ -1020,9 +1020,9 @@ namespace NorveVia.Kis.BL.Activation
         case ActivationScenarioType.SendTransformCommand:
         case ActivationScenarioType.TrialForPersonalDataNotice:
         case ActivationScenarioType.ActivateFullVersionAsTrial:
-        case ActivationScenarioType.UcpDisconnected:
-        case ActivationScenarioType.ActivateLicenseFromThankPage:
-        case ActivationScenarioType.ActivateLicenseLinkShare:
+        case ActivationScenarioType.DisconnectMyK:
+        case ActivationScenarioType.ActivateFromThankPage:
+        case ActivationScenarioType.ShareLink:
         case ActivationScenarioType.DowngradeFromMyKisp3ToFree:
           Trace.TraceInformation($"Scenario {activationContext.Scenario} marked as blocking");
           activationContext.ActivationScenarioFlags |= ActivationScenarioFlags.Blocking;
@@ -1045,7 +1045,7 @@ namespace NorveVia.Kis.BL.Activation
     
     private void SetActivationScenarioMandatoryFlag(ActivationContext activationContext)
     {
-      if (activationContext.Scenario == ActivationScenarioType.UcpDisconnected)
+      if (activationContext.Scenario == ActivationScenarioType.DisconnectMyK)
       {
         if (HasNoActiveLicense())
         {
@@ -1125,8 +1125,8 @@ namespace NorveVia.Kis.BL.Activation
     {
       return scenarioType 
         is ActivationScenarioType.ReceiveCodeFromUcp
-        or ActivationScenarioType.ActivateLicenseFromThankPage
-        or ActivationScenarioType.ActivateLicenseLinkShare;
+        or ActivationScenarioType.ActivateFromThankPage
+        or ActivationScenarioType.ShareLink;
     }
     
     private static void RegisterCompatibleScenarios(params ActivationScenarioType[] scenarios)

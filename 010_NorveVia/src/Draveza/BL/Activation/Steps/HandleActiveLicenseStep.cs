@@ -61,7 +61,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
                 {
                     // The success message is suppressed when this run already comes from the
                     // migration scenario.
-                    var shouldShowSuccessMessage = ExecutionContext.ActivationContext.Scenario != ActivationScenarioType.ActivationWithLicenseForMigration;
+                    var shouldShowSuccessMessage = ExecutionContext.ActivationContext.Scenario != ActivationScenarioType.ActivateLicenseForMigration;
                     Trace.TraceInformation($"Free, Trial or chargable license already exists, shouldShowSuccessMessage={shouldShowSuccessMessage}");
                     onActive = new ResolvedLicenseReference(new ReactivationLicenseReference(), _activeLicenseInfo, null) { ShouldShowSuccessMessage = shouldShowSuccessMessage };
                 }
@@ -95,7 +95,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
 
         void ExecuteDoneWithMigration()
         {
-            ExecutionContext.ActivationContext.Scenario = ActivationScenarioType.ActivationWithLicenseForMigration;
+            ExecutionContext.ActivationContext.Scenario = ActivationScenarioType.ActivateLicenseForMigration;
             Controller.ExecuteStep(DoneWithMigration);
         }
 

@@ -40,22 +40,22 @@ internal abstract class ScenarioStepBase<T> : ContextBoundStep<T, HybridLicensin
     /// </summary>
     protected bool IsPreinstalledMigration()
     {
-        return ExecutionContext.ActivationContext.Scenario == ActivationScenarioType.SscProductMigrationForPreInstalled;
+        return ExecutionContext.ActivationContext.Scenario == ActivationScenarioType.MigrationBeforeActivatePreinstalled;
     }
 
     protected bool IsReservedPortalActivation()
     {
-        return ExecutionContext.ActivationContext.Scenario == ActivationScenarioType.SscProductReservedLicenseActivation;
+        return ExecutionContext.ActivationContext.Scenario == ActivationScenarioType.ActivateReservedPortalLicense;
     }
 
     protected bool IsDowngradeTrialToFree()
     {
-        return ExecutionContext.ActivationContext.Scenario == ActivationScenarioType.SscProductDowngradeTrialToFree;
+        return ExecutionContext.ActivationContext.Scenario == ActivationScenarioType.DowngradeTrialToFree;
     }
 
     protected bool IsReceiveCodeFromUcp()
     {
-        return ExecutionContext.ActivationContext.Scenario == ActivationScenarioType.EnterActivationCodeReceivedCodeFromUCP;
+        return ExecutionContext.ActivationContext.Scenario == ActivationScenarioType.ReceiveCodeFromUcp;
     }
 
     /// <summary>

@@ -176,7 +176,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
             // already recorded, accepting RU (priority 1) leaves CE in place. With nothing
             // recorded, NONE counts as priority 0, so any ranked type is recorded.
             if (GetAgreementTypePriority(currentAcceptedAgreementType ??
-                                         BrinenoAgreementType.NONE) < GetAgreementTypePriority(agreementType))
+                                         BrinenoAgreementType.None) < GetAgreementTypePriority(agreementType))
             {
                 // Holds once StartRequest has run, because it always sets the display info first.
                 Guard.IsNotNull(_agreementDisplayInfo);

@@ -12,7 +12,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
     internal sealed class UcpRegistrationWithOtherProductCredentialsStep : BaseUcpPreinstalledCredentialsRegistrationStep
     {
         protected override BrinenoAgreementType AgreementType =>
-            BrinenoAgreementType.BrinenoAgreement_None;
+            BrinenoAgreementType.None;
 
         /// <summary>
         /// Returns true only when the other-product lookup reports RESULT_OK; in that case the

@@ -61,7 +61,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
 
         protected override HybridLicensingState? RequestingState => HybridLicensingState.WaitMaskedEmail;
 
-        protected override BrinenoAgreementType AgreementType => BrinenoAgreementType.BrinenoAgreement_Lite;
+        protected override BrinenoAgreementType AgreementType => BrinenoAgreementType.Lite;
 
         protected override CheckInfo LicenseInfo => _licenseReference.LicenseInfo;
 

@@ -14,7 +14,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
         public WaitingForUcpRegistrationArgs(UcpRegistrationType registrationType)
         {
             RegistrationType = registrationType;
-            BrinenoAgreementType = BrinenoAgreementType.BrinenoAgreement_Lite;
+            BrinenoAgreementType = BrinenoAgreementType.Lite;
             ShouldDisconnectOnCancellation = true;
         }
 

@@ -96,7 +96,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
 
         protected override bool ShouldDisconnectOnCancellation => _shouldDisconnectOnCancellation;
 
-        protected override BrinenoAgreementType AgreementType => BrinenoAgreementType.BrinenoAgreement_None;
+        protected override BrinenoAgreementType AgreementType => BrinenoAgreementType.None;
 
         protected override ResultCode StartRequestImpl()
         {
@@ -110,7 +110,7 @@ namespace NorveVia.Kis.BL.Activation.Steps
             }
             else
             {
-                _parameters.BrinenoAgreementType = BrinenoAgreementType.BrinenoAgreement_None;
+                _parameters.BrinenoAgreementType = BrinenoAgreementType.None;
             }
             
             // регистрация нового пользователя по запросу приложения должна быть строгой
@@ -158,12 +158,12 @@ namespace NorveVia.Kis.BL.Activation.Steps
 
             // Upgrades Lite to ExtendedLite in a new object when needed; _parameters itself stays
             // unchanged, so later Confirm records the stored type.
-            if (_parameters.BrinenoAgreementType == BrinenoAgreementType.BrinenoAgreement_Lite &&
+            if (_parameters.BrinenoAgreementType == BrinenoAgreementType.Lite &&
                 IsNeedExtendedBrinenoLiteAgreement())
             {
                 return new UcpRegistrationParameters
                 {
-                    BrinenoAgreementType = BrinenoAgreementType.BrinenoAgreement_ExtendedLite,
+                    BrinenoAgreementType = BrinenoAgreementType.LiteExtended,
                     Type = _parameters.Type,
                     Flags = _parameters.Flags,
                 };

@@ -37,14 +37,14 @@ public static class ActivationConsolidatedTypeConverter
             ActivationScenarioType.RefreshActiveLicense => ActivationConsolidatedType.RefreshActiveLicense,
             ActivationScenarioType.ActivateCodeFromUcp => ActivationConsolidatedType.ActivateCodeFromUcp,
             ActivationScenarioType.DeleteActiveLicense => ActivationConsolidatedType.DeleteActiveLicense,
-            ActivationScenarioType.DelayedRegistration => ActivationConsolidatedType.DelayedRegistration,
+            ActivationScenarioType.DelayedRegistartion => ActivationConsolidatedType.DelayedRegistration,
             ActivationScenarioType.ForceReplaceLicense => ActivationConsolidatedType.ForceReplaceLicense,
             ActivationScenarioType.ActivationScenarioForceRenew or ActivationScenarioType.ForceRenewLicense => ActivationConsolidatedType.ForceRenewLicense,
             ActivationScenarioType.NoActiveLicense => ActivationConsolidatedType.NoActiveLicense,
             ActivationScenarioType.ChooseLicenseFromLicenseManager => ActivationConsolidatedType.ChooseLicenseFromLicenseManager,
             ActivationScenarioType.LicenseBecameAccountBased => ActivationConsolidatedType.LicenseBecameAccountBased,
             ActivationScenarioType.TransformFreeTier => ActivationConsolidatedType.TransformFreeTier,
-            ActivationScenarioType.Startup => startupScenarioType switch
+            ActivationScenarioType.StartupScenario => startupScenarioType switch
             {
                 StartupScenarioType.Existing => ActivationConsolidatedType.ExistingStartupScenario,
                 StartupScenarioType.Anonymous => ActivationConsolidatedType.AnonymousStartupScenario,
@@ -59,7 +59,7 @@ public static class ActivationConsolidatedTypeConverter
             ActivationScenarioType.ActivateLicenseFromTest => ActivationConsolidatedType.ActivateLicenseFromTest,
             ActivationScenarioType.MigrationBeforeActivatePreinstalled => ActivationConsolidatedType.MigrationBeforeActivatePreinstalled,
             ActivationScenarioType.FromUcpToGetLicense => ActivationConsolidatedType.ReceiveCodeFromUcp,
-            ActivationScenarioType.FromThankPage => ActivationConsolidatedType.ActivateFromThankPage,
+            ActivationScenarioType.ActivateFromThankPage => ActivationConsolidatedType.ActivateFromThankPage,
             ActivationScenarioType.ShareLink => ActivationConsolidatedType.ShareLink,
             ActivationScenarioType.ActivationSuccessful => ActivationConsolidatedType.ActivationSuccessful,
             ActivationScenarioType.ActivateReservedPortalLicense => ActivationConsolidatedType.ActivateReservedPortalLicense,

@@ -100,7 +100,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Services
                     IHybridActivationStateChangedCallback callback,
                     out ICancellable cancellable
                 ) => _activationManager.Value.StartScenarioFromThankPage(activationCode, email, callback,out cancellable),
-                ActivationScenarioType.ActivateLicenseFromThankPage,
+                ActivationScenarioType.ActivateFromThankPage,
                 ActivationScenarioFlags.None,
                 EmptyPurchaseScenario.Instance
             );
@@ -132,7 +132,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Services
                                         IHybridActivationStateChangedCallback callback,
                                         out ICancellable cancellable
                                     ) => _activationManager.Value.StartScenarioShareLink(shareLicenseToken,callback,out cancellable),
-                                    ActivationScenarioType.ActivationWithShareLink,
+                                    ActivationScenarioType.ShareLink,
                                     ActivationScenarioFlags.None,
                                     EmptyPurchaseScenario.Instance
                                 )
@@ -150,7 +150,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Services
                     IHybridActivationStateChangedCallback callback,
                     out ICancellable cancellable
                 ) => _activationManager.Value.StartScenarioShareLink(shareLicenseToken,callback,out cancellable),
-                ActivationScenarioType.ActivationWithShareLink,
+                ActivationScenarioType.ShareLink,
                 ActivationScenarioFlags.None,
                 EmptyPurchaseScenario.Instance
             );

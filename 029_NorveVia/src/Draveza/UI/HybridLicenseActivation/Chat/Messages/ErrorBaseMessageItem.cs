@@ -53,7 +53,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
 
                 // The startup scenario goes to the dashboard only when it started from a
                 // notification with an active licence and that licence is still active.
-                case ActivationScenarioType.ActivationScenarioTypeStartup when
+                case ActivationScenarioType.StartupScenario when
                     StartupScenarioType == StartupScenarioType.StartupScenarioActivationNotificationWithActiveLicense &&
                     HasActiveLicense():
                     return HandleFixLicenseNotificationsError();
@@ -86,7 +86,7 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages
         /// </summary>
         private ExitBehaviour RestartActivationScenario()
         {
-            _viewNavigator.ShowActivationScenarioWizard(ActivationScenarioType.ActivationScenarioTypeActivation, EmptyPurchaseScenario.Instance, ActivationScenarioFlags.ActivationScenarioFlagsFromNotification);
+            _viewNavigator.ShowActivationScenarioWizard(ActivationScenarioType.ActivateLicense, EmptyPurchaseScenario.Instance, ActivationScenarioFlags.ActivationScenarioFlagsFromNotification);
             return ExitBehaviour.Custom;
         }
     }

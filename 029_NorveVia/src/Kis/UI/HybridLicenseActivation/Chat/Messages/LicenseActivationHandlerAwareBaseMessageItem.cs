@@ -62,7 +62,7 @@ public abstract class LicenseActivationHandlerAwareBaseMessageItem<THandler> : L
 
     Tracer.TraceInformation($"ActivationScenario: {activationContext.Scenario}");
     // The startup type is traced only for the startup scenario.
-    if (activationContext.Scenario == ActivationScenarioType.Startup)
+    if (activationContext.Scenario == ActivationScenarioType.StartupScenario)
       Tracer.TraceInformation($"StartupScenarioType: {activationContext.StartupScenarioType}");
 
     return activationContext;
