@@ -479,16 +479,10 @@ namespace NorveVia.Platform.NativeInterop.Eka
         UiStatisticsDisabled = eKsnDisabledByProduct,
         rcUiStatisticDisabled = eKsnDisabledByProduct,
         // The backup and restore views' names: the backup codes of the 0xF20B range (the kis backup
-        // maps the same raw values to the same errors), the vault and task names beside them.
-        TASK_ERROR_NONE = sOk,
-        GeneralError = eFail,
+        // maps the same raw values to the same errors), the vault name beside them.
         EC_EP_UNKNOWN = eFail,
-        BackupAccessDenied = eAccessDenied,
-        EC_ACCESS_DENIED = eAccessDenied,
         EC_EP_BACKUP_INVALID_STORAGE_OR_DATA = ePathNotFound,
-        EC_OUT_OF_SPACE = eOutOfSpace,
         E_NOT_SUFFICIENT_BUFFER = eOutOfSpace,
-        EC_OPERATION_CANCELLED = eOperationCanceled,
         RESULT_CODE_REQUEST_PASSWORD_CANCELED = eOperationCanceled,
         ResultFileAlreadyExists = eObjectAlreadyExists,
         EC_FILE_EXISTS = eObjectAlreadyExists,
@@ -545,7 +539,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         ImportErrorsPresent = eImportPartiallySucceded,
         E_SETTINGS_BAD_VALUE = eImportPartiallySucceded,
         E_SETTINGS_EKLIB_BADFILE = eFail,
-        TE_CANCELLED = eOperationCanceled,
         // The password manager's statistics results the UI names (appended; native values unknown, the next free
         // failure codes after COMPONENT_OBJECT_COLLECTION_ERROR).
         E_ZALSALIO_NOT_INSTALLED = unchecked((int)0x80000243),

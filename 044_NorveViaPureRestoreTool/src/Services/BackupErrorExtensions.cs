@@ -65,11 +65,11 @@ namespace NorveVia.Pure.RestoreTool.Services
                     return BackupError.UnsupportedStorageVersion;
                 case ResultCode.sOk:
                     return BackupError.Ok;
-                case ResultCode.EC_ACCESS_DENIED:
+                case ResultCode.eAccessDenied:
                     return BackupError.AccessDenied;
-                case ResultCode.EC_OUT_OF_SPACE:
+                case ResultCode.eOutOfSpace:
                     return BackupError.OutOfSpace;
-                case ResultCode.EC_OPERATION_CANCELLED:
+                case ResultCode.eOperationCanceled:
                     return BackupError.OperationCancelled;
                 case ResultCode.EC_FILE_EXISTS:
                     return BackupError.FileExists;

@@ -13,7 +13,7 @@ namespace NorveVia.Tests.Platform
 
             progress.Count(ResultCode.sOk);
             progress.Count(ResultCode.sFalse);
-            progress.Count(ResultCode.TE_CANCELLED);
+            progress.Count(ResultCode.eOperationCanceled);
 
             Assert.Equal(2, progress.CountProcessed);
             Assert.Equal(4, progress.CountTotal);

@@ -32,7 +32,7 @@ namespace NorveVia.UI.Platform.Views.Quarantine.Model
                 case ResultCode.sFalse:
                     QuarantineTracer.TraceInformation(threat.ThreatID, threat.ObjectName, "succeeded");
                     break;
-                case ResultCode.TE_CANCELLED:
+                case ResultCode.eOperationCanceled:
                     QuarantineTracer.TraceInformation(threat.ThreatID, threat.ObjectName, "cancelled");
                     break;
                 default:

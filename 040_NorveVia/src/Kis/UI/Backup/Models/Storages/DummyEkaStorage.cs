@@ -28,7 +28,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages
         public ResultCode Cleanup(bool isPreview, string backupId, DateTime cleanupTime, uint leftVersions, bool removeDeleted, out ulong cleanedSize)
         {
             cleanedSize = 0;
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public bool Close()
@@ -47,7 +47,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages
         public ResultCode GetBackups(out IList<BackupInfo> backups)
         {
             backups = new List<BackupInfo>();
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public IList<FileHistoryEntry> GetFileHistory(string backupId, string fileName)
@@ -63,7 +63,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages
         public ResultCode GetSnapshots(string backupId, out IList<DateTime> snapshots)
         {
             snapshots = new List<DateTime>();
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public ResultCode GetSnapshotView(string backupId, DateTime snapshot, out ISnapshotView snapshotView)
@@ -71,41 +71,41 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages
             // The view and info outputs below are null on failure, so callers must check the
             // result code before use.
             snapshotView = null;
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public ResultCode GetSnapshotView2(string backupId, DateTime snapshotTime, out ISnapshotView2 snapshotView)
         {
             snapshotView = null;
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public ResultCode GetStorageInfo(out StorageInfo info)
         {
             info = null;
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public ResultCode GetStorageInfoFromDb(out StorageInfo info)
         {
             info = null;
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public ResultCode GetStorageSize(out StorageSize storageSize)
         {
             storageSize = null;
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public ResultCode Open()
         {
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public ResultCode OpenWithPasswordCheck()
         {
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         /// <summary>
@@ -118,22 +118,22 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages
 
         public ResultCode RemoveBackup(string backupId)
         {
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public ResultCode RenameBackup(string backupId, string newName)
         {
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public ResultCode RestoreFile(string backupId, string fileName, string path, DateTime snapshot)
         {
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public ResultCode SetStorageInfo(StorageInfo info)
         {
-            return ResultCode.BackupAccessDenied;
+            return ResultCode.eAccessDenied;
         }
 
         public bool StartAuthorization()

@@ -55,7 +55,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Storages.Strategies
             TraceInformation("Cannot StartAccess to dummy-storage");
             // A generic error status here means the caller gets no open session for a storage that
             // cannot be reached.
-            return new OpenStorageStatus(ResultCode.GeneralError);
+            return new OpenStorageStatus(ResultCode.eFail);
         }
 
         /// <inheritdoc />

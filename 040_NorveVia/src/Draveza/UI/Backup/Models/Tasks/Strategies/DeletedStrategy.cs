@@ -39,7 +39,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks.Strategies
             NorveVia.Platform.NativeInterop.Enums.TaskManager.ProfileState.Unknown;
 
         public override NorveVia.Platform.NativeInterop.Eka.ResultCode LastError =>
-            NorveVia.Platform.NativeInterop.Eka.ResultCode.TASK_ERROR_NONE;
+            NorveVia.Platform.NativeInterop.Eka.ResultCode.sOk;
 
         #endregion
         #region public methods
