@@ -63,13 +63,13 @@ namespace NorveVia.Pure.RestoreTool.Services
                     return BackupError.BackupDbError;
                 case ResultCode.EC_EP_BACKUP_INVALID_VERSION /*ERR_BKP_STORAGE_UNSUPPORTED_VERSION */:
                     return BackupError.UnsupportedStorageVersion;
-                case ResultCode.EC_OK:
+                case ResultCode.sOk:
                     return BackupError.Ok;
-                case ResultCode.EC_ACCESS_DENIED:
+                case ResultCode.eAccessDenied:
                     return BackupError.AccessDenied;
-                case ResultCode.EC_OUT_OF_SPACE:
+                case ResultCode.eOutOfSpace:
                     return BackupError.OutOfSpace;
-                case ResultCode.EC_OPERATION_CANCELLED:
+                case ResultCode.eOperationCanceled:
                     return BackupError.OperationCancelled;
                 case ResultCode.EC_FILE_EXISTS:
                     return BackupError.FileExists;
