@@ -4,5 +4,7 @@ namespace NorveVia.Zalsalio.UI.Common
     public static class ZalsalioTraceComponents
     {
         public const string Settings = nameof(Settings);
+
+        public const string DocumentScanner = nameof(DocumentScanner);
     }
 }

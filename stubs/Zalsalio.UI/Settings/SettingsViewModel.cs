@@ -159,7 +159,13 @@ namespace NorveVia.Zalsalio.UI.Navigation
     /// <summary>
     /// Shows the file open and save dialogs.
     /// </summary>
-    public interface IFileSystemDialogViewLauncher { }
+    public interface IFileSystemDialogViewLauncher
+    {
+        /// <summary>
+        /// Asks for the folder to look for documents in; null or empty when none was picked.
+        /// </summary>
+        string ShowOpenOcrFolder();
+    }
 }
 
 namespace NorveVia.Zalsalio.UI.Services
