@@ -25,5 +25,22 @@ namespace NorveVia.Tests.Kes
             Assert.DoesNotContain(notInSwitch, KesLicensingHelper.GetRecoverableActivationErrors());
             Assert.True(KesLicensingHelper.IsFatalError(ResultCode.sOk));
         }
+
+        [Fact]
+        public void KeyFileIsReadWholeAndAMissingOneIsRefused()
+        {
+            var path = System.IO.Path.GetTempFileName();
+            try
+            {
+                System.IO.File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
+                Assert.Equal(new byte[] { 1, 2, 3 }, KesLicensingHelper.ReadKeyFile(path));
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+
+            Assert.ThrowsAny<ArgumentException>(() => KesLicensingHelper.ReadKeyFile(path));
+        }
     }
 }

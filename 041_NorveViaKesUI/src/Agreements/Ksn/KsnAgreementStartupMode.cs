@@ -7,8 +7,6 @@ public enum KsnAgreementStartupMode
 {
     FromSettings,
     FromStartup,
-    Install,
-    PatchUpdate,
     OnPatchUpdateAccepted,
     OnRestartAfterPatchUpdate
 }

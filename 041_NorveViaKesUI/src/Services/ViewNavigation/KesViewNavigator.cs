@@ -663,16 +663,16 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
         {
             ShowIfAllowed(() =>
             {
-                // Only the two "need approval" states are valid here. The startup mode maps
-                // PatchUpdate to PatchUpdate, and everything else, meaning the initial install, to
-                // Install.
+                // Only the two "need approval" states are valid here. Approval after a patch update
+                // opens the screen in OnRestartAfterPatchUpdate mode, and everything else, meaning
+                // the initial install, in FromStartup mode.
                 Guard.Assert(ksnApprovalState.In(KsnApprovalState.NeedApprovalAfterInitialInstall,
                     KsnApprovalState.NeedApprovalAfterPatchUpdate),
                     $"KsnApprovalState should be NeedApprovalAfterInitialInstall or NeedApprovalAfterPatchUpdate");
 
                 var startupMode = ksnApprovalState == KsnApprovalState.NeedApprovalAfterPatchUpdate
-                    ? KsnAgreementStartupMode.PatchUpdate
-                    : KsnAgreementStartupMode.Install;
+                    ? KsnAgreementStartupMode.OnRestartAfterPatchUpdate
+                    : KsnAgreementStartupMode.FromStartup;
                 _ksnViewLauncher.Value.ShowKesKsnAgreements(new KsnAgreementStartupInfo
                 {
                     KsnAgreementStartupMode = startupMode
