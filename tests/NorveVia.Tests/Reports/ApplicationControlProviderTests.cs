@@ -12,38 +12,17 @@ namespace NorveVia.Tests.Reports
     /// </summary>
     public class ApplicationControlProviderTests
     {
-        /// <summary>Fills the views' not-null text and hash columns so a row can be stored.</summary>
-        private static T Row<T>(int time, Action<T> set = null) where T : new()
-        {
-            var row = new T();
-            foreach (var property in typeof(T).GetProperties().Where(p => p.CanWrite))
-            {
-                if (property.PropertyType == typeof(string))
-                {
-                    property.SetValue(row, string.Empty);
-                }
-                else if (property.PropertyType == typeof(byte[]))
-                {
-                    property.SetValue(row, Array.Empty<byte>());
-                }
-            }
-
-            typeof(T).GetProperty("TimeStamp").SetValue(row, (long)time);
-            set?.Invoke(row);
-            return row;
-        }
-
         [Fact]
         public void TheSevenViewsReadAsOneListOrderedByTimeTypedByTheirView()
         {
             using var db = new ReportDatabase()
-                .View(Row<HipsReport>(3, r => r.Action = EventAction.FileExec))
-                .View(Row<HipsReportByDetectName>(1, r => r.ResourceGroupName = "Trusted"))
-                .View(Row<HipsReportByScanName>(6))
-                .View(Row<HipsProfileReport>(2, r => r.ApplicationName = "profile.exe"))
-                .View(Row<HipsDetectReport>(5))
-                .View(Row<HipsWebCamAccessReport>(4))
-                .View(Row<HipsRcDetectionReport>(7));
+                .View(ReportDatabase.Row<HipsReport>(3, r => r.Action = EventAction.FileExec))
+                .View(ReportDatabase.Row<HipsReportByDetectName>(1, r => r.ResourceGroupName = "Trusted"))
+                .View(ReportDatabase.Row<HipsReportByScanName>(6))
+                .View(ReportDatabase.Row<HipsProfileReport>(2, r => r.ApplicationName = "profile.exe"))
+                .View(ReportDatabase.Row<HipsDetectReport>(5))
+                .View(ReportDatabase.Row<HipsWebCamAccessReport>(4))
+                .View(ReportDatabase.Row<HipsRcDetectionReport>(7));
 
             var events = new ApplicationControlProvider(db.Location).FetchRange(0, 10);
 
@@ -65,7 +44,7 @@ namespace NorveVia.Tests.Reports
         {
             var folder = Path.GetFullPath("apps");
             HipsReport Report(int time, string directory, string name, EventAction action) =>
-                Row<HipsReport>(time, r => (r.ApplicationDirectory, r.ApplicationName, r.Action) = (directory, name, action));
+                ReportDatabase.Row<HipsReport>(time, r => (r.ApplicationDirectory, r.ApplicationName, r.Action) = (directory, name, action));
             using var db = new ReportDatabase().View(
                 Report(1, folder, "tool.exe", EventAction.evtAppGrChanged),
                 Report(2, folder, "tool.exe", EventAction.FileExec),

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using LinqToDB;
 using LinqToDB.Data;
 using LinqToDB.DataProvider.SQLite;
@@ -32,6 +33,27 @@ namespace NorveVia.Tests.Reports
             }
 
             return this;
+        }
+
+        /// <summary>Fills the views' not-null text and hash columns so a row can be stored.</summary>
+        public static T Row<T>(long time, Action<T> set = null) where T : new()
+        {
+            var row = new T();
+            foreach (var property in typeof(T).GetProperties().Where(p => p.CanWrite))
+            {
+                if (property.PropertyType == typeof(string))
+                {
+                    property.SetValue(row, string.Empty);
+                }
+                else if (property.PropertyType == typeof(byte[]))
+                {
+                    property.SetValue(row, Array.Empty<byte>());
+                }
+            }
+
+            typeof(T).GetProperty("TimeStamp").SetValue(row, time);
+            set?.Invoke(row);
+            return row;
         }
 
         public void Dispose()
