@@ -133,7 +133,7 @@ namespace NorveVia.Kart.UI.Services.Trial
 		{
 			// A value that is missing or not an integer counts as 0 (not used); only exactly 1
 			// means the trial was used.
-			var resultCode = int.TryParse(_environment.ExpandEnvironmentString(ProductEnvironment.KesTrial), out var kesTrialResultCode) ? kesTrialResultCode : 0;
+			var resultCode = int.TryParse(_environment.ExpandEnvironmentString($"%{ProductEnvironment.KesTrial}%"), out var kesTrialResultCode) ? kesTrialResultCode : 0;
 			return resultCode == 1;
 		}
 
