@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using NorveVia.UI.Framework.UiKit.Illustrations;
 using Xunit;
 using Lanrotor = NorveVia.UI.Framework.UiKit.Media.Daldario4Win.Illustrations;
-using Zalsalio = NorveVia.UI.Framework.UiKit.Media.Zalsalio.Illustrations;
+using ZalsalioMedia = NorveVia.UI.Framework.UiKit.Media.Zalsalio.Illustrations;
 
 namespace NorveVia.Tests.UiKit
 {
@@ -15,8 +15,8 @@ namespace NorveVia.Tests.UiKit
         [Fact]
         public void MediaAssembliesFileTheirIllustrationSizesWhenLoaded()
         {
-            LoadMediaAssemblyOf(typeof(Zalsalio.UIKitIllustration_License));
-            var license = UIKitIllustrationMetadataStorage.Get(Zalsalio.UIKitIllustration_License.ActiveSubscription);
+            LoadMediaAssemblyOf(typeof(ZalsalioMedia.UIKitIllustration_License));
+            var license = UIKitIllustrationMetadataStorage.Get(ZalsalioMedia.UIKitIllustration_License.ActiveSubscription);
             Assert.Equal(190d, license.Width);
             Assert.Equal(180d, license.Height);
             Assert.False(license.IsCompatible);
