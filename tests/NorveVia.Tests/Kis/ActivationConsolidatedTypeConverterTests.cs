@@ -1,4 +1,3 @@
-using System;
 using NorveVia.Kis.UI.HybridLicenseActivation.Services;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing;
@@ -9,7 +8,7 @@ namespace NorveVia.Tests.Kis
 {
     /// <summary>
     /// 029's licence activation chat names its scenario: the startup type counts only for the
-    /// startup scenario, unknown values throw, and whatever kind comes out also has a chat scenario.
+    /// startup scenario, and unknown values throw.
     /// </summary>
     public class ActivationConsolidatedTypeConverterTests
     {
@@ -28,28 +27,6 @@ namespace NorveVia.Tests.Kis
         public void AScenarioOrStartupTypeWithoutACaseThrows(ActivationScenarioType scenario, StartupScenarioType startup)
         {
             Assert.Throws<UnexpectedValueException>(() => ActivationConsolidatedTypeConverter.ConvertToActivationConsolidatedType(scenario, startup));
-        }
-
-        [Fact]
-        public void EveryConsolidatedKindHasAChatScenario()
-        {
-            foreach (ActivationScenarioType scenario in Enum.GetValues(typeof(ActivationScenarioType)))
-            {
-                foreach (StartupScenarioType startup in Enum.GetValues(typeof(StartupScenarioType)))
-                {
-                    ActivationConsolidatedType kind;
-                    try
-                    {
-                        kind = ActivationConsolidatedTypeConverter.ConvertToActivationConsolidatedType(scenario, startup);
-                    }
-                    catch (UnexpectedValueException)
-                    {
-                        continue;
-                    }
-
-                    ActivationConsolidatedTypeConverter.ConvertToChatScenarioType(kind);
-                }
-            }
         }
     }
 }

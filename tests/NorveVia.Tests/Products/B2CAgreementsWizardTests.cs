@@ -11,9 +11,10 @@ using Xunit;
 namespace NorveVia.Tests.Products
 {
     /// <summary>
-    /// 052's consumer agreements wizard, as the host asks it whether to run: a new EULA or marketing
-    /// agreement, or an existing privacy policy the settings flag shows without a EULA update, is new;
-    /// a rejected EULA, marketing agreement or existing privacy policy is rejected.
+    /// 052's consumer agreements wizard, as the host asks it whether to run: a new marketing agreement,
+    /// or an existing privacy policy the settings flag shows without a EULA update, is new; a rejected
+    /// marketing agreement or existing privacy policy is rejected. (The EULA checks are the host base's,
+    /// a stand-in here, so they are not tested.)
     /// </summary>
     public class B2CAgreementsWizardTests
     {
@@ -71,12 +72,11 @@ namespace NorveVia.Tests.Products
         }
 
         [Theory]
-        [InlineData(AgreementType.Eula, false, false, true)]
         [InlineData(AgreementType.Marketing, false, false, true)]
         [InlineData(AgreementType.Ksn, true, true, true)]
         [InlineData(AgreementType.Ksn, true, false, false)]
         [InlineData(AgreementType.Ksn, false, true, false)]
-        public void NewAgreementsAreANewEulaOrMarketingOrAPolicyShownWithoutEula(AgreementType newOne, bool policyExists, bool showPolicyWithoutEula, bool expected)
+        public void NewAgreementsAreANewMarketingOrAPolicyShownWithoutEula(AgreementType newOne, bool policyExists, bool showPolicyWithoutEula, bool expected)
         {
             var provider = new FakeAgreementsProvider();
             provider.New.Add(newOne);
@@ -89,11 +89,10 @@ namespace NorveVia.Tests.Products
         }
 
         [Theory]
-        [InlineData(AgreementType.Eula, true)]
         [InlineData(AgreementType.Marketing, true)]
         [InlineData(AgreementType.PrivacyPolicy, true)]
         [InlineData(AgreementType.Ksn, false)]
-        public void ARejectedEulaMarketingOrExistingPolicyCountsAsRejected(AgreementType rejected, bool expected)
+        public void ARejectedMarketingOrExistingPolicyCountsAsRejected(AgreementType rejected, bool expected)
         {
             var provider = new FakeAgreementsProvider();
             provider.Latest[rejected] = new FakeAgreement(AcceptanceState.Rejected);

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.Zalsalio.Ksn;
 using NorveVia.Platform.NativeInterop.Eka.Zalsalio.Ipm;
 using NorveVia.Zalsalio.UI.B2C.Settings.ViewModel;
+using NorveVia.Zalsalio.UI.Common.Controls.SettingsBlockControls.General.ViewModel;
 using NorveVia.Zalsalio.UI.Database.Services.PasswordSecurity;
 using NorveVia.Zalsalio.UI.Settings.CompatibilityLayer;
 using NorveVia.Zalsalio.UI.Settings.Services;
@@ -105,7 +106,7 @@ namespace NorveVia.Tests.Products
             viewModel.ShowIpm = true;
             viewModel.ShowIpm = false;
 
-            Assert.Equal(new[] { "ShowIpm:False->True", "switch:forced", "saved", "ShowIpm:True->False", "switch:none", "saved" }, log.Entries);
+            Assert.Equal(new[] { $"{StatisticFieldNames.ShowIpm}:False->True", "switch:forced", "saved", $"{StatisticFieldNames.ShowIpm}:True->False", "switch:none", "saved" }, log.Entries);
         }
 
         [Fact]
@@ -121,7 +122,7 @@ namespace NorveVia.Tests.Products
             viewModel.IsPasswordCompromisedCheckEnabled = true;
             security.RaiseChanged();
 
-            Assert.Equal(new[] { "IsPasswordCompromisedCheckEnabled:False->True", "enable:True", "saved", "cache" }, log.Entries);
+            Assert.Equal(new[] { $"{StatisticFieldNames.IsPasswordCompromisedCheckEnabled}:False->True", "enable:True", "saved", "cache" }, log.Entries);
             Assert.Equal(new[] { "IsPasswordCompromisedCheckEnabled", "IsPasswordCompromisedCheckEnabled" }, changed);
         }
     }

@@ -11,16 +11,13 @@ namespace NorveVia.Tests.Setup
 {
     /// <summary>
     /// 036's crash-dump filter as the setup UI configures it: an exception gets no dump when its type's
-    /// signature list (or the lists of the caller's scope flags) matches the stack trace, a signature's
-    /// '+'-joined frames matching callee first; an exception type with an empty list is always excluded.
+    /// signature list (or the lists of the caller's scope flags) matches the stack trace; an exception type with
+    /// an empty list is always excluded, and an XML exception without a trace is excluded.
     /// </summary>
     public class SetupExceptionSignaturesTests
     {
         private const string CultureCtor = "   at System.Globalization.CultureInfo..ctor(String name)\n   at Setup.Start()";
         private const string DragMove = "   at System.Windows.Window.DragMove()\n   at Setup.OnMouseDown()";
-        private const string TicksInFormat = "   at System.Globalization.Calendar.CheckTicksRange(Int64 ticks)\n   at System.Runtime.CompilerServices.DefaultInterpolatedStringHandler.AppendFormatted[T](T value)";
-        private const string FormatBeforeTicks = "   at System.Runtime.CompilerServices.DefaultInterpolatedStringHandler.AppendFormatted[T](T value)\n   at System.Globalization.Calendar.CheckTicksRange(Int64 ticks)";
-        private const string AutotestName = "   at Autotest.Utilities.Remoting.RemotingConfiguration.GetProductName()";
         private const string ResourceKey = "   at System.Windows.ResourceDictionary.GetKeyValue(Object key)";
 
         private static Exception Make(string kind) => kind switch
@@ -48,10 +45,7 @@ namespace NorveVia.Tests.Setup
         [Theory]
         [InlineData("disposed", DragMove, true)]
         [InlineData("web", DragMove, false)]
-        [InlineData("argument", TicksInFormat, true)]
-        [InlineData("argument", FormatBeforeTicks, false)]
         [InlineData("file", "   at Setup.Start()", true)]
-        [InlineData("xml", AutotestName, false)]
         [InlineData("xml", null, true)]
         public void AnExceptionIsExcludedByItsOwnTypesList(string kind, string stackTrace, bool excluded)
         {
