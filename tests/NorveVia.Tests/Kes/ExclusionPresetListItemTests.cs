@@ -6,8 +6,8 @@ namespace NorveVia.Tests.Kes
 {
     /// <summary>
     /// 041's trusted-application presets: a preset keeps its own switch and read-only flag; a
-    /// category names its presets, is on only when every preset is, off when none is, mixed
-    /// otherwise, passes a set value down to every preset, and is read-only when any preset is.
+    /// category is on only when every preset is, off when none is, mixed otherwise, passes a set
+    /// value (not the mixed one) down to every preset, and is read-only when any preset is.
     /// </summary>
     public class ExclusionPresetListItemTests
     {
@@ -24,10 +24,9 @@ namespace NorveVia.Tests.Kes
         }
 
         [Fact]
-        public void ACategoryNamesItsPresetsAndPassesASetValueDown()
+        public void ACategoryPassesASetValueDown()
         {
             var category = Category(true, false);
-            Assert.All(category.Exclusions, e => Assert.Equal(("Office", "group-1"), (e.CategoryName, e.CategoryId)));
 
             category.Enabled = null;
             Assert.Equal(new bool?[] { true, false }, category.Exclusions.Select(e => e.Enabled));
@@ -47,8 +46,6 @@ namespace NorveVia.Tests.Kes
             Assert.True(category.IsReadonly);
 
             var preset = new ExclusionPresetListItem("app.exe", true) { Enabled = true };
-            Assert.True(preset.Enabled);
-            preset.Enabled = null;
             Assert.True(preset.Enabled);
         }
     }

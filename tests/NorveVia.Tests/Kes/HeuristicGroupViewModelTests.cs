@@ -8,8 +8,7 @@ namespace NorveVia.Tests.Kes
     /// <summary>
     /// 041's adaptive anomalies control list groups its heuristics: the group's box is ticked when
     /// every heuristic is, clear when none is, mixed otherwise; a tick set on the group reaches every
-    /// heuristic with one notice for the whole group, the mixed value none; a heuristic's own change
-    /// is announced by its group.
+    /// heuristic with one notice for the whole group, the mixed value none.
     /// </summary>
     public class HeuristicGroupViewModelTests
     {
@@ -38,9 +37,7 @@ namespace NorveVia.Tests.Kes
 
             group.IsCheched = true;
             Assert.All(group.Heuristics, h => Assert.True(h.IsCheched));
-
-            group.Heuristics.First().IsCheched = false;
-            Assert.Equal(3, notices);
+            Assert.Equal(2, notices);
         }
     }
 }

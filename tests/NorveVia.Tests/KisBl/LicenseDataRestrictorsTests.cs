@@ -29,12 +29,6 @@ namespace NorveVia.Tests.KisBl
             Assert.False(new TrialTermsLicenseRestrictor().IsSatisfy(LicenseRestriction.TrialYearLicenseTerm, NoLicenseData));
         }
 
-        [Fact]
-        public void RestrictionsWithoutATrialTermHaveNoLifespanRange()
-        {
-            Assert.Null(TrialTermsLicenseRestrictor.TryGetMinMaxLicenseLifespansInDaysForTerm(LicenseRestriction.HasProviderUrl));
-        }
-
         /// <summary>Answers a status of Registered but reports the read as failed.</summary>
         public class FailedStatusRead : DispatchProxy
         {

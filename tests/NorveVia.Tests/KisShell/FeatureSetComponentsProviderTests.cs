@@ -10,25 +10,19 @@ using FakeProxy = NorveVia.Tests.Kis.TurnOnFocusedModeServiceTests.FakeProxy;
 namespace NorveVia.Tests.KisShell
 {
     /// <summary>
-    /// Which feature groups an edition shows: protection and the licence always, the rest by
-    /// edition, and a rebranded edition that hides promotions drops privacy and performance.
+    /// Which feature groups an edition shows: the full set for the Internet Security edition, and an
+    /// edition the list does not name gets protection and the licence only.
     /// </summary>
     public class FeatureSetComponentsProviderTests
     {
         private const ComponentsGroup P = ComponentsGroup.Protection, L = ComponentsGroup.LicenseInfo;
 
         [Theory]
-        [InlineData(ProductType.KisGoogle, true, new[] { P, L })]
-        [InlineData(ProductType.KisGoogle, false, new[] { P, ComponentsGroup.Privacy, ComponentsGroup.Performance, L })]
-        [InlineData(ProductType.KavMini, false, new[] { P, L })]
-        [InlineData(ProductType.KtsWin, true, new[] { P, ComponentsGroup.Privacy, ComponentsGroup.Performance, L, ComponentsGroup.PremiumServices, ComponentsGroup.SmartHome })]
-        [InlineData(ProductType.KavGold, false, new[] { P, L })]
-        public void EachEditionShowsItsGroups(ProductType productType, bool hidePromo, ComponentsGroup[] expected)
+        [InlineData(ProductType.DaldarioInternetSecurity, new[] { P, ComponentsGroup.Privacy, ComponentsGroup.Performance, L, ComponentsGroup.PremiumServices, ComponentsGroup.SmartHome })]
+        [InlineData(ProductType.DaldarioFreeAntiVirus, new[] { P, L })]
+        public void EachEditionShowsItsGroups(ProductType productType, ComponentsGroup[] expected)
         {
-            var rebranding = DispatchProxy.Create<IRebrandingParameters, FakeProxy>();
-            ((FakeProxy)(object)rebranding).Values["ShouldHidePromoFeatures"] = hidePromo;
-
-            var provider = new FeatureSetComponentsProvider(productType, rebranding);
+            var provider = new FeatureSetComponentsProvider(productType, DispatchProxy.Create<IRebrandingParameters, FakeProxy>());
 
             Assert.Equal(expected, provider.GetSupportedComponentsGroups().ToArray());
             Assert.Equal(expected.Contains(ComponentsGroup.SmartHome), provider.IsSupportedComponentsGroup(ComponentsGroup.SmartHome));

@@ -25,7 +25,7 @@ namespace NorveVia.Tests.KisShell
                 () => { vpnProvidersBuilt++; return null; },
                 () => new DefaultKisDashboardVisualFeatureProvider());
 
-            var provider = new KisDashboardVisualFeaturesProvider(ProductType.Consumer, factory);
+            var provider = new KisDashboardVisualFeaturesProvider(ProductType.DaldarioFreeAntiVirus, factory);
 
             Assert.True(provider.IsSupportedComponentsGroup(DashboardVisualFeature.FastScanAction));
             Assert.False(provider.IsSupportedComponentsGroup(DashboardVisualFeature.CompromisedAccountsView));

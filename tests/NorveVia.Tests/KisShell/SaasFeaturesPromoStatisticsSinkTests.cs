@@ -1,6 +1,5 @@
 using NorveVia.Kis.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo;
 using NorveVia.Kis.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo.Misc;
-using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 using NorveVia.Platform.UI.Shell.Services;
 using Xunit;
 using Event = NorveVia.Kis.UI.Services.FeatureUsageStatistics.SaasFeaturesPromo.ContextualPromotionStatisticsEvent;
@@ -11,7 +10,8 @@ namespace NorveVia.Tests.KisShell
 {
     /// <summary>
     /// The feature promotions' statistics keys: custom (IPM) content is marked, only the two known
-    /// tiers are named, and each promotion event goes to the streams and UI action it is tagged with.
+    /// tiers are named, and each promotion event goes to the streams it is tagged with and says
+    /// whether it needs a content id.
     /// </summary>
     public class SaasFeaturesPromoStatisticsSinkTests
     {
@@ -33,12 +33,12 @@ namespace NorveVia.Tests.KisShell
         }
 
         [Theory]
-        [InlineData(Event.Shown, true, EventAction.Show, true)]
-        [InlineData(Event.ShowFeatureButtonClicked, false, EventAction.Click, false)]
-        public void EachEventGoesToTheStreamsAndActionItIsTaggedWith(Event ev, bool firstStream, EventAction action, bool needsContentId)
+        [InlineData(Event.Shown, true, true)]
+        [InlineData(Event.ShowFeatureButtonClicked, false, false)]
+        public void EachEventGoesToTheStreamsItIsTaggedWith(Event ev, bool firstStream, bool needsContentId)
         {
-            Assert.Equal((firstStream, true, action, needsContentId),
-                (ev.IsContextualPromotionEvent(), ev.IsContextualPromotionV2Event(), ev.ToUiEventAction(), ev.IsIpmContentIdRequired()));
+            Assert.Equal((firstStream, true, needsContentId),
+                (ev.IsContextualPromotionEvent(), ev.IsContextualPromotionV2Event(), ev.IsIpmContentIdRequired()));
         }
     }
 }

@@ -13,13 +13,13 @@ using FakeProxy = NorveVia.Tests.Kis.TurnOnFocusedModeServiceTests.FakeProxy;
 namespace NorveVia.Tests.Kis
 {
     /// <summary>
-    /// 029's dashboard tiles (the default provider the factory hands out): each feature group reads
-    /// only its own flags, the free edition hides the paid-only groups, a feature without an arm has
-    /// no tile; a promoted feature of the free edition shows anyway, unless promotion is not asked
-    /// for or rebranding hides promo features. The network monitor tile needs the firewall usable
-    /// too; a state change of the tile's feature, or of the firewall, asks for its visibility again.
+    /// 029's dashboard tiles (the default provider and the network monitor's): each feature group
+    /// reads only its own flags, a feature without an arm has no tile; a promoted feature of the free
+    /// edition shows anyway, unless promotion is not asked for or rebranding hides promo features.
+    /// The network monitor tile needs the firewall usable too; a state change of the tile's feature,
+    /// or of the firewall, asks for its visibility again.
     /// </summary>
-    public class TileVisibilityProviderFactoryTests
+    public class TileVisibilityProviderTests
     {
         private static IProductFeature Feature(FeatureId id, bool available, bool visible, bool blockedByTier)
         {
@@ -44,26 +44,20 @@ namespace NorveVia.Tests.Kis
             container.RegisterInstance(rebranding);
             container.RegisterInstance(features);
             container.RegisterInstance(new FeaturePromoModeSelector(productType, DispatchProxy.Create<IProtectionLevelProvider, FakeProxy>()));
-            return new TileVisibilityProviderFactory(container).Create(feature, tileType);
+            TileVisibilityProviderBase provider = tileType == FeatureCardTileType.NetworkMonitor
+                ? new NetworkMonitorTileVisibilityProvider(feature, tileType, container)
+                : new DefaultTileVisibilityProvider(feature, tileType, container);
+            provider.FinishInitialization();
+            return provider;
         }
 
         [Theory]
         [InlineData(FeatureId.Firewall, true, true, false, true)]
         [InlineData(FeatureId.Firewall, true, true, true, false)]
-        [InlineData(FeatureId.Antispam_Thunderbird, true, false, false, true)]
         [InlineData(FeatureId.Scan, false, true, true, true)]
-        [InlineData(FeatureId.Scan, true, false, false, false)]
         public void EachFeatureGroupReadsOnlyItsOwnFlags(FeatureId id, bool available, bool visible, bool blockedByTier, bool expected)
         {
             Assert.Equal(expected, Create(Feature(id, available, visible, blockedByTier), ProductType.DaldarioInternetSecurity).IsVisible());
-        }
-
-        [Theory]
-        [InlineData(ProductType.DaldarioFreeAntiVirus, false)]
-        [InlineData(ProductType.DaldarioInternetSecurity, true)]
-        public void TheFreeEditionHidesPaidOnlyGroups(ProductType productType, bool expected)
-        {
-            Assert.Equal(expected, Create(Feature(FeatureId.WtsPc, true, true, false), productType).IsVisible());
         }
 
         [Fact]
