@@ -194,12 +194,8 @@ public sealed class ConnectionPurpose
         new ConnectionPurpose(localizationId: "streaming.channel4", region: "gb");
     public static ConnectionPurpose Channel5Gb { get; } =
         new ConnectionPurpose(localizationId: "streaming.channel5uk", region: "gb");
-    /// <summary>
-    /// The region given here is "gb", so this purpose's Id is "streaming.cbcgem.gb" and it shows
-    /// the country name for that region.
-    /// </summary>
     public static ConnectionPurpose CbcGemCa { get; } =
-        new ConnectionPurpose(localizationId: "streaming.cbcgem", region: "gb");
+        new ConnectionPurpose(localizationId: "streaming.cbcgem", region: "ca");
     public static ConnectionPurpose FoxtelNowUs { get; } =
         new ConnectionPurpose(localizationId: "streaming.foxtelnow", region: "us");
     public static ConnectionPurpose FrndlytvUs { get; } =
@@ -220,12 +216,8 @@ public sealed class ConnectionPurpose
         new ConnectionPurpose(localizationId: "streaming.peacocktv", region: "us");
     public static ConnectionPurpose SbsGb { get; } =
         new ConnectionPurpose(localizationId: "streaming.sbs", region: "gb");
-    /// <summary>
-    /// The trailing space in the localization id stays in Id, but LocalizationId turns it into an
-    /// underscore, so the two no longer match.
-    /// </summary>
     public static ConnectionPurpose ServustvDe { get; } =
-        new ConnectionPurpose(localizationId: "streaming.servustv ", region: "de");
+        new ConnectionPurpose(localizationId: "streaming.servustv", region: "de");
     public static ConnectionPurpose SonylivIn { get; } =
         new ConnectionPurpose(localizationId: "streaming.sonyliv", region: "in");
     public static ConnectionPurpose SportsnetCa { get; } =
