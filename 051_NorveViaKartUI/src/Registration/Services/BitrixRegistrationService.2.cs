@@ -156,7 +156,7 @@ public sealed class BitrixRegistrationService : IWebRegistrationService
         {
             _tracer.TraceMethodInfo($"is Ru: [{isRuCountry}]; product edition: [{productEdition}]");
             using var scriptEvent = new AutoResetEvent(false);
-            bool isBitrixFormReady;
+            bool isBitrixFormReady = false;
 
             void HandleResult(string result)
             {
@@ -178,10 +178,6 @@ public sealed class BitrixRegistrationService : IWebRegistrationService
             }
 
             Executers.InUiAsync(() => _browserControl.InvokeScriptFunction(IsBitrixFormReadyScript(isRuCountry, productEdition == ProductEdition.Home), HandleResult, true));
-
-            // This assignment happens after the script is queued. If the callback sets the flag
-            // first, it is reset to false here. On timeout the result is false.
-            isBitrixFormReady = false;
 
             // Wait for the script execution to complete
             if (!scriptEvent.WaitOne(JsExecutionTimeout))

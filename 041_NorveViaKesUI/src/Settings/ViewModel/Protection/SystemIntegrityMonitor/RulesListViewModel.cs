@@ -217,7 +217,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.SystemIntegrityMonitor
                 var equalNameItems = equalNameGroup.ToArray();
                 for (int i = 1; i < equalNameItems.Length; i++)
                 {
-                    var itemNow = equalNameItems[equalNameItems.Length - 1 - i];
+                    var itemNow = equalNameItems[equalNameItems.Length - i];
                     // need to unique component
                     for (int indexForPostfix = i;; indexForPostfix++)
                     {

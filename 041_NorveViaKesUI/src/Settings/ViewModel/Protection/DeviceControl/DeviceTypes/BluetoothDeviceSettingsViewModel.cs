@@ -56,9 +56,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.DeviceType
             set
             {
                 _settings.Configure(s => s.ExtendedBluetoothSettings.AllowHid.Value = value);
-                // The notified name differs from the property name, so bindings to
-                // IsHidDevicesEnabled itself get no change notification from here.
-                RaisePropertyChanged("ExtendedBluetoothSettings");
+                RaisePropertyChanged(nameof(IsHidDevicesEnabled));
                 _saveCommand.RaiseCanExecuteChanged();
             }
         }
