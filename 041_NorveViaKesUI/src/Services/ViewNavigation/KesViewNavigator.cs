@@ -804,14 +804,14 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
 
         /// <summary>
         /// The claim window opens regardless of display mode. The message is handed over as a
-        /// region context parameter under the name "message" in the main window region.
+        /// region context parameter under the name ClaimViewModel reads, in the main window region.
         /// </summary>
         public void ShowClaimWindow(Message message)
         {
             Guard.ArgumentIsNotNull(message);
             var regionContextParameters =
                 new RegionContextParameters(RegionNames.MainWindowRegionName)
-                    .Add(nameof(message), message);
+                    .Add(Claim.ViewModel.ClaimViewModel.MessageParameter, message);
 
             _windowLauncher.Value.ShowWindow<ClaimWindow>(regionContextParameters);
         }
