@@ -79,9 +79,9 @@ namespace NorveVia.UI.Core
 				_ => throw new UnexpectedValueException(truncatedInfo),
 			};
 
-			// Keeps limit - 1 characters before the mark, so "abcdef" with limit 4 gives "abc...".
-			// The mark's length is not counted in the limit.
-			return source.Substring(0, limit - 1) + truncateMark;
+			// Keeps the first limit characters before the mark, e.g. "abcdef" with limit 4 gives
+			// "abcd...". The mark's length is not counted in the limit.
+			return source.Substring(0, limit) + truncateMark;
 		}
 
 		public static string GetTruncatedStringFromBeginning(this string source, int limit, TruncatedInfo truncatedInfo = TruncatedInfo.Ellipses)

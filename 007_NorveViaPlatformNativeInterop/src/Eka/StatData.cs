@@ -30,10 +30,7 @@ namespace NorveVia.Platform.NativeInterop.Eka
 			Light = 1,
 			Dark = 2,
 			Custom = 3,
-			// The names the UI reports the theme under; with no theme provider it reports None, a value
-			// of its own.
-			LightTheme = Light,
-			DarkTheme = Dark,
+			// With no theme provider the UI reports None, a value of its own.
 			None = 4
 		}
 	}

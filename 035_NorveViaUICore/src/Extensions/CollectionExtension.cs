@@ -268,10 +268,9 @@ namespace NorveVia.UI.Core.Extensions {
                 TElement item = source[i];
                 // Equals is called on the item, so a null item throws here.
                 if (item.Equals(delimiter)) {
-                    // Empty runs between consecutive delimiters are dropped. A trailing delimiter
-                    // adds an empty group, and items after the last delimiter are never added. For
-                    // example, [1, 0, 2, 0] with delimiter 0 gives [[1], [2], []], while [1, 0, 2]
-                    // gives only [[1]].
+                    // Empty runs between consecutive delimiters are dropped; a closing delimiter
+                    // right after another adds an empty group. For example, [1, 0, 2] and
+                    // [1, 0, 2, 0] with delimiter 0 both give [[1], [2]].
                     if (current.Any() || i == source.Count - 1) {
                         result.Add(current);
                         current = [];
@@ -281,6 +280,9 @@ namespace NorveVia.UI.Core.Extensions {
                     current.Add(item);
                 }
             }
+
+            if (current.Any())
+                result.Add(current);
 
             return result;
         }

@@ -10,8 +10,6 @@ public enum ProductUiTheme
     Custom,
     Default,
     Kart,
-    IndigoBlue,
-    EmeraldBlack,
 }
 
 /// <summary>

@@ -6,7 +6,7 @@ namespace NorveVia.Tests.Core
 {
     /// <summary>
     /// Unordered comparison matches each element at most once, and an unordered sync removes what
-    /// the new collection lacks before adding what it has.
+    /// the new collection lacks before adding what it has; a split keeps every non-empty run.
     /// </summary>
     public class CollectionExtensionTests
     {
@@ -29,6 +29,14 @@ namespace NorveVia.Tests.Core
             collection.UnorderedSyncWith(new List<string> { "b", "d", "d" }, System.StringComparer.OrdinalIgnoreCase);
 
             Assert.Equal(new[] { "B", "d" }, collection);
+        }
+
+        [Fact]
+        public void Split_KeepsTheRunAfterTheLastDelimiter()
+        {
+            var groups = new List<int> { 1, 0, 0, 2, 3 }.Split(0);
+
+            Assert.Equal(new[] { new List<int> { 1 }, new List<int> { 2, 3 } }, groups);
         }
     }
 }

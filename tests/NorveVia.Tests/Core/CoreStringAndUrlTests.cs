@@ -7,10 +7,10 @@ namespace NorveVia.Tests.Core
     public class CoreStringAndUrlTests
     {
         [Fact]
-        public void GetTruncatedString_KeepsLimitLessOneCharactersBeforeTheMark()
+        public void GetTruncatedString_KeepsLimitCharactersBeforeTheMark()
         {
-            Assert.Equal("abc...", "abcdef".GetTruncatedString(4));
-            Assert.Equal("ab...(3 symbols)", "abcdef".GetTruncatedString(3, TruncatedInfo.EllipsesWithTrimmedSymbols));
+            Assert.Equal("abcd...", "abcdef".GetTruncatedString(4));
+            Assert.Equal("abc...(3 symbols)", "abcdef".GetTruncatedString(3, TruncatedInfo.EllipsesWithTrimmedSymbols));
             Assert.Equal("abcd", "abcd".GetTruncatedString(4));
         }
 

@@ -110,8 +110,8 @@ namespace NorveVia.Kis.UI.Common.Services.Purchase
                 null => UiTheme.None,
                 _ => currentUiThemeProvider.CurrentUiTheme switch
                 {
-                    ProductUiTheme.IndigoBlue => UiTheme.LightTheme,
-                    ProductUiTheme.EmeraldBlack => UiTheme.DarkTheme,
+                    ProductUiTheme.Light => UiTheme.Light,
+                    ProductUiTheme.Dark => UiTheme.Dark,
                     _ => UiTheme.Unknown
                 }
             };
