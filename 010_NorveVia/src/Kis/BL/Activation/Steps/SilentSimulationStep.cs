@@ -26,8 +26,8 @@ internal sealed class SilentSimulationStep : BaseSimulationStep, IScenarioStep<I
     }
 
     /// <summary>
-    /// Simulation runs without user interaction: timeouts and usage-report failures are ignored,
-    /// the optional form is skipped, and any other state ends in Fail.
+    /// Simulation runs without user interaction: start, progress, timeouts and usage-report failures
+    /// are ignored, the optional form is skipped, and any other state ends in Fail.
     /// </summary>
     protected override void ReportState(HybridLicensingState state, IActivationHandler handler)
     {
@@ -35,10 +35,12 @@ internal sealed class SilentSimulationStep : BaseSimulationStep, IScenarioStep<I
         {
             case HybridLicensingState.CloudQueryLicenseTimeout:
             case HybridLicensingState.CloudReportLicenseUseFailed:
+            case HybridLicensingState.Started:
+            case HybridLicensingState.InProgress:
                 Trace.TraceInformation($"Ignore {state}");
                 break;
 
-            case HybridLicensingState.OptionalActivationForm:
+            case HybridLicensingState.OptionalForm:
                 Trace.TraceInformation("Skip optional form");
                 // The handler passed with this state is expected to be the optional form handler;
                 // a different type throws on the cast.
@@ -46,7 +48,7 @@ internal sealed class SilentSimulationStep : BaseSimulationStep, IScenarioStep<I
                 optionalFormHandler.Skip();
                 break;
 
-            case HybridLicensingState.ActivationCompleted:
+            case HybridLicensingState.Finished:
                 Trace.TraceInformation("Simulation completed");
                 var r = (IHybridActivationSuccessHandler)handler;
                 var info = new CheckInfo();

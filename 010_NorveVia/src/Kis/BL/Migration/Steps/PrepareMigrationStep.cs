@@ -180,14 +180,14 @@ namespace NorveVia.Kis.BL.Migration.Steps
             // default branch treats every state not listed as an activation failure.
             switch (state)
             {
-                case HybridLicensingState.CheckingLicense:
+                case HybridLicensingState.InProgress:
                 case HybridLicensingState.LicenseChecked:
-                case HybridLicensingState.ActivationStarted:
+                case HybridLicensingState.Started:
                     Trace.TraceInformation($"Ignore {state}");
                     break;
                 // The migration context has to get the newly activated licence before
                 // ChangeProduct, or the old licence would be migrated.
-                case HybridLicensingState.ActivationCompleted:
+                case HybridLicensingState.Finished:
                     Trace.TraceInformation("Activation completed");
                     Task.Factory.StartNew(() =>
                     {
@@ -251,8 +251,8 @@ namespace NorveVia.Kis.BL.Migration.Steps
             SetScenarioFlag(ActivationScenarioFlags.RebootMachineIfNeeded);
             _needsHelloMessage = RemoveScenarioFlag(ActivationScenarioFlags.NeedsHelloMessage);
 
-            // Reports Activated with itself as handler, which falls to the default branch of
-            // ReportState.
+            // Reports Activated with itself as handler to the scenario's callback (the step is no
+            // IActivationHandler, so this is ContextBoundStep's overload, not the override above).
             ReportState(HybridLicensingState.Activated, this);
         }
 

@@ -321,8 +321,8 @@ public sealed class BackupTaskWizardData
     }
 
     /// <summary>
-    /// This is the opaque value returned by Save. As a record struct, two snapshots compare field
-    /// by field using each field's own equality.
+    /// This is the opaque value returned by Save. Two snapshots compare field by field, the three
+    /// sets by their contents (an ImmutableSortedSet's own Equals compares references).
     /// </summary>
     private readonly record struct BackupTaskWizardDataMemento(
         bool AutoRunOnStorageConnection,
@@ -342,5 +342,18 @@ public sealed class BackupTaskWizardData
         int? HistoryDepth,
         int? HistoryDays,
         string? TaskRunAsUsername,
-        string? TaskRunAsPassword);
+        string? TaskRunAsPassword)
+    {
+        public bool Equals(BackupTaskWizardDataMemento other) =>
+            (AutoRunOnStorageConnection, CopyRestoreUtility, DataPassword, TaskName, ScheduleMode, DayOfWeek, TimeOfDay, RunIfSkipped,
+                UseHiddenFiles, UseSystemFiles, StorageId, HistoryDepth, HistoryDays, TaskRunAsUsername, TaskRunAsPassword)
+            == (other.AutoRunOnStorageConnection, other.CopyRestoreUtility, other.DataPassword, other.TaskName, other.ScheduleMode,
+                other.DayOfWeek, other.TimeOfDay, other.RunIfSkipped, other.UseHiddenFiles, other.UseSystemFiles, other.StorageId,
+                other.HistoryDepth, other.HistoryDays, other.TaskRunAsUsername, other.TaskRunAsPassword)
+            && SelectedCategories.SequenceEqual(other.SelectedCategories)
+            && SelectedFolders.SequenceEqual(other.SelectedFolders)
+            && ExcludedFiles.SequenceEqual(other.ExcludedFiles);
+
+        public override int GetHashCode() => HashCode.Combine(TaskName, ScheduleMode, StorageId, SelectedCategories.Count);
+    }
 }
