@@ -121,7 +121,7 @@ abstract class BaseLicenseToUcpAccountStep<T> : BaseUcpRequestStep,
     private bool IsPreinstalledLicenseForUcpSubaccount()
     {
         if (LicenseReference.GetActivationStringSource(out var activationStringSource) &&
-            activationStringSource is ActivationStringSource.Preinstalled)
+            activationStringSource is ActivationStringSource.PreInstalled)
         {
             var info = Services.UcpAccountInfoProvider.GetAccountInfo();
             return info.Type is UcpAccountProfileInfo.UCP_ADULT_ACCOUNT;

@@ -68,7 +68,7 @@ internal sealed class MigrationDecisionStep : MigrationDecisionStepBase, IMigrat
 		if (_licenseReference.GetActivationStringSource(out var activationStringSource))
 		{
 			// Only an activation code typed by the user counts; an unknown source gives false.
-			return activationStringSource == ActivationStringSource.UserTyped;
+			return activationStringSource == ActivationStringSource.User;
 		}
 
 		return false;
