@@ -139,7 +139,7 @@ internal sealed class HybridActivationHandlerProxy :
             case HybridLicensingState.UcpRegistrationError:
                 // The UCP result code is widened to int so that all identities share one type.
                 return (int)((IHybridActivationUcpErrorHandler)handler).GetResult();
-            case HybridLicensingState.CurrentMachineTimeNotSynchronized:
+            case HybridLicensingState.MachineTimeNotSynchronized:
                 // Time-not-synchronized has no result code, so the state value itself is the
                 // identity. Two visits with the same state and handler therefore always count as
                 // the same step.
