@@ -87,7 +87,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
         public bool IsCaptchaLoaded
         {
             get => _hasCaptcha;
-            private set => SetProperty(ref _hasCaptcha, value);
+            private set => SetProperty(ref _hasCaptcha, value, () => RaisePropertyChanged(nameof(HasError)));
         }
 
         /// <summary>
