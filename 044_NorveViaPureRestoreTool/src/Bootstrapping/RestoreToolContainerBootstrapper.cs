@@ -222,6 +222,7 @@ namespace NorveVia.Pure.RestoreTool.Bootstrapping
             // default one.
             Container.RegisterType<System.Threading.Tasks.TaskFactory, CpuCountLimitedConcurrencyTaskFactory>();
             Container.RegisterType<RestoreTaskManager>(LifetimeType.Singleton);
+            Container.RegisterType<RestoreConflictDecider>(LifetimeType.Singleton);
             // The region name has to match the one given to ActiveViewProvider and the region
             // declared in the main window. Otherwise back navigation and active-view lookup work
             // on a region that does not exist.

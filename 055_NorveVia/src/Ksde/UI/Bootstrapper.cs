@@ -127,6 +127,7 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<VisibleViewsController>(Lifetime.Singleton);
             Container.RegisterType<UserSettingsStorage>(Lifetime.Singleton);
             Container.RegisterType<LicenseStateService>(Lifetime.Singleton);
+            Container.RegisterType<TrafficStateService>(Lifetime.Singleton);
             Container.RegisterType<GuiBlockingChecker>(Lifetime.Singleton);
             Container.RegisterType<CodeActivationService>(Lifetime.Singleton);
             Container.RegisterType<UcpLogoutWizardService>(Lifetime.Singleton);
@@ -155,6 +156,9 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<Help.Service.HelpTopicNotFoundService>(Lifetime.Singleton);
             Container.RegisterType<Services.LocationServices.LocationServicesInfoProvider>(Lifetime.Singleton);
             Container.RegisterType<MainWindow.Services.NotificationDashboardStateService>(Lifetime.Singleton);
+            Container.RegisterType<MainWindow.Services.MainWindowElementsStateService>(Lifetime.Singleton);
+            Container.RegisterType<global::NorveVia.UI.Core.Navigation.VisibleWindows>(Lifetime.Singleton);
+            Container.RegisterType<global::NorveVia.UI.Core.Shared.Ipm.IpmNewsProvider>(Lifetime.Singleton);
             Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IKnownInfraProblemsProvider>();
             // The offer prices block (tutorial, license page) reads its purchase links from it.
             Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.ISubscriptionUrlProvider>();

@@ -30,7 +30,7 @@ namespace NorveVia.UI.Framework.IoC.Lifetime
         /// <summary>The same weak-reference lifetime as <see cref="Externally"/>.</summary>
         WeakSingleton = Externally,
 
-        ByRequest = Transient,
+        ByRequest = Singleton,
         Unknown = Transient,
 
         ContainerControlled = Singleton,
