@@ -133,6 +133,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.Service
                 ActionId.IgnoreFileShredderAnnounce => _executor.IgnoreFileShredderAnnounce,
                 ActionId.IgnoreFirefoxPluginIsNotInstalled => _executor.IgnoreFirefoxPluginIsNotInstalled,
                 ActionId.IgnoreHypervisorUnavailable => _executor.IgnoreHypervisorUnavailable,
+                ActionId.IgnoreIdentityShield => _executor.IgnoreIdentityShieldAnnounce,
                 ActionId.IgnoreIncompatibleSoftware => _executor.IgnoreIncompatibleSoftware,
                 ActionId.IgnoreKidSafeInstalled => _executor.IgnoreKidSafeInstalled,
                 ActionId.IgnoreKsdeNotInstalled => _executor.IgnoreKsdeNotInstalled,
