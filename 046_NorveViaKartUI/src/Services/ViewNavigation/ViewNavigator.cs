@@ -8,6 +8,7 @@ using NorveVia.Kart.UI.Protection.View;
 using NorveVia.Kart.UI.Registration.View;
 using NorveVia.Kart.UI.Reports;
 using NorveVia.Kart.UI.Reports.Services;
+using NorveVia.Kart.UI.Scan.View;
 using NorveVia.Kart.UI.Settings.Services;
 using NorveVia.Kart.UI.Settings.ViewModel.BlockedItems;
 using NorveVia.Kart.UI.Support.Services;
@@ -154,7 +155,7 @@ namespace NorveVia.Kart.UI.Services.ViewNavigation
         public void ShowSupport() =>
             _supportViewLauncher.Value.ShowSupport();
 
-        public void ShowScan(PurchaseScenario scenario) => throw new NotSupportedException();
+        public void ShowScan(PurchaseScenario scenario) => _navigationInMainWindow.Value.ShowInMainWindow<ScanTaskManagerView>();
 
         public void ShowUpdater(PurchaseScenario scenario) => throw new NotSupportedException();
 
