@@ -9,15 +9,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
     /// <summary>
     /// C# proxy for eka::product_platform::ipm::CustomizableItem structure
     /// </summary>
-    [NativeStructInfo(Id = 0x3C72C758u)]
+    [NativeStructInfo(Id = 0x3C729D58u)]
     public partial class CustomizableItem : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// Derived items pass their own ids through the protected constructors so the base keeps
         /// the most derived type.
         /// </summary>
-        internal CustomizableItem(IStructHolder holder) : base(holder, 0x3C72C758u) {}
-        internal unsafe CustomizableItem(IStructHolder owner, void* pointer) : base(owner, pointer, 0x3C72C758u) {}
+        internal CustomizableItem(IStructHolder holder) : base(holder, 0x3C729D58u) {}
+        internal unsafe CustomizableItem(IStructHolder owner, void* pointer) : base(owner, pointer, 0x3C729D58u) {}
         
         protected unsafe CustomizableItem(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) {}
         protected CustomizableItem(IStructHolder holder, uint id) : base(holder, id) {}

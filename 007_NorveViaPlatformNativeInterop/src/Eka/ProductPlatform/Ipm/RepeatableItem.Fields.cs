@@ -9,8 +9,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
     // are the two four-byte counts before offset 44, where MidTermUpgrade's first text starts.
     public partial class RepeatableItem
     {
-        internal RepeatableItem(IStructHolder holder) : base(holder, 0xBA21851Bu) { }
-        internal unsafe RepeatableItem(IStructHolder owner, void* pointer) : base(owner, pointer, 0xBA21851Bu) { }
+        internal RepeatableItem(IStructHolder holder) : base(holder, 0xBA21871Bu) { }
+        internal unsafe RepeatableItem(IStructHolder owner, void* pointer) : base(owner, pointer, 0xBA21871Bu) { }
         protected unsafe RepeatableItem(IStructHolder owner, void* pointer, uint id) : base(owner, pointer, id) { }
         protected RepeatableItem(IStructHolder holder, uint id) : base(holder, id) { }
 

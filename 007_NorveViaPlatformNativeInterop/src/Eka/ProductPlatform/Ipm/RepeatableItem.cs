@@ -7,7 +7,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
     /// <summary>
     /// C# proxy for eka::product_platform::ipm::RepeatableItem structure
     /// </summary>
-    [NativeStructInfo(Id = 0xBA2 + 0u == 0 ? 0u : 0xBA21851Bu)]
+    [NativeStructInfo(Id = 0xBA21871Bu)]
     public partial class RepeatableItem : CustomizableItem, IUnknownStruct
     {
         /// <summary>
