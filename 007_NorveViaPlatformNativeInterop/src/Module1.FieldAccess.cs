@@ -27,13 +27,13 @@ internal partial class Module1
         => NativeFieldAccessor.WriteUInt64(value, holder, offset, size);
 
     /// <summary>
-    /// A bool field of four bytes: any nonzero value reads as true, and true is written as 1.
+    /// A bool field of one byte or four, as the size says: any nonzero value reads as true, and true is written as 1.
     /// </summary>
     internal static bool vmq(IStructHolder holder, ulong offset, ulong size, ulong field)
-        => NativeFieldAccessor.ReadUInt32(holder, offset, size, field) != 0;
+        => NativeFieldAccess.ReadBool(holder, offset, size, field);
 
     internal static void vmp(bool value, IStructHolder holder, ulong offset, ulong size)
-        => NativeFieldAccessor.WriteUInt32(value ? 1u : 0u, holder, offset, size);
+        => NativeFieldAccess.WriteBool(value, holder, offset, size);
 
     internal static string vmo(IStructHolder holder, ulong offset, ulong size, ulong field)
         => NativeFieldAccessor.ReadString(holder, offset, size, field);
