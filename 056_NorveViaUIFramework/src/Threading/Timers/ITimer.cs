@@ -34,7 +34,8 @@ namespace NorveVia.UI.Framework.Threading.Timers
 
         /// <summary>
         /// Starts a stopped timer; the first tick comes after <paramref name="delay"/>, or after
-        /// the interval when no delay is given. Returns false when the timer was not stopped.
+        /// the interval when no delay is given, or at once without either. Returns false when the
+        /// timer was not stopped.
         /// </summary>
         bool Start(TimeSpan? delay = null);
 

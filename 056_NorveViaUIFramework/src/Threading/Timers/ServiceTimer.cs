@@ -74,7 +74,7 @@ namespace NorveVia.UI.Framework.Threading.Timers
                 }
 
                 _state = TimerState.Running;
-                Schedule(delay ?? _interval);
+                Schedule(delay ?? _interval ?? TimeSpan.Zero);
             }
 
             StateChanged?.Invoke(this);
@@ -91,7 +91,7 @@ namespace NorveVia.UI.Framework.Threading.Timers
                 }
 
                 _state = TimerState.Running;
-                Schedule(delay ?? _interval);
+                Schedule(delay ?? _interval ?? TimeSpan.Zero);
             }
 
             StateChanged?.Invoke(this);

@@ -1,6 +1,7 @@
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Platform.Services;
 using System;
+using System.Collections;
 
 namespace NorveVia.Kis.UI.Services.License
 {
@@ -23,9 +24,9 @@ namespace NorveVia.Kis.UI.Services.License
 
         public bool Equals(ReserveCodeState other)
         {
-            // The array in the key compares by reference, so equal contents in separate arrays
-            // still count as a change.
-            return other != null && GetKey().Equals(other.GetKey());
+            // The key's product-state array is compared item by item, so a rebuilt state with the
+            // same contents is equal.
+            return other != null && StructuralComparisons.StructuralEqualityComparer.Equals(GetKey(), other.GetKey());
         }
 
         /// <summary>
@@ -33,7 +34,7 @@ namespace NorveVia.Kis.UI.Services.License
         /// </summary>
         public override int GetHashCode()
         {
-            return GetKey().GetHashCode();
+            return StructuralComparisons.StructuralEqualityComparer.GetHashCode(GetKey());
         }
 
         private Tuple<LicenseState, ProductState[], string, DateTime> GetKey()
