@@ -26,11 +26,11 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
         {
             return obj is PremiumSupportContact contact &&
                    base.Equals(obj) &&
-                   PhoneNumbers == contact.PhoneNumbers;
+                   PhoneNumbers.SequenceEqual(contact.PhoneNumbers);
         }
 
         public override int GetHashCode() =>
-            HashCode.Combine(base.GetHashCode(), PhoneNumbers);
+            HashCode.Combine(base.GetHashCode(), PhoneNumbers.Count);
 
         /// <summary>
         /// Null, empty or whitespace entries do not count as numbers.
