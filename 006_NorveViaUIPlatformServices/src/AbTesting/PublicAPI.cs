@@ -646,9 +646,6 @@ namespace NorveVia.UI.Platform.Services
         // The licence commands offer the subscription update only while this state is not set; no
         // file gives a value: the next free value.
         Activated = 587,
-        // The network activity service reads all traffic as blocked while the firewall runs and this
-        // state is set; no file gives a value: the next free value.
-        Protection = 588,
     }
     public interface IUpdateAvailabilityProvider
     {

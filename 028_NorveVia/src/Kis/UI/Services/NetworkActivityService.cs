@@ -185,8 +185,8 @@ namespace NorveVia.Kis.UI.Services
 
                 IsFirewallRunning = state == TaskState.Running;
                 // IsFirewallRunning must be assigned first because this line reads it. Blocking is
-                // inferred from the Protection state flag and counts only while the firewall runs.
-                IsAllTrafficBlocked = IsFirewallRunning && _productState.IsStateSet(ProductState.Protection);
+                // inferred from the FirewallBlockAll product state and counts only while the firewall runs.
+                IsAllTrafficBlocked = IsFirewallRunning && _productState.IsStateSet(ProductState.FirewallBlockAll);
 
                 Tracer.TraceInformation($"Firewall state: {state}. IsAllTrafficBlocked: {IsAllTrafficBlocked}");
             }
