@@ -50,5 +50,20 @@ namespace NorveVia.Tests.Ipm
             Assert.False(controller.IsNotificationRevoked("tag0"));
             Assert.True(controller.IsNotificationRevoked("tag11"));
         }
+
+        [Fact]
+        public void TheLastTenRevocationsAreKept()
+        {
+            var subscription = Subscription();
+            var controller = new RevokedUiNotificationController(subscription);
+
+            for (var i = 0; i < 11; i++)
+            {
+                subscription.raise_OnNotificationRemovedByTagEvent(OwnSession, "tag" + i);
+            }
+
+            Assert.False(controller.IsNotificationRevoked("tag0"));
+            Assert.True(controller.IsNotificationRevoked("tag1"));
+        }
     }
 }

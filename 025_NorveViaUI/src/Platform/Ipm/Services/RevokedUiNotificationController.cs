@@ -27,9 +27,9 @@ public sealed class RevokedUiNotificationController : RevokedUiNotificationContr
     protected override void ProcessRevocationByTag(string tag)
     {
         _revokedTags.Enqueue(tag);
-        // Trims after adding, so with a limit of 10 at most 9 tags remain; the loop also absorbs
+        // Trims after adding, so at most HistoryLength tags remain; the loop also absorbs
         // concurrent additions.
-        while (_revokedTags.Count >= HistoryLength)
+        while (_revokedTags.Count > HistoryLength)
         {
             if (_revokedTags.TryDequeue(out var result))
             {
