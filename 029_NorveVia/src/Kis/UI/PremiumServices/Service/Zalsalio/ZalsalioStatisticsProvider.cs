@@ -121,22 +121,22 @@ namespace NorveVia.Kis.UI.PremiumServices.Service.Zalsalio
         {
             switch (result)
             {
-                case ResultCode.E_ZALSALIO_NOT_INSTALLED:
+                case ResultCode.eZalsalioNotInstalled:
                     return StatisticsStatus.ZalsalioNotInstalled;
 
-                case ResultCode.E_ZALSALIO_CANT_SHARE_STATISTICS:
+                case ResultCode.eZalsalioSharingNotSupported:
                     return StatisticsStatus.ZalsalioSharingNotSupported;
 
-                case ResultCode.E_ZALSALIO_NO_MYDALDARIO_ACCOUNT:
+                case ResultCode.eZalsalioMykNotConnected:
                     return StatisticsStatus.MyDaldarioNotConnected;
 
-                case ResultCode.E_ZALSALIO_PHRASE_DIFFERENT:
+                case ResultCode.eZalsalioMykDifferent:
                     return StatisticsStatus.MyDaldarioDifferent;
 
-                case ResultCode.E_ZALSALIO_PHRASE_UNTRUSTED:
+                case ResultCode.eZalsalioMykUntrusted:
                     return StatisticsStatus.MyDaldarioUntrusted;
 
-                case ResultCode.E_ZALSALIO_SECRET_PHRASE_EXPIRED:
+                case ResultCode.eZalsalioNotUnlocked:
                     return StatisticsStatus.ZalsalioNotUnlocked;
 
                 case ResultCode.sOk:
