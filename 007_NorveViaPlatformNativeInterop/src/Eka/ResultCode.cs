@@ -539,14 +539,6 @@ namespace NorveVia.Platform.NativeInterop.Eka
         ImportErrorsPresent = eImportPartiallySucceded,
         E_SETTINGS_BAD_VALUE = eImportPartiallySucceded,
         E_SETTINGS_EKLIB_BADFILE = eFail,
-        // The password manager's statistics results the UI names (appended; native values unknown, the next free
-        // failure codes after COMPONENT_OBJECT_COLLECTION_ERROR).
-        E_ZALSALIO_NOT_INSTALLED = unchecked((int)0x80000243),
-        E_ZALSALIO_CANT_SHARE_STATISTICS = unchecked((int)0x80000244),
-        E_ZALSALIO_NO_MYDALDARIO_ACCOUNT = unchecked((int)0x80000245),
-        E_ZALSALIO_PHRASE_DIFFERENT = unchecked((int)0x80000246),
-        E_ZALSALIO_PHRASE_UNTRUSTED = unchecked((int)0x80000247),
-        E_ZALSALIO_SECRET_PHRASE_EXPIRED = unchecked((int)0x80000248),
         // The registry key or value the crypto manager reads is missing (appended; native values unknown).
         sRegKeyMissingValue = 4,
         _RegKeyMissingValue = unchecked((int)0x80000249),
