@@ -415,12 +415,12 @@ public abstract class UpdaterTaskBase : IUpdaterTaskBase
         return state switch
         {
             {State: EkaTaskExecutionState.Stopped, Reason: TaskStateReason.NeverRun } => TaskExecutionState.Idle,
-            {State: EkaTaskExecutionState.Idle} => TaskExecutionState.StartedAutomatic,
-            {State: EkaTaskExecutionState.StartedAutomatic} => TaskExecutionState.StartedManual,
-            {State: EkaTaskExecutionState.StartedManual} => TaskExecutionState.SuspendedByUser,
-            {State: EkaTaskExecutionState.SuspendedByUser} => TaskExecutionState.SuspendedByTaskManager,
-            {State: EkaTaskExecutionState.SuspendedByTaskManager} => TaskExecutionState.Failed,
-            {State: EkaTaskExecutionState.Failed} => TaskExecutionState.Completed,
+            {State: EkaTaskExecutionState.Idle} => TaskExecutionState.Idle,
+            {State: EkaTaskExecutionState.StartedAutomatic} => TaskExecutionState.StartedAutomatic,
+            {State: EkaTaskExecutionState.StartedManual} => TaskExecutionState.StartedManual,
+            {State: EkaTaskExecutionState.SuspendedByUser} => TaskExecutionState.SuspendedByUser,
+            {State: EkaTaskExecutionState.SuspendedByTaskManager} => TaskExecutionState.SuspendedByTaskManager,
+            {State: EkaTaskExecutionState.Failed} => TaskExecutionState.Failed,
             {State: EkaTaskExecutionState.Stopped} => TaskExecutionState.Stopped,
             _ => throw new UnexpectedValueException(state)
         };
