@@ -163,9 +163,7 @@ namespace NorveVia.UI.Platform.Services
 		{
 			if (ComponentTracer.CanTraceInfo)
 			{
-				// This overload prints the profile name after hc= and the hash code after Task,
-				// which is the reverse of the other overloads.
-				_tracer.TraceInformation($"ProfileHelper.{method} hc={_profileNativeName} Task {GetHashCode()}");
+				_tracer.TraceInformation($"ProfileHelper.{method} hc={GetHashCode()} Task {_profileNativeName}");
 			}
 		}
 

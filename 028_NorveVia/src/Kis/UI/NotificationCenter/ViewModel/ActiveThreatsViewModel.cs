@@ -210,7 +210,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
             }
             else
             {
-                Trace.TraceInformation("OnNotificationsChanged: Threat group #{0} disappeared");
+                Trace.TraceInformation("OnNotificationsChanged: Threat group #{0} disappeared", _groupId);
                 // Only the notification subscription is dropped here. ThreatListChanged stays
                 // attached until Deactivate.
                 _notificationsProvider.OnChangedEvent -= OnNotificationsChanged;
