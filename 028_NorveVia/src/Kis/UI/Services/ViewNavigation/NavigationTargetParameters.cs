@@ -231,7 +231,7 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
             var url = matched.Groups[1].Value.Trim();
             // The parsed Uri is used only for the check; the caller gets the string back.
             var uri = url.TryParseUri();
-            if (uri == null)
+            if (!uri.HasValue)
             {
                 NavigationTrace.Tracer.TraceDebug($"Cant navigate to not well formed url in Safe Banking navigation arguments: {navigationParameters}");
                 return null;
