@@ -211,7 +211,7 @@ public sealed class RetailToSubscriptionProfilePanelViewModel : BaseViewModel, I
             // nothing.
             ipmContent
                 .If(content => !_ipmContent.Lift(oldContent => ((CustomizableItem)oldContent).ContentId)
-                                .Equals(((CustomizableItem)content).ContentId))
+                                .Equals(Option.FromReference(((CustomizableItem)content).ContentId)))
                 .Do(SendShowStatistics);
 
             // The old content must be replaced only after the comparison above.

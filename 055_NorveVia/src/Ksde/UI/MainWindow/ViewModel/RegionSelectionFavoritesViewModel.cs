@@ -134,7 +134,7 @@ public sealed class RegionSelectionFavoritesViewModel : BaseRegionSelectionViewM
     {
         // Only locations with a proxy part need the protocol switch; others connect at once with
         // the current settings.
-        if (region.ProxyLocationInfo is not null &&
+        if (region.ProxyLocationInfo.HasValue &&
             _settingsManager.Settings.VpnProtocol.NotIn(VpnProtocol.PerAppTunnel, VpnProtocol.VpnPreferred))
         {
             VpnProtocolSettingsChangeOnDoubleVpnConnectConfirmation.Raise(onConfirmed: () =>
@@ -191,7 +191,7 @@ public sealed class RegionSelectionFavoritesViewModel : BaseRegionSelectionViewM
             
             // A double-VPN restriction needs both a proxy part and the DoubleVpn purpose; a gaming
             // purpose is checked first and takes precedence.
-            if (location.ProxyLocationInfo is not null && location.Purpose.Id == ConnectionPurpose.DoubleVpn.Id)
+            if (location.ProxyLocationInfo.HasValue && location.Purpose.Id == ConnectionPurpose.DoubleVpn.Id)
             {
                 return LocationRestrictionState.DoubleVpnRestrictedDueToUnacceptableProtocol;
             }

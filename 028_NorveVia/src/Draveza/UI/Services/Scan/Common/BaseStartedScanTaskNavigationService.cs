@@ -105,7 +105,7 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
 
             void OnTaskListChanged()
             {
-                if (_scanTaskManager.AdvancedDisinfection != null)
+                if (_scanTaskManager.AdvancedDisinfection.HasValue)
                 {
                     _scanTaskManager.TaskListChanged -= OnTaskListChanged;
                     // Navigation touches views, so it is queued through InUiAsync rather than run

@@ -129,7 +129,7 @@ namespace NorveVia.Kis.UI.Ipm.MidTerm.ViewModel
                     midTermUpgradeContent
                         .Do(EnrichCommandProvider)
                         .Otherwise(ResetCommandProvider)
-                        .If(content => !_ipmContent.Lift(oldContent => oldContent.ContentId).Equals(content.ContentId))
+                        .If(content => !_ipmContent.Lift(oldContent => oldContent.ContentId).Equals(Option.FromReference(content.ContentId)))
                         .Do(SendShowStatistics);
 
                     // Stored after the comparison, so the next refresh compares against this

@@ -101,7 +101,7 @@ namespace NorveVia.Ksde.UI.Services.Licensing.LicenseTypes
             // used as the fallback so an inner type always exists.
             if (licenseInfo.UnavailableLicenseModeInfo.Value.OriginalLicenseMode == null ||
                 (licenseInfo.UnavailableLicenseModeInfo.Value.OriginalLicenseMode == LicenseMode.Free
-                 && licenseInfo.FreeModeInfo == null))
+                 && !licenseInfo.FreeModeInfo.HasValue))
             {
                 return _licenseTypeFactory.CreateLicenseType<FreeLicenseType>(licenseInfo);
             }
