@@ -102,7 +102,7 @@ namespace NorveVia.UI.Common.Drawing.Favicon
             PossibleExtensions.Contains(description.Url.RightmostAfter('.').Split('?')[0]);
 
         private static string ToString(FaviconDescription description) => 
-            $"Url: {description.Url} Mime: {description.MimeType}" + description.Size.Lift(s => $"Size {s.Width}x{s.Height}");
+            $"Url: {description.Url} Mime: {description.MimeType}" + description.Size.Lift(s => $"Size {s.Width}x{s.Height}").GetStringOrEmpty();
 
         private static readonly ComponentTracer Trace = ComponentTracer.Get("Common");
 

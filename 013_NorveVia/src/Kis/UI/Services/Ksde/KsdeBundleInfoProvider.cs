@@ -87,7 +87,7 @@ public sealed class KsdeBundleInfoProvider {
            // ... and trace a success message
            .Do(agreement => Trace.TraceInformation($"{agreementType} agreement is {agreement.Length} chars length"));
         } catch (Exception exception) {
-            ExceptionPolicy.ProcessExceptionInService(exception, $"Load {agreementType} Agreement from (\"{argreementPath}\") is failed");
+            ExceptionPolicy.ProcessExceptionInService(exception, $"Load {agreementType} Agreement from (\"{argreementPath.GetStringOrEmpty()}\") is failed");
             return Option.None<string>();
         }
     }
