@@ -25,6 +25,19 @@ namespace NorveVia.Tests.Interop
             }
         }
 
+        [Theory]
+        [InlineData(1014144344u, typeof(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.CustomizableItem))]
+        [InlineData(3122759451u, typeof(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.RepeatableItem))]
+        public unsafe void TheIpmItemWrappersCarryTheIdTheyAreBuiltFor(uint id, Type wrapper)
+        {
+            using var holder = new AllocatedHolder();
+            EkaStruct result = null;
+
+            Assert.True(ContructFactory.CreateStructObject(holder, holder.GetValue(), id, ref result));
+            Assert.IsType(wrapper, result);
+            Assert.Equal(id, result.SerId);
+        }
+
         [Fact]
         public unsafe void KnownIdsGiveTheirRecordOverTheHolder()
         {
