@@ -4,15 +4,17 @@ using System.Runtime.InteropServices;
 
 namespace eka.file_flags
 {
+    // Bit flags: Module1 composes them with | and tests each with &; values inferred, one bit each.
+    [global::System.Flags]
     public enum AccessMode
     {
-        ShareRead,
-        Read,
-        ShareDelete,
-        ShareWrite,
-        Delete,
-        Execute,
-        Write,
+        ShareRead = 1,
+        Read = 2,
+        ShareDelete = 4,
+        ShareWrite = 8,
+        Delete = 16,
+        Execute = 32,
+        Write = 64,
     }
     public enum CreateDisposition
     {
@@ -22,16 +24,18 @@ namespace eka.file_flags
         CreateNew,
         CreateAlways,
     }
+    // Bit flags, as AccessMode (Module1.ToFlagsAndAttributes tests each with &); values inferred.
+    [global::System.Flags]
     public enum FileFlags
     {
-        BackupSemantics,
-        SequentialScan,
-        RandomAccess,
-        NoBuffering,
-        System,
-        Hidden,
-        Archive,
-        ReadOnly,
+        BackupSemantics = 1,
+        SequentialScan = 2,
+        RandomAccess = 4,
+        NoBuffering = 8,
+        System = 16,
+        Hidden = 32,
+        Archive = 64,
+        ReadOnly = 128,
     }
     [StructLayout(LayoutKind.Sequential)]
     public unsafe partial struct SeekMethod
