@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.UI.Core.Shared.Ipm;
 using NorveVia.UI.Framework.Eka.NativeServices;
@@ -14,19 +13,6 @@ namespace NorveVia.Tests.Common
     /// </summary>
     public sealed class UiNotificationContentHandlerTests : IDisposable
     {
-        private sealed class Holder : IStructHolder
-        {
-            private IntPtr _buffer = Marshal.AllocHGlobal(8);
-
-            public unsafe void* GetValue() => (void*)_buffer;
-
-            public void Dispose()
-            {
-                Marshal.FreeHGlobal(_buffer);
-                _buffer = IntPtr.Zero;
-            }
-        }
-
         [NativeStructInfo(Id = 0x61u)]
         private sealed class Note : EkaStruct
         {
@@ -49,7 +35,7 @@ namespace NorveVia.Tests.Common
             protected override void RevokeNotification(string tag) => Revoked.Add(tag);
         }
 
-        private readonly Holder _holder = new();
+        private readonly ZeroedStructHolder _holder = new(8);
 
         public void Dispose() => _holder.Dispose();
 

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop;
 using NorveVia.Platform.NativeInterop.Details;
 using Xunit;
@@ -12,25 +11,12 @@ namespace NorveVia.Tests.Interop
     /// </summary>
     public class ContructFactoryTests
     {
-        private sealed class AllocatedHolder : IStructHolder
-        {
-            private IntPtr m_buffer = Marshal.AllocHGlobal(256);
-
-            public unsafe void* GetValue() => (void*)m_buffer;
-
-            public void Dispose()
-            {
-                Marshal.FreeHGlobal(m_buffer);
-                m_buffer = IntPtr.Zero;
-            }
-        }
-
         [Theory]
         [InlineData(1014144344u, typeof(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.CustomizableItem))]
         [InlineData(3122759451u, typeof(NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.RepeatableItem))]
         public unsafe void TheIpmItemWrappersCarryTheIdTheyAreBuiltFor(uint id, Type wrapper)
         {
-            using var holder = new AllocatedHolder();
+            using var holder = new ZeroedStructHolder(256);
             EkaStruct result = null;
 
             Assert.True(ContructFactory.CreateStructObject(holder, holder.GetValue(), id, ref result));
@@ -41,7 +27,7 @@ namespace NorveVia.Tests.Interop
         [Fact]
         public unsafe void KnownIdsGiveTheirRecordOverTheHolder()
         {
-            using var holder = new AllocatedHolder();
+            using var holder = new ZeroedStructHolder(256);
             EkaStruct result = null;
 
             Assert.True(ContructFactory.CreateStructObject(holder, holder.GetValue(), 3386826506u, ref result));
@@ -56,7 +42,7 @@ namespace NorveVia.Tests.Interop
         [Fact]
         public unsafe void UnknownIdOrNoHolderKeepsTheCallersValue()
         {
-            using var holder = new AllocatedHolder();
+            using var holder = new ZeroedStructHolder(256);
             EkaStruct result = null;
             ContructFactory.CreateStructObject(holder, holder.GetValue(), 3386826506u, ref result);
             var kept = result;

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Ipm;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm;
@@ -13,19 +12,6 @@ namespace NorveVia.Tests.Ipm
     /// </summary>
     public sealed class IpmContentExtensionTests : IDisposable
     {
-        private sealed class Holder : IStructHolder
-        {
-            private IntPtr _buffer = Marshal.AllocHGlobal(8);
-
-            public unsafe void* GetValue() => (void*)_buffer;
-
-            public void Dispose()
-            {
-                Marshal.FreeHGlobal(_buffer);
-                _buffer = IntPtr.Zero;
-            }
-        }
-
         [NativeStructInfo(Id = 0x71u)]
         private sealed class Offer : EkaStruct
         {
@@ -68,7 +54,7 @@ namespace NorveVia.Tests.Ipm
             }
         }
 
-        private readonly Holder _holder = new();
+        private readonly ZeroedStructHolder _holder = new(8);
 
         public void Dispose() => _holder.Dispose();
 

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using NorveVia.Kis.UI.Zalsalio.Services;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
@@ -11,24 +10,6 @@ namespace NorveVia.Tests.Kis
 {
     public class ZalsalioBrowserExtensionInstallStatusTests
     {
-        private sealed class Holder : IStructHolder
-        {
-            private IntPtr m_buffer = Marshal.AllocHGlobal(8);
-
-            public Holder()
-            {
-                Marshal.WriteInt64(m_buffer, 0);
-            }
-
-            public unsafe void* GetValue() => (void*)m_buffer;
-
-            public void Dispose()
-            {
-                Marshal.FreeHGlobal(m_buffer);
-                m_buffer = IntPtr.Zero;
-            }
-        }
-
         [Theory]
         [InlineData(SupportedBrowsers.Firefox)]
         [InlineData(SupportedBrowsers.Chrome)]
@@ -37,7 +18,7 @@ namespace NorveVia.Tests.Kis
         [InlineData(SupportedBrowsers.Opera)]
         public void EachBrowserReadsOnlyItsOwnFlag(SupportedBrowsers installedIn)
         {
-            using var holder = new Holder();
+            using var holder = new ZeroedStructHolder(8);
             var status = new ZalsalioBrowserExtensionInstallStatus(holder);
             switch (installedIn)
             {
@@ -55,7 +36,7 @@ namespace NorveVia.Tests.Kis
         [Fact]
         public void UnknownBrowserThrowsInsteadOfAnsweringNotInstalled()
         {
-            using var holder = new Holder();
+            using var holder = new ZeroedStructHolder(8);
             var status = new ZalsalioBrowserExtensionInstallStatus(holder);
 
             Assert.Throws<UnexpectedValueException>(() => status.IsInstalledIn((SupportedBrowsers)99));

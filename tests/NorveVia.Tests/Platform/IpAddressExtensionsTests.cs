@@ -1,4 +1,3 @@
-using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Structs;
 using NorveVia.Platform.UI.Services.Network;
@@ -13,17 +12,10 @@ namespace NorveVia.Tests.Platform
     /// </summary>
     public unsafe class IpAddressExtensionsTests
     {
-        private sealed class MemoryHolder : IStructHolder
-        {
-            public void* Value = NativeMemory.AllocZeroed(80);
-            public void* GetValue() => Value;
-            public void Dispose() => NativeMemory.Free(Value);
-        }
-
         [Fact]
         public void V4Address_IsStoredFirstOctetHighestAndReadBackAsTyped()
         {
-            using var holder = new MemoryHolder();
+            using var holder = new ZeroedStructHolder(80);
             var ip = new IP(holder);
             Assert.Equal(string.Empty, ip.ConvertToString());
 
@@ -39,7 +31,7 @@ namespace NorveVia.Tests.Platform
         [Fact]
         public void UnparsableText_LeavesTheRecordAsItWas()
         {
-            using var holder = new MemoryHolder();
+            using var holder = new ZeroedStructHolder(80);
             var ip = new IP(holder);
             ip.ParseAddress("10.0.0.1");
 

@@ -15,26 +15,6 @@ namespace NorveVia.Tests.PlatformServices
     /// </summary>
     public class TaskSessionExtensionsTests
     {
-        private sealed class Holder : IStructHolder
-        {
-            private IntPtr m_buffer = Marshal.AllocHGlobal(16);
-
-            public Holder(TaskExecutionState state, TaskStateReason reason)
-            {
-                Marshal.WriteInt64(m_buffer, 8, 0);
-                Marshal.WriteInt32(m_buffer, 0, (int)state);
-                Marshal.WriteInt32(m_buffer, 4, (int)reason);
-            }
-
-            public unsafe void* GetValue() => (void*)m_buffer;
-
-            public void Dispose()
-            {
-                Marshal.FreeHGlobal(m_buffer);
-                m_buffer = IntPtr.Zero;
-            }
-        }
-
         [Theory]
         [InlineData(TaskExecutionState.Stopped, TaskStateReason.NeverRun, false, false, false)]
         [InlineData(TaskExecutionState.Stopped, TaskStateReason.Completed, false, true, false)]
@@ -45,7 +25,9 @@ namespace NorveVia.Tests.PlatformServices
         [InlineData(TaskExecutionState.Paused, TaskStateReason.Request, false, false, false)]
         public void TheStateAndReasonAreReadTogether(TaskExecutionState state, TaskStateReason reason, bool running, bool finished, bool stopped)
         {
-            using var holder = new Holder(state, reason);
+            using var holder = new ZeroedStructHolder(16);
+            Marshal.WriteInt32(holder.Address, 0, (int)state);
+            Marshal.WriteInt32(holder.Address, 4, (int)reason);
             var taskState = new TaskState(holder);
 
             Assert.Equal((running, finished, stopped), (taskState.IsRunning(), taskState.IsFinished(), taskState.IsStopped()));

@@ -14,32 +14,13 @@ namespace NorveVia.Tests.PlatformServices
     /// <summary>The updater task shows the state the task manager reports for it.</summary>
     public class UpdaterTaskStateTests
     {
-        private sealed class Holder : IStructHolder
-        {
-            private IntPtr m_buffer = Marshal.AllocHGlobal(16);
-
-            public Holder(EkaTaskExecutionState state)
-            {
-                Marshal.WriteInt64(m_buffer, 0, 0);
-                Marshal.WriteInt64(m_buffer, 8, 0);
-                Marshal.WriteInt32(m_buffer, 0, (int)state);
-            }
-
-            public unsafe void* GetValue() => (void*)m_buffer;
-
-            public void Dispose()
-            {
-                Marshal.FreeHGlobal(m_buffer);
-                m_buffer = IntPtr.Zero;
-            }
-        }
-
         [Theory]
         [InlineData(EkaTaskExecutionState.StartedManual, TaskExecutionState.StartedManual)]
         [InlineData(EkaTaskExecutionState.Failed, TaskExecutionState.Failed)]
         public void TheTaskManagersStateIsShownUnderItsOwnName(EkaTaskExecutionState reported, TaskExecutionState shown)
         {
-            using var holder = new Holder(reported);
+            using var holder = new ZeroedStructHolder(16);
+            Marshal.WriteInt32(holder.Address, 0, (int)reported);
             var task = RuntimeHelpers.GetUninitializedObject(typeof(UpdaterTask));
             var toExecutionState = typeof(UpdaterTaskBase).GetMethod("ToExecutionState", BindingFlags.Instance | BindingFlags.NonPublic);
 
