@@ -186,5 +186,7 @@ public enum ProfileName
 	NS_SP_UI_SCAN_USER_OPTIONS,
 	NS_SP_UI_SIC_USER_OPTIONS,
 	NS_SP_UI_BU_USER_OPTIONS,
-	NS_MSG_PRODUCT_WILL_CHANGE_TASK_SETTINGS_TO_INTERACTIVE_SCAN
+	NS_MSG_PRODUCT_WILL_CHANGE_TASK_SETTINGS_TO_INTERACTIVE_SCAN,
+	// The Kes updater service reads the list of every profile under this name (no value is given anywhere: the next free one).
+	AllProfiles
 }

@@ -1,4 +1,3 @@
 // Namespaces of this assembly that its files import with using and that hold no type those files use.
 
 namespace NorveVia.Kes.UI.Services.ProtectionComponents { }
-namespace NorveVia.Kes.UI.StartActions { }

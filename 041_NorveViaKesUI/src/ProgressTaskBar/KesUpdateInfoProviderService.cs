@@ -12,6 +12,7 @@ using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Services;
 using NorveVia.UI.Framework.Threading.Executing;
 using NorveVia.UI.Platform.Services.Settings;
+using NorveVia.UI.Platform.Services.Tasks.Updater;
 
 
 namespace NorveVia.Kes.UI.ProgressTaskBar;
@@ -67,11 +68,11 @@ public sealed class KesUpdateInfoProviderService : IUpdateInfoProviderService, I
 
     public ProductComponent ProductComponent => ProductComponent.Updater;
 
-    public bool ShouldShowBasesStatus => !_unavailable && !IsUpdaterRunning && _baseProvider.BasesState != BasesState.NotProvided && _applicationSettingsFacade.ShowBasesWarnings;
+    public bool ShouldShowBasesStatus => !_unavailable && !IsUpdaterRunning && _baseProvider.BasesState != BasesState.None && _applicationSettingsFacade.ShowBasesWarnings;
 
     public BasesState BasesState => _baseProvider.BasesState;
 
-    public bool IsUpdaterRunning => _updaterTasks.Any(static t => t.UpdatingStage != UpdatingStage.None);
+    public bool IsUpdaterRunning => _updaterTasks.Any(static t => t.UpdatingStage != UpdatingStage.Idle);
 
     public bool IsActive => IsUpdaterRunning;
 
@@ -98,7 +99,7 @@ public sealed class KesUpdateInfoProviderService : IUpdateInfoProviderService, I
     /// is 0.
     /// </summary>
     public double CompletionPercent =>
-        _updaterTasks.FirstOrDefault(static t => t.UpdatingStage != UpdatingStage.None)?.ProcessPercentCompleted
+        _updaterTasks.FirstOrDefault(static t => t.UpdatingStage != UpdatingStage.Idle)?.ProcessPercentCompleted
      ?? 0;
 
     /// <summary>
@@ -107,7 +108,7 @@ public sealed class KesUpdateInfoProviderService : IUpdateInfoProviderService, I
     /// </summary>
     public Severity Severity =>
         IsUpdaterRunning
-            ? Severity.Success
+            ? Severity.Info
             : _basesStateToSeverityMapper.ConvertBasesStateToSeverity(_baseProvider.BasesState);
 
     private void SubscribeUpdaterTaskEvents(KesUpdaterTask updaterTask)
@@ -159,5 +160,5 @@ public sealed class KesUpdateInfoProviderService : IUpdateInfoProviderService, I
 
     private readonly BasesStateToSeverityMapper _basesStateToSeverityMapper;
 
-    private readonly ICompatibilityLayerSettings<Settings> _applicationSettingsController;
+    private readonly ICompatibilityLayerSettings<NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings.Settings> _applicationSettingsController;
 }

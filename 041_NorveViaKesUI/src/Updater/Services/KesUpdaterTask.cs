@@ -47,7 +47,7 @@ namespace NorveVia.Kes.UI.Updater.Services
             // The handler is weakly wrapped, so the shared subscription does not keep this task
             // alive after the service drops it.
             this.SubsribeEvents(personalCloudStatusEvents);
-            this._updaterTaskName = PragueTaskIdConverter.GetTaskNativeName(PragueTaskId.PRAGUE_TASKID_UPDATE);
+            this._updaterTaskName = PragueTaskIdConverter.GetTaskNativeName(PragueTaskId.Updater);
         }
 
         private void SubsribeEvents(PersonalCloudStatusEventsSubscription personalCloudStatusEvents)

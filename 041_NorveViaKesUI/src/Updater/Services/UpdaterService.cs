@@ -85,10 +85,10 @@ namespace NorveVia.Kes.UI.Updater.Services
             // Any name present at construction but absent from this second read is removed, and a
             // deletion event is raised for it.
             CheckDeletedTasks(initialTasksnames);
-            this._updaterTaskName = PragueTaskIdConverter.GetTaskNativeName(PragueTaskId.PRAGUE_TASKID_UPDATE);
+            this._updaterTaskName = PragueTaskIdConverter.GetTaskNativeName(PragueTaskId.Updater);
         }
 
-        public void Start(RequestInitiatorType initiator = RequestInitiatorType.Interface)
+        public void Start(RequestInitiatorType initiator = RequestInitiatorType.ScanTaskManager)
         {
             // The first non-group updater task is used; if none exists or updating is blocked, the
             // request is silently ignored.
@@ -136,7 +136,7 @@ namespace NorveVia.Kes.UI.Updater.Services
         {
             var profiles = new List<ProfileEx>();
             this.TraceInfo("Get all profile native names");
-            holder = this._taskManager.GetTaskInfo<ProfileEx>(ProfileName.PROFILE_ALL_PROFILES);
+            holder = this._taskManager.GetTaskInfo<ProfileEx>(ProfileName.AllProfiles);
             var updaterProfiles = holder.profiles.ProfileExList0.OfType<ProfileEx>().Where(
                 profile => IsUpdaterProfile(profile.name) || IsRollbackProfile(profile.name)).ToArray();
             this.TraceInfo("Profile native names: " + string.Join(", ", updaterProfiles.Select(p => p.name)));
@@ -152,7 +152,7 @@ namespace NorveVia.Kes.UI.Updater.Services
         {
             var newTask = new KesUpdaterTask(profile, this._taskManager, this._updateStatisticsAdapter, this._rollbackAvailabilityProvider, this._rollbackAvailabilityEventsSubscription, this._profileProductEvents, this._allowedTasksManager, this._idleStateProvider, this._personalCloudStatusEvents)
             {
-                IsKsvlaAvailable = this._ksvlaAvailabilityService.IsKsvlaAvailable && ProfileNameConverter.ParseNativeName(profile.name) != ProfileName.PROFILE_UPDATE_ALL
+                IsKsvlaAvailable = this._ksvlaAvailabilityService.IsKsvlaAvailable && ProfileNameConverter.ParseNativeName(profile.name) != ProfileName.Updater
             };
             return newTask;
         }
@@ -160,13 +160,13 @@ namespace NorveVia.Kes.UI.Updater.Services
         private static bool IsUpdaterProfile(string profileNativeName)
         {
             ProfileName profileName = default;
-            return ProfileNameConverter.TryParseNativeName(profileNativeName, ref profileName) && profileName == ProfileName.PROFILE_UPDATE_ALL;
+            return ProfileNameConverter.TryParseNativeName(profileNativeName, out profileName) && profileName == ProfileName.Updater;
         }
 
         private static bool IsRollbackProfile(string profileNativeName)
         {
             ProfileName profileName = default;
-            return ProfileNameConverter.TryParseNativeName(profileNativeName, ref profileName) && profileName == ProfileName.PROFILE_ROLLBACK;
+            return ProfileNameConverter.TryParseNativeName(profileNativeName, out profileName) && profileName == ProfileName.KesRollback;
         }
 
         private void OnProfileCreated(object sender, PragueMessageArgs<ProfileBase> e)

@@ -1,5 +1,5 @@
 using System.Linq;
-using NorveVia.Platform.KscSettingsCompatibility.ApplicationSettings;
+using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ApplicationSettings;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Extensions.Enumerables;
 using NorveVia.UI.Framework.Guards;
