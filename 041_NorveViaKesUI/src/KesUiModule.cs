@@ -40,8 +40,6 @@ namespace NorveVia.Kes.UI
             _container.RegisterType<IMainWindowViewLauncher, Services.ViewNavigation.KesMainWindowViewLauncher>(LifetimeType.Singleton);
             _container.RegisterType<Services.ViewNavigation.KesOtherFeaturesViewLauncher>(LifetimeType.Singleton);
             _container.RegisterType<IViewNavigator, Services.ViewNavigation.KesViewNavigator>(LifetimeType.Singleton);
-            _container.RegisterType<KesToastActions>(LifetimeType.Singleton);
-            _container.RegisterType<INavigateToTargetService, Services.Navigation.KesNavigateToTargetService>(LifetimeType.Singleton);
             _container.RegisterType<NorveVia.UI.Platform.Services.ViewNavigation.IVirtualDesktops, NorveVia.UI.Platform.Services.ViewNavigation.VirtualDesktops>(LifetimeType.Singleton);
 
             // ViewFocusStateProvider is registered once as a singleton. The next line exposes the
@@ -65,17 +63,10 @@ namespace NorveVia.Kes.UI
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Antimalware.ThreatEventsSubscription>();
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProtectionPauseFacade>();
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksn.TimeControl.ICurrentTimeProvider>();
-            // KesScanViewLauncher is registered as a singleton here. The quarantine-launcher
-            // mapping below points at this same type, so scan and quarantine launches go through
-            // one launcher.
-            _container.RegisterType<Kis.UI.Services.Scan.IScanViewLauncher, Scan.Services.KesScanViewLauncher>(LifetimeType.Singleton);
             _container.RegisterType<Kis.UI.Certificates.Services.CertificateViewLauncher>(LifetimeType.Singleton);
             // The native-interop certificate launcher interface is mapped onto the singleton
             // registered on the line above.
             _container.MapInterface<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ICertificateViewLauncher, Kis.UI.Certificates.Services.CertificateViewLauncher>();
-            // Relies on KesScanViewLauncher being registered on an earlier line. The mapping only
-            // names the type and has no lifetime of its own.
-            _container.MapInterface<NorveVia.UI.Platform.Views.Quarantine.IQuarantineViewLauncher, Scan.Services.KesScanViewLauncher>();
             _container.RegisterType<NorveVia.UI.Core.IExplorerLauncher, NorveVia.UI.Core.ExplorerLauncher>();
 
             // OtherFeaturesViewLauncher is registered once as a singleton. The path-browse dialog
@@ -177,7 +168,7 @@ namespace NorveVia.Kes.UI
             InitializeAlerts();
             InitializeEnterpriseApplicationControl();
             // General settings are registered after alerts and enterprise application control.
-            // Only its own optional service and performance page are added here.
+            // Only its own optional service is added here.
             InitializeGeneralSettings();
             InitializeExclusions();
             // Protection is registered late, after exclusions. Its views are looked up by type
@@ -281,7 +272,6 @@ namespace NorveVia.Kes.UI
             _container.RegisterViewAndViewModelFactory<Kis.UI.Protection.View.PauseProtectionWindow, Kis.UI.Protection.ViewModel.PauseProtection.PauseProtectionViewModel>();
             _container.RegisterType<Kis.UI.Services.ViewNavigation.IPauseProtectionViewLauncher, Kis.UI.Services.ViewNavigation.PauseProtectionViewLauncher>();
             _container.RegisterType<NorveVia.Platform.UI.Protection.IProtectionViewLauncher, Protection.Service.KesProtectionViewLauncher>();
-            _container.RegisterViewAndViewModelFactory<Protection.View.KesProtectionPage, Protection.ViewModel.KesProtectionViewModel>();
             _container.RegisterType<NorveVia.Platform.UI.ApplicationControl.Factory.IApplicationRulesEditTabViewModelFactory, NorveVia.Platform.UI.ApplicationControl.Factory.ApplicationRulesEditTabViewModelFactory>();
             // The permission-tab updater is registered as unavailable. Application rules editing
             // in this module runs without it.
@@ -322,7 +312,6 @@ namespace NorveVia.Kes.UI
         /// </summary>
         private void InitializeNetworkSettings()
         {
-            _container.RegisterViewAndViewModelFactory<Kis.UI.Settings.View.Network.NetworkSettingsPage, Settings.ViewModel.NetworkSettings.KesNetworkSettingsViewModel>();
             _container.RegisterViewAndViewModelFactory<Kis.UI.Settings.View.Network.DnsOverHttpsServersWindow, Kis.UI.Settings.ViewModel.Network.DnsOverHttpsServersViewModel>();
             _container.RegisterViewAndViewModelFactory<Kis.UI.Settings.View.Network.DomainExcludesWindow, Kis.UI.Settings.ViewModel.Network.DomainExcludesViewModel>();
             _container.RegisterViewAndViewModelFactory<NorveVia.Platform.UI.Settings.View.Network.CustomRootCaWindow, NorveVia.Platform.UI.Settings.ViewModel.Network.CustomRootCaExcludesViewModel>();
@@ -355,7 +344,6 @@ namespace NorveVia.Kes.UI
 
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Product.Facade.IComplainEventPublisher>();
             _container.RegisterType<UI.Claim.IClaimSender, Claim.Services.ClaimSender>(LifetimeType.Transient);
-            _container.RegisterType<Kis.UI.Claim.IMessageFactory, Claim.Services.MessageFactory>(LifetimeType.Transient);
 
             _container.RegisterViewAndViewModelFactory<UI.Claim.View.ClaimWindow, UI.Claim.ViewModel.ClaimViewModel>();
         }
@@ -396,9 +384,6 @@ namespace NorveVia.Kes.UI
             _container.RegisterViewAndViewModelFactory<Kis.UI.Settings.View.SettingsControlPage, Settings.ViewModel.SettingsControl.KesSettingsControlViewModel>();
             _container.RegisterViewAndViewModelFactory<Settings.View.SettingsControl.KsvlaParametersImportWarningDialog, Settings.ViewModel.SettingsControl.KsvlaParametersImportWarningDialogViewModel>();
             _container.RegisterViewAndViewModelFactory<Kis.UI.Wizards.ResetSettings.View.ResetSettingsWizard, Kis.UI.Wizards.ResetSettings.ViewModel.ResetSettingsWizardViewModel>();
-            // The settings page that RegisterMenuPanelViews names for resetting menu selection is
-            // registered here.
-            _container.RegisterViewAndViewModelFactory<Settings.View.BbKesSettingsPage, Settings.ViewModel.Protection.KesProtectionSettingsViewModel>();
         }
 
         /// <summary>
@@ -421,8 +406,6 @@ namespace NorveVia.Kes.UI
             // AsyncLazyFactory gets a CpuCountLimitedConcurrencyTaskFactory from the module's
             // container.
             _container.RegisterType<NorveVia.UI.Common.Threading.AsyncLazyFactory>(c => new NorveVia.UI.Common.Threading.AsyncLazyFactory(_container.Resolve<NorveVia.UI.Common.Threading.CpuCountLimitedConcurrencyTaskFactory>()));
-            // Requests for the platform ExclusionViewModelApp type get the Kes subclass.
-            _container.RegisterType<NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusions.ExclusionViewModelApp, Settings.ViewModel.Additional.ThreatsAndExclusions.KesExclusionViewModelApp>();
             _container.RegisterType<NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusions.ExclusionStandAloneViewModel>();
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Product.TrustedZone.IPresetExclusionsProvider>();
         }
@@ -435,10 +418,7 @@ namespace NorveVia.Kes.UI
         {
             RegisterNotificationsServices();
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Product.IMailSender>();
-            _container.RegisterType<Kis.UI.Settings.Services.ISettingsViewNavigator, Kis.UI.Settings.Services.SettingsViewNavigator>(LifetimeType.Transient);
-            _container.RegisterViewAndViewModelFactory<Kis.UI.Settings.View.Interface.NotificationRulesWindow, Kis.UI.Settings.ViewModel.Interface.NotificationRulesViewModel>();
             _container.RegisterViewAndViewModelFactory<Kis.UI.Settings.View.Interface.MailNotificationSettingsPage, Kis.UI.Settings.ViewModel.Interface.MailNotificationSettingsViewModel>();
-            _container.RegisterViewAndViewModelFactory<Kis.UI.Settings.View.Interface.InterfaceSettingsPage, Settings.ViewModel.Interface.KesInterfaceSettingsViewModel>();
         }
 
         /// <summary>
@@ -450,7 +430,6 @@ namespace NorveVia.Kes.UI
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Product.ICryptoModuleTypeProvider>();
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Product.Facade.ICloudXdrInfoProvider>();
             _container.RegisterViewAndViewModelFactory<Support.View.KesSupportWindow, Support.ViewModel.KesSupportWindowViewModel>();
-            _container.RegisterViewAndViewModelFactory<Support.View.KesMainView, Support.ViewModel.KesMainViewModel>();
             _container.RegisterViewAndViewModelFactory<Support.View.KesSupportToolsView, Support.ViewModel.KesSupportToolsViewModel>();
             _container.RegisterViewAndViewModelFactory<Support.View.CloudXdrSettings, Support.ViewModel.CloudXdrSettingsViewModel>();
         }
@@ -496,16 +475,10 @@ namespace NorveVia.Kes.UI
             _container.RegisterType<Updater.Services.UpdaterService>(LifetimeType.Singleton);
             _container.MapInterface<NorveVia.UI.Platform.Services.IUpdaterTask, Updater.Services.UpdaterService>();
             _container.MapInterface<Updater.Services.IUpdaterService, Updater.Services.UpdaterService>();
-            _container.RegisterViewAndViewModelFactory<Updater.View.UpdaterView, Updater.ViewModel.KesUpdaterViewModel>();
-            _container.RegisterType<Settings.ViewModel.Update.IUpdateSettingsViewLauncher, Settings.ViewModel.Update.UpdateSettingsViewLauncher>(LifetimeType.Singleton);
-            // The update source page is registered as a view only. Its view model is registered
-            // separately on the next line, without a factory pairing.
             _container.RegisterView<Kis.UI.Settings.View.Additional.Update.UpdateSourcePage>();
-            _container.RegisterType<Settings.ViewModel.Update.UpdateSourceViewModel>();
             // No lifetime is given. Each resolve reads KesUpdaterSettings from the settings
             // manager again, so consumers see whatever object the manager currently holds.
             _container.RegisterType<Services.Updater.KesUpdaterSettings>(c => c.Resolve<Services.IKesSettingsManager>().KesUpdaterSettings);
-            _container.RegisterViewAndViewModelFactory<Settings.View.Updater.KesUpdateSettingsView, Settings.ViewModel.Update.KesUpdateSettingsViewModel>();
             // The Lazy defers resolving the update availability provider until Value is read, as
             // with the license state provider.
             _container.RegisterType<Lazy<NorveVia.UI.Platform.Services.IUpdateAvailabilityProvider>>(new InjectionFactory(c => new Lazy<NorveVia.UI.Platform.Services.IUpdateAvailabilityProvider>(c.Resolve<NorveVia.UI.Platform.Services.IUpdateAvailabilityProvider>)));
@@ -524,7 +497,6 @@ namespace NorveVia.Kes.UI
             // for the scrollable view provider below. Whether both share one instance depends on
             // MapInterface and the default lifetime.
             _container.MapInterface<Kis.UI.NotificationCenter.ViewModel.ViewModelProvider.INotificationCenterViewModelProvider, NotificationCenter.ViewModel.ViewModelProvider.KesNotificationCenterViewModelProvider>();
-            _container.RegisterViewAndViewModelFactory<NotificationCenter.View.KesNotificationCenter, Kis.UI.NotificationCenter.ViewModel.NotificationCenterViewModel>();
             _container.RegisterViewAndViewModelFactory<Kis.UI.NotificationCenter.View.NotificationCenterActiveThreats, Kis.UI.NotificationCenter.ViewModel.ActiveThreatsViewModel>();
 
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter.ICommonActionsExecuter>();
@@ -541,7 +513,6 @@ namespace NorveVia.Kes.UI
         {
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.KiskesCommon.Ui.Facade.IReportCleanerProxy>();
             _container.RegisterType<NorveVia.UI.Platform.Services.Threats.IReportsAndQuarantineCleaner, NorveVia.UI.Platform.Services.Threats.ReportsAndQuarantineCleaner>(LifetimeType.Transient);
-            _container.RegisterViewAndViewModelFactory<Kis.UI.Settings.View.Additional.ReportsAndQuarantineSettingsPage, Settings.ViewModel.Additional.ReportsAndQuarantine.KesReportsAndQuarantineSettingsViewModel>();
         }
 
         /// <summary>
@@ -615,7 +586,6 @@ namespace NorveVia.Kes.UI
             // Transient, so each resolve gives a fresh task collection.
             _container.RegisterType<Services.Scan.Common.SimLocalTasksCollection>(LifetimeType.Transient);
             _container.RegisterType<Kis.UI.Services.Scan.IPlatformScanTaskManager, Services.Scan.KesScanTaskManager>(LifetimeType.Singleton);
-            _container.RegisterViewAndViewModelFactory<Scan.ScanTaskManager.View.BBScanTaskManager, Scan.ScanTaskManager.ViewModel.ScanTaskManagerViewModel>();
             _container.RegisterType<Kis.UI.Services.Settings.ScanSettingsControllerFactory, Services.Scan.KesScanSettingsControllerFactory>(LifetimeType.Singleton);
 
             _container.RegisterType<NorveVia.Platform.UI.Services.Scan.IAdministratorProtectionAvailabilityProvider, NorveVia.Platform.UI.Services.Scan.AdministratorProtectionAvailabilityProvider>(LifetimeType.Transient);
@@ -630,7 +600,6 @@ namespace NorveVia.Kes.UI
             // The system integrity check page and the baseline update page pair Kes views with Kes
             // view models, unlike the Kis scan pages above them.
             _container.RegisterViewAndViewModelFactory<Settings.View.Scanning.SystemIntegrityCheckSettingsPage, Settings.ViewModel.Scanning.SystemIntegrityCheckSettingsViewModel>();
-            _container.RegisterViewAndViewModelFactory<Settings.View.Scanning.BaselineUpdateSettingsPage, Settings.ViewModel.Update.BaselineUpdateSettingsViewModel>();
         }
 
         private void InitializeProgressTaskBar()
@@ -667,7 +636,6 @@ namespace NorveVia.Kes.UI
             // The predicate always returns false. This subscription is registered but marked as
             // not available.
             _container.RegisterEkaOptionalService<NorveVia.Platform.NativeInterop.Eka.Bl.WeakSettings.WeakSettingsAutoDetectionStateEventsSubscription>(() => false);
-            _container.RegisterViewAndViewModelFactory<Settings.View.Performance.KesPerformanceSettingsPage, Settings.ViewModel.Performance.KesPerformanceSettingsViewModel>();
         }
 
         private void InitializeRemediationEngine()
@@ -697,7 +665,6 @@ namespace NorveVia.Kes.UI
 
         private void InitializeExploitPrevention()
         {
-            _container.RegisterViewAndViewModelFactory<Settings.View.Protection.ExploitPrevention.ExploitPreventionSettingsPage, Settings.ViewModel.Protection.ExploitPrevention.ExploitPreventionSettingsViewModel>();
             _container.RegisterType<UI.ExploitPrevention.Service.IExploitPreventionViewLauncher, ExploitPrevention.Service.ExploitPreventionViewLauncher>(LifetimeType.Singleton);
         }
 
@@ -712,10 +679,8 @@ namespace NorveVia.Kes.UI
 
         private void InitializeLicenseManager()
         {
-            _container.RegisterViewAndViewModelFactory<Licensing.View.KesLicenseManager, Licensing.ViewModel.KesLicenseManagerViewModel>();
             _container.RegisterType<Licensing.ViewModel.Properties.KesActiveLicensePropertiesProvider>(LifetimeType.Transient);
             _container.RegisterType<Licensing.ViewModel.Properties.KesReserveLicensePropertiesProvider>(LifetimeType.Transient);
-            _container.RegisterType<Licensing.ViewModel.Hints.KesActiveLicenseHintsProvider>(LifetimeType.Transient);
             _container.RegisterType<Licensing.ViewModel.Hints.KesReserveLicenseHintsProvider>(LifetimeType.Transient);
         }
 
@@ -739,7 +704,6 @@ namespace NorveVia.Kes.UI
         private void InitializeMailAntivirus()
         {
             _container.RegisterType<Kis.UI.MailAntiVirus.Services.IMailAntiVirusViewLauncher, Kis.UI.MailAntiVirus.Services.MailAntiVirusViewLauncher>(LifetimeType.Singleton);
-            _container.RegisterViewAndViewModelFactory<NorveVia.Platform.UI.Settings.View.Protection.MailAntivirus.MailAvSettingsPage, NorveVia.Platform.UI.Settings.ViewModel.Protection.MailAntivirus.MailAvSettingsViewModel>();
             _container.RegisterViewAndViewModelFactory<NorveVia.Platform.UI.Settings.View.Protection.MailAntivirus.MailAvAdvancedSettingsPage, NorveVia.Platform.UI.Settings.ViewModel.Protection.MailAntivirus.MailAvAdvancedSettingsViewModel>();
             _container.RegisterType<NorveVia.Platform.UI.Settings.View.Protection.MailAntivirus.AttachmentsFilterActionsPage>();
             _container.RegisterType<NorveVia.Platform.UI.Settings.ViewModel.Protection.MailAntivirus.AttachmentsFilterActionsViewModel>();
@@ -756,28 +720,17 @@ namespace NorveVia.Kes.UI
         private void InitializeAmsi()
         {
             _container.RegisterType<Kis.UI.Amsi.Services.IAmsiViewLauncher, Kis.UI.Amsi.Services.AmsiViewLauncher>(LifetimeType.Singleton);
-            _container.RegisterViewAndViewModelFactory<NorveVia.Platform.UI.Settings.View.Protection.Amsi.AmsiSettingsPage, NorveVia.Platform.UI.Settings.ViewModel.Protection.Amsi.AmsiSettingsViewModel>();
         }
 
         private void InitializeWebControl()
         {
-            _container.RegisterViewAndViewModelFactory<Settings.View.Protection.WebControl.WebControlSettingsPage, Settings.ViewModel.Protection.WebControl.WebControlSettingsViewModel>();
-            _container.RegisterViewAndViewModelFactory<Settings.View.Protection.WebControl.Diagnostic.WebResourcesAccessDiagnosticView, Settings.ViewModel.Protection.WebControl.Diagnostic.WebResourcesAccessDiagnosticViewModel>();
 
-            _container.RegisterViewAndViewModelFactory<Settings.View.Protection.WebControl.WebControlAdvancedSettingsPage, Settings.ViewModel.Protection.WebControl.WebControlAdvancedSettingsViewModel>();
             _container.RegisterViewAndViewModelFactory<Settings.View.Protection.WebControl.WebResourcesAccessRulesListPage, Settings.ViewModel.Protection.WebControl.WebResourcesAccessRulesListViewModel>();
-            _container.RegisterViewAndViewModelFactory<Settings.View.Protection.WebControl.WebResourcesAccessRulePage, Settings.ViewModel.Protection.WebControl.WebResourcesAccessRuleViewModel>();
-            _container.RegisterViewAndViewModelFactory<Settings.View.Protection.WebControl.CategoryFilter.ContentCategoryPage, Settings.ViewModel.Protection.WebControl.CategoryFilter.ContentCategoriesViewModel>();
             _container.RegisterViewAndViewModelFactory<Settings.View.Protection.WebControl.ScheduleListPage, Settings.ViewModel.Protection.WebControl.ScheduleListViewModel>();
-            _container.RegisterViewAndViewModelFactory<Settings.View.Protection.WebControl.ScheduleEditPage, Settings.ViewModel.Protection.WebControl.ScheduleEditViewModel>();
-            _container.RegisterViewAndViewModelFactory<Settings.View.Protection.WebControl.UrlCategoryPage, Settings.ViewModel.Protection.WebControl.UrlCategoryViewModel>();
 
-            _container.RegisterType<WebControl.Service.IWebControlViewLauncher, WebControl.Service.WebControlViewLauncher>(LifetimeType.Singleton);
             _container.RegisterType<WebControl.IUrlsSerializer, WebControl.Service.UrlsSerializer>();
 
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.WebControlTask.ITestAccessProxy>();
-            // PerThread gives each thread its own WebControlTestAccess instance.
-            _container.RegisterType<WebControl.Service.IWebControlTestAccess, WebControl.Service.WebControlTestAccess>(LifetimeType.PerThread);
         }
 
         private void InitializeDeviceControl()
@@ -805,12 +758,6 @@ namespace NorveVia.Kes.UI
 
         private void InitalizeWebAntivirus()
         {
-            _container.RegisterViewAndViewModelFactory<NorveVia.Platform.UI.Settings.View.Protection.WebAntivirus.WebAntivirusSettingsPage, NorveVia.Platform.UI.Settings.ViewModel.Protection.WebAntivirus.WebAntivirusSettingsViewModel>();
-            _container.RegisterViewAndViewModelFactory<NorveVia.Platform.UI.Settings.View.Protection.WebAntivirus.WebAntivirusAdvancedSettingsPage, NorveVia.Platform.UI.Settings.ViewModel.Protection.WebAntivirus.WebAntivirusAdvancedSettingsViewModel>();
-            // The web categories page is paired with the advanced settings view model type, the
-            // same one the advanced settings page uses.
-            _container.RegisterViewAndViewModelFactory<NorveVia.Platform.UI.Settings.View.Protection.WebAntivirus.WebAntivirusWebCategoriesPage, NorveVia.Platform.UI.Settings.ViewModel.Protection.WebAntivirus.WebAntivirusAdvancedSettingsViewModel>();
-            _container.RegisterType<Kis.UI.WebAntiVirus.Services.IWebAntiVirusViewLauncher, Kis.UI.WebAntiVirus.Services.WebAntiVirusViewLauncher>(LifetimeType.Singleton);
         }
 
         private void InitializeBackup()
@@ -832,7 +779,6 @@ namespace NorveVia.Kes.UI
 
         private void InitializeNetworkThreatProtection()
         {
-            _container.RegisterViewAndViewModelFactory<NorveVia.Platform.UI.Settings.View.Protection.NetAttackBlocker.NetAttackBlockerSettingsPage, NorveVia.Platform.UI.Settings.ViewModel.Protection.NetAttackBlocker.NetAttackBlockerViewModel>();
             _container.RegisterView<NorveVia.Platform.UI.Settings.View.Protection.NetAttackBlocker.NetAttackBlockerExclusionsPage>();
             _container.RegisterType<NorveVia.Platform.UI.Settings.ViewModel.Protection.NetAttackBlocker.NetAttackBlockerExclusionsViewModel>();
             _container.RegisterViewAndViewModelFactory<Kis.UI.NetworkMonitor.View.NetworkMonitorWindow, Kis.UI.NetworkMonitor.ViewModel.NetworkMonitorViewModel>();
@@ -871,12 +817,10 @@ namespace NorveVia.Kes.UI
             // A static report grid setting that turns on skipping user filtration.
             NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata.Settings.SetSkipUserFiltration(true);
             _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.KiskesCommon.Ui.Facade.IReportStateProvider>();
-            _container.RegisterType<Kis.UI.Reporting.ViewModel.NewReports.IEventsPaneDescriptionProvider, Reporting.KesEventsPaneDescriptionProvider>();
             _container.RegisterType<Kis.UI.Reporting.Services.IReportsSystemInformationProvider, Kis.UI.Reporting.Services.ReportsSystemInformationProvider>();
 
             _container.RegisterViewAndViewModelFactory<Kis.UI.Reporting.View.NewReportsWindow, Kis.UI.Reporting.ViewModel.ReportsListViewModel>();
 
-            _container.RegisterType<NorveVia.UI.Platform.Reports.Model.Common.IActiveTaskProvider, Updater.Services.KesActiveTaskProvider>(LifetimeType.Transient);
             // The report info provider is optional with no predicate, so its availability follows
             // RegisterEkaOptionalService's default rule.
             _container.RegisterEkaOptionalService<NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.IReportInfoProvider>();
@@ -899,11 +843,6 @@ namespace NorveVia.Kes.UI
             // above. Platform and Kes alert code share that registration.
             _container.MapInterface<NorveVia.Platform.UI.Alerts.PlatformAlertDispatcher, Alerts.KesAlertDispatcher>();
 
-            // The alert view model base types for removable drive encryption are bound to the
-            // encryption module's implementations.
-            _container.RegisterType<Alerts.ViewModel.RemovableDrive.RemovableDriveCloseWindowsAlertViewModelBase, Encryption.RemovableDrive.ViewModel.RemovableDriveCloseWindowsAlertViewModel>();
-            _container.RegisterType<Alerts.ViewModel.RemovableDrive.RemovableEncryptionConfirmFdeAlertViewModelBase, Encryption.RemovableDrive.ViewModel.RemovableDriveEncryptionConfirmAlertFdeViewModel>();
-            _container.RegisterType<Alerts.ViewModel.RemovableDrive.RemovableEncryptionConfirmFleAlertViewModelBase, Encryption.RemovableDrive.ViewModel.RemovableDriveEncryptionConfirmAlertFleViewModel>();
             _container.RegisterType<Alerts.ViewModel.RemovableDrive.RemovableDriveEncryptionLockedAlertViewModelBase, Encryption.RemovableDrive.ViewModel.RemovableDriveEncryptionLockedAlertViewModel>();
         }
 
@@ -951,9 +890,7 @@ namespace NorveVia.Kes.UI
             _container.RegisterType<Kis.UI.Services.ApplicationControl.IApplicationControlViewLauncher, Kis.UI.Services.ApplicationControl.ApplicationControlViewLauncher>(LifetimeType.Transient);
 
             _container.RegisterViewAndViewModelFactory<NorveVia.Platform.UI.Settings.View.Protection.ApplicationControl.ApplicationControlSettingsPage, Settings.ViewModel.Protection.ApplicationControl.KesApplicationControlSettingsViewModel>();
-            _container.RegisterViewAndViewModelFactory<NorveVia.Platform.UI.Settings.View.Protection.ApplicationControl.ResourcesManagerWindow, NorveVia.Platform.UI.Settings.ViewModel.Protection.ApplicationControl.ResourcesManagerViewModel>();
 
-            _container.RegisterViewAndViewModelFactory<Kis.UI.ApplicationControl.View.ApplicationRulesEdit.ApplicationRulesEditNetworkRuleDialog, Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit.ApplicationRulesEditNetworkRuleDialogViewModel>();
             _container.RegisterViewAndViewModelFactory<Kis.UI.ApplicationControl.View.ApplicationManager.ApplicationRestrictionsWindow, Kis.UI.ApplicationControl.ViewModel.ApplicationManager.ApplicationManagerViewModel>();
             _container.RegisterView<Kis.UI.ApplicationControl.View.ApplicationRulesEdit.ApplicationRulesEditControl>();
             _container.RegisterView<Kis.UI.ApplicationControl.View.ApplicationManager.ApplicationRestrictionsControl>();
@@ -975,10 +912,7 @@ namespace NorveVia.Kes.UI
 
         private void InitializeFirewall()
         {
-            _container.RegisterViewAndViewModelFactory<Settings.View.Protection.Firewall.KesFirewallSettingsPage, Settings.ViewModel.Protection.Firewall.KesFirewallSettingsViewModel>();
             _container.RegisterViewAndViewModelFactory<NorveVia.Platform.UI.Settings.View.Protection.Firewall.FirewallNetworks, Kis.UI.Settings.ViewModel.Protection.Firewall.FirewallNetworksViewModel>();
-            _container.RegisterViewAndViewModelFactory<NorveVia.Platform.UI.Settings.View.Protection.Firewall.FirewallPacketRulesWindow, Kis.UI.Settings.ViewModel.Protection.Firewall.FirewallPacketRulesOverFacadeViewModel>();
-            _container.RegisterViewAndViewModelFactory<Kis.UI.ApplicationControl.View.ApplicationManager.ApplicationFirewallRulesWindow, Kis.UI.ApplicationControl.ViewModel.ApplicationManager.ApplicationFirewallRulesViewModel>();
         }
 
         private void InitializeKsvla()
@@ -993,9 +927,6 @@ namespace NorveVia.Kes.UI
 
         private void InitializeEnterpriseApplicationControl()
         {
-            // Enterprise application control registers its own types through its static entry
-            // point, using the same container.
-            EnterpriseApplicationControl.ServiceRegistration.Register(_container);
         }
 
         private void InitializeLogInspector()
