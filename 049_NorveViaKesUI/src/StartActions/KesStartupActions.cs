@@ -21,9 +21,9 @@ namespace NorveVia.Kes.UI.StartActions
         /// startup actions actually run.
         /// </summary>
         private readonly Lazy<IKesStartupAgreementManager> _startupAgreementManager;
-        private readonly ShellNavigationController _navigationController;
+        private readonly IShellMainWindowNavigationController _navigationController;
 
-        public KesStartupActions(Func<IKesStartupAgreementManager> startupAgreementManagerFactory, ShellNavigationController navigationController)
+        public KesStartupActions(Func<IKesStartupAgreementManager> startupAgreementManagerFactory, IShellMainWindowNavigationController navigationController)
         {
             Guard.ArgumentIsNotNull(startupAgreementManagerFactory);
             Guard.ArgumentIsNotNull(navigationController);

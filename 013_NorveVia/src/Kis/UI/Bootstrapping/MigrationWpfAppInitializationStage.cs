@@ -88,6 +88,7 @@ namespace NorveVia.Kis.UI.Bootstrapping
           public Task ShowPerformanceSettingsPage() => _completedTask;
           public Task ShowSelfDefenceSettingsPage() => _completedTask;
           public Task ShowDashboard() => _completedTask;
+          public void ShowKesKsnAgreementOnStartup(KsnApprovalState ksnApprovalState) { }
           public Task ShowDashboard(ShowViewMode showMode) => _completedTask;
           public Task ShowProtection() => _completedTask;
           public Task ShowSmartHome(PurchaseScenario scenario) => _completedTask;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Settings.ViewModel;
 using NorveVia.UI.Common.Services.Purchase.Scenarios;
 using NorveVia.UI.Platform.Services.ViewNavigation;
@@ -22,6 +23,10 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation
 
         Task ShowDashboard();
         Task ShowDashboard(ShowViewMode showMode);
+        /// <summary>
+        /// Opens the KSN agreement at start for an approval still needed; runs at once, waiting for no stage.
+        /// </summary>
+        void ShowKesKsnAgreementOnStartup(KsnApprovalState ksnApprovalState);
         Task ShowSettingsPage();
         Task ShowProtection();
         /// <summary>
