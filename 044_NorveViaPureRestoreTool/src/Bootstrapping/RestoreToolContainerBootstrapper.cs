@@ -33,6 +33,7 @@ using NorveVia.UI.Platform.Services.Navigation;
 using NorveVia.UI.Platform.Services.ViewNavigation;
 using NorveVia.UI.Platform.Views.PathBrowsing.Services;
 using NorveVia.Pure.RestoreTool.Common.Navigation;
+using NorveVia.Pure.RestoreTool.Common.Prism;
 using NorveVia.Pure.RestoreTool.Environment;
 using NorveVia.Pure.RestoreTool.Help;
 using NorveVia.UI.Platform.Services;
@@ -50,7 +51,6 @@ using NorveVia.Pure.RestoreTool.Encryption.Services;
 using ViewsActivationStateController = NorveVia.Pure.RestoreTool.Common.Navigation.ViewsActivationStateController;
 using RegionNavigationContentLoader = NorveVia.Pure.RestoreTool.Common.Navigation.RegionNavigationContentLoader;
 using DiscardingRegionMemberLifetimeBehavior = NorveVia.Pure.RestoreTool.Common.Navigation.DiscardingRegionMemberLifetimeBehavior;
-using DriveListWatcher = NorveVia.Pure.RestoreTool.Services.DriveListWatcher;
 using WindowsWithModalChilds = NorveVia.Pure.RestoreTool.Navigation.WindowsWithModalChilds;
 using WindowLauncher = NorveVia.Pure.RestoreTool.Navigation.WindowLauncher;
 using BackNavigationService = NorveVia.Pure.RestoreTool.Navigation.BackNavigationService;
@@ -88,6 +88,7 @@ namespace NorveVia.Pure.RestoreTool.Bootstrapping
 
             // Must come before the region steps below, because those resolve
             // RegionAdapterMappings, IRegionBehaviorFactory and IRegionManager from the container.
+            ModuleCatalog = CreateModuleCatalog();
             ConfigureContainer();
             ConfigureServiceLocator();
             ConfigureRegionAdapterMappings();
@@ -128,6 +129,9 @@ namespace NorveVia.Pure.RestoreTool.Bootstrapping
 
         private void ConfigureContainer()
         {
+            Container.RegisterInstance<CommonServiceLocator.IServiceLocator>(new RapidUnityContainerServiceLocator(Container));
+            Container.RegisterInstance<Prism.Modularity.IModuleCatalog>(ModuleCatalog);
+
             Container.RegisterType<ViewsActivationStateRegistry>(LifetimeType.ByRequest);
             Container.RegisterType<ViewsActivationStateController>(LifetimeType.ByRequest);
             Container.MapInterface<ViewsActivationStateControllerBase, ViewsActivationStateController>();
@@ -146,12 +150,6 @@ namespace NorveVia.Pure.RestoreTool.Bootstrapping
             // navigation state is not shared between regions.
             Container.RegisterType<IRegionNavigationJournalEntry, RegionNavigationJournalEntry>(LifetimeType.PerResolve);
             Container.RegisterType<IRegionNavigationService, RegionNavigationService>(LifetimeType.PerResolve);
-
-            // The stub turns every UI statistics call into a no-op.
-            Container.RegisterType<IUiEventController, UiEventControllerStub>(LifetimeType.ByRequest);
-            Container.RegisterType<RestoreItemIconProvider>(LifetimeType.Singleton);
-            Container.RegisterType<DisplayTypeProvider>(LifetimeType.Singleton);
-            Container.RegisterType<DriveListWatcher>(LifetimeType.Singleton);
 
             // Native services are registered first because the tracer, services and views below
             // may depend on them.
@@ -208,6 +206,7 @@ namespace NorveVia.Pure.RestoreTool.Bootstrapping
             Container.MapInterface<IBackupViewLauncher, RestoreToolViewLauncher>();
             Container.MapInterface<IRestoreToolViewLauncher, RestoreToolViewLauncher>();
             Container.MapInterface<IPathBrowseDialogLauncher, RestoreToolViewLauncher>();
+            Container.MapInterface<Visuals.Interactivity.IPathBrowseDialogLauncher, RestoreToolViewLauncher>();
 
             Container.RegisterType<VisibleWindows>(LifetimeType.ByRequest);
             Container.RegisterType<WindowsWithModalChilds>(LifetimeType.ByRequest);
@@ -244,6 +243,7 @@ namespace NorveVia.Pure.RestoreTool.Bootstrapping
             Container.RegisterType<IProcessStarter, ProcessStarter>(LifetimeType.ByRequest);
             Container.RegisterType<IWebBrowserLauncher, StartingProcessWebBrowserLauncher>(LifetimeType.ByRequest);
             Container.RegisterType<IFileSystemPathItemProvider, FileSystemPathItemProvider>(LifetimeType.ByRequest);
+            Container.RegisterType<PathBrowsing.Services.IFileSystemPathItemProvider, PathBrowsing.Services.FileSystemPathItemProvider>(LifetimeType.ByRequest);
             Container.RegisterType<IExplorerLauncher, ExplorerLauncher>(LifetimeType.Singleton);
             Container.RegisterType<IVaultInfoListProvider, VaultInfoListProvider>(LifetimeType.ByRequest);
         }
@@ -273,18 +273,23 @@ namespace NorveVia.Pure.RestoreTool.Bootstrapping
                 LifetimeType.ByRequest);
 
             // These bindings sit after the native service locators above, because resolving them
-            // likely goes through those locators.
+            // likely goes through those locators. The backup services come from BackupModule.
             Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Avpmain.Secure.IPasswordCrypt>();
-            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManager>();
-            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Backup.StorageManagerEventsSubscription>();
-            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IBackupTasksProvider>();
-            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.BackupTasksProviderEventsSubscription>();
-            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Backup.IDecryptImageService>();
-            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Backup.DecryptImageServiceEventsSubscription>();
+            Container.Resolve<BackupModule>().Register();
 
             // Native product events are handled by the restore tool's own handler.
             // SetDecidersBootstrapper resolves that handler to attach its deciders.
             Container.RegisterType<IProfileProductEvents, Events.RestoreToolNativeEvents>(LifetimeType.ByRequest);
+        }
+
+        /// <summary>
+        /// Both locators get this container: Prism's CommonServiceLocator through the
+        /// IServiceLocator instance registered in ConfigureContainer, and the framework's own.
+        /// </summary>
+        protected override void ConfigureServiceLocator()
+        {
+            CommonServiceLocator.ServiceLocator.SetLocatorProvider(() => Container.Resolve<CommonServiceLocator.IServiceLocator>());
+            ServiceLocator.SetContainer(Container);
         }
 
         protected override RegionAdapterMappings ConfigureRegionAdapterMappings()
@@ -320,36 +325,6 @@ namespace NorveVia.Pure.RestoreTool.Bootstrapping
         void IBootstrapper.Run()
         {
             base.Run();
-        }
-
-        /// <summary>
-        /// No-op IUiEventController: window binding, clicks and page navigation are never reported.
-        /// </summary>
-        private sealed class UiEventControllerStub : IUiEventController
-        {
-            public void BindToWindow(System.Windows.Window window)
-            {
-            }
-
-            public void SendClickStatistic(System.Windows.DependencyObject obj)
-            {
-            }
-
-            public void SendPageBackNavigationStatistic(System.Windows.FrameworkElement page)
-            {
-            }
-
-            public void SendPageNavigationStatistic(System.Windows.FrameworkElement page)
-            {
-            }
-
-            public void SendPageNavigationStatistic(Type page)
-            {
-            }
-
-            public void SendPageNavigationStatistic(string page)
-            {
-            }
         }
     }
 }

@@ -33,7 +33,6 @@ using AskStoragePasswordCallback = NorveVia.Pure.RestoreTool.ViewModel.AskStorag
 using StorageErrorDialogViewModel = NorveVia.Pure.RestoreTool.ViewModel.StorageErrorDialogViewModel;
 using RestoreConflictAlertViewModel = NorveVia.Pure.RestoreTool.ViewModel.RestoreConflictAlertViewModel;
 using AskStoragePasswordDialogViewModel = NorveVia.Pure.RestoreTool.ViewModel.AskStoragePasswordDialogViewModel;
-using FileSystemBrowseDialogViewModel = NorveVia.Pure.RestoreTool.PathBrowsing.ViewModel.FileSystemBrowseDialogViewModel;
 
 namespace NorveVia.Pure.RestoreTool.Navigation
 {
@@ -42,7 +41,7 @@ namespace NorveVia.Pure.RestoreTool.Navigation
     /// through Prism navigation; dialogs and alerts go through WindowLauncher with view models
     /// resolved from the container.
     /// </summary>
-    public sealed class RestoreToolViewLauncher : IBackupViewLauncher, IRestoreToolViewLauncher, IPathBrowseDialogLauncher
+    public sealed class RestoreToolViewLauncher : IBackupViewLauncher, IRestoreToolViewLauncher, IPathBrowseDialogLauncher, Visuals.Interactivity.IPathBrowseDialogLauncher
     {
         private readonly IRegionManager _regionManager;
         private readonly IUnityContainer _container;
@@ -167,7 +166,7 @@ namespace NorveVia.Pure.RestoreTool.Navigation
                                                          var dialogResult = dialog.ShowDialog();
                                                          if (dialogResult == true)
                                                          {
-                                                             callback(viewModel.SelectedPath, (FileSystemPathObjectType)viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
+                                                             callback(viewModel.SelectedPath, viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
                                                          }
                                                      });
         }
@@ -185,7 +184,7 @@ namespace NorveVia.Pure.RestoreTool.Navigation
                                                      {
                                                          bool? dialogResult = dialog.ShowDialog();
                                                          if (dialogResult == true)
-                                                             callback(viewModel.SelectedPath, (FileSystemPathObjectType)viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
+                                                             callback(viewModel.SelectedPath, viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
                                                      });
         }
 
@@ -205,7 +204,7 @@ namespace NorveVia.Pure.RestoreTool.Navigation
                                                      {
                                                          bool? dialogResult = dialog.ShowDialog();
                                                          if (dialogResult == true)
-                                                             callback(viewModel.SelectedPaths, (FileSystemPathObjectType)viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
+                                                             callback(viewModel.SelectedPaths, viewModel.SelectedPathType, viewModel.IsIncludeSubfolders);
                                                      });
         }
 
@@ -221,6 +220,40 @@ namespace NorveVia.Pure.RestoreTool.Navigation
             Guard.ArgumentIsNotNull(callback, nameof(callback));
 
             throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// The restore tool's own browse actions ask for its own launcher: its dialogs take the
+        /// tool's own path browser view model and view; the registry picker is the one above.
+        /// </summary>
+        void Visuals.Interactivity.IPathBrowseDialogLauncher.ShowSaveFileOrFolderDialog(FrameworkElement parent, Visuals.Interactivity.FileOrFolderSelectionSettings fileOrFolderSelectionSettings, Action<string, Visuals.Interactivity.FileSystemPathObjectType, bool> callback)
+            => ShowPathBrowseDialog(parent, fileOrFolderSelectionSettings, callback, System.Windows.Controls.SelectionMode.Single, viewModel => callback(viewModel.SelectedPath, viewModel.SelectedPathType, viewModel.IsIncludeSubfolders));
+
+        void Visuals.Interactivity.IPathBrowseDialogLauncher.ShowSelectFileOrFolderDialog(FrameworkElement parent, Visuals.Interactivity.FileOrFolderSelectionSettings fileOrFolderSelectionSettings, Action<string, Visuals.Interactivity.FileSystemPathObjectType, bool> callback)
+            => ShowPathBrowseDialog(parent, fileOrFolderSelectionSettings, callback, System.Windows.Controls.SelectionMode.Single, viewModel => callback(viewModel.SelectedPath, viewModel.SelectedPathType, viewModel.IsIncludeSubfolders));
+
+        void Visuals.Interactivity.IPathBrowseDialogLauncher.ShowSelectFilesOrFoldersDialog(FrameworkElement parent, Visuals.Interactivity.FileOrFolderSelectionSettings fileOrFolderSelectionSettings, Action<string[], Visuals.Interactivity.FileSystemPathObjectType, bool> callback)
+            => ShowPathBrowseDialog(parent, fileOrFolderSelectionSettings, callback, System.Windows.Controls.SelectionMode.Multiple, viewModel => callback(viewModel.SelectedPaths, viewModel.SelectedPathType, viewModel.IsIncludeSubfolders));
+
+        void Visuals.Interactivity.IPathBrowseDialogLauncher.ShowSelectRegistryItemDialog(FrameworkElement parent, string title, string helpTopic, Action<RegistryItem> callback)
+            => ShowSelectRegistryItemDialog(parent, title, helpTopic, callback);
+
+        private void ShowPathBrowseDialog(FrameworkElement parent, Visuals.Interactivity.FileOrFolderSelectionSettings fileOrFolderSelectionSettings, Delegate callback,
+                                          System.Windows.Controls.SelectionMode selectionMode, Action<PathBrowsing.ViewModel.FileSystemBrowseDialogViewModel> pathSelected)
+        {
+            Guard.ArgumentIsNotNull(parent, nameof(parent));
+            Guard.ArgumentIsNotNull(fileOrFolderSelectionSettings, nameof(fileOrFolderSelectionSettings));
+            Guard.ArgumentIsNotNull(callback, nameof(callback));
+
+            var viewModel = _container.Resolve<PathBrowsing.ViewModel.FileSystemBrowseDialogViewModel>(new DependencyOverride<Visuals.Interactivity.FileOrFolderSelectionSettings>(fileOrFolderSelectionSettings));
+            viewModel.SelectionMode = selectionMode;
+            _windowLauncher.ShowDialogModalForParent(Window.GetWindow(parent),
+                                                     () => new PathBrowsing.View.PathBrowseDialog { DataContext = viewModel },
+                                                     dialog =>
+                                                     {
+                                                         if (dialog.ShowDialog() == true)
+                                                             pathSelected(viewModel);
+                                                     });
         }
 
         public void ShowBackupReport()
