@@ -1,8 +1,9 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
-using NorveVia.Platform.NativeInterop;
 using NorveVia.Pure.RestoreTool.Common.Collections;
 using NorveVia.Pure.RestoreTool.Environment;
+using NorveVia.Pure.RestoreTool.NativeInterop;
 using NorveVia.Pure.RestoreTool.Visuals.Interactivity;
 using Xunit;
 
@@ -61,19 +62,23 @@ namespace NorveVia.Tests.Products
             Assert.Equal(PathValidationError.IncorrectFormat, validator.CombinedValidator("abc"));
         }
 
-        private sealed class FakeEnvironment : IEnvironment
-        {
-            public string ExpandEnvironmentString(string stringForExpand) =>
-                stringForExpand == "%Localization%" ? "de-DE" : stringForExpand;
-        }
-
         [Fact]
-        public void RestoreToolEnvironment_ReadsExpandedVariablesAndMapsUndefinedOnesToEmpty()
+        public void RestoreToolEnvironment_ReadsConfigVariablesAndMapsUndefinedOnesToEmpty()
         {
-            var environment = new RestoreToolEnvironment(new FakeEnvironment());
+            string configPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            File.WriteAllText(configPath, "<config><Localization>de-DE</Localization></config>");
+            try
+            {
+                // As RestoreToolLoader joins them: the environment comes from the provider named by config.xml.
+                var environment = new RestoreToolEnvironment(new NativeServicesProvider(configPath, false).CreateEnvironment());
 
-            Assert.Equal("de-DE", environment.Localization);
-            Assert.Equal("", environment.ProductType);
+                Assert.Equal("de-DE", environment.Localization);
+                Assert.Equal("", environment.ProductType);
+            }
+            finally
+            {
+                File.Delete(configPath);
+            }
         }
     }
 }
