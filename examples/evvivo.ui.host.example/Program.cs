@@ -2,13 +2,16 @@
 // Module1.EntryPointPreload, whose caller is native code) does before the UI runs. It creates the
 // container, hands in the native services (here only the host's own tracer: the native product's
 // services are not here), builds ShellStartupParameters and calls Preload of the PlatformEntryPoint
-// that the named UI assembly holds. On a machine without WPF or without the native product the run
-// stops where the shell needs them; the message says where.
+// that the named UI assembly holds; for the restore tool (evvivo.pure.restoretool) it calls
+// RestoreToolLoader.Load with the skin path and the container, as that tool's host does. On a
+// machine without WPF or without the native product the run stops where the shell needs them; the
+// message says where.
 using System;
 using NorveVia.Kis.UI;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell;
 using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.Pure.RestoreTool;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Eka.Log;
 using NorveVia.UI.Framework.IoC;
@@ -18,7 +21,8 @@ namespace NorveVia.Host.Example
     internal static class Program
     {
         /// <summary>
-        /// Arguments: the UI assembly that holds the entry point (default evvivo.kes.ui.loader), then
+        /// Arguments: the UI assembly that holds the entry point (default evvivo.kes.ui.loader; or
+        /// evvivo.pure.restoretool, the restore tool), then
         /// the start string the product passes (its switches, e.g. -startAfterMigration).
         /// </summary>
         [STAThread]
@@ -42,6 +46,12 @@ namespace NorveVia.Host.Example
 
             try
             {
+                if (uiAssemblyName == "evvivo.pure.restoretool")
+                {
+                    new RestoreToolLoader().Load(AppContext.BaseDirectory, new UnityContainer());
+                    return 0;
+                }
+
                 Type entryPoint = TypeFinder.FindTypeByAssemblyName<PlatformEntryPoint>(uiAssemblyName);
                 tracer.Trace(EkaTraceLevel.Info, $"Preload of {entryPoint.FullName}");
                 entryPoint.GetMethod("Preload").Invoke(null, new object[] { parameters });
