@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Reflection;
 using System.Threading;
 using NorveVia.UI.Framework.IoC.Attributes;
@@ -18,8 +19,11 @@ namespace NorveVia.UI.Framework.IoC
     /// <item>A constructor parameter takes the value of the first resolve override that gives one, else
     /// the resolved instance of its type; an optional parameter whose type is not registered keeps its
     /// default value.</item>
-    /// <item><c>Func&lt;T&gt;</c> and <c>Lazy&lt;T&gt;</c> of anything resolvable resolve to a deferred
-    /// resolve of T; <see cref="IUnityContainer"/> resolves to the resolving container.</item>
+    /// <item>A type registered as the target of another is built by that registration (its lifetime,
+    /// constructor and factory) unless it is registered itself.</item>
+    /// <item><c>Func&lt;T1, ..., Tn, R&gt;</c> and <c>Lazy&lt;R&gt;</c> of anything resolvable resolve to a deferred
+    /// resolve of R, each argument overriding the parameters of its type; <see cref="IUnityContainer"/>
+    /// resolves to the resolving container.</item>
     /// <item>Disposing the container disposes what it built with the Singleton and Hierarchical
     /// lifetimes.</item>
     /// </list>
@@ -31,6 +35,7 @@ namespace NorveVia.UI.Framework.IoC
         private readonly UnityContainer _parent;
         private readonly object _sync = new object();
         private readonly Dictionary<RegistrationKey, Registration> _registrations = new Dictionary<RegistrationKey, Registration>();
+        private readonly Dictionary<RegistrationKey, Registration> _targets = new Dictionary<RegistrationKey, Registration>();
         private readonly Dictionary<Registration, object> _hierarchicalInstances = new Dictionary<Registration, object>();
         private readonly List<IDisposable> _ownedDisposables = new List<IDisposable>();
         private bool _isDisposed;
@@ -134,16 +139,20 @@ namespace NorveVia.UI.Framework.IoC
                 ThrowIfDisposed();
                 registration.Owner = this;
                 _registrations[key] = registration;
+                if (registration.Kind == RegistrationKind.Type && registration.Target != key.Type)
+                {
+                    _targets[new RegistrationKey(registration.Target, key.Name)] = registration;
+                }
             }
         }
 
-        private Registration FindRegistration(RegistrationKey key)
+        private Registration FindRegistration(RegistrationKey key, bool asTarget = false)
         {
             for (var container = this; container != null; container = container._parent)
             {
                 lock (container._sync)
                 {
-                    if (container._registrations.TryGetValue(key, out var registration))
+                    if ((asTarget ? container._targets : container._registrations).TryGetValue(key, out var registration))
                     {
                         return registration;
                     }
@@ -153,7 +162,7 @@ namespace NorveVia.UI.Framework.IoC
             // A closed generic falls back to the registration of its open definition.
             if (key.Type.IsGenericType && !key.Type.IsGenericTypeDefinition)
             {
-                var open = FindRegistration(new RegistrationKey(key.Type.GetGenericTypeDefinition(), key.Name));
+                var open = FindRegistration(new RegistrationKey(key.Type.GetGenericTypeDefinition(), key.Name), asTarget);
                 if (open != null && open.Kind != RegistrationKind.Instance)
                 {
                     return open.Close(key.Type.GetGenericArguments());
@@ -186,7 +195,7 @@ namespace NorveVia.UI.Framework.IoC
 
         private object ResolveCore(Type type, string name, ResolveContext context)
         {
-            var registration = FindRegistration(new RegistrationKey(type, name));
+            var registration = FindRegistration(new RegistrationKey(type, name)) ?? FindRegistration(new RegistrationKey(type, name), true);
             if (registration != null)
             {
                 return ResolveRegistration(registration, type, name, context);
@@ -197,9 +206,9 @@ namespace NorveVia.UI.Framework.IoC
                 return this;
             }
 
-            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Func<>))
+            if (type.IsGenericType && type.FullName.StartsWith("System.Func`", StringComparison.Ordinal))
             {
-                return MakeDeferred(nameof(MakeFunc), type.GetGenericArguments()[0], name, context);
+                return MakeFunc(type, name, context.Overrides);
             }
 
             if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Lazy<>))
@@ -416,7 +425,20 @@ namespace NorveVia.UI.Framework.IoC
                 .Invoke(this, new object[] { name, context.Overrides });
         }
 
-        private Func<T> MakeFunc<T>(string name, ResolverOverride[] overrides) => () => (T)Resolve(typeof(T), name, overrides);
+        private Delegate MakeFunc(Type funcType, string name, ResolverOverride[] overrides)
+        {
+            var types = funcType.GetGenericArguments();
+            var parameters = types[..^1].Select(parameterType => Expression.Parameter(parameterType)).ToArray();
+            var resolve = Expression.Call(Expression.Constant(this), ((Func<Type, string, ResolverOverride[], Type[], object[], object>)ResolveWithArguments).Method,
+                Expression.Constant(types[^1]), Expression.Constant(name, typeof(string)), Expression.Constant(overrides), Expression.Constant(types),
+                Expression.NewArrayInit(typeof(object), parameters.Select(parameter => Expression.Convert(parameter, typeof(object)))));
+            return Expression.Lambda(funcType, Expression.Convert(resolve, types[^1]), parameters).Compile();
+        }
+
+        private object ResolveWithArguments(Type type, string name, ResolverOverride[] overrides, Type[] argumentTypes, object[] arguments)
+        {
+            return Resolve(type, name, arguments.Select((argument, i) => (ResolverOverride)new DependencyOverride(argumentTypes[i], argument)).Concat(overrides).ToArray());
+        }
 
         private Lazy<T> MakeLazy<T>(string name, ResolverOverride[] overrides) => new Lazy<T>(() => (T)Resolve(typeof(T), name, overrides));
 
@@ -438,6 +460,7 @@ namespace NorveVia.UI.Framework.IoC
                 owned = _ownedDisposables.ToArray();
                 _ownedDisposables.Clear();
                 _registrations.Clear();
+                _targets.Clear();
                 _hierarchicalInstances.Clear();
             }
 
