@@ -19,7 +19,7 @@ namespace NorveVia.Kis.UI.Bootstrapping
 
         public StageConfiguration RegisterStage<TStage>() where TStage : IInitializationStage
         {
-            var stage = new StageConfiguration(_container, () => _container.Resolve<TStage>(), 0);
+            var stage = new StageConfiguration(_container, StageConfiguration.Create<TStage>(_container), 0);
             _roots.Add(stage);
             return stage;
         }

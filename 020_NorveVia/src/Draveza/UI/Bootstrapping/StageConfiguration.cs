@@ -13,14 +13,14 @@ namespace NorveVia.Kis.UI.Bootstrapping
     public sealed class StageConfiguration
     {
         private readonly IUnityContainer _container;
-        private readonly Func<IInitializationStage> _stageFactory;
+        private readonly IInitializationStage _stage;
         private readonly List<StageConfiguration> _continuations = new List<StageConfiguration>();
         private int _pendingPredecessors;
 
-        internal StageConfiguration(IUnityContainer container, Func<IInitializationStage> stageFactory, int predecessorsCount)
+        internal StageConfiguration(IUnityContainer container, IInitializationStage stage, int predecessorsCount)
         {
             _container = container;
-            _stageFactory = stageFactory;
+            _stage = stage;
             _pendingPredecessors = predecessorsCount;
         }
 
@@ -29,9 +29,20 @@ namespace NorveVia.Kis.UI.Bootstrapping
         /// </summary>
         public StageConfiguration ContinueWith<TStage>() where TStage : IInitializationStage
         {
-            var next = new StageConfiguration(_container, () => _container.Resolve<TStage>(), 1);
+            var next = new StageConfiguration(_container, Create<TStage>(_container), 1);
             AddContinuation(next);
             return next;
+        }
+
+        /// <summary>
+        /// Builds the stage now and registers it under <typeparamref name="TStage"/>, so that every later
+        /// resolve of that type, whatever its lifetime, returns the stage that the graph runs.
+        /// </summary>
+        internal static IInitializationStage Create<TStage>(IUnityContainer container) where TStage : IInitializationStage
+        {
+            var stage = container.Resolve<TStage>();
+            container.RegisterInstance(stage);
+            return stage;
         }
 
         internal void AddContinuation(StageConfiguration next)
@@ -42,7 +53,7 @@ namespace NorveVia.Kis.UI.Bootstrapping
 
         internal void Start()
         {
-            if (_stageFactory == null)
+            if (_stage == null)
             {
                 OnCompleted();
                 return;
@@ -50,9 +61,8 @@ namespace NorveVia.Kis.UI.Bootstrapping
 
             Task.Run(() =>
             {
-                var stage = _stageFactory();
-                stage.Run(_container);
-                stage.ContinueWith(OnCompleted);
+                _stage.Run(_container);
+                _stage.ContinueWith(OnCompleted);
             });
         }
 
