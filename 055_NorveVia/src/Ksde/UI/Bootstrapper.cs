@@ -175,7 +175,7 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<Balloons.INotificationWindowController, FilteringNotificationWindowController<NotificationControllerSelector>>();
             Container.RegisterType<INotificationDispatcher, NotificationDispatcher>(Lifetime.Singleton);
             RegisterStatisticsServices();
-            RegisterFactories();
+            RegisterViews();
         }
 
         /// <summary>
@@ -200,44 +200,6 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterEkaOptionalService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.FeatureUsage.IFeatureUsageControlFactory>();
             Container.RegisterType<IUiEventSender, UiEventSender>(Lifetime.Singleton);
             Container.RegisterType<KsdeUiEventFactory>(Lifetime.Singleton);
-        }
-
-        /// <summary>
-        /// The factory delegates with arguments that the view models and services take: the
-        /// container builds only argument-free <see cref="Func{TResult}"/> by itself.
-        /// </summary>
-        private void RegisterFactories() {
-            Container.RegisterFactory<ActivationCodeAlreadyLinkedToAccountEventArgs, FoundAccountLinkedToActivationCodeViewModel>(
-                (c, eventArgs) => new FoundAccountLinkedToActivationCodeViewModel(c.Resolve<ViewLauncher>(),
-                    c.Resolve<CodeActivationService>(), c.Resolve<UcpLogoutWizardService>(), c.Resolve<GuiBlockingChecker>(), eventArgs));
-            Container.RegisterFactory<UiLocationInfo, VpnUnavailableConfirmation>((c, location) => new VpnUnavailableConfirmation(location));
-            Container.RegisterFactory<VpnDisconnectedConfirmationData, VpnDisconnectedConfirmation>((c, data) => new VpnDisconnectedConfirmation(data));
-            Container.RegisterFactory<VpnInfraProblemsConfirmationData, VpnInfraProblemsConfirmation>((c, data) => new VpnInfraProblemsConfirmation(data));
-            Container.RegisterFactory<ExitProductConfirmationReason, ExitProductConfirmation>((c, reason) => new ExitProductConfirmation(reason));
-            Container.RegisterFactory<SwitchedKSNSegmentData, SwitchedKsnSegmentConfirmation>((c, ksnSegment) => new SwitchedKsnSegmentConfirmation(ksnSegment));
-            Container.RegisterFactory<WhatsNewNavigationController, WhatsNewViewModel>(
-                (c, navigationController) => new WhatsNewViewModel(navigationController, c.Resolve<WhatsNewContentProvider>(),
-                    c.Resolve<KsdeUiEventFactory>(), c.Resolve<IUiEventSender>()));
-            Container.RegisterFactory<WhatsNewViewModel, WhatsNewConfirmation>((c, viewModel) => new WhatsNewConfirmation(viewModel));
-            Container.RegisterFactory<Action, TutorialLicenseActionRequestViewModel>(
-                (c, onConfirmed) => new TutorialLicenseActionRequestViewModel(c.Resolve<UcpService>(), c.Resolve<LicenseStateService>(),
-                    c.Resolve<ViewLauncher>(), onConfirmed));
-            Container.RegisterFactory<VpnProvider, FreeModeRevocationNotificationViewModel>(
-                (c, emergencyVpnProvider) => new FreeModeRevocationNotificationViewModel(emergencyVpnProvider,
-                    c.Resolve<VpnProviderFreeModeRevocationLogic>(), c.Resolve<VpnStatementProviderWrapper>()));
-            Container.RegisterFactory<Action, ChoiseStreamingServersViewModel>(
-                (c, confirmed) => new ChoiseStreamingServersViewModel(confirmed, c.Resolve<LocationsInfoProvider>()));
-            Container.RegisterType<Func<BulkObservableCollection<RegionViewModel>, Action, ChoiseStreamingLocationsViewModel>>(
-                c => (regions, confirmed) => new ChoiseStreamingLocationsViewModel(regions, confirmed));
-            Container.RegisterType<Func<VpnProtocol, bool, VpnProtocolViewModel>>(
-                c => (vpnProtocol, isSelected) => new VpnProtocolViewModel(vpnProtocol, isSelected));
-            Container.RegisterType<Func<BaseLicenseType, bool, LicenseZennonixBundleInformation>>(
-                c => (license, isAnonymousLicense) => new LicenseZennonixBundleInformation(license, isAnonymousLicense,
-                    c.Resolve<SellingButtonsVisibilityService>()));
-            Container.RegisterType<Func<EventGroup, EventAction, UiStatisticsData, UiEventBuilder>>(
-                c => (eventGroup, action, data) => new UiEventBuilder(eventGroup, action, data,
-                    c.Resolve<IUiEventStatisticsController>(), c.Resolve<TechnicalIdBuilder>(), c.Resolve<ITechnicalIdFactory>()));
-            RegisterViews();
         }
 
         /// <summary>
