@@ -927,6 +927,9 @@ namespace NorveVia.Kes.UI
 
         private void InitializeEnterpriseApplicationControl()
         {
+            // The launcher that the navigator opens the application control pages through; its
+            // static registration entry point stands in no file.
+            _container.RegisterType<EnterpriseApplicationControl.Services.IEnterpriseApplicationControlViewLauncher, EnterpriseApplicationControl.Services.EnterpriseApplicationControlViewLauncher>(LifetimeType.Singleton);
         }
 
         private void InitializeLogInspector()
