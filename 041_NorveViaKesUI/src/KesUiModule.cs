@@ -472,6 +472,9 @@ namespace NorveVia.Kes.UI
         /// </summary>
         private void InitializeUpdater()
         {
+            // The bases information that the update information service reads comes from this native
+            // service.
+            _container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IBasesInfoProvider>();
             _container.RegisterType<Updater.Services.UpdaterService>(LifetimeType.Singleton);
             _container.MapInterface<NorveVia.UI.Platform.Services.IUpdaterTask, Updater.Services.UpdaterService>();
             _container.MapInterface<Updater.Services.IUpdaterService, Updater.Services.UpdaterService>();

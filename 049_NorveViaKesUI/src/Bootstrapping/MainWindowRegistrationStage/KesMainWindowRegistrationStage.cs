@@ -184,6 +184,9 @@ namespace NorveVia.Kes.UI.Bootstrapping.MainWindowRegistrationStage
             // Registered with an explicit numeric argument, unlike the other native services here.
             container.RegisterEkaService<ITaskManager>(5011370u);
             container.RegisterEkaService<ITaskStateEventsSubscription>();
+            // The settings manager takes the task configuration events, a native service as the task
+            // state events are.
+            container.RegisterEkaService<ITaskConfigurationEventsSubscription>();
             container.RegisterEkaService<IStandaloneModeProvider>();
             container.RegisterType<StandaloneModeProvider>(LifetimeType.Transient);
             container.RegisterEkaService<IProfileInfoProvider>();

@@ -70,6 +70,11 @@ namespace NorveVia.Kes.UI.Bootstrapping.SetupCriticalInfrastructureStage
             container.MapInterface<UiEventFactory, KisUiEventFactory>();
             container.MapInterface<BaseUiEventFactory, KisUiEventFactory>();
             container.RegisterType<ISessionIdLogic, SessionIdLogicStub>(LifetimeType.Singleton);
+            // The statistics settings storage takes the updatable statistics config and its events,
+            // native services as the platform's setup stage registers them.
+            container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IUiStatUpdatableConfig>();
+            container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IUiStatUpdatableConfigEvents>();
+            container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.UiStatUpdatableConfigEventsSubscription>();
             container.RegisterType<IUiEventStatisticsSettingsStorage, UiEventStatisticsSettingsStorage>(LifetimeType.Singleton);
             container.RegisterUnavailableInterface<IFeatureUsageControlFactory>();
 
