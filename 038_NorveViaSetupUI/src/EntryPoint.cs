@@ -15,6 +15,13 @@ using NorveVia.Setup.UI.Shell.Navigation;
 using NorveVia.Setup.UI.Shell.Pages.View;
 using NorveVia.Setup.UI.Shell.Pages.View.Agreements;
 using NorveVia.Setup.UI.Shell.Pages.View.Tfu;
+using NorveVia.Setup.UI.Shell.Pages.ViewModel;
+using NorveVia.Setup.UI.Shell.Pages.ViewModel.Agreements;
+using NorveVia.Setup.UI.Shell.Pages.ViewModel.Error;
+using NorveVia.Setup.UI.Shell.Pages.ViewModel.Error.RebootRequired;
+using NorveVia.Setup.UI.Shell.Pages.ViewModel.IncompatibleSoftware;
+using NorveVia.Setup.UI.Shell.Pages.ViewModel.Tfu;
+using NorveVia.Setup.UI.Shell.Pages.ViewModel.YandexBrowser;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.IoC;
 using NorveVia.UI.Framework.IoC.Lifetime;
@@ -157,33 +164,35 @@ namespace NorveVia.Setup.UI
 
         private void RegisterViews()
         {
-            _container.RegisterView<SearchingForNewVersionPage>();
+            _container.RegisterView<SearchingForNewVersionPage, SearchingForNewVersionPageViewModel>();
             _container.RegisterView<NewVersionExistsPage>();
             _container.RegisterView<WelcomePage>();
             _container.RegisterView<LicenseIncludedProductsPage>();
-            _container.RegisterView<EulaAgreementPage>();
-            _container.RegisterView<EulaNoticeAgreementPage>();
-            _container.RegisterView<KsnAgreementPage>();
-            _container.RegisterView<KsnMarketingAgreementPage>();
-            _container.RegisterView<RdpPage>();
-            _container.RegisterView<IncompatibleSoftwarePage>();
+            _container.RegisterView<EulaAgreementPage, EulaAgreementPageViewModel>();
+            _container.RegisterView<EulaNoticeAgreementPage, EulaNoticeAgreementPageViewModel>();
+            _container.RegisterView<KsnAgreementPage, KsnAgreementPageViewModel>();
+            _container.RegisterView<KsnMarketingAgreementPage, KsnMarketingAgreementPageViewModel>();
+            _container.RegisterView<RdpPage, RdpPageViewModel>();
+            _container.RegisterView<IncompatibleSoftwarePage, IncompatibleSoftwarePageViewModel>();
             _container.RegisterView<ReadyForInstallationPage>();
             _container.RegisterView<YandexBrowserCheckboxesStylePage>();
-            _container.RegisterView<YandexBrowserButtonsStylePage>();
+            _container.RegisterView<YandexBrowserButtonsStylePage, YandexBrowserButtonsStylePageViewModel>();
             _container.RegisterView<InstallationProgressPage>();
             _container.RegisterView<RestartPage>();
-            _container.RegisterView<ErrorPage>();
-            _container.RegisterView<FoundInstalledProductPage>();
-            _container.RegisterView<ReplaceProductPage>();
-            _container.RegisterView<FailedOnActiveInfectionPage>();
+            _container.RegisterView<ErrorPage, ErrorPageViewModel>();
+            _container.RegisterView<FoundInstalledProductPage, FoundInstalledProductPageViewModel>();
+            _container.RegisterView<ReplaceProductPage, ReplaceProductPageViewModel>();
+            _container.RegisterView<FailedOnActiveInfectionPage, FailedOnActiveInfectionPageViewModel>();
             _container.RegisterView<WaitLogsCollectingPage>();
             _container.RegisterView<InstallErrorSendLogsPage>();
-            _container.RegisterView<RebootRequiredErrorPage>();
+            _container.RegisterView<RebootRequiredErrorPage, RebootRequiredErrorPageViewModel>();
             _container.RegisterView<TfuOptionalWelcomePage>();
             _container.RegisterView<TfuMandatoryWelcomePage>();
             _container.RegisterView<TfuSaveReserveCodePage>();
             _container.RegisterView<TfuOptionalKsdeWelcomePage>();
-            _container.RegisterView<TfuInstallInBackgroundPage>();
+            _container.RegisterView<TfuInstallInBackgroundPage, TfuInstallInBackgroundPageViewModel>();
+            _container.RegisterView<TfuReadyForInstall, TfuReadyForInstallPageViewModel>();
+            _container.RegisterView<AtomBrowserButtonsStylePage, AtomBrowserButtonsStylePageViewModel>();
         }
     }
 }
