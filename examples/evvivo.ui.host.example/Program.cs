@@ -3,12 +3,17 @@
 // container, hands in the native services (here only the host's own tracer: the native product's
 // services are not here), builds ShellStartupParameters and calls Preload of the PlatformEntryPoint
 // that the named UI assembly holds. On a machine without WPF or without the native product the run
-// stops where the shell needs them; the message says where.
+// stops where the shell needs them; the message says where. For the setup wizard it does the
+// installer's part instead: hands a stand-in of the installer's backend to the wizard's COM container,
+// starts the wizard and shows one page.
 using System;
+using System.Threading;
 using NorveVia.Kis.UI;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell;
 using NorveVia.Platform.UI.Shell.Services;
+using NorveVia.Setup.UI.InteropLayer;
+using NorveVia.Setup.UI.Services;
 using NorveVia.UI.Core;
 using NorveVia.UI.Framework.Eka.Log;
 using NorveVia.UI.Framework.IoC;
@@ -17,15 +22,23 @@ namespace NorveVia.Host.Example
 {
     internal static class Program
     {
+        /// <summary>The setup wizard's COM container (part 048), which the installer loads.</summary>
+        private const string SetupUiAssemblyName = "evvivo.setup.ui.interop";
+
         /// <summary>
         /// Arguments: the UI assembly that holds the entry point (default evvivo.kes.ui.loader), then
-        /// the start string the product passes (its switches, e.g. -startAfterMigration).
+        /// the start string the product passes (its switches, e.g. -startAfterMigration). For the
+        /// setup wizard's assembly (evvivo.setup.ui.interop) the second argument is the page to show
+        /// (a page code of SetupPageToViewMapping, default WELCOME_PAGE).
         /// </summary>
         [STAThread]
         private static int Main(string[] args)
         {
             string uiAssemblyName = args.Length > 0 ? args[0] : "evvivo.kes.ui.loader";
             string startString = args.Length > 1 ? string.Join(" ", args, 1, args.Length - 1) : string.Empty;
+            if (uiAssemblyName == SetupUiAssemblyName)
+                return StartSetup(args.Length > 1 ? args[1] : SetupPageId.WelcomePage);
+
             var tracer = new ConsoleTracer();
 
             var parameters = new ShellStartupParameters(
@@ -53,6 +66,39 @@ namespace NorveVia.Host.Example
                 Console.Error.WriteLine($"The start stopped: {cause.GetType().Name}: {cause.Message}");
                 return 1;
             }
+        }
+
+        /// <summary>
+        /// The installer's part of the setup wizard's start: it hands its backend to the COM container,
+        /// starts the wizard (StartDlg serves the backend's calls on this thread until the window
+        /// closes) and, from another thread, shows the named page once the wizard is up.
+        /// </summary>
+        private static int StartSetup(string pageName)
+        {
+            var container = new MainWindowContainer();
+            container.SetBackendHost(new InstallerBackendStandIn());
+            var pages = new Thread(() =>
+            {
+                if (!container.WaitInit().Succeeded)
+                {
+                    Console.Error.WriteLine("The start stopped: the setup UI did not start");
+                    return;
+                }
+
+                try
+                {
+                    container.ShowPage(pageName);
+                }
+                catch (Exception e)
+                {
+                    Console.Error.WriteLine($"The page stopped: {e.GetType().Name}: {e.Message}");
+                }
+            })
+            {
+                IsBackground = true,
+            };
+            pages.Start();
+            return container.StartDlg();
         }
 
         /// <summary>The host's tracer: the native one writes to the product's trace files.</summary>
