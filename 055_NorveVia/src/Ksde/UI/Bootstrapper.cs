@@ -174,8 +174,105 @@ namespace NorveVia.Ksde.UI {
             Container.RegisterType<Services.Statistics.INotificationStatisticsService, Services.Statistics.NotificationStatisticsService>();
             Container.RegisterType<Balloons.INotificationWindowController, FilteringNotificationWindowController<NotificationControllerSelector>>();
             Container.RegisterType<INotificationDispatcher, NotificationDispatcher>(Lifetime.Singleton);
+            // Ksde's own implementations of the core's interfaces; its environment wins over the one
+            // that the platform shell's module maps.
+            Container.RegisterType<Services.Environment.ProductEnvironment>(Lifetime.Singleton)
+                .MapInterface<global::NorveVia.UI.Core.Services.ProductEnvironment, Services.Environment.ProductEnvironment>()
+                .MapInterface<global::NorveVia.UI.Core.Browser.ICoreBrowserEnvironment, Services.Environment.ProductEnvironment>();
+            Container.RegisterType<global::NorveVia.UI.Core.Serialization.IStructSerializer, Services.Serialization.StructSerializer>();
+            Container.RegisterType<global::NorveVia.UI.Core.Services.IViewFocusStateProvider, ViewFocusStateProvider>();
+            Container.RegisterType<global::NorveVia.UI.Core.Urls.IParametrizationService, ParametrizationService>();
+            Container.RegisterType<global::NorveVia.UI.Core.ICoreFeatureFlagsProvider, FeatureFlagsProvider>();
+            Container.RegisterType<global::NorveVia.UI.Core.Visuals.Services.IBrowserInitializer, Services.Browser.BrowserInitializer>();
+            Container.MapInterface<global::NorveVia.UI.Core.Navigation.IVisibleViewsController, VisibleViewsController>();
+            Container.RegisterType<global::NorveVia.UI.Core.Services.IIdentityProvider, global::NorveVia.UI.Core.UserManagement.WindowsIdentityProvider>(Lifetime.Singleton);
+            // The toast remover works while balloons are shown as toasts.
+            Container.RegisterOptionalService<Win10ToastRemoverService>(Lifetime.Transient,
+                () => Container.Resolve<global::NorveVia.UI.Core.Balloons.IBalloonsModeProvider>().BalloonsMode
+                    == global::NorveVia.UI.Core.Balloons.BalloonsMode.ShowBalloonsAsToasts);
+            RegisterNativeServices();
             RegisterStatisticsServices();
             RegisterFactories();
+        }
+
+        /// <summary>
+        /// The product's services and event subscriptions that Ksde's classes take, from the
+        /// service locator of the loading program, as the other products' modules register theirs.
+        /// </summary>
+        private void RegisterNativeServices() {
+            Container.RegisterLocalEkaService<NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProcessEventPublisher>();
+            Container.RegisterLocalEkaService<NorveVia.Platform.NativeInterop.Eka.Ui.Services.IProductController>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Localization.ILocalizationService>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IEnvironment>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.GuiRestartControlEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IBalloonQueue>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.BalloonQueueEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.Ui.IDeferredRemovalBalloons>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IMultiProductNotificationLock>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.INotificationSettingsFacadeFactory>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.INotificationSettingsProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.ISiteAvailabilityProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IFeatureFlags>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IParamResolver>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ksn.UiStatistics.IUiStatistics>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmNewsProviderFactory>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IpmNewsEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceManager>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceSettingsEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.IUcpClient>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.UcpConnectionStatusEventSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.UcpAccountStatusEventSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.UcpOwnerIdChangedEventSubscription>();
+            // Licence, agreements and activation.
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.ILicenseProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.LicenseEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IAgreementsService>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IAgreementsPath>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IAgreementsPathEx>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.AggregatedAgreementsEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IProductUpdateFacade>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.ISmartProtectionAgreementStateProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IInitModeResetter>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IInstallReasonProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IUcpPreinstalledCredentialsRegistration>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IPreinstalledCodeInfoProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IPreinstalledCodeWriter>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IUcpRegistrationWithOtherProductCredentials>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.UcpRegistrationWithOtherProductCredentialsEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IVpnBundleInfoProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IKisFacadeProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.KisFacadeConnectionEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IUcpFacade>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ucp.Licensing.ICodeActivationRequesterFactory>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IMyDaldarioUnacceptorControl>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IKnownOtherAccountProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.KnownOtherAccountEventsSubscription>();
+            // The VPN: readiness, connection, locations, traffic, provider mode and statement.
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IVpnReadinessStateProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.VpnReadinessStateEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IVpnConnectionController>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.VpnConnectionEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.ILocationsProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.LocationsEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IDashboardLocationSettingsManager>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.ITrafficProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.TrafficEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IVpnProviderModeRequester>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProviderModeEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IVpnProviderRegionalSettingsRequester>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IVpnProviderForcedSwitchDetector>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProviderForcedSwitchScenarioEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IVpnProviderFreeModeRevocationDetector>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.VpnProviderFreeModeRevocationScenarioEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IVpnStatementProvider>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.VpnStatementProviderEventsSubscription>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.IVpnFeedbackController>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Ksde.VpnFeedbackTriggerEventsSubscription>();
+            // Wi-Fi.
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.WiFiProtectionStateEventsSubscription>();
+            Container.RegisterEkaOptionalService<NorveVia.Platform.NativeInterop.Eka.Bl.IWiFiProtectionStateController>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IWlanAccessLimitationStatus>();
+            Container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.WlanAccessLimitationStatusEventsSubscription>();
         }
 
         /// <summary>
@@ -272,6 +369,16 @@ namespace NorveVia.Ksde.UI {
             RegisterView<EULA.View.AgreementView, EULA.ViewModel.AgreementGenericViewModel>();
             RegisterView<EULA.View.SmartProtectionAgreementView, EULA.ViewModel.SmartProtectionAgreementViewModel>();
             RegisterView<EULA.View.VpnStatementView, EULA.ViewModel.VpnStatementViewModel>();
+            // The other stories take the stories' common view model; the view passes it the story type.
+            RegisterView<Ipm.View.Stories.SecureAccessStory.SecureAccessStoryView, Ipm.ViewModel.Stories.StoryViewModel>();
+            RegisterView<Ipm.View.Stories.WebProtectionStory.WebProtectionStoryView, Ipm.ViewModel.Stories.StoryViewModel>();
+            RegisterView<Ipm.View.Stories.CinemaStory.CinemaStoryView, Ipm.ViewModel.Stories.StoryViewModel>();
+            RegisterView<Ipm.View.Stories.JourneyStory.JourneyStoryView, Ipm.ViewModel.Stories.StoryViewModel>();
+            RegisterView<global::NorveVia.UI.Platform.Views.SendTroubles.View.SendTroublesPrivacyPolicyView,
+                SendTroubles.ViewModel.SendTroublesPrivacyPolicyViewModel>();
+            // Their wizards' view models are not built.
+            IoC.RapidUnityContainerExtensions.RegisterView<Ucp.View.UcpLoginView>(Container);
+            IoC.RapidUnityContainerExtensions.RegisterView<Ucp.View.UcpRegistrationView>(Container);
         }
 
         private void RegisterView<TView, TViewModel>() where TView : FrameworkElement =>
@@ -283,7 +390,14 @@ namespace NorveVia.Ksde.UI {
             ServiceLocator.SetContainer(Container);
         }
 
-        protected override DependencyObject CreateShell() => Container.Resolve<MainWindowView>();
+        /// <summary>
+        /// The main window, with <see cref="MainWindowViewModel"/> as its DataContext.
+        /// </summary>
+        protected override DependencyObject CreateShell() {
+            var mainWindow = Container.Resolve<MainWindowView>();
+            mainWindow.DataContext = Container.Resolve<MainWindowViewModel>();
+            return mainWindow;
+        }
 
         protected override void InitializeShell() {
             Application.Current.MainWindow = (Window)Shell;
