@@ -2,10 +2,13 @@
 // Module1.EntryPointPreload, whose caller is native code) does before the UI runs. It creates the
 // container, hands in the native services (here only the host's own tracer: the native product's
 // services are not here), builds ShellStartupParameters and calls Preload of the PlatformEntryPoint
-// that the named UI assembly holds. On a machine without WPF or without the native product the run
-// stops where the shell needs them; the message says where.
+// that the named UI assembly holds. The Ksde UI (evvivo.ksde.ui) has no PlatformEntryPoint: its host
+// calls Load of the Ksde loader that the assembly holds, with the container, the skin path, the
+// culture and the local and remote services. On a machine without WPF or without the native product
+// the run stops where the shell needs them; the message says where.
 using System;
 using NorveVia.Kis.UI;
+using NorveVia.Ksde.UI.Bootstrapping;
 using NorveVia.Kis.UI.Services;
 using NorveVia.Platform.UI.Shell;
 using NorveVia.Platform.UI.Shell.Services;
@@ -42,6 +45,16 @@ namespace NorveVia.Host.Example
 
             try
             {
+                Type ksdeLoader = TypeFinder.FindTypeByAssemblyName<IKsdeLoader>(uiAssemblyName);
+                if (ksdeLoader != null)
+                {
+                    tracer.Trace(EkaTraceLevel.Info, $"Load of {ksdeLoader.FullName}");
+                    ((IKsdeLoader)Activator.CreateInstance(ksdeLoader)).Load(
+                        AppContext.BaseDirectory, "en-US", NorveVia.Ksde.UI.Services.GuiStartMode.Default,
+                        new UnityContainer(), new KsdeLocalServices(tracer), new KsdeRemoteServices());
+                    return 0;
+                }
+
                 Type entryPoint = TypeFinder.FindTypeByAssemblyName<PlatformEntryPoint>(uiAssemblyName);
                 tracer.Trace(EkaTraceLevel.Info, $"Preload of {entryPoint.FullName}");
                 entryPoint.GetMethod("Preload").Invoke(null, new object[] { parameters });
@@ -67,6 +80,22 @@ namespace NorveVia.Host.Example
             }
 
             public void Flush() => Console.Out.Flush();
+        }
+
+        /// <summary>The services of the host's own process that the Ksde loader takes: its tracer.</summary>
+        private sealed class KsdeLocalServices : ILocalServices
+        {
+            public KsdeLocalServices(IEkaTracer tracer)
+            {
+                Tracer = tracer;
+            }
+
+            public IEkaTracer Tracer { get; }
+        }
+
+        /// <summary>The product's services that the Ksde loader takes: none are here.</summary>
+        private sealed class KsdeRemoteServices : IRemoteServices
+        {
         }
 
         /// <summary>The host lets background work run without holding it back.</summary>
