@@ -9,8 +9,8 @@ namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
     /// The first startup stage of the products: hands the container to <see cref="ServiceLocator"/>,
-    /// registers the UI kit services, sets up localization from the startup parameters, then lets the
-    /// product register the services every later stage needs.
+    /// registers the host's native services and the UI kit services, sets up localization from the
+    /// startup parameters, then lets the product register the services every later stage needs.
     /// </summary>
     public abstract class SetupCriticalInfrastructureStageBase : BaseInitializationStage, ISetupCriticalInfrastructureStage
     {
@@ -20,6 +20,9 @@ namespace NorveVia.Kis.UI.Bootstrapping
             ServiceLocator.SetContainer(container);
 
             var loaderParameters = container.Resolve<ShellStartupParameters>();
+            // The host's native services, which every later registration of a native service
+            // resolves through.
+            loaderParameters.RegisterNativeServicesAction(container);
             RegisterUiKitServices(container);
             InitializeLocalizationProperties(loaderParameters, container);
             InitializeLocalizationManager(loaderParameters, container);

@@ -5,6 +5,7 @@ using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.Kis.UI.MainWindow.Services;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
+using NorveVia.Platform.UI.Shell.MainWindow.Services;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Common;
 using NorveVia.UI.Common.Services;
@@ -111,6 +112,8 @@ public abstract class WpfAppInitializationStageBase : BaseInitializationStage
                 "InnerMainWindowRegion")));
 
         container.RegisterType<MainWindowVisualStateService>(LifetimeType.Singleton);
+
+        container.RegisterType<IMainWindowViewProvider, MainWindowViewProvider>(LifetimeType.Singleton);
 
         // Derived stages register their services after the common ones, so a registration made
         // here can replace a common one.
