@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using NorveVia.Platform.NativeInterop;
-using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.Platform.UI.Shell.Services;
 using NorveVia.UI.Framework.Guards;
 
