@@ -173,6 +173,12 @@ namespace NorveVia.Kart.UI.Bootstrapping
 
             container.RegisterEkaService<ITaskStateEventsSubscription>();
 
+            // The settings manager takes the task configuration events and the application control
+            // settings, native services as the task state events are.
+            container.RegisterEkaService<ITaskConfigurationEventsSubscription>();
+
+            container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.HipsFacade.IApplicationControlSettings>();
+
             container.RegisterEkaService<IProfileInfoProvider>();
 
             container.RegisterEkaService<IKsnTransport>();
