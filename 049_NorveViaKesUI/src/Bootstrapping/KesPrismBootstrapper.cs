@@ -23,6 +23,8 @@ namespace NorveVia.Kes.UI.Bootstrapping
 
         protected override void RegisterMainWindowContainer()
         {
+            // The main menu's selection service, which the main window container's view model takes.
+            Container.RegisterType<NorveVia.Platform.UI.Shell.MainWindow.Controls.MainMenu.MenuItemSelection.ISelectionMenuItemService, NorveVia.Platform.UI.Shell.MainWindow.Controls.MainMenu.MenuItemSelection.SelectionMenuItemService>(LifetimeType.Singleton);
             Container.RegisterType<ProgressTaskBarServiceInitializer, KesProgressTaskBarServiceInitializer>(LifetimeType.Singleton);
             Container.RegisterType<AppMainWindowContainer, BbMainWindowContainer>();
             Container.RegisterType<MainWindowContainerViewModel, KesMainWindowContainerViewModel>();

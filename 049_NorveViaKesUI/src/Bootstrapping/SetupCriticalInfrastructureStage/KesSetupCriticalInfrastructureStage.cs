@@ -64,6 +64,8 @@ namespace NorveVia.Kes.UI.Bootstrapping.SetupCriticalInfrastructureStage
             container.RegisterType<IDefaultUiEventStatistics, DefaultUiEventStatistics>(LifetimeType.Singleton);
             container.RegisterType<IUiEventSendModeProvider, UiEventSendModeProvider>(LifetimeType.Singleton);
             container.RegisterType<IUiEventSender, UiEventSender>(LifetimeType.Singleton);
+            // The close-window statistics that the main window container takes.
+            container.RegisterType<IIUiEventCloseWindowService, UiEventCloseWindowService>(LifetimeType.Singleton);
             container.RegisterType<ITechnicalIdFactory, TechnicalIdFactory>(LifetimeType.Singleton);
             // KES screens take the platform factory by its own type, so both names serve it.
             container.RegisterType<KisUiEventFactory>(LifetimeType.Singleton);
