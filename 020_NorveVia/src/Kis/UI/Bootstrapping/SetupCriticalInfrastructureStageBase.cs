@@ -1,21 +1,26 @@
+using System.Reflection;
 using NorveVia.Kis.UI.Bootstrapping;
 using NorveVia.UI.Core.CustomSkins;
+using NorveVia.UI.Core.IoC;
 using NorveVia.UI.Core.Localization.Engine;
 using NorveVia.UI.Core.LongNameIO;
 using NorveVia.UI.Framework.IoC;
+using NorveVia.UI.Framework.IoC.Modularity;
 using NorveVia.UI.Framework.UiKit.Services;
 
 namespace NorveVia.Kis.UI.Bootstrapping
 {
     /// <summary>
-    /// The first startup stage of the products: hands the container to <see cref="ServiceLocator"/>,
-    /// registers the host's native services and the UI kit services, sets up localization from the
+    /// The first startup stage of the products: applies the assemblies' modules, hands the container
+    /// to <see cref="ServiceLocator"/>, registers the host's native services and the UI kit services, sets up localization from the
     /// startup parameters, then lets the product register the services every later stage needs.
     /// </summary>
     public abstract class SetupCriticalInfrastructureStageBase : BaseInitializationStage, ISetupCriticalInfrastructureStage
     {
         protected override void Run(IUnityContainer container)
         {
+            InitializeModules(container);
+
             // Code that the container does not build looks services up through the locator.
             ServiceLocator.SetContainer(container);
 
@@ -27,6 +32,20 @@ namespace NorveVia.Kis.UI.Bootstrapping
             InitializeLocalizationProperties(loaderParameters, container);
             InitializeLocalizationManager(loaderParameters, container);
             RegisterInternal(container);
+        }
+
+        /// <summary>
+        /// Applies the modules of the loaded assemblies, and of each assembly as it loads, through the
+        /// module loader. The assemblies that the product's stage references are loaded here, so their
+        /// modules are applied before the product's own registrations, which win where both register one key.
+        /// </summary>
+        protected void InitializeModules(IUnityContainer container)
+        {
+            ModuleLoader.Initialize(container, ModuleParams.Default);
+            foreach (AssemblyName reference in GetType().Assembly.GetReferencedAssemblies())
+            {
+                Assembly.Load(reference);
+            }
         }
 
         /// <summary>
