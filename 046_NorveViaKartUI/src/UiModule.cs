@@ -355,6 +355,8 @@ namespace NorveVia.Kart.UI
             _container.RegisterViewAndViewModelFactory< NotificationsSettingsPage, NotificationsSettingsViewModel >();
             _container.RegisterViewAndViewModelFactory< KartSettingsControlPage, KartSettingsControlViewModel >();
             _container.RegisterEkaService<IForbiddenApps>();
+            // Offered only outside safe mode, as the sibling products offer it.
+            _container.RegisterEkaOptionalService<NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IApplicationInfoProvider>( IsNotSafeMode );
             _container.RegisterViewAndViewModelFactory< ResetSettingsWizard, ResetSettingsWizardViewModel >();
             // The settings control launcher is a singleton. The proxy credentials launcher is
             // created fresh per resolve.

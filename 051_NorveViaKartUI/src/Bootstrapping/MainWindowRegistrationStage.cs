@@ -96,6 +96,11 @@ namespace NorveVia.Kart.UI.Bootstrapping
 
             container.RegisterUnavailableInterface<ILicenseNotificationService>();
 
+            // No file holds a file shredder plugin for this product.
+            container.RegisterUnavailableInterface<NorveVia.Platform.UI.Shell.FileShredderPlugin.IFileShredderPlugin>();
+
+            container.RegisterType<NorveVia.Kis.UI.Services.Rebranding.IRebrandingParameters, NorveVia.Kis.UI.Services.Rebranding.RebrandingParameters>();
+
             container.RegisterType<MainWindowNavigationBlockingViewBase, NorveVia.Kart.UI.Services.ViewNavigation.MainWindowNavigationBlockingView>( LifetimeType.Singleton );
 
             container.RegisterType
@@ -105,6 +110,13 @@ namespace NorveVia.Kart.UI.Bootstrapping
             );
 
             container.RegisterType<NorveVia.Kart.UI.Services.Settings.ISettingsManager, NorveVia.Kart.UI.Services.Settings.SettingsManager>( LifetimeType.Singleton );
+
+            // The settings manager and its settings objects take the user's identity, the one
+            // statistics service that records their changes and the one notifier that reports
+            // their saves.
+            container.RegisterType<NorveVia.UI.Core.Services.IIdentityProvider, NorveVia.UI.Core.UserManagement.WindowsIdentityProvider>( LifetimeType.Singleton );
+            container.RegisterType<NorveVia.UI.Platform.Services.Settings.ISettingsManagerStatisticsService, NorveVia.UI.Platform.Services.Settings.SettingsManagerStatisticsService>( LifetimeType.Singleton );
+            container.RegisterType<NorveVia.UI.Platform.Services.Settings.ISettingsSavedNotifier, NorveVia.UI.Platform.Services.Settings.SettingsSavedNotifier>( LifetimeType.Singleton );
 
             // Platform settings resolve to the same SettingsManager that is registered as a
             // singleton just above, so both interfaces share one instance.
