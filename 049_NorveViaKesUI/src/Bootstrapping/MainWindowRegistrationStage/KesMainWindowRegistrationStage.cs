@@ -149,6 +149,18 @@ namespace NorveVia.Kes.UI.Bootstrapping.MainWindowRegistrationStage
 
             container.RegisterType<IEncryptionAvailabilityChecker, EncryptionAvailabilityChecker>();
 
+            // No file holds a file shredder plugin for this product.
+            container.RegisterUnavailableInterface<NorveVia.Platform.UI.Shell.FileShredderPlugin.IFileShredderPlugin>();
+
+            container.RegisterType<NorveVia.Kis.UI.Services.Rebranding.IRebrandingParameters, NorveVia.Kis.UI.Services.Rebranding.RebrandingParameters>();
+
+            // The settings manager and its settings objects take the user's identity, the one
+            // statistics service that records their changes and the one notifier that reports
+            // their saves, as the Kart stage registers them.
+            container.RegisterType<NorveVia.UI.Core.Services.IIdentityProvider, NorveVia.UI.Core.UserManagement.WindowsIdentityProvider>(LifetimeType.Singleton);
+            container.RegisterType<NorveVia.UI.Platform.Services.Settings.ISettingsManagerStatisticsService, NorveVia.UI.Platform.Services.Settings.SettingsManagerStatisticsService>(LifetimeType.Singleton);
+            container.RegisterType<NorveVia.UI.Platform.Services.Settings.ISettingsSavedNotifier, NorveVia.UI.Platform.Services.Settings.SettingsSavedNotifier>(LifetimeType.Singleton);
+
             container.RegisterType<RegionContextParametersRetriever>(
                 new InjectionFactory(
                     c => new RegionContextParametersRetriever(regionName =>
