@@ -149,6 +149,18 @@ namespace NorveVia.Kes.UI.Bootstrapping.MainWindowRegistrationStage
 
             container.RegisterType<IEncryptionAvailabilityChecker, EncryptionAvailabilityChecker>();
 
+            // No file holds a file shredder plugin for this product.
+            container.RegisterUnavailableInterface<NorveVia.Platform.UI.Shell.FileShredderPlugin.IFileShredderPlugin>();
+
+            container.RegisterType<NorveVia.Kis.UI.Services.Rebranding.IRebrandingParameters, NorveVia.Kis.UI.Services.Rebranding.RebrandingParameters>();
+
+            // The settings manager and its settings objects take the user's identity, the one
+            // statistics service that records their changes and the one notifier that reports
+            // their saves, as the Kart stage registers them.
+            container.RegisterType<NorveVia.UI.Core.Services.IIdentityProvider, NorveVia.UI.Core.UserManagement.WindowsIdentityProvider>(LifetimeType.Singleton);
+            container.RegisterType<NorveVia.UI.Platform.Services.Settings.ISettingsManagerStatisticsService, NorveVia.UI.Platform.Services.Settings.SettingsManagerStatisticsService>(LifetimeType.Singleton);
+            container.RegisterType<NorveVia.UI.Platform.Services.Settings.ISettingsSavedNotifier, NorveVia.UI.Platform.Services.Settings.SettingsSavedNotifier>(LifetimeType.Singleton);
+
             container.RegisterType<RegionContextParametersRetriever>(
                 new InjectionFactory(
                     c => new RegionContextParametersRetriever(regionName =>
@@ -184,6 +196,9 @@ namespace NorveVia.Kes.UI.Bootstrapping.MainWindowRegistrationStage
             // Registered with an explicit numeric argument, unlike the other native services here.
             container.RegisterEkaService<ITaskManager>(5011370u);
             container.RegisterEkaService<ITaskStateEventsSubscription>();
+            // The settings manager takes the task configuration events, a native service as the task
+            // state events are.
+            container.RegisterEkaService<ITaskConfigurationEventsSubscription>();
             container.RegisterEkaService<IStandaloneModeProvider>();
             container.RegisterType<StandaloneModeProvider>(LifetimeType.Transient);
             container.RegisterEkaService<IProfileInfoProvider>();

@@ -64,12 +64,19 @@ namespace NorveVia.Kes.UI.Bootstrapping.SetupCriticalInfrastructureStage
             container.RegisterType<IDefaultUiEventStatistics, DefaultUiEventStatistics>(LifetimeType.Singleton);
             container.RegisterType<IUiEventSendModeProvider, UiEventSendModeProvider>(LifetimeType.Singleton);
             container.RegisterType<IUiEventSender, UiEventSender>(LifetimeType.Singleton);
+            // The close-window statistics that the main window container takes.
+            container.RegisterType<IIUiEventCloseWindowService, UiEventCloseWindowService>(LifetimeType.Singleton);
             container.RegisterType<ITechnicalIdFactory, TechnicalIdFactory>(LifetimeType.Singleton);
             // KES screens take the platform factory by its own type, so both names serve it.
             container.RegisterType<KisUiEventFactory>(LifetimeType.Singleton);
             container.MapInterface<UiEventFactory, KisUiEventFactory>();
             container.MapInterface<BaseUiEventFactory, KisUiEventFactory>();
             container.RegisterType<ISessionIdLogic, SessionIdLogicStub>(LifetimeType.Singleton);
+            // The statistics settings storage takes the updatable statistics config and its events,
+            // native services as the platform's setup stage registers them.
+            container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IUiStatUpdatableConfig>();
+            container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.IUiStatUpdatableConfigEvents>();
+            container.RegisterEkaService<NorveVia.Platform.NativeInterop.Eka.Bl.UiStatUpdatableConfigEventsSubscription>();
             container.RegisterType<IUiEventStatisticsSettingsStorage, UiEventStatisticsSettingsStorage>(LifetimeType.Singleton);
             container.RegisterUnavailableInterface<IFeatureUsageControlFactory>();
 
