@@ -1,6 +1,5 @@
 namespace NorveVia.Ksde.UI {
     using System;
-    using System.Reflection;
     using System.Runtime.CompilerServices;
     using System.Threading.Tasks;
     using Bootstrapping;
@@ -20,7 +19,6 @@ namespace NorveVia.Ksde.UI {
     using NorveVia.UI.Framework.Eka.Log;
     using NorveVia.UI.Framework.Guards;
     using NorveVia.UI.Framework.IoC;
-    using NorveVia.UI.Framework.IoC.Modularity;
     using NorveVia.UI.Framework.IoC.Overrides;
     using NorveVia.UI.Framework.Log;
     using NorveVia.UI.Framework.Services;
@@ -100,7 +98,8 @@ namespace NorveVia.Ksde.UI {
 
             // Logging goes first so that later steps can trace.
             InitializeLogging(container, localServices.Tracer);
-            InitializeModules(container);
+            // The modules of the assemblies Ksde references come before Ksde's own registrations, which win.
+            NorveVia.Kis.UI.Bootstrapping.SetupCriticalInfrastructureStageBase.InitializeModules(container, typeof(KsdeLoader).Assembly);
             InitializeUiKitServices(container);
             InitializeLocalizationManager(container, culture, skinPath);
             InitializeRebrandingServices(container);
@@ -172,18 +171,6 @@ namespace NorveVia.Ksde.UI {
 
             container.Resolve<CoreLocalizationManagerInitializer>().Initialize();
             Tracer.TraceInformation("Localization manager initialized");
-        }
-
-        /// <summary>
-        /// Applies the modules of the assemblies Ksde loads, as they load, through the module loader.
-        /// The assemblies Ksde references are loaded here, so their modules are applied before
-        /// Ksde's own registrations, which therefore win where both register one key.
-        /// </summary>
-        private static void InitializeModules(IUnityContainer container) {
-            ModuleLoader.Initialize(container, ModuleParams.Default);
-            foreach (AssemblyName reference in typeof(KsdeLoader).Assembly.GetReferencedAssemblies()) {
-                Assembly.Load(reference);
-            }
         }
 
         private static void InitializeUiKitServices(IUnityContainer container) {

@@ -34,15 +34,17 @@ namespace NorveVia.Kis.UI.Bootstrapping
             RegisterInternal(container);
         }
 
+        protected void InitializeModules(IUnityContainer container) => InitializeModules(container, GetType().Assembly);
+
         /// <summary>
         /// Applies the modules of the loaded assemblies, and of each assembly as it loads, through the
-        /// module loader. The assemblies that the product's stage references are loaded here, so their
+        /// module loader. The assemblies that the product's assembly references are loaded here, so their
         /// modules are applied before the product's own registrations, which win where both register one key.
         /// </summary>
-        protected void InitializeModules(IUnityContainer container)
+        public static void InitializeModules(IUnityContainer container, Assembly productAssembly)
         {
             ModuleLoader.Initialize(container, ModuleParams.Default);
-            foreach (AssemblyName reference in GetType().Assembly.GetReferencedAssemblies())
+            foreach (AssemblyName reference in productAssembly.GetReferencedAssemblies())
             {
                 Assembly.Load(reference);
             }
