@@ -1,6 +1,5 @@
 #nullable enable
 using NorveVia.Kart.UI.Balloons.Services;
-using NorveVia.Kart.UI.Balloons.Toasts;
 using NorveVia.Kart.UI.Balloons.ViewModel;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.Platform.UI.Balloons;
@@ -15,39 +14,35 @@ using NorveVia.UI.Platform.Balloons.AutoTests;
 using NorveVia.UI.Platform.Balloons.Container;
 using NorveVia.UI.Platform.Balloons.Toasts;
 using NorveVia.UI.Platform.Balloons.ViewModel;
-using NorveVia.UI.Platform.Notifications;
 using NorveVia.UI.Platform.Services;
-using NorveVia.UI.Platform.Services.ProductSuiteNotifications;
 using NorveVia.Platform.UI.Shell.Services;
 
 namespace NorveVia.Kart.UI.Balloons;
 
-public sealed class BalloonsModule : IModule
+public sealed class BalloonsModule : BaseModule
 {
     private readonly IUnityContainer _container;
 
     public BalloonsModule(IUnityContainer container) => _container = Guard.EnsureArgumentIsNotNull(container);
 
     /// <inheritdoc/>
-    public void RegisterTypes()
+    protected override void RegisterTypes()
     {
         // The dispatcher is a singleton so every caller shares one queue of notifications; types
         // registered without a lifetime get a new instance on each resolve.
-        _container.RegisterType<INotificationDispatcher, NotificationDispatcher>(Lifetime.Singleton);
+        _container.RegisterType<INotificationDispatcher, NotificationDispatcher>(LifetimeType.Singleton);
         _container.RegisterType<INotificationStatisticsService, NotificationStatisticsService>();
         _container.RegisterType<IBalloonViewLauncher, BalloonViewLauncher>();
 
-        _container.RegisterType<IWinToastDataBuilder, WinToastDataBuilder>();
         _container.RegisterType<IBalloonViewMapping, BalloonViewMapping>();
 
-        _container.RegisterType<IBalloonsModeProvider, KesBalloonsModeProvider>(Lifetime.Singleton);
+        _container.RegisterType<IBalloonsModeProvider, KesBalloonsModeProvider>(LifetimeType.Singleton);
 
         _container.RegisterType<IBalloonTypeSelector, BalloonTypeSelector>();
-        _container.RegisterType<NotificationWindowController>(Lifetime.Singleton);
-        _container.RegisterType<IGenericBalloonNotificationViewModel, BalloonNotificationViewModel>();
+        _container.RegisterType<NotificationWindowController>(LifetimeType.Singleton);
         // One shared selector instance backs the three interfaces mapped below, so events, history
         // and window control all see the same state.
-        _container.RegisterType<NotificationControllerSelector>(Lifetime.Singleton);
+        _container.RegisterType<NotificationControllerSelector>(LifetimeType.Singleton);
 
         // These mappings depend on the singleton registration above; without it each interface
         // would resolve to its own selector.
