@@ -506,6 +506,7 @@ namespace NorveVia.Kart.UI
             _container.RegisterEkaService<INotificationSettingsFacadeFactory>();
             _container.RegisterEkaService<INotificationSettingsProvider>();
             _container.RegisterType< INavigationLockerService, NavigationLockerService >();
+            _container.RegisterType< NorveVia.Platform.UI.Shell.Services.ViewNavigation.INavigationLocker, NavigationLockerService >();
             // The registered implementation is AlwaysDisabledBalloonNotificationsSettings,
             // whatever the notification settings services above report.
             _container.RegisterType< IBalloonNotificationsSettings, AlwaysDisabledBalloonNotificationsSettings >();
