@@ -1,7 +1,8 @@
 // Example of the native host's part of the start, and no more: what the product's loader (part 021,
 // Module1.EntryPointPreload, whose caller is native code) does before the UI runs. It creates the
-// container, hands in the native services (here only the host's own tracer: the native product's
-// services are not here), builds ShellStartupParameters and calls Preload of the PlatformEntryPoint
+// container, hands in the native services (here only the host's own tracer and the ProductType it
+// passes: the native product's services are not here), builds ShellStartupParameters with the modules
+// of the product it starts and calls Preload of the PlatformEntryPoint
 // that the named UI assembly holds; for the restore tool (evvivo.pure.restoretool) it calls
 // RestoreToolLoader.Load with the skin path and the container, as that tool's host does. The Ksde
 // UI (evvivo.ksde.ui) has no PlatformEntryPoint: its host calls Load of the Ksde loader that the
@@ -46,15 +47,20 @@ namespace NorveVia.Host.Example
                 return StartSetup(args.Length > 1 ? args[1] : SetupPageId.WelcomePage);
 
             var tracer = new ConsoleTracer();
+            const ProductType productType = ProductType.DaldarioInternetSecurity;
 
             var parameters = new ShellStartupParameters(
                 AppContext.BaseDirectory, "en-US", startString,
                 isProductSpecificResourcesLookupEnabled: false,
-                ProductType.DaldarioInternetSecurity,
+                productType,
                 GuiStartMode.Default,
                 new UnityContainer(),
-                container => container.RegisterInstance<IEkaTracer>(tracer),
-                Type.EmptyTypes,
+                container =>
+                {
+                    container.RegisterInstance<IEkaTracer>(tracer);
+                    container.RegisterInstance(productType);
+                },
+                ProductModules(uiAssemblyName),
                 tracer,
                 () => new NoThrottle(),
                 () => tracer.Trace(EkaTraceLevel.Critical, "The UI reported a failure"));
@@ -89,6 +95,24 @@ namespace NorveVia.Host.Example
                 return 1;
             }
         }
+
+        /// <summary>
+        /// The modules that LoadModulesStage applies, in this order, for the product that the named
+        /// UI assembly starts, as the native host lists them; none for the other starts.
+        /// </summary>
+        private static Type[] ProductModules(string uiAssemblyName) => uiAssemblyName switch
+        {
+            "evvivo.kart.ui" => new[]
+            {
+                typeof(NorveVia.Kart.UI.UiModule),
+                typeof(NorveVia.Kart.UI.Balloons.BalloonsModule),
+            },
+            "evvivo.kes.ui.loader" => new[]
+            {
+                typeof(NorveVia.Kes.UI.KesUiModule),
+            },
+            _ => Type.EmptyTypes,
+        };
 
         /// <summary>
         /// The installer's part of the setup wizard's start: it hands its backend to the COM container,
