@@ -5,3 +5,4 @@ namespace NorveVia.Kes.UI.Reporting.Converters { }
 namespace NorveVia.Kes.UI.Setup.Notifications.AppExtensionInfo { }
 namespace NorveVia.Kes.UI.Setup.Notifications.MobileShortNumberUpdateInfo { }
 namespace NorveVia.Kes.UI.Balloons.ViewModel { }
+namespace NorveVia.Kes.UI.Balloons.Toasts { }

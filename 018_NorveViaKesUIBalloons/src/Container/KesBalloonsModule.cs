@@ -37,12 +37,10 @@ namespace NorveVia.Kes.UI.Balloons.Container
 			_container.RegisterType<INotificationDispatcher, NotificationDispatcher>(LifetimeType.Singleton);
 			_container.RegisterType<INotificationStatisticsService, KesNotificationStatisticsService>();
 			_container.RegisterType<IBalloonViewLauncher, BalloonViewLauncher>();
-			_container.RegisterType<IWinToastDataBuilder, KesWinToastDataBuilder>();
 			_container.RegisterType<IBalloonViewMapping, KesBalloonViewMapping>();
 			_container.RegisterType<IBalloonsModeProvider, KesBalloonsModeProvider>(LifetimeType.Singleton);
 			_container.RegisterType<IBalloonTypeSelector, BalloonTypeSelector>();
 			_container.RegisterType<NotificationWindowController>(LifetimeType.Singleton);
-			_container.RegisterType<IGenericBalloonNotificationViewModel, KesGenericBalloonNotificationViewModel>();
 
 			// The selector is registered as a singleton first so that the three interface mappings
 			// below all resolve to that one instance.
