@@ -84,11 +84,9 @@ using LogInspectorSettings = NorveVia.Platform.NativeInterop.Eka.KscSettingsComp
 namespace NorveVia.Kes.UI.Services.ViewNavigation
 {
     /// <summary>
-    /// The requests whose launchers or pages do not build yet: the encryption, other-features and
-    /// application-control launchers, the application
-    /// vulnerabilities page and the log inspector rule pages' view models. When this part is built, its
-    /// launchers join the constructor in KesViewNavigator.cs (each held lazily and assigned like
-    /// the others there).
+    /// The requests through the encryption, other-features and application-control launchers, the
+    /// application vulnerabilities page and the log inspector rule pages. The constructor in
+    /// KesViewNavigator.cs takes these launchers, each held lazily and assigned like the others there.
     /// </summary>
     public sealed partial class KesViewNavigator :
         IViewNavigator,

@@ -87,8 +87,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
     /// This is the edition-specific navigator. Most requests are routed through ShowIfAllowed so
     /// that hidden-interface mode suppresses them. Every launcher is held lazily, so it is resolved
     /// only when its first view is requested.
-    /// The requests whose launchers or pages do not build yet stand in KesViewNavigator.Waiting.cs
-    /// (left out), with the navigator interfaces, which need all their members.
+    /// The encryption, other-features and application-control requests stand in
+    /// KesViewNavigator.Waiting.cs, with the navigator interfaces.
     /// </summary>
     public sealed partial class KesViewNavigator :
         ViewNavigatorBase
@@ -212,14 +212,17 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             Lazy<IWebAntiVirusViewLauncher> webAntiVirusViewLauncher,
             Lazy<IAmsiViewLauncher> amsiViewLauncher,
             Lazy<IEnterpriseApplicationControlViewLauncher> enterpriseApplicationControlViewLauncher,
+            Lazy<EncryptionViewLauncher> encryptionViewLauncher,
             Lazy<INetworkSettingsViewLauncher> networkSettingsViewLauncher,
             Lazy<ReportsViewLauncher> reportsViewLauncher,
+            Lazy<KesOtherFeaturesViewLauncher> otherFeaturesViewLauncher,
             Lazy<IScanViewLauncher> scanViewLauncher,
             Lazy<Agreements.Ksn.IKsnViewLauncher> ksnViewLauncher,
             IUnityContainer container,
             Lazy<KesLicensingViewLauncher> licensingViewLauncher,
             Lazy<KesActivationViewLauncher> activationViewLauncher,
             Func<SupportViewLauncher> supportViewLauncher,
+            Lazy<ApplicationControlViewLauncher> applicationControlViewLauncher,
             Lazy<PasswordAllowanceChecker> passwordAllowanceChecker,
             Lazy<PatchUpdates.PatchUpdatesViewLauncher> patchUpdatesViewLauncher,
             Lazy<Agreements.Eula.EulaViewLauncher> eulaViewLauncher,
@@ -258,9 +261,12 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             _amsiViewLauncher = Guard.EnsureArgumentIsNotNull(amsiViewLauncher);
             _enterpriseApplicationControlViewLauncher =
                 Guard.EnsureArgumentIsNotNull(enterpriseApplicationControlViewLauncher);
+            _encryptionViewLauncher = Guard.EnsureArgumentIsNotNull(encryptionViewLauncher);
             _updateSettingsViewLauncher =
                 Guard.EnsureArgumentIsNotNull(updateSettingsViewLauncher);
             _windowLauncher = Guard.EnsureArgumentIsNotNull(windowLauncher);
+            _otherFeaturesViewLauncher =
+                Guard.EnsureArgumentIsNotNull(otherFeaturesViewLauncher);
             _reportsViewLauncher = Guard.EnsureArgumentIsNotNull(reportsViewLauncher);
             _ksnViewLauncher = Guard.EnsureArgumentIsNotNull(ksnViewLauncher);
             _licensingViewLauncher = Guard.EnsureArgumentIsNotNull(licensingViewLauncher);
@@ -270,6 +276,8 @@ namespace NorveVia.Kes.UI.Services.ViewNavigation
             // the factory runs at most once, on first use, and later calls reuse that same
             // instance.
             _supportViewLauncher = new Lazy<SupportViewLauncher>(Guard.EnsureArgumentIsNotNull(supportViewLauncher));
+            _applicationControlViewLauncher =
+                Guard.EnsureArgumentIsNotNull(applicationControlViewLauncher);
             _passwordAllowanceChecker =
                 Guard.EnsureArgumentIsNotNull(passwordAllowanceChecker);
             _patchUpdatesViewLauncher =
