@@ -930,9 +930,9 @@ namespace NorveVia.Kes.UI
 
         private void InitializeEnterpriseApplicationControl()
         {
-            // The launcher that the navigator opens the application control pages through; its
-            // static registration entry point stands in no file.
-            _container.RegisterType<EnterpriseApplicationControl.Services.IEnterpriseApplicationControlViewLauncher, EnterpriseApplicationControl.Services.EnterpriseApplicationControlViewLauncher>(LifetimeType.Singleton);
+            // Enterprise application control registers its own types through its static entry
+            // point, using the same container.
+            EnterpriseApplicationControl.ServiceRegistration.Register(_container);
         }
 
         private void InitializeLogInspector()
