@@ -897,6 +897,10 @@ namespace NorveVia.Kes.UI
             _container.RegisterViewAndViewModelFactory<Kis.UI.ApplicationControl.View.ApplicationManager.ApplicationRestrictionsWindow, Kis.UI.ApplicationControl.ViewModel.ApplicationManager.ApplicationManagerViewModel>();
             _container.RegisterView<Kis.UI.ApplicationControl.View.ApplicationRulesEdit.ApplicationRulesEditControl>();
             _container.RegisterView<Kis.UI.ApplicationControl.View.ApplicationManager.ApplicationRestrictionsControl>();
+            // The launcher opens these two windows by name and hands their view models none of the
+            // request's values, so each is registered as a view alone.
+            _container.RegisterView<Kis.UI.ApplicationControl.View.ApplicationActivity.ApplicationExecuteChainView>();
+            _container.RegisterView<Kis.UI.ApplicationControl.View.ApplicationRulesEdit.ApplicationRulesEditView>();
             _container.RegisterType<Kis.UI.ApplicationControl.Services.NavigationInApplicationActivityWindow>(LifetimeType.Singleton);
             // The window and its view model are registered with a safe-mode stub. The factory
             // builds the view from the region manager, the password-protected areas controller and

@@ -141,6 +141,8 @@ namespace NorveVia.Kes.UI.Bootstrapping.MainWindowRegistrationStage
             container.RegisterEkaService<LicenseChangedEventsSubscription>();
             container.RegisterEkaService<IPreinstalledCodeInfoProvider>();
             container.RegisterEkaService<IAutoActivation>();
+            // The user's stored UI values (the pause-protection window reads them), as the Kis stage maps them.
+            container.RegisterType<NorveVia.Kis.UI.Services.PersistenceStorage.IUserPersistenceStorage, NorveVia.Kis.UI.Services.PersistenceStorage.UserPersistenceStorage>();
             // Each of these optional services is registered with a condition that always returns
             // false.
             container.RegisterEkaOptionalService<IUcpAccountInfoProvider>(() => false);
