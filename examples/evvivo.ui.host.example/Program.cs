@@ -110,6 +110,7 @@ namespace NorveVia.Host.Example
             "evvivo.kes.ui.loader" => new[]
             {
                 typeof(NorveVia.Kes.UI.KesUiModule),
+                typeof(NorveVia.Kes.UI.Balloons.Container.KesBalloonsModule),
             },
             _ => Type.EmptyTypes,
         };
