@@ -47,7 +47,7 @@ namespace NorveVia.Host.Example
                 return StartSetup(args.Length > 1 ? args[1] : SetupPageId.WelcomePage);
 
             var tracer = new ConsoleTracer();
-            const ProductType productType = ProductType.DaldarioInternetSecurity;
+            ProductType productType = ProductTypeOf(uiAssemblyName);
 
             var parameters = new ShellStartupParameters(
                 AppContext.BaseDirectory, "en-US", startString,
@@ -113,6 +113,17 @@ namespace NorveVia.Host.Example
                 typeof(NorveVia.Kes.UI.Balloons.Container.KesBalloonsModule),
             },
             _ => Type.EmptyTypes,
+        };
+
+        /// <summary>
+        /// The product type that the native host passes for the product that the named UI assembly
+        /// starts: the Kes start gets its own; the others the consumer product's, the only value that
+        /// Kart's UiModule maps to an IpmProductType.
+        /// </summary>
+        private static ProductType ProductTypeOf(string uiAssemblyName) => uiAssemblyName switch
+        {
+            "evvivo.kes.ui.loader" => ProductType.DaldarioEndpointSecurity,
+            _ => ProductType.DaldarioInternetSecurity,
         };
 
         /// <summary>
