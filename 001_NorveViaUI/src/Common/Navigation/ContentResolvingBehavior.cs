@@ -89,6 +89,7 @@ namespace NorveVia.UI.Common.Navigation
             {
                 // Adding the same static handler twice would make it run twice per visibility
                 // change; the handler unsubscribes itself after the first visible transition.
+                dependencyObjectAsContentControl.IsVisibleChanged -= ContentControlOnIsVisibleChanged;
                 dependencyObjectAsContentControl.IsVisibleChanged += ContentControlOnIsVisibleChanged;
             }
         }
