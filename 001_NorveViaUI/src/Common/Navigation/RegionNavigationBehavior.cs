@@ -201,7 +201,8 @@ namespace NorveVia.UI.Common.Navigation
       if (RegionNavigationBehavior.RegionManagerCash.TryGetValue(target, out weakReference))
         RegionNavigationBehavior.RegionManagerCash.Remove(target);
       RegionNavigationBehavior.RegionManagerCash.Add(target, new WeakReference((object) regionManager));
-      navigationTargetOption.Do<Type>((Action<Type>) (navigationTarget => RegionNavigationBehavior.Navigate(navigationTarget, RegionManager.GetRegionName(target), regionManager)));
+      if (regionManager != null)
+        navigationTargetOption.Do<Type>((Action<Type>) (navigationTarget => RegionNavigationBehavior.Navigate(navigationTarget, RegionManager.GetRegionName(target), regionManager)));
     }
 
     private static void Navigate(
