@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorveVia.UI.Common.Navigation;
+using NorveVia.UI.Framework.IoC;
+using NorveVia.UI.Framework.IoC.Lifetime;
 using Prism.Regions;
 using Xunit;
 
@@ -139,5 +141,28 @@ namespace NorveVia.Tests.Common
             Assert.Null(journal.CurrentEntry);
             Assert.True(journal.HasInHistory(new Uri("Main", UriKind.Relative)));
         }
+
+        public sealed class CountView
+        {
+            public CountView(int? count)
+            {
+                Count = count;
+            }
+
+            public int? Count { get; }
+        }
+
+        [Fact]
+        public void TheContentLoaderFillsANullableParameterAndPassesANullOneOn()
+        {
+            var container = new UnityContainer();
+            container.RegisterType<object, CountView>(typeof(CountView).FullName, LifetimeType.Transient);
+            var context = new NavigationContext(null, new Uri(typeof(CountView).FullName + "?count=5", UriKind.Relative));
+            context.Parameters.Add("note", null);
+
+            var view = new NorveVia.UI.Common.Navigation.RegionNavigationContentLoader(container).LoadContent(new Region(), context);
+            Assert.Equal(5, Assert.IsType<CountView>(view).Count);
+        }
+
     }
 }

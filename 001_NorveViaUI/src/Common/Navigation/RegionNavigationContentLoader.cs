@@ -139,10 +139,10 @@ namespace NorveVia.UI.Common.Navigation
             {
                 // Every navigation parameter becomes a constructor override, with its value
                 // flattened to a string and converted back to the target parameter type on use. A
-                // null parameter value throws here from ToString.
+                // null parameter value is passed on as null.
                 var overrides = _navigationContext.Parameters
                     .Select(parameter =>
-                        new PrimitiveParameterOverride(parameter.Key, parameter.Value.ToString()))
+                        new PrimitiveParameterOverride(parameter.Key, parameter.Value?.ToString()))
                     .ToArray<ResolverOverride>();
 
                 return (TService)_container.Resolve(typeof(TService), key, overrides);
@@ -220,6 +220,11 @@ namespace NorveVia.UI.Common.Navigation
             /// </summary>
             private static object ConvertParameterToType(string parameterValue, Type parameterType)
             {
+                var underlyingType = Nullable.GetUnderlyingType(parameterType);
+                if (underlyingType != null)
+                {
+                    return parameterValue == null ? null : ConvertParameterToType(parameterValue, underlyingType);
+                }
                 if (parameterType.IsEnum)
                 {
                     return Enum.Parse(parameterType, parameterValue);
