@@ -114,6 +114,18 @@ namespace NorveVia.Tests.Common
         }
 
         [Fact]
+        public void SmartNavigateWithItsOwnActionBackToAKnownPageTakesItOffTheHistory()
+        {
+            var journal = Record("A", "B", "C");
+            var target = new Target(journal);
+            var uri = new Uri("B", UriKind.Relative);
+
+            journal.SmartNavigate(uri, () => target.RequestNavigate(uri, _ => { }));
+            Assert.Equal("B", journal.CurrentEntry.Uri.OriginalString);
+            Assert.Equal(new[] { "A" }, History(journal));
+        }
+
+        [Fact]
         public void ARefusedStepKeepsTheHistoryAndAFailedOneThrows()
         {
             var journal = Record("A", "B");
@@ -164,5 +176,13 @@ namespace NorveVia.Tests.Common
             Assert.Equal(5, Assert.IsType<CountView>(view).Count);
         }
 
+        [Fact]
+        public void RemovingAPageWithAQueryMatchesTheViewNameInAnyCase()
+        {
+            var journal = Record("Main", "Scan?mode=full", "Settings");
+
+            journal.RemovePage("scan");
+            Assert.Equal(new[] { "Main" }, History(journal));
+        }
     }
 }

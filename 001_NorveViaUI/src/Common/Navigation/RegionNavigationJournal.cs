@@ -239,6 +239,8 @@ namespace NorveVia.UI.Common.Navigation
                 }
 
                 PopUntil(toUri);
+                if (toUri == entry.Uri)
+                    _backStack.Pop();
                 // Cleared so the following push in RecordNavigation is skipped and the page being
                 // left does not re-enter history.
                 CurrentEntry = null;
@@ -381,7 +383,7 @@ namespace NorveVia.UI.Common.Navigation
                 return true;
             }
 
-            if (currentViewUri.Contains(escapedViewName))
+            if (currentViewUri.IndexOf(escapedViewName, StringComparison.OrdinalIgnoreCase) >= 0)
             {
                 int indexOfArgumentsBeginning = currentViewUri.IndexOf('?');
                 // Greater than zero, not zero or more: a '?' in the first position is left in
