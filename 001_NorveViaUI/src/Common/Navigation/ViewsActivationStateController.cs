@@ -31,7 +31,7 @@ namespace NorveVia.UI.Common.Navigation
             if (regionManager == null)
             {
                 // Falls back to the nearest visual ancestor that has a region manager attached.
-                regionManager = target.TraverseVisualParents().Select(RegionManager.GetRegionManager).FirstOrDefault();
+                regionManager = target.TraverseVisualParents().Select(RegionManager.GetRegionManager).FirstOrDefault(manager => manager != null);
             }
 
             if (regionManager == null)
