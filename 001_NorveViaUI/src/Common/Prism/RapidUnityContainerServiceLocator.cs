@@ -70,7 +70,7 @@ public sealed class RapidUnityContainerServiceLocator : IServiceLocator
     /// <returns>The requested service instance.</returns>
     /// <param name="serviceType">Type of object requested.</param>
     /// <param name="key">Key of the instance requested.</param>
-    public object GetInstance(Type serviceType, string key) => _rapidUnityContainer.Resolve(serviceType);
+    public object GetInstance(Type serviceType, string key) => _rapidUnityContainer.Resolve(serviceType, key);
 
     /// <summary>
     /// Gets the instance of the given service type.
