@@ -35,14 +35,22 @@ public sealed class FilesCopyingService : IFilesCopyingService
             string pathsFrom = StringsToMultiString(from);
             string pathsTo = StringsToMultiString(to);
 
-            operation.pFrom = Marshal.StringToHGlobalUni(pathsFrom);
-            operation.pTo = Marshal.StringToHGlobalUni(pathsTo);
-            operation.fFlags = ShFileOperationFlags.FOF_MULTIDESTFILES | ShFileOperationFlags.FOF_NOCONFIRMMKDIR |
-                               ShFileOperationFlags.FOF_NO_CONNECTED_ELEMENTS;
-            operation.fAnyOperationsAborted = 0;
-            operation.hNameMappings = IntPtr.Zero;
+            try
+            {
+                operation.pFrom = Marshal.StringToHGlobalUni(pathsFrom);
+                operation.pTo = Marshal.StringToHGlobalUni(pathsTo);
+                operation.fFlags = ShFileOperationFlags.FOF_MULTIDESTFILES | ShFileOperationFlags.FOF_NOCONFIRMMKDIR |
+                                   ShFileOperationFlags.FOF_NO_CONNECTED_ELEMENTS;
+                operation.fAnyOperationsAborted = 0;
+                operation.hNameMappings = IntPtr.Zero;
 
-            return Shell32Dll.SHFileOperation(ref operation);
+                return Shell32Dll.SHFileOperation(ref operation);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(operation.pFrom);
+                Marshal.FreeHGlobal(operation.pTo);
+            }
         }
     }
 
