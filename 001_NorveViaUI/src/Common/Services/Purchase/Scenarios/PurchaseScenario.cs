@@ -15,7 +15,7 @@ public abstract class PurchaseScenario
     /// <summary>
     /// Null until custom tracking is set up; InitializeCustomTracking is the shown way to start it.
     /// </summary>
-    public abstract Guid? CustomTrackingId { get; set; }
+    public abstract Guid? CustomTrackingId { get; }
     
     public abstract bool IsEmpty { get; }
     public abstract PurchaseScenario AddViewTag(string viewTag);
