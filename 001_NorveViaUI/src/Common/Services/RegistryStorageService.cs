@@ -41,8 +41,9 @@ namespace NorveVia.UI.Common.Services
             if (_driverBlockingsLog != null && _driverBlockingsLog.Value.IsAvailable)
             {
                 // Stored in a static field, so the latest list is shared by every instance.
-                _blocks = _driverBlockingsLog.Value.ServiceInstance.GetLastBlockings();
-                Trace.TraceError($"Total driver blocks: {_blocks.Count}");
+                var blocks = _driverBlockingsLog.Value.ServiceInstance.GetLastBlockings();
+                _blocks = blocks;
+                Trace.TraceError($"Total driver blocks: {blocks.Count}");
             }
         }
         
