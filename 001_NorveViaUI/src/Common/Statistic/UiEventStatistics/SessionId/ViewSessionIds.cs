@@ -41,7 +41,7 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics.SessionId
                 if (parentElement != null)
                 {
                     Tracer.TraceWarning($"Check sessionIds for parent element: {parentElement}");
-                    return Get(parentElement, searchInParents);    
+                    return (Get(parentElement, searchInParents).sessionIds, window);
                 }
                 
                 Tracer.TraceWarning($"Parent element wasn't found, return window: {window}");
