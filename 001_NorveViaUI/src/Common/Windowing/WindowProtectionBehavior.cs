@@ -43,11 +43,15 @@ namespace NorveVia.UI.Common.Windowing
             if (handler == null)
             {
                 // The window handle does not exist until the element is loaded, so the hook is
-                // installed on Loaded; setting the property again before then adds another Loaded
-                // handler.
-                window.Loaded += (o, a) =>
+                // installed on Loaded unless the element is already loaded; a Loaded handler added
+                // by setting the property again finds the hook installed and does nothing.
+                RoutedEventHandler install = (o, a) =>
                                 {
-                                    handler = new HookClass(Window.GetWindow(window), shouldProtect);
+                                    if (GetHookHandler(window) != null)
+                                    {
+                                        return;
+                                    }
+                                    handler = new HookClass(Window.GetWindow(window), GetCloseProtection(window));
                                     if (PresentationSource.FromVisual(window) is HwndSource hWndSource)
                                     {
                                         hWndSource.AddHook(handler.WndProc);
@@ -57,6 +61,14 @@ namespace NorveVia.UI.Common.Windowing
                                         SetHookHandler(window, handler);
                                     }
                                 };
+                if (window.IsLoaded)
+                {
+                    install(window, null);
+                }
+                else
+                {
+                    window.Loaded += install;
+                }
             }
             else
             {
@@ -79,7 +91,7 @@ namespace NorveVia.UI.Common.Windowing
             public IntPtr WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
             {
                 //wm_close
-                const int closeMessageNumber = 2;
+                const int closeMessageNumber = 0x0010;
 
                 if (msg == closeMessageNumber)
                 {
