@@ -65,5 +65,23 @@ namespace NorveVia.Tests.Common
             sender.Dispose();
             Assert.True(sink.IsDisposed);
         }
+
+        [Fact]
+        public void ASenderThatArrivesAfterDisposeIsDisposed()
+        {
+            var sink = new Sink();
+            using var gate = new ManualResetEventSlim();
+            var container = new UnityContainer();
+            container.RegisterType<IUiStatistics>(_ =>
+            {
+                gate.Wait();
+                return sink;
+            });
+            var sender = new DeferredUiStatisticSender(new DeferredService<IUiStatistics>(container));
+
+            sender.Dispose();
+            gate.Set();
+            Assert.True(SpinWait.SpinUntil(() => sink.IsDisposed, TimeSpan.FromSeconds(5)));
+        }
     }
 }

@@ -21,6 +21,8 @@ namespace NorveVia.UI.Platform.Services.Statistics
         private readonly DeferredService<IUiStatistics> _senderAwaiter;
         private IUiStatistics _uiStatistics;
         private readonly ConcurrentQueue<Action> _eventsQueue = new ConcurrentQueue<Action>();
+        private readonly object _sync = new object();
+        private bool _disposed;
 
         public DeferredUiStatisticSender(DeferredService<IUiStatistics> senderAwaiter)
         {
@@ -60,8 +62,14 @@ namespace NorveVia.UI.Platform.Services.Statistics
 
         public void Dispose()
         {
-            // There is nothing to dispose until the real sender has arrived.
-            _uiStatistics?.Dispose();
+            // A real sender that arrives after this is disposed when it arrives.
+            IUiStatistics uiStatistics;
+            lock (_sync)
+            {
+                _disposed = true;
+                uiStatistics = _uiStatistics;
+            }
+            uiStatistics?.Dispose();
         }
 
         public T QueryInterface<T>()
@@ -73,7 +81,17 @@ namespace NorveVia.UI.Platform.Services.Statistics
         {
             // Publishing the instance first makes new events go straight to it while the queue is
             // replayed.
-            System.Threading.Interlocked.Exchange(ref _uiStatistics, uiStatistics);
+            bool disposed;
+            lock (_sync)
+            {
+                System.Threading.Interlocked.Exchange(ref _uiStatistics, uiStatistics);
+                disposed = _disposed;
+            }
+            if (disposed)
+            {
+                uiStatistics?.Dispose();
+                return;
+            }
             // Replays in enqueue order. Enumerating a ConcurrentQueue leaves its items in place.
             foreach (Action action in _eventsQueue)
             {
@@ -89,7 +107,15 @@ namespace NorveVia.UI.Platform.Services.Statistics
             }
             else
             {
-                _eventsQueue.Enqueue(GetActionWithTrace(sendEventAction, eventName));
+                lock (_sync)
+                {
+                    if (_uiStatistics == null)
+                    {
+                        _eventsQueue.Enqueue(GetActionWithTrace(sendEventAction, eventName));
+                        return ResultCode.sOk;
+                    }
+                }
+                GetActionWithTrace(sendEventAction, eventName)();
             }
 
             // Always reports Ok, whether the event was sent now or queued. The real result is only
