@@ -169,12 +169,6 @@ namespace NorveVia.UI.Core.Visuals.AttachedBehaviors
 				{
 					control.Unloaded += OnControlUnloaded;
 				}
-
-				// An element that is not loaded runs the unload command at once.
-				if (!control.IsLoaded)
-				{
-					OnControlUnloaded(control, new RoutedEventArgs());
-				}
 			}
 			else if (hasHandlers)
 			{
