@@ -75,9 +75,8 @@ namespace NorveVia.UI.Core.Visuals.AttachedBehaviors
 				return;
 			}
 
-			// A new notifier is created on each change, so disabling only unsubscribes the newly
-			// created one.
-			var styleChangeNotifier = new DependencyPropertyChangeNotifier(path, FrameworkElement.StyleProperty);
+			// The notifier stored on the path is reused, so disabling unsubscribes the same one.
+			var styleChangeNotifier = GetStyleChangeNotifier(path) ?? new DependencyPropertyChangeNotifier(path, FrameworkElement.StyleProperty);
 
 			SetStyleChangeNotifier(path, styleChangeNotifier);
 
@@ -142,7 +141,7 @@ namespace NorveVia.UI.Core.Visuals.AttachedBehaviors
 		private static Geometry CreatePathStub(double width, double height)
 		{
 			// A width and height of 16 give "M0,0 h 16 v 16 h -16 v -16", a closed square.
-			return Geometry.Parse($"M0,0 h {width} v {height} h {-width} v {-height}");
+			return Geometry.Parse(System.FormattableString.Invariant($"M0,0 h {width} v {height} h {-width} v {-height}"));
 		}
 	}
 }
