@@ -49,8 +49,9 @@ namespace NorveVia.UI.Core.Visuals.Controls.Browser
         public static readonly DependencyProperty JavascriptEnabledProperty=DependencyProperty.Register("JavascriptEnabled",typeof(bool),typeof(IEBrowserControl));
         public static readonly DependencyProperty ContentProviderProperty=DependencyProperty.Register(nameof(ContentProvider),typeof(ContentProvider),typeof(IEBrowserControl),new FrameworkPropertyMetadata(null,FrameworkPropertyMetadataOptions.AffectsRender,OnContentSourceChanged));
         /// <summary>
-        /// IsBusy starts true and is only cleared once a navigation completes or no error page
-        /// exists. This keeps the busy indicator visible from the moment the control is created.
+        /// IsBusy starts true and is only cleared once a navigation completes, a host callback takes
+        /// an error, or no error page exists. This keeps the busy indicator visible from the moment
+        /// the control is created.
         /// </summary>
         private static readonly DependencyPropertyKey _isBusyPropertyKey=DependencyProperty.RegisterReadOnly(nameof(IsBusy),typeof(bool),typeof(IEBrowserControl),new FrameworkPropertyMetadata(true){AffectsArrange=true,PropertyChangedCallback=OnBusyChanged});
         public static readonly DependencyProperty IsBusyProperty=_isBusyPropertyKey.DependencyProperty;
@@ -534,7 +535,11 @@ namespace NorveVia.UI.Core.Visuals.Controls.Browser
             }
             // A host PageLoadedCallback takes full charge of errors. The built-in error pages are
             // used only when no callback is set.
-            BrowserOptions.PageLoadedCallback.Do(cb => cb.PageLoadFailed(error)).Otherwise(() => ShowInternalErrorPage(error));
+            BrowserOptions.PageLoadedCallback.Do(cb =>
+            {
+                IsNavigatingToContent=false;
+                cb.PageLoadFailed(error);
+            }).Otherwise(() => ShowInternalErrorPage(error));
         }
 
         private void RefreshHtml(object o,EventArgs args)
@@ -593,6 +598,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.Browser
             WebBrowser.NewWindow+=OnNewWindow;
             WebBrowser.ClientSizeChanged+=OnClientSizeChanged;
             WebBrowser.ScrollBarsEnabled=ScrollBarsEnabled;
+            BrowserOptions.Optional().Do(RegisterServices);
             // Prepare runs after all handlers are attached, so events raised during preparation
             // are not lost.
             WebBrowser.Prepare();
@@ -610,7 +616,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.Browser
             Trace.TraceInformation($"WebBrowser - OnNewWindow. StatusText = {uri}");
             // StatusText is taken as the link target of the pop-up. When it is not a valid URI the
             // pop-up is not cancelled, and the browser's own new-window handling goes ahead.
-            if(!Uri.TryCreate(uri,UriKind.RelativeOrAbsolute,out _))
+            if(!Uri.TryCreate(uri,UriKind.Absolute,out _))
             {
                 Trace.TraceError("WebBrowser - OnNewWindow. Cannot create uri from status text");
                 return;
