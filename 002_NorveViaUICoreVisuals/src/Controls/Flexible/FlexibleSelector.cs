@@ -182,11 +182,12 @@ namespace NorveVia.UI.Core.Visuals.Controls.Flexible
             // The inner selector gets a copy of the items. Later changes reach it only through the
             // CollectionChanged rebuild.
             _selector.ItemsSource = new ObservableCollection<object>(ItemsSource.Cast<object>());
+            _selector.UpdateLayout();
 
             _items.Clear();
             foreach (var item in ItemsSource)
             {
-                // Containers are looked up right after ItemsSource is assigned. An item that has
+                // Containers are looked up after the forced layout pass has generated them. An item that has
                 // no generated container fails the guard.
                 var selectorItem = (FrameworkElement)_selector.ItemContainerGenerator.ContainerFromItem(item);
                 Guard.IsNotNull(selectorItem, "selectorItem", nameof(selectorItem));
