@@ -125,13 +125,17 @@ namespace NorveVia.UI.Core.Visuals.Controls.HyperlinkSequenceControl
 
             if (!string.IsNullOrWhiteSpace(HyperlinkCaption))
             {
-                // The caption Run takes a copy of the caption's own binding, so it follows later
-                // value changes without a rebuild.
+                // When the caption is bound, the caption Run takes a copy of that binding, so it
+                // follows later value changes without a rebuild.
                 if (GetBindingExpression(HyperlinkCaptionProperty) is BindingExpression captionBinding)
                 {
                     var captionRun = new Run();
                     captionRun.SetBinding(Run.TextProperty, captionBinding.ParentBinding);
                     Inlines.Add(captionRun);
+                }
+                else
+                {
+                    Inlines.Add(new Run { Text = HyperlinkCaption });
                 }
 
                 // A single space keeps the caption apart from whatever follows.
