@@ -43,6 +43,8 @@ namespace NorveVia.UI.Core.Visuals.Controls.PathTextBlock
             DefaultStyleKeyProperty.OverrideMetadata(typeof(PathTextBlock), new FrameworkPropertyMetadata(typeof(PathTextBlock)));
         }
 
+        private SizeChangedEventHandler sizeChangedHandler;
+
         public PathTextBlock()
         {
             Loaded += (object o, RoutedEventArgs e) => InitInlines();
@@ -132,7 +134,9 @@ namespace NorveVia.UI.Core.Visuals.Controls.PathTextBlock
 
                 inline.SetBinding(TextProperty, bindingExpression.ParentBindingBase);
                 // Each size change coerces again, so trimming follows the available width.
-                SizeChanged += (object o, SizeChangedEventArgs e) => inline.CoerceValue(TextProperty);
+                SizeChanged -= sizeChangedHandler;
+                sizeChangedHandler = (object o, SizeChangedEventArgs e) => inline.CoerceValue(TextProperty);
+                SizeChanged += sizeChangedHandler;
             }
         }
 
