@@ -59,7 +59,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid.Metadata
         public readonly double Width => _width;
         public override string ToString()
         {
-            var isVisibleByDefault = IsVisibleByDefault ? "" : " IsVisibleByDefault=true";
+            var isVisibleByDefault = IsVisibleByDefault ? "" : " IsVisibleByDefault=false";
             var sid = Name == "Id" ? "" : $" Id={Id}";
             return $"{Name}{isVisibleByDefault} Header='{Header}'{sid}";
         }
