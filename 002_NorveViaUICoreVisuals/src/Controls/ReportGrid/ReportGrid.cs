@@ -323,6 +323,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid
 			// settings were read from, even if the PersistentStorage property changes later.
 			var columnStorage = new UserGridColumnPersistentStorage(_persistentStorage = PersistentStorage);
 			var gridColumns = listView.Columns;
+			gridColumns.CollectionChanged -= Columns_CollectionChanged;
 			var metaColumns = GetMetaColumns();
 			// Declared columns are replaced only when metadata produced columns.
 			if (metaColumns.Any())
@@ -357,6 +358,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid
 					throw new InvalidOperationException($"{viewName} ({GetType().Name}) has column without {nameof(Column)}.{nameof(Column.Id)} property.");
 
 				viewHeader.ContextMenu = FilterContextMenu;
+				viewHeader.MouseRightButtonUp -= Header_MouseRightButtonUp;
 				viewHeader.MouseRightButtonUp += Header_MouseRightButtonUp;
 
 				UserGridColumnSettings? settings = columnStorage.TryGetColumnSettings(viewName, columnId.ToString()!);
@@ -396,6 +398,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid
 				// saved or default display index is kept here even before the reorder below runs.
 				ColumnInfo columnInfo = new ColumnInfo(this, i, columnId, viewColumn.Header, settings?.Width ?? column.Width, settings?.IsVisible ?? isVisibleByDefault, settings?.DisplayIndex ?? i, viewHeader, false);
 				columnInfo.PropertyChanged += OnColumnInfoPropertyChanged;
+				((INotifyPropertyChanged)viewColumn).PropertyChanged -= OnGridViewColumnPropertyChanged;
 				((INotifyPropertyChanged)viewColumn).PropertyChanged += OnGridViewColumnPropertyChanged;
 				viewHeader.DataContext = columnInfo;
 				newColumns.Add(columnInfo);
@@ -411,8 +414,9 @@ namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid
 				gridColumns.CopyTo(viewArray, 0);
 				// Replays the saved display order. Entries are sorted by their saved index.
 				// Whenever two consecutive saved indexes are more than one apart, diff grows by
-				// that gap, and every later target is shifted down by diff. Example: saved indexes
-				// 0, 1, 4 give a gap of 3 at the last entry, so its target becomes 4 - 3 = 1. A
+				// the number of skipped indexes, and every later target is shifted down by diff.
+				// Example: saved indexes 0, 1, 4 skip 2 indexes at the last entry, so its target
+				// becomes 4 - 2 = 2. A
 				// move is skipped when the column is already in place or the target falls outside
 				// the collection.
 				var displayIndexArray = displayIndexes.OrderBy(x => x.Value).ToArray();
@@ -421,7 +425,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid
 				foreach (KeyValuePair<int, int> pair in displayIndexArray)
 				{
 					if (pair.Value - iterator > 1)
-						diff += pair.Value - iterator;
+						diff += pair.Value - iterator - 1;
 
 					iterator = pair.Value;
 					int index = gridColumns.IndexOf(viewArray[pair.Key]);
@@ -562,6 +566,10 @@ namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid
 		private void OnLoaded(object sender, RoutedEventArgs e)
 		{
 			Trace.TraceInformation("OnLoaded begin " + GetHashCode());
+			RemoveHandler(System.Windows.Controls.Primitives.ButtonBase.ClickEvent, new RoutedEventHandler(this.GridViewColumnHeaderClickedHandler));
+			AddHandler(System.Windows.Controls.Primitives.ButtonBase.ClickEvent, new RoutedEventHandler(this.GridViewColumnHeaderClickedHandler));
+			DependencyPropertyDescriptor.FromProperty(ViewProperty, typeof(ListView)).RemoveValueChanged(this, ViewChanged);
+			DependencyPropertyDescriptor.FromProperty(ViewProperty, typeof(ListView)).AddValueChanged(this, ViewChanged);
 			InitColumnInfos();
 			Trace.TraceInformation("OnLoaded end " + GetHashCode());
 		}
@@ -574,8 +582,6 @@ namespace NorveVia.UI.Core.Visuals.Controls.ReportGrid
 			// A new delegate over the same method and target compares equal, so these calls detach
 			// the handlers added in the constructor.
 			RemoveHandler(System.Windows.Controls.Primitives.ButtonBase.ClickEvent, new RoutedEventHandler(this.GridViewColumnHeaderClickedHandler));
-			RemoveHandler(LoadedEvent, new RoutedEventHandler(OnLoaded));
-			RemoveHandler(UnloadedEvent, new RoutedEventHandler(OnUnloaded));
 			DependencyPropertyDescriptor.FromProperty(ViewProperty, typeof(ListView)).RemoveValueChanged(this, ViewChanged);
 			Trace.TraceInformation("OnUnloadedEvent end " + GetHashCode());
 		}
