@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -8,7 +9,6 @@ using System.Linq;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox.Core;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox.Core.Filter;
 using NorveVia.UI.Core.Visuals.Controls.TreeListBox.ViewModel;
-using NorveVia.UI.Framework.Exceptions;
 using Xunit;
 
 namespace NorveVia.Tests.Visuals
@@ -64,6 +64,14 @@ namespace NorveVia.Tests.Visuals
             public int ResetCount { get; private set; }
 
             public override IEnumerable<string> GetValues(object item) => _tags.TryGetValue((Item)item, out var tags) ? tags : Array.Empty<string>();
+
+            public ConcurrentQueue<object> Removed { get; } = new();
+
+            public override void OnItemsRemoved(ICollection removedItems)
+            {
+                foreach (var item in removedItems)
+                    Removed.Enqueue(item);
+            }
 
             public override void Reset() => ResetCount++;
         }
@@ -130,18 +138,39 @@ namespace NorveVia.Tests.Visuals
         }
 
         [Fact]
-        public void UnsupportedCollectionChangesThrowAndDetachResetsSources()
+        public void MovesAreAcceptedAndDetachResetsSources()
         {
             var tree = new Tree(new Item("a"), new Item("b"));
             var source = new TagSource(new Dictionary<Item, string[]>());
             var model = new FilteredTreeModel(tree, new DisplayedDataStorage(), new FilterOptions { FilterSources = new[] { source } });
 
-            Assert.Throws<UnexpectedValueException>(() => tree.RootItems.Move(0, 1));
+            tree.RootItems.Move(0, 1);
 
             model.DetachFromSourceTreeModel();
             // Sources are reset on a worker task.
             Assert.True(SpinWaitFor(() => source.ResetCount == 1));
             tree.RootItems.Move(0, 1);
+        }
+
+        [Fact]
+        public void ClearedAndReplacedItemsAreReportedRemovedAndNoLongerWatched()
+        {
+            var a = new Item("a");
+            var c = new Item("c");
+            var tree = new Tree(a, c);
+            var storage = new DisplayedDataStorage();
+            var source = new TagSource(new Dictionary<Item, string[]>());
+            new FilteredTreeModel(tree, storage, new FilterOptions { FilterSources = new[] { source } });
+
+            tree.RootItems[1] = new Item("b");
+            tree.RootItems.Clear();
+
+            Assert.True(SpinWaitFor(() => source.Removed.Count == 3));
+            Assert.Equal(new[] { "a", "b", "c" }, Names(source.Removed).OrderBy(n => n));
+            // A cleared item's changes no longer reach the storage, so its read value stays.
+            Assert.Equal(new[] { "a" }, storage.GetFilterValues(a, new[] { nameof(Item.Name) }));
+            a.Name = "z";
+            Assert.Equal(new[] { "a" }, storage.GetFilterValues(a, new[] { nameof(Item.Name) }));
         }
 
         private static bool SpinWaitFor(Func<bool> condition) => System.Threading.SpinWait.SpinUntil(condition, TimeSpan.FromSeconds(5));

@@ -24,6 +24,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.Core
         private readonly DisplayedDataStorage _displayedDataStorage;
         private readonly TreeModelWhereProjection<object> _treeModel;
         private readonly ConcurrentDictionary<object, KeyValuePair<string, string>[]> _filteredValuesCache = new ConcurrentDictionary<object, KeyValuePair<string, string>[]>(); 
+        private readonly Dictionary<INotifyCollectionChanged, object[]> _collectionSnapshots = new Dictionary<INotifyCollectionChanged, object[]>();
 
         /// <summary>
         /// Initializes a new instance of the FilteredTreeModel class.
@@ -137,10 +138,11 @@ namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.Core
         }
 
         /// <summary>
-        /// Only Add and Remove are handled; Replace, Move and Reset throw UnexpectedValueException.
+        /// Add, Remove, Replace, Move and Reset are handled; any other action throws UnexpectedValueException.
         /// </summary>
         private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs notifyCollectionChangedEventArgs)
         {
+            var senderCollection = sender as INotifyCollectionChanged;
             switch (notifyCollectionChangedEventArgs.Action)
             {
                 case NotifyCollectionChangedAction.Add:
@@ -158,12 +160,49 @@ namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.Core
                         UnsubscribeFromPropertyChangedEvent(item);
                     }
                     break;
+                case NotifyCollectionChangedAction.Replace:
+                    foreach (var item in notifyCollectionChangedEventArgs.OldItems)
+                    {
+                        _displayedDataStorage.ItemChanged(item);
+                        UnsubscribeFromPropertyChangedEvent(item);
+                    }
+                    foreach (var item in notifyCollectionChangedEventArgs.NewItems)
+                    {
+                        SubscribeToPropertyChangedEvent(item);
+                    }
+                    break;
+                case NotifyCollectionChangedAction.Move:
+                    break;
+                case NotifyCollectionChangedAction.Reset:
+                {
+                    object[] oldItems = null;
+                    if (senderCollection != null)
+                        _collectionSnapshots.TryGetValue(senderCollection, out oldItems);
+                    oldItems = oldItems ?? new object[0];
+                    var currentItems = (sender as IEnumerable)?.Cast<object>().ToArray() ?? new object[0];
+                    foreach (var item in oldItems)
+                    {
+                        _displayedDataStorage.ItemChanged(item);
+                        UnsubscribeFromPropertyChangedEvent(item);
+                    }
+                    foreach (var item in currentItems)
+                    {
+                        SubscribeToPropertyChangedEvent(item);
+                    }
+                    var removedItems = oldItems.Except(currentItems).ToArray();
+                    if (removedItems.Length > 0)
+                        NotifyFilterSourcesOnItemsRemoved(removedItems);
+                    break;
+                }
                 default:
                     throw new UnexpectedValueException(notifyCollectionChangedEventArgs.Action);
             }
 
-            if(notifyCollectionChangedEventArgs.OldItems?.Count > 0)
+            if(notifyCollectionChangedEventArgs.Action != NotifyCollectionChangedAction.Move && notifyCollectionChangedEventArgs.OldItems?.Count > 0)
                 NotifyFilterSourcesOnItemsRemoved(notifyCollectionChangedEventArgs.OldItems);
+
+            if (senderCollection != null && _collectionSnapshots.ContainsKey(senderCollection))
+                _collectionSnapshots[senderCollection] = ((IEnumerable)sender).Cast<object>().ToArray();
         }
 
         private void NotifyFilterSourcesOnItemsRemoved(ICollection removedItems)
@@ -208,6 +247,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.Core
             if (observableCollection != null)
             {
                 observableCollection.CollectionChanged += _collectionChangedEventHandler;
+                _collectionSnapshots[observableCollection] = collection.Cast<object>().ToArray();
             }
             foreach (var item in collection)
             {
@@ -221,6 +261,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.TreeListBox.Core
             if (observableCollection != null)
             {
                 observableCollection.CollectionChanged -= _collectionChangedEventHandler;
+                _collectionSnapshots.Remove(observableCollection);
             }
             foreach (var item in collection)
             {
