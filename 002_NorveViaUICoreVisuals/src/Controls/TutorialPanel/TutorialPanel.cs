@@ -728,14 +728,14 @@ namespace NorveVia.UI.Core.Visuals.Controls.TutorialPanel
             {
                 var oldIndex = Pages.IndexOf(oldContent);
                 var newIndex = Pages.IndexOf(newContent);
-                // A drop in index raises ForwardAnimationLaunched and a rise raises
+                // A rise in index raises ForwardAnimationLaunched and a drop raises
                 // BackAnimationLaunched, exactly as the inline labels say; an equal index raises
                 // neither.
-                if (oldIndex > newIndex) // forward
+                if (oldIndex < newIndex) // forward
                 {
                     LaunchAnimation(ForwardAnimationLaunchedEvent);
                 }
-                if (oldIndex < newIndex) // back
+                if (oldIndex > newIndex) // back
                 {
                     LaunchAnimation(BackAnimationLaunchedEvent);
                 }
