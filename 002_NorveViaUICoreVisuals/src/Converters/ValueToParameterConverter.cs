@@ -43,9 +43,9 @@ public class ValueToParameterConverter : IValueConverter
         var last = GreaterThanOrEqualCollection.First();
         foreach (var item in GreaterThanOrEqualCollection)
         {
-            // Comparison is strict: with keys 0, 10 and 20, a value of 15 picks 10's entry, but
-            // exactly 10 picks 0's entry.
-            if (item.Key < doubleValue)
+            // Comparison is inclusive: with keys 0, 10 and 20, a value of 15 picks 10's entry, and
+            // exactly 10 also picks 10's entry.
+            if (item.Key <= doubleValue)
                 last = item;
             else
                 break;
