@@ -122,9 +122,9 @@ namespace NorveVia.UI.Core.Visuals.Extensions
             GeneralTransform transform = view.TransformToVisual(scrollViewer);
             Point controlInScroll = transform.Transform(new Point(0, 0));
 
-            // Example: offset 100, element top 50 within the viewer, height 40 gives 170, the
-            // offset of the element's midpoint.
-            double neededOffsetY = scrollViewer.VerticalOffset + controlInScroll.Y + view.ActualHeight / 2;
+            // Example: offset 100, element top 50 within the viewer, height 40, viewport 200 gives 70,
+            // which places the element's midpoint at the viewport's center.
+            double neededOffsetY = scrollViewer.VerticalOffset + controlInScroll.Y + view.ActualHeight / 2 - scrollViewer.ViewportHeight / 2;
 
             scrollViewer.ScrollToVerticalOffset(neededOffsetY);
         }
