@@ -60,7 +60,8 @@ namespace NorveVia.UI.Core.Visuals.ExternalResources
                 {
                     // A file that parses but has a root other than ResourceDictionary is treated
                     // as an error.
-                    if (XamlReader.Load(XmlReader.Create(_externalDictionaryPath)) is not ResourceDictionary resourceDictionary)
+                    using var xmlReader = XmlReader.Create(_externalDictionaryPath);
+                    if (XamlReader.Load(xmlReader) is not ResourceDictionary resourceDictionary)
                         throw new InvalidOperationException($"External resource file '{_externalDictionaryPath}' doesn't contain resource dictionary");
                     
                     Tracer.TraceInformation($"External resource dictionary loaded successfully: Scope - '{_scopeKey}', ResourceCount - {resourceDictionary.Count}");
