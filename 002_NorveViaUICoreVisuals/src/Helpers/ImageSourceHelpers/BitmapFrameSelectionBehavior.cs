@@ -81,7 +81,7 @@ namespace NorveVia.UI.Core.Visuals.Helpers.ImageSourceHelpers
             // Turned off before the new source is assigned, so the bitmap created at the current
             // DPI is not snapped to device pixels.
             image.SnapsToDevicePixels = false;
-            image.Source = BitmapSource.Create(closestIconSourceFrame.PixelWidth, closestIconSourceFrame.PixelHeight, dpiX, dpiY, bitmapFrame.Format, bitmapFrame.Palette, imageData, stride);
+            image.Source = BitmapSource.Create(closestIconSourceFrame.PixelWidth, closestIconSourceFrame.PixelHeight, dpiX, dpiY, closestIconSourceFrame.Format, closestIconSourceFrame.Palette, imageData, stride);
         }
     }
 }
