@@ -107,7 +107,7 @@ public class FlagPicker : Control
             // Clearing Source keeps the flag of a previous region from staying on screen.
             Source = null;
 
-            Guard.Assert(enumValue is null, $"region {this.Flag} not found in flags list!");
+            Guard.Assert(this.Flag.Length == 0, $"region {this.Flag} not found in flags list!");
         }
     }
 
