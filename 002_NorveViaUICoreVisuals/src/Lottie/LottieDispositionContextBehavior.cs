@@ -22,6 +22,11 @@ namespace NorveVia.UI.Core.Visuals.Lottie
         {
             base.OnDetaching();
             AssociatedObject.NotNull(nameof(AssociatedObject)).Loaded -= OnLoaded;
+            if (_dispositionContext != null)
+            {
+                _dispositionContext.Disposed -= OnContextDisposed;
+                _dispositionContext = null;
+            }
         }
 
         private void OnLoaded(object sender, RoutedEventArgs e)
