@@ -64,9 +64,21 @@ namespace NorveVia.UI.Core.Visuals.MarkupExtensions
 	{
 		protected override bool HasValue(object value)
 		{
-			// Convert.ToInt64 throws for values that are not numeric, and rounds fractions, so 0.4
-			// counts as zero.
-			return value != null && Convert.ToInt64(value) != 0;
+			// Fractions are kept, so 0.4 counts as a value; a string that is not numeric is shown
+			// as it is.
+			if (value == null)
+			{
+				return false;
+			}
+
+			try
+			{
+				return Convert.ToDouble(value) != 0;
+			}
+			catch (FormatException)
+			{
+				return true;
+			}
 		}
 	}
 }
