@@ -527,7 +527,9 @@ namespace NorveVia.UI.Core.Visuals.Statistic
             //  Button:Content - ViewModel
             if (dataContext is Enum)
             {
-                var parent = VisualTreeHelper.GetParent(targetControl);
+                var parent = targetControl is Visual or System.Windows.Media.Media3D.Visual3D
+                    ? VisualTreeHelper.GetParent(targetControl)
+                    : LogicalTreeHelper.GetParent(targetControl);
                 if (parent is not null)
                 {
                     var validDataContext = GetCommandDataContext(parent, out var validCommandSourceObject, out var _, out var _);
