@@ -311,11 +311,13 @@ namespace NorveVia.UI.Platform.Services.Alerts
                 () =>
                 {
                     // Restricted mode is checked on the UI thread before any view is built. If the
-                    // alert returns here, the event is never set and the caller waits out the full
-                    // timeout.
+                    // alert returns here, Timeout is set at once, the result the caller got after
+                    // the full wait, and the event releases the caller.
                     if (this._isRestrictedMode)
                     {
                         AlertTracer.TraceProcessingInformation(alertContext, "Restricted mode is on, alert will not be shown", typeof(TViewType));
+                        alertContext.TrySetRequestResult(RequestResult.Timeout);
+                        waitShowEvent.Set();
                         return;
                     }
 
