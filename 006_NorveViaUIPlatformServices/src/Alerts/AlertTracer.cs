@@ -280,10 +280,10 @@ namespace NorveVia.UI.Platform.Services.Alerts
         private static bool IsFlagsValid(System.Type enumType, uint flags)
         {
             Guard.Argument(enumType.IsEnum, null, "enumType.IsEnum");
-            // The loop walks single bits from 1 upward. The int turns negative after bit 30, and
-            // the loop ends there.
+            // The loop walks single bits from 1 upward. The int turns negative at bit 31 and
+            // becomes zero after it, and the loop ends there.
             var constFlag = 1;
-            while (constFlag > 0)
+            while (constFlag != 0)
             {
                 // Any set bit that is not itself a defined enum value makes the whole mask
                 // invalid. For example, a mask of 0x5 is valid only if both 1 and 4 are defined.
