@@ -19,8 +19,8 @@ namespace NorveVia.UI.Common
 			T saveItem = (T) list[from].DeepCopyStruct();
 			list.RemoveAt(from);
 
-			// After removal Count has shrunk by one, so to equal to the new Count appends.
-			if (to == list.Count)
+			// After removal Count has shrunk by one, so to at or past the new Count appends.
+			if (to >= list.Count)
 			{
 				list.Add(saveItem);
 			}
