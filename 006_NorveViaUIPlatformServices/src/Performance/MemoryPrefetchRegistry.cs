@@ -319,10 +319,17 @@ namespace NorveVia.UI.Platform.Services.Performance
             if (regionSize <= 0)
                 return false;
 
+            long span = offset + regionSize;
+            if (span > int.MaxValue)
+            {
+                startAddress = baseAddress;
+                span = Math.Min(regionSize, int.MaxValue);
+            }
+
             regionInfo.StartAddress = new IntPtr((long)startAddress);
-            // The size is cast to int, so the span from the allocation base must stay within int
-            // range.
-            regionInfo.Size = (int)(offset + regionSize);
+            // The size is an int, so a span from the allocation base beyond int range falls back
+            // to the queried sub-region alone.
+            regionInfo.Size = (int)span;
 
 
 
