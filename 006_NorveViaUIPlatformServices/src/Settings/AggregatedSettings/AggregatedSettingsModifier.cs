@@ -252,24 +252,20 @@ namespace NorveVia.UI.Platform.Services.Settings.AggregatedSettings
 				Tuple<SettingsContainer, Int32> settingsRequest = requestsMapping[(Int32)requestId];
 				// The count drops only when the container reports the request as finished; a false
 				// return keeps it pending.
+				Int32 remaining = Volatile.Read(ref this._numberRemainingRequests);
 				if (complete(settingsRequest.Item1, settingsRequest.Item2, result))
 				{
 					// Completion callbacks may come from native threads, so the decrement is
 					// atomic.
-					Interlocked.Decrement(ref this._numberRemainingRequests);
+					remaining = Interlocked.Decrement(ref this._numberRemainingRequests);
 				}
 
 				// Runs after every known completion, so Completed can fire more than once if
 				// further callbacks arrive after the count reaches zero.
-				this.RaiseCompletedEventIfPossible();
-			}
-		}
-
-		private void RaiseCompletedEventIfPossible()
-		{
-			if (!this.HasManyChangeRequests)
-			{
-				this._completed?.Invoke(this, EventArgs.Empty);
+				if (remaining <= 0)
+				{
+					this._completed?.Invoke(this, EventArgs.Empty);
+				}
 			}
 		}
 
