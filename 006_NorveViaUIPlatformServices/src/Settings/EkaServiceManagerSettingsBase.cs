@@ -154,7 +154,7 @@ namespace NorveVia.UI.Platform.Services.Settings
 
         public virtual void ResetSettingsToDefault()
         {
-            UpdateCurrentSettings(_defaultSettings.Value);
+            UpdateCurrentSettings(_defaultSettings.Value.DeepCopy());
         }
 
         public virtual TSettings GetResetLevelSettings()
