@@ -297,9 +297,9 @@ namespace NorveVia.UI.Platform.Services.Settings
 
             if (NeedSaveEnableProfileConfiguration)
             {
-                // This path always uses the asynchronous SetProfileInfo, even when
-                // ApplyChangesSync was called.
-                var errorCode = _taskManager.SetProfileInfo(_enableProfile, _cachedData.EnableProfileValue);
+                // This path uses the same mode as the value profile save, so ApplyChangesSync
+                // writes the enable profile synchronously too.
+                var errorCode = isAsync ? _taskManager.SetProfileInfo(_enableProfile, _cachedData.EnableProfileValue) : _taskManager.SetProfileInfoSync(_enableProfile, _cachedData.EnableProfileValue);
                 switch (errorCode)
                 {
                     case PragueErrorCode.OperationCancelled:
