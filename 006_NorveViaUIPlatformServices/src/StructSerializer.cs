@@ -80,19 +80,20 @@ namespace NorveVia.UI.Platform.Services
 				       && !type.IsEnum;
 			}
 
-			private static string SerializeCore<T>(T t)
+			private static string SerializeCore<T>(T t, Type declaredType = null)
 			{
 				var sb = new StringBuilder();
 				// Public instance fields are written first, then public properties, each in
 				// reflection order.
-				var fieldInfoList = typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public);
+				var type = declaredType ?? typeof(T);
+				var fieldInfoList = type.GetFields(BindingFlags.Instance | BindingFlags.Public);
 
 				foreach (var field in fieldInfoList)
 				{
 					sb.Append(SerializeValue(field.FieldType, () => field.GetValue(t), field.Name));
 				}
 
-				var propertyInfoList = typeof(T).GetProperties(BindingFlags.Instance | BindingFlags.Public);
+				var propertyInfoList = type.GetProperties(BindingFlags.Instance | BindingFlags.Public);
 
 				foreach (var property in propertyInfoList)
 				{
@@ -125,7 +126,7 @@ namespace NorveVia.UI.Platform.Services
 
 				// Nested objects recurse by their declared type; a null value is written as the
 				// text "null". A cycle between objects would recurse without end.
-				return $"<{fieldName}>{(fieldClass == null ? "null" : SerializeCore(fieldClass))}</{fieldName}>";
+				return $"<{fieldName}>{(fieldClass == null ? "null" : SerializeCore(fieldClass, fieldType))}</{fieldName}>";
 			}
 		}
 	}
