@@ -262,7 +262,7 @@ namespace NorveVia.UI.Platform.Services.Threats
 
                 if (ReferenceEquals(x, null) || ReferenceEquals(y, null))
                 {
-                    return ReferenceEquals(x, null) ? 0 : -1;
+                    return ReferenceEquals(x, null) ? 1 : -1;
                 }
 
                 // A later StatusChangeTime sorts first, which gives the descending order.
