@@ -155,9 +155,9 @@ namespace NorveVia.UI.Platform.Services.ViewNavigation
             }
             catch (Exception ex)
             {
-                // Errors are reported under the IVirtualDesktopManagerInternal2 type argument
-                // although the 22H2 interface id is passed.
-                VirtualDesktopManager.ProcessCreationException<IVirtualDesktopManagerInternal2>(ex, VirtualDesktopManagerGuids.IID_IVirtualDesktopManagerInternal22H2, VirtualDesktopManagerGuids.CLSID_VirtualDesktopManagerInternal);
+                // Errors are reported under the IVirtualDesktopManagerInternal22H2 type argument,
+                // matching the 22H2 interface id that is passed.
+                VirtualDesktopManager.ProcessCreationException<IVirtualDesktopManagerInternal22H2>(ex, VirtualDesktopManagerGuids.IID_IVirtualDesktopManagerInternal22H2, VirtualDesktopManagerGuids.CLSID_VirtualDesktopManagerInternal);
 
                 manager = null!;
                 return false;
