@@ -19,5 +19,13 @@ namespace NorveVia.Tests.Interop
 
             Assert.Throws<ArgumentOutOfRangeException>(() => vector.Insert(-1, null));
         }
+
+        [Fact]
+        public void AGeneratedListRejectsANegativeInsertIndex()
+        {
+            var list = new AcceptanceFactInfoList(new NoMemory());
+
+            Assert.Throws<ArgumentOutOfRangeException>(() => list.Insert(-1, null));
+        }
     }
 }
