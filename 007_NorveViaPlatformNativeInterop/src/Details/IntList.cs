@@ -33,7 +33,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, int item)
         {
-            if ((index < 0) && (index > Count))
+            if ((index < 0) || (index > Count))
             {
                 throw new System.ArgumentOutOfRangeException();
             }
