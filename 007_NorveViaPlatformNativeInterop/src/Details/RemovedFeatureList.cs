@@ -61,7 +61,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.RemovedFeature item)
         {
-            if ((index < 0) && (index > Count))
+            if ((index < 0) || (index > Count))
             {
                 throw new System.ArgumentOutOfRangeException();
             }
