@@ -71,7 +71,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
             add
             {
-                m_OnBrowserPluginsInfoChangedHandler += value;
+                OnBrowserPluginsInfoChangedHandler oldHandler, newHandler;
+                do
+                {
+                    oldHandler = m_OnBrowserPluginsInfoChangedHandler;
+                    newHandler = (OnBrowserPluginsInfoChangedHandler)Delegate.Combine(oldHandler, value);
+                } while (!ReferenceEquals(Interlocked.CompareExchange(ref m_OnBrowserPluginsInfoChangedHandler, newHandler, oldHandler), oldHandler));
                 // Only the caller that moves the flag from 0 to 1 runs Subscribe, even with
                 // concurrent adds.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
