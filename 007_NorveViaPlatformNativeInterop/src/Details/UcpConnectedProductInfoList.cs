@@ -43,7 +43,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Bl.UcpConnectedProductInfo item)
         {
-            if ((index < 0) && (index > Count))
+            if ((index < 0) || (index > Count))
             {
                 throw new System.ArgumentOutOfRangeException();
             }
