@@ -44,7 +44,12 @@ public partial class MonitoringTaskConfigEvents : IMonitoringTaskConfigEvents
 	{
 		add
 		{
-			m_OnTaskSettingsChangedHandler = (OnTaskSettingsChangedHandler)Delegate.Combine(m_OnTaskSettingsChangedHandler, value);
+			OnTaskSettingsChangedHandler current = m_OnTaskSettingsChangedHandler, prior;
+			do
+			{
+				prior = current;
+				current = Interlocked.CompareExchange(ref m_OnTaskSettingsChangedHandler, (OnTaskSettingsChangedHandler)Delegate.Combine(prior, value), prior);
+			} while (!ReferenceEquals(current, prior));
 			// The compare and exchange lets only one adder subscribe, even with concurrent adds.
 			// Removing all handlers leaves the flag set.
 			if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
