@@ -22,8 +22,15 @@ public partial class ServiceSettingsEvents : IServiceSettingsEvents
 	{
 		add
 		{
-			m_OnSettingsChangedHandler =
-				(OnSettingsChangedHandler) Delegate.Combine(m_OnSettingsChangedHandler, value);
+			OnSettingsChangedHandler currentHandler = m_OnSettingsChangedHandler;
+			OnSettingsChangedHandler previousHandler;
+			do
+			{
+				previousHandler = currentHandler;
+				currentHandler = Interlocked.CompareExchange(ref m_OnSettingsChangedHandler,
+					(OnSettingsChangedHandler) Delegate.Combine(previousHandler, value), previousHandler);
+			}
+			while (!ReferenceEquals(currentHandler, previousHandler));
 			
 			// Only the first add flips the flag from 0 to 1, so Subscribe runs at most once even
 			// if several handlers are added concurrently.
