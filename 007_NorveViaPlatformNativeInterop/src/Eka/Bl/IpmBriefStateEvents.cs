@@ -16,7 +16,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     {
       add
       {
-        m_OnBriefStateChangedHandler += value;
+        OnBriefStateChangedHandler previous, current = m_OnBriefStateChangedHandler;
+        do
+        {
+          previous = current;
+          current = Interlocked.CompareExchange(ref m_OnBriefStateChangedHandler, (OnBriefStateChangedHandler)Delegate.Combine(previous, value), previous);
+        } while (!ReferenceEquals(current, previous));
         // Only the first subscriber triggers Subscribe; the flag is never reset to 0 here.
         if (Interlocked.CompareExchange(ref m_isSubscribed,1,0)==0)
         {
