@@ -30,5 +30,12 @@ namespace NorveVia.Tests.Kis
             Assert.NotNull(provider.GetCommand(actionId, new Notification(holder), out var isWebBrowserAction));
             Assert.False(isWebBrowserAction);
         }
+
+        [Fact]
+        public void AnIdWithNoPayloadMappingReportsNoDataType()
+        {
+            Assert.False(NotificationsHelpers.TryGetDataType(NotificationId.RateApplication, out var dataType));
+            Assert.Null(dataType);
+        }
     }
 }

@@ -98,12 +98,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         /// </summary>
         public static bool TryGetDataType(NotificationId notification, out Type dataType)
         {
-            // May be null when the id falls to the default branch; null differs from
-            // typeof(NoData), so an unmapped id would pass the check below with a null type.
+            // May be null when the id falls to the default branch; the check below treats null
+            // like typeof(NoData), so an unmapped id reports no payload type.
             var type = GetDataType(notification);
             // NoData marks "no payload"; it is compared by type identity, so a subclass of NoData
             // would count as having data.
-            if (type != typeof(NoData))
+            if (type != null && type != typeof(NoData))
             {
                 dataType = type;
                 return true;
@@ -403,7 +403,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
                 case NotificationId.MultipleCompromisedPhones: return typeof(MultipleCompromisedAccountsData);
                 case NotificationId.CompromisedBankCard: return typeof(CompromisedAccountData);
                 case NotificationId.MultipleCompromisedBankCards: return typeof(MultipleCompromisedAccountsData);
-                // Unlisted ids yield null, not NoData; TryGetDataType then reports true with a
+                // Unlisted ids yield null, not NoData; TryGetDataType then reports false with a
                 // null type.
                 default: return null;
             }
