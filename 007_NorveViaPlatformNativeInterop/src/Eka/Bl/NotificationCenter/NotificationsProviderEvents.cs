@@ -31,12 +31,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
             // The compare-exchange makes Subscribe run at most once, on the first successful add.
             add
             {
-                m_OnChangedHandler += value;
+                lock (m_handlerLock) { m_OnChangedHandler += value; }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); }
             }
             remove
             {
-                m_OnChangedHandler -= value;
+                lock (m_handlerLock) { m_OnChangedHandler -= value; }
                 GC.KeepAlive(this);
             }
         }
@@ -70,6 +70,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter
         }
 
         private OnChangedHandler m_OnChangedHandler;
+        private readonly object m_handlerLock = new object();
 
 
         private unsafe CleanupFunctor* m_cleanupFunction;
