@@ -37,7 +37,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     {
       add
       {
-        m_OnProductStateChangedHandler += value;
+        lock ( m_handlerLock )
+        {
+          m_OnProductStateChangedHandler += value;
+        }
         // The atomic 0-to-1 switch guarantees Subscribe runs at most once, even when handlers are
         // added concurrently.
         if ( 0 == Interlocked.CompareExchange( ref m_isSubscribed, 1, 0 ) )
@@ -48,13 +51,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 
       remove
       {
-        m_OnProductStateChangedHandler -= value;
+        lock ( m_handlerLock )
+        {
+          m_OnProductStateChangedHandler -= value;
+        }
         GC.KeepAlive(this);
       }
     }
 
     public delegate void OnProductStateChangedHandler( ProductStateDifference stateDiff );
     OnProductStateChangedHandler m_OnProductStateChangedHandler;
+    readonly object m_handlerLock = new object();
 
     public void raise_OnProductStateChangedEvent( ProductStateDifference stateDiff )
     {
