@@ -17,6 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
         /// installation state events class.
         /// </summary>
         private OnNotificationHandler m_OnNotificationHandler;
+        private readonly object m_eventLock = new object();
         unsafe private CleanupFunctor* m_cleanupFunction;
         private int m_isSubscribed;
 
@@ -48,7 +49,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
         {
             add
             {
-                m_OnNotificationHandler = (OnNotificationHandler) Delegate.Combine(m_OnNotificationHandler , value);
+                lock (m_eventLock)
+                {
+                    m_OnNotificationHandler = (OnNotificationHandler) Delegate.Combine(m_OnNotificationHandler , value);
+                }
                 // Only the first add that finds the flag at 0 calls Subscribe.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
@@ -57,7 +61,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
             }
             remove
             {
-                m_OnNotificationHandler = (OnNotificationHandler) Delegate.Remove(m_OnNotificationHandler, value);
+                lock (m_eventLock)
+                {
+                    m_OnNotificationHandler = (OnNotificationHandler) Delegate.Remove(m_OnNotificationHandler, value);
+                }
                 GC.KeepAlive(this);
 
             }
