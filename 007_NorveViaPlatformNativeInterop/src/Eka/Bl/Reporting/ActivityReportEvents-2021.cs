@@ -47,14 +47,24 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Reporting
         {
             add
             {
-                m_OnChangedHandler += value;
+                OnChangedHandler current, combined;
+                do
+                {
+                    current = m_OnChangedHandler;
+                    combined = (OnChangedHandler)Delegate.Combine(current, value);
+                } while (!ReferenceEquals(Interlocked.CompareExchange(ref m_OnChangedHandler, combined, current), current));
                 // Only the caller that moves the flag from 0 to 1 runs Subscribe, even with
                 // concurrent adds.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnChangedHandler -= value;
+                OnChangedHandler current, reduced;
+                do
+                {
+                    current = m_OnChangedHandler;
+                    reduced = (OnChangedHandler)Delegate.Remove(current, value);
+                } while (!ReferenceEquals(Interlocked.CompareExchange(ref m_OnChangedHandler, reduced, current), current));
                 GC.KeepAlive(this);
             }
         }
