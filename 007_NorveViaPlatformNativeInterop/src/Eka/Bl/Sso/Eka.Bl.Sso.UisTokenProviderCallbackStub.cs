@@ -21,7 +21,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Sso
         /// </summary>
         internal static unsafe Int32 OnUisTokenProviderSuccess_UisTokenProviderCallbackCallback(UisTokenProviderCallbackStub* impl, bl.sso.UisIssueResponse* response)
         {
-            var obj = (IUisTokenProviderCallback)impl->_Object;
+            var obj = (IUisTokenProviderCallback)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;
@@ -44,7 +44,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Sso
         /// </summary>
         internal static unsafe Int32 OnUisTokenProviderError_UisTokenProviderCallbackCallback(UisTokenProviderCallbackStub* impl, bl.sso.UisIssueResponseError* response)
         {
-            var obj = (IUisTokenProviderCallback)impl->_Object;
+            var obj = (IUisTokenProviderCallback)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;
