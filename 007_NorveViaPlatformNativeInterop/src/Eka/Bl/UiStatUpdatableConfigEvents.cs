@@ -12,6 +12,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 
         private OnConfigUpdatedHandler m_OnConfigUpdatedHandler;
 
+        private readonly object m_handlerLock = new object();
+
         /// <summary>
         /// Stays null until SetCleanupFunction provides the native cleanup function.
         /// </summary>
@@ -46,7 +48,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
             add
             {
-                m_OnConfigUpdatedHandler = (OnConfigUpdatedHandler)Delegate.Combine(m_OnConfigUpdatedHandler, value);
+                lock (m_handlerLock) {
+                    m_OnConfigUpdatedHandler = (OnConfigUpdatedHandler)Delegate.Combine(m_OnConfigUpdatedHandler, value);
+                }
                 // The first add subscribes; later adds and all removes only change the delegate
                 // list.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
@@ -55,7 +59,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             }
             remove
             {
-                m_OnConfigUpdatedHandler = (OnConfigUpdatedHandler)Delegate.Remove(m_OnConfigUpdatedHandler, value);
+                lock (m_handlerLock) {
+                    m_OnConfigUpdatedHandler = (OnConfigUpdatedHandler)Delegate.Remove(m_OnConfigUpdatedHandler, value);
+                }
                 GC.KeepAlive(this);
             }
         }
