@@ -30,9 +30,15 @@ public static partial class FileSystem
          }
          parent = Normalize(parent);
          path = Normalize(path);
-         // The parent must match from index 0. For example, "c:\dir" matches "c:\dir\x" but also
-         // "c:\dirx", because the check does not look for a separator boundary.
+         // The parent must match from index 0 and end at a separator boundary. For example,
+         // "c:\dir" matches "c:\dir\x" but not "c:\dirx".
          if (path.IndexOf(parent, StringComparison.OrdinalIgnoreCase) != 0)
+         {
+            return false;
+         }
+         if (path.Length > parent.Length && parent.Length > 0
+             && parent[parent.Length - 1] != '\\' && parent[parent.Length - 1] != '/'
+             && path[parent.Length] != '\\' && path[parent.Length] != '/')
          {
             return false;
          }
