@@ -18,7 +18,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm.Balloons
     /// offset.
     /// </summary>
     [NativeStructInfo(Id = 613331791u)]
-    public class TextBalloon : EkaStruct, IUnknownStruct
+    public partial class TextBalloon : EkaStruct, IUnknownStruct
     {
         internal TextBalloon(IStructHolder holder)
             : base(holder, 613331791u)
