@@ -7,7 +7,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 {
     // Id = 0x10A7C68B
     [NativeStructInfo(Id = 0x10A7C68B)]
-    public class RecommendationPromoPage : EkaStruct, IUnknownStruct
+    public partial class RecommendationPromoPage : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// Six WString fields follow one another 0x20 bytes apart. All getters here are read-only.
