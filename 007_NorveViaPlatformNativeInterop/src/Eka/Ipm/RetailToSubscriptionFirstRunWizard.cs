@@ -7,7 +7,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 {
     // Id = 0xCFCC9FB8
     [NativeStructInfo(Id = 0xCFCC9FB8)]
-    public class RetailToSubscriptionFirstRunWizard : EkaStruct, IUnknownStruct
+    public partial class RetailToSubscriptionFirstRunWizard : EkaStruct, IUnknownStruct
     {
         /// <summary>
         /// Four WString fields 0x20 bytes apart, all read-only.
