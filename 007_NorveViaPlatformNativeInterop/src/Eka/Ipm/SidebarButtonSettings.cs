@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
     /// 68, 100, 132 and 164, 32 bytes apart, and these must track the native layout.
     /// </summary>
     [NativeStructInfo(Id = 0xA20D6690)]
-    public class SidebarButtonSettings : CustomizableItem, IUnknownStruct
+    public partial class SidebarButtonSettings : CustomizableItem, IUnknownStruct
     {
         internal unsafe ipm.SidebarButtonSettings* v()
         {
