@@ -20,7 +20,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
     /// get.
     /// </summary>
     [NativeStructInfo(Id = 2065118243u)]
-    public class VerCheck : CustomizableItem, IUnknownStruct
+    public partial class VerCheck : CustomizableItem, IUnknownStruct
     {
         internal unsafe ipm.VerCheck* v()
         {
