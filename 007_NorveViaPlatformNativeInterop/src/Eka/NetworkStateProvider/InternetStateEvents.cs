@@ -32,14 +32,26 @@ namespace NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider
             // adds subscribe once.
             add
             {
-                m_OnInternetStateChangedHandler += value;
+                OnInternetStateChangedHandler current, combined;
+                do
+                {
+                    current = m_OnInternetStateChangedHandler;
+                    combined = (OnInternetStateChangedHandler)Delegate.Combine(current, value);
+                }
+                while (!ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref m_OnInternetStateChangedHandler, combined, current), current));
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); }
             }
             // Removing handlers never clears the flag, so the subscription outlives an empty
             // handler list.
             remove
             {
-                m_OnInternetStateChangedHandler -= value;
+                OnInternetStateChangedHandler current, updated;
+                do
+                {
+                    current = m_OnInternetStateChangedHandler;
+                    updated = (OnInternetStateChangedHandler)Delegate.Remove(current, value);
+                }
+                while (!ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref m_OnInternetStateChangedHandler, updated, current), current));
                 GC.KeepAlive(this);
             }
         }
