@@ -32,14 +32,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider
             // add handlers at once.
             add
             {
-                m_OnNetworkStateChangedHandler += value;
+                lock (this) { m_OnNetworkStateChangedHandler += value; }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); }
             }
             // The flag stays at 1 after the last handler is removed, so adding one again does not
             // subscribe anew.
             remove
             {
-                m_OnNetworkStateChangedHandler -= value;
+                lock (this) { m_OnNetworkStateChangedHandler -= value; }
                 GC.KeepAlive(this);
             }
         }
