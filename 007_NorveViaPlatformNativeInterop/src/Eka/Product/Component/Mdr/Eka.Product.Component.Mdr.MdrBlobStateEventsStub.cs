@@ -17,7 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Component.Mdr
 
         internal static unsafe Int32 OnBlobStateChanged_MdrBlobStateEventsCallback(MdrBlobStateEventsStub* impl, product.component.mdr.BlobInfo* mdrBlob)
         {
-            var obj = (IMdrBlobStateEvents)impl->_Object;
+            var obj = (IMdrBlobStateEvents)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;
