@@ -37,7 +37,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Component.Mdr
     {
       add
       {
-        m_OnBlobStateChangedHandler += value;
+        lock ( m_handlerLock )
+        {
+          m_OnBlobStateChangedHandler += value;
+        }
         // The atomic 0-to-1 switch guarantees Subscribe runs at most once, even with concurrent
         // adds.
         if ( 0 == Interlocked.CompareExchange( ref m_isSubscribed, 1, 0 ) )
@@ -48,13 +51,17 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Component.Mdr
 
       remove
       {
-        m_OnBlobStateChangedHandler -= value;
+        lock ( m_handlerLock )
+        {
+          m_OnBlobStateChangedHandler -= value;
+        }
         GC.KeepAlive(this);
       }
     }
 
     public delegate void OnBlobStateChangedHandler( BlobInfo mdrBlob );
     OnBlobStateChangedHandler m_OnBlobStateChangedHandler;
+    private readonly object m_handlerLock = new object();
 
     public void raise_OnBlobStateChangedEvent( BlobInfo mdrBlob )
     {
