@@ -51,7 +51,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProv
         {
             add
             {
-                m_OnStatusChangedHandler = (OnStatusChangedHandler) Delegate.Combine(m_OnStatusChangedHandler, value);
+                OnStatusChangedHandler current, combined;
+                do
+                {
+                    current = m_OnStatusChangedHandler;
+                    combined = (OnStatusChangedHandler) Delegate.Combine(current, value);
+                }
+                while (!ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref m_OnStatusChangedHandler, combined, current), current));
                 // Only the caller that switches the flag from 0 to 1 runs Subscribe, so concurrent
                 // first adds subscribe once.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -61,7 +67,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProv
             }
             remove
             {
-            m_OnStatusChangedHandler = (OnStatusChangedHandler) Delegate.Remove(m_OnStatusChangedHandler, value);
+                OnStatusChangedHandler current, updated;
+                do
+                {
+                    current = m_OnStatusChangedHandler;
+                    updated = (OnStatusChangedHandler) Delegate.Remove(current, value);
+                }
+                while (!ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref m_OnStatusChangedHandler, updated, current), current));
                 GC.KeepAlive(this);
             }
         }
