@@ -52,7 +52,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
         {
             add
             {
-                m_OnChangeStateHandler = (OnChangeStateHandler) Delegate.Combine(m_OnChangeStateHandler, value);
+                OnChangeStateHandler current, updated;
+                do
+                {
+                    current = m_OnChangeStateHandler;
+                    updated = (OnChangeStateHandler) Delegate.Combine(current, value);
+                }
+                while (!ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref m_OnChangeStateHandler, updated, current), current));
                 // Only the caller that switches the flag from 0 to 1 runs Subscribe, so concurrent
                 // first adds subscribe once.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -62,7 +68,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
             }
             remove
             {
-            m_OnChangeStateHandler = (OnChangeStateHandler) Delegate.Remove(m_OnChangeStateHandler, value);
+                OnChangeStateHandler current, updated;
+                do
+                {
+                    current = m_OnChangeStateHandler;
+                    updated = (OnChangeStateHandler) Delegate.Remove(current, value);
+                }
+                while (!ReferenceEquals(System.Threading.Interlocked.CompareExchange(ref m_OnChangeStateHandler, updated, current), current));
                 GC.KeepAlive(this);
             }
         }
