@@ -17,6 +17,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
 
         private OnViisConnectionStatusChangedHandler m_OnViisConnectionStatusChangedHandler;
 
+        private readonly object m_handlerLock = new object();
+
         /// <summary>
         /// 0 means not yet subscribed and 1 means subscribed. It is an int so Interlocked can
         /// switch it atomically.
@@ -50,7 +52,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
         {
             add
             {
-                m_OnViisConnectionStatusChangedHandler = (OnViisConnectionStatusChangedHandler) Delegate.Combine(m_OnViisConnectionStatusChangedHandler, value);
+                lock (m_handlerLock)
+                {
+                    m_OnViisConnectionStatusChangedHandler = (OnViisConnectionStatusChangedHandler) Delegate.Combine(m_OnViisConnectionStatusChangedHandler, value);
+                }
                 // Only the caller that switches the flag from 0 to 1 runs Subscribe, so concurrent
                 // first adds subscribe once.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -60,7 +65,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
             }
             remove
             {
+            lock (m_handlerLock)
+            {
             m_OnViisConnectionStatusChangedHandler = (OnViisConnectionStatusChangedHandler) Delegate.Remove(m_OnViisConnectionStatusChangedHandler, value);
+            }
                 GC.KeepAlive(this);
             }
         }
