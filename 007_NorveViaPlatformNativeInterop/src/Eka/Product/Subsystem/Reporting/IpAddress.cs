@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
   /// place the next field 24 bytes later, for example RemotePort at 216 + 24 = 240.
   /// </summary>
   [NativeStructInfo(Id = 103893648U)]
-  public class IpAddress : EkaStruct, IUnknownStruct
+  public partial class IpAddress : EkaStruct, IUnknownStruct
   {
     internal IpAddress(IStructHolder holder)
       : base(holder, 103893648U)
