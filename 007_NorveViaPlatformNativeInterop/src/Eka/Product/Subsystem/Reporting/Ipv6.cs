@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
   /// all.
   /// </summary>
   [NativeStructInfo(Id = 2669624773U)]
-  public class Ipv6 : EkaStruct, IUnknownStruct
+  public partial class Ipv6 : EkaStruct, IUnknownStruct
   {
     internal Ipv6(IStructHolder holder)
       : base(holder, 2669624773U)
