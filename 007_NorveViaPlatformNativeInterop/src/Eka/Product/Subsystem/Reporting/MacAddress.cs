@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
   /// reserves 16 bytes for it, from 192 to 207.
   /// </summary>
   [NativeStructInfo(Id = 1162099355U)]
-  public class MacAddress : EkaStruct, IUnknownStruct
+  public partial class MacAddress : EkaStruct, IUnknownStruct
   {
     internal MacAddress(IStructHolder holder)
       : base(holder, 1162099355U)
