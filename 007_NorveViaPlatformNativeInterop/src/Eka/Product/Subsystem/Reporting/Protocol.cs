@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
   /// 200 and Status at 208, so it takes eight bytes there.
   /// </summary>
   [NativeStructInfo(Id = 2629475524U)]
-  public class Protocol : EkaStruct, IUnknownStruct
+  public partial class Protocol : EkaStruct, IUnknownStruct
   {
     internal Protocol(IStructHolder holder)
       : base(holder, 2629475524U)
