@@ -46,14 +46,26 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
         {
             add
             {
-                m_OnProductNameChangedHandler += value;
+                OnProductNameChangedHandler current = m_OnProductNameChangedHandler, prior;
+                do
+                {
+                    prior = current;
+                    current = Interlocked.CompareExchange(ref m_OnProductNameChangedHandler,
+                        (OnProductNameChangedHandler)Delegate.Combine(prior, value), prior);
+                } while (!ReferenceEquals(current, prior));
                 // Only the caller that moves the flag from 0 to 1 runs Subscribe, even with
                 // concurrent adds.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnProductNameChangedHandler -= value;
+                OnProductNameChangedHandler current = m_OnProductNameChangedHandler, prior;
+                do
+                {
+                    prior = current;
+                    current = Interlocked.CompareExchange(ref m_OnProductNameChangedHandler,
+                        (OnProductNameChangedHandler)Delegate.Remove(prior, value), prior);
+                } while (!ReferenceEquals(current, prior));
                 GC.KeepAlive(this);
             }
         }
