@@ -21,18 +21,21 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         internal static unsafe Int32 UpdateTaskConfiguration_AggregatedSettingsModifierCallback(AggregatedSettingsModifierStub* impl, UInt32 requestId, UInt32 options, app_core.task_manager.v2.TaskConfiguration* configuration)
         {
             var internalConfiguration = default(AppCore.TaskManager.V2.TaskConfiguration);
+            var pendingDispose = false;
             var obj = (IAggregatedSettingsModifier)impl->_Object;
             if (obj == null) return 1;
 
             try
             {
                 internalConfiguration = Module.TaskConfiguration_From_App_Core_Task_Manager_V2_TaskConfiguration(configuration);
+                pendingDispose = true;
                 // ReSharper disable once RedundantNameQualifier
                 var result = obj.UpdateTaskConfiguration(requestId, options, ref internalConfiguration)
                     ? (eka.result_code.RtlSuccessCode) (0)
                     : (eka.result_code.RtlSuccessCode) (1);
                 // Called after the handler returns and before the write-back, whichever bool the
                 // handler returned.
+                pendingDispose = false;
                 internalConfiguration.DisposeUnmanagedResources();
                 // Runs for both true and false handler results. If the conversion or the handler
                 // throws, this is skipped and nothing is written back.
@@ -43,6 +46,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
                 return unchecked((Int32)0x80000072);
+            }
+            finally
+            {
+                if (pendingDispose) internalConfiguration.DisposeUnmanagedResources();
             }
         }
         
@@ -77,17 +84,20 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         internal static unsafe Int32 UpdateTaskConfiguration_PragueAdHoc_AggregatedSettingsModifierCallback(AggregatedSettingsModifierStub* impl, UInt32 requestId, app_core.task_manager.v2.PragueStructureWrapper* configuration)
         {
             var internalConfiguration = default(AppCore.TaskManager.V2.PragueStructureWrapper);
+            var pendingDispose = false;
             var obj = (IAggregatedSettingsModifier)impl->_Object;
             if (obj == null) return 1;
 
             try
             {
                 internalConfiguration = UnmanagedTypeConverter.PragueStructureWrapper(configuration);
+                pendingDispose = true;
                 // ReSharper disable once RedundantNameQualifier
                 var result = obj.UpdateTaskConfiguration_PragueAdHoc(requestId, ref internalConfiguration)
                     ? (eka.result_code.RtlSuccessCode) (0)
                     : (eka.result_code.RtlSuccessCode) (1);
                 // Dispose, then write back, in the same order as the task configuration path.
+                pendingDispose = false;
                 internalConfiguration.DisposeUnmanagedResources();
                 UnmanagedTypeConverter.PragueStructureWrapper(internalConfiguration, configuration); 
                 return (Int32)result;
@@ -96,6 +106,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(exc);
                 return unchecked((Int32)0x80000072);
+            }
+            finally
+            {
+                if (pendingDispose) internalConfiguration.DisposeUnmanagedResources();
             }
         }
         
