@@ -38,7 +38,10 @@ public event OnNotificationReadyHandler OnNotificationReadyEvent
 {
     add
     {
-        m_OnNotificationReadyHandler= (OnNotificationReadyHandler)Delegate.Combine(m_OnNotificationReadyHandler, value);
+        lock (this)
+        {
+            m_OnNotificationReadyHandler= (OnNotificationReadyHandler)Delegate.Combine(m_OnNotificationReadyHandler, value);
+        }
         // The compare-exchange makes only one caller see 0, even when handlers are added from
         // several threads.
         if(0== System.Threading.Interlocked.CompareExchange(ref m_isSubscribed,1,0))
@@ -49,7 +52,10 @@ public event OnNotificationReadyHandler OnNotificationReadyEvent
     }
     remove
     {
-        m_OnNotificationReadyHandler= (OnNotificationReadyHandler)Delegate.Remove(m_OnNotificationReadyHandler, value);
+        lock (this)
+        {
+            m_OnNotificationReadyHandler= (OnNotificationReadyHandler)Delegate.Remove(m_OnNotificationReadyHandler, value);
+        }
         GC.KeepAlive(this);
     }
 }
