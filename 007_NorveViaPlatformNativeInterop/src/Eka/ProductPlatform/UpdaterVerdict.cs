@@ -63,12 +63,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform // C++ namespace: 
 
 		PatchInstalled = 0x00000FD8,
 
-		PatchInstallationError = 0x00000FB9,
+		PatchInstallationError = 0x00000FD9,
 
 		PatchRollingBack = 0x00000FDA,
 
 		PatchRolledBack = 0x00000FDB,
 
-		PatchRollBackError = 0x00000FBC,
+		PatchRollBackError = 0x00000FDC,
 	}
 }
