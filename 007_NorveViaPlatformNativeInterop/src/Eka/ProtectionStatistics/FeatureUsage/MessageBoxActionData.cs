@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// offsets 112 and 144, and these offsets must match the native struct.
 	/// </summary>
 	[NativeStructInfo(Id = 3720261248u)]
-	public class MessageBoxActionData : UiStatisticsIpmData, IUnknownStruct
+	public partial class MessageBoxActionData : UiStatisticsIpmData, IUnknownStruct
 	{
 		public MessageBoxActionData() { }
 
