@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage
 	/// their own fields from 144 onward.
 	/// </summary>
 	[NativeStructInfo(Id = 711907958u)]
-	public class ProductWindowShownData : UiStatisticsIpmData, IUnknownStruct
+	public partial class ProductWindowShownData : UiStatisticsIpmData, IUnknownStruct
 	{
 		public ProductWindowShownData() { }
 
