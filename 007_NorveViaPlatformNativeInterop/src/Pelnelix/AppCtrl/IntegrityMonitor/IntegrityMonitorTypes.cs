@@ -62,6 +62,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCtrl.IntegrityMonitor
                          ObjectAttributeNamedDataExtended |
                          ObjectAttributeNamedDataOverwrite |
                          ObjectAttributeNamedDataTruncation |
+                         ObjectAttributeIdChanged |
                          ObjectRenamed |
                          ObjectReparsePointChanged |
                          ObjectStreamChanged |
