@@ -587,13 +587,13 @@ namespace NorveVia.Platform.NativeInterop.Structs
         { 
             get 
             { 
-                System.UInt32 r = Module1.vms(Holder, 56, 8, 5);
+                System.UInt32 r = (System.UInt32)Module1.vmm(Holder, 56, 8, 5);
                 GC.KeepAlive(this);
                 return r; 
             } 
             set 
             {
-                Module1.vmr(value, Holder, 56, 8);
+                Module1.vml(value, Holder, 56, 8);
                 GC.KeepAlive(this);
             }
         }
