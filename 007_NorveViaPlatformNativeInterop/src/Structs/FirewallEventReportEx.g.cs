@@ -31,7 +31,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
             bool res = false;
             if(other is FirewallEventReportEx casted)
             {
-                res = true;
+                res = base.Equals(other);
                 res &= Data == casted.Data;
             }
             return res;
