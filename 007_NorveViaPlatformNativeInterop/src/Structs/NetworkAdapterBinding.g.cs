@@ -1,6 +1,7 @@
 #nullable enable
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using NorveVia.Platform.NativeInterop.Details;
@@ -60,8 +61,8 @@ namespace NorveVia.Platform.NativeInterop.Structs
                 res = true;
                 res &= AdapterName == casted.AdapterName;
                 res &= InterfaceType == casted.InterfaceType;
-                res &= IpAddresses == casted.IpAddresses;
-                res &= MacAddresses == casted.MacAddresses;
+                res &= IpAddresses.SequenceEqual(casted.IpAddresses);
+                res &= MacAddresses.SequenceEqual(casted.MacAddresses);
             }
             return res;
         }
