@@ -9,7 +9,7 @@ namespace NorveVia.Platform.NativeInterop.Structs;
 /// Class PrBrowserPluginsInstallationAskAction
 /// </summary>
 [NativeStructInfo(Id = 812596127u, Size = 80u)]
-public class PrBrowserPluginsInstallationAskAction : TaskHeader
+public partial class PrBrowserPluginsInstallationAskAction : TaskHeader
 {
 	/// <summary>
 	/// Method ResultAction for getting and setting field ResultAction.
