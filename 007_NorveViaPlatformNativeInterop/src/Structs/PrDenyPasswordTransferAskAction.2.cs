@@ -4,7 +4,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
     /// Native record of 144 bytes that extends TaskHeader, whose fields fill bytes below 80.
     /// </summary>
     [global::NorveVia.Platform.NativeInterop.Details.NativeStructInfo(Id = (unchecked((uint) 3665707070U)), Size = (unchecked((uint) 144U)))]
-    public class PrDenyPasswordTransferAskAction : global::NorveVia.Platform.NativeInterop.Structs.TaskHeader
+    public partial class PrDenyPasswordTransferAskAction : global::NorveVia.Platform.NativeInterop.Structs.TaskHeader
     {
         public virtual global::System.UInt32 pid
         {
