@@ -1,6 +1,7 @@
 #nullable enable
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Imports;
@@ -124,10 +125,10 @@ namespace NorveVia.Platform.NativeInterop.Structs
                 res &= IcmpType == casted.IcmpType;
                 res &= IcmpCode == casted.IcmpCode;
                 res &= Flags == casted.Flags;
-                res &= RemotePorts == casted.RemotePorts;
-                res &= LocalPorts == casted.LocalPorts;
+                res &= RemotePorts.SequenceEqual(casted.RemotePorts);
+                res &= LocalPorts.SequenceEqual(casted.LocalPorts);
                 res &= TTL == casted.TTL;
-                res &= AdapterBindings == casted.AdapterBindings;
+                res &= AdapterBindings.SequenceEqual(casted.AdapterBindings);
                 res &= ServiceShortName == casted.ServiceShortName;
             }
             return res;
