@@ -628,13 +628,12 @@ namespace NorveVia.Platform.NativeInterop.Structs
 				TaskSettingsPerUserItem user = ( TaskSettingsPerUserItem )users[i];
 
 				// For an empty request, an entry whose UserId is also empty matches here first.
-				// Its null settings would then recurse into GetUserSettings with the same empty
-				// id.
+				// Its settings are then returned as they are, even when null.
 				if ( user.UserId == userId )
 				{
 					// A matched user with no own settings gets a deep copy of the defaults, so
 					// edits to it cannot change the shared default struct.
-					return user.settings != null ? user.settings : ( Details.PragueStruct )taskSettingsPerUser.GetUserSettings( string.Empty ).DeepCopyStruct();
+					return user.settings != null || isDefaultRequested ? user.settings : ( Details.PragueStruct )taskSettingsPerUser.GetUserSettings( string.Empty ).DeepCopyStruct();
 				}
 
 				if ( isDefaultRequested && user.UserId == ".DEFAULT" )
@@ -652,7 +651,8 @@ namespace NorveVia.Platform.NativeInterop.Structs
 			// return null when no default entry exists.
 			if ( !isDefaultRequested && users.Count != 0 )
 			{
-				return ( Details.PragueStruct )taskSettingsPerUser.TryGetUserSettings( string.Empty ).DeepCopyStruct();
+				Details.PragueStruct defaultSettings = taskSettingsPerUser.TryGetUserSettings( string.Empty );
+				return defaultSettings != null ? ( Details.PragueStruct )defaultSettings.DeepCopyStruct() : null;
 			}
 
 			return null;
