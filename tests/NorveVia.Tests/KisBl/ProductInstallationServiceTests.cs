@@ -19,6 +19,7 @@ namespace NorveVia.Tests.KisBl
         {
             public ProductToInstall[] Allowed = Array.Empty<ProductToInstall>();
             public ResultCode Result;
+            public readonly Dictionary<ProductToInstall, ResultCode> ResultOf = new();
             public readonly List<ProductToInstall> Queued = new();
 
             public bool IsInstallationAllowed(ProductToInstall productToInstall) => Allowed.Contains(productToInstall);
@@ -26,7 +27,7 @@ namespace NorveVia.Tests.KisBl
             public ResultCode EnqueueInstall(ProductToInstall productToInstall)
             {
                 Queued.Add(productToInstall);
-                return Result;
+                return ResultOf.TryGetValue(productToInstall, out var result) ? result : Result;
             }
 
             public T QueryInterface<T>() => throw new NotSupportedException();
@@ -63,6 +64,19 @@ namespace NorveVia.Tests.KisBl
 
             Assert.Equal(expected, service.InstallSelectedProducts());
             Assert.Equal(new[] { ProductToInstall.KSDE }, installer.Queued);
+        }
+
+        [Fact]
+        public void AFailedProductFailsTheInstallEvenWhenALaterOneSucceeds()
+        {
+            var installer = new Installer { Allowed = new[] { ProductToInstall.KSDE, ProductToInstall.ZALSALIO } };
+            installer.ResultOf[ProductToInstall.KSDE] = ResultCode.eFail;
+            var service = new ProductInstallationService(installer);
+            service.SelectProductToInstall(ProductToInstall.KSDE, true);
+            service.SelectProductToInstall(ProductToInstall.ZALSALIO, true);
+
+            Assert.False(service.InstallSelectedProducts());
+            Assert.Equal(new[] { ProductToInstall.KSDE, ProductToInstall.ZALSALIO }, installer.Queued);
         }
     }
 }

@@ -49,8 +49,8 @@ namespace NorveVia.Kis.BL.Migration.Services
         /// </summary>
         public bool InstallSelectedProducts()
         {
-            // Each selected product overwrites the result, so the return value reflects the last
-            // installed product, not all of them: a failure followed by a success returns true.
+            // The return value is false if any selected product fails to install, even when a
+            // later product succeeds.
             bool result = true;
 
             Trace.TraceInformation("Installing additional products...");
@@ -66,12 +66,10 @@ namespace NorveVia.Kis.BL.Migration.Services
                     if (code == default)
                     {
                         Trace.TraceError($"Product {productToInstall} has been successfully installed");
-                        result = true;
                     }
                     else if (code == ResultCode.PRODUCT_IS_ALREADY_INSTALLED)
                     {
                         Trace.TraceInformation($"Product {productToInstall} already installed");
-                        result = true;
                     }
                     else
                     {
