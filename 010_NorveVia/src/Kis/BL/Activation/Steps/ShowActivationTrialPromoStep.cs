@@ -82,10 +82,12 @@ namespace NorveVia.Kis.BL.Activation.Steps
 
             _trialOfferSettings = args.FrwTrialOfferSettings;
 
-            // The previous value stays when the option is None, so a reused step keeps older
-            // supported tiers.
+            // A None option clears the supported tiers, so a reused step falls back to the
+            // service's promotable tiers.
             if (args.SupportedPromoTiers is not null && args.SupportedPromoTiers.HasValue)
                 _supportedPromoTiers = args.SupportedPromoTiers.Value;
+            else
+                _supportedPromoTiers = [];
 
             ReportState(HybridLicensingState.CustomerOfferSecondLevel, this);
         }
