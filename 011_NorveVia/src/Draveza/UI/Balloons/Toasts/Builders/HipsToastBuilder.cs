@@ -139,10 +139,10 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
         private static Dictionary<string, string> GetActionParameter(ApplicationAction applicationAction)
         {
             const ReportLocFiles locFile = ReportLocFiles.Eventlog_Binaries_AppControl;
-            // This implicit conversion relies on the two enums sharing numeric values. An
+            // This cast relies on the two enums sharing numeric values. An
             // ApplicationAction with no EventAction counterpart is caught by the IsDefined check
             // below.
-            EventAction eventAction = applicationAction; // ApplicationAction and AppControlEventAction in Model has same values
+            EventAction eventAction = (EventAction)applicationAction; // ApplicationAction and AppControlEventAction in Model has same values
             if (!System.Enum.IsDefined(eventAction))
                 return null;
 
