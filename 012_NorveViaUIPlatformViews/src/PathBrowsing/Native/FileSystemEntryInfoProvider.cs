@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -33,6 +34,7 @@ namespace NorveVia.UI.Platform.Views.PathBrowsing.Native
         private readonly DedicatedStaThreadExecutor _executor;
         private ComObject<IShellFolder> _desktopShellFolder;
         private List<ComPtr> _networkPidls;
+        private readonly ConcurrentDictionary<Guid, ComPtr> _knownFolderPidls = new ConcurrentDictionary<Guid, ComPtr>();
 
         private bool _disposed;
         // doesn't use `_disposed` bool flag inside (off of the locker) to prevent unnecessary lock contention after setting `_disposed = true`.
@@ -84,17 +86,17 @@ namespace NorveVia.UI.Platform.Views.PathBrowsing.Native
         public bool IsThisPc(FileSystemEntryInfo info)
         {
             // The pidls compared here are absolute, so the desktop folder does the comparison.
-            return AreEqualAbsolutePidls(info.Pidl, GetKnownFolderPidl(KnownFolders.FOLDERID_ComputerFolder));
+            return AreEqualAbsolutePidls(info.Pidl, GetCachedKnownFolderPidl(KnownFolders.FOLDERID_ComputerFolder));
         }
 
         public bool IsMyNetwork(FileSystemEntryInfo info)
         {
-            return AreEqualAbsolutePidls(info.Pidl, GetKnownFolderPidl(KnownFolders.FOLDERID_NetworkFolder));
+            return AreEqualAbsolutePidls(info.Pidl, GetCachedKnownFolderPidl(KnownFolders.FOLDERID_NetworkFolder));
         }
 
         public bool IsLibraries(FileSystemEntryInfo info)
         {
-            return AreEqualAbsolutePidls(info.Pidl, GetKnownFolderPidl(KnownFolders.FOLDERID_Libraries));
+            return AreEqualAbsolutePidls(info.Pidl, GetCachedKnownFolderPidl(KnownFolders.FOLDERID_Libraries));
         }
 
         public bool IsNetworkItem(FileSystemEntryInfo info)
@@ -316,11 +318,19 @@ namespace NorveVia.UI.Platform.Views.PathBrowsing.Native
                 .UnwrapOrCreate(() => ComPtr.Zero);
         }
 
+        private ComPtr GetCachedKnownFolderPidl(Guid guid)
+        {
+            if (_knownFolderPidls.TryGetValue(guid, out var pidl)) return pidl;
+            pidl = GetKnownFolderPidl(guid);
+            if (pidl != ComPtr.Zero) _knownFolderPidls[guid] = pidl;
+            return pidl;
+        }
+
         private ComObject<IShellFolder> ShellFolderFromPidl(ComPtr pidl)
         {
             var shellFolder = _executor.Execute(() => DesktopFolder.GetShellFolderFromPidl(pidl)
                 .Do(o => RegisterDisposableComObject(o)));
-            Guard.ArgumentIsNotNull(shellFolder);
+            Guard.Assert(shellFolder.HasValue, $"{nameof(shellFolder)}.{nameof(shellFolder.HasValue)}");
             return shellFolder.Value;
         }
 
