@@ -96,21 +96,28 @@ namespace NorveVia.UI.Platform.Views.PathBrowsing.ViewModel
             IsLoading = true;
             InUiAsync(() =>
             {
-                // Sub keys are listed before values; a sub key that cannot be opened with the
-                // current rights is left out.
-                var paths = _regKey.GetSubKeyNames()
-                    .Where(HasRights)
-                    .Select(name => new RegistryPathItem(_regKey.OpenSubKey(name)))
-                    .Concat(_regKey.GetValueNames().Select(name => new RegistryPathItem(_regKey, name)))
-                    .ToArray();
+                try
+                {
+                    // Sub keys are listed before values; a sub key that cannot be opened with the
+                    // current rights is left out.
+                    var paths = _regKey.GetSubKeyNames()
+                        .Where(HasRights)
+                        .Select(name => new RegistryPathItem(_regKey.OpenSubKey(name)))
+                        .Concat(_regKey.GetValueNames().Select(name => new RegistryPathItem(_regKey, name)))
+                        .ToArray();
 
-                Paths.Reset(paths);
+                    Paths.Reset(paths);
 
-                _isLoaded = true;
-                IsLoading = false;
-                // Once loaded, HasChildren reflects what was actually found, so an empty key stops
-                // showing as expandable.
-                HasChildren = Paths.Any();
+                    _isLoaded = true;
+                    IsLoading = false;
+                    // Once loaded, HasChildren reflects what was actually found, so an empty key stops
+                    // showing as expandable.
+                    HasChildren = Paths.Any();
+                }
+                finally
+                {
+                    IsLoading = false;
+                }
             });
         }
         
