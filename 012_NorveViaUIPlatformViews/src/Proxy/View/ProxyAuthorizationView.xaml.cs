@@ -34,8 +34,8 @@ public partial class ProxyAuthorizationView : Window, IWindowBehaviorOnVirtualDe
     private void AdjustWindowPosition()
     {
         var scaledWorkArea = _windowService.GetScaledWorkArea();
-        // Example: a 1920-wide work area and a 400-wide window give Left = 1920 - 400 - 10 = 1510.
-        Left = scaledWorkArea.Width - ActualWidth - Offset;
-        Top = scaledWorkArea.Height - ActualHeight - Offset;
+        // Example: a 1920-wide work area starting at 0 and a 400-wide window give Left = 0 + 1920 - 400 - 10 = 1510.
+        Left = scaledWorkArea.Left + scaledWorkArea.Width - ActualWidth - Offset;
+        Top = scaledWorkArea.Top + scaledWorkArea.Height - ActualHeight - Offset;
     }
 }
