@@ -109,10 +109,19 @@ namespace NorveVia.Kis.UI.StartActions
                     Trace.TraceInformation($"NeedCheckStartup={value}");
                     this._needCheckStartup = value;
 
-                    // In an autotest environment the flag still changes, but silent mode and the
-                    // wait event are never touched, so the event stays unsignalled.
+                    // In an autotest environment the flag still changes and the wait event follows it,
+                    // but silent mode is never touched.
                     if (this._autotestEnvironment.IsAutotestEnvironmentActive)
                     {
+                        if (value)
+                        {
+                            this._waitEvent.Reset();
+                        }
+                        else
+                        {
+                            this._waitEvent.Set();
+                        }
+
                         return;
                     }
 
