@@ -49,8 +49,8 @@ namespace NorveVia.Kis.UI.StartActions
             this._productFeaturesProvider = new Lazy<IProductFeaturesProvider>(productFeaturesProviderFactory);
             this._startupWindowsNavigationCommands = startupWindowsNavigationCommands;
             // The watcher comes from an optional service; it is resolved only on first use in
-            // RunImp.
-            this._advancedDisinfectionWatcher = new Lazy<IAdvancedDisinfectionWatcher>(() => advancedDisinfectionWatcherFactory.ServiceInstance);
+            // RunImp, and is null when the service is not available.
+            this._advancedDisinfectionWatcher = new Lazy<IAdvancedDisinfectionWatcher>(() => advancedDisinfectionWatcherFactory.IsAvailable ? advancedDisinfectionWatcherFactory.ServiceInstance : null);
             this._osUpgrade = new Lazy<IOsUpgrade>(osUpgradeFactory);
             this._productEventsCollector = new Lazy<ProductEventsCollector>(productEventsCollector);
             this._viewNavigator = new Lazy<IViewNavigator>(viewNavigator);
@@ -64,7 +64,7 @@ namespace NorveVia.Kis.UI.StartActions
             try
             {
                 // The flag is set on the events collector before the cleanup starts.
-                if (this._advancedDisinfectionWatcher.Value.ShouldStartAVZCleanupAfterAdvancedDisinfection())
+                if (this._advancedDisinfectionWatcher.Value?.ShouldStartAVZCleanupAfterAdvancedDisinfection() == true)
                 {
                     this._productEventsCollector.Value.NeedCleanupAfterActiveDisinfection = true;
                     this.Tracer.TraceInformation("Start active disinfection cleanup.");
