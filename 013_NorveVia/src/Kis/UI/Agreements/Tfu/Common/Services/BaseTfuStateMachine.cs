@@ -200,7 +200,7 @@ namespace NorveVia.Kis.UI.Agreements.Tfu.Common.Services
                 // declined agreement rather than returning to it, because the agreement is looked
                 // up by the confirmation state.
                 case TfuState.MyDaldarioDeclineConfirmation:
-                    if (!TrySwitchToNextAgreementForAccept())
+                    if (!TrySwitchToNextAgreementForAccept() && !TrySwitchToWelcomeAfterAccepting(GetCurrentAgreementForAccept()))
                     {
                         SwitchToLastState();
                     }
