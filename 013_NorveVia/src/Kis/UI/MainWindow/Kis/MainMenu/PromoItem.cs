@@ -238,8 +238,7 @@ public sealed class PromoItem : NavigationItemBase, IUiEventModifierForCommandCl
 
     /// <summary>
     /// Content is fetched off the UI thread on the single-slot scheduler, and the result is applied
-    /// on the UI thread. A None result resets the item, so it hides when there is no content or
-    /// when the fetched id matches the one already shown.
+    /// on the UI thread. A None result resets the item, so it hides when there is no content.
     /// </summary>
     private void OnSidebarButtonContentChanged()
         => TryGetSidebarButtonContentChangedAsync()
@@ -255,12 +254,9 @@ public sealed class PromoItem : NavigationItemBase, IUiEventModifierForCommandCl
                     Tracer.TraceInformation($"Try to get {nameof(SidebarButtonSettings)} IPM content.");
 
                     var sidebarButtonContent = _sidebarButtonContentProvider.GetContent();
-                    // The fetch yields None when the id equals the current one. That means an
-                    // unchanged id also reaches ResetSidebarButtonContent. This comparison reads
-                    // _sidebarButtonContent from the scheduler thread while the UI thread may be
-                    // writing it.
-                    return sidebarButtonContent
-                        .If(content => !_sidebarButtonContent.Lift(oldContent => oldContent.ContentId).Equals(content.ContentId));
+                    // The comparison with the current content id is made on the UI thread in
+                    // UpdateSidebarButtonContent.
+                    return sidebarButtonContent;
                 },
                 CancellationToken.None,
                 TaskCreationOptions.HideScheduler,
@@ -270,9 +266,8 @@ public sealed class PromoItem : NavigationItemBase, IUiEventModifierForCommandCl
     {
         Tracer.TraceInformation($"Received new {nameof(SidebarButtonSettings)} IPM content with id = {sidebarButtonContent.ContentId}. Content dump: {sidebarButtonContent.Dump()}");
 
-        // This is an ordinal check against the current content id, made on the UI thread. It
-        // repeats the background filter because state may have changed between the fetch and this
-        // continuation.
+        // This is an ordinal check against the current content id, made on the UI thread, so the
+        // stored content is only read and written on this thread.
         if (_sidebarButtonContent is { HasValue: true, Value.ContentId: { } contentId }
             && contentId.Equals(sidebarButtonContent.ContentId, StringComparison.Ordinal))
         {
