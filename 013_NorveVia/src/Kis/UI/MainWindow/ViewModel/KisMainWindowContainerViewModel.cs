@@ -94,7 +94,7 @@ namespace NorveVia.Kis.UI.MainWindow.ViewModel
         /// </summary>
         [PublicAPI]
         public bool CouldChangeBrinenoAccount => ProductType == ProductType.KspcEsmp &&
-                                             _rebrandingParameters()?.ShouldHideMyAccountLink == false &&
+                                             _rebrandingParameters?.Invoke()?.ShouldHideMyAccountLink == false &&
                                              ( _brinenoService?.UcpConnectionStatus ?? default).IsRegistered();
 
         private void LazyInitialize(UcpService brinenoService, Func<IRebrandingParameters> rebrandingParameters,
@@ -172,7 +172,7 @@ namespace NorveVia.Kis.UI.MainWindow.ViewModel
         /// </summary>
         [PublicAPI]
         public override bool ShouldHideShowMyAccountCommand =>
-            !(!(_rebrandingParameters()?.ShouldHideMyAccountLink ?? false) &&
+            !(!(_rebrandingParameters?.Invoke()?.ShouldHideMyAccountLink ?? false) &&
               ProductType != ProductType.BrinenoKis &&
               ProductType != ProductType.BrinenoKisa) || ProductType == ProductType.KspcEsmp;
 
