@@ -63,15 +63,19 @@ namespace NorveVia.Kis.UI.Services.Settings
             {
                 // Turning on also enables the watcher, but turning off leaves it running and only
                 // clears the flag.
+                var watcherEnabled = false;
                 if (value)
                 {
                     if (!_systemWatcherSettingsController.Enabled)
+                    {
                         _systemWatcherSettingsController.Enabled = true;
+                        watcherEnabled = true;
+                    }
                 }
 
-                // Skips a save when the flag already matches, even if the watcher was just enabled
+                // Skips a save when the flag already matches, unless the watcher was just enabled
                 // above.
-                if (HasFlag(SystemWatcherFeaturesMask.HeuristicOnlyAsWarning) == value)
+                if (!watcherEnabled && HasFlag(SystemWatcherFeaturesMask.HeuristicOnlyAsWarning) == value)
                     return;
 
                 UpdateFlag(SystemWatcherFeaturesMask.HeuristicOnlyAsWarning, value);
