@@ -1,8 +1,13 @@
+using System;
 using System.Collections.Generic;
+using NorveVia.Kis.BL.Ucp.Services;
 using NorveVia.Kis.UI.Ucp.Services;
+using NorveVia.Platform.NativeInterop.Eka.Bl;
+using NorveVia.Platform.NativeInterop.Eka.Ucp.Facade;
 using NorveVia.Platform.NativeInterop.Enums.Ucp;
 using NorveVia.UI.Core.Events;
 using NorveVia.UI.Core.Shared.Ucp.Services;
+using NorveVia.UI.Platform.Services.Password;
 using Xunit;
 using UcpConnectionStatus = NorveVia.Platform.NativeInterop.Eka.Ucp.Facade.ConnectionStatus;
 
@@ -69,6 +74,36 @@ namespace NorveVia.Tests.KisShell
             Status(watcher, UcpConnectionStatus.Connected);
 
             Assert.Equal(new[] { "registered" }, handler.Calls);
+        }
+
+        private sealed class StatusService : IUcpConnectionStatusService, IUcpServiceAvailabilityChecker
+        {
+            public UcpConnectionStatus ConnectionStatus => UcpConnectionStatus.Unregistered;
+
+            public bool IsServiceAvailable => false;
+
+            public event DataEventHandler<UcpConnectionStatus> ConnectionStatusChanged;
+
+            public void Raise(UcpConnectionStatus status) =>
+                ConnectionStatusChanged?.Invoke(this, new DataEventArgs<UcpConnectionStatus>(status));
+        }
+
+        [Fact]
+        public void WithoutThePortalServiceAStatusChangeLeavesTheOwnerIdEmptyAndUnregisterDoesNothing()
+        {
+            var status = new StatusService();
+            var service = new UcpService(status, status,
+                new Lazy<IUcpClient>(() => null),
+                new Lazy<UcpAccountStatusEventSubscription>(() => null),
+                new Lazy<UcpOwnerIdChangedEventSubscription>(() => null),
+                new Lazy<IUcpEnvironment>(() => null),
+                new Lazy<IPasswordAllowanceChecker>(() => null),
+                new Lazy<IXmppClientEventsSubscription>(() => null));
+
+            status.Raise(UcpConnectionStatus.Unregistered);
+
+            Assert.Equal(string.Empty, service.OwnerId);
+            Assert.False(service.Unregister());
         }
     }
 }

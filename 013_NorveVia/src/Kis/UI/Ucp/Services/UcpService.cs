@@ -86,11 +86,11 @@ namespace NorveVia.Kis.UI.Ucp.Services
             Guard.ArgumentIsNotNull(xmppClientEventsSubscription);
 
             _ucpConnectionStatusService = ucpConnectionStatusService;
-            // When the status leaves the registered state, the cached owner id is cleared so the
-            // next OwnerId read asks the client again instead of returning a stale account.
+            // When the status leaves the registered state and a client exists, the cached owner id is
+            // cleared so the next OwnerId read asks the client again instead of returning a stale account.
             _ucpConnectionStatusService.ConnectionStatusChanged += (object _, DataEventArgs<UcpConnectionStatus> args) =>
             {
-                if (!args.Value.IsRegistered())
+                if (!args.Value.IsRegistered() && _ucpClient != null)
                 {
                     _ownerId = null;
                 }
@@ -233,6 +233,11 @@ namespace NorveVia.Kis.UI.Ucp.Services
 
         public bool Unregister()
         {
+            if (_ucpClient == null)
+            {
+                return false;
+            }
+
             Trace.TraceInformation("Unregistration started");
             _ucpClient.Unregister();
             return true;
