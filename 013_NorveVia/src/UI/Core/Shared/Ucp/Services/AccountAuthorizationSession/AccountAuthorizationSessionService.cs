@@ -362,6 +362,7 @@ public sealed class AccountAuthorizationSessionService :
         {
             CheckCanceled(() =>
             {
+                ReportError(resultCode);
             }, nameof(OnAuthFactorChangedError));
         }
 
@@ -374,13 +375,14 @@ public sealed class AccountAuthorizationSessionService :
         {
             CheckCanceled(() =>
             {
-                // AccountExist leads to OnCreateAccount and the other statuses reach the screen
+                // AccountNotExist leads to OnCreateAccount and the other statuses reach the screen
                 // with no callback.
                 switch (accountState.AccountRegistrationStatus)
                 {
-                    case AccountRegistrationStatus.AccountNotExist: break;
-                    case AccountRegistrationStatus.AccountExist: 
+                    case AccountRegistrationStatus.AccountNotExist:
                         UserCallback.OnCreateAccount();
+                        break;
+                    case AccountRegistrationStatus.AccountExist: 
                         break;
                     case AccountRegistrationStatus.AccountLocked: break;
                 }
