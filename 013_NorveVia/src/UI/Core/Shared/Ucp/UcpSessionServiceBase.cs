@@ -160,8 +160,9 @@ public abstract class UcpSessionServiceBaseWithCaptchaController<TUserCallback, 
 
     public void RenewTextImageCaptcha(ITextImageCaptchaRenewalCallback captchaRenewalCallback)
     {
+        var cancellationToken = GetCancellationToken();
         DoWithSession(
-            session => session.RenewTextImageCaptcha(new TextImageRenewalCancellableCallback(captchaRenewalCallback, GetCancellationToken())),
+            session => session.RenewTextImageCaptcha(new TextImageRenewalCancellableCallback(captchaRenewalCallback, cancellationToken)),
             null);
     }
 
