@@ -267,6 +267,7 @@ namespace NorveVia.UI.Framework.UiKit.Controls
             var calculatedHorizontalOffset = HorizontalOffset + offset.X - (ViewportWidth / 2) + (element.RenderSize.Width / 2) + horizontalOffset;
             calculatedHorizontalOffset = Math.Max(0, Math.Min(calculatedHorizontalOffset, ScrollableWidth));
 
+            CancelOffsetAnimation();
             // These calls jump directly without animation and leave the wheel target untouched.
             // The next wheel notch therefore starts from the new actual offset.
             ScrollToVerticalOffset(calculatedVerticalOffset);
@@ -293,6 +294,7 @@ namespace NorveVia.UI.Framework.UiKit.Controls
             }
 
             var offset = element.TransformToAncestor(this).Transform(new Point(0, 0));
+            CancelOffsetAnimation();
             // This aligns the element's top with the viewport top, while horizontally it is still
             // centred.
             var calculatedVerticalOffset = VerticalOffset + offset.Y + verticalOffset;
@@ -325,6 +327,7 @@ namespace NorveVia.UI.Framework.UiKit.Controls
             }
 
             var offset = element.TransformToAncestor(this).Transform(new Point(0, 0));
+            CancelOffsetAnimation();
             // This aligns the element's bottom with the viewport bottom, while horizontally it is
             // still centred.
             var calculatedVerticalOffset = VerticalOffset + offset.Y + element.RenderSize.Height - ViewportHeight + verticalOffset;
