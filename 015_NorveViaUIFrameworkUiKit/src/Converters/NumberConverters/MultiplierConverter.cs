@@ -9,6 +9,18 @@ namespace NorveVia.UI.Framework.UiKit.Converters.NumberConverters
         public double Factor { get; set; } = 1.0D;
 
         public override object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) =>
-            value == null || !(value is IConvertible) ? DependencyProperty.UnsetValue : System.Convert.ToDouble(value) * Factor;
+            value == null || !(value is IConvertible) ? DependencyProperty.UnsetValue : Multiply(value);
+
+        private object Multiply(object value)
+        {
+            try
+            {
+                return System.Convert.ToDouble(value) * Factor;
+            }
+            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException)
+            {
+                return DependencyProperty.UnsetValue;
+            }
+        }
     }
 }
