@@ -40,7 +40,7 @@ public sealed class ViewActivationBehavior : Behavior<Window, ViewActivationBeha
         }
 
         // Hidden and collapsed both count as not visible and deactivate the content.
-        if (window.Visibility == Visibility.Visible)
+        if (window.Visibility == Visibility.Visible && window.WindowState != WindowState.Minimized)
         {
             ActivateWindowContent(window);
         }
