@@ -110,8 +110,9 @@ public sealed partial class WindowScrollMonitoringService
 
     private void Initialize()
     {
-        // A repeat enable is ignored here. After Dispose, _window is null, so the same instance
-        // never initializes again.
+        // A repeat enable is ignored here. After Dispose, _window is restored from TargetWindow,
+        // so the same instance can initialize again.
+        _window ??= TargetWindow;
         if (IsInitialized || _window == null)
         {
             return;
@@ -120,6 +121,7 @@ public sealed partial class WindowScrollMonitoringService
         IsInitialized = true;
         TargetWindow = _window;
         // Closing the window runs the same teardown as turning IsEnabled off.
+        TargetWindow.Closed -= Dispose;
         TargetWindow.Closed += Dispose;
 
         _nativeClassifier.Attach(_window);
