@@ -40,7 +40,7 @@ namespace NorveVia.UI.Platform.Balloons.Services
 		public bool IsLockedByPolicy(uint rawNotificationId)
 		{
 			var notificationId = GetNotificationId(rawNotificationId);
-			return GetNotificationsMandatories().FirstOrDefault(n => n.Item1 == notificationId)?.Item2 ?? false;
+			return GetNotificationsMandatories().Any(n => n.Item1 == notificationId && n.Item2);
 		}
 
 		/// <summary>
