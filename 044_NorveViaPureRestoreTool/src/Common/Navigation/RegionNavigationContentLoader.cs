@@ -119,7 +119,7 @@ namespace NorveVia.Pure.RestoreTool.Common.Navigation
             {
                 // Each query parameter becomes a string override, so values are converted again
                 // from their text form.
-                var resolverOverrides = _navigationContext.Parameters.Select(parameter => new PrimitiveParameterOverride(parameter.Key, parameter.Value.ToString()))
+                var resolverOverrides = _navigationContext.Parameters.Select(parameter => new PrimitiveParameterOverride(parameter.Key, parameter.Value?.ToString()))
                     .ToArray();
                 return (TService)_container.Resolve(typeof(TService), key, resolverOverrides);
             }
@@ -173,6 +173,10 @@ namespace NorveVia.Pure.RestoreTool.Common.Navigation
 
             private static object ConvertParameterToType(string parameterValue, Type parameterType)
             {
+                var underlyingType = Nullable.GetUnderlyingType(parameterType);
+                if (underlyingType != null)
+                    return parameterValue == null ? null : ConvertParameterToType(parameterValue, underlyingType);
+
                 // Если тип просят конвертировать в enum, конвертим именно в enum
                 if (parameterType.IsEnum)
                     return Enum.Parse(parameterType, parameterValue);

@@ -119,10 +119,10 @@ namespace NorveVia.UI.Common.Navigation
             public TService GetInstance<TService>(string key)
             {
                 // Each parameter value is passed on as its ToString() text and converted back to
-                // the constructor parameter's type in PrimitiveParameterOverride, so a null
-                // parameter value throws here.
+                // the constructor parameter's type in PrimitiveParameterOverride; a null parameter
+                // value is passed on as null.
                 var dependencyOverrides = _navigationContext.Parameters
-                    .Select(parameter => new PrimitiveParameterOverride(parameter.Key, parameter.Value.ToString()))
+                    .Select(parameter => new PrimitiveParameterOverride(parameter.Key, parameter.Value?.ToString()))
                     .ToArray();
                 return (TService)_container.Resolve(typeof(TService), key, dependencyOverrides);
             }
@@ -186,6 +186,9 @@ namespace NorveVia.UI.Common.Navigation
                 // Null stays null whatever the target type, even for value types.
                 if (parameterValue == null)
                     return null;
+                var underlyingType = Nullable.GetUnderlyingType(parameterType);
+                if (underlyingType != null)
+                    return ConvertParameterToType(parameterValue, underlyingType);
                 // Enum values are parsed by name or number and are case-sensitive; unknown names
                 // throw.
                 if (parameterType.IsEnum)
