@@ -42,7 +42,7 @@ namespace NorveVia.Pure.RestoreTool.Common.Navigation
                 // The search falls back to the nearest visual ancestor that has a region manager.
                 regionManager = target.TraverseVisualParents()
                     .Select(RegionManager.GetRegionManager)
-                    .FirstOrDefault();
+                    .FirstOrDefault(manager => manager != null);
             }
 
             if (regionManager == null)
