@@ -44,13 +44,9 @@ namespace NorveVia.Pure.RestoreTool.Common.Prism
 			return _rapidUnityContainer.Resolve<TService>();
 		}
 
-		/// <summary>
-		/// The key is ignored here and resolution is by type alone, while the generic overload does
-		/// pass the key.
-		/// </summary>
 		public object GetInstance(Type serviceType, string key)
 		{
-			return _rapidUnityContainer.Resolve(serviceType);
+			return _rapidUnityContainer.Resolve(serviceType, key);
 		}
 
 		public object GetInstance(Type serviceType)
