@@ -29,6 +29,8 @@ namespace NorveVia.UI.Platform.Services.Statistics
         /// it arrives.
         /// </summary>
         private readonly ConcurrentQueue<Action> _eventsQueue = new ConcurrentQueue<Action>();
+        private readonly object _sync = new object();
+        private bool _disposed;
         private IUiStatistics _uiStatistics;
         private readonly DeferredService<IUiStatistics> _senderAwaiter;
         private static readonly ComponentTracer Tracer = ComponentTracer.Get(CoreTraceComponents.Statistics);
@@ -95,8 +97,14 @@ namespace NorveVia.UI.Platform.Services.Statistics
         /// </summary>
         public void Dispose()
         {
-            // Before the service arrives nothing is disposed and queued events are kept.
-            _uiStatistics?.Dispose();
+            // A service that arrives after this is disposed when it arrives.
+            IUiStatistics uiStatistics;
+            lock (_sync)
+            {
+                _disposed = true;
+                uiStatistics = _uiStatistics;
+            }
+            uiStatistics?.Dispose();
         }
 
         /// <summary>
@@ -111,11 +119,20 @@ namespace NorveVia.UI.Platform.Services.Statistics
 
         private void Flush(IUiStatistics uiStatistics)
         {
-            // We can use Interlocked only with reference types
-            Interlocked.Exchange(ref _uiStatistics, uiStatistics);
-            // Enumerating a ConcurrentQueue walks a snapshot without removing items; events
-            // enqueued after the snapshot but before the field is seen as set are not replayed
-            // here.
+            bool disposed;
+            lock (_sync)
+            {
+                // We can use Interlocked only with reference types
+                Interlocked.Exchange(ref _uiStatistics, uiStatistics);
+                disposed = _disposed;
+            }
+            if (disposed)
+            {
+                uiStatistics?.Dispose();
+                return;
+            }
+            // Enumerating a ConcurrentQueue walks a snapshot without removing items; events are
+            // queued under the same lock that publishes the service, so none comes after it.
             foreach (var send in _eventsQueue)
             {
                 send();
@@ -132,7 +149,15 @@ namespace NorveVia.UI.Platform.Services.Statistics
             }
             else
             {
-                _eventsQueue.Enqueue(GetActionWithTrace(sendEventAction, eventName));
+                lock (_sync)
+                {
+                    if (_uiStatistics == null)
+                    {
+                        _eventsQueue.Enqueue(GetActionWithTrace(sendEventAction, eventName));
+                        return ResultCode.sOk;
+                    }
+                }
+                GetActionWithTrace(sendEventAction, eventName)();
             }
 
             // Always rcOk, even when queued or when the real call fails; failures only show up in
