@@ -55,8 +55,8 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics.SessionId
             // The property inherits, so an element with no local value still reads the nearest
             // ancestor's value in the logical tree; null means no ancestor set it either.
             var eventViewId = (SessionIds) frameworkElement.GetValue(SessionIdsProperty);
-            // Taken before any parent walk, but the recursive call recomputes it for the parent,
-            // so the returned window is the one found from the last element visited.
+            // Taken before any parent walk and returned with the ids found up the tree, so the
+            // window is always the one of the element passed in.
             var window = Window.GetWindow(frameworkElement);
             if (eventViewId == null && searchInParents)
             {
@@ -70,7 +70,7 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics.SessionId
                     Tracer.TraceWarning($"Check sessionIds for parent element: {foundParent}");
                     // searchInParents stays true, so the walk keeps going up until a value is
                     // found or no parent remains.
-                    return Get(foundParent, searchInParents);
+                    return (Get(foundParent, searchInParents).sessionIds, window);
                 }
 
                 Tracer.TraceWarning($"Parent element wasn't found, return window: {window}");
