@@ -1,4 +1,5 @@
 using IntPtr = nint;
+using System.Collections.Concurrent;
 using NorveVia.Pure.RestoreTool.Common.Collections;
 using NorveVia.UI.Common.Collections;
 using NorveVia.Pure.RestoreTool.Common.Log;
@@ -44,17 +45,17 @@ namespace NorveVia.Pure.RestoreTool.PathBrowsing.Native
 
 		public bool IsThisPc(FileSystemEntryInfo info)
 		{
-			return AreEqualAbsolutePidls(info.Pidl, GetKnownFolderPidl(KnownFolders.FOLDERID_ComputerFolder));
+			return AreEqualAbsolutePidls(info.Pidl, GetCachedKnownFolderPidl(KnownFolders.FOLDERID_ComputerFolder));
 		}
 
 		public bool IsMyNetwork(FileSystemEntryInfo info)
 		{
-			return AreEqualAbsolutePidls(info.Pidl, GetKnownFolderPidl(KnownFolders.FOLDERID_NetworkFolder));
+			return AreEqualAbsolutePidls(info.Pidl, GetCachedKnownFolderPidl(KnownFolders.FOLDERID_NetworkFolder));
 		}
 
 		public bool IsLibraries(FileSystemEntryInfo info)
 		{
-			return AreEqualAbsolutePidls(info.Pidl, GetKnownFolderPidl(KnownFolders.FOLDERID_Libraries));
+			return AreEqualAbsolutePidls(info.Pidl, GetCachedKnownFolderPidl(KnownFolders.FOLDERID_Libraries));
 		}
 
 		public bool IsNetworkItem(FileSystemEntryInfo info)
@@ -278,13 +279,21 @@ namespace NorveVia.Pure.RestoreTool.PathBrowsing.Native
 				.UnwrapOrCreate(() => ComPtr.Zero);
 		}
 
+		private ComPtr GetCachedKnownFolderPidl(Guid guid)
+		{
+			if (_knownFolderPidls.TryGetValue(guid, out ComPtr pidl)) return pidl;
+			pidl = GetKnownFolderPidl(guid);
+			if (pidl != ComPtr.Zero) _knownFolderPidls[guid] = pidl;
+			return pidl;
+		}
+
 		private ComObject<IShellFolder> ShellFolderFromPidl(ComPtr pidl)
 		{
 			Option<ComObject<IShellFolder>?> shellFolder = _executor.Execute(() => 
 				DesktopFolder
 				.GetShellFolderFromPidl(pidl)
 				.Do(o => RegisterDisposableComObject(o)));
-			Guard.ArgumentIsNotNull(shellFolder);
+			Guard.Assert(shellFolder.HasValue, nameof(shellFolder) + "." + nameof(shellFolder.HasValue));
 
 			return shellFolder.Value!;
 		}
@@ -305,6 +314,7 @@ namespace NorveVia.Pure.RestoreTool.PathBrowsing.Native
 		private readonly object _disposeLocker = new object();
 		private ComObject<IShellFolder>? _desktopShellFolder;
 		private List<ComPtr> _networkPidls;
+		private readonly ConcurrentDictionary<Guid, ComPtr> _knownFolderPidls = new ConcurrentDictionary<Guid, ComPtr>();
 		private bool _disposed;
 		private bool _disposing;
 		private const int ChunkSize = 100;
