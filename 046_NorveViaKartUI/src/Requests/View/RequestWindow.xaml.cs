@@ -32,8 +32,8 @@ public sealed partial class RequestWindow
         if (_windowService is not null)
         {
             var workArea = _windowService.GetScaledWorkArea();
-            Left = workArea.Width - ActualWidth - Offset;
-            Top = workArea.Height - ActualHeight - Offset;
+            Left = workArea.Left + workArea.Width - ActualWidth - Offset;
+            Top = workArea.Top + workArea.Height - ActualHeight - Offset;
         }
     }
 }
