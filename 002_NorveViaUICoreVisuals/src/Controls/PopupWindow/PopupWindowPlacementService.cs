@@ -86,7 +86,7 @@ namespace NorveVia.UI.Core.Visuals.Controls.PopupWindow
             }
 
             string windowId = WindowIdFactory.GetDefaultWindowId(popupWindow);
-            var scaledWorkArea = windowService.GetScaledWorkArea().Size;
+            var scaledWorkArea = windowService.GetScaledWorkArea();
             Tracer.TraceMethodStart($"Window {windowId}: " +
                 $"WorkArea={windowService.WorkArea}, ScaledWorkArea={scaledWorkArea}, " +
                 $"ActualWidth={popupWindow.ActualWidth}, ActualHeight={popupWindow.ActualHeight}, " +
@@ -151,38 +151,38 @@ namespace NorveVia.UI.Core.Visuals.Controls.PopupWindow
             _popupWindowKindDictionary.Remove(popupWindow);
         }
 
-        private double AdjustAlertPlacement(PopupWindow window, Size workArea)
+        private double AdjustAlertPlacement(PopupWindow window, Rect workArea)
         {
             // Anchors to the bottom-right: with work area 1920x1080, a 300x100 window and zero
             // offsets, Left = 1620 and Top = 980.
-            window.Left = workArea.Width - window.ActualWidth - window.OffsetLeft;
-            window.Top = workArea.Height - window.ActualHeight - window.OffsetTop;
+            window.Left = workArea.Right - window.ActualWidth - window.OffsetLeft;
+            window.Top = workArea.Bottom - window.ActualHeight - window.OffsetTop;
             return window.Top;
         }
 
-        private void AdjustBalloonPlacement(PopupWindow window, Size workArea)
+        private void AdjustBalloonPlacement(PopupWindow window, Rect workArea)
         {
-            window.Left = workArea.Width - window.ActualWidth - window.OffsetLeft;
+            window.Left = workArea.Right - window.ActualWidth - window.OffsetLeft;
             // Sits above the highest visible alert or custom notification, else at the work-area
             // bottom; OffsetTop is subtracted after taking the minimum.
             window.Top = _popupWindowKindDictionary
                     .Where(kv => (kv.Value == PopupWindowKind.Alert || kv.Value == PopupWindowKind.UiCustomNotification) && kv.Key.IsVisible)
                     .Select(kv => kv.Key.Top - window.ActualHeight)
-                    .Concat(new[] { workArea.Height - window.ActualHeight })
+                    .Concat(new[] { workArea.Bottom - window.ActualHeight })
                     .Min() - window.OffsetTop;
             _balloonWindowLeftDictionary[window] = window.Left;
             _balloonWindowTopDictionary[window] = window.Top;
         }
 
-        private double AdjustUiCustomNotificationPlacement(PopupWindow window, Size workArea)
+        private double AdjustUiCustomNotificationPlacement(PopupWindow window, Rect workArea)
         {
-            window.Left = workArea.Width - window.ActualWidth - window.OffsetLeft;
+            window.Left = workArea.Right - window.ActualWidth - window.OffsetLeft;
             // Only visible alerts push a custom notification up; balloons never affect its
             // position.
             window.Top = _popupWindowKindDictionary
                     .Where(kv => kv.Value == PopupWindowKind.Alert && kv.Key.IsVisible)
                     .Select(kv => kv.Key.Top - window.ActualHeight)
-                    .Concat(new[] { workArea.Height - window.ActualHeight })
+                    .Concat(new[] { workArea.Bottom - window.ActualHeight })
                     .Min() - window.OffsetTop;
             _uiNotificationWindowLeftDictionary[window] = window.Left;
             _uiNotificationWindowTopDictionary[window] = window.Top;
