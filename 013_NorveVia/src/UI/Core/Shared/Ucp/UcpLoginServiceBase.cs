@@ -107,7 +107,11 @@ public abstract class UcpLoginServiceBase : UcpSignSessionServiceBase<IUcpLoginS
     /// The callback is wrapped with the current token so a renewal result arriving after Reset is
     /// dropped.
     /// </summary>
-    public void RenewSecretCode(ISecretCodeRenewalCompleteCallback callback) => DoWithSession(session => session.RenewSecretCode(new CancellableSecretCodeRenewalCompleteCallback(callback, GetCancellationToken())));
+    public void RenewSecretCode(ISecretCodeRenewalCompleteCallback callback)
+    {
+        var cancellationToken = GetCancellationToken();
+        DoWithSession(session => session.RenewSecretCode(new CancellableSecretCodeRenewalCompleteCallback(callback, cancellationToken)));
+    }
 
     public override void OnLoginCompleted()
     {
