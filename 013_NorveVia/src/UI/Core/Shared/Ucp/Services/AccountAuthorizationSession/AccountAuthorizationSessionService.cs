@@ -95,8 +95,9 @@ public sealed class AccountAuthorizationSessionService :
     {
         // The renewal result goes through its own wrapper bound to the current token, so it is
         // dropped too once the session is cancelled.
+        var cancellationToken = GetCancellationToken();
         DoWithSession(session => session.ResendOtp(_callback,
-            new CancellableSecretCodeRenewalCompleteCallback(callback, GetCancellationToken())));
+            new CancellableSecretCodeRenewalCompleteCallback(callback, cancellationToken)));
     }
 
     public void ChangeAuthFactor(AuthFactorType authFactorType)
