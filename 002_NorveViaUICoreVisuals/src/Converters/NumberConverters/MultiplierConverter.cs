@@ -21,7 +21,14 @@ namespace NorveVia.UI.Core.Visuals.Converters.NumberConverters
         /// <returns>value * factor</returns>
         public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value == null || !(value is IConvertible) ? DependencyProperty.UnsetValue : System.Convert.ToDouble(value) * Factor;
+            try
+            {
+                return value == null || !(value is IConvertible) ? DependencyProperty.UnsetValue : System.Convert.ToDouble(value) * Factor;
+            }
+            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException)
+            {
+                return DependencyProperty.UnsetValue;
+            }
         }
     }
 }
