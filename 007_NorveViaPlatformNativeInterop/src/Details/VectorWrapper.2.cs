@@ -698,7 +698,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 
         public override void Insert(int index, NorveVia.Platform.NativeInterop.Eka.Licensing.Facade.Product.Notification item)
         {
-            if (((index < 0) && (index > this.Count)))
+            if (((index < 0) || (index > this.Count)))
             {
                 throw new System.ArgumentOutOfRangeException();
             }
