@@ -13,7 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 
         internal static unsafe Int32 OnProductStateChanged_ProductStateChangedEventsCallback(ProductStateChangedEventsStub* impl, bl.ProductStateDifference* stateDiff)
         {
-            var obj = (IProductStateChangedEvents)impl->_Object;
+            var obj = (IProductStateChangedEvents)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;
