@@ -17,7 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// </summary>
         internal static unsafe Int32 OnStartupScenarioFinished_StartupScenarioManagerEventsCallback(StartupScenarioManagerEventsStub* impl, eka.anz* scenarioType, [MarshalAs(UnmanagedType.U1)] bool isSucceeded, licensing.facade.product.CheckInfo* finishInfo, licensing.facade.product.CheckInfo* startInfo)
         {
-            var obj = (IStartupScenarioManagerEvents)impl->_Object;
+            var obj = (IStartupScenarioManagerEvents)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode result;
