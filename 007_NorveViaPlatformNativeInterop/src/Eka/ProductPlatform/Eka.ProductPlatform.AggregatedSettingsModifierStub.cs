@@ -22,7 +22,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         {
             var internalConfiguration = default(AppCore.TaskManager.V2.TaskConfiguration);
             var pendingDispose = false;
-            var obj = (IAggregatedSettingsModifier)impl->_Object;
+            var obj = (IAggregatedSettingsModifier)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             try
@@ -59,7 +59,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         /// </summary>
         internal static unsafe Int32 ConfigurationUpdateRequestCompleted_AggregatedSettingsModifierCallback(AggregatedSettingsModifierStub* impl, UInt32 requestId, Int32 result, UInt32 newRevision)
         {
-            var obj = (IAggregatedSettingsModifier)impl->_Object;
+            var obj = (IAggregatedSettingsModifier)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode retResult;
@@ -85,7 +85,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         {
             var internalConfiguration = default(AppCore.TaskManager.V2.PragueStructureWrapper);
             var pendingDispose = false;
-            var obj = (IAggregatedSettingsModifier)impl->_Object;
+            var obj = (IAggregatedSettingsModifier)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             try
@@ -115,7 +115,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         
         internal static unsafe Int32 ConfigurationUpdateRequestCompleted_PragueAdHoc_AggregatedSettingsModifierCallback(AggregatedSettingsModifierStub* impl, UInt32 requestId, Int32 result, UInt32 newRevision)
         {
-            var obj = (IAggregatedSettingsModifier)impl->_Object;
+            var obj = (IAggregatedSettingsModifier)((GCHandle)new IntPtr(impl->_Object)).Target;
             if (obj == null) return 1;
 
             eka.result_code.RtlSuccessCode retResult;
