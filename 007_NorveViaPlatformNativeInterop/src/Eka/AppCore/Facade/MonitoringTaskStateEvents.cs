@@ -48,7 +48,7 @@ public partial class MonitoringTaskStateEvents : IMonitoringTaskStateEvents
 	{
 		add
 		{
-			m_OnTaskStateChangedHandler = (OnTaskStateChangedHandler)Delegate.Combine(m_OnTaskStateChangedHandler, value);
+			lock (this) { m_OnTaskStateChangedHandler = (OnTaskStateChangedHandler)Delegate.Combine(m_OnTaskStateChangedHandler, value); }
 			// Only the thread that changes the flag from 0 to 1 calls Subscribe. The flag never
 			// returns to 0.
 			if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -58,7 +58,7 @@ public partial class MonitoringTaskStateEvents : IMonitoringTaskStateEvents
 		}
 		remove
 		{
-			m_OnTaskStateChangedHandler = (OnTaskStateChangedHandler)Delegate.Remove(m_OnTaskStateChangedHandler, value);
+			lock (this) { m_OnTaskStateChangedHandler = (OnTaskStateChangedHandler)Delegate.Remove(m_OnTaskStateChangedHandler, value); }
 			GC.KeepAlive(this);
 		}
 	}
