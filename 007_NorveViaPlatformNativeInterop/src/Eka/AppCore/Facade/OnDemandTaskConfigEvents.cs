@@ -47,7 +47,7 @@ public partial class OnDemandTaskConfigEvents : IOnDemandTaskConfigEvents
 	{
 		add
 		{
-			m_OnTaskSettingsChangedHandler = (OnTaskSettingsChangedHandler)Delegate.Combine(m_OnTaskSettingsChangedHandler, value);
+			lock (this) { m_OnTaskSettingsChangedHandler = (OnTaskSettingsChangedHandler)Delegate.Combine(m_OnTaskSettingsChangedHandler, value); }
 			// Only the caller that flips the flag from 0 to 1 subscribes, so racing adds still
 			// subscribe once. Removing the last handler never resets it.
 			if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -57,7 +57,7 @@ public partial class OnDemandTaskConfigEvents : IOnDemandTaskConfigEvents
 		}
 		remove
 		{
-			m_OnTaskSettingsChangedHandler = (OnTaskSettingsChangedHandler)Delegate.Remove(m_OnTaskSettingsChangedHandler, value);
+			lock (this) { m_OnTaskSettingsChangedHandler = (OnTaskSettingsChangedHandler)Delegate.Remove(m_OnTaskSettingsChangedHandler, value); }
 			// Keeps this object reachable until the handler list is updated, since native code may
 			// hold only a raw reference to it.
 			GC.KeepAlive(this);
