@@ -42,7 +42,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
         {
             add
             {
-                m_OnTaskConfigurationChangedHandler = (OnTaskConfigurationChangedHandler)Delegate.Combine(m_OnTaskConfigurationChangedHandler, value);
+                lock (this) { m_OnTaskConfigurationChangedHandler = (OnTaskConfigurationChangedHandler)Delegate.Combine(m_OnTaskConfigurationChangedHandler, value); }
                 // Compare-exchange makes sure Subscribe runs at most once, on the first add that
                 // sees 0.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -53,7 +53,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
             remove
             {
                 // Removing handlers never tears down the native subscription; only Dispose does.
-                m_OnTaskConfigurationChangedHandler = (OnTaskConfigurationChangedHandler)Delegate.Remove(m_OnTaskConfigurationChangedHandler, value);
+                lock (this) { m_OnTaskConfigurationChangedHandler = (OnTaskConfigurationChangedHandler)Delegate.Remove(m_OnTaskConfigurationChangedHandler, value); }
                 GC.KeepAlive(this);
             }
         }
