@@ -42,7 +42,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
         {
             add
             {
-                m_OnTaskStateChangedHandler = (OnTaskStateChangedHandler)Delegate.Combine(m_OnTaskStateChangedHandler, value);
+                lock (this) { m_OnTaskStateChangedHandler = (OnTaskStateChangedHandler)Delegate.Combine(m_OnTaskStateChangedHandler, value); }
                 // Only the first successful compare-exchange from 0 to 1 calls Subscribe, even
                 // with concurrent adds.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -54,7 +54,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
             {
                 // Removing the last handler does not unsubscribe natively; Dispose releases the
                 // subscription.
-                m_OnTaskStateChangedHandler = (OnTaskStateChangedHandler)Delegate.Remove(m_OnTaskStateChangedHandler, value);
+                lock (this) { m_OnTaskStateChangedHandler = (OnTaskStateChangedHandler)Delegate.Remove(m_OnTaskStateChangedHandler, value); }
                 GC.KeepAlive(this);
             }
         }
