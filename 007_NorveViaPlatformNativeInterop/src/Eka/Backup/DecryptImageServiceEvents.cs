@@ -51,7 +51,7 @@ public partial class DecryptImageServiceEvents
 
   public event OnProgressHandler OnProgressEvent {
     add {
-      m_OnProgressHandler = (OnProgressHandler) Delegate.Combine(m_OnProgressHandler, value);
+      lock (this) { m_OnProgressHandler = (OnProgressHandler) Delegate.Combine(m_OnProgressHandler, value); }
       // Only the add that moves the flag from 0 to 1 calls Subscribe, so the handlers of both
       // events share one subscription.
       if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
@@ -61,7 +61,7 @@ public partial class DecryptImageServiceEvents
     remove {
       // Removing the last handler leaves the native subscription in place; only Dispose runs
       // Cleanup.
-      m_OnProgressHandler = (OnProgressHandler) Delegate.Remove(m_OnProgressHandler, value);
+      lock (this) { m_OnProgressHandler = (OnProgressHandler) Delegate.Remove(m_OnProgressHandler, value); }
       GC.KeepAlive(this);
     }
   }
@@ -98,13 +98,13 @@ public partial class DecryptImageServiceEvents
 
   public event OnFinishedHandler OnFinishedEvent {
     add {
-      m_OnFinishedHandler = (OnFinishedHandler) Delegate.Combine(m_OnFinishedHandler, value);
+      lock (this) { m_OnFinishedHandler = (OnFinishedHandler) Delegate.Combine(m_OnFinishedHandler, value); }
       if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
         this.Subscribe();
       }
     }
     remove {
-      m_OnFinishedHandler = (OnFinishedHandler) Delegate.Remove(m_OnFinishedHandler, value);
+      lock (this) { m_OnFinishedHandler = (OnFinishedHandler) Delegate.Remove(m_OnFinishedHandler, value); }
       GC.KeepAlive(this);
     }
   }
