@@ -13,7 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
             {
                 // Same pattern as the drive health sink: the first add from any of the three draft
                 // events triggers Subscribe exactly once.
-                m_OnDraftCreatedHandler = ((OnDraftCreatedHandler)(System.Delegate.Combine(m_OnDraftCreatedHandler, value)));
+                lock (this) { m_OnDraftCreatedHandler = ((OnDraftCreatedHandler)(System.Delegate.Combine(m_OnDraftCreatedHandler, value))); }
                 if ((0 == System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)))
                 {
                     Subscribe();
@@ -21,7 +21,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
             }
             remove
             {
-                m_OnDraftCreatedHandler = ((OnDraftCreatedHandler)(System.Delegate.Remove(m_OnDraftCreatedHandler, value)));;
+                lock (this) { m_OnDraftCreatedHandler = ((OnDraftCreatedHandler)(System.Delegate.Remove(m_OnDraftCreatedHandler, value))); };
                 System.GC.KeepAlive(this);;
             }
         }
@@ -60,7 +60,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
         {
             add
             {
-                m_OnDraftUpdatedHandler = ((OnDraftUpdatedHandler)(System.Delegate.Combine(m_OnDraftUpdatedHandler, value)));
+                lock (this) { m_OnDraftUpdatedHandler = ((OnDraftUpdatedHandler)(System.Delegate.Combine(m_OnDraftUpdatedHandler, value))); }
                 if ((0 == System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)))
                 {
                     Subscribe();
@@ -68,7 +68,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
             }
             remove
             {
-                m_OnDraftUpdatedHandler = ((OnDraftUpdatedHandler)(System.Delegate.Remove(m_OnDraftUpdatedHandler, value)));;
+                lock (this) { m_OnDraftUpdatedHandler = ((OnDraftUpdatedHandler)(System.Delegate.Remove(m_OnDraftUpdatedHandler, value))); };
                 System.GC.KeepAlive(this);;
             }
         }
@@ -108,7 +108,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
         {
             add
             {
-                m_OnDraftDeletedHandler = ((OnDraftDeletedHandler)(System.Delegate.Combine(m_OnDraftDeletedHandler, value)));
+                lock (this) { m_OnDraftDeletedHandler = ((OnDraftDeletedHandler)(System.Delegate.Combine(m_OnDraftDeletedHandler, value))); }
                 if ((0 == System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)))
                 {
                     Subscribe();
@@ -116,7 +116,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Backup
             }
             remove
             {
-                m_OnDraftDeletedHandler = ((OnDraftDeletedHandler)(System.Delegate.Remove(m_OnDraftDeletedHandler, value)));;
+                lock (this) { m_OnDraftDeletedHandler = ((OnDraftDeletedHandler)(System.Delegate.Remove(m_OnDraftDeletedHandler, value))); };
                 System.GC.KeepAlive(this);;
             }
         }
