@@ -39,7 +39,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AbTest
         {
             add
             {
-                m_OnContentChangedHandler = (OnContentChangedHandler)Delegate.Combine(m_OnContentChangedHandler, value);
+                lock (this) { m_OnContentChangedHandler = (OnContentChangedHandler)Delegate.Combine(m_OnContentChangedHandler, value); }
                 // Only the first add that sees 0 calls Subscribe.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
@@ -49,7 +49,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.AbTest
             remove
             {
                 // Removing the last handler does not unsubscribe natively.
-                m_OnContentChangedHandler = (OnContentChangedHandler)Delegate.Remove(m_OnContentChangedHandler, value);
+                lock (this) { m_OnContentChangedHandler = (OnContentChangedHandler)Delegate.Remove(m_OnContentChangedHandler, value); }
                 GC.KeepAlive(this);
             }
         }
