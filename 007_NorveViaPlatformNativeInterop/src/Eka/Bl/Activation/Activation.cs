@@ -37,16 +37,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
 
         public event OnLicenseStatusChangedHandler OnLicenseStatusChangedEvent {
             add {
-// Combining delegates is not atomic. Adding handlers from several threads at once can lose one of
-// them.
-@m_OnLicenseStatusChangedHandler = ((OnLicenseStatusChangedHandler)(System.Delegate.Combine(m_OnLicenseStatusChangedHandler, value)));
+lock (this) { @m_OnLicenseStatusChangedHandler = ((OnLicenseStatusChangedHandler)(System.Delegate.Combine(m_OnLicenseStatusChangedHandler, value))); }
                 // Removing handlers never clears the flag, so no later add subscribes again.
                 if ((Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)) {
                     Subscribe();
                 }
             }
             remove {
-@m_OnLicenseStatusChangedHandler = ((OnLicenseStatusChangedHandler)(System.Delegate.Remove(m_OnLicenseStatusChangedHandler, value)));
+lock (this) { @m_OnLicenseStatusChangedHandler = ((OnLicenseStatusChangedHandler)(System.Delegate.Remove(m_OnLicenseStatusChangedHandler, value))); }
             }
         }
         [System.Runtime.CompilerServices.SpecialName]
@@ -75,13 +73,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
         }
         public event OnReservedPortalLicenseChangedHandler OnReservedPortalLicenseChangedEvent {
             add {
-@m_OnReservedPortalLicenseChangedHandler = ((OnReservedPortalLicenseChangedHandler)(System.Delegate.Combine(m_OnReservedPortalLicenseChangedHandler, value)));
+lock (this) { @m_OnReservedPortalLicenseChangedHandler = ((OnReservedPortalLicenseChangedHandler)(System.Delegate.Combine(m_OnReservedPortalLicenseChangedHandler, value))); }
                 if ((Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)) {
                     Subscribe();
                 }
             }
             remove {
-@m_OnReservedPortalLicenseChangedHandler = ((OnReservedPortalLicenseChangedHandler)(System.Delegate.Remove(m_OnReservedPortalLicenseChangedHandler, value)));
+lock (this) { @m_OnReservedPortalLicenseChangedHandler = ((OnReservedPortalLicenseChangedHandler)(System.Delegate.Remove(m_OnReservedPortalLicenseChangedHandler, value))); }
             }
         }
         [System.Runtime.CompilerServices.SpecialName]
