@@ -51,7 +51,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
                 add {
                     // The handler is stored before Subscribe runs, so a notification that arrives
                     // during subscription already finds it.
-                    m_OnUcpHybridActivationScenarioRevokedHandler = (OnUcpHybridActivationScenarioRevokedHandler)System.Delegate.Combine(m_OnUcpHybridActivationScenarioRevokedHandler, value);
+                    lock (this) { m_OnUcpHybridActivationScenarioRevokedHandler = (OnUcpHybridActivationScenarioRevokedHandler)System.Delegate.Combine(m_OnUcpHybridActivationScenarioRevokedHandler, value); }
                     // Only the caller that moves the flag from 0 to 1 calls Subscribe. Later adds,
                     // or adds after SetCleanupFunction, only extend the delegate list.
                     if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -60,7 +60,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
                     }
                 }
                 remove {
-                    m_OnUcpHybridActivationScenarioRevokedHandler = (OnUcpHybridActivationScenarioRevokedHandler)System.Delegate.Remove(m_OnUcpHybridActivationScenarioRevokedHandler, value);
+                    lock (this) { m_OnUcpHybridActivationScenarioRevokedHandler = (OnUcpHybridActivationScenarioRevokedHandler)System.Delegate.Remove(m_OnUcpHybridActivationScenarioRevokedHandler, value); }
                     // Keeps this instance reachable until the removal completes, so it cannot be
                     // finalized in the middle of the call.
                     System.GC.KeepAlive(this);
@@ -189,7 +189,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
 
             public event OnUcpScenarioRejectedHandler OnUcpScenarioRejectedEvent {
                 add {
-                    m_OnUcpScenarioRejectedHandler = (OnUcpScenarioRejectedHandler)System.Delegate.Combine(m_OnUcpScenarioRejectedHandler, value);
+                    lock (this) { m_OnUcpScenarioRejectedHandler = (OnUcpScenarioRejectedHandler)System.Delegate.Combine(m_OnUcpScenarioRejectedHandler, value); }
                     // Only the first transition from 0 to 1 calls Subscribe.
                     if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                     {
@@ -197,7 +197,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Activation
                     }
                 }
                 remove {
-                    m_OnUcpScenarioRejectedHandler = (OnUcpScenarioRejectedHandler)System.Delegate.Remove(m_OnUcpScenarioRejectedHandler, value);
+                    lock (this) { m_OnUcpScenarioRejectedHandler = (OnUcpScenarioRejectedHandler)System.Delegate.Remove(m_OnUcpScenarioRejectedHandler, value); }
                     System.GC.KeepAlive(this);
                 }
             }
@@ -545,7 +545,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
 
         public event ProgressChangedHandler ProgressChangedEvent {
             add {
-                m_ProgressChangedHandler = (ProgressChangedHandler)System.Delegate.Combine(m_ProgressChangedHandler, value);
+                lock (this) { m_ProgressChangedHandler = (ProgressChangedHandler)System.Delegate.Combine(m_ProgressChangedHandler, value); }
                 // The flag is shared, so adding a handler to any event after the first one does
                 // not subscribe again.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -554,7 +554,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
                 }
             }
             remove {
-                m_ProgressChangedHandler = (ProgressChangedHandler)System.Delegate.Remove(m_ProgressChangedHandler, value);
+                lock (this) { m_ProgressChangedHandler = (ProgressChangedHandler)System.Delegate.Remove(m_ProgressChangedHandler, value); }
                 System.GC.KeepAlive(this);
             }
         }
@@ -590,7 +590,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
 
         public event DownloadCompletedHandler DownloadCompletedEvent {
             add {
-                m_DownloadCompletedHandler = (DownloadCompletedHandler)System.Delegate.Combine(m_DownloadCompletedHandler, value);
+                lock (this) { m_DownloadCompletedHandler = (DownloadCompletedHandler)System.Delegate.Combine(m_DownloadCompletedHandler, value); }
                 // The flag is shared with the other three events, so Subscribe still runs only
                 // once.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -599,7 +599,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
                 }
             }
             remove {
-                m_DownloadCompletedHandler = (DownloadCompletedHandler)System.Delegate.Remove(m_DownloadCompletedHandler, value);
+                lock (this) { m_DownloadCompletedHandler = (DownloadCompletedHandler)System.Delegate.Remove(m_DownloadCompletedHandler, value); }
                 System.GC.KeepAlive(this);
             }
         }
@@ -633,14 +633,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
 
         public event DownloadInvalidatedHandler DownloadInvalidatedEvent {
             add {
-                m_DownloadInvalidatedHandler = (DownloadInvalidatedHandler)System.Delegate.Combine(m_DownloadInvalidatedHandler, value);
+                lock (this) { m_DownloadInvalidatedHandler = (DownloadInvalidatedHandler)System.Delegate.Combine(m_DownloadInvalidatedHandler, value); }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
                 }
             }
             remove {
-                m_DownloadInvalidatedHandler = (DownloadInvalidatedHandler)System.Delegate.Remove(m_DownloadInvalidatedHandler, value);
+                lock (this) { m_DownloadInvalidatedHandler = (DownloadInvalidatedHandler)System.Delegate.Remove(m_DownloadInvalidatedHandler, value); }
                 System.GC.KeepAlive(this);
             }
         }
@@ -673,14 +673,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
 
         public event DownloadStartedHandler DownloadStartedEvent {
             add {
-                m_DownloadStartedHandler = (DownloadStartedHandler)System.Delegate.Combine(m_DownloadStartedHandler, value);
+                lock (this) { m_DownloadStartedHandler = (DownloadStartedHandler)System.Delegate.Combine(m_DownloadStartedHandler, value); }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
                 }
             }
             remove {
-                m_DownloadStartedHandler = (DownloadStartedHandler)System.Delegate.Remove(m_DownloadStartedHandler, value);
+                lock (this) { m_DownloadStartedHandler = (DownloadStartedHandler)System.Delegate.Remove(m_DownloadStartedHandler, value); }
                 System.GC.KeepAlive(this);
             }
         }
@@ -788,7 +788,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
 
         public event ProgressChangedHandler ProgressChangedEvent {
             add {
-                m_ProgressChangedHandler = (ProgressChangedHandler)System.Delegate.Combine(m_ProgressChangedHandler, value);
+                lock (this) { m_ProgressChangedHandler = (ProgressChangedHandler)System.Delegate.Combine(m_ProgressChangedHandler, value); }
                 // The compare-exchange lets only the first adder across all four events call
                 // Subscribe.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -797,7 +797,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
                 }
             }
             remove {
-                m_ProgressChangedHandler = (ProgressChangedHandler)System.Delegate.Remove(m_ProgressChangedHandler, value);
+                lock (this) { m_ProgressChangedHandler = (ProgressChangedHandler)System.Delegate.Remove(m_ProgressChangedHandler, value); }
                 System.GC.KeepAlive(this);
             }
         }
@@ -831,14 +831,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
 
         public event DownloadCompletedHandler DownloadCompletedEvent {
             add {
-                m_DownloadCompletedHandler = (DownloadCompletedHandler)System.Delegate.Combine(m_DownloadCompletedHandler, value);
+                lock (this) { m_DownloadCompletedHandler = (DownloadCompletedHandler)System.Delegate.Combine(m_DownloadCompletedHandler, value); }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
                 }
             }
             remove {
-                m_DownloadCompletedHandler = (DownloadCompletedHandler)System.Delegate.Remove(m_DownloadCompletedHandler, value);
+                lock (this) { m_DownloadCompletedHandler = (DownloadCompletedHandler)System.Delegate.Remove(m_DownloadCompletedHandler, value); }
                 System.GC.KeepAlive(this);
             }
         }
@@ -871,14 +871,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
 
         public event DownloadInvalidatedHandler DownloadInvalidatedEvent {
             add {
-                m_DownloadInvalidatedHandler = (DownloadInvalidatedHandler)System.Delegate.Combine(m_DownloadInvalidatedHandler, value);
+                lock (this) { m_DownloadInvalidatedHandler = (DownloadInvalidatedHandler)System.Delegate.Combine(m_DownloadInvalidatedHandler, value); }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
                 }
             }
             remove {
-                m_DownloadInvalidatedHandler = (DownloadInvalidatedHandler)System.Delegate.Remove(m_DownloadInvalidatedHandler, value);
+                lock (this) { m_DownloadInvalidatedHandler = (DownloadInvalidatedHandler)System.Delegate.Remove(m_DownloadInvalidatedHandler, value); }
                 System.GC.KeepAlive(this);
             }
         }
@@ -911,14 +911,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
 
         public event DownloadStartedHandler DownloadStartedEvent {
             add {
-                m_DownloadStartedHandler = (DownloadStartedHandler)System.Delegate.Combine(m_DownloadStartedHandler, value);
+                lock (this) { m_DownloadStartedHandler = (DownloadStartedHandler)System.Delegate.Combine(m_DownloadStartedHandler, value); }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
                 }
             }
             remove {
-                m_DownloadStartedHandler = (DownloadStartedHandler)System.Delegate.Remove(m_DownloadStartedHandler, value);
+                lock (this) { m_DownloadStartedHandler = (DownloadStartedHandler)System.Delegate.Remove(m_DownloadStartedHandler, value); }
                 System.GC.KeepAlive(this);
             }
         }
@@ -1018,7 +1018,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
 
         public event InstallationStateChangedHandler InstallationStateChangedEvent {
             add {
-                m_InstallationStateChangedHandler = (InstallationStateChangedHandler)System.Delegate.Combine(m_InstallationStateChangedHandler, value);
+                lock (this) { m_InstallationStateChangedHandler = (InstallationStateChangedHandler)System.Delegate.Combine(m_InstallationStateChangedHandler, value); }
                 // Only the first transition from 0 to 1 calls Subscribe.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
@@ -1026,7 +1026,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
                 }
             }
             remove {
-                m_InstallationStateChangedHandler = (InstallationStateChangedHandler)System.Delegate.Remove(m_InstallationStateChangedHandler, value);
+                lock (this) { m_InstallationStateChangedHandler = (InstallationStateChangedHandler)System.Delegate.Remove(m_InstallationStateChangedHandler, value); }
                 System.GC.KeepAlive(this);
             }
         }
