@@ -44,9 +44,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
             add
             {
-                // Combine and Remove are not atomic, so concurrent add and remove calls can lose a
-                // handler.
-                this.m_OnContextChangedHandler = (OnContextChangedHandler)System.Delegate.Combine(this.m_OnContextChangedHandler, value);
+                lock (this) { this.m_OnContextChangedHandler = (OnContextChangedHandler)System.Delegate.Combine(this.m_OnContextChangedHandler, value); }
                 // Only the first add ever moves the flag from 0 to 1, so Subscribe runs at most
                 // once.
                 if (0 == Interlocked.CompareExchange(ref this.m_isSubscribed, 1, 0))
@@ -57,7 +55,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             remove
             {
                 // Removing the last handler does not unsubscribe from the native side.
-                this.m_OnContextChangedHandler = (OnContextChangedHandler)System.Delegate.Remove(this.m_OnContextChangedHandler, value);
+                lock (this) { this.m_OnContextChangedHandler = (OnContextChangedHandler)System.Delegate.Remove(this.m_OnContextChangedHandler, value); }
             }
         }
 
