@@ -34,14 +34,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             // adds made after a cleanup function was set, only combine the delegate.
             add
             {
-                m_OnGracePeriodStateChangedHandler += value;
+                lock (this) { m_OnGracePeriodStateChangedHandler += value; }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); }
             }
             // Removing the last handler leaves the flag at 1, so the object stays subscribed and
             // later adds do not subscribe again.
             remove
             {
-                m_OnGracePeriodStateChangedHandler -= value;
+                lock (this) { m_OnGracePeriodStateChangedHandler -= value; }
                 GC.KeepAlive(this);
             }
         }
