@@ -69,9 +69,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 		{
 			add
 			{
-				// Combine with a null list yields just the new handler; the read and write are not
-				// atomic, so concurrent adds can lose one.
-				m_OnCryptoDiskCreateBeginHandler = (OnCryptoDiskCreateBeginHandler)System.Delegate.Combine(m_OnCryptoDiskCreateBeginHandler, value);
+				// Combine with a null list yields just the new handler.
+				lock (this) { m_OnCryptoDiskCreateBeginHandler = (OnCryptoDiskCreateBeginHandler)System.Delegate.Combine(m_OnCryptoDiskCreateBeginHandler, value); }
 
 				// Only the caller that moves the flag from 0 to 1 subscribes; every later add, on
 				// any of the twelve events, skips this.
@@ -85,7 +84,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 			{
 				// Removing the last handler leaves the field null but keeps the native
 				// subscription; m_isSubscribed is never reset.
-				m_OnCryptoDiskCreateBeginHandler = (OnCryptoDiskCreateBeginHandler)System.Delegate.Remove(m_OnCryptoDiskCreateBeginHandler, value);
+				lock (this) { m_OnCryptoDiskCreateBeginHandler = (OnCryptoDiskCreateBeginHandler)System.Delegate.Remove(m_OnCryptoDiskCreateBeginHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
@@ -134,7 +133,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 		{
 			add
 			{
-				m_OnCryptoDiskCreatedHandler = (OnCryptoDiskCreatedHandler)System.Delegate.Combine(m_OnCryptoDiskCreatedHandler, value);
+				lock (this) { m_OnCryptoDiskCreatedHandler = (OnCryptoDiskCreatedHandler)System.Delegate.Combine(m_OnCryptoDiskCreatedHandler, value); }
 
 				// Shares the single subscription flag with the other events, so whichever event
 				// gets a handler first triggers Subscribe.
@@ -146,7 +145,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 
 			remove
 			{
-				m_OnCryptoDiskCreatedHandler = (OnCryptoDiskCreatedHandler)System.Delegate.Remove(m_OnCryptoDiskCreatedHandler, value);
+				lock (this) { m_OnCryptoDiskCreatedHandler = (OnCryptoDiskCreatedHandler)System.Delegate.Remove(m_OnCryptoDiskCreatedHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
@@ -188,7 +187,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 		{
 			add
 			{
-				m_OnCryptoDiskMountBeginHandler = (OnCryptoDiskMountBeginHandler)System.Delegate.Combine(m_OnCryptoDiskMountBeginHandler, value);
+				lock (this) { m_OnCryptoDiskMountBeginHandler = (OnCryptoDiskMountBeginHandler)System.Delegate.Combine(m_OnCryptoDiskMountBeginHandler, value); }
 
 				// Same once-only subscription as the other events; see the note on
 				// OnCryptoDiskCreateBeginEvent.
@@ -200,7 +199,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 
 			remove
 			{
-				m_OnCryptoDiskMountBeginHandler = (OnCryptoDiskMountBeginHandler)System.Delegate.Remove(m_OnCryptoDiskMountBeginHandler, value);
+				lock (this) { m_OnCryptoDiskMountBeginHandler = (OnCryptoDiskMountBeginHandler)System.Delegate.Remove(m_OnCryptoDiskMountBeginHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
@@ -240,7 +239,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 		{
 			add
 			{
-				m_OnCryptoDiskMountedHandler = (OnCryptoDiskMountedHandler)System.Delegate.Combine(m_OnCryptoDiskMountedHandler, value);
+				lock (this) { m_OnCryptoDiskMountedHandler = (OnCryptoDiskMountedHandler)System.Delegate.Combine(m_OnCryptoDiskMountedHandler, value); }
 
 				// Same once-only subscription as the other events.
 				if ( System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0 )
@@ -251,7 +250,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 
 			remove
 			{
-				m_OnCryptoDiskMountedHandler = (OnCryptoDiskMountedHandler)System.Delegate.Remove(m_OnCryptoDiskMountedHandler, value);
+				lock (this) { m_OnCryptoDiskMountedHandler = (OnCryptoDiskMountedHandler)System.Delegate.Remove(m_OnCryptoDiskMountedHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
@@ -291,7 +290,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 		{
 			add
 			{
-				m_OnCryptoDiskUnmountBeginHandler = (OnCryptoDiskUnmountBeginHandler)System.Delegate.Combine(m_OnCryptoDiskUnmountBeginHandler, value);
+				lock (this) { m_OnCryptoDiskUnmountBeginHandler = (OnCryptoDiskUnmountBeginHandler)System.Delegate.Combine(m_OnCryptoDiskUnmountBeginHandler, value); }
 
 				// Same once-only subscription as the other events.
 				if ( System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0 )
@@ -302,7 +301,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 
 			remove
 			{
-				m_OnCryptoDiskUnmountBeginHandler = (OnCryptoDiskUnmountBeginHandler)System.Delegate.Remove(m_OnCryptoDiskUnmountBeginHandler, value);
+				lock (this) { m_OnCryptoDiskUnmountBeginHandler = (OnCryptoDiskUnmountBeginHandler)System.Delegate.Remove(m_OnCryptoDiskUnmountBeginHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
@@ -342,7 +341,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 		{
 			add
 			{
-				m_OnCryptoDiskUnmountedHandler = (OnCryptoDiskUnmountedHandler)System.Delegate.Combine(m_OnCryptoDiskUnmountedHandler, value);
+				lock (this) { m_OnCryptoDiskUnmountedHandler = (OnCryptoDiskUnmountedHandler)System.Delegate.Combine(m_OnCryptoDiskUnmountedHandler, value); }
 
 				// Same once-only subscription as the other events.
 				if ( System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0 )
@@ -353,7 +352,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 
 			remove
 			{
-				m_OnCryptoDiskUnmountedHandler = (OnCryptoDiskUnmountedHandler)System.Delegate.Remove(m_OnCryptoDiskUnmountedHandler, value);
+				lock (this) { m_OnCryptoDiskUnmountedHandler = (OnCryptoDiskUnmountedHandler)System.Delegate.Remove(m_OnCryptoDiskUnmountedHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
@@ -393,7 +392,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 		{
 			add
 			{
-				m_OnCryptoDiskDeletedHandler = (OnCryptoDiskDeletedHandler)System.Delegate.Combine(m_OnCryptoDiskDeletedHandler, value);
+				lock (this) { m_OnCryptoDiskDeletedHandler = (OnCryptoDiskDeletedHandler)System.Delegate.Combine(m_OnCryptoDiskDeletedHandler, value); }
 
 				// Same once-only subscription as the other events.
 				if ( System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0 )
@@ -404,7 +403,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 
 			remove
 			{
-				m_OnCryptoDiskDeletedHandler = (OnCryptoDiskDeletedHandler)System.Delegate.Remove(m_OnCryptoDiskDeletedHandler, value);
+				lock (this) { m_OnCryptoDiskDeletedHandler = (OnCryptoDiskDeletedHandler)System.Delegate.Remove(m_OnCryptoDiskDeletedHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
@@ -443,7 +442,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 		{
 			add
 			{
-				m_OnCryptoDiskFailedHandler = (OnCryptoDiskFailedHandler)System.Delegate.Combine(m_OnCryptoDiskFailedHandler, value);
+				lock (this) { m_OnCryptoDiskFailedHandler = (OnCryptoDiskFailedHandler)System.Delegate.Combine(m_OnCryptoDiskFailedHandler, value); }
 
 				// Same once-only subscription as the other events.
 				if ( System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0 )
@@ -454,7 +453,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 
 			remove
 			{
-				m_OnCryptoDiskFailedHandler = (OnCryptoDiskFailedHandler)System.Delegate.Remove(m_OnCryptoDiskFailedHandler, value);
+				lock (this) { m_OnCryptoDiskFailedHandler = (OnCryptoDiskFailedHandler)System.Delegate.Remove(m_OnCryptoDiskFailedHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
@@ -493,7 +492,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 		{
 			add
 			{
-				m_OnCryptoDiskConvertedHandler = (OnCryptoDiskConvertedHandler)System.Delegate.Combine(m_OnCryptoDiskConvertedHandler, value);
+				lock (this) { m_OnCryptoDiskConvertedHandler = (OnCryptoDiskConvertedHandler)System.Delegate.Combine(m_OnCryptoDiskConvertedHandler, value); }
 
 				// Same once-only subscription as the other events.
 				if ( System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0 )
@@ -504,7 +503,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 
 			remove
 			{
-				m_OnCryptoDiskConvertedHandler = (OnCryptoDiskConvertedHandler)System.Delegate.Remove(m_OnCryptoDiskConvertedHandler, value);
+				lock (this) { m_OnCryptoDiskConvertedHandler = (OnCryptoDiskConvertedHandler)System.Delegate.Remove(m_OnCryptoDiskConvertedHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
@@ -543,7 +542,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 		{
 			add
 			{
-				m_OnCryptoDiskChangedPasswordHandler = (OnCryptoDiskChangedPasswordHandler)System.Delegate.Combine(m_OnCryptoDiskChangedPasswordHandler, value);
+				lock (this) { m_OnCryptoDiskChangedPasswordHandler = (OnCryptoDiskChangedPasswordHandler)System.Delegate.Combine(m_OnCryptoDiskChangedPasswordHandler, value); }
 
 				// Same once-only subscription as the other events.
 				if ( System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0 )
@@ -554,7 +553,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 
 			remove
 			{
-				m_OnCryptoDiskChangedPasswordHandler = (OnCryptoDiskChangedPasswordHandler)System.Delegate.Remove(m_OnCryptoDiskChangedPasswordHandler, value);
+				lock (this) { m_OnCryptoDiskChangedPasswordHandler = (OnCryptoDiskChangedPasswordHandler)System.Delegate.Remove(m_OnCryptoDiskChangedPasswordHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
@@ -594,7 +593,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 		{
 			add
 			{
-				m_OnFoundExistingCryptoDiskHandler = (OnFoundExistingCryptoDiskHandler)System.Delegate.Combine(m_OnFoundExistingCryptoDiskHandler, value);
+				lock (this) { m_OnFoundExistingCryptoDiskHandler = (OnFoundExistingCryptoDiskHandler)System.Delegate.Combine(m_OnFoundExistingCryptoDiskHandler, value); }
 
 				// Same once-only subscription as the other events.
 				if ( System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0 )
@@ -605,7 +604,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 
 			remove
 			{
-				m_OnFoundExistingCryptoDiskHandler = (OnFoundExistingCryptoDiskHandler)System.Delegate.Remove(m_OnFoundExistingCryptoDiskHandler, value);
+				lock (this) { m_OnFoundExistingCryptoDiskHandler = (OnFoundExistingCryptoDiskHandler)System.Delegate.Remove(m_OnFoundExistingCryptoDiskHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
@@ -645,7 +644,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 		{
 			add
 			{
-				m_OnCryptoDiskProgressHandler = (OnCryptoDiskProgressHandler)System.Delegate.Combine(m_OnCryptoDiskProgressHandler, value);
+				lock (this) { m_OnCryptoDiskProgressHandler = (OnCryptoDiskProgressHandler)System.Delegate.Combine(m_OnCryptoDiskProgressHandler, value); }
 
 				// Same once-only subscription as the other events.
 				if ( System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0 )
@@ -656,7 +655,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 
 			remove
 			{
-				m_OnCryptoDiskProgressHandler = (OnCryptoDiskProgressHandler)System.Delegate.Remove(m_OnCryptoDiskProgressHandler, value);
+				lock (this) { m_OnCryptoDiskProgressHandler = (OnCryptoDiskProgressHandler)System.Delegate.Remove(m_OnCryptoDiskProgressHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
