@@ -53,7 +53,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
             add
             {
-                m_OnDebuggingMechanismsStateChangedHandler = (OnDebuggingMechanismsStateChangedHandler)Delegate.Combine(m_OnDebuggingMechanismsStateChangedHandler, value);
+                lock (this) { m_OnDebuggingMechanismsStateChangedHandler = (OnDebuggingMechanismsStateChangedHandler)Delegate.Combine(m_OnDebuggingMechanismsStateChangedHandler, value); }
                 // Only the first add that flips 0 to 1 subscribes; later adds just join the
                 // delegate list. A remove never unsubscribes.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
@@ -62,7 +62,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             }
             remove
             {
-                m_OnDebuggingMechanismsStateChangedHandler = (OnDebuggingMechanismsStateChangedHandler)Delegate.Remove(m_OnDebuggingMechanismsStateChangedHandler, value);
+                lock (this) { m_OnDebuggingMechanismsStateChangedHandler = (OnDebuggingMechanismsStateChangedHandler)Delegate.Remove(m_OnDebuggingMechanismsStateChangedHandler, value); }
                 // Keeps this object reachable until the delegate field write finishes, so a
                 // finalizer cannot run in the middle of it.
                 GC.KeepAlive(this);
