@@ -19,10 +19,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
         {
             add
             {
-                // The combine and the store are two separate steps with no lock. Two adds racing
-                // on the same event can lose one of the handlers. Only the subscribe flag is
-                // updated atomically.
-                m_DriveStateChangedHandler = ((DriveStateChangedHandler)(System.Delegate.Combine(m_DriveStateChangedHandler, value)));
+                lock (this) { m_DriveStateChangedHandler = ((DriveStateChangedHandler)(System.Delegate.Combine(m_DriveStateChangedHandler, value))); }
                 // The first handler ever added flips m_isSubscribed from 0 to 1 and calls
                 // Subscribe; later adds skip it. CompareExchange makes sure only one add wins even
                 // if several run at once.
@@ -35,7 +32,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
             {
                 // A removal never sets m_isSubscribed back to 0. Once it has been set, removing
                 // every handler and adding one again does not call Subscribe a second time.
-                m_DriveStateChangedHandler = ((DriveStateChangedHandler)(System.Delegate.Remove(m_DriveStateChangedHandler, value)));;
+                lock (this) { m_DriveStateChangedHandler = ((DriveStateChangedHandler)(System.Delegate.Remove(m_DriveStateChangedHandler, value))); };
                 System.GC.KeepAlive(this);;
             }
         }
@@ -90,7 +87,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
         {
             add
             {
-                m_DriveConnectedHandler = ((DriveConnectedHandler)(System.Delegate.Combine(m_DriveConnectedHandler, value)));
+                lock (this) { m_DriveConnectedHandler = ((DriveConnectedHandler)(System.Delegate.Combine(m_DriveConnectedHandler, value))); }
                 if ((0 == System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)))
                 {
                     Subscribe();
@@ -98,7 +95,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
             }
             remove
             {
-                m_DriveConnectedHandler = ((DriveConnectedHandler)(System.Delegate.Remove(m_DriveConnectedHandler, value)));;
+                lock (this) { m_DriveConnectedHandler = ((DriveConnectedHandler)(System.Delegate.Remove(m_DriveConnectedHandler, value))); };
                 System.GC.KeepAlive(this);;
             }
         }
@@ -135,7 +132,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
         {
             add
             {
-                m_DriveDisconnectedHandler = ((DriveDisconnectedHandler)(System.Delegate.Combine(m_DriveDisconnectedHandler, value)));
+                lock (this) { m_DriveDisconnectedHandler = ((DriveDisconnectedHandler)(System.Delegate.Combine(m_DriveDisconnectedHandler, value))); }
                 if ((0 == System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)))
                 {
                     Subscribe();
@@ -143,7 +140,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
             }
             remove
             {
-                m_DriveDisconnectedHandler = ((DriveDisconnectedHandler)(System.Delegate.Remove(m_DriveDisconnectedHandler, value)));;
+                lock (this) { m_DriveDisconnectedHandler = ((DriveDisconnectedHandler)(System.Delegate.Remove(m_DriveDisconnectedHandler, value))); };
                 System.GC.KeepAlive(this);;
             }
         }
@@ -180,7 +177,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
         {
             add
             {
-                m_DriveCacheStateChangedHandler = ((DriveCacheStateChangedHandler)(System.Delegate.Combine(m_DriveCacheStateChangedHandler, value)));
+                lock (this) { m_DriveCacheStateChangedHandler = ((DriveCacheStateChangedHandler)(System.Delegate.Combine(m_DriveCacheStateChangedHandler, value))); }
                 if ((0 == System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)))
                 {
                     Subscribe();
@@ -188,7 +185,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor
             }
             remove
             {
-                m_DriveCacheStateChangedHandler = ((DriveCacheStateChangedHandler)(System.Delegate.Remove(m_DriveCacheStateChangedHandler, value)));;
+                lock (this) { m_DriveCacheStateChangedHandler = ((DriveCacheStateChangedHandler)(System.Delegate.Remove(m_DriveCacheStateChangedHandler, value))); };
                 System.GC.KeepAlive(this);;
             }
         }
