@@ -39,7 +39,7 @@ public partial class FilteredTaskEvents : IFilteredTaskEvents
     {
         add
         {
-            m_OnPublishHandler = (OnPublishHandler)Delegate.Combine(m_OnPublishHandler, value);
+            lock (this) { m_OnPublishHandler = (OnPublishHandler)Delegate.Combine(m_OnPublishHandler, value); }
             // Subscribe runs once at most, guarded by the atomic flag.
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
             {
@@ -48,7 +48,7 @@ public partial class FilteredTaskEvents : IFilteredTaskEvents
         }
         remove
         {
-            m_OnPublishHandler = (OnPublishHandler)Delegate.Remove(m_OnPublishHandler, value);
+            lock (this) { m_OnPublishHandler = (OnPublishHandler)Delegate.Remove(m_OnPublishHandler, value); }
             System.GC.KeepAlive(this);
         }
     }
