@@ -28,10 +28,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         public delegate void OnChangedHandler();
             
         /// <summary>
-        /// Compare-exchange lets Subscribe run at most once even under concurrent adds; Combine and
-        /// Remove themselves are not atomic.
+        /// Compare-exchange lets Subscribe run at most once even under concurrent adds.
         /// </summary>
-        public event OnChangedHandler OnChangedEvent { add { m_OnChangedHandler = (OnChangedHandler)System.Delegate.Combine(m_OnChangedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnChangedHandler = (OnChangedHandler)System.Delegate.Remove(m_OnChangedHandler, value); } }
+        public event OnChangedHandler OnChangedEvent { add { lock (this) { m_OnChangedHandler = (OnChangedHandler)System.Delegate.Combine(m_OnChangedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnChangedHandler = (OnChangedHandler)System.Delegate.Remove(m_OnChangedHandler, value); } } }
         
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnChangedEvent()
         {
