@@ -29,10 +29,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.KdoUpdater
             
         /// <summary>
         /// One flag is shared by both events, so Subscribe runs once for whichever event gets a
-        /// handler first. Combine and Remove are not atomic, so concurrent add and remove can lose
-        /// a handler.
+        /// handler first.
         /// </summary>
-        public event OnFeatureStatusChangedHandler OnFeatureStatusChangedEvent { add { m_OnFeatureStatusChangedHandler = (OnFeatureStatusChangedHandler)System.Delegate.Combine(m_OnFeatureStatusChangedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnFeatureStatusChangedHandler = (OnFeatureStatusChangedHandler)System.Delegate.Remove(m_OnFeatureStatusChangedHandler, value); } }
+        public event OnFeatureStatusChangedHandler OnFeatureStatusChangedEvent { add { lock (this) { m_OnFeatureStatusChangedHandler = (OnFeatureStatusChangedHandler)System.Delegate.Combine(m_OnFeatureStatusChangedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnFeatureStatusChangedHandler = (OnFeatureStatusChangedHandler)System.Delegate.Remove(m_OnFeatureStatusChangedHandler, value); } } }
         
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnFeatureStatusChangedEvent()
         {
@@ -60,7 +59,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.KdoUpdater
         
         public delegate void OnPortStatusChangedHandler(KdoPortStatus status);
             
-        public event OnPortStatusChangedHandler OnPortStatusChangedEvent { add { m_OnPortStatusChangedHandler = (OnPortStatusChangedHandler)System.Delegate.Combine(m_OnPortStatusChangedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnPortStatusChangedHandler = (OnPortStatusChangedHandler)System.Delegate.Remove(m_OnPortStatusChangedHandler, value); } }
+        public event OnPortStatusChangedHandler OnPortStatusChangedEvent { add { lock (this) { m_OnPortStatusChangedHandler = (OnPortStatusChangedHandler)System.Delegate.Combine(m_OnPortStatusChangedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnPortStatusChangedHandler = (OnPortStatusChangedHandler)System.Delegate.Remove(m_OnPortStatusChangedHandler, value); } } }
         
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnPortStatusChangedEvent(KdoPortStatus status)
         {
