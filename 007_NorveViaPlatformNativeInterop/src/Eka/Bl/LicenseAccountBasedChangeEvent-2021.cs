@@ -46,14 +46,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
             add
             {
-                m_OnAccountBasedChangeHandler += value;
+                lock (this) { m_OnAccountBasedChangeHandler += value; }
                 // Only the caller that moves the flag from 0 to 1 runs Subscribe, even with
                 // concurrent adds.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnAccountBasedChangeHandler -= value;
+                lock (this) { m_OnAccountBasedChangeHandler -= value; }
                 GC.KeepAlive(this);
             }
         }
