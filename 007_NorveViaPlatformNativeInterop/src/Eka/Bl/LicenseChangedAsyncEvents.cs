@@ -23,8 +23,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 		{
 			add
 			{
-				m_OnLicenseInfoChangedAsyncHandler =
-					(OnLicenseInfoChangedAsyncHandler) Delegate.Combine(m_OnLicenseInfoChangedAsyncHandler, value);
+				lock (this) { m_OnLicenseInfoChangedAsyncHandler =
+					(OnLicenseInfoChangedAsyncHandler) Delegate.Combine(m_OnLicenseInfoChangedAsyncHandler, value); }
 			
 				// The compare-exchange from 0 to 1 lets only one concurrent first add call
 				// Subscribe.
@@ -36,8 +36,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 			}
 			remove
 			{
-				m_OnLicenseInfoChangedAsyncHandler =
-					(OnLicenseInfoChangedAsyncHandler) Delegate.Remove(m_OnLicenseInfoChangedAsyncHandler, value);
+				lock (this) { m_OnLicenseInfoChangedAsyncHandler =
+					(OnLicenseInfoChangedAsyncHandler) Delegate.Remove(m_OnLicenseInfoChangedAsyncHandler, value); }
 			
 				// Ensures that the current object will not be gc'ed until event unsubscribing
 				GC.KeepAlive(this);
