@@ -17,7 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     {
       add
       {
-        m_OnActiveLicenseStateChangedHandler += value;
+        lock (this) { m_OnActiveLicenseStateChangedHandler += value; }
         // Only the first subscriber across both events of this class triggers Subscribe; the flag
         // flips 0 to 1 once and is never reset here, so later adds only extend the delegate list.
         if (Interlocked.CompareExchange(ref m_isSubscribed,1,0)==0)
@@ -27,7 +27,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
       }
       remove
       {
-        m_OnActiveLicenseStateChangedHandler -= value;
+        lock (this) { m_OnActiveLicenseStateChangedHandler -= value; }
         // Keeps this instance reachable until the removal has finished.
         GC.KeepAlive(this);
       }
@@ -69,7 +69,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     {
       add
       {
-        m_OnReservedLicenseStateChangedHandler += value;
+        lock (this) { m_OnReservedLicenseStateChangedHandler += value; }
         if (Interlocked.CompareExchange(ref m_isSubscribed,1,0)==0)
         {
           Subscribe();
@@ -77,7 +77,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
       }
       remove
       {
-        m_OnReservedLicenseStateChangedHandler -= value;
+        lock (this) { m_OnReservedLicenseStateChangedHandler -= value; }
         GC.KeepAlive(this);
       }
     }
