@@ -16,7 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Licensing
     {
       add
       {
-        m_OnProductLicenseChangedHandler += value;
+        lock (this) { m_OnProductLicenseChangedHandler += value; }
         // Only the first subscriber triggers Subscribe; the flag is never reset to 0 here.
         if (Interlocked.CompareExchange(ref m_isSubscribed,1,0)==0)
         {
@@ -25,7 +25,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Licensing
       }
       remove
       {
-        m_OnProductLicenseChangedHandler -= value;
+        lock (this) { m_OnProductLicenseChangedHandler -= value; }
         GC.KeepAlive(this);
       }
     }
