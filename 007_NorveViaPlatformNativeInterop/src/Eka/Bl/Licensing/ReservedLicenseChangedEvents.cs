@@ -40,7 +40,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Licensing
 		{
 			add
 			{
-				m_OnProductReservedLicenseChangedHandler = (OnProductReservedLicenseChangedHandler)System.Delegate.Combine(m_OnProductReservedLicenseChangedHandler, value);
+				lock (this) { m_OnProductReservedLicenseChangedHandler = (OnProductReservedLicenseChangedHandler)System.Delegate.Combine(m_OnProductReservedLicenseChangedHandler, value); }
 				// Only the first add ever subscribes, because the flag goes 0 to 1 once; removing
 				// every handler does not reset it or unsubscribe.
 				if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -50,7 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Licensing
 			}
 			remove
 			{
-				m_OnProductReservedLicenseChangedHandler = (OnProductReservedLicenseChangedHandler)System.Delegate.Remove(m_OnProductReservedLicenseChangedHandler, value);
+				lock (this) { m_OnProductReservedLicenseChangedHandler = (OnProductReservedLicenseChangedHandler)System.Delegate.Remove(m_OnProductReservedLicenseChangedHandler, value); }
 			}
 		}
 
