@@ -21,7 +21,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 		{
 			add
 			{
-				m_OnMspInstallFinishedHandler = (OnMspInstallFinishedHandler)Delegate.Combine(m_OnMspInstallFinishedHandler, value);
+				lock (this) { m_OnMspInstallFinishedHandler = (OnMspInstallFinishedHandler)Delegate.Combine(m_OnMspInstallFinishedHandler, value); }
 				// Only the first add, when the flag goes from 0 to 1, calls Subscribe; later adds
 				// just join the delegate chain.
 				if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -33,7 +33,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 			{
 				// Removing the last handler never clears the subscribed flag, so the native
 				// subscription stays until dispose.
-				m_OnMspInstallFinishedHandler = (OnMspInstallFinishedHandler)Delegate.Remove(m_OnMspInstallFinishedHandler, value);
+				lock (this) { m_OnMspInstallFinishedHandler = (OnMspInstallFinishedHandler)Delegate.Remove(m_OnMspInstallFinishedHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
