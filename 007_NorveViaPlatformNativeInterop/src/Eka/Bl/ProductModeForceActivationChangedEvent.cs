@@ -38,7 +38,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl {
     {
       add
       {
-        m_OnForceModeActivationChangedHandler = (OnForceModeActivationChangedHandler)Delegate.Combine(m_OnForceModeActivationChangedHandler, value);
+        lock (this) { m_OnForceModeActivationChangedHandler = (OnForceModeActivationChangedHandler)Delegate.Combine(m_OnForceModeActivationChangedHandler, value); }
         // Only the caller that flips the flag from 0 to 1 runs Subscribe; concurrent adds cannot
         // subscribe twice.
         if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -47,7 +47,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl {
 
       remove
       {
-        m_OnForceModeActivationChangedHandler = (OnForceModeActivationChangedHandler)Delegate.Remove((Delegate)m_OnForceModeActivationChangedHandler, value);
+        lock (this) { m_OnForceModeActivationChangedHandler = (OnForceModeActivationChangedHandler)Delegate.Remove((Delegate)m_OnForceModeActivationChangedHandler, value); }
         GC.KeepAlive(this);
       }
     }
