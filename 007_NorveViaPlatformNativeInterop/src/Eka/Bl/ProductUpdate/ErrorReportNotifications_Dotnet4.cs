@@ -45,7 +45,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
         {
             add
             {
-                m_OnErrorReportCreatedHandler = (OnErrorReportCreatedHandler) Delegate.Combine(m_OnErrorReportCreatedHandler , value);
+                lock (this) { m_OnErrorReportCreatedHandler = (OnErrorReportCreatedHandler) Delegate.Combine(m_OnErrorReportCreatedHandler , value); }
                 // CompareExchange makes sure only one add runs Subscribe, even when adds race.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
@@ -54,7 +54,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
             }
             remove
             {
-                m_OnErrorReportCreatedHandler = (OnErrorReportCreatedHandler) Delegate.Remove(m_OnErrorReportCreatedHandler, value);
+                lock (this) { m_OnErrorReportCreatedHandler = (OnErrorReportCreatedHandler) Delegate.Remove(m_OnErrorReportCreatedHandler, value); }
                 GC.KeepAlive(this);
 
             }
