@@ -22,7 +22,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
 		{
 			add
 			{
-				m_OnProtectionScoreChangedHandler = (OnProtectionScoreChangedHandler)Delegate.Combine(m_OnProtectionScoreChangedHandler, value);
+				lock (this) { m_OnProtectionScoreChangedHandler = (OnProtectionScoreChangedHandler)Delegate.Combine(m_OnProtectionScoreChangedHandler, value); }
 				// Only the first add, when the flag goes from 0 to 1, calls Subscribe; later adds
 				// just join the delegate chain.
 				if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -34,7 +34,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore
 			{
 				// Removing the last handler never clears the subscribed flag, so the native
 				// subscription stays until dispose.
-				m_OnProtectionScoreChangedHandler = (OnProtectionScoreChangedHandler)Delegate.Remove(m_OnProtectionScoreChangedHandler, value);
+				lock (this) { m_OnProtectionScoreChangedHandler = (OnProtectionScoreChangedHandler)Delegate.Remove(m_OnProtectionScoreChangedHandler, value); }
 				GC.KeepAlive(this);
 			}
 		}
