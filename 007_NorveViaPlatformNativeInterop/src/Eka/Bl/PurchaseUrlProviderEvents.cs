@@ -54,7 +54,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
             add
             {
-                m_OnPurchaseLinkChangedHandler = (OnPurchaseLinkChangedHandler)Delegate.Combine(m_OnPurchaseLinkChangedHandler, value);
+                lock (this) { m_OnPurchaseLinkChangedHandler = (OnPurchaseLinkChangedHandler)Delegate.Combine(m_OnPurchaseLinkChangedHandler, value); }
                 // Only the first handler added, across both events, flips the flag from 0 to 1 and
                 // calls Subscribe; later adds only extend the delegate list.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -66,7 +66,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             {
                 // Removing the last handler leaves the native subscription in place; it is
                 // released only by Dispose.
-                m_OnPurchaseLinkChangedHandler = (OnPurchaseLinkChangedHandler)Delegate.Remove(m_OnPurchaseLinkChangedHandler, value);
+                lock (this) { m_OnPurchaseLinkChangedHandler = (OnPurchaseLinkChangedHandler)Delegate.Remove(m_OnPurchaseLinkChangedHandler, value); }
                 GC.KeepAlive(this);
             }
         }
@@ -108,7 +108,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
             add
             {
-                m_OnMainOfferStateChangedHandler = (OnMainOfferStateChangedHandler)Delegate.Combine(m_OnMainOfferStateChangedHandler, value);
+                lock (this) { m_OnMainOfferStateChangedHandler = (OnMainOfferStateChangedHandler)Delegate.Combine(m_OnMainOfferStateChangedHandler, value); }
                 // Shares m_isSubscribed with the other event, so adding to either one subscribes
                 // both only once.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -118,7 +118,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             }
             remove
             {
-                m_OnMainOfferStateChangedHandler = (OnMainOfferStateChangedHandler)Delegate.Remove(m_OnMainOfferStateChangedHandler, value);
+                lock (this) { m_OnMainOfferStateChangedHandler = (OnMainOfferStateChangedHandler)Delegate.Remove(m_OnMainOfferStateChangedHandler, value); }
                 GC.KeepAlive(this);
             }
         }
