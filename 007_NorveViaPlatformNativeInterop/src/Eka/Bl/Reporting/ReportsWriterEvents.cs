@@ -45,7 +45,7 @@ public partial class ReportsWriterEvents : IReportsWriterEvents
 	{
 		add
 		{
-			m_OnReportsUpdatedHandler = (OnReportsUpdatedHandler)Delegate.Combine(m_OnReportsUpdatedHandler, value);
+			lock (this) { m_OnReportsUpdatedHandler = (OnReportsUpdatedHandler)Delegate.Combine(m_OnReportsUpdatedHandler, value); }
 			// The flag is shared with the statistics and cleared events, so after any one
 			// subscribes, adds to the others skip Subscribe.
 			if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -55,7 +55,7 @@ public partial class ReportsWriterEvents : IReportsWriterEvents
 		}
 		remove
 		{
-			m_OnReportsUpdatedHandler = (OnReportsUpdatedHandler)Delegate.Remove(m_OnReportsUpdatedHandler, value);
+			lock (this) { m_OnReportsUpdatedHandler = (OnReportsUpdatedHandler)Delegate.Remove(m_OnReportsUpdatedHandler, value); }
 			GC.KeepAlive(this);
 		}
 	}
@@ -93,7 +93,7 @@ public partial class ReportsWriterEvents : IReportsWriterEvents
 	{
 		add
 		{
-			m_OnStatisticsUpdatedHandler = (OnStatisticsUpdatedHandler)Delegate.Combine(m_OnStatisticsUpdatedHandler, value);
+			lock (this) { m_OnStatisticsUpdatedHandler = (OnStatisticsUpdatedHandler)Delegate.Combine(m_OnStatisticsUpdatedHandler, value); }
 			// Shares the subscription flag with the other two events, so Subscribe runs once for
 			// the whole sink.
 			if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -103,7 +103,7 @@ public partial class ReportsWriterEvents : IReportsWriterEvents
 		}
 		remove
 		{
-			m_OnStatisticsUpdatedHandler = (OnStatisticsUpdatedHandler)Delegate.Remove(m_OnStatisticsUpdatedHandler, value);
+			lock (this) { m_OnStatisticsUpdatedHandler = (OnStatisticsUpdatedHandler)Delegate.Remove(m_OnStatisticsUpdatedHandler, value); }
 			GC.KeepAlive(this);
 		}
 	}
@@ -140,7 +140,7 @@ public partial class ReportsWriterEvents : IReportsWriterEvents
 	{
 		add
 		{
-			m_OnReportsClearedHandler = (OnReportsClearedHandler)Delegate.Combine(m_OnReportsClearedHandler, value);
+			lock (this) { m_OnReportsClearedHandler = (OnReportsClearedHandler)Delegate.Combine(m_OnReportsClearedHandler, value); }
 			// Uses the same shared flag; only the first add across all three events subscribes.
 			if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
 	        {
@@ -149,7 +149,7 @@ public partial class ReportsWriterEvents : IReportsWriterEvents
 		}
 		remove
 		{
-			m_OnReportsClearedHandler = (OnReportsClearedHandler)Delegate.Remove(m_OnReportsClearedHandler, value);
+			lock (this) { m_OnReportsClearedHandler = (OnReportsClearedHandler)Delegate.Remove(m_OnReportsClearedHandler, value); }
 			GC.KeepAlive(this);
 		}
 	}
