@@ -50,14 +50,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
             add
             {
-                m_OnStartupScenarioFinishedHandler += value;
+                lock (this) { m_OnStartupScenarioFinishedHandler += value; }
                 // Only the caller that moves the flag from 0 to 1 runs Subscribe, so concurrent
                 // first adds subscribe once.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnStartupScenarioFinishedHandler -= value;
+                lock (this) { m_OnStartupScenarioFinishedHandler -= value; }
                 // Keeps the sink reachable until the removal has finished.
                 GC.KeepAlive(this);
             }
