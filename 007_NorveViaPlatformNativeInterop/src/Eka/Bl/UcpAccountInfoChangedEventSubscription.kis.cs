@@ -29,7 +29,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// </summary>
         public delegate void OnAccountInfoChangedHandler(AccountProfileInfo newInfo);
 
-        public event OnAccountInfoChangedHandler OnAccountInfoChangedEvent { add { m_OnAccountInfoChangedHandler = (OnAccountInfoChangedHandler)System.Delegate.Combine(m_OnAccountInfoChangedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnAccountInfoChangedHandler = (OnAccountInfoChangedHandler)System.Delegate.Remove(m_OnAccountInfoChangedHandler, value); } }
+        public event OnAccountInfoChangedHandler OnAccountInfoChangedEvent { add { lock (this) { m_OnAccountInfoChangedHandler = (OnAccountInfoChangedHandler)System.Delegate.Combine(m_OnAccountInfoChangedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnAccountInfoChangedHandler = (OnAccountInfoChangedHandler)System.Delegate.Remove(m_OnAccountInfoChangedHandler, value); } } }
 
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnAccountInfoChangedEvent(AccountProfileInfo newInfo)
         {
