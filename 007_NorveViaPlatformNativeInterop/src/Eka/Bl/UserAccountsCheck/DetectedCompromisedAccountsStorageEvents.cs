@@ -17,7 +17,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck
     {
       add
       {
-        m_OnStorageChangedHandler += value;
+        lock (this) { m_OnStorageChangedHandler += value; }
         // Only the first subscriber triggers Subscribe; the flag is never reset to 0 here.
         if (Interlocked.CompareExchange(ref m_isSubscribed,1,0)==0)
         {
@@ -26,7 +26,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck
       }
       remove
       {
-        m_OnStorageChangedHandler -= value;
+        lock (this) { m_OnStorageChangedHandler -= value; }
         GC.KeepAlive(this);
       }
     }
