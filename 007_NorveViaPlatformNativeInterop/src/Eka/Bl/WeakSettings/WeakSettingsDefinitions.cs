@@ -47,7 +47,7 @@ public partial class WeakSettingsAutoDetectionStateEvents
 
   public event OnWeakSettingsAutoDetectionStateChangedHandler OnWeakSettingsAutoDetectionStateChangedEvent {
     add {
-      m_OnWeakSettingsAutoDetectionStateChangedHandler = (OnWeakSettingsAutoDetectionStateChangedHandler) Delegate.Combine(m_OnWeakSettingsAutoDetectionStateChangedHandler, value);
+      lock (this) { m_OnWeakSettingsAutoDetectionStateChangedHandler = (OnWeakSettingsAutoDetectionStateChangedHandler) Delegate.Combine(m_OnWeakSettingsAutoDetectionStateChangedHandler, value); }
       // Only the first add, moving the flag from 0 to 1, calls Subscribe.
       if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
         this.Subscribe();
@@ -55,7 +55,7 @@ public partial class WeakSettingsAutoDetectionStateEvents
     }
     // Removing handlers never unsubscribes natively; that happens only through Dispose.
     remove {
-      m_OnWeakSettingsAutoDetectionStateChangedHandler = (OnWeakSettingsAutoDetectionStateChangedHandler) Delegate.Remove(m_OnWeakSettingsAutoDetectionStateChangedHandler, value);
+      lock (this) { m_OnWeakSettingsAutoDetectionStateChangedHandler = (OnWeakSettingsAutoDetectionStateChangedHandler) Delegate.Remove(m_OnWeakSettingsAutoDetectionStateChangedHandler, value); }
       GC.KeepAlive(this);
     }
   }
@@ -158,14 +158,14 @@ public partial class WeakSettingsScanStateEvents
 
   public event OnWeakSettingsScanStateChangedHandler OnWeakSettingsScanStateChangedEvent {
     add {
-      m_OnWeakSettingsScanStateChangedHandler = (OnWeakSettingsScanStateChangedHandler) Delegate.Combine(m_OnWeakSettingsScanStateChangedHandler, value);
+      lock (this) { m_OnWeakSettingsScanStateChangedHandler = (OnWeakSettingsScanStateChangedHandler) Delegate.Combine(m_OnWeakSettingsScanStateChangedHandler, value); }
       // Only the add that moves the flag from 0 to 1 calls Subscribe.
       if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
         this.Subscribe();
       }
     }
     remove {
-      m_OnWeakSettingsScanStateChangedHandler = (OnWeakSettingsScanStateChangedHandler) Delegate.Remove(m_OnWeakSettingsScanStateChangedHandler, value);
+      lock (this) { m_OnWeakSettingsScanStateChangedHandler = (OnWeakSettingsScanStateChangedHandler) Delegate.Remove(m_OnWeakSettingsScanStateChangedHandler, value); }
       GC.KeepAlive(this);
     }
   }
@@ -255,14 +255,14 @@ public partial class WeakSettingsPerUserFacadeEvents
 
   public event OnWeakSettingsChangedHandler OnWeakSettingsChangedEvent {
     add {
-      m_OnWeakSettingsChangedHandler = (OnWeakSettingsChangedHandler) Delegate.Combine(m_OnWeakSettingsChangedHandler, value);
+      lock (this) { m_OnWeakSettingsChangedHandler = (OnWeakSettingsChangedHandler) Delegate.Combine(m_OnWeakSettingsChangedHandler, value); }
       // Only the add that moves the flag from 0 to 1 calls Subscribe.
       if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
         this.Subscribe();
       }
     }
     remove {
-      m_OnWeakSettingsChangedHandler = (OnWeakSettingsChangedHandler) Delegate.Remove(m_OnWeakSettingsChangedHandler, value);
+      lock (this) { m_OnWeakSettingsChangedHandler = (OnWeakSettingsChangedHandler) Delegate.Remove(m_OnWeakSettingsChangedHandler, value); }
       GC.KeepAlive(this);
     }
   }
