@@ -49,14 +49,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
             add
             {
-                m_OnXmppMessageRecievedHandler += value;
+                lock (this) { m_OnXmppMessageRecievedHandler += value; }
                 // Only the caller that moves the flag from 0 to 1 runs Subscribe, even with
                 // concurrent adds.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnXmppMessageRecievedHandler -= value;
+                lock (this) { m_OnXmppMessageRecievedHandler -= value; }
                 GC.KeepAlive(this);
             }
         }
