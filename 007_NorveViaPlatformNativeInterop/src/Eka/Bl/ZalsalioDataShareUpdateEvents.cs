@@ -26,7 +26,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 
         public delegate void OnZalsalioStatisticUpdatedHandler();
 
-        public event OnZalsalioStatisticUpdatedHandler OnZalsalioStatisticUpdatedEvent { add { m_OnZalsalioStatisticUpdatedHandler = (OnZalsalioStatisticUpdatedHandler)System.Delegate.Combine(m_OnZalsalioStatisticUpdatedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnZalsalioStatisticUpdatedHandler = (OnZalsalioStatisticUpdatedHandler)System.Delegate.Remove(m_OnZalsalioStatisticUpdatedHandler, value); } }
+        public event OnZalsalioStatisticUpdatedHandler OnZalsalioStatisticUpdatedEvent { add { lock (this) { m_OnZalsalioStatisticUpdatedHandler = (OnZalsalioStatisticUpdatedHandler)System.Delegate.Combine(m_OnZalsalioStatisticUpdatedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnZalsalioStatisticUpdatedHandler = (OnZalsalioStatisticUpdatedHandler)System.Delegate.Remove(m_OnZalsalioStatisticUpdatedHandler, value); } } }
 
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnZalsalioStatisticUpdatedEvent()
         {
@@ -49,7 +49,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         }
         public delegate void OnZalsalioBrowserExtensionsUpdatedHandler();
 
-        public event OnZalsalioBrowserExtensionsUpdatedHandler OnZalsalioBrowserExtensionsUpdatedEvent { add { m_OnZalsalioBrowserExtensionsUpdatedHandler = (OnZalsalioBrowserExtensionsUpdatedHandler)System.Delegate.Combine(m_OnZalsalioBrowserExtensionsUpdatedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnZalsalioBrowserExtensionsUpdatedHandler = (OnZalsalioBrowserExtensionsUpdatedHandler)System.Delegate.Remove(m_OnZalsalioBrowserExtensionsUpdatedHandler, value); } }
+        public event OnZalsalioBrowserExtensionsUpdatedHandler OnZalsalioBrowserExtensionsUpdatedEvent { add { lock (this) { m_OnZalsalioBrowserExtensionsUpdatedHandler = (OnZalsalioBrowserExtensionsUpdatedHandler)System.Delegate.Combine(m_OnZalsalioBrowserExtensionsUpdatedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnZalsalioBrowserExtensionsUpdatedHandler = (OnZalsalioBrowserExtensionsUpdatedHandler)System.Delegate.Remove(m_OnZalsalioBrowserExtensionsUpdatedHandler, value); } } }
 
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnZalsalioBrowserExtensionsUpdatedEvent()
         {
@@ -72,7 +72,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         }
         public delegate void OnZalsalioPromotionUpdatedHandler();
 
-        public event OnZalsalioPromotionUpdatedHandler OnZalsalioPromotionUpdatedEvent { add { m_OnZalsalioPromotionUpdatedHandler = (OnZalsalioPromotionUpdatedHandler)System.Delegate.Combine(m_OnZalsalioPromotionUpdatedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnZalsalioPromotionUpdatedHandler = (OnZalsalioPromotionUpdatedHandler)System.Delegate.Remove(m_OnZalsalioPromotionUpdatedHandler, value); } }
+        public event OnZalsalioPromotionUpdatedHandler OnZalsalioPromotionUpdatedEvent { add { lock (this) { m_OnZalsalioPromotionUpdatedHandler = (OnZalsalioPromotionUpdatedHandler)System.Delegate.Combine(m_OnZalsalioPromotionUpdatedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnZalsalioPromotionUpdatedHandler = (OnZalsalioPromotionUpdatedHandler)System.Delegate.Remove(m_OnZalsalioPromotionUpdatedHandler, value); } } }
 
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnZalsalioPromotionUpdatedEvent()
         {
