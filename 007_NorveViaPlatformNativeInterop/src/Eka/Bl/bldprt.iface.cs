@@ -42,7 +42,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
             add
             {
-                m_ShouldShowNewsNotificationsChangedHandler = (ShouldShowNewsNotificationsChangedHandler)global::System.Delegate.Combine(m_ShouldShowNewsNotificationsChangedHandler, value);
+                lock (this) { m_ShouldShowNewsNotificationsChangedHandler = (ShouldShowNewsNotificationsChangedHandler)global::System.Delegate.Combine(m_ShouldShowNewsNotificationsChangedHandler, value); }
                 if (global::System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
@@ -50,7 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             }
             remove
             {
-                m_ShouldShowNewsNotificationsChangedHandler = (ShouldShowNewsNotificationsChangedHandler)global::System.Delegate.Remove(m_ShouldShowNewsNotificationsChangedHandler, value);
+                lock (this) { m_ShouldShowNewsNotificationsChangedHandler = (ShouldShowNewsNotificationsChangedHandler)global::System.Delegate.Remove(m_ShouldShowNewsNotificationsChangedHandler, value); }
                 global::System.GC.KeepAlive(this);
             }
         }
