@@ -33,7 +33,7 @@ public event OnChangedHandler OnChangedEvent
 {
     add
     {
-        m_OnChangedHandler= (OnChangedHandler)Delegate.Combine(m_OnChangedHandler, value);
+        lock (this) { m_OnChangedHandler= (OnChangedHandler)Delegate.Combine(m_OnChangedHandler, value); }
         // Only the add that changes the flag from 0 runs Subscribe; later adds only combine.
         if(0== System.Threading.Interlocked.CompareExchange(ref m_isSubscribed,1,0))
         {
@@ -43,7 +43,7 @@ public event OnChangedHandler OnChangedEvent
     }
     remove
     {
-        m_OnChangedHandler= (OnChangedHandler)Delegate.Remove(m_OnChangedHandler, value);
+        lock (this) { m_OnChangedHandler= (OnChangedHandler)Delegate.Remove(m_OnChangedHandler, value); }
         GC.KeepAlive(this);
     }
 }
