@@ -52,7 +52,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.FileEncryption
         {
             add 
             {
-                m_OnPortableModeRequestInitialPasswordHandler += value;
+                lock (this) { m_OnPortableModeRequestInitialPasswordHandler += value; }
                 // Only the first add to any of the four events wins the 0-to-1 switch and calls
                 // Subscribe. Adds to the other events after that do not resubscribe.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
@@ -61,7 +61,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.FileEncryption
             {
                 // Removing handlers never clears the shared flag, even when all four events are
                 // empty.
-                m_OnPortableModeRequestInitialPasswordHandler -= value; 
+                lock (this) { m_OnPortableModeRequestInitialPasswordHandler -= value; } 
                 System.GC.KeepAlive(this);
             }
         }
@@ -102,14 +102,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.FileEncryption
         {
             add 
             {
-                m_OnPortableModeRequestChangePasswordHandler += value;
+                lock (this) { m_OnPortableModeRequestChangePasswordHandler += value; }
                 // Shares the flag with the other three events; this add calls Subscribe only if no
                 // event was subscribed before.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnPortableModeRequestChangePasswordHandler -= value; 
+                lock (this) { m_OnPortableModeRequestChangePasswordHandler -= value; } 
                 System.GC.KeepAlive(this);
             }
         }
@@ -145,14 +145,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.FileEncryption
         {
             add 
             {
-                m_OnPortableModeRequestUnlockHandler += value;
+                lock (this) { m_OnPortableModeRequestUnlockHandler += value; }
                 // Shares the subscription flag with the other events, so Subscribe runs once for
                 // the whole instance.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnPortableModeRequestUnlockHandler -= value; 
+                lock (this) { m_OnPortableModeRequestUnlockHandler -= value; } 
                 System.GC.KeepAlive(this);
             }
         }
@@ -188,14 +188,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.FileEncryption
         {
             add 
             {
-                m_OnPortableModeRequestUnlockRevokeHandler += value;
+                lock (this) { m_OnPortableModeRequestUnlockRevokeHandler += value; }
                 // Shares the subscription flag with the other events, so Subscribe runs once for
                 // the whole instance.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnPortableModeRequestUnlockRevokeHandler -= value; 
+                lock (this) { m_OnPortableModeRequestUnlockRevokeHandler -= value; } 
                 System.GC.KeepAlive(this);
             }
         }
