@@ -40,7 +40,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 		{
 			add
 			{
-				m_OnContentUpdatedHandler = (OnContentUpdatedHandler)System.Delegate.Combine(m_OnContentUpdatedHandler, value);
+				lock (this) { m_OnContentUpdatedHandler = (OnContentUpdatedHandler)System.Delegate.Combine(m_OnContentUpdatedHandler, value); }
 				// Only the add that swaps 0 to 1 subscribes; removing handlers never unsubscribes.
 				if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
 				{
@@ -49,7 +49,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 			}
 			remove
 			{
-				m_OnContentUpdatedHandler = (OnContentUpdatedHandler)System.Delegate.Remove(m_OnContentUpdatedHandler, value);
+				lock (this) { m_OnContentUpdatedHandler = (OnContentUpdatedHandler)System.Delegate.Remove(m_OnContentUpdatedHandler, value); }
 			}
 		}
 
