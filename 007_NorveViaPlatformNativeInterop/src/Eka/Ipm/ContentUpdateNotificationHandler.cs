@@ -45,7 +45,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 		{
 			add
 			{
-				m_OnContentUpdatedHandler = (OnContentUpdatedHandler)System.Delegate.Combine(m_OnContentUpdatedHandler, value);
+				lock (this) { m_OnContentUpdatedHandler = (OnContentUpdatedHandler)System.Delegate.Combine(m_OnContentUpdatedHandler, value); }
 				// Whichever event gets its first handler first wins the 0 to 1 swap; adding to the
 				// other event then does not subscribe again.
 				if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -55,7 +55,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 			}
 			remove
 			{
-				m_OnContentUpdatedHandler = (OnContentUpdatedHandler)System.Delegate.Remove(m_OnContentUpdatedHandler, value);
+				lock (this) { m_OnContentUpdatedHandler = (OnContentUpdatedHandler)System.Delegate.Remove(m_OnContentUpdatedHandler, value); }
 			}
 		}
 
@@ -92,7 +92,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 		{
 			add
 			{
-				m_OnContentArrayUpdatedHandler = (OnContentArrayUpdatedHandler)System.Delegate.Combine(m_OnContentArrayUpdatedHandler, value);
+				lock (this) { m_OnContentArrayUpdatedHandler = (OnContentArrayUpdatedHandler)System.Delegate.Combine(m_OnContentArrayUpdatedHandler, value); }
 				// Same shared flag as the single-item event, so there is one subscription for both
 				// events.
 				if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -102,7 +102,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ipm
 			}
 			remove
 			{
-				m_OnContentArrayUpdatedHandler = (OnContentArrayUpdatedHandler)System.Delegate.Remove(m_OnContentArrayUpdatedHandler, value);
+				lock (this) { m_OnContentArrayUpdatedHandler = (OnContentArrayUpdatedHandler)System.Delegate.Remove(m_OnContentArrayUpdatedHandler, value); }
 			}
 		}
 
