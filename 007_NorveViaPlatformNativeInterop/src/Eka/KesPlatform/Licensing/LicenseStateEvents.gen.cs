@@ -41,7 +41,7 @@ public partial class LicenseStateEvents : ILicenseStateEvents {
     /// </summary>
     public event OnChangeHandler OnChangeEvent {
         add {
-            m_OnChangeHandler += value;
+            lock (this) { m_OnChangeHandler += value; }
             // Only the first handler added while the flag is zero triggers Subscribe, even with
             // concurrent adds.
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
@@ -49,7 +49,7 @@ public partial class LicenseStateEvents : ILicenseStateEvents {
             }
         }
         remove {
-            m_OnChangeHandler -= value;
+            lock (this) { m_OnChangeHandler -= value; }
             GC.KeepAlive(this);
         }
     }
