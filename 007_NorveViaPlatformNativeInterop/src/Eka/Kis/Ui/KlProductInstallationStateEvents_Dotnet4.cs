@@ -79,10 +79,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
         {
             add
             {
-                // Combine and the store back are not atomic, so adds and removes from different
-                // threads can lose a handler; the class summary asks GUI observers to do both on
-                // the GUI thread.
-                m_ProgressChangedHandler = (ProgressChangedHandler) Delegate.Combine(m_ProgressChangedHandler , value);
+                lock (this) { m_ProgressChangedHandler = (ProgressChangedHandler) Delegate.Combine(m_ProgressChangedHandler , value); }
                 // Only the first add that sees the flag at 0 calls Subscribe; every later add, on
                 // any of the five events, skips it.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -94,7 +91,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             {
                 // Removing the last handler leaves the field null but keeps the flag at 1, so the
                 // native side is not unsubscribed here.
-                m_ProgressChangedHandler = (ProgressChangedHandler) Delegate.Remove(m_ProgressChangedHandler, value);
+                lock (this) { m_ProgressChangedHandler = (ProgressChangedHandler) Delegate.Remove(m_ProgressChangedHandler, value); }
                 GC.KeepAlive(this);
 
             }
@@ -150,7 +147,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
         {
             add
             {
-                m_DownloadCompletedHandler = (DownloadCompletedHandler) Delegate.Combine(m_DownloadCompletedHandler , value);
+                lock (this) { m_DownloadCompletedHandler = (DownloadCompletedHandler) Delegate.Combine(m_DownloadCompletedHandler , value); }
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
@@ -158,7 +155,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             remove
             {
-                m_DownloadCompletedHandler = (DownloadCompletedHandler) Delegate.Remove(m_DownloadCompletedHandler, value);
+                lock (this) { m_DownloadCompletedHandler = (DownloadCompletedHandler) Delegate.Remove(m_DownloadCompletedHandler, value); }
                 GC.KeepAlive(this);
 
             }
@@ -205,7 +202,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
         {
             add
             {
-                m_DownloadInvalidatedHandler = (DownloadInvalidatedHandler) Delegate.Combine(m_DownloadInvalidatedHandler , value);
+                lock (this) { m_DownloadInvalidatedHandler = (DownloadInvalidatedHandler) Delegate.Combine(m_DownloadInvalidatedHandler , value); }
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
@@ -213,7 +210,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             remove
             {
-                m_DownloadInvalidatedHandler = (DownloadInvalidatedHandler) Delegate.Remove(m_DownloadInvalidatedHandler, value);
+                lock (this) { m_DownloadInvalidatedHandler = (DownloadInvalidatedHandler) Delegate.Remove(m_DownloadInvalidatedHandler, value); }
                 GC.KeepAlive(this);
 
             }
@@ -260,7 +257,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
         {
             add
             {
-                m_DownloadStartedHandler = (DownloadStartedHandler) Delegate.Combine(m_DownloadStartedHandler , value);
+                lock (this) { m_DownloadStartedHandler = (DownloadStartedHandler) Delegate.Combine(m_DownloadStartedHandler , value); }
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
@@ -268,7 +265,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             remove
             {
-                m_DownloadStartedHandler = (DownloadStartedHandler) Delegate.Remove(m_DownloadStartedHandler, value);
+                lock (this) { m_DownloadStartedHandler = (DownloadStartedHandler) Delegate.Remove(m_DownloadStartedHandler, value); }
                 GC.KeepAlive(this);
 
             }
@@ -315,7 +312,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
         {
             add
             {
-                m_InstallationStateChangedHandler = (InstallationStateChangedHandler) Delegate.Combine(m_InstallationStateChangedHandler , value);
+                lock (this) { m_InstallationStateChangedHandler = (InstallationStateChangedHandler) Delegate.Combine(m_InstallationStateChangedHandler , value); }
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
@@ -323,7 +320,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             remove
             {
-                m_InstallationStateChangedHandler = (InstallationStateChangedHandler) Delegate.Remove(m_InstallationStateChangedHandler, value);
+                lock (this) { m_InstallationStateChangedHandler = (InstallationStateChangedHandler) Delegate.Remove(m_InstallationStateChangedHandler, value); }
                 GC.KeepAlive(this);
 
             }
