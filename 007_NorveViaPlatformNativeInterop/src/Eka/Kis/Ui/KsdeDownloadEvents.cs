@@ -23,14 +23,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
 
         public event ProgressChangedHandler ProgressChangedEvent {
             add {
-                m_ProgressChangedHandler = (ProgressChangedHandler)System.Delegate.Combine(m_ProgressChangedHandler, value);
+                lock (this) { m_ProgressChangedHandler = (ProgressChangedHandler)System.Delegate.Combine(m_ProgressChangedHandler, value); }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
                 }
             }
             remove {
-                m_ProgressChangedHandler = (ProgressChangedHandler)System.Delegate.Remove(m_ProgressChangedHandler, value);
+                lock (this) { m_ProgressChangedHandler = (ProgressChangedHandler)System.Delegate.Remove(m_ProgressChangedHandler, value); }
             }
         }
 
