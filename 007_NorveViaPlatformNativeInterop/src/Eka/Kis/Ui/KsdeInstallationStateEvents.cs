@@ -23,14 +23,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
 
         public event InstallationStateChangedHandler InstallationStateChangedEvent {
             add {
-                m_InstallationStateChangedHandler = (InstallationStateChangedHandler)System.Delegate.Combine(m_InstallationStateChangedHandler, value);
+                lock (this) { m_InstallationStateChangedHandler = (InstallationStateChangedHandler)System.Delegate.Combine(m_InstallationStateChangedHandler, value); }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
                 }
             }
             remove {
-                m_InstallationStateChangedHandler = (InstallationStateChangedHandler)System.Delegate.Remove(m_InstallationStateChangedHandler, value);
+                lock (this) { m_InstallationStateChangedHandler = (InstallationStateChangedHandler)System.Delegate.Remove(m_InstallationStateChangedHandler, value); }
             }
         }
 
