@@ -52,7 +52,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
         {
             add
             {
-                m_OnMarketplaceOffersChangedHandler = (OnMarketplaceOffersChangedHandler)Delegate.Combine(m_OnMarketplaceOffersChangedHandler, value);
+                lock (this) { m_OnMarketplaceOffersChangedHandler = (OnMarketplaceOffersChangedHandler)Delegate.Combine(m_OnMarketplaceOffersChangedHandler, value); }
                 // Only the first add subscribes; later adds only extend the delegate list, and
                 // removing the last handler keeps the subscription.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
@@ -61,7 +61,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             remove
             {
-                m_OnMarketplaceOffersChangedHandler = (OnMarketplaceOffersChangedHandler)Delegate.Remove(m_OnMarketplaceOffersChangedHandler, value);
+                lock (this) { m_OnMarketplaceOffersChangedHandler = (OnMarketplaceOffersChangedHandler)Delegate.Remove(m_OnMarketplaceOffersChangedHandler, value); }
                 GC.KeepAlive(this);
             }
         }
