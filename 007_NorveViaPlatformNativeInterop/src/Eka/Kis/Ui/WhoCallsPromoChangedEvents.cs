@@ -53,7 +53,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
         {
             add
             {
-                m_OnWhoCallsPromoChangedHandler = (OnWhoCallsPromoChangedHandler)Delegate.Combine(m_OnWhoCallsPromoChangedHandler, value);
+                lock (this) { m_OnWhoCallsPromoChangedHandler = (OnWhoCallsPromoChangedHandler)Delegate.Combine(m_OnWhoCallsPromoChangedHandler, value); }
                 // Only the add that changes 0 to 1 calls Subscribe; removing handlers never
                 // unsubscribes.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
@@ -62,7 +62,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             remove
             {
-                m_OnWhoCallsPromoChangedHandler = (OnWhoCallsPromoChangedHandler)Delegate.Remove(m_OnWhoCallsPromoChangedHandler, value);
+                lock (this) { m_OnWhoCallsPromoChangedHandler = (OnWhoCallsPromoChangedHandler)Delegate.Remove(m_OnWhoCallsPromoChangedHandler, value); }
                 GC.KeepAlive(this);
             }
         }
