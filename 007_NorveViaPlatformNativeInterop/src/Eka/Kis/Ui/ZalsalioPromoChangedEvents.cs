@@ -50,7 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
         {
             add
             {
-                m_OnZalsalioPromoChangedHandler = (OnZalsalioPromoChangedHandler)Delegate.Combine(m_OnZalsalioPromoChangedHandler, value);
+                lock (this) { m_OnZalsalioPromoChangedHandler = (OnZalsalioPromoChangedHandler)Delegate.Combine(m_OnZalsalioPromoChangedHandler, value); }
                 // Only the first add subscribes; later adds only extend the delegate list, and
                 // removing the last handler keeps the subscription.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
@@ -59,7 +59,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Kis.Ui
             }
             remove
             {
-                m_OnZalsalioPromoChangedHandler = (OnZalsalioPromoChangedHandler)Delegate.Remove(m_OnZalsalioPromoChangedHandler, value);
+                lock (this) { m_OnZalsalioPromoChangedHandler = (OnZalsalioPromoChangedHandler)Delegate.Remove(m_OnZalsalioPromoChangedHandler, value); }
                 GC.KeepAlive(this);
             }
         }
