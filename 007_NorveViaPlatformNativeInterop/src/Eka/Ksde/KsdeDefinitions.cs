@@ -59,14 +59,14 @@ public partial class KsdeLicenseEvents
 
   public event OnKsdeLicenseChangedHandler OnKsdeLicenseChangedEvent {
     add {
-      m_OnKsdeLicenseChangedHandler = (OnKsdeLicenseChangedHandler) Delegate.Combine(m_OnKsdeLicenseChangedHandler, value);
+      lock (this) { m_OnKsdeLicenseChangedHandler = (OnKsdeLicenseChangedHandler) Delegate.Combine(m_OnKsdeLicenseChangedHandler, value); }
       // Only the add that moves the flag from 0 to 1 calls Subscribe.
       if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
         this.Subscribe();
       }
     }
     remove {
-      m_OnKsdeLicenseChangedHandler = (OnKsdeLicenseChangedHandler) Delegate.Remove(m_OnKsdeLicenseChangedHandler, value);
+      lock (this) { m_OnKsdeLicenseChangedHandler = (OnKsdeLicenseChangedHandler) Delegate.Remove(m_OnKsdeLicenseChangedHandler, value); }
       GC.KeepAlive(this);
     }
   }
@@ -153,14 +153,14 @@ public partial class KsdeVpnConnectionEvents
 
   public event OnConnectionStateChangedHandler OnConnectionStateChangedEvent {
     add {
-      m_OnConnectionStateChangedHandler = (OnConnectionStateChangedHandler) Delegate.Combine(m_OnConnectionStateChangedHandler, value);
+      lock (this) { m_OnConnectionStateChangedHandler = (OnConnectionStateChangedHandler) Delegate.Combine(m_OnConnectionStateChangedHandler, value); }
       // Only the add that moves the flag from 0 to 1 calls Subscribe.
       if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
         this.Subscribe();
       }
     }
     remove {
-      m_OnConnectionStateChangedHandler = (OnConnectionStateChangedHandler) Delegate.Remove(m_OnConnectionStateChangedHandler, value);
+      lock (this) { m_OnConnectionStateChangedHandler = (OnConnectionStateChangedHandler) Delegate.Remove(m_OnConnectionStateChangedHandler, value); }
       GC.KeepAlive(this);
     }
   }
@@ -250,14 +250,14 @@ public partial class WiFiProtectionStateEvents
 
   public event OnStateChangedHandler OnStateChangedEvent {
     add {
-      m_OnStateChangedHandler = (OnStateChangedHandler) Delegate.Combine(m_OnStateChangedHandler, value);
+      lock (this) { m_OnStateChangedHandler = (OnStateChangedHandler) Delegate.Combine(m_OnStateChangedHandler, value); }
       // Only the add that moves the flag from 0 to 1 calls Subscribe.
       if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
         this.Subscribe();
       }
     }
     remove {
-      m_OnStateChangedHandler = (OnStateChangedHandler) Delegate.Remove(m_OnStateChangedHandler, value);
+      lock (this) { m_OnStateChangedHandler = (OnStateChangedHandler) Delegate.Remove(m_OnStateChangedHandler, value); }
       GC.KeepAlive(this);
     }
   }
