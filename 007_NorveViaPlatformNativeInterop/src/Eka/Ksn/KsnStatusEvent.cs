@@ -23,7 +23,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksn
 
         public delegate void KsnAvailableHandler(bool available);
 
-        public event KsnAvailableHandler KsnAvailableEvent { add { m_KsnAvailableHandler = (KsnAvailableHandler)System.Delegate.Combine(m_KsnAvailableHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_KsnAvailableHandler = (KsnAvailableHandler)System.Delegate.Remove(m_KsnAvailableHandler, value); } }
+        public event KsnAvailableHandler KsnAvailableEvent { add { lock (this) { m_KsnAvailableHandler = (KsnAvailableHandler)System.Delegate.Combine(m_KsnAvailableHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_KsnAvailableHandler = (KsnAvailableHandler)System.Delegate.Remove(m_KsnAvailableHandler, value); } } }
 
         [System.Runtime.CompilerServices.SpecialName] public void raise_KsnAvailableEvent(bool available)
         {
@@ -47,7 +47,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksn
 
         public delegate void KsnStatDataChangedHandler();
 
-        public event KsnStatDataChangedHandler KsnStatDataChangedEvent { add { m_KsnStatDataChangedHandler = (KsnStatDataChangedHandler)System.Delegate.Combine(m_KsnStatDataChangedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_KsnStatDataChangedHandler = (KsnStatDataChangedHandler)System.Delegate.Remove(m_KsnStatDataChangedHandler, value); } }
+        public event KsnStatDataChangedHandler KsnStatDataChangedEvent { add { lock (this) { m_KsnStatDataChangedHandler = (KsnStatDataChangedHandler)System.Delegate.Combine(m_KsnStatDataChangedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_KsnStatDataChangedHandler = (KsnStatDataChangedHandler)System.Delegate.Remove(m_KsnStatDataChangedHandler, value); } } }
 
         [System.Runtime.CompilerServices.SpecialName] public void raise_KsnStatDataChangedEvent()
         {
