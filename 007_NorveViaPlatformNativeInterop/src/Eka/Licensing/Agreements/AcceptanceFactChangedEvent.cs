@@ -45,7 +45,7 @@ public partial class AcceptanceFactChangedEvent : IAcceptanceFactChangedEvent
 	{
 		add
 		{
-			m_OnAcceptanceFactChangedHandler = (OnAcceptanceFactChangedHandler)Delegate.Combine(m_OnAcceptanceFactChangedHandler, value);
+			lock (this) { m_OnAcceptanceFactChangedHandler = (OnAcceptanceFactChangedHandler)Delegate.Combine(m_OnAcceptanceFactChangedHandler, value); }
 			// Only the caller that swaps 0 to 1 subscribes; the flag stays set after handlers are
 			// removed.
 			if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -55,7 +55,7 @@ public partial class AcceptanceFactChangedEvent : IAcceptanceFactChangedEvent
 		}
 		remove
 		{
-			m_OnAcceptanceFactChangedHandler = (OnAcceptanceFactChangedHandler)Delegate.Remove(m_OnAcceptanceFactChangedHandler, value);
+			lock (this) { m_OnAcceptanceFactChangedHandler = (OnAcceptanceFactChangedHandler)Delegate.Remove(m_OnAcceptanceFactChangedHandler, value); }
 			GC.KeepAlive(this);
 		}
 	}
