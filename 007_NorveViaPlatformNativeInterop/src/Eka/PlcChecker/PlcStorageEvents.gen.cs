@@ -52,14 +52,14 @@ public partial class PlcStorageEvents : IPlcStorageEvents {
     /// </summary>
     public event OnPlcItemsAddedHandler OnPlcItemsAddedEvent {
         add {
-            m_OnPlcItemsAddedHandler += value;
+            lock (this) { m_OnPlcItemsAddedHandler += value; }
             // Subscribe runs once for the whole sink, on the first add to any of its three events.
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
                 Subscribe();
             }
         }
         remove {
-            m_OnPlcItemsAddedHandler -= value;
+            lock (this) { m_OnPlcItemsAddedHandler -= value; }
             GC.KeepAlive(this);
         }
     }
@@ -101,14 +101,14 @@ public partial class PlcStorageEvents : IPlcStorageEvents {
     /// </summary>
     public event OnPlcItemsDeletedHandler OnPlcItemsDeletedEvent {
         add {
-            m_OnPlcItemsDeletedHandler += value;
+            lock (this) { m_OnPlcItemsDeletedHandler += value; }
             // Adding here after another event already subscribed does not call Subscribe again.
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
                 Subscribe();
             }
         }
         remove {
-            m_OnPlcItemsDeletedHandler -= value;
+            lock (this) { m_OnPlcItemsDeletedHandler -= value; }
             GC.KeepAlive(this);
         }
     }
@@ -148,7 +148,7 @@ public partial class PlcStorageEvents : IPlcStorageEvents {
     /// </summary>
     public event OnPlcItemsModifiedHandler OnPlcItemsModifiedEvent {
         add {
-            m_OnPlcItemsModifiedHandler += value;
+            lock (this) { m_OnPlcItemsModifiedHandler += value; }
             // The flag is shared, so the first add on any event of this sink is the one that
             // subscribes.
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
@@ -156,7 +156,7 @@ public partial class PlcStorageEvents : IPlcStorageEvents {
             }
         }
         remove {
-            m_OnPlcItemsModifiedHandler -= value;
+            lock (this) { m_OnPlcItemsModifiedHandler -= value; }
             GC.KeepAlive(this);
         }
     }
