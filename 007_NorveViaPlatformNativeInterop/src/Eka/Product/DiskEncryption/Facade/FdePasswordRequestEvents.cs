@@ -37,14 +37,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.DiskEncryption.Facade
         {
             add
             {
-                m_OnPasswordChangeRequiredHandler += value;
+                lock (this) { m_OnPasswordChangeRequiredHandler += value; }
                 // The atomic 0-to-1 switch means Subscribe runs at most once, even if several adds
                 // race.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnPasswordChangeRequiredHandler -= value;
+                lock (this) { m_OnPasswordChangeRequiredHandler -= value; }
                 // Unsubscribing does not reset the flag, so re-adding will not call Subscribe
                 // again.
                 System.GC.KeepAlive(this);
