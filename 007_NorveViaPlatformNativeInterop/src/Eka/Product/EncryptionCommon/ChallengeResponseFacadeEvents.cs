@@ -45,7 +45,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
     {
       add
       {
-        m_OnChallengeTriggeredHandler = (OnChallengeTriggeredHandler)System.Delegate.Combine(m_OnChallengeTriggeredHandler, value);
+        lock (this) { m_OnChallengeTriggeredHandler = (OnChallengeTriggeredHandler)System.Delegate.Combine(m_OnChallengeTriggeredHandler, value); }
         // This compare-exchange shares m_isSubscribed with the other two events, so whichever
         // event gets its handler first triggers the only Subscribe.
         if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -53,7 +53,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
       }
       remove
       {
-        m_OnChallengeTriggeredHandler = (OnChallengeTriggeredHandler)System.Delegate.Remove(m_OnChallengeTriggeredHandler, value);
+        lock (this) { m_OnChallengeTriggeredHandler = (OnChallengeTriggeredHandler)System.Delegate.Remove(m_OnChallengeTriggeredHandler, value); }
         System.GC.KeepAlive(this);
       }
     }
@@ -87,7 +87,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
     {
       add
       {
-        m_OnActiveChallengesChangedHandler = (OnActiveChallengesChangedHandler)System.Delegate.Combine(m_OnActiveChallengesChangedHandler, value);
+        lock (this) { m_OnActiveChallengesChangedHandler = (OnActiveChallengesChangedHandler)System.Delegate.Combine(m_OnActiveChallengesChangedHandler, value); }
         // If a handler was already added to another event, the flag is 1 and Subscribe is not
         // called again here.
         if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -95,7 +95,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
       }
       remove
       {
-        m_OnActiveChallengesChangedHandler = (OnActiveChallengesChangedHandler)System.Delegate.Remove(m_OnActiveChallengesChangedHandler, value);
+        lock (this) { m_OnActiveChallengesChangedHandler = (OnActiveChallengesChangedHandler)System.Delegate.Remove(m_OnActiveChallengesChangedHandler, value); }
         System.GC.KeepAlive(this);
       }
     }
@@ -128,7 +128,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
     {
       add
       {
-        m_OnExternalResponseActivationHandler = (OnExternalResponseActivationHandler)System.Delegate.Combine(m_OnExternalResponseActivationHandler, value);
+        lock (this) { m_OnExternalResponseActivationHandler = (OnExternalResponseActivationHandler)System.Delegate.Combine(m_OnExternalResponseActivationHandler, value); }
         // Shares the single subscribed flag with the other events, so Subscribe runs at most once
         // per instance.
         if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -136,7 +136,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
       }
       remove
       {
-        m_OnExternalResponseActivationHandler = (OnExternalResponseActivationHandler)System.Delegate.Remove(m_OnExternalResponseActivationHandler, value);
+        lock (this) { m_OnExternalResponseActivationHandler = (OnExternalResponseActivationHandler)System.Delegate.Remove(m_OnExternalResponseActivationHandler, value); }
         System.GC.KeepAlive(this);
       }
     }
