@@ -45,14 +45,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
         {
             add
             {
-                m_OnStartingRemovableDriveEncryptionHandler += value;
+                lock (this) { m_OnStartingRemovableDriveEncryptionHandler += value; }
                 // CompareExchange flips the flag 0 to 1 only once, so Subscribe runs once across
                 // both events and across threads, even if several add calls race.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnStartingRemovableDriveEncryptionHandler -= value;
+                lock (this) { m_OnStartingRemovableDriveEncryptionHandler -= value; }
                 // Removing the last handler leaves the flag at 1; adding again will not
                 // resubscribe.
                 System.GC.KeepAlive(this);
@@ -96,12 +96,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon
         {
             add
             {
-                m_OnStartingRemovableDriveDecryptionHandler += value;
+                lock (this) { m_OnStartingRemovableDriveDecryptionHandler += value; }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnStartingRemovableDriveDecryptionHandler -= value;
+                lock (this) { m_OnStartingRemovableDriveDecryptionHandler -= value; }
                 System.GC.KeepAlive(this);
             }
         }
