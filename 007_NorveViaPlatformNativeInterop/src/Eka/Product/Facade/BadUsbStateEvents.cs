@@ -53,7 +53,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
         {
             add
             {
-                m_OnKeyboardAuthorizationRequestHandler = (OnKeyboardAuthorizationRequestHandler) Delegate.Combine(m_OnKeyboardAuthorizationRequestHandler, value);
+                lock (this) { m_OnKeyboardAuthorizationRequestHandler = (OnKeyboardAuthorizationRequestHandler) Delegate.Combine(m_OnKeyboardAuthorizationRequestHandler, value); }
                 // If the cancel event was added first, the flag is already 1 and this add does not
                 // subscribe again.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -63,7 +63,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
             }
             remove
             {
-            m_OnKeyboardAuthorizationRequestHandler = (OnKeyboardAuthorizationRequestHandler) Delegate.Remove(m_OnKeyboardAuthorizationRequestHandler, value);
+            lock (this) { m_OnKeyboardAuthorizationRequestHandler = (OnKeyboardAuthorizationRequestHandler) Delegate.Remove(m_OnKeyboardAuthorizationRequestHandler, value); }
                 GC.KeepAlive(this);
             }
         }
@@ -108,7 +108,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
         {
             add
             {
-                m_OnKeyboardAuthorizationCancelHandler = (OnKeyboardAuthorizationCancelHandler) Delegate.Combine(m_OnKeyboardAuthorizationCancelHandler, value);
+                lock (this) { m_OnKeyboardAuthorizationCancelHandler = (OnKeyboardAuthorizationCancelHandler) Delegate.Combine(m_OnKeyboardAuthorizationCancelHandler, value); }
                 // Uses the same flag as the request event. Whichever event is added first triggers
                 // the only Subscribe call.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -118,7 +118,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
             }
             remove
             {
-            m_OnKeyboardAuthorizationCancelHandler = (OnKeyboardAuthorizationCancelHandler) Delegate.Remove(m_OnKeyboardAuthorizationCancelHandler, value);
+            lock (this) { m_OnKeyboardAuthorizationCancelHandler = (OnKeyboardAuthorizationCancelHandler) Delegate.Remove(m_OnKeyboardAuthorizationCancelHandler, value); }
                 GC.KeepAlive(this);
             }
         }
