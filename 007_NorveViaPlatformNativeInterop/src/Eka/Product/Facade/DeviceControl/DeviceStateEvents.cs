@@ -42,7 +42,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.DeviceControl
     {
       add
       {
-        m_OnDevicesStatesChangedHandler = (OnDevicesStatesChangedHandler)System.Delegate.Combine(m_OnDevicesStatesChangedHandler, value);
+        lock (this) { m_OnDevicesStatesChangedHandler = (OnDevicesStatesChangedHandler)System.Delegate.Combine(m_OnDevicesStatesChangedHandler, value); }
         // Only the add that moves m_isSubscribed from 0 to 1 calls Subscribe, so later adds and
         // concurrent adds never subscribe twice.
         if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -52,7 +52,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.DeviceControl
       {
         // Removing the last handler leaves m_isSubscribed at 1, so the native subscription stays
         // in place and a later add does not call Subscribe.
-        m_OnDevicesStatesChangedHandler = (OnDevicesStatesChangedHandler)System.Delegate.Remove(m_OnDevicesStatesChangedHandler, value);
+        lock (this) { m_OnDevicesStatesChangedHandler = (OnDevicesStatesChangedHandler)System.Delegate.Remove(m_OnDevicesStatesChangedHandler, value); }
         System.GC.KeepAlive(this);
       }
     }
