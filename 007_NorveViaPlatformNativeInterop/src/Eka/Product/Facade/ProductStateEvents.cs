@@ -16,7 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
     {
       add
       {
-        m_OnStateChangedHandler += value;
+        lock (this) { m_OnStateChangedHandler += value; }
         // The first add to either event calls Subscribe once; adding a handler to the second event
         // does not subscribe again.
         if (Interlocked.CompareExchange(ref m_isSubscribed,1,0)==0)
@@ -26,7 +26,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
       }
       remove
       {
-        m_OnStateChangedHandler -= value;
+        lock (this) { m_OnStateChangedHandler -= value; }
         GC.KeepAlive(this);
       }
     }
@@ -66,7 +66,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
     {
       add
       {
-        m_OnBasesDateChangedHandler += value;
+        lock (this) { m_OnBasesDateChangedHandler += value; }
         if (Interlocked.CompareExchange(ref m_isSubscribed,1,0)==0)
         {
           Subscribe();
@@ -74,7 +74,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
       }
       remove
       {
-        m_OnBasesDateChangedHandler -= value;
+        lock (this) { m_OnBasesDateChangedHandler -= value; }
         GC.KeepAlive(this);
       }
     }
