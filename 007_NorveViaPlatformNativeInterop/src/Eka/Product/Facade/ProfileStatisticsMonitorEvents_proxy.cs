@@ -35,13 +35,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade
         {
             add
             {
-                m_OnStatisticsChangedHandler += value;
+                lock (this) { m_OnStatisticsChangedHandler += value; }
                 // The atomic 0-to-1 switch makes Subscribe run at most once per instance.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnStatisticsChangedHandler -= value;
+                lock (this) { m_OnStatisticsChangedHandler -= value; }
                 // The flag stays 1 after the last handler goes, so adding again will not
                 // resubscribe.
                 System.GC.KeepAlive(this);
