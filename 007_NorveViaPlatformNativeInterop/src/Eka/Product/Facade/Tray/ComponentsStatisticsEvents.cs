@@ -38,7 +38,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
     {
       add
       {
-        m_OnChangedHandler = (OnChangedHandler)System.Delegate.Combine(m_OnChangedHandler, value);
+        lock (this) { m_OnChangedHandler = (OnChangedHandler)System.Delegate.Combine(m_OnChangedHandler, value); }
         // Only the add that moves m_isSubscribed from 0 to 1 calls Subscribe, however many
         // handlers are added.
         if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -46,7 +46,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
       }
       remove
       {
-        m_OnChangedHandler = (OnChangedHandler)System.Delegate.Remove(m_OnChangedHandler, value);
+        lock (this) { m_OnChangedHandler = (OnChangedHandler)System.Delegate.Remove(m_OnChangedHandler, value); }
         System.GC.KeepAlive(this);
       }
     }
