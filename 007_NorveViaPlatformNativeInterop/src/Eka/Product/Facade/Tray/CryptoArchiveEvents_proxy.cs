@@ -36,14 +36,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
         {
             add
             {
-                m_OnShowCreateCryptoArchiveWindowHandler += value;
+                lock (this) { m_OnShowCreateCryptoArchiveWindowHandler += value; }
                 // Only the add that sees 0 calls Subscribe, so it runs once even under concurrent
                 // adds.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) Subscribe();
             }
             remove
             {
-                m_OnShowCreateCryptoArchiveWindowHandler -= value;
+                lock (this) { m_OnShowCreateCryptoArchiveWindowHandler -= value; }
                 // Removing the last handler leaves the flag set; a later add will not resubscribe.
                 System.GC.KeepAlive(this);
             }
