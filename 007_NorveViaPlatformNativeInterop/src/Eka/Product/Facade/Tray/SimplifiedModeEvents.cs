@@ -48,7 +48,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
     {
       add
       {
-        m_OnActivatedHandler += value;
+        lock (this) { m_OnActivatedHandler += value; }
         // The compare-exchange flips the flag from 0 to 1 exactly once, so Subscribe runs for the
         // first handler across all three events, even when handlers are added concurrently.
         if ( 0 == Interlocked.CompareExchange( ref m_isSubscribed, 1, 0 ) )
@@ -59,7 +59,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
 
       remove
       {
-        m_OnActivatedHandler -= value;
+        lock (this) { m_OnActivatedHandler -= value; }
         // Keeps this object reachable until the handler list has been updated.
         GC.KeepAlive(this);
       }
@@ -110,7 +110,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
     {
       add
       {
-        m_OnInactivatedHandler += value;
+        lock (this) { m_OnInactivatedHandler += value; }
         // Shares the one subscription flag with the other events, so adding a handler here after
         // any other event was subscribed does not subscribe again.
         if ( 0 == Interlocked.CompareExchange( ref m_isSubscribed, 1, 0 ) )
@@ -121,7 +121,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
 
       remove
       {
-        m_OnInactivatedHandler -= value;
+        lock (this) { m_OnInactivatedHandler -= value; }
         GC.KeepAlive(this);
       }
     }
@@ -166,7 +166,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
     {
       add
       {
-        m_OnTrayIconShowStateChangedHandler += value;
+        lock (this) { m_OnTrayIconShowStateChangedHandler += value; }
         // Shares the one subscription flag with the other events, so Subscribe runs at most once
         // per object.
         if ( 0 == Interlocked.CompareExchange( ref m_isSubscribed, 1, 0 ) )
@@ -177,7 +177,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray
 
       remove
       {
-        m_OnTrayIconShowStateChangedHandler -= value;
+        lock (this) { m_OnTrayIconShowStateChangedHandler -= value; }
         GC.KeepAlive(this);
       }
     }
