@@ -48,7 +48,7 @@ public partial class KesKartMigrationDistributiveEvents : IKesKartMigrationDistr
 
     public event OnDistributiveIsReadyHandler OnDistributiveIsReadyEvent {
         add {
-            m_OnDistributiveIsReadyHandler += value;
+            lock (this) { m_OnDistributiveIsReadyHandler += value; }
             // Only the add that moves the flag from zero to one calls Subscribe, even with
             // concurrent adds.
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
@@ -56,7 +56,7 @@ public partial class KesKartMigrationDistributiveEvents : IKesKartMigrationDistr
             }
         }
         remove {
-            m_OnDistributiveIsReadyHandler -= value;
+            lock (this) { m_OnDistributiveIsReadyHandler -= value; }
             GC.KeepAlive(this);
         }
     }
