@@ -42,14 +42,14 @@ public partial class RegistrationEvents : IRegistrationEvents {
 
     public event OnNeedToResendRegistrationFormHandler OnNeedToResendRegistrationFormEvent {
         add {
-            m_OnNeedToResendRegistrationFormHandler += value;
+            lock (this) { m_OnNeedToResendRegistrationFormHandler += value; }
             // The first add on any of the three events subscribes the whole sink exactly once.
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
                 Subscribe();
             }
         }
         remove {
-            m_OnNeedToResendRegistrationFormHandler -= value;
+            lock (this) { m_OnNeedToResendRegistrationFormHandler -= value; }
             GC.KeepAlive(this);
         }
     }
@@ -82,14 +82,14 @@ public partial class RegistrationEvents : IRegistrationEvents {
 
     public event OnNeedToShowRegistrationFormHandler OnNeedToShowRegistrationFormEvent {
         add {
-            m_OnNeedToShowRegistrationFormHandler += value;
+            lock (this) { m_OnNeedToShowRegistrationFormHandler += value; }
             // The flag is shared with the other events, so this add may not subscribe.
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
                 Subscribe();
             }
         }
         remove {
-            m_OnNeedToShowRegistrationFormHandler -= value;
+            lock (this) { m_OnNeedToShowRegistrationFormHandler -= value; }
             GC.KeepAlive(this);
         }
     }
@@ -124,14 +124,14 @@ public partial class RegistrationEvents : IRegistrationEvents {
     /// </summary>
     public event OnRegistrationCompletedHandler OnRegistrationCompletedEvent {
         add {
-            m_OnRegistrationCompletedHandler += value;
+            lock (this) { m_OnRegistrationCompletedHandler += value; }
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) {
                 // Subscribe runs here only if no other registration event subscribed first.
                 Subscribe();
             }
         }
         remove {
-            m_OnRegistrationCompletedHandler -= value;
+            lock (this) { m_OnRegistrationCompletedHandler -= value; }
             GC.KeepAlive(this);
         }
     }
