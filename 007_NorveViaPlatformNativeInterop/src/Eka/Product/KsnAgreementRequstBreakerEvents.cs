@@ -36,7 +36,7 @@ public event CloseAllRequestsHandler CloseAllRequestsEvent
 {
     add
     {
-        m_CloseAllRequestsHandler= (CloseAllRequestsHandler)Delegate.Combine(m_CloseAllRequestsHandler, value);
+        lock (this) { m_CloseAllRequestsHandler= (CloseAllRequestsHandler)Delegate.Combine(m_CloseAllRequestsHandler, value); }
         // Only the first add that flips the flag from 0 to 1 runs Subscribe; later adds only
         // combine delegates.
         if(0== System.Threading.Interlocked.CompareExchange(ref m_isSubscribed,1,0))
@@ -47,7 +47,7 @@ public event CloseAllRequestsHandler CloseAllRequestsEvent
     }
     remove
     {
-        m_CloseAllRequestsHandler= (CloseAllRequestsHandler)Delegate.Remove(m_CloseAllRequestsHandler, value);
+        lock (this) { m_CloseAllRequestsHandler= (CloseAllRequestsHandler)Delegate.Remove(m_CloseAllRequestsHandler, value); }
         GC.KeepAlive(this);
     }
 }
