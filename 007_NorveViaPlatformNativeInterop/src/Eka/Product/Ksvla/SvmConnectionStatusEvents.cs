@@ -50,7 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
         {
             add
             {
-                m_OnSvmConnectionStatusChangedHandler = (OnSvmConnectionStatusChangedHandler) Delegate.Combine(m_OnSvmConnectionStatusChangedHandler, value);
+                lock (this) { m_OnSvmConnectionStatusChangedHandler = (OnSvmConnectionStatusChangedHandler) Delegate.Combine(m_OnSvmConnectionStatusChangedHandler, value); }
                 // Only the caller that switches the flag from 0 to 1 runs Subscribe, so concurrent
                 // first adds subscribe once.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -60,7 +60,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ksvla
             }
             remove
             {
-            m_OnSvmConnectionStatusChangedHandler = (OnSvmConnectionStatusChangedHandler) Delegate.Remove(m_OnSvmConnectionStatusChangedHandler, value);
+            lock (this) { m_OnSvmConnectionStatusChangedHandler = (OnSvmConnectionStatusChangedHandler) Delegate.Remove(m_OnSvmConnectionStatusChangedHandler, value); }
                 GC.KeepAlive(this);
             }
         }
