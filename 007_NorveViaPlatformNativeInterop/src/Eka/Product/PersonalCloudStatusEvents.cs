@@ -40,14 +40,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product
     {
       add
       {
-        m_OnPersonalCloudStateChangeHandler = (OnPersonalCloudStateChangeHandler)System.Delegate.Combine(m_OnPersonalCloudStateChangeHandler, value);
+        lock (this) { m_OnPersonalCloudStateChangeHandler = (OnPersonalCloudStateChangeHandler)System.Delegate.Combine(m_OnPersonalCloudStateChangeHandler, value); }
         // Subscribe runs at most once per instance, on the add that moves the flag from 0 to 1.
         if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
           Subscribe();
       }
       remove
       {
-        m_OnPersonalCloudStateChangeHandler = (OnPersonalCloudStateChangeHandler)System.Delegate.Remove(m_OnPersonalCloudStateChangeHandler, value);
+        lock (this) { m_OnPersonalCloudStateChangeHandler = (OnPersonalCloudStateChangeHandler)System.Delegate.Remove(m_OnPersonalCloudStateChangeHandler, value); }
         System.GC.KeepAlive(this);
       }
     }
