@@ -40,7 +40,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Update
     {
       add
       {
-        m_OnRollbackAvailabilityChangedHandler = (OnRollbackAvailabilityChangedHandler)System.Delegate.Combine(m_OnRollbackAvailabilityChangedHandler, value);
+        lock (this) { m_OnRollbackAvailabilityChangedHandler = (OnRollbackAvailabilityChangedHandler)System.Delegate.Combine(m_OnRollbackAvailabilityChangedHandler, value); }
         // Only the add that moves the flag from 0 to 1 triggers Subscribe, and that happens once
         // per instance.
         if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -48,7 +48,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Update
       }
       remove
       {
-        m_OnRollbackAvailabilityChangedHandler = (OnRollbackAvailabilityChangedHandler)System.Delegate.Remove(m_OnRollbackAvailabilityChangedHandler, value);
+        lock (this) { m_OnRollbackAvailabilityChangedHandler = (OnRollbackAvailabilityChangedHandler)System.Delegate.Remove(m_OnRollbackAvailabilityChangedHandler, value); }
         System.GC.KeepAlive(this);
       }
     }
