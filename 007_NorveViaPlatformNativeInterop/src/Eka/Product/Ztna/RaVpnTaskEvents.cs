@@ -38,14 +38,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Ztna
     {
       add
       {
-        m_OnConnectionStateChangedHandler = (OnConnectionStateChangedHandler)System.Delegate.Combine(m_OnConnectionStateChangedHandler, value);
+        lock (this) { m_OnConnectionStateChangedHandler = (OnConnectionStateChangedHandler)System.Delegate.Combine(m_OnConnectionStateChangedHandler, value); }
         // The compare-exchange lets exactly one add call Subscribe, even when adds race.
         if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
           Subscribe();
       }
       remove
       {
-        m_OnConnectionStateChangedHandler = (OnConnectionStateChangedHandler)System.Delegate.Remove(m_OnConnectionStateChangedHandler, value);
+        lock (this) { m_OnConnectionStateChangedHandler = (OnConnectionStateChangedHandler)System.Delegate.Remove(m_OnConnectionStateChangedHandler, value); }
         System.GC.KeepAlive(this);
       }
     }
