@@ -41,7 +41,7 @@ public event OnAdvancedDisinfectionStartRequestedHandler OnAdvancedDisinfectionS
 {
     add
     {
-        m_OnAdvancedDisinfectionStartRequestedHandler= (OnAdvancedDisinfectionStartRequestedHandler)Delegate.Combine(m_OnAdvancedDisinfectionStartRequestedHandler, value);
+        lock (this) { m_OnAdvancedDisinfectionStartRequestedHandler= (OnAdvancedDisinfectionStartRequestedHandler)Delegate.Combine(m_OnAdvancedDisinfectionStartRequestedHandler, value); }
         // Shared flag: whichever of the two events gets a handler first runs Subscribe, and only
         // once.
         if(0== System.Threading.Interlocked.CompareExchange(ref m_isSubscribed,1,0))
@@ -52,7 +52,7 @@ public event OnAdvancedDisinfectionStartRequestedHandler OnAdvancedDisinfectionS
     }
     remove
     {
-        m_OnAdvancedDisinfectionStartRequestedHandler= (OnAdvancedDisinfectionStartRequestedHandler)Delegate.Remove(m_OnAdvancedDisinfectionStartRequestedHandler, value);
+        lock (this) { m_OnAdvancedDisinfectionStartRequestedHandler= (OnAdvancedDisinfectionStartRequestedHandler)Delegate.Remove(m_OnAdvancedDisinfectionStartRequestedHandler, value); }
         GC.KeepAlive(this);
     }
 }
@@ -91,7 +91,7 @@ public event OnAdvancedDisinfectionStartedHandler OnAdvancedDisinfectionStartedE
 {
     add
     {
-        m_OnAdvancedDisinfectionStartedHandler= (OnAdvancedDisinfectionStartedHandler)Delegate.Combine(m_OnAdvancedDisinfectionStartedHandler, value);
+        lock (this) { m_OnAdvancedDisinfectionStartedHandler= (OnAdvancedDisinfectionStartedHandler)Delegate.Combine(m_OnAdvancedDisinfectionStartedHandler, value); }
         if(0== System.Threading.Interlocked.CompareExchange(ref m_isSubscribed,1,0))
         {
             Subscribe();
@@ -100,7 +100,7 @@ public event OnAdvancedDisinfectionStartedHandler OnAdvancedDisinfectionStartedE
     }
     remove
     {
-        m_OnAdvancedDisinfectionStartedHandler= (OnAdvancedDisinfectionStartedHandler)Delegate.Remove(m_OnAdvancedDisinfectionStartedHandler, value);
+        lock (this) { m_OnAdvancedDisinfectionStartedHandler= (OnAdvancedDisinfectionStartedHandler)Delegate.Remove(m_OnAdvancedDisinfectionStartedHandler, value); }
         GC.KeepAlive(this);
     }
 }
