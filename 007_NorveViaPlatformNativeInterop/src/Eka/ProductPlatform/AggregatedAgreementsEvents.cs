@@ -50,7 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         {
             add
             {
-                m_OnAcceptanceFactChangedHandler = (OnAcceptanceFactChangedHandler) Delegate.Combine(m_OnAcceptanceFactChangedHandler, value);
+                lock (this) { m_OnAcceptanceFactChangedHandler = (OnAcceptanceFactChangedHandler) Delegate.Combine(m_OnAcceptanceFactChangedHandler, value); }
                 // Only the caller that switches the flag from 0 to 1 runs Subscribe, so concurrent
                 // first adds subscribe once.
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -60,7 +60,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
             }
             remove
             {
-            m_OnAcceptanceFactChangedHandler = (OnAcceptanceFactChangedHandler) Delegate.Remove(m_OnAcceptanceFactChangedHandler, value);
+            lock (this) { m_OnAcceptanceFactChangedHandler = (OnAcceptanceFactChangedHandler) Delegate.Remove(m_OnAcceptanceFactChangedHandler, value); }
                 GC.KeepAlive(this);
             }
         }
