@@ -42,7 +42,7 @@ public event OnBalloonQueueNotEmptyHandler OnBalloonQueueNotEmptyEvent
 {
     add
     {
-        m_OnBalloonQueueNotEmptyHandler= (OnBalloonQueueNotEmptyHandler)Delegate.Combine(m_OnBalloonQueueNotEmptyHandler, value);
+        lock (this) { m_OnBalloonQueueNotEmptyHandler= (OnBalloonQueueNotEmptyHandler)Delegate.Combine(m_OnBalloonQueueNotEmptyHandler, value); }
         // Both events share one flag, so Subscribe runs at most once per instance whichever event
         // is attached first.
         if(0== System.Threading.Interlocked.CompareExchange(ref m_isSubscribed,1,0))
@@ -53,7 +53,7 @@ public event OnBalloonQueueNotEmptyHandler OnBalloonQueueNotEmptyEvent
     }
     remove
     {
-        m_OnBalloonQueueNotEmptyHandler= (OnBalloonQueueNotEmptyHandler)Delegate.Remove(m_OnBalloonQueueNotEmptyHandler, value);
+        lock (this) { m_OnBalloonQueueNotEmptyHandler= (OnBalloonQueueNotEmptyHandler)Delegate.Remove(m_OnBalloonQueueNotEmptyHandler, value); }
         GC.KeepAlive(this);
     }
 }
@@ -92,7 +92,7 @@ public event OnBalloonsRemovedByTagHandler OnBalloonsRemovedByTagEvent
 {
     add
     {
-        m_OnBalloonsRemovedByTagHandler= (OnBalloonsRemovedByTagHandler)Delegate.Combine(m_OnBalloonsRemovedByTagHandler, value);
+        lock (this) { m_OnBalloonsRemovedByTagHandler= (OnBalloonsRemovedByTagHandler)Delegate.Combine(m_OnBalloonsRemovedByTagHandler, value); }
         if(0== System.Threading.Interlocked.CompareExchange(ref m_isSubscribed,1,0))
         {
             Subscribe();
@@ -101,7 +101,7 @@ public event OnBalloonsRemovedByTagHandler OnBalloonsRemovedByTagEvent
     }
     remove
     {
-        m_OnBalloonsRemovedByTagHandler= (OnBalloonsRemovedByTagHandler)Delegate.Remove(m_OnBalloonsRemovedByTagHandler, value);
+        lock (this) { m_OnBalloonsRemovedByTagHandler= (OnBalloonsRemovedByTagHandler)Delegate.Remove(m_OnBalloonsRemovedByTagHandler, value); }
         GC.KeepAlive(this);
     }
 }
