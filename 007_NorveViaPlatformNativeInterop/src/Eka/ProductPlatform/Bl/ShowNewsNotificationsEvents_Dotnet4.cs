@@ -51,9 +51,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
         {
             add
             {
-                // Not atomic with other adds or removes, so subscribers should add and remove from
-                // a single thread.
-                m_ShouldShowNewsNotificationsChangedHandler = (ShouldShowNewsNotificationsChangedHandler) Delegate.Combine(m_ShouldShowNewsNotificationsChangedHandler , value);
+                lock (this) { m_ShouldShowNewsNotificationsChangedHandler = (ShouldShowNewsNotificationsChangedHandler) Delegate.Combine(m_ShouldShowNewsNotificationsChangedHandler , value); }
                 // Only the first add that finds the flag at 0 calls Subscribe.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
@@ -62,7 +60,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
             }
             remove
             {
-                m_ShouldShowNewsNotificationsChangedHandler = (ShouldShowNewsNotificationsChangedHandler) Delegate.Remove(m_ShouldShowNewsNotificationsChangedHandler, value);
+                lock (this) { m_ShouldShowNewsNotificationsChangedHandler = (ShouldShowNewsNotificationsChangedHandler) Delegate.Remove(m_ShouldShowNewsNotificationsChangedHandler, value); }
                 GC.KeepAlive(this);
 
             }
