@@ -39,7 +39,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
         {
             add
             {
-                m_OnFeatureFlagsChangedHandler = (OnFeatureFlagsChangedHandler)Delegate.Combine(m_OnFeatureFlagsChangedHandler, value);
+                lock (this) { m_OnFeatureFlagsChangedHandler = (OnFeatureFlagsChangedHandler)Delegate.Combine(m_OnFeatureFlagsChangedHandler, value); }
                 // Only the first add that sees 0 calls Subscribe.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
@@ -49,7 +49,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
             remove
             {
                 // The native subscription stays alive after the last remove, until Dispose.
-                m_OnFeatureFlagsChangedHandler = (OnFeatureFlagsChangedHandler)Delegate.Remove(m_OnFeatureFlagsChangedHandler, value);
+                lock (this) { m_OnFeatureFlagsChangedHandler = (OnFeatureFlagsChangedHandler)Delegate.Remove(m_OnFeatureFlagsChangedHandler, value); }
                 GC.KeepAlive(this);
             }
         }
