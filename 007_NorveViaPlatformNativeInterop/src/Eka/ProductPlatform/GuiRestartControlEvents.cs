@@ -33,12 +33,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
             // Subscribe.
             add
             {
-                m_OnRestartGuiSafelyRequestHandler += value;
+                lock (this) { m_OnRestartGuiSafelyRequestHandler += value; }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); }
             }
             remove
             {
-                m_OnRestartGuiSafelyRequestHandler -= value;
+                lock (this) { m_OnRestartGuiSafelyRequestHandler -= value; }
                 GC.KeepAlive(this);
             }
         }
