@@ -40,7 +40,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm {
     {
       add
       {
-        m_OnContentUpdatedHandler = (OnContentUpdatedHandler)Delegate.Combine(m_OnContentUpdatedHandler, value);
+        lock (this) { m_OnContentUpdatedHandler = (OnContentUpdatedHandler)Delegate.Combine(m_OnContentUpdatedHandler, value); }
         // Atomic 0 to 1 switch guarantees Subscribe runs at most once however many handlers are
         // added.
         if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -49,7 +49,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm {
 
       remove
       {
-        m_OnContentUpdatedHandler = (OnContentUpdatedHandler)Delegate.Remove((Delegate)m_OnContentUpdatedHandler, value);
+        lock (this) { m_OnContentUpdatedHandler = (OnContentUpdatedHandler)Delegate.Remove((Delegate)m_OnContentUpdatedHandler, value); }
         GC.KeepAlive(this);
       }
     }
