@@ -34,14 +34,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
             // first add to either event.
             add
             {
-                m_OnIpmPreferencesChangedHandler += value;
+                lock (this) { m_OnIpmPreferencesChangedHandler += value; }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); }
             }
             // Removing a handler never resets the shared flag, even when both events end up with
             // no handlers.
             remove
             {
-                m_OnIpmPreferencesChangedHandler -= value;
+                lock (this) { m_OnIpmPreferencesChangedHandler -= value; }
                 GC.KeepAlive(this);
             }
         }
@@ -75,12 +75,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
         {
             add
             {
-                m_OnIpmContentReadExpirationChangedHandler += value;
+                lock (this) { m_OnIpmContentReadExpirationChangedHandler += value; }
                 if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); }
             }
             remove
             {
-                m_OnIpmContentReadExpirationChangedHandler -= value;
+                lock (this) { m_OnIpmContentReadExpirationChangedHandler -= value; }
                 GC.KeepAlive(this);
             }
         }
