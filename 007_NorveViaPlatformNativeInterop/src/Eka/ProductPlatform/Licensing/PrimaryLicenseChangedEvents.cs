@@ -40,7 +40,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing {
     {
       add
       {
-        m_OnPrimaryLicenseChangedHandler = (OnPrimaryLicenseChangedHandler)Delegate.Combine(m_OnPrimaryLicenseChangedHandler, value);
+        lock (this) { m_OnPrimaryLicenseChangedHandler = (OnPrimaryLicenseChangedHandler)Delegate.Combine(m_OnPrimaryLicenseChangedHandler, value); }
         // CompareExchange lets exactly one add call move the flag from 0 to 1 and run Subscribe.
         if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
           Subscribe();
@@ -48,7 +48,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing {
 
       remove
       {
-        m_OnPrimaryLicenseChangedHandler = (OnPrimaryLicenseChangedHandler)Delegate.Remove((Delegate)m_OnPrimaryLicenseChangedHandler, value);
+        lock (this) { m_OnPrimaryLicenseChangedHandler = (OnPrimaryLicenseChangedHandler)Delegate.Remove((Delegate)m_OnPrimaryLicenseChangedHandler, value); }
         GC.KeepAlive(this);
       }
     }
