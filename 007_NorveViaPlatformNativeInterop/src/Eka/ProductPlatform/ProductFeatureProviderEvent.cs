@@ -40,7 +40,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform {
     {
       add
       {
-        m_OnFeaturesStatusChangedHandler = (OnFeaturesStatusChangedHandler)Delegate.Combine(m_OnFeaturesStatusChangedHandler, value);
+        lock (this) { m_OnFeaturesStatusChangedHandler = (OnFeaturesStatusChangedHandler)Delegate.Combine(m_OnFeaturesStatusChangedHandler, value); }
         // Exchange from 0 to 1 ensures Subscribe runs once only, even when handlers are added
         // concurrently.
         if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -49,7 +49,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform {
 
       remove
       {
-        m_OnFeaturesStatusChangedHandler = (OnFeaturesStatusChangedHandler)Delegate.Remove((Delegate)m_OnFeaturesStatusChangedHandler, value);
+        lock (this) { m_OnFeaturesStatusChangedHandler = (OnFeaturesStatusChangedHandler)Delegate.Remove((Delegate)m_OnFeaturesStatusChangedHandler, value); }
         GC.KeepAlive(this);
       }
     }
