@@ -37,7 +37,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
     {
       add
       {
-        m_OnRestrictedChangedHandler += value;
+        lock (this) { m_OnRestrictedChangedHandler += value; }
         // The atomic 0-to-1 switch guarantees Subscribe runs at most once, even when handlers are
         // added concurrently.
         if ( 0 == Interlocked.CompareExchange( ref m_isSubscribed, 1, 0 ) )
@@ -48,7 +48,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform
 
       remove
       {
-        m_OnRestrictedChangedHandler -= value;
+        lock (this) { m_OnRestrictedChangedHandler -= value; }
         GC.KeepAlive(this);
       }
     }
