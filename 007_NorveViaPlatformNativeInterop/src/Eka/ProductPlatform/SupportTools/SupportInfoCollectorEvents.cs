@@ -41,7 +41,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools {
     {
       add
       {
-        m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Combine(m_OnStateChangedHandler, value);
+        lock (this) { m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Combine(m_OnStateChangedHandler, value); }
         // Only the add that wins the 0 to 1 exchange subscribes, even under concurrent adds.
         if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
           Subscribe();
@@ -49,7 +49,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools {
 
       remove
       {
-        m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Remove((Delegate)m_OnStateChangedHandler, value);
+        lock (this) { m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Remove((Delegate)m_OnStateChangedHandler, value); }
         GC.KeepAlive(this);
       }
     }
