@@ -46,7 +46,7 @@ public event OnChannelEnabledHandler OnChannelEnabledEvent
 {
     add
     {
-        m_OnChannelEnabledHandler= (OnChannelEnabledHandler)Delegate.Combine(m_OnChannelEnabledHandler, value);
+        lock (this) { m_OnChannelEnabledHandler= (OnChannelEnabledHandler)Delegate.Combine(m_OnChannelEnabledHandler, value); }
         // One flag covers all three events, so Subscribe runs at most once per instance in total.
         if(0== System.Threading.Interlocked.CompareExchange(ref m_isSubscribed,1,0))
         {
@@ -56,7 +56,7 @@ public event OnChannelEnabledHandler OnChannelEnabledEvent
     }
     remove
     {
-        m_OnChannelEnabledHandler= (OnChannelEnabledHandler)Delegate.Remove(m_OnChannelEnabledHandler, value);
+        lock (this) { m_OnChannelEnabledHandler= (OnChannelEnabledHandler)Delegate.Remove(m_OnChannelEnabledHandler, value); }
         GC.KeepAlive(this);
     }
 }
@@ -95,7 +95,7 @@ public event OnChannelDisabledHandler OnChannelDisabledEvent
 {
     add
     {
-        m_OnChannelDisabledHandler= (OnChannelDisabledHandler)Delegate.Combine(m_OnChannelDisabledHandler, value);
+        lock (this) { m_OnChannelDisabledHandler= (OnChannelDisabledHandler)Delegate.Combine(m_OnChannelDisabledHandler, value); }
         if(0== System.Threading.Interlocked.CompareExchange(ref m_isSubscribed,1,0))
         {
             Subscribe();
@@ -104,7 +104,7 @@ public event OnChannelDisabledHandler OnChannelDisabledEvent
     }
     remove
     {
-        m_OnChannelDisabledHandler= (OnChannelDisabledHandler)Delegate.Remove(m_OnChannelDisabledHandler, value);
+        lock (this) { m_OnChannelDisabledHandler= (OnChannelDisabledHandler)Delegate.Remove(m_OnChannelDisabledHandler, value); }
         GC.KeepAlive(this);
     }
 }
@@ -141,7 +141,7 @@ public event OnUpdateTracerConfigHandler OnUpdateTracerConfigEvent
 {
     add
     {
-        m_OnUpdateTracerConfigHandler= (OnUpdateTracerConfigHandler)Delegate.Combine(m_OnUpdateTracerConfigHandler, value);
+        lock (this) { m_OnUpdateTracerConfigHandler= (OnUpdateTracerConfigHandler)Delegate.Combine(m_OnUpdateTracerConfigHandler, value); }
         if(0== System.Threading.Interlocked.CompareExchange(ref m_isSubscribed,1,0))
         {
             Subscribe();
@@ -150,7 +150,7 @@ public event OnUpdateTracerConfigHandler OnUpdateTracerConfigEvent
     }
     remove
     {
-        m_OnUpdateTracerConfigHandler= (OnUpdateTracerConfigHandler)Delegate.Remove(m_OnUpdateTracerConfigHandler, value);
+        lock (this) { m_OnUpdateTracerConfigHandler= (OnUpdateTracerConfigHandler)Delegate.Remove(m_OnUpdateTracerConfigHandler, value); }
         GC.KeepAlive(this);
     }
 }
