@@ -16,7 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Sw
     {
       add
       {
-        m_OnHeuristicInfoChangedHandler += value;
+        lock (this) { m_OnHeuristicInfoChangedHandler += value; }
         // Only the first subscriber triggers Subscribe; the flag is never reset to 0 here.
         if (Interlocked.CompareExchange(ref m_isSubscribed,1,0)==0)
         {
@@ -25,7 +25,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Sw
       }
       remove
       {
-        m_OnHeuristicInfoChangedHandler -= value;
+        lock (this) { m_OnHeuristicInfoChangedHandler -= value; }
         GC.KeepAlive(this);
       }
     }
