@@ -49,7 +49,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Tracer
         {
             add
             {
-                m_OnTraceEnabledHandler = (OnTraceEnabledHandler) Delegate.Combine(m_OnTraceEnabledHandler , value);
+                lock (this) { m_OnTraceEnabledHandler = (OnTraceEnabledHandler) Delegate.Combine(m_OnTraceEnabledHandler , value); }
                 // Subscribe runs at most once, on the first add that finds the flag at 0.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
@@ -58,7 +58,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Tracer
             }
             remove
             {
-                m_OnTraceEnabledHandler = (OnTraceEnabledHandler) Delegate.Remove(m_OnTraceEnabledHandler, value);
+                lock (this) { m_OnTraceEnabledHandler = (OnTraceEnabledHandler) Delegate.Remove(m_OnTraceEnabledHandler, value); }
                 GC.KeepAlive(this);
 
             }
