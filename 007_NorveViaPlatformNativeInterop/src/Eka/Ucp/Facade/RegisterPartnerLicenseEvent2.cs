@@ -32,10 +32,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
             
         /// <summary>
         /// The compare-exchange flips the flag from 0 to 1 at most once, so Subscribe runs only for
-        /// the first handler across both events of this class. Combine and Remove are not atomic,
-        /// so concurrent add and remove can lose a handler.
+        /// the first handler across both events of this class.
         /// </summary>
-        public event OnRegisterPartnerLicenseSuccessHandler OnRegisterPartnerLicenseSuccessEvent { add { m_OnRegisterPartnerLicenseSuccessHandler = (OnRegisterPartnerLicenseSuccessHandler)System.Delegate.Combine(m_OnRegisterPartnerLicenseSuccessHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnRegisterPartnerLicenseSuccessHandler = (OnRegisterPartnerLicenseSuccessHandler)System.Delegate.Remove(m_OnRegisterPartnerLicenseSuccessHandler, value); } }
+        public event OnRegisterPartnerLicenseSuccessHandler OnRegisterPartnerLicenseSuccessEvent { add { lock (this) { m_OnRegisterPartnerLicenseSuccessHandler = (OnRegisterPartnerLicenseSuccessHandler)System.Delegate.Combine(m_OnRegisterPartnerLicenseSuccessHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnRegisterPartnerLicenseSuccessHandler = (OnRegisterPartnerLicenseSuccessHandler)System.Delegate.Remove(m_OnRegisterPartnerLicenseSuccessHandler, value); } } }
         
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnRegisterPartnerLicenseSuccessEvent(PartnerLicenseInfo result)
         {
@@ -64,7 +63,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
         
         public delegate void OnRegisterPartnerLicenseErrorHandler(int result);
             
-        public event OnRegisterPartnerLicenseErrorHandler OnRegisterPartnerLicenseErrorEvent { add { m_OnRegisterPartnerLicenseErrorHandler = (OnRegisterPartnerLicenseErrorHandler)System.Delegate.Combine(m_OnRegisterPartnerLicenseErrorHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnRegisterPartnerLicenseErrorHandler = (OnRegisterPartnerLicenseErrorHandler)System.Delegate.Remove(m_OnRegisterPartnerLicenseErrorHandler, value); } }
+        public event OnRegisterPartnerLicenseErrorHandler OnRegisterPartnerLicenseErrorEvent { add { lock (this) { m_OnRegisterPartnerLicenseErrorHandler = (OnRegisterPartnerLicenseErrorHandler)System.Delegate.Combine(m_OnRegisterPartnerLicenseErrorHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnRegisterPartnerLicenseErrorHandler = (OnRegisterPartnerLicenseErrorHandler)System.Delegate.Remove(m_OnRegisterPartnerLicenseErrorHandler, value); } } }
         
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnRegisterPartnerLicenseErrorEvent(System.Int32 result)
         {
