@@ -23,7 +23,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
 
         public delegate void OnAccountStatusChangedHandler(bool isActivated, System.DateTime expiryDate);
 
-        public event OnAccountStatusChangedHandler OnAccountStatusChangedEvent { add { m_OnAccountStatusChangedHandler = (OnAccountStatusChangedHandler)System.Delegate.Combine(m_OnAccountStatusChangedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnAccountStatusChangedHandler = (OnAccountStatusChangedHandler)System.Delegate.Remove(m_OnAccountStatusChangedHandler, value); } }
+        public event OnAccountStatusChangedHandler OnAccountStatusChangedEvent { add { lock (this) { m_OnAccountStatusChangedHandler = (OnAccountStatusChangedHandler)System.Delegate.Combine(m_OnAccountStatusChangedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnAccountStatusChangedHandler = (OnAccountStatusChangedHandler)System.Delegate.Remove(m_OnAccountStatusChangedHandler, value); } } }
 
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnAccountStatusChangedEvent(bool isActivated, System.DateTime expiryDate)
         {
@@ -47,7 +47,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
 
         public delegate void OnAccountCreationFailedHandler(int errorCode);
 
-        public event OnAccountCreationFailedHandler OnAccountCreationFailedEvent { add { m_OnAccountCreationFailedHandler = (OnAccountCreationFailedHandler)System.Delegate.Combine(m_OnAccountCreationFailedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnAccountCreationFailedHandler = (OnAccountCreationFailedHandler)System.Delegate.Remove(m_OnAccountCreationFailedHandler, value); } }
+        public event OnAccountCreationFailedHandler OnAccountCreationFailedEvent { add { lock (this) { m_OnAccountCreationFailedHandler = (OnAccountCreationFailedHandler)System.Delegate.Combine(m_OnAccountCreationFailedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnAccountCreationFailedHandler = (OnAccountCreationFailedHandler)System.Delegate.Remove(m_OnAccountCreationFailedHandler, value); } } }
 
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnAccountCreationFailedEvent(int errorCode)
         {
@@ -71,7 +71,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
 
         public delegate void OnRegistrationFailedHandler(int errorCode);
 
-        public event OnRegistrationFailedHandler OnRegistrationFailedEvent { add { m_OnRegistrationFailedHandler = (OnRegistrationFailedHandler)System.Delegate.Combine(m_OnRegistrationFailedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnRegistrationFailedHandler = (OnRegistrationFailedHandler)System.Delegate.Remove(m_OnRegistrationFailedHandler, value); } }
+        public event OnRegistrationFailedHandler OnRegistrationFailedEvent { add { lock (this) { m_OnRegistrationFailedHandler = (OnRegistrationFailedHandler)System.Delegate.Combine(m_OnRegistrationFailedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnRegistrationFailedHandler = (OnRegistrationFailedHandler)System.Delegate.Remove(m_OnRegistrationFailedHandler, value); } } }
 
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnRegistrationFailedEvent(int errorCode)
         {
