@@ -23,7 +23,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
 
         public delegate void OnConnectionStatusChangedHandler(ConnectionStatus status);
 
-        public event OnConnectionStatusChangedHandler OnConnectionStatusChangedEvent { add { m_OnConnectionStatusChangedHandler = (OnConnectionStatusChangedHandler)System.Delegate.Combine(m_OnConnectionStatusChangedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnConnectionStatusChangedHandler = (OnConnectionStatusChangedHandler)System.Delegate.Remove(m_OnConnectionStatusChangedHandler, value); } }
+        public event OnConnectionStatusChangedHandler OnConnectionStatusChangedEvent { add { lock (this) { m_OnConnectionStatusChangedHandler = (OnConnectionStatusChangedHandler)System.Delegate.Combine(m_OnConnectionStatusChangedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnConnectionStatusChangedHandler = (OnConnectionStatusChangedHandler)System.Delegate.Remove(m_OnConnectionStatusChangedHandler, value); } } }
 
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnConnectionStatusChangedEvent(ConnectionStatus status)
         {
