@@ -23,7 +23,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
 
         public delegate void OnUcpOwnerIdChangedHandler(string myAccountId);
 
-        public event OnUcpOwnerIdChangedHandler OnUcpOwnerIdChangedEvent { add { m_OnUcpOwnerIdChangedHandler = (OnUcpOwnerIdChangedHandler)System.Delegate.Combine(m_OnUcpOwnerIdChangedHandler, value); if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { m_OnUcpOwnerIdChangedHandler = (OnUcpOwnerIdChangedHandler)System.Delegate.Remove(m_OnUcpOwnerIdChangedHandler, value); } }
+        public event OnUcpOwnerIdChangedHandler OnUcpOwnerIdChangedEvent { add { lock (this) { m_OnUcpOwnerIdChangedHandler = (OnUcpOwnerIdChangedHandler)System.Delegate.Combine(m_OnUcpOwnerIdChangedHandler, value); } if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0) { Subscribe(); } } remove { lock (this) { m_OnUcpOwnerIdChangedHandler = (OnUcpOwnerIdChangedHandler)System.Delegate.Remove(m_OnUcpOwnerIdChangedHandler, value); } } }
 
         [System.Runtime.CompilerServices.SpecialName] public void raise_OnUcpOwnerIdChangedEvent(string myAccountId)
         {
