@@ -359,7 +359,7 @@ public partial class OutdatedBlockingApplicationsMonitorEvents : IOutdatedBlocki
     {
         add
         {
-            m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Combine(m_OnBlockingApplicationsChangedHandler, value);
+            lock (this) { m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Combine(m_OnBlockingApplicationsChangedHandler, value); }
             // The flag goes from 0 to 1 atomically, so Subscribe runs at most once per instance,
             // even when several threads add handlers at the same time. Removing the last handler
             // never resets the flag.
@@ -370,7 +370,7 @@ public partial class OutdatedBlockingApplicationsMonitorEvents : IOutdatedBlocki
         }
         remove
         {
-            m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Remove(m_OnBlockingApplicationsChangedHandler, value);
+            lock (this) { m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Remove(m_OnBlockingApplicationsChangedHandler, value); }
             // Keeps the instance reachable until the removal finishes, so finalization cannot run
             // Cleanup while a removal is still in progress.
             System.GC.KeepAlive(this);
@@ -491,7 +491,7 @@ public partial class WeakSettingsBlockingApplicationsMonitorEvents : IWeakSettin
     {
         add
         {
-            m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Combine(m_OnBlockingApplicationsChangedHandler, value);
+            lock (this) { m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Combine(m_OnBlockingApplicationsChangedHandler, value); }
             // Only the first add that finds the flag at 0 calls Subscribe. Later adds, and adds
             // made after SetCleanupFunction, only extend the handler list.
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -501,7 +501,7 @@ public partial class WeakSettingsBlockingApplicationsMonitorEvents : IWeakSettin
         }
         remove
         {
-            m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Remove(m_OnBlockingApplicationsChangedHandler, value);
+            lock (this) { m_OnBlockingApplicationsChangedHandler = (OnBlockingApplicationsChangedHandler)Delegate.Remove(m_OnBlockingApplicationsChangedHandler, value); }
             System.GC.KeepAlive(this);
         }
     }
@@ -631,7 +631,7 @@ public partial class LargeFilesUpdateEvents : ILargeFilesUpdateEvents
     {
         add
         {
-            m_OnIgnoredFilesChangedHandler = (OnIgnoredFilesChangedHandler)Delegate.Combine(m_OnIgnoredFilesChangedHandler, value);
+            lock (this) { m_OnIgnoredFilesChangedHandler = (OnIgnoredFilesChangedHandler)Delegate.Combine(m_OnIgnoredFilesChangedHandler, value); }
             // Subscribe runs at most once, and only on the first 0-to-1 change of the flag.
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
             {
@@ -640,7 +640,7 @@ public partial class LargeFilesUpdateEvents : ILargeFilesUpdateEvents
         }
         remove
         {
-            m_OnIgnoredFilesChangedHandler = (OnIgnoredFilesChangedHandler)Delegate.Remove(m_OnIgnoredFilesChangedHandler, value);
+            lock (this) { m_OnIgnoredFilesChangedHandler = (OnIgnoredFilesChangedHandler)Delegate.Remove(m_OnIgnoredFilesChangedHandler, value); }
             System.GC.KeepAlive(this);
         }
     }
