@@ -125,7 +125,7 @@ public partial class UcpAccountInfoChangedEvent : IUcpAccountInfoChangedEvent
     {
         add
         {
-            m_OnAccountInfoChangedHandler = (OnAccountInfoChangedHandler)Delegate.Combine(m_OnAccountInfoChangedHandler, value);
+            lock (this) { m_OnAccountInfoChangedHandler = (OnAccountInfoChangedHandler)Delegate.Combine(m_OnAccountInfoChangedHandler, value); }
             // The atomic flag check limits Subscribe to one call, even when handlers are added
             // concurrently.
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -135,7 +135,7 @@ public partial class UcpAccountInfoChangedEvent : IUcpAccountInfoChangedEvent
         }
         remove
         {
-            m_OnAccountInfoChangedHandler = (OnAccountInfoChangedHandler)Delegate.Remove(m_OnAccountInfoChangedHandler, value);
+            lock (this) { m_OnAccountInfoChangedHandler = (OnAccountInfoChangedHandler)Delegate.Remove(m_OnAccountInfoChangedHandler, value); }
             System.GC.KeepAlive(this);
         }
     }
@@ -260,7 +260,7 @@ public partial class IpmNewsEvents : IIpmNewsEvents
     {
         add
         {
-            m_OnNewsChangedHandler = (OnNewsChangedHandler)Delegate.Combine(m_OnNewsChangedHandler, value);
+            lock (this) { m_OnNewsChangedHandler = (OnNewsChangedHandler)Delegate.Combine(m_OnNewsChangedHandler, value); }
             // Only the first successful 0-to-1 change of the flag calls Subscribe.
             if (System.Threading.Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
             {
@@ -269,7 +269,7 @@ public partial class IpmNewsEvents : IIpmNewsEvents
         }
         remove
         {
-            m_OnNewsChangedHandler = (OnNewsChangedHandler)Delegate.Remove(m_OnNewsChangedHandler, value);
+            lock (this) { m_OnNewsChangedHandler = (OnNewsChangedHandler)Delegate.Remove(m_OnNewsChangedHandler, value); }
             System.GC.KeepAlive(this);
         }
     }
