@@ -53,7 +53,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
             add
             {
-                m_OnFeatureFlagsChangedHandler = (OnFeatureFlagsChangedHandler)Delegate.Combine(m_OnFeatureFlagsChangedHandler, value);
+                lock (this) { m_OnFeatureFlagsChangedHandler = (OnFeatureFlagsChangedHandler)Delegate.Combine(m_OnFeatureFlagsChangedHandler, value); }
                 // Only the first handler added while the flag is 0 triggers Subscribe; later
                 // handlers only join the delegate chain.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -64,7 +64,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             {
                 // Removing the last handler leaves the flag at 1 and does not unsubscribe
                 // natively.
-                m_OnFeatureFlagsChangedHandler = (OnFeatureFlagsChangedHandler)Delegate.Remove(m_OnFeatureFlagsChangedHandler, value);
+                lock (this) { m_OnFeatureFlagsChangedHandler = (OnFeatureFlagsChangedHandler)Delegate.Remove(m_OnFeatureFlagsChangedHandler, value); }
 
             }
         }

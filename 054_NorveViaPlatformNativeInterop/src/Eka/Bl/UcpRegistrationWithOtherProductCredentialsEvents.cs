@@ -44,7 +44,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         {
             add
             {
-                m_OnUcpRegistrationWithOtherProductCredentialsAvailableHandler = (OnUcpRegistrationWithOtherProductCredentialsAvailableHandler)Delegate.Combine(m_OnUcpRegistrationWithOtherProductCredentialsAvailableHandler, value);
+                lock (this) { m_OnUcpRegistrationWithOtherProductCredentialsAvailableHandler = (OnUcpRegistrationWithOtherProductCredentialsAvailableHandler)Delegate.Combine(m_OnUcpRegistrationWithOtherProductCredentialsAvailableHandler, value); }
                 // The handler is stored before this check, so it is already in place when
                 // Subscribe runs. Only the add that moves the flag from 0 to 1 subscribes; later
                 // or concurrent adds skip it.
@@ -53,7 +53,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             }
             remove
             {
-                m_OnUcpRegistrationWithOtherProductCredentialsAvailableHandler = (OnUcpRegistrationWithOtherProductCredentialsAvailableHandler)Delegate.Remove(m_OnUcpRegistrationWithOtherProductCredentialsAvailableHandler, value);
+                lock (this) { m_OnUcpRegistrationWithOtherProductCredentialsAvailableHandler = (OnUcpRegistrationWithOtherProductCredentialsAvailableHandler)Delegate.Remove(m_OnUcpRegistrationWithOtherProductCredentialsAvailableHandler, value); }
             }
         }
 

@@ -40,7 +40,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 		{
 			add 
 			{ 
-				m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Combine(m_OnStateChangedHandler, value);
+				lock (this) { m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Combine(m_OnStateChangedHandler, value); }
 				// Subscribe runs once per instance, only on the add that changes the flag from 0
 				// to 1.
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
@@ -50,7 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 			}
 			remove 
 			{ 
-				m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Remove(m_OnStateChangedHandler, value); 
+				lock (this) { m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Remove(m_OnStateChangedHandler, value); }
 			}
 		}
 

@@ -54,7 +54,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         {
             add
             {
-                m_OnLocationsChangedHandler = (OnLocationsChangedHandler)Delegate.Combine(m_OnLocationsChangedHandler, value);
+                lock (this) { m_OnLocationsChangedHandler = (OnLocationsChangedHandler)Delegate.Combine(m_OnLocationsChangedHandler, value); }
                 // Combine first so the handler is present when Subscribe runs. The
                 // compare-exchange lets only the first add across all four events subscribe.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -64,7 +64,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
             {
                 // Removing the last handler leaves m_isSubscribed at 1, so adding one again does
                 // not subscribe again.
-                m_OnLocationsChangedHandler = (OnLocationsChangedHandler)Delegate.Remove(m_OnLocationsChangedHandler, value);
+                lock (this) { m_OnLocationsChangedHandler = (OnLocationsChangedHandler)Delegate.Remove(m_OnLocationsChangedHandler, value); }
             }
         }
 
@@ -97,7 +97,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         {
             add
             {
-                m_OnProfileLocationsChangedHandler = (OnProfileLocationsChangedHandler)Delegate.Combine(m_OnProfileLocationsChangedHandler, value);
+                lock (this) { m_OnProfileLocationsChangedHandler = (OnProfileLocationsChangedHandler)Delegate.Combine(m_OnProfileLocationsChangedHandler, value); }
                 // This is the same shared flag, so subscribing here also covers the other three
                 // events.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -105,7 +105,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
             }
             remove
             {
-                m_OnProfileLocationsChangedHandler = (OnProfileLocationsChangedHandler)Delegate.Remove(m_OnProfileLocationsChangedHandler, value);
+                lock (this) { m_OnProfileLocationsChangedHandler = (OnProfileLocationsChangedHandler)Delegate.Remove(m_OnProfileLocationsChangedHandler, value); }
             }
         }
 
@@ -138,13 +138,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         {
             add
             {
-                m_OnProxyLocationsChangedHandler = (OnProxyLocationsChangedHandler)Delegate.Combine(m_OnProxyLocationsChangedHandler, value);
+                lock (this) { m_OnProxyLocationsChangedHandler = (OnProxyLocationsChangedHandler)Delegate.Combine(m_OnProxyLocationsChangedHandler, value); }
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                     Subscribe();
             }
             remove
             {
-                m_OnProxyLocationsChangedHandler = (OnProxyLocationsChangedHandler)Delegate.Remove(m_OnProxyLocationsChangedHandler, value);
+                lock (this) { m_OnProxyLocationsChangedHandler = (OnProxyLocationsChangedHandler)Delegate.Remove(m_OnProxyLocationsChangedHandler, value); }
             }
         }
 
@@ -173,13 +173,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         {
             add
             {
-                m_OnUltraReliableLocationsChangedHandler = (OnUltraReliableLocationsChangedHandler)Delegate.Combine(m_OnUltraReliableLocationsChangedHandler, value);
+                lock (this) { m_OnUltraReliableLocationsChangedHandler = (OnUltraReliableLocationsChangedHandler)Delegate.Combine(m_OnUltraReliableLocationsChangedHandler, value); }
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                     Subscribe();
             }
             remove
             {
-                m_OnUltraReliableLocationsChangedHandler = (OnUltraReliableLocationsChangedHandler)Delegate.Remove(m_OnUltraReliableLocationsChangedHandler, value);
+                lock (this) { m_OnUltraReliableLocationsChangedHandler = (OnUltraReliableLocationsChangedHandler)Delegate.Remove(m_OnUltraReliableLocationsChangedHandler, value); }
             }
         }
 

@@ -40,7 +40,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         {
             add
             {
-                m_OnAvailableFeaturesChangedHandler = (OnAvailableFeaturesChangedHandler)Delegate.Combine(m_OnAvailableFeaturesChangedHandler, value);
+                lock (this) { m_OnAvailableFeaturesChangedHandler = (OnAvailableFeaturesChangedHandler)Delegate.Combine(m_OnAvailableFeaturesChangedHandler, value); }
                 // The handler is combined first so it exists when Subscribe runs. Only the add
                 // that flips the flag from 0 to 1 subscribes.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -48,7 +48,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
             }
             remove
             {
-                m_OnAvailableFeaturesChangedHandler = (OnAvailableFeaturesChangedHandler)Delegate.Remove(m_OnAvailableFeaturesChangedHandler, value);
+                lock (this) { m_OnAvailableFeaturesChangedHandler = (OnAvailableFeaturesChangedHandler)Delegate.Remove(m_OnAvailableFeaturesChangedHandler, value); }
             }
         }
 

@@ -40,7 +40,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 		{
 			add 
 			{ 
-				m_OnFacadeConnectedHandler = (OnFacadeConnectedHandler)Delegate.Combine(m_OnFacadeConnectedHandler, value);
+				lock (this) { m_OnFacadeConnectedHandler = (OnFacadeConnectedHandler)Delegate.Combine(m_OnFacadeConnectedHandler, value); }
 				// If a handler was already added to OnFacadeDisconnectedEvent, the flag is already
 				// 1 and Subscribe is skipped.
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
@@ -50,7 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 			}
 			remove 
 			{ 
-				m_OnFacadeConnectedHandler = (OnFacadeConnectedHandler)Delegate.Remove(m_OnFacadeConnectedHandler, value); 
+				lock (this) { m_OnFacadeConnectedHandler = (OnFacadeConnectedHandler)Delegate.Remove(m_OnFacadeConnectedHandler, value); }
 			}
 		}
 
@@ -89,7 +89,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 		{
 			add 
 			{ 
-				m_OnFacadeDisconnectedHandler = (OnFacadeDisconnectedHandler)Delegate.Combine(m_OnFacadeDisconnectedHandler, value);
+				lock (this) { m_OnFacadeDisconnectedHandler = (OnFacadeDisconnectedHandler)Delegate.Combine(m_OnFacadeDisconnectedHandler, value); }
 				// Adding to either event counts as the first subscription for both.
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
 				{
@@ -100,7 +100,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 			{ 
 				// Removing every handler from both events leaves the flag at 1; Subscribe is not
 				// called again.
-				m_OnFacadeDisconnectedHandler = (OnFacadeDisconnectedHandler)Delegate.Remove(m_OnFacadeDisconnectedHandler, value); 
+				lock (this) { m_OnFacadeDisconnectedHandler = (OnFacadeDisconnectedHandler)Delegate.Remove(m_OnFacadeDisconnectedHandler, value); }
 			}
 		}
 

@@ -45,7 +45,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 		{
 			add 
 			{ 
-				m_OnKisLicenseChangedHandler = (OnKisLicenseChangedHandler)Delegate.Combine(m_OnKisLicenseChangedHandler, value);
+				lock (this) { m_OnKisLicenseChangedHandler = (OnKisLicenseChangedHandler)Delegate.Combine(m_OnKisLicenseChangedHandler, value); }
 				// Only the add that moves the flag from 0 to 1 calls Subscribe, even when several
 				// adds race.
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
@@ -55,7 +55,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 			}
 			remove 
 			{ 
-				m_OnKisLicenseChangedHandler = (OnKisLicenseChangedHandler)Delegate.Remove(m_OnKisLicenseChangedHandler, value); 
+				lock (this) { m_OnKisLicenseChangedHandler = (OnKisLicenseChangedHandler)Delegate.Remove(m_OnKisLicenseChangedHandler, value); }
 			}
 		}
 

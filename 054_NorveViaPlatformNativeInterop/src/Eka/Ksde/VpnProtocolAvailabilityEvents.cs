@@ -52,7 +52,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         {
             add
             {
-                m_OnAvailableVpnProtocolsChangedHandler = (OnAvailableVpnProtocolsChangedHandler)Delegate.Combine(m_OnAvailableVpnProtocolsChangedHandler, value);
+                lock (this) { m_OnAvailableVpnProtocolsChangedHandler = (OnAvailableVpnProtocolsChangedHandler)Delegate.Combine(m_OnAvailableVpnProtocolsChangedHandler, value); }
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
@@ -60,7 +60,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
             }
             remove
             {
-                m_OnAvailableVpnProtocolsChangedHandler = (OnAvailableVpnProtocolsChangedHandler)Delegate.Remove(m_OnAvailableVpnProtocolsChangedHandler, value);
+                lock (this) { m_OnAvailableVpnProtocolsChangedHandler = (OnAvailableVpnProtocolsChangedHandler)Delegate.Remove(m_OnAvailableVpnProtocolsChangedHandler, value); }
             }
         }
 

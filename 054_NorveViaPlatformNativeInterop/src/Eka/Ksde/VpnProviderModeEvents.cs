@@ -40,7 +40,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 		{
 			add 
 			{ 
-				m_OnVpnProviderModeChangedHandler = (OnVpnProviderModeChangedHandler)Delegate.Combine(m_OnVpnProviderModeChangedHandler, value);
+				lock (this) { m_OnVpnProviderModeChangedHandler = (OnVpnProviderModeChangedHandler)Delegate.Combine(m_OnVpnProviderModeChangedHandler, value); }
 				// Only the add that moves the flag from 0 to 1 calls Subscribe, even when adds
 				// race on different threads.
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
@@ -50,7 +50,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 			}
 			remove 
 			{ 
-				m_OnVpnProviderModeChangedHandler = (OnVpnProviderModeChangedHandler)Delegate.Remove(m_OnVpnProviderModeChangedHandler, value); 
+				lock (this) { m_OnVpnProviderModeChangedHandler = (OnVpnProviderModeChangedHandler)Delegate.Remove(m_OnVpnProviderModeChangedHandler, value); }
 			}
 		}
 

@@ -43,7 +43,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 		{
 			add 
 			{ 
-				m_OnAcceptanceStateChangedHandler = (OnAcceptanceStateChangedHandler)Delegate.Combine(m_OnAcceptanceStateChangedHandler, value);
+				lock (this) { m_OnAcceptanceStateChangedHandler = (OnAcceptanceStateChangedHandler)Delegate.Combine(m_OnAcceptanceStateChangedHandler, value); }
 				// Only the add that wins the 0-to-1 exchange calls Subscribe, so racing adds
 				// subscribe just once.
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
@@ -55,7 +55,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 			{ 
 				// Removing the last handler leaves the flag at 1, so later adds do not call
 				// Subscribe.
-				m_OnAcceptanceStateChangedHandler = (OnAcceptanceStateChangedHandler)Delegate.Remove(m_OnAcceptanceStateChangedHandler, value); 
+				lock (this) { m_OnAcceptanceStateChangedHandler = (OnAcceptanceStateChangedHandler)Delegate.Remove(m_OnAcceptanceStateChangedHandler, value); }
 			}
 		}
 

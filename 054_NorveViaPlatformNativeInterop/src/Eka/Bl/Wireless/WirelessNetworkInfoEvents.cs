@@ -35,7 +35,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless
 		{
 			add
 			{
-				m_OnProviderInitializedHandler = (OnProviderInitializedHandler)Delegate.Combine(m_OnProviderInitializedHandler, value);
+				lock (this) { m_OnProviderInitializedHandler = (OnProviderInitializedHandler)Delegate.Combine(m_OnProviderInitializedHandler, value); }
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
 				{
 					Subscribe();
@@ -43,7 +43,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless
 			}
 			remove
 			{
-				m_OnProviderInitializedHandler = (OnProviderInitializedHandler)Delegate.Remove(m_OnProviderInitializedHandler, value);
+				lock (this) { m_OnProviderInitializedHandler = (OnProviderInitializedHandler)Delegate.Remove(m_OnProviderInitializedHandler, value); }
 			}
 		}
 
@@ -63,7 +63,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless
 		{
 			add
 			{
-				m_OnNetworkConnectedHandler = (OnNetworkConnectedHandler)Delegate.Combine(m_OnNetworkConnectedHandler, value);
+				lock (this) { m_OnNetworkConnectedHandler = (OnNetworkConnectedHandler)Delegate.Combine(m_OnNetworkConnectedHandler, value); }
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
 				{
 					Subscribe();
@@ -71,7 +71,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless
 			}
 			remove
 			{
-				m_OnNetworkConnectedHandler = (OnNetworkConnectedHandler)Delegate.Remove(m_OnNetworkConnectedHandler, value);
+				lock (this) { m_OnNetworkConnectedHandler = (OnNetworkConnectedHandler)Delegate.Remove(m_OnNetworkConnectedHandler, value); }
 			}
 		}
 
@@ -91,7 +91,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless
 		{
 			add
 			{
-				m_OnNetworkReputationChangedHandler = (OnNetworkReputationChangedHandler)Delegate.Combine(m_OnNetworkReputationChangedHandler, value);
+				lock (this) { m_OnNetworkReputationChangedHandler = (OnNetworkReputationChangedHandler)Delegate.Combine(m_OnNetworkReputationChangedHandler, value); }
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
 				{
 					Subscribe();
@@ -99,7 +99,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless
 			}
 			remove
 			{
-				m_OnNetworkReputationChangedHandler = (OnNetworkReputationChangedHandler)Delegate.Remove(m_OnNetworkReputationChangedHandler, value);
+				lock (this) { m_OnNetworkReputationChangedHandler = (OnNetworkReputationChangedHandler)Delegate.Remove(m_OnNetworkReputationChangedHandler, value); }
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless
 		{
 			add
 			{
-				m_OnNetworkAccessPointChangedHandler = (OnNetworkAccessPointChangedHandler)Delegate.Combine(m_OnNetworkAccessPointChangedHandler, value);
+				lock (this) { m_OnNetworkAccessPointChangedHandler = (OnNetworkAccessPointChangedHandler)Delegate.Combine(m_OnNetworkAccessPointChangedHandler, value); }
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
 				{
 					Subscribe();
@@ -127,7 +127,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless
 			}
 			remove
 			{
-				m_OnNetworkAccessPointChangedHandler = (OnNetworkAccessPointChangedHandler)Delegate.Remove(m_OnNetworkAccessPointChangedHandler, value);
+				lock (this) { m_OnNetworkAccessPointChangedHandler = (OnNetworkAccessPointChangedHandler)Delegate.Remove(m_OnNetworkAccessPointChangedHandler, value); }
 			}
 		}
 
@@ -147,7 +147,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless
 		{
 			add
 			{
-				m_OnNetworkDisconnectedHandler = (OnNetworkDisconnectedHandler)Delegate.Combine(m_OnNetworkDisconnectedHandler, value);
+				lock (this) { m_OnNetworkDisconnectedHandler = (OnNetworkDisconnectedHandler)Delegate.Combine(m_OnNetworkDisconnectedHandler, value); }
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
 				{
 					Subscribe();
@@ -155,7 +155,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.Wireless
 			}
 			remove
 			{
-				m_OnNetworkDisconnectedHandler = (OnNetworkDisconnectedHandler)Delegate.Remove(m_OnNetworkDisconnectedHandler, value);
+				lock (this) { m_OnNetworkDisconnectedHandler = (OnNetworkDisconnectedHandler)Delegate.Remove(m_OnNetworkDisconnectedHandler, value); }
 			}
 		}
 

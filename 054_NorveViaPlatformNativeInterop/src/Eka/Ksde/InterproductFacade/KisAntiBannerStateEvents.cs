@@ -44,7 +44,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade
 		{
 			add 
 			{ 
-				m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Combine(m_OnStateChangedHandler, value);
+				lock (this) { m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Combine(m_OnStateChangedHandler, value); }
 				// Subscribe runs once per instance, only for the add that changes the flag from 0
 				// to 1.
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
@@ -54,7 +54,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade
 			}
 			remove 
 			{ 
-				m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Remove(m_OnStateChangedHandler, value); 
+				lock (this) { m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Remove(m_OnStateChangedHandler, value); }
 			}
 		}
 

@@ -43,7 +43,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade
 		{
 			add 
 			{ 
-				m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Combine(m_OnStateChangedHandler, value);
+				lock (this) { m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Combine(m_OnStateChangedHandler, value); }
 				// Only the add that wins the 0-to-1 exchange calls Subscribe, so racing adds
 				// cannot subscribe twice.
 				if(Interlocked.CompareExchange(ref m_isSubscribed, 1, 0)==0)
@@ -55,7 +55,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde.InterproductFacade
 			{ 
 				// Removing the last handler leaves the flag at 1, so a later add does not call
 				// Subscribe again.
-				m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Remove(m_OnStateChangedHandler, value); 
+				lock (this) { m_OnStateChangedHandler = (OnStateChangedHandler)Delegate.Remove(m_OnStateChangedHandler, value); }
 			}
 		}
 

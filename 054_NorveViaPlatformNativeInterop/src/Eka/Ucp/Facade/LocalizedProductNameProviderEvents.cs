@@ -64,7 +64,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
         {
             add
             {
-                m_OnGetLocalizedProductNameResultHandler = (OnGetLocalizedProductNameResultHandler)Delegate.Combine(m_OnGetLocalizedProductNameResultHandler, value);
+                lock (this) { m_OnGetLocalizedProductNameResultHandler = (OnGetLocalizedProductNameResultHandler)Delegate.Combine(m_OnGetLocalizedProductNameResultHandler, value); }
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
@@ -72,7 +72,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
             }
             remove
             {
-                m_OnGetLocalizedProductNameResultHandler = (OnGetLocalizedProductNameResultHandler)Delegate.Remove(m_OnGetLocalizedProductNameResultHandler, value);
+                lock (this) { m_OnGetLocalizedProductNameResultHandler = (OnGetLocalizedProductNameResultHandler)Delegate.Remove(m_OnGetLocalizedProductNameResultHandler, value); }
             }
         }
 
@@ -80,7 +80,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
         {
             add
             {
-                m_OnGetLocalizedProductNameErrorHandler = (OnGetLocalizedProductNameErrorHandler)Delegate.Combine(m_OnGetLocalizedProductNameErrorHandler, value);
+                lock (this) { m_OnGetLocalizedProductNameErrorHandler = (OnGetLocalizedProductNameErrorHandler)Delegate.Combine(m_OnGetLocalizedProductNameErrorHandler, value); }
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                 {
                     Subscribe();
@@ -88,7 +88,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
             }
             remove
             {
-                m_OnGetLocalizedProductNameErrorHandler = (OnGetLocalizedProductNameErrorHandler)Delegate.Remove(m_OnGetLocalizedProductNameErrorHandler, value);
+                lock (this) { m_OnGetLocalizedProductNameErrorHandler = (OnGetLocalizedProductNameErrorHandler)Delegate.Remove(m_OnGetLocalizedProductNameErrorHandler, value); }
             }
         }
 
