@@ -21,7 +21,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 			get
 			{
 				int end = Count;
-				if (index < 0 && index >= end)
+				if (index < 0 || index >= end)
 					throw new ArgumentOutOfRangeException();
 
 				return GetItem(index);
@@ -29,7 +29,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 			set
 			{
 				int end = Count;
-				if (index < 0 && index >= end)
+				if (index < 0 || index >= end)
 					throw new ArgumentOutOfRangeException();
 
 				SetItem(index, value);
@@ -138,7 +138,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 			get
 			{
 				int end = Count;
-				if (index < 0 && index >= end)
+				if (index < 0 || index >= end)
 					throw new ArgumentOutOfRangeException();
 
 				return GetItem(index);
@@ -146,7 +146,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 			set
 			{
 				int end = Count;
-				if (index < 0 && index >= end)
+				if (index < 0 || index >= end)
 					throw new ArgumentOutOfRangeException();
 
 				SetItem(index, value);
@@ -190,7 +190,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 			get
 			{
 				int end = Count;
-				if (index < 0 && index >= end)
+				if (index < 0 || index >= end)
 					throw new ArgumentOutOfRangeException();
 
 				return GetItem(index);
@@ -198,7 +198,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 			set
 			{
 				int end = Count;
-				if (index < 0 && index >= end)
+				if (index < 0 || index >= end)
 					throw new ArgumentOutOfRangeException();
 
 				SetItem(index, value);
@@ -242,7 +242,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 			get
 			{
 				int end = Count;
-				if (index < 0 && index >= end)
+				if (index < 0 || index >= end)
 					throw new ArgumentOutOfRangeException();
 
 				return GetItem(index);
@@ -250,7 +250,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 			set
 			{
 				int end = Count;
-				if (index < 0 && index >= end)
+				if (index < 0 || index >= end)
 					throw new ArgumentOutOfRangeException();
 
 				SetItem(index, value);
@@ -294,7 +294,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 			get
 			{
 				int end = Count;
-				if (index < 0 && index >= end)
+				if (index < 0 || index >= end)
 					throw new ArgumentOutOfRangeException();
 
 				return GetItem(index);
@@ -302,7 +302,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 			set
 			{
 				int end = Count;
-				if (index < 0 && index >= end)
+				if (index < 0 || index >= end)
 					throw new ArgumentOutOfRangeException();
 
 				SetItem(index, value);

@@ -19,7 +19,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 			get
 			{
 				int end = Count;
-				if (index < 0 && index >= end)
+				if (index < 0 || index >= end)
 					throw new ArgumentOutOfRangeException();
 
 				return GetItem(index);
@@ -27,7 +27,7 @@ namespace NorveVia.Platform.NativeInterop.Details
 			set
 			{
 				int end = Count;
-				if (index < 0 && index >= end)
+				if (index < 0 || index >= end)
 					throw new ArgumentOutOfRangeException();
 
 				SetItem(index, value);
