@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorveVia.UI.Common.Navigation;
+using NorveVia.UI.Framework.IoC;
+using NorveVia.UI.Framework.IoC.Lifetime;
 using Prism.Regions;
 using Xunit;
 
@@ -112,6 +114,18 @@ namespace NorveVia.Tests.Common
         }
 
         [Fact]
+        public void SmartNavigateWithItsOwnActionBackToAKnownPageTakesItOffTheHistory()
+        {
+            var journal = Record("A", "B", "C");
+            var target = new Target(journal);
+            var uri = new Uri("B", UriKind.Relative);
+
+            journal.SmartNavigate(uri, () => target.RequestNavigate(uri, _ => { }));
+            Assert.Equal("B", journal.CurrentEntry.Uri.OriginalString);
+            Assert.Equal(new[] { "A" }, History(journal));
+        }
+
+        [Fact]
         public void ARefusedStepKeepsTheHistoryAndAFailedOneThrows()
         {
             var journal = Record("A", "B");
@@ -138,6 +152,37 @@ namespace NorveVia.Tests.Common
             journal.RemovePage("settings");
             Assert.Null(journal.CurrentEntry);
             Assert.True(journal.HasInHistory(new Uri("Main", UriKind.Relative)));
+        }
+
+        public sealed class CountView
+        {
+            public CountView(int? count)
+            {
+                Count = count;
+            }
+
+            public int? Count { get; }
+        }
+
+        [Fact]
+        public void TheContentLoaderFillsANullableParameterAndPassesANullOneOn()
+        {
+            var container = new UnityContainer();
+            container.RegisterType<object, CountView>(typeof(CountView).FullName, LifetimeType.Transient);
+            var context = new NavigationContext(null, new Uri(typeof(CountView).FullName + "?count=5", UriKind.Relative));
+            context.Parameters.Add("note", null);
+
+            var view = new NorveVia.UI.Common.Navigation.RegionNavigationContentLoader(container).LoadContent(new Region(), context);
+            Assert.Equal(5, Assert.IsType<CountView>(view).Count);
+        }
+
+        [Fact]
+        public void RemovingAPageWithAQueryMatchesTheViewNameInAnyCase()
+        {
+            var journal = Record("Main", "Scan?mode=full", "Settings");
+
+            journal.RemovePage("scan");
+            Assert.Equal(new[] { "Main" }, History(journal));
         }
     }
 }

@@ -95,8 +95,9 @@ public sealed class AccountAuthorizationSessionService :
     {
         // The renewal result goes through its own wrapper bound to the current token, so it is
         // dropped too once the session is cancelled.
+        var cancellationToken = GetCancellationToken();
         DoWithSession(session => session.ResendOtp(_callback,
-            new CancellableSecretCodeRenewalCompleteCallback(callback, GetCancellationToken())));
+            new CancellableSecretCodeRenewalCompleteCallback(callback, cancellationToken)));
     }
 
     public void ChangeAuthFactor(AuthFactorType authFactorType)
@@ -362,6 +363,7 @@ public sealed class AccountAuthorizationSessionService :
         {
             CheckCanceled(() =>
             {
+                ReportError(resultCode);
             }, nameof(OnAuthFactorChangedError));
         }
 
@@ -374,13 +376,14 @@ public sealed class AccountAuthorizationSessionService :
         {
             CheckCanceled(() =>
             {
-                // AccountExist leads to OnCreateAccount and the other statuses reach the screen
+                // AccountNotExist leads to OnCreateAccount and the other statuses reach the screen
                 // with no callback.
                 switch (accountState.AccountRegistrationStatus)
                 {
-                    case AccountRegistrationStatus.AccountNotExist: break;
-                    case AccountRegistrationStatus.AccountExist: 
+                    case AccountRegistrationStatus.AccountNotExist:
                         UserCallback.OnCreateAccount();
+                        break;
+                    case AccountRegistrationStatus.AccountExist: 
                         break;
                     case AccountRegistrationStatus.AccountLocked: break;
                 }
