@@ -128,8 +128,39 @@ public abstract class LocalizedGroup<TSourceEvent> : LocalizedEvent<TSourceEvent
 
         // для оптимизации добавлено добавлено локальное событие, наследники групп переопределяют это событие
         // и подписываются/отписываются от источника событий
-        activeTask?.Changed += OnChanged;
+        if (activeTask is not null)
+        {
+            activeTask.Changed += new ChangedRelay(this, activeTask).Handle;
+        }
         _subscribed = true;
+    }
+
+    /// <summary>
+    /// Forwards task changes to the group without keeping the group alive; removes itself from the
+    /// task once the group has been collected.
+    /// </summary>
+    private sealed class ChangedRelay
+    {
+        private readonly WeakReference<LocalizedGroup<TSourceEvent>> _group;
+        private readonly ActiveTask _task;
+
+        public ChangedRelay(LocalizedGroup<TSourceEvent> group, ActiveTask task)
+        {
+            _group = new WeakReference<LocalizedGroup<TSourceEvent>>(group);
+            _task = task;
+        }
+
+        public void Handle(object sender, EventArgs e)
+        {
+            if (_group.TryGetTarget(out var group))
+            {
+                group.OnChanged(sender, e);
+            }
+            else
+            {
+                _task.Changed -= Handle;
+            }
+        }
     }
 
     private void OnChanged(object sender, EventArgs e)
