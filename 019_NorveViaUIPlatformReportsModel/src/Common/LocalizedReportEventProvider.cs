@@ -97,12 +97,15 @@ public sealed class LocalizedReportEventProvider<TReportEvent, TLocalizedReportE
             _tracer.TraceInformation($"New data has been fetched");
             // A cancelled run still returns its count but never replaces the cache or completes
             // the task.
-            if (!token.IsCancellationRequested)
+            lock (_obj)
             {
-                _tracer.TraceInformation($"Setting cache data");
-                _cache = sortedEvents;
-                var res = tcs.TrySetResult(true);
-                _tracer.TraceInformation($"Setting operation result {res}");
+                if (!token.IsCancellationRequested)
+                {
+                    _tracer.TraceInformation($"Setting cache data");
+                    _cache = sortedEvents;
+                    var res = tcs.TrySetResult(true);
+                    _tracer.TraceInformation($"Setting operation result {res}");
+                }
             }
 
             return sortedEvents.Count;
