@@ -118,12 +118,12 @@ namespace NorveVia.UI.Platform.Reports.Model.HDHM
         {
             if (SourceEvent is not null)
             {
-                // The description depends only on the health state flag; temperature availability
+                // The description depends only on the health state; temperature availability
                 // does not affect it.
-                if(!SourceEvent.HealthisStateAvailable)
+                if(!SourceEvent.HealthisStateAvailable || SourceEvent.Healthstate == null)
                     return "";
 
-                // Unlike the health cell, this path reads healthState.Value with no null check.
+                // A null health state has already given an empty description above.
                 var healthState = SourceEvent.Healthstate;
                 var diskName = SourceEvent.DeviceModel;
                 var volumes = LocalizeVolumes();
