@@ -10,9 +10,8 @@ namespace NorveVia.UI.Platform.Reports.Model.Performance
         [Ignored] public string Component => LocalizeTaskId(SourceEvent.TaskId);
 
         /// <summary>
-        /// The description repeats the timestamp and leaves out Component, even though Component is
-        /// defined.
+        /// The description shows the name and the Component, which is defined for the description.
         /// </summary>
-        protected override IEnumerable<string> GetDescriptionInternal() => new[] { nameof(Name), nameof(TimestampDate) };
+        protected override IEnumerable<string> GetDescriptionInternal() => new[] { nameof(Name), nameof(Component) };
     }
 }
