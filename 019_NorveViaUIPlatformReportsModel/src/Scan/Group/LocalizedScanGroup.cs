@@ -179,6 +179,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Scan.Group
                         ThreatCount = source.ThreatCount,
                         CompletionPercent = (int)source.CompletionPercent,
                         ScanType = source.ScanType,
+                        Description = source.Description,
                         Verdict = source.Verdict,
                     };
                 }
