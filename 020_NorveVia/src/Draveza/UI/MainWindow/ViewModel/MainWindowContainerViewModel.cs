@@ -619,9 +619,9 @@ namespace NorveVia.Kis.UI.MainWindow.ViewModel
 
         private void OnIsNavigationEnabledChanged(object sender, EventArgs e)
         {
-            // Only the settings command is re-queried here; ShowPerformanceSettingsCommand uses
-            // the same predicate but is not refreshed by this handler.
+            // Both commands share the navigation-enabled predicate, so both are re-queried here.
             _showSettingsCommand.RaiseCanExecuteChanged();
+            ShowPerformanceSettingsCommand?.RaiseCanExecuteChanged();
         }
 
         private void InitProgressTaskBar(ProgressTaskBarService progressTaskBarService)
