@@ -62,7 +62,7 @@ namespace NorveVia.Kis.UI.PasswordProtection
             // existing non-Everyone SID is shown. CanChange is true only outside edit mode, so
             // only a fresh or Everyone entry lets the user pick a principal.
             if (!IsReadOnly && string.IsNullOrEmpty(customPrincipal?.Login))
-                IsEditMode = principalSettings?.Principal?.Sid.Any() == true && !IsEveryone;
+                IsEditMode = principalSettings?.Principal?.Sid.Any() == true && !principalSettings.Principal.Sid.SequenceEqual(PrincipalInfoProvider.StringSidToBinarySid(new SecurityIdentifier(WellKnownSidType.WorldSid, null).Value));
             else
                 IsEditMode = true;
 
@@ -345,8 +345,7 @@ namespace NorveVia.Kis.UI.PasswordProtection
             if (IsCustomUserMode)
             {
 
-                // The lookup ignores case, but the removal below compares with ==. A stored login
-                // that differs only in case passes this check and is then not removed.
+                // The lookup and the removal below both ignore case.
                 var index = _passwordProtectionSettings.CustomProtection.Value.IndexOf(p => p.Login.IsIgnoreCaseEquals(name));
                 if (index == -1)
                 {
@@ -357,7 +356,7 @@ namespace NorveVia.Kis.UI.PasswordProtection
                 // Removal goes through Apply on the controller's settings.
                 // _passwordProtectionSettings was read at construction and may still list the
                 // removed entry.
-                _applicationSettingsController.Apply(s => s.PasswordProtection.CustomProtection.Value.SafeRemoveAll(p => p.Login == name));
+                _applicationSettingsController.Apply(s => s.PasswordProtection.CustomProtection.Value.SafeRemoveAll(p => p.Login.IsIgnoreCaseEquals(name)));
             }
             else
             {
