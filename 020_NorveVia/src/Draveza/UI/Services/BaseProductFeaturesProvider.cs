@@ -133,7 +133,7 @@ namespace NorveVia.Kis.UI.Services
             var ufIds = _featureIdToFeature.Values.OfType<UnavailableFeature>().Select(x => x.Id).ToArray();
 
             Tracer.TraceInformation($"{GetType().Name}.Init finish successfully. " +
-                                    $"Unavailable features ({ufIds.Length}): {ufIds}");
+                                    $"Unavailable features ({ufIds.Length}): {string.Join(", ", ufIds)}");
         }
 
         protected virtual IProductFeature CreateBlControlledFeature(IComponentStatusProvider componentStatusProvider, ProductType productType, FeatureId featureId)
