@@ -239,6 +239,7 @@ namespace NorveVia.Kis.UI.Services.Settings {
             {
                 case SaveSettingsResult.Success:
                     ResetOriginalSettings();
+                    RaiseHasChangesChanged();
                     NotifySettingsSavedIfNeeded(settingsContainer);
                     _statistics.SettingsChanged(this);
                     break;
