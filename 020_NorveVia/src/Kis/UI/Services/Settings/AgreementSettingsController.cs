@@ -41,7 +41,7 @@ public partial class AgreementSettingsController : ISettingsWithEnabled<Agreemen
         // The weak wrapper keeps the manager's event from holding this controller alive. The
         // lambda lets the wrapper unsubscribe itself.
         this._agreementsManager.OnAgreementAcceptanceChanged += WeakEventHandler
-            .Wrap<AgreementAcceptanceEventArgs>(this.OnAgreementAcceptanceChanged, eh => this._agreementsManager.OnAgreementAcceptanceChanged -= eh);
+            .Wrap<AgreementAcceptanceEventArgs>(this.OnAgreementAcceptanceChanged, eh => agreementsManager.OnAgreementAcceptanceChanged -= eh);
     }
 
     /// <summary>
