@@ -22,6 +22,8 @@ namespace NorveVia.Kis.UI.Services.Trace
         /// </summary>
         private ConcurrentBag<WeakReference> _listeners = new ConcurrentBag<WeakReference>();
 
+        private readonly object _listenersLock = new object();
+
         /// <summary>
         /// Initializes a new instance of the <see cref="ProductStateTracer"/> class.
         /// </summary>
@@ -45,7 +47,10 @@ namespace NorveVia.Kis.UI.Services.Trace
             // Only a weak reference is stored, so registering does not keep the listener alive.
             // The caller must hold its own reference, or TraceState stops being called once the
             // listener is collected.
-            this._listeners.Add(new WeakReference(listener));
+            lock (this._listenersLock)
+            {
+                this._listeners.Add(new WeakReference(listener));
+            }
         }
 
         /// <summary>
@@ -74,7 +79,10 @@ namespace NorveVia.Kis.UI.Services.Trace
             }
 
             // Retaining only those subscribers that are alive.
-            this._listeners = new ConcurrentBag<WeakReference>(this._listeners.Where(listener => listener.IsAlive));
+            lock (this._listenersLock)
+            {
+                this._listeners = new ConcurrentBag<WeakReference>(this._listeners.Where(listener => listener.IsAlive));
+            }
         }
     }
 }
