@@ -25,8 +25,8 @@ public sealed class EarlyTracer : IEarlyTracer
 
     private void TraceEvent(TraceEventType eventType, string message)
     {
-        // The buffer is read before the readiness check, so a flush that clears it in between
-        // drops the message instead of enqueuing into a drained queue.
+        // The buffer is read before the readiness check; a message enqueued after a flush has
+        // drained it is replayed by the enqueuing caller.
         var localEarlyTraceBuffer = _earlyTraceBuffer;
         if (_isSystemReadyForTracesAndErrors)
         {
@@ -47,6 +47,13 @@ public sealed class EarlyTracer : IEarlyTracer
             if (localEarlyTraceBuffer != null)
             {
                 localEarlyTraceBuffer.Enqueue((message, eventType));
+                if (_isSystemReadyForTracesAndErrors)
+                {
+                    while (localEarlyTraceBuffer.TryDequeue(out var record))
+                    {
+                        TraceEvent(record.eventType, record.message);
+                    }
+                }
             }
         }
     }
@@ -75,13 +82,13 @@ public sealed class EarlyTracer : IEarlyTracer
         Trace.TraceInformation("Flush early trace buffer");
         // Replays through TraceEvent, which now writes directly because the readiness flag is
         // already set.
-        foreach (var record in _earlyTraceBuffer)
+        while (_earlyTraceBuffer.TryDequeue(out var record))
         {
             TraceEvent(record.eventType, record.message);
         }
 
         // Clearing the reference after draining makes later callers skip buffering; entries
-        // enqueued during the drain may be lost.
+        // enqueued during the drain are replayed by their callers.
         _earlyTraceBuffer = null;
 
         foreach (var exception in _earlyExceptionsBuffer)
