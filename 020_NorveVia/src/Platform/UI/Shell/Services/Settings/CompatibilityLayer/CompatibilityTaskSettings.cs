@@ -14,7 +14,7 @@ namespace NorveVia.Platform.UI.Shell.Services.Settings.CompatibilityLayer
     /// Task settings read and applied through the task settings manager instead of the
     /// compatibility layer manager's default path; switching on or off is not supported.
     /// </summary>
-    public sealed class CompatibilityTaskSettings<TSettings> : CompatibilityLayerSettings<TSettings> where TSettings : EkaStruct
+    public sealed partial class CompatibilityTaskSettings<TSettings> : CompatibilityLayerSettings<TSettings> where TSettings : EkaStruct
     {
         private readonly ICompatibilityTaskSettingsManager _compatibilitySettingsManager;
 
