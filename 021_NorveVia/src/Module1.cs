@@ -788,16 +788,14 @@ internal unsafe partial class Module1
     {
         uint k = 260;
         bpc(a, module, 260, name);
-        // The raw Win32 code is passed through ConvertWin32ErrorToHResult before it is compared
-        // with 122. Code 122 itself converts to a negative value, so this comparison can only hold
-        // if the conversion returns exactly 122.
-        if (122 == ConvertWin32ErrorToHResult((uint)(a->m_result_code)))
+        // The raw Win32 code is compared with 122, the code for a buffer that is too small.
+        if (122 == a->m_result_code)
         {
             do
             {
                 k = k * 2;
                 bpc(a, module, k, name);
-            } while (122 == ConvertWin32ErrorToHResult((uint)(a->m_result_code)));
+            } while (122 == a->m_result_code);
         }
         return a;
     }
