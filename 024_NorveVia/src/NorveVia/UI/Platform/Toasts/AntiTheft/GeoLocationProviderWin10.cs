@@ -16,13 +16,13 @@ namespace NorveVia.UI.Platform.Toasts.AntiTheft
         private static readonly TimeSpan _timeout = TimeSpan.FromSeconds(5);
 
         /// <summary>
-        /// Last status reported by the locator; it is only overwritten by OnStatusChanged, so a
-        /// later call starts from the previous call's value.
+        /// Last status reported by the locator; it is reset at the start of each call and then
+        /// overwritten by OnStatusChanged.
         /// </summary>
         private PositionStatus _positionStatus = PositionStatus.NotInitialized;
         /// <summary>
-        /// Auto-reset, so each Set releases one WaitOne; a Set left unconsumed by an earlier call
-        /// makes the next wait return at once.
+        /// Auto-reset, so each Set releases one WaitOne; it is reset at the start of each call so a
+        /// Set left unconsumed by an earlier call is discarded.
         /// </summary>
         private readonly AutoResetEvent _receivedTerminalStatus = new AutoResetEvent(false);
 
@@ -49,6 +49,9 @@ namespace NorveVia.UI.Platform.Toasts.AntiTheft
                 {
                     DesiredAccuracy = PositionAccuracy.Default
                 };
+
+                _positionStatus = PositionStatus.NotInitialized;
+                _receivedTerminalStatus.Reset();
 
                 // Subscribing is what starts status reporting; the wait below relies on a terminal
                 // status arriving through this handler.
