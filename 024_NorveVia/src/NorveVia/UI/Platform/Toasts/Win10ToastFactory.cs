@@ -211,7 +211,7 @@ namespace NorveVia.UI.Platform.Toasts
                         ? AnniversaryUpdateTemplate
                         : ClassicToastTemplate
                 )
-                .Replace("$ImgSrc", imgSource)
+                .Replace("$ImgSrc", SecurityElement.Escape(imgSource))
                 .Replace("$LaunchUri", SecurityElement.Escape(launchUri))
                 .Replace("$HeaderText", SecurityElement.Escape(header))
                 .Replace("$HeaderMaxLines",header.Length < HeaderLengthThreshold ? "2" : "4")
