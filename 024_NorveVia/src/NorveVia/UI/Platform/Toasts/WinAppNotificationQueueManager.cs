@@ -159,7 +159,8 @@ namespace NorveVia.UI.Platform.Toasts
                 // when dismissed.
                 if (string.IsNullOrEmpty(tag))
                 {
-                    tag = "TemporaryToast";
+                    // A tag holds at most 16 characters before Windows 10 1703.
+                    tag = Guid.NewGuid().ToString("N").Substring(0, 16);
                 }
 
                 // Dismissing such a toast removes it from history too, which counts toward the
