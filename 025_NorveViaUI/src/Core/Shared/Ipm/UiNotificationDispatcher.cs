@@ -56,7 +56,14 @@ public sealed class UiNotificationDispatcher
         Trace.TraceInformation("Queue is started");
         while (true)
         {
-            ProcessAllNotificationInQueue();
+            try
+            {
+                ProcessAllNotificationInQueue();
+            }
+            catch (System.Exception ex)
+            {
+                Trace.TraceInformation($"Notifications processing failed: {ex}");
+            }
             // Sleeps until a new notification is reported in an active session or the session
             // becomes active; an auto-reset event collapses several signals into one drain.
             _contentReadyEvent.WaitOne();
