@@ -133,7 +133,7 @@ namespace NorveVia.UI.Platform.Ipm.News.ViewModel
                 if(NewsItem == null || NewsItem.IsSecurityNewsItem)
                     return false;
 
-                return _newsProvider.NewsCount > 1 && CurrentNewsNumber >= 0;
+                return _newsProvider.NewsCount > 1 && CurrentNewsNumber > 0;
             }
         }
 
