@@ -165,6 +165,11 @@ public sealed class IpmContentCollection<T> : IDisposable, IEnumerable<T> where 
         T[] newData;
         lock (_updateLock)
         {
+            if (_disposed)
+            {
+                return;
+            }
+
             TraceInfo("Start loading content data");
             previousContents = _contentHolder.Values.ToArray();
 
@@ -230,6 +235,7 @@ public sealed class IpmContentCollection<T> : IDisposable, IEnumerable<T> where 
 
         lock (_updateLock)
         {
+            _disposed = true;
             _contentHolder.Values.ForEach(c => c.Dispose());
         }
 
@@ -247,6 +253,7 @@ public sealed class IpmContentCollection<T> : IDisposable, IEnumerable<T> where 
 
     private Dictionary<T, IContent> _contentHolder = new();
     private readonly object _updateLock = new();
+    private bool _disposed;
 
     private readonly TaskCompletionSource<object> _asyncLoadTask = new();
     private readonly LimitedTaskScheduler _exclusiveScheduler = new(1);
