@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -15,6 +16,8 @@ namespace NorveVia.UI.Core.Serialization
     public abstract class StructSerializerBase : IStructSerializer
     {
         static private readonly ComponentTracer Tracer = ComponentTracer.Get(CoreTraceComponents.Statistics);
+
+        static private readonly ConcurrentDictionary<Type, XmlSerializer> SerializerCache = new ConcurrentDictionary<Type, XmlSerializer>();
 
         public byte[] Serialize<T>(T data, Encoding encoding)
         {
@@ -62,7 +65,7 @@ namespace NorveVia.UI.Core.Serialization
             XmlSerializer xmlSerializer;
             try
             {
-                xmlSerializer = new XmlSerializer(type, exclude);
+                xmlSerializer = SerializerCache.GetOrAdd(type, t => new XmlSerializer(t, exclude));
             }
             catch (InvalidOperationException)
             {
