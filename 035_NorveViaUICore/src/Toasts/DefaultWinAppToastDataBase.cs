@@ -165,7 +165,7 @@ namespace NorveVia.UI.Core.Toasts
                     SpecialToastTemplate.Replace(
                         "$ToastTemplate",
                         UseClassicTemplate(useClassicTemplate) ? AnniversaryUpdateTemplate : ClassicToastTemplate)
-                        .Replace("$ImgSrc", imgSource)
+                        .Replace("$ImgSrc", SecurityElement.Escape(imgSource))
                         .Replace("$LaunchUri", SecurityElement.Escape(launchUri))
                         .Replace("$HeaderText", SecurityElement.Escape(header))
                         .Replace("$HeaderMaxLines", header.Length < HeaderLengthThreshold ? "2" : "4")
