@@ -20,7 +20,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
     {
         public string DetectName => AskObjectAction.DetectName;
 
-        public string ObjectName => AskObjectAction.ObjectName;
+        public new string ObjectName => base.ObjectName;
 
         public ICommand ShowMoreInfoCommand { get; private set; }
 
