@@ -196,8 +196,8 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
             AskObjectAction.ApplyToAll = firewallAlertRememberType switch
             {
                 FirewallAlertRememberType.AskAgain => 0u,
-                FirewallAlertRememberType.RememberForSession => AskObjectAction.ApplyToAll | RememberForSessionMask,
-                FirewallAlertRememberType.RememberForever => AskObjectAction.ApplyToAll | RememberForeverMask,
+                FirewallAlertRememberType.RememberForSession => (AskObjectAction.ApplyToAll & ~RememberForeverMask) | RememberForSessionMask,
+                FirewallAlertRememberType.RememberForever => (AskObjectAction.ApplyToAll & ~RememberForSessionMask) | RememberForeverMask,
                 FirewallAlertRememberType.CreateRule => AskObjectAction.ApplyToAll & ~RememberForSessionMask & ~RememberForeverMask,
                 _ => throw new UnexpectedValueException(firewallAlertRememberType)
             };
