@@ -119,13 +119,14 @@ namespace NorveVia.Kis.UI.ApplicationControl.Model
             return _taskFactory.StartNew(() =>
             {
                 Dictionary<ulong, ProcessInfo> processList = _processController.GetProcessList().ToDictionary(process => process.Id);
-                // Throws KeyNotFoundException if uniquePid is not in the snapshot, for example
-                // when the process has already ended.
-                ProcessInfo currentProcessInfo = processList[uniquePid];
-                List<ProcessInfo> processToUpdateList = new List<ProcessInfo> { currentProcessInfo };
+                // uniquePid may be missing from the snapshot, for example when the process has
+                // already ended. Then no process is refreshed.
+                ProcessInfo currentProcessInfo;
+                bool found = processList.TryGetValue(uniquePid, out currentProcessInfo);
+                List<ProcessInfo> processToUpdateList = found ? new List<ProcessInfo> { currentProcessInfo } : new List<ProcessInfo>();
                 // Walks up the ancestors. It stops at a process that is its own parent, or at one
                 // whose parent is not in the snapshot.
-                while (currentProcessInfo.Id != currentProcessInfo.ParentId)
+                while (found && currentProcessInfo.Id != currentProcessInfo.ParentId)
                 {
                     if (!processList.TryGetValue(currentProcessInfo.ParentId, out currentProcessInfo))
                     {
@@ -138,10 +139,11 @@ namespace NorveVia.Kis.UI.ApplicationControl.Model
                 return new
                 {
                     ProcessList = processToUpdateList,
-                    ProcessesRtInfo = _processController.GetProcessRTInfo(processToUpdateList.ConvertAll(process => process.Id))
+                    ProcessesRtInfo = _processController.GetProcessRTInfo(processToUpdateList.ConvertAll(process => process.Id)),
+                    AllProcesses = processList.Values.ToList()
                 };
             }).ContinueOnUi(
-                result => Update(result.ProcessList, result.ProcessesRtInfo.ProcessesInfo, result.ProcessesRtInfo.SystemSummaryInfo));
+                result => Update(result.ProcessList, result.ProcessesRtInfo.ProcessesInfo, result.ProcessesRtInfo.SystemSummaryInfo, result.AllProcesses));
         }
 
         /// <summary>
@@ -189,6 +191,15 @@ namespace NorveVia.Kis.UI.ApplicationControl.Model
             IList<ProcessRTInfo> liveProcessRtInfoList,
             SystemPerformanceInfo systemPerformanceInfo)
         {
+            Update(liveProcessList, liveProcessRtInfoList, systemPerformanceInfo, liveProcessList);
+        }
+
+        private void Update(
+            IList<ProcessInfo> liveProcessList,
+            IList<ProcessRTInfo> liveProcessRtInfoList,
+            SystemPerformanceInfo systemPerformanceInfo,
+            IEnumerable<ProcessInfo> snapshotProcessList)
+        {
             // Both lists are paired by index: the i-th runtime entry belongs to the i-th process.
             Guard.Argument(liveProcessList.Count == liveProcessRtInfoList.Count);
 
@@ -209,9 +220,9 @@ namespace NorveVia.Kis.UI.ApplicationControl.Model
             }
 
             // This runs after existing items are updated and before new ones are added. Any key
-            // absent from liveProcessList counts as ended, so the list passed in decides what
-            // survives.
-            RemoveDeadProcesses(liveProcessList);
+            // absent from snapshotProcessList counts as ended, so the snapshot passed in decides
+            // what survives.
+            RemoveDeadProcesses(snapshotProcessList);
 
             Tracer.TraceInformation($"Process tree: new process dict contains {newProcessDictionary.Count} items");
             NewProcessDescription[] newProcesses = newProcessDictionary.Select(p =>
