@@ -198,7 +198,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
 
         public string Folder { get; private set; }
 
-        public bool IsKlCategoryAvailable => _executableInfo.Value.HasValue;
+        public bool IsKlCategoryAvailable => _executableInfo?.Value.HasValue == true;
 
         /// <summary>
         /// The null-conditional covers the placeholder, whose _executableInfo is null. There the
