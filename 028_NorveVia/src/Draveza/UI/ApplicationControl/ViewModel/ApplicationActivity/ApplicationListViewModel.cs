@@ -219,6 +219,12 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
             Guard.ArgumentIsNotNull(navigationContext);
 
             UpdateIsApplicationControlEnabledProperty();
+            _isNavigatedTo = true;
+            if (_isRuntimeInfoTimerStartDeferred)
+            {
+                _isRuntimeInfoTimerStartDeferred = false;
+                _updateRuntimeInfoTimer.Start(true);
+            }
             if (_applicationControlSettings != null)
             {
                 _applicationControlSettings.Changed += OnApplicationControlSettingsChanged;
@@ -245,6 +251,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
             _firewallSettings.Changed -= OnFirewallSettingsChanged;
             _trustedApplicationsSettings.Changed -= OnTrustedApplicationsSettingsChanged;
             navigationContext.NavigationService.Region.PropertyChanged -= OnRegionPropertyChanged;
+            _isNavigatedTo = false;
             _updateRuntimeInfoTimer.Stop();
         }
 
@@ -359,7 +366,14 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
                             UpdateVisibleApplicationList();
                             UpdateApplicationListRunningState(((Task<HashSet<ulong>>)tasks[1]).Result);
                             UpdateApplicationListTrustFlag();
-                            _updateRuntimeInfoTimer.Start(true);
+                            if (_isNavigatedTo)
+                            {
+                                _updateRuntimeInfoTimer.Start(true);
+                            }
+                            else
+                            {
+                                _isRuntimeInfoTimerStartDeferred = true;
+                            }
                         }
                         // Runs on both the success and the fault path. Clearing the option also
                         // sets IsLoading back to false.
@@ -532,7 +546,10 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
                 GetRunningApplicationIdSetAsync().ContinueWith(
                     continuationAction: task =>
                     {
-                        UpdateApplicationListRunningState(task.Result);
+                        if (!task.IsFaulted)
+                        {
+                            UpdateApplicationListRunningState(task.Result);
+                        }
                         _updateRuntimeInfoTaskOption = Option.None<Task>();
                     },
                     scheduler: TaskScheduler.FromCurrentSynchronizationContext()));
@@ -576,6 +593,8 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
 
         private bool _isLoading;
         private bool _isErrorOccured;
+        private bool _isNavigatedTo;
+        private bool _isRuntimeInfoTimerStartDeferred;
         private readonly IUiEventSender _uiEventSender;
         private readonly BaseUiEventFactory _uiEventFactory;
         private readonly ISettingsWithEnabledAndLevel<CHipsSettings> _applicationControlSettings;
