@@ -133,10 +133,10 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
             }
             else
             {
-                // With no usable interval, each speed is set to the raw counter value, and the
+                // With no usable interval, each speed keeps its previous value, and the
                 // counter is recorded as the baseline.
-                DownloadSpeedBytesPerSec = DownloadedBytes = downloadedBytes;
-                UploadSpeedBytesPerSec   = UploadedBytes   = uploadedBytes;
+                DownloadedBytes = downloadedBytes;
+                UploadedBytes   = uploadedBytes;
             }
 
             // Stamped after the update, so the next call measures from this point.
