@@ -276,16 +276,21 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationManager
         {
             // The pending entries are recorded before the write, so the rule changes it produces
             // find entries to clear.
+            var pendingCount = _userChanges.Count;
             PreparePendingUserChanges();
 
             // The isolated session reports back through this object. It covers the same resources
             // that Reset last loaded.
             using (var session = _sessionFactory.CreateIsolatedSession(this))
             {
-                return session.AssignPermissions(
+                var accepted = session.AssignPermissions(
                     "Log",
                     _networkPermissions.Select(networkPermission => new AssignPermissionData(_id, networkPermission.ResourceId, AccessRuleMask.Write.Log(networkPermission.AccessMask, log))).ToArray()
                 ); 
+                // A rejected write produces no rule changes, so its entries are dropped again.
+                while (!accepted && _userChanges.Count > pendingCount)
+                    _userChanges.RemoveAt(_userChanges.Count - 1);
+                return accepted;
             }
         }
 
