@@ -39,7 +39,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                     ApplicationFirewallWebServiceRule rule = null;
 
                     // ResIdEx2 selects the address part. Severity data gives a network rule.
-                    // IpRange data, or flags whose low three bits equal 1, give an IP-range rule.
+                    // IpRange data gives an IP-range rule.
                     if (ruleItem.ResIdEx2 != 0)
                     {
                         var resource2 = Resources.FindResource(ruleItem.ResIdEx2);
@@ -51,7 +51,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                                 // by ResIdEx2.
                                 rule = ConvertNetworkRule(ruleItem, null);
                             }
-                            else if (resource2.Data is IpRange || (resource2.Flags & 7) == 1)
+                            else if (resource2.Data is IpRange)
                             {
                                 rule = ConvertIpRangeRule(ruleItem, resource2);
                             }
