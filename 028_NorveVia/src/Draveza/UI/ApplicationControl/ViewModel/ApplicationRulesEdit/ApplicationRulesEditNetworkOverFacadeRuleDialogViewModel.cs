@@ -223,7 +223,11 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
             if (_isStandalone)
             {
                 Trace.TraceInformation($"Save app control session changes for firewall rule {ModifyingRule.Name}");
-                _applicationControlSession.TrySaveChanges();
+                if (!_applicationControlSession.TrySaveChanges())
+                {
+                    Trace.TraceWarning($"Failed to save app control session changes for firewall rule {ModifyingRule.Name}");
+                    return;
+                }
             }
 
             // Close only sets and raises CloseRequested.
