@@ -368,7 +368,21 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
             {
                 _settingsController.Apply(_hipsSettings);
                 _settingsController.ApplyChangesSync();
-            }).ContinueWith(task => InUiAsync(finalizeAppliingSettings));
+            }).ContinueWith(task =>
+            {
+                if (task.IsFaulted)
+                {
+                    Trace.TraceInformation("Settings not applied: " + task.Exception?.GetBaseException().Message);
+                    InUiAsync(() =>
+                    {
+                        IsApplyingSettings = false;
+                        Close();
+                    });
+                    return;
+                }
+
+                InUiAsync(finalizeAppliingSettings);
+            });
         }
     }
 }
