@@ -88,7 +88,7 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                 return;
             }
             
-            _applicationControlSession.MoveRule(Rules[index].RuleId, Rules[index + 1].RuleId).CheckResult("MoveRule from " + nameof(MoveDownSelectedItem));
+            _applicationControlSession.MoveRule(Rules[index + 1].RuleId, Rules[index].RuleId).CheckResult("MoveRule from " + nameof(MoveDownSelectedItem));
         }
 
         private bool CanEditSelectedItem()
@@ -186,16 +186,18 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                         {
                             var ruleId = change.Rule.Id;
 
-                            // The names list is updated at once, but Rules only when the queued UI
+                            // The names list and Rules are both updated when the queued UI
                             // action runs.
-                            _existingRulesNames.RemoveAll(r => r.Id == ruleId);
+                            InUiAsync(() => {
+                                _existingRulesNames.RemoveAll(r => r.Id == ruleId);
 
-                            InUiAsync(() => Rules.RemoveAll(rule => rule.RuleId == ruleId));
+                                Rules.RemoveAll(rule => rule.RuleId == ruleId);
+                            });
                         }
                         break;
                     case Change.State:
-                        // A full rebuild clears the selection, because UpdateRules() passes null.
-                        InUiAsync(UpdateRules);
+                        // A full rebuild keeps the selection by passing the current SelectedItem.
+                        InUiAsync(() => UpdateRules(SelectedItem));
                         break;
                     case Change.Reset:
                         InUiAsync(UpdateRules);
@@ -203,16 +205,20 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationRulesEdit
                         // not processed.
                         return;
                     case Change.Move:
-                        // Indexes are taken now, not when the queued UI action runs.
-                        var from = GetRuleListResourceIndex(change.Rule.Id);
-                        var to = GetRuleListResourceIndex(change.MoveBefore);
+                        // Indexes are taken when the queued UI action runs.
+                        var movedId = change.Rule.Id;
+                        var moveBefore = change.MoveBefore;
 
-                        // If either rule is not listed, this change and the rest of the batch are
-                        // ignored.
-                        if (from == -1 || to == -1)
-                            return;
+                        InUiAsync(() => {
+                            var from = GetRuleListResourceIndex(movedId);
+                            var to = GetRuleListResourceIndex(moveBefore);
 
-                        InUiAsync(() => Rules.Move(from, to));
+                            // If either rule is not listed, this change is ignored.
+                            if (from == -1 || to == -1)
+                                return;
+
+                            Rules.Move(from, to);
+                        });
 
                         // A Moved change ends processing of the batch.
                         return;
