@@ -42,7 +42,7 @@ namespace NorveVia.Kis.UI.Bootstrapping
             Guard.IsNotNull(facade, $"Could not load automation facade assembly {assemblyName}");
 
             var facadeType = loadedAssembly.GetType(className);
-            Guard.IsNotNull(facadeType, $"Could not load type {facadeType} from automation facade");
+            Guard.IsNotNull(facadeType, $"Could not load type {className} from automation facade");
 
             // The facade type must expose a public static Load2 that takes these four arguments in
             // this order. An empty folder string is passed when screenshots are off, and the last
