@@ -17,6 +17,7 @@ using NorveVia.UI.Framework.Log;
 using NorveVia.UI.Framework.NativeMethods.Api.Cryptui;
 using NorveVia.UI.Framework.NativeMethods.Api.Cryptui.Enums;
 using NorveVia.UI.Framework.NativeMethods.Api.Cryptui.Structs;
+using NorveVia.UI.Framework.NativeMethods.Api.Kernel32;
 using NorveVia.UI.Framework.NativeMethods.Api.User32;
 using NorveVia.UI.Framework.NativeMethods.Api.User32.Enums;
 
@@ -103,6 +104,13 @@ namespace NorveVia.Kis.UI.Certificates.Services
             {
                 ExceptionPolicy.ProcessExceptionInService(exception);
             }
+            finally
+            {
+                if (userToken != IntPtr.Zero)
+                {
+                    Kernel32Dll.CloseHandle(userToken);
+                }
+            }
 
             // Reached only after an exception from token lookup, impersonation or the action.
             return defaultValue;
@@ -182,6 +190,7 @@ namespace NorveVia.Kis.UI.Certificates.Services
             // the struct stays valid.
             GC.KeepAlive(certificate);
             GC.KeepAlive(body);
+            certificate.Dispose();
 
             if (failed)
             {
