@@ -38,10 +38,10 @@ public class TrafficDateToStringConverter : MultiValueConverterMarkupExtension<T
 
 		if (lastDate - firstDate < TimeSpan.FromDays(1))
 		{
-			// The 12-hour clock is assumed when the culture has a non-blank AM or PM designator.
+			// The 12-hour clock is assumed when the culture's short time pattern uses the 12-hour "h"
+			// specifier outside quoted literals (fr-CA's "HH 'h' mm" is a 24-hour pattern).
 			// The AM/PM suffix is added only at hours 0 and 12, marking each half-day.
-			bool has12HourClockEnabled = !string.IsNullOrWhiteSpace(_currentInfo.DateTimeFormat.AMDesignator)
-			                             || !string.IsNullOrWhiteSpace(_currentInfo.DateTimeFormat.PMDesignator);
+			bool has12HourClockEnabled = System.Text.RegularExpressions.Regex.Replace(_currentInfo.DateTimeFormat.ShortTimePattern, "'[^']*'", string.Empty).Contains("h");
 			if (has12HourClockEnabled)
 			{
 				txtBuilder.AppendLine(firstDate.ToString("hh", _currentInfo));
