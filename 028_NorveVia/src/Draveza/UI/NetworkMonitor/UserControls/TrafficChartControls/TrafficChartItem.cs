@@ -43,6 +43,7 @@ public class TrafficChartItem: Control
 		// Template parts and ActualHeight are only usable once loaded, so DrawData returns early
 		// before OnApplyTemplate and runs again here.
 		Loaded += (_, _) => DrawData();
+		SizeChanged += (_, _) => DrawData();
 		MouseEnter += (_, _) =>
 									{
 										// Hovering publishes this item's DataContext, which must
