@@ -231,6 +231,7 @@ namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
         {
             _networkActivityViewSettings.PropertyChanged += OnViewSettingsChanged;
             _networkTrafficViewSettings.PropertyChanged += OnViewSettingsChanged;
+            _portsViewSettings.PropertyChanged += OnViewSettingsChanged;
 
             _firewallSettingsController.Changed += SettingsChanged;
             _networkAttackBlockerController.Changed += SettingsChanged;
@@ -257,6 +258,7 @@ namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
 
             _networkActivityViewSettings.PropertyChanged -= OnViewSettingsChanged;
             _networkTrafficViewSettings.PropertyChanged -= OnViewSettingsChanged;
+            _portsViewSettings.PropertyChanged -= OnViewSettingsChanged;
 
             _firewallSettingsController.Changed -= SettingsChanged;
             _networkAttackBlockerController.Changed -= SettingsChanged;
