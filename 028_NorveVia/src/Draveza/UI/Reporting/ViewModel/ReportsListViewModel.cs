@@ -140,12 +140,19 @@ namespace NorveVia.Kis.UI.Reporting.ViewModel
                     };
                 }
 
-                Update(ParametersFactory());
+                var parameters = ParametersFactory();
+                parameters.From = From;
+                parameters.To = To;
+                Update(parameters);
             }, CanExecuteUpdateReport);
             // Dates are set before the groups are built, because selecting the first component
             // loads Items with these dates.
             UpdateDates();
             BuildReportsGroups(reportsShowParameters);
+            if (reportsShowParameters.ReportPeriod != null)
+            {
+                SelectedPeriod = reportsShowParameters.ReportPeriod.Value;
+            }
             UpdateInstallDate();
             // Created last. Construction reaches LoadQueryParameters, which writes _searchValue
             // directly, so the debouncer is not needed before this point. Changes within 1 s of
@@ -636,14 +643,6 @@ namespace NorveVia.Kis.UI.Reporting.ViewModel
             Tracer.TraceInformation($"Trying navigate to reports with parameters: {reportsShowParameters}");
             // Set before any setter runs, so whichever reload happens next selects this event.
             _selectedId = reportsShowParameters.SelectedReport;
-            if (reportsShowParameters.ReportPeriod != null)
-            {
-                // The setters reload only when their value actually changes. If the period and
-                // pane already match or are absent, nothing has reloaded, so Update is called here
-                // so that _selectedId is applied.
-                willUpdate &= SelectedPeriod == reportsShowParameters.ReportPeriod.Value;
-                SelectedPeriod = reportsShowParameters.ReportPeriod.Value;
-            }
             if (reportsShowParameters.EventsPaneType != null)
             {
                 // Throws if the pane type has no header in ReportGroups.
@@ -651,6 +650,14 @@ namespace NorveVia.Kis.UI.Reporting.ViewModel
 
                 willUpdate &= SelectedComponent == reportsGroup;
                 SelectedComponent = reportsGroup;
+            }
+            if (reportsShowParameters.ReportPeriod != null)
+            {
+                // The setters reload only when their value actually changes. If the period and
+                // pane already match or are absent, nothing has reloaded, so Update is called here
+                // so that _selectedId is applied.
+                willUpdate &= SelectedPeriod == reportsShowParameters.ReportPeriod.Value;
+                SelectedPeriod = reportsShowParameters.ReportPeriod.Value;
             }
 
             if (willUpdate)
