@@ -436,7 +436,7 @@ namespace NorveVia.Kis.UI.Services.Scan
         /// Проверяет, выполняется ли в данный момент активное лечение.
         /// </summary>
         /// <returns>Возвращает <c>True</c>, если выполнение сканирования доступно.</returns>
-        private bool NoActiveDisinfection() => _activeDisinfectionWatcher != null && !_activeDisinfectionWatcher.IsActiveDisinfectionStarted;
+        private bool NoActiveDisinfection() => _activeDisinfectionWatcher == null || !_activeDisinfectionWatcher.IsActiveDisinfectionStarted;
 
         #endregion Private methods
     }
