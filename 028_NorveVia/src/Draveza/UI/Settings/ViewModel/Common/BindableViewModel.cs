@@ -104,7 +104,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Common
 
                        // An equal value does nothing: no write, trace, callback or notification,
                        // and the result is false.
-                       if (oldValue.Equals(value))
+                       if (EqualityComparer<TValue>.Default.Equals(oldValue, value))
                            return false;
 
                        // The model is written first, so the trace, the callback and OnModelChanged
