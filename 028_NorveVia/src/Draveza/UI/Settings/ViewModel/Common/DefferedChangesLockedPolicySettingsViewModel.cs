@@ -101,10 +101,15 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Common
 
             RaisePropertyChanged(nameof(SaveInProgress), nameof(HasUncommitedChanges));
             
-            action();
-            
-            Interlocked.Exchange(ref _saveInProgress, 0);
-            RaisePropertyChanged(nameof(SaveInProgress), nameof(HasUncommitedChanges));
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Interlocked.Exchange(ref _saveInProgress, 0);
+                RaisePropertyChanged(nameof(SaveInProgress), nameof(HasUncommitedChanges));
+            }
         }
 
         private void OnSettingsChanged(object sender, EventArgs e)
