@@ -146,7 +146,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
                 var selectedItem = selectedItems.Cast<TListItem>().FirstOrDefault();
                 Guard.IsNotNull(selectedItem, "SelectedItems are empty");
 
-                _itemSelectedForEditing = selectedItem;
+                _itemSelectedForEditing = null;
                 // The copy is committed as a new item in Add state.
                 EditItem = DuplicateListItem(selectedItem);
 
@@ -512,7 +512,15 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         /// <returns>true - if EditItem is valid and not have a duplicate,otherwise 
         /// false - EditItem is invalid or EditItem has the duplicate at excluding of SelectedItem </returns>
         private bool IsEditItemValidAndUnique()
-            =>  EditItem == null || (EditItem.IsValid() && !Items.Where(i => !ReferenceEquals(i, _itemSelectedForEditing)).Contains(EditItem));
+        {
+            if (EditItem == null)
+                return true;
+
+            // The edited entry is skipped where ApplyChanges finds it: by reference, or by key
+            // fields after a reload replaced the instance.
+            var editedPosition = GetItemPosition(Items, _itemSelectedForEditing);
+            return EditItem.IsValid() && !Contains(Items.Where((i, index) => index != editedPosition), EditItem);
+        }
 
         protected void ApplyChanges()
         {
