@@ -32,9 +32,9 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.FileAntivirus
         public ThreatDetectionActionType GetThreatDetectionActionType(OasSettings oasSettings, bool isInteractiveMode)
         {
             // ADT hides ScanAction entirely: the result depends only on isInteractiveMode. So
-            // SelectActionAutomatically and PromptForAction are never returned.
+            // ADT maps to PromptForAction or SelectActionAutomatically.
             if (oasSettings.DetectBehavior.Value == DetectBehavior.ADT)
-                return isInteractiveMode ? ThreatDetectionActionType.Report : ThreatDetectionActionType.Block;
+                return isInteractiveMode ? ThreatDetectionActionType.PromptForAction : ThreatDetectionActionType.SelectActionAutomatically;
 
             var scanAction = oasSettings.ScanAction.Value;
             return scanAction switch
