@@ -604,7 +604,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
                 IntPtr.Zero,
                 0,
                 out int needed,
-                out int returned) != 0;
+                out int returned) != 0 || needed > 0;
         }
 
         /// <summary>
@@ -693,11 +693,15 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.Firewall
         private void CommitAndClose()
         {
             Commit();
+            EditableNetworkConnectionItem = null;
+            EditableNetworkAdapterItem = null;
             DialogMode = ListEditionState.List;
         }
 
         private void CancelEdit()
         {
+            EditableNetworkConnectionItem = null;
+            EditableNetworkAdapterItem = null;
             DialogMode = ListEditionState.List;
         }
 
