@@ -262,6 +262,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Scanning
             // reloading from stored settings never calls Apply again and cannot write the
             // just-read values back or re-trigger Changed.
             SetProperty(ref _onConnectScanAction, removableDrivesScan.OnConnectScanAction.Value, nameof(OnConnectScanAction));
+            RaisePropertyChanged(nameof(IsEnabled));
             SetProperty(ref _driveMaxSizeLimitSize, removableDrivesScan.DriveMaxSizeLimit.Size.Value, nameof(DriveMaxSizeLimitSize));
             SetProperty(ref _driveMaxSizeLimitEnabled, removableDrivesScan.DriveMaxSizeLimit.Enabled.Value, nameof(DriveMaxSizeLimitEnabled));
             SetProperty(ref _disableScanStopping, removableDrivesScan.DisableScanStopping.Value, nameof(DisableScanStopping));
