@@ -157,7 +157,17 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 			IsExportInProgress = true;
 			Task.Factory.StartNew(() =>
 			{
-				var result = exportToFileFunc();
+				ResultCode result;
+				try
+				{
+					result = exportToFileFunc();
+				}
+				catch (Exception e)
+				{
+					Tracer.TraceInformation($"Exporting product settings failed: {e}");
+					InUiAsync(() => IsExportInProgress = false);
+					return;
+				}
 				// The result is handled back on the UI thread because it updates bound properties
 				// and may open a dialog.
 				InUiAsync(() =>
@@ -179,7 +189,17 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
 			IsImportInProgress = true;
 			Task.Factory.StartNew(() =>
 			{
-				var result = importFromFileFunc();
+				ResultCode result;
+				try
+				{
+					result = importFromFileFunc();
+				}
+				catch (Exception e)
+				{
+					Tracer.TraceInformation($"Importing product settings failed: {e}");
+					InUiAsync(() => IsImportInProgress = false);
+					return;
+				}
 				InUiAsync(() =>
 				{
 					Tracer.TraceInformation($"Importing product settings is finished. Result = {result}");
