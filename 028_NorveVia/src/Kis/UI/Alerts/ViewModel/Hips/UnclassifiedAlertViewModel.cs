@@ -39,11 +39,11 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.Hips
                InformationCommandFactory informationCommandFactory) :
             base(parameterizedAlertContext, infoByUniquePidProvider, processTree, viewNavigator, openUrlInDefaultBrowser, productUrlProvider, threatsOperations, appControlViewLauncher, informationCommandFactory)
         {
-            // A blank or whitespace object name means Process; any other name means Registry.
+            // A blank or whitespace object name means Code; any other name means Module.
             InjectObjectType =
                 string.IsNullOrWhiteSpace(AskObjectAction.ObjectName)
-                    ? InjectObjectType.Process
-                    : InjectObjectType.Registry;
+                    ? InjectObjectType.Code
+                    : InjectObjectType.Module;
 
             // Empty string when no application name is found, so this is never null.
             DestAppGroup = infoByUniquePidProvider.TryGetApplicationName(HipsAskObjectAction.nDestPID).UnwrapOrCreate(() => string.Empty);
