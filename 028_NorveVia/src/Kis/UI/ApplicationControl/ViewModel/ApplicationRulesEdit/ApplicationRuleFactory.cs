@@ -109,14 +109,14 @@ public class ApplicationRuleFactory
     }
 
     /// <summary>
-    /// Looks up the virtual rule of the parent group. The guard in CreateApplicationRule requires
-    /// the found item's AppIdEx to equal applicationId.
+    /// Looks up the virtual rule of the parent group. The rule is created with the found item's
+    /// AppIdEx, as the guard in CreateApplicationRule requires.
     /// </summary>
     public ApplicationRule? GetParentRule(ulong applicationId, ulong parentId, ulong resourceId)
     {
         if (HipsSettings.TryGetVirtualRule(parentId, resourceId, out CHipsRuleItem ruleItem))
         {
-            return CreateApplicationRule(applicationId: applicationId, parentId: parentId, ruleItem);
+            return CreateApplicationRule(applicationId: ruleItem.AppIdEx, parentId: parentId, ruleItem);
         }
 
         return null;
