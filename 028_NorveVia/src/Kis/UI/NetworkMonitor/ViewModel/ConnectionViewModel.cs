@@ -111,12 +111,14 @@ namespace NorveVia.Kis.UI.NetworkMonitor.ViewModel
             get => _connectionStatistics;
             set
             {
-                // Replacing the statistics notifies only the two speed properties below. Any new
+                // Replacing the statistics notifies the speed and traffic properties below. Any new
                 // property derived from the statistics needs its own RaisePropertyChanged here to
                 // refresh in the view.
                 _connectionStatistics = value;
                 RaisePropertyChanged(nameof(DownloadSpeedBytesPerSec));
                 RaisePropertyChanged(nameof(UploadSpeedBytesPerSec));
+                RaisePropertyChanged(nameof(IsDownloading));
+                RaisePropertyChanged(nameof(IsUploading));
             }
         }
 
