@@ -65,7 +65,7 @@ namespace NorveVia.Kis.UI.Reporting.ViewModel
         {
             // Stored as the ToBinary value in text, which keeps the DateTimeKind across a round
             // trip.
-            _storage.SetValue(key, value.ToBinary().ToString());
+            _storage.SetValue(key, value.ToBinary().ToString(CultureInfo.InvariantCulture));
         }
 
         private void SetDictionary(string key, Dictionary<string, object> value)
