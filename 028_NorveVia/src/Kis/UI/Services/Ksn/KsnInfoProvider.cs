@@ -48,15 +48,18 @@ public sealed class KsnInfoProvider
     get => _ksnState;
     private set
     {
-      // Listeners are notified only on a real change, so repeated checks that reach the same
-      // offline state raise no event.
-      if (_ksnState == value)
-        return;
+      lock (_ksnStateLock)
+      {
+        // Listeners are notified only on a real change, so repeated checks that reach the same
+        // offline state raise no event.
+        if (_ksnState == value)
+          return;
 
-      Trace.TraceInformation($"State: {value}");
+        Trace.TraceInformation($"State: {value}");
 
-      _ksnState = value;
-      KsnStateChanged?.Invoke(this, new DataEventArgs<KsnState>(value));
+        _ksnState = value;
+        KsnStateChanged?.Invoke(this, new DataEventArgs<KsnState>(value));
+      }
     }
   }
 
@@ -234,13 +237,16 @@ public sealed class KsnInfoProvider
   {
     // At most one AsyncGet is outstanding. HandleCloudInfo or NoDataAvailable clears the flag, or
     // the check below does if the request did not start.
-    if (_isCloudInfoRequestInProgress)
+    lock (_cloudInfoRequestLock)
     {
-      Trace.TraceInformation("Skip cloud request because it is in progress");
-      return;
-    }
+      if (_isCloudInfoRequestInProgress)
+      {
+        Trace.TraceInformation("Skip cloud request because it is in progress");
+        return;
+      }
 
-    _isCloudInfoRequestInProgress = true;
+      _isCloudInfoRequestInProgress = true;
+    }
 
     var result = _cloudInfoService.AsyncGet(this);
     Trace.TraceInformation($"Request cloud info result: {result}");
@@ -306,5 +312,7 @@ public sealed class KsnInfoProvider
   private                 bool               _isKsnAvailable;
   private                 bool               _isHipsRequestsFiltered;
   private                 bool               _isCloudInfoRequestInProgress;
+  private readonly        object             _ksnStateLock = new object();
+  private readonly        object             _cloudInfoRequestLock = new object();
   private                 KsnStatusEvent? _ksnStatusSubscription;
 }
