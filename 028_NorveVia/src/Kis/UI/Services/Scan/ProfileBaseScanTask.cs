@@ -136,7 +136,7 @@ namespace NorveVia.Kis.UI.Services.Scan
             // The provider's result replaces the snapshot as a whole.
             var statistics = _threatsInfoProvider.ServiceInstance!.GetTaskThreatStatistics(TaskId);
             _threatStatistics = statistics;
-            Tracer.TraceInformation($"UpdateThreatStatistics - Finished. {_threatStatistics.ThreatsDetected}");
+            Tracer.TraceInformation($"UpdateThreatStatistics - Finished. {statistics?.ThreatsDetected}");
         }
 
         /// <summary>
