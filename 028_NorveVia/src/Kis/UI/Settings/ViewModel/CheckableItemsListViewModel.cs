@@ -129,14 +129,18 @@ public abstract class CheckableItemsListViewModel<TListItem, TSettingsItem, TSet
         switch (e.Action)
         {
             case NotifyCollectionChangedAction.Add:
-                e.NewItems.Cast<TListItem>().ForEach(item => item.PropertyChanged += OnItemPropertyChanged);
+                e.NewItems.Cast<TListItem>().ForEach(item => { item.PropertyChanged -= OnItemPropertyChanged; item.PropertyChanged += OnItemPropertyChanged; });
                 break;
             case NotifyCollectionChangedAction.Remove:
                 e.OldItems.Cast<TListItem>().ForEach(item => item.PropertyChanged -= OnItemPropertyChanged);
                 break;
             case NotifyCollectionChangedAction.Replace:
                 e.OldItems.Cast<TListItem>().ForEach(item => item.PropertyChanged -= OnItemPropertyChanged);
-                e.NewItems.Cast<TListItem>().ForEach(item => item.PropertyChanged += OnItemPropertyChanged);
+                e.NewItems.Cast<TListItem>().ForEach(item => { item.PropertyChanged -= OnItemPropertyChanged; item.PropertyChanged += OnItemPropertyChanged; });
+                break;
+            case NotifyCollectionChangedAction.Reset:
+                // Removed items are not reported on reset; they detach on their next change.
+                ((IEnumerable<TListItem>)sender).ForEach(item => { item.PropertyChanged -= OnItemPropertyChanged; item.PropertyChanged += OnItemPropertyChanged; });
                 break;
         }
     }
@@ -198,6 +202,13 @@ public abstract class CheckableItemsListViewModel<TListItem, TSettingsItem, TSet
     /// </summary>
     protected virtual void OnItemPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
+        var changedItem = sender as TListItem;
+        if (changedItem != null && !Items.Contains(changedItem))
+        {
+            changedItem.PropertyChanged -= OnItemPropertyChanged;
+            return;
+        }
+
         if (e.PropertyName == nameof(SwitchableAndCheckableListItemBase.Enabled))
         {
             OnEnabledPropertyChanged((TListItem)sender);
