@@ -264,9 +264,9 @@ public sealed class MailNotificationSettingsViewModel : LockedPolicyBindableView
     }
 
     /// <summary>
-    /// Confirm needs both pending changes and strict validity.
+    /// Confirm needs pending changes and, while notifications are enabled, strict validity.
     /// </summary>
-    public bool CanConfirm => _settings.HasChanges && IsValid;
+    public bool CanConfirm => _settings.HasChanges && (!IsEnabled || IsValid);
 
     /// <summary>
     /// Only Invalid is flagged here. An empty address shows no error, but it still fails IsValid,
@@ -285,8 +285,8 @@ public sealed class MailNotificationSettingsViewModel : LockedPolicyBindableView
         || ValidateEmailAddress(ReceiverAddress) != EmailValidationError.InvalidFormat;
 
     /// <summary>
-    /// Unlike the display properties, this ignores IsEnabled, so empty fields block Confirm even
-    /// when notifications are off.
+    /// Unlike the display properties, this ignores IsEnabled; CanConfirm applies it only while
+    /// notifications are on.
     /// </summary>
     public bool IsValid => ValidateEmailAddress(SenderAddress) == EmailValidationError.Ok
         && ValidateSmtpServer() == NetworkAddressValidationError.Ok
