@@ -168,7 +168,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
             get { return GetValue<PresetType>(); }
             set
             {
-                // OnNotificationChanged sets CustomPreset on every change, so this guard makes
+                // OnNotificationChanged sets CustomPreset on every edit, so this guard makes
                 // repeated assignments do nothing and sends no duplicate statistics.
                 if (SelectedPreset != value)
                 {
@@ -176,7 +176,15 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
                     // preset is loaded into every group.
                     if (value != PresetType.CustomPreset)
                     {
-                        NotificationGroups.ForEach(ng => ng.LoadPreset(value));
+                        _isLoadingPreset = true;
+                        try
+                        {
+                            NotificationGroups.ForEach(ng => ng.LoadPreset(value));
+                        }
+                        finally
+                        {
+                            _isLoadingPreset = false;
+                        }
                     }
 
                     // Можно было бы и в GroupTypeViewModel перенести, но тогда придется в каждой группе
@@ -347,10 +355,13 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
 
         private void OnNotificationChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Any property change on the selected group marks pending changes and switches the
-            // preset to custom.
+            // Any property change on the selected group marks pending changes. Outside preset
+            // loading it also switches the preset to custom.
             RaisePropertyChanged(nameof(HasUncommitedChanges));
-            SelectedPreset = PresetType.CustomPreset;
+            if (!_isLoadingPreset)
+            {
+                SelectedPreset = PresetType.CustomPreset;
+            }
         }
 
         /// <summary>
@@ -443,6 +454,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
                 EventNotificationViewModel> _eventNotificationViewModelFactory;
         private readonly IProductFeaturesProvider _productFeaturesProvider;
         private bool _closeFlag;
+        private bool _isLoadingPreset;
 
         #endregion Private Methods.
 
