@@ -21,6 +21,8 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
     {
         private ICommitableConfigurableValue<Settings> _settings;
 
+        private TimeSpan _timeBeforeTypeChange;
+
         public ObservableCollection<DayOfWeekViewModel> WeekDays
         {
             get;
@@ -67,9 +69,10 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
         {
             get => GetValue<ScheduleType>();
             set {
-                SetValue(value);
                 // Type changes how FirstRunTime is read, so the stored value is rewritten under
                 // the new Type.
+                _timeBeforeTypeChange = ExactTime;
+                SetValue(value);
                 ReloadTime();
             }
         }
@@ -213,8 +216,10 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Interface
         {
             // ExactDate goes first, so the date part is in place before the time is written on top
             // of it.
-            ExactDate = ExactDate;
-            ExactTime = ExactTime;
+            if (Type == ScheduleType.Once) {
+                ExactDate = ExactDate;
+            }
+            ExactTime = _timeBeforeTypeChange;
         }
     }
 }
