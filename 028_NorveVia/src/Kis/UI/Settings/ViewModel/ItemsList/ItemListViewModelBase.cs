@@ -247,6 +247,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
                 // raise are raised once below.
                 Items.ActionWithSuppressItemPropertyChangedEvent(i => i.IsChecked = boolValue);
                 RaisePropertyChanged(nameof(IsAllItemsChecked));
+                _beginEditCommand.RaiseCanExecuteChanged();
                 _deleteSelectedCommand.RaiseCanExecuteChanged();
                 _exportCommand.RaiseCanExecuteChanged();
             }
@@ -944,6 +945,8 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
 
             Tracer.TraceInformation($"Move item from {startIndex} to {endIndex} position");
             Items.Move(startIndex, endIndex);
+            _moveUpCommand.RaiseCanExecuteChanged();
+            _moveDownCommand.RaiseCanExecuteChanged();
 
             // The new order is written as a full update.
             UpdateSettingsItemList();
