@@ -87,6 +87,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
         {
             Guard.ArgumentIsNotNull(items);
 
+            this.UnsubscribeItems();
             foreach (var item in items)
             {
                 this.Items.Add(item);
