@@ -109,10 +109,15 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.ItemsList
 
         protected override void SetItem(int index, TItem item)
         {
+            var oldItem = this.Items[index];
             base.SetItem(index, item);
             if (item.IsChecked)
             {
                 this.SelectedItem = item;
+            }
+            else if (this.SelectedItem?.Equals(oldItem) ?? false)
+            {
+                this.SelectedItem = default(TItem);
             }
         }
 
