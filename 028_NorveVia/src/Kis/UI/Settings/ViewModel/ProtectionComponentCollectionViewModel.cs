@@ -136,6 +136,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         {
             Trace.TraceInformation($"Start protection components updating");
             IsAnyUnavailableComponents = false;
+            BlockReason = ComponentBlockReason.Unknown;
             UnavailableComponent.Clear();
             AvailableComponent.Clear();
             _allComponents.Clear();
