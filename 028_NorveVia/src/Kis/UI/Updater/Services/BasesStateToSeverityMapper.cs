@@ -18,7 +18,7 @@ namespace NorveVia.Kis.UI.Updater.Services
             {
                 { BasesState.Actual, Severity.Info },
                 { BasesState.Old, Severity.Info },
-                { BasesState.Corrupted, Severity.Info },
+                { BasesState.Corrupted, Severity.Critical },
 
                 { BasesState.Uninitialized, Severity.Warning },
                 { BasesState.Rollback, Severity.Warning },
