@@ -88,7 +88,7 @@ namespace NorveVia.Platform.UI.Alerts
 
             Guard.ArgumentIsNotNull( data );
 
-            AlertTracer.TraceProcessingInformation( data, $" Cancelable alert {nameof(TAskAction)} with Id={cancelableAskAction.Id}" );
+            AlertTracer.TraceProcessingInformation( data, $" Cancelable alert {typeof(TAskAction).Name} with Id={cancelableAskAction.Id}" );
 
             var result = ProcessAlertWithTraces( data, cancelableAskAction.Id, ShowAlert<TView,TAskAction>);
 
