@@ -119,7 +119,7 @@ namespace NorveVia.Platform.UI.Extensions
             while (true)
             {
                 var triedReplacement = $"{MaskReplacement}{step}";
-                if (!url.Contains(triedReplacement))
+                if (url.IndexOf(triedReplacement, StringComparison.OrdinalIgnoreCase) < 0)
                 {
                     return triedReplacement;
                 }
