@@ -397,6 +397,7 @@ namespace NorveVia.Platform.UI.Scan.ViewModel
             Guard.IsNotNull(scanTask, "Resume: ScanTask must be not null.");
 
             var errorCode = scanTask.Resume();
+            LastError = errorCode.Convert();
             // The same hook runs after a resume as well as after a start.
             PostStartTaskCommand();
         }
