@@ -40,6 +40,7 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
         private readonly Lazy<LiveScanTask> _emptyCustomScan;
         private readonly Lazy<LiveScanTask> _emptyContextScan;
         private readonly Lazy<LiveScanTask> _emptyRemovableScan;
+        private readonly object _groupScansSync = new();
 
         /// <summary>
         /// A thread-safe set for custom scan task profile names.
@@ -560,17 +561,20 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
 
         private void AddGroupScanTask(ProfileBase profile)
         {
-            // A null GroupScans yields null from Any, which counts as no duplicate.
-            if (GroupScans?.Any(s => s.Name == profile.name) ?? false)
+            lock (_groupScansSync)
             {
-                Tracer.TraceInformation($"skip adding temporary profile for Group task due to task for this profile already exist {profile.name}");
-            }
-            else
-            {
-                Tracer.TraceInformation($"add temporary profile for Group task - {profile.name}");
-                var scanTask = _scanTaskFactoryBase.CreateGroupScanTask(profile.name);
-                GroupScans = AddTaskToArray(GroupScans, scanTask);
-                RaiseTaskListChanged();
+                // A null GroupScans yields null from Any, which counts as no duplicate.
+                if (GroupScans?.Any(s => s.Name == profile.name) ?? false)
+                {
+                    Tracer.TraceInformation($"skip adding temporary profile for Group task due to task for this profile already exist {profile.name}");
+                }
+                else
+                {
+                    Tracer.TraceInformation($"add temporary profile for Group task - {profile.name}");
+                    var scanTask = _scanTaskFactoryBase.CreateGroupScanTask(profile.name);
+                    GroupScans = AddTaskToArray(GroupScans, scanTask);
+                    RaiseTaskListChanged();
+                }
             }
         }
 
@@ -746,24 +750,28 @@ namespace NorveVia.Platform.UI.Services.Scan.Common;
             private TResult LockedAndTraced<TResult>(Func<TResult> action, [CallerMemberName] string method = null)
             {
                 TResult result;
+                string content;
                 lock (_sync)
                 {
                     result = action();
+                    content = string.Join(", ", _names);
                 }
                 // The trace runs after the lock is released. Method is filled by CallerMemberName,
                 // so a call from Remove logs "CustomScanTaskProfileNames.Remove: True. …".
-                _tracer.TraceInformation($"{nameof(CustomScanTaskProfileNames)}.{method}: {result}. Current content: {string.Join(", ", _names)}.");
+                _tracer.TraceInformation($"{nameof(CustomScanTaskProfileNames)}.{method}: {result}. Current content: {content}.");
                 return result;
             }
 
             private TResult LockedAndTraced<TArg, TResult>(Func<TArg, TResult> action, TArg arg, [CallerMemberName] string method = null)
             {
                 TResult result;
+                string content;
                 lock (_sync)
                 {
                     result = action(arg);
+                    content = string.Join(", ", _names);
                 }
-                _tracer.TraceInformation($"{nameof(CustomScanTaskProfileNames)}.{method}: {result}. Current content: {string.Join(", ", _names)}.");
+                _tracer.TraceInformation($"{nameof(CustomScanTaskProfileNames)}.{method}: {result}. Current content: {content}.");
                 return result;
             }
         }
