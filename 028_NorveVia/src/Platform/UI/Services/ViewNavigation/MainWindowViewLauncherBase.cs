@@ -86,10 +86,13 @@ public abstract class MainWindowViewLauncherBase
                 regionCurrent.NavigationService.RequestNavigate(new Uri(typeof(TView).FullName, UriKind.Relative));
                 regionCurrent.Context = null;
             });
+            // The view is not navigated a second time, but the main window is still brought up,
+            // as the navigation below would do.
+            ShowMainWindow();
+            return;
         }
 
-        // This runs whether or not the view was already active, and the queued UI-thread
-        // navigation above is not awaited first.
+        // This runs only when the view was not already active.
         _navigationInMainWindow.Value.ShowInMainWindow<TView>(navigationParameters, null);
     }
 
