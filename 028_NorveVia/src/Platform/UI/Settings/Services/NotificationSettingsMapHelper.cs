@@ -45,6 +45,7 @@ public static class NotificationSettingsMapHelper
         { EventsPaneType.SIM_ON_ACCESS, (presets, _) => presets.SimOnAccess },
         { EventsPaneType.SIM_ON_DEMAND, (presets, _) => presets.SimOnDemand },
         { EventsPaneType.SIM_SCAN_REPORTS, (presets, _) => presets.SimCreateSnapshot },
+        { EventsPaneType.SIM_ON_SCHEDULE, (presets, _) => presets.SimOnSchedule },
         { EventsPaneType.ANTIBANNER, (presets, _) => presets.AntiBanner },
         { EventsPaneType.WIFI_PROTECTION, (presets, _) => presets.WifiProtection },
         { EventsPaneType.SAFE_BANKING, (presets, _) => presets.SafeBanking },
