@@ -740,6 +740,9 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
 			_calculateFileHashTask = Executers.InTpAsync(delegate
 			{
 				FileHash = sha256Provider.FromFile(FilePath, true);
+			});
+			_calculateFileHashTask.ContinueWith(delegate
+			{
 				RaisePropertyChanged("IsCalculatingFileHash");
 			});
 			return _calculateFileHashTask;
