@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings;
 using NorveVia.UI.Framework.Extensions.Collections;
 
@@ -30,10 +31,12 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
             Enabled = item.Enabled;
             Comment = item.Comment;
 
+            var hosts = item.ExcludeNet.Hosts.ToList();
+            var ports = item.ExcludeNet.Ports.ToList();
             ExcludeNet.Hosts.Clear();
-            ExcludeNet.Hosts.AddRange(item.ExcludeNet.Hosts);
+            ExcludeNet.Hosts.AddRange(hosts);
             ExcludeNet.Ports.Clear();
-            ExcludeNet.Ports.AddRange(item.ExcludeNet.Ports);
+            ExcludeNet.Ports.AddRange(ports);
 
             // Entries copied from plain settings always start as non-admin and editable, whatever
             // the source was.
