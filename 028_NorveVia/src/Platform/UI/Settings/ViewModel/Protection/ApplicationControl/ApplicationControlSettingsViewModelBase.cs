@@ -418,7 +418,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.ApplicationControl
                 WebBrowserLauncher.OpenInDefaultBrowserAsync(productUrlProvider.HelpURLSettingsApplicatiobControl());
             });
 
-            ShowApplications = new DelegateCommand(() => viewLauncher.ShowApplicationManagerWindow(ApplicationManagerDisplayMode.Resources));
+            ShowApplications = new DelegateCommand(() => viewLauncher.ShowApplicationManagerWindow(ApplicationManagerDisplayMode.AllApplications));
             ShowResources = new DelegateCommand(() => viewLauncher.ShowResourcesManagerWindow());
 
             // The edit window opens read-only when a policy locks the matching group.
