@@ -264,9 +264,9 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.ApplicationControl
         private bool GetEvnobexLabApplicationFlag()
         {
             var applicationName = _applicationWrapper.Name;
-            // Only names the recognizer accepts go on to the signature check; all others are false
-            // without touching the signature lazy.
-            if (!IsEvnobexLabApplicationName(applicationName))
+            // Only application nodes whose names the recognizer accepts go on to the signature check;
+            // all others are false without touching the signature lazy.
+            if (!IsApplication || !IsEvnobexLabApplicationName(applicationName))
                 return false;
 
             // Missing signature info counts as false.
