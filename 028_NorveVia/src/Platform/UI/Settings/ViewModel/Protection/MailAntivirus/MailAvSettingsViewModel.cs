@@ -77,10 +77,9 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.MailAntivirus
                     ThreatDetectionActionType.SelectActionAutomatically,
                     new[]
                     {
-                        ThreatDetectionActionType.Disinfect,
                         ThreatDetectionActionType.DisinfectDeleteIfFailes,
+                        ThreatDetectionActionType.DisinfectBlockIfFailes,
                         ThreatDetectionActionType.Block,
-                        ThreatDetectionActionType.Delete,
                     }),
                 new ThreatDetectionActionTypeMailAvAccessors(_settings));
 
