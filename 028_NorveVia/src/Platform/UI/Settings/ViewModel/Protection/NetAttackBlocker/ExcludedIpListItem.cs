@@ -33,7 +33,10 @@ public sealed class ExcludedIpListItem : CheckableListItemBase
                && Protocol == other.Protocol;
     }
 
-    public override int GetHashCode() => HashCode.Combine(Address, Ports, Protocol);
+    public override int GetHashCode() => HashCode.Combine(
+        Address == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Address),
+        Ports == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Ports),
+        Protocol);
 
     /// <summary>
     /// A null address displays as empty text.
