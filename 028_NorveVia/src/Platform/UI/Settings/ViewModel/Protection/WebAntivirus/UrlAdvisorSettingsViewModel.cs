@@ -161,7 +161,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Protection.WebAntivirus
             {
                 // A null write, as from a three-state checkbox cycling to indeterminate, is
                 // ignored, so the two categories keep their current values.
-                if (value.HasValue)
+                if (value.HasValue && IsAvailable)
                 {
                     SexuallyExplicit.IsEnabled = value.Value;
                     Sexuality.IsEnabled = value.Value;
