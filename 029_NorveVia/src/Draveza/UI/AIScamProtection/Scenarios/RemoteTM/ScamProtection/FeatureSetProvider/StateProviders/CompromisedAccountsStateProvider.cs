@@ -31,9 +31,9 @@ public sealed class CompromisedAccountsStateProvider : BaseScamProtectionFeature
         // can still reach the handler.
         this._compromisedAccountsStatesService.CompromisedAccountsStateChangedEvent += new Action<CompromisedAccountsState>(this.OnCompromisedAccountsStateChangedEvent);
         CompromisedAccountsCheckerExtendedState state = this.GetExtendedState(this._compromisedAccountsStatesService.GetCurrentState());
-        // Direct exchange keeps the constructor from raising a change event; tracing happens only
-        // when the old value was the -1 marker.
-        if (Interlocked.Exchange(ref this._currentExtendedState, (int) state) >= 0)
+        // Direct compare-exchange keeps the constructor from raising a change event and stores only
+        // over the -1 marker; tracing happens only when the old value was the -1 marker.
+        if (Interlocked.CompareExchange(ref this._currentExtendedState, (int) state, -1) >= 0)
             return;
         this.Tracer.TraceInformation($"ExtendedState: {(object) state}");
     }
