@@ -31,9 +31,9 @@ public sealed class CompromisedPhoneStateProvider : BaseScamProtectionFeatureSta
         // reach the handler.
         this._compromisedPhoneNumbersStateService.CompromisedAccountTileStatusChangedEvent += new Action<CompromisedAccountTileStatus>(this.OnCompromisedAccountTileStatusChanged);
         CompromisedPhoneCheckerExtendedState state = this.GetExtendedState(this._compromisedPhoneNumbersStateService.GetCurrentState());
-        // Direct exchange avoids raising a change event during construction; tracing happens only
-        // when the old value was the -1 marker.
-        if (Interlocked.Exchange(ref this._currentExtendedState, (int) state) >= 0)
+        // Direct exchange over the -1 marker avoids raising a change event during construction and
+        // keeps any state already stored by the handler; tracing happens only when the marker was replaced.
+        if (Interlocked.CompareExchange(ref this._currentExtendedState, (int) state, -1) >= 0)
             return;
         this.Tracer.TraceInformation($"ExtendedState: {(object) state}");
     }
