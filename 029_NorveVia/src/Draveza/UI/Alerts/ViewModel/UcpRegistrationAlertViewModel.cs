@@ -59,7 +59,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
             PostponeCommand = new AlertCommand(parameterizedAlertContext, () =>
             {
                 AlertTracer.TraceResult(askGuiAction, "Postpone registration selected");
-                askGuiAction.Result = (uint)UcpRegistrationCommand.Register;
+                askGuiAction.Result = (uint)UcpRegistrationCommand.Postpone;
             });
 
             // Skip can only be executed when the request allows the alert to be disabled.
