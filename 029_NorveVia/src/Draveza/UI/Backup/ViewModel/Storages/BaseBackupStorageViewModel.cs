@@ -147,6 +147,10 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
             StorageSpace.PropertyChanged += OnStorageSpacePropertyChanged;
             Storage.DataChanged += OnStorageDataChanged;
             _backupTaskProvider.BackupTaskListChanged += OnBackupTaskListChanged;
+            foreach (var task in BackupTasksOfStorage)
+            {
+                task.ProfileStateChanged += OnProfileStateChanged;
+            }
             BackupTaskListChanged();
         }
 
@@ -158,6 +162,10 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
             StorageSpace.PropertyChanged -= OnStorageSpacePropertyChanged;
             Storage.DataChanged -= OnStorageDataChanged;
             _backupTaskProvider.BackupTaskListChanged -= OnBackupTaskListChanged;
+            foreach (var task in BackupTasksOfStorage)
+            {
+                task.ProfileStateChanged -= OnProfileStateChanged;
+            }
         }
 
         /// <summary>
@@ -178,9 +186,9 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
         }
 
         /// <summary>
-        /// This hash mixes both id and location, while equality needs only one of them to match.
+        /// Equality needs only one of id and location to match, so the hash depends on the type only.
         /// </summary>
-        public override int GetHashCode() => HashCode.Combine(Id, Location);
+        public override int GetHashCode() => GetType().GetHashCode();
 
         protected void TraceInformation(string message)
         {
@@ -235,7 +243,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
 
         /// <summary>
         /// Each added task gets its handler attached here and detached in RemoveTask. Tasks still
-        /// in the collection when the model is deactivated keep their handlers.
+        /// in the collection lose their handlers on Deactivate and get them back on Activate.
         /// </summary>
         private void AddTask(BackupTask task)
         {
