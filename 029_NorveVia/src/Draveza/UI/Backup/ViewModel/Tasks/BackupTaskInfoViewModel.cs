@@ -413,7 +413,7 @@ public sealed class BackupTaskInfoViewModel : BaseViewModel, IActivationAware
     /// case.
     /// </summary>
     public override int GetHashCode() =>
-        BackupTask.BackupId.GetHashCode();
+        StringComparer.OrdinalIgnoreCase.GetHashCode(BackupTask.BackupId);
 
     public override bool Equals(object? obj)
     {
