@@ -15,6 +15,10 @@ public sealed class ProceedHCaptchaBehavior : InvokeDefaultButtonBehaviorBase {
         typeof(bool), typeof(ProceedHCaptchaBehavior),
         new PropertyMetadata(false, OnIsEnabledChanged));
 
+    private static readonly DependencyProperty DisableActionProperty = DependencyProperty.RegisterAttached("DisableAction",
+        typeof(System.Action), typeof(ProceedHCaptchaBehavior),
+        new PropertyMetadata(null));
+
     public static void SetIsEnabled(DependencyObject element, bool value) => element.SetValue(IsEnabledProperty, value);
 
     public static bool GetIsEnabled(DependencyObject element) => (bool)element.GetValue(IsEnabledProperty);
@@ -50,8 +54,13 @@ public sealed class ProceedHCaptchaBehavior : InvokeDefaultButtonBehaviorBase {
                         // content.
                         chatControl.Messages.CollectionChanged += ChatControlMessagesOnCollectionChanged;
                         captchaSource.TokenReceived += HCaptchaOnTokenReceived;
+                        fe.SetValue(DisableActionProperty, new System.Action(() => ChatControlMessagesOnCollectionChanged(null,
+                            new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset))));
                     } else {
                         _tracer.TraceInformation($"Disable {nameof(ProceedHCaptchaBehavior)} for {fe.GetType().Name} control");
+
+                        (fe.GetValue(DisableActionProperty) as System.Action)?.Invoke();
+                        fe.ClearValue(DisableActionProperty);
 
                         chatControl.Messages.CollectionChanged -= ChatControlMessagesOnCollectionChanged;
                         captchaSource.TokenReceived -= HCaptchaOnTokenReceived;
@@ -59,8 +68,8 @@ public sealed class ProceedHCaptchaBehavior : InvokeDefaultButtonBehaviorBase {
                     }
 
                     // The local functions capture this call's chat control, source and window;
-                    // removing them in a later call creates new delegates, so only this handler
-                    // can unsubscribe its own pair.
+                    // removing them in a later call creates new delegates, so the enabling call
+                    // stores an action that unsubscribes its own pair.
                     void ChatControlMessagesOnCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e) {
                         // Scenario conditions aren't met, so we can unsubscribe event handler
                         _tracer.TraceInformation("Disable all event handlers");
@@ -74,6 +83,7 @@ public sealed class ProceedHCaptchaBehavior : InvokeDefaultButtonBehaviorBase {
                     // lets it receive KeyDown.
                     void HCaptchaOnTokenReceived(object? sender, string e) {
                         mainWindow.Focus();
+                        mainWindow.KeyDown -= OnKeyDown;
                         mainWindow.KeyDown += OnKeyDown;
                     }
                 }
