@@ -60,12 +60,13 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel
             RemoveCommand = new(Remove, CommandsAvailable);
             GotoCheckResultCommand = new(GotoCheckResult, CommandsAvailable);
 
-            // Attaching to a check already in progress shows the card as loading, but no delay is
-            // started here.
+            // Attaching to a check already in progress shows the card as loading and starts the
+            // delay, so the result is applied when it elapses.
             var attachSuccessfully = _checkerService.TryAttachListener(Login, LoginType, OnSuccess, OnFailure);
             if (attachSuccessfully)
             {
                 ListState = CheckBankCardOverviewDescriptionMode.Loading;
+                _progressBarAction.Execute();
             }
         }
 
