@@ -187,6 +187,10 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
         {
             // Only one run may be in progress at a time.
             Guard.IsNull(_checkTaskCompletionSource, "The check task completion source hate to be not initialized.", nameof(_checkTaskCompletionSource));
+            if (RegularCheckOverviews.Count == 0)
+            {
+                return Task.CompletedTask;
+            }
             _checkTaskCompletionSource = new TaskCompletionSource();
             // The returned task completes in OnCheckComplete once no regular-check overview is
             // still loading.
