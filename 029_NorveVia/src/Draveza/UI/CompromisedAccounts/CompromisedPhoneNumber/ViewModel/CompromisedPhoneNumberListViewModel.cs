@@ -80,6 +80,10 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
             // one is.
             Guard.IsNull(_checkAllCompletionSource, "The check all compoletion source have to be null before checking.", "_checkAllCompletionSource");
             Tracer.TraceInformation("Started checking all phone numbers");
+            if (PhoneNumberOverviews.IsEmpty())
+            {
+                return Task.CompletedTask;
+            }
             _checkAllCompletionSource = new TaskCompletionSource();
             PhoneNumberOverviews.ForEach((Action<PhoneNumberOverview>) (vm => vm.Check()));
             // Refreshes the button after Check starts, so it can be disabled while overviews load.
