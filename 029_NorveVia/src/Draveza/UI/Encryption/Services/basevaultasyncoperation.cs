@@ -48,7 +48,7 @@ public abstract class BaseVaultAsyncOperation
     protected OperationType OperationType { get; }
 
     /// <summary>
-    /// The task completes on a success event, on a failure matching vaultPath and OperationType, or
+    /// The task completes on a success event for vaultPath, on a failure matching vaultPath and OperationType, or
     /// when action returns false; otherwise it stays pending.
     /// </summary>
     protected Task<VaultOperationResult> Start(TryAction action, string vaultPath)
@@ -76,8 +76,10 @@ public abstract class BaseVaultAsyncOperation
 
         onSuccess = delegate (object? sender, DataEventArgs<CryptoDiskEventArgs> args)
         {
-            // Value may be null here and is only used for tracing.
+            // Value may be null here; a success event for another path leaves the task pending.
             if (args.Value is not null) TraceInfo($"success event recieved for {args.Value.Path}");
+            if (args.Value is not null && !string.Equals(args.Value.Path, vaultPath, StringComparison.Ordinal))
+                return;
             unsubscribeAndSetResult(VaultOperationResult.Ok);
         };
 
