@@ -245,13 +245,19 @@ namespace NorveVia.Kis.UI.FileShredder.ViewModel
             // task, which blocks a second concurrent check.
             IsDeleteCheckingPending = true;
             Tracer.TraceInformation("Show delete files confirmation command execution");
-            Task.Factory.StartNew(CheckFileSystemSecurity)
+            var checkedPath = ExpandedFileName;
+            Task.Factory.StartNew(() => CheckFileSystemSecurity(checkedPath))
                 .ContinueOnUi(r =>
                 {
                     // The flag is cleared on the UI thread before either dialog is raised. Any
                     // result other than Accepted shows the error notification instead of the
                     // confirmation.
                     IsDeleteCheckingPending = false;
+                    if (checkedPath != ExpandedFileName)
+                    {
+                        Tracer.TraceInformation("Path changed during FileSystem Security check");
+                        return;
+                    }
                     SafelyDeleteResult = r;
                     Tracer.TraceInformation($"FileSystemSecurity result: {SafelyDeleteResult}");
                     if (SafelyDeleteResult != CheckFileSystemSecurityResult.Ok)
@@ -265,14 +271,14 @@ namespace NorveVia.Kis.UI.FileShredder.ViewModel
                 }, DispatcherPriority.Normal, true);
         }
 
-        private CheckFileSystemSecurityResult CheckFileSystemSecurity()
+        private static CheckFileSystemSecurityResult CheckFileSystemSecurity(string path)
         {
-            Tracer.TraceInformation($"Checking FileSystem Security for {ExpandedFileName}");
+            Tracer.TraceInformation($"Checking FileSystem Security for {path}");
             // A drive root has its contents checked. Any other path is checked as a single
             // file-system entry.
-            return LongPath.IsDriveRoot(ExpandedFileName)
-                ? FileSystemSecurity.CheckDriveContentsCanBeSafelyDeleted(ExpandedFileName)
-                : FileSystemSecurity.CheckFileSystemEntryCanBeSafelyDeleted(ExpandedFileName);
+            return LongPath.IsDriveRoot(path)
+                ? FileSystemSecurity.CheckDriveContentsCanBeSafelyDeleted(path)
+                : FileSystemSecurity.CheckFileSystemEntryCanBeSafelyDeleted(path);
         }
 
         private void BrowseFiles()
