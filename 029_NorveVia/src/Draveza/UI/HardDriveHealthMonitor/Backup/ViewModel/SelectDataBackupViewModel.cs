@@ -107,6 +107,8 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel
 		{
 			// Totals are recalculated only while the screen is active.
 			FileItems.CollectionChanged += OnFileItemsCollectionChanged;
+
+			SelectedBackupTarget?.StartSpaceRefreshing();
 		}
 
 		public virtual void Deactivate()
