@@ -366,6 +366,7 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel
                 return;
             }
 
+            var wasPaused = State == CloudBackupState.Paused;
             PauseCommandExecute();
             var cancelConfirmationRequestViewModel = new CancelConfirmationRequestViewModel(
                 () =>
@@ -376,7 +377,11 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel
                 },
                 () =>
                 {
-                    ResumeCommandExecute();
+                    if (!wasPaused)
+                    {
+                        ResumeCommandExecute();
+                    }
+
                     _isCancelConfirmationRequestRaising = false;
                 });
             // Set before Raise so that a Deactivate during the dialog leaves the backup alive.
