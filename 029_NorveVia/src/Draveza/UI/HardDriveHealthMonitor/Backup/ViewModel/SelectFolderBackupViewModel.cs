@@ -111,6 +111,7 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.Backup.ViewModel
 			if (!result)
 			{
 				IsFolderCorrect = false;
+				NextCommand.RaiseCanExecuteChanged();
 				// On failure the user is asked to confirm, and confirming reopens the folder
 				// picker.
 				ConfirmationRequest.Raise(RaisePathRequest, null);
