@@ -70,9 +70,8 @@ public abstract class IncompatibleApplicationsPageViewModel<THandler> : Incompat
 
         this.Applications.AddRange( addApps   .Select( info => new ApplicationViewModel( info ) ) );
 
-        var removeApplicationNames = removeApps.Select( app => app.Name ).ToList();
-        // Removal matches by name alone, so every shown entry sharing a removed name goes,
-        // including one added just above with a different Type.
-        this.Applications.RemoveAll( a => removeApplicationNames.Contains( a.ApplicationName ) );
+        // Removal matches the whole record, so an entry added just above with the same Name but
+        // a different Type stays.
+        this.Applications.RemoveAll( a => removeApps.Contains( a.Info ) );
     }
 }
