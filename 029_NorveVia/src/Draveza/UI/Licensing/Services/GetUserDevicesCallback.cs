@@ -79,7 +79,7 @@ namespace  NorveVia.Kis.UI.Licensing.Services
 
                 // Keeps the current machine's hardware id on the merged entry so IsThisDevice
                 // still matches it after the merge.
-                if(nextDevice.HardwareId == _currentHardwareId)
+                if(string.Equals(nextDevice.HardwareId, _currentHardwareId, StringComparison.OrdinalIgnoreCase))
                 {
                     firstDeviceCopy.HardwareId = nextDevice.HardwareId;
                 }
@@ -121,7 +121,7 @@ namespace  NorveVia.Kis.UI.Licensing.Services
 
         private bool IsThisDevice(UserDeviceInfo deviceInfo)
         {
-            // Case-insensitive, unlike the exact comparison used while merging.
+            // Case-insensitive, like the comparison used while merging.
             return string.Equals(_currentHardwareId, deviceInfo.HardwareId, StringComparison.OrdinalIgnoreCase);
         }
     }
