@@ -75,7 +75,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls
                 Items.Cast<object>().Any(item =>
                     ItemContainerGenerator.ContainerFromItem(item)
                         .As<ListBoxItem>()
-                        .LiftToNullable(container => container.Opacity != 1 && container.Width != GetTargetItemContainerWidth())
+                        .LiftToNullable(container => container.Opacity != 1 || container.Width != GetTargetItemContainerWidth())
                         .GetValueOrDefault(true));
         }
 
@@ -538,8 +538,8 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls
                 AdjustItemContainersWidth(useWidthAnimation);
 
                 // After a multi-tile layout, all tiles count as visible only when the strip is
-                // scrolled and every active tile fits.
-                IsAllTilesVisible = _scrollViewer.HorizontalOffset > 0 && GetCountOfVisibleElements() == GetCountOfActiveItemsInCollection();
+                // not scrolled and every active tile fits.
+                IsAllTilesVisible = _scrollViewer.HorizontalOffset <= 0 && GetCountOfVisibleElements() == GetCountOfActiveItemsInCollection();
                 UpdateScrollButtonsVisibility();
             }
         }
@@ -667,7 +667,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.UserControls
                                 _tracer.TraceDebug("Reset advices collection");
                                 // After a reset the source is empty. Each visible advice animates
                                 // out, and advices already collapsing are left alone.
-                                _shadowCollection.OfType<NotificationViewModel>().ForEach(item =>
+                                _shadowCollection.OfType<NotificationViewModel>().ToList().ForEach(item =>
                                 {
                                     if (!_itemsMarkedForRemoval.Contains(item))
                                     {
