@@ -82,9 +82,14 @@ namespace NorveVia.Kis.UI.ParentalControl.UserControls.RangeSelectorControl
         {
             var interval = (IntegerInterval)e.NewValue;
             var sender = (IntegerIntervalSelector)d;
+            if (interval == null)
+            {
+                sender.CurrentInterval = null;
+                return;
+            }
             // The first page starts at the interval's Minimum and holds at most Step items. With
             // Minimum 0, Count 25 and Step 10, this gives the page 0..9.
-            var currentInterval = new IntegerInterval { Minimum = interval.Minimum, Count = Math.Min(sender.Step, interval.Maximum - interval.Minimum + 1) };
+            var currentInterval = new IntegerInterval { Minimum = interval.Minimum, Count = Math.Min(sender.Step, interval.Count) };
             sender.UpdateCurrentIntervalAndLabel(currentInterval, (IntegerInterval)e.NewValue);
         }
 
