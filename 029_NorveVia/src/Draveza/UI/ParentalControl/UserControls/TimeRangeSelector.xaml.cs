@@ -185,9 +185,12 @@ namespace NorveVia.Kis.UI.ParentalControl.UserControls.RangeSelectorControl
             var sender = d as TimeRangeSelector;
             if (sender != null)
             {
-                // A type change always restarts at offset 0, replacing any TimeRange whose offset
-                // was not 0.
-                sender.TimeRange = new TimeRange(sender.TimeRangeType);
+                // A type change restarts at offset 0, unless the TimeRange already has the new
+                // type, in which case it is kept as assigned.
+                if (sender.TimeRange == null || sender.TimeRange.Type != sender.TimeRangeType)
+                {
+                    sender.TimeRange = new TimeRange(sender.TimeRangeType);
+                }
                 sender.Update();
             }
         }
