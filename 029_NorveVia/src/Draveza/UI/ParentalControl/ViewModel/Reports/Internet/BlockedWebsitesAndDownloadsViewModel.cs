@@ -26,6 +26,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.Internet
         private readonly Func<SqliteConnection> _connectionFactory;
         private readonly Lazy<ViewNavigator> _viewLauncher;
         private readonly string _userId;
+        private int _loadVersion;
 
         #region Constructors
 
@@ -92,13 +93,27 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.Internet
             DateTime endTime = this.TimeRange.EndDate;
 
             IsDataLoaded = false;
+            int loadVersion = ++_loadVersion;
             Task.Factory.StartNew(() =>
                 {
                     // The row view models are built on the worker thread, and each one subscribes
                     // to the shared exclusion list.
-                    ObservableCollection<BlockedItemViewModel> blockedWebsitesAndDownloads = new ObservableCollection<BlockedItemViewModel>(GetBlockedItems(startTime, endTime).Select(blockedItem => new BlockedItemViewModel(blockedItem, this._webControlExclusionRuleList.Value, this._viewLauncher.Value, _userId)));
+                    ObservableCollection<BlockedItemViewModel> blockedWebsitesAndDownloads;
+                    try
+                    {
+                        blockedWebsitesAndDownloads = new ObservableCollection<BlockedItemViewModel>(GetBlockedItems(startTime, endTime).Select(blockedItem => new BlockedItemViewModel(blockedItem, this._webControlExclusionRuleList.Value, this._viewLauncher.Value, _userId)));
+                    }
+                    catch (Exception ex)
+                    {
+                        ParCtrlTrace.Tracer.TraceWarning($"Failed to load blocked websites and downloads: {ex}");
+                        blockedWebsitesAndDownloads = new ObservableCollection<BlockedItemViewModel>();
+                    }
                     this.InUiAsync(() =>
                         {
+                            if (loadVersion != this._loadVersion)
+                            {
+                                return;
+                            }
                             this.BlockedWebsitesAndDownloads = blockedWebsitesAndDownloads;
                             this.RaisePropertyChanged(nameof(BlockedWebsitesAndDownloads));
                             this.IsDataLoaded = true;
