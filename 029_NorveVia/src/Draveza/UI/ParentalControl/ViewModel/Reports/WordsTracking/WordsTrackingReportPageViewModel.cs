@@ -19,6 +19,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.WordsTracking
     public sealed class WordsTrackingReportPageViewModel : TimeRangeReportViewModel
     {
         private readonly WordsTrackingEventProvider _wordsTrackingEventProvider;
+        private int _loadVersion;
 
         public WordsTrackingReportPageViewModel(IUserIdRetriever userIdRetriever,
                                                 AccountInfoProvider accountInfoProvider,
@@ -54,14 +55,29 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Reports.WordsTracking
             DateTime endTime = this.TimeRange.EndDate;
 
             IsDataLoaded = false;
+            int loadVersion = ++_loadVersion;
             Task.Factory.StartNew(() =>
                 {
                     // The collection is built whole on the worker thread and handed over only on
                     // the UI thread, so bindings never see a half-filled list.
-                    ObservableCollection<DetectedItem> blockedItems =
-                        new ObservableCollection<DetectedItem>(_wordsTrackingEventProvider.GetBlockedItems(startTime, endTime));
+                    ObservableCollection<DetectedItem> blockedItems;
+                    try
+                    {
+                        blockedItems = new ObservableCollection<DetectedItem>(_wordsTrackingEventProvider.GetBlockedItems(startTime, endTime));
+                    }
+                    catch (Exception ex)
+                    {
+                        // The page still becomes ready, with an empty list, instead of loading
+                        // forever.
+                        ParCtrlTrace.Tracer.TraceWarning($"WordsTracking: Failed to load blocked items: {ex}");
+                        blockedItems = new ObservableCollection<DetectedItem>();
+                    }
                     this.InUiAsync(() =>
                         {
+                            if (loadVersion != _loadVersion)
+                            {
+                                return;
+                            }
                             this.BlockedItems = blockedItems;
                             // The setter is private and raises nothing, so the change is announced
                             // here by hand.
