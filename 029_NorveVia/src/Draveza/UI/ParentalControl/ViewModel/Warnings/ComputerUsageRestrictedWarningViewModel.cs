@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using System.Windows.Input;
 using NorveVia.Kis.UI.ParentalControl.Service;
 using NorveVia.Kis.UI.Services;
@@ -47,7 +48,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Warnings
             _settingsApplier = settingsApplier;
             _settingsController = settingsManager.ParentalControlSettings;
             // If control is switched off elsewhere for this user, the reload closes the warning.
-            _settingsController.Changed += (o, e) => ReloadSettings();
+            _settingsController.Changed += OnSettingsChanged;
             ReloadSettings();
 
             // The command only starts the asynchronous password check and returns at once.
@@ -65,7 +66,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Warnings
                     {
                         DisableParentalControl();
                     }
-                });
+                }, TaskScheduler.FromCurrentSynchronizationContext());
             });
         }
 
@@ -77,6 +78,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Warnings
 
         public void CancelWarning()
         {
+            _settingsController.Changed -= OnSettingsChanged;
             ReadyToClose();
         }
 
@@ -88,7 +90,19 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Warnings
             _settingsApplier.ApplyWithSupressSettingsSavedNotification(_settingsController, _settings);
             ParCtrlTrace.Tracer.TraceInformation($"Parental control is disabled for user {_userId} from 'Computer usage restricted' warning.");
             // Closes the warning at once instead of waiting for the countdown.
+            _settingsController.Changed -= OnSettingsChanged;
             ReadyToClose();
+        }
+
+        private void OnSettingsChanged(object sender, object e)
+        {
+            // A warning closed by its countdown detaches here, on the first change after it.
+            if (TimeoutExpired)
+            {
+                _settingsController.Changed -= OnSettingsChanged;
+                return;
+            }
+            ReloadSettings();
         }
 
         private void ReloadSettings()
@@ -100,6 +114,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Warnings
             if (_userSettings.Enabled == false)
             {
                 ParCtrlTrace.Tracer.TraceInformation($"Parental control is disabled for user {_userId} from settings.");
+                _settingsController.Changed -= OnSettingsChanged;
                 ReadyToClose();
             }
         }
