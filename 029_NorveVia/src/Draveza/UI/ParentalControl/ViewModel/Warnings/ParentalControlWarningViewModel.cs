@@ -62,10 +62,11 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Warnings
 
 		private void TimerTick()
 		{
-			// The countdown has stopped. ReadyToClose fires only on the tick that reaches exactly
-			// 0; for example, 2 goes to 1 and then 0, closing on the second tick.
+			// The countdown has stopped. ReadyToClose fires once, on the tick that reaches 0 or on
+			// the first tick when no time was left; for example, 2 goes to 1 and then 0, closing on the second tick.
 			if (_remainingSeconds <= 0)
 			{
+				if (!TimeoutExpired) ReadyToClose();
 				return;
 			}
 			_remainingSeconds--;
