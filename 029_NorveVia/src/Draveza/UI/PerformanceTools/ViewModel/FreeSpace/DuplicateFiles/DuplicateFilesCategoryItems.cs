@@ -165,13 +165,13 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.FreeSpace.DuplicateFiles
 
         private void SelectFilesInGroup(bool selectLast, DuplicateFileGroupViewModel group)
         {
-            Common.FileViewModel[] files = group.Files.ToArray();
+            Common.FileViewModel[] files = group.Files.OrderBy(x => x.Created).ToArray();
             if (files.Length == 0)
             {
                 return;
             }
 
-            // Positions here follow Files order, while SyncSelection ranks by Created. The silent
+            // Positions here rank oldest first by Created, as in SyncSelection. The silent
             // setters skip per-file notifications, so the controller list is updated by hand
             // alongside them.
             Common.FileViewModel selectLastOpt = files[selectLast ? 0 : files.Length - 1];
