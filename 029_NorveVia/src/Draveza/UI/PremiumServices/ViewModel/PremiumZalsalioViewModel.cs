@@ -128,7 +128,7 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
         {
             // The password manager setup article is chosen only when the statistics report ZALSALIO as
             // not installed; every other status gets the document protection article.
-            return DocumentStatisticsViewModel.Status == StatisticsStatus.ZalsalioNotInstalled ?
+            return DocumentStatisticsViewModel?.Status == StatisticsStatus.ZalsalioNotInstalled ?
                 UrlProvider.PrivacyProtectionZALSALIOLearnMoreLink() :
                 UrlProvider.PremiumZalsalioDocumentsLearnMoreLink();
         }
