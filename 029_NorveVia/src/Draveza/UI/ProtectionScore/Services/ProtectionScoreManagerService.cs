@@ -188,8 +188,10 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services
         /// <param name="category">Problem category to preinitialize</param>
         public void PreinitializeCategory(ProblemCategory category)
         {
-            // This is a plain read of the volatile flag. A release pass may start right after this
-            // check, but the pass waits for the task added here.
+            // The check and the add happen under the lock that the release pass takes for its
+            // snapshot, so a pass that starts after this check waits for the task added here.
+            lock( _preinitializationTasks )
+            {
             if( _disposeOperationFlag == 0 )
             {
                 _preinitializationTasks.Add( Task.Run( () =>
@@ -209,6 +211,7 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services
 
             {
                 Tracer.TraceWarning( $"Preinitialization of {category} skipped due to active dispose operation of unused features" );
+            }
             }
         }
 
@@ -344,7 +347,12 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services
                 // Waits for all pending preinitializations so that no controller is created after
                 // the release pass has decided it is unused. The set is then cleared for the next
                 // round.
-                Task.WhenAll( _preinitializationTasks )
+                Task allPreinitializations;
+                lock( _preinitializationTasks )
+                {
+                    allPreinitializations = Task.WhenAll( _preinitializationTasks );
+                }
+                allPreinitializations
                     .ContinueWith(a => _preinitializationTasks.Clear())
                     .ContinueWith( a =>
                                    {
