@@ -272,9 +272,10 @@ public sealed partial class RecommendedFeatureStatesProvider : IRecommendedFeatu
                 {
                     var audioVideoDeviceControlSettings = _settingsManager.AudioVideoDeviceControlSettings;
 
-                    // Bulk apply is set but no Changed handler is attached here. Dispose still
-                    // removes OnSettingsChanged from the WebCamManagerService instance.
+                    // Bulk apply is set and the handler is attached to the WebCamManagerService
+                    // instance. Dispose removes OnSettingsChanged from that instance.
                     audioVideoDeviceControlSettings.IsBulkApply = true;
+                    WebCamManagerService.GetInstance().SettingsChanged += OnSettingsChanged;
 
                     return audioVideoDeviceControlSettings;
                 })
