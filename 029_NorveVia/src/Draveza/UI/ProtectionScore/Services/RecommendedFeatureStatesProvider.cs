@@ -47,8 +47,8 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services
             public override void CompleteRecommendation()
             {
                 // InPromoMode leads to the purchase offer instead of setup. NotApplicable and
-                // Ignored only log, NotConfigured reverts an earlier ignore, and any other state
-                // runs the feature's main action.
+                // Ignored only log, NotConfigured reverts an earlier ignore and then runs the
+                // feature's main action, and any other state runs the feature's main action.
                 switch (State)
                 {
                     case FeatureState.InPromoMode:
@@ -63,7 +63,7 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services
                         break;
                     case FeatureState.NotConfigured:
                         DoNotIgnoreRecommendation();
-                        break;
+                        goto default;
                     default:
                         TraceInformation($"SetUp action called");
 
