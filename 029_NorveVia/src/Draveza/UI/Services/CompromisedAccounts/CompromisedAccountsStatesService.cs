@@ -167,28 +167,32 @@ public sealed class CompromisedAccountsStatesService
     }
     
     /// <summary>
-    /// Handlers can call this from any thread. The exchange makes sure only the caller that
-    /// actually changes the stored value raises the event for that change.
+    /// Handlers can call this from any thread. The calculation, exchange and notification run
+    /// under the lock, so only the caller that actually changes the stored value raises the
+    /// event for that change, in the order the states were calculated.
     /// </summary>
     private CompromisedAccountsState UpdateStateCache()
     {
-        var currentState = CalculateState();
-        var previousCachedState = Interlocked.Exchange(ref _currentCachedState, currentState);
-        // Subscribers are notified only on a real change. Repeated events that produce the same
-        // state are dropped.
-        if (previousCachedState != currentState)
+        lock (_lock)
         {
-            _tracer.TraceInformation($"CompromisedAccountsState updated: {(CompromisedAccountsState)currentState}");
-            // The delegate is copied to a local so a concurrent last unsubscribe cannot null it
-            // between the check and the call.
-            var handler = StateChanged;
-            if (handler is not null)
+            var currentState = CalculateState();
+            var previousCachedState = Interlocked.Exchange(ref _currentCachedState, currentState);
+            // Subscribers are notified only on a real change. Repeated events that produce the same
+            // state are dropped.
+            if (previousCachedState != currentState)
             {
-                ReportStateChanged(currentState, handler);
+                _tracer.TraceInformation($"CompromisedAccountsState updated: {(CompromisedAccountsState)currentState}");
+                // The delegate is copied to a local so a concurrent last unsubscribe cannot null it
+                // between the check and the call.
+                var handler = StateChanged;
+                if (handler is not null)
+                {
+                    ReportStateChanged(currentState, handler);
+                }
             }
-        }
 
-        return (CompromisedAccountsState)currentState;
+            return (CompromisedAccountsState)currentState;
+        }
     }
 
     private int CalculateState()
