@@ -45,7 +45,7 @@ namespace NorveVia.Kis.UI.Services.OpenPortsScanner
             // A false result is only logged; callers get no failure signal.
             var result = _openPortsScanner.ServiceInstance.SetDeviceIgnored(networkId, deviceId, true);
 
-            Trace.TraceInformation($@"Ignoring the device was ${(result ? @"" : @"not ")} successful");
+            Trace.TraceInformation($@"Ignoring the device was {(result ? @"" : @"not ")}successful");
         }
 
         public void DoNotIgnoreOpenPorts(string networkId, string deviceId)
@@ -56,7 +56,7 @@ namespace NorveVia.Kis.UI.Services.OpenPortsScanner
 
             var result = _openPortsScanner.ServiceInstance.SetDeviceIgnored(networkId, deviceId, false);
 
-            Trace.TraceInformation($@"Not ignoring the device was ${(result ? @"" : @"not ")} successful");
+            Trace.TraceInformation($@"Not ignoring the device was {(result ? @"" : @"not ")}successful");
         }
 
         // Events
