@@ -71,6 +71,9 @@ namespace NorveVia.Kis.UI.Services.User
             // Declared before assignment so retryHandler can capture it.
             Action getAction = null;
 
+            // Set once the waiter has been removed, so it is removed only once.
+            int waiterRemoved = 0;
+
             var retryHandler = new EventHandler((s, e) => getAction());
 
             // Set to null first so the lambda can pass itself to RemoveWaiter.
@@ -80,7 +83,8 @@ namespace NorveVia.Kis.UI.Services.User
                 if (DateTime.Now > timeoutExpiration)
                 {
                     _tracer.TraceWarning($"AccountInfoRetriever: timeout expired while receive account info. Timeout {_timeout}");
-                    RemoveWaiter(retryHandler, timeoutHandler);
+                    if (Interlocked.Exchange(ref waiterRemoved, 1) == 0)
+                        RemoveWaiter(retryHandler, timeoutHandler);
                     taskCompletionSource.TrySetCanceled();
                 }
             };
@@ -92,7 +96,8 @@ namespace NorveVia.Kis.UI.Services.User
                 if (userAccountInfo2 != null)
                 {
                     _tracer.TraceInformation($"Receive account info after wait for user {userAccountInfo2.UserId}");
-                    RemoveWaiter(retryHandler, timeoutHandler);
+                    if (Interlocked.Exchange(ref waiterRemoved, 1) == 0)
+                        RemoveWaiter(retryHandler, timeoutHandler);
                     // TrySet is used because the result and the cancellation can race, and only
                     // the first one counts.
                     taskCompletionSource.TrySetResult(userAccountInfo2);
