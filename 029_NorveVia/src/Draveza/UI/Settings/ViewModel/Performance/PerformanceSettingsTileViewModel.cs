@@ -118,7 +118,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Performance
             // The performance-tools controllers are read and subscribed only when the feature is
             // available at construction. Otherwise their settings fields stay null, and the
             // clean-and-speed getter treats null settings as not configured.
-            if (_perfToolsFeatureOpt.IsAvailable)
+            if (_perfToolsFeatureOpt?.IsAvailable == true)
             {
                 _userNotificationSettingsController = settingsManager.SpeedUpComputerSettings;
                 _userNotificationSettings = _userNotificationSettingsController.GetSettings();
