@@ -58,7 +58,7 @@ public sealed class SafeMoneySettingsViewModel : BaseViewModel, ICommitableSetti
     private readonly TcpInterceptorSettings _tcpInterceptorSettingsController;
     private readonly SafeBankingSettings _safeBankingSettingsController;
     private readonly IRebrandingParameters _rebrandingParameters;
-    private readonly bool _initialIsEnabled;
+    private bool _initialIsEnabled;
     private readonly String _userId;
 
     #endregion
@@ -115,8 +115,8 @@ public sealed class SafeMoneySettingsViewModel : BaseViewModel, ICommitableSetti
         _safeBankingSettingsController.IsBulkApply = true;
 
         _rebrandingParameters = rebrandingParameters;
-        // This is captured once, at construction, and is not refreshed on Activate or after
-        // Commit. The feedback request compares the current state against this value.
+        // This is captured at construction and refreshed after each Commit, not on Activate.
+        // The feedback request compares the current state against this value.
         _initialIsEnabled = _safeBankingSettingsController.Enabled;
 
         _userId = identityProvider.CurrentUserSid;
@@ -192,7 +192,7 @@ public sealed class SafeMoneySettingsViewModel : BaseViewModel, ICommitableSetti
     {
         Tracer.TraceInformation($"{GetType().Name} in {nameof(Commit)}() HashCode: {GetHashCode()}");
         // This runs before ApplySettings, while IsEnabled still reflects the staged value and
-        // _initialIsEnabled the value from construction.
+        // _initialIsEnabled the last committed value.
         TryShowFeedbackNotification();
         _settingsApplier
             .MakeAggregateBuilder()
@@ -202,6 +202,7 @@ public sealed class SafeMoneySettingsViewModel : BaseViewModel, ICommitableSetti
             .Build()
             .ApplySettings();
         Tracer.TraceInformation($"{GetType().Name} in {nameof(Commit)}() after ApplyChanges()");
+        _initialIsEnabled = IsEnabled;
         // The applied values may differ from the fields cached here, so every binding is
         // refreshed.
         RaiseAllPropertiesChanged();
@@ -470,7 +471,7 @@ public sealed class SafeMoneySettingsViewModel : BaseViewModel, ICommitableSetti
 
     private void TryShowFeedbackNotification()
     {
-        // Feedback is requested only when the mode was on at construction and is off now.
+        // Feedback is requested only when the mode was on at the last commit and is off now.
         if (!_initialIsEnabled || IsEnabled)
         {
             Tracer.TraceInformation($"ShowFeedbackNotification not showing, initialIsEnabled: {_initialIsEnabled} current IsEnabled: {IsEnabled}");
