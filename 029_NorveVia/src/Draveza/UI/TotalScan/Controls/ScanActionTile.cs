@@ -90,15 +90,13 @@ public sealed class ScanActionTile : ContentControl
     /// <summary>
     /// The state, mode and tags callbacks and template application all call this, so the order in
     /// which bindings arrive does not matter. With null or empty tags, or mode zero,
-    /// IsFooterVisible keeps its last value and is not reset to false.
+    /// IsFooterVisible is set to false.
     /// </summary>
     private void UpdateTaskIsCompleted()
     {
         var tags = Tags;
-        if (tags is not null && tags.Any() && StatusBarFeatureMode != 0)
-        {
-            IsFooterVisible = TotalScanService.CheckTaskIsFinished(ScanTaskState);
-        }
+        IsFooterVisible = tags is not null && tags.Any() && StatusBarFeatureMode != 0
+            && TotalScanService.CheckTaskIsFinished(ScanTaskState);
     }
 
     public string TaskName
