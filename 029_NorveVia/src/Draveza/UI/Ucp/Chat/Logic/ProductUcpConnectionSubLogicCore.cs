@@ -198,6 +198,8 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
 			_statisticsSink.Finish();
 			_loginSession?.Reset();
 			_registrationSession?.Reset();
+			_accountExistenceCheckerSession.Do(session => session.Reset());
+			_accountExistenceCheckerSession = NorveVia.UI.Framework.Eka.Optional.Option<UcpAccountExistenceCheckerService>.None;
 
 			base.StopUcpConnectionCore();
 		}
