@@ -521,6 +521,7 @@ namespace NorveVia.Kis.UI.Ucp.Chat.Logic
             // The scenario is set before SSO starts so statistics sent from its callbacks are
             // attributed to login, unless profile creation later switches it to registration.
             _ucpScenarioType = UcpScenarioType.Login;
+            _isSingleSignOnRegionAlreadySelected = false;
             _ucpSingleSignOnService.PerformSingleSignOn(identityProviderId, this);
         }
 
