@@ -236,15 +236,15 @@ namespace NorveVia.Kis.UI.Vpn.AdvancedSettings.ViewModel
 
         private void CommitEditItem()
         {
-            // The URL is normalized first, so both the lookup and the saved value use the primary
-            // domain.
+            // The URL is normalized first, so the saved value uses the primary domain.
             EditItem.EnsureUrlContainsOnlyPrimaryDomain();
 
-            var existingItemIndex = Items.IndexOf(
-                item => StringComparer.OrdinalIgnoreCase.Compare(item.Url, EditItem.Url) == 0);
+            var existingItemIndex = ListEditionState == ListEditionState.Edit
+                ? _items.IndexOf(SelectedItem)
+                : -1;
 
-            // Add always appends. Edit replaces the entry whose URL matches ignoring case, or
-            // appends when none matches.
+            // Add always appends. Edit replaces the selected entry, or appends when it is no
+            // longer listed.
             if (ListEditionState == ListEditionState.Add || existingItemIndex < 0)
             {
                 _items.Add(EditItem);
