@@ -93,6 +93,7 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.Controls
         private IPresenter _presenter;
         private WifiDrawer _drawer;
         private Canvas _chartCanvas;
+        private AccessPointViewModel[] _subscribedAccessPoints = new AccessPointViewModel[0];
 
         static WifiChart()
         {
@@ -106,6 +107,7 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.Controls
             Loaded += OnLoaded;
             Unloaded += OnUnloaded;
             SizeChanged += OnSizeChanged;
+            SetValue(DrawersProperty, new ObservableCollection<IBaseComponent>());
 
             _tracer = ComponentTracer.Get("WiFiAnalyzerChart", $"{_chartId}.");
             // Gives a trailing redraw after 200 ms, run on the UI thread, so a burst of resize
@@ -193,6 +195,8 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.Controls
                     ap.PropertyChanged += chart.OnAccessPointChanged;
                 }
             }
+
+            chart._subscribedAccessPoints = newAccessPoints?.ToArray() ?? new AccessPointViewModel[0];
         }
 
         private static void BandChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
@@ -227,7 +231,7 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.Controls
 
         private void OnAccessPointCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs changedEvent)
         {
-            // Only Add and Remove adjust item subscriptions. Replace, Move and Reset change none.
+            // Move changes no item subscriptions.
             switch (changedEvent.Action)
             {
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Add:
@@ -251,10 +255,40 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.Controls
 
                     break;
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Replace:
+                    if (changedEvent.OldItems != null)
+                    {
+                        foreach (var ap in changedEvent.OldItems)
+                        {
+                            ((AccessPointViewModel)ap).PropertyChanged -= OnAccessPointChanged;
+                        }
+                    }
+
+                    if (changedEvent.NewItems != null)
+                    {
+                        foreach (var ap in changedEvent.NewItems)
+                        {
+                            ((AccessPointViewModel)ap).PropertyChanged += OnAccessPointChanged;
+                        }
+                    }
+
+                    break;
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Move:
+                    break;
                 case System.Collections.Specialized.NotifyCollectionChangedAction.Reset:
+                    foreach (var ap in _subscribedAccessPoints)
+                    {
+                        ap.PropertyChanged -= OnAccessPointChanged;
+                    }
+
+                    foreach (var ap in (ObservableCollection<AccessPointViewModel>)sender)
+                    {
+                        ap.PropertyChanged += OnAccessPointChanged;
+                    }
+
                     break;
             }
+
+            _subscribedAccessPoints = ((ObservableCollection<AccessPointViewModel>)sender).ToArray();
 
             // Every action redraws, with the action name in the reason, e.g. "access point
             // collection changed (Add)".
@@ -282,6 +316,7 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.Controls
             // outside that window.
             _presenter = new WpfCanvasPresenter(_chartCanvas);
             _drawer = new WifiDrawer(_presenter, this.Settings, Drawers, _chartId);
+            AccessPointsChanged(this, new DependencyPropertyChangedEventArgs(AccessPointsProperty, AccessPoints, AccessPoints));
 
             Draw(OnLoadedRedrawReason);
         }
@@ -290,18 +325,13 @@ namespace NorveVia.Kis.UI.WiFiAnalyzer.Controls
         {
             _tracer.TraceInformation("WifiChart was unloaded");
 
-            // The chart unhooks its own events, so this instance does not rebuild or redraw on a
-            // later Loaded or resize.
-            Loaded -= OnLoaded;
-            Unloaded -= OnUnloaded;
-            SizeChanged -= OnSizeChanged;
 
             // Cancelled before the drawer is disposed, so a pending timed redraw does not reach
             // it. Draw also returns once _drawer is null.
             _deferredAction.Cancel();
             // Goes through AccessPointsChanged, which detaches the chart from the collection and
             // from every item.
-            AccessPoints = null;
+            AccessPointsChanged(this, new DependencyPropertyChangedEventArgs(AccessPointsProperty, AccessPoints, null));
 
             _presenter.Dispose();
             _drawer.Dispose();
