@@ -88,13 +88,22 @@ namespace NorveVia.Kis.UI.Actors
         // Messages are handled one at a time in posting order; the loop blocks until an item
         // arrives or adding is completed.
         foreach (KeyValuePair<IActor, Message>msg in Queue.GetConsumingEnumerable()) 
-          msg.Key.OnMessage(msg.Value);
+        {
+          try
+          {
+            msg.Key.OnMessage(msg.Value);
+          }
+          catch (Exception ex)
+          {
+            ex.TraceExceptionSuppressed("Actor");
+          }
+        }
 
         Trace.TraceInformation("RouteMessages finish");
       }
       catch (Exception ex)
       {
-        // An exception from any handler ends the loop, so no later message is handled on this
+        // An exception outside a handler ends the loop, so no later message is handled on this
         // thread.
         ex.TraceExceptionSuppressed("Actor");
       }
