@@ -177,7 +177,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
             // "hxxp://domain.name//pathToArc1.zip//nestedArc2.zip//notexeFile.cs.txt.exe",
             // where "hxxp://domain.name" - current url,
             // "//" - service symbol for separating objectname on parts
-            // the first part after the url (pathToArc1.zip) is taken as the object in archive
+            // all parts after the url (pathToArc1.zip//nestedArc2.zip//notexeFile.cs.txt.exe) are taken as the object in archive
 
             const int nonArchiveItemsCount = 2;
             if (downloadedObjectInfo.Length < 3)
@@ -187,7 +187,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
 
             isObjectArchive = true;
             objectName = downloadedObjectInfo[0] + "//" + downloadedObjectInfo[1];
-            containedObjectName = downloadedObjectInfo[nonArchiveItemsCount];
+            containedObjectName = string.Join("//", downloadedObjectInfo, nonArchiveItemsCount, downloadedObjectInfo.Length - nonArchiveItemsCount);
         }
     }
 }
