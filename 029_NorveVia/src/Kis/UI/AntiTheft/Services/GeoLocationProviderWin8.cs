@@ -95,6 +95,8 @@ namespace NorveVia.Kis.UI.AntiTheft.Services
             var geoLocation = new GeoLocation();
 
             ILocation? locationService = null;
+            using var waitingForTerminalStatus = new AutoResetEvent(false);
+            using var waitingForCoordinates = new AutoResetEvent(false);
             try
             {
                 // Creates the Location API COM object by CLSID; an exception here is caught below
@@ -102,8 +104,6 @@ namespace NorveVia.Kis.UI.AntiTheft.Services
                 Type locObjType = Type.GetTypeFromCLSID(LocationApiGuids.CLSID_Location);
                 locationService = (ILocation?)Activator.CreateInstance(locObjType);
 
-                var waitingForTerminalStatus = new AutoResetEvent(false);
-                var waitingForCoordinates = new AutoResetEvent(false);
                 var locationObserver = new LocationEvents(waitingForTerminalStatus, waitingForCoordinates);
 
                 ThrowOnError(() =>
