@@ -177,9 +177,9 @@ namespace NorveVia.Kis.UI.AntiTheft.ViewModel
             // connection.
             if (!IsInPromo() && !_feature.IsBlocked && isUcpAvailable)
             {
-                // The connection-lost warning needs both a registered connection and the feature
+                // The connection-lost warning needs a connection that is not registered and the feature
                 // enabled in settings.
-                if (isUcpRegistered && _settingsController.GetSettings().IsEnabled)
+                if (!isUcpRegistered && _settingsController.GetSettings().IsEnabled)
                     Warnings.Add(AntiTheftWarning.InternetConnectionLost);
 
                 if (!_locationServiceIsEnabled)
@@ -192,7 +192,7 @@ namespace NorveVia.Kis.UI.AntiTheft.ViewModel
 
         /// <summary>
         /// Maps a connection status to (available, registered); for example Disconnected gives
-        /// (true, false), which shows the location warning but not the connection-lost one.
+        /// (true, false), which allows the connection-lost warning.
         /// </summary>
         private (bool IsUcpAvailable, bool isUcpRegistered) GetStateFromUcpConnectionStatus()
         {
