@@ -331,7 +331,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
                     Executers.InUiAsync(() =>
                     {
                         ResetSnapshotList(snapshots);
-                        SelectedSnapshot = SnapshotList.LastOrDefault();
+                        SelectedSnapshot = SnapshotList.Count > 0 ? SnapshotList.Last() : (DateTime?)null;
                     });
                 }
                 else
@@ -420,7 +420,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
                 _currentSnapshotView = null;
                 _restoreFilesViewModel?.Reset();
                 _restoreFilesViewModel = null;
-                _fileList.Clear();
+                _fileList = [];
             });
         }
 
