@@ -100,16 +100,17 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
 
             // UseShellExecute lets the shell open the folder path in its default handler instead
             // of treating it as an executable.
-            var process = new Process
+            using (var process = new Process
             {
                 StartInfo =
                 {
                     UseShellExecute = true,
                     FileName = path
                 }
-            };
-
-            process.Start();
+            })
+            {
+                process.Start();
+            }
         }
 
         private readonly RestoreTask _restoreTask;
