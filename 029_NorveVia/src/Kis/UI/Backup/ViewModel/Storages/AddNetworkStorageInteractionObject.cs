@@ -138,6 +138,10 @@ public sealed class AddNetworkStorageInteractionObject : InteractionObject
                         Error = _createNetworkStorage(path, accessSettings);
                     }
                 }
+                catch (Exception)
+                {
+                    Error = BackupError.StoragePathInvalid;
+                }
                 finally
                 {
                     // This runs even if the check or creation throws. Success closes the
