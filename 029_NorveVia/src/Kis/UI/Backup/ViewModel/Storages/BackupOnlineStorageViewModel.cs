@@ -183,10 +183,15 @@ public sealed class BackupOnlineStorageViewModel : BaseBackupStorageViewModel
     {
         TraceInformation("Cancel authorization command was called");
         _isStopping = true;
+        _cancelAuthorizationCommand.RaiseCanExecuteChanged();
         Task
             .Factory
             .StartNew(Storage.StopAuthorization)
-            .ContinueOnUi(() => _isStopping = false);
+            .ContinueOnUi(() =>
+            {
+                _isStopping = false;
+                _cancelAuthorizationCommand.RaiseCanExecuteChanged();
+            });
     }
 
     private void UpdateStorage()
