@@ -15,7 +15,7 @@ public sealed class BackupStorageViewModelComparer : IEqualityComparer<Storage>
             || x is not null
             && y is not null
             && x.Type == y.Type
-            && x.StorageId.Equals(y.StorageId, StringComparison.OrdinalIgnoreCase);
+            && string.Equals(x.StorageId, y.StorageId, StringComparison.OrdinalIgnoreCase);
     }
 
     public int GetHashCode(Storage obj)
