@@ -147,7 +147,10 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
 					var error = Cleanup( false, out _ );
 					if( error != BackupError.Ok )
 					{
-						viewLauncher.ShowStorageErrorDialog( Storage.Name, StorageErrorDialogMode.Cleanup, error );
+						Executers.InUiSync( () =>
+						{
+							viewLauncher.ShowStorageErrorDialog( Storage.Name, StorageErrorDialogMode.Cleanup, error );
+						} );
 					}
 				}
 				finally
