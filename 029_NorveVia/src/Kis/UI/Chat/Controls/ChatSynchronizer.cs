@@ -51,6 +51,6 @@ public static class ChatSynchronizer
         // Runs synchronously on the UI thread, because reading HasPendingMessages asserts it.
         return NorveVia.UI.Framework.Threading.Executing.Executers.InUiSync(() => $"HasPendingMessages={HasPendingMessages} " +
                                                                          $"Count={ChatControls.Count} " +
-                                                                         $"[{string.Join(", ", ChatControls.Select(x => $"(hc={x.GetHashCode()} IsLoaded={x.IsLoaded} HasPendingMessages={HasPendingMessages})"))}]");
+                                                                         $"[{string.Join(", ", ChatControls.Select(x => $"(hc={x.GetHashCode()} IsLoaded={x.IsLoaded} HasPendingMessages={x.HasPendingMessages})"))}]");
     }
 }
