@@ -46,7 +46,7 @@ namespace NorveVia.Kis.UI.Chat.Controls.Notification
                 {
                     Duration = TimeSpan.FromMilliseconds(400),
                     FillBehavior = FillBehavior.Stop,
-                    From = ActualHeight,
+                    From = e.PreviousSize.Height,
                     To = _stopHeight
                 };
 
