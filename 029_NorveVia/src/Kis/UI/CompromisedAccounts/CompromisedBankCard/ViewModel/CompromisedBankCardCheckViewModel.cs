@@ -207,6 +207,8 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel
       this.StopProgressBar();
       // Set before GoBack so that a late FillResult sees Cancelled and drops the result.
       this.ListState = ListState.Cancelled;
+      // Wakes a success path still waiting on the stopped timer; it then sees Cancelled and returns.
+      this._waitEvent.Set();
       this._navigationService.GoBack();
     }
 
