@@ -114,7 +114,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
                 : createZalsalioPromoNotification();
 
             var isComponentUnavailable = !featuresProvider.GetFeatureById(FeatureId.Aitask_CompromisedAccountCheck).IsAvailableAndNotBlocked();
-            _settings = isComponentUnavailable ? settingsManager.CompromisedAccountsSettings : null;
+            _settings = isComponentUnavailable ? null : settingsManager.CompromisedAccountsSettings;
             if (_settings != null)
             {
                 _settings.IsBulkApply = true;
