@@ -48,6 +48,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
         public readonly TimeSpan _earlyCompletionDelay = TimeSpan.FromSeconds(0.5);
         private readonly bool _shouldEnableRegularCheck;
         private NavigationContext _navigationContext;
+        private volatile int _checkGeneration;
 
         public CompromisedAccountsCheckViewModel(
             BackNavigationService navigationService,
@@ -199,6 +200,11 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
             // bar.
             Task.Factory.StartNew(CompletedCheckProgressBar).ContinueOnUi(() =>
             {
+                if (ListState == ListState.Cancelled)
+                {
+                    return;
+                }
+
                 Tracer.TraceInformation("Filling new breach read data");
                 var newCheckResultViewModel =
                     _checkResultViewModelFactory.Create(breachReadData, _purchaseScenarioHolder.CurrentScenario);
@@ -231,7 +237,10 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
             Tracer.TraceInformation($"Checking user account {account.ToSensitiveTracesRepresentation()}");
             _listener.Detach();
             ListState = ListState.Loading;
-            _checkerService.CheckAccount(account, UserLoginType.kEmail, OnSuccess, OnFailure);
+            var checkGeneration = ++_checkGeneration;
+            _checkerService.CheckAccount(account, UserLoginType.kEmail,
+                (a, d) => { if (checkGeneration == _checkGeneration) OnSuccess(a, d); },
+                (a, r) => { if (checkGeneration == _checkGeneration) OnFailure(a, r); });
             _progressBarTimer.Start();
         }
 
@@ -248,8 +257,8 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedEmail.ViewModel
             Task.Factory.StartNew(() => CompletedCheckProgressBar()).ContinueOnUi(() =>
             {
                 BreachAccount = breachAccount;
-                ListState = ListState.Error;
                 IsReliable = _checkerService.IsReliablyIdentifyingAccountName(breachAccount, UserLoginType.kEmail);
+                ListState = ListState.Error;
             });
         }
 
