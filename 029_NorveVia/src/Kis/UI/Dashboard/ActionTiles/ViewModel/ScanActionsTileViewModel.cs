@@ -129,7 +129,7 @@ namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel
                 FullScan.TaskStateChanged += ScanTask_TaskStateChanged;
                 CriticalScan.TaskStateChanged += ScanTask_TaskStateChanged;
                 _scanInfoProviderService.StateChanged += OnActiveTasksCountChanged;
-                _scanTaskManager.TaskListChanged += RecalculateState;
+                _scanTaskManager.TaskListChanged += OnTaskListChanged;
                 _productFeature.StateChanged += OnFeatureStateChanged;
                 UpdateTileState();
             });
@@ -146,7 +146,7 @@ namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel
                 Tracer.TraceInformation(
                     $"Scan actions tile deactivated. Stack trace: {Environment.StackTrace}");
                 _productFeature.StateChanged -= OnFeatureStateChanged;
-                _scanTaskManager.TaskListChanged -= RecalculateState;
+                _scanTaskManager.TaskListChanged -= OnTaskListChanged;
                 _scanInfoProviderService.StateChanged -= OnActiveTasksCountChanged;
                 if (FullScan != null)
                 {
@@ -249,6 +249,21 @@ namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel
             UpdateTileState();
         }
 
+        private void OnTaskListChanged()
+        {
+            if (FullScan != null)
+            {
+                FullScan.TaskStateChanged -= ScanTask_TaskStateChanged;
+            }
+            if (CriticalScan != null)
+            {
+                CriticalScan.TaskStateChanged -= ScanTask_TaskStateChanged;
+            }
+            RecalculateState();
+            FullScan.TaskStateChanged += ScanTask_TaskStateChanged;
+            CriticalScan.TaskStateChanged += ScanTask_TaskStateChanged;
+        }
+
         private void Initialize()
         {
             Tracer.TraceInformation(
@@ -261,6 +276,12 @@ namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel
             _fullScan = _scanTaskViewModelFactory
                 .CreateScanTaskViewModel(_scanTaskManager.FullScan);
             _idleScan = _scanTaskViewModelFactory.CreateScanTaskViewModel(_scanTaskManager.IdleScan);
+            _removablesScan = null;
+            _qScan = null;
+            _vulnerabilityScan = null;
+            _customAreaScan = null;
+            _advancedDisinfection = null;
+            _contextScans = null;
 
             if (_scanTaskManager.RemovableScan != null)
             {
