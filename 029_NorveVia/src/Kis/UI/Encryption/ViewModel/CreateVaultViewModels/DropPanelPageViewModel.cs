@@ -147,22 +147,28 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels
                 // Waiting on the add happens on a worker so the UI thread stays responsive.
                 System.Threading.Tasks.Task.Factory.StartNew(() =>
                 {
-                    var task = _vaultCreationSession.AddFilesAsync(files);
-
-                    // The busy indicator appears only if the add takes longer than 100 ms, so
-                    // quick adds never show it.
-                    if (!task.Wait(100))
+                    try
                     {
-                        this.IsBusy = true;
-                        // CanExecute is re-queried on the UI thread so that bound controls disable
-                        // while busy.
-                        Executers.InUiSync(RaiseCommandsCanExecuteChanged);
-                    }
+                        var task = _vaultCreationSession.AddFilesAsync(files);
 
-                    task.Wait();
-                    // Completion is marshalled back to the UI thread because it raises property
-                    // and command notifications.
-                    Executers.InUiSync(UpdateFileItemsComplate);
+                        // The busy indicator appears only if the add takes longer than 100 ms, so
+                        // quick adds never show it.
+                        if (!task.Wait(100))
+                        {
+                            this.IsBusy = true;
+                            // CanExecute is re-queried on the UI thread so that bound controls disable
+                            // while busy.
+                            Executers.InUiSync(RaiseCommandsCanExecuteChanged);
+                        }
+
+                        task.Wait();
+                    }
+                    finally
+                    {
+                        // Completion is marshalled back to the UI thread because it raises property
+                        // and command notifications.
+                        Executers.InUiSync(UpdateFileItemsComplate);
+                    }
                 });
             }
         }
