@@ -109,6 +109,11 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels
 
         private void OnFilesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                _contentSizeInBytes = _filesForVault.Sum(fi => (long)fi.Size);
+            }
+
             // A replace carries both NewItems and OldItems, so both branches can run for one
             // change.
             if (e.NewItems != null && e.NewItems.Count > 0)
