@@ -187,6 +187,7 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
 				// DiskStatus is derived from Health, so bindings to it must be refreshed whenever
 				// Health changes.
 				RaisePropertyChanged(nameof(DiskStatus));
+				RaisePropertyChanged(nameof(IsBackupAvailable));
 				RaisePropertyChanged(nameof(Health));
 			}
 		}
@@ -215,6 +216,7 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
 
 				_powerCycleCountIsAvailable = value;
 				RaisePropertyChanged(nameof(PowerCycleCountIsAvailable));
+				RaisePropertyChanged(nameof(IsCountersAvailable));
 			}
 		}
 
@@ -242,6 +244,7 @@ namespace NorveVia.Kis.UI.HardDriveHealthMonitor.ViewModel
 
 				_powerOnHoursIsAvailable = value;
 				RaisePropertyChanged(nameof(PowerOnHoursIsAvailable));
+				RaisePropertyChanged(nameof(IsCountersAvailable));
 			}
 		}
 
