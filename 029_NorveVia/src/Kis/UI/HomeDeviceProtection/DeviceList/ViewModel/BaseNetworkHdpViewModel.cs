@@ -127,8 +127,8 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
 		#region Internal members
 
 		/// <summary>
-		/// Updates the state of the same network in place. The returned task finishes only when
-		/// OnNetworkConnectionStateChanged completes tcs.
+		/// Updates the state of the same network in place. When the update is applied, the returned
+		/// task finishes only when OnNetworkConnectionStateChanged completes tcs.
 		/// </summary>
 		internal Task RefreshConnectedState(NetworkConnectionState connectionState)
 		{
@@ -156,6 +156,10 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
 						RaisePropertyChanged(nameof(AdapterName));
 						RaisePropertyChanged(nameof(IsAdapterDefined));
 						OnNetworkConnectionStateChanged(tcs);
+					}
+					else
+					{
+						tcs.TrySetResult(false);
 					}
 				});
 			return tcs.Task;
