@@ -451,9 +451,12 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
             _networkConnectionState = networkConnectionState;
 
             // These setters raise change notifications only when a value actually changes. State
-            // is not recalculated here.
+            // is recalculated after them.
             IsGatewayDevice = _deviceInformation.IsGatewayDevice(_networkConnectionState);
             IsDefinedMainRouter = _deviceInformation.IsDefinedMainRouter(_networkConnectionState);
+            State = CalculateState(_deviceInformation);
+            RaisePropertyChanged(nameof(State));
+            _changeDeviceTypeCommand.RaiseCanExecuteChanged();
         }
 
         private void ChangeDeviceInfo(UserProvidedDeviceInformation userDeviceInformation)
