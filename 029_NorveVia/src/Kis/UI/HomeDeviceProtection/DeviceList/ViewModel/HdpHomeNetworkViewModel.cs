@@ -342,6 +342,8 @@ public sealed class HdpHomeNetworkViewModel : BaseNetworkHdpViewModel, IHdpHomeN
 				},
 				DispatcherPriority.Normal);
 
+		tcs.Task.ContinueWith(_ => linkedToken.Dispose());
+
 		return tcs.Task;
 	}
 
