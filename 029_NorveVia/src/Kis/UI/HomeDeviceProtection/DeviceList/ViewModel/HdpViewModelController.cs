@@ -378,8 +378,14 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
             Guard.AssertIsUiThread();
             Tracer.TraceInformation("Start handling HdpAvailabilityUpdated event.");
 
+            var previousBlockingState = BlockingState;
             IsHdpEnabled = eventArgs.IsHdpEnabled;
             BlockingState = eventArgs.HdpBlockingState;
+
+            if (previousBlockingState != BlockingState)
+            {
+                UpdateCurrentViewModel(_selectedNetwork?.NetworkConnection);
+            }
         }
 
         private void OnNetworksChanged(object sender, IReadOnlyCollection<NetworkConnectionState> newMeshNetworks)
