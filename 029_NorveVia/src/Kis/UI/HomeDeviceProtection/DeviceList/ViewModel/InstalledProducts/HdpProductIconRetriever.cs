@@ -7,6 +7,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Media;
 using NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection;
+using NorveVia.UI.Core.Extensions;
 using NorveVia.UI.Core.Localization;
 using NorveVia.UI.Core.Localization.MultipleDpiSupport;
 using NorveVia.UI.Core.Localization.Resources;
@@ -33,8 +34,8 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel.InstalledPro
         }
 
         /// <summary>
-        /// Returns an already completed task: the cached icon for the path picked from the list, or
-        /// else the default icon. An empty list maps to the default key, so once the default icon
+        /// Returns an already completed task: the icon for the path picked from the list, loaded and
+        /// cached on first use, or else the default icon. An empty list maps to the default key, so once the default icon
         /// is loaded it comes from the cache.
         /// </summary>
         public Task<ImageSource> GetIcon(IList<string> iconPaths)
@@ -47,7 +48,37 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel.InstalledPro
                 return task;
             }
 
+            if (iconPaths.Count > 0)
+            {
+                return LoadIcon(iconPath);
+            }
+
             return GetDefaultIcon();
+        }
+
+        private Task<ImageSource> LoadIcon(string iconPath)
+        {
+            try
+            {
+                // The home device registry returns the icon's bytes for the chosen path.
+                var icon = BitmapImageExtensions.ToBitmapImage(_homeDeviceRegistry.GetProductIcon(iconPath)?.ToArray());
+                if (icon == null)
+                {
+                    _tracer.TraceError($"Icon data is empty for {iconPath}");
+                    return GetDefaultIcon();
+                }
+
+                _iconCache.TryAdd(iconPath, icon);
+                _tracer.TraceInformation($"Icon is loaded and added to cache {iconPath}");
+                var completionSource = new TaskCompletionSource<ImageSource>();
+                completionSource.SetResult(icon);
+                return completionSource.Task;
+            }
+            catch (Exception e)
+            {
+                _tracer.TraceError($"Icon could not be loaded from file {iconPath}: {e.Message}");
+                return GetDefaultIcon();
+            }
         }
 
         private bool TryGetFromCache(string iconPath, out Task<ImageSource> task)
