@@ -44,8 +44,12 @@ namespace NorveVia.Kis.UI.HybridLicenseActivation.Chat.Messages.Migration
                 }
             );
 
-            _canReject = new Lazy<bool>(() => Handler.CanRejectMigration());
-            Tracer.TraceInformation($"Can reject: {_canReject}");
+            _canReject = new Lazy<bool>(() =>
+            {
+                var canReject = Handler.CanRejectMigration();
+                Tracer.TraceInformation($"Can reject: {canReject}");
+                return canReject;
+            });
         }
 
         /// <summary>
