@@ -244,6 +244,7 @@ namespace NorveVia.Kis.UI.Ipm.MidTerm.ViewModel
             // Unsubscribe before dropping the behaviour so late changes from it are ignored.
             _storedCollapsedContentBehavior.Do(behavior => behavior.PropertyChanged -= OnStoredCollapsedContentBehaviorChanged);
             _storedCollapsedContentBehavior = Option.None<StoredCollapsedContentBehavior<MidTermUpgrade>>();
+            RaisePropertyChanged(nameof(ToggleCommand));
 
             _midTermUpgradeContent = Option.None<MidTermUpgrade>();
 
