@@ -169,10 +169,13 @@ public sealed class RetailToSubscriptionProfilePanelViewModel : BaseViewModel, I
         var ipmContentId = _ipmContent
             .Lift(content => ((CustomizableItem)content).ContentId);
 
-        builder.SetData(new UiStatisticsIpmData
+        if (Guid.TryParse(ipmContentId.Value, out var contentId))
         {
-            ContentID = Guid.Parse(ipmContentId.Value)
-        });
+            builder.SetData(new UiStatisticsIpmData
+            {
+                ContentID = contentId
+            });
+        }
     }
 
     /// <summary>
