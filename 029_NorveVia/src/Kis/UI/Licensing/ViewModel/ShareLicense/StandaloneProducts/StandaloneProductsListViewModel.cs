@@ -60,8 +60,8 @@ namespace NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.StandaloneProducts
 
         public void Activate()
         {
-            SubscribeOnFeaturesAvailabilityChanges();
             Products.ForEach(product => product.Activate());
+            SubscribeOnFeaturesAvailabilityChanges();
         }
 
         public void Deactivate()
@@ -159,6 +159,7 @@ namespace NorveVia.Kis.UI.Licensing.ViewModel.ShareLicense.StandaloneProducts
 
         private void RemoveStandaloneProduct(int currentPosition)
         {
+            Products[currentPosition].Deactivate();
             Products.RemoveAt(currentPosition);
             _productIndexes.RemoveAt(currentPosition);
             RaisePropertyChanged(nameof(IsVisible));
