@@ -305,8 +305,8 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
                             // lists at MaxNotificationsToShow or fewer.
                             if (targetCollection.Count > MaxNotificationsToShow)
                             {
-                                _visibleNotifications.Remove(_visibleNotifications.Last());
-                                targetCollection.Remove(targetCollection.Last());
+                                _visibleNotifications.RemoveAt(_visibleNotifications.Count - 1);
+                                targetCollection.RemoveAt(targetCollection.Count - 1);
                             }
                         }
                     }
