@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using NorveVia.Kis.UI.Chat.ViewModel.Notifications;
 using NorveVia.Platform.UI.Shell.TotalScan;
@@ -203,9 +204,17 @@ namespace NorveVia.Kis.UI.Onboarding.Messages.ScanMessage
             Progress = (double)CompletedTaskCount / TaskCount;
             if (Progress == 1d)
             {
+                // Moves to the finished state half a second later without blocking the calling thread.
+                FinishAfterDelay();
+            }
+        }
+
+        private async void FinishAfterDelay()
+        {
+            await Task.Delay(_completionDelay);
+            if (Progress == 1d)
+            {
                 TotalScanState = TotalScanState.Finished;
-                // Blocks the calling thread for half a second after the state changes to finished.
-                Thread.Sleep(_completionDelay);
             }
         }
     }
