@@ -181,7 +181,8 @@ namespace NorveVia.Kis.UI.ParentalControl.Service
                 if (null != newUserAccountInfo)
                 {
                     accountInfo.UserUniqueName = newUserAccountInfo.UserUniqueName;
-                    accountInfo.UserDisplayName = newUserAccountInfo.UserDisplayName;
+                    string alias = GetUserAlias(accountInfo.UserId, GetOrUpdateSettings());
+                    accountInfo.UserDisplayName = string.IsNullOrEmpty(alias) ? newUserAccountInfo.UserDisplayName : alias;
                     accountInfo.Icon = newUserAccountInfo.Icon;
                     accountInfo.IsAdmin = newUserAccountInfo.IsAdmin;
                 }
