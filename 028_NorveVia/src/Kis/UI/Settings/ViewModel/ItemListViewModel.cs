@@ -144,8 +144,8 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         }
 
         /// <summary>
-        /// Keeps per-item subscriptions in line with adds, removes and replaces; Reset and Move are
-        /// not handled, so items cleared by Reset stay subscribed.
+        /// Keeps per-item subscriptions in line with adds, removes, replaces and resets; Move needs
+        /// none. Items cleared by Reset are not reported, so they detach on their next change.
         /// </summary>
         private void OnItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
@@ -153,7 +153,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
             {
                 case NotifyCollectionChangedAction.Add:
                     e.NewItems.Cast<INotifyPropertyChanged>()
-                        .ForEach(newItem => newItem.PropertyChanged += OnItemPropertyChanged);
+                        .ForEach(newItem => { newItem.PropertyChanged -= OnItemPropertyChanged; newItem.PropertyChanged += OnItemPropertyChanged; });
                     break;
                 case NotifyCollectionChangedAction.Remove:
                     e.OldItems.Cast<INotifyPropertyChanged>()
@@ -163,7 +163,11 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
                     e.OldItems.Cast<INotifyPropertyChanged>()
                         .ForEach(oldItem => oldItem.PropertyChanged -= OnItemPropertyChanged);
                     e.NewItems.Cast<INotifyPropertyChanged>()
-                        .ForEach(newItem => newItem.PropertyChanged += OnItemPropertyChanged);
+                        .ForEach(newItem => { newItem.PropertyChanged -= OnItemPropertyChanged; newItem.PropertyChanged += OnItemPropertyChanged; });
+                    break;
+                case NotifyCollectionChangedAction.Reset:
+                    ((IEnumerable<TListItem>)sender)
+                        .ForEach(item => { item.PropertyChanged -= OnItemPropertyChanged; item.PropertyChanged += OnItemPropertyChanged; });
                     break;
             }
         }
@@ -233,6 +237,13 @@ namespace NorveVia.Kis.UI.Settings.ViewModel
         /// </summary>
         protected virtual void OnItemPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            var changedItem = sender as TListItem;
+            if (changedItem != null && !Items.Contains(changedItem))
+            {
+                changedItem.PropertyChanged -= OnItemPropertyChanged;
+                return;
+            }
+
             switch (e.PropertyName)
             {
                 case nameof(CheckedListItemBase.Enabled):
