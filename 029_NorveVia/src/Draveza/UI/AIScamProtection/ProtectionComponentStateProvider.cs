@@ -41,8 +41,9 @@ public abstract class ProtectionComponentStateProvider : BaseScamProtectionFeatu
         this._protectionComponentInfoProvider.OnComponentStatusChanged += new Action<ProtectionComponentType, FeatureId, ComponentStatus>(this.OnComponentStatusChanged);
         ProtectionComponentExtendedState state = ProtectionComponentStateProvider.CalculateState(this._protectionComponentStatus.Status);
         // Set directly rather than through ExtendedState so the constructor raises no change
-        // event; the value is traced only when the previous value was the -1 marker.
-        if (Interlocked.Exchange(ref this._currentExtendedState, (int) state) >= 0)
+        // event, and only over the -1 marker, so a state the handler already stored is kept; the
+        // value is traced only when the marker was replaced.
+        if (Interlocked.CompareExchange(ref this._currentExtendedState, (int) state, -1) >= 0)
             return;
         this.Tracer.TraceInformation($"ExtendedState: {(object) state}");
     }
