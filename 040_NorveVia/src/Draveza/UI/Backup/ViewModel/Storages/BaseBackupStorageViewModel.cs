@@ -141,6 +141,10 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
             StorageSpace.PropertyChanged            += OnStorageSpacePropertyChanged;
             Storage.DataChanged                     += OnStorageDataChanged;
             _backupTaskProvider.BackupTaskListChanged += OnBackupTaskListChanged;
+            foreach (var task in BackupTasksOfStorage)
+            {
+                task.ProfileStateChanged += OnProfileStateChanged;
+            }
             BackupTaskListChanged();
         }
 
@@ -153,6 +157,10 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
             StorageSpace.PropertyChanged            -= OnStorageSpacePropertyChanged;
             Storage.DataChanged                     -= OnStorageDataChanged;
             _backupTaskProvider.BackupTaskListChanged -= OnBackupTaskListChanged;
+            foreach (var task in BackupTasksOfStorage)
+            {
+                task.ProfileStateChanged -= OnProfileStateChanged;
+            }
         }
 
         public override bool Equals(object obj)
@@ -166,13 +174,11 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
 
             var other = (BaseBackupStorageViewModel)obj;
             // Two view models are equal when the ids match ignoring case or the locations name the
-            // same directory. The hash combines Id and Location case-sensitively, so two equal
-            // instances can hash differently; keep this in mind before using them as dictionary or
-            // set keys.
+            // same directory. Either match is enough, so the hash depends on the type only.
             return other.Id.Equals(Id, StringComparison.OrdinalIgnoreCase) || DirectoryNameComparer.Instance.Equals(other.Location, Location);
         }
 
-        public override int GetHashCode()   => HashCode.Combine(Id, Location);
+        public override int GetHashCode()   => GetType().GetHashCode();
 
         protected void TraceInformation(string message)
         {
