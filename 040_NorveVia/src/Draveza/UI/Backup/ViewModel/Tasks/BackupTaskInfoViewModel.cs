@@ -508,7 +508,7 @@ public sealed class BackupTaskInfoViewModel : BaseViewModel, IActivationAware
     /// <summary>
     /// Identity is the backup id, and Equals compares ids ignoring case.
     /// </summary>
-    public override int GetHashCode() => BackupTask.BackupId.GetHashCode();
+    public override int GetHashCode() => StringComparer.OrdinalIgnoreCase.GetHashCode(BackupTask.BackupId);
 
     public override bool Equals(object obj)
     {
