@@ -125,6 +125,10 @@ public sealed class AddNetworkStorageInteractionObject : InteractionObject
                         Error = _createNetworkStorage(path, accessSettings);
                     }
                 }
+                catch (Exception)
+                {
+                    Error = BackupError.StoragePathInvalid;
+                }
                 finally
                 {
                     // Runs even if the check throws; on success the interaction is completed on
