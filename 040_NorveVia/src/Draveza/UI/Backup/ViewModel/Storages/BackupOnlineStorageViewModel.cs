@@ -175,7 +175,12 @@ public sealed class BackupOnlineStorageViewModel : BaseBackupStorageViewModel
         TraceInformation("Cancel authorization command was called");
         // Set before the stop runs and cleared on the UI thread when it finishes.
         _isStopping = true;
-        Task.Factory.StartNew(Storage.StopAuthorization).ContinueOnUi(() => _isStopping = false);
+        _cancelAuthorizationCommand.RaiseCanExecuteChanged();
+        Task.Factory.StartNew(Storage.StopAuthorization).ContinueOnUi(() =>
+        {
+            _isStopping = false;
+            _cancelAuthorizationCommand.RaiseCanExecuteChanged();
+        });
     }
 
     private void UpdateStorage()
