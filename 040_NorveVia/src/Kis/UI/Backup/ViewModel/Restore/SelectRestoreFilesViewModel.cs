@@ -410,12 +410,13 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
 
 					TraceInformation("Loaded snapshots: [" + string.Join(", ", snapshots) + "]");
 
-					// Snapshots are assumed to be in ascending order, so LastOrDefault picks the
-					// newest one. Setting SelectedSnapshot triggers the file-list refresh.
+					// Snapshots are assumed to be in ascending order, so Last picks the newest one;
+					// an empty list selects none. Setting SelectedSnapshot triggers the file-list
+					// refresh.
 					InUiAsync(() =>
 					{
 						ResetSnapshotList(snapshots);
-						SelectedSnapshot = SnapshotList.LastOrDefault();
+						SelectedSnapshot = SnapshotList.Count > 0 ? SnapshotList.Last() : (DateTime?)null;
 					});
 				}
 				else
@@ -510,7 +511,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
 				_currentSnapshotView = null;
 				_restoreFilesViewModel?.Reset();
 				_restoreFilesViewModel = null;
-				_fileList.Clear();
+				_fileList = new();
 			});
 		}
 
