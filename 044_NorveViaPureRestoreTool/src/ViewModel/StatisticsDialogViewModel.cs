@@ -90,11 +90,13 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
             }
             
             // UseShellExecute is required to open a folder path rather than run it as a program.
-            Process process = new Process
+            using (Process process = new Process
             {
                 StartInfo = { UseShellExecute = true, FileName = fileName}
-            };
-            process.Start();
+            })
+            {
+                process.Start();
+            }
         }
     }
 }
