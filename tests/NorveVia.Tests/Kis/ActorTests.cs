@@ -22,6 +22,11 @@ namespace NorveVia.Tests.Kis
                 Received.Add((((Ping)message).N, Thread.CurrentThread.ManagedThreadId));
         }
 
+        private sealed class ThrowingActor : IActor
+        {
+            public void OnMessage(Message message) => throw new InvalidOperationException("handler failed");
+        }
+
         private static (int N, int ThreadId) Next(RecordingActor actor)
         {
             Assert.True(actor.Received.TryTake(out var item, TimeSpan.FromSeconds(5)), "no message arrived");
@@ -50,6 +55,17 @@ namespace NorveVia.Tests.Kis
             Assert.Equal(3, Next(second).N);
             // The queue is served in order, so nothing more for the removed actor can still be pending.
             Assert.Empty(first.Received);
+        }
+
+        [Fact]
+        public void Post_AfterAHandlerThrows_LaterMessagesAreStillHandled()
+        {
+            var recording = new RecordingActor();
+
+            Actor.Post(new ThrowingActor(), new Ping(1));
+            Actor.Post(recording, new Ping(2));
+
+            Assert.Equal((2, Actor.ThreadId), Next(recording));
         }
 
         [Fact]
