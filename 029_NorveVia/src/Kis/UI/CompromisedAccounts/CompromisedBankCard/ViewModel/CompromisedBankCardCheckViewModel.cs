@@ -137,6 +137,8 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel
       // only the view model swap and state change run on the UI thread.
       Task.Factory.StartNew((Action) (() => this.CompletedCheckProgressBar())).ContinueOnUi((Action) (() =>
       {
+        if (this.ListState == ListState.Cancelled)
+          return;
         this._tracer.TraceInformation("Filling new breach read data");
         this.CheckResultViewModel = this._bankCardResultViewModelFactory.Create(breachReadData);
         this.ListState = ListState.Filled;
