@@ -37,7 +37,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
         /// </summary>
         public DetectGroup DetectGroup => IsMonitoringSoftware ? DetectGroup.Monitoring : AskObjectAction.GetDetectGroup();
         public string DetectName => AskObjectAction.DetectName;
-        public string ObjectName => AskObjectAction.ObjectName;
+        public new string ObjectName => base.ObjectName;
 
         public ICommand InformationCommand { get; }
     }
