@@ -53,6 +53,7 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedPhoneNumber.ViewModel
             if (_checkerService.TryAttachListener(Login, LoginType, OnSuccess, OnFailure))
             {
                 ListState = CheckPhoneNumberOverviewDescriptionMode.Loading;
+                _progressBarAction.Execute();
             }
         }
 
