@@ -887,13 +887,13 @@ namespace NorveVia.Kis.UI.Services.Scan
 
             // If the provider is unavailable, _threatStatistics keeps its old reference, and this
             // reports no change.
-            bool hasChanged = !_threatStatistics.Equals(oldStatistics);
+            bool hasChanged = !Equals(_threatStatistics, oldStatistics);
 
             if (hasChanged)
-                _tracer.TraceDebug($"New statistics: {_threatStatistics.Dump()}");
+                _tracer.TraceDebug($"New statistics: {_threatStatistics?.Dump()}");
 
             _tracer.TraceMethodFinish(
-                $"Threats statistics {(hasChanged ? "" : "not ")}changed. ThreatsDetected: old={oldStatistics.ThreatsDetected} new={_threatStatistics.ThreatsDetected}");
+                $"Threats statistics {(hasChanged ? "" : "not ")}changed. ThreatsDetected: old={oldStatistics?.ThreatsDetected} new={_threatStatistics?.ThreatsDetected}");
             return hasChanged;
         }
     }
