@@ -33,7 +33,7 @@ namespace NorveVia.Setup.UI.InteropLayer
                 return;
             }
 
-            foreach (var t in _earlyTraceBuffer)
+            while (_earlyTraceBuffer.TryDequeue(out var t))
             {
                 _trace(t.Item2, t.Item1);
             }
@@ -58,6 +58,14 @@ namespace NorveVia.Setup.UI.InteropLayer
             else if (buffer != null)
             {
                 buffer.Enqueue(new Tuple<string, TraceEventType>(message, eventType));
+                // A flush that began meanwhile may have drained the buffer already; replay what it left.
+                if (_isSystemReadyForTracesAndErrors)
+                {
+                    while (buffer.TryDequeue(out var t))
+                    {
+                        _trace(t.Item2, t.Item1);
+                    }
+                }
             }
         }
     }
