@@ -278,9 +278,9 @@ namespace NorveVia.UI.Platform.Toasts
             {
                 if (string.IsNullOrEmpty(tag))
                 {
-                    // A tag is needed so the dismiss handler can remove the toast; untagged toasts
-                    // share this single tag.
-                    tag = "TemporaryToast";
+                    // A tag is needed so the dismiss handler can remove the toast; each untagged
+                    // toast gets its own, of at most 16 characters as before Windows 10 1703.
+                    tag = Guid.NewGuid().ToString("N").Substring(0, 16);
                 }
 
                 toastNotification.Dismissed += (sender, args) => { RemoveToast(tag); };
