@@ -30,13 +30,14 @@ namespace NorveVia.Kis.UI.Services.Encryption
 					// StateChanged never fires.
 					if (encryptionInstallationChecker.IsAnyEncryptionAvailable)
 					{
-						_challengeResponseService = challengeResponseServiceFactory.Invoke();
+						var challengeResponseService = challengeResponseServiceFactory.Invoke();
+						_challengeResponseService = challengeResponseService;
 						// A weak handler is used, so the service's event does not keep this proxy
 						// alive. The lambda detaches it once the target is gone.
 						_challengeResponseService.ActiveChallengeResponsesChanged
 							+= WeakEventHandler.Wrap(
 								OnActiveChallengeResponsesChanged,
-								eh => _challengeResponseService.ActiveChallengeResponsesChanged -= eh);
+								eh => challengeResponseService.ActiveChallengeResponsesChanged -= eh);
 						// Initial sync, so state present before subscribing is reflected and
 						// listeners are notified once.
 						OnActiveChallengeResponsesChanged();
