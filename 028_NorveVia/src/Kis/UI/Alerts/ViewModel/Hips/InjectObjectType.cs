@@ -14,8 +14,4 @@ public enum InjectObjectType : int
     /// Object is some code.
     /// </summary>
     Code = 1,
-
-    // Named by the unclassified alert (a process or a registry object): the next free values.
-    Process = 2,
-    Registry = 3,
 }
