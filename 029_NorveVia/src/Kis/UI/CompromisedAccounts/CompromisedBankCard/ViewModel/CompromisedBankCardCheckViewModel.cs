@@ -137,6 +137,8 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel
       // only the view model swap and state change run on the UI thread.
       Task.Factory.StartNew((Action) (() => this.CompletedCheckProgressBar())).ContinueOnUi((Action) (() =>
       {
+        if (this.ListState == ListState.Cancelled)
+          return;
         this._tracer.TraceInformation("Filling new breach read data");
         this.CheckResultViewModel = this._bankCardResultViewModelFactory.Create(breachReadData);
         this.ListState = ListState.Filled;
@@ -207,6 +209,8 @@ namespace NorveVia.Kis.UI.CompromisedAccounts.CompromisedBankCard.ViewModel
       this.StopProgressBar();
       // Set before GoBack so that a late FillResult sees Cancelled and drops the result.
       this.ListState = ListState.Cancelled;
+      // Wakes a success path still waiting on the stopped timer; it then sees Cancelled and returns.
+      this._waitEvent.Set();
       this._navigationService.GoBack();
     }
 
