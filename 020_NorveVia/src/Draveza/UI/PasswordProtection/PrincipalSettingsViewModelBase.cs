@@ -58,14 +58,6 @@ namespace NorveVia.Kis.UI.PasswordProtection
             AllAreas = new HashSet<PasswordAreas> { PasswordAreas.StopProtection, PasswordAreas.Uninstall, PasswordAreas.OpenReports, PasswordAreas.ExitApplication, PasswordAreas.SaveSettings, PasswordAreas.ExportSettings };
             _isNameInvalid = false;
 
-            // Edit mode is on when the view is read-only, when a custom login is given, or when an
-            // existing non-Everyone SID is shown. CanChange is true only outside edit mode, so
-            // only a fresh or Everyone entry lets the user pick a principal.
-            if (!IsReadOnly && string.IsNullOrEmpty(customPrincipal?.Login))
-                IsEditMode = principalSettings?.Principal?.Sid.Any() == true && !principalSettings.Principal.Sid.SequenceEqual(PrincipalInfoProvider.StringSidToBinarySid(new SecurityIdentifier(WellKnownSidType.WorldSid, null).Value));
-            else
-                IsEditMode = true;
-
             _backNavigationService = Guard.EnsureArgumentIsNotNull(backNavigationService);
             _applicationSettingsController = Guard.EnsureArgumentIsNotNull(applicationSettings);
             _passwordProtectionSettings = _applicationSettingsController.GetSettings().PasswordProtection;
@@ -91,6 +83,14 @@ namespace NorveVia.Kis.UI.PasswordProtection
             // not by comparing names.
             var everyoneSId = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
             _everyoneBinarySid = PrincipalInfoProvider.StringSidToBinarySid(everyoneSId.Value);
+
+            // Edit mode is on when the view is read-only, when a custom login is given, or when an
+            // existing non-Everyone SID is shown. CanChange is true only outside edit mode, so
+            // only a fresh or Everyone entry lets the user pick a principal.
+            if (!IsReadOnly && string.IsNullOrEmpty(customPrincipal?.Login))
+                IsEditMode = principalSettings?.Principal?.Sid.Any() == true && !IsEveryone;
+            else
+                IsEditMode = true;
 
             ChangeUserCommand = new DelegateCommand(() =>
             {
