@@ -146,9 +146,13 @@ public class StatisticsObtainingService : StatisticsLoader<PerUserStatisticsObta
                     group.First().AppPath);
             }).OrderByDescending(app => app.Duration);
 
-        // The total adds the clipped running time to the stored duration.
+        var replacedDuration = statistics.Applications
+            .Where(app => sessionIds.Contains(app.Uuid))
+            .Aggregate(TimeSpan.Zero, (duration, stats) => duration + stats.Duration);
+
+        // The total adds the clipped running time to the stored duration of the entries that were kept.
         return new ApplicationControlStatistics(
-            statistics.Duration + runningDuration,
+            statistics.Duration - replacedDuration + runningDuration,
             runningApplicationStatistics);
     }
 
