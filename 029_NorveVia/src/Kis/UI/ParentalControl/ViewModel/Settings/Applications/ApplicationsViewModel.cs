@@ -108,6 +108,7 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications
                 RaisePropertyChanged(nameof(ApplicationCategoryTreeModel));
 
                 _addApplicationCommand.RaiseCanExecuteChanged();
+                ((RelayCommand<string>)AddApplicationWithParameter).RaiseCanExecuteChanged();
                 _editAppilcationRules.RaiseCanExecuteChanged();
                 _removeApplicationCommand.RaiseCanExecuteChanged();
             });
