@@ -44,6 +44,7 @@ namespace NorveVia.Kis.UI.PatchManagement.UpdateScan.ViewModel
 
         private uint _updatesCount;
         private bool _canShowUpdateList;
+        private bool _isActivated;
 
         private readonly ViewNavigator _viewNavigator;
         private readonly Lazy<ThirdPartyUpdateService> _updateServiceProvider;
@@ -252,8 +253,8 @@ namespace NorveVia.Kis.UI.PatchManagement.UpdateScan.ViewModel
 
         protected override void ActivateCore()
         {
-            // No services are created or subscribed here. DeactivateCore repeats this check, so
-            // handlers are detached only if availability is the same as at activation.
+            // No services are created or subscribed here. DeactivateCore detaches handlers only
+            // if they were attached at activation.
             if (!Feature.IsAvailable)
             {
                 TileState = TileState.NeverRun;
@@ -274,6 +275,7 @@ namespace NorveVia.Kis.UI.PatchManagement.UpdateScan.ViewModel
             _ignoredUpdateServiceProvider.Value.IgnoredUpdateRemoved += OnUpdateCollectionChanged;
 
             _viewFocusStateProvider.FocusChanged += OnFocusChanged;
+            _isActivated = true;
 
             // Must run before TileState is computed, because that computation reads _updatesCount.
             UpdateCountProperties();
@@ -292,7 +294,7 @@ namespace NorveVia.Kis.UI.PatchManagement.UpdateScan.ViewModel
 
         protected override void DeactivateCore()
         {
-            if (!Feature.IsAvailable)
+            if (!_isActivated)
             {
                 // Early out if services were not activated.
                 return;
@@ -308,6 +310,7 @@ namespace NorveVia.Kis.UI.PatchManagement.UpdateScan.ViewModel
             _ignoredUpdateServiceProvider.Value.IgnoredUpdateRemoved -= OnUpdateCollectionChanged;
 
             _viewFocusStateProvider.FocusChanged -= OnFocusChanged;
+            _isActivated = false;
 
             base.DeactivateCore();
         }
