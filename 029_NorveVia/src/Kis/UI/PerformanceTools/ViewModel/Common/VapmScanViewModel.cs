@@ -396,10 +396,10 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.Common
             }
             finally
             {
-                // After a cancel, the state from before the scan is restored, so ScanStateChanged
-                // can fire twice: first Canceled, then the restored state. The task is also
-                // stopped.
-                if (token.IsCancellationRequested)
+                // After a cancel, unless a new scan has already started, the state from before the
+                // scan is restored, so ScanStateChanged can fire twice: first Canceled, then the
+                // restored state. The task is also stopped.
+                if (token.IsCancellationRequested && !IsRunning)
                 {
                     ScanState = scanState;
                     _isNeedScan = true;
