@@ -149,6 +149,14 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.ComputerResoursesUsage
 
 	    private void OnHipsStatisticsReceived(global::System.Threading.Tasks.Task<HIPSStatistics> t)
 	    {
+	        if (t.IsFaulted || t.IsCanceled)
+	        {
+	            // Reading Exception observes the fault, which is traced; the counts keep their last
+	            // values.
+	            var error = t.Exception;
+	            Tracer.TraceError($"Failed to get HIPS statistics: {error}");
+	            return;
+	        }
 	        HIPSStatistics hipsStatistics = t.Result;
 	        // The counts are set on the UI thread because bound properties are read there.
 	        InUiAsync(delegate
