@@ -64,6 +64,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.DataProtection
         private int _storagesCount;
         private bool _isTileBusy;
         private bool _isNotificationDisplayed;
+        private int _notificationVersion;
 
         /// <summary>
         /// viewNavigator and backupTaskWizardDataFactory are only null-checked here; the command
@@ -296,10 +297,11 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.DataProtection
                 // completions do not trigger again on the next tick.
                 _completionWatcher = _completionWatcherFactory();
                 IsNotificationDisplayed = true;
-                // The hide delay is never cancelled. If a second notice starts within the window,
-                // the first delay's continuation hides it early.
+                // A delay's continuation hides the notice only if no newer notice has started
+                // since that delay began.
+                var notificationVersion = ++_notificationVersion;
                 Task.Delay(_timesProvider.GetTimeSpan(TimeId.BackupRestoreFilesNotificationDisplay))
-                    .ContinueOnUi(() => IsNotificationDisplayed = false);
+                    .ContinueOnUi(() => { if (notificationVersion == _notificationVersion) IsNotificationDisplayed = false; });
             }
         }
 
