@@ -184,6 +184,7 @@ public sealed class OldProgramsPageViewModel : BackgroundScanAwareViewModel, IRe
                                  nameof(HasResult),
                                  nameof(IsRunning),
                                  nameof(DebugInfo));
+            _tileResetCommand.RaiseCanExecuteChanged();
         }
     }
 
