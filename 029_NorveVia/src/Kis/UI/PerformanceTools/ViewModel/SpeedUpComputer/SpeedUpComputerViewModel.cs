@@ -991,7 +991,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputer
             UnwantedFilesViewModel.ScreenshottingInit();
             ProblemsViewModel.ScreenshottingInit();
             // In case of fast searching the percentage is no more to be zero when the ui is shown.
-            UnwantedFilesViewModel.ScanTask.Subscribers.Post(new TaskStatisticMessage(ProblemsViewModel.ScanTask, 100, 3));
+            UnwantedFilesViewModel.ScanTask.Subscribers.Post(new TaskStatisticMessage(UnwantedFilesViewModel.ScanTask, 100, 3));
             ProblemsViewModel.ScanTask.Subscribers.Post(new TaskStatisticMessage(ProblemsViewModel.ScanTask, 100, 3));
         }
 
