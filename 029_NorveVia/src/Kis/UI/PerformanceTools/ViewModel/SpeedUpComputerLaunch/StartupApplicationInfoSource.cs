@@ -140,7 +140,7 @@ namespace NorveVia.Kis.UI.PerformanceTools.ViewModel.SpeedUpComputerLaunch
         private static string GetPath(StartupItemDescriptor startupItem)
         {
             string path;
-            string commandLine = path = startupItem.CommandLine;
+            string commandLine = path = startupItem.CommandLine ?? string.Empty;
 
             if (!HasInvalidPathCharsOrInvalid(commandLine))
             {
