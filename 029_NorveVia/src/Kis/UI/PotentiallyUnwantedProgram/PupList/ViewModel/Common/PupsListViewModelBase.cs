@@ -45,12 +45,12 @@ namespace NorveVia.Kis.UI.PotentiallyUnwantedProgram.PupList.ViewModel.Common
 
             // Weak wrappers let this view model be collected while the services live on; each
             // lambda removes its own handler.
-            _pupsService.ItemAdded += WeakEventHandler.Wrap<PupsInfo<TInfo, TStatus>>(OnItemAdded, h => _pupsService.ItemAdded -= h);
-            _pupsService.ItemRemoved += WeakEventHandler.Wrap<uint>(OnItemRemoved, h => _pupsService.ItemRemoved -= h);
-            _pupsService.ItemStatusChanged += WeakEventHandler.Wrap<PupsInfo<TInfo, TStatus>>(OnItemStatusChanged, h => _pupsService.ItemStatusChanged -= h);
+            _pupsService.ItemAdded += WeakEventHandler.Wrap<PupsInfo<TInfo, TStatus>>(OnItemAdded, h => pupsService.ItemAdded -= h);
+            _pupsService.ItemRemoved += WeakEventHandler.Wrap<uint>(OnItemRemoved, h => pupsService.ItemRemoved -= h);
+            _pupsService.ItemStatusChanged += WeakEventHandler.Wrap<PupsInfo<TInfo, TStatus>>(OnItemStatusChanged, h => pupsService.ItemStatusChanged -= h);
 
-            _pupsIngoredService.IgnoredItemAdded += WeakEventHandler.Wrap<TIgnoredInfo>(OnIgnoredItemAdded, h => _pupsIngoredService.IgnoredItemAdded -= h);
-            _pupsIngoredService.IgnoredItemRemoved += WeakEventHandler.Wrap<uint>(OnIgnoredItemRemoved, h => _pupsIngoredService.IgnoredItemRemoved -= h);
+            _pupsIngoredService.IgnoredItemAdded += WeakEventHandler.Wrap<TIgnoredInfo>(OnIgnoredItemAdded, h => pupsIngoredService.IgnoredItemAdded -= h);
+            _pupsIngoredService.IgnoredItemRemoved += WeakEventHandler.Wrap<uint>(OnIgnoredItemRemoved, h => pupsIngoredService.IgnoredItemRemoved -= h);
         }
 
         public ObservableCollection<TItemViewModel> Items { get; private set; }
