@@ -33,6 +33,8 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
                 State = ContactsState.Empty;
                 Contacts.Clear();
                 SingleContact = null;
+                PinCode = string.Empty;
+                LiveChatUrl = null;
 
                 // The setters raise no change events of their own, so one notification here covers
                 // every property.
