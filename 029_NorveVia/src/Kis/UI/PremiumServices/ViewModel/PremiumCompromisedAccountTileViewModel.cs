@@ -243,6 +243,12 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
         private void MainCommandAfterFieldUpdated()
         {
             UpdateStatus();
+            if (TileServiceStatus == CompromisedAccountTileStatus.RegisteringBrineno)
+            {
+                Tracer.TraceInformation($"{Feature.Id} registration is in progress, skip");
+                return;
+            }
+
             MainCommand();
         }
     }
