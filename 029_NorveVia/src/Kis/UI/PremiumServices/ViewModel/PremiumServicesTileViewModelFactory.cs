@@ -70,8 +70,8 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
                         var features = getPremium();
                         Guard.IsNotNull(features, "features is null");
                         tileViewModel.UpdatePremiumFeatures(features);
-                        // Visibility is checked only after the features update. A tile that is
-                        // activated but not visible stays out of all three collections.
+                        // Visibility is checked only after the features update. A new tile that is
+                        // not visible stays out of all three collections and is deactivated again.
                         if (tileViewModel.IsVisible && !tileCollection.Contains(tileViewModel))
                         {
                             tileCollection.Add(tileViewModel);
@@ -83,6 +83,10 @@ namespace NorveVia.Kis.UI.PremiumServices.ViewModel
                             {
                                 secondPartTiles.Add(tileViewModel);
                             }
+                        }
+                        else if (!tileViewModel.IsVisible && !tileCollection.Contains(tileViewModel))
+                        {
+                            tileViewModel.Deactivate();
                         }
                     }
 
