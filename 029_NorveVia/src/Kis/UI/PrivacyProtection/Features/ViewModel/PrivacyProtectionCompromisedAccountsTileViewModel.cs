@@ -265,12 +265,16 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
                 // thread, and then this method runs again on the UI thread. The next dialog
                 // (agreement or welcome page) is chosen from the new TileState. If the state is
                 // still Unauthorized, the chat is shown again.
+                Task<CompromisedAccountsState> stateTask = null;
                 var parameters = new UcpConnectionChatParameters(
                     FeatureId.CompromisedAccounts,
-                    () => Task.Run(() =>    // task for async update compromised accounts state
-                            UpdateCompromisedAccountsStates(_compromisedAccountsStatesCalculator.CalculateState()))
+                    () => (stateTask = Task.Run(() =>    // task for async calculation of compromised accounts state
+                            _compromisedAccountsStatesCalculator.CalculateState()))
                         .ContinueOnUi(() =>
-                            PrimaryButtonAction()), // recursion to open next dialog
+                        {
+                            UpdateCompromisedAccountsStates(stateTask.Result);
+                            PrimaryButtonAction(); // recursion to open next dialog
+                        }),
                     false);
                 ViewNavigator.ShowUcpConnectionChat(parameters);
             }
