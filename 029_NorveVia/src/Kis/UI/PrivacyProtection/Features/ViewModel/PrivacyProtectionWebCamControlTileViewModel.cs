@@ -158,6 +158,7 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Features.ViewModel
 					RaisePropertyChanged(nameof(IsPrimaryButtonVisible));
 					RaisePropertyChanged(nameof(IsEnabled));
 					RaisePropertyChanged(nameof(TileFooterContentTag));
+					RaisePropertyChanged(nameof(TileState));
 				});
 		}
 
