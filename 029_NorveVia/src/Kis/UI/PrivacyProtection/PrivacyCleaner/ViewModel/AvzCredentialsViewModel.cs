@@ -112,15 +112,15 @@ namespace NorveVia.Kis.UI.PrivacyProtection.PrivacyCleaner.ViewModel
         public AvzPageCommandResult GetCredentialsCommandResult()
         {
             // A login error already recorded or an empty login short-circuits here without a new
-            // account check. Otherwise the full check runs, and any failure at that point is
-            // reported as a password error.
+            // account check. Otherwise the full check runs, and a failure at that point is
+            // reported against the field that the check flagged.
             if (!IsLoginValid || IsLoginEmpty)
             {
                 return AvzPageCommandResult.LoginError;
             }
             else if (!IsAccountValid())
             {
-                return AvzPageCommandResult.PasswordError;
+                return IsLoginValid ? AvzPageCommandResult.PasswordError : AvzPageCommandResult.LoginError;
             }
             else
             {
