@@ -121,20 +121,22 @@ namespace NorveVia.Kis.UI.PrivacyProtection.Webcam.Service
         private void ShowWidget<TViewModel>(string eventParameter, object parameter, AccessNotifyEvent accessNotifyEvent)
             where TViewModel : MultimediaNotificationViewModel
         {
-            // The key is computed here and captured by the closures below, so OnWindowClosed
-            // removes exactly the entry added for this window.
-            if (!TryGetMultimediaNotificationKey(accessNotifyEvent, out var key))
-            {
-                Executers.InUiSyncOrAsync(
-                    () =>
+            // The key is computed on the UI thread, together with the check and the add, and is
+            // captured by the closures below, so OnWindowClosed removes exactly the entry added
+            // for this window.
+            AudioVideoDeviceSessionKey key = default(AudioVideoDeviceSessionKey);
+            Executers.InUiSyncOrAsync(
+                () =>
+                {
+                    if (!TryGetMultimediaNotificationKey(accessNotifyEvent, out key))
                     {
                         var window = CreateNotificationWindow();
                         MapWindowByPosition(window);
                         // Added only after positioning, so the new window does not count itself
                         // when finding the lowest bottom edge.
                         _audioVideoDeviceNotificationsContainer.AddWindow(key, window);
-                    });
-            }
+                    }
+                });
 
             Window CreateNotificationWindow()
             {
