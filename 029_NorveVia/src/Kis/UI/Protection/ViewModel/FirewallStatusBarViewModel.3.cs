@@ -23,7 +23,7 @@ namespace NorveVia.Kis.UI.Protection.ViewModel
     /// Statistics record clicks on the main command together with the current TileState.
     /// </summary>
     [UiEventStatistics]
-    public sealed class FirewallStatusBarViewModel : FeatureBoundStatusBarViewModel
+    public sealed partial class FirewallStatusBarViewModel : FeatureBoundStatusBarViewModel
     {
         public enum FirewallTileStatus
         {
