@@ -211,9 +211,9 @@ namespace NorveVia.Kis.UI.ProtectionScore.Services
 					{
 						webCamManagerService.SettingsChanged += OnSettingsChanged;
 					}
-					// Reports Disabled when the manager's IsEnabled is true, and NotApplicable
+					// Reports Disabled when the manager's IsEnabled is false, and NotApplicable
 					// otherwise or when the manager is absent.
-					return webCamManagerService.IsEnabled ? ConfigurationState.Disabled : ConfigurationState.NotApplicable;
+					return !webCamManagerService.IsEnabled ? ConfigurationState.Disabled : ConfigurationState.NotApplicable;
 				}).GetValueOrDefault(BaseRecommendedFeatureState.ConfigurationState.NotApplicable);
 
 			}
