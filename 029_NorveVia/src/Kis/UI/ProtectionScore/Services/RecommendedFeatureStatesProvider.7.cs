@@ -187,9 +187,8 @@ public sealed partial class RecommendedFeatureStatesProvider : IRecommendedFeatu
                     $"State: IsBlocked={_feature.IsBlocked}, SettingsEnabled={compromisedAccountsSettings.Enabled}, QuantityOfEmails={emails.Count}");
 
                 // Success needs three things: the feature is not blocked, monitoring is enabled,
-                // and more than one visible regular email is stored. One email alone still fails,
-                // because the check is Count > 1.
-                return !_feature.IsBlocked && compromisedAccountsSettings.Enabled && emails.Count > 1;
+                // and at least one visible regular email is stored.
+                return !_feature.IsBlocked && compromisedAccountsSettings.Enabled && emails.Count > 0;
             };
         }
 
@@ -355,7 +354,7 @@ public sealed partial class RecommendedFeatureStatesProvider : IRecommendedFeatu
 
             return () =>
             {
-                // Unlike the email check, a single stored phone number that passes
+                // As with the email check, a single stored phone number that passes
                 // RegularCheckAccountData is enough. Disabled settings short-circuit, so the
                 // storage query is skipped.
                 var isCompromisedPhoneEnabled = compromisedPhoneNumbersSettings.Enabled
