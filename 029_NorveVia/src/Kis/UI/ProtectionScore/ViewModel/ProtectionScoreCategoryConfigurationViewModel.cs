@@ -114,7 +114,8 @@ namespace NorveVia.Kis.UI.ProtectionScore.ViewModel
                     IgnoredFeatures.Clear();
                     // Notifications are refreshed after the lists change so HasIgnoredFeatures and
                     // the next-category command reflect the new contents.
-                    UpdateNotificationsVisibility();
+                    RaisePropertyChanged(nameof(HasIgnoredFeatures));
+                    UpdateNextUncompletedCategory();
                 });
                 return;
             }
