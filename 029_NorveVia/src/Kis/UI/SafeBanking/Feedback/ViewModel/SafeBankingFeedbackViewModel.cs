@@ -106,8 +106,9 @@ public class SafeBankingFeedbackViewModel : BaseViewModel
                 return;
 
             _selectedSymptom = value;
-            // Expects a non-null symptom, since it is dereferenced.
-            _selectedSymptom!.IsSelected = true;
+            // A null value clears the selection without marking any symptom.
+            if (_selectedSymptom is not null)
+                _selectedSymptom.IsSelected = true;
             RaisePropertyChanged();
         }
     }
