@@ -19,7 +19,7 @@ public sealed class SearchTree : ISearchTree
 	private readonly object _lockSearchFilter = new object();
 	
 	/// <summary>
-	/// Returns the stored list itself, or null when no node has the key.
+	/// Returns a copy of the stored list, or null when no node has the key.
 	/// </summary>
 	public List<SearchIndex> GetSearchIndexes(string partialKey)
 	{
@@ -28,7 +28,7 @@ public sealed class SearchTree : ISearchTree
 			if (_partialKeysFilter.TryGetValue(partialKey, out var searchIndexes))
 			{
 				Tracer.TraceInformation($"The following indices {searchIndexes.Select(x => x.ToString()).Join("; ")} were found on the line {partialKey}");
-				return searchIndexes;
+				return new List<SearchIndex>(searchIndexes);
 			}
 
 			Tracer.TraceInformation($"No items were found for string {partialKey}");
