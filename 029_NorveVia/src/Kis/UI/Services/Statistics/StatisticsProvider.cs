@@ -134,7 +134,7 @@ namespace NorveVia.Kis.UI.Services.Statistics
 						HashSet<Delegate> delegates;
 						if (_callbacks.TryGetValue(pair.Key, out delegates))
 						{
-							foreach (var d in delegates)
+							foreach (var d in delegates.ToArray())
 							{
 								Tracer.TraceInformation($"Invoking callback for statistics {pair.Key.Name}, Target: {d.Target}");
 								// DynamicInvoke passes the value as object, so its runtime type
