@@ -216,8 +216,14 @@ public sealed class ScanHomeNetworkTask : TotalScanTaskBase
         }
 
         var searchTimeoutTask = Task.Delay(_timesProvider.GetTimeSpan(TimeId.HdpScanTotalTimeout));
-        // When the total timeout expires, completion is checked again.
-        searchTimeoutTask.ContinueWith(_ => MarkIfScanCompletelyFinished());
+        // When the total timeout expires, completion is checked again and the scan is then ended anyway.
+        searchTimeoutTask.ContinueWith(_ =>
+        {
+            MarkIfScanCompletelyFinished();
+            scanNetworkFinishedTask.TrySetResult();
+            _homeNetworkServiceProvider.Value.NetworkSearchStateChanged -= OnNetworkSearchStateChanged;
+            _homeNetworkServiceProvider.Value.ConnectionStateChanged -= OnConnectionStateChanged;
+        });
 
         return scanNetworkFinishedTask.Task;
 
@@ -271,8 +277,8 @@ public sealed class ScanHomeNetworkTask : TotalScanTaskBase
                 // more than once; later calls leave the completed task unchanged.
                 scanNetworkFinishedTask.TrySetResult();
 
-                // The handlers unsubscribe only after every network has reported false, so they
-                // keep receiving events until then.
+                // The handlers unsubscribe after every network has reported false or the total
+                // timeout has expired, so they keep receiving events until then.
                 _homeNetworkServiceProvider.Value.NetworkSearchStateChanged -= OnNetworkSearchStateChanged;
                 _homeNetworkServiceProvider.Value.ConnectionStateChanged -= OnConnectionStateChanged;
             }
