@@ -49,6 +49,7 @@ public sealed class WeakSettingsTask : TotalScanTaskBase
 
     private void Subscribe()
     {
+        _weakSettingsService.StateChanged -= OnTaskChanged;
         _weakSettingsService.StateChanged += OnTaskChanged;
     }
 
