@@ -150,11 +150,12 @@ namespace NorveVia.Kis.UI.Services.TotalScan
 
                 IsCanceled = true;
 
-                // The queue is cleared after the stop, so the finish event raised by the stopped
+                // The queue is cleared before the stop, so the finish event raised by the stopped
                 // task finds nothing left to start.
+                _taskQueue.Clear();
+
                 _currentTask?.Stop();
 
-                _taskQueue.Clear();
                 StopResultsReport();
             }
         }
@@ -295,13 +296,18 @@ namespace NorveVia.Kis.UI.Services.TotalScan
                 return;
             }
 
-            // The task is started on a pool thread, so Start runs outside the lock and does not
-            // block the caller. _currentTask is set there too, so for a short time it can still
-            // point to the previous task.
+            // The task is started on a pool thread, so Start does not block the caller.
+            // _currentTask is set here under the lock, and the pool thread skips the start
+            // if the check was cancelled in the meantime.
+            _currentTask = scanTask;
             Task.Factory.StartNew(() =>
                                     {
-                                        _currentTask = scanTask;
-                                        _currentTask.Start();
+                                        lock (_lock)
+                                        {
+                                            if (IsCanceled)
+                                                return;
+                                            scanTask.Start();
+                                        }
                                         _tracer.TraceInformation($"Task {scanTask.TaskType} has been started");
                                     });
         }
