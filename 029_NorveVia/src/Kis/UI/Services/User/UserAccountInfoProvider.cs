@@ -128,16 +128,26 @@ namespace NorveVia.Kis.UI.Services.User
         private void UpdateAccountsInfo()
         {
             // Timer ticks on the thread pool and the startup task can overlap. The flag is cleared
-            // only in the finally of the UI callback, so no new pass starts until the previous
-            // result has been applied or discarded on the UI thread.
+            // in the finally of the UI callback, or here when building the new list throws, so no
+            // new pass starts until the previous result has been applied or discarded on the UI thread.
             if (Interlocked.Exchange(ref _isUpdating, 1) == 1)
                 return;
 
             // The list is only ever replaced, never mutated, so this snapshot stays consistent
             // while the new one is built.
             var oldUsersInfo = _userAccountInfo;
-            var newAccounts = GetUserIds();
-            var newUsersInfo = CreateUsersInfo(newAccounts, oldUsersInfo);
+            List<string> newAccounts;
+            List<UserAccountInfo> newUsersInfo;
+            try
+            {
+                newAccounts = GetUserIds();
+                newUsersInfo = CreateUsersInfo(newAccounts, oldUsersInfo);
+            }
+            catch
+            {
+                Interlocked.Exchange(ref _isUpdating, 0);
+                throw;
+            }
 
             if (!newUsersInfo.Any())
             {
@@ -261,7 +271,7 @@ namespace NorveVia.Kis.UI.Services.User
             try
             {
                 using (var groups = userPrincipal.Value.GetAuthorizationGroups())
-                    return groups.Any(g => string.Equals(g.Name, "Administrators"));
+                    return groups.Any(g => g.Sid != null && g.Sid.IsWellKnown(WellKnownSidType.BuiltinAdministratorsSid));
             }
             catch (Exception)
             {
