@@ -127,8 +127,8 @@ namespace NorveVia.Kis.UI.Services.ViewNavigation;
 				}
 				_viewsForWarmup.Remove(navigatedViewName);
 
-				// The last view in the region is taken as the one just navigated to.
-				activeEl = _mainRegion.Views.LastOrDefault() as FrameworkElement;
+				// The active view in the region whose type matches the navigated name is taken as the one just navigated to.
+				activeEl = _mainRegion.ActiveViews.OfType<FrameworkElement>().FirstOrDefault(v => v.GetType().FullName == navigatedViewName);
 
 				// Detach inside the lock. A concurrent registration then either adds to the
 				// non-empty set or finds _mainRegion null and subscribes afresh.
