@@ -40,14 +40,19 @@ public sealed class KsnStateSettingsViewModel : BaseViewModel, IActivationAware,
 			GdprFeedbackSettingsPageViewModel gdprFeedbackViewModel = gdprFeedbackViewModelFactory(_agreementSettingsController);
 			FeedbackSettingsViewModel = gdprFeedbackViewModel;
 			// IsEnabled reads through KsnAgreement, so replacing that object can change its value.
-			gdprFeedbackViewModel.PropertyChanged += FilteredHandler(delegate
-			{
-				RaiseIsEnabledPropertyChanged();
-			}, "KsnAgreement", string.Empty);
-			gdprFeedbackViewModel.KsnAgreement.PropertyChanged += FilteredHandler(delegate
+			PropertyChangedEventHandler agreementHandler = FilteredHandler(delegate
 			{
 				RaiseIsEnabledPropertyChanged();
 			}, "IsEnable", string.Empty);
+			var subscribedAgreement = gdprFeedbackViewModel.KsnAgreement;
+			subscribedAgreement.PropertyChanged += agreementHandler;
+			gdprFeedbackViewModel.PropertyChanged += FilteredHandler(delegate
+			{
+				subscribedAgreement.PropertyChanged -= agreementHandler;
+				subscribedAgreement = gdprFeedbackViewModel.KsnAgreement;
+				subscribedAgreement.PropertyChanged += agreementHandler;
+				RaiseIsEnabledPropertyChanged();
+			}, "KsnAgreement", string.Empty);
 			_enableStateAccessor = () => gdprFeedbackViewModel.KsnAgreement.IsEnable;
 			_enableStateModifier = delegate(bool value)
 			{
