@@ -86,7 +86,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Performance
 		/// When perf tools are not available, the auto performance scan does not count against the
 		/// tile.
 		/// </summary>
-		private bool IsAutoPerfScanConfigured() => !_perfToolsFeatureOpt.IsAvailable || _userNotificationSettings?.IsAutoPerfScanEnabled == true;
+		private bool IsAutoPerfScanConfigured() => _perfToolsFeatureOpt?.IsAvailable != true || _userNotificationSettings?.IsAutoPerfScanEnabled == true;
 
 		private IEnumerable<bool> AvailableFeatures()
 		{
