@@ -86,8 +86,8 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Protection.SecureDataInput
             // Equals compares it.
             exclusion.CreationDateTime = DateTime.Now;
             exclusion.SettingsType = IsSecureKeyboardExclusion
-                ? SecureInputSettingsType.VirtualKeyboard
-                : SecureInputSettingsType.HardwareAssisted;
+                ? SecureInputSettingsType.HardwareAssisted
+                : SecureInputSettingsType.VirtualKeyboard;
 
             return exclusion;
         }
