@@ -117,7 +117,7 @@ namespace NorveVia.Kis.UI.Support.ViewModel
             // goes straight from Confirmed to Succeeded or Failed without flashing a progress state.
             InUiAsync(() =>
             {
-                if (!deletionTask.IsCompleted)
+                if (!deletionTask.IsCompleted && TraceDeletionState == TraceDeletionState.Confirmed)
                 {
                     TraceDeletionState = TraceDeletionState.InProgress;
                 }
