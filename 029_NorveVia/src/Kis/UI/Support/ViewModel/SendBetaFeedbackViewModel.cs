@@ -131,9 +131,9 @@ namespace NorveVia.Kis.UI.Support.ViewModel
         }
 
         /// <summary>
-        /// The trace channel controls are enabled only while recording is in process.
+        /// The trace channel controls are enabled only while recording can be started.
         /// </summary>
-        public bool IsTraceChannelEnabled => TraceRecordingState == TraceRecordingState.InProcess;
+        public bool IsTraceChannelEnabled => TraceRecordingState == TraceRecordingState.CanStart;
 
         public string ProblemTitle
         {
@@ -426,9 +426,10 @@ namespace NorveVia.Kis.UI.Support.ViewModel
             if (!_traceControlService.TryEnableTraces(traceLevel, _defaultBetaFeedbackTraceChannels))
             {
                 Trace.TraceWarning("Trace enabling failed");
+                return;
             }
 
-            // The active channel is recorded as Common after every enable attempt.
+            // The active channel is recorded as Common after a successful enable.
             _currentActiveTraceChannelId = ChannelId.Common;
             Trace.TraceInformation("Traces enabled");
             _service.RefreshReportFiles();
