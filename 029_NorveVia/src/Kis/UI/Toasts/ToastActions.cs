@@ -299,7 +299,7 @@ namespace NorveVia.Kis.UI.Toasts {
                     _viewNavigator.ShowDetailedReports(EventsPaneType.DeviceControl, ReportPeriod.Today, null);
                     break;
                 case ToastAction.OpenProduct:
-                    _systemLifecycleOperations.RebootOperationSystemWithConfirm();
+                    _viewNavigator.ShowMainWindow();
                     break;
                 case ToastAction.OpenSilentUpdater:
                     WebBrowserLauncher.OpenInDefaultBrowserAsync(_productUrlProvider.SilentUpdateErrorLink());
