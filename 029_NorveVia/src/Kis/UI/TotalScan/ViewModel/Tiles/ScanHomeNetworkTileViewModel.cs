@@ -121,6 +121,7 @@ namespace NorveVia.Kis.UI.TotalScan.ViewModel.Tiles
                     {
                         Tracer.TraceInformation($"New action type {value}");
                         RaisePropertyChanged(nameof(IsMainCommandVisible));
+                        _mainCommand.RaiseCanExecuteChanged();
                         // Whether the main command counts as external depends on ActionType, so it
                         // is re-evaluated on every change.
                         _mainCommand.RaiseIsExternalChanged();
