@@ -145,11 +145,12 @@ public abstract class CaptchaChallengeMessageItem : UcpBaseMessageItem, IViewMod
     {
         base.OnDeactivate();
 
-        // Cancel before unsubscribing; the challenge itself stays set, so a later activation
-        // reassigning the same instance is skipped by the equality check.
+        // Cancel before unsubscribing; the challenge is then cleared, so a later activation
+        // reassigning the same instance attaches its handlers again.
         _captchaChallengeController.CancelChallenge();
         _captchaChallengeController.ChallengeChanged -= OnChallengeChanged;
         Unsubscribe(CaptchaChallenge);
+        CaptchaChallenge = null;
 
         IsBusy = false;
     }
