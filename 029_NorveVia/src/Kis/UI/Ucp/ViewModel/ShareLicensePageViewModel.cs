@@ -430,6 +430,10 @@ public sealed class ShareLicensePageViewModel : BaseViewModel, INavigationAware,
 
     private void OnUcpStatusChanged(object sender, DataEventArgs<UcpConnectionStatus> eventArgs)
     {
+        RaisePropertyChanged(nameof(IsConnected));
+        RaisePropertyChanged(nameof(IsNeedToShowDisclaimer));
+        RaisePropertyChanged(nameof(IsDevicesCountInfoAvailable));
+        RaisePropertyChanged(nameof(AvailableDeviceCount));
         RaisePropertyChanged(nameof(IsRegistered));
         RaisePropertyChanged(nameof(AccountIsRegisteredAndConfirmed));
     }
