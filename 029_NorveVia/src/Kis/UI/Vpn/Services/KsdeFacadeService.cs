@@ -200,6 +200,7 @@ public sealed class KsdeFacadeService
             events.OnConnectionStateChangedEvent -= OnConnectionStateChanged;
             Tracer.TraceInformation("Unsubscribed from ksde facade events");
         });
+        _vpnStateEvents = Option<KsdeVpnConnectionEvents>.None;
     }
 
     private void OnFacadeConnected(IKsdeFacadeAdapter ksdeFacade)
