@@ -42,6 +42,9 @@ namespace NorveVia.Kis.UI.WeakSettings.SettingsScan.ViewModel
         private IWeakSettingsPerUserFacade _weakSettingsPerUserFacade;
         private readonly WeakSettingsScanStateEventsSubscription _weakSettingsScanStateEventsSubscription;
         private WeakSettingsPerUserFacadeEventsSubscription _weakSettingsPerUserFacadeEventsSubscription;
+        private readonly object _perUserSubscriptionLock = new object();
+        private bool _isActive;
+        private bool _isPerUserSubscribed;
 
         private WeakSettingsScanState _taskState;
         private int _weakSettingsCount;
@@ -317,8 +320,28 @@ namespace NorveVia.Kis.UI.WeakSettings.SettingsScan.ViewModel
         {
             // Scan state events are attached at once. The per-user event waits for the facade.
             _weakSettingsScanStateEventsSubscription.OnWeakSettingsScanStateChangedEvent += OnScanStateChanged;
-            StartOnPerUserFacadeAsync(
-                () => _weakSettingsPerUserFacadeEventsSubscription.OnWeakSettingsChangedEvent += OnWeakSettingsChanged);
+            lock (_perUserSubscriptionLock)
+            {
+                _isActive = true;
+            }
+            StartOnPerUserFacadeAsync(UpdatePerUserSubscription);
+        }
+
+        private void UpdatePerUserSubscription()
+        {
+            lock (_perUserSubscriptionLock)
+            {
+                if (_isActive && !_isPerUserSubscribed)
+                {
+                    _weakSettingsPerUserFacadeEventsSubscription.OnWeakSettingsChangedEvent += OnWeakSettingsChanged;
+                    _isPerUserSubscribed = true;
+                }
+                else if (!_isActive && _isPerUserSubscribed)
+                {
+                    _weakSettingsPerUserFacadeEventsSubscription.OnWeakSettingsChangedEvent -= OnWeakSettingsChanged;
+                    _isPerUserSubscribed = false;
+                }
+            }
         }
 
         private void Unsubscribe()
@@ -326,8 +349,11 @@ namespace NorveVia.Kis.UI.WeakSettings.SettingsScan.ViewModel
             _weakSettingsScanStateEventsSubscription.OnWeakSettingsScanStateChangedEvent -= OnScanStateChanged;
             // This takes the same path as subscribing. If retrieval failed, TaskState is set to
             // Error here as well.
-            StartOnPerUserFacadeAsync(
-                () => _weakSettingsPerUserFacadeEventsSubscription.OnWeakSettingsChangedEvent -= OnWeakSettingsChanged);
+            lock (_perUserSubscriptionLock)
+            {
+                _isActive = false;
+            }
+            StartOnPerUserFacadeAsync(UpdatePerUserSubscription);
         }
     }
 }
