@@ -39,6 +39,16 @@ namespace NorveVia.Kis.UI.WebBrowser.ViewModel
         private readonly PurchaseScenarioHolder _purchaseScenarioHolder;
 
         /// <summary>
+        /// Retrieves navigation parameters.
+        /// </summary>
+        private readonly RegionContextParametersRetriever _parametersRetriever;
+
+        /// <summary>
+        /// News item that the command opens.
+        /// </summary>
+        private GenericNewsItem _newsItem;
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="BrowserWarmupSpinnerViewModel"/>
         /// </summary>
         /// <param name="ipmViewLauncher">Launches IPM views.</param>
@@ -57,19 +67,21 @@ namespace NorveVia.Kis.UI.WebBrowser.ViewModel
             Guard.ArgumentIsNotNull(parametersRetriever, nameof(parametersRetriever));
 
             _purchaseScenarioHolder = purchaseScenarioHolder;
+            _parametersRetriever = parametersRetriever;
 
             // When the navigation parameter is missing, the latest unread news item is used, or
-            // else the latest one. The item is picked once, here, and every later execution of the
-            // command opens that same item.
+            // else the latest one. A later navigation that carries the parameter replaces the item
+            // in OnNavigatedTo.
             if (!parametersRetriever.TryExtractParameter(NewsItemParameter, out GenericNewsItem newsItem))
             {
                 Tracer.TraceError($"BrowserWarmupSpinnerViewModel was unable to extract news parameter {NewsItemParameter}. Defaulting to first news.");
                 newsItem = ipmNewsProvider.GetLatestUnreadOrLatestNewsItem();
             }
 
-            // The launcher and item are captured by the lambda, so the class keeps no fields for
-            // them.
-            NavigateOnNewsItemCommand = new DelegateCommand(() => NavigateOnNewsItem(ipmViewLauncher, newsItem));
+            _newsItem = newsItem;
+
+            // The launcher is captured by the lambda; the item is read when the command runs.
+            NavigateOnNewsItemCommand = new DelegateCommand(() => NavigateOnNewsItem(ipmViewLauncher, _newsItem));
         }
 
         /// <summary>
@@ -88,6 +100,13 @@ namespace NorveVia.Kis.UI.WebBrowser.ViewModel
             _purchaseScenarioHolder
                 .LoadScenario(navigationContext)
                 .AddViewTag("NewsSpinnerPage");
+
+            // IsNavigationTarget returns true, so this instance is reused and a later navigation
+            // may carry a different item than the one read in the constructor.
+            if (_parametersRetriever.TryExtractParameter(NewsItemParameter, out GenericNewsItem newsItem))
+            {
+                _newsItem = newsItem;
+            }
         }
 
         /// <summary>
@@ -98,7 +117,7 @@ namespace NorveVia.Kis.UI.WebBrowser.ViewModel
         public bool IsNavigationTarget(NavigationContext navigationContext)
         {
             // Returning true lets Prism reuse an existing instance. The constructor then does not
-            // run again, so the news item chosen there is kept.
+            // run again, so OnNavigatedTo picks up the news item of this navigation.
             return true;
         }
 
