@@ -56,7 +56,8 @@ public struct DraftCoord : IEquatable<DraftCoord>
     public readonly bool Equals(DraftCoord p)
         => X.NearlyEqual(p.X) && Y.NearlyEqual(p.Y);
     
-    public override int GetHashCode() => (X, Y).GetHashCode();
+    // Equals is tolerant, so no per-value hash can stay consistent with it.
+    public override int GetHashCode() => 0;
 
     public static bool operator ==(DraftCoord dc1, DraftCoord dc2) => dc1.Equals(dc2);
 
