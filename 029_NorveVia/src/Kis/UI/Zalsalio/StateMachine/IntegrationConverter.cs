@@ -105,9 +105,9 @@ internal sealed class IntegrationConverter
         // LegacyInstalled.
         ZalsalioIntegrationStatus resultInstallationStatus = zalsalioInstallationState switch
         {
-            ZalsalioInstallationState.OldKavVersionIsInstalled => isInstallerPathValid ? ZalsalioIntegrationStatus.NotDownloaded : ZalsalioIntegrationStatus.StartDownloading,
+            ZalsalioInstallationState.OldKavVersionIsInstalled => ZalsalioIntegrationStatus.Installed,
             ZalsalioInstallationState.ZalsalioIsInstallingOrDownloading => isInstallerPathValid ? ZalsalioIntegrationStatus.NotInstalled : ZalsalioIntegrationStatus.StartInstalling,
-            ZalsalioInstallationState.ZalsalioIsNotDownloaded => isInstallerPathValid ? ZalsalioIntegrationStatus.Installing : ZalsalioIntegrationStatus.Downloading,
+            ZalsalioInstallationState.ZalsalioIsNotDownloaded => isInstallerPathValid ? ZalsalioIntegrationStatus.NotDownloaded : ZalsalioIntegrationStatus.StartDownloading,
             ZalsalioInstallationState.ZalsalioIsNotInstalled => ZalsalioIntegrationStatus.StartInstalling,
             _ => initialStatus,
         };
