@@ -1411,8 +1411,8 @@ public abstract partial class EdgeBrowserControlCommon : EdgeBrowserControl
         if (e.ResourceContext == CoreWebView2WebResourceContext.Websocket)
         {
             this.TraceWarning($"{nameof(this.OnWebResourceRequested)}, websocket request detected");
-            // Cancel the request. If this value is set to something besides null, it cancels the request.
-            e.Request.Uri = null;
+            // Cancel the request by answering it with a synthetic 403 response.
+            e.Response = (sender as CoreWebView2)?.Environment.CreateWebResourceResponse(null, (int)HttpStatusCode.Forbidden, HttpStatusCode.Forbidden.ToString(), null);
         }
     }
 
@@ -1840,8 +1840,9 @@ public abstract partial class EdgeBrowserControlCommon : EdgeBrowserControl
                 => WebConnection.ERR_ConnectionFailed,
             CoreWebView2WebErrorStatus.OperationCanceled
             or CoreWebView2WebErrorStatus.ValidAuthenticationCredentialsRequired
-            or CoreWebView2WebErrorStatus.ValidProxyAuthenticationRequired
                 => WebConnection.ERR_Unknown,
+            CoreWebView2WebErrorStatus.ValidProxyAuthenticationRequired
+                => WebConnection.ERR_ProxyAuthenticationFailed,
             _
                 =>  throw new UnexpectedValueException(webErrorStatus, "Cannot map webview2 webErrorStatus to product webconnection status")
         };
