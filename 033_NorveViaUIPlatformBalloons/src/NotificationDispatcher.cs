@@ -130,6 +130,8 @@ namespace NorveVia.UI.Platform.Balloons
             _balloonQueueEventsSubscription.OnBalloonQueueNotEmptyEvent -= OnBalloonQueueNotEmptyEvent;
             _cancellationTokenSource.Cancel();
             _queueProcessingTask.WaitForCompletedOrCanceled();
+            _unfreezeQueueProcessing.Dispose();
+            _cancellationTokenSource.Dispose();
 
             _disposed = true;
         }
@@ -154,10 +156,10 @@ namespace NorveVia.UI.Platform.Balloons
             {
                 Tracer.TraceInformation("Start processing balloons");
 
-                // The pop runs before the cancellation check, so a balloon taken while
-                // cancellation is requested is dropped without being shown.
-                while (TryPopBlQueue(out var balloonData, out var ipmContent)
-                    && !_cancellationTokenSource.Token.IsCancellationRequested)
+                // The cancellation check runs before the pop, so no balloon is taken from the
+                // queue once cancellation is requested.
+                while (!_cancellationTokenSource.Token.IsCancellationRequested
+                    && TryPopBlQueue(out var balloonData, out var ipmContent))
                 {
                     IMultiProductNotificationLockGuard guard = null;
 
