@@ -141,7 +141,7 @@ namespace NorveVia.UI.Platform.Balloons.Toasts
             {
                 // A failed removal is only traced, and the new toast is still shown.
                 ToastTracer.TraceError("Error while removing toast tag '{0}'", toastData.Tag);
-                this._toastWaiter.Set();
+                this._toastWaiter.Reset();
                 // no report about exceptions to client
             }
             try
@@ -153,7 +153,7 @@ namespace NorveVia.UI.Platform.Balloons.Toasts
             catch (Exception)
             {
                 ToastTracer.TraceError("Error while showing toast tag '{0}'", toastData.Tag);
-                this._toastWaiter.Set();
+                this._toastWaiter.Reset();
                 // no report about exceptions to client
             }
             #pragma warning restore CA1031
