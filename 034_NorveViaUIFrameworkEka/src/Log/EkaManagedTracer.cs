@@ -17,10 +17,19 @@ namespace NorveVia.UI.Framework.Eka.Log
     public class EkaManagedTracer : IEkaManagedTracer
     {
         /// <summary>
-        /// The first channel is the primary file. This reads the list without the lock and throws
+        /// The first channel is the primary file. This reads the list under the lock and throws
         /// if that file has been removed.
         /// </summary>
-        public string FileName => _fileChannels.First().Name;
+        public string FileName
+        {
+            get
+            {
+                lock (_syncRoot)
+                {
+                    return _fileChannels.First().Name;
+                }
+            }
+        }
 
         public IEnumerable<string> AdditionalFiles
         {
@@ -125,7 +134,7 @@ namespace NorveVia.UI.Framework.Eka.Log
                 EkaTraceLevel.Info => ConsoleColor.White,
                 EkaTraceLevel.Warn => ConsoleColor.Yellow,
                 EkaTraceLevel.Critical => ConsoleColor.Red,
-                _ => ConsoleColor.Black
+                _ => Console.ForegroundColor
             };
             using (SetConsoleColor(color))
             {
@@ -211,6 +220,8 @@ namespace NorveVia.UI.Framework.Eka.Log
 
             public void Flush()
             {
+                if (_closed)
+                    return;
                 _stream.Flush();
             }
 
@@ -218,7 +229,10 @@ namespace NorveVia.UI.Framework.Eka.Log
             {
                 Flush();
                 _stream.Close();
+                _closed = true;
             }
+
+            private bool _closed;
 
             public void WriteLine(string fileMessage)
             {
