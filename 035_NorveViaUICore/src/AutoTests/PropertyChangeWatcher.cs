@@ -60,10 +60,11 @@ namespace NorveVia.UI.Core.AutoTests
 
         private IEnumerable<KeyValuePair<string, object>> GetNewValues(string propertyName)
         {
-            // A null or empty name means all properties changed, so every public property is read;
+            // A null or empty name means all properties changed, so every readable non-indexed public property is read;
             // ToArray reads them all right away.
             if (string.IsNullOrEmpty(propertyName))
-                return _properties.Select(p => new KeyValuePair<string, object>(p.Name, p.GetValue(_notifyPropertyChanged, null)))
+                return _properties.Where(p => p.CanRead && p.GetGetMethod() != null && p.GetIndexParameters().Length == 0)
+                    .Select(p => new KeyValuePair<string, object>(p.Name, p.GetValue(_notifyPropertyChanged, null)))
                     .ToArray();
 
             // A name that matches no public property, such as one raised for a non-public member,
