@@ -26,7 +26,7 @@ namespace NorveVia.UI.Core.Browser.Extensions
                     return cmdlineWithArgs.Split(' ')[0];
 
                 default:
-                    return tokens[1];
+                    return cmdlineWithArgs.TrimStart().StartsWith("\"") ? tokens[1] : cmdlineWithArgs.Split(' ')[0];
             }
         }
 
