@@ -378,12 +378,11 @@ namespace NorveVia.UI.Core.Browser
           }
           break;
         case SizeToContent.Height:
-          // The current width is multiplied by the scale too, so each call grows the width at any
-          // scale above 1.
-          ClientSize = new Size((int)Math.Ceiling(scale * ClientSize.Width), (int)Math.Ceiling(scale * document.Body.ScrollRectangle.Size.Height));
+          // The current width is kept as is; only the content height is scaled.
+          ClientSize = new Size(ClientSize.Width, (int)Math.Ceiling(scale * document.Body.ScrollRectangle.Size.Height));
           break;
         case SizeToContent.Width:
-          ClientSize = new Size((int)Math.Ceiling(scale * document.Body.ScrollRectangle.Size.Width), (int)Math.Ceiling(scale * ClientSize.Height));
+          ClientSize = new Size((int)Math.Ceiling(scale * document.Body.ScrollRectangle.Size.Width), ClientSize.Height);
           break;
       }
 
@@ -425,9 +424,10 @@ namespace NorveVia.UI.Core.Browser
       var docObj = User32Dll.FindWindowEx(shell, IntPtr.Zero, "Shell DocObject View", string.Empty);
       var renderWidget = User32Dll.FindWindowEx(docObj, IntPtr.Zero, "Internet Explorer_Server", string.Empty);
       // Only docObj is checked, so a zero renderWidget can still be assigned here; each successful
-      // call replaces the previous subclass instance.
+      // call releases and replaces the previous subclass instance.
       if (docObj != IntPtr.Zero)
       {
+        _ieServer?.ReleaseHandle();
         _ieServer = new IeServer(renderWidget);
       }
     }
