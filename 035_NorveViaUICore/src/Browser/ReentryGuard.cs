@@ -14,6 +14,7 @@ namespace NorveVia.UI.Core.Browser {
 
         private static readonly ComponentTracer Trace = ComponentTracer.Get(CoreTraceComponents.WebBrowser);
         private bool _isReenteredGuard;
+        private readonly object _guardLock = new object();
 
         /// <summary>
         /// Try to safe run action    
@@ -21,7 +22,12 @@ namespace NorveVia.UI.Core.Browser {
         public void SafeDo(Action action) {
             // Only one call runs at a time. A nested call made while the action is still running
             // is logged and dropped, not queued.
-            if (_isReenteredGuard) {
+            bool isReentered;
+            lock (_guardLock) {
+                isReentered = _isReenteredGuard;
+                _isReenteredGuard = true;
+            }
+            if (isReentered) {
                 Trace.TraceWarning("[GUARD]Recursion reentered browser routine. Subsequent call will not executed");
             }
             else {
@@ -36,7 +42,9 @@ namespace NorveVia.UI.Core.Browser {
                     CommonExceptionPolicy.ProcessExceptionInView(ex);
                 }
 
-                _isReenteredGuard = false;
+                lock (_guardLock) {
+                    _isReenteredGuard = false;
+                }
             }
         }
 
@@ -46,12 +54,15 @@ namespace NorveVia.UI.Core.Browser {
         public Option<T> SafeGet<T>(Func<T> getter) where T : class {
             // A re-entered call returns None, so callers cannot tell it apart from a getter that
             // returned null.
-            if (_isReenteredGuard) {
+            bool isReentered;
+            lock (_guardLock) {
+                isReentered = _isReenteredGuard;
+                _isReenteredGuard = true;
+            }
+            if (isReentered) {
                 Trace.TraceWarning("[GUARD]Recursion reentered browser routine. Subsequent call will not executed");       
                 return Option<T>.None;
             }
-
-            _isReenteredGuard = true;
 
             try {
                 // A null result becomes None. Unlike SafeDo, exceptions are not caught here and
@@ -59,7 +70,9 @@ namespace NorveVia.UI.Core.Browser {
                 return Option.FromReference(getter());
             }
             finally {
-                _isReenteredGuard = false;
+                lock (_guardLock) {
+                    _isReenteredGuard = false;
+                }
             }            
         }
     }
