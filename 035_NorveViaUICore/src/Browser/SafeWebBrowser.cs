@@ -383,8 +383,8 @@ namespace NorveVia.UI.Core.Browser
             {
                 _shouldIgnoreRefresh = false;
                 _state = State.Ready;
-                // SetResult throws if called twice; a second SetReady would fail here.
-                _navigationQueue.SetResult(true);
+                // TrySetResult does nothing if the queue was already released by an earlier SetReady.
+                _navigationQueue.TrySetResult(true);
             }
         }
 
