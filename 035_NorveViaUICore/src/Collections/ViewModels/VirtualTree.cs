@@ -111,15 +111,17 @@ namespace NorveVia.UI.Core.Collections.ViewModels
             }
             else
             {
-                // On shrink or any other change, groups whose virtual index reaches past the new
-                // count are dropped and the total falls back to the plain source count.
+                // On shrink or any other change, groups whose source index reaches past the new
+                // count are dropped and the total is rebuilt from the source count and the kept groups.
                 _virtualCount = Source.Count;
                 _count = Source.Count;
 
-                var index = _expandedGroups.BinarySearch(new GroupInfo(_count), GroupInfoVirtualIndexComparer.Instance);
+                var index = _expandedGroups.BinarySearch(new GroupInfo(-1, _count), GroupInfoSourceIndexComparer.Instance);
                 var firstRemoveIndex = index >= 0 ? index : ~index;
                 for (var i = _expandedGroups.Count - 1; i >= firstRemoveIndex; i--)
                     _expandedGroups.RemoveAt(i);
+                foreach (var g in _expandedGroups)
+                    _virtualCount += g.Count;
             }
             Changed();
         }
