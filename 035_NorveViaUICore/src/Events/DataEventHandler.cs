@@ -6,4 +6,4 @@ namespace NorveVia.UI.Core.Events;
 /// <typeparam name="T">The data type of the event handler</typeparam>
 /// <param name="sender">The source of the event</param>
 /// <param name="eventArgs">The event arguments</param>
-public delegate void DataEventHandler<in T>(object sender, DataEventArgs<T> eventArgs);
+public delegate void DataEventHandler<T>(object sender, DataEventArgs<T> eventArgs);
