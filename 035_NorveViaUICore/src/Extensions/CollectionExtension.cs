@@ -55,9 +55,11 @@ namespace NorveVia.UI.Core.Extensions {
             Guard.ArgumentIsNotNull(newCollection);
             Guard.ArgumentIsNotNull(equalityComparer);
 
-            // The items to remove are copied to an array first, so the collection is not changed
-            // while Except is still enumerating it.
-            foreach (var toRemoveItem in collection.Except(newCollection, equalityComparer).ToArray()) {
+            // Every item the new collection lacks is removed, duplicates included. The items to
+            // remove are copied to an array first, so the collection is not changed while it is
+            // still being enumerated.
+            var newItems = new HashSet<T>(newCollection, equalityComparer);
+            foreach (var toRemoveItem in collection.Where(item => !newItems.Contains(item)).ToArray()) {
                 collection.Remove(toRemoveItem);
             }
 
