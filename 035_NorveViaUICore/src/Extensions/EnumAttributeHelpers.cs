@@ -21,7 +21,7 @@ namespace NorveVia.UI.Core.Extensions {
         public static TAttribute? GetAttribute<TAttribute, TEnum>(TEnum value)
             where TAttribute : Attribute
             where TEnum : struct
-            => (TAttribute?)value.GetType().GetMember(value.ToString()).First().GetCustomAttributes(typeof(TAttribute), false).FirstOrDefault();
+            => (TAttribute?)value.GetType().GetMember(value.ToString()).FirstOrDefault()?.GetCustomAttributes(typeof(TAttribute), false).FirstOrDefault();
 
         /// <summary>
         /// Gets inherited from <see cref="Attribute"/> class declared attributes for all enum's entries.
