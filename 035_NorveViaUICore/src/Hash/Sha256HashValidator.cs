@@ -20,9 +20,9 @@ namespace NorveVia.UI.Core.Hash
                                                               hash.Length == HashLength;
 
         /// <summary>
-        /// char.IsDigit also accepts non-ASCII Unicode digits, not only 0-9.
+        /// Only ASCII 0-9, a-f and A-F are accepted.
         /// </summary>
-        private static bool IsValidSymbols(string hash) => hash.All(ch => char.IsDigit(ch) ||
+        private static bool IsValidSymbols(string hash) => hash.All(ch => ch >= '0' && ch <= '9' ||
                                                                           ch >= 'a' && ch <= 'f' ||
                                                                           ch >= 'A' && ch <= 'F');
     }
