@@ -113,7 +113,7 @@ public static class HelpProvider
             if (result.IsFile)
             {
                 // File URIs are checked for existence; web URLs are opened without a check.
-                if (!File.Exists(helpFilePath))
+                if (!File.Exists(result.LocalPath))
                 {
                     Trace.TraceError($"Offline help does not found: {helpFilePath}");
                     OnHelpTopicNotFound();
