@@ -54,15 +54,17 @@ namespace NorveVia.UI.Core.Locale
                     Commit();
                 }
 
+                RaisePropertyChanged(nameof(CurrentLocalization));
+                RaisePropertyChanged(nameof(HasUnCommitedChanges));
                 RaisePropertyChanged(nameof(IsLocalizationChanged));
                 HasUncommittedChangesChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
         /// <summary>
-        /// Requires CurrentLocalization to be non-null.
+        /// False when CurrentLocalization is null.
         /// </summary>
-        public bool HasUnCommitedChanges => CurrentLocalization.Name != _savedLocale;
+        public bool HasUnCommitedChanges => CurrentLocalization != null && CurrentLocalization.Name != _savedLocale;
 
         public LocaleSettingsViewModel(
             IProductLocaleManagerProxy productLocaleManager)
@@ -85,6 +87,11 @@ namespace NorveVia.UI.Core.Locale
 
         public void Commit()
         {
+            if (_currentLocalization == null)
+            {
+                return;
+            }
+
             _productLocaleManager.UpdateLocale(_currentLocalization.Name);
             UpdateSavedLocale(_currentLocalization.Name);
         }
