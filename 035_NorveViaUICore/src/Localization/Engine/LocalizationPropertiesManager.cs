@@ -212,11 +212,11 @@ namespace NorveVia.UI.Core.Localization.Engine
             {
                 Tracer.TraceInformation($"Trying to set Culture to '{value}'");
 
-                // LocalizationInfo below returns the override when one is active, so _culture and
-                // the tail then come from the override rather than from the value just parsed.
+                // _culture and the tail are read from the value just parsed, even when an
+                // override is active.
                 _localizationInfo = new CultureWithCustomization(value);
-                _culture = LocalizationInfo.CultureName;
-                CustomCultureTail = LocalizationInfo.Customization;
+                _culture = _localizationInfo.CultureName;
+                CustomCultureTail = _localizationInfo.Customization;
 
                 Tracer.TraceInformation($"Culture changed to {CultureInfo.Name}");
                 ReloadLocalization();
