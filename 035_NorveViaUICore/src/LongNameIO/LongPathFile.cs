@@ -193,7 +193,8 @@ namespace NorveVia.UI.Core.LongNameIO
                 return string.Empty;
             }
 
-            var fileExtension = path.RightmostAfter('.');
+            var fileName = path.Substring(path.LastIndexOfAny(new[] { Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar }) + 1);
+            var fileExtension = fileName.Contains('.') ? fileName.RightmostAfter('.') : string.Empty;
 
             if (!string.IsNullOrEmpty(fileExtension) && withPeriod)
             {
