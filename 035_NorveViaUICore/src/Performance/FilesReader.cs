@@ -15,8 +15,8 @@ namespace NorveVia.UI.Core.Performance {
 		}
 
     /// <summary>
-    /// Names in filenames are matched against found files by name without extension, so they should
-    /// be given without extension to be counted as found.
+    /// Names in filenames are matched against found files by file name, extension included, so they
+    /// should be given with extension to be found and counted as found.
     /// </summary>
     public static void ReadFiles(IEnumerable<string> filenames, IEnumerable<string> additionalFolders, out List<string> notFoundAssemblies, out Dictionary<string, string> probingPaths) {
       var files = GetFilesPath(filenames, additionalFolders, out probingPaths);
@@ -24,7 +24,7 @@ namespace NorveVia.UI.Core.Performance {
         ReadFile(file, out _);
       }
 
-      notFoundAssemblies = filenames.Except(files.Select(Path.GetFileNameWithoutExtension)).ToList();
+      notFoundAssemblies = filenames.Except(files.Select(Path.GetFileName)).ToList();
     }
 
     /// <summary>

@@ -60,11 +60,8 @@ public sealed class PreloadOptimization
 
         try
         {
-            // The names carry their extension, which FilesReader's not-found list does not expect,
-            // so the missing ones are looked up in the folders it probed.
             var files = modules.ToList();
-            FilesReader.ReadFiles(files, AppContext.BaseDirectory, out _, out var probingPaths);
-            var missing = files.Where(f => !probingPaths.Values.Any(dir => !string.IsNullOrEmpty(dir) && File.Exists(Path.Combine(dir, f)))).ToList();
+            FilesReader.ReadFiles(files, AppContext.BaseDirectory, out var missing, out _);
             if (missing.Any())
                 _tracer.TraceError($"Modules not found for preload: {missing.Dump()}");
         }
