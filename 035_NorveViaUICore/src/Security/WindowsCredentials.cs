@@ -90,6 +90,7 @@ namespace NorveVia.UI.Core.Security
     private const int CREDUI_MAX_USERNAME_LENGTH = 513;
     private const int CREDUI_MAX_DOMAIN_TARGET_LENGTH = 337;
     private const int CREDUI_MAX_PASSWORD_LENGTH = 256;
+    private const int ERROR_CANCELLED = 1223;
 
     [DllImport( "advapi32.dll", EntryPoint = "LogonUser", CharSet = CharSet.Unicode, SetLastError = true )]
     private static extern bool LogonUser(
@@ -136,21 +137,25 @@ namespace NorveVia.UI.Core.Security
         // last entry and shows the last error.
         int err = CredUIPromptForWindowsCredentials( ref credui, dwLastError, ref authPackage,
           rawBufferPtr, rawBufferSize, out var outCredBuffer, out var outCredBufSize, ref save, CredUiWinSecure.EnumerateAdmins );
+        if (rawBufferPtr != IntPtr.Zero)
+        {
+          SecureZeroMemory( rawBufferPtr, rawBufferSize );
+          Marshal.FreeCoTaskMem( rawBufferPtr );
+        }
         rawBufferPtr = outCredBuffer;
         rawBufferSize = outCredBufSize;
         // A nonzero result covers both a cancelled prompt and a failure. Either way the method
-        // returns null, and it only logs when a Win32 error code is set.
+        // returns null; the returned code is logged unless the prompt was cancelled.
         if (err != 0)
         {
-          var lastWin32ErrorCode = Marshal.GetLastWin32Error();
-          if (lastWin32ErrorCode != 0)
-            _tracer.TraceError( $"CredUIPromptForWindowsCredentials failed: {new Win32Exception( lastWin32ErrorCode ).Message} ({lastWin32ErrorCode})" );
+          if (err != ERROR_CANCELLED)
+            _tracer.TraceError( $"CredUIPromptForWindowsCredentials failed: {new Win32Exception( err ).Message} ({err})" );
           return null;
         }
 
         // The size is in bytes, while passwordLength counts characters. ToSecureString reads
         // passwordLength UTF-16 characters from this buffer after unpacking.
-        IntPtr passwordPtr = Marshal.AllocCoTaskMem( passwordLength );
+        IntPtr passwordPtr = Marshal.AllocCoTaskMem( passwordLength * 2 );
         Guard.Assert( passwordPtr != IntPtr.Zero );
 
         // PROTECTED_CREDENTIALS asks for the password to be decrypted, so LogonUser receives plain
