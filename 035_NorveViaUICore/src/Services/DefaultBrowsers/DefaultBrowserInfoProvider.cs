@@ -81,7 +81,7 @@ namespace NorveVia.UI.Core.Services.DefaultBrowsers
 				.Do(val => Trace.TraceInformation("{0} associated with: {1}", protocol, val))
 				.Lift(val => Registry.ClassesRoot.OpenSubKey(val + @"\Shell\open\command\"))
 				.Otherwise(() => Trace.TraceError(@"cannot open regkey: \Shell\open\command\"))
-				.Lift(createCommandKey => GetOnceRegValue(createCommandKey, string.Empty).ToString())
+				.Lift(createCommandKey => GetOnceRegValue(createCommandKey, string.Empty)?.ToString())
 				.UnwrapOrCreate(() => GetXpDefaultBrowserPath(protocol));
 		}
 
@@ -90,7 +90,7 @@ namespace NorveVia.UI.Core.Services.DefaultBrowsers
 			Trace.TraceInformation("Searching for default browser (XP style)");
 			return Option.FromReference(Registry.ClassesRoot.OpenSubKey(protocol + @"\shell\open\command", false))
 				.Otherwise(() => Trace.TraceError("cannot open regkey: <proto>\\Shell\\open\\command\\"))
-				.Lift(key => GetOnceRegValue(key, string.Empty).ToString())
+				.Lift(key => GetOnceRegValue(key, string.Empty)?.ToString())
 				.GetStringOrEmpty();
 		}
 
