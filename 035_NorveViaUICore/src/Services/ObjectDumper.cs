@@ -266,7 +266,7 @@ public sealed class ObjectDumper
         // propagates up to Dump's catch.
         var members = element.GetType().GetMembers(BindingFlags.Instance | BindingFlags.Public);
         var members1 = members
-            .Where(member => member.MemberType == MemberTypes.Field || member.MemberType == MemberTypes.Property);
+            .Where(member => member.MemberType == MemberTypes.Field || member is PropertyInfo { CanRead: true } property && property.GetIndexParameters().Length == 0);
 
         var members2 = members1
             .Select(member => new
