@@ -51,7 +51,7 @@ namespace NorveVia.UI.Core.Services
 			// becomes TEXT and only Text is set, so Html, Attributes and Id stay null.
 			var tag = GetTag(rawHtml);
 			// The tag is upper-cased because GetHtmlElementType compares against upper-case names.
-			Tag = tag?.ToUpper() ?? "TEXT";
+			Tag = tag?.ToUpperInvariant() ?? "TEXT";
 			if (Tag is "TEXT")
 			{
 				Text = rawHtml;
