@@ -24,8 +24,13 @@ public class ViewFocusService {
     EventHandler deactivatedHandler = (a, b) => _viewFocusStateProvider.SetViewFocusedState(view.GetType(), false);
     window.Activated += activatedHandler;
     window.Deactivated += deactivatedHandler;
-    // Unsubscribe actions are keyed by view type, so a second Activate for the same type replaces
-    // the earlier entry and its window handlers can no longer be removed.
+    // Unsubscribe actions are keyed by view type, so a second Activate for the same type first
+    // removes the earlier entry's window handlers before replacing it.
+    if (_unregisterActions.TryGetValue(view.GetType(), out var previousActions)) {
+      foreach (var action in previousActions) {
+        action();
+      }
+    }
     _unregisterActions[view.GetType()] = [() => window.Activated -= activatedHandler, () => window.Deactivated -= deactivatedHandler];
   }
 
