@@ -35,7 +35,7 @@ namespace NorveVia.UI.Core
 			{
 				Trace.TraceWarning($"Double encoded uri detected: {uri}");
 				// Decodes only one level, so a double-encoded value comes back single-encoded.
-				return WebUtility.UrlDecode(uri);
+				return DoubleEncodePatterns.Aggregate(uri, (current, pattern) => current.Replace(pattern, "%" + pattern.Substring(3)));
 			}
 			return uri;
 		}
@@ -87,6 +87,8 @@ namespace NorveVia.UI.Core
 							i = start;
 							break;
 						}
+						if (charCode > 0x10FFFF)
+							charCode = 0x110000;
 						i++;
 					}
 
@@ -96,7 +98,7 @@ namespace NorveVia.UI.Core
 					{
 						decodedText.Append(text[i]);
 					}
-					else if (i < text.Length && text[i] == ';')
+					else if (i < text.Length && text[i] == ';' && i > start + (hex ? 3 : 2) && charCode <= 0x10FFFF && (charCode < 0xD800 || charCode > 0xDFFF))
 						decodedText.Append(char.ConvertFromUtf32(charCode));
 					else
 					{
