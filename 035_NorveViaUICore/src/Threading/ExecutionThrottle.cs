@@ -70,17 +70,22 @@ namespace NorveVia.UI.Core.Threading
 			{
 				_tracer.TraceDebug($"start next action. initiator: {caller} {Path.GetFileName(file)}({line})");
 			}
-			_action();
-
-			// так делается для того, чтобы вылавливать повторные обращения,
-			// чтобы процедура не запускалась бесконечно много раз, если
-			// в один и тот же момент были поданы ещё запросы
-			if (Interlocked.Exchange(ref _executeNextRequestedCount, 0) != 1)
+			try
 			{
-				// Any number of requests made during a pass lead to exactly one more pass.
-				// Example: the count reaches 4, is reset to 0, and this call raises it to 1, which
-				// starts the next pass.
-				RequestExecution(caller, line, file);
+				_action();
+			}
+			finally
+			{
+				// так делается для того, чтобы вылавливать повторные обращения,
+				// чтобы процедура не запускалась бесконечно много раз, если
+				// в один и тот же момент были поданы ещё запросы
+				if (Interlocked.Exchange(ref _executeNextRequestedCount, 0) != 1)
+				{
+					// Any number of requests made during a pass lead to exactly one more pass.
+					// Example: the count reaches 4, is reset to 0, and this call raises it to 1, which
+					// starts the next pass.
+					RequestExecution(caller, line, file);
+				}
 			}
 		}
 	}
