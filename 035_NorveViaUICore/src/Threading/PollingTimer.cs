@@ -73,7 +73,15 @@ namespace NorveVia.UI.Core.Threading
             break;
           }
 
-          _action();
+          try
+          {
+            _action();
+          }
+          catch (Exception ex)
+          {
+            TraceInformation($"Polled action failed: {ex}");
+          }
+
           _fireNotifier.Fire();
           // Cancellation during the delay throws out of the loop; the finally block still runs.
           await Task.Delay(IterationInterval, token);
