@@ -105,6 +105,7 @@ public sealed class ThrottledTaskFactory
         // Runs on the calling thread within a throttler scope.
         var newTask = new Task(() => StartWithThrottle(action));
         newTask.RunSynchronously();
+        newTask.GetAwaiter().GetResult();
     }
 
     private void StartWithThrottle(Action action)
