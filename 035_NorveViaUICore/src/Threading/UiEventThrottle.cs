@@ -193,6 +193,13 @@ namespace NorveVia.UI.Core.Threading
 			// The timer is left running, so a skipped tick tries again one interval later.
 			if (_currentTask != null && !_currentTask.IsCompleted)
 			{
+				lock (_sync)
+				{
+					if (!_updateTimer.IsRunning)
+					{
+						_updateTimer.Start(true);
+					}
+				}
 				return;
 			}
 			
