@@ -7,6 +7,7 @@ namespace NorveVia.UI.Core.Ucp.Services {
 	public class UcpLoginService<TResultCode> : UcpCaptchaSessionService<IUcpLoginSessionCallback<TResultCode>, UcpLoginData, ISignInSession, TResultCode> where TResultCode : struct {
 		private readonly IUcpAccountAccessor _accountAccessor;
 		private readonly IUcpResultCode<TResultCode> _resultCode;
+		private Boolean _secretCodeParamsPending;
 		private static readonly ComponentTracer Trace = ComponentTracer.Get(CoreTraceComponents.UcpCallbacks);
 
 		public UcpLoginService(IUcpLoginSessionCallback<TResultCode> userCallback, IUcpAccountAccessor accountAccessor, IUcpResultCode<TResultCode> resultCode) : base(userCallback, resultCode) {
@@ -71,6 +72,11 @@ namespace NorveVia.UI.Core.Ucp.Services {
 
 		public void SetLogin(String daldarioId) => AccountData.Login = daldarioId;
 
+		public override void Reset() {
+			base.Reset();
+			_secretCodeParamsPending = false;
+		}
+
 		public void RenewSecretCode() {
 			DoWithSession(session => LastAsyncOperation = session.RenewSecretCode(Callback));
 		}
@@ -85,7 +91,7 @@ namespace NorveVia.UI.Core.Ucp.Services {
 		public override void OnLoginError(Int32 resultCode) {
 			ErrorCode = _resultCode.Cast(resultCode);
 			// Codes are sorted into credentials, captcha, secret-code and session paths;
-			// WantedSecretCode goes to the error path with no parameters.
+			// WantedSecretCode goes to the error path with no parameters once parameters are known.
 			if (_resultCode.Equals(resultCode, _resultCode.BadCredentials)) {
 				OnCredentialsError(resultCode);
 			} else if (_resultCode.Equals(resultCode, _resultCode.CaptchaRequried)) {
@@ -94,8 +100,13 @@ namespace NorveVia.UI.Core.Ucp.Services {
 				OnCaptchaError(resultCode);
 			} else if (_resultCode.Equals(resultCode, _resultCode.WantedSecretCode) || _resultCode.Equals(resultCode, _resultCode.WrongSecretCode)) {
 				// No parameters are passed, so any earlier SecretCodeParams are kept; if none were
-				// received yet, reading Value in the error handler will fail.
-				OnSecredCodeError(resultCode, Option<SecretCodeParams>.None);
+				// received yet, they are requested first and the user is then asked for the code.
+				if (SecretCodeParams.HasValue) {
+					OnSecredCodeError(resultCode, Option<SecretCodeParams>.None);
+				} else {
+					_secretCodeParamsPending = true;
+					RenewSecretCode();
+				}
 			} else {
 				OnSessionError(resultCode);
 			}
@@ -139,11 +150,17 @@ namespace NorveVia.UI.Core.Ucp.Services {
 		}
 
 		public override void OnSecredCodeRenewed(SecretCodeParams secretCode) {
+			if (_secretCodeParamsPending) {
+				_secretCodeParamsPending = false;
+				OnSecretCodeRequired(secretCode);
+				return;
+			}
 			SecretCodeParams = Option.Some(secretCode);
 			DoAfterSessionCreated(() => UserCallback.OnSecretCodeRenewed(secretCode));
 		}
 
 		public override void OnSecredCodeRenewalError(Int32 resultCode) {
+			_secretCodeParamsPending = false;
 			ErrorCode = _resultCode.Cast(resultCode);
 			DoAfterSessionCreated(() => UserCallback.OnSecretCodeRenewalError(ErrorCode));
 		}
