@@ -195,13 +195,17 @@ public abstract class UcpSingleSignOnService<TResultCode>
                 });
             ResetCreateProfileCancelableOperation();
 
+            _registrationByTokenCallback
+                .Do(c => c.Cancel());
+            ResetRegistrationByTokenCallback();
+
             _registrationByTokenCancelableOperation
                 .Do(c =>
                 {
                     Trace.TraceInformation("Cancel Register operation");
                     c.Cancel();
                 });
-            ResetRegistrationByTokenCallback();
+            ResetRegistrationByTokenCancelableOperation();
         }
     }
 
