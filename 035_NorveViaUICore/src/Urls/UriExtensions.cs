@@ -126,7 +126,7 @@ namespace NorveVia.UI.Core.Urls
 			var un = url.IndexOf(Uri.SchemeDelimiter, StringComparison.OrdinalIgnoreCase);
 			// Zero or negative means no scheme or a string starting with "://"; both count as
 			// allowed. A null url throws here.
-			return un <= 0 || Uri.UriSchemeHttps.Equals(url.Substring(0, un));
+			return un <= 0 || Uri.UriSchemeHttps.Equals(url.Substring(0, un), StringComparison.OrdinalIgnoreCase);
 		}
 
 		/// <summary>
