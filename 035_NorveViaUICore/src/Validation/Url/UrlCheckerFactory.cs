@@ -41,8 +41,10 @@ internal sealed class UrlCheckerFactory
         if (isProtocolMaybeUnspecified && IsProtocolNotSpecified(url)) return UrlValidationError.Ok;
 
         var urlValidationResult = IsUrlCorrected(url, allowedMask, isProtocolMaybeUnspecified, disallowParameters, out var uri);
-        // Relies on UrlChecker having run first in the same validator; there is no bracketed IPv6
-        // retry here.
+        // Relies on UrlChecker having run first in the same validator, with the same bracketed
+        // IPv6 retry.
+        if (urlValidationResult != UrlValidationError.Ok)
+            urlValidationResult = IsUrlCorrected(EscapeIpV6Address(url), allowedMask, isProtocolMaybeUnspecified, disallowParameters, out uri);
         Guard.Assert(urlValidationResult == UrlValidationError.Ok);
 
         foreach (var receivedProtocol in protocols)
@@ -109,11 +111,13 @@ internal sealed class UrlCheckerFactory
 
     private static string EscapeIpV6Address(string address)
     {
-        // A slash at index 0 counts as no slash, so the whole string is bracketed.
-        return address.IndexOf("/") switch
+        // A slash at the start of the address counts as no slash, so the whole address is bracketed.
+        var start = address.IndexOf(Uri.SchemeDelimiter, StringComparison.Ordinal);
+        start = start < 0 ? 0 : start + Uri.SchemeDelimiter.Length;
+        return address.IndexOf('/', start) switch
         {
-            > 0 => address.Insert(0, "[").ReplaceFirst("/", "]/"),
-            var _ => $"[{address}]",
+            var slash when slash > start => address.Insert(slash, "]").Insert(start, "["),
+            var _ => address.Insert(start, "[") + "]",
         };
     }
 }
