@@ -37,7 +37,7 @@ namespace NorveVia.Setup.UI.Core.Extensions
         {
             Guard.ArgumentIsNotNull(container, null, nameof(container));
             container.RegisterType<TView>(LifetimeType.Singleton, string.Empty,
-                new InjectionFactory(c => c.Resolve<TView>()));
+                new InjectionFactory((c, overrides) => (TView)ActivatorUtility.Resolve(typeof(TView), c, overrides)));
         }
 
         private static TView ViewFactory<TView, TViewModel>(
