@@ -55,8 +55,8 @@ namespace NorveVia.UI.Core.Services
 			}
 			catch (Exception exception)
 			{
-				// Any failure, such as a throwing property getter or an indexer read without
-				// arguments, discards the whole dump and returns an empty string.
+				// Any failure, such as a throwing property getter, discards the whole dump and
+				// returns an empty string.
 				exception.TraceExceptionSuppressed();
 				return string.Empty;
 			}
@@ -178,7 +178,7 @@ namespace NorveVia.UI.Core.Services
 
 				var queryResult =
 					from member in members
-					where member.MemberType == MemberTypes.Field || member.MemberType == MemberTypes.Property
+					where member.MemberType == MemberTypes.Field || (member.MemberType == MemberTypes.Property && ((PropertyInfo)member).CanRead && ((PropertyInfo)member).GetIndexParameters().Length == 0)
 					select new
 					{
 						Type = member.MemberType == MemberTypes.Field ? ((FieldInfo)member).FieldType : ((PropertyInfo)member).PropertyType,
