@@ -136,8 +136,8 @@ namespace NorveVia.UI.Core
                 return source;
             }
 
-            // The result keeps limit-1 chars plus the appendix. For example, "abcdefgh" with limit
-            // 5 gives "abcd..." or "abcd...(3 symbols)". A limit below 1 throws once truncation
+            // The result keeps limit chars plus the appendix. For example, "abcdefgh" with limit
+            // 5 gives "abcde..." or "abcde...(3 symbols)". A negative limit throws once truncation
             // happens.
             var diff = source.Length - limit;
 
@@ -161,7 +161,7 @@ namespace NorveVia.UI.Core
                         throw new UnexpectedValueException(truncatedInfo, null, nameof(truncatedInfo));
                 }
 
-                return source.Substring(0, limit-1) + appendix;
+                return source.Substring(0, limit) + appendix;
             }
             return source;
         }
