@@ -313,10 +313,14 @@ public static class ExpressionExtensions
 
         if (value is null)
         {
-            // Null is matched by reference equality, which for a value-type property boxes it and
-            // so never matches.
+            // Null is matched by reference equality, which for a non-nullable value-type property
+            // boxes it and so never matches.
             MethodInfo? method = typeof(object).GetMethod("ReferenceEquals");
             Guard.IsNotNull(method, $"method ReferenceEquals not found on {typeof(object).FullName}");
+            if (property.Type.IsValueType)
+            {
+                property = Expression.Convert(property, typeof(object));
+            }
             Expression call = Expression.Call(method, property, propertyId);
             return Expression.Lambda<Func<T, bool>>(call, param);
         }
