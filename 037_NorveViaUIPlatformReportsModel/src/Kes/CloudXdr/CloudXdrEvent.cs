@@ -72,12 +72,13 @@ namespace NorveVia.UI.Platform.Reports.Model.Kes.CloudXdr
 		}
 
 		/// <summary>
-		/// Goes through the profile overload, which sets EventType to Profile and leaves
-		/// CloudXdrEventType unset.
+		/// Goes through the profile overload, which sets EventType to Profile, and then sets
+		/// CloudXdrEventType to SettingsChanged.
 		/// </summary>
 		private CloudXdrEvent From(CloudXdrSettingsChanged report)
 		{
 			var edrEvent = From((BaseAvProfileReportEvent)report);
+			edrEvent.CloudXdrEventType = CloudXdrEventType.SettingsChanged;
 
 			edrEvent.UserName = report.UserName;
 			edrEvent.UserType = report.UserType;
