@@ -115,9 +115,10 @@ namespace NorveVia.UI.Platform.Reports.Model.Tracking
             var offset = 0;
             while (true)
             {
-                // Skip and Take run with no explicit order, so the database decides the row order
-                // of each page. Rows added during enumeration can move the pages.
+                // Skip and Take run over rows ordered by TimeStamp, so each page follows the
+                // previous one. Rows added during enumeration can move the pages.
                 var events = baseQuery
+                    .OrderBy(x => x.TimeStamp)
                     .Skip(offset)
                     .Take(batch)
                     .AsEnumerable()
