@@ -66,7 +66,7 @@ namespace NorveVia.Setup.UI.Services.Localization
             {
                 if (stream != null)
                 {
-                    var bitmapFrame = BitmapFrame.Create(stream);
+                    var bitmapFrame = BitmapFrame.Create(stream, BitmapCreateOptions.None, BitmapCacheOption.OnLoad);
 
                     if (bitmapFrame.CanFreeze)
                     {
