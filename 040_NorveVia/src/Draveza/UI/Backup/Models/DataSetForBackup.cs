@@ -168,6 +168,7 @@ namespace NorveVia.Kis.UI.Backup.Models
         {
             Tracer.TraceInformation("Deselect all categories");
             _selectedCategories.Clear();
+            StatisticsChanged();
         }
 
         public void AddFolder(string folder)
@@ -205,8 +206,9 @@ namespace NorveVia.Kis.UI.Backup.Models
             Guard.ArgumentIsNotNullOrEmpty(folder, "folder must not be null or empty", nameof(folder));
             Tracer.TraceWarning($"Remove folder \"{folder}\"");
             // The folder is removed by its normalized form, matching how AddFolder stored it. This
-            // removal is ordinal, so it misses an entry that was added with different letter case.
-            _folders.Remove(LongPath.RemoveTrailingSlash(folder));
+            // removal uses the same comparison as the duplicate check in AddFolder.
+            string normalized = LongPath.RemoveTrailingSlash(folder);
+            _folders.RemoveWhere(s => FileSystem.AreSamePathWithPossibleCaseSensitivity(s, normalized));
             _backupDiskScanner.RemoveBackupFolder(folder);
         }
 
