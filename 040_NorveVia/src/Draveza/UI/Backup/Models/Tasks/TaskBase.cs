@@ -280,8 +280,10 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks
                 // The continuation runs whether or not the removal succeeded, so the profile is
                 // always deleted and the task disposed.
                 Task.Run(() => Storage.RemoveBackupDataFromStorage(backupId))
-                    .ContinueWith(_ => 
+                    .ContinueWith(t => 
                     {
+                        if (t.IsFaulted)
+                            Tracer.TraceInformation($"Failed to remove backup data of {ProfileName}, BackupId={backupId}: {t.Exception}");
                         // At this point _strategy is the deleted strategy, so DeleteProfile asks
                         // the task manager to remove the profile.
                         _strategy.DeleteProfile();
