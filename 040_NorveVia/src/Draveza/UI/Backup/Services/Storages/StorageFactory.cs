@@ -68,9 +68,10 @@ namespace NorveVia.Kis.UI.Backup.Services.Storages
             }
             else if (backupError == BackupError.Ok)
             {
-                // A newly created storage keeps its Creating state here. Only the existing-storage
-                // branch switches it to Real.
+                // A newly created storage switches to Real, as in the existing-storage
+                // branch.
                 storageDummy.SetInfo(storageInfo, backupError);
+                storageDummy.State = State.Real;
             }
 
             Tracer.TraceInformation($"The creation of the storage is completed. Error={backupError}");
