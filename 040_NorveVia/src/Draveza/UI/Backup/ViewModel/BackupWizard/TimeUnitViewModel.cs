@@ -25,6 +25,8 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard
             // Activate and Deactivate must be paired, or the provider keeps this item alive and
             // updates it after the view is closed.
             _timeIntervalProvider.PropertyChanged += OnPropertyChanged;
+            TimeInterval = _timeIntervalProvider.TimeInterval;
+            RaisePropertyChanged(nameof(TimeInterval));
         }
 
         public void Deactivate()
