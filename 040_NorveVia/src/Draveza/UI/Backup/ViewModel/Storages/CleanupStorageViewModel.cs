@@ -165,7 +165,7 @@ public sealed class CleanupStorageViewModel : BaseViewModel
             {
                 var error = Cleanup(false, out _);
                 if (error != BackupError.Ok)
-                    backupNavigator.ShowStorageErrorDialog(Storage.Name, StorageErrorDialogMode.Cleanup, error);
+                    Executers.InUiSync(() => backupNavigator.ShowStorageErrorDialog(Storage.Name, StorageErrorDialogMode.Cleanup, error));
             }
             finally
             {
