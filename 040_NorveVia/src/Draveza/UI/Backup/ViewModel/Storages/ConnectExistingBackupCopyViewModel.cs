@@ -76,9 +76,12 @@ public sealed class ConnectExistingBackupCopyViewModel : BaseConnectExistingStor
     {
         // Online storages skip the access check; other types need the check to report
         // StorageExists.
-        if (type.IsOnlineStorage() || StorageRepository.CheckAccess(path, type, accessSettings) == Models.BackupError.StorageExists)
+        var accessError = type.IsOnlineStorage()
+            ? Models.BackupError.StorageExists
+            : StorageRepository.CheckAccess(path, type, accessSettings);
+        if (accessError == Models.BackupError.StorageExists)
             return StorageRepository.ConnectExistingStorage(path, type, accessSettings);
-        return Models.BackupError.StoragePathInvalid;
+        return accessError == Models.BackupError.Ok ? Models.BackupError.StoragePathInvalid : accessError;
     }
 
     private bool TryShowBackupTasksOfStorage(string storageLocation)
