@@ -299,9 +299,9 @@ public sealed class Storage : IEntityStateObserver
     public string ConvertToFtpLocation()
     {
         TraceInformation($"Converting {Location} to ftp");
-        // UriBuilder adds a scheme to a bare host when none is given; a path it cannot parse
-        // throws UriFormatException.
-        var builder = new UriBuilder(Location);
+        // A bare host or path without a scheme is given the ftp scheme; a path UriBuilder cannot
+        // parse throws UriFormatException.
+        var builder = new UriBuilder(Location.Contains(Uri.SchemeDelimiter) ? Location : Uri.UriSchemeFtp + Uri.SchemeDelimiter + Location);
         var result = builder.ToString();
         TraceInformation($"Result of converting is {result}");
 
@@ -332,5 +332,5 @@ public sealed class Storage : IEntityStateObserver
     private void TraceInformation(string message, BackupError error) => TraceInformation($"{message}. BackupError = {error}");
     private void TraceInformation(string message) => Tracer.TraceInformation($"{message}. [{ToString()}]");
     private void UpdateStrategy(State state)                                => _strategy = _strategyFactory.Create(state);
-    private int GetHashCode(StorageInfo storageInfo)                        => HashCode.Combine(storageInfo.Guid, storageInfo.StorageType,  storageInfo.RootFolder);
+    private int GetHashCode(StorageInfo storageInfo)                        => HashCode.Combine(storageInfo.Guid == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(storageInfo.Guid), storageInfo.StorageType,  storageInfo.RootFolder);
 }
