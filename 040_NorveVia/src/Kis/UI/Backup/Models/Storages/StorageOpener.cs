@@ -71,7 +71,7 @@ public sealed class StorageOpener
                 TraceInformation("Password is incorrect, reopen storage");
                 // A wrong password must not leave the storage closed for the holders already
                 // counted, so it is reopened without a password.
-                result = OpenStorage(false);
+                OpenStorage(false);
             }
 
             return result;
