@@ -28,6 +28,7 @@ public abstract class BackgroundTask
 
     Thread task = new Thread(BackgroundTaskRunner.RunBackgroundTask);
     task.Priority = ThreadPriority.BelowNormal;
+    task.IsBackground = true;
     // The thread gets a WeakReference, so it does not keep the task alive; the runner stops once
     // the task is collected.
     task.Start(new WeakReference(this));
