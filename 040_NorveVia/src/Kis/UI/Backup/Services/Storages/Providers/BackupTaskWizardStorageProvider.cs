@@ -128,7 +128,7 @@ public sealed class BackupTaskWizardStorageProvider : BackupStorageProviderBase,
                     DirectoryNameComparer.Instance
                 )
                 .ToList();
-            storages.RemoveAll(storage => missingDriveNames.Contains(storage.RootFolder));
+            storages.RemoveAll(storage => missingDriveNames.Contains(storage.RootFolder, DirectoryNameComparer.Instance));
             
             sb.AppendLine($"MissingDriveNames: {missingDriveNames.Dump()}");
         }
