@@ -125,12 +125,13 @@ public sealed class BackupTaskProvider
     }
 
     /// <summary>
-    /// Only unsubscribes from state changes; the task itself stays in _tasks.
+    /// Unsubscribes from state changes and removes the task from _tasks.
     /// </summary>
     private void RemoveTask(BackupTask task)
     {
         _trace.TraceInformation($"Marking the task as deleted in the provider: {task.ProfileName}");
         task.ProfileStateChanged -= OnBackupProfileStateChanged;
+        _tasks.Remove(task);
     }
 
     private void OnTaskAdded(string profileName)
