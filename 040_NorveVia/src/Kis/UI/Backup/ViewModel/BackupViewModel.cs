@@ -67,6 +67,8 @@ namespace NorveVia.Kis.UI.Backup.ViewModel
 
         private bool _isRestoreTaskRunning;
 
+        private bool _isActive;
+
         private readonly BackupTaskProvider _backupTaskProvider;
 
         private readonly BackupDraftTaskProvider _draftProvider;
@@ -202,6 +204,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel
         void IActivationAware.Activate()
         {
             this.Tracer.TraceInformation("Activate");
+            this._isActive = true;
             this._isAnyBackupTaskExists = this._backupTaskRepository.IsAnyBackupTaskExists();
             this.BackupTasks.CollectionChanged += this.OnTaskCollectionChanged;
             this.DraftTasks.CollectionChanged += this.OnDraftCollectionChanged;
@@ -233,6 +236,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel
         void IActivationAware.Deactivate()
         {
             this.Tracer.TraceInformation("Deactivate");
+            this._isActive = false;
             this._protectionLevelProvider.ProtectionLevelChanged -= this.OnProtectionLevelChanged;
             this._backupTaskProvider.BackupTaskListChanged -= this.OnBackupTaskListChanged;
             this._restoreTaskProvider.RestoreTaskAdded -= this.OnRestoreTaskAdded;
@@ -321,6 +325,12 @@ namespace NorveVia.Kis.UI.Backup.ViewModel
                 })
                 .ContinueOnUi(result =>
                 {
+                    // A refresh that finishes after the page has deactivated leaves the lists empty.
+                    if (!this._isActive)
+                    {
+                        return;
+                    }
+
                     this.SetBackupTaskList(result.Tasks);
                     this.SetDraftList(result.Drafts);
                     this.UpdateIsAnyBackupTaskExists();
