@@ -42,8 +42,9 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
             IsInListMode = false;
 
             SelectedFilesSizeInfo = CreateSelectedFilesSizeInfo(filesList);
+            var cancellationToken = _cancellationTokenSource.Token;
             _calculateSelectedFilesThrottler =
-                new ExecutionThrottle(() => SelectedFilesSizeInfo.UpdateSelectedFilesStatistics(_cancellationTokenSource.Token, ListViewModel.IsFileIncludedInRestoreList));
+                new ExecutionThrottle(() => SelectedFilesSizeInfo.UpdateSelectedFilesStatistics(cancellationToken, ListViewModel.IsFileIncludedInRestoreList));
         }
 
         public bool CanSwitchViewMode => !ListViewModel.IsSearchActive;
