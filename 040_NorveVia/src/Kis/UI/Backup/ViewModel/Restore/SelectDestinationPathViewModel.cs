@@ -60,18 +60,29 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
                                 {
                                     // An empty RestorePath means restore to the original location;
                                     // the custom path is used only when that option is selected.
-                                    _restoreTask.RestorePath = IsUseCustomPathSelected ? CustomPath : string.Empty;
-                                    // The handler is attached before the start so that the first
-                                    // active or failed state is not missed.
-                                    _restoreTask.ProfileStateChanged += OnTaskStateChanged;
-                                    _restoreTask.ApplySettingsAndStart();
-                                    InUiAsync(
-                                        () =>
-                                            {
-                                                // The flag is cleared back on the UI thread because
-                                                // it drives command state and bindings.
-                                                BuildingTaskData = false;
-                                            });
+                                    try
+                                    {
+                                        _restoreTask.RestorePath = IsUseCustomPathSelected ? CustomPath : string.Empty;
+                                        // The handler is attached before the start so that the first
+                                        // active or failed state is not missed.
+                                        _restoreTask.ProfileStateChanged += OnTaskStateChanged;
+                                        _restoreTask.ApplySettingsAndStart();
+                                    }
+                                    catch
+                                    {
+                                        _restoreTask.ProfileStateChanged -= OnTaskStateChanged;
+                                        throw;
+                                    }
+                                    finally
+                                    {
+                                        InUiAsync(
+                                            () =>
+                                                {
+                                                    // The flag is cleared back on the UI thread because
+                                                    // it drives command state and bindings.
+                                                    BuildingTaskData = false;
+                                                });
+                                    }
                                 });
                     },
                 () => !BuildingTaskData && (!IsUseCustomPathSelected || IsCustomPathValid));
