@@ -246,14 +246,19 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
                 Tracer.TraceInformation($"Deletion the storage [{storageViewModel.Id}] is confirmed");
 
                 // The password check runs only after the user confirms. Its continuation may run
-                // on any thread, so the removal is queued back to the UI thread. t.Result is read
-                // directly, so a faulted check throws inside the continuation and nothing is
-                // removed.
+                // on any thread, so the removal is queued back to the UI thread. A faulted or
+                // cancelled check is logged and nothing is removed.
                 _passwordAllowanceChecker.Value.CheckActionAllowedAsync(
                         Platform.NativeInterop.Eka.KiskesCommon.SecureDesktopRequestReason.Backup,
                         Platform.NativeInterop.Eka.KiskesCommon.SecureDesktopRequestMode.HideSecureDesktopAfterFinishToPreventLoop)
                     .ContinueWith(t =>
                     {
+                        if (t.IsFaulted || t.IsCanceled)
+                        {
+                            Tracer.TraceInformation($"Storage [{storageViewModel.Id}] removal check did not complete: {(t.IsCanceled ? "cancelled" : t.Exception?.ToString())}");
+                            return;
+                        }
+
                         Tracer.TraceInformation($"Storage [{storageViewModel.Id}] removal is {(t.Result ? "allowed" : "not allowed")}");
 
                         if (t.Result)
