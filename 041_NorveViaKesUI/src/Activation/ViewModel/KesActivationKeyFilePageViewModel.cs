@@ -233,6 +233,11 @@ namespace NorveVia.Kes.UI.Activation.ViewModel
                         t =>
                         {
                             AggregateException ex = t.Exception;
+                            if (ex != null)
+                            {
+                                KesActivationTracer.TraceError($"Key check failed - {ex.Flatten().InnerException}");
+                                InUiAsync(() => Refresh(null, false, true));
+                            }
                             InUiAsync(() => IsBusy = false);
                         });
             }
