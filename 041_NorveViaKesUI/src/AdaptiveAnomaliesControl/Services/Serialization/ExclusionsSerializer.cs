@@ -272,14 +272,14 @@ internal class ExclusionsSerializer : IExclusionsSerializer
         {
             PropertyInfo? propertyInfo = propertiesMapping.GetValueOrDefault(property.propertyName!);
             // heurisicID has no entry in the properties mapping, so it is read in this branch.
-            if (propertyInfo is null || property.propertyName == HeurisicIdPropertyName)
+            if (property.propertyName == HeurisicIdPropertyName)
             {
                 // A non-numeric value throws FormatException, and one above uint.MaxValue throws
                 // OverflowException. Thousands separators are accepted, for example "1,234" gives
                 // 1234.
                 exclusionWithHeuristic.HeuristicId = uint.Parse(property.value, System.Globalization.NumberStyles.Number, System.Globalization.NumberFormatInfo.InvariantInfo);
             }
-            else
+            else if (propertyInfo is not null)
             {
                 object parsedValue = this.ParseValue(property.type, property.value);
                 this.SetPropertyValue(propertyInfo, exclusion, parsedValue);
