@@ -20,7 +20,7 @@ namespace NorveVia.Kes.UI.Alerts.ViewModel.KartMigration
             Guard.ArgumentIsNotNull(kartMigrationManager);
 
             // The command only requests a suspend before migration. The continuation logs the
-            // task, not its awaited value, so a fault is not rethrown here.
+            // awaited value or the fault, so a fault is not rethrown here.
             StartMigrationCommand = new AlertCommand(
                 parameterizedAlertContext,
                 () => kartMigrationManager
@@ -28,7 +28,13 @@ namespace NorveVia.Kes.UI.Alerts.ViewModel.KartMigration
                     .ContinueWith(
                         result =>
                         {
-                            Tracer.TraceInformation($"Migration to KART result is {result}");
+                            if (result.IsFaulted || result.IsCanceled)
+                            {
+                                Tracer.TraceInformation($"Migration to KART request failed: {result.Exception}");
+                                return;
+                            }
+
+                            Tracer.TraceInformation($"Migration to KART result is {result.Result}");
                         }));
 
             // Closing does not start the migration. It only asks the alert context to postpone,
