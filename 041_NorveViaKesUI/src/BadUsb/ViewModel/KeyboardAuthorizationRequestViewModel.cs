@@ -312,9 +312,12 @@ namespace NorveVia.Kes.UI.BadUsb.ViewModel
                 {
                     Tracer.TraceInformation($"OnWindowClosingCommand, CloseWindowFlag is {CloseWindowFlag}");
 
-                    // Closing the window always sends a user-request cancel, whatever
-                    // CloseWindowFlag is.
-                    _authorizationController.CancelAutorization(CancellationReason.sUserRequest);
+                    // Closing the window sends a user-request cancel only when the window was not
+                    // already closed by the view model.
+                    if (!CloseWindowFlag)
+                    {
+                        _authorizationController.CancelAutorization(CancellationReason.sUserRequest);
+                    }
                 });
         }
 
