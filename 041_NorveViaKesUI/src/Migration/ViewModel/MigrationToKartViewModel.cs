@@ -22,7 +22,7 @@ namespace NorveVia.Kes.UI.Migration.ViewModel
                 kartMigrationManager.StartManual().ContinueWith((result) =>
                 {
                     // Runs for faulted and cancelled tasks too, so every outcome gets logged.
-                    Tracer.TraceInformation($"Migration to KART result is {result}");
+                    Tracer.TraceInformation($"Migration to KART result is {(result.IsCompletedSuccessfully ? result.Result.ToString() : result.Status.ToString())}{(result.IsFaulted ? ": " + result.Exception?.GetBaseException() : string.Empty)}");
                 });
             });
         }
