@@ -145,10 +145,11 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.PasswordProtection
         }
 
         /// <summary>
-        /// Only ExportSettings is copied onto _principalSettings here.
+        /// Only StartFDERecovery and ExportSettings are copied onto _principalSettings here.
         /// </summary>
         protected override void SaveAdditionalChanges()
         {
+            _principalSettings.AllowedAreas.StartFDERecovery = AllowedAreas.Contains(PasswordAreas.StartFDERecovery);
             _principalSettings.AllowedAreas.ExportSettings = AllowedAreas.Contains(PasswordAreas.ExportSettings);
         }
 
@@ -177,6 +178,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.PasswordProtection
                                        SaveSettings = AllowedAreas.Contains(PasswordAreas.SaveSettings),
                                        ExitPolicy = AllowedAreas.Contains(PasswordAreas.ExitPolicy),
                                        StopControl = AllowedAreas.Contains(PasswordAreas.StopControl),
+                                       StartFDERecovery = AllowedAreas.Contains(PasswordAreas.StartFDERecovery),
                                        ExportSettings = AllowedAreas.Contains(PasswordAreas.ExportSettings)
                                    };
 
