@@ -14,10 +14,10 @@ public sealed class PlcCheckerConfigViewModel : PlcConfigCompatibilitySettingsVi
 
     public PlcCheckerConfigViewModel(PlcCheckerConfig plcCheckerConfig) : base(plcCheckerConfig)
     {
-        // The period is split into minutes and seconds only, so hours are dropped: 3 725 seconds
-        // (1 h 2 min 5 s) shows as 2 min 5 s.
+        // The period is split into minutes and seconds only, with hours folded into minutes: 3 725 seconds
+        // (1 h 2 min 5 s) shows as 62 min 5 s.
         var periodValue = TimeSpan.FromSeconds(PlcConfig.PollingInterval);
-        _pollingIntervalMinutes = (uint)periodValue.Minutes;
+        _pollingIntervalMinutes = (uint)(periodValue.Ticks / TimeSpan.TicksPerMinute);
         _pollingIntervalSeconds = (uint)periodValue.Seconds;
 
         CheckerEndpoints = new ObservableCollection<PlcCheckerConfigEndpointViewModel>(
