@@ -150,7 +150,8 @@ public sealed class RaVpnTaskSettingsViewModel
         }
 
         // The node lists are refreshed asynchronously on the UI thread, so they may still hold the
-        // previous nodes when the property notifications below are raised.
+        // previous nodes when the property notifications below are raised; UpdateNodeLists raises
+        // them again once the lists are rebuilt.
         Executers.InUiAsync(UpdateNodeLists);
 
         RaiseAllPropertiesChanged();
@@ -196,6 +197,8 @@ public sealed class RaVpnTaskSettingsViewModel
             UpdateManualVpnNodes();
             UpdateVpnNodeStatuses();
         }
+
+        RaiseAllPropertiesChanged();
     }
 
     private void UpdateAvailableVpnNodes()
