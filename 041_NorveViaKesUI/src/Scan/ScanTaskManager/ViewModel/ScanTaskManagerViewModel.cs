@@ -75,6 +75,10 @@ namespace NorveVia.Kes.UI.Scan.ScanTaskManager.ViewModel
             {
                 DeactivateViewModel(integrityCheckViewModel);
             }
+            foreach (var simTaskViewModel in SimTasks)
+            {
+                DeactivateViewModel(simTaskViewModel);
+            }
             base.Deactivate();
         }
 
@@ -121,8 +125,9 @@ namespace NorveVia.Kes.UI.Scan.ScanTaskManager.ViewModel
 
         private void UpdateIntegrityCheckTaskList()
         {
-            // The list is rebuilt from scratch on every update. The old view models are cleared
-            // without being deactivated; Deactivate only reaches the ones present at that moment.
+            // The list is rebuilt from scratch on every update. The old view models are
+            // deactivated before they are cleared.
+            IntegrityCheckTasks.ForEach(vm => DeactivateViewModel(vm));
             IntegrityCheckTasks.Clear();
             var taskList = _kesScanTaskManager.GetAllIntegrityCheckScanTasks();
 
