@@ -66,7 +66,7 @@ namespace NorveVia.Kes.UI.Services.Plc
                 // Once a type is cached, later settings changes do not rebuild its list; only
                 // storage events change it.
                 if (_plcRecordsCache.TryGetValue(plcType, out var records))
-                    return records;
+                    return records.ToList();
 
                 // get conf ids
                 var conf = _plcConfigsByPlcType.TryGetValue(plcType, out var confIds);
@@ -88,9 +88,9 @@ namespace NorveVia.Kes.UI.Services.Plc
                 // add to cache
                 _plcRecordsCache.Add(plcType, plcRecords);
 
-                // Returns the cached list itself, which event handlers later mutate; callers
-                // enumerating it outside the lock can see it change.
-                return plcRecords;
+                // Returns a copy of the cached list, which event handlers later mutate, so callers
+                // enumerating it outside the lock do not see it change.
+                return plcRecords.ToList();
             }
         }
 
@@ -113,9 +113,11 @@ namespace NorveVia.Kes.UI.Services.Plc
                         continue;
                     }
                     
-                    // A new list for an uncached type makes later GetPlcRecords calls skip loading
-                    // the other configured ids of that type.
-                    _plcRecordsCache.Add(plcRec.PlcType, new List<PlcRecord>{plcRec});
+                    // An uncached type is first loaded from its configured ids, then the record
+                    // is merged in.
+                    GetPlcRecords(plcRec.PlcType);
+                    if (_plcRecordsCache.TryGetValue(plcRec.PlcType, out recs))
+                        recs.ReplaceOrAdd(r => r.Id == plcRec.Id, plcRec);
                 }
             }
         }
@@ -139,7 +141,9 @@ namespace NorveVia.Kes.UI.Services.Plc
                         continue;
                     }
                     
-                    _plcRecordsCache.Add(plcRec.PlcType, new List<PlcRecord>{plcRec});
+                    GetPlcRecords(plcRec.PlcType);
+                    if (_plcRecordsCache.TryGetValue(plcRec.PlcType, out recs))
+                        recs.ReplaceOrAdd(r => r.Id == plcRec.Id, plcRec);
                 }
             }
         }
