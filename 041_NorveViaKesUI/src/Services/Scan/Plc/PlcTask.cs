@@ -174,8 +174,9 @@ namespace NorveVia.Kes.UI.Services.Scan.Plc
                 Task.Factory.StartNew(RefreshStatistics);
             }
 
-            SystemErrorConverter.TryConvert(profileBase.lastErr, out var lastError);
-            LastError = lastError;
+            LastError = SystemErrorConverter.TryConvert(profileBase.lastErr, out var lastError)
+                ? lastError
+                : SystemError.Fail;
             
             if (LastError != SystemError.NoError)
             {
@@ -246,7 +247,7 @@ namespace NorveVia.Kes.UI.Services.Scan.Plc
             }
 
             Trace.TraceInformation(
-                $"ScanTaskBase: Profile '${profileBase.name}' state changed, new state is '{profileBase.state}'");
+                $"ScanTaskBase: Profile '{profileBase.name}' state changed, new state is '{profileBase.state}'");
             // Updated first, so ProfileStateChanged subscribers read the new state; StateChanged
             // has already fired inside UpdateProfile if the state changed.
             UpdateProfile(profileBase);
