@@ -184,10 +184,9 @@ namespace NorveVia.Kes.UI.Services.Scan
                 this.TaskId = profileBase.id;
             SystemError lastError;
             this._tracer.TraceInformation($"Sim task '{this.CurrentProfileNativeName}' updated:\n\tTaskDescription = {this.TaskDescription}\n\tIsGroupTask = {this.IsGroupTask}");
-            // LastError takes whatever the converter writes out, whether or not the conversion
-            // succeeded.
-            SystemErrorConverter.TryConvert(profileBase.lastErr, out lastError);
-            this.LastError = lastError;
+            // LastError takes the converted value, or UndefinedError when the converter does not
+            // recognise the code.
+            this.LastError = !SystemErrorConverter.TryConvert(profileBase.lastErr, out lastError) ? SystemError.UndefinedError : lastError;
             if (this.LastError != SystemError.Ok)
                 this._tracer.TraceWarning($"Task '{this.CurrentProfileNativeName}' last error: {profileBase.lastErr:X}");
             if (profileState == this.ProfileState)
