@@ -70,7 +70,8 @@ namespace NorveVia.Kes.UI.Settings.View.Protection.WebControl.Controls
             // children.
             if(Enabled ==  enable)
                 return;
-            GetCategoriesProvider()?.SetEnable(Category, enable);
+            if (HasCategory)
+                GetCategoriesProvider()?.SetEnable(Category, enable);
             // Only a direct set spreads to the children; updates passed upward pass false so
             // siblings keep their state.
             if (updateChild)
