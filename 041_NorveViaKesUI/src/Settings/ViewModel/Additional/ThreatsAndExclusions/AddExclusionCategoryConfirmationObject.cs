@@ -50,6 +50,6 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Additional.ThreatsAndExclusions
 
         public bool IsEditing { get; }
 
-        protected override bool CanConfirm() => _isCategoryNameValid;
+        protected override bool CanConfirm() => _isCategoryNameValid && CategoryName.IsNotNullOrWhiteSpace();
     }
 }
