@@ -95,8 +95,13 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Additional.ThreatsAndExclusions
                     return _isCheckedGroup.Value;
                 }
 
-                // Any checked child without an explicit group choice yields the indeterminate
-                // state, even when every child is checked.
+                // Without an explicit group choice, all children checked yields true and any other
+                // checked child yields the indeterminate state.
+                if (Exclusions.Any() && Exclusions.All(e => e.IsChecked))
+                {
+                    return true;
+                }
+
                 if (Exclusions.Any(e => e.IsChecked))
                 {
                     return null;
