@@ -104,11 +104,14 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Additional.ThreatsAndExclusions
             var addedCategoryIds = new HashSet<string>();
             newExclusions.ForEach(ne =>
                 {
-                    // A category is created only when no non-admin item already uses it and it has
-                    // not been added earlier in this batch. The HashSet.Add call is evaluated
-                    // second, so it records the Id only when the first check passes, which keeps
-                    // duplicate presets from creating the same category twice.
-                    if (!Items.Contains(i => !i.IsAdmin && i.CategoryId == ne.CategoryId) && addedCategoryIds.Add(ne.CategoryId))
+                    // A category is created only when no non-admin item already uses it, no local
+                    // group already has its Id, and it has not been added earlier in this batch.
+                    // The HashSet.Add call is evaluated last, so it records the Id only when the
+                    // other checks pass, which keeps duplicate presets from creating the same
+                    // category twice.
+                    if (!Items.Contains(i => !i.IsAdmin && i.CategoryId == ne.CategoryId)
+                        && !Settings.Value.ScanExclusionsAndTrustedZone.LocalExclusionGroups.Value.Any(g => g.Id == ne.CategoryId)
+                        && addedCategoryIds.Add(ne.CategoryId))
                     {
                         AddExclusionCategory(ne.CategoryName, ne.CategoryId);
                     }
@@ -128,9 +131,9 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Additional.ThreatsAndExclusions
 
         public void RenameExclusionCategory(string categoryId, string newCategoryName)
         {
-            // Renaming assigns a fresh Id rather than keeping the old one, so every exclusion
-            // tagged with the old Id must be retagged inside the same Configure call. Otherwise
-            // those exclusions would point at a group that no longer exists.
+            // Renaming assigns a fresh Id rather than keeping the old one, so every exclusion and
+            // trusted application tagged with the old Id must be retagged inside the same
+            // Configure call. Otherwise they would point at a group that no longer exists.
             var newCategoryId = Guid.NewGuid().ToString();
             Settings.Configure(settings =>
                                {
@@ -139,11 +142,15 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Additional.ThreatsAndExclusions
                                    {
                                        exclusionGroup.Id = newCategoryId;
                                        exclusionGroup.Name = newCategoryName;
-                                       // Only exclusions in the same scope as the matched group
-                                       // are retagged: local groups retag local scan exclusions,
-                                       // and policy groups retag policy scan exclusions.
+                                       // Only items in the same scope as the matched group are
+                                       // retagged: local groups retag local scan exclusions and
+                                       // trusted applications, and policy groups retag policy ones.
                                        settings.ScanExclusionsAndTrustedZone.LocalScanExclusions.Value.Where(e => e.UserTag == categoryId)
                                                .ForEach(e => e.UserTag = newCategoryId);
+                                       settings.ScanExclusionsAndTrustedZone.LocalTrustedApplications.Value.Where(ta => ta.UserTag == categoryId)
+                                               .ForEach(ta => ta.UserTag = newCategoryId);
+                                       settings.ScanExclusionsAndTrustedZone.LocalTrustedApplicationsWithHash.Value.Where(ta => ta.UserTag == categoryId)
+                                               .ForEach(ta => ta.UserTag = newCategoryId);
                                    }
                                    // The policy group list is searched on its own, so a category
                                    // present in both lists gets renamed in both, and both copies
@@ -155,6 +162,10 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Additional.ThreatsAndExclusions
                                        exclusionGroup.Name = newCategoryName;
                                        settings.ScanExclusionsAndTrustedZone.ScanExclusions.Value.Where(e => e.UserTag == categoryId)
                                                .ForEach(e => e.UserTag = newCategoryId);
+                                       settings.ScanExclusionsAndTrustedZone.TrustedApplications.Value.Where(ta => ta.UserTag == categoryId)
+                                               .ForEach(ta => ta.UserTag = newCategoryId);
+                                       settings.ScanExclusionsAndTrustedZone.TrustedApplicationsWithHash.Value.Where(ta => ta.UserTag == categoryId)
+                                               .ForEach(ta => ta.UserTag = newCategoryId);
                                    }
                                });
             // Configure is called directly instead of through ApplyChanges, so the view model is
