@@ -100,11 +100,11 @@ public sealed class KesExclusionViewModelApp : ExclusionViewModelApp
     /// <inheritdoc/>
     public void AddPresetExclusions(IEnumerable<ExclusionPresetListItem> newExclusions)
     {
-        newExclusions.ForEach(ne =>
+        newExclusions.DistinctBy(ne => ne.CategoryId).ForEach(ne =>
         {
-            // A category is created only when no non-admin item already uses its id. Two presets
-            // sharing a new category id both pass this check, because Items is not filled until
-            // after this loop, so AddExclusionCategory may run twice for that id.
+            // A category is created only when no non-admin item already uses its id. Presets are
+            // taken once per category id, because Items is not filled until after this loop, so
+            // AddExclusionCategory runs at most once for that id.
             if (!Items.Contains(i => !i.IsAdmin && i.CategoryId == ne.CategoryId))
                 AddExclusionCategory(ne.CategoryName, ne.CategoryId);
         });
