@@ -327,12 +327,12 @@ public sealed class KesExclusionsPageViewModel : KesExclusionsPageViewModelBase,
             _roots = exclusions
                 .Where(e => e.CategoryId.IsNotNullOrWhiteSpace() && e.CategoryName.IsNotNullOrWhiteSpace())
                 .GroupBy(e => (e.CategoryId, e.IsAdmin))
-                .Select(e => new ExclusionPathGroup(e.First().CategoryName, e.Key.CategoryId, null, e))
+                .Select(e => new ExclusionPathGroup(e.First().CategoryName, e.Key.CategoryId, e.Key.IsAdmin, e))
                 .Cast<object>()
                 .ToList();
 
             // Exclusions missing an id or a name are shown as top-level items.
-            _roots.AddRange(exclusions.Where(e => string.IsNullOrEmpty(e.CategoryId) || string.IsNullOrEmpty(e.CategoryName)));
+            _roots.AddRange(exclusions.Where(e => string.IsNullOrWhiteSpace(e.CategoryId) || string.IsNullOrWhiteSpace(e.CategoryName)));
 
             if (exclusionGroups is not null && exclusionGroups.Any())
             {
