@@ -83,8 +83,8 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Network
         }
 
         /// <inheritdoc />
-        public override bool CanCommit => (base.CanCommit && !UseAuthentication)
-            || (!IsEmptyUserAccount && !IsEmptyUserPassword);
+        public override bool CanCommit => base.CanCommit && (!UseAuthentication
+            || (!IsEmptyUserAccount && !IsEmptyUserPassword));
 
         /// <summary>
         /// Legacy mirror of AuthenticationMode; it is never read here and exists so the legacy
