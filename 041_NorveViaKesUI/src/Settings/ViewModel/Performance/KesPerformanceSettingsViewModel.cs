@@ -429,7 +429,8 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Performance
         private void OnUpdateHardDriveScanSettings(object sender, EventArgs e)
         {
             Executers.InUiSync(UpdateHardDriveScanSettings);
-            RaisePropertyChanged(nameof(IsWeakSettingsAvailable));
+            RaisePropertyChanged(nameof(IsHardDriveScanAvailable));
+            RaisePropertyChanged(nameof(IsHardDriveScanEnabled));
         }
 
         private void OnPerformanceSettingsFeatureStateChanged(object sender, EventArgs e)
