@@ -114,8 +114,10 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Plc
 			// Relies on validation having ensured a selected record; a null selection would throw
 			// here.
 			var plcRec = SelectedPlcRecord.PlcConfigRecord;
-			// Appends to existing lists without clearing, so confirming an item that already has
-			// firmware or endpoints keeps the old entries.
+			// Existing lists are cleared before filling, so only the selected record's firmware
+			// and endpoints remain.
+			Item.GoodFirmwares.Clear();
+			Item.Endpoints.Clear();
 			Item.GoodFirmwares.AddRange(plcRec.FirmwareHistory.Select(fw =>
 			{
 				var fp = new Firmware();
