@@ -174,6 +174,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
 			_heuristicsTree.GroupCheckedStateChanged += OnHeuristicsGroupCheckedStateChanged;
 
 			_exportExclusionsCommand.RaiseCanExecuteChanged();
+			_editHeuristicCommand.RaiseCanExecuteChanged();
 			RaisePropertyChanged(nameof(HeuristicInfoTree));
 		}
 
