@@ -140,9 +140,8 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.Anticryptor
 			// only after the request completes.
 			AddOrUpdateProtectionScopeRequest.Raise( data, () => {
 				Settings.Configure(( settings ) => {
-					// Added rules are built with only a Path, so their Enabled flag keeps the
-					// FolderRule default, whatever the list items carry.
-					settings.SfAntiCryptor.SpecificFoldersList.Value.AddRange( data.SharedFolderPaths.Select( path => new FolderRule() { Path = path.Path } ) );
+					// Added rules take both the Path and the Enabled flag from the list items.
+					settings.SfAntiCryptor.SpecificFoldersList.Value.AddRange( data.SharedFolderPaths.Select( path => new FolderRule() { Path = path.Path, Enabled = path.Enabled } ) );
 				} );
 			});
 		}
