@@ -207,7 +207,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl
             }
             else if (IsEnabled && AllRulesDisabledCheck(AllBusAccessRulesDisabled))
             {
-                BusesBlockedNotificationRequest.Raise(() => ShowDeviceTypes.Execute(null), ApplySettings);
+                BusesBlockedNotificationRequest.Raise(() => ShowConnectionBuses.Execute(null), ApplySettings);
             }
             else 
             {
