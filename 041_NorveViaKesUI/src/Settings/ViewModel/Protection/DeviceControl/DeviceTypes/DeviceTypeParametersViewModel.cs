@@ -63,6 +63,8 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.DeviceType
             // page confirmation go ahead either way.
             if (DeviceTypeAccessRuleViewModel.CanConfirm)
                 DeviceTypeAccessRuleViewModel.Confirm();
+            else
+                DeviceTypeAccessRuleViewModel.Cancel();
 
             LoggingSettingsViewModel?.Commit();
 
