@@ -133,6 +133,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.DeviceType
             });
             
             RaisePropertyChanged(nameof(AccessRule));
+            RaisePropertyChanged(nameof(IsPrintAccessRuleEditAvailable));
         }
 
         /// <summary>
@@ -223,6 +224,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.DeviceType
         private void ReloadSettings()
         {
             RaisePropertyChanged(nameof(AccessRule));
+            RaisePropertyChanged(nameof(IsPrintAccessRuleEditAvailable));
         }
     }
 }
