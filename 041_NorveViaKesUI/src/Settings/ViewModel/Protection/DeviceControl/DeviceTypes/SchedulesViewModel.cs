@@ -41,6 +41,8 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.DeviceType
         private readonly DelegateCommand _copyCommand;
         private readonly DelegateCommand _commitCommand;
 
+        private ScheduleViewModel? _editItem;
+
         private readonly SelectableItemItemsCollection<ScheduleViewModel> _collection;
         private readonly IConfigurableValue<Settings> _settings;
         private readonly INavigationConfirmation _confirmation;
@@ -139,7 +141,22 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.DeviceType
 
         public ICollection<ScheduleViewModel> Items => _collection;
 
-        public ScheduleViewModel? EditItem { get; private set; }
+        public ScheduleViewModel? EditItem
+        {
+            get => _editItem;
+            private set
+            {
+                _editItem = value;
+                RaisePropertyChanged(nameof(EditItem));
+
+                // The commands' can-execute checks read EditItem; they are not yet created when
+                // the constructor sets the schedule to edit.
+                _editCommand?.RaiseCanExecuteChanged();
+                _deleteCommand?.RaiseCanExecuteChanged();
+                _copyCommand?.RaiseCanExecuteChanged();
+                _commitCommand?.RaiseCanExecuteChanged();
+            }
+        }
 
         public SchedulesListState ListState
         {
