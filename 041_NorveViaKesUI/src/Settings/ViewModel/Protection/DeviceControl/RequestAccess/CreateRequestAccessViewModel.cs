@@ -101,7 +101,17 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.RequestAcc
             // list, otherwise the error interaction is raised.
             SaveFileRequestInteraction.Raise(resultPath =>
             {
-                ResultCode result = SaveAccessRequest(resultPath);
+                ResultCode result;
+                try
+                {
+                    result = SaveAccessRequest(resultPath);
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    Tracer.TraceError($"Can't save access request file. Error: {ex.Message}");
+                    RequestAccessError.Raise();
+                    return;
+                }
 
                 if (result == ResultCode.sOk)
                     BackToDevicesList();
