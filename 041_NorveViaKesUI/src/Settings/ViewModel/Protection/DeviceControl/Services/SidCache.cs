@@ -17,7 +17,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.Services
         {
             // When the key already exists the update delegate returns the new name, so the latest
             // name added replaces the older one.
-            _sidStrToNameMap.AddOrUpdate(sidStr, sidName, (key, value) => value);
+            _sidStrToNameMap.AddOrUpdate(sidStr, sidName, (key, value) => sidName);
         }
 
         public void Clear()
