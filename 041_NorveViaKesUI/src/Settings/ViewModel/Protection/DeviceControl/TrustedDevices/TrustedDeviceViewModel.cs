@@ -22,7 +22,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.TrustedDev
 		private SelectedDeviceViewModel _selectedDevice;
 
 		/// <summary>
-		/// Types for which HasFileSystem is true; this decides how DeviceChanged handlers set
+		/// Types for which HasFileSystem is false; this decides how DeviceChanged handlers set
 		/// default users.
 		/// </summary>
 		private static readonly DeviceType[] DevicesWithFileSystem =
@@ -167,7 +167,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.DeviceControl.TrustedDev
 			}
 		}
 
-		public bool HasFileSystem => DeviceType.In(DevicesWithFileSystem);
+		public bool HasFileSystem => !DeviceType.In(DevicesWithFileSystem);
 
 		public TrustedDevice ToNativeDevice()
 		{
