@@ -112,9 +112,9 @@ public sealed class TrustedDevicesViewModel : ItemListViewModelBase<TrustedDevic
 
 	protected override string ListItemToString(TrustedDeviceViewModel listItem)
 	{
-		// Falls back to VidPid when HardwareId is null, giving for example
+		// Falls back to VidPid when HardwareId is null or empty, giving for example
 		// "TrustedPrinter:'Office-USB\VID_1234'".
-		return $"{listItem.DeviceType}:'{listItem.FriendlyName}-{(listItem.HardwareId ?? listItem.VidPid)}'";
+		return $"{listItem.DeviceType}:'{listItem.FriendlyName}-{(string.IsNullOrEmpty(listItem.HardwareId) ? listItem.VidPid : listItem.HardwareId)}'";
 	}
 
 	protected override string GetSettingsName() => "TrustedDevices";
