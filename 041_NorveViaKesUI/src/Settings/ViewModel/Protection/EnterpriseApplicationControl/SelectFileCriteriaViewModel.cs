@@ -43,6 +43,8 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
 
         private IDisposable _modulesEnumerationSubsription;
 
+        private IObserver<ExecutableInfo> _currentRunObserver;
+
         private int _modulesEnumerationStatus = EnumerationIdle;
 
         private string _directoryPath;
@@ -230,13 +232,20 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
             Executers.InUiSync(() => RaisePropertyChanged(nameof(ScanInProgress)));
         }
 
-        void IObserver<ExecutableInfo>.OnNext(ExecutableInfo info)
+        void IObserver<ExecutableInfo>.OnNext(ExecutableInfo info) => AddModule(info, _currentRunObserver);
+
+        private void AddModule(ExecutableInfo info, IObserver<ExecutableInfo> run)
         {
             Guard.ArgumentIsNotNull(info, nameof(info));
 
             var model = new ModuleItemViewModel(info, GetIcon(info.FullName));
             InUiAsync(() =>
             {
+                if (run != _currentRunObserver)
+                {
+                    return;
+                }
+
                 // The first item found hides the loading indicator, and ScanInProgress stays true
                 // until the run completes. The icon is built on the calling thread; only the list
                 // change is sent to the UI thread.
@@ -286,6 +295,19 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
                 IsLoading = false;
                 RaisePropertyChanged(nameof(IsLoading));
             }
+        }
+
+        private sealed class RunObserver : IObserver<ExecutableInfo>
+        {
+            private readonly SelectFileCriteriaViewModel _owner;
+
+            internal RunObserver(SelectFileCriteriaViewModel owner) => _owner = owner;
+
+            public void OnNext(ExecutableInfo info) => _owner.AddModule(info, this);
+
+            public void OnError(Exception error) => ((IObserver<ExecutableInfo>)_owner).OnError(error);
+
+            public void OnCompleted() => ((IObserver<ExecutableInfo>)_owner).OnCompleted();
         }
 
         #region ExecutableModules source
@@ -565,6 +587,9 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
             // marked in progress.
             _modulesEnumerationStatus = EnumerationInProgress;
 
+            var runObserver = new RunObserver(this);
+            _currentRunObserver = runObserver;
+
             // The list is cleared and IsLoading is raised on the UI thread. Items from the new run
             // are also queued to the UI thread after this point.
             InUiAsync(() =>
@@ -575,7 +600,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.EnterpriseApplicationCon
                 RaisePropertyChanged(nameof(ScanInProgress));
             });
 
-            _modulesEnumerationSubsription = _modulesInfoSource.Subscribe(this);
+            _modulesEnumerationSubsription = _modulesInfoSource.Subscribe(runObserver);
         }
 
         private ImageSource GetIcon(string filePath) => _createFileIcon(Guard.EnsureArgumentIsNotNull(filePath, nameof(filePath)));
