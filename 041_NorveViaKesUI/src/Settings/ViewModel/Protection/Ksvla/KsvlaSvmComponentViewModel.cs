@@ -176,8 +176,7 @@ public sealed class KsvlaSvmComponentViewModel : KsvlaSettingsPageWithViisConfig
     private void OnAddSvmAddresses() => AddSvmAddressesRequest.Raise(new SvmAddressesInteractionObject(_validatorsFactory, OnAddNewAddresses));
 
     /// <summary>
-    /// Enabled by check marks on items, while deletion itself acts on SelectedAddresses. The two
-    /// sets are maintained separately.
+    /// Enabled by check marks on items, and deletion itself acts on the same checked items.
     /// </summary>
     private bool CanDeleteSelectedAddresses() => Addresses.Any(addr => addr.IsChecked)
                                                  && !Settings.SvmAddresses.Mandatory;
@@ -186,7 +185,7 @@ public sealed class KsvlaSvmComponentViewModel : KsvlaSettingsPageWithViisConfig
     {
         // Copied into a list before the model change so the lambda does not enumerate a collection
         // that is rebuilt as settings change.
-        var selectedAddresses = SelectedAddresses.Cast<CheckableStringListItem>()
+        var selectedAddresses = Addresses.Where(item => item.IsChecked)
                                                  .Select(item => item.Value)
                                                  .ToList();
         Tracer.TraceDebug($"Deleting selected addresses: [{selectedAddresses.Dump()}]");
