@@ -49,6 +49,10 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.LogInspector
                 IsUnlocked = !_settings.Value.CustomRules.Rules.Mandatory;
                 Rules = new ItemsCollection<CustomRuleItem>(_settings.Value.CustomRules.Rules.Value.Select(r => new CustomRuleItem(r)));
                 Rules.ItemPropertyChanged += OnItemPropertyChanged;
+                RaisePropertyChanged(nameof(IsUnlocked));
+                RaisePropertyChanged(nameof(Rules));
+                RaisePropertyChanged(nameof(IsCheckedAllRules));
+                RaiseCanExecuteChanged();
             };
             _addRuleCommand = new DelegateCommand(AddRuleHandler, () => IsUnlocked);
             // Editing needs exactly one checked rule as well as a selected rule. Two checked
@@ -225,13 +229,25 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.LogInspector
             // removed. In the settings, the rule is removed and the new one is appended at the
             // end.
             var index = Rules.IndexOf(_editedRule);
+            if (index < 0)
+            {
+                _editedRule = Rules.FirstOrDefault(r => r.OriginalRule.Equals(originalRule)) ?? _editedRule;
+                index = Rules.IndexOf(_editedRule);
+            }
             Rules.Remove(_editedRule);
             // The removed item may be the selected one, so the selection is cleared and the
             // commands are re-evaluated.
             SelectedRule = null;
 
             var newItem = new CustomRuleItem(changedRule);
-            Rules.Insert(index, newItem);
+            if (index < 0)
+            {
+                Rules.Add(newItem);
+            }
+            else
+            {
+                Rules.Insert(index, newItem);
+            }
 
             _settings.Configure(s =>
             {
@@ -249,6 +265,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.LogInspector
             {
                 s.CustomRules.Rules.Value.Add(newItem.OriginalRule);
             });
+            RaisePropertyChanged(nameof(IsCheckedAllRules));
         }
 
         private readonly IEqualityComparer<CustomRule> _ruleEqualityComparer = EqualityComparerFactory<CustomRule>.Make((x, y) => x?.Equals(y) == true,
