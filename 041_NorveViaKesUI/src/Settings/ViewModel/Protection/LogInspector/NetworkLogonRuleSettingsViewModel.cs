@@ -118,11 +118,13 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.LogInspector
 		/// </summary>
 		public void Activate()
 		{
+			_isActive = true;
 			SubscribeToCollectionsChanges();
 		}
 
 		public void Deactivate()
 		{
+			_isActive = false;
 			UnsubscribeFromCollectionsChanges();
 		}
 
@@ -166,7 +168,10 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.LogInspector
 				this._networkLogonRuleSettings = this._settings.Value.PredefinedRules.NetworkLogonSession;
 				this._trustedUsersList = trustedUsersList;
 				this._trustedIpsList = trustedIpsList;
-				SubscribeToCollectionsChanges();
+				if (_isActive)
+				{
+					SubscribeToCollectionsChanges();
+				}
 				// Everything is raised because the model, both lists and all bound values may have
 				// changed together.
 				RaiseAllPropertiesChanged();
@@ -256,5 +261,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.LogInspector
 		private TrustedUsersListViewModel _trustedUsersList;
 
 		private EditableListBoxViewModel _trustedIpsList;
+
+		private bool _isActive;
 	}
 }
