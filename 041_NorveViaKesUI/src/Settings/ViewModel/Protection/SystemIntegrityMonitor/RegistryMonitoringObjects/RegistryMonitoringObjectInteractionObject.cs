@@ -62,7 +62,11 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.SystemIntegrityMonitor.R
         public RegistryMonitoringObjectType ObjectType
         {
             get => _objectType;
-            set => SetProperty(ref _objectType, value, () => RaisePropertyChanged(nameof(IsUsingParameter)));
+            set => SetProperty(ref _objectType, value, () =>
+            {
+                RaisePropertyChanged(nameof(IsUsingParameter));
+                RaiseCanCommitChanged();
+            });
         }
 
         public bool IsUsingParameter
