@@ -43,11 +43,12 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.SystemIntegrityMonitor
         /// </summary>
         public void InitRuleModes()
         {
-            // The list is replaced, not cleared, so bindings to All see the new instance only if
-            // they re-read it.
+            // The list is replaced, not cleared, so All is raised for bindings to read the new
+            // instance.
             All = _monitoringMode() != MonitoringMode.ReadOnly
                 ? [RuleMode.Block, RuleMode.Monitor]
                 : [RuleMode.WriteToReport, RuleMode.Monitor];
+            RaisePropertyChanged(nameof(All));
 
             RaiseSelectedChanged();
         }
