@@ -46,8 +46,11 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.SystemIntegrityMonitor.T
         {
             Guard.ArgumentIsNotNull(item);
             var result = new SimPrincipal { Login = item._login };
-            // This assumes a non-null SID; items built from a login alone have a null _sid here.
-            result.Sid.AddRange(item._sid);
+            // Items built from a login alone have a null _sid here and add no SID bytes.
+            if (item._sid != null)
+            {
+                result.Sid.AddRange(item._sid);
+            }
             return result;
         }
 
