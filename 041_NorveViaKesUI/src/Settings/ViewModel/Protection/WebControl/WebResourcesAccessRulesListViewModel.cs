@@ -188,6 +188,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.WebControl
             // Only the rules in Settings that match a selected rule are removed.
             ModifySettings(s => s.Rules.Value.RemoveAll(r => rulesForDelete.Contains(r)));
 
+            RaiseCanExecuteChanged();
             RaisePropertyChanged(nameof(IsCheckedAllRules));
         }
 
@@ -213,6 +214,9 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.WebControl
                     s.Rules.Value.Insert(ruleIndex + increment, rule);
                 }
             });
+
+            // The moved item's new position decides whether it can move further.
+            RaiseCanExecuteChanged();
         }
 
         /// <summary>
