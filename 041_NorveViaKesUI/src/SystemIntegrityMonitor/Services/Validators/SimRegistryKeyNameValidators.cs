@@ -17,8 +17,10 @@ namespace NorveVia.Kes.UI.SystemIntegrityMonitor.Services.Validators
         }
 
         /// <summary>
-        /// The root hive matches in any case, and (?-i) makes the path after it case-sensitive.
+        /// The root hive matches in any case; after it come backslash-separated non-empty parts (any
+        /// characters but a backslash, so spaces and masks pass) and at most one trailing backslash,
+        /// up to the end of the name.
         /// </summary>
-        private static readonly Regex _maskedKeyName = new Regex("(^(?i)(HKCR|HKLM|HKU|HKCC|HKEY_CLASSES_ROOT|HKEY_LOCAL_MACHINE|HKEY_USERS|HKEY_CURRENT_CONFIG)\\\\?(?-i)((\\w|-)+|\\\\\\b)*)", RegexOptions.Compiled);
+        private static readonly Regex _maskedKeyName = new Regex("^(?i)(HKCR|HKLM|HKU|HKCC|HKEY_CLASSES_ROOT|HKEY_LOCAL_MACHINE|HKEY_USERS|HKEY_CURRENT_CONFIG)(\\\\[^\\\\]+)*\\\\?\\z", RegexOptions.Compiled);
     }
 }
