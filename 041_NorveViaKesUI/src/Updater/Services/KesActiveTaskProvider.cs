@@ -32,6 +32,9 @@ namespace NorveVia.Kes.UI.Updater.Services
 
             this._scanTaskManager = scanTaskManager;
             this._updaterService = updaterService;
+
+            this._scanTaskManager.ScanTaskListChanged += this.OnScanTaskListChanged;
+            this._updaterService.TaskListChanged += this.OnTaskListChanged;
         }
 
         /// <inheritdoc />
