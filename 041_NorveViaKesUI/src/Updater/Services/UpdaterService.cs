@@ -114,14 +114,20 @@ namespace NorveVia.Kes.UI.Updater.Services
 
         public Option<KesUpdaterTask> GetUpdaterTask()
         {
-            // SingleOrDefault throws if two matching tasks exist. This read is made without the
+            // SingleOrDefault throws if two matching tasks exist. This read is made under the
             // lock.
-            return Option.FromReference(this._updateTasks.SingleOrDefault(task => task.IsUpdaterTask && !task.IsGroupTask && !task.IsTemporary));
+            lock (this._updateTasksLock)
+            {
+                return Option.FromReference(this._updateTasks.SingleOrDefault(task => task.IsUpdaterTask && !task.IsGroupTask && !task.IsTemporary));
+            }
         }
 
         public Option<KesUpdaterTask> GetRollbackTask()
         {
-            return Option.FromReference(this._updateTasks.SingleOrDefault(task => task.IsRollbackTask && !task.IsGroupTask && !task.IsTemporary));
+            lock (this._updateTasksLock)
+            {
+                return Option.FromReference(this._updateTasks.SingleOrDefault(task => task.IsRollbackTask && !task.IsGroupTask && !task.IsTemporary));
+            }
         }
 
         private List<KesUpdaterTask> GetAllTasksImpl(out string[] nativeNames)
