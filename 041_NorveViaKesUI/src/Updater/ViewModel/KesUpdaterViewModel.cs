@@ -153,9 +153,10 @@ namespace NorveVia.Kes.UI.Updater.ViewModel
             }
             else if (kesUpdaterTask.IsRollbackTask)
             {
-                // Goes right after the front item, e.g. [U, G] plus R gives [U, R, G]. If R
-                // arrives before U, U is later inserted at 0 and the result is the same.
-                Tasks.Insert(Tasks.Count > 0 ? 1 : 0, updaterTaskViewModel);
+                // Goes after all non-group updater tasks and before group tasks (which may carry the
+                // updater flag too), e.g. [U, G] plus R gives [U, R, G]. If R arrives before U, U is
+                // later inserted at 0 and the result is the same.
+                Tasks.Insert(Tasks.Count(t => t.IsUpdaterTask && !t.IsGroupTask), updaterTaskViewModel);
             }
             else
             {
