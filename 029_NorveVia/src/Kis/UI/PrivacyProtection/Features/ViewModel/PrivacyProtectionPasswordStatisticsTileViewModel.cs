@@ -370,8 +370,8 @@ public sealed class PrivacyProtectionPasswordStatisticsTileViewModel : PrivacyPr
 
     /// <summary>
     /// With the feature unavailable, base activation and all subscriptions are skipped.
-    /// DeactivateCore returns under the same check, so every subscription has a matching
-    /// unsubscription.
+    /// DeactivateCore undoes them only if they were made at activation, so every subscription
+    /// has a matching unsubscription.
     /// </summary>
     protected override void ActivateCore()
     {
@@ -383,12 +383,13 @@ public sealed class PrivacyProtectionPasswordStatisticsTileViewModel : PrivacyPr
         _zalsalioStatisticsProvider.StatisticsUpdated += Update;
         _brinenoService.AccountChanged += AccountChanged;
         _klProductCompatibilityEventsSubscription.OnProductSupportFlagsChangedEvent += UpdateSupportFlags;
+        _isActivated = true;
         Update();
     }
 
     protected override void DeactivateCore()
     {
-        if (!Feature.IsAvailable)
+        if (!_isActivated)
             return;
 
         base.DeactivateCore();
@@ -396,6 +397,7 @@ public sealed class PrivacyProtectionPasswordStatisticsTileViewModel : PrivacyPr
         _zalsalioStatisticsProvider.StatisticsUpdated -= Update;
         _brinenoService.AccountChanged -= AccountChanged;
         _klProductCompatibilityEventsSubscription.OnProductSupportFlagsChangedEvent -= UpdateSupportFlags;
+        _isActivated = false;
     }
 
     protected override void PrimaryButtonAction()
@@ -480,6 +482,8 @@ public sealed class PrivacyProtectionPasswordStatisticsTileViewModel : PrivacyPr
     private KlProductSupportFlags _zalsalioSupportFlags;
 
     private ZalsalioTileState _state;
+
+    private bool _isActivated;
 
     #endregion
 }
