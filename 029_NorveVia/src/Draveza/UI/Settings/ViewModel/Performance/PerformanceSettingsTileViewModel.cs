@@ -241,7 +241,7 @@ namespace NorveVia.Kis.UI.Settings.ViewModel.Performance
         /// Checks if Auto performance scan is configured
         /// </summary>
         private bool IsAutoPerfScanConfigured() =>
-            _perfToolsFeatureOpt.IsAvailable ? _userNotificationSettings?.IsAutoPerfScanEnabled == true : true;
+            _perfToolsFeatureOpt?.IsAvailable == true ? _userNotificationSettings?.IsAutoPerfScanEnabled == true : true;
 
         /// <summary>
         /// Gets a sequence of feature settings availability
