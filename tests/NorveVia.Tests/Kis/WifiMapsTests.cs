@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using NorveVia.Kis.UI.WiFiAnalyzer.Models;
+using NorveVia.Kis.UI.WiFiAnalyzer.Models.Draft;
 using NorveVia.UI.Framework.Exceptions;
 using Xunit;
 using Native = NorveVia.Platform.NativeInterop.Eka.Ui;
@@ -24,6 +26,18 @@ namespace NorveVia.Tests.Kis
             AllMapByName<Native.WifiSecurity, WifiSecurity>(WifiMaps.MapWifiSecurity);
             AllMapByName<Native.WifiStandard, WifiStandard>(WifiMaps.MapWifiStandard);
             Assert.Throws<UnexpectedValueException>(() => WifiMaps.MapWifiBand(Native.WifiBand.Undefined));
+        }
+
+        [Fact]
+        public void DraftCoordsThatAreEqualHashAlikeAndMakeOneSetEntry()
+        {
+            // 0.1 + 0.2 is 0.30000000000000004: within the tolerance of 0.3, so the two coords are equal.
+            var computed = new DraftCoord(0.1 + 0.2, 1);
+            var typed = new DraftCoord(0.3, 1);
+
+            Assert.Equal(typed, computed);
+            Assert.Equal(typed.GetHashCode(), computed.GetHashCode());
+            Assert.Single(new HashSet<DraftCoord> { computed, typed });
         }
     }
 }
