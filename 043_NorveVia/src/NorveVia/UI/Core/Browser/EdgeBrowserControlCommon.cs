@@ -1007,7 +1007,8 @@ namespace NorveVia.UI.Core.Browser
             if (e.ResourceContext == CoreWebView2WebResourceContext.Websocket)
             {
                 TraceWarning("OnWebResourceRequested, websocket request detected");
-                e.Request.Uri = null;
+                // Cancel the request by answering it with a synthetic 403 response.
+                e.Response = (sender as CoreWebView2)?.Environment.CreateWebResourceResponse(null, (int)HttpStatusCode.Forbidden, "Forbidden", null);
             }
         }
 
@@ -1435,8 +1436,8 @@ namespace NorveVia.UI.Core.Browser
         private void ClearCurrentPageContentWebResponses() => _currentPageContentWebResponses.Clear();
 
         /// <summary>
-        /// Credential and cancellation errors map to Ok, so they show no error page. Statuses not
-        /// listed here throw.
+        /// Credential and cancellation errors map to Ok, so they show no error page; a proxy
+        /// authentication error maps to AuthenticationFailed. Statuses not listed here throw.
         /// </summary>
         private static StatusCodes.WebConnection MapToWebConnectionStatusCodes(CoreWebView2WebErrorStatus webErrorStatus)
         {
@@ -1463,8 +1464,9 @@ namespace NorveVia.UI.Core.Browser
                     return StatusCodes.WebConnection.SessionNotAvailable;
                 case CoreWebView2WebErrorStatus.OperationCanceled:
                 case CoreWebView2WebErrorStatus.ValidAuthenticationCredentialsRequired:
-                case CoreWebView2WebErrorStatus.ValidProxyAuthenticationRequired:
                     return StatusCodes.WebConnection.Ok;
+                case CoreWebView2WebErrorStatus.ValidProxyAuthenticationRequired:
+                    return StatusCodes.WebConnection.AuthenticationFailed;
                 default:
                     throw new UnexpectedValueException(webErrorStatus, $"Cannot map webview2 {nameof(webErrorStatus)} to product webconnection status", nameof(webErrorStatus));
             }
