@@ -133,6 +133,8 @@ namespace NorveVia.Ksde.UI.Services
                 if (task.IsFaulted && task.Exception != null)
                     throw task.Exception;
             }).Wait();
+            _unfreezeQueueProcessing.Dispose();
+            _cancellationTokenSource.Dispose();
             _disposed = true;
         }
 
@@ -153,9 +155,9 @@ namespace NorveVia.Ksde.UI.Services
             while (!_cancellationTokenSource.Token.IsCancellationRequested)
             {
                 Tracer.TraceInformation("Start processing balloons");
-                // The pop happens before the cancellation check, so a balloon already taken from
-                // the queue when cancellation arrives is dropped without being shown.
-                while (TryPopBlQueue(out var balloonData, out var ipmContent) && !_cancellationTokenSource.Token.IsCancellationRequested)
+                // The cancellation check happens before the pop, so no balloon is taken from the
+                // queue once cancellation is requested.
+                while (!_cancellationTokenSource.Token.IsCancellationRequested && TryPopBlQueue(out var balloonData, out var ipmContent))
                 {
                     IMultiProductNotificationLockGuard? lockGuard = default;
                     try
