@@ -94,9 +94,7 @@ namespace NorveVia.Ksde.UI.Toasts
             catch (Exception)
             {
                 ToastTracer.TraceError("Error while removing toast tag '{0}'", toastData.Tag);
-                // Signalling on failure lets a following wait return at once instead of blocking
-                // for the full timeout.
-                _toastWaiter.Set();
+                _toastWaiter.Reset();
             }
 
             try
@@ -106,7 +104,7 @@ namespace NorveVia.Ksde.UI.Toasts
             catch (Exception)
             {
                 ToastTracer.TraceError("Error while showing toast tag '{0}'", toastData.Tag);
-                _toastWaiter.Set();
+                _toastWaiter.Reset();
             }
 
             // Raised even when showing failed, so the controller passed along may be null.
