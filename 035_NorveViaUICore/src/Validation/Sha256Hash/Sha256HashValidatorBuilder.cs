@@ -40,9 +40,8 @@ public sealed class Sha256HashValidatorBuilder : BaseValidatorBuilder<Sha256Hash
 
     private static bool IsValidSymbols(string hash)
     {
-        // char.IsDigit also accepts non-ASCII Unicode digits, not only 0-9; letters are
-        // case-insensitive hex.
-        return hash.All(ch => char.IsDigit(ch) || ch is >= 'a' and <= 'f' || ch is >= 'A' and <= 'F');
+        // Only ASCII 0-9 is accepted as a digit; letters are case-insensitive hex.
+        return hash.All(ch => ch is >= '0' and <= '9' || ch is >= 'a' and <= 'f' || ch is >= 'A' and <= 'F');
     }
 
     /// <summary>
