@@ -21,6 +21,12 @@ namespace NorveVia.Tests.Core
             protected override T InitItem<T>(T value, int index) => value;
 
             public override bool OrderBy(object columnId, ListSortDirection direction) => false;
+
+            public void RemoveLast()
+            {
+                _items.RemoveAt(_items.Count - 1);
+                Changed();
+            }
         }
 
         [Fact]
@@ -44,6 +50,20 @@ namespace NorveVia.Tests.Core
             Assert.Equal(3, rows.Count);
             Assert.Equal("c", rows[2]);
             Assert.Equal(2, resets);
+        }
+
+        [Fact]
+        public void SourceShrink_KeepsTheChildrenOfGroupsThatStillExist()
+        {
+            var source = new ListSource("a", "b", "c", "d");
+            var tree = new VirtualTree(source);
+            IList rows = tree;
+
+            source.SetExpandedState(1, true, new ListSource("b1", "b2"));
+            source.RemoveLast();
+
+            Assert.Equal(5, rows.Count);
+            Assert.Equal(new object[] { "a", "b", "b1", "b2", "c" }, new[] { rows[0], rows[1], rows[2], rows[3], rows[4] });
         }
 
         [Fact]
