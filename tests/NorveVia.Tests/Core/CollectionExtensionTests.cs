@@ -32,6 +32,16 @@ namespace NorveVia.Tests.Core
         }
 
         [Fact]
+        public void UnorderedSyncWith_RemovesEveryCopyOfAnItemThatIsGone()
+        {
+            var collection = new List<string> { "a", "b", "a", "A" };
+
+            collection.UnorderedSyncWith(new List<string> { "b" }, System.StringComparer.OrdinalIgnoreCase);
+
+            Assert.Equal(new[] { "b" }, collection);
+        }
+
+        [Fact]
         public void Split_KeepsTheRunAfterTheLastDelimiter()
         {
             var groups = new List<int> { 1, 0, 0, 2, 3 }.Split(0);
