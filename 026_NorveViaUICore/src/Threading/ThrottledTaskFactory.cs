@@ -30,11 +30,12 @@ namespace NorveVia.UI.Core.Threading
         {
             Guard.ArgumentIsNotNull(action);
 
-            // Runs on the calling thread and still goes through the throttler. Exceptions are kept
-            // on the task and are not thrown to the caller.
+            // Runs on the calling thread and still goes through the throttler. Exceptions are
+            // thrown to the caller.
             var task = new Task(() => StartWithThrottle(action));
 
             task.RunSynchronously();
+            task.GetAwaiter().GetResult();
         }
 
         private void StartWithThrottle(Action action)
