@@ -217,18 +217,15 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
                 });
                 ResetCreateProfileCancelableOperation();
 
-                // The registration callback itself is not cancelled here, unlike the sign-on and
-                // profile callbacks, so a registration result may still reach the screen unless
-                // the cancelled operation suppresses it.
+                _registrationByTokenCallback.Do(c => c.Cancel());
+                ResetRegistrationByTokenCallback();
+
                 _registrationByTokenCancelableOperation.Do(c =>
                 {
                     Trace.TraceInformation("Cancel Register operation");
                     c.Cancel();
                 });
-                // Only the registration callback field is reset here; the registration operation
-                // field keeps the operation it has already cancelled until a completion callback
-                // or the next Initialize clears it.
-                ResetRegistrationByTokenCallback();
+                ResetRegistrationByTokenCancelableOperation();
             }
         }
 
