@@ -199,7 +199,7 @@ namespace NorveVia.UI.Framework.Log.Internals
             var memberReflectionList = element
                 .GetType()
                 .GetMembers(BindingFlags.Instance | BindingFlags.Public)
-                .Where(member => member.MemberType == MemberTypes.Field || member.MemberType == MemberTypes.Property)
+                .Where(member => member.MemberType == MemberTypes.Field || member is PropertyInfo { CanRead: true } property && property.GetIndexParameters().Length == 0)
                 .Select(member => new
                     {
                         Name = member.Name,
