@@ -29,6 +29,13 @@ namespace NorveVia.Tests.Core
             Assert.Equal(expected, url.IsHttpsOrNoScheme());
         }
 
+        [Fact]
+        public void IsHttpsOrNoScheme_TakesTheHttpsSchemeInAnyCase()
+        {
+            Assert.True("HTTPS://host.example/key".IsHttpsOrNoScheme());
+            Assert.True("Https://host.example/key".IsHttpsOrNoScheme());
+        }
+
         [Theory]
         [InlineData("HTTPS://host.example/a", "host.example/a")]
         [InlineData("ftp://host.example/a", "ftp://host.example/a")]
