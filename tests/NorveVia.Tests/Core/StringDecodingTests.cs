@@ -23,5 +23,11 @@ namespace NorveVia.Tests.Core
             Assert.Equal("https://a.b/?r=https%3A%2F%2Fc.d", "https://a.b/?r=https%253A%252F%252Fc.d".FixDoubleEncoding());
             Assert.Equal("https://a.b/?r=https%3A%2F%2Fc.d", "https://a.b/?r=https%3A%2F%2Fc.d".FixDoubleEncoding());
         }
+
+        [Fact]
+        public void FixDoubleEncoding_KeepsTheSingleEscapesAndPlusOfTheRestOfTheUri()
+        {
+            Assert.Equal("https://a.b/?r=https%3A%2F%2Fc.d&q=a%26b+c", "https://a.b/?r=https%253A%252F%252Fc.d&q=a%26b+c".FixDoubleEncoding());
+        }
     }
 }
