@@ -43,6 +43,25 @@ namespace NorveVia.Tests.Core
         }
 
         [Fact]
+        public void ExecutionThrottleRunsAgainAfterAFailingPass()
+        {
+            var passes = 0;
+            var secondPassDone = new ManualResetEventSlim();
+            var throttle = new ExecutionThrottle(() =>
+            {
+                if (Interlocked.Increment(ref passes) == 1)
+                    throw new InvalidOperationException("first pass fails");
+                secondPassDone.Set();
+            });
+
+            throttle.RequestExecution();
+            Assert.True(SpinWait.SpinUntil(() => Volatile.Read(ref passes) == 1, TimeSpan.FromSeconds(10)));
+            throttle.RequestExecution();
+
+            Assert.True(secondPassDone.Wait(TimeSpan.FromSeconds(10)));
+        }
+
+        [Fact]
         public void ThreadPoolEventThrottleRunsOnceWithTheLatestArgumentAndSurvivesAFailingAction()
         {
             var seen = new List<int>();
