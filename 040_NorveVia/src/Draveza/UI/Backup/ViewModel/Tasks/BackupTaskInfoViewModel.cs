@@ -1060,14 +1060,11 @@ public sealed class BackupTaskInfoViewModel : BaseViewModel, IActivationAware
         }
         else
         {
-            // While an account check is still Pending, it is not issued again. The password is
+            // The account check is issued on every tick. While its result is Pending, the password is
             // treated as invalid until a final result arrives on a later tick.
-            if (_checkUserAccountResultCode != ResultCode.Pending)
-            {
-                _checkUserAccountResultCode = _userAccountInfoProvider.CheckUserAccount(BackupTask.TaskRunAs.account, BackupTask.TaskRunAs.password);
+            _checkUserAccountResultCode = _userAccountInfoProvider.CheckUserAccount(BackupTask.TaskRunAs.account, BackupTask.TaskRunAs.password);
 
-                TraceInformation($"Update storage info. checkUserAccount: {_checkUserAccountResultCode}");
-            }
+            TraceInformation($"Update storage info. checkUserAccount: {_checkUserAccountResultCode}");
 
             _isPasswordValid = _checkUserAccountResultCode == ResultCode.sOk;
         }
