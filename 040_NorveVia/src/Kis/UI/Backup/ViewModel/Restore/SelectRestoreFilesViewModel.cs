@@ -672,13 +672,14 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
 			}
 			
 			// The handle is opened before _currentSnapshotView is replaced. Any previous adapter
-			// is not disposed here, only in ClearData.
+			// is disposed just before it is replaced.
 			var err = RestoreTask.GetSnapshotView((DateTime)_selectedSnapshot, out var snapshotView);
 			if (err != BackupError.Ok)
 			{
 				return err.ToSelectRestoreFilesError();
 			}
 
+			_currentSnapshotView?.Dispose();
 			_currentSnapshotView = new SnapshotViewAdapter(snapshotView);
 
 			var isLastSnapshot = _selectedSnapshot == _snapshotList.LastOrDefault();
