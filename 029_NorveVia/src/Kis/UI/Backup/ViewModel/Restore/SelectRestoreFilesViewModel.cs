@@ -580,7 +580,8 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
             }
 
             // Kept in a field so SortFilter can query this view later, and disposed in ClearData;
-            // it replaces any earlier view without disposing it here.
+            // any earlier view is disposed just before it is replaced.
+            _currentSnapshotView?.Dispose();
             _currentSnapshotView = new SnapshotViewAdapter(snapshotView);
 
             // Все файлы, восстановленные из прошлых снепшотов, будут показаны как удаленные в самом последнем,
