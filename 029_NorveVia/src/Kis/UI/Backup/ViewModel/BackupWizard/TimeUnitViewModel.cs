@@ -30,6 +30,8 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.BackupWizard
         public void Activate()
         {
             _timeIntervalProvider.PropertyChanged += OnPropertyChanged;
+            TimeInterval = _timeIntervalProvider.TimeInterval;
+            RaisePropertyChanged(nameof(TimeInterval));
         }
 
         public void Deactivate()
