@@ -64,12 +64,13 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Storages
 		private BackupError TryConnectStorage( StorageType type, string path, StorageAccessSettings accessSettings )
 		{
 			// Online storages skip the access check; local and FTP paths must already hold a
-			// storage, otherwise the path is reported invalid.
-			if( type.IsOnlineStorage() || StorageRepository.CheckAccess( path, type, accessSettings ) == BackupError.StorageExists )
+			// storage, otherwise the path is reported invalid, or the check's own error is returned.
+			var accessError = type.IsOnlineStorage() ? BackupError.StorageExists : StorageRepository.CheckAccess( path, type, accessSettings );
+			if( accessError == BackupError.StorageExists )
 			{
 				return StorageRepository.ConnectExistingStorage( path, type, accessSettings );
 			}
-			return BackupError.StoragePathInvalid;
+			return accessError == BackupError.Ok ? BackupError.StoragePathInvalid : accessError;
 		}
 		
 		private bool TryShowBackupTasksOfStorage( string storageLocation )
