@@ -48,6 +48,12 @@ namespace NorveVia.Tests.Reports
         }
 
         [Fact]
+        public void EqualityWithNullOnAValueTypeColumnMatchesNothing()
+        {
+            Assert.Empty(Stamps(ExpressionExtensions.GenerateEqualsExpressionCall<Row>(nameof(Row.Severity), null)));
+        }
+
+        [Fact]
         public void TimeFilterKeepsBothBoundsAndTheOpenEndDropsTheUpperOne()
         {
             Expression<Func<Row, bool>> all = _ => true;
