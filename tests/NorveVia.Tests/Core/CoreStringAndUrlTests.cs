@@ -1,3 +1,4 @@
+extern alias setupcore;
 using NorveVia.UI.Core;
 using NorveVia.UI.Core.Urls;
 using Xunit;
@@ -12,6 +13,13 @@ namespace NorveVia.Tests.Core
             Assert.Equal("abcd...", "abcdef".GetTruncatedString(4));
             Assert.Equal("abc...(3 symbols)", "abcdef".GetTruncatedString(3, TruncatedInfo.EllipsesWithTrimmedSymbols));
             Assert.Equal("abcd", "abcd".GetTruncatedString(4));
+        }
+
+        [Fact]
+        public void SetupCoreGetTruncatedString_KeepsLimitCharactersAndCountsTheCutOnes()
+        {
+            Assert.Equal("abc...", setupcore::NorveVia.UI.Core.SharedStringExtensions.GetTruncatedString("abcdef", 3));
+            Assert.Equal("abc...(3 symbols)", setupcore::NorveVia.UI.Core.SharedStringExtensions.GetTruncatedString("abcdef", 3, setupcore::NorveVia.UI.Core.TruncatedInfo.EllipsesWithTrimmedSymbols));
         }
 
         [Fact]
