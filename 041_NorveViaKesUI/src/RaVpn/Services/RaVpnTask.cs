@@ -116,10 +116,8 @@ namespace NorveVia.Kes.UI.RaVpn.Services
 			{
 				Id = profile.id;
 			}
-			// If conversion fails, lastError takes whatever value the out parameter holds, and
-			// that value is stored as LastError.
-			SystemErrorConverter.TryConvert(profile.lastErr, out SystemError lastError);
-			LastError = lastError;
+			// Codes that cannot be converted are recorded as SystemError.UndefinedError.
+			LastError = (SystemErrorConverter.TryConvert(profile.lastErr, out SystemError lastError) ? lastError : SystemError.UndefinedError);
 			if (LastError != 0)
 			{
 				_tracer.TraceWarning($"Task '{CurrentProfileNativeName}' last error: {profile.lastErr:X}");
