@@ -783,7 +783,8 @@ namespace NorveVia.Kis.UI.Services.Scan
 
                 UpdateStatisticsTimerState();
                 bool nowRunning = result.IsRunning();
-                SystemErrorConverter.TryConvert(newProfileState.lastErr, out var lastErrSys);
+                if (!SystemErrorConverter.TryConvert(newProfileState.lastErr, out var lastErrSys))
+                    lastErrSys = SystemError.UndefinedError;
                 LastError = lastErrSys;
                 if (LastError != 0)
                     _tracer.TraceWarning($"Task {Name} last error: {LastError} systemError={lastErrSys} (0x{(int)lastErrSys:X})");
