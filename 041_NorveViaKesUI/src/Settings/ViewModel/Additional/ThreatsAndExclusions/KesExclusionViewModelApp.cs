@@ -102,10 +102,11 @@ public sealed class KesExclusionViewModelApp : ExclusionViewModelApp
     {
         newExclusions.DistinctBy(ne => ne.CategoryId).ForEach(ne =>
         {
-            // A category is created only when no non-admin item already uses its id. Presets are
-            // taken once per category id, because Items is not filled until after this loop, so
-            // AddExclusionCategory runs at most once for that id.
-            if (!Items.Contains(i => !i.IsAdmin && i.CategoryId == ne.CategoryId))
+            // A category is created only when no non-admin item already uses its id and no local
+            // group already has it. Presets are taken once per category id, because Items is not
+            // filled until after this loop, so AddExclusionCategory runs at most once for that id.
+            if (!Items.Contains(i => !i.IsAdmin && i.CategoryId == ne.CategoryId)
+                && !Settings.Value.ScanExclusionsAndTrustedZone.LocalExclusionGroups.Value.Any(g => g.Id == ne.CategoryId))
                 AddExclusionCategory(ne.CategoryName, ne.CategoryId);
         });
 
@@ -140,8 +141,8 @@ public sealed class KesExclusionViewModelApp : ExclusionViewModelApp
     public void RenameExclusionCategory(string categoryId, string newCategoryName)
     {
         // Renaming issues a fresh id rather than keeping the old one, so every trusted application
-        // tagged with the old id is retagged inside the same Configure call to keep the links
-        // intact.
+        // and scan exclusion tagged with the old id is retagged inside the same Configure call to
+        // keep the links intact.
         string newCategoryId = Guid.NewGuid().ToString();
         Settings.Configure(settings =>
         {
@@ -153,6 +154,9 @@ public sealed class KesExclusionViewModelApp : ExclusionViewModelApp
 
                 settings.ScanExclusionsAndTrustedZone.LocalTrustedApplications.Value
                     .Concat(settings.ScanExclusionsAndTrustedZone.LocalTrustedApplicationsWithHash.Value)
+                    .Where(e => e.UserTag == categoryId)
+                    .ForEach(e => e.UserTag = newCategoryId);
+                settings.ScanExclusionsAndTrustedZone.LocalScanExclusions.Value
                     .Where(e => e.UserTag == categoryId)
                     .ForEach(e => e.UserTag = newCategoryId);
             }
@@ -167,6 +171,9 @@ public sealed class KesExclusionViewModelApp : ExclusionViewModelApp
 
                 settings.ScanExclusionsAndTrustedZone.TrustedApplications.Value
                     .Concat(settings.ScanExclusionsAndTrustedZone.TrustedApplicationsWithHash.Value)
+                    .Where(e => e.UserTag == categoryId)
+                    .ForEach(e => e.UserTag = newCategoryId);
+                settings.ScanExclusionsAndTrustedZone.ScanExclusions.Value
                     .Where(e => e.UserTag == categoryId)
                     .ForEach(e => e.UserTag = newCategoryId);
             }
