@@ -49,6 +49,19 @@ namespace NorveVia.Tests.Kes
             Assert.Null(group.IsCheckedGroup);
         }
 
+        [Fact]
+        public void TickingEveryExclusionTicksTheGroup()
+        {
+            var group = Group(true, true);
+
+            foreach (var exclusion in group.Exclusions)
+            {
+                exclusion.IsChecked = true;
+            }
+
+            Assert.True(group.IsCheckedGroup);
+        }
+
         [Theory]
         [InlineData(null, new[] { true, true }, true)]
         [InlineData(null, new[] { true, false }, false)]
