@@ -43,6 +43,13 @@ public sealed class KisActiveTaskProvider : IActiveTaskProvider
         _updaterTask = Guard.EnsureArgumentIsNotNull(updaterTask);
         _rollbackTask = Guard.EnsureArgumentIsNotNull(rollbackTask);
         Tracer = ComponentTracer.Get("Reporting", this, false);
+
+        _backupTaskProvider.BackupTaskListChanged += OnTaskListChanged;
+        _restoreTaskProvider.RestoreTaskAdded += (sender, _) => OnTaskListChanged(sender, EventArgs.Empty);
+        _restoreTaskProvider.RestoreTaskDeleted += OnTaskListChanged;
+        _scanTaskManager.TaskListChanged += () => OnScanTaskListChanged(_scanTaskManager, EventArgs.Empty);
+        _updaterTask.StateChanged += OnUpdatingStateChanged;
+        _rollbackTask.StateChanged += OnUpdatingStateChanged;
     }
 
     public event EventHandler? ActiveTaskListChanged;
