@@ -17,5 +17,14 @@ namespace NorveVia.Tests.Kes
         {
             Assert.Equal(expected, SimRegistryKeyNameValidators.IsValid(keyName));
         }
+
+        [Theory]
+        [InlineData(@"HKLM:\Software\Vendor", RegistryKeyNameValidationError.IncorrectFormat)]
+        [InlineData(@"HKLM\Software\\Vendor", RegistryKeyNameValidationError.IncorrectFormat)]
+        [InlineData(@"HKLM\SOFTWARE\Microsoft\Windows NT\CurrentVersion", RegistryKeyNameValidationError.None)]
+        public void WholeKeyNameIsCheckedNotOnlyItsHive(string keyName, RegistryKeyNameValidationError expected)
+        {
+            Assert.Equal(expected, SimRegistryKeyNameValidators.IsValid(keyName));
+        }
     }
 }
