@@ -31,8 +31,6 @@ namespace NorveVia.UI.Core.Browser {
                 Trace.TraceWarning("[GUARD]Recursion reentered browser routine. Subsequent call will not executed");
             }
             else {
-                _isReenteredGuard = true;
-
                 try {
                     // Exceptions are routed to the view policy rather than rethrown, so an event
                     // handler does not fail the browser's own call.
