@@ -17,7 +17,6 @@ namespace NorveVia.Pure.RestoreTool.Bootstrapping
                     "EVVIVO.Pure.RestoreTool",
                     "EVVIVO.Pure.RestoreTool.Visuals",
                     "EVVIVO.Pure.RestoreTool.InteropLayer",
-                    "EVVIVO.UI.Core.Visuals",
                     "EVVIVO.Kis.UI.Backup",
                     "EVVIVO.Kis.UI.Visuals",
                     "EVVIVO.Kis.UI.Shell",
