@@ -264,7 +264,7 @@ namespace NorveVia.Pure.RestoreTool.Common.Navigation
             // target type, so callers may pass any of the three names.
             return string.Equals(view.GetType().FullName, viewType) ||
                 string.Equals(RegionExtensions.GetWrapperInterfaceOrViewType(view).FullName, viewType) ||
-                string.Equals(UnwrapTargetViewIfNecessary(view).GetType().FullName, viewType);
+                string.Equals(UnwrapTargetViewIfNecessary(view)?.GetType().FullName, viewType);
         }
 
         /// <summary>
