@@ -62,8 +62,9 @@ namespace NorveVia.Pure.RestoreTool.Navigation
         {
             Guard.ArgumentIsNotNull(parent, nameof(parent));
 
-            // Returns true whenever the parent has a registered child, even an invisible one that
-            // was not brought to front.
+            bool broughtToFront = false;
+
+            // Returns true only when the parent has a registered visible child that was brought to front.
             return Option.MakeOptionFunc<Window, Window>(_parentAndChildWindowPairs.TryGetValue).Invoke(parent)
                          .Do(child =>
                          {
@@ -76,9 +77,10 @@ namespace NorveVia.Pure.RestoreTool.Navigation
                              }
 
                              UI.Framework.NativeMethods.Api.User32.User32Dll.SetForegroundWindow(child.GetWindowHandle());
+                             broughtToFront = true;
                              ViewLauncherTrace.Tracer.TraceInformation($"Modal child {child.GetType().FullName} of parent {parent.GetType().FullName} was brought to front");
                          })
-                         .HasValue;
+                         .HasValue && broughtToFront;
         }
     }
 }
