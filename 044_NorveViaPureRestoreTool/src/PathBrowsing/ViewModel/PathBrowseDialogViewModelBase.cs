@@ -433,7 +433,7 @@ namespace NorveVia.Pure.RestoreTool.PathBrowsing.ViewModel
             item.IsExpanded = !item.IsExpanded;
          else
          {
-            UpdateSelectedPath(item);
+            SelectedPathItem = item;
             CheckValidationStatusAndSetDialogResult();
          }
       }
