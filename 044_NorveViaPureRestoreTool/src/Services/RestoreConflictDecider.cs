@@ -81,8 +81,12 @@ namespace NorveVia.Pure.RestoreTool.Services
                         if (!restoreTask.IsFinished)
                         {
                             var error = BackupErrorExtensions.ToBackupError(ResultConverter.ConvertResultToEnum((int)action.Error));
-                            _viewLauncher.ShowRestoreConflictDialog(action.FileName, error, ResolveConflict, restoreTask.Stop);
                             restoreTask.ProfileStateChanged += OnTaskStateChanged;
+                            _viewLauncher.ShowRestoreConflictDialog(action.FileName, error, (option, applyToAll) =>
+                            {
+                                restoreTask.ProfileStateChanged -= OnTaskStateChanged;
+                                ResolveConflict(option, applyToAll);
+                            }, restoreTask.Stop);
                         }
                         else
                         {
