@@ -124,10 +124,11 @@ namespace NorveVia.Pure.RestoreTool.Services
             settings.restoreFileIds.AddRange(_fileIds);
             var result = ApplySettings(task);
 
-            // A failed apply is only logged; Start still runs afterwards in ApplySettingsAndStart.
+            // A failed apply is logged and raised, so ApplySettingsAndStart does not reach Start.
             if (!result)
             {
                 Tracer.TraceError("RestoreTask.ConfigureTask: settings not applied");
+                throw new InvalidOperationException("RestoreTask.ConfigureTask: settings not applied");
             }
         }
     }
