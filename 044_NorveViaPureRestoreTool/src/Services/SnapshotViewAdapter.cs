@@ -34,7 +34,7 @@ public sealed class SnapshotViewAdapter : IDisposable
     {
         lock (_locker)
         {
-            _snapshotView!.Dispose();
+            _snapshotView?.Dispose();
             _snapshotView = null;
         }
     }
