@@ -321,9 +321,14 @@ namespace NorveVia.Pure.RestoreTool.Services
 
             try
             {
-                // The result of Open is not checked here; Cleanup is called regardless and its own
-                // result code is what gets returned.
-                storage.Open();
+                // If Open fails, the open error is returned and Cleanup is not called.
+                var openError = storage.Open().ToBackupError();
+                if (openError != BackupError.Ok)
+                {
+                    cleanedSize = 0;
+                    return openError;
+                }
+
                 // When preview is true the call is expected to report the size it would free in
                 // cleanedSize without removing anything.
                 var error = storage.Cleanup(preview, string.Empty, cleanupTime, leftVersions, removeDeleted, out cleanedSize);
