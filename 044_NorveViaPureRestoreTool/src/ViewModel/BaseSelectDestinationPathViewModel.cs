@@ -1,3 +1,4 @@
+using System;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Threading.Tasks;
@@ -57,10 +58,21 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
                                                                                 // Subscribed before starting so a quick state change
                                                                                 // is not missed.
                                                                                 RestoreTask.ProfileStateChanged += OnTaskStateChanged;
-                                                                                RestoreTask.ApplySettingsAndStart();
-                                                                                // Not reset if starting throws, which leaves the
-                                                                                // command disabled.
-                                                                                BuildingTaskData = false;
+                                                                                try
+                                                                                {
+                                                                                    RestoreTask.ApplySettingsAndStart();
+                                                                                }
+                                                                                catch (Exception)
+                                                                                {
+                                                                                    RestoreTask.ProfileStateChanged -= OnTaskStateChanged;
+                                                                                    OnRestoreTaskFailed();
+                                                                                }
+                                                                                finally
+                                                                                {
+                                                                                    // Reset even if starting throws, so the
+                                                                                    // command is enabled again.
+                                                                                    BuildingTaskData = false;
+                                                                                }
                                                                             });
                                                   },
                                                   () => !BuildingTaskData && (!IsUseCustomPathSelected || IsCustomPathValid));
