@@ -233,9 +233,12 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
             _currentSnapshotView?.Dispose();
             _currentSnapshotView = null;
 
-            _restoreFilesViewModel?.Reset();
-            _restoreFilesViewModel = null;
-            _fileList.Clear();
+            Executers.InUiSync(() =>
+            {
+                RestoreFilesViewModel?.Reset();
+                RestoreFilesViewModel = null;
+                _fileList.Clear();
+            });
 
             var result = Storage.Close();
             if (!result)
@@ -255,7 +258,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
 
         Storage = _storageManager.GetStorage(storageId);
         var result = Storage.GetStorageInfo(out _storageInfo);
-        Tracer.TraceInformation($"Open storage: GetStorageInfo {_storageInfo.Guid} with location {_storageInfo.RootFolder} and type {_storageInfo.StorageType}");
+        Tracer.TraceInformation($"Open storage: GetStorageInfo {_storageInfo?.Guid} with location {_storageInfo?.RootFolder} and type {_storageInfo?.StorageType}");
 
         if (result == ResultCode.sOk)
         {
@@ -359,9 +362,12 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
             }
             finally
             {
-                // Runs on the background task, so the change events are raised off the UI thread.
-                State = newState;
-                LastError = lastError;
+                // The change events are raised on the UI thread.
+                InUiAsync(() =>
+                {
+                    State = newState;
+                    LastError = lastError;
+                });
             }
         });
     }
@@ -378,9 +384,8 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
         lastError = SelectRestoreFilesError.NoError;
 
         var resultCode = Storage.GetSnapshots(BackupId, out var snapshots);
-        // The count is logged before the result code is checked, so it assumes the call always
-        // returns a list.
-        Tracer.TraceInformation($"{snapshots.Count} snapshots");
+        // The count is logged before the result code is checked; a missing list counts as zero.
+        Tracer.TraceInformation($"{snapshots?.Count ?? 0} snapshots");
 
         // A failed read wins over an empty result. Either an error or no snapshots keeps the state
         // from becoming SnapshotsLoaded.
@@ -397,7 +402,7 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
         {
             newState = SelectRestoreFilesViewModelState.Error;
         }
-        return snapshots;
+        return snapshots ?? Enumerable.Empty<DateTime>();
     }
 
     private void LoadSnapshotsAsync()
@@ -415,8 +420,11 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
         {
             if (!_isStorageOpened)
             {
-                LastError = SelectRestoreFilesError.OpenStorageFailed;
-                State = SelectRestoreFilesViewModelState.Error;
+                InUiAsync(() =>
+                {
+                    LastError = SelectRestoreFilesError.OpenStorageFailed;
+                    State = SelectRestoreFilesViewModelState.Error;
+                });
                 return;
             }
 
@@ -463,8 +471,11 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
         {
             if (!_isStorageOpened)
             {
-                LastError = SelectRestoreFilesError.OpenStorageFailed;
-                State = SelectRestoreFilesViewModelState.Error;
+                InUiAsync(() =>
+                {
+                    LastError = SelectRestoreFilesError.OpenStorageFailed;
+                    State = SelectRestoreFilesViewModelState.Error;
+                });
                 return;
             }
 
@@ -518,7 +529,8 @@ public abstract class BaseSelectRestoreFilesViewModel : BaseViewModel, ISortFilt
         }
 
         // The adapter is kept in a field because SortFilter and every RestoreFileInfo use it after
-        // this method returns. Any earlier adapter is replaced here without being disposed.
+        // this method returns. Any earlier adapter is disposed before it is replaced here.
+        _currentSnapshotView?.Dispose();
         _currentSnapshotView = new SnapshotViewAdapter(snapshotView);
         var isLastSnapshot = _selectedSnapshot == _snapshotList.LastOrDefault();
 
