@@ -63,8 +63,8 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
         public AddStorageSettingsViewModel StorageSettings { get; }
 
         /// <summary>
-        /// Returns AccessDenied, with a null storage, whenever the access check fails, whatever
-        /// error it reported.
+        /// Returns the error reported by the access check, with a null storage, whenever the
+        /// access check fails.
         /// </summary>
         protected virtual BackupError TryConnectStorage(
             StorageType type,
@@ -81,7 +81,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel
             }
 
             storage = null;
-            return BackupError.AccessDenied;
+            return error;
         }
 
         private void TryConnectStorage(StorageManager storageManager, IBackupViewLauncher viewLauncher)
