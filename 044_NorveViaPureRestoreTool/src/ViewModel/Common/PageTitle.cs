@@ -92,10 +92,7 @@ namespace NorveVia.Pure.RestoreTool.ViewModel.Common
             return (FrameworkElement) o.GetValue(AdditionalTitleContentProperty);
         }
 
-        /// <summary>
-        /// The value is a string while the property type is FrameworkElement.
-        /// </summary>
-        public static void SetAdditionalTitleContent(DependencyObject o, string value)
+        public static void SetAdditionalTitleContent(DependencyObject o, FrameworkElement value)
         {
             o.SetValue(AdditionalTitleContentProperty, value);
         }
