@@ -34,6 +34,7 @@ namespace NorveVia.Kart.UI.Dashboard.ViewModel
 
         private readonly ProductUrlProvider _productUrlProvider;
         private readonly OpenUrlInDefaultBrowser _openUrlInDefaultBrowser;
+        private readonly IViewNavigator _viewNavigator;
         private readonly KartMainWindowContainerViewModel _mainWindowContainer;
         private readonly IOnboardingAvailibilityService _onboardingAvailibilityProvider;
         private readonly ITrialService _trialService;
