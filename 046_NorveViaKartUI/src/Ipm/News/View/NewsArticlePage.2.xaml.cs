@@ -42,7 +42,7 @@ namespace NorveVia.Kart.UI.Ipm.News.View
                 NorveVia.UI.Core.Browser.EdgeBrowserControlBase.DefaultClientSizeProperty,
                 new MultiBinding()
                 {
-                    Mode = BindingMode.TwoWay,
+                    Mode = BindingMode.OneWay,
                     Bindings =
                     {
                             new Binding
