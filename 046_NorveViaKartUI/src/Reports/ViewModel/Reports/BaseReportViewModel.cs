@@ -233,10 +233,11 @@ namespace NorveVia.Kart.UI.Reports.ViewModel.Reports
             UpdateItems();
 
             // The selection is restored only once the collection has items; the remembered id is
-            // kept until then.
+            // kept until then. It is queued on the UI thread behind UpdateItems, so the rows it
+            // searches are already rebuilt.
             if (count > 0)
             {
-                TrySetSelectedItem();
+                Executers.InUiSyncOrAsync(TrySetSelectedItem);
             }
 
             UpdateCommands();
