@@ -92,8 +92,8 @@ public sealed class DumpRequestViewModel : RequestViewModel
     {
         Tracer.TraceInformation($"User confirmed request");
 
-        // The dump is sent only if accepting the dump agreement succeeds; otherwise nothing is
-        // relayed from here, yet the window still closes.
+        // The dump is sent only if accepting the dump agreement succeeds; otherwise the request
+        // is cancelled, and the window closes either way.
         if (_agreementsManager.SetAcceptanceSync(AgreementType.DumpReport, true))
         {
             _dumpRequest.SendDump(UserComment);
@@ -101,6 +101,7 @@ public sealed class DumpRequestViewModel : RequestViewModel
         else
         {
             Tracer.TraceWarning($"Failed to accept {AgreementType.DumpReport} agreement. Cancel to send dump");
+            _dumpRequest.CancelRequest();
         }
 
         WindowCloseFlag = true;
