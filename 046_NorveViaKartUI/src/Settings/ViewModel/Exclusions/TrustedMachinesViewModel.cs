@@ -56,7 +56,17 @@ public sealed class TrustedMachinesViewModel : BaseTrustedListViewModel
     /// </summary>
     protected override void RemoveItem(string trustedItemPath)
     {
-        _behaviourDetectionSettings.Apply(s => s.SfAntiCryptor.ExclusionsList.Value.Remove(trustedItemPath));
+        // Every entry the row stands for goes (equal under PathStringComparison, so copies and
+        // case variants too), else one reappears when the list reloads.
+        _behaviourDetectionSettings.Apply(s =>
+        {
+            var paths = s.SfAntiCryptor.ExclusionsList.Value;
+            for (var i = paths.Count - 1; i >= 0; i--)
+            {
+                if (string.Equals(paths[i], trustedItemPath, PathStringComparison))
+                    paths.RemoveAt(i);
+            }
+        });
 
         _behaviourDetectionSettings.ApplyChangesSync();
     }
