@@ -178,10 +178,11 @@ namespace NorveVia.Kart.UI.Settings.ViewModel.PasswordProtection
             {
                 return (string.Empty, string.Empty);
             }
-            // A hashing failure is only traced, and whatever the hasher returned is still stored.
+            // A hashing failure is traced and yields an empty hash and salt pair.
             if (!_passwordHasher.CreateHash(_password, out var passwordHash, out var salt))
             {
                 base.Tracer.TraceError("Failed to create password hash");
+                return (string.Empty, string.Empty);
             }
             return (passwordHash, salt);
         }
