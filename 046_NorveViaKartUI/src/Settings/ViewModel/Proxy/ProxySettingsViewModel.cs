@@ -212,6 +212,7 @@ public sealed class ProxySettingsViewModel : DefferedChangesLockedPolicySettings
 		_password = _oldPassword;
 		// Password has its own backing field outside the model, so the view is told it changed.
 		RaisePropertyChanged(nameof(Password));
+		IsEmptyPassword = Model.Proxy.UserPassword.Value.Count == 0;
 	}
 
 	private ProxyAuthenticationMode AuthenticationType
