@@ -92,7 +92,12 @@ namespace NorveVia.UI.Core.Threading
             // their turn in Execute.
             while (deferredCount-- > 0)
             {
-                this.ExecuteAction(_actionQueue.Peek(), false);
+                ActionContainer next;
+                lock (SyncRoot)
+                {
+                    next = _actionQueue.Peek();
+                }
+                this.ExecuteAction(next, false);
             }
         }
 
