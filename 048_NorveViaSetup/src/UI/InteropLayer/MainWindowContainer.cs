@@ -103,7 +103,10 @@ namespace NorveVia.Setup.UI.InteropLayer
         public int StartDlg()
         {
             if (!_backendReadyEvent.WaitOne(TimeSpan.FromMinutes(5)))
+            {
+                _initialization.TrySetResult(false);
                 return WAIT_TIMEOUT;
+            }
 
             _entryPoint = new EntryPoint();
             // Resolver messages buffered so far are flushed to the backend log from here on.
