@@ -27,7 +27,7 @@ namespace NorveVia.Kes.UI.MainWindow.ViewModel
         private readonly IStandaloneUiRemotingConnector _remotingConnector;
         private readonly DelegateCommand _commitCommand;
 
-        private bool _isLocalComputer;
+        private bool _isLocalComputer = true;
         private string? _computerName;
         private string? _userName;
         private bool _isConnecting;
@@ -61,6 +61,7 @@ namespace NorveVia.Kes.UI.MainWindow.ViewModel
                 _isLocalComputer = value;
                 // Re-evaluates commit availability, since it depends on this flag.
                 _commitCommand?.RaiseCanExecuteChanged();
+                (SelectComputerCommand as DelegateCommand)?.RaiseCanExecuteChanged();
                 RaisePropertyChanged(nameof(IsLocalComputer));
             }
         }
