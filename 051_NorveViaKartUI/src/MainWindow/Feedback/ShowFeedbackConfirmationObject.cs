@@ -60,6 +60,9 @@ public sealed class ShowFeedbackConfirmationObject : ConfirmationObject
             if (_rating <= FeedbackRating.TwoStars && value >= FeedbackRating.ThreeStars)
             {
                 PoorQualityReason = LowPerformanceReason = LowProtectionReason = false;
+                RaisePropertyChanged(nameof(PoorQualityReason));
+                RaisePropertyChanged(nameof(LowPerformanceReason));
+                RaisePropertyChanged(nameof(LowProtectionReason));
             }
 
             // Crossing from positive to low clears the positive reasons; moves within the same
@@ -67,6 +70,9 @@ public sealed class ShowFeedbackConfirmationObject : ConfirmationObject
             if (_rating >= FeedbackRating.ThreeStars && value <= FeedbackRating.TwoStars)
             {
                 HighProtectionReason = UsabilityReason = FreewareReason = false;
+                RaisePropertyChanged(nameof(HighProtectionReason));
+                RaisePropertyChanged(nameof(UsabilityReason));
+                RaisePropertyChanged(nameof(FreewareReason));
             }
 
             // IsPositiveRating and CanConfirm both depend on the rating, so both are refreshed
