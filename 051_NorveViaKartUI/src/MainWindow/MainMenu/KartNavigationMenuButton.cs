@@ -6,8 +6,8 @@ namespace NorveVia.Kart.UI.MainWindow.MainMenu;
 public sealed class KartNavigationMenuButton : NavigationMenuButtonBase
 {
     /// <summary>
-    /// Registered with type object while the CLR wrapper casts to string, so a non-string value set
-    /// from XAML would fail in the getter.
+    /// Registered with type object while the CLR wrapper exposes a string, so a non-string value set
+    /// from XAML is read back as its string form.
     /// </summary>
     public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register(
         nameof(Caption),
@@ -17,7 +17,7 @@ public sealed class KartNavigationMenuButton : NavigationMenuButtonBase
 
     public string Caption
     {
-        get => (string)GetValue(CaptionProperty);
+        get => GetValue(CaptionProperty)?.ToString();
         set => SetValue(CaptionProperty, value);
     }
 
