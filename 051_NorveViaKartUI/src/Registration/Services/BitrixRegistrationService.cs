@@ -190,7 +190,14 @@ namespace NorveVia.Kart.UI.Registration.Services
                             isBitrixFormReady = false;
                         }
 
-                        scriptEvent.Set();
+                        try
+                        {
+                            scriptEvent.Set();
+                        }
+                        catch (ObjectDisposedException)
+                        {
+                            // The wait has already timed out and the event is gone.
+                        }
                     }, true);
 
                 Executers.InUiAsync(ScriptFunction);
