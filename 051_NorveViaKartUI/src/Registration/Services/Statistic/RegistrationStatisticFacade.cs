@@ -32,6 +32,12 @@ namespace NorveVia.Kart.UI.Registration.Services.Statistic
             Executers.InTpAsync(() => _registrationStatisticsCollector.OnFormClosed((uint)form, (uint)trigger, statistics))
             .ContinueWith(t =>
             {
+                if (t.IsFaulted || t.IsCanceled)
+                {
+                    Tracer.TraceInformation($"Sending failed. Error: {t.Exception}");
+                    return;
+                }
+
                 Tracer.TraceInformation($"Sending finished. IsSuccess: {t.Result}");
             });
         }
