@@ -171,6 +171,11 @@ public sealed class RegistrationBackgroundViewModel : BaseViewModel
                     // The service is created only after the page has finished loading.
                     _browserLoadedTcs.SetResult(_webRegistrationServiceFactory(browser, webMessageReceiver));
                 }
+                catch (Exception e)
+                {
+                    Tracer.TraceWarning($"Failed to initialize browser control: {e}");
+                    _browserLoadedTcs.TrySetResult(default!);
+                }
                 finally
                 {
                     browserNotBusyEvent.Dispose();
