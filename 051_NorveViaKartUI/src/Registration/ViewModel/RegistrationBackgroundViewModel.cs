@@ -87,7 +87,7 @@ public sealed class RegistrationBackgroundViewModel : BaseViewModel
     return Executers.InUiAsync(() =>
     {
       var initUrl = _registrationPagePath.GetPath();
-      if (initUrl.IsNullOrEmpty())
+      if (initUrl.IsNullOrEmpty() || CloseFlag)
       {
         return null;
       }
@@ -106,8 +106,16 @@ public sealed class RegistrationBackgroundViewModel : BaseViewModel
 
       try
       {
+        if (!initBrowserTask.IsCompletedSuccessfully)
+        {
+          Tracer.TraceWarning("Failed to create browser control");
+          _browserLoadedTcs.SetResult(null);
+          return;
+        }
+
         var browserControl = initBrowserTask.Result;
-        // Null means GetPath gave no URL. The form check then reports false and the window closes.
+        // Null means GetPath gave no URL or the window already closed. The form check then reports
+        // false and the window closes.
         if (browserControl == null)
         {
           Tracer.TraceWarning("Failed to create browser control");
@@ -154,7 +162,14 @@ public sealed class RegistrationBackgroundViewModel : BaseViewModel
         }
         // Only the first not-busy transition counts.
         browserControl.BusyChanged -= OnBrowserBusyChanged;
-        browserNotBusyEvent?.Set();
+        try
+        {
+          browserNotBusyEvent?.Set();
+        }
+        catch (ObjectDisposedException)
+        {
+          // The wait already ended and released the event.
+        }
       }
     }
   }
@@ -184,7 +199,7 @@ public sealed class RegistrationBackgroundViewModel : BaseViewModel
 
       CheckBitrixFormLoadedAsync().ContinueWith(task =>
       {
-        var bitrixLoaded = task.Result;
+        var bitrixLoaded = task.IsCompletedSuccessfully && task.Result;
         if (bitrixLoaded)
         {
           RegisterUser(serviceUserData);
