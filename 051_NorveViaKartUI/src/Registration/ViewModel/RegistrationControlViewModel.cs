@@ -241,11 +241,11 @@ namespace NorveVia.Kart.UI.Registration.ViewModel
                 return BrowserControl;
             }, DispatcherPriority.Background).ContinueWith(initBrowserTask =>
             {
-                // Reading Result below rethrows if creating the control on the UI thread failed.
+                // If creating the control on the UI thread failed, it is treated as no control.
                 Guard.Assert(initBrowserTask.IsCompletedSuccessfully, "Failed to create BrowserControl");
                 try
                 {
-                    BrowserControl browserControl = initBrowserTask.Result;
+                    BrowserControl browserControl = initBrowserTask.IsCompletedSuccessfully ? initBrowserTask.Result : null;
                     if (browserControl is null)
                     {
                         Tracer.TraceWarning("Failed to create browser control");
