@@ -126,9 +126,9 @@ namespace NorveVia.Zalsalio.UI.B2C.Database.Services.Documents
         private bool _stopped;
         /// <summary>
         /// A subfolder with any of these attributes is skipped together with everything below it.
-        /// Archive is in the set, so folders carrying that common flag are skipped too.
+        /// Archive is not in the set, so folders carrying that common flag are still walked.
         /// </summary>
-        private const FileAttributeFlags UnwantedDirectoryAttributes = FileAttributeFlags.FILE_ATTRIBUTE_HIDDEN | FileAttributeFlags.FILE_ATTRIBUTE_SYSTEM | FileAttributeFlags.FILE_ATTRIBUTE_ARCHIVE | FileAttributeFlags.FILE_ATTRIBUTE_TEMPORARY | FileAttributeFlags.FILE_ATTRIBUTE_OFFLINE | FileAttributeFlags.FILE_ATTRIBUTE_ENCRYPTED;
+        private const FileAttributeFlags UnwantedDirectoryAttributes = FileAttributeFlags.FILE_ATTRIBUTE_HIDDEN | FileAttributeFlags.FILE_ATTRIBUTE_SYSTEM | FileAttributeFlags.FILE_ATTRIBUTE_TEMPORARY | FileAttributeFlags.FILE_ATTRIBUTE_OFFLINE | FileAttributeFlags.FILE_ATTRIBUTE_ENCRYPTED;
 
         private Queue<string> _documentFileNames = new Queue<string>();
 
@@ -250,11 +250,15 @@ namespace NorveVia.Zalsalio.UI.B2C.Database.Services.Documents
 
         private void ProcessFoundDocuments(Queue<string> documentFileNames)
         {
-            // A cancel during the walk leaves IsBusy true and raises neither DetectCompleted nor a
+            // A cancel during the walk clears IsBusy and raises neither DetectCompleted nor a
             // result list.
             if (_stopped)
             {
                 Trace.TraceInformation("Canceled ProcessFoundDocuments");
+                Executers.InUiAsync(() =>
+                {
+                    IsBusy = false;
+                });
                 return;
             }
 
@@ -267,10 +271,16 @@ namespace NorveVia.Zalsalio.UI.B2C.Database.Services.Documents
 
             documentProcessingIteratorTask.ContinueWith(task =>
             {
-                // task.Result throws if categorizing failed or faulted, and then IsBusy is never
-                // reset.
+                // A failed or cancelled task only clears IsBusy, since task.Result would throw.
                 Executers.InUiAsync(() =>
                 {
+                    if (task.IsFaulted || task.IsCanceled)
+                    {
+                        Trace.TraceInformation("Documents detect error: " + task.Exception);
+                        IsBusy = false;
+                        return;
+                    }
+
                     FoundDocuments = new List<FoundDocument>(task.Result.CategorizedDocuments.Select(fileInfo => new FoundDocument(fileInfo)));
 
                     Trace.TraceInformation($"{FoundDocuments.Count} documents have been detected");
