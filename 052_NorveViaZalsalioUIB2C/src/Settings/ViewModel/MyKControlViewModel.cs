@@ -41,10 +41,10 @@ namespace NorveVia.Zalsalio.UI.B2C.Settings.ViewModel
 
             // Sign-out is available only while registered; sign-in only while offline.
             UnregisterAccountCommand = new ObservableCommand(UnregisterAccount, () => IsUserRegistered);
-            RegisterAccountCommand = new DelegateCommand(RegisterAccount, () => IsOffline);
+            RegisterAccountCommand = new ObservableCommand(RegisterAccount, () => IsOffline);
 
             _registrationInfo.RegistrationStatusChanged += OnRegistrationStatusChanged;
-            // LoginChanged is never unsubscribed in Dispose, unlike RegistrationStatusChanged.
+            // LoginChanged is unsubscribed in Dispose, like RegistrationStatusChanged.
             _ucpManager.LoginChanged += OnLoginChanged;
         }
 
@@ -81,6 +81,7 @@ namespace NorveVia.Zalsalio.UI.B2C.Settings.ViewModel
         public void Dispose()
         {
             _registrationInfo.RegistrationStatusChanged -= OnRegistrationStatusChanged;
+            _ucpManager.LoginChanged -= OnLoginChanged;
         }
 
         /// <summary>
