@@ -257,7 +257,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
             {
                 // The handler is combined before the flag check, so it is already attached when
                 // the first native notification can arrive.
-                m_OnTaskStateChangedHandler += value;
+                lock (this) m_OnTaskStateChangedHandler += value;
                 // Only the caller that moves the flag from 0 to 1 runs Subscribe. Concurrent and
                 // later adds see 1 and skip it.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -267,7 +267,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
             // they are.
             remove
             {
-                m_OnTaskStateChangedHandler -= value;
+                lock (this) m_OnTaskStateChangedHandler -= value;
             }
         }
 
@@ -411,7 +411,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
             {
                 // Attached before subscribing, so the first notification already reaches this
                 // handler.
-                m_OnTaskSettingsChangedHandler += value;
+                lock (this) m_OnTaskSettingsChangedHandler += value;
                 // Subscribe runs only for the caller that wins the 0-to-1 exchange.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
                     Subscribe();
@@ -419,7 +419,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
             // Only detaches the handler. The flag stays set.
             remove
             {
-                m_OnTaskSettingsChangedHandler -= value;
+                lock (this) m_OnTaskSettingsChangedHandler -= value;
             }
         }
 
