@@ -16,6 +16,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
         /// </summary>
         private OnTaskSettingsChangedHandler m_OnTaskSettingsChangedHandler;
 
+        private readonly object m_handlerLock = new object();
+
         private unsafe eka.types.CleanupFunctor* m_cleanupFunction;
 
         /// <summary>
@@ -64,7 +66,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
         {
             add
             {
-                this.m_OnTaskSettingsChangedHandler += value;
+                lock (this.m_handlerLock) { this.m_OnTaskSettingsChangedHandler += value; }
                 // Only the first add that moves the flag from 0 to 1 calls Subscribe, so
                 // concurrent adds subscribe at most once; remove never resets the flag.
                 if (System.Threading.Interlocked.CompareExchange(ref this.m_isSubscribed, 1, 0) == 0)
@@ -75,7 +77,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
 
             remove
             {
-                this.m_OnTaskSettingsChangedHandler -= value;
+                lock (this.m_handlerLock) { this.m_OnTaskSettingsChangedHandler -= value; }
             }
         }
 
