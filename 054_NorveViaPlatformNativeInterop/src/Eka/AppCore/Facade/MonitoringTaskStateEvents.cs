@@ -65,7 +65,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
         {
             add
             {
-                this.m_OnTaskStateChangedHandler += value;
+                lock (this) { this.m_OnTaskStateChangedHandler += value; }
                 // Only the first add that moves the flag from 0 to 1 calls Subscribe, so
                 // concurrent adds subscribe at most once; remove never resets the flag.
                 if (System.Threading.Interlocked.CompareExchange(ref this.m_isSubscribed, 1, 0) == 0)
@@ -76,7 +76,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.Facade
 
             remove
             {
-                this.m_OnTaskStateChangedHandler -= value;
+                lock (this) { this.m_OnTaskStateChangedHandler -= value; }
             }
         }
 
