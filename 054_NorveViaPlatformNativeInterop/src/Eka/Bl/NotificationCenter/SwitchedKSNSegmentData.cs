@@ -18,9 +18,9 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter {
 		}
 		public unsafe string KsnSegmentName {
 			get {
-				// The segment name is a narrow string at offset 4, following the 4-byte field read
+				// The segment name is a narrow string at the next pointer-aligned offset, following the 4-byte field read
 				// by KsnSegment.
-				var result = new string(GetNarrowChars((eka.types.basic_string_char*)((nint)m_holder.GetValue() + 4)));
+				var result = new string(GetNarrowChars((eka.types.basic_string_char*)((nint)m_holder.GetValue() + System.IntPtr.Size)));
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return result;
