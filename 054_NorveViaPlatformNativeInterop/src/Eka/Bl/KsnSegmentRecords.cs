@@ -1,7 +1,7 @@
 using System;
 
 // The segment field that the Equals of the switched-segment records compares (4 bytes at offset 0,
-// before the name at 4), and the narrow-string read their name getters call.
+// before the name at the next pointer-aligned offset), and the narrow-string read their name getters call.
 namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
     public partial class AskSwitchedKSNSegmentRequest
