@@ -21,7 +21,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
     {
       add
       {
-        m_OnErrorReportCreatedHandler += value;
+        lock (this)
+          m_OnErrorReportCreatedHandler += value;
 
         // CompareExchange keeps concurrent first adds from calling Subscribe twice.
         if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -32,7 +33,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
       {
         // Removing the last handler leaves m_isSubscribed at 1, so nothing is unsubscribed on the
         // native side.
-        m_OnErrorReportCreatedHandler -= value;
+        lock (this)
+          m_OnErrorReportCreatedHandler -= value;
       }
     }
 
