@@ -56,7 +56,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         {
             add
             {
-                m_OnTrafficChangedHandler = (TrafficEvents.OnTrafficChangedHandler)Delegate.Combine(m_OnTrafficChangedHandler, value);
+                TrafficEvents.OnTrafficChangedHandler currentHandler, updatedHandler;
+                do
+                {
+                    currentHandler = m_OnTrafficChangedHandler;
+                    updatedHandler = (TrafficEvents.OnTrafficChangedHandler)Delegate.Combine(currentHandler, value);
+                } while (Interlocked.CompareExchange(ref m_OnTrafficChangedHandler, updatedHandler, currentHandler) != currentHandler);
                 // The atomic 0-to-1 switch makes Subscribe run once, on the first handler added.
                 // Removing handlers does not undo it.
                 if (Interlocked.CompareExchange(ref m_isSubscribed,1,0) == 0)
@@ -66,7 +71,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
             }
             remove
             {
-                m_OnTrafficChangedHandler = (TrafficEvents.OnTrafficChangedHandler)Delegate.Remove(m_OnTrafficChangedHandler, value);
+                TrafficEvents.OnTrafficChangedHandler currentHandler, updatedHandler;
+                do
+                {
+                    currentHandler = m_OnTrafficChangedHandler;
+                    updatedHandler = (TrafficEvents.OnTrafficChangedHandler)Delegate.Remove(currentHandler, value);
+                } while (Interlocked.CompareExchange(ref m_OnTrafficChangedHandler, updatedHandler, currentHandler) != currentHandler);
             }
         }
 
