@@ -36,7 +36,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
         {
             add
             {
-                m_OnNewsChangedHandler += value;
+                OnNewsChangedHandler current, updated;
+                do
+                {
+                    current = m_OnNewsChangedHandler;
+                    updated = current + value;
+                } while (Interlocked.CompareExchange(ref m_OnNewsChangedHandler, updated, current) != current);
                 // The compare-exchange lets only the first successful add subscribe. The flag
                 // stays 1 after all handlers are removed.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -44,7 +49,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm
             }
             remove
             {
-                m_OnNewsChangedHandler -= value;
+                OnNewsChangedHandler current, updated;
+                do
+                {
+                    current = m_OnNewsChangedHandler;
+                    updated = current - value;
+                } while (Interlocked.CompareExchange(ref m_OnNewsChangedHandler, updated, current) != current);
             }
         }
 
