@@ -33,11 +33,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools
 
         private OnStateChangedHandler m_OnStateChangedHandler;
 
+        private readonly object m_handlerLock = new object();
+
         public event OnStateChangedHandler OnStateChangedEvent
         {
             add
             {
-                m_OnStateChangedHandler += value;
+                lock (m_handlerLock)
+                    m_OnStateChangedHandler += value;
                 // Only the add that moves the flag from 0 to 1 calls Subscribe, so concurrent
                 // first adds subscribe once. Removing every handler never resets the flag.
                 if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) == 0)
@@ -45,7 +48,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools
             }
             remove
             {
-                m_OnStateChangedHandler -= value;
+                lock (m_handlerLock)
+                    m_OnStateChangedHandler -= value;
             }
         }
 
