@@ -83,9 +83,9 @@ namespace NorveVia.Ksde.UI.Ipm.ViewModel
 
         /// <summary>
         /// Needs at least two items, and a position found in the feed. GetIndex plus one gives 0
-        /// when GetIndex returns -1, so this index check is always true.
+        /// when GetIndex returns -1, so this index check requires a number above zero.
         /// </summary>
-        public bool CanNavigateNews => NewsCount > 1 && (CurrentNewsNumber >= 0);
+        public bool CanNavigateNews => NewsCount > 1 && (CurrentNewsNumber > 0);
         public int NewsCount => _ipmNewsProvider.NewsCount;
         /// <summary>
         /// One-based position in the feed: GetIndex 0 gives 1, and an item not found gives 0.
