@@ -104,8 +104,8 @@ public sealed class RegionSelectionCommonViewModel : NavigatableViewModel<Region
 
     private void UpdateRegionPanelNavigations()
     {
-        // The list may gain panels after construction; _pages is not extended, so selecting a new
-        // panel type would miss in the map.
+        // The list may gain panels after construction; pages for new panel types are added to
+        // _pages on first selection.
         RegionPanelNavigations = _regionPagesService.RegionPanelNavigations;
         RaisePropertyChanged(nameof(RegionPanelNavigations));
     }
@@ -118,7 +118,13 @@ public sealed class RegionSelectionCommonViewModel : NavigatableViewModel<Region
             CurrentViewModel.OnNavigatedFrom(context);
         }
 
-        // Throws KeyNotFoundException for a panel type absent when the pages were prepared.
+        // A panel type added after the pages were prepared gets its page on first selection.
+        if (!_pages.ContainsKey(value.PanelType))
+        {
+            var panelType = value.PanelType;
+            _pages.Add(panelType, new Lazy<BaseRegionSelectionPageViewModel>(() => _regionPagesFactory.Resolve(panelType)));
+        }
+
         CurrentViewModel = _pages[value.PanelType].Value;
         CurrentViewModel.OnNavigatedTo(context);
         RaisePropertyChanged(nameof(CurrentViewModel));
