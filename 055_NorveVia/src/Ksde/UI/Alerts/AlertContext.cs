@@ -75,6 +75,8 @@ namespace NorveVia.Ksde.UI.Alerts
             // Disposing an undecided alert reports it as cancelled; if a result is already set, it
             // is left unchanged.
             TrySetCancelled();
+
+            _requestResultSetEvent.Dispose();
         }
 
         ResultCode ICancellable.Cancel()
@@ -166,7 +168,14 @@ namespace NorveVia.Ksde.UI.Alerts
                     // period for the result.
                     _requestCompleteCallback.Pend((uint)PendTimeout.TotalMilliseconds);
 
-                    if (_requestResultSetEvent.WaitOne(PendTimeout))
+                    try
+                    {
+                        if (_requestResultSetEvent.WaitOne(PendTimeout))
+                        {
+                            return;
+                        }
+                    }
+                    catch (ObjectDisposedException)
                     {
                         return;
                     }
