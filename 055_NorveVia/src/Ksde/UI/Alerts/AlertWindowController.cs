@@ -98,6 +98,7 @@ namespace NorveVia.Ksde.UI.Alerts
                     return;
 
                 VisibleWindowCount++;
+                alertWindow.Closed += (s, e) => VisibleWindowCount--;
 
                 // Autotests receive the alert after the window is shown and counted, and before
                 // navigation and statistics are reported.
@@ -112,7 +113,6 @@ namespace NorveVia.Ksde.UI.Alerts
             });
 
             var result = context.RequestResult;
-            VisibleWindowCount--;
 
             return result;
         }
