@@ -192,7 +192,7 @@ public partial class App
         Guard.IsNotNull(facade, $"Could not load automation facade assembly {facadeAssemblyName}");
 
         _facadeType = facade.GetType(facadeTypeName);
-        Guard.IsNotNull(_facadeType, $"Could not load type {_facadeType} from automation facade");
+        Guard.IsNotNull(_facadeType, $"Could not load type {facadeTypeName} from automation facade");
 
         // The facade's public static Load2 is invoked by reflection with the container, an empty
         // string, "Ksde" and false; the argument list must match that method's signature exactly.
