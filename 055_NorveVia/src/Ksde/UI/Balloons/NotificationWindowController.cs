@@ -110,8 +110,16 @@ namespace NorveVia.Ksde.UI.Balloons
                         window.ShowActivated = false;
                         window.Topmost = true;
                         _visibleWindows.RegisterWindow(window, viewInfo.ViewType, VisibleWindowType.Multiple);
+                        disposer = () =>
+                        {
+                            window.Closed -= eventSetter;
+                            _visibleWindows.UnregisterWindow(viewInfo.ViewType);
+                            window.Close();
+                        };
                         window.Show();
                         ++VisibleWindowCount;
+                        // From here the Closed handler undoes the count and the registration.
+                        disposer = window.Close;
                         BalloonTracer.TraceDisplayedMessage(notification);
                         _viewNavigationEvents.NotifyNavigatedToView(window);
                         if (viewInfo.View is FrameworkElement frameworkElement)
@@ -121,7 +129,7 @@ namespace NorveVia.Ksde.UI.Balloons
                     }
                     catch
                     {
-                        // Detaches the handler and releases the waiting thread so a failure cannot
+                        // Undoes what was done so far and releases the waiting thread so a failure cannot
                         // leave the caller blocked forever. The exception is rethrown to the
                         // caller of the synchronous UI call.
                         disposer();
