@@ -125,6 +125,11 @@ namespace NorveVia.Ksde.UI.MainWindow.View
             obj.SetValue(OverlapsWindowHeaderProperty, value);
         }
 
+        public static void SetOverlapsWindowHeader(DependencyObject obj, bool value)
+        {
+            obj.SetValue(OverlapsWindowHeaderProperty, value);
+        }
+
         /// <summary>
         /// The root view is always DashboardView, and the shown event is published only after
         /// navigation returns.
