@@ -45,7 +45,7 @@ namespace NorveVia.Ksde.UI.MainWindow.ViewModel
         /// <summary>
         /// Название сервиса
         /// </summary>
-        public string Service { get; }
+        public string Service => Purpose.ToString();
 
         /// <summary>
         /// Признак сервиса по умолчанию
