@@ -60,12 +60,13 @@ namespace NorveVia.Ksde.UI.Services
                 Token = authCode,
             };
 
+            CallbackWrapper wrapper = new CallbackWrapper(callback, _resultCode);
             ICancellable cancellable = _nativeUisTokenProvider.GetUserTokenAsync(_endpoint, identityProviderData,
-                new CallbackWrapper(callback, _resultCode));
+                wrapper);
 
-            // Cancelling the token cancels the native request. The registration is never disposed,
-            // so it lives as long as the token source.
-            cancellationToken.Register(() => cancellable.Cancel());
+            // Cancelling the token cancels the native request. The registration is disposed
+            // once the request reports its outcome.
+            wrapper.SetRegistration(cancellationToken.Register(() => cancellable.Cancel()));
         }
 
         /// <summary>
@@ -76,6 +77,9 @@ namespace NorveVia.Ksde.UI.Services
         {
             private readonly IPartnerSignOnUisTokenProviderCallback _callback;
             private readonly IUcpResultCode<UcpResultCode> _resultCode;
+            private readonly object _registrationLock = new object();
+            private CancellationTokenRegistration _registration;
+            private bool _completed;
 
             public CallbackWrapper(IPartnerSignOnUisTokenProviderCallback callback,
                 IUcpResultCode<UcpResultCode> resultCode)
@@ -84,8 +88,34 @@ namespace NorveVia.Ksde.UI.Services
                 _resultCode = resultCode;
             }
 
+            public void SetRegistration(CancellationTokenRegistration registration)
+            {
+                lock (_registrationLock)
+                {
+                    if (!_completed)
+                    {
+                        _registration = registration;
+                        return;
+                    }
+                }
+                registration.Dispose();
+            }
+
+            private void ReleaseRegistration()
+            {
+                CancellationTokenRegistration registration;
+                lock (_registrationLock)
+                {
+                    _completed = true;
+                    registration = _registration;
+                    _registration = default(CancellationTokenRegistration);
+                }
+                registration.Dispose();
+            }
+
             public bool OnUisTokenProviderError(UisIssueResponseError response)
             {
+                ReleaseRegistration();
                 _callback.OnUisTokenProviderError(
                     _resultCode.Cast(UisErrorConverter.ConvertUisFailureReason(_resultCode, response.Error)));
                 return true;
@@ -93,6 +123,7 @@ namespace NorveVia.Ksde.UI.Services
 
             public bool OnUisTokenProviderSuccess(UisIssueResponse response)
             {
+                ReleaseRegistration();
                 _callback.OnUisTokenProviderSuccess(response.UserToken);
                 return true;
             }
