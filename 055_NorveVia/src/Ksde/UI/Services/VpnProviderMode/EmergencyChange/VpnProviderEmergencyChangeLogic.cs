@@ -182,19 +182,25 @@ namespace NorveVia.Ksde.UI.Services.VpnProviderMode.EmergencyChange
         }
 
         /// <summary>
-        /// These callbacks do not take _logicSyncer themselves. MoveToNextStep relies on the State
+        /// These callbacks take _logicSyncer around the step change. MoveToNextStep relies on the State
         /// check to ignore calls after the flow is done.
         /// </summary>
         public void OnEmergencyNotificationClosed()
         {
             Trace.TraceInformation("Emergency notification closed");
-            MoveToNextStep();
+            lock (_logicSyncer)
+            {
+                MoveToNextStep();
+            }
         }
 
         public void OnVpnStatementAccepted()
         {
             Trace.TraceInformation("VPN statement accepted");
-            MoveToNextStep();
+            lock (_logicSyncer)
+            {
+                MoveToNextStep();
+            }
         }
 
         private void Initialize(IVpnProviderForcedSwitchDetector vpnProviderForcedSwitchDetector)
