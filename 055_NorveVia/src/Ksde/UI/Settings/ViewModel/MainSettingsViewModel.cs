@@ -645,6 +645,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
 
             _settingsManager.Changed -= OnSettingsChanged;
             _notificationSettingsManager.Changed -= OnNotificationSettingsChanged;
+            _initializationService.InitializationStateChanged -= OnReadinessStateChanged;
             _ipmNewsSettings.NewsEnabledChanged -= OnNewsSettingsChanged;
             _licenseStateService.LicenseInfoChanged -= OnLicenseInfoChanged;
             _licenseStateService.InitializedChanged -= OnLicenseInitialized;
@@ -652,6 +653,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             _antiTrackingStateEventsSubscription.OnAntiTrackingStateChangedEvent -= OnAntiTrackingStateChangedEvent;
             _antiBannerStateEventsSubscription.OnAntiBannerStateChangedEvent -= OnAntiBannerStateChangedEvent;
             _vpnFeaturesService.FeaturesChanged -= OnFeaturesChanged;
+            AvailableVpnProtocolsList.PropertyChanged -= OnAvailableVpnProtocolsListPropertyChanged;
             AvailableVpnProtocolsList.AvailableVpnProtocolsChanged -= OnAvailableVpnProtocolsChanged;
 
             NavigationController.HideBackNavigation = false;
