@@ -194,12 +194,20 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel.SplitTunneling
         private void AddNewApplication(string path)
         {
             // Ignores paths already in the saved list or picked earlier in this dialog. A path
-            // that is only among running applications is not checked, so it can appear twice.
+            // that is among running applications replaces that entry, so it appears once.
             if (_alreadyAddedApplications.Any(x => x.ExecutablePath == path) ||
                 _manuallyAddedApplications.Any(x => x.ExecutablePath == path))
             {
                 Tracer.TraceInformation($"{path} already exists");
                 return;
+            }
+
+            var runningItem = _runningApplications.FirstOrDefault(x => x.ExecutablePath == path);
+            if (runningItem != null)
+            {
+                runningItem.PropertyChanged -= CheckUncommitedChanges;
+                _runningApplications.Remove(runningItem);
+                Items.Remove(runningItem);
             }
 
             var newItem = _splitTunnelingViewModelsFactory.CreateApplicationItemViewModel(new ApplicationSettings()
