@@ -260,9 +260,14 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel.SplitTunneling
             // Subscribed only while the page is active; external changes made meanwhile are picked
             // up by the reload in Activate.
             _settingsManager.Changed += OnSettingsChanged;
-            // Rebuilds the list on each activation because the settings may have changed while the
-            // page was hidden.
+            // Reloads the settings and rebuilds the list on each activation because the settings may
+            // have changed while the page was hidden; edits not yet applied are kept.
+            if (!_vpnClientSettings.HasChanges)
+            {
+                _vpnClientSettings = GetCurrentSettings();
+            }
             UpdateSplitTunnelingViewModel();
+            RaiseAllPropertiesChanged();
         }
 
         public override void Deactivate()
