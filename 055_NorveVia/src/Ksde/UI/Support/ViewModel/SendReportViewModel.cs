@@ -285,7 +285,7 @@ namespace NorveVia.Ksde.UI.Support.ViewModel
             // Reset precedes each new operation, as in SaveReport.
             _service.ResetIfFinished();
             _service.SendToSupport(
-                ProductFiles.Where(f => f.Selected).Select(f => f.File),
+                ProductFiles.Where(f => ShouldSendProductFiles && f.Selected).Select(f => f.File),
                 ShouldSendSystemInformation,
                 SrfNumber);
         }
@@ -298,7 +298,7 @@ namespace NorveVia.Ksde.UI.Support.ViewModel
 
             _service.ResetIfFinished();
             _service.SaveToFile(
-                ProductFiles.Where(f => f.Selected).Select(f => f.File),
+                ProductFiles.Where(f => ShouldSendProductFiles && f.Selected).Select(f => f.File),
                 ShouldSendSystemInformation,
                 saveToPath);
         }
