@@ -123,6 +123,7 @@ namespace NorveVia.Ksde.UI.Ucp.ViewModel.TwoFactor
             {
                 IsRenewalError = true;
                 ErrorCode = UcpResultCode.CaptchaRenewalFailed;
+                SetNewCaptcha(null);
             });
         }
 
