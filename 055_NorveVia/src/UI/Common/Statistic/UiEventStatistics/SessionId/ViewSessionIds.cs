@@ -23,10 +23,10 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics.SessionId
         /// <summary>
         /// Attached property.
         /// </summary>
-        public static readonly DependencyProperty SessionIdsProperty = DependencyProperty.Register(
+        public static readonly DependencyProperty SessionIdsProperty = DependencyProperty.RegisterAttached(
             "SessionIds",
             typeof(SessionIds),
-            typeof(DependencyObject),
+            typeof(ViewSessionIds),
             // ReSharper disable once MemberCanBePrivate.Global
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.Inherits));
 
