@@ -40,10 +40,10 @@ public sealed class IpmNewsArticle : BaseViewModel
 	public IpmSeverity Severity => (IpmSeverity)NewsItem.Severity;
 
 	/// <summary>
-	/// Parsed with the current culture on every read, so a date string in another culture's format
-	/// can throw here.
+	/// Parsed with the invariant culture on every read, so the result does not depend on the
+	/// user's culture settings.
 	/// </summary>
-	public DateTime CreationDate => DateTime.Parse(NewsItem.CreationDate, CultureInfo.CurrentCulture);
+	public DateTime CreationDate => DateTime.Parse(NewsItem.CreationDate, CultureInfo.InvariantCulture);
 
 	public GenericNewsItem NewsItem { get; }
 
