@@ -55,13 +55,18 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                     // once the task is completed with the source.
                     var provideHCaptchaTask = new TaskCompletionSource<ICaptchaChallengeSource>();
 
-                    HCaptchaSource hCaptchaSource = _hCaptchaSourceFactory(settings.SiteKeyToken, _cancellationTokenSource.Token);
+                    CancellationToken token = _cancellationTokenSource.Token;
+                    HCaptchaSource hCaptchaSource = _hCaptchaSourceFactory(settings.SiteKeyToken, token);
                     // Listeners see the hCaptcha source before error handling is wired, so an
                     // early load error is replayed just below.
                     ReportChallengeChanged(hCaptchaSource);
 
                     provideHCaptchaTask.Task.ContinueWith(t =>
                     {
+                        if (token.IsCancellationRequested)
+                        {
+                            return;
+                        }
                         hCaptchaSource.ErrorCodeChanged += OnHCaptchaError;
                         // An error already set before subscribing would not raise
                         // ErrorCodeChanged, so it is handled here directly.
@@ -74,7 +79,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                             });
                         }
                         // Unsubscribes when the challenge is cancelled.
-                        _cancellationTokenSource.Token.Register(() => hCaptchaSource.ErrorCodeChanged -= OnHCaptchaError);
+                        token.Register(() => hCaptchaSource.ErrorCodeChanged -= OnHCaptchaError);
                     });
 
                     provideHCaptchaTask.SetResult(hCaptchaSource);
