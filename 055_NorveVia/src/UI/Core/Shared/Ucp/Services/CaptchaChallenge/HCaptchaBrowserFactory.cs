@@ -252,7 +252,7 @@ public sealed class HCaptchaBrowserFactory
         {
             // The page's mutation observer can fire before the render script's completion is seen
             // here, so the event is chained on the task instead of raised directly.
-            captchaRenderedTask.Task.ContinueWith(_ =>
+            captchaRenderedTask.Task.ContinueOnUi(() =>
             {
                 var captchaLoadedTime = DateTime.Now - _startLoadTime;
                 _tracer.TraceInformation($"hCaptcha rendered for {captchaLoadedTime.TotalSeconds} seconds");
