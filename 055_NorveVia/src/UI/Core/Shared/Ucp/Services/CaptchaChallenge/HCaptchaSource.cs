@@ -130,6 +130,8 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
             private readonly HCaptchaBrowserFactory _hCaptchaBrowserFactory;
             private readonly ComponentTracer _tracer;
             private object _lock = new object();
+            private TaskCompletionSource<string>? _tokenWaiterTask;
+            private Task? _tokenRecievedCleanupTask;
 
             private DateTime _startLoadTime = DateTime.Now;
 
@@ -147,6 +149,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                 {
                     _tracer.TraceInformation("hCaptcha verification was requested");
                     var tokenWaiterTask = new TaskCompletionSource<string>();
+                    _tokenWaiterTask = tokenWaiterTask;
 
                     Guard.ArgumentIsNull(_timeoutGuard);
                     _timeoutGuard = new CancellationTokenSource();
@@ -158,7 +161,12 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                         if (tokenWaiterTask.TrySetCanceled())
                         {
                             _tracer.TraceInformation($"hCaptcha API is not loaded during {_loadCaptchaApiTimeout} timeout");
+                            // The timeout fires on a timer thread, so the browser is disposed on
+                            // the UI thread.
+                            var timedOutBrowserControl = _hCaptchaSource._edgeWebBrowserControl;
+                            _hCaptchaSource._edgeWebBrowserControl = null;
                             _hCaptchaSource.EdgeBrowserControl = null;
+                            Executers.InUiAsync(() => timedOutBrowserControl?.Dispose());
 
                             _hCaptchaSource.OnErrorChanged(UcpResultCode.CaptchaLoadingError, $"{UcpResultCode.CaptchaLoadingError}");
                         }
@@ -213,10 +221,12 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                             Task.Delay(waitUntilReplaceEdgeBrowserControlByImage).ContinueWith(_ => ReplaceEdgeBrowserControlByImage());
                         });
                     });
+                    _tokenRecievedCleanupTask = tokenRecievedCleanupTask;
 
                     // Event handlers and the browser are created only on the first round; restarts
-                    // after token expiry reuse the existing browser, whose handlers still refer to
-                    // the first round's token wait and cancellation token.
+                    // after token expiry reuse the existing browser, whose handlers read the current
+                    // round's token wait and cleanup from fields and keep the first round's
+                    // cancellation token.
                     if (tokenWaiterTask.Task.IsCompleted is false && _hCaptchaSource.IsBrowserCreated is false)
                     {
                         EdgeBrowserControlBase? browserControl = null;
@@ -259,7 +269,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                             _hCaptchaSource.TokenReceived?.Invoke(_hCaptchaSource, token);
 
                             _tracer.TraceInformation("Marking captcha verification task as completed");
-                            if (tokenWaiterTask.TrySetResult(token) is false)
+                            if (_tokenWaiterTask?.TrySetResult(token) is false)
                             {
                                 _tracer.TraceWarning("Token was received but task has been cancelled already");
                             }
@@ -271,9 +281,9 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                         {
                             if (cancellationToken.IsCancellationRequested is false)
                             {
-                                _hCaptchaSource.TokenReceived?.Invoke(this, string.Empty);
+                                _hCaptchaSource.TokenReceived?.Invoke(_hCaptchaSource, string.Empty);
 
-                                tokenRecievedCleanupTask.ContinueWith(_ =>
+                                (_tokenRecievedCleanupTask ?? tokenRecievedCleanupTask).ContinueWith(_ =>
                                 {
                                     // Drops the snapshot registration from the finished round so a
                                     // cancellation does not also schedule a snapshot for a round
@@ -311,7 +321,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                             var width = (int)browserControl.RenderSize.Width;
                             var height = (int)browserControl.RenderSize.Height;
 
-                            var rtb = new RenderTargetBitmap(width, height, dpi.X, dpi.Y, PixelFormats.Default);
+                            var rtb = new RenderTargetBitmap((int)(width * dpi.X / 96), (int)(height * dpi.Y / 96), dpi.X, dpi.Y, PixelFormats.Default);
                             rtb.Render(browserControl);
 
                             _hCaptchaSource.EdgeBrowserControl = new ContentControl()
