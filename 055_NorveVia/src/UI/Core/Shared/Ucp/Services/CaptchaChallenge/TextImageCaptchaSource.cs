@@ -44,6 +44,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                 {
                     IsWaitingNewCaptcha = true;
                     Captcha = null;
+                    IsCaptchaLoaded = false;
                     RecognizedCaptcha = string.Empty;
 
                     // An empty token tells listeners that any previously entered answer no longer
@@ -167,11 +168,15 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
         private void OnRecognedCaptchaChanged()
         {
             var currentCaptcha = _recognizedCaptcha;
-            // Answers of two characters or fewer are not reported; for example "ab" sends nothing,
-            // "abc" sends a token.
+            // Answers of two characters or fewer are reported as an empty token; for example "ab"
+            // sends an empty token, "abc" sends a token.
             if (currentCaptcha is {Length: >2})
             {
                 TokenReceived?.Invoke(this, currentCaptcha);
+            }
+            else
+            {
+                TokenReceived?.Invoke(this, string.Empty);
             }
         }
 
