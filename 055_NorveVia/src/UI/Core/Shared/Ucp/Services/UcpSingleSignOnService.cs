@@ -345,11 +345,13 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
                 return;
             }
 
+            var completed = false;
             var respondCallback = new CancellableUcpRegistrationByTokenCallback(
                 () =>
                 {
                     lock (_locker)
                     {
+                        completed = true;
                         ResetRegistrationByTokenCallback();
                         ResetRegistrationByTokenCancelableOperation();
                     }
@@ -360,6 +362,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
                 {
                     lock (_locker)
                     {
+                        completed = true;
                         ResetRegistrationByTokenCallback();
                         ResetRegistrationByTokenCancelableOperation();
                     }
@@ -370,6 +373,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
                 {
                     lock (_locker)
                     {
+                        completed = true;
                         ResetRegistrationByTokenCallback();
                         ResetRegistrationByTokenCancelableOperation();
                     }
@@ -378,9 +382,8 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
 
             Trace.TraceInformation("Calling IUcpRegistrationByTokenService.Register");
             // The registration operation is stored only after RequestAccountStatusUpdate returns.
-            // If Register completes synchronously, its callbacks reset the field first and the
-            // assignment below then stores a finished operation, which a later cancel would still
-            // try to cancel.
+            // If Register completes synchronously, the finished operation is not stored; if a
+            // cancel came before it is stored, the operation is cancelled below instead.
             var operation = _registrationByTokenService.Register(String.Empty, uisToken, respondCallback);
 
             Trace.TraceInformation($"Calling {nameof(IUcpClientWrapper)}.{nameof(IUcpClientWrapper.RequestAccountStatusUpdate)}");
@@ -388,7 +391,20 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services
             // waiting for its result.
             _ucpClientWrapper.RequestAccountStatusUpdate();
 
-            _registrationByTokenCancelableOperation = Option.FromReference(operation);
+            lock (_locker)
+            {
+                if (!completed)
+                {
+                    if (_isCanceled)
+                    {
+                        operation.Cancel();
+                    }
+                    else
+                    {
+                        _registrationByTokenCancelableOperation = Option.FromReference(operation);
+                    }
+                }
+            }
 
         }
 
