@@ -213,6 +213,7 @@ namespace NorveVia.UI.Core.Shared.Ucp
     public override void OnSecredCodeRenewed2(AuthFactorParams authFactor)
     {
       AuthFactorParams = Optional.Option.Some(authFactor);
+      SecretCodeParams = Optional.Option.Some(authFactor.SecretCodeParams);
       DoAfterSessionCreated(() => UserCallback.OnSecretCodeRenewed2(authFactor));
     }
 
