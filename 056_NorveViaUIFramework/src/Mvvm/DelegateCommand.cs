@@ -29,7 +29,7 @@ public class DelegateCommand<T> : DelegateCommand
         : base
 			(
             (o) => executeMethod( (T)o ),
-            (o) => canExecuteMethod( (T)o )
+            (o) => canExecuteMethod( o == null ? default! : (T)o )
             )
     {
     }
