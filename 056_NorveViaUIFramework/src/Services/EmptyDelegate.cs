@@ -14,10 +14,14 @@ namespace NorveVia.UI.Framework.Services
         /// </summary>
         public static T For<T>() where T : Delegate
         {
-            // Fast path without the lock. The second lookup under the lock stops two threads from
+            // Fast path under the lock. The second lookup under the lock stops two threads from
             // building and adding the same type.
-            if (_cache.TryGetValue(typeof(T), out var d))
-                return (T)d;
+            Delegate d;
+            lock (_cache)
+            {
+                if (_cache.TryGetValue(typeof(T), out d))
+                    return (T)d;
+            }
 
             lock (_cache)
             {
