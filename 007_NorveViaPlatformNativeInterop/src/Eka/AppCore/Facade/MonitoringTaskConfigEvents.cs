@@ -59,7 +59,12 @@ public partial class MonitoringTaskConfigEvents : IMonitoringTaskConfigEvents
 		}
 		remove
 		{
-			m_OnTaskSettingsChangedHandler = (OnTaskSettingsChangedHandler)Delegate.Remove(m_OnTaskSettingsChangedHandler, value);
+			OnTaskSettingsChangedHandler current = m_OnTaskSettingsChangedHandler, prior;
+			do
+			{
+				prior = current;
+				current = Interlocked.CompareExchange(ref m_OnTaskSettingsChangedHandler, (OnTaskSettingsChangedHandler)Delegate.Remove(prior, value), prior);
+			} while (!ReferenceEquals(current, prior));
 			GC.KeepAlive(this);
 		}
 	}
