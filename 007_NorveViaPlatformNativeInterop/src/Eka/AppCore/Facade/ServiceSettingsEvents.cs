@@ -44,8 +44,15 @@ public partial class ServiceSettingsEvents : IServiceSettingsEvents
 		{
 			// Removing the last handler leaves the subscription flag at 1, so a later add does not
 			// subscribe again.
-			m_OnSettingsChangedHandler =
-				(OnSettingsChangedHandler) Delegate.Remove(m_OnSettingsChangedHandler, value);
+			OnSettingsChangedHandler currentHandler = m_OnSettingsChangedHandler;
+			OnSettingsChangedHandler previousHandler;
+			do
+			{
+				previousHandler = currentHandler;
+				currentHandler = Interlocked.CompareExchange(ref m_OnSettingsChangedHandler,
+					(OnSettingsChangedHandler) Delegate.Remove(previousHandler, value), previousHandler);
+			}
+			while (!ReferenceEquals(currentHandler, previousHandler));
 			
 			// Ensures that the current object will not be gc'ed until event unsubscribing
 			GC.KeepAlive(this);
