@@ -53,13 +53,14 @@ namespace NorveVia.UI.Platform.Services.ViewNavigation
         }
 
         /// <summary>
-        /// Returns true whenever the parent has a registered child, even if that child is invisible
-        /// and was not brought to front.
+        /// Returns true only when the parent has a registered visible child that was brought to
+        /// front.
         /// </summary>
         public bool BringToFrontModalChild(Window parent)
         {
             Guard.ArgumentIsNotNull(parent);
 
+            var isBroughtToFront = false;
             return MakeOptionFunc<Window, Window>(_parentAndChildWindowPairs.TryGetValue)(parent)
                 .Do(child =>
                 {
@@ -71,10 +72,11 @@ namespace NorveVia.UI.Platform.Services.ViewNavigation
                     }
 
                     User32Dll.SetForegroundWindow(child.GetWindowHandle());
+                    isBroughtToFront = true;
                     ViewLauncherTrace.Tracer.TraceInformation(
                         $"Modal child {child.GetType().FullName} of parent {parent.GetType().FullName} was brought to front");
                 })
-                .HasValue;
+                .HasValue && isBroughtToFront;
         }
 
         private delegate bool TryGetFunc<in T1, TResult>(T1 arg1, out TResult value);
