@@ -148,8 +148,8 @@ namespace NorveVia.UI.Platform.Views.PathBrowsing.ViewModel
 
             Tracer.TraceInformation("Dispose FileSystemBrowseDialogViewModel");
 
-            _fileSystemEntryInfoProvider.Dispose();
-            _browseContext.Dispose();
+            _fileSystemEntryInfoProvider?.Dispose();
+            _browseContext?.Dispose();
             if (_networkContext != null)
             {
                 _networkContext.Dispose();
@@ -305,7 +305,7 @@ namespace NorveVia.UI.Platform.Views.PathBrowsing.ViewModel
                 if (sharedFolder != null)
                 {
                     hostItem = sharedFolder;
-                    ExpandSubtree(chunks.Skip(2), ref hostItem); // Full path to be expanded. (e.g. \folder\subfolder)
+                    ExpandSubtree(chunks.Skip(2).Select(s => Uri.UnescapeDataString(s.TrimEnd('/'))), ref hostItem); // Full path to be expanded. (e.g. \folder\subfolder)
                 }
             }
 
