@@ -161,8 +161,11 @@ namespace NorveVia.UI.Platform.Views.PathBrowsing.ViewModel
 
             // Set before loading starts, so a later LoadChildren call does not start a second
             // enumeration.
-            _childrenLoadingStarted = true;
-            StartAsyncChildrenLoading();
+            if (!_childrenLoadingStarted)
+            {
+                _childrenLoadingStarted = true;
+                StartAsyncChildrenLoading();
+            }
             IsExpanded = true;
             // Usually false, because children are added on the UI thread after this returns.
             return AreChildrenLoaded;
