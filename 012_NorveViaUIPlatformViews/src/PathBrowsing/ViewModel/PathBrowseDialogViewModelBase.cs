@@ -429,7 +429,7 @@ namespace NorveVia.UI.Platform.Views.PathBrowsing.ViewModel
             item.IsExpanded = !item.IsExpanded;
          else
          {
-            UpdateSelectedPath(item);
+            SelectedPathItem = item;
             CheckValidationStatusAndSetDialogResult();
          }
       }
