@@ -84,10 +84,14 @@ public sealed class RestoreConflictDecider : IRestoreConflictDecider
             {
                 if (!restoreTask.IsFinished)
                 {
+                    restoreTask.ProfileStateChanged += OnTaskStateChanged;
                     _backupNavigator.ShowRestoreConflictDialog(
                         action.FileName, ResultConverter.ConvertResultToEnum((int)action.Error).ToBackupError(),
-                        ResolveConflict, restoreTask.Stop);
-                    restoreTask.ProfileStateChanged += OnTaskStateChanged;
+                        (option, applyToAll) =>
+                        {
+                            restoreTask.ProfileStateChanged -= OnTaskStateChanged;
+                            ResolveConflict(option, applyToAll);
+                        }, restoreTask.Stop);
                 }
                 else
                 {
