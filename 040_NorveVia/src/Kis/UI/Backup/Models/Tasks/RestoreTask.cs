@@ -52,7 +52,7 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks
 
         /// <summary>
         /// Settings are applied before Start so the run gets the snapshot, target path and file
-        /// ids; Start runs even if applying failed.
+        /// ids; a failed apply throws before Start.
         /// </summary>
         public void ApplySettingsAndStart()
         {
@@ -122,10 +122,11 @@ namespace NorveVia.Kis.UI.Backup.Models.Tasks
             var fileIds = RestoreFiles.Select(file => file.Id).ToList();
             settings.restoreFileIds.AddRange(fileIds);
             var res = ApplySettings(cfg);
-            // A failed apply is only traced, not thrown, so callers get no signal here.
+            // A failed apply is traced and raised, so ApplySettingsAndStart does not reach Start.
             if (res != BackupError.Ok)
             {
                 Tracer.TraceError("RestoreTask.ConfigureTask: settings not applied");
+                throw new InvalidOperationException("RestoreTask.ConfigureTask: settings not applied");
             }
         }
     }
