@@ -42,9 +42,17 @@ public sealed class TrustedMachinesViewModel : BaseTrustedListViewModel
 
 	protected override void RemoveItem(string trustedItemPath)
 	{
-		// List.Remove deletes only the first exact match, so a duplicate or an entry differing in
-		// case stays in storage and reappears after the rebuild.
-		this._behaviourDetectionSettings.Apply(s => s.SfAntiCryptor.ExclusionsList.Value.Remove(trustedItemPath));
+		// Every entry the row stands for goes (equal under PathStringComparison, so copies and
+		// case variants too), else one reappears after the rebuild.
+		this._behaviourDetectionSettings.Apply(s =>
+		{
+			IList<string> paths = s.SfAntiCryptor.ExclusionsList.Value;
+			for (int i = paths.Count - 1; i >= 0; i--)
+			{
+				if (string.Equals(paths[i], trustedItemPath, this.PathStringComparison))
+					paths.RemoveAt(i);
+			}
+		});
 		this._behaviourDetectionSettings.ApplyChangesSync();
 	}
 }
