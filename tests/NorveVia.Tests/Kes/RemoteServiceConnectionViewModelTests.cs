@@ -23,6 +23,15 @@ namespace NorveVia.Tests.Kes
             Assert.True(dialog.SelectComputerCommand.CanExecute(null));
         }
 
+        [Fact]
+        public void WithNoStoredHostTheDialogOpensOnTheLocalComputerReadyToConnect()
+        {
+            var dialog = new RemoteServiceConnectionViewModel(new Connector(null));
+
+            Assert.True(dialog.IsLocalComputer);
+            Assert.True(dialog.CommitCommand.CanExecute(null));
+        }
+
         [Theory]
         [InlineData("LOCALHOST")]
         [InlineData("<this machine>")]
