@@ -18,9 +18,9 @@ namespace NorveVia.Kis.UI.MainWindow.Kes.MainMenu
         /// </summary>
         public string? Caption
         {
-            // The property is registered as object, but the getter casts to string, so only
-            // strings or null may be stored here or reads throw InvalidCastException.
-            get { return (string?)GetValue(CaptionProperty); }
+            // The property is registered as object, so a non-string value is read back as its
+            // string form.
+            get { return GetValue(CaptionProperty)?.ToString(); }
             set { SetValue(CaptionProperty, value); }
         }
 
