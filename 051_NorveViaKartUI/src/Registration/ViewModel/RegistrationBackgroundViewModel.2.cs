@@ -112,8 +112,9 @@ public sealed class RegistrationBackgroundViewModel : BaseViewModel
         BrowserControl CreateBrowserControl()
         {
             var bitrixFormUrl = _registrationPagePath.GetPath();
-            // Null tells the continuation that no browser exists, so registration is skipped.
-            if (bitrixFormUrl.IsNullOrEmpty())
+            // Null tells the continuation that no browser exists, so registration is skipped; so
+            // does a window that already closed, whose close would not dispose a browser made now.
+            if (bitrixFormUrl.IsNullOrEmpty() || CloseFlag)
                 return null!; 
 
             BrowserControl = new BrowserControl(browserConfig)
@@ -137,9 +138,16 @@ public sealed class RegistrationBackgroundViewModel : BaseViewModel
                        
             // Unsubscribe after the first idle signal so the event is set only once.
             browser.BusyChanged -= OnBrowserBusyChanged;
-            // The local is nulled after disposal in the finally, so a late call does not touch a
-            // disposed event.
-            browserNotBusyEvent?.Set();
+            // The local is nulled after disposal in the finally; a call between the two finds the
+            // event already disposed.
+            try
+            {
+                browserNotBusyEvent?.Set();
+            }
+            catch (ObjectDisposedException)
+            {
+                // The wait already ended and released the event.
+            }
         }
 
         return Executers.InUiAsync(CreateBrowserControl, DispatcherPriority.Background)
@@ -211,7 +219,7 @@ public sealed class RegistrationBackgroundViewModel : BaseViewModel
 
             CheckBitrixFormLoadedAsync().ContinueWith(task =>
             {
-                var formLoaded = task.Result;
+                var formLoaded = task.IsCompletedSuccessfully && task.Result;
 
                 if (formLoaded)
                     RegisterUser(serviceUserData);
