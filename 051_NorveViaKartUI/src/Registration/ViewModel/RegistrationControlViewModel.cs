@@ -291,7 +291,14 @@ namespace NorveVia.Kart.UI.Registration.ViewModel
                     {
                         BrowserControl.BusyChanged -= OnIsBrowserNotBusyChanged;
                         // This wakes the continuation waiting in WaitOne.
-                        browserNotBusyEvent?.Set();
+                        try
+                        {
+                            browserNotBusyEvent?.Set();
+                        }
+                        catch (ObjectDisposedException)
+                        {
+                            // The wait already ended and released the event.
+                        }
                     }
                 }
             }
@@ -322,7 +329,7 @@ namespace NorveVia.Kart.UI.Registration.ViewModel
             {
                 // When no web service exists, CheckBitrixFormLoadedAsync yields false rather than
                 // faulting.
-                bool isFormLoaded = task.Result;
+                bool isFormLoaded = task.IsCompletedSuccessfully && task.Result;
                 if (isFormLoaded)
                 {
                     Executers.InUiAsync(() => registrationVm.IsLoading = false);
