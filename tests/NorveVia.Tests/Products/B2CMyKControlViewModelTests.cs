@@ -35,6 +35,8 @@ namespace NorveVia.Tests.Products
             public void Lock() => Calls.Add("lock");
 
             public void CloseReturnToWhatsNewBarIfNeeded() => Calls.Add("closebar");
+
+            public void ChangeLogin() => LoginChanged?.Invoke(this, EventArgs.Empty);
         }
 
         private static MyKControlViewModel Create(Host host) =>
@@ -49,6 +51,20 @@ namespace NorveVia.Tests.Products
 
             Assert.Equal(canSignOut, viewModel.UnregisterAccountCommand.CanExecute(null));
             Assert.Equal(canSignIn, viewModel.RegisterAccountCommand.CanExecute(null));
+        }
+
+        [Fact]
+        public void ADisposedViewModelNoLongerFollowsLoginChanges()
+        {
+            var host = new Host { RegistrationStatus = RegistrationStatus.UserRegistered };
+            var viewModel = Create(host);
+            var changed = new List<string>();
+            viewModel.PropertyChanged += (sender, args) => changed.Add(args.PropertyName);
+
+            viewModel.Dispose();
+            host.ChangeLogin();
+
+            Assert.Empty(changed);
         }
 
         [Fact]
