@@ -19,8 +19,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl {
 		public unsafe string KsnSegmentName {
 			get {
 				// This has the same layout as SwitchedKSNSegmentData, with the name as a narrow
-				// string at offset 4 after KsnSegment.
-				var result = new string(GetNarrowChars((eka.types.basic_string_char*)((nint)m_holder.GetValue() + 4)));
+				// string at the next pointer-aligned offset after KsnSegment.
+				var result = new string(GetNarrowChars((eka.types.basic_string_char*)((nint)m_holder.GetValue() + System.IntPtr.Size)));
 				System.GC.KeepAlive(this);
 				System.GC.KeepAlive(this);
 				return result;
