@@ -34,7 +34,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
     {
       add
       {
-        m_OnNewsChangedHandler = (IpmNewsEvents.OnNewsChangedHandler) Delegate.Combine((Delegate) m_OnNewsChangedHandler, (Delegate) value);
+        lock (this) { m_OnNewsChangedHandler = (IpmNewsEvents.OnNewsChangedHandler) Delegate.Combine((Delegate) m_OnNewsChangedHandler, (Delegate) value); }
         // Only the first add, when the flag goes from 0 to 1, calls Subscribe. Removing every
         // handler does not reset the flag.
         if (Interlocked.CompareExchange(ref m_isSubscribed, 1, 0) != 0)
@@ -43,7 +43,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
       }
       remove
       {
-        m_OnNewsChangedHandler = (IpmNewsEvents.OnNewsChangedHandler) Delegate.Remove((Delegate) m_OnNewsChangedHandler, (Delegate) value);
+        lock (this) { m_OnNewsChangedHandler = (IpmNewsEvents.OnNewsChangedHandler) Delegate.Remove((Delegate) m_OnNewsChangedHandler, (Delegate) value); }
       }
     }
 
