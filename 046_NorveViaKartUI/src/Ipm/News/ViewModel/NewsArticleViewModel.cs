@@ -106,7 +106,7 @@ namespace NorveVia.Kart.UI.Ipm.News.ViewModel
         /// CurrentNewsNumber is 1-based, and 0 means the item is not in the list; the toolbar needs
         /// at least two news items.
         /// </summary>
-        public bool IsToolBarVisible => _newsItem != null && NewsCount > 1 && CurrentNewsNumber >= 0;
+        public bool IsToolBarVisible => _newsItem != null && NewsCount > 1 && CurrentNewsNumber > 0;
 
         public int NewsCount => _newsProvider.NewsCount;
 
