@@ -112,7 +112,7 @@ namespace NorveVia.Kis.UI.News.ViewModel
         public ContentProvider UrlProvider { get; private set; }
 
         /// <summary>
-        /// Hidden when there is no article or only one.
+        /// Hidden when there is no article, only one, or the article is not in the list.
         /// </summary>
         public bool IsToolBarVisible
         {
@@ -121,7 +121,7 @@ namespace NorveVia.Kis.UI.News.ViewModel
                 return
                     NewsItem is not null &&
                     _newsProvider.NewsCount > 1 &&
-                    CurrentNewsNumber >= 0;
+                    CurrentNewsNumber > 0;
             }
         }
 
