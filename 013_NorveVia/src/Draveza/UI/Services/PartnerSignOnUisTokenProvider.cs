@@ -57,11 +57,11 @@ namespace NorveVia.Kis.UI.Services
                 Token = authCode
             };
 
-            var cancellable = _nativeUisTokenProvider.GetUserTokenAsync(_endpoint, identityProviderData,
-                new CallbackWrapper(callback, _errorCode));
-            // Cancelling the token after the request has finished still calls Cancel on the native
-            // request.
-            cancellationToken.Register(() => cancellable.Cancel());
+            var wrapper = new CallbackWrapper(callback, _errorCode);
+            var cancellable = _nativeUisTokenProvider.GetUserTokenAsync(_endpoint, identityProviderData, wrapper);
+            // Cancelling the token cancels the native request. The registration is disposed once
+            // the request reports its outcome.
+            wrapper.SetRegistration(cancellationToken.Register(() => cancellable.Cancel()));
         }
 
         /// <summary>
@@ -72,6 +72,9 @@ namespace NorveVia.Kis.UI.Services
         {
             private readonly IPartnerSignOnUisTokenProviderCallback _callback;
             private readonly IUcpResultCode<UcpResultCode> _errorCode;
+            private readonly object _registrationLock = new object();
+            private CancellationTokenRegistration _registration;
+            private bool _completed;
 
             public CallbackWrapper(IPartnerSignOnUisTokenProviderCallback callback,
                 IUcpResultCode<UcpResultCode> resultCode)
@@ -80,8 +83,34 @@ namespace NorveVia.Kis.UI.Services
                 _errorCode = resultCode;
             }
 
+            public void SetRegistration(CancellationTokenRegistration registration)
+            {
+                lock (_registrationLock)
+                {
+                    if (!_completed)
+                    {
+                        _registration = registration;
+                        return;
+                    }
+                }
+                registration.Dispose();
+            }
+
+            private void ReleaseRegistration()
+            {
+                CancellationTokenRegistration registration;
+                lock (_registrationLock)
+                {
+                    _completed = true;
+                    registration = _registration;
+                    _registration = default(CancellationTokenRegistration);
+                }
+                registration.Dispose();
+            }
+
             public bool OnUisTokenProviderError(UisIssueResponseError response)
             {
+                ReleaseRegistration();
                 _callback.OnUisTokenProviderError(
                     _errorCode.Cast(UisErrorConverter.ConvertUisFailureReason(_errorCode, response.Error)));
                 // Returning true tells the native side the callback handled the response.
@@ -90,6 +119,7 @@ namespace NorveVia.Kis.UI.Services
 
             public bool OnUisTokenProviderSuccess(UisIssueResponse response)
             {
+                ReleaseRegistration();
                 _callback.OnUisTokenProviderSuccess(response.UserToken);
                 return true;
             }
