@@ -52,14 +52,19 @@ public sealed class CaptchaChallengeController : ICaptchaChallengeController
                 && !string.IsNullOrEmpty(captchaSettings.SiteKeyToken))
             {
                 var captchaTaskSource = new TaskCompletionSource<ICaptchaChallengeSource>();
+                var cancellationToken = _cancellationTokenSource.Token;
                 var hCaptchaSource =
-                    _hCaptchaSourceFactory.Invoke(captchaSettings.SiteKeyToken, _cancellationTokenSource.Token);
+                    _hCaptchaSourceFactory.Invoke(captchaSettings.SiteKeyToken, cancellationToken);
                 ReportChallengeChanged(hCaptchaSource);
                 // The continuation runs after SetResult below, so error handling is wired only
                 // once the source has been handed out; a source already in error is reported at
                 // once rather than waiting for a change event.
                 captchaTaskSource.Task.ContinueWith(t =>
                 {
+                    if (cancellationToken.IsCancellationRequested)
+                    {
+                        return;
+                    }
                     hCaptchaSource.ErrorCodeChanged += OnHCaptchaError;
 
                     if (hCaptchaSource.Error != UcpResultCode.Success)
@@ -73,7 +78,7 @@ public sealed class CaptchaChallengeController : ICaptchaChallengeController
 
                     // Cancelling the challenge unsubscribes the error handler so the source stops
                     // driving fallbacks.
-                    _cancellationTokenSource.Token.Register(
+                    cancellationToken.Register(
                         () => hCaptchaSource.ErrorCodeChanged -= OnHCaptchaError);
                 });
                 captchaTaskSource.SetResult(hCaptchaSource);
