@@ -58,6 +58,7 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
                                                        {
                                                            IsWaitingNewCaptcha = true;
                                                            Captcha = null;
+                                                           IsCaptchaLoaded = false;
                                                            RecognizedCaptcha = string.Empty;
 
                                                            // An empty token tells listeners that any earlier
@@ -208,11 +209,14 @@ namespace NorveVia.UI.Core.Shared.Ucp.Services.CaptchaChallenge
 
         private void OnRecognedCaptchaChanged()
         {
-            // Answers of two characters or fewer raise no token; clearing the field does not raise
-            // an empty one either.
+            // Answers of two characters or fewer, and a cleared field, raise an empty token.
             if (_recognizedCaptcha is { Length: > 2 })
             {
                 TokenReceived?.Invoke(this, _recognizedCaptcha);
+            }
+            else
+            {
+                TokenReceived?.Invoke(this, string.Empty);
             }
         }
     }
