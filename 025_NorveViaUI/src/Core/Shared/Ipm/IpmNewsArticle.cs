@@ -74,7 +74,7 @@ namespace NorveVia.UI.Core.Shared.Ipm
         /// <summary>
         /// Creation date of news articale by JSON attribute "creationDate".
         /// </summary>
-        public DateTime CreationDate => DateTime.Parse(NewsItem.CreationDate, CultureInfo.CurrentCulture);
+        public DateTime CreationDate => DateTime.Parse(NewsItem.CreationDate, CultureInfo.InvariantCulture);
 
         /// <summary>
         /// Private, so instances are created only through CreateNewsArticle.
