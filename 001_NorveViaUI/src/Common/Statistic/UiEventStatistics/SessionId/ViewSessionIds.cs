@@ -17,8 +17,8 @@ namespace NorveVia.UI.Common.Statistic.UiEventStatistics.SessionId
         /// Registered with Inherits, so a value set on a window or container flows down to
         /// descendants in the logical tree unless overridden.
         /// </summary>
-        public static readonly DependencyProperty SessionIdsProperty = DependencyProperty.Register(
-            "SessionIds", typeof(SessionIds), typeof(DependencyObject),
+        public static readonly DependencyProperty SessionIdsProperty = DependencyProperty.RegisterAttached(
+            "SessionIds", typeof(SessionIds), typeof(ViewSessionIds),
             new FrameworkPropertyMetadata((SessionIds)null, FrameworkPropertyMetadataOptions.Inherits));
 
         /// <summary>
