@@ -408,10 +408,12 @@ public abstract class UcpSingleSignOnService<TResultCode>
             return;
         }
 
+        var completed = false;
         void LocalClearRegistrationByTokenCallback()
         {
             lock (_locker)
             {
+                completed = true;
                 ResetRegistrationByTokenCallback();
                 ResetRegistrationByTokenCancelableOperation();
             }
@@ -439,7 +441,22 @@ public abstract class UcpSingleSignOnService<TResultCode>
         // waiting for its result.
         Trace.TraceInformation("Calling IUcpClientWrapper.RequestAccountStatusUpdate");
         _ucpClientWrapper.RequestAccountStatusUpdate();
-        _registrationByTokenCancelableOperation = Option.FromReference(registrationByTokenCancelableOperation);
+        // A registration that already finished is not stored; one that a cancel missed is
+        // cancelled here.
+        lock (_locker)
+        {
+            if (!completed)
+            {
+                if (_isCanceled)
+                {
+                    registrationByTokenCancelableOperation.Cancel();
+                }
+                else
+                {
+                    _registrationByTokenCancelableOperation = Option.FromReference(registrationByTokenCancelableOperation);
+                }
+            }
+        }
     }
 
     /// <summary>
