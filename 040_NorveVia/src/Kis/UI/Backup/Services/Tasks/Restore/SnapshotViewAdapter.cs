@@ -26,7 +26,7 @@ public sealed class SnapshotViewAdapter : IDisposable
         // using the view while it is disposed.
         lock (_locker)
         {
-            ((IDisposable)_snapshotView).Dispose();
+            ((IDisposable)_snapshotView)?.Dispose();
             _snapshotView = null;
         }
     }
