@@ -63,5 +63,22 @@ namespace NorveVia.Tests.Products
         {
             Assert.Equal(expected, Manager(result).TryAddStorage(@"\\nas\backups", StorageType.Network, Access, false, out _));
         }
+
+        private sealed class ConnectPage : NorveVia.Pure.RestoreTool.ViewModel.BaseSelectStorageViewModel
+        {
+            public ConnectPage()
+                : base(Manager(ResultCode.sOk), DispatchProxy.Create<IBackupViewLauncher, Nothing>(), () => null)
+            {
+            }
+
+            public BackupError Connect(StorageManager manager) =>
+                TryConnectStorage(StorageType.Network, @"\\nas\backups", Access, manager, out _);
+        }
+
+        [Fact]
+        public void ConnectingAStorageThatWantsAPasswordReportsThePassword()
+        {
+            Assert.Equal(BackupError.InvalidPassword, new ConnectPage().Connect(Manager(ResultCode.sOk, askPassword: true)));
+        }
     }
 }
