@@ -241,11 +241,11 @@ namespace NorveVia.Kart.UI.Registration.ViewModel
                 return BrowserControl;
             }, DispatcherPriority.Background).ContinueWith(initBrowserTask =>
             {
-                // Reading Result below rethrows if creating the control on the UI thread failed.
+                // If creating the control on the UI thread failed, it is treated as no control.
                 Guard.Assert(initBrowserTask.IsCompletedSuccessfully, "Failed to create BrowserControl");
                 try
                 {
-                    BrowserControl browserControl = initBrowserTask.Result;
+                    BrowserControl browserControl = initBrowserTask.IsCompletedSuccessfully ? initBrowserTask.Result : null;
                     if (browserControl is null)
                     {
                         Tracer.TraceWarning("Failed to create browser control");
@@ -291,7 +291,14 @@ namespace NorveVia.Kart.UI.Registration.ViewModel
                     {
                         BrowserControl.BusyChanged -= OnIsBrowserNotBusyChanged;
                         // This wakes the continuation waiting in WaitOne.
-                        browserNotBusyEvent?.Set();
+                        try
+                        {
+                            browserNotBusyEvent?.Set();
+                        }
+                        catch (ObjectDisposedException)
+                        {
+                            // The wait already ended and released the event.
+                        }
                     }
                 }
             }
@@ -322,7 +329,7 @@ namespace NorveVia.Kart.UI.Registration.ViewModel
             {
                 // When no web service exists, CheckBitrixFormLoadedAsync yields false rather than
                 // faulting.
-                bool isFormLoaded = task.Result;
+                bool isFormLoaded = task.IsCompletedSuccessfully && task.Result;
                 if (isFormLoaded)
                 {
                     Executers.InUiAsync(() => registrationVm.IsLoading = false);
