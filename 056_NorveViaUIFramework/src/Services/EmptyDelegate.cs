@@ -14,18 +14,11 @@ namespace NorveVia.UI.Framework.Services
         /// </summary>
         public static T For<T>() where T : Delegate
         {
-            // Fast path under the lock. The second lookup under the lock stops two threads from
-            // building and adding the same type.
-            Delegate d;
+            // The lookup runs under the lock, so no read meets a concurrent add and two threads
+            // never build and add the same type.
             lock (_cache)
             {
-                if (_cache.TryGetValue(typeof(T), out d))
-                    return (T)d;
-            }
-
-            lock (_cache)
-            {
-                if (!_cache.TryGetValue(typeof(T), out d))
+                if (!_cache.TryGetValue(typeof(T), out var d))
                 {
                     var invokeMethod = typeof(T).GetMethod(nameof(Action.Invoke));
                     // Builds a lambda with the same parameter types as T's Invoke.
