@@ -1,4 +1,4 @@
-// Native entry points of the product's host that Module1.cs and Module1.2.cs call: the copies, destructors and
+// Native entry points of the product's host that Module1.cs and Module1.SettingsCopies.cs call: the copies, destructors and
 // reads of native records, declared as the other host entry points are (Module1.NativeText.cs).
 using eka;
 using product;
@@ -93,7 +93,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe abi_v1_allocator* pjm(abi_v1_allocator* p0);
 
-    // The copies of nested records that Module1.2.cs calls.
+    // The copies of nested records that Module1.SettingsCopies.cs calls.
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe cf.parental_control.DayRestriction* pot(cf.parental_control.DayRestriction* p0, cf.parental_control.DayRestriction* p1);

@@ -28,7 +28,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     internal extern static unsafe void AssignReportKeyboard(product.subsystem.reporting.Keyboard* to, product.subsystem.reporting.Keyboard* from);
 
-    // The native text copy in the form the Sim report records call it (Module1.2.cs declares it as abxi).
+    // The native text copy in the form the Sim report records call it (Module1.SettingsCopies.cs declares it as abxi).
     internal static unsafe void CopyString(eka.types.ei* to, eka.types.ei* from) => abxi(to, from);
 
     internal static unsafe void AssignNativeChars(NativeCharBuffer* to, NativeCharBuffer* from) => AssignNativeChars((NativeLayouts.types.NativeCharBuffer*)to, (NativeLayouts.types.NativeCharBuffer*)from);
