@@ -5,7 +5,7 @@ using System.Security;
 
 /// <summary>
 /// Native entry points that give the characters of the product's native text fields, declared as
-/// ReadNativeChars is (Module1.19.cs).
+/// ReadNativeChars is (Module1.DisposalAndStrings.cs).
 /// </summary>
 internal partial class Module1
 {
