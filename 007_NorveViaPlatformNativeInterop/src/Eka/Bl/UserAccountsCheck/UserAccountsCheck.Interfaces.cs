@@ -1,5 +1,5 @@
 // The account-check interfaces that the proxies, the event sink and the native callbacks of
-// Module1.4.cs name and no file declares. Members are the ones those callbacks and the
+// Module1.LicenseAndProductEventCallbacks.cs name and no file declares. Members are the ones those callbacks and the
 // account-check views call; the ids are the ones the proxy factory (evvivo.platform.nativeinterop.cs)
 // switches on.
 using System;
