@@ -1,5 +1,5 @@
 // The optional-field comparisons of the task config and service policy records (moved here from
-// Module1.4.2.cs, which is still left out, so that those records build), and stand-ins for the native
+// Module1.OptionalReadsAndWrappers.cs, which is still left out, so that those records build), and stand-ins for the native
 // product's entry points over an optional field: whether it holds a value, a managed copy of that
 // value (made by the product's native serializer, which these machines do not have), and the stop
 // reason of an execution result. HasOptionalStruct and CopyOptionalStruct are the names the service
