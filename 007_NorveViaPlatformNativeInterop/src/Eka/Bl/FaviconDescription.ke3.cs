@@ -1,6 +1,6 @@
 // The favicon description's fields that FaviconDescription.cs reads but does not declare (Size, Url)
 // and the text read its MimeType getter calls. The layout follows AssignFaviconDescription
-// (Module1.7.cs): the MIME type text at 0, a 12-byte field at 32, the URL text at 44. The 12-byte
+// (Module1.UiCallbackBridges.cs): the MIME type text at 0, a 12-byte field at 32, the URL text at 44. The 12-byte
 // field is taken as the optional size: a presence word, then the FaviconSize record (Width, Height).
 using System;
 using NorveVia.Platform.NativeInterop.Details;
