@@ -1,7 +1,7 @@
 // Native entry points of the optional values that the Wi-Fi protection and VPN connection wrappers
 // read (NativeInterop.Eka.WifiProtection.cs), declared as the other native text entry points are
 // (Module1.NativeText.cs), and the conversions of an optional enum to a nullable one, on the pattern
-// of ToNullableInt (Module1.15.cs).
+// of ToNullableInt (Module1.ManagedNativeConversions.cs).
 using System.Runtime.CompilerServices;
 using System.Security;
 using NorveVia.Platform.NativeInterop.Eka.VpnClient;
