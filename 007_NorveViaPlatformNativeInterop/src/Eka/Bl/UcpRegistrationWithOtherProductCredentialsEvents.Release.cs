@@ -1,5 +1,5 @@
 // The other half of UcpRegistrationWithOtherProductCredentialsEvents (its file calls ReleaseNative and declares
-// none), and the subscription that the interop's factory creates for id 3502902400 (Module1.6.cs) and 055 takes
+// none), and the subscription that the interop's factory creates for id 3502902400 (Module1.IdToProxyFactory.cs) and 055 takes
 // from the container, written as the Ksde subscriptions are (054 Eka/Ksde/KsdeEventsSubscriptions.cs).
 // Stand-in for the native side: attaching a subscription to its source is the native product's (a host that can't
 // be had), so the subscription is only built here and the sink only lets go of its cleanup pointer.

@@ -1,4 +1,4 @@
-// The Kis facade event subscriptions that the interop's factory creates (Module1.6.cs:
+// The Kis facade event subscriptions that the interop's factory creates (Module1.IdToProxyFactory.cs:
 // KisFacadeConnectionEventsSubscription for id 1713847166) and 055 takes from the container, with the cleanup that
 // the sinks' files (KisFacadeConnectionEvents.cs, KisLicenseEvents.cs) call and do not declare, written as
 // KsdeEventsSubscriptions.cs writes the other Ksde sinks.

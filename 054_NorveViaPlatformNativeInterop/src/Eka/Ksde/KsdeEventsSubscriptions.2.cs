@@ -1,4 +1,4 @@
-// The traffic and readiness event subscriptions that the interop's factory creates (Module1.6.cs:
+// The traffic and readiness event subscriptions that the interop's factory creates (Module1.IdToProxyFactory.cs:
 // TrafficEventsSubscription for id 3526751685, VpnReadinessStateEventsSubscription for id 3774722106) and 055 takes
 // from the container, with the release that TrafficEvents.cs calls and does not declare, written as
 // KsdeEventsSubscriptions.cs writes the other Ksde subscriptions.
@@ -36,7 +36,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
-    // The VPN connection event subscription that the interop's factory creates for id 3437141461 (Module1.6.cs)
+    // The VPN connection event subscription that the interop's factory creates for id 3437141461 (Module1.IdToProxyFactory.cs)
     // and 055's VpnConnectionControllerWrapper takes from the container; a stand-in like the two above.
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3437141461u)]
     public sealed partial class VpnConnectionEventsSubscription : VpnConnectionEvents
@@ -49,7 +49,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
-    // The locations event subscription that the interop's factory creates for id 757410815 (Module1.6.cs) over
+    // The locations event subscription that the interop's factory creates for id 757410815 (Module1.IdToProxyFactory.cs) over
     // LocationsEvents (Eka/Garratra/LocationsEvents.cs, the Garratra spelling joined to Ksde, where its
     // ILocationsEvents and LocationInfo stand); 055's locations services take it from the container. A stand-in
     // like the subscriptions above.
@@ -75,7 +75,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
-    // The feedback trigger event subscription that the interop's factory creates for id 3171175284 (Module1.6.cs)
+    // The feedback trigger event subscription that the interop's factory creates for id 3171175284 (Module1.IdToProxyFactory.cs)
     // and 055's VpnFeedbackService takes from the container; a stand-in like the subscriptions above.
     [NorveVia.Platform.NativeInterop.Details.Interface(Id = 3171175284u)]
     public sealed partial class VpnFeedbackTriggerEventsSubscription : VpnFeedbackTriggerEvents
@@ -88,7 +88,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 
 namespace NorveVia.Platform.NativeInterop.Eka.Ksde
 {
-    // The protection-features event subscription that the interop's factory creates for id 555933068 (Module1.6.cs)
+    // The protection-features event subscription that the interop's factory creates for id 555933068 (Module1.IdToProxyFactory.cs)
     // over ProtectionFeaturesEvents (Eka/Garratra/ProtectionFeaturesEvents.cs, the Garratra spelling joined to Ksde,
     // where its IProtectionFeaturesEvents and ProtectionFeature stand); 055's VpnFeaturesService takes it from the
     // container. A stand-in like the subscriptions above.
@@ -112,7 +112,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
     }
 }
 
-// The anti-tracking and anti-banner state subscriptions that the interop's factory creates (Module1.6.cs:
+// The anti-tracking and anti-banner state subscriptions that the interop's factory creates (Module1.IdToProxyFactory.cs:
 // ids 3716106436 and 2963886810) and 055's MainSettingsViewModel takes from the container; their sinks'
 // Cleanup is in KsdeEvents.Release.cs. Native-side stand-in, as above.
 namespace NorveVia.Platform.NativeInterop.Eka.Ksde

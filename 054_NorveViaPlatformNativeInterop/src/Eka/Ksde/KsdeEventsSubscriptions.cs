@@ -1,4 +1,4 @@
-// The Ksde event subscriptions that the interop's factory creates (Module1.6.cs: LicenseEventsSubscription
+// The Ksde event subscriptions that the interop's factory creates (Module1.IdToProxyFactory.cs: LicenseEventsSubscription
 // for id 2286083168, VpnStatementProviderEventsSubscription for id 42976521,
 // VpnProviderModeEventsSubscription for id 2642100168, VpnProviderForcedSwitchScenarioEventsSubscription for
 // id 2309640311, VpnProviderFreeModeRevocationScenarioEventsSubscription for id 2723825701,

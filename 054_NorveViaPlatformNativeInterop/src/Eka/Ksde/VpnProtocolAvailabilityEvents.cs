@@ -7,7 +7,7 @@ using System.Threading;
 using NorveVia.Platform.NativeInterop.Internal;
 
 // The sink of IVpnProtocolAvailabilityEvents and the subscription that the interop's factory creates for id
-// 3838562943 (Module1.6.cs) and 055's VpnProtocolAvailabilityProviderWrapper takes from the container, written
+// 3838562943 (Module1.IdToProxyFactory.cs) and 055's VpnProtocolAvailabilityProviderWrapper takes from the container, written
 // as NorveVia.cs writes the other Ksde sinks.
 // Stand-in for the native side: attaching a subscription to its source is the native product's (a host that
 // can't be had), so the subscription is only built here and the sink only lets go of its cleanup pointer.

@@ -1,5 +1,5 @@
 // The other half of ShowNewsNotificationsEvents (its 054 file calls internalDispose and declares none) and its
-// subscription, which the interop's factory creates for id 1406090372 (054 Module1.6.cs) and 029's TrayIconService
+// subscription, which the interop's factory creates for id 1406090372 (054 Module1.IdToProxyFactory.cs) and 029's TrayIconService
 // takes. Written in the way of IpmNewsEventsSubscription.
 // Stand-in for the native side: attaching the subscription to its source and the sink's cleanup functor are the
 // native product's (a host that can't be had), so the subscription is only built here.

@@ -119,7 +119,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.Facade
     }
 
     // Stand-in for the native side: the subscription that the interop's factory creates for id
-    // 340510047 (Module1.6.cs) and 055's LicenseViewModel takes from the container. Attaching it
+    // 340510047 (Module1.IdToProxyFactory.cs) and 055's LicenseViewModel takes from the container. Attaching it
     // to its source is the native product's (a host that can't be had), so it is only built here,
     // like WiFiProtectionStateEventsSubscription.
     [Interface(Id = 340510047u)]
