@@ -1,4 +1,4 @@
-// Stand-in: native entry points of the product's host that Module1.13.cs calls (the marshal-context release, the
+// Stand-in: native entry points of the product's host that Module1.EventSlots.Int32.cs calls (the marshal-context release, the
 // notification-centre variant copies and destructor, the eka fg constructor), declared as the other host entry points
 // are (Module1.Host.cs). The native host can't be had here; nothing implements them.
 using eka;

@@ -3,7 +3,7 @@ using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager;
 using NorveVia.UI.Framework.Eka.NativeServices;
 
-// Moved unchanged out of the left-out FilteredTaskEvents.cs (the callback table of Module1.13.cs names it).
+// Moved unchanged out of the left-out FilteredTaskEvents.cs (the callback table of Module1.EventSlots.Int32.cs names it).
 namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
 // IID = IID_IFilteredTaskEvents
