@@ -377,22 +377,22 @@ internal unsafe partial class Module1
     /// <summary>
     /// Takes ownership of the allocator: the source is nulled so it is not released twice.
     /// </summary>
-    internal static eka.abi_v1_allocator* MoveAbiV1Allocator(eka.abi_v1_allocator* a, eka.abi_v1_allocator* A_0)
+    internal static eka.abi_v1_allocator* MoveAbiV1Allocator(eka.abi_v1_allocator* target, eka.abi_v1_allocator* source)
     {
-        eka.IAllocator* value = A_0->m_ptr;
-        A_0->m_ptr = null;
-        a->m_ptr = PassThroughAllocator(value);
-        return a;
+        eka.IAllocator* value = source->m_ptr;
+        source->m_ptr = null;
+        target->m_ptr = PassThroughAllocator(value);
+        return target;
     }
 
     /// <summary>
     /// Always runs the destructor. It frees the 24-byte block only when bit 0 of the flags is set,
     /// so a caller that owns the storage itself passes 0.
     /// </summary>
-    internal static void* DeleteHmObject(eka.detail.hm* a, uint A_0)
+    internal static void* DeleteHmObject(eka.detail.hm* a, uint flags)
     {
         bdq((eka.detail.gc*)a);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete((void*)a, 24);
         }
@@ -571,10 +571,10 @@ internal unsafe partial class Module1
     /// <summary>
     /// Always runs the destructor. It frees the 112-byte block only when bit 0 of the flags is set.
     /// </summary>
-    internal static void* DeleteModuleInformation(eka.module_information* a, uint A_0)
+    internal static void* DeleteModuleInformation(eka.module_information* a, uint flags)
     {
         bpg(a);
-        if ((A_0 & 1) != 0)
+        if ((flags & 1) != 0)
         {
             delete((void*)a, 112);
         }
