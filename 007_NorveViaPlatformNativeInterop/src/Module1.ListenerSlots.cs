@@ -44,12 +44,12 @@ internal partial class Module1
 	{
 		// The slot holds the handle value itself, not a pointer to managed memory. It is turned
 		// back into an IntPtr before GCHandle can accept it.
-		IntPtr ptr = new IntPtr(*(Int32*)l);
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
 		// Target is null between Pass and the first Override, and this returns null then rather
 		// than throwing. A target that does not implement the listener interface throws
 		// InvalidCastException. A zeroed slot, as Free leaves it, makes FromIntPtr throw
 		// InvalidOperationException.
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
@@ -61,10 +61,10 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe BinaryListener* Override(BinaryListener* l, NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener t)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
 		// The explicit conversion goes through GCHandle.FromIntPtr, so a zero slot throws here
 		// before any target is set.
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		// Passing null drops the reference but leaves the handle allocated. Only Free releases it.
 		h.Target = t;
 		// Returning l lets the calls nest, as Override(Pass(l), t).
@@ -79,9 +79,9 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void Free(BinaryListener* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		// The handle value was read into ptr before this call. The slot is cleared only after the
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
+		// The handle value was read into handleValue before this call. The slot is cleared only after the
 		// handle is freed, and from then on it can no longer be recovered from the slot.
 		h.Free();
 		*(Int32*)l = 0;
@@ -111,8 +111,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents Revert(KfaLicenseTransformEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
@@ -122,23 +122,23 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void Free(KfaLicenseTransformEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.IIpmBriefStateEvents Revert(IpmBriefStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.IIpmBriefStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.IIpmBriefStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(IpmBriefStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -166,15 +166,15 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.Licensing.ILicenseChangedEvents Revert(LicenseChangedEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.Licensing.ILicenseChangedEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.Licensing.ILicenseChangedEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(LicenseChangedEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -203,15 +203,15 @@ internal partial class Module1
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseManagerEvents Revert(LicenseManagerEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseManagerEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseManagerEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(LicenseManagerEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -231,15 +231,15 @@ internal partial class Module1
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.IAcceptanceFactChangedEvent Revert(AcceptanceFactChangedEventPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.IAcceptanceFactChangedEvent)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.IAcceptanceFactChangedEvent)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(AcceptanceFactChangedEventPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -252,8 +252,8 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback Revert(UrlFeedbackIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
@@ -261,8 +261,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe UrlFeedbackIface* Override(UrlFeedbackIface* l, NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback t)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Target = t;
 		return l;
 	}
@@ -271,8 +271,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void Free(UrlFeedbackIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -327,8 +327,8 @@ internal partial class Module1
 	/// <returns>This function returns an instance of the report writer events.</returns>
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IReportsWriterEvents Revert(ReportsWriterEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IReportsWriterEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IReportsWriterEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
@@ -338,8 +338,8 @@ internal partial class Module1
 	/// <param name="l">This argument is a pointer to the context.</param>
 	internal static unsafe void Free(ReportsWriterEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		// Because the slot is zeroed after this, a repeated Free or a Revert on the same slot
 		// throws InvalidOperationException.
 		h.Free();
@@ -354,8 +354,8 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver Revert(FilesCollectionObserverIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		// Returns null if Pass created the handle but Override has not yet set a target.
 		return t;
 	}
@@ -372,8 +372,8 @@ internal partial class Module1
 	{
 		// Throws InvalidOperationException if the slot was never filled by Pass or has already
 		// been freed.
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Target = t;
 		return l;
 	}
@@ -386,8 +386,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void Free(FilesCollectionObserverIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -414,8 +414,8 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback Revert(SendFilesCallbackIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
@@ -423,8 +423,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe SendFilesCallbackIface* Override(SendFilesCallbackIface* l, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback t)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Target = t;
 		return l;
 	}
@@ -433,8 +433,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void Free(SendFilesCallbackIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -454,30 +454,30 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskStateEvents Revert(MonitoringTaskStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(MonitoringTaskStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskConfigEvents Revert(MonitoringTaskConfigEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskConfigEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskConfigEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(MonitoringTaskConfigEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -497,30 +497,30 @@ internal partial class Module1
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEvents Revert(OnDemandTaskConfigEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(OnDemandTaskConfigEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEvents Revert(OnDemandTaskStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(OnDemandTaskStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -586,8 +586,8 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier Revert(SettingsModifierIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
@@ -595,8 +595,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe SettingsModifierIface* Override(SettingsModifierIface* l, NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier t)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Target = t;
 		return l;
 	}
@@ -605,8 +605,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void Free(SettingsModifierIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -638,45 +638,45 @@ internal partial class Module1
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ILicenseStateEvents Revert(LicenseStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ILicenseStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ILicenseStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(LicenseStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.Facade.IProfileStatisticsMonitorEvents Revert(ProfileStatisticsMonitorEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Facade.IProfileStatisticsMonitorEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Facade.IProfileStatisticsMonitorEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(ProfileStatisticsMonitorEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.DiskEncryption.Facade.IFdePasswordRequestEvents Revert(FdePasswordRequestEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.DiskEncryption.Facade.IFdePasswordRequestEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Product.DiskEncryption.Facade.IFdePasswordRequestEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(FdePasswordRequestEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -696,15 +696,15 @@ internal partial class Module1
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.FileEncryption.IPortableModeRequests Revert(PortableModeRequestsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.FileEncryption.IPortableModeRequests)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.FileEncryption.IPortableModeRequests)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(PortableModeRequestsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -747,105 +747,105 @@ internal partial class Module1
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray.ICryptoArchiveEvents Revert(CryptoArchiveEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray.ICryptoArchiveEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray.ICryptoArchiveEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(CryptoArchiveEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IRemovableDriveEncryptionEvents Revert(RemovableDriveEncryptionEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IRemovableDriveEncryptionEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IRemovableDriveEncryptionEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(RemovableDriveEncryptionEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IChallengeResponseFacadeEvents Revert(ChallengeResponseFacadeEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IChallengeResponseFacadeEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IChallengeResponseFacadeEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(ChallengeResponseFacadeEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.IPersonalCloudStatusEvents Revert(PersonalCloudStatusEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.IPersonalCloudStatusEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Product.IPersonalCloudStatusEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(PersonalCloudStatusEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.Update.IRollbackAvailabilityEvents Revert(RollbackAvailabilityEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Update.IRollbackAvailabilityEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Update.IRollbackAvailabilityEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(RollbackAvailabilityEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.Ztna.IRaVpnTaskEvents Revert(RaVpnTaskEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Ztna.IRaVpnTaskEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Ztna.IRaVpnTaskEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(RaVpnTaskEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.ISafeKidsIntegrationDispositionEvents Revert(SafeKidsIntegrationDispositionEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.ISafeKidsIntegrationDispositionEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.ISafeKidsIntegrationDispositionEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 
 	internal static unsafe void Free(SafeKidsIntegrationDispositionEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
 		h.Free();
 		*(Int32*)l = 0;
 	}
@@ -869,8 +869,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.IKlProductCompatibilityEvents Revert(ProductCompatibilityEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.IKlProductCompatibilityEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.IKlProductCompatibilityEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		return t;
 	}
 }
