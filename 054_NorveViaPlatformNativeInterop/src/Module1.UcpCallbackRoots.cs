@@ -26,11 +26,11 @@ internal partial class Module1
     {
         // The root is read as an int slot that holds the handle value written by the matching
         // Alloc method.
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
         // Free must come before the slot is cleared, because the handle is only reachable through
         // the value read from the slot.
-        gCHandle.Free();
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -45,8 +45,8 @@ internal partial class Module1
     {
         // The target starts out null so that one handle can be allocated before any callback
         // exists. Set fills it in later without allocating again.
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        IntPtr handleValue = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)handleValue.ToPointer();
         // The same pointer is returned so that the call can be chained, for example into a Set
         // call.
         return a;
@@ -58,11 +58,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ILocalizedProductNameProviderEvent GetLocalizedProductNameProviderEvent(LocalizedProductNameProviderEventRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
         // This is a plain cast, not an "as" cast, so a target of the wrong interface type fails
         // here and not later inside native code.
-        return (ILocalizedProductNameProviderEvent)gCHandle.Target;
+        return (ILocalizedProductNameProviderEvent)handle.Target;
     }
 
     /// <summary>
@@ -71,9 +71,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeLocalizedProductNameProviderEventRoot(LocalizedProductNameProviderEventRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -84,9 +84,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe IProfileCompletionCallback GetProfileCompletionCallback(ProfileCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IProfileCompletionCallback)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IProfileCompletionCallback)handle.Target;
     }
 
     /// <summary>
@@ -98,11 +98,11 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe ProfileCompletionCallbackRoot* SetProfileCompletionCallback(ProfileCompletionCallbackRoot* a, IProfileCompletionCallback t)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
         // A null target is accepted, and it lets the previous callback be collected while the
         // handle stays allocated.
-        gCHandle.Target = t;
+        handle.Target = t;
         return a;
     }
 
@@ -114,9 +114,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void FreeProfileCompletionCallbackRoot(ProfileCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -128,8 +128,8 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe ProfileCompletionCallbackRoot* AllocProfileCompletionCallbackRoot(ProfileCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        IntPtr handleValue = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)handleValue.ToPointer();
         return a;
     }
 
@@ -139,9 +139,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe ICreateSignUpSessionCompletionCallback GetCreateSignUpSessionCompletionCallback(CreateSignUpSessionCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (ICreateSignUpSessionCompletionCallback)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (ICreateSignUpSessionCompletionCallback)handle.Target;
     }
 
     /// <summary>
@@ -151,9 +151,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe CreateSignUpSessionCompletionCallbackRoot* SetCreateSignUpSessionCompletionCallback(CreateSignUpSessionCompletionCallbackRoot* a, ICreateSignUpSessionCompletionCallback t)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = t;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Target = t;
         return a;
     }
 
@@ -164,9 +164,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void FreeCreateSignUpSessionCompletionCallbackRoot(CreateSignUpSessionCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -178,8 +178,8 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe CreateSignUpSessionCompletionCallbackRoot* AllocCreateSignUpSessionCompletionCallbackRoot(CreateSignUpSessionCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        IntPtr handleValue = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)handleValue.ToPointer();
         return a;
     }
 
@@ -189,9 +189,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe ICreateSignInSessionCompletionCallback GetCreateSignInSessionCompletionCallback(CreateSignInSessionCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (ICreateSignInSessionCompletionCallback)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (ICreateSignInSessionCompletionCallback)handle.Target;
     }
 
     /// <summary>
@@ -201,9 +201,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe CreateSignInSessionCompletionCallbackRoot* SetCreateSignInSessionCompletionCallback(CreateSignInSessionCompletionCallbackRoot* a, ICreateSignInSessionCompletionCallback t)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = t;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Target = t;
         return a;
     }
 
@@ -214,9 +214,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void FreeCreateSignInSessionCompletionCallbackRoot(CreateSignInSessionCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -228,8 +228,8 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe CreateSignInSessionCompletionCallbackRoot* AllocCreateSignInSessionCompletionCallbackRoot(CreateSignInSessionCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        IntPtr handleValue = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)handleValue.ToPointer();
         return a;
     }
 
@@ -239,9 +239,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe ITwoFactorAccountCreationCompletionCallback GetTwoFactorAccountCreationCompletionCallback(TwoFactorAccountCreationCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (ITwoFactorAccountCreationCompletionCallback)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (ITwoFactorAccountCreationCompletionCallback)handle.Target;
     }
 
     /// <summary>
@@ -251,9 +251,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe TwoFactorAccountCreationCompletionCallbackRoot* SetTwoFactorAccountCreationCompletionCallback(TwoFactorAccountCreationCompletionCallbackRoot* a, ITwoFactorAccountCreationCompletionCallback t)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = t;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Target = t;
         return a;
     }
 
@@ -264,9 +264,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void FreeTwoFactorAccountCreationCompletionCallbackRoot(TwoFactorAccountCreationCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -278,8 +278,8 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe TwoFactorAccountCreationCompletionCallbackRoot* AllocTwoFactorAccountCreationCompletionCallbackRoot(TwoFactorAccountCreationCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        IntPtr handleValue = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)handleValue.ToPointer();
         return a;
     }
 
@@ -289,9 +289,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe ISecretCodeRenewalCallback2 GetSecretCodeRenewalCallback2(SecretCodeRenewalCallback2Root* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (ISecretCodeRenewalCallback2)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (ISecretCodeRenewalCallback2)handle.Target;
     }
 
     /// <summary>
@@ -301,9 +301,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe SecretCodeRenewalCallback2Root* SetSecretCodeRenewalCallback2(SecretCodeRenewalCallback2Root* a, ISecretCodeRenewalCallback2 t)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = t;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Target = t;
         return a;
     }
 
@@ -314,9 +314,9 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void FreeSecretCodeRenewalCallback2Root(SecretCodeRenewalCallback2Root* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -328,8 +328,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe SecretCodeRenewalCallback2Root* AllocSecretCodeRenewalCallback2Root(SecretCodeRenewalCallback2Root* a)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        IntPtr handleValue = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)handleValue.ToPointer();
         return a;
     }
 
@@ -339,9 +339,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe ISendSecretCodeCallback GetSendSecretCodeCallback(SendSecretCodeCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (ISendSecretCodeCallback)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (ISendSecretCodeCallback)handle.Target;
     }
 
     /// <summary>
@@ -351,9 +351,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe SendSecretCodeCallbackRoot* SetSendSecretCodeCallback(SendSecretCodeCallbackRoot* a, ISendSecretCodeCallback t)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = t;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Target = t;
         return a;
     }
 
@@ -364,9 +364,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void FreeSendSecretCodeCallbackRoot(SendSecretCodeCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -378,8 +378,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe SendSecretCodeCallbackRoot* AllocSendSecretCodeCallbackRoot(SendSecretCodeCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        IntPtr handleValue = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)handleValue.ToPointer();
         return a;
     }
 
@@ -389,9 +389,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe ITwoFactorAccountLoginCompletionCallback GetTwoFactorAccountLoginCompletionCallback(TwoFactorAccountLoginCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (ITwoFactorAccountLoginCompletionCallback)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (ITwoFactorAccountLoginCompletionCallback)handle.Target;
     }
 
     /// <summary>
@@ -401,9 +401,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe TwoFactorAccountLoginCompletionCallbackRoot* SetTwoFactorAccountLoginCompletionCallback(TwoFactorAccountLoginCompletionCallbackRoot* a, ITwoFactorAccountLoginCompletionCallback t)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = t;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Target = t;
         return a;
     }
 
@@ -414,9 +414,9 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe void FreeTwoFactorAccountLoginCompletionCallbackRoot(TwoFactorAccountLoginCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -428,8 +428,8 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe TwoFactorAccountLoginCompletionCallbackRoot* AllocTwoFactorAccountLoginCompletionCallbackRoot(TwoFactorAccountLoginCompletionCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        IntPtr handleValue = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)handleValue.ToPointer();
         return a;
     }
 
@@ -439,9 +439,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe ICaptchaRenewalCallback2 GetCaptchaRenewalCallback2(CaptchaRenewalCallback2Root* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (ICaptchaRenewalCallback2)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (ICaptchaRenewalCallback2)handle.Target;
     }
 
     /// <summary>
@@ -451,9 +451,9 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe CaptchaRenewalCallback2Root* SetCaptchaRenewalCallback2(CaptchaRenewalCallback2Root* a, ICaptchaRenewalCallback2 t)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = t;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Target = t;
         return a;
     }
 
@@ -464,9 +464,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void FreeCaptchaRenewalCallback2Root(CaptchaRenewalCallback2Root* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -478,8 +478,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe CaptchaRenewalCallback2Root* AllocCaptchaRenewalCallback2Root(CaptchaRenewalCallback2Root* a)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        IntPtr handleValue = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)handleValue.ToPointer();
         return a;
     }
 
@@ -489,9 +489,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe IGetRegionListCallback GetGetRegionListCallback(GetRegionListCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IGetRegionListCallback)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IGetRegionListCallback)handle.Target;
     }
 
     /// <summary>
@@ -501,9 +501,9 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe GetRegionListCallbackRoot* SetGetRegionListCallback(GetRegionListCallbackRoot* a, IGetRegionListCallback t)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = t;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Target = t;
         return a;
     }
 
@@ -514,9 +514,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void FreeGetRegionListCallbackRoot(GetRegionListCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -528,8 +528,8 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe GetRegionListCallbackRoot* AllocGetRegionListCallbackRoot(GetRegionListCallbackRoot* a)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        IntPtr handleValue = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)handleValue.ToPointer();
         return a;
     }
 
@@ -539,9 +539,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe IUcpOwnerIdChangedEvent GetUcpOwnerIdChangedEvent(UcpOwnerIdChangedEventRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IUcpOwnerIdChangedEvent)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IUcpOwnerIdChangedEvent)handle.Target;
     }
 
     /// <summary>
@@ -549,39 +549,39 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeUcpOwnerIdChangedEventRoot(UcpOwnerIdChangedEventRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
     internal static unsafe IUcpAccountStatusEvent GetUcpAccountStatusEvent(UcpAccountStatusEventRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IUcpAccountStatusEvent)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IUcpAccountStatusEvent)handle.Target;
     }
 
     internal static unsafe void FreeUcpAccountStatusEventRoot(UcpAccountStatusEventRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
     internal static unsafe IUcpConnectionStatusEvent GetUcpConnectionStatusEvent(UcpConnectionStatusEventRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IUcpConnectionStatusEvent)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IUcpConnectionStatusEvent)handle.Target;
     }
 
     internal static unsafe void FreeUcpConnectionStatusEventRoot(UcpConnectionStatusEventRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -622,9 +622,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ITrafficEvents GetTrafficEvents(TrafficEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (ITrafficEvents)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (ITrafficEvents)handle.Target;
     }
 
     /// <summary>
@@ -632,9 +632,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeTrafficEventsRoot(TrafficEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -652,16 +652,16 @@ internal partial class Module1
 
     internal static unsafe ILicenseEvents GetLicenseEvents(LicenseEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (ILicenseEvents)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (ILicenseEvents)handle.Target;
     }
 
     internal static unsafe void FreeLicenseEventsRoot(LicenseEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -679,16 +679,16 @@ internal partial class Module1
 
     internal static unsafe IVpnConnectionEvents GetVpnConnectionEvents(VpnConnectionEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IVpnConnectionEvents)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IVpnConnectionEvents)handle.Target;
     }
 
     internal static unsafe void FreeVpnConnectionEventsRoot(VpnConnectionEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -712,16 +712,16 @@ internal partial class Module1
 
     internal static unsafe ILocationsEvents GetLocationsEvents(LocationsEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (ILocationsEvents)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (ILocationsEvents)handle.Target;
     }
 
     internal static unsafe void FreeLocationsEventsRoot(LocationsEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -731,9 +731,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe IWindowNavigator GetWindowNavigator(WindowNavigatorRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IWindowNavigator)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IWindowNavigator)handle.Target;
     }
 
     /// <summary>
@@ -743,9 +743,9 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe WindowNavigatorRoot* SetWindowNavigator(WindowNavigatorRoot* a, IWindowNavigator t)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = t;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Target = t;
         return a;
     }
 
@@ -756,9 +756,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void FreeWindowNavigatorRoot(WindowNavigatorRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -770,68 +770,68 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe WindowNavigatorRoot* AllocWindowNavigatorRoot(WindowNavigatorRoot* a)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)a = (int)intPtr.ToPointer();
+        IntPtr handleValue = (IntPtr)GCHandle.Alloc(null);
+        *(int*)a = (int)handleValue.ToPointer();
         return a;
     }
 
     internal static unsafe IProtectionFeaturesEvents GetProtectionFeaturesEvents(ProtectionFeaturesEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IProtectionFeaturesEvents)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IProtectionFeaturesEvents)handle.Target;
     }
 
     internal static unsafe void FreeProtectionFeaturesEventsRoot(ProtectionFeaturesEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
     internal static unsafe IUcpRegistrationWithOtherProductCredentialsEvents GetUcpRegistrationWithOtherProductCredentialsEvents(UcpRegistrationWithOtherProductCredentialsEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IUcpRegistrationWithOtherProductCredentialsEvents)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IUcpRegistrationWithOtherProductCredentialsEvents)handle.Target;
     }
 
     internal static unsafe void FreeUcpRegistrationWithOtherProductCredentialsEventsRoot(UcpRegistrationWithOtherProductCredentialsEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
     internal static unsafe IMonitoringTaskStateEvents GetMonitoringTaskStateEvents(MonitoringTaskStateEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IMonitoringTaskStateEvents)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IMonitoringTaskStateEvents)handle.Target;
     }
 
     internal static unsafe void FreeMonitoringTaskStateEventsRoot(MonitoringTaskStateEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
     internal static unsafe IMonitoringTaskConfigEvents GetMonitoringTaskConfigEvents(MonitoringTaskConfigEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IMonitoringTaskConfigEvents)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IMonitoringTaskConfigEvents)handle.Target;
     }
 
     internal static unsafe void FreeMonitoringTaskConfigEventsRoot(MonitoringTaskConfigEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
@@ -849,31 +849,31 @@ internal partial class Module1
 
     internal static unsafe IOnDemandTaskConfigEvents GetOnDemandTaskConfigEvents(OnDemandTaskConfigEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IOnDemandTaskConfigEvents)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IOnDemandTaskConfigEvents)handle.Target;
     }
 
     internal static unsafe void FreeOnDemandTaskConfigEventsRoot(OnDemandTaskConfigEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
     internal static unsafe IOnDemandTaskStateEvents GetOnDemandTaskStateEvents(OnDemandTaskStateEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (IOnDemandTaskStateEvents)gCHandle.Target;
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        return (IOnDemandTaskStateEvents)handle.Target;
     }
 
     internal static unsafe void FreeOnDemandTaskStateEventsRoot(OnDemandTaskStateEventsRoot* a)
     {
-        IntPtr intPtr = (IntPtr)(*(int*)a);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        IntPtr handleValue = (IntPtr)(*(int*)a);
+        GCHandle handle = (GCHandle)handleValue;
+        handle.Free();
         *(int*)a = 0;
     }
 
