@@ -303,18 +303,18 @@ internal partial class Module1
   {
     // Copies the first 16 bytes one at a time and then hands the member at offset 16 to its own
     // copy routine, so those 16 bytes must stay plain data with no owned resources.
-    app_core.settings_manager.MandatoryFields* mandatoryFieldsPtr1 = target;
-    uint num = 16;
+    app_core.settings_manager.MandatoryFields* targetByte = target;
+    uint bytesLeft = 16;
     // Only the target pointer advances; the matching source byte is always found at this fixed
     // distance from it. The loop body runs exactly 16 times, covering offsets 0 to 15.
     nint offset = (nint) source - (nint) target;
     do
     {
-      *(sbyte*) mandatoryFieldsPtr1 = *(sbyte*) (offset + (nint) mandatoryFieldsPtr1);
-      mandatoryFieldsPtr1 = (app_core.settings_manager.MandatoryFields*) ((IntPtr) mandatoryFieldsPtr1 + 1);
-      --num;
+      *(sbyte*) targetByte = *(sbyte*) (offset + (nint) targetByte);
+      targetByte = (app_core.settings_manager.MandatoryFields*) ((IntPtr) targetByte + 1);
+      --bytesLeft;
     }
-    while (num > 0U);
+    while (bytesLeft > 0U);
     Module1.wdd((eka.types.boj*) ((IntPtr) target + 16), (eka.types.boj*) ((IntPtr) source + 16));
     return target;
   }
