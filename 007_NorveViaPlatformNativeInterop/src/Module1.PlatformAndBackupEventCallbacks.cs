@@ -45,7 +45,7 @@ internal partial class Module1
             return -2147483534;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.Tracer.TracerEventsStub* _this, NativeInterop.Eka.Tracer.ITracerEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.Tracer.TracerEventsStub* _this, NativeInterop.Eka.Tracer.ITracerEvents listener) 
         {
             // Rebinds the existing handle instead of allocating a new one, so the native stub
             // keeps the same _impl value. Passing null detaches the subscriber, and later events
@@ -53,7 +53,7 @@ internal partial class Module1
             // on a freed GCHandle throws InvalidOperationException. Every init below follows this
             // rule.
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -79,10 +79,10 @@ internal partial class Module1
             return -2147483534;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.ProductPlatform.Bl.ShowNewsNotificationsEventsStub* _this, NativeInterop.Eka.ProductPlatform.Bl.IShowNewsNotificationsEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.ProductPlatform.Bl.ShowNewsNotificationsEventsStub* _this, NativeInterop.Eka.ProductPlatform.Bl.IShowNewsNotificationsEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -109,10 +109,10 @@ internal partial class Module1
             return -2147483534;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.Bl.BasesGracePeriodEventsStub* _this, NativeInterop.Eka.Bl.IBasesGracePeriodEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.Bl.BasesGracePeriodEventsStub* _this, NativeInterop.Eka.Bl.IBasesGracePeriodEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         internal static unsafe Int32 OnGracePeriodStateChanged(NativeInterop.Eka.Bl.BasesGracePeriodEventsStub* _this, bool* areBasesInGracePeriod) 
@@ -138,10 +138,10 @@ internal partial class Module1
             return -2147483534;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.ProductPlatform.Ipm.IpmUserPreferencesEventsStub* _this, NativeInterop.Eka.ProductPlatform.Ipm.IIpmUserPreferencesEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.ProductPlatform.Ipm.IpmUserPreferencesEventsStub* _this, NativeInterop.Eka.ProductPlatform.Ipm.IIpmUserPreferencesEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -194,10 +194,10 @@ internal partial class Module1
             return -2147483534;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.ProductPlatform.GuiRestartControlEventsStub* _this, NativeInterop.Eka.ProductPlatform.IGuiRestartControlEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.ProductPlatform.GuiRestartControlEventsStub* _this, NativeInterop.Eka.ProductPlatform.IGuiRestartControlEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         internal static unsafe Int32 OnRestartGuiSafelyRequest(NativeInterop.Eka.ProductPlatform.GuiRestartControlEventsStub* _this, [MarshalAs(UnmanagedType.U1)]bool forceReboot) 
@@ -220,10 +220,10 @@ internal partial class Module1
             return -2147483534;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.NetworkStateProvider.NetworkStateEventsStub* _this, NativeInterop.Eka.NetworkStateProvider.INetworkStateEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.NetworkStateProvider.NetworkStateEventsStub* _this, NativeInterop.Eka.NetworkStateProvider.INetworkStateEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -250,10 +250,10 @@ internal partial class Module1
             return -2147483534;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.NetworkStateProvider.InternetStateEventsStub* _this, NativeInterop.Eka.NetworkStateProvider.IInternetStateEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.NetworkStateProvider.InternetStateEventsStub* _this, NativeInterop.Eka.NetworkStateProvider.IInternetStateEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         internal static unsafe Int32 OnInternetStateChanged(NativeInterop.Eka.NetworkStateProvider.InternetStateEventsStub* _this, eka.arf newState) 
@@ -324,10 +324,10 @@ internal partial class Module1
             return -2147483534;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.Bl.NotificationCenter.NotificationsProviderEventsStub* _this, NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.Bl.NotificationCenter.NotificationsProviderEventsStub* _this, NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -359,10 +359,10 @@ internal partial class Module1
             return -2147483534;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.Bl.DriveHealthMonitor.DriveHealthMonitorEventsStub* _this, NativeInterop.Eka.Bl.DriveHealthMonitor.IDriveHealthMonitorEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.Bl.DriveHealthMonitor.DriveHealthMonitorEventsStub* _this, NativeInterop.Eka.Bl.DriveHealthMonitor.IDriveHealthMonitorEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -601,10 +601,10 @@ internal partial class Module1
             return -2147483534;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.Backup.DraftBackupTaskProviderEventsStub* _this, NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.Backup.DraftBackupTaskProviderEventsStub* _this, NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -675,10 +675,10 @@ internal partial class Module1
             return -2147483534;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.Backup.StorageManagerEventsStub* _this, NativeInterop.Eka.Backup.IStorageManagerEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.Backup.StorageManagerEventsStub* _this, NativeInterop.Eka.Backup.IStorageManagerEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
 }
