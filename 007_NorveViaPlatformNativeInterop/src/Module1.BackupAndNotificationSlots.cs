@@ -28,11 +28,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents GetDraftBackupTaskProviderEvents(global::NorveVia.UI.Clr.NativeSliderState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         // Converting an IntPtr to a GCHandle throws InvalidOperationException when the slot holds
         // zero. A slot that was never allocated, or that has already been freed, therefore fails
         // here rather than yielding a target.
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         // A handle allocated but not yet set has a null target, and this cast passes the null
         // through to the caller. A target of another type throws InvalidCastException.
         global::NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents p = (global::NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents)handle!.Target;
@@ -48,8 +48,8 @@ internal partial class Module1
         // The first eight bytes of the native record are read as a 64-bit integer holding the
         // GCHandle value. This slot layout is the same in every Get, Set, Free and Alloc method in
         // this class, and they must keep agreeing on it.
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         // Freeing releases the runtime's slot for this handle, so the target object can be
         // collected once nothing else refers to it. The next line writes zero into the native
         // slot, so any later Get or Free on the same slot fails at the cast from IntPtr instead of
@@ -83,8 +83,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.UiExecutor.IUIActionExecutor GetUIActionExecutor(global::NativeRuntimeHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.UiExecutor.IUIActionExecutor p = (global::NorveVia.Platform.NativeInterop.Eka.UiExecutor.IUIActionExecutor)handle!.Target;
         return p;
     }
@@ -97,8 +97,8 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe global::NativeRuntimeHandle* SetUIActionExecutor(global::NativeRuntimeHandle* l, global::NorveVia.Platform.NativeInterop.Eka.UiExecutor.IUIActionExecutor t)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         // Replacing the target keeps the same handle value, so the integer already stored in
         // native memory stays valid and nothing needs to be written back. The old target is no
         // longer held by this handle. Setting null is allowed and empties the handle without
@@ -112,8 +112,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe void FreeUIActionExecutor(global::NativeRuntimeHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -126,8 +126,8 @@ internal partial class Module1
         // listener exists. The Set method later swaps in the object without allocating again. The
         // handle is Normal, not pinned, so it keeps the target alive but lets the collector move
         // it.
-        global::System.IntPtr ptr = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
-        *(long*)l = (long)ptr;
+        global::System.IntPtr handleValue = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)l = (long)handleValue;
         // The caller owns the new handle from this point on. Each Alloc must be paired with
         // exactly one Free, or the target stays reachable for the life of the process.
         return l;
@@ -204,8 +204,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawlerCallback GetLocalFilesCrawlerCallback(global::NativeCrawlerCallbackHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawlerCallback p = (global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawlerCallback)handle!.Target;
         return p;
     }
@@ -217,8 +217,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe global::NativeCrawlerCallbackHandle* SetLocalFilesCrawlerCallback(global::NativeCrawlerCallbackHandle* l, global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawlerCallback t)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Target = t;
         return l;
     }
@@ -227,8 +227,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe void FreeLocalFilesCrawlerCallback(global::NativeCrawlerCallbackHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -237,8 +237,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NativeCrawlerCallbackHandle* AllocLocalFilesCrawlerCallbackHandle(global::NativeCrawlerCallbackHandle* l)
     {
-        global::System.IntPtr ptr = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
-        *(long*)l = (long)ptr;
+        global::System.IntPtr handleValue = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)l = (long)handleValue;
         return l;
     }
 
@@ -248,8 +248,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskCallback GetBackupTaskCallback(global::NativeBackupCallbackHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskCallback p = (global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskCallback)handle!.Target;
         return p;
     }
@@ -258,8 +258,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe global::NativeBackupCallbackHandle* SetBackupTaskCallback(global::NativeBackupCallbackHandle* l, global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskCallback t)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Target = t;
         return l;
     }
@@ -268,8 +268,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe void FreeBackupTaskCallback(global::NativeBackupCallbackHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -278,8 +278,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NativeBackupCallbackHandle* AllocBackupTaskCallbackHandle(global::NativeBackupCallbackHandle* l)
     {
-        global::System.IntPtr ptr = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
-        *(long*)l = (long)ptr;
+        global::System.IntPtr handleValue = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)l = (long)handleValue;
         return l;
     }
 
@@ -316,8 +316,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor.IDriveHealthMonitorEvents GetDriveHealthMonitorEvents(global::NorveVia.UI.Clr.NativeSplitterState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor.IDriveHealthMonitorEvents p = (global::NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor.IDriveHealthMonitorEvents)handle!.Target;
         return p;
     }
@@ -328,8 +328,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeDriveHealthMonitorEvents(global::NorveVia.UI.Clr.NativeSplitterState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -367,8 +367,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEvents GetNotificationsProviderEvents(global::NorveVia.UI.Clr.NativePaddingState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEvents p = (global::NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEvents)handle!.Target;
         return p;
     }
@@ -378,8 +378,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeNotificationsProviderEvents(global::NorveVia.UI.Clr.NativePaddingState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -418,8 +418,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Klif.SecureTouch.ISecureTouchHandler GetSecureTouchHandler(global::NativeRollbackHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.Klif.SecureTouch.ISecureTouchHandler p = (global::NorveVia.Platform.NativeInterop.Eka.Klif.SecureTouch.ISecureTouchHandler)handle!.Target;
         return p;
     }
@@ -432,8 +432,8 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe global::NativeRollbackHandle* SetSecureTouchHandler(global::NativeRollbackHandle* l, global::NorveVia.Platform.NativeInterop.Eka.Klif.SecureTouch.ISecureTouchHandler t)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Target = t;
         return l;
     }
@@ -442,8 +442,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe void FreeSecureTouchHandler(global::NativeRollbackHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -452,8 +452,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NativeRollbackHandle* AllocSecureTouchHandlerHandle(global::NativeRollbackHandle* l)
     {
-        global::System.IntPtr ptr = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
-        *(long*)l = (long)ptr;
+        global::System.IntPtr handleValue = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)l = (long)handleValue;
         return l;
     }
 
@@ -463,8 +463,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Bl.ISsoRequestResult GetSsoRequestResult(global::NativeSettingsHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.Bl.ISsoRequestResult p = (global::NorveVia.Platform.NativeInterop.Eka.Bl.ISsoRequestResult)handle!.Target;
         return p;
     }
@@ -473,8 +473,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe global::NativeSettingsHandle* SetSsoRequestResult(global::NativeSettingsHandle* l, global::NorveVia.Platform.NativeInterop.Eka.Bl.ISsoRequestResult t)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Target = t;
         return l;
     }
@@ -483,8 +483,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe void FreeSsoRequestResult(global::NativeSettingsHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -493,8 +493,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NativeSettingsHandle* AllocSsoRequestResultHandle(global::NativeSettingsHandle* l)
     {
-        global::System.IntPtr ptr = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
-        *(long*)l = (long)ptr;
+        global::System.IntPtr handleValue = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)l = (long)handleValue;
         return l;
     }
 
@@ -504,8 +504,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.IInternetStateEvents GetInternetStateEvents(global::NorveVia.UI.Clr.ClrRecord14* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.IInternetStateEvents p = (global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.IInternetStateEvents)handle!.Target;
         return p;
     }
@@ -515,8 +515,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeInternetStateEvents(global::NorveVia.UI.Clr.ClrRecord14* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -526,8 +526,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.INetworkStateEvents GetNetworkStateEvents(global::NorveVia.UI.Clr.ClrRecord15* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.INetworkStateEvents p = (global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.INetworkStateEvents)handle!.Target;
         return p;
     }
@@ -537,40 +537,40 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void FreeNetworkStateEvents(global::NorveVia.UI.Clr.ClrRecord15* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
 
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IGuiRestartControlEvents GetGuiRestartControlEvents(global::NorveVia.UI.Clr.ClrRecord46* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IGuiRestartControlEvents p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IGuiRestartControlEvents)handle!.Target;
         return p;
     }
 
     internal static unsafe void FreeGuiRestartControlEvents(global::NorveVia.UI.Clr.ClrRecord46* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
 
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmUserPreferencesEvents GetIpmUserPreferencesEvents(global::NorveVia.UI.Clr.ClrRecord52* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmUserPreferencesEvents p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmUserPreferencesEvents)handle!.Target;
         return p;
     }
 
     internal static unsafe void FreeIpmUserPreferencesEvents(global::NorveVia.UI.Clr.ClrRecord52* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -591,16 +591,16 @@ internal partial class Module1
 
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Bl.IBasesGracePeriodEvents GetBasesGracePeriodEvents(global::NorveVia.UI.Clr.NativeGaugeState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.Bl.IBasesGracePeriodEvents p = (global::NorveVia.Platform.NativeInterop.Eka.Bl.IBasesGracePeriodEvents)handle!.Target;
         return p;
     }
 
     internal static unsafe void FreeBasesGracePeriodEvents(global::NorveVia.UI.Clr.NativeGaugeState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -635,64 +635,64 @@ internal partial class Module1
 
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IShowNewsNotificationsEvents GetShowNewsNotificationsEvents(global::NorveVia.UI.Clr.ClrRecord41* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IShowNewsNotificationsEvents p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IShowNewsNotificationsEvents)handle!.Target;
         return p;
     }
 
     internal static unsafe void FreeShowNewsNotificationsEvents(global::NorveVia.UI.Clr.ClrRecord41* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
 
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Tracer.ITracerEvents GetTracerEvents(global::NorveVia.UI.Clr.ClrRecord57* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.Tracer.ITracerEvents p = (global::NorveVia.Platform.NativeInterop.Eka.Tracer.ITracerEvents)handle!.Target;
         return p;
     }
 
     internal static unsafe void FreeTracerEvents(global::NorveVia.UI.Clr.ClrRecord57* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
 
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IErrorReportNotifications GetErrorReportNotifications(global::NorveVia.UI.Clr.NativeOffsetState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IErrorReportNotifications p = (global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IErrorReportNotifications)handle!.Target;
         return p;
     }
 
     internal static unsafe void FreeErrorReportNotifications(global::NorveVia.UI.Clr.NativeOffsetState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
 
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IProductUpdateNotifications GetProductUpdateNotifications(global::NorveVia.UI.Clr.NativeExtentState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IProductUpdateNotifications p = (global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IProductUpdateNotifications)handle!.Target;
         return p;
     }
 
     internal static unsafe void FreeProductUpdateNotifications(global::NorveVia.UI.Clr.NativeExtentState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -713,16 +713,16 @@ internal partial class Module1
 
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductInstallationStateEvents GetProductInstallationStateEvents(global::NorveVia.UI.Clr.NativeTintState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductInstallationStateEvents p = (global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductInstallationStateEvents)handle!.Target;
         return p;
     }
 
     internal static unsafe void FreeProductInstallationStateEvents(global::NorveVia.UI.Clr.NativeTintState* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -733,8 +733,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver GetReportingFilesCollectionObserver(global::NativeSignatureHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver)handle!.Target;
         return p;
     }
@@ -743,8 +743,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe global::NativeSignatureHandle* SetReportingFilesCollectionObserver(global::NativeSignatureHandle* l, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver t)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Target = t;
         return l;
     }
@@ -753,8 +753,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe void FreeReportingFilesCollectionObserver(global::NativeSignatureHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -763,8 +763,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NativeSignatureHandle* AllocReportingFilesCollectionObserverHandle(global::NativeSignatureHandle* l)
     {
-        global::System.IntPtr ptr = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
-        *(long*)l = (long)ptr;
+        global::System.IntPtr handleValue = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)l = (long)handleValue;
         return l;
     }
 
@@ -774,8 +774,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback GetSendFilesCallback(global::NativeSchedulerHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback)handle!.Target;
         return p;
     }
@@ -784,8 +784,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe global::NativeSchedulerHandle* SetSendFilesCallback(global::NativeSchedulerHandle* l, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback t)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Target = t;
         return l;
     }
@@ -794,8 +794,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe void FreeSendFilesCallback(global::NativeSchedulerHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -804,8 +804,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NativeSchedulerHandle* AllocSendFilesCallbackHandle(global::NativeSchedulerHandle* l)
     {
-        global::System.IntPtr ptr = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
-        *(long*)l = (long)ptr;
+        global::System.IntPtr handleValue = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)l = (long)handleValue;
         return l;
     }
 
@@ -815,8 +815,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.Ipm.IExtendLicenseContentAsyncCallback GetExtendLicenseContentAsyncCallback(global::NativeStatisticsHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.Ipm.IExtendLicenseContentAsyncCallback p = (global::NorveVia.Platform.NativeInterop.Eka.Ipm.IExtendLicenseContentAsyncCallback)handle!.Target;
         return p;
     }
@@ -825,8 +825,8 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe global::NativeStatisticsHandle* SetExtendLicenseContentAsyncCallback(global::NativeStatisticsHandle* l, global::NorveVia.Platform.NativeInterop.Eka.Ipm.IExtendLicenseContentAsyncCallback t)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Target = t;
         return l;
     }
@@ -835,8 +835,8 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void FreeExtendLicenseContentAsyncCallback(global::NativeStatisticsHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -845,23 +845,23 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe global::NativeStatisticsHandle* AllocExtendLicenseContentAsyncCallbackHandle(global::NativeStatisticsHandle* l)
     {
-        global::System.IntPtr ptr = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
-        *(long*)l = (long)ptr;
+        global::System.IntPtr handleValue = (global::System.IntPtr)global::System.Runtime.InteropServices.GCHandle.Alloc(null);
+        *(long*)l = (long)handleValue;
         return l;
     }
 
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProductFeatureProviderEvent GetProductFeatureProviderEvent(global::NorveVia.UI.Clr.ClrRecord47* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProductFeatureProviderEvent p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProductFeatureProviderEvent)handle!.Target;
         return p;
     }
 
     internal static unsafe void FreeProductFeatureProviderEvent(global::NorveVia.UI.Clr.ClrRecord47* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -882,16 +882,16 @@ internal partial class Module1
 
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollectorEvents GetSupportInfoCollectorEvents(global::NorveVia.UI.Clr.ClrRecord54* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollectorEvents p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollectorEvents)handle!.Target;
         return p;
     }
 
     internal static unsafe void FreeSupportInfoCollectorEvents(global::NorveVia.UI.Clr.ClrRecord54* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
@@ -916,8 +916,8 @@ internal partial class Module1
     [global::System.Security.SecuritySafeCritical]
     internal static unsafe global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentAsyncCallback GetContentAsyncCallback(global::NativeStartupHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentAsyncCallback p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentAsyncCallback)handle!.Target;
         return p;
     }
@@ -926,8 +926,8 @@ internal partial class Module1
     [global::System.Diagnostics.DebuggerStepThrough]
     internal static unsafe global::NativeStartupHandle* SetContentAsyncCallback(global::NativeStartupHandle* l, global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentAsyncCallback t)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Target = t;
         return l;
     }
@@ -936,8 +936,8 @@ internal partial class Module1
     [global::System.Security.SecurityCritical]
     internal static unsafe void FreeContentAsyncCallback(global::NativeStartupHandle* l)
     {
-        global::System.IntPtr ptr = new global::System.IntPtr(*(long*)l);
-        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+        global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
+        global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         handle.Free();
         *(long*)l = (long)0;
     }
