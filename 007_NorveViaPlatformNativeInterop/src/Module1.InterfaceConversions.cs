@@ -33,8 +33,8 @@ internal unsafe partial class Module1
         // record must hold a handle that is still allocated. After FreeGcHandle has zeroed that
         // slot, converting it to a GCHandle throws InvalidOperationException instead of returning
         // a stale target.
-        IntPtr intPtr = new IntPtr(*(long*)record);
-        var handle = (GCHandle)intPtr;
+        IntPtr handleValue = new IntPtr(*(long*)record);
+        var handle = (GCHandle)handleValue;
         // A handle whose target is not an IDeviceStateEvents makes this cast throw
         // InvalidCastException. A handle whose target is null returns null.
         return (global::NorveVia.Platform.NativeInterop.Eka.Product.Facade.DeviceControl.IDeviceStateEvents)handle.Target;
@@ -43,8 +43,8 @@ internal unsafe partial class Module1
     {
         // This reads the same eight-byte slot that GetDeviceStateEvents reads, so both methods
         // depend on the handle value sitting at the very start of the record.
-        IntPtr intPtr = new IntPtr(*(long*)record);
-        var handle = (GCHandle)intPtr;
+        IntPtr handleValue = new IntPtr(*(long*)record);
+        var handle = (GCHandle)handleValue;
         // The handle is freed before the slot is cleared. Once the slot is zero, a second call
         // throws InvalidOperationException during the conversion above, rather than freeing a
         // handle value that may already be reused.
