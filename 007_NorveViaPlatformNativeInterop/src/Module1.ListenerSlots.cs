@@ -49,8 +49,7 @@ internal partial class Module1
 		// than throwing. A target that does not implement the listener interface throws
 		// InvalidCastException. A zeroed slot, as Free leaves it, makes FromIntPtr throw
 		// InvalidOperationException.
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	/// <summary>
@@ -112,8 +111,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents Revert(KfaLicenseTransformEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	/// <summary>
@@ -131,8 +129,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.IIpmBriefStateEvents Revert(IpmBriefStateEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.IIpmBriefStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.IIpmBriefStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(IpmBriefStateEventsPtr* l)
@@ -167,8 +164,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.Licensing.ILicenseChangedEvents Revert(LicenseChangedEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.Licensing.ILicenseChangedEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.Licensing.ILicenseChangedEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(LicenseChangedEventsPtr* l)
@@ -204,8 +200,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseManagerEvents Revert(LicenseManagerEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseManagerEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseManagerEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(LicenseManagerEventsPtr* l)
@@ -232,8 +227,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.IAcceptanceFactChangedEvent Revert(AcceptanceFactChangedEventPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.IAcceptanceFactChangedEvent)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.IAcceptanceFactChangedEvent)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(AcceptanceFactChangedEventPtr* l)
@@ -253,8 +247,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback Revert(UrlFeedbackIface* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	[SecurityCritical]
@@ -328,8 +321,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IReportsWriterEvents Revert(ReportsWriterEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IReportsWriterEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IReportsWriterEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	/// <summary>
@@ -415,8 +407,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback Revert(SendFilesCallbackIface* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	[SecurityCritical]
@@ -455,8 +446,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskStateEvents Revert(MonitoringTaskStateEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(MonitoringTaskStateEventsPtr* l)
@@ -470,8 +460,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskConfigEvents Revert(MonitoringTaskConfigEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskConfigEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskConfigEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(MonitoringTaskConfigEventsPtr* l)
@@ -498,8 +487,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEvents Revert(OnDemandTaskConfigEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(OnDemandTaskConfigEventsPtr* l)
@@ -513,8 +501,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEvents Revert(OnDemandTaskStateEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(OnDemandTaskStateEventsPtr* l)
@@ -587,8 +574,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier Revert(SettingsModifierIface* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	[SecurityCritical]
@@ -639,8 +625,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ILicenseStateEvents Revert(LicenseStateEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ILicenseStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ILicenseStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(LicenseStateEventsPtr* l)
@@ -654,8 +639,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.Facade.IProfileStatisticsMonitorEvents Revert(ProfileStatisticsMonitorEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Facade.IProfileStatisticsMonitorEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Product.Facade.IProfileStatisticsMonitorEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(ProfileStatisticsMonitorEventsPtr* l)
@@ -669,8 +653,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.DiskEncryption.Facade.IFdePasswordRequestEvents Revert(FdePasswordRequestEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.DiskEncryption.Facade.IFdePasswordRequestEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Product.DiskEncryption.Facade.IFdePasswordRequestEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(FdePasswordRequestEventsPtr* l)
@@ -697,8 +680,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.FileEncryption.IPortableModeRequests Revert(PortableModeRequestsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.FileEncryption.IPortableModeRequests)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.FileEncryption.IPortableModeRequests)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(PortableModeRequestsPtr* l)
@@ -748,8 +730,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray.ICryptoArchiveEvents Revert(CryptoArchiveEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray.ICryptoArchiveEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray.ICryptoArchiveEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(CryptoArchiveEventsPtr* l)
@@ -763,8 +744,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IRemovableDriveEncryptionEvents Revert(RemovableDriveEncryptionEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IRemovableDriveEncryptionEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IRemovableDriveEncryptionEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(RemovableDriveEncryptionEventsPtr* l)
@@ -778,8 +758,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IChallengeResponseFacadeEvents Revert(ChallengeResponseFacadeEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IChallengeResponseFacadeEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IChallengeResponseFacadeEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(ChallengeResponseFacadeEventsPtr* l)
@@ -793,8 +772,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.IPersonalCloudStatusEvents Revert(PersonalCloudStatusEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.IPersonalCloudStatusEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Product.IPersonalCloudStatusEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(PersonalCloudStatusEventsPtr* l)
@@ -808,8 +786,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.Update.IRollbackAvailabilityEvents Revert(RollbackAvailabilityEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Update.IRollbackAvailabilityEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Product.Update.IRollbackAvailabilityEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(RollbackAvailabilityEventsPtr* l)
@@ -823,8 +800,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.Ztna.IRaVpnTaskEvents Revert(RaVpnTaskEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Ztna.IRaVpnTaskEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Product.Ztna.IRaVpnTaskEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(RaVpnTaskEventsPtr* l)
@@ -838,8 +814,7 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.ISafeKidsIntegrationDispositionEvents Revert(SafeKidsIntegrationDispositionEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.ISafeKidsIntegrationDispositionEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.ISafeKidsIntegrationDispositionEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(SafeKidsIntegrationDispositionEventsPtr* l)
@@ -870,7 +845,6 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.IKlProductCompatibilityEvents Revert(ProductCompatibilityEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.IKlProductCompatibilityEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.IKlProductCompatibilityEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 }
