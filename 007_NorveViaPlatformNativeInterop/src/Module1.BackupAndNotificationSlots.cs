@@ -35,8 +35,7 @@ internal partial class Module1
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
         // A handle allocated but not yet set has a null target, and this cast passes the null
         // through to the caller. A target of another type throws InvalidCastException.
-        global::NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents p = (global::NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents)handle!.Target;
     }
 
     /// <summary>
@@ -85,8 +84,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.UiExecutor.IUIActionExecutor p = (global::NorveVia.Platform.NativeInterop.Eka.UiExecutor.IUIActionExecutor)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.UiExecutor.IUIActionExecutor)handle!.Target;
     }
 
     /// <summary>
@@ -206,8 +204,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawlerCallback p = (global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawlerCallback)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Backup.PathCrawler.ILocalFilesCrawlerCallback)handle!.Target;
     }
 
     /// <summary>
@@ -250,8 +247,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskCallback p = (global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskCallback)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Backup.Facade.HdhmTask.IBackupTaskCallback)handle!.Target;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough]
@@ -318,8 +314,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor.IDriveHealthMonitorEvents p = (global::NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor.IDriveHealthMonitorEvents)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor.IDriveHealthMonitorEvents)handle!.Target;
     }
 
     /// <summary>
@@ -369,8 +364,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEvents p = (global::NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEvents)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEvents)handle!.Target;
     }
 
     /// <summary>
@@ -420,8 +414,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.Klif.SecureTouch.ISecureTouchHandler p = (global::NorveVia.Platform.NativeInterop.Eka.Klif.SecureTouch.ISecureTouchHandler)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Klif.SecureTouch.ISecureTouchHandler)handle!.Target;
     }
 
     /// <summary>
@@ -465,8 +458,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ISsoRequestResult p = (global::NorveVia.Platform.NativeInterop.Eka.Bl.ISsoRequestResult)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Bl.ISsoRequestResult)handle!.Target;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough]
@@ -506,8 +498,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.IInternetStateEvents p = (global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.IInternetStateEvents)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.IInternetStateEvents)handle!.Target;
     }
 
     /// <summary>
@@ -528,8 +519,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.INetworkStateEvents p = (global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.INetworkStateEvents)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.INetworkStateEvents)handle!.Target;
     }
 
     /// <summary>
@@ -547,8 +537,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IGuiRestartControlEvents p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IGuiRestartControlEvents)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IGuiRestartControlEvents)handle!.Target;
     }
 
     internal static unsafe void FreeGuiRestartControlEvents(global::NorveVia.UI.Clr.ClrRecord46* l)
@@ -563,8 +552,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmUserPreferencesEvents p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmUserPreferencesEvents)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmUserPreferencesEvents)handle!.Target;
     }
 
     internal static unsafe void FreeIpmUserPreferencesEvents(global::NorveVia.UI.Clr.ClrRecord52* l)
@@ -593,8 +581,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.IBasesGracePeriodEvents p = (global::NorveVia.Platform.NativeInterop.Eka.Bl.IBasesGracePeriodEvents)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Bl.IBasesGracePeriodEvents)handle!.Target;
     }
 
     internal static unsafe void FreeBasesGracePeriodEvents(global::NorveVia.UI.Clr.NativeGaugeState* l)
@@ -637,8 +624,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IShowNewsNotificationsEvents p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IShowNewsNotificationsEvents)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IShowNewsNotificationsEvents)handle!.Target;
     }
 
     internal static unsafe void FreeShowNewsNotificationsEvents(global::NorveVia.UI.Clr.ClrRecord41* l)
@@ -653,8 +639,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.Tracer.ITracerEvents p = (global::NorveVia.Platform.NativeInterop.Eka.Tracer.ITracerEvents)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Tracer.ITracerEvents)handle!.Target;
     }
 
     internal static unsafe void FreeTracerEvents(global::NorveVia.UI.Clr.ClrRecord57* l)
@@ -669,8 +654,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IErrorReportNotifications p = (global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IErrorReportNotifications)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IErrorReportNotifications)handle!.Target;
     }
 
     internal static unsafe void FreeErrorReportNotifications(global::NorveVia.UI.Clr.NativeOffsetState* l)
@@ -685,8 +669,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IProductUpdateNotifications p = (global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IProductUpdateNotifications)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IProductUpdateNotifications)handle!.Target;
     }
 
     internal static unsafe void FreeProductUpdateNotifications(global::NorveVia.UI.Clr.NativeExtentState* l)
@@ -715,8 +698,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductInstallationStateEvents p = (global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductInstallationStateEvents)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductInstallationStateEvents)handle!.Target;
     }
 
     internal static unsafe void FreeProductInstallationStateEvents(global::NorveVia.UI.Clr.NativeTintState* l)
@@ -735,8 +717,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver)handle!.Target;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough]
@@ -776,8 +757,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback)handle!.Target;
     }
 
     [global::System.Diagnostics.DebuggerStepThrough]
@@ -817,8 +797,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.Ipm.IExtendLicenseContentAsyncCallback p = (global::NorveVia.Platform.NativeInterop.Eka.Ipm.IExtendLicenseContentAsyncCallback)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.Ipm.IExtendLicenseContentAsyncCallback)handle!.Target;
     }
 
     [global::System.Security.SecurityCritical]
@@ -854,8 +833,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProductFeatureProviderEvent p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProductFeatureProviderEvent)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProductFeatureProviderEvent)handle!.Target;
     }
 
     internal static unsafe void FreeProductFeatureProviderEvent(global::NorveVia.UI.Clr.ClrRecord47* l)
@@ -884,8 +862,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollectorEvents p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollectorEvents)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollectorEvents)handle!.Target;
     }
 
     internal static unsafe void FreeSupportInfoCollectorEvents(global::NorveVia.UI.Clr.ClrRecord54* l)
@@ -918,8 +895,7 @@ internal partial class Module1
     {
         global::System.IntPtr handleValue = new global::System.IntPtr(*(long*)l);
         global::System.Runtime.InteropServices.GCHandle handle = (global::System.Runtime.InteropServices.GCHandle)handleValue;
-        global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentAsyncCallback p = (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentAsyncCallback)handle!.Target;
-        return p;
+        return (global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentAsyncCallback)handle!.Target;
     }
 
     [global::System.Security.SecurityCritical]
