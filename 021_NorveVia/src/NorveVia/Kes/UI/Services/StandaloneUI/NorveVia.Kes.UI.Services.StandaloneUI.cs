@@ -27,9 +27,9 @@ internal class StandaloneUiRemotingConnector : IStandaloneUiRemotingConnector
     public virtual unsafe StandaloneUIRemoteConnectionResult ConnectToRemoteHost(string hostName, string userName, SecureString password)
     {
         NetworkCredential networkCredential = new NetworkCredential(string.Empty, password);
-        string password2 = networkCredential.Password;
+        string plainPassword = networkCredential.Password;
 
-        string[] newArguments = new[] { "-connect", "-host", hostName, "-user", userName, "-password", password2 };
+        string[] newArguments = new[] { "-connect", "-host", hostName, "-user", userName, "-password", plainPassword };
         Process.Start(Process.GetCurrentProcess().MainModule.FileName, newArguments);
         Module1.TerminateProcess(Module1.GetCurrentProcess(), 0u);
         GC.KeepAlive(this);
