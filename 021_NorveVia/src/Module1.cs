@@ -871,8 +871,7 @@ internal unsafe partial class Module1
     {
         IntPtr T = new IntPtr(a->m_handle);
         GCHandle handle = (GCHandle)T;
-        NorveVia.Kis.UI.Services.PragueMessageDispatcher target = (NorveVia.Kis.UI.Services.PragueMessageDispatcher)handle.Target;
-        return target;
+        return (NorveVia.Kis.UI.Services.PragueMessageDispatcher)handle.Target;
     }
 
     /// <summary>
@@ -988,16 +987,14 @@ internal unsafe partial class Module1
     {
         IntPtr T = new IntPtr(a->m_handle);
         GCHandle handle = (GCHandle)T;
-        Action<NorveVia.Kis.UI.Services.AlertBlocker> target = (Action<NorveVia.Kis.UI.Services.AlertBlocker>)handle.Target;
-        return target;
+        return (Action<NorveVia.Kis.UI.Services.AlertBlocker>)handle.Target;
     }
 
     internal static NorveVia.Kis.UI.Services.AlertBlocker GetAlertBlocker(NorveVia.UI.Clr.nq* a)
     {
         IntPtr T = new IntPtr(a->m_handle);
         GCHandle handle = (GCHandle)T;
-        NorveVia.Kis.UI.Services.AlertBlocker target = (NorveVia.Kis.UI.Services.AlertBlocker)handle.Target;
-        return target;
+        return (NorveVia.Kis.UI.Services.AlertBlocker)handle.Target;
     }
 
     [SecuritySafeCritical]
@@ -1005,16 +1002,14 @@ internal unsafe partial class Module1
     {
         IntPtr T = new IntPtr(a->m_handle);
         GCHandle handle = (GCHandle)T;
-        Action<NorveVia.Kis.UI.Services.StorageDeviceEvents> target = (Action<NorveVia.Kis.UI.Services.StorageDeviceEvents>)handle.Target;
-        return target;
+        return (Action<NorveVia.Kis.UI.Services.StorageDeviceEvents>)handle.Target;
     }
 
     internal static NorveVia.Kis.UI.Services.StorageDeviceEvents GetStorageDeviceEvents(NorveVia.UI.Clr.nt* a)
     {
         IntPtr T = new IntPtr(a->m_handle);
         GCHandle handle = (GCHandle)T;
-        NorveVia.Kis.UI.Services.StorageDeviceEvents target = (NorveVia.Kis.UI.Services.StorageDeviceEvents)handle.Target;
-        return target;
+        return (NorveVia.Kis.UI.Services.StorageDeviceEvents)handle.Target;
     }
 
     internal static hr CloseHandleResult(void* h) { return (CloseHandle(h)) != 0 ? (0) : (ConvertWin32ErrorToHResult(GetLastError())); }
@@ -1409,8 +1404,7 @@ internal unsafe partial class Module1
     {
         IntPtr T = new IntPtr(a->m_handle);
         GCHandle handle = (GCHandle)T;
-        string target = (string)handle.Target;
-        return target;
+        return (string)handle.Target;
     }
 
     [DebuggerStepThrough]
