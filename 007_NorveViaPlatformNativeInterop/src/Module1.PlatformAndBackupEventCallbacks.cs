@@ -42,7 +42,7 @@ internal partial class Module1
             // the exception policy call returned. This code differs from the not-processed code,
             // so a handler that failed and one that declined the event give different results.
             // Every handler below ends the same way.
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe void init(NativeInterop.Eka.Tracer.TracerEventsStub* _this, NativeInterop.Eka.Tracer.ITracerEvents listener) 
@@ -76,7 +76,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe void init(NativeInterop.Eka.ProductPlatform.Bl.ShowNewsNotificationsEventsStub* _this, NativeInterop.Eka.ProductPlatform.Bl.IShowNewsNotificationsEvents listener) 
@@ -106,7 +106,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe void init(NativeInterop.Eka.Bl.BasesGracePeriodEventsStub* _this, NativeInterop.Eka.Bl.IBasesGracePeriodEvents listener) 
@@ -135,7 +135,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe void init(NativeInterop.Eka.ProductPlatform.Ipm.IpmUserPreferencesEventsStub* _this, NativeInterop.Eka.ProductPlatform.Ipm.IIpmUserPreferencesEvents listener) 
@@ -165,7 +165,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 OnIpmContentReadExpirationChanged(NativeInterop.Eka.ProductPlatform.Ipm.IpmUserPreferencesEventsStub* _this, datetime_t* nextReadExpiration) 
@@ -191,7 +191,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe void init(NativeInterop.Eka.ProductPlatform.GuiRestartControlEventsStub* _this, NativeInterop.Eka.ProductPlatform.IGuiRestartControlEvents listener) 
@@ -217,7 +217,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe void init(NativeInterop.Eka.NetworkStateProvider.NetworkStateEventsStub* _this, NativeInterop.Eka.NetworkStateProvider.INetworkStateEvents listener) 
@@ -247,7 +247,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe void init(NativeInterop.Eka.NetworkStateProvider.InternetStateEventsStub* _this, NativeInterop.Eka.NetworkStateProvider.IInternetStateEvents listener) 
@@ -273,7 +273,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 OnResult(NativeInterop.Eka.Bl.SsoRequestResultStub* _this, eka.types.avv* ssoProviders) 
@@ -297,7 +297,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -321,7 +321,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe void init(NativeInterop.Eka.Bl.NotificationCenter.NotificationsProviderEventsStub* _this, NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEvents listener) 
@@ -356,7 +356,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe void init(NativeInterop.Eka.Bl.DriveHealthMonitor.DriveHealthMonitorEventsStub* _this, NativeInterop.Eka.Bl.DriveHealthMonitor.IDriveHealthMonitorEvents listener) 
@@ -387,7 +387,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -411,7 +411,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 DriveDisconnected(NativeInterop.Eka.Bl.DriveHealthMonitor.DriveHealthMonitorEventsStub* _this, eka.types.fb* id) 
@@ -431,7 +431,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 DriveCacheStateChanged(NativeInterop.Eka.Bl.DriveHealthMonitor.DriveHealthMonitorEventsStub* _this, eka.ark* cacheState) 
@@ -453,7 +453,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -479,7 +479,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 StatisticsChanged(NativeInterop.Eka.Backup.Facade.HdhmTask.BackupTaskCallbackStub* _this, backup.oneshot_backup_task.BackupTaskStatistics* statistics) 
@@ -499,7 +499,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -523,7 +523,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 BackupCompleted(NativeInterop.Eka.Backup.Facade.HdhmTask.BackupTaskCallbackStub* _this, ulong itemId) 
@@ -543,7 +543,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -567,7 +567,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 Execute(NativeInterop.Eka.UiExecutor.UIActionExecutorStub* _this, eka.ck* uiAction) 
@@ -598,7 +598,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe void init(NativeInterop.Eka.Backup.DraftBackupTaskProviderEventsStub* _this, NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents listener) 
@@ -628,7 +628,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 OnDraftUpdated(NativeInterop.Eka.Backup.DraftBackupTaskProviderEventsStub* _this, backup.DraftBackupTaskInfo* draftInfo) 
@@ -648,7 +648,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -672,7 +672,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe void init(NativeInterop.Eka.Backup.StorageManagerEventsStub* _this, NativeInterop.Eka.Backup.IStorageManagerEvents listener) 
