@@ -42,7 +42,7 @@ internal partial class Module1
         
         // Reached only when the handler threw. This negative code is the only error result these
         // methods produce.
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     /// <summary>
@@ -67,7 +67,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     /// <summary>
@@ -104,7 +104,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetIgnoredUpdateRegistryEventsPtr(IgnoredUpdateRegistryEventsStub* stub, IIgnoredUpdateRegistryEvents @object)
@@ -136,7 +136,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ProductRemoved(IgnoredUpdateRegistryEventsStub* stub, uint productId)
@@ -157,7 +157,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetOutdatedProductRegistryEventsPtr(OutdatedProductRegistryEventsStub* stub, IOutdatedProductRegistryEvents @object)
@@ -186,7 +186,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ProductChanged(OutdatedProductRegistryEventsStub* stub, antimalware.patch_management.ProductStatusChange *change)
@@ -207,7 +207,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ProductRemoved(OutdatedProductRegistryEventsStub* stub, uint productId)
@@ -228,7 +228,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetExtendedUpdateStatusEventsPtr(ExtendedUpdateStatusEventsStub* stub, IExtendedUpdateStatusEvents @object)
@@ -255,7 +255,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ProductChanged(ExtendedUpdateStatusEventsStub* stub, bl.vulnerability_prevention.ExtendedUpdateStatusChange *change)
@@ -276,7 +276,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ProductRemoved(ExtendedUpdateStatusEventsStub* stub, uint product)
@@ -297,7 +297,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int UpdateCanceled(ExtendedUpdateStatusEventsStub* stub, uint product)
@@ -318,7 +318,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     /// <summary>
@@ -343,7 +343,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetHomeNetworkManagerEventsPtr(HomeNetworkManagerEventsStub* stub, IHomeNetworkManagerEvents @object)
@@ -374,7 +374,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetHomeDeviceRegistryEventsPtr(HomeDeviceRegistryEventsStub* stub, IHomeDeviceRegistryEvents @object)
@@ -405,7 +405,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int DeviceRemoved(HomeDeviceRegistryEventsStub *stub, bl.home_device_protection.DeviceInformation *devcie)
@@ -426,7 +426,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int DeviceChanged(HomeDeviceRegistryEventsStub *stub, bl.home_device_protection.DeviceInformation *devcie)
@@ -447,7 +447,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetHomeDeviceSearcherEventsPtr(HomeDeviceSearcherEventsStub* stub, IHomeDeviceSearcherEvents @object)
@@ -477,7 +477,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetWirelessWeakSettingsEventsPtr(WirelessWeakSettingsEventsStub* stub, IWirelessWeakSettingsEvents @object)
@@ -504,7 +504,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetOpenPortsScannerEventsPtr(OpenPortsScannerEventsStub* stub, IOpenPortsScannerEvents @object)
@@ -534,7 +534,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     /// <summary>
@@ -560,7 +560,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ResourcesChanged(ApplicationControlSessionCallbackStub* stub, eka.types.ResourceChanges *changes)
@@ -582,7 +582,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int RulesChanged(ApplicationControlSessionCallbackStub* stub, eka.types.RuleChanges *changes)
@@ -604,7 +604,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int FirewallRulesChanged(ApplicationControlSessionCallbackStub* stub, eka.types.FirewallRuleChanges *changes)
@@ -626,7 +626,7 @@ internal partial class Module1
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 #pragma warning restore 1591
 }
