@@ -62,7 +62,7 @@ return (int)(__return_value__ ? 0 : 1);
         }
         // Reached only after the exception policy has handled a handler exception and returned.
         // Native callers get this fixed code instead of a managed exception crossing the boundary.
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetLargeFilesUpdateEventsTarget(
@@ -91,7 +91,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int KisUiControlNavigate(
@@ -119,7 +119,7 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ExecutionControllerCancel(
@@ -140,7 +140,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ExecuteFromUiExecuteAsync(
@@ -166,7 +166,7 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ExecuteFromUiAllowSetForegroundWindow(
@@ -192,7 +192,7 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetUcpAccountInfoChangedEventTarget(
@@ -224,7 +224,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetIpmNewsEventsTarget(
@@ -250,7 +250,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int MasterLicenseDowngradedStartScenario(
@@ -273,7 +273,7 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int MasterLicenseDowngradedCancel(
@@ -295,7 +295,7 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int CertificateViewLauncherShowProperties(
@@ -325,7 +325,7 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetFilteredTaskEventsTarget(
@@ -358,7 +358,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int OnFaviconDownloadComplete(
@@ -384,7 +384,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int OnChooseFavicon(
@@ -418,7 +418,7 @@ chosenFavicon_n_ = chosenFavicon_n;
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int OnFaviconDownloadError(
@@ -438,7 +438,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     /// <summary>
@@ -482,7 +482,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int UpdateTaskConfiguration(
@@ -512,7 +512,7 @@ configuration_n_ = configuration_n;
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int TaskConfigurationUpdateRequestCompleted(
@@ -533,7 +533,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int UpdateTaskConfigurationPragueAdHoc(
@@ -558,7 +558,7 @@ configuration_n_ = configuration_n;
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int TaskConfigurationPragueAdHocUpdateRequestCompleted(
@@ -579,7 +579,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int UpdateTaskSettings(
@@ -608,7 +608,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int TaskSettingsUpdateRequestCompleted(
@@ -629,7 +629,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetTaskStateEventsTarget(
@@ -669,7 +669,7 @@ return (int)(__return_value__ ? 0 : 1);
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int HybridActivationStartScenario(
@@ -697,7 +697,7 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
         }
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetABTestEventsTarget(
