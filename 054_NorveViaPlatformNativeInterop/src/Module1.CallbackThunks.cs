@@ -56,7 +56,7 @@ internal partial class Module1
             }
             // Reached only after a handler threw. The handler's exception becomes this fixed
             // negative failure code, which is distinct from both 0 and 1.
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::ProductPlatform::Ipm::IpmNewsEventsStub
@@ -84,7 +84,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::ProductPlatform::Bl::ShowNewsNotificationsEventsStub
@@ -113,7 +113,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::Bl::LoginByActivationCodeCallbackStub
@@ -138,7 +138,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::Bl::UcpFacadeCallbackStub
@@ -178,7 +178,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe int LoginToAnotherAccountByActivationCodeSuccessfullyThunk(UcpFacadeCallbackStub* stub, eka.types.AccountName* accountName)
@@ -196,7 +196,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::Bl::DeanonymizationResultCallbackStub
@@ -236,7 +236,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe int DeanonymizationSuccessThunk(DeanonymizationResultCallbackStub* stub, eka.types.AccountName* accountName)
@@ -254,7 +254,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::Bl::DeanonymizationByAnonymousIdCallbackStub
@@ -277,7 +277,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::Bl::DeanonymizationEventsStub
@@ -324,7 +324,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe int DeanonymizationFinishedThunk(DeanonymizationEventsStub* stub, int deanonymizationResult)
@@ -342,7 +342,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::Bl::UIViewStateStub
@@ -374,7 +374,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::Bl::WlanAccessLimitationStatusEventsStub
@@ -403,7 +403,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::Bl::Wireless::WirelessNetworkInfoEventsStub
@@ -428,7 +428,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe int OnNetworkConnectedThunk(WirelessNetworkInfoEventsStub* stub, bl.wireless.WirelessNetworkInfo* networkInfo)
@@ -448,7 +448,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe int OnNetworkReputationChangedThunk(WirelessNetworkInfoEventsStub* stub, bl.wireless.WirelessNetworkInfo* networkInfo)
@@ -466,7 +466,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe int OnNetworkAccessPointChangedThunk(WirelessNetworkInfoEventsStub* stub, bl.wireless.WirelessNetworkInfo* networkInfo)
@@ -484,7 +484,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe int OnNetworkDisconnectedThunk(WirelessNetworkInfoEventsStub* stub, bl.wireless.WirelessNetworkInfo* networkInfo)
@@ -502,7 +502,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::ProductPlatform::BalloonQueueEventsStub
@@ -527,7 +527,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -549,7 +549,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::ProductPlatform::FeatureFlagsEventsStub
@@ -574,7 +574,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::ProductPlatform::GuiRestartControlEventsStub
@@ -602,7 +602,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::ProductPlatform::UINotificationQueueEventsStub
@@ -627,7 +627,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -651,7 +651,7 @@ internal partial class Module1
             {
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler.Invoke(exception);
             }
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
         #endregion
         #region NorveVia::Platform::NativeInterop::Eka::ProductPlatform::AggregatedAgreementsEventsStub
