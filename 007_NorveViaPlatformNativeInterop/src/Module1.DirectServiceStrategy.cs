@@ -12,19 +12,19 @@ internal partial class Module1
     internal static unsafe extern void NativeDirectServiceStrategy(global::eka.DirectServiceStrategy* p0);
     internal static unsafe EkaStruct GetEkaStruct(IStructHolder holder, void* ptr, uint id)
     {
-        EkaStruct l = null;
-        if (NorveVia.Platform.NativeInterop.ContructFactory.CreateStructObject(holder, ptr, id, ref l))
+        EkaStruct result = null;
+        if (NorveVia.Platform.NativeInterop.ContructFactory.CreateStructObject(holder, ptr, id, ref result))
         {
-            return l;
+            return result;
         }
         // Reached only when the lookup reports failure; the message carries the id in hex, e.g. id
         // 4660 reads "struct with id 0x1234".
         throw new NotSupportedException(string.Format("struct with id 0x{0:X}", id));
     }
-    internal static unsafe void ProcessStrategyHandle(StrategyHandle* l)
+    internal static unsafe void ProcessStrategyHandle(StrategyHandle* handle)
     {
         // The handle pointer is reinterpreted as DirectServiceStrategy* without conversion, so
         // both types must share one native layout.
-        NativeDirectServiceStrategy((global::eka.DirectServiceStrategy*)l);
+        NativeDirectServiceStrategy((global::eka.DirectServiceStrategy*)handle);
     }
 }
