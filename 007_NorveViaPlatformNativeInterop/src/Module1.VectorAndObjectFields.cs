@@ -51,18 +51,18 @@ internal partial class Module1
       throw new ArgumentException("failed: sizeof(T) <= size");
     // Field address is object base plus offset. For example, base 0x1000 and offset 0x20 give
     // 0x1020.
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
     // The descriptor is looked up by address, not by name or index. The offset therefore has to
     // match the address of a described field.
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     // A null descriptor throws here, so no wrapper is built over a field that has no descriptor.
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
     // The wrapper gets a field reference that carries the parent holder. Its second argument is
     // the 32-bit value at byte 28 of the field info, read while that pointer is still in hand.
-    VectorOfStructsWrapper<Vulnerability> structsWrapper = new VectorOfStructsWrapper<Vulnerability>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<Vulnerability> structsWrapper = new VectorOfStructsWrapper<Vulnerability>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     // Keeps holder reachable until the native pointers above have been used. Without this, the GC
-    // could collect holder, and run any finalizer it has, while p1 still points into its object.
+    // could collect holder, and run any finalizer it has, while fieldAddress still points into its object.
     GC.KeepAlive((object) holder);
     return (IExtendedList<Vulnerability>) structsWrapper;
   }
@@ -78,11 +78,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<ARPWatch> structsWrapper = new VectorOfStructsWrapper<ARPWatch>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<ARPWatch> structsWrapper = new VectorOfStructsWrapper<ARPWatch>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<ARPWatch>) structsWrapper;
   }
@@ -98,11 +98,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<NetAdapter> structsWrapper = new VectorOfStructsWrapper<NetAdapter>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<NetAdapter> structsWrapper = new VectorOfStructsWrapper<NetAdapter>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<NetAdapter>) structsWrapper;
   }
@@ -118,11 +118,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<NetZone> structsWrapper = new VectorOfStructsWrapper<NetZone>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<NetZone> structsWrapper = new VectorOfStructsWrapper<NetZone>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<NetZone>) structsWrapper;
   }
@@ -213,11 +213,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<MAC> structsWrapper = new VectorOfStructsWrapper<MAC>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<MAC> structsWrapper = new VectorOfStructsWrapper<MAC>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<MAC>) structsWrapper;
   }
@@ -233,11 +233,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<SeverityAddresses> structsWrapper = new VectorOfStructsWrapper<SeverityAddresses>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<SeverityAddresses> structsWrapper = new VectorOfStructsWrapper<SeverityAddresses>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<SeverityAddresses>) structsWrapper;
   }
@@ -254,11 +254,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<ZoneAddresses> structsWrapper = new VectorOfStructsWrapper<ZoneAddresses>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<ZoneAddresses> structsWrapper = new VectorOfStructsWrapper<ZoneAddresses>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<ZoneAddresses>) structsWrapper;
   }
@@ -274,11 +274,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<IpMaskRange> structsWrapper = new VectorOfStructsWrapper<IpMaskRange>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<IpMaskRange> structsWrapper = new VectorOfStructsWrapper<IpMaskRange>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<IpMaskRange>) structsWrapper;
   }
@@ -294,11 +294,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<IP> structsWrapper = new VectorOfStructsWrapper<IP>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<IP> structsWrapper = new VectorOfStructsWrapper<IP>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<IP>) structsWrapper;
   }
@@ -344,11 +344,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<IpMask> structsWrapper = new VectorOfStructsWrapper<IpMask>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<IpMask> structsWrapper = new VectorOfStructsWrapper<IpMask>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<IpMask>) structsWrapper;
   }
@@ -364,11 +364,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<HardDriveHealthVolumeInformation> structsWrapper = new VectorOfStructsWrapper<HardDriveHealthVolumeInformation>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<HardDriveHealthVolumeInformation> structsWrapper = new VectorOfStructsWrapper<HardDriveHealthVolumeInformation>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<HardDriveHealthVolumeInformation>) structsWrapper;
   }
@@ -384,11 +384,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<HomeDeviceProtectionDeviceInformation> structsWrapper = new VectorOfStructsWrapper<HomeDeviceProtectionDeviceInformation>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<HomeDeviceProtectionDeviceInformation> structsWrapper = new VectorOfStructsWrapper<HomeDeviceProtectionDeviceInformation>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<HomeDeviceProtectionDeviceInformation>) structsWrapper;
   }
@@ -404,11 +404,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<BLAggStatisticsProfile> structsWrapper = new VectorOfStructsWrapper<BLAggStatisticsProfile>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<BLAggStatisticsProfile> structsWrapper = new VectorOfStructsWrapper<BLAggStatisticsProfile>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<BLAggStatisticsProfile>) structsWrapper;
   }
@@ -510,11 +510,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<BLNotifySettings> structsWrapper = new VectorOfStructsWrapper<BLNotifySettings>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<BLNotifySettings> structsWrapper = new VectorOfStructsWrapper<BLNotifySettings>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<BLNotifySettings>) structsWrapper;
   }
@@ -530,11 +530,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<CustomProtectionSettings> structsWrapper = new VectorOfStructsWrapper<CustomProtectionSettings>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<CustomProtectionSettings> structsWrapper = new VectorOfStructsWrapper<CustomProtectionSettings>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<CustomProtectionSettings>) structsWrapper;
   }
@@ -550,11 +550,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<PrincipalAllowedAreas> structsWrapper = new VectorOfStructsWrapper<PrincipalAllowedAreas>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<PrincipalAllowedAreas> structsWrapper = new VectorOfStructsWrapper<PrincipalAllowedAreas>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<PrincipalAllowedAreas>) structsWrapper;
   }
@@ -617,11 +617,11 @@ internal partial class Module1
   {
     if (4UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    void* p1 = (void*) ((IntPtr) holder.GetValue() + (int) offset);
-    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), p1, (eka.SerObjDescriptor*) null);
+    void* fieldAddress = (void*) ((IntPtr) holder.GetValue() + (int) offset);
+    eka.SerObjFieldInfo* serObjFieldInfoPtr = Module1.GetFieldInfo((cSerializable*) holder.GetValue(), fieldAddress, (eka.SerObjDescriptor*) null);
     if ((IntPtr) serObjFieldInfoPtr == (IntPtr) 0)
       throw new ArgumentException("failed: fieldDescriptor");
-    VectorOfStructsWrapper<TaskReportDsc> structsWrapper = new VectorOfStructsWrapper<TaskReportDsc>((IStructHolder) new StructHolderFieldReference(holder, p1), *(int*) ((byte*) serObjFieldInfoPtr + 28));
+    VectorOfStructsWrapper<TaskReportDsc> structsWrapper = new VectorOfStructsWrapper<TaskReportDsc>((IStructHolder) new StructHolderFieldReference(holder, fieldAddress), *(int*) ((byte*) serObjFieldInfoPtr + 28));
     GC.KeepAlive((object) holder);
     return (IExtendedList<TaskReportDsc>) structsWrapper;
   }
