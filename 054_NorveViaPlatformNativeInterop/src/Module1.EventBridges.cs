@@ -230,10 +230,10 @@ internal partial class Module1
             {
                 // The native string is converted before the report type. Both conversions are
                 // inside the try block, so a failure in either one returns the fixed failure code.
-                string p1 = gfw(filesFodlerPath);
+                string folderPath = gfw(filesFodlerPath);
                 var reportType_1 = reportType;
                 NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.ReportType result = hqo(reportType_1);
-                bool d = c.OnErrorReportCreated(result, p1);
+                bool d = c.OnErrorReportCreated(result, folderPath);
                 eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
                 return (int)result_1;
             }
@@ -424,8 +424,8 @@ internal partial class Module1
             {
                 // The account string is converted inside the try block, so a conversion failure
                 // returns the fixed failure code instead of 1.
-                string p1 = gfw(account);
-                bool d = c.OnKnownOtherAccount(p1);
+                string managedAccount = gfw(account);
+                bool d = c.OnKnownOtherAccount(managedAccount);
                 eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
                 return (int)result;
             }

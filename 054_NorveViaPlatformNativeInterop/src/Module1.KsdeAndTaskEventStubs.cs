@@ -57,14 +57,14 @@ internal partial class Module1
       // conversion runs.
       return 1;
     }
-    var param0 = hlp(settings);
+    var managedSettings = hlp(settings);
     try
     {
-      var ret = theObject.UpdateSettings(param0);
+      var ret = theObject.UpdateSettings(managedSettings);
       // The handler may have changed the managed copy, so it is copied back into the native
       // settings. This only happens after UpdateSettings returns without throwing. If the handler
       // throws, the native settings are left as they were.
-      gic(param0, settings);
+      gic(managedSettings, settings);
       // A true answer maps to 0 and false to 1. The native caller reads 0 as success.
       return (int)((global::eka.result_code.RtlSuccessCode)(ret?0 : 1));
     }
@@ -115,12 +115,12 @@ internal partial class Module1
     }
     // The principal id is converted before the try block. A failure in that conversion is
     // therefore not caught by this method's exception handling.
-    var param4 = idi(initiatorPrincipalId);
+    var initiatorPrincipal = idi(initiatorPrincipalId);
     try
     {
       // Both task states are converted with the same hlu call. The initiator is passed through
       // unchanged as a raw uint.
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnTaskStateChanged(hlz(taskDescriptor), hlu(previousState), hlu(currentState), initiator, param4)?0 : 1));
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnTaskStateChanged(hlz(taskDescriptor), hlu(previousState), hlu(currentState), initiator, initiatorPrincipal)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -143,13 +143,13 @@ internal partial class Module1
     {
       return 1;
     }
-    var param3 = idi(initiatorPrincipalId);
+    var initiatorPrincipal = idi(initiatorPrincipalId);
     try
     {
       // The config conversion sits inside the try block, unlike the principal id conversion. An
       // exception from it goes through the exception policy and ends in the fixed failure code.
-      var param2 = hmc(config);
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnTaskSettingsChanged(hlz(taskDescriptor), param2, param3)?0 : 1));
+      var managedConfig = hmc(config);
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnTaskSettingsChanged(hlz(taskDescriptor), managedConfig, initiatorPrincipal)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -176,11 +176,11 @@ internal partial class Module1
     {
       return 1;
     }
-    var param3 = idi(initiatorPrincipalId);
+    var initiatorPrincipal = idi(initiatorPrincipalId);
     try
     {
-      var param2 = hmg(config);
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnTaskSettingsChanged(gfw(taskName), param2, param3)?0 : 1));
+      var managedConfig = hmg(config);
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnTaskSettingsChanged(gfw(taskName), managedConfig, initiatorPrincipal)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -203,10 +203,10 @@ internal partial class Module1
     {
       return 1;
     }
-    var param4 = idi(initiatorPrincipalId);
+    var initiatorPrincipal = idi(initiatorPrincipalId);
     try
     {
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnTaskStateChanged(gfw(taskName), hlu(previousState), hlu(currentState), initiator, param4)?0 : 1));
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnTaskStateChanged(gfw(taskName), hlu(previousState), hlu(currentState), initiator, initiatorPrincipal)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -254,10 +254,10 @@ internal partial class Module1
     {
       return 1;
     }
-    var param0 = idj(features);
+    var managedFeatures = idj(features);
     try
     {
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnAvailableFeaturesChanged(param0)?0 : 1));
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnAvailableFeaturesChanged(managedFeatures)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -281,8 +281,8 @@ internal partial class Module1
       global::NorveVia.Platform.NativeInterop.Eka.ResultCode @in;
       // The navigation target is read directly as its underlying int value and handed to Navigate
       // with no range check.
-      var param0 = *(int*)windowId;
-      @in = theObject.Navigate(param0);
+      var managedWindowId = *(int*)windowId;
+      @in = theObject.Navigate(managedWindowId);
       // Navigate already returns a ResultCode, so its result is passed through as it is. The one
       // exception is eImportPartiallySucceded, which is turned into eFail so the caller never sees
       // a partial-success code from navigation.
@@ -311,10 +311,10 @@ internal partial class Module1
     }
     // The location list is converted outside the try block, so conversion errors are not routed
     // through the exception policy.
-    var param0 = idk(locations);
+    var managedLocations = idk(locations);
     try
     {
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnLocationsChanged(param0)?0 : 1));
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnLocationsChanged(managedLocations)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -334,10 +334,10 @@ internal partial class Module1
     {
       return 1;
     }
-    var param1 = idk(locations);
+    var managedLocations = idk(locations);
     try
     {
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnProfileLocationsChanged(gfw(profile), param1)?0 : 1));
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnProfileLocationsChanged(gfw(profile), managedLocations)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -353,10 +353,10 @@ internal partial class Module1
     {
       return 1;
     }
-    var param0 = idk(locations);
+    var managedLocations = idk(locations);
     try
     {
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnProxyLocationsChanged(param0)?0 : 1));
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnProxyLocationsChanged(managedLocations)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -372,10 +372,10 @@ internal partial class Module1
     {
       return 1;
     }
-    var param0 = idk(locations);
+    var managedLocations = idk(locations);
     try
     {
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnUltraReliableLocationsChanged(param0)?0 : 1));
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnUltraReliableLocationsChanged(managedLocations)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -402,9 +402,9 @@ internal partial class Module1
     {
       // Arguments are converted in reverse order: connection info first, then the old state. All
       // conversions here happen inside the try block.
-      var param1 = hmm(connectionInfo);
-      var param0 = hki(oldState);
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnConnectionStateChanged(param0, param1)?0 : 1));
+      var managedConnectionInfo = hmm(connectionInfo);
+      var managedOldState = hki(oldState);
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnConnectionStateChanged(managedOldState, managedConnectionInfo)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -422,8 +422,8 @@ internal partial class Module1
     }
     try
     {
-      var param0 = hmn(settings);
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.ConnectionRequested(param0)?0 : 1));
+      var managedSettings = hmn(settings);
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.ConnectionRequested(managedSettings)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -441,8 +441,8 @@ internal partial class Module1
     }
     try
     {
-      var param0 = hmo(@event);
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnConnectionEvent(param0)?0 : 1));
+      var managedEvent = hmo(@event);
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnConnectionEvent(managedEvent)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -462,9 +462,9 @@ internal partial class Module1
     {
       // The reconnect info is converted before the connection info. Either conversion failing ends
       // in the fixed failure code.
-      var param1 = hmp(reconnectInfo);
-      var param0 = hmm(connectionInfo);
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnReconnectAttemptCompleted(param0, param1)?0 : 1));
+      var managedReconnectInfo = hmp(reconnectInfo);
+      var managedConnectionInfo = hmm(connectionInfo);
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnReconnectAttemptCompleted(managedConnectionInfo, managedReconnectInfo)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -490,9 +490,9 @@ internal partial class Module1
     try
     {
       // The new licence is converted before the old one, using the same converter for both.
-      var param1 = hmq(newLicense);
-      var param0 = hmq(oldLicense);
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnLicenseChanged(param0, param1)?0 : 1));
+      var managedNewLicense = hmq(newLicense);
+      var managedOldLicense = hmq(oldLicense);
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnLicenseChanged(managedOldLicense, managedNewLicense)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
@@ -517,8 +517,8 @@ internal partial class Module1
     }
     try
     {
-      var param0 = hmr(trafficInfo);
-      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnTrafficChanged(param0)?0 : 1));
+      var managedTrafficInfo = hmr(trafficInfo);
+      return (int)((global::eka.result_code.RtlSuccessCode)(theObject.OnTrafficChanged(managedTrafficInfo)?0 : 1));
     }
     catch (global::System.Exception __ex)
     {
