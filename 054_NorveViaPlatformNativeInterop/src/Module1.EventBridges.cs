@@ -23,10 +23,9 @@ internal partial class Module1
                 return 1;
             try
             {
-                var channelId_1 = channelId;
                 // The channel id conversion happens inside the try block, so a failure while
                 // converting is reported the same way as a failure in the handler.
-                NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ChannelId result = hqe(channelId_1);
+                NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ChannelId result = hqe(channelId);
                 bool f = c.OnChannelEnabled(result, traceLevel);
                 // The mapping is true to 0 and false to 1. Any new bridge should keep this exact
                 // mapping, because native callers compare against these codes.
@@ -52,8 +51,7 @@ internal partial class Module1
                 return 1;
             try
             {
-                var channelId_1 = channelId;
-                bool d = c.OnChannelDisabled(hqe(channelId_1));
+                bool d = c.OnChannelDisabled(hqe(channelId));
                 eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
                 return (int)result;
             }
@@ -99,8 +97,7 @@ internal partial class Module1
                 return 1;
             try
             {
-                var sendError_1 = sendError;
-                bool e = c.OnSendCompleted(hqf(sendError_1));
+                bool e = c.OnSendCompleted(hqf(sendError));
                 eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(e ? 0 : 1);
                 return (int)result;
             }
@@ -142,8 +139,7 @@ internal partial class Module1
                 return 1;
             try
             {
-                var state_1 = state;
-                bool e = c.OnSendStateChanged(hqg(state_1));
+                bool e = c.OnSendStateChanged(hqg(state));
                 eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(e ? 0 : 1);
                 return (int)result;
             }
@@ -166,10 +162,9 @@ internal partial class Module1
             IList<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ReportFile> d = idm(fileList);
             try
             {
-                var reportType_1 = reportType;
                 // The report type is converted inside the try block, unlike the file list above,
                 // so only its failures fall under the exception policy.
-                bool f = c.OnReportingFilesCollected(hlk(reportType_1), d);
+                bool f = c.OnReportingFilesCollected(hlk(reportType), d);
                 eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(f ? 0 : 1);
                 return (int)result;
             }
@@ -231,8 +226,7 @@ internal partial class Module1
                 // The native string is converted before the report type. Both conversions are
                 // inside the try block, so a failure in either one returns the fixed failure code.
                 string folderPath = gfw(filesFodlerPath);
-                var reportType_1 = reportType;
-                NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.ReportType result = hqo(reportType_1);
+                NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.ReportType result = hqo(reportType);
                 bool d = c.OnErrorReportCreated(result, folderPath);
                 eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
                 return (int)result_1;
