@@ -13,18 +13,18 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static NativeStartupHandle* CreateEmptyBssHandle(
             NativeStartupHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // A Normal handle with a null target is allocated on purpose, so native code gets a
             // valid slot first and a listener is attached later through the matching Set method.
             // The handle keeps any later target reachable for the garbage collector until it is
             // freed.
-            egco = GCHandle.Alloc(null);
+            handle = GCHandle.Alloc(null);
             // The handle is stored as a 64-bit integer in the first eight bytes of the native
             // record. ToInt64 widens on a 32-bit process too, so the slot layout does not change
             // with bitness.
-            hEka = (IntPtr)egco;
-            *(long*)(l) = hEka.ToInt64();
+            handleValue = (IntPtr)handle;
+            *(long*)(l) = handleValue.ToInt64();
             // The same pointer comes back so the caller can chain the call. The record now owns a
             // handle that must be released once with the matching Free method.
             return l;
@@ -33,16 +33,16 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.ProductPlatform.Ipm.IContentUpdateNotification GetContentUpdateNotification(
             ClrRecord50* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This reads back the 64-bit value that a Create method wrote into the first eight
             // bytes of the record. The record must not have been freed, or the conversion below
             // fails.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
             // If no listener has been set, Target is null and the cast returns null rather than
             // throwing. A target of another type throws InvalidCastException.
-            return (Eka.ProductPlatform.Ipm.IContentUpdateNotification)egco.Target;
+            return (Eka.ProductPlatform.Ipm.IContentUpdateNotification)handle.Target;
         }
 
         internal unsafe static void FreeContentUpdateHandle(
@@ -51,39 +51,39 @@ using Details = NorveVia.Platform.NativeInterop.Details;
             // The slot must still hold a live handle. Once it has been zeroed, converting
             // IntPtr.Zero to a GCHandle throws InvalidOperationException, so a second Free fails
             // instead of releasing another entry.
-            IntPtr hEka;
-            GCHandle egco;
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
+            IntPtr handleValue;
+            GCHandle handle;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
             // Free releases the handle table entry. The target object becomes collectable unless
             // it is referenced elsewhere.
-            egco.Free();
+            handle.Free();
             *(long*)(l) = 0;
         }
 
         internal unsafe static Eka.ProductPlatform.Licensing.IPrimaryLicenseChangedEvents GetPrimaryLicenseChangedEvents(
             ClrRecord53* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This reads the handle that native code keeps in the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
             // The cast gives null when no target is set and throws if the target has another type.
-            return (Eka.ProductPlatform.Licensing.IPrimaryLicenseChangedEvents)egco.Target;
+            return (Eka.ProductPlatform.Licensing.IPrimaryLicenseChangedEvents)handle.Target;
         }
 
         internal unsafe static void FreePrimaryLicenseHandle(
             ClrRecord53* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The slot must hold a live handle. A repeated call finds zero and throws.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
             // The handle is released here, and the slot is zeroed right after so a stale value is
             // not reused.
-            egco.Free();
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -93,23 +93,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Bl.IProductModeForceActivationChangedEvent GetProductModeForceActivationEvent(
             NativeRibbonState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Bl.IProductModeForceActivationChangedEvent)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Bl.IProductModeForceActivationChangedEvent)handle.Target;
         }
 
         internal unsafe static void FreeForceActivationHandle(
             NativeRibbonState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -119,23 +119,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Bl.UserAccountsCheck.IDetectedCompromisedAccountsStorageEvents GetCompromisedAccountsStorageEvents(
             NativeAlphaState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Bl.UserAccountsCheck.IDetectedCompromisedAccountsStorageEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Bl.UserAccountsCheck.IDetectedCompromisedAccountsStorageEvents)handle.Target;
         }
 
         internal unsafe static void FreeCompromisedAccountsHandle(
             NativeAlphaState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -157,12 +157,12 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Bl.UserAccountsCheck.IRefreshAccountBreachesListener GetRefreshAccountBreachesListener(
             NativeSessionHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // A null target, meaning no listener set yet, gives null here.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Bl.UserAccountsCheck.IRefreshAccountBreachesListener)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Bl.UserAccountsCheck.IRefreshAccountBreachesListener)handle.Target;
         }
 
         [System.Diagnostics.DebuggerStepThrough]
@@ -171,16 +171,16 @@ using Details = NorveVia.Platform.NativeInterop.Details;
             NativeSessionHandle* l,
             Eka.Bl.UserAccountsCheck.IRefreshAccountBreachesListener t)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The record must already hold a handle from CreateEmptyBreachesListenerHandle. A zero
             // slot makes the conversion throw.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
             // This replaces the target of the existing handle and allocates nothing. The previous
             // listener is no longer kept alive by this handle, and passing null clears the slot
             // without freeing it.
-            egco.Target = t;
+            handle.Target = t;
             // The handle value in the record is not changed, so native code holding the record
             // sees the new listener at once.
             return l;
@@ -191,12 +191,12 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static void FreeBreachesListenerHandle(
             NativeSessionHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This must be called exactly once per CreateEmptyBreachesListenerHandle.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -205,13 +205,13 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static NativeSessionHandle* CreateEmptyBreachesListenerHandle(
             NativeSessionHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This creates an empty slot for a refresh listener. SetRefreshAccountBreachesListener
             // fills it and FreeBreachesListenerHandle releases it.
-            egco = GCHandle.Alloc(null);
-            hEka = (IntPtr)egco;
-            *(long*)(l) = hEka.ToInt64();
+            handle = GCHandle.Alloc(null);
+            handleValue = (IntPtr)handle;
+            *(long*)(l) = handleValue.ToInt64();
             return l;
         }
 
@@ -219,12 +219,12 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener GetUserAccountsCheckListener(
             NativeStorageHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // A null target, meaning no listener set yet, gives null here.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener)handle.Target;
         }
 
         [System.Diagnostics.DebuggerStepThrough]
@@ -233,14 +233,14 @@ using Details = NorveVia.Platform.NativeInterop.Details;
             NativeStorageHandle* l,
             Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener t)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The record must already hold a handle from CreateEmptyAccountsCheckHandle.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
             // This replaces the listener in place. Null clears the target but keeps the handle
             // allocated.
-            egco.Target = t;
+            handle.Target = t;
             return l;
         }
 
@@ -249,12 +249,12 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static void FreeAccountsCheckHandle(
             NativeStorageHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This must be called exactly once per CreateEmptyAccountsCheckHandle.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -263,13 +263,13 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static NativeStorageHandle* CreateEmptyAccountsCheckHandle(
             NativeStorageHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This creates an empty slot for a user accounts check listener, used with
             // SetUserAccountsCheckListener and FreeAccountsCheckHandle.
-            egco = GCHandle.Alloc(null);
-            hEka = (IntPtr)egco;
-            *(long*)(l) = hEka.ToInt64();
+            handle = GCHandle.Alloc(null);
+            handleValue = (IntPtr)handle;
+            *(long*)(l) = handleValue.ToInt64();
             return l;
         }
 
@@ -279,23 +279,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Sw.IHeuristicInfoProviderEvents GetHeuristicInfoProviderEvents(
             ClrRecord56* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Sw.IHeuristicInfoProviderEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Sw.IHeuristicInfoProviderEvents)handle.Target;
         }
 
         internal unsafe static void FreeHeuristicInfoHandle(
             ClrRecord56* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -305,23 +305,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Product.Facade.IProductStateEvents GetProductStateEvents(
             ClrRecord26* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Product.Facade.IProductStateEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Product.Facade.IProductStateEvents)handle.Target;
         }
 
         internal unsafe static void FreeProductStateHandle(
             ClrRecord26* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -331,23 +331,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents GetKfaLicenseTransformEvents(
             NativeAnchorState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents)handle.Target;
         }
 
         internal unsafe static void FreeKfaLicenseHandle(
             NativeAnchorState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -357,23 +357,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Bl.IIpmBriefStateEvents GetIpmBriefStateEvents(
             NativeFooterState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Bl.IIpmBriefStateEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Bl.IIpmBriefStateEvents)handle.Target;
         }
 
         internal unsafe static void FreeIpmBriefStateHandle(
             NativeFooterState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -394,23 +394,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Bl.Licensing.ILicenseChangedEvents GetLicenseChangedEvents(
             NativeMarginState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Bl.Licensing.ILicenseChangedEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Bl.Licensing.ILicenseChangedEvents)handle.Target;
         }
 
         internal unsafe static void FreeLicenseChangedHandle(
             NativeMarginState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -442,23 +442,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Bl.ILicenseManagerEvents GetLicenseManagerEvents(
             NativeIconState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Bl.ILicenseManagerEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Bl.ILicenseManagerEvents)handle.Target;
         }
 
         internal unsafe static void FreeLicenseManagerHandle(
             NativeIconState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -479,23 +479,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Licensing.Agreements.IAcceptanceFactChangedEvent GetAcceptanceFactChangedEvent(
             ClrRecord13* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Licensing.Agreements.IAcceptanceFactChangedEvent)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Licensing.Agreements.IAcceptanceFactChangedEvent)handle.Target;
         }
 
         internal unsafe static void FreeAcceptanceFactHandle(
             ClrRecord13* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -503,12 +503,12 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.SafeBanking.UserExperience.IUrlFeedback GetUrlFeedback(
             NativeTrafficHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // A null target, meaning no feedback set yet, gives null here.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.SafeBanking.UserExperience.IUrlFeedback)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.SafeBanking.UserExperience.IUrlFeedback)handle.Target;
         }
 
         [System.Diagnostics.DebuggerStepThrough]
@@ -517,14 +517,14 @@ using Details = NorveVia.Platform.NativeInterop.Details;
             NativeTrafficHandle* l,
             Eka.SafeBanking.UserExperience.IUrlFeedback t)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The record must already hold a handle from CreateEmptyUrlFeedbackHandle.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
             // This swaps the feedback object without reallocating, so the value in the record
             // stays the same.
-            egco.Target = t;
+            handle.Target = t;
             return l;
         }
 
@@ -533,12 +533,12 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static void FreeUrlFeedbackHandle(
             NativeTrafficHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This must be called exactly once per CreateEmptyUrlFeedbackHandle.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -547,12 +547,12 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static NativeTrafficHandle* CreateEmptyUrlFeedbackHandle(
             NativeTrafficHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This creates an empty slot for URL feedback, filled later by SetUrlFeedback.
-            egco = GCHandle.Alloc(null);
-            hEka = (IntPtr)egco;
-            *(long*)(l) = hEka.ToInt64();
+            handle = GCHandle.Alloc(null);
+            handleValue = (IntPtr)handle;
+            *(long*)(l) = handleValue.ToInt64();
             return l;
         }
 
@@ -597,23 +597,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Bl.Reporting.IReportsWriterEvents GetReportsWriterEvents(
             NativeZOrderState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Bl.Reporting.IReportsWriterEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Bl.Reporting.IReportsWriterEvents)handle.Target;
         }
 
         internal unsafe static void FreeReportsWriterHandle(
             NativeZOrderState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -623,46 +623,46 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.AppCore.Facade.IMonitoringTaskStateEvents GetMonitoringTaskStateEvents(
             NativeImageState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.AppCore.Facade.IMonitoringTaskStateEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.AppCore.Facade.IMonitoringTaskStateEvents)handle.Target;
         }
 
         internal unsafe static void FreeMonitoringStateHandle(
             NativeImageState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
         internal unsafe static Eka.AppCore.Facade.IMonitoringTaskConfigEvents GetMonitoringTaskConfigEvents(
             NativeFontState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.AppCore.Facade.IMonitoringTaskConfigEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.AppCore.Facade.IMonitoringTaskConfigEvents)handle.Target;
         }
 
         internal unsafe static void FreeMonitoringConfigHandle(
             NativeFontState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -681,46 +681,46 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.AppCore.Facade.IOnDemandTaskConfigEvents GetOnDemandTaskConfigEvents(
             NativeRegionState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.AppCore.Facade.IOnDemandTaskConfigEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.AppCore.Facade.IOnDemandTaskConfigEvents)handle.Target;
         }
 
         internal unsafe static void FreeOnDemandConfigHandle(
             NativeRegionState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
         internal unsafe static Eka.AppCore.Facade.IOnDemandTaskStateEvents GetOnDemandTaskStateEvents(
             NativePathState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.AppCore.Facade.IOnDemandTaskStateEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.AppCore.Facade.IOnDemandTaskStateEvents)handle.Target;
         }
 
         internal unsafe static void FreeOnDemandStateHandle(
             NativePathState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -795,12 +795,12 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.AppCore.Facade.ISettingsModifier GetSettingsModifier(
             SettingsModifierHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // A null target, meaning no modifier set yet, gives null here.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.AppCore.Facade.ISettingsModifier)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.AppCore.Facade.ISettingsModifier)handle.Target;
         }
 
         [System.Diagnostics.DebuggerStepThrough]
@@ -809,13 +809,13 @@ using Details = NorveVia.Platform.NativeInterop.Details;
             SettingsModifierHandle* l,
             Eka.AppCore.Facade.ISettingsModifier t)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The record must already hold a handle from CreateEmptySettingsModifierHandle.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
             // This replaces the modifier in place. Null clears the target only.
-            egco.Target = t;
+            handle.Target = t;
             return l;
         }
 
@@ -824,12 +824,12 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static void FreeSettingsModifierHandle(
             SettingsModifierHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This must be called exactly once per CreateEmptySettingsModifierHandle.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -838,13 +838,13 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static SettingsModifierHandle* CreateEmptySettingsModifierHandle(
             SettingsModifierHandle* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This creates an empty slot for a settings modifier, filled later by
             // SetSettingsModifier.
-            egco = GCHandle.Alloc(null);
-            hEka = (IntPtr)egco;
-            *(long*)(l) = hEka.ToInt64();
+            handle = GCHandle.Alloc(null);
+            handleValue = (IntPtr)handle;
+            *(long*)(l) = handleValue.ToInt64();
             return l;
         }
 
@@ -890,23 +890,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Bl.ISafeKidsIntegrationDispositionEvents GetSafeKidsIntegrationDispositionEvents(
             NativeGlyphState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Bl.ISafeKidsIntegrationDispositionEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Bl.ISafeKidsIntegrationDispositionEvents)handle.Target;
         }
 
         internal unsafe static void FreeSafeKidsHandle(
             NativeGlyphState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -928,23 +928,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Bl.IKlProductCompatibilityEvents GetKlProductCompatibilityEvents(
             NativeBorderState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Bl.IKlProductCompatibilityEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Bl.IKlProductCompatibilityEvents)handle.Target;
         }
 
         internal unsafe static void FreeProductCompatibilityHandle(
             NativeBorderState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -954,23 +954,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Kis.Ui.IMarketplaceContentEvents GetMarketplaceContentEvents(
             ClrRecord06* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Kis.Ui.IMarketplaceContentEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Kis.Ui.IMarketplaceContentEvents)handle.Target;
         }
 
         internal unsafe static void FreeMarketplaceContentHandle(
             ClrRecord06* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -989,23 +989,23 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Bl.IZalsalioDataShareUpdateEvents GetZalsalioDataShareUpdateEvents(
             NativeShadowState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Bl.IZalsalioDataShareUpdateEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Bl.IZalsalioDataShareUpdateEvents)handle.Target;
         }
 
         internal unsafe static void FreeDataShareUpdateHandle(
             NativeShadowState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
@@ -1048,57 +1048,57 @@ using Details = NorveVia.Platform.NativeInterop.Details;
         internal unsafe static Eka.Kis.Ui.IZalsalioInstallationDetectionEvents GetZalsalioInstallationDetectionEvents(
             ClrRecord02* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Kis.Ui.IZalsalioInstallationDetectionEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Kis.Ui.IZalsalioInstallationDetectionEvents)handle.Target;
         }
 
         internal unsafe static void FreeInstallationDetectionHandle(
             ClrRecord02* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
         internal unsafe static Eka.Kis.Ui.IZalsalioDownloadEvents GetZalsalioDownloadEvents(
             ClrRecord01* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Kis.Ui.IZalsalioDownloadEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Kis.Ui.IZalsalioDownloadEvents)handle.Target;
         }
 
         internal unsafe static void FreeZalsalioDownloadHandle(
             ClrRecord01* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // This throws if the record was already freed and zeroed.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            egco.Free();
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            handle.Free();
             *(long*)(l) = 0;
         }
 
         internal unsafe static Eka.Kis.Ui.IKlProductDownloadEvents GetKlProductDownloadEvents(
             NativeBlurState* l)
         {
-            IntPtr hEka;
-            GCHandle egco;
+            IntPtr handleValue;
+            GCHandle handle;
             // The handle comes from the first eight bytes of the record. A null target gives null.
-            hEka = new IntPtr(*(long*)l);
-            egco = (GCHandle)hEka;
-            return (Eka.Kis.Ui.IKlProductDownloadEvents)egco.Target;
+            handleValue = new IntPtr(*(long*)l);
+            handle = (GCHandle)handleValue;
+            return (Eka.Kis.Ui.IKlProductDownloadEvents)handle.Target;
         }
     };
