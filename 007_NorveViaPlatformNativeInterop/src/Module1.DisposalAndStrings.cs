@@ -87,19 +87,19 @@ internal partial class Module1
 
     internal static System.DateTime FromUnixSeconds(ulong time)
     {
-        var epoh = new System.DateTime(year: 1970, month: 1, day: 1);
+        var epoch = new System.DateTime(year: 1970, month: 1, day: 1);
         // The count of seconds is added from midnight, 1 Jan 1970, with an unspecified DateTime
         // kind. For example, 86400 gives 2 Jan 1970.
-        return epoh.AddSeconds(time);
+        return epoch.AddSeconds(time);
     }
 
     internal static ulong ToUnixSeconds(System.DateTime dateTime)
     {
-        var epoh = new System.DateTime(year: 1970, month: 1, day: 1);
-        var ts = (dateTime - epoh);
+        var epoch = new System.DateTime(year: 1970, month: 1, day: 1);
+        var elapsed = (dateTime - epoch);
         // The cast drops any fractional seconds: 1.9 seconds after the epoch becomes 1. The
         // input's kind is not taken into account.
-        return (ulong)ts.TotalSeconds;
+        return (ulong)elapsed.TotalSeconds;
     }
 
     internal static unsafe string ReadNativeString(NativeLayouts.types.NativeCharBuffer *value)
@@ -198,8 +198,8 @@ internal partial class Module1
     {
         // The length comes from the native string rather than from a terminator, so embedded nulls
         // are kept. A length of 0 gives an empty string.
-        var l_count = GetStdStringLength(_from_obj);
-        return ReadStringWithCount(GetStdStringData(_from_obj), l_count);
+        var length = GetStdStringLength(_from_obj);
+        return ReadStringWithCount(GetStdStringData(_from_obj), length);
     }
 
     internal static unsafe void DisposeBbr(NativeLayouts.Record27 *target)
