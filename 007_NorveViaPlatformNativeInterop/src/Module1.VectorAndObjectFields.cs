@@ -142,10 +142,10 @@ internal partial class Module1
       throw new ArgumentException("failed: sizeof(T) <= size");
     // Field address is offset plus object base. For example, base 0x1000 and offset 0x40 give
     // 0x1040.
-    int int32 = (int) ((int) offset + (nint) holder.GetValue());
+    int fieldAddress = (int) ((int) offset + (nint) holder.GetValue());
     // StructFactory.Create chooses the wrapper for the holder. The cast throws
     // InvalidCastException if the result is not ZoneAddresses.
-    ZoneAddresses structObj = (ZoneAddresses) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, int32));
+    ZoneAddresses structObj = (ZoneAddresses) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, fieldAddress));
     // Keeps holder alive until the wrapper over its field has been created.
     GC.KeepAlive((object) holder);
     return structObj;
@@ -162,8 +162,8 @@ internal partial class Module1
   {
     if (8UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    int int32 = (int) ((int) offset + (nint) holder.GetValue());
-    NetAdapter structObj = (NetAdapter) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, int32));
+    int fieldAddress = (int) ((int) offset + (nint) holder.GetValue());
+    NetAdapter structObj = (NetAdapter) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, fieldAddress));
     GC.KeepAlive((object) holder);
     return structObj;
   }
@@ -179,8 +179,8 @@ internal partial class Module1
   {
     if (8UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    int int32 = (int) ((int) offset + (nint) holder.GetValue());
-    NetZone structObj = (NetZone) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, int32));
+    int fieldAddress = (int) ((int) offset + (nint) holder.GetValue());
+    NetZone structObj = (NetZone) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, fieldAddress));
     GC.KeepAlive((object) holder);
     return structObj;
   }
@@ -196,8 +196,8 @@ internal partial class Module1
   {
     if (8UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    int int32 = (int) ((int) offset + (nint) holder.GetValue());
-    SystemAddresses structObj = (SystemAddresses) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, int32));
+    int fieldAddress = (int) ((int) offset + (nint) holder.GetValue());
+    SystemAddresses structObj = (SystemAddresses) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, fieldAddress));
     GC.KeepAlive((object) holder);
     return structObj;
   }
@@ -310,8 +310,8 @@ internal partial class Module1
   {
     if (8UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    int int32 = (int) ((int) offset + (nint) holder.GetValue());
-    IP structObj = (IP) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, int32));
+    int fieldAddress = (int) ((int) offset + (nint) holder.GetValue());
+    IP structObj = (IP) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, fieldAddress));
     GC.KeepAlive((object) holder);
     return structObj;
   }
@@ -327,8 +327,8 @@ internal partial class Module1
   {
     if (8UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    int int32 = (int) ((int) offset + (nint) holder.GetValue());
-    IpMask structObj = (IpMask) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, int32));
+    int fieldAddress = (int) ((int) offset + (nint) holder.GetValue());
+    IpMask structObj = (IpMask) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, fieldAddress));
     GC.KeepAlive((object) holder);
     return structObj;
   }
@@ -424,8 +424,8 @@ internal partial class Module1
   {
     if (8UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    int int32 = (int) ((int) offset + (nint) holder.GetValue());
-    DndSettings structObj = (DndSettings) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, int32));
+    int fieldAddress = (int) ((int) offset + (nint) holder.GetValue());
+    DndSettings structObj = (DndSettings) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, fieldAddress));
     GC.KeepAlive((object) holder);
     return structObj;
   }
@@ -441,8 +441,8 @@ internal partial class Module1
   {
     if (8UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    int int32 = (int) ((int) offset + (nint) holder.GetValue());
-    BLReportSettings structObj = (BLReportSettings) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, int32));
+    int fieldAddress = (int) ((int) offset + (nint) holder.GetValue());
+    BLReportSettings structObj = (BLReportSettings) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, fieldAddress));
     GC.KeepAlive((object) holder);
     return structObj;
   }
@@ -458,8 +458,8 @@ internal partial class Module1
   {
     if (8UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    int int32 = (int) ((int) offset + (nint) holder.GetValue());
-    ProxySettings structObj = (ProxySettings) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, int32));
+    int fieldAddress = (int) ((int) offset + (nint) holder.GetValue());
+    ProxySettings structObj = (ProxySettings) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, fieldAddress));
     GC.KeepAlive((object) holder);
     return structObj;
   }
@@ -475,8 +475,8 @@ internal partial class Module1
   {
     if (8UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    int int32 = (int) ((int) offset + (nint) holder.GetValue());
-    BLNotifySettings structObj = (BLNotifySettings) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, int32));
+    int fieldAddress = (int) ((int) offset + (nint) holder.GetValue());
+    BLNotifySettings structObj = (BLNotifySettings) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, fieldAddress));
     GC.KeepAlive((object) holder);
     return structObj;
   }
@@ -492,8 +492,8 @@ internal partial class Module1
   {
     if (8UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    int int32 = (int) ((int) offset + (nint) holder.GetValue());
-    PasswordProtectionSettings structObj = (PasswordProtectionSettings) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, int32));
+    int fieldAddress = (int) ((int) offset + (nint) holder.GetValue());
+    PasswordProtectionSettings structObj = (PasswordProtectionSettings) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, fieldAddress));
     GC.KeepAlive((object) holder);
     return structObj;
   }
@@ -638,8 +638,8 @@ internal partial class Module1
   {
     if (8UL > (ulong) size)
       throw new ArgumentException("failed: sizeof(T) <= size");
-    int int32 = (int) ((int) offset + (nint) holder.GetValue());
-    ProfileExList structObj = (ProfileExList) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, int32));
+    int fieldAddress = (int) ((int) offset + (nint) holder.GetValue());
+    ProfileExList structObj = (ProfileExList) StructFactory.Create((IStructHolder) new StructHolderFieldReference(holder, fieldAddress));
     GC.KeepAlive((object) holder);
     return structObj;
   }
