@@ -58,15 +58,15 @@ internal partial class Module1
 	/// </summary>
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe BinaryListener* Override(BinaryListener* l, NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener t)
+	internal static unsafe BinaryListener* Override(BinaryListener* l, NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener listener)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
 		// The explicit conversion goes through GCHandle.FromIntPtr, so a zero slot throws here
 		// before any target is set.
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
 		// Passing null drops the reference but leaves the handle allocated. Only Free releases it.
-		h.Target = t;
-		// Returning l lets the calls nest, as Override(Pass(l), t).
+		handle.Target = listener;
+		// Returning l lets the calls nest, as Override(Pass(l), listener).
 		return l;
 	}
 
@@ -79,10 +79,10 @@ internal partial class Module1
 	internal static unsafe void Free(BinaryListener* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
 		// The handle value was read into handleValue before this call. The slot is cleared only after the
 		// handle is freed, and from then on it can no longer be recovered from the slot.
-		h.Free();
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -97,8 +97,8 @@ internal partial class Module1
 	{
 		// GCHandle.Alloc with one argument makes a normal, strong handle. Whatever Override later
 		// stores stays reachable until Free, even when no managed field refers to it.
-		IntPtr p = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-		*(Int32*)l = (Int32)p.ToPointer();
+		IntPtr handleValue = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+		*(Int32*)l = (Int32)handleValue.ToPointer();
 		// Returns the same pointer so the call can be nested inside Override.
 		return l;
 	}
@@ -121,8 +121,8 @@ internal partial class Module1
 	internal static unsafe void Free(KfaLicenseTransformEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -135,8 +135,8 @@ internal partial class Module1
 	internal static unsafe void Free(IpmBriefStateEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -170,8 +170,8 @@ internal partial class Module1
 	internal static unsafe void Free(LicenseChangedEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -206,8 +206,8 @@ internal partial class Module1
 	internal static unsafe void Free(LicenseManagerEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -233,8 +233,8 @@ internal partial class Module1
 	internal static unsafe void Free(AcceptanceFactChangedEventPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -252,11 +252,11 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe UrlFeedbackIface* Override(UrlFeedbackIface* l, NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback t)
+	internal static unsafe UrlFeedbackIface* Override(UrlFeedbackIface* l, NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback listener)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Target = t;
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Target = listener;
 		return l;
 	}
 
@@ -265,8 +265,8 @@ internal partial class Module1
 	internal static unsafe void Free(UrlFeedbackIface* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -277,8 +277,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe UrlFeedbackIface* Pass(UrlFeedbackIface* l)
 	{
-		IntPtr p = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-		*(Int32*)l = (Int32)p.ToPointer();
+		IntPtr handleValue = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+		*(Int32*)l = (Int32)handleValue.ToPointer();
 		return l;
 	}
 
@@ -331,10 +331,10 @@ internal partial class Module1
 	internal static unsafe void Free(ReportsWriterEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
 		// Because the slot is zeroed after this, a repeated Free or a Revert on the same slot
 		// throws InvalidOperationException.
-		h.Free();
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -347,26 +347,26 @@ internal partial class Module1
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver Revert(FilesCollectionObserverIface* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
+		var listener = (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		// Returns null if Pass created the handle but Override has not yet set a target.
-		return t;
+		return listener;
 	}
 
 	/// <summary>
 	/// Attach the managed instance to the unmanaged context.
 	/// </summary>
 	/// <param name="l">This argument is a pointer to a portion of memory containing the context.</param>
-	/// <param name="t">This argument is an instance of the interface.</param>
+	/// <param name="listener">This argument is an instance of the interface.</param>
 	/// <returns>This function returns <i>l</i>.</returns>
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe FilesCollectionObserverIface* Override(FilesCollectionObserverIface* l, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver t)
+	internal static unsafe FilesCollectionObserverIface* Override(FilesCollectionObserverIface* l, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver listener)
 	{
 		// Throws InvalidOperationException if the slot was never filled by Pass or has already
 		// been freed.
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Target = t;
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Target = listener;
 		return l;
 	}
 
@@ -379,8 +379,8 @@ internal partial class Module1
 	internal static unsafe void Free(FilesCollectionObserverIface* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -394,8 +394,8 @@ internal partial class Module1
 	internal static unsafe FilesCollectionObserverIface* Pass(FilesCollectionObserverIface* l)
 	{
 		// Creates an empty handle. Revert on this slot returns null until Override sets a target.
-		IntPtr p = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-		*(Int32*)l = (Int32)p.ToPointer();
+		IntPtr handleValue = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+		*(Int32*)l = (Int32)handleValue.ToPointer();
 		return l;
 	}
 
@@ -412,11 +412,11 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe SendFilesCallbackIface* Override(SendFilesCallbackIface* l, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback t)
+	internal static unsafe SendFilesCallbackIface* Override(SendFilesCallbackIface* l, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback listener)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Target = t;
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Target = listener;
 		return l;
 	}
 
@@ -425,8 +425,8 @@ internal partial class Module1
 	internal static unsafe void Free(SendFilesCallbackIface* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -434,8 +434,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe SendFilesCallbackIface* Pass(SendFilesCallbackIface* l)
 	{
-		IntPtr p = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-		*(Int32*)l = (Int32)p.ToPointer();
+		IntPtr handleValue = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+		*(Int32*)l = (Int32)handleValue.ToPointer();
 		return l;
 	}
 
@@ -452,8 +452,8 @@ internal partial class Module1
 	internal static unsafe void Free(MonitoringTaskStateEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -466,8 +466,8 @@ internal partial class Module1
 	internal static unsafe void Free(MonitoringTaskConfigEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -493,8 +493,8 @@ internal partial class Module1
 	internal static unsafe void Free(OnDemandTaskConfigEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -507,8 +507,8 @@ internal partial class Module1
 	internal static unsafe void Free(OnDemandTaskStateEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -579,11 +579,11 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe SettingsModifierIface* Override(SettingsModifierIface* l, NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier t)
+	internal static unsafe SettingsModifierIface* Override(SettingsModifierIface* l, NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier listener)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Target = t;
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Target = listener;
 		return l;
 	}
 
@@ -592,8 +592,8 @@ internal partial class Module1
 	internal static unsafe void Free(SettingsModifierIface* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -604,8 +604,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe SettingsModifierIface* Pass(SettingsModifierIface* l)
 	{
-		IntPtr p = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-		*(Int32*)l = (Int32)p.ToPointer();
+		IntPtr handleValue = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+		*(Int32*)l = (Int32)handleValue.ToPointer();
 		return l;
 	}
 
@@ -631,8 +631,8 @@ internal partial class Module1
 	internal static unsafe void Free(LicenseStateEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -645,8 +645,8 @@ internal partial class Module1
 	internal static unsafe void Free(ProfileStatisticsMonitorEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -659,8 +659,8 @@ internal partial class Module1
 	internal static unsafe void Free(FdePasswordRequestEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -686,8 +686,8 @@ internal partial class Module1
 	internal static unsafe void Free(PortableModeRequestsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -736,8 +736,8 @@ internal partial class Module1
 	internal static unsafe void Free(CryptoArchiveEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -750,8 +750,8 @@ internal partial class Module1
 	internal static unsafe void Free(RemovableDriveEncryptionEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -764,8 +764,8 @@ internal partial class Module1
 	internal static unsafe void Free(ChallengeResponseFacadeEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -778,8 +778,8 @@ internal partial class Module1
 	internal static unsafe void Free(PersonalCloudStatusEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -792,8 +792,8 @@ internal partial class Module1
 	internal static unsafe void Free(RollbackAvailabilityEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -806,8 +806,8 @@ internal partial class Module1
 	internal static unsafe void Free(RaVpnTaskEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -820,8 +820,8 @@ internal partial class Module1
 	internal static unsafe void Free(SafeKidsIntegrationDispositionEventsPtr* l)
 	{
 		IntPtr handleValue = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)handleValue;
-		h.Free();
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
