@@ -14,11 +14,11 @@ internal partial class Module1
     {
         // The struct is used only as an address. Its first four bytes are the handle slot, which
         // every reader and writer here accesses as an int.
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
         // After this, nothing is kept alive through the handle, and any getter on this object
         // throws until a new handle is allocated.
-        h.Free();
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -43,9 +43,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IHomeDeviceSearcherEvents qyj(NorveVia.UI.Clr.bax* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IHomeDeviceSearcherEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IHomeDeviceSearcherEvents)(handle.Target);
     }
 
     /// <summary>
@@ -54,9 +54,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void qyk(NorveVia.UI.Clr.bax* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -65,9 +65,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IHomeDeviceRegistryEvents qyl(NorveVia.UI.Clr.bay* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IHomeDeviceRegistryEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IHomeDeviceRegistryEvents)(handle.Target);
     }
 
     /// <summary>
@@ -75,9 +75,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void qym(NorveVia.UI.Clr.bay* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -106,9 +106,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IHomeNetworkManagerEvents qyp(NorveVia.UI.Clr.baz* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IHomeNetworkManagerEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IHomeNetworkManagerEvents)(handle.Target);
     }
 
     /// <summary>
@@ -116,9 +116,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void qyq(NorveVia.UI.Clr.baz* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -137,9 +137,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.VulnerabilityPrevention.IExtendedUpdateStatusEvents qys(NorveVia.UI.Clr.bba* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Bl.VulnerabilityPrevention.IExtendedUpdateStatusEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Bl.VulnerabilityPrevention.IExtendedUpdateStatusEvents)(handle.Target);
     }
 
     /// <summary>
@@ -147,9 +147,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void qyt(NorveVia.UI.Clr.bba* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -168,9 +168,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Antimalware.PatchManagement.IOutdatedProductRegistryEvents qyv(NorveVia.UI.Clr.bbb* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Antimalware.PatchManagement.IOutdatedProductRegistryEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Antimalware.PatchManagement.IOutdatedProductRegistryEvents)(handle.Target);
     }
 
     /// <summary>
@@ -178,9 +178,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void qyw(NorveVia.UI.Clr.bbb* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -189,9 +189,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Antimalware.PatchManagement.IIgnoredUpdateRegistryEvents qyx(NorveVia.UI.Clr.bbe* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Antimalware.PatchManagement.IIgnoredUpdateRegistryEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Antimalware.PatchManagement.IIgnoredUpdateRegistryEvents)(handle.Target);
     }
 
     /// <summary>
@@ -199,9 +199,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void qyy(NorveVia.UI.Clr.bbe* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -240,9 +240,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Antimalware.IThreatEvents qzc(NorveVia.UI.Clr.bbi* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Antimalware.IThreatEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Antimalware.IThreatEvents)(handle.Target);
     }
 
     /// <summary>
@@ -250,9 +250,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void qzd(NorveVia.UI.Clr.bbi* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -294,24 +294,24 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Ksn.Facade.Hips.IFileInfoCallback qzh(bbk* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Ksn.Facade.Hips.IFileInfoCallback)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Ksn.Facade.Hips.IFileInfoCallback)(handle.Target);
     }
 
     /// <summary>
     /// Swaps the target of the existing handle in place, so the slot value is unchanged and native
     /// code holding it reaches the new callback. The slot must hold a handle from qzk. A zero slot
-    /// makes FromIntPtr throw. A null t drops the reference but keeps the handle allocated. Returns
+    /// makes FromIntPtr throw. A null listener drops the reference but keeps the handle allocated. Returns
     /// l unchanged.
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe bbk* qzi(bbk* l, NorveVia.Platform.NativeInterop.Eka.Ksn.Facade.Hips.IFileInfoCallback t)
+    internal static unsafe bbk* qzi(bbk* l, NorveVia.Platform.NativeInterop.Eka.Ksn.Facade.Hips.IFileInfoCallback listener)
     {
-        var v = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(v);
-        h.Target = t;
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Target = listener;
         return l;
     }
 
@@ -323,9 +323,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void qzj(bbk* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -339,8 +339,8 @@ internal partial class Module1
     {
         // A null target is accepted, so reads through this slot return null until the setter (qzi)
         // stores a callback.
-        var t = GCHandle.Alloc(null);
-        (*((int*)l)) = (int)(IntPtr)t;
+        var handle = GCHandle.Alloc(null);
+        (*((int*)l)) = (int)(IntPtr)handle;
         return (l);
     }
 
@@ -349,9 +349,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Ksn.IKsnStatusEvent qzl(NorveVia.UI.Clr.bbn* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Ksn.IKsnStatusEvent)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Ksn.IKsnStatusEvent)(handle.Target);
     }
 
     /// <summary>
@@ -359,9 +359,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void qzm(NorveVia.UI.Clr.bbn* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -381,9 +381,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Ksn.CloudInfo.ICloudInfoHandler qzo(bbp* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Ksn.CloudInfo.ICloudInfoHandler)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Ksn.CloudInfo.ICloudInfoHandler)(handle.Target);
     }
 
     /// <summary>
@@ -391,11 +391,11 @@ internal partial class Module1
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe bbp* qzp(bbp* l, NorveVia.Platform.NativeInterop.Eka.Ksn.CloudInfo.ICloudInfoHandler t)
+    internal static unsafe bbp* qzp(bbp* l, NorveVia.Platform.NativeInterop.Eka.Ksn.CloudInfo.ICloudInfoHandler listener)
     {
-        var v = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(v);
-        h.Target = t;
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Target = listener;
         return l;
     }
 
@@ -406,9 +406,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void qzq(bbp* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -419,8 +419,8 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe bbp* qzr(bbp* l)
     {
-        var t = GCHandle.Alloc(null);
-        (*((int*)l)) = (int)(IntPtr)t;
+        var handle = GCHandle.Alloc(null);
+        (*((int*)l)) = (int)(IntPtr)handle;
         return (l);
     }
 
@@ -440,9 +440,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IModuleKsnInfoCallback qzu(bbs* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IModuleKsnInfoCallback)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IModuleKsnInfoCallback)(handle.Target);
     }
 
     /// <summary>
@@ -450,11 +450,11 @@ internal partial class Module1
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe bbs* qzv(bbs* l, NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IModuleKsnInfoCallback t)
+    internal static unsafe bbs* qzv(bbs* l, NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IModuleKsnInfoCallback listener)
     {
-        var v = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(v);
-        h.Target = t;
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Target = listener;
         return l;
     }
 
@@ -465,9 +465,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void qzw(bbs* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -478,8 +478,8 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe bbs* qzx(bbs* l)
     {
-        var t = GCHandle.Alloc(null);
-        (*((int*)l)) = (int)(IntPtr)t;
+        var handle = GCHandle.Alloc(null);
+        (*((int*)l)) = (int)(IntPtr)handle;
         return (l);
     }
 
@@ -499,9 +499,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IApplicationSecurityRatingCallback qzz(bbu* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IApplicationSecurityRatingCallback)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IApplicationSecurityRatingCallback)(handle.Target);
     }
 
     /// <summary>
@@ -509,11 +509,11 @@ internal partial class Module1
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe bbu* raa(bbu* l, NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IApplicationSecurityRatingCallback t)
+    internal static unsafe bbu* raa(bbu* l, NorveVia.Platform.NativeInterop.Eka.AppCtrl.Facade.Product.Ui.IApplicationSecurityRatingCallback listener)
     {
-        var v = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(v);
-        h.Target = t;
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Target = listener;
         return l;
     }
 
@@ -524,9 +524,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void rab(bbu* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -537,8 +537,8 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe bbu* rac(bbu* l)
     {
-        var t = GCHandle.Alloc(null);
-        (*((int*)l)) = (int)(IntPtr)t;
+        var handle = GCHandle.Alloc(null);
+        (*((int*)l)) = (int)(IntPtr)handle;
         return (l);
     }
 
@@ -617,9 +617,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpScenarioRejectedEvents rak(NorveVia.UI.Clr.bbw* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpScenarioRejectedEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpScenarioRejectedEvents)(handle.Target);
     }
 
     /// <summary>
@@ -627,9 +627,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ral(NorveVia.UI.Clr.bbw* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -638,9 +638,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpHybridActivationScenarioRevokedEvents ram(NorveVia.UI.Clr.bbx* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpHybridActivationScenarioRevokedEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpHybridActivationScenarioRevokedEvents)(handle.Target);
     }
 
     /// <summary>
@@ -648,9 +648,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void ran(NorveVia.UI.Clr.bbx* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -680,9 +680,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCtrl.AvstreamMonitor.IAccessNotifyEvents raq(bca* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.AppCtrl.AvstreamMonitor.IAccessNotifyEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.AppCtrl.AvstreamMonitor.IAccessNotifyEvents)(handle.Target);
     }
 
     /// <summary>
@@ -690,11 +690,11 @@ internal partial class Module1
     /// </summary>
     [SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe bca* rar(bca* l, NorveVia.Platform.NativeInterop.Eka.AppCtrl.AvstreamMonitor.IAccessNotifyEvents t)
+    internal static unsafe bca* rar(bca* l, NorveVia.Platform.NativeInterop.Eka.AppCtrl.AvstreamMonitor.IAccessNotifyEvents listener)
     {
-        var v = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(v);
-        h.Target = t;
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Target = listener;
         return l;
     }
 
@@ -705,9 +705,9 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void ras(bca* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -718,8 +718,8 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe bca* rat(bca* l)
     {
-        var t = GCHandle.Alloc(null);
-        (*((int*)l)) = (int)(IntPtr)t;
+        var handle = GCHandle.Alloc(null);
+        (*((int*)l)) = (int)(IntPtr)handle;
         return (l);
     }
 
@@ -729,9 +729,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.ISecureInputCallback rau(bcc* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Bl.ISecureInputCallback)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Bl.ISecureInputCallback)(handle.Target);
     }
 
     /// <summary>
@@ -739,11 +739,11 @@ internal partial class Module1
     /// </summary>
     [System.Diagnostics.DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe bcc* rav(bcc* l, NorveVia.Platform.NativeInterop.Eka.Bl.ISecureInputCallback t)
+    internal static unsafe bcc* rav(bcc* l, NorveVia.Platform.NativeInterop.Eka.Bl.ISecureInputCallback listener)
     {
-        var v = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(v);
-        h.Target = t;
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Target = listener;
         return l;
     }
 
@@ -754,9 +754,9 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void raw(bcc* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -767,8 +767,8 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe bcc* rax(bcc* l)
     {
-        var t = GCHandle.Alloc(null);
-        (*((int*)l)) = (int)(IntPtr)t;
+        var handle = GCHandle.Alloc(null);
+        (*((int*)l)) = (int)(IntPtr)handle;
         return (l);
     }
 
@@ -777,9 +777,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager.ICryptoManagerEvents ray(NorveVia.UI.Clr.bcd* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager.ICryptoManagerEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager.ICryptoManagerEvents)(handle.Target);
     }
 
     /// <summary>
@@ -787,9 +787,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void raz(NorveVia.UI.Clr.bcd* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -808,9 +808,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManagerEvents rbb(NorveVia.UI.Clr.bce* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManagerEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManagerEvents)(handle.Target);
     }
 
     /// <summary>
@@ -818,9 +818,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void rbc(NorveVia.UI.Clr.bce* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -849,9 +849,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents rbf(NorveVia.UI.Clr.bci* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents)(handle.Target);
     }
 
     /// <summary>
@@ -859,9 +859,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void rbg(NorveVia.UI.Clr.bci* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -881,9 +881,9 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.UiExecutor.IUIActionExecutor rbi(bck* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        return (NorveVia.Platform.NativeInterop.Eka.UiExecutor.IUIActionExecutor)(h.Target);
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        return (NorveVia.Platform.NativeInterop.Eka.UiExecutor.IUIActionExecutor)(handle.Target);
     }
 
     /// <summary>
@@ -891,11 +891,11 @@ internal partial class Module1
     /// </summary>
     [SecurityCritical]
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe bck* rbj(bck* l, NorveVia.Platform.NativeInterop.Eka.UiExecutor.IUIActionExecutor t)
+    internal static unsafe bck* rbj(bck* l, NorveVia.Platform.NativeInterop.Eka.UiExecutor.IUIActionExecutor listener)
     {
-        var v = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(v);
-        h.Target = t;
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Target = listener;
         return l;
     }
 
@@ -906,9 +906,9 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void rbk(bck* l)
     {
-        var t = new IntPtr(*((int*)l));
-        var h = GCHandle.FromIntPtr(t);
-        h.Free();
+        var handleValue = new IntPtr(*((int*)l));
+        var handle = GCHandle.FromIntPtr(handleValue);
+        handle.Free();
         (*((int*)l)) = 0;
     }
 
@@ -919,8 +919,8 @@ internal partial class Module1
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe bck* rbl(bck* l)
     {
-        var t = GCHandle.Alloc(null);
-        (*((int*)l)) = (int)(IntPtr)t;
+        var handle = GCHandle.Alloc(null);
+        (*((int*)l)) = (int)(IntPtr)handle;
         return (l);
     }
 
