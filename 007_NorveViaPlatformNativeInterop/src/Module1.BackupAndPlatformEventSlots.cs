@@ -56,13 +56,13 @@ internal partial class Module1
   /// </summary>
   [System.Security.SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe bcr *rbr(bcr *l, ILocalFilesCrawlerCallback t)
+  internal static unsafe bcr *rbr(bcr *l, ILocalFilesCrawlerCallback listener)
   {
     // Rebuilds the handle from the int in the slot, the same way the reader does.
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
     // GCHandle is a struct, but setting Target updates the runtime's handle entry. The local copy
     // therefore never needs to be stored back.
-    g.Target = t;
+    handle.Target = listener;
     // Returns the same slot so retargeting can be chained after allocation.
     return l;
   }
@@ -77,11 +77,11 @@ internal partial class Module1
   {
     // The handle is read before the slot is zeroed, because the zero written afterwards no longer
     // names it.
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
     // After this the slot holds zero. A later read fails in FromIntPtr instead of resolving a
     // freed handle value that the runtime may have handed out again. A second release reads zero,
     // and Free on it throws InvalidOperationException.
-    g.Free();
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -109,10 +109,10 @@ internal partial class Module1
 
   [System.Diagnostics.DebuggerStepThrough]
   [System.Security.SecurityCritical]
-  internal static unsafe bcu *rbv(bcu *l, IBackupTaskCallback t)
+  internal static unsafe bcu *rbv(bcu *l, IBackupTaskCallback listener)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Target = t;
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Target = listener;
     return l;
   }
 
@@ -120,8 +120,8 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe void rbw(bcu *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -149,8 +149,8 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void rcb(bcv *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -162,8 +162,8 @@ internal partial class Module1
 
   internal static unsafe void rcf(bcz *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -180,10 +180,10 @@ internal partial class Module1
 
   [System.Security.SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe bdb *rcj(bdb *l, ISecureTouchHandler t)
+  internal static unsafe bdb *rcj(bdb *l, ISecureTouchHandler listener)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Target = t;
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Target = listener;
     return l;
   }
 
@@ -191,8 +191,8 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe void rck(bdb *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -212,10 +212,10 @@ internal partial class Module1
 
   [System.Security.SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe bdd *rcn(bdd *l, ISsoRequestResult t)
+  internal static unsafe bdd *rcn(bdd *l, ISsoRequestResult listener)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Target = t;
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Target = listener;
     return l;
   }
 
@@ -223,8 +223,8 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe void rco(bdd *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -244,8 +244,8 @@ internal partial class Module1
 
   internal static unsafe void rcr(bde *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -253,8 +253,8 @@ internal partial class Module1
 
   internal static unsafe void rct(bdf *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -262,8 +262,8 @@ internal partial class Module1
 
   internal static unsafe void rcv(bdg *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -271,8 +271,8 @@ internal partial class Module1
 
   internal static unsafe void rcx(bdi *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -286,8 +286,8 @@ internal partial class Module1
 
   internal static unsafe void rda(bdk *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -299,8 +299,8 @@ internal partial class Module1
 
   internal static unsafe void rde(bdl *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -308,8 +308,8 @@ internal partial class Module1
 
   internal static unsafe void rdg(bdm *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -317,8 +317,8 @@ internal partial class Module1
 
   internal static unsafe void rdi(bdo *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -326,8 +326,8 @@ internal partial class Module1
 
   internal static unsafe void rdk(bdp *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -337,8 +337,8 @@ internal partial class Module1
 
   internal static unsafe void rdn(bdu *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -351,10 +351,10 @@ internal partial class Module1
 
   [System.Security.SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe bdw *rdp(bdw *l, IExtendLicenseContentAsyncCallback t)
+  internal static unsafe bdw *rdp(bdw *l, IExtendLicenseContentAsyncCallback listener)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Target = t;
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Target = listener;
     return l;
   }
 
@@ -362,8 +362,8 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe void rdq(bdw *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -379,8 +379,8 @@ internal partial class Module1
 
   internal static unsafe void rdt(bdx *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -390,8 +390,8 @@ internal partial class Module1
 
   internal static unsafe void rdw(bdz *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -405,10 +405,10 @@ internal partial class Module1
 
   [System.Security.SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe bee *rdz(bee *l, IContentAsyncCallback t)
+  internal static unsafe bee *rdz(bee *l, IContentAsyncCallback listener)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Target = t;
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Target = listener;
     return l;
   }
 
@@ -416,8 +416,8 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe void rea(bee *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -433,8 +433,8 @@ internal partial class Module1
 
   internal static unsafe void red(bef *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -442,8 +442,8 @@ internal partial class Module1
 
   internal static unsafe void reg(beh *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -451,8 +451,8 @@ internal partial class Module1
 
   internal static unsafe void rei(bei *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -460,8 +460,8 @@ internal partial class Module1
 
   internal static unsafe void rek(bej *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -469,8 +469,8 @@ internal partial class Module1
 
   internal static unsafe void rem(bek *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -481,8 +481,8 @@ internal partial class Module1
 
   internal static unsafe void reo(bel *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
@@ -497,10 +497,10 @@ internal partial class Module1
 
   [System.Security.SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe beo *rer(beo *l, IRefreshAccountBreachesListener t)
+  internal static unsafe beo *rer(beo *l, IRefreshAccountBreachesListener listener)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Target = t;
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Target = listener;
     return l;
   }
 
@@ -508,8 +508,8 @@ internal partial class Module1
   [System.Diagnostics.DebuggerStepThrough]
   internal static unsafe void ret(beo *l)
   {
-    GCHandle g = (GCHandle) new IntPtr(*(int *) l);
-    g.Free();
+    GCHandle handle = (GCHandle) new IntPtr(*(int *) l);
+    handle.Free();
     *(int *) l = 0;
   }
 
