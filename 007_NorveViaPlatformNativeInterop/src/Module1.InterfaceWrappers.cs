@@ -342,11 +342,11 @@ internal unsafe partial class Module1
             // Reads the GCHandle value that the native record holds in its first eight bytes. A
             // zero slot, either never allocated or already freed, makes the GCHandle conversion
             // throw.
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
             // A null target casts to null without error, but a target of another type throws
             // InvalidCastException.
-            return (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceSettingsEvents)t.Target;
+            return (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IServiceSettingsEvents)handle.Target;
         }
 
         /// <summary>
@@ -357,9 +357,9 @@ internal unsafe partial class Module1
         {
             // Freeing releases the managed callback for collection; after this, any later Resolve
             // on the same record would throw, not return a stale object.
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            t.Free();
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Free();
             *((System.Int64*)(l)) = unchecked((System.Int64)(0));
         }
 
@@ -379,16 +379,16 @@ internal unsafe partial class Module1
         {
             // Same slot layout as the other callback records: first eight bytes hold the handle
             // value.
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            return (NorveVia.Platform.NativeInterop.Eka.Bl.IUiStatUpdatableConfigEvents)t.Target;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            return (NorveVia.Platform.NativeInterop.Eka.Bl.IUiStatUpdatableConfigEvents)handle.Target;
         }
 
         internal static unsafe void FreeUiStatUpdatableConfigEventsHandle(NorveVia.UI.Clr.NativeStyleState* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            t.Free();
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Free();
             *((System.Int64*)(l)) = unchecked((System.Int64)(0));
         }
 
@@ -406,61 +406,61 @@ internal unsafe partial class Module1
         {
             // Resolve does not take ownership; the handle stays allocated until the matching Free
             // call.
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            return (NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IWhoCallsPromoChangedEvents)t.Target;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            return (NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IWhoCallsPromoChangedEvents)handle.Target;
         }
 
         internal static unsafe void FreeWhoCallsPromoChangedEventsHandle(NorveVia.UI.Clr.ClrRecord07* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            t.Free();
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Free();
             *((System.Int64*)(l)) = unchecked((System.Int64)(0));
         }
 
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioPromoChangedEvents ResolveZalsalioPromoChangedEvents(NorveVia.UI.Clr.ClrRecord03* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            return (NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioPromoChangedEvents)t.Target;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            return (NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioPromoChangedEvents)handle.Target;
         }
 
         internal static unsafe void FreeZalsalioPromoChangedEventsHandle(NorveVia.UI.Clr.ClrRecord03* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            t.Free();
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Free();
             *((System.Int64*)(l)) = unchecked((System.Int64)(0));
         }
 
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.IDebuggingMechanismsFacadeEvents ResolveDebuggingMechanismsFacadeEvents(NorveVia.UI.Clr.NativeStatusState* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            return (NorveVia.Platform.NativeInterop.Eka.Bl.IDebuggingMechanismsFacadeEvents)t.Target;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            return (NorveVia.Platform.NativeInterop.Eka.Bl.IDebuggingMechanismsFacadeEvents)handle.Target;
         }
 
         internal static unsafe void FreeDebuggingMechanismsFacadeEventsHandle(NorveVia.UI.Clr.NativeStatusState* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            t.Free();
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Free();
             *((System.Int64*)(l)) = unchecked((System.Int64)(0));
         }
 
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.AbTest.IABTestEvents ResolveAbTestEvents(NorveVia.UI.Clr.NativeListState* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            return (NorveVia.Platform.NativeInterop.Eka.Bl.AbTest.IABTestEvents)t.Target;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            return (NorveVia.Platform.NativeInterop.Eka.Bl.AbTest.IABTestEvents)handle.Target;
         }
 
         internal static unsafe void FreeAbTestEventsHandle(NorveVia.UI.Clr.NativeListState* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            t.Free();
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Free();
             *((System.Int64*)(l)) = unchecked((System.Int64)(0));
         }
 
@@ -478,9 +478,9 @@ internal unsafe partial class Module1
         internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.IHybridActivationScenarioStarter ResolveHybridActivationScenarioStarter(NativeScanHandle* l)
         {
             // Returns null while no starter has been stored on a freshly allocated handle.
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            return (NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.IHybridActivationScenarioStarter)t.Target;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            return (NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.IHybridActivationScenarioStarter)handle.Target;
         }
 
         /// <summary>
@@ -489,14 +489,14 @@ internal unsafe partial class Module1
         /// </summary>
         [SecurityCritical]
         [DebuggerStepThrough]
-        internal static unsafe NativeScanHandle* StoreHybridActivationScenarioStarter(NativeScanHandle* l, NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.IHybridActivationScenarioStarter t)
+        internal static unsafe NativeScanHandle* StoreHybridActivationScenarioStarter(NativeScanHandle* l, NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.IHybridActivationScenarioStarter listener)
         {
             // Retargets the existing handle in place instead of allocating a new one, so the value
             // native code already holds stays valid. The slot must hold a live handle; converting
             // a zero value to GCHandle throws InvalidOperationException.
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle v = (GCHandle)r;
-            v.Target = t;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Target = listener;
             return l;
         }
 
@@ -505,9 +505,9 @@ internal unsafe partial class Module1
         internal static unsafe void FreeHybridActivationScenarioStarterHandle(NativeScanHandle* l)
         {
             // The order is Free and then zero the slot; if Free throws, the slot keeps its value.
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            t.Free();
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Free();
             *((System.Int64*)(l)) = unchecked((System.Int64)(0));
         }
 
@@ -521,23 +521,23 @@ internal unsafe partial class Module1
             // A Normal handle with a null target is allocated first so native code gets a stable
             // slot value now; the callback object is attached later through
             // StoreHybridActivationScenarioStarter.
-            IntPtr r = (IntPtr)(GCHandle.Alloc(null));
-            *((System.Int64*)(l)) = unchecked((System.Int64)(r));
+            IntPtr handleValue = (IntPtr)(GCHandle.Alloc(null));
+            *((System.Int64*)(l)) = unchecked((System.Int64)(handleValue));
             return l;
         }
 
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IFeatureFlagsEvents ResolveFeatureFlagsEvents(NorveVia.UI.Clr.ClrRecord45* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            return (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IFeatureFlagsEvents)t.Target;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            return (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IFeatureFlagsEvents)handle.Target;
         }
 
         internal static unsafe void FreeFeatureFlagsEventsHandle(NorveVia.UI.Clr.ClrRecord45* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            t.Free();
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Free();
             *((System.Int64*)(l)) = unchecked((System.Int64)(0));
         }
 
@@ -553,16 +553,16 @@ internal unsafe partial class Module1
                                                                         }
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskConfigurationEvents ResolveTaskConfigurationEvents(NorveVia.UI.Clr.NativeTooltipState* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            return (NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskConfigurationEvents)t.Target;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            return (NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskConfigurationEvents)handle.Target;
         }
 
         internal static unsafe void FreeTaskConfigurationEventsHandle(NorveVia.UI.Clr.NativeTooltipState* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            t.Free();
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Free();
             *((System.Int64*)(l)) = unchecked((System.Int64)(0));
         }
 
@@ -595,16 +595,16 @@ internal unsafe partial class Module1
                                                                         }
     internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskStateEvents ResolveTaskStateEvents(NorveVia.UI.Clr.NativeToolbarState* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            return (NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskStateEvents)t.Target;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            return (NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskStateEvents)handle.Target;
         }
 
         internal static unsafe void FreeTaskStateEventsHandle(NorveVia.UI.Clr.NativeToolbarState* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            t.Free();
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Free();
             *((System.Int64*)(l)) = unchecked((System.Int64)(0));
         }
 
@@ -648,9 +648,9 @@ internal unsafe partial class Module1
         internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskSettingsModifier ResolveTaskSettingsModifier(TaskSettingsModifierHandle* l)
         {
             // Returns null before StoreTaskSettingsModifier has set a target.
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            return (NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskSettingsModifier)t.Target;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            return (NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskSettingsModifier)handle.Target;
         }
 
         /// <summary>
@@ -658,13 +658,13 @@ internal unsafe partial class Module1
         /// </summary>
         [DebuggerStepThrough]
         [SecurityCritical]
-        internal static unsafe TaskSettingsModifierHandle* StoreTaskSettingsModifier(TaskSettingsModifierHandle* l, NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskSettingsModifier t)
+        internal static unsafe TaskSettingsModifierHandle* StoreTaskSettingsModifier(TaskSettingsModifierHandle* l, NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskSettingsModifier listener)
         {
             // Same retargeting as for the scenario starter: the slot value does not change, only
             // the object it keeps alive does.
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle v = (GCHandle)r;
-            v.Target = t;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Target = listener;
             return l;
         }
 
@@ -674,9 +674,9 @@ internal unsafe partial class Module1
         {
             // Callers must ensure no native thread is still calling through this handle, because
             // Resolve after this point throws.
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            t.Free();
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Free();
             *((System.Int64*)(l)) = unchecked((System.Int64)(0));
         }
 
@@ -689,8 +689,8 @@ internal unsafe partial class Module1
         {
             // The handle starts with a null target, so ResolveTaskSettingsModifier returns null
             // until StoreTaskSettingsModifier has run on the same slot.
-            IntPtr r = (IntPtr)(GCHandle.Alloc(null));
-            *((System.Int64*)(l)) = unchecked((System.Int64)(r));
+            IntPtr handleValue = (IntPtr)(GCHandle.Alloc(null));
+            *((System.Int64*)(l)) = unchecked((System.Int64)(handleValue));
             return l;
         }
 
@@ -698,20 +698,20 @@ internal unsafe partial class Module1
         internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskConfigurationModifierPragueAdHoc ResolveTaskConfigurationModifierPragueAdHoc(TaskConfigurationModifierPragueAdHocHandle* l)
         {
             // Returns null before StoreTaskConfigurationModifierPragueAdHoc has set a target.
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            return (NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskConfigurationModifierPragueAdHoc)t.Target;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            return (NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskConfigurationModifierPragueAdHoc)handle.Target;
         }
 
         [DebuggerStepThrough]
         [SecurityCritical]
-        internal static unsafe TaskConfigurationModifierPragueAdHocHandle* StoreTaskConfigurationModifierPragueAdHoc(TaskConfigurationModifierPragueAdHocHandle* l, NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskConfigurationModifierPragueAdHoc t)
+        internal static unsafe TaskConfigurationModifierPragueAdHocHandle* StoreTaskConfigurationModifierPragueAdHoc(TaskConfigurationModifierPragueAdHocHandle* l, NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.ITaskConfigurationModifierPragueAdHoc listener)
         {
             // Storing null here clears the target but keeps the handle allocated; only
             // FreeTaskConfigurationModifierPragueAdHocHandle releases it.
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle v = (GCHandle)r;
-            v.Target = t;
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Target = listener;
             return l;
         }
 
@@ -719,9 +719,9 @@ internal unsafe partial class Module1
         [SecurityCritical]
         internal static unsafe void FreeTaskConfigurationModifierPragueAdHocHandle(TaskConfigurationModifierPragueAdHocHandle* l)
         {
-            IntPtr r = (IntPtr)(*(System.Int64*)(l));
-            GCHandle t = (GCHandle)r;
-            t.Free();
+            IntPtr handleValue = (IntPtr)(*(System.Int64*)(l));
+            GCHandle handle = (GCHandle)handleValue;
+            handle.Free();
             *((System.Int64*)(l)) = unchecked((System.Int64)(0));
         }
 
@@ -734,8 +734,8 @@ internal unsafe partial class Module1
         {
             // Allocate, then Store, then Resolve, and Free last. A Normal handle keeps its target
             // reachable until Free, so skipping Free leaks the managed object.
-            IntPtr r = (IntPtr)(GCHandle.Alloc(null));
-            *((System.Int64*)(l)) = unchecked((System.Int64)(r));
+            IntPtr handleValue = (IntPtr)(GCHandle.Alloc(null));
+            *((System.Int64*)(l)) = unchecked((System.Int64)(handleValue));
             return l;
         }
 }
