@@ -32,8 +32,8 @@ internal partial class Module1
         {
             // The file name and file info are converted inside the try. A failed conversion
             // therefore ends in the error code, the same as a handler exception.
-            var val = self.OnFileInfoReceived(StringUtils.ToString(fileName), fileInfo->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.OnFileInfoReceived(StringUtils.ToString(fileName), fileInfo->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -59,8 +59,8 @@ internal partial class Module1
 
         try
         {
-            var val = self.OnFileInfoFailed(StringUtils.ToString(fileName), errorCode);
-            return val ? 0 : 1;
+            var handled = self.OnFileInfoFailed(StringUtils.ToString(fileName), errorCode);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -96,8 +96,8 @@ internal partial class Module1
         var changes = threatChanges->ToManagedObject();
         try
         {
-            var val = self.OnThreatsChanged(changes);
-            return val ? 0 : 1;
+            var handled = self.OnThreatsChanged(changes);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -128,8 +128,8 @@ internal partial class Module1
 
         try
         {
-            var val = self.OnProductAdded(productId);
-            return val ? 0 : 1;
+            var handled = self.OnProductAdded(productId);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -149,8 +149,8 @@ internal partial class Module1
 
         try
         {
-            var val = self.OnProductRemoved(productId);
-            return val ? 0 : 1;
+            var handled = self.OnProductRemoved(productId);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -178,8 +178,8 @@ internal partial class Module1
         {
             // The native status is mapped to the managed enum inside the try, so any exception
             // from the mapping also ends in the error code.
-            var val = self.OnProductAdded(productId, status.ToEnum());
-            return val ? 0 : 1;
+            var handled = self.OnProductAdded(productId, status.ToEnum());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -199,8 +199,8 @@ internal partial class Module1
             
         try
         {
-            var val = self.OnProductStatusChange(change->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.OnProductStatusChange(change->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -220,8 +220,8 @@ internal partial class Module1
             
         try
         {
-            var val = self.OnProductRemoved(productId);
-            return val ? 0 : 1;
+            var handled = self.OnProductRemoved(productId);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -247,8 +247,8 @@ internal partial class Module1
 
         try
         {
-            var val = self.OnProductAdded(product, status.ToEnum());
-            return val ? 0 : 1;
+            var handled = self.OnProductAdded(product, status.ToEnum());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -268,8 +268,8 @@ internal partial class Module1
             
         try
         {
-            var val = self.OnProductStatusChange(change->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.OnProductStatusChange(change->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -289,8 +289,8 @@ internal partial class Module1
             
         try
         {
-            var val = self.OnProductRemoved(product);
-            return val ? 0 : 1;
+            var handled = self.OnProductRemoved(product);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -310,8 +310,8 @@ internal partial class Module1
 
         try
         {
-            var val = self.OnUpdateCanceled(product);
-            return val ? 0 : 1;
+            var handled = self.OnUpdateCanceled(product);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -335,8 +335,8 @@ internal partial class Module1
 
         try
         {
-            var val = self.OnUpdatePostponed(product, isPostponed);
-            return val ? 0 : 1;
+            var handled = self.OnUpdatePostponed(product, isPostponed);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -366,8 +366,8 @@ internal partial class Module1
             
         try
         {
-            var val = self.ConnectionStateChanged(connectionState->ToEnum(), prevConnectionState->ToEnum());
-            return val ? 0 : 1;
+            var handled = self.ConnectionStateChanged(connectionState->ToEnum(), prevConnectionState->ToEnum());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -397,8 +397,8 @@ internal partial class Module1
             
         try
         {
-            var val = self.DeviceAdded(devcie->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.DeviceAdded(devcie->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -418,8 +418,8 @@ internal partial class Module1
             
         try
         {
-            var val = self.DeviceRemoved(devcie->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.DeviceRemoved(devcie->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -439,8 +439,8 @@ internal partial class Module1
             
         try
         {
-            var val = self.DeviceChanged(devcie->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.DeviceChanged(devcie->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -469,8 +469,8 @@ internal partial class Module1
 
         try
         {
-            var val = self.NetworkSearchStateChanged(StringUtils.ToString(meshId), isDiscoveryRunning);
-            return val ? 0 : 1;
+            var handled = self.NetworkSearchStateChanged(StringUtils.ToString(meshId), isDiscoveryRunning);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -496,8 +496,8 @@ internal partial class Module1
             
         try
         {
-            var val = self.OnWeakSettingsChanged(weakSettings->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.OnWeakSettingsChanged(weakSettings->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -526,8 +526,8 @@ internal partial class Module1
             
         try
         {
-            var val = self.OpenPortsInfoChanged();
-            return val ? 0 : 1;
+            var handled = self.OpenPortsInfoChanged();
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -552,8 +552,8 @@ internal partial class Module1
         var managedChanges = changes->ToManagedObject();
         try
         {
-            var val = self.OnApplicationsChanged(managedChanges);
-            return val ? 0 : 1;
+            var handled = self.OnApplicationsChanged(managedChanges);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -574,8 +574,8 @@ internal partial class Module1
         var managedChanges = changes->ToManagedObject();
         try
         {
-            var val = self.OnResourcesChanged(managedChanges);
-            return val ? 0 : 1;
+            var handled = self.OnResourcesChanged(managedChanges);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -596,8 +596,8 @@ internal partial class Module1
         var managedChanges = changes->ToManagedObject();
         try
         {
-            var val = self.OnRulesChanged(managedChanges);
-            return val ? 0 : 1;
+            var handled = self.OnRulesChanged(managedChanges);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -618,8 +618,8 @@ internal partial class Module1
         var managedChanges = changes->ToManagedObject();
         try
         {
-            var val = self.OnFirewallRulesChanged(managedChanges);
-            return val ? 0 : 1;
+            var handled = self.OnFirewallRulesChanged(managedChanges);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
