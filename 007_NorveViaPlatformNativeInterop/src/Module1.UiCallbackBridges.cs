@@ -52,10 +52,10 @@ internal partial class Module1 {
 
         
         try {
-            var __return_value__ = @this.OnBlockingApplicationsChanged(weakSettingRuleId, applications_n);
+            var handled = @this.OnBlockingApplicationsChanged(weakSettingRuleId, applications_n);
 
 // A bool result maps to 0 for true and 1 for false.
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -84,9 +84,9 @@ return (int)(__return_value__ ? 0 : 1);
 
         
         try {
-            var __return_value__ = @this.OnIgnoredFilesChanged();
+            var handled = @this.OnIgnoredFilesChanged();
 
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -106,15 +106,15 @@ return (int)(__return_value__ ? 0 : 1);
         
         // Declared outside the try but assigned and read only inside it. The catch path does not
         // use it.
-        ResultCode __return_value__;
+        ResultCode resultCode;
             try {
-            __return_value__ = @this.Navigate(shw(controlId));
+            resultCode = @this.Navigate(shw(controlId));
 
 // The native side never receives eImportPartiallySucceded from this callback; it is folded into
 // eFail, and every other ResultCode is passed through unchanged as its integer value.
-return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
+return (int)(resultCode == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
             ? NorveVia.Platform.NativeInterop.Eka.ResultCode.eFail
-            : __return_value__);
+            : resultCode);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -133,9 +133,9 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
 
         
         try {
-            var __return_value__ = @this.Cancel();
+            var handled = @this.Cancel();
 
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -152,16 +152,16 @@ return (int)(__return_value__ ? 0 : 1);
         }
 
         
-        ResultCode __return_value__;
+        ResultCode resultCode;
             try {
             // The info struct is converted inside the try, so a conversion failure is handled like
             // a handler exception.
             var info_n = shx(info);
-            __return_value__ = @this.ExecuteAsync(info_n);
+            resultCode = @this.ExecuteAsync(info_n);
 
-return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
+return (int)(resultCode == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
             ? NorveVia.Platform.NativeInterop.Eka.ResultCode.eFail
-            : __return_value__);
+            : resultCode);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -178,16 +178,16 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
         }
 
         
-        ResultCode __return_value__;
+        ResultCode resultCode;
             try {
             // Converted inside the try; a failure here returns the fixed error code once the
             // policy has handled it.
             var tagetPid_n = sia(tagetPid);
-            __return_value__ = @this.AllowSetForegroundWindow(tagetPid_n);
+            resultCode = @this.AllowSetForegroundWindow(tagetPid_n);
 
-return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
+return (int)(resultCode == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
             ? NorveVia.Platform.NativeInterop.Eka.ResultCode.eFail
-            : __return_value__);
+            : resultCode);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -217,9 +217,9 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
             // Converted inside the try, so a failure here goes through the exception policy like a
             // handler exception.
             var newInfo_n = sig(newInfo);
-            var __return_value__ = @this.OnAccountInfoChanged(newInfo_n);
+            var handled = @this.OnAccountInfoChanged(newInfo_n);
 
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -243,9 +243,9 @@ return (int)(__return_value__ ? 0 : 1);
 
         
         try {
-            var __return_value__ = @this.OnNewsChanged();
+            var handled = @this.OnNewsChanged();
 
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -262,13 +262,13 @@ return (int)(__return_value__ ? 0 : 1);
         }
 
         
-        ResultCode __return_value__;
+        ResultCode resultCode;
             try {
-            __return_value__ = @this.StartScenario();
+            resultCode = @this.StartScenario();
 
-return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
+return (int)(resultCode == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
             ? NorveVia.Platform.NativeInterop.Eka.ResultCode.eFail
-            : __return_value__);
+            : resultCode);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -284,13 +284,13 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
         }
 
         
-        ResultCode __return_value__;
+        ResultCode resultCode;
             try {
-            __return_value__ = @this.Cancel();
+            resultCode = @this.Cancel();
 
-return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
+return (int)(resultCode == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
             ? NorveVia.Platform.NativeInterop.Eka.ResultCode.eFail
-            : __return_value__);
+            : resultCode);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -312,15 +312,15 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
         // policy. The title, by contrast, is converted inside the try.
         var certificateBody_n = tjb(certificateBody);
 
-        string certificateTitle_n; ResultCode __return_value__;
+        string certificateTitle_n; ResultCode resultCode;
             try {
             certificateTitle_n = pja(certificateTitle);
             // The pid is passed to the handler as received, with no conversion.
-            __return_value__ = @this.ShowCertificateProperties(certificateTitle_n, certificateBody_n, pid);
+            resultCode = @this.ShowCertificateProperties(certificateTitle_n, certificateBody_n, pid);
 
-return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
+return (int)(resultCode == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
             ? NorveVia.Platform.NativeInterop.Eka.ResultCode.eFail
-            : __return_value__);
+            : resultCode);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -351,9 +351,9 @@ return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.
         
         try {
             var taskDescriptor_n = sbf(taskDescriptor);
-            var __return_value__ = @this.OnPublish(taskDescriptor_n, eventData_n);
+            var handled = @this.OnPublish(taskDescriptor_n, eventData_n);
 
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -377,9 +377,9 @@ return (int)(__return_value__ ? 0 : 1);
             // Converted inside the try, unlike the favicon data above, which is converted before
             // it.
             var faviconDescription_n = sil(faviconDescription);
-            var __return_value__ = @this.OnDownloadComplete(faviconDescription_n, favicon_n);
+            var handled = @this.OnDownloadComplete(faviconDescription_n, favicon_n);
 
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -405,7 +405,7 @@ return (int)(__return_value__ ? 0 : 1);
         NorveVia.Platform.NativeInterop.Eka.Bl.FaviconDescription chosenFavicon_n = null; EkaStruct chosenFavicon_n_ = null; chosenFavicon_n = sil(chosenFavicon);
             
         try {
-            var __return_value__ = @this.OnChooseFavicon(descriptions_n, ref chosenFavicon_n);
+            var handled = @this.OnChooseFavicon(descriptions_n, ref chosenFavicon_n);
 
 chosenFavicon_n_ = chosenFavicon_n;
             // Copies the handler's chosen value back into the caller's struct, and only when the
@@ -413,7 +413,7 @@ chosenFavicon_n_ = chosenFavicon_n;
             // If the handler sets the ref argument to null, reading NativeValue throws inside the
             // try, so the exception policy runs and the fixed error code is returned.
             AssignFaviconDescription(chosenFavicon, (bl.FaviconDescription*)chosenFavicon_n.NativeValue);
-            return (int)(__return_value__ ? 0 : 1);
+            return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -431,9 +431,9 @@ chosenFavicon_n_ = chosenFavicon_n;
 
         
         try {
-            var __return_value__ = @this.OnDownloadError(errorCode);
+            var handled = @this.OnDownloadError(errorCode);
 
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -475,9 +475,9 @@ CopyNativeBlock((eka.types.fb*)((byte*)target + 44), (eka.types.fb*)((byte*)sour
 
         
         try {
-            var __return_value__ = @this.OnPurchaseLinkChanged();
+            var handled = @this.OnPurchaseLinkChanged();
 
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -500,14 +500,14 @@ return (int)(__return_value__ ? 0 : 1);
         NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.TaskConfiguration configuration_n = null; EkaStruct configuration_n_ = null; configuration_n = rym(configuration);
             
         try {
-            var __return_value__ = @this.UpdateTaskConfiguration(options, ref configuration_n);
+            var handled = @this.UpdateTaskConfiguration(options, ref configuration_n);
 
 configuration_n_ = configuration_n;
             // If the handler leaves configuration_n null, reading NativeValue throws inside the
             // try. The policy then handles the exception and the caller's struct is left
             // untouched.
             ptd(configuration, (app_core.task_manager.v2.TaskConfiguration*)configuration_n.NativeValue);
-            return (int)(__return_value__ ? 0 : 1);
+            return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -526,9 +526,9 @@ configuration_n_ = configuration_n;
 
         
         try {
-            var __return_value__ = @this.ConfigurationUpdateRequestCompleted(result, newRevision);
+            var handled = @this.ConfigurationUpdateRequestCompleted(result, newRevision);
 
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -549,11 +549,11 @@ return (int)(__return_value__ ? 0 : 1);
         NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2.PragueStructureWrapper configuration_n = null; EkaStruct configuration_n_ = null; configuration_n = ryn(configuration);
             
         try {
-            var __return_value__ = @this.UpdateTaskConfiguration_PragueAdHoc(ref configuration_n);
+            var handled = @this.UpdateTaskConfiguration_PragueAdHoc(ref configuration_n);
 
 configuration_n_ = configuration_n;
             pte(configuration, (app_core.task_manager.v2.PragueStructureWrapper*)configuration_n.NativeValue);
-            return (int)(__return_value__ ? 0 : 1);
+            return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -572,9 +572,9 @@ configuration_n_ = configuration_n;
 
         
         try {
-            var __return_value__ = @this.ConfigurationUpdateRequestCompleted(result, newRevision);
+            var handled = @this.ConfigurationUpdateRequestCompleted(result, newRevision);
 
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -597,13 +597,13 @@ return (int)(__return_value__ ? 0 : 1);
             settings_n = rxv(settings);
             
         try {
-            var __return_value__ = @this.UpdateTaskSettings(ref settingsLevel_n, settings_n);
+            var handled = @this.UpdateTaskSettings(ref settingsLevel_n, settings_n);
 
 *settingsLevel = (uint)((int)settingsLevel_n);
             // Writes the possibly modified settings back into the caller's native settings. This
             // is skipped when the handler throws.
             ubq(settings_n, settings);
-            return (int)(__return_value__ ? 0 : 1);
+            return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -622,9 +622,9 @@ return (int)(__return_value__ ? 0 : 1);
 
         
         try {
-            var __return_value__ = @this.SettingsUpdateRequestCompleted(resultCode, settingsRevision);
+            var handled = @this.SettingsUpdateRequestCompleted(resultCode, settingsRevision);
 
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -662,9 +662,9 @@ return (int)(__return_value__ ? 0 : 1);
 
         
         try {
-            var __return_value__ = @this.OnFeatureFlagsChanged();
+            var handled = @this.OnFeatureFlagsChanged();
 
-return (int)(__return_value__ ? 0 : 1);
+return (int)(handled ? 0 : 1);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
@@ -682,17 +682,17 @@ return (int)(__return_value__ ? 0 : 1);
             return 1;
         }
 
-        ResultCode __return_value__;
+        ResultCode resultCode;
             try {
             // Both native enum values are dereferenced and converted inside the try, flags first.
             // A conversion failure is therefore handled by the exception policy.
             NorveVia.Platform.NativeInterop.Eka.Bl.ActivationScenarioType type_n; NorveVia.Platform.NativeInterop.Eka.Bl.HybridLicensing.ActivationScenarioFlags flags_n; flags_n = rxh(*flags);
                 type_n = rxi(*type);
-                __return_value__ = @this.StartScenario(type_n, flags_n);
+                resultCode = @this.StartScenario(type_n, flags_n);
 
-return (int)(__return_value__ == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
+return (int)(resultCode == NorveVia.Platform.NativeInterop.Eka.ResultCode.eImportPartiallySucceded
             ? NorveVia.Platform.NativeInterop.Eka.ResultCode.eFail
-            : __return_value__);
+            : resultCode);
         }
         catch (System.Exception e) {
             NorveVia.Platform.NativeInterop.Eka.NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
