@@ -24,12 +24,12 @@ namespace NorveVia.Platform.NativeInterop
             // This is the handle's value, not the listener's address. Native code can only store
             // the pointer and pass it back. It cannot dereference the pointer, and moving the
             // object during a collection does not change the value.
-            var handle_nint = (nint)handle;
+            var handleValue = (nint)handle;
             // Native code gets back to the listener with
             // GCHandle.FromIntPtr((nint)pointer).Target. After GCHandle.Free has been called, that
             // round-trip is no longer valid, so the native side must stop using the pointer before
             // the handle is freed.
-            return handle_nint.ToPointer();
+            return handleValue.ToPointer();
         }
         /// <summary>
         /// The remaining wrappers through rsu follow the same pattern for other listener
@@ -41,542 +41,542 @@ namespace NorveVia.Platform.NativeInterop
         internal static unsafe void* rpj(global::NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IOpenPortsScannerEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpk(global::NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IWirelessWeakSettingsEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpl(global::NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IHomeDeviceSearcherEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpm(global::NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IHomeDeviceRegistryEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpn(global::NorveVia.Platform.NativeInterop.Eka.Bl.HomeDeviceProtection.IHomeNetworkManagerEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpo(global::NorveVia.Platform.NativeInterop.Eka.Bl.VulnerabilityPrevention.IExtendedUpdateStatusEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpp(global::NorveVia.Platform.NativeInterop.Eka.Antimalware.PatchManagement.IOutdatedProductRegistryEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpq(global::NorveVia.Platform.NativeInterop.Eka.Antimalware.PatchManagement.IIgnoredUpdateRegistryEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpr(global::NorveVia.Platform.NativeInterop.Eka.Antimalware.IThreatEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rps(global::NorveVia.Platform.NativeInterop.Eka.Ksn.IKsnStatusEvent @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpt(global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpScenarioRejectedEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpu(global::NorveVia.Platform.NativeInterop.Eka.Bl.Activation.IUcpHybridActivationScenarioRevokedEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpv(global::NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager.ICryptoManagerEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpw(global::NorveVia.Platform.NativeInterop.Eka.Backup.IStorageManagerEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpx(global::NorveVia.Platform.NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpy(global::NorveVia.Platform.NativeInterop.Eka.Bl.DriveHealthMonitor.IDriveHealthMonitorEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rpz(global::NorveVia.Platform.NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqa(global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.IInternetStateEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqb(global::NorveVia.Platform.NativeInterop.Eka.NetworkStateProvider.INetworkStateEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqc(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IGuiRestartControlEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqd(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IIpmUserPreferencesEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqe(global::NorveVia.Platform.NativeInterop.Eka.Bl.IBasesGracePeriodEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqf(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IShowNewsNotificationsEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqg(global::NorveVia.Platform.NativeInterop.Eka.Tracer.ITracerEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqh(global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IErrorReportNotifications @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqi(global::NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.IProductUpdateNotifications @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqj(global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductInstallationStateEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqk(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IProductFeatureProviderEvent @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rql(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.SupportTools.ISupportInfoCollectorEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqm(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Ipm.IContentUpdateNotification @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqn(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Licensing.IPrimaryLicenseChangedEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqo(global::NorveVia.Platform.NativeInterop.Eka.Sw.IHeuristicInfoProviderEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqp(global::NorveVia.Platform.NativeInterop.Eka.Product.Facade.IProductStateEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqq(global::NorveVia.Platform.NativeInterop.Eka.Bl.IProductModeForceActivationChangedEvent @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqr(global::NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IDetectedCompromisedAccountsStorageEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqs(global::NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqt(global::NorveVia.Platform.NativeInterop.Eka.Bl.IIpmBriefStateEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqu(global::NorveVia.Platform.NativeInterop.Eka.Bl.Licensing.ILicenseChangedEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqv(global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseManagerEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqw(global::NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.IAcceptanceFactChangedEvent @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqx(global::NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IReportsWriterEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqy(global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskStateEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rqz(global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskConfigEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rra(global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrb(global::NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrc(global::NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ILicenseStateEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrd(global::NorveVia.Platform.NativeInterop.Eka.Product.Facade.IProfileStatisticsMonitorEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rre(global::NorveVia.Platform.NativeInterop.Eka.Product.DiskEncryption.Facade.IFdePasswordRequestEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrf(global::NorveVia.Platform.NativeInterop.Eka.FileEncryption.IPortableModeRequests @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrg(global::NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray.ICryptoArchiveEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrh(global::NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IRemovableDriveEncryptionEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rri(global::NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IChallengeResponseFacadeEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrj(global::NorveVia.Platform.NativeInterop.Eka.Product.IPersonalCloudStatusEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrk(global::NorveVia.Platform.NativeInterop.Eka.Product.Update.IRollbackAvailabilityEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrl(global::NorveVia.Platform.NativeInterop.Eka.Product.Ztna.IRaVpnTaskEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrm(global::NorveVia.Platform.NativeInterop.Eka.Bl.ISafeKidsIntegrationDispositionEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrn(global::NorveVia.Platform.NativeInterop.Eka.Bl.IKlProductCompatibilityEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rro(global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IMarketplaceContentEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrp(global::NorveVia.Platform.NativeInterop.Eka.Bl.IZalsalioDataShareUpdateEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrq(global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioInstallationDetectionEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrr(global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IZalsalioDownloadEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrs(global::NorveVia.Platform.NativeInterop.Eka.Kis.Ui.IKlProductDownloadEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrt(global::NorveVia.Platform.NativeInterop.Eka.Bl.ProtectionScore.IProtectionScoreEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rru(global::NorveVia.Platform.NativeInterop.Eka.Bl.IMspInstallFinishedEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrv(global::NorveVia.Platform.NativeInterop.Eka.Bl.IBrowserPluginsInfoEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrw(global::NorveVia.Platform.NativeInterop.Eka.Bl.IXmppClientEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrx(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.IProductNameEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rry(global::NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseAccountBasedChangeEvent @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rrz(global::NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IActivityReportEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsa(global::NorveVia.Platform.NativeInterop.Eka.Bl.IStartupScenarioManagerEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsb(global::NorveVia.Platform.NativeInterop.Eka.Bl.IProductStateChangedEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsc(global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.IUpdateCompletedSuccessfullyEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsd(global::NorveVia.Platform.NativeInterop.Eka.Product.Component.Mdr.IMdrBlobStateEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rse(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ISideBySideProtectionEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsf(global::NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray.ISimplifiedModeEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsg(global::NorveVia.Platform.NativeInterop.Eka.Product.Facade.IBadUsbStateEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsh(global::NorveVia.Platform.NativeInterop.Eka.Product.Facade.IPolicyStateEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsi(global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.ISvmConnectionStatusEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsj(global::NorveVia.Platform.NativeInterop.Eka.Product.Ksvla.IViisConnectionStatusEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsk(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IAggregatedAgreementsEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsl(global::NorveVia.Platform.NativeInterop.Eka.Product.Facade.ComponentStatusProvider.IComponentStatusChangeEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsm(global::NorveVia.Platform.NativeInterop.Eka.CompatibilityLayer.ICompatibleSettingsEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsn(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ITraceControlEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rso(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IAdvancedDisinfectionEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsp(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IUINotificationQueueEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsq(global::NorveVia.Platform.NativeInterop.Eka.ProductPlatform.IBalloonQueueEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsr(global::NorveVia.Platform.NativeInterop.Eka.Product.IKsnAgreementRequstBreakerEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rss(global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.KesMigration.IKesKartMigrationDistributiveEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rst(global::NorveVia.Platform.NativeInterop.Eka.Product.Kart.Registration.IRegistrationEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         internal static unsafe void* rsu(global::NorveVia.Platform.NativeInterop.Eka.PlcChecker.IPlcStorageEvents @object)
         {
             var handle = GCHandle.Alloc(@object, GCHandleType.Weak);
-            var handle_nint = (nint)handle;
-            return handle_nint.ToPointer();
+            var handleValue = (nint)handle;
+            return handleValue.ToPointer();
         }
         /// <summary>
         /// Uses the native convention of returning a struct through a hidden result buffer. The
