@@ -26,10 +26,10 @@ internal partial class Module1
                 // The channel id conversion happens inside the try block, so a failure while
                 // converting is reported the same way as a failure in the handler.
                 NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ChannelId result = hqe(channelId);
-                bool f = c.OnChannelEnabled(result, traceLevel);
+                bool handled = c.OnChannelEnabled(result, traceLevel);
                 // The mapping is true to 0 and false to 1. Any new bridge should keep this exact
                 // mapping, because native callers compare against these codes.
-                eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(f ? 0 : 1);
+                eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result_1;
             }
             catch (Exception ex)
@@ -51,8 +51,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnChannelDisabled(hqe(channelId));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnChannelDisabled(hqe(channelId));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -74,8 +74,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnUpdateTracerConfig();
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnUpdateTracerConfig();
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -97,8 +97,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool e = c.OnSendCompleted(hqf(sendError));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(e ? 0 : 1);
+                bool handled = c.OnSendCompleted(hqf(sendError));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -120,8 +120,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnSendProgress(totalPercent);
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnSendProgress(totalPercent);
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -139,8 +139,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool e = c.OnSendStateChanged(hqg(state));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(e ? 0 : 1);
+                bool handled = c.OnSendStateChanged(hqg(state));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -164,8 +164,8 @@ internal partial class Module1
             {
                 // The report type is converted inside the try block, unlike the file list above,
                 // so only its failures fall under the exception policy.
-                bool f = c.OnReportingFilesCollected(hlk(reportType), d);
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(f ? 0 : 1);
+                bool handled = c.OnReportingFilesCollected(hlk(reportType), d);
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -187,8 +187,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.Cancel();
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.Cancel();
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -227,8 +227,8 @@ internal partial class Module1
                 // inside the try block, so a failure in either one returns the fixed failure code.
                 string folderPath = gfw(filesFodlerPath);
                 NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.ReportType result = hqo(reportType);
-                bool d = c.OnErrorReportCreated(result, folderPath);
-                eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnErrorReportCreated(result, folderPath);
+                eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result_1;
             }
             catch (Exception ex)
@@ -246,8 +246,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnRegistrationQrCodeRequestComplete(hqp(info));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnRegistrationQrCodeRequestComplete(hqp(info));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -270,8 +270,8 @@ internal partial class Module1
             try
             {
                 NorveVia.Platform.NativeInterop.Eka.Ucp.Qrcode.RegistrationQrCodeRequestError info_1 = hqq(info);
-                bool d = c.OnRegistrationQrCodeRequestError(result, info_1);
-                eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnRegistrationQrCodeRequestError(result, info_1);
+                eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result_1;
             }
             catch (Exception ex)
@@ -302,8 +302,8 @@ internal partial class Module1
             {
                 // The state pointer is dereferenced inside the try block. The struct is copied by
                 // value before conversion, so the handler never sees the native memory itself.
-                bool d = c.OnAntiBannerStateChanged(hqt(*state));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnAntiBannerStateChanged(hqt(*state));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -333,8 +333,8 @@ internal partial class Module1
             {
                 // The state is copied from the native pointer inside the try block, so a failure
                 // while reading it falls under the exception policy.
-                bool d = c.OnAntiTrackingStateChanged(hqu(*state));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnAntiTrackingStateChanged(hqu(*state));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -364,8 +364,8 @@ internal partial class Module1
             {
                 // The problem struct is copied from native memory inside the try block before the
                 // handler runs.
-                bool d = c.OnInfraProblemPublished(hqv(*problem));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnInfraProblemPublished(hqv(*problem));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -387,8 +387,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnInfraProblemRevoked();
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnInfraProblemRevoked();
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -419,8 +419,8 @@ internal partial class Module1
                 // The account string is converted inside the try block, so a conversion failure
                 // returns the fixed failure code instead of 1.
                 string managedAccount = gfw(account);
-                bool d = c.OnKnownOtherAccount(managedAccount);
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnKnownOtherAccount(managedAccount);
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -450,8 +450,8 @@ internal partial class Module1
             {
                 // The info is passed by pointer and converted inside the try block. The same
                 // conversion is used by the forced-switch scenario bridges below.
-                bool d = c.OnVpnProviderSwitchDetected(hqz(info));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnVpnProviderSwitchDetected(hqz(info));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -482,8 +482,8 @@ internal partial class Module1
             {
                 // Started, info-updated and completed all resolve the same handler from this stub,
                 // so the three events reach one object.
-                bool d = c.OnSwitchStarted(hqz(info));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnSwitchStarted(hqz(info));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -501,8 +501,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnSwitchInfoUpdated(hqz(info));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnSwitchInfoUpdated(hqz(info));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -524,8 +524,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnSwitchCompleted();
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnSwitchCompleted();
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -554,8 +554,8 @@ internal partial class Module1
             try
             {
                 // The same info conversion is shared with the revocation scenario bridges below.
-                bool d = c.OnVpnProviderFreeModeRevocationDetected(hra(info));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnVpnProviderFreeModeRevocationDetected(hra(info));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -584,8 +584,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnRevocationStarted(hra(info));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnRevocationStarted(hra(info));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -606,8 +606,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnRevocationCompleted();
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnRevocationCompleted();
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -636,8 +636,8 @@ internal partial class Module1
             try
             {
                 // The readiness state is copied out of native memory inside the try block.
-                bool d = c.OnReadinessStateChanged(hrc(*state));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnReadinessStateChanged(hrc(*state));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -670,8 +670,8 @@ internal partial class Module1
             {
                 // isBlocked is forwarded as received. The return value reports whether the handler
                 // accepted the change, not whether traffic is blocked.
-                bool d = c.OnTrafficBlockedStateChanged(isBlocked);
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnTrafficBlockedStateChanged(isBlocked);
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -701,8 +701,8 @@ internal partial class Module1
             {
                 // The new trigger is copied from the native pointer inside the try block before
                 // conversion.
-                bool d = c.OnActiveTriggerChanged(hrd(*newActiveTrigger));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnActiveTriggerChanged(hrd(*newActiveTrigger));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
