@@ -63,10 +63,10 @@ internal partial class Module1
     {
         // The stub pointer is shifted by WrapperOffset bytes to reach the wrapper. For a stub at
         // 0x1000 the wrapper is read at 0x1008.
-        var o = ResolveUcpOwnerIdChangedEvent((UcpOwnerIdChangedEventWrapper*)((nint)x + WrapperOffset));
+        var listener = ResolveUcpOwnerIdChangedEvent((UcpOwnerIdChangedEventWrapper*)((nint)x + WrapperOffset));
         // A null result means nothing is attached, or the target was cleared. The event is
         // answered with FalseResultCode rather than treated as an error.
-        if (o is null)
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -76,7 +76,7 @@ internal partial class Module1
             // The native string is converted before the handler runs. A failure during conversion
             // is caught below, the same as a handler failure.
             return
-                o.OnUcpOwnerIdChanged(ConvertString(myAccountId)) ?
+                listener.OnUcpOwnerIdChanged(ConvertString(myAccountId)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -97,8 +97,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 GetRegionListCallback_OnRegionListReceived_impl(GetRegionListCallbackStub* x, Int32 resultCode, eka.types.RegionVector* regions)
     {
-        var o = ResolveGetRegionListCallback((GetRegionListCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveGetRegionListCallback((GetRegionListCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -106,7 +106,7 @@ internal partial class Module1
         try
             {
             return
-                o.RegionListReceived(resultCode, ConvertRegions(regions)) ?
+                listener.RegionListReceived(resultCode, ConvertRegions(regions)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -124,8 +124,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 CaptchaRenewalCallback2_OnCaptchaRenewed_impl(CaptchaRenewalCallback2Stub* x, ucp.Captcha* newCaptcha)
     {
-        var o = ResolveCaptchaRenewalCallback2((CaptchaRenewalCallback2Wrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveCaptchaRenewalCallback2((CaptchaRenewalCallback2Wrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -133,7 +133,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnCaptchaRenewed(ConvertCaptcha(newCaptcha)) ?
+                listener.OnCaptchaRenewed(ConvertCaptcha(newCaptcha)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -147,8 +147,8 @@ internal partial class Module1
 
     internal static unsafe Int32 CaptchaRenewalCallback2_OnError_impl(CaptchaRenewalCallback2Stub* x, Int32 resultCode)
     {
-        var o = ResolveCaptchaRenewalCallback2((CaptchaRenewalCallback2Wrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveCaptchaRenewalCallback2((CaptchaRenewalCallback2Wrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -156,7 +156,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnError(resultCode) ?
+                listener.OnError(resultCode) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -176,8 +176,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 TwoFactorAccountLoginCompletionCallback_OnSuccess_impl(TwoFactorAccountLoginCompletionCallbackStub* x, ucp.UserAuthentication* authentication)
     {
-        var o = ResolveTwoFactorAccountLoginCompletionCallback((TwoFactorAccountLoginCompletionCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveTwoFactorAccountLoginCompletionCallback((TwoFactorAccountLoginCompletionCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -187,7 +187,7 @@ internal partial class Module1
             // A cast that fails throws InvalidCastException inside the try block. That is reported
             // as ExceptionResultCode, not as FalseResultCode.
             return
-                ((ISessionCompleteCallback)o).OnSuccess(ConvertUserAuthentication(authentication)) ?
+                ((ISessionCompleteCallback)listener).OnSuccess(ConvertUserAuthentication(authentication)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -201,8 +201,8 @@ internal partial class Module1
 
     internal static unsafe Int32 TwoFactorAccountLoginCompletionCallback_OnError_impl(TwoFactorAccountLoginCompletionCallbackStub* x, Int32 resultCode)
     {
-        var o = ResolveTwoFactorAccountLoginCompletionCallback((TwoFactorAccountLoginCompletionCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveTwoFactorAccountLoginCompletionCallback((TwoFactorAccountLoginCompletionCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -210,7 +210,7 @@ internal partial class Module1
         try
             {
             return
-                ((ISessionCompleteCallback)o).OnError(resultCode) ?
+                ((ISessionCompleteCallback)listener).OnError(resultCode) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -224,8 +224,8 @@ internal partial class Module1
 
     internal static unsafe Int32 TwoFactorAccountLoginCompletionCallback_OnCaptchaError_impl(TwoFactorAccountLoginCompletionCallbackStub* x, Int32 resultCode, ucp.CaptchaErrorParams* param)
     {
-        var o = ResolveTwoFactorAccountLoginCompletionCallback((TwoFactorAccountLoginCompletionCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveTwoFactorAccountLoginCompletionCallback((TwoFactorAccountLoginCompletionCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -233,7 +233,7 @@ internal partial class Module1
         try
             {
             return
-                ((ITwoFactorSessionCompleteCallback)o).OnCaptchaError(resultCode, ConvertCaptchaErrorParams(param)) ?
+                ((ITwoFactorSessionCompleteCallback)listener).OnCaptchaError(resultCode, ConvertCaptchaErrorParams(param)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -247,8 +247,8 @@ internal partial class Module1
 
     internal static unsafe Int32 TwoFactorAccountLoginCompletionCallback_OnCredentialsError_impl(TwoFactorAccountLoginCompletionCallbackStub* x, Int32 resultCode, ucp.CredentialsErrorParams* param)
     {
-        var o = ResolveTwoFactorAccountLoginCompletionCallback((TwoFactorAccountLoginCompletionCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveTwoFactorAccountLoginCompletionCallback((TwoFactorAccountLoginCompletionCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -256,7 +256,7 @@ internal partial class Module1
         try
             {
             return
-                ((ITwoFactorSessionCompleteCallback)o).OnCredentialsError(resultCode, ConvertCredentialsErrorParams(param)) ?
+                ((ITwoFactorSessionCompleteCallback)listener).OnCredentialsError(resultCode, ConvertCredentialsErrorParams(param)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -274,8 +274,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 TwoFactorAccountLoginCompletionCallback_OnSecretCodeRequired_impl(TwoFactorAccountLoginCompletionCallbackStub* x, ucp.SecretCodeParams* @params)
     {
-        var o = ResolveTwoFactorAccountLoginCompletionCallback((TwoFactorAccountLoginCompletionCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveTwoFactorAccountLoginCompletionCallback((TwoFactorAccountLoginCompletionCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -283,7 +283,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnSecretCodeRequired(ConvertSecretCodeParams(@params)) ?
+                listener.OnSecretCodeRequired(ConvertSecretCodeParams(@params)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -297,8 +297,8 @@ internal partial class Module1
 
     internal static unsafe Int32 TwoFactorAccountLoginCompletionCallback_OnSecretCodeRequired2_impl(TwoFactorAccountLoginCompletionCallbackStub* x, ucp.AuthFactorParams* @params)
     {
-        var o = ResolveTwoFactorAccountLoginCompletionCallback((TwoFactorAccountLoginCompletionCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveTwoFactorAccountLoginCompletionCallback((TwoFactorAccountLoginCompletionCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -306,7 +306,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnSecretCodeRequired2(ConvertAuthFactorParams(@params)) ?
+                listener.OnSecretCodeRequired2(ConvertAuthFactorParams(@params)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -325,8 +325,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 SendSecretCodeCallback_OnSuccess_impl(SendSecretCodeCallbackStub* x, ucp.UserAuthentication* authentication)
     {
-        var o = ResolveSendSecretCodeCallback((SendSecretCodeCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveSendSecretCodeCallback((SendSecretCodeCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -334,7 +334,7 @@ internal partial class Module1
         try
             {
             return
-                ((ISessionCompleteCallback)o).OnSuccess(ConvertUserAuthentication(authentication)) ?
+                ((ISessionCompleteCallback)listener).OnSuccess(ConvertUserAuthentication(authentication)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -348,8 +348,8 @@ internal partial class Module1
 
     internal static unsafe Int32 SendSecretCodeCallback_OnError_impl(SendSecretCodeCallbackStub* x, Int32 resultCode)
     {
-        var o = ResolveSendSecretCodeCallback((SendSecretCodeCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveSendSecretCodeCallback((SendSecretCodeCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -357,7 +357,7 @@ internal partial class Module1
         try
             {
             return
-                ((ISessionCompleteCallback)o).OnError(resultCode) ?
+                ((ISessionCompleteCallback)listener).OnError(resultCode) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -371,8 +371,8 @@ internal partial class Module1
 
     internal static unsafe Int32 SendSecretCodeCallback_OnSecretCodeError_impl(SendSecretCodeCallbackStub* x, Int32 resultCode, ucp.SecretCodeErrorParams* @params)
     {
-        var o = ResolveSendSecretCodeCallback((SendSecretCodeCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveSendSecretCodeCallback((SendSecretCodeCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -380,7 +380,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnSecretCodeError(resultCode, ConvertSecretCodeErrorParams(@params)) ?
+                listener.OnSecretCodeError(resultCode, ConvertSecretCodeErrorParams(@params)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -394,8 +394,8 @@ internal partial class Module1
 
     internal static unsafe Int32 SecretCodeRenewalCallback2_OnSecretCodeRenewed_impl(SecretCodeRenewalCallback2Stub* x, ucp.SecretCodeParams* @params)
     {
-        var o = ResolveSecretCodeRenewalCallback2((SecretCodeRenewalCallback2Wrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveSecretCodeRenewalCallback2((SecretCodeRenewalCallback2Wrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -403,7 +403,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnSecretCodeRenewed(ConvertSecretCodeParams(@params)) ?
+                listener.OnSecretCodeRenewed(ConvertSecretCodeParams(@params)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -417,8 +417,8 @@ internal partial class Module1
 
     internal static unsafe Int32 SecretCodeRenewalCallback2_OnError_impl(SecretCodeRenewalCallback2Stub* x, Int32 resultCode)
     {
-        var o = ResolveSecretCodeRenewalCallback2((SecretCodeRenewalCallback2Wrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveSecretCodeRenewalCallback2((SecretCodeRenewalCallback2Wrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -426,7 +426,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnError(resultCode) ?
+                listener.OnError(resultCode) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -444,8 +444,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 SecretCodeRenewalCallback2_OnSecretCodeRenewed2_impl(SecretCodeRenewalCallback2Stub* x, Int32 status, ucp.AuthFactorParams* @params)
     {
-        var o = ResolveSecretCodeRenewalCallback2((SecretCodeRenewalCallback2Wrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveSecretCodeRenewalCallback2((SecretCodeRenewalCallback2Wrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -453,7 +453,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnSecretCodeRenewed2(status, ConvertAuthFactorParams(@params)) ?
+                listener.OnSecretCodeRenewed2(status, ConvertAuthFactorParams(@params)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -471,8 +471,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 TwoFactorAccountCreationCompletionCallback_OnSuccess_impl(TwoFactorAccountCreationCompletionCallbackStub* x, ucp.UserAuthentication* authentication)
     {
-        var o = ResolveTwoFactorAccountCreationCompletionCallback((TwoFactorAccountCreationCompletionCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveTwoFactorAccountCreationCompletionCallback((TwoFactorAccountCreationCompletionCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -480,7 +480,7 @@ internal partial class Module1
         try
             {
             return
-                ((ISessionCompleteCallback)o).OnSuccess(ConvertUserAuthentication(authentication)) ?
+                ((ISessionCompleteCallback)listener).OnSuccess(ConvertUserAuthentication(authentication)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -494,8 +494,8 @@ internal partial class Module1
 
     internal static unsafe Int32 TwoFactorAccountCreationCompletionCallback_OnError_impl(TwoFactorAccountCreationCompletionCallbackStub* x, Int32 resultCode)
     {
-        var o = ResolveTwoFactorAccountCreationCompletionCallback((TwoFactorAccountCreationCompletionCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveTwoFactorAccountCreationCompletionCallback((TwoFactorAccountCreationCompletionCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -503,7 +503,7 @@ internal partial class Module1
         try
             {
             return
-                ((ISessionCompleteCallback)o).OnError(resultCode) ?
+                ((ISessionCompleteCallback)listener).OnError(resultCode) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -517,8 +517,8 @@ internal partial class Module1
 
     internal static unsafe Int32 TwoFactorAccountCreationCompletionCallback_OnCaptchaError_impl(TwoFactorAccountCreationCompletionCallbackStub* x, Int32 resultCode, ucp.CaptchaErrorParams* param)
     {
-        var o = ResolveTwoFactorAccountCreationCompletionCallback((TwoFactorAccountCreationCompletionCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveTwoFactorAccountCreationCompletionCallback((TwoFactorAccountCreationCompletionCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -526,7 +526,7 @@ internal partial class Module1
         try
             {
             return
-                ((ITwoFactorSessionCompleteCallback)o).OnCaptchaError(resultCode, ConvertCaptchaErrorParams(param)) ?
+                ((ITwoFactorSessionCompleteCallback)listener).OnCaptchaError(resultCode, ConvertCaptchaErrorParams(param)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -540,8 +540,8 @@ internal partial class Module1
 
     internal static unsafe Int32 TwoFactorAccountCreationCompletionCallback_OnCredentialsError_impl(TwoFactorAccountCreationCompletionCallbackStub* x, Int32 resultCode, ucp.CredentialsErrorParams* param)
     {
-        var o = ResolveTwoFactorAccountCreationCompletionCallback((TwoFactorAccountCreationCompletionCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveTwoFactorAccountCreationCompletionCallback((TwoFactorAccountCreationCompletionCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -549,7 +549,7 @@ internal partial class Module1
         try
             {
             return
-                ((ITwoFactorSessionCompleteCallback)o).OnCredentialsError(resultCode, ConvertCredentialsErrorParams(param)) ?
+                ((ITwoFactorSessionCompleteCallback)listener).OnCredentialsError(resultCode, ConvertCredentialsErrorParams(param)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -567,8 +567,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 ProfileCompletionCallback_OnSuccess_impl(ProfileCompletionCallbackStub* x)
     {
-        var o = ResolveProfileCompletionCallback((ProfileCompletionCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveProfileCompletionCallback((ProfileCompletionCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -576,7 +576,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnSuccess() ?
+                listener.OnSuccess() ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -590,8 +590,8 @@ internal partial class Module1
 
     internal static unsafe Int32 ProfileCompletionCallback_OnError_impl(ProfileCompletionCallbackStub* x, Int32 resultCode)
     {
-        var o = ResolveProfileCompletionCallback((ProfileCompletionCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveProfileCompletionCallback((ProfileCompletionCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -599,7 +599,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnError(resultCode) ?
+                listener.OnError(resultCode) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -624,8 +624,8 @@ internal partial class Module1
 
     internal static unsafe Int32 LocalizedProductNameProviderEvent_OnGetLocalizedProductNameResult_impl(LocalizedProductNameProviderEventStub* x, ucp.facade.LocalizedProductNameInfo* info)
     {
-        var o = ResolveLocalizedProductNameProviderEvent((LocalizedProductNameProviderEventWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveLocalizedProductNameProviderEvent((LocalizedProductNameProviderEventWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -633,7 +633,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnGetLocalizedProductNameResult(ConvertLocalizedProductNameInfo(info)) ?
+                listener.OnGetLocalizedProductNameResult(ConvertLocalizedProductNameInfo(info)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -651,8 +651,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 LocalizedProductNameProviderEvent_OnGetLocalizedProductNameError_impl(LocalizedProductNameProviderEventStub* x, Int32 error)
     {
-        var o = ResolveLocalizedProductNameProviderEvent((LocalizedProductNameProviderEventWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveLocalizedProductNameProviderEvent((LocalizedProductNameProviderEventWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -660,7 +660,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnGetLocalizedProductNameError(error) ?
+                listener.OnGetLocalizedProductNameError(error) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -678,8 +678,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 AddLicenseByActivationCode_RequestCallback_OnRequestAddLicenseByActivationCodeComplete_impl(Licensing.AddLicenseByActivationCode.RequestCallbackStub* x, ucp.licensing.add_license_by_activation_code.RequestResult* info)
     {
-        var o = ResolveAddLicenseByActivationCodeRequestCallback((AddLicenseByActivationCodeRequestCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveAddLicenseByActivationCodeRequestCallback((AddLicenseByActivationCodeRequestCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -687,7 +687,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnRequestAddLicenseByActivationCodeComplete(ConvertAddLicenseRequestResult(info)) ?
+                listener.OnRequestAddLicenseByActivationCodeComplete(ConvertAddLicenseRequestResult(info)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -705,8 +705,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 AddLicenseByActivationCode_RequestCallback_OnRequestAddLicenseByActivationCodeError_impl(Licensing.AddLicenseByActivationCode.RequestCallbackStub* x, Int32 result, ucp.licensing.add_license_by_activation_code.RequestError* info)
     {
-        var o = ResolveAddLicenseByActivationCodeRequestCallback((AddLicenseByActivationCodeRequestCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveAddLicenseByActivationCodeRequestCallback((AddLicenseByActivationCodeRequestCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -714,7 +714,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnRequestAddLicenseByActivationCodeError(result, ConvertAddLicenseRequestError(info)) ?
+                listener.OnRequestAddLicenseByActivationCodeError(result, ConvertAddLicenseRequestError(info)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -732,8 +732,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 AddLicenseByActivationCodeCallback_OnRequestAddLicenseByActivationCodeComplete_impl(Licensing.AddLicenseByActivationCodeCallbackStub* x, ucp.licensing.AddLicenseByActivationCodeResult* info)
     {
-        var o = ResolveAddLicenseByActivationCodeCallback((AddLicenseByActivationCodeCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveAddLicenseByActivationCodeCallback((AddLicenseByActivationCodeCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -741,7 +741,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnRequestAddLicenseByActivationCodeComplete(ConvertAddLicenseByActivationCodeResult(info)) ?
+                listener.OnRequestAddLicenseByActivationCodeComplete(ConvertAddLicenseByActivationCodeResult(info)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -755,8 +755,8 @@ internal partial class Module1
 
     internal static unsafe Int32 AddLicenseByActivationCodeCallback_OnRequestAddLicenseByActivationCodeError_impl(Licensing.AddLicenseByActivationCodeCallbackStub* x, Int32 result, ucp.licensing.add_license_by_activation_code.RequestError* info)
     {
-        var o = ResolveAddLicenseByActivationCodeCallback((AddLicenseByActivationCodeCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveAddLicenseByActivationCodeCallback((AddLicenseByActivationCodeCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -764,7 +764,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnRequestAddLicenseByActivationCodeError(result, ConvertAddLicenseRequestError(info)) ?
+                listener.OnRequestAddLicenseByActivationCodeError(result, ConvertAddLicenseRequestError(info)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
@@ -782,8 +782,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Int32 GetLicenseByActivationCodeCallback_OnRequestGetLicenseByActivationCodeComplete_impl(Licensing.GetLicenseByActivationCodeCallbackStub* x, Int32 result, ucp.licensing.GetLicenseByActivationCodeResult* info)
     {
-        var o = ResolveGetLicenseByActivationCodeCallback((GetLicenseByActivationCodeCallbackWrapper*)((nint)x + WrapperOffset));
-        if (o is null)
+        var listener = ResolveGetLicenseByActivationCodeCallback((GetLicenseByActivationCodeCallbackWrapper*)((nint)x + WrapperOffset));
+        if (listener is null)
             {
             return FalseResultCode;
             }
@@ -791,7 +791,7 @@ internal partial class Module1
         try
             {
             return
-                o.OnRequestGetLicenseByActivationCodeComplete(result, ConvertGetLicenseByActivationCodeResult(info)) ?
+                listener.OnRequestGetLicenseByActivationCodeComplete(result, ConvertGetLicenseByActivationCodeResult(info)) ?
                     SuccessResultCode :
                     FalseResultCode;
             }
