@@ -2,7 +2,7 @@ using System;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.Sim
 {
-    // The fields that SimAggregationStartedForBlockedOperationsReport.2.cs's Equals reads and that file
+    // The fields that SimAggregationStartedForBlockedOperationsReport.Members.cs's Equals reads and that file
     // does not hold, laid out as its sibling SimAggregationStartReport's (ReportRecords.Fields.cs):
     // the aggregation type after the ReportRecord fields (88), then the object name as a 32-byte native
     // text. The native layout gives no offsets: inferred.
