@@ -1,4 +1,4 @@
-// Field property that IpmBriefState (bl.2.cs) compares in Equals and does not declare. The native
+// Field property that IpmBriefState (bl.LicenseCheckDataAndIpmBriefState.cs) compares in Equals and does not declare. The native
 // layout is inferred: Severity is the record's only field, at its start.
 using F = NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields;
 

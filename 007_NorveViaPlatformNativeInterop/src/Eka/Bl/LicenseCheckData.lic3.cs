@@ -1,5 +1,5 @@
-// Field properties that LicenseCheckData (bl.2.cs) compares in Equals and does not declare. The native
-// layout is inferred: fields follow in the order Equals names them, RemainingDays first (bl.2.cs reads
+// Field properties that LicenseCheckData (bl.LicenseCheckDataAndIpmBriefState.cs) compares in Equals and does not declare. The native
+// layout is inferred: fields follow in the order Equals names them, RemainingDays first (bl.LicenseCheckDataAndIpmBriefState.cs reads
 // it from the start of the record); optional day counts take 8 bytes, texts 32 bytes.
 using System;
 using F = NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting.ReportFields;
