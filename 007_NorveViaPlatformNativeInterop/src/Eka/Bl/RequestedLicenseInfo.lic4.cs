@@ -1,5 +1,5 @@
-// Field properties that bl.3.cs compares in Equals and its callers read, and does not declare. The native
-// layouts are inferred: each record keeps the first field where bl.3.cs reads it (the event type and the
+// Field properties that bl.LicenseParametersAndRequestedLicense.cs compares in Equals and its callers read, and does not declare. The native
+// layouts are inferred: each record keeps the first field where bl.LicenseParametersAndRequestedLicense.cs reads it (the event type and the
 // expiration date at 0, the 16-byte license GUID at 0), and the rest follow in the order Equals names them
 // (4-byte numbers, enums and flags, 32-byte native texts, an optional nested record as a flag then the record).
 using NorveVia.UI.Framework.Eka.Optional;
