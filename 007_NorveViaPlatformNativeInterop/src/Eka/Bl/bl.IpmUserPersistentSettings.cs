@@ -56,19 +56,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             {
                 return false;
             }
-            bool num;
+            bool isEqual;
             if (EnableNews == ipmUserPersistentSettings.EnableNews && EnableSimpleNews == ipmUserPersistentSettings.EnableSimpleNews && EnableSecurityNews == ipmUserPersistentSettings.EnableSecurityNews && (EnableMarketingNotifications == ipmUserPersistentSettings.EnableMarketingNotifications))
             {
-                num = true;
+                isEqual = true;
             }
             else
             {
-                num = false;
+                isEqual = false;
             }
             global::System.GC.KeepAlive(this);
             global::System.GC.KeepAlive(obj);
             global::System.GC.KeepAlive(this);
-            return num;
+            return isEqual;
         }
     }
     [Details.NativeStructInfo(Id = 2307043365u)]
@@ -116,7 +116,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             {
                 return false;
             }
-            bool num;
+            bool isEqual;
             if (!(obj is InternalIpmUserPersistentSettings internalIpmUserPersistentSettings))
             {
                 return false;
@@ -124,18 +124,18 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             string otherUserSid = internalIpmUserPersistentSettings.UserSid;
             if (UserSid != otherUserSid)
             {
-                num = false;
+                isEqual = false;
             }
             else
             {
                 IpmUserPersistentSettings settings = Settings;
                 IpmUserPersistentSettings other = internalIpmUserPersistentSettings.Settings;
-                num = settings.Equals(other);
+                isEqual = settings.Equals(other);
             }
             global::System.GC.KeepAlive(this);
             global::System.GC.KeepAlive(obj);
             global::System.GC.KeepAlive(this);
-            return num;
+            return isEqual;
         }
     }
     [Details.NativeStructInfo(Id = 2496214751u)]
@@ -184,7 +184,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             {
                 return false;
             }
-            bool num;
+            bool isEqual;
             if (!(obj is IpmMultiUserPersistentSettings ipmMultiUserPersistentSettings))
             {
                 return false;
@@ -192,7 +192,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             global::System.Collections.Generic.IList<InternalIpmUserPersistentSettings> perUserSettings = ipmMultiUserPersistentSettings.PerUserSettings;
             if (!global::System.Linq.Enumerable.SequenceEqual(PerUserSettings, perUserSettings))
             {
-                num = false;
+                isEqual = false;
             }
             else
             {
@@ -200,19 +200,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
                 IpmUserPersistentSettings other = ipmMultiUserPersistentSettings.DefaultUserSettings;
                 if (!defaultUserSettings.Equals(other))
                 {
-                    num = false;
+                    isEqual = false;
                 }
                 else
                 {
                     IpmUserPersistentSettings systemGlobalSettings = SystemGlobalSettings;
-                    IpmUserPersistentSettings other2 = ipmMultiUserPersistentSettings.SystemGlobalSettings;
-                    num = systemGlobalSettings.Equals(other2);
+                    IpmUserPersistentSettings otherSystemGlobalSettings = ipmMultiUserPersistentSettings.SystemGlobalSettings;
+                    isEqual = systemGlobalSettings.Equals(otherSystemGlobalSettings);
                 }
             }
             global::System.GC.KeepAlive(this);
             global::System.GC.KeepAlive(obj);
             global::System.GC.KeepAlive(this);
-            return num;
+            return isEqual;
         }
     }
 }
