@@ -59,12 +59,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.CryptoManager
 					result = false;
 					// Fields are compared cheapest first, so the native path string is only read
 					// when the operation types already match.
-					bool flag = OperationType == cryptoDiskProgressEventArgs.OperationType;
-					if (flag)
+					if (OperationType == cryptoDiskProgressEventArgs.OperationType)
 					{
 						string path = cryptoDiskProgressEventArgs.Path;
-						bool flag2 = Path == path && Percent == cryptoDiskProgressEventArgs.Percent;
-						if (flag2)
+						if (Path == path && Percent == cryptoDiskProgressEventArgs.Percent)
 						{
 							result = true;
 						}
