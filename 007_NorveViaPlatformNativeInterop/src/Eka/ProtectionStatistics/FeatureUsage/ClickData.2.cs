@@ -34,7 +34,7 @@ public class ClickData : UiStatisticsDataWithId, IUnknownStruct
         var other = obj as ClickData;
         if (other == null)
             return false;
-        var res = base.Equals((Object)other);
+        var res = base.Equals(other);
         // Keeps both wrappers reachable until the comparison ends, so their native memory is not
         // released while it is being read.
         GC.KeepAlive(this);

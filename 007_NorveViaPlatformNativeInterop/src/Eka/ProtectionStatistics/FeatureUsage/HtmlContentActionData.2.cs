@@ -30,7 +30,7 @@ public partial class HtmlContentActionData : UiStatisticsIpmData, IUnknownStruct
         if (other == null)
             return false;
         var res = 
-            base.Equals((Object)other) && 
+            base.Equals(other) && 
             TargetLink == other.TargetLink
         ;
         // Keeps both wrappers reachable until the comparison ends, so their native memory is not

@@ -30,7 +30,7 @@ public partial class MessageBoxActionData : UiStatisticsIpmData, IUnknownStruct
         if (other == null)
             return false;
         var res = 
-            base.Equals((Object)other) && 
+            base.Equals(other) && 
             ContentType == other.ContentType && 
             Action == other.Action
         ;

@@ -30,7 +30,7 @@ public partial class ProductWindowShownData : UiStatisticsIpmData, IUnknownStruc
         if (other == null)
             return false;
         var res = 
-            base.Equals((Object)other) && 
+            base.Equals(other) && 
             PreviousSessionId == other.PreviousSessionId
         ;
         // Keeps both wrappers reachable until the comparison ends, so their native memory is not

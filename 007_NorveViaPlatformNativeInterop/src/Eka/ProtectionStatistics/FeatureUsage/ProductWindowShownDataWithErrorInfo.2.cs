@@ -30,7 +30,7 @@ public partial class ProductWindowShownDataWithErrorInfo : ProductWindowShownDat
         if (other == null)
             return false;
         var res = 
-            base.Equals((Object)other) && 
+            base.Equals(other) && 
             ErrorCode == other.ErrorCode && 
             ErrorName == other.ErrorName
         ;

@@ -30,7 +30,7 @@ public partial class ProductWindowShownDataWithNotificationTypeData : ProductWin
         if (other == null)
             return false;
         var res = 
-            base.Equals((Object)other) && 
+            base.Equals(other) && 
             NotificationType == other.NotificationType
         ;
         // Keeps both wrappers reachable until the comparison ends, so their native memory is not
