@@ -32,10 +32,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         /// </summary>
         public unsafe double Latitude {
             get {
-                double r = (*(double*)m_holder.GetValue());
+                double latitude = (*(double*)m_holder.GetValue());
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
-                return r;
+                return latitude;
             }
             set {
                 *(double*)m_holder.GetValue() = value;
@@ -46,10 +46,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
         }
         public unsafe double Longitude {
             get {
-                double r = (*(double*)((byte*)m_holder.GetValue() + 0x08));
+                double longitude = (*(double*)((byte*)m_holder.GetValue() + 0x08));
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
-                return r;
+                return longitude;
             }
             set {
                 *(double*)((byte*)m_holder.GetValue() + 0x08) = value;
@@ -65,21 +65,21 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             if (obj == null) {
                 return false;
             }
-            NorveVia.Platform.NativeInterop.Eka.Bl.GeoLocation self = obj as NorveVia.Platform.NativeInterop.Eka.Bl.GeoLocation;
-            if (self == null) {
+            NorveVia.Platform.NativeInterop.Eka.Bl.GeoLocation other = obj as NorveVia.Platform.NativeInterop.Eka.Bl.GeoLocation;
+            if (other == null) {
                 return false;
             }
-            bool r;
+            bool isEqual;
             // Uses IEEE equality, so a NaN coordinate makes two locations unequal even to
             // themselves, and 0.0 equals -0.0.
-            if (((Latitude == self.Latitude) && (Longitude == self.Longitude))) {
-                r = true;
+            if (((Latitude == other.Latitude) && (Longitude == other.Longitude))) {
+                isEqual = true;
             } else {
-                r = false;
+                isEqual = false;
             }
             GC.KeepAlive(this);
             GC.KeepAlive(obj);
-            return r;
+            return isEqual;
         }
     }
 
@@ -115,10 +115,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             get {
                 // Any nonzero byte reads as true. The setter writes a managed bool, which is 1 or
                 // 0.
-                bool r = ((*(byte*)m_holder.GetValue()) != 0);
+                bool isEnabled = ((*(byte*)m_holder.GetValue()) != 0);
                 GC.KeepAlive(this);
                 GC.KeepAlive(this);
-                return r;
+                return isEnabled;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set {
@@ -135,14 +135,14 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             if (obj == null) {
                 return false;
             }
-            NorveVia.Platform.NativeInterop.Eka.Bl.AntiTheftSettings self = obj as NorveVia.Platform.NativeInterop.Eka.Bl.AntiTheftSettings;
-            if (self == null) {
+            NorveVia.Platform.NativeInterop.Eka.Bl.AntiTheftSettings other = obj as NorveVia.Platform.NativeInterop.Eka.Bl.AntiTheftSettings;
+            if (other == null) {
                 return false;
             }
-            bool r = (IsEnabled == self.IsEnabled);
+            bool isEqual = (IsEnabled == other.IsEnabled);
             GC.KeepAlive(this);
             GC.KeepAlive(obj);
-            return r;
+            return isEqual;
         }
     }
 }
