@@ -14,11 +14,11 @@ internal sealed class SByteVector: PragueVectorWrapper<sbyte>
     {
         get
         {
-            sbyte self = *(sbyte*)GetItemPointer(index);
+            sbyte item = *(sbyte*)GetItemPointer(index);
             // Keeps the wrapper reachable until the read finishes, so finalization cannot free the
             // native vector between getting the pointer and dereferencing it.
             GC.KeepAlive(this);
-            return self;
+            return item;
         }
         set
         {
