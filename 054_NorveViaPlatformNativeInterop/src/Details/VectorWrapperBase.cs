@@ -71,11 +71,11 @@ namespace NorveVia.Platform.NativeInterop.Details
 
     public virtual Boolean Remove(ManagedType item)
     {
-      int num = this.IndexOf(item);
+      int index = this.IndexOf(item);
 
-      if (num != -1)
+      if (index != -1)
       {
-        this.RemoveAt(num);
+        this.RemoveAt(index);
         return true;
       }
 
