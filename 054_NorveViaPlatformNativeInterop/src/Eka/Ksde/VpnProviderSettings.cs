@@ -39,10 +39,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
             get {
                 // The int is cast to the enum unchecked, so values outside the defined members
                 // pass through unchanged.
-                int num = *(int*)m_holder.GetValue ();
+                int value = *(int*)m_holder.GetValue ();
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return (VpnProvider)num;
+                return (VpnProvider)value;
             }
             set {
                 *(int*)m_holder.GetValue () = (int)value;

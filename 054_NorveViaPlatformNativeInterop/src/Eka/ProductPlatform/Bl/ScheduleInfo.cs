@@ -36,10 +36,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
         public unsafe uint Id {
             get {
                 // The signed native value is reinterpreted as uint, with no range check.
-                int num = *(int*)m_holder.GetValue ();
+                int value = *(int*)m_holder.GetValue ();
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return (uint)(num);
+                return (uint)(value);
             }
             set {
                 *(int*)m_holder.GetValue () = (int)value;
@@ -50,10 +50,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
 
         public unsafe uint ClassId {
             get {
-                int num = *(int*)((byte*)m_holder.GetValue () + 4L);
+                int value = *(int*)((byte*)m_holder.GetValue () + 4L);
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return (uint)(num);
+                return (uint)(value);
             }
             set {
                 *(int*)((byte*)m_holder.GetValue () + 4L) = (int)value;

@@ -69,10 +69,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.RestClient
       {
         // Offset 1 uint = byte 4. The stored int is reinterpreted as unsigned, so a native -1
         // reads as 4294967295 seconds.
-        int num = *(int*) ((uint*) this.m_holder.GetValue() + 1);
+        int value = *(int*) ((uint*) this.m_holder.GetValue() + 1);
         GC.KeepAlive((object) this);
         GC.KeepAlive((object) this);
-        return (uint) num;
+        return (uint) value;
       }
       set
       {
@@ -93,10 +93,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.RestClient
         return false;
       // The non-short-circuit & means both fields are always read, even when the flags already
       // differ.
-      int num = ((this.CanBeRepeated == repeatInfo.CanBeRepeated ? 1 : 0) & (this.DoNotRepeatFor == repeatInfo.DoNotRepeatFor ? 1 : 0)) != 0 ? 1 : 0;
+      int fieldsEqual = ((this.CanBeRepeated == repeatInfo.CanBeRepeated ? 1 : 0) & (this.DoNotRepeatFor == repeatInfo.DoNotRepeatFor ? 1 : 0)) != 0 ? 1 : 0;
       GC.KeepAlive((object) this);
       GC.KeepAlive(obj);
-      return num != 0;
+      return fieldsEqual != 0;
     }
   }
 }
