@@ -158,18 +158,18 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
             }
             else
             {
-                bool flag = false;
+                bool equal = false;
                 if (this.SecretCodeExpirationTime == secretCodeParams.SecretCodeExpirationTime)
                 {
-                    DateTime dateTime = secretCodeParams.SecretCodeRenewTime;
-                    if (this.SecretCodeRenewTime == dateTime)
+                    DateTime otherRenewTime = secretCodeParams.SecretCodeRenewTime;
+                    if (this.SecretCodeRenewTime == otherRenewTime)
                     {
                         uint secretCodeLength = this.SecretCodeLength;
                         uint secretCodeLength2 = secretCodeParams.SecretCodeLength;
                         if (secretCodeLength == secretCodeLength2)
                         {
-                            string text = secretCodeParams.MaskedPhoneNumber;
-                            if (this.MaskedPhoneNumber == text)
+                            string otherMaskedPhoneNumber = secretCodeParams.MaskedPhoneNumber;
+                            if (this.MaskedPhoneNumber == otherMaskedPhoneNumber)
                             {
                                 uint remainedIncorrectInputCount = this.RemainedIncorrectInputCount;
                                 uint remainedIncorrectInputCount2 = secretCodeParams.RemainedIncorrectInputCount;
@@ -181,18 +181,18 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                                     // equals only a present value with the same time.
                                     if (serverTime != null)
                                     {
-                                        flag = serverTime.Equals(serverTime2);
+                                        equal = serverTime.Equals(serverTime2);
                                     }
                                     else
                                     {
-                                        flag = (false == (serverTime2 != null));
+                                        equal = (false == (serverTime2 != null));
                                     }
                                 }
                             }
                         }
                     }
                 }
-                result = flag;
+                result = equal;
             }
             // Keeps both wrappers alive until every native read above is done.
             GC.KeepAlive(this);
@@ -297,29 +297,29 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
             }
             else
             {
-                string text = authFactorParams.ActiveAuthFactor;
-                bool flag;
-                if (this.ActiveAuthFactor == text)
+                string otherActiveAuthFactor = authFactorParams.ActiveAuthFactor;
+                bool factorsEqual;
+                if (this.ActiveAuthFactor == otherActiveAuthFactor)
                 {
                     IList<string> availableAuthFactors = authFactorParams.AvailableAuthFactors;
                     // The factor lists must hold the same strings in the same order. The same
                     // factors in a different order count as unequal.
-                    flag = Enumerable.SequenceEqual<string>(this.AvailableAuthFactors, availableAuthFactors);
+                    factorsEqual = Enumerable.SequenceEqual<string>(this.AvailableAuthFactors, availableAuthFactors);
                 }
                 else
                 {
-                    flag = false;
+                    factorsEqual = false;
                 }
-                bool flag2 = flag;
-                if (flag2)
+                bool equal = factorsEqual;
+                if (equal)
                 {
                     SecretCodeParams secretCodeParams = this.SecretCodeParams;
                     SecretCodeParams secretCodeParams2 = authFactorParams.SecretCodeParams;
                     // Uses SecretCodeParams.Equals, so the nested record is compared field by
                     // field.
-                    flag2 = secretCodeParams.Equals(secretCodeParams2);
+                    equal = secretCodeParams.Equals(secretCodeParams2);
                 }
-                result = flag2;
+                result = equal;
             }
             GC.KeepAlive(this);
             GC.KeepAlive(obj);
@@ -403,19 +403,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
             }
             else
             {
-                string text = captchaAnswer.CaptchaType;
-                bool flag;
+                string otherCaptchaType = captchaAnswer.CaptchaType;
+                bool equal;
                 // The answer is read only when the types match.
-                if (this.CaptchaType == text)
+                if (this.CaptchaType == otherCaptchaType)
                 {
-                    string text2 = captchaAnswer.Answer;
-                    flag = (this.Answer == text2);
+                    string otherAnswer = captchaAnswer.Answer;
+                    equal = (this.Answer == otherAnswer);
                 }
                 else
                 {
-                    flag = false;
+                    equal = false;
                 }
-                result = flag;
+                result = equal;
             }
             GC.KeepAlive(this);
             GC.KeepAlive(obj);
@@ -500,8 +500,8 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                 uint nextRetryTimeout2 = nextRetryParams.NextRetryTimeout;
                 if (nextRetryTimeout == nextRetryTimeout2)
                 {
-                    DateTime dateTime = nextRetryParams.NextRetryTimestamp;
-                    result = (this.NextRetryTimestamp == dateTime);
+                    DateTime otherRetryTimestamp = nextRetryParams.NextRetryTimestamp;
+                    result = (this.NextRetryTimestamp == otherRetryTimestamp);
                 }
                 else
                 {
@@ -602,20 +602,20 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
             {
                 Option<SecretCodeParams> secretCodeParams = this.SecretCodeParams;
                 Option<SecretCodeParams> secretCodeParams2 = secretCodeErrorParams.SecretCodeParams;
-                bool flag;
+                bool equal;
                 // Compares the two Option values first and reads the retry fields only if they
                 // match. Whether two Some values compare by content depends on Option's equality.
                 if (secretCodeParams.Equals(secretCodeParams2))
                 {
                     Option<NextRetryParams> nextRetryParams = this.NextRetryParams;
                     Option<NextRetryParams> nextRetryParams2 = secretCodeErrorParams.NextRetryParams;
-                    flag = nextRetryParams.Equals(nextRetryParams2);
+                    equal = nextRetryParams.Equals(nextRetryParams2);
                 }
                 else
                 {
-                    flag = false;
+                    equal = false;
                 }
-                result = flag;
+                result = equal;
             }
             GC.KeepAlive(this);
             GC.KeepAlive(obj);
@@ -713,20 +713,20 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
             {
                 AuthFactorParams authFactorParams = this.AuthFactorParams;
                 AuthFactorParams authFactorParams2 = authFactorChangedResult.AuthFactorParams;
-                bool flag;
+                bool equal;
                 // Compares the factor records in depth first. The retry option is compared only if
                 // they match.
                 if (authFactorParams.Equals(authFactorParams2))
                 {
                     Option<NextRetryParams> nextRetryParams = this.NextRetryParams;
                     Option<NextRetryParams> nextRetryParams2 = authFactorChangedResult.NextRetryParams;
-                    flag = nextRetryParams.Equals(nextRetryParams2);
+                    equal = nextRetryParams.Equals(nextRetryParams2);
                 }
                 else
                 {
-                    flag = false;
+                    equal = false;
                 }
-                result = flag;
+                result = equal;
             }
             GC.KeepAlive(this);
             GC.KeepAlive(obj);
@@ -884,55 +884,55 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
             }
             else
             {
-                // The local variable text is reused for each string field, and the comparison
+                // The local variable otherText is reused for each string field, and the comparison
                 // stops at the first field that differs.
-                string text = accountCreationParameters.UserFirstName;
-                bool flag;
-                if (this.UserFirstName == text)
+                string otherText = accountCreationParameters.UserFirstName;
+                bool equal;
+                if (this.UserFirstName == otherText)
                 {
-                    text = accountCreationParameters.UserSecondName;
-                    if (this.UserSecondName == text)
+                    otherText = accountCreationParameters.UserSecondName;
+                    if (this.UserSecondName == otherText)
                     {
-                        text = accountCreationParameters.CountryCode;
-                        if (this.CountryCode == text)
+                        otherText = accountCreationParameters.CountryCode;
+                        if (this.CountryCode == otherText)
                         {
-                            text = accountCreationParameters.Distributor;
-                            if (this.Distributor == text)
+                            otherText = accountCreationParameters.Distributor;
+                            if (this.Distributor == otherText)
                             {
                                 uint flags = this.Flags;
                                 uint flags2 = accountCreationParameters.Flags;
                                 if (flags == flags2)
                                 {
-                                    text = accountCreationParameters.Locale;
+                                    otherText = accountCreationParameters.Locale;
                                     // This is the last field, so its result decides the outcome
                                     // when all earlier fields match.
-                                    flag = (this.Locale == text);
+                                    equal = (this.Locale == otherText);
                                 }
                                 else
                                 {
-                                    flag = false;
+                                    equal = false;
                                 }
                             }
                             else
                             {
-                                flag = false;
+                                equal = false;
                             }
                         }
                         else
                         {
-                            flag = false;
+                            equal = false;
                         }
                     }
                     else
                     {
-                        flag = false;
+                        equal = false;
                     }
                 }
                 else
                 {
-                    flag = false;
+                    equal = false;
                 }
-                result = flag;
+                result = equal;
             }
             GC.KeepAlive(this);
             GC.KeepAlive(obj);
@@ -1094,7 +1094,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
             else
             {
                 IList<CaptchaServiceWithSettings> availableCaptchaServices = sessionParams.AvailableCaptchaServices;
-                bool flag;
+                bool equal;
                 // The captcha service lists must match element by element and in order. Each
                 // element is compared with its own Equals.
                 if (Enumerable.SequenceEqual<CaptchaServiceWithSettings>(this.AvailableCaptchaServices, availableCaptchaServices))
@@ -1102,13 +1102,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
                     Captcha captcha = this.Captcha;
                     Captcha captcha2 = sessionParams.Captcha;
                     // The captcha records are compared only after the service lists match.
-                    flag = captcha.Equals(captcha2);
+                    equal = captcha.Equals(captcha2);
                 }
                 else
                 {
-                    flag = false;
+                    equal = false;
                 }
-                result = flag;
+                result = equal;
             }
             GC.KeepAlive(this);
             GC.KeepAlive(obj);
@@ -1181,19 +1181,19 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp
             }
             else
             {
-                string text = getUisDiscoveryExternalIdentityProvidersParams.Country;
-                bool flag;
+                string otherText = getUisDiscoveryExternalIdentityProvidersParams.Country;
+                bool equal;
                 // Ip is read only when the countries match.
-                if (this.Country == text)
+                if (this.Country == otherText)
                 {
-                    text = getUisDiscoveryExternalIdentityProvidersParams.Ip;
-                    flag = (this.Ip == text);
+                    otherText = getUisDiscoveryExternalIdentityProvidersParams.Ip;
+                    equal = (this.Ip == otherText);
                 }
                 else
                 {
-                    flag = false;
+                    equal = false;
                 }
-                result = flag;
+                result = equal;
             }
             GC.KeepAlive(this);
             GC.KeepAlive(obj);
