@@ -35,10 +35,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
 
         public unsafe string ProviderName {
             get {
-                string text = new string ((char*)Module1.jar ((global::eka.types.ce*)m_holder.GetValue ()));
+                string value = new string ((char*)Module1.jar ((global::eka.types.ce*)m_holder.GetValue ()));
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return text;
+                return value;
             }
         }
 
@@ -47,10 +47,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             get {
                 // One byte at offset 32; any non-zero value reads as true, and the setter writes
                 // only 0 or 1.
-                bool flag = *(sbyte*)((byte*)m_holder.GetValue () + 32L) != (sbyte)0;
+                bool value = *(sbyte*)((byte*)m_holder.GetValue () + 32L) != (sbyte)0;
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return flag;
+                return value;
             }
             [param: MarshalAs (UnmanagedType.U1)]
             set {

@@ -37,12 +37,12 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             get {
                 // Reads the native string at offset 0 of the struct and copies it into a managed
                 // string before returning.
-                string text = new string ((char*)Module1.jar ((global::eka.types.ce*)m_holder.GetValue ()));
+                string value = new string ((char*)Module1.jar ((global::eka.types.ce*)m_holder.GetValue ()));
                 // Keeping this wrapper reachable until here keeps m_holder, and so the native
                 // memory being read, alive for the whole read.
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return text;
+                return value;
             }
         }
 
@@ -51,10 +51,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl
             get {
                 // The flag is one byte at offset 32; any non-zero byte reads as true, while the
                 // setter writes only 0 or 1.
-                bool flag = *(sbyte*)((byte*)m_holder.GetValue () + 32L) != (sbyte)0;
+                bool value = *(sbyte*)((byte*)m_holder.GetValue () + 32L) != (sbyte)0;
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return flag;
+                return value;
             }
             [param: MarshalAs (UnmanagedType.U1)]
             set {

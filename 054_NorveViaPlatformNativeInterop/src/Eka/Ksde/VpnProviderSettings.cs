@@ -54,10 +54,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         public unsafe bool IsFreeModeAllow {
             [return: MarshalAs (UnmanagedType.U1)]
             get {
-                bool flag = *(sbyte*)((byte*)m_holder.GetValue () + 4L) != (sbyte)0;
+                bool value = *(sbyte*)((byte*)m_holder.GetValue () + 4L) != (sbyte)0;
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return flag;
+                return value;
             }
             [param: MarshalAs (UnmanagedType.U1)]
             set {
@@ -72,10 +72,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
             get {
                 // This flag sits at offset 5, right beside the one at offset 4, so changing the
                 // width of either field shifts the other.
-                bool flag = *(sbyte*)((byte*)m_holder.GetValue () + 5L) != (sbyte)0;
+                bool value = *(sbyte*)((byte*)m_holder.GetValue () + 5L) != (sbyte)0;
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return flag;
+                return value;
             }
             [param: MarshalAs (UnmanagedType.U1)]
             set {

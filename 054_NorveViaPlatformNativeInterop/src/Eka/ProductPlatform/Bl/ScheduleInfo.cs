@@ -66,10 +66,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl
             get {
                 // Copied out fresh on every read, so repeated reads allocate a new string each
                 // time.
-                string text = new string ((char*)Module1.jar ((global::eka.types.ce*)((byte*)m_holder.GetValue () + 8L)));
+                string value = new string ((char*)Module1.jar ((global::eka.types.ce*)((byte*)m_holder.GetValue () + 8L)));
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return text;
+                return value;
             }
         }
 

@@ -47,10 +47,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.RestClient
       {
         // Byte at offset 0. Nonzero means the request can be repeated; the setter writes only 1 or
         // 0.
-        bool flag = *(byte*) this.m_holder.GetValue() > (byte) 0;
+        bool value = *(byte*) this.m_holder.GetValue() > (byte) 0;
         GC.KeepAlive((object) this);
         GC.KeepAlive((object) this);
-        return flag;
+        return value;
       }
       [param: MarshalAs(UnmanagedType.U1)] set
       {
