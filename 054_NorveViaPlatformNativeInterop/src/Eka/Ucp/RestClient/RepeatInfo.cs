@@ -48,15 +48,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.RestClient
         // Byte at offset 0. Nonzero means the request can be repeated; the setter writes only 1 or
         // 0.
         bool value = *(byte*) this.m_holder.GetValue() > (byte) 0;
-        GC.KeepAlive((object) this);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
+        GC.KeepAlive(this);
         return value;
       }
       [param: MarshalAs(UnmanagedType.U1)] set
       {
         *(byte*) this.m_holder.GetValue() = value ? (byte) 1 : (byte) 0;
-        GC.KeepAlive((object) this);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -70,15 +70,15 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.RestClient
         // Offset 1 uint = byte 4. The stored int is reinterpreted as unsigned, so a native -1
         // reads as 4294967295 seconds.
         int value = *(int*) ((uint*) this.m_holder.GetValue() + 1);
-        GC.KeepAlive((object) this);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
+        GC.KeepAlive(this);
         return (uint) value;
       }
       set
       {
         *(int*) ((uint*) this.m_holder.GetValue() + 1) = (int) value;
-        GC.KeepAlive((object) this);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -94,7 +94,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ucp.RestClient
       // The non-short-circuit & means both fields are always read, even when the flags already
       // differ.
       int fieldsEqual = ((this.CanBeRepeated == repeatInfo.CanBeRepeated ? 1 : 0) & (this.DoNotRepeatFor == repeatInfo.DoNotRepeatFor ? 1 : 0)) != 0 ? 1 : 0;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
       GC.KeepAlive(obj);
       return fieldsEqual != 0;
     }
