@@ -71,7 +71,7 @@ namespace NorveVia.Kart.UI.Support.View
                 new CommandBinding(NavigationCommands.BrowseBack, (o, args) => GoBack()));
         }
 
-        private void OnNavigated(object obj, RegionNavigationEventArgs arg) =>
+        private void OnNavigated(object sender, RegionNavigationEventArgs e) =>
             PropertyChanged(this, new PropertyChangedEventArgs(nameof(IsNavigationJournalEmpty)));
     }
 }
