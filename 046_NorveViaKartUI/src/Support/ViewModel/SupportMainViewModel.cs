@@ -93,11 +93,11 @@ namespace NorveVia.Kart.UI.Support.ViewModel
             this._registrationService = Guard.EnsureArgumentIsNotNull(registrationService);
             this._mainWndVisualStateAndSource = new MainWindowVisualStateConfiguration(MainWindowVisualState.ActiveTile, this);
             this._clipboard = Guard.EnsureArgumentIsNotNull(clipboard);
-            var productInformation1 = default(ProductInformation);
+            var productInformationData = default(ProductInformation);
             // If the version cannot be read, it shows as an empty string and a warning is traced.
-            if (productInformation.Get(ref productInformation1) == ResultCode.sOk)
+            if (productInformation.Get(ref productInformationData) == ResultCode.sOk)
             {
-                this.ApplicationVersion = productInformation1.ApplicationVersion;
+                this.ApplicationVersion = productInformationData.ApplicationVersion;
             }
             else
             {
