@@ -75,8 +75,8 @@ namespace NorveVia.Kart.UI.Bootstrapping
 
                 // UI warmup runs last, after the startup window is shown and the modules are
                 // loaded.
-                var waitStage2 = shell.RegisterWaitStage(showStartupWindowStage, moduleLoader);
-                waitStage2.ContinueWith<WarmupUiStage>();
+                var warmupWaitStage = shell.RegisterWaitStage(showStartupWindowStage, moduleLoader);
+                warmupWaitStage.ContinueWith<WarmupUiStage>();
 
                 shell.Run();
                 // Run starts the stages; this call blocks until WPF app initialization signals
