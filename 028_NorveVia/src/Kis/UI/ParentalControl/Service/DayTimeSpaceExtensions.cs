@@ -322,7 +322,7 @@ namespace NorveVia.Kis.UI.ParentalControl.Service
         {
             // Exactly one day prints "24:00" instead of "1.00:00". Seconds are dropped, and longer
             // values use d.hh:mm, so 90000 gives "1.01:00".
-            return seconds == OneDayInHours * HourLengthInSeconds // #37153: round up to 24:00 for easier reading
+            return seconds == OneDayInHours * HourLengthInSeconds // round up to 24:00 for easier reading
                 ? "24:00"
                 : TimeSpan.FromSeconds(seconds).ToString(seconds < DayLengthInSeconds ? @"hh\:mm" : @"d\.hh\:mm");
         }
