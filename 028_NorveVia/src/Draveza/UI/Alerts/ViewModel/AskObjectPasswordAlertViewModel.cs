@@ -40,7 +40,7 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel
             // Encryption happens only when OK is run, so Password holds the raw input until then.
             OkCommand = new AlertCommand(сontext, () =>
             {
-                // Шифрует пароль для передачи его в поток логики (KS-34629)
+                // Шифрует пароль для передачи его в поток логики
                 askObjectPassword.Password = _passwordCrypt.EncryptString(Password);
                 // OK and the skip commands write different result codes. Both skip commands write
                 // the same code.
