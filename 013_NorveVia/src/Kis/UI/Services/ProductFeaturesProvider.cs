@@ -92,7 +92,7 @@ namespace NorveVia.Kis.UI.Services
 								productType, 
 								featureId, 
 								blId, 
-								// Override default scenario for KS-56081(ksde not installed but has cpm).
+								// Override default scenario (ksde not installed but has cpm).
 								// Breaks mail protection switch logic for scenario when user:
 								//   - Manually : disables installed ksde (sets start type to disabled)
 								//       or 
