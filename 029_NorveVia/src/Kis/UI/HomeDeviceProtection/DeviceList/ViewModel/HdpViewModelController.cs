@@ -501,7 +501,7 @@ namespace NorveVia.Kis.UI.HomeDeviceProtection.DeviceList.ViewModel
             {
                 Tracer.TraceInformation($"Changing selected network from: {_selectedNetwork.GetTraceInformation()}");
 
-                // issue 585499. we should RefreshNetwork() for the selected HDP object even if networkConnectionState.GetNetworkId() isn't change
+                // we should RefreshNetwork() for the selected HDP object even if networkConnectionState.GetNetworkId() isn't change
                 // also some minimal check of identify of object
                 if (_selectedNetwork != null &&
                     selectedNetwork != null &&
