@@ -905,7 +905,7 @@ namespace NorveVia.Ui.Framework.Uikit.Nativeservices { }
 namespace NorveVia.Ui.Framework.Uikit.Visual { }
 namespace NorveVia.Ui.Services { }
 namespace NorveVia.UI.Services.Windows { }
-// KisModule.2 (other-generation using):
+// KisModule.RegisterTypes (other-generation using):
 namespace NorveVia.Platform.UI.SystemInfo.ViewModel { }
 // KisModule.11 (its registration factories name every type in full):
 namespace NorveVia.UI.Common.Helpers { }
