@@ -907,7 +907,7 @@ namespace NorveVia.Ui.Services { }
 namespace NorveVia.UI.Services.Windows { }
 // KisModule.RegisterTypes (other-generation using):
 namespace NorveVia.Platform.UI.SystemInfo.ViewModel { }
-// KisModule.11 (its registration factories name every type in full):
+// KisModule.RegistrationFactories (its registration factories name every type in full):
 namespace NorveVia.UI.Common.Helpers { }
 namespace NorveVia.UI.Common.IoC.KeyValuePair { }
 namespace NorveVia.UI.Core.BusEvents { }
