@@ -924,7 +924,7 @@ namespace NorveVia.UI.Platform.Services.Toasts.AtMoment { }
 namespace NorveVia.UI.Platform.Services.Toasts.EventHandlers.AtMoment.ContextMenu { }
 namespace NorveVia.UI.UiKit.Actions.Core { }
 namespace NorveVia.UI.UiKit.Media.LANROTOR { }
-// KisModule.7 (other-generation usings; the types it registers stand in other namespaces):
+// KisModule.SecondaryWindows (other-generation usings; the types it registers stand in other namespaces):
 namespace NorveVia.ProductData.Common.Monitoring.Model { }
 namespace NorveVia.UI.Balloons.Notification { }
 namespace NorveVia.UI.Balloons.Notification.ViewModel { }
