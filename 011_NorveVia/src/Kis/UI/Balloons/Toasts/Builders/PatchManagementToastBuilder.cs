@@ -11,16 +11,16 @@ public sealed class PatchManagementToastBuilder : ToastBuilderBase
 	public static Win10ToastData CreateUpdatesFoundToast(UpdatesFoundBalloon updatesFoundBalloon)
 	{
 		// Both counts are uint, so a sum larger than uint.MaxValue wraps around without an error.
-		uint num = updatesFoundBalloon.RecommendedUpdatesCount + updatesFoundBalloon.CriticalUpdatesCount;
+		uint updatesCount = updatesFoundBalloon.RecommendedUpdatesCount + updatesFoundBalloon.CriticalUpdatesCount;
 		// A scan that found nothing still shows a toast with a body, and it has no count.
-		if (num == 0)
+		if (updatesCount == 0)
 		{
 			return CreateToastData("UpdatesFound_ScanComplete", ToastAction.OpenPatchManagementUpdatesList);
 		}
 		// When no recommended updates were found, every counted update is critical, so the
 		// "OnlyImportant" text is used. For example, 0 recommended and 3 critical gives
 		// UpdatesCount "3".
-		return CreateToastDataWithoutBody((updatesFoundBalloon.RecommendedUpdatesCount == 0) ? "UpdatesFound_OnlyImportant" : "UpdatesFound", ToastAction.OpenPatchManagementUpdatesList, new Dictionary<string, string> { { "UpdatesCount", num.ToString() } });
+		return CreateToastDataWithoutBody((updatesFoundBalloon.RecommendedUpdatesCount == 0) ? "UpdatesFound_OnlyImportant" : "UpdatesFound", ToastAction.OpenPatchManagementUpdatesList, new Dictionary<string, string> { { "UpdatesCount", updatesCount.ToString() } });
 	}
 
 	public static Win10ToastData CreateUpdatesInstalledToast(UpdatesInstalledBalloon updatesInstalledBalloon)
