@@ -209,9 +209,9 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
 			// There is no null guard here, unlike the sibling methods, so a null argument fails on
 			// this dereference.
 			Dictionary<string, string> parameters = new Dictionary<string, string> { { "SiteName", adaptiveScenarioEventData.Data } };
-			Dictionary<string, string> dictionary = null;
-			bool flag = VpnRegionUtilities.IsRegionAvailable(adaptiveScenarioEventData.CurrentRegion);
-			if (flag)
+			Dictionary<string, string> regionParameters = null;
+			bool isRegionAvailable = VpnRegionUtilities.IsRegionAvailable(adaptiveScenarioEventData.CurrentRegion);
+			if (isRegionAvailable)
 			{
 				key = "AdaptiveScenario";
 				// The region enum is turned into a localized country name from the "Balloons"
@@ -221,11 +221,11 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
 					Scope = "Balloons",
 					Prefix = "country_"
 				};
-				dictionary = new Dictionary<string, string> { { "RegionId", enumToPrefixedStringConverter.Convert(adaptiveScenarioEventData.CurrentRegion) } };
+				regionParameters = new Dictionary<string, string> { { "RegionId", enumToPrefixedStringConverter.Convert(adaptiveScenarioEventData.CurrentRegion) } };
 			}
 			// SiteName and RegionId are passed in separate dictionaries. RegionId stays null when
 			// no region is available.
-			return CreateToastData(key, ToastAction.MessageBoxOk, parameters, dictionary);
+			return CreateToastData(key, ToastAction.MessageBoxOk, parameters, regionParameters);
 		}
 
 		/// <summary>
@@ -243,30 +243,30 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
 		{
 			Guard.ArgumentIsNotNull(data, null, "data");
 			Dictionary<string, string> dictionary = new Dictionary<string, string> { { "RedirectionSite", data.RedirectionSite } };
-			Dictionary<string, string> dictionary2 = null;
-			bool flag = VpnRegionUtilities.IsRegionAvailable(data.CurrentRegion);
-			bool flag2 = VpnRegionUtilities.IsRegionAvailable(data.PreviousRegion);
+			Dictionary<string, string> previousRegionParameters = null;
+			bool isCurrentRegionAvailable = VpnRegionUtilities.IsRegionAvailable(data.CurrentRegion);
+			bool isPreviousRegionAvailable = VpnRegionUtilities.IsRegionAvailable(data.PreviousRegion);
 			// Region availability selects one of four keys. For example, current available and
 			// previous not gives "_NoPreviousRegion", and neither available gives "_NoRegions".
-			string key = (flag ? (flag2 ? "AdaptiveScenarioRedirection" : "AdaptiveScenarioRedirection_NoPreviousRegion") : (flag2 ? "AdaptiveScenarioRedirection_NoRegion" : "AdaptiveScenarioRedirection_NoRegions"));
+			string key = (isCurrentRegionAvailable ? (isPreviousRegionAvailable ? "AdaptiveScenarioRedirection" : "AdaptiveScenarioRedirection_NoPreviousRegion") : (isPreviousRegionAvailable ? "AdaptiveScenarioRedirection_NoRegion" : "AdaptiveScenarioRedirection_NoRegions"));
 			EnumToPrefixedStringConverter enumToPrefixedStringConverter = new EnumToPrefixedStringConverter
 			{
 				Scope = "Balloons",
 				Prefix = "country_"
 			};
-			if (flag)
+			if (isCurrentRegionAvailable)
 			{
 				// Region is added to the same dictionary as RedirectionSite only when the current
 				// region is available.
 				dictionary.Add("Region", enumToPrefixedStringConverter.Convert(data.CurrentRegion));
 			}
-			if (flag2)
+			if (isPreviousRegionAvailable)
 			{
 				// PreviousRegion goes into the second dictionary, which stays null when the
 				// previous region is unavailable.
-				dictionary2 = new Dictionary<string, string> { { "PreviousRegion", enumToPrefixedStringConverter.Convert(data.PreviousRegion) } };
+				previousRegionParameters = new Dictionary<string, string> { { "PreviousRegion", enumToPrefixedStringConverter.Convert(data.PreviousRegion) } };
 			}
-			return CreateToastData(key, ToastAction.AdaptiveScenarioRedirectEnter, dictionary, dictionary2);
+			return CreateToastData(key, ToastAction.AdaptiveScenarioRedirectEnter, dictionary, previousRegionParameters);
 		}
 
 		/// <summary>
@@ -286,11 +286,11 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
 			// This defaults to the no-region key. The Region parameter is supplied only when the
 			// region is available.
 			string key = "AdaptiveScenarioProhibitedLocation_NoRegion";
-			Dictionary<string, string> dictionary = null;
+			Dictionary<string, string> regionParameters = null;
 			Dictionary<string, string> parameters = new Dictionary<string, string> { { "DomainName", data.Domain } };
-			bool flag = VpnRegionUtilities.IsRegionAvailable(data.Region);
+			bool isRegionAvailable = VpnRegionUtilities.IsRegionAvailable(data.Region);
 			Win10ToastData win10ToastData;
-			if (flag)
+			if (isRegionAvailable)
 			{
 				key = "AdaptiveScenarioProhibitedLocation";
 				EnumToPrefixedStringConverter enumToPrefixedStringConverter = new EnumToPrefixedStringConverter
@@ -298,11 +298,11 @@ namespace NorveVia.Kis.UI.Balloons.Toasts.Builders
 					Scope = "Balloons",
 					Prefix = "country_"
 				};
-				dictionary = new Dictionary<string, string> { { "Region", enumToPrefixedStringConverter.Convert(data.Region) } };
+				regionParameters = new Dictionary<string, string> { { "Region", enumToPrefixedStringConverter.Convert(data.Region) } };
 			}
 			// The argument order differs from the other builders. The region dictionary comes
 			// first and DomainName second.
-			win10ToastData = CreateToastData(key, ToastAction.OpenLink, dictionary, parameters);
+			win10ToastData = CreateToastData(key, ToastAction.OpenLink, regionParameters, parameters);
 			// Assigning Buttons replaces whatever buttons CreateToastData produced. The order is
 			// renew (automatic region), then open adaptive-scenario settings.
 			win10ToastData.Buttons = new List<Win10ToastButton>
