@@ -760,9 +760,9 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
 				IgnoreApplicationActivity = ExcludeBehavior;
 				return;
 			}
-			bool flag = ExcludeBehavior && ExcludeFileIntegrityMonitoring && ExcludeRegistryIntegrityMonitoring;
-			flag = flag && ExcludeAllTelemetry && ExcludeConsoleInputMonitoring;
-			if (flag)
+			bool allActivityExcluded = ExcludeBehavior && ExcludeFileIntegrityMonitoring && ExcludeRegistryIntegrityMonitoring;
+			allActivityExcluded = allActivityExcluded && ExcludeAllTelemetry && ExcludeConsoleInputMonitoring;
+			if (allActivityExcluded)
 			{
 				IgnoreApplicationActivity = true;
 			}
@@ -804,9 +804,9 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
 			{
 				foreach (ApplicationTrafficPorts item in ports)
 				{
-					for (uint num = item.From; num <= item.To; num++)
+					for (uint port = item.From; port <= item.To; port++)
 					{
-						list.Add(num);
+						list.Add(port);
 					}
 				}
 			}
@@ -825,19 +825,19 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
 			if (ports.Count > 0)
 			{
 				ports.Sort();
-				uint num = ports[0];
+				uint previousPort = ports[0];
 				ApplicationTrafficPorts applicationTrafficPorts = new ApplicationTrafficPorts
 				{
-					From = num
+					From = previousPort
 				};
 				foreach (uint port in ports)
 				{
-					// The list is sorted, so port is never below num and the unsigned subtraction
+					// The list is sorted, so port is never below previousPort and the unsigned subtraction
 					// cannot wrap. A gap of 2 or more closes the current range at the previous
 					// port.
-					if (port - num > 1)
+					if (port - previousPort > 1)
 					{
-						applicationTrafficPorts.To = num;
+						applicationTrafficPorts.To = previousPort;
 						list.Add(new ApplicationTrafficPorts
 						{
 							From = applicationTrafficPorts.From,
@@ -845,7 +845,7 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
 						});
 						applicationTrafficPorts.From = port;
 					}
-					num = port;
+					previousPort = port;
 				}
 				// The open range always ends at the largest port, so a one-port list gives a
 				// single range whose From equals To.
