@@ -73,12 +73,12 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel
 
     public virtual void ResetAccessMask(uint accessMask)
     {
-      bool flag = this.AccessRuleMask.IsReporingEnabled(accessMask);
-      if (flag != this.IsReportingEnabled)
+      bool isReportingEnabled = this.AccessRuleMask.IsReporingEnabled(accessMask);
+      if (isReportingEnabled != this.IsReportingEnabled)
       {
         // Writes the backing field directly so that syncing from a mask does not send a Log change
         // back to the listeners.
-        this._isReportingEnabled = flag;
+        this._isReportingEnabled = isReportingEnabled;
         this.RaisePropertyChanged("IsReportingEnabled");
       }
       this.IsInherited = this.AccessRuleMask.IsInherited(accessMask);
