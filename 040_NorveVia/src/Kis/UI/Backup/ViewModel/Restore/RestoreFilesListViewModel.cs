@@ -133,7 +133,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
       set => this.SetProperty<RestoreFilesListCategoryItemViewModel>(ref this._selectedCategory, value, (Action) (() => {
         this._files.Refresh();
         this.RaisePropertyChanged("VisibleFilesCheckState");
-        this.CategoryChanged.Invoke((object) this, EventArgs.Empty);
+        this.CategoryChanged.Invoke(this, EventArgs.Empty);
       }));
     }
 
@@ -210,7 +210,7 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
       // The result is a set of node ids that Filter checks each item against.
       this._filtered = this._sortFilter.SortFilter(this._searchText, string.Empty, !this._hideDeleted, SortColumn.Name, SortOrder.None);
       this._files.Refresh();
-      this.SearchStateChanged.Invoke((object) this, EventArgs.Empty);
+      this.SearchStateChanged.Invoke(this, EventArgs.Empty);
       this.RaisePropertyChanged("IsSearchActive");
       this.RaisePropertyChanged("VisibleFilesCheckState");
     }
