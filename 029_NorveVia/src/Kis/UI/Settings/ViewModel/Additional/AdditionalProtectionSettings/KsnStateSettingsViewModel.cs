@@ -152,8 +152,7 @@ public sealed class KsnStateSettingsViewModel : BaseViewModel, IActivationAware,
 	{
 		return delegate(object _, PropertyChangedEventArgs e)
 		{
-			string[] array = propertyNames;
-			foreach (string text in array)
+			foreach (string text in propertyNames)
 			{
 				if (text == e.PropertyName)
 				{
