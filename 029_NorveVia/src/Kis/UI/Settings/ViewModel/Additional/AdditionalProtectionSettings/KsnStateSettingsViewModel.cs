@@ -152,9 +152,9 @@ public sealed class KsnStateSettingsViewModel : BaseViewModel, IActivationAware,
 	{
 		return delegate(object _, PropertyChangedEventArgs e)
 		{
-			foreach (string text in propertyNames)
+			foreach (string propertyName in propertyNames)
 			{
-				if (text == e.PropertyName)
+				if (propertyName == e.PropertyName)
 				{
 					action();
 					break;
