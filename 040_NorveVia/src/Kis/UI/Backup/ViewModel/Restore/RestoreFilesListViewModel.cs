@@ -58,13 +58,13 @@ namespace NorveVia.Kis.UI.Backup.ViewModel.Restore
       this._deferredApplyFilterAction = DeferredActionFactory.CreateDebouncerOnUi(new Action(this.ApplyFilter), TreeListBox.ApplyFilterTimeout);
       this.ClearSearchCommand = new DelegateCommand((Action) (() => this.SearchText = string.Empty));
       // Template is left out of the selectable categories.
-      RestoreFilesListCategoryItemViewModel[] selectableCategories = EnumOperations.GetMembers<PredefinedBackupFileCategory>().Where<PredefinedBackupFileCategory>((Func<PredefinedBackupFileCategory, bool>) (category => category != PredefinedBackupFileCategory.Template)).Select<PredefinedBackupFileCategory, RestoreFilesListCategoryItemViewModel>((Func<PredefinedBackupFileCategory, RestoreFilesListCategoryItemViewModel>) (category => new RestoreFilesListCategoryItemViewModel()
+      RestoreFilesListCategoryItemViewModel[] selectableCategories = EnumOperations.GetMembers<PredefinedBackupFileCategory>().Where<PredefinedBackupFileCategory>(category => category != PredefinedBackupFileCategory.Template).Select<PredefinedBackupFileCategory, RestoreFilesListCategoryItemViewModel>(category => new RestoreFilesListCategoryItemViewModel()
       {
         Category = category
-      })).ToArray<RestoreFilesListCategoryItemViewModel>();
-      this.AllCategories = new ObservableCollection<RestoreFilesListCategoryItemViewModel>((IEnumerable<RestoreFilesListCategoryItemViewModel>) selectableCategories);
+      }).ToArray<RestoreFilesListCategoryItemViewModel>();
+      this.AllCategories = new ObservableCollection<RestoreFilesListCategoryItemViewModel>(selectableCategories);
       // The initial selection is the All category, so no category filter applies at first.
-      this._selectedCategory = this.AllCategories.First<RestoreFilesListCategoryItemViewModel>((Func<RestoreFilesListCategoryItemViewModel, bool>) (categoryInfo => categoryInfo.Category == PredefinedBackupFileCategory.All));
+      this._selectedCategory = this.AllCategories.First<RestoreFilesListCategoryItemViewModel>(categoryInfo => categoryInfo.Category == PredefinedBackupFileCategory.All);
       // Sizes are summed off the UI thread so that building the view is not blocked. filesList is
       // enumerated inside the task.
       Task.Factory.StartNew((Action) (() => this.UpdateCategoriesSize(filesList.ToList<RestoreFileInfo>())));
