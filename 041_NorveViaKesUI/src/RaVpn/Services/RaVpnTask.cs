@@ -135,7 +135,7 @@ namespace NorveVia.Kes.UI.RaVpn.Services
 			_taskManager.TrySetProfileState(CurrentProfileNativeName, state, DelayFlags.None, out var error);
 			// Codes that cannot be converted are recorded as SystemError.UndefinedError rather than being
 			// dropped.
-			LastError = (SystemErrorConverter.TryConvert((uint)error, out var error2) ? error2 : SystemError.UndefinedError);
+			LastError = (SystemErrorConverter.TryConvert((uint)error, out var systemError) ? systemError : SystemError.UndefinedError);
 			_tracer.TraceInformation($"Request task '{CurrentProfileNativeName}' state change to {state}: {(int)error:X}");
 			return error;
 		}
@@ -146,9 +146,9 @@ namespace NorveVia.Kes.UI.RaVpn.Services
 			// The cache reports changes for every profile; only this task's profile is handled.
 			if (!(value.name != CurrentProfileNativeName))
 			{
-				uint num = value.state;
-				ProfileState profileState = (ProfileState)num;
-				_tracer.TraceInformation($"ra vpn task: Profile '${value.name}' state changed, new state is '{profileState} ({num}/0x{num:X8})'");
+				uint state = value.state;
+				ProfileState profileState = (ProfileState)state;
+				_tracer.TraceInformation($"ra vpn task: Profile '${value.name}' state changed, new state is '{profileState} ({state}/0x{state:X8})'");
 				UpdateProfile(value);
 			}
 		}

@@ -16,8 +16,8 @@ namespace NorveVia.Kes.UI.Technologies.Converters
         {
             // Unboxing throws if the bound value is not exactly an int, for example a long or
             // null.
-            var num = (int)value;
-            return num != 0 ? $"{Space}{_numberConverter.Convert(value)}" : string.Empty;
+            var count = (int)value;
+            return count != 0 ? $"{Space}{_numberConverter.Convert(value)}" : string.Empty;
         }
 
         private readonly NumberToLongConverter _numberConverter = new NumberToLongConverter();

@@ -177,9 +177,9 @@ namespace NorveVia.Kes.UI.Scan.ScanTaskManager.ViewModel
                 }
                 else if (scanTask == null)
                 {
-                    var task1 = new CustomScanTaskViewModel(task, _kesScanTaskManager, ViewNavigator, _userActionHandler);
-                    Tracer.TraceInformation($"[{task1.GetType().Name}] was added for task [{task.Name}] with title [{task1.Title}]");
-                    ScanTasks.Add(task1);
+                    var customScanTaskViewModel = new CustomScanTaskViewModel(task, _kesScanTaskManager, ViewNavigator, _userActionHandler);
+                    Tracer.TraceInformation($"[{customScanTaskViewModel.GetType().Name}] was added for task [{task.Name}] with title [{customScanTaskViewModel.Title}]");
+                    ScanTasks.Add(customScanTaskViewModel);
                 }
             }
 
