@@ -50,7 +50,7 @@ namespace NorveVia.Kes.UI.Services.Scan
         /// </summary>
         public SystemIntegrityMonitorTaskBase(string currentProfileNativeName, ScanTaskType scanTaskType, ITaskManager taskManager, ProfileStateCache profileStateCache, ProductEvents productEvents)
         {
-            _tracer = ComponentTracer.Get("SystemIntegrityMonitor", (object) this, false);
+            _tracer = ComponentTracer.Get("SystemIntegrityMonitor", this, false);
             _taskManager = Guard.EnsureArgumentIsNotNull<ITaskManager>(taskManager, (string) null, nameof (taskManager));
             _profileStateCache = Guard.EnsureArgumentIsNotNull<ProfileStateCache>(profileStateCache, (string) null, nameof (profileStateCache));
             _productEvents = Guard.EnsureArgumentIsNotNull<ProductEvents>(productEvents, (string) null, nameof (productEvents));
@@ -143,14 +143,14 @@ namespace NorveVia.Kes.UI.Services.Scan
         /// </summary>
         public PragueErrorCode Start()
         {
-            this._tracer.TraceInformation($"Starting a task '{(object) this.GetType()}'");
+            this._tracer.TraceInformation($"Starting a task '{this.GetType()}'");
             this.ProfileState = ProfileState.Unknown;
             return this.RequestStateChange(TaskRequestState.Run);
         }
 
         public PragueErrorCode Stop()
         {
-            this._tracer.TraceInformation($"Stopping a task '{(object) this.GetType()}'");
+            this._tracer.TraceInformation($"Stopping a task '{this.GetType()}'");
             return this.RequestStateChange(TaskRequestState.Stop);
         }
 
@@ -219,7 +219,7 @@ namespace NorveVia.Kes.UI.Services.Scan
                 return;
             uint state = profile.state;
             ProfileState profileState = (ProfileState) state;
-            Trace.TraceInformation($"SimTaskBase: Profile '${profile.name}' state changed, new state is '{(object) profileState} ({(object) state}/0x{(object) state:X8})'");
+            Trace.TraceInformation($"SimTaskBase: Profile '${profile.name}' state changed, new state is '{profileState} ({state}/0x{state:X8})'");
             this.UpdateProfile(profile);
             // Raised for every matching update, even when the state did not change, unlike
             // StateChanged.
