@@ -286,7 +286,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.AdaptiveAnomaliesControl
         /// <summary>
         /// Any replacement of the value refreshes every bound property.
         /// </summary>
-        private void OnHeuristicChanged(HeuristicInfoViewModel arg1, HeuristicInfoViewModel arg2) => RaiseAllPropertiesChanged();
+        private void OnHeuristicChanged(HeuristicInfoViewModel oldValue, HeuristicInfoViewModel newValue) => RaiseAllPropertiesChanged();
 
         #endregion
 

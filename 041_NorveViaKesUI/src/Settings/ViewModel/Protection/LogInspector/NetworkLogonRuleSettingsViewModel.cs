@@ -140,16 +140,16 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.LogInspector
 		{
 			// The weak wrapper keeps the settings source from holding this view model alive; the
 			// second delegate detaches the handler.
-			settings.ValueChanged += WeakEventHandler.Wrap<Action<Settings, Settings>>(delegate(Settings arg1, Settings arg2)
+			settings.ValueChanged += WeakEventHandler.Wrap<Action<Settings, Settings>>(delegate(Settings oldValue, Settings newValue)
 			{
-				this.OnSettingsChanged(arg1, arg2);
+				this.OnSettingsChanged(oldValue, newValue);
 			}, delegate(Action<Settings, Settings> eh)
 			{
 				settings.ValueChanged -= eh;
 			});
 		}
 
-		private void OnSettingsChanged(Settings arg1, Settings arg2)
+		private void OnSettingsChanged(Settings oldValue, Settings newValue)
 		{
 			UpdateSettings(_settings);
 		}

@@ -22,7 +22,7 @@ namespace NorveVia.Kes.UI.Settings.ViewModel.Protection.LogInspector
 			Guard.IsNotNull(this._predefinedRuleSettings, $"Unknown predefined rule type: {ruleType}");
 			// This handler is attached directly, not through a weak wrapper, so the settings
 			// source keeps this view model alive.
-			this._settings.ValueChanged += delegate(Settings arg1, Settings _)
+			this._settings.ValueChanged += delegate(Settings oldValue, Settings _)
 			{
 				// The rule is looked up again after every settings change because the settings
 				// object it came from may have been replaced.
