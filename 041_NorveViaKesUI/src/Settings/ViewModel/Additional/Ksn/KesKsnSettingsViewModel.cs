@@ -82,8 +82,8 @@ public sealed class KesKsnSettingsViewModel :
 
         ShowKsnOnlineHelp = new DelegateCommand(() =>
         {
-            var link1 = productUrlProvider.KsnInfoLink(nameof(KesKsnSettingsViewModel));
-            openUrlService.OpenUrl(link1, nameof(KesKsnSettingsViewModel));
+            var ksnInfoLink = productUrlProvider.KsnInfoLink(nameof(KesKsnSettingsViewModel));
+            openUrlService.OpenUrl(ksnInfoLink, nameof(KesKsnSettingsViewModel));
         });
     }
 
