@@ -62,7 +62,6 @@ public sealed class ExceptionSignaturesConfig : LanrotorExceptionSignaturesConfi
 
                 "System.DirectoryServices.AccountManagement.SAMStoreCtx.FindNativeByNT4IdentRef",
 
-                /// <remarks>See #88265</remarks>
                 "System.IO.File.Exists",
 
                 "LinqToDB.Common.Tools.TryLoadAssembly",
@@ -99,7 +98,6 @@ public sealed class ExceptionSignaturesConfig : LanrotorExceptionSignaturesConfi
 
                 "System.Diagnostics.PerformanceCounter.NextSample",
 
-                /// <remarks>See #88398</remarks>
                 "MS.Win32.Penimc.UnsafeNativeMethods.CheckedLockWispObjectFromGit",
 
                 "NorveVia.Kis.UI.Services.InstallAndDownload.ProductIntegrationService.SetFocusOnInstaller",
@@ -129,7 +127,6 @@ public sealed class ExceptionSignaturesConfig : LanrotorExceptionSignaturesConfi
         ExcludedAccessViolationExceptionSignatures = ExcludedAccessViolationExceptionSignatures
             .CombineStringsDistinct(new[]
             {
-                /// <remarks>See #87622 and #88270</remarks>
                 "MS.Internal.Text.TextInterface.TextAnalyzer.Itemize",
 
                 "System.Windows.Shell.JumpList.ApplyList",
