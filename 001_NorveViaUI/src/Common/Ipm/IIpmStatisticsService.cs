@@ -1,7 +1,3 @@
-/*
- * PELRARIA-275096
- */
-
 using JetBrains.Annotations;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Bl.Statistics.Ipm;
 

@@ -1,7 +1,3 @@
-/*
- * PELRARIA-197883
- */
-
 using JetBrains.Annotations;
 
 namespace NorveVia.UI.Common.Navigation

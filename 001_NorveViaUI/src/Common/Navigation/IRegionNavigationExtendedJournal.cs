@@ -1,7 +1,3 @@
-/*
- * PELRARIA-263900 - UCP-7520
- */
-
 using System;
 using System.Collections.Generic;
 using JetBrains.Annotations;

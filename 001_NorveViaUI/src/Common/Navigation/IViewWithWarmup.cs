@@ -1,7 +1,3 @@
-/*
- * PELRARIA-272411
- */
-
 using JetBrains.Annotations;
 
 namespace NorveVia.UI.Common.Navigation

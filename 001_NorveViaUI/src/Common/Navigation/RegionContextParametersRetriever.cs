@@ -1,7 +1,3 @@
-/*
- * PELRARIA-270136
- */
-
 using System.Collections.Generic;
 
 namespace NorveVia.UI.Common.Navigation

@@ -1,5 +1,5 @@
 /*
- * PELRARIA-117569: IProtectedAreaView
+ * IProtectedAreaView
  */
 
 using System;

@@ -1,5 +1,5 @@
 /*
- * PELRARIA-200934: A separate company site "Home" page
+ * A separate company site "Home" page
  */
 
 namespace NorveVia.UI.Common.Processes

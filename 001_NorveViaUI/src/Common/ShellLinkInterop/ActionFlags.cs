@@ -1,5 +1,5 @@
 /*
- * VSMP-941 user got into infinite update loop after reboot
+ * user got into infinite update loop after reboot
  */
 
 using System;

@@ -1,7 +1,3 @@
-/*
- * PELRARIA-212318
- */
-
 using System.Collections.Generic;
 using NorveVia.UI.Core.Services.Drives;
 

@@ -1,7 +1,3 @@
-/*
- * PELRARIA-199268
- */
-
 
 namespace NorveVia.UI.Common.Navigation.PriorityRegionBehaviors
 {

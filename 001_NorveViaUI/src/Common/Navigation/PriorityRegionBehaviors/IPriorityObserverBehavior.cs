@@ -1,7 +1,3 @@
-/*
- * PELRARIA-199268
- */
-
 using System.Collections.Specialized;
 
 namespace NorveVia.UI.Common.Navigation.PriorityRegionBehaviors

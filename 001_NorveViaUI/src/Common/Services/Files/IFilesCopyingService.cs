@@ -1,5 +1,5 @@
 /*
- * PELRARIA-134697: TP: Release 21.1 - Recipe with one time propagation
+ * TP: Release 21.1 - Recipe with one time propagation
  */
 
 

@@ -1,5 +1,5 @@
 /*
- * PELRARIA-125222: Purchase open and ops count statistics
+ * Purchase open and ops count statistics
  */
 
 namespace NorveVia.UI.Common.Services.Purchase

@@ -1,5 +1,5 @@
 /*
- * PELRARIA-125047 Allow to set tasks schedule
+ * Allow to set tasks schedule
  */
 
 namespace NorveVia.UI.Common.Services.Schedule

@@ -1,5 +1,5 @@
 /*
- * PELRARIA-110632: Statistic: Older cca_ui_test statistics disable
+ * Statistic: Older cca_ui_test statistics disable
  */
 
 using NorveVia.UI.Core.Shared.Statistics;

@@ -1,7 +1,3 @@
-/*
- * PELRARIA-165885
- */
-
 using System.Windows;
 using JetBrains.Annotations;
 using NorveVia.UI.Platform.Services.Statistics;

@@ -1,7 +1,3 @@
-/*
- * PELRARIA-206607
- */
-
 namespace NorveVia.UI.Common.Statistic.UiEventStatistics
 {
     /// <summary>

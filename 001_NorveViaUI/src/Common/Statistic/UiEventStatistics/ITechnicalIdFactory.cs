@@ -1,7 +1,3 @@
-/*
- * VPN-5803
- */
-
 using JetBrains.Annotations;
 using NorveVia.UI.Core.Statistic;
 

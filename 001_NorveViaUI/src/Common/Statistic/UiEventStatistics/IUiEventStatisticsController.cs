@@ -1,7 +1,3 @@
-/*
- * VSMP-118702
- */
-
 using JetBrains.Annotations;
 
 namespace NorveVia.UI.Common.Statistic.UiEventStatistics

@@ -1,7 +1,3 @@
-/*
- * PELRARIA-179237
- */
-
 using JetBrains.Annotations;
 
 namespace NorveVia.UI.Common.Statistic.UiEventStatistics

@@ -1,7 +1,3 @@
-/*
- * VSMP-119013
- */
-
 using System;
 using JetBrains.Annotations;
 

@@ -1,7 +1,3 @@
-/*
- * PELRARIA-180461
- */
-
 namespace NorveVia.UI.Common.Threading.AsyncField
 {
     /// <summary>

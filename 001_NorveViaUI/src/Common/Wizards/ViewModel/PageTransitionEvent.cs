@@ -1,7 +1,3 @@
-/*
- * PELRARIA-187743
- */
-
 namespace NorveVia.UI.Common.Wizards.ViewModel
 {
     /// <summary>

@@ -1,7 +1,3 @@
-/*
- * PELRARIA-224667
- */
-
 namespace NorveVia.UI.Core.Shared.Statistics
 {
     /// <summary>

@@ -1,7 +1,3 @@
-/*
- * VSMP-122768
- */
-
 using NorveVia.UI.Core.Statistic;
 
 namespace NorveVia.UI.Core.Shared.Statistics

@@ -1,7 +1,3 @@
-/*
- * VSMP-148438
- */
-
 namespace NorveVia.UI.Platform.Services.Statistics
 {
     /// <summary>

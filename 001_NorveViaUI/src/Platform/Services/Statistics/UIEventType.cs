@@ -1,7 +1,3 @@
-/*
- * VSMP-122754
- */
-
 namespace NorveVia.UI.Platform.Services.Statistics
 {
     /// <summary>

@@ -1,7 +1,3 @@
-/*
- * PELRARIA-287614
- */
-
 using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Eka.ProtectionStatistics.FeatureUsage;
 

@@ -1,7 +1,3 @@
-/*
- * PELRARIA-165780
- */
-
 using JetBrains.Annotations;
 
 namespace NorveVia.UI.Common.Statistic.UiEventStatistics.EventModifier

@@ -1,7 +1,3 @@
-/*
- * PELRARIA-165780
- */
-
 using JetBrains.Annotations;
 using NorveVia.UI.Core.Statistic;
 

@@ -1,7 +1,3 @@
-/*
- * PELRARIA-227952
- */
-
 using JetBrains.Annotations;
 
 namespace NorveVia.UI.Common.Statistic.UiEventStatistics.SessionId

@@ -1,7 +1,3 @@
-/*
- * VPN-13525
- */
-
 using System;
 using System.Windows;
 using JetBrains.Annotations;

@@ -1,7 +1,3 @@
-/*
- * VSMP-118911 
- */
-
 using JetBrains.Annotations;
 
 namespace NorveVia.UI.Core.Shared.Statistics.UiEventStatistics

@@ -1,7 +1,3 @@
-/*
- * VSMP-122765
- */
-
 namespace NorveVia.UI.Core.Shared.Statistics.UiEventStatistics
 {
     public static class UiEventConstants

@@ -1,7 +1,3 @@
-/*
- * VSMP-118911
- */
-
 namespace NorveVia.UI.Core.Shared.Statistics.UiEventStatistics
 {
     /// <summary>
