@@ -195,7 +195,7 @@ namespace NorveVia.UI.Platform.Services.Settings
                     RevertChanges();
                     break;
                 default:
-                    // Bug 140025: Отказоустойчивость UI.
+                    // Отказоустойчивость UI.
                     // Не обрабатываем ошибки.
                     TraceError($"Failed to apply changes settings for {_serviceName}. Error = {rCode}");
                     // In bulk mode a failed write leaves the edits pending, so a later
