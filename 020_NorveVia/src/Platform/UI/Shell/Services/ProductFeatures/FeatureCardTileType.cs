@@ -58,7 +58,7 @@ namespace NorveVia.Platform.UI.Shell.Services.ProductFeatures
         Zalsalio,
         PremiumSupport,
         RemoteControlDetection,
-        IdentityShield, // SFDC Id SPIDER-4317
+        IdentityShield,
         AntiFingerprinting
     }
 }
