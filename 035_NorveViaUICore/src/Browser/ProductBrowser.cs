@@ -219,7 +219,7 @@ namespace NorveVia.UI.Core.Browser
 
     protected override void OnParentChanged(EventArgs e)
     {
-      // Fix CGUA-485
+      // Fix
       // https://stackoverflow.com/questions/18222332/webbrowser-error-winformscontrols-axhost-systemnotsupportedexception-when-inser
       try
       {
@@ -237,7 +237,7 @@ namespace NorveVia.UI.Core.Browser
     [PermissionSet(SecurityAction.LinkDemand, Name = "FullTrust")]
     protected override void CreateSink()
     {
-      // Fix CGUA-485
+      // Fix
       // https://connect.microsoft.com/VisualStudio/feedback/details/731020/webbrowser-control-crashes-application-disconnect-connectionpoints-on-exit-false-exception
       try
       {
@@ -279,7 +279,7 @@ namespace NorveVia.UI.Core.Browser
       }
       else
       {
-        // CGBR-129044. When IE fails open IE windows with error page
+        // When IE fails open IE windows with error page
         // we have `document.CompleteState` (in InternetExplorer interface)
         // equal Interactive instead of Complete and `document.Url` = null
         Trace.TraceInformation("No document url");
