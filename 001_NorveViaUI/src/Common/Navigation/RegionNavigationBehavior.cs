@@ -216,9 +216,8 @@ namespace NorveVia.UI.Common.Navigation
       regionManager.RequestNavigate(regionName, new Uri(navigationTarget.FullName, UriKind.Relative), (Action<NavigationResult>) (navigationResult =>
       {
         bool? result = navigationResult.Result;
-        bool flag = true;
         // Only an explicit true counts as success. False and null both take the failure path.
-        if (result.GetValueOrDefault() == flag & result.HasValue)
+        if (result.GetValueOrDefault() == true & result.HasValue)
         {
           RegionNavigationBehavior.OnNavigated(new RegionNavigationBehavior.NavigationEventArgs()
           {
