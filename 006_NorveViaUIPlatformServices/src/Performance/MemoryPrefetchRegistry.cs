@@ -246,10 +246,10 @@ namespace NorveVia.UI.Platform.Services.Performance
         /// </summary>
         private bool WithoutImprovedPrejit => _environment.Value.ExpandEnvironmentString("%WithoutImprovedPrejit%") == "1";
 
-        private static List<VirtualMemoryArea> GetVirtualMemoryAreasByPointer(nint intPtr)
+        private static List<VirtualMemoryArea> GetVirtualMemoryAreasByPointer(nint pointer)
         {
             List<VirtualMemoryArea> areas = new List<VirtualMemoryArea>();
-            if (TryGetRegionInfo(intPtr, out var regionInfo))
+            if (TryGetRegionInfo(pointer, out var regionInfo))
             {
                 areas.Add(new VirtualMemoryArea() { Address = (ulong)regionInfo.StartAddress.ToInt64(), SizeInBytes = (ulong)regionInfo.Size });
             }
@@ -276,14 +276,14 @@ namespace NorveVia.UI.Platform.Services.Performance
         }
 
 
-        private static bool TryGetRegionInfo(nint intPtr, out RegionInfo regionInfo)
+        private static bool TryGetRegionInfo(nint pointer, out RegionInfo regionInfo)
         {
             regionInfo = new RegionInfo();
             // A null pointer, for example a method with no native code, yields no region.
-            if (intPtr == nint.Zero)
+            if (pointer == nint.Zero)
                 return false;
 
-            nuint address = new nuint((ulong)intPtr.ToInt64());
+            nuint address = new nuint((ulong)pointer.ToInt64());
 
             MemoryBasicInformation memInfo = new MemoryBasicInformation();
             int memInfoSize = Marshal.SizeOf(memInfo);
