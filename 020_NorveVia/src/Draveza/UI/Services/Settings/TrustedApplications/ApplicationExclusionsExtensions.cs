@@ -18,21 +18,19 @@ public static class ApplicationExclusionsExtensions
   {
     Guard.ArgumentIsNotNull(applicationExclusions, null, "applicationExclusions");
     Guard.ArgumentIsNotNullOrEmpty(appPath, "appPath must not be null or empty", "appPath");
-    IList<TrustedApplicationSettings> list = applicationExclusions;
     // "C:\App.exe" and "c:\app.exe" count as different paths here.
     Func<TrustedApplicationSettings, bool> func = (TrustedApplicationSettings app) => string.Equals(app.FilePath, appPath, StringComparison.Ordinal);
     // Returns true if at least one entry was removed; duplicates of the path are all removed.
-    return list.SafeRemoveAll(func) > 0;
+    return applicationExclusions.SafeRemoveAll(func) > 0;
   }
   public static bool Remove(this IList<TrustedApplicationSettings> applicationExclusions, ISet<string> appPaths)
   {
     Guard.ArgumentIsNotNull(applicationExclusions, null, "applicationExclusions");
     Guard.ArgumentIsNotNull(appPaths, null, "appPaths");
-    IList<TrustedApplicationSettings> list = applicationExclusions;
     // Matching follows the comparer of the given set, which may differ from the ordinal match of
     // the single path overload.
     Func<TrustedApplicationSettings, bool> func = (TrustedApplicationSettings app) => appPaths.Contains(app.FilePath);
-    return list.SafeRemoveAll(func) > 0;
+    return applicationExclusions.SafeRemoveAll(func) > 0;
   }
 
   public static void Add(this IList<TrustedApplicationSettings> applicationExclusions, TrustedApplication trustedApplication)
