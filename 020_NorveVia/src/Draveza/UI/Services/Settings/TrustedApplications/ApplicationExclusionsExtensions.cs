@@ -19,9 +19,9 @@ public static class ApplicationExclusionsExtensions
     Guard.ArgumentIsNotNull(applicationExclusions, null, "applicationExclusions");
     Guard.ArgumentIsNotNullOrEmpty(appPath, "appPath must not be null or empty", "appPath");
     // "C:\App.exe" and "c:\app.exe" count as different paths here.
-    Func<TrustedApplicationSettings, bool> func = (TrustedApplicationSettings app) => string.Equals(app.FilePath, appPath, StringComparison.Ordinal);
+    Func<TrustedApplicationSettings, bool> matchesPath = (TrustedApplicationSettings app) => string.Equals(app.FilePath, appPath, StringComparison.Ordinal);
     // Returns true if at least one entry was removed; duplicates of the path are all removed.
-    return applicationExclusions.SafeRemoveAll(func) > 0;
+    return applicationExclusions.SafeRemoveAll(matchesPath) > 0;
   }
   public static bool Remove(this IList<TrustedApplicationSettings> applicationExclusions, ISet<string> appPaths)
   {
@@ -29,19 +29,19 @@ public static class ApplicationExclusionsExtensions
     Guard.ArgumentIsNotNull(appPaths, null, "appPaths");
     // Matching follows the comparer of the given set, which may differ from the ordinal match of
     // the single path overload.
-    Func<TrustedApplicationSettings, bool> func = (TrustedApplicationSettings app) => appPaths.Contains(app.FilePath);
-    return applicationExclusions.SafeRemoveAll(func) > 0;
+    Func<TrustedApplicationSettings, bool> matchesPath = (TrustedApplicationSettings app) => appPaths.Contains(app.FilePath);
+    return applicationExclusions.SafeRemoveAll(matchesPath) > 0;
   }
 
   public static void Add(this IList<TrustedApplicationSettings> applicationExclusions, TrustedApplication trustedApplication)
   {
     Guard.ArgumentIsNotNull(applicationExclusions, null, "applicationExclusions");
     Guard.ArgumentIsNotNull(trustedApplication, null, "trustedApplication");
-    int num;
-    // Finds the first entry with the same path; when none matches, num ends equal to Count.
-    for (num = 0; num < applicationExclusions.Count; num++)
+    int index;
+    // Finds the first entry with the same path; when none matches, index ends equal to Count.
+    for (index = 0; index < applicationExclusions.Count; index++)
     {
-      TrustedApplicationSettings trustedApplicationSettings = applicationExclusions[num];
+      TrustedApplicationSettings trustedApplicationSettings = applicationExclusions[index];
       if (string.Equals(trustedApplicationSettings.FilePath, trustedApplication.ApplicationPath, StringComparison.Ordinal))
       {
         break;
@@ -49,13 +49,13 @@ public static class ApplicationExclusionsExtensions
     }
     // Appends a new path, otherwise replaces the first match in place so its position in the list
     // is kept.
-    if (applicationExclusions.Count == num)
+    if (applicationExclusions.Count == index)
     {
       applicationExclusions.Add(trustedApplication.ToApplicationExclusions());
     }
     else
     {
-      applicationExclusions[num] = trustedApplication.ToApplicationExclusions();
+      applicationExclusions[index] = trustedApplication.ToApplicationExclusions();
     }
   }
 
