@@ -20,8 +20,8 @@ namespace NorveVia.UI.Common.Navigation
   /// </summary>
   public sealed class RegionNavigationBehavior
   {
-    public static readonly DependencyProperty NavigationTargetProperty = DependencyProperty.RegisterAttached("NavigationTarget", typeof(Type), typeof(RegionNavigationBehavior), (PropertyMetadata) new FrameworkPropertyMetadata((object) null, new PropertyChangedCallback(RegionNavigationBehavior.OnNavigateTargetPropertyChanged)));
-    public static readonly DependencyProperty NavigationTargetWithContextProperty = DependencyProperty.RegisterAttached("NavigationTargetWithContext", typeof(NavigationTarget), typeof(RegionNavigationBehavior), (PropertyMetadata) new FrameworkPropertyMetadata((object) null, new PropertyChangedCallback(RegionNavigationBehavior.OnNavigationTargetWithContextPropertyChanged)));
+    public static readonly DependencyProperty NavigationTargetProperty = DependencyProperty.RegisterAttached("NavigationTarget", typeof(Type), typeof(RegionNavigationBehavior), new FrameworkPropertyMetadata((object) null, new PropertyChangedCallback(RegionNavigationBehavior.OnNavigateTargetPropertyChanged)));
+    public static readonly DependencyProperty NavigationTargetWithContextProperty = DependencyProperty.RegisterAttached("NavigationTargetWithContext", typeof(NavigationTarget), typeof(RegionNavigationBehavior), new FrameworkPropertyMetadata((object) null, new PropertyChangedCallback(RegionNavigationBehavior.OnNavigationTargetWithContextPropertyChanged)));
     private static readonly DependencyProperty SuspendNavigationOnTargetPropertyChangedProperty = DependencyProperty.RegisterAttached("SuspendNavigationOnTargetPropertyChanged", typeof(bool), typeof(RegionNavigationBehavior), new PropertyMetadata((object) false));
     /// <summary>
     /// Holds the region manager weakly per target, so neither the element nor the manager is kept
@@ -33,7 +33,7 @@ namespace NorveVia.UI.Common.Navigation
     /// Starts with an empty handler so raising it never needs a null check. The sender is always
     /// null because the event is static.
     /// </summary>
-    public static event EventHandler<RegionNavigationBehavior.NavigationEventArgs> Navigated = (EventHandler<RegionNavigationBehavior.NavigationEventArgs>) ((o, e) => { });
+    public static event EventHandler<RegionNavigationBehavior.NavigationEventArgs> Navigated = (o, e) => { };
 
     [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
     public static Type GetNavigationTarget(DependencyObject target)
@@ -45,7 +45,7 @@ namespace NorveVia.UI.Common.Navigation
     public static void SetNavigationTarget(DependencyObject target, Type value)
     {
       Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
-      target.SetValue(RegionNavigationBehavior.NavigationTargetProperty, (object) value);
+      target.SetValue(RegionNavigationBehavior.NavigationTargetProperty, value);
     }
 
     public static NavigationTarget GetNavigationTargetWithContext(FrameworkElement element)
@@ -55,7 +55,7 @@ namespace NorveVia.UI.Common.Navigation
 
     public static void SetNavigationTargetWithContext(FrameworkElement element, NavigationTarget value)
     {
-      element.SetValue(RegionNavigationBehavior.NavigationTargetWithContextProperty, (object) value);
+      element.SetValue(RegionNavigationBehavior.NavigationTargetWithContextProperty, value);
     }
 
     /// <summary>
@@ -85,7 +85,7 @@ namespace NorveVia.UI.Common.Navigation
       Guard.ArgumentIsNotNull(regionManagerOwningElement, (string) null, nameof (regionManagerOwningElement));
       Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
       // When no ancestor carries a region manager, nothing is cached and nothing navigates.
-      RegionNavigationBehavior.TryGetRegionManager(regionManagerOwningElement).Do<IRegionManager>((Action<IRegionManager>) (regionManager => RegionNavigationBehavior.StartNavigate(regionManager, target)));
+      RegionNavigationBehavior.TryGetRegionManager(regionManagerOwningElement).Do<IRegionManager>(regionManager => RegionNavigationBehavior.StartNavigate(regionManager, target));
     }
 
     public static void StartNavigate(FrameworkElement regionManagerOwningElement, DependencyObject target, Type defaultNavigationTarget)
@@ -93,7 +93,7 @@ namespace NorveVia.UI.Common.Navigation
       Guard.ArgumentIsNotNull(regionManagerOwningElement, (string) null, nameof (regionManagerOwningElement));
       Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
       Guard.ArgumentIsNotNull(defaultNavigationTarget, (string) null, nameof (defaultNavigationTarget));
-      RegionNavigationBehavior.TryGetRegionManager(regionManagerOwningElement).Do<IRegionManager>((Action<IRegionManager>) (regionManager => RegionNavigationBehavior.StartNavigate(regionManager, target, defaultNavigationTarget)));
+      RegionNavigationBehavior.TryGetRegionManager(regionManagerOwningElement).Do<IRegionManager>(regionManager => RegionNavigationBehavior.StartNavigate(regionManager, target, defaultNavigationTarget));
     }
 
     /// <summary>
@@ -110,7 +110,7 @@ namespace NorveVia.UI.Common.Navigation
     {
       while (frameworkElement != null)
       {
-        IRegionManager regionManager = RegionManager.GetRegionManager((DependencyObject) frameworkElement);
+        IRegionManager regionManager = RegionManager.GetRegionManager(frameworkElement);
         if (regionManager != null)
           return Option.Some<IRegionManager>(regionManager);
         frameworkElement = frameworkElement.Parent as FrameworkElement;
@@ -153,7 +153,7 @@ namespace NorveVia.UI.Common.Navigation
             {
               // Rolls back to the previous target when navigation fails. The suspension flag is
               // always cleared afterwards, even if the write throws.
-              d.SetValue(RegionNavigationBehavior.NavigationTargetProperty, (object) oldValue);
+              d.SetValue(RegionNavigationBehavior.NavigationTargetProperty, oldValue);
             }
             finally
             {
@@ -200,9 +200,9 @@ namespace NorveVia.UI.Common.Navigation
       // ConditionalWeakTable.Add throws on an existing key, so any older entry is removed first.
       if (RegionNavigationBehavior.RegionManagerCash.TryGetValue(target, out weakReference))
         RegionNavigationBehavior.RegionManagerCash.Remove(target);
-      RegionNavigationBehavior.RegionManagerCash.Add(target, new WeakReference((object) regionManager));
+      RegionNavigationBehavior.RegionManagerCash.Add(target, new WeakReference(regionManager));
       if (regionManager != null)
-        navigationTargetOption.Do<Type>((Action<Type>) (navigationTarget => RegionNavigationBehavior.Navigate(navigationTarget, RegionManager.GetRegionName(target), regionManager)));
+        navigationTargetOption.Do<Type>(navigationTarget => RegionNavigationBehavior.Navigate(navigationTarget, RegionManager.GetRegionName(target), regionManager));
     }
 
     private static void Navigate(
@@ -213,7 +213,7 @@ namespace NorveVia.UI.Common.Navigation
     {
       // The view is named by the type's full name as a relative URI. Views must therefore be
       // registered for navigation under that name.
-      regionManager.RequestNavigate(regionName, new Uri(navigationTarget.FullName, UriKind.Relative), (Action<NavigationResult>) (navigationResult =>
+      regionManager.RequestNavigate(regionName, new Uri(navigationTarget.FullName, UriKind.Relative), navigationResult =>
       {
         bool? result = navigationResult.Result;
         // Only an explicit true counts as success. False and null both take the failure path.
@@ -240,7 +240,7 @@ namespace NorveVia.UI.Common.Navigation
           else
             onNavigationFailed();
         }
-      }));
+      });
     }
 
     private static void OnNavigated(RegionNavigationBehavior.NavigationEventArgs e) => RegionNavigationBehavior.Navigated(null, e);
