@@ -301,10 +301,10 @@ namespace NorveVia.UI.Platform.Services.Settings
         {
             return result switch
             {
-                RequestResult.Cancelled => unchecked((PragueErrorCode)0x80000051),
+                RequestResult.Cancelled => PragueErrorCode.OperationCancelled,
                 RequestResult.Decided => PragueErrorCode.prague_error_handled,
-                RequestResult.Abandoned => unchecked((PragueErrorCode)0x80000222),
-                RequestResult.Timeout => unchecked((PragueErrorCode)0x80000221),
+                RequestResult.Abandoned => PragueErrorCode.Abandoned,
+                RequestResult.Timeout => PragueErrorCode.Timeout,
                 RequestResult.NoDeciders => PragueErrorCode.prague_error_stop_process,
                 RequestResult.Postponed => PragueErrorCode.prague_error_skip_next_handlers,
                 _ => throw new UnexpectedValueException(result),
