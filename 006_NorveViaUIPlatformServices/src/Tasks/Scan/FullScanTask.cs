@@ -15,7 +15,7 @@ public sealed class FullScanTask : PersistentProfileTaskBase, IScanTask
     /// choose how its session is created.
     /// </summary>
     public FullScanTask(ITaskManager taskManager, StatisticWrapperFactory statisticWrapperFactory, ITaskStateEventsSubscription taskStateEventsSubscription, ITaskProfile.SessionCreationDisposition sessionCreationDisposition)
-        : base((ProfileName)15, taskManager, statisticWrapperFactory, taskStateEventsSubscription, sessionCreationDisposition)
+        : base(ProfileName.FullScan, taskManager, statisticWrapperFactory, taskStateEventsSubscription, sessionCreationDisposition)
     {
     }
 
