@@ -21,7 +21,7 @@ using System.Windows.Input;
 
 namespace NorveVia.Kis.UI.Dashboard.ViewModel;
 
-[UiEventStatistics(StatisticsFeature = (UiStatisticsFeature)36)]
+[UiEventStatistics(StatisticsFeature = UiStatisticsFeature.MainWindow)]
 public class StatusBarActionViewModel : BaseViewModel
 {
     private ICommand _command;
