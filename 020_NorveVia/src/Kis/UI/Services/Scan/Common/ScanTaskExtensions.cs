@@ -47,19 +47,19 @@ namespace NorveVia.Kis.UI.Services.Scan.Common
         public static bool IsRunningState(this ProfileState state)
             => state switch
             {
-                (ProfileState)0x00000000 => false,
-                (ProfileState)0x00000010 => false,
-                (ProfileState)0x00000094 => false,
-                (ProfileState)0x000000A0 => false,
-                (ProfileState)0x000000D0 => false,
-                (ProfileState)0x00100062 => false,
-                (ProfileState)0x00300052 => false,
-                (ProfileState)0x00300084 => false,
-                (ProfileState)0x004000F0 => false,
-                (ProfileState)0x00300021 => true,
-                (ProfileState)0x00300031 => true,
-                (ProfileState)0x00300071 => true,
-                (ProfileState)0x00700041 => true,
+                ProfileState.Unknown     => false,
+                ProfileState.Enabled     => false,
+                ProfileState.Stopped     => false,
+                ProfileState.Completed   => false,
+                ProfileState.Disabled    => false,
+                ProfileState.Paused      => false,
+                ProfileState.Pausing     => false,
+                ProfileState.Stopping    => false,
+                ProfileState.Failed      => false,
+                ProfileState.Starting    => true,
+                ProfileState.Running     => true,
+                ProfileState.Resuming    => true,
+                ProfileState.RunningMalfunction => true,
                 _                        => throw new UnexpectedValueException(state)
             };
     }
