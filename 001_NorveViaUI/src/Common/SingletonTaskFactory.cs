@@ -12,7 +12,7 @@ namespace NorveVia.UI.Common
     {
         public SingletonTaskFactory(Func<TArgs, Task<TResult>> factoryFunction)
         {
-            Guard.ArgumentIsNotNull(factoryFunction, (string) null, nameof (factoryFunction));
+            Guard.ArgumentIsNotNull(factoryFunction, null, nameof (factoryFunction));
             this._factoryFunction = factoryFunction;
         }
 

@@ -10,7 +10,7 @@ namespace NorveVia.UI.Common
         {
             // Describes only a real change: the guard fails if the old and new values are equal
             // under the default comparer.
-            Guard.Argument(!EqualityComparer<T>.Default.Equals(oldValue, newValue), (string) null, "!EqualityComparer<T>.Default.Equals(oldValue, newValue)");
+            Guard.Argument(!EqualityComparer<T>.Default.Equals(oldValue, newValue), null, "!EqualityComparer<T>.Default.Equals(oldValue, newValue)");
             this.OldValue = oldValue;
             this.NewValue = newValue;
         }

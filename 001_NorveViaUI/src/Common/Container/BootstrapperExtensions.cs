@@ -8,8 +8,8 @@ namespace NorveVia.UI.Common.Container
     {
         public static void AddModuleToCatalog(this IModuleCatalog moduleCatalog, Type moduleType)
         {
-            Guard.ArgumentIsNotNull(moduleCatalog, (string) null, nameof (moduleCatalog));
-            Guard.ArgumentIsNotNull(moduleType, (string) null, nameof (moduleType));
+            Guard.ArgumentIsNotNull(moduleCatalog, null, nameof (moduleCatalog));
+            Guard.ArgumentIsNotNull(moduleType, null, nameof (moduleType));
             // The catalog name is the simple type name, so same-named types from different
             // namespaces share one name. WhenAvailable loads the module without an explicit
             // request.

@@ -17,7 +17,7 @@ namespace NorveVia.UI.Common.Navigation
 
     public NavigationTarget(Type targetType)
     {
-      Guard.ArgumentIsNotNull(targetType, (string) null, nameof (targetType));
+      Guard.ArgumentIsNotNull(targetType, null, nameof (targetType));
       this.TargetType = targetType;
     }
 
@@ -26,8 +26,8 @@ namespace NorveVia.UI.Common.Navigation
     {
       // This repeats the check already done by the chained constructor. Context must not be null
       // here, although the parameterless form allows a null context.
-      Guard.ArgumentIsNotNull(targetType, (string) null, nameof (targetType));
-      Guard.ArgumentIsNotNull(context, (string) null, nameof (context));
+      Guard.ArgumentIsNotNull(targetType, null, nameof (targetType));
+      Guard.ArgumentIsNotNull(context, null, nameof (context));
       this.Context = context;
     }
 

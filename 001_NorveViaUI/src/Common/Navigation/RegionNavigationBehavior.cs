@@ -38,13 +38,13 @@ namespace NorveVia.UI.Common.Navigation
     [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
     public static Type GetNavigationTarget(DependencyObject target)
     {
-      Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
+      Guard.ArgumentIsNotNull(target, null, nameof (target));
       return (Type) target.GetValue(RegionNavigationBehavior.NavigationTargetProperty);
     }
 
     public static void SetNavigationTarget(DependencyObject target, Type value)
     {
-      Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
+      Guard.ArgumentIsNotNull(target, null, nameof (target));
       target.SetValue(RegionNavigationBehavior.NavigationTargetProperty, value);
     }
 
@@ -67,32 +67,32 @@ namespace NorveVia.UI.Common.Navigation
     public static void StartNavigate(IRegionManager regionManager, DependencyObject target)
     {
       // A null region manager is accepted only in the designer, where nothing can navigate.
-      Guard.Argument(regionManager != null || RegionNavigationBehavior.IsInDesignModeProperty, (string) null, "regionManager != null || IsInDesignModeProperty");
-      Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
+      Guard.Argument(regionManager != null || RegionNavigationBehavior.IsInDesignModeProperty, null, "regionManager != null || IsInDesignModeProperty");
+      Guard.ArgumentIsNotNull(target, null, nameof (target));
       RegionNavigationBehavior.CashRegionManagerAndNavigate(target, regionManager, RegionNavigationBehavior.TryGetNavigationTarget(target));
     }
 
     public static void StartNavigate(IRegionManager regionManager, DependencyObject target, Type defaultNavigationTarget)
     {
-      Guard.Argument(regionManager != null || RegionNavigationBehavior.IsInDesignModeProperty, (string) null, "regionManager != null || IsInDesignModeProperty");
-      Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
-      Guard.ArgumentIsNotNull(defaultNavigationTarget, (string) null, nameof (defaultNavigationTarget));
+      Guard.Argument(regionManager != null || RegionNavigationBehavior.IsInDesignModeProperty, null, "regionManager != null || IsInDesignModeProperty");
+      Guard.ArgumentIsNotNull(target, null, nameof (target));
+      Guard.ArgumentIsNotNull(defaultNavigationTarget, null, nameof (defaultNavigationTarget));
       RegionNavigationBehavior.CashRegionManagerAndNavigate(target, regionManager, RegionNavigationBehavior.TryGetNavigationTarget(target, defaultNavigationTarget));
     }
 
     public static void StartNavigate(FrameworkElement regionManagerOwningElement, DependencyObject target)
     {
-      Guard.ArgumentIsNotNull(regionManagerOwningElement, (string) null, nameof (regionManagerOwningElement));
-      Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
+      Guard.ArgumentIsNotNull(regionManagerOwningElement, null, nameof (regionManagerOwningElement));
+      Guard.ArgumentIsNotNull(target, null, nameof (target));
       // When no ancestor carries a region manager, nothing is cached and nothing navigates.
       RegionNavigationBehavior.TryGetRegionManager(regionManagerOwningElement).Do<IRegionManager>(regionManager => RegionNavigationBehavior.StartNavigate(regionManager, target));
     }
 
     public static void StartNavigate(FrameworkElement regionManagerOwningElement, DependencyObject target, Type defaultNavigationTarget)
     {
-      Guard.ArgumentIsNotNull(regionManagerOwningElement, (string) null, nameof (regionManagerOwningElement));
-      Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
-      Guard.ArgumentIsNotNull(defaultNavigationTarget, (string) null, nameof (defaultNavigationTarget));
+      Guard.ArgumentIsNotNull(regionManagerOwningElement, null, nameof (regionManagerOwningElement));
+      Guard.ArgumentIsNotNull(target, null, nameof (target));
+      Guard.ArgumentIsNotNull(defaultNavigationTarget, null, nameof (defaultNavigationTarget));
       RegionNavigationBehavior.TryGetRegionManager(regionManagerOwningElement).Do<IRegionManager>(regionManager => RegionNavigationBehavior.StartNavigate(regionManager, target, defaultNavigationTarget));
     }
 

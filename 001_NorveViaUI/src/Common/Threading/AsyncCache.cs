@@ -9,7 +9,7 @@ namespace NorveVia.UI.Common.Threading
     {
         public AsyncCache(Func<TKey, Task<TValue>> taskFactory)
         {
-            Guard.ArgumentIsNotNull(taskFactory, (string) null, nameof (taskFactory));
+            Guard.ArgumentIsNotNull(taskFactory, null, nameof (taskFactory));
             this._taskFactory = taskFactory;
             this._map = new ConcurrentDictionary<TKey, Lazy<Task<TValue>>>();
         }
