@@ -32,7 +32,7 @@ namespace NorveVia.Kis.UI.MainWindow.Services
         if (_isHelpVisible == value)
           return;
         _isHelpVisible = value;
-        StateChanged((object) this, EventArgs.Empty);
+        StateChanged(this, EventArgs.Empty);
       }
     }
 

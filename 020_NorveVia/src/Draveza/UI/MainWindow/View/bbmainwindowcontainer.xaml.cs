@@ -194,11 +194,11 @@ namespace NorveVia.Kis.UI.MainWindow.View
       if (!IsWindowVisible)
       {
         WindowState = WindowState.Minimized;
-        _viewNavigationEvents.NotifyNavigatedToView((object) this, ElementNavigationType.Default);
+        _viewNavigationEvents.NotifyNavigatedToView(this, ElementNavigationType.Default);
         FrameworkElement view = _regionManager.FindActiveViewInRegion("InnerMainWindowRegion", false);
         if (view != null)
         {
-          _viewNavigationEvents.NotifyNavigatedToView((object) view, ElementNavigationType.Default);
+          _viewNavigationEvents.NotifyNavigatedToView(view, ElementNavigationType.Default);
         }
       }
       UnhideWindowIfNeeded();
