@@ -27,7 +27,7 @@ namespace NorveVia.UI.Common.Navigation
     /// Holds the region manager weakly per target, so neither the element nor the manager is kept
     /// alive by this table.
     /// </summary>
-    private static readonly ConditionalWeakTable<DependencyObject, WeakReference> RegionManagerCash = new ConditionalWeakTable<DependencyObject, WeakReference>();
+    private static readonly ConditionalWeakTable<DependencyObject, WeakReference> RegionManagerCache = new ConditionalWeakTable<DependencyObject, WeakReference>();
 
     /// <summary>
     /// Starts with an empty handler so raising it never needs a null check. The sender is always
@@ -69,7 +69,7 @@ namespace NorveVia.UI.Common.Navigation
       // A null region manager is accepted only in the designer, where nothing can navigate.
       Guard.Argument(regionManager != null || RegionNavigationBehavior.IsInDesignModeProperty, null, "regionManager != null || IsInDesignModeProperty");
       Guard.ArgumentIsNotNull(target, null, nameof (target));
-      RegionNavigationBehavior.CashRegionManagerAndNavigate(target, regionManager, RegionNavigationBehavior.TryGetNavigationTarget(target));
+      RegionNavigationBehavior.CacheRegionManagerAndNavigate(target, regionManager, RegionNavigationBehavior.TryGetNavigationTarget(target));
     }
 
     public static void StartNavigate(IRegionManager regionManager, DependencyObject target, Type defaultNavigationTarget)
@@ -77,7 +77,7 @@ namespace NorveVia.UI.Common.Navigation
       Guard.Argument(regionManager != null || RegionNavigationBehavior.IsInDesignModeProperty, null, "regionManager != null || IsInDesignModeProperty");
       Guard.ArgumentIsNotNull(target, null, nameof (target));
       Guard.ArgumentIsNotNull(defaultNavigationTarget, null, nameof (defaultNavigationTarget));
-      RegionNavigationBehavior.CashRegionManagerAndNavigate(target, regionManager, RegionNavigationBehavior.TryGetNavigationTarget(target, defaultNavigationTarget));
+      RegionNavigationBehavior.CacheRegionManagerAndNavigate(target, regionManager, RegionNavigationBehavior.TryGetNavigationTarget(target, defaultNavigationTarget));
     }
 
     public static void StartNavigate(FrameworkElement regionManagerOwningElement, DependencyObject target)
@@ -130,7 +130,7 @@ namespace NorveVia.UI.Common.Navigation
       Type newValue = e.NewValue as Type;
       if (oldValue == newValue)
         return;
-      ContentControl d1;
+      ContentControl contentControl;
       if (newValue == (Type) null)
       {
         NavigationTrace.Tracer.TraceWarning("Region navigation: ignoring null navigation target");
@@ -139,11 +139,11 @@ namespace NorveVia.UI.Common.Navigation
       {
         // In the designer the content control shows a new instance of the target type instead of
         // going through the region.
-        if (RegionNavigationBehavior.IsInDesignModeProperty && (d1 = d as ContentControl) != null)
-          d1.Content = Activator.CreateInstance(newValue);
+        if (RegionNavigationBehavior.IsInDesignModeProperty && (contentControl = d as ContentControl) != null)
+          contentControl.Content = Activator.CreateInstance(newValue);
         WeakReference weakReference;
         // A target never passed to StartNavigate has no cached manager, so the change is ignored.
-        if (!RegionNavigationBehavior.RegionManagerCash.TryGetValue(d, out weakReference))
+        if (!RegionNavigationBehavior.RegionManagerCache.TryGetValue(d, out weakReference))
           return;
         if (weakReference.Target is IRegionManager regionManager)
           Executers.InUiAsync((Action) (() => RegionNavigationBehavior.Navigate(newValue, RegionManager.GetRegionName(d), regionManager, (Action) (() =>
@@ -161,7 +161,7 @@ namespace NorveVia.UI.Common.Navigation
             }
           }))), DispatcherPriority.Loaded);
         else
-          RegionNavigationBehavior.RegionManagerCash.Remove(d);
+          RegionNavigationBehavior.RegionManagerCache.Remove(d);
       }
     }
 
@@ -191,16 +191,16 @@ namespace NorveVia.UI.Common.Navigation
       }
     }
 
-    private static void CashRegionManagerAndNavigate(
+    private static void CacheRegionManagerAndNavigate(
       DependencyObject target,
       IRegionManager regionManager,
       Option<Type> navigationTargetOption)
     {
       WeakReference weakReference;
       // ConditionalWeakTable.Add throws on an existing key, so any older entry is removed first.
-      if (RegionNavigationBehavior.RegionManagerCash.TryGetValue(target, out weakReference))
-        RegionNavigationBehavior.RegionManagerCash.Remove(target);
-      RegionNavigationBehavior.RegionManagerCash.Add(target, new WeakReference(regionManager));
+      if (RegionNavigationBehavior.RegionManagerCache.TryGetValue(target, out weakReference))
+        RegionNavigationBehavior.RegionManagerCache.Remove(target);
+      RegionNavigationBehavior.RegionManagerCache.Add(target, new WeakReference(regionManager));
       if (regionManager != null)
         navigationTargetOption.Do<Type>(navigationTarget => RegionNavigationBehavior.Navigate(navigationTarget, RegionManager.GetRegionName(target), regionManager));
     }
