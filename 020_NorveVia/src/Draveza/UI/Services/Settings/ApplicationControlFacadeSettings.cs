@@ -123,7 +123,7 @@ namespace NorveVia.Kis.UI.Services.Settings {
                     break;
                 // This result code is handled as a cancellation: edits are dropped and reloaded
                 // from the service.
-                case (ResultCode)unchecked((int)0x80000051):
+                case ResultCode.eOperationCanceled:
                     Tracer.TraceInformation($"ApplyChanges: settings canceled.");
                     RevertChanges();
                     break;
