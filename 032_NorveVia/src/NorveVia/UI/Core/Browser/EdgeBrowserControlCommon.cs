@@ -316,7 +316,7 @@ public abstract partial class EdgeBrowserControlCommon : EdgeBrowserControl
         this.Unloaded += this.OnExit;
     }
 
-    // this flag is used only for temporary fix of CLEA-249196 while there is no proper
+    // this flag is used only for temporary fix while there is no proper
     // solution to set custom DLL load path for nettest
     private void SetLoaderDllFolderPath()
     {
@@ -558,7 +558,7 @@ public abstract partial class EdgeBrowserControlCommon : EdgeBrowserControl
             // Enable web messaging to allow send notifications to the host app about some events.
             // Do not disable this flag because WebView2 rely on it the internal way even if we didn't use it.
             // Without this flag an exception raised in the js code may be suppressed silently initing other
-            // exception, both them also can go silently. #CLEA-172444
+            // exception, both them also can go silently.
             coreWebView2.Settings.IsWebMessageEnabled = true;
             // With the built-in error page off, failed navigations show the product pages chosen
             // in HandleNavigation.
@@ -1406,7 +1406,7 @@ public abstract partial class EdgeBrowserControlCommon : EdgeBrowserControl
             }
         }
 
-        // Application doesn't make any websocket connections, WIIT-1081.
+        // Application doesn't make any websocket connections.
         // Now WebView makes these requests when allowImagesFromCloud() server property is configured as disabled on the server
         if (e.ResourceContext == CoreWebView2WebResourceContext.Websocket)
         {
