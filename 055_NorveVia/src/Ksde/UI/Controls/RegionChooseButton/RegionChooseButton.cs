@@ -202,7 +202,7 @@ namespace NorveVia.Ksde.UI.Controls.RegionChooseButton
 
         public object ContentServiceCategory
         {
-            get => (object)GetValue(ContentServiceCategoryProperty);
+            get => GetValue(ContentServiceCategoryProperty);
             set => SetValue(ContentServiceCategoryProperty, value);
         }
 
@@ -214,7 +214,7 @@ namespace NorveVia.Ksde.UI.Controls.RegionChooseButton
 
         public object CommandParameter
         {
-            get => (object)GetValue(CommandParameterProperty);
+            get => GetValue(CommandParameterProperty);
             set => SetValue(CommandParameterProperty, value);
         }
 
