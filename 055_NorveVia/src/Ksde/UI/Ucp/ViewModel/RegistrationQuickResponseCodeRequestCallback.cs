@@ -39,7 +39,7 @@ namespace NorveVia.Ksde.UI.Ucp.ViewModel
                 Trace.TraceInformation($"Invalid QR-code data: {info.Image.Count} < {size}*{size} ");
                 // A short image is reported through the error path, so subscribers get OnError and
                 // LastResult holds this code instead of success data.
-                OnRegistrationQrCodeRequestError(unchecked((int)0x89479004),
+                OnRegistrationQrCodeRequestError((int)ResultCode.eDataCorrupted,
                     new RegistrationQrCodeRequestError());
                 // Returns true even on failure, the same as every other path here.
                 return true;
@@ -80,7 +80,7 @@ namespace NorveVia.Ksde.UI.Ucp.ViewModel
         /// <summary>
         /// Holds this code until an error is reported; success never changes it.
         /// </summary>
-        public ResultCode LastResult { get; private set; } = unchecked((ResultCode)(int)0x80000040);
+        public ResultCode LastResult { get; private set; } = ResultCode.eUnexpected;
 
         public QrCodeMatrix QrCodeData { get; private set; } = QrCodeMatrix.Empty;
 
