@@ -32,7 +32,7 @@ namespace NorveVia.Ksde.UI.Balloons
             {
                 var notificationSettingsFacade = factory.GetNotificationSettingsFacade(4294967280u);
                 // Disables this notification's id in the settings facade, then closes the balloon.
-                notificationSettingsFacade.SetNotificationSinkEnabled(notification.NotificationId, 2u, false);
+                notificationSettingsFacade.SetNotificationSinkEnabled(notification.NotificationId, NotificationSinkType.Balloon, false);
                 CloseWindowFlag = true;
             });
         }

@@ -150,7 +150,7 @@ public class ToastActions
                     // The facade is fetched and the sink disabled on every call; nothing is cached
                     // between dismissals.
                     INotificationSettingsFacade settingsFacade = _notificationSettingsFacadeFactory.Value.GetNotificationSettingsFacade(4294967280u);
-                    settingsFacade.SetNotificationSinkEnabled(valueType, 2u, false);
+                    settingsFacade.SetNotificationSinkEnabled(valueType, NotificationSinkType.Balloon, false);
                 }
                 else
                 {

@@ -473,7 +473,7 @@ public sealed class DashboardConnectionViewModel : BaseViewModel, IActivationAwa
 
     private bool IsKillSwitchWarningEnabled() => _notificationSettingsFacade.IsNotificationSinkEnabled(
             1473599481u,
-            2u);
+            NotificationSinkType.Balloon);
 
     private void ShowOnDisconnectingKillSwitchUnsecuredConnectionWarningConfirmation(
         Action? additionalOnConfirmed, Action? additionalOnCanceled)

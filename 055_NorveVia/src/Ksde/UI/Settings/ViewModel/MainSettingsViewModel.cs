@@ -311,7 +311,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             {
                 // No equality check here. Every set writes the sink state and sends statistics.
                 _isVpnConnectionUnavailableBalloonEnabled = value;
-                _balloonNotificationSettingsFacade.SetNotificationSinkEnabled(NotificationConstants.VpnConnectionUnavailableNotificationId, 2u, _isVpnConnectionUnavailableBalloonEnabled);
+                _balloonNotificationSettingsFacade.SetNotificationSinkEnabled(NotificationConstants.VpnConnectionUnavailableNotificationId, NotificationSinkType.Balloon, _isVpnConnectionUnavailableBalloonEnabled);
                 SendSettingSwitchedStatistics(nameof(IsVpnConnectionUnavailableBalloonEnabled), value);
                 RaisePropertyChanged(nameof(IsVpnConnectionUnavailableBalloonEnabled));
             }
@@ -748,7 +748,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
 
         private void ReloadNotificationSettings()
         {
-            _isVpnConnectionUnavailableBalloonEnabled = _balloonNotificationSettingsFacade.IsNotificationSinkEnabled(NotificationConstants.VpnConnectionUnavailableNotificationId, 2u);
+            _isVpnConnectionUnavailableBalloonEnabled = _balloonNotificationSettingsFacade.IsNotificationSinkEnabled(NotificationConstants.VpnConnectionUnavailableNotificationId, NotificationSinkType.Balloon);
         }
 
         private void OnNewsSettingsChanged(object sender, DataEventArgs<bool> args)
