@@ -1,4 +1,5 @@
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
+using NorveVia.Platform.NativeInterop.Bl.Notifications;
 using NorveVia.UI.Framework.Guards;
 using NorveVia.UI.Framework.Mvvm;
 using System.Windows.Input;
@@ -30,7 +31,7 @@ namespace NorveVia.Ksde.UI.Balloons
 
             DontShowAgainCommand = new DelegateCommand(() =>
             {
-                var notificationSettingsFacade = factory.GetNotificationSettingsFacade(4294967280u);
+                var notificationSettingsFacade = factory.GetNotificationSettingsFacade((uint)NotificationComponentId.Default);
                 // Disables this notification's id in the settings facade, then closes the balloon.
                 notificationSettingsFacade.SetNotificationSinkEnabled(notification.NotificationId, NotificationSinkType.Balloon, false);
                 CloseWindowFlag = true;

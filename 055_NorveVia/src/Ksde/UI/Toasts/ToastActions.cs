@@ -4,6 +4,7 @@ using NorveVia.Ksde.UI.Services;
 using NorveVia.Ksde.UI.Services.Licensing;
 using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Settings.ViewModel;
+using NorveVia.Platform.NativeInterop.Bl.Notifications;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
 using NorveVia.UI.Common;
@@ -149,7 +150,7 @@ public class ToastActions
                 {
                     // The facade is fetched and the sink disabled on every call; nothing is cached
                     // between dismissals.
-                    INotificationSettingsFacade settingsFacade = _notificationSettingsFacadeFactory.Value.GetNotificationSettingsFacade(4294967280u);
+                    INotificationSettingsFacade settingsFacade = _notificationSettingsFacadeFactory.Value.GetNotificationSettingsFacade((uint)NotificationComponentId.Default);
                     settingsFacade.SetNotificationSinkEnabled(valueType, NotificationSinkType.Balloon, false);
                 }
                 else

@@ -17,6 +17,7 @@ using NorveVia.Ksde.UI.Services.Statistics.UiStatistics;
 using NorveVia.Ksde.UI.Services.VpnProviderMode;
 using NorveVia.Ksde.UI.Services.ViewNavigation;
 using NorveVia.Ksde.UI.Views.Shared;
+using NorveVia.Platform.NativeInterop.Bl.Notifications;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
 using NorveVia.Platform.NativeInterop.Eka.ProductPlatform;
@@ -108,7 +109,7 @@ public sealed class DashboardConnectionViewModel : BaseViewModel, IActivationAwa
         _trafficLeakPreventionSettingsManager = Guard.EnsureArgumentIsNotNull(trafficLeakPreventionSettingsManager);
         _vpnStatementProviderWrapper = Guard.EnsureArgumentIsNotNull(vpnStatementProviderWrapper);
         _klInfraConnectionBehavior = Guard.EnsureArgumentIsNotNull(klInfraConnectionBehavior);
-        _notificationSettingsFacade = balloonNotificationSettingsFactory.GetNotificationSettingsFacade(4294967280u);
+        _notificationSettingsFacade = balloonNotificationSettingsFactory.GetNotificationSettingsFacade((uint)NotificationComponentId.Default);
 
         InitializeTimers();
 

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Threading;
 using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Bl.Notifications;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
@@ -153,7 +154,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             // disconnected.
             _urlValidator = validatorsFactory.Presets.HttpsOnlyUrl;
 
-            _balloonNotificationSettingsFacade = balloonNotificationSettingsFactory.GetNotificationSettingsFacade(4294967280u);
+            _balloonNotificationSettingsFacade = balloonNotificationSettingsFactory.GetNotificationSettingsFacade((uint)NotificationComponentId.Default);
 
             _connectionInfo = _vpnConnectionController.GetConnectionInfo();
             _vpnFeaturesService = vpnFeaturesService;
