@@ -64,7 +64,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
             var result = _nativeAccessor.CreateNewAccountByCredentialsAsync(guard, out var controller);
             // Zero is the native success code. Only then is there an async operation behind the
             // controller that can be cancelled.
-            if (result == (ResultCode)0)
+            if (result == ResultCode.sOk)
             {
                 return controller.ToCancellable();
             }
@@ -79,7 +79,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
         {
             var guard = new CreateSignInSessionCompletionCallback(callback, _deanonymizationService, _ucpResultCodeConverter, _ucpClientFactory, _ucpAccountStatusEventSubscription, _ucpConnectionStatusEventSubscription);
             var result = _nativeAccessor.OpenAccountByTwoFactorAuthorizationAsync(guard, out var controller);
-            if (result == (ResultCode)0)
+            if (result == ResultCode.sOk)
             {
                 return controller.ToCancellable();
             }
@@ -98,7 +98,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
             Guard.ArgumentIsNotNull(uisToken);
             var guard = new CheckProfileExistenceCallback(callback);
             var result = _nativeAccessor.CheckProfileExistenceAsync(uisToken, guard, out var controller);
-            if (result == (ResultCode)0)
+            if (result == ResultCode.sOk)
             {
                 return controller.ToCancellable();
             }
@@ -119,7 +119,7 @@ namespace NorveVia.Ksde.UI.Ucp.Service.TwoFactor
             var ucpAccountData = accountData.ToAccountCreationParameters();
             var result = _nativeAccessor.CreateProfileAsync(
                 uisToken, ucpAccountData, guard, out var controller);
-            if (result == (ResultCode)0)
+            if (result == ResultCode.sOk)
             {
                 return controller.ToCancellable();
             }
