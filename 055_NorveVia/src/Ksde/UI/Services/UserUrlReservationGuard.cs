@@ -21,6 +21,6 @@ public class UserUrlReservationGuard : IUserUrlReservationGuardWrapper
 
     public void Dispose()
     {
-        ((IDisposable)_guard).Dispose();
+        _guard.Dispose();
     }
 }

@@ -22,7 +22,7 @@ public class UserUrlReservationManager : IUserUrlReservationManagerWrapper
 
     public void Dispose()
     {
-        ((IDisposable)_manager).Dispose();
+        _manager.Dispose();
     }
 
     public IUserUrlReservationGuardWrapper ReserveUrl(String url)

@@ -92,7 +92,7 @@ namespace NorveVia.Ksde.UI.MainWindow.View
             WindowHeader.MouseLeftButtonDown += (o, e) => DragMove();
 
             _mainWindowElementsStateService.StateChanged += MainWindowElementsStateChanged;
-            ((GuiRestartControlEvents)_guiRestartControlEvents).OnRestartGuiSafelyRequestEvent += OnRestartGuiRequested;
+            _guiRestartControlEvents.OnRestartGuiSafelyRequestEvent += OnRestartGuiRequested;
             // Provider mode, license and element-state changes all recompute navigation panel
             // visibility.
             _vpnProviderModeFacade.VpnProviderModeChanged += UpdateNavigationPanelVisibility;

@@ -832,7 +832,7 @@ public sealed class ViewLauncher
             // An existing visible window of the type is reused. Its view model still receives the
             // new parameters, but only when its DataContext is INavigationAware for exactly
             // TParameters.
-            Window window = GetOrCreateVisibleWindow<TView>(() => (Window)RapidUnityContainerExtensions.ResolveView<TView>(_container));
+            Window window = GetOrCreateVisibleWindow<TView>(() => RapidUnityContainerExtensions.ResolveView<TView>(_container));
             if (window.DataContext is INavigationAware<TParameters> { } navigationAware)
             {
                 navigationAware.SetParameters(parameters);

@@ -84,13 +84,13 @@ public sealed class IpmNewsSettings
 		_userPreferences.GetUserSettings(ref _defaultSettings!);
 		Guard.IsNotNull(_defaultSettings, "_settings must be not null.");
 		//Need allocate new object by DeepCopy
-		_currentSettings = (IpmUserPersistentSettings)_defaultSettings.DeepCopy();
+		_currentSettings = _defaultSettings.DeepCopy();
 	}
 
 	public void RevertChanges()
 	{
 		// Drops unsaved edits and tells listeners, even if the value did not actually change.
-		_currentSettings = (IpmUserPersistentSettings)_defaultSettings!.DeepCopy();
+		_currentSettings = _defaultSettings!.DeepCopy();
 		NewsEnabledChanged(this, new DataEventArgs<bool>(EnableNews));
 	}
 }
