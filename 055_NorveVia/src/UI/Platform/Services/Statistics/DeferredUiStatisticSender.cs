@@ -53,19 +53,19 @@ namespace NorveVia.UI.Platform.Services.Statistics
         /// <summary>
         /// Process PageNavigationEvent event.
         /// </summary>
-        public ResultCode PageNavigationEvent(string string8)
+        public ResultCode PageNavigationEvent(string fullName)
         {
             // The lambda reads _uiStatistics when it runs, not when queued, so a queued event uses
             // the service set by Flush.
-            return ApplySendEvent(() => _uiStatistics.PageNavigationEvent(string8), nameof(PageNavigationEvent));
+            return ApplySendEvent(() => _uiStatistics.PageNavigationEvent(fullName), nameof(PageNavigationEvent));
         }
 
         /// <summary>
         /// Process ClickEvent event.
         /// </summary>
-        public ResultCode ClickEvent(string string8)
+        public ResultCode ClickEvent(string fullName)
         {
-            return ApplySendEvent(() => _uiStatistics.ClickEvent(string8), nameof(ClickEvent));
+            return ApplySendEvent(() => _uiStatistics.ClickEvent(fullName), nameof(ClickEvent));
         }
 
         /// <summary>
@@ -79,17 +79,17 @@ namespace NorveVia.UI.Platform.Services.Statistics
         /// <summary>
         /// Process SettingChangedEvent event.
         /// </summary>
-        public ResultCode SettingChangedEvent(string string8, object variant, object variantn2)
+        public ResultCode SettingChangedEvent(string name, object from, object to)
         {
-            return ApplySendEvent(() => _uiStatistics.SettingChangedEvent(string8, variant, variantn2), nameof(SettingChangedEvent));
+            return ApplySendEvent(() => _uiStatistics.SettingChangedEvent(name, from, to), nameof(SettingChangedEvent));
         }
 
         /// <summary>
         /// Process NotificationEvent event.
         /// </summary>
-        public ResultCode NotificationEvent(uint uint32_, IList<byte> blob)
+        public ResultCode NotificationEvent(uint notificationId, IList<byte> blob)
         {
-            return ApplySendEvent(() => _uiStatistics.NotificationEvent(uint32_, blob), nameof(NotificationEvent));
+            return ApplySendEvent(() => _uiStatistics.NotificationEvent(notificationId, blob), nameof(NotificationEvent));
         }
 
         /// <summary>
