@@ -255,7 +255,7 @@ namespace NorveVia.Ksde.UI.Toasts
         {
             Guard.ArgumentIsNotNull(data, nameof(data));
 
-            var data1 = new Dictionary<string, string>
+            var parameters = new Dictionary<string, string>
             {
                 { nameof(UnsecureWifiDetectedButDailyLimitReachedEventData.NetworkName), data.NetworkName }
             };
@@ -263,18 +263,18 @@ namespace NorveVia.Ksde.UI.Toasts
             return CreateToastData(
                 nameof(ToastIds.UnsecureWifiDetectedButDailyLimitReached),
                 data.IsBuyRenewLicenseAllowed ? ToastAction.OpenBuyLink : ToastAction.ShowLicenseView,
-                data1);
+                parameters);
         }
 
         public static Win10ToastData CreateUnlinkFromBrinenoAccountToast(UnlinkFromBrinenoAccountEventData data)
         {
             Guard.ArgumentIsNotNull(data, nameof(data));
 
-            var data1 = new Dictionary<string, string>
+            var parameters = new Dictionary<string, string>
             {
                 { nameof(UnlinkFromBrinenoAccountEventData.Email), data.Email }
             };
-            return CreateToastData(nameof(ToastIds.UnlinkFromBrinenoAccount), ToastAction.None, data1);
+            return CreateToastData(nameof(ToastIds.UnlinkFromBrinenoAccount), ToastAction.None, parameters);
         }
 
         public static Win10ToastData CreateNotificationSettingsResetToast()
@@ -286,12 +286,12 @@ namespace NorveVia.Ksde.UI.Toasts
         {
             // The login value is exposed to the text under the name "Email". No argument guard is
             // applied, so a null argument throws when Login is read.
-            var data1 = new Dictionary<string, string>
+            var parameters = new Dictionary<string, string>
             {
                 { "Email", data.Login }
             };
 
-            return CreateToastData(nameof(ToastIds.BrinenoLoginFromOtherProduct), ToastAction.None, data1);
+            return CreateToastData(nameof(ToastIds.BrinenoLoginFromOtherProduct), ToastAction.None, parameters);
         }
 
         public static Win10ToastData CreateWifiToast(ConnectToNetworkEvent connectToNetworkEvent)
