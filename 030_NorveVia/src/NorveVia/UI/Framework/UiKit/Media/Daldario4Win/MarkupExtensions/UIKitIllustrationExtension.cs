@@ -67,7 +67,7 @@ public sealed class UIKitIllustrationExtension : UIKitIllustrationExtensionBase
 
 	private UIKitIllustration_IncompatibleSoftware _incompatibleSoftware;
 
-	private UIKitIllustration_IPM _iPM;
+	private UIKitIllustration_IPM _ipm;
 
 	private UIKitIllustration_License _license;
 
@@ -117,15 +117,15 @@ public sealed class UIKitIllustrationExtension : UIKitIllustrationExtensionBase
 
 	private UIKitIllustration_Support _support;
 
-	private UIKitIllustration_TFU _tFU;
+	private UIKitIllustration_TFU _tfu;
 
-	private UIKitIllustration_UCP _uCP;
+	private UIKitIllustration_UCP _ucp;
 
 	private UIKitIllustration_UnusedApps _unusedApps;
 
 	private UIKitIllustration_Update _update;
 
-	private UIKitIllustration_VPN _vPN;
+	private UIKitIllustration_VPN _vpn;
 
 	private UIKitIllustration_WeakSettings _weakSettings;
 
@@ -464,11 +464,11 @@ public sealed class UIKitIllustrationExtension : UIKitIllustrationExtensionBase
 	{
 		get
 		{
-			return _iPM;
+			return _ipm;
 		}
 		set
 		{
-			EnsureCanSet(ref _iPM, value);
+			EnsureCanSet(ref _ipm, value);
 		}
 	}
 
@@ -768,11 +768,11 @@ public sealed class UIKitIllustrationExtension : UIKitIllustrationExtensionBase
 	{
 		get
 		{
-			return _tFU;
+			return _tfu;
 		}
 		set
 		{
-			EnsureCanSet(ref _tFU, value);
+			EnsureCanSet(ref _tfu, value);
 		}
 	}
 
@@ -780,11 +780,11 @@ public sealed class UIKitIllustrationExtension : UIKitIllustrationExtensionBase
 	{
 		get
 		{
-			return _uCP;
+			return _ucp;
 		}
 		set
 		{
-			EnsureCanSet(ref _uCP, value);
+			EnsureCanSet(ref _ucp, value);
 		}
 	}
 
@@ -820,11 +820,11 @@ public sealed class UIKitIllustrationExtension : UIKitIllustrationExtensionBase
 	{
 		get
 		{
-			return _vPN;
+			return _vpn;
 		}
 		set
 		{
-			EnsureCanSet(ref _vPN, value);
+			EnsureCanSet(ref _vpn, value);
 		}
 	}
 
