@@ -3,7 +3,7 @@ using NorveVia.Platform.NativeInterop.Details;
 using NorveVia.Platform.NativeInterop.Structs;
 
 /// <summary>
-/// The device-control and group-update struct fields that Structs/Structs.2.cs reads by short name and
+/// The device-control and group-update struct fields that Structs/Structs.DeviceControl.cs reads by short name and
 /// no Module1 file declared: embedded structs are views on the owner's memory at the offset, lists
 /// are the native vectors there (vjd is Module1.16's ulr, the principal list under its other name).
 /// </summary>

@@ -126,7 +126,7 @@ namespace NorveVia.Platform.NativeInterop.Details
             return (IUnknownStruct)MemberwiseClone();
         }
 
-        // The field accessors by the names the network watcher structs (Structs/ARPWatch.2.cs) call:
+        // The field accessors by the names the network watcher structs (Structs/ARPWatch.NetworkWatcher.cs) call:
         // each takes the field's byte offset and size (and, for reads, the field's number), as
         // NativeFieldAccess does, which does the work.
         protected uint get_uint(ulong offset, ulong size, ulong field) => NativeFieldAccess.ReadUInt32(Holder, offset, size, field);
