@@ -4,7 +4,7 @@ namespace NorveVia.UI.Framework
 {
     /// <summary>
     /// Marks a window whose messages the window manager previews (the file shredder window sets it in
-    /// its markup). The first commit holds no code that reads the mark, so only the mark is kept.
+    /// its markup). No code here reads the mark, so only the mark is kept.
     /// </summary>
     public static class WindowManager
     {

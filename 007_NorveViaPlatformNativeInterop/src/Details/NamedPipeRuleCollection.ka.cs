@@ -1,5 +1,5 @@
 // List view over a native vector of ExclusionsSettings.NamedPipeRule records of the settings-compatibility policies: items, count and
-// changes go through VectorWrapperBase. Not declared in the first commit; written from its callers.
+// changes go through VectorWrapperBase. Written from its callers.
 namespace NorveVia.Platform.NativeInterop.Details
 {
     internal class NamedPipeRuleCollection : VectorWrapperBase<global::NorveVia.Platform.NativeInterop.Eka.KscSettingsCompatibility.ExclusionsSettings.NamedPipeRule>

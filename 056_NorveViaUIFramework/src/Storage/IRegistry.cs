@@ -30,7 +30,7 @@ namespace NorveVia.UI.Framework.Storage
     }
 
     /// <summary>
-    /// Watches registry keys. The first commit calls no member of it.
+    /// Watches registry keys. Nothing here calls a member of it.
     /// </summary>
     public interface IRegistryTracker
     {

@@ -51,7 +51,7 @@ namespace NorveVia.UI.Framework.Storage
     }
 
     /// <summary>
-    /// The <see cref="IRegistryTracker"/> of the Windows registry. The first commit calls no member
+    /// The <see cref="IRegistryTracker"/> of the Windows registry. Nothing here calls a member
     /// of it.
     /// </summary>
     public sealed class WinRegistryTracker : IRegistryTracker

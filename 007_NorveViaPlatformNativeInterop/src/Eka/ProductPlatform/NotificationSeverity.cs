@@ -19,7 +19,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform // C++ namespace: 
 		Important = 3,
 		NotImportant = 4,
 		Count = 5,
-		// Not in the first commit: the reports model names them, and no value is given anywhere (next free values).
+		// The reports model names them, and no value is given anywhere (next free values).
 		Info = 6,
 		Warning = 7,
 		// The balloon severity converter (012) names these too: next free values.

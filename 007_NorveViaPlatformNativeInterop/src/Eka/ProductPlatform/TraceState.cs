@@ -16,7 +16,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform // C++ namespace: 
 		Disabled = 0,
 		Enabled = 1,
 		EnabledWithRotation = 2,
-		// Not in the first commit: the trace settings service names it, and no value is given anywhere (next free value).
+		// The trace settings service names it, and no value is given anywhere (next free value).
 		EnabledForRunningDriver = 3,
 	}
 }

@@ -100,7 +100,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
         ProblemListUpdateButton,
         NewVersionScreenUpdateButton,
         RemindMeLater,
-        // Not in the first commit: the interactive update names it, and no value is given anywhere (next free value).
+        // The interactive update names it, and no value is given anywhere (next free value).
         InstallClick
     }
     public enum SetupRunPurpose : uint
@@ -108,7 +108,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate
         ShowNotification,
         ShowProgressPage,
         OemUpdate,
-        // Not in the first commit: the interactive update names it, and no value is given anywhere (next free value).
+        // The interactive update names it, and no value is given anywhere (next free value).
         Install
     }
     public enum RemovedFeature : uint

@@ -11,7 +11,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Performance
         /// </summary>
         EnabledWithRotation,
 
-        // Not in the first commit: the support tools' performance-trace states name it, and no value is given anywhere (next free value).
+        // The support tools' performance-trace states name it, and no value is given anywhere (next free value).
         TS_EnabledAtStartup
     }
 }

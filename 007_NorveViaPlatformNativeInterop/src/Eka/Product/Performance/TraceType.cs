@@ -6,7 +6,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Performance
 
         OnReboot,
 
-        // Not in the first commit: the support tools' performance-trace types name them, and no value is given anywhere (next free values).
+        // The support tools' performance-trace types name them, and no value is given anywhere (next free values).
         TT_Full,
 
         TT_TotalOnly

@@ -10,13 +10,13 @@ namespace NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces
         MemoryChannel = 2,
         DriversFileChannel = 3,
         RotateFileChannel = 4,
-        // Not in the first commit: the trace control service names it, and no value is given anywhere (next free value).
+        // The trace control service names it, and no value is given anywhere (next free value).
         DCChPackLin = 5,
-        // Not in the first commit: the support tools' program-trace channels name these, and no value is given anywhere (next free values).
+        // The support tools' program-trace channels name these, and no value is given anywhere (next free values).
         InsideProduct = 6,
         Ksc = 7,
         IdWorkChannel = 8,
-        // Not in the first commit: Kart's support page traces to these, and no value is given anywhere (next free values).
+        // Kart's support page traces to these, and no value is given anywhere (next free values).
         Tactical = 9,
         UserService = 10
     }

@@ -1,5 +1,5 @@
-// The native IPM client of the Zalsalio product, as 052's IPM setting calls it (members as called; nothing in
-// the first commit creates a proxy for it). Id: CRC-32 of the dotted native name zalsalio.ipm.IClient.
+// The native IPM client of the Zalsalio product, as 052's IPM setting calls it (members as called; nothing
+// here creates a proxy for it). Id: CRC-32 of the dotted native name zalsalio.ipm.IClient.
 // Mode: its two members as the setting names them; the values are inferred (counted from zero).
 using System;
 using System.Runtime.InteropServices;

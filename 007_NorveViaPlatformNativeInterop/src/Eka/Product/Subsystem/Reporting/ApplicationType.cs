@@ -12,7 +12,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Product.Subsystem.Reporting
 
         Other,
 
-        // Not in the first commit: the reports model names them, and no value is given anywhere;
+        // The reports model names them, and no value is given anywhere;
         // next free values, kCOMKernel inside (kUI, kGUI], the range LocalizeApplicationName localizes.
         kUI,
 
