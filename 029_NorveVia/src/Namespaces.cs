@@ -905,9 +905,9 @@ namespace NorveVia.Ui.Framework.Uikit.Nativeservices { }
 namespace NorveVia.Ui.Framework.Uikit.Visual { }
 namespace NorveVia.Ui.Services { }
 namespace NorveVia.UI.Services.Windows { }
-// KisModule.2 (other-generation using):
+// KisModule.RegisterTypes (other-generation using):
 namespace NorveVia.Platform.UI.SystemInfo.ViewModel { }
-// KisModule.11 (its registration factories name every type in full):
+// KisModule.RegistrationFactories (its registration factories name every type in full):
 namespace NorveVia.UI.Common.Helpers { }
 namespace NorveVia.UI.Common.IoC.KeyValuePair { }
 namespace NorveVia.UI.Core.BusEvents { }
@@ -924,7 +924,7 @@ namespace NorveVia.UI.Platform.Services.Toasts.AtMoment { }
 namespace NorveVia.UI.Platform.Services.Toasts.EventHandlers.AtMoment.ContextMenu { }
 namespace NorveVia.UI.UiKit.Actions.Core { }
 namespace NorveVia.UI.UiKit.Media.LANROTOR { }
-// KisModule.7 (other-generation usings; the types it registers stand in other namespaces):
+// KisModule.SecondaryWindows (other-generation usings; the types it registers stand in other namespaces):
 namespace NorveVia.ProductData.Common.Monitoring.Model { }
 namespace NorveVia.UI.Balloons.Notification { }
 namespace NorveVia.UI.Balloons.Notification.ViewModel { }

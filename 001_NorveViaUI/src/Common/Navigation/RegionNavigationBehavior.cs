@@ -20,32 +20,32 @@ namespace NorveVia.UI.Common.Navigation
   /// </summary>
   public sealed class RegionNavigationBehavior
   {
-    public static readonly DependencyProperty NavigationTargetProperty = DependencyProperty.RegisterAttached("NavigationTarget", typeof(Type), typeof(RegionNavigationBehavior), (PropertyMetadata) new FrameworkPropertyMetadata((object) null, new PropertyChangedCallback(RegionNavigationBehavior.OnNavigateTargetPropertyChanged)));
-    public static readonly DependencyProperty NavigationTargetWithContextProperty = DependencyProperty.RegisterAttached("NavigationTargetWithContext", typeof(NavigationTarget), typeof(RegionNavigationBehavior), (PropertyMetadata) new FrameworkPropertyMetadata((object) null, new PropertyChangedCallback(RegionNavigationBehavior.OnNavigationTargetWithContextPropertyChanged)));
+    public static readonly DependencyProperty NavigationTargetProperty = DependencyProperty.RegisterAttached("NavigationTarget", typeof(Type), typeof(RegionNavigationBehavior), new FrameworkPropertyMetadata((object) null, new PropertyChangedCallback(RegionNavigationBehavior.OnNavigateTargetPropertyChanged)));
+    public static readonly DependencyProperty NavigationTargetWithContextProperty = DependencyProperty.RegisterAttached("NavigationTargetWithContext", typeof(NavigationTarget), typeof(RegionNavigationBehavior), new FrameworkPropertyMetadata((object) null, new PropertyChangedCallback(RegionNavigationBehavior.OnNavigationTargetWithContextPropertyChanged)));
     private static readonly DependencyProperty SuspendNavigationOnTargetPropertyChangedProperty = DependencyProperty.RegisterAttached("SuspendNavigationOnTargetPropertyChanged", typeof(bool), typeof(RegionNavigationBehavior), new PropertyMetadata((object) false));
     /// <summary>
     /// Holds the region manager weakly per target, so neither the element nor the manager is kept
     /// alive by this table.
     /// </summary>
-    private static readonly ConditionalWeakTable<DependencyObject, WeakReference> RegionManagerCash = new ConditionalWeakTable<DependencyObject, WeakReference>();
+    private static readonly ConditionalWeakTable<DependencyObject, WeakReference> RegionManagerCache = new ConditionalWeakTable<DependencyObject, WeakReference>();
 
     /// <summary>
     /// Starts with an empty handler so raising it never needs a null check. The sender is always
     /// null because the event is static.
     /// </summary>
-    public static event EventHandler<RegionNavigationBehavior.NavigationEventArgs> Navigated = (EventHandler<RegionNavigationBehavior.NavigationEventArgs>) ((o, e) => { });
+    public static event EventHandler<RegionNavigationBehavior.NavigationEventArgs> Navigated = (o, e) => { };
 
     [AttachedPropertyBrowsableForChildren(IncludeDescendants = true)]
     public static Type GetNavigationTarget(DependencyObject target)
     {
-      Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
+      Guard.ArgumentIsNotNull(target, null, nameof (target));
       return (Type) target.GetValue(RegionNavigationBehavior.NavigationTargetProperty);
     }
 
     public static void SetNavigationTarget(DependencyObject target, Type value)
     {
-      Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
-      target.SetValue(RegionNavigationBehavior.NavigationTargetProperty, (object) value);
+      Guard.ArgumentIsNotNull(target, null, nameof (target));
+      target.SetValue(RegionNavigationBehavior.NavigationTargetProperty, value);
     }
 
     public static NavigationTarget GetNavigationTargetWithContext(FrameworkElement element)
@@ -55,7 +55,7 @@ namespace NorveVia.UI.Common.Navigation
 
     public static void SetNavigationTargetWithContext(FrameworkElement element, NavigationTarget value)
     {
-      element.SetValue(RegionNavigationBehavior.NavigationTargetWithContextProperty, (object) value);
+      element.SetValue(RegionNavigationBehavior.NavigationTargetWithContextProperty, value);
     }
 
     /// <summary>
@@ -67,33 +67,33 @@ namespace NorveVia.UI.Common.Navigation
     public static void StartNavigate(IRegionManager regionManager, DependencyObject target)
     {
       // A null region manager is accepted only in the designer, where nothing can navigate.
-      Guard.Argument(regionManager != null || RegionNavigationBehavior.IsInDesignModeProperty, (string) null, "regionManager != null || IsInDesignModeProperty");
-      Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
-      RegionNavigationBehavior.CashRegionManagerAndNavigate(target, regionManager, RegionNavigationBehavior.TryGetNavigationTarget(target));
+      Guard.Argument(regionManager != null || RegionNavigationBehavior.IsInDesignModeProperty, null, "regionManager != null || IsInDesignModeProperty");
+      Guard.ArgumentIsNotNull(target, null, nameof (target));
+      RegionNavigationBehavior.CacheRegionManagerAndNavigate(target, regionManager, RegionNavigationBehavior.TryGetNavigationTarget(target));
     }
 
     public static void StartNavigate(IRegionManager regionManager, DependencyObject target, Type defaultNavigationTarget)
     {
-      Guard.Argument(regionManager != null || RegionNavigationBehavior.IsInDesignModeProperty, (string) null, "regionManager != null || IsInDesignModeProperty");
-      Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
-      Guard.ArgumentIsNotNull(defaultNavigationTarget, (string) null, nameof (defaultNavigationTarget));
-      RegionNavigationBehavior.CashRegionManagerAndNavigate(target, regionManager, RegionNavigationBehavior.TryGetNavigationTarget(target, defaultNavigationTarget));
+      Guard.Argument(regionManager != null || RegionNavigationBehavior.IsInDesignModeProperty, null, "regionManager != null || IsInDesignModeProperty");
+      Guard.ArgumentIsNotNull(target, null, nameof (target));
+      Guard.ArgumentIsNotNull(defaultNavigationTarget, null, nameof (defaultNavigationTarget));
+      RegionNavigationBehavior.CacheRegionManagerAndNavigate(target, regionManager, RegionNavigationBehavior.TryGetNavigationTarget(target, defaultNavigationTarget));
     }
 
     public static void StartNavigate(FrameworkElement regionManagerOwningElement, DependencyObject target)
     {
-      Guard.ArgumentIsNotNull(regionManagerOwningElement, (string) null, nameof (regionManagerOwningElement));
-      Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
+      Guard.ArgumentIsNotNull(regionManagerOwningElement, null, nameof (regionManagerOwningElement));
+      Guard.ArgumentIsNotNull(target, null, nameof (target));
       // When no ancestor carries a region manager, nothing is cached and nothing navigates.
-      RegionNavigationBehavior.TryGetRegionManager(regionManagerOwningElement).Do<IRegionManager>((Action<IRegionManager>) (regionManager => RegionNavigationBehavior.StartNavigate(regionManager, target)));
+      RegionNavigationBehavior.TryGetRegionManager(regionManagerOwningElement).Do<IRegionManager>(regionManager => RegionNavigationBehavior.StartNavigate(regionManager, target));
     }
 
     public static void StartNavigate(FrameworkElement regionManagerOwningElement, DependencyObject target, Type defaultNavigationTarget)
     {
-      Guard.ArgumentIsNotNull(regionManagerOwningElement, (string) null, nameof (regionManagerOwningElement));
-      Guard.ArgumentIsNotNull(target, (string) null, nameof (target));
-      Guard.ArgumentIsNotNull(defaultNavigationTarget, (string) null, nameof (defaultNavigationTarget));
-      RegionNavigationBehavior.TryGetRegionManager(regionManagerOwningElement).Do<IRegionManager>((Action<IRegionManager>) (regionManager => RegionNavigationBehavior.StartNavigate(regionManager, target, defaultNavigationTarget)));
+      Guard.ArgumentIsNotNull(regionManagerOwningElement, null, nameof (regionManagerOwningElement));
+      Guard.ArgumentIsNotNull(target, null, nameof (target));
+      Guard.ArgumentIsNotNull(defaultNavigationTarget, null, nameof (defaultNavigationTarget));
+      RegionNavigationBehavior.TryGetRegionManager(regionManagerOwningElement).Do<IRegionManager>(regionManager => RegionNavigationBehavior.StartNavigate(regionManager, target, defaultNavigationTarget));
     }
 
     /// <summary>
@@ -110,7 +110,7 @@ namespace NorveVia.UI.Common.Navigation
     {
       while (frameworkElement != null)
       {
-        IRegionManager regionManager = RegionManager.GetRegionManager((DependencyObject) frameworkElement);
+        IRegionManager regionManager = RegionManager.GetRegionManager(frameworkElement);
         if (regionManager != null)
           return Option.Some<IRegionManager>(regionManager);
         frameworkElement = frameworkElement.Parent as FrameworkElement;
@@ -130,7 +130,7 @@ namespace NorveVia.UI.Common.Navigation
       Type newValue = e.NewValue as Type;
       if (oldValue == newValue)
         return;
-      ContentControl d1;
+      ContentControl contentControl;
       if (newValue == (Type) null)
       {
         NavigationTrace.Tracer.TraceWarning("Region navigation: ignoring null navigation target");
@@ -139,11 +139,11 @@ namespace NorveVia.UI.Common.Navigation
       {
         // In the designer the content control shows a new instance of the target type instead of
         // going through the region.
-        if (RegionNavigationBehavior.IsInDesignModeProperty && (d1 = d as ContentControl) != null)
-          d1.Content = Activator.CreateInstance(newValue);
+        if (RegionNavigationBehavior.IsInDesignModeProperty && (contentControl = d as ContentControl) != null)
+          contentControl.Content = Activator.CreateInstance(newValue);
         WeakReference weakReference;
         // A target never passed to StartNavigate has no cached manager, so the change is ignored.
-        if (!RegionNavigationBehavior.RegionManagerCash.TryGetValue(d, out weakReference))
+        if (!RegionNavigationBehavior.RegionManagerCache.TryGetValue(d, out weakReference))
           return;
         if (weakReference.Target is IRegionManager regionManager)
           Executers.InUiAsync((Action) (() => RegionNavigationBehavior.Navigate(newValue, RegionManager.GetRegionName(d), regionManager, (Action) (() =>
@@ -153,7 +153,7 @@ namespace NorveVia.UI.Common.Navigation
             {
               // Rolls back to the previous target when navigation fails. The suspension flag is
               // always cleared afterwards, even if the write throws.
-              d.SetValue(RegionNavigationBehavior.NavigationTargetProperty, (object) oldValue);
+              d.SetValue(RegionNavigationBehavior.NavigationTargetProperty, oldValue);
             }
             finally
             {
@@ -161,7 +161,7 @@ namespace NorveVia.UI.Common.Navigation
             }
           }))), DispatcherPriority.Loaded);
         else
-          RegionNavigationBehavior.RegionManagerCash.Remove(d);
+          RegionNavigationBehavior.RegionManagerCache.Remove(d);
       }
     }
 
@@ -191,18 +191,18 @@ namespace NorveVia.UI.Common.Navigation
       }
     }
 
-    private static void CashRegionManagerAndNavigate(
+    private static void CacheRegionManagerAndNavigate(
       DependencyObject target,
       IRegionManager regionManager,
       Option<Type> navigationTargetOption)
     {
       WeakReference weakReference;
       // ConditionalWeakTable.Add throws on an existing key, so any older entry is removed first.
-      if (RegionNavigationBehavior.RegionManagerCash.TryGetValue(target, out weakReference))
-        RegionNavigationBehavior.RegionManagerCash.Remove(target);
-      RegionNavigationBehavior.RegionManagerCash.Add(target, new WeakReference((object) regionManager));
+      if (RegionNavigationBehavior.RegionManagerCache.TryGetValue(target, out weakReference))
+        RegionNavigationBehavior.RegionManagerCache.Remove(target);
+      RegionNavigationBehavior.RegionManagerCache.Add(target, new WeakReference(regionManager));
       if (regionManager != null)
-        navigationTargetOption.Do<Type>((Action<Type>) (navigationTarget => RegionNavigationBehavior.Navigate(navigationTarget, RegionManager.GetRegionName(target), regionManager)));
+        navigationTargetOption.Do<Type>(navigationTarget => RegionNavigationBehavior.Navigate(navigationTarget, RegionManager.GetRegionName(target), regionManager));
     }
 
     private static void Navigate(
@@ -213,12 +213,11 @@ namespace NorveVia.UI.Common.Navigation
     {
       // The view is named by the type's full name as a relative URI. Views must therefore be
       // registered for navigation under that name.
-      regionManager.RequestNavigate(regionName, new Uri(navigationTarget.FullName, UriKind.Relative), (Action<NavigationResult>) (navigationResult =>
+      regionManager.RequestNavigate(regionName, new Uri(navigationTarget.FullName, UriKind.Relative), navigationResult =>
       {
         bool? result = navigationResult.Result;
-        bool flag = true;
         // Only an explicit true counts as success. False and null both take the failure path.
-        if (result.GetValueOrDefault() == flag & result.HasValue)
+        if (result.GetValueOrDefault() == true & result.HasValue)
         {
           RegionNavigationBehavior.OnNavigated(new RegionNavigationBehavior.NavigationEventArgs()
           {
@@ -241,7 +240,7 @@ namespace NorveVia.UI.Common.Navigation
           else
             onNavigationFailed();
         }
-      }));
+      });
     }
 
     private static void OnNavigated(RegionNavigationBehavior.NavigationEventArgs e) => RegionNavigationBehavior.Navigated(null, e);

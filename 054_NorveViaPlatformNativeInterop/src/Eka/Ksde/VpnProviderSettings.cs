@@ -39,10 +39,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
             get {
                 // The int is cast to the enum unchecked, so values outside the defined members
                 // pass through unchanged.
-                int num = *(int*)m_holder.GetValue ();
+                int value = *(int*)m_holder.GetValue ();
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return (VpnProvider)num;
+                return (VpnProvider)value;
             }
             set {
                 *(int*)m_holder.GetValue () = (int)value;
@@ -54,10 +54,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
         public unsafe bool IsFreeModeAllow {
             [return: MarshalAs (UnmanagedType.U1)]
             get {
-                bool flag = *(sbyte*)((byte*)m_holder.GetValue () + 4L) != (sbyte)0;
+                bool value = *(sbyte*)((byte*)m_holder.GetValue () + 4L) != (sbyte)0;
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return flag;
+                return value;
             }
             [param: MarshalAs (UnmanagedType.U1)]
             set {
@@ -72,10 +72,10 @@ namespace NorveVia.Platform.NativeInterop.Eka.Ksde
             get {
                 // This flag sits at offset 5, right beside the one at offset 4, so changing the
                 // width of either field shifts the other.
-                bool flag = *(sbyte*)((byte*)m_holder.GetValue () + 5L) != (sbyte)0;
+                bool value = *(sbyte*)((byte*)m_holder.GetValue () + 5L) != (sbyte)0;
                 System.GC.KeepAlive(this);
                 System.GC.KeepAlive(this);
-                return flag;
+                return value;
             }
             [param: MarshalAs (UnmanagedType.U1)]
             set {

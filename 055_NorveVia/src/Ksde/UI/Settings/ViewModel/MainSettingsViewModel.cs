@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Threading;
 using NorveVia.Platform.NativeInterop;
+using NorveVia.Platform.NativeInterop.Bl.Notifications;
 using NorveVia.Platform.NativeInterop.Eka;
 using NorveVia.Platform.NativeInterop.Eka.Bl;
 using NorveVia.Platform.NativeInterop.Eka.Ksde;
@@ -153,7 +154,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             // disconnected.
             _urlValidator = validatorsFactory.Presets.HttpsOnlyUrl;
 
-            _balloonNotificationSettingsFacade = balloonNotificationSettingsFactory.GetNotificationSettingsFacade(4294967280u);
+            _balloonNotificationSettingsFacade = balloonNotificationSettingsFactory.GetNotificationSettingsFacade((uint)NotificationComponentId.Default);
 
             _connectionInfo = _vpnConnectionController.GetConnectionInfo();
             _vpnFeaturesService = vpnFeaturesService;
@@ -311,7 +312,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
             {
                 // No equality check here. Every set writes the sink state and sends statistics.
                 _isVpnConnectionUnavailableBalloonEnabled = value;
-                _balloonNotificationSettingsFacade.SetNotificationSinkEnabled(NotificationConstants.VpnConnectionUnavailableNotificationId, 2u, _isVpnConnectionUnavailableBalloonEnabled);
+                _balloonNotificationSettingsFacade.SetNotificationSinkEnabled(NotificationConstants.VpnConnectionUnavailableNotificationId, NotificationSinkType.Balloon, _isVpnConnectionUnavailableBalloonEnabled);
                 SendSettingSwitchedStatistics(nameof(IsVpnConnectionUnavailableBalloonEnabled), value);
                 RaisePropertyChanged(nameof(IsVpnConnectionUnavailableBalloonEnabled));
             }
@@ -748,7 +749,7 @@ namespace NorveVia.Ksde.UI.Settings.ViewModel
 
         private void ReloadNotificationSettings()
         {
-            _isVpnConnectionUnavailableBalloonEnabled = _balloonNotificationSettingsFacade.IsNotificationSinkEnabled(NotificationConstants.VpnConnectionUnavailableNotificationId, 2u);
+            _isVpnConnectionUnavailableBalloonEnabled = _balloonNotificationSettingsFacade.IsNotificationSinkEnabled(NotificationConstants.VpnConnectionUnavailableNotificationId, NotificationSinkType.Balloon);
         }
 
         private void OnNewsSettingsChanged(object sender, DataEventArgs<bool> args)

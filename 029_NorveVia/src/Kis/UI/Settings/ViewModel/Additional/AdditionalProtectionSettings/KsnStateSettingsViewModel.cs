@@ -152,10 +152,9 @@ public sealed class KsnStateSettingsViewModel : BaseViewModel, IActivationAware,
 	{
 		return delegate(object _, PropertyChangedEventArgs e)
 		{
-			string[] array = propertyNames;
-			foreach (string text in array)
+			foreach (string propertyName in propertyNames)
 			{
-				if (text == e.PropertyName)
+				if (propertyName == e.PropertyName)
 				{
 					action();
 					break;

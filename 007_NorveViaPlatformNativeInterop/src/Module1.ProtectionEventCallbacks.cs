@@ -32,8 +32,8 @@ internal partial class Module1
         {
             // The file name and file info are converted inside the try. A failed conversion
             // therefore ends in the error code, the same as a handler exception.
-            var val = self.OnFileInfoReceived(StringUtils.ToString(fileName), fileInfo->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.OnFileInfoReceived(StringUtils.ToString(fileName), fileInfo->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
@@ -42,7 +42,7 @@ internal partial class Module1
         
         // Reached only when the handler threw. This negative code is the only error result these
         // methods produce.
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     /// <summary>
@@ -59,15 +59,15 @@ internal partial class Module1
 
         try
         {
-            var val = self.OnFileInfoFailed(StringUtils.ToString(fileName), errorCode);
-            return val ? 0 : 1;
+            var handled = self.OnFileInfoFailed(StringUtils.ToString(fileName), errorCode);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     /// <summary>
@@ -96,15 +96,15 @@ internal partial class Module1
         var changes = threatChanges->ToManagedObject();
         try
         {
-            var val = self.OnThreatsChanged(changes);
-            return val ? 0 : 1;
+            var handled = self.OnThreatsChanged(changes);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetIgnoredUpdateRegistryEventsPtr(IgnoredUpdateRegistryEventsStub* stub, IIgnoredUpdateRegistryEvents @object)
@@ -128,15 +128,15 @@ internal partial class Module1
 
         try
         {
-            var val = self.OnProductAdded(productId);
-            return val ? 0 : 1;
+            var handled = self.OnProductAdded(productId);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ProductRemoved(IgnoredUpdateRegistryEventsStub* stub, uint productId)
@@ -149,15 +149,15 @@ internal partial class Module1
 
         try
         {
-            var val = self.OnProductRemoved(productId);
-            return val ? 0 : 1;
+            var handled = self.OnProductRemoved(productId);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetOutdatedProductRegistryEventsPtr(OutdatedProductRegistryEventsStub* stub, IOutdatedProductRegistryEvents @object)
@@ -178,15 +178,15 @@ internal partial class Module1
         {
             // The native status is mapped to the managed enum inside the try, so any exception
             // from the mapping also ends in the error code.
-            var val = self.OnProductAdded(productId, status.ToEnum());
-            return val ? 0 : 1;
+            var handled = self.OnProductAdded(productId, status.ToEnum());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ProductChanged(OutdatedProductRegistryEventsStub* stub, antimalware.patch_management.ProductStatusChange *change)
@@ -199,15 +199,15 @@ internal partial class Module1
             
         try
         {
-            var val = self.OnProductStatusChange(change->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.OnProductStatusChange(change->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ProductRemoved(OutdatedProductRegistryEventsStub* stub, uint productId)
@@ -220,15 +220,15 @@ internal partial class Module1
             
         try
         {
-            var val = self.OnProductRemoved(productId);
-            return val ? 0 : 1;
+            var handled = self.OnProductRemoved(productId);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetExtendedUpdateStatusEventsPtr(ExtendedUpdateStatusEventsStub* stub, IExtendedUpdateStatusEvents @object)
@@ -247,15 +247,15 @@ internal partial class Module1
 
         try
         {
-            var val = self.OnProductAdded(product, status.ToEnum());
-            return val ? 0 : 1;
+            var handled = self.OnProductAdded(product, status.ToEnum());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ProductChanged(ExtendedUpdateStatusEventsStub* stub, bl.vulnerability_prevention.ExtendedUpdateStatusChange *change)
@@ -268,15 +268,15 @@ internal partial class Module1
             
         try
         {
-            var val = self.OnProductStatusChange(change->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.OnProductStatusChange(change->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ProductRemoved(ExtendedUpdateStatusEventsStub* stub, uint product)
@@ -289,15 +289,15 @@ internal partial class Module1
             
         try
         {
-            var val = self.OnProductRemoved(product);
-            return val ? 0 : 1;
+            var handled = self.OnProductRemoved(product);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int UpdateCanceled(ExtendedUpdateStatusEventsStub* stub, uint product)
@@ -310,15 +310,15 @@ internal partial class Module1
 
         try
         {
-            var val = self.OnUpdateCanceled(product);
-            return val ? 0 : 1;
+            var handled = self.OnUpdateCanceled(product);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     /// <summary>
@@ -335,15 +335,15 @@ internal partial class Module1
 
         try
         {
-            var val = self.OnUpdatePostponed(product, isPostponed);
-            return val ? 0 : 1;
+            var handled = self.OnUpdatePostponed(product, isPostponed);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetHomeNetworkManagerEventsPtr(HomeNetworkManagerEventsStub* stub, IHomeNetworkManagerEvents @object)
@@ -366,15 +366,15 @@ internal partial class Module1
             
         try
         {
-            var val = self.ConnectionStateChanged(connectionState->ToEnum(), prevConnectionState->ToEnum());
-            return val ? 0 : 1;
+            var handled = self.ConnectionStateChanged(connectionState->ToEnum(), prevConnectionState->ToEnum());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetHomeDeviceRegistryEventsPtr(HomeDeviceRegistryEventsStub* stub, IHomeDeviceRegistryEvents @object)
@@ -397,15 +397,15 @@ internal partial class Module1
             
         try
         {
-            var val = self.DeviceAdded(devcie->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.DeviceAdded(devcie->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int DeviceRemoved(HomeDeviceRegistryEventsStub *stub, bl.home_device_protection.DeviceInformation *devcie)
@@ -418,15 +418,15 @@ internal partial class Module1
             
         try
         {
-            var val = self.DeviceRemoved(devcie->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.DeviceRemoved(devcie->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int DeviceChanged(HomeDeviceRegistryEventsStub *stub, bl.home_device_protection.DeviceInformation *devcie)
@@ -439,15 +439,15 @@ internal partial class Module1
             
         try
         {
-            var val = self.DeviceChanged(devcie->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.DeviceChanged(devcie->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetHomeDeviceSearcherEventsPtr(HomeDeviceSearcherEventsStub* stub, IHomeDeviceSearcherEvents @object)
@@ -469,15 +469,15 @@ internal partial class Module1
 
         try
         {
-            var val = self.NetworkSearchStateChanged(StringUtils.ToString(meshId), isDiscoveryRunning);
-            return val ? 0 : 1;
+            var handled = self.NetworkSearchStateChanged(StringUtils.ToString(meshId), isDiscoveryRunning);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetWirelessWeakSettingsEventsPtr(WirelessWeakSettingsEventsStub* stub, IWirelessWeakSettingsEvents @object)
@@ -496,15 +496,15 @@ internal partial class Module1
             
         try
         {
-            var val = self.OnWeakSettingsChanged(weakSettings->ToManagedObject());
-            return val ? 0 : 1;
+            var handled = self.OnWeakSettingsChanged(weakSettings->ToManagedObject());
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe void SetOpenPortsScannerEventsPtr(OpenPortsScannerEventsStub* stub, IOpenPortsScannerEvents @object)
@@ -526,15 +526,15 @@ internal partial class Module1
             
         try
         {
-            var val = self.OpenPortsInfoChanged();
-            return val ? 0 : 1;
+            var handled = self.OpenPortsInfoChanged();
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     /// <summary>
@@ -552,15 +552,15 @@ internal partial class Module1
         var managedChanges = changes->ToManagedObject();
         try
         {
-            var val = self.OnApplicationsChanged(managedChanges);
-            return val ? 0 : 1;
+            var handled = self.OnApplicationsChanged(managedChanges);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int ResourcesChanged(ApplicationControlSessionCallbackStub* stub, eka.types.ResourceChanges *changes)
@@ -574,15 +574,15 @@ internal partial class Module1
         var managedChanges = changes->ToManagedObject();
         try
         {
-            var val = self.OnResourcesChanged(managedChanges);
-            return val ? 0 : 1;
+            var handled = self.OnResourcesChanged(managedChanges);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int RulesChanged(ApplicationControlSessionCallbackStub* stub, eka.types.RuleChanges *changes)
@@ -596,15 +596,15 @@ internal partial class Module1
         var managedChanges = changes->ToManagedObject();
         try
         {
-            var val = self.OnRulesChanged(managedChanges);
-            return val ? 0 : 1;
+            var handled = self.OnRulesChanged(managedChanges);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 
     internal static unsafe int FirewallRulesChanged(ApplicationControlSessionCallbackStub* stub, eka.types.FirewallRuleChanges *changes)
@@ -618,15 +618,15 @@ internal partial class Module1
         var managedChanges = changes->ToManagedObject();
         try
         {
-            var val = self.OnFirewallRulesChanged(managedChanges);
-            return val ? 0 : 1;
+            var handled = self.OnFirewallRulesChanged(managedChanges);
+            return handled ? 0 : 1;
         }
         catch (Exception ex)
         {
             NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(ex);
         }
         
-        return -2147483534;
+        return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
     }
 #pragma warning restore 1591
 }

@@ -44,13 +44,12 @@ internal partial class Module1
 	{
 		// The slot holds the handle value itself, not a pointer to managed memory. It is turned
 		// back into an IntPtr before GCHandle can accept it.
-		IntPtr ptr = new IntPtr(*(Int32*)l);
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
 		// Target is null between Pass and the first Override, and this returns null then rather
 		// than throwing. A target that does not implement the listener interface throws
 		// InvalidCastException. A zeroed slot, as Free leaves it, makes FromIntPtr throw
 		// InvalidOperationException.
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	/// <summary>
@@ -59,15 +58,15 @@ internal partial class Module1
 	/// </summary>
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe BinaryListener* Override(BinaryListener* l, NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener t)
+	internal static unsafe BinaryListener* Override(BinaryListener* l, NorveVia.Platform.NativeInterop.Eka.Bl.UserAccountsCheck.IUserAccountsCheckListener listener)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
 		// The explicit conversion goes through GCHandle.FromIntPtr, so a zero slot throws here
 		// before any target is set.
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
 		// Passing null drops the reference but leaves the handle allocated. Only Free releases it.
-		h.Target = t;
-		// Returning l lets the calls nest, as Override(Pass(l), t).
+		handle.Target = listener;
+		// Returning l lets the calls nest, as Override(Pass(l), listener).
 		return l;
 	}
 
@@ -79,11 +78,11 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void Free(BinaryListener* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		// The handle value was read into ptr before this call. The slot is cleared only after the
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		// The handle value was read into handleValue before this call. The slot is cleared only after the
 		// handle is freed, and from then on it can no longer be recovered from the slot.
-		h.Free();
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -98,8 +97,8 @@ internal partial class Module1
 	{
 		// GCHandle.Alloc with one argument makes a normal, strong handle. Whatever Override later
 		// stores stays reachable until Free, even when no managed field refers to it.
-		IntPtr p = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-		*(Int32*)l = (Int32)p.ToPointer();
+		IntPtr handleValue = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+		*(Int32*)l = (Int32)handleValue.ToPointer();
 		// Returns the same pointer so the call can be nested inside Override.
 		return l;
 	}
@@ -111,9 +110,8 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents Revert(KfaLicenseTransformEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.Kfa.Licensing.IKfaLicenseTransformEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	/// <summary>
@@ -122,24 +120,23 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void Free(KfaLicenseTransformEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.IIpmBriefStateEvents Revert(IpmBriefStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.IIpmBriefStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.IIpmBriefStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(IpmBriefStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -166,16 +163,15 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.Licensing.ILicenseChangedEvents Revert(LicenseChangedEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.Licensing.ILicenseChangedEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.Licensing.ILicenseChangedEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(LicenseChangedEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -203,16 +199,15 @@ internal partial class Module1
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseManagerEvents Revert(LicenseManagerEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseManagerEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.ILicenseManagerEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(LicenseManagerEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -231,16 +226,15 @@ internal partial class Module1
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.IAcceptanceFactChangedEvent Revert(AcceptanceFactChangedEventPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.IAcceptanceFactChangedEvent)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Licensing.Agreements.IAcceptanceFactChangedEvent)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(AcceptanceFactChangedEventPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -252,18 +246,17 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback Revert(UrlFeedbackIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe UrlFeedbackIface* Override(UrlFeedbackIface* l, NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback t)
+	internal static unsafe UrlFeedbackIface* Override(UrlFeedbackIface* l, NorveVia.Platform.NativeInterop.Eka.SafeBanking.UserExperience.IUrlFeedback listener)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Target = t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Target = listener;
 		return l;
 	}
 
@@ -271,9 +264,9 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void Free(UrlFeedbackIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -284,8 +277,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe UrlFeedbackIface* Pass(UrlFeedbackIface* l)
 	{
-		IntPtr p = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-		*(Int32*)l = (Int32)p.ToPointer();
+		IntPtr handleValue = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+		*(Int32*)l = (Int32)handleValue.ToPointer();
 		return l;
 	}
 
@@ -327,9 +320,8 @@ internal partial class Module1
 	/// <returns>This function returns an instance of the report writer events.</returns>
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IReportsWriterEvents Revert(ReportsWriterEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IReportsWriterEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.Reporting.IReportsWriterEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	/// <summary>
@@ -338,11 +330,11 @@ internal partial class Module1
 	/// <param name="l">This argument is a pointer to the context.</param>
 	internal static unsafe void Free(ReportsWriterEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
 		// Because the slot is zeroed after this, a repeated Free or a Revert on the same slot
 		// throws InvalidOperationException.
-		h.Free();
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -354,27 +346,27 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver Revert(FilesCollectionObserverIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		var listener = (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 		// Returns null if Pass created the handle but Override has not yet set a target.
-		return t;
+		return listener;
 	}
 
 	/// <summary>
 	/// Attach the managed instance to the unmanaged context.
 	/// </summary>
 	/// <param name="l">This argument is a pointer to a portion of memory containing the context.</param>
-	/// <param name="t">This argument is an instance of the interface.</param>
+	/// <param name="listener">This argument is an instance of the interface.</param>
 	/// <returns>This function returns <i>l</i>.</returns>
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe FilesCollectionObserverIface* Override(FilesCollectionObserverIface* l, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver t)
+	internal static unsafe FilesCollectionObserverIface* Override(FilesCollectionObserverIface* l, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.IReportingFilesCollectionObserver listener)
 	{
 		// Throws InvalidOperationException if the slot was never filled by Pass or has already
 		// been freed.
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Target = t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Target = listener;
 		return l;
 	}
 
@@ -386,9 +378,9 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void Free(FilesCollectionObserverIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -402,8 +394,8 @@ internal partial class Module1
 	internal static unsafe FilesCollectionObserverIface* Pass(FilesCollectionObserverIface* l)
 	{
 		// Creates an empty handle. Revert on this slot returns null until Override sets a target.
-		IntPtr p = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-		*(Int32*)l = (Int32)p.ToPointer();
+		IntPtr handleValue = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+		*(Int32*)l = (Int32)handleValue.ToPointer();
 		return l;
 	}
 
@@ -414,18 +406,17 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback Revert(SendFilesCallbackIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe SendFilesCallbackIface* Override(SendFilesCallbackIface* l, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback t)
+	internal static unsafe SendFilesCallbackIface* Override(SendFilesCallbackIface* l, NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ISendFilesCallback listener)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Target = t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Target = listener;
 		return l;
 	}
 
@@ -433,9 +424,9 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void Free(SendFilesCallbackIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -443,8 +434,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe SendFilesCallbackIface* Pass(SendFilesCallbackIface* l)
 	{
-		IntPtr p = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-		*(Int32*)l = (Int32)p.ToPointer();
+		IntPtr handleValue = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+		*(Int32*)l = (Int32)handleValue.ToPointer();
 		return l;
 	}
 
@@ -454,31 +445,29 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskStateEvents Revert(MonitoringTaskStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(MonitoringTaskStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskConfigEvents Revert(MonitoringTaskConfigEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskConfigEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IMonitoringTaskConfigEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(MonitoringTaskConfigEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -497,31 +486,29 @@ internal partial class Module1
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEvents Revert(OnDemandTaskConfigEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskConfigEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(OnDemandTaskConfigEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEvents Revert(OnDemandTaskStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.IOnDemandTaskStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(OnDemandTaskStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -586,18 +573,17 @@ internal partial class Module1
 	[SecuritySafeCritical]
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier Revert(SettingsModifierIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe SettingsModifierIface* Override(SettingsModifierIface* l, NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier t)
+	internal static unsafe SettingsModifierIface* Override(SettingsModifierIface* l, NorveVia.Platform.NativeInterop.Eka.AppCore.Facade.ISettingsModifier listener)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Target = t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Target = listener;
 		return l;
 	}
 
@@ -605,9 +591,9 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe void Free(SettingsModifierIface* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -618,8 +604,8 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static unsafe SettingsModifierIface* Pass(SettingsModifierIface* l)
 	{
-		IntPtr p = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-		*(Int32*)l = (Int32)p.ToPointer();
+		IntPtr handleValue = (IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
+		*(Int32*)l = (Int32)handleValue.ToPointer();
 		return l;
 	}
 
@@ -638,46 +624,43 @@ internal partial class Module1
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ILicenseStateEvents Revert(LicenseStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ILicenseStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.KesPlatform.Licensing.ILicenseStateEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(LicenseStateEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.Facade.IProfileStatisticsMonitorEvents Revert(ProfileStatisticsMonitorEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Facade.IProfileStatisticsMonitorEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Product.Facade.IProfileStatisticsMonitorEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(ProfileStatisticsMonitorEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.DiskEncryption.Facade.IFdePasswordRequestEvents Revert(FdePasswordRequestEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.DiskEncryption.Facade.IFdePasswordRequestEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Product.DiskEncryption.Facade.IFdePasswordRequestEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(FdePasswordRequestEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -696,16 +679,15 @@ internal partial class Module1
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.FileEncryption.IPortableModeRequests Revert(PortableModeRequestsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.FileEncryption.IPortableModeRequests)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.FileEncryption.IPortableModeRequests)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(PortableModeRequestsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -747,106 +729,99 @@ internal partial class Module1
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray.ICryptoArchiveEvents Revert(CryptoArchiveEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray.ICryptoArchiveEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Product.Facade.Tray.ICryptoArchiveEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(CryptoArchiveEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IRemovableDriveEncryptionEvents Revert(RemovableDriveEncryptionEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IRemovableDriveEncryptionEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IRemovableDriveEncryptionEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(RemovableDriveEncryptionEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IChallengeResponseFacadeEvents Revert(ChallengeResponseFacadeEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IChallengeResponseFacadeEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Product.EncryptionCommon.IChallengeResponseFacadeEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(ChallengeResponseFacadeEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.IPersonalCloudStatusEvents Revert(PersonalCloudStatusEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.IPersonalCloudStatusEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Product.IPersonalCloudStatusEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(PersonalCloudStatusEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.Update.IRollbackAvailabilityEvents Revert(RollbackAvailabilityEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Update.IRollbackAvailabilityEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Product.Update.IRollbackAvailabilityEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(RollbackAvailabilityEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Product.Ztna.IRaVpnTaskEvents Revert(RaVpnTaskEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Product.Ztna.IRaVpnTaskEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Product.Ztna.IRaVpnTaskEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(RaVpnTaskEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.ISafeKidsIntegrationDispositionEvents Revert(SafeKidsIntegrationDispositionEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.ISafeKidsIntegrationDispositionEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.ISafeKidsIntegrationDispositionEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 
 	internal static unsafe void Free(SafeKidsIntegrationDispositionEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		System.Runtime.InteropServices.GCHandle h = (System.Runtime.InteropServices.GCHandle)ptr;
-		h.Free();
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue;
+		handle.Free();
 		*(Int32*)l = 0;
 	}
 
@@ -869,8 +844,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe NorveVia.Platform.NativeInterop.Eka.Bl.IKlProductCompatibilityEvents Revert(ProductCompatibilityEventsPtr* l)
 	{
-		IntPtr ptr = new IntPtr(*(Int32*)l);
-		var t = (NorveVia.Platform.NativeInterop.Eka.Bl.IKlProductCompatibilityEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(ptr).Target;
-		return t;
+		IntPtr handleValue = new IntPtr(*(Int32*)l);
+		return (NorveVia.Platform.NativeInterop.Eka.Bl.IKlProductCompatibilityEvents)System.Runtime.InteropServices.GCHandle.FromIntPtr(handleValue).Target;
 	}
 }

@@ -23,14 +23,13 @@ internal partial class Module1
                 return 1;
             try
             {
-                var channelId_1 = channelId;
                 // The channel id conversion happens inside the try block, so a failure while
                 // converting is reported the same way as a failure in the handler.
-                NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ChannelId result = hqe(channelId_1);
-                bool f = c.OnChannelEnabled(result, traceLevel);
+                NorveVia.Platform.NativeInterop.Eka.ProductPlatform.Traces.ChannelId result = hqe(channelId);
+                bool handled = c.OnChannelEnabled(result, traceLevel);
                 // The mapping is true to 0 and false to 1. Any new bridge should keep this exact
                 // mapping, because native callers compare against these codes.
-                eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(f ? 0 : 1);
+                eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result_1;
             }
             catch (Exception ex)
@@ -52,9 +51,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                var channelId_1 = channelId;
-                bool d = c.OnChannelDisabled(hqe(channelId_1));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnChannelDisabled(hqe(channelId));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -76,8 +74,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnUpdateTracerConfig();
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnUpdateTracerConfig();
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -99,9 +97,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                var sendError_1 = sendError;
-                bool e = c.OnSendCompleted(hqf(sendError_1));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(e ? 0 : 1);
+                bool handled = c.OnSendCompleted(hqf(sendError));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -123,8 +120,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnSendProgress(totalPercent);
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnSendProgress(totalPercent);
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -142,9 +139,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                var state_1 = state;
-                bool e = c.OnSendStateChanged(hqg(state_1));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(e ? 0 : 1);
+                bool handled = c.OnSendStateChanged(hqg(state));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -166,11 +162,10 @@ internal partial class Module1
             IList<NorveVia.Platform.NativeInterop.Eka.ProductPlatform.ErrorReporting.ReportFile> d = idm(fileList);
             try
             {
-                var reportType_1 = reportType;
                 // The report type is converted inside the try block, unlike the file list above,
                 // so only its failures fall under the exception policy.
-                bool f = c.OnReportingFilesCollected(hlk(reportType_1), d);
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(f ? 0 : 1);
+                bool handled = c.OnReportingFilesCollected(hlk(reportType), d);
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -192,8 +187,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.Cancel();
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.Cancel();
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -230,11 +225,10 @@ internal partial class Module1
             {
                 // The native string is converted before the report type. Both conversions are
                 // inside the try block, so a failure in either one returns the fixed failure code.
-                string p1 = gfw(filesFodlerPath);
-                var reportType_1 = reportType;
-                NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.ReportType result = hqo(reportType_1);
-                bool d = c.OnErrorReportCreated(result, p1);
-                eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                string folderPath = gfw(filesFodlerPath);
+                NorveVia.Platform.NativeInterop.Eka.Bl.ProductUpdate.ReportType result = hqo(reportType);
+                bool handled = c.OnErrorReportCreated(result, folderPath);
+                eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result_1;
             }
             catch (Exception ex)
@@ -252,8 +246,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnRegistrationQrCodeRequestComplete(hqp(info));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnRegistrationQrCodeRequestComplete(hqp(info));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -276,8 +270,8 @@ internal partial class Module1
             try
             {
                 NorveVia.Platform.NativeInterop.Eka.Ucp.Qrcode.RegistrationQrCodeRequestError info_1 = hqq(info);
-                bool d = c.OnRegistrationQrCodeRequestError(result, info_1);
-                eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnRegistrationQrCodeRequestError(result, info_1);
+                eka.result_code.RtlSuccessCode result_1 = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result_1;
             }
             catch (Exception ex)
@@ -308,8 +302,8 @@ internal partial class Module1
             {
                 // The state pointer is dereferenced inside the try block. The struct is copied by
                 // value before conversion, so the handler never sees the native memory itself.
-                bool d = c.OnAntiBannerStateChanged(hqt(*state));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnAntiBannerStateChanged(hqt(*state));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -339,8 +333,8 @@ internal partial class Module1
             {
                 // The state is copied from the native pointer inside the try block, so a failure
                 // while reading it falls under the exception policy.
-                bool d = c.OnAntiTrackingStateChanged(hqu(*state));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnAntiTrackingStateChanged(hqu(*state));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -370,8 +364,8 @@ internal partial class Module1
             {
                 // The problem struct is copied from native memory inside the try block before the
                 // handler runs.
-                bool d = c.OnInfraProblemPublished(hqv(*problem));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnInfraProblemPublished(hqv(*problem));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -393,8 +387,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnInfraProblemRevoked();
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnInfraProblemRevoked();
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -424,9 +418,9 @@ internal partial class Module1
             {
                 // The account string is converted inside the try block, so a conversion failure
                 // returns the fixed failure code instead of 1.
-                string p1 = gfw(account);
-                bool d = c.OnKnownOtherAccount(p1);
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                string managedAccount = gfw(account);
+                bool handled = c.OnKnownOtherAccount(managedAccount);
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -456,8 +450,8 @@ internal partial class Module1
             {
                 // The info is passed by pointer and converted inside the try block. The same
                 // conversion is used by the forced-switch scenario bridges below.
-                bool d = c.OnVpnProviderSwitchDetected(hqz(info));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnVpnProviderSwitchDetected(hqz(info));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -488,8 +482,8 @@ internal partial class Module1
             {
                 // Started, info-updated and completed all resolve the same handler from this stub,
                 // so the three events reach one object.
-                bool d = c.OnSwitchStarted(hqz(info));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnSwitchStarted(hqz(info));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -507,8 +501,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnSwitchInfoUpdated(hqz(info));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnSwitchInfoUpdated(hqz(info));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -530,8 +524,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnSwitchCompleted();
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnSwitchCompleted();
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -560,8 +554,8 @@ internal partial class Module1
             try
             {
                 // The same info conversion is shared with the revocation scenario bridges below.
-                bool d = c.OnVpnProviderFreeModeRevocationDetected(hra(info));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnVpnProviderFreeModeRevocationDetected(hra(info));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -590,8 +584,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnRevocationStarted(hra(info));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnRevocationStarted(hra(info));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -612,8 +606,8 @@ internal partial class Module1
                 return 1;
             try
             {
-                bool d = c.OnRevocationCompleted();
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnRevocationCompleted();
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -642,8 +636,8 @@ internal partial class Module1
             try
             {
                 // The readiness state is copied out of native memory inside the try block.
-                bool d = c.OnReadinessStateChanged(hrc(*state));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnReadinessStateChanged(hrc(*state));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -676,8 +670,8 @@ internal partial class Module1
             {
                 // isBlocked is forwarded as received. The return value reports whether the handler
                 // accepted the change, not whether traffic is blocked.
-                bool d = c.OnTrafficBlockedStateChanged(isBlocked);
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnTrafficBlockedStateChanged(isBlocked);
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)
@@ -707,8 +701,8 @@ internal partial class Module1
             {
                 // The new trigger is copied from the native pointer inside the try block before
                 // conversion.
-                bool d = c.OnActiveTriggerChanged(hrd(*newActiveTrigger));
-                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(d ? 0 : 1);
+                bool handled = c.OnActiveTriggerChanged(hrd(*newActiveTrigger));
+                eka.result_code.RtlSuccessCode result = (eka.result_code.RtlSuccessCode)(handled ? 0 : 1);
                 return (int)result;
             }
             catch (Exception ex)

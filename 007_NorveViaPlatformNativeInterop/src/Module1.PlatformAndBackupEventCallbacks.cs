@@ -42,10 +42,10 @@ internal partial class Module1
             // the exception policy call returned. This code differs from the not-processed code,
             // so a handler that failed and one that declined the event give different results.
             // Every handler below ends the same way.
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.Tracer.TracerEventsStub* _this, NativeInterop.Eka.Tracer.ITracerEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.Tracer.TracerEventsStub* _this, NativeInterop.Eka.Tracer.ITracerEvents listener) 
         {
             // Rebinds the existing handle instead of allocating a new one, so the native stub
             // keeps the same _impl value. Passing null detaches the subscriber, and later events
@@ -53,7 +53,7 @@ internal partial class Module1
             // on a freed GCHandle throws InvalidOperationException. Every init below follows this
             // rule.
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -76,13 +76,13 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.ProductPlatform.Bl.ShowNewsNotificationsEventsStub* _this, NativeInterop.Eka.ProductPlatform.Bl.IShowNewsNotificationsEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.ProductPlatform.Bl.ShowNewsNotificationsEventsStub* _this, NativeInterop.Eka.ProductPlatform.Bl.IShowNewsNotificationsEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -106,13 +106,13 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.Bl.BasesGracePeriodEventsStub* _this, NativeInterop.Eka.Bl.IBasesGracePeriodEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.Bl.BasesGracePeriodEventsStub* _this, NativeInterop.Eka.Bl.IBasesGracePeriodEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         internal static unsafe Int32 OnGracePeriodStateChanged(NativeInterop.Eka.Bl.BasesGracePeriodEventsStub* _this, bool* areBasesInGracePeriod) 
@@ -135,13 +135,13 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.ProductPlatform.Ipm.IpmUserPreferencesEventsStub* _this, NativeInterop.Eka.ProductPlatform.Ipm.IIpmUserPreferencesEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.ProductPlatform.Ipm.IpmUserPreferencesEventsStub* _this, NativeInterop.Eka.ProductPlatform.Ipm.IIpmUserPreferencesEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 OnIpmContentReadExpirationChanged(NativeInterop.Eka.ProductPlatform.Ipm.IpmUserPreferencesEventsStub* _this, datetime_t* nextReadExpiration) 
@@ -191,13 +191,13 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.ProductPlatform.GuiRestartControlEventsStub* _this, NativeInterop.Eka.ProductPlatform.IGuiRestartControlEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.ProductPlatform.GuiRestartControlEventsStub* _this, NativeInterop.Eka.ProductPlatform.IGuiRestartControlEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         internal static unsafe Int32 OnRestartGuiSafelyRequest(NativeInterop.Eka.ProductPlatform.GuiRestartControlEventsStub* _this, [MarshalAs(UnmanagedType.U1)]bool forceReboot) 
@@ -217,13 +217,13 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.NetworkStateProvider.NetworkStateEventsStub* _this, NativeInterop.Eka.NetworkStateProvider.INetworkStateEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.NetworkStateProvider.NetworkStateEventsStub* _this, NativeInterop.Eka.NetworkStateProvider.INetworkStateEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -247,13 +247,13 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.NetworkStateProvider.InternetStateEventsStub* _this, NativeInterop.Eka.NetworkStateProvider.IInternetStateEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.NetworkStateProvider.InternetStateEventsStub* _this, NativeInterop.Eka.NetworkStateProvider.IInternetStateEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         internal static unsafe Int32 OnInternetStateChanged(NativeInterop.Eka.NetworkStateProvider.InternetStateEventsStub* _this, eka.arf newState) 
@@ -273,7 +273,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 OnResult(NativeInterop.Eka.Bl.SsoRequestResultStub* _this, eka.types.avv* ssoProviders) 
@@ -297,7 +297,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -321,13 +321,13 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.Bl.NotificationCenter.NotificationsProviderEventsStub* _this, NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.Bl.NotificationCenter.NotificationsProviderEventsStub* _this, NativeInterop.Eka.Bl.NotificationCenter.INotificationsProviderEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -356,13 +356,13 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.Bl.DriveHealthMonitor.DriveHealthMonitorEventsStub* _this, NativeInterop.Eka.Bl.DriveHealthMonitor.IDriveHealthMonitorEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.Bl.DriveHealthMonitor.DriveHealthMonitorEventsStub* _this, NativeInterop.Eka.Bl.DriveHealthMonitor.IDriveHealthMonitorEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -387,7 +387,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -411,7 +411,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 DriveDisconnected(NativeInterop.Eka.Bl.DriveHealthMonitor.DriveHealthMonitorEventsStub* _this, eka.types.fb* id) 
@@ -431,7 +431,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 DriveCacheStateChanged(NativeInterop.Eka.Bl.DriveHealthMonitor.DriveHealthMonitorEventsStub* _this, eka.ark* cacheState) 
@@ -453,7 +453,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -479,7 +479,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 StatisticsChanged(NativeInterop.Eka.Backup.Facade.HdhmTask.BackupTaskCallbackStub* _this, backup.oneshot_backup_task.BackupTaskStatistics* statistics) 
@@ -499,7 +499,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -523,7 +523,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 BackupCompleted(NativeInterop.Eka.Backup.Facade.HdhmTask.BackupTaskCallbackStub* _this, ulong itemId) 
@@ -543,7 +543,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -567,7 +567,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 Execute(NativeInterop.Eka.UiExecutor.UIActionExecutorStub* _this, eka.ck* uiAction) 
@@ -598,13 +598,13 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.Backup.DraftBackupTaskProviderEventsStub* _this, NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.Backup.DraftBackupTaskProviderEventsStub* _this, NativeInterop.Eka.Backup.IDraftBackupTaskProviderEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
         /// <summary>
@@ -628,7 +628,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         internal static unsafe Int32 OnDraftUpdated(NativeInterop.Eka.Backup.DraftBackupTaskProviderEventsStub* _this, backup.DraftBackupTaskInfo* draftInfo) 
@@ -648,7 +648,7 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
         /// <summary>
@@ -672,13 +672,13 @@ internal partial class Module1
                 NativeInteropExceptionPolicy.ProcessExceptionInEventHandler(e);
             }
 
-            return -2147483534;
+            return (int)global::NorveVia.Platform.NativeInterop.Eka.ResultCode.eUnknownException;
         }
 
-        internal static unsafe void init(NativeInterop.Eka.Backup.StorageManagerEventsStub* _this, NativeInterop.Eka.Backup.IStorageManagerEvents obj) 
+        internal static unsafe void init(NativeInterop.Eka.Backup.StorageManagerEventsStub* _this, NativeInterop.Eka.Backup.IStorageManagerEvents listener) 
         {
             GCHandle nativeObjectHandle = (GCHandle)new IntPtr(_this->_impl);
-            nativeObjectHandle.Target = obj;
+            nativeObjectHandle.Target = listener;
         }
 
 }
