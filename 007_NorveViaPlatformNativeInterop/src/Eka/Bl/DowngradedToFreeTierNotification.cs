@@ -4,7 +4,7 @@ using System;
 
 namespace NorveVia.Platform.NativeInterop.Eka.Bl
 {
-    /// <summary>[MSMOBILITY-24935] Internal notification about downgrade to free tier. This value of structure is intended to be used with IBlSipEvents.ShowNotification method only.</summary>
+    /// <summary>Internal notification about downgrade to free tier. This value of structure is intended to be used with IBlSipEvents.ShowNotification method only.</summary>
     [NativeStructInfo(Id = 1648769775)]
     public class DowngradedToFreeTierNotification : EkaStruct, IUnknownStruct
     {

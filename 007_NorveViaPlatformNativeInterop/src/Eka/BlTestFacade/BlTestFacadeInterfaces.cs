@@ -237,7 +237,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.BlTestFacade {
     };
 
     /// <summary>
-    /// Wifi facade is needed for testing KIS Wifi security (KIS-4174).
+    /// Wifi facade is needed for testing KIS Wifi security.
     /// </summary>
     [Details.Interface(Id = 0xF3EB7B17)]
     public interface IWifiMockFacade : IUnknownInterface, System.IDisposable {

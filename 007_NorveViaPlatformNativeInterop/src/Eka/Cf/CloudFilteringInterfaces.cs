@@ -694,7 +694,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.Cf.Engines {
     SuspiciousOnlineStore = 0xCC, // 204
 
     /// <summary>
-    /// List of suspicious online stores from CBRF (KLSTAT-29422)
+    /// List of suspicious online stores from CBRF
     /// </summary>
     SuspiciousOnlineStoreCBRF = 0xCD, // 205
 

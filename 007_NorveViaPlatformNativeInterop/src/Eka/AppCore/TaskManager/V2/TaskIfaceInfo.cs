@@ -36,7 +36,7 @@ namespace NorveVia.Platform.NativeInterop.Eka.AppCore.TaskManager.V2
             return (task_manager_v2.TaskIfaceInfo*)GetNativeValue();
         }
 
-        /// <summary>Own iface id [AVPM-17704]</summary>
+        /// <summary>Own iface id</summary>
         public unsafe uint IfaceId
         {
             get

@@ -28,7 +28,7 @@ public sealed class BackupDraftFilters
     /// </summary>
     public IReadOnlyCollection<BackupDraftTask> AvailableDrafts()
 
-        // ADMINCP-1150 We add the ability for the administrator and the owner of the task to work with it.
+        // We add the ability for the administrator and the owner of the task to work with it.
         => _draftProvider.GetDrafts().Where(draft => draft.TaskOwnerSid.Equals(_identityProvider.CurrentUserSid, System.StringComparison.OrdinalIgnoreCase) ||
                                                      _identityProvider.IsCurrentUserLocalAdministrator).ToList();
 }
