@@ -39,9 +39,10 @@ namespace NorveVia.UI.Platform.Views.Support.Converters
             SendingReportReason reason = ( SendingReportReason ) values[ 1 ];
 
             string locKey;
-            // Only Error counts as failure here; every other state, including
-            // ProcessInProcessUnauthorized and in-progress states, is shown as a success result.
-            if ( state == SendingReportState.Error )
+            // Error and ProcessInProcessUnauthorized count as failure here, as in the header and
+            // description converters; every other state, in-progress ones included, is shown as a
+            // success result.
+            if ( state == SendingReportState.Error || state == SendingReportState.ProcessInProcessUnauthorized )
             {
                 // SaveAndCancel selects the save wording; any other reason selects the send
                 // wording.
