@@ -24,14 +24,14 @@ namespace NorveVia.UI.Platform.Views.Converters
 
             switch ((NotificationSeverity)value)
             {
-                // SilentInfo looks the same as Info here.
+                // SilentInfo and OperationSuccess look the same as Info here.
                 case NotificationSeverity.Info:
                 case NotificationSeverity.SilentInfo:
+                case NotificationSeverity.OperationSuccess:
                     return AttentionType.Success;
                 case NotificationSeverity.Warning:
                     return AttentionType.Warning;
                 case NotificationSeverity.OperationFailed:
-                case NotificationSeverity.OperationSuccess:
                     return AttentionType.Critical;
                 default:
                     throw new UnexpectedValueException(value, "value");
