@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Windows;
+using System.Windows.Forms;
 
 using NorveVia.UI.Framework.Guards;
 
@@ -21,14 +21,13 @@ public static class DesktopScreenshotter
     {
         Guard.ArgumentIsNotNullOrEmpty(path, null, nameof(path));
 
-        // The virtual screen covers every monitor; left and top are negative when a monitor sits
-        // left of or above the primary one.
-        var left   = SystemParameters.VirtualScreenLeft;
-        var top    = SystemParameters.VirtualScreenTop;
-        var width  = SystemParameters.VirtualScreenWidth;
-        var height = SystemParameters.VirtualScreenHeight;
+        // The virtual screen covers every monitor, in the pixels that BitBlt takes; left and top
+        // are negative when a monitor sits left of or above the primary one.
+        var left   = SystemInformation.VirtualScreen.Left;
+        var top    = SystemInformation.VirtualScreen.Top;
+        var width  = SystemInformation.VirtualScreen.Width;
+        var height = SystemInformation.VirtualScreen.Height;
 
-        // Casting drops any fractional part, e.g. 1919.6 becomes 1919.
         var bounds = new Rectangle((int)left, (int)top, (int)width, (int)height);
         using var bitmpap = CopyFromScreen(bounds);
 
