@@ -58,17 +58,20 @@ namespace NorveVia.UI.Platform.Services.NotificationCenter
         protected abstract void StopListenNotifications();
 
         /// <summary>
-        /// Drops the cache and tells listeners to read Notifications again; the handlers run under
-        /// the lock.
+        /// Drops the cache and tells listeners to read Notifications again; the handlers run outside
+        /// the lock, so a listener that takes its own lock cannot deadlock with a reader holding it.
         /// </summary>
         protected virtual void InvalidateNotifications()
         {
+            EventHandler onChanged;
             lock (LockObject)
             {
                 _notifications = null;
 
-                _onChanged?.Invoke(this, EventArgs.Empty);
+                onChanged = _onChanged;
             }
+
+            onChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public NotificationGroup[] Notifications
