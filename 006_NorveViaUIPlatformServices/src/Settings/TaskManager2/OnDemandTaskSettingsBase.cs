@@ -141,7 +141,7 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2 {
 		protected override void SaveSettings(ISettingsContainer settingsContainer) {
 			lock (_pragueCfgLock) {
 				// Requests are handed to the container and then cleared. OnSaveSettingsCompleted
-				// reads them back from the container if the save did not fail.
+				// reads them back from the container if the save failed.
 				foreach (var (key, value) in _pragueConfigurationChangeRequests) {
 					settingsContainer.AddChangeRequest(Profile, key, value);
 				}
@@ -151,7 +151,7 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2 {
 		}
 
 		protected override void OnSaveSettingsCompleted(ISettingsContainer settingsContainer, SaveSettingsResult saveResult) {
-			if (saveResult != SaveSettingsResult.Error) { // set unsaved current
+			if (saveResult == SaveSettingsResult.Error) { // set unsaved current
 				lock (_pragueCfgLock) {
 					foreach (var (key, value) in settingsContainer.GetChangeRequests<Cfg>(Profile)) {
 						var container = GetConfigurationChangeRequest(key);
@@ -159,7 +159,7 @@ namespace NorveVia.UI.Platform.Services.Settings.TaskManager2 {
 						if (key == TaskConfigurationOptions.CONFIGURATION_OPTION_SCHEDULE) {
 							// Replaying the accumulated requests onto an empty Cfg brings back the
 							// schedule the user last set, so GetSchedule keeps showing it after
-							// the save.
+							// the failed save.
 							_unsavedCurrentTaskSchedule = container.Apply(new Cfg()).schedule;
 						}
 					}
