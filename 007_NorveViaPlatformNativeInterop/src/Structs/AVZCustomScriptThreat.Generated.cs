@@ -13,6 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
     [NativeStructInfo(Id = 0x9c630400, Size = 56)]
     public class AVZCustomScriptThreat : AVZCustomScript
     {
+        public AVZCustomScriptThreat() : base(0x9c630400) { }
         public virtual uint dwResult
         {
             get

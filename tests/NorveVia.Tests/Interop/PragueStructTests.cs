@@ -36,5 +36,14 @@ namespace NorveVia.Tests.Interop
                 NativeMemory.Free(memory);
             }
         }
+
+        [Fact]
+        public void NewThreatScript_AsksForItsOwnRecord()
+        {
+            // Without the native product the record cannot be made; the refusal names the struct asked for.
+            var refusal = Assert.Throws<System.NotSupportedException>(() => new AVZCustomScriptThreat());
+
+            Assert.Contains("0x9C630400", refusal.Message);
+        }
     }
 }
