@@ -90,12 +90,9 @@ internal partial class Module1
             return 1;
         }
             
-        // This conversion runs before the try block, so only exceptions from the handler reach the
-        // exception policy. An exception from the conversion leaves the method without a return
-        // code.
-        var changes = threatChanges->ToManagedObject();
         try
         {
+            var changes = threatChanges->ToManagedObject();
             var handled = self.OnThreatsChanged(changes);
             return handled ? 0 : 1;
         }
@@ -538,7 +535,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The four application control session callbacks share one handler object. Like
+    /// The four application control session callbacks share one handler object. Unlike
     /// ThreatsChanged, each converts its change set before the try.
     /// </summary>
     internal static unsafe int ApplicationsChanged(ApplicationControlSessionCallbackStub* stub, eka.types.ApplicationChanges *changes)
