@@ -535,8 +535,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The four application control session callbacks share one handler object. Unlike
-    /// ThreatsChanged, each converts its change set before the try.
+    /// The four application control session callbacks share one handler object. Like
+    /// ThreatsChanged, each converts its change set inside the try.
     /// </summary>
     internal static unsafe int ApplicationsChanged(ApplicationControlSessionCallbackStub* stub, eka.types.ApplicationChanges *changes)
     {
@@ -546,9 +546,9 @@ internal partial class Module1
             return 1;
         }
             
-        var managedChanges = changes->ToManagedObject();
         try
         {
+            var managedChanges = changes->ToManagedObject();
             var handled = self.OnApplicationsChanged(managedChanges);
             return handled ? 0 : 1;
         }
@@ -568,9 +568,9 @@ internal partial class Module1
             return 1;
         }
             
-        var managedChanges = changes->ToManagedObject();
         try
         {
+            var managedChanges = changes->ToManagedObject();
             var handled = self.OnResourcesChanged(managedChanges);
             return handled ? 0 : 1;
         }
@@ -590,9 +590,9 @@ internal partial class Module1
             return 1;
         }
             
-        var managedChanges = changes->ToManagedObject();
         try
         {
+            var managedChanges = changes->ToManagedObject();
             var handled = self.OnRulesChanged(managedChanges);
             return handled ? 0 : 1;
         }
@@ -612,9 +612,9 @@ internal partial class Module1
             return 1;
         }
             
-        var managedChanges = changes->ToManagedObject();
         try
         {
+            var managedChanges = changes->ToManagedObject();
             var handled = self.OnFirewallRulesChanged(managedChanges);
             return handled ? 0 : 1;
         }
