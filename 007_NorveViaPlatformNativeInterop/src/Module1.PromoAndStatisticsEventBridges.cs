@@ -127,10 +127,8 @@ internal partial class Module1 {
         if (events == null) {
             return 1;
         }
-        // The conversion runs before the try. An exception it throws bypasses the exception policy
-        // and never yields HandlerExceptionResult.
-        System.Collections.Generic.IList<NorveVia.Platform.NativeInterop.Eka.Product.Facade.DeviceControl.DeviceInfo> devices = ToDeviceInfoList(devicesWithChangedState);
         try {
+            System.Collections.Generic.IList<NorveVia.Platform.NativeInterop.Eka.Product.Facade.DeviceControl.DeviceInfo> devices = ToDeviceInfoList(devicesWithChangedState);
             bool handled = events.OnDevicesStatesChanged(devices);
             return handled ? 0 : 1;
         } catch (System.Exception exception) {
@@ -178,7 +176,7 @@ internal partial class Module1 {
             return 1;
         }
         try {
-            // The statistics are converted inside the try, unlike the device list, so conversion
+            // The statistics are converted inside the try, like the device list, so conversion
             // errors go to the exception policy.
             bool handled = events.OnChanged(ToComponentsStatistics(statistics));
             return handled ? 0 : 1;
