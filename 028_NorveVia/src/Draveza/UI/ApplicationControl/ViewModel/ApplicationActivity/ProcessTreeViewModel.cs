@@ -646,8 +646,8 @@ namespace NorveVia.Kis.UI.ApplicationControl.ViewModel.ApplicationActivity
             ResultCode resultCode = _processController.Terminate(process.UniqueId);
             Tracer.TraceInformation($"TerminateProcess id={process.UniqueId}. ResultCode={resultCode}");
 
-            // The notification is raised for any result other than Ok or eAccessDenied.
-            if (resultCode != ResultCode.sOk && resultCode != ResultCode.eAccessDenied)
+            // The notification is raised only when the controller denies access.
+            if (resultCode == ResultCode.eAccessDenied)
             {
                 InsufficientRightsNotification.Raise();
             }
