@@ -350,6 +350,9 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
             private Action _nextTask;
             private bool _isRunning;
             private readonly CancellationToken _cancelToken;
+            // Enqueue on the UI thread and the continuation on a pool thread change the slot and
+            // the flag only under this lock.
+            private readonly object _sync = new object();
 
             public TaskThrottler(CancellationToken token)
             {
@@ -358,10 +361,13 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
 
             public void Enqueue(Action action)
             {
-                _nextTask = action;
+                lock (_sync)
+                {
+                    _nextTask = action;
 
-                if (!_isRunning)
-                    StartNextTask();
+                    if (!_isRunning)
+                        StartNextTask();
+                }
             }
 
             private void StartNextTask()
@@ -377,7 +383,7 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
                     Task
                         .Factory
                         .StartNew(_nextTask, _cancelToken)
-                        .ContinueWith(t => StartNextTask(), _cancelToken);
+                        .ContinueWith(t => { lock (_sync) StartNextTask(); }, _cancelToken);
                     // StartNew already holds the delegate, so clearing the slot here only marks
                     // that nothing is pending.
                     _nextTask = null;
