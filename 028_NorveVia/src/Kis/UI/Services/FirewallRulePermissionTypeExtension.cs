@@ -31,8 +31,8 @@ namespace NorveVia.Kis.UI.Services
             // KIS offers no Confirm for application rules. ProductType is read once, when this
             // class is first used, so the locator must already provide it by then.
             return ProductType == ProductType.DaldarioInternetSecurity
-                ? (new[] { None, Deny})
-                : new[] { None, Ask, Deny };
+                ? (new[] { None, Deny, Allow })
+                : new[] { None, Ask, Deny, Allow };
         }
     }
 }
