@@ -90,12 +90,9 @@ internal partial class Module1
             return 1;
         }
             
-        // This conversion runs before the try block, so only exceptions from the handler reach the
-        // exception policy. An exception from the conversion leaves the method without a return
-        // code.
-        var changes = threatChanges->ToManagedObject();
         try
         {
+            var changes = threatChanges->ToManagedObject();
             var handled = self.OnThreatsChanged(changes);
             return handled ? 0 : 1;
         }
@@ -539,7 +536,7 @@ internal partial class Module1
 
     /// <summary>
     /// The four application control session callbacks share one handler object. Like
-    /// ThreatsChanged, each converts its change set before the try.
+    /// ThreatsChanged, each converts its change set inside the try.
     /// </summary>
     internal static unsafe int ApplicationsChanged(ApplicationControlSessionCallbackStub* stub, eka.types.ApplicationChanges *changes)
     {
@@ -549,9 +546,9 @@ internal partial class Module1
             return 1;
         }
             
-        var managedChanges = changes->ToManagedObject();
         try
         {
+            var managedChanges = changes->ToManagedObject();
             var handled = self.OnApplicationsChanged(managedChanges);
             return handled ? 0 : 1;
         }
@@ -571,9 +568,9 @@ internal partial class Module1
             return 1;
         }
             
-        var managedChanges = changes->ToManagedObject();
         try
         {
+            var managedChanges = changes->ToManagedObject();
             var handled = self.OnResourcesChanged(managedChanges);
             return handled ? 0 : 1;
         }
@@ -593,9 +590,9 @@ internal partial class Module1
             return 1;
         }
             
-        var managedChanges = changes->ToManagedObject();
         try
         {
+            var managedChanges = changes->ToManagedObject();
             var handled = self.OnRulesChanged(managedChanges);
             return handled ? 0 : 1;
         }
@@ -615,9 +612,9 @@ internal partial class Module1
             return 1;
         }
             
-        var managedChanges = changes->ToManagedObject();
         try
         {
+            var managedChanges = changes->ToManagedObject();
             var handled = self.OnFirewallRulesChanged(managedChanges);
             return handled ? 0 : 1;
         }
