@@ -142,10 +142,10 @@ namespace NorveVia.Platform.UI.Settings.ViewModel.Additional.ThreatsAndExclusion
 
         public void Activate()
         {
+            UpdateSettings();
             _applicationSettings.Configured += OnAppSettingsConfigured;
             _applicationSettings.ValueChanged += OnAppSettingsValueChanged;
 
-            UpdateSettings();
             // Visibility is re-evaluated on every activation, not only at construction.
             UpdateDeviceGuardCompatibilitySettingVisibility();
         }
