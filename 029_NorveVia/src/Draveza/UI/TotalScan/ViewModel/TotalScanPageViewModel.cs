@@ -39,7 +39,7 @@ namespace NorveVia.Kis.UI.TotalScan.ViewModel
             { TotalScanTaskType.UnusedApps, typeof(UnusedAppsTileViewModel) },
             { TotalScanTaskType.DuplicateFilesScanning, typeof(DuplicateFilesScanTileViewModel) },
             { TotalScanTaskType.BigFilesScanning, typeof(BigFilesScanTileViewModel) },
-            { TotalScanTaskType.WebCamProtection, typeof(ScanHomeNetworkTileViewModel) },
+            { TotalScanTaskType.ScanHomeNetwork, typeof(ScanHomeNetworkTileViewModel) },
             { TotalScanTaskType.CompromisedAccounts, typeof(CompromisedAccountsTileViewModel) },
             { TotalScanTaskType.CompromisedPhoneNumber, typeof(CompromisedPhoneNumbersTileViewModel) },
         };
