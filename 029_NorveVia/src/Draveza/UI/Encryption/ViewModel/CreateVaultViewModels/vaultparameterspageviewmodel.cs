@@ -222,13 +222,12 @@ namespace NorveVia.Kis.UI.Encryption.ViewModel.CreateVaultViewModels
         {
             get
             {
-                if (!LongPathFile.IsFileNameValid(VaultData.VaultName,
-                    LongPathValidationFlags.CheckNotEmpty | LongPathValidationFlags.IsNotDotOrDotDot))
+                if (string.IsNullOrWhiteSpace(VaultData.VaultName))
                 {
-                    return VaultNameErrors.Invalid;
+                    return VaultNameErrors.Empty;
                 }
 
-                return VaultNameErrors.Empty;
+                return VaultNameErrors.Invalid;
             }
         }
 
