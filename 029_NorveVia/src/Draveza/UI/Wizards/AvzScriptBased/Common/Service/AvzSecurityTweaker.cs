@@ -122,6 +122,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
         /// <inheritdoc />
         public void ResolveIssues()
         {
+            _scriptMode = IsRollback ? ScriptExecutionMode.Undo : ScriptExecutionMode.Fix;
             RunScan(GetScriptsForFix());
         }
 
@@ -267,10 +268,7 @@ namespace NorveVia.Kis.UI.Wizards.AvzScriptBased.Common.Service
 
         private IEnumerable<uint> GetScriptsForFix()
         {
-            // Reading IssuesToFix also runs this, so it switches the mode to Fix or Undo. The
-            // ids are computed only when enumerated.
-            _scriptMode = IsRollback ? ScriptExecutionMode.Undo : ScriptExecutionMode.Fix;
-
+            // The ids are computed only when enumerated.
             var issueIds = Issues
                 .Where(issue => issue.IsSelected)
                 .Select(issue => ((T)Enum.Parse(typeof(T), issue.Script)).ToUInt32(CultureInfo.InvariantCulture));
