@@ -18,6 +18,7 @@ namespace NorveVia.Tests.Kart
         [InlineData(203, Country.Russia, false, 45)]
         [InlineData(80, Country.MicronesiaFederatedStatesOf, false, 904)]
         [InlineData(21206, Country.MicronesiaFederatedStatesOf, false, 904)]
+        [InlineData(244, Country.UnitedStates, false, 1080)]
         public void SystemCodesGiveTheCountryItsRegionAndItsActivationCode(int systemCode, Country country, bool europe, int activationCode)
         {
             var read = systemCode.FromSystemCountry();

@@ -322,7 +322,7 @@ static class CountryExtensions
 			248 => Country.SaintVincentAndTheGrenadines,
 			249 => Country.Venezuela,
 			251 => Country.VietNam,
-			252 => Country.VirginIslandsUS,
+			244 or 252 => Country.UnitedStates,
 			253 => Country.VaticanCityState,
 			254 => Country.Namibia,
 			259 => Country.Samoa,

@@ -231,7 +231,7 @@ namespace NorveVia.Kart.UI.Registration.ViewModel
         Ukraine = 1074,
         UnitedArabEmirates = 1076,
         UnitedKingdom = 1078,
-        VirginIslandsUS = 1080,
+        UnitedStates = 1080,
         Uruguay = 1082,
         Vanuatu = 1084,
         VaticanCityState = 1086,
