@@ -61,9 +61,8 @@ public class EkaServiceManagerSettingsBase<TSettings> where TSettings : EkaStruc
         if (result != ResultCode.sOk)
         {
             _trace.TraceWarning($"Failed to apply settings {typeof(TSettings).FullName}: {result}");
-            // If re-reading fails this stays null, and the null is cached and published as the
-            // current settings.
-            EkaStruct serviceSettings = null;
+            // If re-reading fails this stays the cached settings, which are published again.
+            EkaStruct serviceSettings = _settings;
             try
             {
                 serviceSettings = _serviceManager.GetServiceSettings(_serviceName);
