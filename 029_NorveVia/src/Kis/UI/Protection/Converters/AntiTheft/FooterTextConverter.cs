@@ -51,12 +51,12 @@ namespace NorveVia.Kis.UI.Protection.Converters.AntiTheft
 
             if (isActive)
             {
-                return Resolve("Tile_Status_Off");
+                return Resolve("Tile_Status_On");
             }
 
             if (isExpired)
             {
-                return Resolve("Tile_Status_On");
+                return Resolve("Tile_Status_Off");
             }
 
             return System.Windows.DependencyProperty.UnsetValue;
