@@ -68,7 +68,18 @@ public sealed partial class RecommendedFeatureStatesProvider : IRecommendedFeatu
             _criterionProvider =
                 new OptionalService<Func<bool>>(
                     () => settingsManager.AppSettings.EmailProtectionEnabled && settingsManager.AppSettings.EmailCheckEnabled,
-                    () => storageServiceProvider.Value.CheckForBreaches);
+                    () =>
+                    {
+                        var compromisedAccountsSettings = settingsManager.CompromisedAccountsSettings;
+                        compromisedAccountsSettings.Changed += OnCompromisedAccountsSettingsChanged;
+                        detectedCompromisedAccountsStorageEventsSubscription.Value.OnStorageChangedEvent += OnStorageChangedEvent;
+                        _clearSubscription = Disposable.Create(() =>
+                        {
+                            compromisedAccountsSettings.Changed -= OnCompromisedAccountsSettingsChanged;
+                            detectedCompromisedAccountsStorageEventsSubscription.Value.OnStorageChangedEvent -= OnStorageChangedEvent;
+                        });
+                        return storageServiceProvider.Value.CheckForBreaches;
+                    });
 #pragma warning restore CSE0008
 
             // The state is computed once here so it is valid before any storage or settings event
