@@ -50,6 +50,7 @@ namespace NorveVia.Kis.UI.SafeKids.Integration.ViewModel
             // Every navigation to the page creates a fresh NewPasswordViewModel, so earlier input
             // does not carry over.
             NewPassword = new NewPasswordViewModel();
+            RaisePropertyChanged(nameof(NewPassword));
         }
     }
 }
