@@ -92,12 +92,9 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 
 		private void OnUpdateStatusChanged(object sender, DataEventArgs<ThirdPartyUpdateInfo> e)
 		{
-			// Recalculates only when an update becomes disabled, since that removes it from the
-			// count; other status changes skip it.
-			if (e.Value.StatusInfo.Status == ExtendedUpdateStatus.UUS_DISABLED)
-			{
-				State = CalculateState();
-			}
+			// Recalculates on every status change, since disabling an update removes it from the
+			// count and enabling it again adds it back.
+			State = CalculateState();
 		}
 
 		#endregion ITotalScanUpdatable
