@@ -133,6 +133,7 @@ namespace NorveVia.Kis.UI.Services.TotalScan.ScanTasks
 			// once. A stop from the total scan maps to Undefined until the profile reaches Stopped.
 			return ProfileState switch
 			{
+				ProfileState.Running or
 				ProfileState.DeferredStartRequestedByApp or
 				ProfileState.Pausing or
 				ProfileState.Paused or
