@@ -95,9 +95,9 @@ namespace NorveVia.Kis.UI.Support.ViewModel
                 }
                 else if (context.SendingState.IsFinished())
                 {
-                    // NothingToSend is the only finished result treated as Done; every other
-                    // result is shown as Error.
-                    if (context.Result == SendingReportError.NothingToSend)
+                    // Successful and NothingToSend are the only finished results treated as Done;
+                    // every other result is shown as Error.
+                    if (context.Result is SendingReportError.Successful or SendingReportError.NothingToSend)
                     {
                         State = SaveOrSendingState.Done;
                     }
