@@ -10,11 +10,11 @@ namespace NorveVia.UI.Platform.Services.ErrorReporting
     }
 
     /// <summary>
-    /// Only canceled and error states count as finished here.
+    /// Only done, canceled and error states count as finished here.
     /// </summary>
     public static bool IsFinished(this SendingReportState state)
     {
-      return state == SendingReportState.SENDING_STATE_CANCELED || state == SendingReportState.Error;
+      return state == SendingReportState.Done || state == SendingReportState.SENDING_STATE_CANCELED || state == SendingReportState.Error;
     }
 
     /// <summary>

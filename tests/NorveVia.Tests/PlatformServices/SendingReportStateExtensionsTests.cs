@@ -5,13 +5,14 @@ using Xunit;
 namespace NorveVia.Tests.PlatformServices
 {
     /// <summary>
-    /// 006's error-report sending states: ready to start, finished (cancelled or failed), and in
+    /// 006's error-report sending states: ready to start, finished (done, cancelled or failed), and in
     /// progress for everything between.
     /// </summary>
     public class SendingReportStateExtensionsTests
     {
         [Theory]
         [InlineData(SendingReportState.Unknown, true, false, false)]
+        [InlineData(SendingReportState.Done, false, true, false)]
         [InlineData(SendingReportState.SENDING_STATE_CANCELED, false, true, false)]
         [InlineData(SendingReportState.Error, false, true, false)]
         [InlineData(SendingReportState.MakingZip, false, false, true)]
