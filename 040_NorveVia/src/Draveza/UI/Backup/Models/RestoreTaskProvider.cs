@@ -134,7 +134,7 @@ public sealed class RestoreTaskProvider
 
                 lock (_lockTasksObj)
                 {
-                    restoreTasksToAdd.ForEach(AddTask);
+                    restoreTasksToAdd.Where(task => !_tasks.Contains(task, TaskComparer.Instance)).ForEach(AddTask);
                     restoreTasksToDelete.ForEach(RemoveTask);
                 }
             }
