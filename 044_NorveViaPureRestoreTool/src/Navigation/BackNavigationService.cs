@@ -76,16 +76,16 @@ namespace NorveVia.Pure.RestoreTool.Navigation
 
         public bool GoBack()
         {
+            if (CanGoBack == false)
+            {
+                return false;
+            }
+
             IRegionNavigationService regionNavigationService = _regionManager.Regions[_regionName].NavigationService;
             IRegionNavigationJournal journal = regionNavigationService.Journal;
             // The URI is kept before going back so a step that leaves the view unchanged can be
             // detected.
             Uri previousUri = journal.CurrentEntry?.Uri;
-
-            if (CanGoBack == false)
-            {
-                return false;
-            }
 
             CancelEventArgs args = new CancelEventArgs();
             BackHandler(journal, args);

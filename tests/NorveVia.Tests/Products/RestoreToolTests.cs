@@ -4,7 +4,11 @@ using System.Linq;
 using NorveVia.Pure.RestoreTool.Common.Collections;
 using NorveVia.Pure.RestoreTool.Environment;
 using NorveVia.Pure.RestoreTool.NativeInterop;
+using NorveVia.Pure.RestoreTool.Navigation;
 using NorveVia.Pure.RestoreTool.Visuals.Interactivity;
+using NorveVia.UI.Core.Autotests;
+using NorveVia.UI.Core.Services;
+using Prism.Regions;
 using Xunit;
 
 namespace NorveVia.Tests.Products
@@ -79,6 +83,14 @@ namespace NorveVia.Tests.Products
             {
                 File.Delete(configPath);
             }
+        }
+
+        [Fact]
+        public void BackNavigationService_GoBackBeforeItsRegionIsRegistered_ReturnsFalse()
+        {
+            var service = new BackNavigationService(new ViewNavigationEvents(new UiEventControllerStub()), new RegionManager(), "MainWindowContainerRegion");
+
+            Assert.False(service.GoBack());
         }
     }
 }
