@@ -227,33 +227,33 @@ namespace NorveVia.Kis.UI.ParentalControl.ViewModel.Settings.Applications
 
         public ObservableCollection<TimeSpan> OutageRegularityList { get; private set; }
         /// <summary>
-        /// Stored in Outage.DurationInSeconds, while OutageDuration uses PeriodInSeconds. Keep this
+        /// Stored in Outage.PeriodInSeconds, while OutageDuration uses DurationInSeconds. Keep this
         /// pairing consistent with whatever reads the outage.
         /// </summary>
         public TimeSpan OutageRegularity
         {
-            get { return TimeSpan.FromSeconds(Restriction.ScheduleRestriction.MondayRestriction.Outage.DurationInSeconds); }
+            get { return TimeSpan.FromSeconds(Restriction.ScheduleRestriction.MondayRestriction.Outage.PeriodInSeconds); }
             set
             {
                 ParCtrlTrace.Tracer.TraceInformation($"ApplicationUsage: OutageRegularity = {value}");
 
                 foreach (DayRestriction day in Restriction.ScheduleRestriction.GetWeekDays())
                 {
-                    day.Outage.DurationInSeconds = (uint)value.TotalSeconds;
+                    day.Outage.PeriodInSeconds = (uint)value.TotalSeconds;
                 }
             }
         }
         public ObservableCollection<TimeSpan> OutageDurationList { get; private set; }
         public TimeSpan OutageDuration
         {
-            get { return TimeSpan.FromSeconds(Restriction.ScheduleRestriction.MondayRestriction.Outage.PeriodInSeconds); }
+            get { return TimeSpan.FromSeconds(Restriction.ScheduleRestriction.MondayRestriction.Outage.DurationInSeconds); }
             set
             {
                 ParCtrlTrace.Tracer.TraceInformation($"ApplicationUsage: OutageDuration = {value}");
 
                 foreach (DayRestriction day in Restriction.ScheduleRestriction.GetWeekDays())
                 {
-                    day.Outage.PeriodInSeconds = (uint)value.TotalSeconds;
+                    day.Outage.DurationInSeconds = (uint)value.TotalSeconds;
                 }
             }
         }
