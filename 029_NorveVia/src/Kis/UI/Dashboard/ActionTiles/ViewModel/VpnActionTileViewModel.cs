@@ -123,9 +123,7 @@ namespace NorveVia.Kis.UI.Dashboard.ActionTiles.ViewModel
                         _ksdeUiControl.Navigate(KsdeNavigationTarget.MainWindow);
 
                         Trace.TraceInformation("Complete navigation via ksde ui control from VpnActionTileViewModel");
-
-                        _isRunning = false;
-                    });
+                    }).ContinueWith(_ => _isRunning = false);
                     break;
             }
         }
