@@ -29,9 +29,9 @@ namespace NorveVia.Kis.UI.Alerts.ViewModel.HardDriveHealthMonitor {
             DeviceModel = context.RequestParameter.DeviceModel;
             IsHealthDegradation = context.RequestParameter.IsHealthDegradation;
             ProductType = productType;
-            // Only a DetectDanger of exactly 1 gives Information; 0 and every other value give
+            // Only a DetectDanger of exactly 1 (High) gives Error; 0 and every other value give
             // Warning.
-            Severity = context.RequestParameter.DetectDanger == 1 ? AlertSeverity.Low : AlertSeverity.Medium;
+            Severity = context.RequestParameter.DetectDanger == 1 ? AlertSeverity.High : AlertSeverity.Medium;
 
             AlertTracer.TraceInformation("IsHealthDegradation: {0}, Severity: {1} DriveId: {2}",
                 IsHealthDegradation,
