@@ -80,6 +80,7 @@ namespace NorveVia.Kis.UI.Agreements.ForRead.ViewModel
       // agreement.
       Text = _agreementsManager.GetAgreementText(agreementType);
       Agreement = agreementType;
+      RaisePropertyChanged(nameof(Text), nameof(Agreement));
     }
     #endregion
 
