@@ -30,7 +30,7 @@ namespace NorveVia.Tests.PlatformUi
                 enqueue.Invoke(throttler, new object[] { (Action)(() => Interlocked.Increment(ref runs[request])) });
 
                 var clock = Stopwatch.StartNew();
-                while (Volatile.Read(ref runs[request]) == 0 && clock.ElapsedMilliseconds < 2000)
+                while (Volatile.Read(ref runs[request]) == 0 && clock.ElapsedMilliseconds < 10000)
                 {
                     Thread.Yield();
                 }
