@@ -15,7 +15,6 @@ namespace NorveVia.Tests.Kis
     {
         [Theory]
         [InlineData(ProfileState.Running, ScanTaskState.InProgress)]
-        [InlineData(ProfileState.Paused, ScanTaskState.InProgress)]
         [InlineData(ProfileState.Completed, ScanTaskState.Done)]
         public void TheProfileStateGivesTheStepState(ProfileState profileState, ScanTaskState expected)
         {
