@@ -119,16 +119,18 @@ public sealed class UcpLogoutWizardService
 
     private static NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState ToUcpLogoutWizardState(ConnectionStatus connectionStatus)
     {
-        // Only Unregistering maps to Progress and Error maps to Succeeded; every other known
-        // status maps to None. An unlisted status throws UnexpectedValueException.
+        // Only Unregistering maps to Progress and Unregistered, the logged-out status, maps to
+        // Succeeded; every other known status, Error too, maps to None. An unlisted status throws
+        // UnexpectedValueException.
         return connectionStatus switch
         {
+            ConnectionStatus.Unregistered => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.Succeeded,
             ConnectionStatus.ConnectionStatus_Idle => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
             ConnectionStatus.Connecting => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
             ConnectionStatus.Connected => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
             ConnectionStatus.Registering => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
             ConnectionStatus.Unregistering => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.Progress,
-            ConnectionStatus.ConnectionStatus_Error => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.Succeeded,
+            ConnectionStatus.ConnectionStatus_Error => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
             _ => throw new UnexpectedValueException(connectionStatus)
         };
     }
