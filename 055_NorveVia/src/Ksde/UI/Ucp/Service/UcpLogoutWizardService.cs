@@ -129,6 +129,7 @@ public sealed class UcpLogoutWizardService
             ConnectionStatus.Connecting => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
             ConnectionStatus.Connected => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
             ConnectionStatus.Registering => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
+            ConnectionStatus.Registered => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
             ConnectionStatus.Unregistering => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.Progress,
             ConnectionStatus.ConnectionStatus_Error => NorveVia.Ksde.UI.Ucp.Enum.UcpLogoutWizardState.None,
             _ => throw new UnexpectedValueException(connectionStatus)
