@@ -13,7 +13,7 @@ namespace NorveVia.Platform.NativeInterop.Structs
     /// <summary>
     /// Explicit filter entry.
     /// </summary>
-    [NativeStructInfo(Id = 0xcc892d3cu, Size = 16u)]
+    [NativeStructInfo(Id = 0xcc892d3cu, Size = 24u)]
     public partial class AttackFilter : PragueStruct
     {
         /// <summary>
@@ -30,19 +30,20 @@ namespace NorveVia.Platform.NativeInterop.Structs
 
         /// <summary>
         /// The id passed here must match the NativeStructInfo Id, so change both together. AttackId
-        /// at 8 and Action at 12 fill the block up to its declared Size of 16.
+        /// at 16 and Action at 20, after the base's 16 bytes, fill the block up to its declared
+        /// Size of 24.
         /// </summary>
         public AttackFilter() : base(0xcc892d3cu) {}
 
         /// <summary>
         /// ID of the attack rule to add (not used if nmcfIgnore is specified).
         /// </summary>
-        [Field(Index = 1u,Offset = 8u,ElemSize = 4u,Scope = UsageScope.Public)]
-        public virtual uint AttackId { get => this.Holder.GetUInt32(8U); set => this.Holder.SetUInt32(value, 8U); }
+        [Field(Index = 1u,Offset = 16u,ElemSize = 4u,Scope = UsageScope.Public)]
+        public virtual uint AttackId { get => this.Holder.GetUInt32(16U); set => this.Holder.SetUInt32(value, 16U); }
         /// <summary>
         /// Action to take upon process communication detection (see NetAction enumeration).
         /// </summary>
-        [Field(Index = 2u,Offset = 12u,ElemSize = 4u,Scope = UsageScope.Public)]
-        public virtual uint Action { get => this.Holder.GetUInt32(12U); set => this.Holder.SetUInt32(value, 12U); }
+        [Field(Index = 2u,Offset = 20u,ElemSize = 4u,Scope = UsageScope.Public)]
+        public virtual uint Action { get => this.Holder.GetUInt32(20U); set => this.Holder.SetUInt32(value, 20U); }
     }
 }
