@@ -14,6 +14,14 @@ namespace NorveVia.Platform.NativeInterop.Structs
     public class IpMask: IP
     {
         /// <summary>
+        /// The id 0xA200 must match NativeStructInfo.
+        /// </summary>
+        public IpMask()
+            : base((uint)0xA200)
+        {
+        }
+
+        /// <summary>
         /// <para>IP address mask. If ver==4 max value=32 else max value=128</para>
         /// <para>Map type: UINT8</para>
         /// <para>Managed wrapper for PR_ATTRIBUTE(mask, uint8_t mask)</para>

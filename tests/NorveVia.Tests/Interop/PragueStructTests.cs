@@ -45,5 +45,13 @@ namespace NorveVia.Tests.Interop
 
             Assert.Contains("0x9C630400", refusal.Message);
         }
+
+        [Fact]
+        public void NewIpMask_AsksForTheMaskRecord()
+        {
+            var refusal = Assert.Throws<System.NotSupportedException>(() => new IpMask());
+
+            Assert.Contains("0x0000A200", refusal.Message);
+        }
     }
 }
