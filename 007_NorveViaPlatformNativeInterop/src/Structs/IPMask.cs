@@ -14,6 +14,14 @@ namespace NorveVia.Platform.NativeInterop.Structs
     public class IpMask: IP
     {
         /// <summary>
+        /// Wraps an existing native holder for reads of nested IpMask objects.
+        /// </summary>
+        internal IpMask(IStructHolder holder)
+            : base(holder)
+        {
+        }
+
+        /// <summary>
         /// The id 0xA200 must match NativeStructInfo.
         /// </summary>
         public IpMask()

@@ -53,5 +53,21 @@ namespace NorveVia.Tests.Interop
 
             Assert.Contains("0x0000A200", refusal.Message);
         }
+
+        [Fact]
+        public void FirewallAddressMask_IsReadInPlace()
+        {
+            var memory = (byte*)NativeMemory.AllocZeroed(0x88);
+            try
+            {
+                memory[0x30 + 80] = 24;
+
+                Assert.Equal(24, new FwAddress(new MemoryHolder { Value = memory }).IP.Mask);
+            }
+            finally
+            {
+                NativeMemory.Free(memory);
+            }
+        }
     }
 }
