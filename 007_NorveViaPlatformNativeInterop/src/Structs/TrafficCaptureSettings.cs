@@ -6,8 +6,8 @@ using NorveVia.Platform.NativeInterop.Details;
 namespace NorveVia.Platform.NativeInterop.Structs
 {
 	/// <summary>
-	/// destination spans 48..60 and timeLimit fills the last 4 bytes: 60 + 4 = 64, the declared
-	/// Size.
+	/// destination spans 64..80, after the 64-byte TaskSettings, and timeLimit fills the last 4
+	/// bytes: 60 + 4 = 64, the declared Size.
 	/// </summary>
 	[NativeStructInfo(Id = 0x3A6391E4, Size = 64)]
 	public class TrafficCaptureSettings : TaskSettings
@@ -16,13 +16,13 @@ namespace NorveVia.Platform.NativeInterop.Structs
 		{
 			get
 			{
-				var result = Std.UnmarshalString(Holder, 48, 12, 0);
+				var result = Std.UnmarshalString(Holder, 64, 16, 0);
 				GC.KeepAlive(this);
 				return result;
 			}
 			set
 			{
-				Std.MarshalString(value, Holder, 48, 12);
+				Std.MarshalString(value, Holder, 64, 16);
 				GC.KeepAlive(this);
 			}
 		}
