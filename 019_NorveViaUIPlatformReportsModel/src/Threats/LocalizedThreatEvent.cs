@@ -82,6 +82,7 @@ namespace NorveVia.UI.Platform.Reports.Model.Threats
                 ThreatStatus.Terminated => "ThreatsProcessTerminated",
                 ThreatStatus.UserQuarantinedClean => "ObjectQuarantinedByUserIsClean",
                 ThreatStatus.FalseAlarm => "FalseAlarm",
+                ThreatStatus.Clean => "ObjectIsClean",
                 _ => throw new UnexpectedValueException(threatStatus)
             };
 
