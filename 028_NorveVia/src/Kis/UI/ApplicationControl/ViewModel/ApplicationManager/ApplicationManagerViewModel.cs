@@ -69,17 +69,6 @@ public class ApplicationManagerViewModel : ApplicationRulesViewModelBase<Applica
         ApplicationManagerDisplayMode.GroupByRestrictions, applicationFilterPersistenceStorage,
         applicationProvider, productType, explorerLauncher, settingsApplier)
     {
-        // IsLoading is computed from two other properties, so it raises its own change when either
-        // of them changes. Only this constructor subscribes, so types built through the protected
-        // constructor don't get this relay.
-        PropertyChanged += delegate(object o, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == nameof(IsDisplayModeDataReady) ||
-                e.PropertyName == nameof(IsApplicationCleanupInProgress))
-            {
-                RaisePropertyChanged(nameof(IsLoading));
-            }
-        };
     }
 
     protected ApplicationManagerViewModel(
@@ -136,6 +125,17 @@ public class ApplicationManagerViewModel : ApplicationRulesViewModelBase<Applica
             }
         };
         _applicationTreeItemComparer.ApplicationManagerDisplayModeOption = DisplayMode;
+
+        // IsLoading is computed from two other properties, so it raises its own change when either
+        // of them changes. The public constructor chains here, so every type gets this relay.
+        PropertyChanged += delegate(object o, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(IsDisplayModeDataReady) ||
+                e.PropertyName == nameof(IsApplicationCleanupInProgress))
+            {
+                RaisePropertyChanged(nameof(IsLoading));
+            }
+        };
     }
 
     public ITreeModel ApplicationTreeModel
