@@ -250,18 +250,9 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
                 .Select(t => t)
                 .ToList();
 
-            // This snapshot is taken on the event thread, and the edited copy replaces the keys
-            // later on the UI thread. Removing an id that is not present changes nothing.
-            var keys = ActiveThreats.GetKeys().ToList();
-
             if (removingThreatIds.Any())
             {
                 needsReload = true;
-
-                foreach (var threatId in removingThreatIds)
-                {
-                    keys.Remove(threatId);
-                }
             }
 
             if (updatingThreatIds.Any())
@@ -290,6 +281,15 @@ namespace NorveVia.Kis.UI.NotificationCenter.ViewModel
             {
                 InUiAsync(() =>
                     {
+                        // The keys are read here on the UI thread, so ids that a reload applied
+                        // after the event stay. Removing an id that is not present changes nothing.
+                        var keys = ActiveThreats.GetKeys().ToList();
+
+                        foreach (var threatId in removingThreatIds)
+                        {
+                            keys.Remove(threatId);
+                        }
+
                         ActiveThreats.ResetKeys(keys);
                     })
                     .ContinueOnUi(() => RaisePropertyChanged(nameof(HasUntreatableThreats)));
