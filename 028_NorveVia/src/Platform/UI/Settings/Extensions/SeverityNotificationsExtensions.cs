@@ -11,8 +11,8 @@ namespace NorveVia.Platform.UI.Settings.Extensions
     public static class SeverityNotificationsExtensions
     {
         /// <summary>
-        /// Mutates and returns source; other is left unchanged and its items are appended to each
-        /// matching source list.
+        /// Mutates and returns source; other is left unchanged and its items whose Id the matching
+        /// source list lacks are appended to it, so merging the same two again adds nothing.
         /// </summary>
         public static SeverityNotifications MergeWith(this SeverityNotifications source, SeverityNotifications other)
         {
@@ -29,7 +29,7 @@ namespace NorveVia.Platform.UI.Settings.Extensions
             // nothing.
             if (source != null && destination != null && (source.Any() || destination.Any()))
             {
-                destination.AddRange(source);
+                destination.AddRange(source.Where(item => destination.All(existing => existing.Id != item.Id)).ToList());
             }
         }
     }
