@@ -83,9 +83,9 @@ namespace NorveVia.Kis.UI.Protection.ViewModel
             // and while the feature is still off; once it is on, the tile offers no way back from
             // here.
             _enable = new DelegateCommand(EnableImpl, () => !IsInAnyPromoModeOrBlocked && !IsEnabled);
-            // Sign-in is offered only in the NonFree promo mode and only when the feature is
+            // Sign-in is offered only outside every promo mode and only when the feature is
             // blocked for want of a missing or still-registering account.
-            _signInToMyK = new DelegateCommand(SignInToMyKImpl, () => PromoMode == FeaturePromoMode.NonFree && IsBlockedByBrinenoRequirement);
+            _signInToMyK = new DelegateCommand(SignInToMyKImpl, () => PromoMode == FeaturePromoMode.None && IsBlockedByBrinenoRequirement);
             QuickTour = new DelegateCommand(ShowQuickTour);
             _showSettings = Guard.EnsureArgumentIsNotNull(showAntiTheftSettingsCommand, null, nameof(showAntiTheftSettingsCommand));
             LearnMore = new NavigateExternalCommand(openUrlService.OpenLearnMoreLink);
