@@ -25,7 +25,8 @@ namespace NorveVia.UI.Core.Threading
     public void Start()
     {
       // The counter guards against double starts: only the call that raises it from zero to one
-      // launches the loop; later calls just raise the count so the loop restarts once it ends.
+      // launches the loop; later calls just raise the count so a loop that is stopping restarts once
+      // it ends.
       if (Interlocked.Increment(ref _executeNextRequestedCount) != 1)
       {
         return;
@@ -45,6 +46,14 @@ namespace NorveVia.UI.Core.Threading
     public void Stop()
     {
       TraceInformation("Call polling timer stopping");
+      // Starts asked for before this stop are spent: only a start after it restarts the loop.
+      for (var count = _executeNextRequestedCount; count > 1; count = _executeNextRequestedCount)
+      {
+        if (Interlocked.CompareExchange(ref _executeNextRequestedCount, 1, count) == count)
+        {
+          break;
+        }
+      }
       _tokenSource?.Cancel();
       _tokenSource?.Dispose();
       _tokenSource = null;
@@ -89,8 +98,8 @@ namespace NorveVia.UI.Core.Threading
       }
       finally
       {
-        // A count above one means Start was called while this loop ran or was stopping, so a fresh
-        // loop is launched instead of losing that request.
+        // A count above one means Start was called after Stop, while this loop was stopping, so a
+        // fresh loop is launched instead of losing that request.
         if (Interlocked.Exchange(ref _executeNextRequestedCount, 0) != 1)
         {
           TraceInformation("The timer has been restarted because while it was running or in the process of stopping, there was a request to start");
