@@ -103,11 +103,15 @@ namespace NorveVia.Ksde.UI.Services.ViewNavigation
 
 		public void GoBackWhileCan()
 		{
-			// Stops when the root view becomes active or history runs out; a handler that cancels
-			// every time, while CanGoBack stays true, keeps this loop running.
+			// Stops when the root view becomes active or history runs out, and also when a step
+			// leaves the active view in place (a handler cancelled it, or forced allowance with no
+			// history), since CanGoBack would then stay true.
 			while (CanGoBack)
 			{
+				var view = _regions.FindRegion(RegionName).ActiveView;
 				GoBack();
+				if (_regions.FindRegion(RegionName)?.ActiveView == view)
+					return;
 			}
 		}
 
