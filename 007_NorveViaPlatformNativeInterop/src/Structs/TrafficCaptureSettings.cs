@@ -6,10 +6,10 @@ using NorveVia.Platform.NativeInterop.Details;
 namespace NorveVia.Platform.NativeInterop.Structs
 {
 	/// <summary>
-	/// destination spans 64..80, after the 64-byte TaskSettings, and timeLimit fills the last 4
-	/// bytes: 60 + 4 = 64, the declared Size.
+	/// destination spans 64..80, after the 64-byte TaskSettings, and timeLimit takes 80..84 of the
+	/// declared Size of 88.
 	/// </summary>
-	[NativeStructInfo(Id = 0x3A6391E4, Size = 64)]
+	[NativeStructInfo(Id = 0x3A6391E4, Size = 88)]
 	public class TrafficCaptureSettings : TaskSettings
 	{
 		public virtual string destination
@@ -33,14 +33,14 @@ namespace NorveVia.Platform.NativeInterop.Structs
 			get
 			{
 				var holder = Holder;
-				uint result = (uint)(*(int*)(holder.GetValue() + 60));
+				uint result = (uint)(*(int*)(holder.GetValue() + 80));
 				GC.KeepAlive(holder);
 				GC.KeepAlive(this);
 				return result;
 			}
 			set
 			{
-				Std.MarshalUint(value, Holder, 60, 4);
+				Std.MarshalUint(value, Holder, 80, 4);
 				GC.KeepAlive(this);
 			}
 		}
