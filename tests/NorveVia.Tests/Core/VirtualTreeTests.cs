@@ -67,6 +67,21 @@ namespace NorveVia.Tests.Core
         }
 
         [Fact]
+        public void ItemExpandedInsideAnExpandedGroup_ShowsItsItemsAndKeepsTheRowsAfterIt()
+        {
+            var source = new ListSource("a", "b", "c");
+            var tree = new VirtualTree(source);
+            IList rows = tree;
+            var items = new ListSource("b1", "b2");
+
+            source.SetExpandedState(1, true, items);
+            items.SetExpandedState(0, true, new ListSource("b1x"));
+
+            Assert.Equal(6, rows.Count);
+            Assert.Equal(new object[] { "a", "b", "b1", "b1x", "b2", "c" }, new[] { rows[0], rows[1], rows[2], rows[3], rows[4], rows[5] });
+        }
+
+        [Fact]
         public void Rows_AreReadOnlyAndBounded()
         {
             IList rows = new ListSource("a");

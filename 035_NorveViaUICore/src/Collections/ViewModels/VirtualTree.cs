@@ -149,6 +149,7 @@ namespace NorveVia.UI.Core.Collections.ViewModels
 
                 var insertIndex_ = ~sourceInfoIndex;
                 _expandedGroups.Insert(insertIndex_, groupInfo);
+                groupInfo.Group.CollectionChanged += Group_CollectionChanged;
 
                 // Every later group moves down by the new group's child count.
                 for (var i = insertIndex_ + 1; i < _expandedGroups.Count; i++)
@@ -166,6 +167,7 @@ namespace NorveVia.UI.Core.Collections.ViewModels
                 var groupInfo = _expandedGroups[sourceInfoIndex];
                 var prevCount = groupInfo.Count;
                 _virtualCount -= prevCount;
+                groupInfo.Group.CollectionChanged -= Group_CollectionChanged;
 
                 _expandedGroups.RemoveAt(sourceInfoIndex);
 
@@ -176,6 +178,22 @@ namespace NorveVia.UI.Core.Collections.ViewModels
                 }
             }
 
+            Changed();
+        }
+
+        /// <summary>
+        /// A group's own row count changed (one of its items was expanded or collapsed, or its items
+        /// changed), so every group's Count and VirtualIndex and the total are taken afresh.
+        /// </summary>
+        private void Group_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            _virtualCount = _count;
+            for (var i = 0; i < _expandedGroups.Count; i++)
+            {
+                var g = _expandedGroups[i];
+                _expandedGroups[i] = new GroupInfo(g.SourceIndex + _virtualCount - _count, g.SourceIndex, g.Group.Count, g.Group);
+                _virtualCount += g.Group.Count;
+            }
             Changed();
         }
 
