@@ -174,7 +174,14 @@ public sealed class BitrixRegistrationService : IWebRegistrationService
                     isBitrixFormReady = false;
                 }
 
-                scriptEvent.Set();
+                try
+                {
+                    scriptEvent.Set();
+                }
+                catch (ObjectDisposedException)
+                {
+                    // The wait has already timed out and the event is gone.
+                }
             }
 
             Executers.InUiAsync(() => _browserControl.InvokeScriptFunction(IsBitrixFormReadyScript(isRuCountry, productEdition == ProductEdition.Home), HandleResult, true));
