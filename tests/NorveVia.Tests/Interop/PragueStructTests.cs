@@ -45,5 +45,29 @@ namespace NorveVia.Tests.Interop
 
             Assert.Contains("0x9C630400", refusal.Message);
         }
+
+        [Fact]
+        public void NewIpMask_AsksForTheMaskRecord()
+        {
+            var refusal = Assert.Throws<System.NotSupportedException>(() => new IpMask());
+
+            Assert.Contains("0x0000A200", refusal.Message);
+        }
+
+        [Fact]
+        public void FirewallAddressMask_IsReadInPlace()
+        {
+            var memory = (byte*)NativeMemory.AllocZeroed(0x88);
+            try
+            {
+                memory[0x30 + 80] = 24;
+
+                Assert.Equal(24, new FwAddress(new MemoryHolder { Value = memory }).IP.Mask);
+            }
+            finally
+            {
+                NativeMemory.Free(memory);
+            }
+        }
     }
 }
