@@ -157,7 +157,7 @@ namespace NorveVia.Ksde.UI.Services.ViewNavigation
 		/// Отображается, если представление не является активным root представлением и CanGoBack = true, для TabItem 
 		/// при HideBackNavigation - false.
 		/// </summary>
-		public bool IsBackButtonVisible => !_regions.FindRegion(RegionName).IsViewActive(RootViewType) 
+		public bool IsBackButtonVisible => _regions.FindRegion(RegionName)?.IsViewActive(RootViewType) == false 
 			&& (ForceBackNavigationAllowance || !HideBackNavigation);
 
 		public bool HideBackNavigation 
