@@ -49,9 +49,10 @@ namespace NorveVia.UI.Platform.Services.Settings
                 var originalSettings = GetSettings();
                 var userSettings = originalSettings.TryGetCurrentUserSettings(_currentUserId);
                 // A user with no own entry counts as default. Otherwise only the ServiceSettings
-                // parts are compared with the ".DEFAULT" entry, so a differing UserId never makes
-                // the settings non-default.
-                return userSettings == null || originalSettings.GetDefaultSettings().ServiceSettings == userSettings.ServiceSettings;
+                // parts are compared with the ".DEFAULT" entry, or with an empty entry where there is
+                // none, as the lookups fall back to; so a differing UserId never makes the settings
+                // non-default.
+                return userSettings == null || (originalSettings.GetDefaultSettings() ?? new UserSettings()).ServiceSettings == userSettings.ServiceSettings;
             }
         }
 
