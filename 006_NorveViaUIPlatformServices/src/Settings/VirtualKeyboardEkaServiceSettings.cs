@@ -52,7 +52,7 @@ namespace NorveVia.UI.Platform.Services.Settings
                 // parts are compared with the ".DEFAULT" entry, or with an empty entry where there is
                 // none, as the lookups fall back to; so a differing UserId never makes the settings
                 // non-default.
-                return userSettings == null || (originalSettings.GetDefaultSettings() ?? new UserSettings()).ServiceSettings == userSettings.ServiceSettings;
+                return userSettings == null || (originalSettings.GetDefaultSettings() ?? new UserSettings()).ServiceSettings.Equals(userSettings.ServiceSettings);
             }
         }
 
